@@ -1,0 +1,20 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+namespace Editor.Application.ExControl.AnimationBox
+{
+    public class OpacityAnimation
+    {
+        public static void OpacityStory(Control control, int startValue, int endValue, EventHandler handler)
+        {
+            DoubleAnimation da = new DoubleAnimation(1, 0, new Duration(TimeSpan.FromSeconds(0.5)));
+            // Stop drops the animated value once the fade ends, so Opacity falls back to its base
+            // value unless the handler sets it.
+            da.FillBehavior = FillBehavior.Stop;
+            da.Completed += handler;
+            control.BeginAnimation(Control.OpacityProperty, da);
+        }
+    }
+}

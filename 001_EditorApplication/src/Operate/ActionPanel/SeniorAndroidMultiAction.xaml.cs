@@ -1,0 +1,18 @@
+using Editor.Application.CustomControls.JwButton;
+using Editor.Application.Operate.Dependency;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Editor.Application.Operate.ActionPanel
+{
+    /// <summary>
+    /// SeniorAndroidMultiAction
+    /// </summary>
+    public partial class SeniorAndroidMultiAction : UserControl
+    {
+        public SeniorAndroidMultiAction()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+
+namespace Editor.BLL.EditorDB
+{
+	public class BSeniorGoodsCardSlogan
+	{
+		/// <summary>
+		/// A null source is skipped silently, and any exception is only logged, so callers never
+		/// learn that defaults were not applied.
+		/// </summary>
+		public static void SetAddDefaultBase(Editor.Domain.Common.DBKey aKey, Editor.Domain.EditorDB.MSeniorGoodsCardSlogan aSource)
+		{
+			try
+			{
+				if (aSource != null)
+				{
+					// The UUID is derived from aKey and replaces any UUID the record already had.
+					aSource.UUID = Editor.BLL.Factory.GuidFactory.GetGuid(aKey);
+					aSource.ID = 0L;
+					aSource.ConflictsStatus = 0;
+					aSource.RepeatStatus = 0;
+					aSource.OnlineStatus = Editor.Domain.CommEnum.EOnlineStatus.本地添加;
+					aSource.LocalStatus = string.Empty;
+					aSource.Tag = Editor.Domain.CommEnum.ETagType.没选中;
+					aSource.TagBak = Editor.Domain.CommEnum.ETagType.没选中;
+					aSource.Pause = Editor.Domain.CommEnum.EPause.未暂停;
+					aSource.PauseBak = Editor.Domain.CommEnum.EPause.未暂停;
+					aSource.Reason = string.Empty;
+					aSource.LastUpdateTime = DateTime.Now;
+				}
+			}
+			catch (Exception aE)
+			{
+				Prilarix.Common.ALog.GetInstance().Print.Error(aE);
+			}
+		}
+	}
+}

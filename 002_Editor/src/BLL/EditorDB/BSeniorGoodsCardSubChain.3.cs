@@ -1,0 +1,54 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using Editor.Domain.EditorDB;
+using Editor.BLL.Factory;
+using Editor.Domain.Common;
+using System.Data;
+using Config;
+using Domain;
+using MainSDK;
+using Editor.Domain.CommEnum;
+using Prilarix.Common.Resource;
+using DalModel;
+
+namespace Editor.BLL.EditorDB
+{
+    public class BSeniorGoodsCardSubChain
+    {
+        /// <summary>
+        /// Resets aSource in place as a new record. A null aSource is ignored and the method never
+        /// throws.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void SetAddDefaultBase(DBKey aKey, MSeniorGoodsCardSubChain aSource)
+        {
+            try
+            {
+                if (aSource != null)
+                {
+                    aSource.UUID = GuidFactory.GetGuid(aKey);
+                    aSource.ID = 0;
+                    aSource.ConflictsStatus = EConflictsStatus.None;
+                    aSource.RepeatStatus = ERepeatStatus.無重复;
+                    aSource.OnlineStatus = EOnlineStatus.未导入;
+                    aSource.LocalStatus = string.Empty;
+                    aSource.Tag = ETagType.Nomal;
+                    // The backup tag and pause values are set to the same values as the current
+                    // ones.
+                    aSource.TagBak = ETagType.Nomal;
+                    aSource.Pause = EPause.No;
+                    aSource.PauseBak = EPause.No;
+                    aSource.Reason = string.Empty;
+                    aSource.LastUpdateTime = DateTime.Now;
+                }
+            }
+            catch (Exception value)
+            {
+                // The exception is swallowed, so a failure partway leaves the record only partly
+                // reset.
+                LogProvider.GetLogger().Print.Error(value);
+            }
+        }
+    }
+}

@@ -1,0 +1,289 @@
+using Editor.Domain.EditorDB;
+using System;
+using System.Data.Common;
+using System.Runtime.CompilerServices;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// Static helpers for advanced style records: copy reader rows into
+    /// MSeniorIndustryAdvancedStyle, and reset bookkeeping fields before an insert.
+    /// </summary>
+    public class BSeniorIndustryAdvancedStyle
+    {
+        #region ==========转化==========
+        /// <summary>
+        /// NoInlining stops the JIT from folding this method into its caller, so it keeps its own
+        /// frame in the stack traces that get logged.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void ReaderToModel(DbDataReader aReader, MSeniorIndustryAdvancedStyle aTargetModel, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
+        {
+            // Any exception, such as a missing column or a failing conversion, is logged and
+            // swallowed. The caller gets no signal, and the model may be left partly filled: every
+            // setter that ran before the failure keeps its value.
+            try
+            {
+                // A null target makes the copy a silent no-op. The reader is not checked here, so
+                // a null reader only shows up as a logged exception from the first column read.
+                if (aTargetModel == null)
+                {
+                    return;
+                }
+                // 如果数据集字段为空，代表是默认的全部字段
+                if (aColumns == null || aColumns.Length == 0)
+                {
+                    // All-columns path: the reader must expose every column below by name. If one
+                    // is absent, the read throws at that column, and the fields set before it stay
+                    // on the model.
+                    aTargetModel.SqlSetUUID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_UUID]);
+                    aTargetModel.SqlSetID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ID]);
+                    aTargetModel.SqlSetPlanUUID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PlanUUID]);
+                    aTargetModel.SqlSetPlanID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PlanID]);
+                    aTargetModel.SqlSetGroupUUID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_GroupUUID]);
+                    aTargetModel.SqlSetGroupID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_GroupID]);
+                    aTargetModel.SqlSetConflictsStatus(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ConflictsStatus]);
+                    aTargetModel.SqlSetRepeatStatus(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_RepeatStatus]);
+                    aTargetModel.SqlSetOnlineStatus( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_OnlineStatus]);
+                    aTargetModel.SqlSetLocalStatus( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_LocalStatus]);
+                    aTargetModel.SqlSetTag(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Tag]);
+                    aTargetModel.SqlSetTagBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TagBak]);
+                    aTargetModel.SqlSetPause(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Pause]);
+                    aTargetModel.SqlSetPauseBak( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PauseBak]);
+                    aTargetModel.SqlSetRepeat(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Repeat]);
+                    // Repeat_Bak is copied through SqlSetReapeatBak; keep this pairing in step
+                    // with the case further down.
+                    aTargetModel.SqlSetReapeatBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Repeat_Bak]);
+                    aTargetModel.SqlSetTitle(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Title]);
+                    aTargetModel.SqlSetTitleBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TitleBak]);
+                    aTargetModel.SqlSetShowUrl(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ShowUrl]);
+                    aTargetModel.SqlSetShowUrlBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ShowUrlBak]);
+                    aTargetModel.SqlSetVisitUrl(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_VisitUrl]);
+                    aTargetModel.SqlSetVisitUrlBak( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_VisitUrlBak]);
+                    aTargetModel.SqlSetDesc(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Desc]);
+                    aTargetModel.SqlSetDescBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_DescBak]);
+                    aTargetModel.SqlSetPicImg(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PicImg]);
+                    aTargetModel.SqlSetPicImgBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PicImgBak]);
+                    aTargetModel.SqlSetTelPhone(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TelPhone]);
+                    aTargetModel.SqlSetTelPhoneBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TelPhoneBak]);
+                    aTargetModel.SqlSetReason( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Reason]);
+                    aTargetModel.SqlSetPhoneLibRelations( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PhoneLibRelations]);
+                    aTargetModel.SqlSetPhoneLibRelationsBak( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PhoneLibRelationsBak]);
+                    aTargetModel.SqlSetImageLibRelations( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ImageLibRelations]);
+                    aTargetModel.SqlSetImageLibRelationsBak( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ImageLibRelationsBak]);
+                    aTargetModel.SqlSetLastUpdateTime(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_LastUpdateTime]);
+                }
+                // 读取数据集中的字段（根据字段数组）
+                else
+                {
+                    // Chosen-columns path: only the listed columns are copied, and every other
+                    // model field is left as it was. Listing a column twice sets it twice with the
+                    // same value.
+                    foreach (var item in aColumns)
+                    {
+                        object aValue = null;
+                        // The value is read before the switch, so every listed name must exist in
+                        // the reader, even one no case matches. A name that matches no case is
+                        // read and then dropped without error.
+                        aValue = aReader[item.ColumnName];
+                        switch (item.ColumnName)
+                        {
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_UUID:
+                                aTargetModel.SqlSetUUID(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ID:
+                                aTargetModel.SqlSetID(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PlanUUID:
+                                aTargetModel.SqlSetPlanUUID(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PlanID:
+                                aTargetModel.SqlSetPlanID(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_GroupUUID:
+                                aTargetModel.SqlSetGroupUUID(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_GroupID:
+                                aTargetModel.SqlSetGroupID(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ConflictsStatus:
+                                aTargetModel.SqlSetConflictsStatus(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_RepeatStatus:
+                                aTargetModel.SqlSetRepeatStatus(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_OnlineStatus:
+                                aTargetModel.SqlSetOnlineStatus(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_LocalStatus:
+                                aTargetModel.SqlSetLocalStatus(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Tag:
+                                aTargetModel.SqlSetTag(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TagBak:
+                                aTargetModel.SqlSetTagBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Pause:
+                                aTargetModel.SqlSetPause(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PauseBak:
+                                aTargetModel.SqlSetPauseBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Repeat:
+                                aTargetModel.SqlSetRepeat(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Repeat_Bak:
+                                // Same pairing as in the all-columns path: Repeat_Bak goes to
+                                // SqlSetReapeatBak.
+                                aTargetModel.SqlSetReapeatBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Title:
+                                aTargetModel.SqlSetTitle(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TitleBak:
+                                aTargetModel.SqlSetTitleBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ShowUrl:
+                                aTargetModel.SqlSetShowUrl(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ShowUrlBak:
+                                aTargetModel.SqlSetShowUrlBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_VisitUrl:
+                                aTargetModel.SqlSetVisitUrl(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_VisitUrlBak:
+                                aTargetModel.SqlSetVisitUrlBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Desc:
+                                aTargetModel.SqlSetDesc(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_DescBak:
+                                aTargetModel.SqlSetDescBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PicImg:
+                                aTargetModel.SqlSetPicImg(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PicImgBak:
+                                aTargetModel.SqlSetPicImgBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TelPhone:
+                                aTargetModel.SqlSetTelPhone(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TelPhoneBak:
+                                aTargetModel.SqlSetTelPhoneBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Reason:
+                                aTargetModel.SqlSetReason(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PhoneLibRelations:
+                                aTargetModel.SqlSetPhoneLibRelations(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PhoneLibRelationsBak:
+                                aTargetModel.SqlSetPhoneLibRelationsBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ImageLibRelations:
+                                aTargetModel.SqlSetImageLibRelations(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ImageLibRelationsBak:
+                                aTargetModel.SqlSetImageLibRelationsBak(aValue);
+                                break;
+
+                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_LastUpdateTime:
+                                aTargetModel.SqlSetLastUpdateTime(aValue);
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Logging replaces propagation, so callers see a normal return whether or not the
+                // row was copied.
+                Editor.BLL.Common.CLocator.Instance.Print.Error(ex);
+            }
+        }
+        #endregion
+
+        #region ==========通用方法==========
+        // 设置为插入前的默认有效的基础数据
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void SetAddDefaultBase(Domain.Common.DBKey aKey, Domain.EditorDB.MSeniorIndustryAdvancedStyle aSource)
+        {
+            try
+            {
+                // A null model is ignored. Only the bookkeeping fields below are reset. Title,
+                // URLs, description, image, phone, the relation fields and their Bak copies all
+                // keep whatever the caller set, and so does RepeatBak.
+                if (aSource != null)
+                {
+                    // Each insert gets a new UUID from the key, so a model copied from an existing
+                    // record does not reuse that record's UUID.
+                    aSource.UUID = BLL.Factory.GuidFactory.GetGuid(aKey);
+                    // ID starts at 0 for a record that has not been stored yet.
+                    aSource.ID = 0;
+                    // Conflict and repeat flags start at 0, so a copied model does not carry over
+                    // another record's check results.
+                    aSource.ConflictsStatus = 0;
+                    aSource.RepeatStatus = 0;
+                    // Online status starts at DEFAULT and local status starts empty, so the new
+                    // record starts with no status of its own.
+                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.DEFAULT;
+                    aSource.LocalStatus = string.Empty;
+                    // Tag and Pause are set together with their Bak copies, so the current value
+                    // and the Bak value start out equal.
+                    aSource.Tag = Domain.CommEnum.ETagType.NORMAL;
+                    aSource.TagBak = Domain.CommEnum.ETagType.NORMAL;
+                    aSource.Pause = Domain.CommEnum.EPause.NORMAL;
+                    aSource.PauseBak = Domain.CommEnum.EPause.NORMAL;
+                    aSource.Repeat = 0;
+                    // Reason starts empty so that no stale text from a source record is saved.
+                    aSource.Reason = string.Empty;
+                    // Local time from DateTime.Now, not UTC. Compare it only with other times
+                    // taken the same way.
+                    aSource.LastUpdateTime = DateTime.Now;
+                }
+            }
+            catch (Exception ex)
+            {
+                // As in ReaderToModel, failures are only logged. If one setter throws, the fields
+                // assigned before it keep their new values.
+                Editor.BLL.Common.CLocator.Instance.Print.Error(ex);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Editor.BLL.Factory;
+
+namespace Editor.BLL.EditorDB
+{
+    public class BSeniorIosDetail
+    {
+        /// <summary>
+        /// 初始化要增加的大本对象
+        /// </summary>
+        public static void SetAddDefaultBase(DBKey aKey, MSeniorIosDetail aSource)
+        {
+            try
+            {
+                // A null record returns silently, with nothing logged.
+                if (aSource == null)
+                    return;
+
+                aSource.UUID = GuidFactory.GetGuid(aKey);
+                aSource.ID = 0;
+                aSource.ConflictsStatus = (int)(EConflictsStatus.eResolved);
+                aSource.RepeatStatus = (int)(ERepeatStatus.eNoRepeat);
+                aSource.OnlineStatus = EOnlineStatus.eNew;
+                aSource.LocalStatus = string.Empty;
+                // Tag and Pause start equal to their Bak copies.
+                aSource.Tag = ETagType.eNormal;
+                aSource.TagBak = ETagType.eNormal;
+                aSource.Pause = EPause.eNo;
+                aSource.PauseBak = EPause.eNo;
+                aSource.Reason = string.Empty;
+                // Local time, not UTC.
+                aSource.LastUpdateTime = DateTime.Now;
+            }
+            catch (Exception ex)
+            {
+                // Errors are logged, not rethrown, so the caller may keep a record with only some
+                // fields reset.
+                Log.LogFactory.GetInstance().Print.Error(ex);
+            }
+        }
+    }
+}

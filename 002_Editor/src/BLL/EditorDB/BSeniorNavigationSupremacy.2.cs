@@ -1,0 +1,345 @@
+using Editor.DalSQLite;
+using Editor.DalSQLite.EditorDB;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL;
+using Editor.Domain.SQL.Model;
+using System;
+using System.Data.Common;
+using System.Runtime.CompilerServices;
+namespace Editor.BLL.EditorDB
+{
+	public partial class BSeniorNavigationSupremacy
+	{
+		/// <summary>
+		/// NoInlining keeps this method as its own frame, so it appears under its own name in the
+		/// stack trace of a logged exception.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void ReaderToModel(DbDataReader aReader, MSeniorNavigationSupremacy aTargetModel, params SqlColumn[] aColumns)
+		{
+			// The whole mapping sits inside one try, so a bad column name or a failing setter or
+			// cast stops the rest of the row without raising to the caller.
+			try
+			{
+				// A null model is skipped without reading the reader and without logging anything.
+				if (aTargetModel == null)
+				{
+					return;
+				}
+				// With no column list, every column is read by name, so the reader must expose all
+				// of them; a single missing name throws and is caught below, and the setters
+				// already called keep their values.
+				if (aColumns == null || aColumns.Length == 0)
+				{
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetUUID(aReader["UUID"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetID(aReader["ID"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPlanUUID(aReader["PlanUUID"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPlanID(aReader["PlanID"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetGroupUUID(aReader["GroupUUID"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetGroupID(aReader["GroupID"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetConflictsStatus(aReader["P_ConflictsStatus"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatStatus(aReader["P_RepeatStatus"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetOnlineStatus(aReader["P_OnlineStatus"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLocalStatus(aReader["P_LocalStatus"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTag(aReader["TagBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTagBak(aReader["P_TagBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitle(aReader["Title"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitleBak(aReader["P_TitleBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescText(aReader["DescText"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescTextBak(aReader["P_DescTextBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrl(aReader["ShowUrl"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrlBak(aReader["P_ShowUrlBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl(aReader["TargetUrl"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrlBak(aReader["P_TargetUrlBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1Title(aReader["PicImg1Title"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1TitleBak(aReader["P_PicImg1TitleBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2Title(aReader["PicImg2Title"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2TitleBak(aReader["P_PicImg2TitleBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3Title(aReader["PicImg3Title"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3TitleBak(aReader["P_PicImg3TitleBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11(aReader["H11"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11Bak(aReader["P_H11Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12(aReader["H12"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12Bak(aReader["P_H12Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13(aReader["H13"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13Bak(aReader["P_H13Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14(aReader["H14"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14Bak(aReader["P_H14Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1(aReader["TargetUrl1"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1Bak(aReader["P_TargetUrl1Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21(aReader["H21"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21Bak(aReader["P_H21Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22(aReader["H22"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22Bak(aReader["P_H22Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23(aReader["H23"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23Bak(aReader["P_H23Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24(aReader["H24"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24Bak(aReader["P_H24Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2(aReader["TargetUrl2"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2Bak(aReader["P_TargetUrl2Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMore(aReader["More"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMoreBak(aReader["P_MoreBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1Img(aReader["Pic1Img"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1ImgBak(aReader["P_Pic1ImgBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2Img(aReader["Pic2Img"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2ImgBak(aReader["P_Pic2ImgBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3Img(aReader["Pic3Img"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3ImgBak(aReader["P_Pic3ImgBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4Img(aReader["Pic4Img"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4ImgBak(aReader["P_Pic4ImgBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPause(aReader["P_Pause"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPauseBak(aReader["P_PauseBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeat(aReader["P_Repeat"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatBak(aReader["P_RepeatBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetReason(aReader["P_Reason"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelationsBak(aReader["P_PhoneLibRelationsBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelations(aReader["P_PhoneLibRelations"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelationsBak(aReader["P_AppLibRelationsBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelations(aReader["P_AppLibRelations"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelationsBak(aReader["P_ImageLibRelationsBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelations(aReader["P_ImageLibRelations"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLastUpdateTime(aReader["P_LastUpdateTime"]);
+					// The full-row branch returns here so that an empty list is never taken as a
+					// request for no columns.
+					return;
+				}
+				// With a column list, only the named fields are set and every other field of the
+				// model keeps its earlier value, so a partial select can refresh part of an
+				// already loaded model. The columns are applied in the order given; a name
+				// repeated in the list is read and set again, and the last read wins.
+				SqlColumn[] array = aColumns;
+				for (int i = 0; i < array.Length; i++)
+				{
+					// Each SqlColumn is used only for its ColumnName; a null entry in the list
+					// throws at this point and ends the loop through the catch.
+					SqlColumn aSqlColumn = array[i];
+					object obj = null;
+					// The value is read before the switch, so a requested name the reader lacks
+					// throws here even when no case below would use it; a name the reader has but
+					// no case matches is read and then ignored.
+					obj = aReader[aSqlColumn.ColumnName];
+					string columnName;
+					// Column names are matched exactly, case included; a name that differs only in
+					// case reads the value above but then sets nothing.
+					switch (columnName = aSqlColumn.ColumnName)
+					{
+						case "UUID":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetUUID(obj);
+							break;
+						case "ID":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetID(obj);
+							break;
+						case "PlanUUID":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPlanUUID(obj);
+							break;
+						case "PlanID":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPlanID(obj);
+							break;
+						case "GroupUUID":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetGroupUUID(obj);
+							break;
+						case "GroupID":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetGroupID(obj);
+							break;
+						case "P_ConflictsStatus":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetConflictsStatus(obj);
+							break;
+						case "P_RepeatStatus":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatStatus(obj);
+							break;
+						case "P_OnlineStatus":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetOnlineStatus(obj);
+							break;
+						case "P_LocalStatus":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLocalStatus(obj);
+							break;
+						// The "TagBak" column feeds SqlSetTag, the same pairing as the full-row
+						// branch above, while "P_TagBak" feeds SqlSetTagBak; any change to this
+						// case has to match that branch.
+						case "TagBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTag(obj);
+							break;
+						case "P_TagBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTagBak(obj);
+							break;
+						case "Title":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitle(obj);
+							break;
+						case "P_TitleBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitleBak(obj);
+							break;
+						case "DescText":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescText(obj);
+							break;
+						case "P_DescTextBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescTextBak(obj);
+							break;
+						case "ShowUrl":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrl(obj);
+							break;
+						case "P_ShowUrlBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrlBak(obj);
+							break;
+						case "TargetUrl":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl(obj);
+							break;
+						case "P_TargetUrlBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrlBak(obj);
+							break;
+						case "PicImg1Title":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1Title(obj);
+							break;
+						case "P_PicImg1TitleBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1TitleBak(obj);
+							break;
+						case "PicImg2Title":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2Title(obj);
+							break;
+						case "P_PicImg2TitleBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2TitleBak(obj);
+							break;
+						case "PicImg3Title":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3Title(obj);
+							break;
+						case "P_PicImg3TitleBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3TitleBak(obj);
+							break;
+						case "H11":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11(obj);
+							break;
+						case "P_H11Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11Bak(obj);
+							break;
+						case "H12":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12(obj);
+							break;
+						case "P_H12Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12Bak(obj);
+							break;
+						case "H13":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13(obj);
+							break;
+						case "P_H13Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13Bak(obj);
+							break;
+						case "H14":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14(obj);
+							break;
+						case "P_H14Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14Bak(obj);
+							break;
+						case "TargetUrl1":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1(obj);
+							break;
+						case "P_TargetUrl1Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1Bak(obj);
+							break;
+						case "H21":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21(obj);
+							break;
+						case "P_H21Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21Bak(obj);
+							break;
+						case "H22":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22(obj);
+							break;
+						case "P_H22Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22Bak(obj);
+							break;
+						case "H23":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23(obj);
+							break;
+						case "P_H23Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23Bak(obj);
+							break;
+						case "H24":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24(obj);
+							break;
+						case "P_H24Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24Bak(obj);
+							break;
+						case "TargetUrl2":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2(obj);
+							break;
+						case "P_TargetUrl2Bak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2Bak(obj);
+							break;
+						case "More":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMore(obj);
+							break;
+						case "P_MoreBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMoreBak(obj);
+							break;
+						case "Pic1Img":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1Img(obj);
+							break;
+						case "P_Pic1ImgBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1ImgBak(obj);
+							break;
+						case "Pic2Img":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2Img(obj);
+							break;
+						case "P_Pic2ImgBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2ImgBak(obj);
+							break;
+						case "Pic3Img":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3Img(obj);
+							break;
+						case "P_Pic3ImgBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3ImgBak(obj);
+							break;
+						case "Pic4Img":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4Img(obj);
+							break;
+						case "P_Pic4ImgBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4ImgBak(obj);
+							break;
+						case "P_Pause":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPause(obj);
+							break;
+						case "P_PauseBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPauseBak(obj);
+							break;
+						case "P_Repeat":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeat(obj);
+							break;
+						case "P_RepeatBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatBak(obj);
+							break;
+						case "P_Reason":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetReason(obj);
+							break;
+						case "P_PhoneLibRelationsBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelationsBak(obj);
+							break;
+						case "P_PhoneLibRelations":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelations(obj);
+							break;
+						case "P_AppLibRelationsBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelationsBak(obj);
+							break;
+						case "P_AppLibRelations":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelations(obj);
+							break;
+						case "P_ImageLibRelationsBak":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelationsBak(obj);
+							break;
+						case "P_ImageLibRelations":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelations(obj);
+							break;
+						case "P_LastUpdateTime":
+							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLastUpdateTime(obj);
+							break;
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				// Any failure ends here and is logged, not rethrown, so the caller cannot tell a
+				// fully loaded model from a partly loaded one; fields set before the failing
+				// column stay set.
+				Instance.GetInstance().Print.Error(ex);
+			}
+		}
+	}
+}

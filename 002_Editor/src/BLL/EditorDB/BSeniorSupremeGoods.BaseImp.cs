@@ -1,0 +1,472 @@
+using Editor.BLL.Factory;
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.Common;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Config;
+using Editor.Domain.EditorDB;
+using Editor.Domain.Error;
+using Editor.Domain.Interface.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// 批量添加
+    /// </summary>
+    public partial class BSeniorSupremeGoods
+    {
+        /// <summary>
+        /// 默认地址
+        /// </summary>
+        public void BatchImpDefault(TaskCommand aCommand, DBHelper _DBHelper, DBKey aKey, TreeEditStatusFactory _TreeStatus)
+        {
+            // Shared stop flag. A failure in one chunk makes chunks that have not yet started
+            // return immediately.
+            bool _TaskResult = true;
+            //查询条件
+            SqlColumn[] _SelectColumn =
+            {
+                MSeniorSupremeGoods.UUID,
+                MSeniorSupremeGoods.Tag,
+                MSeniorSupremeGoods.LocalStatus,
+                MSeniorSupremeGoods.GroupUUID,
+                MSeniorSupremeGoods.TargetUrl,
+                MSeniorSupremeGoods.ShowUrl,
+                MSeniorSupremeGoods.ProUrl1,
+                MSeniorSupremeGoods.ProUrl2,
+            };
+            //修改的字段
+            string[] _UpdateColumn =
+            {
+                MSeniorSupremeGoods.Tag,
+                MSeniorSupremeGoods.LocalStatus,
+                MSeniorSupremeGoods.LastUpdateTime,
+                MSeniorSupremeGoods.TargetUrl,
+                MSeniorSupremeGoods.ProUrl1,
+                MSeniorSupremeGoods.ProUrl2,
+            };
+
+            //其它参数
+            string _DefaultUrl = string.Format(EditorConfig.DefaultUrl, aKey.Common_ChannelID);
+
+            // Only the link columns listed under DefaultUrl are checked for edits and
+            // re-validated.
+            List<string> _ValidColumns = MSeniorSupremeGoods.DefaultUrl.TColumns.Map(e => e.ColumnName);
+            DateTime _UpdateTime = DateTime.Now;
+
+            Int32 _TaskCurrentCount = 0;
+            Int32 _TaskTotalCount = DalUpdate.GetDataTotalCount();
+
+            // With no records there is nothing to fill, so the job returns without reporting any
+            // progress.
+            if (_TaskTotalCount == 0)
+            {
+                return;
+            }
+
+            // Same chunked parallel pattern as the other batch jobs. This loop has no per-row
+            // cancel check, so a chunk that has started always finishes its rows.
+            DalUpdate.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            {
+                int iTaskCount = taskUuids.Count;
+                Task[] taskList = new Task[iTaskCount];
+                for (int i = 0; i < iTaskCount; i++)
+                {
+                    List<long> taskUuid = taskUuids[i];
+                    taskList[i] = Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            if (_TaskResult == false)
+                            {
+                                return;
+                            }
+                            if (aCommand.IsCancel == true)
+                            {
+                                return;
+                            }
+                            //创建参数
+                            List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
+                            //添加条件
+                            SqlWhere _SqlWhere = DalUpdate.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            _SqlWhereList.Add(_SqlWhere);
+
+                            //查询数据库
+                            using (DbCommand _SelectCommand = DalUpdate.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumn))
+                            {
+                                using (DbCommand _sqluprog = DalUpdate.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                                {
+                                    using (DbCommand _defaultTagComm = DalUpdate.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    {
+                                        using (DbDataReader _DataReader = DalUpdate.ExecuteReader(_SelectCommand))
+                                        {
+                                            if (_DataReader != null)
+                                            {
+                                                while (_DataReader.Read())
+                                                {
+                                                    //内存中model
+                                                    MSeniorSupremeGoods _Model = new MSeniorSupremeGoods();
+                                                    //读数据 -> Model
+                                                    BSeniorSupremeGoods.ReaderToModel(_DataReader, _Model, _SelectColumn);
+
+                                                    #region 重新组装Model为内存状态
+
+                                                    // Only empty links are filled. ShowUrl is read but
+                                                    // never defaulted, and it is not among the columns
+                                                    // written back.
+                                                    if (string.IsNullOrEmpty(_Model.TargetUrl))
+                                                    {
+                                                        _Model.TargetUrl = _DefaultUrl;
+                                                    }
+                                                    if (string.IsNullOrEmpty(_Model.ProUrl1))
+                                                    {
+                                                        _Model.ProUrl1 = _DefaultUrl;
+                                                    }
+                                                    if (string.IsNullOrEmpty(_Model.ProUrl2))
+                                                    {
+                                                        _Model.ProUrl2 = _DefaultUrl;
+                                                    }
+
+                                                    #endregion
+
+                                                    #region 判断是否需要修改
+
+                                                    // Records that CheckEdit reports as unchanged are
+                                                    // skipped without a write. They still count toward
+                                                    // progress, so the bar reaches the total.
+                                                    bool _OldIsEdit = BSeniorSupremeGoods.CheckEdit(_Model, _ValidColumns, null);
+                                                    if (_OldIsEdit == false)
+                                                    {
+                                                        MyTools.CountIncrement(ref _TaskCurrentCount);
+                                                        aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                                        continue;
+                                                    }
+
+                                                    #endregion
+
+                                                    #region 验证完整性
+
+                                                    // Validation runs only over the link columns, so the
+                                                    // new errors cover only those fields.
+                                                    List<ValidResult> _Valid = BSeniorSupremeGoods.ToValid(aKey, _Model, _ValidColumns, true);
+
+                                                    #endregion
+
+                                                    #region 添加到本地状态
+
+                                                    List<LocalStatusModel> _LocalStatusModelList = null;
+
+                                                    //转换为状态
+                                                    if (_Valid != null && _Valid.Count > 0)
+                                                    {
+                                                        _LocalStatusModelList = new List<LocalStatusModel>();
+                                                        foreach (var _Item in _Valid)
+                                                        {
+                                                            LocalStatusModel _StatusModel = new LocalStatusModel();
+                                                            _StatusModel.ColumnName = _Item.ColumnName;
+                                                            _StatusModel.ErrorCode = _Item.ErrorCode;
+                                                            _LocalStatusModelList.Add(_StatusModel);
+                                                        }
+                                                    }
+                                                    //取出现有的状态
+                                                    List<LocalStatusModel> _ItemLocalStatusModelList = JsonHelper.Deserialize<List<LocalStatusModel>>(_Model.LocalStatus)
+                                                        ?? new List<LocalStatusModel>();
+
+                                                    //注意要清除掉所有相关状态
+                                                    _ItemLocalStatusModelList.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+
+                                                    if (_LocalStatusModelList != null && _LocalStatusModelList.Count > 0)
+                                                    {
+                                                        //添加到错误列表
+                                                        _ItemLocalStatusModelList.AddRange(_LocalStatusModelList);
+                                                    }
+
+
+                                                    // An empty list is stored as "" so that records
+                                                    // without errors keep an empty LocalStatus.
+                                                    if (_ItemLocalStatusModelList == null || _ItemLocalStatusModelList.Count == 0)
+                                                    {
+                                                        _Model.LocalStatus = "";
+                                                    }
+                                                    else
+                                                    {
+                                                        _Model.LocalStatus = JsonHelper.SerializeObject(_ItemLocalStatusModelList);
+                                                    }
+
+                                                    #endregion
+
+                                                    #region 修改对应的值
+
+                                                    if (_Model.Tag == ETagType.EMPTY)
+                                                    {
+                                                        _Model.Tag = ETagType.Edited;
+                                                    }
+
+                                                    //最后修改时间
+                                                    _Model.LastUpdateTime = _UpdateTime;
+
+                                                    #endregion
+
+                                                    #region 修改数据库
+
+                                                    // The UUID parameter selects the target row, and the
+                                                    // model supplies the values for the listed update
+                                                    // columns.
+                                                    DalUpdate.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DalUpdate.SetParameter(_sqluprog, _Model, _UpdateColumn);
+                                                    DalUpdate.ExecuteNonQuery(_sqluprog);
+                                                    //修改DefaultTag
+                                                    if (EditorConfig.IgnoreTagCheck == 0)
+                                                    {
+                                                        // The DefaultTag update runs only when tag checking
+                                                        // is enabled, and always after the main row update.
+                                                        DalUpdate.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DalUpdate.ExecuteNonQuery(_defaultTagComm);
+                                                    }
+
+                                                    #endregion
+
+                                                    //父节点状态
+                                                    _TreeStatus.Add(EDataType.SeniorSupremeGoods, _Model.GroupUUID);
+
+                                                    MyTools.CountIncrement(ref _TaskCurrentCount);
+                                                    aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            // The error is logged and the flag is cleared, so any chunk that has
+                            // not yet started returns at its first check.
+                            PreviewGvc.App.Print.Error("", ex);
+                            _TaskResult = false;
+                        }
+                    });
+                }
+                // This waits for all chunks in this batch before the next batch of UUID lists is
+                // delivered.
+                Task.WaitAll(taskList);
+            });
+        }
+
+        /// <summary>
+        /// 输出结果
+        /// </summary>
+        public void BatchImpValid(TaskCommand aCommand, DBHelper _DBHelper, DBKey aKey, TreeEditStatusFactory _TreeStatus)
+        {
+            // Shared failure flag. It is checked when a chunk starts and after each row is
+            // written.
+            bool _TaskResult = true;
+            //查询条件
+            SqlColumn[] _SelectColumn =
+            {
+                MSeniorSupremeGoods.UUID,
+                MSeniorSupremeGoods.Tag,
+                MSeniorSupremeGoods.LocalStatus,
+                MSeniorSupremeGoods.GroupUUID,
+                MSeniorSupremeGoods.Title,
+                MSeniorSupremeGoods.DescText,
+                MSeniorSupremeGoods.TargetUrl,
+                MSeniorSupremeGoods.ShowUrl,
+                MSeniorSupremeGoods.PicTitle1,
+                MSeniorSupremeGoods.PicTitle2,
+                MSeniorSupremeGoods.PicTitle3,
+                MSeniorSupremeGoods.ProTitle1,
+                MSeniorSupremeGoods.ProPrice1,
+                MSeniorSupremeGoods.ProUrl1,
+                MSeniorSupremeGoods.ProTitle2,
+                MSeniorSupremeGoods.ProPrice2,
+                MSeniorSupremeGoods.ProUrl2,
+                MSeniorSupremeGoods.CheckMore,
+                MSeniorSupremeGoods.PicImg1,
+                MSeniorSupremeGoods.PicImg2,
+                MSeniorSupremeGoods.PicImg3,
+                MSeniorSupremeGoods.PicImg4,
+            };
+            //修改的字段
+            string[] _UpdateColumn =
+            {
+                MSeniorSupremeGoods.Tag,
+                MSeniorSupremeGoods.LocalStatus,
+                MSeniorSupremeGoods.LastUpdateTime,
+            };
+            // Validation runs over every column listed in Valid. Every field that is checked is
+            // included in the select list above.
+            List<string> _ValidColumns = MSeniorSupremeGoods.Valid.TColumns.Map(e => e.ColumnName);
+            DateTime _UpdateTime = DateTime.Now;
+
+            Int32 _TaskCurrentCount = 0;
+            Int32 _TaskTotalCount = DalUpdate.GetDataTotalCount();
+            // With no records there is nothing to validate, so the job returns without reporting
+            // any progress.
+            if (_TaskTotalCount == 0)
+            {
+                return;
+            }
+
+            DalUpdate.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            {
+                int iTaskCount = taskUuids.Count;
+                Task[] taskList = new Task[iTaskCount];
+                for (int i = 0; i < iTaskCount; i++)
+                {
+                    List<long> taskUuid = taskUuids[i];
+                    taskList[i] = Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            if (_TaskResult == false)
+                            {
+                                return;
+                            }
+                            if (aCommand.IsCancel == true)
+                            {
+                                return;
+                            }
+                            //创建参数
+                            List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
+                            //添加条件
+                            SqlWhere _SqlWhere = DalUpdate.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            _SqlWhereList.Add(_SqlWhere);
+
+                            //查询数据库
+                            using (DbCommand _SelectCommand = DalUpdate.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumn))
+                            {
+                                using (DbCommand _sqluprog = DalUpdate.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                                {
+                                    using (DbCommand _defaultTagComm = DalUpdate.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    {
+                                        using (DbDataReader _DataReader = DalUpdate.ExecuteReader(_SelectCommand))
+                                        {
+                                            if (_DataReader != null)
+                                            {
+                                                while (_DataReader.Read())
+                                                {
+                                                    //内存中model
+                                                    MSeniorSupremeGoods _Model = new MSeniorSupremeGoods();
+                                                    //读数据 -> Model
+                                                    BSeniorSupremeGoods.ReaderToModel(_DataReader, _Model, _SelectColumn);
+
+                                                    //验证完整性
+                                                    List<ValidResult> _Valid = BSeniorSupremeGoods.ToValid(aKey, _Model, _ValidColumns);
+
+                                                    #region 添加到本地状态
+
+                                                    List<LocalStatusModel> _LocalStatusModelList = null;
+
+                                                    //转换为状态
+                                                    if (_Valid != null && _Valid.Count > 0)
+                                                    {
+                                                        _LocalStatusModelList = new List<LocalStatusModel>();
+                                                        foreach (var _Item in _Valid)
+                                                        {
+                                                            LocalStatusModel _StatusModel = new LocalStatusModel();
+                                                            _StatusModel.ColumnName = _Item.ColumnName;
+                                                            _StatusModel.ErrorCode = _Item.ErrorCode;
+                                                            _LocalStatusModelList.Add(_StatusModel);
+                                                        }
+                                                    }
+                                                    //取出现有的状态
+                                                    List<LocalStatusModel> _ItemLocalStatusModelList = JsonHelper.Deserialize<List<LocalStatusModel>>(_Model.LocalStatus)
+                                                        ?? new List<LocalStatusModel>();
+
+                                                    //优化：删除已经存的相关status 从已有的内存中移除，重复添加相关格式
+                                                    _ItemLocalStatusModelList.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName));
+
+                                                    if (_LocalStatusModelList != null && _LocalStatusModelList.Count > 0)
+                                                    {
+                                                        //添加到错误列表
+                                                        _ItemLocalStatusModelList.AddRange(_LocalStatusModelList);
+                                                    }
+
+
+                                                    // "" is stored when no errors remain, matching the
+                                                    // other batch jobs.
+                                                    if (_ItemLocalStatusModelList == null || _ItemLocalStatusModelList.Count == 0)
+                                                    {
+                                                        _Model.LocalStatus = "";
+                                                    }
+                                                    else
+                                                    {
+                                                        _Model.LocalStatus = JsonHelper.SerializeObject(_ItemLocalStatusModelList);
+                                                    }
+
+                                                    #endregion
+
+                                                    #region 修改对应的值
+
+                                                    if (_Model.Tag == ETagType.EMPTY)
+                                                    {
+                                                        _Model.Tag = ETagType.Edited;
+                                                    }
+
+                                                    #endregion
+
+                                                    #region 重新组装Model为内存状态
+
+                                                    //最后修改时间
+                                                    _Model.LastUpdateTime = _UpdateTime;
+
+                                                    #endregion
+
+                                                    #region 修改数据库
+
+                                                    DalUpdate.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DalUpdate.SetParameter(_sqluprog, _Model, _UpdateColumn);
+                                                    DalUpdate.ExecuteNonQuery(_sqluprog);
+                                                    //修改DefaultTag
+                                                    if (EditorConfig.IgnoreTagCheck == 0)
+                                                    {
+                                                        DalUpdate.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DalUpdate.ExecuteNonQuery(_defaultTagComm);
+                                                    }
+
+                                                    #endregion
+
+                                                    // The group is recorded so its tree node is marked
+                                                    // as edited.
+                                                    _TreeStatus.Add(EDataType.SeniorSupremeGoods, _Model.GroupUUID);
+
+                                                    // This is checked after the row is already written,
+                                                    // so the row that sees the failure is saved but not
+                                                    // counted in progress.
+                                                    if (_TaskResult == false)
+                                                    {
+                                                        return;
+                                                    }
+
+                                                    MyTools.CountIncrement(ref _TaskCurrentCount);
+                                                    aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            // The error is logged and the flag is cleared, which stops the other
+                            // chunks at their next check.
+                            PreviewGvc.App.Print.Error(ex);
+                            _TaskResult = false;
+                        }
+                    });
+                }
+                Task.WaitAll(taskList);
+            });
+        }
+    }
+}

@@ -1,0 +1,654 @@
+using Editor.Domain.Common.Upload;
+using Editor.Domain.CommEnum;
+using Editor.Domain.EditorDB;
+using Editor.Domain.JsonModel;
+using Editor.Domain.SQL.Model;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data.Common;
+using Editor.Domain.SQL.Enum;
+using Pro.Common;
+using Editor.BLL.Factory;
+using Editor.BLL.EditorDB;
+using App.Logging;
+
+namespace Editor.BLL.Online.Upload
+{
+    /// <summary>
+    /// 上传最终检查数据
+    /// </summary>
+    public partial class UploadCheckData
+    {
+        #region 上传数据最终检查-下检查报错日志
+        private sealed partial class DataTypeCheckContext
+        {
+            /// <summary>
+            /// 处理关键词
+            /// </summary>
+            internal void ProcessKeywordRows(DbDataReader _Reader)
+            {
+                // The reader is read forward once. Each row becomes a new MKeyword, so no state is
+                // carried from one row to the next.
+                while (_Reader.Read())
+                {
+                    //统计处理
+                    if (Owner.SelectResult.DataType == EDataType.JW_KEYWORD)
+                    {
+                        MyTools.CountIncrement(ref Owner.processedCount);
+                    }
+
+                    MKeyword _M = new MKeyword();
+                    // Only the columns in _SqlColumn are filled. Fields that ValidateKeyword reads
+                    // must be among the selected columns.
+                    BKeyword.ReaderToModel(_Reader, _M, _SqlColumn);
+
+                    // A keyword is skipped when its group or its plan already failed an Add check.
+                    // Only failed Adds write to tagErrorMessages, so children of a failed Edit are
+                    // still checked. Progress is still reported for the skipped row so the
+                    // per-type totals reach their end.
+                    if (Owner.tagErrorMessages.ContainsKey(_M.GroupUUID) || Owner.tagErrorMessages.ContainsKey(_M.PlanUUID))
+                    {
+                        Owner.ReportDataTypeProgress(_DataType);
+
+                        continue;
+                    }
+
+                    // A Tag outside Add, Edit and Del matches no case, so the row is neither
+                    // validated nor reported.
+                    switch (_M.Tag)
+                    {
+                        case ETagType.Add:
+                            {
+                                if (!Owner.ValidateKeyword(_DataType, _M, out UploadCheckErrorItem _Check))
+                                {
+                                    // Only a failed Add is recorded as a blocking parent, keyed by
+                                    // the keyword's own UUID with the type label and the word as
+                                    // the message. Keywords have no children here, but the same
+                                    // rule is kept for every level.
+                                    Owner.tagErrorMessages[_M.UUID] = $"{_DataType.GetAttachBinderData()}-{_M.Word}";
+
+                                    Owner.ReportErrorItem(_DataType, _Check);
+                                }
+                                else
+                                {
+                                    Owner.ReportTagProgress(_DataType, ETagType.Add, _M.UUID, _M.GroupUUID, _M.PlanUUID);
+                                }
+                            }
+                            break;
+                        case ETagType.Edit:
+                            {
+                                // A failed Edit is reported but not recorded, so it never blocks
+                                // child rows.
+                                if (!Owner.ValidateKeyword(_DataType, _M, out UploadCheckErrorItem _Check))
+                                {
+                                    Owner.ReportErrorItem(_DataType, _Check);
+                                }
+                                else
+                                {
+                                    Owner.ReportTagProgress(_DataType, ETagType.Edit, _M.UUID, _M.GroupUUID, _M.PlanUUID);
+                                }
+                            }
+                            break;
+                        // A deletion is reported without validation, because the content of a
+                        // removed keyword is not checked.
+                        case ETagType.Del:
+                            {
+                                Owner.ReportTagProgress(_DataType, ETagType.Del, _M.UUID, _M.GroupUUID, _M.PlanUUID);
+
+                            }
+                            break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Collects the distinct plan ids that own at least one group among the given plans.
+        /// </summary>
+        private sealed class IdeaPlanCollector
+        {
+            public UploadCheckData Owner;
+            public SqlColumn[] _SqlColumn;
+            public ConcurrentDictionary<long, long> _DicParentPlan;
+
+            /// <summary>
+            /// 批次ID，查询所有子计划
+            /// </summary>
+            /// <param name="taskUuid">计划关联UUID</param>
+            internal void QueryGroupPlans(List<long> taskUuid)
+            {
+                List<SqlWhere> _SqlWheres = new List<SqlWhere>();
+
+                // Builds a condition that keeps only the group rows whose plan id is in taskUuid.
+                SqlWhere _SqlWhere_ExceptPlan = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.AND, WEditorDB.JW_Group.Where_Planid, taskUuid);
+
+                _SqlWheres.Add(_SqlWhere_ExceptPlan);
+
+                try
+                {
+                    // ReadParentPlans runs as the reader callback, so each matching group row
+                    // fills _DicParentPlan.
+                    BGroup.GetDataReader(Owner.taskCommand.Key, _SqlWheres, null, null, ReadParentPlans, _SqlColumn);
+                }
+                catch (Exception ex)
+                {
+                    // A query failure is logged and not rethrown. _DicParentPlan then holds only
+                    // what was read before the failure, or nothing at all.
+                    LogContext.GetLogger().Print.Error(ex);
+                }
+            }
+
+            /// <summary>
+            /// Several batches may fill the same _DicParentPlan, so the concurrent dictionary is
+            /// written by key.
+            /// </summary>
+            internal void ReadParentPlans(DbDataReader _Reader)
+            {
+                while (_Reader.Read())
+                {
+                    MGroup _M = new MGroup();
+                    BGroup.ReaderToModel(_Reader, _M, _SqlColumn);
+
+                    // The dictionary is used as a set. Many groups under one plan write the same
+                    // key, so each plan id appears once.
+                    _DicParentPlan[_M.PlanUUID] = _M.PlanUUID;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each RunPlanStep runs one per-type check over the same plan ids and then adds one
+        /// finished step to the shared counter. With eleven steps, a plan batch adds 11 to
+        /// processedCount.
+        /// </summary>
+        private sealed class PlanTaskRunner
+        {
+            public UploadCheckData Owner;
+            public List<long> aPlanUuids;
+
+            /// <summary>
+            /// 处理计划，排除的单元ID
+            /// </summary>
+            /// <param name="taskUuid">计划关联UUID</param>
+            internal void FilterPlansByTask(List<long> taskUuid)
+            {
+                List<SqlWhere> _SqlWheres = new List<SqlWhere>();
+
+                SqlWhere _SqlWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.AND, WEditorDB.JW_Group.Where_Planid, taskUuid);
+
+                _SqlWheres.Add(_SqlWhere);
+
+                Owner.LoadGroupRows(_SqlWheres);
+            }
+
+            internal void RunPlanStep1()
+            {
+                Owner.ProcessKeywordBatches(aPlanUuids);
+
+                // processedCount is passed by ref, so the step count goes into the owner's shared
+                // field, not into a copy.
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                // Progress is reported after the step has finished, so the value shown never runs
+                // ahead of completed work.
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep2()
+            {
+                Owner.ProcessPlanBatches(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep3()
+            {
+                Owner.DispatchValueChunks(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep4()
+            {
+                Owner.ProcessIdChunksAsync(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep5()
+            {
+                Owner.ProcessRegionAreaBatches(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep6()
+            {
+                Owner.ProcessRegionNationalBatches(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep7()
+            {
+                Owner.ProcessRegionInvalidBatches(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep8()
+            {
+                Owner.ProcessListChunks(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep9()
+            {
+                Owner.ProcessLinkChunks(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep10()
+            {
+                Owner.ProcessPCShortSublinkChunks(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanStep11()
+            {
+                Owner.ProcessChunksInParallel(aPlanUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+        }
+
+        /// <summary>
+        /// Each RunGroupStep runs one check over the group ids and adds one finished step to the
+        /// shared counter. All eleven steps give 11 per group batch.
+        /// </summary>
+        private sealed class GroupTaskRunner
+        {
+            public UploadCheckData Owner;
+            public List<long> aGroupUuids;
+
+            internal void RunGroupStep1()
+            {
+                Owner.ProcessIdeaBatches(aGroupUuids);
+
+                // The step is counted only after the check returns. A step that throws leaves
+                // processedCount short by one.
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep2()
+            {
+                Owner.ProcessGroupUuids(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep3()
+            {
+                Owner.ProcessCheckChunks(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep4()
+            {
+                Owner.ProcessIdChunks(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep5()
+            {
+                Owner.ProcessGroupRegionAreaBatches(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep6()
+            {
+                Owner.ProcessGroupRegionInvalidBatches(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep7()
+            {
+                Owner.ProcessAudienceBatches(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep8()
+            {
+                Owner.ProcessListBatches(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep9()
+            {
+                Owner.ProcessLinkBatches(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep10()
+            {
+                Owner.ProcessPCShortSublinkBatches(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupStep11()
+            {
+                Owner.ProcessBatchesInParallel(aGroupUuids);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+        }
+
+        private sealed class GroupCheckState
+        {
+            public UploadCheckData Owner;
+            public SqlColumn[] _SqlColumn;
+            public EUploadDataType _DataType;
+
+            /// <summary>
+            /// 处理单元
+            /// </summary>
+            internal void ProcessGroupRows(DbDataReader _Reader)
+            {
+                while (_Reader.Read())
+                {
+                    //统计处理
+                    if (Owner.SelectResult.DataType == EDataType.JW_GROUP)
+                    {
+                        MyTools.CountIncrement(ref Owner.processedCount);
+                    }
+
+                    MGroup _M = new MGroup();
+                    // Only the columns in _SqlColumn are filled, so the selection must include
+                    // PlanUUID, Tag and Name.
+                    BGroup.ReaderToModel(_Reader, _M, _SqlColumn);
+
+                    // A group is skipped only when its plan failed an Add check. Groups have no
+                    // parent group, so only PlanUUID is tested.
+                    if (Owner.tagErrorMessages.ContainsKey(_M.PlanUUID))
+                    {
+                        Owner.ReportDataTypeProgress(_DataType);
+
+                        continue;
+                    }
+
+                    switch (_M.Tag)
+                    {
+                        case ETagType.Add:
+                            {
+                                if (!Owner.ValidateGroup(_DataType, _M, out UploadCheckErrorItem _Check))
+                                {
+                                    // A failed group Add is recorded so that ProcessKeywordRows
+                                    // skips every keyword under this group.
+                                    Owner.tagErrorMessages[_M.UUID] = $"{_DataType.GetAttachBinderData()}-{_M.Name}";
+
+                                    Owner.ReportErrorItem(_DataType, _Check);
+                                }
+                                else
+                                {
+                                    // Zero is passed as the group id because a group has no parent
+                                    // group.
+                                    Owner.ReportTagProgress(_DataType, ETagType.Add, _M.UUID, 0, _M.PlanUUID);
+                                }
+                            }
+                            break;
+                        case ETagType.Edit:
+                            {
+                                if (!Owner.ValidateGroup(_DataType, _M, out UploadCheckErrorItem _Check))
+                                {
+                                    Owner.ReportErrorItem(_DataType, _Check);
+                                }
+                                else
+                                {
+                                    Owner.ReportTagProgress(_DataType, ETagType.Edit, _M.UUID, 0, _M.PlanUUID);
+                                }
+                            }
+                            break;
+                        // A group deletion is reported without validation. Its keywords are still
+                        // read and checked on their own.
+                        case ETagType.Del:
+                            {
+                                Owner.ReportTagProgress(_DataType, ETagType.Del, _M.UUID, 0, _M.PlanUUID);
+
+                            }
+                            break;
+                    }
+                }
+            }
+        }
+
+        private sealed class PlanCheckState
+        {
+            public UploadCheckData Owner;
+            public SqlColumn[] _SqlColumn;
+            public EUploadDataType _DataType;
+
+            /// <summary>
+            /// 处理计划
+            /// </summary>
+            internal void ProcessPlanRows(DbDataReader _Reader)
+            {
+                while (_Reader.Read())
+                {
+                    //统计处理
+                    if (Owner.SelectResult.DataType == EDataType.JW_PLAN)
+                    {
+                        MyTools.CountIncrement(ref Owner.processedCount);
+                    }
+
+                    MPlan _M = new MPlan();
+                    // Only the columns in _SqlColumn are filled, so the selection must include Tag
+                    // and Name.
+                    BPlan.ReaderToModel(_Reader, _M, _SqlColumn);
+
+                    // Plans are the top level, so there is no parent check before the switch.
+                    // Every changed plan is validated.
+                    switch (_M.Tag)
+                    {
+                        case ETagType.Add:
+                            {
+                                if (!Owner.ValidatePlan(_DataType, _M, out UploadCheckErrorItem _Check))
+                                {
+                                    Owner.ReportErrorItem(_DataType, _Check);
+
+                                    // A failed plan Add is recorded here so that group and keyword
+                                    // rows under this plan are skipped. Here the error is reported
+                                    // before the record is written, the reverse of the group and
+                                    // keyword order. Both still happen for each failure.
+                                    Owner.tagErrorMessages[_M.UUID] = $"{_DataType.GetAttachBinderData()}-{_M.Name}";
+                                }
+                                else
+                                {
+                                    // Both parent ids are zero because a plan has no parent.
+                                    Owner.ReportTagProgress(_DataType, ETagType.Add, _M.UUID, 0, 0);
+                                }
+                            }
+                            break;
+                        case ETagType.Edit:
+                            {
+                                // A failed plan Edit is reported only. Groups and keywords under
+                                // the plan are still checked.
+                                if (!Owner.ValidatePlan(_DataType, _M, out UploadCheckErrorItem _Check))
+                                {
+                                    Owner.ReportErrorItem(_DataType, _Check);
+                                }
+                                else
+                                {
+                                    Owner.ReportTagProgress(_DataType, ETagType.Edit, _M.UUID, 0, 0);
+                                }
+                            }
+                            break;
+                        case ETagType.Del:
+                            {
+                                Owner.ReportTagProgress(_DataType, ETagType.Del, _M.UUID, 0, 0);
+
+                            }
+                            break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each method checks one child data type over the plan ids and adds one finished step. The
+        /// number in a method name is not the order in which these methods appear.
+        /// </summary>
+        private sealed class PlanDataTypeRunner
+        {
+            public UploadCheckData Owner;
+            public List<long> aPlanUuids;
+
+            internal void RunPlanDataType5()
+            {
+                // The data type passed here selects the child rows that ProcessPlanBatchesByType
+                // reads under these plans.
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_KEYWORD);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType4()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_IDEA);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType6()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_SUBLINK);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType7()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_PHONE);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType10()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_SHORTGUIDE);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType12()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_MOBILESHORTSUBLINK);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType13()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_NEGATIVEKEYWORD);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType15()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_ADVICENOWORD);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType14()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_NEGATIVEIDEA);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType16()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_REGION);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunPlanDataType11()
+            {
+                Owner.ProcessPlanBatchesByType(aPlanUuids, EDataType.JW_PCSHORTSUBLINK);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+        }
+
+        private sealed partial class CheckTypeRunner
+        {
+            public UploadCheckData Owner;
+            public List<long> aGroupUuid;
+
+            internal void RunGroupDataType5()
+            {
+                // The data type passed here selects the child rows that ProcessGroupBatchesByType
+                // reads under these groups.
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.JW_KEYWORD);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+
+            internal void RunGroupDataType4()
+            {
+                Owner.ProcessGroupBatchesByType(aGroupUuid, EDataType.JW_IDEA);
+
+                Pro.Common.MyTools.CountIncrement(ref Owner.processedCount);
+                Owner.taskCommand.ReportValue(Owner.processedCount, Owner.totalCount);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,807 @@
+using System;
+using System.Data.Common;
+using Pro.Common;
+using Editor.DalInterface;
+using Factory = Editor.BLL.Factory;
+
+namespace SeniorTemplateSync
+{
+    internal partial class SeniorTemplateImporter
+    {
+        [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+        ]
+        private void ApplyRecords(Editor.Domain.EditorDB.MSeniorIosMultiSupremacy target, RecordSource source)
+        {
+            // Any exception ends the whole loop, so fields assigned before the failing record stay
+            // set and later records are never applied; the error is only logged and the caller
+            // gets no signal.
+            try
+            {
+                // Records are applied in the order the source returns them, so a key that appears
+                // twice leaves the last value on the target, except for the template JSON and enum
+                // keys, whose invalid entries are skipped and keep the earlier value.
+                foreach (ConfigEntry record in source.GetRecords())
+                {
+                    string key = record.GetKey();
+                    // Records without a key cannot match any field and are ignored.
+                    if (key == null)
+                    {
+                        continue;
+                    }
+                    // Keys are compared with ordinary string equality, so matching is case
+                    // sensitive and exact.
+                    if (key == StringTable.StringTable.Get(117934))
+                    {
+                        // The three identifiers are converted with MyConvert.ToLong, so the
+                        // target's links to plan, group and itself come from text data.
+                        target.PlanID = Pro.Common.MyConvert.ToLong(record.Data);
+                    }
+                    else if (key == StringTable.StringTable.Get(117916))
+                    {
+                        target.GroupID = Pro.Common.MyConvert.ToLong(record.Data);
+                    }
+                    else if (key == StringTable.StringTable.Get(117908))
+                    {
+                        target.ID = Pro.Common.MyConvert.ToLong(record.Data);
+                    }
+                    else if (key == StringTable.StringTable.Get(141842))
+                    {
+                        // An empty or null template payload is skipped so the display fields
+                        // already on the target are kept rather than blanked by a failed or empty
+                        // deserialize.
+                        if (string.IsNullOrEmpty(record.Data)) continue;
+
+                            Editor.Domain.Template.Model.Template_SeniorIosMultiSupremacy codeData2 = Pro.Common.MyJson.Deserialize<Editor.Domain.Template.Model.Template_SeniorIosMultiSupremacy>(record.Data);
+                            // When the JSON yields null, every display and app field is left as it
+                            // was; when it succeeds, all of them are overwritten together,
+                            // including with nulls for properties absent from the JSON.
+                            if (codeData2 != null)
+                            {
+                                target.ShowUrl = codeData2.show_url;
+                                target.TargetUrl = codeData2.target_url;
+                                target.Title = codeData2.title;
+                                target.DescText = codeData2.desc_text;
+
+                                target.App1Desc = codeData2.app1desc;
+                                target.App2Desc = codeData2.app2desc;
+                                target.App3Desc = codeData2.app3desc;
+                                target.More = codeData2.more;
+                                target.PicImg = codeData2.picimg;
+                                target.App1Name = codeData2.app1name;
+                                target.Pic1Img = codeData2.pic1img;
+                                target.App1DownloadUrl = codeData2.app1download;
+                                target.App2Name = codeData2.app2name;
+                                target.Pic2Img = codeData2.pic2img;
+                                target.App2DownloadUrl = codeData2.app2download;
+                                target.App3Name = codeData2.app3name;
+                                target.Pic3Img = codeData2.pic3img;
+                                target.App3DownloadUrl = codeData2.app3download;
+
+                            }
+                    }
+                    else if (key == StringTable.StringTable.Get(141914))
+                    {
+                        // The three relation fields are stored as the raw record text with no
+                        // parsing, so their format is whatever the source wrote.
+                        target.ImageLibRelations = record.Data;
+                    }
+                    else if (key == StringTable.StringTable.Get(141986))
+                    {
+                        target.AppLibRelations = record.Data;
+                    }
+                    else if (key == StringTable.StringTable.Get(142058))
+                    {
+                        target.PhoneLibRelations = record.Data;
+                    }
+                    else if (key == StringTable.StringTable.Get(141452))
+                    {
+                        Editor.Domain.CommEnum.EPause EPause;
+                        // A value that does not parse as an EPause leaves Pause unchanged and
+                        // moves on to the next record instead of failing the import.
+                        if (!enumParser.TryParse(record.Data, out EPause))
+                            continue;
+                        target.Pause = EPause;
+                    }
+                    else if (key == StringTable.StringTable.Get(136814))
+                    {
+                        Editor.Domain.CommEnum.EOnlineStatus EOnlineStatus;
+                        // Online status is parsed through the OnlineStatus data type rather than
+                        // plainly by name, and an unparsable value leaves OnlineStatus unchanged.
+                        if (!enumParser.TryParseDataType(Editor.Domain.CommEnum.EDataType.OnlineStatus,
+                            record.Data, out EOnlineStatus))
+                            continue;
+                        target.OnlineStatus = EOnlineStatus;
+                    }
+                    else if (key == StringTable.StringTable.Get(136954))
+                    {
+                        // Reason is copied verbatim, including null or empty text.
+                        target.Reason = record.Data;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogging.AppLog.GetLogParent().Print.Error(ex);
+            }
+        }
+
+        [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+        ]
+        private void ApplyPrimary()
+        {
+            if (pendingValues.ContainsKey(ConfigKeys.ConfigKey.Primary))
+            {
+                ApplyValue(ConfigKeys.ConfigKey.Primary,
+                    pendingValues[ConfigKeys.ConfigKey.Primary]);
+            }
+        }
+
+        [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+        ]
+        private void ApplySecondary()
+        {
+            if (pendingValues.ContainsKey(ConfigKeys.ConfigKey.Secondary))
+            {
+                ApplyValue(ConfigKeys.ConfigKey.Secondary,
+                    pendingValues[ConfigKeys.ConfigKey.Secondary]);
+            }
+        }
+
+        #region 清理历史
+
+        private sealed partial class CleanupContext
+        {
+
+            public SeniorTemplateImporter Owner;
+
+            /// <summary>
+            /// Every delete command is built on this connection, so all deletes share whatever
+            /// transaction state the connection carries.
+            /// </summary>
+            public DbConnection aConn;
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeletePlan()
+            {
+                // Cancellation is checked before each table on its own, so a cancel between calls
+                // leaves earlier tables emptied and later ones intact.
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                // The command comes from the data-access layer for this table and is run at once;
+                // no row count is checked.
+                DbCommand command = Factory.DalFactory.EditorDB.Plan.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Plan.ExecuteNonQuery(command);
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteGroup()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.Group.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Group.ExecuteNonQuery(command);
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteKeyword()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Keyword.ExecuteNonQuery(command);
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteIdea()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.Idea.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Idea.ExecuteNonQuery(command);
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteAndroid()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.Android.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Android.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteIos()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.Ios.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Ios.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeletePhone()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.Phone.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Phone.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSublink()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Sublink.ExecuteNonQuery(command);
+               
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteHighlight()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.Highlight.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.Highlight.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorCss()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorCss.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorCss.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorAndroid()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroid.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorAndroid.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorImgLink()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorImgLink.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorImgLink.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorGolden()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorGolden.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorGolden.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorAndroidMulti()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroidMulti.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorAndroidMulti.ExecuteNonQuery(command);
+               
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorBooth()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorBooth.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorBooth.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorBanner()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorBanner.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorBanner.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorBooking()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorBooking.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorBooking.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorDetail()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorDetail.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorDetail.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorIos()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorIos.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorIos.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorIosMulti()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorIosMulti.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorIosMulti.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorHunter()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorHunter.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorHunter.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorIndustryAdvancedStyle()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorPanorama()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorPanorama.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorPanorama.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorHolography()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorHolography.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorCard()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorCard.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorCard.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorHotspotGuide()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorHotspotGuide.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorHotspotGuide.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorGoodsWindow()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsWindow.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorGoodsWindow.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorArticleDetail()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorArticleDetail.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorArticleDetail.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorAndroidDetail()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroidDetail.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorIosDetail()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorIosDetail.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorIosDetail.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorHeaderAtlas()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorHeaderAtlas.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorHeaderAtlas.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorGoodsCardSubChain()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsCardSubChain.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorGoodsCardSubChain.ExecuteNonQuery(command);
+                
+            }
+
+            [
+        System.Runtime.CompilerServices.
+        MethodImpl(
+        System.Runtime.CompilerServices.
+        MethodImplOptions.
+        NoInlining)
+            ]
+            internal void DeleteSeniorGoodsCardSlogan()
+            {
+                if (Owner.taskCommand.IsCancel)
+                {
+                    return;
+                }
+
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan.GetDeleteCommand(aConn);
+                Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan.ExecuteNonQuery(command);
+                
+                #endregion
+            }
+        }
+    }
+}

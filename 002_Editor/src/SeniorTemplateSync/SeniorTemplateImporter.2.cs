@@ -1,0 +1,554 @@
+using Editor.Domain.CommEnum;
+using System;
+using System.Data.Common;
+using Editor.DalInterface;
+using Pro.Common;
+using System.Text;
+using Editor.Domain.EditorDB;
+using Editor.Domain.Common;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using AppLogging;
+using fwIqOGxsKYi4HOZ4Ia;
+using q6jrgAKWkwSXyURKJl;
+
+namespace SeniorTemplateSync
+{
+    internal partial class SeniorTemplateImporter
+    {
+        /// <summary>
+        /// 计划
+        /// </summary>
+        /// <param name="r"></param>
+        private bool SavePlan(RecordSource r, DbConnection connection)
+        {
+            try
+            {
+                MPlan mPlan = new MPlan();
+                // Defaults are applied before reading the record, so any column present in the
+                // record overrides them and absent columns keep them.
+                BPlan.SetAddDefault(taskCommand.Key, mPlan);
+                this.ReadPlanFields(mPlan, r);
+                ((JW_Plan)mPlan).Tag = ETagType.MainBody;
+
+                // Repeat and backup state is updated after all fields are read, so it sees the
+                // final mapped values.
+                BPlan.UpdateRepeat(mPlan);
+                BPlan.UpdateBak(mPlan);
+
+                DbCommand dbCommand = null;
+                // One insert command per data type is created on first use and cached in
+                // insertCommands, so later plans only rebind parameters; the cached command stays
+                // bound to the connection passed on that first call.
+                if (insertCommands.ContainsKey(EDataType.Plan))
+                {
+                    dbCommand = insertCommands[EDataType.Plan];
+                }
+                else
+                {
+                    dbCommand = DalFactory.EditorDB.Plan.GetInsertCommand(connection);
+                    insertCommands[EDataType.Plan] = dbCommand;
+                }
+                DalFactory.EditorDB.Plan.SetParameter(dbCommand, mPlan);
+                DalFactory.EditorDB.Plan.ExecuteNonQuery(dbCommand);
+
+                // Plans are indexed by their source ID so that groups and keywords read later can
+                // look up the parent's UUID; a repeated ID overwrites the earlier entry.
+                plansById[((JW_Plan)mPlan).ID] = mPlan;
+                // Progress is reported only after a successful insert, and the current and total
+                // counters are passed as they stand.
+                progressCallback(progressCurrent, progressTotal, EDataType.Plan);
+
+                return true;
+            }
+            catch (Exception e)
+            {
+                // Failures are logged and reported as false so the caller can decide whether to go
+                // on with the next record.
+                AppLog.GetLogParent().Print.Error(e);
+                return false;
+            }
+        }
+        /// <summary>
+        /// 设置计划的值
+        /// </summary>
+        /// <param name="a"></param>
+        /// <param name="r"></param>
+        private void ReadPlanFields(MPlan a, RecordSource r)
+        {
+            // Any exception while mapping is logged and swallowed, so the caller still inserts a
+            // partly filled plan carrying whatever defaults SetAddDefault set.
+            try
+            {
+                foreach (ConfigEntry rs in r.GetClumnNames())
+                {
+                    switch (rs.Name)
+                    {
+                        case DalFieldName.ID:
+                            {
+                                ((JW_Plan)a).ID = MyConvert.ToLong(rs.Data);
+                                break;
+                            }
+                        case DalFieldName.Name:
+                            {
+                                ((JW_Plan)a).Name = rs.Data;
+                                break;
+                            }
+                        case DalFieldName.Budget:
+                            {
+                                double output = 0;
+                                // When a value fails to parse, the field keeps the default from
+                                // SetAddDefault instead of failing the whole record; the same rule
+                                // holds for every parsed field below.
+                                if (!enumParser.TryParseBudget(rs.Data, out output))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).Budget = output;
+                                break;
+                            }
+                        case DalFieldName.AdPlatformRegion:
+                            {
+                                string output = null;
+                                if (!enumParser.TryParseRegions(rs.Data, out output))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).Regions = output;
+                                break;
+                            }
+                        case DalFieldName.ExcludeIps:
+                            {
+                                string output = null;
+                                if (!enumParser.TryParseExcludeIps(rs.Data, out output))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).ExcludeIps = output;
+                                break;
+                            }
+                        case DalFieldName.Negative:
+                            {
+                                string negative = null;
+                                int count = 0;
+                                // Both negative lists are parsed with the task key and yield the
+                                // text and an item count together; the count is only written when
+                                // parsing succeeds, so text and count never diverge.
+                                if (!enumParser.TryParseNegative(taskCommand.Key, rs.Data, out negative, out count))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).Negative = negative;
+                                ((JW_Plan)a).NegativeCount = count;
+                                break;
+                            }
+                        case DalFieldName.ExactNegative:
+                            {
+                                string exactNegative = null;
+                                int count = 0;
+                                if (!enumParser.TryParseNegative(taskCommand.Key, rs.Data, out exactNegative, out count))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).ExactNegative = exactNegative;
+                                ((JW_Plan)a).ExactNegativeCount = count;
+                                break;
+                            }
+                        case DalFieldName.Schedule:
+                            {
+                                string output = null;
+                                if (!enumParser.TryParseSchedule(rs.Data, out output))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).Schedule = output;
+                                break;
+                            }
+                        case DalFieldName.ShowProb:
+                            {
+                                EShowProb showProb = EShowProb.Click;
+                                if (!enumParser.TryParseShowProb(rs.Data, out showProb))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).ShowProb = showProb;
+                                break;
+                            }
+                        case DalFieldName.Pause:
+                            {
+                                EPause pause = EPause.Open;
+                                if (!enumParser.TryParsePause(rs.Data, out pause))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).Pause = pause;
+                                break;
+                            }
+                        case DalFieldName.OnlineStatus:
+                            {
+                                EOnlineStatus os = EOnlineStatus.None;
+                                if (!enumParser.TryParseOnlineStatus(EDataType.Plan, rs.Data, out os))
+                                {
+                                    break;
+                                }
+                                ((JW_Plan)a).OnlineStatus = os;
+                                break;
+                            }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                AppLog.GetLogParent().Print.Error(e);
+            }
+        }
+
+        /// <summary>
+        /// 单元
+        /// </summary>
+        /// <param name="r"></param>
+        private bool SaveGroup(RecordSource r, DbConnection connection)
+        {
+            try
+            {
+                MGroup mGroup = new MGroup();
+                BGroup.SetAddDefault(taskCommand.Key, mGroup);
+                // Fields must be read before the parent check because PlanID comes from the
+                // record.
+                this.ReadGroupFields(mGroup, r);
+                if (!plansById.ContainsKey(mGroup.PlanID))
+                {
+                    // A group whose plan was not imported is skipped, yet true is returned, so the
+                    // caller treats it as handled rather than failed; plans must therefore be
+                    // saved before their groups.
+                    return true;
+                }
+                // The group stores the parent plan's UUID as well as its source PlanID, linking it
+                // to the locally inserted plan row.
+                mGroup.PlanUUID = plansById[mGroup.PlanID].UUID;
+                ((JW_Group)mGroup).Tag = ETagType.MainBody;
+
+                BGroup.UpdateRepeat(mGroup);
+                BGroup.UpdateBak(mGroup);
+
+                DbCommand dbCommand = null;
+                if (insertCommands.ContainsKey(EDataType.Group))
+                {
+                    dbCommand = insertCommands[EDataType.Group];
+                }
+                else
+                {
+                    dbCommand = DalFactory.EditorDB.Group.GetInsertCommand(connection);
+                    insertCommands[EDataType.Group] = dbCommand;
+                }
+                DalFactory.EditorDB.Group.SetParameter(dbCommand, mGroup);
+                DalFactory.EditorDB.Group.ExecuteNonQuery(dbCommand);
+
+                // Groups are indexed by source ID for the keyword lookup; keywords are not indexed
+                // because nothing below them is imported.
+                groupsById[((JW_Group)mGroup).ID] = mGroup;
+                progressCallback(progressCurrent, progressTotal, EDataType.Group);
+                return true;
+            }
+            catch (Exception e)
+            {
+                AppLog.GetLogParent().Print.Error(e);
+                return false;
+            }
+        }
+        /// <summary>
+        /// 设置单元值
+        /// </summary>
+        /// <param name="a"></param>
+        /// <param name="r"></param>
+        private void ReadGroupFields(MGroup a, RecordSource r)
+        {
+            // As with plans, a mapping exception is logged and the group is still saved with
+            // whatever fields were set.
+            try
+            {
+                foreach (ConfigEntry rs in r.GetClumnNames())
+                {
+                    switch (rs.Name)
+                    {
+                        case DalFieldName.PlanID:
+                            {
+                                ((JW_Group)a).PlanID = MyConvert.ToLong(rs.Data);
+                                break;
+                            }
+                        case DalFieldName.ID:
+                            {
+                                ((JW_Group)a).ID = MyConvert.ToLong(rs.Data);
+                                break;
+                            }
+                        case DalFieldName.Name:
+                            {
+                                ((JW_Group)a).Name = rs.Data;
+                                break;
+                            }
+                        case DalFieldName.Price:
+                            {
+                                double price = 0;
+                                if (!enumParser.TryParseGroupPrice(rs.Data, out price))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).Price = price;
+                                break;
+                            }
+                        case DalFieldName.ExactRatio:
+                            {
+                                double ratio = 0;
+                                // Exact, phrase and broad ratios share one parser, so they accept
+                                // the same input format.
+                                if (!enumParser.TryParseRatio(rs.Data, out ratio))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).ExactRatio = ratio;
+                                break;
+                            }
+                        case DalFieldName.PhraseRatio:
+                            {
+                                double ratio = 0;
+                                if (!enumParser.TryParseRatio(rs.Data, out ratio))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).PhraseRatio = ratio;
+                                break;
+                            }
+                        case DalFieldName.BroadRatio:
+                            {
+                                double ratio = 0;
+                                if (!enumParser.TryParseRatio(rs.Data, out ratio))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).BroadRatio = ratio;
+                                break;
+                            }
+                        case DalFieldName.AdPlatformOS:
+                            {
+                                EAdPlatformOS output = EAdPlatformOS.All;
+                                if (!enumParser.TryParseAdPlatformOS(rs.Data, out output))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).AdPlatformOS = output;
+                                break;
+                            }
+                        case DalFieldName.Negative:
+                            {
+                                string negative = null;
+                                int count = 0;
+                                if (!enumParser.TryParseNegative(taskCommand.Key, rs.Data, out negative, out count))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).Negative = negative;
+                                ((JW_Group)a).NegativeCount = count;
+                                break;
+                            }
+                        case DalFieldName.ExactNegative:
+                            {
+                                string exactNegative = null;
+                                int count = 0;
+                                if (!enumParser.TryParseNegative(taskCommand.Key, rs.Data, out exactNegative, out count))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).ExactNegative = exactNegative;
+                                ((JW_Group)a).ExactNegativeCount = count;
+                                break;
+                            }
+                        case DalFieldName.Pause:
+                            {
+                                EPause pause = EPause.Open;
+                                if (!enumParser.TryParsePause(rs.Data, out pause))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).Pause = pause;
+                                break;
+                            }
+                        case DalFieldName.OnlineStatus:
+                            {
+                                EOnlineStatus os = EOnlineStatus.None;
+                                if (!enumParser.TryParseOnlineStatus(EDataType.Group, rs.Data, out os))
+                                {
+                                    break;
+                                }
+                                ((JW_Group)a).OnlineStatus = os;
+                                break;
+                            }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                AppLog.GetLogParent().Print.Error(e);
+            }
+        }
+
+        /// <summary>
+        /// 关键词
+        /// </summary>
+        /// <param name="r"></param>
+        private bool SaveKeyword(RecordSource r, DbConnection connection)
+        {
+            try
+            {
+                MKeyword mKeyword = new MKeyword();
+                BKeyword.SetAddDefault(taskCommand.Key, mKeyword);
+                this.ReadKeywordFields(mKeyword, r);
+                // A keyword is skipped, still returning true, unless both its plan and its group
+                // were saved earlier in this run; plans and groups must be imported before
+                // keywords.
+                if (!plansById.ContainsKey(mKeyword.PlanID))
+                {
+                    return true;
+                }
+                if (!groupsById.ContainsKey(mKeyword.GroupID))
+                {
+                    return true;
+                }
+                // Both parent UUIDs are copied from the saved plan and group so the keyword row
+                // links to the local records.
+                mKeyword.PlanUUID = plansById[mKeyword.PlanID].UUID;
+                mKeyword.GroupUUID = groupsById[mKeyword.GroupID].UUID;
+                ((JW_Keyword)mKeyword).Tag = ETagType.MainBody;
+
+                BKeyword.UpdateRepeat(mKeyword);
+                BKeyword.UpdateBak(mKeyword);
+
+                DbCommand dbCommand = null;
+                if (insertCommands.ContainsKey(EDataType.Keyword))
+                {
+                    dbCommand = insertCommands[EDataType.Keyword];
+                }
+                else
+                {
+                    dbCommand = DalFactory.EditorDB.Keyword.GetInsertCommand(connection);
+                    insertCommands[EDataType.Keyword] = dbCommand;
+                }
+                DalFactory.EditorDB.Keyword.SetParameter(dbCommand, mKeyword);
+                DalFactory.EditorDB.Keyword.ExecuteNonQuery(dbCommand);
+
+                progressCallback(progressCurrent, progressTotal, EDataType.Keyword);
+                return true;
+            }
+            catch (Exception e)
+            {
+                AppLog.GetLogParent().Print.Error(e);
+                return false;
+            }
+        }
+        /// <summary>
+        /// 设置关键词值
+        /// </summary>
+        /// <param name="a"></param>
+        /// <param name="r"></param>
+        private void ReadKeywordFields(MKeyword a, RecordSource r)
+        {
+            try
+            {
+                // Columns are handled in record order; unknown column names are ignored.
+                foreach (ConfigEntry rs in r.GetClumnNames())
+                {
+                    switch (rs.Name)
+                    {
+                        case DalFieldName.PlanID:
+                            {
+                                ((JW_Keyword)a).PlanID = MyConvert.ToLong(rs.Data);
+                                break;
+                            }
+                        case DalFieldName.GroupID:
+                            {
+                                ((JW_Keyword)a).GroupID = MyConvert.ToLong(rs.Data);
+                                break;
+                            }
+                        case DalFieldName.ID:
+                            {
+                                ((JW_Keyword)a).ID = MyConvert.ToLong(rs.Data);
+                                break;
+                            }
+                        case DalFieldName.Word:
+                            {
+                                ((JW_Keyword)a).Word = rs.Data;
+                                ((JW_Keyword)a).WordLength = Encoding.Default.GetByteCount(((JW_Keyword)a).Word);
+                                break;
+                            }
+                        case DalFieldName.Price:
+                            {
+                                double price = 0;
+                                if (!enumParser.TryParseKeywordPrice(rs.Data, out price))
+                                {
+                                    break;
+                                }
+                                ((JW_Keyword)a).Price = price;
+                                break;
+                            }
+                        case DalFieldName.VisitUrl:
+                            {
+                                ((JW_Keyword)a).VisitUrl = rs.Data;
+                                break;
+                            }
+                        case DalFieldName.MatchType:
+                            {
+                                // This initial value is only a placeholder for the out parameter;
+                                // it is never assigned when parsing fails.
+                                EMatchType matchType = EMatchType.Negative;
+                                if (!enumParser.TryParseMatchType(rs.Data, out matchType))
+                                {
+                                    break;
+                                }
+                                ((JW_Keyword)a).MatchType = matchType;
+                                break;
+                            }
+                        case DalFieldName.Pause:
+                            {
+                                EPause pause = EPause.Open;
+                                if (!enumParser.TryParsePause(rs.Data, out pause))
+                                {
+                                    break;
+                                }
+                                ((JW_Keyword)a).Pause = pause;
+                                break;
+                            }
+                        case DalFieldName.OnlineStatus:
+                            {
+                                EOnlineStatus output = EOnlineStatus.None;
+                                if (!enumParser.TryParseOnlineStatus(EDataType.Keyword, rs.Data, out output))
+                                {
+                                    break;
+                                }
+                                ((JW_Keyword)a).OnlineStatus = output;
+                                break;
+                            }
+                        // Quality and Reason are copied without a parser, unlike the other status
+                        // fields.
+                        case DalFieldName.Quality:
+                            {
+                                ((JW_Keyword)a).Quality = MyConvert.ToInt(rs.Data);
+                                break;
+                            }
+                        case DalFieldName.Reason:
+                            {
+                                ((JW_Keyword)a).Reason = rs.Data;
+                                break;
+                            }
+                    }
+                }
+                ((JW_Keyword)a).Tabs = TabsFactory.GetTabByKeywordID(taskCommand.Key, ((JW_Keyword)a).ID);
+            }
+            catch (Exception e)
+            {
+                // The exception is swallowed here too, so SaveKeyword goes on to check parents and
+                // insert with the fields read so far.
+                AppLog.GetLogParent().Print.Error(e);
+            }
+        }
+
+    }
+}

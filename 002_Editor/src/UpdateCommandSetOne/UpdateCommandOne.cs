@@ -1,0 +1,28 @@
+using Editor.BLL.UpdateDB.Command;
+using Editor.Domain.Common;
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Runtime.CompilerServices;
+
+namespace UpdateCommandSetOne
+{
+      class UpdateCommandOne : IUpdateCommand
+      {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public List<String> GetCommand(DBKey key)
+            {
+                  try
+                  {
+                        return new List<String>() { StringLookup.GetString(0x15C4), StringLookup.GetString(0x16B4), StringLookup.GetString(0x1724) };
+                  }
+                  catch (Exception e)
+                  {
+                        // A failure while resolving the statement texts is logged; the caller then
+                        // gets null, not an empty list, and must check for it.
+                        ServiceHost.GetLog().Print.Error(StringLookup.GetString(0x17AC), e);
+                        return null;
+                  }
+            }
+      }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Editor.BLL.UpdateDB.Command;
+using Editor.Domain.Common;
+using System.Runtime.CompilerServices;
+
+namespace UpdateCommandSetTwo
+{
+      class UpdateCommandTwo : IUpdateCommand
+      {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public List<string> GetCommand(DBKey key)
+            {
+                  try
+                  {
+                        return new List<String>() { StringLookup.GetString(0x5A2C), StringLookup.GetString(0x5ACA), StringLookup.GetString(0x5B36) };
+                  }
+                  catch (Exception e)
+                  {
+                        // Only the exception is logged here, with no separate message; the caller
+                        // receives null and must check for it.
+                        ServiceHost.GetLog().Print.Error(e);
+                        return null;
+                  }
+            }
+      }
+}

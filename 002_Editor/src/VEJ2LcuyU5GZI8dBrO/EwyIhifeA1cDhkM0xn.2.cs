@@ -1,0 +1,513 @@
+using System;
+using System.Collections.Generic;
+using Editor.Domain.CommEnum;
+using Editor.Domain.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using System.Data.Common;
+using Editor.Domain.EditorDB;
+using Pro.Common;
+using System.Collections.Concurrent;
+using Editor.Domain.Message;
+using Editor.Domain.Message.WebSocketMessage;
+using Editor.Domain.Message.EventhandlerMessage;
+using Factory = Editor.BLL.Factory;
+#pragma warning disable CS0169
+namespace VEJ2LcuyU5GZI8dBrO {
+    internal partial class EwyIhifeA1cDhkM0xn
+    {
+        /// <summary>
+        /// This parses a keyword's review fields. Unlike the other item types it also reads
+        /// Quality, but the writer methods shown here do not store Quality.
+        /// </summary>
+        private void g2xGz11J90(MKeyword data,pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM datax)
+        {
+            try
+            {
+                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in datax.KSNGATVWCc())
+                {
+                    switch (item.v9dGSvvjY1())
+                    {
+                        case "PlanID":
+                            data.PlanID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "GroupID":
+                            data.GroupID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "ID":
+                            data.ID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "OnlineStatus":
+                            if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.edtKeyword, item.Data, out EOnlineStatus onlineStatus))
+                            {
+                                // This continue belongs to the foreach, not the switch. An
+                                // unrecognised status value skips only this field, so OnlineStatus
+                                // keeps its default and the remaining fields are still read.
+                                continue;//跳出本次循环
+                            }
+                            data.OnlineStatus = onlineStatus;
+                            break;
+                        case "Quality":
+                            data.Quality = MyConvert.ToInt(item.Data);
+                            break;
+                        case "Reason":
+                            data.Reason = item.Data;
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+             catch (Exception ex)
+            {
+                // Exceptions are logged and swallowed, so the caller cannot tell a partly filled
+                // model from a complete one.
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+            }
+        }
+        private bool B6dkDAFFpP(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)
+        {
+            try
+            {
+                // The textual type of the record is mapped to an EDataType. That value picks which
+                // table is updated.
+                EDataType enumData = KsJd2V2Lmi.xcMGk0yZxe(data.eBRGTeenJY());
+                switch (enumData)
+                {
+                    // An unrecognised type, like any type without a case below, is treated as
+                    // success so that one unsupported record does not fail the whole batch.
+                    case EDataType.edtUnknowed:
+                        return true;
+                    case EDataType.edtIdea:
+                        return qwNkFqP1a2(data, dbConnection);
+                    case EDataType.edtAndroid:
+                        return eB3kna32S0(data, dbConnection);
+                    case EDataType.edtIos:
+                        return lmekfaiQts(data, dbConnection);
+                    case EDataType.edtPhone:
+                        return EFpkCxDVKy(data, dbConnection);
+                    case EDataType.edtCommonWords:
+                        return PGgkOqCCeb(data, dbConnection);
+                    case EDataType.edtModifierWord:
+                        return kH6kwUf4Jl(data, dbConnection);
+                    case EDataType.edtSearch_Default:
+                        return UqPkWfWWae(data, dbConnection);
+                    case EDataType.edtSearch_DefaultPC:
+                        return hY6kPlI4o8(data, dbConnection);
+                    case EDataType.edtSearch_DefaultPhone:
+                        return O4EkgZuUDC(data, dbConnection);
+                    case EDataType.edtSearch_DefaultPhoneIOS:
+                        return dCxk3wOC5u(data, dbConnection);
+                    case EDataType.edtSearch_DefaultPhoneAndroid:
+                        return KaAkcKDB6f(data, dbConnection);
+                    case EDataType.edtSearch_DefaultPad:
+                        return jfskGnFvEp(data, dbConnection);
+                    case EDataType.edtSearch_DefaultPadIOS:
+                        return kpOkd6RdS3(data, dbConnection);
+                    case EDataType.edtSearch_DefaultPadAndroid:
+                        return uTGkeaCOma(data, dbConnection);
+                    case EDataType.edtVal_Default:
+                        return aYnk4pQcY1(data, dbConnection);
+                    case EDataType.edtVal_DefaultPC:
+                        return qUSkhBFYct(data, dbConnection);
+                    case EDataType.edtVal_DefaultPhone:
+                        return ymkkr35iQt(data, dbConnection);
+                    case EDataType.edtVal_DefaultPad:
+                        return VUbk6F4MVA(data, dbConnection);
+                    case EDataType.edtSearch_DefaultADD_PC:
+                        return rcxkSHKYN2(data, dbConnection);
+                    case EDataType.edtSearch_DefaultADD_Phone:
+                        return QpIkvoE6f4(data, dbConnection);
+                    case EDataType.edtSearch_DefaultADD_PhoneIOS:
+                        return iYxk1M8gNb(data, dbConnection);
+                    case EDataType.edtSearch_DefaultADD_PhoneAndroid:
+                        return kkakYkVqrP(data, dbConnection);
+                    case EDataType.edtSearch_DefaultADD_Pad:
+                        return NCPkTCXOev(data, dbConnection);
+                    case EDataType.edtSearch_DefaultADD_PadIOS:
+                        return CNwkp8RNDE(data, dbConnection);
+                    case EDataType.edtVal_DefaultADD_PC:
+                        return TBikBXJPgZ(data, dbConnection);
+                    case EDataType.edtVal_DefaultADD_Phone:
+                        return LRnk8c2l30(data, dbConnection);
+                    case EDataType.edtVal_DefaultADD_PhoneIOS:
+                        return YrMkMgaODW(data, dbConnection);
+                    case EDataType.edtVal_DefaultADD_PhoneAndroid:
+                        return vTSk7CcAQB(data, dbConnection);
+                    case EDataType.edtVal_DefaultADD_Pad:
+                        return cddkU8qHE8(data, dbConnection);
+                    case EDataType.edtVal_DefaultADD_PadIOS:
+                        return jpTkE0g9GP(data, dbConnection);
+                    case EDataType.edtMatchPCSearchWords:
+                        return CeSkzMcLyd(data, dbConnection);
+                    case EDataType.edtMatchPhoneSearchWords:
+                        return lnRdFEAY5d(data, dbConnection);
+                    case EDataType.edtMatchPhoneValWords:
+                        return K2Wdn4WW97(data, dbConnection);
+                    case EDataType.edtMatchPadSearchWords:
+                        return ocodf9i5mB(data, dbConnection);
+                    case EDataType.edtMatchPadValWords:
+                        return BIWdCHV6re(data, dbConnection);
+                    case EDataType.edtBaiduMc_SearchLong:
+                        return ccudOfJZfD(data, dbConnection);
+                    case EDataType.edtBaiduMc_SearchShort:
+                        return jhadwi65mI(data, dbConnection);
+                    default:
+                        return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                // Only exceptions thrown while mapping the type or inside a handler make this
+                // return false. Every handler catches its own exceptions, so in practice this
+                // mainly covers the mapping step.
+                return false;
+            }
+        }
+        /// <summary>
+        /// This applies one ad-text review result: it parses the result, skips it if its plan or
+        /// group is unknown, updates OnlineStatus and Reason by ID, then reports progress.
+        /// </summary>
+        private bool qwNkFqP1a2(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)//创意
+        {
+            try
+            {
+                MIdea info = new MIdea();
+                OaJkRlIwyf(info, data);
+                // An item whose plan is not in av8dZH3xsb is skipped. It returns true so the
+                // caller counts it as handled rather than failed. No database write and no
+                // progress notification happen for it.
+                if (!av8dZH3xsb.ContainsKey(info.PlanID))
+                {
+                    return true;
+                }
+                // This check runs after the plan check, so an item must be known at both plan and
+                // group level before it is written. A missing group is also a silent success.
+                if (!jNFdcqrs7v.ContainsKey(info.GroupID))
+                {
+                    return true;
+                }
+                DbCommand command = null;
+                // The update command is built once for each data type and reused for every later
+                // item of that type. It stays bound to the connection passed in when it was first
+                // created. A later call with a different dbConnection still runs on that first
+                // connection.
+                if (HRkdsYdpHJ.ContainsKey(EDataType.edtIdea))
+                {
+                    command = HRkdsYdpHJ[EDataType.edtIdea];
+                }
+                else
+                {
+                    List<SqlWhere> where = new List<SqlWhere>();
+                    // The ID value of 0 is only a placeholder used to create the WHERE parameter.
+                    // The real ID is set on each call below, before execution.
+                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Idea.GetWhereEqual(ESqlConnectionSign.scAnd, "ID", 0L);
+                    where.Add(singleWhere);
+                    string[] filed = new string[] { "OnlineStatus", "Reason" };
+                    command = Factory.DalFactory.EditorDB.Idea.GetUpdateCommand(dbConnection, where, filed);
+                    HRkdsYdpHJ[EDataType.edtIdea] = command;
+                }
+                // All three parameters are set on every call because the command is shared. If one
+                // were skipped, it would keep the value left by the previous item.
+                Factory.DalFactory.EditorDB.Idea.SetParameter(command, "ID", info.ID);
+                // The status is stored as its integer value, so reordering the EOnlineStatus
+                // members would change the meaning of rows already stored.
+                Factory.DalFactory.EditorDB.Idea.SetParameter(command, "OnlineStatus", (int)info.OnlineStatus);
+                // Reason is written as received. If no Reason field arrived, the model's default
+                // value overwrites whatever was stored before.
+                Factory.DalFactory.EditorDB.Idea.SetParameter(command, "Reason", info.Reason);
+                Factory.DalFactory.EditorDB.Idea.ExecuteNonQuery(command);
+                // Progress is reported only after the update has executed, so skipped or failed
+                // items never advance the count.
+                d2CdenITTX.Invoke(hPodGJ2pT0, fG8do98ZlT, EDataType.edtIdea);
+                return true;
+            }
+             catch (Exception ex)
+            {
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                // A failure in the lookup, the parameter binding or the execution is logged and
+                // returned as false. Any exception thrown by the progress callback also ends up
+                // here.
+                return false;
+            }
+        }
+        /// <summary>
+        /// This copies the named fields of an ad-text review result into the model. Field names are
+        /// matched exactly and case-sensitively, and unknown names are ignored. If the same name
+        /// appears twice, the later value wins.
+        /// </summary>
+        private void OaJkRlIwyf(MIdea data,pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM datax)
+        {
+            try
+            {
+                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in datax.KSNGATVWCc())
+                {
+                    switch (item.v9dGSvvjY1())
+                    {
+                        case "PlanID":
+                            data.PlanID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "GroupID":
+                            data.GroupID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "ID":
+                            data.ID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "OnlineStatus":
+                            // The data type is passed in because the same raw status text may map
+                            // differently for each item type.
+                            if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.edtIdea, item.Data, out EOnlineStatus onlineStatus))
+                            {
+                                continue;
+                            }
+                            data.OnlineStatus = onlineStatus;
+                            break;
+                        case "Reason":
+                            data.Reason = item.Data;
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+             catch (Exception ex)
+            {
+                // A conversion error stops parsing partway. The model keeps the fields read so
+                // far, and the caller still runs its plan and group checks on it.
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+            }
+        }
+        /// <summary>
+        /// This is the same flow as the ad-text handler, applied to the Android app table and its
+        /// own cached command.
+        /// </summary>
+        private bool eB3kna32S0(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)//安卓
+        {
+            try
+            {
+                MAndroid info = new MAndroid();
+                nFUkHwCks4(info, data);
+                // An unknown plan means a skip that still counts as success.
+                if (!av8dZH3xsb.ContainsKey(info.PlanID))
+                {
+                    return true;
+                }
+                if (!jNFdcqrs7v.ContainsKey(info.GroupID))
+                {
+                    return true;
+                }
+                DbCommand command = null;
+                // The command is cached under edtAndroid, separate from the other types, because
+                // each table needs its own UPDATE statement.
+                if (HRkdsYdpHJ.ContainsKey(EDataType.edtAndroid))
+                {
+                    command = HRkdsYdpHJ[EDataType.edtAndroid];
+                }
+                else
+                {
+                    List<SqlWhere> where = new List<SqlWhere>();
+                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Android.GetWhereEqual(ESqlConnectionSign.scAnd, "ID", 0L);
+                    where.Add(singleWhere);
+                    string[] filed = new string[] { "OnlineStatus", "Reason" };
+                    command = Factory.DalFactory.EditorDB.Android.GetUpdateCommand(dbConnection, where, filed);
+                    HRkdsYdpHJ[EDataType.edtAndroid] = command;
+                }
+                // Rebinding every parameter prevents the previous Android item's values from
+                // leaking into this one.
+                Factory.DalFactory.EditorDB.Android.SetParameter(command, "ID", info.ID);
+                Factory.DalFactory.EditorDB.Android.SetParameter(command, "OnlineStatus", (int)info.OnlineStatus);
+                Factory.DalFactory.EditorDB.Android.SetParameter(command, "Reason", info.Reason);
+                Factory.DalFactory.EditorDB.Android.ExecuteNonQuery(command);
+                // The progress notification is tagged with the item type so listeners can count
+                // each kind separately.
+                d2CdenITTX.Invoke(hPodGJ2pT0, fG8do98ZlT, EDataType.edtAndroid);
+                return true;
+            }
+             catch (Exception ex)
+            {
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                return false;
+            }
+        }
+        /// <summary>
+        /// This parses an Android review result. Missing fields stay at the model defaults; for
+        /// example, an absent ID updates whichever row has the model's default ID.
+        /// </summary>
+        private void nFUkHwCks4(MAndroid data,pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM datax)
+        {
+            try
+            {
+                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in datax.KSNGATVWCc())
+                {
+                    switch (item.v9dGSvvjY1())
+                    {
+                        case "PlanID":
+                            data.PlanID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "GroupID":
+                            data.GroupID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "ID":
+                            data.ID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "OnlineStatus":
+                            // A status that cannot be mapped for edtAndroid leaves OnlineStatus at
+                            // its default.
+                            if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.edtAndroid, item.Data, out EOnlineStatus onlineStatus))
+                            {
+                                continue;
+                            }
+                            data.OnlineStatus = onlineStatus;
+                            break;
+                        case "Reason":
+                            data.Reason = item.Data;
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+             catch (Exception ex)
+            {
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+            }
+        }
+        /// <summary>
+        /// This is the same flow applied to the iOS app table.
+        /// </summary>
+        private bool lmekfaiQts(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)//IOS
+        {
+            try
+            {
+                MIos info = new MIos();
+                pyfkamaD4O(info, data);
+                // A skipped iOS item is reported as handled and is not counted in progress.
+                if (!av8dZH3xsb.ContainsKey(info.PlanID))
+                {
+                    return true;
+                }
+                if (!jNFdcqrs7v.ContainsKey(info.GroupID))
+                {
+                    return true;
+                }
+                DbCommand command = null;
+                // The iOS command is cached under edtIos and reused for the lifetime of the cache.
+                if (HRkdsYdpHJ.ContainsKey(EDataType.edtIos))
+                {
+                    command = HRkdsYdpHJ[EDataType.edtIos];
+                }
+                else
+                {
+                    List<SqlWhere> where = new List<SqlWhere>();
+                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Ios.GetWhereEqual(ESqlConnectionSign.scAnd, "ID", 0L);
+                    where.Add(singleWhere);
+                    string[] filed = new string[] { "OnlineStatus", "Reason" };
+                    command = Factory.DalFactory.EditorDB.Ios.GetUpdateCommand(dbConnection, where, filed);
+                    HRkdsYdpHJ[EDataType.edtIos] = command;
+                }
+                // Parameters are rebound for every item because the command is shared.
+                Factory.DalFactory.EditorDB.Ios.SetParameter(command, "ID", info.ID);
+                Factory.DalFactory.EditorDB.Ios.SetParameter(command, "OnlineStatus", (int)info.OnlineStatus);
+                Factory.DalFactory.EditorDB.Ios.SetParameter(command, "Reason", info.Reason);
+                Factory.DalFactory.EditorDB.Ios.ExecuteNonQuery(command);
+                d2CdenITTX.Invoke(hPodGJ2pT0, fG8do98ZlT, EDataType.edtIos);
+                return true;
+            }
+             catch (Exception ex)
+            {
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                return false;
+            }
+        }
+        /// <summary>
+        /// This parses an iOS review result. Parse errors are logged, and the partly filled model
+        /// is still used by the caller.
+        /// </summary>
+        private void pyfkamaD4O(MIos data,pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM datax)
+        {
+            try
+            {
+                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in datax.KSNGATVWCc())
+                {
+                    switch (item.v9dGSvvjY1())
+                    {
+                        case "PlanID":
+                            data.PlanID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "GroupID":
+                            data.GroupID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "ID":
+                            data.ID = MyConvert.ToLong(item.Data);
+                            break;
+                        case "OnlineStatus":
+                            if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.edtIos, item.Data, out EOnlineStatus onlineStatus))
+                            {
+                                continue;
+                            }
+                            data.OnlineStatus = onlineStatus;
+                            break;
+                        case "Reason":
+                            data.Reason = item.Data;
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+             catch (Exception ex)
+            {
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+            }
+        }
+        /// <summary>
+        /// This is the same flow applied to the phone-number table.
+        /// </summary>
+        private bool EFpkCxDVKy(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)//手机
+        {
+            try
+            {
+                MPhone info = new MPhone();
+                YKDktiWZWf(info, data);
+                // Unknown plans and groups are skipped with a success result.
+                if (!av8dZH3xsb.ContainsKey(info.PlanID))
+                {
+                    return true;
+                }
+                if (!jNFdcqrs7v.ContainsKey(info.GroupID))
+                {
+                    return true;
+                }
+                DbCommand command = null;
+                // The phone command is cached under edtPhone and built on first use.
+                if (HRkdsYdpHJ.ContainsKey(EDataType.edtPhone))
+                {
+                    command = HRkdsYdpHJ[EDataType.edtPhone];
+                }
+                else
+                {
+                    List<SqlWhere> where = new List<SqlWhere>();
+                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Phone.GetWhereEqual(ESqlConnectionSign.scAnd, "ID", 0L);
+                    where.Add(singleWhere);
+                    string[] filed = new string[] { "OnlineStatus", "Reason" };
+                    command = Factory.DalFactory.EditorDB.Phone.GetUpdateCommand(dbConnection, where, filed);
+                    HRkdsYdpHJ[EDataType.edtPhone] = command;
+                }
+                // The ID parameter decides which row is updated. If no ID was parsed, the model's
+                // default value is used.
+                Factory.DalFactory.EditorDB.Phone.SetParameter(command, "ID", info.ID);
+                Factory.DalFactory.EditorDB.Phone.SetParameter(command, "OnlineStatus", (int)info.OnlineStatus);
+                Factory.DalFactory.EditorDB.Phone.SetParameter(command, "Reason", info.Reason);
+                Factory.DalFactory.EditorDB.Phone.ExecuteNonQuery(command);
+                // Progress is reported only after a phone row has been updated.
+                d2CdenITTX.Invoke(hPodGJ2pT0, fG8do98ZlT, EDataType.edtPhone);
+                return true;
+            }
+             catch (Exception ex)
+            {
+                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,404 @@
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.Domain.CommEnum;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data.Common;
+
+namespace VEJ2LcuyU5GZI8dBrO
+{
+    partial class EwyIhifeA1cDhkM0xn
+    {
+        #region 更新数据独有的方法
+
+        /// <summary>
+        /// 赋值实体类
+        /// </summary>
+        /// <param name="p_m"></param>
+        /// <param name="p_json"></param>
+		private void FillSeniorGoodsWindow(MSeniorGoodsWindow p_m, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json)
+		{
+			// Any exception while reading fields is logged and swallowed, so the entity keeps
+			// whatever fields were filled before the failure and the caller still goes on to write
+			// it.
+			try
+			{
+				// Later fields with the same name overwrite earlier ones; unknown names are
+				// ignored.
+				foreach (var item in p_json.KSNGATVWCc())
+				{
+					var name = item.v9dGSvvjY1();
+					if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
+						p_m.PlanID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
+						p_m.GroupID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902))
+						p_m.ID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
+					{
+						// An unrecognised status value leaves OnlineStatus at its default rather
+						// than failing the whole unit.
+						if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorGoodsWindow, item.Data, out EOnlineStatus status))
+							p_m.OnlineStatus = status;
+					}
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
+						p_m.Reason = item.Data;
+				}
+			}
+			catch (Exception E)
+			{
+				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138342), E);
+			}
+		}
+
+		/// <summary>
+		/// 高级窗口
+		/// </summary>
+		/// <param name="p_json"></param>
+		/// <param name="p_conn"></param>
+		/// <returns></returns>
+		private bool UpdateSeniorGoodsWindow(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json, DbConnection p_conn)
+		{
+			try
+			{
+				var m = new MSeniorGoodsWindow();
+				// Defaults are set before filling so any field absent from the incoming data keeps
+				// its default value instead of the type's zero value.
+				BSeniorGoodsWindow.SetAddDefault(WEkdPhNXUp.Key, m);
+				FillSeniorGoodsWindow(m, p_json);
+
+				// Units whose plan is not loaded are skipped but still reported as success, so the
+				// caller does not treat them as failures.
+				if (!av8dZH3xsb.ContainsKey(m.PlanID))
+					return true;
+				// Same rule for the group: a unit is written only when both its plan and its group
+				// are known.
+				if (!jNFdcqrs7v.ContainsKey(m.GroupID))
+					return true;
+
+				DbCommand com = null;
+				if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorGoodsWindow))
+				{
+					com = HRkdsYdpHJ[EDataType.SeniorGoodsWindow];
+				}
+				else
+				{
+					var wheres = new List<SqlWhere>();
+					// The 0L is only a placeholder so the WHERE clause gets an ID parameter; the
+					// real ID is bound on each call before execution.
+					var where = DalFactory.EditorDB.SeniorGoodsWindow.GetWhereEqual(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+					wheres.Add(where);
+
+					// Only the online status and reason columns are updated; every other column of
+					// the row is left as it is.
+					string[] keys = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
+					com = DalFactory.EditorDB.SeniorGoodsWindow.GetUpdateCommand(p_conn, wheres, keys);
+
+					// The command is cached per data type and reused for every later update of
+					// that type; it stays bound to the connection passed on the first call, so
+					// later p_conn values are ignored for this type.
+					HRkdsYdpHJ[EDataType.SeniorGoodsWindow] = com;
+				}
+
+				DalFactory.EditorDB.SeniorGoodsWindow.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), m.ID);
+				// The status is stored as its integer enum value, so reordering or renumbering
+				// EOnlineStatus changes what lands in the database.
+				DalFactory.EditorDB.SeniorGoodsWindow.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), (int)m.OnlineStatus);
+				DalFactory.EditorDB.SeniorGoodsWindow.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), m.Reason);
+
+				DalFactory.EditorDB.SeniorGoodsWindow.ExecuteNonQuery(com);
+				// Progress is reported only after a successful write; skipped units and failed
+				// writes report nothing.
+				d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorGoodsWindow);
+
+				return true;
+			}
+			catch (Exception E)
+			{
+				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138296), E);
+				// A failed write is logged and reported as false, unlike an unknown plan or group,
+				// which returns true.
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// 赋值实体类
+		/// </summary>
+		/// <param name="p_m"></param>
+		/// <param name="p_json"></param>
+		private void FillSeniorArticleDetail(MSeniorArticleDetail p_m, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json)
+		{
+			try
+			{
+				foreach (var item in p_json.KSNGATVWCc())
+				{
+					var name = item.v9dGSvvjY1();
+					if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
+						p_m.PlanID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
+						p_m.GroupID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902))
+						p_m.ID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
+					{
+						// Status is parsed against the article type; an unknown value keeps the
+						// default.
+						if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorArticle, item.Data, out EOnlineStatus status))
+							p_m.OnlineStatus = status;
+					}
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
+						p_m.Reason = item.Data;
+				}
+			}
+			catch (Exception E)
+			{
+				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138452), E);
+			}
+		}
+
+		/// <summary>
+		/// 高级图文详情
+		/// </summary>
+		/// <param name="p_json"></param>
+		/// <param name="p_conn"></param>
+		/// <returns></returns>
+		private bool UpdateSeniorArticleDetail(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json, DbConnection p_conn)
+		{
+			try
+			{
+				var m = new MSeniorArticleDetail();
+				BSeniorArticleDetail.SetAddDefault(WEkdPhNXUp.Key, m);
+				FillSeniorArticleDetail(m, p_json);
+
+				// Units whose plan is not loaded are skipped and reported as success.
+				if (!av8dZH3xsb.ContainsKey(m.PlanID))
+					return true;
+				if (!jNFdcqrs7v.ContainsKey(m.GroupID))
+					return true;
+
+				DbCommand com = null;
+				if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorArticle))
+				{
+					com = HRkdsYdpHJ[EDataType.SeniorArticle];
+				}
+				else
+				{
+					var wheres = new List<SqlWhere>();
+					// The 0L only creates the ID parameter; the real ID is bound below on each
+					// call.
+					var where = DalFactory.EditorDB.SeniorArticleDetail.GetWhereEqual(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+					wheres.Add(where);
+
+					string[] keys = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
+					com = DalFactory.EditorDB.SeniorArticleDetail.GetUpdateCommand(p_conn, wheres, keys);
+
+					// Cached per data type; the command stays bound to the first connection it was
+					// built on.
+					HRkdsYdpHJ[EDataType.SeniorArticle] = com;
+				}
+
+				DalFactory.EditorDB.SeniorArticleDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), m.ID);
+				DalFactory.EditorDB.SeniorArticleDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), (int)m.OnlineStatus);
+				DalFactory.EditorDB.SeniorArticleDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), m.Reason);
+
+				DalFactory.EditorDB.SeniorArticleDetail.ExecuteNonQuery(com);
+				// Progress is reported only after the write succeeds.
+				d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorArticle);
+
+				return true;
+			}
+			catch (Exception E)
+			{
+				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138402), E);
+				// Write failures return false, while unknown plans or groups return true.
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// 赋值实体类
+		/// </summary>
+		/// <param name="p_m"></param>
+		/// <param name="p_json"></param>
+		private void FillSeniorAndroidDetail(MSeniorAndroidDetail p_m, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json)
+		{
+			try
+			{
+				foreach (var item in p_json.KSNGATVWCc())
+				{
+					var name = item.v9dGSvvjY1();
+					if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
+						p_m.PlanID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
+						p_m.GroupID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902))
+						p_m.ID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
+					{
+						// Status is parsed against the Android type; an unknown value keeps the
+						// default.
+						if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorAndroid, item.Data, out EOnlineStatus status))
+							p_m.OnlineStatus = status;
+					}
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
+						p_m.Reason = item.Data;
+				}
+			}
+			catch (Exception E)
+			{
+				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138566), E);
+			}
+		}
+
+		/// <summary>
+		/// 高级安卓图文窗口
+		/// </summary>
+		/// <param name="p_json"></param>
+		/// <param name="p_conn"></param>
+		private bool UpdateSeniorAndroidDetail(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json, DbConnection p_conn)
+		{
+			try
+			{
+				var m = new MSeniorAndroidDetail();
+				BSeniorAndroidDetail.SetAddDefault(WEkdPhNXUp.Key, m);
+				FillSeniorAndroidDetail(m, p_json);
+
+				// Units whose plan or group is not loaded are skipped and count as success.
+				if (!av8dZH3xsb.ContainsKey(m.PlanID))
+					return true;
+				if (!jNFdcqrs7v.ContainsKey(m.GroupID))
+					return true;
+
+				DbCommand com = null;
+				if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorAndroid))
+				{
+					com = HRkdsYdpHJ[EDataType.SeniorAndroid];
+				}
+				else
+				{
+					var wheres = new List<SqlWhere>();
+					var where = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereEqual(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+					wheres.Add(where);
+
+					string[] keys = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
+					com = DalFactory.EditorDB.SeniorAndroidDetail.GetUpdateCommand(p_conn, wheres, keys);
+
+					// Cached per data type and reused on the first connection it was built on.
+					HRkdsYdpHJ[EDataType.SeniorAndroid] = com;
+				}
+
+				DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), m.ID);
+				DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), (int)m.OnlineStatus);
+				DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), m.Reason);
+
+				DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(com);
+				// Progress is reported only after a successful write.
+				d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorAndroid);
+
+				return true;
+			}
+			catch (Exception E)
+			{
+				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138516), E);
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// 赋值实体类
+		/// </summary>
+		/// <param name="p_m"></param>
+		/// <param name="p_json"></param>
+		private void FillSeniorIosDetail(MSeniorIosDetail p_m, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json)
+		{
+			try
+			{
+				foreach (var item in p_json.KSNGATVWCc())
+				{
+					var name = item.v9dGSvvjY1();
+					if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
+						p_m.PlanID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
+						p_m.GroupID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902))
+						p_m.ID = MyConvert.ToLong(item.Data);
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
+					{
+						// Status is parsed against the iOS type; an unknown value keeps the
+						// default.
+						if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorIos, item.Data, out EOnlineStatus status))
+							p_m.OnlineStatus = status;
+					}
+					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
+						p_m.Reason = item.Data;
+				}
+			}
+			catch (Exception E)
+			{
+				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138672), E);
+			}
+		}
+
+		/// <summary>
+		/// 高级Ios图文窗口
+		/// </summary>
+		/// <param name="p_json"></param>
+		/// <param name="p_conn"></param>
+		private bool UpdateSeniorIosDetail(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json, DbConnection p_conn)
+		{
+			try
+			{
+				var m = new MSeniorIosDetail();
+				BSeniorIosDetail.SetAddDefault(WEkdPhNXUp.Key, m);
+				FillSeniorIosDetail(m, p_json);
+
+				// Units whose plan or group is not loaded are skipped and count as success.
+				if (!av8dZH3xsb.ContainsKey(m.PlanID))
+					return true;
+				if (!jNFdcqrs7v.ContainsKey(m.GroupID))
+					return true;
+
+				DbCommand com = null;
+				if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorIos))
+				{
+					com = HRkdsYdpHJ[EDataType.SeniorIos];
+				}
+				else
+				{
+					var wheres = new List<SqlWhere>();
+					var where = DalFactory.EditorDB.SeniorIosDetail.GetWhereEqual(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+					wheres.Add(where);
+
+					string[] keys = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
+					com = DalFactory.EditorDB.SeniorIosDetail.GetUpdateCommand(p_conn, wheres, keys);
+
+					// Cached per data type and reused on the first connection it was built on.
+					HRkdsYdpHJ[EDataType.SeniorIos] = com;
+				}
+
+				DalFactory.EditorDB.SeniorIosDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), m.ID);
+				DalFactory.EditorDB.SeniorIosDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), (int)m.OnlineStatus);
+				DalFactory.EditorDB.SeniorIosDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), m.Reason);
+
+				DalFactory.EditorDB.SeniorIosDetail.ExecuteNonQuery(com);
+				// Progress is reported only after a successful write.
+				d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorIos);
+
+				return true;
+			}
+			catch (Exception E)
+			{
+				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138630), E);
+				return false;
+			}
+		}
+
+        #endregion
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using Editor.Domain.Common;
+using Pro.Common;
+using Editor.Domain.AdMgtCommon;
+using Editor.DalSQLite.AdManage;
+using Editor.Domain.DbEntity.TrackingReport;
+using Editor.DalInterface.Plan;
+using Editor.BLL.UpdateDB.Command;
+
+namespace oHuC9NgjJqmfjiUEBh
+{
+    class leading : IUpdateCommand
+    {
+        /// <summary>
+        /// Returns the statements in list order, negative keyword table first, then the day plan
+        /// unit table and its index; on failure it logs and returns null instead of a list.
+        /// </summary>
+        public List<string> GetCommand(DBKey db)
+        {
+            try
+            {
+                List<string> cmdList = new List<string>()
+                {
+                    PlanAggDataHelper.GetNegaKeywordCreateSql(),
+                    SummaryOnDayPlanUnitAggHelper.GetDayPlanUnitCreateSql(),
+                    SummaryOnDayPlanUnitAggHelper.GetIDXDayPlanUnitUUIDSql()
+                };
+                return cmdList;
+            }
+            catch (Exception e)
+            {
+                LogHelper.LogObj.Print.Error("擎天柱_150_负关键词创建失败", e);
+            }
+            return null;
+        }
+    }
+}

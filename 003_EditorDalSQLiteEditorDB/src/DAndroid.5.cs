@@ -1,0 +1,16 @@
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.EditorDB;
+using System.Data.SQLite;
+using System.Runtime.CompilerServices;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    public partial class DAndroid : Basic.DBasic, IAndroid
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DAndroid()
+        {
+            jitbKZomjH = JW_Android.TableName;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.EditorDB;
+using Pro.BaseDataSetting;
+using Pro.DTO;
+using Pro.UILayout;
+using System.Data.OleDb;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// 高级全息图 本地数据操作实现类
+    /// </summary>
+    public partial class DSeniorHolography : Basic.DBasic, ISeniorHolography
+    {
+        #region 构造方法
+
+        /// <summary>
+        /// 构造方法
+        /// </summary>
+        public DSeniorHolography()
+        {
+            //初始化
+            Ovjb8tYNKp = JW_SeniorHolography.TableName;
+        }
+
+        #endregion 构造方法
+    }
+}

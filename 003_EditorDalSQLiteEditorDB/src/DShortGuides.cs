@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+using Editor.DalInterface.Basic;
+using Editor.DalInterface.EditorDB;
+using Editor.DalSQLite.Basic;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// 常用选项
+    /// </summary>
+    public class DShortGuides : DBasic, IShortGuides, IBasic
+    {
+
+        /// <summary>
+        /// 获取删除命令
+        /// </summary>
+        /// <param name="aConn"></param>
+        /// <param name="aWhere"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            var xSb = new StringBuilder();
+            // WHERE is written before any condition, so the statement is only complete if
+            // AppendWhere adds at least one condition from aWhere.
+            xSb.Append(SqlStatement.DeleteTable + JW_ShortGuides.TableName + SqlStatement.Where);
+            var xParam = new List<SQLiteParameter>();
+            // AppendWhere fills xParam alongside the text, and those parameters are attached to
+            // the command afterwards.
+            Sql.SqlClauseBuilder.AppendWhere(xSb, aWhere, xParam);
+            xSb.Append(SqlStatement.EndStatement);
+            DbCommand xCmd = new SQLiteCommand
+            {
+                Connection = aConn,
+                CommandText = xSb.ToString()
+            };
+            xCmd.Parameters.AddRange(xParam.ToArray());
+            // The command is returned unexecuted; the caller opens the connection, runs it and
+            // disposes it.
+            return xCmd;
+        }
+
+        /// <summary>
+        /// 获取删除指定编号的命令
+        /// </summary>
+        /// <param name="aConn"></param>
+        /// <param name="aUuid"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, Int64 aUuid)
+        {
+            var xSb = new StringBuilder();
+            xSb.Append(SqlStatement.DeleteTable + JW_ShortGuides.TableName + SqlStatement.Where);
+            var xParam = new List<SQLiteParameter>();
+            // The placeholder after "@" must match the ParameterName set below, or the value is
+            // never bound.
+            xSb.Append(JW_ShortGuides.Field_Uuid + "=@" + JW_ShortGuides.Field_Uuid);
+            xSb.Append(SqlStatement.EndStatement);
+            xParam.Add(new SQLiteParameter() { ParameterName = JW_ShortGuides.Field_Uuid, Value = aUuid });
+            DbCommand xCmd = new SQLiteCommand
+            {
+                Connection = aConn,
+                CommandText = xSb.ToString()
+            };
+            xCmd.Parameters.AddRange(xParam.ToArray());
+            return xCmd;
+        }
+    }
+
+
+}

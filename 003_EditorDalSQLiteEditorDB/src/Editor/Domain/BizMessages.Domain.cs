@@ -1,0 +1,4 @@
+namespace Editor.Domain
+{
+
+}

@@ -1,0 +1,40 @@
+namespace Editor.Domain.CommEnum {
+    using Pro.Common;
+    
+    
+    /// <summary>
+    /// 当图片为图片时，这个图片来源来自于何处
+    /// </summary>
+    public enum EImageSource {
+        
+        /// <summary>
+        /// 图库
+        /// </summary>
+        [AttachBinderData("图库")]
+        PicHouse = 1,
+        
+        /// <summary>
+        /// 创意
+        /// </summary>
+        [AttachBinderData("创意")]
+        Creative = 2,
+        
+        /// <summary>
+        /// 凤舞
+        /// </summary>
+        [AttachBinderData("凤舞")]
+        FengWu = 3,
+        
+        /// <summary>
+        /// OpenApi
+        /// </summary>
+        [AttachBinderData("OpenApi")]
+        OpenApi = 4,
+        
+        /// <summary>
+        /// 其他途径
+        /// </summary>
+        [AttachBinderData("其他途径")]
+        Other = 5,
+    }
+}

@@ -1,0 +1,24 @@
+using Pro.Common;
+
+namespace Editor.Domain.CommEnum
+{
+    public enum ETaskType
+    {
+        /// <summary>
+        /// None = 0 is the default for an unassigned task. Keep the remaining values in their
+        /// current order.
+        /// </summary>
+        [AttachBinderData("无")]
+        None,
+        [AttachBinderData("上传")]
+        Upload,
+        [AttachBinderData("下载")]
+        Download,
+        [AttachBinderData("导入")]
+        Import,
+        [AttachBinderData("导出")]
+        Export,
+        [AttachBinderData("编辑")]
+        Edit
+    }
+}

@@ -1,0 +1,30 @@
+namespace Editor.Domain.EditorDB.TableColumn
+{
+    /// <summary>
+    /// Column names for the plan daily report.
+    /// </summary>
+    public class CPlanRpt
+    {
+
+        public const string ID = "ID";
+
+        public const string Click = "Click";
+
+        public const string Cost = "Cost";
+
+        public const string Impression = "Impression";
+
+        public const string Cpc = "Cpc";
+
+        public const string Ctr = "Ctr";
+
+        /// <summary>
+        /// ReportDate and DeviceType tell apart the rows for one ID.
+        /// </summary>
+        public const string ReportDate = "ReportDate";
+
+        public const string DeviceType = "DeviceType";
+
+        public const string LastUpdateTime = "LastUpdateTime";
+    }
+}

@@ -1,0 +1,101 @@
+using System.Data.SqlClient;
+using Pro.Common;
+
+namespace Editor.Domain.EditorReport.TableColumn
+{
+    /// <summary>
+    /// 列名
+    /// </summary>
+    public class CKeywordRpt
+    {
+        /// <summary>
+        /// 编号
+        /// </summary>
+        public const string ID = "ID";
+
+        /// <summary>
+        /// 计划ID
+        /// </summary>
+        public const string PlanID = "PlanID";
+
+        /// <summary>
+        /// 计划名称
+        /// </summary>
+        public const string PlanName = "PlanName";
+
+        /// <summary>
+        /// 单元ID
+        /// </summary>
+        public const string GroupID = "GroupID";
+
+        /// <summary>
+        /// 单元名称
+        /// </summary>
+        public const string GroupName = "GroupName";
+
+        /// <summary>
+        /// 关键词
+        /// </summary>
+        public const string Word = "Word";
+
+        /// <summary>
+        /// 点击
+        /// </summary>
+        public const string Click = "Click";
+
+        /// <summary>
+        /// 消费
+        /// </summary>
+        public const string Cost = "Cost";
+
+        /// <summary>
+        /// 展现
+        /// </summary>
+        public const string Impression = "Impression";
+
+        /// <summary>
+        /// 平均点击价格
+        /// </summary>
+        public const string Cpc = "Cpc";
+
+        /// <summary>
+        /// 点击率
+        /// </summary>
+        public const string Ctr = "Ctr";
+
+        /// <summary>
+        /// 报告日期
+        /// </summary>
+        public const string ReportDate = "ReportDate";
+
+        /// <summary>
+        /// 设备类型
+        /// </summary>
+        public const string DeviceType = "DeviceType";
+
+        /// <summary>
+        /// 平均排名
+        /// </summary>
+        public const string AvgPosition = "AvgPosition";
+
+        /// <summary>
+        /// 移动平均排名
+        /// </summary>
+        public const string MobileAvgPosition = "MobileAvgPosition";
+
+        /// <summary>
+        /// 最后更新日期
+        /// </summary>
+        public const string LastUpdateTime = "LastUpdateTime";
+    }
+}
+
+namespace Editor.Domain.EditorReport
+{
+    /// <summary>
+    /// 关键词报告
+    /// </summary>
+    public class MKeywordRpt : JW_KeywordRpt
+    {
+    }
+}

@@ -1,0 +1,106 @@
+using System.Data.SqlClient;
+using Pro.Common;
+
+namespace Editor.Domain.EditorReport.TableColumn
+{
+    /// <summary>
+    /// 列名
+    /// </summary>
+    public class CQuerywordRpt
+    {
+        /// <summary>
+        /// 查询词
+        /// </summary>
+        public const string Queryword = "Queryword";
+
+        /// <summary>
+        /// 关键词
+        /// </summary>
+        public const string Keyword = "Keyword";
+
+        /// <summary>
+        /// 触发类型
+        /// </summary>
+        public const string TriggerType = "TriggerType";
+
+        /// <summary>
+        /// 计划ID
+        /// </summary>
+        public const string PlanID = "PlanID";
+
+        /// <summary>
+        /// 计划名称
+        /// </summary>
+        public const string PlanName = "PlanName";
+
+        /// <summary>
+        /// 单元ID
+        /// </summary>
+        public const string GroupID = "GroupID";
+
+        /// <summary>
+        /// 单元名称
+        /// </summary>
+        public const string GroupName = "GroupName";
+
+        /// <summary>
+        /// 创意ID
+        /// </summary>
+        public const string IdeaID = "IdeaID";
+
+        /// <summary>
+        /// 创意标题
+        /// </summary>
+        public const string IdeaTitle = "IdeaTitle";
+
+        /// <summary>
+        /// 点击
+        /// </summary>
+        public const string Click = "Click";
+
+        /// <summary>
+        /// 消费
+        /// </summary>
+        public const string Cost = "Cost";
+
+        /// <summary>
+        /// 展现
+        /// </summary>
+        public const string Impression = "Impression";
+
+        /// <summary>
+        /// 平均点击价格
+        /// </summary>
+        public const string Cpc = "Cpc";
+
+        /// <summary>
+        /// 点击率
+        /// </summary>
+        public const string Ctr = "Ctr";
+
+        /// <summary>
+        /// 报告日期
+        /// </summary>
+        public const string ReportDate = "ReportDate";
+
+        /// <summary>
+        /// 设备类型
+        /// </summary>
+        public const string DeviceType = "DeviceType";
+
+        /// <summary>
+        /// 最后更新日期
+        /// </summary>
+        public const string LastUpdateTime = "LastUpdateTime";
+    }
+}
+
+namespace Editor.Domain.EditorReport
+{
+    /// <summary>
+    /// 查询词报告
+    /// </summary>
+    public class MQuerywordRpt : JW_QuerywordRpt
+    {
+    }
+}

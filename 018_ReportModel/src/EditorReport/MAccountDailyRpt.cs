@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+
+using Report.Model.Log.MyLog;
+using Report.Model.EditorReport.Base;
+
+using Pro.Common;
+using Pro.Common.Data;
+
+namespace Report.Model.EditorReport
+{
+    /// <summary>
+    /// Account daily report model. All properties come from JW_AccountDailyRpt.
+    /// </summary>
+    public class MAccountDailyRpt : JW_AccountDailyRpt
+    {
+    }
+}
