@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Privonex.BaiduBosSdk.Base;
 using Privonex.BaiduBosSdk.Enum;
 using System.Runtime.CompilerServices;
 

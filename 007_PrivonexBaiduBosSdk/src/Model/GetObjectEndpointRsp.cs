@@ -1,0 +1,9 @@
+using System;
+
+namespace Privonex.BaiduBosSdk.Model
+{
+    public class GetObjectEndpointRsp
+    {
+        public Uri EndPoint { get; set; }
+    }
+}
