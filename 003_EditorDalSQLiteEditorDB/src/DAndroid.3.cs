@@ -8,7 +8,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Pro.Common.JWDataBase;
 
 namespace Editor.DalSQLite.EditorDB
 {

@@ -11,7 +11,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using System.Runtime.CompilerServices;
-using Editor.DalSQLite.Utils;
 using Editor.Domain.SQL.Enum;
 
 namespace Editor.DalSQLite.EditorDB {

@@ -10,6 +10,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface.EditorDB;
+using Editor.DalInterface.EditorReport;
 using Editor.DalInterface;
 using Editor.DalSQLite.Basic;
 using Editor.DalSQLite.Manager;

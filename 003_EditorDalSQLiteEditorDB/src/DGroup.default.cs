@@ -9,7 +9,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface.EditorDB;
-using Pro.Common.Exceptions;
+using Editor.DalInterface.EditorReport;
 using Editor.DalSQLite.Basic;
 using Sql;
 
@@ -19,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
     /// Data access for the production-group list. Each group row is joined to its plan and to four
     /// per-plan summaries built as subqueries.
     /// </summary>
-    public class DGroup : DBasic, IGroup
+    public partial class DGroup : DBasic, IGroup
 	{		
 		/// <summary>
 		/// 获取完整的Select命令

@@ -12,7 +12,7 @@ namespace Editor.DalSQLite.EditorDB
     using System.Runtime.CompilerServices;
     using System.Text;
 
-    public class DGuides : DBasic, IGuides
+    public partial class DGuides : DBasic, IGuides
     {
         /// <summary>
         /// Builds an INSERT ... SELECT that copies the guide row whose UUID is aSUUID into a new

@@ -6,9 +6,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Pro.Common.CustomException;
-using Pro.Common.DB;
-using Pro.Common.Extensions;
 
 namespace Editor.DalSQLite.EditorDB
 {

@@ -19,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
     /// Builds the SQLite commands for the JW_Idea table. It never opens a connection or executes
     /// anything, so the caller runs and disposes each returned command.
     /// </summary>
-    public class DIdea : DBasic, IIdea
+    public partial class DIdea : DBasic, IIdea
     {
         /// <summary>
         /// Returns an insert-or-replace command for one full JW_Idea row. The caller must add a

@@ -5,15 +5,9 @@ using System.Runtime.CompilerServices;
 
 using System.Data.SQLite;
 
-using Pro.Data.Basic;
 
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Basic;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Select;
-using Editor.Domain.SQL.Insert;
-using Editor.Domain.SQL.Update;
-using Editor.Domain.SQL.Delete;
 using Editor.Domain.EditorDB;
 
 namespace Editor.DalSQLite.EditorDB

@@ -7,7 +7,6 @@ using System.Text;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.CrossCutting.Util.Helper;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.DalInterface.Basic;

@@ -1,17 +1,16 @@
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
-using Editor.Domain.Basic;
 using Editor.Domain.EditorDB;
 using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using System.Text;
-using Strings = StringTable.StringTable;
 
 namespace Editor.DalSQLite.EditorDB
 {
+    using Strings = global::StringTable.StringTable;
     public partial class DLinks : DBasic,ILinks
     {
         #region Command

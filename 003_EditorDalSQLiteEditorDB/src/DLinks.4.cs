@@ -14,7 +14,7 @@ using Sql;
 
 namespace Editor.DalSQLite.EditorDB
 {
-    public  class DLinks : DBasic, ILinks
+    public  partial class DLinks : DBasic, ILinks
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)

@@ -11,7 +11,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// The Data Object of Links.
     /// </summary>
-    public class DLinks : DBasic, ILinks
+    public partial class DLinks : DBasic, ILinks
     {
         #region Copy
         /// <summary>

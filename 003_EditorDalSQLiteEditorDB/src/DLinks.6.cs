@@ -14,7 +14,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// JW_Links数据层接口实现类
     /// </summary>
-    public class DLinks : DBasic, ILinks
+    public partial class DLinks : DBasic, ILinks
     {
 
 
@@ -68,7 +68,7 @@ namespace Editor.DalSQLite.EditorDB
             // The statement text is built entirely from string-table entries around the table
             // name, so the final SQL depends on those entries as well as on the order of the steps
             // below.
-            lSql.Append(StringTable.Get(2260) + JW_Links.TableName + StringTable.Get(474));
+            lSql.Append(StringTable.StringTable.Get(2260) + JW_Links.TableName + StringTable.StringTable.Get(474));
 
             // The two arrays are paired by position: column i receives source value i. Both hold
             // 77 entries, so adding or removing one on only one side shifts every later pair.
@@ -76,39 +76,39 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // A separator entry is appended after every item, including the last, and the text
                 // that follows is appended directly after it.
-                lSql.Append(StringTable.Get(lColumn));
-                lSql.Append(StringTable.Get(390));
+                lSql.Append(StringTable.StringTable.Get(lColumn));
+                lSql.Append(StringTable.StringTable.Get(390));
             }
-            lSql.Append(StringTable.Get(2288));
-            lSql.Append(StringTable.Get(2956));
+            lSql.Append(StringTable.StringTable.Get(2288));
+            lSql.Append(StringTable.StringTable.Get(2956));
 
             // Some value entries are listed twice, so two target columns are filled from the same
             // source field.
             foreach (int lValue in lValues)
             {
-                lSql.Append(StringTable.Get(lValue));
-                lSql.Append(StringTable.Get(390));
+                lSql.Append(StringTable.StringTable.Get(lValue));
+                lSql.Append(StringTable.StringTable.Get(390));
             }
-            lSql.Append(StringTable.Get(2364));
+            lSql.Append(StringTable.StringTable.Get(2364));
 
             // aSUUID is a long and is concatenated as its decimal digits, so only a number can
             // enter the text here; every other caller value goes in through parameters.
-            lSql.Append(StringTable.Get(2978) + JW_Links.TableName + StringTable.Get(2998) + JW_Links.TableName + StringTable.Get(6154) + aSUUID.ToString());
-            lSql.Append(StringTable.Get(2182));
+            lSql.Append(StringTable.StringTable.Get(2978) + JW_Links.TableName + StringTable.StringTable.Get(2998) + JW_Links.TableName + StringTable.StringTable.Get(6154) + aSUUID.ToString());
+            lSql.Append(StringTable.StringTable.Get(2182));
 
             // Parameter names reuse the string-table ids of the matching target columns, so each
             // binds to the value entry with the same id.
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(5738), Value = aUUID });
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(2612), Value = 0L });
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(9348), Value = aPlanUUID });
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(3458), Value = aPlanID });
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(9368), Value = aGroupUUID });
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(3474), Value = aGroupID });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(5738), Value = aUUID });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(2612), Value = 0L });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(9348), Value = aPlanUUID });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(3458), Value = aPlanID });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(9368), Value = aGroupUUID });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(3474), Value = aGroupID });
             // These two parameters are passed as int, while the identifiers above are long.
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(5846), Value = 1 });
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(9506), Value = 1 });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(5846), Value = 1 });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(9506), Value = 1 });
             // The timestamp is taken when the command is built, not when it runs.
-            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.Get(2288), Value = MyTools.CurrentDateTime() });
+            lParam.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.Get(2288), Value = MyTools.CurrentDateTime() });
 
 
             // The caller owns the returned command: it has to open the connection, attach any

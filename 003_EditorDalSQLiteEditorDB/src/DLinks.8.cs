@@ -121,7 +121,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns></returns>
         public DbCommand GetSelectFullCommand(DbConnection aConn,
             DateTime aStartDate, DateTime aEndDate,
-            CommEnum.EDeviceType aDeviceType,
+            Editor.Domain.CommEnum.EDeviceType aDeviceType,
             List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups,
             params SqlColumn[] aColumns)
         {

@@ -14,7 +14,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// 资源关系数据访问类
     /// </summary>
-    public class DLinks : DBasic, ILinks
+    public partial class DLinks : DBasic, ILinks
     {
         #region 删除
         /// <summary>

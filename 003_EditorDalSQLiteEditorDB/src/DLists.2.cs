@@ -15,7 +15,7 @@ namespace Editor.DalSQLite.EditorDB
     /// Builds the insert-or-replace command for the lists table, bound to a connection the caller
     /// already holds.
     /// </summary>
-    public class DLists : DBasic, ILists
+    public partial class DLists : DBasic, ILists
     {
         // 获取Repalce語句
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -54,26 +54,26 @@ namespace Editor.DalSQLite.EditorDB
                 14724, 2364 };
 
             lSql = new StringBuilder();
-            lSql.Append(StringTable.eFxsRujn9v(2404) + JW_Lists.TableName + StringTable.eFxsRujn9v(474));
+            lSql.Append(StringTable.StringTable.eFxsRujn9v(2404) + JW_Lists.TableName + StringTable.StringTable.eFxsRujn9v(474));
             for (int i = 0; i < lColumns.Length; i++)
             {
                 // The separator goes only between items, so the list has no leading or trailing
                 // separator.
                 if (i > 0)
-                    lSql.Append(StringTable.eFxsRujn9v(390));
-                lSql.Append(StringTable.eFxsRujn9v(lColumns[i]));
+                    lSql.Append(StringTable.StringTable.eFxsRujn9v(390));
+                lSql.Append(StringTable.StringTable.eFxsRujn9v(lColumns[i]));
             }
-            lSql.Append(StringTable.eFxsRujn9v(2320));
+            lSql.Append(StringTable.StringTable.eFxsRujn9v(2320));
             // This loop runs over a separate array, so a length mismatch with lColumns is not
             // caught here and surfaces only when the SQL is run.
             for (int i = 0; i < lParams.Length; i++)
             {
                 if (i > 0)
-                    lSql.Append(StringTable.eFxsRujn9v(390));
-                lSql.Append(StringTable.eFxsRujn9v(lParams[i]));
+                    lSql.Append(StringTable.StringTable.eFxsRujn9v(390));
+                lSql.Append(StringTable.StringTable.eFxsRujn9v(lParams[i]));
             }
-            lSql.Append(StringTable.eFxsRujn9v(2398));
-            lSql.Append(StringTable.eFxsRujn9v(2182));
+            lSql.Append(StringTable.StringTable.eFxsRujn9v(2398));
+            lSql.Append(StringTable.StringTable.eFxsRujn9v(2182));
              
                
             lCmd = new SQLiteCommand();

@@ -12,7 +12,7 @@ using Pro.Common;
 
 namespace Editor.DalSQLite.EditorDB
 {
-   public class DLists : DBasic, ILists
+   public partial class DLists : DBasic, ILists
     {
         private const int SeparatorKey = 390;
 
@@ -46,7 +46,7 @@ namespace Editor.DalSQLite.EditorDB
         /// </summary>
         private static string Text(int aKey)
         {
-            return StringTable.eFxsRujn9v(aKey);
+            return StringTable.StringTable.eFxsRujn9v(aKey);
         }
 
         /// <summary>

@@ -1,23 +1,18 @@
 using System.Runtime.CompilerServices;
 using System.Data.Common;
 using System.Data.SQLite;
-using Pro.Common.Core;
-using Pro.Common.Tools;
-using Pro.Framework.Dalft.SQLite;
-using Pro.Framework.Domain.Basic;
-using Pro.Framework.Domain.DBTable;
 using Mdl = Editor.Domain;
 using Dal = Editor.DalInterface;
 namespace Editor.DalSQLite.EditorDB
 {
-    public partial class DLists : Basic.DBasic, Dal.EditorDB.ILists
+    public partial class DLists : Basic.DBasic, Editor.DalInterface.EditorDB.ILists
     {
         /// <summary>
         /// The JIT never inlines this method, so it always keeps its own frame and shows up by name
         /// in stack traces.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetParameter(DbCommand aComm, Mdl.EditorDB.JW_Lists aModel, params string[] aColumns)
+        public void SetParameter(DbCommand aComm, Editor.Domain.EditorDB.JW_Lists aModel, params string[] aColumns)
         {//设置参数
             // Parameters are set in the order the names appear in aColumns. An empty list sets
             // nothing and leaves the command as it was. A null array passed explicitly throws

@@ -16,7 +16,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// 移动端短标题表数据访问对象。
     /// </summary>
-    public class DMobileShortSublinks : DBasic, IMobileShortSublinks
+    public partial class DMobileShortSublinks : DBasic, IMobileShortSublinks
     {
         /// <summary>
         /// 获取查询JW_MobileShortSublinks表数据的SQL命令。

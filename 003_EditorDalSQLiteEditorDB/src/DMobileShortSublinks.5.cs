@@ -19,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
     /// builders only prepare a command on the given connection. They never open it, execute, or
     /// attach a transaction, so the caller runs and disposes the command.
     /// </summary>
-    public class DMobileShortSublinks : DBasic, IMobileShortSublinks
+    public partial class DMobileShortSublinks : DBasic, IMobileShortSublinks
     {
         #region Property
         //  离线[极简]

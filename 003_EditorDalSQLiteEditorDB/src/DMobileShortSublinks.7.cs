@@ -8,10 +8,8 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
-using Pro.Common.LogEventArgs;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.SQL.Enum;
-using Pro.Common.MyException;
 using System.Data.SQLite;
 using Sql;
 

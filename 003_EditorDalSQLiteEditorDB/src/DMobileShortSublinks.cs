@@ -12,7 +12,6 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DMobileShortSublinks : Editor.DalSQLite.Basic.DBasic, IMobileShortSublinks
     {
-        private readonly string mobileShortSublinksTable;
         #region GetDeleteCommand
 
         [MethodImpl(MethodImplOptions.NoInlining)]

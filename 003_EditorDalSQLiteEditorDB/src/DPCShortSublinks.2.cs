@@ -4,7 +4,6 @@ using System.Text;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Basic;
 
 namespace Editor.DalSQLite.EditorDB
 {
@@ -20,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DbCommand GetInsertCommand(DbConnection aConn)
 		{
-			string separator = StringTable.Get(390);
+			string separator = StringTable.StringTable.Get(390);
 			// Entries pair by position with extraValueIds. Both arrays hold 44 ids, so adding,
 			// removing or reordering one without the other misaligns columns and values.
 			int[] extraColumnIds = {
@@ -53,7 +52,7 @@ namespace Editor.DalSQLite.EditorDB
 			// loop is what ends the column list without a trailing separator.
 			foreach (int columnId in extraColumnIds)
 			{
-				strSql.Append(StringTable.Get(columnId));
+				strSql.Append(StringTable.StringTable.Get(columnId));
 				strSql.Append(separator);
 			}
 			strSql.Append("CategroyThirdId)");
@@ -74,12 +73,12 @@ namespace Editor.DalSQLite.EditorDB
 			// The value list must keep the same count and order as the column list above.
 			foreach (int valueId in extraValueIds)
 			{
-				strSql.Append(StringTable.Get(valueId));
+				strSql.Append(StringTable.StringTable.Get(valueId));
 				strSql.Append(separator);
 			}
 			strSql.Append("?CategroyThirdId)");
-			strSql.Append(StringTable.Get(2398));
-			strSql.Append(StringTable.Get(2182));
+			strSql.Append(StringTable.StringTable.Get(2398));
+			strSql.Append(StringTable.StringTable.Get(2182));
 
 			// The command only gets its text and the caller's connection here. Executing and
 			// disposing it are left to the caller.

@@ -20,7 +20,7 @@ namespace Editor.DalSQLite.EditorDB
     /// Builds SQLite commands for the short-link table. Each command is returned with its
     /// connection set but is not executed, and executing and disposing it is left to the caller.
     /// </summary>
-    public class DPCShortSublinks : DBasic, IPCShortSublinks
+    public partial class DPCShortSublinks : DBasic, IPCShortSublinks
     {
 
         /// <summary>

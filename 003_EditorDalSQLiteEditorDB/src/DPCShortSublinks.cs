@@ -16,7 +16,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>PCShortSublinks数据访问层</summary>
     /// <seealso cref="Editor.DalSQLite.Basic.DBasic" />
     /// <seealso cref="Editor.DalInterface.EditorDB.IPCShortSublinks" />
-    public class DPCShortSublinks : DBasic, IPCShortSublinks
+    public partial class DPCShortSublinks : DBasic, IPCShortSublinks
     {
         private readonly string tableName;
 

@@ -2,7 +2,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.DalSQLite.Manager;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SP;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;

@@ -15,7 +15,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// 高级安卓明细 SQL接口实现
     /// </summary>
-    public class DSeniorAndroidDetail : DBasic, ISeniorAndroidDetail
+    public partial class DSeniorAndroidDetail : DBasic, ISeniorAndroidDetail
     {
         /// <summary>
         /// 获取查询命令

@@ -3,7 +3,6 @@ using Editor.Domain.EditorDB;
 using System.Data.Common;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;
-using Ex = Editor.DalSQLite.Basic.DException;
 
 namespace Editor.DalSQLite.EditorDB {
     public partial class DSeniorAndroidDetail : DBasic, ISeniorAndroidDetail {

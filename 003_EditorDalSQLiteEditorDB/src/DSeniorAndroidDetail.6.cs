@@ -1,14 +1,10 @@
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
-using Editor.DalSQLite.Helper;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
-using Editor.Domain.MyEnum;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 
-using Pro.Common.ExceptionMy;
-using Pro.Common.MyTools;
 
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using Editor.DalInterface.Basic;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.SqlCreate;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections.Generic;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Where;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using System.Data.Common;

@@ -8,8 +8,6 @@ using Editor.Domain.SQL.Model;
 using System.Data.SQLite;
 using System;
 using System.Runtime.CompilerServices;
-using Editor.DalinterfaceSQLite.SQLite.EditorDB;
-using Editor.DalSQLite.Manage;
 using Pro.Common;
 using Editor.DalSQLite.Basic;
 

@@ -2,11 +2,9 @@ using Editor.Domain.EditorDB;
 using System.Data.Common;
 using System.Text;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Basic;
 using Editor.DalSQLite.Basic;
 using System.Runtime.CompilerServices;
 using System.Data.SQLite;
-using Editor.DalSQLite.Common;
 namespace Editor.DalSQLite.EditorDB
 {
     public partial class DSeniorBooking:DBasic, ISeniorBooking

@@ -19,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// 车开高级标段数据源单元
     /// </summary>
-    public class DSeniorBooth : DBasic, ISeniorBooth
+    public partial class DSeniorBooth : DBasic, ISeniorBooth
     {
         #region 编辑器使用
 

@@ -1,6 +1,4 @@
 using Editor.Domain.EditorDB;
-using Pro.Common.Class;
-using Editor.Domain.Entities;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -11,11 +9,9 @@ using System.Text;
 using System.Data.SQLite;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Pro.Common.Exceptions;
 using Pro.Common;
 using Editor.DalInterface.EditorDB;
 using Editor.DalInterface.Basic;
-using Editor.DalSQLite._Editor;
 using Editor.DalSQLite.Basic;
 
 namespace Editor.DalSQLite.EditorDB

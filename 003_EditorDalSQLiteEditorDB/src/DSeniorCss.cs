@@ -5,8 +5,6 @@ using System.Text;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Editor.DalSQLite.Extensions;
-using Editor.DalSQLite.Resources;
 
 namespace Editor.DalSQLite.EditorDB
 {
@@ -31,170 +29,170 @@ namespace Editor.DalSQLite.EditorDB
         public DbCommand GetReplaceCommand(DbConnection aConn)
         {
             StringBuilder textBuilder = new StringBuilder();
-            textBuilder.Append(StringTable.Get(2898) + JW_SeniorCss.TableName + StringTable.Get(468));
+            textBuilder.Append(StringTable.StringTable.Get(2898) + JW_SeniorCss.TableName + StringTable.StringTable.Get(468));
             // This fragment is also the parameter name that the update-by-key overload binds to
             // the key. Changing it here without changing it there breaks that overload, and the
             // reverse is also true.
-            textBuilder.Append(StringTable.Get(6110));
+            textBuilder.Append(StringTable.StringTable.Get(6110));
             // Fragment 532 goes after every column except the last one in each list. Adding or
             // removing a column means keeping that pattern, and keeping both lists the same length
             // and in the same order.
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(3106));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11408));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(3936));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11428));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(3952));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11450));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11484));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(6772));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(6746));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(6218));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(6826));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11512));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11526));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11746));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11762));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37406));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37428));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37456));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37478));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37506));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37528));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11654));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11672));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11696));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(11718));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12014));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12028));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12048));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12064));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12086));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12102));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12146));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12184));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12224));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12258));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12302));
-            textBuilder.Append(StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(3106));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11408));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(3936));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11428));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(3952));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11450));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11484));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(6772));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(6746));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(6218));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(6826));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11512));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11526));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11746));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11762));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37406));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37428));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37456));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37478));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37506));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37528));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11654));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11672));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11696));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(11718));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12014));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12028));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12048));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12064));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12086));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12102));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12146));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12184));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12224));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12258));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12302));
+            textBuilder.Append(StringTable.StringTable.Get(532));
             // The first list ends here. The fragments below form the second list, which must match
             // the first entry for entry.
-            textBuilder.Append(StringTable.Get(2782));
-            textBuilder.Append(StringTable.Get(2814));
-            textBuilder.Append(StringTable.Get(6308));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(3254));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12340));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(4362));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12362));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(4380));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12386));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12422));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(7206));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(7178));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(6426));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(7264));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12452));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12468));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12706));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12724));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37556));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37580));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37610));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37634));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37664));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(37688));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12606));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12626));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12652));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12676));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(12990));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13006));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13028));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13046));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13070));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13088));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13134));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13174));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13216));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13252));
-            textBuilder.Append(StringTable.Get(532));
-            textBuilder.Append(StringTable.Get(13298));
-            textBuilder.Append(StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(2782));
+            textBuilder.Append(StringTable.StringTable.Get(2814));
+            textBuilder.Append(StringTable.StringTable.Get(6308));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(3254));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12340));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(4362));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12362));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(4380));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12386));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12422));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(7206));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(7178));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(6426));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(7264));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12452));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12468));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12706));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12724));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37556));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37580));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37610));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37634));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37664));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(37688));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12606));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12626));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12652));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12676));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(12990));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13006));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13028));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13046));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13070));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13088));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13134));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13174));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13216));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13252));
+            textBuilder.Append(StringTable.StringTable.Get(532));
+            textBuilder.Append(StringTable.StringTable.Get(13298));
+            textBuilder.Append(StringTable.StringTable.Get(532));
             // These closing fragments end the second list and the statement. The 2612 fragment is
             // appended last by every builder in this class.
-            textBuilder.Append(StringTable.Get(2858));
-            textBuilder.Append(StringTable.Get(2892));
-            textBuilder.Append(StringTable.Get(2612));
+            textBuilder.Append(StringTable.StringTable.Get(2858));
+            textBuilder.Append(StringTable.StringTable.Get(2892));
+            textBuilder.Append(StringTable.StringTable.Get(2612));
 
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
@@ -220,12 +218,12 @@ namespace Editor.DalSQLite.EditorDB
         {
             StringBuilder textBuilder = new StringBuilder();
             List<SQLiteParameter> parameters = new List<SQLiteParameter>();
-            textBuilder.Append(StringTable.Get(2928));
+            textBuilder.Append(StringTable.StringTable.Get(2928));
             // A null or empty column list selects with the table-wide fragment instead of naming
             // columns.
             if (aColumns == null || aColumns.Length == 0)
             {
-                textBuilder.Append(JW_SeniorCss.TableName + StringTable.Get(2946));
+                textBuilder.Append(JW_SeniorCss.TableName + StringTable.StringTable.Get(2946));
             }
             else
             {
@@ -235,11 +233,11 @@ namespace Editor.DalSQLite.EditorDB
                     // their table name and the 30 fragment.
                     if (string.IsNullOrEmpty(item.TableName))
                     {
-                        textBuilder.Append(item.ColumnName + StringTable.Get(532));
+                        textBuilder.Append(item.ColumnName + StringTable.StringTable.Get(532));
                     }
                     else
                     {
-                        textBuilder.Append(item.TableName + StringTable.Get(30) + item.ColumnName + StringTable.Get(532));
+                        textBuilder.Append(item.TableName + StringTable.StringTable.Get(30) + item.ColumnName + StringTable.StringTable.Get(532));
                     }
                 }
                 // This drops exactly one character, the tail of the last 532 fragment. It relies
@@ -247,7 +245,7 @@ namespace Editor.DalSQLite.EditorDB
                 // least one column having been appended, which the branch above guarantees.
                 textBuilder.Remove(textBuilder.Length - 1, 1);
             }
-            textBuilder.Append(StringTable.Get(2956) + JW_SeniorCss.TableName + StringTable.Get(18));
+            textBuilder.Append(StringTable.StringTable.Get(2956) + JW_SeniorCss.TableName + StringTable.StringTable.Get(18));
 
             // The where clause, sort and grouping are appended in this fixed order. Every filter
             // value becomes a parameter in the list instead of literal text.
@@ -255,7 +253,7 @@ namespace Editor.DalSQLite.EditorDB
             textBuilder.AddSqlSort(aSorts);
             textBuilder.AddSqlGroup(aGroups);
 
-            textBuilder.Append(StringTable.Get(2612));
+            textBuilder.Append(StringTable.StringTable.Get(2612));
 
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
@@ -288,18 +286,18 @@ namespace Editor.DalSQLite.EditorDB
                 return new SQLiteCommand
                 {
                     Connection = (SQLiteConnection)aConn,
-                    CommandText = StringTable.Get(2612),
+                    CommandText = StringTable.StringTable.Get(2612),
                 };
             }
             StringBuilder textBuilder = new StringBuilder();
             List<SQLiteParameter> parameters = new List<SQLiteParameter>();
 
-            textBuilder.Append(StringTable.Get(2972) + JW_SeniorCss.TableName + StringTable.Get(2990));
+            textBuilder.Append(StringTable.StringTable.Get(2972) + JW_SeniorCss.TableName + StringTable.StringTable.Get(2990));
             // Each name is written twice, around the 3004 fragment. The command carries no values
             // for these columns, so the caller must add a parameter for each one.
             foreach (string item in aColumns)
             {
-                textBuilder.Append(item + StringTable.Get(3004) + item + StringTable.Get(532));
+                textBuilder.Append(item + StringTable.StringTable.Get(3004) + item + StringTable.StringTable.Get(532));
             }
             // Removes the one-character tail of the last separator. The guard above ensures at
             // least one column was written.
@@ -307,7 +305,7 @@ namespace Editor.DalSQLite.EditorDB
             // Filter parameters are the only ones this method adds itself.
             textBuilder.AddSqlWhere(aWhere, parameters);
 
-            textBuilder.Append(StringTable.Get(2612));
+            textBuilder.Append(StringTable.StringTable.Get(2612));
 
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
@@ -336,28 +334,28 @@ namespace Editor.DalSQLite.EditorDB
                 return new SQLiteCommand
                 {
                     Connection = (SQLiteConnection)aConn,
-                    CommandText = StringTable.Get(2612),
+                    CommandText = StringTable.StringTable.Get(2612),
                 };
             }
             StringBuilder textBuilder = new StringBuilder();
             List<SQLiteParameter> parameters = new List<SQLiteParameter>();
 
-            textBuilder.Append(StringTable.Get(2972) + JW_SeniorCss.TableName + StringTable.Get(2990));
+            textBuilder.Append(StringTable.StringTable.Get(2972) + JW_SeniorCss.TableName + StringTable.StringTable.Get(2990));
             foreach (string item in aColumns)
             {
-                textBuilder.Append(item + StringTable.Get(3004) + item + StringTable.Get(532));
+                textBuilder.Append(item + StringTable.StringTable.Get(3004) + item + StringTable.StringTable.Get(532));
             }
             textBuilder.Remove(textBuilder.Length - 1, 1);
             // The key condition is a fixed fragment rather than a built where clause. It must
             // reference the parameter name added below.
-            textBuilder.Append(StringTable.Get(6068));
+            textBuilder.Append(StringTable.StringTable.Get(6068));
 
-            textBuilder.Append(StringTable.Get(2612));
+            textBuilder.Append(StringTable.StringTable.Get(2612));
             // The key is bound as a parameter named with the 6110 fragment, the same fragment that
             // starts the replace command's first list.
             parameters.Add(new SQLiteParameter
             {
-                ParameterName = StringTable.Get(6110),
+                ParameterName = StringTable.StringTable.Get(6110),
                 Value = aUuid
             });
 

@@ -12,7 +12,7 @@ using System.Text;
 
 namespace Editor.DalSQLite.EditorDB
 {
-    public class DSeniorDetail : DBasic, ISeniorDetail
+    public partial class DSeniorDetail : DBasic, ISeniorDetail
     {
         /// <summary>
         /// NoInlining keeps this method as a separate frame. It is never merged into its caller.

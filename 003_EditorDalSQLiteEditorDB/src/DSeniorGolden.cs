@@ -10,7 +10,7 @@ using Editor.DalInterface.EditorDB;
 
 namespace Editor.DalSQLite.EditorDB
 {
-    public class DSeniorGolden : DBasic, ISeniorGolden
+    public partial class DSeniorGolden : DBasic, ISeniorGolden
     {
 
         #region 常规操作

@@ -1,7 +1,5 @@
 using System.Data.Common;
-using Editor.Domain.PowerDB;
 using Editor.DalSQLite.Basic;
-using Editor.Domain.BasicDB;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
 

@@ -9,7 +9,6 @@ using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Pro.Common.MyTools;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>

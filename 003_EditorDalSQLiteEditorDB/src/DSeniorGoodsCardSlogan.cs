@@ -4,9 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Data.SQLite;
 using System.Data.Common;
 
-using Pro.Utils;
-using Pro.DbBase;
-using Editor.Domain.PubDB;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Editor.DalModel.EditorDB;
 using System.Data.SqlClient;
 using Pro.Common;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.DalSQLite.Model;
-using PublicClass;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using Editor.DalInterface.EditorDB;

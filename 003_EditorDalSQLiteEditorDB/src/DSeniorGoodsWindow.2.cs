@@ -8,7 +8,7 @@ using Editor.Domain.EditorDB;
 
 namespace Editor.DalSQLite.EditorDB
 {
-	public class DSeniorGoodsWindow : DBasic, ISeniorGoodsWindow
+	public partial class DSeniorGoodsWindow : DBasic, ISeniorGoodsWindow
 	{
 		/// <summary>
 		/// Builds a parameterised command but adds no parameters; the caller must add one per @

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using System.Text;
-using Editor.Domain.PostTable;
 using System.Data.SQLite;
 namespace Editor.DalSQLite.EditorDB
 {

@@ -6,7 +6,6 @@ using System.Text;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.DalSQLite.Basic;
-using Editor.DalSQLite.SQLExt;
 using Editor.DalInterface.EditorDB;
 
 namespace Editor.DalSQLite.EditorDB

@@ -15,7 +15,7 @@ namespace Editor.DalSQLite.EditorDB
     /// Builds SQLite commands for the JW_SeniorHeaderAtlas table. Column and table names come from
     /// nameof on the model, so renaming a model member renames the SQL column too.
     /// </summary>
-    public class DSeniorHeaderAtlas : DBasic, ISeniorHeaderAtlas
+    public partial class DSeniorHeaderAtlas : DBasic, ISeniorHeaderAtlas
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetReplaceCommand(DbConnection aConn)

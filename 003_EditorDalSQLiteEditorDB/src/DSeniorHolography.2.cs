@@ -7,14 +7,11 @@ using System.Linq;
 using System.Text;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Service;
-using Editor.Domain.Exceptions;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using Editor.DalSQLite.Basic;
 using System.Runtime.CompilerServices;
 using Editor.Domain;
-using Editor.Domain.EditorDB.VO;
 
 namespace Editor.DalSQLite.EditorDB
 {

@@ -10,7 +10,7 @@ namespace Editor.DalSQLite.EditorDB
 /// Data access for JW_SeniorHolography rows. It maps requested column names to command parameters
 /// and supplies repeat and conflict validation commands for ISeniorHolography.
 /// </summary>
-public class DSeniorHolography : Basic.DBasic, ISeniorHolography
+public partial class DSeniorHolography : Basic.DBasic, ISeniorHolography
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void SetParameter(DbCommand aComm, JW_SeniorHolography aModel, params string[] aColumns)

@@ -1,8 +1,5 @@
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
-using Pro.BaseDataSetting;
-using Pro.DTO;
-using Pro.UILayout;
 using System.Data.OleDb;
 
 namespace Editor.DalSQLite.EditorDB

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace Editor.DalSQLite.EditorDB
 {
-    public class DSeniorHotspotGuide : global::Editor.DalSQLite.Basic.DBasic, global::Editor.DalInterface.EditorDB.ISeniorHotspotGuide, global::Editor.DalInterface.Basic.IBasic
+    public partial class DSeniorHotspotGuide : global::Editor.DalSQLite.Basic.DBasic, global::Editor.DalInterface.EditorDB.ISeniorHotspotGuide, global::Editor.DalInterface.Basic.IBasic
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public global::System.Data.Common.DbCommand GetReplaceCommand(global::System.Data.Common.DbConnection aConn)

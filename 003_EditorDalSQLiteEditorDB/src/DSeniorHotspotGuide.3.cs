@@ -1,7 +1,6 @@
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.DalSQLite.Basic;
-using Editor.Domain.SQL.Contacts;
 using Editor.Domain.SQL.Model;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -13,7 +13,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// Builds SQLite select commands for hotspot guides, each joined with its plan and group rows.
     /// </summary>
-    public class DSeniorHotspotGuide : Basic.DBasic, ISeniorHotspotGuide
+    public partial class DSeniorHotspotGuide : Basic.DBasic, ISeniorHotspotGuide
     {
         /// <summary>
         /// 获取某重合数存在性检验命令

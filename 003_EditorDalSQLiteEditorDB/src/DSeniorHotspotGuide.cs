@@ -1,4 +1,3 @@
-using Pro.Common.Extensions;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface;

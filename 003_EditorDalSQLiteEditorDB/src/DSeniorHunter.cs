@@ -15,7 +15,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// 数据访问层。Sqlite数据提供者。
     /// </summary>
-    public class DSeniorHunter : DBasic, ISeniorHunter
+    public partial class DSeniorHunter : DBasic, ISeniorHunter
     {
         /// <summary>
         /// 获取用于插入或替换记录的命令。

@@ -7,7 +7,6 @@ using System.Text;
 using Editor.DalInterface;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain;
-using Editor.Domain.Basic;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using System.Data.SQLite;

@@ -7,7 +7,6 @@ namespace Editor.DalSQLite.EditorDB
     using Editor.Domain.EditorDB;
     using Editor.Domain.SQL.Enum;
     using Editor.Domain.SQL.Model;
-    using Pro.Common.MyEventArgs;
     using System;
     using System.Collections.Generic;
     using System.Data.Common;

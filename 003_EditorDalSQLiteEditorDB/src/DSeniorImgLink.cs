@@ -3,7 +3,6 @@ using System.Data.Common;
 using System.Data.SQLite;
 using System.Text;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SQL.KernelMap;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
@@ -18,7 +17,7 @@ namespace Editor.DalSQLite.EditorDB
         /// every column is rewritten. The command carries no parameters, so the caller must supply
         /// one value for each of the 42 @-names below.
         /// </summary>
-        public override DbCommand GetReplaceCommand(DbConnection aConn)
+        public DbCommand GetReplaceCommand(DbConnection aConn)
         {
             StringBuilder strb = new StringBuilder();
 
@@ -132,7 +131,7 @@ namespace Editor.DalSQLite.EditorDB
         /// Builds a SELECT on this table. Null or empty aColumns selects all columns. Filters,
         /// sorting and grouping come from the lists passed in.
         /// </summary>
-        public override DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        public DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             StringBuilder strb = new StringBuilder();
 
@@ -190,7 +189,7 @@ namespace Editor.DalSQLite.EditorDB
             return command;
         }
 
-        public override DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns)
+        public DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns)
         {
             // Without columns there is no valid SET clause, so the command returned here holds
             // only an SQL comment and changes no rows. The connection is cast to SQLiteConnection

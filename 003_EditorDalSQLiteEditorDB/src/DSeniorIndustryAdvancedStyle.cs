@@ -15,7 +15,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// 数据处理类
     /// </summary>
-    public class DSeniorIndustryAdvancedStyle : Basic.DBasic, ISeniorIndustryAdvancedStyle
+    public partial class DSeniorIndustryAdvancedStyle : Basic.DBasic, ISeniorIndustryAdvancedStyle
     {
         #region 获取 Replace 命令的方法
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -17,7 +17,7 @@ namespace Editor.DalSQLite.EditorDB
     /// Builds SQLite commands that join elective-course rows with their plan and group rows; the
     /// full variant also attaches per-course report totals for a date range.
     /// </summary>
-    public class DSeniorIos : DBasic, ISeniorIos
+    public partial class DSeniorIos : DBasic, ISeniorIos
     {
         /// <summary>
         /// 获取联合查询对象

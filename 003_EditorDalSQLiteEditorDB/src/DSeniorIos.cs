@@ -5,14 +5,13 @@ using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SQL.Helper;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 
 namespace Editor.DalSQLite.EditorDB
 {
-    public class DSeniorIos : DBasic, ISeniorIos
+    public partial class DSeniorIos : DBasic, ISeniorIos
     {
         
         /// <summary>

@@ -1,4 +1,3 @@
-using SqlHelper.Extension;
 
 namespace Editor.DalSQLite.EditorDB
 {

@@ -4,7 +4,6 @@ using System.Text;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
-using Pro.Common.Utils;
 using System.Data.Common;
 
 namespace Editor.DalSQLite.EditorDB

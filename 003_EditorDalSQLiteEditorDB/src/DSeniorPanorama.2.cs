@@ -16,7 +16,7 @@ namespace Editor.DalSQLite.EditorDB
 	/// Builds SQLite update commands that restore panorama records by resetting state fields and
 	/// stamping the update time; the caller runs and disposes the returned command.
 	/// </summary>
-	public class DSeniorPanorama : DBasic, ISeniorPanorama
+	public partial class DSeniorPanorama : DBasic, ISeniorPanorama
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere)

@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Editor.DalInterface.EditorDB;
-using Editor.DalInterface.SQL;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
@@ -15,7 +14,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// Senior panorama data access class
     /// </summary>
-    public class DSeniorPanorama : DBasic, ISeniorPanorama
+    public partial class DSeniorPanorama : DBasic, ISeniorPanorama
     {
         #region SQL Replace
         /// <summary>

@@ -17,7 +17,7 @@ namespace Editor.DalSQLite.EditorDB
     /// Data access for advanced ad creatives: binds creative fields to command parameters and
     /// builds the creative query joined with its campaign and ad group.
     /// </summary>
-    public class DSeniorTagAbstract : DBasic, ISeniorTagAbstract
+    public partial class DSeniorTagAbstract : DBasic, ISeniorTagAbstract
     {
         /// <summary>
         /// NoInlining keeps this method out of the JIT's inlining, so it always runs as its own

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data.Common;
 using System.Data.SQLite;
-using Pattern;
-using Pattern.Base;
 using Editor.DalSQLite.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL.Model;

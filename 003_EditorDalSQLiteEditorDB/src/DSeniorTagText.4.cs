@@ -3,12 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Text;
-using Pro.Common.MyDB;
 using System.Linq;
 using Editor.Domain.SQL.Enum;
 using System.Runtime.CompilerServices;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Base;
 
 namespace Editor.DalSQLite.EditorDB
 {

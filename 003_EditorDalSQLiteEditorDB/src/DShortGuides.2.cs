@@ -2,7 +2,6 @@ namespace Editor.DalSQLite.EditorDB {
     using System.Data.SQLite;
     using System.Data.Common;
     using Pro.Common;
-    using Domain.Basic;
     using Domain.EditorDB;	
     using Editor.DalInterface.Basic;
     using Editor.DalInterface.EditorDB;
@@ -13,7 +12,7 @@ namespace Editor.DalSQLite.EditorDB {
     /// Builds the insert statement for the short-guide table, taking every text piece from
     /// StringTable by key.
     /// </summary>
-    public class DShortGuides: DBasic, IShortGuides
+    public partial class DShortGuides: DBasic, IShortGuides
     {
 	private const int SeparatorKey = 390;
 

@@ -8,10 +8,7 @@ using System.Text;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.Domain;
-using Editor.Domain.Basic;
 using Editor.Domain.EditorDB;
-using Editor.Domain.RefDB;
-using Editor.Domain.SystemDB;
 using Pro.Common;
 
 namespace Editor.DalSQLite.EditorDB
@@ -19,7 +16,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// 短导
     /// </summary>
-    public class DShortGuides : DBasic, IShortGuides
+    public partial class DShortGuides : DBasic, IShortGuides
     {
         #region 副本
         /// <summary>
@@ -66,41 +63,41 @@ namespace Editor.DalSQLite.EditorDB
             List<SQLiteParameter> lParameterList = new List<SQLiteParameter>();
             // The target table is also the source table, so the copy lands in the same table it
             // reads from.
-            lSQL.Append(StringTable.Get(2260) + JW_ShortGuides.TableName + StringTable.Get(474));
+            lSQL.Append(StringTable.StringTable.Get(2260) + JW_ShortGuides.TableName + StringTable.StringTable.Get(474));
             foreach (int lKey in InsertColumnKeys)
             {
-                lSQL.Append(StringTable.Get(lKey));
-                lSQL.Append(StringTable.Get(390));
+                lSQL.Append(StringTable.StringTable.Get(lKey));
+                lSQL.Append(StringTable.StringTable.Get(390));
             }
-            lSQL.Append(StringTable.Get(2288));
-            lSQL.Append(StringTable.Get(2956));
+            lSQL.Append(StringTable.StringTable.Get(2288));
+            lSQL.Append(StringTable.StringTable.Get(2956));
             foreach (int lKey in SelectColumnKeys)
             {
-                lSQL.Append(StringTable.Get(lKey));
-                lSQL.Append(StringTable.Get(390));
+                lSQL.Append(StringTable.StringTable.Get(lKey));
+                lSQL.Append(StringTable.StringTable.Get(390));
             }
-            lSQL.Append(StringTable.Get(2364));
+            lSQL.Append(StringTable.StringTable.Get(2364));
             // The source identifier goes into the SQL text rather than a parameter. Because it is
             // an Int64, its text is always just digits and an optional minus sign.
-            lSQL.Append(StringTable.Get(2978) + JW_ShortGuides.TableName + StringTable.Get(2998) + JW_ShortGuides.TableName + StringTable.Get(6154) + aSUUID.ToString());
-            lSQL.Append(StringTable.Get(2182));
+            lSQL.Append(StringTable.StringTable.Get(2978) + JW_ShortGuides.TableName + StringTable.StringTable.Get(2998) + JW_ShortGuides.TableName + StringTable.StringTable.Get(6154) + aSUUID.ToString());
+            lSQL.Append(StringTable.StringTable.Get(2182));
 			// These parameters supply the values that replace the copied source fields: the new
 			// identifier, the target plan and group, the online status, the flags and the current
 			// time.
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(5738) ,Value = aUUID} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(2612) ,Value = 0L} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(9348) ,Value = aPlanUUID} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(3458) ,Value = aPlanID} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(9368) ,Value = aGroupUUID} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(3474) ,Value = aGroupID} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(9390) ,Value = 0} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(9424) ,Value = 0} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(9452) ,Value = Editor.Domain.CommEnum.EOnlineStatus.seDeleted} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(5846) ,Value = 1} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(9506) ,Value = 1} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(5738) ,Value = aUUID} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(2612) ,Value = 0L} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9348) ,Value = aPlanUUID} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(3458) ,Value = aPlanID} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9368) ,Value = aGroupUUID} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(3474) ,Value = aGroupID} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9390) ,Value = 0} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9424) ,Value = 0} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9452) ,Value = Editor.Domain.CommEnum.EOnlineStatus.seDeleted} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(5846) ,Value = 1} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9506) ,Value = 1} );
 			// The time is taken here, so every command built gets its own timestamp rather than
 			// one taken at execution.
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.Get(2288) ,Value = MyTools.CurrentDateTime()} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(2288) ,Value = MyTools.CurrentDateTime()} );
 
 			DbCommand lCommand = new SQLiteCommand();
 			lCommand.Connection = aConn;

@@ -1,7 +1,6 @@
 using System.Data.Common;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
-using Pro.Common.Utils;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
 

@@ -19,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
     /// <summary>
     /// 常用选项
     /// </summary>
-    public class DShortGuides : DBasic, IShortGuides, IBasic
+    public partial class DShortGuides : DBasic, IShortGuides, IBasic
     {
 
         /// <summary>

@@ -47,9 +47,9 @@ namespace Editor.DalSQLite.EditorDB
             {
                 if (i > 0)
                 {
-                    builder.Append(StringTable.Get(390));
+                    builder.Append(StringTable.StringTable.Get(390));
                 }
-                builder.Append(StringTable.Get(ids[i]));
+                builder.Append(StringTable.StringTable.Get(ids[i]));
             }
         }
 
@@ -58,29 +58,29 @@ namespace Editor.DalSQLite.EditorDB
         {
             StringBuilder builder = new StringBuilder();
             System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter> list = new System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter>();
-            builder.Append(StringTable.Get(2260) + Editor.Domain.EditorDB.JW_Windows.TableName + StringTable.Get(474));
+            builder.Append(StringTable.StringTable.Get(2260) + Editor.Domain.EditorDB.JW_Windows.TableName + StringTable.StringTable.Get(474));
             AppendList(builder, CopyColumnIds);
-            builder.Append(StringTable.Get(2956));
+            builder.Append(StringTable.StringTable.Get(2956));
             AppendList(builder, CopyValueIds);
             // The source row is selected by aSUUID, which is written into the command text rather
             // than passed as a parameter.
-            builder.Append(StringTable.Get(2978) + Editor.Domain.EditorDB.JW_Windows.TableName + StringTable.Get(2998) + Editor.Domain.EditorDB.JW_Windows.TableName + StringTable.Get(6154) + aSUUID.ToString());
-            builder.Append(StringTable.Get(2182));
+            builder.Append(StringTable.StringTable.Get(2978) + Editor.Domain.EditorDB.JW_Windows.TableName + StringTable.StringTable.Get(2998) + Editor.Domain.EditorDB.JW_Windows.TableName + StringTable.StringTable.Get(6154) + aSUUID.ToString());
+            builder.Append(StringTable.StringTable.Get(2182));
             // Parameter names reuse the column ids of the reset columns, so every column id whose
             // value id differs needs a matching parameter here.
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(5738), Value = aUUID });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(2612), Value = 0L });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(9348), Value = aPlanUUID });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(3458), Value = aPlanID });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(9368), Value = aGroupUUID });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(3474), Value = aGroupID });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(5738), Value = aUUID });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(2612), Value = 0L });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9348), Value = aPlanUUID });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(3458), Value = aPlanID });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9368), Value = aGroupUUID });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(3474), Value = aGroupID });
             // These values are int, while the ids above are long.
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(9390), Value = 0 });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(9424), Value = 0 });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(9452), Value = Editor.Domain.CommEnum.EOnlineStatus.EWorkingON_Server });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(5846), Value = 1 });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(9506), Value = 1 });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.Get(2288), Value = MyTools.CurrentDateTime() });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9390), Value = 0 });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9424), Value = 0 });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9452), Value = Editor.Domain.CommEnum.EOnlineStatus.EWorkingON_Server });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(5846), Value = 1 });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9506), Value = 1 });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(2288), Value = MyTools.CurrentDateTime() });
             DbCommand command = new System.Data.SQLite.SQLiteCommand
             {   
                 Connection = aConn,

@@ -19,7 +19,7 @@ namespace Editor.DalSQLite.EditorDB
     /// Builds SQLite read commands over window records joined with their plan and group rows. The
     /// returned commands are not executed here.
     /// </summary>
-    public class DWindows : Basic.DBasic, IWindows
+    public partial class DWindows : Basic.DBasic, IWindows
     {
         [MethodImpl(MethodImplOptions.NoInlining)]    // 禁止代码内联，必须的
         public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)

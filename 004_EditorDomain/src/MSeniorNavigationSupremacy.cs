@@ -45,7 +45,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                    
                 }
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
         /// <summary>
         /// 拷贝数值数据
@@ -68,7 +68,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                     RCtr = aModel.RCtr;
                 }
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }public string GName {get {  return _gName;}set { _gName=value;} }public EPause GPause {get {  return _gPause;}set { _gPause=value;} }public string PName {get {  return _pName;}set { _pName=value;} }public EPause PPause {get {  return _pPause;}set { _pPause=value;} }public string VGName {get {  return _vgName;}set { _vgName=value;NotifyPropertyChanged("VGName");} }public string VGPause {get {  return _vgPause;}set { _vgPause=value;NotifyPropertyChanged("VGPause");} }public string VPName {get {  return _vpName;}set { _vpName=value;NotifyPropertyChanged("VPName");} }public string VPPause {get {  return _vpPause;}set { _vpPause=value;NotifyPropertyChanged("VPPause");} }public EOnlineStatus PPlanOnlineStatus {get {  return _pPlanOnlineStatus;}set { _pPlanOnlineStatus=value;} }public string VPPlanOnlineStatus {get {  return _vpPlanOnlineStatus;}set { _vpPlanOnlineStatus=value;NotifyPropertyChanged("VPPlanOnlineStatus");} }public EOnlineStatus GGroupOnlineStatus {get {  return _gGroupOnlineStatus;}set { _gGroupOnlineStatus=value;} }public string VGGroupOnlineStatus {get {  return _vgGroupOnlineStatus;}set { _vgGroupOnlineStatus=value;NotifyPropertyChanged("VGGroupOnlineStatus");} }/// <summary>
        /// 终审视图状态颜色
        /// </summary>
@@ -111,7 +111,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                     VGGroupOnlineStatusColor = 1;
                 }
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
         /// <summary>
         /// 拷贝联合数据
@@ -146,7 +146,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
 
                 }
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }public string VErrorImage {get {  return _vErrorImage;}set { _vErrorImage=value;NotifyPropertyChanged("VErrorImage");} }public int VTagImage {get {  return _vTagImage;}set { _vTagImage=value;NotifyPropertyChanged("VTagImage");} }/// <summary>
        /// 显示错误信息
        /// </summary>
@@ -188,7 +188,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                 VErrorImage = aSb.ToString();
                 VTagImage = (int)Tag;
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
         /// <summary>
         /// 拷贝单元格视图
@@ -204,7 +204,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                     VTagImage = aModel.VTagImage;
                 }
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }public bool ProSelected {get {  return _proSelected;}set { _proSelected=value;NotifyPropertyChanged("ProSelected");} }public List<ModfColumn> Modfs {get { if((_modfs)==null){return _modfs=new List<ModfColumn>();}return _modfs; }set { _modfs=value; } }public int VOnlineStatusColor {get {  return _vOnlineStatusColor;}set { _vOnlineStatusColor=value;NotifyPropertyChanged("VOnlineStatusColor");} }public string VLastUpdateTime {get {  return _vLastUpdateTime;}set { _vLastUpdateTime=value;NotifyPropertyChanged("VLastUpdateTime");} }public string VOnlineStatus {get {  return _vOnlineStatus;}set { _vOnlineStatus=value;NotifyPropertyChanged("VOnlineStatus");} }public string VID {get {  return _vID;}set { _vID=value;NotifyPropertyChanged("VID");} }public string VContent {get {  return _vContent;}set { _vContent=value;NotifyPropertyChanged("VContent");} }public string VPause {get {  return _vPause;}set { _vPause=value;NotifyPropertyChanged("VPause");} }/// <summary>
        /// 显示数据
        /// </summary>
@@ -243,7 +243,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                 }
                 
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
         /// <summary>
         /// 拷贝
@@ -267,7 +267,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                     SetViewValue();
                 }
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
         /// <summary>
         /// 拷贝真实表的数据
@@ -284,5 +284,5 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                     base.Copy(aModel);
                 }
             }
-            catch (Exception ex) { Privonex.shenmaapi.DBA.Log.Print.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }}}

@@ -10,7 +10,7 @@ using LogHelpers;
 using Pro.Common;
 using Pro.ReportShenmaClient.Config;
 using Pro.ReportShenmaClient.Manager;
-using Privonex.MainSDK.Enums;
+using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.Models;
 
 namespace Pro.ReportShenmaClient

@@ -1,5 +1,5 @@
 using Privonex.MainSDK;
-using Privonex.MainSDK.Enums;
+using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.Models;
 using Privonex.MainSDK.V2.Common;
 using Privonex.MQSDK;

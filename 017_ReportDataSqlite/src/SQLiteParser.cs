@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Report.Model.SQL.Model;
-using Report.Model.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Editor.Domain.SQL.Enum;
 using Pro.Common;
 using System.Data.SQLite;
 using System.Data.Common;
@@ -59,24 +59,24 @@ namespace Report.DataSqlite
                     case ESqlSearchSign.NotContain:
                     case ESqlSearchSign.Like:
                     case ESqlSearchSign.NotLike:
-                    case ESqlSearchSign.Between:
+                    case ESqlSearchSign.BetweenAnd:
                         break;
                     case ESqlSearchSign.Equal:
                         sql.Append(tableName + columnName + " = " + where.Value + " ");
                         break;
-                    case ESqlSearchSign.NotEqual:
+                    case ESqlSearchSign.UnEqual:
                         sql.Append(tableName + columnName + " != " + where.Value + " ");
                         break;
                     case ESqlSearchSign.Greater:
                         sql.Append(tableName + columnName + "  > " + where.Value + " ");
                         break;
-                    case ESqlSearchSign.Less:
+                    case ESqlSearchSign.Lesser:
                         sql.Append(tableName + columnName + "  < " + where.Value + " ");
                         break;
-                    case ESqlSearchSign.GreaterOrEqual:
+                    case ESqlSearchSign.GreaterEqual:
                         sql.Append(tableName + columnName + "  >= " + where.Value + " ");
                         break;
-                    case ESqlSearchSign.LessOrEqual:
+                    case ESqlSearchSign.LesserEqual:
                         sql.Append(tableName + columnName + "  <= " + where.Value + " ");
                         break;
                 }
@@ -89,7 +89,7 @@ namespace Report.DataSqlite
                     sql.Append(tableName + columnName + " = @" + pname + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = pname, Value = where.Value });
                     break;
-                case ESqlSearchSign.NotEqual:
+                case ESqlSearchSign.UnEqual:
                     sql.Append(tableName + columnName + " != @" + pname + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = pname, Value = where.Value });
                     break;
@@ -105,19 +105,19 @@ namespace Report.DataSqlite
                     sql.Append(tableName + columnName + " > @" + pname + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = pname, Value = where.Value });
                     break;
-                case ESqlSearchSign.Less:
+                case ESqlSearchSign.Lesser:
                     sql.Append(tableName + columnName + " < @" + pname + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = pname, Value = where.Value });
                     break;
-                case ESqlSearchSign.GreaterOrEqual:
+                case ESqlSearchSign.GreaterEqual:
                     sql.Append(tableName + columnName + " >= @" + pname + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = pname, Value = where.Value });
                     break;
-                case ESqlSearchSign.LessOrEqual:
+                case ESqlSearchSign.LesserEqual:
                     sql.Append(tableName + columnName + " <= @" + pname + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = pname, Value = where.Value });
                     break;
-                case ESqlSearchSign.Between:
+                case ESqlSearchSign.BetweenAnd:
                     object[] value = where.Value as object[];
                     if (value == null || value.Length != 2)
                         return;
@@ -129,7 +129,7 @@ namespace Report.DataSqlite
                 case ESqlSearchSign.IsNull:
                     sql.Append(tableName + columnName + " is Null ");
                     break;
-                case ESqlSearchSign.IsNotNull:
+                case ESqlSearchSign.NotNull:
                     sql.Append(tableName + columnName + " Not Null ");
                     break;
                 case ESqlSearchSign.Contain:
@@ -144,10 +144,10 @@ namespace Report.DataSqlite
                     string sbValue1 = GetContainParameters(where, parameters, pname);
                     sql.Append(tableName + columnName + " NOT IN (" + sbValue1 + ") ");
                     break;
-                case ESqlSearchSign.NotExist:
+                case ESqlSearchSign.NotExists:
                     sql.Append(" NOT EXISTS ( " + where.Tag + ") ");
                     break;
-                case ESqlSearchSign.Wheres:
+                case ESqlSearchSign.None:
                     if (where.Wheres == null || where.Wheres.Count == 0)   //where条件为空
                     {
                         return;

@@ -1,5 +1,4 @@
 using Pro.Common;
-using Pro.Common.Base;
 using Report.Model.CommonEnum;
 
 namespace Report.Model

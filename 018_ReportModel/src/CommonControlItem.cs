@@ -3,6 +3,7 @@ namespace Report.Model
 
     using System;
     using System.ComponentModel;
+    using Editor.Domain.Common;
 
     /// <summary>
     /// 静态控件项目模型

@@ -1,6 +1,5 @@
 using System;
 using Pro.Common;
-using Pro.Common.Utility;
 using Report.Model.CommonEnum;
 
 namespace Report.Model

@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
-using Pro.Common.Extend;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Model;
 using Report.Model.MReportClient;
-using Report.Model.DB;
 
 namespace Report.Model
 {
@@ -81,6 +79,21 @@ namespace Report.Model
         /// 表名
         /// </summary>
         public static readonly string TableName = "ReportDay";
+
+        /// <summary>
+        /// 列名
+        /// </summary>
+        public const string fRType = "RType";
+        public const string fRDateTime = "RDateTime";
+
+        /// <summary>
+        /// 列名
+        /// </summary>
+        public static class _Column
+        {
+            public const string RType = "RType";
+            public const string RDateTime = "RDateTime";
+        }
 
         /// <summary>
         /// 通知变更

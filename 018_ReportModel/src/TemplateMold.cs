@@ -2,10 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Report.Model.Common;
-using Report.Model.Log.MyLog;
 
-using JWSDK.Service.Enum;
-using PrivoNex.Service.EnumType;
 
 using Pro.Common;
 

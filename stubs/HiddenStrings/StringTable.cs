@@ -8,6 +8,7 @@ namespace StringTable
         public static string dFpVGWpYY4(int index) { return HiddenStrings.Placeholder.For(index); }
         public static string EncodeString(int index) { return HiddenStrings.Placeholder.For(index); }
         public static string eFxsRujn9v(int index) { return HiddenStrings.Placeholder.For(index); }
+        public static string DPeb7QN7b9O(int index) { return HiddenStrings.Placeholder.For(index); }
     }
 }
 
@@ -35,9 +36,50 @@ public static class StringResources
     public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
     public static string Tjv9MHrKN2(int index) { return HiddenStrings.Placeholder.For(index); }
     public static string y3XMnirJDZ(int index) { return HiddenStrings.Placeholder.For(index); }
+
+    public static class StringLookup
+    {
+        public static string cpw2TH6x76(int index) { return HiddenStrings.Placeholder.For(index); }
+    }
 }
 
 public static class MessageStrings
 {
     public static string cMv8S6vS1b(int index) { return HiddenStrings.Placeholder.For(index); }
+}
+
+// Stand-in for the hidden string table Strings (no namespace).
+public static class Strings
+{
+    public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
+    public static string dFpVGWpYY4(int index) { return HiddenStrings.Placeholder.For(index); }
+
+    public static class Literals
+    {
+        public static string SgNe833LTi(int index) { return HiddenStrings.Placeholder.For(index); }
+    }
+}
+
+// Stand-in for the hidden string table ScriptStringTable (no namespace).
+public static class ScriptStringTable
+{
+    public static string GetString(int index) { return HiddenStrings.Placeholder.For(index); }
+}
+
+// Stand-in for the hidden string table lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.
+namespace lmZkZvPPHaf9bA5bhir
+{
+    public static class l9wDCmPW3qw7BIJsprb
+    {
+        public static string oqqFtsfPOW0(int index) { return HiddenStrings.Placeholder.For(index); }
+    }
+}
+
+// Stand-in for the hidden string table m2oynPqdAtB6FN7wa0.StringTable.
+namespace m2oynPqdAtB6FN7wa0
+{
+    public static class StringTable
+    {
+        public static string sog680xcFV(int index) { return HiddenStrings.Placeholder.For(index); }
+    }
 }

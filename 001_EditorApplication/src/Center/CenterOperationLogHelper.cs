@@ -17,17 +17,13 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Filter;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Editor.Domain.EditorLog.Base;
+using Editor.Domain.EditorLog;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 
-using Pro.Custom.Log.MyLog;
-using Pro.Custom.Language;
-using Pro.ExControls.UserControls.Column;
+using static Pro.Custom.Log.MyLog;
 using Pro.ExControls.UserControls.Filter;
 using Pro.ExControls.Windows;
-using Pro.ExControls.UserControls.Page;
-using Pro.ExControls.CustomControl;
 using Pro.Common;
 using Editor.Domain.Common.TaskQueue;
 

@@ -8,7 +8,7 @@ using Editor.Domain.Common.TaskQueue;
 using Editor.Application.CustomControls.CustomProgressBar;
 using Editor.Application.Manager;
 using Pro.Common;
-using Pro.Custom.Log.MyLog;
+using static Pro.Custom.Log.MyLog;
 using Editor.DalInterface;
 
 using Privonex.MainSDK;

@@ -2,7 +2,6 @@ using AppLogging;
 using Editor.BLL;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Privonex.Login.V4;
 using Pro.Common;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Prilarix.Login.V4;
 
 namespace Editor.Application.Interface
 {

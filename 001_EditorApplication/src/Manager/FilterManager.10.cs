@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 
 namespace Editor.Application.Manager
 {
-    public class FilterManager
+    public partial class FilterManager
     {
         /// <summary>
         /// 过滤添自动匹配数据

@@ -1,16 +1,12 @@
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using Prilarix.Common.Log;
 using Editor.Domain.Common.Filter;
-using Editor.Domain.DALInterface.Filter;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Manager;
 using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Editor.Domain.SQL.OPEnum;
 using AppLogging;
 
 namespace Editor.Application.Manager

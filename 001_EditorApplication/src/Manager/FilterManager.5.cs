@@ -1,17 +1,6 @@
 using AppLogging;
-using Editor.BLL.Data;
-using Editor.BLL.GridFilter.BLL;
-using Editor.BLL.GridFilter.Model;
-using Editor.BLL.manager;
 using Editor.Domain.Common.Filter;
-using Editor.Domain.CommFunction.MsgBox;
-using Editor.Domain.CommFunction.MsgBox.Model;
-using Editor.Domain.CommModel;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Enums;
-using Editor.Domain.Manager;
-using Editor.Domain.SQL.Components.Where;
-using Editor.Domain.SQL.DomainManager;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System;

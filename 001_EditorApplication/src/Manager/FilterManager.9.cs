@@ -1,6 +1,4 @@
 using AppLogging;
-using Editor.Application.Search;
-using Editor.BLL.CommMng;
 using Editor.BLL.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;

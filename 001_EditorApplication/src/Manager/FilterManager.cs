@@ -1,17 +1,11 @@
 using AppLogging;
 using Editor.BLL;
 using Editor.BLL.Factory;
-using Editor.Domain.CodeTableNamespace;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Filter;
-using Editor.Domain.Languages.Json;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.UI_View;
-using ICSharpCode.AvalonEdit.Utils;
-using Jw.Common.Enum;
-using Jw.Common.Window;
 using log4net;
 using Pro.Common;
 using ResourceStrings;
@@ -20,7 +14,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using UserTool._20240621;
 
 namespace Editor.Application.Manager
 {

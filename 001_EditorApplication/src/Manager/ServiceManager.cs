@@ -4,7 +4,7 @@ using Privonex.MainSDK.V2.Api;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.MyModels.User;
 using Pro.Common;
-using Pro.Custom.Log.MyLog;
+using static Pro.Custom.Log.MyLog;
 using System;
 
 namespace Editor.Application.Manager

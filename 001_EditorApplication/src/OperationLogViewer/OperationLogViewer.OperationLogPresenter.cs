@@ -1,6 +1,5 @@
 using AppLogging;
 using Editor.Domain.CommEnum;
-using Editor.Domain.EditorLog.Base;
 using Editor.Domain.EditorLog;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Threading;
 using AppLogging;
-using Editor.Application.CheckRankWin;
 using Editor.Application.CustomControls.CustomProgressBar;
 using Editor.Application.Manager;
 using Editor.BLL.CheckRank;

@@ -1,9 +1,7 @@
 using Editor.Application.Center;
-using Editor.Application.Center.Operate;
 using Editor.Application.CustomControls.CustomDataGrid;
 using Editor.Application.Manager;
 using Editor.Domain.Common;
-using Editor.Domain.Common.DataBase;
 using Editor.Domain.SQL.Model;
 using Pro.ExControls.UserControls.Filter;
 using System;
@@ -16,18 +14,16 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Editor.Domain.Common.Entity;
 using Editor.Domain.Common.Filter;
 using Editor.Domain.Common.TaskQueue;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Editor.Domain.EditorLog.Base;
+using Editor.Domain.EditorLog;
 using Editor.Domain.SQL.Enum;
 using Pro.Common;
 using Pro.ExControls.Windows;
 using Editor.Application.Center.Convert;
 using Editor.BLL.EditorLog;
-using Editor.Domain.Center.DKeyMap;
 
 namespace dCkW0ZDDAASnTbbFOo
 {

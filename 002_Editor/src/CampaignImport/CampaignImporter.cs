@@ -18,8 +18,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Pro.Common.Data;
-using Pro.Common.Tools;
 using Records;
 
 namespace CampaignImport
@@ -276,15 +274,14 @@ namespace CampaignImport
             try
             {
                 using (StreamReader textReader = new StreamReader(path, _csvEncoding))
-                using (CsvReader csvReader = new CsvReader(textReader))
+                using (CsvReader csvReader = new CsvReader(textReader, Editor.BLL.CSVConfig.GetConfig(_csvSeparator)))
                 {
                     // Field-level read errors are only logged through the callback, and reading
                     // continues.
-                    csvReader.Configuration.ReadingExceptionCallback = ReadingCsvExceptionCallback;
-                    csvReader.Configuration.Delimiter = _csvSeparator; //设置分隔符
+                    csvReader.Read();
                     csvReader.ReadHeader();
 
-                    string[] rowFields = csvReader.FieldHeaders;
+                    string[] rowFields = csvReader.HeaderRecord;
                     if (rowFields == null || rowFields.Length == 0)
                     {
                         DoReport(Editor.Domain.Lang.MyLang.WarningReportTitle007, Editor.Domain.Lang.MyLang.WarningReportDesc001, Editor.Domain.Lang.MyLang.ErrorReportDesc00e, Brushes.Red);
@@ -1809,7 +1806,7 @@ namespace CampaignImport
         /// <summary>
         /// 读文件错误
         /// </summary>      
-        private void ReadingCsvExceptionCallback(Exception exception, ICsvReader reader)
+        private void ReadingCsvExceptionCallback(Exception exception, IReader reader)
         {
             LogHost.YMZNifIc1().Print.Error(exception);
         }

@@ -1,7 +1,7 @@
 using App.Logging;
 using Editor.BLL.CheckRank;
 using Editor.BLL.CheckRank.MParsing;
-using Editor.BLL.CheckRank.RegionIpdata;
+using static Editor.BLL.CheckRank.RegionIpdata;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Jw.Common.HttpRequest;
@@ -79,7 +79,7 @@ namespace KeywordRankQuery
                 }
                 else
                 {
-                    AppServices.LogContext.GetLogger().Print.Error("没有IpData ip:" + mKeywordRank.Region);
+                    LogContext.GetLogger().Print.Error("没有IpData ip:" + mKeywordRank.Region);
                     return;
                 }
                 PreviewServiceReq qReq = new PreviewServiceReq()
@@ -135,7 +135,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("  查询关键词方法出错", ex);
+                LogContext.GetLogger().Print.Error("  查询关键词方法出错", ex);
             }
         }
         /// <summary>
@@ -178,7 +178,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("  从队列取关键词任务进行查询出错", ex);
+                LogContext.GetLogger().Print.Error("  从队列取关键词任务进行查询出错", ex);
             }
         }
         /// <summary>
@@ -201,7 +201,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("  从队列取关键词任务进行查询出错", ex);
+                LogContext.GetLogger().Print.Error("  从队列取关键词任务进行查询出错", ex);
             }
         }
         /// <summary>
@@ -261,7 +261,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("添加查询任务出错", ex);
+                LogContext.GetLogger().Print.Error("添加查询任务出错", ex);
             }
         }
         #endregion
@@ -287,7 +287,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("  循环检查任务队列运行出错", ex);
+                LogContext.GetLogger().Print.Error("  循环检查任务队列运行出错", ex);
             }
         }
         void AddAnalysisStartTask()
@@ -311,7 +311,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("添加查询任务出错", ex);
+                LogContext.GetLogger().Print.Error("添加查询任务出错", ex);
             }
         }
         void LoopAnalysisStartQueryTask(int key)
@@ -339,7 +339,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("开启分析任务出错", ex);
+                LogContext.GetLogger().Print.Error("开启分析任务出错", ex);
             }
         }
         /// <summary>
@@ -374,7 +374,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("  分析查询结果出错", ex);
+                LogContext.GetLogger().Print.Error("  分析查询结果出错", ex);
             }
         }
         /// <summary>
@@ -422,7 +422,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error("最终整理结果出错",ex);
+                LogContext.GetLogger().Print.Error("最终整理结果出错",ex);
                 return null;
             }
         }
@@ -456,7 +456,7 @@ namespace KeywordRankQuery
             catch (Exception ex)
             {
 
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -7,8 +7,6 @@ using System.Text.RegularExpressions;
 using App.Logging;
 using Privonex.qh360api.Model.FengWu;
 using Pro.Common;
-using Pro.Common.HttpRequest;
-using Pro.Common.HttpRequest.Enum;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;

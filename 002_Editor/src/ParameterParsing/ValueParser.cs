@@ -1,15 +1,14 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
-using Pro.DbHelperSQLite;
 using Editor.Domain.CommEnum;
 using Pro.Common;
 using Editor.Domain.Common;
 using KeywordModel = Editor.Domain.Common.Keyword;
 using System.Collections.Concurrent;
-using Editor.Domain.Common.SimpleModel;
 using Editor.BLL.Factory;
 using Editor.DalSQLite;
 
@@ -79,7 +78,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -106,7 +105,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -131,7 +130,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -156,7 +155,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -183,7 +182,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -203,7 +202,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -278,7 +277,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -308,7 +307,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -376,7 +375,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -496,7 +495,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -513,7 +512,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -539,7 +538,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -556,7 +555,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -586,7 +585,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -611,7 +610,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -717,7 +716,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return "";
             }
         }
@@ -763,7 +762,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return "";
             }
         }
@@ -785,7 +784,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
             }
 
             return status;
@@ -807,7 +806,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -826,7 +825,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -843,7 +842,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -871,7 +870,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -890,7 +889,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.AppHost.GetEditorLog().Print.Error(err);
+                AppServices.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -934,7 +933,7 @@ namespace ParameterParsing
             {
                 // This failure is logged with the Words.BadBidWordEx message in addition to the
                 // exception.
-                AppServices.AppHost.GetEditorLog().Print.Error(Words.BadBidWordEx, err);
+                AppServices.LogContext.GetLogger().Print.Error(Words.BadBidWordEx, err);
                 return false;
             }
         }

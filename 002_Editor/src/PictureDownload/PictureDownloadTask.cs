@@ -11,7 +11,6 @@ using System.Data.Common;
 using Privonex.qh360api;
 using Editor.Domain.Common.Download;
 using Pro.Common;
-using Editor.Domain.Model;
 using App.Logging;
 using System.Windows.Media;
 using Editor.BLL.Factory;

@@ -1,7 +1,4 @@
 using AppLogging;
-using CDhvV9OJnQ34x9Kmdh8;
-using fwIqOGxsKYi4HOZ4Ia;
-using q6jrgAKWkwSXyURKJl;
 using Pro.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;

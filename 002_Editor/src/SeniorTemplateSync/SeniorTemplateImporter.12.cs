@@ -1,6 +1,5 @@
 using AppLogging;
 using Editor.BLL.EditorDB;
-using Editor.BLL.XMLManager;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.Domain.Common;
@@ -9,7 +8,6 @@ using Editor.Domain.Template.Model;
 using Editor.Domain.EditorDB;
 using log4net;
 using Pro.Common;
-using Pro.Common.Extensions;
 using System;
 using System.Collections.Concurrent;
 using System.Data.Common;

@@ -7,9 +7,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Template.Model;
-using fwIqOGxsKYi4HOZ4Ia;
 using Pro.Common;
-using q6jrgAKWkwSXyURKJl;
 
 namespace SeniorTemplateSync
 {

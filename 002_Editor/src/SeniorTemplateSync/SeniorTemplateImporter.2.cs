@@ -9,8 +9,6 @@ using Editor.Domain.Common;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using AppLogging;
-using fwIqOGxsKYi4HOZ4Ia;
-using q6jrgAKWkwSXyURKJl;
 
 namespace SeniorTemplateSync
 {

@@ -5,7 +5,6 @@ using Editor.BLL.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Download;
-using Editor.Domain.Common.Event;
 using Editor.Domain.EditorDB;
 using Pro.Common;
 

@@ -11,10 +11,6 @@ using Editor.Domain.Template.Model;
 using Pro.Common;
 using System.Runtime.CompilerServices;
 using AppLogging;
-using fwIqOGxsKYi4HOZ4Ia;
-using q6jrgAKWkwSXyURKJl;
-using MOGWxvpakJITssWGl0;
-using CDhvV9OJnQ34x9Kmdh8;
 
 namespace SeniorTemplateSync
 {

@@ -9,10 +9,7 @@ using Editor.Domain.Template.Model;
 using Editor.BLL.EditorDB;
 using Editor.DalInterface.Basic;
 using Editor.BLL.Factory;
-using CDhvV9OJnQ34x9Kmdh8;
-using fwIqOGxsKYi4HOZ4Ia;
 using AppLogging;
-using q6jrgAKWkwSXyURKJl;
 
 namespace SeniorTemplateSync
 {

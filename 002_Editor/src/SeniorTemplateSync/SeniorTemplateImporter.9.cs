@@ -9,8 +9,6 @@ using Editor.Domain.Template.Model;
 using Pro.Common;
 using Editor.BLL.EditorDB;
 using AppLogging;
-using fwIqOGxsKYi4HOZ4Ia;
-using q6jrgAKWkwSXyURKJl;
 
 namespace SeniorTemplateSync
 {

@@ -12,15 +12,11 @@ using Editor.Domain.Template;
 using Editor.Domain.Template.Model;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
-using MOGWxvpakJITssWGl0;
-using fwIqOGxsKYi4HOZ4Ia;
-using q6jrgAKWkwSXyURKJl;
 using AppLogging;
 using Privonex.MainSDK.V2;
 using Privonex.MainSDK.V2.res;
 using Privonex.TrackingReportSDK;
 
-using CDhvV9OJnQ34x9Kmdh8;
 using Privonex.Loginapi;
 
 

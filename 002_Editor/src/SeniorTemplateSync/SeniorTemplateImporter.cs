@@ -11,7 +11,6 @@ namespace SeniorTemplateSync
     using Editor.Domain.Config;
     using Editor.Domain.EditorDB;
     using Pro.Common;
-    using Pro.Common.Helper;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
@@ -407,12 +406,11 @@ namespace SeniorTemplateSync
             {
                 using (StreamReader reader = new StreamReader(file, this.encoding))
                 {
-                    using (CsvReader csvReader = new CsvReader(reader))
+                    using (CsvReader csvReader = new CsvReader(reader, Editor.BLL.CSVConfig.GetConfig(this.delimiter)))
                     {
-                        csvReader.Configuration.ReadingExceptionCallback = new Action<Exception, ICsvReader>(this.OnReadingException);
-                        csvReader.Configuration.Delimiter = this.delimiter;
+                        csvReader.Read();
                         csvReader.ReadHeader();
-                        string[] fieldHeaders = csvReader.FieldHeaders;
+                        string[] fieldHeaders = csvReader.HeaderRecord;
                         // A file without headers is reported and rejected, since columns are
                         // matched by title.
                         if ((fieldHeaders != null) && (fieldHeaders.Length != 0))
@@ -684,7 +682,7 @@ namespace SeniorTemplateSync
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnReadingException(Exception exception, ICsvReader reader)
+        private void OnReadingException(Exception exception, IReader reader)
         {
             AppLog.GetLogParent().Print.Error(exception);
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.BLL.UpdateDB.Command;
 using Editor.Domain.Common;
 using System;
@@ -20,7 +21,7 @@ namespace UpdateCommandSetOne
                   {
                         // A failure while resolving the statement texts is logged; the caller then
                         // gets null, not an empty list, and must check for it.
-                        ServiceHost.GetLog().Print.Error(StringLookup.GetString(0x17AC), e);
+                        LogContext.GetLogger().Print.Error(StringLookup.GetString(0x17AC), e);
                         return null;
                   }
             }

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -20,7 +21,7 @@ namespace UpdateCommandSetTwo
                   {
                         // Only the exception is logged here, with no separate message; the caller
                         // receives null and must check for it.
-                        ServiceHost.GetLog().Print.Error(e);
+                        LogContext.GetLogger().Print.Error(e);
                         return null;
                   }
             }

@@ -7,9 +7,6 @@ using System.Data.Common;
 using Editor.Domain.EditorDB;
 using Pro.Common;
 using System.Collections.Concurrent;
-using Editor.Domain.Message;
-using Editor.Domain.Message.WebSocketMessage;
-using Editor.Domain.Message.EventhandlerMessage;
 using Factory = Editor.BLL.Factory;
 #pragma warning disable CS0169
 namespace VEJ2LcuyU5GZI8dBrO {

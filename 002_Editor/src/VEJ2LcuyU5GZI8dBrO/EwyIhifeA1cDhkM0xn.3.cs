@@ -10,7 +10,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Privonex.PreviewOperation;
 using Pro.Common;
-using VEJ2LcuyU5GZI8dBrO.UYUdVsxJpI6jET3kH6;
 
 namespace VEJ2LcuyU5GZI8dBrO
 {

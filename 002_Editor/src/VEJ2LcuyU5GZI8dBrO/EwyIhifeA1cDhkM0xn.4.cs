@@ -6,7 +6,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Jw.Common;
-using pAGdVWvnXRCsxGS7rN;
 using Pro.Common;
 using System;
 using System.Collections.Concurrent;

@@ -6,12 +6,10 @@ namespace VEJ2LcuyU5GZI8dBrO
     using Editor.Domain.EditorDB;
     using Editor.Domain.SQL.Enum;
     using Editor.Domain.SQL.Model;
-    using pAGdVWvnXRCsxGS7rN;
     using Pro.Common;
     using System;
     using System.Collections.Generic;
     using System.Data.Common;
-    using tIVbWgA3B29PwkrN5W;
 
     internal partial class EwyIhifeA1cDhkM0xn
     {

@@ -5,9 +5,7 @@ using System.Data.Common;
 using System.IO;
 using System.Text;
 using System.Threading;
-using BiKlKvCfv7u9TqWFSZ;
 using CsvHelper;
-using EkaT98Uh01UPi2JDfa;
 using Editor.BLL;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
@@ -17,8 +15,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using tIVbWgA3B29PwkrN5W;
-using VPTlcQ7Qlr7vaG0Kny;
 
 namespace VEJ2LcuyU5GZI8dBrO
 {

@@ -6,7 +6,6 @@ using Editor.Domain.Common;
 using Pro.Common;
 using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
-using Editor.BLL.Helps;
 
 namespace ValueConverters
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Editor.BLL.UpdateDB.Command;
 using Editor.Domain.Common;
-using Pro.Common.Global;
 
 namespace jqQcsoqvhrIH9umVAa
 {

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using Editor.Domain.Common;
 using Pro.Common;
-using Editor.Domain.AdMgtCommon;
-using Editor.DalSQLite.AdManage;
-using Editor.Domain.DbEntity.TrackingReport;
-using Editor.DalInterface.Plan;
 using Editor.BLL.UpdateDB.Command;
 
 namespace oHuC9NgjJqmfjiUEBh

@@ -32,7 +32,7 @@ namespace Sql {
                     sql.Append(wheres[i].Connection.ToString() + " ");
                 }
 
-                AppendCondition(sql, wheres[i], parameters, " LIKE_" + i.ToString());
+                AppendCondition(sql, wheres[i], parameters, "_" + i.ToString());
             }
         }
 
@@ -52,34 +52,34 @@ namespace Sql {
 
             if (condition.ValueIsColumn) {
                 switch (condition.Search) {
-                    case ESqlSearchSign.等于: {
+                    case ESqlSearchSign.Equal: {
                             sql.Append(tablePrefix + column + " = " + condition.Value?.ToString() + " ");
                             break;
                         }
-                    case ESqlSearchSign.不等于: {
+                    case ESqlSearchSign.UnEqual: {
                             sql.Append(tablePrefix + column + " != " + condition.Value?.ToString() + " ");
                             break;
                         }
-                    case ESqlSearchSign.大于: {
+                    case ESqlSearchSign.Greater: {
                             sql.Append(tablePrefix + column + " > " + condition.Value?.ToString() + " ");
                             break;
                         }
-                    case ESqlSearchSign.大于等于: {
+                    case ESqlSearchSign.GreaterEqual: {
                             sql.Append(tablePrefix + column + " >= " + condition.Value?.ToString() + " ");
                             break;
                         }
-                    case ESqlSearchSign.小于: {
+                    case ESqlSearchSign.Lesser: {
                             sql.Append(tablePrefix + column + " < " + condition.Value?.ToString() + " ");
                             break;
                         }
-                    case ESqlSearchSign.小于等于: {
+                    case ESqlSearchSign.LesserEqual: {
                             sql.Append(tablePrefix + column + " <= " + condition.Value?.ToString() + " ");
                             break;
                         }
                 }
             } else {
                 switch (condition.Search) {
-                    case ESqlSearchSign.等于: {
+                    case ESqlSearchSign.Equal: {
                             sql.Append(tablePrefix + column + " = @" + parameterName + " ");
                             parameters.Add(new SQLiteParameter() {
                                 ParameterName = parameterName,
@@ -87,7 +87,7 @@ namespace Sql {
                             });
                             break;
                         }
-                    case ESqlSearchSign.不等于: {
+                    case ESqlSearchSign.UnEqual: {
                             sql.Append(tablePrefix + column + " != @" + parameterName + " ");
                             parameters.Add(new SQLiteParameter() {
                                 ParameterName = parameterName,
@@ -95,7 +95,7 @@ namespace Sql {
                             });
                             break;
                         }
-                    case ESqlSearchSign.含有: {
+                    case ESqlSearchSign.Like: {
                             string likeValue = MyTools.SqlStringGetValue(condition.Value);
                             sql.Append(tablePrefix + column + " LIKE " + likeValue + " ");
                             if (likeValue.Contains("%")) {
@@ -104,7 +104,7 @@ namespace Sql {
 
                             break;
                         }
-                    case ESqlSearchSign.不包含: {
+                    case ESqlSearchSign.NotLike: {
                             string notLikeValue = MyTools.SqlStringGetValue(condition.Value);
                             sql.Append(tablePrefix + column + " NOT LIKE " + notLikeValue + " ");
                             if (notLikeValue.Contains("%")) {
@@ -113,7 +113,7 @@ namespace Sql {
 
                             break;
                         }
-                    case ESqlSearchSign.大于: {
+                    case ESqlSearchSign.Greater: {
                             sql.Append(tablePrefix + column + " > @" + parameterName + " ");
                             parameters.Add(new SQLiteParameter() {
                                 ParameterName = parameterName,
@@ -121,7 +121,7 @@ namespace Sql {
                             });
                             break;
                         }
-                    case ESqlSearchSign.大于等于: {
+                    case ESqlSearchSign.GreaterEqual: {
                             sql.Append(tablePrefix + column + " >= @" + parameterName + " ");
                             parameters.Add(new SQLiteParameter() {
                                 ParameterName = parameterName,
@@ -129,7 +129,7 @@ namespace Sql {
                             });
                             break;
                         }
-                    case ESqlSearchSign.小于: {
+                    case ESqlSearchSign.Lesser: {
                             sql.Append(tablePrefix + column + " < @" + parameterName + " ");
                             parameters.Add(new SQLiteParameter() {
                                 ParameterName = parameterName,
@@ -137,7 +137,7 @@ namespace Sql {
                             });
                             break;
                         }
-                    case ESqlSearchSign.小于等于: {
+                    case ESqlSearchSign.LesserEqual: {
                             sql.Append(tablePrefix + column + " <= @" + parameterName + " ");
                             parameters.Add(new SQLiteParameter() {
                                 ParameterName = parameterName,
@@ -145,14 +145,14 @@ namespace Sql {
                             });
                             break;
                         }
-                    case ESqlSearchSign.区间: {
+                    case ESqlSearchSign.BetweenAnd: {
                             if (condition.Value.GetType() == typeof(double[])) {
                                 double[] doubles = (double[])condition.Value;
                                 if (doubles == null || doubles.Length != 2) {
                                     return;
                                 }
 
-                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and <= @" + parameterName + "_1 ");
+                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and " + tablePrefix + column + " <= @" + parameterName + "_1 ");
                                 parameters.Add(new SQLiteParameter() {
                                     ParameterName = parameterName + "_0",
                                     Value = doubles[0]
@@ -167,7 +167,7 @@ namespace Sql {
                                     return;
                                 }
 
-                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and <= @" + parameterName + "_1 ");
+                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and " + tablePrefix + column + " <= @" + parameterName + "_1 ");
                                 parameters.Add(new SQLiteParameter() {
                                     ParameterName = parameterName + "_0",
                                     Value = strings[0]
@@ -182,7 +182,7 @@ namespace Sql {
                                     return;
                                 }
 
-                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and <= @" + parameterName + "_1 ");
+                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and " + tablePrefix + column + " <= @" + parameterName + "_1 ");
                                 parameters.Add(new SQLiteParameter() {
                                     ParameterName = parameterName + "_0",
                                     Value = ints[0]
@@ -197,7 +197,7 @@ namespace Sql {
                                     return;
                                 }
 
-                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and <= @" + parameterName + "_1 ");
+                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and " + tablePrefix + column + " <= @" + parameterName + "_1 ");
                                 parameters.Add(new SQLiteParameter() {
                                     ParameterName = parameterName + "_0",
                                     Value = longs[0]
@@ -212,7 +212,7 @@ namespace Sql {
                                     return;
                                 }
 
-                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and <= @" + parameterName + "_1 ");
+                                sql.Append(tablePrefix + column + " >= @" + parameterName + "_0 and " + tablePrefix + column + " <= @" + parameterName + "_1 ");
                                 parameters.Add(new SQLiteParameter() {
                                     ParameterName = parameterName + "_0",
                                     Value = values[0]
@@ -225,15 +225,15 @@ namespace Sql {
 
                             break;
                         }
-                    case ESqlSearchSign.为空: {
+                    case ESqlSearchSign.IsNull: {
                             sql.Append(tablePrefix + column + " IS NULL ");
                             break;
                         }
-                    case ESqlSearchSign.不为空: {
+                    case ESqlSearchSign.NotNull: {
                             sql.Append(tablePrefix + column + " IS NOT NULL ");
                             break;
                         }
-                    case ESqlSearchSign.含得: {
+                    case ESqlSearchSign.Contain: {
                             if (condition.Value == null) {
                                 break;
                             }
@@ -242,7 +242,7 @@ namespace Sql {
                             sql.Append(tablePrefix + column + " IN (" + inList.ToString() + ") ");
                             break;
                         }
-                    case ESqlSearchSign.不含: {
+                    case ESqlSearchSign.NotContain: {
                             if (string.IsNullOrEmpty(condition.Tag)) {
                                 object[] values = (object[])condition.Value;
                                 if (values == null) {
@@ -266,11 +266,11 @@ namespace Sql {
                             sql.Append(tablePrefix + column + " NOT IN (" + condition.Tag + ") ");
                             break;
                         }
-                    case ESqlSearchSign.a类括号: {
+                    case ESqlSearchSign.NotExists: {
                             sql.Append( " " + condition.Tag + ") ");
                             break;
                         }
-                    case ESqlSearchSign.b类括号: {
+                    case ESqlSearchSign.None: {
                             if (condition.Wheres == null || condition.Wheres.Count == 0) {
                                 break;
                             }
@@ -280,7 +280,7 @@ namespace Sql {
                             sql.Append(") ");
                             break;
                         }
-                    case ESqlSearchSign.连接符: {
+                    case ESqlSearchSign.Custom: {
                             sql.Append(" " + condition.Tag + " ");
                             break;
                         }

@@ -19,6 +19,11 @@ namespace Editor.Domain.CommEnum
         [AttachBinderData("导出")]
         Export,
         [AttachBinderData("编辑")]
-        Edit
+        Edit,
+        /// <summary>
+        /// 初始化报告 (the report client's task type, joined here with TaskCommand)
+        /// </summary>
+        [AttachBinderData("初始化报告")]
+        ReportLoad
     }
 }

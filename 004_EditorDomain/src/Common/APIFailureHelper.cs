@@ -31,7 +31,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Jw.Common.CommonSvcFactory.GetLog().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             return fail;
         }
@@ -59,7 +59,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Jw.Common.CommonSvcFactory.GetLog().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             return fails;
         }
@@ -92,7 +92,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Jw.Common.CommonSvcFactory.GetLog().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             return msg;
         }
@@ -113,7 +113,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Jw.Common.CommonSvcFactory.GetLog().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             // 0 is returned both for a null item and after a logged exception, so callers cannot
             // tell these apart from an item whose code is 0.
@@ -137,7 +137,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Jw.Common.CommonSvcFactory.GetLog().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             return 0;
         }
@@ -187,7 +187,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Jw.Common.CommonSvcFactory.GetLog().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             return msg;
         }
@@ -212,7 +212,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Jw.Common.CommonSvcFactory.GetLog().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             return fail;
         }
@@ -242,7 +242,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Jw.Common.CommonSvcFactory.GetLog().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             return fails;
         }

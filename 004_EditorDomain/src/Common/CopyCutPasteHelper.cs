@@ -3,7 +3,6 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using System;
 using System.Collections.Generic;
-using t6t2ToheIFGYGrk1Fd;
  
 using System.Runtime.CompilerServices;
 
@@ -30,7 +29,7 @@ namespace Editor.Domain.Common
             catch (Exception ex)
             {
                 // Errors are only logged; the editor carries on.
-                Services.InSsGafHR().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         
@@ -58,7 +57,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Services.InSsGafHR().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -82,7 +81,7 @@ namespace Editor.Domain.Common
             }
             catch (Exception ex)
             {
-                Services.InSsGafHR().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
             return copycutpaste1;

@@ -115,7 +115,7 @@ namespace Editor.Domain.Common
                     var fileMd5New = MyTools.GetMD5HashFromFile(aSavePath);
                     if (!fileMd5.Equals(fileMd5New))
                     {
-                        EngineContext.CurrentEngine.Print.Error(aTitleTip + "文件内容验证不通过，下载失败！");
+                        Pro.Custom.Log.MyLog.Log.Print.Error(aTitleTip + "文件内容验证不通过，下载失败！");
                         rsTwo.status = ResultStatus.failure;
                         rsTwo.resultCode = 3;
                         rsTwo.failures = APIFailureHelper.GetSysFailures("没有获取到文件，请稍候重试！");
@@ -137,7 +137,7 @@ namespace Editor.Domain.Common
                     rsTwo.failures = APIFailureHelper.GetSysFailures(ee.Message);
 
                     if (request != null) { request.Abort();request = null; }
-                    EngineContext.CurrentEngine.Print.Error(ee);
+                    Pro.Custom.Log.MyLog.Log.Print.Error(ee);
                     return rsTwo;
                 }
 
@@ -212,12 +212,12 @@ namespace Editor.Domain.Common
             }
             catch (Exception ee)
             {
-                EngineContext.CurrentEngine.Print.Error("下载文件服务器没有返回正确的文件数据，下载失败！", ee);
+                Pro.Custom.Log.MyLog.Log.Print.Error("下载文件服务器没有返回正确的文件数据，下载失败！", ee);
                 rsTwo.status = ResultStatus.failure;
                 rsTwo.resultCode = 3;
                 rsTwo.failures = APIFailureHelper.GetSysFailures(ee.Message);
                 if (request != null) { request.Abort(); request = null; }
-                EngineContext.CurrentEngine.Print.Error(ee);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ee);
                 return rsTwo;
             }
             return rsTwo;

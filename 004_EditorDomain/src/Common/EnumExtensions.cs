@@ -39,6 +39,22 @@ namespace Editor.Domain.Common
             }
         }
         /// <summary>
+        /// 附属在枚举值上面的显示文字（AttachBinderData），按 类型.值 缓存在 dicBinderData 中；
+        /// 没有标注的值返回其名称
+        /// </summary>
+        public static string GetAttachBinderData(this Enum data)
+        {
+            if (data == null) { return string.Empty; }
+            string key = data.GetType().FullName + "." + data.ToString();
+            return dicBinderData.GetOrAdd(key, k =>
+            {
+                FieldInfo fi = data.GetType().GetField(data.ToString());
+                AttachBinderDataAttribute attr = fi == null ? null : fi.GetCustomAttributes(typeof(AttachBinderDataAttribute),
+                    false).OfType<AttachBinderDataAttribute>().FirstOrDefault();
+                return attr == null ? data.ToString() : attr.Data;
+            });
+        }
+        /// <summary>
         /// 附属在枚举值上面的搜索对应列属性
         /// </summary>
         public static AttachSearchColumnDataAttributes

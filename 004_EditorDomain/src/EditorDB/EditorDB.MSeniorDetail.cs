@@ -123,7 +123,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -148,7 +148,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -273,7 +273,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -308,7 +308,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -392,7 +392,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -414,7 +414,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -543,7 +543,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -577,7 +577,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -598,7 +598,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Utility.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion

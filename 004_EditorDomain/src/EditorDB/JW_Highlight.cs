@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.Linq;
-using System.Data.Linq.Mapping;
 using System.Xml.Serialization;
 
 namespace Editor.Domain.EditorDB

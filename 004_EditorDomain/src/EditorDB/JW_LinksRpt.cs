@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Pro.Common.Data;
 
 using Editor.Domain.CommEnum;
 

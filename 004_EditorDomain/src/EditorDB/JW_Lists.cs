@@ -5,11 +5,11 @@ using Editor.Domain.CommEnum;
 namespace Editor.Domain.EditorDB
 {
     using Pro.Common;
-    using rkZwrtH8cwGXtQeF6J;
     using Editor.Domain.CommEnum;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+using rkZwrtH8cwGXtQeF6J;
     
     public class JW_Lists : INotifyPropertyChanged
     {

@@ -6,17 +6,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Pro.Common;
-using Pro.Common.Content;
-using Pro.Common.Data;
 using Privonex.MainSDK;
-using Privonex.MainSDK.SDKHelper;
-using Privonex.MainSDK.SDKEnum;
-using Privonex.MainSDK.CoreSupport;
-using Privonex.MainSDK.SemBase;
-using Privonex.MainSDK.View;
-using Privonex.MainSDK.Communicate;
-using Privonex.MainSDK.DataEntity;
-using PrivonexEngine;
 using Editor;
 
 using Editor.Domain.CommEnum;

@@ -59,8 +59,8 @@ namespace Editor.Domain.EditorDB
         /// <summary>
         /// Defaults to None; it is persisted as a short like the other enum fields.
         /// </summary>
-        private EPause _pause = EPause.None;//生效标识(生效，暂停)
-        private EPause _pauseBak = EPause.None;//生效标识(生效，暂停)[备份对比字段标记]
+        private EPause _pause = EPause.enable;//生效标识(生效，暂停)
+        private EPause _pauseBak = EPause.enable;//生效标识(生效，暂停)[备份对比字段标记]
         private long _repeat;//每日限制
         private long _repeatBak;//每日限制[备份对比字段标记]
         /// <summary>

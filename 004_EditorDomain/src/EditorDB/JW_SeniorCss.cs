@@ -3,7 +3,7 @@ namespace Editor.Domain.EditorDB
 	using System;
 	using System.ComponentModel;
 	using System.Collections.Generic;
-	using b5EllC4mcpAhmcM8oB;
+using b5EllC4mcpAhmcM8oB;
 	
 	/// <summary>
 	/// One row of the advanced ad creative table. Public setters raise PropertyChanged for bound

@@ -1,7 +1,6 @@
 using System;
 using Editor.Domain;
 using System.Collections.Generic;
-using Privonex.MainSDK.V2.database;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Editor.Domain.CommEnum;
@@ -1155,7 +1154,7 @@ namespace Editor.Domain.EditorDB
 
         #region - 内部方法 -
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void NotifyPropertyChanged(string info) {
+        public void NotifyPropertyChanged([CallerMemberName] string info = "") {
             // With no subscribers nothing is raised. The name passed in is not checked against a
             // real property, so a misspelled name in a setter fails silently and no binding
             // updates.

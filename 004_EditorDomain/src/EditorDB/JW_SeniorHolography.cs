@@ -1,6 +1,5 @@
 using System;
 
-using Pro.Common.Model;
 using System.ComponentModel;
 using System.Collections.Generic;
 using Editor.Domain.CommEnum;

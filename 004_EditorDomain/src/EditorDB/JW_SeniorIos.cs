@@ -1,10 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Editor.Domain.CommDefine;
 using Editor.Domain.CommEnum;
-using Editor.Domain.CommUtils;
-using Editor.Domain.Database;
 
 namespace Editor.Domain.EditorDB
 { 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Prilarix.Common.Helper;
 using Editor.Domain.CommEnum;
 
 namespace Editor.Domain.EditorDB

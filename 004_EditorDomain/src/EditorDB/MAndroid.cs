@@ -474,7 +474,7 @@ namespace Editor.Domain.EditorDB
             {
                 // Exceptions stop at this point and are not rethrown; fields already set keep
                 // their new values.
-                X.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -529,7 +529,7 @@ namespace Editor.Domain.EditorDB
             }
             catch(Exception ex)
             {
-                X.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -585,7 +585,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                X.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -641,7 +641,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                X.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -663,7 +663,7 @@ namespace Editor.Domain.EditorDB
                     this.RCtr = aModel.RCtr;
                 }
             }
-            catch (Exception ex) { X.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
 
         /// <summary>
@@ -695,7 +695,7 @@ namespace Editor.Domain.EditorDB
 
                 }
             }
-            catch (Exception ex) { X.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
 
         /// <summary>
@@ -712,7 +712,7 @@ namespace Editor.Domain.EditorDB
                     this.VTagImage = aModel.VTagImage;
                 }
             }
-            catch (Exception ex) { X.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
 
         public void Copy(MAndroid aModel)
@@ -732,7 +732,7 @@ namespace Editor.Domain.EditorDB
                     SetViewValue();
                 }
             }
-            catch (Exception ex) { X.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
 
         /// <summary>
@@ -748,7 +748,7 @@ namespace Editor.Domain.EditorDB
                     base.Copy(aModel);
                 }
             }
-            catch (Exception ex) { X.Error(ex); }
+            catch (Exception ex) { Pro.Custom.Log.MyLog.Log.Print.Error(ex); }
         }
         #endregion
         #endregion        

@@ -1,4 +1,3 @@
-using Editor.Domain.Repository;
 
 namespace Editor.Domain.EditorDB
 {

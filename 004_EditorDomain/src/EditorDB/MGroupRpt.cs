@@ -1,4 +1,3 @@
-using Prilarix.ST.Enums;
 using System.Runtime.CompilerServices;
 
 namespace Editor.Domain.EditorDB

@@ -7,7 +7,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Privonex.MainSDK.V2.Constant;
 
 namespace Editor.Domain.EditorDB {
   /// <summary>
@@ -174,7 +173,7 @@ namespace Editor.Domain.EditorDB {
       catch (System.Exception ex) {
         // Errors are logged and swallowed, so properties already set before the failure keep their
         // new text and the rest keep the old.
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -191,7 +190,7 @@ namespace Editor.Domain.EditorDB {
         }
       }
       catch (System.Exception ex) {
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
     #endregion
@@ -397,7 +396,7 @@ namespace Editor.Domain.EditorDB {
         }
       }
       catch (System.Exception ex) {
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -422,7 +421,7 @@ namespace Editor.Domain.EditorDB {
         }
       }
       catch (System.Exception ex) {
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
     #endregion
@@ -487,11 +486,11 @@ namespace Editor.Domain.EditorDB {
           }
         }
         // Conflict and repeat status values are used directly as error codes for ErrorManager.
-        if (this.ConflictsStatus != EConflictsStatus.Err_None) {
+        if (this.ConflictsStatus != (int)EConflictsStatus.Default) {
           string item = ErrorManager.GetValidationResult((long)this.ConflictsStatus).Message;
           builder.AppendLine(item);
         }
-        if (this.RepeatStatus != ERepeatStatus.Repeat_None) {
+        if (this.RepeatStatus != (int)ERepeatStatus.Default) {
           string item = ErrorManager.GetValidationResult((long)this.RepeatStatus).Message;
           builder.AppendLine(item);
         }
@@ -501,7 +500,7 @@ namespace Editor.Domain.EditorDB {
           this.VTagImage = (int)this.Tag;
       }
       catch (System.Exception ex) {
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -516,7 +515,7 @@ namespace Editor.Domain.EditorDB {
         }
       }
       catch (System.Exception ex) {
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
     #endregion
@@ -658,7 +657,7 @@ namespace Editor.Domain.EditorDB {
       this.SetUnionValue();
       this.SetImageCellValue();
       // Same rule as the group color: only FengWu_Effective is black, everything else is red.
-      if (this.OnlineStatus == EOnlineStatus.FengWu_Effective) {
+      if (this.OnlineStatus == EOnlineStatus.FengWu_Passed) {
       this.VOnlineStatusColor = (int)EOnlineStatusColor.Black;
       }
       else {
@@ -676,7 +675,7 @@ namespace Editor.Domain.EditorDB {
       }
       }
       catch (System.Exception ex) {
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -696,7 +695,7 @@ namespace Editor.Domain.EditorDB {
         }
       }
       catch (System.Exception ex) {
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -710,7 +709,7 @@ namespace Editor.Domain.EditorDB {
         }
       }
       catch (System.Exception ex) {
-        ModelScheme.Domain.LogHelper.GetInstance().Print.Error(ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
     #endregion

@@ -38,7 +38,7 @@ namespace Editor.Domain.EditorDB
                 if (ctr < 0.01) { this.VRCtr = "<0.01%"; }
                 else { ctr = MyConvert.ToDouble(ctr.ToString("0.00")); if(ctr > 100) { ctr = 100; } this.VRCtr = ctr.ToString() + "%"; }
             }
-            } catch (Exception e) { AppLog.Log.Print.Error(e); } }
+            } catch (Exception e) { Pro.Custom.Log.MyLog.Log.Print.Error(e); } }
 
         /// <summary>
         /// Copies only the raw figures. The V* text stays stale until SetRptViewValue runs, which
@@ -54,7 +54,7 @@ namespace Editor.Domain.EditorDB
                 this.RCpc = aModel.RCpc;
                 this.RCtr = aModel.RCtr;
             }
-            } catch (Exception e) { AppLog.Log.Print.Error(e); } }
+            } catch (Exception e) { Pro.Custom.Log.MyLog.Log.Print.Error(e); } }
 
         /// <summary>
         /// The raw values below raise no change notification. Only the V* properties notify, so the
@@ -146,7 +146,7 @@ namespace Editor.Domain.EditorDB
             {
                 this.VGGroupOnlineStatusColor = 1;
             }
-            } catch (Exception e) { AppLog.Log.Print.Error(e); } }
+            } catch (Exception e) { Pro.Custom.Log.MyLog.Log.Print.Error(e); } }
 
         /// <summary>
         /// Unlike CopyRpt, this also sets the group colour flag at once. The name and state text
@@ -171,7 +171,7 @@ namespace Editor.Domain.EditorDB
                     this.VGGroupOnlineStatusColor = 1;
                 }
             }
-            } catch (Exception e) { AppLog.Log.Print.Error(e); } }
+            } catch (Exception e) { Pro.Custom.Log.MyLog.Log.Print.Error(e); } }
 
         string _vErrorImage;
         public string VErrorImage { [MethodImpl(MethodImplOptions.NoInlining)] get { return _vErrorImage; } [MethodImpl(MethodImplOptions.NoInlining)] set { _vErrorImage = value; NotifyPropertyChanged(nameof(VErrorImage)); } }
@@ -213,7 +213,7 @@ namespace Editor.Domain.EditorDB
             }
             this.VErrorImage = sb.ToString();
             this.VTagImage = (int)this.Tag;
-            } catch (Exception e) { AppLog.Log.Print.Error(e); } }
+            } catch (Exception e) { Pro.Custom.Log.MyLog.Log.Print.Error(e); } }
 
         /// <summary>
         /// Copies the finished text and tag, not the statuses they were built from.
@@ -225,7 +225,7 @@ namespace Editor.Domain.EditorDB
                 this.VErrorImage = aModel.VErrorImage;
                 this.VTagImage = aModel.VTagImage;
             }
-            } catch (Exception e) { AppLog.Log.Print.Error(e); } }
+            } catch (Exception e) { Pro.Custom.Log.MyLog.Log.Print.Error(e); } }
 
         bool _proSelected;
         public bool ProSelected  { [MethodImpl(MethodImplOptions.NoInlining)] get => this._proSelected;
@@ -295,7 +295,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                AppLog.Log.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -321,7 +321,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                AppLog.Log.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -341,7 +341,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                AppLog.Log.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
     }

@@ -1,4 +1,3 @@
-using Editor.Common;
 using Pro.Common;
 
 namespace Editor.Domain.EditorDB

@@ -1,5 +1,3 @@
-using Editor.Domain.Utilities;
-using Prilarix.Common.Extension;
 using log4net.Util;
 using Newtonsoft.Json.Linq;
 using Pro.Common;
@@ -10,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Security.Policy;
 using System.Windows.Media.Imaging;
+using Editor.Domain.Common;
 
 namespace Editor.Domain.EditorDB
 {
@@ -229,7 +228,7 @@ namespace Editor.Domain.EditorDB
             catch (Exception ex)
             {
                 // Any parse exception is logged and swallowed.
-                EditorFacade.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             } 
         }
 
@@ -247,7 +246,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                EditorFacade.Current.Print.Error("收藏图片显示预览区域列表处理有误：", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("收藏图片显示预览区域列表处理有误：", ex);
             }
         }
 
@@ -268,7 +267,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                EditorFacade.Current.Print.Error("收藏图片显示预览区域有误：", ex );
+                Pro.Custom.Log.MyLog.Log.Print.Error("收藏图片显示预览区域有误：", ex );
             }
         }
 
@@ -288,7 +287,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                EditorFacade.Current.Print.Error("收藏图片显示预览区域有误：", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("收藏图片显示预览区域有误：", ex);
             }
         }
 
@@ -364,7 +363,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ee)
             {
-                EditorFacade.Current.Print.Error(ee);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ee);
             }
             return image;
         }
@@ -390,7 +389,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                EditorFacade.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
                 return null;
             }
         }
@@ -425,7 +424,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                EditorFacade.Current.Print.Error("MImage.GetFileContent error:", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("MImage.GetFileContent error:", ex);
                 return null;
             }
         }

@@ -8,7 +8,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Pro.Common;
-using Unions;
 
 namespace Editor.Domain.EditorDB
 {
@@ -191,7 +190,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -214,7 +213,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
         #endregion
@@ -391,7 +390,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -426,7 +425,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
         #endregion
@@ -505,7 +504,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -528,7 +527,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
         #endregion
@@ -688,7 +687,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -714,7 +713,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -735,7 +734,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -755,7 +754,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                LoggerFactory.GetInstance().Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
     }

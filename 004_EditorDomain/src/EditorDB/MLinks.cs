@@ -1,7 +1,6 @@
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Editor.Domain.Editor.Util;
 using Pro.Common;
 using System;
 using System.Collections.Generic;
@@ -198,7 +197,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -218,7 +217,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -429,7 +428,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -461,7 +460,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -536,7 +535,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -553,7 +552,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion 文本列
@@ -656,7 +655,7 @@ namespace Editor.Domain.EditorDB
                 this.SetValueToImageCell();
                 // 0 marks FengWu_Effective and 1 marks every other online state. The view picks
                 // the text colour from this flag.
-                if (OnlineStatus == EOnlineStatus.FengWu_Effective)
+                if (OnlineStatus == EOnlineStatus.FengWu_Passed)
                 {
                     VOnlineStatusColor = 0;
                 }
@@ -681,7 +680,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion 其他
@@ -710,7 +709,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -725,7 +724,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion Copy

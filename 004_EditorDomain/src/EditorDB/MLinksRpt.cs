@@ -1,7 +1,5 @@
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Editor.Domain.Editor.Util;
-using PRIVONEX.MainSDK.V2.DataManage.RPTSqlJson;
 
 namespace Editor.Domain.EditorDB
 {

@@ -141,7 +141,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -163,7 +163,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -301,7 +301,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -334,7 +334,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -393,7 +393,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -412,7 +412,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -495,7 +495,7 @@ namespace Editor.Domain.EditorDB
                 ImageCellValue();
 
                 // Color 0 is used only for FengWu_Effective, and every other status gets 1.
-                if (this.OnlineStatus == CommEnum.EOnlineStatus.FengWu_Effective)
+                if (this.OnlineStatus == CommEnum.EOnlineStatus.FengWu_Passed)
                 {
                     this.VOnlineStatusColor = 0;
                 }
@@ -520,7 +520,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -543,7 +543,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -561,7 +561,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                EDB.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

@@ -5,10 +5,8 @@ using Pro.Common;
 using log4net;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Pro.Common.Extend;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using Pro.Common.BinderMember;
 
 namespace Editor.Domain.EditorDB
 {
@@ -125,7 +123,7 @@ namespace Editor.Domain.EditorDB
             {
                 // Formatting errors are logged and swallowed, so some V* report strings may keep
                 // their earlier values.
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
 
@@ -148,7 +146,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception exc)
             {
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
         #endregion
@@ -293,7 +291,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception exc)
             {
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
 
@@ -323,7 +321,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception exc)
             {
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
         #endregion
@@ -389,7 +387,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception exc)
             {
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
 
@@ -408,7 +406,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception exc)
             {
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
         #endregion
@@ -485,7 +483,7 @@ namespace Editor.Domain.EditorDB
 
                 // 0 when online status is FengWu_Effective, 1 otherwise, matching the group colour
                 // convention.
-                if (OnlineStatus == CommEnum.EOnlineStatus.FengWu_Effective)
+                if (OnlineStatus == CommEnum.EOnlineStatus.FengWu_Passed)
                 {
                     VOnlineStatusColor = 0;
                 }
@@ -513,7 +511,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception exc)
             {
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
 
@@ -547,7 +545,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception exc)
             {
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
 
@@ -566,7 +564,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception exc)
             {
-                LogService().Print.Error(exc);
+                Pro.Custom.Log.MyLog.Log.Print.Error(exc);
             }
         }
 

@@ -16,7 +16,6 @@ namespace Editor.Domain.EditorDB
     using Jw.Common;
     using Privonex.MainSDK.V2;
 
-    using Editor.Domain.Entities.EditorDB;
 
     /// <summary>
     /// View model for a short site-link row: raw report, group and plan values are held as plain
@@ -149,7 +148,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
         /// <summary>
@@ -171,7 +170,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
 
@@ -290,7 +289,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
         /// <summary>
@@ -323,7 +322,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
 
@@ -386,7 +385,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
         /// <summary>
@@ -405,7 +404,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
 
@@ -495,7 +494,7 @@ namespace Editor.Domain.EditorDB
                 this.SetErrorAndTagImageToView();
 
                 // Colour 0 marks an effective entry and 1 marks every other status.
-                if (this.OnlineStatus == EOnlineStatus.FengWu_Effective)
+                if (this.OnlineStatus == EOnlineStatus.FengWu_Passed)
                 {
                     this.VOnlineStatusColor = 0;
                 }
@@ -522,7 +521,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
 
@@ -549,7 +548,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
 
@@ -568,7 +567,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception aex)
             {
-                ApplicationDomain.Instance.Print.Error(aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(aex);
             }
         }
         #endregion

@@ -10,7 +10,6 @@ namespace Editor.Domain.EditorDB
     using Editor.Domain.Common;
     using Editor.Domain.CommEnum;
 
-    using Editor.Domain.Entities.EditorDB;
 
     
 	/// <summary>

@@ -148,7 +148,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -172,7 +172,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -192,7 +192,7 @@ namespace Editor.Domain.EditorDB
         /// The default is ManualPause, so an entry whose group data was never copied shows as
         /// manually paused.
         /// </summary>
-        private EPause _GPause = EPause.ManualPause;
+        private EPause _GPause = EPause.pause;
         public EPause GPause
         {
             get { return _GPause; }
@@ -211,7 +211,7 @@ namespace Editor.Domain.EditorDB
         /// The default is ManualPause, so an entry whose plan data was never copied shows as
         /// manually paused.
         /// </summary>
-        private EPause _PPause = EPause.ManualPause;
+        private EPause _PPause = EPause.pause;
         public EPause PPause
         {
             get { return _PPause; }
@@ -347,7 +347,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -382,7 +382,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -454,7 +454,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -475,7 +475,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -571,7 +571,7 @@ namespace Editor.Domain.EditorDB
                 SetUnionView();
                 SetImageCellView();
                 // Only Phone_Effective gets colour 0. All other statuses get 1.
-                if(OnlineStatus == EOnlineStatus.Phone_Effective)
+                if(OnlineStatus == EOnlineStatus.Phone_Passed)
                 {
                     VOnlineStatusColor = 0;
                 }
@@ -598,7 +598,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         public void Copy(MPhone aModel)
@@ -619,7 +619,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -639,7 +639,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalDataBase.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         public MPhone()

@@ -88,7 +88,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -110,7 +110,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
         #endregion
@@ -187,7 +187,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -225,7 +225,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
         #endregion
@@ -280,7 +280,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -300,7 +300,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -375,7 +375,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -404,7 +404,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
         /// <summary>
@@ -423,7 +423,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                ExceptionInfo.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
         #endregion

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Pro.Common;
-using Editor.Domain.Helper;
 
 namespace Editor.Domain.EditorDB
 {
@@ -151,7 +150,7 @@ namespace Editor.Domain.EditorDB
             catch (Exception ex)
             {
                 // Errors are logged and swallowed, and the caller is not told.
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -173,7 +172,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #region 交叉数据模型绑定，显示字段
@@ -357,7 +356,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -388,7 +387,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -459,7 +458,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -478,7 +477,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }    
         /// <summary>
@@ -609,7 +608,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -636,7 +635,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -656,7 +655,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigHelper.theInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
     }

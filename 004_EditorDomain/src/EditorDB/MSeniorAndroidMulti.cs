@@ -36,7 +36,7 @@ namespace Editor.Domain.EditorDB
                 m_VRClick = value;
                 // Every display setter raises a change notification even when the value is
                 // unchanged.
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VRClick));
+                NotifyPropertyChanged(nameof(VRClick));
             }
         }
 
@@ -48,7 +48,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VRCost = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VRCost));
+                NotifyPropertyChanged(nameof(VRCost));
             }
         }
 
@@ -60,7 +60,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VRImpression = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VRImpression));
+                NotifyPropertyChanged(nameof(VRImpression));
             }
         }
 
@@ -72,7 +72,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VRCpc = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VRCpc));
+                NotifyPropertyChanged(nameof(VRCpc));
             }
         }
 
@@ -84,7 +84,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VRCtr = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VRCtr));
+                NotifyPropertyChanged(nameof(VRCtr));
             }
         }
 
@@ -134,7 +134,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -160,7 +160,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -181,7 +181,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VGName = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VGName));
+                NotifyPropertyChanged(nameof(VGName));
             }
         }
 
@@ -193,7 +193,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VGPause = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VGPause));
+                NotifyPropertyChanged(nameof(VGPause));
             }
         }
 
@@ -205,7 +205,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VPName = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VPName));
+                NotifyPropertyChanged(nameof(VPName));
             }
         }
 
@@ -217,7 +217,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VPPause = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VPPause));
+                NotifyPropertyChanged(nameof(VPPause));
             }
         }
 
@@ -229,7 +229,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VPPlanOnlineStatus = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VPPlanOnlineStatus));
+                NotifyPropertyChanged(nameof(VPPlanOnlineStatus));
             }
         }
 
@@ -242,7 +242,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VGGroupOnlineStatus = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VGGroupOnlineStatus));
+                NotifyPropertyChanged(nameof(VGGroupOnlineStatus));
             }
         }
 
@@ -259,7 +259,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VGGroupOnlineStatusColor = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VGGroupOnlineStatusColor));
+                NotifyPropertyChanged(nameof(VGGroupOnlineStatusColor));
             }
         }
 
@@ -307,7 +307,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -341,7 +341,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -357,7 +357,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VErrorImage = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VErrorImage));
+                NotifyPropertyChanged(nameof(VErrorImage));
             }
         }
 
@@ -371,7 +371,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VTagImage = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VTagImage));
+                NotifyPropertyChanged(nameof(VTagImage));
             }
         }
 
@@ -418,7 +418,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -437,7 +437,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -454,7 +454,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_ProSelected = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => ProSelected));
+                NotifyPropertyChanged(nameof(ProSelected));
             }
         }
         private List<ModfColumn> m_Modfs;
@@ -486,7 +486,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VOnlineStatusColor = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VOnlineStatusColor));
+                NotifyPropertyChanged(nameof(VOnlineStatusColor));
             }
         }
 
@@ -498,7 +498,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VLastUpdateTime = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VLastUpdateTime));
+                NotifyPropertyChanged(nameof(VLastUpdateTime));
             }
         }
 
@@ -510,7 +510,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VOnlineStatus = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VOnlineStatus));
+                NotifyPropertyChanged(nameof(VOnlineStatus));
             }
         }
 
@@ -522,7 +522,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VID = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VID));
+                NotifyPropertyChanged(nameof(VID));
             }
         }
 
@@ -534,7 +534,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VContent = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VContent));
+                NotifyPropertyChanged(nameof(VContent));
             }
         }
 
@@ -546,7 +546,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 m_VPause = value;
-                NotifyPropertyChanged(MyHelper.GetPropertyTag(() => VPause));
+                NotifyPropertyChanged(nameof(VPause));
             }
         }
         /// <summary>
@@ -593,7 +593,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -621,7 +621,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -641,7 +641,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Logger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
     }

@@ -106,7 +106,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -129,7 +129,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion RPT
@@ -218,7 +218,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -247,7 +247,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion 联合
@@ -315,7 +315,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -335,7 +335,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion 图标
@@ -437,7 +437,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -467,7 +467,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -486,7 +486,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHost.Instance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
     }

@@ -1,11 +1,8 @@
 using System.Data.SqlClient;
 using System.Windows;
 using Pro.Common;
-using Editor.Common.DomainEnums;
 using System.ComponentModel;
-using Jw.Common.DomainClasses;
 using System.Data.SqlTypes;
-using Editor.Domain.GeneralizedContracts;
 using System.Data.Common;
 
 namespace Editor.Domain.EditorDB

@@ -177,7 +177,7 @@ namespace Editor.Domain.EditorDB
             {
                 // The error is logged and swallowed; fields assigned before the failure keep their
                 // new text, the rest keep their previous text.
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -202,7 +202,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -393,7 +393,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -430,7 +430,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -514,7 +514,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -537,7 +537,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -732,7 +732,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -764,7 +764,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -785,7 +785,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType).Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
     }

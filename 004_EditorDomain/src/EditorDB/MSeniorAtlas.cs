@@ -2,7 +2,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
-using Editor.Domain.Interface;
 using Newtonsoft.Json;
 using Pro.Common;
 using System;
@@ -162,7 +161,7 @@ namespace Editor.Domain.EditorDB
             {
                 // Errors are logged and swallowed. Display strings set before the failure keep
                 // their new values and the rest keep their old ones.
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -185,7 +184,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -364,7 +363,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -397,7 +396,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -463,7 +462,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -482,7 +481,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -618,7 +617,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -642,7 +641,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -660,7 +659,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
     }

@@ -1,7 +1,6 @@
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Content;
 using Editor.Domain.Error;
 using Pro.Common;
 using System;
@@ -141,7 +140,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -165,7 +164,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         public string GName { get; set; }
@@ -278,7 +277,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -311,7 +310,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         public string VErrorImage
@@ -356,12 +355,12 @@ namespace Editor.Domain.EditorDB
                 }
                 // The conflict and repeat enum values are passed as error codes to the same
                 // lookup.
-                if (this.ConflictsStatus != ConflictsStatus.None)
+                if (this.ConflictsStatus != (int)EConflictsStatus.Default)
                 {
                     string message = ErrorManager.GetValidationResult((long)this.ConflictsStatus).Message;
                     content.AppendLine(message);
                 }
-                if (this.RepeatStatus != RepeatStatus.None)
+                if (this.RepeatStatus != (int)ERepeatStatus.Default)
                 {
                     string message = ErrorManager.GetValidationResult((long)this.RepeatStatus).Message;
                     content.AppendLine(message);
@@ -371,7 +370,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -391,7 +390,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         public bool ProSelected
@@ -514,7 +513,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -540,7 +539,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -561,7 +560,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                BomProInstance.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }

@@ -209,7 +209,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -257,7 +257,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -518,7 +518,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -572,7 +572,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -650,7 +650,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -699,7 +699,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -744,7 +744,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -768,7 +768,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -911,7 +911,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                S.CS.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

@@ -168,7 +168,7 @@ namespace Editor.Domain.EditorDB
             {
                 // The error is logged and swallowed. Strings assigned before the failure keep
                 // their new values and later ones keep their old ones.
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
  
 
             }
@@ -193,7 +193,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -372,7 +372,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
 
 
             }
@@ -412,7 +412,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -493,7 +493,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
 
 
             }
@@ -515,7 +515,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -691,7 +691,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -717,7 +717,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -739,7 +739,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion

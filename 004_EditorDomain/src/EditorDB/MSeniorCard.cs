@@ -5,6 +5,7 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using Editor.Domain.Common;
 
 namespace Editor.Domain.EditorDB
 {
@@ -104,7 +105,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -150,7 +151,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -279,7 +280,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -319,7 +320,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -355,7 +356,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -395,7 +396,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -484,7 +485,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -508,7 +509,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -548,7 +549,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                CommContext.GetContext().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
     }

@@ -157,7 +157,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -183,7 +183,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -348,7 +348,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -382,7 +382,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -446,7 +446,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -468,7 +468,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -597,7 +597,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -626,7 +626,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -646,7 +646,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Facade.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
     }

@@ -158,7 +158,7 @@ namespace Editor.Domain.EditorDB
             {
                 // Errors are logged and swallowed. If a step fails, the display fields set before
                 // it keep their new values and the later ones keep their old values.
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -177,7 +177,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -305,7 +305,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -336,7 +336,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -386,13 +386,13 @@ namespace Editor.Domain.EditorDB
                 }
                 // Messages are added in a fixed order: local statuses, then conflicts, then
                 // repeats. The status enum value, cast to long, is used as the error code.
-                if (ConflictsStatus != EConflictsStatus.None)
+                if (ConflictsStatus != (int)EConflictsStatus.Default)
                 {
                     //冲突报错
                     string mes = ErrorManager.GetValidationResult((long)ConflictsStatus).Message;
                     vErrorImage.AppendLine(mes);
                 }
-                if (RepeatStatus != ERepeatStatus.None)
+                if (RepeatStatus != (int)ERepeatStatus.Default)
                 {
                     //重复错误
                     string mes = ErrorManager.GetValidationResult((long)RepeatStatus).Message;
@@ -405,7 +405,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -424,7 +424,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -557,7 +557,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -581,7 +581,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -601,7 +601,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                N3s7yp0RHVGcRXt1ZA.CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
     }

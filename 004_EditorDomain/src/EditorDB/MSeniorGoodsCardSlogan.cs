@@ -4,7 +4,6 @@ using System.Text;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Main;
 using Pro.Common;
 
 namespace Editor.Domain.EditorDB
@@ -94,7 +93,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -145,7 +144,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -260,7 +259,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -305,7 +304,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -348,7 +347,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -392,7 +391,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -499,7 +498,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -527,7 +526,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -569,7 +568,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.DefaultLogHelper().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion

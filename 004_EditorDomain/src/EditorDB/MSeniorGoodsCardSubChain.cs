@@ -3,7 +3,6 @@ using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.Common;
 using Pro.Common;
-using Pro.Common.WebApiUri;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -101,7 +100,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -148,7 +147,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -266,7 +265,7 @@ namespace Editor.Domain.EditorDB
             catch (Exception ex)
             {
 
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         private void SetViewUnionValue()
@@ -308,7 +307,7 @@ namespace Editor.Domain.EditorDB
             catch (Exception ex)
             {
 
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -343,7 +342,7 @@ namespace Editor.Domain.EditorDB
             catch (Exception ex)
             {
 
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
             
            
@@ -391,7 +390,7 @@ namespace Editor.Domain.EditorDB
             catch (Exception ex)
             {
 
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -481,7 +480,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         //拷贝数据
@@ -500,7 +499,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -541,7 +540,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                ExceptionLogger.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
     }

@@ -81,7 +81,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -105,7 +105,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion 报表元素
@@ -170,7 +170,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -205,7 +205,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion 关联字段
@@ -260,7 +260,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -277,7 +277,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion 图片
@@ -336,7 +336,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -365,7 +365,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -384,7 +384,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Global.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion Copy

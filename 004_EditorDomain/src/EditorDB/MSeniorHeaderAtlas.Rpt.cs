@@ -155,7 +155,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -331,7 +331,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -548,7 +548,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -571,7 +571,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -597,7 +597,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -620,7 +620,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -655,7 +655,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         public void CopyImageCell(MSeniorHeaderAtlas aModel)
@@ -671,7 +671,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -712,7 +712,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }

@@ -2,7 +2,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.SynerInterface;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;

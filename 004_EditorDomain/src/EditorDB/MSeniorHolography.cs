@@ -7,9 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
-using N3s7yp0RHVGcRXt1ZA;
-using b5EllC4mcpAhmcM8oB;
 using tKSRdteImEwKAtJAGh;
+using b5EllC4mcpAhmcM8oB;
 namespace Editor.Domain.EditorDB
 {
     /// <summary>
@@ -261,7 +260,7 @@ namespace Editor.Domain.EditorDB
             {
                 // Exceptions are logged and not rethrown. Any assignments made before the failure
                 // stay in place.
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -314,7 +313,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -543,7 +542,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -590,7 +589,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -641,7 +640,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -689,7 +688,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -835,7 +834,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -859,7 +858,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -905,7 +904,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                CSctx8F4gwOIkW4ooI.b9N1hCjSO().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

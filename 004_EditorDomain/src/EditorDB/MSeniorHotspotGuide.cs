@@ -121,7 +121,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -353,7 +353,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -401,7 +401,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -453,7 +453,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -481,13 +481,13 @@ namespace Editor.Domain.EditorDB
                         vErrorInfos.AppendLine(vErrInfo);
                     }
                 }
-                if (this.ConflictsStatus != Editor.Domain.CommEnum.EConflicts.None)
+                if (this.ConflictsStatus != (int)Editor.Domain.CommEnum.EConflictsStatus.Default)
                 {
                     // The conflict enum value is used directly as the error code for the lookup.
                     string vCErrInfo = Editor.Domain.Error.ErrorManager.GetValidationResult((long)ConflictsStatus).Message;
                     vErrorInfos.AppendLine(vCErrInfo);
                 }
-                if (this.RepeatStatus != Editor.Domain.CommEnum.ERepeat.None)
+                if (this.RepeatStatus != (int)Editor.Domain.CommEnum.ERepeatStatus.Default)
                 {
                     // The repeat enum value is likewise used directly as the error code.
                     string vRErrInfo = Editor.Domain.Error.ErrorManager.GetValidationResult((long)RepeatStatus).Message;
@@ -499,7 +499,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -639,7 +639,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -671,7 +671,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -722,7 +722,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.LogManger.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }

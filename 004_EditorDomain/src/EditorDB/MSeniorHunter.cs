@@ -133,7 +133,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -158,7 +158,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -322,7 +322,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -358,7 +358,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -438,7 +438,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -459,7 +459,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -624,7 +624,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -653,7 +653,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -674,7 +674,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                MSystem.Instance.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
     }

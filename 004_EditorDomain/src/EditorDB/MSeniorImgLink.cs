@@ -173,7 +173,7 @@ namespace Editor.Domain.EditorDB
             {
                 // The error is logged and swallowed. Display fields assigned before the failure
                 // keep their new text; the rest keep their old text.
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -199,7 +199,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -386,7 +386,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -423,7 +423,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -509,7 +509,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -531,7 +531,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -712,7 +712,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -742,7 +742,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -763,7 +763,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Domain.Global.ClassFactory.GetIClientDBLocalBusiness().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

@@ -103,7 +103,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -128,7 +128,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -208,7 +208,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -246,7 +246,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -290,7 +290,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -314,7 +314,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -389,7 +389,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -419,7 +419,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -441,7 +441,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (System.Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion

@@ -130,7 +130,7 @@ namespace Editor.Domain.EditorDB
             }
             catch ( Exception ex )
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Editor.Domain.EditorDB
             }
             catch ( Exception ex )
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -283,7 +283,7 @@ namespace Editor.Domain.EditorDB
             }
             catch ( Exception ex )
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -311,7 +311,7 @@ namespace Editor.Domain.EditorDB
             }
             catch ( Exception ex )
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -379,7 +379,7 @@ namespace Editor.Domain.EditorDB
             }
             catch ( Exception ex )
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         
@@ -396,7 +396,7 @@ namespace Editor.Domain.EditorDB
             }
             catch ( Exception ex )
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -538,7 +538,7 @@ namespace Editor.Domain.EditorDB
             }
             catch ( Exception ex )
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -563,7 +563,7 @@ namespace Editor.Domain.EditorDB
             }
             catch ( Exception ex )
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -581,7 +581,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.Command.CallConfig.GetCall().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

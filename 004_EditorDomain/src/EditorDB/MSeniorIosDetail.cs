@@ -1,7 +1,6 @@
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Editor;
 using Editor.Domain.Error;
 using Pro.Common;
 using System;
@@ -145,7 +144,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -171,7 +170,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -328,7 +327,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -366,7 +365,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -440,7 +439,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -463,7 +462,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -602,7 +601,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -634,7 +633,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -656,7 +655,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                DomainLogger.GetInstance().Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion

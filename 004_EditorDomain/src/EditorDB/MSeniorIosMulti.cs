@@ -139,7 +139,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -164,7 +164,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -316,7 +316,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -350,7 +350,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -412,7 +412,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -434,7 +434,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion
@@ -563,7 +563,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -590,7 +590,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -611,7 +611,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                LogProvider.GetInstance().Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 

@@ -226,7 +226,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -249,7 +249,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -432,7 +432,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -455,7 +455,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -524,7 +524,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -543,7 +543,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -675,7 +675,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -703,7 +703,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 
@@ -722,7 +722,7 @@ namespace Editor.Domain.EditorDB
       }
       catch (Exception ex)
       {
-        JW_Logger.Logger.Instance().Print.Error((object) ex);
+        Pro.Custom.Log.MyLog.Log.Print.Error(ex);
       }
     }
 

@@ -11,7 +11,6 @@ using Editor.Domain.Error;
 using Editor.Domain.Config;
 using log4net.Util;
 using System.Windows.Controls;
-using Editor.Domain.Events.ViewModels;
 
 namespace Editor.Domain.EditorDB
 {
@@ -273,7 +272,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -328,7 +327,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -664,7 +663,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -712,7 +711,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         } 
         #endregion
@@ -783,7 +782,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -835,7 +834,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -1056,7 +1055,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -1088,7 +1087,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -1144,7 +1143,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                App.Current.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

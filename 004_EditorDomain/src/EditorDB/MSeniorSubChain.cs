@@ -74,7 +74,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VRClick = value;
-                NotifyPropertyChanged(L.K("VRClick"));
+                NotifyPropertyChanged("VRClick");
             }
         }
 
@@ -85,7 +85,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VRCost = value;
-                NotifyPropertyChanged(L.K("VRCost"));
+                NotifyPropertyChanged("VRCost");
             }
         }
 
@@ -96,7 +96,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VRImpression = value;
-                NotifyPropertyChanged(L.K("VRImpression"));
+                NotifyPropertyChanged("VRImpression");
             }
         }
 
@@ -104,7 +104,7 @@ namespace Editor.Domain.EditorDB
         public string VRCpc
         {
             get { return _VRCpc; }
-            set {  _VRCpc = value; NotifyPropertyChanged(L.K("VRCpc")); }
+            set {  _VRCpc = value; NotifyPropertyChanged("VRCpc"); }
         }
 
         private string _VRCtr;
@@ -114,7 +114,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VRCtr = value;
-                NotifyPropertyChanged(L.K("VRCtr"));
+                NotifyPropertyChanged("VRCtr");
             }
         }
 
@@ -123,13 +123,13 @@ namespace Editor.Domain.EditorDB
             try
             {
                 VRClick = RClick.ToString();
-                VRCost = RCost.ToString(L.K("Round2"));
+                VRCost = RCost.ToString("Round2");
                 VRImpression = RImpression.ToString();
-                VRCpc = RCpc.ToString(L.K("Round2"));
+                VRCpc = RCpc.ToString("Round2");
 
                 if (RCtr == 0)
                 {
-                    VRCtr = L.K("WithoutRptData");
+                    VRCtr = "WithoutRptData";
                 }
                 else
                 {
@@ -141,13 +141,13 @@ namespace Editor.Domain.EditorDB
                     // rounding down to 0.
                     if (tmpCtr < 0.01)
                     {
-                        VRCtr = L.K("<0.01%");
+                        VRCtr = "<0.01%";
                     }
                     else
                     {
                         // The value is formatted and parsed back so that the 100 cap below and the
                         // printed text both use the rounded figure, not the raw double.
-                        tmpCtr = MyConvert.ToDouble(tmpCtr.ToString(L.K("Round2")));
+                        tmpCtr = MyConvert.ToDouble(tmpCtr.ToString("Round2"));
 
                         // The shown percentage is capped, so a computed 100.4 is shown as "100%".
                         if (tmpCtr > 100)
@@ -159,7 +159,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -182,7 +182,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion 报表
@@ -224,7 +224,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VGName = value;
-                NotifyPropertyChanged(L.K("VGName"));
+                NotifyPropertyChanged("VGName");
             }
         }
 
@@ -235,7 +235,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VGPause = value;
-                NotifyPropertyChanged(L.K("VGPause"));
+                NotifyPropertyChanged("VGPause");
             }
         }
         private string _VPName;
@@ -245,7 +245,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VPName = value;
-                NotifyPropertyChanged(L.K("VPName"));
+                NotifyPropertyChanged("VPName");
             }
         }
 
@@ -256,7 +256,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VPPause = value;
-                NotifyPropertyChanged(L.K("VPPause"));
+                NotifyPropertyChanged("VPPause");
             }
         }
 
@@ -274,7 +274,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VPPlanOnlineStatus = value;
-                NotifyPropertyChanged(L.K("VPPlanOnlineStatus"));
+                NotifyPropertyChanged("VPPlanOnlineStatus");
             }
         }
 
@@ -292,7 +292,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VGGroupOnlineStatus = value;
-                NotifyPropertyChanged(L.K("VGGroupOnlineStatus"));
+                NotifyPropertyChanged("VGGroupOnlineStatus");
             }
         }
 
@@ -303,7 +303,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VGGroupOnlineStatusColor = value;
-                NotifyPropertyChanged(L.K("VGGroupOnlineStatusColor"));
+                NotifyPropertyChanged("VGGroupOnlineStatusColor");
             }
         }
 
@@ -348,7 +348,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -380,7 +380,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion 联合新建组合
@@ -396,7 +396,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VErrorImage = value;
-                NotifyPropertyChanged(L.K("VErrorImage"));
+                NotifyPropertyChanged("VErrorImage");
             }
         }
 
@@ -410,7 +410,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _VTagImage = value;
-                NotifyPropertyChanged(L.K("VTagImage"));
+                NotifyPropertyChanged("VTagImage");
             }
         }
 
@@ -450,7 +450,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -466,7 +466,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
         #endregion 圈图
@@ -480,7 +480,7 @@ namespace Editor.Domain.EditorDB
         public bool ProSelected
         {
             get { return _ProSelected; }
-            set { _ProSelected = value; NotifyPropertyChanged(L.K("ProSelected")); }
+            set { _ProSelected = value; NotifyPropertyChanged("ProSelected"); }
         }
 
         private List<ModfColumn> _Modfs;
@@ -502,42 +502,42 @@ namespace Editor.Domain.EditorDB
         public int VOnlineStatusColor
         {
             get { return _VOnlineStatusColor; }
-            set { _VOnlineStatusColor = value; NotifyPropertyChanged(L.K("VOnlineStatusColor")); }
+            set { _VOnlineStatusColor = value; NotifyPropertyChanged("VOnlineStatusColor"); }
         }
 
         private string _VLastUpdateTime;
         public string VLastUpdateTime
         {
             get { return _VLastUpdateTime; }
-            set { _VLastUpdateTime = value; NotifyPropertyChanged(L.K("VLastUpdateTime")); }
+            set { _VLastUpdateTime = value; NotifyPropertyChanged("VLastUpdateTime"); }
         }
 
         private string _VOnlineStatus;
         public string VOnlineStatus
         {
             get { return _VOnlineStatus; }
-            set { _VOnlineStatus = value; NotifyPropertyChanged(L.K("VOnlineStatus")); }
+            set { _VOnlineStatus = value; NotifyPropertyChanged("VOnlineStatus"); }
         }
 
         private string _VID;
         public string VID
         {
             get { return _VID; }
-            set { _VID = value; NotifyPropertyChanged(L.K("VID")); }
+            set { _VID = value; NotifyPropertyChanged("VID"); }
         }
 
         private string _VContent;
         public string VContent
         {
             get { return _VContent; }
-            set { _VContent = value; NotifyPropertyChanged(L.K("VContent")); }
+            set { _VContent = value; NotifyPropertyChanged("VContent"); }
         }
 
         private string _VPause;
         public string VPause
         {
             get { return _VPause; }
-            set { _VPause = value; NotifyPropertyChanged(L.K("VPause")); }
+            set { _VPause = value; NotifyPropertyChanged("VPause"); }
         }
         #endregion 其他
 
@@ -570,7 +570,7 @@ namespace Editor.Domain.EditorDB
                 // An ID of 0 shows the "New" label instead of a number.
                 if (this.ID == 0)
                 {
-                    VID = L.K("New");
+                    VID = "New";
                 }
                 else
                 {
@@ -579,7 +579,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -603,7 +603,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
 
@@ -622,7 +622,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception err)
             {
-                VIClient.CurrentIClient.Print.Error(err);
+                Pro.Custom.Log.MyLog.Log.Print.Error(err);
             }
         }
     }

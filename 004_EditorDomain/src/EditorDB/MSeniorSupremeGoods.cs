@@ -104,7 +104,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #region
@@ -155,7 +155,7 @@ namespace Editor.Domain.EditorDB
             catch (Exception ex)
             {
 
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -279,7 +279,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #region
@@ -327,7 +327,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -375,7 +375,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -424,7 +424,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
 
         }
@@ -552,7 +552,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -577,7 +577,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -618,7 +618,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.log.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

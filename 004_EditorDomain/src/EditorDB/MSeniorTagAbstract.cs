@@ -9,14 +9,11 @@ namespace Editor.Domain.EditorDB
 
     using Editor.Domain;
     using Editor.Domain.CommEnum;
-    using Editor.Domain.OneDB;
     using Editor.Domain.Common;
     using Editor.Domain.Config;
-    using Editor.Domain.Temp;
     using Editor.Domain.Error;
 
     using Pro.Common;
-    using Editor.Domain.Profile.FieldMap;
     using System.ComponentModel;
 
     #endregion
@@ -80,7 +77,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -132,7 +129,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -207,7 +204,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -253,7 +250,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -281,7 +278,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -329,7 +326,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -376,7 +373,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -401,7 +398,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -445,7 +442,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MainStaticFlow.Instance.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         #endregion

@@ -2,7 +2,6 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
-using Log4;
 using Pro.Common;
 using System;
 using System.Collections.Generic;
@@ -168,7 +167,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 
@@ -189,7 +188,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 
@@ -325,7 +324,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 
@@ -351,7 +350,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 
@@ -411,7 +410,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 
@@ -427,7 +426,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 
@@ -533,7 +532,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 
@@ -557,7 +556,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 
@@ -574,7 +573,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      LogService.CSLog().Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
     }
   }
 }

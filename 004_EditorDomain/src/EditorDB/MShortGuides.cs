@@ -70,7 +70,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -94,7 +94,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -281,7 +281,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -314,7 +314,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -547,7 +547,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -568,7 +568,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -741,7 +741,7 @@ namespace Editor.Domain.EditorDB
                 ViewUnion();
                 ViewCellImage();
                 // Color code 0 is used only for FengWu_Effective and 1 for every other row status.
-                if (base.OnlineStatus == EOnlineStatus.FengWu_Effective)
+                if (base.OnlineStatus == EOnlineStatus.FengWu_Passed)
                 {
                     VOnlineStatusColor = 0;
                 }
@@ -765,7 +765,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -790,7 +790,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
 
@@ -810,7 +810,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception e)
             {
-                Log4Helper.Instance.Print.Error(e);
+                Pro.Custom.Log.MyLog.Log.Print.Error(e);
             }
         }
     }

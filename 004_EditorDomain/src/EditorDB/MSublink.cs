@@ -119,7 +119,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -140,7 +140,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -341,7 +341,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -371,7 +371,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -445,7 +445,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -463,7 +463,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         private bool _proSelected;
@@ -617,7 +617,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -638,7 +638,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>
@@ -655,7 +655,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception ex)
             {
-                MyHelper.Print.Error(ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
             }
         }
         public MSublink() { }

@@ -166,7 +166,7 @@ namespace Editor.Domain.EditorDB
             {
                 // Every method here logs and swallows exceptions, so a failure leaves the display
                 // fields partly updated instead of throwing to the grid.
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
 
@@ -189,7 +189,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception lEx)
             {
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
 
@@ -333,7 +333,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception lEx)
             {
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
 
@@ -365,7 +365,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception lEx)
             {
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
 
@@ -435,7 +435,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception lEx)
             {
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
 
@@ -455,7 +455,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception lEx)
             {
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
 
@@ -571,7 +571,7 @@ namespace Editor.Domain.EditorDB
 
                 // Colour 0 marks an effective creative and 1 marks any other online state,
                 // matching the group colour scheme.
-                if (OnlineStatus == EOnlineStatus.FengWu_Effective)
+                if (OnlineStatus == EOnlineStatus.FengWu_Passed)
                 {
                     VOnlineStatusColor = 0;
                 }
@@ -596,7 +596,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception lEx)
             {
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
 
@@ -619,7 +619,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception lEx)
             {
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
 
@@ -638,7 +638,7 @@ namespace Editor.Domain.EditorDB
             }
             catch (Exception lEx)
             {
-                Singleton<EditorHelper>.Instance.Print.Error(lEx);
+                Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
     }

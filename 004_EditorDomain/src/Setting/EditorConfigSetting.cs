@@ -1,7 +1,4 @@
-using Editor.Domain.Result;
 using Pro.Common;
-using Pro.Common.DataService;
-using Pro.Common.RedisService;
 using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Configuration;

@@ -1,5 +1,4 @@
 using Pro.Common;
-using Pro.Common.DataService;
 using System.Xml.Serialization;
 
 namespace Editor.Domain.Setting

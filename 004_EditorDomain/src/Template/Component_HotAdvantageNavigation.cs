@@ -1,6 +1,4 @@
-using Editor.Domain.Util;
 using Pro.Common;
-using Pro.Common.Cache;
 
 
 namespace Editor.Domain.Template

@@ -1,6 +1,3 @@
-using Editor.Domain.Util;
-using Jw.Entity;
-using Jw.Entity.Enum;
 using Privonex.MainSDK.V2;
 using Newtonsoft.Json;
 

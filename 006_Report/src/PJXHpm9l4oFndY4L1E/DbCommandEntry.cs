@@ -32,6 +32,6 @@ namespace PJXHpm9l4oFndY4L1E
             Command = value;
         }
 
-        internal Report.Model.Common.DBKey Key { get; set; }
+        internal Editor.Domain.Common.DBKey Key { get; set; }
     }
 }

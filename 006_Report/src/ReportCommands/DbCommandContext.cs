@@ -1,5 +1,6 @@
 using System.Data.Common;
 using Report.Model.Common;
+using Editor.Domain.Common;
 
 namespace ReportCommands
 {

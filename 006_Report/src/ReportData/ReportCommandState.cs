@@ -1,6 +1,7 @@
 namespace ReportData
 {
     using Report.Model.Common;
+    using Editor.Domain.Common;
     using System.Data.Common;
 
     /// <summary>

@@ -26,8 +26,8 @@ namespace ReportEngine {
         internal void SetCommand(DbCommand dbCommand) {
             command = dbCommand; 
         }
-        private Report.Model.Common.DBKey key;
-        internal Report.Model.Common.DBKey Key {
+        private Editor.Domain.Common.DBKey key;
+        internal Editor.Domain.Common.DBKey Key {
             get { return key; }
             set { key = value; }
         }

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using AppLogging;
 using PopupSequence;
-using Resources;
 
 namespace PopupSequence
 {

@@ -4,7 +4,7 @@ using System.Text;
 using AppLogging;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
-using Resources;
+using Privonex.MainSDK.V2.MyEnums;
 
 namespace ProductLauncher
 {

@@ -1,5 +1,4 @@
 using System.Reflection;
-using System.Management;
 using System.Security;
 using Pro.Common.Log;
 

@@ -1,5 +1,6 @@
 using Privonex.MainSDK;
 using Privonex.MainSDK.Models;
+using Privonex.MainSDK.V2.MyEnums;
 using Pro.Common;
 using Pro.ExControls.Windows;
 using Pro.ReportShenmaClient.Config;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Privonex.MainSDK.Models;
 using LogHelpers;
-using Pro.Bidding;
 using Pro.ReportShenmaClient.Config;
 using Pro.ReportShenmaClient.Manager;
 using Pro.ReportShenmaClient.Update;
@@ -92,7 +91,7 @@ namespace Pro.ReportShenmaClient.ProSystem
         {
             try
             {
-                ManagerFile.OpenOfficerQQ();
+                FileManager.OpenOfficerQQ();
             }
             catch (Exception e)
             {

@@ -9,7 +9,6 @@ using Privonex.MainSDK.V2.MyModels.Soft;
 using Pro.Common;
 using Pro.Common.HttpRequest;
 using Pro.Common.HttpRequest.Enum;
-using Pro.Bidding;
 using Pro.ReportShenmaClient.Manager;
 using Report.ExControls.Windows;
 using System.Diagnostics;
@@ -220,7 +219,7 @@ namespace Pro.ReportShenmaClient.Update {
         }
         public void DownFileProgress(RequestHandlerEvent evt) {
             if(evt.State==ERequestState.WebResponse) {
-                SaveFileName=Path.Combine(ManagerFile.UserDataTempPath,"V"+this._config.vc+"_"+MyTools.GuidToLongID()+".msi");
+                SaveFileName=Path.Combine(FileManager.UserDataTempPath,"V"+this._config.vc+"_"+MyTools.GuidToLongID()+".msi");
                 _fs=new FileStream(SaveFileName,FileMode.Create);
             } else if(evt.State==ERequestState.Output) {
                 _fs.Write(evt.CurData,0,evt.Offset);

@@ -146,7 +146,7 @@ namespace UserAccountServices
                 var mAccList=new Privonex.MainSDK.V2.MyModels.User.AccList()
                 {
                     Plats =new List<EPlatform>(){ ProductConfig.ProductPlatform },
-                    Proids = new List<Privonex.MainSDK.EProduct> { Privonex.MainSDK.EProduct.ReportSHENMA }
+                    Proids = new List<EProduct> { EProduct.ReportSHENMA }
                 };
                 var result = USERVICE.AccList(mAccList);
 
@@ -250,7 +250,7 @@ namespace UserAccountServices
                                 break;
                         }
                         pers.PName = item.ProName;
-                        pers.ProId = item.ProId;
+                        pers.ProId = (int)item.ProId;
                         // Likewise, a UType outside these three cases leaves pers.UT at its
                         // default.
                         switch (item.UType)

@@ -5,6 +5,7 @@ using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.Bll.SDKManager;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.Config;
 using Report.Model.Qh360Api;
 using System;

@@ -1,6 +1,7 @@
 using Report.Bll.Log;
 using Report.Bll.UpdateDB;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using System;
 using System.Collections.Generic;
 

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using Report.Bll.Log;
 using Report.Model.Common;
+using Editor.Domain.Common;
 namespace ReportUpdateCommands
 {
     /// <summary>

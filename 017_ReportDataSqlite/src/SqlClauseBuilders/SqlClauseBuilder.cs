@@ -4,8 +4,8 @@ using System.Data.SQLite;
 using System.Text;
 using Report.DataInterface;
 using Report.Model;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Pro.Common;
 
 namespace SqlClauseBuilders
@@ -61,17 +61,17 @@ namespace SqlClauseBuilders
                 switch (condition.Search)
                 {
                     //如果在列值类型上设置了符号类型
-                    case ESqlSearchSign.Ps_符号_等于:
+                    case ESqlSearchSign.Equal:
                         sql.Append(tablePrefix + column + " = " + condition.Value?.ToString() + " "); break;
-                    case ESqlSearchSign.Ps_符号_不等于:
+                    case ESqlSearchSign.UnEqual:
                         sql.Append(tablePrefix + column + " <> " + condition.Value?.ToString() + " "); break;
-                    case ESqlSearchSign.Ps_符号_大于:
+                    case ESqlSearchSign.Greater:
                         sql.Append(tablePrefix + column + " > " + condition.Value?.ToString() + " "); break;
-                    case ESqlSearchSign.Ps_符号_小于:
+                    case ESqlSearchSign.Lesser:
                         sql.Append(tablePrefix + column + " < " + condition.Value?.ToString() + " "); break;
-                    case ESqlSearchSign.Ps_符号_大于等于:
+                    case ESqlSearchSign.GreaterEqual:
                         sql.Append(tablePrefix + column + " >= " + condition.Value?.ToString() + " "); break;
-                    case ESqlSearchSign.Ps_符号_小于等于:
+                    case ESqlSearchSign.LesserEqual:
                         sql.Append(tablePrefix + column + " <= " + condition.Value?.ToString() + " "); break;
                 }
             }
@@ -80,28 +80,28 @@ namespace SqlClauseBuilders
                 switch (condition.Search)
                 {
                     //如果在列值类型上设置了符号类型
-                    case ESqlSearchSign.Ps_符号_等于:
-                        sql.Append(tablePrefix + column + " = " + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
-                    case ESqlSearchSign.Ps_符号_不等于:
-                        sql.Append(tablePrefix + column + " <> " + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
-                    case ESqlSearchSign.Ps_符号_仅字符等于:
-                        sql.Append(tablePrefix + column + " = " + MyTools.SqlStringGetValue(condition.Value) + " "); break;
-                    case ESqlSearchSign.Ps_符号_仅字符不等于:
-                        sql.Append(tablePrefix + column + " <> " + MyTools.SqlStringGetValue(condition.Value) + " "); break;
-                    case ESqlSearchSign.Ps_符号_大于:
-                        sql.Append(tablePrefix + column + " > " + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
-                    case ESqlSearchSign.Ps_符号_小于:
-                        sql.Append(tablePrefix + column + " < " + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
-                    case ESqlSearchSign.Ps_符号_大于等于:
-                        sql.Append(tablePrefix + column + " >= " + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
-                    case ESqlSearchSign.Ps_符号_小于等于:
-                        sql.Append(tablePrefix + column + " <= " + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
-                    case ESqlSearchSign.Ps_符号_介于: //如果是介于类型，就取两个值数组，取出两个值来使用
+                    case ESqlSearchSign.Equal:
+                        sql.Append(tablePrefix + column + " = @" + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
+                    case ESqlSearchSign.UnEqual:
+                        sql.Append(tablePrefix + column + " <> @" + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
+                    case ESqlSearchSign.IsNull:
+                        sql.Append(tablePrefix + column + " IS NULL "); break;
+                    case ESqlSearchSign.NotNull:
+                        sql.Append(tablePrefix + column + " IS NOT NULL "); break;
+                    case ESqlSearchSign.Greater:
+                        sql.Append(tablePrefix + column + " > @" + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
+                    case ESqlSearchSign.Lesser:
+                        sql.Append(tablePrefix + column + " < @" + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
+                    case ESqlSearchSign.GreaterEqual:
+                        sql.Append(tablePrefix + column + " >= @" + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
+                    case ESqlSearchSign.LesserEqual:
+                        sql.Append(tablePrefix + column + " <= @" + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value }); break;
+                    case ESqlSearchSign.BetweenAnd: //如果是介于类型，就取两个值数组，取出两个值来使用
                         double[] doubles; if (condition.Value.GetType() == typeof(double[]))
                         {
                             doubles = (double[])condition.Value;
                             if (doubles == null || doubles.Length != 2) return;
-                            sql.Append(tablePrefix + column + " between " + paramName + "_1 and " + paramName + "_2 ");
+                            sql.Append(tablePrefix + column + " between @" + paramName + "_1 and @" + paramName + "_2 ");
                             parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_1", Value = doubles[0] });
                             parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_2", Value = doubles[1] });
                             return;
@@ -110,7 +110,7 @@ namespace SqlClauseBuilders
                         {
                             strings = (string[])condition.Value;
                             if (strings == null || strings.Length != 2) return;
-                            sql.Append(tablePrefix + column + " between " + paramName + "_1 and " + paramName + "_2 ");
+                            sql.Append(tablePrefix + column + " between @" + paramName + "_1 and @" + paramName + "_2 ");
                             parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_1", Value = strings[0] });
                             parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_2", Value = strings[1] });
                             return;
@@ -119,7 +119,7 @@ namespace SqlClauseBuilders
                         {
                             ints = (int[])condition.Value;
                             if (ints == null || ints.Length != 2) return;
-                            sql.Append(tablePrefix + column + " between " + paramName + "_1 and " + paramName + "_2 ");
+                            sql.Append(tablePrefix + column + " between @" + paramName + "_1 and @" + paramName + "_2 ");
                             parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_1", Value = ints[0] });
                             parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_2", Value = ints[1] });
                             return;
@@ -128,62 +128,53 @@ namespace SqlClauseBuilders
                         {
                             longs = (long[])condition.Value;
                             if (longs == null || longs.Length != 2) return;
-                            sql.Append(tablePrefix + column + " between " + paramName + "_1 and " + paramName + "_2 ");
+                            sql.Append(tablePrefix + column + " between @" + paramName + "_1 and @" + paramName + "_2 ");
                             parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_1", Value = longs[0] });
                             parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_2", Value = longs[1] });
                             return;
                         }
                         object[] objects; objects = (object[])condition.Value;
                         if (objects == null || objects.Length != 2) return;
-                        sql.Append(tablePrefix + column + " between " + paramName + "_1 and " + paramName + "_2 ");
+                        sql.Append(tablePrefix + column + " between @" + paramName + "_1 and @" + paramName + "_2 ");
                         parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_1", Value = objects[0] });
                         parameters.Add(new SQLiteParameter() { ParameterName = paramName + "_2", Value = objects[1] });
                         break;
-                    case ESqlSearchSign.Ps_符号_左匹配:
-                        sql.Append(tablePrefix + column + " LIKE ");
+                    case ESqlSearchSign.Like:
+                        sql.Append(tablePrefix + column + " LIKE @" + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value });
                         break;
-                    case ESqlSearchSign.Ps_符号_右匹配:
-                        sql.Append(tablePrefix + column + " LIKE ");
+                    case ESqlSearchSign.NotLike:
+                        sql.Append(tablePrefix + column + " NOT LIKE @" + paramName + " "); parameters.Add(new SQLiteParameter() { ParameterName = paramName, Value = condition.Value });
                         break;
                     //如果在值上设置了包含类型
-                    case ESqlSearchSign.Ps_符号_包含:
+                    case ESqlSearchSign.Contain:
                         if (condition.Value == null) return;
                         StringBuilder inList = BuildInList(condition);
                         sql.Append(tablePrefix + column + " IN(" + inList.ToString() + ")"); break;
                     //如果在值上设置了匹配类型
-                    case ESqlSearchSign.Ps_符号_匹配:
+                    case ESqlSearchSign.NotContain:
                         if (string.IsNullOrEmpty(condition.Tag))
                         {
-                            var values = (object[])condition.Value; if (values == null) return;
-                            StringBuilder items = new StringBuilder();
-                            //这里直接是使用数组类型，因为类型里有一系列的值
-                            for (int i = 0; i < values.Length; i++)
-                            {
-                                if (i > 0)
-                                {
-                                    items.Append(",");
-                                }
-                                items.Append(MyTools.SqlStringGetValue(values[i]));
-                            }
-                            items.Append(" "); sql.Append(tablePrefix + column + " IN(" + items.ToString() + ")");
+                            if (condition.Value == null) return;
+                            StringBuilder items = BuildInList(condition);
+                            sql.Append(tablePrefix + column + " NOT IN(" + items.ToString() + ")");
                         }
                         else
                         {
-                            sql.Append(tablePrefix + column + " IN(" + condition.Tag + ")");
+                            sql.Append(tablePrefix + column + " NOT IN(" + condition.Tag + ")");
                         }
                         break;
                     //如果在值上设置了文本类型
-                    case ESqlSearchSign.Ps_符号_文本:
+                    case ESqlSearchSign.Custom:
                         sql.Append(" " + condition.Tag + " ");
                         break;
                     //如果在值上设置了组类型
-                    case ESqlSearchSign.Ps_符号_组:
+                    case ESqlSearchSign.None:
                         if (condition.Wheres == null || condition.Wheres.Count == 0) return;
                         sql.Append(" ("); AppendConditions(sql, condition.Wheres, parameters); sql.Append(") ");
                         break;
                     //如果在值上设置了备注类型
-                    case ESqlSearchSign.Ps_符号_备注:
-                        sql.Append(" " + condition.Tag + " ");
+                    case ESqlSearchSign.NotExists:
+                        sql.Append(" NOT EXISTS (" + condition.Tag + ") ");
                         break;
                 }
 
@@ -289,9 +280,13 @@ namespace SqlClauseBuilders
         {
             return $"{value:yyyy-MM-dd HH:mm:ss}";
         }
+        /// <summary>
+        /// The right bound of a date range: the last second of that day. The dates are stored as
+        /// "yyyy-MM-dd HH:mm:ss" text, so the bare date would sort before that day's own rows.
+        /// </summary>
         public static string FormatDateValue(DateTime value)
         {
-            return $"{value:yyyy-MM-dd}";
+            return $"{value:yyyy-MM-dd} 23:59:59";
         }
     }
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Privonex.qh360api.Common;
-using Report.Model.Error;
-using MyLog = Report.Model.Log.MyLog.Log;
+using Editor.Domain.Error;
+using MyLog = Report.Model.Log.MyLog;
 
 namespace Report.Model.Common
 {
@@ -33,7 +33,7 @@ namespace Report.Model.Common
             }
             catch (Exception e)
             {
-                MyLog.Print.Error(e);
+                MyLog.Log.Print.Error(e);
             }
             return item;
         }
@@ -58,7 +58,7 @@ namespace Report.Model.Common
             }
             catch (Exception e)
             {
-                MyLog.Print.Error(e);
+                MyLog.Log.Print.Error(e);
             }
             return items;
         }
@@ -93,7 +93,7 @@ namespace Report.Model.Common
             }
             catch (Exception e)
             {
-                MyLog.Print.Error(e);
+                MyLog.Log.Print.Error(e);
             }
             return message;
         }
@@ -114,7 +114,7 @@ namespace Report.Model.Common
             }
             catch (Exception e)
             {
-                MyLog.Print.Error(e);
+                MyLog.Log.Print.Error(e);
             }
             return 0;
         }
@@ -140,7 +140,7 @@ namespace Report.Model.Common
             }
             catch (Exception e)
             {
-                MyLog.Print.Error(e);
+                MyLog.Log.Print.Error(e);
             }
             return 0;
         }
@@ -183,7 +183,7 @@ namespace Report.Model.Common
             }
             catch (Exception e)
             {
-                MyLog.Print.Error(e);
+                MyLog.Log.Print.Error(e);
             }
             return message;
         }
@@ -207,7 +207,7 @@ namespace Report.Model.Common
             }
             catch (Exception e)
             {
-                MyLog.Print.Error(e);
+                MyLog.Log.Print.Error(e);
             }
             return item;
         }
@@ -232,7 +232,7 @@ namespace Report.Model.Common
             }
             catch (Exception e)
             {
-                MyLog.Print.Error(e);
+                MyLog.Log.Print.Error(e);
             }
             return items;
         }

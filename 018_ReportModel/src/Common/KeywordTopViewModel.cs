@@ -6,6 +6,20 @@ namespace Report.Model.Common
     /// </summary>
     public class KeywordTopViewModel:ReportDB.MKeyword
     {
+        /// <summary>
+        /// 列名 of the top-ten queries' results
+        /// </summary>
+        public const string _ID = "ID";
+        public const string _KeywordID = "KeywordID";
+        public const string _PlanName = "PlanName";
+        public const string _GroupName = "GroupName";
+        public const string _KeywordName = "KeywordName";
+        public const string _TotalViews = "TotalViews";
+        public const string _TotalClick = "TotalClick";
+        public const string _TotalCost = "TotalCost";
+        public const string _TotalCpc = "TotalCpc";
+        public const string _AllCost = "AllCost";
+
         private long _totalViews;
         public long TotalViews
         {

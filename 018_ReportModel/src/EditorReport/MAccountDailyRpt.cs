@@ -1,11 +1,9 @@
 using System.Windows.Controls;
 
 
-using Report.Model.Log.MyLog;
 using Report.Model.EditorReport.Base;
 
 using Pro.Common;
-using Pro.Common.Data;
 
 namespace Report.Model.EditorReport
 {

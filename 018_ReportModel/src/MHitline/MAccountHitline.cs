@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using Pro.Common.Extend;
 using Pro.Common;
-using Prilarix.Common;
 
 namespace Report.Model.MHitline
 {
@@ -117,7 +115,7 @@ namespace Report.Model.MHitline
         /// <summary>
         /// Static and readonly, so the table name is fixed when the type is first used.
         /// </summary>
-        public static readonly string TableName = TableNames.AccountHitline;
+        public static readonly string TableName = ReportDB.TableName.ReportTables.JW_AccountHitline;
         #endregion
     }
 }

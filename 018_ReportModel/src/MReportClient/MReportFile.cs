@@ -404,6 +404,25 @@ namespace Report.Model.MReportClient
         /// </summary>
         public static readonly string TableName;
 
+        /// <summary>
+        /// 列名
+        /// </summary>
+        public const string FILEUUID = "FileUuid";
+        public const string ACCOUNTID = "AccountID";
+        public const string ACCOUNTNAME = "AccountName";
+        public const string DEVICETYPE = "DeviceType";
+        public const string REPORTSTARTDATE = "ReportStartDate";
+        public const string REPORTENDDATE = "ReportEndDate";
+        public const string REPORTTYPE = "ReportType";
+        public const string REPORTDETAILS = "ReportDetails";
+        public const string FILENAME = "FileName";
+        public const string FILEEXTENSION = "FileExtension";
+        public const string FILECREATETIME = "FileCreateTime";
+        public const string FILESTATUS = "FileStatus";
+        public const string FILESENDTIME = "FileSendTime";
+        public const string FILESENDDETAILS = "FileSendDetails";
+        public const string REMARK = "Remark";
+
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>

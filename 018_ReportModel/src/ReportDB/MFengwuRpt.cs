@@ -301,6 +301,24 @@ namespace Report.Model.ReportDB
         /// </summary>
         public static readonly string TableName = "m_fengwu_rpt";
 
+        /// <summary>
+        /// 列名 (column names used by the data access class)
+        /// </summary>
+        public const string CLUUid = "ID";
+        public const string CLUFengwuId = "FengwuId";
+        public const string CLUFengwuType = "FengwuType";
+        public const string CLUPlanId = "PlanID";
+        public const string CLUPlanName = "PlanName";
+        public const string CLUGroupId = "GroupID";
+        public const string CLUGroupName = "GroupName";
+        public const string CLURDate = "RDate";
+        public const string CLURType = "RType";
+        public const string CLURCost = "RCost";
+        public const string CLURImpression = "RImpression";
+        public const string CLURClick = "RClick";
+        public const string CLURCpc = "RCpc";
+        public const string CLURCtr = "RCtr";
+
         #region propertyChanged
 
         public event PropertyChangedEventHandler PropertyChanged;

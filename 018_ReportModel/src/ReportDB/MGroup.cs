@@ -34,6 +34,11 @@ namespace Report.Model.ReportDB
 		/// </summary>
 		public static readonly string TableName = "dbo.Data_Group_Report";
 
+		/// <summary>
+		/// 当天数据的标记日期: a row with this RDate holds today's figures (shown with today's date).
+		/// </summary>
+		public const string V_Year = "1901/01/01";
+
 		#region property
 
 		/// <summary>

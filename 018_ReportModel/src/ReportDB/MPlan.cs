@@ -1,5 +1,4 @@
 using Pro.Common;
-using Pro.Common.Db;
 using Report.Model;
 using System;
 using System.ComponentModel;

@@ -64,6 +64,39 @@ namespace Report.Model.ReportDB
         /// </summary>
         public static readonly string TableName = "i_report_queryword_data";
 
+        /// <summary>
+        /// 列名 (one per property)
+        /// </summary>
+        public const string P_ID = "ID";
+        public const string P_ReportUuid = "ReportUuid";
+        public const string P_RDate = "RDate";
+        public const string P_Queryword = "Queryword";
+        public const string P_Keyword = "Keyword";
+        public const string P_TriggerType = "TriggerType";
+        public const string P_AccountID = "AccountID";
+        public const string P_AccountName = "AccountName";
+        public const string P_PlanID = "PlanID";
+        public const string P_PlanName = "PlanName";
+        public const string P_GroupID = "GroupID";
+        public const string P_GroupName = "GroupName";
+        public const string P_IdeaID = "IdeaID";
+        public const string P_IdeaName = "IdeaName";
+        public const string P_RType = "RType";
+        public const string P_RCost = "RCost";
+        public const string P_RImpression = "RImpression";
+        public const string P_RClick = "RClick";
+        public const string P_RCtr = "RCtr";
+        public const string P_RCpc = "RCpc";
+
+        /// <summary>
+        /// 列名
+        /// </summary>
+        public static class _Column
+        {
+            public const string AccountID = "AccountID";
+            public const string RDate = "RDate";
+        }
+
         public long ID
         {
             get => pID;

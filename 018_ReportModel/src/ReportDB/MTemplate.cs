@@ -1,7 +1,6 @@
 namespace Report.Model.ReportDB
 {
     using System;
-    using Pro.Extension.Model;
     using System.ComponentModel;
     using Pro.Common;
 

@@ -124,7 +124,7 @@ namespace Report.Model.ReportDB
             }
             catch (Exception ex)
             {
-                Report.Model.Log.MyLog.Log.Print.Error(ex);
+                global::Report.Model.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

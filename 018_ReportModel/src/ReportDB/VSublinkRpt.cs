@@ -1,9 +1,8 @@
 using System;
 
-using Report.Model.Log.MyLog;
+using Report.Model.Log;
 
 using Pro.Common;
-using Pro.Common.Data;
 
 namespace Report.Model.ReportDB
 {

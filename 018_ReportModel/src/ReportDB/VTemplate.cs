@@ -1,10 +1,8 @@
 namespace Report.Model.ReportDB
 {
     using System;
-    using Pro.Extension;
-    using Pro.Extension.Model;
     using Pro.Common;
-    using Report.Model.Log.MyLog;
+    using static global::Report.Model.Log.MyLog;
 
     /// <summary>
     /// Display row: adds formatted text for cost per click, rate, date and account name, plus a

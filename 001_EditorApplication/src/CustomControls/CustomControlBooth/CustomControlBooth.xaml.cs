@@ -1,4 +1,3 @@
-using Editor.BLL.Logic;
 using Editor.Domain.Common;
 using System;
 using System.Windows;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Editor.Domain.Common;
-using Log.Print;
 
 namespace Editor.Application.CustomControls.CustomControlNavigationSupremacy
 {

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Editor.Domain.Common;
 using log4net;
-using Editor.BLL.Idea;
-using Pro.Common.Log4NetHelper;
 using System.Security.Policy;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;

@@ -2,7 +2,6 @@ using AppLogging;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
+using Control = System.Windows.Controls.Control;
 
 namespace Editor.Application.ExControl.AnimationBox
 {

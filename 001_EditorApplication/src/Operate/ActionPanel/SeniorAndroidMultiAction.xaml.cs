@@ -1,5 +1,4 @@
 using Editor.Application.CustomControls.JwButton;
-using Editor.Application.Operate.Dependency;
 using System.Windows;
 using System.Windows.Controls;
 

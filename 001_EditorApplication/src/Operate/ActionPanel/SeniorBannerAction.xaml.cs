@@ -4,20 +4,10 @@ namespace Editor.Application.Operate.ActionPanel
     using System.Windows;
     using System.Windows.Controls;
     using Editor.Application.CustomControls.JwButton;
-    using Editor.Application.Operate.Components.AddParams;
-    using Editor.Application.Operate.Components.ImportType;
-    using Editor.Application.Operate.Components.WordEdit;
-    using Editor.Application.Operate.ShowHtml;
-    using Editor.Application.WindowHelper;
     using Editor.BLL;
     using Editor.Domain;
-    using Prilarix.Common.Helper;
     using Prilarix.Control;
-    using Prilarix.Control.DialogHelper;
-    using Prilarix.Control.DragListBox;
-    using Prilarix.Control.message.Growl.Core;
     using Pro.Common;
-    using Pro.Logging;
     using Path = System.IO.Path;
 
     /// <summary>

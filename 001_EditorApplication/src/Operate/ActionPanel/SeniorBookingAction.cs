@@ -1,9 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Editor.Application.Const;
-using Editor.Application.Operate.Help;
-using Editor.Application.Property;
-using Editor.Application.Utility;
 using Editor.Domain;
 
 namespace Editor.Application.Operate.ActionPanel;

@@ -1,5 +1,4 @@
 using Editor.Application.CustomControls.JwButton;
-using Editor.Application.CustomControls.JwDialog;
 using Editor.BLL;
 using Editor.Domain;
 using System.Windows;

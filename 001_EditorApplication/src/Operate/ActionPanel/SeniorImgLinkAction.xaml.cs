@@ -1,4 +1,3 @@
-using Editor.Domain.Events;
 using System.Windows;
 using System.Windows.Controls;
 

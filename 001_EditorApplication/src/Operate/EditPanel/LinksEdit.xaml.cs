@@ -1,6 +1,3 @@
-using Editor.Application.CustomProducts.SendtoGameAndTest;
-using Editor.Application.Other;
-using Editor.BLL.AbstactTemplateB;
 
 using System.Windows;
 using System.Windows.Controls;

@@ -1,21 +1,12 @@
 using Editor.BLL;
 using Editor.Domain;
-using Editor.Domain.Extend;
 using Pro.Common;
 using Pro.ExControls.UserControls;
-using Pro.ExControls.WindowsControls;
 using System.Windows;
 using System.Windows.Controls;
-using Editor.Application.ToolBox;
-using Editor.Application.ToolBox.Extend;
-using Editor.Application.Forms.New;
-using Editor.BLL.Extend;
-using Editor.Application.ToolBox.Helper;
 using Microsoft.Win32;
 using Editor.Application.CustomControls.JwPicTextBlock;
-using Editor.Application.CustomControls.JwWatermarkComboBox;
 using Editor.Application.CustomControls.JwTextBox;
-using Editor.Application.CustomControls.JwLoadingWait;
 /****************************************************
  * 系队名称：Editor.Application.Operate.EditPanel
  * 说明：  列表标签的编辑页面

@@ -1,5 +1,4 @@
 using Editor.Application.CustomControls.JwImageItem;
-using Pro.ExControls.Base;
 using System.Windows;
 using System.Windows.Controls;
 

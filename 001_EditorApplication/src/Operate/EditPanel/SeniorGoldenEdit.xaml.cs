@@ -1,7 +1,5 @@
 namespace Editor.Application.Operate.EditPanel
 {
-    using Editor.DalSQLite.SqlClass;
-    using Editor.Domain.ClassModel;
     using System.Windows.Controls;
 
     /// <summary>

@@ -1,5 +1,3 @@
-using Editor.DalSQLite.SqlClass;
-using Editor.Domain.ClassModel;
 using System.Windows.Controls;
 
 namespace Editor.Application.Operate.EditPanel

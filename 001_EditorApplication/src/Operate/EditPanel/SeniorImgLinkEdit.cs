@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.Common.Model;
 
 namespace Editor.Application.Operate.EditPanel
 {

@@ -1,8 +1,6 @@
 using Editor.BLL;
 using Editor.DalInterface;
 using Editor.Domain;
-using Editor.Domain.DTO;
-using Editor.Domain.EnumType;
 using Prilarix.Common;
 using log4net;
 using Newtonsoft.Json;

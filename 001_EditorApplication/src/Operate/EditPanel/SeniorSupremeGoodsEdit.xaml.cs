@@ -1,9 +1,4 @@
-using Editor.Application.AssistantArea.LeftNav.MaterialPanel;
-using Editor.Application.Operate.SelectPanel.SingleSelect.GroupUCs;
-using Editor.Application.Operate.SP_SeniorSupremeCommodityServiceReference;
-using Editor.Application.Util;
 using Editor.Domain.Common;
-using Editor.Domain.JwPackage;
 using Editor.DalInterface;
 using Privonex.MainSDK.V2;
 using Pro.Common;

@@ -1,6 +1,5 @@
 using Editor.BLL;
 using Editor.Domain;
-using Editor.Domain.VisionEntity;
 using Prilarix.Common;
 using Pro.Common;
 using System.Windows;

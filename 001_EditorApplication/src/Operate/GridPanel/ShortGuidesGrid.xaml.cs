@@ -8,11 +8,7 @@ using Editor.Application;
 using System.Windows.Threading;
 using Prilarix.Common;
 using Pro.Common;
-using Editor.BLL.Utils;
 using Editor.Application.CustomControls.JwBusySign;
-using Editor.BLL.Service;
-using Editor.Domain.DBClass;
-using Pro.HelperClass;
 
 namespace Editor.Application.Operate.GridPanel
 {

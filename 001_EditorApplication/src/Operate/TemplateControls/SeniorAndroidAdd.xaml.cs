@@ -4,8 +4,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Editor.Domain.Common;
-using Editor.BLL.Operate;
-using Privonex.shenmaapi.Model;
 using Editor.Application.Operate.TemplateControls.Common;
 
 namespace Editor.Application.Operate.TemplateControls

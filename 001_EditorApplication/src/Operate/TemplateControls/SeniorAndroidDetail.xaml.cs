@@ -1,9 +1,6 @@
 using Editor.Application.Operate.TemplateControls.Common;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using KmnOJLicR0dkRLGg3K;
-using KmnOJLicR0dkRLGg3K.jhGhheKvkT42eOC3CZ;
-using Privonex.shenmaapi.Model;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -11,16 +8,9 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Editor.Domain.CommEnum;
 using Editor.DalSQLite;
-using Editor.Domain.EditorSM;
-using Privonex.MainSDK.V2.PlateCheck;
 using Editor.Domain.Config;
-using Editor.Domain.PlatformSdk;
-using Editor.Domain.VEntity;
 using Editor.Domain;
-using Editor.Domain.export;
-using ICSharpCode.AvalonEdit.Highlighting;
 using System.Windows.Threading;
-using Editor.Domain.VM;
 
 namespace Editor.Application.Operate.TemplateControls
 {

@@ -1,11 +1,8 @@
-using Editor.Application.CustomControls.JwLoading;
 using Editor.Application.CustomControls.JwTextBox;
 using Editor.Application.Operate.TemplateControls.Common;
 using Editor.BLL.Factory;
-using Editor.BLL.Web;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Privonex.shenmaapi.Model;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

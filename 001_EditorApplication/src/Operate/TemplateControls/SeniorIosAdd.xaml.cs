@@ -2,7 +2,6 @@ using Editor.Application.Operate.TemplateControls.Common;
 using Editor.BLL;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using NetCommon;
 using Pro.Common;
 using System;
 using System.Windows;

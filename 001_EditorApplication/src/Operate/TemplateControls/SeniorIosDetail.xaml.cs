@@ -2,12 +2,10 @@ using Editor.Application.Operate.TemplateControls.Common;
 using Editor.BLL;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using NetCommon;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Privonex.shenmaapi.Model;
 
 namespace Editor.Application.Operate.TemplateControls
 {

@@ -2,7 +2,6 @@ using Editor.Application.Operate.TemplateControls.Common;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Privonex.shenmaapi.Model;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using Editor.Application.Operate.TemplateControls.Common;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Privonex.shenmaapi.Model;
 
 namespace Editor.Application.Operate.TemplateControls
 {

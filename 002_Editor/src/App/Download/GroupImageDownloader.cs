@@ -14,7 +14,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Download;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.WPF;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.BLL.EditorDB;

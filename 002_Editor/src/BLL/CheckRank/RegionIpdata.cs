@@ -1,6 +1,5 @@
 using App.Logging;
 using Editor.Domain.Common;
-using Editor.Domain.Configs;
 using Jw.Common;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.MyModels.Soft;

@@ -8,17 +8,10 @@ using Editor.DalInterface.EditorDB;
 using Pro.Common;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.Config;
-using Editor.Domain.Error.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
-using Editor.Domain.Schema;
-using Editor.BLL.EditorErrorLib;
-using Editor.Domain.YJJZSchema;
-using Editor.BLL.EditorLog;
-using Editor.BLL.MarketJar;
 using Editor.BLL.EditorDB;
-using Editor.DalInterface.MarketJar;
 
 namespace Editor.BLL.EditorDB
 {

@@ -4,8 +4,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Configruation;
-using Editor.Domain.Core;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL;
@@ -31,7 +29,7 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BAndroid
     {
-        static IAndroid Dal;
+        static IAndroid Dal = Editor.BLL.Factory.DalFactory.EditorDB.Android;
 
         #region 表格数据
         /// <summary>

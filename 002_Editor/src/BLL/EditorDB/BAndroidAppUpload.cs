@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Jw.Common.Extensions;
 using System.Runtime.CompilerServices;
 using Privonex.shenmaapi;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using Privonex.shenmaapi.Model;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Template.Model;
 using Editor.Domain.Common.Upload;
-using Editor.Domain.Common.Umeng;
 using Jw.Common;
 using System.Text.RegularExpressions;
 using Editor.BLL.Factory;

@@ -1,6 +1,6 @@
 using System;
 using Pro.Common;
-using Pro.Custom.Log.MyLog;
+using static Pro.Custom.Log.MyLog;
 using System.Data.Common;
 using System.Collections.Generic;
 using Editor.Domain;

@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.DalInterface.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.NoSQLEx;
 using System.Collections.Concurrent;
 using System.Data.SQLite;
 using Editor.Domain.Config;

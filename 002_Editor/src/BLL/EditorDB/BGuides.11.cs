@@ -2,7 +2,6 @@ using App.Logging;
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite;
-using Editor.Domain.Attribute;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;

@@ -10,7 +10,7 @@ namespace Editor.BLL.EditorDB
     /// Static helper that copies chosen fields from one guide record onto another. It holds no
     /// state, so calls from different threads touch only the records they are given.
     /// </summary>
-    public class BGuides
+    public partial class BGuides
     {
 
         /// <summary>

@@ -1,11 +1,5 @@
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Entity.Chs;
-using Editor.Domain.Entity.Eng;
-using Editor.Domain.Entity.Tibt;
-using Editor.Domain.Entity.Untr;
-using Editor.Domain.Entity.Meta;
-using Editor.Domain.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -13,8 +7,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using Editor.Domain.Entity.Tech;
-using Editor.Domain.Entity.Dict;
 using App.Logging;
 
 

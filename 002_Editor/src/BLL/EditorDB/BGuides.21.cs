@@ -1,5 +1,4 @@
 using CsvHelper;
-using Editor.BLL.BusinessCommon;
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;

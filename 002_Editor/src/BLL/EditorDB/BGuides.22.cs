@@ -14,7 +14,6 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BGuides
     {
-        private static Editor.DalInterface.EditorDB.IGuides guideDal;
 
         /// <summary>
         /// Runs the whole pass in one transaction on aKey's database. It commits only when the read

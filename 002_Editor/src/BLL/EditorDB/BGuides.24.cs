@@ -1,17 +1,12 @@
 using App.Logging;
 using Editor.DalInterface.Basic;
-using Editor.Domain.Cache;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Custom;
 using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Tools;
-using Prilarix.Common.MD5Check;
-using Prilarix.Common.TimeBool;
 using Pro.Common;
 using System;
 using System.Collections.Concurrent;

@@ -12,7 +12,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// 站点侧边指南
     /// </summary>
-    public class BGuides
+    public partial class BGuides
     {
         //【数据映射】转换为模块
         #region public static List<fengwuGuidesItem> ConvertToAPIModel(MGuides aValue)

@@ -5,7 +5,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Where;
 using Pro.Common.Log;
 using System;
 using System.Collections.Generic;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Editor.Dal.SQLite;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain;
 using Pro.Common;
 using Editor.Domain.Common;
 using Editor.DalInterface;
-using IDAL;
 using App.Logging;
 using UrlParameterEditing;
 

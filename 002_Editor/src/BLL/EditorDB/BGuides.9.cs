@@ -3,20 +3,8 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using App.Logging;
 using Editor.BLL.Factory;
-using Editor.BLL.Manager;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.GIS;
-using Editor.Domain.GIS.GraphHandle;
-using Editor.Domain.GIS.Layer;
-using Editor.Domain.GIS.Snap;
-using Editor.Domain.NDBEntity.EditGuideLayer;
-using Editor.Domain.NDBEntity.EditTraceLayer;
-using Editor.Domain.Tool.Common;
-using Pro.Common.NDBHelper;
-using Pro.Common.NDBHelper.Data;
-using Pro.Domian.Enum;
-using Pro.Domian.Enum.NDB;
 
 namespace Editor.BLL.EditorDB
 {

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
 	public partial class BGuides
     {
-		private static IGuides guideDal;
+		private static IGuides guideDal = Editor.BLL.Factory.DalFactory.EditorDB.Guides;
 		
 		/// <summary>
 		/// Every method catches any exception, logs it, and returns a neutral value instead of

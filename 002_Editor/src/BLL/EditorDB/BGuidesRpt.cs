@@ -7,7 +7,6 @@ using Editor.Domain.SQL.Model;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Pro.Common;
-using Editor.BLL.Common;
 using App.Logging;
 
 namespace Editor.BLL.EditorDB

@@ -1,6 +1,5 @@
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.SQL.Builder;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;

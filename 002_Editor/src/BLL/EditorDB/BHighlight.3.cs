@@ -13,7 +13,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using System.Data;
-using Editor.BLL.NoDB;
 
 namespace Editor.BLL.EditorDB
 {

@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 数据接口
         /// </summary>
-        private static IHighlight highlight = new Editor.DalSQLite.EditorDB.Highlight();
+        private static IHighlight highlight = Editor.BLL.Factory.DalFactory.EditorDB.Highlight;
 
         #region 插入数据方法
 

@@ -2,18 +2,12 @@ using System;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
-using Editor.BLL.DBHelper;
 using Editor.BLL.Factory;
-using Editor.Dal.DBHelper;
-using Editor.Dal.SQLite.EditorDB;
-using Editor.Dal.SQLiteHelper;
-using Editor.DalFactory;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using JWTools;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

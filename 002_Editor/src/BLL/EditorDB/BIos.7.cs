@@ -4,18 +4,13 @@ using System.Data.Common;
 using System.Linq;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
-using Editor.DalInterface.Factory;
-using Editor.DalInterface.SQL.Interface;
-using Editor.DalSQLite.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Models;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.StaticDefine;
 using Prilarix.Common;
 using Pro.Common;
 

@@ -12,7 +12,7 @@ namespace Editor.BLL.EditorDB;
 
 public partial class BIos
 {
-	private static IIos _iosDal = null;
+	private static IIos _iosDal = Editor.BLL.Factory.DalFactory.EditorDB.Ios;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static int Insert(DbConnection aConn, List<MIos> aList)

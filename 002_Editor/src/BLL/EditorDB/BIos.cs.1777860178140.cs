@@ -1,11 +1,9 @@
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
-using Editor.Domain.Model;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorDB;

@@ -8,9 +8,7 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Editor.BLL.ActionBLL;
 using Editor.Domain.Config;
-using Editor.Domain.SQL.Helper;
 using App.Logging;
 
 namespace Editor.BLL.EditorDB

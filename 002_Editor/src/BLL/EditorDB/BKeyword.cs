@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using iBoxDB.LocalServer;
 using Pro.Common;
 using System.Data.Common;
 using Editor.Domain.EditorDB;
@@ -17,7 +16,7 @@ namespace Editor.BLL.EditorDB
         /// One data-access instance is shared by every static method here, so all calls go through
         /// the same object.
         /// </summary>
-        static Editor.DalInterface.EditorDB.IKeyword keywordDal = Editor.DalSQLite.EditorDB.DKeyword.GetInstance();
+        static Editor.DalInterface.EditorDB.IKeyword keywordDal = Editor.BLL.Factory.DalFactory.EditorDB.Keyword;
 
         public static bool IsRefresh = false;
         /// <summary>

@@ -8,7 +8,6 @@ using CsvHelper.Configuration;
 using System.IO;
 using Editor.Domain.Config;
 using Editor.Domain.Common;
-using Editor.DalFactory;
 using Editor.DalInterface;
 using Editor.Domain.SQL.Model;
 using Editor.BLL.Factory;

@@ -6,15 +6,10 @@ using System.Threading.Tasks;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
 using Editor.DalInterface;
-using Editor.Domain.COM;
 using System.Data.Common;
 using Editor.BLL.Factory;
-using Editor.DalFactory;
-using Editor.Domain.GridModel;
-using Editor.BLL.Logic;
 using System.Text.RegularExpressions;
 using Editor.Domain.Config;
-using Editor.Domain.ErrorCheck;
 using App.Logging;
 
 namespace Editor.BLL.EditorDB

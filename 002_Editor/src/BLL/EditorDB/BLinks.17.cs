@@ -9,8 +9,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Utils;
-using Pro.Common.Extend;
 using System.Text.RegularExpressions;
 using System.Data.Common;
 using System.Collections.Concurrent;

@@ -7,7 +7,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Pro.Repository.SQLRepository;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -16,7 +15,6 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Editor.Domain.Error;
-using Editor.LocalLib.Helpers;
 using App.Logging;
 using UrlParameterEditing;
 

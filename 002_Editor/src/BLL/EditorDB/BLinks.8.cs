@@ -1,16 +1,10 @@
 using App.Logging;
 using Editor.BLL.Factory;
-using Editor.BLL.Helper;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Editor.DalSQLite.SQLHelper;
-using iBoxDB.LocalServer;
 using Prilarix.Common;
-using Prilarix.Common.DataTable;
-using Pro.Common.DB.Extends;
-using Pro.Common.SQLite;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

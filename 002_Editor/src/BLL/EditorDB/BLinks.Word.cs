@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using Pro.Common;
-using Pro.Common.Timing;
 using Editor.BLL.Factory;
-using Editor.BLL.CommBLL;
 using log4net;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
@@ -16,8 +14,6 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface;
-using Editor.DalInterface.SQLite;
-using Editor.BLL.Factory.Advertiser;
 using Editor.Domain.EditorDB;
 using App.Logging;
 

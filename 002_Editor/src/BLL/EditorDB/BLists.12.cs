@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using App.Logging;
 using Editor.BLL.Factory;
-using Editor.BLL.Helpers;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Loger;
-using Jw.Common.Model;
 
 namespace Editor.BLL.EditorDB
 {

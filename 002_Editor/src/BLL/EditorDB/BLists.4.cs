@@ -9,10 +9,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using Pro.Common;
-using Editor.Domain.SQL.Operater;
 using Editor.Domain.CommEnum;
-using Pro.DAL;
-using Editor.Domain.CommUI;
 using Editor.Domain.Common.Report;
 using App.Logging;
 

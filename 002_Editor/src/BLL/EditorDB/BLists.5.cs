@@ -22,7 +22,6 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLists
     {
-        private static ILists listsDal;
 
         #region BaseMethod
 

@@ -1,4 +1,3 @@
-using iBoxDB.LocalServer;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -12,7 +11,6 @@ using Editor.Domain.EditorDB;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using Editor.Domain.Task;
 using System.Data.Common;
 using System.Data.SQLite;
 using App.Logging;

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
     /// Turns the six list slots of one MLists record into API items and records every text field
     /// that differs from its backup copy in the record's Modfs list.
     /// </summary>
-    public class BLists
+    public partial class BLists
     {
         /// <summary>
         /// Kept out of inlining so this method stays a separate frame in stack traces and logged

@@ -17,7 +17,7 @@ public partial class BLists
     /// Shared by every method; it must be assigned before any call, or each method ends in its
     /// catch block.
     /// </summary>
-    private static ILists listsDal;
+    private static ILists listsDal = Editor.BLL.Factory.DalFactory.EditorDB.Lists;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static int Insert(DbConnection aConn, List<MLists>? aList)

@@ -1,10 +1,8 @@
 using App.Logging;
-using Dapper;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Const;
 using Editor.DalSQLite.EditorDB;
 using Editor.DalInterface.EditorDB;
 using System;
@@ -15,8 +13,6 @@ using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using Pro.Common;
 using System.Collections.Concurrent;
-using Editor.BLL.Lib;
-using HtmlAgilityPack;
 using System.Threading;
 using System.Data.SQLite;
 namespace Editor.BLL.EditorDB

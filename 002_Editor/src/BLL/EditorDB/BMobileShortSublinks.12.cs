@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using App.Logging;
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.DalInterface;
 using Editor.Domain;
 using Editor.Domain.EditorDB;

@@ -1,6 +1,5 @@
 using App.Logging;
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.DalInterface;
 using Editor.Domain.Common;
 using Editor.Domain.Config;

@@ -2,19 +2,15 @@ using Editor.BLL.Factory;
 using Editor.DalInterface;
 using Editor.DalSQLite;
 using Editor.Domain.Config;
-using iBoxDB.LocalServer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Pro.Common.Json;
 using System.Windows.Documents;
 using System.Data.SQLite;
 using Editor.Domain.Common;
-using Editor.Domain.Tree;
 using Editor.BLL.EditorDB;
-using Pro.Common.Models;
 using App.Logging;
 namespace Editor.BLL.EditorDB
 {

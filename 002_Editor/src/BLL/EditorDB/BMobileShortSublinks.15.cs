@@ -12,7 +12,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Pro.Common.Base;
 using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB

@@ -14,7 +14,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.DalSQLite;
 using System.Data.SQLite;
-using Editor.BLL.EditorDB.Validate;
 using Editor.Domain.Error;
 using App.Logging;
 using UrlParameterEditing;

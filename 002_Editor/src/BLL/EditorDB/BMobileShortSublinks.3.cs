@@ -7,7 +7,7 @@ using System;
 
 namespace Editor.BLL.EditorDB
 {
-	public class BMobileShortSublinks
+	public partial class BMobileShortSublinks
 	{
 		/// <summary>
 		/// Resets a record so it can be inserted as new. It gets a fresh UUID from GuidFactory for

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;
 using App.Logging;
-using fengwuSublinksItem = Privonex.qh360api.Model.MFenwuInfo.fengwuSublinksItem;
 
 namespace Editor.BLL.EditorDB
 {

@@ -17,7 +17,6 @@ using Editor.DalInterface.Basic;
 using System.Collections.Concurrent;
 using Editor.Domain.CommEnum;
 using Prilarix.Common;
-using Prilarix.Common.IO;
 using App.Logging;
 
 namespace Editor.BLL.EditorDB

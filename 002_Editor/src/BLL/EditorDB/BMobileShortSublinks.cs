@@ -10,7 +10,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BMobileShortSublinks
     {
-        private static IMobileShortSublinks mobileShortSublinksDal;
+        private static IMobileShortSublinks mobileShortSublinksDal = Editor.BLL.Factory.DalFactory.EditorDB.MobileShortSublinks;
 
         /// <summary>
         /// Inserts every model in the list through one prepared command and returns the total rows

@@ -1,13 +1,11 @@
 namespace Editor.BLL.EditorDB
 {
     using App.Logging;
-    using Editor.BLL.Core;
     using Editor.BLL.Factory;
     using Editor.DalInterface.EditorDB;
     using Editor.Domain.Common;
     using Editor.Domain.Config;
     using Editor.Domain.EditorDB;
-    using Editor.Domain.InternalEntity;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;

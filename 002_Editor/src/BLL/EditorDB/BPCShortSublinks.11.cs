@@ -1,7 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.Comm;
-using Editor.DalInterface.ConstVar;
-using Editor.DalInterface.Daos;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
@@ -13,8 +10,6 @@ using System.Threading.Tasks;
 using System.Linq;
 using Editor.DalSQLite.EditorDB;
 using Editor.DalSQLite;
-using Jw.Common.Plus;
-using Editor.Domain.Task;
 using Jw.Common;
 using App.Logging;
 

@@ -10,8 +10,6 @@ using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Common.Extension;
-using Editor.Common;
 using System.Threading.Tasks;
 using App.Logging;
 

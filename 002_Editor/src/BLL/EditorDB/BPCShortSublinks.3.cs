@@ -2,8 +2,6 @@ using App.Logging;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Interface.EditorDB;
-using Editor.Domain.Statistics;
 using System;
 using System.Data;
 

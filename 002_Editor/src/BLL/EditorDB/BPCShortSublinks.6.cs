@@ -1,15 +1,10 @@
 using App.Logging;
-using Editor.BLL.Base;
-using Editor.BLL.Edit;
 using Editor.BLL.Factory;
 using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.helper;
-using Editor.Domain.IDAL.EditorDB;
 using Editor.Domain.SQL.Model;
-using Pro.Common.Config;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

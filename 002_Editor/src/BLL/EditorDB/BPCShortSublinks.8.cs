@@ -10,19 +10,13 @@ using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 
 
-using Editor.Domain.Tools;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
-using Editor.Domain.Debug;
-using Editor.Domain.Dictionary;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Interface;
-using Editor.Domain.Msg;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.TreeNode;
 using Editor.Domain.Config;
 using log4net;
 

@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
         /// One static access object serves every call. It is created once when the type is first
         /// used, and each method passes its own connection to it.
         /// </summary>
-        private static IPhone phoneAccess = DalStaticFactory.GetDPhone();
+        private static IPhone phoneAccess = Editor.BLL.Factory.DalFactory.EditorDB.Phone;
         /// <summary>
         /// Inserts each entry by reusing one command and rebinding its parameters per row. Returns
         /// the total number of rows affected, or -1 if any row fails. Rows written before the

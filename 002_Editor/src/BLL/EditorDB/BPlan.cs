@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// One data-access object shared by every call through this static class.
         /// </summary>
-        private static IPlan planDal = DataFactoryEx.GetPlan();
+        private static IPlan planDal = Editor.BLL.Factory.DalFactory.EditorDB.Plan;
 
         /// <summary>
         /// Declared but never assigned or read in this class.

@@ -4,15 +4,12 @@ using System.Data.Common;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using Editor.BLL.Config;
 using Editor.BLL.Factory;
-using Editor.DalInterface.Template;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.MainTask.View;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
@@ -21,87 +18,6 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorAndroid
     {
-        /// <summary>
-        /// 校验函数
-        /// </summary>
-        /// <param name="aKey"></param>
-        /// <param name="aModel"></param>
-        /// <param name="aColumn"></param>
-        /// <param name="aForceVal"></param>
-        /// <returns></returns>
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorAndroid aModel, List<string> aColumn, bool aForceVal)
-        {
-            // Valid always runs over the whole model; the filtering below only narrows which of
-            // its results the caller sees. A null or empty result is passed straight back, so
-            // callers must handle null as "no errors".
-            var validResults = Valid(aKey, aModel);
-            if (validResults == null || validResults.Count == 0)
-            {
-                return validResults;
-            }
-            else
-            {
-                //如果存在与全部列校验
-                if (aColumn.Contains(Const.ALLSIGN))
-                {
-                    // 正确取反，错误保留
-                    if (!aForceVal)
-                    {
-                        // Whole-record check without force: only the AppLibRelations error is
-                        // kept, so a record is reported only when its business link is broken and
-                        // other column errors are dropped.
-                        validResults = validResults.Where(e => e.ColumnName == MJW_SeniorAndroid.AppLibRelations).ToList();
-                        return validResults;
-                    }
-                    else
-                    {
-                        // Whole-record check with force: every error from Valid is returned
-                        // unchanged.
-                        return validResults;
-                    }
-                }
-                else
-                {
-                    // Forced check on named columns: keep only errors for the listed columns, in
-                    // the order of aColumn. Valid gives at most one result per column as far as
-                    // FirstOrDefault sees, so a second error on the same column is dropped.
-                    if (aForceVal)
-                    {
-                        var list = new List<ValidResult>();
-                        foreach (var item in aColumn)
-                        {
-                            var model = validResults.Where(e => e.ColumnName == item).FirstOrDefault();
-                            if (model != null)
-                                list.Add(model);
-                        }
-
-                        return list;
-                    }
-                    else
-                    {
-                        // 正确的列表
-                        var list = new List<ValidResult>();
-                        // Unforced check on named columns works the other way round: the listed
-                        // columns count as correct, and errors on every other column are returned
-                        // except AppLibRelations.
-                        for (int i = 0; i < validResults.Count; i++)
-                        {
-                            // 如果不存在于正确列表中
-                            if (!aColumn.Contains(validResults[i].ColumnName))
-                            {
-                                //并且不是业务连接列
-                                if (!validResults[i].ColumnName.Equals(MJW_SeniorAndroid.AppLibRelations))
-                                {
-                                    list.Add(validResults[i]);
-                                }
-                            }
-                        }
-
-                        return list;
-                    }
-                }
-            }
-        }
 
         /// <summary>
         /// Validates against the Android online config, so the rules follow whatever
@@ -113,34 +29,8 @@ namespace Editor.BLL.EditorDB
         }
 
 
-        /// <summary>
-        /// 更新备份子表
-        /// </summary>
-        /// <param name="aModel"></param>
-        private static void UpdateBak(MSeniorAndroid aModel)
-        {
-            // Writes the record as it is right now into the backup table. Callers must do this
-            // before the model is saved, so the backup keeps a copy of the record.
-            DalFactory.DbHelper.GetSQLite().SeniorAndroidBak.Add(aModel);
-        }
 
 
-        /// <summary>
-        /// Fills in CreatedBy and ModifiedBy only when they are null or empty, so values already
-        /// present are kept. aKey is not read.
-        /// </summary>
-        private static void SetAddDefault(DBKey aKey, MSeniorAndroid aModel)
-        {
-            if (string.IsNullOrEmpty(aModel.CreatedBy))
-            {
-                aModel.CreatedBy = "常规扩词";
-            }
-
-            if (string.IsNullOrEmpty(aModel.ModifiedBy))
-            {
-                aModel.ModifiedBy = "常规扩词";
-            }
-        }
 
         /// <summary>
         /// 编辑任务的方法

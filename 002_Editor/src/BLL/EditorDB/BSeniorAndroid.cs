@@ -10,13 +10,11 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.Common;
-using Editor.Domain.Common.PRO;
 using Editor.Domain.Common.Report;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using Editor.DalInterface.EditorDB;
 using Editor.BLL.Factory;
-using Editor.BLL.Logic;
 
 namespace Editor.BLL.EditorDB
 {
@@ -27,7 +25,7 @@ namespace Editor.BLL.EditorDB
     {
         #region Fields
 
-        static ISeniorAndroid mIDal;
+        static ISeniorAndroid mIDal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroid;
 
         #endregion
 
@@ -744,27 +742,6 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        /// <summary>
-        /// 添加后默认需要做的事
-        /// </summary>
-        /// <param name="aKey"></param>
-        /// <param name="aSource"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void SetAddDefault(DBKey aKey, MSeniorAndroid aSource)
-        {
-            try
-            {
-                // A null source is ignored without error.
-                if (aSource != null)
-                {
-                    SetAddDefaultBase(aKey, aSource);
-                }
-            }
-            catch (Exception ex)
-            {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
-            }
-        }
 
         #endregion
 

@@ -4,9 +4,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using LtpLanguage.Common;
 using System.Text.RegularExpressions;
-using Editor.DalEditor;
 
 
 namespace Editor.BLL.EditorDB

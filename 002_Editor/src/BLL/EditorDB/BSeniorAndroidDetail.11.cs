@@ -10,7 +10,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Pro.Common.Base;
 using CsvHelper;
 using CsvHelper.Configuration;
 

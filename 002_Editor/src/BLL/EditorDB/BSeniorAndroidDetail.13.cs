@@ -11,13 +11,9 @@ using Pro.Common;
 using Editor.Domain.Error;
 using System.ComponentModel.DataAnnotations;
 using Editor.Domain.CommEnum;
-using Pro.Common.Extensions;
-using Editor.Domain.Enum;
 using Editor.BLL.Validate.Template;
 using Editor.Domain.Config;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.PatternSql.Model;
-using Editor.Domain.Error.Pattern;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorAndroidDetail
@@ -189,26 +185,6 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         #region 设置默认标签
-        /// <summary>
-        /// 设置默认标签
-        /// </summary>
-        public void UpdateDefaultTag(DbConnection aConn, List<long> aIndexs)
-        {
-            try
-            {
-                // Every index in aIndexs goes into one command and is applied in a single
-                // statement.
-                using (var aCommand = Dal.GetDefaultTagCommand(aConn, aIndexs))
-                {
-                    Dal.ExecuteNonQuery(aCommand);
-                }
-            }
-            catch (Exception ex)
-            {
-                // Errors are swallowed after logging, and the method returns normally either way.
-                LogHelper.Error(ex);
-            }
-        }
         #endregion
 
         #region 设置暂停日更

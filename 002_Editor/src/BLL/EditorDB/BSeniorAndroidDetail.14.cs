@@ -1,26 +1,18 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Validation;
 using Editor.DalInterface.Basic;
-using Editor.Domain.Auth;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.MapEditor;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Prilarix.Common.Json;
-using Privonex.TrackingReportSDK;
-using MapEditor.BLL;
 using Pro.Common;
-using Pro.Common.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using static Editor.Domain.Validation.ValidationLib;
 
 namespace Editor.BLL.EditorDB
 {

@@ -4,9 +4,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
-using Editor.BLL.Common;
 using Editor.BLL.Factory;
-using Editor.Core;
 using Editor.DalInterface.Basic;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
@@ -15,10 +13,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Views;
-using Editor.Domain.Views.Meta;
-using Editor.Domain.Views.Table;
-using Editor.Domain.Views.Window.File;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

@@ -1,6 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.BLL.SQLite;
-using Editor.DalInterface.SQLite;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
@@ -11,14 +9,9 @@ using System.Data.Common;
 using System.Linq;
 using System.Threading;
 using System.Windows.Controls;
-using Editor.BLL.Provider;
-using Editor.BLL.URLHelper;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Editor.Domain.Database;
 using Editor.Domain.Error;
-using Editor.Domain.Page;
-using Editor.Domain.PlanMapping;
 
 namespace Editor.BLL.EditorDB
 {

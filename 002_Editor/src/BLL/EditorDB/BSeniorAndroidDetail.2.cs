@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// 高级版Android
     /// </summary>
-    public class BSeniorAndroidDetail
+    public partial class BSeniorAndroidDetail
     {
         
         /// <summary>

@@ -1,10 +1,8 @@
 using System;
 using System.Web;
 
-using Editor.DalFactory;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
-using Editor.BLL.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 
@@ -13,7 +11,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// SeniorAndroidDetail业务实例类
     /// </summary>
-    public class BSeniorAndroidDetail
+    public partial class BSeniorAndroidDetail
     {
         #region 默认记录填充方法
         /// <summary>

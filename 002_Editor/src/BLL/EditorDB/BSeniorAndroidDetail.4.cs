@@ -4,7 +4,7 @@ namespace Editor.BLL.EditorDB
     /// Copies chosen fields of one advanced Android app ad entry onto another. Nothing is returned,
     /// so a caller sees every outcome only as the state of aSource afterwards.
     /// </summary>
-    public class BSeniorAndroidDetail
+    public partial class BSeniorAndroidDetail
     {
         /// <summary>
         /// 赋值方法（只赋值需要的字段）

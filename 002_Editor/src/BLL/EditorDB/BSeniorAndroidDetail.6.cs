@@ -13,7 +13,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Privonex.shenmaapi.Model;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

@@ -6,7 +6,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using Pro.Common;
-using Editor.Domain.SQL.Constant;
 
 namespace Editor.BLL.EditorDB
 {
@@ -16,7 +15,7 @@ namespace Editor.BLL.EditorDB
         /// This is shared by every method of the class and is set once, when the type is first
         /// initialized.
         /// </summary>
-        private static ISeniorAndroidDetail fDal = ObjDal;
+        private static ISeniorAndroidDetail fDal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroidDetail;
 
         /// <summary>
         /// 插入数据

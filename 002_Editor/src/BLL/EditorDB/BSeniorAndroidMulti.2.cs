@@ -1,5 +1,4 @@
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorDB.Sql;
 using Editor.Domain.SQL.Model;
 using System;
 using System.Data.Common;
@@ -13,7 +12,7 @@ namespace Editor.BLL.EditorDB
 	/// Maps one database row of the Android multi-app creative table onto an MSeniorAndroidMulti
 	/// model, either in full or column by column.
 	/// </summary>
-	public class BSeniorAndroidMulti
+	public partial class BSeniorAndroidMulti
 	{
 		/// <summary>
 		/// Keeps this method as its own stack frame rather than folding it into callers.

@@ -2,7 +2,6 @@ using System;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
-using StringExtension = Editor.Domain.Common.StringExtension;
 using Editor.Domain.Common;
 
 namespace Editor.BLL.EditorDB

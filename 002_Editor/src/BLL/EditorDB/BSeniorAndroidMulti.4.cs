@@ -1,4 +1,3 @@
-using Editor.BLL.Middleware;
 using Editor.Domain.EditorDB;
 using System;
 using System.Runtime.CompilerServices;
@@ -10,7 +9,7 @@ namespace Editor.BLL.EditorDB
     /// Copies named fields from one MSeniorAndroidMulti onto another. Only the fields listed by the
     /// caller are touched; all others keep their values on the target.
     /// </summary>
-    public class BSeniorAndroidMulti
+    public partial class BSeniorAndroidMulti
     {
         /// <summary>
         /// NoInlining keeps Edit as its own frame, so it stays visible in stack traces and in the

@@ -4,17 +4,12 @@ using System.Data.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Editor.BLL.Factory;
-using Editor.BLL.Main;
 using Editor.DalInterface.Basic;
-using Editor.DalInterface.IEditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SQL.Builder;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Privonex.shenmaapi;
-using Privonex.shenmaapi.Model;
 using Pro.Common;
 using Editor.Domain.Config;
 

@@ -6,19 +6,14 @@ using Pro.Common;
 using DB = Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using Editor.Domain.DO;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Factory;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
 using Editor.DalInterface.Basic;
 using Editor.BLL.Factory;
 using System.Web;
-using Editor.BLL.Helper;
-using Editor.Domain.SystemTable;
-using Editor.DalInterface.SystemDB;
 
 namespace Editor.BLL.EditorDB
 {

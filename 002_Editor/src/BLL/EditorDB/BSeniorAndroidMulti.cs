@@ -11,7 +11,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Error;
 using Pro.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Common.Verify;
 using Editor.Domain.Common.Report;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
@@ -24,7 +23,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 数据访问
         /// </summary>
-        static ISeniorAndroidMulti _dal = new Editor.DalSQLite.EditorDB.SeniorAndroidMulti();
+        static ISeniorAndroidMulti _dal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroidMulti;
 
 
         /// <summary>

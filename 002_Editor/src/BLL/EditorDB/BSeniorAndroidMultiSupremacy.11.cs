@@ -2,20 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using iBoxDB.LocalServer.Data;
-using iBoxDB.LocalServer.CRUD;
-using iBoxDB.LocalServer;
 using System.Text.RegularExpressions;
 
 using Pro.Common;
 
-using Editor.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Config;
-using Privonex.shenmaapi.Model;
 
 namespace Editor.BLL.EditorDB
 {

@@ -7,8 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Privonex.shenmaapi.Model;
-using Privonex.shenmaapi.Helpers;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

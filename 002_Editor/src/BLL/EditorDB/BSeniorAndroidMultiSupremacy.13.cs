@@ -5,14 +5,11 @@ using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Privonex.shenmaapi.Model;
-using Privonex.TrackingReportSDK;
 using Pro.Common;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Editor.Domain;
 using StringTable;
-using Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -20,7 +17,7 @@ namespace Editor.BLL.EditorDB
     /// Clears the chosen fields of multi-app Android creatives in parallel inside one transaction,
     /// keeping values that come from the app library.
     /// </summary>
-    public class BSeniorAndroidMultiSupremacy
+    public partial class BSeniorAndroidMultiSupremacy
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool ClearColumns(MSeniorAndroidMultiSupremacy t, WordDeleteEditModel aData)

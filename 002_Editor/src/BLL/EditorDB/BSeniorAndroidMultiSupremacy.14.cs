@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorConfigDB;
 using Editor.Domain.Config;
 using Editor.DalInterface.EditorDB;
 using Editor.BLL.Factory;

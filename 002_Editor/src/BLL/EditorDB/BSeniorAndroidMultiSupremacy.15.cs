@@ -1,4 +1,3 @@
-using Dev.Tool;
 using Editor.BLL.Factory;
 using Editor.BLL.Validate;
 using Editor.Domain.CommEnum;
@@ -7,12 +6,8 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQLModel;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
-using Privonex.Loginapi;
-using Privonex.MainSDK.V2.Branding;
-using Privonex.MainSDK.V2.Models;
 using Microsoft.Win32;
 using Pro.Common;
 using System;
@@ -22,7 +17,6 @@ using System.Data.Common;
 using System.Threading.Tasks;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Jw.Control;
 
 namespace Editor.BLL.EditorDB
 {

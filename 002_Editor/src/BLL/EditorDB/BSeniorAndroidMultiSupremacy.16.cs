@@ -4,19 +4,13 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Entities;
-using Editor.Domain.Tools;
-using Privonex.shenmaapi.Model;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using Editor.Domain.Entities.TreeEdit;
 using System.Windows;
-using Editor.BLL.Base;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.User;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

@@ -16,13 +16,10 @@ using Editor.Domain.Error;
 using Editor.Domain.Config;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using Editor.Domain.DalIBase;
 using Editor.DalInterface.EditorDB;
 using Editor.DalInterface.Basic;
-using Editor.BLL.Factory.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Model.Define;
 using Prilarix.Common;
 #endregion
 

@@ -3,7 +3,6 @@ using System;
 using System.Data.Common;
 using Editor.Domain.SQL.Model;
 using System.Dynamic;
-using Editor.Domain.SQL.Sql;
 
 namespace Editor.BLL.EditorDB
 {

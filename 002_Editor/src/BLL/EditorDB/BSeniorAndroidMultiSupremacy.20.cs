@@ -1,22 +1,16 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Factory.ItemHandler;
-using Editor.BLL.Factory.Operation;
-using Editor.Domain.Custom.Data;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.SQL.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Text.RegularExpressions;
 using System.Linq;
-using Editor.BLL.Factory.DoubleFactory;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

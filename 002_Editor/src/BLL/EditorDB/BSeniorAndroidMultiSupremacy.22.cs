@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Data;
 using Pro.Common;
-using Editor.Domain.Attributes;
 using Editor.DalInterface;
 using Editor.DalInterface.Basic;
 using Editor.Domain.CommEnum;
@@ -14,7 +13,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Util;
 using Editor.BLL.Factory;
 
 namespace Editor.BLL.EditorDB

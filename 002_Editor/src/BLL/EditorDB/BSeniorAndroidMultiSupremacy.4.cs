@@ -3,7 +3,6 @@ using System;
 using Editor.Domain.EditorDB;
 using Editor.BLL.EditorDB;
 using Editor.BLL;
-using Prilarix.Common.Json;
 
 namespace Editor.BLL.EditorDB
 {

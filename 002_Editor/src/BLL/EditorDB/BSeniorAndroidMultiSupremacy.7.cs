@@ -1,14 +1,9 @@
 using Editor.BLL.Factory;
 using Editor.DalInterface;
-using Editor.Domain.Base;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SQL.Enums;
 using Editor.Domain.SQL.Model;
-using iBoxDB.LocalServer;
-using Jw.Common.Exceptions;
-using Privonex.shenmaapi.Model;
 using Pro.Common;
 using System;
 using System.Collections.Generic;
@@ -18,7 +13,7 @@ using System.Threading.Tasks;
 
 namespace Editor.BLL.EditorDB
 {
-	public class BSeniorAndroidMultiSupremacy
+	public partial class BSeniorAndroidMultiSupremacy
 	{
 		/// <summary>
 		/// 编辑App - 安卓高级复用签名

@@ -13,7 +13,6 @@ using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite;
 
-using Editor.BLL.Logger;
 
 using System.Runtime.CompilerServices;
 
@@ -332,7 +331,7 @@ namespace Editor.BLL.EditorDB
         /// Every method goes through this; it must be assigned before any call, or each call
         /// throws, logs and returns its fallback value.
         /// </summary>
-        private static ISeniorAndroidMultiSupremacy mDal = null;
+        private static ISeniorAndroidMultiSupremacy mDal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroidMultiSupremacy;
 
 
     }

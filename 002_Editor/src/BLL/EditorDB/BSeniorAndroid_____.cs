@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.DalInterface;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;

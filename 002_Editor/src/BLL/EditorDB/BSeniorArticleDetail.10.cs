@@ -1,4 +1,3 @@
-using Editor.BLL.Config;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;

@@ -1,4 +1,3 @@
-using Editor.BLL.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;

@@ -25,49 +25,6 @@ namespace Editor.BLL.EditorDB
     {
         #region 校验
 
-        /// <summary>
-        /// 校验总方法
-        /// </summary>
-        /// <param name="aKey"></param>
-        /// <param name="aModel">数据</param>
-        /// <param name="aColumns">具体校验项</param>
-        /// <param name="aIsSave">是否保存</param>
-        /// <returns></returns>
-        public static List<ValidResult> ToValid(DBKey aKey, MODEL aModel, List<string> aColumns, bool aIsSave)
-        {
-            List<ValidResult> aResult = new List<ValidResult>();
-
-            ValidModel aValid = new ValidModel();
-            aValid.Context = aKey;
-            aValid.Data = aModel;
-            aValid.IsSave = aIsSave;
-
-            ValidResult _Result = null;
-
-            // The column key must match exactly, including the "(DataType=String)" suffix. A bare
-            // "QueryName" in aColumns is not validated.
-            if (aColumns.Contains("QueryName(DataType=String)"))
-            {
-                aValid.ColumnName = "QueryName(DataType=String)";
-                _Result = BaseUnique(aValid);
-                if (_Result != null)
-                {
-                    aResult.Add(_Result);
-                }
-            }
-
-
-            // With no failures this returns null, not an empty list. Every caller tests for null
-            // before reporting.
-            if (aResult == null || aResult.Count == 0)
-            {
-                return null;
-            }
-            else
-            {
-                return aResult;
-            }
-        }
 
 
         /// <summary>

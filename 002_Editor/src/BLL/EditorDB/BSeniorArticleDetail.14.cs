@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
 using Editor.BLL.Factory;
-using Editor.DalFactory.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Extensions;
-using Editor.Domain.Interface;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.ExportXMLRules;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

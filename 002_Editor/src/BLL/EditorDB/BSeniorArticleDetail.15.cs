@@ -7,7 +7,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Sqlite;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -5,16 +5,13 @@ using System.Data.Common;
 using System.Linq;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
-using Editor.BLL.Helper;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SDKPoint;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.BLL.Factory.Grid.Agent;
 using Editor.DalInterface.EditorDB;
 
 namespace Editor.BLL.EditorDB

@@ -16,8 +16,6 @@ using Editor.Domain.SQL.Model;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Editor.Domain.MainPanel;
-using Editor.Domain.Excel.Model;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,22 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Editor.BLL.EditorDB.BModuleDB;
-using Editor.BLL.EditorDB.BPreviewDB;
-using Editor.BLL.EditorDB.BUrlUlit;
 using Editor.BLL.Factory;
-using Editor.BLL.TaskEditor;
-using Editor.Common;
-using Editor.Dal.FactoryDB;
-using Editor.DalIDB.EditorDB;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorDB.TheViews;
-using Editor.Domain.UrlMode;
-using Privonex.ShenMaApi;
-using Privonex.TrackingReportSDK.TrackingReportService;
 
 //*****************************
 //          高级信息页

@@ -4,19 +4,14 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Editor.Domain.CommEnum;
-using Editor.DalFactory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Task;
 using System.Data.Common;
 using Editor.Domain.Error;
-using Editor.Domain.TDKData2.Enum;
 using Editor.BLL.Factory;
-using Editor.BLL.StepJob;
-using Editor.Domain.Job;
 
 namespace Editor.BLL.EditorDB
 {

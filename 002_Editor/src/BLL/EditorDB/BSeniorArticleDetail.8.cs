@@ -8,14 +8,10 @@ using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Enum;
-using Editor.Domain.JWComm;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Track;
 using Pro.Common;
 using Prilarix.Common;
-using Prilarix.Common.Helper;
 
 
 namespace Editor.BLL.EditorDB

@@ -1,18 +1,11 @@
 using Editor.Domain.EditorDB;
 using Editor.DalInterface;
-using Editor.DAL;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
-using Pro.Common.Extensions;
 using System;
 using Pro.Common;
 using System.Data.SQLite;
-using Pro.Common.Utils;
-using Pro.Common.Json;
-using Pro.Common.Ini;
-using Editor.BLL.EditorDB.Business;
-using Pro.Common.Busniess.User.View;
 
 namespace Editor.BLL.EditorDB
 {
@@ -20,7 +13,7 @@ namespace Editor.BLL.EditorDB
     /// Maps one database row of an advanced-article detail onto its model. Each field is stored
     /// alongside a backup copy whose column name ends in _bak.
     /// </summary>
-    public class BSeniorArticleDetail
+    public partial class BSeniorArticleDetail
     {
         /// <summary>
         /// NoInlining keeps this method as its own frame, so it appears as a separate entry in

@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BSeniorArticleDetail
     {
-        private static ISeniorArticleDetail iObject;
+        private static ISeniorArticleDetail iObject = Editor.BLL.Factory.DalFactory.EditorDB.SeniorArticleDetail;
 
         #region 页面展示
         /// <summary>

@@ -11,7 +11,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using static Editor.BLL.Factory.LogFactory;
 
 namespace Editor.BLL.EditorDB
 {

@@ -81,21 +81,6 @@ namespace Editor.BLL.EditorDB
             return aModel;
         }
 
-        /// <summary>
-        /// The aColumns argument is not used here; the province and city names are always read on
-        /// top of the base mapping, so the reader must provide P_NAME and G_NAME.
-        /// </summary>
-        protected override MSeniorAtlas ReaderToModel(DbDataReader aReader, MSeniorAtlas aModel, SqlColumn[] aColumns)
-        {
-            ReaderToModel(aReader, aModel);
-            object aObj = new object();
-            aObj = aReader["P_NAME"];
-            if (aObj != DBNull.Value) { aModel.PName = aObj.ToString(); }
-            aObj = aReader["G_NAME"];
-            if (aObj != DBNull.Value) { aModel.GName = aObj.ToString(); }
-
-            return aModel;
-        }
         #endregion
 
         #region 扩展方法;
@@ -114,17 +99,6 @@ namespace Editor.BLL.EditorDB
         #endregion
 
         //URL编辑处理器;
-        private bool URLEditFun(MSeniorAtlas aRef, MConditionTemplate aTemplate)
-        {
-
-            var aColoums = aTemplate.URLModel.Coloums;
-            StringBuilder aCondition = new StringBuilder();
-            // Besides the filter result, the built condition text replaces URLString on the
-            // template passed in, so callers must pass a per-task copy.
-            bool aFilterResult = aCondition.BuilderColumnCondition(aTemplate.FilterModel, aRef, aColoums);
-            aTemplate.URLModel.URLString = aCondition.ToString();
-            return aFilterResult;
-        }
 
         /// <summary>
         /// 条件模板--批量赋值;

@@ -4,14 +4,11 @@ using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using Editor.BLL.Factory;
 using Editor.DalSQLite;
-using Editor.Domain.ApiReturnT;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.XyClickPlugApi.Enums;
 using Pro.Common;
-using Pro.XLogText;
 
 namespace Editor.BLL.EditorDB
 {
@@ -20,7 +17,7 @@ namespace Editor.BLL.EditorDB
     /// values. Every column has a plain value and most have a matching "Bak" value; both are read
     /// the same way.
     /// </summary>
-    public class BSeniorAtlas
+    public partial class BSeniorAtlas
     {
         /// <summary>
         /// NoInlining stops the JIT from inlining this method, so it keeps its own frame in stack

@@ -7,7 +7,6 @@ using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.Common.Report;
-using Editor.BLL.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -20,7 +19,7 @@ namespace Editor.BLL.EditorDB
         /// assigned before they run. Otherwise the null reference is caught, logged, and the method
         /// returns null.
         /// </summary>
-        private static ISeniorAtlas dal = null;
+        private static ISeniorAtlas dal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAtlas;
         #endregion
 
         #region  成员方法

@@ -8,28 +8,22 @@ namespace Editor.BLL.EditorDB
     using Domain;
     using Domain.CommEnum;
     using Domain.Common;
-    using Domain.Common.Insert;
     using Domain.Common.Report;
     using Domain.Config;
-    using Domain.DataBase;
-    using Domain.DataModel;
     using Domain.EditorDB;
     using Domain.Error;
     using Domain.SQL;
     using Domain.SQL.Enum;
     using Domain.SQL.Model;
     using Pro.Common;
-    using Sdk.Util;
-    using shenmaapi;
     using DalInterface.EditorDB;
     using System.Threading.Tasks;
-    using Editor.Domain.NetTrace;
     using System.Runtime.CompilerServices;
 
     public partial class BSeniorAtlas
     {
 
-        private static ISeniorAtlas DalSeniorAtlas = null;
+        private static ISeniorAtlas DalSeniorAtlas = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAtlas;
 
         /// <summary>
         /// 获取-优加地域定向列表

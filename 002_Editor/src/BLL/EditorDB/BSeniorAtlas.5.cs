@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
 using Editor.BLL.Validate.Template;
-using Editor.DalFactory.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
@@ -14,9 +13,6 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Jw.Common.Parser;
-using JWORKLOADERS_EDITOR.Jw.Common;
-using Pro.Common.Model.Direct;
 
 
 namespace Editor.BLL.EditorDB

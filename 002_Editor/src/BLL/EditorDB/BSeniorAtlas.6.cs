@@ -14,7 +14,6 @@ using Editor.DalInterface.EditorDB;
 using System.Collections.Concurrent;
 using Editor.Domain.Config;
 using System.Runtime.CompilerServices;
-using Editor.BLL.Common;
 
 namespace Editor.BLL.EditorDB
 {

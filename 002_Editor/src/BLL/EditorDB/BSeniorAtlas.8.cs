@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Editor.BLL.Factory;
-using Editor.BLL.Logging;
-using Editor.BLL.Resources;
-using Editor.DalFactory;
 using Editor.DalInterface;
 using Editor.Domain.Common;
 using Editor.Domain.Config;

@@ -22,7 +22,6 @@ using Editor.Domain.Error;
 using Editor.DalInterface.EditorDB;
 using Editor.BLL.Factory;
 using Editor.BLL.Validate;
-using Editor.BLL.Config;
 
 namespace Editor.BLL.EditorDB
 {

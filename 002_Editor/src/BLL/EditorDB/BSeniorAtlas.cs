@@ -17,7 +17,7 @@ namespace Editor.BLL.EditorDB
         /// Starts null and is not assigned in this file. Every method uses it inside its try, so a
         /// call made before it is set is logged and returns that method's fallback value.
         /// </summary>
-        private static ISeniorAtlas _Interface = null;
+        private static ISeniorAtlas _Interface = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAtlas;
         /// <summary>
         /// 插入
         /// </summary>

@@ -3,11 +3,6 @@ using System.Data.Common;
 
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Editor.Global;
-using Prilarix.Common.ExpressionConverter;
-using Prilarix.Common.ExpressionConverter.Npgsql;
-using Prilarix.Common.ExpressionConverter.SQLite;
-using Prilarix.Common.ExpressionConverter.SQLServer;
 
 namespace Editor.BLL.EditorDB
 {

@@ -5,7 +5,7 @@ using Editor.Domain.EditorDB;
 using System;
 
 namespace Editor.BLL.EditorDB {
-    public class BSeniorBanner {
+    public partial class BSeniorBanner {
         // ================================================================================
         #region Edit
 

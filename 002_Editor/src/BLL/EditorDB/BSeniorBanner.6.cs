@@ -15,7 +15,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using Editor.Bll.Validate.Template;
-using Editor.Domain.AppUI;
 using System.Data.Common;
 
 namespace Editor.BLL.EditorDB

@@ -1,4 +1,3 @@
-using Editor.BLL.Excel;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.DalSQLite;
@@ -7,12 +6,9 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Enum;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Structure;
-using Editor.Domain.Valid;
 using Pro.Common;
 using System;
 using System.Collections.Concurrent;

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
-using Editor.Domain.Basic;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
@@ -12,7 +11,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Jw.Common.Helper;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

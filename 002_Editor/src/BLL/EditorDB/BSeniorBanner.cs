@@ -1,18 +1,13 @@
-using Editor.DalFactory;
-using Editor.DalFactory.EditorDB;
+using Editor.BLL.Factory;
 using Editor.DalSQLite.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
-using Editor.Domain.Common.File;
 using Editor.Domain.Common.Report;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorForm;
-using Editor.Domain.RedisModel;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Join;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using System;
@@ -34,7 +29,7 @@ namespace Editor.BLL.EditorDB
         /// Shared data-access object that every method in this class builds its commands and
         /// readers through.
         /// </summary>
-        static Editor.DalInterface.EditorDB.ISeniorBanner ddataaccess;
+        static Editor.DalInterface.EditorDB.ISeniorBanner ddataaccess = Editor.BLL.Factory.DalFactory.EditorDB.SeniorBanner;
 
         #region 公有方法:用于业务操作
 

@@ -16,7 +16,6 @@ using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
 
 using Editor.BLL.Factory;
-using Editor.BLL.CommBLL;
 using Pro.Common;
 using System.Data.SQLite;
 

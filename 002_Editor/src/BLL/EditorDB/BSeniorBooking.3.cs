@@ -3,14 +3,13 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorDB;
 using System.Runtime.CompilerServices;
-using IBoxDB.LocalServer;
 namespace Editor.BLL.EditorDB
 {
 	/// <summary>
 	/// Fills an MSeniorBooking from the current row of a data reader, either every known column or
 	/// only the requested ones.
 	/// </summary>
-	public class BSeniorBooking
+	public partial class BSeniorBooking
 	{
 		/// <summary>
 		/// Kept out of inlining so this method stays its own frame in logged stack traces.

@@ -5,7 +5,6 @@ namespace Editor.BLL.EditorDB
     using System;
     using Editor.Domain.EditorDB;
     using Editor.Domain.Common;
-    using Editor.DalInterface.IDBType;
     using Editor.BLL.EditorDB;
     using System.ComponentModel;
     using Editor.Domain.CommEnum;

@@ -15,7 +15,6 @@ using System.Data.Common;
 using System.Linq;
 using Editor.Domain.Config;
 using Pro.Common;
-using EditorData;
 
 namespace Editor.BLL.EditorDB
 {

@@ -7,7 +7,6 @@ using log4net;
 
 using Pro.Common;
 
-using Editor.BLL.EditorDB.MyFactory;
 using Editor.BLL.Factory;
 using Editor.DalInterface;
 using Editor.DalInterface.Basic;

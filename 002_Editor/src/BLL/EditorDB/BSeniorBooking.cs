@@ -4,12 +4,10 @@ using System.Data.Common;
 using System.Collections.Concurrent;
 using System.Windows;
 using System.Threading.Tasks;
-using Editor.Common;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
 using Editor.DalInterface.EditorDB;
 using Editor.DalInterface.Basic;
-using Editor.DalInterface.Basic.Record;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
@@ -28,7 +26,7 @@ namespace Editor.BLL.EditorDB
         /// Every method here goes through this data-access object. It must be assigned before any
         /// call, or each call fails and its catch logs the error.
         /// </summary>
-        private static ISeniorBooking dalSeniorBooking;
+        private static ISeniorBooking dalSeniorBooking = Editor.BLL.Factory.DalFactory.EditorDB.SeniorBooking;
         #endregion
 
         #region 表格专用

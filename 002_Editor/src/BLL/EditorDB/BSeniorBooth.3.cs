@@ -5,7 +5,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Sigin;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using log4net;

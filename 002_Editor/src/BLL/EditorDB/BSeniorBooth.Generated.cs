@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Data.Common;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
-using Editor.BLL.Logic;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;
 using Editor.Domain.EditorDB;
@@ -16,16 +15,13 @@ using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Editor.Domain.SQL.ImportModel;
-using Editor.Domain.SQL.Common;
-using Editor.Domain.Common.Sys.Log;
 using Editor.Domain.Common.Report;
 
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorBooth
     {
-        static ISeniorBooth bl = LogicFactory.GetSeniorBooth();
+        static ISeniorBooth bl = Editor.BLL.Factory.DalFactory.EditorDB.SeniorBooth;
 
         #region 持久化方法
 

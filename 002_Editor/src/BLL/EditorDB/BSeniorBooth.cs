@@ -9,8 +9,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorDB;
-using JWControl.Encrypt;
-using JWTools;
 using Pro.Common;
 using Entities = Editor.Domain.EditorDB.JW_SeniorBooth;
 

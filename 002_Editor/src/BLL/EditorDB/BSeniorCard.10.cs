@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
-using Editor.BLL.Logging;
 using Editor.BLL.Factory;
 using System.Threading;
 

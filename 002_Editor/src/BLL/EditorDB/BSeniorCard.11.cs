@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Helper;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;

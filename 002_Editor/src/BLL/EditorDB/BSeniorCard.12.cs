@@ -2,23 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using Editor.BLL.Factory;
-using Editor.Domain.Attribute;
-using Editor.Domain.Basic;
-using Editor.Domain.Comm;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Enums;
 using Editor.Domain.Error;
-using Editor.Domain.EventArg;
-using Editor.Domain.FuncModel;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System.Collections.Concurrent;
 using System.Linq;
 using Editor.Domain.CommEnum;
 using Pro.Common;
-using Editor.Domain.Tools;
 
 namespace Editor.BLL.EditorDB
 {

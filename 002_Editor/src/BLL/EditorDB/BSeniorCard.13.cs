@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using Editor.BLL.Factory;
-using Editor.BLL.Factory.Cleaning;
-using Editor.BLL.Factory.EditorTool;
-using Editor.BLL.Tagging;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
@@ -14,7 +11,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Tools;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

@@ -1,15 +1,10 @@
 using Editor.BLL.Factory;
-using Editor.Domain.Cad;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.SearchData;
-using Editor.Domain.Search;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Validation;
-using Privonex.TrackingReportSDK;
 using log4net;
 using Pro.Common;
 using System;

@@ -2,7 +2,6 @@ using Editor.DalInterface.EditorDB;
 using System;
 using Editor.DalInterface.Basic;
 using Editor.Domain.EditorDB;
-using Editor.Domain.UI;
 using Editor.DalInterface;
 using System.Data.Common;
 using Editor.Domain.SQL.Model;
@@ -11,15 +10,11 @@ using System.Text;
 using Editor.Domain.Common;
 using System.Collections.Generic;
 using Editor.Domain.Config;
-using Editor.Domain.Sundry;
 using Editor.BLL.Factory;
 using System.Data.SQLite;
 using Editor.Domain.Error;
-using Editor.Domain.ThirdData;
-using Privonex.MainSDK.V2.Loader;
 using Editor.Domain.CommEnum;
 using Pro.Common;
-using Editor.Domain.Interface;
 
 namespace Editor.BLL.EditorDB
 {

@@ -9,7 +9,7 @@ namespace Editor.BLL.EditorDB
     /// Maps rows of the advanced card table onto MSeniorCard, one row at a time. The reader is
     /// never advanced, so the caller must already have called Read and must keep it open.
     /// </summary>
-    public class BSeniorCard
+    public partial class BSeniorCard
     {
         /// <summary>
         /// 将数据库查询游标当前行的数据填充到目标查询对象

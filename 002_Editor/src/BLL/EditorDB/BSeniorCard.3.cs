@@ -2,18 +2,13 @@ using Editor.DalSQLite.EditorDB;
 using Editor.Domain.EditorDB;
 using System;
 using Privonex.MainSDK.V2;
-using Editor.DaoFactory;
 using Editor.Domain.CommEnum;
 using Prilarix.Common;
 using System.Windows;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
-using Editor.BLL.Interface;
-using Editor.Domain.BoxDB;
 using System.Runtime.CompilerServices;
 using Editor.DalSQLite;
-using Privonex.TrackingReportSDK;
-using Prilarix.Util;
 
 namespace Editor.BLL.EditorDB
 {

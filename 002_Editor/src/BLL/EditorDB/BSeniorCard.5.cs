@@ -1,18 +1,14 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Helper;
 using Editor.Bll.Validate.Template;
-using Editor.DalFactory;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Common.Files;
 using Editor.Domain.Common.Report;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Tables;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -22,7 +18,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Editor.BLL.PublicValidate;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorCard

@@ -13,7 +13,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using log4net;
-using BRANEDEX;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 

@@ -1,21 +1,13 @@
 using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Param;
 using System;
-using Editor.Domain.UserSetting;
 using System.Collections.Generic;
-using Editor.BLL.StaticFactory;
-using Editor.Domain.Common.CellEditMode;
 using System.Threading.Tasks;
 using Editor.Domain.Config;
-using Editor.Domain.Main;
-using Editor.Domain.Menu;
 using Editor.BLL.Factory;
 using System.Text.RegularExpressions;
-using Editor.Domain.EditModel;
 using Prilarix.Common;
-using M.Common;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,4 +1,3 @@
-using iBoxDB.LocalServer;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;

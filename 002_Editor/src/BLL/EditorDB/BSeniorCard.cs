@@ -6,7 +6,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Privonex.Common;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB {
@@ -18,7 +17,7 @@ namespace Editor.BLL.EditorDB {
         /// Every method in this class goes through this field, so it must be set before any of them
         /// is called.
         /// </summary>
-        private static ISeniorCard _SeniorCard;
+        private static ISeniorCard _SeniorCard = Editor.BLL.Factory.DalFactory.EditorDB.SeniorCard;
 
         #region 插入
         /// <summary>

@@ -9,7 +9,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using UYUdVsxJpI6jET3kH6;
 
 namespace Editor.BLL.EditorDB
 {

@@ -7,7 +7,6 @@ namespace Editor.BLL.EditorDB
     using Editor.Domain.CommEnum;
     using Editor.Domain.EditorDB;
     using Editor.DalInterface.EditorDB;
-    using UYUdVsxJpI6jET3kH6;
 
     public partial class BSeniorCss
     {

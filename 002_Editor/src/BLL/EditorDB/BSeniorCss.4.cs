@@ -1,4 +1,3 @@
-using Editor.DalFactory;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;
 using System;
@@ -8,18 +7,13 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Editor.Domain;
-using Editor.Domain.Confing;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Casing;
 using Editor.Domain.Common;
-using Editor.Domain.Current;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Excel;
 using DbData = Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.CommEnum.IDNmae;
 using ConfigData = Editor.Domain.Config;
 using Editor.BLL.Factory;
 

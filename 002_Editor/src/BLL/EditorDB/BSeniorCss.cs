@@ -11,9 +11,7 @@ using Editor.Domain.SQL.Model;
 using Pro.Common;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Editor.BLL.EditorDB.Valid;
 using Editor.Domain.Common.Report;
-using Editor.BLL.EditorDB.RecordReport;
 
 
 

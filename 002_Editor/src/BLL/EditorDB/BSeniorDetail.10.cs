@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;

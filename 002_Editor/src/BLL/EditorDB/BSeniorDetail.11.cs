@@ -3,7 +3,6 @@ using Editor.BLL.Config;
 using Editor.BLL.Factory;
 using Editor.BLL.Language;
 using Editor.BLL.Tool;
-using Editor.DalFactory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;

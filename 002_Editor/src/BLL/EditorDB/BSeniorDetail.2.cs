@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using Editor.Domain.Tools;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Config;
 using Editor.Domain.Common;

@@ -4,8 +4,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using log4net;
 using Pro.Common;
-using Pro.Common.Data;
-using Pro.Common.Data.SQL;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Marketing;
 
 namespace Editor.BLL.EditorDB
 {
@@ -12,7 +11,7 @@ namespace Editor.BLL.EditorDB
     /// Fills an MSeniorDetail from the current row of a data reader. The reader must already be
     /// positioned on a row; this method never advances it.
     /// </summary>
-    public class BSeniorDetail
+    public partial class BSeniorDetail
     {
 
         #region ---   读取器转模型   ---

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
     /// argument is null, and logs any exception instead of throwing it, so a caller cannot tell
     /// from the call whether the work finished.
     /// </summary>
-    public class BSeniorDetail
+    public partial class BSeniorDetail
     {
         /// <summary>
         /// 设置base的默认属性（添加方法调用）

@@ -11,7 +11,6 @@ using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
 using static Editor.BLL.Factory.DalFactory;
 using System.Data.Common;
-using static Editor.Domain.SQL.Model.TableAttribute;
 
 namespace Editor.BLL.EditorDB
 {

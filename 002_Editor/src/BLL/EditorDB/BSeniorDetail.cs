@@ -8,7 +8,7 @@ namespace Editor.BLL.EditorDB
         /// 初始化
         /// </summary>
         #region 初始化BSeniorDetail()
-        private static Editor.DalInterface.EditorDB.ISeniorDetail iSeniorDetail;
+        private static Editor.DalInterface.EditorDB.ISeniorDetail iSeniorDetail = Editor.BLL.Factory.DalFactory.EditorDB.SeniorDetail;
         #endregion
 
 

@@ -1,15 +1,12 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Tree;
 using Editor.DalInterface;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using IBoxDB.LocalServer;
 using Prilarix.Common;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Editor.Domain.Config;
-using IBoxDB.LocalServer.IO;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorGolden

@@ -4,16 +4,11 @@ using Prilarix.Common;
 using Editor.Domain.Common;
 using System.Threading.Tasks;
 using Editor.Domain.EditorDB;
-using Editor.BLL.Config;
 using Editor.BLL.Factory;
 using Editor.Domain.Config;
-using Editor.BLL.ShenMaApi;
-using Editor.BLL.TaNiu360Api;
-using Editor.BLL.WordCommon; 
 using Editor.DalInterface.EditorDB;
 using System.Web;
 using System.Threading;
-using Editor.BLL.JWApi;
 
 namespace Editor.BLL.EditorDB
 {

@@ -5,14 +5,13 @@ using Editor.Domain.Common;
 using Editor.Domain.SQL.Model;
 using Editor.DalSQLite.EditorDB;
 using Prilarix.Common;
-using Prilarix.Common.Log;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// Copies one row of a DbDataReader into an MSeniorGolden. The reader must already be
     /// positioned on a row, and this class never advances or closes it.
     /// </summary>
-    public class BSeniorGolden
+    public partial class BSeniorGolden
     {
 		/// <summary>
         /// 读数据

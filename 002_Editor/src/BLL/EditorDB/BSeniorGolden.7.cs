@@ -1,4 +1,3 @@
-using Editor.BLL.EditorDB.EditorComponent;
 using Editor.BLL.Factory;
 using Editor.DalInterface;
 using Editor.Domain.EditorDB;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Editor.BLL.EditorDB
 {
-	public class BSeniorGolden
+	public partial class BSeniorGolden
 	{
 		/// <summary>
 		/// NoInlining keeps this method as its own frame, so it appears by name in the logged stack

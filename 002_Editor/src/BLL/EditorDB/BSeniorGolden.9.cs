@@ -13,18 +13,9 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
-using Editor.Domain.QueryModel;
-using Editor.Domain.SQL.Interface;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.TreeNode;
 using Editor.BLL.Factory;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.QueryModel.Enum;
-using Editor.Domain.User;
-using Prilarix.Log.Print;
-using Privonex.Crypt;
-using Editor.Domain.Comparer;
-using Library.Domain;
 
 namespace Editor.BLL.EditorDB
 {

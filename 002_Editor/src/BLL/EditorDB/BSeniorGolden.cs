@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using iBoxDB.LocalServer;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Config;
 using Editor.Domain.Common;

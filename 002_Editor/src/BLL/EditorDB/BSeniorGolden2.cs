@@ -5,13 +5,9 @@ using Editor.Domain.EditorDB;
 using Editor.DalInterface;
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
-using Editor.Common;
-using Editor.BLL.EditorBLL;
 using System.Threading.Tasks;
 using Editor.Domain.Config;
 using log4net;
-using Editor.Domain.Sort;
-using Privonex.TrackingReportSDK.Domain.Common;
 using System.Windows.Controls;
 
 namespace Editor.BLL.EditorDB

@@ -6,16 +6,11 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Documents;
 using System.Threading;
-using Editor.BLL.Converter;
-using Editor.DalInterface.IEditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.BLL.ExcelImport;
-using Editor.Domain.DBConnector;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
-using Prilarix.Common.Comment;
 
 namespace Editor.BLL.EditorDB
 {

@@ -10,11 +10,8 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Model.Filter;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
-using Loggerx;
-using Editor.Language;
 
 namespace Editor.BLL.EditorDB
 {

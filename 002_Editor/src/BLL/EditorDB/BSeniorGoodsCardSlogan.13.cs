@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Data.Common;
 
 using Editor.BLL.Factory;
-using Editor.BLL.ModelFactory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Interface;
-using Editor.Domain.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Field;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface.Basic;
-using Editor.Domain.Tree;
 
 using Pro.Common;
 

@@ -10,21 +10,14 @@ using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
 using Pro.Common;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.CCheckSign;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using System.Data.SqlTypes;
-using Editor.BLL.Drawing;
 using Editor.Domain.Config;
-using Editor.BLL.CommUI;
-using Editor.BLL.Factory.Converts;
 using Editor.Domain;
 using Privonex.MainSDK;
-using Privonex.MainSDK.Models;
-using Editor.DalInterface.DbContext;
 using Editor.BLL.EditorDB;
 using Jw.Common;
-using Editor.Domain.Common.Type;
 
 
 namespace Editor.BLL.EditorDB

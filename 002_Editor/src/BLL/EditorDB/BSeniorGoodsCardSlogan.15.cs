@@ -4,7 +4,6 @@ using Pro.Common;
 using Editor.Domain.Common;
 using System.Data.Common;
 using Editor.Domain.EditorDB;
-using Pro.Common.Csv;
 using System.Collections.Generic;
 using Editor.Domain.SQL.Model;
 using System.Linq;
@@ -14,9 +13,7 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.Config;
 using Editor.Domain.SQL;
 using Editor.BLL.Factory;
-using Pro.Common.Json;
 using System.Collections.Concurrent;
-using Editor.Domain.Utility;
 
 namespace Editor.BLL.EditorDB
 {

@@ -9,7 +9,6 @@ using Editor.DalSQLite;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Enum;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;

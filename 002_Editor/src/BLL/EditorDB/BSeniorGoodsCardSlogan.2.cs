@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Data.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL;
-using Editor.Domain.SQL.Parser;
 using Editor.Domain.SQL.Model;
 
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Editor.BLL.EditorDB
 {
-	public class BSeniorGoodsCardSlogan
+	public partial class BSeniorGoodsCardSlogan
 	{
 		/// <summary>
 		/// A null source is skipped silently, and any exception is only logged, so callers never

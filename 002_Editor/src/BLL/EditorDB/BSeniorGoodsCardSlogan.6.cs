@@ -25,7 +25,7 @@ namespace Editor.BLL.EditorDB
 		/// Data-access object shared by every static method. It must be set before any method runs;
 		/// every query path goes through it.
 		/// </summary>
-		private static ISeniorGoodsCardSlogan _RDAL;
+		private static ISeniorGoodsCardSlogan _RDAL = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan;
 		
 		#endregion 
 

@@ -6,20 +6,13 @@ using System.Data.Common;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Cache;
 using Editor.Domain.Common;
-using Editor.Domain.Common.MultiLanguage;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Tool;
-using Jw.Common.File;
-using Jw.Common.Security;
-using Jw.Common.Common;
 using System.Linq;
-using Editor.DalInterface.Prompts;
 #endregion
 
 namespace Editor.BLL.EditorDB

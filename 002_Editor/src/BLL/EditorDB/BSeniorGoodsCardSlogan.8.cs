@@ -14,8 +14,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.Tracking;
-using Editor.BLL.Enum;
 
 namespace Editor.BLL.EditorDB
 {

@@ -6,7 +6,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using Pro.Common;
-using Editor.Domain.SQL.SQLBuilder;
 using Editor.Domain.SQL.Enum;
 
 namespace Editor.BLL.EditorDB
@@ -19,7 +18,7 @@ namespace Editor.BLL.EditorDB
 	public partial class BSeniorGoodsCardSlogan {
 
 		//高级版商品卡片文案的访问接口对象
-		private static ISeniorGoodsCardSlogan _Basic = MethodUsable.GetAccessObject<EditorDBProvider, ISeniorGoodsCardSlogan>();
+		private static ISeniorGoodsCardSlogan _Basic = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan;
 
 		/// <summary>
 		/// 插入指定的高级版商品卡片文案记录集合(无事务)

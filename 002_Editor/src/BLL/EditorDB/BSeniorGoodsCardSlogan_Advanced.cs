@@ -5,31 +5,20 @@ using System.Linq;
 using System.Web;
 using System.Windows;
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.DalFactory.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Log.BLL;
-using Editor.Domain.Log.Config;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Xml;
-using Editor.Domain.Csv;
-using Editor.BLL.PreviewOperation;
 using Pro.Common;
 using Editor.Domain;
-using View = Editor.Domain.Log.BLL.View;
 using Editor.DalInterface.EditorDB;
-using Editor.BLL.Other;
 using System.Data.SQLite;
 using Editor.DalSQLite.EditorDB;
 using System.Text.RegularExpressions;
 using System.Linq.Expressions;
-using Editor.DalSQLite.EditorDB.Other;
-using Editor.Domain.BLL;
 
 namespace Editor.BLL.EditorDB
 {

@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
-using Editor.BLL.Interface.EditorDB;
-using Editor.Domain.BLLInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Factory;
-using Editor.Framework;
-using Pro.Common.ExHandler;
 
 namespace Editor.BLL.EditorDB
 {

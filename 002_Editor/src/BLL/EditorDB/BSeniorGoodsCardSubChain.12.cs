@@ -2,20 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using log4net;
-using Pub.Class;
-using Editor.DalFactory;
-using Editor.IDAL.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
-using Editor.BLL.MySqliteDB;
-using Editor.DAL;
 using Editor.Domain.Config;
-using Editor.BLL.Common;
 using System.Threading.Tasks;
-using iBoxDB.LocalServer;
 using Editor.BLL.Factory;
-using Editor.DAL.EditorDB;
-using static iBoxDB.LocalServer.Select;
 using System.Windows;
 
 namespace Editor.BLL.EditorDB
@@ -23,7 +14,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// a二级品表 
     /// </summary>
-	public class BSeniorGoodsCardSubChain
+	public partial class BSeniorGoodsCardSubChain
 	{
 
         #region 文字设置修改

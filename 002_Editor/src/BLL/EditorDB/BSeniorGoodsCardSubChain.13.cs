@@ -1,17 +1,13 @@
-using Editor.BLL.Annotations;
 using Editor.BLL.Factory;
 using Editor.BLL.Validate.Template;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Clean;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Param;
-using Editor.Domain.Tracking.Diagnostics;
 using Prilarix.Common;
 using System;
 using System.Collections.Concurrent;

@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
@@ -7,7 +6,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Sim;
 using Pro.Common;
 using System;
 using System.Collections.Generic;

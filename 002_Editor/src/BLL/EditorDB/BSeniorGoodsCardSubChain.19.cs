@@ -4,7 +4,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Privonex.PreviewOperation;
 using Pro.Common;
 using System;
 using System.Collections.Generic;

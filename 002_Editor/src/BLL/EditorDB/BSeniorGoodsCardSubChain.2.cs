@@ -9,7 +9,7 @@ namespace Editor.BLL.EditorDB
     /// Copies one stored row into an MSeniorGoodsCardSubChain, either every column or only the ones
     /// asked for.
     /// </summary>
-    public class BSeniorGoodsCardSubChain
+    public partial class BSeniorGoodsCardSubChain
     {
         /// <summary>
         /// NoInlining keeps this method as its own frame, so it shows up by name in stack traces

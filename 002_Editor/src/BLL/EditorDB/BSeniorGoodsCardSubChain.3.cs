@@ -5,16 +5,11 @@ using Editor.Domain.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using System.Data;
-using Config;
-using Domain;
-using MainSDK;
 using Editor.Domain.CommEnum;
-using Prilarix.Common.Resource;
-using DalModel;
 
 namespace Editor.BLL.EditorDB
 {
-    public class BSeniorGoodsCardSubChain
+    public partial class BSeniorGoodsCardSubChain
     {
         /// <summary>
         /// Resets aSource in place as a new record. A null aSource is ignored and the method never

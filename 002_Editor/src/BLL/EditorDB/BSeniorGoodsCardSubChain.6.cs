@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
-using Editor.BLL.Validate.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
@@ -19,10 +18,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;
-using Editor.BLL.Checker.FileChecker;
-using Editor.BLL.Checker.FolderChecker;
-using Editor.BLL.Checker.CSVChecker;
-using Editor.BLL.Checker.ExcelChecker;
 
 namespace Editor.BLL.EditorDB
 {

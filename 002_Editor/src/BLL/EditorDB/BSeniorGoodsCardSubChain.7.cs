@@ -11,9 +11,6 @@ using Editor.Domain.CommEnum;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;
-using Editor.Domain.URL;
-using Editor.BLL.Further;
-using Editor.Domain.Query;
 using Editor.Domain.Config;
 using System.Linq;
 

@@ -15,8 +15,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.DalSQLite.EditorDB;
-using Editor.Domain.TrackingReport;
-using Editor.Domain.MyException;
 using Editor.Domain.SQL.Enum;
 
 // ReSharper disable InconsistentNaming

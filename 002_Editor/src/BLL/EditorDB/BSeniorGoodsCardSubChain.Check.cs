@@ -7,8 +7,6 @@ using System.Linq;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Exceptions;
-using Editor.Domain.Other;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.BLL.Factory;

@@ -6,8 +6,6 @@ using System.Data.Common;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Exceptions;
-using Editor.Domain.Other;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.BLL.Factory;

@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// One static data-access instance serves every method of this class.
         /// </summary>
-        private static ISeniorGoodsCardSubChain iDal = new Editor.DalSQLite.EditorDB.DSeniorGoodsCardSubChain();
+        private static ISeniorGoodsCardSubChain iDal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGoodsCardSubChain;
 
         #endregion
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.Domain.Common;
-using Prilarix.Common.Extend;
 using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
 using Pro.Common;
@@ -19,7 +17,7 @@ namespace Editor.BLL.EditorDB
     /// parallel inside one transaction, then commits the backup and tree-status agents only after
     /// the database commit succeeds.
     /// </summary>
-    public class BSeniorGoodsWindow
+    public partial class BSeniorGoodsWindow
     {
         #region 【多词替换】
         //aSelectedUuid 已去重

@@ -3,7 +3,6 @@ using Editor.DalSQLite;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Prilarix.Common.LogProvider;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -2,20 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 
-using IBoxDB.LocalServer;
 
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
-using Editor.BLL.Algorithm;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.CMS;
-using Editor.BLL.Server;
-using Editor.BLL.Error;
-using Editor.Domain.CMS.Model;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 

@@ -15,7 +15,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using LocalLanguage;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB;

@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Normal;
 using Editor.BLL.Validate;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
@@ -10,7 +9,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Time;
 using Pro.Common;
 using System;
 using System.Collections.Generic;

@@ -2,12 +2,10 @@ using System;
 using System.Data.Common;
 using System.Dynamic;
 using System.Linq.Expressions;
-using Editor.DalInterfaces.Transaction;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using Prilarix.Common;
-using Editor.DalInterfaces;
 using System.Runtime.CompilerServices;
 
 namespace Editor.BLL.EditorDB
@@ -16,7 +14,7 @@ namespace Editor.BLL.EditorDB
 	/// Fills an MSeniorGoodsWindow from the current row of an open reader. Each ad field has a Bak
 	/// column beside it, and both are copied the same way.
 	/// </summary>
-	public class BSeniorGoodsWindow
+	public partial class BSeniorGoodsWindow
 	{
 		/// <summary>
 		/// The caller must already have advanced the reader to a row. This method never calls Read,

@@ -5,7 +5,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain;
 using System.Runtime.CompilerServices;
 using Editor.BLL.Factory;
-using Pro.Common.IndependentFuc;
 using Prilarix.Common;
 namespace Editor.BLL.EditorDB
 {

@@ -6,11 +6,10 @@ using Editor.DalSQLite.EditorDB;
 using Editor.Domain.EditorDB;
 using Prilarix.Common;
 using Pro.Common;
-using Privonex.Loginapi;
 
 namespace Editor.BLL.EditorDB
 {
-	public class BSeniorGoodsWindow
+	public partial class BSeniorGoodsWindow
 	{
 		/// <summary>
 		/// NoInlining keeps this method from being inlined by the JIT, so it stays its own frame in

@@ -6,7 +6,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Prilarix.Common.Tools;
 using Pro.Common;
 using System;
 using System.Collections.Concurrent;

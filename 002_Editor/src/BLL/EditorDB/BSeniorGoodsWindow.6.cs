@@ -13,10 +13,6 @@ using System.Threading.Tasks;
 using JW_SeniorGoodsWindowConstant=Editor.Domain.EditorDB.JW_SeniorGoodsWindow;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Extensions;
-using Editor.Bll.EditorController;
-using Editor.BLL.TableHelper.Common.Model;
-using Editor.Bll.EditorDB.Validate;
 using Prilarix.Common;
 using Editor.Bll.Validate.Template;
 

@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.DalFactory.EditorDB;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain;
 using Editor.Domain.Common;
@@ -26,7 +25,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// A single data-access instance is shared by all methods and all parallel chunks.
         /// </summary>
-        private static ISeniorGoodsWindow _SeniorGoodsWindow = new DSeniorGoodsWindow();
+        private static ISeniorGoodsWindow _SeniorGoodsWindow = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGoodsWindow;
 
         /// <summary>
         /// 删除GoodsWindow

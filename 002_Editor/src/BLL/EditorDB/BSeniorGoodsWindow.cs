@@ -10,7 +10,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorGoodsWindow
     {
-        private static ISeniorGoodsWindow iDal = null;
+        private static ISeniorGoodsWindow iDal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGoodsWindow;
         /// <summary>
         /// 执行插入数据（导入时使用）
         /// </summary>

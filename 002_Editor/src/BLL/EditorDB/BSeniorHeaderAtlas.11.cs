@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Editor.Domain.Excel.Column;
 
 namespace Editor.BLL.EditorDB
 {

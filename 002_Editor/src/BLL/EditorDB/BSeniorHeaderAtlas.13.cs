@@ -7,7 +7,6 @@ using Editor.DalInterface;
 using Pro.Common;
 using Editor.Domain.EditorDB;
 using Editor.BLL.Factory;
-using Editor.BLL.CommBll;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using Editor.Domain.SQL.Enum;

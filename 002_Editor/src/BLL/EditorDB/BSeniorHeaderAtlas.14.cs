@@ -1,4 +1,3 @@
-using Editor.BLL.EditorDB.Interface;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;

@@ -12,7 +12,7 @@ namespace Editor.BLL.EditorDB
     /// place, returns nothing, and logs any exception rather than raising it, so a caller cannot
     /// tell from the call whether it worked.
     /// </summary>
-    public class BSeniorHeaderAtlas
+    public partial class BSeniorHeaderAtlas
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetAddDefaultBase(DBKey aKey, MSeniorHeaderAtlas aSource)

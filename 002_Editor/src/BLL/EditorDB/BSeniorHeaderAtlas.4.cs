@@ -8,19 +8,12 @@ using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.Error;
 using Editor.Domain.SQL;
-using Editor.Domain.SQL.Command;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Function;
-using Editor.Domain.SQL.Helper;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface.Basic;
-using Editor.DalSQLite.Common;
-using Editor.DalSQLite.SQL;
-using Editor.DalSQLite.Helper;
 using Editor.Domain.EditorDB;
 using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common.Report;
-using Editor.BLL.Common;
 
 namespace Editor.BLL.EditorDB
 {

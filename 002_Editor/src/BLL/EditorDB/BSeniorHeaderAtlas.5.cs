@@ -8,24 +8,16 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
-using Editor.BLL.Utils.BaseNodeRules;
 using Editor.BLL.Validate;
-using Editor.BLL.Validate.SeniorValidate;
 using Editor.BLL.Validate.Template;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Sequence;
-using Editor.Domain.SQL.Appender;
 using Prilarix;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Common.ActionTrack.Params.OperationParams;
 using Editor.Domain.SQL;
-using Editor.Domain.Sequence.Group;
-using Editor.Domain.Instance.EditorInstance;
-using Editor.Domain.Utils;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.Common;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;

@@ -28,7 +28,7 @@ namespace Editor.BLL.EditorDB
         /// Must be set before any paste runs, because HeadersMove and HeadersCopy call it directly
         /// with no null check.
         /// </summary>
-        private static ISeniorHeaderAtlas mSeniorHeaderAtlas = null;
+        private static ISeniorHeaderAtlas mSeniorHeaderAtlas = Editor.BLL.Factory.DalFactory.EditorDB.SeniorHeaderAtlas;
 
         /// <summary>
         /// 父块粘贴操作

@@ -1,4 +1,3 @@
-using Editor.DalFactory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
@@ -8,7 +7,6 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.BLL.Factory;
-using Editor.BLL.Helper;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
 	public partial class BSeniorHeaderAtlas
 	{
-		private static ISeniorHeaderAtlas dal = ClassSingleInstanceCreator.GetInstance<ISeniorHeaderAtlas>();
+		private static ISeniorHeaderAtlas dal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorHeaderAtlas;
 
 		public static int Insert(DbConnection aConn, List<MSeniorHeaderAtlas> aList)
 		{

@@ -12,7 +12,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Helper;
 using Editor.Domain.SQL.Model;
 
 namespace Editor.BLL.EditorDB

@@ -8,13 +8,10 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.DalInterface.Define;
-using Editor.Domain.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using Editor.BLL.Helper;
  
 namespace Editor.BLL.EditorDB
 {

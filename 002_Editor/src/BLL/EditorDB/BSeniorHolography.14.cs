@@ -20,11 +20,7 @@ namespace Editor.BLL.EditorDB
     using Editor.Domain.EditorDB;
     using Editor.Domain.SQL;
     using Editor.Domain.SQL.Enum;
-    using Editor.Domain.SQL.Extend;
     using Editor.Domain.SQL.Model;
-    using Editor.Domain.Word;
-    using Editor.Domain.Word.Common;
-    using Editor.Domain.Word.Enum;
 
     /// <summary>
     /// DB:EditorDB 表名:JW_SeniorHolography (5001)全息编辑

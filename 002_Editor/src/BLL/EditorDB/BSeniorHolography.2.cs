@@ -1,38 +1,19 @@
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Model.Search;
 using System.Runtime.CompilerServices;
 using System.Web;
-using System.Web.Security;
-using Editor.BLL.EditorProject.Searcher;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Excel;
-using Editor.Domain.Json;
-using Editor.Domain.JSON;
-using Editor.Domain.Plan;
-using Editor.Domain.Search;
 using Editor.Domain.SQL;
-using Editor.Domain.Tool;
-using Editor.DB.SQLite;
 using Editor.DalInterface;
 using System;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.Security;
-using Editor.BLL.Admin;
-using Prilarix.Json.Model;
 using System.Security.Cryptography.X509Certificates;
-using Prilarix.Json;
-using Privonex.Loginapi;
-using Privonex.Loginapi.Request.JsonReq;
-using Prilarix.Common.Misc;
-using Prilarix.JsonZ;
-using Editor.Domain.Admin.Param;
-using Editor.Domain.Document.Config;
 using Editor.Domain.EditorDB;
 
 namespace Editor.BLL.EditorDB
 {
-    public class BSeniorHolography
+    public partial class BSeniorHolography
     {
         /// <summary>
         /// NoInlining keeps this method as its own frame, so exceptions logged from here show it in

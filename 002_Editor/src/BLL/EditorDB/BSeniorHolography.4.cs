@@ -2,12 +2,10 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
 using Editor.Domain.CommEnum;
-using Editor.Domain.CommEnum.ER;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using JwLog.Common;
 using log4net;
 using Pro.Common;
 using System;
@@ -17,7 +15,6 @@ using System.ComponentModel;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using Editor.BLL.Factory;
-using Editor.Domain.Utility;
 using Editor.Domain;
 
 

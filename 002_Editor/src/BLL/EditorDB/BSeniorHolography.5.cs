@@ -1,4 +1,3 @@
-using Editor.Domain.Factory;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Editor.Bll;
 using Editor.Bll.Validate.Template;
-using Editor.BLL.Editor;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;

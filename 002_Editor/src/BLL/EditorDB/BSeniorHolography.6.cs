@@ -1,4 +1,3 @@
-using Editor.BLL.EditorSQLiteBak;
 using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Concurrent;

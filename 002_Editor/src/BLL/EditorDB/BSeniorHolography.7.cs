@@ -13,7 +13,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using UYUdVsxJpI6jET3kH6;
 
 namespace Editor.BLL.EditorDB {
   public partial class BSeniorHolography {

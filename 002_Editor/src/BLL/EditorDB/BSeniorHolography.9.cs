@@ -8,9 +8,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.UI;
-using iBoxDB.LocalServer;
-using DbServer = Editor.Domain.Common.DbServer;
 
 namespace Editor.BLL.EditorDB
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using Pro.Common;
 using Editor.BLL.Factory;
-using Editor.DalInterface.Instance;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB {
         /// Every method dereferences this field inside its try block, so if it is unset the
         /// NullReferenceException is logged and the method's fallback value is returned.
         /// </summary>
-        private static Editor.DalInterface.EditorDB.ISeniorHolography dal;
+        private static Editor.DalInterface.EditorDB.ISeniorHolography dal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorHolography;
 
         /// <summary>
         /// NoInlining keeps each method as its own frame, so a logged exception's stack trace names

@@ -1,6 +1,5 @@
 using Editor.BLL.EditorDB;
 using Editor.DalInterface.EditorDB;
-using Editor.DalInterface.EditorSpatialite;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,12 +7,7 @@ using System.Threading.Tasks;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Config;
 using Editor.BLL.Factory;
-using Pro.LogCenter.Printer;
-using Editor.BLL.Helper;
 using Editor.Domain.Common;
-using Editor.DalInterface.EditorPublic;
-using Editor.BLL.EditorSpatialite;
-using Editor.BLL.EditorPublic;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,4 +1,3 @@
-using Editor.BLL.Tool;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using System;
@@ -8,7 +7,6 @@ using System.Threading.Tasks;
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.Config;
-using Editor.Domain.TreeStatus;
 
 namespace Editor.BLL.EditorDB
 {

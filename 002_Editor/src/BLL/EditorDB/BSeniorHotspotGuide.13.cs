@@ -8,8 +8,6 @@ using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.SQL.Model;
-using Editor.BLL.Util.URL;
-using Editor.BLL.Util;
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL;

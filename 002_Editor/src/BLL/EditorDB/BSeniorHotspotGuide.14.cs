@@ -14,7 +14,6 @@ using Editor.BLL.Factory;
 using Pro.Common;
 using Editor.Domain.Config;
 using Jw.Common;
-using Jw.Control;
 
 namespace Editor.BLL.EditorDB
 {

@@ -9,20 +9,14 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorDB.Components;
 using Editor.Domain.Error;
-using Editor.Domain.Evaluation;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Table;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.BLL.Factory;
-using Editor.BLL.Bid;
 using System.Data.Common;
-using Editor.DalInterface.Basic.StatsGeo;
-using Editor.Domain.EditorDB.JBGuide;
 
 namespace Editor.BLL.EditorDB
 {

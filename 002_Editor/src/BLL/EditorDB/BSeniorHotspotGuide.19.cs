@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Tools;
 using Editor.DalInterface.Basic;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;

@@ -1,7 +1,6 @@
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using System;
-using iBoxDB.LocalServer;
 using Editor.Domain.CommEnum;
 using Editor.Domain;
 using Editor.BLL.Factory;

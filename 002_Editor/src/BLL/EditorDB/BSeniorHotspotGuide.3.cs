@@ -3,7 +3,6 @@ using System;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
 using Editor.BLL.EditorDB;
-using Editor.PubTools.Tool;
 
 namespace Editor.BLL.EditorDB
 {
@@ -11,7 +10,7 @@ namespace Editor.BLL.EditorDB
     /// Copies selected fields from one hotspot guide record onto another, in place; the target
     /// object is changed and nothing is returned or saved here.
     /// </summary>
-    public class BSeniorHotspotGuide
+    public partial class BSeniorHotspotGuide
     {
 	    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Edit(MSeniorHotspotGuide aSource, MSeniorHotspotGuide aValue, params string[] aValueColumns)

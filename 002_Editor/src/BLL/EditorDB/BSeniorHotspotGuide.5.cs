@@ -3,22 +3,17 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
-using Editor.BLL.Global;
 using Editor.Bll.Validate.Template;
-using Editor.DalFactory;
 using Editor.DalInterface;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
-using Editor.Domain.Common.iTreeGrid;
 using Editor.Domain.Common.Report;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EntityHelper;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Query;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

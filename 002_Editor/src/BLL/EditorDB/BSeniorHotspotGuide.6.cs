@@ -1,17 +1,11 @@
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
-using Editor.Domain.Common.DB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.JsonModel.Common;
-using Editor.Domain.JsonModel.Restore;
-using Editor.Domain.JsonModel.SeniorHotspotTool;
-using Editor.Domain.Resources;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Privonex.DataEdit;
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;

@@ -10,7 +10,6 @@ using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.Common;
-using Editor.Domain.Interface;
 using System.Runtime.CompilerServices;
 using Editor.Domain.Error;
 using Editor.Domain.Config;

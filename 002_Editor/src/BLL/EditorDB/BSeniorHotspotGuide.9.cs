@@ -3,7 +3,6 @@ using Editor.DalInterface;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.TreeModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

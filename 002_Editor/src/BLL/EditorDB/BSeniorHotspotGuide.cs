@@ -1,4 +1,3 @@
-using Editor.BLL.Log;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
@@ -17,7 +16,7 @@ namespace Editor.BLL.EditorDB
         /// Every method goes through this one static instance, so it must be set before any call
         /// here.
         /// </summary>
-        static ISeniorHotspotGuide IDB;
+        static ISeniorHotspotGuide IDB = Editor.BLL.Factory.DalFactory.EditorDB.SeniorHotspotGuide;
 
         #region 数据库方法
         /// <summary>

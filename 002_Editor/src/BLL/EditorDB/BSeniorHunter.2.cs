@@ -3,7 +3,6 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Prilarix.Common.Utility;
 using System;
 using System.Data;
 using System.Data.Common;
@@ -15,7 +14,7 @@ namespace Editor.BLL.EditorDB
     /// Static helpers that move data between rows of the local database and MSeniorHunter records,
     /// and give new records their starting values.
     /// </summary>
-    public class BSeniorHunter
+    public partial class BSeniorHunter
     {
         #region 数据库和模型转换 和 数据转换
         // 数据库读取方法1

@@ -8,7 +8,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 资深猎头库数据访问接口
         /// </summary>
-        private static Editor.DalInterface.EditorDB.ISeniorHunter IBJw_SeniorHunter;
+        private static Editor.DalInterface.EditorDB.ISeniorHunter IBJw_SeniorHunter = Editor.BLL.Factory.DalFactory.EditorDB.SeniorHunter;
 
         /// <summary>
         /// 添加记录

@@ -3,7 +3,6 @@ using Editor.Domain.SQL.Model;
 using System;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
-using UYUdVsxJpI6jET3kH6;
 
 
 namespace Editor.BLL.EditorDB
@@ -11,7 +10,7 @@ namespace Editor.BLL.EditorDB
 	/// <summary>
 	/// 图片链接表(高级Html代码编写,图片热点)
 	/// </summary>
-	public class BSeniorImgLink
+	public partial class BSeniorImgLink
 	{
         #region ReaderToModel 把 Sqlite 中查询到的内容,转换到mode对象中
 

@@ -1,39 +1,19 @@
 using CsvHelper;
 using Editor.BLL.Factory;
-using Editor.BLL.Utils;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Filter;
-using Editor.Domain.Common.Record;
 using Editor.Domain.Common.Report;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Excel;
-using Editor.Domain.ExtensionMethod;
-using Editor.Domain.infolite.CenterDB;
-using Editor.Domain.KeyProvider;
-using Editor.Domain.NoDB;
-using Editor.Domain.ServerDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Utils;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.EditorDB;
-using Editor.DalInterface.Shenma;
-using Editor.DalInterface.ShenmaNumKey;
-using Editor.DalSQLite.Shenma;
-using Editor.DalInterface.ShenmaStandard;
-using Editor.DalInterface.System;
-using Editor.DalSQLite.System;
-using Editor.DalInterface.SystemNumKey;
 using Jw.Common;
-using Jw.Common.UpgradeColumn;
-using Jw.Common.Utility;
-using Privonex.MainSDK.Utils;
-using PrivonexLogin;
 using log4net;
 using Pro.Common;
 using System;
@@ -44,7 +24,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using EditorFileUtility = Editor.BLL.Utils.EditorFileUtility;
 using JW_SeniorImgLink = Editor.Domain.EditorDB.JW_SeniorImgLink;
 
 namespace Editor.BLL.EditorDB
@@ -64,7 +43,7 @@ namespace Editor.BLL.EditorDB
 		/// This single data-access instance serves every static method, and that includes the
 		/// threads started by Parallel.ForEach.
 		/// </summary>
-		private static ISeniorImgLink _dal = new SeniorImgLink();
+		private static ISeniorImgLink _dal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorImgLink;
 
 		/// <summary>
 		/// 网格加载数据

@@ -9,7 +9,7 @@ namespace Editor.BLL.EditorDB
     /// Static helpers for advanced style records: copy reader rows into
     /// MSeniorIndustryAdvancedStyle, and reset bookkeeping fields before an insert.
     /// </summary>
-    public class BSeniorIndustryAdvancedStyle
+    public partial class BSeniorIndustryAdvancedStyle
     {
         #region ==========转化==========
         /// <summary>

@@ -1,17 +1,11 @@
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.DalSQLite;
-using Editor.Domain.AppEntity;
-using Editor.Domain.Check.Error;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Contract;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Factory;
-using Editor.Domain.Filter;
-using Editor.Domain.Language;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;

@@ -5,14 +5,11 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Diagnostics.Eventing.Reader;
 using System.Linq;
-using System.Runtime.Remoting.Contexts;
-using System.Runtime.Remoting.Messaging;
 using System.Security.Policy;
 using System.Text;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.DalSQLite.EditorDB;
-using Editor.Domain.Basic;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
@@ -20,7 +17,6 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using log4net.Util;
-using Editor.BLL.LocalTask;
 using Editor.Domain.Config;
 
 namespace Editor.BLL.EditorDB

@@ -19,7 +19,7 @@ namespace Editor.BLL.EditorDB
         /// One data-access object is created once for the type and shared by every method here, so
         /// all calls go through the same instance.
         /// </summary>
-        static ISeniorIndustryAdvancedStyle iBaseXDao = DALFactory.Instance.Get产业的高级属性();
+        static ISeniorIndustryAdvancedStyle iBaseXDao = Editor.BLL.Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle;
 
         #endregion
 

@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
         /// Data-access implementation used by every query in this part; the methods below only
         /// build commands and map rows, and SQL text is produced through this instance.
         /// </summary>
-        private static ISeniorIos IBLL;
+        private static ISeniorIos IBLL = Editor.BLL.Factory.DalFactory.EditorDB.SeniorIos;
 
         /// <summary>
         /// Returns the records for the given UUIDs as objects, in the same order as aUUIDs, with or

@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Helper;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.CommEnum;
@@ -7,10 +6,7 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Filter;
-using Editor.Domain.SQL.Helper;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.ViewModel.Track;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

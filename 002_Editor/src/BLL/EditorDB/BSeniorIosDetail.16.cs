@@ -16,7 +16,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using log4net;
 using Pro.Common;
-using Editor.Domain.SQL.Factory;
 using Editor.DalInterface.Basic;
 
 namespace Editor.BLL.EditorDB

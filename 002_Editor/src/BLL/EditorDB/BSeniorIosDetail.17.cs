@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using Editor.DalSQLite;
-using Lib.Log;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.SQL.Enum;
@@ -15,7 +14,6 @@ using System.Text.RegularExpressions;
 using Editor.BLL.Factory;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Editor.Domain.Order;
 
 namespace Editor.BLL.EditorDB
 {

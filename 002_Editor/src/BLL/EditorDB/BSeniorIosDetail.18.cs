@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using Editor.BLL.Factory;
-using Editor.Common;
 using Editor.DalInterface.Basic;
-using Editor.DalInterface.duanju;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
@@ -14,7 +12,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.DalFactory;
 using Prilarix.Common;
 
 namespace Editor.BLL.EditorDB

@@ -13,12 +13,10 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Prilarix.Comm;
 using Pro.Common;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.EditorDB;
-using Editor.Domain.Config.Modules;
 
 namespace Editor.BLL.EditorDB
 {

@@ -6,7 +6,7 @@ using Editor.BLL.Factory;
 
 namespace Editor.BLL.EditorDB
 {
-    public class BSeniorIosDetail
+    public partial class BSeniorIosDetail
     {
         /// <summary>
         /// 初始化要增加的大本对象

@@ -1,7 +1,6 @@
 using Editor.Domain.EditorDB;
 using System;
 using System.Runtime.CompilerServices;
-using Editor.BLL.Logging;
 
 
 namespace Editor.BLL.EditorDB

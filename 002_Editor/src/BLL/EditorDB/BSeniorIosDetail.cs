@@ -16,7 +16,7 @@ namespace Editor.BLL.EditorDB
         /// One DAL instance is shared by every static method here, so all calls go through the same
         /// SQLite command builder.
         /// </summary>
-        private static ISeniorIosDetail s_ISeniorIosDetail = new Editor.DalSQLite.EditorDB.SeniorIosDetail();
+        private static ISeniorIosDetail s_ISeniorIosDetail = Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosDetail;
         
         /// <summary>
         /// NoInlining keeps each method as its own frame, so logged exception stack traces name it.

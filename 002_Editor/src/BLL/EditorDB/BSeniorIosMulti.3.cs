@@ -2,7 +2,6 @@ using System;
 using Editor.Domain.EditorDB;
 using System.Data.Common;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Model.Rank;
 using System.Security.Cryptography;
 using System.Web;
 

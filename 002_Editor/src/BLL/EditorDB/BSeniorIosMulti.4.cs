@@ -5,7 +5,6 @@ using Editor.Domain.EditorDB;
 using System;
 using System.Data;
 using Editor.BLL.Factory;
-using Editor.BLL.Common;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorIosMulti

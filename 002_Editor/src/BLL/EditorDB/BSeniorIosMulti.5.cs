@@ -5,16 +5,12 @@ using System.Data.Common;
 using Pro.Common;
 using Editor.BLL.Factory;
 using Editor.Bll.Validate.Template;
-using Editor.Domain.Columns.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Error;
-using Editor.Domain.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Function;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Sort;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
 

@@ -7,7 +7,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Editor.Domain.Const;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
@@ -15,9 +14,7 @@ using Editor.BLL.Factory;
 using Editor.DalInterface;
 using Editor.DalInterface.Basic;
 using Pro.Common;
-using Pro.Common.MultiLanguage;
 using System.Text.RegularExpressions;
-using Editor.Domain.KConfig;
 
 namespace Editor.BLL.EditorDB
 {

@@ -4,7 +4,6 @@ namespace Editor.BLL.EditorDB
     using System.Collections.Generic;
     using System.Data.Common;
     using System.Runtime.CompilerServices;
-    using Editor.DalFactory;
     using Editor.Domain.Common;
     using Editor.Domain.CommEnum;
     using Editor.Domain.Config;
@@ -22,7 +21,7 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BSeniorIosMulti
     {
-        private static readonly ISeniorIosMulti _idal = DataAccess.CreateEditorDB().CreateSeniorIosMulti();
+        private static readonly ISeniorIosMulti _idal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMulti;
 
         #region [ 业务逻辑 - Grid 组件 - BSeniorIosMulti.Async ]
         

@@ -10,7 +10,6 @@ using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 
 using Editor.BLL.Factory;
-using Privonex.shenmaapi.Model;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

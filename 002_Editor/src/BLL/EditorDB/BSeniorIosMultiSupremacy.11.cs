@@ -4,12 +4,10 @@ using System.Threading.Tasks;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.DalInterface.EditorDB;
-using Editor.DalInterface.SystemDB;
 using Editor.BLL.Factory;
 using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Privonex.shenmaapi.Model;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

@@ -1,21 +1,12 @@
 using System.Collections.Generic;
-using Editor.BLL.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
-using Editor.Domain.Common.EditPatch;
-using Editor.Domain.ComplexModel;
 using Editor.Domain.Config;
-using Editor.Domain.Enum;
 using Editor.Domain.EditorDB;
 using System;
 using System.Threading.Tasks;
 using Pro.Common;
-using Editor.Domain.BLLInterface;
-using Editor.Domain.EditorAPP;
-using Editor.Domain.API;
-using Privonex.shenmaapi.SDK;
 using Jw.Common;
-using Privonex.shenmaapi.Model;
 
 namespace Editor.BLL.EditorDB
 {

@@ -4,22 +4,15 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Pro.Common;
-using Privonex.shenmaapi.Model;
 using Privonex.shenmaapi.Api;
-using Privonex.Loginapi;
 using CsvHelper.Configuration;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.Template;
-using Editor.Domain.TemplateView;
-using Editor.BLL.DapperExt;
 using Editor.DalInterface;
-using Editor.BLL.Interface;
 using Editor.DalSQLite;
-using Editor.BLL.Helpers;
 using Editor.BLL.Factory;
-using Privonex.shenmaapi.Helpers;
 
 namespace Editor.BLL.EditorDB
 {

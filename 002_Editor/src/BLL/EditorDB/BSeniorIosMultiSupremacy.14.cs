@@ -1,23 +1,17 @@
 using System;
 using System.Collections.Generic;
-using iBoxDB.LocalServer;
 using Editor.BLL.Factory;
-using Editor.Domain.Codes;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Models;
 
 using Pro.Common;
 using Editor.Domain.Config;
 using System.Collections.Concurrent;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Consts;
 using Editor.BLL.Validate.Template;
-using Privonex.shenmaapi.Model;
-using Editor.BLL.Factory.Query;
 using log4net;
 namespace Editor.BLL.EditorDB
 {

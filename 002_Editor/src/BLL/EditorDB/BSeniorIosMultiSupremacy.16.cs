@@ -13,7 +13,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Windows;
 using Editor.Domain.CommEnum;
-using Privonex.shenmaapi.Model;
 using Task = System.Threading.Tasks.Task;
 
 namespace Editor.BLL.EditorDB

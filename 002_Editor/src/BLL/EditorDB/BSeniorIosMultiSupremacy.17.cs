@@ -10,7 +10,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Enum;
 using Editor.Domain.Error;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;

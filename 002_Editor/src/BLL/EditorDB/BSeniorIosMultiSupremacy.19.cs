@@ -1,4 +1,3 @@
-using Editor.BLL.Basic;
 using Editor.DalInterface.Basic;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;

@@ -11,16 +11,10 @@ using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.DalInterface.Interfaces;
 using Editor.DalSQLite.EditorDB;
 using Editor.BLL.Factory;
-using Editor.BLL.SQL;
 using Jw.Common;
 using Pro.Common;
-using Editor.Domain.Common.CSVModel;
-using Editor.BLL.ApkConfigFolder;
-using Editor.TaskSDK;
-using Editor.BLL.CVS;
 
 
 namespace Editor.BLL.EditorDB

@@ -1,14 +1,10 @@
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
-using Editor.Domain.Common.DALBase;
 using Editor.Domain.Common.Report;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Util;
-using Privonex.shenmaapi.Model;
-using Jw.Common.Print;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Threading.Tasks;
 using Editor.Domain.CommEnum;
-using Privonex.shenmaapi.Model;
 using Pro.Common;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Config;

@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorIosMultiSupremacy
     {
-        private static ISeniorIosMultiSupremacy _Dal =new DSeniorIosMultiSupremacy();
+        private static ISeniorIosMultiSupremacy _Dal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMultiSupremacy;
         /// <summary>
         /// Inserts each model with one command built once and re-bound per model. Returns the
         /// summed affected rows, 0 for an empty list (nothing is executed), or -1 on any error, so

@@ -8,7 +8,6 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using System.Text.RegularExpressions;
-using Editor.Domain.Properties;
 using Editor.Domain.Config;
 
 namespace Editor.BLL.EditorDB

@@ -12,7 +12,7 @@ using MDBS = Editor.Domain.EditorDB.MSeniorNavigationSupremacy;
 
 namespace Editor.BLL.EditorDB
 {
-    public class BSeniorNavigationSupremacy
+    public partial class BSeniorNavigationSupremacy
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool ClearCannotEditColumns(MDBS aEntity, WordDeleteEditModel aModel)

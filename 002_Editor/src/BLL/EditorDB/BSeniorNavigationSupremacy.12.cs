@@ -1,6 +1,5 @@
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
-using Editor.Domain.Common.TrackRule;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.DalSQLite;
@@ -9,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Editor.Domain.Common.TrackRule.ExcuteCommon;
 
 namespace Editor.BLL.EditorDB
 {

@@ -9,8 +9,6 @@ using System.Collections.Concurrent;
 using Editor.Domain.Config;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.CommEnum;
-using Editor.BLL.Language;
-using Editor.BLL.Helper;
 using Editor.BLL.Factory;
 using System.Windows;
 

@@ -6,28 +6,16 @@ using System.ComponentModel;
 using System.Data.Common;
 using System.Linq;
 using Editor.Domain.EditorDB;
-using Editor.Domain.VO;
 using Pro.Common;
-using Pro.Common.Error;
 using Editor.Domain.Config;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Factory;
 using Editor.Domain.CommEnum;
-using Editor.DalInterface.Error;
 using Editor.Domain.Error;
 using Editor.Domain.Common;
-using Editor.Domain.Common.Agent;
 using Editor.BLL.Factory;
 using System.Windows;
-using jw.Sem.Comm;
-using Editor.Domain.Syn;
-using Frame.Net.Api.Results;
-using Editor.Domain.Searcher;
-using Editor.Util.File;
-using Editor.Domain.Tab;
 using System.Security.Cryptography.X509Certificates;
-using Editor.Domain.Interface;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,4 +1,3 @@
-using Editor.DalFactory;
 using Editor.DalInterface.EditorDB;
 using System;
 using System.Collections.Generic;
@@ -6,20 +5,14 @@ using System.Data.Common;
 using System.Linq;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Editor.Domain.StyleXHD;
 using Pro.Common;
 using Editor.Domain.CommEnum;
-using Editor.BLL.Config;
-using Editor.Domain.WorkflowPlan;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System.ComponentModel;
-using Editor.Domain.SysSetting;
 using Editor.BLL.Factory;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Editor.Domain.DBKEY;
-using Editor.Domain.EditorDBConfig;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,10 +1,8 @@
 using System;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Pro.Common.Msg;
 using System.Windows.Forms;
 using Editor.DalSQLite;
-using iBoxDB.LocalServer;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 
@@ -14,7 +12,7 @@ namespace Editor.BLL.EditorDB
     /// Copies selected fields from one advanced navigation record onto another. The class holds no
     /// state, so it can be used from any caller without setup.
     /// </summary>
-    public class BSeniorNavigationSupremacy
+    public partial class BSeniorNavigationSupremacy
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Edit(MSeniorNavigationSupremacy aSource, MSeniorNavigationSupremacy aValue, params string[] aValueColumns)

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
-using Editor.Domain.Basic;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;

@@ -17,18 +17,11 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using System.Threading.Tasks;
 using Editor.Domain.CommEnum;
-using static Editor.BLL.EditorDB.BProother;
 using System.Linq.Expressions;
 using System.Collections;
-using Editor.DalSQLite.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.UI;
 using System.Runtime.CompilerServices;
-using Editor.BLL.Tool;
 using System.Windows.Markup;
-using Editor.Domain.TrackingReport;
-using Editor.BLL.TrackingReport;
-using Editor.Domain.Report;
 using Editor.BLL.Report;
 
 namespace Editor.BLL.EditorDB

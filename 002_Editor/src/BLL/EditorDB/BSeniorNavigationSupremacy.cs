@@ -20,7 +20,7 @@ namespace Editor.BLL.EditorDB
         /// One data-layer instance is shared by every method of this class, so calls from different
         /// threads go through the same object.
         /// </summary>
-        static ISeniorNavigationSupremacy SeniorNavigationSupremacy = new DSeniorNavigationSupremacy();
+        static ISeniorNavigationSupremacy SeniorNavigationSupremacy = Editor.BLL.Factory.DalFactory.EditorDB.SeniorNavigationSupremacy;
 
         #region 新增：增（插入）
         /// <summary>

@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Editor.Domain.Common;
-using Editor.Domain.Factory;
 using Editor.Domain.EditorDB;
-using Editor.DalInterface.Factory;
 using Editor.BLL.Factory;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Editor.Domain.Config;
-using Editor.BLL.Common;
-using Editor.BLL.PageUrlPath;
-using Common.Helper;
-using Editor.BLL.CommonHelper;
 
 namespace Editor.BLL.EditorDB
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using Editor.BLL.Factory;
-using Editor.DalFactory;
 using Editor.DalInterface.Basic;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;

@@ -6,19 +6,15 @@ using System.Threading.Tasks;
 
 using Editor.BLL.Factory;
 using Editor.DalInterface;
-using Editor.Dal;
-using Editor.Dal.SQL;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Exceptions;
 using Editor.Domain.Error;
 using Pro.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorDB.Ex;
 
 namespace Editor.BLL.EditorDB
 {

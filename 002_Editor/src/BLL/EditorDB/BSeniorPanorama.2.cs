@@ -4,10 +4,8 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Editor.Domain.Const;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Prilarix.Common.Func.Json;
 
 namespace Editor.BLL.EditorDB {
   #region SeniorPanorama

@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Manager;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
@@ -8,8 +7,6 @@ using Editor.Domain.Common.Report;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.ErrorEnum;
-using Editor.Domain.HelperEnum;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;

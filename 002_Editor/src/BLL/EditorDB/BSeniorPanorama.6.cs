@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
-using Editor.DalFactory.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Config;
 using System.Threading.Tasks;

@@ -5,7 +5,6 @@ using Editor.Bll.Validate.Template;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.DB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Error;

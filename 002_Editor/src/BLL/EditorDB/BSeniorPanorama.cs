@@ -6,7 +6,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorPanorama
     {
-        private static DalInterface.EditorDB.ISeniorPanorama iDao = Prilarix.Common.AopDecorator.CreateDecorators<DalInterface.EditorDB.ISeniorPanorama>();
+        private static DalInterface.EditorDB.ISeniorPanorama iDao = Editor.BLL.Factory.DalFactory.EditorDB.SeniorPanorama;
 
 		/// <summary>
 		/// Reuses one command for every item and only resets its parameters, so all items go

@@ -1,6 +1,5 @@
 using Pro.Common;
 using System.Collections.Concurrent;
-using Pro.TrackingReport;
 using System.Collections.Generic;
 using Editor.Domain;
 using Editor.Domain.Common;
@@ -8,16 +7,12 @@ using Editor.Domain.Config;
 using Editor.BLL.Factory;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.MainDB;
-using Editor.Domain.Request;
 using Editor.Domain.CommEnum;
-using Editor.Domain.BLLMessage;
 using System;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using System.Data.Common;
 using Editor.DalInterface.EditorDB;
-using Privonex.TrackingReportSDK;
 
 namespace Editor.BLL.EditorDB
 {

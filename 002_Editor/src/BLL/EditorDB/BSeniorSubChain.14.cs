@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 
 using log4net;
 using Pro.Common;
-using Pro.Common.WPF.Control;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
@@ -13,10 +12,8 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Jw.Common.Basic;
 using Editor.BLL.Factory;
 using Editor.Domain.Config;
-using Winner.Privonex.Common.Msg;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>

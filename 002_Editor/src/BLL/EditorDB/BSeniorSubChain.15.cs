@@ -6,7 +6,7 @@ using Editor.Domain.Error;
 using Editor.Domain.Language;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Model.Join;
-using Editor.DalFactory.EditorDB;
+using Editor.BLL.Factory;
 using System;
 using System.Collections.Generic;
 using System.Data;

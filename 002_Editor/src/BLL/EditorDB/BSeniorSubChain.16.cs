@@ -1,4 +1,3 @@
-using Editor.BLL.EditorDB.EditorDBUtility;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.Domain.Common;

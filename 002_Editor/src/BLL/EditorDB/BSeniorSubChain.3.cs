@@ -7,7 +7,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Algorithm;
 using Editor.BLL.Factory;
 using Editor.Domain.EditorDB;
 using System.Collections.Concurrent;

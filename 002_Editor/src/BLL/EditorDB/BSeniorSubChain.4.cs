@@ -1,7 +1,6 @@
 namespace Editor.BLL.EditorDB
 {
     using Editor.BLL.Factory;
-    using Editor.BLL.Params;
     using Editor.BLL.Validate.Template;
     using Editor.DalInterface;
     using Editor.Domain;

@@ -9,7 +9,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
-using Editor.Domain.SQL.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorDB;

@@ -16,7 +16,6 @@ using Editor.Domain.Config;
 
 using Editor.BLL.Factory;
 
-using Editor.DalFactory.EditorDB;
 
 namespace Editor.BLL.EditorDB
 {

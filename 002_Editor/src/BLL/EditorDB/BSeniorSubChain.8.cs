@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Threading;
-using Editor.DalFactory.EditorDB;
+using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
 using System.Data.SQLite;
 using System.Data.Common;
-using Editor.BLL.Common;
 using log4net;
-using Pro.Common.Extension;
 
 
 namespace Editor.BLL.EditorDB

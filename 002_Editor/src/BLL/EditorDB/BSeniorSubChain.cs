@@ -16,7 +16,7 @@ namespace Editor.BLL.EditorDB
         /// Every method below dereferences this, so it must be assigned before the first call.
         /// While it is null, each call throws inside its try block and returns -1, 0 or null.
         /// </summary>
-        private static ISeniorSubChain mData = null;
+        private static ISeniorSubChain mData = Editor.BLL.Factory.DalFactory.EditorDB.SeniorSubChain;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int Insert(DbConnection aConn, List<MSeniorSubChain> aList)

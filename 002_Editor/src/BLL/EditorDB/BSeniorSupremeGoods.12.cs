@@ -1,8 +1,6 @@
 using Editor.Domain.Config;
 using log4net;
-using Editor.BLL.Cache;
 using Editor.BLL.Factory;
-using Editor.BLL.PreprocessSylelin;
 using Editor.BLL.Validate;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
@@ -10,8 +8,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.View;
-using Sylelin.Domain.ProductPreprocess;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Editor.BLL.Factory;
 using Editor.Domain;
-using Editor.Domain.Attributes;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;

@@ -10,7 +10,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
-using Editor.Domain.BasicConfig;
 using Editor.Domain.SQL.Enum;
 using Jw.Common;
 using Editor.BLL.Factory;

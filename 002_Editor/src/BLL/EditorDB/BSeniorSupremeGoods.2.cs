@@ -1,11 +1,8 @@
 using System;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
-using Editor.DalInterface.SQL;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Parameter;
-using Editor.SQL;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,8 +1,5 @@
 using System;
-using DalFactory;
-using Editor.IDAL.EditorDB;
 using Editor.Domain.EditorDB;
-using Pro.Common.NetServer;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>

@@ -8,7 +8,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.SQL.Converter;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using System.Threading.Tasks;
-using System.Web.UI.WebControls;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
@@ -13,7 +12,6 @@ using Editor.Domain.SQL.Model;
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.CommEnum;
-using Pro.Common.HintDialog;
 
 namespace Editor.BLL.EditorDB
 {

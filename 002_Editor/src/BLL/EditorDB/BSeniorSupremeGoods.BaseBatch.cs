@@ -5,7 +5,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Interface.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;

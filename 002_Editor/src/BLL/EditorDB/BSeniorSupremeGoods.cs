@@ -12,7 +12,6 @@ using Editor.DalInterface.Basic;
 using Editor.Domain;
 
 using Pro.Common;
-using Pro.Common.Extensions;
 
 namespace Editor.BLL.EditorDB
 {
@@ -22,7 +21,7 @@ namespace Editor.BLL.EditorDB
         /// One shared data-access instance, looked up by interface name, serves every method in
         /// this class.
         /// </summary>
-        private static ISeniorSupremeGoods DAL = (ISeniorSupremeGoods)DalCommon.CreateInstanceWithIntfc("ISeniorSupremeGoods");
+        private static ISeniorSupremeGoods DAL = Editor.BLL.Factory.DalFactory.EditorDB.SeniorSupremeGoods;
 
         /// <summary>
         /// 高级至尊物品-插入模型列表(已处理参数)

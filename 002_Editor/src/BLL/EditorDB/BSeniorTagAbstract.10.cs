@@ -5,18 +5,13 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
 using Pro.Common;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Result;
-using Editor.BLL.ExecEditor;
 using Editor.BLL.Factory;
-using ePowerSEM.Common;
 using Editor.Domain.Error;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
-using Privonex.shenmaapi.Bean;
 using Editor.Domain.Config;
-using ProjectUrl_Mobile;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,12 +1,9 @@
 using Editor.BLL.Factory;
 using Editor.BLL.Validate.Template;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Checker;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Excel;
-using Editor.Domain.SEOExcel;
 using Prilarix.Common;
 using Pro.Common;
 using System;
@@ -15,12 +12,9 @@ using System.Data.Common;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using Editor.DalSQLite.EditorDB;
-using Editor.Domain.Log;
 using System.Diagnostics;
-using Editor.DalInterface.SQL;
 using Editor.DalInterface.Basic;
 using Editor.Domain.CommEnum;
-using Editor.DalSQLite.SQL;
 using SQLModel = Editor.Domain.SQL.Model;
 
 namespace Editor.BLL.EditorDB
@@ -142,24 +136,6 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-            /// <summary>
-            /// This overload runs the default-tag command for the given indexes in one statement.
-            /// Errors are logged and not rethrown.
-            /// </summary>
-            public static void UpdateDefaultTag(DbConnection aConn, List<long> aIndexs)
-            {
-            try
-            {
-                using (var aComm = C3WFDGtCe7Y.GetDefaultTagCommand(aConn, aIndexs))
-                {
-                    C3WFDGtCe7Y.ExecuteNonQuery(aComm);
-                }
-            }
-            catch (Exception ex)
-            {
-                BOperateLog.GetFactory().Print.Error(ex);
-            }
-        }
         /// <summary>
         /// This sets Pause to aData on every selected row and stamps all of them with the same
         /// _UpdateTime. The return value is the running task result: false means this batch or an

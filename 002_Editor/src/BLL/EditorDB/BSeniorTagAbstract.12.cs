@@ -1,7 +1,6 @@
 using Pro.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
-using Editor.Domain.EditorBD;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using System;
@@ -13,7 +12,6 @@ using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using System.Data;
 using Editor.DalSQLite.EditorDB;
-using Editor.Domain.KBType;
 using System.Data.Common;
 
 namespace Editor.BLL.EditorDB

@@ -13,9 +13,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Tool;
 using Prilarix.Common;
-using Prilarix.Model;
 using Pro.Common;
 
 

@@ -13,7 +13,6 @@ using Editor.Domain.Error;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
-using Editor.BLL.Logging;
 
 namespace Editor.BLL.EditorDB
 {

@@ -5,7 +5,6 @@ using System;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Condition;
 using System.Data.Common;
 using System.Web;
 using Privonex.MainSDK.V2;

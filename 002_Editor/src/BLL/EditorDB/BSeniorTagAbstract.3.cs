@@ -5,7 +5,7 @@ using Editor.Domain.EditorDB;
 
 namespace Editor.BLL.EditorDB
 {
-    public class BSeniorTagAbstract
+    public partial class BSeniorTagAbstract
     {
         /// <summary>
         /// NoInlining keeps each method as its own frame in stack traces, including the ones logged

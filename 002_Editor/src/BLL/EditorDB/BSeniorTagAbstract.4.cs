@@ -17,7 +17,7 @@ namespace Editor.BLL.EditorDB
         /// A single data-access instance is obtained once from the factory and shared by all static
         /// methods of this class.
         /// </summary>
-        private static ISeniorTagAbstract _access = ClassFactory.GetISeniorTagAbstract();
+        private static ISeniorTagAbstract _access = Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagAbstract;
 
         /// <summary>
 		///		将模型的备份字段还原到正常数据列

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Editor.BLL.Factory;
 using Editor.BLL.Validate;
 using Editor.BLL.Validate.Template;
-using Editor.DalFactory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain;
 using Editor.Domain.Common;

@@ -16,7 +16,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using lmZkZvPPHaf9bA5bhir;
-using UYUdVsxJpI6jET3kH6;
 
 namespace Editor.BLL.EditorDB
 {

@@ -9,19 +9,13 @@ using System.Text.RegularExpressions;
 using System.Runtime.CompilerServices;
 
 using Editor.BLL.Factory;
-using Editor.Domain.Comm;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Reflection;
 using Editor.Domain.SQL.Model;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.SQLExecution;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Pro.LogPrint;
-using Pro.Extensions;
-using Editor.Domain.Text;
 using Editor.Domain.Error;
 
 namespace Editor.BLL.EditorDB

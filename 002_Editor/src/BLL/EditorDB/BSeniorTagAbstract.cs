@@ -6,7 +6,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using MSMsgLogger;
 
 namespace Editor.BLL.EditorDB
 {
@@ -16,7 +15,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// Created once when the type is initialized and shared by every static call below.
         /// </summary>
-        private static ISeniorTagAbstract iDal = DESeniorTagAbstract.Create();
+        private static ISeniorTagAbstract iDal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagAbstract;
 
 
         /// <summary>

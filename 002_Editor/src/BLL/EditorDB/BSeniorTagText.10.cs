@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Editor.Domain.EditorDB;
-using Editor.DalInterface.Common;
-using LXMessageAgent;
-using Loginapi.BLL.ToolsData;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
-using JWORM;
 using System.Data;
 using Editor.Domain.Config;
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
-using Pro.Common.Sqlstate;
-using ERPAPILogin.Utility;
 
 namespace Editor.BLL.EditorDB
 {

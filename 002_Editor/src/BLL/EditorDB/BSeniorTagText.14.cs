@@ -5,7 +5,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Log;
 using Pro.Common;
 using System;
 using System.Collections.Concurrent;

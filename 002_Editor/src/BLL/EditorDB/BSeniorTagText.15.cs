@@ -7,7 +7,6 @@ using System.Text; // Stringbuilder类型引用
 using System.Threading.Tasks; // 异步方法接口文件
 using Editor.DalInterface.Basic; // 数据访问接口
 using Pro.Common; // 导入公共Model引用
-using Editor.Domain.WW; // 实体类
 using Editor.Domain.Common; // 参数类引用
 using Editor.Domain.Error; // 重复性错误接口
 using Editor.Domain.CommEnum; // 公共枚举
@@ -15,7 +14,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Common; // 导入token校验类
 using Editor.BLL.Factory; // 读取配置文件工具类
 using System.Text.RegularExpressions;
 

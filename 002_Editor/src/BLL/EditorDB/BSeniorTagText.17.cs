@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Editor.DalInterface.Factory;
 using Editor.Domain.EditorDB;
 using System.Data.Common;
 using Editor.Domain.CommEnum;
@@ -10,14 +9,10 @@ using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Conditions.Factory;
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
 using Pro.Common;
-using Editor.DalInterface.advSQL;
 using Editor.DalInterface.Basic;
-using Editor.BLL.SpecialEdit;
-using Editor.BLL.TreeEdit;
 
 namespace Editor.BLL.EditorDB
 {

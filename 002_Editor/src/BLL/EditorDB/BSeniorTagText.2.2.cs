@@ -5,7 +5,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.BLL.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
     /// Business rules for the MSeniorTagText model: default values for a record about to be added,
     /// and a field-by-field copy for edits.
     /// </summary>
-    public class BSeniorTagText
+    public partial class BSeniorTagText
     {
         /// <summary>
         /// 设置用于新增的默认值

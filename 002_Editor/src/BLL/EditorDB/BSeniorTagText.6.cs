@@ -9,29 +9,21 @@ using Editor.BLL.Factory;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
-using Editor.Domain.AppService;
-using Editor.Domain.Logging.Interface;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.Logging.Enum;
-using Editor.Domain.ConfigEditor;
 
 using System.Collections.Concurrent;
-using Pro.Common.Tools;
-using Editor.BLL.DBWOperation;
 using System.Linq;
 using Prilarix.Common;
 
 using System.Threading.Tasks;
 
-using Editor.Domain.EditorDB.Temp;
-using Editor.ZWebWorker.DBWOperation;
 
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorTagText
     {
-        private static Editor.DalInterface.EditorDB.ISeniorTagText m_DalSeniorTagText;
+        private static Editor.DalInterface.EditorDB.ISeniorTagText m_DalSeniorTagText = Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagText;
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey,List<long> aUUIDs)

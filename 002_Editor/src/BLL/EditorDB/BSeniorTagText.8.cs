@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
-using Editor.Domain.SQL.Parameter;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorDB;
 using System.Collections.Concurrent;

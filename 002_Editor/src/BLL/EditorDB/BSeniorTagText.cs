@@ -15,7 +15,7 @@ namespace Editor.BLL.EditorDB
         /// Every method below goes through this one static instance. A call made while it is null
         /// throws inside the try and returns that method's fallback value.
         /// </summary>
-        private static Editor.DalInterface.EditorDB.ISeniorTagText seniorTagTextDal = null;
+        private static Editor.DalInterface.EditorDB.ISeniorTagText seniorTagTextDal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagText;
 
         /// <summary>
         /// NoInlining keeps this and each method below as its own frame in stack traces.

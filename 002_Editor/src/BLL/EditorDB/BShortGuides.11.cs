@@ -1,11 +1,9 @@
 using App.Logging;
 using Editor.BLL;
 using Editor.BLL.Factory;
-using Editor.DalInterface.Editor;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.TreeGrid;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

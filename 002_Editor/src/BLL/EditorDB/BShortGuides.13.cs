@@ -5,7 +5,6 @@ using Editor.Domain.Common;
 using Pro.Common;
 using App.Logging;
 using Editor.Domain.EditorDB;
-using Editor.BLL.Common;
 
 namespace Editor.BLL.EditorDB
 {

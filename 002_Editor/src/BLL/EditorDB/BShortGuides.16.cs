@@ -11,7 +11,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Factory;
 using Editor.Domain.Config;
 using Pro.Common;
 

@@ -5,16 +5,12 @@ using System.Linq;
 using App.Logging;
 using Editor.DalInterface.Basic;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.RelationExpression;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
-using Editor.Domain.SQL.BuildExpression;
 using Pro.Common;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.BLL.Factory;
-using Editor.BLL.SQL;
-using Prilarix.SDKV4.Xiaolu;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 

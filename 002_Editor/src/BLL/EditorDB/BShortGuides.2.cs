@@ -1,7 +1,5 @@
-using iBoxDB.LocalServer;
 using System;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Result;
 using System.Data.Common;
 using System.Data.SQLite;
 using Editor.Domain;

@@ -5,7 +5,6 @@ using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
 using System.Runtime.CompilerServices;
-using Editor.Util;
 using App.Logging;
 
 namespace Editor.BLL.EditorDB

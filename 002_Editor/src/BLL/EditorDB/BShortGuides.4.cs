@@ -10,22 +10,18 @@ namespace Editor.BLL.EditorDB
     using Pro.Common;
     using log4net;
 
-    using Pro.Common.Extensions;
 
     using App.Logging;
 
     using Editor.Domain.EditorDB;
     using Editor.Domain.Common;
     using Editor.Domain.Common.Report;
-    using Editor.Domain.CommonDB;
     using Editor.Domain.CommEnum;
     using Editor.Domain.SQL;
     using Editor.Domain.SQL.Model;
     using Editor.Domain.SQL.Enum;
 
-    using Editor.Domain.Doc;
 
-    using Editor.BLL.Memory;
     using Editor.BLL.Factory;
     using Editor.DalInterface.EditorDB;
 	public partial class BShortGuides

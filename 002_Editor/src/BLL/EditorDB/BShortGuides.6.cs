@@ -7,7 +7,7 @@ using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
-    public class BShortGuides
+    public partial class BShortGuides
     {
         /// <summary>
         /// Inlining is turned off so this method keeps its own frame in stack traces and logs.

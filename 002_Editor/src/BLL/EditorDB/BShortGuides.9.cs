@@ -9,7 +9,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.BLL.Factory;
-using Editor.DalFactory.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
@@ -19,7 +18,6 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BShortGuides
     {
-        private static IShortGuides shortGuidesDal = new DShortGuides();
 
         #region 删除再复制方法
            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -19,7 +19,7 @@ namespace Editor.BLL.EditorDB
         /// Assigned outside this file; every method below dereferences it, so while it stays null
         /// each call throws inside its try and returns the fallback value.
         /// </summary>
-        private static IShortGuides shortGuidesDal = null;
+        private static IShortGuides shortGuidesDal = Editor.BLL.Factory.DalFactory.EditorDB.ShortGuides;
 
         #region 通用接口
 

@@ -5,7 +5,6 @@ using Pro.Common;
 using System.Data.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.SQL.Model;
-using Editor.BLL.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.DalSQLite.EditorDB;
 using System.Runtime.CompilerServices;

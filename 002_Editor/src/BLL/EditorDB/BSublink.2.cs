@@ -4,7 +4,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Jw.Common.Extension;
 using System;
 using System.Runtime.CompilerServices;
 

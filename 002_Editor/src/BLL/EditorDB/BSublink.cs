@@ -15,7 +15,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 数据库操作实例
         /// </summary>
-        private static Editor.DalInterface.EditorDB.ISublink sublinkDal;
+        private static Editor.DalInterface.EditorDB.ISublink sublinkDal = Editor.BLL.Factory.DalFactory.EditorDB.Sublink;
         #endregion
 
         #region 公共方法

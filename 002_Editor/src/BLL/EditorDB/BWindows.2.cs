@@ -1,10 +1,8 @@
 using Editor.Domain.EditorDB;
-using iBoxDB.LocalServer;
 using System;
 using System.Data.Common;
 using Pro.Common;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.DTO.Main;
 using System.Runtime.CompilerServices;
 using App.Logging;
 
@@ -15,7 +13,7 @@ namespace Editor.BLL.EditorDB
     /// status flags, the tag, pause and repeat values with their backups, four sets of title,
     /// description, link and image with backups, the cause and the last update time.
     /// </summary>
-    public class BWindows
+    public partial class BWindows
     {
         #region   public  method
 

@@ -18,7 +18,6 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.Error;
 using Editor.Domain.Error.Messages;
 using Editor.DalInterface.Basic;
-using Editor.DalFactory;
 using Editor.BLL.Factory;
 using App.Logging;
 namespace Editor.BLL.EditorDB

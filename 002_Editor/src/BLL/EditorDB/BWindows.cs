@@ -15,7 +15,7 @@ namespace Editor.BLL.EditorDB
 		/// This data-access object is shared by every static method in the class and must be
 		/// assigned before any of them runs.
 		/// </summary>
-		private static IWindows windowsDal = null;
+		private static IWindows windowsDal = Editor.BLL.Factory.DalFactory.EditorDB.Windows;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int Insert(DbConnection aConn, List<MWindows> aList)
 		{

@@ -6,10 +6,8 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using Prilarix.Common;
 using Dal = Editor.DalSQLite;
-using Editor.Domain.SystemObject;
 using System.Windows;
 using System.Windows.Controls;
-using Privonex.PreviewOperation;
 using log4net.Layout;
 using Pro.Common;
 

@@ -6,7 +6,6 @@ using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain;
-using Editor.Domain.Basic;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
 using Editor.Domain.EditorDB;

@@ -1,5 +1,4 @@
 using Editor.Domain.Config;
-using Pro.Common.FileHelper;
 using System;
 using App.Logging;
 

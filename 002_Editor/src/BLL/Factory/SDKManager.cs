@@ -1,5 +1,4 @@
 using App.Logging;
-using Editor.BLL.MelraToSDK;
 using Jw.SDK.Xiaolu.V4;
 using Jw.SDK.Xiaolu.V4.TrackReport;
 using System;

@@ -129,7 +129,7 @@ namespace Editor.BLL.Report
 				}
 				MKeyword obj = BKeyword.GetByID(new DBKey
 				{
-					DBType = CommEnum.EDBType.AccountDB,
+					DBType = Domain.CommEnum.EDBType.AccountDB,
 					Key = aAccountID.ToString()
 				}, aKeywordID, keywordColumns);
 				if (obj != null)
@@ -164,7 +164,7 @@ namespace Editor.BLL.Report
 				}
 				MIdea obj = BIdea.GetByID(new DBKey
 				{
-					DBType = CommEnum.EDBType.AccountDB,
+					DBType = Domain.CommEnum.EDBType.AccountDB,
 					Key = aAccountID.ToString()
 				}, aIdeaID, ideaColumns);
 				if (obj != null)

@@ -1,4 +1,4 @@
-using AppServices;
+using App.Logging;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Privonex.baiduapi;
@@ -203,7 +203,7 @@ namespace Editor.BLL.Report
             {
                 // Any exception ends the whole range; days already passed to SaveReport stay
                 // saved.
-                AppHost.Logger.Print.Error("下载实效转化数据 ", ex);
+                LogContext.GetLogger().Print.Error("下载实效转化数据 ", ex);
             }
         }
     }

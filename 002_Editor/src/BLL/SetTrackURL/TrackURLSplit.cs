@@ -1,7 +1,6 @@
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Pro.Common;
-using Pro.Common.Tools;
 using Pro.Custom.Log;
 using System;
 using System.Linq;

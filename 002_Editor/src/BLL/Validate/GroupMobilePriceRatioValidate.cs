@@ -1,4 +1,4 @@
-using AppServices;
+using App.Logging;
 using Editor.Domain.Common;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
@@ -38,7 +38,7 @@ namespace Editor.BLL.Validate
             }
             catch (System.Exception ex)
             {
-                AppHost.Logger.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             // Also reached after an exception, so a failure inside the check counts as a pass.
             return ErrorManager.GetValidationResult();

@@ -1,4 +1,4 @@
-using AppServices;
+using App.Logging;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
@@ -36,7 +36,7 @@ namespace Editor.BLL.Validate
             }
             catch (System.Exception ex)
             {
-                AppHost.Logger.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             // Also reached after a logged exception, so a failure counts as a pass.
             return ErrorManager.GetValidationResult();

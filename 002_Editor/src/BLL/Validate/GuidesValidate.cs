@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Editor.Domain.Common;
-using Editor.Domain.EditorInfo;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Config;

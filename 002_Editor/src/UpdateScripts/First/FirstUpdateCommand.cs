@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.BLL.UpdateDB.Command;
 using Editor.Domain.Common;
 using System;
@@ -42,7 +43,7 @@ namespace UpdateScripts.First
             }
             catch (Exception ex)
             {
-                ServiceHost.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             // Only reached after a logged failure: callers get null, never an empty list.
             return null;

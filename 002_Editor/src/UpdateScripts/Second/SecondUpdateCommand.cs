@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.BLL.UpdateDB.Command;
 using Editor.Domain.Common;
 using System;
@@ -38,7 +39,7 @@ namespace UpdateScripts.Second
             }
             catch (Exception ex)
             {
-                ServiceHost.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             // Null signals that building the list failed and was logged.
             return null;

@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using Jw.Common.Function;
-using Pro.Common.MainModelHelper;
 using Editor.Domain.Common;
 using Jw.Common;
 

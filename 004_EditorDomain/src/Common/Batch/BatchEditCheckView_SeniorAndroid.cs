@@ -1,9 +1,6 @@
 using System.ComponentModel;
-using Editor.Domain.Common.VOC.Oracle;
 using Pro.Common.Log;
-using Pro.Common.Utl;
 using Newtonsoft.Json;
-using Editor.Domain.Common.Android;
 using System;
 
 namespace Editor.Domain.Common.Batch

@@ -24,7 +24,7 @@ namespace Editor.Domain.Common.Batch
             // binding only when the raised name equals its path, so the string this key returns
             // must be exactly the property name.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathText1 = value; NotifyPropertyChanged(StringTable.Get(30258)); }
+            set { subpathText1 = value; NotifyPropertyChanged(StringTable.StringTable.Get(30258)); }
         }
         /// <summary>
         /// 图片使用位置所属菜单名称。
@@ -39,7 +39,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => groupName;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { groupName = value; NotifyPropertyChanged(StringTable.Get(18882)); }
+            set { groupName = value; NotifyPropertyChanged(StringTable.StringTable.Get(18882)); }
         }
         /// <summary>
         /// 图片使用位置所属页面配置(Css/LP)编号。
@@ -53,7 +53,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => line;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { line = value; NotifyPropertyChanged(StringTable.Get(50112)); }
+            set { line = value; NotifyPropertyChanged(StringTable.StringTable.Get(50112)); }
         }
         /// <summary>
         /// 图片使用位置所属页面配置状态(Css/LP)。
@@ -64,7 +64,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => pause;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { pause = value; NotifyPropertyChanged(StringTable.Get(21728)); }
+            set { pause = value; NotifyPropertyChanged(StringTable.StringTable.Get(21728)); }
         }
         /// <summary>
         /// 图片使用位置所属页面标题(Css/LP)。
@@ -75,7 +75,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => planName;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { planName = value; NotifyPropertyChanged(StringTable.Get(18862)); }
+            set { planName = value; NotifyPropertyChanged(StringTable.StringTable.Get(18862)); }
         }
         /// <summary>
         /// 图片使用位置链接或图片地址。
@@ -90,7 +90,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => subpathUrl1;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathUrl1 = value; NotifyPropertyChanged(StringTable.Get(29586)); }
+            set { subpathUrl1 = value; NotifyPropertyChanged(StringTable.StringTable.Get(29586)); }
         }
         /// <summary>
         /// 图片使用位置二位置名。
@@ -101,7 +101,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => subpathText2;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathText2 = value; NotifyPropertyChanged(StringTable.Get(30320)); }
+            set { subpathText2 = value; NotifyPropertyChanged(StringTable.StringTable.Get(30320)); }
         }
         /// <summary>
         /// 图片使用位置链接或图片地址。
@@ -112,7 +112,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => subpathUrl2;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathUrl2 = value; NotifyPropertyChanged(StringTable.Get(29698)); }
+            set { subpathUrl2 = value; NotifyPropertyChanged(StringTable.StringTable.Get(29698)); }
         }
         /// <summary>
         /// 图片使用位置三位置名。
@@ -128,7 +128,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => subpathText3;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathText3 = value; NotifyPropertyChanged(StringTable.Get(30382)); }
+            set { subpathText3 = value; NotifyPropertyChanged(StringTable.StringTable.Get(30382)); }
         }
         /// <summary>
         /// 图片使用位置链接或图片地址。
@@ -139,7 +139,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => subpathUrl3;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathUrl3 = value; NotifyPropertyChanged(StringTable.Get(29810)); }
+            set { subpathUrl3 = value; NotifyPropertyChanged(StringTable.StringTable.Get(29810)); }
         }
         /// <summary>
         /// 图片说明。
@@ -150,7 +150,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => title;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { title = value; NotifyPropertyChanged(StringTable.Get(21226)); }
+            set { title = value; NotifyPropertyChanged(StringTable.StringTable.Get(21226)); }
         }
         /// <summary>
         /// 图片备注。
@@ -161,7 +161,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => descText;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { descText = value; NotifyPropertyChanged(StringTable.Get(23588)); }
+            set { descText = value; NotifyPropertyChanged(StringTable.StringTable.Get(23588)); }
         }
         /// <summary>
         /// 图片建议地址。
@@ -176,7 +176,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => targetUrl;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { targetUrl = value; NotifyPropertyChanged(StringTable.Get(21410)); }
+            set { targetUrl = value; NotifyPropertyChanged(StringTable.StringTable.Get(21410)); }
         }
         /// <summary>
         /// 图片预览。
@@ -187,7 +187,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => showUrl;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { showUrl = value; NotifyPropertyChanged(StringTable.Get(21368)); }
+            set { showUrl = value; NotifyPropertyChanged(StringTable.StringTable.Get(21368)); }
         }
         /// <summary>
         /// 属性变更事件。

@@ -24,7 +24,7 @@ namespace Editor.Domain.Common.Batch
             // binding only when the raised name equals its path, so this key's string must match
             // the property name.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { line = value; NotifyPropertyChanged(StringTable.Get(50112)); }
+            set { line = value; NotifyPropertyChanged(StringTable.StringTable.Get(50112)); }
         }
         /// <summary>
         /// 数据文件标题(不可编辑)。
@@ -35,7 +35,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => planName;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { planName = value; NotifyPropertyChanged(StringTable.Get(18862)); }
+            set { planName = value; NotifyPropertyChanged(StringTable.StringTable.Get(18862)); }
         }
         /// <summary>
         /// 数据文件分组(不可编辑)。
@@ -46,7 +46,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => groupName;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { groupName = value; NotifyPropertyChanged(StringTable.Get(18882)); }
+            set { groupName = value; NotifyPropertyChanged(StringTable.StringTable.Get(18882)); }
         }
         /// <summary>
         /// CSS文件标题(不可编辑)。
@@ -61,7 +61,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => title;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { title = value; NotifyPropertyChanged(StringTable.Get(21226)); }
+            set { title = value; NotifyPropertyChanged(StringTable.StringTable.Get(21226)); }
         }
         /// <summary>
         /// CSS文件地址(不可编辑)。
@@ -76,7 +76,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => targetUrl;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { targetUrl = value; NotifyPropertyChanged(StringTable.Get(21410)); }
+            set { targetUrl = value; NotifyPropertyChanged(StringTable.StringTable.Get(21410)); }
         }
         /// <summary>
         /// CSS文件地址(不可编辑)。
@@ -87,7 +87,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => showUrl;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { showUrl = value; NotifyPropertyChanged(StringTable.Get(21368)); }
+            set { showUrl = value; NotifyPropertyChanged(StringTable.StringTable.Get(21368)); }
         }
         /// <summary>
         /// CSS备注1(不可编辑)。
@@ -101,7 +101,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => desc1Text;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { desc1Text = value; NotifyPropertyChanged(StringTable.Get(30514)); }
+            set { desc1Text = value; NotifyPropertyChanged(StringTable.StringTable.Get(30514)); }
         }
         /// <summary>
         /// CSS备注2(不可编辑)。
@@ -112,7 +112,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => desc2Text;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { desc2Text = value; NotifyPropertyChanged(StringTable.Get(30564)); }
+            set { desc2Text = value; NotifyPropertyChanged(StringTable.StringTable.Get(30564)); }
         }
         /// <summary>
         /// CSS备注3(不可编辑)。
@@ -123,7 +123,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => desc3Text;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { desc3Text = value; NotifyPropertyChanged(StringTable.Get(30614)); }
+            set { desc3Text = value; NotifyPropertyChanged(StringTable.StringTable.Get(30614)); }
         }
         /// <summary>
         /// 数据文件发布状态(不可编辑)。
@@ -137,7 +137,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => pause;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { pause = value; NotifyPropertyChanged(StringTable.Get(21728)); }
+            set { pause = value; NotifyPropertyChanged(StringTable.StringTable.Get(21728)); }
         }
         /// <summary>
         /// 属性变更事件。

@@ -25,7 +25,7 @@ namespace Editor.Domain.Common.Batch
             // so the string returned for this StringTable.Get key has to equal the property name,
             // or the cell stays stale.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathText1 = value; NotifyPropertyChanged(StringTable.Get(30258)); }
+            set { subpathText1 = value; NotifyPropertyChanged(StringTable.StringTable.Get(30258)); }
         }
         /// <summary>
         /// 图片链接使用位置所属菜单名称。
@@ -41,7 +41,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => groupName;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { groupName = value; NotifyPropertyChanged(StringTable.Get(18882)); }
+            set { groupName = value; NotifyPropertyChanged(StringTable.StringTable.Get(18882)); }
         }
         /// <summary>
         /// 图片链接使用位置所属页面配置(Css/LP)编号。
@@ -55,7 +55,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => line;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { line = value; NotifyPropertyChanged(StringTable.Get(50112)); }
+            set { line = value; NotifyPropertyChanged(StringTable.StringTable.Get(50112)); }
         }
         /// <summary>
         /// 图片链接使用位置所属页面配置状态(Css/LP)。
@@ -66,7 +66,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => pause;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { pause = value; NotifyPropertyChanged(StringTable.Get(21728)); }
+            set { pause = value; NotifyPropertyChanged(StringTable.StringTable.Get(21728)); }
         }
         /// <summary>
         /// 图片链接使用位置所属页面标题(Css/LP)。
@@ -77,7 +77,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => planName;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { planName = value; NotifyPropertyChanged(StringTable.Get(18862)); }
+            set { planName = value; NotifyPropertyChanged(StringTable.StringTable.Get(18862)); }
         }
         /// <summary>
         /// 图片链接使用位置链接或图片地址。
@@ -92,7 +92,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => subpathUrl1;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathUrl1 = value; NotifyPropertyChanged(StringTable.Get(29586)); }
+            set { subpathUrl1 = value; NotifyPropertyChanged(StringTable.StringTable.Get(29586)); }
         }
         /// <summary>
         /// 图片链接使用位置二位置名。
@@ -103,7 +103,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => subpathText2;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathText2 = value; NotifyPropertyChanged(StringTable.Get(30320)); }
+            set { subpathText2 = value; NotifyPropertyChanged(StringTable.StringTable.Get(30320)); }
         }
         /// <summary>
         /// 图片链接使用位置链接或图片地址。
@@ -114,7 +114,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => subpathUrl2;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { subpathUrl2 = value; NotifyPropertyChanged(StringTable.Get(29698)); }
+            set { subpathUrl2 = value; NotifyPropertyChanged(StringTable.StringTable.Get(29698)); }
         }
         /// <summary>
         /// 图片链接说明。
@@ -125,7 +125,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => title;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { title = value; NotifyPropertyChanged(StringTable.Get(21226)); }
+            set { title = value; NotifyPropertyChanged(StringTable.StringTable.Get(21226)); }
         }
         /// <summary>
         /// 图片链接备注。
@@ -136,7 +136,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => descText;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { descText = value; NotifyPropertyChanged(StringTable.Get(23588)); }
+            set { descText = value; NotifyPropertyChanged(StringTable.StringTable.Get(23588)); }
         }
         /// <summary>
         /// 图片链接建议地址。
@@ -151,7 +151,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => targetUrl;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { targetUrl = value; NotifyPropertyChanged(StringTable.Get(21410)); }
+            set { targetUrl = value; NotifyPropertyChanged(StringTable.StringTable.Get(21410)); }
         }
         /// <summary>
         /// 图片链接图片预览。
@@ -162,7 +162,7 @@ namespace Editor.Domain.Common.Batch
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => showUrl;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { showUrl = value; NotifyPropertyChanged(StringTable.Get(21368)); }
+            set { showUrl = value; NotifyPropertyChanged(StringTable.StringTable.Get(21368)); }
         }
         /// <summary>
         /// 属性变更事件。

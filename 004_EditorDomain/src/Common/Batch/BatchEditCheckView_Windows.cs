@@ -1,7 +1,3 @@
-using Editor.Domain.Common.Tools;
-using Editor.Domain.Tools.Common.Tools;
-using Pro.Common.Extentions;
-using Pro.Common.MvvmDesign;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
 using System;
-using Prilarix.Common.Search;
 
 namespace Pro.Common
 {

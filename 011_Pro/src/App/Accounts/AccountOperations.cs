@@ -5,9 +5,8 @@ using Privonex.MainSDK.V2.Api;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.MyModels.User;
 using Privonex.MainSDK.V2.MyModels.Per;
-using Jw.Common;
 using Pro.EditorBaiduEnterprise.Config;
-using Log = AppLogging.LogProvider.Log;
+using static AppLogging.LogProvider;
 
 namespace App.Accounts
 {

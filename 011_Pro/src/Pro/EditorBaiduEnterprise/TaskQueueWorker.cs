@@ -1,14 +1,11 @@
 using AppLogging;
 using Privonex.MQSDK.CustomMsg;
 using Privonex.MQSDK.Model.Response;
-using Pro.BidBaidu;
 using Pro.Common;
 using Pro.Common.HttpRequest;
 using Pro.Common.HttpRequest.Enum;
 using Pro.EditorBaiduEnterprise.Config;
 using Pro.EditorBaiduEnterprise.Manager;
-using Pro.EditorBaiduEnterprise.View;
-using Pro.EditorBaiduEnterprise.View.UserViews.Controls.Component;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;

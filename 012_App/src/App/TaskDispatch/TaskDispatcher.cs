@@ -6,7 +6,6 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using Diagnostics;
-using Jw.Common;
 using Privonex.MQSDK.CustomMsg;
 using Privonex.MQSDK.Model.Response;
 using Pro.Common.HttpRequest;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Privonex.MainSDK.V2.MyModels.Soft;
 using LogHelpers;
-using Pro.Bidding;
 using Pro.ReportShenmaClient.Manager;
 
 namespace Pro.ReportShenmaClient.ProSystem.About

@@ -8,7 +8,6 @@ using System.Windows.Media.Imaging;
 using Privonex.MainSDK.Models;
 using Privonex.MainSDK.V2.MyModels.Soft;
 using LogHelpers;
-using Pro.Bidding;
 using Pro.Common;
 using Pro.ExControls.Windows;
 using Pro.ReportShenmaClient.Config;

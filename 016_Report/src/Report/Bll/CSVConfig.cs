@@ -15,7 +15,7 @@ namespace Report.Bll
             {
                 ReadingExceptionOccurred = (args) =>
                 {
-                    BllLog.Bll.Print.Error(args);
+                    BllLog.Bll.Print.Error(args.Exception);
                     // Returning true makes CsvHelper rethrow the reading exception after logging;
                     // false would log it and skip the bad row.
                     return true;

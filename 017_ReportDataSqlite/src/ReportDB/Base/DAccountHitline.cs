@@ -2,8 +2,8 @@ using Pro.Common;
 using Report.DataInterface.ReportDB.Basic;
 using Report.DataSqlite.Base;
 using Report.Model.MHitline;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using SqlClauseBuilders;
 using System;
 using System.Collections.Generic;
@@ -287,7 +287,7 @@ namespace Report.DataSqlite.ReportDB.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._0Equal, aValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue);
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace Report.DataSqlite.ReportDB.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._10NotEqual, aValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         /// <summary>
@@ -308,7 +308,7 @@ namespace Report.DataSqlite.ReportDB.Base
             // The two bounds are packed into a two-element array in the order left, right.
             // GetWhere receives them as the BETWEEN lower and upper values.
             long[] cValue = new long[] { aLeft, aRight };
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._9BetweenAnd, cValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, cValue);
         }
 
         /// <summary>
@@ -318,7 +318,7 @@ namespace Report.DataSqlite.ReportDB.Base
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight)
         {
             string[] cValue = new string[] { aLeft, aRight };
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._9BetweenAnd, cValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, cValue);
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ namespace Report.DataSqlite.ReportDB.Base
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight)
         {
             int[] cValue = new int[] { aLeft, aRight };
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._9BetweenAnd, cValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, cValue);
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace Report.DataSqlite.ReportDB.Base
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight)
         {
             double[] cValue = new double[] { aLeft, aRight };
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._9BetweenAnd, cValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, cValue);
         }
 
         /// <summary>
@@ -350,7 +350,7 @@ namespace Report.DataSqlite.ReportDB.Base
             // Both bounds are turned into strings by the builder before they are packed, so the
             // comparison is made against stored text values.
             string[] cValue = new string[] { SqlClauseBuilder.FormatDateTimeValue(aLeft), SqlClauseBuilder.FormatDateValue(aRight) };
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._9BetweenAnd, cValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, cValue);
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace Report.DataSqlite.ReportDB.Base
         {
             // ToArray throws if the list is null. An empty list still produces an IN condition
             // with no values.
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._1Contain, aValue.ToArray());
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -370,7 +370,7 @@ namespace Report.DataSqlite.ReportDB.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._1Contain, aValue.ToArray());
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace Report.DataSqlite.ReportDB.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._1Contain, aValue.ToArray());
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace Report.DataSqlite.ReportDB.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._2NotContain, aValue.ToArray());
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -397,7 +397,7 @@ namespace Report.DataSqlite.ReportDB.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._2NotContain, aValue.ToArray());
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace Report.DataSqlite.ReportDB.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._2NotContain, aValue.ToArray());
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -416,7 +416,7 @@ namespace Report.DataSqlite.ReportDB.Base
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
         {
             // A custom condition has no column and no value. The text in aTag is used as given.
-            return GetWhere(jTableName, "", aConnectionSign, ESqlSearchSign._14Custom, null, false, aTag);
+            return GetWhere(jTableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace Report.DataSqlite.ReportDB.Base
             // The value is trimmed and wrapped in %, so "ab " matches any text containing "ab". A
             // null aValue throws here.
             string strValue = @"%" + aValue.Trim() + @"%";
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._3Like, strValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, strValue);
         }
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace Report.DataSqlite.ReportDB.Base
         public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // The subquery text comes in through aTag. No value is bound for it.
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._13NotExists, null, false, aTag);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace Report.DataSqlite.ReportDB.Base
             // The value is wrapped the same way as in GetWhereLike, so this excludes any row whose
             // text contains the trimmed value.
             string strValue = @"%" + aValue.Trim() + @"%";
-            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign._4NotLike, strValue);
+            return GetWhere(jTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, strValue);
         }
 
         /// <summary>

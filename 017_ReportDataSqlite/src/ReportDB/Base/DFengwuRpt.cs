@@ -22,8 +22,8 @@ using Report.DataSqlite.Base;
 using Report.Model;
 using Report.Model.Common;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using SqlClauseBuilders;
 using log4net;
 
@@ -346,7 +346,7 @@ namespace Report.DataSqlite.ReportDB.Base
        /// </summary>
        [MethodImpl(MethodImplOptions.NoInlining)]
        public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue){
-             return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+             return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
        }
        /// <summary>
        /// 得到where 表达式 区间查找
@@ -599,7 +599,7 @@ namespace Report.DataSqlite.ReportDB.Base
             group.ColumnName = MFengwuRpt.CLUGroupId;
             group.TableName = MFengwuRpt.TableName;
             groupBy.Add(group);
-            if (fileFilter.ReportMold == ReportMold.kuaizhao) {
+            if (fileFilter.ReportMold == ReportMold.CreativeTypeReport) {
                 var subgroup = new SqlGroup();
                 subgroup.ColumnName = MFengwuRpt.CLUFengwuType;
                 subgroup.TableName = MFengwuRpt.TableName;
@@ -627,19 +627,19 @@ namespace Report.DataSqlite.ReportDB.Base
                 // When the range ends today, today's rows are matched through "@by_d". The BETWEEN
                 // range is cut to end yesterday, and both conditions are joined with Or.
                 if (fileFilter.EndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) {
-                    var lToday = lWhere.GetWhereEqual(ESqlConnectionSign.Or, MFengwuRpt.CLURDate, "@by_d");
+                    var lToday = lWhere.GetWhereEqual(ESqlConnectionSign.OR, MFengwuRpt.CLURDate, "@by_d");
                     where.Add(lToday);
                     endDate = DateTime.Now.AddDays(-1);
                 }
-                // The left bound is formatted as a date-time and the right bound as a date. See
+                // The left bound is formatted as a date-time and the right bound as the end of its day. See
                 // the DateTime overload of GetWhereBetweenAnd.
-                var lRange = lWhere.GetWhereBetweenAnd(ESqlConnectionSign.Or, MFengwuRpt.CLURDate, fileFilter.StartDate, endDate);
+                var lRange = lWhere.GetWhereBetweenAnd(ESqlConnectionSign.OR, MFengwuRpt.CLURDate, fileFilter.StartDate, endDate);
                 where.Add(lRange);
             }
 
             // The device filter is added only for a specific device type. ALL adds no condition,
             // so every r_type value is included.
-            if (fileFilter.DeviceType != DeviceType.ALL) {
+            if (fileFilter.DeviceType != DeviceType.all) {
                 var lDevice = lWhere.GetWhereEqual(ESqlConnectionSign.And, MFengwuRpt.CLURType, (int) fileFilter.DeviceType);
                 where.Add(lDevice);
             }

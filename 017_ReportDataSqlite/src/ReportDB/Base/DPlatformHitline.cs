@@ -1,8 +1,8 @@
 using Report.DataSqlite.Base;
 using Report.DataInterface.ReportDB.Basic;
 using Report.Model.MHitline;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Pro.Common;
 using SqlClauseBuilders;
 using System.Collections.Generic;
@@ -379,7 +379,7 @@ namespace Report.DataSqlite.ReportDB.Base
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
 
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false);
 
         }
 
@@ -459,7 +459,7 @@ namespace Report.DataSqlite.ReportDB.Base
         {
 
             // The left bound goes through the date-time formatter and the right bound through the
-            // date formatter, so the two ends are formatted differently.
+            // date formatter, which gives the end of that day.
             string[] wValue = new string[] { SqlClauseBuilder.FormatDateTimeValue(aLeft), SqlClauseBuilder.FormatDateValue(aRight) };
             return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, wValue, false);
 
@@ -561,7 +561,7 @@ namespace Report.DataSqlite.ReportDB.Base
         {
 
             // No column or value is used; the whole condition comes from aTag.
-            return GetWhere(mTableName, "", aConnectionSign, ESqlSearchSign.SelfDefining, null, false, aTag);
+            return GetWhere(mTableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
 
         }
 

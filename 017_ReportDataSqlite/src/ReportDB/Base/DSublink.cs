@@ -8,8 +8,8 @@ using Report.DataSqlite.Base;
 using Report.Model;
 using Report.Model.Common;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Pro.Common;
 using SqlClauseBuilders;
 
@@ -324,70 +324,70 @@ namespace Report.DataSqlite.ReportDB.Base {
         }
 
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue) {
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.等于, aValue);
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue);
         }
 
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue) {
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.不等于, aValue);
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight) {
             var aValue = new[] {aLeft, aRight};
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.区间, aValue);
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft,
             string aRight) {
             var aValue = new[] {aLeft, aRight};
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.区间, aValue);
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight) {
             var aValue = new[] {aLeft, aRight};
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.区间, aValue);
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight) {
             var aValue = new[] {aLeft, aRight};
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.区间, aValue);
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, DateTime aLeft, DateTime aRight) {
-            // The left bound keeps its time, while the right bound keeps only the date.
+            // The left bound keeps its time, while the right bound takes the whole of its day.
             var aValue = new[] { SqlClauseBuilder.FormatDateTimeValue(aLeft), SqlClauseBuilder.FormatDateValue(aRight) };
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.区间, aValue);
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         /// <summary>
         /// A null list throws when ToArray is called.
         /// </summary>
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue) {
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.包含, aValue.ToArray());
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue) {
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.包含, aValue.ToArray());
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue) {
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.包含, aValue.ToArray());
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue) {
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.不包含, aValue.ToArray());
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue) {
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.不包含, aValue.ToArray());
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue) {
-            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.不包含, aValue.ToArray());
+            return GetWhere(sTable, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag) {
             // An empty column name is passed, so aTag supplies the whole condition text.
-            return GetWhere(sTable, "", aConnectionSign, ESqlSearchSign.自定义, null, false, aTag);
+            return GetWhere(sTable, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         public SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue) {
@@ -606,20 +606,20 @@ namespace Report.DataSqlite.ReportDB.Base {
                 if (fileFilter.EndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) {
                     // This condition is added before the between condition, and both are joined by
                     // Or. The device filter further down is joined by And.
-                    var aWhereT0 = bl.GetWhereEqual(ESqlConnectionSign.Or, "RDate", "[CURRENT_TIMESTAMP]");
+                    var aWhereT0 = bl.GetWhereEqual(ESqlConnectionSign.OR, "RDate", "[CURRENT_TIMESTAMP]");
                     aWhereT.Add(aWhereT0);
                     eDate = DateTime.Now.AddDays(-1);
                 }
 
                 // The DateTime overload formats the left bound as a date-time and the right bound
-                // as a date only.
-                var aWhereT2 = bl.GetWhereBetweenAnd(ESqlConnectionSign.Or, "RDate", fileFilter.StartDate, eDate);
+                // as the end of its day.
+                var aWhereT2 = bl.GetWhereBetweenAnd(ESqlConnectionSign.OR, "RDate", fileFilter.StartDate, eDate);
                 aWhereT.Add(aWhereT2);
             }
 
             // Filtering by RType happens only for a specific device type. The all-devices value
             // adds no condition.
-            if (fileFilter.DeviceType != DeviceType.全部) {
+            if (fileFilter.DeviceType != DeviceType.all) {
                 var aWhereT2 = bl.GetWhereEqual(ESqlConnectionSign.And, "RType", (int)fileFilter.DeviceType);
                 aWhereT.Add(aWhereT2);
             }
@@ -634,8 +634,9 @@ namespace Report.DataSqlite.ReportDB.Base {
             aSqlT.Append("SELECT ");
             if (aColumns == null || aColumns.Length == 0) {
                 // Each branch leaves a trailing comma on purpose, because the fixed column list
-                // follows it.
-                aSqlT.Append(table + ".*,");
+                // follows it. The key columns are named one by one: with table.* the row's own
+                // RCost, RClick, ... would come first and be read in place of the sums below.
+                aSqlT.Append(table + ".ID," + table + ".SublinkID," + table + ".PlanID," + table + ".GroupID,");
             } else {
                 foreach (var _Col in aColumns) {
                     if (string.IsNullOrEmpty(_Col.TableName)) {

@@ -5,8 +5,8 @@ using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Pro.Common;
 using Report.DataInterface.ReportDB.Common;
 using Report.DataSqlite.Base;
@@ -232,13 +232,13 @@ namespace Report.DataSqlite.ReportDB.Common
   [MethodImpl(MethodImplOptions.NoInlining)]
   public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
   {
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Eq, aValue);
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue);
   }
  
   [MethodImpl(MethodImplOptions.NoInlining)]
   public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
   {
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Neq, aValue);
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
   }
  
   /// <summary>
@@ -282,37 +282,37 @@ namespace Report.DataSqlite.ReportDB.Common
   [MethodImpl(MethodImplOptions.NoInlining)]
   public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
   {
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
   }
  
   [MethodImpl(MethodImplOptions.NoInlining)]
   public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
   {
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
   }
  
   [MethodImpl(MethodImplOptions.NoInlining)]
   public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
   {
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
   }
  
   [MethodImpl(MethodImplOptions.NoInlining)]
   public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
   {
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
   }
  
   [MethodImpl(MethodImplOptions.NoInlining)]
   public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
   {
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
   }
  
   [MethodImpl(MethodImplOptions.NoInlining)]
   public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
   {
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
   }
  
   /// <summary>
@@ -332,7 +332,7 @@ namespace Report.DataSqlite.ReportDB.Common
   public SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue)
   {
    string valueStr = "%"+aValue.Trim()+"%";
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contains, valueStr);
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, valueStr);
   }
  
   /// <summary>
@@ -351,7 +351,7 @@ namespace Report.DataSqlite.ReportDB.Common
   public SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue)
   {
    string valueStr = "%"+aValue.Trim()+"%";
-   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContains, valueStr);
+   return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, valueStr);
   }
  
   [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,8 +9,8 @@ using Report.DataInterface.Basic;
 using Report.DataInterface.ReportDB.Common;
 using Report.DataSqlite.Base;
 using Report.Model;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using SqlClauseBuilders;
 using DEF = Report.Model.DEF;
 
@@ -266,7 +266,7 @@ namespace Report.DataSqlite.ReportDB.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, String aColumnName, Object aValue)
         {
-            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue));
+            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue));
         }
         //范围 闭区间
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -308,37 +308,37 @@ namespace Report.DataSqlite.ReportDB.Common
         }
         //in范围
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SqlWhere GetWhereContain(Report.Model.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<Int64> aValue)
+        public SqlWhere GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<Int64> aValue)
         {
             // aValue must not be null, since ToArray is called on it directly.
-            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.IsContain, aValue.ToArray()));
+            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray()));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SqlWhere GetWhereContain(Report.Model.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<Int32> aValue)
+        public SqlWhere GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<Int32> aValue)
         {
-            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.IsContain, aValue.ToArray()));
+            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray()));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SqlWhere GetWhereContain(Report.Model.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<String> aValue)
+        public SqlWhere GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<String> aValue)
         {
-            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.IsContain, aValue.ToArray()));
+            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray()));
         }
         //not in范围
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SqlWhere GetWhereNotContain(Report.Model.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<Int32> aValue)
+        public SqlWhere GetWhereNotContain(Editor.Domain.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<Int32> aValue)
         {
             // aValue must not be null, since ToArray is called on it directly.
-            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.IsNotContain, aValue.ToArray()));
+            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray()));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SqlWhere GetWhereNotContain(Report.Model.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<Int64> aValue)
+        public SqlWhere GetWhereNotContain(Editor.Domain.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<Int64> aValue)
         {
-            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.IsNotContain, aValue.ToArray()));
+            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray()));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SqlWhere GetWhereNotContain(Report.Model.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<String> aValue)
+        public SqlWhere GetWhereNotContain(Editor.Domain.SQL.Enum.ESqlConnectionSign aConnectionSign, String aColumnName, List<String> aValue)
         {
-            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.IsNotContain, aValue.ToArray()));
+            return (GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray()));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, String aTag)

@@ -1,8 +1,8 @@
 using Report.DataInterface.ReportDB.Local;
 using Report.DataSqlite.Base;
 using Report.Model.MReportClient;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using SqlClauseBuilders;
 using System;
 using System.Collections.Generic;
@@ -333,7 +333,7 @@ namespace Report.DataSqlite.ReportDB.Local
         /// <returns></returns>
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(fTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false, "");
+            return GetWhere(fTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
         }
 
         /// <summary>
@@ -412,8 +412,7 @@ namespace Report.DataSqlite.ReportDB.Local
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, DateTime aLeft, DateTime aRight)
         {
             // The lower bound is formatted with FormatDateTimeValue and the upper bound with
-            // FormatDateValue. The two ends of the BETWEEN range are therefore written in
-            // different formats.
+            // FormatDateValue, which gives the end of that day.
             string[] vValue = new string[2];
             vValue[0] = SqlClauseBuilder.FormatDateTimeValue(aLeft);
             vValue[1] = SqlClauseBuilder.FormatDateValue(aRight);
@@ -509,7 +508,7 @@ namespace Report.DataSqlite.ReportDB.Local
         {
             // A custom condition has no column and no value; the SQL fragment itself is passed
             // through aTag.
-            return GetWhere(fTableName, "", aConnectionSign, ESqlSearchSign.SqlTag, null, false, aTag);
+            return GetWhere(fTableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         /// <summary>

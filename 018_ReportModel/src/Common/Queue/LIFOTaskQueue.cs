@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Report.Model.Log.MyLog;
+using Report.Model.Log;
 using System.Collections.Concurrent;
 using System.Threading;
 
@@ -95,7 +95,7 @@ namespace Report.Model.Common.Queue
                 if (CurExceLife != null)
                     CurExceLife.TaskCancel = true;
 
-                taskQueue.Clear();
+                while (taskQueue.TryTake(out _)) { }
                 //显示的将当前残留的内存清理掉
                 GC.Collect();
             }

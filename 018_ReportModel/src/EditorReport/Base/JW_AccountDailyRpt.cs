@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Controls;
 
-using Report.Model.Log.MyLog;
 
 using Pro.Common;
-using Pro.Common.Data;
 using System.ComponentModel;
 
 namespace Report.Model.EditorReport.Base

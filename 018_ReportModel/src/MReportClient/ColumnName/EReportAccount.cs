@@ -1,7 +1,5 @@
 using System.Windows;
-using Pro.Common.Extend;
 using Pro.Common;
-using Prilarix.Common;
 
 namespace Report.Model.MReportClient.ColumnName
 {

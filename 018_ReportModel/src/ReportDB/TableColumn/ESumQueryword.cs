@@ -1,5 +1,3 @@
-using Pro.Common.Data;
-using Report.Model.Log.MyLog;
 using System.Windows;
 
 namespace Report.Model.ReportDB.TableColumn

@@ -1,10 +1,7 @@
 using System.Windows;
 using Newtonsoft.Json;
 using Pro.Common;
-using Pro.Common.Base;
-using Pro.Common.COM;
 using Pro.Common.Log;
-using Pro.Common.Utility;
 using Report.Model.CommEnum;
 using Report.Model.SQL.Enum;
 

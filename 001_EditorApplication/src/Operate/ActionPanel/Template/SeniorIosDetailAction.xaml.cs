@@ -1,9 +1,7 @@
-using Editor.Application.CustomControls.CustomeWindow;
 using Editor.DalInterface;
 using Editor.Domain;
 using System.Windows;
 using System.Windows.Controls;
-using Editor.Application.Operate.Editor.Template;
 using System.CodeDom.Compiler;
 using System.Windows.Markup;
 

@@ -1,8 +1,6 @@
 using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Controls;
-using Editor.Application.Operate.ActionPanel.AutomationPanel;
-using Editor.Application.Controller;
 
 namespace Editor.Application.Operate.ActionPanel.Template
 {

@@ -1,11 +1,3 @@
-using Editor.Application.CustomControls.CustomControlSubChain;
-using Editor.BLL.Operate;
-using Editor.Domain.Dtos.Record;
-using Editor.Domain.Enum;
-using Editor.Domain.Enum.Operate;
-using Editor.Domain.Log;
-using Editor.Domain.Model;
-using Editor.Domain.Operate;
 using System.Windows;
 using System.Windows.Controls;
 

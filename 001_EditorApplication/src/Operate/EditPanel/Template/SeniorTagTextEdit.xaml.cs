@@ -1,4 +1,3 @@
-using Editor.Application.Source;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,4 +1,3 @@
-using Prilarix.Control.Shell;
 using System;
 using System.Windows;
 using System.Windows.Controls;

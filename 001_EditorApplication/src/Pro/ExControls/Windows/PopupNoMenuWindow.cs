@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using Pro.Common.ExAttachedProperty;
-using Pro.Common.Tools;
 using Editor.Domain.Config;
 
 namespace Pro.ExControls.Windows

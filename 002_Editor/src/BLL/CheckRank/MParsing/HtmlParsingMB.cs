@@ -1,7 +1,3 @@
-using Editor.Domain.Enum.EditInfo;
-using Editor.Domain.Enum.System;
-using Editor.Domain.PO;
-using Editor.Domain.VO;
 using System;
 using System.Linq;
 

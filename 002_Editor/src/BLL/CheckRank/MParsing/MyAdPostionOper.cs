@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using App.Logging;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
-using Jw.Common;
+using Editor.Domain.Common.LookingRank;
 
 namespace Editor.BLL.CheckRank.MParsing
 {

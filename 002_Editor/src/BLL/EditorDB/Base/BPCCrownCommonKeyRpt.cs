@@ -1,7 +1,7 @@
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL;
 using Pro.Common;
-using Pro.Custom.Log.MyLog;
+using static Pro.Custom.Log.MyLog;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

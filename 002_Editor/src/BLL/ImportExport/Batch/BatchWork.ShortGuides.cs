@@ -1,10 +1,7 @@
 using Editor.BLL.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common.Batch;
-using Editor.Domain.DB;
 using Editor.Domain.EditorDB;
-using Editor.Domain.LS;
-using Pro.Common.Diagnostics.Domain;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +10,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.CommKernel;
 using Editor.BLL.Factory;
 using Editor.BLL;
 using App.Logging;

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Logging;
 using Editor.BLL.Factory;
-using Editor.BLL.IService;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
-using Editor.Domain.DataModel;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Pro.Common.Extension;
-using Pro.Common.IO;
 using System.Data.Common;
 
 namespace Editor.BLL.ImportExport.Batch

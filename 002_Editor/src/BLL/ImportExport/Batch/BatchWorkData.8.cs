@@ -13,10 +13,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Common.Batch;
 using Editor.BLL.EditorDB;
 using Editor.Domain.Error;
-using Editor.BLL.ValidRule;
 using Editor.Domain.EditorDB;
-using Editor.BLL.Map;
-using Editor.Domain.CommItem;
 using App.Logging;
 
 namespace Editor.BLL.ImportExport.Batch

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using Editor.Domain;
-using Editor.Domain.Domains;
 using Pro.Common;
 using Editor.BLL.ImportExport.Export;
 

@@ -1,7 +1,6 @@
 using App.Logging;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SystemRunLog;
 using Pro.Common;
 using System;
 

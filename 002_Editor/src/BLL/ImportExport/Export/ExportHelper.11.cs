@@ -1,17 +1,12 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using Editor.BLL.Enums;
 using Editor.DalInterface;
 using log4net;
 using Pro.Common;
-using Pro.Common.Common;
 using System;
 using System.Windows;
 using Editor.Domain.Common;
-using Editor.Domain.Interface;
-using Editor.Domain.MainDB;
 using Editor.Domain.EditorDB;
-using Editor.BLL.ImportExport.Export.EntityToCsv;
 using System.Data.SQLite;
 using System.Data.Common;
 using App.Logging;

@@ -1,12 +1,8 @@
 using System;
 using Editor.Domain.Common;
-using Editor.Domain.DataRule;
 using System.ComponentModel;
 using CsvHelper.Configuration;
 using CsvHelper;
-using Editor.Domain.TabsRule;
-using Editor.Domain.KeywordRule;
-using Editor.Domain.NoteRule;
 using Editor.Domain.EditorDB;
 using Editor.Domain;
 using App.Logging;
@@ -19,7 +15,7 @@ namespace Editor.BLL.ImportExport.Export
     /// 用来对记录导出的处理
     /// 
     /// </summary>
-    public class ExportHelper
+    public partial class ExportHelper
     {
         /// <summary>
         /// 

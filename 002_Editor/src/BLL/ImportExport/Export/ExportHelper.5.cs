@@ -8,9 +8,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Pro.Common;
 using Editor.BLL.Common;
-using Editor.Domain.QHApi;
 using CsvHelper;
-using Editor.Domain.Csv;
 using Editor.BLL.ImportExport.Import;
 using App.Logging;
 

@@ -1,8 +1,6 @@
 using App.Logging;
-using Editor.BLL.Action;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
-using Editor.Domain.Core;
 using Pro.Common;
 using System;
 using System.Linq;

@@ -9,7 +9,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.DalSQLite.Basic;
 using Pro.Common;
-using Pro.Common.Tools;
 using Editor.Domain.Config;
 
 namespace Editor.BLL.ImportExport.Export

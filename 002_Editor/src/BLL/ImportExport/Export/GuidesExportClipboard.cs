@@ -12,7 +12,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Threading;
 using Pro.Common;
-using Pro.Common.Tools;
 using App.Logging;
 
 namespace Editor.BLL.ImportExport.Export

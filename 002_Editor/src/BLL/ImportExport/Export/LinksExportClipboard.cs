@@ -10,7 +10,6 @@ using Editor.BLL.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.SQL.Enum;
 using Pro.Common;
-using Pro.Common.Tools;
 using Editor.Domain.Common.Export;
 using System.Windows;
 using System.Windows.Threading;

@@ -41,11 +41,11 @@ namespace Editor.BLL.ImportExport.Export
 
         private bool _CompleteFlag = false;
 
-        private ConcurrentDictionary<CommEnum.EDataType, List<string>> _DataCacheDictionary = new ConcurrentDictionary<CommEnum.EDataType, List<string>>();
+        private ConcurrentDictionary<Domain.CommEnum.EDataType, List<string>> _DataCacheDictionary = new ConcurrentDictionary<Domain.CommEnum.EDataType, List<string>>();
 
         private StringReference _StringCache;
 
-        private ConcurrentDictionary<CommEnum.EDataType, string> _AttachBinderData = new ConcurrentDictionary<CommEnum.EDataType, string>();
+        private ConcurrentDictionary<Domain.CommEnum.EDataType, string> _AttachBinderData = new ConcurrentDictionary<Domain.CommEnum.EDataType, string>();
 
         private BlockingCollection<List<string>> _DataQueue;
 
@@ -120,7 +120,7 @@ namespace Editor.BLL.ImportExport.Export
         /// Returns true only when the producer succeeded, the writer reached the end marker and the
         /// task was not cancelled.
         /// </summary>
-        public bool ToLinksExport(Func<CommEnum.EDataType, List<string>> GetColumns = null)
+        public bool ToLinksExport(Func<Domain.CommEnum.EDataType, List<string>> GetColumns = null)
         {
             try
             {
@@ -129,7 +129,7 @@ namespace Editor.BLL.ImportExport.Export
                 // A DataList export uses the callback's column choice. Any other type exports
                 // fixed PName, GName and basic columns, with an optional ID and optional report
                 // figures.
-                if(_ExportData.ExportType == CommEnum.EExportSelectType.DataList)
+                if(_ExportData.ExportType == Domain.CommEnum.EExportSelectType.DataList)
                 {
                     complete = _ToLinksListExport(GetColumns);
                 }
@@ -345,7 +345,7 @@ namespace Editor.BLL.ImportExport.Export
             }
 		}
 
-		private bool _ToLinksListExport(Func<CommEnum.EDataType, List<string>> GetColumns = null)
+		private bool _ToLinksListExport(Func<Domain.CommEnum.EDataType, List<string>> GetColumns = null)
         {
             try
             {
@@ -363,7 +363,7 @@ namespace Editor.BLL.ImportExport.Export
                 allColumns.AddRange(ExportColumnConfig.Links_Excess);
                 // Picks the exported columns from links, report and extra columns, using the
                 // optional GetColumns callback.
-                List<string> columns = _Helper.GetColumns(allColumns, CommEnum.EDataType.JW_Links, GetColumns);
+                List<string> columns = _Helper.GetColumns(allColumns, Domain.CommEnum.EDataType.JW_Links, GetColumns);
 
                 List<string> none = new List<string>();
                 none.Add(ExportColumnSource.Status);
@@ -475,19 +475,19 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> lst = new List<string>();
                 // The attach/binder text is computed once per data type and reused for every row.
-                if(!_AttachBinderData.ContainsKey(CommEnum.EDataType.JW_Links))
+                if(!_AttachBinderData.ContainsKey(Domain.CommEnum.EDataType.JW_Links))
                 {
-                    _AttachBinderData[CommEnum.EDataType.JW_Links] = CommEnum.EDataType.JW_Links.GetAttachBinderData();
+                    _AttachBinderData[Domain.CommEnum.EDataType.JW_Links] = Domain.CommEnum.EDataType.JW_Links.GetAttachBinderData();
                 }
                 // The first cell is the attach/binder text, matching the Status header.
-                lst.Add(_StringCache.GetReference(_AttachBinderData[CommEnum.EDataType.JW_Links]));
+                lst.Add(_StringCache.GetReference(_AttachBinderData[Domain.CommEnum.EDataType.JW_Links]));
 
                 foreach (var i in Columns)
                 {
                     lst.Add(_StringCache.GetReference(_Helper.Links_GetText(_DBKey, aData, i)));
                 }
 
-                _DataCacheDictionary[CommEnum.EDataType.JW_Links] = lst;
+                _DataCacheDictionary[Domain.CommEnum.EDataType.JW_Links] = lst;
 
                 _DataQueue.Add(lst);
             }
@@ -515,11 +515,11 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> lst = new List<string>();
                 List<string> reportLst = new List<string>();
-                if (!_AttachBinderData.ContainsKey(CommEnum.EDataType.JW_Links))
+                if (!_AttachBinderData.ContainsKey(Domain.CommEnum.EDataType.JW_Links))
                 {
-                    _AttachBinderData[CommEnum.EDataType.JW_Links] = CommEnum.EDataType.JW_Links.GetAttachBinderData();
+                    _AttachBinderData[Domain.CommEnum.EDataType.JW_Links] = Domain.CommEnum.EDataType.JW_Links.GetAttachBinderData();
                 }
-                lst.Add(_StringCache.GetReference(_AttachBinderData[CommEnum.EDataType.JW_Links]));
+                lst.Add(_StringCache.GetReference(_AttachBinderData[Domain.CommEnum.EDataType.JW_Links]));
 
                 // The ID cell is written only when NeedID is set, matching the ID header added in
                 // _ToLinksSelectExport.

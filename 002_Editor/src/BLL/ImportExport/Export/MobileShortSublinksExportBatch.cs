@@ -7,14 +7,12 @@ using Editor.DalSQLite;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.CommMsgData.JwApi;
 using Editor.Domain.Config;
 using Editor.Domain.Common;
 using Editor.Domain.Common.StringCache;
 using Editor.Domain.CommEnum;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
-using Editor.Domain.QihooApi;
 using App.Logging;
 
 namespace Editor.BLL.ImportExport.Export

@@ -12,7 +12,6 @@ using System.Data.Common;
 using System.Linq;
 using Pro.Common;
 using System.Text;
-using Editor.Domain.Common.Output;
 using Editor.Domain.Common.StringCache;
 using System.Windows;
 using System.Windows.Threading;

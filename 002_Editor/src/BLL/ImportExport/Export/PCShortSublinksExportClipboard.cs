@@ -8,7 +8,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Pro.Common.Tools;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -19,7 +19,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Language.LangProvider;
 using log4net;
 using Pro.Common;
 using CsvHelper;

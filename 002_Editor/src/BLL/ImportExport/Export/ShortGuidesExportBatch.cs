@@ -6,7 +6,6 @@ using System.Data.SQLite;
 using Editor.Domain.Common;
 using Editor.Domain.Common.StringCache;
 using Editor.Domain.EditorDB;
-using Editor.Domain.DrawLog;
 using Editor.Domain.CommEnum;
 using Pro.Common;
 using Editor.Domain.Config;
@@ -15,7 +14,6 @@ using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using Editor.BLL.Factory;
 using Editor.BLL.EditorDB;
-using Editor.BLL.DrawLog;
 using App.Logging;
 namespace Editor.BLL.ImportExport.Export
 {

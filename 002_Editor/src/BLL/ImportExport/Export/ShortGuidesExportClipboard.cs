@@ -28,7 +28,7 @@ namespace Editor.BLL.ImportExport.Export
         ExportSelectModel _ExportData;
         DbConnection _SQLConn;
         ExportHelper ExportHelper;
-        StringCache.StringReference _StrDBRef;
+        Domain.Common.StringCache.StringReference _StrDBRef;
 
         public ShortGuidesExportClipboard(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, ExportSelectModel aData)
         {

@@ -4,7 +4,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using Pro.Common;
-using Pro.Common.Helper.FileHelper;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -17,13 +16,10 @@ using Prilarix.Common.Envent;
 using Privonex.MainSDK.V2.MyModels.File;
 using Privonex.MainSDK.V2.MyModels.Search;
 using Privonex.MainSDK.V2.MyEnums;
-using Pro.Common.HttpRequest;
-using Pro.Common.Enum;
 using Privonex.MainSDK.V2.Api;
 using App.Logging;
 namespace Editor.BLL.ImportExport.Export
 {
-    using BLL.EditorDB;
     public class TagExport
     {
         public static Dictionary<long, string> mPlanCache = new Dictionary<long, string>();

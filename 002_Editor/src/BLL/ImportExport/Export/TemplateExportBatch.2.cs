@@ -8,8 +8,6 @@ using Editor.Domain;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Const;
-using Editor.Domain.CsvEntity;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;

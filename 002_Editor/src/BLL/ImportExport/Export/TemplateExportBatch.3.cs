@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Editor.Domain;
 using Editor.Domain.SQL;
 using Editor.Domain.Common;
-using Editor.Domain.SQL.Common;
 using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
 using Editor.BLL.EditorDB;
@@ -16,7 +15,6 @@ using static Editor.Domain.Common.TaskHelper;
 using static Editor.Domain.Common.TaskCommand;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.CommEnum.SQL;
 
 namespace Editor.BLL.ImportExport.Export
 {

@@ -1,5 +1,4 @@
 using Editor.BLL.Factory;
-using Editor.Domain.PRO;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -13,7 +12,6 @@ using System.Data.OleDb;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Pro.Message;
 using Editor.Domain.Common;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;

@@ -5,11 +5,7 @@ using Editor.BLL.EditorDB;
 using Editor.BLL.ImportExport.Export;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorDB.HelpModel;
-using Editor.Domain.NotInDb;
-using Editor.Domain.NotInDb.Page;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.SqlBuilder;
 using Pro.Common;
 
 namespace Editor.BLL.ImportExport.Export

@@ -1,10 +1,8 @@
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
-using Editor.Domain.Aes;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Export;
 using Editor.Domain.Config;
-using Editor.Domain.Csv.Export;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;

@@ -9,15 +9,9 @@ using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Extension;
 using System.Data.Common;
-using Editor.DalSQLite.EditorDB.Factory;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.NaviDATA;
-using Editor.Domain.NaviDATA.Export;
-using Editor.BLL.Model.Adapter;
 using Editor.Domain.Config;
-using Editor.BLL.Log;
 #pragma warning disable SqlResolve
 
 namespace Editor.BLL.ImportExport.Export

@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
@@ -7,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using Pro.Common;
 using System.Collections.Concurrent;
-using Editor.Domain.Model;
 
 namespace Editor.BLL.ImportExport.Export
 {
@@ -92,7 +92,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception exc)
             {
                 // Errors are only logged. The caller gets no signal that a row is missing.
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -154,7 +154,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -214,7 +214,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -272,7 +272,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -331,7 +331,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -388,7 +388,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -445,7 +445,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -502,7 +502,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -558,7 +558,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -614,7 +614,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -671,7 +671,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -728,7 +728,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -785,7 +785,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception exc)
             {
-                AppHost.GetInstance().Print.Error(exc);
+                LogContext.GetLogger().Print.Error(exc);
             }
         }
     }

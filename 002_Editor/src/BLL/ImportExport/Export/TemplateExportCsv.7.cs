@@ -2,7 +2,6 @@ using CsvHelper;
 using Editor.BLL.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Editor.DalFactory;
 using Prilarix.Common;
 using Prilarix.Common.File;
 using Pro.Common;
@@ -14,8 +13,6 @@ using System.Text;
 using System.Runtime.CompilerServices;
 using log4net;
 using Privonex.TypeUtilityEx;
-using Editor.BLL.SQLite;
-using Pro.Common.File;
 using System.Linq;
 
 namespace Editor.BLL.ImportExport.Export

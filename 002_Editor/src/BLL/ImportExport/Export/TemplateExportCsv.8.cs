@@ -6,10 +6,8 @@ using Editor.BLL.EditorDB;
 using Editor.Domain.EditorDB;
 using System;
 using Pro.Common;
-using Editor.Common;
 using CsvHelper.Configuration;
 using CsvHelper;
-using Editor.Standard.DalSqlK;
 
 namespace Editor.BLL.ImportExport.Export
 {

@@ -4,11 +4,9 @@ using System.Data.Common;
 
 using Pro.Common;
 using Editor.Domain.SQL;
-using Editor.Domain.View;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.BLL.EditorDB;
-using Editor.Domain.ImportExport;
 namespace Editor.BLL.ImportExport.Export
 {
     public partial class TemplateExportCsv

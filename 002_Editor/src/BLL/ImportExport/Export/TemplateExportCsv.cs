@@ -1,6 +1,5 @@
 namespace Editor.BLL.ImportExport.Export
 {
-	using PRILARIX.Common.NetShopSDK;
 	using System;
 	using System.Collections.Generic;
 	using System.Data;
@@ -11,11 +10,8 @@ namespace Editor.BLL.ImportExport.Export
 	using Editor.Domain.Common;
 	using Editor.Domain.Common.Export;
 	using Editor.Domain.Config;
-	using Editor.Domain.EditorDb;
-	using Editor.Domain.EditorExDb;
 	using Editor.Domain.SQL;
 	using Editor.Domain.SQL.Model;
-	using Editor.Domain.SQL.Utils;
 	using Editor.BLL.Factory;
 	using Editor.BLL.EditorDB;
 

@@ -1,6 +1,4 @@
 using Pro.Common;
-using Pro.Common.Extensions;
-using Pro.Common.Tools;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Export;

@@ -11,7 +11,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using ImportUpdateColumn.QH360Column;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using Editor.Domain.Common.Import;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Pro.Common.ProSystem;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -8,13 +8,10 @@ using Editor.BLL.Factory;
 using System.Data.Common;
 using Editor.BLL.EditorDB;
 using Editor.Domain.Common;
-using Editor.Domain.Common.Operation;
 using System.ComponentModel;
 using System.Data.SQLite;
 using Editor.Domain.Common.Import;
-using Editor.BLL.Factory.DB;
 using Editor.Domain.SQL.Model;
-using Editor.BLL.ImportExport.Report;
 using Editor.Domain.CommEnum;
 using Prilarix.Common.IO;
 

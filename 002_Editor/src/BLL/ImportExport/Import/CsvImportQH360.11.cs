@@ -14,9 +14,7 @@ using Editor.Domain.Error;
 
 using Editor.BLL.Factory;
 using Editor.BLL.EditorDB;
-using Editor.BLL.HelpHandler;
 
-using Editor.Domain.Common.QH360;
 using Editor.Domain.Config;
 using App.Logging;
 

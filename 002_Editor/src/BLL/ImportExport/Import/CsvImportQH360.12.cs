@@ -1,14 +1,9 @@
 using CsvHelper;
-using Editor.BLL.Account;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
-using Editor.BLL.FreeSql;
 using Editor.BLL.ImportExport.Export;
-using Editor.BLL.Language;
-using Editor.BLL.SelectView;
 using log4net;
 using Pro.Common;
-using QuickType;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -21,7 +16,6 @@ using Editor.Domain.Common.Import;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.NewFrameUI.Local;
 
 namespace Editor.BLL.ImportExport.Import
 {

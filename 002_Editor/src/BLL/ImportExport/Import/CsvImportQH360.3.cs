@@ -13,7 +13,6 @@ using Editor.Domain.Common.Import;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Prilarix.Common;
-using Editor.Domain.Security;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using App.Logging;

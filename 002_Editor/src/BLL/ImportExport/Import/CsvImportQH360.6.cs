@@ -20,7 +20,7 @@ public partial class CsvImportQH360
         // Builds the failure report for one imported row and fills d as an MGuides record; d is
         // always assigned, even when the report comes back marked as failed.
         ImportReportModel a = new ImportReportModel();
-        a.DataType = CommEnum.EDataType.Gudie;
+        a.DataType = Domain.CommEnum.EDataType.Gudie;
         a.isError = false;
         d = new MGuides();
         try
@@ -301,7 +301,7 @@ public partial class CsvImportQH360
                     // the loop at once, so any columns after it are not read and d is left partly
                     // filled.
                     case "录入状态": //录入状态
-                        CommEnum.EPause pause;
+                        Domain.CommEnum.EPause pause;
                         if (helper.isPauseEnum(item.Data, out pause))//枚举转换
                         {
                             d.Pause = pause;

@@ -11,7 +11,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Prilarix.Common;
 using log4net;
-using Pro.Common.Basic;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

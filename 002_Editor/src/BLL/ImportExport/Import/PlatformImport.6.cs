@@ -11,15 +11,10 @@ using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Import;
-using Editor.Domain.Common.KeywordFun;
-using Editor.Domain.Common.QH360API.DropWord;
-using Editor.Domain.Common.QH360API.SiteWord;
 using Editor.Domain.Common.StringCache;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Net.Plan.SiteWord;
-using Editor.Domain.Properties;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 

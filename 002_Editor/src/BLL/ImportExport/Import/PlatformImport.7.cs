@@ -4,7 +4,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Import;
 using Editor.Domain.Config;
-using Editor.Domain.Core;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Jw.Common;
@@ -217,19 +216,8 @@ namespace Editor.BLL.ImportExport.Import
         /// <summary>
         /// 导入组
         /// </summary>
-        private sealed class GroupImportContext
+        private sealed partial class GroupImportContext
         {
-            public PlatformImport ParentImport;
-            public DBKey _ImportKey;
-            public MPlan aParentModel;
-            public ImportReportModel _ImportReport;
-            public GridIndexFactory _GridAgent;
-            public TreeNodeFactory _TreeAgent;
-            public TreeEditStatusFactory _TreeStatus;
-            public DbCommand _GroupInsertCommand;
-            public DbCommand _GroupUpdateCommand;
-            public DbCommand _GroupTagCommand;
-            public List<string> _UpdateColumns;
 
             internal void ImportGroupRows(DbDataReader _Reader)
             {

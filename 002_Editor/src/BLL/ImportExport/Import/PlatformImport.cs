@@ -19,8 +19,6 @@ using Editor.Domain.Common.StringCache;
 using Editor.Domain.Common.StringCache.Guides;
 using Editor.Domain.Common.StringCache.Link;
 using Editor.Domain.Common.StringCache.Sublink;
-using Editor.BLL.ToolObjects;
-using Editor.Domain.CommImpl.Comparer;
 using System.Collections.Concurrent;
 using iBoxDB.LocalServer;
 using System.Data.Common;

@@ -15,8 +15,6 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Pro.Common.Helper;
-using Pro.Common.MVVM;
 using Editor.Domain.Common.StringCache;
 using CommEnum = Editor.Domain.CommEnum;
 
@@ -41,7 +39,7 @@ namespace Editor.BLL.Online.Upload
             _Checker.Owner = this;
             try
             {
-                _Checker._DataType = CommEnum.EUploadDataType.Sublink;
+                _Checker._DataType = Domain.CommEnum.EUploadDataType.Sublink;
                 // Only these columns are read. The row callback can use only these fields, so a
                 // field it needs must be added here or it will be left unset.
                 _Checker._SqlColumn = new SqlColumn[]
@@ -78,7 +76,7 @@ namespace Editor.BLL.Online.Upload
         /// <param name="aError"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool ValidateSublink(CommEnum.EUploadDataType aDataType, MSublink aSublink, out UploadCheckErrorItem aError)
+        private bool ValidateSublink(Domain.CommEnum.EUploadDataType aDataType, MSublink aSublink, out UploadCheckErrorItem aError)
         {
             // aError starts as null so that the IgnoreValidate early return hands back no error
             // item at all.
@@ -277,7 +275,7 @@ namespace Editor.BLL.Online.Upload
             _Checker.Owner = this;
             try
             {
-                _Checker._DataType = CommEnum.EUploadDataType.Creativity;
+                _Checker._DataType = Domain.CommEnum.EUploadDataType.Creativity;
                 // This list has no ConflictsRepeatUuid column, unlike the sublink list. Idea rows
                 // reach the validator without it.
                 _Checker._SqlColumn = new SqlColumn[]
@@ -311,7 +309,7 @@ namespace Editor.BLL.Online.Upload
         /// <param name="aError"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool ValidateIdea(CommEnum.EUploadDataType aDataType, MIdea aData, out UploadCheckErrorItem aError)
+        private bool ValidateIdea(Domain.CommEnum.EUploadDataType aDataType, MIdea aData, out UploadCheckErrorItem aError)
         {
             aError = null;
             try
@@ -492,7 +490,7 @@ namespace Editor.BLL.Online.Upload
             _Checker.Owner = this;
             try
             {
-                _Checker._DataType = CommEnum.EUploadDataType.Keyword;
+                _Checker._DataType = Domain.CommEnum.EUploadDataType.Keyword;
                 // This is the keyword column set. Word becomes the error Name, and
                 // ConflictsRepeatUuid is not read.
                 _Checker._SqlColumn = new SqlColumn[]
@@ -526,7 +524,7 @@ namespace Editor.BLL.Online.Upload
         /// <param name="aError"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool ValidateKeyword(CommEnum.EUploadDataType aDataType, MKeyword aData, out UploadCheckErrorItem aError)
+        private bool ValidateKeyword(Domain.CommEnum.EUploadDataType aDataType, MKeyword aData, out UploadCheckErrorItem aError)
         {
             aError = null;
             try

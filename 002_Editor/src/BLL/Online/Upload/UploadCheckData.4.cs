@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
 using Editor.BLL.Factory;
-using Editor.Domain.IDBContext;
 using log4net;
 using System.Data.SqlClient;
 using Editor.Domain.SQL.Enum;
@@ -12,8 +11,6 @@ using System.Data.Common;
 using Editor.BLL.EditorDB;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Editor.BLL.QH;
-using Editor.Domain.QH;
 using Editor.Domain.Common.Upload;
 using App.Logging;
 

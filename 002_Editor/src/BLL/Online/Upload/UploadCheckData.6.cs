@@ -6,7 +6,6 @@ using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Common.Upload;
-using Editor.Domain.CommonModel;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;

@@ -1,7 +1,6 @@
 using Editor.Domain.Common.Upload;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.JsonModel;
 using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Concurrent;

@@ -6,7 +6,6 @@ using Editor.Domain;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using iBoxDB.LocalServer;
-using Pro.Common.Extensions;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.BLL.EditorDB;

@@ -1,13 +1,11 @@
 using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
-using Editor.BLL.LogicHelper;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.EditorDB;
-using Editor.Domain.SimpleObject;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model.MFenwuInfo;

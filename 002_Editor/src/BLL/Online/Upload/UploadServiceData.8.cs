@@ -18,8 +18,6 @@ using Pro.Common;
 using Jw.Common.ExtensionMethod;
 using Jw.Common;
 using Editor.Domain.CommEnum;
-using Editor.Domain.OnLine;
-using Editor.BLL.Online.InterfaceSDK;
 using Privonex.qh360api.Core.Sign;
 using System.Runtime.CompilerServices;
 using Privonex.qh360api.Core.RequestHandlers;
@@ -40,7 +38,7 @@ namespace Editor.BLL.Online.Upload
         {
             // One result collects every item of the batch; any exception below stops the loop, and
             // the items handled so far stay in the returned result.
-            UploadDataResult mAllUploadDataResult = new UploadDataResult(CommEnum.EUploadDataType.Lists);
+            UploadDataResult mAllUploadDataResult = new UploadDataResult(Domain.CommEnum.EUploadDataType.Lists);
             try
             {
                 APIResult<fengwuAddRsp> retObj = new APIResult<fengwuAddRsp>();
@@ -55,7 +53,7 @@ namespace Editor.BLL.Online.Upload
                     if (reqItem == null)
                     {
                         //添加一个失败
-                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(CommEnum.EUploadDataType.Lists), null);
+                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), null);
                         continue;
                     }
 
@@ -74,7 +72,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             mFailureItem = retObj.failures[0];
                         }
-                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(CommEnum.EUploadDataType.Lists), mFailureItem);
+                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                         continue;
                     }
 
@@ -87,7 +85,7 @@ namespace Editor.BLL.Online.Upload
                         mFailureItem_.code = retObj.failures[0].code;
                         mFailureItem_.desc = retObj.failures[0].desc;
                         mFailureItem_.message = retObj.failures[0].message;
-                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(CommEnum.EUploadDataType.Lists), mFailureItem_);
+                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem_);
                     }
 
                     //有数据返回
@@ -97,9 +95,9 @@ namespace Editor.BLL.Online.Upload
                         //id变化了，记录一下id变化
                         AddModfIDToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                         //通知任务进行id的更新
-                        csvLogHelper.AddWriteTask<MLists>(item, CommEnum.EUploadDataType.Lists, ETagType.Add);
+                        csvLogHelper.AddWriteTask<MLists>(item, Domain.CommEnum.EUploadDataType.Lists, ETagType.Add);
                         //将ID保存到IBoxDB
-                        successDbHelper.AddTask(CommEnum.EUploadDataType.Lists, ETagType.Add, ((JW_Lists)item).UUID,
+                        successDbHelper.AddTask(Domain.CommEnum.EUploadDataType.Lists, ETagType.Add, ((JW_Lists)item).UUID,
                             ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                     }
                     #endregion
@@ -129,7 +127,7 @@ namespace Editor.BLL.Online.Upload
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UploadDataResult UpdatePauseStatus(List<Editor.Domain.EditorDB.MLists> c)
         {
-            UploadDataResult mAllUploadDataResult = new UploadDataResult(CommEnum.EUploadDataType.Lists);
+            UploadDataResult mAllUploadDataResult = new UploadDataResult(Domain.CommEnum.EUploadDataType.Lists);
             try
             {
                 APIResult<fengwuUpdateStatusByIdListRsp> updateObj = new APIResult<fengwuUpdateStatusByIdListRsp>();
@@ -171,7 +169,7 @@ namespace Editor.BLL.Online.Upload
 
                         foreach (var item in mList)
                         {
-                            AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(CommEnum.EUploadDataType.Lists), mFailureItem);
+                            AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                         }
                     }
                 }
@@ -182,7 +180,7 @@ namespace Editor.BLL.Online.Upload
                     foreach (var item in c)
                     {
                         mUploadCompleteDic[((JW_Lists)item).ID] = ((JW_Lists)item).ID;
-                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(CommEnum.EUploadDataType.Lists), null);
+                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), null);
                     }
 
                 }
@@ -196,9 +194,9 @@ namespace Editor.BLL.Online.Upload
                         //id变化了，记录一下id变化
                         AddModfIDToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                         //通知任务进行id的更新
-                        csvLogHelper.AddWriteTask<MLists>(item, CommEnum.EUploadDataType.Lists, ETagType.Pause);
+                        csvLogHelper.AddWriteTask<MLists>(item, Domain.CommEnum.EUploadDataType.Lists, ETagType.Pause);
                         //将ID保存到IBoxDB
-                        successDbHelper.AddTask(CommEnum.EUploadDataType.Lists, ETagType.Pause, ((JW_Lists)item).UUID,
+                        successDbHelper.AddTask(Domain.CommEnum.EUploadDataType.Lists, ETagType.Pause, ((JW_Lists)item).UUID,
                             ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                     }
                 }
@@ -222,7 +220,7 @@ namespace Editor.BLL.Online.Upload
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UploadDataResult UpdateChangedLists(List<Editor.Domain.EditorDB.MLists> c)
         {
-            UploadDataResult mAllUploadDataResult = new UploadDataResult(CommEnum.EUploadDataType.Lists);
+            UploadDataResult mAllUploadDataResult = new UploadDataResult(Domain.CommEnum.EUploadDataType.Lists);
             try
             {
                 FengwuService fengwuService = new FengwuService(authHeader);
@@ -401,7 +399,7 @@ namespace Editor.BLL.Online.Upload
 
                             foreach (var item in mUpDataList)
                             {
-                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(CommEnum.EUploadDataType.Lists), mFailureItem);
+                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                             }
                         }
                         //处理错误（这里错误后会直接结束，不会尝试继续更新）
@@ -427,7 +425,7 @@ namespace Editor.BLL.Online.Upload
                                 mFailureItem_.desc = mFailureItem.desc;
                                 mFailureItem_.message = mFailureItem.message;
                                 mUploadCompleteDic[((JW_Lists)mUploadItemInfo).ID] = ((JW_Lists)mUploadItemInfo).ID;
-                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)mUploadItemInfo).UUID, GetFWType(CommEnum.EUploadDataType.Lists), mFailureItem_);
+                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)mUploadItemInfo).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem_);
                             }
 
                         }
@@ -490,7 +488,7 @@ namespace Editor.BLL.Online.Upload
 
                             foreach (var item in mUpDataList_PauseChange)
                             {
-                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(CommEnum.EUploadDataType.Lists), mFailureItem);
+                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                             }
 
                         }
@@ -509,9 +507,9 @@ namespace Editor.BLL.Online.Upload
                         AddModfIDToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
 
                         //通知任务进行修改信息信息的更新
-                        csvLogHelper.AddWriteTask<MLists>(item, CommEnum.EUploadDataType.Lists, ETagType.Edit);
+                        csvLogHelper.AddWriteTask<MLists>(item, Domain.CommEnum.EUploadDataType.Lists, ETagType.Edit);
                         //将ID保存到IBoxDB
-                        successDbHelper.AddTask(CommEnum.EUploadDataType.Lists, ETagType.Edit, ((JW_Lists)item).UUID,
+                        successDbHelper.AddTask(Domain.CommEnum.EUploadDataType.Lists, ETagType.Edit, ((JW_Lists)item).UUID,
                             ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                     }
                 }

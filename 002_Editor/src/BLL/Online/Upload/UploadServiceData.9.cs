@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections.Concurrent;
 using System.Data;
 using Pro.Common;
-using Editor.Domain.Model;
 using log4net;
 using Editor.BLL.Factory;
 using Editor.BLL.EditorDB;

@@ -1,13 +1,8 @@
 using Editor.BLL.Factory;
-using Editor.BLL.Online.Upload.Factory;
-using Editor.Domain.AliEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.CommEnum;
-using Editor.Domain.CompareEnum;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorEnum;
-using Pro.Common.Data;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Model.MCampaignInfo;
 using Privonex.qh360api.Model.MGroupInfo;

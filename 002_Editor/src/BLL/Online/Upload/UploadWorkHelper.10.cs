@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using App.Logging;
 using Editor.DalInterface.Basic;
 using Pro.Common;
-using Pro.Common.Helper;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;

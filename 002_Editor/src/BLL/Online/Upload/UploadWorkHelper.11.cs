@@ -7,7 +7,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Pro.Common.Helper;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -5,8 +5,6 @@ using System.Data.Common;
 using System.Runtime.CompilerServices;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
-using Editor.BLL.Online.Work;
-using Editor.Domain.Base;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.CommEnum;
@@ -14,8 +12,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Pro.Common.Methods;
-using Pro.Common.ThirdSDK;
 
 namespace Editor.BLL.Online.Upload;
 

@@ -2,27 +2,18 @@ using System;
 using System.Collections.Generic;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Editor.Domain.KeyWordTool.Model;
 using Editor.BLL.EditorDB;
-using Editor.Domain.KeyWordTool.Enum;
-using Editor.Domain.BaiduMobile.Model;
 using Editor.DalInterface;
 using Editor.BLL.Factory;
 using Pro.Common;
 using System.Timers;
-using Editor.BLL.KeyWordTool.BController;
-using Editor.Domain.ProductionTool.Model;
 using System.Data.Common;
 using System.Data.SQLite;
 using Editor.Domain.Config;
-using Editor.BLL.Online.SmartOptimization;
 using Editor.Domain;
-using Editor.Domain.Common.TaskQueue;
 using CsvHelper;
 using System.Windows.Threading;
 using Editor.BLL.Online.Upload;
-using Editor.BLL.GettingData;
-using Editor.Domain.BaiduMobile.Enum;
 using App.Logging;
 
 namespace Editor.BLL.Online.Upload

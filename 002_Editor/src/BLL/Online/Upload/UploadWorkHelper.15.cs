@@ -4,17 +4,14 @@ using Editor.DalInterface.Basic;
 using Editor.Domain.Config;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.TempEntity.RecordOnline;
 using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 
-using Editor.BLL.Online.Helper;
 using Pro.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.CommEnum;
-using Editor.BLL.Online.Upload.Web;
 
 namespace Editor.BLL.Online.Upload
 {

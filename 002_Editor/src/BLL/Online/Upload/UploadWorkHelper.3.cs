@@ -1,6 +1,5 @@
 using App.Logging;
 using Editor.BLL.Factory;
-using Editor.BLL.WebAPI;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
@@ -8,7 +7,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Pro.Common.Helper;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

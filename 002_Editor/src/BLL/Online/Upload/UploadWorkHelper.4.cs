@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using Editor.DalInterface.Interface.Editor;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
@@ -19,7 +18,6 @@ using log4net;
 using App.Logging;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
-using Pro.Common.Helper;
 using MyTools = Pro.Common.MyTools;
 
 namespace Editor.BLL.Online.Upload

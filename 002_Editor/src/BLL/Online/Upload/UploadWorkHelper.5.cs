@@ -8,14 +8,12 @@ using System.Threading.Tasks;
 using App.Logging;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
-using Editor.DalSQLite.Helper;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Pro.Common.Helper;
 
 namespace Editor.BLL.Online.Upload
 {

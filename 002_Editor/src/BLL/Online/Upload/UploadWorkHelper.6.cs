@@ -12,7 +12,6 @@ using Editor.Domain.Common.Upload;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Pro.Common.Helper;
 
 namespace Editor.BLL.Online.Upload
 {

@@ -1,15 +1,10 @@
 using Editor.Domain;
-using Editor.Domain.Const;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.InitData;
-using Editor.Domain.SourceDB;
-using Editor.Domain.UploadModels;
 using Pro.Common;
-using Pro.Common.Helper;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Pro.Common.Helper;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -8,7 +8,6 @@ using Editor.Domain.Common.Upload;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Pro.Common.Helper;
 
 using System;
 using System.Collections.Concurrent;

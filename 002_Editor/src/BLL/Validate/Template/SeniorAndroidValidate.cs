@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;using System;
-using log4net;using Editor.BLL.Validate;using Editor.Domain.Config;using Editor.Domain.EditorDB;using Pro.Common;using System.Collections.Generic;using System.Data;using System.Linq;using System.Text;using System.Text.RegularExpressions;using Editor.Domain.Common;using Editor.Domain.Enum.Common;using Editor.Domain.Error;using Editor.Domain.Vo.Common;using Editor.Domain.Vo.Conver;
-using log4net.Core;using Pro.Common.Log;using Editor.BLL.Trackings;
+using log4net; using Editor.BLL.Validate; using Editor.Domain.Config; using Editor.Domain.EditorDB; using Pro.Common; using System.Collections.Generic; using System.Data; using System.Linq; using System.Text; using System.Text.RegularExpressions; using Editor.Domain.Common; using Editor.Domain.Error;
+using log4net.Core; using Pro.Common.Log;
 namespace Editor.Bll.Validate.Template
 {
     /// <summary>

@@ -4,11 +4,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using System;
 using Pro.Common;
-using Editor.DomainService.Common;
-using Editor.DomainService.Essential;
-using Editor.ModuleSystem;
 using System.Reflection;
-using Editor.BllInterface;
 using log4net;
 
 namespace Editor.BLL.Validate.Template

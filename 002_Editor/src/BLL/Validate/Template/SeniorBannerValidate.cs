@@ -1,12 +1,10 @@
+using App.Logging;
 using System;
 using Editor.Domain.Common;
 using Editor.Domain.Error;
-using Editor.Bll.Validate.PSeed;
 using Pro.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.BLL.DetectChange;
-using Editor.BLL.DAL;
 using Editor.BLL.Validate;
 
 namespace Editor.Bll.Validate.Template
@@ -186,7 +184,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                Logger.GetInstance().Print.Error("" + e);
+                LogContext.GetLogger().Print.Error("" + e);
             }
 
             // 认为数据验证成功
@@ -344,7 +342,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                Logger.GetInstance().Print.Error("" + e);
+                LogContext.GetLogger().Print.Error("" + e);
             }
 
             // 认为数据验证成功

@@ -2,13 +2,10 @@ using System;
 using System.Runtime.CompilerServices;
 using Pro.Common;
 using Editor.BLL.Validate;
-using Editor.Dal;
-using Editor.Dal.EditorDB;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Mode;
 
 namespace Editor.Bll.Validate.Template
 {

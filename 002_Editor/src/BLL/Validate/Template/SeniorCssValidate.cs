@@ -1,4 +1,3 @@
-using Editor.Dal.Template;
 using System;
 using Pro.Common;
 using System.Web;
@@ -7,7 +6,6 @@ using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
 using Editor.BLL;
 using Editor.BLL.Validate;
-using Editor.BLL.FileOperation;
 
 namespace Editor.Bll.Validate.Template
 {

@@ -2,7 +2,6 @@ using Editor.BLL.Common;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Enum;
 using Editor.Domain.Error;
 using System;
 

@@ -1,5 +1,4 @@
 using Editor.Domain.EditorDB;
-using Editor.Domain.Log;
 using log4net;
 using Pro.Common;
 using System;

@@ -1,7 +1,6 @@
 using System;
 
 using Pro.Common;
-using Editor.Dal;
 using Editor.Domain.Common;
 using Editor.Domain.Error;
 

@@ -1,9 +1,7 @@
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.SystemDictionary;
 using Pro.Common;
-using Pro.Common.Database;
 using System;
 using System.Reflection;
 using Editor.Domain;

@@ -7,7 +7,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;
-using Editor.Domain.Common.Const;
 
 namespace Editor.BLL.Validate.Template
 {

@@ -37,12 +37,12 @@ namespace Editor.DalSQLite.EditorReport
             StringBuilder sbSql = new StringBuilder();
             // The WHERE text comes entirely from SqlClauseBuilder. If aWhere adds no condition,
             // the statement applies to the whole table.
-            sbSql.Append(StringTable.Get(2154) + JW_ConvRpt.TableName + StringTable.Get(18));
+            sbSql.Append(StringTable.StringTable.Get(2154) + JW_ConvRpt.TableName + StringTable.StringTable.Get(18));
 
             List<SQLiteParameter> listParams = new List<SQLiteParameter>();
             //拼接条件
             SqlClauseBuilder.AppendWhere(sbSql, aWhere, listParams);
-            sbSql.Append(StringTable.Get(2182));
+            sbSql.Append(StringTable.StringTable.Get(2182));
 
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
@@ -57,16 +57,16 @@ namespace Editor.DalSQLite.EditorReport
         public DbCommand GetDeleteCommand(DbConnection aConn, long aUuid)
         {
             StringBuilder sbSql = new StringBuilder();
-            sbSql.Append(StringTable.Get(2154) + JW_ConvRpt.TableName + StringTable.Get(18));
+            sbSql.Append(StringTable.StringTable.Get(2154) + JW_ConvRpt.TableName + StringTable.StringTable.Get(18));
             List<SQLiteParameter> listParams = new List<SQLiteParameter>();
             //拼接条件
 
-            sbSql.Append(StringTable.Get(3374));
+            sbSql.Append(StringTable.StringTable.Get(3374));
 
-            sbSql.Append(StringTable.Get(2182));
+            sbSql.Append(StringTable.StringTable.Get(2182));
             // The single parameter uses the name from key 3436, which is the first column key and
             // the KeywordID parameter name used elsewhere in this class.
-            listParams.Add(new SQLiteParameter { ParameterName = StringTable.Get(3436), Value = aUuid });
+            listParams.Add(new SQLiteParameter { ParameterName = StringTable.StringTable.Get(3436), Value = aUuid });
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
             cmd.CommandText = sbSql.ToString();
@@ -80,10 +80,10 @@ namespace Editor.DalSQLite.EditorReport
         public DbCommand GetInsertCommand(DbConnection aConn)
         {
             StringBuilder sbSql = new StringBuilder();
-            sbSql.Append(StringTable.Get(2260) + JW_ConvRpt.TableName + StringTable.Get(474));
+            sbSql.Append(StringTable.StringTable.Get(2260) + JW_ConvRpt.TableName + StringTable.StringTable.Get(474));
             AppendColumnsAndValues(sbSql);
 
-            sbSql.Append(StringTable.Get(2182));
+            sbSql.Append(StringTable.StringTable.Get(2182));
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
             cmd.CommandText = sbSql.ToString();
@@ -96,10 +96,10 @@ namespace Editor.DalSQLite.EditorReport
             StringBuilder sbSql = new StringBuilder();
             // This differs from GetInsertCommand only in its leading key, 2404 instead of 2260.
             // The column and value lists are identical.
-            sbSql.Append(StringTable.Get(2404) + JW_ConvRpt.TableName + StringTable.Get(474));
+            sbSql.Append(StringTable.StringTable.Get(2404) + JW_ConvRpt.TableName + StringTable.StringTable.Get(474));
             AppendColumnsAndValues(sbSql);
 
-            sbSql.Append(StringTable.Get(2182));
+            sbSql.Append(StringTable.StringTable.Get(2182));
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
             cmd.CommandText = sbSql.ToString();
@@ -119,10 +119,10 @@ namespace Editor.DalSQLite.EditorReport
             int[] columnKeys = { 3436, 3458, 3474, 3492, 3508, 3124, 3218, 4270, 2288, 3704, 3726, 3748, 3770, 3792, 3814 };
             int[] valueKeys = { 3836, 3860, 3878, 3898, 3916, 3322, 3348, 4282, 2364, 4126, 4150, 4174, 4198, 4222, 4246 };
 
-            sbSql.Append(string.Join(StringTable.Get(390), columnKeys.Select(k => StringTable.Get(k))));
-            sbSql.Append(StringTable.Get(2320));
-            sbSql.Append(string.Join(StringTable.Get(390), valueKeys.Select(k => StringTable.Get(k))));
-            sbSql.Append(StringTable.Get(2398));
+            sbSql.Append(string.Join(StringTable.StringTable.Get(390), columnKeys.Select(k => StringTable.StringTable.Get(k))));
+            sbSql.Append(StringTable.StringTable.Get(2320));
+            sbSql.Append(string.Join(StringTable.StringTable.Get(390), valueKeys.Select(k => StringTable.StringTable.Get(k))));
+            sbSql.Append(StringTable.StringTable.Get(2398));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -133,13 +133,13 @@ namespace Editor.DalSQLite.EditorReport
             StringBuilder sbSql = new StringBuilder();
             List<SQLiteParameter> listParams = new List<SQLiteParameter>();
 
-            sbSql.Append(StringTable.Get(2434));
+            sbSql.Append(StringTable.StringTable.Get(2434));
             //拼接读取
             if (aColumns == null || aColumns.Length == 0)
             {
                 // With no columns requested, the select list is the table name followed by the
                 // text of key 2452, not an explicit column list.
-                sbSql.Append(JW_ConvRpt.TableName + StringTable.Get(2452));
+                sbSql.Append(JW_ConvRpt.TableName + StringTable.StringTable.Get(2452));
             }
             else
             {
@@ -149,11 +149,11 @@ namespace Editor.DalSQLite.EditorReport
                     // table, the key 30 text, then column.
                     if (string.IsNullOrEmpty(item.TableName))
                     {
-                        sbSql.Append(item.ColumnName + StringTable.Get(390));
+                        sbSql.Append(item.ColumnName + StringTable.StringTable.Get(390));
                     }
                     else
                     {
-                        sbSql.Append(item.TableName + StringTable.Get(30) + item.ColumnName + StringTable.Get(390));
+                        sbSql.Append(item.TableName + StringTable.StringTable.Get(30) + item.ColumnName + StringTable.StringTable.Get(390));
                     }
                 }
                 // This drops exactly one trailing character, which assumes the separator from key
@@ -163,7 +163,7 @@ namespace Editor.DalSQLite.EditorReport
             }
 
 
-            sbSql.Append(StringTable.Get(2462) + JW_ConvRpt.TableName + StringTable.Get(18));
+            sbSql.Append(StringTable.StringTable.Get(2462) + JW_ConvRpt.TableName + StringTable.StringTable.Get(18));
 
 
 
@@ -174,7 +174,7 @@ namespace Editor.DalSQLite.EditorReport
             //拼接分组
             SqlClauseBuilder.AppendGroupBy(sbSql, aGroups);
 
-            sbSql.Append(StringTable.Get(2182));
+            sbSql.Append(StringTable.StringTable.Get(2182));
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
             cmd.CommandText = sbSql.ToString();
@@ -191,20 +191,20 @@ namespace Editor.DalSQLite.EditorReport
             // it without a null check.
             if (aColumns == null || aColumns.Length == 0)
             {
-                return new SQLiteCommand() { Connection = (SQLiteConnection)aConn, CommandText = StringTable.Get(2182) };
+                return new SQLiteCommand() { Connection = (SQLiteConnection)aConn, CommandText = StringTable.StringTable.Get(2182) };
             }
 
             StringBuilder sbSql = new StringBuilder();
             List<SQLiteParameter> listParams = new List<SQLiteParameter>();
 
-            sbSql.Append(StringTable.Get(2478) + JW_ConvRpt.TableName + StringTable.Get(2496));
+            sbSql.Append(StringTable.StringTable.Get(2478) + JW_ConvRpt.TableName + StringTable.StringTable.Get(2496));
 
             foreach (var item in aColumns)
             {
                 // Each column is assigned from a parameter built from its own name. The caller
                 // must therefore bind the same names, for example through SetParameter(aComm,
                 // aModel, aColumns) with the same list.
-                sbSql.Append(item + StringTable.Get(2510) + item + StringTable.Get(390));
+                sbSql.Append(item + StringTable.StringTable.Get(2510) + item + StringTable.StringTable.Get(390));
             }
             // This trims the trailing separator in the same way as the select list and relies on
             // the same one-character separator.
@@ -213,7 +213,7 @@ namespace Editor.DalSQLite.EditorReport
             //拼接条件
             SqlClauseBuilder.AppendWhere(sbSql, aWhere, listParams);
 
-            sbSql.Append(StringTable.Get(2182));
+            sbSql.Append(StringTable.StringTable.Get(2182));
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
             cmd.CommandText = sbSql.ToString();
@@ -228,27 +228,27 @@ namespace Editor.DalSQLite.EditorReport
         {
             if (aColumns == null || aColumns.Length == 0)
             {
-                return new SQLiteCommand() { Connection = (SQLiteConnection)aConn, CommandText = StringTable.Get(2182) };
+                return new SQLiteCommand() { Connection = (SQLiteConnection)aConn, CommandText = StringTable.StringTable.Get(2182) };
             }
 
             StringBuilder sbSql = new StringBuilder();
             List<SQLiteParameter> listParams = new List<SQLiteParameter>();
 
-            sbSql.Append(StringTable.Get(2478) + JW_ConvRpt.TableName + StringTable.Get(2496));
+            sbSql.Append(StringTable.StringTable.Get(2478) + JW_ConvRpt.TableName + StringTable.StringTable.Get(2496));
 
             foreach (var item in aColumns)
             {
-                sbSql.Append(item + StringTable.Get(2510) + item + StringTable.Get(390));
+                sbSql.Append(item + StringTable.StringTable.Get(2510) + item + StringTable.StringTable.Get(390));
             }
             sbSql.Remove(sbSql.Length - 1, 1);
 
             // The key-based update binds its only parameter under the name from key 3436. That
             // name is also the first column key and the KeywordID parameter in SetParameter, so
             // binding the whole model on top of this command would target the same name.
-            sbSql.Append(StringTable.Get(3374));
+            sbSql.Append(StringTable.StringTable.Get(3374));
 
-            sbSql.Append(StringTable.Get(2182));
-            listParams.Add(new SQLiteParameter { ParameterName = StringTable.Get(3436), Value = aUuid });
+            sbSql.Append(StringTable.StringTable.Get(2182));
+            listParams.Add(new SQLiteParameter { ParameterName = StringTable.StringTable.Get(3436), Value = aUuid });
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
             cmd.CommandText = sbSql.ToString();
@@ -263,7 +263,7 @@ namespace Editor.DalSQLite.EditorReport
 
             // The format string from key 2518 takes the column as {0} and the table as {1}. The
             // scalar result is converted with MyConvert.ToLong.
-            string sql = string.Format(StringTable.Get(2518), aColumn, CTableName);
+            string sql = string.Format(StringTable.StringTable.Get(2518), aColumn, CTableName);
             return MyConvert.ToLong(ExecuteScalar(aConn, sql));
 
         }
@@ -392,7 +392,7 @@ namespace Editor.DalSQLite.EditorReport
         {
             // The value is trimmed and wrapped on both sides with the key 2572 text before it
             // becomes the LIKE operand. A null aValue throws NullReferenceException at Trim.
-            var sValue = StringTable.Get(2572) + aValue.Trim() + StringTable.Get(2572);
+            var sValue = StringTable.StringTable.Get(2572) + aValue.Trim() + StringTable.StringTable.Get(2572);
             return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, sValue, false, "");
         }
 
@@ -407,7 +407,7 @@ namespace Editor.DalSQLite.EditorReport
         {
             // This wraps the value the same way as GetWhereLike, and a null aValue throws in the
             // same way.
-            var sValue = StringTable.Get(2572) + aValue.Trim() + StringTable.Get(2572);
+            var sValue = StringTable.StringTable.Get(2572) + aValue.Trim() + StringTable.StringTable.Get(2572);
             return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, sValue, false, "");
         }
 
@@ -450,21 +450,21 @@ namespace Editor.DalSQLite.EditorReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetParameter(DbCommand aComm, JW_ConvRpt aData)
         {
-            this.SetParameter(aComm, StringTable.Get(3436), aData.SqlGetKeywordID());
-            this.SetParameter(aComm, StringTable.Get(3458), aData.SqlGetPlanID());
-            this.SetParameter(aComm, StringTable.Get(3474), aData.SqlGetGroupID());
-            this.SetParameter(aComm, StringTable.Get(3492), aData.SqlGetIdeaID());
-            this.SetParameter(aComm, StringTable.Get(3508), aData.SqlGetQueryWord());
-            this.SetParameter(aComm, StringTable.Get(3124), aData.SqlGetReportDate());
-            this.SetParameter(aComm, StringTable.Get(3218), aData.SqlGetDeviceType());
-            this.SetParameter(aComm, StringTable.Get(4270), aData.SqlGetConv());
-            this.SetParameter(aComm, StringTable.Get(2288), aData.SqlGetLastUpdateTime());
-            this.SetParameter(aComm, StringTable.Get(3704), aData.SqlGetReserved1());
-            this.SetParameter(aComm, StringTable.Get(3726), aData.SqlGetReserved2());
-            this.SetParameter(aComm, StringTable.Get(3748), aData.SqlGetReserved3());
-            this.SetParameter(aComm, StringTable.Get(3770), aData.SqlGetReserved4());
-            this.SetParameter(aComm, StringTable.Get(3792), aData.SqlGetReserved5());
-            this.SetParameter(aComm, StringTable.Get(3814), aData.SqlGetReserved6());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3436), aData.SqlGetKeywordID());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3458), aData.SqlGetPlanID());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3474), aData.SqlGetGroupID());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3492), aData.SqlGetIdeaID());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3508), aData.SqlGetQueryWord());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3124), aData.SqlGetReportDate());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3218), aData.SqlGetDeviceType());
+            this.SetParameter(aComm, StringTable.StringTable.Get(4270), aData.SqlGetConv());
+            this.SetParameter(aComm, StringTable.StringTable.Get(2288), aData.SqlGetLastUpdateTime());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3704), aData.SqlGetReserved1());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3726), aData.SqlGetReserved2());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3748), aData.SqlGetReserved3());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3770), aData.SqlGetReserved4());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3792), aData.SqlGetReserved5());
+            this.SetParameter(aComm, StringTable.StringTable.Get(3814), aData.SqlGetReserved6());
 
         }
 
@@ -477,65 +477,65 @@ namespace Editor.DalSQLite.EditorReport
         {
             foreach (var item in aColumns)
             {
-                if (item == StringTable.Get(3436))
+                if (item == StringTable.StringTable.Get(3436))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3436), aModel.SqlGetKeywordID());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3436), aModel.SqlGetKeywordID());
                 }
-                else if (item == StringTable.Get(3458))
+                else if (item == StringTable.StringTable.Get(3458))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3458), aModel.SqlGetPlanID());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3458), aModel.SqlGetPlanID());
                 }
-                else if (item == StringTable.Get(3474))
+                else if (item == StringTable.StringTable.Get(3474))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3474), aModel.SqlGetGroupID());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3474), aModel.SqlGetGroupID());
                 }
-                else if (item == StringTable.Get(3492))
+                else if (item == StringTable.StringTable.Get(3492))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3492), aModel.SqlGetIdeaID());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3492), aModel.SqlGetIdeaID());
                 }
-                else if (item == StringTable.Get(3508))
+                else if (item == StringTable.StringTable.Get(3508))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3508), aModel.SqlGetQueryWord());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3508), aModel.SqlGetQueryWord());
                 }
-                else if (item == StringTable.Get(3124))
+                else if (item == StringTable.StringTable.Get(3124))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3124), aModel.SqlGetReportDate());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3124), aModel.SqlGetReportDate());
                 }
-                else if (item == StringTable.Get(3218))
+                else if (item == StringTable.StringTable.Get(3218))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3218), aModel.SqlGetDeviceType());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3218), aModel.SqlGetDeviceType());
                 }
-                else if (item == StringTable.Get(4270))
+                else if (item == StringTable.StringTable.Get(4270))
                 {
-                    this.SetParameter(aComm, StringTable.Get(4270), aModel.SqlGetConv());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(4270), aModel.SqlGetConv());
                 }
-                else if (item == StringTable.Get(2288))
+                else if (item == StringTable.StringTable.Get(2288))
                 {
-                    this.SetParameter(aComm, StringTable.Get(2288), aModel.SqlGetLastUpdateTime());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(2288), aModel.SqlGetLastUpdateTime());
                 }
-                else if (item == StringTable.Get(3704))
+                else if (item == StringTable.StringTable.Get(3704))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3704), aModel.SqlGetReserved1());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3704), aModel.SqlGetReserved1());
                 }
-                else if (item == StringTable.Get(3726))
+                else if (item == StringTable.StringTable.Get(3726))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3726), aModel.SqlGetReserved2());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3726), aModel.SqlGetReserved2());
                 }
-                else if (item == StringTable.Get(3748))
+                else if (item == StringTable.StringTable.Get(3748))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3748), aModel.SqlGetReserved3());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3748), aModel.SqlGetReserved3());
                 }
-                else if (item == StringTable.Get(3770))
+                else if (item == StringTable.StringTable.Get(3770))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3770), aModel.SqlGetReserved4());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3770), aModel.SqlGetReserved4());
                 }
-                else if (item == StringTable.Get(3792))
+                else if (item == StringTable.StringTable.Get(3792))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3792), aModel.SqlGetReserved5());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3792), aModel.SqlGetReserved5());
                 }
-                else if (item == StringTable.Get(3814))
+                else if (item == StringTable.StringTable.Get(3814))
                 {
-                    this.SetParameter(aComm, StringTable.Get(3814), aModel.SqlGetReserved6());
+                    this.SetParameter(aComm, StringTable.StringTable.Get(3814), aModel.SqlGetReserved6());
                 }
             }
         }

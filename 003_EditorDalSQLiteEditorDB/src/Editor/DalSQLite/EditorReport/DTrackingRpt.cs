@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 
 using Editor.Domain;
-using Editor.Domain.Basic;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;

@@ -69,7 +69,7 @@ namespace Editor.DalSQLite.Manager
 			diclock = new object();
 			dicOperatelock = new object();
 			EncryptedConnectionFormat = "Data Source={0};Pooling=True;version=3;Password=P~l" + 16384.ToString() + "7OiI";
-			PlainConnectionFormat = "Data Source ={0};version=3;Password=P~l7OiI";
+			PlainConnectionFormat = "Data Source ={0};version=3";
 			ConnectionDictionary = new Dictionary<string, SQLiteConnection>();
 		}
 	}

@@ -32,6 +32,9 @@ namespace Pro.Common.Log
 
         public LogPrint Print { get; private set; }
 
+        /// <summary>The language texts, read by key (see LogLang).</summary>
+        public LogLang Lang { get; } = new LogLang();
+
         private static ILog CreateLogger(LogLevel level, string loggerName, string file)
         {
             lock (sync)

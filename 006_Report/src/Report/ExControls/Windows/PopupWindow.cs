@@ -1,9 +1,7 @@
 using log4net;
-using Microsoft.Windows.Shell;
 using Pro.Common;
 using Pro.Common.ExAttachedProperty;
 using Pro.Common.ExControls.Windows;
-using Report.Model.Log.MyLog;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,5 @@
 using System;
+using Report.Model.Log;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Threading;
@@ -11,8 +12,8 @@ using Report.Bll.BLLManager;
 using Report.Bll.UpdateDB;
 using Report.ExControls.Windows;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.CommEnum;
-using Report.Model.Log.MyLog;
 using System.Threading;
 using Report.Model.Database.AccountDB;
 

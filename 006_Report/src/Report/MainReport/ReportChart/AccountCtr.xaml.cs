@@ -1,4 +1,3 @@
-using Prilarix.Control;
 using LiveCharts;
 using LiveCharts.Definitions.Series;
 using LiveCharts.Wpf;
@@ -7,15 +6,13 @@ using Report.Bll;
 using Report.Bll.ReportDB;
 using Report.Model;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.Config;
 using Report.Model.Log;
-using Report.Model.Office.Excel.Excel;
-using Report.Model.RefreshMainMsg;
 using Report.Model.Report;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
-using Report.MainReport.ReportDialogHelper;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -263,26 +260,26 @@ namespace Report.MainReport.ReportChart
                 if(startDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
                 {
                     //获取当前
-                    SqlWhere whereInfo = BLLManager.BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.s_and, "RDate", "Now");
+                    SqlWhere whereInfo = BLLManager.BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.And, "RDate", "Now");
 
                     whereList.Add(whereInfo);
                 }
                 else if(endDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
                 {
                     //获取当前
-                    SqlWhere whereInfo = BLLManager.BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.s_and, "RDate", "Now");
+                    SqlWhere whereInfo = BLLManager.BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.And, "RDate", "Now");
 
                     whereList.Add(whereInfo);
 
                     // The range stops at yesterday because today's rows come from the preceding
                     // today condition.
-                    SqlWhere whereInfo2 = BLLManager.BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.s_none, "RDate", startDate, DateTime.Now.AddDays(-1));
+                    SqlWhere whereInfo2 = BLLManager.BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, "RDate", startDate, DateTime.Now.AddDays(-1));
 
                     whereList.Add(whereInfo2);
                 }
                 else
                 {
-                    SqlWhere whereInfo2 = BLLManager.BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.s_and, "RDate", startDate, endDate);
+                    SqlWhere whereInfo2 = BLLManager.BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, "RDate", startDate, endDate);
 
                     whereList.Add(whereInfo2);
                 }

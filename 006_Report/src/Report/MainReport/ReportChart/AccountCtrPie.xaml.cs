@@ -4,14 +4,13 @@ using Report.Bll.BLLManager;
 using Report.Bll.ReportDB;
 using Report.Model;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.Config;
-using Report.Model.Database;
 using Report.Model.Log;
-using Report.Model.Model;
 using Report.Model.Report;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -160,14 +159,14 @@ namespace Report.MainReport.ReportChart
                 if (startDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) //起始时间是今天
                 {
                     //根据条件来搜索
-                    SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.AND,
+                    SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.And,
                         "ReportDate", "Today");
                     sqlWhereList.Add(mSqlWhere);
                 }
                 else if (endDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) //截止时间是今天
                 {
                     //根据条件来搜索
-                    SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.AND,
+                    SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereEqual(ESqlConnectionSign.And,
                         "ReportDate", "Today");
                     sqlWhereList.Add(mSqlWhere);
 
@@ -180,7 +179,7 @@ namespace Report.MainReport.ReportChart
                 else //截止时间不包含今天
                 {
                     // The range holds no today, so both ends are passed through unchanged.
-                    SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.AND,
+                    SqlWhere mSqlWhere = BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.And,
                         "ReportDate", startDate, endDate);
                     sqlWhereList.Add(mSqlWhere);
                 }

@@ -3,21 +3,17 @@ using LiveCharts.Wpf;
 using Pro.Common;
 using Report.Bll.BLLManager;
 using Report.Bll.ReportDB;
-using Report.Bll.StaticDataBLL;
 using Report.MainReport.ReportChart;
 using Report.Model;
-using Report.Model.Antd;
-using Report.Model.Comon;
 using Report.Model.Common;
-using Report.Model.Common.Efficiency;
+using Editor.Domain.Common;
 using Report.Model.Config;
 using Report.Model.Log;
-using Report.Model.Redis;
 using Report.Model.Report;
 using Report.Model.ReportDB;
 using Report.Model.SQL;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -203,20 +199,20 @@ namespace Report.MainReport.ReportChart
                 if (startDate.ToShortDateString().Equals(System.DateTime.Now.ToShortDateString())//开始日期=今日
                     )
                 {
-                    SqlWhere where = BLLFactory.AccountRpt.GetWhereEqual(Report.Model.SQL.Enum.ESqlConnectionSign.AND, CommonField.RDATE, akey.id);
+                    SqlWhere where = BLLFactory.AccountRpt.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, CommonField.RDATE, akey.id);
                     aWhere.Add(where);
                 }
                 else if (endDate.ToShortDateString().Equals(System.DateTime.Now.ToShortDateString())//截止日期=今日
                     )
                 {
-                    SqlWhere where1 = BLLFactory.AccountRpt.GetWhereEqual(Report.Model.SQL.Enum.ESqlConnectionSign.AND, CommonField.RDATE, akey.id);
+                    SqlWhere where1 = BLLFactory.AccountRpt.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, CommonField.RDATE, akey.id);
                     aWhere.Add(where1);
-                    SqlWhere where2 = BLLFactory.AccountRpt.GetWhereBetweenAnd(Report.Model.SQL.Enum.ESqlConnectionSign.OR, CommonField.RDATE, startDate, DateTime.Now.AddDays(-1));
+                    SqlWhere where2 = BLLFactory.AccountRpt.GetWhereBetweenAnd(Editor.Domain.SQL.Enum.ESqlConnectionSign.OR, CommonField.RDATE, startDate, DateTime.Now.AddDays(-1));
                     aWhere.Add(where2);
                 }
                 else
                 {
-                    SqlWhere where3 = BLLFactory.AccountRpt.GetWhereBetweenAnd(Report.Model.SQL.Enum.ESqlConnectionSign.AND, CommonField.RDATE, startDate, endDate);
+                    SqlWhere where3 = BLLFactory.AccountRpt.GetWhereBetweenAnd(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, CommonField.RDATE, startDate, endDate);
                     aWhere.Add(where3);
                 }
 

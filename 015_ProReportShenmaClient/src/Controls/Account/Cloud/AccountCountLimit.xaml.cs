@@ -33,7 +33,7 @@ namespace Pro.ReportShenmaClient.Controls.Account.Cloud
 			try
 			{
 				Privonex.MainSDK.V2.TrackManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCode.券账户明细, 6L, "设置账户锁定时间", "");
-				int accTotal = this.accountInfo.GetPerByPT(Privonex.MainSDK.EPlatform.神马).AccTotal;
+				int accTotal = this.accountInfo.GetPerByPT(Privonex.MainSDK.V2.MyEnums.EPlatform.神马).AccTotal;
 				this.TextBlock_Desc.Text = string.Format("[您当前神马账户数：{0}]", accTotal);
 				this.Button_Add.Click += this.OnAddClick;
 				this.Button_OK.Click += this.OnOkClick;

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using Privonex.qh360api.Common;
 using Pro.Common;
 using Report.Bll.Log;
-using Report.DataSqlite.SqliteManager;
 
 namespace Report.Bll.BLLManager;
 

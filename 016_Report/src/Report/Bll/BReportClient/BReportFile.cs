@@ -2,9 +2,10 @@ using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.DataInterface.ReportDB.Local;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.MReportClient;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -214,12 +215,12 @@ namespace Report.Bll.BReportClient
                     // condition on the file uuid.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere lWhere = mDal.GetWhereEqual(ESqlConnectionSign.AND, MReportFile.FILEUUID, aIndexs[0]);
+                        SqlWhere lWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MReportFile.FILEUUID, aIndexs[0]);
                         lWheres.Add(lWhere);
                     }
                     else
                     {
-                        SqlWhere lWhere = mDal.GetWhereContain(ESqlConnectionSign.AND, MReportFile.FILEUUID, aIndexs);
+                        SqlWhere lWhere = mDal.GetWhereContain(ESqlConnectionSign.And, MReportFile.FILEUUID, aIndexs);
                         lWheres.Add(lWhere);
                     }
                 }
@@ -250,7 +251,7 @@ namespace Report.Bll.BReportClient
                 List<SqlWhere> lWheres = new List<SqlWhere>();
                 // The uuid is matched by equality, so at most the record with that id is changed
                 // when uuids are unique.
-                SqlWhere lWhere = mDal.GetWhereEqual(ESqlConnectionSign.AND, MReportFile.FILEUUID, aIndex);
+                SqlWhere lWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MReportFile.FILEUUID, aIndex);
                 lWheres.Add(lWhere);
                 DbConnection lConn = GetConn(aKey);
                 DbCommand lComm = mDal.GetUpdateCommand(lConn, lWheres, new string[] { aValueColumn });
@@ -279,7 +280,7 @@ namespace Report.Bll.BReportClient
             try
             {
                 List<SqlWhere> lWheres = new List<SqlWhere>();
-                SqlWhere lWhere = mDal.GetWhereEqual(ESqlConnectionSign.AND, MReportFile.FILEUUID, aFileUuid);
+                SqlWhere lWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MReportFile.FILEUUID, aFileUuid);
                 lWheres.Add(lWhere);
                 List<MReportFile> lList = new List<MReportFile>();
                 DbConnection lConn = GetConn(aKey);
@@ -818,7 +819,7 @@ namespace Report.Bll.BReportClient
                 SqlWhere fileWhere = new SqlWhere
                 {
                     ColumnName = MReportFile.FILEUUID,
-                    Connection = ESqlConnectionSign.AND,
+                    Connection = ESqlConnectionSign.And,
                     Search = ESqlSearchSign.EQUAL,
                     Value = fileUid
                 };

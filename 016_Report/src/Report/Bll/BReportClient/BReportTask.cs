@@ -4,11 +4,12 @@ using System.Data.Common;
 using System.Threading.Tasks;
 
 using Report.Model.MReportClient;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Model;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Bll.Log;
 using Report.DataInterface.ReportDB.Local;
-using Report.Model.SQL.Enum;
+using Editor.Domain.SQL.Enum;
 
 namespace Report.Bll.BReportClient
 {
@@ -48,7 +49,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static int Insert(Report.Model.Common.DBKey aKey, List<Report.Model.MReportClient.MReportTask> aList)
+        public static int Insert(Editor.Domain.Common.DBKey aKey, List<Report.Model.MReportClient.MReportTask> aList)
         {
             try
             {
@@ -96,7 +97,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static int Replace(Report.Model.Common.DBKey aKey, List<Report.Model.MReportClient.MReportTask> aList)
+        public static int Replace(Editor.Domain.Common.DBKey aKey, List<Report.Model.MReportClient.MReportTask> aList)
         {
             try
             {
@@ -139,7 +140,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static int Delete(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres)
+        public static int Delete(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres)
         {
             try
             {
@@ -173,7 +174,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static int Update(Report.Model.Common.DBKey aKey, Report.Model.MReportClient.MReportTask model, params string[] aValueColumns)
+        public static int Update(Editor.Domain.Common.DBKey aKey, Report.Model.MReportClient.MReportTask model, params string[] aValueColumns)
         {
             try
             {
@@ -222,7 +223,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static int Update(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, List<Report.Model.MReportClient.MReportTask> aValueList, params string[] aValueColumns)
+        public static int Update(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, List<Report.Model.MReportClient.MReportTask> aValueList, params string[] aValueColumns)
         {
             try
             {
@@ -266,7 +267,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static int Update(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, object aValue, string aValueColumn)
+        public static int Update(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, object aValue, string aValueColumn)
         {
             try
             {
@@ -299,7 +300,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static int Update(Report.Model.Common.DBKey aKey, List<string> aIndexs, object aValue, string aValueColumn)
+        public static int Update(Editor.Domain.Common.DBKey aKey, List<string> aIndexs, object aValue, string aValueColumn)
         {
             try
             {
@@ -350,7 +351,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static int Update(Report.Model.Common.DBKey aKey, string aIndex, object aValue, string aValueColumn)
+        public static int Update(Editor.Domain.Common.DBKey aKey, string aIndex, object aValue, string aValueColumn)
         {
             try
             {
@@ -388,7 +389,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static Report.Model.MReportClient.MReportTask GetByIndex(Report.Model.Common.DBKey aKey, string aTaskUuid, params SqlColumn[] aColumns)
+        public static Report.Model.MReportClient.MReportTask GetByIndex(Editor.Domain.Common.DBKey aKey, string aTaskUuid, params SqlColumn[] aColumns)
         {
             try
             {
@@ -460,7 +461,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static List<Report.Model.MReportClient.MReportTask> GetList(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        public static List<Report.Model.MReportClient.MReportTask> GetList(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             try
             {
@@ -517,7 +518,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static object GetScalar(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        public static object GetScalar(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             try
             {
@@ -551,7 +552,7 @@ namespace Report.Bll.BReportClient
         ///       TaskStatus→任务状态,0=无状态|1=生产中|2=上传中|3=资金+成本+投后报告:已生产未上传|4=用户撤销|5=任务成功完成|6=任务失败|7=常规报告,已上传|8=资金+成本+投后报告,已上传|9=目标备案报告,已上传|10=侧袋暂停报告,已上传|11=压力测试报告:已生产未上传|12=压力测试报告:已生产已上传
         ///       Remark→备注
         /// </summary>
-        public static void GetDataReader(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, IDbDataReaderCallBack aCallback, params SqlColumn[] aColumns)
+        public static void GetDataReader(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, IDbDataReaderCallBack aCallback, params SqlColumn[] aColumns)
         {
             try
             {

@@ -1,4 +1,5 @@
 using System;
+using Report.Model.ReportDB.TableColumn;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -7,10 +8,11 @@ using Report.Bll.BLLManager;
 using Report.DataInterface.ReportDB.Basic;
 using Report.Bll.Log;
 using Report.Model.Log;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Model;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
+using Editor.Domain.SQL.Enum;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.DataInterface.Basic;
 using Pro.Common;
 using Report.Model.Config;
@@ -223,13 +225,13 @@ namespace Report.Bll.GroupReport
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // The three conditions are joined with And, so all of them must match.
-                SqlWhere wrUUID = _BllSQL.GetWhereEqual(ESqlConnectionSign.And, MGroup.P_GroupID, aGroupID);
+                SqlWhere wrUUID = _BllSQL.GetWhereEqual(ESqlConnectionSign.And, EGroup.GroupID, aGroupID);
                 wheres.Add(wrUUID);
 
-                wrUUID = _BllSQL.GetWhereEqual(ESqlConnectionSign.And, MGroup.P_RDate, aRDate);
+                wrUUID = _BllSQL.GetWhereEqual(ESqlConnectionSign.And, EGroup.RDate, aRDate);
                 wheres.Add(wrUUID);
 
-                wrUUID = _BllSQL.GetWhereEqual(ESqlConnectionSign.And, MGroup.P_RType, aRType);
+                wrUUID = _BllSQL.GetWhereEqual(ESqlConnectionSign.And, EGroup.RType, aRType);
                 wheres.Add(wrUUID);
 
 
@@ -371,18 +373,18 @@ namespace Report.Bll.GroupReport
                 // every one of them.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    aTargetModel.SetID(aReader[MGroup.P_ID]);
-                    aTargetModel.SetPlanID(aReader[MGroup.P_PlanID]);
-                    aTargetModel.SetPlanName(aReader[MGroup.P_PlanName]);
-                    aTargetModel.SetGroupID(aReader[MGroup.P_GroupID]);
-                    aTargetModel.SetGroupName(aReader[MGroup.P_GroupName]);
-                    aTargetModel.SetRDate(aReader[MGroup.P_RDate]);
-                    aTargetModel.SetRType(aReader[MGroup.P_RType]);
-                    aTargetModel.SetRCost(aReader[MGroup.P_RCost]);
-                    aTargetModel.SetRImpression(aReader[MGroup.P_RImpression]);
-                    aTargetModel.SetRClick(aReader[MGroup.P_RClick]);
-                    aTargetModel.SetRCtr(aReader[MGroup.P_RCtr]);
-                    aTargetModel.SetRCpc(aReader[MGroup.P_RCpc]);
+                    aTargetModel.SetID(aReader[EGroup.ID]);
+                    aTargetModel.SetPlanID(aReader[EGroup.PlanID]);
+                    aTargetModel.SetPlanName(aReader[EGroup.PlanName]);
+                    aTargetModel.SetGroupID(aReader[EGroup.GroupID]);
+                    aTargetModel.SetGroupName(aReader[EGroup.GroupName]);
+                    aTargetModel.SetRDate(aReader[EGroup.RDate]);
+                    aTargetModel.SetRType(aReader[EGroup.RType]);
+                    aTargetModel.SetRCost(aReader[EGroup.RCost]);
+                    aTargetModel.SetRImpression(aReader[EGroup.RImpression]);
+                    aTargetModel.SetRClick(aReader[EGroup.RClick]);
+                    aTargetModel.SetRCtr(aReader[EGroup.RCtr]);
+                    aTargetModel.SetRCpc(aReader[EGroup.RCpc]);
                 }
                 else
                 {
@@ -399,40 +401,40 @@ namespace Report.Bll.GroupReport
                         string sColumn = aColumn.ColumnName;
                         switch (sColumn)
                         {
-                            case MGroup.P_ID:
+                            case EGroup.ID:
                                 aTargetModel.SetID((tmp));
                                 break;
-                            case MGroup.P_PlanID:
+                            case EGroup.PlanID:
                                 aTargetModel.SetPlanID((tmp));
                                 break;
-                            case MGroup.P_PlanName:
+                            case EGroup.PlanName:
                                 aTargetModel.SetPlanName((tmp));
                                 break;
-                            case MGroup.P_GroupID:
+                            case EGroup.GroupID:
                                 aTargetModel.SetGroupID((tmp));
                                 break;
-                            case MGroup.P_GroupName:
+                            case EGroup.GroupName:
                                 aTargetModel.SetGroupName((tmp));
                                 break;
-                            case MGroup.P_RDate:
+                            case EGroup.RDate:
                                 aTargetModel.SetRDate((tmp));
                                 break;
-                            case MGroup.P_RType:
+                            case EGroup.RType:
                                 aTargetModel.SetRType((tmp));
                                 break;
-                            case MGroup.P_RCost:
+                            case EGroup.RCost:
                                 aTargetModel.SetRCost((tmp));
                                 break;
-                            case MGroup.P_RImpression:
+                            case EGroup.RImpression:
                                 aTargetModel.SetRImpression((tmp));
                                 break;
-                            case MGroup.P_RClick:
+                            case EGroup.RClick:
                                 aTargetModel.SetRClick((tmp));
                                 break;
-                            case MGroup.P_RCtr:
+                            case EGroup.RCtr:
                                 aTargetModel.SetRCtr((tmp));
                                 break;
-                            case MGroup.P_RCpc:
+                            case EGroup.RCpc:
                                 aTargetModel.SetRCpc((tmp));
                                 break;
                             default:
@@ -501,37 +503,37 @@ namespace Report.Bll.GroupReport
                     {
                         switch (aColumn)
                         {
-                            case MGroup.P_PlanID:
+                            case EGroup.PlanID:
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-                            case MGroup.P_PlanName:
+                            case EGroup.PlanName:
                                 aSource.PlanName = aValue.PlanName;
                                 break;
-                            case MGroup.P_GroupID:
+                            case EGroup.GroupID:
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-                            case MGroup.P_GroupName:
+                            case EGroup.GroupName:
                                 aSource.GroupName = aValue.GroupName;
                                 break;
-                            case MGroup.P_RDate:
+                            case EGroup.RDate:
                                 aSource.RDate = aValue.RDate;
                                 break;
-                            case MGroup.P_RType:
+                            case EGroup.RType:
                                 aSource.RType = aValue.RType;
                                 break;
-                            case MGroup.P_RCost:
+                            case EGroup.RCost:
                                 aSource.RCost = aValue.RCost;
                                 break;
-                            case MGroup.P_RImpression:
+                            case EGroup.RImpression:
                                 aSource.RImpression = aValue.RImpression;
                                 break;
-                            case MGroup.P_RClick:
+                            case EGroup.RClick:
                                 aSource.RClick = aValue.RClick;
                                 break;
-                            case MGroup.P_RCtr:
+                            case EGroup.RCtr:
                                 aSource.RCtr = aValue.RCtr;
                                 break;
-                            case MGroup.P_RCpc:
+                            case EGroup.RCpc:
                                 aSource.RCpc = aValue.RCpc;
                                 break;
                             default:
@@ -846,7 +848,7 @@ namespace Report.Bll.GroupReport
 
                             object tmp = null;
 
-                            tmp = dbReader[MGroup.P_RCtr];
+                            tmp = dbReader[EGroup.RCtr];
                             // DBNull leaves whatever ReaderToModel set, rather than forcing a
                             // value.
                             if (tmp != DBNull.Value)
@@ -858,19 +860,19 @@ namespace Report.Bll.GroupReport
                             }
 
 
-                            tmp = dbReader[MGroup.P_RImpression];
+                            tmp = dbReader[EGroup.RImpression];
                             if (tmp != DBNull.Value)
                             {
                                 model.RImpression = (long)tmp;
                             }
 
-                            tmp = dbReader[MGroup.P_RClick];
+                            tmp = dbReader[EGroup.RClick];
                             if (tmp != DBNull.Value)
                             {
                                 model.RClick = (long)tmp;
                             }
 
-                            tmp = dbReader[MGroup.P_RCpc];
+                            tmp = dbReader[EGroup.RCpc];
                             if (tmp != DBNull.Value)
                             {
                                 // Cost per click and cost go through MyConvert, so they accept any
@@ -878,7 +880,7 @@ namespace Report.Bll.GroupReport
                                 model.RCpc =Pro.Common.MyConvert.ToDouble(tmp);
                             }
 
-                            tmp = dbReader[MGroup.P_RCost];
+                            tmp = dbReader[EGroup.RCost];
                             if (tmp != DBNull.Value)
                             {
                                 model.RCost =Pro.Common.MyConvert.ToDouble(tmp);

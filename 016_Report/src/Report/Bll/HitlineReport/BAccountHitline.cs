@@ -1,12 +1,14 @@
 namespace Report.Bll.HitlineReport
 {
     using Report.Bll.BLLManager;
+    using Report.Model.ReportDB.TableColumn;
     using Report.Bll.Log;
     using Report.DataInterface.ReportDB.Basic;
     using Report.Model.Common;
+    using Editor.Domain.Common;
     using Report.Model.MHitline;
-    using Report.Model.SQL.Enum;
-    using Report.Model.SQL.Model;
+    using Editor.Domain.SQL.Enum;
+    using Editor.Domain.SQL.Model;
     using System;
     using System.Data.Common;
     using System.Collections.Generic;
@@ -224,10 +226,10 @@ namespace Report.Bll.HitlineReport
                     // condition over the whole list, so the update still runs as one statement.
                     if(aIndexs.Count == 1)
                     {
-                        SqlWhere _where = s_dal.GetWhereEqual(ESqlConnectionSign.开始, MAccountHitline.AccountID_FieldName, aIndexs[0]);
+                        SqlWhere _where = s_dal.GetWhereEqual(ESqlConnectionSign.And, EAccountHitline.AccountID, aIndexs[0]);
                         _whereList.Add(_where);
                     } else {
-                        SqlWhere _where = s_dal.GetWhereContain(ESqlConnectionSign.开始, MAccountHitline.AccountID_FieldName, aIndexs);
+                        SqlWhere _where = s_dal.GetWhereContain(ESqlConnectionSign.And, EAccountHitline.AccountID, aIndexs);
                         _whereList.Add(_where);
                     }
                 }
@@ -260,7 +262,7 @@ namespace Report.Bll.HitlineReport
                 // 更新条件
                 List<SqlWhere> _whereList = new List<SqlWhere>();
                 // The account id alone is the match condition for this overload.
-                SqlWhere _where = s_dal.GetWhereEqual(ESqlConnectionSign.开始, MAccountHitline.AccountID_FieldName, aIndex);
+                SqlWhere _where = s_dal.GetWhereEqual(ESqlConnectionSign.And, EAccountHitline.AccountID, aIndex);
                 _whereList.Add(_where);
                 DbConnection _conn = GetConnection(aKey); 
                 DbCommand _comm = s_dal.GetUpdateCommand(_conn, _whereList, new string[] { aValueColumn });
@@ -290,7 +292,7 @@ namespace Report.Bll.HitlineReport
             {
                 // 查询条件
                 List<SqlWhere> _whereList = new List<SqlWhere>();
-                SqlWhere _where = s_dal.GetWhereEqual(ESqlConnectionSign.开始, MAccountHitline.AccountID_FieldName, aAccountID);
+                SqlWhere _where = s_dal.GetWhereEqual(ESqlConnectionSign.And, EAccountHitline.AccountID, aAccountID);
                 _whereList.Add(_where);
                 
                 List<MAccountHitline> _list = new List<MAccountHitline>();
@@ -480,9 +482,9 @@ namespace Report.Bll.HitlineReport
                 // contain all three columns, or reading throws and is caught below.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    aTargetModel.SetAccountID(aReader[MAccountHitline.AccountID_FieldName]);
-                    aTargetModel.SetQuota(aReader[MAccountHitline.Quota_FieldName]);
-                    aTargetModel.SetTime(aReader[MAccountHitline.Time_FieldName]);
+                    aTargetModel.SetAccountID(aReader[EAccountHitline.AccountID]);
+                    aTargetModel.SetQuota(aReader[EAccountHitline.Quota]);
+                    aTargetModel.SetTime(aReader[EAccountHitline.Time]);
                 }
                 else
                 {
@@ -496,13 +498,13 @@ namespace Report.Bll.HitlineReport
                         // 指定列
                         switch (_column.ColumnName)
                         {  
-                            case MAccountHitline.AccountID_FieldName:
+                            case EAccountHitline.AccountID:
                                 aTargetModel.SetAccountID(_obj);
                                 break;
-                            case MAccountHitline.Quota_FieldName:
+                            case EAccountHitline.Quota:
                                 aTargetModel.SetQuota(_obj);
                                 break;
-                            case MAccountHitline.Time_FieldName:
+                            case EAccountHitline.Time:
                                 aTargetModel.SetTime(_obj);
                                 break;
                         }
@@ -562,15 +564,15 @@ namespace Report.Bll.HitlineReport
                         // 指定列
                         switch (_columnName)
                         {  
-                            case MAccountHitline.AccountID_FieldName:
+                            case EAccountHitline.AccountID:
                                 aSource.AccountID = aValue.AccountID;//long
                                 break;
-                            case MAccountHitline.Quota_FieldName:
+                            case EAccountHitline.Quota:
                                 // Values are copied field by field into the existing aSource
                                 // object. No new model is created.
                                 aSource.Quota = aValue.Quota;//double
                                 break;
-                            case MAccountHitline.Time_FieldName:
+                            case EAccountHitline.Time:
                                 aSource.Time = aValue.Time;//DateTime
                                 break;
                         }

@@ -3,10 +3,11 @@ using Report.Bll.BLLManager;
 using Report.Bll.CacheManager;
 using Report.Bll.Log;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.MHitline;
 using Report.Model.SQL;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Report.Model.SQL.SpecificModel;
 using System;
 using System.Collections.Generic;
@@ -239,9 +240,9 @@ namespace Report.Bll.HitlineReport
                 var wheres = new List<SqlWhere>();
 
                 //计划ID
-                var planIDWhere = _IPlanHitline.GetWhereEqual(ESqlConnectionSign.AND, ModelPara.PlanID, aPlanID);
+                var planIDWhere = _IPlanHitline.GetWhereEqual(ESqlConnectionSign.And, ModelPara.PlanID, aPlanID);
                 wheres.Add(planIDWhere);
-                var timeWhere = _IPlanHitline.GetWhereEqual(ESqlConnectionSign.AND, ModelPara.Time, aTime);
+                var timeWhere = _IPlanHitline.GetWhereEqual(ESqlConnectionSign.And, ModelPara.Time, aTime);
                 wheres.Add(timeWhere);
 
                 List<MPlanHitline> l_List = new List<MPlanHitline>();

@@ -4,9 +4,10 @@ using System.Data.Common;
 using Report.DataInterface.ReportDB;
 using Report.DataInterface.ReportDB.Basic;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.MHitline;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 
 namespace Report.Bll.HitlineReport
 {
@@ -178,10 +179,10 @@ namespace Report.Bll.HitlineReport
             {
                 List<SqlWhere> wheres = new  List<SqlWhere>();
 
-                SqlWhere where =_platformHitline.GetWhereEqual(ESqlConnectionSign.AND, "平台", aPlatType);
+                SqlWhere where =_platformHitline.GetWhereEqual(ESqlConnectionSign.And, "平台", aPlatType);
                 wheres.Add(where);
 
-                _platformHitline.GetWhereEqual(ESqlConnectionSign.AND, "平台", aPlatType);
+                _platformHitline.GetWhereEqual(ESqlConnectionSign.And, "平台", aPlatType);
                 wheres.Add(where);
 
                 List<MPlatformHitline> models = new  List<MPlatformHitline>();

@@ -1,12 +1,13 @@
 using System;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Model;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using Report.Model.SQL.Enum;
+using Editor.Domain.SQL.Enum;
 using Report.DataInterface.ReportDB.Basic;
-using MyLog = Report.Model.Log.MyLog.Log;
+using MyLog = Report.Model.Log.MyLog;
 using Pro.Common;
 using DbConnection = System.Data.Common.DbConnection;
 using DbCommand = System.Data.Common.DbCommand;
@@ -659,13 +660,13 @@ namespace Report.Bll.IdeaReport
             }
             catch (Exception ex)
             {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
             return vCreativeList;
         }
 
         #region 获取需要查询的SQL
-        public static DbCommand GridSelectIndexCommand(DBKey aKey, BaseReportFileFilter fileFilter, List<SqlWhere> aWheres, List<SqlSort> aSorts, Report.Model.SQL.Model.SqlColumn aIndexColumn)
+        public static DbCommand GridSelectIndexCommand(DBKey aKey, BaseReportFileFilter fileFilter, List<SqlWhere> aWheres, List<SqlSort> aSorts, Editor.Domain.SQL.Model.SqlColumn aIndexColumn)
         {
             try
             {
@@ -678,7 +679,7 @@ namespace Report.Bll.IdeaReport
             }
             catch (Exception ex)
             {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return null;
             }
         }
@@ -776,7 +777,7 @@ namespace Report.Bll.IdeaReport
             }
             catch (Exception ex)
             {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return null;
             }
         }
@@ -809,7 +810,7 @@ namespace Report.Bll.IdeaReport
             }
             catch (Exception ex)
             {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return null;
             }
         }
@@ -900,7 +901,7 @@ namespace Report.Bll.IdeaReport
             }
             catch (Exception ex)
             {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return null;
             }
         }

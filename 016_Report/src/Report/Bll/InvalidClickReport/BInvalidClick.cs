@@ -1,13 +1,15 @@
 using System;
+using Report.Model.ReportDB.TableColumn;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 
 namespace Report.Bll.InvalidClickReport
 {
@@ -205,11 +207,11 @@ namespace Report.Bll.InvalidClickReport
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 SqlWhere where = null;
-                where = M_D_API.GetWhereEqual(ESqlConnectionSign.AND, MInvalidClick._GroupID, aGroupID);
+                where = M_D_API.GetWhereEqual(ESqlConnectionSign.And, EInvalidClick.GroupID, aGroupID);
                 wheres.Add(where);
-                where = M_D_API.GetWhereEqual(ESqlConnectionSign.AND, MInvalidClick._RDate, aRDate);
+                where = M_D_API.GetWhereEqual(ESqlConnectionSign.And, EInvalidClick.RDate, aRDate);
                 wheres.Add(where);
-                where = M_D_API.GetWhereEqual(ESqlConnectionSign.AND, MInvalidClick._RType, aRType);
+                where = M_D_API.GetWhereEqual(ESqlConnectionSign.And, EInvalidClick.RType, aRType);
                 wheres.Add(where);
 
                 List<MInvalidClick> rv = new List<MInvalidClick>();
@@ -351,17 +353,17 @@ namespace Report.Bll.InvalidClickReport
                 // With no columns given, all eleven fields are read, including InvalidCtr.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    aTargetModel.SetID(aReader[MInvalidClick._ID]);
-                    aTargetModel.SetPlanID(aReader[MInvalidClick._PlanID]);
-                    aTargetModel.SetPlanName(aReader[MInvalidClick._PlanName]);
-                    aTargetModel.SetGroupID(aReader[MInvalidClick._GroupID]);
-                    aTargetModel.SetGroupName(aReader[MInvalidClick._GroupName]);
-                    aTargetModel.SetRDate(aReader[MInvalidClick._RDate]);
-                    aTargetModel.SetRType(aReader[MInvalidClick._RType]);
-                    aTargetModel.SetClicks(aReader[MInvalidClick._Clicks]);
-                    aTargetModel.SetInvalidClicks(aReader[MInvalidClick._InvalidClicks]);
-                    aTargetModel.SetInvalidCost(aReader[MInvalidClick._InvalidCost]);
-                    aTargetModel.SetInvalidCtr(aReader[MInvalidClick._InvalidCtr]);
+                    aTargetModel.SetID(aReader[EInvalidClick.ID]);
+                    aTargetModel.SetPlanID(aReader[EInvalidClick.PlanID]);
+                    aTargetModel.SetPlanName(aReader[EInvalidClick.PlanName]);
+                    aTargetModel.SetGroupID(aReader[EInvalidClick.GroupID]);
+                    aTargetModel.SetGroupName(aReader[EInvalidClick.GroupName]);
+                    aTargetModel.SetRDate(aReader[EInvalidClick.RDate]);
+                    aTargetModel.SetRType(aReader[EInvalidClick.RType]);
+                    aTargetModel.SetClicks(aReader[EInvalidClick.Clicks]);
+                    aTargetModel.SetInvalidClicks(aReader[EInvalidClick.InvalidClicks]);
+                    aTargetModel.SetInvalidCost(aReader[EInvalidClick.InvalidCost]);
+                    aTargetModel.SetInvalidCtr(aReader[EInvalidClick.InvalidCtr]);
                 }
                 else
                 {
@@ -375,16 +377,16 @@ namespace Report.Bll.InvalidClickReport
                         // Names that no case matches are read but discarded.
                         switch (column.ColumnName)
                         {
-                            case MInvalidClick._ID: aTargetModel.SetID(rv); break;
-                            case MInvalidClick._PlanID: aTargetModel.SetPlanID(rv); break;
-                            case MInvalidClick._PlanName: aTargetModel.SetPlanName(rv); break;
-                            case MInvalidClick._GroupID: aTargetModel.SetGroupID(rv); break;
-                            case MInvalidClick._GroupName: aTargetModel.SetGroupName(rv); break;
-                            case MInvalidClick._RDate: aTargetModel.SetRDate(rv); break;
-                            case MInvalidClick._RType: aTargetModel.SetRType(rv); break;
-                            case MInvalidClick._Clicks: aTargetModel.SetClicks(rv); break;
-                            case MInvalidClick._InvalidClicks: aTargetModel.SetInvalidClicks(rv); break;
-                            case MInvalidClick._InvalidCost: aTargetModel.SetInvalidCost(rv); break;
+                            case EInvalidClick.ID: aTargetModel.SetID(rv); break;
+                            case EInvalidClick.PlanID: aTargetModel.SetPlanID(rv); break;
+                            case EInvalidClick.PlanName: aTargetModel.SetPlanName(rv); break;
+                            case EInvalidClick.GroupID: aTargetModel.SetGroupID(rv); break;
+                            case EInvalidClick.GroupName: aTargetModel.SetGroupName(rv); break;
+                            case EInvalidClick.RDate: aTargetModel.SetRDate(rv); break;
+                            case EInvalidClick.RType: aTargetModel.SetRType(rv); break;
+                            case EInvalidClick.Clicks: aTargetModel.SetClicks(rv); break;
+                            case EInvalidClick.InvalidClicks: aTargetModel.SetInvalidClicks(rv); break;
+                            case EInvalidClick.InvalidCost: aTargetModel.SetInvalidCost(rv); break;
 
                         }
                     }
@@ -444,15 +446,15 @@ namespace Report.Bll.InvalidClickReport
                     {
                         switch (column)
                         {
-                            case MInvalidClick._PlanID: aSource.PlanID = aValue.PlanID; break;
-                            case MInvalidClick._PlanName: aSource.PlanName = aValue.PlanName; break;
-                            case MInvalidClick._GroupID: aSource.GroupID = aValue.GroupID; break;
-                            case MInvalidClick._GroupName: aSource.GroupName = aValue.GroupName; break;
-                            case MInvalidClick._RDate: aSource.RDate = aValue.RDate; break;
-                            case MInvalidClick._RType: aSource.RType = aValue.RType; break;
-                            case MInvalidClick._Clicks: aSource.Clicks = aValue.Clicks; break;
-                            case MInvalidClick._InvalidClicks: aSource.InvalidClicks = aValue.InvalidClicks; break;
-                            case MInvalidClick._InvalidCost: aSource.InvalidCost = aValue.InvalidCost; break;
+                            case EInvalidClick.PlanID: aSource.PlanID = aValue.PlanID; break;
+                            case EInvalidClick.PlanName: aSource.PlanName = aValue.PlanName; break;
+                            case EInvalidClick.GroupID: aSource.GroupID = aValue.GroupID; break;
+                            case EInvalidClick.GroupName: aSource.GroupName = aValue.GroupName; break;
+                            case EInvalidClick.RDate: aSource.RDate = aValue.RDate; break;
+                            case EInvalidClick.RType: aSource.RType = aValue.RType; break;
+                            case EInvalidClick.Clicks: aSource.Clicks = aValue.Clicks; break;
+                            case EInvalidClick.InvalidClicks: aSource.InvalidClicks = aValue.InvalidClicks; break;
+                            case EInvalidClick.InvalidCost: aSource.InvalidCost = aValue.InvalidCost; break;
 
                         }
                     }

@@ -1,4 +1,5 @@
 using System;
+using Report.Model.ReportDB.TableColumn;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -10,10 +11,11 @@ using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.DataInterface.ReportDB.Basic;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.Log;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 
 namespace Report.Bll.KeywordReport
 {
@@ -337,22 +339,22 @@ namespace Report.Bll.KeywordReport
                 if (aColumns == null || aColumns.Length == 0)
                 {
                     //目标列
-                    aTargetModel.SetID(aReader[MKeyword._ID]);
-                    aTargetModel.SetPlanID(aReader[MKeyword._PlanID]);
-                    aTargetModel.SetPlanName(aReader[MKeyword._PlanName]);
-                    aTargetModel.SetGroupID(aReader[MKeyword._GroupID]);
-                    aTargetModel.SetGroupName(aReader[MKeyword._GroupName]);
-                    aTargetModel.SetKeywordID(aReader[MKeyword._KeywordID]);
-                    aTargetModel.SetKeywordName(aReader[MKeyword._KeywordName]);
-                    aTargetModel.SetRDate(aReader[MKeyword._RDate]);
-                    aTargetModel.SetRType(aReader[MKeyword._RType]);
-                    aTargetModel.SetRCost(aReader[MKeyword._RCost]);
-                    aTargetModel.SetRImpression(aReader[MKeyword._RImpression]);
-                    aTargetModel.SetRClick(aReader[MKeyword._RClick]);
-                    aTargetModel.SetRCtr(aReader[MKeyword._RCtr]);
-                    aTargetModel.SetRCpc(aReader[MKeyword._RCpc]);
-                    aTargetModel.SetRAvgPosition(aReader[MKeyword._RAvgPosition]);
-                    aTargetModel.SetRmAvgPosition(aReader[MKeyword._RmAvgPosition]);
+                    aTargetModel.SetID(aReader[EKeyword.ID]);
+                    aTargetModel.SetPlanID(aReader[EKeyword.PlanID]);
+                    aTargetModel.SetPlanName(aReader[EKeyword.PlanName]);
+                    aTargetModel.SetGroupID(aReader[EKeyword.GroupID]);
+                    aTargetModel.SetGroupName(aReader[EKeyword.GroupName]);
+                    aTargetModel.SetKeywordID(aReader[EKeyword.KeywordID]);
+                    aTargetModel.SetKeywordName(aReader[EKeyword.KeywordName]);
+                    aTargetModel.SetRDate(aReader[EKeyword.RDate]);
+                    aTargetModel.SetRType(aReader[EKeyword.RType]);
+                    aTargetModel.SetRCost(aReader[EKeyword.RCost]);
+                    aTargetModel.SetRImpression(aReader[EKeyword.RImpression]);
+                    aTargetModel.SetRClick(aReader[EKeyword.RClick]);
+                    aTargetModel.SetRCtr(aReader[EKeyword.RCtr]);
+                    aTargetModel.SetRCpc(aReader[EKeyword.RCpc]);
+                    aTargetModel.SetRAvgPosition(aReader[EKeyword.RAvgPosition]);
+                    aTargetModel.SetRmAvgPosition(aReader[EKeyword.RmAvgPosition]);
                 }
                 else
                 {
@@ -364,52 +366,52 @@ namespace Report.Bll.KeywordReport
                         _Value        = aReader[_Column.ColumnName];
                         switch (_Column.ColumnName)
                         {
-                            case MKeyword._ID:
+                            case EKeyword.ID:
                                 aTargetModel.SetID(_Value);
                                 break;
-                            case MKeyword._PlanID:
+                            case EKeyword.PlanID:
                                 aTargetModel.SetPlanID(_Value);
                                 break;
-                            case MKeyword._PlanName:
+                            case EKeyword.PlanName:
                                 aTargetModel.SetPlanName(_Value);
                                 break;
-                            case MKeyword._GroupID:
+                            case EKeyword.GroupID:
                                 aTargetModel.SetGroupID(_Value);
                                 break;
-                            case MKeyword._GroupName:
+                            case EKeyword.GroupName:
                                 aTargetModel.SetGroupName(_Value);
                                 break;
-                            case MKeyword._KeywordID:
+                            case EKeyword.KeywordID:
                                 aTargetModel.SetKeywordID(_Value);
                                 break;
-                            case MKeyword._KeywordName:
+                            case EKeyword.KeywordName:
                                 aTargetModel.SetKeywordName(_Value);
                                 break;
-                            case MKeyword._RDate:
+                            case EKeyword.RDate:
                                 aTargetModel.SetRDate(_Value);
                                 break;
-                            case MKeyword._RType:
+                            case EKeyword.RType:
                                 aTargetModel.SetRType(_Value);
                                 break;
-                            case MKeyword._RCost:
+                            case EKeyword.RCost:
                                 aTargetModel.SetRCost(_Value);
                                 break;
-                            case MKeyword._RImpression:
+                            case EKeyword.RImpression:
                                 aTargetModel.SetRImpression(_Value);
                                 break;
-                            case MKeyword._RClick:
+                            case EKeyword.RClick:
                                 aTargetModel.SetRClick(_Value);
                                 break;
-                            case MKeyword._RCtr:
+                            case EKeyword.RCtr:
                                 aTargetModel.SetRCtr(_Value);
                                 break;
-                            case MKeyword._RCpc:
+                            case EKeyword.RCpc:
                                 aTargetModel.SetRCpc(_Value);
                                 break;
-                            case MKeyword._RAvgPosition:
+                            case EKeyword.RAvgPosition:
                                 aTargetModel.SetRAvgPosition(_Value);
                                 break;
-                            case MKeyword._RmAvgPosition:
+                            case EKeyword.RmAvgPosition:
                                 aTargetModel.SetRmAvgPosition(_Value);
                                 break;
                         }
@@ -476,49 +478,49 @@ namespace Report.Bll.KeywordReport
                     switch (_ColumnName)
                     {
                         //目标列
-                        case MKeyword._PlanID:
+                        case EKeyword.PlanID:
                             aSource.PlanID = aValue.PlanID;
                             break;
-                        case MKeyword._PlanName:
+                        case EKeyword.PlanName:
                             aSource.PlanName = aValue.PlanName;
                             break;
-                        case MKeyword._GroupID:
+                        case EKeyword.GroupID:
                             aSource.GroupID = aValue.GroupID;
                             break;
-                        case MKeyword._GroupName:
+                        case EKeyword.GroupName:
                             aSource.GroupName = aValue.GroupName;
                             break;
-                        case MKeyword._KeywordID:
+                        case EKeyword.KeywordID:
                             aSource.KeywordID = aValue.KeywordID;
                             break;
-                        case MKeyword._KeywordName:
+                        case EKeyword.KeywordName:
                             aSource.KeywordName = aValue.KeywordName;
                             break;
-                        case MKeyword._RDate:
+                        case EKeyword.RDate:
                             aSource.RDate = aValue.RDate;
                             break;
-                        case MKeyword._RType:
+                        case EKeyword.RType:
                             aSource.RType = aValue.RType;
                             break;
-                        case MKeyword._RCost:
+                        case EKeyword.RCost:
                             aSource.RCost = aValue.RCost;
                             break;
-                        case MKeyword._RImpression:
+                        case EKeyword.RImpression:
                             aSource.RImpression = aValue.RImpression;
                             break;
-                        case MKeyword._RClick:
+                        case EKeyword.RClick:
                             aSource.RClick = aValue.RClick;
                             break;
-                        case MKeyword._RCtr:
+                        case EKeyword.RCtr:
                             aSource.RCtr = aValue.RCtr;
                             break;
-                        case MKeyword._RCpc:
+                        case EKeyword.RCpc:
                             aSource.RCpc = aValue.RCpc;
                             break;
-                        case MKeyword._RAvgPosition:
+                        case EKeyword.RAvgPosition:
                             aSource.RAvgPosition = aValue.RAvgPosition;
                             break;
-                        case MKeyword._RmAvgPosition:
+                        case EKeyword.RmAvgPosition:
                             aSource.RmAvgPosition = aValue.RmAvgPosition;
                             break;
                     }
@@ -989,7 +991,7 @@ namespace Report.Bll.KeywordReport
                             //计算关键词的数学运算结果
                             object _value = null;
                             //统计ctr平均点击率
-                            _value = _DataReader[MKeyword._RCtr];
+                            _value = _DataReader[EKeyword.RCtr];
                             if (_value != DBNull.Value)
                             {
                                 // A direct unbox only works if the column comes back as a 64-bit
@@ -998,25 +1000,25 @@ namespace Report.Bll.KeywordReport
                                 _FileData.RCtr = (long)_value;
                             }
                             //统计曝光量平均点击率总和
-                            _value = _DataReader[MKeyword._RImpression];
+                            _value = _DataReader[EKeyword.RImpression];
                             if (_value != DBNull.Value)
                             {
                                 _FileData.RImpression = (long)_value;
                             }
                             //统计点击量平均点击率总和
-                            _value = _DataReader[MKeyword._RClick];
+                            _value = _DataReader[EKeyword.RClick];
                             if (_value != DBNull.Value)
                             {
                                 _FileData.RClick = (long)_value;
                             }
                             //统计cpc平均点击成本
-                            _value = _DataReader[MKeyword._RCpc];
+                            _value = _DataReader[EKeyword.RCpc];
                             if (_value != DBNull.Value)
                             {
                                 _FileData.RCpc = MyConvert.ToDouble(_value);
                             }
                             //统计消费金额总计
-                            _value = _DataReader[MKeyword._RCost];
+                            _value = _DataReader[EKeyword.RCost];
                             if (_value != DBNull.Value)
                             {
                                 _FileData.RCost = MyConvert.ToDouble(_value);

@@ -1,6 +1,3 @@
-using Aspose.Slides;
-using Jw.SDKV4.Ellanix.Dtos;
-using Properties;
 using Pro.Common;
 using Report.Bll.BCommons;
 using Report.Bll.BLLManager;
@@ -9,12 +6,12 @@ using Report.DataInterface.ReportDB.Basic;
 using Report.MainReport.Model;
 using Report.Model;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.Config;
-using Report.Model.Enum;
-using Report.Model.Log.MyLog;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Report.Model.ReportDB.TableColumn;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -210,11 +207,11 @@ namespace Report.Bll.PlanReport
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                var where = idao.GetWhereEqual(ESqlConnectionSign.And, new EplanColumns().PlanID, aPlanID);
+                var where = idao.GetWhereEqual(ESqlConnectionSign.And, EPlan.PlanID, aPlanID);
                 wheres.Add(where);
-                var where1 = idao.GetWhereEqual(ESqlConnectionSign.And, new EplanColumns().RDate, aRDate);
+                var where1 = idao.GetWhereEqual(ESqlConnectionSign.And, EPlan.RDate, aRDate);
                 wheres.Add(where1);
-                var where2 = idao.GetWhereEqual(ESqlConnectionSign.And, new EplanColumns().RType, aRType);
+                var where2 = idao.GetWhereEqual(ESqlConnectionSign.And, EPlan.RType, aRType);
                 wheres.Add(where2);
 
                 List<MPlan> list = new List<MPlan>();
@@ -362,25 +359,25 @@ namespace Report.Bll.PlanReport
                 // names are skipped.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    aTargetModel.SetID(aReader[new EplanColumns().ID]);
+                    aTargetModel.SetID(aReader[EPlan.ID]);
 
-                    aTargetModel.SetPlanID(aReader[new EplanColumns().PlanID]);
+                    aTargetModel.SetPlanID(aReader[EPlan.PlanID]);
 
-                    aTargetModel.SetPlanName(aReader[new EplanColumns().PlanName]);
+                    aTargetModel.SetPlanName(aReader[EPlan.PlanName]);
 
-                    aTargetModel.SetRDate(aReader[new EplanColumns().RDate]);
+                    aTargetModel.SetRDate(aReader[EPlan.RDate]);
 
-                    aTargetModel.SetRType(aReader[new EplanColumns().RType]);
+                    aTargetModel.SetRType(aReader[EPlan.RType]);
 
-                    aTargetModel.SetRCost(aReader[new EplanColumns().RCost]);
+                    aTargetModel.SetRCost(aReader[EPlan.RCost]);
 
-                    aTargetModel.SetRImpression(aReader[new EplanColumns().RImpression]);
+                    aTargetModel.SetRImpression(aReader[EPlan.RImpression]);
 
-                    aTargetModel.SetRClick(aReader[new EplanColumns().RClick]);
+                    aTargetModel.SetRClick(aReader[EPlan.RClick]);
 
-                    aTargetModel.SetRCtr(aReader[new EplanColumns().RCtr]);
+                    aTargetModel.SetRCtr(aReader[EPlan.RCtr]);
 
-                    aTargetModel.SetRCpc(aReader[new EplanColumns().RCpc]);
+                    aTargetModel.SetRCpc(aReader[EPlan.RCpc]);
 
                 }
                 else
@@ -394,25 +391,25 @@ namespace Report.Bll.PlanReport
                         valObj = aReader[column.ColumnName];
                         switch (column.ColumnName)
                         {
-                            case var value when value == new EplanColumns().ID: aTargetModel.SetID(valObj); break;
+                            case var value when value == EPlan.ID: aTargetModel.SetID(valObj); break;
 
-                            case var value when value == new EplanColumns().PlanID: aTargetModel.SetPlanID(valObj); break;
+                            case var value when value == EPlan.PlanID: aTargetModel.SetPlanID(valObj); break;
 
-                            case var value when value == new EplanColumns().PlanName: aTargetModel.SetPlanName(valObj); break;
+                            case var value when value == EPlan.PlanName: aTargetModel.SetPlanName(valObj); break;
 
-                            case var value when value == new EplanColumns().RDate: aTargetModel.SetRDate(valObj); break;
+                            case var value when value == EPlan.RDate: aTargetModel.SetRDate(valObj); break;
 
-                            case var value when value == new EplanColumns().RType: aTargetModel.SetRType(valObj); break;
+                            case var value when value == EPlan.RType: aTargetModel.SetRType(valObj); break;
 
-                            case var value when value == new EplanColumns().RCost: aTargetModel.SetRCost(valObj); break;
+                            case var value when value == EPlan.RCost: aTargetModel.SetRCost(valObj); break;
 
-                            case var value when value == new EplanColumns().RImpression: aTargetModel.SetRImpression(valObj); break;
+                            case var value when value == EPlan.RImpression: aTargetModel.SetRImpression(valObj); break;
 
-                            case var value when value == new EplanColumns().RClick: aTargetModel.SetRClick(valObj); break;
+                            case var value when value == EPlan.RClick: aTargetModel.SetRClick(valObj); break;
 
-                            case var value when value == new EplanColumns().RCtr: aTargetModel.SetRCtr(valObj); break;
+                            case var value when value == EPlan.RCtr: aTargetModel.SetRCtr(valObj); break;
 
-                            case var value when value == new EplanColumns().RCpc: aTargetModel.SetRCpc(valObj); break;
+                            case var value when value == EPlan.RCpc: aTargetModel.SetRCpc(valObj); break;
 
                         }
                     }
@@ -477,23 +474,23 @@ namespace Report.Bll.PlanReport
                 {
                     switch (column)
                     {
-                        case var value when value == new EplanColumns().PlanID: aSource.PlanID = aValue.PlanID; break;
+                        case var value when value == EPlan.PlanID: aSource.PlanID = aValue.PlanID; break;
 
-                        case var value when value == new EplanColumns().PlanName: aSource.PlanName = aValue.PlanName; break;
+                        case var value when value == EPlan.PlanName: aSource.PlanName = aValue.PlanName; break;
 
-                        case var value when value == new EplanColumns().RDate: aSource.RDate = aValue.RDate; break;
+                        case var value when value == EPlan.RDate: aSource.RDate = aValue.RDate; break;
 
-                        case var value when value == new EplanColumns().RType: aSource.RType = aValue.RType; break;
+                        case var value when value == EPlan.RType: aSource.RType = aValue.RType; break;
 
-                        case var value when value == new EplanColumns().RCost: aSource.RCost = aValue.RCost; break;
+                        case var value when value == EPlan.RCost: aSource.RCost = aValue.RCost; break;
 
-                        case var value when value == new EplanColumns().RImpression: aSource.RImpression = aValue.RImpression; break;
+                        case var value when value == EPlan.RImpression: aSource.RImpression = aValue.RImpression; break;
 
-                        case var value when value == new EplanColumns().RClick: aSource.RClick = aValue.RClick; break;
+                        case var value when value == EPlan.RClick: aSource.RClick = aValue.RClick; break;
 
-                        case var value when value == new EplanColumns().RCtr: aSource.RCtr = aValue.RCtr; break;
+                        case var value when value == EPlan.RCtr: aSource.RCtr = aValue.RCtr; break;
 
-                        case var value when value == new EplanColumns().RCpc: aSource.RCpc = aValue.RCpc; break;
+                        case var value when value == EPlan.RCpc: aSource.RCpc = aValue.RCpc; break;
 
                     }
                 }
@@ -591,17 +588,17 @@ namespace Report.Bll.PlanReport
 
                             // Only ID, name, RType, cost, clicks and impressions are filled in.
                             // PlanID, RDate, RCtr and RCpc stay at their MPlan defaults.
-                            m.SetID(reader[new EplanColumns().ID]);
+                            m.SetID(reader[EPlan.ID]);
 
-                            m.SetPlanName(reader[new EplanColumns().PlanName]);
+                            m.SetPlanName(reader[EPlan.PlanName]);
 
-                            m.SetRType(reader[new EplanColumns().RType]);
+                            m.SetRType(reader[EPlan.RType]);
 
-                            m.SetRCost(reader[new EplanColumns().RCost]);
+                            m.SetRCost(reader[EPlan.RCost]);
 
-                            m.SetRClick(reader[new EplanColumns().RClick]);
+                            m.SetRClick(reader[EPlan.RClick]);
 
-                            m.SetRImpression(reader[new EplanColumns().RImpression]);
+                            m.SetRImpression(reader[EPlan.RImpression]);
 
                             list.Add(m);
                         }
@@ -874,19 +871,19 @@ namespace Report.Bll.PlanReport
                             // integer; that exception goes to the catch below, and the whole call
                             // then returns null.
                             object val = null;
-                            val = reader[new EplanColumns().RCtr];
+                            val = reader[EPlan.RCtr];
                             if (val != DBNull.Value)
                                 m.RCtr = (long)val;
-                            val = reader[new EplanColumns().RImpression];
+                            val = reader[EPlan.RImpression];
                             if (val != DBNull.Value)
                                 m.RImpression = (long)val;
-                            val = reader[new EplanColumns().RClick];
+                            val = reader[EPlan.RClick];
                             if (val != DBNull.Value)
                                 m.RClick = (long)val;
-                            val = reader[new EplanColumns().RCpc];
+                            val = reader[EPlan.RCpc];
                             if (val != DBNull.Value)
                                 m.RCpc = MyConvert.ToDouble(val);
-                            val = reader[new EplanColumns().RCost];
+                            val = reader[EPlan.RCost];
                             if (val != DBNull.Value)
                                 m.RCost = MyConvert.ToDouble(val);
 

@@ -1,9 +1,10 @@
 using Report.Bll.BLLManager;
 using Report.DataInterface.ReportDB.Basic;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Report.MainReport.Model;
 using System;
 using System.Collections.Concurrent;

@@ -1,14 +1,15 @@
 using System;
+using Report.Model.Log;
 using System.Collections.Generic;
 using System.Data.Common;
-using Report.Model.Log.MyLog;
 using Report.Model.Common;
-using Report.Model.SQL.Model;
+using Editor.Domain.Common;
+using Editor.Domain.SQL.Model;
 using Report.Bll.Log;
 using Report.Bll.BLLManager;
 using Report.Model.ReportDB;
 using Pro.Common;
-using Report.Model.SQL.Enum;
+using Editor.Domain.SQL.Enum;
 using Report.Bll.BReportFactory;
 using System.Collections.Concurrent;
 

@@ -1,4 +1,5 @@
 using System;
+using Report.Model.ReportDB.TableColumn;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -10,10 +11,11 @@ using Report.Bll.Sheet;
 using Report.DataInterface.ReportDB.Basic;
 using Report.DataInterface.Sheet;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.Log;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Console = System.Console ;
 
 namespace Report.Bll.RegionReport
@@ -196,19 +198,19 @@ namespace Report.Bll.RegionReport
             {
                 var wheres = new List<SqlWhere>();
 
-                var where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.EAND, MCityReport.eCityID, aCityID);
+                var where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.And, ECityReport.CityID, aCityID);
                 wheres.Add(where);
 
-                where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.EAND, MCityReport.ePlanID, aPlanID);
+                where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.And, ECityReport.PlanID, aPlanID);
                 wheres.Add(where);
 
-                where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.EAND, MCityReport.eGroupID, aGroupID);
+                where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.And, ECityReport.GroupID, aGroupID);
                 wheres.Add(where);
 
-                where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.EAND, MCityReport.eRDate, aRDate);
+                where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.And, ECityReport.RDate, aRDate);
                 wheres.Add(where);
 
-                where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.EAND, MCityReport.eRType, aRType);
+                where = _DataSqlite.GetWhereEqual(ESqlConnectionSign.And, ECityReport.RType, aRType);
                 wheres.Add(where);
 
                 var temps = new List<MCityReport>();
@@ -329,21 +331,21 @@ namespace Report.Bll.RegionReport
                 // contain all of them or the lookup throws and the model is left partly filled.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    aTargetModel.SetID(aReader[MCityReport.eID]);
-                    aTargetModel.SetCityID(aReader[MCityReport.eCityID]);
-                    aTargetModel.SetCityName(aReader[MCityReport.eCityName]);
-                    aTargetModel.SetProvinceName(aReader[MCityReport.eProvinceName]);
-                    aTargetModel.SetPlanID(aReader[MCityReport.ePlanID]);
-                    aTargetModel.SetPlanName(aReader[MCityReport.ePlanName]);
-                    aTargetModel.SetGroupID(aReader[MCityReport.eGroupID]);
-                    aTargetModel.SetGroupName(aReader[MCityReport.eGroupName]);
-                    aTargetModel.SetRDate(aReader[MCityReport.eRDate]);
-                    aTargetModel.SetRType(aReader[MCityReport.eRType]);
-                    aTargetModel.SetRCost(aReader[MCityReport.eRCost]);
-                    aTargetModel.SetRImpression(aReader[MCityReport.eRImpression]);
-                    aTargetModel.SetRClick(aReader[MCityReport.eRClick]);
-                    aTargetModel.SetRCtr(aReader[MCityReport.eRCtr]);
-                    aTargetModel.SetRCpc(aReader[MCityReport.eRCpc]);
+                    aTargetModel.SetID(aReader[ECityReport.ID]);
+                    aTargetModel.SetCityID(aReader[ECityReport.CityID]);
+                    aTargetModel.SetCityName(aReader[ECityReport.CityName]);
+                    aTargetModel.SetProvinceName(aReader[ECityReport.ProvinceName]);
+                    aTargetModel.SetPlanID(aReader[ECityReport.PlanID]);
+                    aTargetModel.SetPlanName(aReader[ECityReport.PlanName]);
+                    aTargetModel.SetGroupID(aReader[ECityReport.GroupID]);
+                    aTargetModel.SetGroupName(aReader[ECityReport.GroupName]);
+                    aTargetModel.SetRDate(aReader[ECityReport.RDate]);
+                    aTargetModel.SetRType(aReader[ECityReport.RType]);
+                    aTargetModel.SetRCost(aReader[ECityReport.RCost]);
+                    aTargetModel.SetRImpression(aReader[ECityReport.RImpression]);
+                    aTargetModel.SetRClick(aReader[ECityReport.RClick]);
+                    aTargetModel.SetRCtr(aReader[ECityReport.RCtr]);
+                    aTargetModel.SetRCpc(aReader[ECityReport.RCpc]);
                 }
                 else
                 {
@@ -358,49 +360,49 @@ namespace Report.Bll.RegionReport
                         // Column names not in this switch are read but ignored.
                         switch (temp.ColumnName)
                         {
-                            case MCityReport.eID:
+                            case ECityReport.ID:
                                 aTargetModel.SetID(val);
                                 break;
-                            case MCityReport.eCityID:
+                            case ECityReport.CityID:
                                 aTargetModel.SetCityID(val);
                                 break;
-                            case MCityReport.eCityName:
+                            case ECityReport.CityName:
                                 aTargetModel.SetCityName(val);
                                 break;
-                            case MCityReport.eProvinceName:
+                            case ECityReport.ProvinceName:
                                 aTargetModel.SetProvinceName(val);
                                 break;
-                            case MCityReport.ePlanID:
+                            case ECityReport.PlanID:
                                 aTargetModel.SetPlanID(val);
                                 break;
-                            case MCityReport.ePlanName:
+                            case ECityReport.PlanName:
                                 aTargetModel.SetPlanName(val);
                                 break;
-                            case MCityReport.eGroupID:
+                            case ECityReport.GroupID:
                                 aTargetModel.SetGroupID(val);
                                 break;
-                            case MCityReport.eGroupName:
+                            case ECityReport.GroupName:
                                 aTargetModel.SetGroupName(val);
                                 break;
-                            case MCityReport.eRDate:
+                            case ECityReport.RDate:
                                 aTargetModel.SetRDate(val);
                                 break;
-                            case MCityReport.eRType:
+                            case ECityReport.RType:
                                 aTargetModel.SetRType(val);
                                 break;
-                            case MCityReport.eRCost:
+                            case ECityReport.RCost:
                                 aTargetModel.SetRCost(val);
                                 break;
-                            case MCityReport.eRImpression:
+                            case ECityReport.RImpression:
                                 aTargetModel.SetRImpression(val);
                                 break;
-                            case MCityReport.eRClick:
+                            case ECityReport.RClick:
                                 aTargetModel.SetRClick(val);
                                 break;
-                            case MCityReport.eRCtr:
+                            case ECityReport.RCtr:
                                 aTargetModel.SetRCtr(val);
                                 break;
-                            case MCityReport.eRCpc:
+                            case ECityReport.RCpc:
                                 aTargetModel.SetRCpc(val);
                                 break;
                         }
@@ -461,46 +463,46 @@ namespace Report.Bll.RegionReport
                     {
                         switch (tempCol)
                         {
-                            case MCityReport.eCityID:
+                            case ECityReport.CityID:
                                 aSource.CityID = aValue.CityID;
                                 break;
-                            case MCityReport.eCityName:
+                            case ECityReport.CityName:
                                 aSource.CityName = aValue.CityName;
                                 break;
-                            case MCityReport.eProvinceName:
+                            case ECityReport.ProvinceName:
                                 aSource.ProvinceName = aValue.ProvinceName;
                                 break;
-                            case MCityReport.ePlanID:
+                            case ECityReport.PlanID:
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-                            case MCityReport.ePlanName:
+                            case ECityReport.PlanName:
                                 aSource.PlanName = aValue.PlanName;
                                 break;
-                            case MCityReport.eGroupID:
+                            case ECityReport.GroupID:
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-                            case MCityReport.eGroupName:
+                            case ECityReport.GroupName:
                                 aSource.GroupName = aValue.GroupName;
                                 break;
-                            case MCityReport.eRDate:
+                            case ECityReport.RDate:
                                 aSource.RDate = aValue.RDate;
                                 break;
-                            case MCityReport.eRType:
+                            case ECityReport.RType:
                                 aSource.RType = aValue.RType;
                                 break;
-                            case MCityReport.eRCost:
+                            case ECityReport.RCost:
                                 aSource.RCost = aValue.RCost;
                                 break;
-                            case MCityReport.eRImpression:
+                            case ECityReport.RImpression:
                                 aSource.RImpression = aValue.RImpression;
                                 break;
-                            case MCityReport.eRClick:
+                            case ECityReport.RClick:
                                 aSource.RClick = aValue.RClick;
                                 break;
-                            case MCityReport.eRCtr:
+                            case ECityReport.RCtr:
                                 aSource.RCtr = aValue.RCtr;
                                 break;
-                            case MCityReport.eRCpc:
+                            case ECityReport.RCpc:
                                 aSource.RCpc = aValue.RCpc;
                                 break;
                         }
@@ -788,7 +790,7 @@ namespace Report.Bll.RegionReport
                             // These metrics are read again after ReaderToModel and assigned
                             // directly, so a non-null value overrides what the setters produced; a
                             // DBNull keeps the setter's value.
-                            val = reader[MCityReport.eRCtr];
+                            val = reader[ECityReport.RCtr];
                             if (val != DBNull.Value)
                             {
                                 // Direct casts require the column to come back as a 64-bit
@@ -796,24 +798,24 @@ namespace Report.Bll.RegionReport
                                 // returns null.
                                 mtemp.RCtr = (long)val;
                             }
-                            val = reader[MCityReport.eRImpression];
+                            val = reader[ECityReport.RImpression];
                             if (val != DBNull.Value)
                             {
                                 mtemp.RImpression = (long)val;
                             }
-                            val = reader[MCityReport.eRClick];
+                            val = reader[ECityReport.RClick];
                             if (val != DBNull.Value)
                             {
                                 mtemp.RClick = (long)val;
                             }
-                            val = reader[MCityReport.eRCpc];
+                            val = reader[ECityReport.RCpc];
                             if (val != DBNull.Value)
                             {
                                 // Cost and cost per click go through MyConvert instead of a cast,
                                 // so other numeric storage types are accepted here.
                                 mtemp.RCpc = MyConvert.ToDouble(val);
                             }
-                            val = reader[MCityReport.eRCost];
+                            val = reader[ECityReport.RCost];
                             if (val != DBNull.Value)
                             {
                                 mtemp.RCost = MyConvert.ToDouble(val);

@@ -21,7 +21,7 @@ namespace Report.Bll.ReportDB
         /// </summary>
         /// <returns></returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static DbConnection GetConns(Model.Common.DBKey aKey)
+        static DbConnection GetConns(Editor.Domain.Common.DBKey aKey)
         {
             // Every public method that takes a DBKey gets its connection here, so all of them hit
             // the database that key selects.
@@ -37,7 +37,7 @@ namespace Report.Bll.ReportDB
         /// <param name="aList"></param>
         /// <returns>大于等于0正常 -1异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Int32 Insert(Model.Common.DBKey aKey, List<Model.ReportDB.Base.MQuality> aList)
+        public static Int32 Insert(Editor.Domain.Common.DBKey aKey, List<Model.ReportDB.Base.MQuality> aList)
         {
             try
             {
@@ -74,7 +74,7 @@ namespace Report.Bll.ReportDB
         /// <param name="aList"></param>
         /// <returns>大于等于0正常 -1异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Int32 Replace(Model.Common.DBKey aKey, List<Model.ReportDB.Base.MQuality> aList)
+        public static Int32 Replace(Editor.Domain.Common.DBKey aKey, List<Model.ReportDB.Base.MQuality> aList)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace Report.Bll.ReportDB
         /// <param name="aWheres"></param>
         /// <returns>大于等于0正常 -1异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Int32 Delete(Model.Common.DBKey aKey, List<Model.SQL.Model.SqlWhere> aWheres)
+        public static Int32 Delete(Editor.Domain.Common.DBKey aKey, List<Editor.Domain.SQL.Model.SqlWhere> aWheres)
         {
             try
             {
@@ -134,7 +134,7 @@ namespace Report.Bll.ReportDB
         /// <param name="aValueList"></param>
         /// <returns>大于等于0正常 -1异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Int32 Update(Model.Common.DBKey aKey, List<Model.SQL.Model.SqlWhere> aWheres, List<Model.ReportDB.Base.MQuality> aValueList, params String[] aValueColumns)
+        public static Int32 Update(Editor.Domain.Common.DBKey aKey, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, List<Model.ReportDB.Base.MQuality> aValueList, params String[] aValueColumns)
         {
             try
             {
@@ -172,7 +172,7 @@ namespace Report.Bll.ReportDB
         /// <param name="aValueColumn"></param>
         /// <returns>大于等于0正常 -1异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Int32 Update(Model.Common.DBKey aKey, List<Model.SQL.Model.SqlWhere> aWheres, Object aValue, String aValueColumn)
+        public static Int32 Update(Editor.Domain.Common.DBKey aKey, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, Object aValue, String aValueColumn)
         {
             try
             {
@@ -199,11 +199,11 @@ namespace Report.Bll.ReportDB
         /// <param name="aValueColumn"></param>
         /// <returns>大于等于0正常 -1异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Int32 Update(Model.Common.DBKey aKey, List<Int64> aIndexs, Object aValue, String aValueColumn)
+        public static Int32 Update(Editor.Domain.Common.DBKey aKey, List<Int64> aIndexs, Object aValue, String aValueColumn)
         {
             try
             {
-                List<Model.SQL.Model.SqlWhere> aWheres = new List<Model.SQL.Model.SqlWhere>();
+                List<Editor.Domain.SQL.Model.SqlWhere> aWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
                 // A null or empty index list adds no condition, so the where list handed to the
                 // command builder is empty.
                 if (aIndexs != null && aIndexs.Count > 0)
@@ -212,12 +212,12 @@ namespace Report.Bll.ReportDB
                     // KeywordID, so the SQL shape depends on the list size.
                     if (aIndexs.Count == 1)
                     {
-                        Model.SQL.Model.SqlWhere Where = _BQuality.GetWhereEqual(Model.SQL.Enum.ESqlConnectionSign.And, ConstFieldName.KeywordID, aIndexs[0]);
+                        Editor.Domain.SQL.Model.SqlWhere Where = _BQuality.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, ConstFieldName.KeywordID, aIndexs[0]);
                         aWheres.Add(Where);
                     }
                     else
                     {
-                        Model.SQL.Model.SqlWhere Where = _BQuality.GetWhereContain(Model.SQL.Enum.ESqlConnectionSign.And, ConstFieldName.KeywordID, aIndexs);
+                        Editor.Domain.SQL.Model.SqlWhere Where = _BQuality.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, ConstFieldName.KeywordID, aIndexs);
                         aWheres.Add(Where);
                     }
                 }
@@ -244,14 +244,14 @@ namespace Report.Bll.ReportDB
         /// <param name="aValueColumn"></param>
         /// <returns>大于等于0正常 -1异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Int32 Update(Model.Common.DBKey aKey, Int64 aIndex, Object aValue, String aValueColumn) 
+        public static Int32 Update(Editor.Domain.Common.DBKey aKey, Int64 aIndex, Object aValue, String aValueColumn) 
         {
             try
             {
-                List<Model.SQL.Model.SqlWhere> _Wheres = new List<Model.SQL.Model.SqlWhere>();
+                List<Editor.Domain.SQL.Model.SqlWhere> _Wheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
                 // Matches on KeywordID only, so the keyword id acts as the row index for this
                 // table.
-                Model.SQL.Model.SqlWhere Where = _BQuality.GetWhereEqual(Model.SQL.Enum.ESqlConnectionSign.And, ConstFieldName.KeywordID, aIndex);
+                Editor.Domain.SQL.Model.SqlWhere Where = _BQuality.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, ConstFieldName.KeywordID, aIndex);
                 _Wheres.Add(Where);
 
                 DbConnection _Conn = GetConns(aKey);
@@ -275,12 +275,12 @@ namespace Report.Bll.ReportDB
         /// <param name="aColumns"></param>
         /// <returns>成功返回Model,null 异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Model.ReportDB.Base.MQuality GetByIndex(DbConnection aConn, Int64 aKeywordID, params Model.SQL.Model.SqlColumn[] aColumns) 
+        public static Model.ReportDB.Base.MQuality GetByIndex(DbConnection aConn, Int64 aKeywordID, params Editor.Domain.SQL.Model.SqlColumn[] aColumns) 
         {
             try
             {
-                List<Model.SQL.Model.SqlWhere> _Wheres = new List<Model.SQL.Model.SqlWhere>();
-                Model.SQL.Model.SqlWhere Where = _BQuality.GetWhereEqual(Model.SQL.Enum.ESqlConnectionSign.And, ConstFieldName.KeywordID, aKeywordID);
+                List<Editor.Domain.SQL.Model.SqlWhere> _Wheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
+                Editor.Domain.SQL.Model.SqlWhere Where = _BQuality.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, ConstFieldName.KeywordID, aKeywordID);
                 _Wheres.Add(Where);
 
                 List<Model.ReportDB.Base.MQuality> _List = new List<Model.ReportDB.Base.MQuality>();
@@ -325,8 +325,8 @@ namespace Report.Bll.ReportDB
         /// <param name="aColumns"></param>
         /// <returns>成功返回List,null 异常</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<Model.ReportDB.Base.MQuality> GetList(Model.Common.DBKey aKey, List<Model.SQL.Model.SqlWhere> aWheres, List<Model.SQL.Model.SqlSort> aSorts,
-            List<Model.SQL.Model.SqlGroup> aGroups, params Model.SQL.Model.SqlColumn[] aColumns)
+        public static List<Model.ReportDB.Base.MQuality> GetList(Editor.Domain.Common.DBKey aKey, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, List<Editor.Domain.SQL.Model.SqlSort> aSorts,
+            List<Editor.Domain.SQL.Model.SqlGroup> aGroups, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
         {
             try
             {
@@ -369,8 +369,8 @@ namespace Report.Bll.ReportDB
         /// <param name="aColumns"></param>
         /// <returns></returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Object GetScalar(Model.Common.DBKey aKey, List<Model.SQL.Model.SqlWhere> aWheres, List<Model.SQL.Model.SqlSort> aSorts,
-            List<Model.SQL.Model.SqlGroup> aGroups, params Model.SQL.Model.SqlColumn[] aColumns)
+        public static Object GetScalar(Editor.Domain.Common.DBKey aKey, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, List<Editor.Domain.SQL.Model.SqlSort> aSorts,
+            List<Editor.Domain.SQL.Model.SqlGroup> aGroups, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
         {
             try
             {
@@ -397,8 +397,8 @@ namespace Report.Bll.ReportDB
         /// <param name="aCallback"></param>
         /// <param name="aColumns"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void GetDataReader(Model.Common.DBKey aKey, List<Model.SQL.Model.SqlWhere> aWheres, List<Model.SQL.Model.SqlSort> aSorts, 
-            List<Model.SQL.Model.SqlGroup> aGroups, Model.SQL.Model.IDbDataReaderCallBack aCallback, params Model.SQL.Model.SqlColumn[] aColumns)
+        public static void GetDataReader(Editor.Domain.Common.DBKey aKey, List<Editor.Domain.SQL.Model.SqlWhere> aWheres, List<Editor.Domain.SQL.Model.SqlSort> aSorts, 
+            List<Editor.Domain.SQL.Model.SqlGroup> aGroups, Editor.Domain.SQL.Model.IDbDataReaderCallBack aCallback, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
         {
             try
             {
@@ -429,7 +429,7 @@ namespace Report.Bll.ReportDB
         /// <param name="_Comm"></param>
         /// <param name="aCallback"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void GetDataReader(DbCommand _Comm, Model.SQL.Model.IDbDataReaderCallBack aCallback)
+        public static void GetDataReader(DbCommand _Comm, Editor.Domain.SQL.Model.IDbDataReaderCallBack aCallback)
         {
             try
             {
@@ -449,7 +449,7 @@ namespace Report.Bll.ReportDB
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void ReaderToModel(DbDataReader aReader, Model.ReportDB.Base.MQuality aTargetModel, params Model.SQL.Model.SqlColumn[] aColumns)
+        public static void ReaderToModel(DbDataReader aReader, Model.ReportDB.Base.MQuality aTargetModel, params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
         {
             try
             {
@@ -478,7 +478,7 @@ namespace Report.Bll.ReportDB
 
                 // Only the requested columns are read, in the order given. A column name the
                 // reader does not have throws at the indexer, and the fields already set stay set.
-                foreach (Model.SQL.Model.SqlColumn column in aColumns)
+                foreach (Editor.Domain.SQL.Model.SqlColumn column in aColumns)
                 {
                     Object _Value = null;
                     {
@@ -543,7 +543,7 @@ namespace Report.Bll.ReportDB
         /// <param name="aKey"></param>
         /// <param name="aSource"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void SetAddDefault(Model.Common.DBKey aKey, Model.ReportDB.Base.MQuality aSource)
+        public static void SetAddDefault(Editor.Domain.Common.DBKey aKey, Model.ReportDB.Base.MQuality aSource)
         {
             try
             {

@@ -3,9 +3,7 @@ using Pro.Common;
 using Report.DataInterface;
 using Report.DataSqlite;
 using Report.Model;
-using Report.Model.Log.MyLog;
 using Report.Model.ReportDB;
-using Report.Model.X1;
 using Privonex.MainSDK.V2.MyModels.User;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Common;
@@ -13,14 +11,12 @@ using Privonex.qh360api.Model.MReportInfo;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using Privonex.MainSRC;
-using Report.Bll.X;
 using System.Net.Mail;
 using System.Reflection.Emit;
 using System.CodeDom;
 using System.Linq.Expressions;
 using Prilarix.Common;
-using Privonex.MainSDK.V2.Dict;
+using ResultStatus = Privonex.qh360api.Common.ResultStatus;
 
 namespace Report.Bll.ReportDownload
 {
@@ -33,7 +29,7 @@ namespace Report.Bll.ReportDownload
         /// <summary>
         /// 下载API账号日报数据
         /// </summary>
-        public static List<MAccountRpt> GetAccountReport(ResAccList aAccount, DateTime aStartDate, DateTime aEndDate, DeviceType aDeviceType = DeviceType.ALL)
+        public static List<MAccountRpt> GetAccountReport(ResAccList aAccount, DateTime aStartDate, DateTime aEndDate, DeviceType aDeviceType = DeviceType.all)
         {
             try
             {
@@ -53,13 +49,13 @@ namespace Report.Bll.ReportDownload
                 aReq.endDate = aEndDate.ToString("yyyy-MM-dd");
                 switch (aDeviceType)
                 {
-                    case DeviceType.PC:
+                    case DeviceType.computer:
                         aReq.type = ReportDeviceType.PC.ToString();
                         break;
-                    case DeviceType.MOBILE:
+                    case DeviceType.mobile:
                         aReq.type = ReportDeviceType.MOBILE.ToString();
                         break;
-                    case DeviceType.ALL:
+                    case DeviceType.all:
                         aReq.type = ReportDeviceType.ALL.ToString();
                         break;
                     // Any unlisted device value falls back to ALL.

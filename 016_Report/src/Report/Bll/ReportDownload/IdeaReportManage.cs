@@ -14,10 +14,11 @@ namespace Report.Bll.ReportDownload
     using Report.DataInterface.Basic;
     using Report.Model;
     using Report.Model.Common;
+    using Editor.Domain.Common;
     using Report.Model.ReportDB;
-    using Report.Model.SQL.Enum;
-    using Report.Model.SQL.Enum.SQL.Enum.SQLite;
-    using Report.Model.SQL.Model;
+    using Editor.Domain.SQL.Enum;
+    using Editor.Domain.SQL.Enum.SQL.Enum.SQLite;
+    using Editor.Domain.SQL.Model;
     using System;
     using System.Collections.Generic;
     using System.Data.Common;
@@ -324,7 +325,7 @@ namespace Report.Bll.ReportDownload
                 var _Dic2 = new Dictionary<DateTime, DateTime>();
                 var _Dic3 = new Dictionary<DateTime, DateTime>();
                 var _LisWhere = new List<SqlWhere>();
-                var _Where = BLLFactory.IdeaRpt.GetWhereBetweenAnd(ESqlConnectionSign.and, "RDate", aStartDate, aEndDate);
+                var _Where = BLLFactory.IdeaRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, "RDate", aStartDate, aEndDate);
                 _LisWhere.Add(_Where);
                 var _Lis2Data = BIdeaRpt.GetList(aKey, _LisWhere, null, null, new SqlColumn() { ColumnName="RDate" });
                 if (_Lis2Data!=null && _Lis2Data.Count>0)

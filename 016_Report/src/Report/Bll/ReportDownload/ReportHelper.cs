@@ -6,13 +6,14 @@ using Report.Bll.ReportDB;
 using Report.Bll.ReportJobDB;
 using Report.Model;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.CustomMessage;
 using Report.Model.Log;
 using Report.Model.MCommon;
 using Report.Model.MReport;
 using Report.Model.MReportJob;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 
 namespace Report.Bll.ReportDownload
 {

@@ -1,6 +1,7 @@
 using Privonex.baiduapi;
 using Report.Bll.BLLManager;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -16,8 +17,8 @@ using Pro.Common;
 using Report.Bll.Log;
 using Report.Bll.ReportDB;
 using Report.Bll.SingleQuerywordReport;
-using Report.Model.SQL.Model;
-using Report.Model.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Editor.Domain.SQL.Enum;
 namespace Report.Bll.ReportDownload
 {
     /// <summary>

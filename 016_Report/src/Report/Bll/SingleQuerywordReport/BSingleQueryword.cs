@@ -8,10 +8,11 @@ using Report.DataInterface.Basic;
 using Report.DataInterface.ReportDB.Basic;
 using Report.DataSqlite.Common;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.Config;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using Report.MainReport.Model;
 using Report.Model.Log;
 // ReSharper disable CanSimplifyDictionaryTryGetValueWithGetValueOrDefault

@@ -2,10 +2,11 @@ using Pro.Common;
 using Report.Bll.Log;
 using Report.DataInterface.ReportDB.Basic;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.Log;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -44,7 +45,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 获取连接
         /// </summary>
-        static private DbConnection GetConn(Report.Model.Common.DBKey aKey)
+        static private DbConnection GetConn(Editor.Domain.Common.DBKey aKey)
         {
             {
                 // Each call asks the connection manager for a connection by key; this class never
@@ -61,7 +62,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 增加数据 插入
         /// </summary>
-        static public int Insert(Report.Model.Common.DBKey aKey, List<MTemplate> aList)
+        static public int Insert(Editor.Domain.Common.DBKey aKey, List<MTemplate> aList)
         {
             // Any failure returns -1, so callers can tell failure apart from 0 affected rows. Rows
             // sent before the failure are not undone here.
@@ -97,7 +98,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 增加数据 replace
         /// </summary>
-        static public int Replace(Report.Model.Common.DBKey aKey, List<MTemplate> aList)
+        static public int Replace(Editor.Domain.Common.DBKey aKey, List<MTemplate> aList)
         {
             // Same contract as Insert: the affected-row total, or -1 on failure, with earlier rows
             // left as written.
@@ -130,7 +131,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 按照条件 删除
         /// </summary>
-        static public int Delete(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres)
+        static public int Delete(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres)
         {
             // Returns the affected-row count, or -1 if building or running the delete fails.
             try
@@ -148,7 +149,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 按照条件 修改多个 
         /// </summary>
-        static public int Update(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, List<MTemplate> aValueList, params string[] aValueColumns)
+        static public int Update(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, List<MTemplate> aValueList, params string[] aValueColumns)
         {
             try
             {
@@ -187,7 +188,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 按照条件 修改多个 
         /// </summary>
-        static public int Update(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, object aValue, string aValueColumn)
+        static public int Update(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, object aValue, string aValueColumn)
         {
             // Sets one column to one value for every row the where list matches; returns the count
             // or -1.
@@ -277,7 +278,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 一个数 
         /// </summary>
-        static public object GetScalar(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        static public object GetScalar(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             // Null is returned on failure, and can also come back when the query yields no row.
             try
@@ -301,7 +302,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 根据查询条件，查询结果，遍历操作
         /// </summary>
-        static public void GetDataReader(Report.Model.Common.DBKey aKey,
+        static public void GetDataReader(Editor.Domain.Common.DBKey aKey,
                             List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups,
                             IDbDataReaderCallBack aCallback, params SqlColumn[] aColumns)
         {
@@ -486,7 +487,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// SetAddDefault
         /// </summary>
-        static public void SetAddDefault(Report.Model.Common.DBKey aKey, MTemplate aSource)
+        static public void SetAddDefault(Editor.Domain.Common.DBKey aKey, MTemplate aSource)
         {
             try
             {
@@ -638,7 +639,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 查询GRID的数据，按照传入的ID顺序排序
         /// </summary>
-        static public List<object> GridLoadData(Report.Model.Common.DBKey aKey, List<long> aUUIDs, BaseReportFileFilter aRecordReportFilter, SqlColumn[] aColumns)
+        static public List<object> GridLoadData(Editor.Domain.Common.DBKey aKey, List<long> aUUIDs, BaseReportFileFilter aRecordReportFilter, SqlColumn[] aColumns)
         {
             // On an empty ID list or any error the result is an empty list, never null.
             List<object> dataSet = new List<object>();
@@ -684,7 +685,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 查询GRID的数据的索引列表，（ID，ID）
         /// </summary>
-        static public DbCommand GridSelectIndexCommand(Report.Model.Common.DBKey aKey, BaseReportFileFilter fileFilter, List<SqlWhere> aWheres, List<SqlSort> aSorts, SqlColumn aIndexColumn)
+        static public DbCommand GridSelectIndexCommand(Editor.Domain.Common.DBKey aKey, BaseReportFileFilter fileFilter, List<SqlWhere> aWheres, List<SqlSort> aSorts, SqlColumn aIndexColumn)
         {
             try
             {
@@ -709,7 +710,7 @@ namespace Report.Bll.TemplateReport
         /// <summary>
         /// 查询GRID的数据的详情
         /// </summary>
-        static public List<MTemplate> GetList(Report.Model.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        static public List<MTemplate> GetList(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             try
             {
@@ -750,7 +751,7 @@ namespace Report.Bll.TemplateReport
         ///  跟 fileFilter 对应 满足 方案1 方案2 方案3
         ///  方案1 是 当天实时查询 方案2是 历史某一个单独日期
         /// </summary>
-        static public List<VTemplate> GetListAll(Report.Model.Common.DBKey aKey, BaseReportFileFilter fileFilter, List<long> IDs, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        static public List<VTemplate> GetListAll(Editor.Domain.Common.DBKey aKey, BaseReportFileFilter fileFilter, List<long> IDs, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             try
             {
@@ -813,7 +814,7 @@ namespace Report.Bll.TemplateReport
         /// 
         /// 按单日或日期范围查询数据
         /// </summary>
-        static public List<VTemplate> GetListData(Report.Model.Common.DBKey aKey, BaseReportFileFilter fileFilter, List<long> IDs, params SqlColumn[] aColumns)
+        static public List<VTemplate> GetListData(Editor.Domain.Common.DBKey aKey, BaseReportFileFilter fileFilter, List<long> IDs, params SqlColumn[] aColumns)
         {
             try
             {
@@ -843,7 +844,7 @@ namespace Report.Bll.TemplateReport
         ///  跟 fileFilter 对应 满足 方案1 方案2 方案3
         ///  方案1 是 当天实时查询 方案2是 历史某一个单独日期
         /// </summary>
-        static public List<VTemplate> GetListSingle(Report.Model.Common.DBKey aKey, BaseReportFileFilter fileFilter, List<long> IDs, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        static public List<VTemplate> GetListSingle(Editor.Domain.Common.DBKey aKey, BaseReportFileFilter fileFilter, List<long> IDs, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             try
             {

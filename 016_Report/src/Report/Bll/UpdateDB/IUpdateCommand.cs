@@ -1,4 +1,5 @@
 using Report.Model.Common;
+using Editor.Domain.Common;
 using System.Collections.Generic;
 
 namespace Report.Bll.UpdateDB

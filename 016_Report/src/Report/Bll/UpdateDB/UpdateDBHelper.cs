@@ -1,8 +1,10 @@
-using Report.Bll.BLLManager.BLLFactory;
+using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.DataSqlite.Manager;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.CommEnum;
+using Editor.Domain.CommEnum;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -30,27 +32,27 @@ namespace Report.Bll.UpdateDB
                 List<DBKey> keyList = new List<DBKey>();
                 foreach(var item in aAccountList)
                 {                    
-                    var accountDBKey = new DBKey { DBType = EDBType.AccountReport, Key = item.Aid.ToString()};
+                    var accountDBKey = new DBKey { DBType = EDBType.AccountRpt, Key = item.Aid.ToString()};
                     keyList.Add(accountDBKey);
-                    var plandbKey = new DBKey { DBType = EDBType.PlanReport, Key = item.Aid.ToString()};
+                    var plandbKey = new DBKey { DBType = EDBType.PlanRpt, Key = item.Aid.ToString()};
                     keyList.Add(plandbKey);
-                    var grounpdbKey = new DBKey { DBType = EDBType.GroupReport, Key = item.Aid.ToString()};
+                    var grounpdbKey = new DBKey { DBType = EDBType.GroupRpt, Key = item.Aid.ToString()};
                     keyList.Add(grounpdbKey);
-                    var keydbKey = new DBKey { DBType = EDBType.KeywordReport, Key = item.Aid.ToString()};
+                    var keydbKey = new DBKey { DBType = EDBType.KeywordRpt, Key = item.Aid.ToString()};
                     keyList.Add(keydbKey);
-                    var creativedbKey = new DBKey { DBType = EDBType.CreativeReport, Key = item.Aid.ToString()};
+                    var creativedbKey = new DBKey { DBType = EDBType.IdeaRpt, Key = item.Aid.ToString()};
                     keyList.Add(creativedbKey);
-                    var regionReportdbKey = new DBKey { DBType = EDBType.RegionReport, Key = item.Aid.ToString()};
+                    var regionReportdbKey = new DBKey { DBType = EDBType.RegionRpt, Key = item.Aid.ToString()};
                     keyList.Add(regionReportdbKey);
-                    var invalidatedbKey = new DBKey { DBType = EDBType.InvalidateReport, Key = item.Aid.ToString()};
+                    var invalidatedbKey = new DBKey { DBType = EDBType.InvalidClickRpt, Key = item.Aid.ToString()};
                     keyList.Add(invalidatedbKey);
-                    var querywordReportdbKey = new DBKey { DBType = EDBType.QuerywordReport, Key = item.Aid.ToString()};
+                    var querywordReportdbKey = new DBKey { DBType = EDBType.QuerywordRpt, Key = item.Aid.ToString()};
                     keyList.Add(querywordReportdbKey);
                     // AppReport has no entry in GetCommandsForType, so it gets an empty map and is
                     // never changed. Its key still passes through the file check.
-                    var appReportdbKey = new DBKey { DBType = EDBType.AppReport, Key = item.Aid.ToString()};
+                    var appReportdbKey = new DBKey { DBType = EDBType.FengwuRpt, Key = item.Aid.ToString()};
                     keyList.Add(appReportdbKey);
-                    var sublinkReportdbKey = new DBKey { DBType = EDBType.SublinkReport, Key = item.Aid.ToString()};
+                    var sublinkReportdbKey = new DBKey { DBType = EDBType.SublinkRpt, Key = item.Aid.ToString()};
                     keyList.Add(sublinkReportdbKey);
                     var reportClientdbKey = new DBKey { DBType = EDBType.ReportClient, Key = item.Aid.ToString()};
                     keyList.Add(reportClientdbKey);
@@ -230,23 +232,23 @@ namespace Report.Bll.UpdateDB
             }
             switch (aKey.GetDBType())
             {
-                case EDBType.AccountReport:
+                case EDBType.AccountRpt:
                     return UpdateVersion.Version_AccountReport;
-                case EDBType.PlanReport:
+                case EDBType.PlanRpt:
                     return UpdateVersion.Version_PlanReport;
-                case EDBType.KeywordReport:
+                case EDBType.KeywordRpt:
                     return UpdateVersion.Version_KeywordReport;
-                case EDBType.QuerywordReport:
+                case EDBType.QuerywordRpt:
                     return UpdateVersion.Version_QuerywordReport;
-                case EDBType.GroupReport:
+                case EDBType.GroupRpt:
                     return UpdateVersion.Version_GroupReport;
-                case EDBType.CreativeReport:
+                case EDBType.IdeaRpt:
                     return UpdateVersion.Version_CreativeReport;
-                case EDBType.SublinkReport:
+                case EDBType.SublinkRpt:
                     return UpdateVersion.Version_SublinkReport;
-                case EDBType.InvalidateReport:
+                case EDBType.InvalidClickRpt:
                     return UpdateVersion.Version_InvalidateReport;
-                case EDBType.RegionReport:
+                case EDBType.RegionRpt:
                     return UpdateVersion.Version_RegionReport;
                 case EDBType.ReportClient:
                     return UpdateVersion.Version_ReportClient;

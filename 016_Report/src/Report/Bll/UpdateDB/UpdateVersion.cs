@@ -1,5 +1,5 @@
 using Privonex.MainSDK.V2.MyModels.User;
-using Report.Bll.BLLManager.BLLFactory;
+using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.DataSqlite.Manager;
 using Report.Model.Common;

@@ -201,11 +201,11 @@ namespace Report.MainReport.Model
                         VReportCtr = CtrVal + "%";
                     }
                 }
-                VFengwuType = Pro.Common.EnumExtensions.GetAttachBinderData(this.FengwuType);
+                VFengwuType = Editor.Domain.Common.EnumExtensions.GetAttachBinderData(this.FengwuType);
             }
             catch (Exception ex)
             {
-                Log.MyLog.Log.Print.Error(ex);
+                global::Report.Model.Log.MyLog.Log.Print.Error(ex);
             }
         }
 

@@ -256,7 +256,7 @@ namespace Report.MainReport.Model
             }
             catch (Exception ex)
             {
-                Log.MyLog.Log.Print.Error(ex);
+                global::Report.Model.Log.MyLog.Log.Print.Error(ex);
             }
         }
         /// <summary>

@@ -3,6 +3,7 @@ namespace Report.MainReport.Model
 
     using Pro.Common;
     using Report.Model;
+    using ReportDB = Report.Model.ReportDB;
     using Report.Model.Log;
     using System;
 

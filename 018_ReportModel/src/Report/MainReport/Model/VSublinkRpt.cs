@@ -3,8 +3,10 @@ namespace Report.MainReport.Model
 
     using Pro.Common;
     using Report.Model;
+    using ReportDB = Report.Model.ReportDB;
     using Report.Model.Log;
     using System;
+    using Editor.Domain.Common;
 
     /// <summary>
     /// 渠道效果数据视图模型

@@ -1,5 +1,5 @@
 using Editor.Domain.Common;
-using Pro.Custom.Log.MyLog;
+using static Pro.Custom.Log.MyLog;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

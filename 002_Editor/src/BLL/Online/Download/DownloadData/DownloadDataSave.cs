@@ -8,9 +8,7 @@ using System.Windows.Media;
 using CsvHelper;
 
 using Pro.Common;
-using Pro.Common.Helper;
-using Pro.Common.Tools;
-using MyLog = Pro.Custom.Log.MyLog.Log;
+using MyLog = Pro.Custom.Log.MyLog;
 
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
@@ -81,7 +79,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     mQueueThread.Start();
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -189,7 +187,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     return false;
                 }
             } catch (System.Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 SendReportDetailItem("保存数据", "失败", ex.Message, Brushes.Red);
             }
             return false;
@@ -378,13 +376,13 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     SendReportDetailItem("保存数据", "失败", ex.Message, Brushes.Red);
                     CacheManager.ReloadCache(mCommand.Key);
                     this.mSaveResult = false;
-                    MyLog.Print.Error(ex);
+                    MyLog.Log.Print.Error(ex);
                 } finally {
                     //清除旧文件
                     new Thread(new ParameterizedThreadStart(DelBakFile)) { IsBackground = true }.Start(backDBDirPath);
                 }
             } catch (System.Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             } finally {
                 // The writer release and the completion flag sit in the outer finally, so they run
                 // even if the swap or the transaction setup throws. Save polls that flag and would
@@ -413,12 +411,11 @@ namespace Editor.BLL.Online.Download.DownloadData {
             // in the model. Returns false on an exception or an unreadable header.
             try {
                 using (StreamReader sr = new StreamReader(aFilePath, mFileEncoding)) {
-                    using (CsvReader cr = new CsvReader(sr)) {
-                        cr.Configuration.ReadingExceptionCallback = new Action<Exception, ICsvReader>(ReadingExceptionCallback);
-                        cr.Configuration.Delimiter = mFileDelimiter;
+                    using (CsvReader cr = new CsvReader(sr, Editor.BLL.CSVConfig.GetConfig(mFileDelimiter))) {
+                        cr.Read();
 
                         cr.ReadHeader();
-                        string[] headers = cr.FieldHeaders;
+                        string[] headers = cr.HeaderRecord;
                         if (headers == null || headers.Length == 0) {
                             SendReportDetailItem("保存数据", "失败", "头部解析失败", Brushes.Red);
                             return false;
@@ -485,7 +482,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                 return true;
 
             } catch (System.Exception ex) {
-                MyLog.Print.Error("CsvWork", ex);
+                MyLog.Log.Print.Error("CsvWork", ex);
                 return false;
             }
         }
@@ -614,7 +611,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                 }
                 return true;
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return false;
             }
         }
@@ -654,7 +651,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
 
                 return true;
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return false;
             }
         }
@@ -757,7 +754,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     }
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -808,7 +805,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
 
                 return true;
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return false;
             }
         }
@@ -911,7 +908,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     }
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -951,7 +948,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
 
                 return true;
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return false;
             }
         }
@@ -1047,7 +1044,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     }
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -1086,7 +1083,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
 
                 return true;
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return false;
             }
         }
@@ -1165,7 +1162,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     }
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -1208,7 +1205,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
 
                 return true;
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return false;
             }
         }
@@ -1302,7 +1299,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     }
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -1347,7 +1344,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
 
                 return true;
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return false;
             }
         }
@@ -1434,7 +1431,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     }
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
         }
         #endregion
@@ -1473,7 +1470,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                 }
                 return "";
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return ex.Message;
             }
         }
@@ -1498,7 +1495,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                 mCommand.ReportMessage(report);
 
             } catch (Exception ex) {
-                MyLog.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -1554,7 +1551,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                 }
 
             } catch (Exception ex) {
-                MyLog.Print.Error("RemoveDataBase",ex);
+                MyLog.Log.Print.Error("RemoveDataBase",ex);
             } finally {
                 if (aConn.State == System.Data.ConnectionState.Closed) {
                     aConn.Open();
@@ -1578,7 +1575,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     File.Delete(path);
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error("ClearDelDir", ex);
+                MyLog.Log.Print.Error("ClearDelDir", ex);
             }
         }
 
@@ -1639,7 +1636,7 @@ namespace Editor.BLL.Online.Download.DownloadData {
                     aConnection.Open();
                 }
             } catch (Exception ex) {
-                MyLog.Print.Error("RemoveBackDB", ex);
+                MyLog.Log.Print.Error("RemoveBackDB", ex);
             }
         }
 
@@ -1648,9 +1645,9 @@ namespace Editor.BLL.Online.Download.DownloadData {
         /// </summary>
         /// <param name="arg1"></param>
         /// <param name="arg2"></param>
-        private void ReadingExceptionCallback(Exception arg1, CsvHelper.ICsvReader arg2) {
+        private void ReadingExceptionCallback(Exception arg1, CsvHelper.IReader arg2) {
             // Logs the error CsvHelper passes in and does nothing else with the reader.
-            MyLog.Print.Error(arg1 );
+            MyLog.Log.Print.Error(arg1 );
         }
     }
 }

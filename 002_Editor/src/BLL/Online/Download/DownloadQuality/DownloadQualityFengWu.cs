@@ -15,7 +15,6 @@ using Editor.Domain.SQL.Model;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model.MFenwuInfo;
-using Pro.Common.Print;
 using Editor.Domain.CommEnum;
 using System.Linq;
 

@@ -16,7 +16,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Pro.Custom.Log.MyLog;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.BLL.Online.Download.DownloadQuality
 {
@@ -201,15 +201,14 @@ namespace Editor.BLL.Online.Download.DownloadQuality
             {
 
                 using (StreamReader sr = new StreamReader(aFilePath, mFileEncoding))
-                using (var csv = new CsvReader(sr))
+                using (var csv = new CsvReader(sr, Editor.BLL.CSVConfig.GetConfig(this.mFileDelimiter)))
                 {
                     // Row read errors go to ReadingExceptionCallback, which only logs them.
-                    csv.Configuration.ReadingExceptionCallback = this.ReadingExceptionCallback;
-                    csv.Configuration.Delimiter = this.mFileDelimiter;
+                    csv.Read();
                     // The first line is the header. Fields are later looked up by title, not by
                     // position, so column order in the file does not matter.
                     csv.ReadHeader();
-                    string[] head = csv.FieldHeaders;
+                    string[] head = csv.HeaderRecord;
                     if (head == null || head.Length == 0)
                     {
                         SendReportDetailItem("保存数据", "失败", "头部解析失败"
@@ -985,7 +984,7 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                 Log.Print.Error(ex);
             }
         }
-        void ReadingExceptionCallback(Exception arg1, ICsvReader arg2)
+        void ReadingExceptionCallback(Exception arg1, IReader arg2)
         {
             Log.Print.Error(arg1);
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using App.Logging;
-using Editor.Domain.Tools;
 using Editor.Domain.Common;
 
 namespace Editor.BLL.UpdateDB.Command.EditorDB

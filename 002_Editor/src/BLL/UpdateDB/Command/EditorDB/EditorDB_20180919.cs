@@ -1,6 +1,5 @@
 using App.Logging;
 using Editor.Domain.Common;
-using Editor.Domain.Tools;
 using System;
 using System.Collections.Generic;
 

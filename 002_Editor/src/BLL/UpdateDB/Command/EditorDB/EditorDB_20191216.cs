@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Pro.CommonLib;
 using Editor.Domain.Common;
 using Editor.DalInterface;
-using Editor.BLL.Common;
-using ProData;
-using Editor.DalFactory;
 using App.Logging;
 
 namespace Editor.BLL.UpdateDB.Command.EditorDB

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -16,13 +17,6 @@ using Prilarix.Common.ProStore;
 using Prilarix.Load.Client.BLL;
 using Prilarix.Load.DesignName;
 using Prilarix.Load.Plus.Model;
-using Pro.Common.CompModel;
-using Pro.Common.Ex;
-using Pro.Font.CommSdk;
-using Pro.Font.Model;
-using Pro.Front.Common;
-using Pro.Manuscript.Plus.ManuscriptPlus.Extensions;
-using Pro.Manuscript.Plus.ManuscriptPlus.Service;
 namespace Prilarix.Load.Client.Ex
 {
 	internal partial class BaseLuckyData
@@ -59,7 +53,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -101,7 +95,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -139,7 +133,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -181,7 +175,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -219,7 +213,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -261,7 +255,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -299,7 +293,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -341,7 +335,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -379,7 +373,7 @@ namespace Prilarix.Load.Client.Ex
             }
             catch (Exception ex)
             {
-                Log.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
         }

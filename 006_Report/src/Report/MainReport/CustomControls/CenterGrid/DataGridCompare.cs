@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-
-using Report.Model.Log.MyLog;
-using Report.Model.Common.Searches;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Model;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using System.Linq;
-using Report.Model.DeviceReport.Model;
 
 namespace Report.MainReport.CustomControls.CenterGrid
 {

@@ -1,4 +1,5 @@
 using Report.Model.Common;
+using Editor.Domain.Common;
 
 namespace Report.MainReport.CustomControls.CenterGrid
 {

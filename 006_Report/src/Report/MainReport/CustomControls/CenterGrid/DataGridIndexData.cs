@@ -1,5 +1,6 @@
 using System;
 using Report.Model.Common;
+using Editor.Domain.Common;
 
 namespace Report.MainReport.CustomControls.CenterGrid
 {

@@ -5,19 +5,21 @@ using Pro.Common;
 using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.Bll.ReportDB;
-using Report.Bll.ReportDownload.ManagerCommon;
-using Report.Bll.ReportHelper;
 using Report.DataInterface.Basic;
 using Report.Model;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using Report.Model.CommEnum;
+using Editor.Domain.CommEnum;
 using Report.Model.ReportDB;
-using Report.Model.SQL.Enum;
-using Report.Model.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Threading.Tasks;
+using fi = Report.Model.ReportDB.TableColumn.EAccountRpt;
+using ResultStatus = Privonex.qh360api.Common.ResultStatus;
 
 namespace Report.Bll.ReportDownload.Report
 {
@@ -73,7 +75,7 @@ namespace Report.Bll.ReportDownload.Report
                 aApiAuthHeader = AuthHeaderFactory.GetAuthHeaderByID(key.Key);
                 // The report database is keyed by the API account ID, so each account writes to
                 // its own main database.
-                this.aDbKeyForRpt = new DBKey() { DBType = EDBType.Main, Key = this.aApiAuthHeader.accountID.ToString() };
+                this.aDbKeyForRpt = new DBKey() { DBType = EDBType.AccountRpt, Key = this.aApiAuthHeader.accountID.ToString() };
             }
             catch (Exception ex)
             {
@@ -203,8 +205,8 @@ namespace Report.Bll.ReportDownload.Report
                             {
                                 //增加日志时间区间
                                 MReportDay[] mReportDays = new MReportDay[]{
-                                    new MReportDay() { RDateTime = i, RType = (int)DeviceType.PC },
-                                    new MReportDay() { RDateTime = i, RType = (int)DeviceType.MOBILE },
+                                    new MReportDay() { RDateTime = i, RType = (int)DeviceType.computer },
+                                    new MReportDay() { RDateTime = i, RType = (int)DeviceType.mobile },
                                 };
                                 foreach (var item2 in mReportDays)
                                 {
@@ -267,7 +269,7 @@ namespace Report.Bll.ReportDownload.Report
                     // The rows deleted earlier then stay deleted once the transaction commits.
                     if (requestResult.status == ResultStatus.success && repData != null && repData.dailyList != null && repData.dailyList.Count > 0)
                     {
-                        ProtectedBatch_Insert(DeviceType.PC, repData.dailyList);
+                        ProtectedBatch_Insert(DeviceType.computer, repData.dailyList);
                     }
                 }
             }
@@ -301,7 +303,7 @@ namespace Report.Bll.ReportDownload.Report
                     reportAccountDailyRsp repData = requestResult.body;
                     if (requestResult.status == ResultStatus.success && repData != null && repData.dailyList != null && repData.dailyList.Count > 0)
                     {
-                        ProtectedBatch_Insert(DeviceType.MOBILE, repData.dailyList);
+                        ProtectedBatch_Insert(DeviceType.mobile, repData.dailyList);
                     }
                 }
             }
@@ -429,7 +431,7 @@ namespace Report.Bll.ReportDownload.Report
                 MAccountRpt mAccountRpt = new MAccountRpt();
                 // The account ID comes from the database key, which the constructor built from the
                 // API account ID.
-                mAccountRpt.AccountID = this.aDbKeyForRpt.Key.ToInt64();
+                mAccountRpt.AccountID = MyConvert.ToLong(this.aDbKeyForRpt.Key);
                 mAccountRpt.RDate = item.date;
                 // Today's figures are still changing, so they are stored under the fixed date
                 // 9999-12-31 rather than the real date. DelOldData clears that row on every run,

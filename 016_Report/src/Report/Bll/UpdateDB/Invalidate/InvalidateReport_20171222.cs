@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Report.Model.Common;
+using Editor.Domain.Common;
 
 namespace Report.Bll.UpdateDB.Invalidate
 {

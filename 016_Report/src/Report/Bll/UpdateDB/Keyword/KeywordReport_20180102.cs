@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Report.Model.Common;
+using Editor.Domain.Common;
 
 namespace Report.Bll.UpdateDB.Keyword
 {

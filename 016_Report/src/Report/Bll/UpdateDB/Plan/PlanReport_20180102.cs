@@ -1,5 +1,6 @@
 using Report.Bll.Log;
 using Report.Model.Common;
+using Editor.Domain.Common;
 using System;
 using System.Collections.Generic;
 

@@ -2,6 +2,7 @@ using System.Windows;
 
 namespace Pro.EditorBaiduEnterprise.Controls.Account.Model
 {
+    using Common = Pro.Common;
     public enum EAlerts
     {
        

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Concurrent;
+using System.Data.Common;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Editor.Domain.Common;
+
+namespace Editor.BLL.Factory
+{
+    /// <summary>
+    /// 数据库操作助手：一个账户数据库的连接、事务与写锁
+    ///
+    /// Every helper of one database shares that database's connection (DalFactory.DBManager.DBConn).
+    /// BeginTransaction takes the database's writer lock before it starts the transaction, so one
+    /// writer at a time changes a database; ReleaseWriter gives the lock back. A helper that begins
+    /// while its thread already holds the transaction of that database joins it: its Commit and
+    /// Rollback then leave the transaction to the helper that started it.
+    /// </summary>
+    public class DBHelper
+    {
+        /// <summary>
+        /// 每个数据库一把写锁（key=数据库名称）
+        /// </summary>
+        private static readonly ConcurrentDictionary<string, object> WriterLocks = new ConcurrentDictionary<string, object>();
+
+        /// <summary>
+        /// 每个连接上正在进行的事务
+        /// </summary>
+        private static readonly ConcurrentDictionary<DbConnection, DbTransaction> Transactions = new ConcurrentDictionary<DbConnection, DbTransaction>();
+
+        private readonly object mWriterLock;
+        private bool mHoldWriter;
+        private DbTransaction mTransaction;
+
+        /// <summary>
+        /// 数据库Key
+        /// </summary>
+        public DBKey Key { get; private set; }
+
+        /// <summary>
+        /// 数据库连接
+        /// </summary>
+        public DbConnection Conn { get; private set; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DBHelper(DBKey aKey)
+        {
+            Key = aKey;
+            Conn = DalFactory.DBManager.DBConn.GetConn(aKey);
+            mWriterLock = WriterLocks.GetOrAdd(aKey.ToString(), k => new object());
+        }
+
+        /// <summary>
+        /// 开始事务（先取得写锁）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void BeginTransaction()
+        {
+            if (!mHoldWriter)
+            {
+                Monitor.Enter(mWriterLock);
+                mHoldWriter = true;
+            }
+            if (mTransaction == null && !Transactions.ContainsKey(Conn))
+            {
+                mTransaction = Conn.BeginTransaction();
+                Transactions[Conn] = mTransaction;
+            }
+        }
+
+        /// <summary>
+        /// 提交事务
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Commit()
+        {
+            DbTransaction tTransaction = TakeTransaction();
+            if (tTransaction != null)
+            {
+                tTransaction.Commit();
+                tTransaction.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 回滚事务；没有进行中的事务时不做任何事
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Rollback()
+        {
+            DbTransaction tTransaction = TakeTransaction();
+            if (tTransaction != null)
+            {
+                tTransaction.Rollback();
+                tTransaction.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 结束事务：提交尚未提交的事务并释放写锁
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void EndTransaction()
+        {
+            try
+            {
+                Commit();
+            }
+            finally
+            {
+                ReleaseWriter();
+            }
+        }
+
+        /// <summary>
+        /// 释放写锁
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ReleaseWriter()
+        {
+            if (mHoldWriter)
+            {
+                mHoldWriter = false;
+                Monitor.Exit(mWriterLock);
+            }
+        }
+
+        private DbTransaction TakeTransaction()
+        {
+            DbTransaction tTransaction = mTransaction;
+            mTransaction = null;
+            if (tTransaction != null)
+            {
+                DbTransaction tRemoved;
+                Transactions.TryRemove(Conn, out tRemoved);
+            }
+            return tTransaction;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Editor.BLL.ImportExport.Import
+{
+    /// <summary>
+    /// 导入列：the heading of a source file's column that an import reads.
+    /// </summary>
+    public class ImportColumnItem
+    {
+        public ImportColumnItem()
+        {
+        }
+
+        public ImportColumnItem(string aTitle)
+        {
+            Title = aTitle;
+        }
+
+        /// <summary>
+        /// 列标题
+        /// </summary>
+        public string Title { get; set; }
+    }
+}

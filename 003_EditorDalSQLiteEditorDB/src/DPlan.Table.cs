@@ -1,0 +1,416 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using Sql;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// Plan数据操作类: the table commands that the editor's logic calls through IEditorDB.Plan and
+    /// that the first commit does not hold. Written in the form of the other D* classes: each
+    /// method only builds a command on the given connection; values travel as parameters.
+    /// </summary>
+    public partial class DPlan : Basic.DBasic, IPlan
+    {
+        #region Insert
+        /// <summary>
+        /// 获取新增命令; the values are set afterwards with SetParameter(aComm, aModel).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetInsertCommand(DbConnection aConn)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            sbCmd.Append("INSERT INTO " + JW_Plan.TableName + "(");
+            sbCmd.Append("UUID,ID,LocalStatus,OnlineStatus,RepeatStatus,ConflictsStatus,ChildStatus,Tag,TagBak,Name,NameBak,PinYin,PinYinBak,Budget,BudgetBak,Regions,RegionsBak,SearchIntention,SearchIntentionBak,Precise,PreciseBak,Schedule,ScheduleBak,StartDate,StartDateBak,EndDate,EndDateBak,ExtendAdType,ExtendAdTypeBak,Repeat,RepeatBak,Pause,PauseBak,PriceRatio,PriceRatioBak,Negative,NegativeBak,ExactNegative,ExactNegativeBak,NegativeCount,ExactNegativeCount,DeviceType,DeviceTypeBak,LastUpdateTime");
+            sbCmd.Append(") VALUES (");
+            sbCmd.Append("@UUID,@ID,@LocalStatus,@OnlineStatus,@RepeatStatus,@ConflictsStatus,@ChildStatus,@Tag,@TagBak,@Name,@NameBak,@PinYin,@PinYinBak,@Budget,@BudgetBak,@Regions,@RegionsBak,@SearchIntention,@SearchIntentionBak,@Precise,@PreciseBak,@Schedule,@ScheduleBak,@StartDate,@StartDateBak,@EndDate,@EndDateBak,@ExtendAdType,@ExtendAdTypeBak,@Repeat,@RepeatBak,@Pause,@PauseBak,@PriceRatio,@PriceRatioBak,@Negative,@NegativeBak,@ExactNegative,@ExactNegativeBak,@NegativeCount,@ExactNegativeCount,@DeviceType,@DeviceTypeBak,@LastUpdateTime");
+            sbCmd.Append(");");
+
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            return oRst;
+        }
+        #endregion
+
+        #region Delete
+        /// <summary>
+        /// 获取删除命令; a null or empty filter deletes every row of the table.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("DELETE FROM " + JW_Plan.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取删除命令(按UUID); the UUID can also be set later through the parameter "UUID".
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, long aUuid)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "DELETE FROM " + JW_Plan.TableName + " WHERE UUID=@UUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            return oRst;
+        }
+        #endregion
+
+        #region Update
+        /// <summary>
+        /// 获取编辑命令; each column gets a parameter of its own name, set with SetParameter.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns)
+        {
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                return new SQLiteCommand() { Connection = (SQLiteConnection)aConn, CommandText = ";" };
+            }
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("UPDATE " + JW_Plan.TableName + " SET ");
+            sbCmd.Append(string.Join(",", aColumns.Select(c => c + "=@" + c)));
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取编辑命令(按UUID)
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns)
+        {
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                return new SQLiteCommand() { Connection = (SQLiteConnection)aConn, CommandText = ";" };
+            }
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "UPDATE " + JW_Plan.TableName + " SET " + string.Join(",", aColumns.Select(c => c + "=@" + c)) + " WHERE UUID=@UUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            return oRst;
+        }
+        #endregion
+
+        #region Select
+        /// <summary>
+        /// 获取查询命令; no columns selects every column of the table.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT ");
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                sbCmd.Append(JW_Plan.TableName + ".*");
+            }
+            else
+            {
+                sbCmd.Append(string.Join(",", aColumns.Select(c => string.IsNullOrEmpty(c.TableName) ? c.ColumnName : c.TableName + "." + c.ColumnName)));
+            }
+            sbCmd.Append(" FROM " + JW_Plan.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+        #endregion
+
+        #region 辅助实体
+        /// <summary>
+        /// 列的最大值; 0 on an empty table.
+        /// </summary>
+        public long GetMax(DbConnection aConn, string aColumn)
+        {
+            return MyConvert.ToLong(ExecuteScalar(aConn, "SELECT MAX(" + aColumn + ") FROM " + JW_Plan.TableName + ";"));
+        }
+
+        public void SetParameter(DbCommand aComm, JW_Plan aModel)
+        {
+            SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+            SetParameter(aComm, @"ID", aModel.SqlGetID());
+            SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+            SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+            SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+            SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+            SetParameter(aComm, @"ChildStatus", aModel.SqlGetChildStatus());
+            SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+            SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+            SetParameter(aComm, @"Name", aModel.SqlGetName());
+            SetParameter(aComm, @"NameBak", aModel.SqlGetNameBak());
+            SetParameter(aComm, @"PinYin", aModel.SqlGetPinYin());
+            SetParameter(aComm, @"PinYinBak", aModel.SqlGetPinYinBak());
+            SetParameter(aComm, @"Budget", aModel.SqlGetBudget());
+            SetParameter(aComm, @"BudgetBak", aModel.SqlGetBudgetBak());
+            SetParameter(aComm, @"Regions", aModel.SqlGetRegions());
+            SetParameter(aComm, @"RegionsBak", aModel.SqlGetRegionsBak());
+            SetParameter(aComm, @"SearchIntention", aModel.SqlGetSearchIntention());
+            SetParameter(aComm, @"SearchIntentionBak", aModel.SqlGetSearchIntentionBak());
+            SetParameter(aComm, @"Precise", aModel.SqlGetPrecise());
+            SetParameter(aComm, @"PreciseBak", aModel.SqlGetPreciseBak());
+            SetParameter(aComm, @"Schedule", aModel.SqlGetSchedule());
+            SetParameter(aComm, @"ScheduleBak", aModel.SqlGetScheduleBak());
+            SetParameter(aComm, @"StartDate", aModel.SqlGetStartDate());
+            SetParameter(aComm, @"StartDateBak", aModel.SqlGetStartDateBak());
+            SetParameter(aComm, @"EndDate", aModel.SqlGetEndDate());
+            SetParameter(aComm, @"EndDateBak", aModel.SqlGetEndDateBak());
+            SetParameter(aComm, @"ExtendAdType", aModel.SqlGetExtendAdType());
+            SetParameter(aComm, @"ExtendAdTypeBak", aModel.SqlGetExtendAdTypeBak());
+            SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+            SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+            SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+            SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+            SetParameter(aComm, @"PriceRatio", aModel.SqlGetPriceRatio());
+            SetParameter(aComm, @"PriceRatioBak", aModel.SqlGetPriceRatioBak());
+            SetParameter(aComm, @"Negative", aModel.SqlGetNegative());
+            SetParameter(aComm, @"NegativeBak", aModel.SqlGetNegativeBak());
+            SetParameter(aComm, @"ExactNegative", aModel.SqlGetExactNegative());
+            SetParameter(aComm, @"ExactNegativeBak", aModel.SqlGetExactNegativeBak());
+            SetParameter(aComm, @"NegativeCount", aModel.SqlGetNegativeCount());
+            SetParameter(aComm, @"ExactNegativeCount", aModel.SqlGetExactNegativeCount());
+            SetParameter(aComm, @"DeviceType", aModel.SqlGetDeviceType());
+            SetParameter(aComm, @"DeviceTypeBak", aModel.SqlGetDeviceTypeBak());
+            SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+        }
+
+        /// <summary>
+        /// Sets only the named columns; unknown names are skipped.
+        /// </summary>
+        public void SetParameter(DbCommand aComm, JW_Plan aModel, params string[] aColumns)
+        {
+            foreach (string sColumn in aColumns)
+            {
+                switch (sColumn)
+                {
+                    case @"UUID":
+                        SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+                        break;
+                    case @"ID":
+                        SetParameter(aComm, @"ID", aModel.SqlGetID());
+                        break;
+                    case @"LocalStatus":
+                        SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+                        break;
+                    case @"OnlineStatus":
+                        SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+                        break;
+                    case @"RepeatStatus":
+                        SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+                        break;
+                    case @"ConflictsStatus":
+                        SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+                        break;
+                    case @"ChildStatus":
+                        SetParameter(aComm, @"ChildStatus", aModel.SqlGetChildStatus());
+                        break;
+                    case @"Tag":
+                        SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+                        break;
+                    case @"TagBak":
+                        SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+                        break;
+                    case @"Name":
+                        SetParameter(aComm, @"Name", aModel.SqlGetName());
+                        break;
+                    case @"NameBak":
+                        SetParameter(aComm, @"NameBak", aModel.SqlGetNameBak());
+                        break;
+                    case @"PinYin":
+                        SetParameter(aComm, @"PinYin", aModel.SqlGetPinYin());
+                        break;
+                    case @"PinYinBak":
+                        SetParameter(aComm, @"PinYinBak", aModel.SqlGetPinYinBak());
+                        break;
+                    case @"Budget":
+                        SetParameter(aComm, @"Budget", aModel.SqlGetBudget());
+                        break;
+                    case @"BudgetBak":
+                        SetParameter(aComm, @"BudgetBak", aModel.SqlGetBudgetBak());
+                        break;
+                    case @"Regions":
+                        SetParameter(aComm, @"Regions", aModel.SqlGetRegions());
+                        break;
+                    case @"RegionsBak":
+                        SetParameter(aComm, @"RegionsBak", aModel.SqlGetRegionsBak());
+                        break;
+                    case @"SearchIntention":
+                        SetParameter(aComm, @"SearchIntention", aModel.SqlGetSearchIntention());
+                        break;
+                    case @"SearchIntentionBak":
+                        SetParameter(aComm, @"SearchIntentionBak", aModel.SqlGetSearchIntentionBak());
+                        break;
+                    case @"Precise":
+                        SetParameter(aComm, @"Precise", aModel.SqlGetPrecise());
+                        break;
+                    case @"PreciseBak":
+                        SetParameter(aComm, @"PreciseBak", aModel.SqlGetPreciseBak());
+                        break;
+                    case @"Schedule":
+                        SetParameter(aComm, @"Schedule", aModel.SqlGetSchedule());
+                        break;
+                    case @"ScheduleBak":
+                        SetParameter(aComm, @"ScheduleBak", aModel.SqlGetScheduleBak());
+                        break;
+                    case @"StartDate":
+                        SetParameter(aComm, @"StartDate", aModel.SqlGetStartDate());
+                        break;
+                    case @"StartDateBak":
+                        SetParameter(aComm, @"StartDateBak", aModel.SqlGetStartDateBak());
+                        break;
+                    case @"EndDate":
+                        SetParameter(aComm, @"EndDate", aModel.SqlGetEndDate());
+                        break;
+                    case @"EndDateBak":
+                        SetParameter(aComm, @"EndDateBak", aModel.SqlGetEndDateBak());
+                        break;
+                    case @"ExtendAdType":
+                        SetParameter(aComm, @"ExtendAdType", aModel.SqlGetExtendAdType());
+                        break;
+                    case @"ExtendAdTypeBak":
+                        SetParameter(aComm, @"ExtendAdTypeBak", aModel.SqlGetExtendAdTypeBak());
+                        break;
+                    case @"Repeat":
+                        SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+                        break;
+                    case @"RepeatBak":
+                        SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+                        break;
+                    case @"Pause":
+                        SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+                        break;
+                    case @"PauseBak":
+                        SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+                        break;
+                    case @"PriceRatio":
+                        SetParameter(aComm, @"PriceRatio", aModel.SqlGetPriceRatio());
+                        break;
+                    case @"PriceRatioBak":
+                        SetParameter(aComm, @"PriceRatioBak", aModel.SqlGetPriceRatioBak());
+                        break;
+                    case @"Negative":
+                        SetParameter(aComm, @"Negative", aModel.SqlGetNegative());
+                        break;
+                    case @"NegativeBak":
+                        SetParameter(aComm, @"NegativeBak", aModel.SqlGetNegativeBak());
+                        break;
+                    case @"ExactNegative":
+                        SetParameter(aComm, @"ExactNegative", aModel.SqlGetExactNegative());
+                        break;
+                    case @"ExactNegativeBak":
+                        SetParameter(aComm, @"ExactNegativeBak", aModel.SqlGetExactNegativeBak());
+                        break;
+                    case @"NegativeCount":
+                        SetParameter(aComm, @"NegativeCount", aModel.SqlGetNegativeCount());
+                        break;
+                    case @"ExactNegativeCount":
+                        SetParameter(aComm, @"ExactNegativeCount", aModel.SqlGetExactNegativeCount());
+                        break;
+                    case @"DeviceType":
+                        SetParameter(aComm, @"DeviceType", aModel.SqlGetDeviceType());
+                        break;
+                    case @"DeviceTypeBak":
+                        SetParameter(aComm, @"DeviceTypeBak", aModel.SqlGetDeviceTypeBak());
+                        break;
+                    case @"LastUpdateTime":
+                        SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+                        break;
+                }
+            }
+        }
+        #endregion
+
+        #region 辅助where
+        public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
+        {
+            return GetWhere(JW_Plan.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
+        }
+
+        public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
+        {
+            return GetWhere(JW_Plan.TableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
+        {
+            return GetWhere(JW_Plan.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
+        {
+            return GetWhere(JW_Plan.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
+        {
+            return GetWhere(JW_Plan.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
+        {
+            return GetWhere(JW_Plan.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
+        {
+            return GetWhere(JW_Plan.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
+        {
+            return GetWhere(JW_Plan.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+        }
+
+        /// <summary>
+        /// aTag is written into the statement as given (a condition with no column).
+        /// </summary>
+        public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
+        {
+            return GetWhere(JW_Plan.TableName, string.Empty, aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
+        }
+        #endregion
+
+        #region 辅助sort
+        public SqlSort GetSort(string aColumnName, ESqlOrder aOrder)
+        {
+            return GetSort(JW_Plan.TableName, aColumnName, aOrder);
+        }
+        #endregion
+    }
+}
+

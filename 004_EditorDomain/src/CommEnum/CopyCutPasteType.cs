@@ -1,0 +1,16 @@
+using Pro.Common;
+
+namespace Editor.Domain.CommEnum
+{
+    /// <summary>
+    /// 复制/剪切
+    /// </summary>
+    public enum CopyCutPasteType
+    {
+        [AttachBinderData("复制")]
+        Copy,
+
+        [AttachBinderData("剪切")]
+        Cut
+    }
+}

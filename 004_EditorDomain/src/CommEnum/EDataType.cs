@@ -1,0 +1,71 @@
+using Pro.Common;
+
+namespace Editor.Domain.CommEnum
+{
+    /// <summary>
+    /// 数据类型：编辑器数据库中每种物料（表）一个值
+    /// </summary>
+    public enum EDataType
+    {
+        [AttachBinderData("账户")]
+        Account,
+        [AttachBinderData("推广计划")]
+        Plan,
+        [AttachBinderData("推广组")]
+        Group,
+        [AttachBinderData("关键词")]
+        Keyword,
+        [AttachBinderData("创意")]
+        Idea,
+        [AttachBinderData("子链")]
+        Sublink,
+        [AttachBinderData("电话")]
+        Phone,
+        [AttachBinderData("图片")]
+        Image,
+        Links,
+        Lists,
+        Guides,
+        ShortGuides,
+        MobileShortSublinks,
+        PCShortSublinks,
+        Windows,
+        Highlight,
+        Android,
+        Ios,
+        [AttachBinderData("否定关键词")]
+        NegativeWord,
+        SeniorAndroid,
+        SeniorAndroidDetail,
+        SeniorAndroidMulti,
+        SeniorAndroidMultiSupremacy,
+        SeniorArticleDetail,
+        SeniorAtlas,
+        SeniorBanner,
+        SeniorBooking,
+        SeniorBooth,
+        SeniorCard,
+        SeniorCss,
+        SeniorDetail,
+        SeniorGolden,
+        SeniorGoodsCardSlogan,
+        SeniorGoodsCardSubChain,
+        SeniorGoodsWindow,
+        SeniorHeaderAtlas,
+        SeniorHolography,
+        SeniorHotspotGuide,
+        SeniorHunter,
+        SeniorImgLink,
+        SeniorIndustryAdvancedStyle,
+        SeniorIos,
+        SeniorIosDetail,
+        SeniorIosMulti,
+        SeniorIosMultiSupremacy,
+        SeniorNavigationSupremacy,
+        SeniorPanorama,
+        SeniorSubChain,
+        SeniorSupremeGoods,
+        SeniorTagAbstract,
+        SeniorTagText
+    }
+}

@@ -1,0 +1,22 @@
+using Pro.Common;
+
+namespace Editor.Domain.CommEnum
+{
+    /// <summary>
+    /// 关键词匹配方式
+    /// </summary>
+    public enum EMatchType
+    {
+        [AttachBinderData("精确")]
+        Exact,
+
+        [AttachBinderData("短语")]
+        Phrase,
+
+        [AttachBinderData("广泛")]
+        Broad,
+
+        [AttachBinderData("否定")]
+        Negative
+    }
+}

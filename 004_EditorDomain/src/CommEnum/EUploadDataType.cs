@@ -1,0 +1,36 @@
+using Pro.Common;
+
+namespace Editor.Domain.CommEnum
+{
+    /// <summary>
+    /// 上传的数据类型
+    /// </summary>
+    public enum EUploadDataType
+    {
+        [AttachBinderData("账户")]
+        Account,
+        [AttachBinderData("推广计划")]
+        Plan,
+        [AttachBinderData("推广组")]
+        Group,
+        [AttachBinderData("关键词")]
+        Keyword,
+        [AttachBinderData("创意")]
+        Idea,
+        [AttachBinderData("子链")]
+        Sublink,
+        [AttachBinderData("电话")]
+        Phone,
+        [AttachBinderData("图片")]
+        Picture,
+        [AttachBinderData("标签")]
+        Tag,
+        Links,
+        Lists,
+        Guides,
+        ShortGuides,
+        Windows,
+        PCShortSublinks,
+        MobileShortSublinks
+    }
+}

@@ -1,0 +1,18 @@
+namespace Editor.Domain.Common
+{
+    /// <summary>
+    /// 本地校验状态：一列的一个错误（以JSON保存在LocalStatus列中）
+    /// </summary>
+    public class LocalStatusModel
+    {
+        /// <summary>
+        /// 列名
+        /// </summary>
+        public string ColumnName { get; set; }
+
+        /// <summary>
+        /// 错误代码
+        /// </summary>
+        public long ErrorCode { get; set; }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Globalization;
+
+namespace Pro.Common
+{
+    /// <summary>
+    /// 通用工具: constants and helpers shared by the report and editor models.
+    /// </summary>
+    public static class MyTools
+    {
+        /// <summary>
+        /// 点击率存储倍数: RCtr holds clicks / impressions multiplied by this, so RCtr 250 is 2.5%.
+        /// A double, so RCtr / CtrMultiples is not an integer division.
+        /// </summary>
+        public const double CtrMultiples = 10000;
+
+        /// <summary>
+        /// 平均点击价格显示格式
+        /// </summary>
+        public const string formatRCpc = "0.00";
+
+        /// <summary>
+        /// 值转为SQL文本常量: text in single quotes (quotes doubled), numbers as they are, null as NULL.
+        /// </summary>
+        public static string SqlStringGetValue(this object aValue)
+        {
+            if (aValue == null || aValue == DBNull.Value)
+                return "NULL";
+            if (aValue is string)
+                return "'" + ((string)aValue).Replace("'", "''") + "'";
+            if (aValue is DateTime)
+                return "'" + ((DateTime)aValue).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+            if (aValue is bool)
+                return (bool)aValue ? "1" : "0";
+            if (aValue is Enum)
+                return Convert.ToInt64(aValue).ToString(CultureInfo.InvariantCulture);
+            if (aValue is IFormattable)
+                return ((IFormattable)aValue).ToString(null, CultureInfo.InvariantCulture);
+            return "'" + aValue.ToString().Replace("'", "''") + "'";
+        }
+    }
+}

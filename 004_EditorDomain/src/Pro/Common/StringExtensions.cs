@@ -1,0 +1,16 @@
+namespace Pro.Common
+{
+    /// <summary>
+    /// 字符串转换扩展
+    /// </summary>
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// 文字转为数值，规则同 MyConvert.ToDouble
+        /// </summary>
+        public static double ToDouble(this string aValue)
+        {
+            return MyConvert.ToDouble(aValue);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Text;
+
+namespace Editor.DalInterface.EditorDB
+{
+    /// <summary>
+    /// Idea 数据操作接口: the commands that DIdea builds for its table; running them is left to the caller.
+    /// </summary>
+    public interface IIdea : Basic.IBasic
+    {
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetDeleteCommand(DbConnection,List<SqlWhere>)
+        DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);  //GetDeleteCommand(DbConnection,long)
+        DbCommand GetInsertCommand(DbConnection aConn);  //GetInsertCommand(DbConnection)
+    }
+}

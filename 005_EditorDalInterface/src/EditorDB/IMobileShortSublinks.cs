@@ -1,0 +1,30 @@
+using Editor.DalInterface.Basic;
+using Editor.DalInterface.EditorDB;
+using Editor.Domain;
+using Editor.Domain.CommEnum;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+using System.Text;
+
+namespace Editor.DalInterface.EditorDB
+{
+    /// <summary>
+    /// MobileShortSublinks 数据操作接口: the commands that DMobileShortSublinks builds for its table; running them is left to the caller.
+    /// </summary>
+    public interface IMobileShortSublinks : Basic.IBasic
+    {
+        DbCommand GetReplaceCommand(DbConnection aConn);  //GetReplaceCommand(DbConnection)
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetDeleteCommand(DbConnection,List<SqlWhere>)
+        DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);  //GetDeleteCommand(DbConnection,long)
+        void SetParameter(DbCommand aComm, JW_MobileShortSublinks aModel, params string[] aColumns);  //SetParameter(DbCommand,JW_MobileShortSublinks,string[])
+        DbCommand GetRepeatValidCommand(DbConnection aConn, long aParentUUID);  //GetRepeatValidCommand(DbConnection,long)
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);  //GetConflictValidCommand(DbConnection,long)
+    }
+}

@@ -1,0 +1,24 @@
+using Editor.DalInterface.EditorDB;
+using Editor.Domain;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Text;
+
+namespace Editor.DalInterface.EditorDB
+{
+    /// <summary>
+    /// SeniorAndroidDetail 数据操作接口: the commands that DSeniorAndroidDetail builds for its table; running them is left to the caller.
+    /// </summary>
+    public interface ISeniorAndroidDetail : Basic.IBasic
+    {
+        DbCommand GetReplaceCommand(DbConnection aConn);  //GetReplaceCommand(DbConnection)
+        void SetParameter(DbCommand aComm, JW_SeniorAndroidDetail aModel, params string[] aColumns);  //SetParameter(DbCommand,JW_SeniorAndroidDetail,string[])
+        DbCommand GetInsertCommand(DbConnection aConn);  //GetInsertCommand(DbConnection)
+    }
+}

@@ -1,0 +1,24 @@
+using Editor.DalInterface.Basic;
+using Editor.DalInterface.EditorDB;
+using Editor.Domain;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Text;
+
+namespace Editor.DalInterface.EditorDB
+{
+    /// <summary>
+    /// SeniorSupremeGoods 数据操作接口: the commands that DSeniorSupremeGoods builds for its table; running them is left to the caller.
+    /// </summary>
+    public interface ISeniorSupremeGoods : Basic.IBasic
+    {
+        DbCommand GetReplaceCommand(DbConnection aConn);  //GetReplaceCommand(DbConnection)
+        void SetParameter(System.Data.Common.DbCommand aComm, JW_SeniorSupremeGoods aModel, params string[] aColumns);  //SetParameter(System.Data.Common.DbCommand,JW_SeniorSupremeGoods,string[])
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-ins for the hidden string tables read by part 004 (Editor.Domain): placeholders from the
+// index alone, like the others in this folder.
+namespace tKSRdteImEwKAtJAGh
+{
+    public static class fNSXCEuY2H1V7YrSe3
+    {
+        public static string PabTddZYKL6(int index) { return HiddenStrings.Placeholder.For(index); }
+    }
+}
+
+namespace rkZwrtH8cwGXtQeF6J
+{
+    public static class E4PFwx1qnLZMbKCh5f
+    {
+        public static string Lf9Dz7NHyf(int index) { return HiddenStrings.Placeholder.For(index); }
+    }
+}
+
+// The string tables' start-up call, made from some constructors: with placeholders there is
+// nothing to load, so it does nothing.
+namespace b5EllC4mcpAhmcM8oB
+{
+    public static class s4L21fkRGXKGyt8LKM
+    {
+        public static void vyT34HqzfNyr6() { }
+    }
+}
+
+public static class EncryptedStrings
+{
+    public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
+}
+
+public static class EncodedStrings
+{
+    public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
+}
+
+public static class StringDecryptor
+{
+    public static string Decrypt(int index) { return HiddenStrings.Placeholder.For(index); }
+}

@@ -1,0 +1,33 @@
+// Stand-in for Privonex.MainSDK.V2.Api.SoftService (the maker's software service). The about
+// page, the service QR links and the update configuration are the maker's content, which is not
+// here: each call answers that it has none (fail), and the callers keep their own fallbacks;
+// the update check so finds no update.
+using System.Collections.Generic;
+using Privonex.MainSDK.V2.MyEnums;
+using Privonex.MainSDK.V2.MyModels.Soft;
+
+namespace Privonex.MainSDK.V2.Api
+{
+    public class SoftService
+    {
+        private static Result<T> None<T>()
+        {
+            return new Result<T> { status = ResutStatus.fail, head = new ResultHeader { s = 404, des = "no content" } };
+        }
+
+        public Result<List<AboutData>> About(About req)
+        {
+            return None<List<AboutData>>();
+        }
+
+        public Result<getWeixinCodeLinkRsp> getWeixinImage(getWeixinCodeLinkReq req)
+        {
+            return None<getWeixinCodeLinkRsp>();
+        }
+
+        public Result<Soft_Config> Config(ReqConfig req)
+        {
+            return None<Soft_Config>();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-ins for Privonex.MainSDK.V2.MyModels.Per (plan permissions of the maker's permission service).
+namespace Privonex.MainSDK.V2.MyModels.Per
+{
+    public class PlanPerListReq
+    {
+        public long UId { get; set; }
+        public int Platform { get; set; }
+    }
+
+    public class PlanPerItemRsp
+    {
+        public long PlanId { get; set; }
+        public bool Allowed { get; set; }
+    }
+}

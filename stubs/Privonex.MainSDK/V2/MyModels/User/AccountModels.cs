@@ -1,0 +1,52 @@
+// Stand-ins for the main SDK's account models (Privonex.MainSDK.V2.MyModels.User): requests and
+// replies of the maker's account service, with the members that the callers name.
+using System.Collections.Generic;
+using Privonex.MainSDK.V2.MyEnums;
+
+namespace Privonex.MainSDK.V2.MyModels.User
+{
+    public class AccAdd
+    {
+        public long Aid { get; set; }
+        public string AName { get; set; }
+        public string LName { get; set; }
+        public string LPwd { get; set; }
+        public string AccessToken { get; set; }
+        public EPlatform Plat { get; set; }
+        public EProduct Proid { get; set; }
+    }
+
+    public class AccAdds
+    {
+        public string ParName { get; set; }
+        public string ParPwd { get; set; }
+        public EPlatform Plat { get; set; }
+        public EProduct Proid { get; set; }
+        public List<AccAdd> Accs { get; set; }
+    }
+
+    public class ResAccAdds
+    {
+        public long ParId { get; set; }
+        public List<ResAccList> Accs { get; set; }
+    }
+
+    public class AccDelete
+    {
+        public long Aid { get; set; }
+        public EProduct Proid { get; set; }
+    }
+
+    public class AccList
+    {
+        public List<EPlatform> Plats { get; set; }
+        public EProduct Proid { get; set; }
+        public List<EProduct> Proids { get; set; }
+    }
+
+    public class Transfer
+    {
+        public long CurrentUid { get; set; }
+        public long TargetUid { get; set; }
+    }
+}

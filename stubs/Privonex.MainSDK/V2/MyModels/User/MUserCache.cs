@@ -1,0 +1,26 @@
+// Stand-in for Privonex.MainSDK.V2.MyModels.User.MUserCache (the signed-in user that the maker's
+// sign-in service returns and a workbench passes on).
+using System.Collections.Generic;
+
+namespace Privonex.MainSDK.V2.MyModels.User
+{
+    public class MUserCache
+    {
+        public long Uid { get; set; }
+
+        public string Mobile { get; set; }
+
+        public string AgName { get; set; }
+
+        public UserRole Role { get; set; }
+
+        public List<MUserCacheItem> Users { get; set; }
+    }
+
+    public class MUserCacheItem
+    {
+        public long Uid { get; set; }
+
+        public string Mobile { get; set; }
+    }
+}

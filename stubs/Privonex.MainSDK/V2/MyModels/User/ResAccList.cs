@@ -1,0 +1,21 @@
+// Stand-in for Privonex.MainSDK.V2.MyModels.User.ResAccList (the maker's account service): one
+// ad-platform account of the signed-in user, with its id (Aid), name and API token.
+namespace Privonex.MainSDK.V2.MyModels.User
+{
+    public class ResAccList
+    {
+        public long Aid { get; set; }
+
+        public string AName { get; set; }
+
+        public string AToken { get; set; }
+
+        public long Id { get; set; }
+        public string LName { get; set; }
+        public string LPwd { get; set; }
+        public long ParId { get; set; }
+        public string ParName { get; set; }
+        public Privonex.MainSDK.V2.MyEnums.EPlatform Plat { get; set; }
+        public Privonex.MainSDK.V2.MyEnums.EProduct Proid { get; set; }
+    }
+}

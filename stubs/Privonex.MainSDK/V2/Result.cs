@@ -1,0 +1,27 @@
+// Stand-in for Privonex.MainSDK.V2.Result and Result<T> (what every main SDK service call returns:
+// a status, a header with the server's code and text, and a body).
+using Privonex.MainSDK.V2.MyEnums;
+
+namespace Privonex.MainSDK.V2
+{
+    public class Result
+    {
+        public ResutStatus status { get; set; }
+
+        public ResultHeader head { get; set; }
+    }
+
+    public class Result<T> : Result
+    {
+        public T body { get; set; }
+    }
+
+    public class ResultHeader
+    {
+        /// <summary>The server's code.</summary>
+        public long s { get; set; }
+
+        /// <summary>The server's text.</summary>
+        public string des { get; set; }
+    }
+}

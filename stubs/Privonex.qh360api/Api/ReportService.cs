@@ -1,0 +1,83 @@
+// Stand-in for Privonex.qh360api.Api.ReportService (360 search-ads API client): the report
+// calls answer from the account's rows in the local store (LocalStore), kind "<report>.<device>"
+// with device pc or mobile; a request for all devices adds both up by day.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Privonex.qh360api.Common;
+using Privonex.qh360api.Model.MReportInfo;
+
+namespace Privonex.qh360api.Api
+{
+    public class ReportService
+    {
+        private readonly APIAuthHeader header;
+
+        public ReportService(APIAuthHeader aHeader)
+        {
+            header = aHeader;
+        }
+
+        /// <summary>The store's device names for a request's type: pc, mobile or both.</summary>
+        public static string[] StoreDevices(string aType)
+        {
+            switch ((aType ?? "").ToLowerInvariant())
+            {
+                case "pc":
+                case "comp":
+                    return new[] { "pc" };
+                case "mobile":
+                    return new[] { "mobile" };
+                default:
+                    return new[] { "pc", "mobile" };
+            }
+        }
+
+        private static DateTime ParseDate(string aDate)
+        {
+            return DateTime.ParseExact(aDate, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        private APIResult<T> Failed<T>(string aMessage)
+        {
+            return new APIResult<T>
+            {
+                status = ResultStatus.failure,
+                failures = new List<FailureItem> { new FailureItem { code = 1, message = aMessage } }
+            };
+        }
+
+        public APIResult<reportAccountDailyRsp> accountDaily(reportAccountDailyReq aReq)
+        {
+            if (header == null || header.accountID == 0)
+            {
+                return Failed<reportAccountDailyRsp>("no account");
+            }
+            DateTime start = ParseDate(aReq.startDate);
+            DateTime end = ParseDate(aReq.endDate);
+            var rows = new List<reportAccountDailyItem>();
+            foreach (string device in StoreDevices(aReq.type))
+            {
+                rows.AddRange(LocalStore.Get<reportAccountDailyItem>(header.accountID, "accountDaily." + device));
+            }
+            var days = rows.Where(r => r.date.Date >= start && r.date.Date <= end)
+                .GroupBy(r => r.date.Date)
+                .OrderBy(g => g.Key)
+                .Select(g => new reportAccountDailyItem
+                {
+                    date = g.Key,
+                    views = g.Sum(r => r.views),
+                    clicks = g.Sum(r => r.clicks),
+                    totalCost = g.Sum(r => r.totalCost)
+                })
+                .ToList();
+            return new APIResult<reportAccountDailyRsp>
+            {
+                status = ResultStatus.success,
+                failures = new List<FailureItem>(),
+                body = new reportAccountDailyRsp { dailyList = days }
+            };
+        }
+    }
+}

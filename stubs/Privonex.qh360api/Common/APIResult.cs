@@ -1,0 +1,13 @@
+// Stand-in for Privonex.qh360api.Common.APIResult (360 search-ads API client): a call's status
+// and failures.
+using System.Collections.Generic;
+
+namespace Privonex.qh360api.Common
+{
+    public class APIResult
+    {
+        public ResultStatus status { get; set; }
+
+        public List<FailureItem> failures { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Privonex.qh360api.Common.ResultStatus (360 search-ads API client).
+namespace Privonex.qh360api.Common
+{
+    public enum ResultStatus
+    {
+        success = 0,
+        failure = 1,
+        partial = 2,
+    }
+}

@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using CsvHelper;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Privonex.MainSDK.V2.MyModels.User;
+using Privonex.qh360api.Common;
+using Privonex.qh360api.Model.MReportInfo;
+using Pro.Common;
+using Report.Bll.BLLManager;
+using Report.Bll.Export;
+using Report.Bll.PlanReport;
+using Report.Bll.ReportDB;
+using Report.Bll.ReportDownload.Report;
+using Report.MainReport.Model;
+using Report.Model;
+using Report.Model.Common;
+using Report.Model.Config;
+using Report.Model.ReportDB;
+using Xunit;
+
+namespace Tests.ReportBll
+{
+    /// <summary>
+    /// The report jobs of one account: a download from the platform (its stand-in's local store)
+    /// into the report database, a plan report over that database, and an export of it.
+    /// </summary>
+    [Collection("ReportBll")]
+    public class ReportJobsTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly List<DBKey> mKeys = new List<DBKey>();
+
+        public ReportJobsTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "rptbll-" + Guid.NewGuid().ToString("N"));
+            ReportConfig.DefaultDBFilePath = Path.Combine(mDir, "db");
+            ApiSettings.StoreFolder = Path.Combine(mDir, "platform");
+        }
+
+        public void Dispose()
+        {
+            foreach (var key in mKeys) BLLFactory.DBManager.DbCon.CloseConn(key);
+            AccountManager.GetAccountList = null;
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        private DBKey Key(EDBType aType, long aAccount)
+        {
+            var key = new DBKey { DBType = aType, Key = aAccount.ToString() };
+            mKeys.Add(key);
+            return key;
+        }
+
+        private static reportAccountDailyItem Day(DateTime aDate, long aViews, long aClicks, double aCost)
+        {
+            return new reportAccountDailyItem { date = aDate, views = aViews, clicks = aClicks, totalCost = aCost };
+        }
+
+        private static void SignIn(long aAccount)
+        {
+            AccountManager.GetAccountList = () => new List<ResAccList> { new ResAccList { Aid = aAccount, AName = "acc", AToken = "token" } };
+        }
+
+        private static void Download(long aAccount, DateTime aStart, DateTime aEnd)
+        {
+            var command = new TaskCommand(new DBKey { DBType = EDBType.AccountRpt, Key = aAccount.ToString() }, "download", null);
+            new AccountReportManager(command).StartMission(aStart, aEnd);
+        }
+
+        [Fact]
+        public void AccountDownload_TwoDays_FillsTheReportDatabaseFromThePlatform()
+        {
+            const long account = 36001;
+            DateTime day1 = DateTime.Now.Date.AddDays(-5), day2 = day1.AddDays(1);
+            LocalStore.Put(account, "accountDaily.pc", new[] { Day(day1, 100, 5, 12.5), Day(day2, 200, 8, 20.0), Day(day2.AddDays(1), 999, 99, 99.0) });
+            LocalStore.Put(account, "accountDaily.mobile", new[] { Day(day1, 50, 2, 3.0) });
+            SignIn(account);
+
+            Download(account, day1, day2);
+
+            var key = Key(EDBType.AccountRpt, account);
+            List<MAccountRpt> rows = BAccountRpt.GetList(key, null).OrderBy(r => r.RDate).ThenBy(r => r.RType).ToList();
+            Assert.Equal(3, rows.Count);   // the day after the range stays on the platform
+            Assert.Equal(new[] { day1, day1, day2 }, rows.Select(r => r.RDate));
+            Assert.Equal(new[] { DeviceType.mobile, DeviceType.computer, DeviceType.computer }, rows.Select(r => r.RType));
+            MAccountRpt pc1 = rows[1];
+            Assert.Equal(account, pc1.AccountID);
+            Assert.Equal(100L, pc1.RImpression);
+            Assert.Equal(5L, pc1.RClick);
+            Assert.Equal(12.5, pc1.RCost);
+            Assert.Equal(2.5, pc1.RCpc);
+            Assert.Equal(5.0 / 100 * MyTools.CtrMultiples, pc1.RCtr);
+            // every day of the range is logged for both devices
+            var conn = BLLFactory.DBManager.DbCon.GetConn(key);
+            Assert.Equal(4L, BLLFactory.ReportDay.ExecuteScalar(conn, "SELECT COUNT(*) FROM [" + MReportDay.TableName + "]"));
+        }
+
+        [Fact]
+        public void AccountDownload_AgainOrForUnknownAccount_NeverDuplicatesRows()
+        {
+            const long account = 36002;
+            DateTime day1 = DateTime.Now.Date.AddDays(-3);
+            LocalStore.Put(account, "accountDaily.pc", new[] { Day(day1, 10, 1, 1.0) });
+            SignIn(account);
+            Download(account, day1, day1);
+            // the platform now has that day's mobile figures too; the day is downloaded again
+            LocalStore.Put(account, "accountDaily.mobile", new[] { Day(day1, 30, 3, 2.0) });
+            Download(account, day1, day1);
+            // an account that is not signed in has no auth header: nothing is fetched or stored
+            Download(36999, day1, day1);
+
+            var rows = BAccountRpt.GetList(Key(EDBType.AccountRpt, account), null).OrderBy(r => r.RType).ToList();
+            Assert.Equal(new[] { DeviceType.mobile, DeviceType.computer }, rows.Select(r => r.RType));
+            Assert.Equal(new[] { 30L, 10L }, rows.Select(r => r.RImpression));
+            Assert.False(File.Exists(Path.Combine(ReportConfig.SaveDBPath, "36999", "AccountRpt.db")));
+        }
+
+        private static MPlan Plan(long aPlanID, string aName, DateTime aDay, short aType, double aCost, long aImpression, long aClick)
+        {
+            return new MPlan { PlanID = aPlanID, PlanName = aName, RDate = aDay, RType = aType, RCost = aCost, RImpression = aImpression, RClick = aClick };
+        }
+
+        private List<VPlan> PlanReport(long aAccount, DateTime aStart, DateTime aEnd)
+        {
+            var filter = new BaseReportFileFilter { StartDate = aStart, EndDate = aEnd, IsSingleDay = false, DeviceType = DeviceType.all, AccountName = "acc" };
+            return BPlan.GetListData(Key(EDBType.PlanRpt, aAccount), filter, new List<long> { 1, 2 });
+        }
+
+        private static readonly DateTime D1 = new DateTime(2026, 3, 1);
+
+        private void StorePlans(long aAccount)
+        {
+            Assert.Equal(5, BPlan.Insert(Key(EDBType.PlanRpt, aAccount), new List<MPlan>
+            {
+                Plan(1, "p1", D1, 0, 10.0, 100, 5),
+                Plan(1, "p1", D1.AddDays(1), 0, 30.0, 300, 10),
+                Plan(1, "p1", D1.AddDays(1), 1, 6.0, 50, 3),
+                Plan(2, "p2", D1, 0, 8.0, 400, 4),
+                Plan(2, "p2", D1.AddDays(9), 0, 70.0, 700, 7),   // after the range
+            }));
+        }
+
+        [Fact]
+        public void PlanReport_OverARange_GivesTheSumsPerPlan()
+        {
+            StorePlans(37001);
+
+            List<VPlan> rows = PlanReport(37001, D1, D1.AddDays(1)).OrderBy(r => r.PlanID).ToList();
+
+            Assert.Equal(new[] { 1L, 2L }, rows.Select(r => r.PlanID));
+            Assert.Equal(new[] { 46.0, 8.0 }, rows.Select(r => r.RCost));
+            Assert.Equal(new[] { 450L, 400L }, rows.Select(r => r.RImpression));
+            Assert.Equal(new[] { 18L, 4L }, rows.Select(r => r.RClick));
+            Assert.All(rows, r => Assert.Equal("acc", r.VAccountName));
+            // no plans asked for: the code's own empty answer, without a query
+            Assert.Empty(BPlan.GetListData(Key(EDBType.PlanRpt, 37001), new BaseReportFileFilter(), new List<long>()));
+        }
+
+        [Fact]
+        public void Export_WritesOneCsvRowPerPlanOfTheReport()
+        {
+            StorePlans(37002);
+            List<VPlan> rows = PlanReport(37002, D1, D1.AddDays(1)).OrderBy(r => r.PlanID).ToList();
+            string file = Path.Combine(mDir, "plan.csv");
+
+            using (var writer = new StreamWriter(file))
+            using (var csv = new CsvWriter(writer, CultureInfo.InvariantCulture))
+            {
+                foreach (VPlan row in rows)
+                {
+                    Assert.True(ExportReport.SaveDataToCSV(new List<string> { row.PlanName, row.RImpression.ToString(), row.RClick.ToString(), row.RCost.ToString(CultureInfo.InvariantCulture) }, csv));
+                    csv.NextRecord();
+                }
+                // no content: nothing written, and false
+                Assert.False(ExportReport.SaveDataToCSV(null, csv));
+            }
+
+            Assert.Equal(new[] { "p1,450,18,46", "p2,400,4,8" }, File.ReadAllLines(file));
+        }
+    }
+}
