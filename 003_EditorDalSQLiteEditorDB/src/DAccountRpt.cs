@@ -291,7 +291,7 @@ return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false, "");
+return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight)

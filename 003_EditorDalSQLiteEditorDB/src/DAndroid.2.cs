@@ -53,7 +53,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // Both the SQL text and the parameter list are passed, so the filter conditions can
             // extend the text and the parameters in step with each other.
-            SQLiteNodal.SqlHelper.ConnectionSql(sb, aWhere, li);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, li);
             sb.Append(@" WHERE UUID = 0");
             #endregion
 

@@ -7,6 +7,8 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DAndroid : Basic.DBasic, IAndroid
     {
+        private readonly string jitbKZomjH;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DAndroid()
         {

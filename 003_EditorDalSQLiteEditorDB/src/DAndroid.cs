@@ -188,9 +188,9 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append(" from " + JW_Android.TableName + " ");
             // The where clause follows the from clause, so it must be appended before sorts and
             // groups; its values are gathered into the parameter list attached below.
-            sb.ProcessWhereAndParams(aWhere, parameters);
-            sb.ProcessSorts(aSorts);
-            sb.ProcessGroups(aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parameters);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
             sb.Append(";");
             var cmd = new SQLiteCommand();
             cmd.Connection = (SQLiteConnection)aConn;
@@ -231,7 +231,7 @@ namespace Editor.DalSQLite.EditorDB
             // Removes the comma after the last assignment; at least one column is present because
             // of the check above.
             sb.Remove(sb.Length - 1, 1);
-            sb.ProcessWhereAndParams(aWhere, parameters);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parameters);
             sb.Append(";");
             var cmd = new SQLiteCommand();
             cmd.Connection = (SQLiteConnection)aConn;

@@ -305,7 +305,7 @@ namespace Editor.DalSQLite.EditorDB
 
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, Object aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, Int64 aLeft, Int64 aRight)
@@ -625,7 +625,7 @@ namespace Editor.DalSQLite.EditorDB
                 aEndDate = aEndDate.AddDays(-1);
                 // The Or connection makes this date range an alternative to the equality condition
                 // above, instead of narrowing it further.
-                lRptWheres.Add(aRptWhereBetweenAnd(ESqlConnectionSign.Or, "ReportDate", aStartDate, aEndDate));
+                lRptWheres.Add(aRptWhereBetweenAnd(ESqlConnectionSign.OR, "ReportDate", aStartDate, aEndDate));
             }
             else
             {

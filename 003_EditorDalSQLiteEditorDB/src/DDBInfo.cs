@@ -231,7 +231,7 @@ namespace Editor.DalSQLite.EditorDB
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
 		{
-			return GetWhere(tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false, "");
+			return GetWhere(tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

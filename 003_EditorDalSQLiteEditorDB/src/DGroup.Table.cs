@@ -35,7 +35,7 @@ namespace Editor.DalSQLite.EditorDB
         public DbCommand GetInsertCommand(DbConnection aConn)
         {
             StringBuilder sbCmd = new StringBuilder();
-            sbCmd.Append("INSERT INTO " + groupTableName + "(");
+            sbCmd.Append("INSERT INTO " + JW_Group.TableName + "(");
             sbCmd.Append("UUID,ID,PlanUUID,PlanID,LocalStatus,OnlineStatus,RepeatStatus,ConflictsStatus,ChildStatus,Tag,TagBak,Name,NameBak,PinYin,PinYinBak,Price,PriceBak,Negative,NegativeBak,ExactNegative,ExactNegativeBak,Pause,PauseBak,Repeat,RepeatBak,NegativeCount,ExactNegativeCount,ImageIDs,ImageCounts,ImagePCCount,ImageMobileCount,LastUpdateTime");
             sbCmd.Append(") VALUES (");
             sbCmd.Append("@UUID,@ID,@PlanUUID,@PlanID,@LocalStatus,@OnlineStatus,@RepeatStatus,@ConflictsStatus,@ChildStatus,@Tag,@TagBak,@Name,@NameBak,@PinYin,@PinYinBak,@Price,@PriceBak,@Negative,@NegativeBak,@ExactNegative,@ExactNegativeBak,@Pause,@PauseBak,@Repeat,@RepeatBak,@NegativeCount,@ExactNegativeCount,@ImageIDs,@ImageCounts,@ImagePCCount,@ImageMobileCount,@LastUpdateTime");
@@ -57,7 +57,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             StringBuilder sbCmd = new StringBuilder();
             List<SQLiteParameter> oPars = new List<SQLiteParameter>();
-            sbCmd.Append("DELETE FROM " + groupTableName + " ");
+            sbCmd.Append("DELETE FROM " + JW_Group.TableName + " ");
             SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
             sbCmd.Append(";");
 
@@ -76,7 +76,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             DbCommand oRst = new SQLiteCommand();
             oRst.Connection = aConn;
-            oRst.CommandText = "DELETE FROM " + groupTableName + " WHERE UUID=@UUID;";
+            oRst.CommandText = "DELETE FROM " + JW_Group.TableName + " WHERE UUID=@UUID;";
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
             return oRst;
         }
@@ -88,7 +88,7 @@ namespace Editor.DalSQLite.EditorDB
         /// </summary>
         public long GetMax(DbConnection aConn, string aColumn)
         {
-            return MyConvert.ToLong(ExecuteScalar(aConn, "SELECT MAX(" + aColumn + ") FROM " + groupTableName + ";"));
+            return MyConvert.ToLong(ExecuteScalar(aConn, "SELECT MAX(" + aColumn + ") FROM " + JW_Group.TableName + ";"));
         }
 
         public void SetParameter(DbCommand aComm, JW_Group aModel)
@@ -240,42 +240,42 @@ namespace Editor.DalSQLite.EditorDB
         #region 辅助where
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(groupTableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
+            return GetWhere(JW_Group.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
         }
 
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(groupTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
+            return GetWhere(JW_Group.TableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
         }
 
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(groupTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+            return GetWhere(JW_Group.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(groupTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+            return GetWhere(JW_Group.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(groupTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+            return GetWhere(JW_Group.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(groupTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+            return GetWhere(JW_Group.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(groupTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+            return GetWhere(JW_Group.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(groupTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+            return GetWhere(JW_Group.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -283,14 +283,14 @@ namespace Editor.DalSQLite.EditorDB
         /// </summary>
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
         {
-            return GetWhere(groupTableName, string.Empty, aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
+            return GetWhere(JW_Group.TableName, string.Empty, aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
         #endregion
 
         #region 辅助sort
         public SqlSort GetSort(string aColumnName, ESqlOrder aOrder)
         {
-            return GetSort(groupTableName, aColumnName, aOrder);
+            return GetSort(JW_Group.TableName, aColumnName, aOrder);
         }
         #endregion
     }

@@ -85,13 +85,13 @@ namespace Editor.DalSQLite.EditorDB
             ICustomRpt lSDBasic = new DCustomRpt();
             List<SqlWhere> lSWhereList1 = new List<SqlWhere>();
             // Rows are limited by off-line date, from aStartDate to aEndDate.
-            SqlWhere lSWhereItem1 = lSDBasic.GetWhereBetweenAnd(ESqlConnectionSign.AND, "jw_OffLineDate", aStartDate, aEndDate);
+            SqlWhere lSWhereItem1 = lSDBasic.GetWhereBetweenAnd(ESqlConnectionSign.And, "jw_OffLineDate", aStartDate, aEndDate);
             lSWhereList1.Add(lSWhereItem1);
 
             // With etALL no device-type condition is added, so every device type is included.
-            if (aDeviceType != EDeviceType.etALL)
+            if (aDeviceType != EDeviceType.All)
             {
-                SqlWhere lSWhereItem2 = lSDBasic.GetWhereEqual(ESqlConnectionSign.AND, "jw_DeviceType", (int)aDeviceType);
+                SqlWhere lSWhereItem2 = lSDBasic.GetWhereEqual(ESqlConnectionSign.And, "jw_DeviceType", (int)aDeviceType);
                 lSWhereList1.Add(lSWhereItem2);
             }
             // Grouping by plan id leaves one summary row per plan, so each group row matches at
@@ -122,11 +122,11 @@ namespace Editor.DalSQLite.EditorDB
             //转换报表条件
             IConvRpt lSDBasic1 = new DConvRpt();
             List<SqlWhere> lSWhereList2 = new List<SqlWhere>();
-            SqlWhere lSWhereItem3 = lSDBasic1.GetWhereBetweenAnd(ESqlConnectionSign.AND, "jw_OffLineDate", aStartDate, aEndDate);
+            SqlWhere lSWhereItem3 = lSDBasic1.GetWhereBetweenAnd(ESqlConnectionSign.And, "jw_OffLineDate", aStartDate, aEndDate);
             lSWhereList2.Add(lSWhereItem3);
-            if (aDeviceType != EDeviceType.etALL)
+            if (aDeviceType != EDeviceType.All)
             {
-                SqlWhere lSWhereItem2 = lSDBasic1.GetWhereEqual(ESqlConnectionSign.AND, "jw_DeviceType", (int)aDeviceType);
+                SqlWhere lSWhereItem2 = lSDBasic1.GetWhereEqual(ESqlConnectionSign.And, "jw_DeviceType", (int)aDeviceType);
                 lSWhereList2.Add(lSWhereItem2);
             }
             List<SqlGroup> lSGroupList2 = new List<SqlGroup>();
@@ -206,11 +206,11 @@ namespace Editor.DalSQLite.EditorDB
             //生产报表条件
             ITrackingRpt lSDBasic3 = new DTrackingRpt();
             List<SqlWhere> lSWhereList3 = new List<SqlWhere>();
-            SqlWhere lSWhereItem4 = lSDBasic3.GetWhereBetweenAnd(ESqlConnectionSign.AND, "jw_OffLineDate", aStartDate, aEndDate);
+            SqlWhere lSWhereItem4 = lSDBasic3.GetWhereBetweenAnd(ESqlConnectionSign.And, "jw_OffLineDate", aStartDate, aEndDate);
             lSWhereList3.Add(lSWhereItem4);
-            if (aDeviceType != EDeviceType.etALL)
+            if (aDeviceType != EDeviceType.All)
             {
-                SqlWhere lSWhereItem2 = lSDBasic3.GetWhereEqual(ESqlConnectionSign.AND, "jw_DeviceType", (int)aDeviceType);
+                SqlWhere lSWhereItem2 = lSDBasic3.GetWhereEqual(ESqlConnectionSign.And, "jw_DeviceType", (int)aDeviceType);
                 lSWhereList3.Add(lSWhereItem2);
             }
             
@@ -256,14 +256,14 @@ namespace Editor.DalSQLite.EditorDB
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
                 //当天
-                SqlWhere lSWhereItem5 = lSDBasic2.GetWhereEqual(ESqlConnectionSign.AND, "jw_OffLineDate", "not null");
+                SqlWhere lSWhereItem5 = lSDBasic2.GetWhereEqual(ESqlConnectionSign.And, "jw_OffLineDate", "not null");
                 lSWhereList4.Add(lSWhereItem5);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
                 //当天
                 // 最早到最后1天前
-                SqlWhere lSWhereItem5 = lSDBasic2.GetWhereEqual(ESqlConnectionSign.AND, "jw_OffLineDate", "not null");
+                SqlWhere lSWhereItem5 = lSDBasic2.GetWhereEqual(ESqlConnectionSign.And, "jw_OffLineDate", "not null");
                 lSWhereList4.Add(lSWhereItem5);
                 // This range ends one day before aEndDate. For example, a range of 1st to 5th,
                 // where the 5th is today, covers the 1st to the 4th here. The 5th is handled by
@@ -274,14 +274,14 @@ namespace Editor.DalSQLite.EditorDB
             else
             {
                 // 最早到最后
-                SqlWhere lSWhereItem7 = lSDBasic2.GetWhereBetweenAnd(ESqlConnectionSign.AND, "jw_OffLineDate", aStartDate, aEndDate);
+                SqlWhere lSWhereItem7 = lSDBasic2.GetWhereBetweenAnd(ESqlConnectionSign.And, "jw_OffLineDate", aStartDate, aEndDate);
                 lSWhereList4.Add(lSWhereItem7);
             }
             // This device-type condition is added after the date conditions. Its AND connector
             // follows whichever branch ran above.
-            if (aDeviceType != EDeviceType.etALL)
+            if (aDeviceType != EDeviceType.All)
             {
-                SqlWhere lSWhereItem2 = lSDBasic2.GetWhereEqual(ESqlConnectionSign.AND, "jw_DeviceType", (int)aDeviceType);
+                SqlWhere lSWhereItem2 = lSDBasic2.GetWhereEqual(ESqlConnectionSign.And, "jw_DeviceType", (int)aDeviceType);
                 lSWhereList4.Add(lSWhereItem2);
             }
             List<SqlGroup> lSGroupList4 = new List<SqlGroup>();

@@ -129,7 +129,7 @@ namespace Editor.DalSQLite.EditorDB
             // time of day is ignored, in the current culture's format.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere tmp = dgui.GetWhereEqual(ESqlConnectionSign.相与,
+                SqlWhere tmp = dgui.GetWhereEqual(ESqlConnectionSign.And,
                     JW_GuidesRpt.RDate,
                    JW_GuidesRpt.UUID);
                 listL1Where.Add(tmp);
@@ -137,11 +137,11 @@ namespace Editor.DalSQLite.EditorDB
             else
             if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere tmp = dgui.GetWhereEqual( ESqlConnectionSign.相与,
+                SqlWhere tmp = dgui.GetWhereEqual( ESqlConnectionSign.And,
                     JW_GuidesRpt.RDate,
                    JW_GuidesRpt.UUID);
                 listL1Where.Add(tmp);
-                SqlWhere tmp1 = dgui.GetWhereBetweenAnd( ESqlConnectionSign.相或,
+                SqlWhere tmp1 = dgui.GetWhereBetweenAnd( ESqlConnectionSign.OR,
                     JW_GuidesRpt.RDate, aStartDate, aEndDate.AddDays(-1));
                 listL1Where.Add(tmp1);
             }
@@ -149,14 +149,14 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // Neither bound is today: only the BETWEEN runs, and its upper bound is aEndDate
                 // minus one day, so with an end of the 10th the last day matched is the 9th.
-                SqlWhere tmp1 = dgui.GetWhereBetweenAnd( ESqlConnectionSign.相与,
+                SqlWhere tmp1 = dgui.GetWhereBetweenAnd( ESqlConnectionSign.And,
                     JW_GuidesRpt.RDate, aStartDate, aEndDate.AddDays(-1));
                 listL1Where.Add(tmp1);
             }
             // EDeviceType.无 adds no device filter, so rows of every device are kept.
             if (aDeviceType != EDeviceType.无)
             {
-                var tmp = dgui.GetWhereEqual( ESqlConnectionSign.相与,
+                var tmp = dgui.GetWhereEqual( ESqlConnectionSign.And,
                     JW_GuidesRpt.RDevice, (int)aDeviceType);
                 listL1Where.Add(tmp);
             }

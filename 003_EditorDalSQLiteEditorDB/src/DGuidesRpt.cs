@@ -314,7 +314,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <date>2024-08-19 00:28:38</date>
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         /// <summary>
@@ -681,14 +681,14 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // When the range starts today, only rows whose ReportDate equals this fixed date
                 // are summed and the end date is not used.
-                var a1 = aBLl.GetWhereEqual(ESqlConnectionSign.AND, "ReportDate", "1900-01-01");
+                var a1 = aBLl.GetWhereEqual(ESqlConnectionSign.And, "ReportDate", "1900-01-01");
                 aWheres.Add(a1);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
                 // When the range ends today, rows with the fixed ReportDate are combined by OR
                 // with the range from the start date to the day before today.
-                var a1 = aBLl.GetWhereEqual(ESqlConnectionSign.AND, "ReportDate", "1900-01-01");
+                var a1 = aBLl.GetWhereEqual(ESqlConnectionSign.And, "ReportDate", "1900-01-01");
                 aWheres.Add(a1);
 
                 // The end date moves back one day before the range is built, so today itself is
@@ -701,7 +701,7 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // Any other range is filtered on ReportDate directly; the between-and helper
                 // formats the start as a date and the end as a date-time.
-                var a1 = aBLl.GetWhereBetweenAnd(ESqlConnectionSign.AND, "ReportDate", aStartDate, aEndDate);
+                var a1 = aBLl.GetWhereBetweenAnd(ESqlConnectionSign.And, "ReportDate", aStartDate, aEndDate);
                 aWheres.Add(a1);
             }
 

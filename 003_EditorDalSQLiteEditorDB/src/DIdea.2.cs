@@ -111,7 +111,7 @@ namespace Editor.DalSQLite.EditorDB
             // No parameters are attached here. Binding the row values is left to the caller.
             DbCommand tCommand = new SQLiteCommand
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = tSB.ToString()
             };
             return tCommand;
@@ -163,7 +163,7 @@ namespace Editor.DalSQLite.EditorDB
             tSB.Append(";");
             DbCommand tCommand = new SQLiteCommand
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = tSB.ToString()
             };
             tCommand.Parameters.AddRange(tSQLiteParameterList.ToArray());
@@ -208,7 +208,7 @@ namespace Editor.DalSQLite.EditorDB
 
             DbCommand tCommand = new SQLiteCommand
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = tSB.ToString()
             };
             tCommand.Parameters.AddRange(tSQLiteParameterList.ToArray());
@@ -256,7 +256,7 @@ namespace Editor.DalSQLite.EditorDB
 
             DbCommand tCommand = new SQLiteCommand
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = tSB.ToString()
             };
             tCommand.Parameters.AddRange(tSQLiteParameterList.ToArray());
@@ -312,7 +312,7 @@ namespace Editor.DalSQLite.EditorDB
             });
             DbCommand tCommand = new SQLiteCommand
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = tSB.ToString()
             };
             tCommand.Parameters.AddRange(tSQLiteParameterList.ToArray());

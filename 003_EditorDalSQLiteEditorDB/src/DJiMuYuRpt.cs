@@ -46,10 +46,10 @@ namespace Editor.DalSQLite.EditorDB
 
 			// With conditions added by AppendWhere, their parameter values are collected in parms
 			// and attached to the command below.
-			AppendWhere(sb, aWhere, parms);
+			Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parms);
 
 		    sb.Append(";");
-		    DbCommand comm = new SQLiteCommand {Connection = aConn, CommandText = sb.ToString()};
+		    DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
 		    comm.Parameters.AddRange(parms.ToArray());
 		    return comm;
 
@@ -69,7 +69,7 @@ namespace Editor.DalSQLite.EditorDB
 		    // The parameter is named without "@". It still binds to @KeywordID in the text above.
 		    parms.Add(new SQLiteParameter {ParameterName = "KeywordID", Value = aUuid});		
 
-			DbCommand comm = new SQLiteCommand {Connection = aConn, CommandText = sb.ToString()};
+			DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
 		    comm.Parameters.AddRange(parms.ToArray());
 		    return comm;
         }
@@ -204,7 +204,7 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append(")");
 			sb.Append(";");
 
-		    DbCommand comm = new SQLiteCommand {Connection = aConn, CommandText = sb.ToString()};
+		    DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
 		    return comm;
         }
 
@@ -335,7 +335,7 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append(")");
 			sb.Append(";");
 
-		    DbCommand comm = new SQLiteCommand {Connection = aConn, CommandText = sb.ToString()};
+		    DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
 		    return comm;
         }
 
@@ -373,13 +373,13 @@ namespace Editor.DalSQLite.EditorDB
 
 			// Condition parameters are gathered into parms here and attached to the command after
 			// the text is complete.
-			AppendWhere(sb, aWhere, parms);
+			Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parms);
 			AppendSort(sb, aSorts);
 			AppendGroup(sb, aGroups);
 
 			sb.Append(";");
 
-		    DbCommand comm = new SQLiteCommand {Connection = aConn, CommandText = sb.ToString()};
+		    DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
 		    comm.Parameters.AddRange(parms.ToArray());
 		    return comm;
 		}
@@ -409,11 +409,11 @@ namespace Editor.DalSQLite.EditorDB
 		    // Removes the comma after the last "col=@col". For example, columns A and B give
 		    // "UPDATE t SET A=@A,B=@B" before the WHERE part is added.
 		    sb.Remove(sb.Length - 1, 1);
-	        AppendWhere(sb, aWhere, parms);		    
+	        Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parms);		    
 
 			sb.Append(";");
 
-		    DbCommand comm = new SQLiteCommand {Connection = aConn, CommandText = sb.ToString()};
+		    DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
 		    comm.Parameters.AddRange(parms.ToArray());
 		    return comm;
 		}
@@ -441,7 +441,7 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append(";");			
 		    parms.Add(new SQLiteParameter {ParameterName = "KeywordID", Value = aUuid});		
 
-		    DbCommand comm = new SQLiteCommand {Connection = aConn, CommandText = sb.ToString()};
+		    DbCommand comm = new SQLiteCommand {Connection = (SQLiteConnection)aConn, CommandText = sb.ToString()};
 		    comm.Parameters.AddRange(parms.ToArray());
 		    return comm;
         }
@@ -470,13 +470,13 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.等于, aValue);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.不等于, aValue);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
       
 
@@ -491,28 +491,28 @@ namespace Editor.DalSQLite.EditorDB
             // The two ends are passed as one two-item array, left first, and the range condition
             // reads them in that order.
             var vals = new[] { aLeft, aRight };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.大于小于, vals);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, vals);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight)
         {
             var vals = new[] { aLeft, aRight };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.大于小于, vals);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, vals);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight)
         {
             var vals = new[] { aLeft, aRight };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.大于小于, vals);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, vals);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight)
         {
             var vals = new[] { aLeft, aRight };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.大于小于, vals);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, vals);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -521,7 +521,7 @@ namespace Editor.DalSQLite.EditorDB
             // Both dates go through the same ToStandard conversion, so the range compares values
             // written in one format.
             var vals = new[] { aLeft.ToStandard(), aRight.ToStandard() };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.大于小于, vals);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, vals);
         }
 
         #endregion
@@ -536,37 +536,37 @@ namespace Editor.DalSQLite.EditorDB
         {
             // A null list throws NullReferenceException at ToArray before any condition is built.
             // The same applies to the other list overloads.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.包含, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.包含, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.包含, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
         
 
@@ -574,7 +574,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // No values are passed here. The exclusion is described entirely by aTag.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含, null, tag: aTag);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, tag: aTag);
         }
         #endregion
 
@@ -589,7 +589,7 @@ namespace Editor.DalSQLite.EditorDB
             // The column name is empty because the whole condition text comes from aTag, for
             // example "test_id in (1,2,3)". That text is used as written rather than bound as a
             // parameter.
-            return GetWhere(_tableName, "", aConnectionSign, ESqlSearchSign.完全自定义, null, tag: aTag);
+            return GetWhere(_tableName, "", aConnectionSign, ESqlSearchSign.Custom, null, tag: aTag);
         }
 
         #endregion
@@ -611,7 +611,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // Unlike the other conditions, this one passes false for the flag argument, and the
             // subquery text is supplied in aTag.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.不存在, null, false, aTag);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

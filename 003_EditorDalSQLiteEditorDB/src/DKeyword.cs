@@ -55,9 +55,9 @@ namespace Editor.DalSQLite.EditorDB {
 
             // The id is passed as a parameter rather than written into the SQL text. The doubled
             // space before WHERE is harmless.
-            oSql.Append(" WHERE " + KJW_Keyword.Uuid + " = @" + KJW_Keyword.Uuid);
+            oSql.Append(" WHERE " + JW_Keyword.Uuid + " = @" + JW_Keyword.Uuid);
             oSqlParm.Add(new SQLiteParameter() {
-                ParameterName = KJW_Keyword.Uuid, Value = aUuid
+                ParameterName = JW_Keyword.Uuid, Value = aUuid
             });
             oSql.Append(";");
 
@@ -77,48 +77,48 @@ namespace Editor.DalSQLite.EditorDB {
             // changes, leaving any enclosing transaction open. With a duplicate Uuid, the caller
             // gets an exception and no row is written.
             oSql.Append("INSERT OR ABORT INTO " + JW_Keyword.TableName + " (");
-            oSql.Append(KJW_Keyword.Uuid); oSql.Append(",");
-            oSql.Append(KJW_Keyword.Resk);   oSql.Append(",");
-            oSql.Append(KJW_Keyword.Valid);  oSql.Append(",");
-            oSql.Append(KJW_Keyword.Deletd); oSql.Append(",");
+            oSql.Append(JW_Keyword.Uuid); oSql.Append(",");
+            oSql.Append(JW_Keyword.Resk);   oSql.Append(",");
+            oSql.Append(JW_Keyword.Valid);  oSql.Append(",");
+            oSql.Append(JW_Keyword.Deletd); oSql.Append(",");
 
-            oSql.Append(KJW_Keyword.Name);oSql.Append(",");
-            oSql.Append(KJW_Keyword.English);oSql.Append(",");
-            oSql.Append(KJW_Keyword.Pinyin);oSql.Append(",");
-            oSql.Append(KJW_Keyword.Wubi);oSql.Append(",");
-            oSql.Append(KJW_Keyword.Memo);oSql.Append(",");
-            oSql.Append(KJW_Keyword.Defaul);oSql.Append(",");
-            oSql.Append(KJW_Keyword.ClassUuid);oSql.Append(",");
-            oSql.Append(KJW_Keyword.Definition);oSql.Append(",");
-            oSql.Append(KJW_Keyword.Symbol_Reference);oSql.Append(",");
-            oSql.Append(KJW_Keyword.Symbol_Type);oSql.Append(",");
-            oSql.Append(KJW_Keyword.Content_Reference);
+            oSql.Append(JW_Keyword.Name);oSql.Append(",");
+            oSql.Append(JW_Keyword.English);oSql.Append(",");
+            oSql.Append(JW_Keyword.Pinyin);oSql.Append(",");
+            oSql.Append(JW_Keyword.Wubi);oSql.Append(",");
+            oSql.Append(JW_Keyword.Memo);oSql.Append(",");
+            oSql.Append(JW_Keyword.Defaul);oSql.Append(",");
+            oSql.Append(JW_Keyword.ClassUuid);oSql.Append(",");
+            oSql.Append(JW_Keyword.Definition);oSql.Append(",");
+            oSql.Append(JW_Keyword.Symbol_Reference);oSql.Append(",");
+            oSql.Append(JW_Keyword.Symbol_Type);oSql.Append(",");
+            oSql.Append(JW_Keyword.Content_Reference);
 
             // The placeholders must match the 15 columns above in count and order. A column added
             // to one list but not the other breaks the statement.
             oSql.Append(") VALUES (");
-            oSql.Append("@" + KJW_Keyword.Uuid); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Resk);   oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Valid);  oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Deletd); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Uuid); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Resk);   oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Valid);  oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Deletd); oSql.Append(",");
 
-            oSql.Append("@" + KJW_Keyword.Name); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.English); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Pinyin); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Wubi); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Memo); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Defaul); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.ClassUuid); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Definition); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Symbol_Reference); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Symbol_Type); oSql.Append(",");
-            oSql.Append("@" + KJW_Keyword.Content_Reference);
+            oSql.Append("@" + JW_Keyword.Name); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.English); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Pinyin); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Wubi); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Memo); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Defaul); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.ClassUuid); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Definition); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Symbol_Reference); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Symbol_Type); oSql.Append(",");
+            oSql.Append("@" + JW_Keyword.Content_Reference);
 
             oSql.Append(")");
             oSql.Append(";");
 
             // No parameters are attached here. Before executing, the caller must add one value for
-            // each of the 15 KJW_Keyword names, or the unbound ones go in as NULL.
+            // each of the 15 JW_Keyword names, or the unbound ones go in as NULL.
             DbCommand oSqlCmd = new SQLiteCommand();
             oSqlCmd.Connection = aConn;
             oSqlCmd.CommandText = oSql.ToString();

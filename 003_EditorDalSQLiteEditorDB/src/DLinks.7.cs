@@ -13,6 +13,11 @@ namespace Editor.DalSQLite.EditorDB
 {
 	public partial class DLinks : DBasic, ILinks, IBasic
 	{
+        /// <summary>
+        /// LIKE 通配符: matches any run of characters
+        /// </summary>
+        private readonly string CtSqlFuzzy = "%";
+
 		/// <summary>
 		/// NoInlining keeps each query helper as its own stack frame; the same attribute is on
 		/// every method in this part.
@@ -22,7 +27,7 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// The list is copied to an array for the shared builder, so a null list throws here
 			// and later changes to the list do not affect the filter.
-			return DLinks.GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.包含_CONTAINS, aValue.ToArray(), false, "");
+			return GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -30,19 +35,19 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// Integer, long and string lists each have their own overload, but all reach the same
 			// builder with the NOT_CONTAINS sign.
-			return DLinks.GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含_NOT_CONTAINS, aValue.ToArray(), false, "");
+			return GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
 		{
-			return DLinks.GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含_NOT_CONTAINS, aValue.ToArray(), false, "");
+			return GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
 		{
-			return DLinks.GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含_NOT_CONTAINS, aValue.ToArray(), false, "");
+			return GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,7 +55,7 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// This overload passes no value list; the exclusion is carried entirely by aTag, with
 			// the column name still set.
-			return DLinks.GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含_NOT_CONTAINS, null, false, aTag);
+			return GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -58,7 +63,7 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// A custom filter has no column, so an empty column name is passed and the whole
 			// condition comes from aTag.
-			return DLinks.GetWhere(this.tableName, "", aConnectionSign, ESqlSearchSign.自定义_CUSTOM, null, false, aTag);
+			return GetWhere(this.tableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -69,7 +74,7 @@ namespace Editor.DalSQLite.EditorDB
 			// The caller passes only the bare text, and a null value throws here before any filter
 			// is built.
 			string text = this.CtSqlFuzzy + aValue.Trim() + this.CtSqlFuzzy;
-			return DLinks.GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.类似_LIKE, text, false, "");
+			return GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, text, false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -77,7 +82,7 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// Like the tag form of GetWhereNotContain, the condition text comes from aTag and no
 			// value array is given.
-			return DLinks.GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.不存在_NOT_EXISTS, null, false, aTag);
+			return GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -86,19 +91,19 @@ namespace Editor.DalSQLite.EditorDB
 			// Same wrapping as GetWhereLike, so the negated match excludes rows containing the
 			// trimmed text anywhere rather than only exact matches.
 			string text = this.CtSqlFuzzy + aValue.Trim() + this.CtSqlFuzzy;
-			return DLinks.GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.不类似_NOT_LIKE, text, false, "");
+			return GetWhere(this.tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, text, false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlSort GetSort(string aColumnName, ESqlOrder aOrder)
 		{
-			return DLinks.GetSort(this.tableName, aColumnName, aOrder);
+			return GetSort(this.tableName, aColumnName, aOrder);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlGroup GetGroup(string aColumnName)
 		{
-			return DLinks.GetGroup(this.tableName, aColumnName);
+			return GetGroup(this.tableName, aColumnName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -115,7 +120,7 @@ namespace Editor.DalSQLite.EditorDB
 			// entries.
 			foreach (string aColumnName2 in aColumnName)
 			{
-				SqlColumn column = DLinks.GetColumn(this.tableName, aColumnName2);
+				SqlColumn column = GetColumn(this.tableName, aColumnName2);
 				list.Add(column);
 			}
 			return list.ToArray();

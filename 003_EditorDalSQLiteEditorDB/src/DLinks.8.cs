@@ -13,6 +13,8 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DLinks : DBasic, ILinks
     {
+        private readonly string tableName;
+
         public DLinks()
         {
             // The base class works against this table name.
@@ -178,7 +180,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             // EMDevice_Unknow means no device filter, so report rows of every device type are
             // aggregated.
-            if (aDeviceType != CommEnum.EDeviceType.EMDevice_Unknow)
+            if (aDeviceType != Editor.Domain.CommEnum.EDeviceType.EMDevice_Unknow)
             {
                 SqlWhere aWhere_temp_type = dLinkTo.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "devicetype", (int)aDeviceType);
                 sqlWheres.Add(aWhere_temp_type);

@@ -382,7 +382,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
         }
         /// <summary>
         /// 条件在...和...之间
@@ -438,7 +438,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
             // A null list throws at ToArray. An empty list is passed on as an empty array.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
         /// <summary>
         /// 包含
@@ -446,7 +446,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
         /// <summary>
         /// 包含
@@ -454,7 +454,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
         /// <summary>
         /// 不包含
@@ -462,7 +462,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
         /// <summary>
         /// 不包含
@@ -470,7 +470,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
         /// <summary>
         /// 不包含
@@ -478,7 +478,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
         /// <summary>
         /// 不包含
@@ -487,7 +487,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // No values are passed; the condition text comes from aTag alone.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, null, false, aTag);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
         /// <summary>
         /// 自定义
@@ -718,7 +718,7 @@ namespace Editor.DalSQLite.EditorDB
                 aEndDate = aEndDate.AddDays(-1);
                 // This condition is built with Or so it widens the today condition rather than
                 // narrowing it.
-                SqlWhere where2 = iRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, StringTable.Get(3124), aStartDate, aEndDate);
+                SqlWhere where2 = iRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, StringTable.Get(3124), aStartDate, aEndDate);
                 wheres.Add(where2);
             }
             else

@@ -18,7 +18,7 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// ToArray copies the list, so changes to the list after this call do not alter the
 			// clause. A null list throws here.
-			return GetWhere(listsTableName, aColumnName, aConnectionSign, ESqlSearchSign.CONTAIN, aValue.ToArray(), false, "");
+			return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -26,20 +26,20 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// The int list is passed as an array snapshot; a null list throws before GetWhere
 			// runs.
-			return GetWhere(listsTableName, aColumnName, aConnectionSign, ESqlSearchSign.NOT_CONTAIN, aValue.ToArray(), false, "");
+			return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
 		{
 			// Same as the int overload, but for long values, such as the ID columns.
-			return GetWhere(listsTableName, aColumnName, aConnectionSign, ESqlSearchSign.NOT_CONTAIN, aValue.ToArray(), false, "");
+			return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
 		{
-			return GetWhere(listsTableName, aColumnName, aConnectionSign, ESqlSearchSign.NOT_CONTAIN, aValue.ToArray(), false, "");
+			return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -47,14 +47,14 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// Only aTag is passed as the clause value. The value array is null and the flag is
 			// false.
-			return GetWhere(listsTableName, aColumnName, aConnectionSign, ESqlSearchSign.NOT_CONTAIN, null, false, aTag);
+			return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
 		{
 			// The column name is empty because a CUSTOM clause is carried entirely by aTag.
-			return GetWhere(listsTableName, "", aConnectionSign, ESqlSearchSign.CUSTOM, null, false, aTag);
+			return GetWhere(JW_Lists.TableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -66,14 +66,14 @@ namespace Editor.DalSQLite.EditorDB
 			// reaches the pattern. The wrapped string is the only value passed; the tag is left
 			// empty.
 			string tagValue = StringTable.StringTable.GetString(2572) + aValue.Trim() + StringTable.StringTable.GetString(2572);
-			return GetWhere(listsTableName, aColumnName, aConnectionSign, ESqlSearchSign.LIKE, tagValue, false, "");
+			return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, tagValue, false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
 		{
 			// As with NOT_CONTAIN by tag, the value is null and aTag supplies the clause content.
-			return GetWhere(listsTableName, aColumnName, aConnectionSign, ESqlSearchSign.NOT_EXISTS, null, false, aTag);
+			return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ namespace Editor.DalSQLite.EditorDB
 			// sides with the same StringTable entry, and a null aValue throws here. Keep both
 			// methods in step so that LIKE and NOT LIKE match the same text.
 			string tagValue = StringTable.StringTable.GetString(2572) + aValue.Trim() + StringTable.StringTable.GetString(2572);
-			return GetWhere(listsTableName, aColumnName, aConnectionSign, ESqlSearchSign.NOT_LIKE, tagValue, false, "");
+			return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, tagValue, false, "");
 		}
 		#endregion
 
@@ -92,14 +92,14 @@ namespace Editor.DalSQLite.EditorDB
 		public SqlSort GetSort(string aColumnName, ESqlOrder aOrder)
 		{
 			// Always targets the lists table; the caller chooses only the column and the order.
-			return GetSort(listsTableName, aColumnName, aOrder);
+			return GetSort(JW_Lists.TableName, aColumnName, aOrder);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlGroup GetGroup(string aColumnName)
 		{
 			// Grouping is bound to the lists table, in the same way as GetSort.
-			return GetGroup(listsTableName, aColumnName);
+			return GetGroup(JW_Lists.TableName, aColumnName);
 		}
 
 		#endregion
@@ -120,7 +120,7 @@ namespace Editor.DalSQLite.EditorDB
 			List<SqlColumn> list = new List<SqlColumn>();
 			foreach (string name in aColumnName)
 			{
-				SqlColumn res = GetColumn(listsTableName, name);
+				SqlColumn res = GetColumn(JW_Lists.TableName, name);
 				list.Add(res);
 			}
 

@@ -16,6 +16,8 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DLists : DBasic, ILists
     {
+        private readonly string listsTableName;
+
         public DLists()
         {
             listsTableName = JW_Lists.TableName;
@@ -130,7 +132,7 @@ namespace Editor.DalSQLite.EditorDB
                 limaWhere.Add(lWhere);
 
                 var lWhere1 =
-                    lInterfaceTable.GetWhereBetweenAnd(ESqlConnectionSign.Or, "RunDate", aStartDate, aEndDate.AddDays(-1));
+                    lInterfaceTable.GetWhereBetweenAnd(ESqlConnectionSign.OR, "RunDate", aStartDate, aEndDate.AddDays(-1));
                 limaWhere.Add(lWhere1);
             }
             else
@@ -142,7 +144,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // 全合一 adds no device filter; any other value filters testdevtypeid by the enum's
             // integer value.
-            if (aDeviceType != EDeviceType.全合一)
+            if (aDeviceType != EDeviceType.All)
             {
                 var lWhere = lInterfaceTable.GetWhereEqual(ESqlConnectionSign.And, "testdevtypeid", (int)aDeviceType);
                 limaWhere.Add(lWhere);

@@ -325,7 +325,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_Equal, aValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue);
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_NotEqual, aValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight)
         {
             long[] aValue = { aLeft, aRight };
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_BetweenAnd, aValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight)
         {
             string[] aValue = { aLeft, aRight };
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_BetweenAnd, aValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight)
         {
             int[] aValue = { aLeft, aRight };
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_BetweenAnd, aValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight)
         {
             double[] aValue = { aLeft, aRight };
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_BetweenAnd, aValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace Editor.DalSQLite.EditorDB
             // way a range ending on a date with a time still takes in rows stamped later that day,
             // as long as report_date is stored as text in the same format.
             string[] aValue = { SqlClauseBuilder.FormatDate(aLeft), SqlClauseBuilder.FormatDateTime(aRight) };
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_BetweenAnd, aValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue);
         }
 
         /// <summary>
@@ -424,7 +424,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // aValue must not be null, because ToArray is called on it at once. What an empty list
             // produces is left to GetWhere.
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_Contain, aValue.ToArray());
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_Contain, aValue.ToArray());
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_Contain, aValue.ToArray());
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_NotContain, aValue.ToArray());
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -472,7 +472,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_NotContain, aValue.ToArray());
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_NotContain, aValue.ToArray());
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -498,7 +498,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // No value is passed here; the NOT IN content comes from the SQL text in aTag. That
             // text is inserted as written, not bound as a parameter.
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_NotContain, null, false, aTag);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
         {
             // The column name is empty because the whole condition is the SQL text in aTag.
-            return GetWhere(TABLE_NAME, "", aConnectionSign, ESqlSearchSign.m_Custom, null, false, aTag);
+            return GetWhere(TABLE_NAME, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace Editor.DalSQLite.EditorDB
             // The value is trimmed and wrapped in % so it matches anywhere in the column. A % or _
             // inside aValue still acts as a wildcard, and a null aValue throws.
             string strValue = "%" + aValue.Trim() + "%";
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_Like, strValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.Like, strValue);
         }
 
         /// <summary>
@@ -531,7 +531,7 @@ namespace Editor.DalSQLite.EditorDB
         /// </summary>
         public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName,string aTag)
         {
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_NotExists, null, false, aTag);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
         /// <summary>
@@ -542,7 +542,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue)
         {
             string strValue = "%" + aValue.Trim() + "%";
-            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.m_NotLike, strValue);
+            return GetWhere(TABLE_NAME, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, strValue);
         }
 
         /// <summary>
@@ -685,14 +685,14 @@ namespace Editor.DalSQLite.EditorDB
             // later.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere whereDT = dal.GetWhereEqual(ESqlConnectionSign.m_AND, "report_date", "1900/1/1");
+                SqlWhere whereDT = dal.GetWhereEqual(ESqlConnectionSign.And, "report_date", "1900/1/1");
                 sqlWheres.Add(whereDT);
             }
             else
             if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
                 //当日数据不加入统计，当天数据都放在1900/1/1日
-                SqlWhere DT = dal.GetWhereEqual(ESqlConnectionSign.m_AND, "report_date", "1900/1/1");
+                SqlWhere DT = dal.GetWhereEqual(ESqlConnectionSign.And, "report_date", "1900/1/1");
                 sqlWheres.Add(DT);
                 // Once today's placeholder rows are included, the real range stops the day before
                 // so today's figures are not read twice. The OR joins the placeholder date and the
@@ -701,14 +701,14 @@ namespace Editor.DalSQLite.EditorDB
                 // The DateTime overload of GetWhereBetweenAnd formats aEndDate as a full
                 // date-time. After AddDays(-1) it keeps the caller's time of day, so the end of
                 // the range is that time on the day before.
-                SqlWhere DTee = dal.GetWhereBetweenAnd(ESqlConnectionSign.m_OR, "report_date", aStartDate, aEndDate);
+                SqlWhere DTee = dal.GetWhereBetweenAnd(ESqlConnectionSign.OR, "report_date", aStartDate, aEndDate);
                 sqlWheres.Add(DTee);
             }
             else
             {
                 // Neither end is today, so only the real report dates are read. For example,
                 // 2024-03-01 to 2024-03-07 reads those seven days and never the 1900/1/1 rows.
-                SqlWhere DTee = dal.GetWhereBetweenAnd(ESqlConnectionSign.m_AND, "report_date", aStartDate, aEndDate);
+                SqlWhere DTee = dal.GetWhereBetweenAnd(ESqlConnectionSign.And, "report_date", aStartDate, aEndDate);
                 sqlWheres.Add(DTee);
             }
             List<SqlGroup> sqlGroups = new List<SqlGroup>();

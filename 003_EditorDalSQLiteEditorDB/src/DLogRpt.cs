@@ -335,7 +335,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <param name="aValue">值</param>
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
         /// <summary>
         /// 之间 and

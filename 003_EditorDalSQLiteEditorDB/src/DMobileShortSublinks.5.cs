@@ -329,7 +329,7 @@ namespace Editor.DalSQLite.EditorDB
             SqlWhere where = GetWhere(mobileShortSublinksTable,
                 aColumnName,
                 aConnectionSign,
-                ESqlSearchSign.NotEqual,
+                ESqlSearchSign.UnEqual,
                 aValue,
                 false,
                 "");

@@ -40,7 +40,7 @@ namespace Editor.DalSQLite.EditorDB
             SqlClauseBuilder.AppendWhere(commSql, aWhere, pm);
             commSql.Append(";");
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = commSql.ToString();
             comm.Parameters.AddRange(pm.ToArray());
             return comm;
@@ -60,7 +60,7 @@ namespace Editor.DalSQLite.EditorDB
             comm_sql.Append(";");
             pm.Add(new SQLiteParameter() { ParameterName = "@Uuid", Value = aUuid });
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = comm_sql.ToString();
             comm.Parameters.AddRange(pm.ToArray());
             return comm;
@@ -118,7 +118,7 @@ namespace Editor.DalSQLite.EditorDB
             // No parameters are added here. The caller must call SetParameter with a model before
             // executing the command, or the @ names stay unbound.
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = comm_sql.ToString();
             return comm;
         }
@@ -174,7 +174,7 @@ namespace Editor.DalSQLite.EditorDB
             comm_sql.Append("DATETIME('NOW', 'LOCALTIME')");
             comm_sql.Append(");");
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = comm_sql.ToString();
             return comm;
         }
@@ -215,7 +215,7 @@ namespace Editor.DalSQLite.EditorDB
             SqlClauseBuilder.AppendGroupBy(commSql, aGroups);
             commSql.Append(";");
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = commSql.ToString();
             comm.Parameters.AddRange(pm.ToArray());
             return comm;
@@ -249,7 +249,7 @@ namespace Editor.DalSQLite.EditorDB
             SqlClauseBuilder.AppendWhere(commSql, aWhere, pm);
             commSql.Append(";");
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = commSql.ToString();
             comm.Parameters.AddRange(pm.ToArray());
             return comm;
@@ -283,7 +283,7 @@ namespace Editor.DalSQLite.EditorDB
             // with the same column list.
             pm.Add(new SQLiteParameter() { ParameterName = "@Uuid", Value = aUuid });
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = commSql.ToString();
             comm.Parameters.AddRange(pm.ToArray());
             return comm;
@@ -322,7 +322,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <param name="aValue">值</param>
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
         /// <summary>
         /// 获取条件[betweenAnd]用于某值在两值之间,左右均包含
@@ -415,7 +415,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
         {
             // The column name is empty because the whole condition comes from aTag.
-            return GetWhere(_tableName, "", aConnectionSign, ESqlSearchSign.CustomCondition, null, false, aTag);
+            return GetWhere(_tableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
         /// <summary>
         /// 获取条件[Like]
@@ -620,7 +620,7 @@ namespace Editor.DalSQLite.EditorDB
                 aEndDate = aEndDate.AddDays(-1);
                 // This condition is joined with Or so that it widens the "Temp" match instead of
                 // narrowing it.
-                var where2 = sqlWhere.GetWhereBetweenAnd(ESqlConnectionSign.Or, "ReportDate",aStartDate,aEndDate);
+                var where2 = sqlWhere.GetWhereBetweenAnd(ESqlConnectionSign.OR, "ReportDate",aStartDate,aEndDate);
                 whereConditions.Add(where2);
             }
             else
@@ -675,7 +675,7 @@ namespace Editor.DalSQLite.EditorDB
             // built and before the parameters are attached to the command.
             DataReaderManager.ChangedParameter(pm);
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = tsql.ToString();
             comm.Parameters.AddRange(pm.ToArray());
             return comm;

@@ -571,7 +571,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
             // Same as GetWhereEqual but with the not-equal operator, tied to this table's alias.
-            return GetWhere(TableAlias, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+            return GetWhere(TableAlias, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         /// <summary>
@@ -804,7 +804,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // No column or value is given. The whole condition text comes from the SQL looked up
             // by aTag.
-            return GetWhere(TableAlias, "", aConnectionSign, ESqlSearchSign.OwnCustom, null, false, aTag);
+            return GetWhere(TableAlias, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         /// <summary>

@@ -207,7 +207,7 @@ namespace Editor.DalSQLite.EditorDB
 				SqlWhere lcWhere1 = cIPCShortSublinksRpt.GetWhereEqual(ESqlConnectionSign.And, "CREATEDATE",
 					"TODAY");
 				lcWhere.Add(lcWhere1);
-				SqlWhere lcWhere2 = cIPCShortSublinksRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, "CREATEDATE",
+				SqlWhere lcWhere2 = cIPCShortSublinksRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, "CREATEDATE",
 					aStartDate, aEndDate.AddDays(-1));
 				lcWhere.Add(lcWhere2);
 			}

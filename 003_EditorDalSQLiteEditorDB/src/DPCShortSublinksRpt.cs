@@ -284,36 +284,36 @@ namespace Editor.DalSQLite.EditorDB
 
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_EQ, aValue);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue);
         }
 
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_NEQ, aValue);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight)
         {
             long[] arr = new long[] { aLeft, aRight};
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_BetweenAnd, arr);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, arr);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight)
         {
             string[] arr = new string[] { aLeft, aRight};
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_BetweenAnd, arr);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, arr);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight)
         {
             int[] arr = new int[] { aLeft, aRight};
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_BetweenAnd, arr);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, arr);
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight)
         {
             double[] arr = new double[] { aLeft, aRight};
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_BetweenAnd, arr);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, arr);
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, DateTime aLeft, DateTime aRight)
         {
             string[] arr = new string[] { SqlClauseBuilder.FormatDate(aLeft), SqlClauseBuilder.FormatDateTime(aRight) };
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_BetweenAnd, arr);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, arr);
         }
 
         /// <summary>
@@ -332,32 +332,32 @@ namespace Editor.DalSQLite.EditorDB
         /// </summary>
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_In, aValue.ToArray());
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_In, aValue.ToArray());
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_In, aValue.ToArray());
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_NotIn, aValue.ToArray());
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_NotIn, aValue.ToArray());
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_NotIn, aValue.ToArray());
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Editor.DalSQLite.EditorDB
         /// </summary>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_NotIn, null, false, aTag);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace Editor.DalSQLite.EditorDB
         /// </summary>
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
         {
-            return base.GetWhere(this.TableNameStr, "", aConnectionSign, ESqlSearchSign.ESS_Custom, null, false, aTag);
+            return base.GetWhere(this.TableNameStr, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         public SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue)
@@ -381,19 +381,19 @@ namespace Editor.DalSQLite.EditorDB
             // The value is trimmed and wrapped for a substring match. An empty value becomes "%%",
             // which matches any non-null text; a null value throws.
             string likeValue = "%" + aValue.Trim() + "%";
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_Like, likeValue);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.Like, likeValue);
         }
 
         public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_NotExists, null, false, aTag);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
 
         public SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue)
         {
             string likeValue = "%" + aValue.Trim() + "%";
-            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.ESS_NotLike, likeValue);
+            return base.GetWhere(this.TableNameStr, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, likeValue);
         }
         #endregion
 
@@ -561,13 +561,13 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // The first condition is joined with And, so it relies on AppendWhere handling a
                 // leading connection sign.
-                SqlWhere where1 = pCShortSublinks.GetWhereEqual(ESqlConnectionSign.ESC_And, "REPORT_DATE", "2000-01-02");
+                SqlWhere where1 = pCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, "REPORT_DATE", "2000-01-02");
                 whereFullCway.Add(where1);
 
             }
             else if ( aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere where1 = pCShortSublinks.GetWhereEqual(ESqlConnectionSign.ESC_And, "REPORT_DATE", "2000-01-02");
+                SqlWhere where1 = pCShortSublinks.GetWhereEqual(ESqlConnectionSign.And, "REPORT_DATE", "2000-01-02");
                 whereFullCway.Add(where1);
                 // Today's rows are matched by the equality condition, so the range stops one day
                 // earlier. For example, a range from the 1st to the 10th, run on the 10th, becomes
@@ -579,7 +579,7 @@ namespace Editor.DalSQLite.EditorDB
             else
             {
                 // Neither end is today, so a single range condition is used.
-                SqlWhere where = pCShortSublinks.GetWhereBetweenAnd(ESqlConnectionSign.ESC_And, "REPORT_DATE", aStartDate, aEndDate);
+                SqlWhere where = pCShortSublinks.GetWhereBetweenAnd(ESqlConnectionSign.And, "REPORT_DATE", aStartDate, aEndDate);
                 whereFullCway.Add(where);
             }
             // The inner query groups by the report table's ID, so the report table gives one

@@ -287,7 +287,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false, "");
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -538,7 +538,7 @@ namespace Editor.DalSQLite.EditorDB
                 aEndDate = aEndDate.AddDays(-1);
                 // This filter is joined with Or, so a row matches if it is either a "0" row or
                 // inside the shortened date range.
-                SqlWhere mRptWhere1 = IPhoneRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, JW_PcRpt.Field_ReportDate, aStartDate, aEndDate);
+                SqlWhere mRptWhere1 = IPhoneRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, JW_PcRpt.Field_ReportDate, aStartDate, aEndDate);
                 lstWhereRpt.Add(mRptWhere1);
             }
             else

@@ -314,7 +314,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>返回插叙参数</returns>
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Equal, aValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false);
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>返回插叙参数</returns>
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_NotEqual, aValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false);
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight)
         {
             var aValue = new long[] { aLeft, aRight };
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Between_And, aValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue, false);
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight)
         {
             var aValue = new string[] { aLeft, aRight };
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Between_And, aValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue, false);
         }
 
         /// <summary>
@@ -368,7 +368,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight)
         {
             var aValue = new int[] { aLeft, aRight };
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Between_And, aValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue, false);
         }
 
         /// <summary>
@@ -382,7 +382,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight)
         {
             var aValue = new double[] { aLeft, aRight };
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Between_And, aValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue, false);
         }
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace Editor.DalSQLite.EditorDB
             // that rows stamped later on the end day still fall inside the range when REPORTDATE
             // holds a date and time.
             var aValue = new string[] { SqlClauseBuilder.FormatDate(aLeft), SqlClauseBuilder.FormatDateTime(aRight) };
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Between_And, aValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, aValue, false);
         }
 
         /// <summary>
@@ -413,7 +413,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // ToArray throws if the list is null. An empty list yields an empty array, and how an
             // empty IN list is rendered depends on GetWhere.
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Contain, aValue.ToArray(), false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false);
         }
 
         /// <summary>
@@ -425,7 +425,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>返回插叙参数</returns>
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Contain, aValue.ToArray(), false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false);
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>返回插叙参数</returns>
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Contain, aValue.ToArray(), false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false);
         }
 
         /// <summary>
@@ -449,7 +449,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>返回插叙参数</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_NotContain, aValue.ToArray(), false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false);
         }
 
         /// <summary>
@@ -461,7 +461,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>返回插叙参数</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_NotContain, aValue.ToArray(), false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false);
         }
 
         /// <summary>
@@ -473,7 +473,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>返回插叙参数</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_NotContain, aValue.ToArray(), false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false);
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // No value is passed. The tag text carries the condition for NOT CONTAIN.
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_NotContain, null, false, aTag);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // A custom condition has no column name. The whole condition is carried in the tag
             // text.
-            return GetWhere(TableName, "", aConnectionSign, ESqlSearchSign.ESSS_CUSTOM, null, false, aTag);
+            return GetWhere(TableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace Editor.DalSQLite.EditorDB
             // The value is trimmed and wrapped in % so that it matches anywhere in the column. A
             // null value throws here, and % or _ inside the value still act as wildcards.
             var ParameterValue = "%" + aValue.Trim() + "%";
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_Like, ParameterValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, ParameterValue, false);
         }
 
         /// <summary>
@@ -526,7 +526,7 @@ namespace Editor.DalSQLite.EditorDB
         /// <returns>返回插叙参数</returns>
         public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_NotExists, null, false, aTag);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // Same wrapping as GetWhereLike. The NotLike sign excludes the rows that match.
             var ParameterValue = "%" + aValue.Trim() + "%";
-            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.ESSS_NotLike, ParameterValue, false);
+            return GetWhere(TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, ParameterValue, false);
         }
 
         /// <summary>
@@ -721,13 +721,13 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // CURRENT_DATE is passed as a value, so whether it reaches SQLite as the date
                 // function or as literal text depends on how GetWhere and AppendWhere treat it.
-                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereEqual(ESqlConnectionSign.ESC_And, nameof(JW_PlanRpt.REPORTDATE), "CURRENT_DATE");
+                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_PlanRpt.REPORTDATE), "CURRENT_DATE");
                 aSqlWheres.Add(aSqlWhere_REPORTDATE);
             }
             //结束时间是今天，查询今天的数据，再查询开始时间到昨天的数据
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                var aSqlWhere = aPlanRpt.GetWhereEqual(ESqlConnectionSign.ESC_And, nameof(JW_PlanRpt.REPORTDATE), "CURRENT_DATE");
+                var aSqlWhere = aPlanRpt.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_PlanRpt.REPORTDATE), "CURRENT_DATE");
                 aSqlWheres.Add(aSqlWhere);
                 // Shifting the end back one day keeps today out of the BETWEEN range because the
                 // equality condition already matches today.
@@ -737,7 +737,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereBetweenAnd(ESqlConnectionSign.ESC_And, nameof(JW_PlanRpt.REPORTDATE), aStartDate, aEndDate);
+                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, nameof(JW_PlanRpt.REPORTDATE), aStartDate, aEndDate);
                 aSqlWheres.Add(aSqlWhere_REPORTDATE);
             }
             var aSqlGroup_PlanRpt = new List<SqlGroup>();

@@ -69,8 +69,8 @@ namespace Editor.DalSQLite.EditorDB
             strSql.Append(JW_Group.TableName + ".JW_GROUP_ID ");
 
             // Where, sort and group clauses are appended in this order, after the joins.
-            SqlWhere(strSql, aWhere, lstPars);
-            SqlSort(strSql, aSorts);
+            Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, lstPars);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             SqlGroupBy(strSql, aGroups);
 
             strSql.Append("WITH UR");
@@ -139,7 +139,7 @@ namespace Editor.DalSQLite.EditorDB
                 // and end on the 5th (today) gives RDATE = "0" OR RDATE between the 1st and the
                 // 4th.
                 aEndDate = aEndDate.AddDays(-1);
-                SqlWhere aWhere1 = dal.GetWhereBetweenAnd(ESqlConnectionSign.Or,
+                SqlWhere aWhere1 = dal.GetWhereBetweenAnd(ESqlConnectionSign.OR,
                     JW_SeniorAndroidRpt.RDATE, aStartDate, aEndDate);
                 lstRtpWhere.Add(aWhere1);
             }
@@ -162,7 +162,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // The inner query's parameters go into lstPars before the outer WHERE adds its own,
             // keeping the list in the order the placeholders appear in the final text.
-            SqlWhere(strSql, lstRtpWhere, lstPars);
+            Sql.SqlClauseBuilder.AppendWhere(strSql, lstRtpWhere, lstPars);
             SqlGroupBy(strSql, lstRtpGroups);
 
             StringBuilder strReturnSql = new StringBuilder();
@@ -215,8 +215,8 @@ namespace Editor.DalSQLite.EditorDB
             strReturnSql.Append(" join (" + strSql.ToString() + ") AS A1 ");
             strReturnSql.Append(" ON A." + JW_SeniorAndroid.TableName + ".JW_SENIORSTUDENT_ID = A1.JW_SENIORSTUDENT_ID ");
 
-            SqlWhere(strReturnSql, aWhere, lstPars);
-            SqlSort(strReturnSql, aSorts);
+            Sql.SqlClauseBuilder.AppendWhere(strReturnSql, aWhere, lstPars);
+            Sql.SqlClauseBuilder.AppendOrderBy(strReturnSql, aSorts);
             SqlGroupBy(strReturnSql, aGroups);
             strReturnSql.Append("WITH UR");
             DbCommand cmd = new SQLiteCommand();

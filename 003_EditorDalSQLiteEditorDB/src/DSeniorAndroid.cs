@@ -83,7 +83,7 @@ namespace Editor.DalSQLite.EditorDB {
             lSql.Remove(lSql.Length-1, 1);
             // The filter conditions are written here, and their parameters go into lListParams
             // ahead of the fixed values added below.
-            SQLWhere.APPEND_QUERRY_WHERE(lSql, aWhere, lListParams);
+            Sql.SqlClauseBuilder.AppendWhere(lSql, aWhere, lListParams);
             lSql.Append($@"{null}");
             // Fixed restore values: two zeros, an empty string and the current time, in this
             // order.

@@ -22,14 +22,14 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
             // Copies the list to an array for GetWhere, so aValue must not be null.
-            return GetWhere(mTable, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+            return GetWhere(JW_SeniorAndroidDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
         
         //不包含
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(mTable, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+            return GetWhere(JW_SeniorAndroidDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         //不包含
@@ -38,7 +38,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // Passes a null value list and hands the tag to GetWhere instead, so this overload
             // depends on the tag rather than on any list of values.
-            return GetWhere(mTable, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
+            return GetWhere(JW_SeniorAndroidDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
         
         //自定义
@@ -46,7 +46,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
         {
             // Passes an empty column name, so the whole condition comes from aTag.
-            return GetWhere(mTable, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
+            return GetWhere(JW_SeniorAndroidDetail.TableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         //模糊
@@ -57,7 +57,7 @@ namespace Editor.DalSQLite.EditorDB
             // text anywhere in the column. aValue must not be null, because Trim is called on it
             // directly.
             string wValue = "%" + aValue.Trim() + "%";
-            return GetWhere(mTable, aColumnName, aConnectionSign, ESqlSearchSign.Like, wValue, false, "");
+            return GetWhere(JW_SeniorAndroidDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, wValue, false, "");
         }
 
         //不存在列
@@ -65,7 +65,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // Like the tag form of NotContain, this passes no value and relies on aTag.
-            return GetWhere(mTable, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
+            return GetWhere(JW_SeniorAndroidDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
         
         //不模糊
@@ -75,7 +75,7 @@ namespace Editor.DalSQLite.EditorDB
             // Uses the same %value% wrapping as GetWhereLike, so NotLike excludes rows whose
             // column holds the trimmed text anywhere, not only rows that equal it.
             string wValue = "%" + aValue.Trim() + "%";
-            return GetWhere(mTable, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, wValue, false, "");
+            return GetWhere(JW_SeniorAndroidDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, wValue, false, "");
         }
 
     #endregion
@@ -86,7 +86,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // Applies the sort to this class's own table, so callers give only the column name and
             // the order.
-            return GetSort(mTable, aColumnName, aOrder);
+            return GetSort(JW_SeniorAndroidDetail.TableName, aColumnName, aOrder);
         }
 
         //获取分组
@@ -94,7 +94,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlGroup GetGroup(string aColumnName)
         {
             // Groups on a column of this class's own table.
-            return GetGroup(mTable, aColumnName);
+            return GetGroup(JW_SeniorAndroidDetail.TableName, aColumnName);
         }
 
         //获取列
@@ -113,7 +113,7 @@ namespace Editor.DalSQLite.EditorDB
             // passed in.
             foreach (string wString in aColumnName)
             {
-                SqlColumn wSqlColumn = GetColumn(mTable, wString);
+                SqlColumn wSqlColumn = GetColumn(JW_SeniorAndroidDetail.TableName, wString);
                 wSqlColumnList.Add(wSqlColumn);
             }
             return wSqlColumnList.ToArray();

@@ -165,7 +165,7 @@ namespace Editor.DalSQLite.EditorDB
                 // This moves only the local copy of aEndDate back one day. Today is already
                 // covered by the equality condition above.
                 aEndDate = aEndDate.AddDays(-1);
-                SqlWhere vYesConditions = vIDSeniorAndroidDetailRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, JW_SeniorAndroidDetailRpt.m_CN_RQ, aStartDate, aEndDate);
+                SqlWhere vYesConditions = vIDSeniorAndroidDetailRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, JW_SeniorAndroidDetailRpt.m_CN_RQ, aStartDate, aEndDate);
                 vSqlWheres.Add(vYesConditions);
             }
             else

@@ -62,9 +62,9 @@ namespace Editor.DalSQLite.EditorDB
 			sql.Append(" from " + JW_SeniorAndroidMulti.TableName + " where 1=1");
 
 			// Only the filters produce parameters. Sorts and groups go into the text alone.
-			this.AddWhere(sql, aWhere, paras);
-			this.AddOrderBy(sql, aSorts);
-			this.AddGroupBy(sql, aGroups);
+			Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, paras);
+			Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
+			Sql.SqlClauseBuilder.AppendGroupBy(sql, aGroups);
 
 			sql.Append("  ");
 
@@ -107,7 +107,7 @@ namespace Editor.DalSQLite.EditorDB
 
 			sql.Remove(sql.Length - 1, 1);
 
-			this.AddWhere(sql, aWhere, paras);
+			Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, paras);
 
 			sql.Append("  ");
 
@@ -235,7 +235,7 @@ namespace Editor.DalSQLite.EditorDB
 			// not a comma. Any clause added last must still end with a separator.
 			sql.Remove(sql.Length - 1, 1);
 
-			this.AddWhere(sql, aWhere, paras);
+			Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, paras);
 
 			sql.Append("  ");
 

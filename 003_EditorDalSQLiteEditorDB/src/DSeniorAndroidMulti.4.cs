@@ -156,13 +156,13 @@ namespace Editor.DalSQLite.EditorDB
             //条件
             if (aStartDate.ToShortDateString() == DateTime.Now.ToShortDateString())
             {
-                SqlWhere mWhere = mDal.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorAndroidMultiRpt.Crttm, EditorUtil.Today);
+                SqlWhere mWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidMultiRpt.Crttm, EditorUtil.Today);
                 mSqlWhere_S1.Add(mWhere);
 
             }
             else if (aEndDate.ToShortDateString() == DateTime.Now.ToShortDateString())
             {
-                SqlWhere mWhere1 = mDal.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorAndroidMultiRpt.Crttm, EditorUtil.Today);
+                SqlWhere mWhere1 = mDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidMultiRpt.Crttm, EditorUtil.Today);
                 mSqlWhere_S1.Add(mWhere1);
 
                 // When the range ends today, today's rows are taken by the equality condition and
@@ -176,7 +176,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                SqlWhere mWhere = mDal.GetWhereBetweenAnd(ESqlConnectionSign.AND, JW_SeniorAndroidMultiRpt.Crttm, aStartDate, aEndDate);
+                SqlWhere mWhere = mDal.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorAndroidMultiRpt.Crttm, aStartDate, aEndDate);
                 mSqlWhere_S1.Add(mWhere);
             }
 

@@ -84,9 +84,9 @@ namespace Editor.DalSQLite.EditorDB
 
             // The WHERE clause must come before ORDER BY and GROUP BY in the text. The order of
             // these calls sets the clause order in the SQL.
-            Common.AddWhere(lsb, aWhere, lparams);
-            Common.AddSortText(lsb, aSorts);
-            Common.AddGroupText(lsb, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(lsb, aWhere, lparams);
+            Sql.SqlClauseBuilder.AppendOrderBy(lsb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(lsb, aGroups);
 
             lsb.Append(";");
 
@@ -141,7 +141,7 @@ namespace Editor.DalSQLite.EditorDB
             // culture, so the time of day has no effect.
             if (aStartDate.ToShortDateString().Equals(lToday))
             {
-                lwhere1.Add(lRpt.GetWhereEqual(ESqlConnectionSign.Or, "RTime", "Today"));
+                lwhere1.Add(lRpt.GetWhereEqual(ESqlConnectionSign.OR, "RTime", "Today"));
             }
             else if (aEndDate.ToShortDateString().Equals(lToday))
             {
@@ -149,7 +149,7 @@ namespace Editor.DalSQLite.EditorDB
                 // and the rest of the range is moved back one day to end on yesterday. For
                 // example, a range from the 3rd to today the 10th becomes "Today" or RTime between
                 // the 3rd and the 9th.
-                lwhere1.Add(lRpt.GetWhereEqual(ESqlConnectionSign.Or, "RTime", "Today"));
+                lwhere1.Add(lRpt.GetWhereEqual(ESqlConnectionSign.OR, "RTime", "Today"));
                 // This change only affects the local copy of aEndDate, so the caller's value is
                 // unchanged.
                 aEndDate = aEndDate.AddDays(-1);
@@ -159,7 +159,7 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // For a range with no today in it, only the between filter is used. The Or
                 // connector is passed as for the first condition in the other branches.
-                lwhere1.Add(lRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, "RTime", aStartDate, aEndDate));
+                lwhere1.Add(lRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, "RTime", aStartDate, aEndDate));
             }
 
             List<SqlGroup> lgroup = new List<SqlGroup>();
@@ -171,10 +171,10 @@ namespace Editor.DalSQLite.EditorDB
             // The filter parameters for the report are added to lparams before the outer filters.
             // Both sets end up in the same command, because the subquery text is embedded in the
             // outer query.
-            Common.AddWhere(lsb, lwhere1, lparams);
+            Sql.SqlClauseBuilder.AppendWhere(lsb, lwhere1, lparams);
             // Grouping by SliceNumber gives one total row per slice. This lets the join at Rpt
             // match each record to at most one report row.
-            Common.AddGroupText(lsb, lgroup);
+            Sql.SqlClauseBuilder.AppendGroupBy(lsb, lgroup);
 
             StringBuilder lsbFull = new StringBuilder();
             lsbFull.Append("SELECT ");
@@ -222,9 +222,9 @@ namespace Editor.DalSQLite.EditorDB
             lsbFull.Append(" LEFT JOIN (" + lsb.ToString() + ") AS Rpt");
             lsbFull.Append(" ON " + JW_SeniorAndroidMultiSupremacy.TableName + ".SliceNumber=Rpt.SliceNumber");
 
-            Common.AddWhere(lsbFull, aWhere, lparams);
-            Common.AddSortText(lsbFull, aSorts);
-            Common.AddGroupText(lsbFull, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(lsbFull, aWhere, lparams);
+            Sql.SqlClauseBuilder.AppendOrderBy(lsbFull, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(lsbFull, aGroups);
 
             lsbFull.Append(";");
 

@@ -124,12 +124,12 @@ namespace Editor.DalSQLite.EditorDB
             // time.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere sqlWhere = jW_SeniorArticleDetailRpt.GetWhereEqual(ESqlConnectionSign.AND, "Rpt_InputTime", "0000000000000000");
+                SqlWhere sqlWhere = jW_SeniorArticleDetailRpt.GetWhereEqual(ESqlConnectionSign.And, "Rpt_InputTime", "0000000000000000");
                 sqlWheres.Add(sqlWhere);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere sqlWhere = jW_SeniorArticleDetailRpt.GetWhereEqual(ESqlConnectionSign.AND, "Rpt_InputTime", "0000000000000000");
+                SqlWhere sqlWhere = jW_SeniorArticleDetailRpt.GetWhereEqual(ESqlConnectionSign.And, "Rpt_InputTime", "0000000000000000");
                 sqlWheres.Add(sqlWhere);
                 // When the range ends today, today's rows come through the marker-value match. The
                 // dated range is cut back by one day and joined with OR. For example, start on the
@@ -144,7 +144,7 @@ namespace Editor.DalSQLite.EditorDB
             else
             {
                 // Past ranges use only the dated range, with both ends passed through as given.
-                SqlWhere sqlWhere = jW_SeniorArticleDetailRpt.GetWhereBetweenAnd(ESqlConnectionSign.AND, "Rpt_InputTime", aStartDate, aEndDate);
+                SqlWhere sqlWhere = jW_SeniorArticleDetailRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, "Rpt_InputTime", aStartDate, aEndDate);
                 sqlWheres.Add(sqlWhere);
             }
             // Grouping by Rpt_ReportItemOid keeps the inner query to one row per report item,

@@ -158,11 +158,11 @@ namespace Editor.DalSQLite.EditorDB
             strSql.Append(" from " + JW_SeniorArticleDetail.TableName + " ");
             // Filter values go into lstParameters rather than the text, and are attached to the
             // command below.
-            DBHelperSQLite.GetSelectWhere(strSql, aWhere, lstParameters);
+            Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, lstParameters);
             // Sorting is appended before grouping, so the order of these two calls decides the
             // clause order in the generated text.
-            DBHelperSQLite.GetSelectSorts(strSql, aSorts);
-            DBHelperSQLite.GetSelectGroups(strSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(strSql, aGroups);
             strSql.Append("; ");
             DbCommand c = new SQLiteCommand();
             c.Connection = aConn;
@@ -199,7 +199,7 @@ namespace Editor.DalSQLite.EditorDB
             // The where clause is appended after the set list, and its parameters are collected
             // into lstParameters; when aWhere yields no condition, the update touches every row of
             // the table.
-            DBHelperSQLite.GetSelectWhere(strSql, aWhere, lstParameters);
+            Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, lstParameters);
             strSql.Append("; ");
             DbCommand c = new SQLiteCommand();
             c.Connection = aConn;

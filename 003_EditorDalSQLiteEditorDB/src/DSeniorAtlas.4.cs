@@ -85,15 +85,15 @@ namespace Editor.DalSQLite.EditorDB {
 
             // Where parameters are collected in lstPara and bound to the command below, so filter
             // values are passed as parameters instead of being placed in the SQL text.
-            SqlHelper.AppendWhere(sqlTxt, aWhere, lstPara);
-            SqlHelper.AppendSort(sqlTxt, aSorts);
-            SqlHelper.AppendGroup(sqlTxt, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sqlTxt, aWhere, lstPara);
+            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sqlTxt, aGroups);
             sqlTxt.Append(";");
 
             // The command is returned unopened, without a transaction. The caller owns the
             // connection and must dispose of the command.
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = sqlTxt.ToString();
             comm.Parameters.AddRange(lstPara.ToArray());
             return comm;
@@ -143,10 +143,10 @@ namespace Editor.DalSQLite.EditorDB {
             // Today's rows are matched by an empty SYS_RPT_HANDTIME rather than by a date range.
             // When the start date is today, only those rows are taken, whatever the end date is.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) {
-                var tmpWhere = seniorAtlasRpt.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorAtlasRpt.SYS_RPT_HANDTIME, string.Empty);
+                var tmpWhere = seniorAtlasRpt.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAtlasRpt.SYS_RPT_HANDTIME, string.Empty);
                 lstTmpWhere.Add(tmpWhere);
             } else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) {
-                var tmpWhere = seniorAtlasRpt.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorAtlasRpt.SYS_RPT_HANDTIME, string.Empty);
+                var tmpWhere = seniorAtlasRpt.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAtlasRpt.SYS_RPT_HANDTIME, string.Empty);
                 lstTmpWhere.Add(tmpWhere);
                 // This shifts only the local copy of the end date. The caller's value is left
                 // unchanged.
@@ -154,7 +154,7 @@ namespace Editor.DalSQLite.EditorDB {
                 var tmpWhere2 = seniorAtlasRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, JW_SeniorAtlasRpt.SYS_RPT_HANDTIME, aStartDate, aEndDate);
                 lstTmpWhere.Add(tmpWhere2);
             } else {
-                var tmpWhere = seniorAtlasRpt.GetWhereBetweenAnd(ESqlConnectionSign.AND, JW_SeniorAtlasRpt.SYS_RPT_HANDTIME, aStartDate, aEndDate);
+                var tmpWhere = seniorAtlasRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorAtlasRpt.SYS_RPT_HANDTIME, aStartDate, aEndDate);
                 lstTmpWhere.Add(tmpWhere);
             }
 
@@ -170,8 +170,8 @@ namespace Editor.DalSQLite.EditorDB {
             // The WHERE has to be appended before GROUP BY, because SQLite requires that order.
             // The parameters for the date filter go into the same list as the outer WHERE's
             // parameters, and that single list is attached to the final command.
-            SqlHelper.AppendWhere(tmpSql, lstTmpWhere, lstPara);
-            SqlHelper.AppendGroup(tmpSql, lstTmpGroup);
+            Sql.SqlClauseBuilder.AppendWhere(tmpSql, lstTmpWhere, lstPara);
+            Sql.SqlClauseBuilder.AppendGroupBy(tmpSql, lstTmpGroup);
 
             var sqlTxt = new StringBuilder();
             sqlTxt.Append("SELECT ");
@@ -225,15 +225,15 @@ namespace Editor.DalSQLite.EditorDB {
 
             // The outer WHERE, sort and group are appended after the joins and filter the final
             // rows. They are not applied inside the RPT subquery.
-            SqlHelper.AppendWhere(sqlTxt, aWhere, lstPara);
+            Sql.SqlClauseBuilder.AppendWhere(sqlTxt, aWhere, lstPara);
             // AppendSort runs before AppendGroup here, and in both other methods. Any GROUP BY in
             // aGroups is therefore written after ORDER BY.
-            SqlHelper.AppendSort(sqlTxt, aSorts);
-            SqlHelper.AppendGroup(sqlTxt, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sqlTxt, aGroups);
             sqlTxt.Append(";");
 
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = sqlTxt.ToString();
             comm.Parameters.AddRange(lstPara.ToArray());
             return comm;
@@ -277,13 +277,13 @@ namespace Editor.DalSQLite.EditorDB {
             sqlTxt.Append("BASIC." + JW_Group.TableName + "." + JW_Group.GroupName);
             sqlTxt.Append(" ");
 
-            SqlHelper.AppendWhere(sqlTxt, aWhere, lstPara);
-            SqlHelper.AppendSort(sqlTxt, aSorts);
-            SqlHelper.AppendGroup(sqlTxt, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sqlTxt, aWhere, lstPara);
+            Sql.SqlClauseBuilder.AppendOrderBy(sqlTxt, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sqlTxt, aGroups);
             sqlTxt.Append(";");
 
             var comm = new SQLiteCommand();
-            comm.Connection = aConn;
+            comm.Connection = (SQLiteConnection)aConn;
             comm.CommandText = sqlTxt.ToString();
             comm.Parameters.AddRange(lstPara.ToArray());
             return comm;

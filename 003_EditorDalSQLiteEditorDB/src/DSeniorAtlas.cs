@@ -132,9 +132,9 @@ namespace Editor.DalSQLite.EditorDB
             paraSql.Append(" FROM public." + JW_SeniorAtlas.TableName + " ");
             // The WHERE, sort and group clauses are appended in this fixed order. The WHERE helper
             // also collects the parameters that are bound below.
-            SQLHelper.SetSQLiteWhereGroup(paraSql, aWhere, paraList);
-            SQLHelper.SetSQLiteSortGroup(paraSql, aSorts);
-            SQLHelper.SetSQLiteGroupGroup(paraSql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(paraSql, aWhere, paraList);
+            Sql.SqlClauseBuilder.AppendOrderBy(paraSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(paraSql, aGroups);
             paraSql.Append(";");
 
             DbCommand cmd = new SQLiteCommand();
@@ -169,7 +169,7 @@ namespace Editor.DalSQLite.EditorDB
             // Trims the comma after the last assignment. The early return above guarantees there
             // is at least one assignment.
             paraSql.Remove(paraSql.Length - 1, 1);
-            SQLHelper.SetSQLiteWhereGroup(paraSql, aWhere, paraList);
+            Sql.SqlClauseBuilder.AppendWhere(paraSql, aWhere, paraList);
             paraSql.Append(";");
 
             DbCommand cmd = new SQLiteCommand();

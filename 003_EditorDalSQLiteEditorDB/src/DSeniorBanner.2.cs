@@ -124,12 +124,12 @@ namespace Editor.DalSQLite.EditorDB
                     {   //是查询当天日期
                         // When the range starts today, only the rows stamped with cDefaultDT
                         // (today's live figures) are counted, and aEndDate is ignored.
-                        var where0 = dalSeniorBannerRpt.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorBannerRpt.StatDate, JW_SeniorBanner.cDefaultDT);
+                        var where0 = dalSeniorBannerRpt.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorBannerRpt.StatDate, JW_SeniorBanner.cDefaultDT);
                         wheres.Add(where0);
                     }
                     else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
                     {   //结束日期是查询当天日期。(则起始日期不可能是查询当天日期)
-                        var where0 = dalSeniorBannerRpt.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorBannerRpt.StatDate, JW_SeniorBanner.cDefaultDT);
+                        var where0 = dalSeniorBannerRpt.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorBannerRpt.StatDate, JW_SeniorBanner.cDefaultDT);
                         wheres.Add(where0);
                         // Today's live rows are kept, and the stored daily rows run from the start
                         // date to yesterday. The end date is moved back one day so that today is
@@ -143,7 +143,7 @@ namespace Editor.DalSQLite.EditorDB
                     }
                     else
                     {   //即不是查询当天日期，也不是结束日期是查询当天日期。
-                        var where0 = dalSeniorBannerRpt.GetWhereBetweenAnd(ESqlConnectionSign.AND, JW_SeniorBannerRpt.StatDate, aStartDate, aEndDate);
+                        var where0 = dalSeniorBannerRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorBannerRpt.StatDate, aStartDate, aEndDate);
                         wheres.Add(where0);
                     }
                     //--GROUP BY---子句

@@ -48,9 +48,9 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append(" from " + JW_SeniorBooking.TableName + " t ");
             // The where clause is added first, then sort and then group, and each helper appends
             // in that order. Changing the order changes the clause order in the SQL text.
-            DSqlCommand.AddWhere(sb, aWhere, paramList);
-            DSqlCommand.AddSort(sb, aSorts);
-            DSqlCommand.AddGroup(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramList);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
             // The statement is terminated so that the whole text can be run as it stands.
             sb.Append(";");
             DbCommand cmd = new SQLiteCommand();
@@ -89,7 +89,7 @@ namespace Editor.DalSQLite.EditorDB
             sb.Remove(sb.Length - 1, 1);
             // Only the condition parameters are added here, so the set values come from the
             // caller.
-            DSqlCommand.AddWhere(sb, aWhere, paramList);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramList);
             sb.Append(";");
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
@@ -170,7 +170,7 @@ namespace Editor.DalSQLite.EditorDB
             // The where clause is appended after the set list, so any condition parameters that
             // AddWhere collects come before the reset values in paramList.
             sb.Remove(sb.Length - 1, 1);
-            DSqlCommand.AddWhere(sb, aWhere, paramList);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramList);
             sb.Append(";");
             paramList.Add(new SQLiteParameter() { ParameterName = "status", Value = 0 });
             paramList.Add(new SQLiteParameter() { ParameterName = "flag", Value = 0 });

@@ -123,7 +123,7 @@ namespace Editor.DalSQLite.EditorDB
             tempSB.Append(":WebHisotry" + ")");
             tempSB.Append(";");
             var tempRet = new System.Data.SQLite.SQLiteCommand();
-            tempRet.Connection = aConn;
+            tempRet.Connection = (System.Data.SQLite.SQLiteConnection)aConn;
             tempRet.CommandText = tempSB.ToString();
             return tempRet;
         }

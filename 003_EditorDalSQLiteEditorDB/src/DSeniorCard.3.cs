@@ -53,11 +53,11 @@ namespace Editor.DalSQLite.EditorDB
 
             // The helper appends the WHERE text and adds its parameters to sqlParameters, which
             // are attached to the command below.
-            SqlBuilder.ToSqlWhere(sb, aWhere, sqlParameters);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, sqlParameters);
             // Sort is appended before group, so when both are given the text reads ORDER BY before
             // GROUP BY.
-            SqlBuilder.ToSqlSort(sb, aSorts);
-            SqlBuilder.ToSqlGroup(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
 
             sb.Append(";");
 
@@ -91,7 +91,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             sb.Remove(sb.Length - 1, 1);
 
-            SqlBuilder.ToSqlWhere(sb, aWhere, sqlParameters);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, sqlParameters);
 
             sb.Append(";");
 
@@ -155,7 +155,7 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append("SourceData=@SourceData,");			/* 原始数据 */
             sb.Remove(sb.Length - 1, 1);
 
-            SqlBuilder.ToSqlWhere(sb, aWhere, sqlParameters);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, sqlParameters);
 
             sb.Append(";");
 

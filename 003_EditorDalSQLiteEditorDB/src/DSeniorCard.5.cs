@@ -172,12 +172,12 @@ namespace Editor.DalSQLite.EditorDB
             // end date is then not used.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere zWhereEqual = rpt.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorCardRpt.COLUMN_REPORTTIME, "datetime('now')");
+                SqlWhere zWhereEqual = rpt.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCardRpt.COLUMN_REPORTTIME, "datetime('now')");
                 psql.Add(zWhereEqual);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere zWhereEqual = rpt.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorCardRpt.COLUMN_REPORTTIME, "datetime('now')");
+                SqlWhere zWhereEqual = rpt.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCardRpt.COLUMN_REPORTTIME, "datetime('now')");
                 psql.Add(zWhereEqual);
                 // Example: a range from the 1st to the 5th, with the 5th being today, reads the
                 // 1st to the 4th as a range plus today's rows.
@@ -188,7 +188,7 @@ namespace Editor.DalSQLite.EditorDB
             else
             {
                 //查询参数
-                SqlWhere zWhere = rpt.GetWhereBetweenAnd(ESqlConnectionSign.AND, JW_SeniorCardRpt.COLUMN_REPORTTIME, aStartDate, aEndDate);
+                SqlWhere zWhere = rpt.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorCardRpt.COLUMN_REPORTTIME, aStartDate, aEndDate);
                 psql.Add(zWhere);
             }
 

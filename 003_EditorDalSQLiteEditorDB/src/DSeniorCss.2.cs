@@ -51,7 +51,7 @@ namespace Editor.DalSQLite.EditorDB
             // Drops the comma left after the last column, so the list stays valid SQL whatever
             // column is appended last.
             sbSql.Remove(sbSql.Length - 1, 1);
-            Pub.BuildWhere(sbSql, aWhere, sqlParms);
+            Sql.SqlClauseBuilder.AppendWhere(sbSql, aWhere, sqlParms);
 
             // This is joined with "and", so the text built so far must already end in a where
             // condition; the caller's conditions are narrowed, never widened.

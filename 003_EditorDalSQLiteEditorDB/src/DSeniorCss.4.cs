@@ -158,12 +158,12 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // When the range starts today only today's report rows are summed; the end date is
                 // not consulted in this case.
-                SqlWhere tWhere = tSeniorCssRptDAL.GetWhereEqual(ESqlConnectionSign.And_Connection, JW_SeniorCssRpt.CtrDataDate, DateTime.Now.ToShortDateString());
+                SqlWhere tWhere = tSeniorCssRptDAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCssRpt.CtrDataDate, DateTime.Now.ToShortDateString());
                 tSeniorCssRptWhere.Add(tWhere);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) //包含当日
             {
-                SqlWhere tWhere = tSeniorCssRptDAL.GetWhereEqual(ESqlConnectionSign.And_Connection, JW_SeniorCssRpt.CtrDataDate, DateTime.Now.ToShortDateString());
+                SqlWhere tWhere = tSeniorCssRptDAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCssRpt.CtrDataDate, DateTime.Now.ToShortDateString());
                 tSeniorCssRptWhere.Add(tWhere);
                 // The end date is moved back one day so the BETWEEN part covers only earlier days,
                 // while today's rows come from the equality condition added above.
@@ -176,7 +176,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else //历史数据
             {
-                SqlWhere tWhere = tSeniorCssRptDAL.GetWhereBetweenAnd(ESqlConnectionSign.And_Connection, JW_SeniorCssRpt.CtrDataDate, aStartDate, aEndDate);
+                SqlWhere tWhere = tSeniorCssRptDAL.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorCssRpt.CtrDataDate, aStartDate, aEndDate);
                 tSeniorCssRptWhere.Add(tWhere);
             }
             // Grouping by data date yields one totals row per day, which is what lets the outer

@@ -249,9 +249,9 @@ namespace Editor.DalSQLite.EditorDB
 
             // The where clause, sort and grouping are appended in this fixed order. Every filter
             // value becomes a parameter in the list instead of literal text.
-            textBuilder.AddSqlWhere(aWhere, parameters);
-            textBuilder.AddSqlSort(aSorts);
-            textBuilder.AddSqlGroup(aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(textBuilder, aWhere, parameters);
+            Sql.SqlClauseBuilder.AppendOrderBy(textBuilder, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(textBuilder, aGroups);
 
             textBuilder.Append(StringTable.StringTable.Get(2612));
 
@@ -303,7 +303,7 @@ namespace Editor.DalSQLite.EditorDB
             // least one column was written.
             textBuilder.Remove(textBuilder.Length - 1, 1);
             // Filter parameters are the only ones this method adds itself.
-            textBuilder.AddSqlWhere(aWhere, parameters);
+            Sql.SqlClauseBuilder.AppendWhere(textBuilder, aWhere, parameters);
 
             textBuilder.Append(StringTable.StringTable.Get(2612));
 

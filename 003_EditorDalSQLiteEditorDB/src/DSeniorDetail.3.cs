@@ -47,9 +47,9 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append(" FROM " + JW_SeniorDetail.TableName + "  ");
             // The helpers append their clauses in this order and add any filter values to pars.
             // Those values are bound to the command below.
-            Common.Db.SqliteHelper.GetWhereString(sb, aWhere, pars);
-            Common.Db.SqliteHelper.GetSortString(sb, aSorts);
-            Common.Db.SqliteHelper.GetGroupString(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, pars);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
             sb.Append(" ; "); //加分号可以实现多条件sql语句
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
@@ -85,7 +85,7 @@ namespace Editor.DalSQLite.EditorDB
             // This drops the trailing comma from the last assignment. The list is non-empty here,
             // so at least one comma exists to remove.
             sb.Remove(sb.Length - 1, 1);
-            Common.Db.SqliteHelper.GetWhereString(sb, aWhere, pars);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, pars);
             sb.Append(" ; "); //加分号可以实现多条件sql语句
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
@@ -153,7 +153,7 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append("Operater" + "=@" + "Operater"+",");
 			sb.Append("Xgsj" + "=@" + "Xgsj"+",");
             sb.Remove(sb.Length - 1, 1);
-            Common.Db.SqliteHelper.GetWhereString(sb, aWhere, pars);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, pars);
             sb.Append(" ; "); //加分号可以实现多条件sql语句
             // These parameters are added after the WHERE values. ChangeTime is read from the clock
             // when the command is built, not when it executes.

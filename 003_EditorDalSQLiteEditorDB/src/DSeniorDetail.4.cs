@@ -109,12 +109,12 @@ namespace Editor.DalSQLite.EditorDB
             // value are kept, and the date range is not applied at all.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere vWhereViiw = vDbRpt.GetWhereEqual(ESqlConnectionSign.AND, EJW_SeniorDetailRpt.CRE_TIME, ((int)EJW_SeniorDetailRpt_CRE_TIME.U).ToString());
+                SqlWhere vWhereViiw = vDbRpt.GetWhereEqual(ESqlConnectionSign.And, EJW_SeniorDetailRpt.CRE_TIME, ((int)EJW_SeniorDetailRpt_CRE_TIME.U).ToString());
                 vViewWhere.Add(vWhereViiw);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere vWhereView = vDbRpt.GetWhereEqual(ESqlConnectionSign.AND, EJW_SeniorDetailRpt.CRE_TIME, ((int)EJW_SeniorDetailRpt_CRE_TIME.U).ToString());
+                SqlWhere vWhereView = vDbRpt.GetWhereEqual(ESqlConnectionSign.And, EJW_SeniorDetailRpt.CRE_TIME, ((int)EJW_SeniorDetailRpt_CRE_TIME.U).ToString());
                 vViewWhere.Add(vWhereView);
                 // The end date moves back one day so the dated range stops before today. Today's
                 // rows are covered by the U-flag condition, which is joined to this range by OR.
@@ -124,7 +124,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                SqlWhere vWhereView = vDbRpt.GetWhereBetweenAnd(ESqlConnectionSign.AND, EJW_SeniorDetailRpt.CRE_TIME, aStartDate, aEndDate);
+                SqlWhere vWhereView = vDbRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, EJW_SeniorDetailRpt.CRE_TIME, aStartDate, aEndDate);
                 vViewWhere.Add(vWhereView);
             }
 

@@ -11,6 +11,8 @@ namespace Editor.DalSQLite.EditorDB
 	public partial class DSeniorDetail : Basic.DBasic, DalInterface.EditorDB.ISeniorDetail
 
 	{
+        private readonly string qZWb5gVboh;
+
       /// <summary>
       /// Binds this data-access object to the detailed advanced records table on creation.
       /// </summary>

@@ -252,7 +252,7 @@ namespace Editor.DalSQLite.EditorDB
     {
       // Same as the equality condition, but the result holds rows whose column differs from
       // aValue.
-      return this.GetWhere(fEvb7PVGuV, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+      return this.GetWhere(fEvb7PVGuV, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
     }
     /// <summary>
     /// 操作 字段：两值之间

@@ -181,7 +181,7 @@ namespace Editor.DalSQLite.EditorDB
                 // 结束日期为今天，统计范围：之前一天，到日期前一月
                 aEndDate = aEndDate.AddDays(-1);
                 // SBRQ between  @startSBRQ and @endSBRQ
-                SqlWhere sqlWhereB = iSeniorGoldenRpt.GetWhereBetweenAnd(ESqlConnectionSign.AND
+                SqlWhere sqlWhereB = iSeniorGoldenRpt.GetWhereBetweenAnd(ESqlConnectionSign.And
                   , JW_SeniorGoldenRpt.SBRQ, aStartDate, aEndDate);
                 listWhereComPCS.Add(sqlWhereB);
             }

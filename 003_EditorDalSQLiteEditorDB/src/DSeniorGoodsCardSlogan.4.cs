@@ -119,12 +119,12 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // The start date is today, so no BETWEEN range is added. The only filter is
                 // CreateTime compared with S_SqlAllField.
-                SqlWhere where = rptDal.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorGoodsCardSloganRpt.CreateTime, Constant.S_SqlAllField);
+                SqlWhere where = rptDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSloganRpt.CreateTime, Constant.S_SqlAllField);
                 listWhere.Add(where);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere where = rptDal.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorGoodsCardSloganRpt.CreateTime, Constant.S_SqlAllField);
+                SqlWhere where = rptDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSloganRpt.CreateTime, Constant.S_SqlAllField);
                 listWhere.Add(where);
                 // The end date is today, so it is moved back one day before building the BETWEEN
                 // range. Today is then covered by the S_SqlAllField condition added above it.
@@ -136,7 +136,7 @@ namespace Editor.DalSQLite.EditorDB
             else
             {
                 // Neither date is today, so the plain inclusive range from start to end is used.
-                SqlWhere whereTime = rptDal.GetWhereBetweenAnd(ESqlConnectionSign.AND, JW_SeniorGoodsCardSloganRpt.CreateTime, aStartDate, aEndDate);
+                SqlWhere whereTime = rptDal.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorGoodsCardSloganRpt.CreateTime, aStartDate, aEndDate);
                 listWhere.Add(whereTime);
             }
 

@@ -65,9 +65,9 @@ namespace Editor.DalSQLite.EditorDB
             sB.Append(" FROM " + JW_SeniorGoodsCardSlogan.TableName + " ");
             // Each helper appends its clause text to sB. Only the filter helper adds parameters to
             // pList, which is why sort and group take no list.
-            GetNetWhere(sB, aWhere, pList);
-            GetNetSort(sB, aSorts);
-            GetNetGroup(sB, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sB, aWhere, pList);
+            Sql.SqlClauseBuilder.AppendOrderBy(sB, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sB, aGroups);
             sB.Append(";");
             // The command is only built here, never executed. Any transaction must be set by the
             // caller.
@@ -111,7 +111,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             // Removes the comma after the last assignment so the SET list is valid SQL.
             sql.Remove(sql.Length - 1, 1);
-            GetNetWhere(sql, aWhere, pList);
+            Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, pList);
             sql.Append(";");
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
@@ -245,7 +245,7 @@ namespace Editor.DalSQLite.EditorDB
             // Removes the comma after the last assignment. The fixed list always ends with one, so
             // this removal must stay in step with the appends above.
             sql.Remove(sql.Length - 1, 1);
-            GetNetWhere(sql, aWhere, pList);
+            Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, pList);
             sql.Append(";");
             // A value of 0 clears the row-level deletion flag.
             pList.Add(new SQLiteParameter()

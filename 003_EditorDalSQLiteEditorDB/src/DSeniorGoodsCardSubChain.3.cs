@@ -47,11 +47,11 @@ namespace Editor.DalSQLite.EditorDB
             }
             wSb.Append(" FROM " + JW_SeniorGoodsCardSubChain.TableName + " ");
             //setup the WHERE  
-            core.CDB.DBHelper.AppendSqlWhereCaluse(wSb, aWhere, wParameters);
+            Sql.SqlClauseBuilder.AppendWhere(wSb, aWhere, wParameters);
             //setup the ORDER BY  
-            core.CDB.DBHelper.AppendSqlSortCaluse(wSb, aSorts);
+            Sql.SqlClauseBuilder.AppendOrderBy(wSb, aSorts);
             //setup the GROUP BY  
-            core.CDB.DBHelper.AppendSqlGroupCaluse(wSb, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(wSb, aGroups);
             wSb.Append(";");
 
             DbCommand cmd = new SQLiteCommand();
@@ -89,7 +89,7 @@ namespace Editor.DalSQLite.EditorDB
             // return, so a comma is always there.
             wSb.Remove(wSb.Length - 1, 1);
             //设置the WHERE
-            core.CDB.DBHelper.AppendSqlWhereCaluse(wSb, aWhere, wParameters);
+            Sql.SqlClauseBuilder.AppendWhere(wSb, aWhere, wParameters);
             wSb.Append(";");
 
             DbCommand cmd = new SQLiteCommand();
@@ -185,7 +185,7 @@ namespace Editor.DalSQLite.EditorDB
             // or the trailing comma stays and breaks the SQL.
             wSb.Remove(wSb.Length - 1, 1);
             //设置the WHERE
-            core.CDB.DBHelper.AppendSqlWhereCaluse(wSb, aWhere, wParameters);
+            Sql.SqlClauseBuilder.AppendWhere(wSb, aWhere, wParameters);
             wSb.Append(";");
 
             // These four values are set here so a restored row always comes back with both deleted

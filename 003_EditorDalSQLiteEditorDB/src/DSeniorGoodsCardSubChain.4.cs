@@ -35,7 +35,7 @@ namespace Editor.DalSQLite.EditorDB
             // the caller's list do not affect this condition. aValue must not be null, because
             // ToArray is called on it. The bool argument is false and the tag argument is empty
             // because a value list is given.
-            return GetWhere(UgxbXQcvot, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(JW_SeniorGoodsCardSubChain.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // This overload does the same as the Int32 version for Int64 values. It must also
             // receive a non-null list.
-            return GetWhere(UgxbXQcvot, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(JW_SeniorGoodsCardSubChain.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // This overload does the same as the Int32 version for string values. The strings are
             // passed as they are, with no trimming, unlike the Like builders.
-            return GetWhere(UgxbXQcvot, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(JW_SeniorGoodsCardSubChain.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Editor.DalSQLite.EditorDB
             // No value array is passed here; the exclusion set comes from aTag instead. The value
             // is null and the tag is set, which is the reverse of the list overloads. GetWhere
             // tells the two forms apart by which of these is supplied.
-            return GetWhere(UgxbXQcvot, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, null, false, aTag);
+            return GetWhere(JW_SeniorGoodsCardSubChain.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // The column name is empty because a Customize condition is built entirely from aTag.
             // The text in aTag goes into the where clause as the caller writes it.
-            return GetWhere(UgxbXQcvot, "", aConnectionSign, ESqlSearchSign.Customize, null, false, aTag);
+            return GetWhere(JW_SeniorGoodsCardSubChain.TableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace Editor.DalSQLite.EditorDB
             // aValue must not be null, because Trim is called on it. Any % or _ inside the value
             // is passed on unchanged, so it still acts as a wildcard in the match.
             string NValue = "%" + aValue.Trim() + "%";
-            return GetWhere(UgxbXQcvot, aColumnName, aConnectionSign, ESqlSearchSign.Like, NValue, false, "");
+            return GetWhere(JW_SeniorGoodsCardSubChain.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, NValue, false, "");
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // Like the tag form of NotIn, the value is null and the reference comes only from
             // aTag, with aColumnName naming the column on this table.
-            return GetWhere(UgxbXQcvot, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
+            return GetWhere(JW_SeniorGoodsCardSubChain.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace Editor.DalSQLite.EditorDB
             // but under NotLike. A row is excluded when the text appears anywhere in the column.
             // An empty or all-blank value gives "%%", which matches every non-null text.
             string NValue = "%" + aValue.Trim() + "%";
-            return GetWhere(UgxbXQcvot, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, NValue, false, "");
+            return GetWhere(JW_SeniorGoodsCardSubChain.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, NValue, false, "");
         }
         #endregion
 
@@ -159,9 +159,9 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlSort GetSort(string aColumnName, ESqlOrder aOrder)
         {
-            // This method only supplies UgxbXQcvot to the shared sort builder. The order direction
+            // This method only supplies JW_SeniorGoodsCardSubChain.TableName to the shared sort builder. The order direction
             // is passed through unchanged.
-            return GetSort(UgxbXQcvot, aColumnName, aOrder);
+            return GetSort(JW_SeniorGoodsCardSubChain.TableName, aColumnName, aOrder);
         }
 
         /// <summary>
@@ -172,9 +172,9 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlGroup GetGroup(string aColumnName)
         {
-            // This method only supplies UgxbXQcvot to the shared group builder, the same way
+            // This method only supplies JW_SeniorGoodsCardSubChain.TableName to the shared group builder, the same way
             // GetSort does.
-            return GetGroup(UgxbXQcvot, aColumnName);
+            return GetGroup(JW_SeniorGoodsCardSubChain.TableName, aColumnName);
         }
 
         /// <summary>
@@ -197,9 +197,9 @@ namespace Editor.DalSQLite.EditorDB
                 List<SqlColumn> NData = new List<SqlColumn>();
                 foreach (var Item in aColumnName)
                 {
-                    // Every column is resolved against UgxbXQcvot, the same value that every
+                    // Every column is resolved against JW_SeniorGoodsCardSubChain.TableName, the same value that every
                     // where, sort and group builder in this class passes.
-                    var NColumn = GetColumn(UgxbXQcvot, Item);
+                    var NColumn = GetColumn(JW_SeniorGoodsCardSubChain.TableName, Item);
                     NData.Add(NColumn);
                 }
                 // The returned array always has the same length and order as aColumnName.

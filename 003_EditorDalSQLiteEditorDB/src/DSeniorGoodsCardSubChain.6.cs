@@ -171,7 +171,7 @@ namespace Editor.DalSQLite.EditorDB
                 // This changes only the local copy of the end date; the caller's value is not
                 // affected.
                 aEndDate = aEndDate.AddDays(-1);
-                mWhere = mRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, "Number", aStartDate, aEndDate);
+                mWhere = mRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, "Number", aStartDate, aEndDate);
                 mRptWheres.Add(mWhere);
             }
             else

@@ -59,9 +59,9 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append(" FROM " + JW_SeniorGoodsWindow.TableName + " ");
             // Where values are added to sp as parameters, so filter values are never inlined into
             // the text.
-            MyCalData.GetWhereString(sb, aWhere, sp);
-            MyCalData.GetOrderbyString(sb, aSorts);
-            MyCalData.GetGroupbyString(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, sp);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
             sb.Append(";");
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
@@ -100,7 +100,7 @@ namespace Editor.DalSQLite.EditorDB
             sb.Remove(sb.Length - 1, 1);
             // Only the WHERE parameters are filled here. The SET parameters are left to the
             // caller.
-            MyCalData.GetWhereString(sb, aWhere, sp);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, sp);
             sb.Append(";");
             DbCommand command = new SQLiteCommand();
             command.Connection = aConn;
@@ -176,7 +176,7 @@ namespace Editor.DalSQLite.EditorDB
             // statement.
             sb.Remove(sb.Length - 1, 1);
             // The restore affects exactly the rows matched by aWhere.
-            MyCalData.GetWhereString(sb, aWhere, sp);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, sp);
             sb.Append(";");
             sp.Add(new SQLiteParameter() { ParameterName = "@state", Value = 0 });
             sp.Add(new SQLiteParameter() { ParameterName = "@updatestatus", Value = 0 });

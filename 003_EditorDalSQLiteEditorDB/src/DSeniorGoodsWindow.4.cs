@@ -56,7 +56,7 @@ namespace Editor.DalSQLite.EditorDB
             // The caller owns the command and must dispose it; the connection is only attached,
             // not opened.
             var Cmd = new SQLiteCommand();
-            Cmd.Connection = aConn;
+            Cmd.Connection = (SQLiteConnection)aConn;
             Cmd.CommandText = sbSql.ToString();
             Cmd.Parameters.AddRange(pars.ToArray());
             return Cmd;
@@ -98,7 +98,7 @@ namespace Editor.DalSQLite.EditorDB
                 // The end moves back one day so today is not covered by both conditions. Example:
                 // a three-day range ending today becomes today OR the two days before it.
                 aEndDate = aEndDate.AddDays(-1);
-                SqlWhere swBetweenAnd = d.GetWhereBetweenAnd(ESqlConnectionSign.Or, JW_SeniorGoodsWindowRpt.ColumnNameOfCreateDate, aStartDate,aEndDate);
+                SqlWhere swBetweenAnd = d.GetWhereBetweenAnd(ESqlConnectionSign.OR, JW_SeniorGoodsWindowRpt.ColumnNameOfCreateDate, aStartDate,aEndDate);
                 whs.Add(swBetweenAnd);
             }
             else
@@ -161,7 +161,7 @@ namespace Editor.DalSQLite.EditorDB
             GetGroupString(sbSqlTemp, aGroups);
             sbSqlTemp.Append(";");
             var Cmd = new SQLiteCommand();
-            Cmd.Connection = aConn;
+            Cmd.Connection = (SQLiteConnection)aConn;
             Cmd.CommandText = sbSqlTemp.ToString();
             Cmd.Parameters.AddRange(pars.ToArray());
             return Cmd;

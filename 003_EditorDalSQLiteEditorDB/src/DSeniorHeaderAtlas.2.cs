@@ -38,7 +38,7 @@ namespace Editor.DalSQLite.EditorDB
             sql.Remove(sql.Length - 1, 1);
             // Filter values go into the same parameter list as the SET values, so a filter
             // parameter must not share a name with an updated column.
-            SqlBuildHelper.AppendWhere( sql, aWhere, lstParams);
+            Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, lstParams);
 
             sql.Append(";");
 
@@ -119,7 +119,7 @@ namespace Editor.DalSQLite.EditorDB
             sql.Append("ObsoleteFlag = 0,");
             // Removes the comma after "ObsoleteFlag = 0", the last assignment.
             sql.Remove(sql.Length - 1, 1);
-            SqlBuildHelper.AppendWhere( sql, aWhere, lstParams);
+            Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, lstParams);
 
             sql.Append(";");
             // None of these four parameters is named in the SET list, and the ValidityFlag value

@@ -88,15 +88,15 @@ namespace Editor.DalSQLite.EditorDB
             #region 拼接查询的where条件
             // Where values are collected as parameters in ocmdParas and attached to the command
             // below.
-            SqlHelper.GetWhereSqlFromModel(strSql, aWhere, ocmdParas);
+            Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, ocmdParas);
             #endregion
             
             #region 拼接查询的排序条件
-            SqlHelper.GetOrderBySqlFromModel(strSql, aSorts);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             #endregion
             
             #region 拼接分组查询
-            SqlHelper.GetGroupBySqlFromModel(strSql, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(strSql, aGroups);
             #endregion
            
             strSql.Append(";");
@@ -156,13 +156,13 @@ namespace Editor.DalSQLite.EditorDB
             // only rows whose Desc column equals null and ignores the end date.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere aWhereEqual = oRptDal.GetWhereEqual(ESqlConnectionSign.AND,
+                SqlWhere aWhereEqual = oRptDal.GetWhereEqual(ESqlConnectionSign.And,
                  JW_SeniorHeaderAtlasRpt.ColumnDesc, null);
                 aListWhere.Add(aWhereEqual);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere aWhereEqual = oRptDal.GetWhereEqual(ESqlConnectionSign.AND,
+                SqlWhere aWhereEqual = oRptDal.GetWhereEqual(ESqlConnectionSign.And,
                 JW_SeniorHeaderAtlasRpt.ColumnDesc, null);
                 aListWhere.Add(aWhereEqual);
                 // The end date moves back one day before the between clause is built. For a range
@@ -177,7 +177,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                SqlWhere aWhereBetweenAnd = oRptDal.GetWhereBetweenAnd(ESqlConnectionSign.AND,
+                SqlWhere aWhereBetweenAnd = oRptDal.GetWhereBetweenAnd(ESqlConnectionSign.And,
                 JW_SeniorHeaderAtlasRpt.ColumnDesc, aStartDate, aEndDate);
                 aListWhere.Add(aWhereBetweenAnd);
             }
@@ -192,8 +192,8 @@ namespace Editor.DalSQLite.EditorDB
             // The subquery's parameters go into ocmdParas before the outer where clause adds its
             // own. This matches the order in which the two texts appear in the final SQL, so this
             // call must stay ahead of the outer one.
-            SqlHelper.GetWhereSqlFromModel(strWhere, aListWhere, ocmdParas);
-            SqlHelper.GetGroupBySqlFromModel(strWhere, aListGroup);
+            Sql.SqlClauseBuilder.AppendWhere(strWhere, aListWhere, ocmdParas);
+            Sql.SqlClauseBuilder.AppendGroupBy(strWhere, aListGroup);
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" select ");
@@ -257,15 +257,15 @@ namespace Editor.DalSQLite.EditorDB
             #endregion
 
             #region 拼接查询的where条件
-            SqlHelper.GetWhereSqlFromModel(strSql, aWhere, ocmdParas);
+            Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, ocmdParas);
             #endregion
 
             #region 拼接查询的排序条件
-            SqlHelper.GetOrderBySqlFromModel(strSql, aSorts);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             #endregion
 
             #region 拼接分组查询
-            SqlHelper.GetGroupBySqlFromModel(strSql, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(strSql, aGroups);
             #endregion
 
             strSql.Append(";");
@@ -322,15 +322,15 @@ namespace Editor.DalSQLite.EditorDB
             #endregion
 
             #region 拼接查询的where条件
-            SqlHelper.GetWhereSqlFromModel(strSql, aWhere, ocmdParas);
+            Sql.SqlClauseBuilder.AppendWhere(strSql, aWhere, ocmdParas);
             #endregion
 
             #region 拼接查询的排序条件
-            SqlHelper.GetOrderBySqlFromModel(strSql, aSorts);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSql, aSorts);
             #endregion
 
             #region 拼接分组查询
-            SqlHelper.GetGroupBySqlFromModel(strSql, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(strSql, aGroups);
             #endregion
 
             strSql.Append(";");

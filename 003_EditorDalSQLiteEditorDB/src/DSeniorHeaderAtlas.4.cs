@@ -7,6 +7,8 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DSeniorHeaderAtlas: DBasic, ISeniorHeaderAtlas
     {
+        private readonly string BdNbFvJJYC;
+
         #region ==构造
         /// <summary>
         /// 初始化对象属性

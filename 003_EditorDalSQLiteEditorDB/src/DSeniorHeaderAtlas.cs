@@ -176,12 +176,12 @@ namespace Editor.DalSQLite.EditorDB
             // Appends the where clause and collects its parameters into tParams. It must run
             // before the parameters are added below, or the command would get an empty parameter
             // set.
-            tBuild.SELECTWhere(aWhere, tParams);
+            Sql.SqlClauseBuilder.AppendWhere(tBuild, aWhere, tParams);
             // Sorting is appended before grouping, so the text order follows these calls. SQLite
             // expects GROUP BY before ORDER BY, so passing both sorts and groups depends on how
             // these helpers write their clauses.
-            tBuild.SelectSort(aSorts);
-            tBuild.SelectGroup(aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(tBuild, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(tBuild, aGroups);
             tBuild.Append(";");
             DbCommand tCmd = new SQLiteCommand();
             tCmd.Connection = aConn;

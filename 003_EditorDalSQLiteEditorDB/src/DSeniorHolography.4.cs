@@ -161,7 +161,7 @@ namespace Editor.DalSQLite.EditorDB
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
 
-                Domain.SQL.Model.SqlWhere _where = _wtcrwi.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "Date", "%%%%-%%-%%");
+                Domain.SQL.Model.SqlWhere _where = _wtcrwi.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "Date", "%%%%-%%-%%");
                 _wtcragTwh.Add(_where);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
@@ -169,7 +169,7 @@ namespace Editor.DalSQLite.EditorDB
                 // When the range ends today, today's records come from the equality filter, and
                 // the range covers the earlier days. For example, a start of day 1 and an end of
                 // day 5 (today) gives the range day 1 to day 4 OR the equality filter.
-                Domain.SQL.Model.SqlWhere _where = _wtcrwi.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "Date", "%%%%-%%-%%");
+                Domain.SQL.Model.SqlWhere _where = _wtcrwi.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "Date", "%%%%-%%-%%");
                 _wtcragTwh.Add(_where);
                 // DateTime is a value type, so this change affects only the local copy, not the
                 // caller's value. It must happen before the range filter below reads aEndDate.
@@ -183,7 +183,7 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // Neither end of the range is today, so a single AND range over the full dates is
                 // used.
-                Domain.SQL.Model.SqlWhere _wwt = _wtcrwi.GetWhereBetweenAnd(Domain.SQL.Enum.ESqlConnectionSign.AND, "Date", aStartDate, aEndDate);
+                Domain.SQL.Model.SqlWhere _wwt = _wtcrwi.GetWhereBetweenAnd(Domain.SQL.Enum.ESqlConnectionSign.And, "Date", aStartDate, aEndDate);
                 _wtcragTwh.Add(_wwt);
             }
 

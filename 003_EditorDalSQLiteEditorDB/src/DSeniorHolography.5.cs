@@ -9,6 +9,8 @@ namespace Editor.DalSQLite.EditorDB
     /// </summary>
     public partial class DSeniorHolography : Basic.DBasic, ISeniorHolography
     {
+        private readonly string Ovjb8tYNKp;
+
         #region 构造方法
 
         /// <summary>

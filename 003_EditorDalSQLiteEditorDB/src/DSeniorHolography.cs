@@ -167,7 +167,7 @@ HoloWayHangColorB
             // before running the command, or SQLite binds the missing ones as NULL.
             return new SQLiteCommand()
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = sSql.ToString()
             };
         }
@@ -215,13 +215,13 @@ HoloWayHangColorB
             sSql.Append(" FROM " + JW_SeniorHolography.TableName + " ");
             // Filter values are collected into oParams here rather than written into the text.
             // They are attached to the command later.
-            this.AddSqlWhere(sSql, aWhere, oParams);
-            this.AddSqlSort(sSql, aSorts);
-            this.AddSqlGroup(sSql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sSql, aWhere, oParams);
+            Sql.SqlClauseBuilder.AppendOrderBy(sSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sSql, aGroups);
             sSql.Append(";");
             SQLiteCommand oCmd = new SQLiteCommand()
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = sSql.ToString()
             };
             // Binds the parameters gathered from the filters. If there are no filters the array is

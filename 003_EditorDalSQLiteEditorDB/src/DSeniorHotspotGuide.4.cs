@@ -180,7 +180,7 @@ namespace Editor.DalSQLite.EditorDB
                 aEndDate = aEndDate.AddDays(-1);//结束时间（减一天之后的数据信息）
                 // This condition is joined with Or, so a row passes if it matches either
                 // condition.
-                SqlWhere lSqlWhere2 = lDSeniorHotspotGuideRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, JW_SeniorHotspotGuideRpt.EvaluationDate, aStartDate, aEndDate);
+                SqlWhere lSqlWhere2 = lDSeniorHotspotGuideRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, JW_SeniorHotspotGuideRpt.EvaluationDate, aStartDate, aEndDate);
                 lSqlWheres.Add(lSqlWhere2);
             }
             else

@@ -47,7 +47,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // Filter conditions go into the text through AddWhere, which is also given lstParam so
             // any values they need can be collected there.
-            AddWhere(sbxSql, aWhere, lstParam);
+            Sql.SqlClauseBuilder.AppendWhere(sbxSql, aWhere, lstParam);
 
             sbxSql.Append(" WHERE uuid= @uuid ");
             lstParam.Add(new SQLiteParameter() { ParameterName = "@uuid", Value = 0 });

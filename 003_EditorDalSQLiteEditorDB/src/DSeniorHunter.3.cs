@@ -113,7 +113,7 @@ namespace Editor.DalSQLite.EditorDB
             // decides when to commit.
             var com = new SQLiteCommand
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = sbSQL.ToString()
             }; 
             com.Parameters.AddRange(lstPram.ToArray());
@@ -158,7 +158,7 @@ namespace Editor.DalSQLite.EditorDB
 
             var com = new SQLiteCommand();
 
-            com.Connection = aConn;
+            com.Connection = (SQLiteConnection)aConn;
             com.CommandText = sbSQL.ToString();
             com.Parameters.AddRange(lstPram.ToArray());
 
@@ -200,7 +200,7 @@ namespace Editor.DalSQLite.EditorDB
 
             var com = new SQLiteCommand();
 
-            com.Connection = aConn;
+            com.Connection = (SQLiteConnection)aConn;
             com.CommandText = sbSQL.ToString();
             com.Parameters.AddRange(lstPram.ToArray());
 

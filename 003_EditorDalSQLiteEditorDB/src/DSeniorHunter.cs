@@ -90,17 +90,17 @@ namespace Editor.DalSQLite.EditorDB
             #region WHERE
             // The condition helper writes the WHERE text and fills cmdParams with the values it
             // refers to, so both must come from the same call.
-            Win8Wp8PrismMVVM.Utility.SqlHelper.WhereAppend(aSql, aWhere, cmdParams);
+            Sql.SqlClauseBuilder.AppendWhere(aSql, aWhere, cmdParams);
             #endregion
 
             #region 排序方式
             // Sorting is appended before grouping, so the helpers decide whether the resulting
             // clause order is valid SQL.
-            Win8Wp8PrismMVVM.Utility.SqlHelper.SortAppend(aSql, aSorts);
+            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
             #endregion
 
             #region 分组方式
-            Win8Wp8PrismMVVM.Utility.SqlHelper.GroupAppend(aSql, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(aSql, aGroups);
             #endregion
 
             aSql.Append(";");
@@ -153,7 +153,7 @@ namespace Editor.DalSQLite.EditorDB
             aSql.Remove(aSql.Length - 1, 1);
 
             //WHERE
-            Win8Wp8PrismMVVM.Utility.SqlHelper.WhereAppend(aSql, aWhere, cmdParams);
+            Sql.SqlClauseBuilder.AppendWhere(aSql, aWhere, cmdParams);
 
 
             aSql.Append(";");

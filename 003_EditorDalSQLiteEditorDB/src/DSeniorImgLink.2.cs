@@ -116,7 +116,7 @@ namespace Editor.DalSQLite.EditorDB
             // MSqlWhere writes the where clause from aWhere and adds its own parameters to
             // vParams. It has to run before the closing ";" and before the command's parameters
             // are collected.
-            MSqlWhere.AddSqlWhere(vUpdateSql, aWhere, vParams);
+            Sql.SqlClauseBuilder.AppendWhere(vUpdateSql, aWhere, vParams);
 
             vUpdateSql.Append(";");
 

@@ -77,7 +77,7 @@ namespace Editor.DalSQLite.EditorDB
             SqlGroupHelper.CreateGroupBy(builder, aGroups);
             builder.Append(";");
             DbCommand command = new SQLiteCommand {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = builder.ToString()
             };
             // Parameters are added only after all clauses are built, so the list holds every value
@@ -136,7 +136,7 @@ namespace Editor.DalSQLite.EditorDB
                 // dated range stops one day earlier. The two conditions are joined with Or, so
                 // rows meeting either one are kept.
                 aEndDate = aEndDate.AddDays(-1.0);
-                SqlWhere where4 = rpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, "RightCameraAcquisitionTime", aStartDate, aEndDate);
+                SqlWhere where4 = rpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, "RightCameraAcquisitionTime", aStartDate, aEndDate);
                 list2.Add(where4);
             }
             else
@@ -211,7 +211,7 @@ namespace Editor.DalSQLite.EditorDB
             SqlGroupHelper.CreateGroupBy(builder2, aGroups);
             builder2.Append(";");
             DbCommand command = new SQLiteCommand {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = builder2.ToString()
             };
             command.Parameters.AddRange(list.ToArray());

@@ -172,11 +172,11 @@ namespace Editor.DalSQLite.EditorDB
             strb.Append(" FROM " + JW_SeniorImgLink.TableName + " ");
 
             //条件Where
-            strb.SqlWhere(aWhere, _aParameter_);
+            Sql.SqlClauseBuilder.AppendWhere(strb, aWhere, _aParameter_);
             //排序Sorts
-            strb.SqlSorts(aSorts);
+            Sql.SqlClauseBuilder.AppendOrderBy(strb, aSorts);
             //分组Groups
-            strb.SqlGroups(aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(strb, aGroups);
 
             strb.Append(" --Null : No Columns");
 
@@ -227,7 +227,7 @@ namespace Editor.DalSQLite.EditorDB
             strb.Remove(strb.Length - 1, 1);
 
             //条件Where
-            strb.SqlWhere(aWhere, _aParameter_);
+            Sql.SqlClauseBuilder.AppendWhere(strb, aWhere, _aParameter_);
 
             strb.Append(" --Null : No Columns");
 

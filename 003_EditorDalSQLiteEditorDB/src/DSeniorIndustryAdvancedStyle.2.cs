@@ -54,7 +54,7 @@ namespace Editor.DalSQLite.EditorDB
             // timestamp.
             Cpars.Add(new SQLiteParameter { ParameterName = "@LineID", Value = MyTools.CurrentDateTime() });
             var Reslt = new SQLiteCommand();
-            Reslt.Connection = aConn;
+            Reslt.Connection = (SQLiteConnection)aConn;
             Reslt.CommandText = Crmd.ToString();
             Reslt.Parameters.AddRange(Cpars.ToArray());
             return Reslt;
@@ -95,7 +95,7 @@ namespace Editor.DalSQLite.EditorDB
             // exactly.
             Cpars.Add(new SQLiteParameter { ParameterName = "@Uuid", Value = aUuid });
             var Reslt = new SQLiteCommand();
-            Reslt.Connection = aConn;
+            Reslt.Connection = (SQLiteConnection)aConn;
             Reslt.CommandText = Crmd.ToString();
             Reslt.Parameters.AddRange(Cpars.ToArray());
             return Reslt;

@@ -141,11 +141,11 @@ namespace Editor.DalSQLite.EditorDB
                 mTxtSql.Remove(mTxtSql.Length - 1, 1);
             }
             mTxtSql.Append(" From " + JW_SeniorIndustryAdvancedStyle.TableName + " ");
-            Basic.SqlHelper.AppendWhere(mTxtSql, aWhere, mLstParameter);
+            Sql.SqlClauseBuilder.AppendWhere(mTxtSql, aWhere, mLstParameter);
             // Sorting is added before grouping, so the text reads ORDER BY ... GROUP BY. Any
             // change in these helpers must keep the statement valid for SQLite.
-            Basic.SqlHelper.AppendSort(mTxtSql, aSorts);
-            Basic.SqlHelper.AppendGroup(mTxtSql, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(mTxtSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(mTxtSql, aGroups);
             mTxtSql.Append(";");
 
             DbCommand mRtnComm = new SQLiteCommand() { Connection = (SQLiteConnection)aConn, CommandText = mTxtSql.ToString() };
@@ -184,7 +184,7 @@ namespace Editor.DalSQLite.EditorDB
             mTxtSql.Remove(mTxtSql.Length - 1, 1);
             // Filter values go into mLstParameter and are attached below, so the caller only binds
             // the Set parameters. The Set names and the filter parameter names must not collide.
-            global::Editor.DalSQLite.Basic.SqlHelper.AppendWhere(mTxtSql, aWhere, mLstParameter);
+            Sql.SqlClauseBuilder.AppendWhere(mTxtSql, aWhere, mLstParameter);
             mTxtSql.Append(";");
             global::System.Data.Common.DbCommand mRtnComm = new global::System.Data.SQLite.SQLiteCommand() { Connection = (global::System.Data.SQLite.SQLiteConnection)aConn, CommandText = mTxtSql.ToString() };
             mRtnComm.Parameters.AddRange(mLstParameter.ToArray());

@@ -45,7 +45,7 @@ namespace Editor.DalSQLite.EditorDB
             ztSQL.Remove(ztSQL.Length - 1, 1);
 
             //添加条件
-            ztSQL.AddWhere(aWhere, ztParam);
+            Sql.SqlClauseBuilder.AppendWhere(ztSQL, aWhere, ztParam);
 
             //设置参数
             ztParam.Add(new SQLiteParameter() { ParameterName = "@iu_status", Value = 0 });

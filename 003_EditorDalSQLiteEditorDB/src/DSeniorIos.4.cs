@@ -93,13 +93,13 @@ namespace Editor.DalSQLite.EditorDB
                         JW_Group.TableName + HString.Rs);
             // Where, sort and group clauses are appended in this order by SqlHelper; the
             // parameters it creates for the where list are attached to the command.
-            SqlHelper.CreateWheres(aSql, aWhere, aParams);
-            SqlHelper.CreateSorts(aSql, aSorts);
-            SqlHelper.CreateGroups(aSql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(aSql, aWhere, aParams);
+            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(aSql, aGroups);
             aSql.Append(HString.Sm);
 
             var aCmd = new SQLiteCommand();
-            aCmd.Connection = aConn;
+            aCmd.Connection = (SQLiteConnection)aConn;
             aCmd.CommandText = aSql.ToString();
             aCmd.Parameters.AddRange(aParams.ToArray());
             return aCmd;
@@ -178,7 +178,7 @@ namespace Editor.DalSQLite.EditorDB
                 aEndDate = aEndDate.AddDays(-1);
                 // If start is also yesterday or earlier this covers the earlier days; a start
                 // after the shortened end gives an empty range, leaving only today's rows.
-                SqlWhere aBetweenWhere = aIDb.GetWhereBetweenAnd(ESqlConnectionSign.Or,
+                SqlWhere aBetweenWhere = aIDb.GetWhereBetweenAnd(ESqlConnectionSign.OR,
                     HString.Sa,
                     aStartDate, aEndDate);
                 aInnerWhere.Add(aBetweenWhere);
@@ -198,8 +198,8 @@ namespace Editor.DalSQLite.EditorDB
             aInnerSqlG.ColumnName = HString.Av;
             aInnerSqlG.TableName = JW_SeniorIosRpt.TableName;
             aInnerGroup.Add(aInnerSqlG);
-            SqlHelper.CreateWheres(aInnerSql, aInnerWhere, aInnerParams);
-            SqlHelper.CreateGroups(aInnerSql, aInnerGroup);
+            Sql.SqlClauseBuilder.AppendWhere(aInnerSql, aInnerWhere, aInnerParams);
+            Sql.SqlClauseBuilder.AppendGroupBy(aInnerSql, aInnerGroup);
             
             var aSql = new StringBuilder();
             aSql.Append(HString.Ge);
@@ -273,13 +273,13 @@ namespace Editor.DalSQLite.EditorDB
             // The outer WHERE clauses are written into the same parameter list as the inner report
             // query, so one command carries both sets and the inner ones are bound first; a
             // separate list here would leave the outer placeholders unbound.
-            SqlHelper.CreateWheres(aSql, aWhere, aInnerParams);
-            SqlHelper.CreateSorts(aSql, aSorts);
-            SqlHelper.CreateGroups(aSql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(aSql, aWhere, aInnerParams);
+            Sql.SqlClauseBuilder.AppendOrderBy(aSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(aSql, aGroups);
             aSql.Append(HString.Sm);
 
             var aCmd = new SQLiteCommand();
-            aCmd.Connection = aConn;
+            aCmd.Connection = (SQLiteConnection)aConn;
             aCmd.CommandText = aSql.ToString();
             aCmd.Parameters.AddRange(aInnerParams.ToArray());
             return aCmd;

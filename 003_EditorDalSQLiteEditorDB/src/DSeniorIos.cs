@@ -111,7 +111,7 @@ namespace Editor.DalSQLite.EditorDB
             aSb.Append(" FROM " + JW_SeniorIos.TableName + " ");
             // Filter, sort and group clauses are appended in this fixed order, so the generated
             // text places ORDER BY before GROUP BY whenever both lists are given.
-            SqlHelper.ToSql(aSb, aWhere, aParameterList);
+            Sql.SqlClauseBuilder.AppendWhere(aSb, aWhere, aParameterList);
             SqlHelper.ToSql(aSb, aSorts);
             SqlHelper.ToSql(aSb, aGroups);
             aSb.Append(";");
@@ -157,7 +157,7 @@ namespace Editor.DalSQLite.EditorDB
             aSb.Remove(aSb.Length - 1, 1);
             // Only the filter's parameters are attached; the SET values still have to be added by
             // the caller. An empty filter list makes this update every row of the table.
-            SqlHelper.ToSql(aSb, aWhere, aParameterList);
+            Sql.SqlClauseBuilder.AppendWhere(aSb, aWhere, aParameterList);
             aSb.Append(";");
 
             var aCmd = new SQLiteCommand()

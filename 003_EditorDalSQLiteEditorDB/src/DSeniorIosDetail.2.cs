@@ -63,11 +63,11 @@ namespace Editor.DalSQLite.EditorDB
             // AppendSqlWhere writes the filter into the text and also fills vSQLParams, so the
             // parameter list must exist before this call and be attached to the command
             // afterwards.
-            SqlHelper.AppendSqlWhere(vSql, aWhere, vSQLParams);
+            Sql.SqlClauseBuilder.AppendWhere(vSql, aWhere, vSQLParams);
 
-            SqlHelper.AppendSqlSort(vSql, aSorts);
+            Sql.SqlClauseBuilder.AppendOrderBy(vSql, aSorts);
 
-            SqlHelper.AppendSqlGroup(vSql, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(vSql, aGroups);
 
             vSql.Append(@";");
 
@@ -109,7 +109,7 @@ namespace Editor.DalSQLite.EditorDB
             vSql.Remove(vSql.Length - 1, 1);
 
             // Only the filter parameters are collected here; the SET values come from the caller.
-            SqlHelper.AppendSqlWhere(vSql, aWhere, vSQLParams);
+            Sql.SqlClauseBuilder.AppendWhere(vSql, aWhere, vSQLParams);
 
             vSql.Append(@";");
 
@@ -203,7 +203,7 @@ namespace Editor.DalSQLite.EditorDB
             vSql.Append(@"RecMac");
             vSql.Remove(vSql.Length - 1, 1);
 
-            SqlHelper.AppendSqlWhere(vSql, aWhere, vSQLParams);
+            Sql.SqlClauseBuilder.AppendWhere(vSql, aWhere, vSQLParams);
             vSql.Append(@";");
 
             // The recycle-bin fields are bound to fixed values: IsRecover 0, RecUuid 0, RecMac

@@ -17,13 +17,13 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// Hands the list to the base builder as an array, so a null list throws here before
 			// any condition is built; an empty list still reaches the builder.
-			return base.GetWhere(this.DO7bRYrmPe, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+			return base.GetWhere(JW_SeniorIosDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
 		{
-			return base.GetWhere(this.DO7bRYrmPe, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
+			return base.GetWhere(JW_SeniorIosDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -31,7 +31,7 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// This overload passes no value list; the exclusion is described by the tag text, not
 			// by bound values.
-			return base.GetWhere(this.DO7bRYrmPe, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
+			return base.GetWhere(JW_SeniorIosDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,7 +39,7 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// A custom condition carries no column and no value; the whole condition comes from
 			// the tag text, and the column name is left empty.
-			return base.GetWhere(this.DO7bRYrmPe, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
+			return base.GetWhere(JW_SeniorIosDetail.TableName, "", aConnectionSign, ESqlSearchSign.Custom, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,7 +49,7 @@ namespace Editor.DalSQLite.EditorDB
 			// foo " becomes "%foo%". A null value throws on Trim; an empty or all-blank value
 			// becomes "%%", which matches every non-null value.
 			string aValue2 = "%" + aValue.Trim() + "%";
-			return base.GetWhere(this.DO7bRYrmPe, aColumnName, aConnectionSign, ESqlSearchSign.Like, aValue2, false, "");
+			return base.GetWhere(JW_SeniorIosDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, aValue2, false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -57,7 +57,7 @@ namespace Editor.DalSQLite.EditorDB
 		{
 			// Like the tag form of NotContain, this passes no value, and the condition comes from
 			// the column name and tag.
-			return base.GetWhere(this.DO7bRYrmPe, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
+			return base.GetWhere(JW_SeniorIosDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -66,19 +66,19 @@ namespace Editor.DalSQLite.EditorDB
 			// Same wrapping as the Like filter, so this excludes rows whose column contains the
 			// trimmed text anywhere; "%%" here excludes every non-null value.
 			string aValue2 = "%" + aValue.Trim() + "%";
-			return base.GetWhere(this.DO7bRYrmPe, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, aValue2, false, "");
+			return base.GetWhere(JW_SeniorIosDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, aValue2, false, "");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlSort GetSort(string aColumnName, ESqlOrder aOrder)
 		{
-			return base.GetSort(this.DO7bRYrmPe, aColumnName, aOrder);
+			return base.GetSort(JW_SeniorIosDetail.TableName, aColumnName, aOrder);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqlGroup GetGroup(string aColumnName)
 		{
-			return base.GetGroup(this.DO7bRYrmPe, aColumnName);
+			return base.GetGroup(JW_SeniorIosDetail.TableName, aColumnName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -93,7 +93,7 @@ namespace Editor.DalSQLite.EditorDB
 				// the caller's column order, duplicates included.
 				foreach (string aColumnName2 in aColumnName)
 				{
-					SqlColumn column = base.GetColumn(this.DO7bRYrmPe, aColumnName2);
+					SqlColumn column = base.GetColumn(JW_SeniorIosDetail.TableName, aColumnName2);
 					list.Add(column);
 				}
 				return list.ToArray();

@@ -190,7 +190,7 @@ namespace Editor.DalSQLite.EditorDB
                 // the 1st and today the 5th, between covers the 1st to the 4th.
                 aEndDate = aEndDate.AddDays(-1d);
                 Editor.Domain.SQL.Model.SqlWhere where2 = rpt.GetWhereBetweenAnd
-                    (Editor.Domain.SQL.Enum.ESqlConnectionSign.Or,
+                    (Editor.Domain.SQL.Enum.ESqlConnectionSign.OR,
                     "RDDATESTR", aStartDate, aEndDate);
                 RateWhere.Add(where2);
             }

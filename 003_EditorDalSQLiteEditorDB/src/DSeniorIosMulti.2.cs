@@ -55,11 +55,11 @@ namespace Editor.DalSQLite.EditorDB
             // ends with either "* " or a bare column name.
             tSelect.Append(" from " + JW_SeniorIosMulti.TableName + " ");
             //增加查询条件
-            CommandString(tSelect, aWhere, tParams);
+            Sql.SqlClauseBuilder.AppendWhere(tSelect, aWhere, tParams);
             //增加排序条件
-            CommandString(tSelect, aSorts);
+            Sql.SqlClauseBuilder.AppendOrderBy(tSelect, aSorts);
             //增加分组条件
-            CommandString(tSelect, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(tSelect, aGroups);
             // The statement is closed here; anything CommandString appends must come before this
             // point.
             tSelect.Append(";");
@@ -103,7 +103,7 @@ namespace Editor.DalSQLite.EditorDB
             //删除最后一个逗号
             tUpdate.Remove(tUpdate.Length - 1, 1);
             //增加查询条件
-            CommandString(tUpdate, aWhere, tParams);
+            Sql.SqlClauseBuilder.AppendWhere(tUpdate, aWhere, tParams);
             // The terminator follows the where clause. With an empty filter, every row in the
             // table is updated.
             tUpdate.Append(";");
@@ -189,7 +189,7 @@ namespace Editor.DalSQLite.EditorDB
             tUpdate.Remove(tUpdate.Length - 1, 1);
             // The where clause is appended after the set list, so with an empty aWhere every row
             // in the table is restored.
-            CommandString(tUpdate, aWhere, tParams);
+            Sql.SqlClauseBuilder.AppendWhere(tUpdate, aWhere, tParams);
             tUpdate.Append(";");
             // A value of 0 marks the row as not deleted.
             tParams.Add(new SQLiteParameter

@@ -60,10 +60,10 @@ namespace Editor.DalSQLite.EditorDB
 			// WhereAnd writes the condition text and also collects its parameter values into
 			// vParams. Those values are attached to the command below, so this call has to happen
 			// before AddRange.
-			DSql.WhereAnd(vSbSql, aWhere, vParams);
+			Sql.SqlClauseBuilder.AppendWhere(vSbSql, aWhere, vParams);
 			// The helpers are called in this order: conditions, then sort, then grouping.
-			DSql.Sort(vSbSql, aSorts);
-			DSql.Group(vSbSql, aGroups);
+			Sql.SqlClauseBuilder.AppendOrderBy(vSbSql, aSorts);
+			Sql.SqlClauseBuilder.AppendGroupBy(vSbSql, aGroups);
 
 			vSbSql.Append(" COLLATE NOCASE");
 
@@ -108,7 +108,7 @@ namespace Editor.DalSQLite.EditorDB
 
 			// Condition values gathered here are the only parameters this method attaches. The SET
 			// placeholders are left for the caller.
-			DSql.WhereAnd(vSbSql, aWhere, vParams);
+			Sql.SqlClauseBuilder.AppendWhere(vSbSql, aWhere, vParams);
 
 			vSbSql.Append(" COLLATE NOCASE");
 
@@ -212,7 +212,7 @@ namespace Editor.DalSQLite.EditorDB
 			vSbSql.Remove(vSbSql.Length - 1, 1);
 
 			// Condition parameters join vParams here, ahead of the fixed restore values.
-			DSql.WhereAnd(vSbSql, aWhere, vParams);
+			Sql.SqlClauseBuilder.AppendWhere(vSbSql, aWhere, vParams);
 
 			vSbSql.Append(" COLLATE NOCASE");
 

@@ -178,7 +178,7 @@ namespace Editor.DalSQLite.EditorDB
                 aEndDate = aEndDate.AddDays(-1);
                 // This condition is joined to the today condition with AND, per the sign passed
                 // here.
-                Editor.Domain.SQL.Model.SqlWhere lWhereRP = lDSeniorIosMultiSupremacyRpt.GetWhereBetweenAnd(Domain.SQL.Enum.ESqlConnectionSign.AND, JW_SeniorIosMultiSupremacyRpt.FCreateTime, aStartDate, aEndDate);
+                Editor.Domain.SQL.Model.SqlWhere lWhereRP = lDSeniorIosMultiSupremacyRpt.GetWhereBetweenAnd(Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorIosMultiSupremacyRpt.FCreateTime, aStartDate, aEndDate);
                 lWheres.Add(lWhereRP);
             }
             else

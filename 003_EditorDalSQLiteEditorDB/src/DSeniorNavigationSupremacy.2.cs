@@ -61,9 +61,9 @@ namespace Editor.DalSQLite.EditorDB
 
             // Condition values go in as parameters collected in paramsList. Sorting and grouping
             // are appended after the condition in this order.
-            SqlBase.AddWhere(sql, aWhere, paramsList);
-            SqlBase.AddSort(sql, aSorts);
-            SqlBase.AddGroup(sql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, paramsList);
+            Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sql, aGroups);
             sql.Append(";");
 
             // The command is only built, never executed. The caller runs and disposes it.
@@ -108,7 +108,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // Only the condition parameters are added here. The column values come from the
             // caller.
-            SqlBase.AddWhere(sql, aWhere, paramsList);
+            Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, paramsList);
             sql.Append(";");
 
             DbCommand command = new SQLiteCommand();
@@ -214,7 +214,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // Without matching conditions, the reset applies to whatever rows the condition text
             // selects.
-            SqlBase.AddWhere(sql, aWhere, paramsList);
+            Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, paramsList);
             sql.Append(";");
 
             paramsList.Add(new SQLiteParameter() { ParameterName = "Home_Uuid", Value = 0 });

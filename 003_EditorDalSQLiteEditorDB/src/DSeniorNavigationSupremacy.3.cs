@@ -78,9 +78,9 @@ namespace Editor.DalSQLite.EditorDB
 
             // Where is appended before sort and then group, and this call order decides the clause
             // order in the finished SQL text.
-            SqlHelper.AppendWhere(strSQL, aWhere, pars);
-            SqlHelper.AppendSort(strSQL, aSorts);
-            SqlHelper.AppendGroup(strSQL, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(strSQL, aWhere, pars);
+            Sql.SqlClauseBuilder.AppendOrderBy(strSQL, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(strSQL, aGroups);
             strSQL.Append(";");
 
             var res = new SQLiteCommand();
@@ -154,7 +154,7 @@ namespace Editor.DalSQLite.EditorDB
                 aEndDate=aEndDate.AddDays(-1);
                 // This condition is joined with Or, so a report row passes when it is dated today
                 // or falls inside the shortened range.
-                var _whr2 =caprrtsy1.GetWhereBetweenAnd(ESqlConnectionSign.Or,"CreateDate",aStartDate,aEndDate);
+                var _whr2 =caprrtsy1.GetWhereBetweenAnd(ESqlConnectionSign.OR,"CreateDate",aStartDate,aEndDate);
                 whare.Add(_whr2);
             }
             else
@@ -174,8 +174,8 @@ namespace Editor.DalSQLite.EditorDB
             // The report query takes its conditions only from the date filter built here. The
             // caller's aWhere goes to the outer query further down, and both write into the same
             // pars list, so every parameter ends up on one command.
-            SqlHelper.AppendWhere(strSQL, whare, pars);
-            SqlHelper.AppendGroup(strSQL, groupby);
+            Sql.SqlClauseBuilder.AppendWhere(strSQL, whare, pars);
+            Sql.SqlClauseBuilder.AppendGroupBy(strSQL, groupby);
 
             var strDailySQL = new StringBuilder();
             strDailySQL.Append(" SELECT ");
@@ -240,9 +240,9 @@ namespace Editor.DalSQLite.EditorDB
             strDailySQL.Append(" LEFT JOIN (" + strSQL.ToString() + ") ");
             strDailySQL.Append(" ON " + JW_SeniorNavigationSupremacy.TableName + ".Status = 1 ");
 
-            SqlHelper.AppendWhere(strDailySQL, aWhere, pars);
-            SqlHelper.AppendSort(strDailySQL, aSorts);
-            SqlHelper.AppendGroup(strDailySQL, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(strDailySQL, aWhere, pars);
+            Sql.SqlClauseBuilder.AppendOrderBy(strDailySQL, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(strDailySQL, aGroups);
 
             strDailySQL.Append(";");
 

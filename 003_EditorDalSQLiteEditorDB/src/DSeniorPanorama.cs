@@ -229,11 +229,11 @@ namespace Editor.DalSQLite.EditorDB
             _sql.Append(" FROM " + JW_SeniorPanorama.TableName + " ");
             // WhereStr adds the filter text and puts its values into _params, so they go into the
             // command as parameters rather than as literal SQL.
-            _sql.WhereStr(aWhere, _params);
-            _sql.SortStr(aSorts);
+            Sql.SqlClauseBuilder.AppendWhere(_sql, aWhere, _params);
+            Sql.SqlClauseBuilder.AppendOrderBy(_sql, aSorts);
             // GROUP BY is appended after ORDER BY; when both lists are non-empty the resulting SQL
             // has the clauses in that order.
-            _sql.GroupBy(aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(_sql, aGroups);
             _sql.Append(";");
 
             DbCommand _command = new SQLiteCommand();
@@ -289,7 +289,7 @@ namespace Editor.DalSQLite.EditorDB
             _sql.Remove(_sql.Length - 1, 1);
             // WhereStr fills _params with the filter values only; the SET values are still the
             // caller's to add.
-            _sql.WhereStr(aWhere, _params);
+            Sql.SqlClauseBuilder.AppendWhere(_sql, aWhere, _params);
             _sql.Append(";");
 
             DbCommand _command = new SQLiteCommand();

@@ -53,9 +53,9 @@ namespace Editor.DalSQLite.EditorDB
             mSql.Append(" FROM " + JW_SeniorSubChain.TableName + " ");
             // AddWhere fills mParams, so it must run before the parameters are copied into the
             // command.
-            DBasicLogic.AddWhere(mSql, aWhere, mParams);
-            DBasicLogic.AddSort(mSql, aSorts);
-            DBasicLogic.AddGroup(mSql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(mSql, aWhere, mParams);
+            Sql.SqlClauseBuilder.AppendOrderBy(mSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(mSql, aGroups);
             mSql.Append(";");
             DbCommand mComm = new SQLiteCommand();
             mComm.Connection = aConn;
@@ -88,7 +88,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             // Drops the trailing comma left by the loop.
             mSql.Remove(mSql.Length - 1, 1);
-            DBasicLogic.AddWhere(mSql, aWhere, mParams);
+            Sql.SqlClauseBuilder.AppendWhere(mSql, aWhere, mParams);
             mSql.Append(";");
             DbCommand mComm = new SQLiteCommand();
             mComm.Connection = aConn;
@@ -146,7 +146,7 @@ namespace Editor.DalSQLite.EditorDB
             // Only the jmodify line ends in a bare comma, so this drops just that comma and leaves
             // "... jmodify = @ajmodify" before the WHERE.
             mSql.Remove(mSql.Length - 1, 1);
-            DBasicLogic.AddWhere(mSql, aWhere, mParams);
+            Sql.SqlClauseBuilder.AppendWhere(mSql, aWhere, mParams);
             mSql.Append(";");
             mParams.Add(new SQLiteParameter() { ParameterName = "atype", Value = 0});
             mParams.Add(new SQLiteParameter() { ParameterName = "amatchType", Value = 0});

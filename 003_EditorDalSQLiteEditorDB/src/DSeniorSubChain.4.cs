@@ -181,7 +181,7 @@ namespace Editor.DalSQLite.EditorDB
                 // range. For example, 1st to 5th with today being the 5th becomes the 1st to the
                 // 4th.
                 aEndDate = aEndDate.AddDays(-1);
-                SqlWhere whereStartEndDate = dSubChainRpt.GetWhereBetweenAnd(ESqlConnectionSign.AND, JW_SeniorSubChainRpt.PlanDate, aStartDate, aEndDate);
+                SqlWhere whereStartEndDate = dSubChainRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorSubChainRpt.PlanDate, aStartDate, aEndDate);
                 sWheres.Add(whereStartEndDate);
             }
             else

@@ -151,7 +151,7 @@ namespace Editor.DalSQLite.EditorDB
                 // The end date is moved back one day so today is matched only by the equality
                 // test.
                 aEndDate = aEndDate.AddDays(-1);
-                SqlWhere lDateBetween = lRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, JW_SeniorSupremeGoodsRpt.enumColumns.Time.ToString(), aStartDate, aEndDate);
+                SqlWhere lDateBetween = lRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, JW_SeniorSupremeGoodsRpt.enumColumns.Time.ToString(), aStartDate, aEndDate);
                 lDateWhereList.Add(lDateBetween);
             }
             else

@@ -48,7 +48,7 @@ namespace Editor.DalSQLite.EditorDB
             sb.Remove(sb.Length - 1, 1);
 
             //Where
-            sb.AppendWhere(aWhere, parameters);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parameters);
 
             //语句结束
             sb.Append("");
@@ -137,7 +137,7 @@ namespace Editor.DalSQLite.EditorDB
             sb.Remove(sb.Length - 1, 1);
 
             //Where
-            sb.AppendWhere(aWhere, parameters);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parameters);
 
             //语句结束
             sb.Append("");

@@ -85,9 +85,9 @@ namespace Editor.DalSQLite.EditorDB
       }
 
       SqlText.Append(" FROM " + JW_SeniorTagAbstract.TableName);
-      SqlText.SqlWhere(aWhere, ParamList);
-      SqlText.SqlSort(aSorts);
-      SqlText.SqlGroup(aGroups);
+      Sql.SqlClauseBuilder.AppendWhere(SqlText, aWhere, ParamList);
+      Sql.SqlClauseBuilder.AppendOrderBy(SqlText, aSorts);
+      Sql.SqlClauseBuilder.AppendGroupBy(SqlText, aGroups);
       SqlText.Append(@";");
 
       DbCommand Command = new SQLiteCommand();

@@ -61,9 +61,9 @@ namespace Editor.DalSQLite.EditorDB
             // These helpers add to the text placed after " WHERE " and collect the values for its
             // placeholders into paramList. The filter text is written right after WHERE, then
             // sorts, then groups.
-            StdColFilter.CreateSqlWhere(stringSql, aWhere, paramList);
-            StdColFilter.CreateSqlSorts(stringSql, aSorts);
-            StdColFilter.CreateSqlGroups(stringSql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(stringSql, aWhere, paramList);
+            Sql.SqlClauseBuilder.AppendOrderBy(stringSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(stringSql, aGroups);
 
             // A single statement, ended with a semicolon.
             stringSql.Append(";");
@@ -107,7 +107,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             // Removes the ", " after the last SET item.
             stringSql.Remove(stringSql.Length - 2, 2);
-            StdColFilter.CreateSqlWhere(stringSql, aWhere, paramList);
+            Sql.SqlClauseBuilder.AppendWhere(stringSql, aWhere, paramList);
             stringSql.Append(";");
 
             /* 构建 command */
@@ -202,7 +202,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // The ", " after the _PUUID item is cut before the WHERE text is added.
             stringSql.Remove(stringSql.Length - 2, 2);
-            StdColFilter.CreateSqlWhere(stringSql, aWhere, paramList);
+            Sql.SqlClauseBuilder.AppendWhere(stringSql, aWhere, paramList);
             stringSql.Append(";");
 
             // These values are bound by name to the placeholders above. 0 and the empty string

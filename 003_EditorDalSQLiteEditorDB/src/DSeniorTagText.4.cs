@@ -129,7 +129,7 @@ namespace Editor.DalSQLite.EditorDB
                 // rows come only from the "NowStart" condition. For a range from the 1st to today
                 // the 10th, the BETWEEN covers the 1st through the 9th.
                 aEndDate = aEndDate.AddDays(-1);
-                SqlWhere aWhere2 = aDalRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, JW_SeniorTagTextRpt.SHFXGDate, aStartDate, aEndDate);
+                SqlWhere aWhere2 = aDalRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, JW_SeniorTagTextRpt.SHFXGDate, aStartDate, aEndDate);
                 aSqlWheres.Add(aWhere2);
             }
             else

@@ -14,6 +14,8 @@ namespace Editor.DalSQLite.EditorDB
 {
 	public partial class DShortGuides : Editor.DalSQLite.Basic.DBasic, Editor.DalInterface.EditorDB.IShortGuides, Editor.DalInterface.Basic.IBasic
 	{
+        private readonly string shortGuidesTableName;
+
 		public DShortGuides() : base()
 		{
 			shortGuidesTableName = JW_ShortGuides.TableName;
@@ -133,7 +135,7 @@ namespace Editor.DalSQLite.EditorDB
 				// The range stops one day before the end date, because the end day itself is today
 				// and the 'now' match above covers it. For 1 to 5 May with today being 5 May, this
 				// gives 1 to 4 May.
-				SqlWhere whereBetweenAnd = gshortGuidesRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or, "ITime", aStartDate, aEndDate.AddDays(-1.0));
+				SqlWhere whereBetweenAnd = gshortGuidesRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, "ITime", aStartDate, aEndDate.AddDays(-1.0));
 				list2.Add(whereBetweenAnd);
 			}
 			else
@@ -143,7 +145,7 @@ namespace Editor.DalSQLite.EditorDB
 			}
 			// ALL adds no device filter. Any other value is compared as its integer against
 			// PlanType, not against DeviceType.
-			if (aDeviceType != EDeviceType.ALL)
+			if (aDeviceType != EDeviceType.All)
 			{
 				SqlWhere whereEqual3 = gshortGuidesRpt.GetWhereEqual(ESqlConnectionSign.And, "PlanType", (int)aDeviceType);
 				list2.Add(whereEqual3);

@@ -42,7 +42,7 @@ namespace Editor.DalSQLite.EditorDB
             xSb.Append(SqlStatement.EndStatement);
             DbCommand xCmd = new SQLiteCommand
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = xSb.ToString()
             };
             xCmd.Parameters.AddRange(xParam.ToArray());
@@ -70,7 +70,7 @@ namespace Editor.DalSQLite.EditorDB
             xParam.Add(new SQLiteParameter() { ParameterName = JW_ShortGuides.Field_Uuid, Value = aUuid });
             DbCommand xCmd = new SQLiteCommand
             {
-                Connection = aConn,
+                Connection = (SQLiteConnection)aConn,
                 CommandText = xSb.ToString()
             };
             xCmd.Parameters.AddRange(xParam.ToArray());

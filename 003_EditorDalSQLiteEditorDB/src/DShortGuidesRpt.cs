@@ -389,7 +389,7 @@ namespace Editor.DalSQLite.EditorDB
             return GetWhere(FSpecTableName,
                             aColumnName,
                             aConnectionSign,
-                            ESqlSearchSign.NotEqual,
+                            ESqlSearchSign.UnEqual,
                             aValue,
                             false,
                             "");
@@ -909,7 +909,7 @@ namespace Editor.DalSQLite.EditorDB
                     // equality above. This happens before the BETWEEN condition is built, which
                     // reads the shifted value.
                     aEndDate = aEndDate.AddDays(-1);
-                    SqlWhere LWhere3 = LDalShortGuidesRpt.GetWhereBetweenAnd(ESqlConnectionSign.Or,
+                    SqlWhere LWhere3 = LDalShortGuidesRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR,
                                                                    "date",
                                                                    aStartDate,
                                                                    aEndDate);

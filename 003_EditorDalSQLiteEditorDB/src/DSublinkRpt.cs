@@ -298,7 +298,7 @@ namespace Editor.DalSQLite.EditorDB
 
 		public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
 		{
-			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
 		}
 
 		public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight)
@@ -336,37 +336,37 @@ namespace Editor.DalSQLite.EditorDB
 		public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
 		{
 			// A null list throws here before any descriptor is built.
-			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
 		}
 
 		public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
 		{
-			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
 		}
 
 		public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
 		{
-			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
 		}
 
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
 		{
-			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
 		}
 
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
 		{
-			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
 		}
 
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
 		{
-			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
 		}
 
 		public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
 		{
-			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, null, false, aTag);
+			return GetWhere(cTableNameEm, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
 		}
 
 		public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
@@ -551,7 +551,7 @@ namespace Editor.DalSQLite.EditorDB
 				// RemainsTime.ReportDate condition.
 				aEndDate = aEndDate.AddDays(-1);
 
-				SqlWhere OcaSqlWhereB = DbsqlWhere.GetWhereBetweenAnd(ESqlConnectionSign.Or, @"ReportDate", aStartDate, aEndDate);
+				SqlWhere OcaSqlWhereB = DbsqlWhere.GetWhereBetweenAnd(ESqlConnectionSign.OR, @"ReportDate", aStartDate, aEndDate);
 				WhereArray.Add(OcaSqlWhereB);
 			}
 			else

@@ -606,7 +606,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NoEqual, aValue, false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -617,7 +617,7 @@ namespace Editor.DalSQLite.EditorDB
                 aLeft,
                 aRight
             };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAmd, array, false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, array, false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -628,7 +628,7 @@ namespace Editor.DalSQLite.EditorDB
                 aLeft,
                 aRight
             };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAmd, array, false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, array, false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -639,7 +639,7 @@ namespace Editor.DalSQLite.EditorDB
                 aLeft,
                 aRight
             };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAmd, array, false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, array, false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -650,7 +650,7 @@ namespace Editor.DalSQLite.EditorDB
                 aLeft,
                 aRight
             };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAmd, array, false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, array, false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -661,7 +661,7 @@ namespace Editor.DalSQLite.EditorDB
                 Sql.SqlClauseBuilder.FormatDate(aLeft),
                 Sql.SqlClauseBuilder.FormatDateTime(aRight)
             };
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAmd, array, false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, array, false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -669,19 +669,19 @@ namespace Editor.DalSQLite.EditorDB
         {
             // A null list throws NullReferenceException on ToArray; the same holds for the other
             // list overloads.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.IN, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.IN, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.IN, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -729,7 +729,7 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NoExists, null, false, aTag);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -477,7 +477,7 @@ namespace Editor.DalSQLite.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.EqualTo, aValue, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
         }
 
         /// <summary>
@@ -490,7 +490,7 @@ namespace Editor.DalSQLite.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
         }
 
         /// <summary>
@@ -505,7 +505,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight)
         {
             long[] values = { aLeft, aRight };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, values, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, values, false, "");
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight)
         {
             string[] values = { aLeft, aRight };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, values, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, values, false, "");
         }
 
         /// <summary>
@@ -535,7 +535,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight)
         {
             int[] values = { aLeft, aRight };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, values, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, values, false, "");
         }
 
         /// <summary>
@@ -550,7 +550,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight)
         {
             double[] values = { aLeft, aRight };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, values, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, values, false, "");
         }
 
         /// <summary>
@@ -568,7 +568,7 @@ namespace Editor.DalSQLite.EditorDB
             // SqlClauseBuilder, so the stored ReportDate is compared against text in those
             // formats.
             string[] values = { SqlClauseBuilder.FormatDate(aLeft), SqlClauseBuilder.FormatDateTime(aRight) };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, values, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, values, false, "");
         }
         #endregion
         #region 模糊查询
@@ -583,7 +583,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
             // The list is copied to an array for the In clause; a null list throws.
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -596,7 +596,7 @@ namespace Editor.DalSQLite.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -609,7 +609,7 @@ namespace Editor.DalSQLite.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace Editor.DalSQLite.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -635,7 +635,7 @@ namespace Editor.DalSQLite.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -648,7 +648,7 @@ namespace Editor.DalSQLite.EditorDB
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -662,7 +662,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // No value array is passed; the In list comes from the text in aTag.
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, null, false, aTag);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace Editor.DalSQLite.EditorDB
             list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(2288), Value = MyTools.CurrentDateTime() });
             DbCommand command = new System.Data.SQLite.SQLiteCommand
             {   
-                Connection = aConn,
+                Connection = (System.Data.SQLite.SQLiteConnection)aConn,
                 CommandText = builder.ToString()
             };
             // Parameters are attached only after the command text is complete, so they line up

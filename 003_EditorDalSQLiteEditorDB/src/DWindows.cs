@@ -41,7 +41,7 @@ namespace Editor.DalSQLite.EditorDB
 			// command and is responsible for opening the connection, running the command and
 			// disposing of it.
 			var cmd = new SQLiteCommand();
-			cmd.Connection = aConn;
+			cmd.Connection = (SQLiteConnection)aConn;
 			cmd.CommandText = sb.ToString();
 			// These are the parameters collected by the WHERE builder. They are attached after the
 			// text is complete, so every placeholder in it is covered.
@@ -66,7 +66,7 @@ namespace Editor.DalSQLite.EditorDB
 			ls.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
 
 			var cmd = new SQLiteCommand();
-			cmd.Connection = aConn;
+			cmd.Connection = (SQLiteConnection)aConn;
 			cmd.CommandText = sb.ToString();
 			cmd.Parameters.AddRange(ls.ToArray());
 
@@ -291,7 +291,7 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append(";");
 
 			var cmd = new SQLiteCommand();
-			cmd.Connection = aConn;
+			cmd.Connection = (SQLiteConnection)aConn;
 			cmd.CommandText = sb.ToString();
 
 			return cmd;

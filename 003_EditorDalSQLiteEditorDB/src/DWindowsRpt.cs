@@ -367,7 +367,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TEqual, aValue, false, "");
+                           ESqlSearchSign.Equal, aValue, false, "");
         }
 
 
@@ -381,7 +381,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TUNEqual, aValue, false, "");
+                           ESqlSearchSign.UnEqual, aValue, false, "");
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ namespace Editor.DalSQLite.EditorDB
             // The bounds are passed in left, right order as a two-element array.
             long[] ValueList = new long[2] { aLeft, aRight };
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TEBetween, ValueList, false, "");
+                           ESqlSearchSign.BetweenAnd, ValueList, false, "");
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             string[] ValueList = new string[2] { aLeft, aRight };
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TEBetween, ValueList, false, "");
+                           ESqlSearchSign.BetweenAnd, ValueList, false, "");
         }
 
 
@@ -425,7 +425,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             int[] ValueList = new int[2] { aLeft, aRight };
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TEBetween, ValueList, false, "");
+                           ESqlSearchSign.BetweenAnd, ValueList, false, "");
         }
 
 
@@ -440,7 +440,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             double[] ValueList = new double[2] { aLeft, aRight };
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TEBetween, ValueList, false, "");
+                           ESqlSearchSign.BetweenAnd, ValueList, false, "");
         }
 
 
@@ -457,7 +457,7 @@ namespace Editor.DalSQLite.EditorDB
             // both reach the condition as strings rather than DateTime values.
             string[] ValueList = new string[2] { SqlClauseBuilder.FormatDate(aLeft), SqlClauseBuilder.FormatDateTime(aRight) };
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TEBetween, ValueList, false, "");
+                           ESqlSearchSign.BetweenAnd, ValueList, false, "");
         }
 
 
@@ -472,7 +472,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // A null list throws at ToArray. What an empty list produces is up to GetWhere.
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TContain, aValue.ToArray(), false, "");
+                           ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
 
@@ -486,7 +486,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TContain, aValue.ToArray(), false, "");
+                           ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
 
@@ -500,7 +500,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TContain, aValue.ToArray(), false, "");
+                           ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
 
@@ -514,7 +514,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TNotIn, aValue.ToArray(), false, "");
+                           ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
 
@@ -528,7 +528,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TNotIn, aValue.ToArray(), false, "");
+                           ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         /// <summary>
@@ -541,7 +541,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TNotIn, aValue.ToArray(), false, "");
+                           ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
 
@@ -557,7 +557,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // No value list is passed. aTag goes to GetWhere in place of values.
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TNotIn, null, false, aTag);
+                           ESqlSearchSign.NotContain, null, false, aTag);
         }
 
 
@@ -591,7 +591,7 @@ namespace Editor.DalSQLite.EditorDB
             string newValue = "%" + aValue.Trim() + "%";
 
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TLike, newValue, false, "");
+                           ESqlSearchSign.Like, newValue, false, "");
         }
 
 
@@ -605,7 +605,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // No value list is passed. aTag goes to GetWhere in place of values.
             return GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TNotExists, null, false, aTag);
+                           ESqlSearchSign.NotExists, null, false, aTag);
         }
 
 
@@ -623,7 +623,7 @@ namespace Editor.DalSQLite.EditorDB
             string newValue = "%" + aValue.Trim() + "%";
 
             return base.GetWhere(tableName, aColumnName, aConnectionSign,
-                           ESqlSearchSign.TNotLike, newValue, false, "");
+                           ESqlSearchSign.NotLike, newValue, false, "");
         }
 
 
@@ -793,7 +793,7 @@ namespace Editor.DalSQLite.EditorDB
                 // outside the range. For example, a range from the 1st to today (the 10th) queries
                 // the 1st to the 9th.
                 aEndDate = aEndDate.AddDays(-1);
-                SqlWhere SW5 = GetWhereBetweenAnd(ESqlConnectionSign.CAnd, @"`ReportDate`", aStartDate, aEndDate);
+                SqlWhere SW5 = GetWhereBetweenAnd(ESqlConnectionSign.And, @"`ReportDate`", aStartDate, aEndDate);
                 DateWhereList.Add(SW5);
             }
             else

@@ -18,10 +18,10 @@ using Pro.ReportQH360Client.Module.ModuleLogin;
 using Pro.ReportQH360Client.Module;
 using Pro.ReportQH360Client.ProSystem.Window;
 using Report.ExControls.Windows;
-using Report.Model.Log.MyLog;
+using static Report.Model.Log.MyLog;
 using MyLog = Report.Model.Log.MyLog;
 using Pro.ReportQH360Client.Update;
-using Privonex.MainSDK.Enums;
+using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK;
 using Report.Model.Common;
 using System.Windows.Threading;
@@ -228,7 +228,7 @@ namespace Pro.ReportQH360Client
                     {
                         // accountID is converted to long to match AccID. If no account matches,
                         // nothing is changed.
-                        var xControl = Common.MyConvert.ToLong(Result.Auth.accountID);
+                        var xControl = Pro.Common.MyConvert.ToLong(Result.Auth.accountID);
                         // 解除授权
                         LoginManager.SetLoginStatus(xControl, false);
                         // 更新该用户的授权状态
@@ -241,7 +241,7 @@ namespace Pro.ReportQH360Client
                     // An offline account is marked as needing authorisation rather than offline.
                     if (Result.ResultCode == (int)EOPTypeMeth.账户离线)
                     {
-                        var xControl = Common.MyConvert.ToLong(Result.Auth.accountID);
+                        var xControl = Pro.Common.MyConvert.ToLong(Result.Auth.accountID);
                         if (UserManager.UserAccounts != null)
                         {
                             var aResult = UserManager.UserAccounts.Find(item => item.AccID == xControl);
@@ -264,7 +264,7 @@ namespace Pro.ReportQH360Client
                 #region 基础接口初始化
                 // The user index and current user must be set before UserManager.ToInitialization,
                 // which runs next and opens the user's data.
-                Report.Model.Common.DBKey.UserIndex = userInfo.Id.ToString();
+                Editor.Domain.Common.DBKey.UserIndex = userInfo.Id.ToString();
                 UserManager.CurrrentUser = userInfo;
                 var UReponse = Privonex.MainSDK.ApiConfig.GetSession();
                 ProductConfig.PlatResSession = new ResSessionDescript()// 会话登录后

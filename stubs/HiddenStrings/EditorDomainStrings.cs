@@ -26,6 +26,14 @@ namespace b5EllC4mcpAhmcM8oB
     }
 }
 
+namespace EBv5QFdPatjp4nn7ox
+{
+    public static class sFhbLtMSZTjjH2nwPY
+    {
+        public static void MchvgLQzFop4x() { }
+    }
+}
+
 public static class EncryptedStrings
 {
     public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }

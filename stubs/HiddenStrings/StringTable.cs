@@ -27,6 +27,7 @@ namespace ResourceStrings
     public static class StringTable
     {
         public static string GetString(int index) { return HiddenStrings.Placeholder.For(index); }
+        public static string pJoQUjjrTna(int index) { return HiddenStrings.Placeholder.For(index); }
     }
 }
 
@@ -81,5 +82,14 @@ namespace m2oynPqdAtB6FN7wa0
     public static class StringTable
     {
         public static string sog680xcFV(int index) { return HiddenStrings.Placeholder.For(index); }
+    }
+}
+
+// Stand-in for the hidden string table AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.
+namespace AJVSGGymFwyxc0YGN6
+{
+    public static class Cj7tohTsHhJeVmP48r
+    {
+        public static string cXKfDDsrWTI(int index) { return HiddenStrings.Placeholder.For(index); }
     }
 }

@@ -184,4 +184,13 @@ namespace Tests.ReportBll
             Assert.Equal(new[] { "p1,450,18,46", "p2,400,4,8" }, File.ReadAllLines(file));
         }
     }
+
+    /// <summary>
+    /// The report database folder (ReportConfig) and the platform store folder are settings of the
+    /// whole process, so these tests run on their own, after the tests that run side by side.
+    /// </summary>
+    [CollectionDefinition("ReportBll", DisableParallelization = true)]
+    public class ReportBllCollection
+    {
+    }
 }

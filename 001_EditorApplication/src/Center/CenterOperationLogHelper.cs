@@ -433,13 +433,13 @@ namespace Editor.Application.Center
                         context = string.Format("{0}大于等于:{1}", headerName, aSearchItem.TextList[0]);
                     }
                     break;
-                case ESqlSearchSign.LessEqual:
+                case ESqlSearchSign.LesserEqual:
                     if (aSearchItem.ValueList.Count >= 1)
                     {
                         context = string.Format("{0}小于等于:{1}", headerName, aSearchItem.TextList[0]);
                     }
                     break;
-                case ESqlSearchSign.Between:
+                case ESqlSearchSign.BetweenAnd:
                     // A range needs at least two values; with only one, the label text is left
                     // empty.
                     if (aSearchItem.ValueList.Count > 1)

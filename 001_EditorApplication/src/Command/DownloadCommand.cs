@@ -24,7 +24,7 @@ namespace Editor.Application.Command
             {
                 // The click is recorded before the login check, so it is tracked even when the
                 // dialog never opens.
-                EditorTrackingManager.Click(EModuleCodeV2.Editor, 2003000L, StringTable.pJoQUjjrTna(90202),
+                EditorTrackingManager.Click(EModuleCodeV2.Editor, 2003000L, ResourceStrings.StringTable.pJoQUjjrTna(90202),
                     aKey.Key, true);
 
                 // The second argument is passed as true; any status other than Login ends the call

@@ -38,7 +38,7 @@ namespace Editor.Application.Command
             TrackingTrackURL(type);
             // The command is created with the worker delegate; a null result means no task was
             // created, so no progress dialog is shown.
-            var commned = CommandManager.CreateCommand(aKey, "修改中...", TrackURLFun, ETaskType.RebackSql);
+            var commned = CommandManager.CreateCommand(aKey, "修改中...", TrackURLFun, ETaskType.Edit);
             if (commned != null)
             {
                 TaskProgressBar bar = new TaskProgressBar(commned);
@@ -102,7 +102,7 @@ namespace Editor.Application.Command
         {
             TrackingTrackURL(type);
 
-            var commned = CommandManager.CreateCommand(aKey, "修改中...", Idea_TrackURLFun, ETaskType.RebackSql);
+            var commned = CommandManager.CreateCommand(aKey, "修改中...", Idea_TrackURLFun, ETaskType.Edit);
             if (commned != null)
             {
                 TaskProgressBar bar = new TaskProgressBar(commned);

@@ -26,11 +26,11 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Single.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Single.GetAttachBinderData(), Key.Key, true);
 
                 // The click above is recorded before this check, so a click is counted even when
                 // sign-in fails and nothing is uploaded.
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     // Returns silently here; any prompt is left to CheckClientLoginStatus.
                     return;
@@ -56,14 +56,14 @@ namespace Editor.Application.Command
                 //埋点统计
                 if (IsUploadSingle)
                 {
-                    BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.WordBook.GetAttachBinderData() + "_本段", Key.Key, true);
+                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.WordBook.GetAttachBinderData() + "_本段", Key.Key, true);
                 }
                 else
                 {
-                    BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.WordBook.GetAttachBinderData(), Key.Key, true);
+                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.WordBook.GetAttachBinderData(), Key.Key, true);
                 }
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
@@ -85,11 +85,11 @@ namespace Editor.Application.Command
             {
                 if (IsUploadSingle)
                 {
-                    BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.SubWordBook.GetAttachBinderData() + "_本段", Key.Key, true);
+                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.SubWordBook.GetAttachBinderData() + "_本段", Key.Key, true);
                 }
                 else
                 {
-                    BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.SubWordBook.GetAttachBinderData(), Key.Key, true);
+                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.SubWordBook.GetAttachBinderData(), Key.Key, true);
                 }
                 RunUploadTask(Key, Domain.CommEnum.EDataType.SubWordBook, UUID, IsUploadSingle);
             }
@@ -107,7 +107,7 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Keyword.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Keyword.GetAttachBinderData(), Key.Key, true);
 
                 RunUploadTask(Key, Domain.CommEnum.EDataType.Keyword, UUID, false);
             }
@@ -122,10 +122,10 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar +Editor.Domain.CommEnum.EDataType.Sample.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar +Editor.Domain.CommEnum.EDataType.Sample.GetAttachBinderData(), Key.Key, true);
 
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
@@ -145,9 +145,9 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Guide.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Guides.GetAttachBinderData(), Key.Key, true);
 
-                RunUploadTask(Key, Domain.CommEnum.EDataType.Guide, UUID, false);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.Guides, UUID, false);
             }
             catch (Exception ex)
             {
@@ -160,13 +160,13 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.List.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Lists.GetAttachBinderData(), Key.Key, true);
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.List, UUID, false);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.Lists, UUID, false);
             }
             catch (Exception ex)
             {
@@ -179,13 +179,13 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Link.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Links.GetAttachBinderData(), Key.Key, true);
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.Link, UUID, false);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.Links, UUID, false);
             }
             catch (Exception ex)
             {
@@ -198,13 +198,13 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.ShortGuide.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.ShortGuides.GetAttachBinderData(), Key.Key, true);
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.ShortGuide, UUID, false);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.ShortGuides, UUID, false);
             }
             catch (Exception ex)
             {
@@ -217,9 +217,9 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Xiao_Si_Tong_Zu_.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Xiao_Si_Tong_Zu_.GetAttachBinderData(), Key.Key, true);
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
@@ -236,9 +236,9 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.ShortSublink.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.ShortSublink.GetAttachBinderData(), Key.Key, true);
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
@@ -258,7 +258,7 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Idea.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Idea.GetAttachBinderData(), Key.Key, true);
 
                 RunUploadTask(Key, Domain.CommEnum.EDataType.Idea, UUID, false);
             }
@@ -273,9 +273,9 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Windows.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Windows.GetAttachBinderData(), Key.Key, true);
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
@@ -292,9 +292,9 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.PBSearch.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.PBSearch.GetAttachBinderData(), Key.Key, true);
 
-                if (BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
                 {
                     return;
                 }
@@ -369,7 +369,7 @@ namespace Editor.Application.Command
 
                 // A null task means no progress dialog is shown, so neither Worker nor the upload
                 // window runs.
-                var task = Editor.Application.Manager.CommandManager.CreateCommand(Key, "上传", Worker, Domain.CommEnum.ETaskType.SerialTask, true);
+                var task = Editor.Application.Manager.CommandManager.CreateCommand(Key, "上传", Worker, Domain.CommEnum.ETaskType.Upload, true);
                 if (task != null)
                 {
                     //显示进度

@@ -51,16 +51,16 @@ namespace KeywordRankTasks
                 // The filter is only built and never applied here, so this path leaves IdeaUrls
                 // unchanged.
                 SqlWhere where = new SqlWhere();
-                where.ColumnName = StringTable.pJoQUjjrTna(61932);
-                where.Connection = ESqlConnectionSign.并且的意思;
-                where.Search = ESqlSearchSign.等于;
+                where.ColumnName = ResourceStrings.StringTable.pJoQUjjrTna(61932);
+                where.Connection = ESqlConnectionSign.And;
+                where.Search = ESqlSearchSign.Equal;
                 where.Value = ik.GroupId;
             }
             catch (Exception ex)
             {
                 // Any failure is logged and swallowed, so callers never see an exception from this
                 // method.
-                LoggerHost.Log.Print.Error(StringTable.pJoQUjjrTna(63756), ex);
+                LoggerHost.Log.Print.Error(ResourceStrings.StringTable.pJoQUjjrTna(63756), ex);
             }
         }
 
@@ -70,7 +70,7 @@ namespace KeywordRankTasks
         /// <param name="result"></param>
         public static void WriteUserIndexFile(string result)
         {
-            string getIPPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.pJoQUjjrTna(34820));
+            string getIPPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ResourceStrings.StringTable.pJoQUjjrTna(34820));
             getIPPath = Path.Combine(getIPPath, "");
             // Without a user index the file goes to the shared folder, so every user without one
             // reads and writes the same file.
@@ -78,14 +78,14 @@ namespace KeywordRankTasks
             {
                 getIPPath = Path.Combine(getIPPath, DBKey.UserIndex);
             }
-            getIPPath = Path.Combine(getIPPath, StringTable.pJoQUjjrTna(63782));
+            getIPPath = Path.Combine(getIPPath, ResourceStrings.StringTable.pJoQUjjrTna(63782));
             // The folder is created before writing because WriteAllText does not create missing
             // directories.
             if (!Directory.Exists(getIPPath))
             {
                 Directory.CreateDirectory(getIPPath);
             }          
-            getIPPath = Path.Combine(getIPPath, StringTable.pJoQUjjrTna(63806));
+            getIPPath = Path.Combine(getIPPath, ResourceStrings.StringTable.pJoQUjjrTna(63806));
             // Encoding.Default is the machine's ANSI code page, so reading must use the same
             // encoding to round-trip non-ASCII text.
             File.WriteAllText(getIPPath, result, Encoding.Default);
@@ -99,18 +99,18 @@ namespace KeywordRankTasks
         {
             try
             {
-                string getIPPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.pJoQUjjrTna(34820));
+                string getIPPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ResourceStrings.StringTable.pJoQUjjrTna(34820));
                 getIPPath = Path.Combine(getIPPath, "");
                 if (!string.IsNullOrEmpty(DBKey.UserIndex))
                 {
                     getIPPath = Path.Combine(getIPPath, DBKey.UserIndex);
                 }
-                getIPPath = Path.Combine(getIPPath, StringTable.pJoQUjjrTna(63782));
+                getIPPath = Path.Combine(getIPPath, ResourceStrings.StringTable.pJoQUjjrTna(63782));
                 if (!Directory.Exists(getIPPath))
                 {
                     Directory.CreateDirectory(getIPPath);
                 }                
-                getIPPath = Path.Combine(getIPPath, StringTable.pJoQUjjrTna(63806));
+                getIPPath = Path.Combine(getIPPath, ResourceStrings.StringTable.pJoQUjjrTna(63806));
                 // A missing file is not an error; the method returns null, just as it does after a
                 // logged failure.
                 if (File.Exists(getIPPath))
@@ -120,7 +120,7 @@ namespace KeywordRankTasks
             }
             catch (Exception ex)
             {
-                LoggerHost.Log.Print.Error(StringTable.pJoQUjjrTna(63836), ex);
+                LoggerHost.Log.Print.Error(ResourceStrings.StringTable.pJoQUjjrTna(63836), ex);
             }
             return null;
         }

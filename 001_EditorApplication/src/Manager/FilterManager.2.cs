@@ -42,7 +42,7 @@ namespace Editor.Application.Manager
                             {
                                 // With no plan selected in the tree, files are limited to rows
                                 // whose IndexIsEnable is 1 rather than left unfiltered.
-                                filterWhere = DalFactory.EditorDB.Plan.GetWhereCustom(ESqlConnectionSign.AND, "IndexIsEnable=1");
+                                filterWhere = DalFactory.EditorDB.Plan.GetWhereCustom(ESqlConnectionSign.And, "IndexIsEnable=1");
                             }
                             wheres.Add(filterWhere);
                         }
@@ -59,12 +59,12 @@ namespace Editor.Application.Manager
                             // one list has entries, only that list's condition is built.
                             if ((planIndexList == null || planIndexList.Count == 0) && (groupIndexList == null || groupIndexList.Count == 0))
                             {
-                                wheres.Add(DalFactory.EditorDB.Plan.GetWhereCustom(ESqlConnectionSign.AND, "IndexIsEnable=1"));
+                                wheres.Add(DalFactory.EditorDB.Plan.GetWhereCustom(ESqlConnectionSign.And, "IndexIsEnable=1"));
                             }
                             else
                             {
                                 SqlWhere totalWhere = new SqlWhere();
-                                totalWhere.Connection = ESqlConnectionSign.AND;
+                                totalWhere.Connection = ESqlConnectionSign.And;
                                 totalWhere.Wheres = new List<SqlWhere>();
                                 if (planIndexList != null && planIndexList.Count > 0)
                                 {

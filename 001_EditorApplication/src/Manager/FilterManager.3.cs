@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AppLogging;
+using EditorDB = Editor.Domain.EditorDB;
 
 namespace Editor.Application.Manager
 {
@@ -41,12 +42,12 @@ namespace Editor.Application.Manager
 				if (MainFilter.TextSearch.TryGetValue(type, out mTextSearch))
 				{
 					// Every per-column match is nested under this one wrapper node. The wrapper
-					// joins the caller's other conditions with AND and carries the Not search
-					// sign. The child nodes' Connection values only decide how the children
+					// joins the caller's other conditions with AND and has no search sign of
+					// its own. The child nodes' Connection values only decide how the children
 					// combine inside this group.
 					SqlWhere sqlWhere = new SqlWhere();
-					sqlWhere.Connection = ESqlConnectionSign.AND;
-					sqlWhere.Search = ESqlSearchSign.Not;
+					sqlWhere.Connection = ESqlConnectionSign.And;
+					sqlWhere.Search = ESqlSearchSign.None;
 					sqlWhere.Wheres = new List<SqlWhere>();
 					// Exact mode uses EqualTo for a single term and In for several terms. Fuzzy
 					// mode, in the else branch, hands the whole list to the AppendFuzzyWhere and
@@ -79,8 +80,8 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Plan.TableName,
 										ColumnName = "Name",
 										Value = mTextSearch.SearchText[0],
-										Connection = ESqlConnectionSign.AND,
-										Search = ESqlSearchSign.EqualTo,
+										Connection = ESqlConnectionSign.And,
+										Search = ESqlSearchSign.Equal,
 											  
 									});
 									WhereList.Add(sqlWhere);
@@ -96,7 +97,7 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Plan.TableName,
 										ColumnName = "Name",
 										Value = mTextSearch.SearchText.ToArray(),
-										Connection = ESqlConnectionSign.AND,
+										Connection = ESqlConnectionSign.And,
 										Search = ESqlSearchSign.In,
 
 									});
@@ -121,8 +122,8 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Group.TableName,
 										ColumnName = "Name",
 										Value = mTextSearch.SearchText[0],
-										Connection = ESqlConnectionSign.AND,
-										Search = ESqlSearchSign.EqualTo,
+										Connection = ESqlConnectionSign.And,
+										Search = ESqlSearchSign.Equal,
 
 									});
 									WhereList.Add(sqlWhere);
@@ -135,7 +136,7 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Group.TableName,
 										ColumnName = "Name",
 										Value = mTextSearch.SearchText.ToArray(),
-										Connection = ESqlConnectionSign.AND,
+										Connection = ESqlConnectionSign.And,
 										Search = ESqlSearchSign.In,
 
 									});
@@ -162,8 +163,8 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Keyword.TableName,
 										ColumnName = "Name",
 										Value = mTextSearch.SearchText[0],
-										Connection = ESqlConnectionSign.AND,
-										Search = ESqlSearchSign.EqualTo,
+										Connection = ESqlConnectionSign.And,
+										Search = ESqlSearchSign.Equal,
 
 									});
 									WhereList.Add(sqlWhere);
@@ -201,7 +202,7 @@ namespace Editor.Application.Manager
 												TableName = EditorDB.JW_Keyword.TableName,
 												ColumnName = "Name",
 												Value = ss.ToArray(),
-												Connection = FlagAnd ? ESqlConnectionSign.AND : ESqlConnectionSign.OR,
+												Connection = FlagAnd ? ESqlConnectionSign.And : ESqlConnectionSign.OR,
 												Search = ESqlSearchSign.In,
 
 											});
@@ -259,7 +260,7 @@ namespace Editor.Application.Manager
 											ColumnName = "Idea",
 											Value = mTextSearch.SearchText[0],
 											Connection = ESqlConnectionSign.OR,
-											Search = ESqlSearchSign.EqualTo,
+											Search = ESqlSearchSign.Equal,
 										});
 
 										sqlWhere.Wheres.Add(new SqlWhere()
@@ -268,7 +269,7 @@ namespace Editor.Application.Manager
 											ColumnName = "Add_Idea",
 											Value = mTextSearch.SearchText[0],
 											Connection = ESqlConnectionSign.OR,
-											Search = ESqlSearchSign.EqualTo,
+											Search = ESqlSearchSign.Equal,
 										});
 
 										sqlWhere.Wheres.Add(new SqlWhere()
@@ -277,7 +278,7 @@ namespace Editor.Application.Manager
 											ColumnName = "Mobile_Idea",
 											Value = mTextSearch.SearchText[0],
 											Connection = ESqlConnectionSign.OR,
-											Search = ESqlSearchSign.EqualTo,
+											Search = ESqlSearchSign.Equal,
 										});
 
 										WhereList.Add(sqlWhere);
@@ -339,8 +340,8 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Phone.TableName,
 										ColumnName = "Phone_Idea",
 										Value = mTextSearch.SearchText[0],
-										Connection = ESqlConnectionSign.AND,
-										Search = ESqlSearchSign.EqualTo,
+										Connection = ESqlConnectionSign.And,
+										Search = ESqlSearchSign.Equal,
 
 									});
 									WhereList.Add(sqlWhere);
@@ -353,7 +354,7 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Phone.TableName,
 										ColumnName = "Phone_Idea",
 										Value = mTextSearch.SearchText.ToArray(),
-										Connection = ESqlConnectionSign.AND,
+										Connection = ESqlConnectionSign.And,
 										Search = ESqlSearchSign.In,
 
 									});
@@ -389,7 +390,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_Words",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -400,7 +401,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_Idea",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -411,7 +412,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Mobile_Words",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -422,7 +423,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Mobile_Idea",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 										WhereList.Add(sqlWhere);
@@ -506,7 +507,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_Words",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -517,7 +518,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_Idea",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -528,7 +529,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Mobile_Words",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 										WhereList.Add(sqlWhere);
@@ -604,7 +605,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_Words",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -615,7 +616,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_Idea",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -626,7 +627,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Mobile_Words",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -637,7 +638,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Mobile_Idea",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -648,7 +649,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_PromotionWords",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -659,7 +660,7 @@ namespace Editor.Application.Manager
 										ColumnName = "MobilePromotionWords",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 										WhereList.Add(sqlWhere);
@@ -766,7 +767,7 @@ namespace Editor.Application.Manager
 										ColumnName = "EditorID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -777,7 +778,7 @@ namespace Editor.Application.Manager
 										ColumnName = "BaiduSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -788,7 +789,7 @@ namespace Editor.Application.Manager
 										ColumnName = "QihooSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -799,7 +800,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SogouSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -810,7 +811,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SouGouCode",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -821,7 +822,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SelfSignatureID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -832,7 +833,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Three60SpeadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -847,7 +848,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Three60Code",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -858,7 +859,7 @@ namespace Editor.Application.Manager
 										ColumnName = "ThreeSixtyShortSublink",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -869,7 +870,7 @@ namespace Editor.Application.Manager
 										ColumnName = "ShortSublink",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 										WhereList.Add(sqlWhere);
@@ -1021,7 +1022,7 @@ namespace Editor.Application.Manager
 										ColumnName = "EditorID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1032,7 +1033,7 @@ namespace Editor.Application.Manager
 										ColumnName = "BaiduSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1043,7 +1044,7 @@ namespace Editor.Application.Manager
 										ColumnName = "QihooSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1054,7 +1055,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SogouSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1065,7 +1066,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SouGouCode",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1076,7 +1077,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SelfSignatureID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1087,7 +1088,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Three60SpeadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1098,7 +1099,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Three60Code",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1109,7 +1110,7 @@ namespace Editor.Application.Manager
 										ColumnName = "ThreeSixtyShortSublink",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1120,7 +1121,7 @@ namespace Editor.Application.Manager
 										ColumnName = "ShortSublink",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 										WhereList.Add(sqlWhere);
@@ -1269,7 +1270,7 @@ namespace Editor.Application.Manager
 										ColumnName = "EditorID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1280,7 +1281,7 @@ namespace Editor.Application.Manager
 										ColumnName = "BaiduSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1291,7 +1292,7 @@ namespace Editor.Application.Manager
 										ColumnName = "QihooSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1302,7 +1303,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SogouSpreadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1313,7 +1314,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SouGouCode",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1324,7 +1325,7 @@ namespace Editor.Application.Manager
 										ColumnName = "SelfSignatureID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1335,7 +1336,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Three60SpeadID",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1346,7 +1347,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Three60Code",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1357,7 +1358,7 @@ namespace Editor.Application.Manager
 										ColumnName = "ThreeSixtyShortSublink",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1368,7 +1369,7 @@ namespace Editor.Application.Manager
 										ColumnName = "ShortSublink",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 										WhereList.Add(sqlWhere);
@@ -1516,7 +1517,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_Words",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1527,7 +1528,7 @@ namespace Editor.Application.Manager
 										ColumnName = "PC_Idea",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1538,7 +1539,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Mobile_Words",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 
@@ -1549,7 +1550,7 @@ namespace Editor.Application.Manager
 										ColumnName = "Mobile_Idea",
 										Value = mTextSearch.SearchText[0],
 										Connection = ESqlConnectionSign.OR,
-										Search = ESqlSearchSign.EqualTo,
+										Search = ESqlSearchSign.Equal,
 
 									});
 										WhereList.Add(sqlWhere);
@@ -1625,8 +1626,8 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Sublink.TableName,
 										ColumnName = "Sublink_ID",
 										Value = mTextSearch.SearchText[0],
-										Connection = ESqlConnectionSign.AND,
-										Search = ESqlSearchSign.EqualTo,
+										Connection = ESqlConnectionSign.And,
+										Search = ESqlSearchSign.Equal,
 
 									});
 									WhereList.Add(sqlWhere);
@@ -1639,7 +1640,7 @@ namespace Editor.Application.Manager
 										TableName = EditorDB.JW_Sublink.TableName,
 										ColumnName = "Sublink_ID",
 										Value = mTextSearch.SearchText.ToArray(),
-										Connection = ESqlConnectionSign.AND,
+										Connection = ESqlConnectionSign.And,
 										Search = ESqlSearchSign.In,
 
 									});

@@ -52,16 +52,16 @@ namespace Editor.Application.Manager
 					case ESqlSearchSign.GreaterEqual:
 					{
 						SqlWhere limitWhere = new SqlWhere();
-						limitWhere.Connection = ESqlConnectionSign.Or;
+						limitWhere.Connection = ESqlConnectionSign.OR;
 						limitWhere.ColumnName = item.ColumnName;
 						limitWhere.Search = ESqlSearchSign.Greater;
 						limitWhere.Value = limit;
 						SqlWhere zeroWhere = new SqlWhere();
-						zeroWhere.Connection = ESqlConnectionSign.Or;
+						zeroWhere.Connection = ESqlConnectionSign.OR;
 						zeroWhere.ColumnName = item.ColumnName;
 						zeroWhere.Search = ESqlSearchSign.Equal;
 						zeroWhere.Value = 0;
-						where.Search = ESqlSearchSign.Nothing;
+						where.Search = ESqlSearchSign.None;
 						where.Connection = ESqlConnectionSign.And;
 						where.Wheres = new List<SqlWhere>
 						{
@@ -78,16 +78,16 @@ namespace Editor.Application.Manager
 					// 50" becomes ">= 50 OR = 0". The raw string is kept as the value, not the
 					// parsed number.
 					SqlWhere valueWhere = new SqlWhere();
-					valueWhere.Connection = ESqlConnectionSign.Or;
+					valueWhere.Connection = ESqlConnectionSign.OR;
 					valueWhere.ColumnName = item.ColumnName;
 					valueWhere.Search = item.Sign;
 					valueWhere.Value = item.ValueList[0];
 					SqlWhere zeroWhere = new SqlWhere();
-					zeroWhere.Connection = ESqlConnectionSign.Or;
+					zeroWhere.Connection = ESqlConnectionSign.OR;
 					zeroWhere.ColumnName = item.ColumnName;
 					zeroWhere.Search = ESqlSearchSign.Equal;
 					zeroWhere.Value = 0;
-					where.Search = ESqlSearchSign.Nothing;
+					where.Search = ESqlSearchSign.None;
 					where.Connection = ESqlConnectionSign.And;
 					where.Wheres = new List<SqlWhere>
 					{
@@ -97,8 +97,8 @@ namespace Editor.Application.Manager
 				}
 				break;
 			}
-			case ESqlSearchSign.Less:
-			case ESqlSearchSign.LessEqual:
+			case ESqlSearchSign.Lesser:
+			case ESqlSearchSign.LesserEqual:
 			{
 				double value = 0.0;
 				if (!double.TryParse(item.ValueList[0], out value))
@@ -110,16 +110,16 @@ namespace Editor.Application.Manager
 				if (value > limit)
 				{
 					SqlWhere valueWhere = new SqlWhere();
-					valueWhere.Connection = ESqlConnectionSign.Or;
+					valueWhere.Connection = ESqlConnectionSign.OR;
 					valueWhere.ColumnName = item.ColumnName;
 					valueWhere.Search = item.Sign;
 					valueWhere.Value = item.ValueList[0];
 					SqlWhere zeroWhere = new SqlWhere();
-					zeroWhere.Connection = ESqlConnectionSign.Or;
+					zeroWhere.Connection = ESqlConnectionSign.OR;
 					zeroWhere.ColumnName = item.ColumnName;
 					zeroWhere.Search = ESqlSearchSign.Equal;
 					zeroWhere.Value = 0;
-					where.Search = ESqlSearchSign.Nothing;
+					where.Search = ESqlSearchSign.None;
 					where.Connection = ESqlConnectionSign.And;
 					where.Wheres = new List<SqlWhere>
 					{
@@ -133,19 +133,19 @@ namespace Editor.Application.Manager
 					// "<= 0" also admits rows storing 0.
 					switch (item.Sign)
 					{
-					case ESqlSearchSign.Less:
+					case ESqlSearchSign.Lesser:
 					{
 						SqlWhere limitWhere = new SqlWhere();
 						limitWhere.Connection = ESqlConnectionSign.And;
 						limitWhere.ColumnName = item.ColumnName;
-						limitWhere.Search = ESqlSearchSign.Less;
+						limitWhere.Search = ESqlSearchSign.Lesser;
 						limitWhere.Value = limit;
 						SqlWhere nonZeroWhere = new SqlWhere();
 						nonZeroWhere.Connection = ESqlConnectionSign.And;
 						nonZeroWhere.ColumnName = item.ColumnName;
-						nonZeroWhere.Search = ESqlSearchSign.NotEqual;
+						nonZeroWhere.Search = ESqlSearchSign.UnEqual;
 						nonZeroWhere.Value = 0;
-						where.Search = ESqlSearchSign.Nothing;
+						where.Search = ESqlSearchSign.None;
 						where.Connection = ESqlConnectionSign.And;
 						where.Wheres = new List<SqlWhere>
 						{
@@ -154,19 +154,19 @@ namespace Editor.Application.Manager
 						};
 						break;
 					}
-					case ESqlSearchSign.LessEqual:
+					case ESqlSearchSign.LesserEqual:
 					{
 						SqlWhere limitWhere = new SqlWhere();
-						limitWhere.Connection = ESqlConnectionSign.Or;
+						limitWhere.Connection = ESqlConnectionSign.OR;
 						limitWhere.ColumnName = item.ColumnName;
-						limitWhere.Search = ESqlSearchSign.Less;
+						limitWhere.Search = ESqlSearchSign.Lesser;
 						limitWhere.Value = limit;
 						SqlWhere zeroWhere = new SqlWhere();
-						zeroWhere.Connection = ESqlConnectionSign.Or;
+						zeroWhere.Connection = ESqlConnectionSign.OR;
 						zeroWhere.ColumnName = item.ColumnName;
 						zeroWhere.Search = ESqlSearchSign.Equal;
 						zeroWhere.Value = 0;
-						where.Search = ESqlSearchSign.Nothing;
+						where.Search = ESqlSearchSign.None;
 						where.Connection = ESqlConnectionSign.And;
 						where.Wheres = new List<SqlWhere>
 						{
@@ -189,9 +189,9 @@ namespace Editor.Application.Manager
 					SqlWhere nonZeroWhere = new SqlWhere();
 					nonZeroWhere.Connection = ESqlConnectionSign.And;
 					nonZeroWhere.ColumnName = item.ColumnName;
-					nonZeroWhere.Search = ESqlSearchSign.NotEqual;
+					nonZeroWhere.Search = ESqlSearchSign.UnEqual;
 					nonZeroWhere.Value = 0;
-					where.Search = ESqlSearchSign.Nothing;
+					where.Search = ESqlSearchSign.None;
 					where.Connection = ESqlConnectionSign.And;
 					where.Wheres = new List<SqlWhere>
 					{
@@ -250,20 +250,20 @@ namespace Editor.Application.Manager
 				// For these signs, where.ColumnName is not set here. The caller's existing column
 				// is kept.
 				case ESqlSearchSign.Equal:
-				case ESqlSearchSign.NotEqual:
+				case ESqlSearchSign.UnEqual:
 					where.Connection = ESqlConnectionSign.And;
 					where.Search = item.Sign;
 					where.Value = 0.0;
 					return;
 				case ESqlSearchSign.Greater:
-				case ESqlSearchSign.Less:
+				case ESqlSearchSign.Lesser:
 				{
 					// Strict comparisons exclude rows whose own objid is 0 (unlimited) before
 					// comparing with wbf_limit.objid.
 					SqlWhere nonZeroWhere = new SqlWhere();
 					nonZeroWhere.Connection = ESqlConnectionSign.And;
 					nonZeroWhere.ColumnName = "objid";
-					nonZeroWhere.Search = ESqlSearchSign.NotEqual;
+					nonZeroWhere.Search = ESqlSearchSign.UnEqual;
 					nonZeroWhere.Value = 0;
 					SqlWhere columnWhere = new SqlWhere();
 					columnWhere.Connection = ESqlConnectionSign.And;
@@ -272,28 +272,28 @@ namespace Editor.Application.Manager
 					columnWhere.Value = "wbf_limit.objid";
 					columnWhere.ValueIsColumn = true;
 					where.Connection = ESqlConnectionSign.And;
-					where.Search = ESqlSearchSign.Nothing;
+					where.Search = ESqlSearchSign.None;
 					where.Wheres = new List<SqlWhere> { nonZeroWhere, columnWhere };
 					return;
 				}
 				case ESqlSearchSign.GreaterEqual:
-				case ESqlSearchSign.LessEqual:
+				case ESqlSearchSign.LesserEqual:
 				{
 					// Inclusive comparisons let objid = 0 pass outright, ORed with the column
 					// comparison.
 					SqlWhere zeroWhere = new SqlWhere();
-					zeroWhere.Connection = ESqlConnectionSign.Or;
+					zeroWhere.Connection = ESqlConnectionSign.OR;
 					zeroWhere.ColumnName = "objid";
 					zeroWhere.Search = ESqlSearchSign.Equal;
 					zeroWhere.Value = 0;
 					SqlWhere columnWhere = new SqlWhere();
-					columnWhere.Connection = ESqlConnectionSign.Or;
+					columnWhere.Connection = ESqlConnectionSign.OR;
 					columnWhere.ColumnName = "objid";
 					columnWhere.Search = item.Sign;
 					columnWhere.Value = "wbf_limit.objid";
 					columnWhere.ValueIsColumn = true;
 					where.Connection = ESqlConnectionSign.And;
-					where.Search = ESqlSearchSign.Nothing;
+					where.Search = ESqlSearchSign.None;
 					where.Wheres = new List<SqlWhere> { zeroWhere, columnWhere };
 					return;
 				}
@@ -315,11 +315,11 @@ namespace Editor.Application.Manager
 				limitWhere,
 				ownZeroWhere
 			};
-			unlimitedGroup.Connection = ESqlConnectionSign.Or;
+			unlimitedGroup.Connection = ESqlConnectionSign.OR;
 			SqlWhere ownNonZeroWhere = new SqlWhere();
 			ownNonZeroWhere.Connection = ESqlConnectionSign.And;
 			ownNonZeroWhere.ColumnName = "objid";
-			ownNonZeroWhere.Search = ESqlSearchSign.NotEqual;
+			ownNonZeroWhere.Search = ESqlSearchSign.UnEqual;
 			ownNonZeroWhere.Value = 0;
 			SqlWhere ownValueWhere = new SqlWhere();
 			ownValueWhere.Connection = ESqlConnectionSign.And;
@@ -332,9 +332,9 @@ namespace Editor.Application.Manager
 				ownNonZeroWhere,
 				ownValueWhere
 			};
-			limitedGroup.Connection = ESqlConnectionSign.Or;
+			limitedGroup.Connection = ESqlConnectionSign.OR;
 			where.Connection = ESqlConnectionSign.And;
-			where.Search = ESqlSearchSign.Nothing;
+			where.Search = ESqlSearchSign.None;
 			where.Wheres = new List<SqlWhere>
 			{
 				unlimitedGroup,
@@ -362,21 +362,21 @@ namespace Editor.Application.Manager
 				SqlWhere dateWhere = new SqlWhere();
 				dateWhere.Connection = ESqlConnectionSign.And;
 				dateWhere.ColumnName = item.ColumnName;
-				dateWhere.Search = ESqlSearchSign.Between_and;
+				dateWhere.Search = ESqlSearchSign.BetweenAnd;
 				dateWhere.Value = new string[2] { dayStart, dayEnd };
 				where.Wheres = new List<SqlWhere> { dateWhere };
 				break;
 			}
 			// Inequality means outside the day: before its start OR after its end.
-			case ESqlSearchSign.NotEqual:
+			case ESqlSearchSign.UnEqual:
 			{
 				SqlWhere beforeWhere = new SqlWhere();
-				beforeWhere.Connection = ESqlConnectionSign.Or;
+				beforeWhere.Connection = ESqlConnectionSign.OR;
 				beforeWhere.ColumnName = item.ColumnName;
-				beforeWhere.Search = ESqlSearchSign.Less;
+				beforeWhere.Search = ESqlSearchSign.Lesser;
 				beforeWhere.Value = dayStart;
 				SqlWhere afterWhere = new SqlWhere();
-				afterWhere.Connection = ESqlConnectionSign.Or;
+				afterWhere.Connection = ESqlConnectionSign.OR;
 				afterWhere.ColumnName = item.ColumnName;
 				afterWhere.Search = ESqlSearchSign.Greater;
 				afterWhere.Value = dayEnd;
@@ -385,7 +385,7 @@ namespace Editor.Application.Manager
 			}
 			// "<" and ">=" use the day start. ">" and "<=" use the day end, so the whole day falls
 			// on the correct side.
-			case ESqlSearchSign.Less:
+			case ESqlSearchSign.Lesser:
 			{
 				SqlWhere dateWhere = new SqlWhere();
 				dateWhere.Connection = ESqlConnectionSign.And;
@@ -405,7 +405,7 @@ namespace Editor.Application.Manager
 				where.Wheres = new List<SqlWhere> { dateWhere };
 				break;
 			}
-			case ESqlSearchSign.LessEqual:
+			case ESqlSearchSign.LesserEqual:
 			{
 				SqlWhere dateWhere = new SqlWhere();
 				dateWhere.Connection = ESqlConnectionSign.And;
@@ -427,7 +427,7 @@ namespace Editor.Application.Manager
 			}
 			}
 			where.Connection = ESqlConnectionSign.And;
-			where.Search = ESqlSearchSign.Nothing;
+			where.Search = ESqlSearchSign.None;
 		}
 	}
 }

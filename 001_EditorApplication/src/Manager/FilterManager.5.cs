@@ -20,7 +20,7 @@ namespace Editor.Application.Manager
         private static SqlWhere BuildSearchWhere(MSearchItem filter, EDataType dataType)
         {
             SqlWhere sqlWhereResult = new SqlWhere();
-            sqlWhereResult.Connection = ESqlConnectionSign.Default;
+            sqlWhereResult.Connection = ESqlConnectionSign.And;
             // An empty value list gives null rather than an empty condition, so callers have to
             // handle null.
             if (filter.ValueList.Count == 0)
@@ -36,8 +36,8 @@ namespace Editor.Application.Manager
                 sqlWhereResult.Search = filter.Sign;
                 switch (filter.Sign)
                 {
-                    case ESqlSearchSign.Eq: sqlWhereResult.Search = ESqlSearchSign.Equal; break;
-                    case ESqlSearchSign.NotEq: sqlWhereResult.Search = ESqlSearchSign.NotEqual; break;
+                    case ESqlSearchSign.Equal: sqlWhereResult.Search = ESqlSearchSign.Equal; break;
+                    case ESqlSearchSign.UnEqual: sqlWhereResult.Search = ESqlSearchSign.UnEqual; break;
                 }
                 // The list is stored untrimmed, unlike the single-value case, which trims.
                 sqlWhereResult.Value = filter.ValueList.ToArray();
@@ -54,8 +54,8 @@ namespace Editor.Application.Manager
                 sqlWhereResult.Search = filter.Sign;
                 switch (filter.Sign)
                 {
-                    case ESqlSearchSign.Equal: sqlWhereResult.Search = ESqlSearchSign.Eq; break;
-                    case ESqlSearchSign.NotEqual: sqlWhereResult.Search = ESqlSearchSign.NotEq; break;
+                    case ESqlSearchSign.Equal: sqlWhereResult.Search = ESqlSearchSign.Equal; break;
+                    case ESqlSearchSign.UnEqual: sqlWhereResult.Search = ESqlSearchSign.UnEqual; break;
                 }
                 // The single value is trimmed before it is used.
                 sqlWhereResult.Value = filter.ValueList[0].Trim();
@@ -95,8 +95,8 @@ namespace Editor.Application.Manager
             // sign and the single value or array set by the caller are dropped.
             sqlWhereResult.Wheres = new List<SqlWhere>();
             sqlWhereResult.ColumnName = "";
-            sqlWhereResult.Search = ESqlSearchSign.Group;
-            sqlWhereResult.Connection = ESqlConnectionSign.Default;
+            sqlWhereResult.Search = ESqlSearchSign.None;
+            sqlWhereResult.Connection = ESqlConnectionSign.And;
             sqlWhereResult.Value = "";
             // For NotContain, each term and each batch group is joined with Or. The Contain branch
             // below joins its terms with Default instead.
@@ -107,18 +107,18 @@ namespace Editor.Application.Manager
                 {
                     var listGroup = new SqlWhere();
                     listGroup.Wheres = new List<SqlWhere>();
-                    listGroup.Search = ESqlSearchSign.Group;
-                    listGroup.Connection = ESqlConnectionSign.Or;
+                    listGroup.Search = ESqlSearchSign.None;
+                    listGroup.Connection = ESqlConnectionSign.OR;
                     var notListGroup = new SqlWhere();
                     notListGroup.Wheres = new List<SqlWhere>();
-                    notListGroup.Search = ESqlSearchSign.Group;
-                    notListGroup.Connection = ESqlConnectionSign.Or;
+                    notListGroup.Search = ESqlSearchSign.None;
+                    notListGroup.Connection = ESqlConnectionSign.OR;
                     int i = 0;
                     foreach (var item in filter.ValueList)
                     {
                         i++;
                         var sqlin = new SqlWhere();
-                        sqlin.Connection = ESqlConnectionSign.Or;
+                        sqlin.Connection = ESqlConnectionSign.OR;
                         sqlin.ColumnName = filter.ColumnName;
                         sqlin.Search = ESqlSearchSign.NotContain;
                         // Each value goes through Trans and is then wrapped as %value% for a
@@ -132,15 +132,15 @@ namespace Editor.Application.Manager
                         // long the list is.
                         if (i < 500)
                         {
-                            listGroup.Search = ESqlSearchSign.Group;
+                            listGroup.Search = ESqlSearchSign.None;
                             listGroup.TableName = filter.TableName.ToString();
-                            listGroup.Connection = ESqlConnectionSign.Or;
+                            listGroup.Connection = ESqlConnectionSign.OR;
                             listGroup.Wheres.Add(sqlin);
                         }
                         else
                         {
-                            notListGroup.Search = ESqlSearchSign.Group;
-                            notListGroup.Connection = ESqlConnectionSign.Or;
+                            notListGroup.Search = ESqlSearchSign.None;
+                            notListGroup.Connection = ESqlConnectionSign.OR;
                             notListGroup.TableName = filter.TableName.ToString();
                             notListGroup.Wheres.Add(sqlin);
                         }
@@ -159,7 +159,7 @@ namespace Editor.Application.Manager
                     foreach (var item in filter.ValueList)
                     {
                         var sqlin = new SqlWhere();
-                        sqlin.Connection = ESqlConnectionSign.Or;
+                        sqlin.Connection = ESqlConnectionSign.OR;
                         sqlin.ColumnName = filter.ColumnName;
                         sqlin.TableName = filter.TableName.ToString();
                         sqlin.Search = ESqlSearchSign.NotContain;
@@ -178,18 +178,18 @@ namespace Editor.Application.Manager
                 {
                     var listGroup = new SqlWhere();
                     listGroup.Wheres = new List<SqlWhere>();
-                    listGroup.Search = ESqlSearchSign.Group;
-                    listGroup.Connection = ESqlConnectionSign.Default;
+                    listGroup.Search = ESqlSearchSign.None;
+                    listGroup.Connection = ESqlConnectionSign.And;
                     var notListGroup = new SqlWhere();
                     notListGroup.Wheres = new List<SqlWhere>();
-                    notListGroup.Search = ESqlSearchSign.Group;
-                    notListGroup.Connection = ESqlConnectionSign.Default;
+                    notListGroup.Search = ESqlSearchSign.None;
+                    notListGroup.Connection = ESqlConnectionSign.And;
                     int i = 0;
                     foreach (var item in filter.ValueList)
                     {
                         i++;
                         var sqlin = new SqlWhere();
-                        sqlin.Connection = ESqlConnectionSign.Default;
+                        sqlin.Connection = ESqlConnectionSign.And;
                         sqlin.ColumnName = filter.ColumnName;
                         sqlin.Search = ESqlSearchSign.Contain;
                         string secc = Trans(item);
@@ -203,14 +203,14 @@ namespace Editor.Application.Manager
                         // and every value from the 500th on goes into the second batch.
                         if (i < 500)
                         {
-                            listGroup.Search = ESqlSearchSign.Group;
-                            listGroup.Connection = ESqlConnectionSign.Default;
+                            listGroup.Search = ESqlSearchSign.None;
+                            listGroup.Connection = ESqlConnectionSign.And;
                             listGroup.Wheres.Add(sqlin);
                         }
                         else
                         {
-                            notListGroup.Search = ESqlSearchSign.Group;
-                            notListGroup.Connection = ESqlConnectionSign.Default;
+                            notListGroup.Search = ESqlSearchSign.None;
+                            notListGroup.Connection = ESqlConnectionSign.And;
                             notListGroup.Wheres.Add(sqlin);
                         }
                     }
@@ -224,7 +224,7 @@ namespace Editor.Application.Manager
                     foreach (var item in filter.ValueList)
                     {
                         var sqlin = new SqlWhere();
-                        sqlin.Connection = ESqlConnectionSign.Default;
+                        sqlin.Connection = ESqlConnectionSign.And;
                         sqlin.ColumnName = filter.ColumnName;
                         // TableName is assigned directly here. The NotContain path calls
                         // ToString() on the same value.
@@ -251,8 +251,8 @@ namespace Editor.Application.Manager
             try
             {
                 var result = new SqlWhere();
-                result.Search = ESqlSearchSign.Group;
-                result.Connection = ESqlConnectionSign.Default;
+                result.Search = ESqlSearchSign.None;
+                result.Connection = ESqlConnectionSign.And;
                 result.Wheres = new List<SqlWhere>();
 
                 if (filters != null && filters.Count > 0)
@@ -260,7 +260,7 @@ namespace Editor.Application.Manager
                     foreach (var filter in filters)
                     {
                         SqlWhere sqlWhereResult = new SqlWhere();
-                        sqlWhereResult.Connection = ESqlConnectionSign.Default;
+                        sqlWhereResult.Connection = ESqlConnectionSign.And;
                         // A single filter with no values aborts the whole list and returns null,
                         // even when the other filters are valid.
                         if (filter.ValueList.Count == 0)
@@ -276,8 +276,8 @@ namespace Editor.Application.Manager
                             sqlWhereResult.Search = filter.Sign;
                             switch (filter.Sign)
                             {
-                                case ESqlSearchSign.Eq: sqlWhereResult.Search = ESqlSearchSign.Equal; break;
-                                case ESqlSearchSign.NotEq: sqlWhereResult.Search = ESqlSearchSign.NotEqual; break;
+                                case ESqlSearchSign.Equal: sqlWhereResult.Search = ESqlSearchSign.Equal; break;
+                                case ESqlSearchSign.UnEqual: sqlWhereResult.Search = ESqlSearchSign.UnEqual; break;
                             }
                             sqlWhereResult.Value = filter.ValueList.ToArray();
 
@@ -293,8 +293,8 @@ namespace Editor.Application.Manager
                             sqlWhereResult.Search = filter.Sign;
                             switch (filter.Sign)
                             {
-                                case ESqlSearchSign.Equal: sqlWhereResult.Search = ESqlSearchSign.Eq; break;
-                                case ESqlSearchSign.NotEqual: sqlWhereResult.Search = ESqlSearchSign.NotEq; break;
+                                case ESqlSearchSign.Equal: sqlWhereResult.Search = ESqlSearchSign.Equal; break;
+                                case ESqlSearchSign.UnEqual: sqlWhereResult.Search = ESqlSearchSign.UnEqual; break;
                             }
                             sqlWhereResult.Value = filter.ValueList[0].Trim();
 
@@ -329,8 +329,8 @@ namespace Editor.Application.Manager
             // take their place.
             sqlWhereResult.Wheres = new List<SqlWhere>();
             sqlWhereResult.ColumnName = "";
-            sqlWhereResult.Search = ESqlSearchSign.Group;
-            sqlWhereResult.Connection = ESqlConnectionSign.Default;
+            sqlWhereResult.Search = ESqlSearchSign.None;
+            sqlWhereResult.Connection = ESqlConnectionSign.And;
             sqlWhereResult.Value = "";
             if (filter.Sign == ESqlSearchSign.NotContain)
             {
@@ -339,18 +339,18 @@ namespace Editor.Application.Manager
                 {
                     var listGroup = new SqlWhere();
                     listGroup.Wheres = new List<SqlWhere>();
-                    listGroup.Search = ESqlSearchSign.Group;
-                    listGroup.Connection = ESqlConnectionSign.Or;
+                    listGroup.Search = ESqlSearchSign.None;
+                    listGroup.Connection = ESqlConnectionSign.OR;
                     var notListGroup = new SqlWhere();
                     notListGroup.Wheres = new List<SqlWhere>();
-                    notListGroup.Search = ESqlSearchSign.Group;
-                    notListGroup.Connection = ESqlConnectionSign.Or;
+                    notListGroup.Search = ESqlSearchSign.None;
+                    notListGroup.Connection = ESqlConnectionSign.OR;
                     int i = 0;
                     foreach (var item in filter.ValueList)
                     {
                         i++;
                         var sqlin = new SqlWhere();
-                        sqlin.Connection = ESqlConnectionSign.Or;
+                        sqlin.Connection = ESqlConnectionSign.OR;
                         sqlin.ColumnName = filter.ColumnName;
                         sqlin.Search = ESqlSearchSign.NotContain;
                         string secc = Trans(item);
@@ -360,15 +360,15 @@ namespace Editor.Application.Manager
                         // values split into 499 and 2.
                         if (i < 500)
                         {
-                            listGroup.Search = ESqlSearchSign.Group;
+                            listGroup.Search = ESqlSearchSign.None;
                             listGroup.TableName = filter.TableName.ToString();
-                            listGroup.Connection = ESqlConnectionSign.Or;
+                            listGroup.Connection = ESqlConnectionSign.OR;
                             listGroup.Wheres.Add(sqlin);
                         }
                         else
                         {
-                            notListGroup.Search = ESqlSearchSign.Group;
-                            notListGroup.Connection = ESqlConnectionSign.Or;
+                            notListGroup.Search = ESqlSearchSign.None;
+                            notListGroup.Connection = ESqlConnectionSign.OR;
                             notListGroup.TableName = filter.TableName.ToString();
                             notListGroup.Wheres.Add(sqlin);
                         }
@@ -385,7 +385,7 @@ namespace Editor.Application.Manager
                     foreach (var item in filter.ValueList)
                     {
                         var sqlin = new SqlWhere();
-                        sqlin.Connection = ESqlConnectionSign.Or;
+                        sqlin.Connection = ESqlConnectionSign.OR;
                         sqlin.ColumnName = filter.ColumnName;
                         sqlin.TableName = filter.TableName.ToString();
                         sqlin.Search = ESqlSearchSign.NotContain;
@@ -405,18 +405,18 @@ namespace Editor.Application.Manager
                 {
                     var listGroup = new SqlWhere();
                     listGroup.Wheres = new List<SqlWhere>();
-                    listGroup.Search = ESqlSearchSign.Group;
-                    listGroup.Connection = ESqlConnectionSign.Default;
+                    listGroup.Search = ESqlSearchSign.None;
+                    listGroup.Connection = ESqlConnectionSign.And;
                     var notListGroup = new SqlWhere();
                     notListGroup.Wheres = new List<SqlWhere>();
-                    notListGroup.Search = ESqlSearchSign.Group;
-                    notListGroup.Connection = ESqlConnectionSign.Default;
+                    notListGroup.Search = ESqlSearchSign.None;
+                    notListGroup.Connection = ESqlConnectionSign.And;
                     int i = 0;
                     foreach (var item in filter.ValueList)
                     {
                         i++;
                         var sqlin = new SqlWhere();
-                        sqlin.Connection = ESqlConnectionSign.Default;
+                        sqlin.Connection = ESqlConnectionSign.And;
                         sqlin.ColumnName = filter.ColumnName;
                         sqlin.Search = ESqlSearchSign.Contain;
                         string secc = Trans(item);
@@ -426,14 +426,14 @@ namespace Editor.Application.Manager
                         // and every value from the 500th on goes into the second batch.
                         if (i < 500)
                         {
-                            listGroup.Search = ESqlSearchSign.Group;
-                            listGroup.Connection = ESqlConnectionSign.Default;
+                            listGroup.Search = ESqlSearchSign.None;
+                            listGroup.Connection = ESqlConnectionSign.And;
                             listGroup.Wheres.Add(sqlin);
                         }
                         else
                         {
-                            notListGroup.Search = ESqlSearchSign.Group;
-                            notListGroup.Connection = ESqlConnectionSign.Default;
+                            notListGroup.Search = ESqlSearchSign.None;
+                            notListGroup.Connection = ESqlConnectionSign.And;
                             notListGroup.Wheres.Add(sqlin);
                         }
                     }
@@ -445,7 +445,7 @@ namespace Editor.Application.Manager
                     foreach (var item in filter.ValueList)
                     {
                         var sqlin = new SqlWhere();
-                        sqlin.Connection = ESqlConnectionSign.Default;
+                        sqlin.Connection = ESqlConnectionSign.And;
                         sqlin.ColumnName = filter.ColumnName;
                         sqlin.TableName = filter.TableName;
                         sqlin.Search = ESqlSearchSign.Contain;

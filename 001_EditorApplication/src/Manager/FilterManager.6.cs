@@ -28,7 +28,7 @@ namespace Editor.Application.Manager
                     $"SELECT DISTINCT({JW_Idea.TableName}.SubItemFilterId) FROM {JW_Idea.TableName} WHERE {JW_Idea.TableName}.Duration<500";
                 // NONE is passed as the connection sign, so how this condition joins the others is
                 // decided wherever the returned list is combined.
-                var sqlWhere = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql);
+                var sqlWhere = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql);
                 wheres.Add(sqlWhere);
             }
             return wheres;
@@ -49,7 +49,7 @@ namespace Editor.Application.Manager
                 // 400 does not exclude the group.
                 var inSql =
                     $"SELECT DISTINCT({JW_Keyword.TableName}.SubItemFilterId) FROM {JW_Keyword.TableName} WHERE {JW_Keyword.TableName}.PathLength<400";
-                var sqlWhere = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql);
+                var sqlWhere = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql);
                 wheres.Add(sqlWhere);
             }
             return wheres;
@@ -67,8 +67,8 @@ namespace Editor.Application.Manager
             sqlWhere.Wheres = new List<SqlWhere>();
             // The outer group carries no search or connection sign of its own; the two children
             // inside it carry the AND that joins them.
-            sqlWhere.Search = ESqlSearchSign.NONE;
-            sqlWhere.Connection = ESqlConnectionSign.NONE;
+            sqlWhere.Search = ESqlSearchSign.None;
+            sqlWhere.Connection = ESqlConnectionSign.And;
             switch (type)
             {
                 case EDataType.Image:
@@ -79,81 +79,81 @@ namespace Editor.Application.Manager
                     // Each case adds the same pair, a non-empty Name and an isValid that is not 0.
                     // Rows with an empty name or a zero flag are both left out, so adding a new
                     // record type means adding both conditions here.
-                    SqlWhere sqlname = DalFactory.EditorDB.Plan.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                    SqlWhere sqlname = DalFactory.EditorDB.Plan.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname);
-                    SqlWhere sqlsn = DalFactory.EditorDB.Plan.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn = DalFactory.EditorDB.Plan.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn);
                     break;
                 case EDataType.Group:
-                    SqlWhere sqlname1 = DalFactory.EditorDB.Group.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                    SqlWhere sqlname1 = DalFactory.EditorDB.Group.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname1);
-                    SqlWhere sqlsn1 = DalFactory.EditorDB.Group.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn1 = DalFactory.EditorDB.Group.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn1);
                     break;
                 case EDataType.Keyword:
-                    SqlWhere sqlname2 = DalFactory.EditorDB.Keyword.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                    SqlWhere sqlname2 = DalFactory.EditorDB.Keyword.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname2);
-                    SqlWhere sqlsn2 = DalFactory.EditorDB.Keyword.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn2 = DalFactory.EditorDB.Keyword.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn2);
                     break;
                 case EDataType.Post:
-                    SqlWhere sqlname3 = DalFactory.EditorDB.Idea.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                    SqlWhere sqlname3 = DalFactory.EditorDB.Idea.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname3);
-                    SqlWhere sqlsn3 = DalFactory.EditorDB.Idea.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn3 = DalFactory.EditorDB.Idea.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn3);
                     break;
                 case EDataType.Sublink:
-                    SqlWhere sqlname4 = DalFactory.EditorDB.Sublink.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                    SqlWhere sqlname4 = DalFactory.EditorDB.Sublink.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname4);
-                    SqlWhere sqlsn4 = DalFactory.EditorDB.Sublink.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn4 = DalFactory.EditorDB.Sublink.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn4);
                     break;
                 case EDataType.Phone:
-                    SqlWhere sqlname5 = DalFactory.EditorDB.Phone.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                    SqlWhere sqlname5 = DalFactory.EditorDB.Phone.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname5);
-                    SqlWhere sqlsn5 = DalFactory.EditorDB.Phone.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn5 = DalFactory.EditorDB.Phone.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn5);
                     break;
                 case EDataType.Windows:
-                    SqlWhere sqlname6 = DalFactory.EditorDB.Windows.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                    SqlWhere sqlname6 = DalFactory.EditorDB.Windows.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname6);
-                    SqlWhere sqlsn6 = DalFactory.EditorDB.Windows.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn6 = DalFactory.EditorDB.Windows.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn6);
                     break;
-                case EDataType.Guide:
-                    SqlWhere sqlname7 = DalFactory.EditorDB.Guides.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                case EDataType.Guides:
+                    SqlWhere sqlname7 = DalFactory.EditorDB.Guides.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname7);
-                    SqlWhere sqlsn7 = DalFactory.EditorDB.Guides.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn7 = DalFactory.EditorDB.Guides.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn7);
                     break;
-                case EDataType.List:
-                    SqlWhere sqlname8 = DalFactory.EditorDB.Lists.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                case EDataType.Lists:
+                    SqlWhere sqlname8 = DalFactory.EditorDB.Lists.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname8);
-                    SqlWhere sqlsn8 = DalFactory.EditorDB.Lists.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn8 = DalFactory.EditorDB.Lists.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn8);
                     break;
-                case EDataType.Link:
-                    SqlWhere sqlname9 = DalFactory.EditorDB.Links.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                case EDataType.Links:
+                    SqlWhere sqlname9 = DalFactory.EditorDB.Links.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname9);
-                    SqlWhere sqlsn9 = DalFactory.EditorDB.Links.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn9 = DalFactory.EditorDB.Links.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn9);
                     break;
-                case EDataType.PCShortSublink:
-                    SqlWhere sqlname10 = DalFactory.EditorDB.PCShortSublinks.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                case EDataType.PCShortSublinks:
+                    SqlWhere sqlname10 = DalFactory.EditorDB.PCShortSublinks.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname10);
-                    SqlWhere sqlsn10 = DalFactory.EditorDB.PCShortSublinks.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn10 = DalFactory.EditorDB.PCShortSublinks.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn10);
                     break;
-                case EDataType.MobileShortSublink:
-                    SqlWhere sqlname11 = DalFactory.EditorDB.MobileShortSublinks.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                case EDataType.MobileShortSublinks:
+                    SqlWhere sqlname11 = DalFactory.EditorDB.MobileShortSublinks.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname11);
-                    SqlWhere sqlsn11 = DalFactory.EditorDB.MobileShortSublinks.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn11 = DalFactory.EditorDB.MobileShortSublinks.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn11);
                     break;
-                case EDataType.ShortGuide:
-                    SqlWhere sqlname12 = DalFactory.EditorDB.ShortGuides.GetWhereNotEqual(ESqlConnectionSign.AND, "Name", "");
+                case EDataType.ShortGuides:
+                    SqlWhere sqlname12 = DalFactory.EditorDB.ShortGuides.GetWhereNotEqual(ESqlConnectionSign.And, "Name", "");
                     sqlWhere.Wheres.Add(sqlname12);
-                    SqlWhere sqlsn12 = DalFactory.EditorDB.ShortGuides.GetWhereNotEqual(ESqlConnectionSign.AND, "isValid", 0);
+                    SqlWhere sqlsn12 = DalFactory.EditorDB.ShortGuides.GetWhereNotEqual(ESqlConnectionSign.And, "isValid", 0);
                     sqlWhere.Wheres.Add(sqlsn12);
                     break;
             }
@@ -179,7 +179,7 @@ namespace Editor.Application.Manager
                 // the same Id has a name starting with ILL.
                 var inSql2 =
              $"SELECT DISTINCT({JW_Sublink.TableName}.Id) FROM {JW_Sublink.TableName} WHERE {JW_Sublink.TableName}.Name like 'ILL%'";
-                var sqlWhere2 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql2);
+                var sqlWhere2 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql2);
                 wheres.Add(sqlWhere2);
 
 
@@ -187,7 +187,7 @@ namespace Editor.Application.Manager
                 // as the sublink one. A group is dropped if either subquery lists its Id.
                 var inSql3 =
                 $"SELECT DISTINCT({JW_Phone.TableName}.Id) FROM {JW_Phone.TableName} WHERE {JW_Phone.TableName}.Name like 'ILL%'";
-                var sqlWhere3 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql3);
+                var sqlWhere3 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql3);
                 wheres.Add(sqlWhere3);
             }
             return wheres;
@@ -208,27 +208,27 @@ namespace Editor.Application.Manager
                 // add another table, append one more pair of subquery and condition here.
                 var inSql =
                     $"SELECT DISTINCT({JW_Windows.TableName}.Id) FROM {JW_Windows.TableName} WHERE {JW_Windows.TableName}.Name like 'ILL%'";
-                var sqlWhere = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql);
+                var sqlWhere = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql);
                 wheres.Add(sqlWhere);
                 var inSql2 =
                     $"SELECT DISTINCT({JW_Guides.TableName}.Id) FROM {JW_Guides.TableName} WHERE {JW_Guides.TableName}.Name like 'ILL%'";
-                var sqlWhere2 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql2);
+                var sqlWhere2 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql2);
                 wheres.Add(sqlWhere2);
                 var inSql3 =
                     $"SELECT DISTINCT({JW_Lists.TableName}.Id) FROM {JW_Lists.TableName} WHERE {JW_Lists.TableName}.Name like 'ILL%'";
-                var sqlWhere3 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql3);
+                var sqlWhere3 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql3);
                 wheres.Add(sqlWhere3);
                 var inSql4 =
                     $"SELECT DISTINCT({JW_Links.TableName}.Id) FROM {JW_Links.TableName} WHERE {JW_Links.TableName}.Name like 'ILL%'";
-                var sqlWhere4 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql4);
+                var sqlWhere4 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql4);
                 wheres.Add(sqlWhere4);
                 var inSql5 =
                     $"SELECT DISTINCT({JW_PCShortSublinks.TableName}.Id) FROM {JW_PCShortSublinks.TableName} WHERE {JW_PCShortSublinks.TableName}.Name like 'ILL%'";
-                var sqlWhere5 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql5);
+                var sqlWhere5 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql5);
                 wheres.Add(sqlWhere5);
                 var inSql6 =
                     $"SELECT DISTINCT({JW_ShortGuides.TableName}.Id) FROM {JW_ShortGuides.TableName} WHERE {JW_ShortGuides.TableName}.Name like 'ILL%'";
-                var sqlWhere6 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql6);
+                var sqlWhere6 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql6);
                 wheres.Add(sqlWhere6);
             }
             return wheres;
@@ -249,7 +249,7 @@ namespace Editor.Application.Manager
                 // columns.
                 var inSql =
                     $"SELECT DISTINCT({JW_Keyword.TableName}.Id) FROM {JW_Keyword.TableName} WHERE {JW_Keyword.TableName}.Name like 'ILL%'";
-                var sqlWhere = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql);
+                var sqlWhere = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql);
                 wheres.Add(sqlWhere);
             }
             return wheres;
@@ -269,7 +269,7 @@ namespace Editor.Application.Manager
                 // Id.
                 var inSql2 =
                  $"SELECT DISTINCT({JW_Idea.TableName}.Id) FROM {JW_Idea.TableName} WHERE {JW_Idea.TableName}.Name like 'ILL%'";
-                var sqlWhere2 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.NONE, "Id", inSql2);
+                var sqlWhere2 = DalFactory.EditorDB.Group.GetWhereNotContain(ESqlConnectionSign.And, "Id", inSql2);
                 wheres.Add(sqlWhere2);
             }
             return wheres;
@@ -288,11 +288,11 @@ namespace Editor.Application.Manager
             {
                 // Three separate not-like conditions are added, so a post is kept only if none of
                 // FilterName, WindowName and FilterName2 matches None.
-                SqlWhere where1 = DalFactory.EditorDB.Idea.GetWhereNotLike(ESqlConnectionSign.NONE, "FilterName", "None");
+                SqlWhere where1 = DalFactory.EditorDB.Idea.GetWhereNotLike(ESqlConnectionSign.And, "FilterName", "None");
                 wheres.Add(where1);
-                SqlWhere where2 = DalFactory.EditorDB.Idea.GetWhereNotLike(ESqlConnectionSign.NONE, "WindowName", "None");
+                SqlWhere where2 = DalFactory.EditorDB.Idea.GetWhereNotLike(ESqlConnectionSign.And, "WindowName", "None");
                 wheres.Add(where2);
-                SqlWhere where3 = DalFactory.EditorDB.Idea.GetWhereNotLike(ESqlConnectionSign.NONE, "FilterName2", "None");
+                SqlWhere where3 = DalFactory.EditorDB.Idea.GetWhereNotLike(ESqlConnectionSign.And, "FilterName2", "None");
                 wheres.Add(where3);
             }
             return wheres;

@@ -183,7 +183,7 @@ namespace Editor.Application.Manager
                         }
                     // For the Creative view, duplicates are found by Title rather than Word.
                     // Everything else follows the same grouping rules.
-                    case EDataType.Creative:
+                    case EDataType.Idea:
                         {
                             string sql = string.Empty;
                             if (reKeywordSetting.IsSameMode)
@@ -361,7 +361,7 @@ namespace Editor.Application.Manager
                             break;
                         }
                     // When TargetType is Creative, keywords are compared by Title.
-                    case EDataType.Creative:
+                    case EDataType.Idea:
                         {
                             string sql = string.Empty;
                             if (reKeywordSetting.IsSameMode)

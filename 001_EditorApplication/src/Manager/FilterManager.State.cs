@@ -27,67 +27,6 @@ namespace Editor.Application.Manager
         private static ConcurrentDictionary<EDataType, MAdSearch> SelecedMadSearch = new ConcurrentDictionary<EDataType, MAdSearch>();
 
         /// <summary>
-        /// 表格的过滤条件: tree selection, text search, header filters and the chosen advanced
-        /// search of the data type, in that order.
-        /// </summary>
-        public static List<SqlWhere> GetFilterSql(EDataType type)
-        {
-            List<SqlWhere> wheres = new List<SqlWhere>();
-            wheres.AddRange(GetPlanFilterWheres(type));
-            wheres.AddRange(BuildTextSearchWheres(type));
-            wheres.AddRange(BuildHeaderSearchWheres(type));
-            List<SqlWhere> advanced = BuildSearchWheres(type);
-            if (advanced != null)
-            {
-                wheres.AddRange(advanced);
-            }
-            return wheres;
-        }
-
-        /// <summary>
-        /// 日志表格的过滤条件: text search and header filters of the data type.
-        /// </summary>
-        public static List<SqlWhere> GetFilterLogSql(EDataType type)
-        {
-            List<SqlWhere> wheres = new List<SqlWhere>();
-            wheres.AddRange(BuildTextSearchWheres(type));
-            wheres.AddRange(BuildHeaderSearchWheres(type));
-            return wheres;
-        }
-
-        /// <summary>
-        /// Each header item becomes one condition; items handed off (null) add none.
-        /// </summary>
-        private static List<SqlWhere> BuildHeaderSearchWheres(EDataType type)
-        {
-            List<SqlWhere> wheres = new List<SqlWhere>();
-            headerSearchItemsPrimary = null;
-            xAuBVcosw1 = null;
-            headerSearchItemsTertiary = null;
-            ConcurrentDictionary<string, MHeaderSearch> searches;
-            if (!MainFilter.HeaderSearch.TryGetValue(type, out searches))
-            {
-                return wheres;
-            }
-            foreach (MHeaderSearch search in searches.Values)
-            {
-                if (search == null || search.SearchItems == null)
-                {
-                    continue;
-                }
-                foreach (MHeaderSearchItem item in search.SearchItems)
-                {
-                    SqlWhere where = BuildSearchWhere(item, item.SearchType);
-                    if (where != null)
-                    {
-                        wheres.Add(where);
-                    }
-                }
-            }
-            return wheres;
-        }
-
-        /// <summary>
         /// 设置表头过滤: a new filter on a column replaces the old one.
         /// </summary>
         public static void SetHeaderLogSearch(EDataType type, MHeaderSearch search, string column, string context)

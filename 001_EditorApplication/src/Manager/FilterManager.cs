@@ -25,13 +25,13 @@ namespace Editor.Application.Manager
             // The returned node is only a grouping node with no column or operator of its own. Its
             // children in Wheres carry the real conditions, joined to the outer query with AND.
             SqlWhere result = new SqlWhere();
-            result.Search = ESqlSearchSign.NONE;
-            result.Connection = ESqlConnectionSign.AND;
+            result.Search = ESqlSearchSign.None;
+            result.Connection = ESqlConnectionSign.And;
             try
             {
                 result.Wheres = new List<SqlWhere>();
                 SqlWhere where = new SqlWhere();
-                where.Connection = ESqlConnectionSign.AND;
+                where.Connection = ESqlConnectionSign.And;
                 // An empty value list produces no condition at all. Callers get null here, the
                 // same as for items handed off to the header-item lists below.
                 if (searchItem.ValueList.Count == 0)
@@ -43,12 +43,12 @@ namespace Editor.Application.Manager
                     // Long lists are batched only when all of these hold: more than 1000 values, a
                     // code-table column, and EQUAL or NOTEQUAL. For example, 1201 values become
                     // three children holding 500, 500 and 201 values.
-                    if (searchItem.ValueList.Count > 1000 && dataType == EDataType.CodeTable && (searchItem.SearchSign == ESqlSearchSign.EQUAL || searchItem.SearchSign == ESqlSearchSign.NOTEQUAL))
+                    if (searchItem.ValueList.Count > 1000 && dataType == EDataType.CodeTable && (searchItem.SearchSign == ESqlSearchSign.Equal || searchItem.SearchSign == ESqlSearchSign.UnEqual))
                     {
                         List<string> chunk = new List<string>();
                         // EQUAL batches become IN and NOTEQUAL batches become NOT IN. The operator
                         // is fixed here, so the switch below is never reached on this path.
-                        bool isEqual = searchItem.SearchSign == ESqlSearchSign.EQUAL;
+                        bool isEqual = searchItem.SearchSign == ESqlSearchSign.Equal;
                         // The first batch always gets AND because useAnd is changed only after a
                         // batch has been added. For EQUAL, every later batch gets OR, so a row
                         // matches if its value is in any batch. For NOTEQUAL, every batch stays
@@ -67,8 +67,8 @@ namespace Editor.Application.Manager
                                     TableName = searchItem.TableName,
                                     ColumnName = searchItem.SearchName,
                                     Value = chunk.ToArray(),
-                                    Connection = ((!useAnd) ? ESqlConnectionSign.OR : ESqlConnectionSign.AND),
-                                    Search = ((!isEqual) ? ESqlSearchSign.NOTIN : ESqlSearchSign.IN)
+                                    Connection = ((!useAnd) ? ESqlConnectionSign.OR : ESqlConnectionSign.And),
+                                    Search = ((!isEqual) ? ESqlSearchSign.NotIn : ESqlSearchSign.In)
                                 });
                                 chunk.Clear();
                                 if (isEqual)
@@ -88,8 +88,8 @@ namespace Editor.Application.Manager
                                 TableName = searchItem.TableName,
                                 ColumnName = searchItem.SearchName,
                                 Value = chunk.ToArray(),
-                                Connection = ((!useAnd) ? ESqlConnectionSign.OR : ESqlConnectionSign.AND),
-                                Search = ((!isEqual) ? ESqlSearchSign.NOTIN : ESqlSearchSign.IN)
+                                Connection = ((!useAnd) ? ESqlConnectionSign.OR : ESqlConnectionSign.And),
+                                Search = ((!isEqual) ? ESqlSearchSign.NotIn : ESqlSearchSign.In)
                             });
                         }
                         // This returns straight away with the batched children. The code-table
@@ -105,11 +105,11 @@ namespace Editor.Application.Manager
                     // chosen.
                     switch (searchItem.SearchSign)
                     {
-                        case ESqlSearchSign.EQUAL:
-                            where.Search = ESqlSearchSign.IN;
+                        case ESqlSearchSign.Equal:
+                            where.Search = ESqlSearchSign.In;
                             break;
-                        case ESqlSearchSign.NOTEQUAL:
-                            where.Search = ESqlSearchSign.NOTIN;
+                        case ESqlSearchSign.UnEqual:
+                            where.Search = ESqlSearchSign.NotIn;
                             break;
                     }
                     where.Value = searchItem.ValueList.ToArray();
@@ -121,14 +121,14 @@ namespace Editor.Application.Manager
                     }
                     if (searchItem.SearchName == "Single.RegeditAddress.provincialcode" || searchItem.SearchName == "Single.RegeditAddress.citycode" || searchItem.SearchName == "Single.RegeditAddress.townscode" || searchItem.SearchName == "Single.RegeditAddress.areascode")
                     {
-                        LoadRegionName(ref where, searchItem);
+                        AppendRegionWhere(ref where, searchItem);
                     }
                     // For LIKE and NOT LIKE, the two column names checked below are not turned
                     // into a condition here. They are queued with AddToPrimaryHeaderItems, and
                     // null tells the caller to add nothing for this item.
-                    if (searchItem.SearchSign == ESqlSearchSign.LIKE || searchItem.SearchSign == ESqlSearchSign.NOTLIKE)
+                    if (searchItem.SearchSign == ESqlSearchSign.Like || searchItem.SearchSign == ESqlSearchSign.NotLike)
                     {
-                        if (searchItem.SearchName == StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == StringTable.pJoQUjjrTna(58488).ToString() || searchItem.SearchName == StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == StringTable.pJoQUjjrTna(58488).ToString())
+                        if (searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(58488).ToString() || searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(58488).ToString())
                         {
                             AddToPrimaryHeaderItems(searchItem);
                             return null;
@@ -144,7 +144,7 @@ namespace Editor.Application.Manager
                     // header items instead of producing a condition.
                     if (searchItem.SearchType == EDataType.Int || searchItem.SearchType == EDataType.Date)
                     {
-                        if (searchItem.SearchName == StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == StringTable.pJoQUjjrTna(58488).ToString())
+                        if (searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(58488).ToString())
                         {
                             AddToPrimaryHeaderItems(searchItem);
                             return null;
@@ -152,7 +152,7 @@ namespace Editor.Application.Manager
                     }
                     // A code-table search on this column is handled through the secondary header
                     // items and contributes no condition here.
-                    if (searchItem.SearchType == EDataType.CodeTable && searchItem.SearchName == StringTable.pJoQUjjrTna(58518).ToString())
+                    if (searchItem.SearchType == EDataType.CodeTable && searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(58518).ToString())
                     {
                         AddToSecondaryHeaderItems(searchItem);
                         return null;
@@ -218,19 +218,19 @@ namespace Editor.Application.Manager
                     // and Value becomes the single string instead of an array.
                     switch (searchItem.SearchSign)
                     {
-                        case ESqlSearchSign.IN:
-                            where.Search = ESqlSearchSign.EQUAL;
+                        case ESqlSearchSign.In:
+                            where.Search = ESqlSearchSign.Equal;
                             break;
-                        case ESqlSearchSign.NOTIN:
-                            where.Search = ESqlSearchSign.NOTEQUAL;
+                        case ESqlSearchSign.NotIn:
+                            where.Search = ESqlSearchSign.UnEqual;
                             break;
                     }
                     where.Value = searchItem.ValueList[0];
                     // The single-value path repeats the same routing checks as the multi-value
                     // path, so both kinds of item are handed off in the same way.
-                    if (searchItem.SearchSign == ESqlSearchSign.LIKE || searchItem.SearchSign == ESqlSearchSign.NOTLIKE)
+                    if (searchItem.SearchSign == ESqlSearchSign.Like || searchItem.SearchSign == ESqlSearchSign.NotLike)
                     {
-                        if (searchItem.SearchName == StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == StringTable.pJoQUjjrTna(58488).ToString() || searchItem.SearchName == StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == StringTable.pJoQUjjrTna(58488).ToString())
+                        if (searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(58488).ToString() || searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(58488).ToString())
                         {
                             AddToPrimaryHeaderItems(searchItem);
                             return null;
@@ -242,13 +242,13 @@ namespace Editor.Application.Manager
                     }
                     if (searchItem.SearchType == EDataType.Int || searchItem.SearchType == EDataType.Date)
                     {
-                        if (searchItem.SearchName == StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == StringTable.pJoQUjjrTna(58488).ToString())
+                        if (searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(17996).ToString() || searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(58488).ToString())
                         {
                             AddToPrimaryHeaderItems(searchItem);
                             return null;
                         }
                     }
-                    if (searchItem.SearchType == EDataType.CodeTable && searchItem.SearchName == StringTable.pJoQUjjrTna(58518).ToString())
+                    if (searchItem.SearchType == EDataType.CodeTable && searchItem.SearchName == ResourceStrings.StringTable.pJoQUjjrTna(58518).ToString())
                     {
                         AddToSecondaryHeaderItems(searchItem);
                         return null;
@@ -303,13 +303,13 @@ namespace Editor.Application.Manager
             {
                 where.Wheres = new List<SqlWhere>();
                 where.ColumnName = "";
-                where.Search = ESqlSearchSign.NONE;
-                where.Connection = ESqlConnectionSign.AND;
+                where.Search = ESqlSearchSign.None;
+                where.Connection = ESqlConnectionSign.And;
                 where.Value = "";
                 // Each parent area code is added at most once across all values. This keeps
                 // siblings that share a parent from repeating the parent condition.
                 List<long> addedParents = new List<long>();
-                if (searchItem.SearchSign == ESqlSearchSign.LIKE)
+                if (searchItem.SearchSign == ESqlSearchSign.Like)
                 {
                     // More than 500 names are split across two groups. The count includes the
                     // parent conditions as well as the area conditions, so conditions numbered 1
@@ -320,13 +320,13 @@ namespace Editor.Application.Manager
                         SqlWhere firstGroup = new SqlWhere
                         {
                             Wheres = new List<SqlWhere>(),
-                            Search = ESqlSearchSign.NONE,
+                            Search = ESqlSearchSign.None,
                             Connection = ESqlConnectionSign.OR
                         };
                         SqlWhere secondGroup = new SqlWhere
                         {
                             Wheres = new List<SqlWhere>(),
-                            Search = ESqlSearchSign.NONE,
+                            Search = ESqlSearchSign.None,
                             Connection = ESqlConnectionSign.OR
                         };
                         int count = 0;
@@ -349,18 +349,18 @@ namespace Editor.Application.Manager
                                 Connection = ESqlConnectionSign.OR,
                                 ColumnName = searchItem.SearchName,
                                 TableName = searchItem.TableName,
-                                Search = ESqlSearchSign.LIKE,
-                                Value = StringTable.pJoQUjjrTna(20504) + region.areacode + StringTable.pJoQUjjrTna(20504)
+                                Search = ESqlSearchSign.Like,
+                                Value = ResourceStrings.StringTable.pJoQUjjrTna(20504) + region.areacode + ResourceStrings.StringTable.pJoQUjjrTna(20504)
                             };
                             if (count < 500)
                             {
-                                firstGroup.Search = ESqlSearchSign.NONE;
+                                firstGroup.Search = ESqlSearchSign.None;
                                 firstGroup.Connection = ESqlConnectionSign.OR;
                                 firstGroup.Wheres.Add(areaWhere);
                             }
                             else
                             {
-                                secondGroup.Search = ESqlSearchSign.NONE;
+                                secondGroup.Search = ESqlSearchSign.None;
                                 secondGroup.Connection = ESqlConnectionSign.OR;
                                 secondGroup.Wheres.Add(areaWhere);
                             }
@@ -375,18 +375,18 @@ namespace Editor.Application.Manager
                                     Connection = ESqlConnectionSign.OR,
                                     ColumnName = searchItem.SearchName,
                                     TableName = searchItem.TableName,
-                                    Search = ESqlSearchSign.LIKE,
-                                    Value = StringTable.pJoQUjjrTna(20504) + region.parentareacode + StringTable.pJoQUjjrTna(20504)
+                                    Search = ESqlSearchSign.Like,
+                                    Value = ResourceStrings.StringTable.pJoQUjjrTna(20504) + region.parentareacode + ResourceStrings.StringTable.pJoQUjjrTna(20504)
                                 };
                                 if (count < 500)
                                 {
-                                    firstGroup.Search = ESqlSearchSign.NONE;
+                                    firstGroup.Search = ESqlSearchSign.None;
                                     firstGroup.Connection = ESqlConnectionSign.OR;
                                     firstGroup.Wheres.Add(parentWhere);
                                 }
                                 else
                                 {
-                                    secondGroup.Search = ESqlSearchSign.NONE;
+                                    secondGroup.Search = ESqlSearchSign.None;
                                     secondGroup.Connection = ESqlConnectionSign.OR;
                                     secondGroup.Wheres.Add(parentWhere);
                                 }
@@ -401,21 +401,21 @@ namespace Editor.Application.Manager
                             Connection = ESqlConnectionSign.OR,
                             ColumnName = searchItem.SearchName,
                             TableName = searchItem.TableName,
-                            Search = ESqlSearchSign.LIKE,
+                            Search = ESqlSearchSign.Like,
                             Value = "%,,%"
                         };
                         // When fewer than 500 conditions were produced, the second group is still
                         // added, but it stays empty.
                         if (count < 500)
                         {
-                            firstGroup.Search = ESqlSearchSign.NONE;
-                            firstGroup.Connection = ESqlConnectionSign.AND;
+                            firstGroup.Search = ESqlSearchSign.None;
+                            firstGroup.Connection = ESqlConnectionSign.And;
                             firstGroup.Wheres.Add(emptyWhere);
                         }
                         else
                         {
-                            secondGroup.Search = ESqlSearchSign.NONE;
-                            secondGroup.Connection = ESqlConnectionSign.AND;
+                            secondGroup.Search = ESqlSearchSign.None;
+                            secondGroup.Connection = ESqlConnectionSign.And;
                             secondGroup.Wheres.Add(emptyWhere);
                         }
                         where.Wheres.Add(firstGroup);
@@ -438,8 +438,8 @@ namespace Editor.Application.Manager
                                 Connection = ESqlConnectionSign.OR,
                                 ColumnName = searchItem.SearchName,
                                 TableName = searchItem.TableName,
-                                Search = ESqlSearchSign.LIKE,
-                                Value = StringTable.pJoQUjjrTna(20504) + region.areacode + StringTable.pJoQUjjrTna(20504)
+                                Search = ESqlSearchSign.Like,
+                                Value = ResourceStrings.StringTable.pJoQUjjrTna(20504) + region.areacode + ResourceStrings.StringTable.pJoQUjjrTna(20504)
                             };
                             where.Wheres.Add(areaWhere);
                             if (region.parentareacode.ToString() != "0" && !addedParents.Contains(region.parentareacode))
@@ -450,8 +450,8 @@ namespace Editor.Application.Manager
                                     Connection = ESqlConnectionSign.OR,
                                     ColumnName = searchItem.SearchName,
                                     TableName = searchItem.TableName,
-                                    Search = ESqlSearchSign.LIKE,
-                                    Value = StringTable.pJoQUjjrTna(20504) + region.parentareacode + StringTable.pJoQUjjrTna(20504)
+                                    Search = ESqlSearchSign.Like,
+                                    Value = ResourceStrings.StringTable.pJoQUjjrTna(20504) + region.parentareacode + ResourceStrings.StringTable.pJoQUjjrTna(20504)
                                 };
                                 where.Wheres.Add(parentWhere);
                                 addedParents.Add(region.parentareacode);
@@ -462,7 +462,7 @@ namespace Editor.Application.Manager
                             Connection = ESqlConnectionSign.OR,
                             ColumnName = searchItem.SearchName,
                             TableName = searchItem.TableName,
-                            Search = ESqlSearchSign.LIKE,
+                            Search = ESqlSearchSign.Like,
                             Value = "%,,%"
                         };
                         where.Wheres.Add(emptyWhere);
@@ -470,7 +470,7 @@ namespace Editor.Application.Manager
                 }
                 // Only NOTLIKE goes past this point. LIKE has finished above, and any other sign
                 // returns with the node as an empty group.
-                if (searchItem.SearchSign != ESqlSearchSign.NOTLIKE)
+                if (searchItem.SearchSign != ESqlSearchSign.NotLike)
                 {
                     return;
                 }
@@ -482,14 +482,14 @@ namespace Editor.Application.Manager
                     SqlWhere firstGroup = new SqlWhere
                     {
                         Wheres = new List<SqlWhere>(),
-                        Search = ESqlSearchSign.NONE,
-                        Connection = ESqlConnectionSign.AND
+                        Search = ESqlSearchSign.None,
+                        Connection = ESqlConnectionSign.And
                     };
                     SqlWhere secondGroup = new SqlWhere
                     {
                         Wheres = new List<SqlWhere>(),
-                        Search = ESqlSearchSign.NONE,
-                        Connection = ESqlConnectionSign.AND
+                        Search = ESqlSearchSign.None,
+                        Connection = ESqlConnectionSign.And
                     };
                     // The same split at a count of 500 applies here: items before the 500th
                     // condition go into the first group and everything from the 500th on goes into
@@ -505,22 +505,22 @@ namespace Editor.Application.Manager
                         count++;
                         SqlWhere areaWhere = new SqlWhere
                         {
-                            Connection = ESqlConnectionSign.AND,
+                            Connection = ESqlConnectionSign.And,
                             ColumnName = searchItem.SearchName,
                             TableName = searchItem.TableName,
-                            Search = ESqlSearchSign.NOTLIKE,
-                            Value = StringTable.pJoQUjjrTna(20504) + region.areacode + StringTable.pJoQUjjrTna(20504)
+                            Search = ESqlSearchSign.NotLike,
+                            Value = ResourceStrings.StringTable.pJoQUjjrTna(20504) + region.areacode + ResourceStrings.StringTable.pJoQUjjrTna(20504)
                         };
                         if (count < 500)
                         {
-                            firstGroup.Search = ESqlSearchSign.NONE;
-                            firstGroup.Connection = ESqlConnectionSign.AND;
+                            firstGroup.Search = ESqlSearchSign.None;
+                            firstGroup.Connection = ESqlConnectionSign.And;
                             firstGroup.Wheres.Add(areaWhere);
                         }
                         else
                         {
-                            secondGroup.Search = ESqlSearchSign.NONE;
-                            secondGroup.Connection = ESqlConnectionSign.AND;
+                            secondGroup.Search = ESqlSearchSign.None;
+                            secondGroup.Connection = ESqlConnectionSign.And;
                             secondGroup.Wheres.Add(areaWhere);
                         }
                         // Parent exclusion uses the same once-per-parent rule as above, so each
@@ -530,22 +530,22 @@ namespace Editor.Application.Manager
                             count++;
                             SqlWhere parentWhere = new SqlWhere
                             {
-                                Connection = ESqlConnectionSign.AND,
+                                Connection = ESqlConnectionSign.And,
                                 ColumnName = searchItem.SearchName,
                                 TableName = searchItem.TableName,
-                                Search = ESqlSearchSign.NOTLIKE,
-                                Value = StringTable.pJoQUjjrTna(20504) + region.parentareacode + StringTable.pJoQUjjrTna(20504)
+                                Search = ESqlSearchSign.NotLike,
+                                Value = ResourceStrings.StringTable.pJoQUjjrTna(20504) + region.parentareacode + ResourceStrings.StringTable.pJoQUjjrTna(20504)
                             };
                             if (count < 500)
                             {
-                                firstGroup.Search = ESqlSearchSign.NONE;
-                                firstGroup.Connection = ESqlConnectionSign.AND;
+                                firstGroup.Search = ESqlSearchSign.None;
+                                firstGroup.Connection = ESqlConnectionSign.And;
                                 firstGroup.Wheres.Add(parentWhere);
                             }
                             else
                             {
-                                secondGroup.Search = ESqlSearchSign.NONE;
-                                secondGroup.Connection = ESqlConnectionSign.AND;
+                                secondGroup.Search = ESqlSearchSign.None;
+                                secondGroup.Connection = ESqlConnectionSign.And;
                                 secondGroup.Wheres.Add(parentWhere);
                             }
                             addedParents.Add(region.parentareacode);
@@ -553,22 +553,22 @@ namespace Editor.Application.Manager
                     }
                     SqlWhere emptyWhere = new SqlWhere
                     {
-                        Connection = ESqlConnectionSign.AND,
+                        Connection = ESqlConnectionSign.And,
                         ColumnName = searchItem.SearchName,
                         TableName = searchItem.TableName,
-                        Search = ESqlSearchSign.NOTLIKE,
+                        Search = ESqlSearchSign.NotLike,
                         Value = "%,,%"
                     };
                     if (count < 500)
                     {
-                        firstGroup.Search = ESqlSearchSign.NONE;
-                        firstGroup.Connection = ESqlConnectionSign.AND;
+                        firstGroup.Search = ESqlSearchSign.None;
+                        firstGroup.Connection = ESqlConnectionSign.And;
                         firstGroup.Wheres.Add(emptyWhere);
                     }
                     else
                     {
-                        secondGroup.Search = ESqlSearchSign.NONE;
-                        secondGroup.Connection = ESqlConnectionSign.AND;
+                        secondGroup.Search = ESqlSearchSign.None;
+                        secondGroup.Connection = ESqlConnectionSign.And;
                         secondGroup.Wheres.Add(emptyWhere);
                     }
                     where.Wheres.Add(firstGroup);
@@ -586,22 +586,22 @@ namespace Editor.Application.Manager
                     }
                     SqlWhere areaWhere = new SqlWhere
                     {
-                        Connection = ESqlConnectionSign.AND,
+                        Connection = ESqlConnectionSign.And,
                         ColumnName = searchItem.SearchName,
                         TableName = searchItem.TableName,
-                        Search = ESqlSearchSign.NOTLIKE,
-                        Value = StringTable.pJoQUjjrTna(20504) + region.areacode + StringTable.pJoQUjjrTna(20504)
+                        Search = ESqlSearchSign.NotLike,
+                        Value = ResourceStrings.StringTable.pJoQUjjrTna(20504) + region.areacode + ResourceStrings.StringTable.pJoQUjjrTna(20504)
                     };
                     where.Wheres.Add(areaWhere);
                     if (region.parentareacode.ToString() != "0" && !addedParents.Contains(region.parentareacode))
                     {
                         SqlWhere parentWhere = new SqlWhere
                         {
-                            Connection = ESqlConnectionSign.AND,
+                            Connection = ESqlConnectionSign.And,
                             ColumnName = searchItem.SearchName,
                             TableName = searchItem.TableName,
-                            Search = ESqlSearchSign.NOTLIKE,
-                            Value = StringTable.pJoQUjjrTna(20504) + region.parentareacode + StringTable.pJoQUjjrTna(20504)
+                            Search = ESqlSearchSign.NotLike,
+                            Value = ResourceStrings.StringTable.pJoQUjjrTna(20504) + region.parentareacode + ResourceStrings.StringTable.pJoQUjjrTna(20504)
                         };
                         where.Wheres.Add(parentWhere);
                         addedParents.Add(region.parentareacode);
@@ -611,10 +611,10 @@ namespace Editor.Application.Manager
                 // region.
                 SqlWhere emptyExcludeWhere = new SqlWhere
                 {
-                    Connection = ESqlConnectionSign.AND,
+                    Connection = ESqlConnectionSign.And,
                     ColumnName = searchItem.SearchName,
                     TableName = searchItem.TableName,
-                    Search = ESqlSearchSign.NOTLIKE,
+                    Search = ESqlSearchSign.NotLike,
                     Value = "%,,%"
                 };
                 where.Wheres.Add(emptyExcludeWhere);

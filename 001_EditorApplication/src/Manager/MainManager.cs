@@ -4,6 +4,7 @@ using System.Linq;
 using Editor.Application.CustomControls.CustomTreeView;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Privonex.MainSDK.V2.MyModels.User;
 
 namespace Editor.Application.Manager
 {
@@ -20,6 +21,30 @@ namespace Editor.Application.Manager
         /// 当前打开的账户
         /// </summary>
         public static DBKey CurrentDBKey { get; set; }
+
+        /// <summary>
+        /// 当前登录的用户
+        /// </summary>
+        public static ResAccList CurrentUser { get; set; }
+
+        /// <summary>
+        /// 是否游客 (set by the shell that signs in)
+        /// </summary>
+        public static Func<bool> F_GetIsGuest;
+
+        /// <summary>
+        /// 重新加载账户备注 (set by the account list)
+        /// </summary>
+        public static Action SetReloadRemark;
+
+        /// <summary>
+        /// 是否游客: without the shell's answer the user counts as not a guest.
+        /// </summary>
+        public static bool IsGuest()
+        {
+            Func<bool> isGuest = F_GetIsGuest;
+            return isGuest != null && isGuest();
+        }
 
         /// <summary>
         /// 主窗口刷新中间表格 (set by the main window)

@@ -39,7 +39,7 @@ namespace RankCheckCommands
             ReportClick();
             // RunRankCheck reads the ShowDialog arguments by position: args[0] is the DBKey and
             // args[1] is the UUID list.
-            TaskCommand commandData = CommandManager.CreateCommand(dBkey, "", new TaskCommand.WorkEventHandler(RunRankCheck), ETaskType.DataBase);
+            TaskCommand commandData = CommandManager.CreateCommand(dBkey, "", new TaskCommand.WorkEventHandler(RunRankCheck), ETaskType.Edit);
             if (commandData != null)
             {
                 TaskProgressBar taskProBar = new TaskProgressBar(commandData, true);

@@ -8,8 +8,7 @@ using Editor.Domain.CommEnum;
 using Privonex.MainSDK.V2;
 using Privonex.MainSDK.V2.MyEnums;
 using Pro.Common;
-using StringResources = Resources.StringResources;
-using AppFramework = XoFIAbawlV4NMHEmew.AppFramework;
+using AppFramework = Pro.Custom.Log.MyLog;
 
 namespace TaskTracking
 {

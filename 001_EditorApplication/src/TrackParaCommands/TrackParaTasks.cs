@@ -39,7 +39,7 @@ namespace TrackParaCommands
                 // ExeTrackURL reads four arguments by position: DBKey, UUID list, condition
                 // template and data type. They must stay in the same order as the ShowDialog call
                 // below.
-                TaskCommand commandData = CommandManager.CreateCommand(dBkey, "执行_追踪地址", new TaskCommand.WorkEventHandler(ExeTrackURL), ETaskType.DataBase);
+                TaskCommand commandData = CommandManager.CreateCommand(dBkey, "执行_追踪地址", new TaskCommand.WorkEventHandler(ExeTrackURL), ETaskType.Edit);
                 if (commandData != null)
                 {
                     TaskProgressBar taskProBar = new TaskProgressBar(commandData, true);
@@ -87,22 +87,22 @@ namespace TrackParaCommands
                     case EDataType.Sublink:
                         advEditResult = BSublink.TrackURL(Command, dBkey, Uuidlist, mConditionTemplate);
                         break;
-                    case EDataType.Window:
+                    case EDataType.Windows:
                         advEditResult = BWindows.TrackURL(Command, dBkey, Uuidlist, mConditionTemplate);
                         break;
-                        case EDataType.Guide:
+                        case EDataType.Guides:
                         advEditResult = BGuides.TrackURL(Command, dBkey, Uuidlist, mConditionTemplate);
                         break;
-                    case EDataType.List:
+                    case EDataType.Lists:
                         advEditResult = BLists.TrackURL(Command, dBkey, Uuidlist, mConditionTemplate);
                         break;
-                    case EDataType.Link:
+                    case EDataType.Links:
                         advEditResult = BLinks.TrackURL(Command, dBkey, Uuidlist, mConditionTemplate);
                         break;
                     case EDataType.PCShortSublinks:
                         advEditResult = BPCShortSublinks.TrackURL(Command, dBkey, Uuidlist, mConditionTemplate);
                         break;
-                    case EDataType.MobileShortSublink:
+                    case EDataType.MobileShortSublinks:
                         advEditResult = BMobileShortSublinks.TrackURL(Command, dBkey, Uuidlist, mConditionTemplate);
                         break;
                     case EDataType.ShortGuides:
@@ -148,7 +148,7 @@ namespace TrackParaCommands
             // Adding parameters reports the same event 179 as adding tracking URLs.
             ReportTrackClick(DataType);
             // ExeAUTrackPara reads three arguments by position: DBKey, UUID list and data type.
-            TaskCommand commandData = CommandManager.CreateCommand(dBkey, "执行_追踪地址", new TaskCommand.WorkEventHandler(ExeAUTrackPara), ETaskType.DataBase);
+            TaskCommand commandData = CommandManager.CreateCommand(dBkey, "执行_追踪地址", new TaskCommand.WorkEventHandler(ExeAUTrackPara), ETaskType.Edit);
             if (commandData != null)
             {
                 TaskProgressBar taskProBar = new TaskProgressBar(commandData, true);
@@ -186,16 +186,16 @@ namespace TrackParaCommands
                     case EDataType.Idea:
                         bl = BIdea.IdeaAddTrackPara(Command, dBkey, Uuidlist); //追加
                         break;
-                    case EDataType.Guide:
+                    case EDataType.Guides:
                         bl = BGuides.AddTrackPara(Command, dBkey, Uuidlist);
                         break;
-                    case EDataType.Link:
+                    case EDataType.Links:
                         bl = BLinks.AddTrackPara(Command, dBkey, Uuidlist); 
                         break;
-                    case EDataType.List:
+                    case EDataType.Lists:
                         bl = BLists.AddTrackPara(Command, dBkey, Uuidlist);
                         break;
-                    case EDataType.MobileShortSublink:
+                    case EDataType.MobileShortSublinks:
                         bl = BMobileShortSublinks.AddTrackPara(Command, dBkey, Uuidlist);
                         break;
                     case EDataType.PCShortSublinks:
@@ -204,7 +204,7 @@ namespace TrackParaCommands
                     case EDataType.ShortGuides:
                         bl = BShortGuides.AddTrackPara(Command, dBkey, Uuidlist);
                         break;
-                    case EDataType.Window:
+                    case EDataType.Windows:
                         bl = BWindows.AddTrackPara(Command, dBkey, Uuidlist);
                         break;
                 }
@@ -245,7 +245,7 @@ namespace TrackParaCommands
             {
                 // Unlike the add tasks, this command is built directly with the TaskCommand
                 // constructor, and no usage click is reported.
-                TaskCommand commandData = new TaskCommand(dBkey, "删除追加参数", new TaskCommand.WorkEventHandler(ExeDelTrackPara), ETaskType.DataBase);
+                TaskCommand commandData = new TaskCommand(dBkey, "删除追加参数", new TaskCommand.WorkEventHandler(ExeDelTrackPara), ETaskType.Edit);
                 if (commandData != null)
                 {
                     TaskProgressBar taskProBar = new TaskProgressBar(commandData, true);
@@ -289,16 +289,16 @@ namespace TrackParaCommands
                         bl = BIdea.IdeaDelTrackPara(Command, dBkey, Uuidlist); 
                         break;
                        
-                    case EDataType.Guide:
+                    case EDataType.Guides:
                         bl = BGuides.DelTrackPara(Command, dBkey, Uuidlist); 
                         break;
-                    case EDataType.Link:
+                    case EDataType.Links:
                         bl = BLinks.DelTrackPara(Command, dBkey, Uuidlist); 
                         break;
-                    case EDataType.List:
+                    case EDataType.Lists:
                         bl = BLists.DelTrackPara(Command, dBkey, Uuidlist);
                         break;
-                    case EDataType.MobileShortSublink:
+                    case EDataType.MobileShortSublinks:
                         bl = BMobileShortSublinks.DelTrackPara(Command, dBkey, Uuidlist);
                         break;
                     case EDataType.PCShortSublinks:
@@ -307,7 +307,7 @@ namespace TrackParaCommands
                     case EDataType.ShortGuides:
                         bl = BShortGuides.DelTrackPara(Command, dBkey, Uuidlist);
                         break;
-                    case EDataType.Window:
+                    case EDataType.Windows:
                         bl = BWindows.DelTrackPara(Command, dBkey, Uuidlist);
                         break;
                 }

@@ -26,20 +26,20 @@ namespace UsageRecording
                 }
                 if (result.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.原创不能使用)
                 {
-                    LoggerHost.Log.Print.Error(StringTable.pJoQUjjrTna(63866) + MyJson.SerializeObject(result, ""));
+                    LoggerHost.Log.Print.Error(ResourceStrings.StringTable.pJoQUjjrTna(63866) + MyJson.SerializeObject(result, ""));
                     // This status is replaced by a fresh Result with a local message, so the
                     // service's own header is not passed on.
-                    return new Result { status = Privonex.MainSDK.V2.MyEnums.ResutStatus.原创不能使用, head = new ResultHeader { des = StringTable.pJoQUjjrTna(63904) } };
+                    return new Result { status = Privonex.MainSDK.V2.MyEnums.ResutStatus.原创不能使用, head = new ResultHeader { des = ResourceStrings.StringTable.pJoQUjjrTna(63904) } };
                 }
-                LoggerHost.Log.Print.Error(StringTable.pJoQUjjrTna(63930) + result.head.des);
+                LoggerHost.Log.Print.Error(ResourceStrings.StringTable.pJoQUjjrTna(63930) + result.head.des);
                 return result;
             }
             catch (Exception ex)
             {
-                LoggerHost.Log.Print.Error(StringTable.pJoQUjjrTna(63930), ex);
+                LoggerHost.Log.Print.Error(ResourceStrings.StringTable.pJoQUjjrTna(63930), ex);
                 // Exceptions are mapped to a system-error status so callers always get a non-null
                 // Result.
-                return new Result { status = Privonex.MainSDK.V2.MyEnums.ResutStatus.系统错误, head = new ResultHeader { des = StringTable.pJoQUjjrTna(63958), s = 3 } };
+                return new Result { status = Privonex.MainSDK.V2.MyEnums.ResutStatus.系统错误, head = new ResultHeader { des = ResourceStrings.StringTable.pJoQUjjrTna(63958), s = 3 } };
             }
         }
         private static void QueueUsageRecord(RecordUsing a)
@@ -54,7 +54,7 @@ namespace UsageRecording
                 }
                 catch (Exception ex)
                 {
-                    LoggerHost.Log.Print.Error(StringTable.pJoQUjjrTna(101520), ex);
+                    LoggerHost.Log.Print.Error(ResourceStrings.StringTable.pJoQUjjrTna(101520), ex);
                 }
             });
         }

@@ -24,6 +24,7 @@ using Pro.Common;
 using Pro.ExControls.Windows;
 using Editor.Application.Center.Convert;
 using Editor.BLL.EditorLog;
+using static Pro.Custom.Log.MyLog;
 
 namespace dCkW0ZDDAASnTbbFOo
 {
@@ -256,11 +257,11 @@ namespace dCkW0ZDDAASnTbbFOo
                 SqlWhere sqlWhere = new SqlWhere();
                 sqlWhere.ColumnName = LanguageDefault.Grid.isShow;
                 sqlWhere.TableName = JW_OperationLog.TableName;
-                sqlWhere.Connection = ESqlConnectionSign.AndL;
+                sqlWhere.Connection = ESqlConnectionSign.And;
                 var list = new List<SqlWhere>();
                 // Filters are read fresh from FilterManager on each run. A header or text filter
                 // set or closed just before the refresh is therefore already part of this query.
-                list = FilterManager.GetFilterLogSql(EDataType.Operation);
+                list = FilterManager.GetFilterLogSql(EDataType.OperationLog);
 
                 DataGridCompare.CompareSqlWhere(_sqlWhere, list);
                 if(_SqlSort!= DataGridConfig.Operation.DefaultSort)
@@ -377,7 +378,7 @@ namespace dCkW0ZDDAASnTbbFOo
         {
             // Every filter for the operation log is closed first, so the refresh queued next reads
             // an empty filter list.
-            FilterManager.CloseAll(EDataType.Operation);
+            FilterManager.CloseAll(EDataType.OperationLog);
             RefreshLogData(_rebootDBKey);
             // The header labels are hidden after the refresh is queued. The reload itself runs
             // later on the task queue.
@@ -390,7 +391,7 @@ namespace dCkW0ZDDAASnTbbFOo
         /// <param name="headerKey"></param>
         private void FilterRemoveHeaderSearch(string headerKey)
         {
-            FilterManager.CloseHeaderSearch(EDataType.Operation, headerKey);
+            FilterManager.CloseHeaderSearch(EDataType.OperationLog, headerKey);
             RefreshLogData(_rebootDBKey);
         }
 
@@ -400,7 +401,7 @@ namespace dCkW0ZDDAASnTbbFOo
         /// </summary>
         private void FilterClearTextSearch()
         {
-            FilterManager.CloseTextSearch(EDataType.Operation);
+            FilterManager.CloseTextSearch(EDataType.OperationLog);
             RefreshLogData(_rebootDBKey);
         }
 
@@ -489,7 +490,7 @@ namespace dCkW0ZDDAASnTbbFOo
             }
 
             search.SearchName = key;
-            search.SearchType = EDataType.Operation;
+            search.SearchType = EDataType.OperationLog;
             search.SearchSign = item;
             search.ValueList = new List<object>();
             search.TextList = new List<string>();
@@ -509,7 +510,7 @@ namespace dCkW0ZDDAASnTbbFOo
 
             switch (item)
             {
-                case ESqlSearchSign.Contains:
+                case ESqlSearchSign.Contain:
                     {
                         // A contains or not-contains label shows only the first value, for example
                         // Name: contains abc.
@@ -519,7 +520,7 @@ namespace dCkW0ZDDAASnTbbFOo
                         }
                         break;
                     }
-                case ESqlSearchSign.NotContains:
+                case ESqlSearchSign.NotContain:
                     {
                         if (search.ValueList.Count >= 1)
                         {
@@ -527,7 +528,7 @@ namespace dCkW0ZDDAASnTbbFOo
                         }
                         break;
                     }
-                case ESqlSearchSign.BetWen:
+                case ESqlSearchSign.BetweenAnd:
                     {
                         // A between filter needs two values. With fewer, the label text stays
                         // empty but the search is still stored.
@@ -564,7 +565,7 @@ namespace dCkW0ZDDAASnTbbFOo
             _operationLog.Filter_LabelControl.FilterHeaderContext(key, Content);
             // The label is updated and the filter is stored before the refresh, because the
             // refresh reads its filters from FilterManager.
-            FilterManager.SetHeaderLogSearch(EDataType.Operation, header, key, Content);
+            FilterManager.SetHeaderLogSearch(EDataType.OperationLog, header, key, Content);
             //重新刷新
             RefreshLogData(_rebootDBKey);
         }

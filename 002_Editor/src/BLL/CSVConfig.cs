@@ -12,7 +12,7 @@ namespace Editor.BLL
             ///CSV文件解析发生异常时执行方法
             Config.ReadingExceptionOccurred += (args) =>
             {
-                LogContext.GetLogger().Print.Error(args);
+                LogContext.GetLogger().Print.Error(args.Exception);
                 return true;
             };
 

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -150,7 +151,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -255,7 +256,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 DoReport(Editor.Domain.Lang.MyLang.WarningReportTitle007, Editor.Domain.Lang.MyLang.WarningReportDesc001, ex.Message, Brushes.Red);
                 return false;
             }
@@ -362,7 +363,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(Editor.Domain.Lang.MyLang.ErrorReportTitle00b, ex);
+                LogContext.GetLogger().Print.Error(Editor.Domain.Lang.MyLang.ErrorReportTitle00b, ex);
                 return false;
             }
         }
@@ -537,7 +538,7 @@ namespace CampaignImport
                         DoReport(Editor.Domain.Lang.MyLang.WarningReportTitle007, Editor.Domain.Lang.MyLang.WarningReportDesc001, ex.Message, Brushes.Red);
                         CacheManager.ReloadCache(_taskCommand.Key);
                         _isLoadTabsFinish = false;
-                        LogHost.YMZNifIc1().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         return;
                     }
                 }
@@ -554,7 +555,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {
@@ -725,7 +726,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -788,7 +789,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -966,7 +967,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -1038,7 +1039,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -1153,7 +1154,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -1231,7 +1232,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -1387,7 +1388,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -1447,7 +1448,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -1540,7 +1541,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -1595,7 +1596,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return ex.Message;
             }
         }
@@ -1621,7 +1622,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -1690,7 +1691,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(StringResources.y3XMnirJDZ(17744), ex);
+                LogContext.GetLogger().Print.Error(StringResources.y3XMnirJDZ(17744), ex);
                 return false;
             }
             finally
@@ -1723,7 +1724,7 @@ namespace CampaignImport
             }
             catch (Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(Editor.Domain.Lang.MyLang.WarningReportTitle006, ex);
+                LogContext.GetLogger().Print.Error(Editor.Domain.Lang.MyLang.WarningReportTitle006, ex);
             }
         }
         #endregion
@@ -1795,7 +1796,7 @@ namespace CampaignImport
             }
             catch(Exception ex)
             {
-                LogHost.YMZNifIc1().Print.Error(Editor.Domain.Lang.MyLang.WarningReportTitle007, ex);
+                LogContext.GetLogger().Print.Error(Editor.Domain.Lang.MyLang.WarningReportTitle007, ex);
             }
         }
         #endregion
@@ -1808,7 +1809,7 @@ namespace CampaignImport
         /// </summary>      
         private void ReadingCsvExceptionCallback(Exception exception, IReader reader)
         {
-            LogHost.YMZNifIc1().Print.Error(exception);
+            LogContext.GetLogger().Print.Error(exception);
         }
         #endregion
     }

@@ -43,7 +43,7 @@ namespace CsvDownloadImport
 				this._filePath = filePath;
 				this._reportProgress = reportProgress;
 				this.stringReference = new StringReference();
-				this._readQueue = new BlockingCollection<Catalog2>();
+				this._readQueue = new BlockingCollection<App.Catalog.Catalog2>();
 				// The consumer thread starts here, before any CSV row is read. It blocks in Take
 				// until ReadCsvIntoQueue adds records, so the worker must be built before
 				// ReadCsvIntoQueue is called.
@@ -92,7 +92,7 @@ namespace CsvDownloadImport
 						}
 						// Take blocks until the reader adds an item. A null item is the end marker
 						// added after the last CSV row.
-						Catalog2 record = this._readQueue.Take();
+						App.Catalog.Catalog2 record = this._readQueue.Take();
 						if (record == null)
 						{
 							queueDone = true;
@@ -263,7 +263,7 @@ namespace CsvDownloadImport
 							while (csvReader.Read() && !this._isFinish)
 							{
 								AdEntityKind kind = this.ParseEntityKind(csvReader);
-								Catalog2 record = new Catalog2();
+								App.Catalog.Catalog2 record = new App.Catalog.Catalog2();
 								record.SetOwner(kind);
 								// Rows of unknown kind are never queued.
 								if (kind != AdEntityKind.Unknown)
@@ -337,7 +337,7 @@ namespace CsvDownloadImport
 		/// _preparedCommand. Each row only rebinds the id and status parameters. A false return
 		/// rolls back the whole import.
 		/// </summary>
-		private bool UpdatePlanStatus(Catalog2 record, DbConnection conn)
+		private bool UpdatePlanStatus(App.Catalog.Catalog2 record, DbConnection conn)
 		{
 			try
 			{
@@ -380,7 +380,7 @@ namespace CsvDownloadImport
 		/// Labels not handled here are ignored. If the status text is not found in _statusCache,
 		/// OnlineStatus keeps its default value, and that default is what gets written.
 		/// </summary>
-		private void FillPlan(MPlan plan, Catalog2 data)
+		private void FillPlan(MPlan plan, App.Catalog.Catalog2 data)
 		{
 			try
 			{
@@ -412,7 +412,7 @@ namespace CsvDownloadImport
 			}
 		}
 
-		private bool UpdateGroupStatus(Catalog2 record, DbConnection conn)
+		private bool UpdateGroupStatus(App.Catalog.Catalog2 record, DbConnection conn)
 		{
 			try
 			{
@@ -451,7 +451,7 @@ namespace CsvDownloadImport
 			}
 		}
 
-		private void FillGroup(MGroup group, Catalog2 data)
+		private void FillGroup(MGroup group, App.Catalog.Catalog2 data)
 		{
 			try
 			{
@@ -488,7 +488,7 @@ namespace CsvDownloadImport
 			}
 		}
 
-		private bool UpdateIdeaStatus(Catalog2 record, DbConnection conn)
+		private bool UpdateIdeaStatus(App.Catalog.Catalog2 record, DbConnection conn)
 		{
 			try
 			{
@@ -526,7 +526,7 @@ namespace CsvDownloadImport
 			}
 		}
 
-		private void FillIdea(MIdea idea, Catalog2 data)
+		private void FillIdea(MIdea idea, App.Catalog.Catalog2 data)
 		{
 			try
 			{
@@ -569,7 +569,7 @@ namespace CsvDownloadImport
 			}
 		}
 
-		private bool UpdateKeywordStatus(Catalog2 record, DbConnection conn)
+		private bool UpdateKeywordStatus(App.Catalog.Catalog2 record, DbConnection conn)
 		{
 			try
 			{
@@ -611,7 +611,7 @@ namespace CsvDownloadImport
 			}
 		}
 
-		private void FillKeyword(MKeyword keyword, Catalog2 data)
+		private void FillKeyword(MKeyword keyword, App.Catalog.Catalog2 data)
 		{
 			try
 			{
@@ -671,7 +671,7 @@ namespace CsvDownloadImport
 		/// sublinkIndex, starting at 1, is matched against the column titles for that entry. An id
 		/// column that is missing or empty counts as success.
 		/// </summary>
-		private bool UpdatePcSublinks(Catalog2 record, DbConnection conn)
+		private bool UpdatePcSublinks(App.Catalog.Catalog2 record, DbConnection conn)
 		{
 			try
 			{
@@ -688,7 +688,7 @@ namespace CsvDownloadImport
 				int sublinkIndex = 1;
 				foreach (string text in array)
 				{
-					Catalog2 sublinkRecord = new Catalog2();
+					App.Catalog.Catalog2 sublinkRecord = new App.Catalog.Catalog2();
 					sublinkRecord.SetOwner(AdEntityKind.PcSitelink);
 					sublinkRecord.SetItems(record.GetItems().FindAll((CatalogItem p) => p.Title.Contains(Strings.dFpVGWpYY4(1986) + sublinkIndex.ToString())));
 					MSublink msublink = new MSublink();
@@ -725,7 +725,7 @@ namespace CsvDownloadImport
 			}
 		}
 
-		private void FillSublink(MSublink sublink, Catalog2 data)
+		private void FillSublink(MSublink sublink, App.Catalog.Catalog2 data)
 		{
 			try
 			{
@@ -744,7 +744,7 @@ namespace CsvDownloadImport
 			}
 		}
 
-		private bool UpdateMobileSublinks(Catalog2 record, DbConnection conn)
+		private bool UpdateMobileSublinks(App.Catalog.Catalog2 record, DbConnection conn)
 		{
 			try
 			{
@@ -761,7 +761,7 @@ namespace CsvDownloadImport
 				int sublinkIndex = 1;
 				foreach (string text in array)
 				{
-					Catalog2 sublinkRecord = new Catalog2();
+					App.Catalog.Catalog2 sublinkRecord = new App.Catalog.Catalog2();
 					sublinkRecord.SetOwner(AdEntityKind.MobileSitelink);
 					sublinkRecord.SetItems(record.GetItems().FindAll((CatalogItem p) => p.Title.Contains(Strings.dFpVGWpYY4(1986) + sublinkIndex.ToString())));
 					MSublink msublink = new MSublink();
@@ -1005,7 +1005,7 @@ namespace CsvDownloadImport
 		/// </summary>
 		private int _typeIndex = -1;
 
-		private BlockingCollection<Catalog2> _readQueue;
+		private BlockingCollection<App.Catalog.Catalog2> _readQueue;
 
 		private Thread thrd;
 

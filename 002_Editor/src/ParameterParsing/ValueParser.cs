@@ -78,7 +78,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -105,7 +105,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -130,7 +130,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -155,7 +155,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -182,7 +182,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -202,7 +202,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -277,7 +277,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -307,7 +307,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -375,7 +375,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -495,7 +495,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -512,7 +512,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -538,7 +538,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -555,7 +555,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -585,7 +585,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -610,7 +610,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -716,7 +716,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return "";
             }
         }
@@ -762,7 +762,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return "";
             }
         }
@@ -784,7 +784,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
             }
 
             return status;
@@ -806,7 +806,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -825,7 +825,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -842,7 +842,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -870,7 +870,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -889,7 +889,7 @@ namespace ParameterParsing
             }
             catch (System.Exception err)
             {
-                AppServices.LogContext.GetLogger().Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }
@@ -933,7 +933,7 @@ namespace ParameterParsing
             {
                 // This failure is logged with the Words.BadBidWordEx message in addition to the
                 // exception.
-                AppServices.LogContext.GetLogger().Print.Error(Words.BadBidWordEx, err);
+                LogContext.GetLogger().Print.Error(Words.BadBidWordEx, err);
                 return false;
             }
         }

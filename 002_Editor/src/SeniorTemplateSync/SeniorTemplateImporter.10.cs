@@ -72,7 +72,7 @@ namespace SeniorTemplateSync
 			}
 			catch (Exception ex)
 			{
-				AppLog.GetLogParent().Print.Error(StringTable.DPeb7QN7b9O(138408), ex);
+				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138408), ex);
 				return false;
 			}
 		}
@@ -96,7 +96,7 @@ namespace SeniorTemplateSync
 						switch (num)
 						{
 							case 223034516u:
-								if (!(text == StringTable.DPeb7QN7b9O(136814)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(136814)))
 								{
 									continue;
 								}
@@ -109,14 +109,14 @@ namespace SeniorTemplateSync
 								detail.OnlineStatus = eOnlineStatus;
 								continue;
 							case 1093747001u:
-								if (!(text == StringTable.DPeb7QN7b9O(136954)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(136954)))
 								{
 									continue;
 								}
 								detail.Reason = current.Data;
 								continue;
 							case 1157218093u:
-								if (!(text == StringTable.DPeb7QN7b9O(141452)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141452)))
 								{
 									continue;
 								}
@@ -127,28 +127,28 @@ namespace SeniorTemplateSync
 								detail.Pause = pause;
 								continue;
 							case 1458105184u:
-								if (!(text == StringTable.DPeb7QN7b9O(117908)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117908)))
 								{
 									continue;
 								}
 								detail.ID = MyConvert.ToLong(current.Data);
 								continue;
 							case 2185677183u:
-								if (!(text == StringTable.DPeb7QN7b9O(117934)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117934)))
 								{
 									continue;
 								}
 								detail.PlanID = MyConvert.ToLong(current.Data);
 								continue;
 							case 2758340705u:
-								if (!(text == StringTable.DPeb7QN7b9O(117916)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117916)))
 								{
 									continue;
 								}
 								detail.GroupID = MyConvert.ToLong(current.Data);
 								continue;
 							case 3790663533u:
-								if (!(text == StringTable.DPeb7QN7b9O(141842)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141842)))
 								{
 									continue;
 								}
@@ -188,7 +188,7 @@ namespace SeniorTemplateSync
 			}
 			catch (Exception ex)
 			{
-				AppLog.GetLogParent().Print.Error(StringTable.DPeb7QN7b9O(138458), ex);
+				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138458), ex);
 			}
 		}
 
@@ -230,7 +230,7 @@ namespace SeniorTemplateSync
 			}
 			catch (Exception ex)
 			{
-				AppLog.GetLogParent().Print.Error(StringTable.DPeb7QN7b9O(138522), ex);
+				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138522), ex);
 				return false;
 			}
 		}
@@ -251,14 +251,14 @@ namespace SeniorTemplateSync
 						switch (num)
 						{
 							case 33221735u:
-								if (!(text == StringTable.DPeb7QN7b9O(142058)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(142058)))
 								{
 									continue;
 								}
 								detail.PhoneLibRelations = current.Data;
 								continue;
 							case 223034516u:
-								if (!(text == StringTable.DPeb7QN7b9O(136814)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(136814)))
 								{
 									continue;
 								}
@@ -269,14 +269,14 @@ namespace SeniorTemplateSync
 								detail.OnlineStatus = eOnlineStatus;
 								continue;
 							case 1093747001u:
-								if (!(text == StringTable.DPeb7QN7b9O(136954)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(136954)))
 								{
 									continue;
 								}
 								detail.Reason = current.Data;
 								continue;
 							case 1157218093u:
-								if (!(text == StringTable.DPeb7QN7b9O(141452)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141452)))
 								{
 									continue;
 								}
@@ -287,42 +287,42 @@ namespace SeniorTemplateSync
 								detail.Pause = pause;
 								continue;
 							case 1401807328u:
-								if (!(text == StringTable.DPeb7QN7b9O(141986)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141986)))
 								{
 									continue;
 								}
 								detail.AppLibRelations = current.Data;
 								continue;
 							case 1458105184u:
-								if (!(text == StringTable.DPeb7QN7b9O(117908)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117908)))
 								{
 									continue;
 								}
 								detail.ID = MyConvert.ToLong(current.Data);
 								continue;
 							case 1973863770u:
-								if (!(text == StringTable.DPeb7QN7b9O(141914)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141914)))
 								{
 									continue;
 								}
 								detail.ImageLibRelations = current.Data;
 								continue;
 							case 2185677183u:
-								if (!(text == StringTable.DPeb7QN7b9O(117934)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117934)))
 								{
 									continue;
 								}
 								detail.PlanID = MyConvert.ToLong(current.Data);
 								continue;
 							case 2758340705u:
-								if (!(text == StringTable.DPeb7QN7b9O(117916)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117916)))
 								{
 									continue;
 								}
 								detail.GroupID = MyConvert.ToLong(current.Data);
 								continue;
 							case 3790663533u:
-								if (!(text == StringTable.DPeb7QN7b9O(141842)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141842)))
 								{
 									continue;
 								}
@@ -362,7 +362,7 @@ namespace SeniorTemplateSync
 			}
 			catch (Exception ex)
 			{
-				AppLog.GetLogParent().Print.Error(StringTable.DPeb7QN7b9O(138572), ex);
+				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138572), ex);
 			}
 		}
 
@@ -404,7 +404,7 @@ namespace SeniorTemplateSync
 			}
 			catch (Exception ex)
 			{
-				AppLog.GetLogParent().Print.Error(StringTable.DPeb7QN7b9O(138636), ex);
+				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138636), ex);
 				return false;
 			}
 		}
@@ -425,14 +425,14 @@ namespace SeniorTemplateSync
 						switch (num)
 						{
 							case 33221735u:
-								if (!(text == StringTable.DPeb7QN7b9O(142058)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(142058)))
 								{
 									continue;
 								}
 								detail.PhoneLibRelations = current.Data;
 								continue;
 							case 223034516u:
-								if (!(text == StringTable.DPeb7QN7b9O(136814)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(136814)))
 								{
 									continue;
 								}
@@ -443,14 +443,14 @@ namespace SeniorTemplateSync
 								detail.OnlineStatus = eOnlineStatus;
 								continue;
 							case 1093747001u:
-								if (!(text == StringTable.DPeb7QN7b9O(136954)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(136954)))
 								{
 									continue;
 								}
 								detail.Reason = current.Data;
 								continue;
 							case 1157218093u:
-								if (!(text == StringTable.DPeb7QN7b9O(141452)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141452)))
 								{
 									continue;
 								}
@@ -461,42 +461,42 @@ namespace SeniorTemplateSync
 								detail.Pause = pause;
 								continue;
 							case 1401807328u:
-								if (!(text == StringTable.DPeb7QN7b9O(141986)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141986)))
 								{
 									continue;
 								}
 								detail.AppLibRelations = current.Data;
 								continue;
 							case 1458105184u:
-								if (!(text == StringTable.DPeb7QN7b9O(117908)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117908)))
 								{
 									continue;
 								}
 								detail.ID = MyConvert.ToLong(current.Data);
 								continue;
 							case 1973863770u:
-								if (!(text == StringTable.DPeb7QN7b9O(141914)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141914)))
 								{
 									continue;
 								}
 								detail.ImageLibRelations = current.Data;
 								continue;
 							case 2185677183u:
-								if (!(text == StringTable.DPeb7QN7b9O(117934)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117934)))
 								{
 									continue;
 								}
 								detail.PlanID = MyConvert.ToLong(current.Data);
 								continue;
 							case 2758340705u:
-								if (!(text == StringTable.DPeb7QN7b9O(117916)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(117916)))
 								{
 									continue;
 								}
 								detail.GroupID = MyConvert.ToLong(current.Data);
 								continue;
 							case 3790663533u:
-								if (!(text == StringTable.DPeb7QN7b9O(141842)))
+								if (!(text == StringTable.StringTable.DPeb7QN7b9O(141842)))
 								{
 									continue;
 								}
@@ -534,7 +534,7 @@ namespace SeniorTemplateSync
 			}
 			catch (Exception ex)
 			{
-				AppLog.GetLogParent().Print.Error(StringTable.DPeb7QN7b9O(138678), ex);
+				AppLog.GetLogParent().Print.Error(StringTable.StringTable.DPeb7QN7b9O(138678), ex);
 			}
 		}
 	}

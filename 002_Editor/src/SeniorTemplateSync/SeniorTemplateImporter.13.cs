@@ -93,19 +93,19 @@ namespace SeniorTemplateSync
 					{
 						continue;
 					}
-					if (key == StringTable.DPeb7QN7b9O(117934))
+					if (key == StringTable.StringTable.DPeb7QN7b9O(117934))
 					{
 						model.PlanID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(117916))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(117916))
 					{
 						model.GroupID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(117908))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(117908))
 					{
 						model.ID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141842))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141842))
 					{
 						// An empty cell leaves the URL and text fields at their defaults; a body
 						// that deserializes to null does the same.
@@ -129,19 +129,19 @@ namespace SeniorTemplateSync
 							}
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141914))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141914))
 					{
 						model.ImageLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141986))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141986))
 					{
 						model.AppLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(142058))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(142058))
 					{
 						model.PhoneLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141452))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141452))
 					{
 						// An unparseable value keeps the default pause state instead of failing
 						// the row.
@@ -150,7 +150,7 @@ namespace SeniorTemplateSync
 							model.Pause = pause;
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(136814))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(136814))
 					{
 						// The online status is parsed against this data type, so the same text can
 						// map differently for each creative kind.
@@ -159,7 +159,7 @@ namespace SeniorTemplateSync
 							model.OnlineStatus = onlineStatus;
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(136954))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(136954))
 					{
 						model.Reason = cell.Data;
 					}
@@ -235,19 +235,19 @@ namespace SeniorTemplateSync
 					{
 						continue;
 					}
-					if (key == StringTable.DPeb7QN7b9O(117934))
+					if (key == StringTable.StringTable.DPeb7QN7b9O(117934))
 					{
 						model.PlanID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(117916))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(117916))
 					{
 						model.GroupID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(117908))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(117908))
 					{
 						model.ID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141842))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141842))
 					{
 						if (!string.IsNullOrEmpty(cell.Data))
 						{
@@ -272,33 +272,33 @@ namespace SeniorTemplateSync
 							}
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141914))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141914))
 					{
 						model.ImageLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141986))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141986))
 					{
 						model.AppLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(142058))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(142058))
 					{
 						model.PhoneLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141452))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141452))
 					{
 						if (enumParser.kl1V4t6Im2(cell.Data, out EPause pause))
 						{
 							model.Pause = pause;
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(136814))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(136814))
 					{
 						if (enumParser.xu3V10F4ZE(EDataType.SeniorSubChain, cell.Data, out EOnlineStatus onlineStatus))
 						{
 							model.OnlineStatus = onlineStatus;
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(136954))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(136954))
 					{
 						model.Reason = cell.Data;
 					}
@@ -372,19 +372,19 @@ namespace SeniorTemplateSync
 					{
 						continue;
 					}
-					if (key == StringTable.DPeb7QN7b9O(117934))
+					if (key == StringTable.StringTable.DPeb7QN7b9O(117934))
 					{
 						model.PlanID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(117916))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(117916))
 					{
 						model.GroupID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(117908))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(117908))
 					{
 						model.ID = MyConvert.ToLong(cell.Data);
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141842))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141842))
 					{
 						if (!string.IsNullOrEmpty(cell.Data))
 						{
@@ -401,33 +401,33 @@ namespace SeniorTemplateSync
 							}
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141914))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141914))
 					{
 						model.ImageLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141986))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141986))
 					{
 						model.AppLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(142058))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(142058))
 					{
 						model.PhoneLibRelations = cell.Data;
 					}
-					else if (key == StringTable.DPeb7QN7b9O(141452))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(141452))
 					{
 						if (enumParser.kl1V4t6Im2(cell.Data, out EPause pause))
 						{
 							model.Pause = pause;
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(136814))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(136814))
 					{
 						if (enumParser.xu3V10F4ZE(EDataType.SeniorAtlas, cell.Data, out EOnlineStatus onlineStatus))
 						{
 							model.OnlineStatus = onlineStatus;
 						}
 					}
-					else if (key == StringTable.DPeb7QN7b9O(136954))
+					else if (key == StringTable.StringTable.DPeb7QN7b9O(136954))
 					{
 						model.Reason = cell.Data;
 					}

@@ -1,6 +1,5 @@
 using System;
 using AppLogging;
-using Editor.BLL.Common;
 using Editor.BLL.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;

@@ -106,20 +106,20 @@ namespace SeniorTemplateSync
                 foreach (var oColumn in record.GetColumns())
                 {
                     var name = oColumn.GetName();
-                    if (name == StringTable.Get(117934))//PlanID
+                    if (name == StringTable.StringTable.Get(117934))//PlanID
                     {
                         // The plan ID is needed later for the plan lookup in SavePhone.
                         phone.PlanID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(117916))//GroupID
+                    else if (name == StringTable.StringTable.Get(117916))//GroupID
                     {
                         phone.GroupID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(117908))//ID
+                    else if (name == StringTable.StringTable.Get(117908))//ID
                     {
                         phone.ID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(141842))//Template_Phone
+                    else if (name == StringTable.StringTable.Get(141842))//Template_Phone
                     {
                         // An empty or null template column leaves TelPhone at its default rather
                         // than clearing it. Deserialisation is skipped entirely in that case.
@@ -131,19 +131,19 @@ namespace SeniorTemplateSync
                         if (ti == null) continue;
                         phone.TelPhone = ti.tel_phone;
                     }
-                    else if (name == StringTable.Get(141914))//ImageLibRelations
+                    else if (name == StringTable.StringTable.Get(141914))//ImageLibRelations
                     {
                         phone.ImageLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(141986))//AppLibRelations
+                    else if (name == StringTable.StringTable.Get(141986))//AppLibRelations
                     {
                         phone.AppLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(142058))//PhoneLibRelations
+                    else if (name == StringTable.StringTable.Get(142058))//PhoneLibRelations
                     {
                         phone.PhoneLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(141452))//Pause
+                    else if (name == StringTable.StringTable.Get(141452))//Pause
                     {
                         EPause oPause;
                         // If the value cannot be parsed, Pause keeps the value set by
@@ -152,7 +152,7 @@ namespace SeniorTemplateSync
                             continue;
                         phone.Pause = oPause;
                     }
-                    else if (name == StringTable.Get(136814))//OnlineStatus
+                    else if (name == StringTable.StringTable.Get(136814))//OnlineStatus
                     {
                         EOnlineStatus oOnlineStatus;
                         // Parsing of the online status depends on the data type, so ePhone is
@@ -161,7 +161,7 @@ namespace SeniorTemplateSync
                             continue;
                         phone.OnlineStatus = oOnlineStatus;
                     }
-                    else if (name == StringTable.Get(136954))//Reason
+                    else if (name == StringTable.StringTable.Get(136954))//Reason
                     {
                         phone.Reason = oColumn.Data;
                     }
@@ -248,19 +248,19 @@ namespace SeniorTemplateSync
                 foreach (var oColumn in record.GetColumns())
                 {
                     var name = oColumn.GetName();
-                    if (name == StringTable.Get(117934))//PlanID
+                    if (name == StringTable.StringTable.Get(117934))//PlanID
                     {
                         sublink.PlanID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(117916))//GroupID
+                    else if (name == StringTable.StringTable.Get(117916))//GroupID
                     {
                         sublink.GroupID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(117908))//ID
+                    else if (name == StringTable.StringTable.Get(117908))//ID
                     {
                         sublink.ID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(141842))//Template_Sublink
+                    else if (name == StringTable.StringTable.Get(141842))//Template_Sublink
                     {
                         // An empty template column leaves all eight subpath fields at their
                         // defaults.
@@ -280,26 +280,26 @@ namespace SeniorTemplateSync
                         sublink.SubpathUrl3 = ti.subpath_url_3;
                         sublink.SubpathUrl4 = ti.subpath_url_4;
                     }
-                    else if (name == StringTable.Get(141914))//ImageLibRelations
+                    else if (name == StringTable.StringTable.Get(141914))//ImageLibRelations
                     {
                         sublink.ImageLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(141986))//AppLibRelations
+                    else if (name == StringTable.StringTable.Get(141986))//AppLibRelations
                     {
                         sublink.AppLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(142058))//PhoneLibRelations
+                    else if (name == StringTable.StringTable.Get(142058))//PhoneLibRelations
                     {
                         sublink.PhoneLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(141452))//Pause
+                    else if (name == StringTable.StringTable.Get(141452))//Pause
                     {
                         EPause oPause;
                         if (!enumParser.TryParsePause(oColumn.Data, out oPause))
                             continue;
                         sublink.Pause = oPause;
                     }
-                    else if (name == StringTable.Get(136814))//OnlineStatus
+                    else if (name == StringTable.StringTable.Get(136814))//OnlineStatus
                     {
                         EOnlineStatus oOnlineStatus;
                         // eSublink selects the sublink-specific parsing of the online status.
@@ -307,7 +307,7 @@ namespace SeniorTemplateSync
                             continue;
                         sublink.OnlineStatus = oOnlineStatus;
                     }
-                    else if (name == StringTable.Get(136954))//Reason
+                    else if (name == StringTable.StringTable.Get(136954))//Reason
                     {
                         sublink.Reason = oColumn.Data;
                     }
@@ -392,19 +392,19 @@ namespace SeniorTemplateSync
                 foreach (var oColumn in record.GetColumns())
                 {
                     var name = oColumn.GetName();
-                    if (name == StringTable.Get(117934))//PlanID
+                    if (name == StringTable.StringTable.Get(117934))//PlanID
                     {
                         highlight.PlanID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(117916))//GroupID
+                    else if (name == StringTable.StringTable.Get(117916))//GroupID
                     {
                         highlight.GroupID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(117908))//ID
+                    else if (name == StringTable.StringTable.Get(117908))//ID
                     {
                         highlight.ID = MyConvert.ToLong(oColumn.Data);
                     }
-                    else if (name == StringTable.Get(141842))//Template_Highlight
+                    else if (name == StringTable.StringTable.Get(141842))//Template_Highlight
                     {
                         // An empty or null template column leaves LogoImg unchanged.
                         if (string.IsNullOrEmpty(oColumn.Data))
@@ -413,26 +413,26 @@ namespace SeniorTemplateSync
                         if (ti == null) continue;
                         highlight.LogoImg = ti.logo_img;
                     }
-                    else if (name == StringTable.Get(141914))//ImageLibRelations
+                    else if (name == StringTable.StringTable.Get(141914))//ImageLibRelations
                     {
                         highlight.ImageLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(141986))//AppLibRelations
+                    else if (name == StringTable.StringTable.Get(141986))//AppLibRelations
                     {
                         highlight.AppLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(142058))//PhoneLibRelations
+                    else if (name == StringTable.StringTable.Get(142058))//PhoneLibRelations
                     {
                         highlight.PhoneLibRelations = oColumn.Data;
                     }
-                    else if (name == StringTable.Get(141452))//Pause
+                    else if (name == StringTable.StringTable.Get(141452))//Pause
                     {
                         EPause oPause;
                         if (!enumParser.TryParsePause(oColumn.Data, out oPause))
                             continue;
                         highlight.Pause = oPause;
                     }
-                    else if (name == StringTable.Get(136814))//OnlineStatus
+                    else if (name == StringTable.StringTable.Get(136814))//OnlineStatus
                     {
                         EOnlineStatus oOnlineStatus;
                         // eHighlight selects the highlight-specific parsing of the online status.
@@ -440,7 +440,7 @@ namespace SeniorTemplateSync
                             continue;
                         highlight.OnlineStatus = oOnlineStatus;
                     }
-                    else if (name == StringTable.Get(136954))//Reason
+                    else if (name == StringTable.StringTable.Get(136954))//Reason
                     {
                         highlight.Reason = oColumn.Data;
                     }

@@ -94,11 +94,11 @@ namespace SeniorTemplateSync
                         switch (StringHasher.ComputeStringHash(text))
                         {
                             case 33221735u:
-                                if (!(text == StringTable.Get(142058))) continue;
+                                if (!(text == StringTable.StringTable.Get(142058))) continue;
                                 target.PhoneLibRelations = entry.Data;
                                 continue;
                             case 223034516u:
-                                if (!(text == StringTable.Get(136814))) continue;
+                                if (!(text == StringTable.StringTable.Get(136814))) continue;
                                 {
                                     EOnlineStatus eOnlineStatus;
                                     // An unparsable value leaves the current status in place
@@ -109,11 +109,11 @@ namespace SeniorTemplateSync
                                     continue;
                                 }
                             case 1093747001u:
-                                if (!(text == StringTable.Get(136954))) continue;
+                                if (!(text == StringTable.StringTable.Get(136954))) continue;
                                 target.Reason = entry.Data;
                                 continue;
                             case 1157218093u:
-                                if (!(text == StringTable.Get(141452))) continue;
+                                if (!(text == StringTable.StringTable.Get(141452))) continue;
                                 {
                                     EPause ePause;
                                     // A pause value that does not parse is ignored in the same
@@ -124,27 +124,27 @@ namespace SeniorTemplateSync
                                     continue;
                                 }
                             case 1401807328u:
-                                if (!(text == StringTable.Get(141986))) continue;
+                                if (!(text == StringTable.StringTable.Get(141986))) continue;
                                 target.AppLibRelations = entry.Data;
                                 continue;
                             case 1458105184u:
-                                if (!(text == StringTable.Get(117908))) continue;
+                                if (!(text == StringTable.StringTable.Get(117908))) continue;
                                 target.ID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 1973863770u:
-                                if (!(text == StringTable.Get(141914))) continue;
+                                if (!(text == StringTable.StringTable.Get(141914))) continue;
                                 target.ImageLibRelations = entry.Data;
                                 continue;
                             case 2185677183u:
-                                if (!(text == StringTable.Get(117934))) continue;
+                                if (!(text == StringTable.StringTable.Get(117934))) continue;
                                 target.PlanID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 2758340705u:
-                                if (!(text == StringTable.Get(117916))) continue;
+                                if (!(text == StringTable.StringTable.Get(117916))) continue;
                                 target.GroupID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 3790663533u:
-                                if (!(text == StringTable.Get(141842))) continue;
+                                if (!(text == StringTable.StringTable.Get(141842))) continue;
                                 // An empty template value is skipped, and a payload that
                                 // deserializes to null is skipped too. Otherwise every template
                                 // field overwrites the target, including ones missing from the
@@ -242,11 +242,11 @@ namespace SeniorTemplateSync
                         switch (StringHasher.ComputeStringHash(text))
                         {
                             case 33221735u:
-                                if (!(text == StringTable.Get(142058))) continue;
+                                if (!(text == StringTable.StringTable.Get(142058))) continue;
                                 target.PhoneLibRelations = entry.Data;
                                 continue;
                             case 223034516u:
-                                if (!(text == StringTable.Get(136814))) continue;
+                                if (!(text == StringTable.StringTable.Get(136814))) continue;
                                 {
                                     EOnlineStatus eOnlineStatus;
                                     if (!enumParser.TryParseOnlineStatus(EDataType.SeniorBooking, entry.Data, out eOnlineStatus))
@@ -255,11 +255,11 @@ namespace SeniorTemplateSync
                                     continue;
                                 }
                             case 1093747001u:
-                                if (!(text == StringTable.Get(136954))) continue;
+                                if (!(text == StringTable.StringTable.Get(136954))) continue;
                                 target.Reason = entry.Data;
                                 continue;
                             case 1157218093u:
-                                if (!(text == StringTable.Get(141452))) continue;
+                                if (!(text == StringTable.StringTable.Get(141452))) continue;
                                 {
                                     EPause ePause;
                                     if (!enumParser.TryParsePause(entry.Data, out ePause))
@@ -268,27 +268,27 @@ namespace SeniorTemplateSync
                                     continue;
                                 }
                             case 1401807328u:
-                                if (!(text == StringTable.Get(141986))) continue;
+                                if (!(text == StringTable.StringTable.Get(141986))) continue;
                                 target.AppLibRelations = entry.Data;
                                 continue;
                             case 1458105184u:
-                                if (!(text == StringTable.Get(117908))) continue;
+                                if (!(text == StringTable.StringTable.Get(117908))) continue;
                                 target.ID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 1973863770u:
-                                if (!(text == StringTable.Get(141914))) continue;
+                                if (!(text == StringTable.StringTable.Get(141914))) continue;
                                 target.ImageLibRelations = entry.Data;
                                 continue;
                             case 2185677183u:
-                                if (!(text == StringTable.Get(117934))) continue;
+                                if (!(text == StringTable.StringTable.Get(117934))) continue;
                                 target.PlanID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 2758340705u:
-                                if (!(text == StringTable.Get(117916))) continue;
+                                if (!(text == StringTable.StringTable.Get(117916))) continue;
                                 target.GroupID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 3790663533u:
-                                if (!(text == StringTable.Get(141842))) continue;
+                                if (!(text == StringTable.StringTable.Get(141842))) continue;
                                 // Empty or null-deserialized templates leave the display fields at
                                 // their defaults.
                                 if (string.IsNullOrEmpty(entry.Data)) continue;
@@ -385,11 +385,11 @@ namespace SeniorTemplateSync
                         switch (StringHasher.ComputeStringHash(text))
                         {
                             case 33221735u:
-                                if (!(text == StringTable.Get(142058))) continue;
+                                if (!(text == StringTable.StringTable.Get(142058))) continue;
                                 target.PhoneLibRelations = entry.Data;
                                 continue;
                             case 223034516u:
-                                if (!(text == StringTable.Get(136814))) continue;
+                                if (!(text == StringTable.StringTable.Get(136814))) continue;
                                 {
                                     EOnlineStatus eOnlineStatus;
                                     if (!enumParser.TryParseOnlineStatus(EDataType.SeniorDetail, entry.Data, out eOnlineStatus))
@@ -398,11 +398,11 @@ namespace SeniorTemplateSync
                                     continue;
                                 }
                             case 1093747001u:
-                                if (!(text == StringTable.Get(136954))) continue;
+                                if (!(text == StringTable.StringTable.Get(136954))) continue;
                                 target.Reason = entry.Data;
                                 continue;
                             case 1157218093u:
-                                if (!(text == StringTable.Get(141452))) continue;
+                                if (!(text == StringTable.StringTable.Get(141452))) continue;
                                 {
                                     EPause ePause;
                                     if (!enumParser.TryParsePause(entry.Data, out ePause))
@@ -411,27 +411,27 @@ namespace SeniorTemplateSync
                                     continue;
                                 }
                             case 1401807328u:
-                                if (!(text == StringTable.Get(141986))) continue;
+                                if (!(text == StringTable.StringTable.Get(141986))) continue;
                                 target.AppLibRelations = entry.Data;
                                 continue;
                             case 1458105184u:
-                                if (!(text == StringTable.Get(117908))) continue;
+                                if (!(text == StringTable.StringTable.Get(117908))) continue;
                                 target.ID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 1973863770u:
-                                if (!(text == StringTable.Get(141914))) continue;
+                                if (!(text == StringTable.StringTable.Get(141914))) continue;
                                 target.ImageLibRelations = entry.Data;
                                 continue;
                             case 2185677183u:
-                                if (!(text == StringTable.Get(117934))) continue;
+                                if (!(text == StringTable.StringTable.Get(117934))) continue;
                                 target.PlanID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 2758340705u:
-                                if (!(text == StringTable.Get(117916))) continue;
+                                if (!(text == StringTable.StringTable.Get(117916))) continue;
                                 target.GroupID = MyConvert.ToLong(entry.Data);
                                 continue;
                             case 3790663533u:
-                                if (!(text == StringTable.Get(141842))) continue;
+                                if (!(text == StringTable.StringTable.Get(141842))) continue;
                                 // The template is skipped when the value is empty or deserializes
                                 // to null.
                                 if (string.IsNullOrEmpty(entry.Data)) continue;

@@ -88,7 +88,7 @@ namespace SeniorTemplateSync
             }
             catch (Exception ex)
             {
-                AppLog.GetLogParent().Print.Error(StringTable.Get(142286), ex);
+                AppLog.GetLogParent().Print.Error(StringTable.StringTable.Get(142286), ex);
                 return false;
             }
         }
@@ -108,22 +108,22 @@ namespace SeniorTemplateSync
                 {
                     string key = entry.GetKey();
 
-                    if (key == StringTable.Get(117934))
+                    if (key == StringTable.StringTable.Get(117934))
                     {
                         // 计划编号
                         model.PlanID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(117916))
+                    else if (key == StringTable.StringTable.Get(117916))
                     {
                         // 管理组编号
                         model.GroupID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(117908))
+                    else if (key == StringTable.StringTable.Get(117908))
                     {
                         // ID编号
                         model.ID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(141842))
+                    else if (key == StringTable.StringTable.Get(141842))
                     {
                         // 扩展业务参数
                         if (string.IsNullOrEmpty(entry.Data))
@@ -149,17 +149,17 @@ namespace SeniorTemplateSync
                         model.TelPhone = template.tel_phone;
                         model.PicImg = template.pic_img;
                     }
-                    else if (key == StringTable.Get(141914))
+                    else if (key == StringTable.StringTable.Get(141914))
                     {
                         // 附加素材编号(关联属性)
                         model.ImageLibRelations = entry.Data;
                     }
-                    else if (key == StringTable.Get(142058))
+                    else if (key == StringTable.StringTable.Get(142058))
                     {
                         // 附件素材编号(关联属性)
                         model.PhoneLibRelations = entry.Data;
                     }
-                    else if (key == StringTable.Get(141452))
+                    else if (key == StringTable.StringTable.Get(141452))
                     {
                         // 暂停推广
                         EPause pause;
@@ -172,7 +172,7 @@ namespace SeniorTemplateSync
 
                         model.Pause = pause;
                     }
-                    else if (key == StringTable.Get(136814))
+                    else if (key == StringTable.StringTable.Get(136814))
                     {
                         // 上线状态
                         EOnlineStatus status;
@@ -185,7 +185,7 @@ namespace SeniorTemplateSync
 
                         model.OnlineStatus = status;
                     }
-                    else if (key == StringTable.Get(136954))
+                    else if (key == StringTable.StringTable.Get(136954))
                     {
                         // 不予上线原因
                         model.Reason = entry.Data;
@@ -194,7 +194,7 @@ namespace SeniorTemplateSync
             }
             catch (Exception ex)
             {
-                AppLog.GetLogParent().Print.Error(StringTable.Get(142352), ex);
+                AppLog.GetLogParent().Print.Error(StringTable.StringTable.Get(142352), ex);
             }
         }
 
@@ -254,7 +254,7 @@ namespace SeniorTemplateSync
             }
             catch (Exception ex)
             {
-                AppLog.GetLogParent().Print.Error(StringTable.Get(138302), ex);
+                AppLog.GetLogParent().Print.Error(StringTable.StringTable.Get(138302), ex);
                 return false;
             }
         }
@@ -272,22 +272,22 @@ namespace SeniorTemplateSync
                 {
                     string key = entry.GetKey();
 
-                    if (key == StringTable.Get(117934))
+                    if (key == StringTable.StringTable.Get(117934))
                     {
                         // 计划编号
                         model.PlanID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(117916))
+                    else if (key == StringTable.StringTable.Get(117916))
                     {
                         // 管理组编号
                         model.GroupID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(117908))
+                    else if (key == StringTable.StringTable.Get(117908))
                     {
                         // ID编号
                         model.ID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(141842))
+                    else if (key == StringTable.StringTable.Get(141842))
                     {
                         // 扩展业务参数
                         if (string.IsNullOrEmpty(entry.Data))
@@ -324,7 +324,7 @@ namespace SeniorTemplateSync
                         model.Goods4Url = template.goods4url;
                         model.Goods4Pic = template.pic4_img;
                     }
-                    else if (key == StringTable.Get(141452))
+                    else if (key == StringTable.StringTable.Get(141452))
                     {
                         // 暂停推广
                         EPause pause;
@@ -336,7 +336,7 @@ namespace SeniorTemplateSync
 
                         model.Pause = pause;
                     }
-                    else if (key == StringTable.Get(136814))
+                    else if (key == StringTable.StringTable.Get(136814))
                     {
                         // 上线状态
                         EOnlineStatus status;
@@ -348,7 +348,7 @@ namespace SeniorTemplateSync
 
                         model.OnlineStatus = status;
                     }
-                    else if (key == StringTable.Get(136954))
+                    else if (key == StringTable.StringTable.Get(136954))
                     {
                         // 不予上线原因
                         model.Reason = entry.Data;
@@ -357,7 +357,7 @@ namespace SeniorTemplateSync
             }
             catch (Exception ex)
             {
-                AppLog.GetLogParent().Print.Error(StringTable.Get(138348), ex);
+                AppLog.GetLogParent().Print.Error(StringTable.StringTable.Get(138348), ex);
             }
         }
 
@@ -434,22 +434,22 @@ namespace SeniorTemplateSync
                 {
                     string key = entry.GetKey();
 
-                    if (key == StringTable.Get(117934))
+                    if (key == StringTable.StringTable.Get(117934))
                     {
                         // 计划编号
                         model.PlanID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(117916))
+                    else if (key == StringTable.StringTable.Get(117916))
                     {
                         // 管理组编号
                         model.GroupID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(117908))
+                    else if (key == StringTable.StringTable.Get(117908))
                     {
                         // ID编号
                         model.ID = MyConvert.ToLong(entry.Data);
                     }
-                    else if (key == StringTable.Get(141842))
+                    else if (key == StringTable.StringTable.Get(141842))
                     {
                         // 扩展业务参数
                         if (string.IsNullOrEmpty(entry.Data))
@@ -472,22 +472,22 @@ namespace SeniorTemplateSync
                         model.TargetUrl = template.target_url;
                         model.Title = template.title;
                     }
-                    else if (key == StringTable.Get(141914))
+                    else if (key == StringTable.StringTable.Get(141914))
                     {
                         // 附加素材编号(关联属性)
                         model.ImageLibRelations = entry.Data;
                     }
-                    else if (key == StringTable.Get(141986))
+                    else if (key == StringTable.StringTable.Get(141986))
                     {
                         // 程序素材编号(关联属性)
                         model.AppLibRelations = entry.Data;
                     }
-                    else if (key == StringTable.Get(142058))
+                    else if (key == StringTable.StringTable.Get(142058))
                     {
                         // 附件素材编号(关联属性)
                         model.PhoneLibRelations = entry.Data;
                     }
-                    else if (key == StringTable.Get(141452))
+                    else if (key == StringTable.StringTable.Get(141452))
                     {
                         // 暂停推广
                         EPause pause;
@@ -499,7 +499,7 @@ namespace SeniorTemplateSync
 
                         model.Pause = pause;
                     }
-                    else if (key == StringTable.Get(136814))
+                    else if (key == StringTable.StringTable.Get(136814))
                     {
                         // 上线状态
                         EOnlineStatus status;
@@ -512,7 +512,7 @@ namespace SeniorTemplateSync
 
                         model.OnlineStatus = status;
                     }
-                    else if (key == StringTable.Get(136954))
+                    else if (key == StringTable.StringTable.Get(136954))
                     {
                         // 不予上线原因
                         model.Reason = entry.Data;

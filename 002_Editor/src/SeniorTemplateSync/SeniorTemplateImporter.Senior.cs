@@ -45,7 +45,7 @@ namespace SeniorTemplateSync
                     {
                         ((JW_SeniorGolden)aModel).GroupID = MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == StringTable.DPeb7QN7b9O(117934))
+                    else if (Val.XftVvrLEaF() == StringTable.StringTable.DPeb7QN7b9O(117934))
                     {
                         ((JW_SeniorGolden)aModel).PlanID = MyConvert.ToLong(Val.Data);
                     }
@@ -244,7 +244,7 @@ namespace SeniorTemplateSync
                     {
                         aModel.GroupID = MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == StringTable.DPeb7QN7b9O(117934))
+                    else if (Val.XftVvrLEaF() == StringTable.StringTable.DPeb7QN7b9O(117934))
                     {
                         aModel.PlanID = MyConvert.ToLong(Val.Data);
                     }
@@ -426,7 +426,7 @@ namespace SeniorTemplateSync
                     {
                         aModel.GroupID = MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == StringTable.DPeb7QN7b9O(117934))
+                    else if (Val.XftVvrLEaF() == StringTable.StringTable.DPeb7QN7b9O(117934))
                     {
                         aModel.PlanID = MyConvert.ToLong(Val.Data);
                     }

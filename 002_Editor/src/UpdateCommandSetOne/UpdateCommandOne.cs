@@ -15,13 +15,13 @@ namespace UpdateCommandSetOne
             {
                   try
                   {
-                        return new List<String>() { StringLookup.GetString(0x15C4), StringLookup.GetString(0x16B4), StringLookup.GetString(0x1724) };
+                        return new List<String>() { StringLookup.StringTable.Get(0x15C4), StringLookup.StringTable.Get(0x16B4), StringLookup.StringTable.Get(0x1724) };
                   }
                   catch (Exception e)
                   {
                         // A failure while resolving the statement texts is logged; the caller then
                         // gets null, not an empty list, and must check for it.
-                        LogContext.GetLogger().Print.Error(StringLookup.GetString(0x17AC), e);
+                        LogContext.GetLogger().Print.Error(StringLookup.StringTable.Get(0x17AC), e);
                         return null;
                   }
             }

@@ -15,7 +15,7 @@ namespace UpdateCommandSetTwo
             {
                   try
                   {
-                        return new List<String>() { StringLookup.GetString(0x5A2C), StringLookup.GetString(0x5ACA), StringLookup.GetString(0x5B36) };
+                        return new List<String>() { StringLookup.StringTable.Get(0x5A2C), StringLookup.StringTable.Get(0x5ACA), StringLookup.StringTable.Get(0x5B36) };
                   }
                   catch (Exception e)
                   {

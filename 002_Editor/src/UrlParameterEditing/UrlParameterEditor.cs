@@ -1,20 +1,12 @@
-using iBoxDB.LocalServer;
-using Jw.SDKV4.Xiaolu.DB;
-using Privonex.Loginapi.DataOpt;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Jw.SDKV4.Xiaolu.DB.Base;
-using Jw.Common.Json;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
-using Jw.Control.ProgressBar;
 using System.Web;
-using Jw.SDKV4.Xiaolu;
-using ProgressBar = Jw.Control.ProgressBar.ProgressBar;
 using CsvHelper;
 using App.Logging;
 

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using Editor.Domain.CommEnum;
@@ -58,7 +59,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             {
                 // Exceptions are logged and swallowed, so the caller cannot tell a partly filled
                 // model from a complete one.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         private bool B6dkDAFFpP(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)
@@ -154,7 +155,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Only exceptions thrown while mapping the type or inside a handler make this
                 // return false. Every handler catches its own exceptions, so in practice this
                 // mainly covers the mapping step.
@@ -221,7 +222,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             }
              catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // A failure in the lookup, the parameter binding or the execution is logged and
                 // returned as false. Any exception thrown by the progress callback also ends up
                 // here.
@@ -271,7 +272,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             {
                 // A conversion error stops parsing partway. The model keeps the fields read so
                 // far, and the caller still runs its plan and group checks on it.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -322,7 +323,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             }
              catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -366,7 +367,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             }
              catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -412,7 +413,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             }
              catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -454,7 +455,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             }
              catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -502,7 +503,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
             }
              catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -50,7 +51,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                 }
             }
-            catch (Exception e) { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); }
+            catch (Exception e) { LogContext.GetLogger().Print.Error(e); }
         }
 
         /// <summary>
@@ -114,7 +115,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 return true;
             }
             catch (Exception e)
-            { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); return false; }
+            { LogContext.GetLogger().Print.Error(e); return false; }
         }
 
         /// <summary>
@@ -149,7 +150,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                 }
             }
-            catch (Exception e) { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); }
+            catch (Exception e) { LogContext.GetLogger().Print.Error(e); }
         }
 
         /// <summary>
@@ -199,7 +200,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 return true;
             }
             catch (Exception e)
-            { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); return false; }
+            { LogContext.GetLogger().Print.Error(e); return false; }
         }
 
         /// <summary>
@@ -232,7 +233,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                 }
             }
-            catch (Exception e) { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); }
+            catch (Exception e) { LogContext.GetLogger().Print.Error(e); }
         }
 
         /// <summary>
@@ -281,7 +282,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 return true;
             }
             catch (Exception e)
-            { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); return false; }
+            { LogContext.GetLogger().Print.Error(e); return false; }
         }
 
         /// <summary>
@@ -314,7 +315,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                 }
             }
-            catch (Exception e) { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); }
+            catch (Exception e) { LogContext.GetLogger().Print.Error(e); }
         }
 
 
@@ -364,7 +365,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 return true;
             }
             catch (Exception e)
-            { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); return false; }
+            { LogContext.GetLogger().Print.Error(e); return false; }
         }
 
         /// <summary>
@@ -397,7 +398,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                 }
             }
-            catch (Exception e) { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); }
+            catch (Exception e) { LogContext.GetLogger().Print.Error(e); }
         }
 
         /// <summary>
@@ -445,7 +446,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.高级图片链接);
                 return true;
             }
-            catch (Exception e) { PRILARIX.SDK.TaskPreview.Ins.Print.Error(e); return false; }
+            catch (Exception e) { LogContext.GetLogger().Print.Error(e); return false; }
         }
     }
 }

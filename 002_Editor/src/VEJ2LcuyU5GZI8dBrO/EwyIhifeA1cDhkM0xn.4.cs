@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
@@ -83,7 +84,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // The error is logged and turned into a false result, so one bad record does not
                 // stop the caller from going on to the next.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -129,7 +130,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // The exception is only logged, so the caller cannot tell a partly filled model
                 // from a complete one.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -193,7 +194,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -237,7 +238,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // The exception is logged and not rethrown, so the update still runs its plan and
                 // group checks on the partly filled model.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -302,7 +303,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -344,7 +345,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -407,7 +408,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -450,7 +451,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             catch (Exception ex)
             {
                 // The error is logged only; the caller goes on with the partly filled model.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -515,7 +516,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // Unlike the other updates, this one logs an extra message string along with the
                 // exception.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137826), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137826), ex);
                 return false;
             }
         }

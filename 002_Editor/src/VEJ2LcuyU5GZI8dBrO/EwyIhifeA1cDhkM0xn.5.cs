@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -69,7 +70,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // The exception is logged and not rethrown, so the caller cannot tell a partly
                 // filled model from a complete one.
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137862), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137862), ex);
             }
         }
 
@@ -155,7 +156,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // Any failure in building, binding or running the update is logged and reported as
                 // false, so the caller decides whether to continue; nothing is rethrown.
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137912), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137912), ex);
                 return false;
             }
         }
@@ -204,7 +205,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137952), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137952), ex);
             }
         }
 
@@ -264,7 +265,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138006), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138006), ex);
                 return false;
             }
         }
@@ -307,7 +308,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138050), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138050), ex);
             }
         }
 
@@ -364,7 +365,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138108), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138108), ex);
                 return false;
             }
         }
@@ -407,7 +408,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138140), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138140), ex);
             }
         }
 
@@ -466,7 +467,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138186), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138186), ex);
                 return false;
             }
         }
@@ -509,7 +510,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138234), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138234), ex);
             }
         }
     }

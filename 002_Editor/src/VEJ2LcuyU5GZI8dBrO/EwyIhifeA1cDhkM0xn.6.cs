@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
@@ -52,7 +53,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 			}
 			catch (Exception E)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138342), E);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138342), E);
 			}
 		}
 
@@ -120,7 +121,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 			}
 			catch (Exception E)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138296), E);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138296), E);
 				// A failed write is logged and reported as false, unlike an unknown plan or group,
 				// which returns true.
 				return false;
@@ -158,7 +159,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 			}
 			catch (Exception E)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138452), E);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138452), E);
 			}
 		}
 
@@ -215,7 +216,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 			}
 			catch (Exception E)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138402), E);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138402), E);
 				// Write failures return false, while unknown plans or groups return true.
 				return false;
 			}
@@ -252,7 +253,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 			}
 			catch (Exception E)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138566), E);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138566), E);
 			}
 		}
 
@@ -305,7 +306,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 			}
 			catch (Exception E)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138516), E);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138516), E);
 				return false;
 			}
 		}
@@ -341,7 +342,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 			}
 			catch (Exception E)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138672), E);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138672), E);
 			}
 		}
 
@@ -394,7 +395,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 			}
 			catch (Exception E)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138630), E);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(138630), E);
 				return false;
 			}
 		}

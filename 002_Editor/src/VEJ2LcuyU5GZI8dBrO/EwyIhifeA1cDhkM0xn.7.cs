@@ -1,5 +1,6 @@
 namespace VEJ2LcuyU5GZI8dBrO
 {
+using App.Logging;
     using Editor.BLL.EditorDB;
     using Editor.BLL.Factory;
     using Editor.Domain.CommEnum;
@@ -86,7 +87,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // The failure is logged with the exception, and the caller gets false so it can
                 // decide whether to go on with the next row.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("导入因子数据 策略主线头图集 导入失败.", ex);
+                LogContext.GetLogger().Print.Error("导入因子数据 策略主线头图集 导入失败.", ex);
                 return false;
             }
         }
@@ -135,7 +136,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("解析因子数据 策略主线头图集 失败.", ex);
+                LogContext.GetLogger().Print.Error("解析因子数据 策略主线头图集 失败.", ex);
             }
         }
         #endregion
@@ -197,7 +198,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("导入因子数据 策略主线 - 精选等级-叙述页 导入失败.", ex);
+                LogContext.GetLogger().Print.Error("导入因子数据 策略主线 - 精选等级-叙述页 导入失败.", ex);
                 return false;
             }
         }
@@ -243,7 +244,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("解析因子数据 策略主线 - 精选等级-叙述页 失败.", ex);
+                LogContext.GetLogger().Print.Error("解析因子数据 策略主线 - 精选等级-叙述页 失败.", ex);
             }
         }
         #endregion
@@ -305,7 +306,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("导入因子数据 策略主线 - 精选等级-品牌名称 导入失败.", ex);
+                LogContext.GetLogger().Print.Error("导入因子数据 策略主线 - 精选等级-品牌名称 导入失败.", ex);
                 return false;
             }
         }
@@ -350,7 +351,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("解析因子数据 策略主线 - 精选等级-品牌名称 失败.", ex);
+                LogContext.GetLogger().Print.Error("解析因子数据 策略主线 - 精选等级-品牌名称 失败.", ex);
             }
         }
         #endregion
@@ -412,7 +413,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("导入因子数据 策略主线 - 组合等级 导入失败.", ex);
+                LogContext.GetLogger().Print.Error("导入因子数据 策略主线 - 组合等级 导入失败.", ex);
                 return false;
             }
         }
@@ -457,7 +458,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("解析因子数据 策略主线 - 组合等级 失败.", ex);
+                LogContext.GetLogger().Print.Error("解析因子数据 策略主线 - 组合等级 失败.", ex);
             }
         }
         #endregion

@@ -1,5 +1,6 @@
 namespace VEJ2LcuyU5GZI8dBrO
 {
+using App.Logging;
     using Editor.Domain.CommEnum;
     using Editor.Domain.EditorDB;
     using Pro.Common;
@@ -77,7 +78,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             catch (Exception ex)
             {
                 // The exception is logged and swallowed. Callers see only the false return value.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139196), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139196), ex);
                 return false;
             }
         }
@@ -130,7 +131,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139234), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139234), ex);
             }
         }
 
@@ -187,7 +188,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139286), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139286), ex);
                 return false;
             }
         }
@@ -235,7 +236,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139332), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139332), ex);
             }
         }
 
@@ -288,7 +289,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139392), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139392), ex);
                 return false;
             }
         }
@@ -335,7 +336,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139432), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139432), ex);
             }
         }
 
@@ -386,7 +387,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139486), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139486), ex);
                 return false;
             }
         }
@@ -434,7 +435,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139520), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139520), ex);
             }
         }
 
@@ -489,7 +490,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139568), ex);
+                LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(139568), ex);
                 return false;
             }
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -50,7 +51,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // An error stops the loop, so the fields after the failing one stay as they were,
                 // and nothing is passed back to the caller.
-                shenmaapi.Ioc.GipHhJxr7().Print.Error("DownItem Error", ex);
+                LogContext.GetLogger().Print.Error("DownItem Error", ex);
             }            
         }
 
@@ -112,7 +113,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // Any failure in parsing, binding or executing is logged and turned into false, so
                 // the caller decides whether to keep going.
-                shenmaapi.Ioc.GipHhJxr7().Print.Error("下载Planning基本信息_save Error", ex);
+                LogContext.GetLogger().Print.Error("下载Planning基本信息_save Error", ex);
                 return false;
             }
         }
@@ -153,7 +154,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                shenmaapi.Ioc.GipHhJxr7().Print.Error("DownItem Error", ex);
+                LogContext.GetLogger().Print.Error("DownItem Error", ex);
             }
 
         }
@@ -201,7 +202,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                shenmaapi.Ioc.GipHhJxr7().Print.Error("下载Planning基本信息_save Error", ex);
+                LogContext.GetLogger().Print.Error("下载Planning基本信息_save Error", ex);
                 return false;
             }
         }
@@ -241,7 +242,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                shenmaapi.Ioc.GipHhJxr7().Print.Error("DownItem Error", ex);
+                LogContext.GetLogger().Print.Error("DownItem Error", ex);
             }
 
         }
@@ -294,7 +295,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // Unexpected errors are logged and their message is returned, so callers only have
                 // to check for a non-empty result.
-                shenmaapi.Ioc.GipHhJxr7().Print.Error(er);
+                LogContext.GetLogger().Print.Error(er);
                 return er.Message;
             }
         }
@@ -318,7 +319,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             {
                 // Errors in reporting are only logged, so a failed message never breaks the
                 // download that sent it.
-                shenmaapi.Ioc.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -136,7 +137,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         ex.Message,
                         System.Windows.Media.Brushes.Red);
                     _isSuccess = false;
-                    UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     // Returns early, but the finally block below still runs, so the writer is
                     // released and _isFinished is set.
                     return;
@@ -144,7 +145,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {
@@ -190,7 +191,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             catch (Exception Ex)
             {
 
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(Ex);
+                LogContext.GetLogger().Print.Error(Ex);
             }
         }
 
@@ -285,7 +286,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 bDmdXfWU5X(
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137680),
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137692),
@@ -404,7 +405,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(
+                LogContext.GetLogger().Print.Error(
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(137808)
                     , ex);
                 return false;
@@ -462,7 +463,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -496,7 +497,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -550,7 +551,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -584,7 +585,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -651,7 +652,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -50,7 +51,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -68,7 +69,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -86,7 +87,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -110,7 +111,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -128,7 +129,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -232,7 +233,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -257,7 +258,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -341,7 +342,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -356,7 +357,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -372,7 +373,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -433,7 +434,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -451,7 +452,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -593,7 +594,7 @@ namespace ValueConverters
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return "";
             }
         }

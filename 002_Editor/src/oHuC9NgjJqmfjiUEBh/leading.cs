@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using Editor.Domain.Common;
@@ -26,7 +27,7 @@ namespace oHuC9NgjJqmfjiUEBh
             }
             catch (Exception e)
             {
-                LogHelper.LogObj.Print.Error("擎天柱_150_负关键词创建失败", e);
+                LogContext.GetLogger().Print.Error("擎天柱_150_负关键词创建失败", e);
             }
             return null;
         }

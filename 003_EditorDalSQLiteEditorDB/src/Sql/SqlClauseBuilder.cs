@@ -244,21 +244,13 @@ namespace Sql {
                         }
                     case ESqlSearchSign.NotContain: {
                             if (string.IsNullOrEmpty(condition.Tag)) {
-                                object[] values = (object[])condition.Value;
-                                if (values == null) {
+                                if (condition.Value == null) {
                                     break;
                                 }
 
-                                StringBuilder notInList = new StringBuilder();
-                                for (int i = 0; i < values.Length; i++) {
-                                    if (i > 0) {
-                                        notInList.Append(",");
-                                    }
-
-                                    notInList.Append(MyTools.SqlStringGetValue(values[i]));
-                                }
-
-                                notInList.Append(" ");
+                                // long[] and int[] lists are not object[]: the IN list builder
+                                // takes every kind, as for Contain
+                                StringBuilder notInList = BuildInList(condition);
                                 sql.Append(tablePrefix + column + " NOT IN (" + notInList.ToString() + ") ");
                                 break;
                             }

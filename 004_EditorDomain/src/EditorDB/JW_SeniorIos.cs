@@ -26,7 +26,7 @@ namespace Editor.Domain.EditorDB
                 // Every setter assigns and then notifies unconditionally, so writing the same
                 // value again still raises PropertyChanged and refreshes bindings.
                 _UUID = value;
-                NotifyPropertyChanged(EditorDBDefine.UUID);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.UUID);
             }
         }
 
@@ -44,7 +44,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _ID = value;
-                NotifyPropertyChanged(EditorDBDefine.ID);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.ID);
             }
         }
 
@@ -62,7 +62,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _PlanUUID = value;
-                NotifyPropertyChanged(EditorDBDefine.PlanUUID);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.PlanUUID);
             }
         }
 
@@ -80,7 +80,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _PlanID = value;
-                NotifyPropertyChanged(EditorDBDefine.PlanID);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.PlanID);
             }
         }
 
@@ -98,7 +98,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _GroupUUID = value;
-                NotifyPropertyChanged(EditorDBDefine.GroupUUID);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.GroupUUID);
             }
         }
 
@@ -116,7 +116,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _GroupID = value;
-                NotifyPropertyChanged(EditorDBDefine.GroupID);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.GroupID);
             }
         }
 
@@ -136,7 +136,7 @@ namespace Editor.Domain.EditorDB
                 // ConflictsStatus is a plain int with no range check, so any value is stored and
                 // notified.
                 _ConflictsStatus = value;
-                NotifyPropertyChanged(EditorDBDefine.ConflictsStatus);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.ConflictsStatus);
             }
         }
 
@@ -154,7 +154,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _RepeatStatus = value;
-                NotifyPropertyChanged(EditorDBDefine.RepeatStatus);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.RepeatStatus);
             }
         }
 
@@ -172,7 +172,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _OnlineStatus = value;
-                NotifyPropertyChanged(EditorDBDefine.OnlineStatus);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.OnlineStatus);
             }
         }
 
@@ -190,7 +190,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _LocalStatus = value;
-                NotifyPropertyChanged(EditorDBDefine.LocalStatus);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.LocalStatus);
             }
         }
 
@@ -208,7 +208,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _Tag = value;
-                NotifyPropertyChanged(EditorDBDefine.Tag);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.Tag);
             }
         }
 
@@ -229,7 +229,7 @@ namespace Editor.Domain.EditorDB
                 // also holds. Nothing in this class keeps Tag and TagBak, or any other working and
                 // backup pair, in step.
                 _TagBak = value;
-                NotifyPropertyChanged(EditorDBDefine.TagBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.TagBak);
             }
         }
 
@@ -247,7 +247,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _Title = value;
-                NotifyPropertyChanged(EditorDBDefine.Title);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.Title);
             }
         }
 
@@ -265,7 +265,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _TitleBak = value;
-                NotifyPropertyChanged(EditorDBDefine.TitleBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.TitleBak);
             }
         }
 
@@ -283,7 +283,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _AppnameH1 = value;
-                NotifyPropertyChanged(EditorDBDefine.AppnameH1);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.AppnameH1);
             }
         }
 
@@ -301,7 +301,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _AppnameH1Bak = value;
-                NotifyPropertyChanged(EditorDBDefine.AppnameH1Bak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.AppnameH1Bak);
             }
         }
 
@@ -319,7 +319,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _AppdescText = value;
-                NotifyPropertyChanged(EditorDBDefine.AppdescText);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.AppdescText);
             }
         }
 
@@ -337,7 +337,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _AppdescTextBak = value;
-                NotifyPropertyChanged(EditorDBDefine.AppdescTextBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.AppdescTextBak);
             }
         }
 
@@ -355,7 +355,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _ShowUrl = value;
-                NotifyPropertyChanged(EditorDBDefine.ShowUrl);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.ShowUrl);
             }
         }
 
@@ -373,7 +373,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _ShowUrlBak = value;
-                NotifyPropertyChanged(EditorDBDefine.ShowUrlBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.ShowUrlBak);
             }
         }
 
@@ -391,7 +391,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _TargetUrl = value;
-                NotifyPropertyChanged(EditorDBDefine.TargetUrl);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.TargetUrl);
             }
         }
 
@@ -409,7 +409,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _TargetUrlBak = value;
-                NotifyPropertyChanged(EditorDBDefine.TargetUrlBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.TargetUrlBak);
             }
         }
 
@@ -427,7 +427,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _PicImg = value;
-                NotifyPropertyChanged(EditorDBDefine.PicImg);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.PicImg);
             }
         }
 
@@ -445,7 +445,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _PicImgBak = value;
-                NotifyPropertyChanged(EditorDBDefine.PicImgBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.PicImgBak);
             }
         }
 
@@ -463,7 +463,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _IosdownloadUrl = value;
-                NotifyPropertyChanged(EditorDBDefine.IosdownloadUrl);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.IosdownloadUrl);
             }
         }
 
@@ -481,7 +481,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _IosdownloadUrlBak = value;
-                NotifyPropertyChanged(EditorDBDefine.IosdownloadUrlBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.IosdownloadUrlBak);
             }
         }
 
@@ -499,7 +499,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _Pause = value;
-                NotifyPropertyChanged(EditorDBDefine.Pause);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.Pause);
             }
         }
 
@@ -517,7 +517,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _PauseBak = value;
-                NotifyPropertyChanged(EditorDBDefine.PauseBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.PauseBak);
             }
         }
 
@@ -537,7 +537,7 @@ namespace Editor.Domain.EditorDB
                 // Repeat accepts any long, including negatives and zero. No limit is enforced
                 // here.
                 _Repeat = value;
-                NotifyPropertyChanged(EditorDBDefine.Repeat);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.Repeat);
             }
         }
 
@@ -555,7 +555,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _RepeatBak = value;
-                NotifyPropertyChanged(EditorDBDefine.RepeatBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.RepeatBak);
             }
         }
 
@@ -573,7 +573,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _Reason = value;
-                NotifyPropertyChanged(EditorDBDefine.Reason);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.Reason);
             }
         }
 
@@ -591,7 +591,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _PhoneLibRelationsBak = value;
-                NotifyPropertyChanged(EditorDBDefine.PhoneLibRelationsBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.PhoneLibRelationsBak);
             }
         }
 
@@ -609,7 +609,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _PhoneLibRelations = value;
-                NotifyPropertyChanged(EditorDBDefine.PhoneLibRelations);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.PhoneLibRelations);
             }
         }
 
@@ -627,7 +627,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _AppLibRelationsBak = value;
-                NotifyPropertyChanged(EditorDBDefine.AppLibRelationsBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.AppLibRelationsBak);
             }
         }
 
@@ -645,7 +645,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _AppLibRelations = value;
-                NotifyPropertyChanged(EditorDBDefine.AppLibRelations);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.AppLibRelations);
             }
         }
 
@@ -663,7 +663,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _ImageLibRelationsBak = value;
-                NotifyPropertyChanged(EditorDBDefine.ImageLibRelationsBak);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.ImageLibRelationsBak);
             }
         }
 
@@ -681,7 +681,7 @@ namespace Editor.Domain.EditorDB
             set
             {
                 _ImageLibRelations = value;
-                NotifyPropertyChanged(EditorDBDefine.ImageLibRelations);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.ImageLibRelations);
             }
         }
 
@@ -701,7 +701,7 @@ namespace Editor.Domain.EditorDB
                 // Setting LastUpdateTime by hand notifies like any other field. Changing the other
                 // fields never updates it on its own.
                 _LastUpdateTime = value;
-                NotifyPropertyChanged(EditorDBDefine.LastUpdateTime);
+                NotifyPropertyChanged(TableColumn.CSeniorIos.LastUpdateTime);
             }
         }
 

@@ -29,11 +29,11 @@ namespace Editor.Domain.EditorDB
         #endregion
 
         #region ProRView 报表数据
-        public string VRClick { get { return _VRClick; } set { _VRClick = value; NotifyPropertyChanged(() => VRClick); } }
-        public string VRCost { get { return _VRCost; } set { _VRCost = value; NotifyPropertyChanged(() => VRCost); } }
-        public string VRImpression { get { return _VRImpression; } set { _VRImpression = value; NotifyPropertyChanged(() => VRImpression); } }
-        public string VRCpc { get { return _VRCpc; } set { _VRCpc = value; NotifyPropertyChanged(() => VRCpc); } }
-        public string VRCtr { get { return _VRCtr; } set { _VRCtr = value; NotifyPropertyChanged(() => VRCtr); } }
+        public string VRClick { get { return _VRClick; } set { _VRClick = value; NotifyPropertyChanged(nameof(VRClick)); } }
+        public string VRCost { get { return _VRCost; } set { _VRCost = value; NotifyPropertyChanged(nameof(VRCost)); } }
+        public string VRImpression { get { return _VRImpression; } set { _VRImpression = value; NotifyPropertyChanged(nameof(VRImpression)); } }
+        public string VRCpc { get { return _VRCpc; } set { _VRCpc = value; NotifyPropertyChanged(nameof(VRCpc)); } }
+        public string VRCtr { get { return _VRCtr; } set { _VRCtr = value; NotifyPropertyChanged(nameof(VRCtr)); } }
 
 
         private string _VRClick;
@@ -51,9 +51,9 @@ namespace Editor.Domain.EditorDB
             try
             {
                 VRClick = RClick.ToString();
-                VRCost = RCost.ToString(DecFormat);
+                VRCost = RCost.ToString(DafaultValueConfig.CostFormat);
                 VRImpression = RImpression.ToString();
-                VRCpc = RCpc.ToString(DecFormat);
+                VRCpc = RCpc.ToString(DafaultValueConfig.CostFormat);
                 // A CTR of exactly zero shows as "0" with no percent sign.
                 if (RCtr == 0)
                 {
@@ -73,9 +73,9 @@ namespace Editor.Domain.EditorDB
                     else
                     {
 
-                        // Rounds by formatting with DecFormat and parsing back. Plain ToString()
+                        // Rounds by formatting with DafaultValueConfig.CostFormat and parsing back. Plain ToString()
                         // below then drops trailing zeros, so 12.50 shows as "12.5%".
-                        valCtr = Pro.Common.MyConvert.ToDouble(valCtr.ToString(DecFormat));
+                        valCtr = Pro.Common.MyConvert.ToDouble(valCtr.ToString(DafaultValueConfig.CostFormat));
                         // Caps the display at 100%.
                         if (valCtr > 100)
                         {
@@ -118,20 +118,20 @@ namespace Editor.Domain.EditorDB
         #region ProView 关联数据
         public string GName { get; set; }
         public EPause GPause { get; set; }
-        public string VGName { get { return _VGName; } set { _VGName = value; NotifyPropertyChanged(() => VGName); } }
-        public string VGPause { get { return _VGPause; } set { _VGPause = value; NotifyPropertyChanged(() => VGPause); } }
+        public string VGName { get { return _VGName; } set { _VGName = value; NotifyPropertyChanged(nameof(VGName)); } }
+        public string VGPause { get { return _VGPause; } set { _VGPause = value; NotifyPropertyChanged(nameof(VGPause)); } }
 
         public string PName { get; set; }
         public EPause PPause { get; set; }
-        public string VPName { get { return _VPName; } set { _VPName = value; NotifyPropertyChanged(() => VPName); } }
-        public string VPPause { get { return _VPPause; } set { _VPPause = value; NotifyPropertyChanged(() => VPPause); } }
+        public string VPName { get { return _VPName; } set { _VPName = value; NotifyPropertyChanged(nameof(VPName)); } }
+        public string VPPause { get { return _VPPause; } set { _VPPause = value; NotifyPropertyChanged(nameof(VPPause)); } }
         public EOnlineStatus PPlanOnlineStatus { get; set; }
-        public string VPPlanOnlineStatus { get { return _VPPlanOnlineStatus; } set { _VPPlanOnlineStatus = value; NotifyPropertyChanged(() => VPPlanOnlineStatus); } }
+        public string VPPlanOnlineStatus { get { return _VPPlanOnlineStatus; } set { _VPPlanOnlineStatus = value; NotifyPropertyChanged(nameof(VPPlanOnlineStatus)); } }
 
         public EOnlineStatus GGroupOnlineStatus { get; set; }
-        public string VGGroupOnlineStatus { get { return _VGGroupOnlineStatus; } set { _VGGroupOnlineStatus = value; NotifyPropertyChanged(() => VGGroupOnlineStatus); } }
+        public string VGGroupOnlineStatus { get { return _VGGroupOnlineStatus; } set { _VGGroupOnlineStatus = value; NotifyPropertyChanged(nameof(VGGroupOnlineStatus)); } }
 
-        public int VGGroupOnlineStatusColor { get { return _VGGroupOnlineStatusColor; } set { _VGGroupOnlineStatusColor = value; NotifyPropertyChanged(() => VGGroupOnlineStatusColor); } }
+        public int VGGroupOnlineStatusColor { get { return _VGGroupOnlineStatusColor; } set { _VGGroupOnlineStatusColor = value; NotifyPropertyChanged(nameof(VGGroupOnlineStatusColor)); } }
 
         private string _VGName;
         private string _VGPause;
@@ -231,8 +231,8 @@ namespace Editor.Domain.EditorDB
         #endregion
 
         #region View 图标错误数据
-        public string VErrorImage { get { return _VErrorImage; } set { _VErrorImage = value; NotifyPropertyChanged(() => VErrorImage); } }
-        public int VTagImage { get { return _VTagImage; } set { _VTagImage = value; NotifyPropertyChanged(() => VTagImage); } }
+        public string VErrorImage { get { return _VErrorImage; } set { _VErrorImage = value; NotifyPropertyChanged(nameof(VErrorImage)); } }
+        public int VTagImage { get { return _VTagImage; } set { _VTagImage = value; NotifyPropertyChanged(nameof(VTagImage)); } }
 
         private string _VErrorImage;
         private int _VTagImage;
@@ -308,7 +308,7 @@ namespace Editor.Domain.EditorDB
 
 
         #region View View属性
-        public bool ProSelected { get { return _ProSelected; } set { _ProSelected = value; NotifyPropertyChanged(() => ProSelected); } }
+        public bool ProSelected { get { return _ProSelected; } set { _ProSelected = value; NotifyPropertyChanged(nameof(ProSelected)); } }
         /// <summary>
         /// Created on first read, so the getter never returns null. A null assigned through the
         /// setter is replaced on the next read. Changes here raise no notification.
@@ -316,12 +316,12 @@ namespace Editor.Domain.EditorDB
         public List<ModfColumn> Modfs { get { if (_Modfs == null) { _Modfs = new List<ModfColumn>(); } return _Modfs; } set { _Modfs = value; } }
 
 
-        public int VOnlineStatusColor { get { return _VOnlineStatusColor; } set { _VOnlineStatusColor = value; NotifyPropertyChanged(() => VOnlineStatusColor); } }
-        public string VLastUpdateTime { get { return _VLastUpdateTime; } set { _VLastUpdateTime = value; NotifyPropertyChanged(() => VLastUpdateTime); } }
-        public string VID { get { return _VID; } set { _VID = value; NotifyPropertyChanged(() => VID); } }
-        public string VOnlineStatus { get { return _VOnlineStatus; } set { _VOnlineStatus = value; NotifyPropertyChanged(() => VOnlineStatus); } }
-        public string VContent { get { return _VContent; } set { _VContent = value; NotifyPropertyChanged(() => VContent); } }
-        public string VPause { get { return _VPause; } set { _VPause = value; NotifyPropertyChanged(() => VPause); } }
+        public int VOnlineStatusColor { get { return _VOnlineStatusColor; } set { _VOnlineStatusColor = value; NotifyPropertyChanged(nameof(VOnlineStatusColor)); } }
+        public string VLastUpdateTime { get { return _VLastUpdateTime; } set { _VLastUpdateTime = value; NotifyPropertyChanged(nameof(VLastUpdateTime)); } }
+        public string VID { get { return _VID; } set { _VID = value; NotifyPropertyChanged(nameof(VID)); } }
+        public string VOnlineStatus { get { return _VOnlineStatus; } set { _VOnlineStatus = value; NotifyPropertyChanged(nameof(VOnlineStatus)); } }
+        public string VContent { get { return _VContent; } set { _VContent = value; NotifyPropertyChanged(nameof(VContent)); } }
+        public string VPause { get { return _VPause; } set { _VPause = value; NotifyPropertyChanged(nameof(VPause)); } }
 
 
 

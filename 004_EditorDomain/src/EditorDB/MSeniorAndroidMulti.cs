@@ -98,9 +98,9 @@ namespace Editor.Domain.EditorDB
             try
             {
                 VRClick = RClick.ToString();
-                VRCost = RCost.ToString(MyTools._01);
+                VRCost = RCost.ToString(DafaultValueConfig.CostFormat);
                 VRImpression = RImpression.ToString();
-                VRCpc = RCpc.ToString(MyTools._01);
+                VRCpc = RCpc.ToString(DafaultValueConfig.CostFormat);
                 if (RCtr == 0)
                 {
                     // Exactly zero shows as "0" with no percent sign, unlike every other rate.
@@ -118,10 +118,10 @@ namespace Editor.Domain.EditorDB
                     }
                     else
                     {
-                        // Formatting with MyTools._01 and parsing back cuts the value to that
+                        // Formatting with DafaultValueConfig.CostFormat and parsing back cuts the value to that
                         // format's precision before the cap. The later ToString() then prints it
                         // without trailing zeros.
-                        dValue = MyConvert.ToDouble(dValue.ToString(MyTools._01));
+                        dValue = MyConvert.ToDouble(dValue.ToString(DafaultValueConfig.CostFormat));
                         // The percent is capped, so any scaled value above 100 shows as "100%".
                         if (dValue > 100)
                         {

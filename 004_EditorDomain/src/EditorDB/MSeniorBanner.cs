@@ -103,9 +103,9 @@ namespace Editor.Domain.EditorDB
             try
             {
                 this.VRClick = this.RClick.ToString();
-                this.VRCost = this.RCost.ToString(MyTools.SendAmountFormated);
+                this.VRCost = this.RCost.ToString(DafaultValueConfig.CostFormat);
                 this.VRImpression = this.RImpression.ToString();
-                this.VRCpc = this.RCpc.ToString(MyTools.SendAmountFormated);
+                this.VRCpc = this.RCpc.ToString(DafaultValueConfig.CostFormat);
                 // A zero CTR is shown as "0%" directly, so it never falls into the "<0.01%" branch
                 // below.
                 if (this.RCtr == 0)
@@ -128,7 +128,7 @@ namespace Editor.Domain.EditorDB
                         // Rounds through the amount format so CTR uses the same rounding as cost
                         // and CPC. The parsed double is then printed with default formatting, so
                         // any trailing zeros the format adds are not kept.
-                        tempRCtr = MyConvert.ToDouble(tempRCtr.ToString(MyTools.SendAmountFormated));
+                        tempRCtr = MyConvert.ToDouble(tempRCtr.ToString(DafaultValueConfig.CostFormat));
                         // The clamp runs after rounding, so anything above 100 shows as "100%".
                         if (tempRCtr > 100)
                         {

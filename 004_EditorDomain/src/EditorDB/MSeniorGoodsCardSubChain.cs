@@ -359,7 +359,7 @@ namespace Editor.Domain.EditorDB
             {
                 StringBuilder aStringBuilderErrorMsg = new StringBuilder(1024);
                 // LocalStatus holds JSON. A null or empty list adds no lines.
-                var aLocalStatusModels = this.LocalStatus.Deserialize<List<LocalStatusModel>>();
+                var aLocalStatusModels = JsonHelper.Deserialize<List<LocalStatusModel>>(this.LocalStatus);
                 if (aLocalStatusModels != null && aLocalStatusModels.Count > 0)
                 {
                     foreach (var item in aLocalStatusModels)

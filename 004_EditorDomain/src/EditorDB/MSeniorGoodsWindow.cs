@@ -158,11 +158,11 @@ namespace Editor.Domain.EditorDB
                 {
                     // The colour is bound as the integer value of the GColor member. Only
                     // Group_Effective gets Right; every other status gets Exception.
-                    VGGroupOnlineStatusColor = GColor.Right.GetHashCode();
+                    VGGroupOnlineStatusColor = (int)EOnlineStatusColor.Black;
                 }
                 else
                 {
-                    VGGroupOnlineStatusColor = GColor.Exception.GetHashCode();
+                    VGGroupOnlineStatusColor = (int)EOnlineStatusColor.Red;
                 }
                 #endregion 关联字段
 
@@ -195,11 +195,11 @@ namespace Editor.Domain.EditorDB
                 GGroupOnlineStatus = aModel.GGroupOnlineStatus;
                 if (GGroupOnlineStatus == EOnlineStatus.Group_Effective)
                 {
-                    VGGroupOnlineStatusColor = GColor.Right.GetHashCode();
+                    VGGroupOnlineStatusColor = (int)EOnlineStatusColor.Black;
                 }
                 else
                 {
-                    VGGroupOnlineStatusColor = GColor.Exception.GetHashCode();
+                    VGGroupOnlineStatusColor = (int)EOnlineStatusColor.Red;
                 }
                 #endregion 关联数据
             }
@@ -314,11 +314,11 @@ namespace Editor.Domain.EditorDB
                 // Exception.
                 if (OnlineStatus == EOnlineStatus.Template_Effective)
                 {
-                    VOnlineStatusColor = GColor.Right.GetHashCode();
+                    VOnlineStatusColor = (int)EOnlineStatusColor.Black;
                 }
                 else
                 {
-                    VOnlineStatusColor = GColor.Exception.GetHashCode();
+                    VOnlineStatusColor = (int)EOnlineStatusColor.Red;
                 }
                 VLastUpdateTime = LastUpdateTime.ToString(DafaultValueConfig.UpdateTimeFormat);
                 VOnlineStatus = OnlineStatus.GetAttachBinderData();

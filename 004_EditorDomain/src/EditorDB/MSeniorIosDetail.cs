@@ -318,11 +318,11 @@ namespace Editor.Domain.EditorDB
                 {
                     // Only Group_Effective gets the normal colour; every other group status is
                     // shown gray.
-                    VGGroupOnlineStatusColor = (int)Pro.Common.Common.EnColor.blank;
+                    VGGroupOnlineStatusColor = (int)EOnlineStatusColor.Black;
                 }
                 else
                 {
-                    VGGroupOnlineStatusColor = (int)Pro.Common.Common.EnColor.gray;
+                    VGGroupOnlineStatusColor = (int)EOnlineStatusColor.Red;
                 }
             }
             catch (Exception ex)
@@ -355,11 +355,11 @@ namespace Editor.Domain.EditorDB
                     //组在线状态非有效，置为灰色
                     if (GGroupOnlineStatus == EOnlineStatus.Group_Effective)
                     {
-                        VGGroupOnlineStatusColor = (int)Pro.Common.Common.EnColor.blank;
+                        VGGroupOnlineStatusColor = (int)EOnlineStatusColor.Black;
                     }
                     else
                     {
-                        VGGroupOnlineStatusColor = (int)Pro.Common.Common.EnColor.gray;
+                        VGGroupOnlineStatusColor = (int)EOnlineStatusColor.Red;
                     }
                 }
             }
@@ -570,11 +570,11 @@ namespace Editor.Domain.EditorDB
                 ///行颜色
                 if (OnlineStatus == EOnlineStatus.Template_Effective)
                 {
-                    VOnlineStatusColor = (int)Pro.Common.Common.EnColor.blank;
+                    VOnlineStatusColor = (int)EOnlineStatusColor.Black;
                 }
                 else
                 {
-                    VOnlineStatusColor = (int)Pro.Common.Common.EnColor.gray;
+                    VOnlineStatusColor = (int)EOnlineStatusColor.Red;
                 }
 
                 // The time format comes from DafaultValueConfig.UpdateTimeFormat, so changing that

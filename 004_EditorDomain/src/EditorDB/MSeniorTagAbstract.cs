@@ -307,13 +307,13 @@ namespace Editor.Domain.EditorDB
 
                 // Messages are added in a fixed order: local statuses first, then the conflict
                 // status, then the repeat status. Statuses equal to OK add nothing.
-                if (ConflictsStatus != EStatusDetails.OK)
+                if (ConflictsStatus != (int)EConflictsStatus.Default)
                 {
                     string lMessage = ErrorManager.GetValidationResult((long)ConflictsStatus).Message;
                     lSb.AppendLine(lMessage);
                 }
 
-                if (RepeatStatus != EStatusDetails.OK)
+                if (RepeatStatus != (int)ERepeatStatus.Default)
                 {
                     string lMessage = ErrorManager.GetValidationResult((long)RepeatStatus).Message;
                     lSb.AppendLine(lMessage);

@@ -167,7 +167,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 
@@ -188,7 +188,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 
@@ -324,7 +324,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 
@@ -350,7 +350,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 
@@ -410,7 +410,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 
@@ -426,7 +426,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 
@@ -532,7 +532,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 
@@ -556,7 +556,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 
@@ -573,7 +573,7 @@ public class MSeniorTagText : BaseData
     }
     catch (Exception ex)
     {
-      Pro.Custom.Log.MyLog.Log.Print.Error((object) ex);
+      Pro.Custom.Log.MyLog.Log.Print.Error(ex);
     }
   }
 }

@@ -88,9 +88,9 @@ namespace Editor.Domain.EditorDB
             try
             {
                 this.VRClick = this.RClick.ToString();
-                this.VRCost = this.RCost.ToString(DoubleFormatConfig.DoubleFormat);
+                this.VRCost = this.RCost.ToString(DafaultValueConfig.CostFormat);
                 this.VRImpression = this.RImpression.ToString();
-                this.VRCpc = this.RCpc.ToString(DoubleFormatConfig.DoubleFormat);
+                this.VRCpc = this.RCpc.ToString(DafaultValueConfig.CostFormat);
                 // A zero click rate shows as blank rather than "0%".
                 if (this.RCtr == 0)
                 {
@@ -109,7 +109,7 @@ namespace Editor.Domain.EditorDB
                 }
                 // Rounds through the configured format text and back to a number, so the appended
                 // text carries that precision.
-                tmpctr = MyConvert.ToDouble(tmpctr.ToString(DoubleFormatConfig.DoubleFormat));
+                tmpctr = MyConvert.ToDouble(tmpctr.ToString(DafaultValueConfig.CostFormat));
                 // Capped so the view never shows more than "100%".
                 if (tmpctr > 100)
                 {
@@ -428,14 +428,14 @@ namespace Editor.Domain.EditorDB
                         stringBuilder.AppendLine(tmpStr);
                     }
                 }
-                if (this.ConflictsStatus != ConflictsStatus.NoConflicts)
+                if (this.ConflictsStatus != (int)EConflictsStatus.Default)
                 {
                     // The enum value itself is used as the error code, so ConflictsStatus and
                     // RepeatStatus values must match codes known to ErrorManager.
                     var tmpStr = ErrorManager.GetValidationResult((long)this.ConflictsStatus).Message;
                     stringBuilder.AppendLine(tmpStr);
                 }
-                if (this.RepeatStatus != RepeatStatus.NoRepeat)
+                if (this.RepeatStatus != (int)ERepeatStatus.Default)
                 {
                     var tmpStr = ErrorManager.GetValidationResult((long)this.RepeatStatus).Message;
                     stringBuilder.AppendLine(tmpStr);

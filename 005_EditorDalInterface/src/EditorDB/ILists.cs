@@ -40,6 +40,8 @@ namespace Editor.DalInterface.EditorDB
         SqlSort GetSort(string aColumnName, ESqlOrder aOrder);  //GetSort(string,ESqlOrder)
         SqlGroup GetGroup(string aColumnName);  //GetGroup(string)
         SqlColumn[] GetColumns(params string[] aColumnName);  //GetColumns(string[])
+        void SetParameter(DbCommand aComm, JW_Lists aData);  //SetParameter(DbCommand,JW_Lists)
+        void SetParameter(DbCommand aComm, Editor.Domain.EditorDB.JW_Lists aModel, params string[] aColumns);  //SetParameter(DbCommand,Editor.Domain.EditorDB.JW_Lists,string[])
         DbCommand GetRepeatValidCommand(DbConnection aConn, long aParentUUID);  //GetRepeatValidCommand(DbConnection,long)
         DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);  //GetConflictValidCommand(DbConnection,long)
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectUnionCommand(DbConnection,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])

@@ -17,6 +17,7 @@ namespace Editor.DalInterface.EditorDB
     /// </summary>
     public interface IPlan : Basic.IBasic
     {
+        DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aUUID);  //GetCopyCommand(DbConnection,long,long)
         DbCommand GetInsertCommand(DbConnection aConn);  //GetInsertCommand(DbConnection)
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetDeleteCommand(DbConnection,List<SqlWhere>)
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);  //GetDeleteCommand(DbConnection,long)

@@ -17,6 +17,11 @@ namespace Editor.DalInterface.EditorDB
     /// </summary>
     public interface ISeniorIosMulti : Basic.IBasic
     {
+        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectCommand(DbConnection,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])
+        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);  //GetUpdateCommand(DbConnection,List<SqlWhere>,string[])
+        DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);  //GetUpdateCommand(DbConnection,long,string[])
+        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetRestoreCommand(DbConnection,List<SqlWhere>)
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);  //GetRestoreCommand(DbConnection,long)
         System.Data.Common.DbCommand GetReplaceCommand(DbConnection aConn);  //GetReplaceCommand(DbConnection)
         DbCommand GetInsertCommand(DbConnection aConn);  //GetInsertCommand(DbConnection)
     }

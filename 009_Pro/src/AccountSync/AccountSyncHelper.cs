@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices.WindowsRuntime;
 using Privonex.MainSDK.V2.Api;
 using Privonex.MainSDK.V2.MyModels.Acc;
 using Privonex.MainSDK.V2.MyModels.User;
@@ -178,7 +177,7 @@ namespace AccountSync
                 var _myguiapi = new UserService();
                 var data = _myguiapi.AccList(new AccList()
                 {
-                    Plats = new List<Jw.Common.EPlatform> { ProductConfig.ProductPlatform },
+                    Plats = new List<Privonex.MainSDK.V2.MyEnums.EPlatform> { ProductConfig.ProductPlatform },
                     Proid = ProductConfig.ExecProductType
                 });
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.Success)
@@ -235,8 +234,8 @@ namespace AccountSync
                 var _myguiapi = new UserService();
                 var data = _myguiapi.AccList(new AccList()
                 {
-                    Plats = new List<Jw.Common.EPlatform> { ProductConfig.ProductPlatform },
-                    Proid = Jw.Common.EProduct.奇汇充值账号密码维护系统
+                    Plats = new List<Privonex.MainSDK.V2.MyEnums.EPlatform> { ProductConfig.ProductPlatform },
+                    Proid = Privonex.MainSDK.V2.MyEnums.EProduct.奇汇充值账号密码维护系统
                 });
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.Success)
                 {
@@ -283,7 +282,7 @@ namespace AccountSync
         /// empty array, and what the server returns for that is decided server-side.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Privonex.MainSDK.V2.Result<List<ResPers>> GetPermissionsForProducts(params Jw.Common.EProduct[] aProductList)
+        public static Privonex.MainSDK.V2.Result<List<ResPers>> GetPermissionsForProducts(params Privonex.MainSDK.V2.MyEnums.EProduct[] aProductList)
         {
             try
             {
@@ -630,7 +629,7 @@ namespace AccountSync
                 var _myuserapi = new UserService();
                 var data = _myuserapi.GetPermissions(new GetPers
                 {
-                    Proids = new Jw.Common.EProduct[] { Jw.Common.EProduct.鲸犀J3主Web版 }
+                    Proids = new Privonex.MainSDK.V2.MyEnums.EProduct[] { Privonex.MainSDK.V2.MyEnums.EProduct.鲸犀J3主Web版 }
                 });
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.Success)
                 {
@@ -686,7 +685,7 @@ namespace AccountSync
                 var data = _myplanperapi.PlanPerList(new PlanPerListReq()
                 {
                     UId = 0,
-                    Platform = Jw.Common.EPlatform.Win_Standalone
+                    Platform = Privonex.MainSDK.V2.MyEnums.EPlatform.Win_Standalone
                 });
                 if (data.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.Success)
                 {

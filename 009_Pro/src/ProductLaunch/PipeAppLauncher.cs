@@ -1,9 +1,7 @@
 using Diagnostics3;
 using Resources2;
 using Jw.Common;
-using Privonex.IPC.Core;
-using Privonex.IPC.Core.Enums;
-using Privonex.IPC.SDK.Model.Soft;
+using Prilarix.Control.IPC;
 using System;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -21,7 +19,7 @@ namespace ProductLaunch
 		{
 			try
 			{
-				PipeClient pipeClient = new PipeClient(StringTable.UEYV8xkk1s(17640), autoReconnect: false, debug: false);
+				PipeClient pipeClient = new PipeClient(Resources2.StringTable.UEYV8xkk1s(17640), autoReconnect: false, debug: false);
 				// Waits up to 3000 ms; false when nothing is listening, so the caller can start
 				// the product itself.
 				if (!pipeClient.Connect(3000))
@@ -33,14 +31,14 @@ namespace ProductLaunch
 					ProductID = (int)product
 				}, "");
 				byte[] bytes = Encoding.UTF8.GetBytes(value);
-				pipeClient.SendMsg(EIpcMsgType.String, bytes, StringTable.UEYV8xkk1s(17686));
+				pipeClient.SendMsg(EIpcMsgType.String, bytes, Resources2.StringTable.UEYV8xkk1s(17686));
 				return true;
 			}
 			catch (Exception ex)
 			{
 				// Any pipe or serialization failure is logged and reported as false rather than
 				// thrown.
-				AppLog.Log.Print.Error(StringTable.UEYV8xkk1s(17720), ex);
+				AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(17720), ex);
 				return false;
 			}
 		}

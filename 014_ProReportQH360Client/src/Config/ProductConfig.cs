@@ -1,12 +1,13 @@
 using Privonex.Login.Manager;
 using Privonex.Login.Model;
 using Pro.Common;
+using Editor.Domain.Common;
 using Pro.ReportQH360Client.Manager;
-using Report.Model.User;
+using Privonex.MainSDK.V2.Common;
 using Privonex.MainSDK;
 using System;
 using System.IO;
-using Privonex.MainSDK.Enums;
+using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.Models;
 using Report.Model.Common;
 
@@ -48,7 +49,7 @@ namespace Pro.ReportQH360Client.Config
         /// <summary>
         /// 网站站点
         /// </summary>
-        public static EPlatform ProductPlatform = EPlatform.net221;
+        public static EPlatform ProductPlatform = EPlatform.QH360;
         private static AppSetting _setting = null;
         public static AppSetting AppSetting
         {

@@ -16,6 +16,7 @@ using Pro.QH360API.Common;
 using System.Runtime.CompilerServices;
 using Pro.Common;
 using Log = Logging.AppLogger.Log;
+using APIFailureHelper = Pro.QH360API.Common.APIFailureHelper;
 namespace Pro.ReportQH360Client.Manager
 {
     public class LoginManager
@@ -475,7 +476,7 @@ namespace Pro.ReportQH360Client.Manager
                 _Item.Platform = _Account.Plat;
                 _Item.ProType = _Account.Proid;
 
-                _Item.ARole = Privonex.MainSDK.V2.AccRole.BasicManager;
+                _Item.ARole = Privonex.MainSDK.Models.AccRole.BasicManager;
                 _Item.Pwd = aLoginData.login_password;
                 _Item.QH360Data = new QH360AttachData();
                 _Item.QH360Data.IsCloud = 1;

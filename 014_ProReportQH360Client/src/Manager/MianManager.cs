@@ -1,8 +1,8 @@
 using Pro.Common;
 using Pro.ReportQH360Client.Controls;
-using Pro.ReportQH360Client.Model;
 using Pro.ReportQH360Client.Module;
 using Privonex.MainSDK;
+using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.Models;
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,6 @@ using System.Windows.Documents;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Editor.Domain;
-using Pro.QH360API.ServicesExtend;
 using Pro.QH360API.Services;
 using Pro.QH360API.Common;
 using Pro.QH360API.Model.Request;
@@ -336,10 +335,10 @@ namespace Pro.ReportQH360Client.Manager
 
                 switch (aDeviceType)
                 {
-                    case EDeviceType.ALL:
+                    case EDeviceType.All:
                         reportParam.type = ReportDeviceType.DEVICE_ALL.ToString();
                         break;
-                    case EDeviceType.MOBILE:
+                    case EDeviceType.Mobile:
                         reportParam.type = ReportDeviceType.DEVICE_MOBILE.ToString();
                         break;
                     case EDeviceType.PC:

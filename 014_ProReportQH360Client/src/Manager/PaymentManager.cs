@@ -4,7 +4,6 @@ using System;
 using System.Windows;
 using System.Windows.Ink;
 using System.Windows.Controls;
-using Pro.ReportQH360Client.Service;
 using System.Windows.Threading;
 using Editor.Domain;
 

@@ -7,6 +7,7 @@ using Pro.ReportQH360Client.Common;
 using Pro.PlatformQH360;
 using Pro.QH360API.Model.Response;
 using Privonex.MainSDK;
+using Privonex.MainSDK.V2.MyEnums;
 using System.Collections.Concurrent;
 using System.Windows.Media.Imaging;
 
@@ -125,7 +126,7 @@ namespace Pro.ReportQH360Client.Manager
                     foreach (var acc in directAccounts)
                     {
                         //经理账户
-                        if (acc.ARole == Privonex.MainSDK.V2.AccRole.AGENT)
+                        if (acc.ARole == Privonex.MainSDK.Models.AccRole.AGENT)
                         {
                             // Agent accounts are keyed by PA_ID, so the last agent with a given
                             // PA_ID wins. The dictionary is static and never cleared here, so

@@ -29,7 +29,7 @@ namespace Pro.ReportQH360Client.ProSystem
             string _Version;                                                //版本
             string _DateRange;                                              //有效期
             string _State;                                                  //状态
-            Privonex.MainSDK.EProduct _ProducType;                             //产品类型
+            Privonex.MainSDK.V2.MyEnums.EProduct _ProducType;                             //产品类型
             BitmapImage _LogoSource;                                        //产品图片
             BitmapImage _PermissionLogo;                                    //购买权限图片
             string _Remark;
@@ -64,7 +64,7 @@ namespace Pro.ReportQH360Client.ProSystem
                 set { _State = value; OnPropertyChanged("State"); }
             }
 
-            public Privonex.MainSDK.EProduct ProducType { get { return _ProducType; } set { _ProducType = value; OnPropertyChanged("ProducType"); } }
+            public Privonex.MainSDK.V2.MyEnums.EProduct ProducType { get { return _ProducType; } set { _ProducType = value; OnPropertyChanged("ProducType"); } }
             public BitmapImage LogoSource { get { return _LogoSource; } set { _LogoSource = value; OnPropertyChanged("LogoSource"); } }
             public BitmapImage PermissionLogo { get { return _PermissionLogo; } set { _PermissionLogo = value; OnPropertyChanged("PermissionLogo"); } }
 
@@ -116,7 +116,7 @@ namespace Pro.ReportQH360Client.ProSystem
                 {
                     switch (current.ProducType)
                     {
-                        case Privonex.MainSDK.EProduct.CAAPI:
+                        case Privonex.MainSDK.V2.MyEnums.EProduct.CAAPI:
                             // Only API access has an in-app payment window. Its true result means
                             // a purchase finished and the list must be rebuilt.
                             isRefreshData = PaymentManager.ShowReportPaymentWindow();
@@ -166,16 +166,16 @@ namespace Pro.ReportQH360Client.ProSystem
                 BModels.Clear();
 
                 //报表
-                if (UserManager.CurrrentPermission.ContainsKey(Privonex.MainSDK.EProduct.Report))
+                if (UserManager.CurrrentPermission.ContainsKey(Privonex.MainSDK.V2.MyEnums.EProduct.Report))
                 {
-                    ResPermissions per = UserManager.CurrrentPermission[Privonex.MainSDK.EProduct.Report];
+                    ResPermissions per = UserManager.CurrrentPermission[Privonex.MainSDK.V2.MyEnums.EProduct.Report];
                     BModel bm = new BModel();
                     bm.Name = per.PName;
                     // Produces "begin —— end", and either side can be "—".
                     bm.DateRange = GetDateRangeString(per.BDate) + " —— " + GetDateRangeString(per.EDate);
                     bm.Version = per.PerName;
                     bm.LogoSource = new BitmapImage(new Uri("/Content/image/ProductIcon/ReportDKT.png", UriKind.Relative));
-                    bm.ProducType = Privonex.MainSDK.EProduct.Report;
+                    bm.ProducType = Privonex.MainSDK.V2.MyEnums.EProduct.Report;
                     // A Test permission, or a version name of "永久版", counts as permanent. If
                     // PerName is null, Equals throws, and the catch ends the whole update, so the
                     // products after this one are not added.
@@ -200,15 +200,15 @@ namespace Pro.ReportQH360Client.ProSystem
                 }
 
                 //360拍摄助理
-                if (UserManager.CurrrentPermission.ContainsKey(Privonex.MainSDK.EProduct.H360))
+                if (UserManager.CurrrentPermission.ContainsKey(Privonex.MainSDK.V2.MyEnums.EProduct.H360))
                 {
-                    ResPermissions per = UserManager.CurrrentPermission[Privonex.MainSDK.EProduct.H360];
+                    ResPermissions per = UserManager.CurrrentPermission[Privonex.MainSDK.V2.MyEnums.EProduct.H360];
                     BModel bm = new BModel();
                     bm.Name = per.PName;
                     bm.DateRange = GetDateRangeString(per.BDate) + " —— " + GetDateRangeString(per.EDate);
                     bm.Version = per.PerName;
                     bm.LogoSource = new BitmapImage(new Uri("/Content/image/BaseIconImage/360.png", UriKind.Relative));
-                    bm.ProducType = Privonex.MainSDK.EProduct.H360;
+                    bm.ProducType = Privonex.MainSDK.V2.MyEnums.EProduct.H360;
                     if (per.PerType == Privonex.MainSDK.EPerType.Test || bm.Version.Equals("永久版"))
                     {
                         bm.State = "永久有效";
@@ -228,15 +228,15 @@ namespace Pro.ReportQH360Client.ProSystem
                 }
 
                 //API
-                if (UserManager.CurrrentPermission.ContainsKey(Privonex.MainSDK.EProduct.CAAPI))
+                if (UserManager.CurrrentPermission.ContainsKey(Privonex.MainSDK.V2.MyEnums.EProduct.CAAPI))
                 {
-                    ResPermissions per = UserManager.CurrrentPermission[Privonex.MainSDK.EProduct.CAAPI];
+                    ResPermissions per = UserManager.CurrrentPermission[Privonex.MainSDK.V2.MyEnums.EProduct.CAAPI];
                     BModel bm = new BModel();
                     bm.Name = per.PName;
                     bm.DateRange = GetDateRangeString(per.BDate) + " —— " + GetDateRangeString(per.EDate);
                     bm.Version = per.PerName;
                     bm.LogoSource = new BitmapImage(new Uri("/Content/image/ProductIcon/ReportAPI.png", UriKind.Relative));
-                    bm.ProducType = Privonex.MainSDK.EProduct.CAAPI;
+                    bm.ProducType = Privonex.MainSDK.V2.MyEnums.EProduct.CAAPI;
                     // API access also counts as permanent for accounts of user type TestUser, a
                     // check the other products do not make.
                     if (per.PerType == Privonex.MainSDK.EPerType.Test || bm.Version.Equals("永久版") || per.UT == Privonex.MainSDK.EUserType.TestUser)
@@ -257,16 +257,16 @@ namespace Pro.ReportQH360Client.ProSystem
                     BModels.Add(bm);
                 }
 
-                if (UserManager.CurrrentPermission.ContainsKey(Privonex.MainSDK.EProduct.H360Course))
+                if (UserManager.CurrrentPermission.ContainsKey(Privonex.MainSDK.V2.MyEnums.EProduct.H360Course))
                 {
-                    ResPermissions per = UserManager.CurrrentPermission[Privonex.MainSDK.EProduct.H360Course];
+                    ResPermissions per = UserManager.CurrrentPermission[Privonex.MainSDK.V2.MyEnums.EProduct.H360Course];
                     BModel bm = new BModel();
                     // The course row uses a fixed display name rather than per.PName.
                     bm.Name = "360导学版";
                     bm.DateRange = GetDateRangeString(per.BDate) + " —— " + GetDateRangeString(per.EDate);
                     bm.Version = per.PerName;
                     bm.LogoSource = new BitmapImage(new Uri("/Content/image/BaseIconImage/360.png", UriKind.Relative));
-                    bm.ProducType = Privonex.MainSDK.EProduct.H360Course;
+                    bm.ProducType = Privonex.MainSDK.V2.MyEnums.EProduct.H360Course;
                     if (per.PerType == Privonex.MainSDK.EPerType.Test || bm.Version.Equals("永久版"))
                     {
                         bm.State = "永久有效";

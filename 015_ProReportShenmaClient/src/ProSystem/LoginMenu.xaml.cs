@@ -38,7 +38,7 @@ namespace Pro.ReportShenmaClient.ProSystem
         {
             try
             {
-                OpenFileHelper.OpenOfficerQQ();
+                Manager.FileManager.OpenOfficerQQ();
             }
             catch (Exception ex)
             {

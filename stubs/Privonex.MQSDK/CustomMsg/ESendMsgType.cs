@@ -13,5 +13,9 @@ namespace Privonex.MQSDK.CustomMsg
         FTP上传 = DATA_UPLOAD,
         在线文件打开 = DATA_ONLINE,
         账户预警消息推送 = USER_ACCOUNT,
+        QueryStatus = DATA_QUERY,
+        UploadInfoStaus = DATA_UPLOAD,
+        OnlineInfoStaus = DATA_ONLINE,
+        AccountAlert = USER_ACCOUNT,
     }
 }

@@ -11,12 +11,20 @@ namespace Privonex.MainSDK
         Probation = 4,
     }
 
+    /// <summary>Kinds of 360 platform settings the maker's software service hands out.</summary>
+    public enum EAppDianjingInfo
+    {
+        Qon360_ApiSet_Download = 1,
+    }
+
     public enum EUserType
     {
         Normal = 0,
         Monomer = 1,
         Enterprise = 2,
         企业 = Enterprise,
+        Trial = 3,
+        Experience = 4,
     }
 
 }

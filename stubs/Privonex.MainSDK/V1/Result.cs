@@ -13,6 +13,12 @@ namespace Privonex.MainSDK
         Exception = 4,
         API = 5,
         API_Failure = 6,
+        NetError = API,
+        Crash = Exception,
+        FAILURE = Error,
+        BUSSINESS_ERROR = 7,
+        Fatal = 8,
+        MutexFatal = 9,
     }
 
     public class Result<T>

@@ -10,5 +10,7 @@ namespace Privonex.MainSDK.V2
         SubAccount = 4,
         Personal = 5,
         AgentMember = 6,
+        SSP = 7,
+        Client = 8,
     }
 }

@@ -48,6 +48,51 @@ namespace Privonex.qh360api.Api
             };
         }
 
+        /// <summary>Rows a report page holds.</summary>
+        public const int PageSize = 500;
+
+        private List<reportQuerywordItem> Querywords(string aStart, string aEnd, string aType)
+        {
+            DateTime start = ParseDate(aStart);
+            DateTime end = ParseDate(aEnd);
+            var rows = new List<reportQuerywordItem>();
+            foreach (string device in StoreDevices(aType))
+            {
+                rows.AddRange(LocalStore.Get<reportQuerywordItem>(header.accountID, "queryword." + device));
+            }
+            return rows.Where(r => r.date.Date >= start && r.date.Date <= end).ToList();
+        }
+
+        public APIResult<reportReportCountRsp> querywordCount(reportQuerywordCountReq aReq)
+        {
+            if (header == null || header.accountID == 0)
+            {
+                return Failed<reportReportCountRsp>("no account");
+            }
+            int count = Querywords(aReq.startDate, aReq.endDate, aReq.type).Count;
+            return new APIResult<reportReportCountRsp>
+            {
+                status = ResultStatus.success,
+                failures = new List<FailureItem>(),
+                body = new reportReportCountRsp { totalNumber = count, totalPage = (count + PageSize - 1) / PageSize }
+            };
+        }
+
+        public APIResult<reportQuerywordRsp> queryword(reportQuerywordReq aReq)
+        {
+            if (header == null || header.accountID == 0)
+            {
+                return Failed<reportQuerywordRsp>("no account");
+            }
+            var page = Querywords(aReq.startDate, aReq.endDate, aReq.type).Skip((aReq.page - 1) * PageSize).Take(PageSize).ToList();
+            return new APIResult<reportQuerywordRsp>
+            {
+                status = ResultStatus.success,
+                failures = new List<FailureItem>(),
+                body = new reportQuerywordRsp { querywordList = page }
+            };
+        }
+
         public APIResult<reportAccountDailyRsp> accountDaily(reportAccountDailyReq aReq)
         {
             if (header == null || header.accountID == 0)

@@ -4,7 +4,7 @@ using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using KmnOJLicR0dkRLGg3K.jhGhheKvkT42eOC3CZ.Log;
+using static Pro.Custom.Log.MyLog;
 using Editor.Application.Manager;
 using Privonex.MainSDK.V2.MyEnums;
 using Pro.Common;
@@ -49,7 +49,7 @@ namespace Editor.Application.BLL.EditorDispatcher
             TrackBatchClick(sType);
             // The worker is passed as a delegate and runs later, under the progress bar. This call
             // does not run it.
-            TaskCommand taskCommand = CommandManager.CreateCommand(key, AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(59424), TrackURL, ETaskType.百度推广上传, true);
+            TaskCommand taskCommand = CommandManager.CreateCommand(key, AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(59424), TrackURL, ETaskType.Upload, true);
 
             // A null command means the manager declined to create the task. In that case no dialog
             // opens and nothing is changed.
@@ -104,7 +104,7 @@ namespace Editor.Application.BLL.EditorDispatcher
                     case EDataType.Android:
                         result = BAndroid.TrackURL(cmd, key, ideaIds, template);
                         break;
-                    case EDataType.IOS:
+                    case EDataType.Ios:
                         result = BIos.TrackURL(cmd, key, ideaIds, template);
                         break;
                     case EDataType.Sublink:
@@ -263,7 +263,7 @@ namespace Editor.Application.BLL.EditorDispatcher
             TrackBatchClick(sType);
             // This uses the same task label and task type as the link-rewrite command, so both
             // jobs look alike in the task list.
-            TaskCommand taskCommand = CommandManager.CreateCommand(key, AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(59424), AddUrlPara, ETaskType.百度推广上传, true);
+            TaskCommand taskCommand = CommandManager.CreateCommand(key, AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(59424), AddUrlPara, ETaskType.Upload, true);
 
             if (taskCommand != null)
             {
@@ -447,7 +447,7 @@ namespace Editor.Application.BLL.EditorDispatcher
             {
                 // The constructor is called directly, so the null check below cannot be false
                 // unless the constructor throws. A throw is caught and logged.
-                TaskCommand taskCommand = new TaskCommand(key, AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124796), DelUrlPara, ETaskType.百度推广上传, true);
+                TaskCommand taskCommand = new TaskCommand(key, AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124796), DelUrlPara, ETaskType.Upload, true);
 
                 if (taskCommand != null)
                 {

@@ -3,6 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.Application.CustomControls.CustomControlAndroidMultiSupremacy
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Editor.Domain.Common;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.Application.CustomControls.CustomControlMoreApp
 {
@@ -109,7 +110,7 @@ namespace Editor.Application.CustomControls.CustomControlMoreApp
             }
             catch (Exception ex)
             {
-               Log.Print.LibLog.Log.Print.Error("加载数据异常", ex);
+               Log.Print.Error("加载数据异常", ex);
             }
         }
 
@@ -121,7 +122,7 @@ namespace Editor.Application.CustomControls.CustomControlMoreApp
             }
             catch (Exception ex)
             {
-               Log.Print.LibLog.Log.Print.Error("获取图片异常", ex);
+               Log.Print.Error("获取图片异常", ex);
                 return null;
             }
         }
@@ -151,7 +152,7 @@ namespace Editor.Application.CustomControls.CustomControlMoreApp
                 }
                 catch (Exception exception)
                 {
-                    LibLog.Log.Print.Error(exception);
+                    Log.Print.Error(exception);
                 }
             }
         }

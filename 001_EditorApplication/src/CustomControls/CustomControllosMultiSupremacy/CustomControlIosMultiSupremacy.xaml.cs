@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Editor.Domain.Common;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.Application.CustomControls.CustomControllosMultiSupremacy
 {
@@ -31,7 +32,7 @@ namespace Editor.Application.CustomControls.CustomControllosMultiSupremacy
             }
             catch (Exception ex)
             {
-                Log.Print.LibLog.Log.Print.Error("按钮事件异常", ex);
+                Log.Print.Error("按钮事件异常", ex);
             }
         }
 
@@ -107,7 +108,7 @@ namespace Editor.Application.CustomControls.CustomControllosMultiSupremacy
             }
             catch (Exception ex)
             {
-               Log.Print.LibLog.Log.Print.Error("加载数据异常", ex);
+               Log.Print.Error("加载数据异常", ex);
             }
         }
 
@@ -122,7 +123,7 @@ namespace Editor.Application.CustomControls.CustomControllosMultiSupremacy
             }
             catch (Exception ex)
             {
-               Log.Print.LibLog.Log.Print.Error("获取图片异常", ex);
+               Log.Print.Error("获取图片异常", ex);
                 return null;
             }
         }

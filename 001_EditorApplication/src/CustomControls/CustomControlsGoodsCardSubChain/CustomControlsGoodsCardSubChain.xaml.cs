@@ -83,7 +83,7 @@ namespace Editor.Application.CustomControls.CustomControlsGoodsCardSubChain
             }
             catch (Exception ex)
             {
-                Editor.DalBLL.Global.GlobalUnit.Log.Print.Error($"错误 ViewIdeaCommon.LoadIdea", ex);
+                AppLogging.LoggerHost.Log.Print.Error($"错误 ViewIdeaCommon.LoadIdea", ex);
             }
         }
 
@@ -100,7 +100,7 @@ namespace Editor.Application.CustomControls.CustomControlsGoodsCardSubChain
             }
             catch (Exception ex)
             {
-                Editor.DalBLL.Global.GlobalUnit.Log.Print.Error($"错误 ViewIdeaCommon.GetFileContent", ex);
+                AppLogging.LoggerHost.Log.Print.Error($"错误 ViewIdeaCommon.GetFileContent", ex);
                 return null;
             }
         }
@@ -119,7 +119,7 @@ namespace Editor.Application.CustomControls.CustomControlsGoodsCardSubChain
                 }
                 catch (Exception ex)
                 {
-                    Editor.DalBLL.Global.GlobalUnit.Log.Print.Error(ex);
+                    AppLogging.LoggerHost.Log.Print.Error(ex);
                 }
             }
         }

@@ -69,7 +69,7 @@ namespace Editor.Application.CustomControls.CustomControlsHeaderAtlas
             }
             catch (Exception ex)
             {
-                Editor.DalBLL.Global.GlobalUnit.Log.Print.Error($"错误 ViewIdeaCommon.LoadIdea", ex);
+                AppLogging.LoggerHost.Log.Print.Error($"错误 ViewIdeaCommon.LoadIdea", ex);
             }
         }
 
@@ -86,7 +86,7 @@ namespace Editor.Application.CustomControls.CustomControlsHeaderAtlas
             }
             catch (Exception ex)
             {
-                Editor.DalBLL.Global.GlobalUnit.Log.Print.Error($"错误 ViewIdeaCommon.GetFileContent", ex);
+                AppLogging.LoggerHost.Log.Print.Error($"错误 ViewIdeaCommon.GetFileContent", ex);
                 return null;
             }
         }
@@ -105,7 +105,7 @@ namespace Editor.Application.CustomControls.CustomControlsHeaderAtlas
                 }
                 catch (Exception ex)
                 {
-                    Editor.DalBLL.Global.GlobalUnit.Log.Print.Error(ex);
+                    AppLogging.LoggerHost.Log.Print.Error(ex);
                 }
             }
         }

@@ -3,7 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
-using static KmnOJLicR0dkRLGg3K.jhGhheKvkT42eOC3CZ;
+using static Pro.Custom.Log.MyLog;
 using static AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r;
 
 namespace Editor.Application.CustomControls.CustomControlsHolography

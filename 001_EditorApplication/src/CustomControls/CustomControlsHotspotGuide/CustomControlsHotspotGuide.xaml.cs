@@ -79,7 +79,7 @@ namespace Editor.Application.CustomControls.CustomControlsHotspotGuide
             }
             catch (Exception ex)
             {
-                Editor.DalBLL.Global.GlobalUnit.Log.Print.Error($"错误 ViewIdeaCommon.LoadIdea", ex);
+                AppLogging.LoggerHost.Log.Print.Error($"错误 ViewIdeaCommon.LoadIdea", ex);
             }
         }
 
@@ -96,7 +96,7 @@ namespace Editor.Application.CustomControls.CustomControlsHotspotGuide
             }
             catch (Exception ex)
             {
-                Editor.DalBLL.Global.GlobalUnit.Log.Print.Error($"错误 ViewIdeaCommon.GetFileContent", ex);
+                AppLogging.LoggerHost.Log.Print.Error($"错误 ViewIdeaCommon.GetFileContent", ex);
                 return null;
             }
         }
@@ -117,7 +117,7 @@ namespace Editor.Application.CustomControls.CustomControlsHotspotGuide
                 }
                 catch (Exception ex)
                 {
-                    Editor.DalBLL.Global.GlobalUnit.Log.Print.Error(ex);
+                    AppLogging.LoggerHost.Log.Print.Error(ex);
                 }
             }
         }

@@ -7,6 +7,7 @@ using log4net;
 using System.Security.Policy;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
+using LogHelper = AppLogging.LoggerHost;
 
 namespace Editor.Application.CustomControls.CustomControlsSupremeGoods
 {

@@ -3,9 +3,9 @@ using System.Windows.Controls;
 namespace Editor.Application.CustomControls.JwButton
 {
     /// <summary>
-    /// 列表操作按钮 (add / remove / move items of the list boxes in the action panels).
+    /// 按钮列表: the action panel's buttons, held as the items of a list.
     /// </summary>
-    public class ListBoxButton : Button
+    public class ListBoxButton : ListBox
     {
     }
 }

@@ -122,7 +122,7 @@ namespace Editor.Application.Operate.ActionPanel
 			}
 			catch (Exception ex)
 			{
-				LoggerHost.Log.Print.Error(StringTable.GetString(51176), ex);
+				LoggerHost.Log.Print.Error(ResourceStrings.StringTable.GetString(51176), ex);
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace Editor.Application.Operate.ActionPanel
 			}
 			catch (Exception ex)
 			{
-				LoggerHost.Log.Print.Error(StringTable.GetString(51246), ex);
+				LoggerHost.Log.Print.Error(ResourceStrings.StringTable.GetString(51246), ex);
 			}
 		}
 
@@ -160,7 +160,7 @@ namespace Editor.Application.Operate.ActionPanel
 			{
 				// The click is tracked before any check, so it is recorded even when the action is
 				// then refused.
-				EditorTrackingManager.Click(EModuleCodeV2.backup_current_db_in, 2038000L, StringTable.GetString(51316), "", sendServer: true);
+				EditorTrackingManager.Click(EModuleCodeV2.backup_current_db_in, 2038000L, ResourceStrings.StringTable.GetString(51316), "", sendServer: true);
 				if (!CheckManager.GeneralCheck())
 				{
 					return;
@@ -187,7 +187,7 @@ namespace Editor.Application.Operate.ActionPanel
 			}
 			catch (Exception ex)
 			{
-				LoggerHost.Log.Print.Error(StringTable.GetString(51334), ex);
+				LoggerHost.Log.Print.Error(ResourceStrings.StringTable.GetString(51334), ex);
 			}
 		}
 
@@ -198,7 +198,7 @@ namespace Editor.Application.Operate.ActionPanel
 		{
 			try
 			{
-				EditorTrackingManager.Click(EModuleCodeV2.backup_current_db_in, 2039000L, StringTable.GetString(51382), "", sendServer: true);
+				EditorTrackingManager.Click(EModuleCodeV2.backup_current_db_in, 2039000L, ResourceStrings.StringTable.GetString(51382), "", sendServer: true);
 				if (!CheckManager.GeneralCheck())
 				{
 					return;
@@ -225,7 +225,7 @@ namespace Editor.Application.Operate.ActionPanel
 			}
 			catch (Exception ex)
 			{
-				LoggerHost.Log.Print.Error(StringTable.GetString(51400), ex);
+				LoggerHost.Log.Print.Error(ResourceStrings.StringTable.GetString(51400), ex);
 			}
 		}
 

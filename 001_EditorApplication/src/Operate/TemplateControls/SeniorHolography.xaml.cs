@@ -88,7 +88,7 @@ namespace Editor.Application.Operate.TemplateControls
             }
             catch (Exception ex)
             {
-                Global.Log.Print.Error("Load Data Error!", ex);
+                AppLogging.LoggerHost.Log.Print.Error("Load Data Error!", ex);
                 return null;
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.Application.Operate.TemplateControls;
 

@@ -1,3 +1,4 @@
+using App.Logging;
 using System.Text.RegularExpressions;
 using Editor.Domain.Common.LookingRank;
 
@@ -118,7 +119,7 @@ namespace Editor.BLL.CheckRank
             {
                 // Any exception is only logged. Ads added before the failure stay in the result
                 // that is returned.
-                Prilarix.Log.FactoryRepGlobal.Instance.Print.Error("HtmlParsing.GetResultBean:", ex);
+                LogContext.GetLogger().Print.Error("HtmlParsing.GetResultBean:", ex);
             }
             return result;
         }

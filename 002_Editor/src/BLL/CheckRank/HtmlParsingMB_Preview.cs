@@ -1,3 +1,4 @@
+using App.Logging;
 using System.Text.RegularExpressions;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common.LookingRank;
@@ -77,7 +78,7 @@ namespace Editor.BLL.CheckRank
             catch (System.Exception ex)
             {
                 // A failure is logged, and the partially filled result is still returned.
-                Prilarix.Log.FactoryRepGlobal.Instance.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return result;
         }

@@ -790,7 +790,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SelectCond = new List<SqlWhere>
                 {
                     {
-                        _SeniorPanoramaAgent.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorPanorama.ColumnGroupUUID, aUUID)
+                        _SeniorPanoramaAgent.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.ColumnGroupUUID, aUUID)
                     }
                 };
                 using (DbCommand _Comm = _SeniorPanoramaAgent.GetSelectCommand(aConn, _SelectCond, null, null, _SelectColumns))

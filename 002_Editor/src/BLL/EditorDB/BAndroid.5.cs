@@ -45,17 +45,17 @@ namespace Editor.BLL.EditorDB
                 var _Wheres = new List<SqlWhere>();
                 // Only rows whose UUID appears in taskUuid are selected. A UUID with no matching
                 // row adds nothing to the count.
-                var _Where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
-                using var _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
+                using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
                 // Both commands are built once with 0 as the UUID. Each row then rebinds the UUID
                 // through SetParameter before running them.
-                using var _RestoreCommand = _Dal.GetRestoreCommand(_DBHelper.Conn, 0);
-                using var _DeleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0);
+                using var _RestoreCommand = Dal.GetRestoreCommand(_DBHelper.Conn, 0);
+                using var _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0);
                 // The reader is declared last, so it is disposed first, before the commands that
                 // share the same connection.
-                using var _DataReader = _Dal.ExecuteReader(_SelectCommand);
+                using var _DataReader = Dal.ExecuteReader(_SelectCommand);
                 if (_DataReader != null)
                 {
                     while (_DataReader.Read())
@@ -71,13 +71,13 @@ namespace Editor.BLL.EditorDB
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
-                            _Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
-                            _Dal.ExecuteNonQuery(_DeleteCommand);
+                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
-                            _Dal.SetParameter(_RestoreCommand, JW_Android.UUID_String, _Model.UUID);
-                            _Dal.ExecuteNonQuery(_RestoreCommand);
+                            Dal.SetParameter(_RestoreCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.ExecuteNonQuery(_RestoreCommand);
                         }
                         // Key and value are both the group UUID, so the map works as a set of
                         // touched groups. A group seen again simply overwrites itself.
@@ -124,13 +124,13 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
-                using var _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
-                using var _UpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
-                using var _DeleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0);
-                using var _DataReader = _Dal.ExecuteReader(_SelectCommand);
+                using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
+                using var _UpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
+                using var _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0);
+                using var _DataReader = Dal.ExecuteReader(_SelectCommand);
                 if (_DataReader != null)
                 {
                     while (_DataReader.Read())
@@ -142,8 +142,8 @@ namespace Editor.BLL.EditorDB
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
-                            _Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
-                            _Dal.ExecuteNonQuery(_DeleteCommand);
+                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
@@ -154,9 +154,9 @@ namespace Editor.BLL.EditorDB
                             _Model.LastUpdateTime=DateTime.Now;
                             // The UUID is bound first, and then the listed column values are bound
                             // from the model.
-                            _Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
-                            _Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                            _Dal.ExecuteNonQuery(_UpdateCommand);
+                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                            Dal.ExecuteNonQuery(_UpdateCommand);
                         }
                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                         _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
@@ -194,13 +194,13 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
-                using var _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
-                using var _UpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
-                using var _DeleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0);
-                using var _DataReader = _Dal.ExecuteReader(_SelectCommand);
+                using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
+                using var _UpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
+                using var _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0);
+                using var _DataReader = Dal.ExecuteReader(_SelectCommand);
                 if (_DataReader != null)
                 {
                     while (_DataReader.Read())
@@ -212,25 +212,25 @@ namespace Editor.BLL.EditorDB
                         //获取新的UUID
                         var aNewUUID = GuidFactory.GetGuid(aKey);
                         //创建执行命令
-                        var DeleteReAddCommand = _Dal.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, aNewUUID);
+                        var DeleteReAddCommand = Dal.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, aNewUUID);
                         // The copy is built from the old UUID, so it has to run before that row is
                         // deleted or marked below. The copy keeps the row's own plan and group.
-                        _Dal.ExecuteNonQuery(DeleteReAddCommand);
+                        Dal.ExecuteNonQuery(DeleteReAddCommand);
                         //更新网格索引
                         _GridAgent.Add(EDataType.BAndroid, _Model.GroupUUID, aNewUUID);
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
-                            _Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
-                            _Dal.ExecuteNonQuery(_DeleteCommand);
+                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
-                            _Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
-                            _Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                            _Dal.ExecuteNonQuery(_UpdateCommand);
+                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                            Dal.ExecuteNonQuery(_UpdateCommand);
                         }
                         // Only the one group is marked here, since the copy stays in the same
                         // group as the original.
@@ -271,13 +271,13 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
-                using var _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
-                using var _UpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
-                using var _DeleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0);
-                using var _DataReader = _Dal.ExecuteReader(_SelectCommand);
+                using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
+                using var _UpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
+                using var _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0);
+                using var _DataReader = Dal.ExecuteReader(_SelectCommand);
                 if (_DataReader != null)
                 {
                     while (_DataReader.Read())
@@ -289,8 +289,8 @@ namespace Editor.BLL.EditorDB
                         //获取新的UUID
                         var aNewUUID = GuidFactory.GetGuid(aKey);
                         //创建执行命令
-                        var CopyCommand = _Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
-                        _Dal.ExecuteNonQuery(CopyCommand);
+                        var CopyCommand = Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
+                        Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
                         _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
                         //新节点更新
@@ -299,16 +299,16 @@ namespace Editor.BLL.EditorDB
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
-                            _Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
-                            _Dal.ExecuteNonQuery(_DeleteCommand);
+                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
-                            _Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
-                            _Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                            _Dal.ExecuteNonQuery(_UpdateCommand);
+                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                            Dal.ExecuteNonQuery(_UpdateCommand);
                         }
                         //旧节点更新
                         _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
@@ -349,11 +349,11 @@ namespace Editor.BLL.EditorDB
             {
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
-                using var _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
-                using var _DataReader = _Dal.ExecuteReader(_SelectCommand);
+                using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
+                using var _DataReader = Dal.ExecuteReader(_SelectCommand);
                 if (_DataReader != null)
                 {
                     while (_DataReader.Read())
@@ -365,8 +365,8 @@ namespace Editor.BLL.EditorDB
                         //获取新的UUID
                         var aNewUUID = GuidFactory.GetGuid(aKey);
                         //创建执行命令
-                        var CopyCommand = _Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
-                        _Dal.ExecuteNonQuery(CopyCommand);
+                        var CopyCommand = Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
+                        Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
                         _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
                         //新节点更新
@@ -405,11 +405,11 @@ namespace Editor.BLL.EditorDB
             {
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
-                using var _SelectCommand = _Dal.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null, _SelectColumns);
-                using var _DataReader = _Dal.ExecuteReader(_SelectCommand);
+                using var _SelectCommand = Dal.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null, _SelectColumns);
+                using var _DataReader = Dal.ExecuteReader(_SelectCommand);
                 if (_DataReader != null)
                 {
                     while (_DataReader.Read())
@@ -421,8 +421,8 @@ namespace Editor.BLL.EditorDB
                         //获取新的UUID
                         var aNewUUID = GuidFactory.GetGuid(aKey);
                         //创建执行命令
-                        var CopyCommand = _Dal.GetCopyCommand(_TargetDBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
-                        _Dal.ExecuteNonQuery(CopyCommand);
+                        var CopyCommand = Dal.GetCopyCommand(_TargetDBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
+                        Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
                         _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
 

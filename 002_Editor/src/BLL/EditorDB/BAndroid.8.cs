@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 创建查询命令
                 List<SqlWhere> lstWhere = new List<SqlWhere>();
-                SqlWhere whereUUID = _AndroidDal.GetWhereContain(ESqlConnectionSign.AND, JW_Android.__Cols.UUID, taskUuid);
+                SqlWhere whereUUID = _AndroidDal.GetWhereContain(ESqlConnectionSign.And, JW_Android.__Cols.UUID, taskUuid);
                 lstWhere.Add(whereUUID);
 
                 // Only these columns are filled by ReaderToModel, so any other field on the model
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 创建查询命令
                 List<SqlWhere> lstWhere = new List<SqlWhere>();
-                SqlWhere whereUUID = _AndroidDal.GetWhereContain(ESqlConnectionSign.AND, JW_Android.__Cols.UUID, taskUuid);
+                SqlWhere whereUUID = _AndroidDal.GetWhereContain(ESqlConnectionSign.And, JW_Android.__Cols.UUID, taskUuid);
                 lstWhere.Add(whereUUID);
                 // The command is chosen once for the whole batch, and no using block covers it.
                 DbCommand comm;

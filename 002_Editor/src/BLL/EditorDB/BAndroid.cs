@@ -189,12 +189,12 @@ namespace Editor.BLL.EditorDB
                 // select the same rows.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Dal.GetWhereEqual(ESqlConnectionSign.AND, "UUID", aUUIDs[0]);
+                    SqlWhere where = Dal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.AND, "UUID", aUUIDs);
+                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -307,12 +307,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Dal.GetWhereEqual(ESqlConnectionSign.AND, "UUID", aUUIDs[0]);
+                    SqlWhere where = Dal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.AND, "UUID", aUUIDs);
+                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -453,12 +453,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Dal.GetWhereEqual(ESqlConnectionSign.AND, "UUID", aUUIDs[0]);
+                    SqlWhere where = Dal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.AND, "UUID", aUUIDs);
+                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     wheres.Add(where);
                 }
 

@@ -145,11 +145,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> mWheres = new List<SqlWhere>();
-                SqlWhere mWhere = mDal.GetWhereEqual(ESqlConnectionSign.AND, MCrownListRpt.sID, aID);
+                SqlWhere mWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MCrownListRpt.sID, aID);
                 mWheres.Add(mWhere);
-                mWhere = mDal.GetWhereEqual(ESqlConnectionSign.AND, MCrownListRpt.sReportDate, aReportDate);
+                mWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MCrownListRpt.sReportDate, aReportDate);
                 mWheres.Add(mWhere);
-                mWhere = mDal.GetWhereEqual(ESqlConnectionSign.AND, MCrownListRpt.sDeviceType, aDeviceType);
+                mWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MCrownListRpt.sDeviceType, aDeviceType);
                 mWheres.Add(mWhere);
 
                 List<MCrownListRpt> mList = new List<MCrownListRpt>();

@@ -118,7 +118,7 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) { return; }
                     //查询
                     List<SqlWhere> aWhereList = new List<SqlWhere>();
-                    SqlWhere aWhere = guideDal.GetWhereContain(ESqlConnectionSign.AND, "UUID", taskUuid);
+                    SqlWhere aWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     aWhereList.Add(aWhere);
 
                     using (DbCommand aSelectComm = guideDal.GetSelectCommand(_DBHelper.Conn, aWhereList, null, null, _SelectColumns))

@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     // The query is limited to the UUIDs in this batch. An empty list simply gives
                     // an empty batch to read.
-                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.和, nameof(MGuides.UUID), taskUuid);
+                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, nameof(MGuides.UUID), taskUuid);
                     wheres.Add(sqlWhere);
                     //获取查询指令
                     using (DbCommand selectComm = guideDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     // Only the UUIDs in this batch are read.
-                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.和, nameof(MGuides.UUID), taskUuid);
+                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, nameof(MGuides.UUID), taskUuid);
                     wheres.Add(sqlWhere);
                     //获取查询指令
                     using (DbCommand selectComm = guideDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     // Only the UUIDs in this batch are read.
-                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.和, nameof(MGuides.UUID), taskUuid);
+                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, nameof(MGuides.UUID), taskUuid);
                     wheres.Add(sqlWhere);
                     //获取查询指令
                     using (DbCommand selectComm = guideDal.GetSelectCommand(ReAddContext._DBHelper.Conn, wheres, null, null, ReAddContext._SelectColumns))
@@ -588,7 +588,7 @@ namespace Editor.BLL.EditorDB
                 {
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     // Only the UUIDs in this batch are read.
-                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.和, nameof(MGuides.UUID), taskUuid);
+                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, nameof(MGuides.UUID), taskUuid);
                     wheres.Add(sqlWhere);
                     //获取查询指令
                     using (DbCommand selectComm = guideDal.GetSelectCommand(CopyContext._DBHelper.Conn, wheres, null, null, CopyContext._SelectColumns))
@@ -741,7 +741,7 @@ namespace Editor.BLL.EditorDB
                     // Only the UUIDs in this batch are read, and they are read from the source
                     // database.
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.和, nameof(MGuides.UUID), taskUuid);
+                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, nameof(MGuides.UUID), taskUuid);
                     wheres.Add(sqlWhere);
                     //获取查询指令
                     using (DbCommand selectComm = guideDal.GetSelectCommand(ImportContext._SourceDBHelper.Conn, wheres, null, null))

@@ -361,12 +361,12 @@ namespace Editor.BLL.EditorDB
                 // condition. Either way, the order of the result is not the order of aUUIDs.
                 if (aUUIDs.Count == 1)
                 {
-                    var where = guideDal.GetWhereEqual(ESqlConnectionSign.AND, JW_GuidesEN.UUID, aUUIDs[0]);
+                    var where = guideDal.GetWhereEqual(ESqlConnectionSign.And, JW_GuidesEN.UUID, aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
-                    var where = guideDal.GetWhereContain(ESqlConnectionSign.AND, JW_GuidesEN.UUID, aUUIDs);
+                    var where = guideDal.GetWhereContain(ESqlConnectionSign.And, JW_GuidesEN.UUID, aUUIDs);
                     aWheres.Add(where);
                 }
                 // No sort or grouping is applied. Any exception in the inner call is caught there,

@@ -135,12 +135,12 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     //和右边的值相等
-                    SqlWhere Where = guideDal.GetWhereEqual(ESqlConnectionSign.AND, MGuides.Fields.UUID, aUUIDs[0]);
+                    SqlWhere Where = guideDal.GetWhereEqual(ESqlConnectionSign.And, MGuides.Fields.UUID, aUUIDs[0]);
                     Wheres.Add(Where);
                 }
                 else
                 {
-                    SqlWhere Where = guideDal.GetWhereContain(ESqlConnectionSign.AND, MGuides.Fields.UUID, aUUIDs);
+                    SqlWhere Where = guideDal.GetWhereContain(ESqlConnectionSign.And, MGuides.Fields.UUID, aUUIDs);
                     Wheres.Add(Where);
                 }
                 return GetListUnion(aKey, Wheres, null, null, aColumns);
@@ -283,12 +283,12 @@ aGroups, params SqlColumn[] aColumns)
                 if (aUUIDs.Count == 1)
                 {
                     //和右边的值相等
-                    SqlWhere Where = guideDal.GetWhereEqual(ESqlConnectionSign.AND, MGuides.Fields.UUID, aUUIDs[0]);
+                    SqlWhere Where = guideDal.GetWhereEqual(ESqlConnectionSign.And, MGuides.Fields.UUID, aUUIDs[0]);
                     Wheres.Add(Where);
                 }
                 else
                 {
-                    SqlWhere Where = guideDal.GetWhereContain(ESqlConnectionSign.AND, MGuides.Fields.UUID, aUUIDs);
+                    SqlWhere Where = guideDal.GetWhereContain(ESqlConnectionSign.And, MGuides.Fields.UUID, aUUIDs);
                     Wheres.Add(Where);
                 }
                 // No sort or grouping is applied, so the row order is whatever the full query
@@ -432,11 +432,11 @@ aGroups, params SqlColumn[] aColumns)
                     SqlWhere Where;
                     // The lookup key is three values together: the repeat value, ParentUuid
                     // matched with the plan id, and ParentReference matched with the group id.
-                    Where = guideDal.GetWhereEqual(ESqlConnectionSign.AND, MGuides.Fields.Repeat, aRepeat);
+                    Where = guideDal.GetWhereEqual(ESqlConnectionSign.And, MGuides.Fields.Repeat, aRepeat);
                     Wheres.Add(Where);
-                    Where = guideDal.GetWhereEqual(ESqlConnectionSign.AND, MGuides.Fields.ParentUuid, aPlanUuid);
+                    Where = guideDal.GetWhereEqual(ESqlConnectionSign.And, MGuides.Fields.ParentUuid, aPlanUuid);
                     Wheres.Add(Where);
-                    Where = guideDal.GetWhereEqual(ESqlConnectionSign.AND, MGuides.Fields.ParentReference,
+                    Where = guideDal.GetWhereEqual(ESqlConnectionSign.And, MGuides.Fields.ParentReference,
                         aGroupUuid);
                     Wheres.Add(Where);
                     List<SqlColumn> Columns = new List<SqlColumn>();

@@ -149,12 +149,12 @@ namespace Editor.BLL.EditorDB
 					// One id uses an equality match; several use a containment match on uuid.
 					if (aIndexs.Count == 1)
 					{
-						Editor.Domain.SQL.Model.SqlWhere tWhere = guideDal.GetWhereEqual(ESqlConnectionSign.AND, "uuid", aIndexs[0]);
+						Editor.Domain.SQL.Model.SqlWhere tWhere = guideDal.GetWhereEqual(ESqlConnectionSign.And, "uuid", aIndexs[0]);
 						tWheres.Add(tWhere);
 					}
 					else
 					{
-						Editor.Domain.SQL.Model.SqlWhere tWhere = guideDal.GetWhereContain(ESqlConnectionSign.AND, "uuid", aIndexs);
+						Editor.Domain.SQL.Model.SqlWhere tWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, "uuid", aIndexs);
 						tWheres.Add(tWhere);
 					}
 				}
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<Editor.Domain.SQL.Model.SqlWhere> tWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
-				Editor.Domain.SQL.Model.SqlWhere tWhere = guideDal.GetWhereEqual(ESqlConnectionSign.AND, "uuid", aIndex);
+				Editor.Domain.SQL.Model.SqlWhere tWhere = guideDal.GetWhereEqual(ESqlConnectionSign.And, "uuid", aIndex);
 				tWheres.Add(tWhere);
 
 				DbCommand tComm = guideDal.GetUpdateCommand(aConn, tWheres, new string[] { aValueColumn });
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<Editor.Domain.SQL.Model.SqlWhere> tWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
-				Editor.Domain.SQL.Model.SqlWhere tWhere = guideDal.GetWhereEqual(ESqlConnectionSign.AND, "uuid", aUUID);
+				Editor.Domain.SQL.Model.SqlWhere tWhere = guideDal.GetWhereEqual(ESqlConnectionSign.And, "uuid", aUUID);
 				tWheres.Add(tWhere);
 				
 				List<MGuides> tResult = new List<MGuides>();

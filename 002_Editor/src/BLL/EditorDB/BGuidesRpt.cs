@@ -168,11 +168,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> Wheres = new List<SqlWhere>();
-                SqlWhere L1Where = IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, MGuidesRpt.SqlFieldID, aID);
+                SqlWhere L1Where = IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MGuidesRpt.SqlFieldID, aID);
                 Wheres.Add(L1Where);
-                IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, MGuidesRpt.SqlFieldID, aID);
+                IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MGuidesRpt.SqlFieldID, aID);
                 Wheres.Add(L1Where);
-                IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, MGuidesRpt.SqlFieldID, aID);
+                IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MGuidesRpt.SqlFieldID, aID);
                 Wheres.Add(L1Where);
                 List<MGuidesRpt> Models = new List<MGuidesRpt>();
                 DbCommand cmd = IDal.GetSelectCommand(aConn, Wheres, null, null, aColumns);

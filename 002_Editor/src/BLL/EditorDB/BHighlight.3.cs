@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;
             // This is the denominator for progress reports, counted by CopyFilter over the same
             // UUIDs before any row is changed.
-            int _TaskTotalCount = (int)MyTools.GetLongCount(dal.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), UUIDS.ToArray(), aKey));
+            int _TaskTotalCount = (int)MyTools.GetLongCount(highlight.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), UUIDS.ToArray(), aKey));
             // Only the listed columns are passed to ReaderToModel. The cut list adds
             // JW_Highlight_UUID in front of the columns the copy list shares.
             SqlColumn[] _SelectColumns = isCut ? MyTools.CopyItems<SqlColumn>(new SqlColumn[] {
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                     List<long> taskUuid = UUIDS.MySubFrom(aParme.Item1, aParme.Item2);
                     // Each list returned is used as one UUID filter for a single select, so the
                     // commands below are built once per batch.
-                    foreach (List<long> items in (dal.GetMaxUuids(_DBHelper, taskUuid.ToArray())))
+                    foreach (List<long> items in (highlight.GetMaxUuids(_DBHelper, taskUuid.ToArray())))
                     {
                         if (!_TaskResult)
                         {
@@ -92,13 +92,13 @@ namespace Editor.BLL.EditorDB
                         }
                         // The update and delete commands are prepared once per batch on the shared
                         // connection and re-bound for each row.
-                        using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, _Where: new List<SqlWhere>() { dal.GetWhereContain(ESqlConnectionSign.And, "UUID", items) }, _SelectColumns: _SelectColumns))
+                        using (DbCommand selectCommand = highlight.GetSelectCommand(_DBHelper.Conn, _Where: new List<SqlWhere>() { highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", items) }, _SelectColumns: _SelectColumns))
                         {
-                            using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                            using (DbCommand updateCommand = highlight.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                             {
-                                using (DbCommand deleteCommand = dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                                using (DbCommand deleteCommand = highlight.GetDeleteCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader aDr = dal.ExecuteReader(selectCommand))
+                                    using (DbDataReader aDr = highlight.ExecuteReader(selectCommand))
                                     {
                                         // A null reader skips the batch without counting progress
                                         // or setting a failure.
@@ -123,7 +123,7 @@ namespace Editor.BLL.EditorDB
                                                     long UUID = GuidFactory.GetGuid(tempKey);
                                                     //复制/剪切阶段不能更改剪切的文件 ，如果在复制剪切阶段修改了剪切的文件，
                                                     //修改时的 修改，一个会被修正为文件守约 冲突 ，这里都需要标记一个他原始的值，这样才能修改冲突
-                                                    dal.ExecuteNonQuery(dal.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, UUID));
+                                                    highlight.ExecuteNonQuery(highlight.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, UUID));
                                                     //其次修改现有文件的文件夹
                                                     model.GroupUUID = _ParentGroup.UUID;
                                                     // The model is repointed to the target folder before
@@ -142,8 +142,8 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         //如果原始文件本来就是删除的，那么就直接彻底删除
                                                         _GridAgent.Delete(EDataType.Highlight, model.UUID);
-                                                        dal.SetParameter(deleteCommand, "UUID", model.UUID);
-                                                        dal.ExecuteNonQuery(deleteCommand);
+                                                        highlight.SetParameter(deleteCommand, "UUID", model.UUID);
+                                                        highlight.ExecuteNonQuery(deleteCommand);
                                                     }
                                                     else
                                                     {
@@ -152,9 +152,9 @@ namespace Editor.BLL.EditorDB
                                                         // _UpdateColumns.
                                                         model.Tag = ETagType.Update;
                                                         model.LastUpdateTime = DateTime.Now;
-                                                        dal.SetParameter(updateCommand, "UUID", model.UUID);
-                                                        dal.SetParameter(updateCommand, model, _UpdateColumns);
-                                                        dal.ExecuteNonQuery(updateCommand);
+                                                        highlight.SetParameter(updateCommand, "UUID", model.UUID);
+                                                        highlight.SetParameter(updateCommand, model, _UpdateColumns);
+                                                        highlight.ExecuteNonQuery(updateCommand);
                                                     }
 
                                                     //添加修改快捷标记，修改树形状态
@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     long UUID = GuidFactory.GetGuid(tempKey);
                                                     //复制/剪切阶段不能更改剪切的文件，所以复制一份 所以需要赋值他的来源 如果是剪切，肯定担心原始文件有可能被修改 所以这边需要双重防备，保证粘贴的文件安全
-                                                    dal.ExecuteNonQuery(dal.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, UUID));
+                                                    highlight.ExecuteNonQuery(highlight.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, UUID));
                                                     //复制的粘贴到当前文件夹
                                                     _GridAgent.Add(EDataType.Highlight, model.GroupUUID, UUID);
 
@@ -178,16 +178,16 @@ namespace Editor.BLL.EditorDB
                                                     {
                                                         //如果原始文件本来就是删除的，那么就直接彻底删除
                                                         _GridAgent.Delete(EDataType.Highlight, model.UUID);
-                                                        dal.SetParameter(deleteCommand, "UUID", model.UUID);
-                                                        dal.ExecuteNonQuery(deleteCommand);
+                                                        highlight.SetParameter(deleteCommand, "UUID", model.UUID);
+                                                        highlight.ExecuteNonQuery(deleteCommand);
                                                     }
                                                     else
                                                     {
                                                         model.Tag = ETagType.Update;
                                                         model.LastUpdateTime = DateTime.Now;
-                                                        dal.SetParameter(updateCommand, "UUID", model.UUID);
-                                                        dal.SetParameter(updateCommand, model, _UpdateColumns);
-                                                        dal.ExecuteNonQuery(updateCommand);
+                                                        highlight.SetParameter(updateCommand, "UUID", model.UUID);
+                                                        highlight.SetParameter(updateCommand, model, _UpdateColumns);
+                                                        highlight.ExecuteNonQuery(updateCommand);
                                                     };
                                                     _TreeStatus.Add(EDataType.Highlight, model.GroupUUID);
                                                     _ParentDic[model.GroupUUID] = model.GroupUUID;
@@ -250,7 +250,7 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;
             Int64 _TaskUuids = aComm.GetTaskKey();
             bool _TaskResult = true;
-            int _TaskTotalCount = (int)MyTools.GetLongCount(dal.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), UUIDS.ToArray(), aKey));
+            int _TaskTotalCount = (int)MyTools.GetLongCount(highlight.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), UUIDS.ToArray(), aKey));
             SqlColumn[] _SelectColumns = isCut ? MyTools.CopyItems<SqlColumn>(new SqlColumn[] {
                 SqlColumn.JW_Highlight_UUID,SqlColumn.JW_Highlight_LocalStatus,SqlColumn.JW_Highlight_GroupUUID,SqlColumn.JW_Highlight_GroupID,SqlColumn.JW_Highlight_Name,SqlColumn.JW_Highlight_Label
                 ,SqlColumn.JW_Highlight_Page,SqlColumn.JW_Highlight_PageNumber,SqlColumn.JW_Highlight_Text,SqlColumn.JW_Highlight_Color,SqlColumn.JW_Highlight_DateCreated,SqlColumn.JW_Highlight_LastUpdateTime
@@ -258,7 +258,7 @@ namespace Editor.BLL.EditorDB
             : new SqlColumn[] { SqlColumn.All };
             string[] _UpdateColumns = new string[] { "LocalStatus", "GroupUUID", "GroupID", "PlanUUID", "PlanID", "LastUpdateTime", "Tag", "PlanID" };
             //执行事务
-            Parallel.ForEach(dal.GetMaxUuids(_DBHelper, UUIDS.ToArray()), (taskUuid) =>
+            Parallel.ForEach(highlight.GetMaxUuids(_DBHelper, UUIDS.ToArray()), (taskUuid) =>
             {
 
 
@@ -274,14 +274,14 @@ namespace Editor.BLL.EditorDB
                     {
                         return;
                     }
-                    using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, _Where: new List<SqlWhere>() { dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: _SelectColumns))
+                    using (DbCommand selectCommand = highlight.GetSelectCommand(_DBHelper.Conn, _Where: new List<SqlWhere>() { highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: _SelectColumns))
                     {
-                        using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand updateCommand = highlight.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand deleteCommand = dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand deleteCommand = highlight.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
 
-                                using (DbDataReader aDr = dal.ExecuteReader(selectCommand))
+                                using (DbDataReader aDr = highlight.ExecuteReader(selectCommand))
                                 {
                                     if (aDr != null)
                                     {
@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB
                                                 // The copy takes its plan and group from
                                                 // _ParentGroup and its identity from the fresh UUID,
                                                 // so it never shares the source UUID.
-                                                dal.ExecuteNonQuery(dal.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, UUID));
+                                                highlight.ExecuteNonQuery(highlight.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, UUID));
                                                 _GridAgent.Add(EDataType.Highlight, _ParentGroup.UUID, UUID);
 
 
@@ -319,17 +319,17 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     //如果原始文件本来就是删除的，那么就直接彻底删除
                                                     _GridAgent.Delete(EDataType.Highlight, model.UUID);
-                                                    dal.SetParameter(deleteCommand, "UUID", model.UUID);
-                                                    dal.ExecuteNonQuery(deleteCommand);
+                                                    highlight.SetParameter(deleteCommand, "UUID", model.UUID);
+                                                    highlight.ExecuteNonQuery(deleteCommand);
                                                 }
                                                 else
                                                 {
                                                     model.Tag = ETagType.Update;
                                                     model.LastUpdateTime = DateTime.Now;
 
-                                                    dal.SetParameter(updateCommand, "UUID", model.UUID);
-                                                    dal.SetParameter(updateCommand, model, _UpdateColumns);
-                                                    dal.ExecuteNonQuery(updateCommand);
+                                                    highlight.SetParameter(updateCommand, "UUID", model.UUID);
+                                                    highlight.SetParameter(updateCommand, model, _UpdateColumns);
+                                                    highlight.ExecuteNonQuery(updateCommand);
                                                 }
                                                 _TreeStatus.Add(EDataType.Highlight, model.GroupUUID);
                                                 _ParentDic[model.GroupUUID] = model.GroupUUID;
@@ -337,7 +337,7 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 long UUID = GuidFactory.GetGuid(aKey);
-                                                dal.ExecuteNonQuery(dal.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, UUID));
+                                                highlight.ExecuteNonQuery(highlight.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, UUID));
                                                 _GridAgent.Add(EDataType.Highlight, _ParentGroup.UUID, UUID);
 
                                                 //添加修改快捷标记，修改树形状态
@@ -401,9 +401,9 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;
             Int64 _TaskUuids = aComm.GetTaskKey();
             bool _TaskResult = true;
-            int _TaskTotalCount = (int)MyTools.GetLongCount(dal.GetCountSameDb(_SourceDBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), UUIDS.ToArray(), aKey));
+            int _TaskTotalCount = (int)MyTools.GetLongCount(highlight.GetCountSameDb(_SourceDBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), UUIDS.ToArray(), aKey));
             //执行事务
-            Parallel.ForEach(dal.GetMaxUuids(_SourceDBHelper, UUIDS.ToArray()), (taskUuid) =>
+            Parallel.ForEach(highlight.GetMaxUuids(_SourceDBHelper, UUIDS.ToArray()), (taskUuid) =>
             {
 
                 try
@@ -419,13 +419,13 @@ namespace Editor.BLL.EditorDB
 
                     // A null column list makes ReaderToModel fill the model from every selected
                     // column.
-                    using (DbCommand selectCommand = dal.GetSelectCommand(_SourceDBHelper.Conn, _Where: new List<SqlWhere>() { dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: null))
+                    using (DbCommand selectCommand = highlight.GetSelectCommand(_SourceDBHelper.Conn, _Where: new List<SqlWhere>() { highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: null))
                     {
                         // The select runs on the source connection and the insert on the target
                         // connection. Both commands live for one batch.
-                        using (DbCommand AddCommand = dal.GetInsertCommand(_TargetDBHelper.Conn))
+                        using (DbCommand AddCommand = highlight.GetInsertCommand(_TargetDBHelper.Conn))
                         {
-                            using (DbDataReader aDr = dal.ExecuteReader(selectCommand))
+                            using (DbDataReader aDr = highlight.ExecuteReader(selectCommand))
                             {
                                 if (aDr != null)
                                 {
@@ -454,8 +454,8 @@ namespace Editor.BLL.EditorDB
                                         SetAddDefault(aKey, model);
                                         model.LocalStatus = temp;
 
-                                        dal.SetParameter(AddCommand, model);
-                                        dal.ExecuteNonQuery(AddCommand);
+                                        highlight.SetParameter(AddCommand, model);
+                                        highlight.ExecuteNonQuery(AddCommand);
                                         // model.UUID here is the new UUID set by SetAddDefault,
                                         // not the source UUID.
                                         _GridAgent.Add(EDataType.Highlight, model.GroupUUID, model.UUID);
@@ -496,7 +496,7 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;
             Int64 _TaskUuids = aComm.GetTaskKey();
             bool _TaskResult = true;
-            int _TaskTotalCount = (int)MyTools.GetLongCount(dal.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), errorUUIDS.ToArray(), aKey));
+            int _TaskTotalCount = (int)MyTools.GetLongCount(highlight.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), errorUUIDS.ToArray(), aKey));
             SqlColumn[] _SelectColumns = new SqlColumn[] { SqlColumn.JW_Highlight_UUID,SqlColumn.JW_Highlight_LocalStatus,SqlColumn.JW_Highlight_GroupUUID,SqlColumn.JW_Highlight_GroupID,SqlColumn.JW_Highlight_Name,SqlColumn.JW_Highlight_Label
                 ,SqlColumn.JW_Highlight_Page,SqlColumn.JW_Highlight_PageNumber,SqlColumn.JW_Highlight_Text,SqlColumn.JW_Highlight_Color,SqlColumn.JW_Highlight_DateCreated,SqlColumn.JW_Highlight_LastUpdateTime
                 ,SqlColumn.JW_Highlight_Tag,SqlColumn.JW_Highlight_PlanUUID,SqlColumn.JW_Highlight_PlanID};
@@ -504,7 +504,7 @@ namespace Editor.BLL.EditorDB
             // that column is rewritten with its current value.
             string[] _UpdateColumns = new string[] { "LocalStatus", "GroupUUID", "GroupID", "PlanUUID", "PlanID", "LastUpdateTime", "Tag", "UUID" };
             //执行事务
-            Parallel.ForEach(dal.GetMaxUuids(_DBHelper, errorUUIDS.ToArray()), (taskUuid) =>
+            Parallel.ForEach(highlight.GetMaxUuids(_DBHelper, errorUUIDS.ToArray()), (taskUuid) =>
             {
 
                 try
@@ -518,13 +518,13 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, _Where: new List<SqlWhere>() { dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: _SelectColumns))
+                    using (DbCommand selectCommand = highlight.GetSelectCommand(_DBHelper.Conn, _Where: new List<SqlWhere>() { highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: _SelectColumns))
                     {
-                        using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand updateCommand = highlight.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand deleteCommand = dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand deleteCommand = highlight.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader aDr = dal.ExecuteReader(selectCommand))
+                                using (DbDataReader aDr = highlight.ExecuteReader(selectCommand))
                                 {
                                     if (aDr != null)
                                     {
@@ -542,25 +542,25 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(aDr, model, _SelectColumns);
                                             //生成新数据,作废原始数据 
                                             long UUID = GuidFactory.GetGuid(aKey);
-                                            DbCommand reAddDbCommand = dal.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, UUID);
-                                            dal.ExecuteNonQuery(reAddDbCommand);
+                                            DbCommand reAddDbCommand = highlight.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, UUID);
+                                            highlight.ExecuteNonQuery(reAddDbCommand);
                                             //添加数据快捷标记
                                             _GridAgent.Add(EDataType.Highlight, model.GroupUUID, UUID);
                                             if (model.Tag == ETagType.Deleted)
                                             {
                                                 //如果原始文件本来就是删除的，那么就直接彻底清除
                                                 _GridAgent.Delete(EDataType.Highlight, model.UUID);
-                                                dal.SetParameter(deleteCommand, "UUID", model.UUID);
-                                                dal.ExecuteNonQuery(deleteCommand);
+                                                highlight.SetParameter(deleteCommand, "UUID", model.UUID);
+                                                highlight.ExecuteNonQuery(deleteCommand);
                                             }
                                             else
                                             {
                                                 //如果原始文件要提交给服务器，那么须在修改状态下冲突旧数据、
                                                 model.Tag = ETagType.Update;
                                                 model.LastUpdateTime = DateTime.Now;
-                                                dal.SetParameter(updateCommand, "UUID", model.UUID);
-                                                dal.SetParameter(updateCommand, model, _UpdateColumns);
-                                                dal.ExecuteNonQuery(updateCommand);
+                                                highlight.SetParameter(updateCommand, "UUID", model.UUID);
+                                                highlight.SetParameter(updateCommand, model, _UpdateColumns);
+                                                highlight.ExecuteNonQuery(updateCommand);
                                             }
 
                                             _TreeStatus.Add(EDataType.Highlight, model.GroupUUID);
@@ -608,14 +608,14 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;
             Int64 _TaskUuids = aComm.GetTaskKey();
             bool _TaskResult = true;
-            int _TaskTotalCount = (int)MyTools.GetLongCount(dal.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), errorUUIDS.ToArray(), aKey));
+            int _TaskTotalCount = (int)MyTools.GetLongCount(highlight.GetCountSameDb(_DBHelper, (long aSubUUID) => CopyFilter.Contains(aSubUUID), errorUUIDS.ToArray(), aKey));
             SqlColumn[] _SelectColumns = new SqlColumn[] { SqlColumn.JW_Highlight_UUID,SqlColumn.JW_Highlight_LocalStatus,SqlColumn.JW_Highlight_GroupUUID,SqlColumn.JW_Highlight_GroupID,SqlColumn.JW_Highlight_Name,SqlColumn.JW_Highlight_Label
                 ,SqlColumn.JW_Highlight_Page,SqlColumn.JW_Highlight_PageNumber,SqlColumn.JW_Highlight_Text,SqlColumn.JW_Highlight_Color,SqlColumn.JW_Highlight_DateCreated,SqlColumn.JW_Highlight_LastUpdateTime
                 ,SqlColumn.JW_Highlight_Tag,SqlColumn.JW_Highlight_PlanUUID,SqlColumn.JW_Highlight_PlanID};
             string[] _UpdateColumns = new string[] { "LocalStatus", "GroupUUID", "GroupID", "PlanUUID", "PlanID", "LastUpdateTime", "Tag", "PlanID" };
             //执行事务
             //开始储存 
-            Parallel.ForEach(dal.GetMaxUuids(_DBHelper, errorUUIDS.ToArray()), (taskUuid) =>
+            Parallel.ForEach(highlight.GetMaxUuids(_DBHelper, errorUUIDS.ToArray()), (taskUuid) =>
             {
 
                 try
@@ -629,13 +629,13 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, _Where: new List<SqlWhere>() { dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: _SelectColumns))
+                    using (DbCommand selectCommand = highlight.GetSelectCommand(_DBHelper.Conn, _Where: new List<SqlWhere>() { highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid) }, _SelectColumns: _SelectColumns))
                     {
-                        using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand updateCommand = highlight.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand deleteCommand = dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand deleteCommand = highlight.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader aDr = dal.ExecuteReader(selectCommand))
+                                using (DbDataReader aDr = highlight.ExecuteReader(selectCommand))
                                 {
                                     if (aDr != null)
                                     {
@@ -655,17 +655,17 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 //如果原始文件本来就是删除的，那么就直接彻底清除
                                                 _GridAgent.Delete(EDataType.Highlight, model.UUID);
-                                                dal.SetParameter(deleteCommand, "UUID", model.UUID);
-                                                dal.ExecuteNonQuery(deleteCommand);
+                                                highlight.SetParameter(deleteCommand, "UUID", model.UUID);
+                                                highlight.ExecuteNonQuery(deleteCommand);
                                             }
                                             else
                                             {
                                                 //如果原始文件要提交给服务器，那么须在修改状态下冲突旧数据、
                                                 model.Tag = ETagType.Update;
                                                 model.LastUpdateTime = DateTime.Now;
-                                                dal.SetParameter(updateCommand, "UUID", model.UUID);
-                                                dal.SetParameter(updateCommand, model, _UpdateColumns);
-                                                dal.ExecuteNonQuery(updateCommand);
+                                                highlight.SetParameter(updateCommand, "UUID", model.UUID);
+                                                highlight.SetParameter(updateCommand, model, _UpdateColumns);
+                                                highlight.ExecuteNonQuery(updateCommand);
                                             }
 
                                             // The folder is recorded whether the row was deleted

@@ -246,12 +246,12 @@ namespace Editor.BLL.EditorDB
                     // UUID column; both are joined with the 和 sign.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.和, $"{JW_Highlight._UUID}", aIndexs[0]);
+                        SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, $"{JW_Highlight._UUID}", aIndexs[0]);
                         nSqlWheres.Add(nSqlWhere);
                     }
                     else
                     {
-                        SqlWhere nSqlWhere = highlight.GetWhereContain(ESqlConnectionSign.和, $"{JW_Highlight._UUID}", aIndexs);
+                        SqlWhere nSqlWhere = highlight.GetWhereContain(ESqlConnectionSign.And, $"{JW_Highlight._UUID}", aIndexs);
                         nSqlWheres.Add(nSqlWhere);
                     }
                 }
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
             {
                 //创建条件
                 List<SqlWhere> nSqlWheres = new List<SqlWhere>();
-                SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.和, $"{JW_Highlight._UUID}", aIndex);
+                SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, $"{JW_Highlight._UUID}", aIndex);
                 nSqlWheres.Add(nSqlWhere);
 
                 //创建更新命令
@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
             {
                 //创建条件
                 List<SqlWhere> nSqlWheres = new List<SqlWhere>();
-                SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.和, $"{JW_Highlight._UUID}", aUUID);
+                SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, $"{JW_Highlight._UUID}", aUUID);
                 nSqlWheres.Add(nSqlWhere);
 
                 //初始化数据对象

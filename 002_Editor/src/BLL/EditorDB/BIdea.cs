@@ -47,16 +47,16 @@ namespace Editor.BLL.EditorDB
                     // All ids in the batch go into a single contains filter, so one select yields
                     // every row to process. An empty list gives a filter that matches nothing, and
                     // the loop does not run.
-                    SqlWhere contain = Dal.GetWhereContain(ESqlConnectionSign.And, global::StringTable.StringTable.GetString(27442), taskUuid);
+                    SqlWhere contain = IdeaDal.GetWhereContain(ESqlConnectionSign.And, global::StringTable.StringTable.GetString(27442), taskUuid);
                     wheres.Add(contain);
 
                     // The restore and delete commands are built once with a placeholder id of 0
                     // and re-bound for each row, which avoids preparing a new command per
                     // creative.
-                    using (DbCommand selectComm = Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand restoreComm = Dal.GetRestoreCommand(_DBHelper.Conn, 0L))
-                    using (DbCommand deleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectComm))
+                    using (DbCommand selectComm = IdeaDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand restoreComm = IdeaDal.GetRestoreCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand deleteComm = IdeaDal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectComm))
                     {
                         // A null reader is treated as an empty result: the batch ends quietly,
                         // without changing the counter or reporting progress.
@@ -88,13 +88,13 @@ namespace Editor.BLL.EditorDB
                                     // delete leaves a row with no grid entry rather than a grid
                                     // entry pointing at a missing row.
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
-                                    ((IBasic)Dal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)Dal).ExecuteNonQuery(deleteComm);
+                                    ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    ((IBasic)IdeaDal).ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
-                                    ((IBasic)Dal).SetParameter(restoreComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)Dal).ExecuteNonQuery(restoreComm);
+                                    ((IBasic)IdeaDal).SetParameter(restoreComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    ((IBasic)IdeaDal).ExecuteNonQuery(restoreComm);
                                 }
 
                                 // The dictionary is used as a set of distinct parent group ids.
@@ -154,13 +154,13 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere contain = Dal.GetWhereContain(ESqlConnectionSign.And, global::StringTable.StringTable.GetString(27442), taskUuid);
+                    SqlWhere contain = IdeaDal.GetWhereContain(ESqlConnectionSign.And, global::StringTable.StringTable.GetString(27442), taskUuid);
                     wheres.Add(contain);
 
-                    using (DbCommand selectComm = Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand updateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand deleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectComm))
+                    using (DbCommand selectComm = IdeaDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand updateComm = IdeaDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand deleteComm = IdeaDal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -183,8 +183,8 @@ namespace Editor.BLL.EditorDB
                                 if (idea.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
-                                    ((IBasic)Dal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)Dal).ExecuteNonQuery(deleteComm);
+                                    ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    ((IBasic)IdeaDal).ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
@@ -193,12 +193,12 @@ namespace Editor.BLL.EditorDB
                                     // for _UpdateColumns.
                                     idea.Tag = ETagType.Delete;
                                     idea.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)Dal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    ((IBasic)IdeaDal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
                                     // The id is bound separately from the column values; the
                                     // update command targets the row by id and writes only
                                     // _UpdateColumns.
-                                    Dal.SetParameter(updateComm, idea, _UpdateColumns);
-                                    ((IBasic)Dal).ExecuteNonQuery(updateComm);
+                                    IdeaDal.SetParameter(updateComm, idea, _UpdateColumns);
+                                    ((IBasic)IdeaDal).ExecuteNonQuery(updateComm);
                                 }
 
                                 _ParentDic[idea.GroupUUID] = idea.GroupUUID;
@@ -248,13 +248,13 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere contain = Dal.GetWhereContain(ESqlConnectionSign.And, global::StringTable.StringTable.GetString(27442), taskUuid);
+                    SqlWhere contain = IdeaDal.GetWhereContain(ESqlConnectionSign.And, global::StringTable.StringTable.GetString(27442), taskUuid);
                     wheres.Add(contain);
 
-                    using (DbCommand selectComm = Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand updateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand deleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectComm))
+                    using (DbCommand selectComm = IdeaDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand updateComm = IdeaDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand deleteComm = IdeaDal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -278,8 +278,8 @@ namespace Editor.BLL.EditorDB
                                 // This command is built per row because the source id, plan and
                                 // group values differ each time. It is not wrapped in a using
                                 // block, unlike the shared commands.
-                                DbCommand reAddComm = Dal.GetDeleteReAddCommand(_DBHelper.Conn, idea.UUID, idea.PlanUUID, idea.PlanID, idea.GroupUUID, idea.GroupID, newUuid);
-                                ((IBasic)Dal).ExecuteNonQuery(reAddComm);
+                                DbCommand reAddComm = IdeaDal.GetDeleteReAddCommand(_DBHelper.Conn, idea.UUID, idea.PlanUUID, idea.PlanID, idea.GroupUUID, idea.GroupID, newUuid);
+                                ((IBasic)IdeaDal).ExecuteNonQuery(reAddComm);
                                 // The copy is entered in the grid index under the same group
                                 // before the original is handled, so the group does not show a gap
                                 // while the original is removed.
@@ -291,16 +291,16 @@ namespace Editor.BLL.EditorDB
                                 if (idea.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.Idea, idea.UUID);
-                                    ((IBasic)Dal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)Dal).ExecuteNonQuery(deleteComm);
+                                    ((IBasic)IdeaDal).SetParameter(deleteComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    ((IBasic)IdeaDal).ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
                                     idea.Tag = ETagType.Delete;
                                     idea.LastUpdateTime = DateTime.Now;
-                                    ((IBasic)Dal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    Dal.SetParameter(updateComm, idea, _UpdateColumns);
-                                    ((IBasic)Dal).ExecuteNonQuery(updateComm);
+                                    ((IBasic)IdeaDal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    IdeaDal.SetParameter(updateComm, idea, _UpdateColumns);
+                                    ((IBasic)IdeaDal).ExecuteNonQuery(updateComm);
                                 }
 
                                 _TreeStatus.Add(EDataType.Idea, idea.GroupUUID);
@@ -375,13 +375,13 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere contain = Dal.GetWhereContain(ESqlConnectionSign.And, global::StringTable.StringTable.GetString(27442), taskUuid);
+                    SqlWhere contain = IdeaDal.GetWhereContain(ESqlConnectionSign.And, global::StringTable.StringTable.GetString(27442), taskUuid);
                     wheres.Add(contain);
 
-                    using (DbCommand selectComm = Dal.GetSelectCommand(FilterContext._DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand updateComm = Dal.GetUpdateCommand(FilterContext._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand tagComm = Dal.GetDefaultTagCommand(FilterContext._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectComm))
+                    using (DbCommand selectComm = IdeaDal.GetSelectCommand(FilterContext._DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand updateComm = IdeaDal.GetUpdateCommand(FilterContext._DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand tagComm = IdeaDal.GetDefaultTagCommand(FilterContext._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = ((IBasic)IdeaDal).ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -475,16 +475,16 @@ namespace Editor.BLL.EditorDB
                                 // shares a single update time.
                                 idea.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)Dal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                Dal.SetParameter(updateComm, idea, _UpdateColumns.ToArray());
-                                ((IBasic)Dal).ExecuteNonQuery(updateComm);
+                                ((IBasic)IdeaDal).SetParameter(updateComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                IdeaDal.SetParameter(updateComm, idea, _UpdateColumns.ToArray());
+                                ((IBasic)IdeaDal).ExecuteNonQuery(updateComm);
 
                                 // The default-tag command runs only when tag checking is enabled,
                                 // that is, when the setting is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)Dal).SetParameter(tagComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
-                                    ((IBasic)Dal).ExecuteNonQuery(tagComm);
+                                    ((IBasic)IdeaDal).SetParameter(tagComm, global::StringTable.StringTable.GetString(27442), idea.UUID);
+                                    ((IBasic)IdeaDal).ExecuteNonQuery(tagComm);
                                 }
 
                                 FilterContext._TreeStatus.Add(EDataType.Idea, idea.GroupUUID);

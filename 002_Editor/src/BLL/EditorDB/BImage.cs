@@ -2582,19 +2582,19 @@ namespace Editor.BLL.EditorDB
                     var mSplitWehere = new SqlWhere();
                     mSplitWehere.Wheres = new List<SqlWhere>();
                     mSplitWehere.Search = ESqlSearchSign.None;
-                    mSplitWehere.Connection = ESqlConnectionSign.Or;
+                    mSplitWehere.Connection = ESqlConnectionSign.OR;
 
                     var mSplitWehere2 = new SqlWhere();
                     mSplitWehere2.Wheres = new List<SqlWhere>();
                     mSplitWehere2.Search = ESqlSearchSign.None;
-                    mSplitWehere2.Connection = ESqlConnectionSign.Or;
+                    mSplitWehere2.Connection = ESqlConnectionSign.OR;
 
                     int num = 0;
                     foreach (var item in aLikeTagsList)
                     {
                         num++;
                         SqlWhere _Where = new SqlWhere();
-                        _Where.Connection = ESqlConnectionSign.Or;
+                        _Where.Connection = ESqlConnectionSign.OR;
                         _Where.ColumnName = aColumName;
                         _Where.TableName = aTableName;
                         _Where.Search = ESqlSearchSign.Like;
@@ -2604,13 +2604,13 @@ namespace Editor.BLL.EditorDB
                         if (num < 500)
                         {
                             mSplitWehere.Search = ESqlSearchSign.None;
-                            mSplitWehere.Connection = ESqlConnectionSign.Or;
+                            mSplitWehere.Connection = ESqlConnectionSign.OR;
                             mSplitWehere.Wheres.Add(_Where);
                         }
                         else
                         {
                             mSplitWehere2.Search = ESqlSearchSign.None;
-                            mSplitWehere2.Connection = ESqlConnectionSign.Or;
+                            mSplitWehere2.Connection = ESqlConnectionSign.OR;
                             mSplitWehere2.Wheres.Add(_Where);
                         }
                     }
@@ -2622,7 +2622,7 @@ namespace Editor.BLL.EditorDB
                     foreach (var item in aLikeTagsList)
                     {
                         SqlWhere _Where = new SqlWhere();
-                        _Where.Connection = ESqlConnectionSign.Or;
+                        _Where.Connection = ESqlConnectionSign.OR;
                         _Where.ColumnName = aColumName;
                         _Where.TableName = aTableName;
                         _Where.Search = ESqlSearchSign.Like;

@@ -3,6 +3,7 @@ using System.Data.Common;
 using System.Collections.Generic;
 using Editor.Domain.EditorDB;
 using Pro.Common;
+using App.Logging;
 
 //  说明：ios 插件视图_给windows导出
 namespace Editor.BLL.EditorDB
@@ -141,7 +142,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }//func_end
 
@@ -177,7 +178,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }//func_end
 
@@ -209,7 +210,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }//func_end
         #endregion 常用单模型修改 
@@ -292,7 +293,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return list;
         }//func_end
@@ -338,7 +339,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }//func_end
@@ -392,7 +393,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;//不抛出异常
             }
         }//func_end
@@ -437,7 +438,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;//不抛出异常
             }
         }//func_end 
@@ -517,7 +518,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;//不抛出异常
             }
         }//func_end

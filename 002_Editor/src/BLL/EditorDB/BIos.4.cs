@@ -38,13 +38,13 @@ namespace Editor.BLL.EditorDB
                 // below.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, StringTable.ObfuscationString(42344), aUUIDs[0]);
+                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs[0]);
                     _Wheres.Add(_SqlWhere);
                 }
                 else
                 {
                     //用于组合同级多选
-                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, StringTable.ObfuscationString(42344), aUUIDs);
+                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs);
                     _Wheres.Add(_SqlWhere);
                 }
 
@@ -184,13 +184,13 @@ namespace Editor.BLL.EditorDB
 
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, StringTable.ObfuscationString(42344), aUUIDs[0]);
+                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs[0]);
                     _Wheres.Add(_SqlWhere);
                 }
                 else
                 {
                     //用于组合同级多选
-                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, StringTable.ObfuscationString(42344), aUUIDs);
+                    SqlWhere _SqlWhere = VKHFadIRPat.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, StringTable.ObfuscationString(42344), aUUIDs);
                     _Wheres.Add(_SqlWhere);
                 }
 

@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                     var _EditResult = new AdvEditResult();
                     var _UpdateColumns = new List<string>();
 
-                    var _FindRows = _Dal.GetTableCountBySELECT(_DBHelper.Conn, aKey);
+                    var _FindRows = _iosDal.GetTableCountBySELECT(_DBHelper.Conn, aKey);
                     _EditResult.FindCount = _FindRows;
                     // With no matching rows the method returns before EditEnd, so no progress or
                     // result is reported for an empty run.
@@ -84,14 +84,14 @@ namespace Editor.BLL.EditorDB
                             }
 
                             var wheres = new List<SqlWhere>();
-                            var whereCon = _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_Ios_Columns.UUID,
+                            var whereCon = _iosDal.GetWhereContain(ESqlConnectionSign.And, JW_Ios_Columns.UUID,
                                 taskUuid);
                             wheres.Add(whereCon);
 
-                            using (var cmdSel = _Dal.GetSelectCommand(_DBHelper.Conn, wheres))
-                            using (var cmdUp = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                            using (var cmdDefaultTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                            using (var dr = _Dal.ExecuteReader(cmdSel))
+                            using (var cmdSel = _iosDal.GetSelectCommand(_DBHelper.Conn, wheres))
+                            using (var cmdUp = _iosDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (var cmdDefaultTag = _iosDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var dr = _iosDal.ExecuteReader(cmdSel))
                             {
                                 if (dr != null)
                                 {
@@ -200,15 +200,15 @@ namespace Editor.BLL.EditorDB
                                         // The UUID parameter picks the row to update; the column
                                         // parameters must use the same list the command was built
                                         // from, so that they line up.
-                                        _Dal.SetParameter(cmdUp, JW_Ios_Columns.UUID, model.UUID);
-                                        _Dal.SetParameter(cmdUp, model, _UpdateColumns.ToArray());
-                                        _Dal.ExecuteNonQuery(cmdUp);
+                                        _iosDal.SetParameter(cmdUp, JW_Ios_Columns.UUID, model.UUID);
+                                        _iosDal.SetParameter(cmdUp, model, _UpdateColumns.ToArray());
+                                        _iosDal.ExecuteNonQuery(cmdUp);
                                         // The tag reset runs only when tag checking is enabled,
                                         // and always after the row update.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(cmdDefaultTag, JW_Ios_Columns.UUID, model.UUID);
-                                            _Dal.ExecuteNonQuery(cmdDefaultTag);
+                                            _iosDal.SetParameter(cmdDefaultTag, JW_Ios_Columns.UUID, model.UUID);
+                                            _iosDal.ExecuteNonQuery(cmdDefaultTag);
                                         }
 
                                         // Each edited group is recorded so the tree status can be
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
                     var _EditResult = new AdvEditResult();
                     var _UpdateColumns = new List<string>();
 
-                    var _FindRows = _Dal.GetTableCountBySELECT(_DBHelper.Conn, aKey);
+                    var _FindRows = _iosDal.GetTableCountBySELECT(_DBHelper.Conn, aKey);
                     _EditResult.FindCount = _FindRows;
                     if (_FindRows <= 0)
                     {
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
                             }
 
                             var wheres = new List<SqlWhere>();
-                            var whereCon = _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_Ios_Columns.UUID,
+                            var whereCon = _iosDal.GetWhereContain(ESqlConnectionSign.And, JW_Ios_Columns.UUID,
                                 taskUuid);
                             wheres.Add(whereCon);
                             // The command type depends on the backup mode: an insert of the whole
@@ -302,16 +302,16 @@ namespace Editor.BLL.EditorDB
                             DbCommand cmdUp = null;
                             if (aData.NeedBackup)
                             {
-                                cmdUp = _Dal.GetInsertCommand(_DBHelper.Conn);
+                                cmdUp = _iosDal.GetInsertCommand(_DBHelper.Conn);
                             }
                             else
                             {
-                                cmdUp = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                                cmdUp = _iosDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                             }
 
-                            using (var cmdSel = _Dal.GetSelectCommand(_DBHelper.Conn, wheres))
-                            using (var cmdDefaultTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                            using (var dr = _Dal.ExecuteReader(cmdSel))
+                            using (var cmdSel = _iosDal.GetSelectCommand(_DBHelper.Conn, wheres))
+                            using (var cmdDefaultTag = _iosDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var dr = _iosDal.ExecuteReader(cmdSel))
                             {
                                 if (dr != null)
                                 {
@@ -407,19 +407,19 @@ namespace Editor.BLL.EditorDB
                                         // UUID selection or tag reset applies to it.
                                         if (aData.NeedBackup)
                                         {
-                                            _Dal.SetParameter(cmdUp, model);
-                                            _Dal.ExecuteNonQuery(cmdUp);
+                                            _iosDal.SetParameter(cmdUp, model);
+                                            _iosDal.ExecuteNonQuery(cmdUp);
                                         }
                                         else
                                         {
-                                            _Dal.SetParameter(cmdUp, JW_Ios_Columns.UUID, model.UUID);
-                                            _Dal.SetParameter(cmdUp, model, _UpdateColumns.ToArray());
-                                            _Dal.ExecuteNonQuery(cmdUp);
+                                            _iosDal.SetParameter(cmdUp, JW_Ios_Columns.UUID, model.UUID);
+                                            _iosDal.SetParameter(cmdUp, model, _UpdateColumns.ToArray());
+                                            _iosDal.ExecuteNonQuery(cmdUp);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(cmdDefaultTag, JW_Ios_Columns.UUID,
+                                                _iosDal.SetParameter(cmdDefaultTag, JW_Ios_Columns.UUID,
                                                     model.UUID);
-                                                _Dal.ExecuteNonQuery(cmdDefaultTag);
+                                                _iosDal.ExecuteNonQuery(cmdDefaultTag);
                                             }
                                         }
 
@@ -468,7 +468,7 @@ namespace Editor.BLL.EditorDB
                     var _EditResult = new AdvEditResult();
                     var _UpdateColumns = new List<string>();
 
-                    var _FindRows = _Dal.GetTableCountBySELECT(_DBHelper.Conn, aKey);
+                    var _FindRows = _iosDal.GetTableCountBySELECT(_DBHelper.Conn, aKey);
                     _EditResult.FindCount = _FindRows;
                     if (_FindRows <= 0)
                     {
@@ -507,14 +507,14 @@ namespace Editor.BLL.EditorDB
                             }
 
                             var wheres = new List<SqlWhere>();
-                            var whereCon = _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_Ios_Columns.UUID,
+                            var whereCon = _iosDal.GetWhereContain(ESqlConnectionSign.And, JW_Ios_Columns.UUID,
                                 taskUuid);
                             wheres.Add(whereCon);
 
-                            using (var cmdSel = _Dal.GetSelectCommand(_DBHelper.Conn, wheres))
-                            using (var cmdUp = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                            using (var cmdDefaultTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                            using (var dr = _Dal.ExecuteReader(cmdSel))
+                            using (var cmdSel = _iosDal.GetSelectCommand(_DBHelper.Conn, wheres))
+                            using (var cmdUp = _iosDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (var cmdDefaultTag = _iosDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var dr = _iosDal.ExecuteReader(cmdSel))
                             {
                                 if (dr != null)
                                 {
@@ -605,7 +605,7 @@ namespace Editor.BLL.EditorDB
                                         // than the data layer, but they use the same command and
                                         // parameters.
                                         _DBHelper.SetParameter(cmdUp, JW_Ios_Columns.UUID, model.UUID);
-                                        _Dal.SetParameter(cmdUp, model, _UpdateColumns.ToArray());
+                                        _iosDal.SetParameter(cmdUp, model, _UpdateColumns.ToArray());
                                         _DBHelper.ExecuteNonQuery(cmdUp);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {

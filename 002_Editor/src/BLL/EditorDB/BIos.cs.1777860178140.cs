@@ -14,6 +14,7 @@ using System.Linq;
 using System.Text;
 using Editor.DalInterface.Basic;
 using System.Data.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -45,7 +46,7 @@ namespace Editor.BLL.EditorDB
 					MConditionTemplate _NewTemplate = new MConditionTemplate();
 					_NewTemplate.Copy(aTemplate);
 					List<SqlWhere> _FinalWhereList = new List<SqlWhere>();
-					SqlWhere sqlWhere = DalFactory<IIos>.DalFactory.GetWhereContain(ESqlConnectionSign.AND, JW_Ios.DBName.UUID.ToString(), taskUuid);
+					SqlWhere sqlWhere = DalFactory<IIos>.DalFactory.GetWhereContain(ESqlConnectionSign.And, JW_Ios.DBName.UUID.ToString(), taskUuid);
 					_FinalWhereList.Add(sqlWhere);
 					SqlColumn[] _IosColumns = new SqlColumn[]
 					{
@@ -228,7 +229,7 @@ namespace Editor.BLL.EditorDB
 				{
 					// Any failure is logged and clears the shared flag, which stops this and every
 					// other batch at its next check.
-					LogHelper.GetInstance().Print.Error(ex);
+					LogContext.GetLogger().Print.Error(ex);
 					_TaskResult = false;
 				}
 			}

@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, List<long>> newTabIds = new ConcurrentDictionary<long, List<long>>();
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
                     SqlWhere sqlWhere;
-                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
+                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
                     sqlWheres.Add(sqlWhere);
                     // The select, update and default-tag commands all share one connection. The
                     // update command is reused for each row, with only its parameters reset each
@@ -485,7 +485,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
                     SqlWhere sqlWhere;
-                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
+                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
                     sqlWheres.Add(sqlWhere);
                     using (DbCommand command = keywordDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null,
                                _SelectColumns))
@@ -628,7 +628,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
                     SqlWhere sqlWhere;
-                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
+                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
                     sqlWheres.Add(sqlWhere);
                     using (DbCommand command = keywordDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null,
                                _SelectColumns))
@@ -750,7 +750,7 @@ namespace Editor.BLL.EditorDB
                     }
                     List<SqlWhere> sqlWheres = new List<SqlWhere>();
                     SqlWhere sqlWhere;
-                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
+                    sqlWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.PROP__UUID.ColumnName, taskUuid);
                     sqlWheres.Add(sqlWhere);
                     using (DbCommand command =
                            keywordDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null,

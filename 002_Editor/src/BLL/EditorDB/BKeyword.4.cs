@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         var _Where = new List<SqlWhere>();
-                        var _UuidWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, "UUID", taskUuid);
+                        var _UuidWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                         _Where.Add(_UuidWhere);
 
                         using (var _Command = keywordDal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         var _Where = new List<SqlWhere>();
-                        var _UuidWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, "UUID", taskUuid);
+                        var _UuidWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                         _Where.Add(_UuidWhere);
 
                         using (var _Command = keywordDal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
@@ -431,7 +431,7 @@ namespace Editor.BLL.EditorDB
 
                         var _Where = new List<SqlWhere>();
 
-                        var _UuidWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, "UUID", taskUuid);
+                        var _UuidWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                         _Where.Add(_UuidWhere);
 
                         using (var _Command = keywordDal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))

@@ -18,6 +18,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -182,13 +183,13 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception aborts the whole run. The progress is reset to 0/0 with the
                 // failure text, whatever had already been written.
-                LogHelper.LoggerSystem.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 taskGuid.ReportValue(0, 0, GlobalConfig.BuildMsgFail(nameof(TranslationDB.ExceptionError)));
                 return false;
             }
             finally
             {
-                LogHelper.LoggerSystem.Print.Info("UpdateFixValidTaskInPlan watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
+                LogContext.GetLogger().Print.Info("UpdateFixValidTaskInPlan watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
             }
         }
 
@@ -249,7 +250,7 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> whereSqlParams = new List<SqlWhere>();
                         // The batch's UUID list becomes an IN-style condition, so batch size
                         // bounds the size of one select.
-                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MKeyword.UUID), taskUuid);
+                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(MKeyword.UUID), taskUuid);
                         whereSqlParams.Add(updateConditonWhere);
                         using (var selectCommand = keywordDal.GetSelectUnionCommand(_DBHelper.Conn, whereSqlParams, null, null, SelectColumns))
                         {
@@ -395,7 +396,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.LoggerSystem.Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -417,13 +418,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.LoggerSystem.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 aComm.ReportValue(0, 0, GlobalConfig.BuildMsgFail(nameof(TranslationDB.ExceptionError)));
                 return false;
             }
             finally
             {
-                LogHelper.LoggerSystem.Print.Info("UpdateValidTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
+                LogContext.GetLogger().Print.Info("UpdateValidTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
             }
         }
 
@@ -475,7 +476,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> whereSqlParams = new List<SqlWhere>();
-                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MKeyword.UUID), taskUuid);
+                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(MKeyword.UUID), taskUuid);
                         whereSqlParams.Add(updateConditonWhere);
                         using (var selectCommand = keywordDal.GetSelectCommand(_DBHelper.Conn, whereSqlParams, null, null, SelectColumns))
                         {
@@ -551,7 +552,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.LoggerSystem.Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -571,13 +572,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.LoggerSystem.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 aComm.ReportValue(0, 0, GlobalConfig.BuildMsgFail(nameof(TranslationDB.ExceptionError)));
                 return false;
             }
             finally
             {
-                LogHelper.LoggerSystem.Print.Info("CopyToGroupTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
+                LogContext.GetLogger().Print.Info("CopyToGroupTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
             }
         }
 
@@ -621,7 +622,7 @@ namespace Editor.BLL.EditorDB
                         // Unlike the other tasks, this batch starts without checking _TaskResult
                         // or cancellation. Both checks happen per row inside the read loop.
                         List<SqlWhere> whereSqlParams = new List<SqlWhere>();
-                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MKeyword.UUID), taskUuid);
+                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(MKeyword.UUID), taskUuid);
                         whereSqlParams.Add(updateConditonWhere);
                         using (var selectCommand = keywordDal.GetSelectCommand(_DBHelper.Conn, whereSqlParams, null, null, SelectColumns))
                         {
@@ -661,7 +662,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.LoggerSystem.Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -681,13 +682,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.LoggerSystem.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 aComm.ReportValue(0, 0, GlobalConfig.BuildMsgFail(nameof(TranslationDB.ExceptionError)));
                 return false;
             }
             finally
             {
-                LogHelper.LoggerSystem.Print.Info("CopyToGroupTaskFromOtherPlan watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
+                LogContext.GetLogger().Print.Info("CopyToGroupTaskFromOtherPlan watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
             }
         }
         //批量转移 TransferToGroupTask
@@ -732,7 +733,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> whereSqlParams = new List<SqlWhere>();
-                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MKeyword.UUID), taskUuid);
+                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(MKeyword.UUID), taskUuid);
                         whereSqlParams.Add(updateConditonWhere);
                         using (var selectCommand = keywordDal.GetSelectUnionCommand(_DBHelper.Conn, whereSqlParams, null, null, SelectColumns))
                         {
@@ -775,7 +776,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.LoggerSystem.Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -796,13 +797,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.LoggerSystem.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 TaskGuid.ReportValue(0, 0, GlobalConfig.BuildMsgFail(nameof(TranslationDB.ExceptionError)));
                 return false;
             }
             finally
             {
-                LogHelper.LoggerSystem.Print.Info("TransferToGroupTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
+                LogContext.GetLogger().Print.Info("TransferToGroupTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
             }
         }
         //批量转移 TransferToPlanTask
@@ -847,7 +848,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> whereSqlParams = new List<SqlWhere>();
-                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MKeyword.UUID), taskUuids);
+                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(MKeyword.UUID), taskUuids);
                         whereSqlParams.Add(updateConditonWhere);
                         using (var selectCommand = keywordDal.GetSelectUnionCommand(_SourceDBHelper.Conn, whereSqlParams, null, null, SelectColumns))
                         {
@@ -885,7 +886,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.LoggerSystem.Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -906,13 +907,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.LoggerSystem.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 TaskGuid.ReportValue(0, 0, GlobalConfig.BuildMsgFail(nameof(TranslationDB.ExceptionError)));
                 return false;
             }
             finally
             {
-                LogHelper.LoggerSystem.Print.Info("TransferToPlanTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
+                LogContext.GetLogger().Print.Info("TransferToPlanTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
             }
         }
 
@@ -968,7 +969,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> whereSqlParams = new List<SqlWhere>();
-                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MKeyword.UUID), taskUuid);
+                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(MKeyword.UUID), taskUuid);
                         whereSqlParams.Add(updateConditonWhere);
                         // All columns are selected so the whole model can be inserted into the
                         // target database.
@@ -1043,7 +1044,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.LoggerSystem.Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -1067,13 +1068,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.LoggerSystem.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 aComm.ReportValue(0, 0, GlobalConfig.BuildMsgFail(nameof(TranslationDB.ExceptionError)));
                 return false;
             }
             finally
             {
-                LogHelper.LoggerSystem.Print.Info("CopyToGroupTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
+                LogContext.GetLogger().Print.Info("CopyToGroupTask watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
             }
 
         }
@@ -1124,7 +1125,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> whereSqlParams = new List<SqlWhere>();
-                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MKeyword.UUID), taskUuid);
+                        var updateConditonWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(MKeyword.UUID), taskUuid);
                         whereSqlParams.Add(updateConditonWhere);
                         using (var selectCommand = keywordDal.GetSelectCommand(_SourceDBHelper.Conn, whereSqlParams, null, null, SelectColumns))
                         {
@@ -1164,7 +1165,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.LoggerSystem.Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -1184,13 +1185,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.LoggerSystem.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 taskGuid.ReportValue(0, 0, GlobalConfig.BuildMsgFail(nameof(TranslationDB.ExceptionError)));
                 return false;
             }
             finally
             {
-                LogHelper.LoggerSystem.Print.Info("CopyToPlanTaskFromDefaultGroup watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
+                LogContext.GetLogger().Print.Info("CopyToPlanTaskFromDefaultGroup watchAll.Elapsed.TotalMilliseconds=" + watchAll.Elapsed.TotalMilliseconds);
             }
         }
     }

@@ -190,12 +190,12 @@ namespace Editor.BLL.EditorDB
                     // containment condition, so the whole set is updated by a single statement.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere tempWhere = keywordDal.GetWhereEqual(ESqlConnectionSign.AND, UUID_DESC_EDITOR_PROJ, aIndexs[0]);
+                        SqlWhere tempWhere = keywordDal.GetWhereEqual(ESqlConnectionSign.And, UUID_DESC_EDITOR_PROJ, aIndexs[0]);
                         mWheres.Add(tempWhere);
                     }
                     else
                     {
-                        SqlWhere tempWhere = keywordDal.GetWhereContain(ESqlConnectionSign.AND, UUID_DESC_EDITOR_PROJ, aIndexs);
+                        SqlWhere tempWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, UUID_DESC_EDITOR_PROJ, aIndexs);
                         mWheres.Add(tempWhere);
                     }
                 }
@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> mWheres = new List<SqlWhere>();
                 // This matches exactly one id value through UUID_DESC_EDITOR_PROJ. The return
                 // value is the number of rows that matched, which is 0 when the id is absent.
-                SqlWhere tempWhere = keywordDal.GetWhereEqual(ESqlConnectionSign.AND, UUID_DESC_EDITOR_PROJ, aIndex);
+                SqlWhere tempWhere = keywordDal.GetWhereEqual(ESqlConnectionSign.And, UUID_DESC_EDITOR_PROJ, aIndex);
                 mWheres.Add(tempWhere);
 
                 DbCommand mCommand = keywordDal.GetUpdateCommand(aConn, mWheres, aValueColumn);
@@ -257,7 +257,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> mWheres = new List<SqlWhere>();
                 // The lookup uses the same id column as the Update overloads.
-                SqlWhere tempWhere = keywordDal.GetWhereEqual(ESqlConnectionSign.AND, UUID_DESC_EDITOR_PROJ, aUUID);
+                SqlWhere tempWhere = keywordDal.GetWhereEqual(ESqlConnectionSign.And, UUID_DESC_EDITOR_PROJ, aUUID);
                 mWheres.Add(tempWhere);
 
                 List<Editor.Domain.EditorDB.MKeyword> mList = new List<Editor.Domain.EditorDB.MKeyword>();

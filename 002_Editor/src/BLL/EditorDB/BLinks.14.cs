@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
 
                     // 只取出UUID字段
                     SqlWhere mWhere = linkDal.GetWhereContain(
-                        ESqlConnectionSign.AND
+                        ESqlConnectionSign.And
                         , JW_UUID
                         , taskUuid);
 

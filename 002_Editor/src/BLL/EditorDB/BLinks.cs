@@ -178,12 +178,12 @@ namespace Editor.BLL.EditorDB
                     // condition, so any number of ids costs one statement.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, Domain.EditorDB.JW_Links.UUID, aIndexs[0]);
+                        SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_Links.UUID, aIndexs[0]);
                         wheres.Add(where);
                     }
                     else
                     {
-                        SqlWhere where = linkDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, Domain.EditorDB.JW_Links.UUID, aIndexs);
+                        SqlWhere where = linkDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_Links.UUID, aIndexs);
                         wheres.Add(where);
                     }
                 }
@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // UUID is the key column, so this normally touches at most one row. The method
                 // returns 0 when aIndex does not exist.
-                SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, Domain.EditorDB.JW_Links.UUID, aIndex);
+                SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_Links.UUID, aIndex);
                 wheres.Add(where);
                 DbCommand _Comm = linkDal.GetUpdateCommand(aConn, wheres, aValueColumn);
                 linkDal.SetParameter(_Comm, aValueColumn, aValue);
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, Domain.EditorDB.JW_Links.UUID, aUUID);
+                SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_Links.UUID, aUUID);
                 _Wheres.Add(where);
 
 

@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                     // Selects only the rows whose UUID is in this batch's taskUuid list. The three
                     // commands below are built once and reused for every row by resetting their
                     // parameters.
-                    SqlWhere swUUID = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.和, DataColumn.UUID, taskUuid);
+                    SqlWhere swUUID = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, DataColumn.UUID, taskUuid);
                     _Wheres.Add(swUUID);
                     using (DbCommand select = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     using (DbCommand update = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
@@ -162,7 +162,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere swUUID = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.和, DataColumn.UUID, taskUuid);
+                    SqlWhere swUUID = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, DataColumn.UUID, taskUuid);
                     _Wheres.Add(swUUID);
                     using (DbCommand select = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null))
                     using (DbCommand update = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))

@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     // Only rows whose key is in this batch's list are selected; the parts of the
                     // condition are joined with Or.
-                    SqlWhere _SubWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.Or, StringTable.StringTable.dFpVGWpYY4(27442), taskUuid);
+                    SqlWhere _SubWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.OR, StringTable.StringTable.dFpVGWpYY4(27442), taskUuid);
                     _SqlWhere.Add(_SubWhere);
                     // Rows are read from the source connection and inserted through the target
                     // connection while the reader is still open, one insert per row.
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                    SqlWhere _SubWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.Or, StringTable.StringTable.dFpVGWpYY4(27442), taskUuid);
+                    SqlWhere _SubWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.OR, StringTable.StringTable.dFpVGWpYY4(27442), taskUuid);
                     _SqlWhere.Add(_SubWhere);
                     using (DbCommand cmdSource = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, _SqlWhere, null, null, null))
                     {
@@ -398,7 +398,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                    SqlWhere _SubWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.Or, StringTable.StringTable.dFpVGWpYY4(27442), taskUuid);
+                    SqlWhere _SubWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.OR, StringTable.StringTable.dFpVGWpYY4(27442), taskUuid);
                     _SqlWhere.Add(_SubWhere);
                     // The write command depends on the mode: an insert when backing up, otherwise
                     // an update limited to _UpdateColumns. It sits outside any using block.

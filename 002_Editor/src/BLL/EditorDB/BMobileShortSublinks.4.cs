@@ -317,12 +317,12 @@ namespace Editor.BLL.EditorDB
                 // on UUID. Either way the rows come back in database order, not in aUUIDs order.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MMobileShortSublinks.UUID), aUUIDs[0]);
+                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MMobileShortSublinks.UUID), aUUIDs[0]);
                     tWheres.Add(lWhere);
                 }
                 else
                 {
-                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MMobileShortSublinks.UUID), aUUIDs);
+                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, nameof(MMobileShortSublinks.UUID), aUUIDs);
                     tWheres.Add(lWhere);
                 }
                 #endregion
@@ -434,12 +434,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> tWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MMobileShortSublinks.UUID), aUUIDs[0]);
+                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MMobileShortSublinks.UUID), aUUIDs[0]);
                     tWheres.Add(lWhere);
                 }
                 else
                 {
-                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MMobileShortSublinks.UUID), aUUIDs);
+                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, nameof(MMobileShortSublinks.UUID), aUUIDs);
                     tWheres.Add(lWhere);
                 }
                 #endregion
@@ -581,12 +581,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> tWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MMobileShortSublinks.UUID), aUUIDs[0]);
+                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MMobileShortSublinks.UUID), aUUIDs[0]);
                     tWheres.Add(lWhere);
                 }
                 else
                 {
-                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MMobileShortSublinks.UUID), aUUIDs);
+                    SqlWhere lWhere = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, nameof(MMobileShortSublinks.UUID), aUUIDs);
                     tWheres.Add(lWhere);
                 }
                 #endregion

@@ -67,7 +67,7 @@ namespace Editor.BLL.EditorDB
 					if (!_TaskResult) return;
 					if (aComm.IsCancel) return;
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					var taskWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.and, UUID, taskUuid);
+					var taskWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, UUID, taskUuid);
 					wheres.Add(taskWhere);
 					//指定必备的检索列,其他不做要求,提高筛选快速
 					using (var commSel = pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
 					if (!_TaskResult) return;
 					if (aComm.IsCancel) return;
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					var taskWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.and, UUID, taskUuid);
+					var taskWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, UUID, taskUuid);
 					wheres.Add(taskWhere);
 					// Every column is read here because the validation checks the whole record,
 					// not only the changed field.
@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
 				{
 					if (aCommand.IsCancel || !_TaskResult) return;
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					var taskWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.and, UUID, taskUuid);
+					var taskWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, UUID, taskUuid);
 					wheres.Add(taskWhere);
 					// These three commands are not disposed here, unlike in the other workers.
 					var commSel = pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null);

@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
 
                     // Only rows whose F_UUID is in taskUuid are read; taskUuid is one batch of the
                     // whole task.
-                    SqlWhere _Where = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.AND,
+                    SqlWhere _Where = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And,
                         "F_UUID",
                         taskUuid);
 
@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _CommandWheres = new List<SqlWhere>();
 
-                    SqlWhere _Where = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.AND,
+                    SqlWhere _Where = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And,
                         "F_UUID",
                         taskUuid);
 
@@ -397,7 +397,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _CommandWheres = new List<SqlWhere>();
 
-                    SqlWhere _Where = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.AND,
+                    SqlWhere _Where = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And,
                         "F_UUID",
                         taskUuid);
 
@@ -529,7 +529,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _CommandWheres = new List<SqlWhere>();
 
-                    SqlWhere _Where = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.AND,
+                    SqlWhere _Where = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And,
                         "F_UUID",
                         taskUuid);
 

@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> tmpWhere = new List<SqlWhere>();
                     // A single "contains" condition on the string-table column restricts the
                     // select to the given group UUIDs.
-                    SqlWhere whereGroup = BPCShortSublinks.pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.and, StringTable.StringTable.GetString(27442), taskUuid);
+                    SqlWhere whereGroup = BPCShortSublinks.pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), taskUuid);
                     tmpWhere.Add(whereGroup);
                     using (DbCommand secmd = BPCShortSublinks.pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tmpWhere))
                     {
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> tmpWhere = new List<SqlWhere>();
-                    SqlWhere whereGroup = BPCShortSublinks.pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.and, StringTable.StringTable.GetString(27442), taskUuid);
+                    SqlWhere whereGroup = BPCShortSublinks.pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), taskUuid);
                     tmpWhere.Add(whereGroup);
                     DbCommand updatecmd = null;
                     // The command type depends on NeedBackup. An insert command writes a new row
@@ -476,7 +476,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> tmpWhere = new List<SqlWhere>();
-                    SqlWhere whereGroup = BPCShortSublinks.pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.and, StringTable.StringTable.GetString(27442), taskUuid);
+                    SqlWhere whereGroup = BPCShortSublinks.pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), taskUuid);
                     tmpWhere.Add(whereGroup);
                     DbCommand updatecmd = null;
                     // NeedBackup selects an insert command for new copies; otherwise an update

@@ -173,11 +173,11 @@ namespace Editor.BLL.EditorDB
                 System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere> m_Wheres = new System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere>();
                 // The key is the combination of ID, report date and device type; all three
                 // conditions are joined with AND, so a row must match every one of them.
-                Editor.Domain.SQL.Model.SqlWhere items = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, "ID", (object)aID);
+                Editor.Domain.SQL.Model.SqlWhere items = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "ID", (object)aID);
                 m_Wheres.Add(items);
-                items = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, "ReportDate", (object)aReportDate);
+                items = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "ReportDate", (object)aReportDate);
                 m_Wheres.Add(items);
-                items = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, "DeviceType", (object)aDeviceType);
+                items = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "DeviceType", (object)aDeviceType);
                 m_Wheres.Add(items);
                 System.Collections.Generic.List<Editor.Domain.EditorDB.MPhoneRpt> m_list = new System.Collections.Generic.List<Editor.Domain.EditorDB.MPhoneRpt>();
                 // Null is passed for both sorts and groups, so if more than one row matched, which

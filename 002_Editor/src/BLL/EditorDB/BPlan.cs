@@ -170,12 +170,12 @@ namespace Editor.BLL.EditorDB
                     // both select the same rows for their index set.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere _where = planDal.GetWhereEqual(ESqlConnectionSign._And, JW_Plan.Index, aIndexs[0]);
+                        SqlWhere _where = planDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndexs[0]);
                         _wheres.Add(_where);
                     }
                     else
                     {
-                        SqlWhere _where = planDal.GetWhereContain(ESqlConnectionSign._And, JW_Plan.Index, aIndexs);
+                        SqlWhere _where = planDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         _wheres.Add(_where);
                     }
                 }
@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> _wheres = new List<SqlWhere>();
-                SqlWhere _where = planDal.GetWhereEqual(ESqlConnectionSign._And, JW_Plan.Index, aIndex);
+                SqlWhere _where = planDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndex);
                 _wheres.Add(_where);
 
                 DbCommand _CompSQL = planDal.GetUpdateCommand(aConn, _wheres, aValueColumn);
@@ -230,7 +230,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> _wheres = new List<SqlWhere>();
-                SqlWhere _where = planDal.GetWhereEqual(ESqlConnectionSign._And, JW_Plan.Index, aUUID);
+                SqlWhere _where = planDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID);
                 _wheres.Add(_where);
 
                 List<MPlan> result = new List<MPlan>();

@@ -123,7 +123,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> _where = new List<SqlWhere>();
 
-                            var _sql_where = DalFactory.EditorDB.SeniorAndroid.GetWhereContain(ESqlConnectionSign.AND,
+                            var _sql_where = DalFactory.EditorDB.SeniorAndroid.GetWhereContain(ESqlConnectionSign.And,
                                 MJW_SeniorAndroid.UUID, taskUuid);
                             _where.Add(_sql_where);
 
@@ -367,7 +367,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> _where = new List<SqlWhere>();
 
-                            var _sql_where = DalFactory.EditorDB.SeniorAndroid.GetWhereContain(ESqlConnectionSign.AND,
+                            var _sql_where = DalFactory.EditorDB.SeniorAndroid.GetWhereContain(ESqlConnectionSign.And,
                                 MJW_SeniorAndroid.UUID, taskUuid);
                             _where.Add(_sql_where);
                             //联合查询其它表
@@ -681,7 +681,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> SQLWhereList = new List<SqlWhere>();
 
                     //顺序不能变，因为数据库查出来的数据获取是从索引0开始取的
-                    SqlWhere where_Group = DalFactory.EditorDB.SeniorAndroid.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, MJW_SeniorAndroid.UUID, taskUuid);
+                    SqlWhere where_Group = DalFactory.EditorDB.SeniorAndroid.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MJW_SeniorAndroid.UUID, taskUuid);
                     SQLWhereList.Add(where_Group);
 
                     var _DataList = new List<MSeniorAndroid>();

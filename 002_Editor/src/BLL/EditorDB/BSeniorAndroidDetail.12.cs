@@ -13,6 +13,7 @@ using Editor.Domain.SQL.Model;
 using System.Collections.Concurrent;
 using System.Data.Common;
 using Prilarix.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -97,7 +98,7 @@ namespace Editor.BLL.EditorDB
         }
         catch(Exception ex)
         {
-          LogHelper.Error(ex);
+          LogContext.GetLogger().Print.Error(ex);
         }
         return result;
       }
@@ -155,7 +156,7 @@ namespace Editor.BLL.EditorDB
         catch(Exception ex)
         {
           _DBHelper.Rollback();
-          LogHelper.Error(ex);
+          LogContext.GetLogger().Print.Error(ex);
           _EditResult.Result = false;
           return _EditResult;
         }
@@ -206,7 +207,7 @@ namespace Editor.BLL.EditorDB
         }
         catch(Exception ex)
         {
-          LogHelper.Error(ex);
+          LogContext.GetLogger().Print.Error(ex);
         }
         return result;
       }
@@ -337,7 +338,7 @@ namespace Editor.BLL.EditorDB
         catch(Exception ex)
         {
           _DBHelper.Rollback();
-          LogHelper.Error("CheckPara", ex);
+          LogContext.GetLogger().Print.Error("CheckPara", ex);
         }
         finally
         {
@@ -371,7 +372,7 @@ namespace Editor.BLL.EditorDB
         }
         catch(Exception ex)
         {
-          LogHelper.Error("CheckParaFun", ex);
+          LogContext.GetLogger().Print.Error("CheckParaFun", ex);
           return false;
         }
       }
@@ -401,7 +402,7 @@ namespace Editor.BLL.EditorDB
         }
         catch(Exception ex)
         {
-          LogHelper.Error("UploadApp", ex);
+          LogContext.GetLogger().Print.Error("UploadApp", ex);
           return false;
         }
       }
@@ -439,7 +440,7 @@ namespace Editor.BLL.EditorDB
         }
         catch(Exception ex)
         {
-          LogHelper.Error("UpdateTrackPara", ex);
+          LogContext.GetLogger().Print.Error("UpdateTrackPara", ex);
         }
       }
 

@@ -14,6 +14,7 @@ using Editor.Domain.CommEnum;
 using Editor.BLL.Validate.Template;
 using Editor.Domain.Config;
 using Editor.Domain.SQL.Enum;
+using App.Logging;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorAndroidDetail
@@ -145,7 +146,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                 }
             }
             // aValidAll flips to true when nothing failed, so a clean item reports as fully
@@ -168,17 +169,17 @@ namespace Editor.BLL.EditorDB
             {
                 // The command is built with 0 as the conflict value, and every child under
                 // ParentUuid gets that value.
-                using (var aCommand = Dal.GetConflictValidCommand(aConn, 0))
+                using (var aCommand = fDal.GetConflictValidCommand(aConn, 0))
                 {
-                    Dal.SetParameter(aCommand, "PARENT_UUID", ParentUuid);
-                    Dal.ExecuteNonQuery(aCommand);
+                    fDal.SetParameter(aCommand, "PARENT_UUID", ParentUuid);
+                    fDal.ExecuteNonQuery(aCommand);
                 }
             }
             catch (Exception ex)
             {
                 // Failures are only logged and the caller is not told, so a failed reset looks the
                 // same as a successful one.
-                LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -230,19 +231,19 @@ namespace Editor.BLL.EditorDB
                     var aWheres = new List<SqlWhere>();
                     // One IN-style filter on UUID selects every requested row in a single query.
                     // An empty list passes straight to GetWhereContain.
-                    var aListWhere = Dal.GetWhereContain(ESqlConnectionSign.Null, "UUID", taskUuid);//构造 where 语句
+                    var aListWhere = fDal.GetWhereContain(ESqlConnectionSign.Null, "UUID", taskUuid);//构造 where 语句
                     aWheres.Add(aListWhere);
-                    using (var aCommand = Dal.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, _SelectColumns))
+                    using (var aCommand = fDal.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, _SelectColumns))
                     {
                         //获取 update 语句的 DbCommand
-                        using (var aUpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (var aUpdateCommand = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
                             // The select, update and tag commands share one connection. They are
                             // prepared once and rebound for every row, so the loop does not
                             // rebuild SQL per item.
-                            using (var aUpdateTagCommand = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var aUpdateTagCommand = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (var aReader = Dal.ExecuteReader(aCommand))
+                                using (var aReader = fDal.ExecuteReader(aCommand))
                                 {
                                     // A null reader, for example after a failed query, leaves
                                     // _TaskResult true, and the method reports success with no
@@ -272,9 +273,9 @@ namespace Editor.BLL.EditorDB
                                             aItem.Pause = aData;
                                             aItem.LastUpdateTime = _UpdateTime;
 
-                                            Dal.SetParameter(aUpdateCommand, "UUID", aItem.UUID);
-                                            Dal.SetParameter(aUpdateCommand, aItem, _UpdateColumns);
-                                            Dal.ExecuteNonQuery(aUpdateCommand);
+                                            fDal.SetParameter(aUpdateCommand, "UUID", aItem.UUID);
+                                            fDal.SetParameter(aUpdateCommand, aItem, _UpdateColumns);
+                                            fDal.ExecuteNonQuery(aUpdateCommand);
 
 
                                             // The same rule as the text update applies: when
@@ -284,8 +285,8 @@ namespace Editor.BLL.EditorDB
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 //处理更新后自动会变回红色
-                                                Dal.SetParameter(aUpdateTagCommand, "UUID", aItem.UUID);
-                                                Dal.ExecuteNonQuery(aUpdateTagCommand);
+                                                fDal.SetParameter(aUpdateTagCommand, "UUID", aItem.UUID);
+                                                fDal.ExecuteNonQuery(aUpdateTagCommand);
                                             }
                                             // The group of each changed row is recorded so its
                                             // tree node can be refreshed. Repeated groups are
@@ -309,7 +310,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Any exception ends the batch, is logged and yields false. Rows updated
                     // before the failure keep their changes.
-                    LogHelper.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -356,15 +357,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return false;
                     if (aComm.IsCancel) return false;
                     var aWheres = new List<SqlWhere>();
-                    var aListWhere = Dal.GetWhereContain(ESqlConnectionSign.Null, "UUID", taskUuid);
+                    var aListWhere = fDal.GetWhereContain(ESqlConnectionSign.Null, "UUID", taskUuid);
                     aWheres.Add(aListWhere);
-                    using (var aCommand = Dal.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, _SelectColumns))
+                    using (var aCommand = fDal.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, _SelectColumns))
                     {
-                        using (var aUpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var aUpdateCommand = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (var aUpdateTagCommand = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var aUpdateTagCommand = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (var aReader = Dal.ExecuteReader(aCommand))
+                                using (var aReader = fDal.ExecuteReader(aCommand))
                                 {
                                     if (aReader != null)
                                     {
@@ -644,110 +645,110 @@ namespace Editor.BLL.EditorDB
                                                     // and the new value directly, instead of reading
                                                     // named properties from the model as the pause
                                                     // method does.
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.CheckContent, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.CheckContent, aCheckChange: true);
                                                     break;
                                                 case "YJ_FORMAT_CONTENT":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.YjFormatContent, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.YjFormatContent, aCheckChange: true);
                                                     break;
                                                 case "EXEC_FORMAT_CONTENT":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ExecFormatContent, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ExecFormatContent, aCheckChange: true);
                                                     break;
                                                 case "ERROR_TITLE":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorTitle, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorTitle, aCheckChange: true);
                                                     break;
                                                 case "ERROR_URL":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorUrl, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorUrl, aCheckChange: true);
                                                     break;
                                                 case "ERROR_APPNAME_H1":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppnameH1, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppnameH1, aCheckChange: true);
                                                     break;
                                                 case "ERROR_APPDESC_TEXT":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppdescText, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppdescText, aCheckChange: true);
                                                     break;
                                                 case "ERROR_APP_TAG1":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppTag1, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppTag1, aCheckChange: true);
                                                     break;
                                                 case "ERROR_APP_TAG2":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppTag2, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppTag2, aCheckChange: true);
                                                     break;
                                                 case "ERROR_APP_LONG_DESC_TEXT":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppLongDescText, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppLongDescText, aCheckChange: true);
                                                     break;
                                                 case "ERROR_YYLB":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYylb, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYylb, aCheckChange: true);
                                                     break;
                                                 case "ERROR_AZYYJSQCZ":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAzyyjsqcz, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAzyyjsqcz, aCheckChange: true);
                                                     break;
                                                 case "ERROR_YYYLCZ":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYyylcz, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYyylcz, aCheckChange: true);
                                                     break;
                                                 case "ERROR_YYGJCZ":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYygjcz, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYygjcz, aCheckChange: true);
                                                     break;
                                                 case "ERROR_AZYY8HCZ":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAzyy8hcz, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAzyy8hcz, aCheckChange: true);
                                                     break;
                                                 case "ERROR_AZYYYYXXCW":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAzyyyyxxcw, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAzyyyyxxcw, aCheckChange: true);
                                                     break;
                                                 case "ERROR_YYGNMSCW":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYygnmscw, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYygnmscw, aCheckChange: true);
                                                     break;
                                                 case "ERROR_YYGNSMCZ":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYygnsmcz, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYygnsmcz, aCheckChange: true);
                                                     break;
                                                 case "ERROR_UPDATE_CONTENT":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorUpdateContent, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorUpdateContent, aCheckChange: true);
                                                     break;
                                                 case "ERROR_YYXX":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYyxx, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorYyxx, aCheckChange: true);
                                                     break;
                                                 case "ERROR_GSXX":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorGsxx, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorGsxx, aCheckChange: true);
                                                     break;
                                                 case "ERROR_BBQXZAQG":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorBbqxzaqg, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorBbqxzaqg, aCheckChange: true);
                                                     break;
                                                 case "ERROR_XXCAJBJ":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorXxcajbj, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorXxcajbj, aCheckChange: true);
                                                     break;
                                                 case "ERROR_DZXYYCZ":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorDzxyycz, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorDzxyycz, aCheckChange: true);
                                                     break;
                                                 case "ERROR_AQZDYYLM":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAqzdyylm, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAqzdyylm, aCheckChange: true);
                                                     break;
                                                 case "ERROR_HYWYYGJ":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorHywyygj, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorHywyygj, aCheckChange: true);
                                                     break;
                                                 case "ERROR_APP_DETAIL":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppDetail, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppDetail, aCheckChange: true);
                                                     break;
                                                 case "ERROR_APLIYOUHUI":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAliyouhui, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAliyouhui, aCheckChange: true);
                                                     break;
                                                 case "ERROR_APPTag":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppTag, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAppTag, aCheckChange: true);
                                                     break;
                                                 case "ERROR_ANDROIDDOWNLOAD":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAndroiddownload, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorAndroiddownload, aCheckChange: true);
                                                     break;
                                                 case "ERROR_PACKAGENAME":
-                                                    Dal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorPackagename, aCheckChange: true);
+                                                    fDal.SetParameter(aUpdateCommand, aItem.UUID, aItem.ErrorPackagename, aCheckChange: true);
                                                     break;
                                             }
                                             // The column update runs before the default-tag
                                             // command, so when IgnoreTagCheck is 0 the tag reset
                                             // always comes after the new text is stored.
-                                            Dal.ExecuteNonQuery(aUpdateCommand);
+                                            fDal.ExecuteNonQuery(aUpdateCommand);
                                             // With IgnoreTagCheck at 0, the tag is reset after the
                                             // edit so the row does not turn back to red. Any other
                                             // value leaves the tag as written above.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(aUpdateTagCommand, "UUID", aItem.UUID);
-                                                Dal.ExecuteNonQuery(aUpdateTagCommand);
+                                                fDal.SetParameter(aUpdateTagCommand, "UUID", aItem.UUID);
+                                                fDal.ExecuteNonQuery(aUpdateTagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorAndroidDetail, aItem.GroupUUID);
 
@@ -763,7 +764,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

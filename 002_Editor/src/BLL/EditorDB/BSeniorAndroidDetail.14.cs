@@ -13,6 +13,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -59,12 +60,12 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
+                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumn))
-                    using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
-                    using (DbCommand tagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = _Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = fDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumn))
+                    using (DbCommand updateComm = fDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+                    using (DbCommand tagComm = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = fDal.ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -142,15 +143,15 @@ namespace Editor.BLL.EditorDB
                                     // The update command is built once per batch and reused. The
                                     // key and the column values are set again for each row before
                                     // it runs.
-                                    _Dal.SetParameter(updateComm, "", model.UUID);
-                                    _Dal.SetParameter(updateComm, model, _UpdateColumn.ToArray());
-                                    _Dal.ExecuteNonQuery(updateComm);
+                                    fDal.SetParameter(updateComm, "", model.UUID);
+                                    fDal.SetParameter(updateComm, model, _UpdateColumn.ToArray());
+                                    fDal.ExecuteNonQuery(updateComm);
                                     // The default-tag command runs only when IgnoreTagCheck is 0.
                                     // Any other value skips it.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        _Dal.SetParameter(tagComm, "", model.UUID);
-                                        _Dal.ExecuteNonQuery(tagComm);
+                                        fDal.SetParameter(tagComm, "", model.UUID);
+                                        fDal.ExecuteNonQuery(tagComm);
                                     }
                                     // The parent group is marked in the tree so it shows as
                                     // edited.
@@ -164,7 +165,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error("", ex);
+                    LogContext.GetLogger().Print.Error("", ex);
                     // A failure only logs and clears _TaskResult. Rows written before it stay
                     // written, and later batches return at their first check.
                     _TaskResult = false;
@@ -208,7 +209,7 @@ namespace Editor.BLL.EditorDB
                     wheres.Add(where);
                     CopyReaderContext readerContext = new CopyReaderContext();
                     readerContext.Owner = this;
-                    readerContext._InsertComm = _Dal.GetInsertCommand(_DBHelper.Conn);
+                    readerContext._InsertComm = fDal.GetInsertCommand(_DBHelper.Conn);
                     // The insert command has to live until the reader callback returns, because
                     // ReadGroups uses it for every group row.
                     using (readerContext._InsertComm)
@@ -218,7 +219,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -260,8 +261,8 @@ namespace Editor.BLL.EditorDB
                         // and never overwrites aData or an earlier copy.
                         model.ID = 0L;
                         model.UUID = GuidFactory.GetGuid(Owner.aKey);
-                        _Dal.SetParameter(_InsertComm, model);
-                        _Dal.ExecuteNonQuery(_InsertComm);
+                        fDal.SetParameter(_InsertComm, model);
+                        fDal.ExecuteNonQuery(_InsertComm);
                         // The new record is added to the grid index under its group so it shows in
                         // the grid without a reload.
                         Owner._GridAgent.Add(EDataType.SeniorAndroidDetail, model.GroupUUID, model.UUID);
@@ -302,12 +303,12 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
+                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand restoreComm = _Dal.GetRestoreCommand(_DBHelper.Conn, 0L))
-                    using (DbCommand deleteComm = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = _Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = fDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand restoreComm = fDal.GetRestoreCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand deleteComm = fDal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = fDal.ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -329,13 +330,13 @@ namespace Editor.BLL.EditorDB
                                 if (model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.SeniorAndroidDetail, model.UUID);
-                                    _Dal.SetParameter(deleteComm, "", model.UUID);
-                                    _Dal.ExecuteNonQuery(deleteComm);
+                                    fDal.SetParameter(deleteComm, "", model.UUID);
+                                    fDal.ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
-                                    _Dal.SetParameter(restoreComm, "", model.UUID);
-                                    _Dal.ExecuteNonQuery(restoreComm);
+                                    fDal.SetParameter(restoreComm, "", model.UUID);
+                                    fDal.ExecuteNonQuery(restoreComm);
                                 }
                                 // Key and value are both the group UUID, so the dictionary works
                                 // as a set. Repeated groups collapse to one entry.
@@ -349,7 +350,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -384,12 +385,12 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
+                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand deleteComm = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = _Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = fDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand updateComm = fDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand deleteComm = fDal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = fDal.ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -411,8 +412,8 @@ namespace Editor.BLL.EditorDB
                                 if (model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.SeniorAndroidDetail, model.UUID);
-                                    _Dal.SetParameter(deleteComm, "", model.UUID);
-                                    _Dal.ExecuteNonQuery(deleteComm);
+                                    fDal.SetParameter(deleteComm, "", model.UUID);
+                                    fDal.ExecuteNonQuery(deleteComm);
                                 }
                                 else
                                 {
@@ -420,9 +421,9 @@ namespace Editor.BLL.EditorDB
                                     // Here the time is taken per row, so rows in one run can have
                                     // slightly different LastUpdateTime values.
                                     model.LastUpdateTime = DateTime.Now;
-                                    _Dal.SetParameter(updateComm, "", model.UUID);
-                                    _Dal.SetParameter(updateComm, model, _UpdateColumns);
-                                    _Dal.ExecuteNonQuery(updateComm);
+                                    fDal.SetParameter(updateComm, "", model.UUID);
+                                    fDal.SetParameter(updateComm, model, _UpdateColumns);
+                                    fDal.ExecuteNonQuery(updateComm);
                                 }
                                 _ParentDic[model.GroupUUID] = model.GroupUUID;
                                 _TreeStatus.Add(EDataType.SeniorAndroidDetail, model.GroupUUID);
@@ -434,7 +435,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

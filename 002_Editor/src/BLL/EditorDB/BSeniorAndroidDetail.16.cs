@@ -33,12 +33,12 @@ namespace Editor.BLL.EditorDB
 				if (!_TaskResult) { return; }
 		        if (aComm.IsCancel) { return; }
 				List<SqlWhere> sqlWheres = new List<SqlWhere>();
-				var where01 = _Dal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
+				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
 				sqlWheres.Add(where01);
-				using (var command1 = _Dal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
-				using (var command2 = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-				using (var command3 = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-				using (var reader = _Dal.ExecuteReader(command1))
+				using (var command1 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
+				using (var command2 = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+				using (var command3 = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+				using (var reader = fDal.ExecuteReader(command1))
 				{
 					if (reader != null)
 					{
@@ -113,15 +113,15 @@ namespace Editor.BLL.EditorDB
 							item.LastUpdateTime = _UpdateTime;
 							// The update command was built once for UUID 0 and is rebound for each
 							// row. The key is bound first, then the edited columns.
-							_Dal.SetParameter(command2, this.UUID.GetAlias(), item.UUID);
-							_Dal.SetParameter(command2, item, _UpdateColumns.ToArray());
-							_Dal.ExecuteNonQuery(command2);
+							fDal.SetParameter(command2, this.UUID.GetAlias(), item.UUID);
+							fDal.SetParameter(command2, item, _UpdateColumns.ToArray());
+							fDal.ExecuteNonQuery(command2);
 							// The default-tag command runs only when IgnoreTagCheck is 0, and
 							// always after the row's own update.
 							if (EditorConfig.IgnoreTagCheck == 0)
 							{
-								_Dal.SetParameter(command3, this.UUID.GetAlias(), item.UUID);
-								_Dal.ExecuteNonQuery(command3);
+								fDal.SetParameter(command3, this.UUID.GetAlias(), item.UUID);
+								fDal.ExecuteNonQuery(command3);
 							}
 							// Records the row's group so its tree node can be shown as edited.
 							_TreeStatus.Add(EDataType.WD_SeniorAndroidDetail, item.GroupUUID);
@@ -151,22 +151,22 @@ namespace Editor.BLL.EditorDB
 				if (!_TaskResult) { return; }
 				if (aComm.IsCancel) { return; }
 				List<SqlWhere> sqlWheres = new List<SqlWhere>();
-				var where01 = _Dal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
+				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
 				sqlWheres.Add(where01);
 				// The command kind must match NeedBackup: the insert binds the whole item, the
 				// update binds the UUID plus _UpdateColumns.
 				DbCommand command1;
                 if (aData.NeedBackup == true)
                 {
-                    command1 = _Dal.GetInsertCommand(_DBHelper.Conn);
+                    command1 = fDal.GetInsertCommand(_DBHelper.Conn);
                 }
                 else
                 {
-                    command1 = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    command1 = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
-				using (var command2 = _Dal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
-				using (var command4 = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-				using (var reader = _Dal.ExecuteReader(command2))
+				using (var command2 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
+				using (var command4 = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+				using (var reader = fDal.ExecuteReader(command2))
 				{
 					if (reader != null)
 					{
@@ -243,18 +243,18 @@ namespace Editor.BLL.EditorDB
                             // the in-place path.
                             if (aData.NeedBackup == true)
                             {
-                                _Dal.SetParameter(command1, item);
-                                _Dal.ExecuteNonQuery(command1);
+                                fDal.SetParameter(command1, item);
+                                fDal.ExecuteNonQuery(command1);
                             }
                             else
                             {
-                                _Dal.SetParameter(command1, this.UUID.GetAlias(), item.UUID);
-                                _Dal.SetParameter(command1, item, _UpdateColumns.ToArray());
-                                _Dal.ExecuteNonQuery(command1);
+                                fDal.SetParameter(command1, this.UUID.GetAlias(), item.UUID);
+                                fDal.SetParameter(command1, item, _UpdateColumns.ToArray());
+                                fDal.ExecuteNonQuery(command1);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    _Dal.SetParameter(command4, this.UUID.GetAlias(), item.UUID);
-                                    _Dal.ExecuteNonQuery(command4);
+                                    fDal.SetParameter(command4, this.UUID.GetAlias(), item.UUID);
+                                    fDal.ExecuteNonQuery(command4);
                                 }
                             }
                             // Only a newly inserted backup row is added to the grid index. The
@@ -288,20 +288,20 @@ namespace Editor.BLL.EditorDB
 				if (!_TaskResult) { return; }
 				if (aComm.IsCancel) { return; }
 				List<SqlWhere> sqlWheres = new List<SqlWhere>();
-				var where01 = _Dal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
+				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
 				sqlWheres.Add(where01);
 				DbCommand command1;
                 if (aData.NeedBackup == true)
                 {
-                    command1 = _Dal.GetInsertCommand(_DBHelper.Conn);
+                    command1 = fDal.GetInsertCommand(_DBHelper.Conn);
                 }
                 else
                 {
-                    command1 = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    command1 = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
-				using (var command2 = _Dal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
-				using (var command4 = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-				using (var reader = _Dal.ExecuteReader(command2))
+				using (var command2 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
+				using (var command4 = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+				using (var reader = fDal.ExecuteReader(command2))
 				{
 					if (reader != null)
 					{
@@ -375,18 +375,18 @@ namespace Editor.BLL.EditorDB
 							}
                             if (aData.NeedBackup == true)
                             {
-                                _Dal.SetParameter(command1, item);
-                                _Dal.ExecuteNonQuery(command1);
+                                fDal.SetParameter(command1, item);
+                                fDal.ExecuteNonQuery(command1);
                             }
                             else
                             {
-                                _Dal.SetParameter(command1, this.UUID.GetAlias(), item.UUID);
-                                _Dal.SetParameter(command1, item, _UpdateColumns.ToArray());
-                                _Dal.ExecuteNonQuery(command1);
+                                fDal.SetParameter(command1, this.UUID.GetAlias(), item.UUID);
+                                fDal.SetParameter(command1, item, _UpdateColumns.ToArray());
+                                fDal.ExecuteNonQuery(command1);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    _Dal.SetParameter(command4, this.UUID.GetAlias(), item.UUID);
-                                    _Dal.ExecuteNonQuery(command4);
+                                    fDal.SetParameter(command4, this.UUID.GetAlias(), item.UUID);
+                                    fDal.ExecuteNonQuery(command4);
                                 }
                             }
                             if (aData.NeedBackup == true)

@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -195,7 +196,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     // Setting the flag to false makes every later call that shares this object
                     // return at its first check, so one failure stops the rest of the batch edit.
                     _TaskResult = false;
@@ -433,7 +434,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -546,7 +547,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The exception is logged and swallowed, so a failure here does not reach the
                     // caller.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                 }
             }
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
@@ -303,7 +304,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Only the exception object is logged. The column being processed is not recorded,
                 // so the log does not show which field was being copied when the failure happened.
-                Prilarix.Common.Helpers.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 

@@ -427,9 +427,9 @@ namespace Editor.BLL.EditorDB
                     // Despite the variable name, this matches the table's own UUID column against
                     // the chunk of indexes. Only rows still flagged Yes are touched, so a row
                     // already at No is not rewritten.
-                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.AND, MSeniorAndroidDetail.CN_UUID, tempUuids);
+                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, tempUuids);
                     wheres.Add(whereProjectUUID);
-                    SqlWhere whereIsDefault = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.AND, MSeniorAndroidDetail.CN_DefaultTag, EOptionNoYes.Yes);
+                    SqlWhere whereIsDefault = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_DefaultTag, EOptionNoYes.Yes);
                     wheres.Add(whereIsDefault);
 
                     // The statement runs on the caller's connection, so it joins whatever
@@ -524,7 +524,7 @@ namespace Editor.BLL.EditorDB
                     sets.Add(tempSetUpdateTime);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.AND, MSeniorAndroidDetail.CN_UUID, temp);
+                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
                     wheres.Add(whereProjectUUID);
 
                     #endregion
@@ -687,7 +687,7 @@ namespace Editor.BLL.EditorDB
                     sets.Add(tempSetUpdateTime);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.AND, MSeniorAndroidDetail.CN_UUID, temp);
+                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
                     wheres.Add(whereProjectUUID);
                     #endregion
 
@@ -864,7 +864,7 @@ namespace Editor.BLL.EditorDB
                     sets.Add(tempSetUpdateTime);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.AND, MSeniorAndroidDetail.CN_UUID, temp);
+                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
                     wheres.Add(whereProjectUUID);
 
                     #endregion

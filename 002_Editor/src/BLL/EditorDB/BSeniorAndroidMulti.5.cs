@@ -9,6 +9,7 @@ using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
 using Editor.BLL.Validate.Template;
 using Editor.DalInterface.EditorDB;
+using App.Logging;
 namespace Editor.BLL.EditorDB
 {
     ///<summary>
@@ -63,7 +64,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex01)
             {
-                LogHelper.LogManager.GetInstance().Print.Error(ex01);
+                LogContext.GetLogger().Print.Error(ex01);
             }
         }
         ///<summary>
@@ -111,7 +112,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex01)
             {
-                LogHelper.LogManager.GetInstance().Print.Error(ex01);
+                LogContext.GetLogger().Print.Error(ex01);
             }
         }
     }

@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -303,7 +304,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     // Any exception marks the whole task failed, which makes later batches and
                     // remaining rows of this one return without writing.
                     _TaskResult = false;
@@ -456,7 +457,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error("发生异常", ex);
+                    LogContext.GetLogger().Print.Error("发生异常", ex);
                     // A failure stops further work on all batches sharing this task.
                     _TaskResult = false;
                 }

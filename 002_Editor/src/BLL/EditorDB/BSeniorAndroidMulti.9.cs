@@ -35,15 +35,15 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var whereList = new List<SqlWhere>();
-                    whereList.Add(_Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMulti.UUID), taskUuid));
+                    whereList.Add(_dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMulti.UUID), taskUuid));
 
                     DbCommand saveCommand = jqb.aData.NeedBackup
-                        ? _Dal.GetInsertCommand(jqb._DBHelper.Conn)
-                        : _Dal.GetUpdateCommand(jqb._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                        ? _dal.GetInsertCommand(jqb._DBHelper.Conn)
+                        : _dal.GetUpdateCommand(jqb._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(jqb._DBHelper.Conn, whereList, default(List<SqlSort>), default(List<SqlGroup>), default(SqlColumn[])))
-                    using (DbCommand tagCommand = _Dal.GetDefaultTagCommand(jqb._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = _Dal.ExecuteReader(selectCommand))
+                    using (DbCommand selectCommand = _dal.GetSelectCommand(jqb._DBHelper.Conn, whereList, default(List<SqlSort>), default(List<SqlGroup>), default(SqlColumn[])))
+                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(jqb._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = _dal.ExecuteReader(selectCommand))
                     {
                         // A missing reader ends the batch without advancing progress.
                         if (reader == null)
@@ -136,20 +136,20 @@ namespace Editor.BLL.EditorDB
                             // _UpdateColumns, keyed by UUID.
                             if (jqb.aData.NeedBackup)
                             {
-                                _Dal.SetParameter(saveCommand, model);
-                                _Dal.ExecuteNonQuery(saveCommand);
+                                _dal.SetParameter(saveCommand, model);
+                                _dal.ExecuteNonQuery(saveCommand);
                             }
                             else
                             {
-                                _Dal.SetParameter(saveCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
-                                _Dal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                _Dal.ExecuteNonQuery(saveCommand);
+                                _dal.SetParameter(saveCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                _dal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
+                                _dal.ExecuteNonQuery(saveCommand);
                                 // The extra tag write runs only for in-place updates, and only
                                 // when IgnoreTagCheck is zero.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    _Dal.SetParameter(tagCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
-                                    _Dal.ExecuteNonQuery(tagCommand);
+                                    _dal.SetParameter(tagCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                    _dal.ExecuteNonQuery(tagCommand);
                                 }
                             }
 
@@ -225,15 +225,15 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var whereList = new List<SqlWhere>();
-                    whereList.Add(_Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMulti.UUID), taskUuid));
+                    whereList.Add(_dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMulti.UUID), taskUuid));
 
                     DbCommand saveCommand = Context.aData.NeedBackup
-                        ? _Dal.GetInsertCommand(Context._DBHelper.Conn)
-                        : _Dal.GetUpdateCommand(Context._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                        ? _dal.GetInsertCommand(Context._DBHelper.Conn)
+                        : _dal.GetUpdateCommand(Context._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(Context._DBHelper.Conn, whereList, default(List<SqlSort>), default(List<SqlGroup>), default(SqlColumn[])))
-                    using (DbCommand tagCommand = _Dal.GetDefaultTagCommand(Context._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = _Dal.ExecuteReader(selectCommand))
+                    using (DbCommand selectCommand = _dal.GetSelectCommand(Context._DBHelper.Conn, whereList, default(List<SqlSort>), default(List<SqlGroup>), default(SqlColumn[])))
+                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(Context._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = _dal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
                         {
@@ -317,20 +317,20 @@ namespace Editor.BLL.EditorDB
 
                             if (Context.aData.NeedBackup)
                             {
-                                _Dal.SetParameter(saveCommand, model);
-                                _Dal.ExecuteNonQuery(saveCommand);
+                                _dal.SetParameter(saveCommand, model);
+                                _dal.ExecuteNonQuery(saveCommand);
                             }
                             else
                             {
-                                _Dal.SetParameter(saveCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
-                                _Dal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                _Dal.ExecuteNonQuery(saveCommand);
+                                _dal.SetParameter(saveCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                _dal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
+                                _dal.ExecuteNonQuery(saveCommand);
                                 // The extra tag write runs only for in-place updates, and only
                                 // when IgnoreTagCheck is zero.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    _Dal.SetParameter(tagCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
-                                    _Dal.ExecuteNonQuery(tagCommand);
+                                    _dal.SetParameter(tagCommand, nameof(JW_SeniorAndroidMulti.UUID), model.UUID);
+                                    _dal.ExecuteNonQuery(tagCommand);
                                 }
                             }
 

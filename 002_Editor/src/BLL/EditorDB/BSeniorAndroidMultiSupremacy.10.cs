@@ -1,3 +1,4 @@
+using App.Logging;
 namespace Editor.BLL.EditorDB
 {
   using System;
@@ -38,7 +39,7 @@ namespace Editor.BLL.EditorDB
         // change per row.
         var _Command = TLfEEfLpCr.GetInsertCommand(_Tdbhelper.Conn);
         var _Where = new System.Collections.Generic.List<SqlWhere>();
-        var _whereGroupUuid = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.AND, "GroupUUID", aOldGroupUUID);
+        var _whereGroupUuid = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
         _Where.Add(_whereGroupUuid);
         using (var _selCommand = TLfEEfLpCr.GetSelectCommand(_Sdbhelper.Conn, _Where, null, null))
         {
@@ -151,7 +152,7 @@ namespace Editor.BLL.EditorDB
       }
       catch (Exception e)
       {
-        LogHelper.GetInstance().Print.Error(e);
+        LogContext.GetLogger().Print.Error(e);
         var _key = false;
         return _key;
       }
@@ -199,7 +200,7 @@ namespace Editor.BLL.EditorDB
 
             var _Data = new MSeniorAndroidMultiSupremacy();
             var _sqlWhere = new System.Collections.Generic.List<SqlWhere>();
-            var _inUuid = TLfEEfLpCr.GetWhereIn(ESqlConnectionSign.AND, "UUID", "List", _Uuids);
+            var _inUuid = TLfEEfLpCr.GetWhereIn(ESqlConnectionSign.And, "UUID", "List", _Uuids);
             _sqlWhere.Add(_inUuid);
             var _Reader = _DBHelper.ExecuteReader(ConstCommonSql.SelectList(_Data, _sqlWhere));
             var _UpdateWhere = ConstCommonSql.SetUpdateModelWhere(_Data);
@@ -274,7 +275,7 @@ namespace Editor.BLL.EditorDB
           catch (Exception e)
           {
             _TaskResult = false;
-            LogHelper.GetInstance().Print.Error(e);
+            LogContext.GetLogger().Print.Error(e);
           }
         });
 
@@ -294,7 +295,7 @@ namespace Editor.BLL.EditorDB
       catch (Exception e)
       {
         _DBHelper.Rollback();
-        LogHelper.GetInstance().Print.Error(e);
+        LogContext.GetLogger().Print.Error(e);
         _EditResult.Result = false;
         return _EditResult;
       }
@@ -437,7 +438,7 @@ namespace Editor.BLL.EditorDB
       }
       catch (Exception e)
       {
-        LogHelper.GetInstance().Print.Error(e);
+        LogContext.GetLogger().Print.Error(e);
       }
 
       return _key;
@@ -521,7 +522,7 @@ namespace Editor.BLL.EditorDB
 
             var _Data = new MSeniorAndroidMultiSupremacy();
             var _sqlWhere = new System.Collections.Generic.List<SqlWhere>();
-            var _inUuid = TLfEEfLpCr.GetWhereIn(ESqlConnectionSign.AND, "UUID", "List", _Uuids);
+            var _inUuid = TLfEEfLpCr.GetWhereIn(ESqlConnectionSign.And, "UUID", "List", _Uuids);
             _sqlWhere.Add(_inUuid);
             var _Reader = _DBHelper.ExecuteReader(ConstCommonSql.SelectList(_Data, _sqlWhere));
             var _UpdateWhere = ConstCommonSql.SetUpdateModelWhere(_Data);
@@ -576,7 +577,7 @@ namespace Editor.BLL.EditorDB
           catch (Exception e)
           {
             _TaskResult = false;
-            LogHelper.GetInstance().Print.Error(e);
+            LogContext.GetLogger().Print.Error(e);
           }
         });
 
@@ -600,7 +601,7 @@ namespace Editor.BLL.EditorDB
       catch (Exception e)
       {
         _DBHelper.Rollback();
-        LogHelper.GetInstance().Print.Error(e);
+        LogContext.GetLogger().Print.Error(e);
         _EditResult.Result = false;
         return _EditResult;
       }

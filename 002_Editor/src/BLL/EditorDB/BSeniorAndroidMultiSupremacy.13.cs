@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Editor.Domain;
 using StringTable;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -212,7 +213,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             // True only when at least one field went from non-empty to empty.
             return IsSave;
@@ -332,7 +333,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception, including one collected from the parallel loop, rolls back the
                 // whole transaction.
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

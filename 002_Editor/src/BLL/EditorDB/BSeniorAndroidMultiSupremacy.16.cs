@@ -12,6 +12,7 @@ using System.Windows;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -81,17 +82,17 @@ namespace Editor.BLL.EditorDB
                 //获取数据
                 List<SqlWhere> wheres = new List<SqlWhere>
                 {
-                    _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.sUUID, taskUuid)
+                    mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.sUUID, taskUuid)
                 };
                 // The select uses a contains filter on the key list. An empty taskUuid gives a
                 // total of zero, and the loop is expected to find no rows.
-                using (DbCommand cmdSelect = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, selectStruct.ToArray()))
+                using (DbCommand cmdSelect = mDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, selectStruct.ToArray()))
                 {
-                    using (DbCommand cmdUpdate = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumn))
+                    using (DbCommand cmdUpdate = mDal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumn))
                     {
-                        using (DbCommand cmdDefault = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand cmdDefault = mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = _Dal.ExecuteReader(cmdSelect))
+                            using (DbDataReader reader = mDal.ExecuteReader(cmdSelect))
                             {
                                 if (reader != null)
                                 {
@@ -115,16 +116,16 @@ namespace Editor.BLL.EditorDB
                                         node.Pause = aData;
                                         node.LastUpdateTime = updateTime;
 
-                                        _Dal.SetParameter(cmdUpdate, JW_SeniorAndroidMultiSupremacy.sUUID, node.UUID);
-                                        _Dal.SetParameter(cmdUpdate, node, updateColumn);
-                                        _Dal.ExecuteNonQuery(cmdUpdate);
+                                        mDal.SetParameter(cmdUpdate, JW_SeniorAndroidMultiSupremacy.sUUID, node.UUID);
+                                        mDal.SetParameter(cmdUpdate, node, updateColumn);
+                                        mDal.ExecuteNonQuery(cmdUpdate);
 
                                         // When the tag check is on, the default-tag command runs
                                         // after each update, on the same key.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(cmdDefault, JW_SeniorAndroidMultiSupremacy.sUUID, node.UUID);
-                                            _Dal.ExecuteNonQuery(cmdDefault);
+                                            mDal.SetParameter(cmdDefault, JW_SeniorAndroidMultiSupremacy.sUUID, node.UUID);
+                                            mDal.ExecuteNonQuery(cmdDefault);
                                         }
 
 
@@ -149,7 +150,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
             finally
@@ -579,19 +580,19 @@ namespace Editor.BLL.EditorDB
                 //获取数据
                 List<SqlWhere> wheres = new List<SqlWhere>
                 {
-                    _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.sUUID, taskUuid)
+                    mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.sUUID, taskUuid)
                 };
                 List<AppLibRelation> relations = null;
-                using (DbCommand cmdSelect = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, selectStruct.ToArray()))
+                using (DbCommand cmdSelect = mDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, selectStruct.ToArray()))
                 {
                     // The update and default-tag commands are prepared once and reused for every
                     // row, with parameters rebound each time. The reader stays open on the same
                     // connection while they run.
-                    using (DbCommand cmdUpdate = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumn.ToArray()))
+                    using (DbCommand cmdUpdate = mDal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumn.ToArray()))
                     {
-                        using (DbCommand cmdDefault = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand cmdDefault = mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = _Dal.ExecuteReader(cmdSelect))
+                            using (DbDataReader reader = mDal.ExecuteReader(cmdSelect))
                             {
                                 if (reader != null)
                                 {
@@ -757,16 +758,16 @@ namespace Editor.BLL.EditorDB
 
                                         // The key parameter must be bound before the column values
                                         // so this update targets only the current row.
-                                        _Dal.SetParameter(cmdUpdate, JW_SeniorAndroidMultiSupremacy.sUUID, node.UUID);
-                                        _Dal.SetParameter(cmdUpdate, node, updateColumn.ToArray());
-                                        _Dal.ExecuteNonQuery(cmdUpdate);
+                                        mDal.SetParameter(cmdUpdate, JW_SeniorAndroidMultiSupremacy.sUUID, node.UUID);
+                                        mDal.SetParameter(cmdUpdate, node, updateColumn.ToArray());
+                                        mDal.ExecuteNonQuery(cmdUpdate);
 
                                         // When the tag check is on, the default-tag command runs
                                         // right after each row's update, on the same key.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(cmdDefault, JW_SeniorAndroidMultiSupremacy.sUUID, node.UUID);
-                                            _Dal.ExecuteNonQuery(cmdDefault);
+                                            mDal.SetParameter(cmdDefault, JW_SeniorAndroidMultiSupremacy.sUUID, node.UUID);
+                                            mDal.ExecuteNonQuery(cmdDefault);
                                         }
 
                                         #region
@@ -790,7 +791,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any failure is logged and reported as false. Unlike the pause method, this
                 // method does not set the processed count on the work-time record.
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
 

@@ -67,7 +67,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> whereList = new List<SqlWhere>();
-                    SqlWhere whereContain = _TSeniorAndroidMultiSupremacy.GetWhereContain(ESqlConnectionSign.AND, TSeniorAndroidMultiSupremacy.Columns.UUID, taskUuid);
+                    SqlWhere whereContain = _TSeniorAndroidMultiSupremacy.GetWhereContain(ESqlConnectionSign.And, TSeniorAndroidMultiSupremacy.Columns.UUID, taskUuid);
                     whereList.Add(whereContain);
                     using (DbCommand comSelect = _TSeniorAndroidMultiSupremacy.GetSelectCommand(_DBHelper.Conn, whereList, null, null, _SelectColumns))
                     using (DbCommand comUpdate = _TSeniorAndroidMultiSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))

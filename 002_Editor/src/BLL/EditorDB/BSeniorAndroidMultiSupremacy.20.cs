@@ -12,6 +12,7 @@ using System.Data.Common;
 using System.Text.RegularExpressions;
 using System.Linq;
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -42,11 +43,11 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                 _Wheres.Add(_Where);
-                using (DbCommand _SelectComm = _Dal.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null, null))
-                using (DbCommand _InsertComm = _Dal.GetInsertCommand(_TargetDBHelper.Conn))
-                using (DbDataReader _Reader = _Dal.ExecuteReader(_SelectComm))
+                using (DbCommand _SelectComm = mDal.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null, null))
+                using (DbCommand _InsertComm = mDal.GetInsertCommand(_TargetDBHelper.Conn))
+                using (DbDataReader _Reader = mDal.ExecuteReader(_SelectComm))
                 {
                     if (_Reader != null)
                     {
@@ -125,8 +126,8 @@ namespace Editor.BLL.EditorDB
                             {
                                 _Model.LocalStatus = JsonHelper.SerializeObject(_Message1);
                             }
-                            _Dal.SetParameter(_InsertComm, _Model);
-                            _Dal.ExecuteNonQuery(_InsertComm);
+                            mDal.SetParameter(_InsertComm, _Model);
+                            mDal.ExecuteNonQuery(_InsertComm);
                             // Registers the new row in the grid index under its new group.
                             _GridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, _Model.GroupUUID, _Model.UUID);
                             // The progress counter is passed by reference and reported after each
@@ -141,7 +142,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Logging and clearing _TaskResult replaces throwing, so the caller must check
                 // _TaskResult to detect a failure.
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -162,12 +163,12 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                 _Wheres.Add(_Where);
-                using (DbCommand _SelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null))
-                using (DbCommand _UpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                using (DbCommand _DefaultTagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader _Reader = _Dal.ExecuteReader(_SelectComm))
+                using (DbCommand _SelectComm = mDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null))
+                using (DbCommand _UpdateComm = mDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                using (DbCommand _DefaultTagComm = mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader _Reader = mDal.ExecuteReader(_SelectComm))
                 {
                     if (_Reader != null)
                     {
@@ -248,15 +249,15 @@ namespace Editor.BLL.EditorDB
                             // The UUID parameter selects the row. After that, only the fields in
                             // _UpdateColumns are written, so model changes to any other field are
                             // not saved.
-                            _Dal.SetParameter(_UpdateComm, "UUID", _Model.UUID);
-                            _Dal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
-                            _Dal.ExecuteNonQuery(_UpdateComm);
+                            mDal.SetParameter(_UpdateComm, "UUID", _Model.UUID);
+                            mDal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
+                            mDal.ExecuteNonQuery(_UpdateComm);
                             // The default-tag command runs after the update, and only when
                             // IgnoreTagCheck is 0.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                _Dal.SetParameter(_DefaultTagComm, "UUID", _Model.UUID);
-                                _Dal.ExecuteNonQuery(_DefaultTagComm);
+                                mDal.SetParameter(_DefaultTagComm, "UUID", _Model.UUID);
+                                mDal.ExecuteNonQuery(_DefaultTagComm);
                             }
                             _TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, _Model.GroupUUID);
                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -269,7 +270,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -291,20 +292,20 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                 _Wheres.Add(_Where);
                 DbCommand _UpdateComm;
                 if (aData.NeedBackup)
                 {
-                    _UpdateComm = _Dal.GetInsertCommand(_DBHelper.Conn);
+                    _UpdateComm = mDal.GetInsertCommand(_DBHelper.Conn);
                 }
                 else
                 {
-                    _UpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    _UpdateComm = mDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
-                using (DbCommand _SelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null))
-                using (DbCommand _DefaultTagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader _Reader = _Dal.ExecuteReader(_SelectComm))
+                using (DbCommand _SelectComm = mDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, null))
+                using (DbCommand _DefaultTagComm = mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader _Reader = mDal.ExecuteReader(_SelectComm))
                 {
                     if (_Reader != null)
                     {
@@ -391,18 +392,18 @@ namespace Editor.BLL.EditorDB
                             // on the in-place path.
                             if (aData.NeedBackup)
                             {
-                                _Dal.SetParameter(_UpdateComm, _Model);
-                                _Dal.ExecuteNonQuery(_UpdateComm);
+                                mDal.SetParameter(_UpdateComm, _Model);
+                                mDal.ExecuteNonQuery(_UpdateComm);
                             }
                             else
                             {
-                                _Dal.SetParameter(_UpdateComm, "UUID", _Model.UUID);
-                                _Dal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
-                                _Dal.ExecuteNonQuery(_UpdateComm);
+                                mDal.SetParameter(_UpdateComm, "UUID", _Model.UUID);
+                                mDal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
+                                mDal.ExecuteNonQuery(_UpdateComm);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    _Dal.SetParameter(_DefaultTagComm, "UUID", _Model.UUID);
-                                    _Dal.ExecuteNonQuery(_DefaultTagComm);
+                                    mDal.SetParameter(_DefaultTagComm, "UUID", _Model.UUID);
+                                    mDal.ExecuteNonQuery(_DefaultTagComm);
                                 }
                             }
                             // Only rows newly inserted as backups are added to the grid index.
@@ -421,7 +422,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

@@ -50,7 +50,7 @@ namespace Editor.BLL.EditorDB
                 // GetTaskBuild queries this table with the filter, sort and top it supplies.
                 List<long> allUuid = TTask.GetTaskBuild(delegate (int top, string search, TaskBuildFilter filter, List<SqlSort> sort)
                 {
-                    return Dal.GetDataList(_DBHelper.Conn, top, filter, sort);
+                    return mDal.GetDataList(_DBHelper.Conn, top, filter, sort);
                 }, taskUUID);
 
                 _TaskTotalCount = allUuid.Count;
@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
                         }
 
                         List<SqlWhere> where = new List<SqlWhere>();
-                        SqlWhere field = Dal.GetWhereContain(ESqlConnectionSign.And, NameOf.Fld_UUID, taskUuid);
+                        SqlWhere field = mDal.GetWhereContain(ESqlConnectionSign.And, NameOf.Fld_UUID, taskUuid);
                         where.Add(field);
 
                         DbCommand updateCmd = null;
@@ -91,18 +91,18 @@ namespace Editor.BLL.EditorDB
                         // _UpdateColumns are updated on the row matched by UUID.
                         if (aData.NeedBackup)
                         {
-                            updateCmd = Dal.GetInsertCommand(_DBHelper.Conn);
+                            updateCmd = mDal.GetInsertCommand(_DBHelper.Conn);
                         }
                         else
                         {
-                            updateCmd = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            updateCmd = mDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         }
 
-                        using (DbCommand cmdw = Dal.GetSelectCommand(_DBHelper.Conn, where))
+                        using (DbCommand cmdw = mDal.GetSelectCommand(_DBHelper.Conn, where))
                         {
-                            using (DbCommand cmdDefaultTag = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand cmdDefaultTag = mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader rd = Dal.ExecuteReader(cmdw))
+                                using (DbDataReader rd = mDal.ExecuteReader(cmdw))
                                 {
                                     // A null reader means the batch has nothing to process.
                                     if (rd != null)
@@ -219,16 +219,16 @@ namespace Editor.BLL.EditorDB
 
                                             if (aData.NeedBackup)
                                             {
-                                                Dal.SetParameter(updateCmd, model);
-                                                Dal.ExecuteNonQuery(updateCmd);
+                                                mDal.SetParameter(updateCmd, model);
+                                                mDal.ExecuteNonQuery(updateCmd);
                                             }
                                             else
                                             {
                                                 // The UUID identifies the row to update; only the
                                                 // values of _UpdateColumns are bound from the model.
-                                                Dal.SetParameter(updateCmd, NameOf.Fld_UUID, model.UUID);
-                                                Dal.SetParameter(updateCmd, model, _UpdateColumns.ToArray());
-                                                Dal.ExecuteNonQuery(updateCmd);
+                                                mDal.SetParameter(updateCmd, NameOf.Fld_UUID, model.UUID);
+                                                mDal.SetParameter(updateCmd, model, _UpdateColumns.ToArray());
+                                                mDal.ExecuteNonQuery(updateCmd);
 
                                                 // The default-tag command runs only on the in-place
                                                 // path and only when IgnoreTagCheck is 0. The
@@ -236,8 +236,8 @@ namespace Editor.BLL.EditorDB
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     //将之前生成的验证要求删除
-                                                    Dal.SetParameter(cmdDefaultTag, NameOf.Fld_UUID, model.UUID);
-                                                    Dal.ExecuteNonQuery(cmdDefaultTag);
+                                                    mDal.SetParameter(cmdDefaultTag, NameOf.Fld_UUID, model.UUID);
+                                                    mDal.ExecuteNonQuery(cmdDefaultTag);
                                                 }
                                             }
 
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<long> allUuid = TTask.GetTaskBuild(delegate (int top, string search, TaskBuildFilter filter, List<SqlSort> sort)
                 {
-                    return Dal.GetDataList(_DBHelper.Conn, top, filter, sort);
+                    return mDal.GetDataList(_DBHelper.Conn, top, filter, sort);
                 }, taskUUID);
 
                 _TaskTotalCount = allUuid.Count;
@@ -338,25 +338,25 @@ namespace Editor.BLL.EditorDB
                         }
 
                         List<SqlWhere> where = new List<SqlWhere>();
-                        SqlWhere field = Dal.GetWhereContain(ESqlConnectionSign.And, NameOf.Fld_UUID, taskUuid);
+                        SqlWhere field = mDal.GetWhereContain(ESqlConnectionSign.And, NameOf.Fld_UUID, taskUuid);
                         where.Add(field);
 
                         DbCommand updateCmd = null;
 
                         if (aData.NeedBackup)
                         {
-                            updateCmd = Dal.GetInsertCommand(_DBHelper.Conn);
+                            updateCmd = mDal.GetInsertCommand(_DBHelper.Conn);
                         }
                         else
                         {
-                            updateCmd = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            updateCmd = mDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         }
 
-                        using (DbCommand cmdw = Dal.GetSelectCommand(_DBHelper.Conn, where))
+                        using (DbCommand cmdw = mDal.GetSelectCommand(_DBHelper.Conn, where))
                         {
-                            using (DbCommand cmdDefaultTag = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand cmdDefaultTag = mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader rd = Dal.ExecuteReader(cmdw))
+                                using (DbDataReader rd = mDal.ExecuteReader(cmdw))
                                 {
                                     if (rd != null)
                                     {
@@ -461,22 +461,22 @@ namespace Editor.BLL.EditorDB
 
                                             if (aData.NeedBackup)
                                             {
-                                                Dal.SetParameter(updateCmd, model);
-                                                Dal.ExecuteNonQuery(updateCmd);
+                                                mDal.SetParameter(updateCmd, model);
+                                                mDal.ExecuteNonQuery(updateCmd);
                                             }
                                             else
                                             {
-                                                Dal.SetParameter(updateCmd, NameOf.Fld_UUID, model.UUID);
-                                                Dal.SetParameter(updateCmd, model, _UpdateColumns.ToArray());
-                                                Dal.ExecuteNonQuery(updateCmd);
+                                                mDal.SetParameter(updateCmd, NameOf.Fld_UUID, model.UUID);
+                                                mDal.SetParameter(updateCmd, model, _UpdateColumns.ToArray());
+                                                mDal.ExecuteNonQuery(updateCmd);
 
                                                 // Previous check requirements are cleared only for
                                                 // in-place saves and only when IgnoreTagCheck is 0.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     //将之前生成的验证要求删除
-                                                    Dal.SetParameter(cmdDefaultTag, NameOf.Fld_UUID, model.UUID);
-                                                    Dal.ExecuteNonQuery(cmdDefaultTag);
+                                                    mDal.SetParameter(cmdDefaultTag, NameOf.Fld_UUID, model.UUID);
+                                                    mDal.ExecuteNonQuery(cmdDefaultTag);
                                                 }
                                             }
 
@@ -538,7 +538,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<long> taskUuid = TTask.GetTaskBuild(delegate (int top, string search, TaskBuildFilter filter, List<SqlSort> sort)
                 {
-                    return Dal.GetDataList(_DBHelper.Conn, top, filter, sort);
+                    return mDal.GetDataList(_DBHelper.Conn, top, filter, sort);
                 }, taskUUID);
 
                 _TaskTotalCount = taskUuid.Count;
@@ -563,23 +563,23 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> where = new List<SqlWhere>();
                         // Chunk j covers ids j * 1000 up to j * 1000 + 999, and the last chunk may
                         // be shorter.
-                        SqlWhere field = Dal.GetWhereContain(ESqlConnectionSign.And, NameOf.Fld_UUID, taskUuid.Skip(j * 1000).Take(1000).ToList());
+                        SqlWhere field = mDal.GetWhereContain(ESqlConnectionSign.And, NameOf.Fld_UUID, taskUuid.Skip(j * 1000).Take(1000).ToList());
                         where.Add(field);
 
                         DbCommand updateCmd = null;
 
                         if (aData.NeedBackup)
                         {
-                            updateCmd = Dal.GetInsertCommand(_DBHelper.Conn);
+                            updateCmd = mDal.GetInsertCommand(_DBHelper.Conn);
                         }
                         else
                         {
-                            updateCmd = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            updateCmd = mDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         }
 
-                        using (DbCommand cmdw = Dal.GetSelectCommand(_DBHelper.Conn, where))
+                        using (DbCommand cmdw = mDal.GetSelectCommand(_DBHelper.Conn, where))
                         {
-                            using (DbDataReader rd = Dal.ExecuteReader(cmdw))
+                            using (DbDataReader rd = mDal.ExecuteReader(cmdw))
                             {
                                 if (rd != null)
                                 {
@@ -681,14 +681,14 @@ namespace Editor.BLL.EditorDB
                                         // _UpdateColumns values.
                                         if (aData.NeedBackup)
                                         {
-                                            Dal.SetParameter(updateCmd, model);
-                                            Dal.ExecuteNonQuery(updateCmd);
+                                            mDal.SetParameter(updateCmd, model);
+                                            mDal.ExecuteNonQuery(updateCmd);
                                         }
                                         else
                                         {
-                                            Dal.SetParameter(updateCmd, NameOf.Fld_UUID, model.UUID);
-                                            Dal.SetParameter(updateCmd, model, _UpdateColumns.ToArray());
-                                            Dal.ExecuteNonQuery(updateCmd);
+                                            mDal.SetParameter(updateCmd, NameOf.Fld_UUID, model.UUID);
+                                            mDal.SetParameter(updateCmd, model, _UpdateColumns.ToArray());
+                                            mDal.ExecuteNonQuery(updateCmd);
                                         }
 
                                         if (aData.NeedBackup)

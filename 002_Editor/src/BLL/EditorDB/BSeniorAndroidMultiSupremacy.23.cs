@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
                     _NewTemplate.Copy(aTemplate);
 
                     var parameters = new List<SqlWhere>();
-                    var parameter = BSeniorAndroidMultiSupremacy.Dal.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, taskUuid);
+                    var parameter = BSeniorAndroidMultiSupremacy.Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, taskUuid);
                     parameters.Add(parameter);
 
                     // These columns are the ones ReaderToModel fills below; PName and GName are
@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
 
                     var parameters = new List<SqlWhere>();
                     var parameter = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetWhereContain
-                        (ESqlConnectionSign.AND, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, taskUuid);
+                        (ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, taskUuid);
                     parameters.Add(parameter);
 
                     // _MaxCount is never raised above 0, so progress reports always give a total

@@ -156,12 +156,12 @@ namespace Editor.BLL.EditorDB
                 // condition.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs[0]);
+                    SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs);
+                    SqlWhere _Where = TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 // No sorting or grouping is applied, so rows come back in the order the query
@@ -537,7 +537,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount), q =>
                 {
                     if (q == null || q.Count == 0) { return; }
-                    SqlWhere _Where = TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorAndroidMultiSupremacy.FieldUUID, q);
+                    SqlWhere _Where = TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, q);
                     Dictionary<String, Object> Values = new Dictionary<String, Object>();
                     // Every listed row is reset to the Normal tag in one statement per chunk,
                     // without reading the rows first.
@@ -621,7 +621,7 @@ namespace Editor.BLL.EditorDB
                             _AfterModel.Tag = ETagType.Normal;
                             _AfterModel.UpdateTime = _UpdateTime;
                             Dictionary<String, Object> Values = _AfterModel.ToDBDictionary<MSeniorAndroidMultiSupremacy>(_UpdateColumns);
-                            SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                            SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
                             Int32 _UpdateRec = TLfEEfLpCr.Update(_DBHelper.Conn, Values, null, _Where);
                             if (_UpdateRec > 0)
                             {
@@ -751,7 +751,7 @@ namespace Editor.BLL.EditorDB
                                 // not from the edited value. Sync is set to Local so the row is
                                 // kept as a local edit carrying an error mark.
                                 Dictionary<String, Object> dddd = _AfterModel.ToDBDictionary<LocalStatusModel>(_ErrorModel, _UpdateColumns);
-                                SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                                SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
                                 Int32 _UpdateRec = TLfEEfLpCr.Update(_DBHelper.Conn, dddd, null, _Where);
                                 if (_UpdateRec > 0)
                                 {
@@ -770,7 +770,7 @@ namespace Editor.BLL.EditorDB
                                 // cloned model carried, so a valid edit recomputes the status from
                                 // the parent row.
                                 Values[JW_SeniorAndroidMultiSupremacy.FieldSysStatus] = MyConvert.Combine(_AfterModel.ParentUUID == -130 ? _AfterModel.PPlanOnlineStatus : _AfterModel.GGroupOnlineStatus, _AfterModel.ParentUUID == -130 ? _AfterModel.PPause : _AfterModel.GPause);
-                                SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                                SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
                                 Int32 _UpdateRec = TLfEEfLpCr.Update(_DBHelper.Conn, Values, null, _Where);
                                 if (_UpdateRec > 0)
                                 {

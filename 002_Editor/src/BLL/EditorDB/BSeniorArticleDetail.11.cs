@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
                 }
                 List<SqlWhere> aSqlWheres = new List<SqlWhere>();
                 // Reads only the rows whose UUID is in this batch's taskUuid.
-                aSqlWheres.Add(_seniorarticledetaildal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND,
+                aSqlWheres.Add(_seniorarticledetaildal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                   "UUID",
                   taskUuid));
                 // One update command and one default-tag command are reused for every row. Only
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 List<SqlWhere> aSqlWheres = new List<SqlWhere>();
-                aSqlWheres.Add(_seniorarticledetaildal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND,
+                aSqlWheres.Add(_seniorarticledetaildal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                   "UUID",
                   taskUuid));
                 using (DbCommand comm = _seniorarticledetaildal.GetSelectCommand(_DBHelper.Conn,

@@ -636,7 +636,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // The reader returns the group rows whose UUID equals the group of aData, and one
                 // copy is made per group row.
-                SqlWhere _UUID = Factory.DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.AND, nameof(JW_SeniorArticleDetail.UUID), new List<long> { aData.GroupUUID });
+                SqlWhere _UUID = Factory.DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), new List<long> { aData.GroupUUID });
                 _Where.Add(_UUID);
                 using (DbCommand _InsertComm = GetInsertCommand(_DBHelper.Conn))
                 {

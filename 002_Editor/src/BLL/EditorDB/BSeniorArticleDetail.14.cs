@@ -11,6 +11,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -196,7 +197,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The exception is logged, not rethrown. The flag stops the remaining batches
                     // and makes the method return false.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -357,7 +358,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Logged, not rethrown. The remaining batches stop and the method returns
                     // false.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });

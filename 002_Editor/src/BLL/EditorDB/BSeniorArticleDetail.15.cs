@@ -10,6 +10,7 @@ using Editor.Domain.SQL.Model;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using App.Logging;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorArticleDetail
@@ -39,7 +40,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.AND, SeniorArticleDetailEnum.UUID, taskUuid);
+                    SqlWhere where = iObject.GetWhereContain(ESqlConnectionSign.And, SeniorArticleDetailEnum.UUID, taskUuid);
                     wheres.Add(where);
                     DbCommand saveCommand;
                     // With NeedBackup, the edited row is saved as a new copy through an insert.
@@ -47,19 +48,19 @@ namespace Editor.BLL.EditorDB
                     // UUID.
                     if (iir.aData.NeedBackup == true)
                     {
-                        saveCommand = Dal.GetInsertCommand(iir._DBHelper.Conn);
+                        saveCommand = iObject.GetInsertCommand(iir._DBHelper.Conn);
                     }
                     else
                     {
-                        saveCommand = Dal.GetUpdateCommand(iir._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        saveCommand = iObject.GetUpdateCommand(iir._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
                     // The select, tag and reader commands are disposed by using blocks. The save
                     // command is not, whichever branch created it.
-                    using (DbCommand selectCommand = Dal.GetSelectCommand(iir._DBHelper.Conn, wheres, null, null, null))
+                    using (DbCommand selectCommand = iObject.GetSelectCommand(iir._DBHelper.Conn, wheres, null, null, null))
                     {
-                        using (DbCommand updateTagCommand = Dal.GetDefaultTagCommand(iir._DBHelper.Conn, 0))
+                        using (DbCommand updateTagCommand = iObject.GetDefaultTagCommand(iir._DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectCommand))
+                            using (DbDataReader reader = ((IBasic)iObject).ExecuteReader(selectCommand))
                             {
                                 if (reader != null)
                                 {
@@ -165,25 +166,25 @@ namespace Editor.BLL.EditorDB
                                         if (iir.aData.NeedBackup == true)
                                         {
                                             //执行添加
-                                            Dal.SetParameter(saveCommand, model);
-                                            ((IBasic)Dal).ExecuteNonQuery(saveCommand);
+                                            iObject.SetParameter(saveCommand, model);
+                                            ((IBasic)iObject).ExecuteNonQuery(saveCommand);
                                         }
                                         else
                                         {
                                             //执行修改
-                                            ((IBasic)Dal).SetParameter(saveCommand, SeniorArticleDetailEnum.UUID, model.UUID);
+                                            ((IBasic)iObject).SetParameter(saveCommand, SeniorArticleDetailEnum.UUID, model.UUID);
                                             // The UUID is set as its own parameter before the
                                             // column values, because the update command filters on
                                             // it.
-                                            Dal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
-                                            ((IBasic)Dal).ExecuteNonQuery(saveCommand);
+                                            iObject.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
+                                            ((IBasic)iObject).ExecuteNonQuery(saveCommand);
                                             // The default-tag command runs only when tag checking
                                             // is on. It is skipped for the copy path, which
                                             // inserts a new row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)Dal).SetParameter(updateTagCommand, SeniorArticleDetailEnum.UUID, model.UUID);
-                                                ((IBasic)Dal).ExecuteNonQuery(updateTagCommand);
+                                                ((IBasic)iObject).SetParameter(updateTagCommand, SeniorArticleDetailEnum.UUID, model.UUID);
+                                                ((IBasic)iObject).ExecuteNonQuery(updateTagCommand);
                                             }
                                         }
                                         // Only copies are new rows, so only they are added to the
@@ -210,7 +211,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Any exception is logged and marks the whole job as failed. The loop's early
                     // returns then end the other batches.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -271,17 +272,17 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.AND, SeniorArticleDetailEnum.UUID, taskUuid);
+                    SqlWhere where = iObject.GetWhereContain(ESqlConnectionSign.And, SeniorArticleDetailEnum.UUID, taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectCommand = Dal.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, null))
+                    using (DbCommand selectCommand = iObject.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, null))
                     {
                         // Built once per batch and reused for each row. Only the parameters change
                         // between rows.
-                        using (DbCommand updateCommand = Dal.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand updateCommand = iObject.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand updateTagCommand = Dal.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
+                            using (DbCommand updateTagCommand = iObject.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectCommand))
+                                using (DbDataReader reader = ((IBasic)iObject).ExecuteReader(selectCommand))
                                 {
                                     if (reader != null)
                                     {
@@ -359,19 +360,19 @@ namespace Editor.BLL.EditorDB
                                             }
                                             //执行修改
                                             model.LastUpdateTime = _UpdateTime;
-                                            ((IBasic)Dal).SetParameter(updateCommand, SeniorArticleDetailEnum.UUID, model.UUID);
+                                            ((IBasic)iObject).SetParameter(updateCommand, SeniorArticleDetailEnum.UUID, model.UUID);
                                             // Only _UpdateColumns are written, so the columns
                                             // named there must include those ImageEditFun changes,
                                             // LocalStatus, Tag and LastUpdateTime, or those
                                             // changes are lost.
-                                            Dal.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
-                                            ((IBasic)Dal).ExecuteNonQuery(updateCommand);
+                                            iObject.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
+                                            ((IBasic)iObject).ExecuteNonQuery(updateCommand);
                                             // Same rule as the copy/update task: the default-tag
                                             // command runs only when tag checking is on.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)Dal).SetParameter(updateTagCommand, SeniorArticleDetailEnum.UUID, model.UUID);
-                                                ((IBasic)Dal).ExecuteNonQuery(updateTagCommand);
+                                                ((IBasic)iObject).SetParameter(updateTagCommand, SeniorArticleDetailEnum.UUID, model.UUID);
+                                                ((IBasic)iObject).ExecuteNonQuery(updateTagCommand);
                                             }
                                             //制作Treeview感叹号
                                             Context._TreeStatus.Add(EDataType.SeniorArticleDetail, model.GroupUUID);
@@ -389,7 +390,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

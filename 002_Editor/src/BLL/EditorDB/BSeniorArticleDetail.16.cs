@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     // One IN-style condition selects all requested articles in a single query
                     // instead of one query per article.
-                    SqlWhere _SqlWhere = BSeniorArticleDetail._Dal.GetWhereContain(ESqlConnectionSign.and, "UUID", taskUuid);
+                    SqlWhere _SqlWhere = BSeniorArticleDetail._Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _SqlWheres.Add(_SqlWhere);
                     SqlColumn[] selColumns = {
                             new SqlColumn(){ TableName=JW_SeniorArticleDetail.TableName, ColumnName="UUID"}
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand _defaultTagCommand = BSeniorArticleDetail._Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = _Dal.ExecuteReader(comm))
+                                using (DbDataReader _Reader = iObject.ExecuteReader(comm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -195,16 +195,16 @@ namespace Editor.BLL.EditorDB
                                                     key.Tag = ETagType.Updated;
                                                 }
                                                 key.LastUpdateTime = _UpdateTime;
-                                                _Dal.SetParameter(updateComm, "UUID", (object)key.UUID);
-                                                _Dal.SetParameter(updateComm, key, _UpdateColumns.ToArray());
-                                                _Dal.ExecuteNonQuery(updateComm);
+                                                iObject.SetParameter(updateComm, "UUID", (object)key.UUID);
+                                                iObject.SetParameter(updateComm, key, _UpdateColumns.ToArray());
+                                                iObject.ExecuteNonQuery(updateComm);
                                                 // The second command runs only when tag checking is
                                                 // on and always after the row update, since it works
                                                 // from the state just written.
                                                 if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    _Dal.SetParameter(_defaultTagCommand, "UUID", (object)key.UUID);//第二步执行判断文章是否存在关联折
-                                                    _Dal.ExecuteNonQuery(_defaultTagCommand);
+                                                    iObject.SetParameter(_defaultTagCommand, "UUID", (object)key.UUID);//第二步执行判断文章是否存在关联折
+                                                    iObject.ExecuteNonQuery(_defaultTagCommand);
                                                 }
 
                                                 // The group is marked changed so the tree shows it;

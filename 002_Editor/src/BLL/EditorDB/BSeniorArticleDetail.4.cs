@@ -13,6 +13,7 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB;
 
@@ -181,7 +182,7 @@ public partial class BSeniorArticleDetail
                                 // its next row. The whole paste is then rolled back below rather
                                 // than kept in part.
                                 taskResult = false;
-                                LogHelper.Instance.Print.Error(ex);
+                                LogContext.GetLogger().Print.Error(ex);
                             }
 
                             // The counter is incremented atomically because batches run in
@@ -217,7 +218,7 @@ public partial class BSeniorArticleDetail
         catch (Exception ex)
         {
             dbHelper.Rollback();
-            LogHelper.Instance.Print.Error(ex);
+            LogContext.GetLogger().Print.Error(ex);
             return false;
         }
         finally
@@ -313,7 +314,7 @@ public partial class BSeniorArticleDetail
                             catch (Exception ex)
                             {
                                 taskResult = false;
-                                LogHelper.Instance.Print.Error(ex);
+                                LogContext.GetLogger().Print.Error(ex);
                             }
 
                             Interlocked.Increment(ref taskCurrentCount);
@@ -346,7 +347,7 @@ public partial class BSeniorArticleDetail
         catch (Exception ex)
         {
             dbHelper.Rollback();
-            LogHelper.Instance.Print.Error(ex);
+            LogContext.GetLogger().Print.Error(ex);
             return false;
         }
         finally
@@ -407,7 +408,7 @@ public partial class BSeniorArticleDetail
         }
         catch (Exception ex)
         {
-            LogHelper.Instance.Print.Error(ex);
+            LogContext.GetLogger().Print.Error(ex);
             return false;
         }
     }
@@ -559,7 +560,7 @@ public partial class BSeniorArticleDetail
         catch (Exception ex)
         {
             // Errors are logged and reported as false, and rollback is left to the caller.
-            LogHelper.Instance.Print.Error(ex);
+            LogContext.GetLogger().Print.Error(ex);
             return false;
         }
     }
@@ -652,7 +653,7 @@ public partial class BSeniorArticleDetail
         }
         catch (Exception ex)
         {
-            LogHelper.Instance.Print.Error(ex);
+            LogContext.GetLogger().Print.Error(ex);
             return false;
         }
     }

@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
                     var _WhereSpace= DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, JW_Group.CONST_UUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
-                    using (var _InsertComm = Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (var _InsertComm = _Interface.GetInsertCommand(_DBHelper.Conn))
                     {
                         BGroup.GetDataReader(_DBHelper.Conn, _Where, null, null, _Reader =>
                         {
@@ -121,8 +121,8 @@ namespace Editor.BLL.EditorDB
                                         // parameters are overwritten for each row.
                                         // System.Data.SQLite lets it run on the connection while
                                         // the group reader is still open.
-                                        Dal.SetParameter(_InsertComm, _Model);
-                                        Dal.ExecuteNonQuery(_InsertComm);
+                                        _Interface.SetParameter(_InsertComm, _Model);
+                                        _Interface.ExecuteNonQuery(_InsertComm);
                                         // The grid index entry links the group UUID to the new
                                         // record UUID.
                                         _GridAgent.Add(EDataType.地图, _Model.GroupUUID, _Model.UUID);
@@ -213,16 +213,16 @@ namespace Editor.BLL.EditorDB
                     var _Where = new List<SqlWhere>();
                     // Records are selected by GroupUUID, so a batch covers every record in the
                     // batch's groups.
-                    var _WhereSpace = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
+                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
-                    using (var _SelectComm = Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (var _SelectComm = _Interface.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     {
-                        using (var _RestoreCommand = Dal.GetRestoreCommand(_DBHelper.Conn, 0))
+                        using (var _RestoreCommand = _Interface.GetRestoreCommand(_DBHelper.Conn, 0))
                         {
-                            using (var _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (var _DeleteCommand = _Interface.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (var _Reader = Dal.ExecuteReader(_SelectComm))
+                                using (var _Reader = _Interface.ExecuteReader(_SelectComm))
                                 {
                                     // A null reader gives no rows for this batch and is not
                                     // treated as an error.
@@ -251,8 +251,8 @@ namespace Editor.BLL.EditorDB
                                                 //临时编辑数据,直接物理删除
                                                 {
                                                     _GridAgent.Delete(EDataType.地图, _Model.UUID);
-                                                    Dal.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
-                                                    Dal.ExecuteNonQuery(_DeleteCommand);
+                                                    _Interface.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                             }
                                             else
@@ -261,8 +261,8 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     // A restored record keeps its grid index entry; the
                                                     // index is not touched here.
-                                                    Dal.SetParameter(_RestoreCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
-                                                    Dal.ExecuteNonQuery(_RestoreCommand);
+                                                    _Interface.SetParameter(_RestoreCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.ExecuteNonQuery(_RestoreCommand);
                                                 }
                                             }
 
@@ -352,16 +352,16 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var _Where = new List<SqlWhere>();
-                    var _WhereSpace = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
+                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
-                    using (var _SelectComm = Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (var _SelectComm = _Interface.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     {
-                        using (var _UpdateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (var _UpdateComm = _Interface.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (var _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (var _DeleteCommand = _Interface.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (var _Reader = Dal.ExecuteReader(_SelectComm))
+                                using (var _Reader = _Interface.ExecuteReader(_SelectComm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -388,8 +388,8 @@ namespace Editor.BLL.EditorDB
                                                 //临时编辑数据,直接物理删除
                                                 {
                                                     _GridAgent.Delete(EDataType.地图, _Model.UUID);
-                                                    Dal.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
-                                                    Dal.ExecuteNonQuery(_DeleteCommand);
+                                                    _Interface.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                             }
                                             else
@@ -400,9 +400,9 @@ namespace Editor.BLL.EditorDB
                                                     _Model.LastUpdateTime = DateTime.Now;
                                                     // The key parameter is set first. The columns in
                                                     // _UpdateColumns are then filled from the model.
-                                                    Dal.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
-                                                    Dal.SetParameter(_UpdateComm, _Model,_UpdateColumns);
-                                                    Dal.ExecuteNonQuery(_UpdateComm);
+                                                    _Interface.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.SetParameter(_UpdateComm, _Model,_UpdateColumns);
+                                                    _Interface.ExecuteNonQuery(_UpdateComm);
                                                 }
                                             }
 
@@ -492,16 +492,16 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var _Where = new List<SqlWhere>();
-                    var _WhereSpace = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
+                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
-                    using (var _SelectComm = Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (var _SelectComm = _Interface.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     {
-                        using (var _UpdateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (var _UpdateComm = _Interface.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (var _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (var _DeleteCommand = _Interface.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (var _Reader = Dal.ExecuteReader(_SelectComm))
+                                using (var _Reader = _Interface.ExecuteReader(_SelectComm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -527,9 +527,9 @@ namespace Editor.BLL.EditorDB
                                                 // deleted or tagged only after this. The copy keeps
                                                 // the row's own plan and group keys and gets a new
                                                 // UUID from GuidFactory.
-                                                var _Delete = Dal.GetDeleteReAddCommand(_DBHelper.Conn,
+                                                var _Delete = _Interface.GetDeleteReAddCommand(_DBHelper.Conn,
                                                     _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _UUID);
-                                                Dal.ExecuteNonQuery(_Delete);
+                                                _Interface.ExecuteNonQuery(_Delete);
                                                 _GridAgent.Add(EDataType.地图, _Model.GroupUUID, _UUID);
                                             }
 
@@ -541,8 +541,8 @@ namespace Editor.BLL.EditorDB
                                                 //临时编辑数据,直接物理删除
                                                 {
                                                     _GridAgent.Delete(EDataType.地图, _Model.UUID);
-                                                    Dal.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
-                                                    Dal.ExecuteNonQuery(_DeleteCommand);
+                                                    _Interface.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                             }
                                             else
@@ -551,9 +551,9 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     _Model.Tag = ETagType.Update;
                                                     _Model.LastUpdateTime = DateTime.Now;
-                                                    Dal.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
-                                                    Dal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
-                                                    Dal.ExecuteNonQuery(_UpdateComm);
+                                                    _Interface.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.SetParameter(_UpdateComm, _Model, _UpdateColumns);
+                                                    _Interface.ExecuteNonQuery(_UpdateComm);
                                                 }
                                             }
 
@@ -646,16 +646,16 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var _Where = new List<SqlWhere>();
-                    var _WhereSpace = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
+                    var _WhereSpace = _Interface.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAtlas.CONST_GroupUUID, taskUuid);
                     _Where.Add(_WhereSpace);
 
-                    using (var _SelectComm = Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (var _SelectComm = _Interface.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     {
-                        using (var _UpdateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (var _UpdateComm = _Interface.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (var _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (var _DeleteCommand = _Interface.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (var _Reader = Dal.ExecuteReader(_SelectComm))
+                                using (var _Reader = _Interface.ExecuteReader(_SelectComm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -681,10 +681,10 @@ namespace Editor.BLL.EditorDB
                                                 // group under a new UUID before the source row is
                                                 // deleted or tagged below, so the copy is taken from
                                                 // the row as it was read.
-                                                var _Delete = Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID,
+                                                var _Delete = _Interface.GetCopyCommand(_DBHelper.Conn, _Model.UUID,
                                                     aParentGroup.PlanUUID, aParentGroup.PlanID, aParentGroup.UUID,
                                                     aParentGroup.ID, _UUID);
-                                                Dal.ExecuteNonQuery(_Delete);
+                                                _Interface.ExecuteNonQuery(_Delete);
                                                 _GridAgent.Add(EDataType.地图, aParentGroup.UUID, _UUID);
                                                 _TreeStatus.Add(EDataType.地图, aParentGroup.UUID);
                                                 // Both the target group and the source group end up
@@ -701,8 +701,8 @@ namespace Editor.BLL.EditorDB
                                                 //临时编辑数据,直接物理删除
                                                 {
                                                     _GridAgent.Delete(EDataType.地图, _Model.UUID);
-                                                    Dal.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
-                                                    Dal.ExecuteNonQuery(_DeleteCommand);
+                                                    _Interface.SetParameter(_DeleteCommand, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                             }
                                             else
@@ -711,9 +711,9 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     _Model.Tag = ETagType.Update;
                                                     _Model.LastUpdateTime = DateTime.Now;
-                                                    Dal.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
-                                                    Dal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
-                                                    Dal.ExecuteNonQuery(_UpdateComm);
+                                                    _Interface.SetParameter(_UpdateComm, JW_SeniorAtlas.CONST_UUID, _Model.UUID);
+                                                    _Interface.SetParameter(_UpdateComm, _Model, _UpdateColumns);
+                                                    _Interface.ExecuteNonQuery(_UpdateComm);
                                                 }
                                             }
 

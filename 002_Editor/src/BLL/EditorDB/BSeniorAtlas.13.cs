@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -40,7 +41,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Where = new List<SqlWhere>();
                     // Only rows whose UUID is in this batch are selected, so each batch reads and
                     // writes its own rows only.
-                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign._And, "UUID", taskUuid);
+                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _Where.Add(_One);
 
                     DbCommand _UpdateCommand;
@@ -184,7 +185,7 @@ namespace Editor.BLL.EditorDB
                     // The exception is logged and not rethrown. Clearing _TaskResult stops the
                     // rest of this batch and all later batches, and the caller sees the failure
                     // only through that flag.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -249,7 +250,7 @@ namespace Editor.BLL.EditorDB
                     if (State.aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign._And, "UUID", taskUuid);
+                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _Where.Add(_One);
 
                     DbCommand _UpdateCommand;
@@ -366,7 +367,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Logged and swallowed. The cleared flag is the only sign of failure and stops
                     // all later batches.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -425,7 +426,7 @@ namespace Editor.BLL.EditorDB
                     if (State.aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign._And, "UUID", taskUuid);
+                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _Where.Add(_One);
 
                     DbCommand _UpdateCommand;
@@ -542,7 +543,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Logged and swallowed. The cleared flag is the only sign of failure and stops
                     // all later batches.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

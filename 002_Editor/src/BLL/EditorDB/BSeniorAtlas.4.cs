@@ -48,12 +48,12 @@ namespace Editor.BLL.EditorDB
                 // (IN) condition on S_Index, the record's uuid column, not S_ID.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.AND, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
+                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.AND, ("S_Index")/*_防混淆_*/, aUUIDs);
+                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -85,7 +85,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where1 = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.AND, ("S_ID")/*_防混淆_*/, aID);
+                SqlWhere where1 = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, ("S_ID")/*_防混淆_*/, aID);
                 wheres.Add(where1);
                 List<MSeniorAtlas> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -201,12 +201,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.AND, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
+                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.AND, ("S_Index")/*_防混淆_*/, aUUIDs);
+                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -335,12 +335,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.AND, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
+                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.AND, ("S_Index")/*_防混淆_*/, aUUIDs);
+                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);

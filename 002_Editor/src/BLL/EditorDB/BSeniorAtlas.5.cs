@@ -13,6 +13,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
+using App.Logging;
 
 
 namespace Editor.BLL.EditorDB
@@ -104,7 +105,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception, including one thrown by a worker and rethrown by
                 // Parallel.ForEach, undoes the whole batch set.
                 _DBHelper.Rollback();
-                LogHelper.GetPrint().Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -173,7 +174,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetPrint().Error("跟踪参数添加出错", ex);
+                LogContext.GetLogger().Print.Error("跟踪参数添加出错", ex);
                 return false;
             }
             finally
@@ -210,7 +211,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetPrint().Error("URLTrackAdd", ex);
+                LogContext.GetLogger().Print.Error("URLTrackAdd", ex);
                 return false;
             }
         }
@@ -268,7 +269,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetPrint().Error("跟踪参数删除出错", ex);
+                LogContext.GetLogger().Print.Error("跟踪参数删除出错", ex);
                 return false;
             }
             finally
@@ -310,7 +311,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetPrint().Error("URLTrackAdd", ex);
+                LogContext.GetLogger().Print.Error("URLTrackAdd", ex);
                 return false;
             }
         }
@@ -374,7 +375,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetPrint().Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -443,7 +444,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetPrint().Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -544,7 +545,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and reported as false rather than thrown, so the caller must
                 // check the result to know whether to roll back.
-                LogHelper.GetPrint().Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -608,7 +609,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetPrint().Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

@@ -18,6 +18,7 @@ using Editor.Domain.Config;
 using Privonex.shenmaapi;
 using Privonex.MainSDK.V2;
 using System.Collections.Concurrent;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -267,7 +268,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Any error, whether from the database, JSON or validation, is logged here and
                     // turns the whole result into a failure. It is not passed on to the caller.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _MSrc_Result = false;
                 }
             };
@@ -446,7 +447,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     // The first error stops all later chunks and rows. Rows already written are
                     // kept, and IsSuccess comes back false.
                     _MSrc_Result = false;

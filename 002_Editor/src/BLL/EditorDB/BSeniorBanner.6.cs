@@ -326,7 +326,7 @@ namespace Editor.BLL.EditorDB
                 _TaskTotalCount = aRowsCount;
 
                 List<SqlWhere> aSqlWhereList = new List<SqlWhere>();
-                SqlWhere mOrWhere = MyDal.GetWhereContain(ESqlConnectionSign.Or, MSeniorBanner.JW_UUID, true);
+                SqlWhere mOrWhere = MyDal.GetWhereContain(ESqlConnectionSign.OR, MSeniorBanner.JW_UUID, true);
                 aSqlWhereList.Add(mOrWhere);
 
                 await MyDal.GetSelectCommand(DBHelper.Conn, null, aSqlWhereList, null, null, _SelectColumns).InvokeUniteAsync(DBHelper.Conn, async (command) =>

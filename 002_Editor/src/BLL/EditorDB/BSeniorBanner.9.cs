@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> vWhereList = new List<SqlWhere>();
                     // 查找UUID
                     SqlWhere vWhere =
-                        _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorBanner._.UUID, taskUuid);
+                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBanner._.UUID, taskUuid);
                     vWhereList.Add(vWhere);
 
                     DbCommand dbInsert;
@@ -48,18 +48,18 @@ namespace Editor.BLL.EditorDB
                     // only _UpdateColumns are written back to the existing row, matched by UUID.
                     if (jtd.aData.NeedBackup)
                     {
-                        dbInsert = _Dal.GetInsertCommand(jtd._DBHelper.Conn);
+                        dbInsert = ddataaccess.GetInsertCommand(jtd._DBHelper.Conn);
                     }
                     else
                     {
-                        dbInsert = _Dal.GetUpdateCommand(jtd._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        dbInsert = ddataaccess.GetUpdateCommand(jtd._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand dbSelect = _Dal.GetSelectCommand(jtd._DBHelper.Conn, vWhereList))
+                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(jtd._DBHelper.Conn, vWhereList))
                     {
-                        using (DbCommand dbUpdate = _Dal.GetDefaultTagCommand(jtd._DBHelper.Conn, 0))
+                        using (DbCommand dbUpdate = ddataaccess.GetDefaultTagCommand(jtd._DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = _Dal.ExecuteReader(dbSelect))
+                            using (DbDataReader reader = ddataaccess.ExecuteReader(dbSelect))
                             {
                                 if (reader != null)
                                 {
@@ -165,23 +165,23 @@ namespace Editor.BLL.EditorDB
 
                                         if (jtd.aData.NeedBackup)
                                         {
-                                            _Dal.SetParameter(dbInsert, oldSeniorBanner);
-                                            _Dal.ExecuteNonQuery(dbInsert);
+                                            ddataaccess.SetParameter(dbInsert, oldSeniorBanner);
+                                            ddataaccess.ExecuteNonQuery(dbInsert);
                                         }
                                         else
                                         {
                                             // update 原表
-                                            _Dal.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
+                                            ddataaccess.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
                                                 oldSeniorBanner.UUID);
-                                            _Dal.SetParameter(dbInsert, oldSeniorBanner, _UpdateColumns.ToArray());
-                                            _Dal.ExecuteNonQuery(dbInsert);
+                                            ddataaccess.SetParameter(dbInsert, oldSeniorBanner, _UpdateColumns.ToArray());
+                                            ddataaccess.ExecuteNonQuery(dbInsert);
 
                                             // 直接更新标识, 不查询数据
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
+                                                ddataaccess.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
                                                     oldSeniorBanner.UUID);
-                                                _Dal.ExecuteNonQuery(dbUpdate);
+                                                ddataaccess.ExecuteNonQuery(dbUpdate);
                                             }
                                         }
 
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> vWhereList = new List<SqlWhere>();
                     // 查找UUID
                     SqlWhere vWhere =
-                        _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorBanner._.UUID, taskUuid);
+                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBanner._.UUID, taskUuid);
                     vWhereList.Add(vWhere);
 
                     DbCommand dbInsert;
@@ -268,18 +268,18 @@ namespace Editor.BLL.EditorDB
                     // only _UpdateColumns are written back to the existing row, matched by UUID.
                     if (Context.aData.NeedBackup)
                     {
-                        dbInsert = _Dal.GetInsertCommand(Context._DBHelper.Conn);
+                        dbInsert = ddataaccess.GetInsertCommand(Context._DBHelper.Conn);
                     }
                     else
                     {
-                        dbInsert = _Dal.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        dbInsert = ddataaccess.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand dbSelect = _Dal.GetSelectCommand(Context._DBHelper.Conn, vWhereList))
+                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(Context._DBHelper.Conn, vWhereList))
                     {
-                        using (DbCommand dbUpdate = _Dal.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
+                        using (DbCommand dbUpdate = ddataaccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = _Dal.ExecuteReader(dbSelect))
+                            using (DbDataReader reader = ddataaccess.ExecuteReader(dbSelect))
                             {
                                 if (reader != null)
                                 {
@@ -385,23 +385,23 @@ namespace Editor.BLL.EditorDB
 
                                         if (Context.aData.NeedBackup)
                                         {
-                                            _Dal.SetParameter(dbInsert, oldSeniorBanner);
-                                            _Dal.ExecuteNonQuery(dbInsert);
+                                            ddataaccess.SetParameter(dbInsert, oldSeniorBanner);
+                                            ddataaccess.ExecuteNonQuery(dbInsert);
                                         }
                                         else
                                         {
                                             // update 原表
-                                            _Dal.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
+                                            ddataaccess.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
                                                 oldSeniorBanner.UUID);
-                                            _Dal.SetParameter(dbInsert, oldSeniorBanner, _UpdateColumns.ToArray());
-                                            _Dal.ExecuteNonQuery(dbInsert);
+                                            ddataaccess.SetParameter(dbInsert, oldSeniorBanner, _UpdateColumns.ToArray());
+                                            ddataaccess.ExecuteNonQuery(dbInsert);
 
                                             // 直接更新标识, 不查询数据
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
+                                                ddataaccess.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
                                                     oldSeniorBanner.UUID);
-                                                _Dal.ExecuteNonQuery(dbUpdate);
+                                                ddataaccess.ExecuteNonQuery(dbUpdate);
                                             }
                                         }
 
@@ -485,7 +485,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> vWhereList = new List<SqlWhere>();
                     // 查找UUID
                     SqlWhere vWhere =
-                        _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorBanner._.UUID, taskUuid);
+                        ddataaccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBanner._.UUID, taskUuid);
                     vWhereList.Add(vWhere);
 
                     DbCommand dbInsert;
@@ -495,18 +495,18 @@ namespace Editor.BLL.EditorDB
                     // taken in the loop.
                     if (Context.aData.NeedBackup)
                     {
-                        dbInsert = _Dal.GetInsertCommand(Context._DBHelper.Conn);
+                        dbInsert = ddataaccess.GetInsertCommand(Context._DBHelper.Conn);
                     }
                     else
                     {
-                        dbInsert = _Dal.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        dbInsert = ddataaccess.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand dbSelect = _Dal.GetSelectCommand(Context._DBHelper.Conn, vWhereList))
+                    using (DbCommand dbSelect = ddataaccess.GetSelectCommand(Context._DBHelper.Conn, vWhereList))
                     {
-                        using (DbCommand dbUpdate = _Dal.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
+                        using (DbCommand dbUpdate = ddataaccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = _Dal.ExecuteReader(dbSelect))
+                            using (DbDataReader reader = ddataaccess.ExecuteReader(dbSelect))
                             {
                                 // A null reader means nothing is processed and no progress is
                                 // reported for this batch.
@@ -625,26 +625,26 @@ namespace Editor.BLL.EditorDB
 
                                         if (Context.aData.NeedBackup)
                                         {
-                                            _Dal.SetParameter(dbInsert, oldSeniorBanner);
-                                            _Dal.ExecuteNonQuery(dbInsert);
+                                            ddataaccess.SetParameter(dbInsert, oldSeniorBanner);
+                                            ddataaccess.ExecuteNonQuery(dbInsert);
                                         }
                                         else
                                         {
                                             // update 原表
-                                            _Dal.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
+                                            ddataaccess.SetParameter(dbInsert, JW_SeniorBanner._.UUID,
                                                 oldSeniorBanner.UUID);
                                             // Only the columns in _UpdateColumns are bound and
                                             // written. A change to any other field of the model is
                                             // not saved in this mode.
-                                            _Dal.SetParameter(dbInsert, oldSeniorBanner, _UpdateColumns.ToArray());
-                                            _Dal.ExecuteNonQuery(dbInsert);
+                                            ddataaccess.SetParameter(dbInsert, oldSeniorBanner, _UpdateColumns.ToArray());
+                                            ddataaccess.ExecuteNonQuery(dbInsert);
 
                                             // 直接更新标识, 不查询数据
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
+                                                ddataaccess.SetParameter(dbUpdate, JW_SeniorBanner._.UUID,
                                                     oldSeniorBanner.UUID);
-                                                _Dal.ExecuteNonQuery(dbUpdate);
+                                                ddataaccess.ExecuteNonQuery(dbUpdate);
                                             }
                                         }
 

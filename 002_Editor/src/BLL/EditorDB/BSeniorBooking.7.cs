@@ -45,17 +45,17 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> aWhereList = new List<SqlWhere>();
-					SqlWhere aWhere = Dal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.AND, "uuid", taskUuid);
+					SqlWhere aWhere = dalSeniorBooking.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "uuid", taskUuid);
 					aWhereList.Add(aWhere);
 					// The update and default-tag commands are built once with a uuid of 0 and
 					// re-bound for each row, so one command serves the whole chunk.
-					using (DbCommand _Comm = Dal.GetSelectCommand(_DBHelper.Conn, aWhereList, null, null, _SelectColumn))
+					using (DbCommand _Comm = dalSeniorBooking.GetSelectCommand(_DBHelper.Conn, aWhereList, null, null, _SelectColumn))
 					{
-						using (DbCommand _UpdateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+						using (DbCommand _UpdateComm = dalSeniorBooking.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
 						{
-							using (DbCommand _DefaultTagComm = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+							using (DbCommand _DefaultTagComm = dalSeniorBooking.GetDefaultTagCommand(_DBHelper.Conn, 0))
 							{
-								using (DbDataReader _Reader = Dal.ExecuteReader(_Comm))
+								using (DbDataReader _Reader = dalSeniorBooking.ExecuteReader(_Comm))
 								{
 									if (_Reader != null)
 									{
@@ -131,16 +131,16 @@ namespace Editor.BLL.EditorDB
 												aModel.Tag = ETagType.变更;
 											}
 											aModel.LastUpdateTime = _UpdateTime;//保持最后一次更新时间相同
-											Dal.SetParameter(_UpdateComm,"uuid",aModel.UUID);
-											Dal.SetParameter(_UpdateComm, aModel, _UpdateColumn.ToArray());
-											Dal.ExecuteNonQuery(_UpdateComm);
+											dalSeniorBooking.SetParameter(_UpdateComm,"uuid",aModel.UUID);
+											dalSeniorBooking.SetParameter(_UpdateComm, aModel, _UpdateColumn.ToArray());
+											dalSeniorBooking.ExecuteNonQuery(_UpdateComm);
 											//修改默认导读项
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
 												// The default tag is refreshed only when
 												// IgnoreTagCheck is 0.
-												Dal.SetParameter(_DefaultTagComm,"uuid",aModel.UUID);
-												Dal.ExecuteNonQuery(_DefaultTagComm);
+												dalSeniorBooking.SetParameter(_DefaultTagComm,"uuid",aModel.UUID);
+												dalSeniorBooking.ExecuteNonQuery(_DefaultTagComm);
 											}
 											// Marks the parent group as edited in the tree.
 											_TreeStatus.Add(EDataType.seniorBooking, aModel.GroupUUID);
@@ -193,10 +193,10 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> aWhereList = new List<SqlWhere>();
-					SqlWhere aWhere =  DalFactory.EditorDB.Group.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.AND, "uuid", taskUuid);
+					SqlWhere aWhere =  DalFactory.EditorDB.Group.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "uuid", taskUuid);
 					aWhereList.Add(aWhere);
 
-					using (DbCommand _InsertComm= Dal.GetInsertCommand(_DBHelper.Conn))
+					using (DbCommand _InsertComm= dalSeniorBooking.GetInsertCommand(_DBHelper.Conn))
 					{
 						// A return inside this callback only leaves the callback, which ends
 						// reading for this chunk.
@@ -229,8 +229,8 @@ namespace Editor.BLL.EditorDB
 									// separate record, so no two copies share a UUID.
 									aNewData.ID = 0;
 									aNewData.UUID = GuidFactory.GetGuid(aKey);
-									Dal.SetParameter(_InsertComm, aNewData);
-									Dal.ExecuteNonQuery(_InsertComm);
+									dalSeniorBooking.SetParameter(_InsertComm, aNewData);
+									dalSeniorBooking.ExecuteNonQuery(_InsertComm);
 									// Registers the new record in the grid index under its group.
 									_GridAgent.Add(EDataType.seniorBooking, aNewData.GroupUUID, aNewData.UUID);
 									_TreeStatus.Add(EDataType.seniorBooking, aNewData.GroupUUID);
@@ -279,15 +279,15 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> aWhereList = new List<SqlWhere>();
-					SqlWhere aWhere = Dal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.AND, "uuid", taskUuid);
+					SqlWhere aWhere = dalSeniorBooking.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "uuid", taskUuid);
 					aWhereList.Add(aWhere);
-					using (DbCommand _Comm = Dal.GetSelectCommand(_DBHelper.Conn, aWhereList, null, null, _SelectColumns))
+					using (DbCommand _Comm = dalSeniorBooking.GetSelectCommand(_DBHelper.Conn, aWhereList, null, null, _SelectColumns))
 					{
-						using (DbCommand _UpdateComm = Dal.GetRestoreCommand(_DBHelper.Conn, 0))
+						using (DbCommand _UpdateComm = dalSeniorBooking.GetRestoreCommand(_DBHelper.Conn, 0))
 						{
-							using (DbCommand _DeleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+							using (DbCommand _DeleteComm = dalSeniorBooking.GetDeleteCommand(_DBHelper.Conn, 0))
 							{
-								using (DbDataReader _Reader = Dal.ExecuteReader(_Comm))
+								using (DbDataReader _Reader = dalSeniorBooking.ExecuteReader(_Comm))
 								{
 									if (_Reader != null)
 									{
@@ -309,13 +309,13 @@ namespace Editor.BLL.EditorDB
 											if (aModel.Tag == ETagType.新增)
 											{ // 新增：物理删除
 												_GridAgent.Delete(EDataType.seniorBooking,aModel.UUID);
-												Dal.SetParameter(_DeleteComm, "uuid", aModel.UUID);
-												Dal.ExecuteNonQuery(_DeleteComm);
+												dalSeniorBooking.SetParameter(_DeleteComm, "uuid", aModel.UUID);
+												dalSeniorBooking.ExecuteNonQuery(_DeleteComm);
 											}
 											else
 											{//原始、删除、变更：逻辑删除
-												Dal.SetParameter(_UpdateComm,"uuid",aModel.UUID);
-												Dal.ExecuteNonQuery(_UpdateComm);
+												dalSeniorBooking.SetParameter(_UpdateComm,"uuid",aModel.UUID);
+												dalSeniorBooking.ExecuteNonQuery(_UpdateComm);
 											}
 											//添加父层
 											_ParentDic[aModel.GroupUUID] = aModel.GroupUUID;
@@ -367,15 +367,15 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> aWhereList = new List<SqlWhere>();
-					SqlWhere aWhere = Dal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.AND, "uuid", taskUuid);
+					SqlWhere aWhere = dalSeniorBooking.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "uuid", taskUuid);
 					aWhereList.Add(aWhere);
-					using (DbCommand _Comm = Dal.GetSelectCommand(_DBHelper.Conn, aWhereList, null, null, _SelectColumns))
+					using (DbCommand _Comm = dalSeniorBooking.GetSelectCommand(_DBHelper.Conn, aWhereList, null, null, _SelectColumns))
 					{
-						using (DbCommand _UpdateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+						using (DbCommand _UpdateComm = dalSeniorBooking.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
 						{
-							using (DbCommand _DeleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+							using (DbCommand _DeleteComm = dalSeniorBooking.GetDeleteCommand(_DBHelper.Conn, 0))
 							{
-								using (DbDataReader _Reader = Dal.ExecuteReader(_Comm))
+								using (DbDataReader _Reader = dalSeniorBooking.ExecuteReader(_Comm))
 								{
 									if (_Reader != null)
 									{
@@ -394,8 +394,8 @@ namespace Editor.BLL.EditorDB
 											if (aModel.Tag == ETagType.新增)
 											{ // 新增：物理删除
 												_GridAgent.Delete(EDataType.seniorBooking, aModel.UUID);
-												Dal.SetParameter(_DeleteComm, "uuid", aModel.UUID);
-												Dal.ExecuteNonQuery(_DeleteComm);
+												dalSeniorBooking.SetParameter(_DeleteComm, "uuid", aModel.UUID);
+												dalSeniorBooking.ExecuteNonQuery(_DeleteComm);
 											}
 											else
 											{//原始、删除、变更：标记为删除
@@ -404,9 +404,9 @@ namespace Editor.BLL.EditorDB
 												// ApplyUpdateByUUIDTask, which gives the whole batch
 												// one _UpdateTime.
 												aModel.LastUpdateTime = DateTime.Now;
-												Dal.SetParameter(_UpdateComm, "uuid", aModel.UUID);
-												Dal.SetParameter(_UpdateComm, aModel, _UpdateColumns);
-												Dal.ExecuteNonQuery(_UpdateComm);
+												dalSeniorBooking.SetParameter(_UpdateComm, "uuid", aModel.UUID);
+												dalSeniorBooking.SetParameter(_UpdateComm, aModel, _UpdateColumns);
+												dalSeniorBooking.ExecuteNonQuery(_UpdateComm);
 											}
 											//添加父层
 											_ParentDic[aModel.GroupUUID] = aModel.GroupUUID;

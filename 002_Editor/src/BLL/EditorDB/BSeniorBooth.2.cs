@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) { return; }
 
                         List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                        SqlWhere Where_UUID = Dal.GetWhereContain(ESqlConnectionSign.AND, TableInfo.JW_SeniorBooth.UUID.Colnm, taskUuid);
+                        SqlWhere Where_UUID = Dal.GetWhereContain(ESqlConnectionSign.And, TableInfo.JW_SeniorBooth.UUID.Colnm, taskUuid);
                         aSqlWhere.Add(Where_UUID);
 
                         // The update and tag commands are built once per UUID and reused for each
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                         if (aCommand.IsCancel || _TaskResult == false) { return; }
 
                         List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                        SqlWhere Where_UUID = Dal.GetWhereContain(ESqlConnectionSign.AND, TableInfo.JW_SeniorBooth.UUID.Colnm, taskUuid);
+                        SqlWhere Where_UUID = Dal.GetWhereContain(ESqlConnectionSign.And, TableInfo.JW_SeniorBooth.UUID.Colnm, taskUuid);
                         aSqlWhere.Add(Where_UUID);
 
                         using (DbCommand tCommandSelect = Dal.GetSelectCommand(_DBHelper.Conn, aSqlWhere, null, null, _SelectColumn))

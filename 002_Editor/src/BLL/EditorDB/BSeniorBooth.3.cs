@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -109,7 +110,7 @@ namespace Editor.BLL.EditorDB
                                 tNewModel.UUID = GuidFactory.GetGuid(aKey);
 
                                 BSeniorBooth._Dal.SetParameter(tInsertComm, tNewModel);
-                                _Dal.ExecuteNonQuery(tInsertComm);
+                                bl.ExecuteNonQuery(tInsertComm);
 
                                 // The grid index and tree status are updated only after the insert
                                 // returns. If ExecuteNonQuery throws, both are skipped for that
@@ -125,7 +126,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };
@@ -195,7 +196,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand tDeleteComm = BSeniorBooth._Dal.GetDeleteCommand(_DBHelper.Conn))
                             {
-                                using (DbDataReader tReader = _Dal.ExecuteReader(tSelectComm))
+                                using (DbDataReader tReader = bl.ExecuteReader(tSelectComm))
                                 {
                                     // A null reader ends the task quietly: no rows are processed
                                     // and the result stays true.
@@ -224,7 +225,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             _GridAgent.Delete(EDataType.SeniorBooth, tOldModel.UUID);
                                             BSeniorBooth._Dal.SetParameter(tDeleteComm, BSeniorBooth.uuid, tOldModel.UUID);
-                                            _Dal.ExecuteNonQuery(tDeleteComm);
+                                            bl.ExecuteNonQuery(tDeleteComm);
                                         }
                                         else
                                         {
@@ -236,7 +237,7 @@ namespace Editor.BLL.EditorDB
                                             // parameters carry the new tag and time.
                                             BSeniorBooth._Dal.SetParameter(tUpdateComm, BSeniorBooth.uuid, tOldModel.UUID);
                                             BSeniorBooth._Dal.SetParameter(tUpdateComm, tOldModel, _UpdateColumns);
-                                            _Dal.ExecuteNonQuery(tUpdateComm);
+                                            bl.ExecuteNonQuery(tUpdateComm);
                                         }
 
                                         _ParentDic[tOldModel.GroupUUID] = tOldModel.GroupUUID;
@@ -254,7 +255,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };
@@ -315,7 +316,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand tDeleteComm = BSeniorBooth._Dal.GetDeleteCommand(_DBHelper.Conn))
                             {
-                                using (DbDataReader tReader = _Dal.ExecuteReader(tSelectComm))
+                                using (DbDataReader tReader = bl.ExecuteReader(tSelectComm))
                                 {
                                     if (tReader == null)
                                     {
@@ -340,12 +341,12 @@ namespace Editor.BLL.EditorDB
                                         {
                                             _GridAgent.Delete(EDataType.SeniorBooth, tModel.UUID);
                                             BSeniorBooth._Dal.SetParameter(tDeleteComm, BSeniorBooth.uuid, tModel.UUID);
-                                            _Dal.ExecuteNonQuery(tDeleteComm);
+                                            bl.ExecuteNonQuery(tDeleteComm);
                                         }
                                         else
                                         {
                                             BSeniorBooth._Dal.SetParameter(tRestoreComm, BSeniorBooth.uuid, tModel.UUID);
-                                            _Dal.ExecuteNonQuery(tRestoreComm);
+                                            bl.ExecuteNonQuery(tRestoreComm);
                                         }
 
                                         _ParentDic[tModel.GroupUUID] = tModel.GroupUUID;
@@ -361,7 +362,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };
@@ -553,7 +554,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (DbCommand tDefaultTagComm = BSeniorBooth._Dal.GetDefaultTagCommand(_DBHelper.Conn))
                             {
-                                using (DbDataReader tReader = _Dal.ExecuteReader(tSelectComm))
+                                using (DbDataReader tReader = bl.ExecuteReader(tSelectComm))
                                 {
                                     if (tReader == null)
                                     {
@@ -647,7 +648,7 @@ namespace Editor.BLL.EditorDB
                                         // written columns.
                                         BSeniorBooth._Dal.SetParameter(tUpdateComm, BSeniorBooth.uuid, tModel.UUID);
                                         BSeniorBooth._Dal.SetParameter(tUpdateComm, tModel, _UpdateColumn.ToArray());
-                                        _Dal.ExecuteNonQuery(tUpdateComm);
+                                        bl.ExecuteNonQuery(tUpdateComm);
 
                                         // With IgnoreTagCheck at 0, the default tag command runs
                                         // right after the update for the same uuid, so it runs
@@ -655,7 +656,7 @@ namespace Editor.BLL.EditorDB
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
                                             BSeniorBooth._Dal.SetParameter(tDefaultTagComm, BSeniorBooth.uuid, tModel.UUID);
-                                            _Dal.ExecuteNonQuery(tDefaultTagComm);
+                                            bl.ExecuteNonQuery(tDefaultTagComm);
                                         }
 
                                         // Marked after the write, so tree status is refreshed for
@@ -674,7 +675,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The label tells check failures apart from copy, delete and restore errors in
                     // the log.
-                    LogHelper.GetInstance().Print.Error("SeniorBooth valid error", ex);
+                    LogContext.GetLogger().Print.Error("SeniorBooth valid error", ex);
                     _TaskResult = false;
                 }
             };

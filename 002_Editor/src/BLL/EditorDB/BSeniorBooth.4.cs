@@ -14,6 +14,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common.Data;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -249,7 +250,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The error is logged and not rethrown. The task then completes
                             // normally, and the shared flag is what stops the rest of the run.
-                            LogHelper.GetInstance().Print.Error(ex);
+                            LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     });
@@ -519,7 +520,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception ex)
                         {
-                            LogHelper.GetInstance().Print.Error(ex);
+                            LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     });
@@ -772,7 +773,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception ex)
                         {
-                            LogHelper.GetInstance().Print.Error(ex);
+                            LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     });

@@ -13,6 +13,7 @@ using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Pro.Common;
 using Editor.Domain.SQL.Enum;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -65,7 +66,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SqlWhere = new List<SqlWhere>();
                     // Only rows whose UUID is in this batch are read; an empty list gives a
                     // condition that matches whatever the data layer produces for it.
-                    SqlWhere _SqlItem = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooth.S_UUID, taskUuid);
+                    SqlWhere _SqlItem = bl.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooth.S_UUID, taskUuid);
                     _SqlWhere.Add(_SqlItem);
 
                     //读取数据
@@ -80,10 +81,10 @@ namespace Editor.BLL.EditorDB
 
                     // The update and tag commands are built once and reused for every row read,
                     // and all of them are disposed when the loop ends, including on early return.
-                    using (DbCommand aCurrentCommand = _Dal.GetSelectUnionCommand(_DBHelper.Conn, _SqlWhere, null, null, Array.Empty<SqlColumn>()))
-                    using (DbCommand aUpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                    using (DbCommand aDefaultTagCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader reader = ((IBasic)_Dal).ExecuteReader(aCurrentCommand))
+                    using (DbCommand aCurrentCommand = bl.GetSelectUnionCommand(_DBHelper.Conn, _SqlWhere, null, null, Array.Empty<SqlColumn>()))
+                    using (DbCommand aUpdateCommand = bl.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (DbCommand aDefaultTagCommand = bl.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbDataReader reader = ((IBasic)bl).ExecuteReader(aCurrentCommand))
                     {
                         // A null reader is treated as no rows, so nothing is changed and no
                         // progress is reported.
@@ -212,19 +213,19 @@ namespace Editor.BLL.EditorDB
                                     ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).Tag = ETagType.Modify;
                                 }
                                 ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).LastUpdateTime = _UpdateTime;
-                                ((IBasic)_Dal).SetParameter(aUpdateCommand, JW_SeniorBooth.S_UUID, ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
+                                ((IBasic)bl).SetParameter(aUpdateCommand, JW_SeniorBooth.S_UUID, ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
                                 // The UUID parameter is set first and the listed columns after it,
                                 // and the same command is reused for every row, so each row must
                                 // overwrite all of its parameters.
-                                _Dal.SetParameter(aUpdateCommand, (JW_SeniorBooth)_Model, _UpdateColumns.ToArray());
-                                ((IBasic)_Dal).ExecuteNonQuery(aUpdateCommand);
+                                bl.SetParameter(aUpdateCommand, (JW_SeniorBooth)_Model, _UpdateColumns.ToArray());
+                                ((IBasic)bl).ExecuteNonQuery(aUpdateCommand);
 
                                 // The default-tag command runs only when the tag check is not
                                 // turned off in the configuration.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)_Dal).SetParameter(aDefaultTagCommand, JW_SeniorBooth.S_UUID, ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
-                                    ((IBasic)_Dal).ExecuteNonQuery(aDefaultTagCommand);
+                                    ((IBasic)bl).SetParameter(aDefaultTagCommand, JW_SeniorBooth.S_UUID, ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);
+                                    ((IBasic)bl).ExecuteNonQuery(aDefaultTagCommand);
                                 }
 
                                 //记录状态
@@ -241,7 +242,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

@@ -16,6 +16,7 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
 using Editor.Domain.Common.Report;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -92,7 +93,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged rather than rethrown, so the grid receives an empty or partial
                 // list instead of an exception.
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return viewModels;
         }
@@ -122,7 +123,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }
@@ -162,7 +163,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -182,19 +183,19 @@ namespace Editor.BLL.EditorDB
                 var wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    var per = bl.GetWhereEqual(ESqlConnectionSign.AND, MSeniorBooth.rowUUID, aUUIDs[0]);
+                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs[0]);
                     wheres.Add(per);
                 }
                 else
                 {
-                    var per = bl.GetWhereContain(ESqlConnectionSign.AND, MSeniorBooth.rowUUID, aUUIDs);
+                    var per = bl.GetWhereContain(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs);
                     wheres.Add(per);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -212,7 +213,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 var wheres = new List<SqlWhere>();
-                var per = bl.GetWhereEqual(ESqlConnectionSign.AND, MSeniorBooth.rowID, aID);
+                var per = bl.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooth.rowID, aID);
                 wheres.Add(per);
                 List<MSeniorBooth> aList = GetList(aKey, wheres, null, null, aColumns);
                 if (aList != null && aList.Count > 0)
@@ -223,7 +224,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error("获取traget相关数据报错:", ex);
+                LogContext.GetLogger().Print.Error("获取traget相关数据报错:", ex);
                 return null;
             }
         }
@@ -296,7 +297,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -312,19 +313,19 @@ namespace Editor.BLL.EditorDB
                 var wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    var per = bl.GetWhereEqual(ESqlConnectionSign.AND, MSeniorBooth.rowUUID, aUUIDs[0]);
+                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs[0]);
                     wheres.Add(per);
                 }
                 else
                 {
-                    var per = bl.GetWhereContain(ESqlConnectionSign.AND, MSeniorBooth.rowUUID, aUUIDs);
+                    var per = bl.GetWhereContain(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs);
                     wheres.Add(per);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -421,7 +422,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -437,19 +438,19 @@ namespace Editor.BLL.EditorDB
                 var wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    var per = bl.GetWhereEqual(ESqlConnectionSign.AND, MSeniorBooth.rowUUID, aUUIDs[0]);
+                    var per = bl.GetWhereEqual(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs[0]);
                     wheres.Add(per);
                 }
                 else
                 {
-                    var per = bl.GetWhereContain(ESqlConnectionSign.AND, MSeniorBooth.rowUUID, aUUIDs);
+                    var per = bl.GetWhereContain(ESqlConnectionSign.And, MSeniorBooth.rowUUID, aUUIDs);
                     wheres.Add(per);
                 }
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -472,7 +473,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -490,7 +491,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -511,7 +512,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -528,7 +529,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -554,7 +555,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -802,7 +803,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }

@@ -6,6 +6,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
 using System.Threading;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -135,7 +136,7 @@ namespace Editor.BLL.EditorDB
                               }
                               catch (Exception ex)
                               {
-                                  LogHelper.Instance().Print.Error(ex);
+                                  LogContext.GetLogger().Print.Error(ex);
 
                                   _TaskResult = false;
                                   return;
@@ -186,7 +187,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 错误处理
 
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
 
@@ -412,7 +413,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and swallowed. Fields changed before it stay changed on
                 // the object, and the method still returns whether any change was made.
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -588,7 +589,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Fields cleared before an exception stay cleared on the object. The result
                 // reflects only the clears that finished.
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -690,7 +691,7 @@ namespace Editor.BLL.EditorDB
                               }
                               catch (Exception ex)
                               {
-                                  LogHelper.Instance().Print.Error(ex);
+                                  LogContext.GetLogger().Print.Error(ex);
 
                                   _TaskResult = false;
                                   return;
@@ -731,7 +732,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 错误处理
 
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
 
@@ -808,7 +809,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is logged and swallowed, and links changed before it stay changed
                 // on the object.
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }

@@ -49,24 +49,24 @@ namespace Editor.BLL.EditorDB
 
                 // Only the cards whose keys are in aGuids are read; the same key column binds each
                 // update below.
-                SqlWhere _GuidWhere = _Dal.GetWhereContain(ESqlConnectionSign.And, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aGuids);
+                SqlWhere _GuidWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aGuids);
                 _FieldWheres.Add(_GuidWhere);
 
-                using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn
+                using (DbCommand selectComm = _SeniorCard.GetSelectCommand(_DBHelper.Conn
                                                                                     , _FieldWheres
                                                                                     , null
                                                                                     , null
                                                                                     , _SelectColumn))
                 {
-                    using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn
+                    using (DbCommand updateComm = _SeniorCard.GetUpdateCommand(_DBHelper.Conn
                                                                           , 0
                                                                           , _UpdateColumn))
                     {
                         // The select, update and tag commands share one connection, and the reader
                         // stays open while updates run on it.
-                        using (DbCommand commTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand commTag = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader read = _Dal.ExecuteReader(selectComm))
+                            using (DbDataReader read = _SeniorCard.ExecuteReader(selectComm))
                             {
                                 // A null reader is treated as no rows, not as an error.
                                 if (read != null)
@@ -177,16 +177,16 @@ namespace Editor.BLL.EditorDB
 
                                         // One update command is reused for every row; the key and
                                         // the column values are rebound each time before it runs.
-                                        _Dal.SetParameter(updateComm, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
-                                        _Dal.SetParameter(updateComm, iCard, _UpdateColumn.ToArray());
-                                        _Dal.ExecuteNonQuery(updateComm);
+                                        _SeniorCard.SetParameter(updateComm, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
+                                        _SeniorCard.SetParameter(updateComm, iCard, _UpdateColumn.ToArray());
+                                        _SeniorCard.ExecuteNonQuery(updateComm);
 
                                         // The default-tag command runs only when IgnoreTagCheck is
                                         // 0, and is bound to the same card key as the update.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(commTag, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
-                                            _Dal.ExecuteNonQuery(commTag);
+                                            _SeniorCard.SetParameter(commTag, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
+                                            _SeniorCard.ExecuteNonQuery(commTag);
                                         }
 
                                         // The card's group is flagged so the tree can show that it
@@ -248,20 +248,20 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _FieldWheres = new List<SqlWhere>();
 
-                SqlWhere _GuidWhere = _Dal.GetWhereContain(ESqlConnectionSign.And, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aGuids);
+                SqlWhere _GuidWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aGuids);
                 _FieldWheres.Add(_GuidWhere);
 
-                using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn
+                using (DbCommand selectComm = _SeniorCard.GetSelectCommand(_DBHelper.Conn
                                                                                , _FieldWheres
                                                                                , null
                                                                                , null
                                                                                , _SelectColumns))
                 {
-                    using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (DbCommand updateComm = _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (DbCommand commTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand commTag = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader read = _Dal.ExecuteReader(selectComm))
+                            using (DbDataReader read = _SeniorCard.ExecuteReader(selectComm))
                             {
                                 if (read != null)
                                 {
@@ -383,15 +383,15 @@ namespace Editor.BLL.EditorDB
 
                                         // The update writes only _UpdateColumns; the filled column
                                         // has to be among them for the new value to be stored.
-                                        _Dal.SetParameter(updateComm, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
-                                        _Dal.SetParameter(updateComm, iCard, _UpdateColumns.ToArray());
-                                        _Dal.ExecuteNonQuery(updateComm);
+                                        _SeniorCard.SetParameter(updateComm, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
+                                        _SeniorCard.SetParameter(updateComm, iCard, _UpdateColumns.ToArray());
+                                        _SeniorCard.ExecuteNonQuery(updateComm);
 
                                         // The tag command runs only when IgnoreTagCheck is 0.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(commTag, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
-                                            _Dal.ExecuteNonQuery(commTag);
+                                            _SeniorCard.SetParameter(commTag, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
+                                            _SeniorCard.ExecuteNonQuery(commTag);
                                         }
 
                                         // The group is flagged so the tree shows edited items

@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                        SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.AND, DataID.ProjectID, taskUuid);
+                        SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.And, DataID.ProjectID, taskUuid);
                         _SqlWhere.Add(_Where);
                         using (DbCommand aReaderCmd = Dal.GetSelectCommand(_DBHelper.Conn, _SqlWhere, null, null, _SelectColumns.ToArray()))
                         {
@@ -248,7 +248,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                        SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.AND, DataID.ProjectID, taskUuid);
+                        SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.And, DataID.ProjectID, taskUuid);
                         _SqlWhere.Add(_Where);
                         using (DbCommand aReaderCmd = Dal.GetSelectCommand(_DBHelper.Conn, _SqlWhere, null, null, _SelectColumns.ToArray()))
                         {
@@ -415,7 +415,7 @@ namespace Editor.BLL.EditorDB
                         // before its query. Both are checked only per row inside the loop, so a
                         // batch that starts after a cancel still runs its select.
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                        SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.AND, DataID.ProjectID, taskUuid);
+                        SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.And, DataID.ProjectID, taskUuid);
                         _SqlWhere.Add(_Where);
                         using (DbCommand aReaderCmd = Dal.GetSelectCommand(_DBHelper.Conn, _SqlWhere, null, null, _SelectColumns.ToArray()))
                         {
@@ -546,7 +546,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-                        SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.AND, DataID.ProjectID, taskUuid);
+                        SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.And, DataID.ProjectID, taskUuid);
                         _SqlWhere.Add(_Where);
                         // With no column list, the whole source row is read, and the insert
                         // command is bound from the whole model.

@@ -11,6 +11,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -53,7 +54,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,7 +91,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -155,7 +156,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
             return result;
         }
@@ -189,7 +190,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -225,7 +226,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 // Null here means the query failed, which is not the same as no rows; callers that
                 // treat the result as a list must check for it.
                 return null;
@@ -260,7 +261,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -287,7 +288,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error("根据ID加载创意实体-报错:", e);
+                LogContext.GetLogger().Print.Error("根据ID加载创意实体-报错:", e);
                 return null;
             }
         }
@@ -354,7 +355,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -383,7 +384,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -481,7 +482,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -509,7 +510,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -531,7 +532,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.GetLogger().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
     }

@@ -13,6 +13,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -85,7 +86,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The log text is shared with other repair routines, so a logged entry does not by
                 // itself identify this method.
-                LogHelper.Logger.Print.Error("维修处理指定父节点走位图序列错误", e);
+                LogContext.GetLogger().Print.Error("维修处理指定父节点走位图序列错误", e);
                 return false;
             }
         }
@@ -209,7 +210,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back every change made in this call, and the caller sees
                 // false.
                 _DBHelper.Rollback();
-                LogHelper.Logger.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
 
                 #endregion
@@ -338,7 +339,7 @@ namespace Editor.BLL.EditorDB
                 #region 回滚事务
 
                 _DBHelper.Rollback();
-                LogHelper.Logger.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
 
                 #endregion
@@ -471,7 +472,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Logger.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -591,7 +592,7 @@ namespace Editor.BLL.EditorDB
                 #region 回滚事务
 
                 _DBHelper.Rollback();
-                LogHelper.Logger.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
 
                 #endregion
@@ -732,7 +733,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Logger.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -838,7 +839,7 @@ namespace Editor.BLL.EditorDB
                 #region 回滚事务
 
                 _DBHelper.Rollback();
-                LogHelper.Logger.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
 
                 #endregion

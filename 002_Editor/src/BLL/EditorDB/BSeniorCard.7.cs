@@ -15,6 +15,7 @@ using System.Data.Common;
 using log4net;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -65,7 +66,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // This selects every card under the old group. If the group is empty, the loop
                 // body never runs, the repeat check is skipped, and the result is true.
-                SqlWhere _Where1 = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorCard._GroupUUID, aOldGroupUUID);
+                SqlWhere _Where1 = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard._GroupUUID, aOldGroupUUID);
                 _Where.Add(_Where1);
                 using (DbCommand _Comm = Fe3FFOs3Swq.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
                 {
@@ -154,7 +155,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception is logged and turned into false. No rollback happens here, because
                 // the transaction belongs to the caller.
-                LogHelper.GetLogger<BSeniorCard>().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -197,7 +198,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger<BSeniorCard>().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -257,7 +258,7 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.AND, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
                         _Where.Add(_Where2);
                         using (DbCommand _Comm = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                         {
@@ -354,7 +355,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception rolls the transaction back and the method reports false.
                 _DBHelper.Rollback();
-                LogHelper.GetLogger<BSeniorCard>().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -402,7 +403,7 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.AND, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
                         _Where.Add(_Where2);
                         using (DbCommand _Comm = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                         {
@@ -464,7 +465,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogger<BSeniorCard>().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -517,7 +518,7 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.AND, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
                         _Where.Add(_Where2);
                         // The selected columns are every MSeniorCard column except the three in
                         // _ValidColumns. The list is rebuilt for each batch.
@@ -605,7 +606,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _TargetDBHelper.Rollback();
-                LogHelper.GetLogger<BSeniorCard>().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -657,7 +658,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger<BSeniorCard>().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // The exception is logged only. Rollback is left to the caller that owns aConn.
                 return false;
             }
@@ -708,7 +709,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Every card under aOldGroupUUID is moved. An empty group yields true and no
                 // repeat check.
-                SqlWhere _Where1 = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorCard._GroupUUID, aOldGroupUUID);
+                SqlWhere _Where1 = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard._GroupUUID, aOldGroupUUID);
                 _Where.Add(_Where1);
                 using (DbCommand _Comm = Fe3FFOs3Swq.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
                 {
@@ -797,7 +798,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger<BSeniorCard>().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Failure is logged and reported as false. The caller's transaction is left open
                 // for it to roll back.
                 return false;

@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                                 string destS = EncodingConvert.StringToEscape(destString, isRegex ? '/' : '\0');
                                 string replaceS = EncodingConvert.StringToEscape(replaceString, isRegex ? '/' : '\0');
 
-                                SqlWhere where = new SqlWhere(ESqlConnectionSign.Or,
+                                SqlWhere where = new SqlWhere(ESqlConnectionSign.OR,
                                                          col,
                                                          destS,
                                                          isFullContain ? ESqlStringEquation.Equality : ESqlStringEquation.Like, isIgnore, isRegex);

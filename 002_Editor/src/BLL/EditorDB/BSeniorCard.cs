@@ -7,6 +7,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB {
     /// <summary>
@@ -42,7 +43,7 @@ namespace Editor.BLL.EditorDB {
 
                 return vRes;
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return -1;
             }
         }
@@ -71,7 +72,7 @@ namespace Editor.BLL.EditorDB {
 
                 return vRes;
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return -1;
             }
         }
@@ -89,7 +90,7 @@ namespace Editor.BLL.EditorDB {
                 // Returns the number of rows affected, or -1 on error, so 0 means no row matched.
                 return _SeniorCard.ExecuteNonQuery(vComm);
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return -1;
             }
         }
@@ -118,7 +119,7 @@ namespace Editor.BLL.EditorDB {
 
                 return vRes;
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return -1;
             }
         }
@@ -136,7 +137,7 @@ namespace Editor.BLL.EditorDB {
                 int vRes = _SeniorCard.ExecuteNonQuery(vComm);
                 return vRes;
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return -1;
             }
         }
@@ -167,7 +168,7 @@ namespace Editor.BLL.EditorDB {
                 int vRes = _SeniorCard.ExecuteNonQuery(vComm);
                 return vRes;
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return -1;
             }
         }
@@ -189,7 +190,7 @@ namespace Editor.BLL.EditorDB {
                 int vRes = _SeniorCard.ExecuteNonQuery(vComm);
                 return vRes;
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return -1;
             }
         }
@@ -223,7 +224,7 @@ namespace Editor.BLL.EditorDB {
 
                 return vResList.Count == 0 ? null : vResList[0];
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return null;
             }
         }
@@ -243,7 +244,7 @@ namespace Editor.BLL.EditorDB {
                 // A failure is logged and returns 0, the same value as an empty result.
                 return MyConvert.ToInt(_SeniorCard.ExecuteScalar(vComm));
             } catch (Exception exception) {
-                LogHelper.Log().Print.Error(exception);
+                LogContext.GetLogger().Print.Error(exception);
                 return 0;
             }
         }
@@ -271,7 +272,7 @@ namespace Editor.BLL.EditorDB {
                 // check for null before using the result.
                 return vResList;
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return null;
             }
         }
@@ -287,7 +288,7 @@ namespace Editor.BLL.EditorDB {
                 // result.
                 return _SeniorCard.ExecuteScalar(vComm);
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
                 return null;
             }
         }
@@ -317,7 +318,7 @@ namespace Editor.BLL.EditorDB {
                     }
                 }
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
             }
         }
         /// <summary>
@@ -336,7 +337,7 @@ namespace Editor.BLL.EditorDB {
                     }
                 }
             } catch (Exception vE) {
-                LogHelper.Log().Print.Error(vE);
+                LogContext.GetLogger().Print.Error(vE);
             }
         }
         #endregion

@@ -12,6 +12,7 @@ using Pro.Common;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
 using Editor.Domain.Common.Report;
+using App.Logging;
 
 
 
@@ -83,7 +84,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// Any failure is logged and swallowed. The caller gets whatever was added before
 				// the throw, which is usually an empty list.
-				LogHelper.GetInstance().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 			}
 
             return ListObject;
@@ -122,7 +123,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // null means the command could not be built, so callers must check for it.
                 return null;
             }
@@ -170,7 +171,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogHelper.GetInstance().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 				return null;
 			}
 		}
@@ -216,7 +217,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -254,7 +255,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogHelper.GetInstance().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 				return null;
 			}
 		}
@@ -320,7 +321,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogHelper.GetInstance().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 				return null;
 			}
 		}
@@ -361,7 +362,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -443,7 +444,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -487,7 +488,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -515,7 +516,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogHelper.GetInstance().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 		/// <summary>
@@ -541,7 +542,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogHelper.GetInstance().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 			}
 		}
         /// <summary>
@@ -567,7 +568,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -588,7 +589,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogHelper.GetInstance().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 				return null;
 			}
 		}
@@ -613,7 +614,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogHelper.GetInstance().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 		#endregion
@@ -699,7 +700,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception partway through is logged, and the errors collected so far are
                 // still returned.
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
             return ValidationResultList;
@@ -782,7 +783,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
             #endregion

@@ -32,24 +32,24 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return;
                     if (Owner.aComm.IsCancel) return;
                     List<SqlWhere> _WhereParams = new List<SqlWhere>();
-                    SqlWhere _AppWhere = Dal.GetWhereContain(ESqlConnectionSign.Equal, JW_SeniorDetail.H2MLIKCEJW0, taskUuid);
+                    SqlWhere _AppWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.Equal, JW_SeniorDetail.H2MLIKCEJW0, taskUuid);
                     _WhereParams.Add(_AppWhere);
                     DbCommand _cmdSave;
                     if (Owner.aData.NeedBackup)
                     {
-                        _cmdSave = Dal.GetInsertCommand(Owner._DBHelper.Conn);
+                        _cmdSave = iSeniorDetail.GetInsertCommand(Owner._DBHelper.Conn);
                     }
                     else
                     {
                         // The prepared update is reused for every row. The row key is bound per
                         // row before execution, and only _UpdateColumns are written.
-                        _cmdSave = Dal.GetUpdateCommand(Owner._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                        _cmdSave = iSeniorDetail.GetUpdateCommand(Owner._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand _DbCommand = Dal.GetSelectCommand(Owner._DBHelper.Conn, _WhereParams, null, null, null))
+                    using (DbCommand _DbCommand = iSeniorDetail.GetSelectCommand(Owner._DBHelper.Conn, _WhereParams, null, null, null))
                     {
-                        using (DbCommand _cmdTAG = Dal.GetDefaultTagCommand(Owner._DBHelper.Conn, 0L))
+                        using (DbCommand _cmdTAG = iSeniorDetail.GetDefaultTagCommand(Owner._DBHelper.Conn, 0L))
                         {
-                            using (DbDataReader _DataReader = Dal.ExecuteReader(_DbCommand))
+                            using (DbDataReader _DataReader = iSeniorDetail.ExecuteReader(_DbCommand))
                             {
                                 // A null reader means no rows are processed and nothing is
                                 // counted.
@@ -156,17 +156,17 @@ namespace Editor.BLL.EditorDB
                                         #region 更新
                                         if (Owner.aData.NeedBackup)
                                         {
-                                            Dal.SetParameter(_cmdSave, _Model);
-                                            Dal.ExecuteNonQuery(_cmdSave);
+                                            iSeniorDetail.SetParameter(_cmdSave, _Model);
+                                            iSeniorDetail.ExecuteNonQuery(_cmdSave);
                                         }
                                         else
                                         {
                                             // Bind the key of the current row first, then its new
                                             // column values. Both must be set again on each
                                             // iteration because the command is shared.
-                                            Dal.SetParameter(_cmdSave, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
-                                            Dal.SetParameter(_cmdSave, _Model, _UpdateColumns.ToArray());
-                                            Dal.ExecuteNonQuery(_cmdSave);
+                                            iSeniorDetail.SetParameter(_cmdSave, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
+                                            iSeniorDetail.SetParameter(_cmdSave, _Model, _UpdateColumns.ToArray());
+                                            iSeniorDetail.ExecuteNonQuery(_cmdSave);
                                             #region 记TAG位
                                             // The tag command runs only on the update path and
                                             // only when IgnoreTagCheck is 0. The backup path
@@ -174,8 +174,8 @@ namespace Editor.BLL.EditorDB
                                             // insert.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(_cmdTAG, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
-                                                Dal.ExecuteNonQuery(_cmdTAG);
+                                                iSeniorDetail.SetParameter(_cmdTAG, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
+                                                iSeniorDetail.ExecuteNonQuery(_cmdTAG);
                                             }
                                             #endregion
                                         }
@@ -253,24 +253,24 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return;
                     if (Owner.aComm.IsCancel) return;
                     List<SqlWhere> _WhereParams = new List<SqlWhere>();
-                    SqlWhere _AppWhere = Dal.GetWhereContain(ESqlConnectionSign.Equal, JW_SeniorDetail.H2MLIKCEJW0, taskUuid);
+                    SqlWhere _AppWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.Equal, JW_SeniorDetail.H2MLIKCEJW0, taskUuid);
                     _WhereParams.Add(_AppWhere);
                     DbCommand _cmdSave;
                     if (Owner.aData.NeedBackup)
                     {
-                        _cmdSave = Dal.GetInsertCommand(Owner._DBHelper.Conn);
+                        _cmdSave = iSeniorDetail.GetInsertCommand(Owner._DBHelper.Conn);
                     }
                     else
                     {
                         // The prepared update is reused for every row. The row key is bound per
                         // row before execution, and only _UpdateColumns are written.
-                        _cmdSave = Dal.GetUpdateCommand(Owner._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                        _cmdSave = iSeniorDetail.GetUpdateCommand(Owner._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand _DbCommand = Dal.GetSelectCommand(Owner._DBHelper.Conn, _WhereParams, null, null, null))
+                    using (DbCommand _DbCommand = iSeniorDetail.GetSelectCommand(Owner._DBHelper.Conn, _WhereParams, null, null, null))
                     {
-                        using (DbCommand _cmdTAG = Dal.GetDefaultTagCommand(Owner._DBHelper.Conn, 0L))
+                        using (DbCommand _cmdTAG = iSeniorDetail.GetDefaultTagCommand(Owner._DBHelper.Conn, 0L))
                         {
-                            using (DbDataReader _DataReader = Dal.ExecuteReader(_DbCommand))
+                            using (DbDataReader _DataReader = iSeniorDetail.ExecuteReader(_DbCommand))
                             {
                                 if (_DataReader != null)
                                 {
@@ -381,14 +381,14 @@ namespace Editor.BLL.EditorDB
                                         #region 更新
                                         if (Owner.aData.NeedBackup)
                                         {
-                                            Dal.SetParameter(_cmdSave, _Model);
-                                            Dal.ExecuteNonQuery(_cmdSave);
+                                            iSeniorDetail.SetParameter(_cmdSave, _Model);
+                                            iSeniorDetail.ExecuteNonQuery(_cmdSave);
                                         }
                                         else
                                         {
-                                            Dal.SetParameter(_cmdSave, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
-                                            Dal.SetParameter(_cmdSave, _Model, _UpdateColumns.ToArray());
-                                            Dal.ExecuteNonQuery(_cmdSave);
+                                            iSeniorDetail.SetParameter(_cmdSave, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
+                                            iSeniorDetail.SetParameter(_cmdSave, _Model, _UpdateColumns.ToArray());
+                                            iSeniorDetail.ExecuteNonQuery(_cmdSave);
                                             #region 记TAG位
                                             // The tag command runs only on the update path and
                                             // only when IgnoreTagCheck is 0. The backup path
@@ -396,8 +396,8 @@ namespace Editor.BLL.EditorDB
                                             // insert.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(_cmdTAG, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
-                                                Dal.ExecuteNonQuery(_cmdTAG);
+                                                iSeniorDetail.SetParameter(_cmdTAG, JW_SeniorDetail.H2MLIKCEJW0, _Model.UUID);
+                                                iSeniorDetail.ExecuteNonQuery(_cmdTAG);
                                             }
                                             #endregion
                                         }

@@ -12,6 +12,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Config;
 using Editor.Domain.Error;
 using Editor.Domain.CommEnum;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -180,7 +181,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -298,7 +299,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.GetLogger().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _ConnDBHelper.Rollback();
                         _TaskResult = false;
                     }
@@ -326,7 +327,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -379,7 +380,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -424,13 +425,13 @@ namespace Editor.BLL.EditorDB
 
                 // The select, update and default-tag commands are created once and reused for
                 // every row. Only their parameters are reset for each row.
-                using (DbCommand _SelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, null, null, null, _Columns))
+                using (DbCommand _SelectComm = iSeniorDetail.GetSelectCommand(_DBHelper.Conn, null, null, null, _Columns))
                 {
-                    using (DbCommand _UpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _ColumnNames))
+                    using (DbCommand _UpdateComm = iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0, _ColumnNames))
                     {
-                        using (DbCommand _DefaultTagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _DefaultTagComm = iSeniorDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader _Reader = _Dal.ExecuteReader(_SelectComm))
+                            using (DbDataReader _Reader = iSeniorDetail.ExecuteReader(_SelectComm))
                             {
                                 if (_Reader != null)
                                 {
@@ -485,9 +486,9 @@ namespace Editor.BLL.EditorDB
                                         // The UUID parameter selects the target row, and the
                                         // remaining parameters carry the new values of
                                         // _ColumnNames.
-                                        _Dal.SetParameter(_UpdateComm, JW_SeniorDetail.Field_UUID, _DModel.UUID);
-                                        _Dal.SetParameter(_UpdateComm, _DModel, _ColumnNames);
-                                        _Dal.ExecuteNonQuery(_UpdateComm);
+                                        iSeniorDetail.SetParameter(_UpdateComm, JW_SeniorDetail.Field_UUID, _DModel.UUID);
+                                        iSeniorDetail.SetParameter(_UpdateComm, _DModel, _ColumnNames);
+                                        iSeniorDetail.ExecuteNonQuery(_UpdateComm);
 
                                         //清除默认标注信息
 
@@ -495,8 +496,8 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // The default tag is cleared only when
                                             // EditorConfig.IgnoreTagCheck is 0.
-                                            _Dal.SetParameter(_DefaultTagComm, JW_SeniorDetail.Field_UUID, _DModel.UUID);
-                                            _Dal.ExecuteNonQuery(_DefaultTagComm);
+                                            iSeniorDetail.SetParameter(_DefaultTagComm, JW_SeniorDetail.Field_UUID, _DModel.UUID);
+                                            iSeniorDetail.ExecuteNonQuery(_DefaultTagComm);
                                         }
                                         //变色
                                         _TreeStatus.Add(EDataType.SeniorDetail, _DModel.GroupUUID);
@@ -522,7 +523,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error("CheckPara", ex);
+                LogContext.GetLogger().Print.Error("CheckPara", ex);
             }
             finally
             {
@@ -580,7 +581,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and treated as "no change". Any column rewritten before
                 // it keeps its new value on the model.
-                LogHelper.GetLogger().Print.Error("FunCheck", ex);
+                LogContext.GetLogger().Print.Error("FunCheck", ex);
                 return false;
             }
         }
@@ -611,7 +612,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error("UpdateTrackPara", ex);
+                LogContext.GetLogger().Print.Error("UpdateTrackPara", ex);
             }
         }
         #endregion
@@ -637,18 +638,18 @@ namespace Editor.BLL.EditorDB
                 int _Result = 0;
                 // One command is prepared and reused for every item, and only its parameters
                 // change between executions.
-                DbCommand _CommandInsert = _Dal.GetInsertCommand(aConn);
+                DbCommand _CommandInsert = iSeniorDetail.GetInsertCommand(aConn);
                 foreach (MSeniorDetail _Model in aList)
                 {
-                    _Dal.SetParameter(_CommandInsert, _Model);
-                    int r = _Dal.ExecuteNonQuery(_CommandInsert);
+                    iSeniorDetail.SetParameter(_CommandInsert, _Model);
+                    int r = iSeniorDetail.ExecuteNonQuery(_CommandInsert);
                     _Result = _Result + r;
                 }
                 return _Result;
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -666,18 +667,18 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int _Result = 0;
-                DbCommand _CommandReplace = _Dal.GetReplaceCommand(aConn);
+                DbCommand _CommandReplace = iSeniorDetail.GetReplaceCommand(aConn);
                 foreach (MSeniorDetail _Model in aList)
                 {
-                    _Dal.SetParameter(_CommandReplace, _Model);
-                    int r = _Dal.ExecuteNonQuery(_CommandReplace);
+                    iSeniorDetail.SetParameter(_CommandReplace, _Model);
+                    int r = iSeniorDetail.ExecuteNonQuery(_CommandReplace);
                     _Result = _Result + r;
                 }
                 return _Result;
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -694,12 +695,12 @@ namespace Editor.BLL.EditorDB
             {
                 // The delete covers every row that matches aWheres. Its scope depends entirely on
                 // the conditions passed in. An exception gives -1.
-                DbCommand _CommandDelete = _Dal.GetDeleteCommand(aConn, aWheres);
-                return _Dal.ExecuteNonQuery(_CommandDelete);
+                DbCommand _CommandDelete = iSeniorDetail.GetDeleteCommand(aConn, aWheres);
+                return iSeniorDetail.ExecuteNonQuery(_CommandDelete);
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -720,18 +721,18 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int _Result = 0;
-                DbCommand _CommandUpdate = _Dal.GetUpdateCommand(aConn, aWheres, aValueColumns);
+                DbCommand _CommandUpdate = iSeniorDetail.GetUpdateCommand(aConn, aWheres, aValueColumns);
                 foreach (MSeniorDetail _Model in aValueList)
                 {
-                    _Dal.SetParameter(_CommandUpdate, _Model, aValueColumns);
-                    int _Query = _Dal.ExecuteNonQuery(_CommandUpdate);
+                    iSeniorDetail.SetParameter(_CommandUpdate, _Model, aValueColumns);
+                    int _Query = iSeniorDetail.ExecuteNonQuery(_CommandUpdate);
                     _Result = _Result + _Query;
                 }
                 return _Result;
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -750,13 +751,13 @@ namespace Editor.BLL.EditorDB
             {
                 // Sets a single column to aValue on all rows that match aWheres. The return value
                 // is the number of rows affected, or -1 on an exception.
-                DbCommand _CommandUpdate = _Dal.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
-                _Dal.SetParameter(_CommandUpdate, aValueColumn, aValue);
-                return _Dal.ExecuteNonQuery(_CommandUpdate);
+                DbCommand _CommandUpdate = iSeniorDetail.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
+                iSeniorDetail.SetParameter(_CommandUpdate, aValueColumn, aValue);
+                return iSeniorDetail.ExecuteNonQuery(_CommandUpdate);
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }

@@ -7,6 +7,7 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -46,7 +47,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error((object)ex);
+                LogContext.GetLogger().Print.Error((object)ex);
                 return -1;
             }
         }
@@ -68,7 +69,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error((object)ex);
+                LogContext.GetLogger().Print.Error((object)ex);
                 return -1;
             }
         }
@@ -108,7 +109,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error((object)ex);
+                LogContext.GetLogger().Print.Error((object)ex);
                 return null;
             }
         }
@@ -127,7 +128,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error((object)ex);
+                LogContext.GetLogger().Print.Error((object)ex);
                 return 0;
             }
         }
@@ -158,7 +159,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error((object)ex);
+                LogContext.GetLogger().Print.Error((object)ex);
                 return null;
             }
         }
@@ -175,7 +176,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error((object)ex);
+                LogContext.GetLogger().Print.Error((object)ex);
                 return null;
             }
         }
@@ -199,7 +200,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error((object)ex);
+                LogContext.GetLogger().Print.Error((object)ex);
             }
         }
         /// <summary>
@@ -220,7 +221,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error((object)ex);
+                LogContext.GetLogger().Print.Error((object)ex);
             }
         }
     }

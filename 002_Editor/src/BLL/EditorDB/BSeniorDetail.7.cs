@@ -291,7 +291,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> list = new List<SqlWhere>();
-                    SqlWhere whereContain = BSeniorDetail.CKYFHViQaNJ.GetWhereContain(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere whereContain = BSeniorDetail.CKYFHViQaNJ.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     list.Add(whereContain);
                     using (DbCommand aSelectCmd = BSeniorDetail.CKYFHViQaNJ.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns))
                     {

@@ -30,37 +30,37 @@ namespace Editor.BLL.EditorDB
             SqlColumn[] _SelectColumns = new SqlColumn[]
             {
                 //标识列
-                _Dal.GetColumn("UUID"),
+                iSeniorDetail.GetColumn("UUID"),
                 //分组标识
-                _Dal.GetColumn("GroupUUID"),
+                iSeniorDetail.GetColumn("GroupUUID"),
                 //错误信息
-                _Dal.GetColumn("LocalStatus"),
+                iSeniorDetail.GetColumn("LocalStatus"),
                 //标识
-                _Dal.GetColumn("Tag"),
+                iSeniorDetail.GetColumn("Tag"),
 
-                _Dal.GetColumn("Title"),
+                iSeniorDetail.GetColumn("Title"),
 
-                _Dal.GetColumn("DescText"),
+                iSeniorDetail.GetColumn("DescText"),
 
-                _Dal.GetColumn("TargetUrl"),
+                iSeniorDetail.GetColumn("TargetUrl"),
 
-                _Dal.GetColumn("ShowUrl"),
+                iSeniorDetail.GetColumn("ShowUrl"),
 
-                _Dal.GetColumn("PicImg"),
+                iSeniorDetail.GetColumn("PicImg"),
 
-                _Dal.GetColumn("SubpathH11"),
+                iSeniorDetail.GetColumn("SubpathH11"),
 
-                _Dal.GetColumn("SubpathH1Des1"),
+                iSeniorDetail.GetColumn("SubpathH1Des1"),
 
-                _Dal.GetColumn("SubpathH12"),
+                iSeniorDetail.GetColumn("SubpathH12"),
 
-                _Dal.GetColumn("SubpathH1Des2"),
+                iSeniorDetail.GetColumn("SubpathH1Des2"),
 
-                _Dal.GetColumn("SubpathH13"),
+                iSeniorDetail.GetColumn("SubpathH13"),
 
-                _Dal.GetColumn("SubpathH1Des3"),
+                iSeniorDetail.GetColumn("SubpathH1Des3"),
 
-                _Dal.GetColumn("SubpathUrl"),
+                iSeniorDetail.GetColumn("SubpathUrl"),
 
             };
 
@@ -68,11 +68,11 @@ namespace Editor.BLL.EditorDB
             List<string> _UpdateColumns = new List<string>()
                 {
                     //错误信息
-                    _Dal.GetColumn("LocalStatus").ColumnName,
+                    iSeniorDetail.GetColumn("LocalStatus").ColumnName,
                     //标识
-                    _Dal.GetColumn("Tag").ColumnName,
+                    iSeniorDetail.GetColumn("Tag").ColumnName,
                     //更新时间
-                    _Dal.GetColumn("LastUpdateTime").ColumnName,
+                    iSeniorDetail.GetColumn("LastUpdateTime").ColumnName,
                 };
 
             DateTime _UpdateTime = DateTime.Now;
@@ -85,40 +85,40 @@ namespace Editor.BLL.EditorDB
             switch (aColumn)
             {
                 case "Title":
-                    _UpdateColumns.Add(_Dal.GetColumn("Title").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("Title").ColumnName);
                     break;
                 case "DescText":
-                    _UpdateColumns.Add(_Dal.GetColumn("DescText").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("DescText").ColumnName);
                     break;
                 case "TargetUrl":
-                    _UpdateColumns.Add(_Dal.GetColumn("TargetUrl").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("TargetUrl").ColumnName);
                     break;
                 case "ShowUrl":
-                    _UpdateColumns.Add(_Dal.GetColumn("ShowUrl").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("ShowUrl").ColumnName);
                     break;
                 case "PicImg":
-                    _UpdateColumns.Add(_Dal.GetColumn("PicImg").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("PicImg").ColumnName);
                     break;
                 case "SubpathH11":
-                    _UpdateColumns.Add(_Dal.GetColumn("SubpathH11").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH11").ColumnName);
                     break;
                 case "SubpathH1Des1":
-                    _UpdateColumns.Add(_Dal.GetColumn("SubpathH1Des1").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH1Des1").ColumnName);
                     break;
                 case "SubpathH12":
-                    _UpdateColumns.Add(_Dal.GetColumn("SubpathH12").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH12").ColumnName);
                     break;
                 case "SubpathH1Des2":
-                    _UpdateColumns.Add(_Dal.GetColumn("SubpathH1Des2").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH1Des2").ColumnName);
                     break;
                 case "SubpathH13":
-                    _UpdateColumns.Add(_Dal.GetColumn("SubpathH13").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH13").ColumnName);
                     break;
                 case "SubpathH1Des3":
-                    _UpdateColumns.Add(_Dal.GetColumn("SubpathH1Des3").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathH1Des3").ColumnName);
                     break;
                 case "SubpathUrl":
-                    _UpdateColumns.Add(_Dal.GetColumn("SubpathUrl").ColumnName);
+                    _UpdateColumns.Add(iSeniorDetail.GetColumn("SubpathUrl").ColumnName);
                     break;
                 default:
                     _ErrorModel = new Domain.Common.LocalStatusModel
@@ -144,20 +144,20 @@ namespace Editor.BLL.EditorDB
                     //查询命令
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
 
-                    SqlWhere _SelectWhere = _Dal.GetWhereContain
+                    SqlWhere _SelectWhere = iSeniorDetail.GetWhereContain
                     (Domain.SQL.Enum.ESqlConnectionSign.OR
                     , EncryptedText.Get(42344)
                     , taskUuid);
                     _SelectWheres.Add(_SelectWhere);
 
-                    using (var _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
+                    using (var _SelectCommand = iSeniorDetail.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
                     {
                         //更新命令
-                        using (var _UpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var _UpdateCommand = iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (var _DTCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var _DTCommand = iSeniorDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (var _SelectReader = _Dal.ExecuteReader(_SelectCommand))
+                                using (var _SelectReader = iSeniorDetail.ExecuteReader(_SelectCommand))
                                 {
                                     if (_SelectReader != null)
                                     {
@@ -270,16 +270,16 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter picks the row; the other update
                                             // parameters are read from the model for exactly the
                                             // columns in _UpdateColumns.
-                                            _Dal.SetParameter(_UpdateCommand, EncryptedText.Get(42344), _SelectModel.UUID);
-                                            _Dal.SetParameter(_UpdateCommand, _SelectModel, _UpdateColumns.ToArray());
-                                            _Dal.ExecuteNonQuery(_UpdateCommand);
+                                            iSeniorDetail.SetParameter(_UpdateCommand, EncryptedText.Get(42344), _SelectModel.UUID);
+                                            iSeniorDetail.SetParameter(_UpdateCommand, _SelectModel, _UpdateColumns.ToArray());
+                                            iSeniorDetail.ExecuteNonQuery(_UpdateCommand);
 
                                             // The default-tag command runs per record only while
                                             // IgnoreTagCheck is 0.
                                             if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(_DTCommand, EncryptedText.Get(42344), _SelectModel.UUID);
-                                                _Dal.ExecuteNonQuery(_DTCommand);
+                                                iSeniorDetail.SetParameter(_DTCommand, EncryptedText.Get(42344), _SelectModel.UUID);
+                                                iSeniorDetail.ExecuteNonQuery(_DTCommand);
                                             }
 
                                             //标记="需要发布"
@@ -309,12 +309,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
 
                 //发布状态
-                _Wheres.Add(_Dal.GetWhere
-                (Domain.SQL.Enum.ESqlConnectionSign.AND
+                _Wheres.Add(iSeniorDetail.GetWhere
+                (Domain.SQL.Enum.ESqlConnectionSign.And
                 , EncryptedText.Get(2166)));
 
                 //依次执行命令
-                _TaskResult = _Dal.ItemsTransaction(_DBHelper.Conn, _Wheres, ExecCommand);
+                _TaskResult = iSeniorDetail.ItemsTransaction(_DBHelper.Conn, _Wheres, ExecCommand);
 
                 return _TaskResult;
             }
@@ -345,37 +345,37 @@ namespace Editor.BLL.EditorDB
             SqlColumn[] _SelectColumn = new SqlColumn[]
             {
                 //标识列
-                _Dal.GetColumn("UUID"),
+                iSeniorDetail.GetColumn("UUID"),
                 //分组标识
-                _Dal.GetColumn("GroupUUID"),
+                iSeniorDetail.GetColumn("GroupUUID"),
                 //错误信息
-                _Dal.GetColumn("LocalStatus"),
+                iSeniorDetail.GetColumn("LocalStatus"),
                 //标识
-                _Dal.GetColumn("Tag"),
+                iSeniorDetail.GetColumn("Tag"),
 
-                _Dal.GetColumn("Title"),
+                iSeniorDetail.GetColumn("Title"),
 
-                _Dal.GetColumn("DescText"),
+                iSeniorDetail.GetColumn("DescText"),
 
-                _Dal.GetColumn("TargetUrl"),
+                iSeniorDetail.GetColumn("TargetUrl"),
 
-                _Dal.GetColumn("ShowUrl"),
+                iSeniorDetail.GetColumn("ShowUrl"),
 
-                _Dal.GetColumn("PicImg"),
+                iSeniorDetail.GetColumn("PicImg"),
 
-                _Dal.GetColumn("SubpathH11"),
+                iSeniorDetail.GetColumn("SubpathH11"),
 
-                _Dal.GetColumn("SubpathH1Des1"),
+                iSeniorDetail.GetColumn("SubpathH1Des1"),
 
-                _Dal.GetColumn("SubpathH12"),
+                iSeniorDetail.GetColumn("SubpathH12"),
 
-                _Dal.GetColumn("SubpathH1Des2"),
+                iSeniorDetail.GetColumn("SubpathH1Des2"),
 
-                _Dal.GetColumn("SubpathH13"),
+                iSeniorDetail.GetColumn("SubpathH13"),
 
-                _Dal.GetColumn("SubpathH1Des3"),
+                iSeniorDetail.GetColumn("SubpathH1Des3"),
 
-                _Dal.GetColumn("SubpathUrl"),
+                iSeniorDetail.GetColumn("SubpathUrl"),
 
             };
 
@@ -394,20 +394,20 @@ namespace Editor.BLL.EditorDB
                     //查询命令
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
 
-                    SqlWhere _SelectWhere = _Dal.GetWhereContain
+                    SqlWhere _SelectWhere = iSeniorDetail.GetWhereContain
                     (Domain.SQL.Enum.ESqlConnectionSign.OR
                     , EncryptedText.Get(42344)
                     , taskUuid);
                     _SelectWheres.Add(_SelectWhere);
 
-                    using (var _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumn))
+                    using (var _SelectCommand = iSeniorDetail.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumn))
                     {
                         //更新命令
-                        using (var _UpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (var _UpdateCommand = iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (var _DTCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var _DTCommand = iSeniorDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (var _SelectReader = _Dal.ExecuteReader(_SelectCommand))
+                                using (var _SelectReader = iSeniorDetail.ExecuteReader(_SelectCommand))
                                 {
                                     if (_SelectReader != null)
                                     {
@@ -499,16 +499,16 @@ namespace Editor.BLL.EditorDB
 
                                             _SelectModel.LastUpdateTime = _UpdateTime;
 
-                                            _Dal.SetParameter(_UpdateCommand, EncryptedText.Get(42344), _SelectModel.UUID);
+                                            iSeniorDetail.SetParameter(_UpdateCommand, EncryptedText.Get(42344), _SelectModel.UUID);
                                             // ToArray copies the caller's array for each record;
                                             // the columns written are the same for every row.
-                                            _Dal.SetParameter(_UpdateCommand, _SelectModel, _UpdateColumn.ToArray());
-                                            _Dal.ExecuteNonQuery(_UpdateCommand);
+                                            iSeniorDetail.SetParameter(_UpdateCommand, _SelectModel, _UpdateColumn.ToArray());
+                                            iSeniorDetail.ExecuteNonQuery(_UpdateCommand);
 
                                             if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(_DTCommand, EncryptedText.Get(42344), _SelectModel.UUID);
-                                                _Dal.ExecuteNonQuery(_DTCommand);
+                                                iSeniorDetail.SetParameter(_DTCommand, EncryptedText.Get(42344), _SelectModel.UUID);
+                                                iSeniorDetail.ExecuteNonQuery(_DTCommand);
                                             }
 
                                             //标记="需要发布"
@@ -536,12 +536,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
 
                 //发布状态
-                _Wheres.Add(_Dal.GetWhere
-                (Domain.SQL.Enum.ESqlConnectionSign.AND
+                _Wheres.Add(iSeniorDetail.GetWhere
+                (Domain.SQL.Enum.ESqlConnectionSign.And
                 , EncryptedText.Get(2166)));
 
                 //依次执行命令
-                _TaskResult = _Dal.ItemsTransaction(_DBHelper.Conn, _Wheres, ExecCommand);
+                _TaskResult = iSeniorDetail.ItemsTransaction(_DBHelper.Conn, _Wheres, ExecCommand);
 
                 return _TaskResult;
             }
@@ -568,37 +568,37 @@ namespace Editor.BLL.EditorDB
             SqlColumn[] _SelectColumn = new SqlColumn[]
             {
                 //标识列
-                _Dal.GetColumn("UUID"),
+                iSeniorDetail.GetColumn("UUID"),
                 //分组标识
-                _Dal.GetColumn("GroupUUID"),
+                iSeniorDetail.GetColumn("GroupUUID"),
                 //错误信息
-                _Dal.GetColumn("LocalStatus"),
+                iSeniorDetail.GetColumn("LocalStatus"),
                 //标识
-                _Dal.GetColumn("Tag"),
+                iSeniorDetail.GetColumn("Tag"),
 
-                _Dal.GetColumn("Title"),
+                iSeniorDetail.GetColumn("Title"),
 
-                _Dal.GetColumn("DescText"),
+                iSeniorDetail.GetColumn("DescText"),
 
-                _Dal.GetColumn("TargetUrl"),
+                iSeniorDetail.GetColumn("TargetUrl"),
 
-                _Dal.GetColumn("ShowUrl"),
+                iSeniorDetail.GetColumn("ShowUrl"),
 
-                _Dal.GetColumn("PicImg"),
+                iSeniorDetail.GetColumn("PicImg"),
 
-                _Dal.GetColumn("SubpathH11"),
+                iSeniorDetail.GetColumn("SubpathH11"),
 
-                _Dal.GetColumn("SubpathH1Des1"),
+                iSeniorDetail.GetColumn("SubpathH1Des1"),
 
-                _Dal.GetColumn("SubpathH12"),
+                iSeniorDetail.GetColumn("SubpathH12"),
 
-                _Dal.GetColumn("SubpathH1Des2"),
+                iSeniorDetail.GetColumn("SubpathH1Des2"),
 
-                _Dal.GetColumn("SubpathH13"),
+                iSeniorDetail.GetColumn("SubpathH13"),
 
-                _Dal.GetColumn("SubpathH1Des3"),
+                iSeniorDetail.GetColumn("SubpathH1Des3"),
 
-                _Dal.GetColumn("SubpathUrl"),
+                iSeniorDetail.GetColumn("SubpathUrl"),
 
             };
 
@@ -606,11 +606,11 @@ namespace Editor.BLL.EditorDB
             string[] _UpdateColumn = new string[]
                 {
                     //错误信息
-                    _Dal.GetColumn("LocalStatus").ColumnName,
+                    iSeniorDetail.GetColumn("LocalStatus").ColumnName,
                     //标识
-                    _Dal.GetColumn("Tag").ColumnName,
+                    iSeniorDetail.GetColumn("Tag").ColumnName,
                     //更新时间
-                    _Dal.GetColumn("LastUpdateTime").ColumnName,
+                    iSeniorDetail.GetColumn("LastUpdateTime").ColumnName,
                 };
 
             DateTime _UpdateTime = DateTime.Now;
@@ -628,20 +628,20 @@ namespace Editor.BLL.EditorDB
                     //查询命令
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
 
-                    SqlWhere _SelectWhere = _Dal.GetWhereContain
+                    SqlWhere _SelectWhere = iSeniorDetail.GetWhereContain
                     (Domain.SQL.Enum.ESqlConnectionSign.OR
                     , EncryptedText.Get(42344)
                     , taskUuid);
                     _SelectWheres.Add(_SelectWhere);
 
-                    using (var _SelectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumn))
+                    using (var _SelectCommand = iSeniorDetail.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumn))
                     {
                         //更新命令
-                        using (var _UpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (var _UpdateCommand = iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (var _DTCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var _DTCommand = iSeniorDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (var _SelectReader = _Dal.ExecuteReader(_SelectCommand))
+                                using (var _SelectReader = iSeniorDetail.ExecuteReader(_SelectCommand))
                                 {
                                     if (_SelectReader != null)
                                     {
@@ -717,14 +717,14 @@ namespace Editor.BLL.EditorDB
 
                                             _SelectModel.LastUpdateTime = _UpdateTime;
 
-                                            _Dal.SetParameter(_UpdateCommand, EncryptedText.Get(42344), _SelectModel.UUID);
-                                            _Dal.SetParameter(_UpdateCommand, _SelectModel, _UpdateColumn.ToArray());
-                                            _Dal.ExecuteNonQuery(_UpdateCommand);
+                                            iSeniorDetail.SetParameter(_UpdateCommand, EncryptedText.Get(42344), _SelectModel.UUID);
+                                            iSeniorDetail.SetParameter(_UpdateCommand, _SelectModel, _UpdateColumn.ToArray());
+                                            iSeniorDetail.ExecuteNonQuery(_UpdateCommand);
 
                                             if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(_DTCommand, EncryptedText.Get(42344), _SelectModel.UUID);
-                                                _Dal.ExecuteNonQuery(_DTCommand);
+                                                iSeniorDetail.SetParameter(_DTCommand, EncryptedText.Get(42344), _SelectModel.UUID);
+                                                iSeniorDetail.ExecuteNonQuery(_DTCommand);
                                             }
 
                                             //标记="需要发布"
@@ -754,12 +754,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
 
                 //发布状态
-                _Wheres.Add(_Dal.GetWhere
-                (Domain.SQL.Enum.ESqlConnectionSign.AND
+                _Wheres.Add(iSeniorDetail.GetWhere
+                (Domain.SQL.Enum.ESqlConnectionSign.And
                 , EncryptedText.Get(2166)));
 
                 //依次执行命令
-                _TaskResult = _Dal.ItemsTransaction(_DBHelper.Conn, _Wheres, ExecCommand);
+                _TaskResult = iSeniorDetail.ItemsTransaction(_DBHelper.Conn, _Wheres, ExecCommand);
 
                 return _TaskResult;
             }

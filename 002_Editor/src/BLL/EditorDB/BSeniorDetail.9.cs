@@ -11,6 +11,7 @@ using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
 using static Editor.BLL.Factory.DalFactory;
 using System.Data.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -70,7 +71,7 @@ namespace Editor.BLL.EditorDB
                     // The insert command must stay alive while BGroup.GetDataReader calls back
                     // into ReadGroups, so it is disposed only after that call returns. It is built
                     // once and re-bound for each group row.
-                    using (groupReader._InsertComm = Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (groupReader._InsertComm = iSeniorDetail.GetInsertCommand(_DBHelper.Conn))
                     {
                         // _ParentSelectColumns must include the four group columns that ReadGroups
                         // reads by name.
@@ -81,7 +82,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The error is not rethrown. Logging it and clearing _TaskResult is the only
                     // failure signal, and that also stops every later chunk and row.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -124,8 +125,8 @@ namespace Editor.BLL.EditorDB
                     detail.ID = 0L;
                     detail.UUID = GuidFactory.GetGuid(Owner.aKey);
 
-                    Dal.SetParameter(_InsertComm, detail);
-                    Dal.ExecuteNonQuery(_InsertComm);
+                    iSeniorDetail.SetParameter(_InsertComm, detail);
+                    iSeniorDetail.ExecuteNonQuery(_InsertComm);
 
                     Owner._GridAgent.Add(EDataType.SeniorDetail, detail.GroupUUID, detail.UUID);
                     Owner._TreeStatus.Add(EDataType.SeniorDetail, detail.GroupUUID);
@@ -163,15 +164,15 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> wheres = new List<SqlWhere>
                     {
-                        Dal.GetWhereContain(ESqlConnectionSign.And, StringResource.Get(42344), taskUuid)
+                        iSeniorDetail.GetWhereContain(ESqlConnectionSign.And, StringResource.Get(42344), taskUuid)
                     };
 
                     // The three commands are built once per chunk with a placeholder key of 0.
                     // Each is re-bound to the current row's key before it runs.
-                    using (DbCommand selectComm = Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand restoreComm = Dal.GetRestoreCommand(_DBHelper.Conn, 0L))
-                    using (DbCommand deleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = iSeniorDetail.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand restoreComm = iSeniorDetail.GetRestoreCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand deleteComm = iSeniorDetail.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = iSeniorDetail.ExecuteReader(selectComm))
                     {
                         // A null reader ends the chunk quietly, and _TaskResult stays true.
                         if (reader == null)
@@ -195,13 +196,13 @@ namespace Editor.BLL.EditorDB
                             if (detail.Tag == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.SeniorDetail, detail.UUID);
-                                Dal.SetParameter(deleteComm, StringResource.Get(42344), detail.UUID);
-                                Dal.ExecuteNonQuery(deleteComm);
+                                iSeniorDetail.SetParameter(deleteComm, StringResource.Get(42344), detail.UUID);
+                                iSeniorDetail.ExecuteNonQuery(deleteComm);
                             }
                             else
                             {
-                                Dal.SetParameter(restoreComm, StringResource.Get(42344), detail.UUID);
-                                Dal.ExecuteNonQuery(restoreComm);
+                                iSeniorDetail.SetParameter(restoreComm, StringResource.Get(42344), detail.UUID);
+                                iSeniorDetail.ExecuteNonQuery(restoreComm);
                             }
 
                             // Records the group of each touched row, with the same group as both
@@ -215,7 +216,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -248,16 +249,16 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> wheres = new List<SqlWhere>
                     {
-                        Dal.GetWhereContain(ESqlConnectionSign.And, StringResource.Get(42344), taskUuid)
+                        iSeniorDetail.GetWhereContain(ESqlConnectionSign.And, StringResource.Get(42344), taskUuid)
                     };
 
                     // The commands are built once per chunk with key 0 and re-bound per row. The
                     // update writes only _UpdateColumns, so Tag and LastUpdateTime must be among
                     // them for the Delete mark to persist.
-                    using (DbCommand selectComm = Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand updateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand deleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = iSeniorDetail.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand updateComm = iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand deleteComm = iSeniorDetail.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = iSeniorDetail.ExecuteReader(selectComm))
                     {
                         if (reader == null)
                         {
@@ -280,8 +281,8 @@ namespace Editor.BLL.EditorDB
                             if (detail.Tag == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.SeniorDetail, detail.UUID);
-                                Dal.SetParameter(deleteComm, StringResource.Get(42344), detail.UUID);
-                                Dal.ExecuteNonQuery(deleteComm);
+                                iSeniorDetail.SetParameter(deleteComm, StringResource.Get(42344), detail.UUID);
+                                iSeniorDetail.ExecuteNonQuery(deleteComm);
                             }
                             else
                             {
@@ -289,9 +290,9 @@ namespace Editor.BLL.EditorDB
                                 // The local time is stamped only on rows kept with the Delete tag.
                                 // Physically removed rows get none.
                                 detail.LastUpdateTime = DateTime.Now;
-                                Dal.SetParameter(updateComm, StringResource.Get(42344), detail.UUID);
-                                Dal.SetParameter(updateComm, detail, _UpdateColumns);
-                                Dal.ExecuteNonQuery(updateComm);
+                                iSeniorDetail.SetParameter(updateComm, StringResource.Get(42344), detail.UUID);
+                                iSeniorDetail.SetParameter(updateComm, detail, _UpdateColumns);
+                                iSeniorDetail.ExecuteNonQuery(updateComm);
                             }
 
                             _ParentDic[detail.GroupUUID] = detail.GroupUUID;
@@ -303,7 +304,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -336,13 +337,13 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> wheres = new List<SqlWhere>
                     {
-                        Dal.GetWhereContain(ESqlConnectionSign.And, StringResource.Get(42344), taskUuid)
+                        iSeniorDetail.GetWhereContain(ESqlConnectionSign.And, StringResource.Get(42344), taskUuid)
                     };
 
-                    using (DbCommand selectComm = Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                    using (DbCommand updateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand deleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = iSeniorDetail.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand updateComm = iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand deleteComm = iSeniorDetail.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = iSeniorDetail.ExecuteReader(selectComm))
                     {
                         if (reader == null)
                         {
@@ -363,8 +364,8 @@ namespace Editor.BLL.EditorDB
                             // The re-add command gets the old key as its source, so it runs before
                             // the old row is deleted or marked below. A new key is drawn from
                             // GuidFactory for every row.
-                            DbCommand reAddComm = Dal.GetDeleteReAddCommand(_DBHelper.Conn, detail.UUID, detail.PlanUUID, detail.PlanID, detail.GroupUUID, detail.GroupID, newUuid);
-                            Dal.ExecuteNonQuery(reAddComm);
+                            DbCommand reAddComm = iSeniorDetail.GetDeleteReAddCommand(_DBHelper.Conn, detail.UUID, detail.PlanUUID, detail.PlanID, detail.GroupUUID, detail.GroupID, newUuid);
+                            iSeniorDetail.ExecuteNonQuery(reAddComm);
                             // The new key is indexed under the row's own group before the old
                             // key's entry is dealt with.
                             _GridAgent.Add(EDataType.SeniorDetail, detail.GroupUUID, newUuid);
@@ -372,16 +373,16 @@ namespace Editor.BLL.EditorDB
                             if (detail.Tag == ETagType.Add)
                             {
                                 _GridAgent.Delete(EDataType.SeniorDetail, detail.UUID);
-                                Dal.SetParameter(deleteComm, StringResource.Get(42344), detail.UUID);
-                                Dal.ExecuteNonQuery(deleteComm);
+                                iSeniorDetail.SetParameter(deleteComm, StringResource.Get(42344), detail.UUID);
+                                iSeniorDetail.ExecuteNonQuery(deleteComm);
                             }
                             else
                             {
                                 detail.Tag = ETagType.Delete;
                                 detail.LastUpdateTime = DateTime.Now;
-                                Dal.SetParameter(updateComm, StringResource.Get(42344), detail.UUID);
-                                Dal.SetParameter(updateComm, detail, _UpdateColumns);
-                                Dal.ExecuteNonQuery(updateComm);
+                                iSeniorDetail.SetParameter(updateComm, StringResource.Get(42344), detail.UUID);
+                                iSeniorDetail.SetParameter(updateComm, detail, _UpdateColumns);
+                                iSeniorDetail.ExecuteNonQuery(updateComm);
                             }
 
                             // Only the source group is marked, since the re-added row stays in
@@ -394,7 +395,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -437,13 +438,13 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> wheres = new List<SqlWhere>
                     {
-                        Dal.GetWhereContain(ESqlConnectionSign.And, StringResource.Get(42344), taskUuid)
+                        iSeniorDetail.GetWhereContain(ESqlConnectionSign.And, StringResource.Get(42344), taskUuid)
                     };
 
-                    using (DbCommand selectComm = Dal.GetSelectCommand(Owner._DBHelper.Conn, wheres, null, null, Owner._SelectColumns))
-                    using (DbCommand updateComm = Dal.GetUpdateCommand(Owner._DBHelper.Conn, 0L, Owner._UpdateColumns))
-                    using (DbCommand deleteComm = Dal.GetDeleteCommand(Owner._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = iSeniorDetail.GetSelectCommand(Owner._DBHelper.Conn, wheres, null, null, Owner._SelectColumns))
+                    using (DbCommand updateComm = iSeniorDetail.GetUpdateCommand(Owner._DBHelper.Conn, 0L, Owner._UpdateColumns))
+                    using (DbCommand deleteComm = iSeniorDetail.GetDeleteCommand(Owner._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = iSeniorDetail.ExecuteReader(selectComm))
                     {
                         if (reader == null)
                         {
@@ -464,8 +465,8 @@ namespace Editor.BLL.EditorDB
                             // The copy takes the target group's plan and group keys, not the
                             // source row's, so the moved record belongs to _ParentGroup. Like the
                             // re-add, it runs before the original row is touched.
-                            DbCommand copyComm = Dal.GetCopyCommand(Owner._DBHelper.Conn, detail.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUuid);
-                            Dal.ExecuteNonQuery(copyComm);
+                            DbCommand copyComm = iSeniorDetail.GetCopyCommand(Owner._DBHelper.Conn, detail.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUuid);
+                            iSeniorDetail.ExecuteNonQuery(copyComm);
                             Owner._GridAgent.Add(EDataType.SeniorDetail, _ParentGroup.UUID, newUuid);
                             // Both groups get tree edit marks: the target group here, and the
                             // source group after the original row is handled.
@@ -475,16 +476,16 @@ namespace Editor.BLL.EditorDB
                             if (detail.Tag == ETagType.Add)
                             {
                                 Owner._GridAgent.Delete(EDataType.SeniorDetail, detail.UUID);
-                                Dal.SetParameter(deleteComm, StringResource.Get(42344), detail.UUID);
-                                Dal.ExecuteNonQuery(deleteComm);
+                                iSeniorDetail.SetParameter(deleteComm, StringResource.Get(42344), detail.UUID);
+                                iSeniorDetail.ExecuteNonQuery(deleteComm);
                             }
                             else
                             {
                                 detail.Tag = ETagType.Delete;
                                 detail.LastUpdateTime = DateTime.Now;
-                                Dal.SetParameter(updateComm, StringResource.Get(42344), detail.UUID);
-                                Dal.SetParameter(updateComm, detail, Owner._UpdateColumns);
-                                Dal.ExecuteNonQuery(updateComm);
+                                iSeniorDetail.SetParameter(updateComm, StringResource.Get(42344), detail.UUID);
+                                iSeniorDetail.SetParameter(updateComm, detail, Owner._UpdateColumns);
+                                iSeniorDetail.ExecuteNonQuery(updateComm);
                             }
 
                             Owner._TreeStatus.Add(EDataType.SeniorDetail, detail.GroupUUID);
@@ -496,7 +497,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     Owner._TaskResult = false;
                 }
             }

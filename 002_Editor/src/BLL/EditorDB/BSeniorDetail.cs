@@ -1,3 +1,4 @@
+using App.Logging;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorDetail
@@ -89,7 +90,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and swallowed. Whatever was added to the list before the
                 // failure is still returned.
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return list;
         }
@@ -142,7 +143,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -203,7 +204,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -251,7 +252,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -298,7 +299,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error("BSeniorDetail.GetModelByID", ex);
+                LogContext.GetLogger().Print.Error("BSeniorDetail.GetModelByID", ex);
                 return null;
             }
         }
@@ -395,7 +396,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -436,7 +437,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -555,7 +556,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -596,7 +597,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -631,7 +632,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -660,7 +661,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -691,7 +692,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -718,7 +719,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -747,7 +748,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -834,7 +835,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception, including an AggregateException from Parallel.ForEach, is logged,
                 // and whatever results were collected so far are still returned.
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
             return validContext.ValidationResultList;
@@ -876,7 +877,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

@@ -1,6 +1,7 @@
 using Editor.Domain.EditorDB;
 using System;
 using System.Runtime.CompilerServices;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -281,7 +282,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// The full exception object is passed to the logger, so the type and stack trace
 				// are kept and only the message is not shown to the caller.
-				LogHelper.GetInstance().Print.Error((object)aException);
+				LogContext.GetLogger().Print.Error((object)aException);
 			}
 		}
 	}

@@ -16,6 +16,7 @@ using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.EditorDB;
 using CsvHelper;
 using log4net;
+using App.Logging;
 
 
 namespace Editor.BLL.EditorDB
@@ -130,7 +131,7 @@ namespace Editor.BLL.EditorDB
                                 _EditResult.Result = false;
 
                                 //记录日志
-                                LogHelper.GetLogger().Print.Error(ex);
+                                LogContext.GetLogger().Print.Error(ex);
                             }
                         }
 
@@ -184,7 +185,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.Rollback();
                 _EditResult.Result = false;
                 //记录日志                
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return _EditResult;
             }
             finally
@@ -449,7 +450,7 @@ namespace Editor.BLL.EditorDB
             catch(Exception ex)
             {
                 //记录日志
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             
             // False means no listed column changed. It also covers an empty column list.

@@ -12,6 +12,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -154,7 +155,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         _TaskResult = false;
-                        LogHelper.GetLogger().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 });
                 // A cancel or a failure in any batch discards the whole edit, so no partial batch
@@ -178,7 +179,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -235,7 +236,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);//写入错误日志
+                LogContext.GetLogger().Print.Error(ex);//写入错误日志
             }
             return _Result;
         }
@@ -355,7 +356,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         _TaskResult = false;
-                        LogHelper.GetLogger().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                     
                 });
@@ -374,7 +375,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -443,7 +444,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);//写入错误日志
+                LogContext.GetLogger().Print.Error(ex);//写入错误日志
             }
             return _Result;
         }
@@ -580,7 +581,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_030, ex);//写入错误日志
+                LogContext.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_030, ex);//写入错误日志
                 return;
             }
             finally
@@ -654,7 +655,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On an exception, links changed before the failure stay on the item, but false is
                 // returned, so the item is not saved.
-                LogHelper.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_027, ex);//写入错误日志
+                LogContext.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_027, ex);//写入错误日志
                 return false;
             }
         }
@@ -690,7 +691,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_032, ex);
+                LogContext.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_032, ex);
                 return;
             }
         }

@@ -13,6 +13,7 @@ using Editor.Domain.SQL.Model;
 using Editor.DalInterface.Basic;
 
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -146,7 +147,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // A field whose validation throws is logged and left out of the results; the
                     // other fields are still checked.
-                    LogHelper.Instance().Print.Error(Ex);
+                    LogContext.GetLogger().Print.Error(Ex);
                 }
             }
 
@@ -189,18 +190,18 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                using (DbCommand CmdValid = Dal.GetConflictValidCommand(aConn, 0))
+                using (DbCommand CmdValid = _Basic.GetConflictValidCommand(aConn, 0))
                 {
                     // The command is built with 0 and the real parent key is bound here before it
                     // executes.
-                    Dal.SetParameter(CmdValid, SeniorGoodsCardSloganField.ParentUuid, ParentUuid);
+                    _Basic.SetParameter(CmdValid, SeniorGoodsCardSloganField.ParentUuid, ParentUuid);
 
-                    Dal.ExecuteNonQuery(CmdValid);
+                    _Basic.ExecuteNonQuery(CmdValid);
                 }
             }
             catch (Exception Ex)
             {
-                LogHelper.Instance().Print.Error(Ex);
+                LogContext.GetLogger().Print.Error(Ex);
             }
         }
 
@@ -216,14 +217,14 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                using (DbCommand CmdTag = Dal.GetDefaultTagCommand(aConn, aIndexs))
+                using (DbCommand CmdTag = _Basic.GetDefaultTagCommand(aConn, aIndexs))
                 {
-                    Dal.ExecuteNonQuery(CmdTag);
+                    _Basic.ExecuteNonQuery(CmdTag);
                 }
             }
             catch (Exception Ex)
             {
-                LogHelper.Instance().Print.Error(Ex);
+                LogContext.GetLogger().Print.Error(Ex);
             }
         }
 
@@ -268,15 +269,15 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> WhereList = new List<SqlWhere>();
                     // Only rows whose UUID is in this batch are read and updated.
-                    SqlWhere Where = Dal.GetWhereContain(ESqlConnectionSign.And, SeniorGoodsCardSloganField.UUID, taskUuid);
+                    SqlWhere Where = _Basic.GetWhereContain(ESqlConnectionSign.And, SeniorGoodsCardSloganField.UUID, taskUuid);
                     WhereList.Add(Where);
 
                     // The update and tag commands are prepared once per batch and rebound for each
                     // row below.
-                    using (DbCommand CmdSelect = Dal.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
-                    using (DbCommand CmdUpdate = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand CmdTag = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader Reader = Dal.ExecuteReader(CmdSelect))
+                    using (DbCommand CmdSelect = _Basic.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
+                    using (DbCommand CmdUpdate = _Basic.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand CmdTag = _Basic.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader Reader = _Basic.ExecuteReader(CmdSelect))
                     {
                         // With no reader the batch ends without updating anything and without
                         // setting _TaskResult to false.
@@ -311,19 +312,19 @@ namespace Editor.BLL.EditorDB
                             Item.LastUpdateTime = _UpdateTime;
 
                             // The row key is bound separately from the updated columns.
-                            Dal.SetParameter(CmdUpdate, SeniorGoodsCardSloganField.UUID, Item.UUID);
+                            _Basic.SetParameter(CmdUpdate, SeniorGoodsCardSloganField.UUID, Item.UUID);
                             // Values are taken from Item as it was read. A column in
                             // _UpdateColumns that is not in _SelectColumns would be written with
                             // the model's value rather than the stored one.
-                            Dal.SetParameter(CmdUpdate, Item, _UpdateColumns);
-                            Dal.ExecuteNonQuery(CmdUpdate);
+                            _Basic.SetParameter(CmdUpdate, Item, _UpdateColumns);
+                            _Basic.ExecuteNonQuery(CmdUpdate);
 
                             // The tag command runs only when IgnoreTagCheck is 0. Any other value
                             // skips writing the change mark but still updates the row.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                Dal.SetParameter(CmdTag, SeniorGoodsCardSloganField.UUID, Item.UUID);
-                                Dal.ExecuteNonQuery(CmdTag);
+                                _Basic.SetParameter(CmdTag, SeniorGoodsCardSloganField.UUID, Item.UUID);
+                                _Basic.ExecuteNonQuery(CmdTag);
                             }
 
                             // Records the row's group so the tree can show it as edited.
@@ -341,7 +342,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // A failure ends this batch and sets _TaskResult to false, which stops all
                     // later batches. Rows updated before the failure are not rolled back here.
-                    LogHelper.Instance().Print.Error(Ex);
+                    LogContext.GetLogger().Print.Error(Ex);
                     _TaskResult = false;
                 }
             }

@@ -46,17 +46,17 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
                     // One query selects every row in this batch, so the database is read once per
                     // batch rather than once per key.
-                    SqlWhere parentWhere = _Dal.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     _Wheres.Add(parentWhere);
                     // The select, update and tag commands are built once per batch. Each row only
                     // re-binds parameters on the same command objects before executing.
-                    using (DbCommand _Comm = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumn))
+                    using (DbCommand _Comm = _Basic.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumn))
                     {
-                        using (DbCommand _UpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+                        using (DbCommand _UpdateComm = _Basic.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
                         {
-                            using (DbCommand _TagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand _TagComm = _Basic.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader _Reader = _Dal.ExecuteReader(_Comm))
+                                using (DbDataReader _Reader = _Basic.ExecuteReader(_Comm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -149,15 +149,15 @@ namespace Editor.BLL.EditorDB
                                                 // The key is bound separately from the column
                                                 // values, so the update targets exactly the row that
                                                 // was read.
-                                                _Dal.SetParameter(_UpdateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
-                                                _Dal.SetParameter(_UpdateComm, _Data, _UpdateColumn.ToArray());
-                                                _Dal.ExecuteNonQuery(_UpdateComm);
+                                                _Basic.SetParameter(_UpdateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
+                                                _Basic.SetParameter(_UpdateComm, _Data, _UpdateColumn.ToArray());
+                                                _Basic.ExecuteNonQuery(_UpdateComm);
                                                 // The tag command runs only when IgnoreTagCheck is
                                                 // 0; any other value skips it.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    _Dal.SetParameter(_TagComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
-                                                    _Dal.ExecuteNonQuery(_TagComm);
+                                                    _Basic.SetParameter(_TagComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
+                                                    _Basic.ExecuteNonQuery(_TagComm);
                                                 }
                                                 //父节点编辑状态更新
                                                 _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Data.GroupUUID);
@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
                     _Wheres.Add(parentWhere);
                     // The insert command lives outside a using block; the finally below disposes
                     // it even if reading the groups throws.
-                    DbCommand _InsertComm = _Dal.GetInsertCommand(_DBHelper.Conn);
+                    DbCommand _InsertComm = _Basic.GetInsertCommand(_DBHelper.Conn);
                     try
                     {
                         //查找父类
@@ -262,8 +262,8 @@ namespace Editor.BLL.EditorDB
                                     _Data.UUID = GuidFactory.GetGuid(aKey);
 
                                     //保存
-                                    _Dal.SetParameter(_InsertComm, _Data);
-                                    _Dal.ExecuteNonQuery(_InsertComm);
+                                    _Basic.SetParameter(_InsertComm, _Data);
+                                    _Basic.ExecuteNonQuery(_InsertComm);
 
                                     //刷新表格列表
                                     _GridAgent.Add(EDataType.SeniorGoodsCardSlogan, _Data.GroupUUID, _Data.UUID);
@@ -326,16 +326,16 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere parentWhere = _Dal.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     _Wheres.Add(parentWhere);
-                    using (DbCommand _Comm = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                    using (DbCommand _Comm = _Basic.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand _RestoreComm = _Dal.GetRestoreCommand(_DBHelper.Conn, 0L))
+                        using (DbCommand _RestoreComm = _Basic.GetRestoreCommand(_DBHelper.Conn, 0L))
                         {
-                            using (DbCommand _DeleteComm = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand _DeleteComm = _Basic.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
 
-                                using (DbDataReader _Reader = _Dal.ExecuteReader(_Comm))
+                                using (DbDataReader _Reader = _Basic.ExecuteReader(_Comm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -358,13 +358,13 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 //物理删除
                                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Data.UUID);
-                                                _Dal.SetParameter(_DeleteComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
-                                                _Dal.ExecuteNonQuery(_DeleteComm);
+                                                _Basic.SetParameter(_DeleteComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
+                                                _Basic.ExecuteNonQuery(_DeleteComm);
                                             }
                                             else
                                             {
-                                                _Dal.SetParameter(_RestoreComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
-                                                _Dal.ExecuteNonQuery(_RestoreComm);
+                                                _Basic.SetParameter(_RestoreComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
+                                                _Basic.ExecuteNonQuery(_RestoreComm);
                                             }
 
                                             //记录父类ID
@@ -425,18 +425,18 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere parentWhere = _Dal.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere parentWhere = _Basic.GetWhereContain(ESqlConnectionSign.Equal, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     _Wheres.Add(parentWhere);
-                    using (DbCommand _Comm = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                    using (DbCommand _Comm = _Basic.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
 
                         //删除新增的，其余标记撤回,更新时间为操作时间
-                        using (DbCommand _UpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand _UpdateComm = _Basic.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (DbCommand _DeleteComm = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand _DeleteComm = _Basic.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
 
-                                using (DbDataReader _Reader = _Dal.ExecuteReader(_Comm))
+                                using (DbDataReader _Reader = _Basic.ExecuteReader(_Comm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -458,8 +458,8 @@ namespace Editor.BLL.EditorDB
                                             if (_Data.Tag == ETagType.Addition)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Data.UUID);
-                                                _Dal.SetParameter(_DeleteComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
-                                                _Dal.ExecuteNonQuery(_DeleteComm);
+                                                _Basic.SetParameter(_DeleteComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
+                                                _Basic.ExecuteNonQuery(_DeleteComm);
                                             }
                                             else
                                             {
@@ -468,11 +468,11 @@ namespace Editor.BLL.EditorDB
                                                 // Reverted rows are stamped with the current clock
                                                 // time at the moment each row is processed.
                                                 _Data.LastUpdateTime = DateTime.Now;
-                                                _Dal.SetParameter(_UpdateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
+                                                _Basic.SetParameter(_UpdateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);
                                                 // Only _UpdateColumns are written, so other fields
                                                 // of the row stay as stored.
-                                                _Dal.SetParameter(_UpdateComm, _Data, _UpdateColumns);
-                                                _Dal.ExecuteNonQuery(_UpdateComm);
+                                                _Basic.SetParameter(_UpdateComm, _Data, _UpdateColumns);
+                                                _Basic.ExecuteNonQuery(_UpdateComm);
                                             }
 
                                             //记录父类ID

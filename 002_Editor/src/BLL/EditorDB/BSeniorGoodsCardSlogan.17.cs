@@ -18,6 +18,7 @@ using Editor.DalInterface.EditorDB;
 using System.Data.SQLite;
 using Editor.DalSQLite.EditorDB;
 using System.Linq.Expressions;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -77,18 +78,18 @@ namespace Editor.BLL.EditorDB
 
                 // A single contain condition on UUID limits the select to this block's rows.
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_RootColumns.UUID, taskUuid);
+                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_RootColumns.UUID, taskUuid);
                 wheres.Add(_Where);
 
-                using (DbCommand selectCmd = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
+                using (DbCommand selectCmd = _Basic.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
                 {  
                     // The update and default-tag commands are built once and reused for every row.
                     // Only their parameters are reset per row.
-                    using (DbCommand updateCmd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (DbCommand updateCmd = _Basic.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {   
-                        using (DbCommand dftagCmd = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand dftagCmd = _Basic.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         { 
-                            using (DbDataReader dr = _Dal.ExecuteReader(selectCmd))
+                            using (DbDataReader dr = _Basic.ExecuteReader(selectCmd))
                             {
                                 if (dr != null)
                                 { 
@@ -169,15 +170,15 @@ namespace Editor.BLL.EditorDB
                                         #endregion
                                         seniorGoodsCardSlogan.LastUpdateTime = _UpdateTime; 
 
-                                        _Dal.SetParameter(updateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
-                                        _Dal.SetParameter(updateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
-                                        _Dal.ExecuteNonQuery(updateCmd);
+                                        _Basic.SetParameter(updateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
+                                        _Basic.SetParameter(updateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
+                                        _Basic.ExecuteNonQuery(updateCmd);
                                         // The default-tag command runs for each written row unless
                                         // IgnoreTagCheck is non-zero.
                                         if(EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
-                                            _Dal.ExecuteNonQuery(dftagCmd);
+                                            _Basic.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
+                                            _Basic.ExecuteNonQuery(dftagCmd);
                                         }
 
                                         _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, seniorGoodsCardSlogan.GroupUUID);
@@ -195,7 +196,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Leaving the flag false makes every later call sharing it return at its first
                 // check.
                 _TaskResult = false;

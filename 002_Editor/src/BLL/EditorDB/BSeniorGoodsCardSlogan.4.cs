@@ -1,6 +1,7 @@
 using System;
 using Editor.Domain.EditorDB;
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -289,7 +290,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors go only to the log; the method returns normally, so callers cannot tell a
                 // failed copy from a successful one.
-                LogHelper.GetInstance().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
 

@@ -467,7 +467,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 var _Wheres = new List<SqlWhere>();
-                var _Where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
+                var _Where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 // The select, restore and delete commands are built once per group. They are
@@ -675,7 +675,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 var _Wheres = new List<SqlWhere>();
-                var _Where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
+                var _Where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 // As in ParentRestore, the commands are built once and reused per row. The UUID

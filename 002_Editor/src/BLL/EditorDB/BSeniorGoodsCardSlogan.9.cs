@@ -53,25 +53,25 @@ namespace Editor.BLL.EditorDB
                 // UUID, so the model needs just the keys and the Tag that decides how the original
                 // is retired.
                 var _ModelList = new SqlColumn[] {
-                 new SqlColumn(){ ColumnName=Dal.UUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=Dal.PlanUUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=Dal.PlanID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=Dal.GroupUUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=Dal.GroupID, TableName=JW_SeniorGoodsCardSlogan.TableName},
-                 new SqlColumn(){ ColumnName=Dal.Tag, TableName=JW_SeniorGoodsCardSlogan.TableName}};
+                 new SqlColumn(){ ColumnName=_Basic.UUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=_Basic.PlanUUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=_Basic.PlanID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=_Basic.GroupUUID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=_Basic.GroupID, TableName=JW_SeniorGoodsCardSlogan.TableName},
+                 new SqlColumn(){ ColumnName=_Basic.Tag, TableName=JW_SeniorGoodsCardSlogan.TableName}};
                 // Retiring an original that is kept only rewrites its Tag and LastUpdateTime, so
                 // the update command is prepared once for these two columns.
-                var _UpdateCols = new string[] { Dal.Tag, Dal.LastUpdateTime };
+                var _UpdateCols = new string[] { _Basic.Tag, _Basic.LastUpdateTime };
                 // Collects every group whose contents changed, old and new, so duplicate checking
                 // runs once per group rather than once per row.
                 var _TreeStatus = new ConcurrentDictionary<long, long>();
                 var _SqlWhereList = new List<SqlWhere>();
-                var _SqlWhere = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Dal.GroupUUID, aOldGroupUUID);
+                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, _Basic.GroupUUID, aOldGroupUUID);
                 _SqlWhereList.Add(_SqlWhere);
-                using (var _SelectCommand = Dal.GetSelectCommand(aConn, _SqlWhereList, null, null, _ModelList)) {
-                    using (var _UpdateCommand = Dal.GetUpdateCommand(aConn, 0, _UpdateCols)) {
-                        using (var _DeleteCommand = Dal.GetDeleteCommand(aConn, 0)) {
-                            using (var _DataReader = Dal.ExecuteReader(_SelectCommand)) {
+                using (var _SelectCommand = _Basic.GetSelectCommand(aConn, _SqlWhereList, null, null, _ModelList)) {
+                    using (var _UpdateCommand = _Basic.GetUpdateCommand(aConn, 0, _UpdateCols)) {
+                        using (var _DeleteCommand = _Basic.GetDeleteCommand(aConn, 0)) {
+                            using (var _DataReader = _Basic.ExecuteReader(_SelectCommand)) {
                                 if (_DataReader != null) {
                                     while (_DataReader.Read()) {
                                         if (aComm.IsCancel)
@@ -81,8 +81,8 @@ namespace Editor.BLL.EditorDB
                                         // The new UUID comes from the target key, so the copy gets
                                         // an identity from the target database's sequence.
                                         var _NewUUID = GuidFactory.GetGuid(aTargetKey);
-                                        var _CopyCommand = Dal.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
-                                        Dal.ExecuteNonQuery(_CopyCommand);
+                                        var _CopyCommand = _Basic.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
+                                        _Basic.ExecuteNonQuery(_CopyCommand);
                                         // The grid index and the tree edit status must both learn
                                         // about the new row, or it stays invisible in the grid and
                                         // the tree shows no pending change for the group.
@@ -95,17 +95,17 @@ namespace Editor.BLL.EditorDB
                                         // removal can still be carried forward.
                                         if (_Model.Tag == CommDefine.ETagType.Add) {
                                             aGridAgent.Delete(CommDefine.EDataType.SeniorGoodsCardSlogan, _Model.UUID);
-                                            Dal.SetParameter(_DeleteCommand, Dal.UUID, _Model.UUID);
-                                            Dal.ExecuteNonQuery(_DeleteCommand);
+                                            _Basic.SetParameter(_DeleteCommand, _Basic.UUID, _Model.UUID);
+                                            _Basic.ExecuteNonQuery(_DeleteCommand);
                                         }else {
                                             // Setting the model fields before SetParameter
                                             // matters, because the update command takes its values
                                             // from the model for _UpdateCols.
                                             _Model.Tag = CommDefine.ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            Dal.SetParameter(_UpdateCommand, Dal.UUID, _Model.UUID);
-                                            Dal.SetParameter(_UpdateCommand, _Model, _UpdateCols);
-                                            Dal.ExecuteNonQuery(_UpdateCommand);
+                                            _Basic.SetParameter(_UpdateCommand, _Basic.UUID, _Model.UUID);
+                                            _Basic.SetParameter(_UpdateCommand, _Model, _UpdateCols);
+                                            _Basic.ExecuteNonQuery(_UpdateCommand);
                                         }
                                         //生成树编辑状态
                                         aTreeAgent.Add(CommDefine.EDataType.SeniorGoodsCardSlogan, _Model.GroupUUID);
@@ -167,13 +167,13 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel)
                     return false;
                 var _ModelList = new SqlColumn[] {
-                 new SqlColumn(){ ColumnName=Dal.UUID, TableName=JW_SeniorGoodsCardSlogan.TableName}};
+                 new SqlColumn(){ ColumnName=_Basic.UUID, TableName=JW_SeniorGoodsCardSlogan.TableName}};
                 var _TreeStatus = new ConcurrentDictionary<long, long>();
                 var _SqlWhereList = new List<SqlWhere>();
-                var _SqlWhere = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Dal.GroupUUID, aOldGroupUUID);
+                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, _Basic.GroupUUID, aOldGroupUUID);
                 _SqlWhereList.Add(_SqlWhere);
-                using (var _SelectCommand = Dal.GetSelectCommand(aConn, _SqlWhereList, null, null, _ModelList)) {
-                    using (var _DataReader = Dal.ExecuteReader(_SelectCommand)) {
+                using (var _SelectCommand = _Basic.GetSelectCommand(aConn, _SqlWhereList, null, null, _ModelList)) {
+                    using (var _DataReader = _Basic.ExecuteReader(_SelectCommand)) {
                         if (_DataReader != null) {
                             while (_DataReader.Read()) {
                                 if (aComm.IsCancel)
@@ -181,8 +181,8 @@ namespace Editor.BLL.EditorDB
                                 var _Model = new MSeniorGoodsCardSlogan();
                                 ReaderToModel(_DataReader, _Model, _ModelList);
                                 var _NewUUID = GuidFactory.GetGuid(aTargetKey);
-                                var _CopyCommand = Dal.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
-                                Dal.ExecuteNonQuery(_CopyCommand);
+                                var _CopyCommand = _Basic.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
+                                _Basic.ExecuteNonQuery(_CopyCommand);
                                 aGridAgent.Add(CommDefine.EDataType.SeniorGoodsCardSlogan, aNewGroupUUID, _NewUUID);
                                 aTreeAgent.Add(CommDefine.EDataType.SeniorGoodsCardSlogan, aNewGroupUUID);
 
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
 
                 DBHelper _SourceHelper = new DBHelper(aSourceKey);
                 DBHelper _TargetHelper = new DBHelper(aTargetKey);
-                var _TrackColumns = new List<string> { Dal.TargetUrl, Dal.ProUrl1, Dal.ProUrl2 };
+                var _TrackColumns = new List<string> { _Basic.TargetUrl, _Basic.ProUrl1, _Basic.ProUrl2 };
                 // The tracking parameter format is bound to the target key, so copied URLs carry
                 // the target database's tracking values.
                 var _XLFormat = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key);
@@ -244,14 +244,14 @@ namespace Editor.BLL.EditorDB
 
                 // One insert command on the target connection is reused for every row;
                 // SetParameter overwrites its values each time.
-                var _InsertCommand = Dal.GetInsertCommand(_TargetHelper.Conn);
+                var _InsertCommand = _Basic.GetInsertCommand(_TargetHelper.Conn);
 
                 var _SqlWhereList = new List<SqlWhere>();
-                var _SqlWhere = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Dal.GroupUUID, aOldGroupUUID);
+                var _SqlWhere = _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, _Basic.GroupUUID, aOldGroupUUID);
                 _SqlWhereList.Add(_SqlWhere);
 
-                using (var _SelectCommand = Dal.GetSelectCommand(_SourceHelper.Conn, _SqlWhereList, null, null)) {
-                    using (var _DataReader = Dal.ExecuteReader(_SelectCommand)) {
+                using (var _SelectCommand = _Basic.GetSelectCommand(_SourceHelper.Conn, _SqlWhereList, null, null)) {
+                    using (var _DataReader = _Basic.ExecuteReader(_SelectCommand)) {
                         if (_DataReader != null) {
                             while (_DataReader.Read()) {
                                 if (aComm.IsCancel)
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                                 SetAddDefault(aTargetKey, _Model);
 
                                 //校验
-                                var _UpdateColumns = new List<string> { Dal.TargetUrl, Dal.ShowUrl, Dal.ProUrl1, Dal.ProUrl2 };
+                                var _UpdateColumns = new List<string> { _Basic.TargetUrl, _Basic.ShowUrl, _Basic.ProUrl1, _Basic.ProUrl2 };
                                 // The flag passed to ToValid here is true.
                                 var _ValidList = ToValid(aTargetKey, _Model, _UpdateColumns, true);
                                 var _ValidStatus = new List<LocalStatusModel>();
@@ -315,8 +315,8 @@ namespace Editor.BLL.EditorDB
                                 //处理溯源参数
                                 UpdateTrackPara(aTargetKey, _Model, _TrackColumns, _XLFormat);
 
-                                Dal.SetParameter(_InsertCommand, _Model);
-                                Dal.ExecuteNonQuery(_InsertCommand);
+                                _Basic.SetParameter(_InsertCommand, _Model);
+                                _Basic.ExecuteNonQuery(_InsertCommand);
                                 //插入索引
                                 aGridAgent.Add(CommDefine.EDataType.SeniorGoodsCardSlogan, aNewGroupUUID, _Model.UUID);
                                 //生成树编辑状态
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
 					_EditResult.Result=false;
 					return _EditResult;
 				}
-				var _UpdateColumns=new List<string>{Dal.Tag,Dal.ModifyTime,Dal.LastUpdateTime};
+				var _UpdateColumns=new List<string>{_Basic.Tag,_Basic.ModifyTime,_Basic.LastUpdateTime};
 				// Tag and the time columns are always written along with the URL columns the user
 				// chose. This relies on URLEditFun having set those fields on the model.
 				_UpdateColumns.AddRange(aData.Coloums);
@@ -383,9 +383,9 @@ namespace Editor.BLL.EditorDB
 				Parallel.ForEach(Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), _ActiveModelList=>{
 					var _TaskHelper=new DBHelper(aKey,false);
 					var _TaskTreeAgent=new  TreeEditStatusFactory(aKey);
-					var _UpdateCommand=Dal.GetUpdateCommand(_TaskHelper.Conn,0,_UpdateColumns);
-						var _WhereTask=Dal.GetWhereIn(Editor.Domain.SQL.Enum.ESqlConnectionSign.None,Dal.UUID,_ActiveModelList);
-					using(var _GroupDataReader=Dal.ExecuteReader(_TaskHelper.Conn,_WhereTask)){
+					var _UpdateCommand=_Basic.GetUpdateCommand(_TaskHelper.Conn,0,_UpdateColumns);
+						var _WhereTask=_Basic.GetWhereIn(Editor.Domain.SQL.Enum.ESqlConnectionSign.None,_Basic.UUID,_ActiveModelList);
+					using(var _GroupDataReader=_Basic.ExecuteReader(_TaskHelper.Conn,_WhereTask)){
 						if(_GroupDataReader!=null){
 							while(_GroupDataReader.Read()){
 								//检查当前操作状态
@@ -404,9 +404,9 @@ namespace Editor.BLL.EditorDB
 								// changed.
 								if(URLEditFun(_Source,aData)){
 									//插入
-									Dal.SetParameter(_UpdateCommand,Dal.UUID,_Source.UUID);
-									Dal.SetParameter(_UpdateCommand,_Source,_UpdateColumns);
-									Dal.ExecuteNonQuery(_UpdateCommand);
+									_Basic.SetParameter(_UpdateCommand,_Basic.UUID,_Source.UUID);
+									_Basic.SetParameter(_UpdateCommand,_Source,_UpdateColumns);
+									_Basic.ExecuteNonQuery(_UpdateCommand);
 									_TreeStatus.Add(CommDefine.EDataType.SeniorGoodsCardSlogan,_Source.GroupUUID);
 								}
 								
@@ -460,7 +460,7 @@ namespace Editor.BLL.EditorDB
 				foreach(var _Col in aModel.Coloums){
 					// ShowUrl goes through URLEdit, while the other URL columns go through
 					// URLEditHttp.
-					if(_Col==Dal.ShowUrl){
+					if(_Col==_Basic.ShowUrl){
 						//链接
 						if(aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
 							continue;
@@ -469,7 +469,7 @@ namespace Editor.BLL.EditorDB
 							continue;
 						aSource.ShowUrl=_ShowUrl.NewValue;
 						_Result=true;
-					}else if(_Col==Dal.TargetUrl){
+					}else if(_Col==_Basic.TargetUrl){
 						if(aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
 							continue;
 						var _TargetUrl=Domain.Common.URLEditHelper.URLEditHttp(aSource.TargetUrl,aModel);
@@ -477,7 +477,7 @@ namespace Editor.BLL.EditorDB
 							continue;
 						aSource.TargetUrl=_TargetUrl.NewValue;
 						_Result=true;
-					}else if(_Col==Dal.ProUrl1){
+					}else if(_Col==_Basic.ProUrl1){
 						//主图一
 						if(aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ProUrl1))
 							continue;
@@ -486,7 +486,7 @@ namespace Editor.BLL.EditorDB
 							continue;
 						aSource.ProUrl1=_ProUrl1.NewValue;
 						_Result=true;
-					}else if(_Col==Dal.ProUrl2){
+					}else if(_Col==_Basic.ProUrl2){
 						//主图二
 						if(!aModel.IsSkipNull || !string.IsNullOrEmpty(aSource.ProUrl2)){
 							var _ProUrl2=Domain.Common.URLEditHelper.URLEditHttp(aSource.ProUrl2,aModel);
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
 					_EditResult.Result=false;
 					return _EditResult;
 				}
-				var _UpdateColumns=new List<string>{Dal.Tag,Dal.ModifyTime,Dal.LastUpdateTime};
+				var _UpdateColumns=new List<string>{_Basic.Tag,_Basic.ModifyTime,_Basic.LastUpdateTime};
 				_UpdateColumns.AddRange(aData.Coloums);
 				Regex _Regex=null;
 				var _FindStr=aData.FindString;
@@ -562,9 +562,9 @@ namespace Editor.BLL.EditorDB
 				Parallel.ForEach(Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), _ActiveModelList=>{
 				    var _TaskHelper=new DBHelper(aKey,false);
 					var _TaskTreeAgent=new  TreeEditStatusFactory(aKey);
-					var _UpdateCommand=Dal.GetUpdateCommand(_TaskHelper.Conn,0,_UpdateColumns);
-						var _WhereTask=Dal.GetWhereIn(Editor.Domain.SQL.Enum.ESqlConnectionSign.None,Dal.UUID,_ActiveModelList);
-					using(var _GroupDataReader=Dal.ExecuteReader(_TaskHelper.Conn,_WhereTask)){
+					var _UpdateCommand=_Basic.GetUpdateCommand(_TaskHelper.Conn,0,_UpdateColumns);
+						var _WhereTask=_Basic.GetWhereIn(Editor.Domain.SQL.Enum.ESqlConnectionSign.None,_Basic.UUID,_ActiveModelList);
+					using(var _GroupDataReader=_Basic.ExecuteReader(_TaskHelper.Conn,_WhereTask)){
 						if(_GroupDataReader!=null){
 							while(_GroupDataReader.Read()){
 								//检查当前操作状态
@@ -735,9 +735,9 @@ if(_WordReplaceValue.Result){
 	_Source.AuditOpinion=_WordReplaceValue.NewValue;
 }
 //插入
-Dal.SetParameter(_UpdateCommand,Dal.UUID,_Source.UUID);
-Dal.SetParameter(_UpdateCommand,_Source,_UpdateColumns);
-Dal.ExecuteNonQuery(_UpdateCommand);
+_Basic.SetParameter(_UpdateCommand,_Basic.UUID,_Source.UUID);
+_Basic.SetParameter(_UpdateCommand,_Source,_UpdateColumns);
+_Basic.ExecuteNonQuery(_UpdateCommand);
 //更新树
 _TreeStatus.Add(CommDefine.EDataType.SeniorGoodsCardSlogan,_Source.GroupUUID);
 //备份数据

@@ -7,6 +7,7 @@ using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using Pro.Common;
 using Editor.Domain.SQL.Enum;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 
@@ -43,7 +44,7 @@ namespace Editor.BLL.EditorDB
 				return sRet;
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return -1;
 			}
 		}
@@ -69,7 +70,7 @@ namespace Editor.BLL.EditorDB
 				return sRet;
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return -1;
 			}
 		}
@@ -87,7 +88,7 @@ namespace Editor.BLL.EditorDB
 				return _Basic.ExecuteNonQuery(Comm);
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return -1;
 			}
 		}
@@ -117,7 +118,7 @@ namespace Editor.BLL.EditorDB
 				return sRet;
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return -1;
 			}
 		}
@@ -138,7 +139,7 @@ namespace Editor.BLL.EditorDB
 				return _Basic.ExecuteNonQuery(Comm);
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return -1;
 			}
 		}
@@ -162,11 +163,11 @@ namespace Editor.BLL.EditorDB
 					// One key is matched with equality and several with a containment test, so
 					// both shapes narrow the update to the given UUIDs.
 					if (aIndexs.Count == 1) {
-						SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorGoodsCardSlogan.UUID, aIndexs[0]);
+						SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.UUID, aIndexs[0]);
 						sWheres.Add(aWhere);
 					}
 					else {
-						SqlWhere aWhere = _Basic.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorGoodsCardSlogan.UUID, aIndexs);
+						SqlWhere aWhere = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.UUID, aIndexs);
 						sWheres.Add(aWhere);
 					}
 				}
@@ -176,7 +177,7 @@ namespace Editor.BLL.EditorDB
 				return _Basic.ExecuteNonQuery(Comm);
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return -1;
 			}
 		}
@@ -194,7 +195,7 @@ namespace Editor.BLL.EditorDB
 		public static int Update(DbConnection aConn, long aIndex, object aValue, string aValueColumn) {
 			try {
 				List<SqlWhere> sWheres = new List<SqlWhere>();
-				SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorGoodsCardSlogan.UUID, aIndex);
+				SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.UUID, aIndex);
 				sWheres.Add(aWhere);
 
 				DbCommand Comm = _Basic.GetUpdateCommand(aConn, sWheres, aValueColumn);
@@ -202,7 +203,7 @@ namespace Editor.BLL.EditorDB
 				return _Basic.ExecuteNonQuery(Comm);
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return -1;
 			}
 		}
@@ -219,7 +220,7 @@ namespace Editor.BLL.EditorDB
 			try {
 				//构建条件
 				List<SqlWhere> sWheres = new List<SqlWhere>();
-				SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorGoodsCardSlogan.UUID, aUUID);
+				SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.UUID, aUUID);
 				sWheres.Add(aWhere);
 
 				List<MSeniorGoodsCardSlogan> aLstM = new List<MSeniorGoodsCardSlogan>();
@@ -250,7 +251,7 @@ namespace Editor.BLL.EditorDB
 				}
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return null;
 			}
 		}
@@ -270,7 +271,7 @@ namespace Editor.BLL.EditorDB
 				return MyConvert.ToInt(_Basic.ExecuteScalar(Comm));
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				// Zero is also returned on error, so a failure looks the same as a query with no
 				// matching rows.
 				return 0;
@@ -308,7 +309,7 @@ namespace Editor.BLL.EditorDB
 				return aLstM;
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				return null;
 			}
 		}
@@ -327,7 +328,7 @@ namespace Editor.BLL.EditorDB
 				return _Basic.ExecuteScalar(Comm);
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 				// Null is returned both on error and when the query yields no value.
 				return null;
 			}
@@ -357,7 +358,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception err) {
 				// Exceptions thrown by the callback are also caught here; they are logged and
 				// never reach the caller, who gets no failure value.
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 			}
 		}
 
@@ -378,7 +379,7 @@ namespace Editor.BLL.EditorDB
 				}
 			}
 			catch (Exception err) {
-				LogHelper.Instance().Print.Error(err);
+				LogContext.GetLogger().Print.Error(err);
 			}
 		}
 	}

@@ -19,6 +19,7 @@ using System.Data.SQLite;
 using Editor.DalSQLite.EditorDB;
 using System.Text.RegularExpressions;
 using System.Linq.Expressions;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -87,24 +88,24 @@ namespace Editor.BLL.EditorDB
 
                 #region S002.初始化SQL 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_RootColumns.UUID, taskUuid);
+                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_RootColumns.UUID, taskUuid);
                 wheres.Add(_Where);
                 // _UpdateCmd is an insert or an update command, depending on NeedBackup. Every
                 // later branch on NeedBackup must match this choice, because the two commands take
                 // different parameters.
                 DbCommand _UpdateCmd = null;
                 if (_CopyData.NeedBackup) {
-                    _UpdateCmd = _Dal.GetInsertCommand(_DBHelper.Conn); 
+                    _UpdateCmd = _Basic.GetInsertCommand(_DBHelper.Conn); 
                 }
                 else {
-                    _UpdateCmd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    _UpdateCmd = _Basic.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
                 #endregion
-                using (DbCommand selectCmd = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
+                using (DbCommand selectCmd = _Basic.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
                 {
-                    using (DbCommand dftagCmd = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbCommand dftagCmd = _Basic.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader dr = _Dal.ExecuteReader(selectCmd))
+                        using (DbDataReader dr = _Basic.ExecuteReader(selectCmd))
                         {
                             if (dr != null)
                             {
@@ -198,19 +199,19 @@ namespace Editor.BLL.EditorDB
                                     // Insert mode binds the whole model. Update mode binds UUID
                                     // and then only the listed columns.
                                     if (_CopyData.NeedBackup) {
-                                        _Dal.SetParameter(_UpdateCmd, seniorGoodsCardSlogan); 
-                                        _Dal.ExecuteNonQuery(_UpdateCmd);
+                                        _Basic.SetParameter(_UpdateCmd, seniorGoodsCardSlogan); 
+                                        _Basic.ExecuteNonQuery(_UpdateCmd);
                                     }
                                     else {
-                                        _Dal.SetParameter(_UpdateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
-                                        _Dal.SetParameter(_UpdateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
-                                        _Dal.ExecuteNonQuery(_UpdateCmd);
+                                        _Basic.SetParameter(_UpdateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
+                                        _Basic.SetParameter(_UpdateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
+                                        _Basic.ExecuteNonQuery(_UpdateCmd);
                                         // The default-tag command runs only for in-place updates,
                                         // and only when IgnoreTagCheck is 0.
                                         if(EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
-                                            _Dal.ExecuteNonQuery(dftagCmd);
+                                            _Basic.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
+                                            _Basic.ExecuteNonQuery(dftagCmd);
                                         }    
                                     }
 
@@ -232,7 +233,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Leaving the flag false makes every later call sharing it return at its first
                 // check.
                 _TaskResult = false;
@@ -300,23 +301,23 @@ namespace Editor.BLL.EditorDB
 
                 #region S002.初始化SQL 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_RootColumns.UUID, taskUuid);
+                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_RootColumns.UUID, taskUuid);
                 wheres.Add(_Where);
                 // The command type chosen here must match every later NeedBackup branch, because
                 // insert and update take different parameters.
                 DbCommand _UpdateCmd = null;
                 if (_CopyData.NeedBackup) {
-                    _UpdateCmd = _Dal.GetInsertCommand(_DBHelper.Conn); 
+                    _UpdateCmd = _Basic.GetInsertCommand(_DBHelper.Conn); 
                 }
                 else {
-                    _UpdateCmd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    _UpdateCmd = _Basic.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
                 #endregion
-                using (DbCommand selectCmd = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
+                using (DbCommand selectCmd = _Basic.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
                 {
-                    using (DbCommand dftagCmd = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbCommand dftagCmd = _Basic.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbDataReader dr = _Dal.ExecuteReader(selectCmd))
+                        using (DbDataReader dr = _Basic.ExecuteReader(selectCmd))
                         {
                             if (dr != null)
                             {
@@ -401,19 +402,19 @@ namespace Editor.BLL.EditorDB
                                     #endregion
                                     
                                     if (_CopyData.NeedBackup) {
-                                        _Dal.SetParameter(_UpdateCmd, seniorGoodsCardSlogan); 
-                                        _Dal.ExecuteNonQuery(_UpdateCmd);
+                                        _Basic.SetParameter(_UpdateCmd, seniorGoodsCardSlogan); 
+                                        _Basic.ExecuteNonQuery(_UpdateCmd);
                                     }
                                     else {
-                                        _Dal.SetParameter(_UpdateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
-                                        _Dal.SetParameter(_UpdateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
-                                        _Dal.ExecuteNonQuery(_UpdateCmd);
+                                        _Basic.SetParameter(_UpdateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
+                                        _Basic.SetParameter(_UpdateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
+                                        _Basic.ExecuteNonQuery(_UpdateCmd);
                                         // The default-tag command runs only for in-place updates,
                                         // and only when IgnoreTagCheck is 0.
                                         if(EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
-                                            _Dal.ExecuteNonQuery(dftagCmd);
+                                            _Basic.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
+                                            _Basic.ExecuteNonQuery(dftagCmd);
                                         }    
                                     }
 
@@ -433,7 +434,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Instance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Leaving the flag false makes every later call sharing it return at its first
                 // check.
                 _TaskResult = false;

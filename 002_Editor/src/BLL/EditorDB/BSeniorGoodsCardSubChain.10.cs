@@ -9,6 +9,7 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -144,7 +145,7 @@ namespace Editor.BLL.EditorDB
                         if(!_DBHelper1.Update(m, _UpdateColumns).Result)
                         {
                             _TaskResult = false;
-                            LogHelper.Error($"批量更新【高级商品卡-子页面】主键失败！Tuid:{_KeyValue}");
+                            LogContext.GetLogger().Print.Error($"批量更新【高级商品卡-子页面】主键失败！Tuid:{_KeyValue}");
                             break;
                         }
 
@@ -190,7 +191,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -407,7 +408,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception while editing fields is logged and swallowed; fields already
                 // changed before it stay changed on m, and the return value still tells whether
                 // any field changed.
-                LogHelper.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
             // True when at least one selected field actually changed; the caller uses false to
             // skip writing the record.
@@ -486,7 +487,7 @@ namespace Editor.BLL.EditorDB
                         if(!_DBHelper1.Update(m, _UpdateColumns).Result)
                         {
                             _TaskResult = false;
-                            LogHelper.Error($"批量更新【高级商品卡-子页面】主键失败！Tuid:{_KeyValue}");
+                            LogContext.GetLogger().Print.Error($"批量更新【高级商品卡-子页面】主键失败！Tuid:{_KeyValue}");
                             break;
                         }
 
@@ -530,7 +531,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

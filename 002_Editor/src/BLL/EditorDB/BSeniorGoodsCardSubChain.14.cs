@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 
 namespace Editor.BLL.EditorDB
@@ -107,7 +108,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The error is logged and swallowed here. The caller sees a failure only
                     // because later batches are skipped, not through an exception.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -254,7 +255,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -389,7 +390,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });

@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
                                         List<SqlWhere> sqlWheres = new List<SqlWhere>();
                                         // The condition matches only the UUIDs of this chunk, so
                                         // rows outside the list are never read.
-                                        SqlWhere sqlWhere = _SubAgency.GetWhereContain(ESqlConnectionSign.AND, enumSQLName.UUID, chunkUuid);
+                                        SqlWhere sqlWhere = _SubAgency.GetWhereContain(ESqlConnectionSign.And, enumSQLName.UUID, chunkUuid);
 
                                         sqlWheres.Add(sqlWhere);
                                         using (DbCommand sqlSelect = _SubAgency.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, selectColumns))
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
                                         }
 
                                         List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                                        SqlWhere sqlWhere = _SubAgency.GetWhereContain(ESqlConnectionSign.AND, enumSQLName.UUID, chunkUuid);
+                                        SqlWhere sqlWhere = _SubAgency.GetWhereContain(ESqlConnectionSign.And, enumSQLName.UUID, chunkUuid);
 
                                         sqlWheres.Add(sqlWhere);
                                         using (DbCommand sqlSelect = _SubAgency.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, selectColumns))

@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;//当前已操作条数
             // The first result's Answer is the row total, used only as the progress denominator.
             // It is read once and not refreshed while the task runs.
-            int _TaskTotalCount = _Dal.GetCount(_DBHelper.Conn)[0].Answer;//需要操作的总条数
+            int _TaskTotalCount = iDal.GetCount(_DBHelper.Conn)[0].Answer;//需要操作的总条数
 
             if (!_TaskResult)
             {
@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
             }
 
             //获取UUID列
-            List<string> _UUID = _Dal.GetSingleColumn(_DBHelper.Conn, "UUID");
+            List<string> _UUID = iDal.GetSingleColumn(_DBHelper.Conn, "UUID");
 
             if (!_TaskResult)
             {
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Where = new List<SqlWhere>();
 
                     //获取指定范围 相关表中指定未删除的数据
-                    SqlWhere _SelectWhere = _Dal.GetWhereContain
+                    SqlWhere _SelectWhere = iDal.GetWhereContain
                         (
                         ESqlConnectionSign.And
                         , JW_SeniorGoodsCardSubChain.UUID
@@ -115,11 +115,11 @@ namespace Editor.BLL.EditorDB
                     // The select and insert commands are built once per batch and reused for every
                     // row in it. The using blocks dispose them and the reader even when a row
                     // check returns early.
-                    using (DbCommand _Source = _Dal.GetSelectCommand(_DBHelper.Conn, _Where))
+                    using (DbCommand _Source = iDal.GetSelectCommand(_DBHelper.Conn, _Where))
                     {
-                        using (DbCommand _Target = _Dal.GetInsertCommand(_DBHelper.Conn))
+                        using (DbCommand _Target = iDal.GetInsertCommand(_DBHelper.Conn))
                         {
-                            using (DbDataReader _DR = _Dal.ExecuteReader(_Source))
+                            using (DbDataReader _DR = iDal.ExecuteReader(_Source))
                             {
                                 if (_DR != null)
                                 {
@@ -236,9 +236,9 @@ namespace Editor.BLL.EditorDB
 
                                         // Parameters are bound again on the shared insert command
                                         // for every row before it runs.
-                                        _Dal.SetParameter(_Target, _Data);
+                                        iDal.SetParameter(_Target, _Data);
 
-                                        _Dal.ExecuteNonQuery(_Target);
+                                        iDal.ExecuteNonQuery(_Target);
 
                                         //更新行缓存
                                         _GridAgent.Add
@@ -332,7 +332,7 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;//当前已操作条数
             // The total counts the rows matching aData.Where and is used only for progress
             // reporting.
-            int _TaskTotalCount = _Dal.GetCount(_DBHelper.Conn, new List<SqlWhere>() { aData.Where })[0].Answer;//需要操作的总条数
+            int _TaskTotalCount = iDal.GetCount(_DBHelper.Conn, new List<SqlWhere>() { aData.Where })[0].Answer;//需要操作的总条数
 
             if (!_TaskResult)
             {
@@ -350,7 +350,7 @@ namespace Editor.BLL.EditorDB
             }
 
             //获取UUID列
-            List<string> _UUID = _Dal.GetSingleColumn(_DBHelper.Conn, "UUID");
+            List<string> _UUID = iDal.GetSingleColumn(_DBHelper.Conn, "UUID");
 
             if (!_TaskResult)
             {
@@ -385,7 +385,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Where = new List<SqlWhere>();
 
                     //获取指定范围 相关表中指定未删除的数据
-                    SqlWhere _SelectWhere = _Dal.GetWhereContain
+                    SqlWhere _SelectWhere = iDal.GetWhereContain
                         (
                         ESqlConnectionSign.And
                         , JW_SeniorGoodsCardSubChain.UUID
@@ -401,22 +401,22 @@ namespace Editor.BLL.EditorDB
                     // copy, or update restricted to _UpdateColumns.
                     if (aData.NeedBackup)
                     {
-                        _Target = _Dal.GetInsertCommand(_DBHelper.Conn);
+                        _Target = iDal.GetInsertCommand(_DBHelper.Conn);
                     }
                     else
                     {
-                        _Target = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        _Target = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand _Source = _Dal.GetSelectCommand(_DBHelper.Conn, _Where))
+                    using (DbCommand _Source = iDal.GetSelectCommand(_DBHelper.Conn, _Where))
                     {
                         // Wrapping the already built command in using disposes it together with
                         // the other commands when the batch ends.
                         using (_Target)
                         {
-                            using (DbCommand _Default = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0)) //创建修改数据标志位操作类
+                            using (DbCommand _Default = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0)) //创建修改数据标志位操作类
                             {
-                                using (DbDataReader _DR = _Dal.ExecuteReader(_Source))
+                                using (DbDataReader _DR = iDal.ExecuteReader(_Source))
                                 {
                                     if (_DR != null)
                                     {
@@ -550,19 +550,19 @@ namespace Editor.BLL.EditorDB
                                             // _UpdateColumns.
                                             if (aData.NeedBackup)
                                             {
-                                                _Dal.SetParameter(_Target, _Data);
+                                                iDal.SetParameter(_Target, _Data);
 
-                                                _Dal.ExecuteNonQuery(_Target);
+                                                iDal.ExecuteNonQuery(_Target);
                                             }
                                             else
                                             {
                                                 // The UUID parameter selects the single row to
                                                 // update; the other parameters carry the new values.
-                                                _Dal.SetParameter(_Target, JW_SeniorGoodsCardSubChain.UUID, _Data.UUID);
+                                                iDal.SetParameter(_Target, JW_SeniorGoodsCardSubChain.UUID, _Data.UUID);
 
-                                                _Dal.SetParameter(_Target, _Data, _UpdateColumns.ToArray());
+                                                iDal.SetParameter(_Target, _Data, _UpdateColumns.ToArray());
 
-                                                _Dal.ExecuteNonQuery(_Target);
+                                                iDal.ExecuteNonQuery(_Target);
 
                                                 // The default tag command runs only when
                                                 // IgnoreTagCheck is 0, and only for in-place
@@ -570,9 +570,9 @@ namespace Editor.BLL.EditorDB
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     //修改数据标志位
-                                                    _Dal.SetParameter(_Default, JW_SeniorGoodsCardSubChain.UUID, _Data.UUID);
+                                                    iDal.SetParameter(_Default, JW_SeniorGoodsCardSubChain.UUID, _Data.UUID);
 
-                                                    _Dal.ExecuteNonQuery(_Default);
+                                                    iDal.ExecuteNonQuery(_Default);
                                                 }
                                             }
 
@@ -666,7 +666,7 @@ namespace Editor.BLL.EditorDB
             DateTime _UpdateTime = DateTime.Now;
             int _TaskCurrentCount = 0;//当前已操作条数
             // The total counts the rows matching aData.Where and is used only for progress.
-            int _TaskTotalCount = _Dal.GetCount(_DBHelper.Conn, new List<SqlWhere>() { aData.Where })[0].Answer;//需要操作的总条数
+            int _TaskTotalCount = iDal.GetCount(_DBHelper.Conn, new List<SqlWhere>() { aData.Where })[0].Answer;//需要操作的总条数
 
             if (!_TaskResult)
             {
@@ -684,7 +684,7 @@ namespace Editor.BLL.EditorDB
             }
 
             //获取UUID列
-            List<string> _UUID = _Dal.GetSingleColumn(_DBHelper.Conn, "UUID");
+            List<string> _UUID = iDal.GetSingleColumn(_DBHelper.Conn, "UUID");
 
             if (!_TaskResult)
             {
@@ -717,7 +717,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Where = new List<SqlWhere>();
 
                     //获取指定范围 相关表中指定未删除的数据
-                    SqlWhere _SelectWhere = _Dal.GetWhereContain
+                    SqlWhere _SelectWhere = iDal.GetWhereContain
                         (
                         ESqlConnectionSign.And
                         , JW_SeniorGoodsCardSubChain.UUID
@@ -728,13 +728,13 @@ namespace Editor.BLL.EditorDB
 
                     // The select, update and default tag commands are built once per batch and
                     // reused for each row.
-                    using (DbCommand _Source = _Dal.GetSelectCommand(_DBHelper.Conn, _Where))
+                    using (DbCommand _Source = iDal.GetSelectCommand(_DBHelper.Conn, _Where))
                     {
-                        using (DbCommand _Target = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand _Target = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand _Default = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0)) //创建修改数据标志位操作类
+                            using (DbCommand _Default = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0)) //创建修改数据标志位操作类
                             {
-                                using (DbDataReader _DR = _Dal.ExecuteReader(_Source))
+                                using (DbDataReader _DR = iDal.ExecuteReader(_Source))
                                 {
                                     if (_DR != null)
                                     {
@@ -850,20 +850,20 @@ namespace Editor.BLL.EditorDB
                                             // The UUID key is bound first, then only the values in
                                             // _UpdateColumns, so no other column of the row is
                                             // touched.
-                                            _Dal.SetParameter(_Target, JW_SeniorGoodsCardSubChain.UUID, _MDL.UUID);
+                                            iDal.SetParameter(_Target, JW_SeniorGoodsCardSubChain.UUID, _MDL.UUID);
 
-                                            _Dal.SetParameter(_Target, _MDL, _UpdateColumns.ToArray());
+                                            iDal.SetParameter(_Target, _MDL, _UpdateColumns.ToArray());
 
-                                            _Dal.ExecuteNonQuery(_Target);
+                                            iDal.ExecuteNonQuery(_Target);
 
                                             // The default tag command runs only when
                                             // IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 //修改数据标志位
-                                                _Dal.SetParameter(_Default, JW_SeniorGoodsCardSubChain.UUID, _MDL.UUID);
+                                                iDal.SetParameter(_Default, JW_SeniorGoodsCardSubChain.UUID, _MDL.UUID);
 
-                                                _Dal.ExecuteNonQuery(_Default);
+                                                iDal.ExecuteNonQuery(_Default);
                                             }
 
                                             //更新树节点状态
@@ -944,7 +944,7 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;//当前已操作条数
             // The total counts the rows matching aData.Where and serves only as the progress
             // denominator.
-            int _TaskTotalCount = _Dal.GetCount(_DBHelper.Conn, new List<SqlWhere>() { aData.Where })[0].Answer;//需要操作的总条数
+            int _TaskTotalCount = iDal.GetCount(_DBHelper.Conn, new List<SqlWhere>() { aData.Where })[0].Answer;//需要操作的总条数
 
             if (!_TaskResult)
             {
@@ -962,7 +962,7 @@ namespace Editor.BLL.EditorDB
             }
 
             //获取UUID列
-            List<string> _UUID = _Dal.GetSingleColumn(_DBHelper.Conn, "UUID");
+            List<string> _UUID = iDal.GetSingleColumn(_DBHelper.Conn, "UUID");
 
             if (!_TaskResult)
             {
@@ -996,7 +996,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Where = new List<SqlWhere>();
 
                     //获取指定范围 相关表中指定未删除的数据
-                    SqlWhere _SelectWhere = _Dal.GetWhereContain
+                    SqlWhere _SelectWhere = iDal.GetWhereContain
                         (
                         ESqlConnectionSign.And
                         , JW_SeniorGoodsCardSubChain.UUID
@@ -1005,13 +1005,13 @@ namespace Editor.BLL.EditorDB
 
                     _Where.Add(_SelectWhere);
 
-                    using (DbCommand _Source = _Dal.GetSelectCommand(_DBHelper.Conn, _Where))
+                    using (DbCommand _Source = iDal.GetSelectCommand(_DBHelper.Conn, _Where))
                     {
-                        using (DbCommand _Target = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand _Target = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand _Default = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0)) //创建修改数据标志位操作类
+                            using (DbCommand _Default = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0)) //创建修改数据标志位操作类
                             {
-                                using (DbDataReader _DR = _Dal.ExecuteReader(_Source))
+                                using (DbDataReader _DR = iDal.ExecuteReader(_Source))
                                 {
                                     if (_DR != null)
                                     {
@@ -1124,20 +1124,20 @@ namespace Editor.BLL.EditorDB
                                             // The UUID key is bound first, then only
                                             // _UpdateColumns, so the update touches nothing else
                                             // in the row.
-                                            _Dal.SetParameter(_Target, JW_SeniorGoodsCardSubChain.UUID, _MDL.UUID);
+                                            iDal.SetParameter(_Target, JW_SeniorGoodsCardSubChain.UUID, _MDL.UUID);
 
-                                            _Dal.SetParameter(_Target, _MDL, _UpdateColumns.ToArray());
+                                            iDal.SetParameter(_Target, _MDL, _UpdateColumns.ToArray());
 
-                                            _Dal.ExecuteNonQuery(_Target);
+                                            iDal.ExecuteNonQuery(_Target);
 
                                             // The default tag command runs only when
                                             // IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 //修改数据标志位
-                                                _Dal.SetParameter(_Default, JW_SeniorGoodsCardSubChain.UUID, _MDL.UUID);
+                                                iDal.SetParameter(_Default, JW_SeniorGoodsCardSubChain.UUID, _MDL.UUID);
 
-                                                _Dal.ExecuteNonQuery(_Default);
+                                                iDal.ExecuteNonQuery(_Default);
                                             }
 
                                             //更新树节点状态

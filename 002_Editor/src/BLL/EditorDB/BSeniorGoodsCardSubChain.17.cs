@@ -14,6 +14,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Exception;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
+using App.Logging;
 
 
 namespace Editor.BLL.EditorDB
@@ -238,7 +239,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         //这里捕获异常记录日志 继续执行
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         // Logged and flagged instead of rethrown, so PartList keeps calling the
                         // delegate. Those later calls return at the first check.
                         _TaskResult = false;
@@ -257,7 +258,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Catches failures outside the per-chunk handler, such as one thrown by PartList
                 // itself, and turns them into a false result.
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.EditResult = false;
             }
             return _EditResult;
@@ -423,7 +424,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         //这里捕获异常记录日志 继续执行
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         // The flag makes the remaining chunks return at once and blocks the final
                         // flushes.
                         _TaskResult = false;
@@ -439,7 +440,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.EditResult = false;
             }
             return _EditResult;
@@ -599,7 +600,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         //这里捕获异常记录日志 继续执行
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         // The flag makes the remaining chunks return at once and blocks the final
                         // flushes.
                         _TaskResult = false;
@@ -615,7 +616,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.EditResult = false;
             }
             return _EditResult;

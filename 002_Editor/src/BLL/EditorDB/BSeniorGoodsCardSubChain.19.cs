@@ -41,24 +41,24 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
                 List<Editor.Domain.SQL.Model.SqlWhere> wheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
                 Editor.Domain.SQL.Model.SqlWhere s1 = new Editor.Domain.SQL.Model.SqlWhere();
-                s1 = dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, taskUuid);
+                s1 = iDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, taskUuid);
                 wheres.Add(s1);
                 // These columns are copied into the model by ReaderToModel. PName and GName are
                 // read separately below because they may be null.
                 Editor.Domain.SQL.Model.SqlColumn[] cs = new Editor.Domain.SQL.Model.SqlColumn[] { new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.UUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.GroupUUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.GroupID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.PlanUUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.PlanID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.LocalStatus }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.LastUpdateTime } };
                 DbCommand selectCommand = null;
-                using (selectCommand = dal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
+                using (selectCommand = iDal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
                 {
 
 
                     DbCommand updateCommand = null;
-                    using (updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (updateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
 
                         DbCommand defaultTagCommand = null;
-                        using (defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (defaultTagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = dal.ExecuteReader(selectCommand))
+                            using (DbDataReader reader = iDal.ExecuteReader(selectCommand))
                             {
                                 if (reader != null)
                                 {
@@ -171,15 +171,15 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter is set on its own before the
                                             // column values, because it picks which row the update
                                             // affects.
-                                            dal.SetParameter(updateCommand, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, _EditModel.UUID);
-                                            dal.SetParameter(updateCommand, _EditModel, _UpdateColumns.ToArray());
-                                            dal.ExecuteNonQuery(updateCommand);
+                                            iDal.SetParameter(updateCommand, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, _EditModel.UUID);
+                                            iDal.SetParameter(updateCommand, _EditModel, _UpdateColumns.ToArray());
+                                            iDal.ExecuteNonQuery(updateCommand);
                                             // The default-tag command runs only when the tag check
                                             // is switched on, that is, when IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                dal.SetParameter(defaultTagCommand, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, _EditModel.UUID);
-                                                dal.ExecuteNonQuery(defaultTagCommand);
+                                                iDal.SetParameter(defaultTagCommand, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, _EditModel.UUID);
+                                                iDal.ExecuteNonQuery(defaultTagCommand);
                                             }
                                             // Records that the parent group has edited sub-links,
                                             // so the tree view can show it.

@@ -32,14 +32,14 @@ namespace Editor.BLL.EditorDB
                 if (!_TaskResult) return;
 
                 List<SqlWhere> defaultWhere = new List<SqlWhere>();
-                SqlWhere defaultUuidWhere = Dal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
+                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
                 defaultWhere.Add(defaultUuidWhere);
                 // The update and default-tag commands are built once with UUID 0 and
                 // re-parameterised for each row.
-                using (DbCommand _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, defaultWhere, null, null, _SelectColumn))
-                using (DbCommand _UpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
-                using (DbCommand _DefaultTagCommand = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                using (DbDataReader _Reader = Dal.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, defaultWhere, null, null, _SelectColumn))
+                using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+                using (DbCommand _DefaultTagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                 {
                     // A null reader ends the batch without advancing the progress count.
                     if (_Reader == null) return;
@@ -121,14 +121,14 @@ namespace Editor.BLL.EditorDB
 
                         // Every row updated in this call gets the same _UpdateTime.
                         _Model.LastUpdateTime = _UpdateTime;
-                        Dal.SetParameter(_UpdateCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
-                        Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumn.ToArray());
-                        Dal.ExecuteNonQuery(_UpdateCommand);
+                        iDal.SetParameter(_UpdateCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
+                        iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumn.ToArray());
+                        iDal.ExecuteNonQuery(_UpdateCommand);
                         // The default-tag command runs only when IgnoreTagCheck is 0.
                         if (EditorConfig.IgnoreTagCheck == 0)
                         {
-                            Dal.SetParameter(_DefaultTagCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
-                            Dal.ExecuteNonQuery(_DefaultTagCommand);
+                            iDal.SetParameter(_DefaultTagCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
+                            iDal.ExecuteNonQuery(_DefaultTagCommand);
                         }
                         // Tree edit status is tracked per group, not per row.
                         _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _Model.GroupUUID);
@@ -159,12 +159,12 @@ namespace Editor.BLL.EditorDB
                 if (!_TaskResult) return;
 
                 List<SqlWhere> defaultWhere = new List<SqlWhere>();
-                SqlWhere defaultUuidWhere = Dal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
+                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
                 defaultWhere.Add(defaultUuidWhere);
-                using (DbCommand _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, defaultWhere, null, null, _SelectColumn))
-                using (DbCommand _UpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
-                using (DbCommand _DefaultTagCommand = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                using (DbDataReader _Reader = Dal.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, defaultWhere, null, null, _SelectColumn))
+                using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+                using (DbCommand _DefaultTagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                 {
                     if (_Reader == null) return;
                     while (_Reader.Read())
@@ -224,13 +224,13 @@ namespace Editor.BLL.EditorDB
                         if (_Model.Tag == ETagType.Normal) _Model.Tag = ETagType.ModifyInDB;
 
                         _Model.LastUpdateTime = _UpdateTime;
-                        Dal.SetParameter(_UpdateCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
-                        Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumn.ToArray());
-                        Dal.ExecuteNonQuery(_UpdateCommand);
+                        iDal.SetParameter(_UpdateCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
+                        iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumn.ToArray());
+                        iDal.ExecuteNonQuery(_UpdateCommand);
                         if (EditorConfig.IgnoreTagCheck == 0)
                         {
-                            Dal.SetParameter(_DefaultTagCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
-                            Dal.ExecuteNonQuery(_DefaultTagCommand);
+                            iDal.SetParameter(_DefaultTagCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
+                            iDal.ExecuteNonQuery(_DefaultTagCommand);
                         }
                         _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _Model.GroupUUID);
 

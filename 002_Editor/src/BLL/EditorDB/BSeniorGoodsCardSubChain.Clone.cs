@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
                     SqlWhere defaultParentUuidWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.NONE, nameof(MGroup.UUID), taskUuid);
                     defaultParentWhere.Add(defaultParentUuidWhere);
 
-                    using (DbCommand _InsertComm = Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand _InsertComm = iDal.GetInsertCommand(_DBHelper.Conn))
                     {
                         BGroup.GetDataReader(_DBHelper.Conn, defaultParentWhere, null, null, (_Reader) =>
                         {
@@ -76,8 +76,8 @@ namespace Editor.BLL.EditorDB
                                     _Model.ID = 0;
                                     _Model.UUID = GuidFactory.GetGuid(aKey);
 
-                                    Dal.SetParameter(_InsertComm, _Model);
-                                    Dal.ExecuteNonQuery(_InsertComm);
+                                    iDal.SetParameter(_InsertComm, _Model);
+                                    iDal.ExecuteNonQuery(_InsertComm);
 
                                     // The new row must be added to the grid index for its group as
                                     // well as the tree status.

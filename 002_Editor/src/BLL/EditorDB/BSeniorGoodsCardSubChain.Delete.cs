@@ -27,13 +27,13 @@ namespace Editor.BLL.EditorDB
                 if (!_TaskResult) return;
 
                 List<SqlWhere> defaultWhere = new List<SqlWhere>();
-                SqlWhere defaultUuidWhere = Dal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
+                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
                 defaultWhere.Add(defaultUuidWhere);
 
-                using (DbCommand _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, defaultWhere, null, null, _SelectColumns))
-                using (DbCommand _RestoreCommand = Dal.GetRestoreCommand(_DBHelper.Conn, 0L))
-                using (DbCommand _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                using (DbDataReader _Reader = Dal.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, defaultWhere, null, null, _SelectColumns))
+                using (DbCommand _RestoreCommand = iDal.GetRestoreCommand(_DBHelper.Conn, 0L))
+                using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                 {
                     if (_Reader != null)
                     {
@@ -52,13 +52,13 @@ namespace Editor.BLL.EditorDB
                                 // The grid entry is dropped along with the row, since the row no
                                 // longer exists. Restored rows keep their grid entry.
                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                Dal.SetParameter(_DeleteCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
-                                Dal.ExecuteNonQuery(_DeleteCommand);
+                                iDal.SetParameter(_DeleteCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
+                                iDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                Dal.SetParameter(_RestoreCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
-                                Dal.ExecuteNonQuery(_RestoreCommand);
+                                iDal.SetParameter(_RestoreCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);
+                                iDal.ExecuteNonQuery(_RestoreCommand);
                             }
                             // Used as a concurrent set of touched group UUIDs; repeated groups
                             // collapse to one key.

@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using Editor.Domain.Config;
 using System.Linq;
 using System.Threading.Tasks;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -121,7 +122,7 @@ namespace Editor.BLL.EditorDB
                 // Rollback covers the writes made by all batches, because they share the one
                 // transaction.
                 _DBHelper.Rollback();
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -179,7 +180,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return _EditResult;
         }
@@ -261,7 +262,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

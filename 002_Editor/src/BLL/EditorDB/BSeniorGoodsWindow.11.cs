@@ -5,6 +5,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -92,7 +93,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return changed;
         }
@@ -158,7 +159,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 dbHelper.Rollback();
-                LogHelper.GetInstance().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 editResult.Result = false;
                 return editResult;
             }
@@ -247,7 +248,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return changed;
         }

@@ -211,11 +211,11 @@ namespace Editor.BLL.EditorDB
             // flags were not refreshed.
             try
             {
-                using (DbCommand tComm = _Dal.GetConflictValidCommand(aConn, 0))
+                using (DbCommand tComm = iDal.GetConflictValidCommand(aConn, 0))
                 {
                     // Limits the conflict check to the children of one parent record.
-                    _Dal.SetParameter(tComm, SeniorGoodsWindow.ParentUuid, ParentUuid);
-                    _Dal.ExecuteNonQuery(tComm);
+                    iDal.SetParameter(tComm, SeniorGoodsWindow.ParentUuid, ParentUuid);
+                    iDal.ExecuteNonQuery(tComm);
                 }
             }
             catch (System.Exception ex)
@@ -233,9 +233,9 @@ namespace Editor.BLL.EditorDB
             // Marks the given records through the default-tag command. Failures are only logged.
             try
             {
-                using (DbCommand tComm = _Dal.GetDefaultTagCommand(aConn, aIndexs))
+                using (DbCommand tComm = iDal.GetDefaultTagCommand(aConn, aIndexs))
                 {
-                    _Dal.ExecuteNonQuery(tComm);
+                    iDal.ExecuteNonQuery(tComm);
                 }
             }
             catch (System.Exception ex)
@@ -275,15 +275,15 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     // Selects only the records whose UUID is in this batch.
-                    SqlWhere tWhere = _Dal.GetWhereContain(ESqlConnectionSign.And, SeniorGoodsWindow.UUID, taskUuid);
+                    SqlWhere tWhere = iDal.GetWhereContain(ESqlConnectionSign.And, SeniorGoodsWindow.UUID, taskUuid);
                     whereList.Add(tWhere);
 
                     // The three commands are prepared once per batch and reused for every row,
                     // with only the parameters changing.
-                    using (DbCommand tSelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, _SelectColumns))
-                    using (DbCommand tUpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                    using (DbCommand tTagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader tReader = _Dal.ExecuteReader(tSelectComm))
+                    using (DbCommand tSelectComm = iDal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, _SelectColumns))
+                    using (DbCommand tUpdateComm = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                    using (DbCommand tTagComm = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbDataReader tReader = iDal.ExecuteReader(tSelectComm))
                     {
                         if (tReader != null)
                         {
@@ -312,16 +312,16 @@ namespace Editor.BLL.EditorDB
 
                                 // The UUID parameter selects the row. The column values are bound
                                 // next from the model.
-                                _Dal.SetParameter(tUpdateComm, SeniorGoodsWindow.UUID, tModel.UUID);
-                                _Dal.SetParameter(tUpdateComm, tModel, _UpdateColumns);
-                                _Dal.ExecuteNonQuery(tUpdateComm);
+                                iDal.SetParameter(tUpdateComm, SeniorGoodsWindow.UUID, tModel.UUID);
+                                iDal.SetParameter(tUpdateComm, tModel, _UpdateColumns);
+                                iDal.ExecuteNonQuery(tUpdateComm);
 
                                 // The tag command runs only while IgnoreTagCheck is 0. With any
                                 // other value, rows are updated without it.
                                 if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    _Dal.SetParameter(tTagComm, SeniorGoodsWindow.UUID, tModel.UUID);
-                                    _Dal.ExecuteNonQuery(tTagComm);
+                                    iDal.SetParameter(tTagComm, SeniorGoodsWindow.UUID, tModel.UUID);
+                                    iDal.ExecuteNonQuery(tTagComm);
                                 }
 
                                 tTreeStatus.Add(EDataType.SeniorGoodsWindow, tModel.GroupUUID);
@@ -756,17 +756,17 @@ namespace Editor.BLL.EditorDB
                     {
                         // All three commands are prepared up front. Which one runs depends on
                         // whether the UUID is already stored.
-                        using (DbCommand tSelectComm = _Dal.GetSelectCommand(_DBHelper.Key, tModel.UUID, _SelectColumns, false))
-                        using (DbCommand tUpdateComm = _Dal.GetUpdateCommand(_DBHelper.Key, tModel.UUID, tUpdateColumnArray))
-                        using (DbCommand tInsertComm = _Dal.GetInsertCommand(_DBHelper.Key, tModel))
+                        using (DbCommand tSelectComm = iDal.GetSelectCommand(_DBHelper.Key, tModel.UUID, _SelectColumns, false))
+                        using (DbCommand tUpdateComm = iDal.GetUpdateCommand(_DBHelper.Key, tModel.UUID, tUpdateColumnArray))
+                        using (DbCommand tInsertComm = iDal.GetInsertCommand(_DBHelper.Key, tModel))
                         {
-                            using (DbDataReader tReader = _Dal.ExecuteReader(tSelectComm))
+                            using (DbDataReader tReader = iDal.ExecuteReader(tSelectComm))
                             {
                                 // No reader means the row is not stored yet, so the full model is
                                 // inserted instead of updated.
                                 if (tReader == null)
                                 {
-                                    _Dal.ExecuteNonQuery(tInsertComm);
+                                    iDal.ExecuteNonQuery(tInsertComm);
                                 }
                                 else
                                 {
@@ -776,9 +776,9 @@ namespace Editor.BLL.EditorDB
                                     DateTime tOldTime = GetTimeFromReader(tReader);
                                     if (tOldTime.CheckUpdateTime(tModel.LastUpdateTime))
                                     {
-                                        _Dal.SetParameter(tUpdateComm, SeniorGoodsWindow.UUID, tModel.UUID);
-                                        _Dal.SetParameter(tUpdateComm, tModel, tUpdateColumnArray);
-                                        _Dal.ExecuteNonQuery(tUpdateComm);
+                                        iDal.SetParameter(tUpdateComm, SeniorGoodsWindow.UUID, tModel.UUID);
+                                        iDal.SetParameter(tUpdateComm, tModel, tUpdateColumnArray);
+                                        iDal.ExecuteNonQuery(tUpdateComm);
 
                                         // Marks the group as modified only when a row was actually
                                         // updated. Inserts do not mark it.

@@ -16,6 +16,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB;
 
@@ -44,12 +45,12 @@ public partial class BSeniorGoodsWindow
 				List<SqlWhere> list = new List<SqlWhere>();
 				// The batch is selected by its UUID list; each row is then updated by UUID through
 				// one reused command.
-				SqlWhere item = Dal.GetWhereContain(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+				SqlWhere item = iDal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 				list.Add(item);
-				using DbCommand cmd = Dal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns);
-				using DbCommand cmd2 = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
-				using DbCommand cmd3 = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
-				using DbDataReader dbDataReader = ((IBasic)Dal).ExecuteReader(cmd);
+				using DbCommand cmd = iDal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns);
+				using DbCommand cmd2 = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+				using DbCommand cmd3 = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
+				using DbDataReader dbDataReader = ((IBasic)iDal).ExecuteReader(cmd);
 				if (dbDataReader == null)
 				{
 					return;
@@ -176,15 +177,15 @@ public partial class BSeniorGoodsWindow
 						}
 					}
 					((JW_SeniorGoodsWindow)mSeniorGoodsWindow).LastUpdateTime = _UpdateTime;
-					((IBasic)Dal).SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
+					((IBasic)iDal).SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
 					// Only the columns in _UpdateColumns are bound, so fields set on the model
 					// outside that list are not saved.
-					Dal.SetParameter(cmd2, mSeniorGoodsWindow, _UpdateColumns.ToArray());
-					((IBasic)Dal).ExecuteNonQuery(cmd2);
+					iDal.SetParameter(cmd2, mSeniorGoodsWindow, _UpdateColumns.ToArray());
+					((IBasic)iDal).ExecuteNonQuery(cmd2);
 					if (EditorConfig.IgnoreTagCheck == 0)
 					{
-						((IBasic)Dal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
-						((IBasic)Dal).ExecuteNonQuery(cmd3);
+						((IBasic)iDal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
+						((IBasic)iDal).ExecuteNonQuery(cmd3);
 					}
 					_TreeStatus.Add(EDataType.JW_SeniorGoodsWindow, ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).GroupUUID);
 					// The counter is raised through ref, and the progress report uses the running
@@ -197,7 +198,7 @@ public partial class BSeniorGoodsWindow
 			{
 				// Logged and marked failed instead of thrown, so the caller learns of the failure
 				// only through _TaskResult.
-				LogHelper.GetInstance().Print.Error((object)ex);
+				LogContext.GetLogger().Print.Error((object)ex);
 				_TaskResult = false;
 			}
 		}
@@ -252,12 +253,12 @@ public partial class BSeniorGoodsWindow
 					return;
 				}
 				List<SqlWhere> list = new List<SqlWhere>();
-				SqlWhere item = Dal.GetWhereContain(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+				SqlWhere item = iDal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 				list.Add(item);
-				using DbCommand cmd = Dal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn);
-				using DbCommand cmd2 = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn);
-				using DbCommand cmd3 = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
-				using DbDataReader dbDataReader = ((IBasic)Dal).ExecuteReader(cmd);
+				using DbCommand cmd = iDal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn);
+				using DbCommand cmd2 = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn);
+				using DbCommand cmd3 = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0L);
+				using DbDataReader dbDataReader = ((IBasic)iDal).ExecuteReader(cmd);
 				if (dbDataReader == null)
 				{
 					return;
@@ -361,15 +362,15 @@ public partial class BSeniorGoodsWindow
 						((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag = ETagType.UnPush;
 					}
 					((JW_SeniorGoodsWindow)mSeniorGoodsWindow).LastUpdateTime = _UpdateTime;
-					((IBasic)Dal).SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
-					Dal.SetParameter(cmd2, mSeniorGoodsWindow, _UpdateColumn.ToArray());
-					((IBasic)Dal).ExecuteNonQuery(cmd2);
+					((IBasic)iDal).SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
+					iDal.SetParameter(cmd2, mSeniorGoodsWindow, _UpdateColumn.ToArray());
+					((IBasic)iDal).ExecuteNonQuery(cmd2);
 					// When IgnoreTagCheck is 0, the default-tag command runs after the update for
 					// the same UUID, so it sees the newly written row.
 					if (EditorConfig.IgnoreTagCheck == 0)
 					{
-						((IBasic)Dal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
-						((IBasic)Dal).ExecuteNonQuery(cmd3);
+						((IBasic)iDal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
+						((IBasic)iDal).ExecuteNonQuery(cmd3);
 					}
 					// The group is marked as edited for the tree view; how repeated group ids are
 					// handled is up to TreeEditStatusFactory.
@@ -382,7 +383,7 @@ public partial class BSeniorGoodsWindow
 			{
 				// Any failure ends the whole run: _TaskResult goes false, and later batches return
 				// at their first check, so rows already written stay written.
-				LogHelper.GetInstance().Print.Error((object)lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(195250), ex);
+				LogContext.GetLogger().Print.Error((object)lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(195250), ex);
 				_TaskResult = false;
 			}
 		}

@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
                             // Limits the select to the rows whose UUID is in this batch, joined
                             // with OR.
                             var _GridWhere = DalSeniorGoodsWindow.GetWhereContain(
-                                Domain.SQL.Enum.ESqlConnectionSign.Or
+                                Domain.SQL.Enum.ESqlConnectionSign.OR
                                 , DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID
                                 , taskUuid);
                             _Wheres.Add(_GridWhere);
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> _Wheres = new List<SqlWhere>();
                             var _GridWhere = DalSeniorGoodsWindow.GetWhereContain(
-                                Domain.SQL.Enum.ESqlConnectionSign.Or
+                                Domain.SQL.Enum.ESqlConnectionSign.OR
                                 , DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID
                                 , taskUuid);
                             _Wheres.Add(_GridWhere);
@@ -280,7 +280,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> _Wheres = new List<SqlWhere>();
                             var _GridWhere = DalSeniorGoodsWindow.GetWhereContain(
-                                            Domain.SQL.Enum.ESqlConnectionSign.Or
+                                            Domain.SQL.Enum.ESqlConnectionSign.OR
                                             , DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID
                                             , taskUuid);
                             _Wheres.Add(_GridWhere);
@@ -443,7 +443,7 @@ namespace Editor.BLL.EditorDB
                             // Builds the batch filter through the group table's data access, then
                             // reads group rows with it.
                             var _GridWhere = DalFactory.EditorDB.Group.GetWhereContain(
-                                                        Domain.SQL.Enum.ESqlConnectionSign.Or
+                                                        Domain.SQL.Enum.ESqlConnectionSign.OR
                                                         , DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID
                                                         , taskUuid);
                             _Wheres.Add(_GridWhere);

@@ -34,7 +34,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.AND, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     // Update and delete commands are built once with UUID 0; each row's UUID is
@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
                     if (!_Shared._TaskResult) { return; }
                     if (_Shared.aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.AND, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     using (DbCommand cmd = _SqlDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.AND, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     using (DbCommand cmd = _SqlDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
                     if (!_Shared._TaskResult) { return; }
                     if (_Shared.aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.AND, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     // A null column list reads every column, since the whole row is inserted into

@@ -19,6 +19,7 @@ using Editor.Domain.Config;
 using System.Text.RegularExpressions;
 using Editor.Domain.Memory;
 using Editor.DalInterface.Basic;
+using App.Logging;
 
 #endregion
 
@@ -717,7 +718,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Once _TaskResult is false, no further batch is taken, and SuccessCount
                         // stays at the records written before the failure.
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -1035,7 +1036,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Records written before the failure stay written, and the result reports
                         // them.
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
 
@@ -1398,7 +1399,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Records written before the failure stay written, and the result reports
                         // them.
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }

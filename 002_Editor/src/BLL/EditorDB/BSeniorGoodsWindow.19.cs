@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
                 _EditResult = new AdvEditResult();
 
                 //获取当前操作表中所有相关的jwUUID
-                List<long> JwUUIDS = ((IWindows)dal).GetDataUUIDs(aKey.ComOpts, aKey.Catalogue, aData.OperGroupUUIDs);
+                List<long> JwUUIDS = ((IWindows)iDal).GetDataUUIDs(aKey.ComOpts, aKey.Catalogue, aData.OperGroupUUIDs);
 
                 // Cleared by the chunk catch block. Once it is false, every later chunk and row
                 // returns at once, so one error ends the rest of the batch.
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
 
                         //构建筛选条件
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                        SqlWhere JwUUIDSqlWhere = dal.GetWhereContain(ESqlConnectionSign.and, Windows.JW_UUID, taskUuids);
+                        SqlWhere JwUUIDSqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Windows.JW_UUID, taskUuids);
                         _SqlWheres.Add(JwUUIDSqlWhere);
 
 
@@ -89,17 +89,17 @@ namespace Editor.BLL.EditorDB
                         // id.
                         if (aData.NeedBackup)
                         {
-                            cmdUpdate = dal.GetInsertCommand(_DBHelper.Conn);
+                            cmdUpdate = iDal.GetInsertCommand(_DBHelper.Conn);
                         }
                         else
                         {
-                            cmdUpdate = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            cmdUpdate = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         }
 
                         //查询需要修改的数据
-                        using (DbCommand cmdSelect = dal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null))
-                        using (DbCommand cmdTag = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                        using (DbDataReader reader = ((IBasic)dal).ExecuteReader(cmdSelect))
+                        using (DbCommand cmdSelect = iDal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null))
+                        using (DbCommand cmdTag = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbDataReader reader = ((IBasic)iDal).ExecuteReader(cmdSelect))
                         {
                             if (reader != null)
                             {
@@ -198,24 +198,24 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // The insert command takes parameters from the whole
                                             // record.
-                                            dal.SetParameter(cmdUpdate, nData);
-                                            ((IBasic)dal).ExecuteNonQuery(cmdUpdate);
+                                            iDal.SetParameter(cmdUpdate, nData);
+                                            ((IBasic)iDal).ExecuteNonQuery(cmdUpdate);
                                         }
                                         else
                                         {
-                                            ((IBasic)dal).SetParameter(cmdUpdate, Windows.JW_UUID, nData.UUID);
+                                            ((IBasic)iDal).SetParameter(cmdUpdate, Windows.JW_UUID, nData.UUID);
                                             // The id parameter is bound first, then the edited
                                             // columns. The update command was built for the same
                                             // column list, so both must use the same array.
-                                            dal.SetParameter(cmdUpdate, nData, _UpdateColumns.ToArray());
-                                            ((IBasic)dal).ExecuteNonQuery(cmdUpdate);
+                                            iDal.SetParameter(cmdUpdate, nData, _UpdateColumns.ToArray());
+                                            ((IBasic)iDal).ExecuteNonQuery(cmdUpdate);
 
                                             // When the tag check is not ignored, the default tag
                                             // command also runs for this id after the update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)dal).SetParameter(cmdTag, Windows.JW_UUID, nData.UUID);
-                                                ((IBasic)dal).ExecuteNonQuery(cmdTag);
+                                                ((IBasic)iDal).SetParameter(cmdTag, Windows.JW_UUID, nData.UUID);
+                                                ((IBasic)iDal).ExecuteNonQuery(cmdTag);
                                             }
                                         }
 
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB
                 _EditResult = new AdvEditResult();
 
                 //获取当前操作表中所有相关的jwUUID
-                List<long> JwUUIDS = ((IWindows)dal).GetDataUUIDs(aKey.ComOpts, aKey.Catalogue, aData.OperGroupUUIDs);
+                List<long> JwUUIDS = ((IWindows)iDal).GetDataUUIDs(aKey.ComOpts, aKey.Catalogue, aData.OperGroupUUIDs);
 
                 bool _TaskResult = true;
                 // The update writes the same columns that are validated and whose flags are merged
@@ -315,7 +315,7 @@ namespace Editor.BLL.EditorDB
 
                         //构建筛选条件
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                        SqlWhere JwUUIDSqlWhere = dal.GetWhereContain(ESqlConnectionSign.and, Windows.JW_UUID, taskUuids);
+                        SqlWhere JwUUIDSqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Windows.JW_UUID, taskUuids);
                         _SqlWheres.Add(JwUUIDSqlWhere);
 
 
@@ -323,17 +323,17 @@ namespace Editor.BLL.EditorDB
                         DbCommand cmdUpdate;
                         if (aData.NeedBackup)
                         {
-                            cmdUpdate = dal.GetInsertCommand(_DBHelper.Conn);
+                            cmdUpdate = iDal.GetInsertCommand(_DBHelper.Conn);
                         }
                         else
                         {
-                            cmdUpdate = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            cmdUpdate = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         }
 
                         //查询需要修改的数据
-                        using (DbCommand cmdSelect = dal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null))
-                        using (DbCommand cmdTag = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                        using (DbDataReader reader = ((IBasic)dal).ExecuteReader(cmdSelect))
+                        using (DbCommand cmdSelect = iDal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null))
+                        using (DbCommand cmdTag = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbDataReader reader = ((IBasic)iDal).ExecuteReader(cmdSelect))
                         {
                             if (reader != null)
                             {
@@ -428,24 +428,24 @@ namespace Editor.BLL.EditorDB
 
                                         if (aData.NeedBackup)
                                         {
-                                            dal.SetParameter(cmdUpdate, nData);
-                                            ((IBasic)dal).ExecuteNonQuery(cmdUpdate);
+                                            iDal.SetParameter(cmdUpdate, nData);
+                                            ((IBasic)iDal).ExecuteNonQuery(cmdUpdate);
                                         }
                                         else
                                         {
-                                            ((IBasic)dal).SetParameter(cmdUpdate, Windows.JW_UUID, nData.UUID);
+                                            ((IBasic)iDal).SetParameter(cmdUpdate, Windows.JW_UUID, nData.UUID);
                                             // The id is bound first, then the edited columns.
                                             // These must match the columns the update command was
                                             // built with.
-                                            dal.SetParameter(cmdUpdate, nData, _UpdateColumns.ToArray());
-                                            ((IBasic)dal).ExecuteNonQuery(cmdUpdate);
+                                            iDal.SetParameter(cmdUpdate, nData, _UpdateColumns.ToArray());
+                                            ((IBasic)iDal).ExecuteNonQuery(cmdUpdate);
 
                                             // When the tag check is not ignored, the default tag
                                             // command also runs for this id after the update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)dal).SetParameter(cmdTag, Windows.JW_UUID, nData.UUID);
-                                                ((IBasic)dal).ExecuteNonQuery(cmdTag);
+                                                ((IBasic)iDal).SetParameter(cmdTag, Windows.JW_UUID, nData.UUID);
+                                                ((IBasic)iDal).ExecuteNonQuery(cmdTag);
                                             }
                                         }
 

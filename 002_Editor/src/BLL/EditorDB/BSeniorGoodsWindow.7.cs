@@ -13,6 +13,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.CommEnum;
+using App.Logging;
 
 
 namespace Editor.BLL.EditorDB
@@ -93,7 +94,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception here is logged and reported as "unchanged", so one bad row is
                 // skipped instead of failing the whole batch.
-                LogHelper.Instance.Print.Error("用户询价下单货抬头数据项批量修改异常", aERROR);
+                LogContext.GetLogger().Print.Error("用户询价下单货抬头数据项批量修改异常", aERROR);
                 return false;
             }
         }
@@ -214,7 +215,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception aERROR)
             {
                 _DBHelper.Rollback();
-                LogHelper.Instance.Print.Error("用户询价下单货抬头数据项批量修改异常", aERROR);
+                LogContext.GetLogger().Print.Error("用户询价下单货抬头数据项批量修改异常", aERROR);
                 return false;
             }
             finally
@@ -295,7 +296,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aERROR)
             {
-                LogHelper.Instance.Print.Error("用户询价下单货抬头数据项批量修改异常", aERROR);
+                LogContext.GetLogger().Print.Error("用户询价下单货抬头数据项批量修改异常", aERROR);
                 return false;
             }
         }
@@ -373,7 +374,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception aERROR)
             {
                 _DBHelper.Rollback();
-                LogHelper.Instance.Print.Error(aERROR);
+                LogContext.GetLogger().Print.Error(aERROR);
                 return false;
             }
             finally
@@ -471,7 +472,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception aERROR)
             {
                 _DBHelper.Rollback();
-                LogHelper.Instance.Print.Error(aERROR);
+                LogContext.GetLogger().Print.Error(aERROR);
                 return false;
             }
             finally
@@ -507,7 +508,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _WhereList = new List<SqlWhere>();
                 // Picks every window whose group is aUUID, so a whole group's windows are handled
                 // in one pass.
-                SqlWhere _Where0 = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.AND, nameof(MSeniorGoodsWindow.GroupUUID), aUUID);
+                SqlWhere _Where0 = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorGoodsWindow.GroupUUID), aUUID);
                 _WhereList.Add(_Where0);
 
                 using (DbCommand _SelectCommand = P85FFkOtVvZ.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
@@ -555,7 +556,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aERROR)
             {
-                LogHelper.Instance.Print.Error(aERROR);
+                LogContext.GetLogger().Print.Error(aERROR);
                 return false;
             }
         }
@@ -659,7 +660,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception aERROR)
             {
                 _DBHelper.Rollback();
-                LogHelper.Instance.Print.Error(aERROR);
+                LogContext.GetLogger().Print.Error(aERROR);
                 return false;
             }
             finally

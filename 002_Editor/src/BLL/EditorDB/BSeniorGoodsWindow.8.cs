@@ -14,6 +14,7 @@ using System.Data.Common;
 using System.Data.SQLite;
 using System.Linq;
 using System.Threading.Tasks;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -134,7 +135,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -306,7 +307,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception from a chunk surfaces here from Parallel.ForEach and rolls back
                 // the whole transaction.
                 _DBHelper.Rollback();
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -417,7 +418,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -457,7 +458,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -618,7 +619,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -767,7 +768,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -888,7 +889,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _TargetDBHelper.Rollback();
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

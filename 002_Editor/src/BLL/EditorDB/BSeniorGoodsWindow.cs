@@ -178,13 +178,13 @@ namespace Editor.BLL.EditorDB
                     // condition. Either way, the list gets at most one condition.
                     if (aIndexs.Count == 1)
                     {
-                        Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, JW_SeniorGoodsWindow.FN_BARCODES, aIndexs[0]);
+                        Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsWindow.FN_BARCODES, aIndexs[0]);
 
                         SelectWheres.Add(SelectWhere);
                     }
                     else
                     {
-                        Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, JW_SeniorGoodsWindow.FN_BARCODES, aIndexs);
+                        Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsWindow.FN_BARCODES, aIndexs);
 
                         SelectWheres.Add(SelectWhere);
                     }
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
 
                 #region "索引查询"
                 // This matches the single index against the same column as the list overload.
-                Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, JW_SeniorGoodsWindow.FN_BARCODES, aIndex);
+                Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsWindow.FN_BARCODES, aIndex);
 
                 SelectWheres.Add(SelectWhere);
                 #endregion
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
 
                 #region "索引查询"
                 // The lookup uses the same column as the index-based Update overloads.
-                Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, JW_SeniorGoodsWindow.FN_BARCODES, aUUID);
+                Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsWindow.FN_BARCODES, aUUID);
 
                 SelectWheres.Add(SelectWhere);
                 #endregion

@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlColumn> list = new List<SqlColumn>();
-                list.AddRange(_Dal.GetColumns());
+                list.AddRange(dal.GetColumns());
                 var _SelectColumns = list.ToArray();
                 // Only these two columns are written back to a source row; all other source fields
                 // stay as read.
@@ -82,18 +82,18 @@ namespace Editor.BLL.EditorDB
                         }
 
                         List<SqlWhere> wheres = new List<SqlWhere>();
-                        var whereParent = _Dal.GetWhereContain(ESqlConnectionSign.And, DBField.UUID, taskUuid);
+                        var whereParent = dal.GetWhereContain(ESqlConnectionSign.And, DBField.UUID, taskUuid);
                         wheres.Add(whereParent);
 
-                        using (DbCommand command = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                        using (DbCommand command = dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                         {
                             // The update and delete commands are built once per task and rebound
                             // with each row's UUID.
-                            using (DbCommand updateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                            using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                             {
-                                using (DbCommand cmd_Del = _Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                                using (DbCommand cmd_Del = dal.GetDeleteCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader dr = _Dal.ExecuteReader(command))
+                                    using (DbDataReader dr = dal.ExecuteReader(command))
                                     {
                                         // A null reader means this task has nothing to copy.
                                         if (dr != null)
@@ -118,9 +118,9 @@ namespace Editor.BLL.EditorDB
                                                 // The copy is written for every row, including rows
                                                 // tagged Delete; only the source row is then removed
                                                 // or retagged.
-                                                DbCommand _Cmd = _Dal.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID,
+                                                DbCommand _Cmd = dal.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID,
                                                     _ParentGroup.UUID, _ParentGroup.ID, NewUUID);
-                                                _Dal.ExecuteNonQuery(_Cmd);
+                                                dal.ExecuteNonQuery(_Cmd);
                                                 // The new row is indexed in the target group, and
                                                 // that group is marked as edited.
                                                 _GridAgent.Add(EDataType.JW_SeniorHeaderAtlas, _ParentGroup.UUID, NewUUID);
@@ -132,8 +132,8 @@ namespace Editor.BLL.EditorDB
                                                 if (model.Tag == ETagType.Delete)
                                                 {
                                                     _GridAgent.Delete(EDataType.JW_SeniorHeaderAtlas, model.UUID);
-                                                    _Dal.SetParameter(cmd_Del, DBField.UUID, model.UUID);
-                                                    _Dal.ExecuteNonQuery(cmd_Del);
+                                                    dal.SetParameter(cmd_Del, DBField.UUID, model.UUID);
+                                                    dal.ExecuteNonQuery(cmd_Del);
                                                 }
                                                 else
                                                 {
@@ -142,9 +142,9 @@ namespace Editor.BLL.EditorDB
                                                     // saved.
                                                     model.Tag = ETagType.Update;
                                                     model.LastUpdateTime = DateTime.Now;
-                                                    _Dal.SetParameter(updateCommand, DBField.UUID, model.UUID);
-                                                    _Dal.SetParameter(updateCommand, model, _UpdateColumns);
-                                                    _Dal.ExecuteNonQuery(updateCommand);
+                                                    dal.SetParameter(updateCommand, DBField.UUID, model.UUID);
+                                                    dal.SetParameter(updateCommand, model, _UpdateColumns);
+                                                    dal.ExecuteNonQuery(updateCommand);
                                                 }
 
                                                 // The source group is marked as edited too,
@@ -191,7 +191,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlColumn> list = new List<SqlColumn>();
-                list.AddRange(_Dal.GetColumns());
+                list.AddRange(dal.GetColumns());
                 var _SelectColumns = list.ToArray();
 
                 int _TaskCurrentCount = 0;
@@ -210,12 +210,12 @@ namespace Editor.BLL.EditorDB
                         // This method has no flag or cancel test before the query; the first stop
                         // check runs on the first row read.
                         List<SqlWhere> wheres = new List<SqlWhere>();
-                        var whereParent = _Dal.GetWhereContain(ESqlConnectionSign.And, DBField.UUID, taskUuid);
+                        var whereParent = dal.GetWhereContain(ESqlConnectionSign.And, DBField.UUID, taskUuid);
                         wheres.Add(whereParent);
 
-                        using (DbCommand command = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                        using (DbCommand command = dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                         {
-                            using (DbDataReader dr = _Dal.ExecuteReader(command))
+                            using (DbDataReader dr = dal.ExecuteReader(command))
                             {
                                 if (dr != null)
                                 {
@@ -237,9 +237,9 @@ namespace Editor.BLL.EditorDB
                                         // own.
                                         var NewUUID = GuidFactory.GetGuid(aKey);
 
-                                        DbCommand _Cmd = _Dal.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID,
+                                        DbCommand _Cmd = dal.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID,
                                             _ParentGroup.UUID, _ParentGroup.ID, NewUUID);
-                                        _Dal.ExecuteNonQuery(_Cmd);
+                                        dal.ExecuteNonQuery(_Cmd);
                                         _GridAgent.Add(EDataType.JW_SeniorHeaderAtlas, _ParentGroup.UUID, NewUUID);
                                         _TreeStatus.Add(EDataType.JW_SeniorHeaderAtlas, _ParentGroup.UUID);
                                         _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;

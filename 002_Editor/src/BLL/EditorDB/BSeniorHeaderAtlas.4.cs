@@ -14,6 +14,7 @@ using Editor.DalInterface.Basic;
 using Editor.Domain.EditorDB;
 using Editor.DalSQLite.EditorDB;
 using Editor.Domain.Common.Report;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -62,7 +63,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -130,7 +131,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             // Any failure is logged and an empty or partial list is returned, never null, so
             // callers can enumerate the result directly.
@@ -168,7 +169,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             // This returns null if the command could not be built, so callers must check for null
             // before they execute it.
@@ -215,7 +216,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // A failure returns null, unlike the UUID-driven grid load, so callers must tell
                 // "failed" (null) apart from "no rows" (empty).
                 return null;
@@ -242,19 +243,19 @@ namespace Editor.BLL.EditorDB
                 // condition. Both select the same rows.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.Or, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.Or, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetList(aKey, lwheres, null, null, aColumns);
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -276,7 +277,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 List<SqlWhere> lwheres = new List<SqlWhere>();
-                SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.Or, JW_SeniorHeaderAtlas.F_ID, aID);
+                SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_ID, aID);
                 lwheres.Add(lwhere);
                 // If the filter matches more than one row, only the first one in query order is
                 // returned.
@@ -288,7 +289,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error("按ID获取模型", ex);
+                LogContext.GetLogger().Print.Error("按ID获取模型", ex);
             }
             return null;
         }
@@ -370,7 +371,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -393,19 +394,19 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> lwheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.Or, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.Or, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetListUnion(aKey, lwheres, null, null, aColumns);
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -515,7 +516,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -540,19 +541,19 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> lwheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.Or, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.Or, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetListFull(aKey, lwheres, aRecordReportFilter, null, null, aColumns);
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -583,7 +584,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are only logged. The caller gets no signal, and the callback may already
                 // have received some rows before the failure.
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -609,7 +610,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -638,7 +639,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -660,7 +661,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -683,7 +684,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 

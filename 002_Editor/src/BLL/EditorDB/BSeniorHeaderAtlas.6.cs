@@ -64,7 +64,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
 
                 var where = AhCbUeDKQw.GetWhereEqual(
-                  ESqlConnectionSign.AND,
+                  ESqlConnectionSign.And,
                   JW_SeniorHeaderAtlas.C_GroupUUID,
                   aUUID);
 
@@ -368,7 +368,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
 
                 var where = AhCbUeDKQw.GetWhereEqual(
-                  ESqlConnectionSign.AND,
+                  ESqlConnectionSign.And,
                   JW_SeniorHeaderAtlas.C_GroupUUID,
                   aUUID);
 
@@ -667,7 +667,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
 
                 var where = AhCbUeDKQw.GetWhereEqual(
-                  ESqlConnectionSign.AND,
+                  ESqlConnectionSign.And,
                   JW_SeniorHeaderAtlas.C_GroupUUID,
                   aOldGroupUUID);
 

@@ -122,12 +122,12 @@ namespace Editor.BLL.EditorDB
 				{
 					if (aIndexs.Count() == 1)
 					{
-						SqlWhere item = dal.GetWhereEqual(ESqlConnectionSign.and, "Index", aIndexs[0]);
+						SqlWhere item = dal.GetWhereEqual(ESqlConnectionSign.And, "Index", aIndexs[0]);
 						list.Add(item);
 					}
 					else
 					{
-						SqlWhere item2 = dal.GetWhereContain(ESqlConnectionSign.and, "Index", aIndexs);
+						SqlWhere item2 = dal.GetWhereContain(ESqlConnectionSign.And, "Index", aIndexs);
 						list.Add(item2);
 					}
 				}
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<SqlWhere> list = new List<SqlWhere>();
-				SqlWhere item = dal.GetWhereEqual(ESqlConnectionSign.and, "Index", aIndex);
+				SqlWhere item = dal.GetWhereEqual(ESqlConnectionSign.And, "Index", aIndex);
 				list.Add(item);
 				DbCommand updateCommand = dal.GetUpdateCommand(aConn, list, aValueColumn);
 				dal.SetParameter(updateCommand, aValueColumn, aValue);
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<SqlWhere> list = new List<SqlWhere>();
-				SqlWhere item = dal.GetWhereEqual(ESqlConnectionSign.and, "Index", aUUID);
+				SqlWhere item = dal.GetWhereEqual(ESqlConnectionSign.And, "Index", aUUID);
 				list.Add(item);
 				List<MSeniorHeaderAtlas> list2 = new List<MSeniorHeaderAtlas>();
 				DbCommand selectCommand = dal.GetSelectCommand(aConn, list, null, null, aColumns);

@@ -70,17 +70,17 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _Wheres = new List<SqlWhere>();
                         // Only rows whose id is in this batch are read. Ids with no matching row
                         // are skipped, so progress can stop short of the total.
-                        SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.AND, EditorBase.JW_SeniorHolographyUUID, taskUuid);
+                        SqlWhere _Where = dal.GetWhereContain(ESqlConnectionSign.And, EditorBase.JW_SeniorHolographyUUID, taskUuid);
                         _Wheres.Add(_Where);
-                        using (DbCommand selectCmd = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
+                        using (DbCommand selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
                         {
                             // Both commands are built once per batch and reused for each row, with
                             // only their parameters reset.
-                            using (DbCommand updateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                             {
-                                using (DbCommand defaultCmd = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (DbCommand defaultCmd = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader _Reader = _Dal.ExecuteReader(selectCmd))
+                                    using (DbDataReader _Reader = dal.ExecuteReader(selectCmd))
                                     {
                                         if (_Reader != null)
                                         {
@@ -159,16 +159,16 @@ namespace Editor.BLL.EditorDB
                                                 _Model.LastUpdateTime = _UpdateTime;
 
                                                 //执行更新
-                                                _Dal.SetParameter(updateCommand, EditorBase.JW_SeniorHolographyUUID, _Model.UUID);
-                                                _Dal.SetParameter(updateCommand, _Model, _UpdateColumns.ToArray());
-                                                _Dal.ExecuteNonQuery(updateCommand);
+                                                dal.SetParameter(updateCommand, EditorBase.JW_SeniorHolographyUUID, _Model.UUID);
+                                                dal.SetParameter(updateCommand, _Model, _UpdateColumns.ToArray());
+                                                dal.ExecuteNonQuery(updateCommand);
                                                 // When tag checks are not ignored, the default tag
                                                 // command is run after the update for the same id.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     //还原审核状态
-                                                    _Dal.SetParameter(defaultCmd, EditorBase.JW_SeniorHolographyUUID, _Model.UUID);
-                                                    _Dal.ExecuteNonQuery(defaultCmd);
+                                                    dal.SetParameter(defaultCmd, EditorBase.JW_SeniorHolographyUUID, _Model.UUID);
+                                                    dal.ExecuteNonQuery(defaultCmd);
                                                 }
                                                 //log
                                                 _TreeStatus.Add(EDataType.监测成果, _Model.GroupUUID);
@@ -237,17 +237,17 @@ namespace Editor.BLL.EditorDB
                             return;
 
                         List<SqlWhere> _Wheres = new List<SqlWhere>();
-                        SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.AND, EditorBase.JW_SeniorHolographyUUID, taskUuid);
+                        SqlWhere _Where = dal.GetWhereContain(ESqlConnectionSign.And, EditorBase.JW_SeniorHolographyUUID, taskUuid);
                         _Wheres.Add(_Where);
-                        using (DbCommand selectCmd = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
+                        using (DbCommand selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
                         {
                             // Both commands are built once per batch and reused for each row, with
                             // only their parameters reset.
-                            using (DbCommand updateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                             {
-                                using (DbCommand defaultCmd = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (DbCommand defaultCmd = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader _Reader = _Dal.ExecuteReader(selectCmd))
+                                    using (DbDataReader _Reader = dal.ExecuteReader(selectCmd))
                                     {
                                         if (_Reader != null)
                                         {
@@ -324,16 +324,16 @@ namespace Editor.BLL.EditorDB
                                                 //赋值最后更新时间
                                                 _Model.LastUpdateTime = _UpdateTime;
                                                 //执行更新
-                                                _Dal.SetParameter(updateCommand, EditorBase.JW_SeniorHolographyUUID, _Model.UUID);
-                                                _Dal.SetParameter(updateCommand, _Model, _UpdateColumns.ToArray());
-                                                _Dal.ExecuteNonQuery(updateCommand);
+                                                dal.SetParameter(updateCommand, EditorBase.JW_SeniorHolographyUUID, _Model.UUID);
+                                                dal.SetParameter(updateCommand, _Model, _UpdateColumns.ToArray());
+                                                dal.ExecuteNonQuery(updateCommand);
                                                 // When tag checks are not ignored, the default tag
                                                 // command is run after the update for the same id.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     //还原审核状态
-                                                    _Dal.SetParameter(defaultCmd, EditorBase.JW_SeniorHolographyUUID, _Model.UUID);
-                                                    _Dal.ExecuteNonQuery(defaultCmd);
+                                                    dal.SetParameter(defaultCmd, EditorBase.JW_SeniorHolographyUUID, _Model.UUID);
+                                                    dal.ExecuteNonQuery(defaultCmd);
                                                 }
                                                 //log
                                                 _TreeStatus.Add(EDataType.监测成果, _Model.GroupUUID);
@@ -400,16 +400,16 @@ namespace Editor.BLL.EditorDB
                             return;
 
                         List<SqlWhere> _Wheres = new List<SqlWhere>();
-                        SqlWhere _Where = _Dal.GetWhereContain(ESqlConnectionSign.AND, EditorBase.JW_SeniorHolographyUUID, taskUuid);
+                        SqlWhere _Where = dal.GetWhereContain(ESqlConnectionSign.And, EditorBase.JW_SeniorHolographyUUID, taskUuid);
                         _Wheres.Add(_Where);
 
                         // Rows are read from the source connection and inserted through the target
                         // connection.
-                        using (DbCommand selectCmd = _Dal.GetSelectCommand(_SourceDBHelper.Conn, _Wheres))
+                        using (DbCommand selectCmd = dal.GetSelectCommand(_SourceDBHelper.Conn, _Wheres))
                         {
-                            using (DbCommand insertCommand = _Dal.GetInsertCommand(_TargetDBHelper.Conn))
+                            using (DbCommand insertCommand = dal.GetInsertCommand(_TargetDBHelper.Conn))
                             {
-                                using (DbDataReader _Reader = _Dal.ExecuteReader(selectCmd))
+                                using (DbDataReader _Reader = dal.ExecuteReader(selectCmd))
                                 {
                                     if (_Reader != null)
                                     {
@@ -481,9 +481,9 @@ namespace Editor.BLL.EditorDB
                                             // Runs after LocalStatus is final, so the insert
                                             // carries the merged error list.
                                             UpdateTrackPara(aKey, _Model);
-                                            _Dal.SetParameter(insertCommand, _Model);
+                                            dal.SetParameter(insertCommand, _Model);
 
-                                            _Dal.ExecuteNonQuery(insertCommand);
+                                            dal.ExecuteNonQuery(insertCommand);
 
                                             // Records the new item under its new group.
                                             _GridAgent.Add(EDataType.监测成果, _Model.GroupUUID, _Model.UUID);

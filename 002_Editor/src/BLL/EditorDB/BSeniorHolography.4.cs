@@ -16,6 +16,7 @@ using System.Data.Common;
 using System.Runtime.CompilerServices;
 using Editor.BLL.Factory;
 using Editor.Domain;
+using App.Logging;
 
 
 namespace Editor.BLL.EditorDB
@@ -62,7 +63,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -128,7 +129,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any failure is logged and swallowed; the caller always receives a list, never
                 // null, and may get it empty or partly filled.
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
             return list;
         }
@@ -162,7 +163,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -203,7 +204,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 // Null here means the query failed and was logged, while an empty list means it
                 // ran but matched nothing; callers such as GetModelByID check for both.
                 return null;
@@ -228,19 +229,19 @@ namespace Editor.BLL.EditorDB
                 // filter on the same UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.AND, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.AND, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetList(aKey, list, null, null, aColumns);
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -261,7 +262,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere wherex = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.AND, BsonFieldName.ANPlanInfo_UUID, aID);
+                SqlWhere wherex = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aID);
                 wheres.Add(wherex);
                 List<MSeniorHolography> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -274,7 +275,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error("BSeniorHolography/GetModelByID",e);
+                LogContext.GetLogger().Print.Error("BSeniorHolography/GetModelByID",e);
                 return null;
             }
         }
@@ -359,7 +360,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -378,19 +379,19 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> list = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.AND, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.AND, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetListUnion(aKey, list, null, null, aColumns);
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -505,7 +506,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -524,19 +525,19 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> list = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.AND, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.AND, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetListFull(aKey, list, aRecordReportFilter, null, null, aColumns);
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -559,7 +560,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
         /// <summary>
@@ -580,7 +581,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -602,7 +603,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -621,7 +622,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -643,7 +644,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                LogHelper.Instance.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
         }
 

@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Takes every record of one group (aUUID is a group id), so it restores all
                 // children of a restored parent.
-                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, SqlColumn.GroupUUID, aUUID);
+                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aUUID);
                 _Wheres.Add(_SqlWhere);
                 using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand cmdRestore = jFhFFp4LpPq.GetRestoreCommand(aConn, 0))
@@ -357,7 +357,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Every record of group aUUID is deleted along with its parent.
-                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, SqlColumn.GroupUUID, aUUID);
+                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aUUID);
                 _Wheres.Add(_SqlWhere);
                 using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand cmdUpdate = jFhFFp4LpPq.GetUpdateCommand(aConn, 0, _UpdateColumns))
@@ -541,7 +541,7 @@ namespace Editor.BLL.EditorDB
                    };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, SqlColumn.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aOldGroupUUID);
                 _Wheres.Add(_SqlWhere);
                 using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand cmdUpdate = jFhFFp4LpPq.GetUpdateCommand(aConn, 0, _UpdateColumns))

@@ -14,6 +14,7 @@ using Editor.BLL.Factory;
 using Pro.Common;
 using Editor.Domain.Config;
 using Jw.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -102,7 +103,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Any exception is logged and turns off every later batch. Rows written before
                     // the exception are not rolled back here.
-                    LogHelper.GetInstance().Print.Error(mEx);
+                    LogContext.GetLogger().Print.Error(mEx);
                     _TaskResult = false;
                 }
             }
@@ -302,7 +303,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception mEx)
                 {
-                    LogHelper.GetInstance().Print.Error(mEx);
+                    LogContext.GetLogger().Print.Error(mEx);
                     _TaskResult = false;
                 }
             }

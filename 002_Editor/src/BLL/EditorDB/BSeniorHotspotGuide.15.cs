@@ -17,6 +17,7 @@ using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.BLL.Factory;
 using System.Data.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -45,17 +46,17 @@ namespace Editor.BLL.EditorDB
                     // a batch that has already started runs to the end.
                     if (aCommand.IsCancel || !_TaskResult) return;
                     List<Editor.Domain.SQL.Model.SqlWhere> searchWhere = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                    Editor.Domain.SQL.Model.SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
                     searchWhere.Add(where);
                     // The update and tag commands are built once per batch with a placeholder id
                     // of 0. The real UUID is bound on each row before it runs.
-                    using (DbCommand aCommSearch = Dal.GetSelectCommand(_DBHelper.Conn, searchWhere, null, null, _SelectColumn))
+                    using (DbCommand aCommSearch = IDB.GetSelectCommand(_DBHelper.Conn, searchWhere, null, null, _SelectColumn))
                     {
-                        using (DbCommand aCommUpd = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand aCommUpd = IDB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand aCommDefaultTag = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aCommDefaultTag = IDB.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = Dal.ExecuteReader(aCommSearch))
+                                using (DbDataReader _Reader = IDB.ExecuteReader(aCommSearch))
                                 {
                                     if (_Reader != null)
                                     {
@@ -131,19 +132,19 @@ namespace Editor.BLL.EditorDB
                                             // overwrites a stronger state already on the record.
                                             if (aData.Tag == ETagType.None) aData.Tag = ETagType.Edited;
                                             aData.LastUpdateTime = _UpdateTime;
-                                            Dal.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                            IDB.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
                                             // Only the columns in _UpdateColumn are bound and
                                             // written. Any field changed above that is missing
                                             // from that list is not saved.
-                                            Dal.SetParameter(aCommUpd, aData, _UpdateColumn.ToArray());
-                                            Dal.ExecuteNonQuery(aCommUpd);
+                                            IDB.SetParameter(aCommUpd, aData, _UpdateColumn.ToArray());
+                                            IDB.ExecuteNonQuery(aCommUpd);
                                             // The default-tag command runs only when the tag check
                                             // is not disabled in the config, and it always runs
                                             // after the row update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(aCommDefaultTag, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
-                                                Dal.ExecuteNonQuery(aCommDefaultTag);
+                                                IDB.SetParameter(aCommDefaultTag, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                                IDB.ExecuteNonQuery(aCommDefaultTag);
                                             }
                                             // The group is recorded once for every written row, so
                                             // its tree status is refreshed.
@@ -159,7 +160,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    log4net.LogHelper.GetLogger().Print.Error(Editor.Domain.LUnicode.L(195930), ex);
+                    LogContext.GetLogger().Print.Error(Editor.Domain.LUnicode.L(195930), ex);
                     // The failure is recorded in the shared flag so the remaining batches stop at
                     // their entry check. The exception is not rethrown.
                     _TaskResult = false;
@@ -212,15 +213,15 @@ namespace Editor.BLL.EditorDB
                     // returns without reading.
                     if (aCommand.IsCancel || !_TaskResult) return;
                     List<Editor.Domain.SQL.Model.SqlWhere> searchWhere = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                    Editor.Domain.SQL.Model.SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
                     searchWhere.Add(where);
-                    using (DbCommand aCommSearch = Dal.GetSelectCommand(_DBHelper.Conn, searchWhere, null, null, _SelectColumn))
+                    using (DbCommand aCommSearch = IDB.GetSelectCommand(_DBHelper.Conn, searchWhere, null, null, _SelectColumn))
                     {
-                        using (DbCommand aCommUpd = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand aCommUpd = IDB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand aCommDefaultTag = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aCommDefaultTag = IDB.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = Dal.ExecuteReader(aCommSearch))
+                                using (DbDataReader _Reader = IDB.ExecuteReader(aCommSearch))
                                 {
                                     if (_Reader != null)
                                     {
@@ -293,16 +294,16 @@ namespace Editor.BLL.EditorDB
                                             // still None.
                                             if (aData.Tag == ETagType.None) aData.Tag = ETagType.Edited;
                                             aData.LastUpdateTime = _UpdateTime;
-                                            Dal.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
-                                            Dal.SetParameter(aCommUpd, aData, _UpdateColumn.ToArray());
-                                            Dal.ExecuteNonQuery(aCommUpd);
+                                            IDB.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                            IDB.SetParameter(aCommUpd, aData, _UpdateColumn.ToArray());
+                                            IDB.ExecuteNonQuery(aCommUpd);
 
                                             // The default tag is applied only when the tag check
                                             // is enabled in the config.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(aCommDefaultTag, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
-                                                Dal.ExecuteNonQuery(aCommDefaultTag);
+                                                IDB.SetParameter(aCommDefaultTag, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                                IDB.ExecuteNonQuery(aCommDefaultTag);
                                             }
 
                                             _TreeStatus.Add(EDataType.SeniorHotspotGuide, aData.GroupUUID);
@@ -317,7 +318,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    log4net.LogHelper.GetLogger().Print.Error(LUnicode.L(195994), ex);
+                    LogContext.GetLogger().Print.Error(LUnicode.L(195994), ex);
                     // Setting the shared flag stops the later batches. The exception itself is
                     // swallowed after it is logged.
                     _TaskResult = false;
@@ -373,7 +374,7 @@ namespace Editor.BLL.EditorDB
                     parentWhere.Add(where);
                     // A single insert command is reused for every group, with its parameters
                     // rebound on each row.
-                    using (System.Data.Common.DbCommand insertComm = Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (System.Data.Common.DbCommand insertComm = IDB.GetInsertCommand(_DBHelper.Conn))
                     {
                         BGroup.GetDataReader(_DBHelper.Conn, parentWhere, null, null, (_Reader) =>
                         {
@@ -399,8 +400,8 @@ namespace Editor.BLL.EditorDB
                                     // is a separate record and never reuses the source identity.
                                     newData.ID = 0;
                                     newData.UUID = GuidFactory.GetGuid(aKey);
-                                    Dal.SetParameter(insertComm, newData);
-                                    Dal.ExecuteNonQuery(insertComm);
+                                    IDB.SetParameter(insertComm, newData);
+                                    IDB.ExecuteNonQuery(insertComm);
                                     // The new record is registered in the grid index under its
                                     // group, after the insert has succeeded.
                                     _GridAgent.Add(EDataType.SeniorHotspotGuide, newData.GroupUUID, newData.UUID);
@@ -414,7 +415,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    log4net.LogHelper.GetLogger().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     // The failure is logged and recorded in the shared flag, and the remaining
                     // batches skip their work.
                     _TaskResult = false;
@@ -463,17 +464,17 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return;
                     if (aComm.IsCancel) return;
                     List<Editor.Domain.SQL.Model.SqlWhere> searchWhere = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                    Editor.Domain.SQL.Model.SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
                     searchWhere.Add(where);
-                    using (System.Data.Common.DbCommand aCommSearch = Dal.GetSelectCommand(_DBHelper.Conn, searchWhere, null, null, _SelectColumns))
+                    using (System.Data.Common.DbCommand aCommSearch = IDB.GetSelectCommand(_DBHelper.Conn, searchWhere, null, null, _SelectColumns))
                     {
                         // Restore and delete commands are both prepared, and each row uses exactly
                         // one of them, depending on its tag.
-                        using (System.Data.Common.DbCommand aCommRestore = Dal.GetRestoreCommand(_DBHelper.Conn, 0))
+                        using (System.Data.Common.DbCommand aCommRestore = IDB.GetRestoreCommand(_DBHelper.Conn, 0))
                         {
-                            using (System.Data.Common.DbCommand aCommDel = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (System.Data.Common.DbCommand aCommDel = IDB.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (System.Data.Common.DbDataReader _Reader = Dal.ExecuteReader(aCommSearch))
+                                using (System.Data.Common.DbDataReader _Reader = IDB.ExecuteReader(aCommSearch))
                                 {
                                     if (_Reader != null)
                                     {
@@ -492,13 +493,13 @@ namespace Editor.BLL.EditorDB
                                             if (aData.Tag == ETagType.Normal)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorHotspotGuide, aData.UUID);
-                                                Dal.SetParameter(aCommDel, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
-                                                Dal.ExecuteNonQuery(aCommDel);
+                                                IDB.SetParameter(aCommDel, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                                IDB.ExecuteNonQuery(aCommDel);
                                             }
                                             else
                                             {
-                                                Dal.SetParameter(aCommRestore, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
-                                                Dal.ExecuteNonQuery(aCommRestore);
+                                                IDB.SetParameter(aCommRestore, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                                IDB.ExecuteNonQuery(aCommRestore);
                                             }
                                             // The key and the value are both the group UUID, so
                                             // this works as a thread-safe set of the affected
@@ -516,7 +517,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    log4net.LogHelper.GetLogger().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     // The shared flag is set so the other batches stop at their next check. Rows
                     // already deleted or restored stay that way.
                     _TaskResult = false;

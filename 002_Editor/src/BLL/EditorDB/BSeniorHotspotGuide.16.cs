@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Threading.Tasks;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -51,7 +52,7 @@ namespace Editor.BLL.EditorDB
                 // back at most once. Ids with no row, or repeated ids, are never read, so progress
                 // can end below the total. For example, ids {7, 7, 9} give a total of 3 but at
                 // most 2 rows.
-                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.Or, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                 aWheres.Add(aWhere);
                 using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                 using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
@@ -160,7 +161,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.Or, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                     aWheres.Add(aWhere);
                     using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                     using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
@@ -214,7 +215,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                 }
             }
             // This refresh runs once after the whole batch, not per record.
@@ -263,7 +264,7 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.Or, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                     aWheres.Add(aWhere);
                     using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                     using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumnsString))
@@ -310,7 +311,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                 }
             }
             // This runs after a logged failure as well, but not after a cancel, which returns from
@@ -360,7 +361,7 @@ namespace Editor.BLL.EditorDB
                 int aTaskCurrentCount = 0;
                 //循环这些执行语句
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.Or, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                 aWheres.Add(aWhere);
                 using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                 using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumnsString))
@@ -453,7 +454,7 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.Or, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                     aWheres.Add(aWhere);
                     using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                     using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
@@ -513,7 +514,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                 }
             }
             // This refresh runs once after the batch and before the tree check, which depends on
@@ -558,7 +559,7 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.Or, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                     aWheres.Add(aWhere);
                     using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                     using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
@@ -594,7 +595,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                 }
             }
             // The refresh runs before the tree check, as in the other jobs.
@@ -642,7 +643,7 @@ namespace Editor.BLL.EditorDB
                 int aTaskCurrentCount = 0;
                 //循环这些执行语句
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.Or, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                 aWheres.Add(aWhere);
                 using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                 using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpDateColumnsString))

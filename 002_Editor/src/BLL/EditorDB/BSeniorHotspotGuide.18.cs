@@ -10,6 +10,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using App.Logging;
 namespace Editor.BLL.EditorDB
 {
 	public partial class BSeniorHotspotGuide
@@ -171,7 +172,7 @@ namespace Editor.BLL.EditorDB
 				catch (Exception ex)
 				{
 					// After a failure, later batches return immediately.
-					LogHelper.GetInstance().Print.Error(ex);
+					LogContext.GetLogger().Print.Error(ex);
 					_TaskResult = false;
 				}
 			}
@@ -398,7 +399,7 @@ namespace Editor.BLL.EditorDB
 				{
 					// After any exception, _TaskResult becomes false, and every later UpdateTask
 					// call returns at its first check.
-					LogHelper.GetInstance().Print.Error(ex);
+					LogContext.GetLogger().Print.Error(ex);
 					_TaskResult = false;
 				}
 			}

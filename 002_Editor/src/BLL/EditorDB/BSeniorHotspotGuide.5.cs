@@ -123,12 +123,12 @@ namespace Editor.BLL.EditorDB
                 //where
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _Where = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.AND, MSeniorHotspotGuide.FN_UUID, aUUIDs[0]);
+                    SqlWhere _Where = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.And, MSeniorHotspotGuide.FN_UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = Yq7FFqnrhm2.GetWhereContain(ESqlConnectionSign.AND, MSeniorHotspotGuide.FN_UUID, aUUIDs);
+                    SqlWhere _Where = Yq7FFqnrhm2.GetWhereContain(ESqlConnectionSign.And, MSeniorHotspotGuide.FN_UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 //取值

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -43,7 +44,7 @@ namespace Editor.BLL.EditorDB
                 // rows written so far is lost.
                 return RowAffect;
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return -1; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,7 +62,7 @@ namespace Editor.BLL.EditorDB
                 }
                 return RowAffect;
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return -1; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -72,7 +73,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand comm = IDB.GetDeleteCommand(aConn, aWheres);
                 return IDB.ExecuteNonQuery(comm);
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return -1; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -93,7 +94,7 @@ namespace Editor.BLL.EditorDB
                 }
                 return RowAffect;
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return -1; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,7 +107,7 @@ namespace Editor.BLL.EditorDB
                 var rev = IDB.ExecuteNonQuery(comm);
                 return rev;
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return -1; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -123,12 +124,12 @@ namespace Editor.BLL.EditorDB
                     // instead of many equalities.
                     if (aIndexs.Count == 1)
                     {
-                        var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndexs[0]);
+                        var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndexs[0]);
                         wheres.Add(equal);
                     }
                     else
                     {
-                        var contain = IDB.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndexs);
+                        var contain = IDB.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndexs);
                         wheres.Add(contain);
                     }
                 }
@@ -137,7 +138,7 @@ namespace Editor.BLL.EditorDB
                 var rev = IDB.ExecuteNonQuery(comm);
                 return rev;
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return -1; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -146,14 +147,14 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndex);
+                var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndex);
                 wheres.Add(equal);
                 DbCommand comm = IDB.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
                 IDB.SetParameter(comm, aValueColumn, aValue);
                 var rev = IDB.ExecuteNonQuery(comm);
                 return rev;
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return -1; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return -1; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -162,7 +163,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, MSeniorHotspotGuide.FieldType.UUID.ToString(), aUUID);
+                var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MSeniorHotspotGuide.FieldType.UUID.ToString(), aUUID);
                 wheres.Add(equal);
                 List<MSeniorHotspotGuide> list = new List<MSeniorHotspotGuide>();
                 DbCommand comm = IDB.GetSelectCommand(aConn, wheres, null, null, aColumns);
@@ -187,7 +188,7 @@ namespace Editor.BLL.EditorDB
                 // apart.
                 return null;
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return null; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return null; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -199,7 +200,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand comm = IDB.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = SqlFunction.COUNT.ToString() });
                 return MyConvert.ToInt(IDB.ExecuteScalar(comm));
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return 0; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return 0; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -225,7 +226,7 @@ namespace Editor.BLL.EditorDB
                 }
                 return list;
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return null; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return null; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -237,7 +238,7 @@ namespace Editor.BLL.EditorDB
                 // Null comes back both on failure and when the command itself returns null.
                 return IDB.ExecuteScalar(comm);
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); return null; }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return null; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -254,7 +255,7 @@ namespace Editor.BLL.EditorDB
                         aCallback(dataReader);
                 }
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -268,7 +269,7 @@ namespace Editor.BLL.EditorDB
                         aCallback(dataReader);
                 }
             }
-            catch (Exception ex) { LogHelper.GetInstance().Print.Error(ex); }
+            catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); }
         }
         #endregion
 

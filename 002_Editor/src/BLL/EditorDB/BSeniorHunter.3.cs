@@ -17,6 +17,7 @@ using Editor.Domain.SQL.Extends;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using Editor.Domain.Log;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -351,7 +352,7 @@ namespace Editor.BLL.EditorDB
                             // The exception is logged and the run is flagged as failed instead of
                             // being rethrown. The caller learns of the failure only through the
                             // log and the early-out of later chunks.
-                            LogHelper.GetInstance().Print.Error(ex);
+                            LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     });
@@ -585,7 +586,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The failure is logged, and the flag makes all remaining chunks
                             // return at once.
-                            LogHelper.GetInstance().Print.Error(nameof(updateAfterCheckDB), ex);
+                            LogContext.GetLogger().Print.Error(nameof(updateAfterCheckDB), ex);
                             _TaskResult = false;
                         }
                     });
@@ -804,7 +805,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The error is logged and the run is flagged so that later chunks
                             // stop.
-                            LogHelper.GetInstance().Print.Error(nameof(updateAfterUnCheckDB), ex);
+                            LogContext.GetLogger().Print.Error(nameof(updateAfterUnCheckDB), ex);
                             _TaskResult = false;
                         }
                     });
@@ -959,7 +960,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The exception is logged, and the flag stops later chunks instead of
                             // ending the whole walk.
-                            LogHelper.GetInstance().Print.Error(ex);
+                            LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     });

@@ -15,6 +15,7 @@ using System.Text;
 using Editor.Domain.Common;
 using Prilarix.Common;
 using Editor.BLL.Factory;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -184,7 +185,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -348,7 +349,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

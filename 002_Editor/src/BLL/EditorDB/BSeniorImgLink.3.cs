@@ -12,6 +12,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.SQL.Enum;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -34,18 +35,18 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
                     // taskUuid is one batch of record UUIDs, and the select reads only those rows.
-                    SqlWhere _SqlWhere = Dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
                     _Where.Add(_SqlWhere);
 
                     // The update and tag commands are built once per batch with a placeholder UUID
                     // of 0. Each row then overwrites the parameters before running them.
-                    using (DbCommand _Comm = Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
+                    using (DbCommand _Comm = _dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                     {
-                        using (DbCommand _UpdateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand _UpdateComm = _dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand _TagComm = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagComm = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = Dal.ExecuteReader(_Comm))
+                                using (DbDataReader _Reader = _dal.ExecuteReader(_Comm))
                                 {
                                     // A null reader leaves the batch's rows uncounted, so the
                                     // progress value stays below the total.
@@ -118,16 +119,16 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter selects the row to update. The
                                             // column values come from aItemData for exactly the
                                             // names in _UpdateColumn.
-                                            Dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
-                                            Dal.SetParameter(_UpdateComm, aItemData, _UpdateColumn.ToArray());
-                                            Dal.ExecuteNonQuery(_UpdateComm);
+                                            _dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                            _dal.SetParameter(_UpdateComm, aItemData, _UpdateColumn.ToArray());
+                                            _dal.ExecuteNonQuery(_UpdateComm);
 
                                             // The default tag command runs only when
                                             // IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(_TagComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
-                                                Dal.ExecuteNonQuery(_TagComm);
+                                                _dal.SetParameter(_TagComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                                _dal.ExecuteNonQuery(_TagComm);
                                             }
                                             // The group is marked as edited so its tree node
                                             // refreshes.
@@ -145,7 +146,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // After a failure _TaskResult is cleared so other batches stop. Rows this
                     // batch already wrote are not undone here.
-                    Pro.Common.LogHelper.GetLogHelper().Print.Error("BSeniorImgLink url valid error", ex);
+                    LogContext.GetLogger().Print.Error("BSeniorImgLink url valid error", ex);
                     _TaskResult = false;
                 }
             }
@@ -185,16 +186,16 @@ namespace Editor.BLL.EditorDB
                     if (aCommand.IsCancel || !_TaskResult) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = Dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
                     _Where.Add(_SqlWhere);
 
-                    using (DbCommand _Comm = Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
+                    using (DbCommand _Comm = _dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                     {
-                        using (DbCommand _UpdateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand _UpdateComm = _dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand _TagComm = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagComm = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = Dal.ExecuteReader(_Comm))
+                                using (DbDataReader _Reader = _dal.ExecuteReader(_Comm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -248,14 +249,14 @@ namespace Editor.BLL.EditorDB
                                             if (aItemData.Tag == ETagType.Non) { aItemData.Tag = ETagType.Update; }
                                             aItemData.LastUpdateTime = _UpdateTime;
 
-                                            Dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
-                                            Dal.SetParameter(_UpdateComm, aItemData, _UpdateColumn.ToArray());
-                                            Dal.ExecuteNonQuery(_UpdateComm);
+                                            _dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                            _dal.SetParameter(_UpdateComm, aItemData, _UpdateColumn.ToArray());
+                                            _dal.ExecuteNonQuery(_UpdateComm);
 
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(_TagComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
-                                                Dal.ExecuteNonQuery(_TagComm);
+                                                _dal.SetParameter(_TagComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                                _dal.ExecuteNonQuery(_TagComm);
                                             }
                                             _TreeStatus.Add(EDataType.Edit_SeniorImgLink, aItemData.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -270,7 +271,7 @@ namespace Editor.BLL.EditorDB
                 catch (Exception ex)
                 {
                     // Clearing _TaskResult makes the remaining batches return without work.
-                    Pro.Common.LogHelper.GetLogHelper().Print.Error("BSeniorImgLink valid error", ex);
+                    LogContext.GetLogger().Print.Error("BSeniorImgLink valid error", ex);
                     _TaskResult = false;
                 }
             }
@@ -308,7 +309,7 @@ namespace Editor.BLL.EditorDB
                     SqlWhere _SqlWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.In, ConstGroup.UUID, taskUuid);
                     _Where.Add(_SqlWhere);
 
-                    using (DbCommand _InsertComm = Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand _InsertComm = _dal.GetInsertCommand(_DBHelper.Conn))
                     {
                         // The callback's return statements leave only the callback. Copy then
                         // finishes normally and disposes the insert command.
@@ -341,8 +342,8 @@ namespace Editor.BLL.EditorDB
                                     // a separate record.
                                     aItemData.UUID = GuidFactory.GetGuid(aKey);
 
-                                    Dal.SetParameter(_InsertComm, aItemData);
-                                    Dal.ExecuteNonQuery(_InsertComm);
+                                    _dal.SetParameter(_InsertComm, aItemData);
+                                    _dal.ExecuteNonQuery(_InsertComm);
 
                                     // The new record is added to the grid index under its target
                                     // group, so it shows there without a reload.
@@ -359,7 +360,7 @@ namespace Editor.BLL.EditorDB
                 catch (Exception ex)
                 {
                     // Any exception clears _TaskResult, which stops the remaining copy batches.
-                    Pro.Common.LogHelper.GetLogHelper().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -393,16 +394,16 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = Dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
                     _Where.Add(_SqlWhere);
 
-                    using (DbCommand _Comm = Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (DbCommand _Comm = _dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     {
-                        using (DbCommand _UpdateComm = Dal.GetRestoreCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _UpdateComm = _dal.GetRestoreCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbCommand _DeleteComm = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _DeleteComm = _dal.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = Dal.ExecuteReader(_Comm))
+                                using (DbDataReader _Reader = _dal.ExecuteReader(_Comm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -425,13 +426,13 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 _GridAgent.Delete(EDataType.Edit_SeniorImgLink, aItemData.UUID);
 
-                                                Dal.SetParameter(_DeleteComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
-                                                Dal.ExecuteNonQuery(_DeleteComm);
+                                                _dal.SetParameter(_DeleteComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                                _dal.ExecuteNonQuery(_DeleteComm);
                                             }
                                             else
                                             {
-                                                Dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
-                                                Dal.ExecuteNonQuery(_UpdateComm);
+                                                _dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                                _dal.ExecuteNonQuery(_UpdateComm);
                                             }
 
                                             // Every touched group is recorded, and duplicate
@@ -451,7 +452,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // A failure stops later batches, and rows already handled in this batch keep
                     // their changes.
-                    Pro.Common.LogHelper.GetLogHelper().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

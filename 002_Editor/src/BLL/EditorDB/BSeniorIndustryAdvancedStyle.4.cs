@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -43,17 +44,17 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     // Reads only the rows in this batch with one select, matching UUID against the
                     // whole list.
-                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid);
+                    SqlWhere where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectCmd = Dal.GetSelectCommand(_DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, _SelectColumns))
+                    using (DbCommand selectCmd = iBaseXDao.GetSelectCommand(_DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, _SelectColumns))
                     {
                         // The update and tag commands are built once with a placeholder id of 0.
                         // Each row then sets its own parameters on them before running them.
-                        using (DbCommand updateCmd = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                        using (DbCommand updateCmd = iBaseXDao.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand tagCmd = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand tagCmd = iBaseXDao.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectCmd))
+                                using (DbDataReader reader = ((IBasic)iBaseXDao).ExecuteReader(selectCmd))
                                 {
                                     // A null reader ends the batch quietly and leaves _TaskResult
                                     // unchanged, so the run is not reported as failed.
@@ -143,15 +144,15 @@ namespace Editor.BLL.EditorDB
                                         // Every row written by this worker gets the same
                                         // _UpdateTime, not the moment each row is saved.
                                         row.LastUpdateTime = _UpdateTime;
-                                        ((IBasic)Dal).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                        Dal.SetParameter(updateCmd, row, _UpdateColumns.ToArray());
-                                        ((IBasic)Dal).ExecuteNonQuery(updateCmd);
+                                        ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                        iBaseXDao.SetParameter(updateCmd, row, _UpdateColumns.ToArray());
+                                        ((IBasic)iBaseXDao).ExecuteNonQuery(updateCmd);
                                         // The extra tag command runs only when IgnoreTagCheck is
                                         // 0. Any other value leaves it to the update alone.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            ((IBasic)Dal).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                            ((IBasic)Dal).ExecuteNonQuery(tagCmd);
+                                            ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                            ((IBasic)iBaseXDao).ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the row's group as edited so the group tree can
                                         // refresh that branch.
@@ -172,7 +173,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // On an exception the error is logged and the worker is marked failed. Rows
                     // already written in this batch are kept.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -231,15 +232,15 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid);
+                    SqlWhere where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectCmd = Dal.GetSelectCommand(_DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, _SelectColumn))
+                    using (DbCommand selectCmd = iBaseXDao.GetSelectCommand(_DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, _SelectColumn))
                     {
-                        using (DbCommand updateCmd = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+                        using (DbCommand updateCmd = iBaseXDao.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
                         {
-                            using (DbCommand tagCmd = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand tagCmd = iBaseXDao.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectCmd))
+                                using (DbDataReader reader = ((IBasic)iBaseXDao).ExecuteReader(selectCmd))
                                 {
                                     if (reader == null)
                                     {
@@ -320,13 +321,13 @@ namespace Editor.BLL.EditorDB
                                         // so the tag and update time are always refreshed for
                                         // validated rows.
                                         row.LastUpdateTime = _UpdateTime;
-                                        ((IBasic)Dal).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                        Dal.SetParameter(updateCmd, row, _UpdateColumn.ToArray());
-                                        ((IBasic)Dal).ExecuteNonQuery(updateCmd);
+                                        ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                        iBaseXDao.SetParameter(updateCmd, row, _UpdateColumn.ToArray());
+                                        ((IBasic)iBaseXDao).ExecuteNonQuery(updateCmd);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            ((IBasic)Dal).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                            ((IBasic)Dal).ExecuteNonQuery(tagCmd);
+                                            ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                            ((IBasic)iBaseXDao).ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the row's group as edited so the group tree shows
                                         // the change.
@@ -343,7 +344,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The failure is logged, and every later batch is then skipped because
                     // _TaskResult is false.
-                    LogHelper.GetInstance().Print.Error("校验高级行业风格(默认网址)失败", ex);
+                    LogContext.GetLogger().Print.Error("校验高级行业风格(默认网址)失败", ex);
                     _TaskResult = false;
                 }
             }
@@ -400,15 +401,15 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid);
+                    SqlWhere where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectCmd = Dal.GetSelectCommand(_DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, _SelectColumn))
+                    using (DbCommand selectCmd = iBaseXDao.GetSelectCommand(_DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, _SelectColumn))
                     {
-                        using (DbCommand updateCmd = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+                        using (DbCommand updateCmd = iBaseXDao.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
                         {
-                            using (DbCommand tagCmd = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand tagCmd = iBaseXDao.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = ((IBasic)Dal).ExecuteReader(selectCmd))
+                                using (DbDataReader reader = ((IBasic)iBaseXDao).ExecuteReader(selectCmd))
                                 {
                                     if (reader == null)
                                     {
@@ -477,13 +478,13 @@ namespace Editor.BLL.EditorDB
                                         }
                                         // All rows in the task share one timestamp.
                                         row.LastUpdateTime = _UpdateTime;
-                                        ((IBasic)Dal).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                        Dal.SetParameter(updateCmd, row, _UpdateColumn.ToArray());
-                                        ((IBasic)Dal).ExecuteNonQuery(updateCmd);
+                                        ((IBasic)iBaseXDao).SetParameter(updateCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                        iBaseXDao.SetParameter(updateCmd, row, _UpdateColumn.ToArray());
+                                        ((IBasic)iBaseXDao).ExecuteNonQuery(updateCmd);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            ((IBasic)Dal).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
-                                            ((IBasic)Dal).ExecuteNonQuery(tagCmd);
+                                            ((IBasic)iBaseXDao).SetParameter(tagCmd, nameof(JW_SeniorIndustryAdvancedStyle.UUID), row.UUID);
+                                            ((IBasic)iBaseXDao).ExecuteNonQuery(tagCmd);
                                         }
                                         // Marks the group as edited so the tree can refresh it.
                                         _TreeStatus.Add(EDataType.SeniorIndustryAdvancedStyle, row.GroupUUID);
@@ -499,7 +500,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The failure is logged, and _TaskResult turns false so that later batches
                     // return early.
-                    LogHelper.GetInstance().Print.Error("校验高级行业风格失败", ex);
+                    LogContext.GetLogger().Print.Error("校验高级行业风格失败", ex);
                     _TaskResult = false;
                 }
             }

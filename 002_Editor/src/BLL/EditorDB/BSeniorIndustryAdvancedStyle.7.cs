@@ -18,6 +18,7 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using log4net.Util;
 using Editor.Domain.Config;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -264,7 +265,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The error is only logged; the flag then stops later batches, and rows
                     // already written in earlier batches stay changed.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }, aComm);

@@ -67,7 +67,7 @@ namespace Editor.BLL.EditorDB
                             newTemplate.Copy(aTemplate);
 
                             List<SqlWhere> listWhere = new List<SqlWhere>();
-                            SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorIos.FieldUUID, taskUuid);
+                            SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIos.FieldUUID, taskUuid);
                             listWhere.Add(where);
 
                             SqlColumn[] vTableColumns = new SqlColumn[] {
@@ -284,7 +284,7 @@ namespace Editor.BLL.EditorDB
                              }
 
                              List<SqlWhere> listWhere = new List<SqlWhere>();
-                             SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorIos.FieldUUID, taskUuid);
+                             SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIos.FieldUUID, taskUuid);
                              listWhere.Add(where);
                              DbCommand commSave;
                              // The save command depends on NeedBackup: backup mode inserts a new

@@ -14,6 +14,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -138,7 +139,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception from a chunk reaches this point through Parallel.ForEach and rolls
                 // back every chunk.
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -225,7 +226,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On an exception, the changes already applied to aSource stay on the object, and
                 // the method returns whether any column had changed so far.
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return result;
             }
         }
@@ -322,7 +323,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -380,7 +381,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception returns the result reached so far, and fields that were already
                 // rewritten remain on aSource.
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return result;
             }
         }
@@ -510,7 +511,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error("轨迹跳转URL错误", ex);
+                LogContext.GetLogger().Print.Error("轨迹跳转URL错误", ex);
             }
             finally
             {
@@ -555,7 +556,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // Any exception makes the row count as unchanged, so it is not written.
-                LogHelper.GetLogger().Print.Error("编辑时检验编辑数据失败", ex);
+                LogContext.GetLogger().Print.Error("编辑时检验编辑数据失败", ex);
                 return false;
             }
         }
@@ -590,7 +591,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and swallowed, so the caller is not told whether the model
                 // was updated.
-                LogHelper.GetLogger().Print.Error("轨迹编辑保存数据失败", ex);
+                LogContext.GetLogger().Print.Error("轨迹编辑保存数据失败", ex);
             }
         }
         #endregion

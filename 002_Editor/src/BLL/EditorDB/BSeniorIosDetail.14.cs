@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using System.Threading.Tasks;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -69,7 +70,7 @@ namespace Editor.BLL.EditorDB
 				}
 
 				List<SqlWhere> where = new List<SqlWhere>();
-				SqlWhere whereC = _Dal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.J_UUID, taskUuid);
+				SqlWhere whereC = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.J_UUID, taskUuid);
 				where.Add(whereC);
 
 				SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn(MSeniorIosDetail.J_UUID), new SqlColumn(MSeniorIosDetail.J_GroupUUID), new SqlColumn(MSeniorIosDetail.J_Tag),
@@ -96,15 +97,15 @@ namespace Editor.BLL.EditorDB
 				// some UUIDs have no row, progress ends below the total.
 				int _TaskTotalCount = taskUuid.Count;
 
-				using (DbCommand comm = _Dal.GetSelectCommand(_DBHelper.Conn, where, null, null, _SelectColumns))
+				using (DbCommand comm = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, where, null, null, _SelectColumns))
 				{
 					// The update command is built once and reused for every row. Its parameters
 					// are set again on each pass.
-					using (DbCommand comm2 = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+					using (DbCommand comm2 = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
 					{
-						using (DbCommand defaultTagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+						using (DbCommand defaultTagComm = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
 						{
-							using (DbDataReader dr = _Dal.ExecuteReader(comm))
+							using (DbDataReader dr = s_ISeniorIosDetail.ExecuteReader(comm))
 							{
 								if (dr != null)
 								{
@@ -186,15 +187,15 @@ namespace Editor.BLL.EditorDB
 											}
 										}
 										model.LastUpdateTime = _UpdateTime;
-										_Dal.SetParameter(comm2, MSeniorIosDetail.J_UUID, model.UUID);
-										_Dal.SetParameter(comm2, model, _UpdateColumns.ToArray());
-										_Dal.ExecuteNonQuery(comm2);
+										s_ISeniorIosDetail.SetParameter(comm2, MSeniorIosDetail.J_UUID, model.UUID);
+										s_ISeniorIosDetail.SetParameter(comm2, model, _UpdateColumns.ToArray());
+										s_ISeniorIosDetail.ExecuteNonQuery(comm2);
 										// The default-tag command runs only when IgnoreTagCheck is
 										// 0.
 										if (EditorConfig.IgnoreTagCheck == 0)
 										{
-											_Dal.SetParameter(defaultTagComm, MSeniorIosDetail.J_UUID, model.UUID);
-											_Dal.ExecuteNonQuery(defaultTagComm);
+											s_ISeniorIosDetail.SetParameter(defaultTagComm, MSeniorIosDetail.J_UUID, model.UUID);
+											s_ISeniorIosDetail.ExecuteNonQuery(defaultTagComm);
 										}
 										// The group of each changed record is queued so its tree
 										// status can be refreshed.
@@ -213,7 +214,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// The exception is logged, not rethrown. The failure is passed on through
 				// _TaskResult, so later tasks in the same run return early.
-				LogHelper.GetLogger().Print.Error(e);
+				LogContext.GetLogger().Print.Error(e);
 				_TaskResult = false;
 			}
 		}
@@ -251,20 +252,20 @@ namespace Editor.BLL.EditorDB
 				};
 
 				List<SqlWhere> where = new List<SqlWhere>();
-				SqlWhere whereC = _Dal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.J_UUID, taskUuid);
+				SqlWhere whereC = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.J_UUID, taskUuid);
 				where.Add(whereC);
 
 				string _AppRelation = aAppRelation;
 				DateTime _UpdateTime = DateTime.Now;
 				int _TaskCurrentCount = 0;
 				int _TaskTotalCount = taskUuid.Count;
-				using (DbCommand comm = _Dal.GetSelectCommand(_DBHelper.Conn, where, null, null, selectColumns.ToArray()))
+				using (DbCommand comm = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, where, null, null, selectColumns.ToArray()))
 				{
-					using (DbCommand comm2 = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumns))
+					using (DbCommand comm2 = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, updateColumns))
 					{
-						using (DbCommand defaultTagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+						using (DbCommand defaultTagComm = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
 						{
-							using (DbDataReader dr = _Dal.ExecuteReader(comm))
+							using (DbDataReader dr = s_ISeniorIosDetail.ExecuteReader(comm))
 							{
 								if (dr != null)
 								{
@@ -298,13 +299,13 @@ namespace Editor.BLL.EditorDB
 										model.PicImg = aData.App.appLogo;
 										model.IosdownloadUrl = aData.App.downloadUrl;
 										model.LastUpdateTime = _UpdateTime;
-										_Dal.SetParameter(comm2, MSeniorIosDetail.J_UUID, model.UUID);
-										_Dal.SetParameter(comm2, model, updateColumns);
-										_Dal.ExecuteNonQuery(comm2);
+										s_ISeniorIosDetail.SetParameter(comm2, MSeniorIosDetail.J_UUID, model.UUID);
+										s_ISeniorIosDetail.SetParameter(comm2, model, updateColumns);
+										s_ISeniorIosDetail.ExecuteNonQuery(comm2);
 										if (EditorConfig.IgnoreTagCheck == 0)
 										{
-											_Dal.SetParameter(defaultTagComm, MSeniorIosDetail.J_UUID, model.UUID);
-											_Dal.ExecuteNonQuery(defaultTagComm);
+											s_ISeniorIosDetail.SetParameter(defaultTagComm, MSeniorIosDetail.J_UUID, model.UUID);
+											s_ISeniorIosDetail.ExecuteNonQuery(defaultTagComm);
 										}
 										_TreeStatus.Add(EDataType.SeniorIosDetail, model.GroupUUID);
 
@@ -319,7 +320,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception e)
 			{
-				LogHelper.GetLogger().Print.Error(e);
+				LogContext.GetLogger().Print.Error(e);
 				_TaskResult = false;
 			}
 		}
@@ -338,7 +339,7 @@ namespace Editor.BLL.EditorDB
 			{
 				if (aCommand.IsCancel || !_TaskResult) { return; }
 				List<SqlWhere> where = new List<SqlWhere>();
-				SqlWhere whereC = _Dal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.J_UUID, taskUuid);
+				SqlWhere whereC = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.J_UUID, taskUuid);
 				where.Add(whereC);
 
 				// The COUNT column over the two relation tables is read with the record and used
@@ -360,13 +361,13 @@ namespace Editor.BLL.EditorDB
 				int _TaskTotalCount = taskUuid.Count;
 				DateTime _UpdateTime = DateTime.Now;
 
-				using (DbCommand comm = _Dal.GetSelectCommand(_DBHelper.Conn, where, null, null, selectColumn))
+				using (DbCommand comm = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, where, null, null, selectColumn))
 				{
-					using (DbCommand comm2 = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumn))
+					using (DbCommand comm2 = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, updateColumn))
 					{
-						using (DbCommand defaultTagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+						using (DbCommand defaultTagComm = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
 						{
-							using (DbDataReader dr = _Dal.ExecuteReader(comm))
+							using (DbDataReader dr = s_ISeniorIosDetail.ExecuteReader(comm))
 							{
 								if (dr != null)
 								{
@@ -447,13 +448,13 @@ namespace Editor.BLL.EditorDB
 										}
 
 										model.LastUpdateTime = _UpdateTime;
-										_Dal.SetParameter(comm2, MSeniorIosDetail.J_UUID, model.UUID);
-										_Dal.SetParameter(comm2, model, updateColumn.ToArray());
-										_Dal.ExecuteNonQuery(comm2);
+										s_ISeniorIosDetail.SetParameter(comm2, MSeniorIosDetail.J_UUID, model.UUID);
+										s_ISeniorIosDetail.SetParameter(comm2, model, updateColumn.ToArray());
+										s_ISeniorIosDetail.ExecuteNonQuery(comm2);
 										if (EditorConfig.IgnoreTagCheck == 0)
 										{
-											_Dal.SetParameter(defaultTagComm, MSeniorIosDetail.J_UUID, model.UUID);
-											_Dal.ExecuteNonQuery(defaultTagComm);
+											s_ISeniorIosDetail.SetParameter(defaultTagComm, MSeniorIosDetail.J_UUID, model.UUID);
+											s_ISeniorIosDetail.ExecuteNonQuery(defaultTagComm);
 										}
 										_TreeStatus.Add(EDataType.SeniorIosDetail, model.GroupUUID);
 
@@ -470,7 +471,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// As in the other tasks, the failure is logged and recorded in _TaskResult instead
 				// of being thrown.
-				LogHelper.GetLogger().Print.Error("Task", ex);
+				LogContext.GetLogger().Print.Error("Task", ex);
 				_TaskResult = false;
 			}
 		}

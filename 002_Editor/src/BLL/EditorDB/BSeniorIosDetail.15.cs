@@ -35,17 +35,17 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
                     WhereList.Add(where);
                     // All three commands are prepared once per batch and disposed when the batch
                     // ends, including on an exception.
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumn))
+                    using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumn))
                     {
-                        using (DbCommand updateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand updateCommand = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand defCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand defCommand = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = _Dal.ExecuteReader(selectCommand))
+                                using (DbDataReader reader = s_ISeniorIosDetail.ExecuteReader(selectCommand))
                                 {
                                     if (reader != null)
                                     {
@@ -129,16 +129,16 @@ namespace Editor.BLL.EditorDB
                                             // rebound for every row. Both the UUID key and the
                                             // column values must be set again each time, or the
                                             // previous row's values are written.
-                                            _Dal.SetParameter(updateCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
-                                            _Dal.SetParameter(updateCommand, newData, _UpdateColumn.ToArray());
-                                            _Dal.ExecuteNonQuery(updateCommand);
+                                            s_ISeniorIosDetail.SetParameter(updateCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                            s_ISeniorIosDetail.SetParameter(updateCommand, newData, _UpdateColumn.ToArray());
+                                            s_ISeniorIosDetail.ExecuteNonQuery(updateCommand);
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is 0. It always runs after the update
                                             // of the same UUID, never before it.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(defCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
-                                                _Dal.ExecuteNonQuery(defCommand);
+                                                s_ISeniorIosDetail.SetParameter(defCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(defCommand);
                                             }
                                             // The tree is told which group changed so its edit
                                             // state can be refreshed.
@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
                     readerState.Owner = this;
                     // The insert command must stay open until GetDataReader returns, because
                     // ReadGroups runs inside that call and uses it for every row.
-                    readerState._InsertComm = _Dal.GetInsertCommand(_DBHelper.Conn);
+                    readerState._InsertComm = s_ISeniorIosDetail.GetInsertCommand(_DBHelper.Conn);
                     using (readerState._InsertComm)
                     {
                         // Rows arrive through the ReadGroups callback, so the loop and its inserts
@@ -251,8 +251,8 @@ namespace Editor.BLL.EditorDB
                         // rather than an overwrite of the template.
                         newData.ID = 0;
                         newData.UUID = GuidFactory.GetGuid(Owner.aKey);
-                        _Dal.SetParameter(_InsertComm, newData);
-                        _Dal.ExecuteNonQuery(_InsertComm);
+                        s_ISeniorIosDetail.SetParameter(_InsertComm, newData);
+                        s_ISeniorIosDetail.ExecuteNonQuery(_InsertComm);
                         // The new row is registered in the grid index under its group, so it shows
                         // up without a reload.
                         Owner._GridAgent.Add(EDataType.Task, newData.GroupUUID, newData.UUID);
@@ -293,15 +293,15 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
                     WhereList.Add(where);
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
+                    using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
                     {
-                        using (DbCommand restoreCommand = _Dal.GetRestoreCommand(_DBHelper.Conn, 0))
+                        using (DbCommand restoreCommand = s_ISeniorIosDetail.GetRestoreCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbCommand delCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand delCommand = s_ISeniorIosDetail.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = _Dal.ExecuteReader(selectCommand))
+                                using (DbDataReader reader = s_ISeniorIosDetail.ExecuteReader(selectCommand))
                                 {
                                     if (reader != null)
                                     {
@@ -328,13 +328,13 @@ namespace Editor.BLL.EditorDB
                                                 // The grid entry is removed before the row is
                                                 // deleted from the table.
                                                 _GridAgent.Delete(EDataType.Task, newData.UUID);
-                                                _Dal.SetParameter(delCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
-                                                _Dal.ExecuteNonQuery(delCommand);
+                                                s_ISeniorIosDetail.SetParameter(delCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(delCommand);
                                             }
                                             else
                                             {
-                                                _Dal.SetParameter(restoreCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
-                                                _Dal.ExecuteNonQuery(restoreCommand);
+                                                s_ISeniorIosDetail.SetParameter(restoreCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(restoreCommand);
                                             }
                                             // _ParentDic is used as a set of touched group UUIDs.
                                             // The key and value are the same, and repeated groups
@@ -388,15 +388,15 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
                     WhereList.Add(where);
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
+                    using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
                     {
-                        using (DbCommand updateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand updateCommand = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand delCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand delCommand = s_ISeniorIosDetail.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = _Dal.ExecuteReader(selectCommand))
+                                using (DbDataReader reader = s_ISeniorIosDetail.ExecuteReader(selectCommand))
                                 {
                                     if (reader != null)
                                     {
@@ -422,8 +422,8 @@ namespace Editor.BLL.EditorDB
                                             if (newData.Tag == ETagType.ADD)
                                             {
                                                 _GridAgent.Delete(EDataType.Task, newData.UUID);
-                                                _Dal.SetParameter(delCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
-                                                _Dal.ExecuteNonQuery(delCommand);
+                                                s_ISeniorIosDetail.SetParameter(delCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(delCommand);
                                             }
                                             else
                                             {
@@ -431,9 +431,9 @@ namespace Editor.BLL.EditorDB
                                                 // The time is taken per row from DateTime.Now, so
                                                 // rows in one job can carry different times.
                                                 newData.LastUpdateTime = DateTime.Now;
-                                                _Dal.SetParameter(updateCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
-                                                _Dal.SetParameter(updateCommand, newData, _UpdateColumns);
-                                                _Dal.ExecuteNonQuery(updateCommand);
+                                                s_ISeniorIosDetail.SetParameter(updateCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(updateCommand, newData, _UpdateColumns);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(updateCommand);
                                             }
                                             // Each group touched is recorded once in _ParentDic,
                                             // however many of its rows were deleted.

@@ -14,6 +14,7 @@ using System.Text.RegularExpressions;
 using Editor.BLL.Factory;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -207,7 +208,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The exception is logged and turned into the stop flag instead of leaving the
                     // traversal. Rows already written stay written.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }, TransverseTaskLevel.MultiScreening);
@@ -400,7 +401,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }, TransverseTaskLevel.MultiScreening);
@@ -586,7 +587,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }, TransverseTaskLevel.MultiScreening);

@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
 					_NewTemplate.Copy(aTemplate);
 
 					var _Wheres = new List<SqlWhere>();
-					var _WhereUUID = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosDetail.FieldUUID, taskUuid);
+					var _WhereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosDetail.FieldUUID, taskUuid);
 					_Wheres.Add(_WhereUUID);
 
 					var _Columns = new SqlColumn[]
@@ -76,14 +76,14 @@ namespace Editor.BLL.EditorDB
 					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldTag },
 								};
 
-					using (var CommSelect = _Dal.GetSelectUnionComm(_DBHelper.Conn, _Wheres, null, null))
+					using (var CommSelect = s_ISeniorIosDetail.GetSelectUnionComm(_DBHelper.Conn, _Wheres, null, null))
 					{
-						using (var CommUpdateData = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+						using (var CommUpdateData = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
 						{
-							using (var _CommandInsertDefaultTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+							using (var _CommandInsertDefaultTag = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
 							{
 
-								using (var _Reader = _Dal.ExecuteReader(CommSelect))
+								using (var _Reader = s_ISeniorIosDetail.ExecuteReader(CommSelect))
 								{
 									if (_Reader != null)
 									{
@@ -200,19 +200,19 @@ namespace Editor.BLL.EditorDB
 												}
 												_Model.LastUpdateTime = _UpdateTime;
 
-												_Dal.SetParameter(CommUpdateData, JW_SeniorIosDetail.FieldUUID, _Model.UUID);
+												s_ISeniorIosDetail.SetParameter(CommUpdateData, JW_SeniorIosDetail.FieldUUID, _Model.UUID);
 												// The UUID parameter is set first. The same prepared
 												// command is then reused for every row, with only
 												// its parameter values changed.
-												_Dal.SetParameter(CommUpdateData, _Model, _UpdateColumns.ToArray());
+												s_ISeniorIosDetail.SetParameter(CommUpdateData, _Model, _UpdateColumns.ToArray());
 
-												_Dal.ExecuteNonQuery(CommUpdateData);
+												s_ISeniorIosDetail.ExecuteNonQuery(CommUpdateData);
 
 												//--------查询是否有重复的颗粒组
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													_Dal.SetParameter(_CommandInsertDefaultTag, JW_SeniorIosDetail.FieldUUID, _Model.UUID);
-													_Dal.ExecuteNonQuery(_CommandInsertDefaultTag);
+													s_ISeniorIosDetail.SetParameter(_CommandInsertDefaultTag, JW_SeniorIosDetail.FieldUUID, _Model.UUID);
+													s_ISeniorIosDetail.ExecuteNonQuery(_CommandInsertDefaultTag);
 												}
 												//---------------------------
 												_TreeStatus.Add(EDataType.GroupTypeBaiduShitou, _Model.GroupUUID);

@@ -1,6 +1,7 @@
 using Editor.Domain.EditorDB;
 using System;
 using System.Runtime.CompilerServices;
+using App.Logging;
 
 
 namespace Editor.BLL.EditorDB
@@ -247,7 +248,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The error goes to the shared log and nothing is rethrown, so the only trace of a
                 // failed edit is this log entry.
-                LogHelper.GetInstance().Print.Error(x);
+                LogContext.GetLogger().Print.Error(x);
             }
             // The method returns nothing, so success, null input and a logged failure all look the
             // same to the caller.

@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
                         DBHelper _DBHelperTemp = new DBHelper(aKey);
                         
                         List<SqlWhere> wheres = new List<SqlWhere>();
-                        SqlWhere where = Instance.GetWhereIn(ESqlConnectionSign.AND, JW_SeniorIosDetail.PROP_UUID, aSelectUuids.Cast<object>().ToList());
+                        SqlWhere where = Instance.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_UUID, aSelectUuids.Cast<object>().ToList());
                         wheres.Add(where);
                         // The write lock is taken before the try block, so the finally block
                         // always releases it, even when the batch throws an exception.
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
                         DbConnection conn=_DBHelperTemp.Conn;
                         
                         List<SqlWhere> _Wheres = new List<SqlWhere>();
-                        SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorIosDetail.PROP_UUID,aParents);
+                        SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_UUID,aParents);
                         _Wheres.Add(where);
 
                         // The data type of a batch is taken from its first id. Only group ids are
@@ -358,7 +358,7 @@ namespace Editor.BLL.EditorDB
                     uuids =>
                     {
                         using (DbCommand _Comm = Instance.GetSelectCommand(_DBHelper.Conn,false,
-                                   new SqlWhere(ESqlConnectionSign.AND, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
+                                   new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
                         {
                             using (DbCommand _ParentComm = Instance.GetRestoreCommand(_DBHelper.Conn, 0))
                             {
@@ -502,7 +502,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Every record in group aUUID is processed, whatever its current tag.
-                SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
+                SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
                 _Wheres.Add(where);
                 using (DbCommand _Comm = Instance.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
@@ -607,7 +607,7 @@ namespace Editor.BLL.EditorDB
                         DbConnection conn = _DBHelper.Conn;
 
                         using (DbCommand _Comm = Instance.GetSelectCommand(conn,false,
-                                   new SqlWhere(ESqlConnectionSign.AND, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
+                                   new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
                         {
                             using (DbCommand _DeleteComm = Instance.GetDeleteCommand(conn, 0))
                             {
@@ -748,7 +748,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // All records of group aUUID are selected for deletion.
-                SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
+                SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
                 _Wheres.Add(where);
                 using (DbCommand _Comm = Instance.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
@@ -865,7 +865,7 @@ namespace Editor.BLL.EditorDB
                         DbConnection conn=_DBHelperTemp.Conn;
                         
                         using (DbCommand _Comm = Instance.GetSelectCommand(conn,false,
-                                   new SqlWhere(ESqlConnectionSign.AND, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
+                                   new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
                         {
                             // A false result marks the whole job as failed. The batch returns
                             // without adding its count to the progress, and the job is rolled

@@ -17,6 +17,7 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -111,7 +112,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Er)
             {
-                LogHelper.Default.Print.Error(Er);
+                LogContext.GetLogger().Print.Error(Er);
                 return false;
             }
         }
@@ -276,7 +277,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Er)
             {
-                LogHelper.Default.Print.Error(Er);
+                LogContext.GetLogger().Print.Error(Er);
                 return false;
             }
         }
@@ -383,7 +384,7 @@ namespace Editor.BLL.EditorDB
                         {
                             _TaskResult = false;
                             _EditResult.Result = false;
-                            LogHelper.Default.Print.Error(Er);
+                            LogContext.GetLogger().Print.Error(Er);
                             return;
                         }
                         #endregion
@@ -406,7 +407,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception Er)
             {
                 _DBHelper.Rollback();
-                LogHelper.Default.Print.Error(Er);
+                LogContext.GetLogger().Print.Error(Er);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -490,7 +491,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Er)
             {
-                LogHelper.Default.Print.Error(Er);
+                LogContext.GetLogger().Print.Error(Er);
             }
             return _Refresh;
         }
@@ -610,7 +611,7 @@ namespace Editor.BLL.EditorDB
                         {
                             _TaskResult = false;
                             _EditResult.Result = false;
-                            LogHelper.Default.Print.Error(Er);
+                            LogContext.GetLogger().Print.Error(Er);
                             return;
                         }
                         #endregion
@@ -632,7 +633,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception Er)
             {
                 _DBHelper.Rollback();
-                LogHelper.Default.Print.Error(Er);
+                LogContext.GetLogger().Print.Error(Er);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -352,12 +352,12 @@ namespace Editor.BLL.EditorDB
                 {
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs[0]);
+                        SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs[0]);
                         sWheres.Add(sWhere);
                     }
                     else
                     {
-                        SqlWhere sWhere = LfJFfcoTj98.GetWhereContain(ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs);
+                        SqlWhere sWhere = LfJFfcoTj98.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs);
                         sWheres.Add(sWhere);
                     }
                 }
@@ -384,7 +384,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sWheres = new List<SqlWhere>();
-                SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndex);
+                SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndex);
                 sWheres.Add(sWhere);
                 DbCommand sComm = LfJFfcoTj98.GetUpdateCommand(aConn, sWheres, new string[] { aValueColumn });
                 LfJFfcoTj98.SetParameter(sComm, aValueColumn, aValue);
@@ -408,7 +408,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sWheres = new List<SqlWhere>();
-                SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aUUID);
+                SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aUUID);
                 sWheres.Add(sWhere);
                 List<Editor.Domain.EditorDB.MSeniorIosMulti> sList = new List<Editor.Domain.EditorDB.MSeniorIosMulti>();
                 DbCommand sCommand = LfJFfcoTj98.GetSelectCommand(aConn, sWheres, null, null, aColumns);

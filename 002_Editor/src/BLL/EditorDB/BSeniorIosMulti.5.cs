@@ -69,7 +69,7 @@ namespace Editor.BLL.EditorDB
         {
             // Every static member of this class uses this Dal, so it is set once before any of
             // them runs.
-            _Dal = DalFactory.EditorDB.SeniorIosMulti;
+            _idal = DalFactory.EditorDB.SeniorIosMulti;
         }
         #endregion
 
@@ -205,10 +205,10 @@ namespace Editor.BLL.EditorDB
             {
                 try
                 {
-                    using (DbCommand aComm = _Dal.GetConflictValidCommand(aConn, 0))
+                    using (DbCommand aComm = _idal.GetConflictValidCommand(aConn, 0))
                     {
-                        _Dal.SetParameter(aComm, JwSeniorIosMulti.ParentUuid, ParentUuid);
-                        _Dal.ExecuteNonQuery(aComm);
+                        _idal.SetParameter(aComm, JwSeniorIosMulti.ParentUuid, ParentUuid);
+                        _idal.ExecuteNonQuery(aComm);
                     }
                 }
                 catch (Exception ex) { PubMaster.Log.Error(ex); }
@@ -231,11 +231,11 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     // 标记为默认
-                    using (DbCommand aComm = _Dal.GetDefaultTagCommand(aConn, aIndexs))
+                    using (DbCommand aComm = _idal.GetDefaultTagCommand(aConn, aIndexs))
                     {
                         // Runs once over all indexes in aIndexs; the taskUuid argument is not
                         // read.
-                        _Dal.ExecuteNonQuery(aComm);
+                        _idal.ExecuteNonQuery(aComm);
                     }
                 }
                 catch (Exception ex) { PubMaster.Log.Error(ex); }
@@ -271,18 +271,18 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) return;
 
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere wherePUuid = _Dal.GetWhereContain(ESqlConnectionSign.And, JwSeniorIosMulti.UUID, taskUuid);
+                    SqlWhere wherePUuid = _idal.GetWhereContain(ESqlConnectionSign.And, JwSeniorIosMulti.UUID, taskUuid);
                     WhereList.Add(wherePUuid);
 
                     // The select, update and default-tag commands are each built once per batch
                     // and reused for every row, with only their parameters reset.
-                    using (DbCommand aCommSelect = _Dal.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
+                    using (DbCommand aCommSelect = _idal.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
                     {
-                        using (DbCommand aCommUpdate = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand aCommUpdate = _idal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand aCommTagDefaultUpdate = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aCommTagDefaultUpdate = _idal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader aDR = _Dal.ExecuteReader(aCommSelect))
+                                using (DbDataReader aDR = _idal.ExecuteReader(aCommSelect))
                                 {
                                     if (aDR != null)
                                     {
@@ -308,16 +308,16 @@ namespace Editor.BLL.EditorDB
                                             aItem.Pause = aData;
                                             aItem.LastUpdateTime = _UpdateTime;
 
-                                            _Dal.SetParameter(aCommUpdate, JwSeniorIosMulti.UUID, aItem.UUID);
-                                            _Dal.SetParameter(aCommUpdate, aItem, _UpdateColumns);
-                                            _Dal.ExecuteNonQuery(aCommUpdate);
+                                            _idal.SetParameter(aCommUpdate, JwSeniorIosMulti.UUID, aItem.UUID);
+                                            _idal.SetParameter(aCommUpdate, aItem, _UpdateColumns);
+                                            _idal.ExecuteNonQuery(aCommUpdate);
                                             // The default-tag command runs only when tag checking
                                             // is on (IgnoreTagCheck equals 0), and always after
                                             // the row update so it sees the new values.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(aCommTagDefaultUpdate, JwSeniorIosMulti.UUID, aItem.UUID);
-                                                _Dal.ExecuteNonQuery(aCommTagDefaultUpdate);
+                                                _idal.SetParameter(aCommTagDefaultUpdate, JwSeniorIosMulti.UUID, aItem.UUID);
+                                                _idal.ExecuteNonQuery(aCommTagDefaultUpdate);
                                             }
 
                                             // Records the group as edited so its tree node can be

@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
 					if (_TaskResult && !aComm.IsCancel)
 					{
 						List<SqlWhere> whereList = new List<SqlWhere>();
-						SqlWhere whereContain = _Dal.GetWhereContain(ESqlConnectionSign.and, EColumnNames.UUID, taskUuid);
+						SqlWhere whereContain = _Dal.GetWhereContain(ESqlConnectionSign.And, EColumnNames.UUID, taskUuid);
 						whereList.Add(whereContain);
 						using (DbCommand selectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, selectColumns))
 						{
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
 					if (!aCommand.IsCancel && _TaskResult)
 					{
 						List<SqlWhere> whereList = new List<SqlWhere>();
-						SqlWhere whereContain = _Dal.GetWhereContain(ESqlConnectionSign.and, EColumnNames.UUID, taskUuid);
+						SqlWhere whereContain = _Dal.GetWhereContain(ESqlConnectionSign.And, EColumnNames.UUID, taskUuid);
 						whereList.Add(whereContain);
 						using (DbCommand selectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, selectColumns))
 						{
@@ -593,7 +593,7 @@ namespace Editor.BLL.EditorDB
 					if (!aCommand.IsCancel && _TaskResult)
 					{
 						List<SqlWhere> whereList = new List<SqlWhere>();
-						SqlWhere whereContain = _Dal.GetWhereContain(ESqlConnectionSign.and, EColumnNames.UUID, taskUuid);
+						SqlWhere whereContain = _Dal.GetWhereContain(ESqlConnectionSign.And, EColumnNames.UUID, taskUuid);
 						whereList.Add(whereContain);
 						using (DbCommand selectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, whereList, null, null, selectColumns))
 						{

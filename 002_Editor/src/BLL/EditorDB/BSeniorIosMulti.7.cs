@@ -15,6 +15,7 @@ using Editor.DalInterface;
 using Editor.DalInterface.Basic;
 using Pro.Common;
 using System.Text.RegularExpressions;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -246,7 +247,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The error is logged and the run is marked failed. Rows written before
                         // the exception stay written.
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -492,7 +493,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         // A failure stops later batches. Rows and copies already written stay in
                         // place.
                         _TaskResult = false;
@@ -706,7 +707,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.GetInstance().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         // A failure stops later batches. Earlier writes remain.
                         _TaskResult = false;
                     }

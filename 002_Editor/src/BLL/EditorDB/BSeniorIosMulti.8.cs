@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
                     IBasic dal = _SeniorIosMultiFactory;
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
-                    whereList.Add(_SeniorIosMultiFactory.GetWhereContain(ESqlConnectionSign.AND, "UUID", taskUuid));
+                    whereList.Add(_SeniorIosMultiFactory.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid));
 
                     DbCommand saveCommand;
                     // Backup mode inserts a new row, so the whole model is bound. Otherwise only

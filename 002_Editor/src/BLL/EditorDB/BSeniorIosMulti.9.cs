@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
                     List<Editor.Domain.SQL.Model.SqlWhere> sqlWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
                     // Filters the select to the given UUIDs. An empty taskUuid list selects no
                     // rows, so nothing is updated.
-                    Editor.Domain.SQL.Model.SqlWhere taskwhere = BSeniorIosMulti.LfJFfcoTj98.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere taskwhere = BSeniorIosMulti.LfJFfcoTj98.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 
 
                     sqlWheres.Add(taskwhere);

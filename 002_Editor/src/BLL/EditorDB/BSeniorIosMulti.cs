@@ -210,12 +210,12 @@ namespace Editor.BLL.EditorDB
                 // Either way the filter is on UUID, not ID.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.AND, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
                     wheres.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.AND, MSeniorIosMulti.Fields.UUID,
+                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID,
                                                                aUUIDs);
                     wheres.Add(whereUUID);
                 }
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere aWhere = _idal.GetWhereEqual(ESqlConnectionSign.AND, MSeniorIosMulti.Fields.ID, aID);
+                SqlWhere aWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosMulti.Fields.ID, aID);
                 wheres.Add(aWhere);
                 // Only the first row is returned. If more than one row has the same ID, the rest
                 // are dropped.
@@ -363,12 +363,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.AND, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
                     wheres.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.AND, MSeniorIosMulti.Fields.UUID,
+                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID,
                                                                aUUIDs);
                     wheres.Add(whereUUID);
                 }
@@ -506,12 +506,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.AND, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
                     wheres.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.AND, MSeniorIosMulti.Fields.UUID,
+                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID,
                                                                aUUIDs);
                     wheres.Add(whereUUID);
                 }

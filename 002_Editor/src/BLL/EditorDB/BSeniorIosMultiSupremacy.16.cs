@@ -118,7 +118,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                    SqlWhere _ContainJw_SeniorGroupUUIDWhere = UCommand.GetWhereContain(ESqlConnectionSign.and, JW_SeniorIosMultiSupremacy.C_UUID,
+                    SqlWhere _ContainJw_SeniorGroupUUIDWhere = UCommand.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.C_UUID,
                         taskUuid);
                     _Wheres.Add(_ContainJw_SeniorGroupUUIDWhere);
 
@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
                 //Wheres
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                SqlWhere _containLocalMediaWhere = UCommand.GetWhereEQ(ESqlConnectionSign.and, aKey.ParameterName, 0);
+                SqlWhere _containLocalMediaWhere = UCommand.GetWhereEQ(ESqlConnectionSign.And, aKey.ParameterName, 0);
                 _Wheres.Add(_containLocalMediaWhere);
                 sql.SqlWhere = _Wheres;
             }, _DBHelper.Conn);
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
                 //Wheres
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                SqlWhere _containLocalMediaWhere = UCommand.GetWhereEQ(ESqlConnectionSign.and, aKey.ParameterName, 0);
+                SqlWhere _containLocalMediaWhere = UCommand.GetWhereEQ(ESqlConnectionSign.And, aKey.ParameterName, 0);
                 _Wheres.Add(_containLocalMediaWhere);
 
                 #endregion 变量定义区

@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var aWheres = new List<SqlWhere>();
-                    var aWhere = Dal.GetWhereContain(ESqlConnectionSign.AND, EditorFactory.EditorDB.SeniorIosMultiSupremacy.UUID, aAction);
+                    var aWhere = Dal.GetWhereContain(ESqlConnectionSign.And, EditorFactory.EditorDB.SeniorIosMultiSupremacy.UUID, aAction);
                     aWheres.Add(aWhere);
 
                     // The select, update and tag commands are built once per callback and reused
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var aWheres = new List<SqlWhere>();
-                    var aWhere = Dal.GetWhereContain(ESqlConnectionSign.AND, EditorFactory.EditorDB.SeniorIosMultiSupremacy.UUID, aAction);
+                    var aWhere = Dal.GetWhereContain(ESqlConnectionSign.And, EditorFactory.EditorDB.SeniorIosMultiSupremacy.UUID, aAction);
                     aWheres.Add(aWhere);
 
                     using (var _SelectComm = Dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, _SelectColumn))
@@ -438,7 +438,7 @@ namespace Editor.BLL.EditorDB
                     var aWheres = new List<SqlWhere>();
                     // In the copy, the callback's UUIDs are matched against groups, and one copy
                     // of the template is inserted for each group row read.
-                    var aWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.AND, EditorFactory.EditorDB.Group.UUID,
+                    var aWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, EditorFactory.EditorDB.Group.UUID,
                         aAction);
                     aWheres.Add(aWhere);
 
@@ -546,7 +546,7 @@ namespace Editor.BLL.EditorDB
 
                     var aWheres = new List<SqlWhere>();
                     var aWhere = Dal.GetWhereContain(
-                        ESqlConnectionSign.AND, EditorFactory.EditorDB.SeniorIosMultiSupremacy.UUID, aAction);
+                        ESqlConnectionSign.And, EditorFactory.EditorDB.SeniorIosMultiSupremacy.UUID, aAction);
                     aWheres.Add(aWhere);
 
                     using (var _SelectComm = Dal.GetSelectCommand(aDBHelper.Conn, aWheres,null, null, _SelectColumns))

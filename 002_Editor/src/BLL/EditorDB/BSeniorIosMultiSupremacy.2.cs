@@ -3,6 +3,7 @@ using Editor.Domain.SQL.Model;
 using Pro.Common;
 using System;
 using System.Data.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -304,7 +305,7 @@ namespace Editor.BLL.EditorDB
       {
         // Only the exception is logged, not the column name or the target, so the log alone may
         // not show which field failed.
-        LogHelper.GetInstance().Print.Error(ex);
+        LogContext.GetLogger().Print.Error(ex);
       }
     }
   }

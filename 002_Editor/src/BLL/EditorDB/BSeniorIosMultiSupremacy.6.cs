@@ -41,12 +41,12 @@ namespace Editor.BLL.EditorDB
                 // A single id gets an equality filter; several ids get a containment filter.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = IVlzdeC2Ht.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs[0]);
+                    SqlWhere where = IVlzdeC2Ht.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = IVlzdeC2Ht.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.AND, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs);
+                    SqlWhere where = IVlzdeC2Ht.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs);
                     wheres.Add(where);
                 }
 

@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
                     // Loads only the UUIDs in this chunk, filtered against
                     // ActionConfig.BaseActionUUID with the Equal and IsNull signs, and reads just
                     // the columns the update needs.
-                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumn, new Domain.SQL.Enum.ESqlConnectionSign[] { Domain.SQL.Enum.ESqlConnectionSign.AND }, longs.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new Domain.SQL.Enum.ESqlAddStmtSign[] { Domain.SQL.Enum.ESqlAddStmtSign.IsNull }, new Domain.SQL.Enum.ESqlEqualSign[] { Domain.SQL.Enum.ESqlEqualSign.Equal });
+                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumn, new Domain.SQL.Enum.ESqlConnectionSign[] { Domain.SQL.Enum.ESqlConnectionSign.And }, longs.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new Domain.SQL.Enum.ESqlAddStmtSign[] { Domain.SQL.Enum.ESqlAddStmtSign.IsNull }, new Domain.SQL.Enum.ESqlEqualSign[] { Domain.SQL.Enum.ESqlEqualSign.Equal });
 
                     foreach (var stmt in stmts)
                     {
@@ -373,7 +373,7 @@ namespace Editor.BLL.EditorDB
 
                     int addCount = 0;
 
-                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumn, new Domain.SQL.Enum.ESqlConnectionSign[] { Domain.SQL.Enum.ESqlConnectionSign.AND }, longs.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new Domain.SQL.Enum.ESqlAddStmtSign[] { Domain.SQL.Enum.ESqlAddStmtSign.IsNull }, new Domain.SQL.Enum.ESqlEqualSign[] { Domain.SQL.Enum.ESqlEqualSign.Equal });
+                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumn, new Domain.SQL.Enum.ESqlConnectionSign[] { Domain.SQL.Enum.ESqlConnectionSign.And }, longs.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new Domain.SQL.Enum.ESqlAddStmtSign[] { Domain.SQL.Enum.ESqlAddStmtSign.IsNull }, new Domain.SQL.Enum.ESqlEqualSign[] { Domain.SQL.Enum.ESqlEqualSign.Equal });
 
                     foreach (var stmt in stmts)
                     {
@@ -581,7 +581,7 @@ namespace Editor.BLL.EditorDB
                             // after the existing siblings.
                             data.OrderID = ModelOrderIDHelper<MSeniorIosMultiSupremacy>.GetNewOrderIndex(IVlzdeC2Ht, aKey, data);
 
-                            var groupModels = aKey.GetModels<MGroup>(_ParentSelectColumns, new List<SqlWhere>() { new SqlWhere(ESqlConnectionSign.AND, null, JW_Group.TableColumn.UUID, longs.ToArray()) });
+                            var groupModels = aKey.GetModels<MGroup>(_ParentSelectColumns, new List<SqlWhere>() { new SqlWhere(ESqlConnectionSign.And, null, JW_Group.TableColumn.UUID, longs.ToArray()) });
                             // No matching group means the target node is gone. The shared flag is
                             // cleared so every chunk stops and the transaction is rolled back.
                             if (!groupModels.Any())
@@ -701,7 +701,7 @@ namespace Editor.BLL.EditorDB
 
                     // The selection is the same as for the tracking edits, but the rows are read
                     // through a raw data reader.
-                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumns, new ESqlConnectionSign[] { ESqlConnectionSign.AND }, uuids.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new ESqlAddStmtSign[] { ESqlAddStmtSign.IsNull }, new ESqlEqualSign[] { ESqlEqualSign.Equal });
+                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumns, new ESqlConnectionSign[] { ESqlConnectionSign.And }, uuids.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new ESqlAddStmtSign[] { ESqlAddStmtSign.IsNull }, new ESqlEqualSign[] { ESqlEqualSign.Equal });
 
                     foreach (var stmt in stmts)
                     {
@@ -818,7 +818,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Selects every creative under the given group, whatever its tag.
-                SqlWhere _WhereAdvance = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID, aUUID);
+                SqlWhere _WhereAdvance = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID, aUUID);
                 _Where.Add(_WhereAdvance);
 
                 // The restore and delete commands are prepared once and reused for every row, with

@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                                 // A source row whose group key equals the current index is found
                                 // by this filter, so each entry in aData.Indexs is a group key,
                                 // not a record key.
-                                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), current);
+                                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), current);
                                 list.Add(whereEqual);
                                 DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(b_SourceDBHelper.Conn, list, null, null, orgColumn);
                                 using (DbDataReader dbDataReader = IVlzdeC2Ht.ExecuteReader(selectCommand))
@@ -150,7 +150,7 @@ namespace Editor.BLL.EditorDB
                                             // This looks up the rows in the target database that
                                             // share the source row's group key, and each match is
                                             // copied under the selected group.
-                                            SqlWhere whereEqual2 = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), mSeniorIosMultiSupremacy.GroupUUID);
+                                            SqlWhere whereEqual2 = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), mSeniorIosMultiSupremacy.GroupUUID);
                                             list2.Add(whereEqual2);
                                             DbCommand selectCommand2 = IVlzdeC2Ht.GetSelectCommand(dBHelper.Conn, list2, null, null, new SqlColumn[0]);
                                             using (DbDataReader dbDataReader2 = IVlzdeC2Ht.ExecuteReader(selectCommand2))
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
                 };
                 ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> list = new List<SqlWhere>();
-                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
+                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 list.Add(whereEqual);
                 using (DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(aConn, list, null, null, orgColumn))
                 {
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
                 };
                 ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> list = new List<SqlWhere>();
-                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
+                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 list.Add(whereEqual);
                 using (DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(aConn, list, null, null, orgColumn))
                 {
@@ -488,7 +488,7 @@ namespace Editor.BLL.EditorDB
                 // transaction covers it, if there is one.
                 DbCommand insertCommand = IVlzdeC2Ht.GetInsertCommand(dBHelper2.Conn);
                 List<SqlWhere> list = new List<SqlWhere>();
-                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
+                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 list.Add(whereEqual);
                 using (DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(dBHelper.Conn, list, null, null, new SqlColumn[0]))
                 {
@@ -660,7 +660,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             };
                             List<SqlWhere> list = new List<SqlWhere>();
-                            SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), current);
+                            SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), current);
                             list.Add(whereEqual);
                             DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(dBHelper.Conn, list, null, null, orgColumn);
                             using (DbDataReader dbDataReader = IVlzdeC2Ht.ExecuteReader(selectCommand))

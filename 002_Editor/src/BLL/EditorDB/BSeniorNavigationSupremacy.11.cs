@@ -5,6 +5,7 @@ using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
+using App.Logging;
 using P = Pro.Common;
 
 using MDB = Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy;
@@ -233,7 +234,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and not rethrown, so the caller sees only the flag value
                 // reached so far.
-                P.LogHelper.GetLogHelper().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
             }
             return isCannotEditWord;
         }
@@ -338,7 +339,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back all saves made so far, is logged, and is reported as
                 // Result false rather than thrown.
                 _DBHelper.Rollback();
-                P.LogHelper.GetLogHelper().Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -350,7 +351,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// Fields already changed before an exception stay changed on aSource, and the flag
 				// keeps whatever value it had reached.
-				LogHelper.GetLogHelper().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 			}
 			return _result;
 		}
@@ -453,7 +454,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				LogHelper.GetLogHelper().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 				_EditResult.Result = false;
 				return _EditResult;
 			}
@@ -520,7 +521,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogHelper.GetLogHelper().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 			}
 			return _result;
 		}
@@ -857,7 +858,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				LogHelper.GetLogHelper().Print.Error(ex);
+				LogContext.GetLogger().Print.Error(ex);
 				_EditResult.Result = false;
 				return _EditResult;
 			}

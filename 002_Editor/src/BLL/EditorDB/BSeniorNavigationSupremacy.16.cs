@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
             // One timestamp is shared by every row the job writes.
             DateTime _UpdateTime = DateTime.Now;
             // Columns written back by the update command, keyed by UUID.
-            List<string> _UpdateColumns = new List<string>() { _Dal.LastUpdateTime, _Dal.Tag, _Dal.LocalStatus };
+            List<string> _UpdateColumns = new List<string>() { SeniorNavigationSupremacy.LastUpdateTime, SeniorNavigationSupremacy.Tag, SeniorNavigationSupremacy.LocalStatus };
             DBKey aKey = new DBKey();
             try
             {
@@ -70,15 +70,15 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         var aSql = new List<SqlWhere>();
-                        var aSqlWhereOne = _Dal.GetWhereContain(ESqlConnectionSign.Null, _Dal.UUID, taskUuid);
+                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Null, SeniorNavigationSupremacy.UUID, taskUuid);
                         aSql.Add(aSqlWhereOne);
 
                         // Commands are built once per batch and reused for every row; only their
                         // parameters are rebound.
-                        using (var aCmd = _Dal.GetSelectCommand(_DBHelper.Conn, aSql))
-                        using (var aUpdateCmd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                        using (var aDefaultUpdateCmd = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                        using (var reader = _Dal.ExecuteReader(aCmd))
+                        using (var aCmd = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, aSql))
+                        using (var aUpdateCmd = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var aDefaultUpdateCmd = SeniorNavigationSupremacy.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var reader = SeniorNavigationSupremacy.ExecuteReader(aCmd))
                         {
                             // A null reader is treated as an empty batch, and its rows never
                             // advance progress.
@@ -154,17 +154,17 @@ namespace Editor.BLL.EditorDB
 
                                     aOldModel.LastUpdateTime = _UpdateTime;
 
-                                    _Dal.SetParameter(aUpdateCmd, _Dal.UUID, aOldModel.UUID);
+                                    SeniorNavigationSupremacy.SetParameter(aUpdateCmd, SeniorNavigationSupremacy.UUID, aOldModel.UUID);
                                     // The same column array is used to build the command and to
                                     // bind it, so the placeholders and the values stay in step.
-                                    _Dal.SetParameter(aUpdateCmd, aOldModel, _UpdateColumns.ToArray());
-                                    _Dal.ExecuteNonQuery(aUpdateCmd);
+                                    SeniorNavigationSupremacy.SetParameter(aUpdateCmd, aOldModel, _UpdateColumns.ToArray());
+                                    SeniorNavigationSupremacy.ExecuteNonQuery(aUpdateCmd);
                                     // When IgnoreTagCheck is 0, the default tag command also runs
                                     // for the row after the main update.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        _Dal.SetParameter(aDefaultUpdateCmd, _Dal.UUID, aOldModel.UUID);
-                                        _Dal.ExecuteNonQuery(aDefaultUpdateCmd);
+                                        SeniorNavigationSupremacy.SetParameter(aDefaultUpdateCmd, SeniorNavigationSupremacy.UUID, aOldModel.UUID);
+                                        SeniorNavigationSupremacy.ExecuteNonQuery(aDefaultUpdateCmd);
                                     }
                                     _TreeStatus.Add(EDataType.MSeniorNavigationSupremacy, aOldModel.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -266,9 +266,9 @@ namespace Editor.BLL.EditorDB
                 }
                 // The update built from these two zero-valued GroupID and GroupUUID entries is
                 // prepared once and run per row, with only the row's UUID rebound.
-                aSql.Add(_Dal.PrepareParameterEqual(ESqlConnectionSign.Null, _Dal.GroupID, 0));
-                aSql.Add(_Dal.PrepareParameterEqual(ESqlConnectionSign.And, _Dal.GroupUUID, 0));
-                using (var aCmd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, aSql))
+                aSql.Add(SeniorNavigationSupremacy.PrepareParameterEqual(ESqlConnectionSign.Null, SeniorNavigationSupremacy.GroupID, 0));
+                aSql.Add(SeniorNavigationSupremacy.PrepareParameterEqual(ESqlConnectionSign.And, SeniorNavigationSupremacy.GroupUUID, 0));
+                using (var aCmd = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, aSql))
                 {
                     foreach (var _GridModel in _GridData)
                     {
@@ -276,8 +276,8 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return false;
 
                         if (Pro.Sql.DB.DBHelper.DEFAULT_TRANSACTION) _DBHelper.Conn.Transaction = true;
-                        _Dal.SetParameter(aCmd, _GridModel.UUID);
-                        _Dal.ExecuteNonQuery(aCmd);
+                        SeniorNavigationSupremacy.SetParameter(aCmd, _GridModel.UUID);
+                        SeniorNavigationSupremacy.ExecuteNonQuery(aCmd);
                     }
                 }
                 _TreeStatus.RemoveAll();
@@ -317,15 +317,15 @@ namespace Editor.BLL.EditorDB
             List<string> _UpdateColumns = new List<string>();
             // Find and Replace each add the Name column.
             if (aData.ColoumType.HasFlag(WordReplaceEditType.Find))
-                _UpdateColumns.Add(_Dal.Name);
+                _UpdateColumns.Add(SeniorNavigationSupremacy.Name);
             if (aData.ColoumType.HasFlag(WordReplaceEditType.Replace))
             {
-                _UpdateColumns.Add(_Dal.Name);
+                _UpdateColumns.Add(SeniorNavigationSupremacy.Name);
             }
 
-            _UpdateColumns.Add(_Dal.LastUpdateTime);
-            _UpdateColumns.Add(_Dal.Tag);
-            _UpdateColumns.Add(_Dal.LocalStatus);
+            _UpdateColumns.Add(SeniorNavigationSupremacy.LastUpdateTime);
+            _UpdateColumns.Add(SeniorNavigationSupremacy.Tag);
+            _UpdateColumns.Add(SeniorNavigationSupremacy.LocalStatus);
 
             DBKey aKey = new DBKey();
 
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         var aSql = new List<SqlWhere>();
-                        var aSqlWhereOne = _Dal.GetWhereContain(ESqlConnectionSign.Null, _Dal.UUID, taskUuid);
+                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Null, SeniorNavigationSupremacy.UUID, taskUuid);
                         aSql.Add(aSqlWhereOne);
 
                         DbCommand aCmd;
@@ -369,15 +369,15 @@ namespace Editor.BLL.EditorDB
                         // SetAddDefault and UpdateBak; otherwise the stored row is updated in
                         // place by UUID. Only the insert path adds the row to the grid index.
                         if (aData.NeedBackup)
-                            aCmd = _Dal.GetInsertCommand(_DBHelper.Conn);
+                            aCmd = SeniorNavigationSupremacy.GetInsertCommand(_DBHelper.Conn);
                         else
-                            aCmd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            aCmd = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         // aCmd is assigned outside the using header but is still disposed with the
                         // other commands when the batch ends.
                         using (aCmd)
-                        using (var aGetCmd = _Dal.GetSelectCommand(_DBHelper.Conn, aSql))
-                        using (var aUpdateCmd = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                        using (var reader = _Dal.ExecuteReader(aGetCmd))
+                        using (var aGetCmd = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, aSql))
+                        using (var aUpdateCmd = SeniorNavigationSupremacy.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var reader = SeniorNavigationSupremacy.ExecuteReader(aGetCmd))
                         {
                             if (reader != null)
                             {
@@ -444,18 +444,18 @@ namespace Editor.BLL.EditorDB
 
                                     if (aData.NeedBackup)
                                     {
-                                        _Dal.SetParameter(aCmd, aOldModel);
-                                        _Dal.ExecuteNonQuery(aCmd);
+                                        SeniorNavigationSupremacy.SetParameter(aCmd, aOldModel);
+                                        SeniorNavigationSupremacy.ExecuteNonQuery(aCmd);
                                     }
                                     else
                                     {
-                                        _Dal.SetParameter(aCmd, _Dal.UUID, aOldModel.UUID);
-                                        _Dal.SetParameter(aCmd, aOldModel, _UpdateColumns.ToArray());
-                                        _Dal.ExecuteNonQuery(aCmd);
+                                        SeniorNavigationSupremacy.SetParameter(aCmd, SeniorNavigationSupremacy.UUID, aOldModel.UUID);
+                                        SeniorNavigationSupremacy.SetParameter(aCmd, aOldModel, _UpdateColumns.ToArray());
+                                        SeniorNavigationSupremacy.ExecuteNonQuery(aCmd);
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Dal.SetParameter(aUpdateCmd, _Dal.UUID, aOldModel.UUID);
-                                            _Dal.ExecuteNonQuery(aUpdateCmd);
+                                            SeniorNavigationSupremacy.SetParameter(aUpdateCmd, SeniorNavigationSupremacy.UUID, aOldModel.UUID);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(aUpdateCmd);
                                         }
                                     }
 
@@ -513,15 +513,15 @@ namespace Editor.BLL.EditorDB
             int _TaskTotalCount = _GridData.Count;
             List<string> _UpdateColumns = new List<string>();
             if (aData.ColoumType.HasFlag(WordInsertEditType.Find))
-                _UpdateColumns.Add(_Dal.Name);
+                _UpdateColumns.Add(SeniorNavigationSupremacy.Name);
             if (aData.ColoumType.HasFlag(WordInsertEditType.Replace))
             {
-                _UpdateColumns.Add(_Dal.Name);
+                _UpdateColumns.Add(SeniorNavigationSupremacy.Name);
             }
 
-            _UpdateColumns.Add(_Dal.LastUpdateTime);
-            _UpdateColumns.Add(_Dal.Tag);
-            _UpdateColumns.Add(_Dal.LocalStatus);
+            _UpdateColumns.Add(SeniorNavigationSupremacy.LastUpdateTime);
+            _UpdateColumns.Add(SeniorNavigationSupremacy.Tag);
+            _UpdateColumns.Add(SeniorNavigationSupremacy.LocalStatus);
 
             DBKey aKey = new DBKey();
 
@@ -545,19 +545,19 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         var aSql = new List<SqlWhere>();
-                        var aSqlWhereOne = _Dal.GetWhereContain(ESqlConnectionSign.Null, _Dal.UUID, taskUuid);
+                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Null, SeniorNavigationSupremacy.UUID, taskUuid);
                         aSql.Add(aSqlWhereOne);
 
                         DbCommand aCmd;
                         if (aData.NeedBackup)
-                            aCmd = _Dal.GetInsertCommand(_DBHelper.Conn);
+                            aCmd = SeniorNavigationSupremacy.GetInsertCommand(_DBHelper.Conn);
                         else
-                            aCmd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            aCmd = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
 
                         using (aCmd)
-                        using (var aGetCmd = _Dal.GetSelectCommand(_DBHelper.Conn, aSql))
-                        using (var aUpdateCmd = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                        using (var reader = _Dal.ExecuteReader(aGetCmd))
+                        using (var aGetCmd = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, aSql))
+                        using (var aUpdateCmd = SeniorNavigationSupremacy.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var reader = SeniorNavigationSupremacy.ExecuteReader(aGetCmd))
                         {
                             if (reader != null)
                             {
@@ -630,16 +630,16 @@ namespace Editor.BLL.EditorDB
 
                                     if (aData.NeedBackup)
                                     {
-                                        _Dal.SetParameter(aCmd, aOldModel);
-                                        _Dal.ExecuteNonQuery(aCmd);
+                                        SeniorNavigationSupremacy.SetParameter(aCmd, aOldModel);
+                                        SeniorNavigationSupremacy.ExecuteNonQuery(aCmd);
                                     }
                                     else
                                     {
-                                        _Dal.SetParameter(aCmd, _Dal.UUID, aOldModel.UUID);
-                                        _Dal.SetParameter(aCmd, aOldModel, _UpdateColumns.ToArray());
-                                        _Dal.ExecuteNonQuery(aCmd);
-                                        _Dal.SetParameter(aUpdateCmd, aOldModel.UUID);
-                                        _Dal.ExecuteNonQuery(aUpdateCmd);
+                                        SeniorNavigationSupremacy.SetParameter(aCmd, SeniorNavigationSupremacy.UUID, aOldModel.UUID);
+                                        SeniorNavigationSupremacy.SetParameter(aCmd, aOldModel, _UpdateColumns.ToArray());
+                                        SeniorNavigationSupremacy.ExecuteNonQuery(aCmd);
+                                        SeniorNavigationSupremacy.SetParameter(aUpdateCmd, aOldModel.UUID);
+                                        SeniorNavigationSupremacy.ExecuteNonQuery(aUpdateCmd);
                                     }
 
                                     // SetDefault runs after the row has been written, so nothing
@@ -707,12 +707,12 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
 
                 var aSql = new List<SqlWhere>();
-                var aSqlWhereOne = _Dal.GetWhereContain(ESqlConnectionSign.Null, _Dal.UUID, taskUuid);
+                var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Null, SeniorNavigationSupremacy.UUID, taskUuid);
                 aSql.Add(aSqlWhereOne);
 
-                using (var aGetCmd = _Dal.GetSelectCommand(_SourceDBHelper.Conn, aSql))
-                using (var aInsertCmd = _Dal.GetInsertCommand(_TargetDBHelper.Conn))
-                using (var reader = _Dal.ExecuteReader(aGetCmd))
+                using (var aGetCmd = SeniorNavigationSupremacy.GetSelectCommand(_SourceDBHelper.Conn, aSql))
+                using (var aInsertCmd = SeniorNavigationSupremacy.GetInsertCommand(_TargetDBHelper.Conn))
+                using (var reader = SeniorNavigationSupremacy.ExecuteReader(aGetCmd))
                 {
                     // A null reader ends the batch without an error, and its rows never advance
                     // progress.
@@ -767,8 +767,8 @@ namespace Editor.BLL.EditorDB
                         else
                             aNewModel.LocalStatus = JsonHelper.SerializeObject(aLocalOld);
 
-                        _Dal.SetParameter(aInsertCmd, aNewModel);
-                        _Dal.ExecuteNonQuery(aInsertCmd);
+                        SeniorNavigationSupremacy.SetParameter(aInsertCmd, aNewModel);
+                        SeniorNavigationSupremacy.ExecuteNonQuery(aInsertCmd);
                         // The grid index records the copy under the target GroupUUID set above.
                         _GridAgent.Add(EDataType.MSeniorNavigationSupremacy, aNewModel.GroupUUID, aNewModel.UUID);
                         MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -13,6 +13,7 @@ using System.ComponentModel;
 using Editor.BLL.Factory;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -228,7 +229,7 @@ namespace Editor.BLL.EditorDB
                         // The error is logged and the run is flagged failed instead of thrown, so
                         // the other batches stop quietly and the caller gets the partial
                         // SuccessCount.
-                        LogHelper.GetAppLogger().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 });

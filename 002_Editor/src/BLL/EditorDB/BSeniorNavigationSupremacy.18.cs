@@ -12,6 +12,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -236,7 +237,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Any exception is logged and ends the whole run. _TaskResult is set to false
                     // so that later steps see the failure.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     this._TaskResult = false;
                 }
             }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Editor.DalSQLite;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -343,7 +344,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Only the exception itself is logged, not which column was being copied when it
                 // occurred.
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

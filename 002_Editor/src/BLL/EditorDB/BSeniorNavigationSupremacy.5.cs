@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using Editor.Domain.Common;
+using App.Logging;
 using SqlEnum = Editor.Domain.SQL.Enum;
 
 
@@ -64,7 +65,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -113,7 +114,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -176,7 +177,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
 
             return ret;
@@ -211,7 +212,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
                 return null;
             }
@@ -252,7 +253,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Null here means the query failed, unlike an empty list, which means no rows
                 // matched.
                 return null;
@@ -292,7 +293,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -328,7 +329,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(Editor.Domain.CommLang.Lang.Get(LangItem.GetModelByIDFail), ex);
+                LogContext.GetLogger().Print.Error(Editor.Domain.CommLang.Lang.Get(LangItem.GetModelByIDFail), ex);
                 return null;
             }
         }
@@ -412,7 +413,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -449,7 +450,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logging.LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }

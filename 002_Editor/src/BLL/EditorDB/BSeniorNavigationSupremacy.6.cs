@@ -144,11 +144,11 @@ namespace Editor.BLL.EditorDB {
                 // Both match only on the index column.
                 if (aUUIDs.Count == 1) {
                     //只有一个，直接Equal
-                    SqlWhere aUUIDWhere = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.AND, MSeniorNavigationSupremacy.NameIndex, aUUIDs[0]);
+                    SqlWhere aUUIDWhere = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, MSeniorNavigationSupremacy.NameIndex, aUUIDs[0]);
                     aWheres.Add(aUUIDWhere);
                 } else {
                     //大于一个，In
-                    SqlWhere aUUIDWhere = E6tzQy85Ca.GetWhereContain(ESqlConnectionSign.AND, MSeniorNavigationSupremacy.NameIndex, aUUIDs);
+                    SqlWhere aUUIDWhere = E6tzQy85Ca.GetWhereContain(ESqlConnectionSign.And, MSeniorNavigationSupremacy.NameIndex, aUUIDs);
                     aWheres.Add(aUUIDWhere);
                 }
                 // The sort and group arguments are passed as null, so the rows come back in

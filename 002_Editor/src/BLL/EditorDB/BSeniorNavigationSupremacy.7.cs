@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
                     using (DbCommand _SelectCommand = E6tzQy85Ca.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = E6tzQy85Ca.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
                     using (DbDataReader _Reader = E6tzQy85Ca.ExecuteReader(_SelectCommand))
@@ -335,7 +335,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
                     using (DbCommand _SelectCommand = E6tzQy85Ca.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = E6tzQy85Ca.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
                     using (DbDataReader _Reader = E6tzQy85Ca.ExecuteReader(_SelectCommand))
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
                     using (DbCommand _SelectCommand = E6tzQy85Ca.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _RestoreCommand = E6tzQy85Ca.GetRestoreCommand(_DBHelper.Conn, 0))
                     using (DbCommand _DeleteCommand = E6tzQy85Ca.GetDeleteCommand(_DBHelper.Conn, 0))
@@ -712,7 +712,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Selects every item in the given group, without limiting the rows by ID the way
                 // Restore does.
-                SqlWhere _WhereEqual = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorNavigationSupremacy.FieldNameGroupUUID, aUUID);
+                SqlWhere _WhereEqual = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameGroupUUID, aUUID);
                 _Where.Add(_WhereEqual);
                 using (DbCommand _SelectCommand = E6tzQy85Ca.GetSelectCommand(aConn,_Where, null, null, _SelectColumns))
                 using (DbCommand _RestoreCommand = E6tzQy85Ca.GetRestoreCommand(aConn,0))

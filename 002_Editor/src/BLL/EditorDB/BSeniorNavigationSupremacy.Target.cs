@@ -91,12 +91,12 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
 
-                            using (DbCommand _SelectCommand = dal.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, selectColumns))
+                            using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, selectColumns))
                             {
-                                using (DbDataReader dbReader = dal.ExecuteReader(_SelectCommand))
+                                using (DbDataReader dbReader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
                                 {
                                     if (dbReader != null)
                                     {
@@ -111,8 +111,8 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(dbReader, model, selectColumns);
                                             long nextGuid = GuidFactory.GetGuid(aKey);
 
-                                            DbCommand _CopyCommand = dal.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, nextGuid);
-                                            dal.ExecuteNonQuery(_CopyCommand);
+                                            DbCommand _CopyCommand = SeniorNavigationSupremacy.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, nextGuid);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(_CopyCommand);
                                             _GridAgent.Add(EDataType.SeniorNavigationSupremacy, _ParentGroup.UUID, nextGuid);
                                             _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, _ParentGroup.UUID);
 
@@ -259,18 +259,18 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
 
-                            using (DbCommand _SelectCommand = dal.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, selectColumns))
+                            using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, selectColumns))
                             {
                                 // The update and delete commands are built once per batch and
                                 // reused for every row with a rebound UUID.
-                                using (DbCommand _UpdateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                                using (DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                                 {
-                                    using (DbCommand _DeleteCommand = dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _DeleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (DbDataReader dbReader = dal.ExecuteReader(_SelectCommand))
+                                        using (DbDataReader dbReader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
                                         {
                                             if (dbReader != null)
                                             {
@@ -287,8 +287,8 @@ namespace Editor.BLL.EditorDB
                                                     // The copy is written before the original is
                                                     // removed. A failure after the copy leaves the row
                                                     // in both groups rather than lost.
-                                                    DbCommand _CopyCommand = dal.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, nextGuid);
-                                                    dal.ExecuteNonQuery(_CopyCommand);
+                                                    DbCommand _CopyCommand = SeniorNavigationSupremacy.GetCopyCommand(_DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, nextGuid);
+                                                    SeniorNavigationSupremacy.ExecuteNonQuery(_CopyCommand);
                                                     _GridAgent.Add(EDataType.SeniorNavigationSupremacy, _ParentGroup.UUID, nextGuid);
                                                     _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, _ParentGroup.UUID);
 
@@ -297,16 +297,16 @@ namespace Editor.BLL.EditorDB
                                                     if (model.Tag == ETagType.Add)
                                                     {
                                                         _GridAgent.Delete(EDataType.SeniorNavigationSupremacy, model.UUID);
-                                                        dal.SetParameter(_DeleteCommand, FieldConst.UUID, model.UUID);
-                                                        dal.ExecuteNonQuery(_DeleteCommand);
+                                                        SeniorNavigationSupremacy.SetParameter(_DeleteCommand, FieldConst.UUID, model.UUID);
+                                                        SeniorNavigationSupremacy.ExecuteNonQuery(_DeleteCommand);
                                                     }
                                                     else
                                                     {
                                                         model.Tag = ETagType.Delete;
                                                         model.LastUpdateTime = DateTime.Now;
-                                                        dal.SetParameter(_UpdateCommand, FieldConst.UUID, model.UUID);
-                                                        dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
-                                                        dal.ExecuteNonQuery(_UpdateCommand);
+                                                        SeniorNavigationSupremacy.SetParameter(_UpdateCommand, FieldConst.UUID, model.UUID);
+                                                        SeniorNavigationSupremacy.SetParameter(_UpdateCommand, model, _UpdateColumns);
+                                                        SeniorNavigationSupremacy.ExecuteNonQuery(_UpdateCommand);
                                                     }
 
                                                     // The source group is recorded as well, so both

@@ -72,14 +72,14 @@ namespace Editor.BLL.EditorDB
                             #region 组装sql
 
                             var sqlWhere = new List<SqlWhere>();
-                            var sqlwhereUUID = Dal.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
+                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
                             sqlWhere.Add(sqlwhereUUID);
 
                             #endregion
 
-                            using (DbCommand Query = Dal.GetSelectCommand(_DBHelper.Conn, sqlWhere, null, null, _SelectColumns))
+                            using (DbCommand Query = iDao.GetSelectCommand(_DBHelper.Conn, sqlWhere, null, null, _SelectColumns))
                             {
-                                using (DbDataReader reader = Dal.ExecuteReader(Query))
+                                using (DbDataReader reader = iDao.ExecuteReader(Query))
                                 {
                                     if (reader != null)
                                     {
@@ -107,9 +107,9 @@ namespace Editor.BLL.EditorDB
                                             // The copy gets a new UUID from aKey, and this is the
                                             // UUID registered with the grid below.
                                             long newUUID = GuidFactory.GetGuid(aKey);
-                                            var commandCopy = Dal.GetCopyCommand(_DBHelper.Conn, m.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID
+                                            var commandCopy = iDao.GetCopyCommand(_DBHelper.Conn, m.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID
                                 , _ParentGroup.UUID, _ParentGroup.ID, newUUID);
-                                            Dal.ExecuteNonQuery(commandCopy);
+                                            iDao.ExecuteNonQuery(commandCopy);
                                             _GridAgent.Add(EDataType.OutDoorData, _ParentGroup.UUID, newUUID);
                                             _TreeStatus.Add(EDataType.OutDoorData, _ParentGroup.UUID);
                                             // Indexer assignment, so recording the same group many
@@ -206,16 +206,16 @@ namespace Editor.BLL.EditorDB
                             #region 组装sql
 
                             var sqlWhere = new List<SqlWhere>();
-                            var sqlwhereUUID = Dal.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
+                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
                             sqlWhere.Add(sqlwhereUUID);
 
                             #endregion
 
-                            using (var Query = Dal.GetSelectCommand(_SourceDBHelper.Conn, sqlWhere))
+                            using (var Query = iDao.GetSelectCommand(_SourceDBHelper.Conn, sqlWhere))
                             {
-                                using (var commandInsert = Dal.GetInsertCommand(_TargetDBHelper.Conn))
+                                using (var commandInsert = iDao.GetInsertCommand(_TargetDBHelper.Conn))
                                 {
-                                    using (DbDataReader reader = Dal.ExecuteReader(Query))
+                                    using (DbDataReader reader = iDao.ExecuteReader(Query))
                                     {
                                         if (reader != null)
                                         {
@@ -307,8 +307,8 @@ namespace Editor.BLL.EditorDB
 
                                                 // One insert command per group, rebound for each
                                                 // row.
-                                                Dal.SetParameter(commandInsert, m);
-                                                Dal.ExecuteNonQuery(commandInsert);
+                                                iDao.SetParameter(commandInsert, m);
+                                                iDao.ExecuteNonQuery(commandInsert);
                                                 // m.UUID is read after SetAddDefault, so the grid
                                                 // gets the same UUID that was inserted.
                                                 _GridAgent.Add(EDataType.OutDoorData, m.GroupUUID, m.UUID);
@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
             Dictionary<long, List<long>> _DicUUIDsGroup;
             // Returns the matching UUIDs split into groups, plus their total for progress. A total
             // of zero returns an empty result.
-            SQLCommon.GetUUIDs(_DBHelper, Dal.TableName, aData.SqlWhere, null, out _DicUUIDsGroup, out _TaskTotalCount);
+            SQLCommon.GetUUIDs(_DBHelper, iDao.TableName, aData.SqlWhere, null, out _DicUUIDsGroup, out _TaskTotalCount);
 
             #endregion
 
@@ -406,20 +406,20 @@ namespace Editor.BLL.EditorDB
                             #region 组装sql
 
                             var sqlWhere = new List<SqlWhere>();
-                            var sqlwhereUUID = Dal.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
+                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
                             sqlWhere.Add(sqlwhereUUID);
 
                             #endregion
 
-                            using (DbCommand Query = Dal.GetSelectCommand(_DBHelper.Conn, sqlWhere))
+                            using (DbCommand Query = iDao.GetSelectCommand(_DBHelper.Conn, sqlWhere))
                             {
                                 // Built once per group and rebound for each row. The reader stays
                                 // open on the same connection while these commands run.
-                                using (DbCommand Command = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand Command = iDao.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 {
-                                    using (var UpdateTagCommand = Dal.GetDefaultTagCommand(_DBHelper.Conn))
+                                    using (var UpdateTagCommand = iDao.GetDefaultTagCommand(_DBHelper.Conn))
                                     {
-                                        using (DbDataReader reader = Dal.ExecuteReader(Query))
+                                        using (DbDataReader reader = iDao.ExecuteReader(Query))
                                         {
                                             if (reader != null)
                                             {
@@ -505,19 +505,19 @@ namespace Editor.BLL.EditorDB
                                                     }
                                                     m.LastUpdateTime = _UpdateTime;
 
-                                                    Dal.SetParameter(Command, nameof(JW_SeniorPanorama.UUID), m.UUID);
+                                                    iDao.SetParameter(Command, nameof(JW_SeniorPanorama.UUID), m.UUID);
                                                     // The columns bound here must match the ones the
                                                     // command was built with. Both come from
                                                     // _UpdateColumns.
-                                                    Dal.SetParameter(Command, m, _UpdateColumns.ToArray());
-                                                    Dal.ExecuteNonQuery(Command);
+                                                    iDao.SetParameter(Command, m, _UpdateColumns.ToArray());
+                                                    iDao.ExecuteNonQuery(Command);
 
                                                     // Runs after the row update, for the same UUID, and
                                                     // only when Tag is among the updated columns.
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        Dal.SetParameter(UpdateTagCommand, nameof(JW_SeniorPanorama.UUID), m.UUID);
-                                                        Dal.ExecuteNonQuery(UpdateTagCommand);
+                                                        iDao.SetParameter(UpdateTagCommand, nameof(JW_SeniorPanorama.UUID), m.UUID);
+                                                        iDao.ExecuteNonQuery(UpdateTagCommand);
                                                     }
 
                                                     _TreeStatus.Add(EDataType.OutDoorData, m.GroupUUID);
@@ -572,7 +572,7 @@ namespace Editor.BLL.EditorDB
             #region 提前获取总数据(获取数据过滤条件，总数据和任务量)
 
             Dictionary<long, List<long>> _DicUUIDsGroup;
-            SQLCommon.GetUUIDs(_DBHelper, Dal.TableName, aData.SqlWhere, null, out _DicUUIDsGroup, out _TaskTotalCount);
+            SQLCommon.GetUUIDs(_DBHelper, iDao.TableName, aData.SqlWhere, null, out _DicUUIDsGroup, out _TaskTotalCount);
 
             #endregion
 
@@ -608,18 +608,18 @@ namespace Editor.BLL.EditorDB
                             #region 组装sql
 
                             var sqlWhere = new List<SqlWhere>();
-                            var sqlwhereUUID = Dal.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
+                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
                             sqlWhere.Add(sqlwhereUUID);
 
                             #endregion
 
-                            using (DbCommand Query = Dal.GetSelectCommand(_DBHelper.Conn, sqlWhere))
+                            using (DbCommand Query = iDao.GetSelectCommand(_DBHelper.Conn, sqlWhere))
                             {
-                                using (DbCommand Command = Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand Command = iDao.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 {
-                                    using (var UpdateTagCommand = Dal.GetDefaultTagCommand(_DBHelper.Conn))
+                                    using (var UpdateTagCommand = iDao.GetDefaultTagCommand(_DBHelper.Conn))
                                     {
-                                        using (DbDataReader reader = Dal.ExecuteReader(Query))
+                                        using (DbDataReader reader = iDao.ExecuteReader(Query))
                                         {
                                             if (reader != null)
                                             {
@@ -693,14 +693,14 @@ namespace Editor.BLL.EditorDB
                                                     }
                                                     m.LastUpdateTime = _UpdateTime;
 
-                                                    Dal.SetParameter(Command, nameof(JW_SeniorPanorama.UUID), m.UUID);
-                                                    Dal.SetParameter(Command, m, _UpdateColumns.ToArray());
-                                                    Dal.ExecuteNonQuery(Command);
+                                                    iDao.SetParameter(Command, nameof(JW_SeniorPanorama.UUID), m.UUID);
+                                                    iDao.SetParameter(Command, m, _UpdateColumns.ToArray());
+                                                    iDao.ExecuteNonQuery(Command);
 
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        Dal.SetParameter(UpdateTagCommand, nameof(JW_SeniorPanorama.UUID), m.UUID);
-                                                        Dal.ExecuteNonQuery(UpdateTagCommand);
+                                                        iDao.SetParameter(UpdateTagCommand, nameof(JW_SeniorPanorama.UUID), m.UUID);
+                                                        iDao.ExecuteNonQuery(UpdateTagCommand);
                                                     }
 
                                                     _TreeStatus.Add(EDataType.OutDoorData, m.GroupUUID);

@@ -15,6 +15,7 @@ using Editor.Domain.Error;
 using Pro.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -291,7 +292,7 @@ namespace Editor.BLL.EditorDB
                             }
                             catch (Exception ex)
                             {
-                                LogHelper.GetInstance().Print.Error(ex);
+                                LogContext.GetLogger().Print.Error(ex);
                                 // The caller reads this flag after Wait returns. The exception has
                                 // already left the loop, so the records after the failing one are
                                 // not processed.
@@ -618,7 +619,7 @@ namespace Editor.BLL.EditorDB
                             }
                             catch (Exception ex)
                             {
-                                LogHelper.GetInstance().Print.Error(ex);
+                                LogContext.GetLogger().Print.Error(ex);
                                 _TaskResult = false;
                             }
                         });
@@ -1016,7 +1017,7 @@ namespace Editor.BLL.EditorDB
                             }
                             catch (Exception ex)
                             {
-                                LogHelper.GetInstance().Print.Error(ex);
+                                LogContext.GetLogger().Print.Error(ex);
                                 _TaskResult = false;
                             }
                         });

@@ -15,6 +15,7 @@ using Editor.Domain.SQL.Model;
 using log4net;
 using Pro.Common;
 using Editor.Domain.CommEnum;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -289,7 +290,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 catch (Exception ex)
                                 {
-                                    LogHelper.GetInstance().Print.Error(ex);
+                                    LogContext.GetLogger().Print.Error(ex);
                                     _TaskResult = false;
                                 }
                             });

@@ -18,6 +18,7 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.Config;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -218,7 +219,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Any exception is logged and turned into false, so the caller cannot tell a
                 // cancel from a failure.
                 return false;
@@ -317,7 +318,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -462,7 +463,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -614,7 +615,7 @@ namespace Editor.BLL.EditorDB
                         ThreadTaskCommand.IsCancel = true;
                         //异常消息
                         _ErrMessage = $" [{_MethodName}] : {ex.Message}";
-                        LogHelper.GetLogger().Print.Error(_ErrMessage, ex);
+                        LogContext.GetLogger().Print.Error(_ErrMessage, ex);
                     }
                     finally
                     {
@@ -643,7 +644,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 EditResult.Result = false;
                 return EditResult;
             }
@@ -716,7 +717,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and swallowed. Changes made to earlier columns stay on
                 // the model, and true is returned if any of them changed.
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return _IsEdit;
         }
@@ -854,7 +855,7 @@ namespace Editor.BLL.EditorDB
                         ThreadTaskCommand.IsCancel = true;
                         //异常消息
                         _ErrMessage = $" [{_MethodName}] : {ex.Message}";
-                        LogHelper.GetLogger().Print.Error(_ErrMessage, ex);
+                        LogContext.GetLogger().Print.Error(_ErrMessage, ex);
                     }
                     finally
                     {
@@ -881,7 +882,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 EditResult.Result = false;
                 return EditResult;
             }
@@ -922,7 +923,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return _IsEdit;
         }
@@ -1091,7 +1092,7 @@ namespace Editor.BLL.EditorDB
                         ThreadTaskCommand.IsCancel = true;
                         //异常消息
                         _ErrMessage = $" [{_MethodName}] : {ex.Message}";
-                        LogHelper.GetLogger().Print.Error(_ErrMessage, ex);
+                        LogContext.GetLogger().Print.Error(_ErrMessage, ex);
                     }
                     finally
                     {
@@ -1127,7 +1128,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 DBHelper.Rollback();
-                LogHelper.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 EditResult.Result = false;
                 return EditResult;
             }

@@ -6,6 +6,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Config;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -78,7 +79,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception oErr)
             {
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
             }
 
             return _IsChange;
@@ -206,7 +207,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception oErr)
             {
                 _DBHelper.Rollback();
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -288,7 +289,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception oErr)
             {
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
             }
 
             return _IsChange;
@@ -396,7 +397,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception oErr)
             {
                 _DBHelper.Rollback();
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -465,7 +466,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception oErr)
             {
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
             }
 
             return _IsChange;
@@ -572,7 +573,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception oErr)
             {
                 _DBHelper.Rollback();
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -654,7 +655,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception oErr)
             {
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
             }
 
             return _IsChange;
@@ -764,7 +765,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception oErr)
             {
                 _DBHelper.Rollback();
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -806,7 +807,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception oErr)
             {
-                LogHelper.Error(oErr);
+                LogContext.GetLogger().Print.Error(oErr);
             }
 
             return _IsChange;

@@ -15,6 +15,7 @@ using Editor.Domain.SQL.Model;
 using Pro;
 using Pro.Common;
 using Editor.DalInterface.Basic;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB 
 {
@@ -231,7 +232,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // An exception is logged and turns the whole task into a failure; it is
                         // not rethrown out of the block.
-                        LogHelper.Instance.Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
 

@@ -129,12 +129,12 @@ namespace Editor.BLL.EditorDB
                     // condition, so the statement runs only once.
                     if (aIndexs.Count == 1)
                     {
-                        var _SqlWhere = iDao.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aIndexs[0]);
+                        var _SqlWhere = iDao.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aIndexs[0]);
 						_Wheres.Add(_SqlWhere);
                     }
                     else
                     {
-                        var _SqlWhere = iDao.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.AND, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aIndexs);
+                        var _SqlWhere = iDao.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aIndexs);
 						_Wheres.Add(_SqlWhere);
                     }
                 }
@@ -156,7 +156,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<Domain.SQL.Model.SqlWhere> _Wheres = new List<Domain.SQL.Model.SqlWhere>();
 				
-                var _SqlWhere = iDao.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aIndex);
+                var _SqlWhere = iDao.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aIndex);
 				_Wheres.Add(_SqlWhere);
 
                 DbCommand _Comm = iDao.GetUpdateCommand(aConn, _Wheres, aValueColumn);
@@ -176,7 +176,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
                 List<Domain.SQL.Model.SqlWhere> _Wheres = new List<Domain.SQL.Model.SqlWhere>();
-                var _SqlWhere = iDao.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aUUID);
+                var _SqlWhere = iDao.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, OperationingLogSQLite.API.Api.Translate.Text(42344/*UUID*/), aUUID);
 				_Wheres.Add(_SqlWhere);
 
 				List<Domain.EditorDB.MSeniorPanorama> _List = new List<Domain.EditorDB.MSeniorPanorama>();

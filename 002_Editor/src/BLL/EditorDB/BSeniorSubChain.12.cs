@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _Where = new List<SqlWhere>();
                         // Restricts the select to rows whose GroupUUID is the group of this
                         // callback.
-                        SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
+                        SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
                         _Where.Add(_Where1);
                         // The select, update and tag commands are prepared once per group and
                         // re-parameterised for each row. Update and tag check are both keyed by
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                              };
                          List<SqlWhere> _Where = new List<SqlWhere>();
                          // Limits the reader to rows of the group of this callback.
-                         SqlWhere _Where1 = DalFactory.EditorDB.Group.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
+                         SqlWhere _Where1 = DalFactory.EditorDB.Group.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
                          _Where.Add(_Where1);
                          using (DbCommand _InsertComm = BSeniorSubChain._Dal.GetInsertCommand(_DBHelper.Conn))
                          {
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
                              return;
                          }
                          List<SqlWhere> _Where = new List<SqlWhere>();
-                         SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
+                         SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
                          _Where.Add(_Where1);
                          //查询涉及的主表
                          SqlColumn[] _SelectColumn = new SqlColumn[]{
@@ -639,7 +639,7 @@ namespace Editor.BLL.EditorDB
                              return;
                          }
                          List<SqlWhere> _Where = new List<SqlWhere>();
-                         SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
+                         SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
                          _Where.Add(_Where1);
                          //查询涉及的主表
                          SqlColumn[] _SelectColumns = new SqlColumn[]{

@@ -11,6 +11,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -34,17 +35,17 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 var aSqlWhereList = new List<SqlWhere>();
-                aSqlWhereList.Add(_Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid));
+                aSqlWhereList.Add(mData.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid));
 
-                using (var aCommand = _Dal.GetSelectCommand(_DBHelper.Conn, aSqlWhereList, null, null, _SelectColumns))
+                using (var aCommand = mData.GetSelectCommand(_DBHelper.Conn, aSqlWhereList, null, null, _SelectColumns))
                 {
                     // The update and delete commands are built once per batch with a 0 id. The id
                     // parameter is rebound for every row before it runs.
-                    using (var aUpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (var aUpdateCommand = mData.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                     {
-                        using (var aDeleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                        using (var aDeleteCommand = mData.GetDeleteCommand(_DBHelper.Conn, 0L))
                         {
-                            using (var aReader = _Dal.ExecuteReader(aCommand))
+                            using (var aReader = mData.ExecuteReader(aCommand))
                             {
                                 // With no reader, the loop is skipped, nothing is counted and the
                                 // result flag stays as it was.
@@ -64,8 +65,8 @@ namespace Editor.BLL.EditorDB
 
                                         // Writes the record again under a new id in the same plan
                                         // and group, then indexes the new id under the same group.
-                                        var aReAddCommand = _Dal.GetDeleteReAddCommand(_DBHelper.Conn, aData.UUID, aData.PlanUUID, aData.PlanID, aData.GroupUUID, aData.GroupID, aNewUUID);
-                                        _Dal.ExecuteNonQuery(aReAddCommand);
+                                        var aReAddCommand = mData.GetDeleteReAddCommand(_DBHelper.Conn, aData.UUID, aData.PlanUUID, aData.PlanID, aData.GroupUUID, aData.GroupID, aNewUUID);
+                                        mData.ExecuteNonQuery(aReAddCommand);
                                         _GridAgent.Add(EDataType.SeniorSubChain, aData.GroupUUID, aNewUUID);
 
                                         // A record still tagged Add is removed from the grid index
@@ -75,16 +76,16 @@ namespace Editor.BLL.EditorDB
                                         if (aData.Tag == ETagType.Add)
                                         {
                                             _GridAgent.Delete(EDataType.SeniorSubChain, aData.UUID);
-                                            _Dal.SetParameter(aDeleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aData.UUID);
-                                            _Dal.ExecuteNonQuery(aDeleteCommand);
+                                            mData.SetParameter(aDeleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aData.UUID);
+                                            mData.ExecuteNonQuery(aDeleteCommand);
                                         }
                                         else
                                         {
                                             aData.Tag = ETagType.Update;
                                             aData.LastUpdateTime = DateTime.Now;
-                                            _Dal.SetParameter(aUpdateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aData.UUID);
-                                            _Dal.SetParameter(aUpdateCommand, aData, _UpdateColumns);
-                                            _Dal.ExecuteNonQuery(aUpdateCommand);
+                                            mData.SetParameter(aUpdateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aData.UUID);
+                                            mData.SetParameter(aUpdateCommand, aData, _UpdateColumns);
+                                            mData.ExecuteNonQuery(aUpdateCommand);
                                         }
 
                                         //设置编辑状态.
@@ -103,7 +104,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Any exception ends this batch and clears the shared result flag, so the other
                 // batch routines stop at their next check. Rows written before the failure are not
                 // rolled back here.
@@ -124,15 +125,15 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 var aSqlWhereList = new List<SqlWhere>();
-                aSqlWhereList.Add(_Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid));
+                aSqlWhereList.Add(mData.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid));
 
-                using (var aCommand = _Dal.GetSelectCommand(_DBHelper.Conn, aSqlWhereList, null, null, _SelectColumns))
+                using (var aCommand = mData.GetSelectCommand(_DBHelper.Conn, aSqlWhereList, null, null, _SelectColumns))
                 {
-                    using (var aUpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (var aUpdateCommand = mData.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                     {
-                        using (var aDeleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                        using (var aDeleteCommand = mData.GetDeleteCommand(_DBHelper.Conn, 0L))
                         {
-                            using (var aReader = _Dal.ExecuteReader(aCommand))
+                            using (var aReader = mData.ExecuteReader(aCommand))
                             {
                                 if (aReader != null)
                                 {
@@ -146,8 +147,8 @@ namespace Editor.BLL.EditorDB
                                         ReaderToModel(aReader, aData, _SelectColumns);
                                         long aNewUUID = GuidFactory.GetGuid(aKey);
                                         {
-                                            var aCopyCommand = _Dal.GetCopyCommand(_DBHelper.Conn, aData.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
-                                            _Dal.ExecuteNonQuery(aCopyCommand);
+                                            var aCopyCommand = mData.GetCopyCommand(_DBHelper.Conn, aData.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
+                                            mData.ExecuteNonQuery(aCopyCommand);
                                             _GridAgent.Add(EDataType.SeniorSubChain, _ParentGroup.UUID, aNewUUID);
                                             // The target group is flagged as edited here. The
                                             // source group is flagged separately below.
@@ -164,16 +165,16 @@ namespace Editor.BLL.EditorDB
                                             if (aData.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorSubChain, aData.UUID);
-                                                _Dal.SetParameter(aDeleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aData.UUID);
-                                                _Dal.ExecuteNonQuery(aDeleteCommand);
+                                                mData.SetParameter(aDeleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aData.UUID);
+                                                mData.ExecuteNonQuery(aDeleteCommand);
                                             }
                                             else
                                             {
                                                 aData.Tag = ETagType.Update;
                                                 aData.LastUpdateTime = DateTime.Now;
-                                                _Dal.SetParameter(aUpdateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aData.UUID);
-                                                _Dal.SetParameter(aUpdateCommand, aData, _UpdateColumns);
-                                                _Dal.ExecuteNonQuery(aUpdateCommand);
+                                                mData.SetParameter(aUpdateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aData.UUID);
+                                                mData.SetParameter(aUpdateCommand, aData, _UpdateColumns);
+                                                mData.ExecuteNonQuery(aUpdateCommand);
                                             }
 
                                             //设置编辑状态.
@@ -195,7 +196,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -209,11 +210,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var aSqlWhereList = new List<SqlWhere>();
-                aSqlWhereList.Add(_Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid));
+                aSqlWhereList.Add(mData.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid));
 
-                using (var aCommand = _Dal.GetSelectCommand(_DBHelper.Conn, aSqlWhereList, null, null, _SelectColumns))
+                using (var aCommand = mData.GetSelectCommand(_DBHelper.Conn, aSqlWhereList, null, null, _SelectColumns))
                 {
-                    using (var aReader = _Dal.ExecuteReader(aCommand))
+                    using (var aReader = mData.ExecuteReader(aCommand))
                     {
                         if (aReader != null)
                         {
@@ -227,8 +228,8 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(aReader, aData, _SelectColumns);
                                 long aNewUUID = GuidFactory.GetGuid(aKey);
 
-                                var aCopyCommand = _Dal.GetCopyCommand(_DBHelper.Conn, aData.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
-                                _Dal.ExecuteNonQuery(aCopyCommand);
+                                var aCopyCommand = mData.GetCopyCommand(_DBHelper.Conn, aData.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
+                                mData.ExecuteNonQuery(aCopyCommand);
                                 _GridAgent.Add(EDataType.SeniorSubChain, _ParentGroup.UUID, aNewUUID);
                                 _TreeStatus.Add(EDataType.SeniorSubChain, _ParentGroup.UUID);
 
@@ -243,7 +244,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -261,13 +262,13 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 var aSqlWhereList = new List<SqlWhere>();
-                aSqlWhereList.Add(_Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid));
+                aSqlWhereList.Add(mData.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid));
 
-                using (var aCommand = _Dal.GetSelectCommand(_SourceDBHelper.Conn, aSqlWhereList, null, null, null))
+                using (var aCommand = mData.GetSelectCommand(_SourceDBHelper.Conn, aSqlWhereList, null, null, null))
                 {
-                    using (var aInsertCommand = _Dal.GetInsertCommand(_TargetDBHelper.Conn))
+                    using (var aInsertCommand = mData.GetInsertCommand(_TargetDBHelper.Conn))
                     {
-                        using (var aReader = _Dal.ExecuteReader(aCommand))
+                        using (var aReader = mData.ExecuteReader(aCommand))
                         {
                             if (aReader != null)
                             {
@@ -343,8 +344,8 @@ namespace Editor.BLL.EditorDB
                                     // This runs after LocalStatus is settled and before the
                                     // parameters are bound, so the insert carries its changes.
                                     UpdateTrackPara(aKey, aData, _ValidColumns, _Para);
-                                    _Dal.SetParameter(aInsertCommand, aData);
-                                    _Dal.ExecuteNonQuery(aInsertCommand);
+                                    mData.SetParameter(aInsertCommand, aData);
+                                    mData.ExecuteNonQuery(aInsertCommand);
                                     // The grid index takes aData.UUID as it stands after
                                     // SetAddDefault and UpdateTrackPara.
                                     _GridAgent.Add(EDataType.SeniorSubChain, aData.GroupUUID, aData.UUID);
@@ -359,7 +360,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -40,7 +41,7 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Limits the select to the UUIDs of this batch.
-                SqlWhere _CurWhere = DeditorDB.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorSubChain._UUID, taskUuid);
+                SqlWhere _CurWhere = DeditorDB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorSubChain._UUID, taskUuid);
                 _Where.Add(_CurWhere);
                 // These are the sub-channel columns copied into the model. PName and GName come
                 // from the joined plan and group tables and are read separately below.
@@ -198,7 +199,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _EX)
             {
-                LogHelper.GetInstance().Print.Error(_EX);
+                LogContext.GetLogger().Print.Error(_EX);
                 _TaskResult = false;
             }
         }

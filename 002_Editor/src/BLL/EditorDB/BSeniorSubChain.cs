@@ -143,12 +143,12 @@ namespace Editor.BLL.EditorDB
                 {
                     if (aIndexs.Count == 1)
                     {
-                        var aWhere = mData.GetWhereEqual(ESqlConnectionSign.AND, "UUID", aIndexs[0]);
+                        var aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndexs[0]);
                         __Wheres.Add(aWhere);
                     }
                     else
                     {
-                        var aWhere = mData.GetWhereContain(ESqlConnectionSign.AND, "UUID", aIndexs);
+                        var aWhere = mData.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         __Wheres.Add(aWhere);
                     }
                 }
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
                 // This is always exactly one equality condition on UUID, so at most the rows with
                 // that ID are updated.
                 var __Wheres = new List<SqlWhere>();
-                var aWhere = mData.GetWhereEqual(ESqlConnectionSign.AND, "UUID", aIndex);
+                var aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndex);
                 __Wheres.Add(aWhere);
                 var __Comm = mData.GetUpdateCommand(aConn, __Wheres, new string[] { aValueColumn });
                 mData.SetParameter(__Comm, aValueColumn, aValue);
@@ -193,7 +193,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var __Wheres = new List<SqlWhere>();
-                var aWhere = mData.GetWhereEqual(ESqlConnectionSign.AND, "UUID", aUUID);
+                var aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID);
                 __Wheres.Add(aWhere);
 
                 var Result = new List<MSeniorSubChain>();

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Web;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -127,7 +128,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception error)
                         {
-                            LogHelper.GetLogTool().Print.Error(error);
+                            LogContext.GetLogger().Print.Error(error);
                             _TaskResult = false;
                             break;
                         }
@@ -166,7 +167,7 @@ namespace Editor.BLL.EditorDB
                 // or splitting the ids. Per-row errors are caught inside the loop and handled
                 // through _TaskResult.
                 _DBHelper.Rollback();
-                LogHelper.GetLogTool().Print.Error(_Error);
+                LogContext.GetLogger().Print.Error(_Error);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -365,7 +366,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                LogHelper.GetLogTool().Print.Error(_Error);
+                LogContext.GetLogger().Print.Error(_Error);
             }
             return _Result;
         }
@@ -541,7 +542,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                LogHelper.GetLogTool().Print.Error(_Error);
+                LogContext.GetLogger().Print.Error(_Error);
             }
             return _Result;
         }
@@ -623,7 +624,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception error)
                         {
-                            LogHelper.GetLogTool().Print.Error(error);
+                            LogContext.GetLogger().Print.Error(error);
                             _TaskResult = false;
                             break;
                         }
@@ -649,7 +650,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _Error)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogTool().Print.Error(_Error);
+                LogContext.GetLogger().Print.Error(_Error);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -727,7 +728,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                LogHelper.GetLogTool().Print.Error(_Error);
+                LogContext.GetLogger().Print.Error(_Error);
             }
             return _Result;
         }
@@ -810,7 +811,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception error)
                         {
-                            LogHelper.GetLogTool().Print.Error(error);
+                            LogContext.GetLogger().Print.Error(error);
                             _TaskResult = false;
                             break;
                         }
@@ -836,7 +837,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _Error)
             {
                 _DBHelper.Rollback();
-                LogHelper.GetLogTool().Print.Error(_Error);
+                LogContext.GetLogger().Print.Error(_Error);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -911,7 +912,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Error)
             {
-                LogHelper.GetLogTool().Print.Error(_Error);
+                LogContext.GetLogger().Print.Error(_Error);
             }
             return _Result;
         }

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -160,7 +161,7 @@ namespace Editor.BLL.EditorDB
                 // Errors are logged and swallowed, and the whole batch is rolled back. The caller
                 // is not told that the run failed.
                 mDB.Rollback();
-                LogHelper.GetInstance().Print.Error("CheckPara", ex);
+                LogContext.GetLogger().Print.Error("CheckPara", ex);
             }
             finally
             {
@@ -213,7 +214,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error("EditLink", ex);
+                LogContext.GetLogger().Print.Error("EditLink", ex);
                 return false;
             }
         }
@@ -236,7 +237,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error("UpdateTrackPara", ex);
+                LogContext.GetLogger().Print.Error("UpdateTrackPara", ex);
             }
         }
     }

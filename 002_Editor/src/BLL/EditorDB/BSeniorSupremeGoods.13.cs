@@ -34,17 +34,17 @@ namespace Editor.BLL.EditorDB
                     // loop below, cancel is not checked per row.
                     if (aCommand.IsCancel || !_TaskResult) { return; }
                     List<SqlWhere> mWhere = new List<SqlWhere>();
-                    SqlWhere mUuidWhere = _Dal.GetWhereContain(ESqlConnectionSign.And, _Dal.SqlParameUuid, taskUuid);
+                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, DAL.SqlParameUuid, taskUuid);
                     mWhere.Add(mUuidWhere);
-                    using (DbCommand mSelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumn))
+                    using (DbCommand mSelectComm = DAL.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumn))
                     {
                         // The command is built once with a placeholder UUID of 0 and reused. Each
                         // row sets its own UUID before executing.
-                        using (DbCommand mUpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand mUpdateComm = DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand tagComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand tagComm = DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader mSelectReader = _Dal.ExecuteReader(mSelectComm))
+                                using (DbDataReader mSelectReader = DAL.ExecuteReader(mSelectComm))
                                 {
                                     if (mSelectReader != null)
                                     {
@@ -130,15 +130,15 @@ namespace Editor.BLL.EditorDB
                                             aData.LastUpdateTime = _UpdateTime;
                                             // The UUID must be set for every row. Otherwise the
                                             // reused command would update the previous row again.
-                                            _Dal.SetParameter(mUpdateComm, _Dal.SqlParameUuid, aData.UUID);
-                                            _Dal.SetParameter(mUpdateComm, aData, _UpdateColumn.ToArray());
-                                            _Dal.ExecuteNonQuery(mUpdateComm);
+                                            DAL.SetParameter(mUpdateComm, DAL.SqlParameUuid, aData.UUID);
+                                            DAL.SetParameter(mUpdateComm, aData, _UpdateColumn.ToArray());
+                                            DAL.ExecuteNonQuery(mUpdateComm);
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(tagComm, _Dal.SqlParameUuid, aData.UUID);
-                                                _Dal.ExecuteNonQuery(tagComm);
+                                                DAL.SetParameter(tagComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.ExecuteNonQuery(tagComm);
                                             }
                                             // The parent group is marked as edited even if this
                                             // row's status did not change.
@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> mWhere = new List<SqlWhere>();
                     SqlWhere mUuidWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, JW_MGroup.FieldUUID, taskUuid);
                     mWhere.Add(mUuidWhere);
-                    using (DbCommand mInsertComm = _Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand mInsertComm = DAL.GetInsertCommand(_DBHelper.Conn))
                     {
                         BGroup.GetDataReader(_DBHelper.Conn, mWhere, null, null, (_Reader) =>
                         {
@@ -222,8 +222,8 @@ namespace Editor.BLL.EditorDB
                                 // fresh UUID from the key below.
                                 rData.ID = 0;
                                 rData.UUID = GuidFactory.GetGuid(aKey);
-                                _Dal.SetParameter(mInsertComm, rData);
-                                _Dal.ExecuteNonQuery(mInsertComm);
+                                DAL.SetParameter(mInsertComm, rData);
+                                DAL.ExecuteNonQuery(mInsertComm);
                                 // The new row is added to the grid index under its group, so it
                                 // shows without a reload.
                                 _GridAgent.Add(EDataType.SeniorSupremeGoods, rData.GroupUUID, rData.UUID);
@@ -271,17 +271,17 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> mWhere = new List<SqlWhere>();
-                    SqlWhere mUuidWhere = _Dal.GetWhereContain(ESqlConnectionSign.And, _Dal.SqlParameUuid, taskUuid);
+                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, DAL.SqlParameUuid, taskUuid);
                     mWhere.Add(mUuidWhere);
-                    using (DbCommand mSelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumns))
+                    using (DbCommand mSelectComm = DAL.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumns))
                     {
                         // The restore and delete commands are built once with a placeholder UUID
                         // of 0 and reused per row.
-                        using (DbCommand mUpdateComm = _Dal.GetRestoreCommand(_DBHelper.Conn, 0))
+                        using (DbCommand mUpdateComm = DAL.GetRestoreCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbCommand mDelComm = _Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand mDelComm = DAL.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader mSelectReader = _Dal.ExecuteReader(mSelectComm))
+                                using (DbDataReader mSelectReader = DAL.ExecuteReader(mSelectComm))
                                 {
                                     if (mSelectReader != null)
                                     {
@@ -302,14 +302,14 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 // 物理删除数据
                                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, aData.UUID);
-                                                _Dal.SetParameter(mDelComm, _Dal.SqlParameUuid, aData.UUID);
-                                                _Dal.ExecuteNonQuery(mDelComm);
+                                                DAL.SetParameter(mDelComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.ExecuteNonQuery(mDelComm);
                                             }
                                             else
                                             {
                                                 //修改数据
-                                                _Dal.SetParameter(mUpdateComm, _Dal.SqlParameUuid, aData.UUID);
-                                                _Dal.ExecuteNonQuery(mUpdateComm);
+                                                DAL.SetParameter(mUpdateComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.ExecuteNonQuery(mUpdateComm);
                                             }
 
                                             //更新父节点
@@ -364,15 +364,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> mWhere = new List<SqlWhere>();
-                    SqlWhere mUuidWhere = _Dal.GetWhereContain(ESqlConnectionSign.And, _Dal.SqlParameUuid, taskUuid);
+                    SqlWhere mUuidWhere = DAL.GetWhereContain(ESqlConnectionSign.And, DAL.SqlParameUuid, taskUuid);
                     mWhere.Add(mUuidWhere);
-                    using (DbCommand mSelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumns))
+                    using (DbCommand mSelectComm = DAL.GetSelectCommand(_DBHelper.Conn, mWhere, null, null, _SelectColumns))
                     {
-                        using (DbCommand mUpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand mUpdateComm = DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand mDelComm = _Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand mDelComm = DAL.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader mSelectReader = _Dal.ExecuteReader(mSelectComm))
+                                using (DbDataReader mSelectReader = DAL.ExecuteReader(mSelectComm))
                                 {
                                     if (mSelectReader != null)
                                     {
@@ -391,8 +391,8 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 // 物理删除数据
                                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, aData.UUID);
-                                                _Dal.SetParameter(mDelComm, _Dal.SqlParameUuid, aData.UUID);
-                                                _Dal.ExecuteNonQuery(mDelComm);
+                                                DAL.SetParameter(mDelComm, DAL.SqlParameUuid, aData.UUID);
+                                                DAL.ExecuteNonQuery(mDelComm);
                                             }
                                             else
                                             {
@@ -402,12 +402,12 @@ namespace Editor.BLL.EditorDB
                                                 // unlike bulk change, which stamps every row with
                                                 // one shared time.
                                                 aData.LastUpdateTime = DateTime.Now;
-                                                _Dal.SetParameter(mUpdateComm, _Dal.SqlParameUuid, aData.UUID);
+                                                DAL.SetParameter(mUpdateComm, DAL.SqlParameUuid, aData.UUID);
                                                 // Only the listed update columns are written, so
                                                 // they must include the tag and update time set
                                                 // above.
-                                                _Dal.SetParameter(mUpdateComm, aData, _UpdateColumns);
-                                                _Dal.ExecuteNonQuery(mUpdateComm);
+                                                DAL.SetParameter(mUpdateComm, aData, _UpdateColumns);
+                                                DAL.ExecuteNonQuery(mUpdateComm);
                                             }
                                             //更新父节点
                                             _ParentDic[aData.GroupUUID] = aData.GroupUUID;

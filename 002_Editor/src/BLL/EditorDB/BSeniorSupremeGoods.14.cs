@@ -13,6 +13,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -39,26 +40,26 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;//最后返回的结果变量
 
             SqlColumn[] _SelectColumns = new SqlColumn[] {
-                _Dal
+                DAL
                 .GetColumn(CommonHelper.GetString(41414), CommonHelper.GetString(9228))
-                , _Dal.GetColumn(CommonHelper.GetString(41430), CommonHelper.GetString(41446))
-                , _Dal.GetColumn(CommonHelper.GetString(274), CommonHelper.GetString(41462)),
-                _Dal.GetColumn(CommonHelper.GetString(252),CommonHelper.GetString(41490)),
-                _Dal.GetColumn(CommonHelper.GetString(41506),CommonHelper.GetString(41512)),
-                _Dal.GetColumn(CommonHelper.GetString(525),CommonHelper.GetString(41538)),
-                _Dal.GetColumn(CommonHelper.GetString(41554),CommonHelper.GetString(327)),
-                _Dal.GetColumn(CommonHelper.GetString(41570),CommonHelper.GetString(41582)),
-                _Dal.GetColumn(CommonHelper.GetString(41600),CommonHelper.GetString(41620)),
+                , DAL.GetColumn(CommonHelper.GetString(41430), CommonHelper.GetString(41446))
+                , DAL.GetColumn(CommonHelper.GetString(274), CommonHelper.GetString(41462)),
+                DAL.GetColumn(CommonHelper.GetString(252),CommonHelper.GetString(41490)),
+                DAL.GetColumn(CommonHelper.GetString(41506),CommonHelper.GetString(41512)),
+                DAL.GetColumn(CommonHelper.GetString(525),CommonHelper.GetString(41538)),
+                DAL.GetColumn(CommonHelper.GetString(41554),CommonHelper.GetString(327)),
+                DAL.GetColumn(CommonHelper.GetString(41570),CommonHelper.GetString(41582)),
+                DAL.GetColumn(CommonHelper.GetString(41600),CommonHelper.GetString(41620)),
 
-                _Dal.GetColumn(CommonHelper.GetString(41626),CommonHelper.GetString(41638))
+                DAL.GetColumn(CommonHelper.GetString(41626),CommonHelper.GetString(41638))
 
-                , _Dal.GetColumn(CommonHelper.GetString(576), CommonHelper.GetString(41668))
-                , _Dal.GetColumn(CommonHelper.GetString(41682), CommonHelper.GetString(41686))
-                , _Dal.GetColumn(CommonHelper.GetString(41696), CommonHelper.GetString(40166)),
-                _Dal.GetColumn(CommonHelper.GetString(573),CommonHelper.GetString(41712)),
-                _Dal.GetColumn(CommonHelper.GetString(41732),CommonHelper.GetString(41744)),
-                _Dal.GetColumn(CommonHelper.GetString(41762),CommonHelper.GetString(41772)),
-                _Dal.GetColumn(CommonHelper.GetString(41792),CommonHelper.GetString(41798)),
+                , DAL.GetColumn(CommonHelper.GetString(576), CommonHelper.GetString(41668))
+                , DAL.GetColumn(CommonHelper.GetString(41682), CommonHelper.GetString(41686))
+                , DAL.GetColumn(CommonHelper.GetString(41696), CommonHelper.GetString(40166)),
+                DAL.GetColumn(CommonHelper.GetString(573),CommonHelper.GetString(41712)),
+                DAL.GetColumn(CommonHelper.GetString(41732),CommonHelper.GetString(41744)),
+                DAL.GetColumn(CommonHelper.GetString(41762),CommonHelper.GetString(41772)),
+                DAL.GetColumn(CommonHelper.GetString(41792),CommonHelper.GetString(41798)),
             };
             #endregion
             string[] _UpdateColumns = new string[] {CommonHelper.GetString(41826), CommonHelper.GetString(41840),CommonHelper.GetString(41854)};
@@ -104,19 +105,19 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> aParams = new List<SqlWhere>();
                     // Restricts the query to this batch's ids, so nothing outside taskParam is
                     // touched.
-                    aParams.Add(_Dal.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
+                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
                     #endregion
-                    using (DbCommand aDBCommand = _Dal.GetSelectCommand(_DBHelper.Conn, aParams,
+                    using (DbCommand aDBCommand = DAL.GetSelectCommand(_DBHelper.Conn, aParams,
                         null, null, _SelectColumns))
                     {
                         // The update and delete commands are built once per batch with a
                         // placeholder id of 0. Each row re-binds them through the key parameter,
                         // so one command serves every row of the batch.
-                        using (DbCommand aUpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand aUpdateCommand = DAL.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (DbCommand aDeleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand aDeleteCommand = DAL.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader aDBReader = _Dal.ExecuteReader(aDBCommand))
+                                using (DbDataReader aDBReader = DAL.ExecuteReader(aDBCommand))
                                 {
                                     if (aDBReader != null)
                                     {
@@ -141,9 +142,9 @@ namespace Editor.BLL.EditorDB
                                             // goes under the source GroupUUID.
                                             Int64 aTargetUUID = GuidFactory.GetGuid(aKey);
                                             /* DONE 删除复制 */
-                                            DbCommand aCopyCommand = _Dal.GetDeleteReAddCommand(_DBHelper.Conn
+                                            DbCommand aCopyCommand = DAL.GetDeleteReAddCommand(_DBHelper.Conn
                                                 , aParentModel.UUID, aParentModel.PlanUUID, aParentModel.PlanID, aParentModel.GroupUUID, aParentModel.GroupID, aTargetUUID);
-                                            _Dal.ExecuteNonQuery(aCopyCommand);
+                                            DAL.ExecuteNonQuery(aCopyCommand);
                                             #endregion
                                             //更新DataView索引
                                             _GridAgent.Add(EDataType.SeniorSupremeGoods, aParentModel.GroupUUID, aTargetUUID);
@@ -157,17 +158,17 @@ namespace Editor.BLL.EditorDB
                                                 //删除UI索引
                                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, aParentModel.UUID);
                                                 /* DONE 执行删除 */
-                                                _Dal.SetParameter(aDeleteCommand, CommonHelper.GetString(42344), aParentModel.UUID);
-                                                _Dal.ExecuteNonQuery(aDeleteCommand);
+                                                DAL.SetParameter(aDeleteCommand, CommonHelper.GetString(42344), aParentModel.UUID);
+                                                DAL.ExecuteNonQuery(aDeleteCommand);
                                             }
                                             else
                                             {
                                                 aParentModel.Tag = ETagType.AddEdit;
                                                 aParentModel.LastUpdateTime = System.DateTime.Now;//修改时间
                                                 /* DONE 执行修改 */
-                                                _Dal.SetParameter(aUpdateCommand, CommonHelper.GetString(42344), aParentModel.UUID);
-                                                _Dal.SetParameter(aUpdateCommand, aParentModel, _UpdateColumns);
-                                                _Dal.ExecuteNonQuery(aUpdateCommand);
+                                                DAL.SetParameter(aUpdateCommand, CommonHelper.GetString(42344), aParentModel.UUID);
+                                                DAL.SetParameter(aUpdateCommand, aParentModel, _UpdateColumns);
+                                                DAL.ExecuteNonQuery(aUpdateCommand);
                                             }
                                             #endregion
                                             // Flags the source group as edited in the tree,
@@ -186,7 +187,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };
@@ -213,26 +214,26 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;//最后返回的结果变量
 
             SqlColumn[] _SelectColumns = new SqlColumn[] {
-                _Dal
+                DAL
                 .GetColumn(CommonHelper.GetString(41414), CommonHelper.GetString(9228))
-                , _Dal.GetColumn(CommonHelper.GetString(41430), CommonHelper.GetString(41446))
-                , _Dal.GetColumn(CommonHelper.GetString(274), CommonHelper.GetString(41462)),
-                _Dal.GetColumn(CommonHelper.GetString(252),CommonHelper.GetString(41490)),
-                _Dal.GetColumn(CommonHelper.GetString(41506),CommonHelper.GetString(41512)),
-                _Dal.GetColumn(CommonHelper.GetString(525),CommonHelper.GetString(41538)),
-                _Dal.GetColumn(CommonHelper.GetString(41554),CommonHelper.GetString(327)),
-                _Dal.GetColumn(CommonHelper.GetString(41570),CommonHelper.GetString(41582)),
-                _Dal.GetColumn(CommonHelper.GetString(41600),CommonHelper.GetString(41620)),
+                , DAL.GetColumn(CommonHelper.GetString(41430), CommonHelper.GetString(41446))
+                , DAL.GetColumn(CommonHelper.GetString(274), CommonHelper.GetString(41462)),
+                DAL.GetColumn(CommonHelper.GetString(252),CommonHelper.GetString(41490)),
+                DAL.GetColumn(CommonHelper.GetString(41506),CommonHelper.GetString(41512)),
+                DAL.GetColumn(CommonHelper.GetString(525),CommonHelper.GetString(41538)),
+                DAL.GetColumn(CommonHelper.GetString(41554),CommonHelper.GetString(327)),
+                DAL.GetColumn(CommonHelper.GetString(41570),CommonHelper.GetString(41582)),
+                DAL.GetColumn(CommonHelper.GetString(41600),CommonHelper.GetString(41620)),
 
-                _Dal.GetColumn(CommonHelper.GetString(41626),CommonHelper.GetString(41638))
+                DAL.GetColumn(CommonHelper.GetString(41626),CommonHelper.GetString(41638))
 
-                , _Dal.GetColumn(CommonHelper.GetString(576), CommonHelper.GetString(41668))
-                , _Dal.GetColumn(CommonHelper.GetString(41682), CommonHelper.GetString(41686))
-                , _Dal.GetColumn(CommonHelper.GetString(41696), CommonHelper.GetString(40166)),
-                _Dal.GetColumn(CommonHelper.GetString(573),CommonHelper.GetString(41712)),
-                _Dal.GetColumn(CommonHelper.GetString(41732),CommonHelper.GetString(41744)),
-                _Dal.GetColumn(CommonHelper.GetString(41762),CommonHelper.GetString(41772)),
-                _Dal.GetColumn(CommonHelper.GetString(41792),CommonHelper.GetString(41798)),
+                , DAL.GetColumn(CommonHelper.GetString(576), CommonHelper.GetString(41668))
+                , DAL.GetColumn(CommonHelper.GetString(41682), CommonHelper.GetString(41686))
+                , DAL.GetColumn(CommonHelper.GetString(41696), CommonHelper.GetString(40166)),
+                DAL.GetColumn(CommonHelper.GetString(573),CommonHelper.GetString(41712)),
+                DAL.GetColumn(CommonHelper.GetString(41732),CommonHelper.GetString(41744)),
+                DAL.GetColumn(CommonHelper.GetString(41762),CommonHelper.GetString(41772)),
+                DAL.GetColumn(CommonHelper.GetString(41792),CommonHelper.GetString(41798)),
             };
             #endregion
             string[] _UpdateColumns = new string[] {CommonHelper.GetString(41826), CommonHelper.GetString(41840),CommonHelper.GetString(41854)};
@@ -270,16 +271,16 @@ namespace Editor.BLL.EditorDB
                     }
                     #region 查询参数 
                     List<SqlWhere> aParams = new List<SqlWhere>();
-                    aParams.Add(_Dal.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
+                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
                     #endregion
-                    using (DbCommand aDBCommand = _Dal.GetSelectCommand(_DBHelper.Conn, aParams,
+                    using (DbCommand aDBCommand = DAL.GetSelectCommand(_DBHelper.Conn, aParams,
                         null, null, _SelectColumns))
                     {
-                        using (DbCommand aUpdateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand aUpdateCommand = DAL.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (DbCommand aDeleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand aDeleteCommand = DAL.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader aDBReader = _Dal.ExecuteReader(aDBCommand))
+                                using (DbDataReader aDBReader = DAL.ExecuteReader(aDBCommand))
                                 {
                                     if (aDBReader != null)
                                     {
@@ -302,9 +303,9 @@ namespace Editor.BLL.EditorDB
                                             // was in.
                                             Int64 aTargetUUID = GuidFactory.GetGuid(aKey);
                                             /* DONE 复制 */
-                                            DbCommand aCopyCommand = _Dal.GetCopyCommand(_DBHelper.Conn
+                                            DbCommand aCopyCommand = DAL.GetCopyCommand(_DBHelper.Conn
                                                 , aParentModel.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aTargetUUID);
-                                            _Dal.ExecuteNonQuery(aCopyCommand);
+                                            DAL.ExecuteNonQuery(aCopyCommand);
                                             #endregion
                                             //更新DataView索引
                                             _GridAgent.Add(EDataType.SeniorSupremeGoods, _ParentGroup.UUID, aTargetUUID);
@@ -324,17 +325,17 @@ namespace Editor.BLL.EditorDB
                                                 //删除UI索引
                                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, aParentModel.UUID);
                                                 /* DONE 执行删除 */
-                                                _Dal.SetParameter(aDeleteCommand, CommonHelper.GetString(42344), aParentModel.UUID);
-                                                _Dal.ExecuteNonQuery(aDeleteCommand);
+                                                DAL.SetParameter(aDeleteCommand, CommonHelper.GetString(42344), aParentModel.UUID);
+                                                DAL.ExecuteNonQuery(aDeleteCommand);
                                             }
                                             else
                                             {
                                                 aParentModel.Tag = ETagType.AddEdit;
                                                 aParentModel.LastUpdateTime = System.DateTime.Now;//修改时间
                                                 /* DONE 执行修改 */
-                                                _Dal.SetParameter(aUpdateCommand, CommonHelper.GetString(42344), aParentModel.UUID);
-                                                _Dal.SetParameter(aUpdateCommand, aParentModel, _UpdateColumns);
-                                                _Dal.ExecuteNonQuery(aUpdateCommand);
+                                                DAL.SetParameter(aUpdateCommand, CommonHelper.GetString(42344), aParentModel.UUID);
+                                                DAL.SetParameter(aUpdateCommand, aParentModel, _UpdateColumns);
+                                                DAL.ExecuteNonQuery(aUpdateCommand);
                                             }
                                             #endregion
                                             _TreeStatus.Add(EDataType.SeniorSupremeGoods, aParentModel.GroupUUID);
@@ -351,7 +352,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };
@@ -375,26 +376,26 @@ namespace Editor.BLL.EditorDB
             // Copies each selected item into _ParentGroup under a fresh id and leaves the source
             // rows untouched. Only the target group is flagged in the tree.
             SqlColumn[] _SelectColumns = new SqlColumn[] {
-                _Dal
+                DAL
                 .GetColumn(CommonHelper.GetString(41414), CommonHelper.GetString(9228))
-                , _Dal.GetColumn(CommonHelper.GetString(41430), CommonHelper.GetString(41446))
-                , _Dal.GetColumn(CommonHelper.GetString(274), CommonHelper.GetString(41462)),
-                _Dal.GetColumn(CommonHelper.GetString(252),CommonHelper.GetString(41490)),
-                _Dal.GetColumn(CommonHelper.GetString(41506),CommonHelper.GetString(41512)),
-                _Dal.GetColumn(CommonHelper.GetString(525),CommonHelper.GetString(41538)),
-                _Dal.GetColumn(CommonHelper.GetString(41554),CommonHelper.GetString(327)),
-                _Dal.GetColumn(CommonHelper.GetString(41570),CommonHelper.GetString(41582)),
-                _Dal.GetColumn(CommonHelper.GetString(41600),CommonHelper.GetString(41620)),
+                , DAL.GetColumn(CommonHelper.GetString(41430), CommonHelper.GetString(41446))
+                , DAL.GetColumn(CommonHelper.GetString(274), CommonHelper.GetString(41462)),
+                DAL.GetColumn(CommonHelper.GetString(252),CommonHelper.GetString(41490)),
+                DAL.GetColumn(CommonHelper.GetString(41506),CommonHelper.GetString(41512)),
+                DAL.GetColumn(CommonHelper.GetString(525),CommonHelper.GetString(41538)),
+                DAL.GetColumn(CommonHelper.GetString(41554),CommonHelper.GetString(327)),
+                DAL.GetColumn(CommonHelper.GetString(41570),CommonHelper.GetString(41582)),
+                DAL.GetColumn(CommonHelper.GetString(41600),CommonHelper.GetString(41620)),
 
-                _Dal.GetColumn(CommonHelper.GetString(41626),CommonHelper.GetString(41638))
+                DAL.GetColumn(CommonHelper.GetString(41626),CommonHelper.GetString(41638))
 
-                , _Dal.GetColumn(CommonHelper.GetString(576), CommonHelper.GetString(41668))
-                , _Dal.GetColumn(CommonHelper.GetString(41682), CommonHelper.GetString(41686))
-                , _Dal.GetColumn(CommonHelper.GetString(41696), CommonHelper.GetString(40166)),
-                _Dal.GetColumn(CommonHelper.GetString(573),CommonHelper.GetString(41712)),
-                _Dal.GetColumn(CommonHelper.GetString(41732),CommonHelper.GetString(41744)),
-                _Dal.GetColumn(CommonHelper.GetString(41762),CommonHelper.GetString(41772)),
-                _Dal.GetColumn(CommonHelper.GetString(41792),CommonHelper.GetString(41798)),
+                , DAL.GetColumn(CommonHelper.GetString(576), CommonHelper.GetString(41668))
+                , DAL.GetColumn(CommonHelper.GetString(41682), CommonHelper.GetString(41686))
+                , DAL.GetColumn(CommonHelper.GetString(41696), CommonHelper.GetString(40166)),
+                DAL.GetColumn(CommonHelper.GetString(573),CommonHelper.GetString(41712)),
+                DAL.GetColumn(CommonHelper.GetString(41732),CommonHelper.GetString(41744)),
+                DAL.GetColumn(CommonHelper.GetString(41762),CommonHelper.GetString(41772)),
+                DAL.GetColumn(CommonHelper.GetString(41792),CommonHelper.GetString(41798)),
             };
             #endregion
             ConcurrentDictionary<Int64, Int64> _ParentDic = new ConcurrentDictionary<Int64, Int64>();
@@ -423,13 +424,13 @@ namespace Editor.BLL.EditorDB
                 {
                     #region 查询参数 
                     List<SqlWhere> aParams = new List<SqlWhere>();
-                    aParams.Add(_Dal.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
+                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
                     #endregion
-                    using (DbCommand aDBCommand = _Dal.GetSelectCommand(_DBHelper.Conn, aParams,
+                    using (DbCommand aDBCommand = DAL.GetSelectCommand(_DBHelper.Conn, aParams,
                             null, null, _SelectColumns))
                     {
                         #region 读取数据到新对象
-                        using (DbDataReader aDBReader = _Dal.ExecuteReader(aDBCommand))
+                        using (DbDataReader aDBReader = DAL.ExecuteReader(aDBCommand))
                         {
                             if (aDBReader != null)
                             {
@@ -448,11 +449,11 @@ namespace Editor.BLL.EditorDB
                                     ReaderToModel(aDBReader, aParentModel, _SelectColumns);
                                     Int64 aTargetUUID = GuidFactory.GetGuid(aKey);
                                     /* DONE 复制 */
-                                    DbCommand aCopyCommand = _Dal.GetCopyCommand(_DBHelper.Conn
+                                    DbCommand aCopyCommand = DAL.GetCopyCommand(_DBHelper.Conn
                                         , aParentModel.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aTargetUUID);
                                     // The copy takes its plan and group ids from _ParentGroup, not
                                     // from the source row.
-                                    _Dal.ExecuteNonQuery(aCopyCommand);
+                                    DAL.ExecuteNonQuery(aCopyCommand);
                                     #endregion
                                     //更新DataView索引
                                     _GridAgent.Add(EDataType.SeniorSupremeGoods, _ParentGroup.UUID, aTargetUUID);
@@ -469,7 +470,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };
@@ -536,18 +537,18 @@ namespace Editor.BLL.EditorDB
                     }
                     #region 查询参数 
                     List<SqlWhere> aParams = new List<SqlWhere>();
-                    aParams.Add(_Dal.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
+                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
                     #endregion
                     #region 绑定
                     // Passing null columns selects every column, and ReaderToModel is called
                     // without a column list, so the whole source row is carried into the insert.
-                    using (DbCommand aDBCommand = _Dal.GetSelectCommand(_SourceDBHelper.Conn, aParams,
+                    using (DbCommand aDBCommand = DAL.GetSelectCommand(_SourceDBHelper.Conn, aParams,
                         null, null, null))
                     {
                         //插入参数
-                        using (DbCommand aInsertDBCommand = _Dal.GetInsertCommand(_TargetDBHelper.Conn))
+                        using (DbCommand aInsertDBCommand = DAL.GetInsertCommand(_TargetDBHelper.Conn))
                         {
-                            using (DbDataReader aDBReader = _Dal.ExecuteReader(aDBCommand))
+                            using (DbDataReader aDBReader = DAL.ExecuteReader(aDBCommand))
                             {
                                 if (aDBReader != null)
                                 {
@@ -628,11 +629,11 @@ namespace Editor.BLL.EditorDB
                                         //验证运动，计算价格
                                         UpdateTrackPara(aKey, aModel, _ValidColumns, _Para);
                                         //绑定执行插入
-                                        _Dal.SetParameter(aInsertDBCommand, aModel);
+                                        DAL.SetParameter(aInsertDBCommand, aModel);
                                         // Executed after UpdateTrackPara and the bind above, so
                                         // whatever UpdateTrackPara changes on the model is
                                         // inserted with the row.
-                                        _Dal.ExecuteNonQuery(aInsertDBCommand);
+                                        DAL.ExecuteNonQuery(aInsertDBCommand);
                                         //更新DataView索引
                                         _GridAgent.Add(EDataType.SeniorSupremeGoods, aModel.GroupUUID, aModel.UUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -646,7 +647,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };
@@ -671,14 +672,14 @@ namespace Editor.BLL.EditorDB
             // throws before any work if the id is not in the table; later errors are logged and
             // yield false.
             long id = aData.Id;
-            if (!_DBHelper.IsExistUUID(_Dal, id))
+            if (!_DBHelper.IsExistUUID(DAL, id))
             {
                 throw new Exception(CommonHelper.GetString(41858));
             }
             #endregion
 
             #region 变量
-            MSeniorSupremeGoods oldModel = _DBHelper.GetModel<MSeniorSupremeGoods>(_Dal, id);
+            MSeniorSupremeGoods oldModel = _DBHelper.GetModel<MSeniorSupremeGoods>(DAL, id);
             bool _TaskResult = true;//最后返回的结果变量
             int _TaskCurrentCount = 0;//任务当前进度
             // The total is the column count, but ReportValue below receives only the current
@@ -705,7 +706,7 @@ namespace Editor.BLL.EditorDB
                 // When the edited columns include this one, Qualification takes the integer value.
                 // TrackQualification is then rebuilt from the item's track parameters, or from the
                 // default string when no parameter row exists.
-                MPriceTrackPara oldPara = _DBHelper.GetModelContainLocalStatus<MPriceTrackPara>(_Dal, EDBModelType.Model_PriceTrackPara_UUID, oldModel.UUID);
+                MPriceTrackPara oldPara = _DBHelper.GetModelContainLocalStatus<MPriceTrackPara>(DAL, EDBModelType.Model_PriceTrackPara_UUID, oldModel.UUID);
                 String aPara = CommonHelper.GetString(41912);
                 if (oldPara != null)
                 {
@@ -715,10 +716,10 @@ namespace Editor.BLL.EditorDB
                 // The True builder is tried first, and the False builder only when it returns
                 // null. If both return null, the literal text "null" is stored, not a null
                 // reference.
-                string newJson = _Dal.GetTrackQualificationTrue(aPara, oldModel);
+                string newJson = DAL.GetTrackQualificationTrue(aPara, oldModel);
                 if (newJson == null)
                 {
-                    newJson = _Dal.GetTrackQualificationFalse(aPara, oldModel);
+                    newJson = DAL.GetTrackQualificationFalse(aPara, oldModel);
                 }
                 if (newJson != null)
                 {
@@ -737,17 +738,17 @@ namespace Editor.BLL.EditorDB
             {
                 // Same rebuild for BelongNum. When both columns are edited, this pass runs second
                 // and sees the Qualification already set on oldModel above.
-                MPriceTrackPara oldPara = _DBHelper.GetModelContainLocalStatus<MPriceTrackPara>(_Dal, EDBModelType.Model_PriceTrackPara_UUID, oldModel.UUID);
+                MPriceTrackPara oldPara = _DBHelper.GetModelContainLocalStatus<MPriceTrackPara>(DAL, EDBModelType.Model_PriceTrackPara_UUID, oldModel.UUID);
                 String aPara = CommonHelper.GetString(41912);
                 if (oldPara != null)
                 {
                     aPara = oldPara.TrackPara;
                 }
                 oldModel.BelongNum = aData.Value.ToInt();
-                string newJson = _Dal.GetTrackQualificationTrue(aPara, oldModel);
+                string newJson = DAL.GetTrackQualificationTrue(aPara, oldModel);
                 if (newJson == null)
                 {
-                    newJson = _Dal.GetTrackQualificationFalse(aPara, oldModel);
+                    newJson = DAL.GetTrackQualificationFalse(aPara, oldModel);
                 }
                 if (newJson != null)
                 {
@@ -778,10 +779,10 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     MSeniorSupremeGoods aModel;
-                    using (DbCommand aDBCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, taskUuid[0], _UpdateColumns))
+                    using (DbCommand aDBCommand = DAL.GetUpdateCommand(_DBHelper.Conn, taskUuid[0], _UpdateColumns))
                     {
                         aModel = new MSeniorSupremeGoods();
-                        aModel = _DBHelper.GetModel<MSeniorSupremeGoods>(_Dal, taskUuid[0]);
+                        aModel = _DBHelper.GetModel<MSeniorSupremeGoods>(DAL, taskUuid[0]);
                         // An item tagged AddDel is left unchanged, and no progress is reported for
                         // it.
                         if (aModel.Tag == ETagType.AddDel)
@@ -836,7 +837,7 @@ namespace Editor.BLL.EditorDB
                         //绑定
                         _DBHelper.SetParameter(aDBCommand, taskUuid[0], aData.Coloums, aModel);
                         /* DONE 执行修改 */
-                        _Dal.ExecuteNonQuery(aDBCommand);
+                        DAL.ExecuteNonQuery(aDBCommand);
                     }
                     //树形状态
                     _TreeStatus.Add(EDataType.SeniorSupremeGoods, aModel.GroupUUID);
@@ -846,7 +847,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             };

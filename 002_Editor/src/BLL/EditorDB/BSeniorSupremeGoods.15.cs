@@ -12,6 +12,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -147,7 +148,7 @@ namespace Editor.BLL.EditorDB
                     // A failure ends this batch and sets _TaskResult to false, so every later call
                     // and row on this worker returns at once. Rows written before the exception
                     // stay written.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -332,7 +333,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -505,7 +506,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // After a failure, later batches of this run return immediately. Rows saved
                     // before the failure are not undone.
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

@@ -307,13 +307,13 @@ namespace Editor.BLL.EditorDB
                 // If there is only one UUID, create a SqlWhere with equality comparison.
                 if (aUUIDs.Count == 1)
                 {
-                    var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.and, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
+                    var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
                     // If there are multiple UUIDs, create a SqlWhere with 'IN' clause.
-                    var where = h4PFDtJtQAH.GetWhereContain(ESqlConnectionSign.and, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
+                    var where = h4PFDtJtQAH.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
                     aWheres.Add(where);
                 }
 
@@ -344,7 +344,7 @@ namespace Editor.BLL.EditorDB
                 // An id of 0 is treated as "no record" and returns null without a query.
                 if (aID == 0) { return null; }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.and, MSeniorSupremeGoods.DataBase.UUID, aID);
+                var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aID);
                 aWheres.Add(where);
                 // If several rows share the id, only the first one returned is used.
                 var list = GetList(aKey, aWheres, null, null, aColumns);
@@ -459,13 +459,13 @@ namespace Editor.BLL.EditorDB
                 // If there is only one UUID, create a SqlWhere with equality comparison.
                 if (aUUIDs.Count == 1)
                 {
-                    var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.and, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
+                    var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
                     // If there are multiple UUIDs, create a SqlWhere with 'IN' clause.
-                    var where = h4PFDtJtQAH.GetWhereContain(ESqlConnectionSign.and, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
+                    var where = h4PFDtJtQAH.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
                     aWheres.Add(where);
                 }
 

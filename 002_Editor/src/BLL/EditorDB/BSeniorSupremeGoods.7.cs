@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
 
                     // The update command is built with a placeholder UUID of 0 and is rebound to
                     // each row's UUID before it runs.
-                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.Or, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumn))
+                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = h4PFDtJtQAH.GetUpdateCommand(_Conn, h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumn))
                     using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
                     {
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(_SplitCollection, _SelectUuids =>
                 {
                     DbConnection _Conn = _DBHelper.Conn;
-                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.Or, JW_Group.Attribute.UUID, _SelectUuids), null, null, _ParentSelectColumns))
+                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.OR, JW_Group.Attribute.UUID, _SelectUuids), null, null, _ParentSelectColumns))
                     using (DbCommand _AddCommand = h4PFDtJtQAH.GetAddCommand(_Conn))
                     using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
                     {
@@ -379,7 +379,7 @@ namespace Editor.BLL.EditorDB
                 {
 
                     DbConnection _Conn = _DBHelper.Conn;
-                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.Or, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
+                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
                     using (DbCommand _RestoreCommand = h4PFDtJtQAH.GetRestoreCommand(_Conn))
                     using (DbCommand _DeleteCommand = h4PFDtJtQAH.GetDeleteCommand(_Conn))
                     using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
@@ -572,7 +572,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(_SplitCollection, _SelectUuids =>
                 {
                     DbConnection _Conn = _DBHelper.Conn;
-                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.Or, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
+                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
                     using (DbCommand _UpdateCommand = h4PFDtJtQAH.GetUpdateCommand(_Conn, h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumns))
                     using (DbCommand _DeleteCommand = h4PFDtJtQAH.GetDeleteCommand(_Conn))
                     using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))

@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> repeatGroups = new ConcurrentDictionary<long, long>();
                 List<Domain.SQL.Model.SqlWhere> wheres = new List<Domain.SQL.Model.SqlWhere>();
                 //source分组
-                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND,
+                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 wheres.Add(where);
 
@@ -205,7 +205,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> repeatGroups = new ConcurrentDictionary<long, long>();
                 List<Domain.SQL.Model.SqlWhere> wheres = new List<Domain.SQL.Model.SqlWhere>();
                 //source分组
-                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND,
+                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 wheres.Add(where);
 
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand insertCmd = h4PFDtJtQAH.GetInsertCommand(targetDb.Conn);
                 List<Domain.SQL.Model.SqlWhere> wheres = new List<Domain.SQL.Model.SqlWhere>();
                 //source分组
-                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND,
+                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 wheres.Add(where);
                 using (DbCommand selectCmd = h4PFDtJtQAH.GetSelectCommand(sourceDb.Conn, wheres, null, null))

@@ -151,12 +151,12 @@ namespace Editor.BLL.EditorDB
                     // go through the single value parameter set below.
                     if(aIndexs.Count == 1)
                     {
-                        SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.AND, MSeniorSupremeGoods.Attribute_Index, aIndexs[0]);
+                        SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.Attribute_Index, aIndexs[0]);
                         tWheres.Add(tWhere);
                     }
                     else
                     {
-                        SqlWhere tWhere = DAL.GetWhereContain(ESqlConnectionSign.AND, MSeniorSupremeGoods.Attribute_Index, aIndexs);
+                        SqlWhere tWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.Attribute_Index, aIndexs);
                         tWheres.Add(tWhere);
                     }
                 }
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> tWheres = new List<SqlWhere>();
                 {
-                    SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.AND, MSeniorSupremeGoods.Attribute_Index, aIndex);
+                    SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.Attribute_Index, aIndex);
                     tWheres.Add(tWhere);
                 }
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, tWheres, aValueColumn);
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> tWheres = new List<SqlWhere>();
-                SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.AND, MSeniorSupremeGoods.Attribute_Index, aUUID);
+                SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.Attribute_Index, aUUID);
                 tWheres.Add(tWhere);
 
                 List<MSeniorSupremeGoods> tList = new List<MSeniorSupremeGoods>();

@@ -13,6 +13,7 @@ using Editor.Domain.Error;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.BLL.Factory;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -91,7 +92,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     // A single filter on UUID covers the whole selection, so one select reads
                     // every record.
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.One, JW_SeniorTagAbstract.SqliteHead_UUID, taskUuid as List<long>);
+                    SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.One, JW_SeniorTagAbstract.SqliteHead_UUID, taskUuid as List<long>);
                     whereList.Add(where);
 
                     DbCommand cmd_upd;
@@ -99,20 +100,20 @@ namespace Editor.BLL.EditorDB
                     // update limited to _UpdateColumns is used.
                     if (aData.NeedBackup)
                     {
-                        cmd_upd = _Dal.GetInsertCommand(_DBHelper.Conn);
+                        cmd_upd = iDal.GetInsertCommand(_DBHelper.Conn);
                     }
                     else
                     {
-                        cmd_upd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        cmd_upd = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand cmd = _Dal.GetSelectCommand(_DBHelper.Conn, whereList))
+                    using (DbCommand cmd = iDal.GetSelectCommand(_DBHelper.Conn, whereList))
                     {
                         // Created once and rebound with each record's UUID before it runs.
-                        using (DbCommand cmd_tag = _Dal.GetDefaultTagCommand(_DBHelper.Conn))
+                        using (DbCommand cmd_tag = iDal.GetDefaultTagCommand(_DBHelper.Conn))
                         {
                             // 数据读取器
-                            using (DbDataReader dr = ((IBasic)_Dal).ExecuteReader(cmd))
+                            using (DbDataReader dr = ((IBasic)iDal).ExecuteReader(cmd))
                             {
                                 if (dr != null)
                                 {
@@ -220,22 +221,22 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // The whole record is bound and written through the
                                             // insert command.
-                                            _Dal.SetParameter(cmd_upd, (JW_SeniorTagAbstract)mUnit);
-                                            ((IBasic)_Dal).ExecuteNonQuery(cmd_upd);
+                                            iDal.SetParameter(cmd_upd, (JW_SeniorTagAbstract)mUnit);
+                                            ((IBasic)iDal).ExecuteNonQuery(cmd_upd);
                                         }
                                         else
                                         {
-                                            ((IBasic)_Dal).SetParameter(cmd_upd, JW_SeniorTagAbstract.SqliteHead_UUID, ((JW_SeniorTagAbstract)mUnit).UUID);
+                                            ((IBasic)iDal).SetParameter(cmd_upd, JW_SeniorTagAbstract.SqliteHead_UUID, ((JW_SeniorTagAbstract)mUnit).UUID);
                                             // Binds the UUID key first, then the values of the
                                             // listed columns taken from the record.
-                                            _Dal.SetParameter(cmd_upd, (JW_SeniorTagAbstract)mUnit, _UpdateColumns.ToArray());
-                                            ((IBasic)_Dal).ExecuteNonQuery(cmd_upd);
+                                            iDal.SetParameter(cmd_upd, (JW_SeniorTagAbstract)mUnit, _UpdateColumns.ToArray());
+                                            ((IBasic)iDal).ExecuteNonQuery(cmd_upd);
                                             // The default-tag command runs only in the non-backup
                                             // path, and only when IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)_Dal).SetParameter(cmd_tag, JW_SeniorTagAbstract.SqliteHead_UUID, ((JW_SeniorTagAbstract)mUnit).UUID);
-                                                ((IBasic)_Dal).ExecuteNonQuery(cmd_tag);
+                                                ((IBasic)iDal).SetParameter(cmd_tag, JW_SeniorTagAbstract.SqliteHead_UUID, ((JW_SeniorTagAbstract)mUnit).UUID);
+                                                ((IBasic)iDal).ExecuteNonQuery(cmd_tag);
                                             }
                                         }
 
@@ -263,7 +264,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Any exception ends the loop. Rows written before it stay written and
                     // counted, and the serialized result still reports that partial SuccessCount.
-                    LogHelper.GetLogger().Print.Error(e);
+                    LogContext.GetLogger().Print.Error(e);
                     _TaskResult = false;
                 }
             }, aData.Result);
@@ -330,26 +331,26 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
 
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.One, JW_SeniorTagAbstract.SqliteHead_UUID, taskUuid as List<long>);
+                    SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.One, JW_SeniorTagAbstract.SqliteHead_UUID, taskUuid as List<long>);
                     whereList.Add(where);
 
                     DbCommand cmd_upd;
                     if (aData.NeedBackup)
                     {
-                        cmd_upd = _Dal.GetInsertCommand(_DBHelper.Conn);
+                        cmd_upd = iDal.GetInsertCommand(_DBHelper.Conn);
                     }
                     else
                     {
-                        cmd_upd = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        cmd_upd = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
 
-                    using (DbCommand cmd = _Dal.GetSelectCommand(_DBHelper.Conn, whereList))
+                    using (DbCommand cmd = iDal.GetSelectCommand(_DBHelper.Conn, whereList))
                     {
-                        using (DbCommand cmd_tag = _Dal.GetDefaultTagCommand(_DBHelper.Conn))
+                        using (DbCommand cmd_tag = iDal.GetDefaultTagCommand(_DBHelper.Conn))
                         {
 
-                            using (DbDataReader dr = ((IBasic)_Dal).ExecuteReader(cmd))
+                            using (DbDataReader dr = ((IBasic)iDal).ExecuteReader(cmd))
                             {
                                 if (dr != null)
                                 {
@@ -443,18 +444,18 @@ namespace Editor.BLL.EditorDB
 
                                         if (aData.NeedBackup)
                                         {
-                                            _Dal.SetParameter(cmd_upd, (JW_SeniorTagAbstract)mUnit);
-                                            ((IBasic)_Dal).ExecuteNonQuery(cmd_upd);
+                                            iDal.SetParameter(cmd_upd, (JW_SeniorTagAbstract)mUnit);
+                                            ((IBasic)iDal).ExecuteNonQuery(cmd_upd);
                                         }
                                         else
                                         {
-                                            ((IBasic)_Dal).SetParameter(cmd_upd, JW_SeniorTagAbstract.SqliteHead_UUID, ((JW_SeniorTagAbstract)mUnit).UUID);
-                                            _Dal.SetParameter(cmd_upd, (JW_SeniorTagAbstract)mUnit, _UpdateColumns.ToArray());
-                                            ((IBasic)_Dal).ExecuteNonQuery(cmd_upd);
+                                            ((IBasic)iDal).SetParameter(cmd_upd, JW_SeniorTagAbstract.SqliteHead_UUID, ((JW_SeniorTagAbstract)mUnit).UUID);
+                                            iDal.SetParameter(cmd_upd, (JW_SeniorTagAbstract)mUnit, _UpdateColumns.ToArray());
+                                            ((IBasic)iDal).ExecuteNonQuery(cmd_upd);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)_Dal).SetParameter(cmd_tag, JW_SeniorTagAbstract.SqliteHead_UUID, ((JW_SeniorTagAbstract)mUnit).UUID);
-                                                ((IBasic)_Dal).ExecuteNonQuery(cmd_tag);
+                                                ((IBasic)iDal).SetParameter(cmd_tag, JW_SeniorTagAbstract.SqliteHead_UUID, ((JW_SeniorTagAbstract)mUnit).UUID);
+                                                ((IBasic)iDal).ExecuteNonQuery(cmd_tag);
                                             }
                                         }
 
@@ -479,7 +480,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    LogHelper.GetLogger().Print.Error(e);
+                    LogContext.GetLogger().Print.Error(e);
                     _TaskResult = false;
                 }
             }, aData.Result);

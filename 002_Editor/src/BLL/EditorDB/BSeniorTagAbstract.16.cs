@@ -13,6 +13,7 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -40,20 +41,20 @@ namespace Editor.BLL.EditorDB
                     if (Context.aComm.IsCancel) return;
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere taskWhere = Dal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
+                    SqlWhere taskWhere = iDal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
                     wheres.Add(taskWhere);
 
                     DbCommand saveComm;
                     // With a backup, the edited row is inserted as a new record. Without one, only
                     // _UpdateColumns of the existing row, keyed by UUID, are overwritten.
                     if (Context.aData.NeedBackup)
-                        saveComm = Dal.GetInsertCommand(Context._DBHelper.Conn);
+                        saveComm = iDal.GetInsertCommand(Context._DBHelper.Conn);
                     else
-                        saveComm = Dal.GetUpdateCommand(Context._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                        saveComm = iDal.GetUpdateCommand(Context._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 
-                    using (DbCommand selectComm = Dal.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, null))
-                    using (DbCommand tagComm = Dal.GetDefaultTagCommand(Context._DBHelper.Conn, 0L))
-                    using (DbDataReader reader = Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = iDal.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, null))
+                    using (DbCommand tagComm = iDal.GetDefaultTagCommand(Context._DBHelper.Conn, 0L))
+                    using (DbDataReader reader = iDal.ExecuteReader(selectComm))
                     {
                         // A null reader means nothing is processed and the counters stay
                         // unchanged.
@@ -149,20 +150,20 @@ namespace Editor.BLL.EditorDB
                                 #region 更新
                                 if (Context.aData.NeedBackup)
                                 {
-                                    Dal.SetParameter(saveComm, model);
-                                    Dal.ExecuteNonQuery(saveComm);
+                                    iDal.SetParameter(saveComm, model);
+                                    iDal.ExecuteNonQuery(saveComm);
                                 }
                                 else
                                 {
-                                    Dal.SetParameter(saveComm, "", model.UUID);
-                                    Dal.SetParameter(saveComm, model, _UpdateColumns.ToArray());
-                                    Dal.ExecuteNonQuery(saveComm);
+                                    iDal.SetParameter(saveComm, "", model.UUID);
+                                    iDal.SetParameter(saveComm, model, _UpdateColumns.ToArray());
+                                    iDal.ExecuteNonQuery(saveComm);
                                     // The default-tag command runs only on the update path, and
                                     // only when IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        Dal.SetParameter(tagComm, "", model.UUID);
-                                        Dal.ExecuteNonQuery(tagComm);
+                                        iDal.SetParameter(tagComm, "", model.UUID);
+                                        iDal.ExecuteNonQuery(tagComm);
                                     }
                                 }
                                 #endregion
@@ -184,7 +185,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -229,7 +230,7 @@ namespace Editor.BLL.EditorDB
                     newTemplate.Copy(aTemplate);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere taskWhere = Dal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
+                    SqlWhere taskWhere = iDal.GetWhereContain(ESqlConnectionSign.And, "", taskUuid);
                     wheres.Add(taskWhere);
 
                     SqlColumn[] columns = new SqlColumn[]
@@ -243,10 +244,10 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn() { TableName = JW_SeniorTagAbstract.TableName, ColumnName = "" }
                     };
 
-                    using (DbCommand selectComm = Dal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
-                    using (DbCommand updateComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand tagComm = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader reader = Dal.ExecuteReader(selectComm))
+                    using (DbCommand selectComm = iDal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
+                    using (DbCommand updateComm = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand tagComm = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                    using (DbDataReader reader = iDal.ExecuteReader(selectComm))
                     {
                         if (reader != null)
                         {
@@ -343,13 +344,13 @@ namespace Editor.BLL.EditorDB
                                 model.LastUpdateTime = _UpdateTime;
                                 // The key parameter must be bound to this row's UUID before the
                                 // column values, because the command is reused for every row.
-                                Dal.SetParameter(updateComm, "", model.UUID);
-                                Dal.SetParameter(updateComm, model, _UpdateColumns.ToArray());
-                                Dal.ExecuteNonQuery(updateComm);
+                                iDal.SetParameter(updateComm, "", model.UUID);
+                                iDal.SetParameter(updateComm, model, _UpdateColumns.ToArray());
+                                iDal.ExecuteNonQuery(updateComm);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    Dal.SetParameter(tagComm, "", model.UUID);
-                                    Dal.ExecuteNonQuery(tagComm);
+                                    iDal.SetParameter(tagComm, "", model.UUID);
+                                    iDal.ExecuteNonQuery(tagComm);
                                 }
                                 #endregion
 
@@ -363,7 +364,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.GetInstance().Print.Error(ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

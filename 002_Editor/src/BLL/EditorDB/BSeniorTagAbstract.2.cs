@@ -8,6 +8,7 @@ using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using System.Web;
 using Privonex.MainSDK.V2;
+using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
@@ -252,7 +253,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are only written to the log; callers that need to know whether the copy
                 // succeeded must check the model themselves.
-                LogHelper.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

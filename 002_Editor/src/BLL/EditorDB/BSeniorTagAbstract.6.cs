@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
 					ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> aWhere = new List<SqlWhere>
 					{
-						BSeniorTagAbstract.C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.AND, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID)
+						BSeniorTagAbstract.C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.And, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID)
 					};
 					using (DbCommand selectCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetSelectCommand(aConn, aWhere, null, null, selectColumns))
 					{
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
 					ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> aWhere = new List<SqlWhere>
 					{
-						BSeniorTagAbstract.C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.AND, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID)
+						BSeniorTagAbstract.C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.And, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID)
 					};
 					using (DbCommand selectCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetSelectCommand(aConn, aWhere, null, null, selectColumns))
 					{

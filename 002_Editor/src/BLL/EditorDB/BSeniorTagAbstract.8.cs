@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                SqlWhere w = C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.and, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
+                SqlWhere w = C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
                 wheres.Add(w);
 
                 using (DbCommand cmd = C3WFDGtCe7Y.GetSelectCommand(aConn, wheres, null, null, cols))
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                SqlWhere w = C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.and, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
+                SqlWhere w = C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
                 wheres.Add(w);
 
                 using (DbCommand cmdRead = C3WFDGtCe7Y.GetSelectCommand(_SourceDB.Conn, wheres, null, null))

@@ -159,12 +159,12 @@ namespace Editor.BLL.EditorDB
                     // so all rows are updated by one execution.
                     if (aIndexs.Count == 1)
                     {
-                        var where = iDal.GetWhereEqual(ESqlConnectionSign.AND, EditorSeniorTagFieldConsts.AbstractIndex, aIndexs[0]);
+                        var where = iDal.GetWhereEqual(ESqlConnectionSign.And, EditorSeniorTagFieldConsts.AbstractIndex, aIndexs[0]);
                         WhereList.Add(where);
                     }
                     else
                     {
-                        var where = iDal.GetWhereContain(ESqlConnectionSign.AND, EditorSeniorTagFieldConsts.AbstractIndex, aIndexs);
+                        var where = iDal.GetWhereContain(ESqlConnectionSign.And, EditorSeniorTagFieldConsts.AbstractIndex, aIndexs);
                         WhereList.Add(where);
                     }
                 }
@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var WhereList = new List<SqlWhere>();
-                var where = iDal.GetWhereEqual(ESqlConnectionSign.AND, EditorSeniorTagFieldConsts.AbstractIndex, aIndex);
+                var where = iDal.GetWhereEqual(ESqlConnectionSign.And, EditorSeniorTagFieldConsts.AbstractIndex, aIndex);
                 WhereList.Add(where);
                 var cmd = iDal.GetUpdateCommand(aConn, WhereList, aValueColumn);
                 iDal.SetParameter(cmd, aValueColumn, aValue);
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var wheres = new List<SqlWhere>();
-                var where = iDal.GetWhereEqual(ESqlConnectionSign.AND, EditorSeniorTagFieldConsts.AbstractIndex, aUUID);
+                var where = iDal.GetWhereEqual(ESqlConnectionSign.And, EditorSeniorTagFieldConsts.AbstractIndex, aUUID);
                 wheres.Add(where);
                 List<MSeniorTagAbstract> List = new List<MSeniorTagAbstract>();
                 var cmd = iDal.GetSelectCommand(aConn, wheres, null, null, aColumns);

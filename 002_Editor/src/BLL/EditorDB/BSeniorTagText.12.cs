@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using App.Logging;
 
 
 namespace Editor.BLL.EditorDB
@@ -35,7 +36,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.Or, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
 					wheres.Add(where);
 					// The update and tag commands are built once for each chunk. Only their
 					// parameters change from row to row, which is why the UUID is set again before
@@ -88,7 +89,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception ex)
 				{
-					LogHelper.GetInstance().Print.Error(ex);
+					LogContext.GetLogger().Print.Error(ex);
 					_TaskResult = false;
 				}
 			}
@@ -123,7 +124,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.Or, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
 					wheres.Add(where);
 					using (DbCommand cmd = _ISQL.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
 					using (DbCommand updateCmd = _ISQL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
@@ -261,7 +262,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception ex)
 				{
-					LogHelper.GetInstance().Print.Error(ex);
+					LogContext.GetLogger().Print.Error(ex);
 					_TaskResult = false;
 				}
 			}
@@ -296,7 +297,7 @@ namespace Editor.BLL.EditorDB
 					if (aCommand.IsCancel || !_TaskResult) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.Or, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
 					wheres.Add(where);
 					using (DbCommand cmd = _ISQL.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumn))
 					using (DbCommand updateCmd = _ISQL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
@@ -408,7 +409,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception ex)
 				{
-					LogHelper.GetInstance().Print.Error("BSeniorTagText.ValidColumns", ex);
+					LogContext.GetLogger().Print.Error("BSeniorTagText.ValidColumns", ex);
 					_TaskResult = false;
 				}
 			}

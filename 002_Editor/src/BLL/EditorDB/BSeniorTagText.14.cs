@@ -32,16 +32,16 @@ namespace Editor.BLL.EditorDB {
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     // The filter limits the select to the keys of this page; an empty list selects
                     // nothing, and the loop below does not run.
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns)) {
+                    using (DbCommand selectCommand = seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns)) {
                         // One update and one delete command serve the whole page. The row key is
                         // bound again through SetParameter before each execution.
-                        using (DbCommand updateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns)) {
-                            using (DbCommand deleteCommand = _Dal.GetDeleteCommand(_DBHelper.Conn, 0L)) {
+                        using (DbCommand updateCommand = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns)) {
+                            using (DbCommand deleteCommand = seniorTagTextDal.GetDeleteCommand(_DBHelper.Conn, 0L)) {
                                 // The update and delete run on the same connection while this
                                 // reader is still open.
-                                using (DbDataReader reader = _Dal.ExecuteReader(selectCommand)) {
+                                using (DbDataReader reader = seniorTagTextDal.ExecuteReader(selectCommand)) {
                                     // A null reader ends the page quietly, without marking the
                                     // task as failed.
                                     if (reader != null) {
@@ -62,8 +62,8 @@ namespace Editor.BLL.EditorDB {
                                             long newUuid = GuidFactory.GetGuid(aKey);
                                             // The copy keeps the record's own plan and group, and
                                             // only the key changes.
-                                            DbCommand reAddCommand = _Dal.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, newUuid);
-                                            _Dal.ExecuteNonQuery(reAddCommand);
+                                            DbCommand reAddCommand = seniorTagTextDal.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, newUuid);
+                                            seniorTagTextDal.ExecuteNonQuery(reAddCommand);
                                             // The grid learns of the new key before the old row is
                                             // removed, so the group never loses the entry from
                                             // view.
@@ -75,16 +75,16 @@ namespace Editor.BLL.EditorDB {
                                             // entry is kept.
                                             if (model.Tag == ETagType.Add) {
                                                 _GridAgent.Delete(EDataType.SeniorTagText, model.UUID);
-                                                _Dal.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                                _Dal.ExecuteNonQuery(deleteCommand);
+                                                seniorTagTextDal.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                                seniorTagTextDal.ExecuteNonQuery(deleteCommand);
                                             } else {
                                                 model.Tag = ETagType.Delete;
                                                 model.LastUpdateTime = DateTime.Now;
-                                                _Dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                                seniorTagTextDal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                                 // Only _UpdateColumns are written, so the rest of
                                                 // the row stays as it was read.
-                                                _Dal.SetParameter(updateCommand, model, _UpdateColumns);
-                                                _Dal.ExecuteNonQuery(updateCommand);
+                                                seniorTagTextDal.SetParameter(updateCommand, model, _UpdateColumns);
+                                                seniorTagTextDal.ExecuteNonQuery(updateCommand);
                                             }
                                             // The source group is flagged as edited in the tree
                                             // whichever branch ran.
@@ -144,12 +144,12 @@ namespace Editor.BLL.EditorDB {
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, Context._SelectColumns)) {
-                        using (DbCommand updateCommand = _Dal.GetUpdateCommand(Context._DBHelper.Conn, 0L, Context._UpdateColumns)) {
-                            using (DbCommand deleteCommand = _Dal.GetDeleteCommand(Context._DBHelper.Conn, 0L)) {
-                                using (DbDataReader reader = _Dal.ExecuteReader(selectCommand)) {
+                    using (DbCommand selectCommand = seniorTagTextDal.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, Context._SelectColumns)) {
+                        using (DbCommand updateCommand = seniorTagTextDal.GetUpdateCommand(Context._DBHelper.Conn, 0L, Context._UpdateColumns)) {
+                            using (DbCommand deleteCommand = seniorTagTextDal.GetDeleteCommand(Context._DBHelper.Conn, 0L)) {
+                                using (DbDataReader reader = seniorTagTextDal.ExecuteReader(selectCommand)) {
                                     if (reader != null) {
                                         while (reader.Read()) {
                                             if (!Context._TaskResult) {
@@ -163,8 +163,8 @@ namespace Editor.BLL.EditorDB {
                                             long newUuid = GuidFactory.GetGuid(Context.aKey);
                                             // The copy takes the plan and group of _ParentGroup,
                                             // not those of the source record.
-                                            DbCommand copyCommand = _Dal.GetCopyCommand(Context._DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUuid);
-                                            _Dal.ExecuteNonQuery(copyCommand);
+                                            DbCommand copyCommand = seniorTagTextDal.GetCopyCommand(Context._DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUuid);
+                                            seniorTagTextDal.ExecuteNonQuery(copyCommand);
                                             Context._GridAgent.Add(EDataType.SeniorTagText, _ParentGroup.UUID, newUuid);
                                             // Both the target group and the source group are
                                             // flagged as edited in the tree.
@@ -174,14 +174,14 @@ namespace Editor.BLL.EditorDB {
                                             // removed, and any other row stays tagged Delete.
                                             if (model.Tag == ETagType.Add) {
                                                 Context._GridAgent.Delete(EDataType.SeniorTagText, model.UUID);
-                                                _Dal.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                                _Dal.ExecuteNonQuery(deleteCommand);
+                                                seniorTagTextDal.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                                seniorTagTextDal.ExecuteNonQuery(deleteCommand);
                                             } else {
                                                 model.Tag = ETagType.Delete;
                                                 model.LastUpdateTime = DateTime.Now;
-                                                _Dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                                _Dal.SetParameter(updateCommand, model, Context._UpdateColumns);
-                                                _Dal.ExecuteNonQuery(updateCommand);
+                                                seniorTagTextDal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                                seniorTagTextDal.SetParameter(updateCommand, model, Context._UpdateColumns);
+                                                seniorTagTextDal.ExecuteNonQuery(updateCommand);
                                             }
                                             Context._TreeStatus.Add(EDataType.SeniorTagText, model.GroupUUID);
                                             Context._ParentDic[model.GroupUUID] = model.GroupUUID;
@@ -225,10 +225,10 @@ namespace Editor.BLL.EditorDB {
             internal void CopyBatch(List<long> taskUuid) {
                 try {
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     wheres.Add(where);
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, Context._SelectColumns)) {
-                        using (DbDataReader reader = _Dal.ExecuteReader(selectCommand)) {
+                    using (DbCommand selectCommand = seniorTagTextDal.GetSelectCommand(Context._DBHelper.Conn, wheres, null, null, Context._SelectColumns)) {
+                        using (DbDataReader reader = seniorTagTextDal.ExecuteReader(selectCommand)) {
                             if (reader != null) {
                                 while (reader.Read()) {
                                     if (!Context._TaskResult) {
@@ -240,8 +240,8 @@ namespace Editor.BLL.EditorDB {
                                     MSeniorTagText model = new MSeniorTagText();
                                     ReaderToModel(reader, model, Context._SelectColumns);
                                     long newUuid = GuidFactory.GetGuid(Context.aKey);
-                                    DbCommand copyCommand = _Dal.GetCopyCommand(Context._DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUuid);
-                                    _Dal.ExecuteNonQuery(copyCommand);
+                                    DbCommand copyCommand = seniorTagTextDal.GetCopyCommand(Context._DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUuid);
+                                    seniorTagTextDal.ExecuteNonQuery(copyCommand);
                                     Context._GridAgent.Add(EDataType.SeniorTagText, _ParentGroup.UUID, newUuid);
                                     Context._TreeStatus.Add(EDataType.SeniorTagText, _ParentGroup.UUID);
                                     // Only the target group is recorded here, keyed by itself,
@@ -290,12 +290,12 @@ namespace Editor.BLL.EditorDB {
                         return;
                     }
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     wheres.Add(where);
                     // Null columns reads the full row, because the insert needs every field.
-                    using (DbCommand selectCommand = _Dal.GetSelectCommand(Context._SourceDBHelper.Conn, wheres, null, null, null)) {
-                        using (DbCommand insertCommand = _Dal.GetInsertCommand(Context._TargetDBHelper.Conn)) {
-                            using (DbDataReader reader = _Dal.ExecuteReader(selectCommand)) {
+                    using (DbCommand selectCommand = seniorTagTextDal.GetSelectCommand(Context._SourceDBHelper.Conn, wheres, null, null, null)) {
+                        using (DbCommand insertCommand = seniorTagTextDal.GetInsertCommand(Context._TargetDBHelper.Conn)) {
+                            using (DbDataReader reader = seniorTagTextDal.ExecuteReader(selectCommand)) {
                                 if (reader != null) {
                                     while (reader.Read()) {
                                         if (!Context._TaskResult) {
@@ -356,8 +356,8 @@ namespace Editor.BLL.EditorDB {
                                         // This runs after LocalStatus is final, so it sees the
                                         // merged status.
                                         UpdateTrackPara(Context.aKey, model, Context._ValidColumns, Context._Para);
-                                        _Dal.SetParameter(insertCommand, model);
-                                        _Dal.ExecuteNonQuery(insertCommand);
+                                        seniorTagTextDal.SetParameter(insertCommand, model);
+                                        seniorTagTextDal.ExecuteNonQuery(insertCommand);
                                         // model.UUID is read after SetAddDefault, so the grid gets
                                         // whatever key that call left on the model.
                                         Context._GridAgent.Add(EDataType.SeniorTagText, model.GroupUUID, model.UUID);

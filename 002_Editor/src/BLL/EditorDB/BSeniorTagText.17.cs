@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
                     _NewTemplate.Copy(aTemplate);
 
                     List<SqlWhere> where = new List<SqlWhere>();
-                    SqlWhere _Where = new JW_SeniorTagText().GetWhereContain(ESqlConnectionSign.AND, DBKey.SysDBKeyString, taskUuid);
+                    SqlWhere _Where = new JW_SeniorTagText().GetWhereContain(ESqlConnectionSign.And, DBKey.SysDBKeyString, taskUuid);
                     where.Add(_Where);
 
                     // These columns tell ReaderToModel which reader fields to copy into the model.

@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 // Selects every tag-text row under the old group. Each row is re-added under the
                 // new plan and group.
-                SqlWhere _SqlWhere = iP8FDVjbraD.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorTagText.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = iP8FDVjbraD.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
                 using (DbCommand selComm = iP8FDVjbraD.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
                 {

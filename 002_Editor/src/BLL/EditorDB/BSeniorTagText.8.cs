@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
@@ -346,7 +346,7 @@ namespace Editor.BLL.EditorDB
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.AND, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
@@ -548,7 +548,7 @@ namespace Editor.BLL.EditorDB
 
                     //查询条件
                     List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                    SqlWhere DBW1 = sDB.GetWhereIn(ESqlConnectionSign.AND, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
+                    SqlWhere DBW1 = sDB.GetWhereIn(ESqlConnectionSign.And, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
                     NoAliasWhere.Add(DBW1);
 
                     List<SqlOrder> SqlOrder = new List<SqlOrder>();
@@ -869,7 +869,7 @@ namespace Editor.BLL.EditorDB
 
                     //查询条件
                     List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                    SqlWhere DBW1 = sDB.GetWhereIn(ESqlConnectionSign.AND, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
+                    SqlWhere DBW1 = sDB.GetWhereIn(ESqlConnectionSign.And, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
                     NoAliasWhere.Add(DBW1);
 
                     List<SqlOrder> SqlOrder = new List<SqlOrder>();

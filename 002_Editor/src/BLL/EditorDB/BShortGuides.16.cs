@@ -83,7 +83,7 @@ namespace Editor.BLL.EditorDB
                     var _SqlWhere = new List<SqlWhere>();
                     // Selects every row whose key is in the given list, with no ordering, grouping
                     // or limit.
-                    var _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.and, JW_ShortGuides.S_UUID, taskUuid);
+                    var _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, JW_ShortGuides.S_UUID, taskUuid);
                     _SqlWhere.Add(_Where);
                     using (var _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, _SqlWhere, null, null, null))
                     {

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
 
                     #region 条件SQL
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.AND, "UUID", taskUuid);
+                    SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _WhereList.Add(_Where);
                     #endregion
 
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
 
                     #region 条件SQL
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.AND, "UUID", taskUuid);
+                    SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _WhereList.Add(_Where);
                     #endregion
 

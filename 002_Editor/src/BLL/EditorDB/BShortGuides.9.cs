@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> tGroupUuids = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.AND, "GroupUUID", aOldGroupUUID);
+                SqlWhere _SqlWhere = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
 
                 using (DbCommand tSelectDbCommand = shortGuidesDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))

@@ -156,12 +156,12 @@ namespace Editor.BLL.EditorDB
                 // A single ID uses an equality filter. Several IDs use a contains (IN) filter.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _w = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "ID", aUUIDs[0]);
+                    SqlWhere _w = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aUUIDs[0]);
                     _Wheres.Add(_w);
                 }
                 else
                 {
-                    SqlWhere _w = sublinkDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.AND, "ID", aUUIDs);
+                    SqlWhere _w = sublinkDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aUUIDs);
                     _Wheres.Add(_w);
                 }
                 return GetListFull(aKey, _Wheres, aRecordReportFilter, null, null, aColumns);
@@ -293,11 +293,11 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere _where1 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "Repeat", aRepeat);
+                    SqlWhere _where1 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "Repeat", aRepeat);
                     _Wheres.Add(_where1);
-                    SqlWhere _where2 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "PUUID", aPlanUuid);
+                    SqlWhere _where2 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "PUUID", aPlanUuid);
                     _Wheres.Add(_where2);
-                    SqlWhere _where3 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "GUUID", aGroupUuid);
+                    SqlWhere _where3 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "GUUID", aGroupUuid);
                     _Wheres.Add(_where3);
 
                     List<SqlColumn> _SelectColumns = new List<SqlColumn>();
@@ -368,7 +368,7 @@ namespace Editor.BLL.EditorDB
 
                 List<Pro.Common.Helper.CommonSublinkModel> _Result = new List<Pro.Common.Helper.CommonSublinkModel>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _where1 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "ChainID", ID);
+                SqlWhere _where1 = sublinkDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "ChainID", ID);
                 _Wheres.Add(_where1);
                 List<MSublink> _Models = GetList(_Data, _Wheres, null, null, null);
                 if (_Models != null && _Models.Count > 0)
@@ -697,7 +697,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere _w1 = sublinkDal.GetWhereIn(Domain.SQL.Enum.ESqlConnectionSign.AND, "ID", item);
+                    SqlWhere _w1 = sublinkDal.GetWhereIn(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", item);
                     _Wheres.Add(_w1);
                     List<MSublink> _rlist = GetList(aKey, _Wheres, null, null, _SelectColumns);
                     // The flag is checked again after the read, which may be slow, so no writes

@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -441,7 +441,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -666,7 +666,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -909,7 +909,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogHelper.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -219,16 +219,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlWhere tmpWhere;
 
-                tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.AND, JW_TrackingRpt.FieldKeywordID, aKeywordID);
+                tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldKeywordID, aKeywordID);
                 Wheres.Add(tmpWhere);
-                tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.AND, JW_TrackingRpt.FieldReportDate, aReportDate);
+                tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldReportDate, aReportDate);
 				Wheres.Add(tmpWhere);
-				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.AND, JW_TrackingRpt.FieldDeviceType, aDeviceType);
+				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldDeviceType, aDeviceType);
 				Wheres.Add(tmpWhere);
-				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.AND, JW_TrackingRpt.FieldIdeaID, aIdeaID);
+				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldIdeaID, aIdeaID);
 				Wheres.Add(tmpWhere);
 				// The search term is compared by equality, so it must match exactly as stored.
-				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.AND, JW_TrackingRpt.FieldQueryWord, aQueryWord);
+				tmpWhere = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_TrackingRpt.FieldQueryWord, aQueryWord);
 				Wheres.Add(tmpWhere);
 
 				List<MTrackingRpt> Models = new List<MTrackingRpt>();

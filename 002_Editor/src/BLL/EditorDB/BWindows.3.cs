@@ -280,12 +280,12 @@ namespace Editor.BLL.EditorDB
                 // Both lead to the same rows.
                 if (aUUIDs.Count == 1)
                 {
-                    var xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MWindows.UUID), aUUIDs[0]);
+                    var xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MWindows.UUID), aUUIDs[0]);
                     xWheres.Add(xWhere);
                 }
                 else
                 {
-                    var xWhere = windowsDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MWindows.UUID), aUUIDs);
+                    var xWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, nameof(MWindows.UUID), aUUIDs);
                     xWheres.Add(xWhere);
                 }
                 // No sorting is applied, so the row order is whatever the database returns.
@@ -400,12 +400,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> xWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    var xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MWindows.UUID), aUUIDs[0]);
+                    var xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MWindows.UUID), aUUIDs[0]);
                     xWheres.Add(xWhere);
                 }
                 else
                 {
-                    var xWhere = windowsDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MWindows.UUID), aUUIDs);
+                    var xWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, nameof(MWindows.UUID), aUUIDs);
                     xWheres.Add(xWhere);
                 }
                 return BWindows.GetListUnion(aKey, xWheres, null, null, aColumns);
@@ -549,12 +549,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> xWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    var xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MWindows.UUID), aUUIDs[0]);
+                    var xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MWindows.UUID), aUUIDs[0]);
                     xWheres.Add(xWhere);
                 }
                 else
                 {
-                    var xWhere = windowsDal.GetWhereContain(ESqlConnectionSign.AND, nameof(MWindows.UUID), aUUIDs);
+                    var xWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, nameof(MWindows.UUID), aUUIDs);
                     xWheres.Add(xWhere);
                 }
                 // Goes to the report variant with no sort and no grouping.
@@ -711,13 +711,13 @@ namespace Editor.BLL.EditorDB
 
                         // All three conditions are joined with AND: repeat, plan and group must
                         // all match.
-                        xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MWindows.Repeat), aRepeat);
+                        xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MWindows.Repeat), aRepeat);
                         xWheres.Add(xWhere);
 
-                        xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MWindows.PlanUUID), aPlanUuid);
+                        xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MWindows.PlanUUID), aPlanUuid);
                         xWheres.Add(xWhere);
 
-                        xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, nameof(MWindows.GroupUUID), aGroupUuid);
+                        xWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MWindows.GroupUUID), aGroupUuid);
                         xWheres.Add(xWhere);
 
                         var xColumns = new List<SqlColumn>();

@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> tAllGroup = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> tWheres = new List<SqlWhere>();
-                SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, JW_Windows.GroupUUID, aOldGroupUUID);
+                SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.GroupUUID, aOldGroupUUID);
                 tWheres.Add(tWhere);
 
                 // The update and delete commands are built once with a placeholder key and reused

@@ -141,12 +141,12 @@ namespace Editor.BLL.EditorDB
 					// containment condition over the whole list.
 					if (aIndexs.Count == 1)
 					{
-						SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, JW_Windows.C_UUID, aIndexs[0]);
+						SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.C_UUID, aIndexs[0]);
 						tWheres.Add(tWhere);
 					}
 					else
 					{
-						SqlWhere tWhere = windowsDal.GetWhereContain(ESqlConnectionSign.AND, JW_Windows.C_UUID, aIndexs);
+						SqlWhere tWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.C_UUID, aIndexs);
 						tWheres.Add(tWhere);
 					}
 				}
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<SqlWhere> tWheres = new List<SqlWhere>();
-				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, JW_Windows.C_UUID, aIndex);
+				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.C_UUID, aIndex);
 				tWheres.Add(tWhere);
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, tWheres, aValueColumn);
 				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);
@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<SqlWhere> tWheres = new List<SqlWhere>();
-				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.AND, JW_Windows.C_UUID, aUUID);
+				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.C_UUID, aUUID);
 				tWheres.Add(tWhere);
 				List<MWindows> tList = new List<MWindows>();
 				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, tWheres, null, null, aColumns);

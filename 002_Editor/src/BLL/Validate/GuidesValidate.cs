@@ -38,7 +38,7 @@ namespace Editor.BLL.Validate
                 {
                     return ErrorManager.GetValidationResult();
                 }
-                System.Collections.Generic.List<MFenwuInfo.fengwuGuidesItem> values = BGuides.ConvertToAPIModel(aValue);
+                System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuGuidesItem> values = BGuides.ConvertToAPIModel(aValue);
                 //为空的不验证
                 if (values == null)
                 {
@@ -59,7 +59,7 @@ namespace Editor.BLL.Validate
         /// There is no upper limit on the number of groups or links here. Only minimums and
         /// per-group byte totals are enforced.
         /// </summary>
-        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<MFenwuInfo.fengwuGuidesItem> aValues)
+        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuGuidesItem> aValues)
         {
             try
             {

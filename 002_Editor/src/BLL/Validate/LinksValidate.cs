@@ -38,7 +38,7 @@ namespace Editor.BLL.Validate
                 {
                     return ErrorManager.GetValidationResult();
                 }
-                System.Collections.Generic.List<MFenwuInfo.fengwuLinksItem> values = BLinks.ConvertToAPIModel(aValue);
+                System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuLinksItem> values = BLinks.ConvertToAPIModel(aValue);
                 //为空的不验证
                 if (values == null)
                 {
@@ -55,7 +55,7 @@ namespace Editor.BLL.Validate
                 return failed;
             }
         }
-        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<MFenwuInfo.fengwuLinksItem> aValues)
+        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuLinksItem> aValues)
         {
             try
             {

@@ -38,7 +38,7 @@ namespace Editor.BLL.Validate
                 {
                     return ErrorManager.GetValidationResult();
                 }
-                System.Collections.Generic.List<MFenwuInfo.fengwuListsItem> values = BLists.ConvertToAPIModel(aValue);
+                System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuListsItem> values = BLists.ConvertToAPIModel(aValue);
                 //为空的不验证
                 if (values == null)
                 {
@@ -59,7 +59,7 @@ namespace Editor.BLL.Validate
         /// When validateDes is true, an empty or null description fails. Otherwise it is optional,
         /// but it must be 2 to 12 bytes when present.
         /// </summary>
-        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<MFenwuInfo.fengwuListsItem> aValues, bool validateDes = false)
+        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuListsItem> aValues, bool validateDes = false)
         {
             try
             {

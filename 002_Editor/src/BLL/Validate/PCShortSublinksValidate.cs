@@ -38,7 +38,7 @@ namespace Editor.BLL.Validate
                 {
                     return ErrorManager.GetValidationResult();
                 }
-                System.Collections.Generic.List<MFenwuInfo.fengwuSublinksItem> values = BPCShortSublinks.ConvertToAPIModel(aValue);
+                System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuSublinksItem> values = BPCShortSublinks.ConvertToAPIModel(aValue);
                 //为空的不验证
                 if (values == null)
                 {
@@ -55,7 +55,7 @@ namespace Editor.BLL.Validate
                 return failed;
             }
         }
-        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<MFenwuInfo.fengwuSublinksItem> aValues)
+        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuSublinksItem> aValues)
         {
             try
             {

@@ -41,7 +41,7 @@ namespace Editor.BLL.Validate
                 }
                 // Conversion runs inside the try, so a conversion exception comes back as a failed
                 // result carrying the exception message.
-                System.Collections.Generic.List<MFenwuInfo.fengwuShortGuidesItem> values = BShortGuides.ConvertToAPIModel(aValue);
+                System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuShortGuidesItem> values = BShortGuides.ConvertToAPIModel(aValue);
                 //为空的不验证
                 if (values == null)
                 {
@@ -65,7 +65,7 @@ namespace Editor.BLL.Validate
         /// length, link count, link text uniqueness within a group, link text length, URL present,
         /// URL domain, then total link text bytes against a limit that depends on the link count.
         /// </summary>
-        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<MFenwuInfo.fengwuShortGuidesItem> aValues)
+        public static ValidResult Validate(DBKey aKey, System.Collections.Generic.List<Privonex.qh360api.Model.MFenwuInfo.fengwuShortGuidesItem> aValues)
         {
             try
             {

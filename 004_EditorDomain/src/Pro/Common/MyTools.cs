@@ -20,6 +20,15 @@ namespace Pro.Common
         public const string formatRCpc = "0.00";
 
         /// <summary>
+        /// 当前时间文本 (yyyy-MM-dd HH:mm:ss), as the editor's tables store their edit and
+        /// create times; written into SQL text or bound as a parameter value.
+        /// </summary>
+        public static string CurrentDateTime()
+        {
+            return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// 值转为SQL文本常量: text in single quotes (quotes doubled), numbers as they are, null as NULL.
         /// </summary>
         public static string SqlStringGetValue(this object aValue)

@@ -158,7 +158,7 @@ namespace Pro.EditorSogouEnterprise.MQTask
             {
 
                 //这个一定要用http
-                RequestParament HttpRequestPremaent = new RequestParament("http://cb.callback.example/v1/task/callback", RequestMethod.POST)
+                RequestParament HttpRequestPremaent = new RequestParament(Config.HttpUrlConfig.MsgTopicCallback, RequestMethod.POST)
                 {
                     KeepAlive = true,
                     HttpwebVersion = new Version(1, 0),

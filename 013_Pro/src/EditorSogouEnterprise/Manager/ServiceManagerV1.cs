@@ -1,7 +1,7 @@
 using Privonex.MainSDK;
 using Privonex.MainSDK.Api;
 using Privonex.MainSDK.Models;
-using Pro.Custom.Log.MyLog;
+using Privonex.MainSDK.V2.MyEnums;
 using System;
 using System.Collections.Generic;
 

@@ -7,8 +7,8 @@ using Privonex.MainSDK.V2.Api;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.MyModels.Per;
 using Pro.Common;
-using EProduct = Privonex.MainSDK.EProduct;
-using EPlatform = Privonex.MainSDK.EPlatform;
+using EProduct = Privonex.MainSDK.V2.MyEnums.EProduct;
+using EPlatform = Privonex.MainSDK.V2.MyEnums.EPlatform;
 
 namespace Pro.EditorSogouEnterprise.Manager
 {
@@ -278,7 +278,7 @@ namespace Pro.EditorSogouEnterprise.Manager
                         _temp.PerId = _item.PerId;
                         _temp.PerName = _item.PerName;
                         _temp.PName = _item.ProName;
-                        _temp.ProId = _item.ProId;
+                        _temp.ProId = (int)_item.ProId;
                         _temp.PType = _item.Type;
 
                         _items.Add(_temp);

@@ -19,12 +19,22 @@ namespace Privonex.MainSDK.Models
         public AccRole ARole { get; set; }
         public EProduct ProType { get; set; }
         public ShenmaAttachData ShenmaData { get; set; } = new ShenmaAttachData();
+        public QH360AttachData QH360Data { get; set; } = new QH360AttachData();
     }
 
     public enum AccRole
     {
         Main = 0,
         Admin = 1,
+        AGENT = 2,
+        BasicManager = Main,
+    }
+
+    public class QH360AttachData
+    {
+        public int OnlineStatus { get; set; }
+        public int IsCloud { get; set; }
+        public string CompanyName { get; set; }
     }
 
     public class ShenmaAttachData

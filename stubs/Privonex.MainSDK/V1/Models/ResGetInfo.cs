@@ -22,6 +22,7 @@ namespace Privonex.MainSDK.Models
                 Mobile = user.Mobile;
                 UName = user.Mobile;
                 User.Role = user.Role;
+                User.Uid = user.Uid;
                 User.AgName = user.AgName;
             }
         }

@@ -11,6 +11,8 @@ namespace Privonex.MainSDK.Models
         public long PerId { get; set; }
         public string PerName { get; set; }
         public EPerType PerType { get; set; }
+        /// <summary>The permission state in the second version's enum.</summary>
+        public Privonex.MainSDK.V2.MyEnums.PerType PType { get { return (Privonex.MainSDK.V2.MyEnums.PerType)(int)PerType; } set { PerType = (EPerType)(int)value; } }
         public EUserType UT { get; set; }
         public DateTime BDate { get; set; }
         public DateTime EDate { get; set; }

@@ -16,5 +16,15 @@ namespace Privonex.MainSDK.V2.Api
             }
             return new Result<List<PlanPerItemRsp>> { status = ResutStatus.ok, head = new ResultHeader(), body = new List<PlanPerItemRsp>() };
         }
+
+        /// <summary>Billing stand-in: activating a product's permission is refused (unpaid).</summary>
+        public Result UserPerActive(UserPerActive req)
+        {
+            if (StandInService.CurrentUser() == null)
+            {
+                return StandInService.NotSignedIn<object>();
+            }
+            return new Result { status = ResutStatus.fail, head = new ResultHeader { s = 402, des = "unpaid" } };
+        }
     }
 }

@@ -29,5 +29,17 @@ namespace Privonex.MainSDK.V2.Api
         {
             return None<Soft_Config>();
         }
+
+        /// <summary>The platform API keys the maker hands its programs: not here (fail).</summary>
+        public Result<SoftAppSetDJRsp> AppSetDianjing(SoftAppSetDJ req)
+        {
+            return None<SoftAppSetDJRsp>();
+        }
+
+        /// <summary>The server's current time: this machine's clock.</summary>
+        public Result<ResCurrentTime> CurrentTime()
+        {
+            return new Result<ResCurrentTime> { status = ResutStatus.ok, head = new ResultHeader(), body = new ResCurrentTime { ct = System.DateTime.Now } };
+        }
     }
 }

@@ -162,6 +162,12 @@ namespace Privonex.MainSDK.V2.Api
             return new Result<List<ResPers>> { status = ResutStatus.ok, head = new ResultHeader(), body = list };
         }
 
+        /// <summary>Billing stand-in: no order is made, so there is nothing to pay.</summary>
+        public Result<ResPayment> Payment(Payment req, int millisecondsTimeout)
+        {
+            return new Result<ResPayment> { status = ResutStatus.fail, head = new ResultHeader { s = 402, des = "billing unavailable" } };
+        }
+
         /// <summary>Billing stand-in: a transfer of paid time is never made.</summary>
         public Result Transfer(Transfer req)
         {

@@ -21,6 +21,12 @@ namespace Privonex.MainSDK.V2.Common
             AccessToken = accessToken;
         }
 
+        /// <summary>The session the SDK holds.</summary>
+        public static ResSession GetSession()
+        {
+            return new ResSession { SessionID = SessionId, Accesstoken = AccessToken };
+        }
+
         /// <summary>A key of this machine: a hash of its name and user.</summary>
         public static string GetComputerKeySyn()
         {

@@ -7,5 +7,7 @@ namespace Privonex.MainSDK.V2.MyEnums
         eNormal,
         SelfLogon,
         WorkbenchLogon,
+        EmIDCardLogon,
+        EmAccountLogon,
     }
 }

@@ -10,5 +10,6 @@ namespace Privonex.MainSDK.V2.MyEnums
         Sogou = 3,
         Shenma = 4,
         神马 = Shenma,
+        Win_Standalone = 5,
     }
 }

@@ -24,7 +24,7 @@ namespace Privonex.MainSDK.V2.MyEnums
         H360Course = 17,
         Report = 18,
         QH360_ALL = 19,
-        QH360_REPORT = 20,
+        QH360_REPORT = 133,
         QH360竞价助手 = 21,
         查词报告 = 22,
         竞价小助手 = 23,

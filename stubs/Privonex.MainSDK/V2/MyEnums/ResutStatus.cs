@@ -15,7 +15,21 @@ namespace Privonex.MainSDK.V2.MyEnums
         Mess = fail,
         network = 3,
         NetWorkErr = network,
+        NetError = network,
         localHandlerError = 4,
+        Yichang = localHandlerError,
         Repeat = 5,
+        success = ok,
+        net_error = network,
+        failed = fail,
+        error = fail,
+        OK = ok,
+        Ok = ok,
+        BUSSINESS_ERROR = 6,
+        ServerError = 7,
+        Err_ServiceError = ServerError,
+        CustomError = 8,
+        /// <summary>Not yet loaded.</summary>
+        Str2 = 9,
     }
 }

@@ -35,7 +35,7 @@ namespace Pro.ExControls.Windows
             }
             catch (Exception ex)
             {
-                OemGlobal.Log.Print.Error("PopupNoMenuWindow ShowDialog() 发生错误", ex);
+                AppLogging.LoggerHost.Log.Print.Error("PopupNoMenuWindow ShowDialog() 发生错误", ex);
             }
         }
         private void PopupWindowHelper_ShowEvent()
@@ -46,7 +46,7 @@ namespace Pro.ExControls.Windows
             }
             catch (Exception ex)
             {
-                OemGlobal.Log.Print.Error("PopupNoMenuWindow ShowDialog() 发生错误", ex);
+                AppLogging.LoggerHost.Log.Print.Error("PopupNoMenuWindow ShowDialog() 发生错误", ex);
             }
         }
         /// <summary>
@@ -98,7 +98,7 @@ namespace Pro.ExControls.Windows
             }
             catch (Exception ex)
             {
-                OemGlobal.Log.Print.Error("PopupNoMenuWindow ShowDialog() 发生错误", ex);
+                AppLogging.LoggerHost.Log.Print.Error("PopupNoMenuWindow ShowDialog() 发生错误", ex);
                 return false;
             }
             finally

@@ -60,7 +60,7 @@ namespace Editor.BLL.CheckRank.MParsing
             // closing one. (?(Open)(?!)) only accepts a match when the count is back to zero. The
             // match is the whole Krnil div with all the divs nested in it. The
             // lookahead-then-backreference reads text runs atomically, which limits backtracking.
-            System.Text.RegularExpressions.Regex lLinkReg = new System.Text.RegularExpressions.Regex(@"<div\b[^>]*?(?:class=""Krnil"")[^>]*>(?:(?=([^<]+))\1|<(?!div\b[^>]*>)|(?<Open><div\b[^>]*>)|(?<-Open></div\b[^>]*>))*(?(Open)(?!))</div>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            System.Text.RegularExpressions.Regex lLinkReg = new System.Text.RegularExpressions.Regex(@"<div\b[^>]*?(?:class=""Krnil"")[^>]*>(?:(?=([^<]+))\1|<(?!/?div\b[^>]*>)|(?<Open><div\b[^>]*>)|(?<-Open></div\b[^>]*>))*(?(Open)(?!))</div>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
             System.Text.RegularExpressions.MatchCollection mcLinks = lLinkReg.Matches(tmpHtml);
             if (mcLinks == null || mcLinks.Count <= 0)
             {
@@ -105,7 +105,7 @@ namespace Editor.BLL.CheckRank.MParsing
                 return null;
             }
             tmpHtml = match_center_col.Value;
-            System.Text.RegularExpressions.Regex lLinkReg = new System.Text.RegularExpressions.Regex(@"<div\b[^>]*?(?:class=""Krnil"")[^>]*>(?:(?=([^<]+))\1|<(?!div\b[^>]*>)|(?<Open><div\b[^>]*>)|(?<-Open></div\b[^>]*>))*(?(Open)(?!))</div>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            System.Text.RegularExpressions.Regex lLinkReg = new System.Text.RegularExpressions.Regex(@"<div\b[^>]*?(?:class=""Krnil"")[^>]*>(?:(?=([^<]+))\1|<(?!/?div\b[^>]*>)|(?<Open><div\b[^>]*>)|(?<-Open></div\b[^>]*>))*(?(Open)(?!))</div>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
             System.Text.RegularExpressions.MatchCollection mcLinks = lLinkReg.Matches(tmpHtml);
             if (mcLinks == null || mcLinks.Count <= 0)
             {
@@ -150,7 +150,7 @@ namespace Editor.BLL.CheckRank.MParsing
                 return null;
             }
             tmpHtml = match_center_col.Value;
-            System.Text.RegularExpressions.Regex lLinkReg = new System.Text.RegularExpressions.Regex(@"<div\b[^>]*?(?:class=""Krnil"")[^>]*>(?:(?=([^<]+))\1|<(?!div\b[^>]*>)|(?<Open><div\b[^>]*>)|(?<-Open></div\b[^>]*>))*(?(Open)(?!))</div>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            System.Text.RegularExpressions.Regex lLinkReg = new System.Text.RegularExpressions.Regex(@"<div\b[^>]*?(?:class=""Krnil"")[^>]*>(?:(?=([^<]+))\1|<(?!/?div\b[^>]*>)|(?<Open><div\b[^>]*>)|(?<-Open></div\b[^>]*>))*(?(Open)(?!))</div>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
             System.Text.RegularExpressions.MatchCollection mcLinks = lLinkReg.Matches(tmpHtml);
             if (mcLinks == null || mcLinks.Count <= 0)
             {

@@ -179,12 +179,12 @@ namespace Editor.BLL.EditorDB.Base
                     // the whole list.
                     if (aIndexs.Count == 1)//单个处理
                     {
-                        var vWhere = mDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "ID", aIndexs[0]);
+                        var vWhere = mDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aIndexs[0]);
                         vWheres.Add(vWhere);
                     }
                     else//多个
                     {
-                        var vWhere = mDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.AND, "ID", aIndexs);
+                        var vWhere = mDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aIndexs);
                         vWheres.Add(vWhere);
                     }
                 }
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB.Base
             try
             {
                 var vWheres = new List<SqlWhere>();
-                var vWhere = mDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "ID", aIndex);
+                var vWhere = mDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aIndex);
                 vWheres.Add(vWhere);
                 var vComm = mDal.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });
                 mDal.SetParameter(vComm, aValueColumn, aValue);
@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB.Base
             {
                 //条件
                 var vWheres = new List<SqlWhere>();
-                var vWhere = mDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.AND, "ID", aID);
+                var vWhere = mDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "ID", aID);
                 vWheres.Add(vWhere);
 
                 var vResList = new List<MPCCrownCommonKeyRpt>();

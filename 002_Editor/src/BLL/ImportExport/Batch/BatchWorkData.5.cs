@@ -1,5 +1,3 @@
-using iBoxDB.LocalServer;
-using Editor.BLL.Common;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;

@@ -7,7 +7,6 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Pro.Common;
-using Editor.BLL.Common;
 using CsvHelper;
 using Editor.BLL.ImportExport.Import;
 using App.Logging;

@@ -2,7 +2,6 @@ using App.Logging;
 using CsvHelper;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using iBoxDB.LocalServer;
 using log4net;
 using Pro.Common;
 using System;

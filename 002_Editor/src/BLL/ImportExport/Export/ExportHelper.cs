@@ -2,7 +2,6 @@ using System;
 using Pro.Common;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Editor.BLL.Common;
 using App.Logging;
 namespace Editor.BLL.ImportExport.Export {
     public partial class ExportHelper {

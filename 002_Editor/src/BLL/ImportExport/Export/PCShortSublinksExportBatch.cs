@@ -1,6 +1,5 @@
 using CsvHelper;
 using CsvHelper.Configuration.Attributes;
-using iBoxDB.LocalServer;
 using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -114,7 +115,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception err)
                     {
-                        Factory.LogFactory.GetInstance().Print.Error(err);
+                        LogContext.GetLogger().Print.Error(err);
                     }
                 }
 
@@ -126,7 +127,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Returning an empty string here looks the same to the caller as cancellation or
                 // no output, so the log is the only trace of the failure.
-                Factory.LogFactory.GetInstance().Print.Error($"导出选中的优质展台资料失败", ex);
+                LogContext.GetLogger().Print.Error($"导出选中的优质展台资料失败", ex);
                 return string.Empty;
             }
         }
@@ -208,7 +209,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception err)
                     {
-                        Factory.LogFactory.GetInstance().Print.Error(err);
+                        LogContext.GetLogger().Print.Error(err);
                     }
                 }
 
@@ -218,7 +219,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Factory.LogFactory.GetInstance().Print.Error($"导出选中的优质预约台资料失败", ex);
+                LogContext.GetLogger().Print.Error($"导出选中的优质预约台资料失败", ex);
                 return string.Empty;
             }
         }
@@ -300,7 +301,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception err)
                     {
-                        Factory.LogFactory.GetInstance().Print.Error(err);
+                        LogContext.GetLogger().Print.Error(err);
                     }
                 }
 
@@ -310,7 +311,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Factory.LogFactory.GetInstance().Print.Error($"导出选中的优质橱窗资料失败", ex);
+                LogContext.GetLogger().Print.Error($"导出选中的优质橱窗资料失败", ex);
                 return string.Empty;
             }
         }
@@ -392,7 +393,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception err)
                     {
-                        Factory.LogFactory.GetInstance().Print.Error(err);
+                        LogContext.GetLogger().Print.Error(err);
                     }
                 }
 
@@ -402,7 +403,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Factory.LogFactory.GetInstance().Print.Error($"导出选中的优质全景视频资料失败", ex);
+                LogContext.GetLogger().Print.Error($"导出选中的优质全景视频资料失败", ex);
                 return string.Empty;
             }
         }
@@ -484,7 +485,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception err)
                     {
-                        Factory.LogFactory.GetInstance().Print.Error(err);
+                        LogContext.GetLogger().Print.Error(err);
                     }
                 }
 
@@ -494,7 +495,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Factory.LogFactory.GetInstance().Print.Error($"导出选中的优质全息视频资料失败", ex);
+                LogContext.GetLogger().Print.Error($"导出选中的优质全息视频资料失败", ex);
                 return string.Empty;
             }
         }
@@ -576,7 +577,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception err)
                     {
-                        Factory.LogFactory.GetInstance().Print.Error(err);
+                        LogContext.GetLogger().Print.Error(err);
                     }
                 }
 
@@ -586,7 +587,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Factory.LogFactory.GetInstance().Print.Error($"导出选中的优质名片资料失败", ex);
+                LogContext.GetLogger().Print.Error($"导出选中的优质名片资料失败", ex);
                 return string.Empty;
             }
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -151,14 +152,14 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         // The exception is logged without naming the table, so the entry cannot be
                         // traced to a specific batch.
-                        FrameCommon.GetIntence().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return result;
             }
             catch(Exception ex)
             {
-                FrameCommon.GetIntence().Print.Error("示例商户数据获取报错", ex);
+                LogContext.GetLogger().Print.Error("示例商户数据获取报错", ex);
                 return string.Empty;
             }
            
@@ -288,14 +289,14 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        FrameCommon.GetIntence().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return result;
             }
             catch(Exception ex)
             {
-                FrameCommon.GetIntence().Print.Error("示例商户数据获取报错", ex);
+                LogContext.GetLogger().Print.Error("示例商户数据获取报错", ex);
                 return string.Empty;
             }
            
@@ -394,14 +395,14 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        FrameCommon.GetIntence().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return result;
             }
             catch(Exception ex)
             {
-                FrameCommon.GetIntence().Print.Error("示例商户数据获取报错", ex);
+                LogContext.GetLogger().Print.Error("示例商户数据获取报错", ex);
                 return string.Empty;
             }
            
@@ -498,14 +499,14 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        FrameCommon.GetIntence().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return result;
             }
             catch(Exception ex)
             {
-                FrameCommon.GetIntence().Print.Error("示例商户数据获取报错", ex);
+                LogContext.GetLogger().Print.Error("示例商户数据获取报错", ex);
                 return string.Empty;
             }
            
@@ -661,14 +662,14 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        FrameCommon.GetIntence().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return result;
             }
             catch(Exception ex)
             {
-                FrameCommon.GetIntence().Print.Error("示例商户数据获取报错", ex);
+                LogContext.GetLogger().Print.Error("示例商户数据获取报错", ex);
                 return string.Empty;
             }
            
@@ -767,14 +768,14 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        FrameCommon.GetIntence().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return result;
             }
             catch(Exception ex)
             {
-                FrameCommon.GetIntence().Print.Error("示例商户数据获取报错", ex);
+                LogContext.GetLogger().Print.Error("示例商户数据获取报错", ex);
                 return string.Empty;
             }
            

@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.Domain;
 using Jw.Common.Const;
 using Editor.Domain.Common;
@@ -144,7 +145,7 @@ namespace Editor.BLL.ImportExport.Export
                                 }
                                 catch (Exception e)
                                 {
-                                    GlobalFacade.PrivonexFacade.Print.Error(e);
+                                    LogContext.GetLogger().Print.Error(e);
                                     // A record that fails to fill or convert is logged and
                                     // skipped, so one bad record does not stop the rest of the
                                     // batch.
@@ -162,7 +163,7 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         // A failing batch is logged and the loop moves on to the next batch. The
                         // result then holds only the lines from batches that did succeed.
-                        GlobalFacade.PrivonexFacade.Print.Error(e);
+                        LogContext.GetLogger().Print.Error(e);
                     }
                 }
 
@@ -174,7 +175,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Any failure outside the batch loop gives an empty string instead of an
                 // exception.
-                GlobalFacade.PrivonexFacade.Print.Error("高级导航优势导出失败", e);
+                LogContext.GetLogger().Print.Error("高级导航优势导出失败", e);
                 return String.Empty;
             }
         }
@@ -280,7 +281,7 @@ namespace Editor.BLL.ImportExport.Export
                                 }
                                 catch (Exception e)
                                 {
-                                    GlobalFacade.PrivonexFacade.Print.Error(e);
+                                    LogContext.GetLogger().Print.Error(e);
                                     // A record that fails is logged and skipped, and the other
                                     // records go on.
                                     continue;
@@ -295,7 +296,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception e)
                     {
                         // A failed batch is logged and the next one is still tried.
-                        GlobalFacade.PrivonexFacade.Print.Error(e);
+                        LogContext.GetLogger().Print.Error(e);
                     }
                 }
 
@@ -305,7 +306,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception e)
             {
                 // Any failure outside the loop gives an empty string.
-                GlobalFacade.PrivonexFacade.Print.Error("高级导航优势导出失败", e);
+                LogContext.GetLogger().Print.Error("高级导航优势导出失败", e);
                 return String.Empty;
             }
         }
@@ -410,7 +411,7 @@ namespace Editor.BLL.ImportExport.Export
                                 }
                                 catch (Exception e)
                                 {
-                                    GlobalFacade.PrivonexFacade.Print.Error(e);
+                                    LogContext.GetLogger().Print.Error(e);
                                     // A failing record is skipped after logging, and the others
                                     // still export.
                                     continue;
@@ -425,7 +426,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (Exception e)
                     {
                         // A failed batch is logged and the loop goes on.
-                        GlobalFacade.PrivonexFacade.Print.Error(e);
+                        LogContext.GetLogger().Print.Error(e);
                     }
                 }
 
@@ -435,7 +436,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception e)
             {
                 // Any failure outside the batch loop gives an empty string.
-                GlobalFacade.PrivonexFacade.Print.Error("高级导航优势导出失败", e);
+                LogContext.GetLogger().Print.Error("高级导航优势导出失败", e);
                 return String.Empty;
             }
         }
@@ -467,7 +468,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception e)
             {
                 // A failure while building the row gives null, so the caller drops the record.
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -495,7 +496,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -523,7 +524,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -550,7 +551,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -578,7 +579,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -607,7 +608,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -634,7 +635,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -661,7 +662,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -688,7 +689,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -715,7 +716,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -744,7 +745,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -771,7 +772,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -798,7 +799,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -825,7 +826,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -852,7 +853,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -879,7 +880,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -906,7 +907,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -933,7 +934,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -960,7 +961,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception e)
             {
-                GlobalFacade.PrivonexFacade.Print.Error(e);
+                LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }

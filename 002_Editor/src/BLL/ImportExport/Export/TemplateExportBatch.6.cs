@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -42,7 +43,7 @@ namespace Editor.BLL.ImportExport.Export
                 // One failing column discards the values already built for the earlier columns;
                 // the whole element is logged once and reported as null instead of being exported
                 // partly.
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -66,7 +67,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -90,7 +91,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -113,7 +114,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -136,7 +137,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -159,7 +160,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -182,7 +183,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -205,7 +206,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -228,7 +229,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -251,7 +252,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -274,7 +275,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -297,7 +298,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }
@@ -320,7 +321,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception err)
             {
-                FrmPublish.Instance.Print.Error(err);
+                LogContext.GetLogger().Print.Error(err);
                 return null;
             }
         }

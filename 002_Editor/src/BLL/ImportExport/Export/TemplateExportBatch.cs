@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain;
@@ -260,7 +261,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Any exception that escapes a per-type method is logged here, and the caller gets
                 // false with the empty text set above.
-                LogHelper.GetInstance().Print.Error(tEx);
+                LogContext.GetLogger().Print.Error(tEx);
                 return false;
             }
         }
@@ -357,7 +358,7 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         // A failing chunk is logged and skipped. Rows appended by earlier chunks
                         // stay, and later chunks still run.
-                        LogHelper.GetInstance().Print.Error(tEx);
+                        LogContext.GetLogger().Print.Error(tEx);
                     }
                 }
                 return tNeedText;
@@ -366,7 +367,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // A failure outside the chunk loop throws away any partial text. The log entry is
                 // tagged with the record kind.
-                LogHelper.GetInstance().Print.Error(EDataType.SeniorImgLink.ToString(), tEx);
+                LogContext.GetLogger().Print.Error(EDataType.SeniorImgLink.ToString(), tEx);
                 return string.Empty;
             }
         }
@@ -448,7 +449,7 @@ namespace Editor.BLL.ImportExport.Export
                     catch (System.Exception tEx)
                     {
                         // A failed chunk is logged. Earlier rows are kept, and the loop goes on.
-                        LogHelper.GetInstance().Print.Error(tEx);
+                        LogContext.GetLogger().Print.Error(tEx);
                     }
                 }
                 return tNeedText;
@@ -457,7 +458,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // An outer failure returns empty text, even if some chunks had already been
                 // appended.
-                LogHelper.GetInstance().Print.Error(EDataType.SeniorBanner.ToString(), tEx);
+                LogContext.GetLogger().Print.Error(EDataType.SeniorBanner.ToString(), tEx);
                 return string.Empty;
             }
         }
@@ -537,7 +538,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (System.Exception tEx)
                     {
-                        LogHelper.GetInstance().Print.Error(tEx);
+                        LogContext.GetLogger().Print.Error(tEx);
                     }
                 }
                 return tNeedText;
@@ -545,7 +546,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (System.Exception tEx)
             {
                 // An outer failure logs the record kind and returns empty text.
-                LogHelper.GetInstance().Print.Error(EDataType.SeniorGolden.ToString(), tEx);
+                LogContext.GetLogger().Print.Error(EDataType.SeniorGolden.ToString(), tEx);
                 return string.Empty;
             }
         }
@@ -622,7 +623,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (System.Exception tEx)
                     {
-                        LogHelper.GetInstance().Print.Error(tEx);
+                        LogContext.GetLogger().Print.Error(tEx);
                     }
                 }
                 return tNeedText;
@@ -630,7 +631,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (System.Exception tEx)
             {
                 // An outer failure throws away partial text and returns empty.
-                LogHelper.GetInstance().Print.Error(EDataType.SeniorCss.ToString(), tEx);
+                LogContext.GetLogger().Print.Error(EDataType.SeniorCss.ToString(), tEx);
                 return string.Empty;
             }
         }
@@ -708,7 +709,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (System.Exception tEx)
                     {
-                        LogHelper.GetInstance().Print.Error(tEx);
+                        LogContext.GetLogger().Print.Error(tEx);
                     }
                 }
                 return tNeedText;
@@ -716,7 +717,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (System.Exception tEx)
             {
                 // An outer failure returns empty text, and the log names the record kind.
-                LogHelper.GetInstance().Print.Error(EDataType.SeniorAndroid.ToString(), tEx);
+                LogContext.GetLogger().Print.Error(EDataType.SeniorAndroid.ToString(), tEx);
                 return string.Empty;
             }
         }

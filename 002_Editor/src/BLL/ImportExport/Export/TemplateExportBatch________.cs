@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,6 @@ using Editor.Domain.SQL.Model;
 using StringHelper = Editor.Domain.Help.StringHelper;
 using Editor.Domain.SQL.Enum;
 using System.Data.Common;
-using Editor.BLL.Common;
 using Editor.Domain.Common;
 using Pro.Common;
 using System.Web;
@@ -118,7 +118,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        OpenVipFree.GetObj().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return msg;
@@ -128,7 +128,7 @@ namespace Editor.BLL.ImportExport.Export
                 // Failures outside the per-chunk try, such as building the column list or
                 // splitting the ids, end the whole export. These return an empty string, the same
                 // value a cancelled run returns.
-                OpenVipFree.GetObj().Print.Error("批量添加下载数据异常", ex);
+                LogContext.GetLogger().Print.Error("批量添加下载数据异常", ex);
                 return string.Empty;
             }
         }
@@ -215,7 +215,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        OpenVipFree.GetObj().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return msg;
@@ -224,7 +224,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Setup failures end this export and return an empty string, the same value a
                 // cancelled run returns.
-                OpenVipFree.GetObj().Print.Error("批量添加下载数据异常", ex);
+                LogContext.GetLogger().Print.Error("批量添加下载数据异常", ex);
                 return string.Empty;
             }
         }
@@ -306,7 +306,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        OpenVipFree.GetObj().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return msg;
@@ -315,7 +315,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Setup failures end this export and return an empty string, the same value a
                 // cancelled run returns.
-                OpenVipFree.GetObj().Print.Error("批量添加下载数据异常", ex);
+                LogContext.GetLogger().Print.Error("批量添加下载数据异常", ex);
                 return string.Empty;
             }
         }
@@ -398,7 +398,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        OpenVipFree.GetObj().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return msg;
@@ -407,7 +407,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Setup failures end this export and return an empty string, the same value a
                 // cancelled run returns.
-                OpenVipFree.GetObj().Print.Error("批量添加下载数据异常", ex);
+                LogContext.GetLogger().Print.Error("批量添加下载数据异常", ex);
                 return string.Empty;
             }
         }
@@ -488,7 +488,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        OpenVipFree.GetObj().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return msg;
@@ -497,7 +497,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Setup failures end this export and return an empty string, the same value a
                 // cancelled run returns.
-                OpenVipFree.GetObj().Print.Error("批量添加下载数据异常", ex);
+                LogContext.GetLogger().Print.Error("批量添加下载数据异常", ex);
                 return string.Empty;
             }
         }
@@ -578,7 +578,7 @@ namespace Editor.BLL.ImportExport.Export
                     }
                     catch (Exception ex)
                     {
-                        OpenVipFree.GetObj().Print.Error(ex);
+                        LogContext.GetLogger().Print.Error(ex);
                     }
                 }
                 return msg;
@@ -587,7 +587,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Setup failures end this export and return an empty string, the same value a
                 // cancelled run returns.
-                OpenVipFree.GetObj().Print.Error("批量添加下载数据异常", ex);
+                LogContext.GetLogger().Print.Error("批量添加下载数据异常", ex);
                 return string.Empty;
             }
         }

@@ -7,7 +7,6 @@ using Editor.DalSQLite.EditorDB;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using iBoxDB.LocalServer;
 using Prilarix.Control;
 using Prilarix.Control.ToolsComponent;
 using Privonex.MainSDK.V2;

@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
@@ -89,7 +90,7 @@ namespace Editor.BLL.ImportExport.Export {
             catch (Exception ex) {
                 // Any failure in column building, query building or writing ends the export here.
                 // Batches written before the failure stay in the CSV.
-                Global.GetApp().Print.Error("从Hunter缓存库中取数据时发生异常.", ex);
+                LogContext.GetLogger().Print.Error("从Hunter缓存库中取数据时发生异常.", ex);
                 return false;
             }
         }
@@ -153,7 +154,7 @@ namespace Editor.BLL.ImportExport.Export {
             catch (Exception ex) {
                 // The error is logged and the export reports failure, leaving any earlier batches
                 // in the file.
-                Global.GetApp().Print.Error("使用行业隐藏式页面数据库中取数据时发生异常.", ex);
+                LogContext.GetLogger().Print.Error("使用行业隐藏式页面数据库中取数据时发生异常.", ex);
                 return false;
             }
         }
@@ -212,7 +213,7 @@ namespace Editor.BLL.ImportExport.Export {
                 return true;
             }
             catch (Exception ex) {
-                Global.GetApp().Print.Error("使用商品橱窗数据库中取数据时发生异常.", ex);
+                LogContext.GetLogger().Print.Error("使用商品橱窗数据库中取数据时发生异常.", ex);
                 return false;
             }
         }
@@ -270,7 +271,7 @@ namespace Editor.BLL.ImportExport.Export {
                 return true;
             }
             catch (Exception ex) {
-                Global.GetApp().Print.Error("使用文章详情页面数据库中取数据时发生异常.", ex);
+                LogContext.GetLogger().Print.Error("使用文章详情页面数据库中取数据时发生异常.", ex);
                 return false;
             }
         }
@@ -329,7 +330,7 @@ namespace Editor.BLL.ImportExport.Export {
                 return true;
             }
             catch (Exception ex) {
-                Global.GetApp().Print.Error("使用安卓详情页面数据库中取数据时发生异常.", ex);
+                LogContext.GetLogger().Print.Error("使用安卓详情页面数据库中取数据时发生异常.", ex);
                 return false;
             }
         }
@@ -387,7 +388,7 @@ namespace Editor.BLL.ImportExport.Export {
                 return true;
             }
             catch (Exception ex) {
-                Global.GetApp().Print.Error("使用苹果详情页面数据库中取数据时发生异常.", ex);
+                LogContext.GetLogger().Print.Error("使用苹果详情页面数据库中取数据时发生异常.", ex);
                 return false;
             }
         }
@@ -445,7 +446,7 @@ namespace Editor.BLL.ImportExport.Export {
             }
             catch (Exception ex) {
                 // Failure is logged and reported as false. Rows written so far remain in the CSV.
-                Global.GetApp().Print.Error("从专业版详情页面缓存库中取数据时发生异常.", ex);
+                LogContext.GetLogger().Print.Error("从专业版详情页面缓存库中取数据时发生异常.", ex);
                 return false;
             }
         }

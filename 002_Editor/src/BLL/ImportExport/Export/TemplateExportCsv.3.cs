@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -138,7 +139,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Any failure in building, reading or writing is logged and turned into false, so
                 // the caller never sees the exception.
-                Jif.Logger.LogService.Logger.Print.Error("导出-3d全息数据库异常", ex);
+                LogContext.GetLogger().Print.Error("导出-3d全息数据库异常", ex);
                 return false;
             }
         }
@@ -243,7 +244,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Jif.Logger.LogService.Logger.Print.Error("导出-3D水印标签数据库异常", ex);
+                LogContext.GetLogger().Print.Error("导出-3D水印标签数据库异常", ex);
                 return false;
             }
         }
@@ -342,7 +343,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Jif.Logger.LogService.Logger.Print.Error("导出-AR热点导览数据库异常", ex);
+                LogContext.GetLogger().Print.Error("导出-AR热点导览数据库异常", ex);
                 return false;
             }
         }
@@ -439,7 +440,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Jif.Logger.LogService.Logger.Print.Error("导出高端首标防伪数据库异常-", ex);
+                LogContext.GetLogger().Print.Error("导出高端首标防伪数据库异常-", ex);
                 return false;
             }
         }
@@ -537,7 +538,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Jif.Logger.LogService.Logger.Print.Error("导出-联动防伪包装子链标签数据库异常", ex);
+                LogContext.GetLogger().Print.Error("导出-联动防伪包装子链标签数据库异常", ex);
                 return false;
             }
         }
@@ -634,7 +635,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Jif.Logger.LogService.Logger.Print.Error("导出-联动防伪包装子链标签数据库异常", ex);
+                LogContext.GetLogger().Print.Error("导出-联动防伪包装子链标签数据库异常", ex);
                 return false;
             }
         }
@@ -731,7 +732,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                Jif.Logger.LogService.Logger.Print.Error("导出高端全过程数据库异常", ex);
+                LogContext.GetLogger().Print.Error("导出高端全过程数据库异常", ex);
                 return false;
             }
         }

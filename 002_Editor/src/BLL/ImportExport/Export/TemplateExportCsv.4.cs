@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -210,7 +211,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Every exception, including one from a nested query, is logged and turned into
                 // false, so the caller only sees the boolean.
-                LogNetHelper.Instance().Print.Error("SQLite匹配电话导出错误", ex);
+                LogContext.GetLogger().Print.Error("SQLite匹配电话导出错误", ex);
                 return false;
             }
         }
@@ -391,7 +392,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 // Any failure is logged and reported as false.
-                LogNetHelper.Instance().Print.Error("SQLite匹配电话导出错误", ex);
+                LogContext.GetLogger().Print.Error("SQLite匹配电话导出错误", ex);
                 return false;
             }
         }
@@ -567,7 +568,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 // Exceptions are logged with their details and reported as false.
-                LogNetHelper.Instance().Print.Error("SQLObject匹配电话导出错误", ex);
+                LogContext.GetLogger().Print.Error("SQLObject匹配电话导出错误", ex);
                 return false;
             }
         }
@@ -742,7 +743,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 // Failures are logged and turned into false.
-                LogNetHelper.Instance().Print.Error("Atlas匹配电话导出错误", ex);
+                LogContext.GetLogger().Print.Error("Atlas匹配电话导出错误", ex);
                 return false;
             }
         }
@@ -914,7 +915,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 // Exceptions are logged and reported as false.
-                LogNetHelper.Instance().Print.Error("NavigationSupremacy匹配电话导出错误", ex);
+                LogContext.GetLogger().Print.Error("NavigationSupremacy匹配电话导出错误", ex);
                 return false;
             }
         }
@@ -1085,7 +1086,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 // Failures are logged and reported as false.
-                LogNetHelper.Instance().Print.Error("AndroidMultiSupremacy匹配电话导出错误", ex);
+                LogContext.GetLogger().Print.Error("AndroidMultiSupremacy匹配电话导出错误", ex);
                 return false;
             }
         }
@@ -1255,7 +1256,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 // Exceptions are logged and turned into false.
-                LogNetHelper.Instance().Print.Error("IosMultiSupremacy匹配电话导出错误", ex);
+                LogContext.GetLogger().Print.Error("IosMultiSupremacy匹配电话导出错误", ex);
                 return false;
             }
         }

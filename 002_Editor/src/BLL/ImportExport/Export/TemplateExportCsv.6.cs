@@ -1,3 +1,4 @@
+using App.Logging;
 using Pro.Common;
 using System.Runtime;
 using CsvHelper;
@@ -94,7 +95,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 // Logs the error and keeps going. The caller gets no signal that this record was
                 // skipped.
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 
             }
         }
@@ -153,7 +154,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -210,7 +211,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -266,7 +267,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -322,7 +323,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -378,7 +379,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -434,7 +435,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -490,7 +491,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -546,7 +547,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -602,7 +603,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -658,7 +659,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -714,7 +715,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }
@@ -770,7 +771,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                GlobalContext.GetInstance().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
 
             }
         }

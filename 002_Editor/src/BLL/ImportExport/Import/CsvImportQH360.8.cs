@@ -9,7 +9,6 @@ using Editor.Domain.Common.Import;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.BLL.Common;
 using Editor.BLL.Factory;
 using Prilarix.Common.extend;
 using ImportUpdateColumn = Editor.Domain.QH360.ImportExportColumn.Import;

@@ -18,7 +18,6 @@ using Prilarix.Common.IO;
 using Pro.Common;
 using Privonex.MainSDK.V2.Plan.QH360;
 using Prilarix.SDKV4.Xiaolu.Advertisers;
-using iBoxDB.LocalServer.IO.CSV;
 using System.Runtime.CompilerServices;
 
 namespace Editor.BLL.ImportExport.Import

@@ -20,7 +20,6 @@ using Editor.Domain.Common.StringCache.Guides;
 using Editor.Domain.Common.StringCache.Link;
 using Editor.Domain.Common.StringCache.Sublink;
 using System.Collections.Concurrent;
-using iBoxDB.LocalServer;
 using System.Data.Common;
 using System.Reflection;
 using System.Runtime.CompilerServices;

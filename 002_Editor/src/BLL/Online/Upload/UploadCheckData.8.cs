@@ -146,11 +146,11 @@ namespace Editor.BLL.Online.Upload
             internal void LoadTagsByTask(List<long> taskUuid)
             {
                 List<SqlWhere> whereList = new List<SqlWhere>();
-                SqlWhere taskWhere = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.Where, StringTable.Get(27442), taskUuid);
+                SqlWhere taskWhere = DalFactory.EditorDB.Tag.GetWhereContain(ESqlConnectionSign.Where, StringTable.StringTable.Get(27442), taskUuid);
                 whereList.Add(taskWhere);
-                SqlWhere tagTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.Where, StringTable.Get(52808), ETagType.Multi);
+                SqlWhere tagTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.Where, StringTable.StringTable.Get(52808), ETagType.Multi);
                 whereList.Add(tagTypeWhere);
-                SqlWhere dataTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.Where, StringTable.Get(53250), aType);
+                SqlWhere dataTypeWhere = DalFactory.EditorDB.Tag.GetWhereEqual(ESqlConnectionSign.Where, StringTable.StringTable.Get(53250), aType);
                 whereList.Add(dataTypeWhere);
                 try
                 {

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
-using iBoxDB.LocalServer;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.BLL.EditorDB;

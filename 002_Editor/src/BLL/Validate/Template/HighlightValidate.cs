@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 
 using Pro.Common;
@@ -29,7 +30,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                LoggerHelper.GetLogger().Print.Error("发生异常:" + ex);
+                LogContext.GetLogger().Print.Error("发生异常:" + ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -59,7 +60,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                LoggerHelper.GetLogger().Print.Error("发生异常:" + ex);
+                LogContext.GetLogger().Print.Error("发生异常:" + ex);
             }
             return ErrorManager.GetValidationResult();
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 using log4net;
 using System;
 
@@ -231,7 +232,7 @@ namespace Editor.BLL.Validate.Template
                 // The error is logged with its full text, then rethrown with a bare throw so the
                 // original stack trace is kept. Callers still receive the exception; no error
                 // result is returned in its place.
-                LogHelper.GetInstance().Print.Error("验证出错： " + ex);
+                LogContext.GetLogger().Print.Error("验证出错： " + ex);
                 throw;
             }
             // Reached only when every check above has passed.
@@ -500,7 +501,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                LogHelper.GetInstance().Print.Error("验证出错： " + ex);
+                LogContext.GetLogger().Print.Error("验证出错： " + ex);
                 // Rethrown after logging, keeping the original stack trace.
                 throw;
             }

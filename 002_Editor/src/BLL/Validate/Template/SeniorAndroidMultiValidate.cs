@@ -1,3 +1,4 @@
+using App.Logging;
 namespace Editor.BLL.Validate.Template
 {
     public class SeniorAndroidMultiValidate
@@ -173,7 +174,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (System.Exception ex)
             {
-                Editor.Domain.Config.EditorConfig.GetConfig().Print.Error("Template.MSeniorAndroidMultiValidate.Validate => " + ex);
+                LogContext.GetLogger().Print.Error("Template.MSeniorAndroidMultiValidate.Validate => " + ex);
             }
             return Editor.Domain.Error.ErrorManager.GetValidationResult();
         }
@@ -452,7 +453,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (System.Exception ex)
             {
-                Editor.Domain.Config.EditorConfig.GetConfig().Print.Error("Template.MSeniorAndroidMultiValidate.Validate => " + ex);
+                LogContext.GetLogger().Print.Error("Template.MSeniorAndroidMultiValidate.Validate => " + ex);
             }
             return Editor.Domain.Error.ErrorManager.GetValidationResult();
         }
@@ -465,7 +466,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (System.Exception ex)
             {
-                Editor.Domain.Config.EditorConfig.GetConfig().Print.Error("Template.MSeniorAndroidMultiValidate.IsDomainValid => " + ex);
+                LogContext.GetLogger().Print.Error("Template.MSeniorAndroidMultiValidate.IsDomainValid => " + ex);
                 return false;
             }
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 using Pro.Common;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
@@ -171,7 +172,7 @@ namespace Editor.BLL.Validate.Template
                 // Any exception, including an InvalidCastException from the cast below, is only
                 // logged. Control then falls through to the empty result, so the ad is reported as
                 // valid rather than rejected.
-                Belmelin.Print.Error("" + err);
+                LogContext.GetLogger().Print.Error("" + err);
             }
             // An empty result means the ad passed. It is reached when every check passes, when
             // checks are ignored, and after a caught exception.
@@ -347,7 +348,7 @@ namespace Editor.BLL.Validate.Template
             {
                 // As in the other overload, a failure is only logged and the field is then
                 // reported as valid.
-                Belmelin.Print.Error("" + err);
+                LogContext.GetLogger().Print.Error("" + err);
             }
             return ErrorManager.GetValidationResult();
         }

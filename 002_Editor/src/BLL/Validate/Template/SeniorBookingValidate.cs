@@ -308,7 +308,7 @@ namespace Editor.Bll.Validate.Template
 			{
 				// Any exception thrown by a helper call is only logged here; the method then falls
 				// through to the default result below.
-				Common.Log.LogContext.GetLogger().Print.Error("SeniorBookingValidate.Validate" + ex);
+				LogContext.GetLogger().Print.Error("SeniorBookingValidate.Validate" + ex);
 			}
 
             // Reached when every check passes, when validation is switched off, and also after an
@@ -612,7 +612,7 @@ namespace Editor.Bll.Validate.Template
 			}
 			catch (Exception ex)
 			{
-				Common.Log.LogContext.GetLogger().Print.Error("SeniorBookingValidate.Validate" + ex);
+				LogContext.GetLogger().Print.Error("SeniorBookingValidate.Validate" + ex);
 			}
 
             return ErrorManager.GetValidationResult();

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using System.Runtime.CompilerServices;
 using Pro.Common;
@@ -101,7 +102,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (System.Exception ex)
             {
-                PubClass.Instance.Print.Error("model验证出错:" + ex);
+                LogContext.GetLogger().Print.Error("model验证出错:" + ex);
             }
 
             return ErrorManager.GetValidationResult();
@@ -223,7 +224,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (System.Exception ex)
             {
-                PubClass.Instance.Print.Error("model单属性验证出错:" + ex);
+                LogContext.GetLogger().Print.Error("model单属性验证出错:" + ex);
             }
 
             return ErrorManager.GetValidationResult();

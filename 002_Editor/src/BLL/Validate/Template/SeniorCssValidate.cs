@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using Pro.Common;
 using System.Web;
@@ -148,7 +149,7 @@ namespace Editor.Bll.Validate.Template
           }
           catch (Exception error)
           {
-              Logging.CurrentLog.Print.Error("UI自定义通投放位置编辑内容有效性检查错误："+error);
+              LogContext.GetLogger().Print.Error("UI自定义通投放位置编辑内容有效性检查错误："+error);
               return Domain.Error.ErrorManager.GetValidationResult();
           }
           return Domain.Error.ErrorManager.GetValidationResult();
@@ -312,7 +313,7 @@ namespace Editor.Bll.Validate.Template
           }
           catch (Exception ex)
           {
-              Logging.CurrentLog.Print.Error("UI自定义通投放位置编辑内容有效性检查错误：" + ex);
+              LogContext.GetLogger().Print.Error("UI自定义通投放位置编辑内容有效性检查错误：" + ex);
           }
            return Domain.Error.ErrorManager.GetValidationResult();
       }

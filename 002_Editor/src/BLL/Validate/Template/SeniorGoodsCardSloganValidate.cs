@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.Domain.Error;
 using Pro.Common;
 using System;
@@ -137,7 +138,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception exp)
             {
-                LogHelper.GetInstance().Print.Error(exp);
+                LogContext.GetLogger().Print.Error(exp);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -388,7 +389,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception exp)
             {
-                LogHelper.GetInstance().Print.Error(string.Format("SeniorGoodsCardSloganValidate.cs {0}",exp));
+                LogContext.GetLogger().Print.Error(string.Format("SeniorGoodsCardSloganValidate.cs {0}",exp));
             }
             return ErrorManager.GetValidationResult();
         }

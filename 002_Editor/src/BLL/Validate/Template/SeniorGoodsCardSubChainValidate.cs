@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using log4net;
 using Pro.Common;
@@ -234,7 +235,7 @@ namespace Editor.BLL.Validate.Template
 
             catch (Exception exp)
             {
-                LoggerContext.GetLogger().Print.Error(exp);
+                LogContext.GetLogger().Print.Error(exp);
             }
 
             return ErrorManager.GetValidationResult();
@@ -524,7 +525,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception exp)
             {
-                LoggerContext.GetLogger().Print.Error("Exception:" + exp?.ToString());
+                LogContext.GetLogger().Print.Error("Exception:" + exp?.ToString());
             }
 
             return ErrorManager.GetValidationResult();

@@ -1,4 +1,5 @@
 #region
+using App.Logging;
 
 using System;
 using Editor.Domain;
@@ -201,7 +202,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception exp)
             {
-                AppCore.Instance.Print.Error(exp);
+                LogContext.GetLogger().Print.Error(exp);
             }
 
             // This result is also reached after a swallowed exception, not only when every check
@@ -409,7 +410,7 @@ namespace Editor.BLL.Validate.Template
             {
                 // The field name prefix in this log message identifies the template. The exception
                 // is still swallowed and the field is reported as valid.
-                AppCore.Instance.Print.Error("SeniorHeaderAtlas字段级数据校验异常," + exp);
+                LogContext.GetLogger().Print.Error("SeniorHeaderAtlas字段级数据校验异常," + exp);
             }
 
             return ErrorManager.GetValidationResult(Err.None);

@@ -1,5 +1,6 @@
 namespace Editor.Bll.Validate.Template
 {
+using App.Logging;
     using System;
     using Editor.BLL.Validate;
     using Editor.Domain.Common;
@@ -310,7 +311,7 @@ namespace Editor.Bll.Validate.Template
             {
                 // The exception is logged and then rethrown with "throw;", which keeps the
                 // original stack trace for the caller.
-                LogUtil.GetInstance().Print.Error("Validate" + exception);
+                LogContext.GetLogger().Print.Error("Validate" + exception);
                 throw;
             }
             // Reached only when every check has passed; returns the no-error result.
@@ -600,7 +601,7 @@ namespace Editor.Bll.Validate.Template
             {
                 // As in the record overload, the exception is logged and rethrown unchanged,
                 // rather than returned as a validation result.
-                LogUtil.GetInstance().Print.Error("Validate" + exception1);
+                LogContext.GetLogger().Print.Error("Validate" + exception1);
                 throw;
             }
         }

@@ -1,4 +1,4 @@
-using Editor.BLL.Common;
+using App.Logging;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
@@ -84,7 +84,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                MyLogManager.GetLogger().Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -193,7 +193,7 @@ namespace Editor.BLL.Validate.Template
 
             catch (Exception ex)
             {
-                MyLogManager.GetLogger().Print.Error("发生未知异常" + ex);
+                LogContext.GetLogger().Print.Error("发生未知异常" + ex);
             }
 
             return ErrorManager.GetValidationResult();

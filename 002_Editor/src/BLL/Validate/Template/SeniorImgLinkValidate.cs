@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
@@ -224,7 +225,7 @@ namespace Editor.Bll.Validate.Template
             {
                 // Any exception, including one raised when aData or one of its fields is null, is
                 // logged and then rethrown, so callers still receive it.
-                LogHelper.GetInstance().Print.Error("" + ex);
+                LogContext.GetLogger().Print.Error("" + ex);
                 throw;
             }
 
@@ -462,7 +463,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 // Logged, then rethrown unchanged, as in the whole-ad check.
-                LogHelper.GetInstance().Print.Error("" + ex);
+                LogContext.GetLogger().Print.Error("" + ex);
                 throw;
             }
 

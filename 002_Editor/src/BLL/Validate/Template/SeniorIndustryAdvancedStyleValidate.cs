@@ -1,4 +1,5 @@
 #region
+using App.Logging;
 
 using System;
 using Editor.Domain;
@@ -161,7 +162,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception exp)
             {
-                AppCore.Instance.Print.Error(exp);
+                LogContext.GetLogger().Print.Error(exp);
             }
 
             return ErrorManager.GetValidationResult(Err.None);
@@ -318,7 +319,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception exp)
             {
-                AppCore.Instance.Print.Error("SeniorIndustryAdvancedStyle字段级数据校验异常," + exp);
+                LogContext.GetLogger().Print.Error("SeniorIndustryAdvancedStyle字段级数据校验异常," + exp);
             }
 
             return ErrorManager.GetValidationResult(Err.None);

@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.Domain.EditorDB;
 using log4net;
 using Pro.Common;
@@ -201,7 +202,7 @@ namespace Editor.BLL.Validate.Template
             {
                 // An exception here is only logged. Control then reaches the final return, so the
                 // caller gets the same no-error result as a full pass.
-                LogHelperDALlog.GetInstance().Print.Error("模板验证异常." + ex);
+                LogContext.GetLogger().Print.Error("模板验证异常." + ex);
             }
 
             // This is reached only when every check passed or an exception was logged. Each failed
@@ -424,7 +425,7 @@ namespace Editor.BLL.Validate.Template
             {
                 // As in the whole-object method, a logged exception is followed by the no-error
                 // result.
-                LogHelperDALlog.GetInstance().Print.Error("模板属性验证异常." + ex);
+                LogContext.GetLogger().Print.Error("模板属性验证异常." + ex);
             }
 
             return ErrorManager.GetValidationResult();

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 
 using Pro.Common;
@@ -136,7 +137,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                LoggerHelper.GetLogger().Print.Error("发生异常:" + ex);
+                LogContext.GetLogger().Print.Error("发生异常:" + ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -298,7 +299,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                LoggerHelper.GetLogger().Print.Error("发生异常:" + ex);
+                LogContext.GetLogger().Print.Error("发生异常:" + ex);
             }
             return ErrorManager.GetValidationResult();
         }       

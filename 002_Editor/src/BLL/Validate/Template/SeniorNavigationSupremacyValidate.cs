@@ -1,3 +1,4 @@
+using App.Logging;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
@@ -260,7 +261,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                Prilarix.Common.SystemService.GetInstance().Print.Error("" + ex);
+                LogContext.GetLogger().Print.Error("" + ex);
                 throw;
             }
             // An empty result is returned only when every check above has passed.
@@ -667,7 +668,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                Prilarix.Common.SystemService.GetInstance().Print.Error("" + ex);
+                LogContext.GetLogger().Print.Error("" + ex);
                 throw;
             }
             return ErrorManager.GetValidationResult();

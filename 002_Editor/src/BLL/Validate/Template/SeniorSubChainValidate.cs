@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using Editor.Domain.Error;
 
@@ -289,7 +290,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                Pro.Common.MyLog.GetInstance().Print.Error("DataValidate.DataExceptionValidate" + ex);
+                LogContext.GetLogger().Print.Error("DataValidate.DataExceptionValidate" + ex);
             }
             // An empty result means the unit passed. This is reached when every check succeeds or
             // when an exception is caught.
@@ -495,7 +496,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                Pro.Common.MyLog.GetInstance().Print.Error("DataValidate.DataExceptionValidate" + ex);
+                LogContext.GetLogger().Print.Error("DataValidate.DataExceptionValidate" + ex);
             }
             return Domain.Error.ErrorManager.GetValidationResult();
         }

@@ -1,3 +1,4 @@
+using App.Logging;
 using System;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
@@ -143,7 +144,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                Pro.Common.ProLog.Print.Error(ex);
+                LogContext.GetLogger().Print.Error(ex);
                 // Exceptions are logged and then rethrown unchanged with a bare throw, which keeps
                 // the original stack trace. Callers therefore get either a ValidResult or the
                 // original exception.
@@ -341,7 +342,7 @@ namespace Editor.BLL.Validate.Template
                 // Unlike the whole-object check, which logs the exception itself, this logs a
                 // string built from the exception with an "Exception:" prefix. Either way it is
                 // rethrown after logging.
-                Pro.Common.ProLog.Print.Error("Exception:" + ex);
+                LogContext.GetLogger().Print.Error("Exception:" + ex);
                 throw;
             }
 

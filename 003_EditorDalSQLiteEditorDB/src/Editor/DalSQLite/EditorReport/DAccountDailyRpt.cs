@@ -364,7 +364,7 @@ return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
 {
-return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight)
@@ -452,7 +452,7 @@ public SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnN
 // The value is trimmed and wrapped in wildcards, so "  abc " matches any text containing "abc".
 // aValue must not be null, since Trim is called on it.
 string text = "%" + aValue.Trim() + "%";
-return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.LikeLR, text);
+return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, text);
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
@@ -466,7 +466,7 @@ public SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColu
 // Same wrapping as GetWhereLike: " abc" becomes "%abc%", and the match is then negated. aValue
 // must not be null.
 string text = "%" + aValue.Trim() + "%";
-return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLikeLR, text);
+return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, text);
 }
 [MethodImpl(MethodImplOptions.NoInlining)]
 public SqlSort GetSort(string aColumnName, ESqlOrder aOrder)

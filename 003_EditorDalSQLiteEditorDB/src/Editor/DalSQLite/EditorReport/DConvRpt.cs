@@ -281,7 +281,7 @@ namespace Editor.DalSQLite.EditorReport
             return GetWhere(CTableName
                 , aColumnName
                 , aConnectionSign
-                , ESqlSearchSign.NotEqual
+                , ESqlSearchSign.UnEqual
                 , aValue
                 , false
                 , "");
@@ -341,44 +341,44 @@ namespace Editor.DalSQLite.EditorReport
         {
             // A null list throws at ToArray. An empty list is passed on as an empty array, and
             // SqlClauseBuilder decides how to handle it.
-            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray(), false, "");
+            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray(), false, "");
+            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // No value list is given here. The tag text is passed instead, and the search sign is
             // still NotIn.
-            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, null, false, aTag);
+            return GetWhere(CTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)

@@ -207,7 +207,7 @@ namespace Editor.DalSQLite.EditorReport
         /// <returns>創建的实例</returns>
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(_sTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+            return GetWhere(_sTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
         /// <summary>
         /// 創建介于與之間查詢條件

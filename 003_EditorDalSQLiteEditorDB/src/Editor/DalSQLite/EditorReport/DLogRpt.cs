@@ -320,7 +320,7 @@ namespace Editor.DalSQLite.EditorReport
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace Editor.DalSQLite.EditorReport
             // The two bounds are passed in the order low, high, which is the order of a Between
             // clause.
             long[] wValues = new long[] { aLeft, aRight };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, wValues);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, wValues);
         }
         /// <summary>
         /// 获得默认区间查询
@@ -349,7 +349,7 @@ namespace Editor.DalSQLite.EditorReport
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight)
         {
             string[] wValues = new string[] { aLeft, aRight };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, wValues);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, wValues);
         }
         /// <summary>
         /// 获得默认区间查询
@@ -362,7 +362,7 @@ namespace Editor.DalSQLite.EditorReport
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight)
         {
             int[] wValues = new int[] { aLeft, aRight };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, wValues);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, wValues);
         }
         /// <summary>
         /// 获得默认区间查询
@@ -375,7 +375,7 @@ namespace Editor.DalSQLite.EditorReport
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight)
         {
             double[] wValues = new double[] { aLeft, aRight };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, wValues);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, wValues);
         }
         /// <summary>
         /// 获得默认区间查询
@@ -390,7 +390,7 @@ namespace Editor.DalSQLite.EditorReport
             // The lower bound is formatted as a date and the upper bound as a date-time, so the
             // two ends of the range are written in different formats.
             string[] wValues = new string[] { SqlClauseBuilder.FormatDate(aLeft), SqlClauseBuilder.FormatDateTime(aRight) };
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Between, wValues);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, wValues);
         }
         /// <summary>
         /// 获得默认包含的过滤条件
@@ -402,7 +402,7 @@ namespace Editor.DalSQLite.EditorReport
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<Int64> aValue)
         {
             // aValue must not be null, because ToArray is called on it directly.
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contains, aValue.ToArray());
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace Editor.DalSQLite.EditorReport
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contains, aValue.ToArray());
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace Editor.DalSQLite.EditorReport
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contains, aValue.ToArray());
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace Editor.DalSQLite.EditorReport
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContains, aValue.ToArray());
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
         /// <summary>
         /// 获得默认不包含的过滤条件
@@ -449,7 +449,7 @@ namespace Editor.DalSQLite.EditorReport
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<Int64> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContains, aValue.ToArray());
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -461,7 +461,7 @@ namespace Editor.DalSQLite.EditorReport
         /// <returns>SqlWhere</returns>
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<String> aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContains, aValue.ToArray());
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -475,7 +475,7 @@ namespace Editor.DalSQLite.EditorReport
         {
             // No value is passed. The condition text in aTag is handed to GetWhere and takes the
             // place of a value list.
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContains, null, false, aTag);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
         /// <summary>
         /// 获得自定义的过滤条件

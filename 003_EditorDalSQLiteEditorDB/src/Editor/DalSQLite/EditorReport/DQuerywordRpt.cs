@@ -322,7 +322,7 @@ namespace Editor.DalSQLite.EditorReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(TheTable, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+            return GetWhere(TheTable, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -373,7 +373,7 @@ namespace Editor.DalSQLite.EditorReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
         }
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace Editor.DalSQLite.EditorReport
         {
             // ToArray throws if aValue is null; an empty list gives an empty array, and how that
             // is rendered is left to GetWhere.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace Editor.DalSQLite.EditorReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace Editor.DalSQLite.EditorReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray());
         }
 
         /// <summary>
@@ -465,7 +465,7 @@ namespace Editor.DalSQLite.EditorReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace Editor.DalSQLite.EditorReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         /// <summary>
@@ -483,14 +483,14 @@ namespace Editor.DalSQLite.EditorReport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, aValue.ToArray());
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // No values are passed; the condition text comes entirely from aTag.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotIn, null, false, aTag);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -407,7 +407,7 @@ namespace Editor.DalSQLite.EditorReport
     }
     public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
     {
-      return GetWhere(SqlTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue);
+      return GetWhere(SqlTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue);
     }
     public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight)
     {

@@ -311,7 +311,7 @@ namespace Editor.DalSQLite.EditorUser
 
         public SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, String aColumnName, Object aValue)
         {
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotEqual, aValue, false, "");
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.UnEqual, aValue, false, "");
         }
 
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, String aColumnName, long aLeft, long aRight)
@@ -405,7 +405,7 @@ namespace Editor.DalSQLite.EditorUser
         {
             // Like the NotContain overload that takes a tag, the condition text is carried in
             // aTag, not in values.
-            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExist, null, false, aTag);
+            return GetWhere(mTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
         public SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, String aColumnName, String aValue)

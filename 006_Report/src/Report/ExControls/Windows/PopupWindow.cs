@@ -1,4 +1,5 @@
 using log4net;
+using Report.Model.Log;
 using Pro.Common;
 using Pro.Common.ExAttachedProperty;
 using Pro.Common.ExControls.Windows;
@@ -125,7 +126,7 @@ namespace Report.ExControls.Windows
             {
                 // Any failure, including one thrown from inside the dialog, is logged and reported
                 // as false, so callers cannot tell a failure from a cancel.
-                Log.Print.Error("ShowDialog", ex);
+                MyLog.Log.Print.Error("ShowDialog", ex);
                 return false;
             }
             finally

@@ -4,6 +4,7 @@ using LiveCharts.Wpf;
 using Pro.Common;
 using Report.Bll;
 using Report.Bll.ReportDB;
+using BLLManager = Report.Bll.BLLManager;
 using Report.Model;
 using Report.Model.Common;
 using Editor.Domain.Common;
@@ -307,11 +308,11 @@ namespace Report.MainReport.ReportChart
                             switch (rpt.RType)
                             {
                                 //WAP端
-                                case DeviceType.Mobile:
+                                case DeviceType.mobile:
                                     ChartClickDic[rpt.RDate].Mobile_Click += rpt.RClick;
                                     break;
                                 //PC端
-                                case DeviceType.PC:
+                                case DeviceType.computer:
                                     ChartClickDic[rpt.RDate].PC_Click += rpt.RClick;
                                     break;
                                 default:
@@ -325,11 +326,11 @@ namespace Report.MainReport.ReportChart
                             switch (rpt.RType)
                             {
                                 //WAP端
-                                case DeviceType.Mobile:
+                                case DeviceType.mobile:
                                     ChartImpressionDic[rpt.RDate].Mobile_RImpression += rpt.RImpression;
                                     break;
                                 //PC端
-                                case DeviceType.PC:
+                                case DeviceType.computer:
                                     ChartImpressionDic[rpt.RDate].PC_RImpression += rpt.RImpression;
                                     break;
                                 default:
@@ -475,17 +476,17 @@ namespace Report.MainReport.ReportChart
             // Any other device type leaves each series' visibility as it was.
             switch (type)
             {
-                case DeviceType.PC_Mobile:
+                case DeviceType.all:
                     pc.Visibility = Visibility.Visible;
                     mobile.Visibility = Visibility.Visible;
                     ctr.Visibility = Visibility.Visible;
                     break;
-                case DeviceType.PC:
+                case DeviceType.computer:
                     pc.Visibility = Visibility.Visible;
                     mobile.Visibility = Visibility.Collapsed;
                     ctr.Visibility = Visibility.Collapsed;
                     break;
-                case DeviceType.Mobile:
+                case DeviceType.mobile:
                     pc.Visibility = Visibility.Collapsed;
                     mobile.Visibility = Visibility.Visible;
                     ctr.Visibility = Visibility.Collapsed;

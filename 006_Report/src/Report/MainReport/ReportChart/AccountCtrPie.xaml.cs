@@ -173,7 +173,7 @@ namespace Report.MainReport.ReportChart
                     // When the range ends today, the stored days run only up to yesterday and
                     // today comes from the "Today" condition above, so today's rows are not
                     // counted twice.
-                    SqlWhere mSqlWhere1 = BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.NULL, "ReportDate", startDate, DateTime.Now.AddDays(-1));
+                    SqlWhere mSqlWhere1 = BLLFactory.AccountRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, "ReportDate", startDate, DateTime.Now.AddDays(-1));
                     sqlWhereList.Add(mSqlWhere1);
                 }
                 else //截止时间不包含今天
@@ -194,11 +194,11 @@ namespace Report.MainReport.ReportChart
                         // Rows whose RType is neither Mobile nor PC add nothing to either sum.
                         switch (item.RType)
                         {
-                            case DeviceType.Mobile:
+                            case DeviceType.mobile:
                                 chartClickModel.Mobile_Click += item.RClick;
                                 chartImpressionModel.Mobile_RImpression += item.RImpression;
                                 break;
-                            case DeviceType.PC:
+                            case DeviceType.computer:
                                 chartClickModel.PC_Click += item.RClick;
                                 chartImpressionModel.PC_RImpression += item.RImpression;
                                 break;
@@ -280,15 +280,15 @@ namespace Report.MainReport.ReportChart
         {
             switch (type)
             {
-                case DeviceType.None:
+                case DeviceType.none:
                     this.pieSeriesPC.Visibility = Visibility.Visible;
                     this.pieSeriesMobile.Visibility = Visibility.Visible;
                     break;
-                case DeviceType.PC:
+                case DeviceType.computer:
                     this.pieSeriesPC.Visibility = Visibility.Visible;
                     this.pieSeriesMobile.Visibility = Visibility.Collapsed;
                     break;
-                case DeviceType.Mobile:
+                case DeviceType.mobile:
                     this.pieSeriesPC.Visibility = Visibility.Collapsed;
                     this.pieSeriesMobile.Visibility = Visibility.Visible;
                     break;

@@ -11,7 +11,6 @@ using Report.Model.Config;
 using Report.Model.Log;
 using Report.Model.Report;
 using Report.Model.ReportDB;
-using Report.Model.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System;
@@ -231,13 +230,13 @@ namespace Report.MainReport.ReportChart
                         {
                             switch (item.RType)
                             {
-                                case DeviceType.MOBILE:
+                                case DeviceType.mobile:
                                     // Values are added rather than assigned, so several rows for
                                     // the same day and device are summed. Row types other than
                                     // MOBILE and PC are ignored.
                                     dicData[item.RDate].Mobile_RImpression = dicData[item.RDate].Mobile_RImpression + item.RImpression;
                                     break;
-                                case DeviceType.PC:
+                                case DeviceType.computer:
                                     dicData[item.RDate].PC_RImpression = dicData[item.RDate].PC_RImpression + item.RImpression;
                                     break;
                             }
@@ -339,17 +338,17 @@ namespace Report.MainReport.ReportChart
             // The total line shows only for ALL. Any other device type leaves visibility as set by
             // the previous call.
             switch (type) {
-                case DeviceType.ALL:
+                case DeviceType.all:
                     series.Visibility = Visibility.Visible;
                     series1.Visibility = Visibility.Visible;
                     series2.Visibility = Visibility.Visible;
                     break;
-                case DeviceType.PC:
+                case DeviceType.computer:
                     series.Visibility = Visibility.Visible;
                     series1.Visibility = Visibility.Collapsed;
                     series2.Visibility = Visibility.Collapsed;
                     break;
-                case DeviceType.MOBILE:
+                case DeviceType.mobile:
                     series.Visibility = Visibility.Collapsed;
                     series1.Visibility = Visibility.Visible;
                     series2.Visibility = Visibility.Collapsed;

@@ -72,7 +72,7 @@ namespace Pro.EditorQH360Enterprise.Manager
 			}
 			catch (Exception ex)
 			{
-				AppLog.Log.Print.Error(StringTable.UEYV8xkk1s(17738), ex);
+				AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(17738), ex);
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace Pro.EditorQH360Enterprise.Manager
 			}
 			catch (Exception ex)
 			{
-				AppLog.Log.Print.Error(StringTable.UEYV8xkk1s(17760), ex);
+				AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(17760), ex);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace Pro.EditorQH360Enterprise.Manager
 			}
 			catch (Exception ex)
 			{
-				AppLog.Log.Print.Error(StringTable.UEYV8xkk1s(17784), ex);
+				AppLog.Log.Print.Error(Resources2.StringTable.UEYV8xkk1s(17784), ex);
 			}
 		}
 

@@ -4,6 +4,7 @@ using Editor.BLL.EditorUser;
 using Editor.Domain.Config;
 using Editor.Domain.EditorUser;
 using Jw.Common;
+using EProduct = Privonex.MainSDK.V2.MyEnums.EProduct;
 using Privonex.Login.Common;
 using Privonex.MainSDK.V2;
 using Privonex.MainSDK.V2.Api;

@@ -114,6 +114,12 @@ namespace Report.Bll.BLLManager
         /// <summary>创意报告</summary>
         public static readonly IIdeaRpt IdeaRpt = new Report.DataSqlite.ReportDB.Base.DIdeaRpt();
 
+        /// <summary>搜索词报告</summary>
+        public static readonly IQueryword Queryword = new Report.DataSqlite.ReportDB.Base.DQueryword();
+
+        /// <summary>单个搜索词报告</summary>
+        public static readonly ISingleQueryword SingleQueryword = new Report.DataSqlite.ReportDB.Base.DSingleQueryword();
+
         /// <summary>子链报告</summary>
         public static readonly ISublinkRpt SublinkRpt = new Report.DataSqlite.ReportDB.Base.DSublink();
 

@@ -16,7 +16,6 @@ using Editor.Domain.Common;
 using Report.DataInterface.Basic;
 using Pro.Common;
 using Report.Model.Config;
-using Report.DataInterface.SQL.SL.SLContext;
 
 namespace Report.Bll.GroupReport
 {

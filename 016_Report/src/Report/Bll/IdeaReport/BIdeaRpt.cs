@@ -1,4 +1,5 @@
 using System;
+using Report.Model.ReportDB.TableColumn;
 using Report.Model.Common;
 using Editor.Domain.Common;
 using Report.Model.ReportDB;
@@ -189,11 +190,11 @@ namespace Report.Bll.IdeaReport
                 // The row is identified by the combination of idea ID, report date and report
                 // type, all ANDed together.
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = DBOperate.GetWhereEqual(ESqlConnectionSign.And, MIdeaRpt.EColumn.IDEA_ID.ToString(), aIdeaID);
+                SqlWhere where = DBOperate.GetWhereEqual(ESqlConnectionSign.And, EIdeaRpt.IdeaID.ToString(), aIdeaID);
                 wheres.Add(where);
-                where = DBOperate.GetWhereEqual(ESqlConnectionSign.And, MIdeaRpt.EColumn.REPORT_DATE.ToString(), aRDate);
+                where = DBOperate.GetWhereEqual(ESqlConnectionSign.And, EIdeaRpt.RDate.ToString(), aRDate);
                 wheres.Add(where);
-                where = DBOperate.GetWhereEqual(ESqlConnectionSign.And, MIdeaRpt.EColumn.REPORT_TYPE.ToString(), aRType);
+                where = DBOperate.GetWhereEqual(ESqlConnectionSign.And, EIdeaRpt.RType.ToString(), aRType);
                 wheres.Add(where);
                 List<MIdeaRpt> list = new List<MIdeaRpt>();
                 // This uses the caller's connection rather than a DBKey, so the caller controls
@@ -337,22 +338,22 @@ namespace Report.Bll.IdeaReport
                 // returned every one of them.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    aTargetModel.SetID(aReader[MIdeaRpt.EColumn.ID.ToString()]);
-                    aTargetModel.SetIdeaID(aReader[MIdeaRpt.EColumn.IDEA_ID.ToString()]);
-                    aTargetModel.SetIdeaTitle(aReader[MIdeaRpt.EColumn.IDEA_TITLE.ToString()]);
-                    aTargetModel.SetIdeaDes1(aReader[MIdeaRpt.EColumn.IDEA_DES1.ToString()]);
-                    aTargetModel.SetIdeaDes2(aReader[MIdeaRpt.EColumn.IDEA_DES2.ToString()]);
-                    aTargetModel.SetPlanID(aReader[MIdeaRpt.EColumn.PLAN_ID.ToString()]);
-                    aTargetModel.SetPlanName(aReader[MIdeaRpt.EColumn.PLAN_NAME.ToString()]);
-                    aTargetModel.SetGroupID(aReader[MIdeaRpt.EColumn.GROUP_ID.ToString()]);
-                    aTargetModel.SetGroupName(aReader[MIdeaRpt.EColumn.GROUP_NAME.ToString()]);
-                    aTargetModel.SetRDate(aReader[MIdeaRpt.EColumn.REPORT_DATE.ToString()]);
-                    aTargetModel.SetRType(aReader[MIdeaRpt.EColumn.REPORT_TYPE.ToString()]);
-                    aTargetModel.SetRCost(aReader[MIdeaRpt.EColumn.REPORT_COST.ToString()]);
-                    aTargetModel.SetRImpression(aReader[MIdeaRpt.EColumn.REPORT_IMPRESSION.ToString()]);
-                    aTargetModel.SetRClick(aReader[MIdeaRpt.EColumn.REPORT_CLICK.ToString()]);
-                    aTargetModel.SetRCpc(aReader[MIdeaRpt.EColumn.REPORT_CPC.ToString()]);
-                    aTargetModel.SetRCtr(aReader[MIdeaRpt.EColumn.REPORT_CTR.ToString()]);
+                    aTargetModel.SetID(aReader[EIdeaRpt.ID.ToString()]);
+                    aTargetModel.SetIdeaID(aReader[EIdeaRpt.IdeaID.ToString()]);
+                    aTargetModel.SetIdeaTitle(aReader[EIdeaRpt.IdeaTitle.ToString()]);
+                    aTargetModel.SetIdeaDes1(aReader[EIdeaRpt.IdeaDes1.ToString()]);
+                    aTargetModel.SetIdeaDes2(aReader[EIdeaRpt.IdeaDes2.ToString()]);
+                    aTargetModel.SetPlanID(aReader[EIdeaRpt.PlanID.ToString()]);
+                    aTargetModel.SetPlanName(aReader[EIdeaRpt.PlanName.ToString()]);
+                    aTargetModel.SetGroupID(aReader[EIdeaRpt.GroupID.ToString()]);
+                    aTargetModel.SetGroupName(aReader[EIdeaRpt.GroupName.ToString()]);
+                    aTargetModel.SetRDate(aReader[EIdeaRpt.RDate.ToString()]);
+                    aTargetModel.SetRType(aReader[EIdeaRpt.RType.ToString()]);
+                    aTargetModel.SetRCost(aReader[EIdeaRpt.RCost.ToString()]);
+                    aTargetModel.SetRImpression(aReader[EIdeaRpt.RImpression.ToString()]);
+                    aTargetModel.SetRClick(aReader[EIdeaRpt.RClick.ToString()]);
+                    aTargetModel.SetRCpc(aReader[EIdeaRpt.RCpc.ToString()]);
+                    aTargetModel.SetRCtr(aReader[EIdeaRpt.RCtr.ToString()]);
                 }
                 else
                 {
@@ -366,52 +367,52 @@ namespace Report.Bll.IdeaReport
                         value = aReader[columnInfo.ColumnName];
                         switch (columnInfo.ColumnName)
                         {
-                            case nameof(MIdeaRpt.EColumn.ID):
+                            case nameof(EIdeaRpt.ID):
                                 aTargetModel.SetID(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.IDEA_ID):
+                            case nameof(EIdeaRpt.IdeaID):
                                 aTargetModel.SetIdeaID(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.IDEA_TITLE):
+                            case nameof(EIdeaRpt.IdeaTitle):
                                 aTargetModel.SetIdeaTitle(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.IDEA_DES1):
+                            case nameof(EIdeaRpt.IdeaDes1):
                                 aTargetModel.SetIdeaDes1(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.IDEA_DES2):
+                            case nameof(EIdeaRpt.IdeaDes2):
                                 aTargetModel.SetIdeaDes2(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.PLAN_ID):
+                            case nameof(EIdeaRpt.PlanID):
                                 aTargetModel.SetPlanID(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.PLAN_NAME):
+                            case nameof(EIdeaRpt.PlanName):
                                 aTargetModel.SetPlanName(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.GROUP_ID):
+                            case nameof(EIdeaRpt.GroupID):
                                 aTargetModel.SetGroupID(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.GROUP_NAME):
+                            case nameof(EIdeaRpt.GroupName):
                                 aTargetModel.SetGroupName(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_DATE):
+                            case nameof(EIdeaRpt.RDate):
                                 aTargetModel.SetRDate(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_TYPE):
+                            case nameof(EIdeaRpt.RType):
                                 aTargetModel.SetRType(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_COST):
+                            case nameof(EIdeaRpt.RCost):
                                 aTargetModel.SetRCost(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_IMPRESSION):
+                            case nameof(EIdeaRpt.RImpression):
                                 aTargetModel.SetRImpression(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_CLICK):
+                            case nameof(EIdeaRpt.RClick):
                                 aTargetModel.SetRClick(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_CPC):
+                            case nameof(EIdeaRpt.RCpc):
                                 aTargetModel.SetRCpc(value);
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_CTR):
+                            case nameof(EIdeaRpt.RCtr):
                                 aTargetModel.SetRCtr(value);
                                 break;
                         }
@@ -488,49 +489,49 @@ namespace Report.Bll.IdeaReport
                     {
                         switch (columnName)
                         {
-                            case nameof(MIdeaRpt.EColumn.IDEA_ID):
+                            case nameof(EIdeaRpt.IdeaID):
                                 aSource.IdeaID = aValue.IdeaID;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.IDEA_TITLE):
+                            case nameof(EIdeaRpt.IdeaTitle):
                                 aSource.IdeaTitle = aValue.IdeaTitle;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.IDEA_DES1):
+                            case nameof(EIdeaRpt.IdeaDes1):
                                 aSource.IdeaDes1 = aValue.IdeaDes1;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.IDEA_DES2):
+                            case nameof(EIdeaRpt.IdeaDes2):
                                 aSource.IdeaDes2 = aValue.IdeaDes2;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.PLAN_ID):
+                            case nameof(EIdeaRpt.PlanID):
                                 aSource.PlanID = aValue.PlanID;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.PLAN_NAME):
+                            case nameof(EIdeaRpt.PlanName):
                                 aSource.PlanName = aValue.PlanName;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.GROUP_ID):
+                            case nameof(EIdeaRpt.GroupID):
                                 aSource.GroupID = aValue.GroupID;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.GROUP_NAME):
+                            case nameof(EIdeaRpt.GroupName):
                                 aSource.GroupName = aValue.GroupName;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_DATE):
+                            case nameof(EIdeaRpt.RDate):
                                 aSource.RDate = aValue.RDate;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_TYPE):
+                            case nameof(EIdeaRpt.RType):
                                 aSource.RType = aValue.RType;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_COST):
+                            case nameof(EIdeaRpt.RCost):
                                 aSource.RCost = aValue.RCost;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_IMPRESSION):
+                            case nameof(EIdeaRpt.RImpression):
                                 aSource.RImpression = aValue.RImpression;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_CLICK):
+                            case nameof(EIdeaRpt.RClick):
                                 aSource.RClick = aValue.RClick;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_CPC):
+                            case nameof(EIdeaRpt.RCpc):
                                 aSource.RCpc = aValue.RCpc;
                                 break;
-                            case nameof(MIdeaRpt.EColumn.REPORT_CTR):
+                            case nameof(EIdeaRpt.RCtr):
                                 aSource.RCtr = aValue.RCtr;
                                 break;
                         }
@@ -850,7 +851,7 @@ namespace Report.Bll.IdeaReport
                             // These columns were already read by ReaderToModel above. They are
                             // assigned again here directly, and only when not DBNull, so a NULL
                             // column keeps whatever ReaderToModel set.
-                            objValue = aReader[MIdeaRpt.EColumn.REPORT_CTR.ToString()];
+                            objValue = aReader[EIdeaRpt.RCtr.ToString()];
                             if (objValue != DBNull.Value)
                             {
                                 // The unboxing cast only succeeds when the column value is exactly
@@ -859,23 +860,23 @@ namespace Report.Bll.IdeaReport
                                 iReport.RCtr = (long)objValue;
                             }
 
-                            objValue = aReader[MIdeaRpt.EColumn.REPORT_IMPRESSION.ToString()];
+                            objValue = aReader[EIdeaRpt.RImpression.ToString()];
                             if (objValue != DBNull.Value)
                             {
                                 iReport.RImpression = (long)objValue;
                             }
 
-                            objValue = aReader[MIdeaRpt.EColumn.REPORT_CLICK.ToString()];
+                            objValue = aReader[EIdeaRpt.RClick.ToString()];
                             if (objValue != DBNull.Value)
                             {
                                 iReport.RClick = (long)objValue;
                             }
-                            objValue = aReader[MIdeaRpt.EColumn.REPORT_CPC.ToString()];
+                            objValue = aReader[EIdeaRpt.RCpc.ToString()];
                             if (objValue != DBNull.Value)
                             {
                                 iReport.RCpc =MyConvert.ToDouble( objValue);
                             }
-                            objValue = aReader[MIdeaRpt.EColumn.REPORT_COST.ToString()];
+                            objValue = aReader[EIdeaRpt.RCost.ToString()];
                             if (objValue != DBNull.Value)
                             {
                                 iReport.RCost = MyConvert.ToDouble(objValue);

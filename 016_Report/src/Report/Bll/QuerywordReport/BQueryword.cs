@@ -1,4 +1,5 @@
 using Report.Bll.BLLManager;
+using ReportConst = Report.Model.ReportDB.TableColumn.EQueryword;
 using Report.DataInterface.ReportDB.Basic;
 using Report.Model.Common;
 using Editor.Domain.Common;

@@ -6,7 +6,6 @@ using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.DataInterface.Basic;
 using Report.DataInterface.ReportDB.Basic;
-using Report.DataSqlite.Common;
 using Report.Model.Common;
 using Editor.Domain.Common;
 using Report.Model.Config;

@@ -4,7 +4,12 @@ namespace Privonex.MainSDK.V2.MyModels.Per
     public class PlanPerListReq
     {
         public long UId { get; set; }
-        public int Platform { get; set; }
+        public Privonex.MainSDK.V2.MyEnums.EPlatform Platform { get; set; }
+    }
+
+    public class UserPerActive
+    {
+        public int Proid { get; set; }
     }
 
     public class PlanPerItemRsp

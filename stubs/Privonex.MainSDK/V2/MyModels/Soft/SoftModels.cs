@@ -40,6 +40,26 @@ namespace Privonex.MainSDK.V2.MyModels.Soft
         public string url { get; set; }
     }
 
+    public class SoftAppSetDJ
+    {
+        public Privonex.MainSDK.EAppDianjingInfo Type { get; set; }
+    }
+
+    /// <summary>The 360 platform API keys: key, secret id, version, OAuth key and secret.</summary>
+    public class SoftAppSetDJRsp
+    {
+        public string k { get; set; }
+        public string s { get; set; }
+        public string v { get; set; }
+        public string ok { get; set; }
+        public string os { get; set; }
+    }
+
+    public class ResCurrentTime
+    {
+        public System.DateTime ct { get; set; }
+    }
+
     public class ReqConfig
     {
         /// <summary>The update configuration's name.</summary>

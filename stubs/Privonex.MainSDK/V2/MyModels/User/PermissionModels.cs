@@ -17,6 +17,8 @@ namespace Privonex.MainSDK.V2.MyModels.User
         public long PerId { get; set; }
         public string PerName { get; set; }
         public PerType PerType { get; set; }
+        /// <summary>The permission state under the name some callers use.</summary>
+        public PerType Type { get { return PerType; } set { PerType = value; } }
         public UserType UType { get; set; }
         /// <summary>Start of the bought period.</summary>
         public DateTime BDate { get; set; }

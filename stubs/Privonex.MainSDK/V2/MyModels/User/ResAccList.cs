@@ -10,6 +10,8 @@ namespace Privonex.MainSDK.V2.MyModels.User
 
         public string AToken { get; set; }
 
+        public string AppKey { get; set; }
+
         public long Id { get; set; }
         public string LName { get; set; }
         public string LPwd { get; set; }
@@ -17,5 +19,6 @@ namespace Privonex.MainSDK.V2.MyModels.User
         public string ParName { get; set; }
         public Privonex.MainSDK.V2.MyEnums.EPlatform Plat { get; set; }
         public Privonex.MainSDK.V2.MyEnums.EProduct Proid { get; set; }
+        public Privonex.MainSDK.Models.AccRole ARole { get; set; }
     }
 }

@@ -9,6 +9,8 @@ namespace Privonex.MainSDK.V2.MyModels.User
     {
         public string UMid { get; set; }
 
+        public long Uid { get; set; }
+
         public UserRole Role { get; set; }
 
         public string AgName { get; set; }

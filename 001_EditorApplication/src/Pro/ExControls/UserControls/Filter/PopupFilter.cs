@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Editor.Domain.CommEnum;
-using Pro.Common;
+using Editor.Domain.Common;
 using Pro.ExControls.Controls;
 
 namespace Pro.ExControls.UserControls.Filter

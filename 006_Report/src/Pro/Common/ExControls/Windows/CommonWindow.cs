@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Pro.Common.Log;
 
 namespace Pro.Common.ExControls.Windows
 {
@@ -9,11 +8,6 @@ namespace Pro.Common.ExControls.Windows
     /// </summary>
     public abstract class CommonWindow : Window
     {
-        /// <summary>
-        /// 窗体日志
-        /// </summary>
-        protected static readonly MyLogParent Log = new MyLogParent(MyLogParent.DefaultLogLevel, "CommonWindow");
-
         /// <summary>
         /// 模板中的窗体层
         /// </summary>

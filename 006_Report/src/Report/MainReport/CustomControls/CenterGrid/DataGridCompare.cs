@@ -1,4 +1,5 @@
 using System;
+using Report.Model.Log;
 using System.Collections.Generic;
 using Editor.Domain.SQL.Model;
 using Report.Model.Common;
@@ -34,7 +35,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
             {
                 // An exception, including one from ToString, is logged and leaves the result
                 // false.
-                Log.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
             return check;
         }
@@ -74,7 +75,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
             return check;
         }
@@ -127,7 +128,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
             catch (Exception ex)
             {
                 // An exception is logged and the lists count as different.
-                Log.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
             return ok;
         }
@@ -314,7 +315,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
             catch (Exception ex)
             {
                 // Any exception makes the two lists count as different.
-                Log.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
                 return false;
             }
         }
@@ -381,7 +382,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
             return xstr;
         }
@@ -415,7 +416,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
             return xstr;
         }
@@ -449,7 +450,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
             return xstr;
         }
@@ -483,7 +484,7 @@ namespace Report.MainReport.CustomControls.CenterGrid
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                MyLog.Log.Print.Error(ex);
             }
             return xstr;
         }

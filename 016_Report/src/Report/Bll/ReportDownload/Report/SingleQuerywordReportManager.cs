@@ -19,6 +19,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using ResultStatus = Privonex.qh360api.Common.ResultStatus;
 
 namespace Report.Bll.ReportDownload.Report
 {
@@ -67,7 +68,7 @@ namespace Report.Bll.ReportDownload.Report
                 m_AuthHeader = BLLManager.AuthHeaderFactory.GetAuthHeaderByID(dbkey.Key);
                 m_DBKey = new DBKey()
                 {
-                    DBType = EDBType.CamPaignReport,
+                    DBType = EDBType.QuerywordRpt,
                     Key = m_AuthHeader.accountID.ToString()
                 };
 
@@ -211,7 +212,7 @@ namespace Report.Bll.ReportDownload.Report
                                 if (_apiResult.status == ResultStatus.success && _data_result != null && _data_result.querywordList != null && _data_result.querywordList.Count > 0)
                                 {
                                     //方便入库
-                                    _SaveQuerywordList(DeviceType.Pc, _data_result.querywordList, date);
+                                    _SaveQuerywordList(DeviceType.computer, _data_result.querywordList, date);
                                 }
                             }
                             catch (Exception ex)
@@ -271,7 +272,7 @@ namespace Report.Bll.ReportDownload.Report
                                 if (_apiResult.status == ResultStatus.success && _data_result != null && _data_result.querywordList != null && _data_result.querywordList.Count > 0)
                                 {
                                     //方便入库
-                                    _SaveQuerywordList(DeviceType.Mobile, _data_result.querywordList, date);
+                                    _SaveQuerywordList(DeviceType.mobile, _data_result.querywordList, date);
                                 }
                             }
                             catch (Exception ex)
@@ -450,7 +451,7 @@ namespace Report.Bll.ReportDownload.Report
         /// <summary>
         /// 获取没有的数据日期字段
         /// </summary>
-        private Dictionary<DateTime, DateTime> GetDicDate(DBKey aDBKey, DateTime aStartDate, DateTime aEndDate, int aDays, DeviceType aDeviceType = DeviceType.Pc)
+        private Dictionary<DateTime, DateTime> GetDicDate(DBKey aDBKey, DateTime aStartDate, DateTime aEndDate, int aDays, DeviceType aDeviceType = DeviceType.computer)
         {
     
             try

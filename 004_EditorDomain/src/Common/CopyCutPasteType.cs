@@ -1,6 +1,6 @@
 using Pro.Common;
 
-namespace Editor.Domain.CommEnum
+namespace Editor.Domain.Common
 {
     /// <summary>
     /// 复制/剪切

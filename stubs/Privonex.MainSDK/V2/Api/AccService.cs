@@ -1,0 +1,77 @@
+// Stand-in for Privonex.MainSDK.V2.Api.AccService (the maker's 360 account service): it keeps,
+// per signed-in user, the sign-ins that SetLogonDianjing stored and the tokens of the accounts
+// bound to the user. Company names are not known here: GetInfosDianjing answers none.
+using System.Collections.Generic;
+using Privonex.MainSDK.V2.MyEnums;
+using Privonex.MainSDK.V2.MyModels.Acc;
+using Privonex.MainSDK.V2.MyModels.User;
+
+namespace Privonex.MainSDK.V2.Api
+{
+    public class AccService
+    {
+        private static readonly Dictionary<long, DJ_Logon> logons = new Dictionary<long, DJ_Logon>();
+
+        public Result<List<AccInfoDJ>> GetInfosDianjing(GetInfosDianjing req)
+        {
+            if (StandInService.CurrentUser() == null)
+            {
+                return StandInService.NotSignedIn<List<AccInfoDJ>>();
+            }
+            return new Result<List<AccInfoDJ>> { status = ResutStatus.ok, head = new ResultHeader(), body = new List<AccInfoDJ>() };
+        }
+
+        /// <summary>The token of an account bound to the user, if the account has one.</summary>
+        public Result<TokenDJ> GetTokenDianjing(GetTokenDJ req)
+        {
+            MUserCache user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<TokenDJ>();
+            }
+            lock (StandInService.Sync)
+            {
+                ResAccList acc = StandInService.Accounts(user.Uid).Find(a => a.Aid == req.accid);
+                if (acc == null || string.IsNullOrEmpty(acc.AToken))
+                {
+                    return new Result<TokenDJ> { status = ResutStatus.fail, head = new ResultHeader { s = 404, des = "no token" } };
+                }
+                return new Result<TokenDJ> { status = ResutStatus.ok, head = new ResultHeader(), body = new TokenDJ { at = acc.AToken } };
+            }
+        }
+
+        /// <summary>Keeps a manager's customer tokens on the user's accounts of those ids.</summary>
+        public Result SetTokenDianjingAgent(SetTokenDJA req)
+        {
+            MUserCache user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<object>();
+            }
+            lock (StandInService.Sync)
+            {
+                foreach (SetTokenDJ t in req.Tokens ?? new List<SetTokenDJ>())
+                {
+                    foreach (ResAccList acc in StandInService.Accounts(user.Uid).FindAll(a => a.Aid == t.uid))
+                    {
+                        acc.AToken = t.at;
+                    }
+                }
+            }
+            return new Result { status = ResutStatus.ok, head = new ResultHeader() };
+        }
+
+        public Result SetLogonDianjing(DJ_Logon req)
+        {
+            if (StandInService.CurrentUser() == null)
+            {
+                return StandInService.NotSignedIn<object>();
+            }
+            lock (StandInService.Sync)
+            {
+                logons[req.uid] = req;
+            }
+            return new Result { status = ResutStatus.ok, head = new ResultHeader() };
+        }
+    }
+}

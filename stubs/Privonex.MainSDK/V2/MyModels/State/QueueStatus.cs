@@ -1,0 +1,10 @@
+// Stand-in for Privonex.MainSDK.V2.MyModels.State.QueueStatus (asks the maker's billing service
+// for the state of an order).
+namespace Privonex.MainSDK.V2.MyModels.State
+{
+    public class QueueStatus
+    {
+        public string uniqueid { get; set; }
+        public string removeid { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for Privonex.qh360api.Model.MFenwuInfo.fengwuGuidesItem (360 search-ads API client): one group of guide links: its title and links.
+using System.Collections.Generic;
+
+namespace Privonex.qh360api.Model.MFenwuInfo
+{
+    public class fengwuGuidesItem
+    {
+        public string title { get; set; }
+
+        public List<fengwuLinksItem> links { get; set; }
+    }
+}
