@@ -13,6 +13,7 @@ namespace Editor.DalSQLite.EditorDB
 {
 	public partial class DLinks : DBasic, ILinks, IBasic
 	{
+        private readonly string tableName;
         /// <summary>
         /// LIKE 通配符: matches any run of characters
         /// </summary>

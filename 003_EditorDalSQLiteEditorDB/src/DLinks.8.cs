@@ -13,7 +13,6 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DLinks : DBasic, ILinks
     {
-        private readonly string tableName;
 
         public DLinks()
         {

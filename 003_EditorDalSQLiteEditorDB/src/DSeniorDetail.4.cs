@@ -1,3 +1,4 @@
+using Sql;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;

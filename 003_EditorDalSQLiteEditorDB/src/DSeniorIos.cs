@@ -112,8 +112,8 @@ namespace Editor.DalSQLite.EditorDB
             // Filter, sort and group clauses are appended in this fixed order, so the generated
             // text places ORDER BY before GROUP BY whenever both lists are given.
             Sql.SqlClauseBuilder.AppendWhere(aSb, aWhere, aParameterList);
-            SqlHelper.ToSql(aSb, aSorts);
-            SqlHelper.ToSql(aSb, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(aSb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(aSb, aGroups);
             aSb.Append(";");
             var aCmd = new SQLiteCommand()
             {

@@ -14,7 +14,6 @@ using Pro.QH360API.Common.Config;
 using System.Diagnostics;
 using System.Threading;
 using Pro.ReportQH360Client.Manager;
-using Pro.ReportQH360Client.Module.ModuleLogin;
 using Pro.ReportQH360Client.Module;
 using Pro.ReportQH360Client.ProSystem.Window;
 using Report.ExControls.Windows;
@@ -28,13 +27,10 @@ using System.Windows.Threading;
 using Privonex.Login.Manager;
 using Privonex.Login.Model;
 using System.ComponentModel;
-using Report.BLL.ResultModel;
-using Report.Bll.ApiBUs.Api.Models;
 using Report.BLL;
 using Privonex.MainSDK.V2.Common;
 using Pro.ReportQH360Client.ProSystem;
 using Privonex.MainSDK.V2;
-using Pro.ReportQH360Client.ProSystem.SystemFunc.M360Test;
 
 namespace Pro.ReportQH360Client
 {

@@ -14,6 +14,9 @@ namespace Jw.Control
     {
         public JwWindowPopupStyleTag SetStyle { get; set; }
 
+        /// <summary>Whether the library's title bar is shown (a record only: the stand-in draws none).</summary>
+        public bool ShowTitleBar { get; set; } = true;
+
         public JwWindowPopup()
         {
             WindowStartupLocation = WindowStartupLocation.CenterOwner;

@@ -3,6 +3,8 @@ using Editor.BLL.CheckRank;
 using Editor.BLL.CheckRank.MParsing;
 using static Editor.BLL.CheckRank.RegionIpdata;
 using Editor.Domain.Common;
+using MKeywordRank = Editor.Domain.Common.LookingRank.MKeywordRank;
+using MAdPostion = Editor.Domain.Common.LookingRank.MAdPostion;
 using Editor.Domain.CommEnum;
 using Jw.Common.HttpRequest;
 using Privonex.Loginweb.LoginQH360.QH360Services.Model;
@@ -353,14 +355,14 @@ namespace KeywordRankQuery
                 Editor.BLL.CheckRank.QueryResult _qres = new Editor.BLL.CheckRank.QueryResult();
                 if (mKeywordRank.PCAdInPut != null)
                 {
-                    SemAdVo _sav = HtmlParsingPC.GetSemAdBean(mKeywordRank.PCAdInPut);
+                    MPreviewSemAd _sav = HtmlParsingPC.GetSemAdBean(mKeywordRank.PCAdInPut);
                     MAdPostion _ma = MyAdPostionOper.GetQH360AdPostion(_sav, mKeywordRank.IdeaUrls, mKeywordRank.IsSecoundURL, null, false, 100000);
                     _qres.ResultPC = ConverTypeString.GetRankByResult(_ma, EDeviceType.PC);
                     _qres.PCStatus = true;
                 }
                 if (mKeywordRank.MOAdInPut != null)
                 {
-                    SemAdVo _sav = HtmlParsingMB.GetSemAdBean(mKeywordRank.MOAdInPut);
+                    MPreviewSemAd _sav = HtmlParsingMB.GetSemAdBean(mKeywordRank.MOAdInPut);
                     MAdPostion _ma1 = MyAdPostionOper.GetQH360AdPostion(_sav, mKeywordRank.IdeaUrls, mKeywordRank.IsSecoundURL, null, false, 100000);
                     _qres.ResultMobile = ConverTypeString.GetRankByResult(_ma1, EDeviceType.Mobile);
                     _qres.MoStatus = true;

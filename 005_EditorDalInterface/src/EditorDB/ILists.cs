@@ -20,33 +20,31 @@ namespace Editor.DalInterface.EditorDB
     /// </summary>
     public interface ILists : Basic.IBasic
     {
-        System.Data.Common.DbCommand GetReplaceCommand(System.Data.Common.DbConnection aConn);  //GetReplaceCommand(System.Data.Common.DbConnection)
-        System.Data.Common.DbCommand GetSelectCommand(System.Data.Common.DbConnection aConn, List<Editor.Domain.SQL.Model.SqlWhere> aWhere, List<Editor.Domain.SQL.Model.SqlSort> aSorts, List<Editor.Domain.SQL.Model.SqlGroup> aGroups, params Editor.Domain.SQL.Model.SqlColumn[] aColumns);  //GetSelectCommand(System.Data.Common.DbConnection,List<Editor.Domain.SQL.Model.SqlWhere>,List<Editor.Domain.SQL.Model.SqlSort>,List<Editor.Domain.SQL.Model.SqlGroup>,Editor.Domain.SQL.Model.SqlColumn[])
-        System.Data.Common.DbCommand GetUpdateCommand(System.Data.Common.DbConnection aConn, List<Editor.Domain.SQL.Model.SqlWhere> aWhere, params string[] aColumns);  //GetUpdateCommand(System.Data.Common.DbConnection,List<Editor.Domain.SQL.Model.SqlWhere>,string[])
-        System.Data.Common.DbCommand GetUpdateCommand(System.Data.Common.DbConnection aConn, Int64 aUuid, params string[] aColumns);  //GetUpdateCommand(System.Data.Common.DbConnection,Int64,string[])
-        System.Data.Common.DbCommand GetRestoreCommand(System.Data.Common.DbConnection aConn, List<Editor.Domain.SQL.Model.SqlWhere> aWhere);  //GetRestoreCommand(System.Data.Common.DbConnection,List<Editor.Domain.SQL.Model.SqlWhere>)
-        System.Data.Common.DbCommand GetRestoreCommand(System.Data.Common.DbConnection aConn, Int64 aUuid);  //GetRestoreCommand(System.Data.Common.DbConnection,Int64)
-        DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);  //GetCopyCommand(DbConnection,long,long,long,long,long,long)
-        System.Data.Common.DbCommand GetDeleteReAddCommand(System.Data.Common.DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);  //GetDeleteReAddCommand(System.Data.Common.DbConnection,long,long,long,long,long,long)
-        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);  //GetWhereContain(ESqlConnectionSign,string,List<string>)
-        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);  //GetWhereNotContain(ESqlConnectionSign,string,List<int>)
-        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);  //GetWhereNotContain(ESqlConnectionSign,string,List<long>)
-        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);  //GetWhereNotContain(ESqlConnectionSign,string,List<string>)
-        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag);  //GetWhereNotContain(ESqlConnectionSign,string,string)
-        SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);  //GetWhereCustom(ESqlConnectionSign,string)
-        SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue);  //GetWhereLike(ESqlConnectionSign,string,string)
-        SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag);  //GetWhereNotExists(ESqlConnectionSign,string,string)
-        SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue);  //GetWhereNotLike(ESqlConnectionSign,string,string)
-        SqlSort GetSort(string aColumnName, ESqlOrder aOrder);  //GetSort(string,ESqlOrder)
-        SqlGroup GetGroup(string aColumnName);  //GetGroup(string)
-        SqlColumn[] GetColumns(params string[] aColumnName);  //GetColumns(string[])
-        void SetParameter(DbCommand aComm, JW_Lists aData);  //SetParameter(DbCommand,JW_Lists)
-        void SetParameter(DbCommand aComm, Editor.Domain.EditorDB.JW_Lists aModel, params string[] aColumns);  //SetParameter(DbCommand,Editor.Domain.EditorDB.JW_Lists,string[])
-        DbCommand GetRepeatValidCommand(DbConnection aConn, long aParentUUID);  //GetRepeatValidCommand(DbConnection,long)
-        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);  //GetConflictValidCommand(DbConnection,long)
-        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectUnionCommand(DbConnection,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])
-        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectFullCommand(DbConnection,DateTime,DateTime,EDeviceType,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])
-        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetDeleteCommand(DbConnection,List<SqlWhere>)
-        DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);  //GetDeleteCommand(DbConnection,long)
+        System.Data.Common.DbCommand GetReplaceCommand(System.Data.Common.DbConnection aConn);
+        System.Data.Common.DbCommand GetDeleteReAddCommand(System.Data.Common.DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
+        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag);
+        SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
+        SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue);
+        SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag);
+        SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue);
+        SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
+        SqlGroup GetGroup(string aColumnName);
+        SqlColumn[] GetColumns(params string[] aColumnName);
+        void SetParameter(DbCommand aComm, JW_Lists aData);
+        void SetParameter(DbCommand aComm, Editor.Domain.EditorDB.JW_Lists aModel, params string[] aColumns);
+        DbCommand GetRepeatValidCommand(DbConnection aConn, long aParentUUID);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
+        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
+        DbCommand GetInsertCommand(DbConnection aConn);
+        long GetMax(DbConnection aConn, string aColumn);
+        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
+        SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
     }
 }

@@ -15,42 +15,42 @@ namespace Editor.DalInterface.EditorDB
     /// </summary>
     public interface IOnlineTabs : Basic.IBasic
     {
-        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetDeleteCommand(DbConnection,List<SqlWhere>)
-        DbCommand GetDeleteCommand(DbConnection aConn, Int64 aUuid);  //GetDeleteCommand(DbConnection,Int64)
-        DbCommand GetInsertCommand(DbConnection aConn);  //GetInsertCommand(DbConnection)
-        DbCommand GetReplaceCommand(DbConnection aConn);  //GetReplaceCommand(DbConnection)
-        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectCommand(DbConnection,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])
-        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);  //GetUpdateCommand(DbConnection,List<SqlWhere>,string[])
-        DbCommand GetUpdateCommand(DbConnection aConn, Int64 aUuid, params string[] aColumns);  //GetUpdateCommand(DbConnection,Int64,string[])
-        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetRestoreCommand(DbConnection,List<SqlWhere>)
-        DbCommand GetRestoreCommand(DbConnection aConn, Int64 aUuid);  //GetRestoreCommand(DbConnection,Int64)
-        DbCommand GetCopyCommand(DbConnection aConn, Int64 aSUUID, Int64 aUUID);  //GetCopyCommand(DbConnection,Int64,Int64)
-        DbCommand GetDeleteReAddCommand(DbConnection aConn, Int64 aSUUID, Int64 aUUID);  //GetDeleteReAddCommand(DbConnection,Int64,Int64)
-        DbCommand GetUploadAddCommand(DbConnection aConn, Int64 aUuid, Int64 aID);  //GetUploadAddCommand(DbConnection,Int64,Int64)
-        DbCommand GetUploadUpdateCommand(DbConnection aConn, Int64 aUuid);  //GetUploadUpdateCommand(DbConnection,Int64)
-        Int64 GetMax(DbConnection aConn, string aColumn);  //GetMax(DbConnection,string)
-        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);  //GetWhereEqual(ESqlConnectionSign,string,object)
-        SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);  //GetWhereNotEqual(ESqlConnectionSign,string,object)
-        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight);  //GetWhereBetweenAnd(ESqlConnectionSign,string,long,long)
-        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight);  //GetWhereBetweenAnd(ESqlConnectionSign,string,string,string)
-        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight);  //GetWhereBetweenAnd(ESqlConnectionSign,string,int,int)
-        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight);  //GetWhereBetweenAnd(ESqlConnectionSign,string,double,double)
-        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, DateTime aLeft, DateTime aRight);  //GetWhereBetweenAnd(ESqlConnectionSign,string,DateTime,DateTime)
-        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<Int64> aValue);  //GetWhereContain(ESqlConnectionSign,string,List<Int64>)
-        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);  //GetWhereContain(ESqlConnectionSign,string,List<int>)
-        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);  //GetWhereContain(ESqlConnectionSign,string,List<string>)
-        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);  //GetWhereNotContain(ESqlConnectionSign,string,List<int>)
-        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<Int64> aValue);  //GetWhereNotContain(ESqlConnectionSign,string,List<Int64>)
-        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);  //GetWhereNotContain(ESqlConnectionSign,string,List<string>)
-        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag);  //GetWhereNotContain(ESqlConnectionSign,string,string)
-        SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);  //GetWhereCustom(ESqlConnectionSign,string)
-        SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue);  //GetWhereLike(ESqlConnectionSign,string,string)
-        SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag);  //GetWhereNotExists(ESqlConnectionSign,string,string)
-        SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue);  //GetWhereNotLike(ESqlConnectionSign,string,string)
-        SqlSort GetSort(string aColumnName, ESqlOrder aOrder);  //GetSort(string,ESqlOrder)
-        SqlGroup GetGroup(string aColumnName);  //GetGroup(string)
-        SqlColumn[] GetColumns(params string[] aColumnName);  //GetColumns(string[])
-        void SetParameter(DbCommand aComm, JW_OnlineTabs aData);  //SetParameter(DbCommand,JW_OnlineTabs)
-        void SetParameter(DbCommand aComm, JW_OnlineTabs aModel, params string[] aColumns);  //SetParameter(DbCommand,JW_OnlineTabs,string[])
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetDeleteCommand(DbConnection aConn, Int64 aUuid);
+        DbCommand GetInsertCommand(DbConnection aConn);
+        DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);
+        DbCommand GetUpdateCommand(DbConnection aConn, Int64 aUuid, params string[] aColumns);
+        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetRestoreCommand(DbConnection aConn, Int64 aUuid);
+        DbCommand GetCopyCommand(DbConnection aConn, Int64 aSUUID, Int64 aUUID);
+        DbCommand GetDeleteReAddCommand(DbConnection aConn, Int64 aSUUID, Int64 aUUID);
+        DbCommand GetUploadAddCommand(DbConnection aConn, Int64 aUuid, Int64 aID);
+        DbCommand GetUploadUpdateCommand(DbConnection aConn, Int64 aUuid);
+        Int64 GetMax(DbConnection aConn, string aColumn);
+        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
+        SqlWhere GetWhereNotEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
+        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, long aLeft, long aRight);
+        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, string aLeft, string aRight);
+        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, int aLeft, int aRight);
+        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, double aLeft, double aRight);
+        SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, DateTime aLeft, DateTime aRight);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<Int64> aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<Int64> aValue);
+        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag);
+        SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
+        SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue);
+        SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag);
+        SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue);
+        SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
+        SqlGroup GetGroup(string aColumnName);
+        SqlColumn[] GetColumns(params string[] aColumnName);
+        void SetParameter(DbCommand aComm, JW_OnlineTabs aData);
+        void SetParameter(DbCommand aComm, JW_OnlineTabs aModel, params string[] aColumns);
     }
 }

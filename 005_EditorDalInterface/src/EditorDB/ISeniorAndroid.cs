@@ -6,6 +6,7 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Linq;
 using System.Text;
 
 namespace Editor.DalInterface.EditorDB
@@ -15,10 +16,18 @@ namespace Editor.DalInterface.EditorDB
     /// </summary>
     public interface ISeniorAndroid : Basic.IBasic
     {
-        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectUnionCommand(DbConnection,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])
-        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectFullCommand(DbConnection,DateTime,DateTime,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])
-        DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);  //GetUpdateCommand(DbConnection,long,string[])
-        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetRestoreCommand(DbConnection,List<SqlWhere>)
-        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);  //GetRestoreCommand(DbConnection,long)
+        DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);
+        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
+        DbCommand GetInsertCommand(DbConnection aConn);
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
+        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        void SetParameter(DbCommand aComm, JW_SeniorAndroid aModel);
+        void SetParameter(DbCommand aComm, JW_SeniorAndroid aModel, params string[] aColumns);
+        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
     }
 }

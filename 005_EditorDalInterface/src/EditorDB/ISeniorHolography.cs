@@ -1,6 +1,7 @@
 using Editor.DalInterface.EditorDB;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using System;
@@ -17,17 +18,17 @@ namespace Editor.DalInterface.EditorDB
     /// </summary>
     public interface ISeniorHolography : Basic.IBasic
     {
-        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);  //GetUpdateCommand(DbConnection,List<SqlWhere>,string[])
-        DbCommand GetUpdateCommand(DbConnection aConn, Int64 aUuid, params string[] aColumns);  //GetUpdateCommand(DbConnection,Int64,string[])
-        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetRestoreCommand(DbConnection,List<SqlWhere>)
-        DbCommand GetRestoreCommand(DbConnection aConn, Int64 aUuid);  //GetRestoreCommand(DbConnection,Int64)
-        void SetParameter(DbCommand aComm, JW_SeniorHolography aModel, params string[] aColumns);  //SetParameter(DbCommand,JW_SeniorHolography,string[])
-        DbCommand GetRepeatValidCommand(DbConnection aConn, long aParentUUID);  //GetRepeatValidCommand(DbConnection,long)
-        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);  //GetConflictValidCommand(DbConnection,long)
-        DbCommand GetSelectUnionCommand(DbConnection aConn, List<Domain.SQL.Model.SqlWhere> aWhere, List<Domain.SQL.Model.SqlSort> aSorts, List<Domain.SQL.Model.SqlGroup> aGroups, params Domain.SQL.Model.SqlColumn[] aColumns);  //GetSelectUnionCommand(DbConnection,List<Domain.SQL.Model.SqlWhere>,List<Domain.SQL.Model.SqlSort>,List<Domain.SQL.Model.SqlGroup>,Domain.SQL.Model.SqlColumn[])
-        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<Domain.SQL.Model.SqlWhere> aWhere, List<Domain.SQL.Model.SqlSort> aSorts, List<Domain.SQL.Model.SqlGroup> aGroups, params Domain.SQL.Model.SqlColumn[] aColumns);  //GetSelectFullCommand(DbConnection,DateTime,DateTime,List<Domain.SQL.Model.SqlWhere>,List<Domain.SQL.Model.SqlSort>,List<Domain.SQL.Model.SqlGroup>,Domain.SQL.Model.SqlColumn[])
-        DbCommand GetSelectUnionComm(DbConnection aConn, List<Domain.SQL.Model.SqlWhere> aWhere, List<Domain.SQL.Model.SqlSort> aSorts, List<Domain.SQL.Model.SqlGroup> aGroups);  //GetSelectUnionComm(DbConnection,List<Domain.SQL.Model.SqlWhere>,List<Domain.SQL.Model.SqlSort>,List<Domain.SQL.Model.SqlGroup>)
-        DbCommand GetReplaceCommand(DbConnection aConn);  //GetReplaceCommand(DbConnection)
-        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectCommand(DbConnection,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])
+        void SetParameter(DbCommand aComm, JW_SeniorHolography aModel, params string[] aColumns);
+        DbCommand GetRepeatValidCommand(DbConnection aConn, long aParentUUID);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
+        DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetInsertCommand(DbConnection aConn);
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
+        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
     }
 }

@@ -2,6 +2,7 @@ using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using System;
@@ -17,12 +18,20 @@ namespace Editor.DalInterface.EditorDB
     /// </summary>
     public interface ISeniorIosMulti : Basic.IBasic
     {
-        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);  //GetSelectCommand(DbConnection,List<SqlWhere>,List<SqlSort>,List<SqlGroup>,SqlColumn[])
-        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);  //GetUpdateCommand(DbConnection,List<SqlWhere>,string[])
-        DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);  //GetUpdateCommand(DbConnection,long,string[])
-        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);  //GetRestoreCommand(DbConnection,List<SqlWhere>)
-        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);  //GetRestoreCommand(DbConnection,long)
-        System.Data.Common.DbCommand GetReplaceCommand(DbConnection aConn);  //GetReplaceCommand(DbConnection)
-        DbCommand GetInsertCommand(DbConnection aConn);  //GetInsertCommand(DbConnection)
+        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);
+        DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);
+        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
+        System.Data.Common.DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
+        void SetParameter(DbCommand aComm, JW_SeniorIosMulti aModel);
+        void SetParameter(DbCommand aComm, JW_SeniorIosMulti aModel, params string[] aColumns);
+        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        DbCommand GetInsertCommand(DbConnection aConn);
     }
 }

@@ -25,7 +25,7 @@ namespace Pro.ReportQH360Client.Manager
 
         public static Dictionary<long, AgentAccountModel> AgentAccounts = new Dictionary<long, AgentAccountModel>();
 
-        public static ConcurrentDictionary<string, BitmapImage> CurrntWeixinCode = null;
+        public static ConcurrentDictionary<string, BitmapImage> CurrntWeixinCode;
 
         public static List<Privonex.MainSDK.V2.MyModels.Soft.AboutData> SoftAboutUs = null;
 

@@ -1,13 +1,12 @@
 using Privonex.Login.Manager;
 using Privonex.Login.Model;
-using Pro.Common.Helper.FileHelper;
 using Pro.ExControls.Windows;
 using Pro.ReportShenmaClient.Config;
 using Pro.ReportShenmaClient.Manager;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using MX = Report.Model.Log.MyLog.Log;
+using static Report.Model.Log.MyLog;
 
 namespace Pro.ReportShenmaClient.ProSystem
 {
@@ -83,7 +82,7 @@ namespace Pro.ReportShenmaClient.ProSystem
             {
                 // If a step throws, the steps after it are skipped, so later controls keep their
                 // XAML defaults and the buttons may be left without handlers.
-                MX.Print.Error(this.GetType().Name + ".OptionWindow", ex);
+                Log.Print.Error(this.GetType().Name + ".OptionWindow", ex);
             }
         }
 
@@ -156,7 +155,7 @@ namespace Pro.ReportShenmaClient.ProSystem
             }
             catch (Exception ex)
             {
-                MX.Print.Error(this.GetType().Name + ".StartUpOnMachine", ex);
+                Log.Print.Error(this.GetType().Name + ".StartUpOnMachine", ex);
             }
         }
 
@@ -192,7 +191,7 @@ namespace Pro.ReportShenmaClient.ProSystem
                 }
 
             }
-            catch (Exception ex) { MX.Print.Error(this.GetType().Name + ".StartUpOnMachine", ex); }
+            catch (Exception ex) { Log.Print.Error(this.GetType().Name + ".StartUpOnMachine", ex); }
         }
         private bool AutoStart()
         {

@@ -9,6 +9,13 @@ namespace Privonex.MainSDK.V2
         public ResutStatus status { get; set; }
 
         public ResultHeader head { get; set; }
+
+        /// <summary>Marks the result failed with the given status, code and text.</summary>
+        public void SetError(ResutStatus aStatus, long aCode, string aDes)
+        {
+            status = aStatus;
+            head = new ResultHeader { s = aCode, des = aDes };
+        }
     }
 
     public class Result<T> : Result

@@ -6,5 +6,6 @@ namespace Privonex.qh360api.Common
         success = 0,
         failure = 1,
         partial = 2,
+        Succ = success,
     }
 }

@@ -1,5 +1,6 @@
 using Editor.Domain.Common;
 using Editor.Domain.Common.LookingRank;
+using EDeviceType = Editor.Domain.CommEnum.EDeviceType;
 
 namespace Editor.BLL.CheckRank
 {

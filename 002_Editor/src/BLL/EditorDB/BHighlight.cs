@@ -4,7 +4,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Pro.Common.LogOperate;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -6,8 +6,6 @@ using Pro.Common;
 using System;
 using System.Runtime.CompilerServices;
 using Editor.DalInterface.EditorDB;
-using Editor.BLL.Resources;
-using Editor.BLL.Common;
 namespace Editor.BLL.EditorDB;
 
 public partial class BIos

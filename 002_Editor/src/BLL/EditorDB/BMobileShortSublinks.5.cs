@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using App.Logging;
 using Editor.DalInterface.Basic;
 using Editor.Domain;
-using Editor.Domain.Common.Log;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;

@@ -16,7 +16,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Web.RequestParameter.EditorDB;
+using CommEnum = Editor.Domain.CommEnum;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,14 +1,10 @@
-using Editor.BLL.Cache;
-using Editor.BLL.Config;
 using Editor.BLL.Factory;
-using Editor.BLL.Tool;
 using Editor.DalInterface.Basic;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Result;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Privonex.shenmaapi.Model;

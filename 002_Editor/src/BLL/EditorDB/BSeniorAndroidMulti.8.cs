@@ -5,34 +5,26 @@ using System.Data.Common;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
-using Editor.BLL.Basic;
 using Editor.BLL.Common;
 using Editor.BLL.Factory;
-using Editor.BLL.Operater;
-using Editor.BLL.ORGBLL;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Adv;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Export;
-using Editor.Domain.MessageModel;
-using Editor.Domain.SQL.Container;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.ViewModel;
 using Pro.Common;
-using iBoxDB.LocalServer;
 using System.Text.RegularExpressions;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 
 namespace Editor.BLL.EditorDB
 {
-    public partial class BSeniorAndroidMulti : Editor.BLL.Basic.BaseT<MSeniorAndroidMulti>, Editor.DalInterface.EditorDB.ISeniorAndroidMulti{
+    public partial class BSeniorAndroidMulti
+    {
 
         private sealed partial class bmz
         {

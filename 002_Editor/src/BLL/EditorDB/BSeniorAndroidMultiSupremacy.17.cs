@@ -17,8 +17,6 @@ using Editor.Domain.SQL.Enum;
 using Prilarix.Common;
 using Privonex.shenmaapi;
 using Privonex.shenmaapi.Model;
-using Editor.BLL.Factory.SQL;
-using ShenMaApi.Model;
 using File = System.IO.File;
 
 namespace Editor.BLL.EditorDB

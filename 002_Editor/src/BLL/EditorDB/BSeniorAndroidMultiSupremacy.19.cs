@@ -9,7 +9,6 @@ using System.Windows;
 using Pro.Common;
 
 using Prilarix.Common;
-using Prilarix.Common.Model;
 
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
@@ -27,7 +26,7 @@ namespace Editor.BLL.EditorDB
     // <summary>
     // JW_SeniorAndroidMultiSupremacy数据表的业务类
     // </summary>
-    public partial class BSeniorAndroidMultiSupremacy : OperateBall<JW_SeniorAndroidMultiSupremacy>
+    public partial class BSeniorAndroidMultiSupremacy
     {
         /// <summary>
         /// 多选关卡

@@ -14,7 +14,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Error;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
-using Editor.Domain.SQL.View;
 using Pro.Common;
 using System.Collections.Concurrent;
 using MODEL = Editor.Domain.EditorDB.MSeniorArticleDetail;

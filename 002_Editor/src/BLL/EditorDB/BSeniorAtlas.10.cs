@@ -10,19 +10,11 @@ using Editor.DalInterface.EditorDB;
 using Pro.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Common;
-using Editor.BLL.Basic;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.Report;
-using Editor.Domain.Air;
-using Editor.Domain.Span;
-using Editor.Domain.GridIndex;
 using Editor.BLL.Factory;
-using Editor.BLL.Span;
-using Editor.BLL.UIPort;
-using Editor.Domain.UI;
 using System.Linq.Expressions;
 
 namespace Editor.BLL.EditorDB

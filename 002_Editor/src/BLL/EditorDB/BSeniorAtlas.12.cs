@@ -1,6 +1,4 @@
-using Editor.BLL.CheckOut;
 using Editor.BLL.Factory;
-using Editor.BLL.Models;
 using Editor.DalInterface.Basic;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
@@ -9,7 +7,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.Tree;
 using Pro.Common;
 using System;
 using System.Collections.Generic;
@@ -23,13 +20,13 @@ namespace Editor.BLL.EditorDB
 	/// <summary>
 	/// 高级图集
 	/// </summary>
-	public partial class BSeniorAtlas : BaseDBManager<MSeniorAtlas>
+	public partial class BSeniorAtlas
 	{
 		/// <summary>
 		/// 高级图集的复制粘贴
 		/// </summary>
 		public static bool CopyData(TaskCommand aComm, JW_Group _ParentGroup, List<long> gridIndexes, DBKey aKey, DBHelper _SourceDBHelper
-			, DBHelper _TargetDBHelper, ref TreeEditFactory _TreeStatus, GridIndexFactory _GridAgent, ref string _ErrorMsg)
+			, DBHelper _TargetDBHelper, ref TreeEditStatusFactory _TreeStatus, GridIndexFactory _GridAgent, ref string _ErrorMsg)
 		{
 			bool _TaskResult = true;
 			int _TaskCurrentCount = 0;
@@ -190,7 +187,7 @@ namespace Editor.BLL.EditorDB
 		/// <summary>
 		/// 图集复制并增加关系
 		/// </summary>
-		public static bool AssociateCopy(TaskCommand aComm, JW_Group _ParentGroup, List<long> gridIndexes, DBKey aKey, DBHelper _DBHelper, List<string> _ValidColumns, string _Para, SqlColumn[] _SelectColumns, TreeEditFactory _TreeStatus, GridIndexFactory _GridAgent, Dictionary<long, long> _ParentDic, ref string _ErrorMsg)
+		public static bool AssociateCopy(TaskCommand aComm, JW_Group _ParentGroup, List<long> gridIndexes, DBKey aKey, DBHelper _DBHelper, List<string> _ValidColumns, string _Para, SqlColumn[] _SelectColumns, TreeEditStatusFactory _TreeStatus, GridIndexFactory _GridAgent, Dictionary<long, long> _ParentDic, ref string _ErrorMsg)
 		{
 			bool _TaskResult = true;
 			int _TaskCurrentCount = 0;

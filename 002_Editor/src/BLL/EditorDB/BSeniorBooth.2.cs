@@ -14,7 +14,6 @@ using log4net;
 using Pro.Common;
 using Editor.Domain.Config;
 using System.Data.Common;
-using Editor.Domain.Resource;
 
 namespace Editor.BLL.EditorDB
 {

@@ -1,10 +1,8 @@
 using Editor.Domain.Error;
-using Editor.Domain.ResultArg;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using Editor.Domain.CustomAttributes;
 using Editor.BLL.Factory;
 using System.Threading.Tasks;
 using Editor.Domain.Config;
@@ -13,7 +11,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Pro.Common.Data;
 using App.Logging;
 
 namespace Editor.BLL.EditorDB

@@ -1,8 +1,5 @@
-using Editor.BLL.EditorDB.EditorErrorCheckServices.Factory;
 using Editor.BLL.Factory;
-using Editor.BLL.UserLog;
 using Editor.DalInterface.Basic;
-using Editor.DalInterface.SeniorCard;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;

@@ -1,4 +1,3 @@
-using Editor.DalInterface.SeniorCard;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +14,7 @@ using Editor.BLL.Factory;
 
 namespace Editor.BLL.EditorDB
 {
-    partial class BSeniorCard : IBSeniorCard
+    partial class BSeniorCard
     {
         /// <summary>
         /// Applies the default value of each chosen field to every selected record, re-validates

@@ -1,6 +1,5 @@
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
-using Editor.DalInterface.SeniorCard;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
@@ -17,7 +16,7 @@ using System.Text.RegularExpressions;
 
 namespace Editor.BLL.EditorDB
 {
-    partial class BSeniorCard : IBSeniorCard
+    partial class BSeniorCard
     {
 
         /// <summary>

@@ -1,8 +1,4 @@
-using Editor.BLL.CommonBLL;
-using Editor.BLL.Config;
 using Editor.BLL.Factory;
-using Editor.BLL.Language;
-using Editor.BLL.Tool;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
@@ -10,37 +6,22 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.Logging;
-using Editor.Domain.Map;
-using Editor.Domain.Search.LocalSearch;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Helper;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Pro.Common.File.Common;
 using System.Data.Common;
-using Editor.Domain.TreeNodeData;
-using Editor.Domain.Config.Parmas;
-using MainSDK.V2.DBModel;
-using PreviewOperation.Templet.Data_me_Node;
 using Jw.Common;
-using Editor.BLL.EditorNet.TrackingEditInfo;
-using small_map_edit.SearchCode;
-using Tool.API.Shenma.SearchCode;
-using Tool.API.Shenma.data_hub.geoInfoPointStatus;
-using Jw.Common.Error;
-using JetBrains.Annotations;
-using Editor.Domain.Http.Shenma.SupermanTask33.ResParamsSupermanTask33;
 
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 高级宗地
     /// </summary>
-    public partial class BSeniorDetail : BaseBLL<Domain.EditorDB.JW_SeniorDetail, CommonDBRecord>
+    public partial class BSeniorDetail
     {
 
         #region 业务删除和编辑

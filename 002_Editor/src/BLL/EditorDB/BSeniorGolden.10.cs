@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Text;
-using Editor.BLL.Common;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.Domain.Common;
@@ -27,7 +26,7 @@ namespace Editor.BLL.EditorDB {
         /// <summary>
         /// 按包块修改数据
         /// </summary>
-        private static void EditByCondition_Common_Task(List<long> taskUuid, ref bool _TaskResult, TaskCommand aComm, DBHelper _DBHelper, DBKey aKey, WordCommonEditModel aData, GridAgentFactory _GridAgent, TreeEditStatusFactory _TreeStatus, AdvEditResult _EditResult, List<string> _UpdateColumns, ref int _TaskCurrentCount, ref int _TaskTotalCount, DateTime _UpdateTime) {
+        private static void EditByCondition_Common_Task(List<long> taskUuid, ref bool _TaskResult, TaskCommand aComm, DBHelper _DBHelper, DBKey aKey, WordCommonEditModel aData, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus, AdvEditResult _EditResult, List<string> _UpdateColumns, ref int _TaskCurrentCount, ref int _TaskTotalCount, DateTime _UpdateTime) {
             // Runs one chunk of record UUIDs. Any failure sets the shared _TaskResult to false,
             // and every later chunk and row then returns without doing work.
             try {

@@ -3,9 +3,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.RValue;
 using Editor.Domain.SQL.Model;
-using Editor.DalInterface.SeniorDicts;
 using Pro.Common;
 using System;
 using System.Collections.Generic;
@@ -19,7 +17,7 @@ namespace Editor.BLL.EditorDB
     /// G-文字卡。
     /// 高阶词包的文字卡
     /// </summary>
-    public partial class BSeniorGoodsCardSlogan : BasicBLL<JW_SeniorGoodsCardSlogan, MSeniorGoodsCardSlogan>
+    public partial class BSeniorGoodsCardSlogan
     {
 
 

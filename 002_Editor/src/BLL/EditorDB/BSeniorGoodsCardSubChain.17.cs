@@ -11,7 +11,6 @@ using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
-using Editor.Domain.Exception;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
 using App.Logging;

@@ -1,24 +1,17 @@
 using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
-using Editor.Domain.Enums;
-using Editor.Domain.ModuleBLL;
 using Editor.Domain.Config;
 using System.Collections.Generic;
-using Editor.Domain.ModuleBLL.Enum;
 using System;
-using Editor.Domain.Code;
 using Editor.Domain.EditorDB;
-using Editor.Domain.ModuleDAL.Enum;
 using System.Data.Common;
 using Editor.DalInterface.Basic;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Editor.Log;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Error;
-using Editor.Domain.Tree;
 
 namespace Editor.BLL.EditorDB
 {
@@ -36,7 +29,7 @@ namespace Editor.BLL.EditorDB
         /// <param name="aData"></param>
         /// <param name="aFind"></param>
         /// <returns></returns>
-        public AdvEditResult ImageEditProcess(TaskCommand aComm, DBKey aKey, ImageEditModel aData, GridAgentFactory _GridAgent, TreeEditStatusFactory _TreeStatus, List<long> aFind)
+        public AdvEditResult ImageEditProcess(TaskCommand aComm, DBKey aKey, ImageEditModel aData, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus, List<long> aFind)
         {
             // A null return means nothing was attempted: no data, no picked records, or no image
             // change requested. Callers must tell this apart from a result with Result false.
@@ -303,7 +296,7 @@ namespace Editor.BLL.EditorDB
         /// <param name="aKey"></param>
         /// <param name="aData"></param>
         /// <returns></returns>
-        public AdvEditResult FindEdit(TaskCommand aComm, DBKey aKey, ImageEditModel aData, GridAgentFactory _GridAgent, MConditionTemplate aTemplate, TreeEditStatusFactory _TreeStatus)
+        public AdvEditResult FindEdit(TaskCommand aComm, DBKey aKey, ImageEditModel aData, GridIndexFactory _GridAgent, MConditionTemplate aTemplate, TreeEditStatusFactory _TreeStatus)
         {
             // The template is required here. Unlike the picked-record edits, there is no UUID list
             // to check.
@@ -507,7 +500,7 @@ namespace Editor.BLL.EditorDB
         /// <param name="aKey"></param>
         /// <param name="aData"></param>
         /// <returns></returns>
-        public AdvEditResult AssignEdit(TaskCommand aComm, DBKey aKey, ImageEditModel aData, GridAgentFactory _GridAgent, TreeEditStatusFactory _TreeStatus, List<long> aFind)
+        public AdvEditResult AssignEdit(TaskCommand aComm, DBKey aKey, ImageEditModel aData, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus, List<long> aFind)
         {
             // A null return means there were no records or no image change, as in
             // ImageEditProcess.
@@ -708,7 +701,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         /// <param name="aData"></param>
         /// <returns></returns>
-        public AdvEditResult ImageEditBakSQLProcess(TaskCommand aComm, DBKey aKey, ImageEditModel aData, GridAgentFactory _GridAgent, TreeEditStatusFactory _TreeStatus, List<long> aFind)
+        public AdvEditResult ImageEditBakSQLProcess(TaskCommand aComm, DBKey aKey, ImageEditModel aData, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus, List<long> aFind)
         {
             // A null return means there were no records or no image change to apply.
             if (aData == null || aFind == null || aFind.Count == 0 || WhetherImageEdit(aData) == false)

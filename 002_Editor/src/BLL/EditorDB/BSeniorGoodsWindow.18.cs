@@ -1,7 +1,6 @@
 #region 引用
 using System;
 using Editor.BLL.Factory;
-using Editor.DalInterface.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
@@ -14,10 +13,8 @@ using System.Data.Common;
 
 using Pro.Common;
 using System.Linq;
-using Editor.Domain.Tools;
 using Editor.Domain.Config;
 using System.Text.RegularExpressions;
-using Editor.Domain.Memory;
 using Editor.DalInterface.Basic;
 using App.Logging;
 

@@ -7,20 +7,14 @@ using Editor.Domain.SQL.Model;
 using Editor.Domain.Error;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.CommonLang;
 using Editor.BLL.EditorDB;
 using Editor.Domain.CommEnum;
 using Pro.Common;
 using iBoxDB.LocalServer;
 using Editor.BLL.Factory;
-using EditInterface.Entry;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.Factory;
 using System.Data.SQLite;
 using Editor.DalInterface.Basic;
-using Editor.Domain.ColumnValid;
-using EditInterface.Common;
-using Editor.Domain.EditorDB.Common;
 using System.Data.Common;
 
 namespace Editor.BLL.EditorDB

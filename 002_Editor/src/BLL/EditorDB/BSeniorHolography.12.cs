@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Collections.Concurrent;
 using Pro.Common;
-using Pro.Common.Extensions;
 
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
@@ -13,8 +12,6 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Error;
 using Editor.Domain.Config;
-using Editor.Domain.Protocol.IBLL.EditorDB;
-using Editor.Domain.Protocol.IDAL.EditorDB;
 
 using Editor.BLL.Factory;
 using Editor.Domain;
@@ -24,7 +21,7 @@ namespace Editor.BLL.EditorDB
     /// <summary>
     /// 高级全息
     /// </summary>
-    public partial class BSeniorHolography : IBSeniorHolography
+    public partial class BSeniorHolography
     {
 
         /**********************************下面是编辑库代码**********************************/

@@ -11,7 +11,7 @@ using Editor.Domain.EditorDB;
 
 namespace Editor.BLL.EditorDB
 {
-    public partial class BSeniorHotspotGuide : BaseEditorBLL<MSeniorHotspotGuide>
+    public partial class BSeniorHotspotGuide
     {
         /// <summary>
         /// These are the only field names the blanking switches handle. A requested column not

@@ -8,15 +8,11 @@ using System.Windows;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
-using Editor.Domain.Constant;
-using Editor.Domain.Editor;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Extends;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
-using Editor.Domain.Log;
 using App.Logging;
 
 namespace Editor.BLL.EditorDB

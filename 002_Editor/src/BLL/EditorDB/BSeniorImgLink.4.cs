@@ -24,7 +24,7 @@ namespace Editor.BLL.EditorDB
         /// 按任务批量编辑 默认图片
         /// </summary>
         private static void TaskEditDefaultImageItems(TaskCommand aComm, WordCommonEditModel aData, DBKey aKey, DBHelper _DBHelper,
-            GridEditAgentFactory _GridAgent, TreeEditStatusFactory _TreeStatus, AdvEditResult _EditResult,
+            GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus, AdvEditResult _EditResult,
             List<string> _UpdateColumns, int _TaskTotalCount, DateTime _UpdateTime,
             ref bool _TaskResult, ref int _TaskCurrentCount, List<long> taskUuid)
         {

@@ -16,7 +16,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorIndustryAdvancedStyle
     {
-        private static void SetPadTask(List<string> _UpdateColumns, ref int _TaskCurrentCount, int _TaskTotalCount, DateTime _UpdateTime, ref bool _TaskResult, TaskCommand aComm, DBHelper _DBHelper, PhoneEditModel aData, DBKey aKey, TreeEditStatusFactory _TreeStatus, GridAgentFactory _GridAgent, AdvEditResult _EditResult, List<long> taskUuid)
+        private static void SetPadTask(List<string> _UpdateColumns, ref int _TaskCurrentCount, int _TaskTotalCount, DateTime _UpdateTime, ref bool _TaskResult, TaskCommand aComm, DBHelper _DBHelper, PhoneEditModel aData, DBKey aKey, TreeEditStatusFactory _TreeStatus, GridIndexFactory _GridAgent, AdvEditResult _EditResult, List<long> taskUuid)
         {
             try
             {

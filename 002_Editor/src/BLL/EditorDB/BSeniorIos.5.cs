@@ -18,10 +18,8 @@ using Editor.Domain.Error;
 using Pro.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Config;
-using iBoxDB.LocalServer;
 using System.Windows;
 using Editor.Domain.CommEnum;
-using Editor.Domain.ReferenceId;
 
 namespace Editor.BLL.EditorDB
 {
@@ -259,7 +257,7 @@ namespace Editor.BLL.EditorDB
         /// NeedBackup set, it inserts a backup copy instead of updating the record in place.
         /// Validation, local error status and tag handling match PreviewFun.
         /// </summary>
-        public static void PreviewFunByAddSet(TaskCommand aComm, WordCommonEditModel aData, MConditionTemplate aTemplate, DBHelper _DBHelper, DBKey aKey, GridAgentFactory _GridAgent, TreeEditStatusFactory _TreeStatus, AdvEditResult _EditResult)
+        public static void PreviewFunByAddSet(TaskCommand aComm, WordCommonEditModel aData, MConditionTemplate aTemplate, DBHelper _DBHelper, DBKey aKey, GridIndexFactory _GridAgent, TreeEditStatusFactory _TreeStatus, AdvEditResult _EditResult)
         {
             bool _TaskResult = true;
 

@@ -5,27 +5,18 @@ using System.Collections.Concurrent;
 using System.Threading.Tasks;
 
 using Pro.Common;
-using Pro.Common.Component;
-using Pro.Common.Extensions;
 
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Parser.DbColumnValueParser;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Report;
-using Editor.Domain.Common.Condition;
 using Editor.Domain.Error;
 using Editor.Domain.EditorDB;
-using Editor.Domain.Map.Generic;
-using Editor.Domain.Session;
-using Editor.Domain.Query.Model;
 
-using Editor.BLL.Manager;
 using Editor.BLL.Factory;
-using Editor.Common;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 

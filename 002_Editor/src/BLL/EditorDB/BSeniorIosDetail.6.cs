@@ -1,23 +1,10 @@
-using Editor.BLL.Common;
-using Editor.BLL.Event;
 using Editor.BLL.Factory;
-using Editor.BLL.IService;
-using Editor.BLL.IService.TreeNode;
-using Editor.BLL.Service;
-using Editor.BLL.Service.TrackPara;
 using Editor.BLL.Validate.Template;
-using Editor.DalSQLite.TreeNode;
-using Editor.Domain.Builder.SqlBuilder;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Common.PathRight;
-using Editor.Domain.Common.Params;
 using Editor.Domain.Common.Report;
-using Editor.Domain.Dto.Common;
 using Editor.Domain.Error;
-using Editor.Domain.EventArgsExtend;
-using Editor.Domain.SQL.Dapper;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
@@ -39,44 +26,6 @@ namespace Editor.BLL.EditorDB
     public partial class BSeniorIosDetail
     {
         #region 查询方法
-
-        /// <summary>
-        /// 获取完整记录列表（待分页操作）
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<MSeniorIosDetail> GetListFull(DBKey aKey, List<long> aUUIDs, GridReportFilter aRecordReportFilter, params SqlColumn[] aColumns)
-        {
-            try
-            {
-                // A null or empty id list returns an empty list, never null; null only comes back
-                // after an exception.
-                if (aUUIDs == null || aUUIDs.Count == 0)
-                {
-                    return new List<MSeniorIosDetail>();
-                }
-                List<SqlWhere> _Wheres = new List<SqlWhere>();
-                // A single id uses an equality filter and several ids use a contains filter; both
-                // give the same rows.
-                if (aUUIDs.Count == 1)
-                {
-                    SqlWhere _Where = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CNUUID, aUUIDs[0]);
-                    _Wheres.Add(_Where);
-                }
-                else
-                {
-                    SqlWhere _Where = e08z5mg5Nc.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosDetail.CNUUID, aUUIDs);
-                    _Wheres.Add(_Where);
-
-                }
-                // The date filter and the columns are passed on with no sort and no grouping.
-                return GetListFull(aKey, _Wheres, aRecordReportFilter, null, null, aColumns);
-            }
-            catch (Exception ex)
-            {
-                ELogger.GetInstance().Print.Error(ex);
-                return null;
-            }
-        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void GetDataReader(DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, IDbDataReaderCallBack aCallback, params SqlColumn[] aColumns)

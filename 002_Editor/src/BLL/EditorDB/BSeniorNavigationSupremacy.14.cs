@@ -1,6 +1,5 @@
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
-using Editor.Domain.Const;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
@@ -8,7 +7,6 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Editor.Domain.Enums;
 using System.Windows;
 using Editor.DalSQLite.EditorDB;
 using Editor.DalInterface.EditorDB;
@@ -17,10 +15,8 @@ using iBoxDB.LocalServer.Replication;
 using Editor.DalInterface.Basic;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
-using Editor.DalInterface.Jw_SDK;
 using static Privonex.MainSDK.V2.XhTool.JwRelevant;
 using Privonex.MainSDK.V2.XhTool;
-using Editor.Domain.Config.V2;
 
 namespace Editor.BLL.EditorDB
 {

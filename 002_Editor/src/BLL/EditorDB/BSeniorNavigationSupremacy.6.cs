@@ -18,10 +18,8 @@ using Editor.Domain.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.Common.Report;
 using Pro.Common;
-using Editor.Domain.Extend.Editor;
-using Editor.Domain.ML;
-using Editor.BLL.Matching.EditorDB.Search;
 using System.Threading.Tasks;
+using CommEnum = Editor.Domain.CommEnum;
 
 namespace Editor.BLL.EditorDB {
     public partial class BSeniorNavigationSupremacy {

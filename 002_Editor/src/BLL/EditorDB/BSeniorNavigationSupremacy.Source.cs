@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
-using EditorDomain.EditorDB;
 using Pro.Common;
 using System.Threading.Tasks;
 using System.Threading;

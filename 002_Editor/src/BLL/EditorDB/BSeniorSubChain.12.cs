@@ -12,7 +12,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Model;
-using Privonex.MainSDK.V2.Tool;
 using Pro.Common;
 
 namespace Editor.BLL.EditorDB

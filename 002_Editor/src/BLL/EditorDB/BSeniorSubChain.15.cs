@@ -3,9 +3,7 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Language;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Model.Join;
 using Editor.BLL.Factory;
 using System;
 using System.Collections.Generic;
@@ -15,7 +13,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Pro.Common;
 using Editor.Domain.SQL;
-using Editor.Domain.Exception;
 
 namespace Editor.BLL.EditorDB
 {

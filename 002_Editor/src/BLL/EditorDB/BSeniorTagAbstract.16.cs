@@ -14,6 +14,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using App.Logging;
+using CommEnum = Editor.Domain.CommEnum;
 
 namespace Editor.BLL.EditorDB
 {

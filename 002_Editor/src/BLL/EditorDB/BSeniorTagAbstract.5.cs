@@ -13,11 +13,11 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.Database;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL;
 using Editor.Domain.SQL.Model;
+using CommEnum = Editor.Domain.CommEnum;
 
 namespace Editor.BLL.EditorDB
 {

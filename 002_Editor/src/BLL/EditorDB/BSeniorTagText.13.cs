@@ -15,14 +15,13 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using log4net;
 using Pro.Common;
-using Pro.Common.ModelBase;
 
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// 识别框
     /// </summary>
-    public partial class BSeniorTagText : AbstractTableTemplate<DBHelper, MSeniorTagText>
+    public partial class BSeniorTagText
     {
     
         /// <summary>

@@ -1,5 +1,3 @@
-using Editor.BLL.Base;
-using Editor.BLL.Cache;
 using Editor.BLL.Validate;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
@@ -13,7 +11,6 @@ using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.EditorDB;
 using Editor.DalInterface.Basic;
 using Editor.DalSQLite.Basic;
-using Editor.Domain.EditorDB.Sort;
 using Pro.Common;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using Editor.BLL.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.SQL.Model;
 using System.Data.Common;
-using DalFactory.DBManager;
+using static Editor.BLL.Factory.DalFactory.DBManager;
 using App.Logging;
 namespace Editor.BLL.Factory
 {

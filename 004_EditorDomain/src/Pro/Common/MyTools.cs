@@ -20,12 +20,12 @@ namespace Pro.Common
         public const string formatRCpc = "0.00";
 
         /// <summary>
-        /// 当前时间文本 (yyyy-MM-dd HH:mm:ss), as the editor's tables store their edit and
-        /// create times; written into SQL text or bound as a parameter value.
+        /// 当前时间: the edit and create time the editor's tables store (bound as a parameter
+        /// value or written into SQL text).
         /// </summary>
-        public static string CurrentDateTime()
+        public static DateTime CurrentDateTime()
         {
-            return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            return DateTime.Now;
         }
 
         /// <summary>

@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Privonex.MainSDK.Models;
 using Report.ExControls.Windows;
-using Pro.ReportShenmaClient.Objects.Agent.Version;
-using Report.ExControls.Controls;
 
 namespace Pro.ReportShenmaClient.Controls.Agent
 {

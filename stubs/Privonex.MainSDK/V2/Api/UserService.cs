@@ -168,6 +168,25 @@ namespace Privonex.MainSDK.V2.Api
             return new Result<ResPayment> { status = ResutStatus.fail, head = new ResultHeader { s = 402, des = "billing unavailable" } };
         }
 
+        /// <summary>The agent (parent account) the user's accounts were bound under; its password is not kept.</summary>
+        public Result<ResPlatAgentInfo> PlatAgentInfo(PlatAgentInfo req)
+        {
+            MUserCache user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<ResPlatAgentInfo>();
+            }
+            lock (StandInService.Sync)
+            {
+                ResAccList acc = StandInService.Accounts(user.Uid).Find(a => a.ParId == req.Id && a.Plat == req.Plat);
+                if (acc == null)
+                {
+                    return new Result<ResPlatAgentInfo> { status = ResutStatus.fail, head = new ResultHeader { s = 404, des = "no such agent" } };
+                }
+                return new Result<ResPlatAgentInfo> { status = ResutStatus.ok, head = new ResultHeader(), body = new ResPlatAgentInfo { AgName = acc.ParName, AgPwd = "" } };
+            }
+        }
+
         /// <summary>Billing stand-in: a transfer of paid time is never made.</summary>
         public Result Transfer(Transfer req)
         {

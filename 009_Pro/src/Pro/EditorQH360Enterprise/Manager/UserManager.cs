@@ -481,7 +481,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             try
             {
                 // Normal-type bid permissions leave the waiting-update setting untouched.
-                if (bidPermission != null && bidPermission.Type != PType.Normal)
+                if (bidPermission != null && bidPermission.Type != PerType.Normal)
                 {
                     // The setting is removed only while the permission's CDate is on or before
                     // EDate, comparing dates with time of day ignored.

@@ -50,3 +50,19 @@ namespace Privonex.MainSDK.V2.MyModels.User
         public long TargetUid { get; set; }
     }
 }
+
+namespace Privonex.MainSDK.V2.MyModels.User
+{
+    /// <summary>Request for an agent (parent account) of a platform.</summary>
+    public class PlatAgentInfo
+    {
+        public Privonex.MainSDK.V2.MyEnums.EPlatform Plat { get; set; }
+        public long Id { get; set; }
+    }
+
+    public class ResPlatAgentInfo
+    {
+        public string AgName { get; set; }
+        public string AgPwd { get; set; }
+    }
+}

@@ -8,6 +8,9 @@ namespace Privonex.MainSDK.V2.MyModels.User
     {
         public long Uid { get; set; }
 
+        /// <summary>The user id under the name some callers use.</summary>
+        public long ID { get { return Uid; } set { Uid = value; } }
+
         public string Mobile { get; set; }
 
         public string AgName { get; set; }

@@ -2,6 +2,14 @@
 // ad-platform account of the signed-in user, with its id (Aid), name and API token.
 namespace Privonex.MainSDK.V2.MyModels.User
 {
+    /// <summary>A 360 account's own data: online state, whether it is kept in the cloud, company name.</summary>
+    public class QH360AttachData
+    {
+        public int OnlineStatus { get; set; }
+        public int IsCloud { get; set; }
+        public string CompanyName { get; set; }
+    }
+
     public class ResAccList
     {
         public long Aid { get; set; }
@@ -20,5 +28,6 @@ namespace Privonex.MainSDK.V2.MyModels.User
         public Privonex.MainSDK.V2.MyEnums.EPlatform Plat { get; set; }
         public Privonex.MainSDK.V2.MyEnums.EProduct Proid { get; set; }
         public Privonex.MainSDK.Models.AccRole ARole { get; set; }
+        public QH360AttachData QH360Data { get; set; } = new QH360AttachData();
     }
 }

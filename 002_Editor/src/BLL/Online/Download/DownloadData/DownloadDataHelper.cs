@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Editor.Domain.CommEnum;
-using System.Web.Script.Serialization;
 using Pro.Common;
 using Editor.BLL.Factory;
 

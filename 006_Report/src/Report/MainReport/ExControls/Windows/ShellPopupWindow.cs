@@ -3,7 +3,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Jw.Control;
-using Jw.Common.UI;
 using Privonex.MainSDK;
 using Jw.Common;
 

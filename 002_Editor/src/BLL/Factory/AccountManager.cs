@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using App.Logging;
+using Privonex.MainSDK.V2.MyModels.User;
+
+namespace Editor.BLL.Factory
+{
+    /// <summary>
+    /// 账户管理：当前用户的账户列表（由外壳程序登记来源）
+    /// </summary>
+    public class AccountManager
+    {
+        /// <summary>
+        /// 账户列表的来源；未登记时没有账户
+        /// </summary>
+        public static Func<List<ResAccList>> GetAccountList;
+
+        /// <summary>
+        /// 按账户ID查找账户；没有找到时为null
+        /// </summary>
+        public static ResAccList GetAccountByID(long aID)
+        {
+            try
+            {
+                List<ResAccList> tList = GetAccountList != null ? GetAccountList() : null;
+                return tList != null ? tList.Find(a => a.Aid == aID) : null;
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+                return null;
+            }
+        }
+    }
+}

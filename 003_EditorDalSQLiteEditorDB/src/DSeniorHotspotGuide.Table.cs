@@ -1,0 +1,350 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using Sql;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// SeniorHotspotGuide数据操作类: the table commands that the editor's logic calls through DalFactory.EditorDB.SeniorHotspotGuide
+    /// and that no piece of the first commit holds; each only builds a command on the given
+    /// connection, values travel as parameters. Columns: the values JW_SeniorHotspotGuide hands to SQL (SqlGetX).
+    /// </summary>
+    public partial class DSeniorHotspotGuide : Basic.DBasic, ISeniorHotspotGuide
+    {
+        /// <summary>
+        /// 获取删除命令; a null or empty filter deletes every row of the table.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("DELETE FROM " + JW_SeniorHotspotGuide.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取删除命令(按UUID); the UUID can also be set later through the parameter "UUID".
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, long aUuid)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "DELETE FROM " + JW_SeniorHotspotGuide.TableName + " WHERE UUID=@UUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            return oRst;
+        }
+
+        public void SetParameter(DbCommand aComm, JW_SeniorHotspotGuide aModel)
+        {
+            SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+            SetParameter(aComm, @"ID", aModel.SqlGetID());
+            SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+            SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+            SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+            SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+            SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+            SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+            SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+            SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+            SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+            SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+            SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+            SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+            SetParameter(aComm, @"PicImg", aModel.SqlGetPicImg());
+            SetParameter(aComm, @"PicImgBak", aModel.SqlGetPicImgBak());
+            SetParameter(aComm, @"DescText", aModel.SqlGetDescText());
+            SetParameter(aComm, @"DescTextBak", aModel.SqlGetDescTextBak());
+            SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+            SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+            SetParameter(aComm, @"TargetUrl", aModel.SqlGetTargetUrl());
+            SetParameter(aComm, @"TargetUrlBak", aModel.SqlGetTargetUrlBak());
+            SetParameter(aComm, @"H11", aModel.SqlGetH11());
+            SetParameter(aComm, @"H11Bak", aModel.SqlGetH11Bak());
+            SetParameter(aComm, @"SubpathText11", aModel.SqlGetSubpathText11());
+            SetParameter(aComm, @"SubpathText11Bak", aModel.SqlGetSubpathText11Bak());
+            SetParameter(aComm, @"SubpathText12", aModel.SqlGetSubpathText12());
+            SetParameter(aComm, @"SubpathText12Bak", aModel.SqlGetSubpathText12Bak());
+            SetParameter(aComm, @"SubpathText13", aModel.SqlGetSubpathText13());
+            SetParameter(aComm, @"SubpathText13Bak", aModel.SqlGetSubpathText13Bak());
+            SetParameter(aComm, @"TargetUrl1", aModel.SqlGetTargetUrl1());
+            SetParameter(aComm, @"TargetUrl1Bak", aModel.SqlGetTargetUrl1Bak());
+            SetParameter(aComm, @"H21", aModel.SqlGetH21());
+            SetParameter(aComm, @"H21Bak", aModel.SqlGetH21Bak());
+            SetParameter(aComm, @"SubpathText21", aModel.SqlGetSubpathText21());
+            SetParameter(aComm, @"SubpathText21Bak", aModel.SqlGetSubpathText21Bak());
+            SetParameter(aComm, @"SubpathText22", aModel.SqlGetSubpathText22());
+            SetParameter(aComm, @"SubpathText22Bak", aModel.SqlGetSubpathText22Bak());
+            SetParameter(aComm, @"SubpathText23", aModel.SqlGetSubpathText23());
+            SetParameter(aComm, @"SubpathText23Bak", aModel.SqlGetSubpathText23Bak());
+            SetParameter(aComm, @"TargetUrl2", aModel.SqlGetTargetUrl2());
+            SetParameter(aComm, @"TargetUrl2Bak", aModel.SqlGetTargetUrl2Bak());
+            SetParameter(aComm, @"H31", aModel.SqlGetH31());
+            SetParameter(aComm, @"H31Bak", aModel.SqlGetH31Bak());
+            SetParameter(aComm, @"SubpathText31", aModel.SqlGetSubpathText31());
+            SetParameter(aComm, @"SubpathText31Bak", aModel.SqlGetSubpathText31Bak());
+            SetParameter(aComm, @"SubpathText32", aModel.SqlGetSubpathText32());
+            SetParameter(aComm, @"SubpathText32Bak", aModel.SqlGetSubpathText32Bak());
+            SetParameter(aComm, @"SubpathText33", aModel.SqlGetSubpathText33());
+            SetParameter(aComm, @"SubpathText33Bak", aModel.SqlGetSubpathText33Bak());
+            SetParameter(aComm, @"TargetUrl3", aModel.SqlGetTargetUrl3());
+            SetParameter(aComm, @"TargetUrl3Bak", aModel.SqlGetTargetUrl3Bak());
+            SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+            SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+            SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+            SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+            SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+            SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+            SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+            SetParameter(aComm, @"AppLibRelationsBak", aModel.SqlGetAppLibRelationsBak());
+            SetParameter(aComm, @"AppLibRelations", aModel.SqlGetAppLibRelations());
+            SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+            SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+            SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+        }
+
+        /// <summary>
+        /// Sets only the named columns; unknown names are skipped.
+        /// </summary>
+        public void SetParameter(DbCommand aComm, JW_SeniorHotspotGuide aModel, params string[] aColumns)
+        {
+            foreach (string sColumn in aColumns)
+            {
+                switch (sColumn)
+                {
+                    case @"UUID":
+                        SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+                        break;
+                    case @"ID":
+                        SetParameter(aComm, @"ID", aModel.SqlGetID());
+                        break;
+                    case @"PlanUUID":
+                        SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+                        break;
+                    case @"PlanID":
+                        SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+                        break;
+                    case @"GroupUUID":
+                        SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+                        break;
+                    case @"GroupID":
+                        SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+                        break;
+                    case @"ConflictsStatus":
+                        SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+                        break;
+                    case @"RepeatStatus":
+                        SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+                        break;
+                    case @"OnlineStatus":
+                        SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+                        break;
+                    case @"LocalStatus":
+                        SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+                        break;
+                    case @"Tag":
+                        SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+                        break;
+                    case @"TagBak":
+                        SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+                        break;
+                    case @"Title":
+                        SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+                        break;
+                    case @"TitleBak":
+                        SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+                        break;
+                    case @"PicImg":
+                        SetParameter(aComm, @"PicImg", aModel.SqlGetPicImg());
+                        break;
+                    case @"PicImgBak":
+                        SetParameter(aComm, @"PicImgBak", aModel.SqlGetPicImgBak());
+                        break;
+                    case @"DescText":
+                        SetParameter(aComm, @"DescText", aModel.SqlGetDescText());
+                        break;
+                    case @"DescTextBak":
+                        SetParameter(aComm, @"DescTextBak", aModel.SqlGetDescTextBak());
+                        break;
+                    case @"ShowUrl":
+                        SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+                        break;
+                    case @"ShowUrlBak":
+                        SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+                        break;
+                    case @"TargetUrl":
+                        SetParameter(aComm, @"TargetUrl", aModel.SqlGetTargetUrl());
+                        break;
+                    case @"TargetUrlBak":
+                        SetParameter(aComm, @"TargetUrlBak", aModel.SqlGetTargetUrlBak());
+                        break;
+                    case @"H11":
+                        SetParameter(aComm, @"H11", aModel.SqlGetH11());
+                        break;
+                    case @"H11Bak":
+                        SetParameter(aComm, @"H11Bak", aModel.SqlGetH11Bak());
+                        break;
+                    case @"SubpathText11":
+                        SetParameter(aComm, @"SubpathText11", aModel.SqlGetSubpathText11());
+                        break;
+                    case @"SubpathText11Bak":
+                        SetParameter(aComm, @"SubpathText11Bak", aModel.SqlGetSubpathText11Bak());
+                        break;
+                    case @"SubpathText12":
+                        SetParameter(aComm, @"SubpathText12", aModel.SqlGetSubpathText12());
+                        break;
+                    case @"SubpathText12Bak":
+                        SetParameter(aComm, @"SubpathText12Bak", aModel.SqlGetSubpathText12Bak());
+                        break;
+                    case @"SubpathText13":
+                        SetParameter(aComm, @"SubpathText13", aModel.SqlGetSubpathText13());
+                        break;
+                    case @"SubpathText13Bak":
+                        SetParameter(aComm, @"SubpathText13Bak", aModel.SqlGetSubpathText13Bak());
+                        break;
+                    case @"TargetUrl1":
+                        SetParameter(aComm, @"TargetUrl1", aModel.SqlGetTargetUrl1());
+                        break;
+                    case @"TargetUrl1Bak":
+                        SetParameter(aComm, @"TargetUrl1Bak", aModel.SqlGetTargetUrl1Bak());
+                        break;
+                    case @"H21":
+                        SetParameter(aComm, @"H21", aModel.SqlGetH21());
+                        break;
+                    case @"H21Bak":
+                        SetParameter(aComm, @"H21Bak", aModel.SqlGetH21Bak());
+                        break;
+                    case @"SubpathText21":
+                        SetParameter(aComm, @"SubpathText21", aModel.SqlGetSubpathText21());
+                        break;
+                    case @"SubpathText21Bak":
+                        SetParameter(aComm, @"SubpathText21Bak", aModel.SqlGetSubpathText21Bak());
+                        break;
+                    case @"SubpathText22":
+                        SetParameter(aComm, @"SubpathText22", aModel.SqlGetSubpathText22());
+                        break;
+                    case @"SubpathText22Bak":
+                        SetParameter(aComm, @"SubpathText22Bak", aModel.SqlGetSubpathText22Bak());
+                        break;
+                    case @"SubpathText23":
+                        SetParameter(aComm, @"SubpathText23", aModel.SqlGetSubpathText23());
+                        break;
+                    case @"SubpathText23Bak":
+                        SetParameter(aComm, @"SubpathText23Bak", aModel.SqlGetSubpathText23Bak());
+                        break;
+                    case @"TargetUrl2":
+                        SetParameter(aComm, @"TargetUrl2", aModel.SqlGetTargetUrl2());
+                        break;
+                    case @"TargetUrl2Bak":
+                        SetParameter(aComm, @"TargetUrl2Bak", aModel.SqlGetTargetUrl2Bak());
+                        break;
+                    case @"H31":
+                        SetParameter(aComm, @"H31", aModel.SqlGetH31());
+                        break;
+                    case @"H31Bak":
+                        SetParameter(aComm, @"H31Bak", aModel.SqlGetH31Bak());
+                        break;
+                    case @"SubpathText31":
+                        SetParameter(aComm, @"SubpathText31", aModel.SqlGetSubpathText31());
+                        break;
+                    case @"SubpathText31Bak":
+                        SetParameter(aComm, @"SubpathText31Bak", aModel.SqlGetSubpathText31Bak());
+                        break;
+                    case @"SubpathText32":
+                        SetParameter(aComm, @"SubpathText32", aModel.SqlGetSubpathText32());
+                        break;
+                    case @"SubpathText32Bak":
+                        SetParameter(aComm, @"SubpathText32Bak", aModel.SqlGetSubpathText32Bak());
+                        break;
+                    case @"SubpathText33":
+                        SetParameter(aComm, @"SubpathText33", aModel.SqlGetSubpathText33());
+                        break;
+                    case @"SubpathText33Bak":
+                        SetParameter(aComm, @"SubpathText33Bak", aModel.SqlGetSubpathText33Bak());
+                        break;
+                    case @"TargetUrl3":
+                        SetParameter(aComm, @"TargetUrl3", aModel.SqlGetTargetUrl3());
+                        break;
+                    case @"TargetUrl3Bak":
+                        SetParameter(aComm, @"TargetUrl3Bak", aModel.SqlGetTargetUrl3Bak());
+                        break;
+                    case @"Pause":
+                        SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+                        break;
+                    case @"PauseBak":
+                        SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+                        break;
+                    case @"Repeat":
+                        SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+                        break;
+                    case @"RepeatBak":
+                        SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+                        break;
+                    case @"Reason":
+                        SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+                        break;
+                    case @"PhoneLibRelationsBak":
+                        SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+                        break;
+                    case @"PhoneLibRelations":
+                        SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+                        break;
+                    case @"AppLibRelationsBak":
+                        SetParameter(aComm, @"AppLibRelationsBak", aModel.SqlGetAppLibRelationsBak());
+                        break;
+                    case @"AppLibRelations":
+                        SetParameter(aComm, @"AppLibRelations", aModel.SqlGetAppLibRelations());
+                        break;
+                    case @"ImageLibRelationsBak":
+                        SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+                        break;
+                    case @"ImageLibRelations":
+                        SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+                        break;
+                    case @"LastUpdateTime":
+                        SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+                        break;
+                }
+            }
+        }
+
+        public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
+        {
+            return GetWhere(JW_SeniorHotspotGuide.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
+        {
+            return GetWhere(JW_SeniorHotspotGuide.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
+        {
+            return GetWhere(JW_SeniorHotspotGuide.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
+        {
+            return GetWhere(JW_SeniorHotspotGuide.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+    }
+}
+

@@ -1,0 +1,335 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
+using Sql;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// SeniorNavigationSupremacy数据操作类: the table commands that the editor's logic calls through DalFactory.EditorDB.SeniorNavigationSupremacy
+    /// and that no piece of the first commit holds; each only builds a command on the given
+    /// connection, values travel as parameters. Columns: the values JW_SeniorNavigationSupremacy hands to SQL (SqlGetX).
+    /// </summary>
+    public partial class DSeniorNavigationSupremacy : Basic.DBasic, ISeniorNavigationSupremacy
+    {
+        public void SetParameter(DbCommand aComm, JW_SeniorNavigationSupremacy aModel)
+        {
+            SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+            SetParameter(aComm, @"ID", aModel.SqlGetID());
+            SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+            SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+            SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+            SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+            SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+            SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+            SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+            SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+            SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+            SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+            SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+            SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+            SetParameter(aComm, @"DescText", aModel.SqlGetDescText());
+            SetParameter(aComm, @"DescTextBak", aModel.SqlGetDescTextBak());
+            SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+            SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+            SetParameter(aComm, @"TargetUrl", aModel.SqlGetTargetUrl());
+            SetParameter(aComm, @"TargetUrlBak", aModel.SqlGetTargetUrlBak());
+            SetParameter(aComm, @"PicImg1Title", aModel.SqlGetPicImg1Title());
+            SetParameter(aComm, @"PicImg1TitleBak", aModel.SqlGetPicImg1TitleBak());
+            SetParameter(aComm, @"PicImg2Title", aModel.SqlGetPicImg2Title());
+            SetParameter(aComm, @"PicImg2TitleBak", aModel.SqlGetPicImg2TitleBak());
+            SetParameter(aComm, @"PicImg3Title", aModel.SqlGetPicImg3Title());
+            SetParameter(aComm, @"PicImg3TitleBak", aModel.SqlGetPicImg3TitleBak());
+            SetParameter(aComm, @"H11", aModel.SqlGetH11());
+            SetParameter(aComm, @"H11Bak", aModel.SqlGetH11Bak());
+            SetParameter(aComm, @"H12", aModel.SqlGetH12());
+            SetParameter(aComm, @"H12Bak", aModel.SqlGetH12Bak());
+            SetParameter(aComm, @"H13", aModel.SqlGetH13());
+            SetParameter(aComm, @"H13Bak", aModel.SqlGetH13Bak());
+            SetParameter(aComm, @"H14", aModel.SqlGetH14());
+            SetParameter(aComm, @"H14Bak", aModel.SqlGetH14Bak());
+            SetParameter(aComm, @"TargetUrl1", aModel.SqlGetTargetUrl1());
+            SetParameter(aComm, @"TargetUrl1Bak", aModel.SqlGetTargetUrl1Bak());
+            SetParameter(aComm, @"H21", aModel.SqlGetH21());
+            SetParameter(aComm, @"H21Bak", aModel.SqlGetH21Bak());
+            SetParameter(aComm, @"H22", aModel.SqlGetH22());
+            SetParameter(aComm, @"H22Bak", aModel.SqlGetH22Bak());
+            SetParameter(aComm, @"H23", aModel.SqlGetH23());
+            SetParameter(aComm, @"H23Bak", aModel.SqlGetH23Bak());
+            SetParameter(aComm, @"H24", aModel.SqlGetH24());
+            SetParameter(aComm, @"H24Bak", aModel.SqlGetH24Bak());
+            SetParameter(aComm, @"TargetUrl2", aModel.SqlGetTargetUrl2());
+            SetParameter(aComm, @"TargetUrl2Bak", aModel.SqlGetTargetUrl2Bak());
+            SetParameter(aComm, @"More", aModel.SqlGetMore());
+            SetParameter(aComm, @"MoreBak", aModel.SqlGetMoreBak());
+            SetParameter(aComm, @"Pic1Img", aModel.SqlGetPic1Img());
+            SetParameter(aComm, @"Pic1ImgBak", aModel.SqlGetPic1ImgBak());
+            SetParameter(aComm, @"Pic2Img", aModel.SqlGetPic2Img());
+            SetParameter(aComm, @"Pic2ImgBak", aModel.SqlGetPic2ImgBak());
+            SetParameter(aComm, @"Pic3Img", aModel.SqlGetPic3Img());
+            SetParameter(aComm, @"Pic3ImgBak", aModel.SqlGetPic3ImgBak());
+            SetParameter(aComm, @"Pic4Img", aModel.SqlGetPic4Img());
+            SetParameter(aComm, @"Pic4ImgBak", aModel.SqlGetPic4ImgBak());
+            SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+            SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+            SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+            SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+            SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+            SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+            SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+            SetParameter(aComm, @"AppLibRelationsBak", aModel.SqlGetAppLibRelationsBak());
+            SetParameter(aComm, @"AppLibRelations", aModel.SqlGetAppLibRelations());
+            SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+            SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+            SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+        }
+
+        /// <summary>
+        /// Sets only the named columns; unknown names are skipped.
+        /// </summary>
+        public void SetParameter(DbCommand aComm, JW_SeniorNavigationSupremacy aModel, params string[] aColumns)
+        {
+            foreach (string sColumn in aColumns)
+            {
+                switch (sColumn)
+                {
+                    case @"UUID":
+                        SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+                        break;
+                    case @"ID":
+                        SetParameter(aComm, @"ID", aModel.SqlGetID());
+                        break;
+                    case @"PlanUUID":
+                        SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+                        break;
+                    case @"PlanID":
+                        SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+                        break;
+                    case @"GroupUUID":
+                        SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+                        break;
+                    case @"GroupID":
+                        SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+                        break;
+                    case @"ConflictsStatus":
+                        SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+                        break;
+                    case @"RepeatStatus":
+                        SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+                        break;
+                    case @"OnlineStatus":
+                        SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+                        break;
+                    case @"LocalStatus":
+                        SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+                        break;
+                    case @"Tag":
+                        SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+                        break;
+                    case @"TagBak":
+                        SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+                        break;
+                    case @"Title":
+                        SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+                        break;
+                    case @"TitleBak":
+                        SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+                        break;
+                    case @"DescText":
+                        SetParameter(aComm, @"DescText", aModel.SqlGetDescText());
+                        break;
+                    case @"DescTextBak":
+                        SetParameter(aComm, @"DescTextBak", aModel.SqlGetDescTextBak());
+                        break;
+                    case @"ShowUrl":
+                        SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+                        break;
+                    case @"ShowUrlBak":
+                        SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+                        break;
+                    case @"TargetUrl":
+                        SetParameter(aComm, @"TargetUrl", aModel.SqlGetTargetUrl());
+                        break;
+                    case @"TargetUrlBak":
+                        SetParameter(aComm, @"TargetUrlBak", aModel.SqlGetTargetUrlBak());
+                        break;
+                    case @"PicImg1Title":
+                        SetParameter(aComm, @"PicImg1Title", aModel.SqlGetPicImg1Title());
+                        break;
+                    case @"PicImg1TitleBak":
+                        SetParameter(aComm, @"PicImg1TitleBak", aModel.SqlGetPicImg1TitleBak());
+                        break;
+                    case @"PicImg2Title":
+                        SetParameter(aComm, @"PicImg2Title", aModel.SqlGetPicImg2Title());
+                        break;
+                    case @"PicImg2TitleBak":
+                        SetParameter(aComm, @"PicImg2TitleBak", aModel.SqlGetPicImg2TitleBak());
+                        break;
+                    case @"PicImg3Title":
+                        SetParameter(aComm, @"PicImg3Title", aModel.SqlGetPicImg3Title());
+                        break;
+                    case @"PicImg3TitleBak":
+                        SetParameter(aComm, @"PicImg3TitleBak", aModel.SqlGetPicImg3TitleBak());
+                        break;
+                    case @"H11":
+                        SetParameter(aComm, @"H11", aModel.SqlGetH11());
+                        break;
+                    case @"H11Bak":
+                        SetParameter(aComm, @"H11Bak", aModel.SqlGetH11Bak());
+                        break;
+                    case @"H12":
+                        SetParameter(aComm, @"H12", aModel.SqlGetH12());
+                        break;
+                    case @"H12Bak":
+                        SetParameter(aComm, @"H12Bak", aModel.SqlGetH12Bak());
+                        break;
+                    case @"H13":
+                        SetParameter(aComm, @"H13", aModel.SqlGetH13());
+                        break;
+                    case @"H13Bak":
+                        SetParameter(aComm, @"H13Bak", aModel.SqlGetH13Bak());
+                        break;
+                    case @"H14":
+                        SetParameter(aComm, @"H14", aModel.SqlGetH14());
+                        break;
+                    case @"H14Bak":
+                        SetParameter(aComm, @"H14Bak", aModel.SqlGetH14Bak());
+                        break;
+                    case @"TargetUrl1":
+                        SetParameter(aComm, @"TargetUrl1", aModel.SqlGetTargetUrl1());
+                        break;
+                    case @"TargetUrl1Bak":
+                        SetParameter(aComm, @"TargetUrl1Bak", aModel.SqlGetTargetUrl1Bak());
+                        break;
+                    case @"H21":
+                        SetParameter(aComm, @"H21", aModel.SqlGetH21());
+                        break;
+                    case @"H21Bak":
+                        SetParameter(aComm, @"H21Bak", aModel.SqlGetH21Bak());
+                        break;
+                    case @"H22":
+                        SetParameter(aComm, @"H22", aModel.SqlGetH22());
+                        break;
+                    case @"H22Bak":
+                        SetParameter(aComm, @"H22Bak", aModel.SqlGetH22Bak());
+                        break;
+                    case @"H23":
+                        SetParameter(aComm, @"H23", aModel.SqlGetH23());
+                        break;
+                    case @"H23Bak":
+                        SetParameter(aComm, @"H23Bak", aModel.SqlGetH23Bak());
+                        break;
+                    case @"H24":
+                        SetParameter(aComm, @"H24", aModel.SqlGetH24());
+                        break;
+                    case @"H24Bak":
+                        SetParameter(aComm, @"H24Bak", aModel.SqlGetH24Bak());
+                        break;
+                    case @"TargetUrl2":
+                        SetParameter(aComm, @"TargetUrl2", aModel.SqlGetTargetUrl2());
+                        break;
+                    case @"TargetUrl2Bak":
+                        SetParameter(aComm, @"TargetUrl2Bak", aModel.SqlGetTargetUrl2Bak());
+                        break;
+                    case @"More":
+                        SetParameter(aComm, @"More", aModel.SqlGetMore());
+                        break;
+                    case @"MoreBak":
+                        SetParameter(aComm, @"MoreBak", aModel.SqlGetMoreBak());
+                        break;
+                    case @"Pic1Img":
+                        SetParameter(aComm, @"Pic1Img", aModel.SqlGetPic1Img());
+                        break;
+                    case @"Pic1ImgBak":
+                        SetParameter(aComm, @"Pic1ImgBak", aModel.SqlGetPic1ImgBak());
+                        break;
+                    case @"Pic2Img":
+                        SetParameter(aComm, @"Pic2Img", aModel.SqlGetPic2Img());
+                        break;
+                    case @"Pic2ImgBak":
+                        SetParameter(aComm, @"Pic2ImgBak", aModel.SqlGetPic2ImgBak());
+                        break;
+                    case @"Pic3Img":
+                        SetParameter(aComm, @"Pic3Img", aModel.SqlGetPic3Img());
+                        break;
+                    case @"Pic3ImgBak":
+                        SetParameter(aComm, @"Pic3ImgBak", aModel.SqlGetPic3ImgBak());
+                        break;
+                    case @"Pic4Img":
+                        SetParameter(aComm, @"Pic4Img", aModel.SqlGetPic4Img());
+                        break;
+                    case @"Pic4ImgBak":
+                        SetParameter(aComm, @"Pic4ImgBak", aModel.SqlGetPic4ImgBak());
+                        break;
+                    case @"Pause":
+                        SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+                        break;
+                    case @"PauseBak":
+                        SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+                        break;
+                    case @"Repeat":
+                        SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+                        break;
+                    case @"RepeatBak":
+                        SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+                        break;
+                    case @"Reason":
+                        SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+                        break;
+                    case @"PhoneLibRelationsBak":
+                        SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+                        break;
+                    case @"PhoneLibRelations":
+                        SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+                        break;
+                    case @"AppLibRelationsBak":
+                        SetParameter(aComm, @"AppLibRelationsBak", aModel.SqlGetAppLibRelationsBak());
+                        break;
+                    case @"AppLibRelations":
+                        SetParameter(aComm, @"AppLibRelations", aModel.SqlGetAppLibRelations());
+                        break;
+                    case @"ImageLibRelationsBak":
+                        SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+                        break;
+                    case @"ImageLibRelations":
+                        SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+                        break;
+                    case @"LastUpdateTime":
+                        SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+                        break;
+                }
+            }
+        }
+
+        public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
+        {
+            return GetWhere(JW_SeniorNavigationSupremacy.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
+        {
+            return GetWhere(JW_SeniorNavigationSupremacy.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
+        {
+            return GetWhere(JW_SeniorNavigationSupremacy.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
+        {
+            return GetWhere(JW_SeniorNavigationSupremacy.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+    }
+}
+

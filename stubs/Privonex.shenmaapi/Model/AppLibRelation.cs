@@ -1,0 +1,16 @@
+// Stand-in for the Shenma API's link between an advanced component and an app of the app library
+// (Privonex.shenmaapi.Model.AppLibRelation): the slot (index) and the app it points at, kept as JSON
+// in the component's AppLibRelations column.
+namespace Privonex.shenmaapi.Model
+{
+    public class AppLibRelation
+    {
+        public int index { get; set; }
+
+        public long appSourceId { get; set; }
+
+        public long iosSourceId { get; set; }
+
+        public long appId { get; set; }
+    }
+}
