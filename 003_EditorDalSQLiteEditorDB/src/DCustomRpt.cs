@@ -16,6 +16,7 @@ using Editor.DalSQLite.Basic;
 using Editor.DalSQLite.Manager;
 using Pro.Common;
 using Sql;
+using JW_CustomRpt = Editor.Domain.EditorReport.JW_CustomRpt;
 
 namespace Editor.DalSQLite.EditorDB
 {

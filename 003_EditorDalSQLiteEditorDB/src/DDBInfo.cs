@@ -10,6 +10,8 @@ using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Pro.Common;
 using Sql;
+using Editor.DalInterface.EditorReport;
+using JW_DBInfo = Editor.Domain.EditorReport.JW_DBInfo;
 
 namespace Editor.DalSQLite.EditorDB
 {

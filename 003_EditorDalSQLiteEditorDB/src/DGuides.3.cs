@@ -133,7 +133,7 @@ namespace Editor.DalSQLite.EditorDB
             list.Add(new SQLiteParameter("@PlanID", aPlanID));
             list.Add(new SQLiteParameter("@GroupUUID", aGroupUUID));
             list.Add(new SQLiteParameter("@GroupID", aGroupID));
-            list.Add(new SQLiteParameter("@OnlineStatus", EOnlineStatus.Have_Online));
+            list.Add(new SQLiteParameter("@OnlineStatus", EOnlineStatus.Offline));
             list.Add(new SQLiteParameter("@IsUsed", 1));
             list.Add(new SQLiteParameter("@OrderByIndex", 1));
             list.Add(new SQLiteParameter("@CreateDate", MyTools.CurrentDateTime()));

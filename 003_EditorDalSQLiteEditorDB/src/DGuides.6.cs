@@ -153,8 +153,8 @@ namespace Editor.DalSQLite.EditorDB
                     JW_GuidesRpt.RDate, aStartDate, aEndDate.AddDays(-1));
                 listL1Where.Add(tmp1);
             }
-            // EDeviceType.无 adds no device filter, so rows of every device are kept.
-            if (aDeviceType != EDeviceType.无)
+            // EDeviceType.All adds no device filter, so rows of every device are kept.
+            if (aDeviceType != EDeviceType.All)
             {
                 var tmp = dgui.GetWhereEqual( ESqlConnectionSign.And,
                     JW_GuidesRpt.RDevice, (int)aDeviceType);

@@ -252,8 +252,8 @@ namespace Editor.DalSQLite.EditorDB
             // Both status fields take enum values directly, so the provider stores whatever
             // underlying value the enum holds. Renumbering EOnlineStatus changes what gets written
             // here.
-            sqliteParameters.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.GetString(9452), Value = EOnlineStatus.EOS_UNKNOWN });
-            sqliteParameters.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.GetString(33380), Value = EOnlineStatus.EOS_SUBMITED });
+            sqliteParameters.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.GetString(9452), Value = EOnlineStatus.Offline });
+            sqliteParameters.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.GetString(33380), Value = EOnlineStatus.Offline });
             // Per the file summary, these 1 values are what flag the copy as changed.
             sqliteParameters.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.GetString(5846), Value = 1 });
             sqliteParameters.Add(new SQLiteParameter() { ParameterName = StringTable.StringTable.GetString(9506), Value = 1 });

@@ -179,7 +179,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             // EMDevice_Unknow means no device filter, so report rows of every device type are
             // aggregated.
-            if (aDeviceType != Editor.Domain.CommEnum.EDeviceType.EMDevice_Unknow)
+            if (aDeviceType != Editor.Domain.CommEnum.EDeviceType.All)
             {
                 SqlWhere aWhere_temp_type = dLinkTo.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "devicetype", (int)aDeviceType);
                 sqlWheres.Add(aWhere_temp_type);

@@ -102,7 +102,7 @@ namespace Editor.DalSQLite.EditorDB
             lst.Add(new SQLiteParameter() { ParameterName = Text(9390), Value = 0});
             lst.Add(new SQLiteParameter() { ParameterName = Text(9424), Value = 0 });
             // The enum value is bound as the "inserted" online status of the copy.
-            lst.Add(new SQLiteParameter() { ParameterName = Text(9452), Value = Editor.Domain.CommEnum.EOnlineStatus.Insert });
+            lst.Add(new SQLiteParameter() { ParameterName = Text(9452), Value = Editor.Domain.CommEnum.EOnlineStatus.Offline });
             lst.Add(new SQLiteParameter() { ParameterName = Text(5846), Value = 1 });
             lst.Add(new SQLiteParameter() { ParameterName = Text(9506), Value = 1 });
             lst.Add(new SQLiteParameter() { ParameterName = Text(2288), Value = MyTools.CurrentDateTime() });

@@ -291,7 +291,7 @@ public partial class DMobileShortSublinks : DBasic, IMobileShortSublinks {
           sqLiteParameterList.Add(new SQLiteParameter() { ParameterName = "ToMMUUID", Value = (object)aGroupID });
           sqLiteParameterList.Add(new SQLiteParameter() { ParameterName = "ToMMID", Value = (object)0 });
           sqLiteParameterList.Add(new SQLiteParameter() { ParameterName = "ToMMVUUID", Value = (object)0 });
-          sqLiteParameterList.Add(new SQLiteParameter() { ParameterName = "ToMMVID", Value = (object)EOnlineStatus.Editing });
+          sqLiteParameterList.Add(new SQLiteParameter() { ParameterName = "ToMMVID", Value = (object)EOnlineStatus.Offline });
           sqLiteParameterList.Add(new SQLiteParameter() { ParameterName = "ToMPVUUID", Value = (object)1 });
           sqLiteParameterList.Add(new SQLiteParameter() { ParameterName = "ToMPVID", Value = (object)1 });
           sqLiteParameterList.Add(new SQLiteParameter() { ParameterName = "LRDate", Value = (object)MyTools.CurrentDateTime() });

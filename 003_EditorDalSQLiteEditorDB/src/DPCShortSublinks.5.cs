@@ -144,7 +144,7 @@ namespace Editor.DalSQLite.EditorDB
 			wParaList.Add(new SQLiteParameter { ParameterName = "@ShortStrokeMaxCount", Value = 0 });
 			// Marking the copy with the insert status records it as a row added locally,
 			// independent of the source row's status.
-			wParaList.Add(new SQLiteParameter { ParameterName = "@OnlineStatus", Value = Editor.Domain.CommEnum.EOnlineStatus.EOnlineStatusModifyInsert });
+			wParaList.Add(new SQLiteParameter { ParameterName = "@OnlineStatus", Value = Editor.Domain.CommEnum.EOnlineStatus.Offline });
 			// The copy always starts with both display flags set to 1, replacing whatever the
 			// source row had.
 			wParaList.Add(new SQLiteParameter { ParameterName = "@ViewForward", Value = 1 });

@@ -220,7 +220,7 @@ namespace Editor.DalSQLite.EditorDB
 			}
 
 			//设备
-			if (aDeviceType != EDeviceType.NONE)
+			if (aDeviceType != EDeviceType.All)
 			{
 				SqlWhere lcWhere3 =
 					cIPCShortSublinksRpt.GetWhereEqual(ESqlConnectionSign.And, "DEVICETYPE", (int) aDeviceType);

@@ -573,7 +573,7 @@ namespace Editor.DalSQLite.EditorDB
                 // earlier. For example, a range from the 1st to the 10th, run on the 10th, becomes
                 // the 1st to the 9th plus the fixed literal.
                 aEndDate = aEndDate.AddDays(-1);
-                SqlWhere where = pCShortSublinks.GetWhereBetweenAnd(ESqlConnectionSign.ESC_Null, "REPORT_DATE", aStartDate, aEndDate);
+                SqlWhere where = pCShortSublinks.GetWhereBetweenAnd(ESqlConnectionSign.None, "REPORT_DATE", aStartDate, aEndDate);
                 whereFullCway.Add(where);
             }
             else

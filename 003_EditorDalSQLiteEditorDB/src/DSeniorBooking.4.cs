@@ -104,10 +104,10 @@ namespace Editor.DalSQLite.EditorDB {
             // calendar day counts, not the time of day. When the range starts today, only the
             // today-flag row is summed and the end date is ignored.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) {
-                SqlWhere item = rptDal.GetWhereEqual(ESqlConnectionSign.Nothing, JW_SeniorBookingRpt.JudgDate, JW_SeniorBookingRpt.JudgeDateFlag);
+                SqlWhere item = rptDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorBookingRpt.JudgDate, JW_SeniorBookingRpt.JudgeDateFlag);
                 where.Add(item);
             } else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString())) {
-                SqlWhere item = rptDal.GetWhereEqual(ESqlConnectionSign.Nothing, JW_SeniorBookingRpt.JudgDate, JW_SeniorBookingRpt.JudgeDateFlag);
+                SqlWhere item = rptDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorBookingRpt.JudgDate, JW_SeniorBookingRpt.JudgeDateFlag);
                 where.Add(item);
 
                 // When the range ends today, today comes from the flag row and the stored dates
@@ -117,7 +117,7 @@ namespace Editor.DalSQLite.EditorDB {
                 SqlWhere items = rptDal.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorBookingRpt.JudgDate, aStartDate, aEndDate);
                 where.Add(items);
             } else {
-                SqlWhere items = rptDal.GetWhereBetweenAnd(ESqlConnectionSign.Nothing, JW_SeniorBookingRpt.JudgDate, aStartDate, aEndDate);
+                SqlWhere items = rptDal.GetWhereBetweenAnd(ESqlConnectionSign.None, JW_SeniorBookingRpt.JudgDate, aStartDate, aEndDate);
                 where.Add(items);
             }
 

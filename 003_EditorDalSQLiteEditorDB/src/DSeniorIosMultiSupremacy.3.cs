@@ -165,12 +165,12 @@ namespace Editor.DalSQLite.EditorDB
             // date plays no part.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                Editor.Domain.SQL.Model.SqlWhere lWhereTS = lDSeniorIosMultiSupremacyRpt.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.NON, JW_SeniorIosMultiSupremacyRpt.FCreateTime, JW_SeniorIosMultiSupremacyRpt.TodayStr);
+                Editor.Domain.SQL.Model.SqlWhere lWhereTS = lDSeniorIosMultiSupremacyRpt.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.None, JW_SeniorIosMultiSupremacyRpt.FCreateTime, JW_SeniorIosMultiSupremacyRpt.TodayStr);
                 lWheres.Add(lWhereTS);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                Editor.Domain.SQL.Model.SqlWhere lWhereTS = lDSeniorIosMultiSupremacyRpt.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.NON, JW_SeniorIosMultiSupremacyRpt.FCreateTime, JW_SeniorIosMultiSupremacyRpt.TodayStr);
+                Editor.Domain.SQL.Model.SqlWhere lWhereTS = lDSeniorIosMultiSupremacyRpt.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.None, JW_SeniorIosMultiSupremacyRpt.FCreateTime, JW_SeniorIosMultiSupremacyRpt.TodayStr);
                 lWheres.Add(lWhereTS);
 
                 // For example, a range from the 1st to today the 10th becomes a between-range from
@@ -185,7 +185,7 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // Neither end is today, so only the plain range applies and its sign is NON as the
                 // first condition.
-                Editor.Domain.SQL.Model.SqlWhere lWhereRP = lDSeniorIosMultiSupremacyRpt.GetWhereBetweenAnd(Domain.SQL.Enum.ESqlConnectionSign.NON, JW_SeniorIosMultiSupremacyRpt.FCreateTime, aStartDate, aEndDate);
+                Editor.Domain.SQL.Model.SqlWhere lWhereRP = lDSeniorIosMultiSupremacyRpt.GetWhereBetweenAnd(Domain.SQL.Enum.ESqlConnectionSign.None, JW_SeniorIosMultiSupremacyRpt.FCreateTime, aStartDate, aEndDate);
                 lWheres.Add(lWhereRP);
             }
 

@@ -168,13 +168,13 @@ namespace Editor.DalSQLite.EditorDB
             // and aEndDate is not used at all.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere wherePlanDate = dSubChainRpt.GetWhereEqual(ESqlConnectionSign.null_, JW_SeniorSubChainRpt.PlanDate, PlanDate.Today);
+                SqlWhere wherePlanDate = dSubChainRpt.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSubChainRpt.PlanDate, PlanDate.Today);
                 sWheres.Add(wherePlanDate);
             }
             else
             if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere wherePlanDate = dSubChainRpt.GetWhereEqual(ESqlConnectionSign.null_, JW_SeniorSubChainRpt.PlanDate, PlanDate.Today);
+                SqlWhere wherePlanDate = dSubChainRpt.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSubChainRpt.PlanDate, PlanDate.Today);
                 sWheres.Add(wherePlanDate);
 
                 // This moves the end back one day so that today is not also covered by the between
@@ -186,7 +186,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                SqlWhere whereStartEndDate = dSubChainRpt.GetWhereBetweenAnd(ESqlConnectionSign.null_, JW_SeniorSubChainRpt.PlanDate, aStartDate, aEndDate);
+                SqlWhere whereStartEndDate = dSubChainRpt.GetWhereBetweenAnd(ESqlConnectionSign.None, JW_SeniorSubChainRpt.PlanDate, aStartDate, aEndDate);
                 sWheres.Add(whereStartEndDate);
             }
 

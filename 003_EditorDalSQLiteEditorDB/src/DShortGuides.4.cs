@@ -92,7 +92,7 @@ namespace Editor.DalSQLite.EditorDB
 			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(3474) ,Value = aGroupID} );
 			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9390) ,Value = 0} );
 			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9424) ,Value = 0} );
-			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9452) ,Value = Editor.Domain.CommEnum.EOnlineStatus.seDeleted} );
+			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9452) ,Value = Editor.Domain.CommEnum.EOnlineStatus.Offline} );
 			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(5846) ,Value = 1} );
 			lParameterList.Add(new SQLiteParameter{ ParameterName = StringTable.StringTable.Get(9506) ,Value = 1} );
 			// The time is taken here, so every command built gets its own timestamp rather than

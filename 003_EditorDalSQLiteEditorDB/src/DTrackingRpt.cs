@@ -953,13 +953,13 @@ namespace Editor.DalSQLite.EditorDB
             // only the today clause is used and the end date is ignored.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                where = rptDao.GetWhereEqual(ESqlConnectionSign.Blank, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
+                where = rptDao.GetWhereEqual(ESqlConnectionSign.None, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
                 rptWheres.Add(where);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
                 // 今天的数据，日期内相等
-                where = rptDao.GetWhereEqual(ESqlConnectionSign.Blank, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
+                where = rptDao.GetWhereEqual(ESqlConnectionSign.None, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
                 rptWheres.Add(where);
 
                 // When the range ends today, the equality clause above already covers today. The
@@ -974,7 +974,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                where = rptDao.GetWhereBetweenAnd(ESqlConnectionSign.Blank,
+                where = rptDao.GetWhereBetweenAnd(ESqlConnectionSign.None,
                     @"ReportDate", aStartDate, aEndDate);
                 rptWheres.Add(where);
             }
@@ -1029,7 +1029,7 @@ namespace Editor.DalSQLite.EditorDB
             // aEndDate is read after the adjustment above. When the requested range ended today,
             // the tracking sums therefore stop at the previous day, while the cost subquery also
             // includes the today clause.
-            SqlWhere trackingWhere = trackingDao.GetWhereBetweenAnd(ESqlConnectionSign.Blank, @"ReportDate", aStartDate, aEndDate);
+            SqlWhere trackingWhere = trackingDao.GetWhereBetweenAnd(ESqlConnectionSign.None, @"ReportDate", aStartDate, aEndDate);
             trackingWheres.Add(trackingWhere);
 
             List<SqlGroup> trackingGroups = new List<SqlGroup>();
@@ -1135,13 +1135,13 @@ namespace Editor.DalSQLite.EditorDB
             // today, the end date is ignored for the cost sums.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                where = rptDao.GetWhereEqual(ESqlConnectionSign.Blank, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
+                where = rptDao.GetWhereEqual(ESqlConnectionSign.None, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
                 rptWheres.Add(where);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
                 // 今天的数据，日期内相等
-                where = rptDao.GetWhereEqual(ESqlConnectionSign.Blank, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
+                where = rptDao.GetWhereEqual(ESqlConnectionSign.None, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
                 rptWheres.Add(where);
 
                 // When the range ends today, the equality clause covers today, so the range clause
@@ -1153,7 +1153,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                where = rptDao.GetWhereBetweenAnd(ESqlConnectionSign.Blank,
+                where = rptDao.GetWhereBetweenAnd(ESqlConnectionSign.None,
                     @"ReportDate", aStartDate, aEndDate);
                 rptWheres.Add(where);
             }
@@ -1202,7 +1202,7 @@ namespace Editor.DalSQLite.EditorDB
 
             DTrackingRpt trackingDao = new DTrackingRpt();
             List<SqlWhere> trackingWheres = new List<SqlWhere>();
-            SqlWhere trackingWhere = trackingDao.GetWhereBetweenAnd(ESqlConnectionSign.Blank, @"ReportDate", aStartDate, aEndDate);
+            SqlWhere trackingWhere = trackingDao.GetWhereBetweenAnd(ESqlConnectionSign.None, @"ReportDate", aStartDate, aEndDate);
             trackingWheres.Add(trackingWhere);
 
             List<SqlGroup> trackingGroups = new List<SqlGroup>();
@@ -1294,13 +1294,13 @@ namespace Editor.DalSQLite.EditorDB
             SqlWhere where;
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                where = rptDao.GetWhereEqual(ESqlConnectionSign.Blank, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
+                where = rptDao.GetWhereEqual(ESqlConnectionSign.None, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
                 rptWheres.Add(where);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
                 // 今天的数据，日期内相等
-                where = rptDao.GetWhereEqual(ESqlConnectionSign.Blank, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
+                where = rptDao.GetWhereEqual(ESqlConnectionSign.None, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
                 rptWheres.Add(where);
 
                 // When the range ends today, the equality clause covers today, so the range clause
@@ -1312,7 +1312,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                where = rptDao.GetWhereBetweenAnd(ESqlConnectionSign.Blank,
+                where = rptDao.GetWhereBetweenAnd(ESqlConnectionSign.None,
                     @"ReportDate", aStartDate, aEndDate);
                 rptWheres.Add(where);
             }
@@ -1361,7 +1361,7 @@ namespace Editor.DalSQLite.EditorDB
 
             DTrackingRpt trackingDao = new DTrackingRpt();
             List<SqlWhere> trackingWheres = new List<SqlWhere>();
-            SqlWhere trackingWhere = trackingDao.GetWhereBetweenAnd(ESqlConnectionSign.Blank, @"ReportDate", aStartDate, aEndDate);
+            SqlWhere trackingWhere = trackingDao.GetWhereBetweenAnd(ESqlConnectionSign.None, @"ReportDate", aStartDate, aEndDate);
             trackingWheres.Add(trackingWhere);
 
             List<SqlGroup> trackingGroups = new List<SqlGroup>();
@@ -1453,13 +1453,13 @@ namespace Editor.DalSQLite.EditorDB
             SqlWhere where;
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                where = rptDao.GetWhereEqual(ESqlConnectionSign.Blank, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
+                where = rptDao.GetWhereEqual(ESqlConnectionSign.None, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
                 rptWheres.Add(where);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
                 // 今天的数据，日期内相等
-                where = rptDao.GetWhereEqual(ESqlConnectionSign.Blank, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
+                where = rptDao.GetWhereEqual(ESqlConnectionSign.None, @"ReportDate", @"Cast(Strftime('%s','now', 'localtime') as int) * 1000");
                 rptWheres.Add(where);
 
                 // When the range ends today, the equality clause covers today, so the range clause
@@ -1471,7 +1471,7 @@ namespace Editor.DalSQLite.EditorDB
             }
             else
             {
-                where = rptDao.GetWhereBetweenAnd(ESqlConnectionSign.Blank,
+                where = rptDao.GetWhereBetweenAnd(ESqlConnectionSign.None,
                     @"ReportDate", aStartDate, aEndDate);
                 rptWheres.Add(where);
             }
@@ -1520,7 +1520,7 @@ namespace Editor.DalSQLite.EditorDB
 
             DTrackingRpt trackingDao = new DTrackingRpt();
             List<SqlWhere> trackingWheres = new List<SqlWhere>();
-            SqlWhere trackingWhere = trackingDao.GetWhereBetweenAnd(ESqlConnectionSign.Blank, @"ReportDate", aStartDate, aEndDate);
+            SqlWhere trackingWhere = trackingDao.GetWhereBetweenAnd(ESqlConnectionSign.None, @"ReportDate", aStartDate, aEndDate);
             trackingWheres.Add(trackingWhere);
 
             List<SqlGroup> trackingGroups = new List<SqlGroup>();

@@ -77,7 +77,7 @@ namespace Editor.DalSQLite.EditorDB
             // These values are int, while the ids above are long.
             list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9390), Value = 0 });
             list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9424), Value = 0 });
-            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9452), Value = Editor.Domain.CommEnum.EOnlineStatus.EWorkingON_Server });
+            list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9452), Value = Editor.Domain.CommEnum.EOnlineStatus.Offline });
             list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(5846), Value = 1 });
             list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(9506), Value = 1 });
             list.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = StringTable.StringTable.Get(2288), Value = MyTools.CurrentDateTime() });

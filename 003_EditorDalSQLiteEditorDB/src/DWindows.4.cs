@@ -56,14 +56,14 @@ namespace Editor.DalSQLite.EditorDB
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {       // 查询日期是当天
                 // A start date of today matches only real-time rows, whatever the end date is.
-                Domain.SQL.Model.SqlWhere _rrr1 = _irpt.GetWhereEqual(ESqlConnectionSign.Null, JW_Windows.CFData, "[RealTime]");
+                Domain.SQL.Model.SqlWhere _rrr1 = _irpt.GetWhereEqual(ESqlConnectionSign.None, JW_Windows.CFData, "[RealTime]");
                 _wherRpt.Add(_rrr1);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {       // 结束日期为当天
                 // When the range ends today, the query takes real-time rows for today plus history
                 // rows from the start up to the day before.
-                Domain.SQL.Model.SqlWhere _rrr1 = _irpt.GetWhereEqual(ESqlConnectionSign.Null, JW_Windows.CFData, "[RealTime]");
+                Domain.SQL.Model.SqlWhere _rrr1 = _irpt.GetWhereEqual(ESqlConnectionSign.None, JW_Windows.CFData, "[RealTime]");
                 // 结束日期不包含该天数
                 Domain.SQL.Model.SqlWhere _rrr2 = _irpt.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_Windows.CFData, aStartDate, aEndDate.AddDays(-1));
                 _wherRpt.Add(_rrr1);
@@ -73,13 +73,13 @@ namespace Editor.DalSQLite.EditorDB
             {       // 都是历史数据
                 // When neither date is today, only the history range from the start date to the
                 // end date is used.
-                Domain.SQL.Model.SqlWhere _rrr2 = _irpt.GetWhereBetweenAnd(ESqlConnectionSign.Null, JW_Windows.CFData, aStartDate, aEndDate);
+                Domain.SQL.Model.SqlWhere _rrr2 = _irpt.GetWhereBetweenAnd(ESqlConnectionSign.None, JW_Windows.CFData, aStartDate, aEndDate);
                 _wherRpt.Add(_rrr2);
             }
             //处理类型
-            if (aDeviceType != EDeviceType.Unknow)
+            if (aDeviceType != EDeviceType.All)
             {
-                Domain.SQL.Model.SqlWhere _rrr3 = _irpt.GetWhereEqual(ESqlConnectionSign.Null, JW_Windows.CFIDDeviceType, (int)aDeviceType);
+                Domain.SQL.Model.SqlWhere _rrr3 = _irpt.GetWhereEqual(ESqlConnectionSign.None, JW_Windows.CFIDDeviceType, (int)aDeviceType);
                 _wherRpt.Add(_rrr3);
             }
             // The report subquery is always grouped by the device id column of the report table.

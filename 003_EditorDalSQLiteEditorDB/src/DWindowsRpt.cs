@@ -573,7 +573,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // An empty column name is passed. Only aTag carries the condition.
             return GetWhere(tableName, "", aConnectionSign,
-                          ESqlSearchSign.TSpecial, null, false, aTag);
+                          ESqlSearchSign.Custom, null, false, aTag);
         }
 
 
@@ -781,12 +781,12 @@ namespace Editor.DalSQLite.EditorDB
             // the time. When the range starts today, no range condition is added at all.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere SWE0 = GetWhereEqual(ESqlConnectionSign.CNot, @"`ReportDate`", "");
+                SqlWhere SWE0 = GetWhereEqual(ESqlConnectionSign.None, @"`ReportDate`", "");
                 DateWhereList.Add(SWE0);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere SWE0 = GetWhereEqual(ESqlConnectionSign.CNot, @"`ReportDate`", "");
+                SqlWhere SWE0 = GetWhereEqual(ESqlConnectionSign.None, @"`ReportDate`", "");
                 DateWhereList.Add(SWE0);
 
                 // When the range ends today, the end is pulled back one day so today's rows fall
@@ -799,7 +799,7 @@ namespace Editor.DalSQLite.EditorDB
             else
             {
                 // The range is passed unchanged when neither bound falls on today.
-                SqlWhere SW5 = GetWhereBetweenAnd(ESqlConnectionSign.CNot, @"`ReportDate`", aStartDate, aEndDate);
+                SqlWhere SW5 = GetWhereBetweenAnd(ESqlConnectionSign.None, @"`ReportDate`", aStartDate, aEndDate);
                 DateWhereList.Add(SW5);
             }
 

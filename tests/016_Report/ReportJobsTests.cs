@@ -121,6 +121,24 @@ namespace Tests.ReportBll
             Assert.False(File.Exists(Path.Combine(ReportConfig.SaveDBPath, "36999", "AccountRpt.db")));
         }
 
+        [Fact]
+        public void AccountDownload_EndingToday_StoresTodayUnderTheOpenDate_AndReplacesIt()
+        {
+            const long account = 36003;
+            DateTime today = DateTime.Now.Date, yesterday = today.AddDays(-1);
+            LocalStore.Put(account, "accountDaily.pc", new[] { Day(yesterday, 10, 1, 1.0), Day(today, 5, 1, 0.5) });
+            SignIn(account);
+            Download(account, yesterday, today);
+            // today's figures go on changing: the next download of the range replaces today's rows
+            LocalStore.Put(account, "accountDaily.mobile", new[] { Day(today, 7, 2, 0.8) });
+            Download(account, yesterday, today);
+
+            var rows = BAccountRpt.GetList(Key(EDBType.AccountRpt, account), null).OrderBy(r => r.RDate).ThenBy(r => r.RType).ToList();
+            DateTime open = new DateTime(9999, 12, 31);
+            Assert.Equal(new[] { yesterday, open, open }, rows.Select(r => r.RDate));
+            Assert.Equal(new[] { 10L, 7L, 5L }, rows.Select(r => r.RImpression));
+        }
+
         private static MPlan Plan(long aPlanID, string aName, DateTime aDay, short aType, double aCost, long aImpression, long aClick)
         {
             return new MPlan { PlanID = aPlanID, PlanName = aName, RDate = aDay, RType = aType, RCost = aCost, RImpression = aImpression, RClick = aClick };

@@ -475,6 +475,11 @@ namespace Editor.Domain.CommEnum
         /// </summary>
         [AttachBinderData("有效")]
         Template_Effective = 1000,
+        /// <summary>
+        /// 未上线：本地新建或复制、尚未上传的数据
+        /// </summary>
+        [AttachBinderData("未上线")]
+        Offline = 1001,
         #endregion
     }
 }

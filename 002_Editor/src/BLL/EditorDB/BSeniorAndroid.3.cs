@@ -557,18 +557,18 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = _Dal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
                             sWheres.Add(sWhere);
-                            using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, sWheres))
+                            using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
                                 // The select, update and default-tag commands are built once per
                                 // task and reused for every row. Only parameter values change
                                 // between rows.
-                                using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand updateComm = mIDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 {
-                                    using (DbCommand defaultTComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn,0))
+                                    using (DbCommand defaultTComm = mIDal.GetDefaultTagCommand(_DBHelper.Conn,0))
                                     {
-                                        using (var dataReader = _Dal.ExecuteReader(selectComm))
+                                        using (var dataReader = mIDal.ExecuteReader(selectComm))
                                         {
                                             if (dataReader != null)
                                             {
@@ -661,15 +661,15 @@ namespace Editor.BLL.EditorDB
                                                     // UUID is bound apart from the listed columns,
                                                     // because it picks the row to update rather than
                                                     // being one of the written values.
-                                                    _Dal.SetParameter(updateComm, "UUID", item.UUID);
-                                                    _Dal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
-                                                    _Dal.ExecuteNonQuery(updateComm);
+                                                    mIDal.SetParameter(updateComm, "UUID", item.UUID);
+                                                    mIDal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
+                                                    mIDal.ExecuteNonQuery(updateComm);
                                                     // The default-tag command runs after the row's
                                                     // update, and only when IgnoreTagCheck is 0.
                                                     if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        _Dal.SetParameter(defaultTComm, "UUID", item.UUID);
-                                                        _Dal.ExecuteNonQuery(defaultTComm);
+                                                        mIDal.SetParameter(defaultTComm, "UUID", item.UUID);
+                                                        mIDal.ExecuteNonQuery(defaultTComm);
                                                     }
                                                     // Only rows that reached the update are added to the
                                                     // tree-status counts, keyed by their group. Skipped
@@ -779,15 +779,15 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = _Dal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
                             sWheres.Add(sWhere);
-                            using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, sWheres))
+                            using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
-                                using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand updateComm = mIDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 {
-                                    using (DbCommand defaultTComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn,0))
+                                    using (DbCommand defaultTComm = mIDal.GetDefaultTagCommand(_DBHelper.Conn,0))
                                     {
-                                        using (var dataReader = _Dal.ExecuteReader(selectComm))
+                                        using (var dataReader = mIDal.ExecuteReader(selectComm))
                                         {
                                             if (dataReader != null)
                                             {
@@ -863,13 +863,13 @@ namespace Editor.BLL.EditorDB
                                                         item.Tag = ETagType.XG;
                                                     }
                                                     item.LastUpdateTime = nowTime;
-                                                    _Dal.SetParameter(updateComm, "UUID", item.UUID);
-                                                    _Dal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
-                                                    _Dal.ExecuteNonQuery(updateComm);
+                                                    mIDal.SetParameter(updateComm, "UUID", item.UUID);
+                                                    mIDal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
+                                                    mIDal.ExecuteNonQuery(updateComm);
                                                     if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        _Dal.SetParameter(defaultTComm, "UUID", item.UUID);
-                                                        _Dal.ExecuteNonQuery(defaultTComm);
+                                                        mIDal.SetParameter(defaultTComm, "UUID", item.UUID);
+                                                        mIDal.ExecuteNonQuery(defaultTComm);
                                                     }
                                                     _TreeStatus.Add(EDataType.SeniorAndroid, item.GroupUUID);
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -965,15 +965,15 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = _Dal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
                             sWheres.Add(sWhere);
-                            using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, sWheres))
+                            using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
-                                using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand updateComm = mIDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 {
-                                    using (DbCommand defaultTComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn,0))
+                                    using (DbCommand defaultTComm = mIDal.GetDefaultTagCommand(_DBHelper.Conn,0))
                                     {
-                                        using (var dataReader = _Dal.ExecuteReader(selectComm))
+                                        using (var dataReader = mIDal.ExecuteReader(selectComm))
                                         {
                                             if (dataReader != null)
                                             {
@@ -1042,13 +1042,13 @@ namespace Editor.BLL.EditorDB
                                                         item.Tag = ETagType.XG;
                                                     }
                                                     item.LastUpdateTime = nowTime;
-                                                    _Dal.SetParameter(updateComm, "UUID", item.UUID);
-                                                    _Dal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
-                                                    _Dal.ExecuteNonQuery(updateComm);
+                                                    mIDal.SetParameter(updateComm, "UUID", item.UUID);
+                                                    mIDal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
+                                                    mIDal.ExecuteNonQuery(updateComm);
                                                     if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        _Dal.SetParameter(defaultTComm, "UUID", item.UUID);
-                                                        _Dal.ExecuteNonQuery(defaultTComm);
+                                                        mIDal.SetParameter(defaultTComm, "UUID", item.UUID);
+                                                        mIDal.ExecuteNonQuery(defaultTComm);
                                                     }
                                                     _TreeStatus.Add(EDataType.SeniorAndroid, item.GroupUUID);
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -1144,15 +1144,15 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = _Dal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
                             sWheres.Add(sWhere);
-                            using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, sWheres))
+                            using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
-                                using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand updateComm = mIDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 {
-                                    using (DbCommand defaultTComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn,0))
+                                    using (DbCommand defaultTComm = mIDal.GetDefaultTagCommand(_DBHelper.Conn,0))
                                     {
-                                        using (var dataReader = _Dal.ExecuteReader(selectComm))
+                                        using (var dataReader = mIDal.ExecuteReader(selectComm))
                                         {
                                             if (dataReader != null)
                                             {
@@ -1221,13 +1221,13 @@ namespace Editor.BLL.EditorDB
                                                         item.Tag = ETagType.XG;
                                                     }
                                                     item.LastUpdateTime = nowTime;
-                                                    _Dal.SetParameter(updateComm, "UUID", item.UUID);
-                                                    _Dal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
-                                                    _Dal.ExecuteNonQuery(updateComm);
+                                                    mIDal.SetParameter(updateComm, "UUID", item.UUID);
+                                                    mIDal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
+                                                    mIDal.ExecuteNonQuery(updateComm);
                                                     if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        _Dal.SetParameter(defaultTComm, "UUID", item.UUID);
-                                                        _Dal.ExecuteNonQuery(defaultTComm);
+                                                        mIDal.SetParameter(defaultTComm, "UUID", item.UUID);
+                                                        mIDal.ExecuteNonQuery(defaultTComm);
                                                     }
                                                     _TreeStatus.Add(EDataType.SeniorAndroid, item.GroupUUID);
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -1323,15 +1323,15 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = _Dal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
                             sWheres.Add(sWhere);
-                            using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, sWheres))
+                            using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
-                                using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand updateComm = mIDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 {
-                                    using (DbCommand defaultTComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn,0))
+                                    using (DbCommand defaultTComm = mIDal.GetDefaultTagCommand(_DBHelper.Conn,0))
                                     {
-                                        using (var dataReader = _Dal.ExecuteReader(selectComm))
+                                        using (var dataReader = mIDal.ExecuteReader(selectComm))
                                         {
                                             if (dataReader != null)
                                             {
@@ -1400,13 +1400,13 @@ namespace Editor.BLL.EditorDB
                                                         item.Tag = ETagType.XG;
                                                     }
                                                     item.LastUpdateTime = nowTime;
-                                                    _Dal.SetParameter(updateComm, "UUID", item.UUID);
-                                                    _Dal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
-                                                    _Dal.ExecuteNonQuery(updateComm);
+                                                    mIDal.SetParameter(updateComm, "UUID", item.UUID);
+                                                    mIDal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
+                                                    mIDal.ExecuteNonQuery(updateComm);
                                                     if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        _Dal.SetParameter(defaultTComm, "UUID", item.UUID);
-                                                        _Dal.ExecuteNonQuery(defaultTComm);
+                                                        mIDal.SetParameter(defaultTComm, "UUID", item.UUID);
+                                                        mIDal.ExecuteNonQuery(defaultTComm);
                                                     }
                                                     _TreeStatus.Add(EDataType.SeniorAndroid, item.GroupUUID);
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -1502,15 +1502,15 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = _Dal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
                             sWheres.Add(sWhere);
-                            using (DbCommand selectComm = _Dal.GetSelectCommand(_DBHelper.Conn, sWheres))
+                            using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
-                                using (DbCommand updateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand updateComm = mIDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 {
-                                    using (DbCommand defaultTComm = _Dal.GetDefaultTagCommand(_DBHelper.Conn,0))
+                                    using (DbCommand defaultTComm = mIDal.GetDefaultTagCommand(_DBHelper.Conn,0))
                                     {
-                                        using (var dataReader = _Dal.ExecuteReader(selectComm))
+                                        using (var dataReader = mIDal.ExecuteReader(selectComm))
                                         {
                                             if (dataReader != null)
                                             {
@@ -1643,13 +1643,13 @@ namespace Editor.BLL.EditorDB
                                                         item.Tag = ETagType.XG;
                                                     }
                                                     item.LastUpdateTime = nowTime;
-                                                    _Dal.SetParameter(updateComm, "UUID", item.UUID);
-                                                    _Dal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
-                                                    _Dal.ExecuteNonQuery(updateComm);
+                                                    mIDal.SetParameter(updateComm, "UUID", item.UUID);
+                                                    mIDal.SetParameter(updateComm, item, _UpdateColumns.ToArray());
+                                                    mIDal.ExecuteNonQuery(updateComm);
                                                     if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        _Dal.SetParameter(defaultTComm, "UUID", item.UUID);
-                                                        _Dal.ExecuteNonQuery(defaultTComm);
+                                                        mIDal.SetParameter(defaultTComm, "UUID", item.UUID);
+                                                        mIDal.ExecuteNonQuery(defaultTComm);
                                                     }
                                                     _TreeStatus.Add(EDataType.SeniorAndroid, item.GroupUUID);
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -255,13 +255,13 @@ namespace Editor.BLL.EditorDB
           }
           // The select, update and tag commands are prepared once and reused for each row, with
           // only the parameters changing.
-          using(DbCommand cmd = Qg7EIPf5PR.GetSelectCommand(_DBHelper.Conn, null, null, null, _SearchColumns))
+          using(DbCommand cmd = fDal.GetSelectCommand(_DBHelper.Conn, null, null, null, _SearchColumns))
           {
-          using(DbCommand c_cmd = Qg7EIPf5PR.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+          using(DbCommand c_cmd = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
           {
-          using(DbCommand t_cmd = Qg7EIPf5PR.GetDefaultTagCommand(_DBHelper.Conn, 0))
+          using(DbCommand t_cmd = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
         {
-            using(DbDataReader reader = Qg7EIPf5PR.ExecuteReader(cmd))
+            using(DbDataReader reader = fDal.ExecuteReader(cmd))
             {
               if(reader != null)
               {
@@ -306,15 +306,15 @@ namespace Editor.BLL.EditorDB
                       aModel.Tag = ETagType.PASS;
                     }
                     aModel.LastUpdateTime = aUpdateTime;
-                    Qg7EIPf5PR.SetParameter(c_cmd, nameof(aModel.UUID), aModel.UUID);
-        Qg7EIPf5PR.SetParameter(c_cmd, aModel, _UpdateColumns);
-                    Qg7EIPf5PR.ExecuteNonQuery(c_cmd);
+                    fDal.SetParameter(c_cmd, nameof(aModel.UUID), aModel.UUID);
+        fDal.SetParameter(c_cmd, aModel, _UpdateColumns);
+                    fDal.ExecuteNonQuery(c_cmd);
                     // The default tag is rewritten only when tag checking is enabled, that is when
                     // IgnoreTagCheck is 0.
                     if(EditorConfig.IgnoreTagCheck == 0)
                     {
-                      Qg7EIPf5PR.SetParameter(t_cmd, nameof(aModel.UUID), aModel.UUID);
-                      Qg7EIPf5PR.ExecuteNonQuery(t_cmd);
+                      fDal.SetParameter(t_cmd, nameof(aModel.UUID), aModel.UUID);
+                      fDal.ExecuteNonQuery(t_cmd);
                     }
                     // The group is marked changed in the tree, and it is applied only by the
                     // commit of _TreeStatus after the database commit.

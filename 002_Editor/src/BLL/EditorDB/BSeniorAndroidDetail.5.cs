@@ -191,11 +191,11 @@ namespace Editor.BLL.EditorDB
                 {
                     // The null argument means no grouping. The index column is the only column
                     // selected.
-                    DbCommand = Qg7EIPf5PR.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, null, aIndexColumn);
+                    DbCommand = fDal.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
-                    DbCommand = Qg7EIPf5PR.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
+                    DbCommand = fDal.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
                 }
 
                 return DbCommand;
@@ -221,9 +221,9 @@ namespace Editor.BLL.EditorDB
                 List<Editor.Domain.EditorDB.MSeniorAndroidDetail> list = new List<Editor.Domain.EditorDB.MSeniorAndroidDetail>();
                 DBHelper dbHelper = new DBHelper(aKey);
 
-                using (DbCommand DbCommand = Qg7EIPf5PR.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand DbCommand = fDal.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader DbReader = Qg7EIPf5PR.ExecuteReader(DbCommand))
+                    using (DbDataReader DbReader = fDal.ExecuteReader(DbCommand))
                     {
                         // A null reader is treated as no rows, so the method returns an empty
                         // list, not null.
@@ -267,12 +267,12 @@ namespace Editor.BLL.EditorDB
                 // condition on the same UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs[0]);
+                    SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs);
+                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
                 if (aID == 0) return null;
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aID);
+                SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aID);
                 wheres.Add(where);
 
                 List<Editor.Domain.EditorDB.MSeniorAndroidDetail> result = BSeniorAndroidDetail.GetList(aKey, wheres, null, null, aColumns);
@@ -332,9 +332,9 @@ namespace Editor.BLL.EditorDB
                 List<Editor.Domain.EditorDB.MSeniorAndroidDetail> list = new List<Editor.Domain.EditorDB.MSeniorAndroidDetail>();
                 DBHelper dbHelper = new DBHelper(aKey);
 
-                using (DbCommand DbCommand = Qg7EIPf5PR.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand DbCommand = fDal.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader DbReader = Qg7EIPf5PR.ExecuteReader(DbCommand))
+                    using (DbDataReader DbReader = fDal.ExecuteReader(DbCommand))
                     {
                         if (DbReader != null)
                         {
@@ -394,12 +394,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs[0]);
+                    SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs);
+                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -425,9 +425,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbHelper = new DBHelper(aKey);
 
                 // StartDate and EndDate bound the report figures read alongside each row.
-                using (DbCommand DbCommand = Qg7EIPf5PR.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand DbCommand = fDal.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader DbReader = Qg7EIPf5PR.ExecuteReader(DbCommand))
+                    using (DbDataReader DbReader = fDal.ExecuteReader(DbCommand))
                     {
                         if (DbReader != null)
                         {

@@ -47,12 +47,12 @@ namespace Editor.BLL.EditorDB
                 // built from the whole list.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere uuidWhere = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, aUUIDs[0]);
+                    SqlWhere uuidWhere = fDal.GetWhereEqual(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, aUUIDs[0]);
                     wheres.Add(uuidWhere);
                 }
                 else
                 {
-                    SqlWhere uuidWhere = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, aUUIDs);
+                    SqlWhere uuidWhere = fDal.GetWhereContain(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, aUUIDs);
                     wheres.Add(uuidWhere);
                 }
 
@@ -85,7 +85,7 @@ namespace Editor.BLL.EditorDB
 
                 // The command is disposed once the callback has read it. The callback must not
                 // keep the reader past this call.
-                using (DbCommand cmd = Qg7EIPf5PR.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = fDal.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(cmd, aCallback);
                 }
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
             {
                 Editor.BLL.Factory.DBHelper dbHelper = new Editor.BLL.Factory.DBHelper(aKey);
 
-                using (DbCommand cmd = Qg7EIPf5PR.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = fDal.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(cmd, aCallback);
                 }
@@ -129,7 +129,7 @@ namespace Editor.BLL.EditorDB
 
                 // aRecordReportFilter must be non-null. Its start and end dates bound the full
                 // select, and a null filter is caught and logged with no callback.
-                using (DbCommand cmd = Qg7EIPf5PR.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = fDal.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(cmd, aCallback);
                 }
@@ -420,21 +420,21 @@ namespace Editor.BLL.EditorDB
                     //算法说明：获取不在这个 Group 中的其他所有 Uuid，同时子级 DefaultTag 等于 EOptionNoYes.Yes，则更新子级默认项为 EOptionNoYes.No
 
                     List<SqlSet> sets = new List<SqlSet>();
-                    SqlSet tempSet = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_DefaultTag, EOptionNoYes.No);
+                    SqlSet tempSet = fDal.GetSet(MSeniorAndroidDetail.CN_DefaultTag, EOptionNoYes.No);
                     sets.Add(tempSet);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     // Despite the variable name, this matches the table's own UUID column against
                     // the chunk of indexes. Only rows still flagged Yes are touched, so a row
                     // already at No is not rewritten.
-                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, tempUuids);
+                    SqlWhere whereProjectUUID = fDal.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, tempUuids);
                     wheres.Add(whereProjectUUID);
-                    SqlWhere whereIsDefault = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_DefaultTag, EOptionNoYes.Yes);
+                    SqlWhere whereIsDefault = fDal.GetWhereEqual(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_DefaultTag, EOptionNoYes.Yes);
                     wheres.Add(whereIsDefault);
 
                     // The statement runs on the caller's connection, so it joins whatever
                     // transaction the caller has open.
-                    Qg7EIPf5PR.Update(aConn, sets, wheres);
+                    fDal.Update(aConn, sets, wheres);
                 });
                 #endregion
             }
@@ -514,24 +514,24 @@ namespace Editor.BLL.EditorDB
                     #region 定义 Sql 语句执行条件
 
                     List<SqlSet> sets = new List<SqlSet>();
-                    SqlSet tempSet = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_Pause, aData);
+                    SqlSet tempSet = fDal.GetSet(MSeniorAndroidDetail.CN_Pause, aData);
                     sets.Add(tempSet);
                     // Marking TagAlt records that the row was changed locally. The edit log then
                     // reads rows by this tag together with the update time.
-                    var tempSetAlt = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_TagAlt, ETagType.TagAlt);
+                    var tempSetAlt = fDal.GetSet(MSeniorAndroidDetail.CN_TagAlt, ETagType.TagAlt);
                     sets.Add(tempSetAlt);
-                    SqlSet tempSetUpdateTime = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_UpdateDatetime, _UpdateTime);
+                    SqlSet tempSetUpdateTime = fDal.GetSet(MSeniorAndroidDetail.CN_UpdateDatetime, _UpdateTime);
                     sets.Add(tempSetUpdateTime);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
+                    SqlWhere whereProjectUUID = fDal.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
                     wheres.Add(whereProjectUUID);
 
                     #endregion
 
                     #region 批量更新
 
-                    int tempResult = Qg7EIPf5PR.Update(_DBHelper.Conn, sets, wheres);
+                    int tempResult = fDal.Update(_DBHelper.Conn, sets, wheres);
                     // Only a negative return counts as failure. Zero matched rows is not an error,
                     // and the count check below then skips the log.
                     if (tempResult < 0)
@@ -542,7 +542,7 @@ namespace Editor.BLL.EditorDB
 
                     if (_TaskResult)
                     {
-                        int tempCount = Qg7EIPf5PR.GetCount(_DBHelper.Conn, wheres);
+                        int tempCount = fDal.GetCount(_DBHelper.Conn, wheres);
                         // The log is written only when the chunk still matches rows, so UUIDs that
                         // no longer exist produce no empty log batch.
                         if (tempCount > 0)
@@ -679,20 +679,20 @@ namespace Editor.BLL.EditorDB
                     // aColumn names the target column directly, so the same method serves any
                     // column this table's validator accepts. aData is written as given, with no
                     // conversion to the column's type.
-                    SqlSet tempSet = Qg7EIPf5PR.GetSet(aColumn, aData);
+                    SqlSet tempSet = fDal.GetSet(aColumn, aData);
                     sets.Add(tempSet);
-                    var tempSetAlt = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_TagAlt, ETagType.TagAlt);
+                    var tempSetAlt = fDal.GetSet(MSeniorAndroidDetail.CN_TagAlt, ETagType.TagAlt);
                     sets.Add(tempSetAlt);
-                    SqlSet tempSetUpdateTime = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_UpdateDatetime, _UpdateTime);
+                    SqlSet tempSetUpdateTime = fDal.GetSet(MSeniorAndroidDetail.CN_UpdateDatetime, _UpdateTime);
                     sets.Add(tempSetUpdateTime);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
+                    SqlWhere whereProjectUUID = fDal.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
                     wheres.Add(whereProjectUUID);
                     #endregion
 
                     #region 批量更新
-                    int tempResult = Qg7EIPf5PR.Update(_DBHelper.Conn, sets, wheres);
+                    int tempResult = fDal.Update(_DBHelper.Conn, sets, wheres);
                     if (tempResult < 0)
                         _TaskResult = false;
                     #endregion
@@ -700,7 +700,7 @@ namespace Editor.BLL.EditorDB
                     #region 记录修改日志
                     if (_TaskResult)
                     {
-                        int tempCount = Qg7EIPf5PR.GetCount(_DBHelper.Conn, wheres);
+                        int tempCount = fDal.GetCount(_DBHelper.Conn, wheres);
                         if (tempCount > 0)
                         {
                             bool tempSuccess = LogicFactory.EditLog.UpdateToBatch(_DBHelper, MSeniorAndroidDetail.TableName, wheres, _UpdateColumns, _UpdateTime, ETagType.TagAlt, _SelectColumns);
@@ -718,7 +718,7 @@ namespace Editor.BLL.EditorDB
                         //获取编辑的组的Uuid
                         List<SqlColumn> groupByColumn = new List<SqlColumn>(_SelectColumns);
 
-                        System.Data.DataView groupData = Qg7EIPf5PR.GetDataView(_DBHelper.Conn, wheres, null, null, groupByColumn.ToArray());
+                        System.Data.DataView groupData = fDal.GetDataView(_DBHelper.Conn, wheres, null, null, groupByColumn.ToArray());
                         // The parent UUIDs are read after the update but before commit. Every row
                         // in this chunk reports the parent it belongs to now, and Distinct then
                         // collapses rows that share a parent to one entry for the status check.
@@ -846,32 +846,32 @@ namespace Editor.BLL.EditorDB
                     #region 定义 Sql 语句执行条件
 
                     List<SqlSet> sets = new List<SqlSet>();
-                    SqlSet tempSet = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_AppRelation, relationStr);
+                    SqlSet tempSet = fDal.GetSet(MSeniorAndroidDetail.CN_AppRelation, relationStr);
                     sets.Add(tempSet);
                     // Linking an app also resets three dependent columns to fixed values in the
                     // same statement: this text value, SepeClassify to Zero and InEthod_1 to
                     // ForcedUpdate. They must stay in step with _UpdateColumns so the log captures
                     // them.
-                    var tempSetCheckScreen_1 = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_CheckScreen_1,"[\"0\"]");
+                    var tempSetCheckScreen_1 = fDal.GetSet(MSeniorAndroidDetail.CN_CheckScreen_1,"[\"0\"]");
                     sets.Add(tempSetCheckScreen_1);
-                    var tempSepeClassify = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_SepeClassify, EOptionZeroOne.Zero);
+                    var tempSepeClassify = fDal.GetSet(MSeniorAndroidDetail.CN_SepeClassify, EOptionZeroOne.Zero);
                     sets.Add(tempSepeClassify);
-                    var tempInEthod_1 = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_InEthod_1, EOptionInstallation.ForcedUpdate);
+                    var tempInEthod_1 = fDal.GetSet(MSeniorAndroidDetail.CN_InEthod_1, EOptionInstallation.ForcedUpdate);
                     sets.Add(tempInEthod_1);
-                    var tempSetAlt = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_TagAlt, ETagType.TagAlt);
+                    var tempSetAlt = fDal.GetSet(MSeniorAndroidDetail.CN_TagAlt, ETagType.TagAlt);
                     sets.Add(tempSetAlt);
-                    SqlSet tempSetUpdateTime = Qg7EIPf5PR.GetSet(MSeniorAndroidDetail.CN_UpdateDatetime, _UpdateTime);
+                    SqlSet tempSetUpdateTime = fDal.GetSet(MSeniorAndroidDetail.CN_UpdateDatetime, _UpdateTime);
                     sets.Add(tempSetUpdateTime);
 
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereProjectUUID = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
+                    SqlWhere whereProjectUUID = fDal.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, temp);
                     wheres.Add(whereProjectUUID);
 
                     #endregion
 
                     #region 批量更新
 
-                    int tempResult = Qg7EIPf5PR.Update(_DBHelper.Conn, sets, wheres);
+                    int tempResult = fDal.Update(_DBHelper.Conn, sets, wheres);
                     if (tempResult < 0)
                         _TaskResult = false;
                     #endregion
@@ -880,7 +880,7 @@ namespace Editor.BLL.EditorDB
 
                     if (_TaskResult)
                     {
-                        int tempCount = Qg7EIPf5PR.GetCount(_DBHelper.Conn, wheres);
+                        int tempCount = fDal.GetCount(_DBHelper.Conn, wheres);
                         if (tempCount > 0)
                         {
                             bool tempSuccess = LogicFactory.EditLog.UpdateToBatch(_DBHelper, MSeniorAndroidDetail.TableName, wheres, _UpdateColumns, _UpdateTime, ETagType.TagAlt, _SelectColumns);
@@ -998,7 +998,7 @@ namespace Editor.BLL.EditorDB
                     // This condition uses NULL as its connector because it is handed on as a
                     // single base condition. The helper then splits it into its own lists of
                     // conditions.
-                    SqlWhere tempWhere = Qg7EIPf5PR.GetWhereContain(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, item);
+                    SqlWhere tempWhere = fDal.GetWhereContain(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, item);
 
                     // The helper returns several where-lists for one chunk, so a chunk's rows can
                     // be updated in more than one group. The same lists drive the update, the log

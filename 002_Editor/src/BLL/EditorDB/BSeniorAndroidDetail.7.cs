@@ -116,12 +116,12 @@ namespace Editor.BLL.EditorDB
                         TaskProgress(_TaskCurrentCount, _TaskTotalCount);
 
                         List<SqlWhere> aWheres = new List<SqlWhere>();
-                        SqlWhere aWhere1 = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
+                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
                         aWheres.Add(aWhere1);
 
-                        using (DbCommand aSelectDC = Qg7EIPf5PR.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumn))
+                        using (DbCommand aSelectDC = fDal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumn))
                         {
-                            using (DbDataReader aReader = Qg7EIPf5PR.ExecuteReader(aSelectDC))
+                            using (DbDataReader aReader = fDal.ExecuteReader(aSelectDC))
                             {
                                 if (aReader != null && aReader.Read())
                                 {
@@ -143,11 +143,11 @@ namespace Editor.BLL.EditorDB
                                         // aUpdateColumn.
                                         aInstoreDetail.SetUpdateColumnsTargetUrlHaveAssets();
 
-                                        using (DbCommand aUpdateDC = Qg7EIPf5PR.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumn))
+                                        using (DbCommand aUpdateDC = fDal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumn))
                                         {
-                                            Qg7EIPf5PR.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aInstoreDetail.UUID);
-                                            Qg7EIPf5PR.SetParameter(aUpdateDC, aInstoreDetail, aUpdateColumn);
-                                            Qg7EIPf5PR.ExecuteNonQuery(aUpdateDC);
+                                            fDal.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aInstoreDetail.UUID);
+                                            fDal.SetParameter(aUpdateDC, aInstoreDetail, aUpdateColumn);
+                                            fDal.ExecuteNonQuery(aUpdateDC);
                                         }
                                     }
 
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
                             // One insert command per batch item is reused for every row the reader
                             // returns. Its parameters are rebound from the clone before each
                             // execute.
-                            using (DbCommand aInsertDC = Qg7EIPf5PR.GetInsertCommand(aDBHelper.Conn, 0))
+                            using (DbCommand aInsertDC = fDal.GetInsertCommand(aDBHelper.Conn, 0))
                             {
                                 using (DbDataReader aReader = MJw_Group.Agent.ExecuteReader(aParentSelectDC))
                                 {
@@ -315,8 +315,8 @@ namespace Editor.BLL.EditorDB
                                             MSeniorAndroidDetail aInData = (MSeniorAndroidDetail)aData.Clone();
                                             aInData.UUID = MUUID.New;
                                             aInData.GroupUUID = aParentData.UUID;
-                                            Qg7EIPf5PR.SetParameter(aInsertDC, aInData);
-                                            Qg7EIPf5PR.ExecuteNonQuery(aInsertDC);
+                                            fDal.SetParameter(aInsertDC, aInData);
+                                            fDal.ExecuteNonQuery(aInsertDC);
 
                                             aTreeStatus.Add(EDataType.SeniorAndroidDetail, aParentData.UUID);
                                         }
@@ -394,16 +394,16 @@ namespace Editor.BLL.EditorDB
                         TaskProgress(_TaskCurrentCount, _TaskTotalCount);
 
                         List<SqlWhere> aWheres = new List<SqlWhere>();
-                        SqlWhere aWhere1 = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
+                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
                         aWheres.Add(aWhere1);
 
-                        using (DbCommand aSelectDC = Qg7EIPf5PR.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                        using (DbCommand aSelectDC = fDal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                         {
-                            using (DbCommand aRestore = Qg7EIPf5PR.GetRestoreCommand(aDBHelper.Conn, 0))
+                            using (DbCommand aRestore = fDal.GetRestoreCommand(aDBHelper.Conn, 0))
                             {
-                                using (DbCommand aDelete = Qg7EIPf5PR.GetDeleteCommand(aDBHelper.Conn, 0))
+                                using (DbCommand aDelete = fDal.GetDeleteCommand(aDBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader aReader = Qg7EIPf5PR.ExecuteReader(aSelectDC))
+                                    using (DbDataReader aReader = fDal.ExecuteReader(aSelectDC))
                                     {
                                         if (aReader != null)
                                         {
@@ -421,13 +421,13 @@ namespace Editor.BLL.EditorDB
                                                 if (aData.Tag == ETagType.Original)
                                                 {
                                                     aGridAgent.Delete(EDataType.SeniorAndroidDetail, aData.UUID);
-                                                    Qg7EIPf5PR.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
-                                                    Qg7EIPf5PR.ExecuteNonQuery(aDelete);
+                                                    fDal.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                                    fDal.ExecuteNonQuery(aDelete);
                                                 }
                                                 else
                                                 {
-                                                    Qg7EIPf5PR.SetParameter(aRestore, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
-                                                    Qg7EIPf5PR.ExecuteNonQuery(aRestore);
+                                                    fDal.SetParameter(aRestore, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                                    fDal.ExecuteNonQuery(aRestore);
                                                 }
                                                 aParentDic[aData.GroupUUID] = aData.GroupUUID;
                                                 aTreeStatus.Add(EDataType.SeniorAndroidDetail, aData.GroupUUID);
@@ -494,16 +494,16 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // Selects every detail row of the given group, not a single record.
-                SqlWhere aWhere1 = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameGroupUUID, aUUID);
+                SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameGroupUUID, aUUID);
                 aWheres.Add(aWhere1);
 
-                using (DbCommand aSelectDC = Qg7EIPf5PR.GetSelectCommand(aConn, aWheres, null, null, aSelectColumns))
+                using (DbCommand aSelectDC = fDal.GetSelectCommand(aConn, aWheres, null, null, aSelectColumns))
                 {
-                    using (DbCommand aRestore = Qg7EIPf5PR.GetRestoreCommand(aConn, 0))
+                    using (DbCommand aRestore = fDal.GetRestoreCommand(aConn, 0))
                     {
-                        using (DbCommand aDelete = Qg7EIPf5PR.GetDeleteCommand(aConn, 0))
+                        using (DbCommand aDelete = fDal.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader aReader = Qg7EIPf5PR.ExecuteReader(aSelectDC))
+                            using (DbDataReader aReader = fDal.ExecuteReader(aSelectDC))
                             {
                                 if (aReader != null)
                                 {
@@ -523,13 +523,13 @@ namespace Editor.BLL.EditorDB
                                         if (aData.Tag == ETagType.Original)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAndroidDetail, aData.UUID);
-                                            Qg7EIPf5PR.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
-                                            Qg7EIPf5PR.ExecuteNonQuery(aDelete);
+                                            fDal.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                            fDal.ExecuteNonQuery(aDelete);
                                         }
                                         else
                                         {
-                                            Qg7EIPf5PR.SetParameter(aRestore, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
-                                            Qg7EIPf5PR.ExecuteNonQuery(aRestore);
+                                            fDal.SetParameter(aRestore, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                            fDal.ExecuteNonQuery(aRestore);
                                         }
                                         aParentDic[aData.GroupUUID] = aData.GroupUUID;
                                         aTreeStatus.Add(EDataType.SeniorAndroidDetail, aData.GroupUUID);
@@ -603,16 +603,16 @@ namespace Editor.BLL.EditorDB
                         TaskProgress(_TaskCurrentCount, _TaskTotalCount);
 
                         List<SqlWhere> aWheres = new List<SqlWhere>();
-                        SqlWhere aWhere1 = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
+                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
                         aWheres.Add(aWhere1);
 
-                        using (DbCommand aSelectDC = Qg7EIPf5PR.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                        using (DbCommand aSelectDC = fDal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                         {
-                            using (DbCommand aUpdateDC = Qg7EIPf5PR.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
+                            using (DbCommand aUpdateDC = fDal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
                             {
-                                using (DbCommand aDelete = Qg7EIPf5PR.GetDeleteCommand(aDBHelper.Conn, 0))
+                                using (DbCommand aDelete = fDal.GetDeleteCommand(aDBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader aReader = Qg7EIPf5PR.ExecuteReader(aSelectDC))
+                                    using (DbDataReader aReader = fDal.ExecuteReader(aSelectDC))
                                     {
                                         if (aReader != null)
                                         {
@@ -630,8 +630,8 @@ namespace Editor.BLL.EditorDB
                                                 if (aData.Tag == ETagType.Original)
                                                 {
                                                     aGridAgent.Delete(EDataType.SeniorAndroidDetail, aData.UUID);
-                                                    Qg7EIPf5PR.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
-                                                    Qg7EIPf5PR.ExecuteNonQuery(aDelete);
+                                                    fDal.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                                    fDal.ExecuteNonQuery(aDelete);
                                                 }
                                                 else
                                                 {
@@ -643,9 +643,9 @@ namespace Editor.BLL.EditorDB
                                                     // DelTrackPara, which stamps every row with one
                                                     // shared time.
                                                     aData.LastUpdateTime = DateTime.Now;
-                                                    Qg7EIPf5PR.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
-                                                    Qg7EIPf5PR.SetParameter(aUpdateDC, aData, aUpdateColumns);
-                                                    Qg7EIPf5PR.ExecuteNonQuery(aUpdateDC);
+                                                    fDal.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                                    fDal.SetParameter(aUpdateDC, aData, aUpdateColumns);
+                                                    fDal.ExecuteNonQuery(aUpdateDC);
                                                 }
                                                 aParentDic[aData.GroupUUID] = aData.GroupUUID;
                                                 aTreeStatus.Add(EDataType.SeniorAndroidDetail, aData.GroupUUID);
@@ -716,16 +716,16 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();                                   // 可能重复，使用并发字典
 
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere1 = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameGroupUUID, aUUID);
+                SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameGroupUUID, aUUID);
                 aWheres.Add(aWhere1);
 
-                using (DbCommand aSelectDC = Qg7EIPf5PR.GetSelectCommand(aConn, aWheres, null, null, aSelectColumns))
+                using (DbCommand aSelectDC = fDal.GetSelectCommand(aConn, aWheres, null, null, aSelectColumns))
                 {
-                    using (DbCommand aUpdateDC = Qg7EIPf5PR.GetUpdateCommand(aConn, 0, aUpdateColumns))
+                    using (DbCommand aUpdateDC = fDal.GetUpdateCommand(aConn, 0, aUpdateColumns))
                     {
-                        using (DbCommand aDelete = Qg7EIPf5PR.GetDeleteCommand(aConn, 0))
+                        using (DbCommand aDelete = fDal.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader aReader = Qg7EIPf5PR.ExecuteReader(aSelectDC))
+                            using (DbDataReader aReader = fDal.ExecuteReader(aSelectDC))
                             {
                                 if (aReader != null)
                                 {
@@ -745,16 +745,16 @@ namespace Editor.BLL.EditorDB
                                         if (aData.Tag == ETagType.Original)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAndroidDetail, aData.UUID);
-                                            Qg7EIPf5PR.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
-                                            Qg7EIPf5PR.ExecuteNonQuery(aDelete);
+                                            fDal.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                            fDal.ExecuteNonQuery(aDelete);
                                         }
                                         else
                                         {
                                             aData.Tag = ETagType.Delete;
                                             aData.LastUpdateTime = DateTime.Now;
-                                            Qg7EIPf5PR.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
-                                            Qg7EIPf5PR.SetParameter(aUpdateDC, aData, aUpdateColumns);
-                                            Qg7EIPf5PR.ExecuteNonQuery(aUpdateDC);
+                                            fDal.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                            fDal.SetParameter(aUpdateDC, aData, aUpdateColumns);
+                                            fDal.ExecuteNonQuery(aUpdateDC);
                                         }
                                         aParentDic[aData.GroupUUID] = aData.GroupUUID;
                                         aTreeStatus.Add(EDataType.SeniorAndroidDetail, aData.GroupUUID);

@@ -101,17 +101,17 @@ namespace Editor.BLL.EditorDB
                 string[] _UpdateColumns = new string[] { JW_SeniorAndroidDetail.Tag, JW_SeniorAndroidDetail.LastUpdateTime };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _OldGroupUUIDWhere = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidDetail.GroupUUID, aOldGroupUUID);
+                SqlWhere _OldGroupUUIDWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidDetail.GroupUUID, aOldGroupUUID);
                 _Where.Add(_OldGroupUUIDWhere);
                 // The select, update and delete commands are built once and reused for every row.
                 // Only the UUID and updated values are rebound per row.
-                using (DbCommand _Comm = Qg7EIPf5PR.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
+                using (DbCommand _Comm = fDal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
                 {
-                    using (DbCommand _UpdateComm = Qg7EIPf5PR.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand _UpdateComm = fDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand _DeleteComm = Qg7EIPf5PR.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _DeleteComm = fDal.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _Reader = Qg7EIPf5PR.ExecuteReader(_Comm))
+                            using (DbDataReader _Reader = fDal.ExecuteReader(_Comm))
                             {
                                 if (_Reader != null)
                                 {
@@ -128,8 +128,8 @@ namespace Editor.BLL.EditorDB
                                         long NewGUID = GuidFactory.GetGuid(aKey);
                                         // Every source row gets a new GUID for its copy under the
                                         // new plan and group, whatever its tag.
-                                        DbCommand _InsComm = Qg7EIPf5PR.GetDeleteReAddCommand(aConn, _Detail.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, NewGUID);
-                                        Qg7EIPf5PR.ExecuteNonQuery(_InsComm);
+                                        DbCommand _InsComm = fDal.GetDeleteReAddCommand(aConn, _Detail.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, NewGUID);
+                                        fDal.ExecuteNonQuery(_InsComm);
                                         aGridAgent.Add(EDataType.SeniorAndroidDetail, aNewGroupUUID, NewGUID);
                                         // A row still tagged Add is removed outright, along with
                                         // its grid entry. Any other row is kept and marked Delete
@@ -137,16 +137,16 @@ namespace Editor.BLL.EditorDB
                                         if (_Detail.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAndroidDetail, _Detail.UUID);
-                                            Qg7EIPf5PR.SetParameter(_DeleteComm, JW_SeniorAndroidDetail.UUID, _Detail.UUID);
-                                            Qg7EIPf5PR.ExecuteNonQuery(_DeleteComm);
+                                            fDal.SetParameter(_DeleteComm, JW_SeniorAndroidDetail.UUID, _Detail.UUID);
+                                            fDal.ExecuteNonQuery(_DeleteComm);
                                         }
                                         else
                                         {
                                             _Detail.Tag = ETagType.Delete;
                                             _Detail.LastUpdateTime = DateTime.Now;
-                                            Qg7EIPf5PR.SetParameter(_UpdateComm, JW_SeniorAndroidDetail.UUID, _Detail.UUID);
-                                            Qg7EIPf5PR.SetParameter(_UpdateComm, _Detail, _UpdateColumns);
-                                            Qg7EIPf5PR.ExecuteNonQuery(_UpdateComm);
+                                            fDal.SetParameter(_UpdateComm, JW_SeniorAndroidDetail.UUID, _Detail.UUID);
+                                            fDal.SetParameter(_UpdateComm, _Detail, _UpdateColumns);
+                                            fDal.ExecuteNonQuery(_UpdateComm);
                                         }
                                         // The dictionary is used as a set of the groups the rows
                                         // left. Duplicate groups collapse to one key, so

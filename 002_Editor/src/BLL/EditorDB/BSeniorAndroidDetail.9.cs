@@ -59,16 +59,16 @@ private static bool ParentPaste_Cut_SameKey(TaskCommand aComm, DbConnection aCon
 				ConcurrentDictionary<long,long> _Groups = new ConcurrentDictionary<long,long>();
 
 				List<SqlWhere> _Wheres = new List<SqlWhere>();
-				SqlWhere _Where = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And,"GroupUUID",aOldGroupUUID);
+				SqlWhere _Where = fDal.GetWhereEqual(ESqlConnectionSign.And,"GroupUUID",aOldGroupUUID);
 				_Wheres.Add(_Where);
 
-				using (DbCommand _SelectCommand = Qg7EIPf5PR.GetSelectCommand(aConn,_Wheres,null,null,_Columns))
+				using (DbCommand _SelectCommand = fDal.GetSelectCommand(aConn,_Wheres,null,null,_Columns))
 				{
-					using (DbCommand _UpdateCommand = Qg7EIPf5PR.GetUpdateCommand(aConn,0,_UpdateColumns))
+					using (DbCommand _UpdateCommand = fDal.GetUpdateCommand(aConn,0,_UpdateColumns))
 					{
-						using (DbCommand _DeleteCommand = Qg7EIPf5PR.GetDeleteCommand(aConn,0))
+						using (DbCommand _DeleteCommand = fDal.GetDeleteCommand(aConn,0))
 						{
-							using (DbDataReader _Reader = Qg7EIPf5PR.ExecuteReader(_SelectCommand))
+							using (DbDataReader _Reader = fDal.ExecuteReader(_SelectCommand))
 							{
 								if (_Reader != null)
 								{
@@ -90,8 +90,8 @@ private static bool ParentPaste_Cut_SameKey(TaskCommand aComm, DbConnection aCon
 										// group and plan change.
 										long _NewUUID = GuidFactory.GetGuid(aKey);
 
-										DbCommand _CopyCommand = Qg7EIPf5PR.GetCopyCommand(aConn,Model.UUID,aNewPlanUUID,aNewPlanID,aNewGroupUUID,aNewGroupID,_NewUUID);
-										Qg7EIPf5PR.ExecuteNonQuery(_CopyCommand);
+										DbCommand _CopyCommand = fDal.GetCopyCommand(aConn,Model.UUID,aNewPlanUUID,aNewPlanID,aNewGroupUUID,aNewGroupID,_NewUUID);
+										fDal.ExecuteNonQuery(_CopyCommand);
 
 										aGridAgent.Add(EDataType.SeniorAndroidDetail,aNewGroupUUID,_NewUUID);
 										aTreeStatus.Add(EDataType.SeniorAndroidDetail,aNewGroupUUID);
@@ -105,8 +105,8 @@ private static bool ParentPaste_Cut_SameKey(TaskCommand aComm, DbConnection aCon
 											// the old group's rows.
 											aGridAgent.Delete(EDataType.SeniorAndroidDetail,Model.UUID);
 
-											Qg7EIPf5PR.SetParameter(_DeleteCommand,"UUID",Model.UUID);
-											Qg7EIPf5PR.ExecuteNonQuery(_DeleteCommand);
+											fDal.SetParameter(_DeleteCommand,"UUID",Model.UUID);
+											fDal.ExecuteNonQuery(_DeleteCommand);
 										}
 										else
 										{
@@ -117,9 +117,9 @@ private static bool ParentPaste_Cut_SameKey(TaskCommand aComm, DbConnection aCon
 
 											Model.LastUpdateTime = DateTime.Now;
 
-											Qg7EIPf5PR.SetParameter(_UpdateCommand,"UUID",Model.UUID);
-											Qg7EIPf5PR.SetParameter(_UpdateCommand,Model,_UpdateColumns);
-											Qg7EIPf5PR.ExecuteNonQuery(_UpdateCommand);
+											fDal.SetParameter(_UpdateCommand,"UUID",Model.UUID);
+											fDal.SetParameter(_UpdateCommand,Model,_UpdateColumns);
+											fDal.ExecuteNonQuery(_UpdateCommand);
 										}
 
 										// Both the source and the target group get a tree status
@@ -179,12 +179,12 @@ private static bool ParentPaste_Copy_SameKey(TaskCommand aComm, DbConnection aCo
 				ConcurrentDictionary<long,long> _Groups = new ConcurrentDictionary<long,long>();
 
 				List<SqlWhere> _Wheres = new List<SqlWhere>();
-				SqlWhere _Where = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And,"GroupUUID",aOldGroupUUID);
+				SqlWhere _Where = fDal.GetWhereEqual(ESqlConnectionSign.And,"GroupUUID",aOldGroupUUID);
 				_Wheres.Add(_Where);
 
-				using (DbCommand _SelectCommand = Qg7EIPf5PR.GetSelectCommand(aConn,_Wheres,null,null,_Columns))
+				using (DbCommand _SelectCommand = fDal.GetSelectCommand(aConn,_Wheres,null,null,_Columns))
 				{
-					using (DbDataReader _Reader = Qg7EIPf5PR.ExecuteReader(_SelectCommand))
+					using (DbDataReader _Reader = fDal.ExecuteReader(_SelectCommand))
 					{
 						if (_Reader != null)
 						{
@@ -199,8 +199,8 @@ private static bool ParentPaste_Copy_SameKey(TaskCommand aComm, DbConnection aCo
 								ReaderToModel(_Reader,Model,_Columns);
 								long _NewUUID = GuidFactory.GetGuid(aKey);
 
-								DbCommand _CopyCommand = Qg7EIPf5PR.GetCopyCommand(aConn,Model.UUID,aNewPlanUUID,aNewPlanID,aNewGroupUUID,aNewGroupID,_NewUUID);
-								Qg7EIPf5PR.ExecuteNonQuery(_CopyCommand);
+								DbCommand _CopyCommand = fDal.GetCopyCommand(aConn,Model.UUID,aNewPlanUUID,aNewPlanID,aNewGroupUUID,aNewGroupID,_NewUUID);
+								fDal.ExecuteNonQuery(_CopyCommand);
 
 								aGridAgent.Add(EDataType.SeniorAndroidDetail,aNewGroupUUID,_NewUUID);
 								aTreeStatus.Add(EDataType.SeniorAndroidDetail,aNewGroupUUID);
@@ -254,15 +254,15 @@ public static bool ParentPaste_Copy_DiffKey(TaskCommand aComm,DBKey aTargetKey,D
 				// target account's value and not the source's.
 				string pXLPara = string.Format(DafaultValueConfig.DefaultXLPara,aTargetKey.Key);
 				ConcurrentDictionary<long,long> _TargetGroup = new ConcurrentDictionary<long,long>();
-				DbCommand copyCommand = Qg7EIPf5PR.GetInsertCommand(_TargetHelper.Conn);
+				DbCommand copyCommand = fDal.GetInsertCommand(_TargetHelper.Conn);
 
 				List<SqlWhere> _Wheres = new List<SqlWhere>();
-				SqlWhere _Where = Qg7EIPf5PR.GetWhereEqual(ESqlConnectionSign.And,"GroupUUID",aOldGroupUUID);
+				SqlWhere _Where = fDal.GetWhereEqual(ESqlConnectionSign.And,"GroupUUID",aOldGroupUUID);
 				_Wheres.Add(_Where);
 
-				using (DbCommand _SelectCommand = Qg7EIPf5PR.GetSelectCommand(_SourceHelper.Conn,_Wheres,null,null))
+				using (DbCommand _SelectCommand = fDal.GetSelectCommand(_SourceHelper.Conn,_Wheres,null,null))
 				{
-					using (DbDataReader _Reader = Qg7EIPf5PR.ExecuteReader(_SelectCommand))
+					using (DbDataReader _Reader = fDal.ExecuteReader(_SelectCommand))
 					{
 						if (_Reader != null)
 						{
@@ -354,8 +354,8 @@ public static bool ParentPaste_Copy_DiffKey(TaskCommand aComm,DBKey aTargetKey,D
 								// URL can differ from the one that was checked.
 								UpdateTrackPara(aTargetKey,Model,pCols,pXLPara);
 
-								Qg7EIPf5PR.SetParameter(copyCommand,Model);
-								Qg7EIPf5PR.ExecuteNonQuery(copyCommand);
+								fDal.SetParameter(copyCommand,Model);
+								fDal.ExecuteNonQuery(copyCommand);
 
 								aGridAgent.Add(EDataType.SeniorAndroidDetail,aNewGroupUUID,Model.UUID);
 								aTreeStatus.Add(EDataType.SeniorAndroidDetail,aNewGroupUUID);
@@ -442,8 +442,8 @@ public static AdvEditResult URLEdit(TaskCommand aComm,DBKey aKey,List<long> aSel
 					}));
 
 					DbCommand _SelectCommand =
-						Qg7EIPf5PR.GetSelectByGuidsCommand(_DBHelper.Conn,1,_SqlColumns.ToArray());
-					DbCommand _UpdateCommand = Qg7EIPf5PR.GetUpdateCommand(_DBHelper.Conn,0,_UpdateColumns.ToArray());
+						fDal.GetSelectByGuidsCommand(_DBHelper.Conn,1,_SqlColumns.ToArray());
+					DbCommand _UpdateCommand = fDal.GetUpdateCommand(_DBHelper.Conn,0,_UpdateColumns.ToArray());
 					foreach (List<long> ids in TaskSplitHelper<long>.SplitCollectionsByPer(aUuid,10000))
 					{
 						if (aComm.IsCancel)
@@ -451,8 +451,8 @@ public static AdvEditResult URLEdit(TaskCommand aComm,DBKey aKey,List<long> aSel
 							break;
 						}
 
-						Qg7EIPf5PR.SetParameter(_SelectCommand,"UUID",ids);
-						using (DbDataReader _Reader = Qg7EIPf5PR.ExecuteReader(_SelectCommand))
+						fDal.SetParameter(_SelectCommand,"UUID",ids);
+						using (DbDataReader _Reader = fDal.ExecuteReader(_SelectCommand))
 						{
 							if (_Reader != null)
 							{
@@ -484,9 +484,9 @@ public static AdvEditResult URLEdit(TaskCommand aComm,DBKey aKey,List<long> aSel
 									Model.PlanUUID = aData.PlanUUID;
 									Model.LastUpdateTime = _UpdateTime;
 
-									Qg7EIPf5PR.SetParameter(_UpdateCommand,"UUID",Model.UUID);
-									Qg7EIPf5PR.SetParameter(_UpdateCommand,Model,_UpdateColumns.ToArray());
-									Qg7EIPf5PR.ExecuteNonQuery(_UpdateCommand);
+									fDal.SetParameter(_UpdateCommand,"UUID",Model.UUID);
+									fDal.SetParameter(_UpdateCommand,Model,_UpdateColumns.ToArray());
+									fDal.ExecuteNonQuery(_UpdateCommand);
 								}
 							}
 						}
@@ -716,8 +716,8 @@ public static AdvEditResult WordReplace(TaskCommand aComm,DBKey aKey,List<long> 
 					}));
 
 					DbCommand _SelectCommand =
-						Qg7EIPf5PR.GetSelectByGuidsCommand(_DBHelper.Conn,1,_SqlColumns.ToArray());
-					DbCommand _UpdateCommand = Qg7EIPf5PR.GetUpdateCommand(_DBHelper.Conn,0,_UpdateColumns.ToArray());
+						fDal.GetSelectByGuidsCommand(_DBHelper.Conn,1,_SqlColumns.ToArray());
+					DbCommand _UpdateCommand = fDal.GetUpdateCommand(_DBHelper.Conn,0,_UpdateColumns.ToArray());
 					foreach (List<long> ids in TaskSplitHelper<long>.SplitCollectionsByPer(aUuid,10000))
 					{
 						if (aComm.IsCancel)
@@ -725,8 +725,8 @@ public static AdvEditResult WordReplace(TaskCommand aComm,DBKey aKey,List<long> 
 							break;
 						}
 
-						Qg7EIPf5PR.SetParameter(_SelectCommand,"UUID",ids);
-						using (DbDataReader _Reader = Qg7EIPf5PR.ExecuteReader(_SelectCommand))
+						fDal.SetParameter(_SelectCommand,"UUID",ids);
+						using (DbDataReader _Reader = fDal.ExecuteReader(_SelectCommand))
 						{
 							if (_Reader != null)
 							{
@@ -751,9 +751,9 @@ public static AdvEditResult WordReplace(TaskCommand aComm,DBKey aKey,List<long> 
 									Model.PlanUUID = aData.PlanUUID;
 									Model.LastUpdateTime = _UpdateTime;
 
-									Qg7EIPf5PR.SetParameter(_UpdateCommand,"UUID",Model.UUID);
-									Qg7EIPf5PR.SetParameter(_UpdateCommand,Model,_UpdateColumns.ToArray());
-									Qg7EIPf5PR.ExecuteNonQuery(_UpdateCommand);
+									fDal.SetParameter(_UpdateCommand,"UUID",Model.UUID);
+									fDal.SetParameter(_UpdateCommand,Model,_UpdateColumns.ToArray());
+									fDal.ExecuteNonQuery(_UpdateCommand);
 								}
 							}
 						}

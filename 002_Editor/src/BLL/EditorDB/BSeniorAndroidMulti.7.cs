@@ -194,12 +194,12 @@ namespace Editor.BLL.EditorDB
 
                     // 1. 构建动态参数化IN子句
                     var aSqlModels = new List<SqlWhere>();
-                    SqlWhere where = _DAL_SeniorAndroidMulti.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMulti.sUUID, taskUuid);
+                    SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMulti.sUUID, taskUuid);
                     aSqlModels.Add(where);
 
-                    using (DbCommand selectCmd = _DAL_SeniorAndroidMulti.GetSelectCommand(_DBHelper.Conn, aSqlModels, null, null, _SelectColumns))
-                    using (DbCommand update = _DAL_SeniorAndroidMulti.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
-                    using (DbCommand defaultCommand = _DAL_SeniorAndroidMulti.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand selectCmd = _dal.GetSelectCommand(_DBHelper.Conn, aSqlModels, null, null, _SelectColumns))
+                    using (DbCommand update = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand defaultCommand = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                     using (DbDataReader reader = ((IBasic)_DAL_SeniorAndroidMulti).ExecuteReader(selectCmd))
                     {
                         if (reader != null)
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
                                     model.LastUpdateTime = _UpdateTime;
 
                                     ((IBasic)_DAL_SeniorAndroidMulti).SetParameter(update, JW_SeniorAndroidMulti.sUUID, model.UUID);
-                                    _DAL_SeniorAndroidMulti.SetParameter(update, model, _UpdateColumns.ToArray());
+                                    _dal.SetParameter(update, model, _UpdateColumns.ToArray());
                                     ((IBasic)_DAL_SeniorAndroidMulti).ExecuteNonQuery(update);
                                     // The default-tag command runs only while the tag check is
                                     // enabled; with IgnoreTagCheck non-zero the record is saved
@@ -349,12 +349,12 @@ namespace Editor.BLL.EditorDB
 
                     // 1. 构建动态参数化IN子句
                     var aSqlModels = new List<SqlWhere>();
-                    SqlWhere where = _DAL_SeniorAndroidMulti.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMulti.sUUID, taskUuid);
+                    SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMulti.sUUID, taskUuid);
                     aSqlModels.Add(where);
 
-                    using (DbCommand selectCmd = _DAL_SeniorAndroidMulti.GetSelectCommand(_DBHelper.Conn, aSqlModels, null, null, _SelectColumn))
-                    using (DbCommand update = _DAL_SeniorAndroidMulti.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
-                    using (DbCommand defaultCommand = _DAL_SeniorAndroidMulti.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand selectCmd = _dal.GetSelectCommand(_DBHelper.Conn, aSqlModels, null, null, _SelectColumn))
+                    using (DbCommand update = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+                    using (DbCommand defaultCommand = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                     using (DbDataReader reader = ((IBasic)_DAL_SeniorAndroidMulti).ExecuteReader(selectCmd))
                     {
                         if (reader != null)
@@ -437,7 +437,7 @@ namespace Editor.BLL.EditorDB
                                 model.LastUpdateTime = _UpdateTime;
 
                                 ((IBasic)_DAL_SeniorAndroidMulti).SetParameter(update, JW_SeniorAndroidMulti.sUUID, model.UUID);
-                                _DAL_SeniorAndroidMulti.SetParameter(update, model, _UpdateColumn.ToArray());
+                                _dal.SetParameter(update, model, _UpdateColumn.ToArray());
                                 ((IBasic)_DAL_SeniorAndroidMulti).ExecuteNonQuery(update);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {

@@ -37,13 +37,13 @@ namespace Editor.BLL.EditorDB
         var _NewUuids = new System.Collections.Generic.Dictionary<long, long>();
         // One insert command is built up front and reused for every row; only its parameters
         // change per row.
-        var _Command = TLfEEfLpCr.GetInsertCommand(_Tdbhelper.Conn);
+        var _Command = mDal.GetInsertCommand(_Tdbhelper.Conn);
         var _Where = new System.Collections.Generic.List<SqlWhere>();
-        var _whereGroupUuid = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
+        var _whereGroupUuid = mDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
         _Where.Add(_whereGroupUuid);
-        using (var _selCommand = TLfEEfLpCr.GetSelectCommand(_Sdbhelper.Conn, _Where, null, null))
+        using (var _selCommand = mDal.GetSelectCommand(_Sdbhelper.Conn, _Where, null, null))
         {
-          using (var _reader = TLfEEfLpCr.ExecuteReader(_selCommand))
+          using (var _reader = mDal.ExecuteReader(_selCommand))
           {
             if (_reader != null)
             {
@@ -120,8 +120,8 @@ namespace Editor.BLL.EditorDB
                   _M.LocalStatus = JsonHelper.SerializeObject(_NewLocalStatus);
                 }
 
-                TLfEEfLpCr.SetParameter(_Command, _M);
-                TLfEEfLpCr.ExecuteNonQuery(_Command);
+                mDal.SetParameter(_Command, _M);
+                mDal.ExecuteNonQuery(_Command);
                 aGridAgent.Add(EDataType.DataSemir, aNewGroupUUID, _M.UUID);
                 aTreeStatus.Add(EDataType.DataSemir, aNewGroupUUID);
                 // Only the new group UUID is ever recorded, so the duplicate check below runs once
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
 
             var _Data = new MSeniorAndroidMultiSupremacy();
             var _sqlWhere = new System.Collections.Generic.List<SqlWhere>();
-            var _inUuid = TLfEEfLpCr.GetWhereIn(ESqlConnectionSign.And, "UUID", "List", _Uuids);
+            var _inUuid = mDal.GetWhereIn(ESqlConnectionSign.And, "UUID", "List", _Uuids);
             _sqlWhere.Add(_inUuid);
             var _Reader = _DBHelper.ExecuteReader(ConstCommonSql.SelectList(_Data, _sqlWhere));
             var _UpdateWhere = ConstCommonSql.SetUpdateModelWhere(_Data);
@@ -217,13 +217,13 @@ namespace Editor.BLL.EditorDB
                 }
 
                 var _M = new MSeniorAndroidMultiSupremacy();
-                TLfEEfLpCr.ReaderToModel(_Reader, _M);
+                mDal.ReaderToModel(_Reader, _M);
                 var _OldLocalStatus = _M.LocalStatus;
                 var _OldGroupUUID = _M.GroupUUID;
                 if (URLEditFun(_M, aData))
                 {
                   // Only rows that URLEditFun actually changed are marked, re-stamped and written.
-                  TLfEEfLpCr.CleanNextOrAcceptStatus(_M);
+                  mDal.CleanNextOrAcceptStatus(_M);
                   var _NewLocalStatus = SonebirdEditorHelper.BuilderNewLocalState(_OldLocalStatus, _M);
                   if (string.IsNullOrEmpty(_NewLocalStatus))
                   {
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
                   }
 
                   _M.ExtendTag += "UrlEdit:" + _UpdateTime + ";";
-                  TLfEEfLpCr.SetUpDateWhere(_UpdateWhere, _M);
+                  mDal.SetUpDateWhere(_UpdateWhere, _M);
                   _DBHelper.ExecuteNonQuery(_Data.GetSql(), _UpdateColumns.Concat(_UpdateWhere).ToArray());
                   if (aData.GoParentReview)
                   {
@@ -522,7 +522,7 @@ namespace Editor.BLL.EditorDB
 
             var _Data = new MSeniorAndroidMultiSupremacy();
             var _sqlWhere = new System.Collections.Generic.List<SqlWhere>();
-            var _inUuid = TLfEEfLpCr.GetWhereIn(ESqlConnectionSign.And, "UUID", "List", _Uuids);
+            var _inUuid = mDal.GetWhereIn(ESqlConnectionSign.And, "UUID", "List", _Uuids);
             _sqlWhere.Add(_inUuid);
             var _Reader = _DBHelper.ExecuteReader(ConstCommonSql.SelectList(_Data, _sqlWhere));
             var _UpdateWhere = ConstCommonSql.SetUpdateModelWhere(_Data);
@@ -536,12 +536,12 @@ namespace Editor.BLL.EditorDB
                 }
 
                 var _M = new MSeniorAndroidMultiSupremacy();
-                TLfEEfLpCr.ReaderToModel(_Reader, _M);
+                mDal.ReaderToModel(_Reader, _M);
                 var _OldLocalStatus = _M.LocalStatus;
                 var _OldGroupUUID = _M.GroupUUID;
                 if (WRFun(_M, aData, _Regex))
                 {
-                  TLfEEfLpCr.CleanNextOrAcceptStatus(_M);
+                  mDal.CleanNextOrAcceptStatus(_M);
                   var _NewLocalStatus = SonebirdEditorHelper.BuilderNewLocalState(_OldLocalStatus, _M);
 
                   _M.LocalStatus = string.IsNullOrEmpty(_NewLocalStatus) ? string.Empty : _NewLocalStatus;
@@ -556,7 +556,7 @@ namespace Editor.BLL.EditorDB
 
                   // Word replacements are tagged with the same "UrlEdit:" label as link edits.
                   _M.ExtendTag += "UrlEdit:" + _UpdateTime + ";";
-                  TLfEEfLpCr.SetUpDateWhere(_UpdateWhere, _M);
+                  mDal.SetUpDateWhere(_UpdateWhere, _M);
                   _DBHelper.ExecuteNonQuery(_Data.GetSql(), _UpdateColumns.Concat(_UpdateWhere).ToArray());
 
                   // With NeedBackup set, each changed row is recorded under its old group. These

@@ -149,11 +149,11 @@ namespace Editor.BLL.EditorDB
                 {
                     return;
                 }
-                using (var aCommand = TLfEEfLpCr.GetSelectCommand(prdhelper.Conn, null, null, null, ColsForGetModelExt))
+                using (var aCommand = mDal.GetSelectCommand(prdhelper.Conn, null, null, null, ColsForGetModelExt))
                 {
-                    using (var uCommand = TLfEEfLpCr.GetUpdateCommand(prdhelper.Conn, 0, ColsForUpdate))
+                    using (var uCommand = mDal.GetUpdateCommand(prdhelper.Conn, 0, ColsForUpdate))
                     {
-                        using (var ccommand = TLfEEfLpCr.GetDefaultTagCommand(prdhelper.Conn, 0))
+                        using (var ccommand = mDal.GetDefaultTagCommand(prdhelper.Conn, 0))
                         {
                             using (DbDataReader aReader = (TLfEEfLpCr as IBasic).ExecuteReader(aCommand))
                             {
@@ -213,15 +213,15 @@ namespace Editor.BLL.EditorDB
                                             // The uuid is set separately because ColsForUpdate
                                             // names only the written columns, not the key used to
                                             // pick the row.
-                                            TLfEEfLpCr.SetParameter(uCommand, "uuid", (object)aModel.UUID);
-                                            TLfEEfLpCr.SetParameter(uCommand, aModel, ColsForUpdate);
-                                            TLfEEfLpCr.ExecuteNonQuery(uCommand);
+                                            mDal.SetParameter(uCommand, "uuid", (object)aModel.UUID);
+                                            mDal.SetParameter(uCommand, aModel, ColsForUpdate);
+                                            mDal.ExecuteNonQuery(uCommand);
                                             // The default tag command runs only when tag checking
                                             // is on (IgnoreTagCheck is 0).
                                             if (EditorConfig.IgnoreTagCheck==0)
                                             {
-                                                TLfEEfLpCr.SetParameter(ccommand, "uuid", (object)aModel.UUID);
-                                                TLfEEfLpCr.ExecuteNonQuery(ccommand);
+                                                mDal.SetParameter(ccommand, "uuid", (object)aModel.UUID);
+                                                mDal.ExecuteNonQuery(ccommand);
                                             }
                                             // Each changed row's group is queued for a tree status
                                             // refresh; the queue is applied only after the

@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
             // the grid and the table; all others become Operated with the current time. Each
             // touched group goes into _ParentDic and the tree status. The result turns false only
             // when an exception is caught, so a cancel or a false passed in comes back unchanged.
-            Dal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
+            mDal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
             {
                 try
                 {
@@ -67,17 +67,17 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     // The where clause ties the UUID column to taskUuid, so only rows of the
                     // current task are read.
-                    SqlWhere _WhereContain = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
+                    SqlWhere _WhereContain = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
                     _SqlWheres.Add(_WhereContain);
 
-                    using (DbCommand _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns))
+                    using (DbCommand _SelectCommand = mDal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns))
                     {
                         // The update and delete commands are built once with a 0 placeholder id.
                         // Each row rebinds the UUID parameter before executing, so one command
                         // serves the whole loop.
-                        using (DbCommand _UpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand _UpdateCommand = mDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (DbCommand _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand _DeleteCommand = mDal.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
                                 using (DbDataReader _DbDataReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
                                 {
@@ -125,7 +125,7 @@ namespace Editor.BLL.EditorDB
                                                 // The remaining update parameters are filled from
                                                 // the model for _UpdateColumns. This set must match
                                                 // the columns the update command was built with.
-                                                Dal.SetParameter(_UpdateCommand, _MSeniorAndroidMultiSupremacy, _UpdateColumns);
+                                                mDal.SetParameter(_UpdateCommand, _MSeniorAndroidMultiSupremacy, _UpdateColumns);
                                                 ((IBasic)Dal).ExecuteNonQuery(_UpdateCommand);
                                             }
 
@@ -179,15 +179,15 @@ namespace Editor.BLL.EditorDB
             // Copies every selected row into _ParentGroup under a new id from aKey, leaving the
             // source rows untouched. Unlike the other methods, the flag and cancel are checked
             // only once rows are being read.
-            Dal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
+            mDal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
             {
                 try
                 {
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _WhereContain = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
+                    SqlWhere _WhereContain = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
                     _SqlWheres.Add(_WhereContain);
 
-                    using (DbCommand _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns))
+                    using (DbCommand _SelectCommand = mDal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns))
                     {
                         using (DbDataReader _DbDataReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
                         {
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
                                     long _NewGuid = GuidFactory.GetGuid(aKey);
                                     // The copy is placed under the parent group's plan and group,
                                     // by both UUID and ID, not under the source row's own.
-                                    DbCommand _CopyCommand = Dal.GetCopyCommand(_DBHelper.Conn, _MSeniorAndroidMultiSupremacy.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewGuid);
+                                    DbCommand _CopyCommand = mDal.GetCopyCommand(_DBHelper.Conn, _MSeniorAndroidMultiSupremacy.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewGuid);
                                     ((IBasic)Dal).ExecuteNonQuery(_CopyCommand);
 
                                     // The grid learns the new row by its new id in the target
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
             // Copies each selected row into _ParentGroup, then retires the source row: Deleted
             // rows are removed and all others are marked Operated. Both the target group and the
             // source group are marked in the tree status.
-            Dal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
+            mDal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
             {
                 try
                 {
@@ -273,14 +273,14 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _WhereContain = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
+                    SqlWhere _WhereContain = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
                     _SqlWheres.Add(_WhereContain);
 
-                    using (DbCommand _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns))
+                    using (DbCommand _SelectCommand = mDal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand _UpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand _UpdateCommand = mDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (DbCommand _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand _DeleteCommand = mDal.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
                                 using (DbDataReader _DbDataReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
                                 {
@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB
                                             // The copy is built from the source row's UUID, so it
                                             // runs before that row can be deleted below.
                                             long _NewGuid = GuidFactory.GetGuid(aKey);
-                                            DbCommand _CopyCommand = Dal.GetCopyCommand(_DBHelper.Conn, _MSeniorAndroidMultiSupremacy.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewGuid);
+                                            DbCommand _CopyCommand = mDal.GetCopyCommand(_DBHelper.Conn, _MSeniorAndroidMultiSupremacy.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewGuid);
                                             ((IBasic)Dal).ExecuteNonQuery(_CopyCommand);
 
                                             _GridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, _ParentGroup.UUID, _NewGuid);
@@ -326,7 +326,7 @@ namespace Editor.BLL.EditorDB
                                                 _MSeniorAndroidMultiSupremacy.LastUpdateTime = DateTime.Now;
 
                                                 ((IBasic)Dal).SetParameter(_UpdateCommand, JW_SeniorAndroidMultiSupremacy._.UUID, _MSeniorAndroidMultiSupremacy.UUID);
-                                                Dal.SetParameter(_UpdateCommand, _MSeniorAndroidMultiSupremacy, _UpdateColumns);
+                                                mDal.SetParameter(_UpdateCommand, _MSeniorAndroidMultiSupremacy, _UpdateColumns);
                                                 ((IBasic)Dal).ExecuteNonQuery(_UpdateCommand);
                                             }
 
@@ -371,7 +371,7 @@ namespace Editor.BLL.EditorDB
             // with all columns, and each row is written into the target under _ParentGroup with a
             // new id. This is the only method that passes a second callback, which returns true
             // once the task has failed.
-            Dal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
+            mDal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
             {
                 try
                 {
@@ -385,11 +385,11 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _WhereContain = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
+                    SqlWhere _WhereContain = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
                     _SqlWheres.Add(_WhereContain);
                     // All columns are read, not a caller-chosen set, so the whole row is available
                     // for the target.
-                    using (DbCommand _SelectCommand = Dal.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null, Dal.GetColumns(typeof(JW_SeniorAndroidMultiSupremacy))))
+                    using (DbCommand _SelectCommand = mDal.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null, mDal.GetColumns(typeof(JW_SeniorAndroidMultiSupremacy))))
                     {
                         using (DbDataReader _DbDataReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
                         {
@@ -407,13 +407,13 @@ namespace Editor.BLL.EditorDB
                                     }
 
                                     MSeniorAndroidMultiSupremacy _MSeniorAndroidMultiSupremacy = new MSeniorAndroidMultiSupremacy();
-                                    ReaderToModel(_DbDataReader, _MSeniorAndroidMultiSupremacy, Dal.GetColumns(typeof(JW_SeniorAndroidMultiSupremacy)));
+                                    ReaderToModel(_DbDataReader, _MSeniorAndroidMultiSupremacy, mDal.GetColumns(typeof(JW_SeniorAndroidMultiSupremacy)));
 
                                     long _NewGuid = GuidFactory.GetGuid(aKey);
                                     // The command is built on the target connection while the
                                     // reader stays open on the source one. It takes the source
                                     // row's UUID together with the target plan and group.
-                                    using (DbCommand _DeleteReAddCommand = Dal.GetDeleteReAddCommand(_TargetDBHelper.Conn, _MSeniorAndroidMultiSupremacy.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewGuid))
+                                    using (DbCommand _DeleteReAddCommand = mDal.GetDeleteReAddCommand(_TargetDBHelper.Conn, _MSeniorAndroidMultiSupremacy.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewGuid))
                                     {
                                         ((IBasic)Dal).ExecuteNonQuery(_DeleteReAddCommand);
                                     }
@@ -458,7 +458,7 @@ namespace Editor.BLL.EditorDB
         {
             // Re-adds each selected row in its own plan and group under a new id, then retires the
             // original the same way as AddMore.
-            Dal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
+            mDal.CommandTrxFllRecycle((IBasic)Dal, (taskUuid) =>
             {
                 try
                 {
@@ -472,14 +472,14 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _WhereContain = Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
+                    SqlWhere _WhereContain = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy._.UUID, taskUuid);
                     _SqlWheres.Add(_WhereContain);
 
-                    using (DbCommand _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns))
+                    using (DbCommand _SelectCommand = mDal.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand _UpdateCommand = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand _UpdateCommand = mDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (DbCommand _DeleteCommand = Dal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand _DeleteCommand = mDal.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
                                 using (DbDataReader _DbDataReader = ((IBasic)Dal).ExecuteReader(_SelectCommand))
                                 {
@@ -502,7 +502,7 @@ namespace Editor.BLL.EditorDB
                                             long _NewGuid = GuidFactory.GetGuid(aKey);
                                             // Plan and group come from the row itself, not from a
                                             // parent, so the new row lands beside the original.
-                                            DbCommand _DeleteReAddCommand = Dal.GetDeleteReAddCommand(_DBHelper.Conn, _MSeniorAndroidMultiSupremacy.UUID, _MSeniorAndroidMultiSupremacy.PlanUUID, _MSeniorAndroidMultiSupremacy.PlanID, _MSeniorAndroidMultiSupremacy.GroupUUID, _MSeniorAndroidMultiSupremacy.GroupID, _NewGuid);
+                                            DbCommand _DeleteReAddCommand = mDal.GetDeleteReAddCommand(_DBHelper.Conn, _MSeniorAndroidMultiSupremacy.UUID, _MSeniorAndroidMultiSupremacy.PlanUUID, _MSeniorAndroidMultiSupremacy.PlanID, _MSeniorAndroidMultiSupremacy.GroupUUID, _MSeniorAndroidMultiSupremacy.GroupID, _NewGuid);
                                             ((IBasic)Dal).ExecuteNonQuery(_DeleteReAddCommand);
 
                                             // The grid entry for the new id is added under the
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
                                                 _MSeniorAndroidMultiSupremacy.LastUpdateTime = DateTime.Now;
 
                                                 ((IBasic)Dal).SetParameter(_UpdateCommand, JW_SeniorAndroidMultiSupremacy._.UUID, _MSeniorAndroidMultiSupremacy.UUID);
-                                                Dal.SetParameter(_UpdateCommand, _MSeniorAndroidMultiSupremacy, _UpdateColumns);
+                                                mDal.SetParameter(_UpdateCommand, _MSeniorAndroidMultiSupremacy, _UpdateColumns);
                                                 ((IBasic)Dal).ExecuteNonQuery(_UpdateCommand);
                                             }
 

@@ -173,11 +173,11 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 {
                     // Only the index column is selected, so the command yields ids for paging
                     // rather than whole rows.
-                    vResult = TLfEEfLpCr.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    vResult = mDal.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 else
                 {
-                    vResult = TLfEEfLpCr.GetSelectFullCommand(vDBHelper.Conn,
+                    vResult = mDal.GetSelectFullCommand(vDBHelper.Conn,
                         aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,
                         aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
@@ -199,7 +199,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
             {
                 List<MSeniorAndroidMultiSupremacy> vResult = new List<MSeniorAndroidMultiSupremacy>();
                 DBHelper vDBHelper = new DBHelper(aKey);
-                using (DbCommand vCommand = TLfEEfLpCr.GetSelectCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand vCommand = mDal.GetSelectCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     using (DbDataReader vReader = ((IBasic)TLfEEfLpCr).ExecuteReader(vCommand))
                     {
@@ -241,13 +241,13 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 // match on the UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere vWhere = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
+                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
                     vWheres.Add(vWhere);
 
                 }
                 else
                 {
-                    SqlWhere vWhere = TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
+                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
                     vWheres.Add(vWhere);
 
                 }
@@ -273,7 +273,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 List<SqlWhere> vWheres = new List<SqlWhere>();
 				// This filters on the id column, not on UUID, and only the first matching row is
 				// returned.
-				SqlWhere vWhere = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.qcsAND, BAndroidMultiSupremacy.COLUMN_NAME_ID, aID);
+				SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.qcsAND, BAndroidMultiSupremacy.COLUMN_NAME_ID, aID);
 				vWheres.Add(vWhere);
 
 				List<MSeniorAndroidMultiSupremacy> vList = GetList(aKey, vWheres, null, null, aColumns);
@@ -311,7 +311,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
             {
                 List<MSeniorAndroidMultiSupremacy> vResult = new List<MSeniorAndroidMultiSupremacy>();
                 DBHelper vDBHelper = new DBHelper(aKey);
-                using (DbCommand vCommand = TLfEEfLpCr.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand vCommand = mDal.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     using (DbDataReader vReader = ((IBasic)TLfEEfLpCr).ExecuteReader(vCommand))
                     {
@@ -391,13 +391,13 @@ grid.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyCon
                 // through the joined query so names and states are filled.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere vWhere = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
+                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
                     vWheres.Add(vWhere);
 
                 }
                 else
                 {
-                    SqlWhere vWhere = TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
+                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
                     vWheres.Add(vWhere);
 
                 }

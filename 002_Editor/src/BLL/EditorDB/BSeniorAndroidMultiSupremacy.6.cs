@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // The report metrics are limited to the StartDate and EndDate of the filter. The
                 // filter must not be null, or the catch returns null.
-                using (DbCommand _DbCommand = TLfEEfLpCr.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = mDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     using (DbDataReader _DataReader = ((IBasic)TLfEEfLpCr).ExecuteReader(_DbCommand))
                     {
@@ -156,12 +156,12 @@ namespace Editor.BLL.EditorDB
                 // condition.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs[0]);
+                    SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs);
+                    SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 // No sorting or grouping is applied, so rows come back in the order the query
@@ -191,7 +191,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand _DbCommand = TLfEEfLpCr.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = mDal.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     // The command is disposed after the callback has consumed the reader.
                     GetDataReader(_DbCommand, aCallback);
@@ -222,7 +222,7 @@ namespace Editor.BLL.EditorDB
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // This is the same as GetDataReader, but it uses the union select command.
-                using (DbCommand _DbCommand = TLfEEfLpCr.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = mDal.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_DbCommand, aCallback);
                 }
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // The report filter dates bound the metrics, and a null filter is caught and
                 // logged.
-                using (DbCommand _DbCommand = TLfEEfLpCr.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = mDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_DbCommand, aCallback);
                 }
@@ -537,12 +537,12 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount), q =>
                 {
                     if (q == null || q.Count == 0) { return; }
-                    SqlWhere _Where = TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, q);
+                    SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, q);
                     Dictionary<String, Object> Values = new Dictionary<String, Object>();
                     // Every listed row is reset to the Normal tag in one statement per chunk,
                     // without reading the rows first.
                     Values[JW_SeniorAndroidMultiSupremacy.FieldTag] = ETagType.Normal;
-                    TLfEEfLpCr.Update(aConn, Values, null, _Where);
+                    mDal.Update(aConn, Values, null, _Where);
                 });
             }
             catch (Exception ex)
@@ -621,8 +621,8 @@ namespace Editor.BLL.EditorDB
                             _AfterModel.Tag = ETagType.Normal;
                             _AfterModel.UpdateTime = _UpdateTime;
                             Dictionary<String, Object> Values = _AfterModel.ToDBDictionary<MSeniorAndroidMultiSupremacy>(_UpdateColumns);
-                            SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
-                            Int32 _UpdateRec = TLfEEfLpCr.Update(_DBHelper.Conn, Values, null, _Where);
+                            SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                            Int32 _UpdateRec = mDal.Update(_DBHelper.Conn, Values, null, _Where);
                             if (_UpdateRec > 0)
                             {
                                 // The before and after pair is queued for the tree status only
@@ -751,8 +751,8 @@ namespace Editor.BLL.EditorDB
                                 // not from the edited value. Sync is set to Local so the row is
                                 // kept as a local edit carrying an error mark.
                                 Dictionary<String, Object> dddd = _AfterModel.ToDBDictionary<LocalStatusModel>(_ErrorModel, _UpdateColumns);
-                                SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
-                                Int32 _UpdateRec = TLfEEfLpCr.Update(_DBHelper.Conn, dddd, null, _Where);
+                                SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                                Int32 _UpdateRec = mDal.Update(_DBHelper.Conn, dddd, null, _Where);
                                 if (_UpdateRec > 0)
                                 {
                                     aComm.AddAContent(_AfterModel.UUID + " Update !" + _ErrorValid.ErrorCode.ToString() + "</br>");
@@ -770,8 +770,8 @@ namespace Editor.BLL.EditorDB
                                 // cloned model carried, so a valid edit recomputes the status from
                                 // the parent row.
                                 Values[JW_SeniorAndroidMultiSupremacy.FieldSysStatus] = MyConvert.Combine(_AfterModel.ParentUUID == -130 ? _AfterModel.PPlanOnlineStatus : _AfterModel.GGroupOnlineStatus, _AfterModel.ParentUUID == -130 ? _AfterModel.PPause : _AfterModel.GPause);
-                                SqlWhere _Where = TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
-                                Int32 _UpdateRec = TLfEEfLpCr.Update(_DBHelper.Conn, Values, null, _Where);
+                                SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                                Int32 _UpdateRec = mDal.Update(_DBHelper.Conn, Values, null, _Where);
                                 if (_UpdateRec > 0)
                                 {
                                     aComm.AddAContent(_AfterModel.UUID + " Update !" + "</br>");

@@ -129,15 +129,15 @@ namespace Editor.BLL.EditorDB
 				ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 				// Selects every row whose parent column equals aUUID. A parent with no rows
 				// returns true without changing anything.
-				using (DbCommand _SelectCmd = TLfEEfLpCr.GetSelectCommand(aConn, new List<SqlWhere> { TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID) }, null, null, _SelectColumns))
+				using (DbCommand _SelectCmd = mDal.GetSelectCommand(aConn, new List<SqlWhere> { mDal.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID) }, null, null, _SelectColumns))
 				{
 					// The restore and delete commands are built once with a placeholder key of 0.
 					// Each row then resets the key parameter and reuses the same command.
-					using (DbCommand _RestoreCmd = TLfEEfLpCr.GetRestoreCommand(aConn, 0L))
+					using (DbCommand _RestoreCmd = mDal.GetRestoreCommand(aConn, 0L))
 					{
-						using (DbCommand _DeleteCmd = TLfEEfLpCr.GetDeleteCommand(aConn, 0L))
+						using (DbCommand _DeleteCmd = mDal.GetDeleteCommand(aConn, 0L))
 						{
-							using (DbDataReader _Reader = TLfEEfLpCr.ExecuteReader(_SelectCmd))
+							using (DbDataReader _Reader = mDal.ExecuteReader(_SelectCmd))
 							{
 								// A null reader is treated the same as no rows.
 								if (_Reader != null)
@@ -158,14 +158,14 @@ namespace Editor.BLL.EditorDB
 											case ETagType.Delete:
 												{
 													aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _Model.UUID);
-													TLfEEfLpCr.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
-													TLfEEfLpCr.ExecuteNonQuery(_DeleteCmd);
+													mDal.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
+													mDal.ExecuteNonQuery(_DeleteCmd);
 												}
 												break;
 											default:
 												{
-													TLfEEfLpCr.SetParameter(_RestoreCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
-													TLfEEfLpCr.ExecuteNonQuery(_RestoreCmd);
+													mDal.SetParameter(_RestoreCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
+													mDal.ExecuteNonQuery(_RestoreCmd);
 												}
 												break;
 										}
@@ -287,13 +287,13 @@ namespace Editor.BLL.EditorDB
 				string[] _UpdateColumns = new string[] { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122804), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(142762) };
 				ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 				// Selects the rows under parent aUUID, the same way ParentRestore does.
-				using (DbCommand _SelectCmd = TLfEEfLpCr.GetSelectCommand(aConn, new List<SqlWhere> { TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID) }, null, null, _SelectColumns))
+				using (DbCommand _SelectCmd = mDal.GetSelectCommand(aConn, new List<SqlWhere> { mDal.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID) }, null, null, _SelectColumns))
 				{
-					using (DbCommand _UpdateCmd = TLfEEfLpCr.GetUpdateCommand(aConn, 0L, _UpdateColumns))
+					using (DbCommand _UpdateCmd = mDal.GetUpdateCommand(aConn, 0L, _UpdateColumns))
 					{
-						using (DbCommand _DeleteCmd = TLfEEfLpCr.GetDeleteCommand(aConn, 0L))
+						using (DbCommand _DeleteCmd = mDal.GetDeleteCommand(aConn, 0L))
 						{
-							using (DbDataReader _Reader = TLfEEfLpCr.ExecuteReader(_SelectCmd))
+							using (DbDataReader _Reader = mDal.ExecuteReader(_SelectCmd))
 							{
 								if (_Reader != null)
 								{
@@ -312,8 +312,8 @@ namespace Editor.BLL.EditorDB
 											case ETagType.Delete:
 												{
 													aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _Model.UUID);
-													TLfEEfLpCr.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
-													TLfEEfLpCr.ExecuteNonQuery(_DeleteCmd);
+													mDal.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
+													mDal.ExecuteNonQuery(_DeleteCmd);
 												}
 												break;
 											default:
@@ -323,9 +323,9 @@ namespace Editor.BLL.EditorDB
 													// it.
 													_Model.Tag = ETagType.Modity;
 													_Model.LastUpdateTime = DateTime.Now;
-													TLfEEfLpCr.SetParameter(_UpdateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
-													TLfEEfLpCr.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
-													TLfEEfLpCr.ExecuteNonQuery(_UpdateCmd);
+													mDal.SetParameter(_UpdateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
+													mDal.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
+													mDal.ExecuteNonQuery(_UpdateCmd);
 												}
 												break;
 										}
@@ -450,15 +450,15 @@ namespace Editor.BLL.EditorDB
 				ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 				// Rows are selected by the old group. The new plan and group are used only for the
 				// copies.
-				using (DbCommand _SelectCmd = TLfEEfLpCr.GetSelectCommand(aConn, new List<SqlWhere> {
-				TLfEEfLpCr.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID) },
+				using (DbCommand _SelectCmd = mDal.GetSelectCommand(aConn, new List<SqlWhere> {
+				mDal.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID) },
 					null, null, _SelectColumns))
 				{
-					using (DbCommand _UpdateCmd = TLfEEfLpCr.GetUpdateCommand(aConn, 0L, _UpdateColumns))
+					using (DbCommand _UpdateCmd = mDal.GetUpdateCommand(aConn, 0L, _UpdateColumns))
 					{
-						using (DbCommand _DeleteCmd = TLfEEfLpCr.GetDeleteCommand(aConn, 0L))
+						using (DbCommand _DeleteCmd = mDal.GetDeleteCommand(aConn, 0L))
 						{
-							using (DbDataReader _Reader = TLfEEfLpCr.ExecuteReader(_SelectCmd))
+							using (DbDataReader _Reader = mDal.ExecuteReader(_SelectCmd))
 							{
 								if (_Reader != null)
 								{
@@ -474,8 +474,8 @@ namespace Editor.BLL.EditorDB
 										// The copy is made while the source row still exists.
 										// After the physical delete below, there would be no row
 										// to copy from.
-										DbCommand _ReAddCmd = TLfEEfLpCr.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0L, aNewGroupUUID, 0L, _NewUUID);
-										TLfEEfLpCr.ExecuteNonQuery(_ReAddCmd);
+										DbCommand _ReAddCmd = mDal.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0L, aNewGroupUUID, 0L, _NewUUID);
+										mDal.ExecuteNonQuery(_ReAddCmd);
 										// The copy is indexed under the new group, while the tree
 										// status below marks the old group as edited.
 										aGridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, aNewGroupUUID, _NewUUID);
@@ -487,17 +487,17 @@ namespace Editor.BLL.EditorDB
 											case ETagType.Delete:
 												{
 													aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _Model.UUID);
-													TLfEEfLpCr.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
-													TLfEEfLpCr.ExecuteNonQuery(_DeleteCmd);
+													mDal.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
+													mDal.ExecuteNonQuery(_DeleteCmd);
 												}
 												break;
 											default:
 												{
 													_Model.Tag = ETagType.Modity;
 													_Model.LastUpdateTime = DateTime.Now;
-													TLfEEfLpCr.SetParameter(_UpdateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
-													TLfEEfLpCr.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
-													TLfEEfLpCr.ExecuteNonQuery(_UpdateCmd);
+													mDal.SetParameter(_UpdateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
+													mDal.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
+													mDal.ExecuteNonQuery(_UpdateCmd);
 												}
 												break;
 										}

@@ -593,7 +593,7 @@ namespace Editor.BLL.EditorDB
 
                 var _SqlWheres = new List<SqlWhere>();
 
-                var _SqlWhere = TLfEEfLpCr.GetWhereEqual(
+                var _SqlWhere = mDal.GetWhereEqual(
                     ESqlConnectionSign.And,
                     JW_SeniorAndroidMultiSupremacy.GroupUUID,
                     aOldGroupUUID);
@@ -603,15 +603,15 @@ namespace Editor.BLL.EditorDB
 
                 #region 执行
 
-                using (var _SelectCommand = TLfEEfLpCr.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumnss))
+                using (var _SelectCommand = mDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumnss))
                 {
                     // The same update and delete commands are reused for every row. Only the UUID
                     // parameter and the updated values are rebound on each pass.
-                    using (var _InsertCommand = TLfEEfLpCr.GetUpdateCommand(aConn, 0, _UpdateColumnss))
+                    using (var _InsertCommand = mDal.GetUpdateCommand(aConn, 0, _UpdateColumnss))
                     {
-                        using (var _DeleteCommand = TLfEEfLpCr.GetDeleteCommand(aConn, 0))
+                        using (var _DeleteCommand = mDal.GetDeleteCommand(aConn, 0))
                         {
-                            using (var _Reader = TLfEEfLpCr.ExecuteReader(_SelectCommand))
+                            using (var _Reader = mDal.ExecuteReader(_SelectCommand))
                             {
                                 if (_Reader != null)
                                 {
@@ -633,7 +633,7 @@ namespace Editor.BLL.EditorDB
                                         // UUID and re-parents it to the new plan and group. Only
                                         // the UUID column is needed from the reader for this; the
                                         // other selected columns drive the tag handling below.
-                                        var _CopyCommand = TLfEEfLpCr.GetCopyCommand(
+                                        var _CopyCommand = mDal.GetCopyCommand(
                                             aConn,
                                             model.UUID,
                                             aNewPlanUUID,
@@ -641,7 +641,7 @@ namespace Editor.BLL.EditorDB
                                             aNewGroupUUID,
                                             aNewGroupID, _UUID);
                                         //复制成功
-                                        TLfEEfLpCr.ExecuteNonQuery(_CopyCommand);
+                                        mDal.ExecuteNonQuery(_CopyCommand);
                                         //PID路径
                                         aGridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, aNewGroupUUID, _UUID);
                                         //ID路径
@@ -661,17 +661,17 @@ namespace Editor.BLL.EditorDB
                                             case ETagType.Insert:
                                                 //原数据为新增状态，复制移动后删除数据
                                                 aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, model.UUID);
-                                                TLfEEfLpCr.SetParameter(_DeleteCommand, JW_SeniorAndroidMultiSupremacy.UUID, model.UUID);
-                                                TLfEEfLpCr.ExecuteNonQuery(_DeleteCommand);
+                                                mDal.SetParameter(_DeleteCommand, JW_SeniorAndroidMultiSupremacy.UUID, model.UUID);
+                                                mDal.ExecuteNonQuery(_DeleteCommand);
                                                 break;
 
                                             default:
                                                 //更新节点树组（原节点组）
                                                 model.Tag = ETagType.Update;
                                                 model.LastUpdateTime = DateTime.Now;
-                                                TLfEEfLpCr.SetParameter(_InsertCommand, JW_SeniorAndroidMultiSupremacy.UUID, model.UUID);
-                                                TLfEEfLpCr.SetParameter(_InsertCommand, model, _UpdateColumnss);
-                                                TLfEEfLpCr.ExecuteNonQuery(_InsertCommand);
+                                                mDal.SetParameter(_InsertCommand, JW_SeniorAndroidMultiSupremacy.UUID, model.UUID);
+                                                mDal.SetParameter(_InsertCommand, model, _UpdateColumnss);
+                                                mDal.ExecuteNonQuery(_InsertCommand);
                                                 break;
                                         }
 
@@ -755,7 +755,7 @@ namespace Editor.BLL.EditorDB
 
                 var _SqlWheres = new List<SqlWhere>();
 
-                var _SqlWhere = TLfEEfLpCr.GetWhereEqual(
+                var _SqlWhere = mDal.GetWhereEqual(
                     ESqlConnectionSign.And,
                     JW_SeniorAndroidMultiSupremacy.GroupUUID,
                     aOldGroupUUID);
@@ -767,9 +767,9 @@ namespace Editor.BLL.EditorDB
 
                 // Only UUIDs are read, because the copy command duplicates each row inside the
                 // database by its UUID.
-                using (var _SelectCommand = TLfEEfLpCr.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
+                using (var _SelectCommand = mDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
                 {
-                    using (var _Reader = TLfEEfLpCr.ExecuteReader(_SelectCommand))
+                    using (var _Reader = mDal.ExecuteReader(_SelectCommand))
                     {
                         if (_Reader != null)
                         {
@@ -785,7 +785,7 @@ namespace Editor.BLL.EditorDB
                                 //生成节点UUID
                                 var _UUID = GuidFactory.GetGuid(aKey);
 
-                                var _CopyCommand = TLfEEfLpCr.GetCopyCommand(
+                                var _CopyCommand = mDal.GetCopyCommand(
                                     aConn,
                                     model.UUID,
                                     aNewPlanUUID,
@@ -794,7 +794,7 @@ namespace Editor.BLL.EditorDB
                                     aNewGroupID, _UUID);
 
                                 //复制成功
-                                TLfEEfLpCr.ExecuteNonQuery(_CopyCommand);
+                                mDal.ExecuteNonQuery(_CopyCommand);
                                 //PID路径
                                 aGridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, aNewGroupUUID, _UUID);
                                 //ID路径

@@ -80,16 +80,16 @@ namespace Editor.BLL.EditorDB
                         // Backup mode inserts a full copy of each edited row. Otherwise an update
                         // is built that writes only the chosen columns plus RowVersion.
                         if (aData.NeedBackup)
-                            aWriteCmd = _Dal.GetInsertCommand(aDBHelper.Conn);
+                            aWriteCmd = mIDal.GetInsertCommand(aDBHelper.Conn);
                         else
-                            aWriteCmd = _Dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns.ToArray());
+                            aWriteCmd = mIDal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns.ToArray());
 
                         // The default-tag command is prepared once and reused for every row. Only
                         // its UUID parameter changes.
-                        using (DbCommand aSelectCmd = _Dal.GetSelectCommand(aDBHelper.Conn, aWheres))
-                        using (DbCommand aDefaultTagCmd = _Dal.GetDefaultTagCommand(aDBHelper.Conn, 0))
+                        using (DbCommand aSelectCmd = mIDal.GetSelectCommand(aDBHelper.Conn, aWheres))
+                        using (DbCommand aDefaultTagCmd = mIDal.GetDefaultTagCommand(aDBHelper.Conn, 0))
                         {
-                            using (DbDataReader aDBReader = _Dal.ExecuteReader(aSelectCmd))
+                            using (DbDataReader aDBReader = mIDal.ExecuteReader(aSelectCmd))
                             {
                                 // With a null reader no row is processed, and the result is
                                 // returned with its count unchanged.
@@ -196,24 +196,24 @@ namespace Editor.BLL.EditorDB
                                         #region 写入数据
                                         if (aData.NeedBackup)
                                         {
-                                            _Dal.SetParameter(aWriteCmd, aRow);
-                                            _Dal.ExecuteNonQuery(aWriteCmd);
+                                            mIDal.SetParameter(aWriteCmd, aRow);
+                                            mIDal.ExecuteNonQuery(aWriteCmd);
                                         }
                                         else
                                         {
                                             // UUID selects the row to update. The other parameters
                                             // come from the row for exactly the columns the update
                                             // command was built with.
-                                            _Dal.SetParameter(aWriteCmd, "UUID", aRow.UUID);
-                                            _Dal.SetParameter(aWriteCmd, aRow, aUpdateColumns.ToArray());
-                                            _Dal.ExecuteNonQuery(aWriteCmd);
+                                            mIDal.SetParameter(aWriteCmd, "UUID", aRow.UUID);
+                                            mIDal.SetParameter(aWriteCmd, aRow, aUpdateColumns.ToArray());
+                                            mIDal.ExecuteNonQuery(aWriteCmd);
 
                                             // The default-tag command runs only for in-place
                                             // writes, and only while IgnoreTagCheck is 0.
                                             if(EditorConfig.IgnoreTagCheck==0)
                                             {
-                                                _Dal.SetParameter(aDefaultTagCmd, "UUID", aRow.UUID);
-                                                _Dal.ExecuteNonQuery(aDefaultTagCmd);
+                                                mIDal.SetParameter(aDefaultTagCmd, "UUID", aRow.UUID);
+                                                mIDal.ExecuteNonQuery(aDefaultTagCmd);
                                             }
 
                                         }
@@ -306,14 +306,14 @@ namespace Editor.BLL.EditorDB
 
                         DbCommand aWriteCmd;
                         if (aData.NeedBackup)
-                            aWriteCmd = _Dal.GetInsertCommand(aDBHelper.Conn);
+                            aWriteCmd = mIDal.GetInsertCommand(aDBHelper.Conn);
                         else
-                            aWriteCmd = _Dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns.ToArray());
+                            aWriteCmd = mIDal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns.ToArray());
 
-                        using (DbCommand aSelectCmd = _Dal.GetSelectCommand(aDBHelper.Conn, aWheres))
-                        using (DbCommand aDefaultTagCmd = _Dal.GetDefaultTagCommand(aDBHelper.Conn, 0))
+                        using (DbCommand aSelectCmd = mIDal.GetSelectCommand(aDBHelper.Conn, aWheres))
+                        using (DbCommand aDefaultTagCmd = mIDal.GetDefaultTagCommand(aDBHelper.Conn, 0))
                         {
-                            using (DbDataReader aDBReader = _Dal.ExecuteReader(aSelectCmd))
+                            using (DbDataReader aDBReader = mIDal.ExecuteReader(aSelectCmd))
                             {
                                 if (aDBReader != null)
                                 {
@@ -403,21 +403,21 @@ namespace Editor.BLL.EditorDB
                                         #region 写入数据
                                         if (aData.NeedBackup)
                                         {
-                                            _Dal.SetParameter(aWriteCmd, aRow);
-                                            _Dal.ExecuteNonQuery(aWriteCmd);
+                                            mIDal.SetParameter(aWriteCmd, aRow);
+                                            mIDal.ExecuteNonQuery(aWriteCmd);
                                         }
                                         else
                                         {
-                                            _Dal.SetParameter(aWriteCmd, "UUID", aRow.UUID);
-                                            _Dal.SetParameter(aWriteCmd, aRow, aUpdateColumns.ToArray());
-                                            _Dal.ExecuteNonQuery(aWriteCmd);
+                                            mIDal.SetParameter(aWriteCmd, "UUID", aRow.UUID);
+                                            mIDal.SetParameter(aWriteCmd, aRow, aUpdateColumns.ToArray());
+                                            mIDal.ExecuteNonQuery(aWriteCmd);
 
                                             // Only in-place writes run the default-tag command,
                                             // and only while IgnoreTagCheck is 0.
                                             if(EditorConfig.IgnoreTagCheck==0)
                                             {
-                                                _Dal.SetParameter(aDefaultTagCmd, "UUID", aRow.UUID);
-                                                _Dal.ExecuteNonQuery(aDefaultTagCmd);
+                                                mIDal.SetParameter(aDefaultTagCmd, "UUID", aRow.UUID);
+                                                mIDal.ExecuteNonQuery(aDefaultTagCmd);
                                             }
 
                                         }
@@ -497,14 +497,14 @@ namespace Editor.BLL.EditorDB
 
                         DbCommand aWriteCmd;
                         if (aData.NeedBackup)
-                            aWriteCmd = _Dal.GetInsertCommand(aDBHelper.Conn);
+                            aWriteCmd = mIDal.GetInsertCommand(aDBHelper.Conn);
                         else
-                            aWriteCmd = _Dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns.ToArray());
+                            aWriteCmd = mIDal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns.ToArray());
 
-                        using (DbCommand aSelectCmd = _Dal.GetSelectCommand(aDBHelper.Conn, aWheres))
-                        using (DbCommand aDefaultTagCmd = _Dal.GetDefaultTagCommand(aDBHelper.Conn, 0))
+                        using (DbCommand aSelectCmd = mIDal.GetSelectCommand(aDBHelper.Conn, aWheres))
+                        using (DbCommand aDefaultTagCmd = mIDal.GetDefaultTagCommand(aDBHelper.Conn, 0))
                         {
-                            using (DbDataReader aDBReader = _Dal.ExecuteReader(aSelectCmd))
+                            using (DbDataReader aDBReader = mIDal.ExecuteReader(aSelectCmd))
                             {
                                 if (aDBReader != null)
                                 {
@@ -595,21 +595,21 @@ namespace Editor.BLL.EditorDB
                                         #region 写入数据
                                         if (aData.NeedBackup)
                                         {
-                                            _Dal.SetParameter(aWriteCmd, aRow);
-                                            _Dal.ExecuteNonQuery(aWriteCmd);
+                                            mIDal.SetParameter(aWriteCmd, aRow);
+                                            mIDal.ExecuteNonQuery(aWriteCmd);
                                         }
                                         else
                                         {
-                                            _Dal.SetParameter(aWriteCmd, "UUID", aRow.UUID);
-                                            _Dal.SetParameter(aWriteCmd, aRow, aUpdateColumns.ToArray());
-                                            _Dal.ExecuteNonQuery(aWriteCmd);
+                                            mIDal.SetParameter(aWriteCmd, "UUID", aRow.UUID);
+                                            mIDal.SetParameter(aWriteCmd, aRow, aUpdateColumns.ToArray());
+                                            mIDal.ExecuteNonQuery(aWriteCmd);
 
                                             // The default-tag command runs only on the in-place
                                             // path, and only while IgnoreTagCheck is 0.
                                             if(EditorConfig.IgnoreTagCheck==0)
                                             {
-                                                _Dal.SetParameter(aDefaultTagCmd, "UUID", aRow.UUID);
-                                                _Dal.ExecuteNonQuery(aDefaultTagCmd);
+                                                mIDal.SetParameter(aDefaultTagCmd, "UUID", aRow.UUID);
+                                                mIDal.ExecuteNonQuery(aDefaultTagCmd);
                                             }
 
                                         }

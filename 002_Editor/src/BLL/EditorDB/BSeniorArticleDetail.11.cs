@@ -158,10 +158,10 @@ namespace Editor.BLL.EditorDB
             {
                 // The command is built with 0, and the real parent is bound by name on the next
                 // line.
-                using (DbCommand comm = _seniorarticledetaildal.GetConflictValidCommand(aConn, 0))
+                using (DbCommand comm = iObject.GetConflictValidCommand(aConn, 0))
                 {
-                    _seniorarticledetaildal.SetParameter(comm, "ParentUuid", ParentUuid);
-                    _seniorarticledetaildal.ExecuteNonQuery(comm);
+                    iObject.SetParameter(comm, "ParentUuid", ParentUuid);
+                    iObject.ExecuteNonQuery(comm);
                 }
             }
             catch (Exception ee)
@@ -183,9 +183,9 @@ namespace Editor.BLL.EditorDB
             {
                 // Failures are only logged, so the caller gets no sign that the default tag was
                 // not applied.
-                using (DbCommand comm = _seniorarticledetaildal.GetDefaultTagCommand(aConn, aIndexs))
+                using (DbCommand comm = iObject.GetDefaultTagCommand(aConn, aIndexs))
                 {
-                    _seniorarticledetaildal.ExecuteNonQuery(comm);
+                    iObject.ExecuteNonQuery(comm);
                 }
             }
             catch (Exception ee)
@@ -225,17 +225,17 @@ namespace Editor.BLL.EditorDB
                 }
                 List<SqlWhere> aSqlWheres = new List<SqlWhere>();
                 // Reads only the rows whose UUID is in this batch's taskUuid.
-                aSqlWheres.Add(_seniorarticledetaildal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
+                aSqlWheres.Add(iObject.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                   "UUID",
                   taskUuid));
                 // One update command and one default-tag command are reused for every row. Only
                 // their parameters are rebound inside the loop.
-                using (DbCommand comm = _seniorarticledetaildal.GetSelectCommand(_DBHelper.Conn,
+                using (DbCommand comm = iObject.GetSelectCommand(_DBHelper.Conn,
                                                                aSqlWheres,
                                                                null, null, _SelectColumns))
-                using (DbCommand commUpdate = _seniorarticledetaildal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                using (DbCommand commDefaultTag = _seniorarticledetaildal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader dr = _seniorarticledetaildal.ExecuteReader(comm))
+                using (DbCommand commUpdate = iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                using (DbCommand commDefaultTag = iObject.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader dr = iObject.ExecuteReader(comm))
                 {
                     // A null reader means there is nothing to process, and _TaskResult stays true.
                     if (dr == null)
@@ -263,18 +263,18 @@ namespace Editor.BLL.EditorDB
                         // rows to tagged.
                         model.Pause = aData;
                         model.LastUpdateTime = _UpdateTime;
-                        _seniorarticledetaildal.SetParameter(commUpdate, "UUID", model.UUID);
+                        iObject.SetParameter(commUpdate, "UUID", model.UUID);
                         // Every column in _UpdateColumns is bound from the model. A column that
                         // was not read into the model through _SelectColumns is written back with
                         // its default value.
-                        _seniorarticledetaildal.SetParameter(commUpdate, model, _UpdateColumns);
-                        _seniorarticledetaildal.ExecuteNonQuery(commUpdate);
+                        iObject.SetParameter(commUpdate, model, _UpdateColumns);
+                        iObject.ExecuteNonQuery(commUpdate);
                         // Runs the default-tag command for each row unless the IgnoreTagCheck
                         // setting is nonzero.
                         if (EditorConfig.IgnoreTagCheck == 0)
                         {
-                            _seniorarticledetaildal.SetParameter(commDefaultTag, "UUID", model.UUID);
-                            _seniorarticledetaildal.ExecuteNonQuery(commDefaultTag);
+                            iObject.SetParameter(commDefaultTag, "UUID", model.UUID);
+                            iObject.ExecuteNonQuery(commDefaultTag);
                         }
                         // 向上传播状态
                         _TreeStatus.Add(EDataType.高级版文章明细, model.GroupUUID);
@@ -321,15 +321,15 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 List<SqlWhere> aSqlWheres = new List<SqlWhere>();
-                aSqlWheres.Add(_seniorarticledetaildal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
+                aSqlWheres.Add(iObject.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                   "UUID",
                   taskUuid));
-                using (DbCommand comm = _seniorarticledetaildal.GetSelectCommand(_DBHelper.Conn,
+                using (DbCommand comm = iObject.GetSelectCommand(_DBHelper.Conn,
                                                                aSqlWheres,
                                                                null, null, _SelectColumns))
-                using (DbCommand commUpdate = _seniorarticledetaildal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                using (DbCommand commDefaultTag = _seniorarticledetaildal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader dr = _seniorarticledetaildal.ExecuteReader(comm))
+                using (DbCommand commUpdate = iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                using (DbCommand commDefaultTag = iObject.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader dr = iObject.ExecuteReader(comm))
                 {
                     if (dr == null)
                     {
@@ -409,14 +409,14 @@ namespace Editor.BLL.EditorDB
 
                         }
                         model.LastUpdateTime = _UpdateTime;
-                        _seniorarticledetaildal.SetParameter(commUpdate, "UUID", model.UUID);
+                        iObject.SetParameter(commUpdate, "UUID", model.UUID);
                         // The column list is copied to an array twice for every row.
-                        _seniorarticledetaildal.SetParameter(commUpdate, model, _UpdateColumns.ToArray());
-                        _seniorarticledetaildal.ExecuteNonQuery(commUpdate);
+                        iObject.SetParameter(commUpdate, model, _UpdateColumns.ToArray());
+                        iObject.ExecuteNonQuery(commUpdate);
                         if (EditorConfig.IgnoreTagCheck == 0)
                         {
-                            _seniorarticledetaildal.SetParameter(commDefaultTag, "UUID", model.UUID);
-                            _seniorarticledetaildal.ExecuteNonQuery(commDefaultTag);
+                            iObject.SetParameter(commDefaultTag, "UUID", model.UUID);
+                            iObject.ExecuteNonQuery(commDefaultTag);
                         }
                         // 向上传播状态
                         _TreeStatus.Add(EDataType.高级版文章明细, model.GroupUUID);

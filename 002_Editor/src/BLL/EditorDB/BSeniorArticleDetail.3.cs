@@ -65,13 +65,13 @@ namespace Editor.BLL.EditorDB
                         var _conn = _dbHelper.Conn;
                         DaoBasic.Work(aKey, Connection =>
                         {
-                            using (var _selectVCommand = L8fFDqPJYml.GetSelectCommand(Connection, p, _SelectColumns))
+                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, p, _SelectColumns))
                             {
-                                using (DbCommand _restoreCommand = L8fFDqPJYml.GetRestoreCommand(Connection, 0))
+                                using (DbCommand _restoreCommand = iObject.GetRestoreCommand(Connection, 0))
                                 {
-                                    using (DbCommand _deleteCommand = L8fFDqPJYml.GetDeleteCommand(Connection, 0))
+                                    using (DbCommand _deleteCommand = iObject.GetDeleteCommand(Connection, 0))
                                     {
-                                        using (DbDataReader _dataReader = L8fFDqPJYml.ExecuteReader(_selectVCommand))
+                                        using (DbDataReader _dataReader = iObject.ExecuteReader(_selectVCommand))
                                         {
                                             // A null reader is treated as no rows, and that chunk
                                             // still counts as successful.
@@ -97,13 +97,13 @@ namespace Editor.BLL.EditorDB
                                                         // takes effect through _gridAgent.Commit after the
                                                         // database commit.
                                                         _gridAgent.Delete(EDataType.SeniorArticleDetail, _data.UUID);
-                                                        L8fFDqPJYml.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                                        L8fFDqPJYml.ExecuteNonQuery(_deleteCommand);
+                                                        iObject.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                                        iObject.ExecuteNonQuery(_deleteCommand);
                                                     }
                                                     else
                                                     {
-                                                        L8fFDqPJYml.SetParameter(_restoreCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                                        L8fFDqPJYml.ExecuteNonQuery(_restoreCommand);
+                                                        iObject.SetParameter(_restoreCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                                        iObject.ExecuteNonQuery(_restoreCommand);
                                                     }
                                                     _ParentDic.TryAdd(_data.GroupUUID, _data.GroupUUID);
                                                     _treeStatus.Add(EDataType.SeniorArticleDetail, _data.GroupUUID);
@@ -185,15 +185,15 @@ namespace Editor.BLL.EditorDB
                             };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 var _sqlWheres = new List<SqlWhere>();
-                var _sqlWhere = L8fFDqPJYml.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.GroupUUID), aUUID);
+                var _sqlWhere = iObject.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.GroupUUID), aUUID);
                 _sqlWheres.Add(_sqlWhere);
-                using (DbCommand _selectVCommand = L8fFDqPJYml.GetSelectCommand(aConn, _sqlWheres, null, null, _SelectColumns))
+                using (DbCommand _selectVCommand = iObject.GetSelectCommand(aConn, _sqlWheres, null, null, _SelectColumns))
                 {
-                    using (DbCommand _restoreCommand = L8fFDqPJYml.GetRestoreCommand(aConn, 0))
+                    using (DbCommand _restoreCommand = iObject.GetRestoreCommand(aConn, 0))
                     {
-                        using (DbCommand _deleteCommand = L8fFDqPJYml.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _deleteCommand = iObject.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _dataReader = L8fFDqPJYml.ExecuteReader(_selectVCommand))
+                            using (DbDataReader _dataReader = iObject.ExecuteReader(_selectVCommand))
                             {
                                 if (_dataReader != null)
                                 {
@@ -210,13 +210,13 @@ namespace Editor.BLL.EditorDB
                                         if (_data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorArticleDetail, _data.UUID);
-                                            L8fFDqPJYml.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                            L8fFDqPJYml.ExecuteNonQuery(_deleteCommand);
+                                            iObject.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                            iObject.ExecuteNonQuery(_deleteCommand);
                                         }
                                         else
                                         {
-                                            L8fFDqPJYml.SetParameter(_restoreCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                            L8fFDqPJYml.ExecuteNonQuery(_restoreCommand);
+                                            iObject.SetParameter(_restoreCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                            iObject.ExecuteNonQuery(_restoreCommand);
                                         }
                                         // Single-threaded here. The indexer just overwrites a
                                         // repeated group, so each group is checked once.
@@ -286,13 +286,13 @@ namespace Editor.BLL.EditorDB
                         var _conn = _dbHelper.Conn;
                         DaoBasic.Work(aKey, Connection =>
                         {
-                            using (var _selectVCommand = L8fFDqPJYml.GetSelectCommand(Connection, p, _SelectColumns))
+                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, p, _SelectColumns))
                             {
-                                using (DbCommand _updateCommand = L8fFDqPJYml.GetUpdateCommand(Connection, 0, _UpdateColumns))
+                                using (DbCommand _updateCommand = iObject.GetUpdateCommand(Connection, 0, _UpdateColumns))
                                 {
-                                    using (DbCommand _deleteCommand = L8fFDqPJYml.GetDeleteCommand(Connection, 0))
+                                    using (DbCommand _deleteCommand = iObject.GetDeleteCommand(Connection, 0))
                                     {
-                                        using (DbDataReader _dataReader = L8fFDqPJYml.ExecuteReader(_selectVCommand))
+                                        using (DbDataReader _dataReader = iObject.ExecuteReader(_selectVCommand))
                                         {
                                             if (_dataReader != null)
                                             {
@@ -310,8 +310,8 @@ namespace Editor.BLL.EditorDB
                                                     if (_data.Tag == ETagType.Add)
                                                     {
                                                         _gridAgent.Delete(EDataType.SeniorArticleDetail, _data.UUID);
-                                                        L8fFDqPJYml.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                                        L8fFDqPJYml.ExecuteNonQuery(_deleteCommand);
+                                                        iObject.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                                        iObject.ExecuteNonQuery(_deleteCommand);
                                                     }
                                                     else
                                                     {
@@ -321,9 +321,9 @@ namespace Editor.BLL.EditorDB
                                                         // command.
                                                         _data.Tag = ETagType.Delete;
                                                         _data.LastUpdateTime = DateTime.Now;
-                                                        L8fFDqPJYml.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                                        L8fFDqPJYml.SetParameter(_updateCommand, _data, _UpdateColumns);
-                                                        L8fFDqPJYml.ExecuteNonQuery(_updateCommand);
+                                                        iObject.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                                        iObject.SetParameter(_updateCommand, _data, _UpdateColumns);
+                                                        iObject.ExecuteNonQuery(_updateCommand);
                                                     }
                                                     _ParentDic.TryAdd(_data.GroupUUID, _data.GroupUUID);
                                                     _treeStatus.Add(EDataType.SeniorArticleDetail, _data.GroupUUID);
@@ -395,15 +395,15 @@ namespace Editor.BLL.EditorDB
                 string[] _UpdateColumns = new string[] { nameof(JW_SeniorArticleDetail.Tag), nameof(JW_SeniorArticleDetail.LastUpdateTime) };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 var _sqlWheres = new List<SqlWhere>();
-                var _sqlWhere = L8fFDqPJYml.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.GroupUUID), aUUID);
+                var _sqlWhere = iObject.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.GroupUUID), aUUID);
                 _sqlWheres.Add(_sqlWhere);
-                using (DbCommand _selectVCommand = L8fFDqPJYml.GetSelectCommand(aConn, _sqlWheres, null, null, _SelectColumns))
+                using (DbCommand _selectVCommand = iObject.GetSelectCommand(aConn, _sqlWheres, null, null, _SelectColumns))
                 {
-                    using (DbCommand _updateCommand = L8fFDqPJYml.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand _updateCommand = iObject.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand _deleteCommand = L8fFDqPJYml.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _deleteCommand = iObject.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _dataReader = L8fFDqPJYml.ExecuteReader(_selectVCommand))
+                            using (DbDataReader _dataReader = iObject.ExecuteReader(_selectVCommand))
                             {
                                 if (_dataReader != null)
                                 {
@@ -420,16 +420,16 @@ namespace Editor.BLL.EditorDB
                                         if (_data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorArticleDetail, _data.UUID);
-                                            L8fFDqPJYml.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                            L8fFDqPJYml.ExecuteNonQuery(_deleteCommand);
+                                            iObject.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                            iObject.ExecuteNonQuery(_deleteCommand);
                                         }
                                         else
                                         {
                                             _data.Tag = ETagType.Delete;
                                             _data.LastUpdateTime = DateTime.Now;
-                                            L8fFDqPJYml.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                            L8fFDqPJYml.SetParameter(_updateCommand, _data, _UpdateColumns);
-                                            L8fFDqPJYml.ExecuteNonQuery(_updateCommand);
+                                            iObject.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                            iObject.SetParameter(_updateCommand, _data, _UpdateColumns);
+                                            iObject.ExecuteNonQuery(_updateCommand);
                                         }
                                         _ParentDic[_data.GroupUUID] = _data.GroupUUID;
                                         aTreeStatus.Add(EDataType.SeniorArticleDetail, _data.GroupUUID);
@@ -493,13 +493,13 @@ namespace Editor.BLL.EditorDB
                         var _conn = _dbHelper.Conn;
                         DaoBasic.Work(aKey, Connection =>
                         {
-                            using (var _selectVCommand = L8fFDqPJYml.GetSelectCommand(Connection, p, _SelectColumns))
+                            using (var _selectVCommand = iObject.GetSelectCommand(Connection, p, _SelectColumns))
                             {
-                                using (DbCommand _updateCommand = L8fFDqPJYml.GetUpdateCommand(Connection, 0, _UpdateColumns))
+                                using (DbCommand _updateCommand = iObject.GetUpdateCommand(Connection, 0, _UpdateColumns))
                                 {
-                                    using (DbCommand _deleteCommand = L8fFDqPJYml.GetDeleteCommand(Connection, 0))
+                                    using (DbCommand _deleteCommand = iObject.GetDeleteCommand(Connection, 0))
                                     {
-                                        using (DbDataReader _dataReader = L8fFDqPJYml.ExecuteReader(_selectVCommand))
+                                        using (DbDataReader _dataReader = iObject.ExecuteReader(_selectVCommand))
                                         {
                                             if (_dataReader != null)
                                             {
@@ -514,8 +514,8 @@ namespace Editor.BLL.EditorDB
                                                     if (_data.Tag == ETagType.Add)
                                                     {
                                                         _gridAgent.Delete(EDataType.SeniorArticleDetail, _data.UUID);
-                                                        L8fFDqPJYml.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                                        L8fFDqPJYml.ExecuteNonQuery(_deleteCommand);
+                                                        iObject.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                                        iObject.ExecuteNonQuery(_deleteCommand);
                                                     }
                                                     else
                                                     {
@@ -523,9 +523,9 @@ namespace Editor.BLL.EditorDB
                                                         // tagged Add are dropped in the branch above.
                                                         _data.Tag = ETagType.ReAdd;
                                                         _data.LastUpdateTime = DateTime.Now;
-                                                        L8fFDqPJYml.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                                        L8fFDqPJYml.SetParameter(_updateCommand, _data, _UpdateColumns);
-                                                        L8fFDqPJYml.ExecuteNonQuery(_updateCommand);
+                                                        iObject.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                                        iObject.SetParameter(_updateCommand, _data, _UpdateColumns);
+                                                        iObject.ExecuteNonQuery(_updateCommand);
                                                     }
                                                     // Every touched group is marked as changed,
                                                     // whichever branch ran.
@@ -592,15 +592,15 @@ namespace Editor.BLL.EditorDB
                 string[] _UpdateColumns = new string[] { nameof(JW_SeniorArticleDetail.Tag), nameof(JW_SeniorArticleDetail.LastUpdateTime) };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 var _sqlWheres = new List<SqlWhere>();
-                var _sqlWhere = L8fFDqPJYml.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.GroupUUID), aOldGroupUUID);
+                var _sqlWhere = iObject.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.GroupUUID), aOldGroupUUID);
                 _sqlWheres.Add(_sqlWhere);
-                using (DbCommand _selectVCommand = L8fFDqPJYml.GetSelectCommand(aConn, _sqlWheres, null, null, _SelectColumns))
+                using (DbCommand _selectVCommand = iObject.GetSelectCommand(aConn, _sqlWheres, null, null, _SelectColumns))
                 {
-                    using (DbCommand _updateCommand = L8fFDqPJYml.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand _updateCommand = iObject.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand _deleteCommand = L8fFDqPJYml.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _deleteCommand = iObject.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _dataReader = L8fFDqPJYml.ExecuteReader(_selectVCommand))
+                            using (DbDataReader _dataReader = iObject.ExecuteReader(_selectVCommand))
                             {
                                 if (_dataReader != null)
                                 {
@@ -617,8 +617,8 @@ namespace Editor.BLL.EditorDB
                                         // before that row is deleted or re-tagged below. Each
                                         // source row gets its own fresh GUID, and the copy is
                                         // placed under aNewPlanUUID and aNewGroupUUID.
-                                        DbCommand tempCmd = L8fFDqPJYml.GetDeleteReAddCommand(aConn, _data.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, newUUID);
-                                        L8fFDqPJYml.ExecuteNonQuery(tempCmd);
+                                        DbCommand tempCmd = iObject.GetDeleteReAddCommand(aConn, _data.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, newUUID);
+                                        iObject.ExecuteNonQuery(tempCmd);
                                         // The new row is indexed under the new group. The old
                                         // row's index entry is removed only if the old row is
                                         // deleted outright.
@@ -629,16 +629,16 @@ namespace Editor.BLL.EditorDB
                                         if (_data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorArticleDetail, _data.UUID);
-                                            L8fFDqPJYml.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                            L8fFDqPJYml.ExecuteNonQuery(_deleteCommand);
+                                            iObject.SetParameter(_deleteCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                            iObject.ExecuteNonQuery(_deleteCommand);
                                         }
                                         else
                                         {
                                             _data.Tag = ETagType.Delete;
                                             _data.LastUpdateTime = DateTime.Now;
-                                            L8fFDqPJYml.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
-                                            L8fFDqPJYml.SetParameter(_updateCommand, _data, _UpdateColumns);
-                                            L8fFDqPJYml.ExecuteNonQuery(_updateCommand);
+                                            iObject.SetParameter(_updateCommand, nameof(JW_SeniorArticleDetail.UUID), _data.UUID);
+                                            iObject.SetParameter(_updateCommand, _data, _UpdateColumns);
+                                            iObject.ExecuteNonQuery(_updateCommand);
                                         }
                                         // Every selected row has GroupUUID equal to aOldGroupUUID,
                                         // so only the old group is checked for duplicates and

@@ -119,8 +119,8 @@ public partial class BSeniorArticleDetail
                         // Each batch gets its own update and delete commands because their
                         // parameters are set per row. Sharing them across threads would mix
                         // parameters between rows.
-                        using var updateCommand = L8fFDqPJYml.GetUpdateCommand(dbHelper.Conn, 0, updateColumns);
-                        using var deleteCommand = L8fFDqPJYml.GetDeleteCommand(dbHelper.Conn, 0);
+                        using var updateCommand = iObject.GetUpdateCommand(dbHelper.Conn, 0, updateColumns);
+                        using var deleteCommand = iObject.GetDeleteCommand(dbHelper.Conn, 0);
 
                         foreach (var itemIndex in indexs)
                         {
@@ -140,8 +140,8 @@ public partial class BSeniorArticleDetail
                                 if (model != null)
                                 {
                                     var pasteUUID = GuidFactory.GetGuid(aKey);
-                                    var copyCommand = L8fFDqPJYml.GetCopyCommand(dbHelper.Conn, model.UUID, childPlanGroup.PlanUUID, childPlanGroup.PlanID, childPlanGroup.UUID, childPlanGroup.ID, pasteUUID);
-                                    L8fFDqPJYml.ExecuteNonQuery(copyCommand);
+                                    var copyCommand = iObject.GetCopyCommand(dbHelper.Conn, model.UUID, childPlanGroup.PlanUUID, childPlanGroup.PlanID, childPlanGroup.UUID, childPlanGroup.ID, pasteUUID);
+                                    iObject.ExecuteNonQuery(copyCommand);
                                     gridAgent.Add(EDataType.SeniorArticleDetail, childPlanGroup.UUID, pasteUUID);
                                     treeStatus.Add(EDataType.SeniorArticleDetail, childPlanGroup.UUID);
                                     // The target group is recorded so its rows are included in the
@@ -154,8 +154,8 @@ public partial class BSeniorArticleDetail
                                         // with the row, so the grid does not point at a deleted
                                         // record.
                                         gridAgent.Delete(EDataType.SeniorArticleDetail, model.UUID);
-                                        L8fFDqPJYml.SetParameter(deleteCommand, Struct.UUID, model.UUID);
-                                        L8fFDqPJYml.ExecuteNonQuery(deleteCommand);
+                                        iObject.SetParameter(deleteCommand, Struct.UUID, model.UUID);
+                                        iObject.ExecuteNonQuery(deleteCommand);
                                     }
                                     else
                                     {
@@ -165,9 +165,9 @@ public partial class BSeniorArticleDetail
                                         // saved, so it is deleted outright.
                                         model.Tag = ETagType.Cut;
                                         model.LastUpdateTime = DateTime.Now;
-                                        L8fFDqPJYml.SetParameter(updateCommand, Struct.UUID, model.UUID);
-                                        L8fFDqPJYml.SetParameter(updateCommand, model, updateColumns);
-                                        L8fFDqPJYml.ExecuteNonQuery(updateCommand);
+                                        iObject.SetParameter(updateCommand, Struct.UUID, model.UUID);
+                                        iObject.SetParameter(updateCommand, model, updateColumns);
+                                        iObject.ExecuteNonQuery(updateCommand);
                                     }
 
                                     treeStatus.Add(EDataType.SeniorArticleDetail, model.GroupUUID);
@@ -304,8 +304,8 @@ public partial class BSeniorArticleDetail
                                 if (model != null)
                                 {
                                     var pasteUUID = GuidFactory.GetGuid(aKey);
-                                    var copyCommand = L8fFDqPJYml.GetCopyCommand(dbHelper.Conn, model.UUID, childPlanGroup.PlanUUID, childPlanGroup.PlanID, childPlanGroup.UUID, childPlanGroup.ID, pasteUUID);
-                                    L8fFDqPJYml.ExecuteNonQuery(copyCommand);
+                                    var copyCommand = iObject.GetCopyCommand(dbHelper.Conn, model.UUID, childPlanGroup.PlanUUID, childPlanGroup.PlanID, childPlanGroup.UUID, childPlanGroup.ID, pasteUUID);
+                                    iObject.ExecuteNonQuery(copyCommand);
                                     gridAgent.Add(EDataType.SeniorArticleDetail, childPlanGroup.UUID, pasteUUID);
                                     treeStatus.Add(EDataType.SeniorArticleDetail, childPlanGroup.UUID);
                                     parentDic[childPlanGroup.UUID] = childPlanGroup.UUID;
@@ -485,13 +485,13 @@ public partial class BSeniorArticleDetail
             // Every row of the old group is selected; an empty group produces no work and returns
             // true.
             var wheres = new List<SqlWhere>();
-            var where = L8fFDqPJYml.GetWhereEqual(ESqlConnectionSign.And, Struct.GroupUUID, aOldGroupUUID);
+            var where = iObject.GetWhereEqual(ESqlConnectionSign.And, Struct.GroupUUID, aOldGroupUUID);
             wheres.Add(where);
 
-            using var command = L8fFDqPJYml.GetSelectCommand(aConn, wheres, null, null, selectColumns);
-            using var updateCommand = L8fFDqPJYml.GetUpdateCommand(aConn, 0, updateColumns);
-            using var deleteCommand = L8fFDqPJYml.GetDeleteCommand(aConn, 0);
-            using var result = L8fFDqPJYml.ExecuteReader(command);
+            using var command = iObject.GetSelectCommand(aConn, wheres, null, null, selectColumns);
+            using var updateCommand = iObject.GetUpdateCommand(aConn, 0, updateColumns);
+            using var deleteCommand = iObject.GetDeleteCommand(aConn, 0);
+            using var result = iObject.ExecuteReader(command);
 
             if (result != null)
             {
@@ -511,8 +511,8 @@ public partial class BSeniorArticleDetail
                     ReaderToModel(result, model, selectColumns);
 
                     var pasteUUID = GuidFactory.GetGuid(aKey);
-                    var copyCommand = L8fFDqPJYml.GetCopyCommand(aConn, model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, pasteUUID);
-                    L8fFDqPJYml.ExecuteNonQuery(copyCommand);
+                    var copyCommand = iObject.GetCopyCommand(aConn, model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, pasteUUID);
+                    iObject.ExecuteNonQuery(copyCommand);
                     aGridAgent.Add(EDataType.SeniorArticleDetail, aNewGroupUUID, pasteUUID);
                     aTreeStatus.Add(EDataType.SeniorArticleDetail, aNewGroupUUID);
                     // Unlike PasteCut, no per-group GetByIndex is needed. The new plan and group
@@ -524,16 +524,16 @@ public partial class BSeniorArticleDetail
                     if (model.Tag == ETagType.Add)
                     {
                         aGridAgent.Delete(EDataType.SeniorArticleDetail, model.UUID);
-                        L8fFDqPJYml.SetParameter(deleteCommand, Struct.UUID, model.UUID);
-                        L8fFDqPJYml.ExecuteNonQuery(deleteCommand);
+                        iObject.SetParameter(deleteCommand, Struct.UUID, model.UUID);
+                        iObject.ExecuteNonQuery(deleteCommand);
                     }
                     else
                     {
                         model.Tag = ETagType.Cut;
                         model.LastUpdateTime = DateTime.Now;
-                        L8fFDqPJYml.SetParameter(updateCommand, Struct.UUID, model.UUID);
-                        L8fFDqPJYml.SetParameter(updateCommand, model, updateColumns);
-                        L8fFDqPJYml.ExecuteNonQuery(updateCommand);
+                        iObject.SetParameter(updateCommand, Struct.UUID, model.UUID);
+                        iObject.SetParameter(updateCommand, model, updateColumns);
+                        iObject.ExecuteNonQuery(updateCommand);
                     }
 
                     // The old group is recorded so the tree shows it as changed and its remaining
@@ -606,11 +606,11 @@ public partial class BSeniorArticleDetail
             var parentDic = new ConcurrentDictionary<long, long>(); //收集变更的大类
 
             var wheres = new List<SqlWhere>();
-            var where = L8fFDqPJYml.GetWhereEqual(ESqlConnectionSign.And, Struct.GroupUUID, aOldGroupUUID);
+            var where = iObject.GetWhereEqual(ESqlConnectionSign.And, Struct.GroupUUID, aOldGroupUUID);
             wheres.Add(where);
 
-            using var command = L8fFDqPJYml.GetSelectCommand(aConn, wheres, null, null, selectColumns);
-            using var result = L8fFDqPJYml.ExecuteReader(command);
+            using var command = iObject.GetSelectCommand(aConn, wheres, null, null, selectColumns);
+            using var result = iObject.ExecuteReader(command);
 
             if (result != null)
             {
@@ -628,8 +628,8 @@ public partial class BSeniorArticleDetail
                     ReaderToModel(result, model, selectColumns);
 
                     var pasteUUID = GuidFactory.GetGuid(aKey);
-                    var copyCommand = L8fFDqPJYml.GetCopyCommand(aConn, model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, pasteUUID);
-                    L8fFDqPJYml.ExecuteNonQuery(copyCommand);
+                    var copyCommand = iObject.GetCopyCommand(aConn, model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, pasteUUID);
+                    iObject.ExecuteNonQuery(copyCommand);
                     aGridAgent.Add(EDataType.SeniorArticleDetail, aNewGroupUUID, pasteUUID);
                     aTreeStatus.Add(EDataType.SeniorArticleDetail, aNewGroupUUID);
                     // Only the new group is recorded, because copying leaves the old group

@@ -72,17 +72,17 @@ namespace Editor.BLL.EditorDB
 
                 // One insert command is built once and reused for every row; its parameters are
                 // reset from each model before it runs.
-                var tSql = L8fFDqPJYml.GetInsertCommand(tDBHelper.Conn);
+                var tSql = iObject.GetInsertCommand(tDBHelper.Conn);
 
                 var whereList = new List<SqlWhere>();
                 // Selects rows by the old group's UUID on the source connection, not on the
                 // target.
-                SqlWhere w1 = L8fFDqPJYml.GetWhereEqual(ESqlConnectionSign.And,JW_SeniorArticleDetailContants.GroupUUID, aOldGroupUUID);
+                SqlWhere w1 = iObject.GetWhereEqual(ESqlConnectionSign.And,JW_SeniorArticleDetailContants.GroupUUID, aOldGroupUUID);
                 whereList.Add(w1);
 
-                using (DbCommand sqlComm = L8fFDqPJYml.GetSelectCommand(sDBHelper.Conn, whereList))
+                using (DbCommand sqlComm = iObject.GetSelectCommand(sDBHelper.Conn, whereList))
                 {
-                    using (var validReader = L8fFDqPJYml.ExecuteReader(sqlComm))
+                    using (var validReader = iObject.ExecuteReader(sqlComm))
                     {
                         if (validReader != null)
                         {
@@ -165,8 +165,8 @@ namespace Editor.BLL.EditorDB
                                 // Article2 URLs only; ShowUrl is left unchanged.
                                 UpdateTrackPara(aTargetKey, temp, _UpdateColumns, _TrackingParaJson);
 
-                                L8fFDqPJYml.SetParameter(tSql, temp);
-                                L8fFDqPJYml.ExecuteNonQuery(tSql);
+                                iObject.SetParameter(tSql, temp);
+                                iObject.ExecuteNonQuery(tSql);
 
                                 // Registers the new row with the grid index and marks its group in
                                 // the tree status, so the target views pick up the pasted rows.
@@ -242,7 +242,7 @@ namespace Editor.BLL.EditorDB
                         _TaskResult = false;
                         return;
                     }
-                    List<MSeniorArticleDetail> mlist = L8fFDqPJYml.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
+                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
 
                     var _Result = new List<MSeniorArticleDetail>();
                     foreach (MSeniorArticleDetail temp in mlist)
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
                     }
                     if (_Result.Count > 0)
                     {
-                        L8fFDqPJYml.Update(_DBHelper.GetWriter(), _Result, _UpdateColumns);
+                        iObject.Update(_DBHelper.GetWriter(), _Result, _UpdateColumns);
                     }
 
                     //更新GridAgent进度
@@ -527,7 +527,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    List<MSeniorArticleDetail> mlist = L8fFDqPJYml.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
+                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
 
                     var _Result = new List<MSeniorArticleDetail>();
                     foreach (MSeniorArticleDetail temp in mlist)
@@ -602,7 +602,7 @@ namespace Editor.BLL.EditorDB
 
                     if (_Result.Count > 0)
                     {
-                        L8fFDqPJYml.Update(_DBHelper.GetWriter(), _Result, _UpdateColumns);
+                        iObject.Update(_DBHelper.GetWriter(), _Result, _UpdateColumns);
                         // The grid index is updated for each chunk alongside the database write,
                         // but it is committed only after the transaction succeeds.
                         _GridAgent.Update(EDataType.SeniorArticleDetail, _Result, _UpdateColumns);
@@ -839,7 +839,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     
-                    List<MSeniorArticleDetail> mlist = L8fFDqPJYml.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
+                    List<MSeniorArticleDetail> mlist = iObject.GetListByWhereIn(_DBHelper.Conn, JW_SeniorArticleDetailContants.UUID, _ToD);
 
                     var _Result = new List<MSeniorArticleDetail>();
                     foreach (MSeniorArticleDetail temp in mlist)
@@ -913,7 +913,7 @@ namespace Editor.BLL.EditorDB
 
                     if (_Result.Count > 0)
                     {
-                        L8fFDqPJYml.Update(_DBHelper.GetWriter(), _Result, _UpdateColumns);
+                        iObject.Update(_DBHelper.GetWriter(), _Result, _UpdateColumns);
                         _GridAgent.Update(EDataType.SeniorArticleDetail, _Result, _UpdateColumns);
                     }
 

@@ -258,7 +258,7 @@ namespace Editor.BLL.EditorDB
                 // committed or rolled back together below.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), (lstUuid) =>
                 {
-                    using (var cmdSelect = L8fFDqPJYml.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>()
+                    using (var cmdSelect = iObject.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>()
                         {
                             new SqlWhere() { ColumnName = "UUID", IsInnerCondition = false, LinkType = ESqlLinkType.And,TableName=MSeniorArticleDetail.TableName,TheCondition = ESqlCondition.In }
                         }, null, null, new SqlColumn[] {
@@ -272,11 +272,11 @@ namespace Editor.BLL.EditorDB
                         }))
                     {
                         cmdSelect.Parameters.Add(_DBHelper.CreateParameter("UUID", lstUuid));
-                        using (var cmdUpdate = L8fFDqPJYml.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var cmdUpdate = iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (var cmdTag = L8fFDqPJYml.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var cmdTag = iObject.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (var reader = L8fFDqPJYml.ExecuteReader(cmdSelect))
+                                using (var reader = iObject.ExecuteReader(cmdSelect))
                                 {
                                     if (reader != null)
                                     {
@@ -344,15 +344,15 @@ namespace Editor.BLL.EditorDB
                                                 // once before the loop, so they can be matched as a
                                                 // single edit.
                                                 m.LastUpdateTime = _UpdateTime;
-                                                L8fFDqPJYml.SetParameter(cmdUpdate, "UUID", m.UUID);
-                                                L8fFDqPJYml.SetParameter(cmdUpdate, m, _UpdateColumns.ToArray());
-                                                L8fFDqPJYml.ExecuteNonQuery(cmdUpdate);
+                                                iObject.SetParameter(cmdUpdate, "UUID", m.UUID);
+                                                iObject.SetParameter(cmdUpdate, m, _UpdateColumns.ToArray());
+                                                iObject.ExecuteNonQuery(cmdUpdate);
                                                 // The default tag command runs only when
                                                 // IgnoreTagCheck is 0.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    L8fFDqPJYml.SetParameter(cmdTag, "UUID", m.UUID);
-                                                    L8fFDqPJYml.ExecuteNonQuery(cmdTag);
+                                                    iObject.SetParameter(cmdTag, "UUID", m.UUID);
+                                                    iObject.ExecuteNonQuery(cmdTag);
                                                 }
                                                 // The group of each changed row is marked so the
                                                 // tree can refresh it. This is published only by
@@ -481,17 +481,17 @@ namespace Editor.BLL.EditorDB
                 // own, and progress and cancel are checked for every row.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), (lstUuid) =>
                 {
-                    using (var cmdSelect = L8fFDqPJYml.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>()
+                    using (var cmdSelect = iObject.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>()
                         {
                             new SqlWhere() { ColumnName = "UUID", IsInnerCondition = false, LinkType = ESqlLinkType.And,TableName=MSeniorArticleDetail.TableName,TheCondition = ESqlCondition.In }
                         }))
                     {
                         cmdSelect.Parameters.Add(_DBHelper.CreateParameter("UUID", lstUuid));
-                        using (var cmdUpdate = L8fFDqPJYml.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var cmdUpdate = iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (var cmdTag = L8fFDqPJYml.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var cmdTag = iObject.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (var reader = L8fFDqPJYml.ExecuteReader(cmdSelect))
+                                using (var reader = iObject.ExecuteReader(cmdSelect))
                                 {
                                     if (reader != null)
                                     {
@@ -540,13 +540,13 @@ namespace Editor.BLL.EditorDB
                                                     m.Tag = ETagType.Editor;
                                                 }
                                                 m.LastUpdateTime = _UpdateTime;
-                                                L8fFDqPJYml.SetParameter(cmdUpdate, "UUID", m.UUID);
-                                                L8fFDqPJYml.SetParameter(cmdUpdate, m, _UpdateColumns.ToArray());
-                                                L8fFDqPJYml.ExecuteNonQuery(cmdUpdate);
+                                                iObject.SetParameter(cmdUpdate, "UUID", m.UUID);
+                                                iObject.SetParameter(cmdUpdate, m, _UpdateColumns.ToArray());
+                                                iObject.ExecuteNonQuery(cmdUpdate);
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    L8fFDqPJYml.SetParameter(cmdTag, "UUID", m.UUID);
-                                                    L8fFDqPJYml.ExecuteNonQuery(cmdTag);
+                                                    iObject.SetParameter(cmdTag, "UUID", m.UUID);
+                                                    iObject.ExecuteNonQuery(cmdTag);
                                                 }
                                                 _TreeStatus.Add(EDataType.SeniorArticleGroup, m.GroupUUID);
                                             }
@@ -674,13 +674,13 @@ namespace Editor.BLL.EditorDB
 
                 if (aComm.IsCancel) return;
                 // There is no where condition, so every article row in the table is scanned.
-                using (DbCommand command = L8fFDqPJYml.GetSelectCommand(_DBHelper.Conn, null, null, null, SelectColumns))
+                using (DbCommand command = iObject.GetSelectCommand(_DBHelper.Conn, null, null, null, SelectColumns))
                 {
-                    using (DbCommand updateCommand = L8fFDqPJYml.GetUpdateCommand(_DBHelper.Conn, 0, UpdateColumns))
+                    using (DbCommand updateCommand = iObject.GetUpdateCommand(_DBHelper.Conn, 0, UpdateColumns))
                     {
-                        using (var cmdTag = L8fFDqPJYml.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var cmdTag = iObject.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = L8fFDqPJYml.ExecuteReader(command))
+                            using (DbDataReader reader = iObject.ExecuteReader(command))
                             {
                                 if (reader != null)
                                 {
@@ -717,13 +717,13 @@ namespace Editor.BLL.EditorDB
                                                 item.Tag = ETagType.XlCheck;
                                             }
                                             item.LastUpdateTime = _UpdateTime;
-                                            L8fFDqPJYml.SetParameter(updateCommand, "UUID", item.UUID);
-                                            L8fFDqPJYml.SetParameter(updateCommand, item, UpdateColumns);
-                                            L8fFDqPJYml.ExecuteNonQuery(updateCommand);
+                                            iObject.SetParameter(updateCommand, "UUID", item.UUID);
+                                            iObject.SetParameter(updateCommand, item, UpdateColumns);
+                                            iObject.ExecuteNonQuery(updateCommand);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                L8fFDqPJYml.SetParameter(cmdTag, "UUID", item.UUID);
-                                                L8fFDqPJYml.ExecuteNonQuery(cmdTag);
+                                                iObject.SetParameter(cmdTag, "UUID", item.UUID);
+                                                iObject.ExecuteNonQuery(cmdTag);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorArticleGroup, item.GroupUUID);
                                         }

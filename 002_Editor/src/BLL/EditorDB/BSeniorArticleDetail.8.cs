@@ -120,11 +120,11 @@ namespace Editor.BLL.EditorDB
                 int _Ret = 0;
                 // One command is built once and reused. Its parameters are overwritten for each
                 // record before executing.
-                DbCommand _Comm = L8fFDqPJYml.GetInsertCommand(aConn);
+                DbCommand _Comm = iObject.GetInsertCommand(aConn);
                 foreach (var MSeniorArticleDetail in aList)
                 {
-                    L8fFDqPJYml.SetParameter(_Comm, MSeniorArticleDetail);
-                    int _Ret1 = L8fFDqPJYml.ExecuteNonQuery(_Comm);
+                    iObject.SetParameter(_Comm, MSeniorArticleDetail);
+                    int _Ret1 = iObject.ExecuteNonQuery(_Comm);
                     _Ret += _Ret1;
                 }
 
@@ -147,11 +147,11 @@ namespace Editor.BLL.EditorDB
             {
                 int _Ret = 0;
                 // Same reuse pattern as Insert, but with the replace command.
-                DbCommand _Comm = L8fFDqPJYml.GetReplaceCommand(aConn);
+                DbCommand _Comm = iObject.GetReplaceCommand(aConn);
                 foreach (var MSeniorArticleDetail in aList)
                 {
-                    L8fFDqPJYml.SetParameter(_Comm, MSeniorArticleDetail);
-                    int _Ret1 = L8fFDqPJYml.ExecuteNonQuery(_Comm);
+                    iObject.SetParameter(_Comm, MSeniorArticleDetail);
+                    int _Ret1 = iObject.ExecuteNonQuery(_Comm);
                     _Ret += _Ret1;
                 }
 
@@ -173,8 +173,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _Comm = L8fFDqPJYml.GetDeleteCommand(aConn, aWheres);
-                return L8fFDqPJYml.ExecuteNonQuery(_Comm);
+                DbCommand _Comm = iObject.GetDeleteCommand(aConn, aWheres);
+                return iObject.ExecuteNonQuery(_Comm);
             }
             catch (Exception e)
             {
@@ -197,11 +197,11 @@ namespace Editor.BLL.EditorDB
                 int Ret = 0;
                 // Every model is applied with the same WHERE conditions. For example, 3 models
                 // each matching 2 rows add up to 6.
-                DbCommand _Comm = L8fFDqPJYml.GetUpdateCommand(aConn, aWheres, aValueColumns);
+                DbCommand _Comm = iObject.GetUpdateCommand(aConn, aWheres, aValueColumns);
                 foreach (var model in aValueList)
                 {
-                    L8fFDqPJYml.SetParameter(_Comm, model, aValueColumns);
-                    int _Ret1 = L8fFDqPJYml.ExecuteNonQuery(_Comm);
+                    iObject.SetParameter(_Comm, model, aValueColumns);
+                    int _Ret1 = iObject.ExecuteNonQuery(_Comm);
                     Ret += _Ret1;
                 }
 
@@ -219,10 +219,10 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _Comm = L8fFDqPJYml.GetUpdateCommand(aConn, aWheres, new[] { aValueColumn });
+                DbCommand _Comm = iObject.GetUpdateCommand(aConn, aWheres, new[] { aValueColumn });
                 ((IBasic)L8fFDqPJYml).SetParameter(_Comm, aValueColumn, aValue);
 
-                return L8fFDqPJYml.ExecuteNonQuery(_Comm);
+                return iObject.ExecuteNonQuery(_Comm);
             }
             catch (Exception e)
             {
@@ -243,21 +243,21 @@ namespace Editor.BLL.EditorDB
                     // One index uses an equality condition, and several use a contains condition.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere _Where = L8fFDqPJYml.GetWhereEqual(
+                        SqlWhere _Where = iObject.GetWhereEqual(
                             ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aIndexs[0]);
                         _Wheres.Add(_Where);
                     }
                     else
                     {
-                        SqlWhere _Where = L8fFDqPJYml.GetWhereContain(
+                        SqlWhere _Where = iObject.GetWhereContain(
                             ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aIndexs);
                         _Wheres.Add(_Where);
                     }
                 }
-                DbCommand _Comm = L8fFDqPJYml.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
+                DbCommand _Comm = iObject.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
                 ((IBasic)L8fFDqPJYml).SetParameter(_Comm, aValueColumn, aValue);
 
-                return L8fFDqPJYml.ExecuteNonQuery(_Comm);
+                return iObject.ExecuteNonQuery(_Comm);
             }
             catch (Exception e)
             {
@@ -272,14 +272,14 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = L8fFDqPJYml.GetWhereEqual(
+                SqlWhere _Where = iObject.GetWhereEqual(
                     ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aIndex);
                 _Wheres.Add(_Where);
-                DbCommand _Comm = L8fFDqPJYml.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
+                DbCommand _Comm = iObject.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
                 ((IBasic)L8fFDqPJYml).SetParameter(_Comm, aValueColumn, aValue);
 
                 // Sum of affected rows, or -1 on error.
-                return L8fFDqPJYml.ExecuteNonQuery(_Comm);
+                return iObject.ExecuteNonQuery(_Comm);
             }
             catch (Exception e)
             {
@@ -299,11 +299,11 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 SqlWhere _Where =
-                    L8fFDqPJYml.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aUUID);
+                    iObject.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aUUID);
                 _Wheres.Add(_Where);
                 List<MSeniorArticleDetail> _List = new List<MSeniorArticleDetail>();
-                DbCommand _Comm = L8fFDqPJYml.GetSelectCommand(aConn, _Wheres, null, null, aColumns);
-                using (DbDataReader _Read = L8fFDqPJYml.ExecuteReader(_Comm))
+                DbCommand _Comm = iObject.GetSelectCommand(aConn, _Wheres, null, null, aColumns);
+                using (DbDataReader _Read = iObject.ExecuteReader(_Comm))
                 {
                     if (_Read != null)
                     {
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _Comm = L8fFDqPJYml.GetSelectCommand(aConn, aWheres, null, null,
+                DbCommand _Comm = iObject.GetSelectCommand(aConn, aWheres, null, null,
                     new SqlColumn() { ColumnName = "COUNT(1)" });
 
                 return Pro.Common.MyConvert.ToInt(((IBasic)L8fFDqPJYml).ExecuteScalar(_Comm));
@@ -358,8 +358,8 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<MSeniorArticleDetail> _List = new List<MSeniorArticleDetail>();
-                DbCommand _Comm = L8fFDqPJYml.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader _Read = L8fFDqPJYml.ExecuteReader(_Comm))
+                DbCommand _Comm = iObject.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader _Read = iObject.ExecuteReader(_Comm))
                 {
                     if (_Read != null)
                     {
@@ -389,7 +389,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _Comm = L8fFDqPJYml.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                DbCommand _Comm = iObject.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
                 return ((IBasic)L8fFDqPJYml).ExecuteScalar(_Comm);
             }
             catch (Exception e)
@@ -409,8 +409,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _Comm = L8fFDqPJYml.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader _Read = L8fFDqPJYml.ExecuteReader(_Comm))
+                DbCommand _Comm = iObject.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader _Read = iObject.ExecuteReader(_Comm))
                 {
                     if (_Read != null)
                     {
@@ -437,7 +437,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // The command comes from the caller and is not disposed here. Only the reader is.
-                using (DbDataReader _Read = L8fFDqPJYml.ExecuteReader(_Comm))
+                using (DbDataReader _Read = iObject.ExecuteReader(_Comm))
                 {
                     if (_Read != null)
                     {

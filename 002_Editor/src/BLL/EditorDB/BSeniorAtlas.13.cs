@@ -41,18 +41,18 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Where = new List<SqlWhere>();
                     // Only rows whose UUID is in this batch are selected, so each batch reads and
                     // writes its own rows only.
-                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                    SqlWhere _One = dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _Where.Add(_One);
 
                     DbCommand _UpdateCommand;
                     // With backup on, the edited row is written through an insert command bound
                     // from the whole model. Without backup, an update command writes only the
                     // columns in _UpdateColumns.
-                    if (gxl.aData.NeedBackup) { _UpdateCommand = _DalSeniorAtlas.GetInsertCommand(gxl._DBHelper.Conn); }
-                    else { _UpdateCommand = _DalSeniorAtlas.GetUpdateCommand(gxl._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
-                    using (DbCommand _SelectCommand = _DalSeniorAtlas.GetSelectCommand(gxl._DBHelper.Conn, _Where))
+                    if (gxl.aData.NeedBackup) { _UpdateCommand = dal.GetInsertCommand(gxl._DBHelper.Conn); }
+                    else { _UpdateCommand = dal.GetUpdateCommand(gxl._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
+                    using (DbCommand _SelectCommand = dal.GetSelectCommand(gxl._DBHelper.Conn, _Where))
                     {
-                        using (DbCommand _TagCommandTmp = _DalSeniorAtlas.GetDefaultTagCommand(gxl._DBHelper.Conn, 0))
+                        using (DbCommand _TagCommandTmp = dal.GetDefaultTagCommand(gxl._DBHelper.Conn, 0))
                         {
                             // The result may be null, which is checked below; a null result ends
                             // the batch with no rows counted.
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // The insert binds every field of the model, including
                                             // the values set by SetAddDefault and UpdateBak.
-                                            _DalSeniorAtlas.SetParameter(_UpdateCommand, item);
+                                            dal.SetParameter(_UpdateCommand, item);
                                             ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
                                         }
                                         else
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
                                             // Only the listed columns are bound. Any other field
                                             // changed on item is not written by this command, so a
                                             // new edited column must be added to _UpdateColumns.
-                                            _DalSeniorAtlas.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
+                                            dal.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
                                             ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
 
                                             // The tag command runs only on the update path, and
@@ -250,15 +250,15 @@ namespace Editor.BLL.EditorDB
                     if (State.aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                    SqlWhere _One = dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _Where.Add(_One);
 
                     DbCommand _UpdateCommand;
-                    if (State.aData.NeedBackup) { _UpdateCommand = _DalSeniorAtlas.GetInsertCommand(State._DBHelper.Conn); }
-                    else { _UpdateCommand = _DalSeniorAtlas.GetUpdateCommand(State._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
-                    using (DbCommand _SelectCommand = _DalSeniorAtlas.GetSelectCommand(State._DBHelper.Conn, _Where))
+                    if (State.aData.NeedBackup) { _UpdateCommand = dal.GetInsertCommand(State._DBHelper.Conn); }
+                    else { _UpdateCommand = dal.GetUpdateCommand(State._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
+                    using (DbCommand _SelectCommand = dal.GetSelectCommand(State._DBHelper.Conn, _Where))
                     {
-                        using (DbCommand _TagCommandTmp = _DalSeniorAtlas.GetDefaultTagCommand(State._DBHelper.Conn, 0))
+                        using (DbCommand _TagCommandTmp = dal.GetDefaultTagCommand(State._DBHelper.Conn, 0))
                         {
                             using (DbDataReader _DataReader = ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteReader(_SelectCommand))
                             {
@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
 
                                         if (State.aData.NeedBackup)
                                         {
-                                            _DalSeniorAtlas.SetParameter(_UpdateCommand, item);
+                                            dal.SetParameter(_UpdateCommand, item);
                                             ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
                                         }
                                         else
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
                                             ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).SetParameter(_UpdateCommand, "UUID", item.UUID);
                                             // Only columns in _UpdateColumns reach the database on
                                             // this path.
-                                            _DalSeniorAtlas.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
+                                            dal.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
                                             ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
 
                                             // The tag command runs only on the update path when
@@ -426,15 +426,15 @@ namespace Editor.BLL.EditorDB
                     if (State.aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _One = _DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                    SqlWhere _One = dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _Where.Add(_One);
 
                     DbCommand _UpdateCommand;
-                    if (State.aData.NeedBackup) { _UpdateCommand = _DalSeniorAtlas.GetInsertCommand(State._DBHelper.Conn); }
-                    else { _UpdateCommand = _DalSeniorAtlas.GetUpdateCommand(State._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
-                    using (DbCommand _SelectCommand = _DalSeniorAtlas.GetSelectCommand(State._DBHelper.Conn, _Where))
+                    if (State.aData.NeedBackup) { _UpdateCommand = dal.GetInsertCommand(State._DBHelper.Conn); }
+                    else { _UpdateCommand = dal.GetUpdateCommand(State._DBHelper.Conn, 0, _UpdateColumns.ToArray()); }
+                    using (DbCommand _SelectCommand = dal.GetSelectCommand(State._DBHelper.Conn, _Where))
                     {
-                        using (DbCommand _TagCommandTmp = _DalSeniorAtlas.GetDefaultTagCommand(State._DBHelper.Conn, 0))
+                        using (DbCommand _TagCommandTmp = dal.GetDefaultTagCommand(State._DBHelper.Conn, 0))
                         {
                             using (DbDataReader _DataReader = ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteReader(_SelectCommand))
                             {
@@ -506,7 +506,7 @@ namespace Editor.BLL.EditorDB
 
                                         if (State.aData.NeedBackup)
                                         {
-                                            _DalSeniorAtlas.SetParameter(_UpdateCommand, item);
+                                            dal.SetParameter(_UpdateCommand, item);
                                             ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
                                         }
                                         else
@@ -514,7 +514,7 @@ namespace Editor.BLL.EditorDB
                                             ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).SetParameter(_UpdateCommand, "UUID", item.UUID);
                                             // Only columns in _UpdateColumns are written on this
                                             // path.
-                                            _DalSeniorAtlas.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
+                                            dal.SetParameter(_UpdateCommand, item, _UpdateColumns.ToArray());
                                             ((Editor.DalInterface.Basic.IBasic)_DalSeniorAtlas).ExecuteNonQuery(_UpdateCommand);
 
                                             // The tag command runs only on the update path when

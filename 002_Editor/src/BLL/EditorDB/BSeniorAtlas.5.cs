@@ -485,15 +485,15 @@ namespace Editor.BLL.EditorDB
                 // per affected group.
                 System.Collections.Concurrent.ConcurrentDictionary<long, long> _Parents = new System.Collections.Concurrent.ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Agent.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAtlas.FN_GroupUUID, aUUID);
+                SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAtlas.FN_GroupUUID, aUUID);
                 _Wheres.Add(_Where);
                 // The restore and delete commands are prepared once with a placeholder UUID. Each
                 // row only sets the parameter and runs them again.
-                using (DbCommand tmpSelectCommand = _Agent.GetSelectCommand(aConn, _Wheres, null, null, columns))
-                using (DbCommand tmpRestoreCommand = _Agent.GetRestoreCommand(aConn, 0L))
-                using (DbCommand tmpDeleteCommand = _Agent.GetDeleteCommand(aConn, 0L))
+                using (DbCommand tmpSelectCommand = dal.GetSelectCommand(aConn, _Wheres, null, null, columns))
+                using (DbCommand tmpRestoreCommand = dal.GetRestoreCommand(aConn, 0L))
+                using (DbCommand tmpDeleteCommand = dal.GetDeleteCommand(aConn, 0L))
                 {
-                    using (DbDataReader nudateReader = _Agent.ExecuteReader(tmpSelectCommand))
+                    using (DbDataReader nudateReader = dal.ExecuteReader(tmpSelectCommand))
                     {
                         if (nudateReader != null)
                         {
@@ -516,13 +516,13 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aGridAgent.Delete(EDataType.SeniorAtlas, tmpData.UUID);
 
-                                    _Agent.SetParameter(tmpDeleteCommand, JW_SeniorAtlas.FN_UUID, tmpData.UUID);
-                                    _Agent.ExecuteNonQuery(tmpDeleteCommand);
+                                    dal.SetParameter(tmpDeleteCommand, JW_SeniorAtlas.FN_UUID, tmpData.UUID);
+                                    dal.ExecuteNonQuery(tmpDeleteCommand);
                                 }
                                 else
                                 {//恢复
-                                    _Agent.SetParameter(tmpRestoreCommand, JW_SeniorAtlas.FN_UUID, tmpData.UUID);
-                                    _Agent.ExecuteNonQuery(tmpRestoreCommand);
+                                    dal.SetParameter(tmpRestoreCommand, JW_SeniorAtlas.FN_UUID, tmpData.UUID);
+                                    dal.ExecuteNonQuery(tmpRestoreCommand);
                                 }
                                 _Parents[tmpData.GroupUUID] = tmpData.GroupUUID;
                                 // The group is marked as edited in the tree for both paths,

@@ -56,17 +56,17 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere SourceGroupUUIDWhere = Os6by0SVcD.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorAtlas.GroupUUID, aOldGroupUUID);
+                SqlWhere SourceGroupUUIDWhere = dal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorAtlas.GroupUUID, aOldGroupUUID);
                 wheres.Add(SourceGroupUUIDWhere);
                 // Select, update and delete commands are built once and reused for every row by
                 // resetting the UUID parameter.
-                using (DbCommand aSourceCommand = Os6by0SVcD.GetSelectCommand(aConn, wheres, null, null, aSelectColumns))
+                using (DbCommand aSourceCommand = dal.GetSelectCommand(aConn, wheres, null, null, aSelectColumns))
                 {
-                    using (DbCommand aUpdateCommand = Os6by0SVcD.GetUpdateCommand(aConn, 0L, aUpdateColumns))
+                    using (DbCommand aUpdateCommand = dal.GetUpdateCommand(aConn, 0L, aUpdateColumns))
                     {
-                        using (DbCommand aDeleteCommand = Os6by0SVcD.GetDeleteCommand(aConn, 0L))
+                        using (DbCommand aDeleteCommand = dal.GetDeleteCommand(aConn, 0L))
                         {
-                            using (DbDataReader reader = Os6by0SVcD.ExecuteReader(aSourceCommand))
+                            using (DbDataReader reader = dal.ExecuteReader(aSourceCommand))
                             {
                                 if (reader != null)
                                 {
@@ -85,8 +85,8 @@ namespace Editor.BLL.EditorDB
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, model.UUID);
 
-                                            Os6by0SVcD.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
-                                            Os6by0SVcD.ExecuteNonQuery(aDeleteCommand);
+                                            dal.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.ExecuteNonQuery(aDeleteCommand);
                                         }
                                         else
                                         {
@@ -94,9 +94,9 @@ namespace Editor.BLL.EditorDB
                                             // columns of the row stay as stored.
                                             model.Tag = ETagType.Edit;
                                             model.LastUpdateTime = DateTime.Now;
-                                            Os6by0SVcD.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
-                                            Os6by0SVcD.SetParameter(aUpdateCommand, model, aUpdateColumns);
-                                            Os6by0SVcD.ExecuteNonQuery(aUpdateCommand);
+                                            dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.SetParameter(aUpdateCommand, model, aUpdateColumns);
+                                            dal.ExecuteNonQuery(aUpdateCommand);
                                         }
                                         // The select filters on aOldGroupUUID, so every row
                                         // carries that group and the dictionary holds at most one
@@ -202,13 +202,13 @@ namespace Editor.BLL.EditorDB
                         Sign = ESqlSign.In,
                         Values = aFeatures.ConvertToSqlParameterValue()
                     });
-                    using (DbCommand aSourceCommand = Os6by0SVcD.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                    using (DbCommand aSourceCommand = dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand aUpdateCommand = Os6by0SVcD.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand aUpdateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (DbCommand aDeleteCommand = Os6by0SVcD.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand aDeleteCommand = dal.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = Os6by0SVcD.ExecuteReader(aSourceCommand))
+                                using (DbDataReader reader = dal.ExecuteReader(aSourceCommand))
                                 {
                                     if (reader != null)
                                     {
@@ -229,8 +229,8 @@ namespace Editor.BLL.EditorDB
                                                 // deleted outright instead of being marked.
                                                 BGroup.Group_DelByTag(_DBHelper.Conn, EDataType.SeniorAtlas, model.UUID, _GridAgent, _TreeStatus);
 
-                                                Os6by0SVcD.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
-                                                Os6by0SVcD.ExecuteNonQuery(aDeleteCommand);
+                                                dal.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                                dal.ExecuteNonQuery(aDeleteCommand);
                                                 // Skipping the group tracking means a deleted Add
                                                 // row leaves no tree-status mark and triggers no
                                                 // duplicate check for its group.
@@ -242,9 +242,9 @@ namespace Editor.BLL.EditorDB
                                             // row disappearing.
                                             model.Tag = ETagType.Edit;
                                             model.LastUpdateTime = DateTime.Now;
-                                            Os6by0SVcD.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
-                                            Os6by0SVcD.SetParameter(aUpdateCommand, model, _UpdateColumns);
-                                            Os6by0SVcD.ExecuteNonQuery(aUpdateCommand);
+                                            dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.SetParameter(aUpdateCommand, model, _UpdateColumns);
+                                            dal.ExecuteNonQuery(aUpdateCommand);
 
 
                                             aParentDic[model.GroupUUID] = model.GroupUUID;
@@ -332,15 +332,15 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere SourceGroupUUIDWhere = Os6by0SVcD.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorAtlas.GroupUUID, aOldGroupUUID);
+                SqlWhere SourceGroupUUIDWhere = dal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorAtlas.GroupUUID, aOldGroupUUID);
                 wheres.Add(SourceGroupUUIDWhere);
-                using (DbCommand aSourceCommand = Os6by0SVcD.GetSelectCommand(aConn, wheres, null, null, aSelectColumns))
+                using (DbCommand aSourceCommand = dal.GetSelectCommand(aConn, wheres, null, null, aSelectColumns))
                 {
-                    using (DbCommand aUpdateCommand = Os6by0SVcD.GetUpdateCommand(aConn, 0L, aUpdateColumns))
+                    using (DbCommand aUpdateCommand = dal.GetUpdateCommand(aConn, 0L, aUpdateColumns))
                     {
-                        using (DbCommand aDeleteCommand = Os6by0SVcD.GetDeleteCommand(aConn, 0L))
+                        using (DbCommand aDeleteCommand = dal.GetDeleteCommand(aConn, 0L))
                         {
-                            using (DbDataReader reader = Os6by0SVcD.ExecuteReader(aSourceCommand))
+                            using (DbDataReader reader = dal.ExecuteReader(aSourceCommand))
                             {
                                 if (reader != null)
                                 {
@@ -357,9 +357,9 @@ namespace Editor.BLL.EditorDB
                                         long aNewUUID = GuidFactory.GetGuid(aKey);
 
 
-                                        DbCommand aInsertCommand = Os6by0SVcD.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0L, aNewGroupUUID, 0L, aNewUUID);
+                                        DbCommand aInsertCommand = dal.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0L, aNewGroupUUID, 0L, aNewUUID);
 
-                                        Os6by0SVcD.ExecuteNonQuery(aInsertCommand);
+                                        dal.ExecuteNonQuery(aInsertCommand);
                                         // The copy is indexed under the new group before the
                                         // source is dropped from the index.
                                         aGridAgent.Add(EDataType.SeniorAtlas, aNewGroupUUID, aNewUUID);
@@ -367,16 +367,16 @@ namespace Editor.BLL.EditorDB
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, model.UUID);
 
-                                            Os6by0SVcD.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
-                                            Os6by0SVcD.ExecuteNonQuery(aDeleteCommand);
+                                            dal.SetParameter(aDeleteCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.ExecuteNonQuery(aDeleteCommand);
                                         }
                                         else
                                         {
                                             model.Tag = ETagType.Edit;
                                             model.LastUpdateTime = DateTime.Now;
-                                            Os6by0SVcD.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
-                                            Os6by0SVcD.SetParameter(aUpdateCommand, model, aUpdateColumns);
-                                            Os6by0SVcD.ExecuteNonQuery(aUpdateCommand);
+                                            dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
+                                            dal.SetParameter(aUpdateCommand, model, aUpdateColumns);
+                                            dal.ExecuteNonQuery(aUpdateCommand);
                                         }
 
                                         // The old group is tracked here, so the tree status and
@@ -517,7 +517,7 @@ namespace Editor.BLL.EditorDB
                             Connection = ESqlConnectionSign.And,
                             Values = aFeatures.ConvertToSqlParameterValue()
                         }; wheres.Add(UUIDWhere);
-                        using (DbCommand aSelectCommand = Os6by0SVcD.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                        using (DbCommand aSelectCommand = dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                         {
                             using (MySeniorAtlasCalculate calculate = new MySeniorAtlasCalculate(aComm, aKey, aData.Key, _DBHelper, aKey, _ParentGroup, _SelectColumns, _UpdateColumns))
                             {
@@ -542,9 +542,9 @@ namespace Editor.BLL.EditorDB
 
 
                                 #region 赋值
-                                using (DbCommand aUpdateCommand = Os6by0SVcD.GetUpdateCommand(calculate.DBHelper.Conn, 0L, _UpdateColumns))
-                                using (DbCommand aDeleteCommand = Os6by0SVcD.GetDeleteCommand(calculate.DBHelper.Conn, 0L))
-                                using (DbCommand aInsertCommand = Os6by0SVcD.GetInsertCommand(calculate.DBHelper.Conn, 0L))
+                                using (DbCommand aUpdateCommand = dal.GetUpdateCommand(calculate.DBHelper.Conn, 0L, _UpdateColumns))
+                                using (DbCommand aDeleteCommand = dal.GetDeleteCommand(calculate.DBHelper.Conn, 0L))
+                                using (DbCommand aInsertCommand = dal.GetInsertCommand(calculate.DBHelper.Conn, 0L))
                                 {
                                     // Rows tagged Add become inserts, and all others update only
                                     // Tag and LastUpdateTime. Deletions run after the inserts and
@@ -557,13 +557,13 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (aValue.Tag == ETagType.Add)
                                         {
-                                            Os6by0SVcD.SetParameter(aInsertCommand, aValue);
-                                            Os6by0SVcD.ExecuteNonQuery(aInsertCommand);
+                                            dal.SetParameter(aInsertCommand, aValue);
+                                            dal.ExecuteNonQuery(aInsertCommand);
                                         }
                                         else
                                         {
-                                            Os6by0SVcD.SetParameter(aUpdateCommand, aValue, _UpdateColumns);
-                                            Os6by0SVcD.ExecuteNonQuery(aUpdateCommand);
+                                            dal.SetParameter(aUpdateCommand, aValue, _UpdateColumns);
+                                            dal.ExecuteNonQuery(aUpdateCommand);
                                         }
                                     });
 
@@ -573,8 +573,8 @@ namespace Editor.BLL.EditorDB
                                         {
                                             return;
                                         }
-                                        Os6by0SVcD.SetParameter(aDeleteCommand, aValue);
-                                        Os6by0SVcD.ExecuteNonQuery(aDeleteCommand);
+                                        dal.SetParameter(aDeleteCommand, aValue);
+                                        dal.ExecuteNonQuery(aDeleteCommand);
 
                                         _GridAgent.Delete(EDataType.SeniorAtlas, aValue);
                                     });
@@ -675,7 +675,7 @@ namespace Editor.BLL.EditorDB
                             Connection = ESqlConnectionSign.And,
                             Values = aFeatures.ConvertToSqlParameterValue()
                         }; wheres.Add(UUIDWhere);
-                        using (DbCommand aSelectCommand = Os6by0SVcD.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                        using (DbCommand aSelectCommand = dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                         {
 
                             // Copy within one database: the calculation gets a helper for the
@@ -695,9 +695,9 @@ namespace Editor.BLL.EditorDB
                                 _TaskResult = calculate.TaskResult;
                                 _TaskCurrentCount = calculate.TaskCurrentCount;
                                 #region 赋值
-                                using (DbCommand aUpdateCommand = Os6by0SVcD.GetUpdateCommand(_DBHelper.Conn))
-                                using (DbCommand aDeleteCommand = Os6by0SVcD.GetDeleteCommand(_DBHelper.Conn))
-                                using (DbCommand aInsertCommand = Os6by0SVcD.GetInsertCommand(_DBHelper.Conn))
+                                using (DbCommand aUpdateCommand = dal.GetUpdateCommand(_DBHelper.Conn))
+                                using (DbCommand aDeleteCommand = dal.GetDeleteCommand(_DBHelper.Conn))
+                                using (DbCommand aInsertCommand = dal.GetInsertCommand(_DBHelper.Conn))
                                 {
                                     calculate.DataDetails.ForEach(aValue =>
                                     {
@@ -709,8 +709,8 @@ namespace Editor.BLL.EditorDB
                                         // Every detail is inserted, never updated, because a copy
                                         // leaves the source rows untouched and each pasted row is
                                         // new.
-                                        Os6by0SVcD.SetParameter(aInsertCommand, aValue);
-                                        Os6by0SVcD.ExecuteNonQuery(aInsertCommand);
+                                        dal.SetParameter(aInsertCommand, aValue);
+                                        dal.ExecuteNonQuery(aInsertCommand);
 
                                     });
 
@@ -720,8 +720,8 @@ namespace Editor.BLL.EditorDB
                                         {
                                             return;
                                         }
-                                        Os6by0SVcD.SetParameter(aDeleteCommand, aValue);
-                                        Os6by0SVcD.ExecuteNonQuery(aDeleteCommand);
+                                        dal.SetParameter(aDeleteCommand, aValue);
+                                        dal.ExecuteNonQuery(aDeleteCommand);
 
                                         // The grid index removal is held until the database commit
                                         // succeeds.
@@ -823,7 +823,7 @@ namespace Editor.BLL.EditorDB
                             _TaskCurrentCount = calculate.TaskCurrentCount;
 
                             #region 赋值
-                            using (DbCommand aInsertCommand = Os6by0SVcD.GetInsertCommand(_TargetDBHelper.Conn))
+                            using (DbCommand aInsertCommand = dal.GetInsertCommand(_TargetDBHelper.Conn))
                             {
                                 calculate.DataDetails.ForEach(aValue =>
                                 {
@@ -832,8 +832,8 @@ namespace Editor.BLL.EditorDB
                                         return;
                                     }
 
-                                    Os6by0SVcD.SetParameter(aInsertCommand, aValue);
-                                    Os6by0SVcD.ExecuteNonQuery(aInsertCommand);
+                                    dal.SetParameter(aInsertCommand, aValue);
+                                    dal.ExecuteNonQuery(aInsertCommand);
                                 });
                             }
                             #endregion

@@ -74,10 +74,10 @@ namespace Editor.BLL.EditorDB
 
                 // The reader stays open while the update and tag-check commands run on the same
                 // connection inside the one transaction.
-                using (DbCommand _Select = Os6by0SVcD.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
-                using (DbCommand _Update = Os6by0SVcD.GetUpdateCommand(_DBHelper.Conn, 0, updateColumns))
-                using (DbCommand _CheckTagUsed = Os6by0SVcD.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader aReader = Os6by0SVcD.ExecuteReader(_Select))
+                using (DbCommand _Select = dal.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
+                using (DbCommand _Update = dal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumns))
+                using (DbCommand _CheckTagUsed = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader aReader = dal.ExecuteReader(_Select))
                 {
                     if (aReader != null)
                     {
@@ -121,15 +121,15 @@ namespace Editor.BLL.EditorDB
                                 _result_model.LastUpdateTime = aUpdateDate;
 
                                 //运行更新
-                                Os6by0SVcD.SetParameter(_Update, JW_SeniorAtlas.UUID, _result_model.UUID);
-                                Os6by0SVcD.SetParameter(_Update, _result_model, updateColumns);
-                                Os6by0SVcD.ExecuteNonQuery(_Update);
+                                dal.SetParameter(_Update, JW_SeniorAtlas.UUID, _result_model.UUID);
+                                dal.SetParameter(_Update, _result_model, updateColumns);
+                                dal.ExecuteNonQuery(_Update);
 
                                 // The default-tag check runs only when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    Os6by0SVcD.SetParameter(_CheckTagUsed, JW_SeniorAtlas.UUID, _result_model.UUID);
-                                    Os6by0SVcD.ExecuteNonQuery(_CheckTagUsed);
+                                    dal.SetParameter(_CheckTagUsed, JW_SeniorAtlas.UUID, _result_model.UUID);
+                                    dal.ExecuteNonQuery(_CheckTagUsed);
                                 }
 
                                 // This queues the ad's group for a status refresh. Nothing is

@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
                             _NewTemplate.Copy(aTemplate);
 
                             List<SqlWhere> _WhereList = new List<SqlWhere>();
-                            SqlWhere _UUIDList = SeniorBannerSQL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBanner.UUID, taskUuid);
+                            SqlWhere _UUIDList = ddataaccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBanner.UUID, taskUuid);
                             _WhereList.Add(_UUIDList);
 
                             // Only these columns are copied by ReaderToModel. PName and GName are
@@ -71,10 +71,10 @@ namespace Editor.BLL.EditorDB
                                 };
                             // The update and default-tag commands are prepared once per batch and
                             // reused for every row, with only parameters changing between rows.
-                            using (var selectCommand = SeniorBannerSQL.GetSelectUnionComm(_DBHelper.Conn, _WhereList, null, null))
-                            using (var cmdUpdate = SeniorBannerSQL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                            using (var defCommand = SeniorBannerSQL.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                            using (var reader = SeniorBannerSQL.ExecuteReader(selectCommand))
+                            using (var selectCommand = ddataaccess.GetSelectUnionComm(_DBHelper.Conn, _WhereList, null, null))
+                            using (var cmdUpdate = ddataaccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (var defCommand = ddataaccess.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var reader = ddataaccess.ExecuteReader(selectCommand))
                             {
                                 if (reader != null)
                                 {
@@ -172,18 +172,18 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter is set separately from the
                                             // changed columns because it is the key the update
                                             // targets.
-                                            SeniorBannerSQL.SetParameter(cmdUpdate, JW_SeniorBanner.UUID, _ModelData.UUID);
-                                            SeniorBannerSQL.SetParameter(cmdUpdate, _ModelData, _UpdateColumns.ToArray());
+                                            ddataaccess.SetParameter(cmdUpdate, JW_SeniorBanner.UUID, _ModelData.UUID);
+                                            ddataaccess.SetParameter(cmdUpdate, _ModelData, _UpdateColumns.ToArray());
 
-                                            SeniorBannerSQL.ExecuteNonQuery(cmdUpdate);
+                                            ddataaccess.ExecuteNonQuery(cmdUpdate);
 
                                             // Runs the default-tag command only when the tag check
                                             // is not switched off in the config.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                SeniorBannerSQL.SetParameter(defCommand, JW_SeniorBanner.UUID, _ModelData.UUID);
+                                                ddataaccess.SetParameter(defCommand, JW_SeniorBanner.UUID, _ModelData.UUID);
 
-                                                SeniorBannerSQL.ExecuteNonQuery(defCommand);
+                                                ddataaccess.ExecuteNonQuery(defCommand);
                                             }
                                             // Marks the row's group so the tree view can refresh
                                             // its edit status.

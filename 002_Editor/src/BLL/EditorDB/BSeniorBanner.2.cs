@@ -305,7 +305,7 @@ namespace Editor.BLL.EditorDB
                         }
                     };
 
-                    using (DbCommand _Command = H8ZFnQhpJB8.GetSelectCommand(_DBHelper.Conn, _UUIDsWheres, null, null, _GetListColumns))
+                    using (DbCommand _Command = ddataaccess.GetSelectCommand(_DBHelper.Conn, _UUIDsWheres, null, null, _GetListColumns))
                     {
                         // Each pass re-runs the same select over the chunk and writes back only
                         // the rows the template actually changed. The loop ends only when a pass
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
                                 return;
                             }
                             List<MSeniorBanner> _List = new List<MSeniorBanner>();
-                            using (DbDataReader _Reader = H8ZFnQhpJB8.ExecuteReader(_Command))
+                            using (DbDataReader _Reader = ddataaccess.ExecuteReader(_Command))
                             {
                                 if (_Reader != null)
                                 {
@@ -351,7 +351,7 @@ namespace Editor.BLL.EditorDB
                             // Replace writes every column of the model. The model was filled only
                             // from _GetListColumns, so those columns must cover everything the row
                             // needs to keep.
-                            H8ZFnQhpJB8.Replace(_DBHelper.Conn, _List);
+                            ddataaccess.Replace(_DBHelper.Conn, _List);
                             for (int i = 0; i < _List.Count; i++)
                             {
                                 // Each changed row marks its group as edited. Duplicate group ids
@@ -508,13 +508,13 @@ namespace Editor.BLL.EditorDB
                 }
                 // The three commands are built once and re-bound for each row, which keeps a
                 // full-table pass to one prepared statement per kind.
-                using (DbCommand _Command = H8ZFnQhpJB8.GetSelectCommand(_DBHelper.Conn, null, null, null, _GetListColumns))
+                using (DbCommand _Command = ddataaccess.GetSelectCommand(_DBHelper.Conn, null, null, null, _GetListColumns))
                 {
-                    using (DbCommand _UpdateCommand = H8ZFnQhpJB8.GetUpdateCommand(_DBHelper.Conn, 0, _CheckColumns))
+                    using (DbCommand _UpdateCommand = ddataaccess.GetUpdateCommand(_DBHelper.Conn, 0, _CheckColumns))
                     {
-                        using (DbCommand _TagCommand = H8ZFnQhpJB8.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _TagCommand = ddataaccess.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader _Reader = H8ZFnQhpJB8.ExecuteReader(_Command))
+                            using (DbDataReader _Reader = ddataaccess.ExecuteReader(_Command))
                             {
                                 if (_Reader != null)
                                 {
@@ -557,18 +557,18 @@ namespace Editor.BLL.EditorDB
                                                 _SourceModel.Tag = ETagType.Tracking;
                                             }
                                             _SourceModel.LastUpdateTime = _CheckTime;
-                                            H8ZFnQhpJB8.SetParameter(_UpdateCommand, MSeniorBanner.FN_UUID, _SourceModel.UUID);
+                                            ddataaccess.SetParameter(_UpdateCommand, MSeniorBanner.FN_UUID, _SourceModel.UUID);
                                             // The UUID is bound as the key, then the _CheckColumns
                                             // values are bound from the edited model. Its
                                             // LastUpdateTime was set just before.
-                                            H8ZFnQhpJB8.SetParameter(_UpdateCommand, _SourceModel, _CheckColumns);
-                                            H8ZFnQhpJB8.ExecuteNonQuery(_UpdateCommand);
+                                            ddataaccess.SetParameter(_UpdateCommand, _SourceModel, _CheckColumns);
+                                            ddataaccess.ExecuteNonQuery(_UpdateCommand);
                                             // The default-tag command runs only while the tag
                                             // check is on, which is when IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                H8ZFnQhpJB8.SetParameter(_TagCommand, MSeniorBanner.FN_UUID, _SourceModel.UUID);
-                                                H8ZFnQhpJB8.ExecuteNonQuery(_TagCommand);
+                                                ddataaccess.SetParameter(_TagCommand, MSeniorBanner.FN_UUID, _SourceModel.UUID);
+                                                ddataaccess.ExecuteNonQuery(_TagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorBanner, _SourceModel.GroupUUID);
                                         }
@@ -711,11 +711,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int _Result = 0;
-                DbCommand _Command = H8ZFnQhpJB8.GetInsertCommand(aConn);
+                DbCommand _Command = ddataaccess.GetInsertCommand(aConn);
                 foreach (MSeniorBanner _Model in aList)
                 {
-                    H8ZFnQhpJB8.SetParameter(_Command, _Model);
-                    int _iTmp = H8ZFnQhpJB8.ExecuteNonQuery(_Command);
+                    ddataaccess.SetParameter(_Command, _Model);
+                    int _iTmp = ddataaccess.ExecuteNonQuery(_Command);
                     _Result += _iTmp;
                 }
                 return _Result;
@@ -737,11 +737,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int _Result = 0;
-                DbCommand _Command = H8ZFnQhpJB8.GetReplaceCommand(aConn);
+                DbCommand _Command = ddataaccess.GetReplaceCommand(aConn);
                 foreach (MSeniorBanner _Model in aList)
                 {
-                    H8ZFnQhpJB8.SetParameter(_Command, _Model);
-                    int _iTmp = H8ZFnQhpJB8.ExecuteNonQuery(_Command);
+                    ddataaccess.SetParameter(_Command, _Model);
+                    int _iTmp = ddataaccess.ExecuteNonQuery(_Command);
                     _Result += _iTmp;
                 }
                 return _Result;
@@ -762,8 +762,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _DelCommand = H8ZFnQhpJB8.GetDeleteCommand(aConn, aWheres);
-                int _Result = H8ZFnQhpJB8.ExecuteNonQuery(_DelCommand);
+                DbCommand _DelCommand = ddataaccess.GetDeleteCommand(aConn, aWheres);
+                int _Result = ddataaccess.ExecuteNonQuery(_DelCommand);
                 return _Result;
             }
             catch (Exception _Error)
@@ -784,11 +784,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int _Result = 0;
-                DbCommand _Command = H8ZFnQhpJB8.GetUpdateCommand(aConn, aWheres, aValueColumns);
+                DbCommand _Command = ddataaccess.GetUpdateCommand(aConn, aWheres, aValueColumns);
                 foreach (MSeniorBanner _Model in aValueList)
                 {
-                    H8ZFnQhpJB8.SetParameter(_Command, _Model, aValueColumns);
-                    int _iTmp = H8ZFnQhpJB8.ExecuteNonQuery(_Command);
+                    ddataaccess.SetParameter(_Command, _Model, aValueColumns);
+                    int _iTmp = ddataaccess.ExecuteNonQuery(_Command);
                     _Result += _iTmp;
                 }
                 return _Result;

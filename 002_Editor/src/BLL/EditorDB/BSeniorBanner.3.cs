@@ -23,9 +23,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand comm = H8ZFnQhpJB8.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
-                H8ZFnQhpJB8.SetParameter(comm, aValueColumn, aValue);
-                return H8ZFnQhpJB8.ExecuteNonQuery(comm);
+                DbCommand comm = ddataaccess.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
+                ddataaccess.SetParameter(comm, aValueColumn, aValue);
+                return ddataaccess.ExecuteNonQuery(comm);
             }
             catch (Exception er)
             {
@@ -57,21 +57,21 @@ namespace Editor.BLL.EditorDB
                     // condition on the same UUID column; both are joined with And.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere where = (SqlWhere)H8ZFnQhpJB8.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndexs[0]);
+                        SqlWhere where = (SqlWhere)ddataaccess.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndexs[0]);
                         wheres.Add((SqlWhere)where);
                     }
                     else
                     {
-                        SqlWhere where = (SqlWhere)H8ZFnQhpJB8.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
+                        SqlWhere where = (SqlWhere)ddataaccess.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         wheres.Add((SqlWhere)where);
                     }
                 }
 
                 // The value is bound only after the command exists, under the same column name
                 // that was passed as the single column to update.
-                DbCommand comm = H8ZFnQhpJB8.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
-                H8ZFnQhpJB8.SetParameter(comm, aValueColumn, aValue);
-                return H8ZFnQhpJB8.ExecuteNonQuery(comm);
+                DbCommand comm = ddataaccess.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
+                ddataaccess.SetParameter(comm, aValueColumn, aValue);
+                return ddataaccess.ExecuteNonQuery(comm);
             }
             catch (Exception er)
             {
@@ -94,12 +94,12 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = (SqlWhere)H8ZFnQhpJB8.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndex);
+                SqlWhere where = (SqlWhere)ddataaccess.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndex);
                 wheres.Add((SqlWhere)where);
 
-                DbCommand comm = H8ZFnQhpJB8.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
-                H8ZFnQhpJB8.SetParameter(comm, aValueColumn, aValue);
-                return H8ZFnQhpJB8.ExecuteNonQuery(comm);
+                DbCommand comm = ddataaccess.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
+                ddataaccess.SetParameter(comm, aValueColumn, aValue);
+                return ddataaccess.ExecuteNonQuery(comm);
             }
             catch (Exception er)
             {
@@ -123,11 +123,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = (SqlWhere)H8ZFnQhpJB8.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID);
+                SqlWhere where = (SqlWhere)ddataaccess.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID);
                 wheres.Add((SqlWhere)where);
                 List<MSeniorBanner> models = new List<MSeniorBanner>();
-                DbCommand comm = H8ZFnQhpJB8.GetSelectCommand(aConn, wheres, null, null, aColumns);
-                using (DbDataReader reader = H8ZFnQhpJB8.ExecuteReader(comm))
+                DbCommand comm = ddataaccess.GetSelectCommand(aConn, wheres, null, null, aColumns);
+                using (DbDataReader reader = ddataaccess.ExecuteReader(comm))
                 {
                     if (reader != null)
                     {
@@ -173,9 +173,9 @@ namespace Editor.BLL.EditorDB
             {
                 // The aggregate is passed as a column name so the select builder emits it as the
                 // only selected expression.
-                DbCommand comm = H8ZFnQhpJB8.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "count(*)" });
+                DbCommand comm = ddataaccess.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "count(*)" });
                 // The scalar result is converted to an int before it is returned.
-                return Pro.Common.MyConvert.ToInt(H8ZFnQhpJB8.ExecuteScalar(comm));
+                return Pro.Common.MyConvert.ToInt(ddataaccess.ExecuteScalar(comm));
             }
             catch (Exception er)
             {
@@ -200,8 +200,8 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<MSeniorBanner> models = new List<MSeniorBanner>();
-                DbCommand comm = H8ZFnQhpJB8.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader reader = H8ZFnQhpJB8.ExecuteReader(comm))
+                DbCommand comm = ddataaccess.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader reader = ddataaccess.ExecuteReader(comm))
                 {
                     if (reader != null)
                     {
@@ -238,10 +238,10 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand comm = H8ZFnQhpJB8.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                DbCommand comm = ddataaccess.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
                 // The raw scalar is returned unconverted, so callers must cast or convert it
                 // themselves.
-                return H8ZFnQhpJB8.ExecuteScalar(comm);
+                return ddataaccess.ExecuteScalar(comm);
             }
             catch (Exception er)
             {
@@ -265,10 +265,10 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand comm = H8ZFnQhpJB8.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                DbCommand comm = ddataaccess.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
                 // The reader is disposed as soon as the callback returns, so the callback must
                 // finish reading and must not keep the reader.
-                using (DbDataReader reader = H8ZFnQhpJB8.ExecuteReader(comm))
+                using (DbDataReader reader = ddataaccess.ExecuteReader(comm))
                 {
                     // If no reader is returned, the callback is never invoked and the caller gets
                     // no signal.
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The caller supplies the command and keeps ownership of it; only the reader is
                 // disposed here.
-                using (DbDataReader reader = H8ZFnQhpJB8.ExecuteReader(_Comm))
+                using (DbDataReader reader = ddataaccess.ExecuteReader(_Comm))
                 {
                     if (reader != null)
                     {

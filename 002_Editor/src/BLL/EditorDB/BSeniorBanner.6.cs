@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<ValidResult> ValidationResultList = new List<ValidResult>();
-                MSeniorBanner aItem = MyDal.DataTable.FirstOrDefault<MSeniorBanner>(aKey);
+                MSeniorBanner aItem = ddataaccess.DataTable.FirstOrDefault<MSeniorBanner>(aKey);
                 // A missing entry yields an empty list, which callers cannot tell apart from an
                 // entry that passed every check. Null is returned only when an exception escapes.
                 if (aItem == null) return ValidationResultList;
@@ -229,12 +229,12 @@ namespace Editor.BLL.EditorDB
             {
                 using (DbConnection aConn = Editor.BLL.Factory.DBHelper.GetConn())
                 {
-                    using (DbCommand dbCmd = MyDal.GetConflictValidCommand(aConn, 0))
+                    using (DbCommand dbCmd = ddataaccess.GetConflictValidCommand(aConn, 0))
                     {
                         // The parameter set here is ParentUuid. Per the region rule, only one
                         // configuration may be active per input end.
-                        MyDal.SetParameter(dbCmd, MSeniorBanner.JW_PARENTUUID, ParentUuid);
-                        MyDal.ExecuteNonQuery(dbCmd);
+                        ddataaccess.SetParameter(dbCmd, MSeniorBanner.JW_PARENTUUID, ParentUuid);
+                        ddataaccess.ExecuteNonQuery(dbCmd);
                     }
                 }
 
@@ -265,9 +265,9 @@ namespace Editor.BLL.EditorDB
             {
                 // The connection is supplied by the caller and is not disposed here, so the caller
                 // owns its lifetime and any transaction around it.
-                using (DbCommand dbCmd = MyDal.GetDefaultTagCommand(aConn, aIndexs))
+                using (DbCommand dbCmd = ddataaccess.GetDefaultTagCommand(aConn, aIndexs))
                 {
-                    MyDal.ExecuteNonQuery(dbCmd);
+                    ddataaccess.ExecuteNonQuery(dbCmd);
                 }
                 return true;
             }
@@ -298,9 +298,9 @@ namespace Editor.BLL.EditorDB
             EPause aData = (EPause)(Convert.ToInt64(taskUuid[Common.INDEX_TASKCOMM_PARAM1]));
 
             SqlColumn[] _SelectColumns = new SqlColumn[3];
-            _SelectColumns[0] = new SqlColumn(MyDal.DataTable, MSeniorBanner.JW_UUID);
-            _SelectColumns[1] = new SqlColumn(MyDal.DataTable, MSeniorBanner.JW_GROUPUUID);
-            _SelectColumns[2] = new SqlColumn(MyDal.DataTable, MSeniorBanner.JW_TAG);
+            _SelectColumns[0] = new SqlColumn(ddataaccess.DataTable, MSeniorBanner.JW_UUID);
+            _SelectColumns[1] = new SqlColumn(ddataaccess.DataTable, MSeniorBanner.JW_GROUPUUID);
+            _SelectColumns[2] = new SqlColumn(ddataaccess.DataTable, MSeniorBanner.JW_TAG);
 
             string[] _UpdateColumns = new string[1];
             _UpdateColumns[0] = MSeniorBanner.JW_PAUSE;
@@ -313,9 +313,9 @@ namespace Editor.BLL.EditorDB
                 // The scalar from this select becomes the progress total. A count of zero or less
                 // returns true without touching any row, so the progress total stays -1 and
                 // nothing is reported.
-                int aRowsCount = (int)(await MyDal.GetSelectCommand(DBHelper.Conn, MDataSource.Id, new List<SqlWhere>()
+                int aRowsCount = (int)(await ddataaccess.GetSelectCommand(DBHelper.Conn, MDataSource.Id, new List<SqlWhere>()
                 {
-                    MyDal.GetWhereFlag(ESqlConnectionSign.And, MActionPrivilege.Flag_Modify)
+                    ddataaccess.GetWhereFlag(ESqlConnectionSign.And, MActionPrivilege.Flag_Modify)
                 }).ExecuteScalarAsync());
 
                 if (aRowsCount <= 0)
@@ -326,14 +326,14 @@ namespace Editor.BLL.EditorDB
                 _TaskTotalCount = aRowsCount;
 
                 List<SqlWhere> aSqlWhereList = new List<SqlWhere>();
-                SqlWhere mOrWhere = MyDal.GetWhereContain(ESqlConnectionSign.OR, MSeniorBanner.JW_UUID, true);
+                SqlWhere mOrWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.OR, MSeniorBanner.JW_UUID, true);
                 aSqlWhereList.Add(mOrWhere);
 
-                await MyDal.GetSelectCommand(DBHelper.Conn, null, aSqlWhereList, null, null, _SelectColumns).InvokeUniteAsync(DBHelper.Conn, async (command) =>
+                await ddataaccess.GetSelectCommand(DBHelper.Conn, null, aSqlWhereList, null, null, _SelectColumns).InvokeUniteAsync(DBHelper.Conn, async (command) =>
                 {
-                    DbCommand _UpdateComm = MyDal.GetUpdateCommand(DBHelper.Conn, 0, _UpdateColumns);
-                    DbCommand _TagComm = MyDal.GetDefaultTagCommand(DBHelper.Conn, 0);
-                    using (DbDataReader nReader = await MyDal.ExecuteReaderAsync(command))
+                    DbCommand _UpdateComm = ddataaccess.GetUpdateCommand(DBHelper.Conn, 0, _UpdateColumns);
+                    DbCommand _TagComm = ddataaccess.GetDefaultTagCommand(DBHelper.Conn, 0);
+                    using (DbDataReader nReader = await ddataaccess.ExecuteReaderAsync(command))
                     {
                         if (nReader != null) while (nReader.Read())
                             {
@@ -365,18 +365,18 @@ namespace Editor.BLL.EditorDB
                                 aSonMod.Pause = aData;
                                 aSonMod.LastUpdateTime = _UpdateTime;
 
-                                MyDal.SetParameter(_UpdateComm, MSeniorBanner.JW_UUID, aSonMod.UUID);
-                                MyDal.SetParameter(_UpdateComm, aSonMod, _UpdateColumns);
+                                ddataaccess.SetParameter(_UpdateComm, MSeniorBanner.JW_UUID, aSonMod.UUID);
+                                ddataaccess.SetParameter(_UpdateComm, aSonMod, _UpdateColumns);
 
-                                await MyDal.ExecuteNonQueryAsync(_UpdateComm);
+                                await ddataaccess.ExecuteNonQueryAsync(_UpdateComm);
 
                                 // The default-tag command runs per row only when IgnoreTagCheck is
                                 // 0. Any other value leaves tags as they are and only the pause
                                 // state is written.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    MyDal.SetParameter(_TagComm, MSeniorBanner.JW_UUID, aSonMod.UUID);
-                                    await MyDal.ExecuteNonQueryAsync(_TagComm);
+                                    ddataaccess.SetParameter(_TagComm, MSeniorBanner.JW_UUID, aSonMod.UUID);
+                                    await ddataaccess.ExecuteNonQueryAsync(_TagComm);
                                 }
 
                                 // Progress is reported after each row is written. For example,

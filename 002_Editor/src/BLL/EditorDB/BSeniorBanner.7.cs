@@ -53,19 +53,19 @@ namespace Editor.BLL.EditorDB
                     // One select restricted to this batch's UUIDs; a batch with many UUIDs becomes
                     // a single IN-style condition rather than a query per row.
                     List<SqlWhere> aWhere = new List<SqlWhere>();
-                    SqlWhere intoWhere = H8ZFnQhpJB8.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
+                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
                     aWhere.Add(intoWhere);
                     // The select, update and default-tag commands are built once per batch and
                     // re-bound per row, so only the parameters change inside the loop.
-                    using (DbCommand aSelect = H8ZFnQhpJB8.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumns))
+                    using (DbCommand aSelect = ddataaccess.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumns))
                     {
-                        using (DbCommand aUpdate = H8ZFnQhpJB8.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand aUpdate = ddataaccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand aDefaultTag = H8ZFnQhpJB8.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aDefaultTag = ddataaccess.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
                                 // A null reader means the select produced nothing to read; the
                                 // batch ends without touching progress.
-                                using (DbDataReader dr = H8ZFnQhpJB8.ExecuteReader(aSelect))
+                                using (DbDataReader dr = ddataaccess.ExecuteReader(aSelect))
                                 {
                                     if (dr != null)
                                     {
@@ -173,16 +173,16 @@ namespace Editor.BLL.EditorDB
                                             MBanner.LastUpdateTime = _UpdateTime;
                                             // The UUID is bound separately because it is the row
                                             // key of the update, not one of _UpdateColumns.
-                                            H8ZFnQhpJB8.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
-                                            H8ZFnQhpJB8.SetParameter(aUpdate, MBanner, _UpdateColumns.ToArray());
-                                            H8ZFnQhpJB8.ExecuteNonQuery(aUpdate);
+                                            ddataaccess.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                            ddataaccess.SetParameter(aUpdate, MBanner, _UpdateColumns.ToArray());
+                                            ddataaccess.ExecuteNonQuery(aUpdate);
                                             // The default-tag command runs after the main update
                                             // for each row unless tag checking is switched off in
                                             // EditorConfig.
                                             if (EditorConfig.IgnoreTagCheck == EIgnoreTagCheck.False)
                                             {
-                                                H8ZFnQhpJB8.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
-                                                H8ZFnQhpJB8.ExecuteNonQuery(aDefaultTag);
+                                                ddataaccess.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                                ddataaccess.ExecuteNonQuery(aDefaultTag);
                                             }
                                             // Marks the banner's group as edited so the tree view
                                             // can show the change.
@@ -241,15 +241,15 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> aWhere = new List<SqlWhere>();
-                    SqlWhere intoWhere = H8ZFnQhpJB8.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
+                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
                     aWhere.Add(intoWhere);
-                    using (DbCommand aSelect = H8ZFnQhpJB8.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
+                    using (DbCommand aSelect = ddataaccess.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
                     {
-                        using (DbCommand aUpdate = H8ZFnQhpJB8.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand aUpdate = ddataaccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand aDefaultTag = H8ZFnQhpJB8.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aDefaultTag = ddataaccess.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader dr = H8ZFnQhpJB8.ExecuteReader(aSelect))
+                                using (DbDataReader dr = ddataaccess.ExecuteReader(aSelect))
                                 {
                                     if (dr != null)
                                     {
@@ -343,13 +343,13 @@ namespace Editor.BLL.EditorDB
                                                 MBanner.Tag = ETagType.Update;
                                             }
                                             MBanner.LastUpdateTime = _UpdateTime;
-                                            H8ZFnQhpJB8.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
-                                            H8ZFnQhpJB8.SetParameter(aUpdate, MBanner, _UpdateColumn.ToArray());
-                                            H8ZFnQhpJB8.ExecuteNonQuery(aUpdate);
+                                            ddataaccess.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                            ddataaccess.SetParameter(aUpdate, MBanner, _UpdateColumn.ToArray());
+                                            ddataaccess.ExecuteNonQuery(aUpdate);
                                             if (EditorConfig.IgnoreTagCheck == EIgnoreTagCheck.False)
                                             {
-                                                H8ZFnQhpJB8.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
-                                                H8ZFnQhpJB8.ExecuteNonQuery(aDefaultTag);
+                                                ddataaccess.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                                ddataaccess.ExecuteNonQuery(aDefaultTag);
                                             }
                                             _TreeStatus.Add(EDataType.Banner, MBanner.GroupUUID);
                                             // Counted once per row whether written or skipped, so
@@ -400,15 +400,15 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> aWhere = new List<SqlWhere>();
-                    SqlWhere intoWhere = H8ZFnQhpJB8.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
+                    SqlWhere intoWhere = ddataaccess.GetWhereContain(ESqlConnectionSign.And, FrameworkResourcesKey.UUID, taskUuid);
                     aWhere.Add(intoWhere);
-                    using (DbCommand aSelect = H8ZFnQhpJB8.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
+                    using (DbCommand aSelect = ddataaccess.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
                     {
-                        using (DbCommand aUpdate = H8ZFnQhpJB8.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand aUpdate = ddataaccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand aDefaultTag = H8ZFnQhpJB8.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aDefaultTag = ddataaccess.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader dr = H8ZFnQhpJB8.ExecuteReader(aSelect))
+                                using (DbDataReader dr = ddataaccess.ExecuteReader(aSelect))
                                 {
                                     if (dr != null)
                                     {
@@ -479,13 +479,13 @@ namespace Editor.BLL.EditorDB
                                                 MBanner.Tag = ETagType.Update;
                                             }
                                             MBanner.LastUpdateTime = _UpdateTime;
-                                            H8ZFnQhpJB8.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
-                                            H8ZFnQhpJB8.SetParameter(aUpdate, MBanner, _UpdateColumn.ToArray());
-                                            H8ZFnQhpJB8.ExecuteNonQuery(aUpdate);
+                                            ddataaccess.SetParameter(aUpdate, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                            ddataaccess.SetParameter(aUpdate, MBanner, _UpdateColumn.ToArray());
+                                            ddataaccess.ExecuteNonQuery(aUpdate);
                                             if (EditorConfig.IgnoreTagCheck == EIgnoreTagCheck.False)
                                             {
-                                                H8ZFnQhpJB8.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
-                                                H8ZFnQhpJB8.ExecuteNonQuery(aDefaultTag);
+                                                ddataaccess.SetParameter(aDefaultTag, FrameworkResourcesKey.UUID, MBanner.UUID);
+                                                ddataaccess.ExecuteNonQuery(aDefaultTag);
                                             }
                                             _TreeStatus.Add(EDataType.Banner, MBanner.GroupUUID);
                                             // Progress is raised the same way for written and

@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
                     SqlWhere whereUuid = DalFactory.EditorDB.Group.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, BGroup.Db.Group_UUID, taskUuid);
                     _WhereList.Add(whereUuid);
 
-                    using (DbCommand InsertComm = DbLink.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand InsertComm = ddataaccess.GetInsertCommand(_DBHelper.Conn))
                     {
                         BGroup.GetDataReader(_DBHelper.Conn, _WhereList, null, null,
                             delegate (DbDataReader _Reader)
@@ -82,8 +82,8 @@ namespace Editor.BLL.EditorDB
                                         _Data.ID = 0;
                                         _Data.UUID = GuidFactory.GetGuid(aKey);
 
-                                        DbLink.SetParameter(InsertComm, _Data);
-                                        DbLink.ExecuteNonQuery(InsertComm);
+                                        ddataaccess.SetParameter(InsertComm, _Data);
+                                        ddataaccess.ExecuteNonQuery(InsertComm);
                                         // The grid index and the tree edit mark are updated right
                                         // after each insert, so they stay in step with the rows
                                         // written before any failure or cancel.
@@ -167,16 +167,16 @@ namespace Editor.BLL.EditorDB
                         return;
 
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere whereUuid = DbLink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, BSeniorBanner.Db.UUID, taskUuid);
+                    SqlWhere whereUuid = ddataaccess.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, BSeniorBanner.Db.UUID, taskUuid);
                     _WhereList.Add(whereUuid);
 
-                    using (DbCommand SelectComm = DbLink.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
+                    using (DbCommand SelectComm = ddataaccess.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
                     {
-                        using (DbCommand RestoreComm = DbLink.GetRestoreCommand(_DBHelper.Conn, 0))
+                        using (DbCommand RestoreComm = ddataaccess.GetRestoreCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbCommand DeleteComm = DbLink.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand DeleteComm = ddataaccess.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader Reader = DbLink.ExecuteReader(SelectComm))
+                                using (DbDataReader Reader = ddataaccess.ExecuteReader(SelectComm))
                                 {
                                     if (Reader != null)
                                     {
@@ -197,13 +197,13 @@ namespace Editor.BLL.EditorDB
                                                 // The delete and restore commands are prepared once
                                                 // per batch and only their UUID parameter is rebound
                                                 // for each row.
-                                                DbLink.SetParameter(DeleteComm, BSeniorBanner.Db.UUID, _Data.UUID);
-                                                DbLink.ExecuteNonQuery(DeleteComm);
+                                                ddataaccess.SetParameter(DeleteComm, BSeniorBanner.Db.UUID, _Data.UUID);
+                                                ddataaccess.ExecuteNonQuery(DeleteComm);
                                             }
                                             else
                                             {
-                                                DbLink.SetParameter(RestoreComm, BSeniorBanner.Db.UUID, _Data.UUID);
-                                                DbLink.ExecuteNonQuery(RestoreComm);
+                                                ddataaccess.SetParameter(RestoreComm, BSeniorBanner.Db.UUID, _Data.UUID);
+                                                ddataaccess.ExecuteNonQuery(RestoreComm);
                                             }
 
                                             _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
@@ -283,16 +283,16 @@ namespace Editor.BLL.EditorDB
                         return;
 
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere whereUuid = DbLink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, BSeniorBanner.Db.UUID, taskUuid);
+                    SqlWhere whereUuid = ddataaccess.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, BSeniorBanner.Db.UUID, taskUuid);
                     _WhereList.Add(whereUuid);
 
-                    using (DbCommand SelectComm = DbLink.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
+                    using (DbCommand SelectComm = ddataaccess.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
                     {
-                        using (DbCommand UpdateComm = DbLink.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand UpdateComm = ddataaccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand DeleteComm = DbLink.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand DeleteComm = ddataaccess.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader Reader = DbLink.ExecuteReader(SelectComm))
+                                using (DbDataReader Reader = ddataaccess.ExecuteReader(SelectComm))
                                 {
                                     if (Reader != null)
                                     {
@@ -310,8 +310,8 @@ namespace Editor.BLL.EditorDB
                                             if (_Data.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorBanner, _Data.UUID);
-                                                DbLink.SetParameter(DeleteComm, BSeniorBanner.Db.UUID, _Data.UUID);
-                                                DbLink.ExecuteNonQuery(DeleteComm);
+                                                ddataaccess.SetParameter(DeleteComm, BSeniorBanner.Db.UUID, _Data.UUID);
+                                                ddataaccess.ExecuteNonQuery(DeleteComm);
                                             }
                                             else
                                             {
@@ -322,9 +322,9 @@ namespace Editor.BLL.EditorDB
                                                 _Data.Tag = ETagType.Update;
                                                 _Data.LastUpdateTime = DateTime.Now;
 
-                                                DbLink.SetParameter(UpdateComm, BSeniorBanner.Db.UUID, _Data.UUID);
-                                                DbLink.SetParameter(UpdateComm, _Data, _UpdateColumns);
-                                                DbLink.ExecuteNonQuery(UpdateComm);
+                                                ddataaccess.SetParameter(UpdateComm, BSeniorBanner.Db.UUID, _Data.UUID);
+                                                ddataaccess.SetParameter(UpdateComm, _Data, _UpdateColumns);
+                                                ddataaccess.ExecuteNonQuery(UpdateComm);
                                             }
 
                                             _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
@@ -399,16 +399,16 @@ namespace Editor.BLL.EditorDB
                         return;
 
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
-                    SqlWhere whereUuid = DbLink.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, BSeniorBanner.Db.UUID, taskUuid);
+                    SqlWhere whereUuid = ddataaccess.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, BSeniorBanner.Db.UUID, taskUuid);
                     _WhereList.Add(whereUuid);
 
-                    using (DbCommand SelectComm = DbLink.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
+                    using (DbCommand SelectComm = ddataaccess.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
                     {
-                        using (DbCommand UpdateComm = DbLink.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand UpdateComm = ddataaccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand DeleteComm = DbLink.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand DeleteComm = ddataaccess.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader Reader = DbLink.ExecuteReader(SelectComm))
+                                using (DbDataReader Reader = ddataaccess.ExecuteReader(SelectComm))
                                 {
                                     if (Reader != null)
                                     {
@@ -431,9 +431,9 @@ namespace Editor.BLL.EditorDB
                                             // The copy is made before the original is deleted or
                                             // re-tagged. If the copy fails, the exception reaches
                                             // the catch while the original is still untouched.
-                                            using (DbCommand comm = DbLink.GetDeleteReAddCommand(_DBHelper.Conn, _Data.UUID,_Data.PlanUUID,_Data.PlanID, _Data.GroupUUID,_Data.GroupID, CUuid))
+                                            using (DbCommand comm = ddataaccess.GetDeleteReAddCommand(_DBHelper.Conn, _Data.UUID,_Data.PlanUUID,_Data.PlanID, _Data.GroupUUID,_Data.GroupID, CUuid))
                                             {
-                                                DbLink.ExecuteNonQuery(comm);
+                                                ddataaccess.ExecuteNonQuery(comm);
                                                 // The grid entry for the new UUID is added before
                                                 // the old one is dropped, so the group never shows a
                                                 // gap for this banner.
@@ -442,8 +442,8 @@ namespace Editor.BLL.EditorDB
                                                 if (_Data.Tag == ETagType.Add)
                                                 {
                                                     _GridAgent.Delete(EDataType.SeniorBanner, _Data.UUID);
-                                                    DbLink.SetParameter(DeleteComm, BSeniorBanner.Db.UUID, _Data.UUID);
-                                                    DbLink.ExecuteNonQuery(DeleteComm);
+                                                    ddataaccess.SetParameter(DeleteComm, BSeniorBanner.Db.UUID, _Data.UUID);
+                                                    ddataaccess.ExecuteNonQuery(DeleteComm);
                                                 }
                                                 else
                                                 {
@@ -453,9 +453,9 @@ namespace Editor.BLL.EditorDB
                                                     _Data.Tag = ETagType.Update;
                                                     _Data.LastUpdateTime = DateTime.Now;
 
-                                                    DbLink.SetParameter(UpdateComm, BSeniorBanner.Db.UUID, _Data.UUID);
-                                                    DbLink.SetParameter(UpdateComm, _Data, _UpdateColumns);
-                                                    DbLink.ExecuteNonQuery(UpdateComm);
+                                                    ddataaccess.SetParameter(UpdateComm, BSeniorBanner.Db.UUID, _Data.UUID);
+                                                    ddataaccess.SetParameter(UpdateComm, _Data, _UpdateColumns);
+                                                    ddataaccess.ExecuteNonQuery(UpdateComm);
                                                 }
                                             }
 

@@ -100,16 +100,16 @@ namespace Editor.BLL.EditorDB
                 // One select, one update and one tag command are built once and reused for every
                 // row; only their parameters change per row, which avoids rebuilding SQL inside
                 // the loop.
-                using (DbCommand selectComm = TkOFn7NHPyk.GetSelectCommand(dBHelper.Conn, null, null, null, column))
+                using (DbCommand selectComm = dalSeniorBooking.GetSelectCommand(dBHelper.Conn, null, null, null, column))
                 {
-                    using (DbCommand updateComm = TkOFn7NHPyk.GetUpdateCommand(dBHelper.Conn, 0, valueColumns))
+                    using (DbCommand updateComm = dalSeniorBooking.GetUpdateCommand(dBHelper.Conn, 0, valueColumns))
                     {
-                        using (DbCommand defaultTagComm = TkOFn7NHPyk.GetDefaultTagCommand(dBHelper.Conn, 0))
+                        using (DbCommand defaultTagComm = dalSeniorBooking.GetDefaultTagCommand(dBHelper.Conn, 0))
                         {
                             // Rows are updated while this reader is still open on the same
                             // connection and transaction, so the update must not change which rows
                             // the select returns.
-                            using (DbDataReader selectReader = TkOFn7NHPyk.ExecuteReader(selectComm))
+                            using (DbDataReader selectReader = dalSeniorBooking.ExecuteReader(selectComm))
                             {
                                 if (selectReader != null)
                                 {
@@ -165,13 +165,13 @@ namespace Editor.BLL.EditorDB
                                             // The update command matches on this column, so it is
                                             // bound to the model's UUID before the value columns
                                             // are set.
-                                            TkOFn7NHPyk.SetParameter(updateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                            dalSeniorBooking.SetParameter(updateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                             // The values are bound from valueColumns, so any
                                             // column this method writes must be both listed there
                                             // and loaded by the select column list; otherwise the
                                             // update writes whatever the model holds by default.
-                                            TkOFn7NHPyk.SetParameter(updateComm, model, valueColumns);
-                                            TkOFn7NHPyk.ExecuteNonQuery(updateComm);
+                                            dalSeniorBooking.SetParameter(updateComm, model, valueColumns);
+                                            dalSeniorBooking.ExecuteNonQuery(updateComm);
 
 
                                             // Unless tag checking is switched off in
@@ -179,8 +179,8 @@ namespace Editor.BLL.EditorDB
                                             // the same UUID after the update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                TkOFn7NHPyk.SetParameter(defaultTagComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                                TkOFn7NHPyk.ExecuteNonQuery(defaultTagComm);
+                                                dalSeniorBooking.SetParameter(defaultTagComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                                dalSeniorBooking.ExecuteNonQuery(defaultTagComm);
                                             }
 
                                             // The group of each changed row is recorded so that
@@ -322,11 +322,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int result = 0;
-                DbCommand comm = TkOFn7NHPyk.GetInsertCommand(aConn);
+                DbCommand comm = dalSeniorBooking.GetInsertCommand(aConn);
                 foreach (var item in aList)
                 {
-                    TkOFn7NHPyk.SetParameter(comm, item);
-                    int vResult = TkOFn7NHPyk.ExecuteNonQuery(comm);
+                    dalSeniorBooking.SetParameter(comm, item);
+                    int vResult = dalSeniorBooking.ExecuteNonQuery(comm);
                     result += vResult;
                 }
                 return result;
@@ -350,11 +350,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int result = 0;
-                DbCommand comm = TkOFn7NHPyk.GetReplaceCommand(aConn);
+                DbCommand comm = dalSeniorBooking.GetReplaceCommand(aConn);
                 foreach (var item in aList)
                 {
-                    TkOFn7NHPyk.SetParameter(comm, item);
-                    int vResult = TkOFn7NHPyk.ExecuteNonQuery(comm);
+                    dalSeniorBooking.SetParameter(comm, item);
+                    int vResult = dalSeniorBooking.ExecuteNonQuery(comm);
                     result += vResult;
                 }
                 return result;
@@ -377,9 +377,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand comm = TkOFn7NHPyk.GetDeleteCommand(aConn, aWheres);
+                DbCommand comm = dalSeniorBooking.GetDeleteCommand(aConn, aWheres);
 
-                return TkOFn7NHPyk.ExecuteNonQuery(comm);
+                return dalSeniorBooking.ExecuteNonQuery(comm);
             }
             catch (Exception ex)
             {
@@ -400,12 +400,12 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int result = 0;
-                DbCommand comm = TkOFn7NHPyk.GetUpdateCommand(aConn, aWheres, aValueColumns);
+                DbCommand comm = dalSeniorBooking.GetUpdateCommand(aConn, aWheres, aValueColumns);
 
                 foreach (var item in aValueList)
                 {
-                    TkOFn7NHPyk.SetParameter(comm, item, aValueColumns);
-                    int vResult = TkOFn7NHPyk.ExecuteNonQuery(comm);
+                    dalSeniorBooking.SetParameter(comm, item, aValueColumns);
+                    int vResult = dalSeniorBooking.ExecuteNonQuery(comm);
                     result += vResult;
                 }
 
@@ -429,9 +429,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand comm = TkOFn7NHPyk.GetUpdateCommand(aConn, aWheres, aValueColumn);
-                TkOFn7NHPyk.SetParameter(comm, aValueColumn, aValue);
-                int result = TkOFn7NHPyk.ExecuteNonQuery(comm);
+                DbCommand comm = dalSeniorBooking.GetUpdateCommand(aConn, aWheres, aValueColumn);
+                dalSeniorBooking.SetParameter(comm, aValueColumn, aValue);
+                int result = dalSeniorBooking.ExecuteNonQuery(comm);
                 return result;
             }
             catch (Exception ex)
@@ -459,19 +459,19 @@ namespace Editor.BLL.EditorDB
                 {
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere where = TkOFn7NHPyk.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aIndexs[0]);
+                        SqlWhere where = dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aIndexs[0]);
                         wheres.Add(where);
                     }
                     else
                     {
-                        SqlWhere where = TkOFn7NHPyk.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aIndexs);
+                        SqlWhere where = dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aIndexs);
                         wheres.Add(where);
                     }
                 }
 
-                DbCommand comm = TkOFn7NHPyk.GetUpdateCommand(aConn, wheres, aValueColumn);
-                TkOFn7NHPyk.SetParameter(comm, aValueColumn, aValue);
-                int result = TkOFn7NHPyk.ExecuteNonQuery(comm);
+                DbCommand comm = dalSeniorBooking.GetUpdateCommand(aConn, wheres, aValueColumn);
+                dalSeniorBooking.SetParameter(comm, aValueColumn, aValue);
+                int result = dalSeniorBooking.ExecuteNonQuery(comm);
                 return result;
             }
             catch (Exception ex)
@@ -494,12 +494,12 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                SqlWhere where = TkOFn7NHPyk.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aIndex);
+                SqlWhere where = dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aIndex);
                 wheres.Add(where);
 
-                DbCommand comm = TkOFn7NHPyk.GetUpdateCommand(aConn, wheres, aValueColumn);
-                TkOFn7NHPyk.SetParameter(comm, aValueColumn, aValue);
-                int result = TkOFn7NHPyk.ExecuteNonQuery(comm);
+                DbCommand comm = dalSeniorBooking.GetUpdateCommand(aConn, wheres, aValueColumn);
+                dalSeniorBooking.SetParameter(comm, aValueColumn, aValue);
+                int result = dalSeniorBooking.ExecuteNonQuery(comm);
                 return result;
             }
             catch (Exception ex)
@@ -522,12 +522,12 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                SqlWhere where = TkOFn7NHPyk.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aUUID);
+                SqlWhere where = dalSeniorBooking.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aUUID);
                 wheres.Add(where);
 
                 List<MSeniorBooking> result = new List<MSeniorBooking>();
-                DbCommand comm = TkOFn7NHPyk.GetSelectCommand(aConn, wheres, null, null, aColumns);
-                using (DbDataReader reader = TkOFn7NHPyk.ExecuteReader(comm))
+                DbCommand comm = dalSeniorBooking.GetSelectCommand(aConn, wheres, null, null, aColumns);
+                using (DbDataReader reader = dalSeniorBooking.ExecuteReader(comm))
                 {
                     if (reader != null)
                     {
@@ -568,7 +568,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand comm = TkOFn7NHPyk.GetSelectCommand
+                DbCommand comm = dalSeniorBooking.GetSelectCommand
                                     (
                                         aConn, aWheres, null, null,
 
@@ -577,7 +577,7 @@ namespace Editor.BLL.EditorDB
                                             ColumnName = lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(188402)
                                         }
                                     );
-                object objResult = TkOFn7NHPyk.ExecuteScalar(comm);
+                object objResult = dalSeniorBooking.ExecuteScalar(comm);
                 return MyConvert.ToInt(objResult);
             }
             catch (Exception ex)
@@ -599,8 +599,8 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<MSeniorBooking> result = new List<MSeniorBooking>();
-                DbCommand comm = TkOFn7NHPyk.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader reader = TkOFn7NHPyk.ExecuteReader(comm))
+                DbCommand comm = dalSeniorBooking.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader reader = dalSeniorBooking.ExecuteReader(comm))
                 {
                     if (reader != null)
                     {
@@ -635,11 +635,11 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand comm = TkOFn7NHPyk.GetSelectCommand
+                DbCommand comm = dalSeniorBooking.GetSelectCommand
                                     (
                                         aConn, aWheres, aSorts, aGroups, aColumns
                                     );
-                object result = TkOFn7NHPyk.ExecuteScalar(comm);
+                object result = dalSeniorBooking.ExecuteScalar(comm);
                 return result;
             }
             catch (Exception ex)
@@ -660,8 +660,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand comm = TkOFn7NHPyk.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader reader = TkOFn7NHPyk.ExecuteReader(comm))
+                DbCommand comm = dalSeniorBooking.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader reader = dalSeniorBooking.ExecuteReader(comm))
                 {
                     if (reader != null)
                     {
@@ -691,7 +691,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                using (DbDataReader reader = TkOFn7NHPyk.ExecuteReader(_Comm))
+                using (DbDataReader reader = dalSeniorBooking.ExecuteReader(_Comm))
                 {
                     if (reader != null)
                     {

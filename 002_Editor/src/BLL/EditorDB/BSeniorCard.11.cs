@@ -80,10 +80,10 @@ namespace Editor.BLL.EditorDB
 
                 // The update and default-tag commands are prepared once and reused for every row,
                 // with parameters reset per card.
-                using (DbCommand selectCommand = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
-                using (DbCommand _Update = Fe3FFOs3Swq.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                using (DbCommand defaultTag = Fe3FFOs3Swq.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader reader = Fe3FFOs3Swq.ExecuteReader(selectCommand))
+                using (DbCommand selectCommand = _SeniorCard.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
+                using (DbCommand _Update = _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                using (DbCommand defaultTag = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader reader = _SeniorCard.ExecuteReader(selectCommand))
                 {
                     if (reader != null)
                     {
@@ -137,11 +137,11 @@ namespace Editor.BLL.EditorDB
                                 _item.LastUpdateTime = now;
 
                                 //将值输入到 Paramater
-                                Fe3FFOs3Swq.SetParameter(_Update, JW_SeniorCard.JW_SeniorCardStrings.SeniorUUID, _item.UUID);
+                                _SeniorCard.SetParameter(_Update, JW_SeniorCard.JW_SeniorCardStrings.SeniorUUID, _item.UUID);
                                 // The UUID is set separately because it is the row key and is not
                                 // among the update columns.
-                                Fe3FFOs3Swq.SetParameter(_Update, _item, _UpdateColumns);
-                                Fe3FFOs3Swq.ExecuteNonQuery(_Update);
+                                _SeniorCard.SetParameter(_Update, _item, _UpdateColumns);
+                                _SeniorCard.ExecuteNonQuery(_Update);
 
                                 //更新默认值
                                 if (EditorConfig.IgnoreTagCheck == 0)
@@ -149,8 +149,8 @@ namespace Editor.BLL.EditorDB
                                     // The default-tag update runs after the main update so it sees
                                     // the newly written row; it is skipped when IgnoreTagCheck is
                                     // non-zero.
-                                    Fe3FFOs3Swq.SetParameter(defaultTag, JW_SeniorCard.JW_SeniorCardStrings.SeniorUUID, _item.UUID);
-                                    Fe3FFOs3Swq.ExecuteNonQuery(defaultTag);
+                                    _SeniorCard.SetParameter(defaultTag, JW_SeniorCard.JW_SeniorCardStrings.SeniorUUID, _item.UUID);
+                                    _SeniorCard.ExecuteNonQuery(defaultTag);
                                 }
 
 

@@ -291,13 +291,13 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         List<SqlWhere> wheres = new List<SqlWhere>() {
-                            BOSelectCmd.GetWhereContain(ESqlConnectionSign.And,"uuid",taskUuid),
+                            _SeniorCard.GetWhereContain(ESqlConnectionSign.And,"uuid",taskUuid),
                         };
 
-                        DbCommand cmdUp = aData.NeedBackup ? InsertCmd.GetInsertCommand(this._DBHelper.Conn) : InsertCmd.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray());
-                        using (DbCommand cmdL = BOSelectCmd.GetSelectCommand(this._DBHelper.Conn, wheres, null, null))
-                        using (DbCommand cmdUpDefaultTag = InsertCmd.GetDefaultTagCommand(this._DBHelper.Conn, 0))
-                        using (DbDataReader reader = UpdateBasic.ExecuteReader(cmdL))
+                        DbCommand cmdUp = aData.NeedBackup ? _SeniorCard.GetInsertCommand(this._DBHelper.Conn) : _SeniorCard.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        using (DbCommand cmdL = _SeniorCard.GetSelectCommand(this._DBHelper.Conn, wheres, null, null))
+                        using (DbCommand cmdUpDefaultTag = _SeniorCard.GetDefaultTagCommand(this._DBHelper.Conn, 0))
+                        using (DbDataReader reader = _SeniorCard.ExecuteReader(cmdL))
                         {
                             if (reader != null)
                             {
@@ -402,22 +402,22 @@ namespace Editor.BLL.EditorDB
                                     if (aData.NeedBackup)
                                     {
                                         // Backup copies are inserted as new rows.
-                                        InsertCmd.SetParameter(cmdUp, (GObject)Info);
-                                        UpdateBasic.ExecuteNonQuery(cmdUp);
+                                        _SeniorCard.SetParameter(cmdUp, (GObject)Info);
+                                        _SeniorCard.ExecuteNonQuery(cmdUp);
                                     }
                                     else
                                     {
                                         // The id binds the WHERE clause, then only the chosen
                                         // columns are bound.
-                                        UpdateBasic.SetParameter(cmdUp, Resource.SqlIn_UUID, Info.UUID);
-                                        UpdateBasic.SetParameter(cmdUp, Info, _UpdateColumns.ToArray());
-                                        UpdateBasic.ExecuteNonQuery(cmdUp);
+                                        _SeniorCard.SetParameter(cmdUp, Resource.SqlIn_UUID, Info.UUID);
+                                        _SeniorCard.SetParameter(cmdUp, Info, _UpdateColumns.ToArray());
+                                        _SeniorCard.ExecuteNonQuery(cmdUp);
 
 
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            UpdateBasic.SetParameter(cmdUpDefaultTag, Resource.SqlIn_UUID, Info.UUID);
-                                            UpdateBasic.ExecuteNonQuery(cmdUpDefaultTag);
+                                            _SeniorCard.SetParameter(cmdUpDefaultTag, Resource.SqlIn_UUID, Info.UUID);
+                                            _SeniorCard.ExecuteNonQuery(cmdUpDefaultTag);
                                         }
                                     }
                                     if (aData.NeedBackup)
@@ -517,13 +517,13 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         List<SqlWhere> wheres = new List<SqlWhere>() {
-                            BOSelectCmd.GetWhereContain(ESqlConnectionSign.And,"uuid",taskUuid),
+                            _SeniorCard.GetWhereContain(ESqlConnectionSign.And,"uuid",taskUuid),
                         };
 
 
-                        using (DbCommand cmdL = BOSelectCmd.GetSelectCommand(this._DBHelper.Conn, wheres, null, null))
-                        using (DbCommand cmdUpDefaultTag = InsertCmd.GetDefaultTagCommand(this._DBHelper.Conn, 0))
-                        using (DbDataReader reader = UpdateBasic.ExecuteReader(cmdL))
+                        using (DbCommand cmdL = _SeniorCard.GetSelectCommand(this._DBHelper.Conn, wheres, null, null))
+                        using (DbCommand cmdUpDefaultTag = _SeniorCard.GetDefaultTagCommand(this._DBHelper.Conn, 0))
+                        using (DbDataReader reader = _SeniorCard.ExecuteReader(cmdL))
                         {
                             if (reader != null)
                             {

@@ -178,13 +178,13 @@ namespace Editor.BLL.EditorDB
                     // Only the index column is selected, so the command returns one value per
                     // matching row for the grid to page through. The where and sort lists go to
                     // the command builder unchanged, and grouping is never applied.
-                    result = Fe3FFOs3Swq.GetSelectUnionCommand(context.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    result = _SeniorCard.GetSelectUnionCommand(context.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 else
                 {
                     // The report variant takes the filter's date range, so the set and order of
                     // indexes can depend on report figures in that range.
-                    result = Fe3FFOs3Swq.GetSelectFullCommand(context.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,aWheres,aSorts,null, new SqlColumn[] { aIndexColumn});
+                    result = _SeniorCard.GetSelectFullCommand(context.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,aWheres,aSorts,null, new SqlColumn[] { aIndexColumn});
                 }
                 return result;
             }
@@ -202,9 +202,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorCard> result = new List<MSeniorCard>();
                 DBHelper context = new DBHelper(aKey);
-                using (DbCommand cmd = Fe3FFOs3Swq.GetSelectCommand(context.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = _SeniorCard.GetSelectCommand(context.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = Fe3FFOs3Swq.ExecuteReader(cmd))
+                    using (DbDataReader reader = _SeniorCard.ExecuteReader(cmd))
                     {
                         // A null reader yields an empty list, not null; only an exception yields
                         // null.
@@ -247,12 +247,12 @@ namespace Editor.BLL.EditorDB
                 // Both filter on the UUID column, not on the ID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Fe3FFOs3Swq.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 // No sort is passed, so the row order follows the database and not the order of
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorCard.COL_ID, aID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorCard.COL_ID, aID);
                 wheres.Add(where);
                 List<MSeniorCard> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -300,9 +300,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorCard> result = new List<MSeniorCard>();
                 DBHelper context = new DBHelper(aKey);
-                using (DbCommand cmd = Fe3FFOs3Swq.GetSelectUnionCommand(context.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = _SeniorCard.GetSelectUnionCommand(context.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = Fe3FFOs3Swq.ExecuteReader(cmd))
+                    using (DbDataReader reader = _SeniorCard.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -372,12 +372,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Fe3FFOs3Swq.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -400,9 +400,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper context = new DBHelper(aKey);
                 // The report figures are limited to StartDate through EndDate of the filter, which
                 // must not be null.
-                using (DbCommand cmd = Fe3FFOs3Swq.GetSelectFullCommand(context.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = _SeniorCard.GetSelectFullCommand(context.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = Fe3FFOs3Swq.ExecuteReader(cmd))
+                    using (DbDataReader reader = _SeniorCard.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -498,12 +498,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Fe3FFOs3Swq.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
@@ -523,7 +523,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper context = new DBHelper(aKey);
-                using (DbCommand cmd = Fe3FFOs3Swq.GetSelectCommand(context.Conn, aWheres,aSorts,aGroups,aColumns))
+                using (DbCommand cmd = _SeniorCard.GetSelectCommand(context.Conn, aWheres,aSorts,aGroups,aColumns))
                 {
                     // The command is disposed once the callback-based overload returns, so the
                     // callback must finish reading before then.

@@ -30,7 +30,7 @@ namespace Editor.BLL.EditorDB
                 var helper = new DBHelper(aKey);
                 // The command is disposed after reading, while the helper's connection is left
                 // open.
-                using (var cmd = Fe3FFOs3Swq.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (var cmd = _SeniorCard.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(cmd, aCallback);
                 }
@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
                 var helper = new DBHelper(aKey);
                 // The report filter supplies the date range, so it must not be null; a null filter
                 // is logged and gives no callback.
-                using (var cmd = Fe3FFOs3Swq.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (var cmd = _SeniorCard.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(cmd, aCallback);
                 }
@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
                 if (aIndexs == null || aIndexs.Count == 0) return;
                 // IDs are updated in chunks of EditorConfig.TaskCount, with the chunks running in
                 // parallel on the same connection.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount), aUuids => Fe3FFOs3Swq.UpdateDefaultTag(aConn, aUuids)
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount), aUuids => _SeniorCard.UpdateDefaultTag(aConn, aUuids)
               );
             }
             catch (Exception ex)
@@ -504,7 +504,7 @@ namespace Editor.BLL.EditorDB
 					 List<string> Columns = new List<string>();
 					 // Each chunk reads its own rows through the shared transaction connection; a
 					 // failed read skips the chunk silently and does not clear _TaskResult.
-					 var TempUrlResult = Fe3FFOs3Swq.GetForAddTrackPara(_DBHelper.Conn, aUuids, _SelectColumn, out dt);
+					 var TempUrlResult = _SeniorCard.GetForAddTrackPara(_DBHelper.Conn, aUuids, _SelectColumn, out dt);
 					 if (TempUrlResult == false) return;
 					 // Rewrites the URL columns of dt in place, adding the tracking parameter
 					 // built from the key and the first allowed PC domain.
@@ -678,7 +678,7 @@ namespace Editor.BLL.EditorDB
 					 DataTable dt = new DataTable();
 					 DataTable ValidDt = new DataTable();
 					 List<string> Columns = new List<string>();
-					 var TempUrlResult = Fe3FFOs3Swq.GetForAddTrackPara(_DBHelper.Conn, aUuids, _SelectColumn, out dt);
+					 var TempUrlResult = _SeniorCard.GetForAddTrackPara(_DBHelper.Conn, aUuids, _SelectColumn, out dt);
 					 if (TempUrlResult == false) return;
 					 // Strips the tracking parameters from the URL columns of dt in place; the
 					 // same select, validate and write steps as AddTrackPara follow.

@@ -385,17 +385,17 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> whereList = new List<SqlWhere>();
                 // Selects every card whose GroupUUID equals the given parent, whatever its current
                 // tag.
-                SqlWhere where = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.Equal, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Equal, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
                 whereList.Add(where);
 
                 #region 使用Sql方式还原
 
                 // The restore and delete commands are prepared once and re-run for each row with
                 // only the UUID parameter changed.
-                using (DbCommand selectCmd = Fe3FFOs3Swq.GetSelectCommand(aConn, whereList, null, null, _SelectColumns))
-                using (DbCommand restoreCmd = Fe3FFOs3Swq.GetRestoreCommand(aConn, 0))
-                using (DbCommand deleteCmd = Fe3FFOs3Swq.GetDeleteCommand(aConn, 0))
-                using (DbDataReader reader = Fe3FFOs3Swq.ExecuteReader(selectCmd))
+                using (DbCommand selectCmd = _SeniorCard.GetSelectCommand(aConn, whereList, null, null, _SelectColumns))
+                using (DbCommand restoreCmd = _SeniorCard.GetRestoreCommand(aConn, 0))
+                using (DbCommand deleteCmd = _SeniorCard.GetDeleteCommand(aConn, 0))
+                using (DbDataReader reader = _SeniorCard.ExecuteReader(selectCmd))
                 {
                     // A null reader is treated as no rows, and the method still returns true.
                     if (reader != null)
@@ -427,14 +427,14 @@ namespace Editor.BLL.EditorDB
                             if (card.Tag == ETagType.Comb)
                             {
                                 aGridAgent.Delete(EDataType.SeniorCard, card.UUID);
-                                Fe3FFOs3Swq.SetParameter(deleteCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
-                                Fe3FFOs3Swq.ExecuteNonQuery(deleteCmd);
+                                _SeniorCard.SetParameter(deleteCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
+                                _SeniorCard.ExecuteNonQuery(deleteCmd);
 
                             }
                             else
                             {
-                                Fe3FFOs3Swq.SetParameter(restoreCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
-                                Fe3FFOs3Swq.ExecuteNonQuery(restoreCmd);
+                                _SeniorCard.SetParameter(restoreCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
+                                _SeniorCard.ExecuteNonQuery(restoreCmd);
                             }
                             // Every parent that was touched is recorded for the duplicate check
                             // that runs after the read loop.
@@ -637,13 +637,13 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> whereList = new List<SqlWhere>();
                 // Selects every card under the given parent group.
-                SqlWhere where = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.Equal, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Equal, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
                 whereList.Add(where);
 
-                using (DbCommand selectCmd = Fe3FFOs3Swq.GetSelectCommand(aConn, whereList, null, null, _SelectColumns))
-                using (DbCommand updateCmd = Fe3FFOs3Swq.GetUpdateCommand(aConn, 0, _UpdateColumns))
-                using (DbCommand deleteCmd = Fe3FFOs3Swq.GetDeleteCommand(aConn, 0))
-                using (DbDataReader reader = Fe3FFOs3Swq.ExecuteReader(selectCmd))
+                using (DbCommand selectCmd = _SeniorCard.GetSelectCommand(aConn, whereList, null, null, _SelectColumns))
+                using (DbCommand updateCmd = _SeniorCard.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                using (DbCommand deleteCmd = _SeniorCard.GetDeleteCommand(aConn, 0))
+                using (DbDataReader reader = _SeniorCard.ExecuteReader(selectCmd))
                 {
                     if (reader != null)
                     {
@@ -672,8 +672,8 @@ namespace Editor.BLL.EditorDB
                             if (card.Tag == ETagType.Comb)
                             {
                                 aGridAgent.Delete(EDataType.SeniorCard, card.UUID);
-                                Fe3FFOs3Swq.SetParameter(deleteCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
-                                Fe3FFOs3Swq.ExecuteNonQuery(deleteCmd);
+                                _SeniorCard.SetParameter(deleteCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
+                                _SeniorCard.ExecuteNonQuery(deleteCmd);
 
                             }
                             else
@@ -684,9 +684,9 @@ namespace Editor.BLL.EditorDB
                                 card.LastUpdateTime = DateTime.Now;
                                 // The UUID parameter identifies the row. The second call fills in
                                 // the tag and time values taken from the model.
-                                Fe3FFOs3Swq.SetParameter(updateCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
-                                Fe3FFOs3Swq.SetParameter(updateCmd, card, _UpdateColumns);
-                                Fe3FFOs3Swq.ExecuteNonQuery(updateCmd);
+                                _SeniorCard.SetParameter(updateCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
+                                _SeniorCard.SetParameter(updateCmd, card, _UpdateColumns);
+                                _SeniorCard.ExecuteNonQuery(updateCmd);
                             }
                             // Each touched parent is recorded once for the duplicate check.
                             _ParentDic[card.GroupUUID] = card.GroupUUID;

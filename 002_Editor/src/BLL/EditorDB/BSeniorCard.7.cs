@@ -66,17 +66,17 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // This selects every card under the old group. If the group is empty, the loop
                 // body never runs, the repeat check is skipped, and the result is true.
-                SqlWhere _Where1 = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard._GroupUUID, aOldGroupUUID);
+                SqlWhere _Where1 = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard._GroupUUID, aOldGroupUUID);
                 _Where.Add(_Where1);
-                using (DbCommand _Comm = Fe3FFOs3Swq.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
+                using (DbCommand _Comm = _SeniorCard.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
                 {
                     // The update and delete commands are built once with 0 as the UUID
                     // placeholder. Each row then rebinds the real UUID before executing.
-                    using (DbCommand _CommUpdate = Fe3FFOs3Swq.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand _CommUpdate = _SeniorCard.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand _CommDelete = Fe3FFOs3Swq.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _CommDelete = _SeniorCard.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _Reader = Fe3FFOs3Swq.ExecuteReader(_Comm))
+                            using (DbDataReader _Reader = _SeniorCard.ExecuteReader(_Comm))
                             {
                                 if (_Reader != null)
                                 {
@@ -95,11 +95,11 @@ namespace Editor.BLL.EditorDB
                                         //获取新的UUID
                                         long _NewUUID = GuidFactory.GetGuid(aKey);
                                         //插入时，设置新的UUID
-                                        DbCommand _Add = Fe3FFOs3Swq.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
+                                        DbCommand _Add = _SeniorCard.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
                                         // The re-added row takes a freshly generated UUID. The old
                                         // UUID therefore still names only the source row, which
                                         // the next step deletes or retags.
-                                        Fe3FFOs3Swq.ExecuteNonQuery(_Add);
+                                        _SeniorCard.ExecuteNonQuery(_Add);
                                         //网格索引
                                         aGridAgent.Add(EDataType.SeniorCard, aNewGroupUUID, _NewUUID);
                                         //处理插入、删除、修改
@@ -108,23 +108,23 @@ namespace Editor.BLL.EditorDB
                                             //网格索引
                                             aGridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
                                             //如果标签是 新增完成清空
-                                            Fe3FFOs3Swq.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
+                                            _SeniorCard.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
                                             // A row still tagged Add is removed outright, and its
                                             // grid entry is dropped with it. Any other tag keeps
                                             // the row but marks it Delete with a fresh
                                             // LastUpdateTime.
-                                            Fe3FFOs3Swq.ExecuteNonQuery(_CommDelete);
+                                            _SeniorCard.ExecuteNonQuery(_CommDelete);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            Fe3FFOs3Swq.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
+                                            _SeniorCard.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
                                             // The UUID is bound first and then the Tag and
                                             // LastUpdateTime values are taken from the model,
                                             // matching the column list in _UpdateColumns.
-                                            Fe3FFOs3Swq.SetParameter(_CommUpdate, _Model, _UpdateColumns);
-                                            Fe3FFOs3Swq.ExecuteNonQuery(_CommUpdate);
+                                            _SeniorCard.SetParameter(_CommUpdate, _Model, _UpdateColumns);
+                                            _SeniorCard.ExecuteNonQuery(_CommUpdate);
                                         }
                                         // The dictionary serves as a set of distinct parent group
                                         // UUIDs, with each value equal to its key. All rows here
@@ -258,15 +258,15 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
                         _Where.Add(_Where2);
-                        using (DbCommand _Comm = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                        using (DbCommand _Comm = _SeniorCard.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                         {
-                            using (DbCommand _CommUpdate = Fe3FFOs3Swq.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                            using (DbCommand _CommUpdate = _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                             {
-                                using (DbCommand _CommDelete = Fe3FFOs3Swq.GetDeleteCommand(_DBHelper.Conn, 0))
+                                using (DbCommand _CommDelete = _SeniorCard.GetDeleteCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader _Reader = Fe3FFOs3Swq.ExecuteReader(_Comm))
+                                    using (DbDataReader _Reader = _SeniorCard.ExecuteReader(_Comm))
                                     {
                                         if (_Reader != null)
                                         {
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
                                                 // A non-blank Error on Fe3FFOs3Swq clears
                                                 // _TaskResult. That stops every batch and makes the
                                                 // whole paste roll back below.
-                                                if (!string.IsNullOrWhiteSpace(Fe3FFOs3Swq.Error))
+                                                if (!string.IsNullOrWhiteSpace(_SeniorCard.Error))
                                                 {
                                                     _TaskResult = false;
                                                     break;
@@ -295,19 +295,19 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     //网格索引
                                                     _GridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
-                                                    Fe3FFOs3Swq.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
+                                                    _SeniorCard.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
                                                     // A card still tagged Add is deleted together with
                                                     // its grid entry. Any other card stays and is tagged
                                                     // Delete.
-                                                    Fe3FFOs3Swq.ExecuteNonQuery(_CommDelete);
+                                                    _SeniorCard.ExecuteNonQuery(_CommDelete);
                                                 }
                                                 else
                                                 {
                                                     _Model.Tag = ETagType.Delete;
                                                     _Model.LastUpdateTime = DateTime.Now;
-                                                    Fe3FFOs3Swq.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
-                                                    Fe3FFOs3Swq.SetParameter(_CommUpdate, _Model, _UpdateColumns);
-                                                    Fe3FFOs3Swq.ExecuteNonQuery(_CommUpdate);
+                                                    _SeniorCard.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
+                                                    _SeniorCard.SetParameter(_CommUpdate, _Model, _UpdateColumns);
+                                                    _SeniorCard.ExecuteNonQuery(_CommUpdate);
                                                 }
                                                 // The source parent is recorded for the repeat
                                                 // check. The dictionary keeps each group once even
@@ -403,11 +403,11 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
                         _Where.Add(_Where2);
-                        using (DbCommand _Comm = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                        using (DbCommand _Comm = _SeniorCard.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                         {
-                            using (DbDataReader _Reader = Fe3FFOs3Swq.ExecuteReader(_Comm))
+                            using (DbDataReader _Reader = _SeniorCard.ExecuteReader(_Comm))
                             {
                                 if (_Reader != null)
                                 {
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         // An error on Fe3FFOs3Swq ends the scan and causes a
                                         // rollback, just as in PasteCut.
-                                        if (!string.IsNullOrWhiteSpace(Fe3FFOs3Swq.Error))
+                                        if (!string.IsNullOrWhiteSpace(_SeniorCard.Error))
                                         {
                                             _TaskResult = false;
                                             break;
@@ -518,22 +518,22 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(_TaskDatas, new ParallelOptions() { MaxDegreeOfParallelism = 8 }, (_ProItems) =>
                     {
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere _Where2 = Fe3FFOs3Swq.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
+                        SqlWhere _Where2 = _SeniorCard.GetWhereIn(ESqlConnectionSign.And, JW_SeniorCard._UUID, _ProItems);
                         _Where.Add(_Where2);
                         // The selected columns are every MSeniorCard column except the three in
                         // _ValidColumns. The list is rebuilt for each batch.
-                        var _SelectColumns = ValidSqlColumnMethod.ExceptSqlColumn(USqlColumnConverter.ConvertDbRecord(Fe3FFOs3Swq.DbRecord, typeof(MSeniorCard)), _ValidColumns);
-                        using (DbCommand _Comm = Fe3FFOs3Swq.GetSourceSelectCommand(_SourceDBHelper.Conn, _Where, null, null, _SelectColumns))
+                        var _SelectColumns = ValidSqlColumnMethod.ExceptSqlColumn(USqlColumnConverter.ConvertDbRecord(_SeniorCard.DbRecord, typeof(MSeniorCard)), _ValidColumns);
+                        using (DbCommand _Comm = _SeniorCard.GetSourceSelectCommand(_SourceDBHelper.Conn, _Where, null, null, _SelectColumns))
                         {
                             // The insert on the target connection is derived from the source
                             // select command, so both share the same column set.
-                            using (DbCommand _Add = Fe3FFOs3Swq.GetTargetInsertCommand(_TargetDBHelper.Conn, _Comm))
+                            using (DbCommand _Add = _SeniorCard.GetTargetInsertCommand(_TargetDBHelper.Conn, _Comm))
                             {
                                 // When no select command is produced, this batch is skipped
                                 // without touching _TaskResult.
                                 if (_Comm != null)
                                 {
-                                    using (DbDataReader _Reader = Fe3FFOs3Swq.ExecuteReader(_Comm))
+                                    using (DbDataReader _Reader = _SeniorCard.ExecuteReader(_Comm))
                                     {
                                         if (_Reader != null)
                                         {
@@ -543,7 +543,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     break;
                                                 }
-                                                if (!string.IsNullOrWhiteSpace(Fe3FFOs3Swq.Error))
+                                                if (!string.IsNullOrWhiteSpace(_SeniorCard.Error))
                                                 {
                                                     _TaskResult = false;
                                                     break;
@@ -709,15 +709,15 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Every card under aOldGroupUUID is moved. An empty group yields true and no
                 // repeat check.
-                SqlWhere _Where1 = Fe3FFOs3Swq.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard._GroupUUID, aOldGroupUUID);
+                SqlWhere _Where1 = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard._GroupUUID, aOldGroupUUID);
                 _Where.Add(_Where1);
-                using (DbCommand _Comm = Fe3FFOs3Swq.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
+                using (DbCommand _Comm = _SeniorCard.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
                 {
-                    using (DbCommand _CommUpdate = Fe3FFOs3Swq.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand _CommUpdate = _SeniorCard.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand _CommDelete = Fe3FFOs3Swq.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _CommDelete = _SeniorCard.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _Reader = Fe3FFOs3Swq.ExecuteReader(_Comm))
+                            using (DbDataReader _Reader = _SeniorCard.ExecuteReader(_Comm))
                             {
                                 if (_Reader != null)
                                 {
@@ -735,8 +735,8 @@ namespace Editor.BLL.EditorDB
                                         //获取新的UUID
                                         long _NewUUID = GuidFactory.GetGuid(aKey);
                                         //插入时，设置新的UUID
-                                        DbCommand _Add = Fe3FFOs3Swq.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
-                                        Fe3FFOs3Swq.ExecuteNonQuery(_Add);
+                                        DbCommand _Add = _SeniorCard.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
+                                        _SeniorCard.ExecuteNonQuery(_Add);
                                         //网格索引
                                         aGridAgent.Add(EDataType.SeniorCard, aNewGroupUUID, _NewUUID);
                                         //规划树状态更新
@@ -749,19 +749,19 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //如果标签是 新增完成清空
                                             aGridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
-                                            Fe3FFOs3Swq.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
+                                            _SeniorCard.SetParameter(_CommDelete, JW_SeniorCard._UUID, _Model.UUID);
                                             // A source row still tagged Add is removed with its
                                             // grid entry. Any other tag keeps the row, marked
                                             // Delete with a fresh LastUpdateTime.
-                                            Fe3FFOs3Swq.ExecuteNonQuery(_CommDelete);
+                                            _SeniorCard.ExecuteNonQuery(_CommDelete);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            Fe3FFOs3Swq.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
-                                            Fe3FFOs3Swq.SetParameter(_CommUpdate, _Model, _UpdateColumns);
-                                            Fe3FFOs3Swq.ExecuteNonQuery(_CommUpdate);
+                                            _SeniorCard.SetParameter(_CommUpdate, JW_SeniorCard._UUID, _Model.UUID);
+                                            _SeniorCard.SetParameter(_CommUpdate, _Model, _UpdateColumns);
+                                            _SeniorCard.ExecuteNonQuery(_CommUpdate);
                                         }
                                         //规划树状态更新
                                         aTreeStatus.Add(EDataType.SeniorCard, _Model.GroupUUID);

@@ -38,11 +38,11 @@ namespace Editor.BLL.EditorDB
                 // inserts rather than once per row.
                 ConcurrentDictionary<long, long> _AddUUid = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere groupwhere = Fe3FFOs3Swq.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_SeniorCard.GroupUUID), aOldGroupUUID);
+                SqlWhere groupwhere = _SeniorCard.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_SeniorCard.GroupUUID), aOldGroupUUID);
                 wheres.Add(groupwhere);
-                using (DbCommand selcomm = Fe3FFOs3Swq.GetSelectCommand(aConn, wheres, null, null, columns))
+                using (DbCommand selcomm = _SeniorCard.GetSelectCommand(aConn, wheres, null, null, columns))
                 {
-                    using (DbDataReader reader = Fe3FFOs3Swq.ExecuteReader(selcomm))
+                    using (DbDataReader reader = _SeniorCard.ExecuteReader(selcomm))
                     {
                         if (reader != null)
                         {
@@ -58,8 +58,8 @@ namespace Editor.BLL.EditorDB
                                 // A fresh id is drawn for every copied row from the same account
                                 // key, so copies never reuse the source UUID.
                                 long newguid = GuidFactory.GetGuid(aKey);
-                                DbCommand inscomm = Fe3FFOs3Swq.GetCopyCommand(aConn, s.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newguid);
-                                Fe3FFOs3Swq.ExecuteNonQuery(inscomm);
+                                DbCommand inscomm = _SeniorCard.GetCopyCommand(aConn, s.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newguid);
+                                _SeniorCard.ExecuteNonQuery(inscomm);
                                 aGridAgent.Add(Domain.CommEnum.EDataType.SenseCard, aNewGroupUUID, newguid);
                                 aTreeStatus.Add(Domain.CommEnum.EDataType.SenseCard, aNewGroupUUID);
                                 _AddUUid[aNewGroupUUID] = aNewGroupUUID;
@@ -123,13 +123,13 @@ namespace Editor.BLL.EditorDB
 
                 // One insert command is built once and reused for every row. SetParameter rebinds
                 // its values from each card before execution.
-                DbCommand _InsComm = Fe3FFOs3Swq.GetInsertCommand(_DBHelper1.Conn);
+                DbCommand _InsComm = _SeniorCard.GetInsertCommand(_DBHelper1.Conn);
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere groupwhere = Fe3FFOs3Swq.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_SeniorCard.GroupUUID), aOldGroupUUID);
+                SqlWhere groupwhere = _SeniorCard.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, nameof(JW_SeniorCard.GroupUUID), aOldGroupUUID);
                 wheres.Add(groupwhere);
-                using (DbCommand selcomm = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, wheres, null, null))
+                using (DbCommand selcomm = _SeniorCard.GetSelectCommand(_DBHelper.Conn, wheres, null, null))
                 {
-                    using (DbDataReader reader = Fe3FFOs3Swq.ExecuteReader(selcomm))
+                    using (DbDataReader reader = _SeniorCard.ExecuteReader(selcomm))
                     {
                         if (reader != null)
                         {
@@ -198,8 +198,8 @@ namespace Editor.BLL.EditorDB
                                 // include the parameter even though the values that were validated
                                 // did not.
                                 UpdateTrackPara(aTargetKey, pair, _TrackColumns, _TrackPara);
-                                Fe3FFOs3Swq.SetParameter(_InsComm, pair);
-                                Fe3FFOs3Swq.ExecuteNonQuery(_InsComm);
+                                _SeniorCard.SetParameter(_InsComm, pair);
+                                _SeniorCard.ExecuteNonQuery(_InsComm);
                                 // pair.UUID is used as read from the source, unlike the
                                 // same-account copy, which draws a new id.
                                 aGridAgent.Add(Domain.CommEnum.EDataType.SenseCard, aNewGroupUUID, pair.UUID);
@@ -348,7 +348,7 @@ namespace Editor.BLL.EditorDB
                                 _Pair.LocalStatus = _OldStatus;
 
                                 //更新
-                                DbCommand _Upd = Fe3FFOs3Swq.GetUpdateAllColCommand(_TaskDBHelper.Conn, _Pair, UUIDCol);
+                                DbCommand _Upd = _SeniorCard.GetUpdateAllColCommand(_TaskDBHelper.Conn, _Pair, UUIDCol);
                                 int _Update = _TaskDBHelper.ExecuteNonQuery(_Upd);
                                 // The tree is marked only when the update actually touched a row,
                                 // and it is committed below only after the database commit.
@@ -579,7 +579,7 @@ namespace Editor.BLL.EditorDB
                                 _Pair.LocalStatus = _OldStatus;
 
                                 //更新
-                                DbCommand _Upd = Fe3FFOs3Swq.GetUpdateAllColCommand(_TaskDBHelper.Conn, _Pair, UUIDCol);
+                                DbCommand _Upd = _SeniorCard.GetUpdateAllColCommand(_TaskDBHelper.Conn, _Pair, UUIDCol);
                                 int _Update = _TaskDBHelper.ExecuteNonQuery(_Upd);
                                 if (_Update > 0)
                                 {
@@ -868,7 +868,7 @@ namespace Editor.BLL.EditorDB
                                 _Pair.LocalStatus = _OldStatus;
 
                                 //更新
-                                DbCommand _Upd = Fe3FFOs3Swq.GetUpdateAllColCommand(_TaskDBHelper.Conn, _Pair, UUIDCol);
+                                DbCommand _Upd = _SeniorCard.GetUpdateAllColCommand(_TaskDBHelper.Conn, _Pair, UUIDCol);
                                 int _Update = _TaskDBHelper.ExecuteNonQuery(_Upd);
                                 if (_Update > 0)
                                 {

@@ -85,14 +85,14 @@ namespace Editor.BLL.EditorDB
                         if (!_TaskResult) return;
                         if (aComm.IsCancel) return;
                         List<SqlWhere> wheres = new List<SqlWhere>() {
-                                BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "uuid",taskUuid),
+                                _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "uuid",taskUuid),
                         };
                         // The update, select and tag commands are built once per batch and reused
                         // for every row the reader returns.
-                        using (DbCommand cmdUp = InsertCmd.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                        using (DbCommand cmdL = BOSelectCmd.GetSelectCommand(this._DBHelper.Conn, wheres, null, null))
-                        using (DbCommand cmdUpDefaultTag = InsertCmd.GetDefaultTagCommand(this._DBHelper.Conn, 0))
-                        using (DbDataReader reader = UpdateBasic.ExecuteReader(cmdL))
+                        using (DbCommand cmdUp = _SeniorCard.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand cmdL = _SeniorCard.GetSelectCommand(this._DBHelper.Conn, wheres, null, null))
+                        using (DbCommand cmdUpDefaultTag = _SeniorCard.GetDefaultTagCommand(this._DBHelper.Conn, 0))
+                        using (DbDataReader reader = _SeniorCard.ExecuteReader(cmdL))
                         {
                             if (reader != null)
                             {
@@ -180,15 +180,15 @@ namespace Editor.BLL.EditorDB
 
 
 
-                                    UpdateBasic.SetParameter(cmdUp, GetUpdateModel(Info));
-                                    UpdateBasic.ExecuteNonQuery(cmdUp);
+                                    _SeniorCard.SetParameter(cmdUp, GetUpdateModel(Info));
+                                    _SeniorCard.ExecuteNonQuery(cmdUp);
 
                                     // The separate default-tag statement runs only while the tag
                                     // check is switched on, that is, while the setting is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        UpdateBasic.SetParameter(cmdUpDefaultTag, Resource.SqlIn_UUID, Info.UUID);
-                                        UpdateBasic.ExecuteNonQuery(cmdUpDefaultTag);
+                                        _SeniorCard.SetParameter(cmdUpDefaultTag, Resource.SqlIn_UUID, Info.UUID);
+                                        _SeniorCard.ExecuteNonQuery(cmdUpDefaultTag);
                                     }
 
 

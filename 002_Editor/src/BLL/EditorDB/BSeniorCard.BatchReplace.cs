@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheresAll = new List<SqlWhere>();
                 if (aData.Uuids != null && aData.Uuids.Length > 0)
                 {
-                    wheresAll.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "UUID", aData.Uuids));
+                    wheresAll.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aData.Uuids));
                 }
 
 
@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                     // selection searches the whole table.
                     if (aData.Uuids != null && aData.Uuids.Length > 0)
                     {
-                        wheres.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "UUID", aData.Uuids));
+                        wheres.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aData.Uuids));
                     }
 
                     foreach (var swhere in sort)
@@ -111,13 +111,13 @@ namespace Editor.BLL.EditorDB
                         {
                             if (valuess.Count == 1)
                             {
-                                wheres.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "UUID", valuess[0]));
+                                wheres.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", valuess[0]));
                             }
                             else
                             {
                                 // Many ids are passed in chunks of 1000 to keep each id list
                                 // within size.
-                                wheres.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "UUID", valuess.CutRegex(1000) as object));
+                                wheres.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", valuess.CutRegex(1000) as object));
                             }
                         }
                         else
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
                                                          isFullContain ? ESqlStringEquation.Equality : ESqlStringEquation.Like, isIgnore, isRegex);
                                 whereCurrent.Add(where);
                             }
-                            wheres.Add(BOSelectCmd.GetWhereGroup(whereCurrent, ESqlConnectionSign.And));
+                            wheres.Add(_SeniorCard.GetWhereGroup(whereCurrent, ESqlConnectionSign.And));
                         }
                     }
                     Regex regex = null;
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> wheresLast = new List<SqlWhere>();
                         wheresLast.AddRange(wheres);
                         // Rows tagged ConsiderUnNecessary are always left out of the edit.
-                        wheresLast.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.Not, Resource.SqlWhere_Column_Tag, ETagType.ConsiderUnNecessary));
+                        wheresLast.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.Not, Resource.SqlWhere_Column_Tag, ETagType.ConsiderUnNecessary));
                         // On a pass whose case mode differs from the request, only rows with the
                         // matching tags are taken. A case-kept pass takes Automatic rows, and an
                         // ignore-case pass takes Automatic or Manual rows.
@@ -179,17 +179,17 @@ namespace Editor.BLL.EditorDB
                         {
                             if (!x)
                             {
-                                wheresLast.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, Resource.SqlWhere_Column_Tag, ETagType.Automatic));
+                                wheresLast.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, Resource.SqlWhere_Column_Tag, ETagType.Automatic));
                             }
                             else
                             {
-                                wheresLast.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, Resource.SqlWhere_Column_Tag, (ETagType.Automatic | ETagType.Manual)));
+                                wheresLast.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, Resource.SqlWhere_Column_Tag, (ETagType.Automatic | ETagType.Manual)));
                             }
                         }
-                        using (DbCommand cmdUp = InsertCmd.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                        using (DbCommand cmdL = BOSelectCmd.GetSelectCommand(this._DBHelper.Conn, wheresLast, null, null))
-                        using (DbCommand cmdUpDefaultTag = InsertCmd.GetDefaultTagCommand(this._DBHelper.Conn, 0))
-                        using (DbDataReader reader = UpdateBasic.ExecuteReader(cmdL))
+                        using (DbCommand cmdUp = _SeniorCard.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand cmdL = _SeniorCard.GetSelectCommand(this._DBHelper.Conn, wheresLast, null, null))
+                        using (DbCommand cmdUpDefaultTag = _SeniorCard.GetDefaultTagCommand(this._DBHelper.Conn, 0))
+                        using (DbDataReader reader = _SeniorCard.ExecuteReader(cmdL))
                         {
                             while (reader != null && reader.Read())
                             {
@@ -301,17 +301,17 @@ namespace Editor.BLL.EditorDB
                                 #endregion
 
                                 // This path binds the whole record to the update command.
-                                UpdateBasic.SetParameter(cmdUp, Info);
+                                _SeniorCard.SetParameter(cmdUp, Info);
 
-                                UpdateBasic.ExecuteNonQuery(cmdUp);
+                                _SeniorCard.ExecuteNonQuery(cmdUp);
 
 
                                 // The default-tag statement runs only while the tag check setting
                                 // is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    UpdateBasic.SetParameter(cmdUpDefaultTag, Resource.SqlIn_UUID, Info.UUID);
-                                    UpdateBasic.ExecuteNonQuery(cmdUpDefaultTag);
+                                    _SeniorCard.SetParameter(cmdUpDefaultTag, Resource.SqlIn_UUID, Info.UUID);
+                                    _SeniorCard.ExecuteNonQuery(cmdUpDefaultTag);
                                 }
                             
                                 _TreeStatus.Add(this.DataInterface, Info.GroupUUID);

@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheresAll = new List<SqlWhere>();
                 if (aData.Uuids != null && aData.Uuids.Length > 0)
                 {
-                    wheresAll.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "UUID", aData.Uuids));
+                    wheresAll.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aData.Uuids));
                 }
 
 
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     if (aData.Uuids != null && aData.Uuids.Length > 0)
                     {
-                        wheres.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "UUID", aData.Uuids));
+                        wheres.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aData.Uuids));
                     }
 
                     foreach (var swhere in sort)
@@ -106,11 +106,11 @@ namespace Editor.BLL.EditorDB
                         {
                             if (valuess.Count == 1)
                             {
-                                wheres.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "UUID", valuess[0]));
+                                wheres.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", valuess[0]));
                             }
                             else
                             {
-                                wheres.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "UUID", valuess.CutRegex(1000) as object));
+                                wheres.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", valuess.CutRegex(1000) as object));
                             }
                         }
                         else
@@ -129,7 +129,7 @@ namespace Editor.BLL.EditorDB
                                                          isFullContain ? ESqlStringEquation.Equality : ESqlStringEquation.Like, isIgnore, isRegex);
                                 whereCurrent.Add(where);
                             }
-                            wheres.Add(BOSelectCmd.GetWhereGroup(whereCurrent, ESqlConnectionSign.And));
+                            wheres.Add(_SeniorCard.GetWhereGroup(whereCurrent, ESqlConnectionSign.And));
                         }
                     }
                     Regex regex = null;
@@ -160,24 +160,24 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> wheresLast = new List<SqlWhere>();
                         wheresLast.AddRange(wheres);
                         // Rows tagged ConsiderUnNecessary are always skipped.
-                        wheresLast.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.Not, Resource.SqlWhere_Column_Tag, ETagType.ConsiderUnNecessary));
+                        wheresLast.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.Not, Resource.SqlWhere_Column_Tag, ETagType.ConsiderUnNecessary));
                         // On the extra pass only rows with the matching tags are taken: Automatic
                         // for a case-kept pass, Automatic or Manual for an ignore-case pass.
                         if (x != aData.IgnoreCase)
                         {
                             if (!x)
                             {
-                                wheresLast.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, Resource.SqlWhere_Column_Tag, ETagType.Automatic));
+                                wheresLast.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, Resource.SqlWhere_Column_Tag, ETagType.Automatic));
                             }
                             else
                             {
-                                wheresLast.Add(BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, Resource.SqlWhere_Column_Tag, (ETagType.Automatic | ETagType.Manual)));
+                                wheresLast.Add(_SeniorCard.GetWhereContain(ESqlConnectionSign.And, Resource.SqlWhere_Column_Tag, (ETagType.Automatic | ETagType.Manual)));
                             }
                         }
-                        using (DbCommand cmdUp = InsertCmd.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                        using (DbCommand cmdL = BOSelectCmd.GetSelectCommand(this._DBHelper.Conn, wheresLast, null, null))
-                        using (DbCommand cmdUpDefaultTag = InsertCmd.GetDefaultTagCommand(this._DBHelper.Conn, 0))
-                        using (DbDataReader reader = UpdateBasic.ExecuteReader(cmdL))
+                        using (DbCommand cmdUp = _SeniorCard.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand cmdL = _SeniorCard.GetSelectCommand(this._DBHelper.Conn, wheresLast, null, null))
+                        using (DbCommand cmdUpDefaultTag = _SeniorCard.GetDefaultTagCommand(this._DBHelper.Conn, 0))
+                        using (DbDataReader reader = _SeniorCard.ExecuteReader(cmdL))
                         {
                             while (reader != null && reader.Read())
                             {
@@ -281,9 +281,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Writes the merged status and tag through the reused update
                                 // command.
-                                UpdateBasic.SetParameter(cmdUp,Info);
+                                _SeniorCard.SetParameter(cmdUp,Info);
 
-                                UpdateBasic.ExecuteNonQuery(cmdUp);
+                                _SeniorCard.ExecuteNonQuery(cmdUp);
                                 #endregion
                                 
 

@@ -68,12 +68,12 @@ namespace Editor.BLL.EditorDB
                         if (!_TaskResult) return;
                         if (aComm.IsCancel) return;
                         List<Domain.SQL.Model.SqlWhere> wheres = new List<Domain.SQL.Model.SqlWhere>() {
-                                BOSelectCmd.GetWhereContain("uuid",taskUuid),
+                                _SeniorCard.GetWhereContain("uuid",taskUuid),
                         };
-                        using (System.Data.Common.DbCommand cmdUp = InsertCmd.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                        using (System.Data.Common.DbCommand cmdL = BOSelectCmd.GetSelectCommand(this._DBHelper.Conn, wheres, null, null))
-                        using (System.Data.Common.DbCommand cmdUpDefaultTag = InsertCmd.GetDefaultTagCommand(this._DBHelper.Conn, 0))
-                        using (System.Data.Common.DbDataReader reader = UpdateBasic.ExecuteReader(cmdL))
+                        using (System.Data.Common.DbCommand cmdUp = _SeniorCard.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (System.Data.Common.DbCommand cmdL = _SeniorCard.GetSelectCommand(this._DBHelper.Conn, wheres, null, null))
+                        using (System.Data.Common.DbCommand cmdUpDefaultTag = _SeniorCard.GetDefaultTagCommand(this._DBHelper.Conn, 0))
+                        using (System.Data.Common.DbDataReader reader = _SeniorCard.ExecuteReader(cmdL))
                         {
                             if (reader != null)
                             {
@@ -152,15 +152,15 @@ namespace Editor.BLL.EditorDB
                                     #endregion
 
 
-                                    UpdateBasic.SetParameter(cmdUp, Info);
-                                    UpdateBasic.ExecuteNonQuery(cmdUp);
+                                    _SeniorCard.SetParameter(cmdUp, Info);
+                                    _SeniorCard.ExecuteNonQuery(cmdUp);
 
                                     // The default-tag statement runs only while the tag check
                                     // setting is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        UpdateBasic.SetParameter(cmdUpDefaultTag, Resource.SqlIn_UUID, Info.UUID);
-                                        UpdateBasic.ExecuteNonQuery(cmdUpDefaultTag);
+                                        _SeniorCard.SetParameter(cmdUpDefaultTag, Resource.SqlIn_UUID, Info.UUID);
+                                        _SeniorCard.ExecuteNonQuery(cmdUpDefaultTag);
                                     }
 
 

@@ -24,7 +24,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // Loads the selected records from aDataSrc, so the group check uses that store.
-                var _LIST = aDataSrc.Query(GObject.TABLENAME, BOSelectCmd.GetWhereContain(ESqlConnectionSign.And, "uuid", aData.Uuids));
+                var _LIST = aDataSrc.Query(GObject.TABLENAME, _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "uuid", aData.Uuids));
                 //要确认当前数据传递过来的 doc_uuid 是一样的
                 if (_LIST.Select(c => c.GetAttrValue(eGroupUUID)).Distinct().Count() > 1)
                 {
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                         if (!_TaskResult) return;
                         if (aComm.IsCancel) return;
                         List<Domain.SQL.Model.SqlWhere> wheres = new List<Domain.SQL.Model.SqlWhere>() {
-                                BOSelectCmd.GetWhereContain(ESqlConnectionSign.And,"uuid",taskUuid),
+                                _SeniorCard.GetWhereContain(ESqlConnectionSign.And,"uuid",taskUuid),
                         };
                         // Each batch is queried again by its ids before the edit.
                         foreach (var Info in aDataSrc.Query(GObject.TABLENAME, wheres))

@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB
             }
             else
             {
-                uuidList = Fe3FFOs3Swq.GetWhereUuidList(_DBHelper.Conn, EditorConfig.YcqqN1());
+                uuidList = _SeniorCard.GetWhereUuidList(_DBHelper.Conn, EditorConfig.YcqqN1());
             }
 
             // One timestamp is taken for the whole batch, so every record this run updates carries
@@ -70,13 +70,13 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var whereList = new List<SqlWhere>();
-                    var where = Fe3FFOs3Swq.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     whereList.Add(where);
                     // Commands are built once per chunk and reused for every row with fresh
                     // parameters.
-                    using (var selectCommand = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
-                    using (var updateCommand = Fe3FFOs3Swq.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                    using (var tagCommand = Fe3FFOs3Swq.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (var selectCommand = _SeniorCard.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
+                    using (var updateCommand = _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (var tagCommand = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     using (var reader = ((IBasic)Fe3FFOs3Swq).ExecuteReader(selectCommand))
                     {
                         if (reader != null)
@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
                                 ((IBasic)Fe3FFOs3Swq).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                 // Only _UpdateColumns are written; the key parameter set above
                                 // chooses the row.
-                                Fe3FFOs3Swq.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
+                                _SeniorCard.SetParameter(updateCommand, model, _UpdateColumns.ToArray());
                                 ((IBasic)Fe3FFOs3Swq).ExecuteNonQuery(updateCommand);
 
                                 // The default tag command runs only when IgnoreTagCheck is 0.
@@ -217,7 +217,7 @@ namespace Editor.BLL.EditorDB
             }
             else
             {
-                uuidList = Fe3FFOs3Swq.GetWhereUuidList(_DBHelper.Conn, EditorConfig.YcqqN1());
+                uuidList = _SeniorCard.GetWhereUuidList(_DBHelper.Conn, EditorConfig.YcqqN1());
             }
 
             var _UpdateTime = Pro.Common.MyTools.L2RzpBoRnudk6akTsm8();
@@ -242,16 +242,16 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var whereList = new List<SqlWhere>();
-                    var where = Fe3FFOs3Swq.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     whereList.Add(where);
                     // Backup mode inserts the edited model; otherwise only _UpdateColumns of the
                     // existing row are updated.
                     var saveCommand = aData.NeedBackup
-                        ? Fe3FFOs3Swq.GetInsertCommand(_DBHelper.Conn)
-                        : Fe3FFOs3Swq.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        ? _SeniorCard.GetInsertCommand(_DBHelper.Conn)
+                        : _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
 
-                    using (var selectCommand = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
-                    using (var tagCommand = Fe3FFOs3Swq.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (var selectCommand = _SeniorCard.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
+                    using (var tagCommand = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     using (var reader = ((IBasic)Fe3FFOs3Swq).ExecuteReader(selectCommand))
                     {
                         if (reader != null)
@@ -338,13 +338,13 @@ namespace Editor.BLL.EditorDB
 
                                 if (aData.NeedBackup)
                                 {
-                                    Fe3FFOs3Swq.SetParameter(saveCommand, model);
+                                    _SeniorCard.SetParameter(saveCommand, model);
                                     ((IBasic)Fe3FFOs3Swq).ExecuteNonQuery(saveCommand);
                                 }
                                 else
                                 {
                                     ((IBasic)Fe3FFOs3Swq).SetParameter(saveCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                    Fe3FFOs3Swq.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
+                                    _SeniorCard.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
                                     ((IBasic)Fe3FFOs3Swq).ExecuteNonQuery(saveCommand);
                                     // The tag command runs only on the update path, and there only
                                     // when IgnoreTagCheck is 0; inserted records never reach it.
@@ -417,7 +417,7 @@ namespace Editor.BLL.EditorDB
             }
             else
             {
-                uuidList = Fe3FFOs3Swq.GetWhereUuidList(_DBHelper.Conn, EditorConfig.YcqqN1());
+                uuidList = _SeniorCard.GetWhereUuidList(_DBHelper.Conn, EditorConfig.YcqqN1());
             }
 
             var _UpdateTime = Pro.Common.MyTools.L2RzpBoRnudk6akTsm8();
@@ -439,14 +439,14 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var whereList = new List<SqlWhere>();
-                    var where = Fe3FFOs3Swq.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     whereList.Add(where);
                     var saveCommand = aData.NeedBackup
-                        ? Fe3FFOs3Swq.GetInsertCommand(_DBHelper.Conn)
-                        : Fe3FFOs3Swq.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        ? _SeniorCard.GetInsertCommand(_DBHelper.Conn)
+                        : _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
 
-                    using (var selectCommand = Fe3FFOs3Swq.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
-                    using (var tagCommand = Fe3FFOs3Swq.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (var selectCommand = _SeniorCard.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null))
+                    using (var tagCommand = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     using (var reader = ((IBasic)Fe3FFOs3Swq).ExecuteReader(selectCommand))
                     {
                         if (reader != null)
@@ -530,13 +530,13 @@ namespace Editor.BLL.EditorDB
 
                                 if (aData.NeedBackup)
                                 {
-                                    Fe3FFOs3Swq.SetParameter(saveCommand, model);
+                                    _SeniorCard.SetParameter(saveCommand, model);
                                     ((IBasic)Fe3FFOs3Swq).ExecuteNonQuery(saveCommand);
                                 }
                                 else
                                 {
                                     ((IBasic)Fe3FFOs3Swq).SetParameter(saveCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                    Fe3FFOs3Swq.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
+                                    _SeniorCard.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
                                     ((IBasic)Fe3FFOs3Swq).ExecuteNonQuery(saveCommand);
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {

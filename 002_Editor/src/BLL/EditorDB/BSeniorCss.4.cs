@@ -38,28 +38,28 @@ namespace Editor.BLL.EditorDB
 
                 // Only rows whose UUID is in this batch are read; each batch runs this method
                 // once, so progress and cancel checks apply per row within the batch.
-                SqlWhere whereContain = IBSeniorCss.GetWhereContain(ESqlConnectionSign.And, EFieldSenior.UUID, taskUuid);
+                SqlWhere whereContain = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, EFieldSenior.UUID, taskUuid);
                 whereList.Add(whereContain);
-                DbCommand cmdselect = IBSeniorCss.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null);
+                DbCommand cmdselect = IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null);
                 //Bak, 需插入新的数据
                 DbCommand cmdInsert = null;
                 // With backup on, each edited row is written as a new record through an insert;
                 // without it, the same row is updated in place, limited to _UpdateColumns.
                 if (aData.NeedBackup)
                 {
-                    cmdInsert = IBSeniorCss.GetInsertCommand(_DBHelper.Conn);
+                    cmdInsert = IBZFHGV1PSD.GetInsertCommand(_DBHelper.Conn);
                 }
                 //非Bak，需更新回原表
                 else
                 {
-                    cmdInsert = IBSeniorCss.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    cmdInsert = IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
-                DbCommand cmdTag = IBSeniorCss.GetDefaultTagCommand(_DBHelper.Conn);
+                DbCommand cmdTag = IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn);
                 using (cmdselect)
                 {
                     using (cmdTag)
                     {
-                        using (DbDataReader dr = IBSeniorCss.ExecuteReader(cmdselect))
+                        using (DbDataReader dr = IBZFHGV1PSD.ExecuteReader(cmdselect))
                         {
                             if (dr != null)
                             {
@@ -155,22 +155,22 @@ namespace Editor.BLL.EditorDB
                                     }
                                     if (aData.NeedBackup)
                                     {
-                                        IBSeniorCss.SetParameter(cmdInsert, entity);
-                                        IBSeniorCss.ExecuteNonQuery(cmdInsert);
+                                        IBZFHGV1PSD.SetParameter(cmdInsert, entity);
+                                        IBZFHGV1PSD.ExecuteNonQuery(cmdInsert);
                                     }
                                     else
                                     {
                                         // The UUID parameter selects the row to update; it must be
                                         // set on every row because the command object is reused
                                         // across the loop.
-                                        IBSeniorCss.SetParameter(cmdInsert, EFieldSenior.UUID, entity.UUID);
-                                        IBSeniorCss.SetParameter(cmdInsert, entity, _UpdateColumns.ToArray());
-                                        IBSeniorCss.ExecuteNonQuery(cmdInsert);
+                                        IBZFHGV1PSD.SetParameter(cmdInsert, EFieldSenior.UUID, entity.UUID);
+                                        IBZFHGV1PSD.SetParameter(cmdInsert, entity, _UpdateColumns.ToArray());
+                                        IBZFHGV1PSD.ExecuteNonQuery(cmdInsert);
                                         //仅当开关关闭时，执行Tag更新
                                         if (ConfigData.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            IBSeniorCss.SetParameter(cmdTag, EFieldSenior.UUID, entity.UUID);
-                                            IBSeniorCss.ExecuteNonQuery(cmdTag);
+                                            IBZFHGV1PSD.SetParameter(cmdTag, EFieldSenior.UUID, entity.UUID);
+                                            IBZFHGV1PSD.ExecuteNonQuery(cmdTag);
                                         }
                                     }
                                     // Only new backup rows are added to the grid agent, since
@@ -224,21 +224,21 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
 
                 List<SqlWhere> whereList = new List<SqlWhere>();
-                SqlWhere whereUUID = IBSeniorCss.GetWhereContain(ESqlConnectionSign.And, EFieldSenior.UUID, taskUuid);
+                SqlWhere whereUUID = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, EFieldSenior.UUID, taskUuid);
                 whereList.Add(whereUUID);
 
                 // The union select also returns PName and GName from the joined table; these are
                 // needed for the URL parameters and are left unset when the column is NULL.
-                DbCommand cmdSelect = IBSeniorCss.GetSelectUnionCommand(_DBHelper.Conn, whereList, null, null);
-                DbCommand cmdUpdate = IBSeniorCss.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
-                DbCommand cmdTag = IBSeniorCss.GetDefaultTagCommand(_DBHelper.Conn);
+                DbCommand cmdSelect = IBZFHGV1PSD.GetSelectUnionCommand(_DBHelper.Conn, whereList, null, null);
+                DbCommand cmdUpdate = IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns);
+                DbCommand cmdTag = IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn);
                 using (cmdSelect)
                 {
                     using (cmdUpdate)
                     {
                         using (cmdTag)
                         {
-                            using (DbDataReader dr = IBSeniorCss.ExecuteReader(cmdSelect))
+                            using (DbDataReader dr = IBZFHGV1PSD.ExecuteReader(cmdSelect))
                             {
                                 if (dr != null)
                                 {
@@ -340,14 +340,14 @@ namespace Editor.BLL.EditorDB
                                         // set here and the row is always updated in place.
                                         entity.LastUpdateTime = _UpdateTime;
             
-                                        IBSeniorCss.SetParameter(cmdUpdate, EFieldSenior.UUID, entity.UUID);
-                                        IBSeniorCss.SetParameter(cmdUpdate, entity, _UpdateColumns.ToArray());
-                                        IBSeniorCss.ExecuteNonQuery(cmdUpdate);
+                                        IBZFHGV1PSD.SetParameter(cmdUpdate, EFieldSenior.UUID, entity.UUID);
+                                        IBZFHGV1PSD.SetParameter(cmdUpdate, entity, _UpdateColumns.ToArray());
+                                        IBZFHGV1PSD.ExecuteNonQuery(cmdUpdate);
                                         //仅当开关关闭时，执行Tag更新
                                         if (ConfigData.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            IBSeniorCss.SetParameter(cmdTag, EFieldSenior.UUID, entity.UUID);
-                                            IBSeniorCss.ExecuteNonQuery(cmdTag);
+                                            IBZFHGV1PSD.SetParameter(cmdTag, EFieldSenior.UUID, entity.UUID);
+                                            IBZFHGV1PSD.ExecuteNonQuery(cmdTag);
                                         }
  
                                         _TreeStatus.Add(EDataType.SeniorCss, entity.GroupUUID);

@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
 	public partial class BSeniorCss
 	{
 
-        private static ISeniorCss IBZFHGV1PSD = Editor.Factory.DalFactory.SeniorCss;
+        private static ISeniorCss IBZFHGV1PSD = Editor.BLL.Factory.DalFactory.EditorDB.SeniorCss;
 
         /// <summary>
         /// 获取List

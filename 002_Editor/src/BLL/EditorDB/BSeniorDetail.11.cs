@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
                 MConditionTemplate _NewTemplate = new MConditionTemplate();
                 _NewTemplate.Copy(aTemplate);
                 List<SqlWhere> whs = new List<SqlWhere>();
-                SqlWhere whereGrid = DalSeniorDetail.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                SqlWhere whereGrid = iSeniorDetail.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                 whs.Add(whereGrid);
                 SqlColumn[] _QueryColumns = new SqlColumn[]
                 {
@@ -68,13 +68,13 @@ namespace Editor.BLL.EditorDB
                 };
                 // The select, update and tag commands are created once and reused for every row,
                 // with only their parameters reset each time.
-                using (DbCommand _SelectCommand = DalSeniorDetail.GetSelectUnionComm(_DBHelper.Conn, whs))
+                using (DbCommand _SelectCommand = iSeniorDetail.GetSelectUnionComm(_DBHelper.Conn, whs))
                 {
-                    using (DbCommand _UpdateCommand = DalSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (DbCommand _UpdateCommand = iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (DbCommand _UpdateTagCommand = DalSeniorDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _UpdateTagCommand = iSeniorDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader _Reader = DalSeniorDetail.ExecuteReader(_SelectCommand))
+                            using (DbDataReader _Reader = iSeniorDetail.ExecuteReader(_SelectCommand))
                             {
                                 if (_Reader != null)
                                 {
@@ -204,9 +204,9 @@ namespace Editor.BLL.EditorDB
                                         // The UUID parameter is bound separately from the update
                                         // columns, and the two SetParameter calls must both run
                                         // before the command executes for each row.
-                                        DalSeniorDetail.SetParameter(_UpdateCommand, "UUID", model.UUID);
-                                        DalSeniorDetail.SetParameter(_UpdateCommand, model, _UpdateColumns.ToArray());
-                                        DalSeniorDetail.ExecuteNonQuery(_UpdateCommand);
+                                        iSeniorDetail.SetParameter(_UpdateCommand, "UUID", model.UUID);
+                                        iSeniorDetail.SetParameter(_UpdateCommand, model, _UpdateColumns.ToArray());
+                                        iSeniorDetail.ExecuteNonQuery(_UpdateCommand);
                                         #endregion
 
                                         #region 更新Tag
@@ -214,8 +214,8 @@ namespace Editor.BLL.EditorDB
                                         // is 0.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            DalSeniorDetail.SetParameter(_UpdateTagCommand, "UUID", model.UUID);
-                                            DalSeniorDetail.ExecuteNonQuery(_UpdateTagCommand);
+                                            iSeniorDetail.SetParameter(_UpdateTagCommand, "UUID", model.UUID);
+                                            iSeniorDetail.ExecuteNonQuery(_UpdateTagCommand);
                                         }
 
                                         // The group node is marked as changed so the tree above it

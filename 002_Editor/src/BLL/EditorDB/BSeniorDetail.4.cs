@@ -30,20 +30,20 @@ namespace Editor.BLL.EditorDB
                     // the whole list.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere aWhere = CKYFHViQaNJ.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aIndexs[0]);//加入Where条件
+                        SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aIndexs[0]);//加入Where条件
                         aWheres.Add(aWhere);
                     }
                     else
                     {
-                        SqlWhere aWhere = CKYFHViQaNJ.GetWhereContain(ESqlConnectionSign.eNull, "UUID", aIndexs);//加入Where条件
+                        SqlWhere aWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.eNull, "UUID", aIndexs);//加入Where条件
                         aWheres.Add(aWhere);
                     }
                 }
-                DbCommand aComm = CKYFHViQaNJ.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
+                DbCommand aComm = iSeniorDetail.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 // The parameter is set by the same column name given to GetUpdateCommand, so both
                 // calls must use aValueColumn.
-                CKYFHViQaNJ.SetParameter(aComm, aValueColumn, aValue);
-                return CKYFHViQaNJ.ExecuteNonQuery(aComm);
+                iSeniorDetail.SetParameter(aComm, aValueColumn, aValue);
+                return iSeniorDetail.ExecuteNonQuery(aComm);
             }
             catch (Exception ex)
             {
@@ -60,12 +60,12 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = CKYFHViQaNJ.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aIndex);//加入Where条件
+                SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aIndex);//加入Where条件
                 aWheres.Add(aWhere);
 
-                DbCommand aComm = CKYFHViQaNJ.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
-                CKYFHViQaNJ.SetParameter(aComm, aValueColumn, aValue);
-                return CKYFHViQaNJ.ExecuteNonQuery(aComm);
+                DbCommand aComm = iSeniorDetail.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
+                iSeniorDetail.SetParameter(aComm, aValueColumn, aValue);
+                return iSeniorDetail.ExecuteNonQuery(aComm);
             }
             catch (Exception ex)
             {
@@ -82,12 +82,12 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
 
-                SqlWhere aWhere = CKYFHViQaNJ.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aUUID);
+                SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aUUID);
                 aWheres.Add(aWhere);
 
                 List<MSeniorDetail> aModels = new List<MSeniorDetail>();
-                DbCommand aComm = CKYFHViQaNJ.GetSelectCommand(aConn, aWheres, null, null, aColumns);
-                using (DbDataReader aReader = CKYFHViQaNJ.ExecuteReader(aComm))
+                DbCommand aComm = iSeniorDetail.GetSelectCommand(aConn, aWheres, null, null, aColumns);
+                using (DbDataReader aReader = iSeniorDetail.ExecuteReader(aComm))
                 {
                     if (aReader != null)
                     {
@@ -122,8 +122,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand aComm = CKYFHViQaNJ.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "COUNT(*)" });
-                object aFalg = CKYFHViQaNJ.ExecuteScalar(aComm);
+                DbCommand aComm = iSeniorDetail.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "COUNT(*)" });
+                object aFalg = iSeniorDetail.ExecuteScalar(aComm);
                 return MyConvert.ToInt(aFalg);
             }
             catch (Exception ex)
@@ -141,8 +141,8 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorDetail> aModels = new List<MSeniorDetail>();
 
-                DbCommand aComm = CKYFHViQaNJ.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader aReader = CKYFHViQaNJ.ExecuteReader(aComm))
+                DbCommand aComm = iSeniorDetail.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader aReader = iSeniorDetail.ExecuteReader(aComm))
                 {
                     if (aReader != null)
                     {
@@ -171,8 +171,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand aComm = CKYFHViQaNJ.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                return CKYFHViQaNJ.ExecuteScalar(aComm);
+                DbCommand aComm = iSeniorDetail.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                return iSeniorDetail.ExecuteScalar(aComm);
             }
             catch (Exception ex)
             {
@@ -189,8 +189,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand aComm = CKYFHViQaNJ.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader aReader = CKYFHViQaNJ.ExecuteReader(aComm))
+                DbCommand aComm = iSeniorDetail.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader aReader = iSeniorDetail.ExecuteReader(aComm))
                 {
                     if (aReader != null)
                     {
@@ -211,7 +211,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                using (DbDataReader aReader = CKYFHViQaNJ.ExecuteReader(_Comm))
+                using (DbDataReader aReader = iSeniorDetail.ExecuteReader(_Comm))
                 {
                     if (aReader != null)
                     {

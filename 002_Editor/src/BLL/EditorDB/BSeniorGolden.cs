@@ -23,6 +23,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorGolden
     {
+        private static Editor.DalInterface.EditorDB.ISeniorGolden lbBFRUSEAL9 = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGolden;
         #region 插入
 
         public static AdvEditResult WordInsert(TaskCommand aComm,DBKey aKey, List<long> aSelectedUuid, WordInsertEditModel aData)

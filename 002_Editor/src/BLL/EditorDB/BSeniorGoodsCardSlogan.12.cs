@@ -75,9 +75,9 @@ namespace Editor.BLL.EditorDB
                     {
                         // Each batch builds its own update and tag commands, so parameters set in
                         // one batch never mix with those of another batch.
-                        using (DbCommand subComm = QZpbeQKhLH.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand subComm = _RDAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand fTagCommand = QZpbeQKhLH.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand fTagCommand = _RDAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
                                 var _Condition = new MSeniorGoodsCardSlogan();
                                 SqlFilter setFilter = new SqlFilter();
@@ -86,9 +86,9 @@ namespace Editor.BLL.EditorDB
                                 for (int i = 0; i < aSelectedUUids.Count; i++)
                                 {
                                     filter.WhereItem = new List<SqlWhere>() { new SqlWhere(MSeniorGoodsCardSlogan.F_UUID, CompareSymbol.Equal, aSelectedUUids[i]) };
-                                    using (DbCommand _Command = QZpbeQKhLH.GetSelectCommand(_DBHelper.Conn, filter))
+                                    using (DbCommand _Command = _RDAL.GetSelectCommand(_DBHelper.Conn, filter))
                                     {
-                                        using (DbDataReader _Reader = QZpbeQKhLH.ExecuteReader(_Command))
+                                        using (DbDataReader _Reader = _RDAL.ExecuteReader(_Command))
                                         {
                                             if (_Reader != null)
                                             {
@@ -129,14 +129,14 @@ namespace Editor.BLL.EditorDB
                                                     // bound.
                                                     subComm.Parameters.Clear();
                                                     //更新where条件
-                                                    QZpbeQKhLH.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
-                                                    QZpbeQKhLH.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
-                                                    QZpbeQKhLH.ExecuteNonQuery(subComm);
+                                                    _RDAL.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                    _RDAL.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
+                                                    _RDAL.ExecuteNonQuery(subComm);
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         //增加TAG人工标识
-                                                        QZpbeQKhLH.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
-                                                        QZpbeQKhLH.ExecuteNonQuery(fTagCommand);
+                                                        _RDAL.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                        _RDAL.ExecuteNonQuery(fTagCommand);
                                                     }
 
                                                     _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Item.GroupUUID);//树形发生变化
@@ -280,9 +280,9 @@ namespace Editor.BLL.EditorDB
                 {
                     try
                     {
-                        using (DbCommand subComm = QZpbeQKhLH.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand subComm = _RDAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand fTagCommand = QZpbeQKhLH.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand fTagCommand = _RDAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
                                 var _Condition = new MSeniorGoodsCardSlogan();
                                 SqlFilter setFilter = new SqlFilter();
@@ -295,9 +295,9 @@ namespace Editor.BLL.EditorDB
                                             new SqlWhere(MSeniorGoodsCardSlogan.F_UUID, CompareSymbol.Equal, aSelectedUUids[i]),//需要修改的UUID
                                         };
                                     filter.WhereItem = setWhere;
-                                    using (DbCommand _Command = QZpbeQKhLH.GetSelectCommand(_DBHelper.Conn, filter))
+                                    using (DbCommand _Command = _RDAL.GetSelectCommand(_DBHelper.Conn, filter))
                                     {
-                                        using (DbDataReader _Reader = QZpbeQKhLH.ExecuteReader(_Command))
+                                        using (DbDataReader _Reader = _RDAL.ExecuteReader(_Command))
                                         {
                                             if (_Reader != null)
                                             {
@@ -330,15 +330,15 @@ namespace Editor.BLL.EditorDB
                                                     subComm.Parameters.Clear();
                                                     //更新where条件
                                                     subComm.Parameters.Clear();
-                                                    QZpbeQKhLH.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
-                                                    QZpbeQKhLH.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
-                                                    QZpbeQKhLH.ExecuteNonQuery(subComm);
+                                                    _RDAL.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                    _RDAL.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
+                                                    _RDAL.ExecuteNonQuery(subComm);
 
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         //增加TAG人工标识
-                                                        QZpbeQKhLH.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
-                                                        QZpbeQKhLH.ExecuteNonQuery(fTagCommand);
+                                                        _RDAL.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                        _RDAL.ExecuteNonQuery(fTagCommand);
                                                     }
 
 
@@ -490,13 +490,13 @@ namespace Editor.BLL.EditorDB
                 }
                 // This reads only the listed columns from every row of the table, with no filter,
                 // inside one transaction.
-                using (DbCommand _Command = QZpbeQKhLH.GetSelectCommand(_DBHelper.Conn, null, null, null, _Columns))
+                using (DbCommand _Command = _RDAL.GetSelectCommand(_DBHelper.Conn, null, null, null, _Columns))
                 {
-                    using (DbCommand subComm = QZpbeQKhLH.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                    using (DbCommand subComm = _RDAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                     {
-                        using (DbCommand fTagCommand = QZpbeQKhLH.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand fTagCommand = _RDAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader _Reader = QZpbeQKhLH.ExecuteReader(_Command))
+                            using (DbDataReader _Reader = _RDAL.ExecuteReader(_Command))
                             {
                                 if (_Reader != null)
                                 {
@@ -547,17 +547,17 @@ namespace Editor.BLL.EditorDB
                                             _Item.LastUpdateTime = _HandleTime;
 
                                             //更新where条件
-                                            QZpbeQKhLH.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                            _RDAL.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
                                             // Only the columns read at the start are written back,
                                             // so the partial model never overwrites columns it did
                                             // not load.
-                                            QZpbeQKhLH.SetParameter(subComm, _Item, _UpdateColumns);
-                                            QZpbeQKhLH.ExecuteNonQuery(subComm);
+                                            _RDAL.SetParameter(subComm, _Item, _UpdateColumns);
+                                            _RDAL.ExecuteNonQuery(subComm);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 //增加TAG人工标识
-                                                QZpbeQKhLH.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
-                                                QZpbeQKhLH.ExecuteNonQuery(fTagCommand);
+                                                _RDAL.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                _RDAL.ExecuteNonQuery(fTagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Item.GroupUUID);//树形发生变化
                                         }

@@ -203,11 +203,11 @@ namespace Editor.BLL.EditorDB
                 {
                     // Only the index column is selected, with no grouping, so the grid can fetch
                     // ordered keys first and load the full rows later through GridLoadData.
-                    rslt = QZpbeQKhLH.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, null, aIndexColumn);
+                    rslt = _RDAL.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
-                    rslt = QZpbeQKhLH.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,
+                    rslt = _RDAL.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,
                         aWheres, aSorts, null, aIndexColumn);
                 }
                 // The caller owns the returned command and must dispose it. A null return means
@@ -239,9 +239,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbhelper = new DBHelper(aKey);
                 // Disposing the command and reader ends the read. Each row is filled only with the
                 // columns named in aColumns and then has its view values computed.
-                using (DbCommand selectCommand = QZpbeQKhLH.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand selectCommand = _RDAL.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = QZpbeQKhLH.ExecuteReader(selectCommand))
+                    using (DbDataReader reader = _RDAL.ExecuteReader(selectCommand))
                     {
                         // A null reader is treated as no rows, so the result is an empty list
                         // rather than null.
@@ -289,12 +289,12 @@ namespace Editor.BLL.EditorDB
                 //数据是否唯一
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs[0]);
+                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = QZpbeQKhLH.GetWhereContain(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs);
+                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.ID, aID);
+                SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.ID, aID);
                 wheres.Add(where);
                 List<MSeniorGoodsCardSlogan> mList = GetList(aKey, wheres, null, null, aColumns);
                 // Only the first match is returned. If more than one row shares the ID, the rest
@@ -359,9 +359,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorGoodsCardSlogan> rslt = new List<MSeniorGoodsCardSlogan>();
                 DBHelper dbhelper = new DBHelper(aKey);
-                using (DbCommand selectCommand = QZpbeQKhLH.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand selectCommand = _RDAL.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = QZpbeQKhLH.ExecuteReader(selectCommand))
+                    using (DbDataReader reader = _RDAL.ExecuteReader(selectCommand))
                     {
                         if (reader != null)
                         {
@@ -445,12 +445,12 @@ namespace Editor.BLL.EditorDB
                 //数据是否唯一
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs[0]);
+                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = QZpbeQKhLH.GetWhereContain(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs);
+                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -481,10 +481,10 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbhelper = new DBHelper(aKey);
                 // The report figures are bounded by StartDate and EndDate from the filter.
                 // aRecordReportFilter must not be null, or the read returns null.
-                using (DbCommand selectCommand = QZpbeQKhLH.GetSelectFullCommand(dbhelper.Conn,
+                using (DbCommand selectCommand = _RDAL.GetSelectFullCommand(dbhelper.Conn,
                     aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = QZpbeQKhLH.ExecuteReader(selectCommand))
+                    using (DbDataReader reader = _RDAL.ExecuteReader(selectCommand))
                     {
                         if (reader != null)
                         {

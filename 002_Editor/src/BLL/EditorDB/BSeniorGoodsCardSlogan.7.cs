@@ -467,18 +467,18 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 var _Wheres = new List<SqlWhere>();
-                var _Where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
+                var _Where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 // The select, restore and delete commands are built once per group. They are
                 // reused for every row read, and only the UUID parameter is reset each time.
-                using (var _SelectCommand = QZpbeQKhLH.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (var _SelectCommand = _RDAL.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
-                    using (var _RestoreCommand = QZpbeQKhLH.GetRestoreCommand(aConn, 0))
+                    using (var _RestoreCommand = _RDAL.GetRestoreCommand(aConn, 0))
                     {
-                        using (var _DelCommand = QZpbeQKhLH.GetDeleteCommand(aConn,0))                             
+                        using (var _DelCommand = _RDAL.GetDeleteCommand(aConn,0))                             
                         {
-                            using (var _Reader = QZpbeQKhLH.ExecuteReader(_SelectCommand))
+                            using (var _Reader = _RDAL.ExecuteReader(_SelectCommand))
                             {
                                 if (_Reader != null)
                                 {
@@ -498,13 +498,13 @@ namespace Editor.BLL.EditorDB
                                         if (_Buttton.Tag == ETagType.ADD)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Buttton.UUID);
-                                            QZpbeQKhLH.SetParameter(_DelCommand, JW_SeniorGoodsCardSlogan.UUID, _Buttton.UUID);
-                                            QZpbeQKhLH.ExecuteNonQuery(_DelCommand);
+                                            _RDAL.SetParameter(_DelCommand, JW_SeniorGoodsCardSlogan.UUID, _Buttton.UUID);
+                                            _RDAL.ExecuteNonQuery(_DelCommand);
                                         }
                                         else
                                         {
-                                            QZpbeQKhLH.SetParameter(_RestoreCommand, JW_SeniorGoodsCardSlogan.UUID, _Buttton.UUID);
-                                            QZpbeQKhLH.ExecuteNonQuery(_RestoreCommand);
+                                            _RDAL.SetParameter(_RestoreCommand, JW_SeniorGoodsCardSlogan.UUID, _Buttton.UUID);
+                                            _RDAL.ExecuteNonQuery(_RestoreCommand);
                                         }
                                         // Keyed by GroupUUID, so each group is recorded once
                                         // however many of its slogans were touched. RepeatValid
@@ -675,19 +675,19 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 var _Wheres = new List<SqlWhere>();
-                var _Where = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
+                var _Where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 // As in ParentRestore, the commands are built once and reused per row. The UUID
                 // parameter is set again before each ExecuteNonQuery.
-                using (var _SelectCommand = QZpbeQKhLH.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (var _SelectCommand = _RDAL.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
 
-                    using (var _UpdateCommand = QZpbeQKhLH.GetUpdateCommand(aConn, 0 , _UpdateColumns))
+                    using (var _UpdateCommand = _RDAL.GetUpdateCommand(aConn, 0 , _UpdateColumns))
                     {
-                        using (var _DelCommand = QZpbeQKhLH.GetDeleteCommand(aConn, 0))
+                        using (var _DelCommand = _RDAL.GetDeleteCommand(aConn, 0))
                         {
-                            using (var _Reader = QZpbeQKhLH.ExecuteReader(_SelectCommand))
+                            using (var _Reader = _RDAL.ExecuteReader(_SelectCommand))
                             {
                                 if (_Reader != null)
                                 {
@@ -704,8 +704,8 @@ namespace Editor.BLL.EditorDB
                                         if (_Button.Tag == ETagType.ADD)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Button.UUID);
-                                            QZpbeQKhLH.SetParameter(_DelCommand, JW_SeniorGoodsCardSlogan.UUID, _Button.UUID);
-                                            QZpbeQKhLH.ExecuteNonQuery(_DelCommand);
+                                            _RDAL.SetParameter(_DelCommand, JW_SeniorGoodsCardSlogan.UUID, _Button.UUID);
+                                            _RDAL.ExecuteNonQuery(_DelCommand);
                                         }
                                         else
                                         {
@@ -714,9 +714,9 @@ namespace Editor.BLL.EditorDB
                                             // columns stay intact for a later restore.
                                             _Button.Tag = ETagType.DEL;
                                             _Button.LastUpdateTime = DateTime.Now;
-                                            QZpbeQKhLH.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSlogan.UUID, _Button.UUID);
-                                            QZpbeQKhLH.SetParameter(_UpdateCommand, _Button, _UpdateColumns);
-                                            QZpbeQKhLH.ExecuteNonQuery(_UpdateCommand);
+                                            _RDAL.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSlogan.UUID, _Button.UUID);
+                                            _RDAL.SetParameter(_UpdateCommand, _Button, _UpdateColumns);
+                                            _RDAL.ExecuteNonQuery(_UpdateCommand);
                                         }
 
                                         _ParentDic[_Button.GroupUUID] = _Button.GroupUUID;

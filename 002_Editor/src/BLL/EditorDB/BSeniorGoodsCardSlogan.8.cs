@@ -160,16 +160,16 @@ namespace Editor.BLL.EditorDB
 
                 //相关sql语句
                 List<SqlWhere> _LWhere = new List<SqlWhere>();
-                SqlWhere _WhereGroupUUID = QZpbeQKhLH.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan._FldGroupUUID, aOldGroupUUID);
+                SqlWhere _WhereGroupUUID = _RDAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan._FldGroupUUID, aOldGroupUUID);
                 _LWhere.Add(_WhereGroupUUID);
 
                 // The update and delete commands are built once with UUID 0 and rebound to each
                 // row's UUID. This lets them run on the same connection while the reader is still
                 // open.
-                using (DbCommand _DbCommandSelect = QZpbeQKhLH.GetSelectCommand(aConn, _LWhere, null, null, _SelectColumns))
-                using (DbCommand _DbCommandUpdate = QZpbeQKhLH.GetUpdateCommand(aConn, 0, _UpdateColumns))
-                using (DbCommand _DbCommandDelete = QZpbeQKhLH.GetDeleteCommand(aConn, 0))
-                using (DbDataReader _ReaderData = QZpbeQKhLH.ExecuteReader(_DbCommandSelect))
+                using (DbCommand _DbCommandSelect = _RDAL.GetSelectCommand(aConn, _LWhere, null, null, _SelectColumns))
+                using (DbCommand _DbCommandUpdate = _RDAL.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                using (DbCommand _DbCommandDelete = _RDAL.GetDeleteCommand(aConn, 0))
+                using (DbDataReader _ReaderData = _RDAL.ExecuteReader(_DbCommandSelect))
                 {
                     if (_ReaderData != null)
                     {
@@ -187,8 +187,8 @@ namespace Editor.BLL.EditorDB
 
                             // The plan and group IDs go in as 0 here. ParentPaste, by contrast,
                             // receives real new IDs.
-                            DbCommand _DbCommandDeleteReAdd = QZpbeQKhLH.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _UserID);
-                            QZpbeQKhLH.ExecuteNonQuery(_DbCommandDeleteReAdd);
+                            DbCommand _DbCommandDeleteReAdd = _RDAL.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _UserID);
+                            _RDAL.ExecuteNonQuery(_DbCommandDeleteReAdd);
                             aGridAgent.Add(EDataType.JW_SeniorGoodsCardSlogan, aNewGroupUUID, _UserID);
 
                             //源记录的标识为新增状态(1)，则为清除状态，(直接物理删除)
@@ -196,17 +196,17 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.JW_SeniorGoodsCardSlogan, _Model.UUID);
 
-                                QZpbeQKhLH.SetParameter(_DbCommandDelete, JW_SeniorGoodsCardSlogan._FldUUID, _Model.UUID);
-                                QZpbeQKhLH.ExecuteNonQuery(_DbCommandDelete);
+                                _RDAL.SetParameter(_DbCommandDelete, JW_SeniorGoodsCardSlogan._FldUUID, _Model.UUID);
+                                _RDAL.ExecuteNonQuery(_DbCommandDelete);
                             }
                             else
                             {
                                 //源记录是正常状态或其他状态(4 2 3 5 6)，则为移动状态,标识维护为已删除状态(3)
                                 _Model.Tag = ETagType.Delete;
                                 _Model.LastUpdateTime = DateTime.Now;
-                                QZpbeQKhLH.SetParameter(_DbCommandUpdate, JW_SeniorGoodsCardSlogan._FldUUID, _Model.UUID);
-                                QZpbeQKhLH.SetParameter(_DbCommandUpdate, _Model, _UpdateColumns);
-                                QZpbeQKhLH.ExecuteNonQuery(_DbCommandUpdate);
+                                _RDAL.SetParameter(_DbCommandUpdate, JW_SeniorGoodsCardSlogan._FldUUID, _Model.UUID);
+                                _RDAL.SetParameter(_DbCommandUpdate, _Model, _UpdateColumns);
+                                _RDAL.ExecuteNonQuery(_DbCommandUpdate);
                             }
 
                             // The select filters on aOldGroupUUID, so this dictionary ends up

@@ -116,10 +116,10 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
 
-                using (var _SelectCommand = eH2b9rMljx.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
-                using (var _UpdateCommand = eH2b9rMljx.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                using (var _DefaultTagCommand = eH2b9rMljx.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (var _DataReader = eH2b9rMljx.ExecuteReader(_SelectCommand))
+                using (var _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
+                using (var _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                using (var _DefaultTagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (var _DataReader = iDal.ExecuteReader(_SelectCommand))
                 {
                     // A null reader is treated as no rows, so the run goes straight to commit.
                     if (_DataReader != null)
@@ -166,16 +166,16 @@ namespace Editor.BLL.EditorDB
                                     _SeniorGoodsCardSubChainModel.Tag = ETagType.绿色;
                                 }
                                 _SeniorGoodsCardSubChainModel.LastUpdateTime = _UpdateTime;
-                                eH2b9rMljx.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.UUID, _SeniorGoodsCardSubChainModel.UUID);
+                                iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.UUID, _SeniorGoodsCardSubChainModel.UUID);
                                 // The UUID parameter is set separately because it is the row key
                                 // the update matches on. It is not in _UpdateColumns.
-                                eH2b9rMljx.SetParameter(_UpdateCommand, _SeniorGoodsCardSubChainModel, _UpdateColumns);
-                                eH2b9rMljx.ExecuteNonQuery(_UpdateCommand);
+                                iDal.SetParameter(_UpdateCommand, _SeniorGoodsCardSubChainModel, _UpdateColumns);
+                                iDal.ExecuteNonQuery(_UpdateCommand);
                                 //去除整行标红
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    eH2b9rMljx.SetParameter(_DefaultTagCommand, JW_SeniorGoodsCardSubChain.UUID, _SeniorGoodsCardSubChainModel.UUID);
-                                    eH2b9rMljx.ExecuteNonQuery(_DefaultTagCommand);
+                                    iDal.SetParameter(_DefaultTagCommand, JW_SeniorGoodsCardSubChain.UUID, _SeniorGoodsCardSubChainModel.UUID);
+                                    iDal.ExecuteNonQuery(_DefaultTagCommand);
                                 }
                                 // Each saved row adds its group to the tree status, and the same
                                 // group may be added once per row.

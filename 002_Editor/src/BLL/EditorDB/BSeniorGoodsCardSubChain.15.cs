@@ -158,16 +158,16 @@ namespace Editor.BLL.EditorDB
                                         List<SqlWhere> sqlWheres = new List<SqlWhere>();
                                         // The condition matches only the UUIDs of this chunk, so
                                         // rows outside the list are never read.
-                                        SqlWhere sqlWhere = _SubAgency.GetWhereContain(ESqlConnectionSign.And, enumSQLName.UUID, chunkUuid);
+                                        SqlWhere sqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, enumSQLName.UUID, chunkUuid);
 
                                         sqlWheres.Add(sqlWhere);
-                                        using (DbCommand sqlSelect = _SubAgency.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, selectColumns))
+                                        using (DbCommand sqlSelect = iDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, selectColumns))
                                         {
-                                            using (DbCommand sqlUpdate = _SubAgency.GetUpdateCommand(_DBHelper.Conn, 0, updateColumns))
+                                            using (DbCommand sqlUpdate = iDal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumns))
                                             {
-                                                using (DbCommand sqlDelete = _SubAgency.GetDeleteCommand(_DBHelper.Conn, 0))
+                                                using (DbCommand sqlDelete = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                                                 {
-                                                    using (DbDataReader reader = _SubAgency.ExecuteReader(sqlSelect))
+                                                    using (DbDataReader reader = iDal.ExecuteReader(sqlSelect))
                                                     {
                                                         // A null reader skips the chunk without marking the
                                                         // run as failed.
@@ -204,11 +204,11 @@ namespace Editor.BLL.EditorDB
                                                                     //原父节点删除该Grid索引
                                                                     _GridAgent.Delete(UUID, model.UUID);
                                                                     //因DELETED状态进行数据的物理删除，
-                                                                    _SubAgency.SetParameter(sqlDelete, enumSQLName.UUID, model.UUID);
+                                                                    iDal.SetParameter(sqlDelete, enumSQLName.UUID, model.UUID);
                                                                     // A DELETED row is removed from the table outright,
                                                                     // after its grid index entry is dropped, instead of
                                                                     // being re-tagged.
-                                                                    _SubAgency.ExecuteNonQuery(sqlDelete);
+                                                                    iDal.ExecuteNonQuery(sqlDelete);
                                                                 }
                                                                 else
                                                                 {
@@ -218,12 +218,12 @@ namespace Editor.BLL.EditorDB
                                                                     // The update and delete commands are reused for
                                                                     // every row of the chunk, so each row binds its own
                                                                     // UUID before the command runs.
-                                                                    _SubAgency.SetParameter(sqlUpdate, enumSQLName.UUID, model.UUID);
+                                                                    iDal.SetParameter(sqlUpdate, enumSQLName.UUID, model.UUID);
                                                                     // Name, IndexUUID, GroupUUID and GroupID are written
                                                                     // back as they were read; only Tag and
                                                                     // LastUpdateTime differ from the stored row.
-                                                                    _SubAgency.SetParameter(sqlUpdate, model, updateColumns);
-                                                                    _SubAgency.ExecuteNonQuery(sqlUpdate);
+                                                                    iDal.SetParameter(sqlUpdate, model, updateColumns);
+                                                                    iDal.ExecuteNonQuery(sqlUpdate);
                                                                 }
 
                                                                 //########################状态管理控制#########################
@@ -354,16 +354,16 @@ namespace Editor.BLL.EditorDB
                                         }
 
                                         List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                                        SqlWhere sqlWhere = _SubAgency.GetWhereContain(ESqlConnectionSign.And, enumSQLName.UUID, chunkUuid);
+                                        SqlWhere sqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, enumSQLName.UUID, chunkUuid);
 
                                         sqlWheres.Add(sqlWhere);
-                                        using (DbCommand sqlSelect = _SubAgency.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, selectColumns))
+                                        using (DbCommand sqlSelect = iDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, selectColumns))
                                         {
-                                            using (DbCommand sqlUpdate = _SubAgency.GetUpdateCommand(_DBHelper.Conn, 0, updateColumns))
+                                            using (DbCommand sqlUpdate = iDal.GetUpdateCommand(_DBHelper.Conn, 0, updateColumns))
                                             {
-                                                using (DbCommand sqlDelete = _SubAgency.GetDeleteCommand(_DBHelper.Conn, 0))
+                                                using (DbCommand sqlDelete = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                                                 {
-                                                    using (DbDataReader reader = _SubAgency.ExecuteReader(sqlSelect))
+                                                    using (DbDataReader reader = iDal.ExecuteReader(sqlSelect))
                                                     {
                                                         if (reader != null)
                                                         {
@@ -396,9 +396,9 @@ namespace Editor.BLL.EditorDB
                                                                 // the DELETED branch below removes, so each row gets
                                                                 // a command built from its UUID, plan, group and the
                                                                 // new guid.
-                                                                using (DbCommand sqlTempAddCommand = _SubAgency.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, guid))
+                                                                using (DbCommand sqlTempAddCommand = iDal.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, guid))
                                                                 {
-                                                                    _SubAgency.ExecuteNonQuery(sqlTempAddCommand);
+                                                                    iDal.ExecuteNonQuery(sqlTempAddCommand);
                                                                 }
 
                                                                 // The new guid is indexed under the row's own
@@ -411,21 +411,21 @@ namespace Editor.BLL.EditorDB
                                                                     //原父节点删除该Grid索引
                                                                     _GridAgent.Delete(UUID, model.UUID);
                                                                     //因DELETED状态进行数据的物理删除，
-                                                                    _SubAgency.SetParameter(sqlDelete, enumSQLName.UUID, model.UUID);
+                                                                    iDal.SetParameter(sqlDelete, enumSQLName.UUID, model.UUID);
                                                                     // The old row is removed outright, while the record
                                                                     // under the new guid stays in place.
-                                                                    _SubAgency.ExecuteNonQuery(sqlDelete);
+                                                                    iDal.ExecuteNonQuery(sqlDelete);
                                                                 }
                                                                 else
                                                                 {
                                                                     //修改UPDATED状态的文件
                                                                     model.Tag = ETagType.UPDATED;
                                                                     model.LastUpdateTime = DateTime.Now;
-                                                                    _SubAgency.SetParameter(sqlUpdate, enumSQLName.UUID, model.UUID);
-                                                                    _SubAgency.SetParameter(sqlUpdate, model, updateColumns);
+                                                                    iDal.SetParameter(sqlUpdate, enumSQLName.UUID, model.UUID);
+                                                                    iDal.SetParameter(sqlUpdate, model, updateColumns);
                                                                     // As in MoveTask, only Tag and LastUpdateTime differ
                                                                     // from the values read.
-                                                                    _SubAgency.ExecuteNonQuery(sqlUpdate);
+                                                                    iDal.ExecuteNonQuery(sqlUpdate);
 
                                                                 }
 

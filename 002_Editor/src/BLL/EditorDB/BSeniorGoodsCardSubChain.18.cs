@@ -106,24 +106,24 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = _DAL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         DbCommand aSave;
                         // In backup mode the edited record is inserted as a new row instead of
                         // being updated in place.
                         if (aData.NeedBackup)
                         {
-                            aSave = _DAL.GetInsertCommand(_DBHelper.Conn);
+                            aSave = iDal.GetInsertCommand(_DBHelper.Conn);
                         }
                         else
                         {
-                            aSave = _DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            aSave = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         }
-                        using (DbCommand aSelect = _DAL.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
+                        using (DbCommand aSelect = iDal.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
                         {
-                            using (DbCommand aDefTag = _DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand aDefTag = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = _DAL.ExecuteReader(aSelect))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(aSelect))
                                 {
                                     // A null reader is treated as an empty batch, and the batch
                                     // ends without error.
@@ -230,24 +230,24 @@ namespace Editor.BLL.EditorDB
 
                                             if (aData.NeedBackup)
                                             {
-                                                _DAL.SetParameter(aSave, _GetModel);
-                                                _DAL.ExecuteNonQuery(aSave);
+                                                iDal.SetParameter(aSave, _GetModel);
+                                                iDal.ExecuteNonQuery(aSave);
                                             }
                                             else
                                             {
                                                 // The UUID key is bound before the column values
                                                 // because the update command is built for a single
                                                 // record.
-                                                _DAL.SetParameter(aSave, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
-                                                _DAL.SetParameter(aSave, _GetModel, _UpdateColumns.ToArray());
-                                                _DAL.ExecuteNonQuery(aSave);
+                                                iDal.SetParameter(aSave, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aSave, _GetModel, _UpdateColumns.ToArray());
+                                                iDal.ExecuteNonQuery(aSave);
                                                 // The default-tag command runs after every in-place
                                                 // update unless tag checking is switched off in the
                                                 // config.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    _DAL.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
-                                                    _DAL.ExecuteNonQuery(aDefTag);
+                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.ExecuteNonQuery(aDefTag);
                                                 }
                                             }
                                             // Only backup copies are new rows, so only they need
@@ -361,18 +361,18 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = _DAL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         List<SqlWhere> _IncludeWheres = aTemplate.IncludeWhere;
                         List<List<SqlWhere>> _Exclud = aTemplate.ExcludedWhere;
-                        using (DbCommand aSelect = _DAL.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
+                        using (DbCommand aSelect = iDal.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
                         {
-                            using (DbCommand aupdate = _DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (DbCommand aupdate = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                             {
-                                using (DbCommand aDefTag = _DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (DbCommand aDefTag = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
                                     // A null reader is treated as an empty batch.
-                                    using (DbDataReader _Reader = _DAL.ExecuteReader(aSelect))
+                                    using (DbDataReader _Reader = iDal.ExecuteReader(aSelect))
                                     {
                                         if (_Reader != null)
                                         {
@@ -453,15 +453,15 @@ namespace Editor.BLL.EditorDB
                                                 // Every record updated in this run gets the single
                                                 // run timestamp.
                                                 _GetModel.LastUpdateTime = _UpdateTime;
-                                                _DAL.SetParameter(aupdate, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
-                                                _DAL.SetParameter(aupdate, _GetModel, _UpdateColumns.ToArray());
-                                                _DAL.ExecuteNonQuery(aupdate);
+                                                iDal.SetParameter(aupdate, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aupdate, _GetModel, _UpdateColumns.ToArray());
+                                                iDal.ExecuteNonQuery(aupdate);
                                                 // The default-tag command runs only while tag
                                                 // checking is enabled in the config.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    _DAL.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
-                                                    _DAL.ExecuteNonQuery(aDefTag);
+                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.ExecuteNonQuery(aDefTag);
                                                 }
                                                 _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
 
@@ -565,15 +565,15 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = _DAL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
-                        using (DbCommand aSelect = _DAL.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
+                        using (DbCommand aSelect = iDal.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
                         {
-                            using (DbCommand aupdate = _DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (DbCommand aupdate = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                             {
-                                using (DbCommand aDefTag = _DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (DbCommand aDefTag = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader _Reader = _DAL.ExecuteReader(aSelect))
+                                    using (DbDataReader _Reader = iDal.ExecuteReader(aSelect))
                                     {
                                         // A null reader is treated as an empty batch.
                                         if (_Reader != null)
@@ -656,15 +656,15 @@ namespace Editor.BLL.EditorDB
                                                 // because LastUpdateTime is one of the bound update
                                                 // columns.
                                                 _GetModel.LastUpdateTime = _UpdateTime;
-                                                _DAL.SetParameter(aupdate, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
-                                                _DAL.SetParameter(aupdate, _GetModel, _UpdateColumns.ToArray());
-                                                _DAL.ExecuteNonQuery(aupdate);
+                                                iDal.SetParameter(aupdate, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aupdate, _GetModel, _UpdateColumns.ToArray());
+                                                iDal.ExecuteNonQuery(aupdate);
                                                 // The default-tag command is skipped when
                                                 // IgnoreTagCheck is non-zero.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    _DAL.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
-                                                    _DAL.ExecuteNonQuery(aDefTag);
+                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.ExecuteNonQuery(aDefTag);
                                                 }
                                                 _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
 
@@ -761,16 +761,16 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = _DAL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
-                        using (DbCommand aSelect = _DAL.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
+                        using (DbCommand aSelect = iDal.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
                         {
                             // An insert command is used here, and there is no update or
                             // default-tag command.
-                            using (DbCommand aInsert = _DAL.GetInsertCommand(_DBHelper.Conn))
+                            using (DbCommand aInsert = iDal.GetInsertCommand(_DBHelper.Conn))
                             {
 
-                                using (DbDataReader _Reader = _DAL.ExecuteReader(aSelect))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(aSelect))
                                 {
                                     // A null reader is treated as an empty batch.
                                     if (_Reader != null)
@@ -856,8 +856,8 @@ namespace Editor.BLL.EditorDB
                                                 _GetModel.Tag = ETagType.Updated;
                                             }
 
-                                            _DAL.SetParameter(aInsert, _GetModel);
-                                            _DAL.ExecuteNonQuery(aInsert);
+                                            iDal.SetParameter(aInsert, _GetModel);
+                                            iDal.ExecuteNonQuery(aInsert);
 
                                             // Each new copy is added to the grid under its group
                                             // so it shows up after AllRefresh.

@@ -202,11 +202,11 @@ namespace Editor.BLL.EditorDB
                 {
                     // Grouping is passed as null, and aIndexColumn is the only column selected.
                     // The caller runs and disposes the returned command.
-                    result = eH2b9rMljx.GetSelectUnionCommand(dbh.Conn, aWheres, aSorts, null, aIndexColumn);
+                    result = iDal.GetSelectUnionCommand(dbh.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
-                    result = eH2b9rMljx.GetSelectFullCommand(dbh.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
+                    result = iDal.GetSelectFullCommand(dbh.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
                 }
                 return result;
             }
@@ -235,9 +235,9 @@ namespace Editor.BLL.EditorDB
                 Editor.BLL.Factory.DBHelper dbh = new Editor.BLL.Factory.DBHelper(aKey);
                 // Both the command and the reader are disposed when the loop ends, so the model
                 // objects must not keep the reader.
-                using (DbCommand command = eH2b9rMljx.GetSelectCommand(dbh.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = iDal.GetSelectCommand(dbh.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = eH2b9rMljx.ExecuteReader(command))
+                    using (DbDataReader reader = iDal.ExecuteReader(command))
                     {
                         // A null reader is treated as no rows, so the method returns an empty list
                         // rather than null.
@@ -292,12 +292,12 @@ namespace Editor.BLL.EditorDB
                 // Either way exactly one where clause is added, combined with And.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere UUIDWhere = eH2b9rMljx.GetWhereEqual(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(42344), aUUIDs[0]);
+                    SqlWhere UUIDWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(42344), aUUIDs[0]);
                     wheres.Add(UUIDWhere);
                 }
                 else
                 {
-                    SqlWhere UUIDWhere = eH2b9rMljx.GetWhereContain(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(42344), aUUIDs);
+                    SqlWhere UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(42344), aUUIDs);
                     wheres.Add(UUIDWhere);
                 }
                 // No sort or grouping is applied, so rows come back in database order, not in the
@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // The key passed to GetChnEngValue here differs from the one used by the UUID list
                 // lookups below.
-                SqlWhere UUIDWhere = eH2b9rMljx.GetWhereEqual(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(117902), aID);
+                SqlWhere UUIDWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(117902), aID);
                 wheres.Add(UUIDWhere);
                 List<MSeniorGoodsCardSubChain> list = BSeniorGoodsCardSubChain.GetList(aKey, wheres, null, null, aColumns);
                 // Only the first matching row is returned, and any further matches are ignored.
@@ -362,9 +362,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorGoodsCardSubChain> result = new List<MSeniorGoodsCardSubChain>();
                 Editor.BLL.Factory.DBHelper dbh = new Editor.BLL.Factory.DBHelper(aKey);
-                using (DbCommand command = eH2b9rMljx.GetSelectUnionCommand(dbh.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = iDal.GetSelectUnionCommand(dbh.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = eH2b9rMljx.ExecuteReader(command))
+                    using (DbDataReader reader = iDal.ExecuteReader(command))
                     {
                         if (reader != null)
                         {
@@ -449,12 +449,12 @@ namespace Editor.BLL.EditorDB
                 // Same single-versus-many condition choice as in GetList.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere UUIDWhere = eH2b9rMljx.GetWhereEqual(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(42344), aUUIDs[0]);
+                    SqlWhere UUIDWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(42344), aUUIDs[0]);
                     wheres.Add(UUIDWhere);
                 }
                 else
                 {
-                    SqlWhere UUIDWhere = eH2b9rMljx.GetWhereContain(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(42344), aUUIDs);
+                    SqlWhere UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, LanguageHelper.GetChnEngValue(42344), aUUIDs);
                     wheres.Add(UUIDWhere);
                 }
                 // Uses the joined query, so PName, GName and the parent pause and online states

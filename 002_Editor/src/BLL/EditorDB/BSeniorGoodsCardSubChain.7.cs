@@ -89,8 +89,8 @@ namespace Editor.BLL.EditorDB
                         // must fill every field used below; a field left unset would carry over
                         // from the previous row. The three out strings hold the URLs as loaded,
                         // before any edit, for the trace state written later.
-                        var Results = dalActive.SetAddTrackPara(_DBHelper.Conn, _SelectColumn,
-                            dalActive.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID), CurrSeniorGoodsCardSubChainModel, ref loadfield, out string TargetURL, out string ProURL1, out string ProURL2);
+                        var Results = iDal.SetAddTrackPara(_DBHelper.Conn, _SelectColumn,
+                            iDal.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID), CurrSeniorGoodsCardSubChainModel, ref loadfield, out string TargetURL, out string ProURL1, out string ProURL2);
                         // Both a failed query and a row that could not be loaded end the whole
                         // batch. Setting the shared flag makes the other workers skip any chunk
                         // they have not started yet, and the outer check then rolls back
@@ -115,9 +115,9 @@ namespace Editor.BLL.EditorDB
                             // parameters are built, because DataExtend is one of the update
                             // columns and gets its value from the model here.
                             ModelHelper.AddTraceStateToDataExtend(CurrSeniorGoodsCardSubChainModel, TargetURL, ProURL1, ProURL2);
-                            SqlParameter[] _Parameters = dalActive.GetUpdateParameter(_UpdateColumn, CurrSeniorGoodsCardSubChainModel, _UpdateTime);
-                            if (dalActive.RecordUpdate(_DBHelper.Conn, _Parameters,
-                             dalActive.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID)))
+                            SqlParameter[] _Parameters = iDal.GetUpdateParameter(_UpdateColumn, CurrSeniorGoodsCardSubChainModel, _UpdateTime);
+                            if (iDal.RecordUpdate(_DBHelper.Conn, _Parameters,
+                             iDal.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID)))
                             {
                                 _TreeStatus.Update(EDataType.SeniorGoodsCardSubChain, CurrSeniorGoodsCardSubChainModel.GroupUUID);
                             }
@@ -273,8 +273,8 @@ namespace Editor.BLL.EditorDB
                         // The select list here has no SynID, and the load does not return the
                         // original URLs, because removing the trace state from DataExtend does not
                         // need them.
-                        var Results = dalActive.SetDelTrackPara(_DBHelper.Conn, _SelectColumn,
-                            dalActive.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID), CurrSeniorGoodsCardSubChainModel, ref loadfield);
+                        var Results = iDal.SetDelTrackPara(_DBHelper.Conn, _SelectColumn,
+                            iDal.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID), CurrSeniorGoodsCardSubChainModel, ref loadfield);
 
                         if ((!loadfield) || (!Results.Result))
                         {
@@ -290,8 +290,8 @@ namespace Editor.BLL.EditorDB
                             // parameters are built, so that the cleared value is the one that gets
                             // saved.
                             ModelHelper.RemoveTraceStateFromDataExtend(CurrSeniorGoodsCardSubChainModel);
-                            SqlParameter[] _Parameters = dalActive.GetUpdateParameter(_UpdateColumn, CurrSeniorGoodsCardSubChainModel, _UpdateTime);
-                            if (dalActive.RecordUpdate(_DBHelper.Conn, _Parameters, dalActive.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID)))
+                            SqlParameter[] _Parameters = iDal.GetUpdateParameter(_UpdateColumn, CurrSeniorGoodsCardSubChainModel, _UpdateTime);
+                            if (iDal.RecordUpdate(_DBHelper.Conn, _Parameters, iDal.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID)))
                             {
                                 _TreeStatus.Update(EDataType.SeniorGoodsCardSubChain, CurrSeniorGoodsCardSubChainModel.GroupUUID);
                             }
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
                         var aColumns = SeniorGoodsCardSubChain.GetNoPrimaryWithNoConstraintNoAppendColumns().Where(c => !c.Contains("##")).ToArray();
                         string aValues = BuildValueInsta(aColumns, aData, aParent);
 
-                        var aRow = dalActive.AddWithReturn(_DBHelper.Conn, aColumns, aValues);
+                        var aRow = iDal.AddWithReturn(_DBHelper.Conn, aColumns, aValues);
                         if (aRow.Result)
                         {
                             // The new row's grid entry keeps the template row's UUID as its
@@ -519,9 +519,9 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount),
                 (aItems) =>
                 {
-                    using (DbCommand _SelectCommand = dalActive.GetSelectCommand(_DBHelper.Conn, dalActive.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), 0), _SelectColumns))
-                    using (DbCommand _RestoreCommand = dalActive.GetRestoreCommand(_DBHelper.Conn, 0))
-                    using (DbCommand _DeleteCommand = dalActive.GetDeleteCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, iDal.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.UUID), 0), _SelectColumns))
+                    using (DbCommand _RestoreCommand = iDal.GetRestoreCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                         foreach (var aUUID in aItems)
                         {
                             if (aComm.IsCancel)
@@ -534,20 +534,20 @@ namespace Editor.BLL.EditorDB
                             // then GroupUUID. A row whose Tag is TRUE is deleted for good and
                             // dropped from the grid index; any other row is brought back from the
                             // recycle bin.
-                            var aTag = (int)dalActive.SetParameter(_SelectCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
+                            var aTag = (int)iDal.SetParameter(_SelectCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
                             if (aTag == (int)ETagType.TRUE)
                             {
                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, aUUID);
-                                dalActive.SetParameter(_DeleteCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
-                                dalActive.ExecuteNonQuery(_DeleteCommand);
+                                iDal.SetParameter(_DeleteCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
+                                iDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                dalActive.SetParameter(_RestoreCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
-                                dalActive.ExecuteNonQuery(_RestoreCommand);
+                                iDal.SetParameter(_RestoreCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aUUID);
+                                iDal.ExecuteNonQuery(_RestoreCommand);
                             }
 
-                            long aParentUUID = (long)dalActive.SetParameter(_SelectCommand, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aUUID);
+                            long aParentUUID = (long)iDal.SetParameter(_SelectCommand, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aUUID);
                             // The dictionary works as a concurrent set, so each parent group is
                             // checked for repeats only once, however many of its sub-links were
                             // restored.
@@ -609,12 +609,12 @@ namespace Editor.BLL.EditorDB
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _WhereList = new List<SqlWhere>();
-                SqlWhere _Where = dalActive.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aUUID);
+                SqlWhere _Where = iDal.GetWhereEqual(ESqlConnectionSign.SqlFW, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aUUID);
                 _WhereList.Add(_Where);
-                using (DbCommand _SelectCommand = dalActive.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
-                using (DbCommand _RestoreCommand = dalActive.GetRestoreCommand(aConn, 0))
-                using (DbCommand _DeleteCommand = dalActive.GetDeleteCommand(aConn, 0))
-                using (DbDataReader _Reader = dalActive.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
+                using (DbCommand _RestoreCommand = iDal.GetRestoreCommand(aConn, 0))
+                using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(aConn, 0))
+                using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                 {
                     // A null reader means there are no child rows to process, and the method
                     // returns true.
@@ -633,13 +633,13 @@ namespace Editor.BLL.EditorDB
                             if (aModel.Tag == ETagType.TRUE)
                             {
                                 aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, aModel.UUID);
-                                dalActive.SetParameter(_DeleteCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aModel.UUID);
-                                dalActive.ExecuteNonQuery(_DeleteCommand);
+                                iDal.SetParameter(_DeleteCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aModel.UUID);
+                                iDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                dalActive.SetParameter(_RestoreCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aModel.UUID);
-                                dalActive.ExecuteNonQuery(_RestoreCommand);
+                                iDal.SetParameter(_RestoreCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), aModel.UUID);
+                                iDal.ExecuteNonQuery(_RestoreCommand);
                             }
 
                             _ParentDic[aModel.GroupUUID] = aModel.GroupUUID;

@@ -80,22 +80,22 @@ namespace Editor.BLL.EditorDB
                     //location筛选
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
 
-                    SqlWhere _SelectWhere = eH2b9rMljx.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentUuids);
+                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentUuids);
 
                     _SelectWheres.Add(_SelectWhere);
 
                     // Select, delete and update commands are built once per chunk and reused for
                     // every row with fresh parameter values.
-                    using (DbCommand _SelectCommand = eH2b9rMljx.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
+                    using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
                     {
                         //根据查询条件去查询数据。再进行重数据添加到gridindex中
-                        using (DbCommand _DeleteCommand = eH2b9rMljx.GetDeleteCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                         {
                             //赋值IDbCommand参数
-                            using (DbCommand _UpdateCommand = eH2b9rMljx.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                            using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                             {
                                 //赋值IDbCommand参数
-                                using (DbDataReader _Reader = eH2b9rMljx.ExecuteReader(_SelectCommand))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                                 {
                                     // A null reader is skipped, leaving this chunk's rows
                                     // untouched.
@@ -125,8 +125,8 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 //物理删除
                                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                                eH2b9rMljx.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
-                                                eH2b9rMljx.ExecuteNonQuery(_DeleteCommand);
+                                                iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                iDal.ExecuteNonQuery(_DeleteCommand);
                                             }
                                             else
                                             {
@@ -135,9 +135,9 @@ namespace Editor.BLL.EditorDB
                                                 // Local clock time is written as the update time of
                                                 // each tagged row.
                                                 _Model.LastUpdateTime = DateTime.Now;
-                                                eH2b9rMljx.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
-                                                eH2b9rMljx.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                                eH2b9rMljx.ExecuteNonQuery(_UpdateCommand);
+                                                iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                                iDal.ExecuteNonQuery(_UpdateCommand);
                                             }
 
                                             // The dictionary serves as a concurrent set with key
@@ -236,16 +236,16 @@ namespace Editor.BLL.EditorDB
                 //按分组筛选
                 List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                 // Every row of the given group is selected, not a chosen subset.
-                SqlWhere _SelectWhere = eH2b9rMljx.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNGroupUUID, aGroupUUID);
+                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNGroupUUID, aGroupUUID);
                 _SelectWheres.Add(_SelectWhere);
 
-                using (DbCommand _SelectCommand = eH2b9rMljx.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
+                using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
                 {
-                    using (DbCommand _UpdateCommand = eH2b9rMljx.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand _DeleteCommand = eH2b9rMljx.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _Reader = eH2b9rMljx.ExecuteReader(_SelectCommand))
+                            using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                             {
                                 if (_Reader != null)
                                 {
@@ -270,8 +270,8 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //物理删除
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                            eH2b9rMljx.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
-                                            eH2b9rMljx.ExecuteNonQuery(_DeleteCommand);
+                                            iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
@@ -279,9 +279,9 @@ namespace Editor.BLL.EditorDB
                                             _Model.Tag = ETagType.Deleted;
                                             _Model.LastUpdateTime = DateTime.Now;
 
-                                            eH2b9rMljx.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
-                                            eH2b9rMljx.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                            eH2b9rMljx.ExecuteNonQuery(_UpdateCommand);
+                                            iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                            iDal.ExecuteNonQuery(_UpdateCommand);
                                         }
 
                                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
@@ -359,19 +359,19 @@ namespace Editor.BLL.EditorDB
                 //location筛选
                 List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                 // All rows of the old group are moved, not a chosen subset.
-                SqlWhere _SelectWhere = eH2b9rMljx.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNGroupUUID, aOldGroupUUID);
+                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNGroupUUID, aOldGroupUUID);
                 _SelectWheres.Add(_SelectWhere);
 
-                using (DbCommand _SelectCommand = eH2b9rMljx.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
+                using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
                 {
                     //根据查询条件去查询数据。再进行重数据添加到gridindex中
-                    using (DbCommand _UpdateCommand = eH2b9rMljx.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
                         //赋值IDbCommand参数
-                        using (DbCommand _DeleteCommand = eH2b9rMljx.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(aConn, 0))
                         {
                             //赋值IDbCommand参数
-                            using (DbDataReader _Reader = eH2b9rMljx.ExecuteReader(_SelectCommand))
+                            using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                             {
                                 if (_Reader != null)
                                 {
@@ -393,8 +393,8 @@ namespace Editor.BLL.EditorDB
                                         // level and index passed as 0. A paste instead derives
                                         // them from the target group. A new UUID is taken for each
                                         // row.
-                                        DbCommand _DeleteReAddCommand = eH2b9rMljx.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
-                                        eH2b9rMljx.ExecuteNonQuery(_DeleteReAddCommand);
+                                        DbCommand _DeleteReAddCommand = iDal.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
+                                        iDal.ExecuteNonQuery(_DeleteReAddCommand);
 
                                         // The grid index gains the new UUID under the new group
                                         // before the old row is removed below. Both changes stay
@@ -407,8 +407,8 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //物理删除
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                            eH2b9rMljx.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
-                                            eH2b9rMljx.ExecuteNonQuery(_DeleteCommand);
+                                            iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
@@ -416,9 +416,9 @@ namespace Editor.BLL.EditorDB
                                             _Model.Tag = ETagType.Deleted;
                                             _Model.LastUpdateTime = DateTime.Now;
 
-                                            eH2b9rMljx.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
-                                            eH2b9rMljx.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                            eH2b9rMljx.ExecuteNonQuery(_UpdateCommand);
+                                            iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                            iDal.ExecuteNonQuery(_UpdateCommand);
                                         }
 
                                         // The old group is recorded here, so the duplicate check
@@ -501,17 +501,17 @@ namespace Editor.BLL.EditorDB
                     //组合查询条件
                     //location筛选
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SelectWhere = eH2b9rMljx.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentUuids);
+                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentUuids);
 
                     _SelectWheres.Add(_SelectWhere);
 
-                    using (DbCommand _SelectCommand = eH2b9rMljx.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
+                    using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
                     {
                         //根据查询条件去查询数据。再进行重数据添加到gridindex中
-                        using (DbCommand _UpdateCommand = eH2b9rMljx.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
                             //赋值IDbCommand参数
-                            using (DbDataReader _Reader = eH2b9rMljx.ExecuteReader(_SelectCommand))
+                            using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                             {
                                 if (_Reader != null)
                                 {
@@ -528,7 +528,7 @@ namespace Editor.BLL.EditorDB
                                         ReaderToModel(_Reader, _Model, _SelectColumns);
 
                                         //查找子集
-                                        List<MSeniorGoodsCardSubChain> _SonModels = eH2b9rMljx.GetModels(_Model.UUID);
+                                        List<MSeniorGoodsCardSubChain> _SonModels = iDal.GetModels(_Model.UUID);
 
                                         if (_Model.Tag == ETagType.Added)
                                         {
@@ -543,7 +543,7 @@ namespace Editor.BLL.EditorDB
 
                                             //父级分组物理删除
                                             _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                            eH2b9rMljx.DeleteModel(_DBHelper.Conn, _Model.UUID);
+                                            iDal.DeleteModel(_DBHelper.Conn, _Model.UUID);
 
                                             //更新父分组UUID集合
                                             _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _Model.GroupUUID);
@@ -553,10 +553,10 @@ namespace Editor.BLL.EditorDB
                                             //SonModels逻辑删除
                                             foreach (MSeniorGoodsCardSubChain _SonModel in _SonModels)
                                             {
-                                                eH2b9rMljx.DeleteModelForTag(_UpdateCommand, _DBHelper.Conn, aKey, _SonModel, _UpdateColumns, _GridAgent, _TreeStatus);
+                                                iDal.DeleteModelForTag(_UpdateCommand, _DBHelper.Conn, aKey, _SonModel, _UpdateColumns, _GridAgent, _TreeStatus);
                                             }
                                             //父级分组逻辑删除
-                                            eH2b9rMljx.DeleteModelForTag(_UpdateCommand, _DBHelper.Conn, aKey, _Model, _UpdateColumns, _GridAgent, _TreeStatus);
+                                            iDal.DeleteModelForTag(_UpdateCommand, _DBHelper.Conn, aKey, _Model, _UpdateColumns, _GridAgent, _TreeStatus);
                                         }
                                     }
                                 }
@@ -722,19 +722,19 @@ namespace Editor.BLL.EditorDB
                         //组合查询条件
                         //location筛选
                         List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                        SqlWhere _SelectWhere = eH2b9rMljx.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentIndexs);
+                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentIndexs);
                         _SelectWheres.Add(_SelectWhere);
 
-                        using (DbCommand _SelectCommand = eH2b9rMljx.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
+                        using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
                         {
                             //根据查询条件去查询数据。再进行重数据添加到gridindex中
-                            using (DbCommand _UpdateCommand = eH2b9rMljx.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                            using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                             {
                                 //赋值IDbCommand参数
-                                using (DbCommand _DeleteCommand = eH2b9rMljx.GetDeleteCommand(_DBHelper.Conn, 0))
+                                using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                                 {
                                     //赋值IDbCommand参数
-                                    using (DbDataReader _Reader = eH2b9rMljx.ExecuteReader(_SelectCommand))
+                                    using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                                     {
                                         if (_Reader != null)
                                         {
@@ -758,8 +758,8 @@ namespace Editor.BLL.EditorDB
                                                 // a fresh UUID from GuidFactory, so cutting into two
                                                 // groups yields two distinct new records per source
                                                 // row.
-                                                DbCommand _ReaddCommand = eH2b9rMljx.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.GroupLevel + 1, _ParentGroup.UUID, _ParentGroup.GroupIndex, _NewUUID);
-                                                eH2b9rMljx.ExecuteNonQuery(_ReaddCommand);
+                                                DbCommand _ReaddCommand = iDal.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.GroupLevel + 1, _ParentGroup.UUID, _ParentGroup.GroupIndex, _NewUUID);
+                                                iDal.ExecuteNonQuery(_ReaddCommand);
 
                                                 // The grid index gets the new UUID under the target
                                                 // group.
@@ -772,8 +772,8 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     //物理删除
                                                     _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                                    eH2b9rMljx.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
-                                                    eH2b9rMljx.ExecuteNonQuery(_DeleteCommand);
+                                                    iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                    iDal.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                                 else
                                                 {
@@ -781,9 +781,9 @@ namespace Editor.BLL.EditorDB
                                                     _Model.Tag = ETagType.Deleted;
                                                     _Model.LastUpdateTime = DateTime.Now;
 
-                                                    eH2b9rMljx.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
-                                                    eH2b9rMljx.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                                    eH2b9rMljx.ExecuteNonQuery(_UpdateCommand);
+                                                    iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                    iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                                    iDal.ExecuteNonQuery(_UpdateCommand);
                                                 }
 
                                                 // The source group is recorded, so the duplicate
@@ -896,16 +896,16 @@ namespace Editor.BLL.EditorDB
                         //组合查询条件
                         //location筛选
                         List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                        SqlWhere _SelectWhere = eH2b9rMljx.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentIndexs);
+                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentIndexs);
                         _SelectWheres.Add(_SelectWhere);
 
-                        using (DbCommand _SelectCommand = eH2b9rMljx.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
+                        using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
                         {
                             //根据查询条件去查询数据。再进行重数据添加到gridindex中
-                            using (DbCommand _AddCommand = eH2b9rMljx.GetAddCommand(_DBHelper.Conn))
+                            using (DbCommand _AddCommand = iDal.GetAddCommand(_DBHelper.Conn))
                             {
                                 //赋值IDbCommand参数
-                                using (DbDataReader _Reader = eH2b9rMljx.ExecuteReader(_SelectCommand))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                                 {
                                     if (_Reader != null)
                                     {
@@ -927,8 +927,8 @@ namespace Editor.BLL.EditorDB
                                             // index, its level plus one, and a new UUID per row.
                                             // No delete or tag update is run on the source row
                                             // here, so the original stays where it was.
-                                            DbCommand _ReaddCommand = eH2b9rMljx.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.GroupLevel + 1, _ParentGroup.UUID, _ParentGroup.GroupIndex, _NewUUID);
-                                            eH2b9rMljx.ExecuteNonQuery(_ReaddCommand);
+                                            DbCommand _ReaddCommand = iDal.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.GroupLevel + 1, _ParentGroup.UUID, _ParentGroup.GroupIndex, _NewUUID);
+                                            iDal.ExecuteNonQuery(_ReaddCommand);
 
                                             _GridAgent.Add(EDataType.SeniorGoodsCardSubChain, _ParentGroup.UUID, _NewUUID);
 

@@ -178,15 +178,15 @@ namespace Editor.BLL.EditorDB
                 #region Sql
 				// The update and tag commands are prepared once and reused per row, with only
 				// their parameters rebound.
-				using(DbCommand dbCommandSelect = P85FFkOtVvZ.GetSelectCommand(dbh.Conn,null,null,null,columnList))
-				using(DbCommand dbCommandUpdate = P85FFkOtVvZ.GetUpdateCommand(dbh.Conn,0,updateColumnName))
-				using(DbCommand dbCommandTag = P85FFkOtVvZ.GetDefaultTagCommand(dbh.Conn,0))
+				using(DbCommand dbCommandSelect = iDal.GetSelectCommand(dbh.Conn,null,null,null,columnList))
+				using(DbCommand dbCommandUpdate = iDal.GetUpdateCommand(dbh.Conn,0,updateColumnName))
+				using(DbCommand dbCommandTag = iDal.GetDefaultTagCommand(dbh.Conn,0))
 				{
 					#endregion
 
 					#region 获取检查数据
 
-					using (DbDataReader DbDataReader = P85FFkOtVvZ.ExecuteReader(dbCommandSelect))
+					using (DbDataReader DbDataReader = iDal.ExecuteReader(dbCommandSelect))
 					{
 						if(null != DbDataReader)
 						{
@@ -240,15 +240,15 @@ namespace Editor.BLL.EditorDB
 								}
 
 								ModelItem.LastUpdateTime = tagTime;
-								P85FFkOtVvZ.SetParameter(dbCommandUpdate,JW_SeniorGoodsWindow.ColumnUUID,ModelItem.UUID);
-								P85FFkOtVvZ.SetParameter(dbCommandUpdate,ModelItem,updateColumnName);
-								P85FFkOtVvZ.ExecuteNonQuery(dbCommandUpdate);
+								iDal.SetParameter(dbCommandUpdate,JW_SeniorGoodsWindow.ColumnUUID,ModelItem.UUID);
+								iDal.SetParameter(dbCommandUpdate,ModelItem,updateColumnName);
+								iDal.ExecuteNonQuery(dbCommandUpdate);
 								// The separate tag command runs only when tag checking is not
 								// switched off in the configuration.
 								if(EditorConfig.IgnoreTagCheck == 0)
 								{
-									P85FFkOtVvZ.SetParameter(dbCommandTag,JW_SeniorGoodsWindow.ColumnUUID,ModelItem.UUID);
-									P85FFkOtVvZ.ExecuteNonQuery(dbCommandTag);
+									iDal.SetParameter(dbCommandTag,JW_SeniorGoodsWindow.ColumnUUID,ModelItem.UUID);
+									iDal.ExecuteNonQuery(dbCommandTag);
 								}
 								editFactory.Add(EDataType.SeniorGoodsWindow,ModelItem.GroupUUID);
 

@@ -34,16 +34,16 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     // Update and delete commands are built once with UUID 0; each row's UUID is
                     // bound with SetParameter before every run.
-                    using (DbCommand cmd = _SqlDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
+                    using (DbCommand cmd = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand _UpdateCmd = _SqlDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand _UpdateCmd = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (DbCommand _DeleteCmd = _SqlDal.GetDeleteCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand _DeleteCmd = iDal.GetDeleteCommand(_DBHelper.Conn, 0L))
                             {
                                 using (DbDataReader dr = ib.ExecuteReader(cmd))
                                 {
@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
                                             long _NewUUID = GuidFactory.GetGuid(aKey);
                                             // Built per row because it carries both the old and
                                             // the new UUID.
-                                            DbCommand _ReAddCmd = _SqlDal.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _NewUUID);
+                                            DbCommand _ReAddCmd = iDal.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _NewUUID);
                                             ib.ExecuteNonQuery(_ReAddCmd);
                                             // The new UUID is indexed first; the old one leaves
                                             // the grid index only for rows tagged Add.
@@ -77,7 +77,7 @@ namespace Editor.BLL.EditorDB
                                                 _Model.Tag = ETagType.Delete;
                                                 _Model.LastUpdateTime = DateTime.Now;
                                                 ib.SetParameter(_UpdateCmd, JW_LimitingElevation.UUID, _Model.UUID);
-                                                _SqlDal.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
+                                                iDal.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
                                                 ib.ExecuteNonQuery(_UpdateCmd);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorGoodsWindow, _Model.GroupUUID);
@@ -145,14 +145,14 @@ namespace Editor.BLL.EditorDB
                     if (!_Shared._TaskResult) { return; }
                     if (_Shared.aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
-                    using (DbCommand cmd = _SqlDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
+                    using (DbCommand cmd = iDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
                     {
-                        using (DbCommand _UpdateCmd = _SqlDal.GetUpdateCommand(_Shared._DBHelper.Conn, 0L, _Shared._UpdateColumns))
+                        using (DbCommand _UpdateCmd = iDal.GetUpdateCommand(_Shared._DBHelper.Conn, 0L, _Shared._UpdateColumns))
                         {
-                            using (DbCommand _DeleteCmd = _SqlDal.GetDeleteCommand(_Shared._DBHelper.Conn, 0L))
+                            using (DbCommand _DeleteCmd = iDal.GetDeleteCommand(_Shared._DBHelper.Conn, 0L))
                             {
                                 using (DbDataReader dr = ib.ExecuteReader(cmd))
                                 {
@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
                                             // The copy is written before the source row is
                                             // touched, so a failure after this point leaves both
                                             // rows rather than neither.
-                                            DbCommand _CopyCmd = _SqlDal.GetCopyCommand(_Shared._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewUUID);
+                                            DbCommand _CopyCmd = iDal.GetCopyCommand(_Shared._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewUUID);
                                             ib.ExecuteNonQuery(_CopyCmd);
                                             _Shared._GridAgent.Add(EDataType.SeniorGoodsWindow, _ParentGroup.UUID, _NewUUID);
                                             // Both the target group here and the source group
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                                                 _Model.Tag = ETagType.Delete;
                                                 _Model.LastUpdateTime = DateTime.Now;
                                                 ib.SetParameter(_UpdateCmd, JW_LimitingElevation.UUID, _Model.UUID);
-                                                _SqlDal.SetParameter(_UpdateCmd, _Model, _Shared._UpdateColumns);
+                                                iDal.SetParameter(_UpdateCmd, _Model, _Shared._UpdateColumns);
                                                 ib.ExecuteNonQuery(_UpdateCmd);
                                             }
                                             _Shared._TreeStatus.Add(EDataType.SeniorGoodsWindow, _Model.GroupUUID);
@@ -252,10 +252,10 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
-                    using (DbCommand cmd = _SqlDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
+                    using (DbCommand cmd = iDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
                     {
                         using (DbDataReader dr = ib.ExecuteReader(cmd))
                         {
@@ -268,7 +268,7 @@ namespace Editor.BLL.EditorDB
                                     MSeniorGoodsWindow _Model = new MSeniorGoodsWindow();
                                     ReaderToModel(dr, _Model, _Shared._SelectColumns);
                                     long _NewUUID = GuidFactory.GetGuid(_Shared.aKey);
-                                    DbCommand _CopyCmd = _SqlDal.GetCopyCommand(_Shared._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewUUID);
+                                    DbCommand _CopyCmd = iDal.GetCopyCommand(_Shared._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewUUID);
                                     ib.ExecuteNonQuery(_CopyCmd);
                                     _Shared._GridAgent.Add(EDataType.SeniorGoodsWindow, _ParentGroup.UUID, _NewUUID);
                                     _Shared._TreeStatus.Add(EDataType.SeniorGoodsWindow, _ParentGroup.UUID);
@@ -328,16 +328,16 @@ namespace Editor.BLL.EditorDB
                     if (!_Shared._TaskResult) { return; }
                     if (_Shared.aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _SqlDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     // A null column list reads every column, since the whole row is inserted into
                     // the target.
-                    using (DbCommand cmd = _SqlDal.GetSelectCommand(_Shared._SourceDBHelper.Conn, _SelectWheres, null, null, null))
+                    using (DbCommand cmd = iDal.GetSelectCommand(_Shared._SourceDBHelper.Conn, _SelectWheres, null, null, null))
                     {
                         // Prepared once on the target connection; SetParameter rebinds it from
                         // each model before it runs.
-                        using (DbCommand insertcmd = _SqlDal.GetInsertCommand(_Shared._TargetDBHelper.Conn))
+                        using (DbCommand insertcmd = iDal.GetInsertCommand(_Shared._TargetDBHelper.Conn))
                         {
                             using (DbDataReader dr = ib.ExecuteReader(cmd))
                             {
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         _Model.LocalStatus = _LocalStatus;
                                         UpdateTrackPara(_Shared.aKey, _Model, _Shared._ValidColumns, _Shared._Para);
-                                        _SqlDal.SetParameter(insertcmd, _Model);
+                                        iDal.SetParameter(insertcmd, _Model);
                                         ib.ExecuteNonQuery(insertcmd);
                                         // Indexes the row under the UUID it was inserted with,
                                         // read after SetAddDefault has run.

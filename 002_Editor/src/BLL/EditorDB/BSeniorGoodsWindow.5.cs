@@ -170,14 +170,14 @@ namespace Editor.BLL.EditorDB
                 DbCommand cmd = null;
                 if (!aRecordReportFilter.IsShowReport)
                 {
-                    cmd = P85FFkOtVvZ.GetSelectUnionCommand(SQLHelper.Conn, aWheres, aSorts, null, aIndexColumn);
+                    cmd = iDal.GetSelectUnionCommand(SQLHelper.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
                     // Must use the same Union or Full shape as GridLoadData for the same
                     // IsShowReport value, so that the index query and the row query agree on joins
                     // and filters.
-                    cmd = P85FFkOtVvZ.GetSelectFullCommand(SQLHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
+                    cmd = iDal.GetSelectFullCommand(SQLHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
                 }
 
                 return cmd;
@@ -202,9 +202,9 @@ namespace Editor.BLL.EditorDB
                 List<MSeniorGoodsWindow> Models = new List<MSeniorGoodsWindow>();
 
                 DBHelper SQLHelper = new DBHelper(aKey);
-                using (DbCommand cmd = P85FFkOtVvZ.GetSelectCommand(SQLHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = iDal.GetSelectCommand(SQLHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader mReader = P85FFkOtVvZ.ExecuteReader(cmd))
+                    using (DbDataReader mReader = iDal.ExecuteReader(cmd))
                     {
                         // A null reader is treated as zero rows, not an error.
                         if (mReader != null)
@@ -243,12 +243,12 @@ namespace Editor.BLL.EditorDB
                 // A single id uses equality rather than a one-item contains list.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere Where = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
+                    SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
                     Wheres.Add(Where);
                 }
                 else
                 {
-                    SqlWhere Where = P85FFkOtVvZ.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
+                    SqlWhere Where = iDal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
                     Wheres.Add(Where);
                 }
 
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
             {
                 if (aID == 0) return null;
                 List<SqlWhere> Wheres = new List<SqlWhere>();
-                SqlWhere Where = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(117902), aID);
+                SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(117902), aID);
                 Wheres.Add(Where);
                 List<MSeniorGoodsWindow> Models = GetList(aKey, Wheres, null, null, aColumns);
                 if (Models != null && Models.Count > 0)
@@ -299,9 +299,9 @@ namespace Editor.BLL.EditorDB
                 List<MSeniorGoodsWindow> Models = new List<MSeniorGoodsWindow>();
 
                 DBHelper SQLHelper = new DBHelper(aKey);
-                using (DbCommand cmd = P85FFkOtVvZ.GetSelectUnionCommand(SQLHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = iDal.GetSelectUnionCommand(SQLHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader mReader = P85FFkOtVvZ.ExecuteReader(cmd))
+                    using (DbDataReader mReader = iDal.ExecuteReader(cmd))
                     {
                         if (mReader != null)
                         {
@@ -359,12 +359,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> Wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere Where = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
+                    SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
                     Wheres.Add(Where);
                 }
                 else
                 {
-                    SqlWhere Where = P85FFkOtVvZ.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
+                    SqlWhere Where = iDal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
                     Wheres.Add(Where);
                 }
                 return GetListUnion(aKey, Wheres, null, null, aColumns);
@@ -388,9 +388,9 @@ namespace Editor.BLL.EditorDB
                 List<MSeniorGoodsWindow> Models = new List<MSeniorGoodsWindow>();
 
                 DBHelper SQLHelper = new DBHelper(aKey);
-                using (DbCommand cmd = P85FFkOtVvZ.GetSelectFullCommand(SQLHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = iDal.GetSelectFullCommand(SQLHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader mReader = P85FFkOtVvZ.ExecuteReader(cmd))
+                    using (DbDataReader mReader = iDal.ExecuteReader(cmd))
                     {
                         if (mReader != null)
                         {

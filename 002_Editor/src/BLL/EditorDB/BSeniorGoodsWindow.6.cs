@@ -43,12 +43,12 @@ namespace Editor.BLL.EditorDB
 				// on UUID.
 				if (aUUIDs.Count == 1)
 				{
-					SqlWhere where = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.And, SqlColumns.JW_SeniorGoodsWindowConstant.UUID, aUUIDs[0]);
+					SqlWhere where = iDal.GetWhereEqual(ESqlConnectionSign.And, SqlColumns.JW_SeniorGoodsWindowConstant.UUID, aUUIDs[0]);
 					wheres.Add(where);
 				}
 				else
 				{
-					SqlWhere where = P85FFkOtVvZ.GetWhereContain(ESqlConnectionSign.And, SqlColumns.JW_SeniorGoodsWindowConstant.UUID, aUUIDs);
+					SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.And, SqlColumns.JW_SeniorGoodsWindowConstant.UUID, aUUIDs);
 					wheres.Add(where);
 				}
 				// Sorts and groups are passed as null, so the full query runs unsorted and
@@ -80,7 +80,7 @@ namespace Editor.BLL.EditorDB
 				DBHelper _DBHelper = new DBHelper(aKey);
 				// The command is disposed when reading finishes, so the callback must consume the
 				// reader before GetDataReader returns.
-				using (DbCommand mcommand = P85FFkOtVvZ.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+				using (DbCommand mcommand = iDal.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
 				{
 					GetDataReader(mcommand, aCallback);
 				}
@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				DBHelper _DBHelper = new DBHelper(aKey);
-				using (DbCommand mcommand = P85FFkOtVvZ.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+				using (DbCommand mcommand = iDal.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
 				{
 					GetDataReader(mcommand, aCallback);
 				}
@@ -114,7 +114,7 @@ namespace Editor.BLL.EditorDB
 				DBHelper _DBHelper = new DBHelper(aKey);
 				// aRecordReportFilter must not be null; its StartDate and EndDate bound the full
 				// query, and a null filter ends in the logged catch below.
-				using (DbCommand mcommand = P85FFkOtVvZ.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+				using (DbCommand mcommand = iDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
 				{
 					GetDataReader(mcommand, aCallback);
 				}

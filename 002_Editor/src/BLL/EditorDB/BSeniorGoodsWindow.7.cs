@@ -167,9 +167,9 @@ namespace Editor.BLL.EditorDB
                 {
                     // Each chunk builds its own select and update commands, so parameter values
                     // set on one thread never touch another thread's command.
-                    using (DbCommand _SelectCommand = P85FFkOtVvZ.GetSelectCommand(_DBHelper.Conn, _SelectColumn).Item2)
+                    using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectColumn).Item2)
                     {
-                        using (DbCommand _UpdateCommand = P85FFkOtVvZ.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn).Item2)
+                        using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn).Item2)
                         {
                             foreach (long aUUID in aUUIDs)
                             {
@@ -177,8 +177,8 @@ namespace Editor.BLL.EditorDB
                                 // running until they reach their own cancel check, and the shared
                                 // flag then makes the whole batch fail.
                                 if (aCommand.IsCancel) { _TaskResult = false; return; }
-                                P85FFkOtVvZ.SetParameter(_SelectCommand, nameof(MSeniorGoodsWindow.UUID), aUUID);
-                                MSeniorGoodsWindow _Model = (MSeniorGoodsWindow)P85FFkOtVvZ.GetElement(Factory.DataBaseType.POSTGRESQL, _SelectCommand);
+                                iDal.SetParameter(_SelectCommand, nameof(MSeniorGoodsWindow.UUID), aUUID);
+                                MSeniorGoodsWindow _Model = (MSeniorGoodsWindow)iDal.GetElement(Factory.DataBaseType.POSTGRESQL, _SelectCommand);
 
                                 if (_Model != null)
                                 {
@@ -190,8 +190,8 @@ namespace Editor.BLL.EditorDB
                                     // The values after UUID follow the order of _UpdateColumn:
                                     // five links, time, Opt, Tag. Reordering either list means
                                     // reordering the other. Tag is stored as a 16-bit integer.
-                                    P85FFkOtVvZ.SetParameter(_UpdateCommand, _Model.UUID, _Model.TargetUrl, _Model.Goods1Url, _Model.Goods2Url, _Model.Goods3Url, _Model.Goods4Url, _UpdateTime, _Model.Opt, (Int16)_Model.Tag);
-                                    P85FFkOtVvZ.ExecuteNonQuery(_UpdateCommand);
+                                    iDal.SetParameter(_UpdateCommand, _Model.UUID, _Model.TargetUrl, _Model.Goods1Url, _Model.Goods2Url, _Model.Goods3Url, _Model.Goods4Url, _UpdateTime, _Model.Opt, (Int16)_Model.Tag);
+                                    iDal.ExecuteNonQuery(_UpdateCommand);
 
                                     _TreeStatus.Add(_Model);
                                 }
@@ -339,9 +339,9 @@ namespace Editor.BLL.EditorDB
                 List<List<long>> SplitLists = TaskSplitHelper<long>.SplitCollectionsByPer(aParents, EditorConfig.TaskCount);
                 System.Threading.Tasks.Parallel.ForEach(SplitLists, delegate (List<long> aParents)
                 {
-                    using (DbCommand _Command = P85FFkOtVvZ.GetInsertCommand(_DBHelper.Conn, 0).Item2)
+                    using (DbCommand _Command = iDal.GetInsertCommand(_DBHelper.Conn, 0).Item2)
                     {
-                        using (DbCommand _ParentCommand = P85FFkOtVvZ.GetSelectCommand(_DBHelper.Conn, _ParentSelectColumns).Item2)
+                        using (DbCommand _ParentCommand = iDal.GetSelectCommand(_DBHelper.Conn, _ParentSelectColumns).Item2)
                         {
                             foreach (long aParentUUID in aParents)
                             {
@@ -349,8 +349,8 @@ namespace Editor.BLL.EditorDB
 
                                 // Binds aData under this parent before the insert. The same model
                                 // instance is reused for every parent.
-                                P85FFkOtVvZ.SetParent(_Command, aData, _ParentCommand, aParentUUID);
-                                P85FFkOtVvZ.ExecuteNonQuery(_Command);
+                                iDal.SetParent(_Command, aData, _ParentCommand, aParentUUID);
+                                iDal.ExecuteNonQuery(_Command);
 
                                 // The grid cache gets one entry per parent, matching one inserted
                                 // row per parent.
@@ -419,16 +419,16 @@ namespace Editor.BLL.EditorDB
                 List<List<long>> SplitLists = TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount);
                 System.Threading.Tasks.Parallel.ForEach(SplitLists, delegate (List<long> aSelectUuids)
                 {
-                    using (DbCommand _SelectCommand = P85FFkOtVvZ.GetSelectCommand(_DBHelper.Conn, _SelectColumns).Item2)
-                    using (DbCommand _RestoreCommand = P85FFkOtVvZ.GetRestoreCommand(_DBHelper.Conn, 0))
-                    using (DbCommand _DeleteCommand = P85FFkOtVvZ.GetDeleteCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectColumns).Item2)
+                    using (DbCommand _RestoreCommand = iDal.GetRestoreCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                     {
                         foreach (long aUUID in aSelectUuids)
                         {
                             if (aComm.IsCancel) { _TaskResult = false; return; }
 
-                            P85FFkOtVvZ.SetParameter(_SelectCommand, nameof(MSeniorGoodsWindow.UUID), aUUID);
-                            MSeniorGoodsWindow _Model = (MSeniorGoodsWindow)P85FFkOtVvZ.GetElement(Factory.DataBaseType.POSTGRESQL, _SelectCommand);
+                            iDal.SetParameter(_SelectCommand, nameof(MSeniorGoodsWindow.UUID), aUUID);
+                            MSeniorGoodsWindow _Model = (MSeniorGoodsWindow)iDal.GetElement(Factory.DataBaseType.POSTGRESQL, _SelectCommand);
 
                             if (_Model != null)
                             {
@@ -438,13 +438,13 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(EDataType.高级窗体, _Model.UUID);
 
-                                    P85FFkOtVvZ.SetParameter(_DeleteCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
-                                    P85FFkOtVvZ.ExecuteNonQuery(_DeleteCommand);
+                                    iDal.SetParameter(_DeleteCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
+                                    iDal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
-                                    P85FFkOtVvZ.SetParameter(_RestoreCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
-                                    P85FFkOtVvZ.ExecuteNonQuery(_RestoreCommand);
+                                    iDal.SetParameter(_RestoreCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
+                                    iDal.ExecuteNonQuery(_RestoreCommand);
                                 }
 
                                 // Each distinct group is recorded once for the repeat check. The
@@ -508,14 +508,14 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _WhereList = new List<SqlWhere>();
                 // Picks every window whose group is aUUID, so a whole group's windows are handled
                 // in one pass.
-                SqlWhere _Where0 = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorGoodsWindow.GroupUUID), aUUID);
+                SqlWhere _Where0 = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorGoodsWindow.GroupUUID), aUUID);
                 _WhereList.Add(_Where0);
 
-                using (DbCommand _SelectCommand = P85FFkOtVvZ.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
-                using (DbCommand _RestoreCommand = P85FFkOtVvZ.GetRestoreCommand(aConn, 0))
-                using (DbCommand _DeleteCommand = P85FFkOtVvZ.GetDeleteCommand(aConn, 0))
+                using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
+                using (DbCommand _RestoreCommand = iDal.GetRestoreCommand(aConn, 0))
+                using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(aConn, 0))
                 {
-                    using (DbDataReader _Reader = P85FFkOtVvZ.ExecuteReader(_SelectCommand))
+                    using (DbDataReader _Reader = iDal.ExecuteReader(_SelectCommand))
                     {
                         if (_Reader != null)
                         {
@@ -533,13 +533,13 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aGridAgent.Delete(EDataType.高级窗体, _Model.UUID);
 
-                                    P85FFkOtVvZ.SetParameter(_DeleteCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
-                                    P85FFkOtVvZ.ExecuteNonQuery(_DeleteCommand);
+                                    iDal.SetParameter(_DeleteCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
+                                    iDal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
-                                    P85FFkOtVvZ.SetParameter(_RestoreCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
-                                    P85FFkOtVvZ.ExecuteNonQuery(_RestoreCommand);
+                                    iDal.SetParameter(_RestoreCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
+                                    iDal.ExecuteNonQuery(_RestoreCommand);
                                 }
 
                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
@@ -601,16 +601,16 @@ namespace Editor.BLL.EditorDB
                 List<List<long>> SplitLists = TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount);
                 System.Threading.Tasks.Parallel.ForEach(SplitLists, delegate (List<long> aSelectUuids)
                 {
-                    using (DbCommand _SelectCommand = P85FFkOtVvZ.GetSelectCommand(_DBHelper.Conn, _SelectColumns).Item2)
-                    using (DbCommand _UpdateCommand = P85FFkOtVvZ.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns).Item2)
-                    using (DbCommand _DeleteCommand = P85FFkOtVvZ.GetDeleteCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectColumns).Item2)
+                    using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns).Item2)
+                    using (DbCommand _DeleteCommand = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                     {
                         foreach (long aUUID in aSelectUuids)
                         {
                             if (aComm.IsCancel) { _TaskResult = false; return; }
 
-                            P85FFkOtVvZ.SetParameter(_SelectCommand, nameof(MSeniorGoodsWindow.UUID), aUUID);
-                            MSeniorGoodsWindow _Model = (MSeniorGoodsWindow)P85FFkOtVvZ.GetElement(Factory.DataBaseType.POSTGRESQL, _SelectCommand);
+                            iDal.SetParameter(_SelectCommand, nameof(MSeniorGoodsWindow.UUID), aUUID);
+                            MSeniorGoodsWindow _Model = (MSeniorGoodsWindow)iDal.GetElement(Factory.DataBaseType.POSTGRESQL, _SelectCommand);
 
                             if (_Model != null)
                             {
@@ -620,8 +620,8 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(EDataType.高级窗体, _Model.UUID);
 
-                                    P85FFkOtVvZ.SetParameter(_DeleteCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
-                                    P85FFkOtVvZ.ExecuteNonQuery(_DeleteCommand);
+                                    iDal.SetParameter(_DeleteCommand, nameof(MSeniorGoodsWindow.UUID), _Model.UUID);
+                                    iDal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
@@ -632,8 +632,8 @@ namespace Editor.BLL.EditorDB
 
                                     // The values follow the order of _UpdateColumns, UpdateTime
                                     // then Tag, with UUID last as the row key.
-                                    P85FFkOtVvZ.SetParameter(_UpdateCommand, _Model.UpdateTime, (Int16)_Model.Tag, _Model.UUID);
-                                    P85FFkOtVvZ.ExecuteNonQuery(_UpdateCommand);
+                                    iDal.SetParameter(_UpdateCommand, _Model.UpdateTime, (Int16)_Model.Tag, _Model.UUID);
+                                    iDal.ExecuteNonQuery(_UpdateCommand);
                                 }
 
                                 // Hard-deleted and soft-deleted windows both mark their group for

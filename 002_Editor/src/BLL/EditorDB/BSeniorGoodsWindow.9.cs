@@ -87,15 +87,15 @@ namespace Editor.BLL.EditorDB
                 // and the value are always equal.
                 ConcurrentDictionary<long, long> tempgroupUUID = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
-                using (DbCommand _Command = P85FFkOtVvZ.GetSelectCommand(aConn, sqlWheres, null, null, HashColumns))
+                using (DbCommand _Command = iDal.GetSelectCommand(aConn, sqlWheres, null, null, HashColumns))
                 {
-                    using (DbCommand UpdateCommand = P85FFkOtVvZ.GetUpdateCommand(aConn, 0, UpdateColumns))
+                    using (DbCommand UpdateCommand = iDal.GetUpdateCommand(aConn, 0, UpdateColumns))
                     {
-                        using (DbCommand DeleteCommand = P85FFkOtVvZ.GetDeleteCommand(aConn, 0))
+                        using (DbCommand DeleteCommand = iDal.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _DataReader = P85FFkOtVvZ.ExecuteReader(_Command))
+                            using (DbDataReader _DataReader = iDal.ExecuteReader(_Command))
                             {
                                 if (_DataReader != null)
                                 {
@@ -115,8 +115,8 @@ namespace Editor.BLL.EditorDB
                                         // The copy is written before the original is deleted or
                                         // tagged. Reversing that order would remove the source row
                                         // that the copy command reads from.
-                                        DbCommand _Update = P85FFkOtVvZ.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, SUUID);
-                                        P85FFkOtVvZ.ExecuteNonQuery(_Update);
+                                        DbCommand _Update = iDal.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, SUUID);
+                                        iDal.ExecuteNonQuery(_Update);
                                         aGridAgent.Add(EDataType.SeniorGoodsWindow, aNewGroupUUID, SUUID);
                                         aTreeStatus.Add(EDataType.SeniorGoodsWindow, aNewGroupUUID);
                                         tempgroupUUID[aNewGroupUUID] = aNewGroupUUID;
@@ -125,16 +125,16 @@ namespace Editor.BLL.EditorDB
                                         if (_Model.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsWindow, _Model.UUID);
-                                            P85FFkOtVvZ.SetParameter(DeleteCommand, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
-                                            P85FFkOtVvZ.ExecuteNonQuery(DeleteCommand);
+                                            iDal.SetParameter(DeleteCommand, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
+                                            iDal.ExecuteNonQuery(DeleteCommand);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            P85FFkOtVvZ.SetParameter(UpdateCommand, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
-                                            P85FFkOtVvZ.SetParameter(UpdateCommand, _Model, UpdateColumns);
-                                            P85FFkOtVvZ.ExecuteNonQuery(UpdateCommand);
+                                            iDal.SetParameter(UpdateCommand, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
+                                            iDal.SetParameter(UpdateCommand, _Model, UpdateColumns);
+                                            iDal.ExecuteNonQuery(UpdateCommand);
                                         }
                                         // The old group is marked as edited as well, because it
                                         // lost a creative.
@@ -193,11 +193,11 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> tempgroupUUID = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
-                using (DbCommand _Command = P85FFkOtVvZ.GetSelectCommand(aConn, sqlWheres, null, null, HashColumns))
+                using (DbCommand _Command = iDal.GetSelectCommand(aConn, sqlWheres, null, null, HashColumns))
                 {
-                    using (DbDataReader _DataReader = P85FFkOtVvZ.ExecuteReader(_Command))
+                    using (DbDataReader _DataReader = iDal.ExecuteReader(_Command))
                     {
                         if (_DataReader != null)
                         {
@@ -211,8 +211,8 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(_DataReader, _Model, HashColumns);
 
                                 long SUUID = GuidFactory.GetGuid(aKey);
-                                DbCommand _Update = P85FFkOtVvZ.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, SUUID);
-                                P85FFkOtVvZ.ExecuteNonQuery(_Update);
+                                DbCommand _Update = iDal.GetCopyCommand(aConn, _Model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, SUUID);
+                                iDal.ExecuteNonQuery(_Update);
                                 aGridAgent.Add(EDataType.SeniorGoodsWindow, aNewGroupUUID, SUUID);
                                 aTreeStatus.Add(EDataType.SeniorGoodsWindow, aNewGroupUUID);
                                 tempgroupUUID[aNewGroupUUID] = aNewGroupUUID;
@@ -266,16 +266,16 @@ namespace Editor.BLL.EditorDB
 
                 // The insert command is prepared once and filled with fresh parameters for each
                 // row.
-                DbCommand _Update = P85FFkOtVvZ.GetInsertCommand(_TargetDBHelper.Conn);
+                DbCommand _Update = iDal.GetInsertCommand(_TargetDBHelper.Conn);
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
                 // Rows are read from the source connection and written through the target
                 // connection.
-                using (DbCommand _Command = P85FFkOtVvZ.GetSelectCommand(_SourceDBHelper.Conn, sqlWheres))
+                using (DbCommand _Command = iDal.GetSelectCommand(_SourceDBHelper.Conn, sqlWheres))
                 {
 
-                    using (DbDataReader _DataReader = P85FFkOtVvZ.ExecuteReader(_Command))
+                    using (DbDataReader _DataReader = iDal.ExecuteReader(_Command))
                     {
                         if (_DataReader != null)
                         {
@@ -351,8 +351,8 @@ namespace Editor.BLL.EditorDB
                                 // Tracking parameters are rewritten after validation, so
                                 // validation ran on the URLs as copied from the source.
                                 UpdateTrackPara(aTargetKey, _Model, HashColumns, key);
-                                P85FFkOtVvZ.SetParameter(_Update, _Model);
-                                P85FFkOtVvZ.ExecuteNonQuery(_Update);
+                                iDal.SetParameter(_Update, _Model);
+                                iDal.ExecuteNonQuery(_Update);
                                 // The new UUID comes from the model after SetAddDefault, so the
                                 // grid index points at the inserted row.
                                 aGridAgent.Add(EDataType.SeniorGoodsWindow, aNewGroupUUID, _Model.UUID);
@@ -419,9 +419,9 @@ namespace Editor.BLL.EditorDB
                      {
                          return;
                      }
-                     using (DbCommand _Select = P85FFkOtVvZ.GetSelectCommand(_DBHelper.Conn, aSubUuid.Cast<object>().ToList(), JW_SeniorGoodsWindow.N_UUID))
+                     using (DbCommand _Select = iDal.GetSelectCommand(_DBHelper.Conn, aSubUuid.Cast<object>().ToList(), JW_SeniorGoodsWindow.N_UUID))
                      {
-                         using (DbDataReader DataReader = P85FFkOtVvZ.ExecuteReader(_Select))
+                         using (DbDataReader DataReader = iDal.ExecuteReader(_Select))
                          {
                              if (DataReader != null)
                              {
@@ -441,14 +441,14 @@ namespace Editor.BLL.EditorDB
                                          // has never received.
                                          _Model.Tag = _Model.Tag == ETagType.Add ? ETagType.Add : ETagType.Update;
                                          _Model.LastUpdateTime = UpdateTime;
-                                         SqlWhere sqlWhere_1 = P85FFkOtVvZ.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
+                                         SqlWhere sqlWhere_1 = iDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
                                          _UpdateWhere.Add(sqlWhere_1);
                                          // Only rows that URLEditFun actually changed are written.
                                          // Unchanged rows still count toward progress.
-                                         using (DbCommand _Update = P85FFkOtVvZ.GetUpdateCommand(_DBHelper.Conn, _UpdateWhere, _UpdateColumns))
+                                         using (DbCommand _Update = iDal.GetUpdateCommand(_DBHelper.Conn, _UpdateWhere, _UpdateColumns))
                                          {
-                                             P85FFkOtVvZ.SetParameter(_Update, _Model, _UpdateColumns);
-                                             P85FFkOtVvZ.ExecuteNonQuery(_Update);
+                                             iDal.SetParameter(_Update, _Model, _UpdateColumns);
+                                             iDal.ExecuteNonQuery(_Update);
                                          }
                                          // TreeEditStatusFactory is shared across the parallel
                                          // workers, so access is serialized here.

@@ -41,15 +41,15 @@ namespace Editor.BLL.EditorDB
 					List<SqlWhere> list = new List<SqlWhere>();
 					// Reads only the rows whose key is in this batch's taskUuid list. An empty
 					// list matches nothing, and the loop body never runs.
-					SqlWhere wheres = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 					list.Add(wheres);
 					// The select, update and default-tag commands are built once per batch and
 					// reused with fresh parameters for each row.
-					using (DbCommand selectCommand = AhCbUeDKQw.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns))
+					using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns))
 					{
-						using (DbCommand updateCommand = AhCbUeDKQw.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+						using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
 						{
-							using (DbCommand defaultTagCommand = AhCbUeDKQw.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
 								using (DbDataReader dbDataReader = ((IBasic)AhCbUeDKQw).ExecuteReader(selectCommand))
 								{
@@ -250,13 +250,13 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere wheres = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 					list.Add(wheres);
-					using (DbCommand selectCommand = AhCbUeDKQw.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn))
+					using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn))
 					{
-						using (DbCommand updateCommand = AhCbUeDKQw.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+						using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
 						{
-							using (DbCommand defaultTagCommand = AhCbUeDKQw.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
 								using (DbDataReader dbDataReader = ((IBasic)AhCbUeDKQw).ExecuteReader(selectCommand))
 								{
@@ -423,13 +423,13 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere wheres = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 					list.Add(wheres);
-					using (DbCommand selectCommand = AhCbUeDKQw.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn))
+					using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn))
 					{
-						using (DbCommand updateCommand = AhCbUeDKQw.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+						using (DbCommand updateCommand = dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
 						{
-							using (DbCommand defaultTagCommand = AhCbUeDKQw.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
 								using (DbDataReader dbDataReader = ((IBasic)AhCbUeDKQw).ExecuteReader(selectCommand))
 								{

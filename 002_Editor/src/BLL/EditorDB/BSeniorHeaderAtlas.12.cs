@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Where = new List<SqlWhere>();
                     SqlWhere _wGroup = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, JW_Group.FD_UUID, (List<long>)taskUuid);
                     _Where.Add(_wGroup);
-                    using (DbCommand _InsertComm = _Agent.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand _InsertComm = dal.GetInsertCommand(_DBHelper.Conn))
                     {
                         // The reader returns one row per matching group. Each row yields its own
                         // copy of aData, so N groups give N inserted records.
@@ -66,8 +66,8 @@ namespace Editor.BLL.EditorDB
                                     // copy would carry aData's identity.
                                     _Model.ID = 0;
                                     _Model.UUID = GuidFactory.GetGuid(aKey);//重设新UUID
-                                    _Agent.SetParameter(_InsertComm, _Model);
-                                    _Agent.ExecuteNonQuery(_InsertComm);
+                                    dal.SetParameter(_InsertComm, _Model);
+                                    dal.ExecuteNonQuery(_InsertComm);
                                     // The grid index entry is keyed by the new UUID under the
                                     // target group.
                                     _GridAgent.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID, _Model.UUID);//填充序号_GridAgent
@@ -102,12 +102,12 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = _Agent.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
-                    using (DbCommand _SelectComm = _Agent.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
-                    using (DbCommand _RestoreComm = _Agent.GetRestoreCommand(_DBHelper.Conn))
-                    using (DbCommand _DeleteComm = _Agent.GetDeleteCommand(_DBHelper.Conn))
-                    using (DbDataReader _Reader = _Agent.ExecuteReader(_SelectComm))
+                    using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (DbCommand _RestoreComm = dal.GetRestoreCommand(_DBHelper.Conn))
+                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn))
+                    using (DbDataReader _Reader = dal.ExecuteReader(_SelectComm))
                     {
                         // A null reader ends the batch without any progress being reported.
                         if (_Reader != null)
@@ -127,13 +127,13 @@ namespace Editor.BLL.EditorDB
                                 {
                                     //网格索引
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    _Agent.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
-                                    _Agent.ExecuteNonQuery(_DeleteComm);
+                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
                                 {
-                                    _Agent.SetParameter(_RestoreComm, JW_Template.FD_UUID, _Model.UUID);
-                                    _Agent.ExecuteNonQuery(_RestoreComm);
+                                    dal.SetParameter(_RestoreComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.ExecuteNonQuery(_RestoreComm);
                                 }
 
 
@@ -169,12 +169,12 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = _Agent.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
-                    using (DbCommand _SelectComm = _Agent.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
-                    using (DbCommand _UpdateComm = _Agent.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
-                    using (DbCommand _DeleteComm = _Agent.GetDeleteCommand(_DBHelper.Conn))
-                    using (DbDataReader _Reader = _Agent.ExecuteReader(_SelectComm))
+                    using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
+                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn))
+                    using (DbDataReader _Reader = dal.ExecuteReader(_SelectComm))
                     {
                         if (_Reader != null)
                         {
@@ -188,18 +188,18 @@ namespace Editor.BLL.EditorDB
                                 if (_Model.Tag == ETagType.AddNew)
                                 {
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    _Agent.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
-                                    _Agent.ExecuteNonQuery(_DeleteComm);
+                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
                                 {
                                     _Model.Tag = ETagType.Update;
                                     _Model.LastUpdateTime = DateTime.Now;
 
-                                    _Agent.SetParameter(_UpdateComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_UpdateComm, JW_Template.FD_UUID, _Model.UUID);
                                     //先设置键值
-                                    _Agent.SetParameter(_UpdateComm, _Model, _UpdateColumns);
-                                    _Agent.ExecuteNonQuery(_UpdateComm);
+                                    dal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
+                                    dal.ExecuteNonQuery(_UpdateComm);
                                 }
                                 // Each group is noted once however many of its records are
                                 // handled.
@@ -231,12 +231,12 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = _Agent.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
-                    using (DbCommand _SelectComm = _Agent.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
-                    using (DbCommand _UpdateComm = _Agent.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
-                    using (DbCommand _DeleteComm = _Agent.GetDeleteCommand(_DBHelper.Conn))
-                    using (DbDataReader _Reader = _Agent.ExecuteReader(_SelectComm))
+                    using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
+                    using (DbCommand _DeleteComm = dal.GetDeleteCommand(_DBHelper.Conn))
+                    using (DbDataReader _Reader = dal.ExecuteReader(_SelectComm))
                     {
                         if (_Reader != null)
                         {
@@ -252,9 +252,9 @@ namespace Editor.BLL.EditorDB
                                 // The command is built per row because the old and new identifiers
                                 // and the plan and group links are passed into its construction.
                                 // It is disposed once it has run.
-                                using (DbCommand _ReAddComm = _Agent.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _NewUUID))
+                                using (DbCommand _ReAddComm = dal.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _NewUUID))
                                 {
-                                    _Agent.ExecuteNonQuery(_ReAddComm);
+                                    dal.ExecuteNonQuery(_ReAddComm);
                                 }
                                 // Index the new UUID under the same group before the old entry is
                                 // dealt with. An old AddNew entry is then removed below.
@@ -263,17 +263,17 @@ namespace Editor.BLL.EditorDB
                                 if (_Model.Tag == ETagType.AddNew)
                                 {
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    _Agent.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
-                                    _Agent.ExecuteNonQuery(_DeleteComm);
+                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
                                 {
                                     _Model.Tag = ETagType.Update;
                                     _Model.LastUpdateTime = DateTime.Now;
-                                    _Agent.SetParameter(_UpdateComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_UpdateComm, JW_Template.FD_UUID, _Model.UUID);
                                     //先设置键值
-                                    _Agent.SetParameter(_UpdateComm, _Model, _UpdateColumns);
-                                    _Agent.ExecuteNonQuery(_UpdateComm);
+                                    dal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
+                                    dal.ExecuteNonQuery(_UpdateComm);
                                 }
                                 // The tree status is refreshed for the group whichever branch ran.
                                 _TreeStatus.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID);

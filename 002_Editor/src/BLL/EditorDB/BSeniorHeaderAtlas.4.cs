@@ -159,11 +159,11 @@ namespace Editor.BLL.EditorDB
                 // loads for the same filter.
                 if (!aRecordReportFilter.IsShowReport)
                 {
-                    lDbCommand = AhCbUeDKQw.GetSelectUnionCommand(lhp.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    lDbCommand = dal.GetSelectUnionCommand(lhp.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 else
                 {
-                    lDbCommand = AhCbUeDKQw.GetSelectFullCommand(lhp.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    lDbCommand = dal.GetSelectFullCommand(lhp.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 return lDbCommand;
             }
@@ -192,11 +192,11 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorHeaderAtlas> lSource = new List<MSeniorHeaderAtlas>();
                 Editor.BLL.Factory.DBHelper lhp = new Editor.BLL.Factory.DBHelper(aKey);
-                DbCommand lDbCommand = AhCbUeDKQw.GetSelectCommand(lhp.Conn, aWheres, aSorts, aGroups, aColumns);
+                DbCommand lDbCommand = dal.GetSelectCommand(lhp.Conn, aWheres, aSorts, aGroups, aColumns);
 
                 // If ExecuteReader returns null, the loop is skipped and an empty list is returned
                 // rather than null.
-                using (DbDataReader sdr = AhCbUeDKQw.ExecuteReader(lDbCommand))
+                using (DbDataReader sdr = dal.ExecuteReader(lDbCommand))
                 {
                     if (sdr != null)
                     {
@@ -243,12 +243,12 @@ namespace Editor.BLL.EditorDB
                 // condition. Both select the same rows.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetList(aKey, lwheres, null, null, aColumns);
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 List<SqlWhere> lwheres = new List<SqlWhere>();
-                SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_ID, aID);
+                SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_ID, aID);
                 lwheres.Add(lwhere);
                 // If the filter matches more than one row, only the first one in query order is
                 // returned.
@@ -309,9 +309,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorHeaderAtlas> lSource = new List<MSeniorHeaderAtlas>();
                 Editor.BLL.Factory.DBHelper lhp = new Editor.BLL.Factory.DBHelper(aKey);
-                using (DbCommand lDbCommand = AhCbUeDKQw.GetSelectUnionCommand(lhp.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand lDbCommand = dal.GetSelectUnionCommand(lhp.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader sdr = AhCbUeDKQw.ExecuteReader(lDbCommand))
+                    using (DbDataReader sdr = dal.ExecuteReader(lDbCommand))
                     {
                         if (sdr != null)
                         {
@@ -394,12 +394,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> lwheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetListUnion(aKey, lwheres, null, null, aColumns);
@@ -429,9 +429,9 @@ namespace Editor.BLL.EditorDB
                 // StartDate and EndDate from the filter bound the performance figures joined into
                 // each row. The filter must not be null here, or the method logs the error and
                 // returns null.
-                using (DbCommand lDbCommand = AhCbUeDKQw.GetSelectFullCommand(lhp.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand lDbCommand = dal.GetSelectFullCommand(lhp.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader sdr = AhCbUeDKQw.ExecuteReader(lDbCommand))
+                    using (DbDataReader sdr = dal.ExecuteReader(lDbCommand))
                     {
                         if (sdr != null)
                         {
@@ -541,12 +541,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> lwheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = AhCbUeDKQw.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetListFull(aKey, lwheres, aRecordReportFilter, null, null, aColumns);
@@ -572,7 +572,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 Editor.BLL.Factory.DBHelper lhp = new Editor.BLL.Factory.DBHelper(aKey);
-                using (DbCommand lDbCommand = AhCbUeDKQw.GetSelectCommand(lhp.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand lDbCommand = dal.GetSelectCommand(lhp.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     // The command is disposed once the callback-driven read returns, so the
                     // callback must not keep the command or reader for use after GetDataReader
@@ -603,7 +603,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 Editor.BLL.Factory.DBHelper lhp = new Editor.BLL.Factory.DBHelper(aKey);
-                using (DbCommand lDbCommand = AhCbUeDKQw.GetSelectUnionCommand(lhp.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand lDbCommand = dal.GetSelectUnionCommand(lhp.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     BSeniorHeaderAtlas.GetDataReader(lDbCommand, aCallback);
                 }
@@ -632,7 +632,7 @@ namespace Editor.BLL.EditorDB
                 // This is the streaming form of GetListFull. It uses the same date range from the
                 // filter and the same report columns, but hands rows to the callback instead of
                 // building a list.
-                using (DbCommand lDbCommand = AhCbUeDKQw.GetSelectFullCommand(lhp.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand lDbCommand = dal.GetSelectFullCommand(lhp.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     BSeniorHeaderAtlas.GetDataReader(lDbCommand, aCallback);
                 }

@@ -63,31 +63,31 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
 
-                var where = AhCbUeDKQw.GetWhereEqual(
+                var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
                   JW_SeniorHeaderAtlas.C_GroupUUID,
                   aUUID);
 
                 sqlWheres.Add(where);
 
-                using (DbCommand selCmd = AhCbUeDKQw.GetSelectCommand(
+                using (DbCommand selCmd = dal.GetSelectCommand(
                     aConn,
                     sqlWheres,
                     null,
                     null,
                     selectColumns))
                 {
-                    using (DbCommand undeleteCmd = AhCbUeDKQw.GetRestoreCommand(
+                    using (DbCommand undeleteCmd = dal.GetRestoreCommand(
                         aConn,
                         0))
                     {
-                        using (DbCommand deleteCmd = AhCbUeDKQw.GetDeleteCommand(
+                        using (DbCommand deleteCmd = dal.GetDeleteCommand(
                             aConn,
                             0))
                         {
                             // If no reader is returned, nothing is changed, the duplicate check is
                             // skipped and the method returns true.
-                            using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(selCmd))
+                            using (DbDataReader reader = dal.ExecuteReader(selCmd))
                             {
                                 if (reader != null)
                                 {
@@ -113,13 +113,13 @@ namespace Editor.BLL.EditorDB
 
                                             // The delete and restore commands are built once and
                                             // rebound to each row's UUID before they execute.
-                                            AhCbUeDKQw.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                            AhCbUeDKQw.ExecuteNonQuery(deleteCmd);
+                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
-                                            AhCbUeDKQw.SetParameter(undeleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                            AhCbUeDKQw.ExecuteNonQuery(undeleteCmd);
+                                            dal.SetParameter(undeleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.ExecuteNonQuery(undeleteCmd);
                                         }
 
                                         // Key and value are both the group UUID, so repeated
@@ -217,9 +217,9 @@ namespace Editor.BLL.EditorDB
 
                     using (DbCommand cmd = _DBHelper.CreateCommand(sql))
                     {
-                        using (DbCommand deleteCmd = _DBHelper.CreateCommand(AhCbUeDKQw.GetDeleteCommandText()))
+                        using (DbCommand deleteCmd = _DBHelper.CreateCommand(dal.GetDeleteCommandText()))
                         {
-                            using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(cmd))
+                            using (DbDataReader reader = dal.ExecuteReader(cmd))
                             {
                                 if (reader != null)
                                 {
@@ -244,19 +244,19 @@ namespace Editor.BLL.EditorDB
                                         if (data.Tag == ETagType.C)
                                         {
                                             _GridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
-                                            AhCbUeDKQw.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                            AhCbUeDKQw.ExecuteNonQuery(deleteCmd);
+                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
                                             data.Tag = ETagType.D;
                                             data.LastUpdateTime = DateTime.Now;
 
-                                            using (DbCommand updtaeCmd = _DBHelper.CreateCommand(AhCbUeDKQw.GetUpdateCommandText(_UpdateColumns)))
+                                            using (DbCommand updtaeCmd = _DBHelper.CreateCommand(dal.GetUpdateCommandText(_UpdateColumns)))
                                             {
-                                                AhCbUeDKQw.SetParameter(updtaeCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                                AhCbUeDKQw.SetParameter(updtaeCmd, data, _UpdateColumns);
-                                                AhCbUeDKQw.ExecuteNonQuery(updtaeCmd);
+                                                dal.SetParameter(updtaeCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.SetParameter(updtaeCmd, data, _UpdateColumns);
+                                                dal.ExecuteNonQuery(updtaeCmd);
                                             }
                                         }
 
@@ -367,27 +367,27 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
 
-                var where = AhCbUeDKQw.GetWhereEqual(
+                var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
                   JW_SeniorHeaderAtlas.C_GroupUUID,
                   aUUID);
 
                 sqlWheres.Add(where);
 
-                using (DbCommand selCmd = AhCbUeDKQw.GetSelectCommand(
+                using (DbCommand selCmd = dal.GetSelectCommand(
                     aConn,
                     sqlWheres,
                     null,
                     null,
                     selectColumns))
                 {
-                    using (DbCommand updateCmd = AhCbUeDKQw.GetUpdateCommand(aConn, 0, updateColumns))
+                    using (DbCommand updateCmd = dal.GetUpdateCommand(aConn, 0, updateColumns))
                     {
-                        using (DbCommand deleteCmd = AhCbUeDKQw.GetDeleteCommand(
+                        using (DbCommand deleteCmd = dal.GetDeleteCommand(
                           aConn,
                           0))
                         {
-                            using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(selCmd))
+                            using (DbDataReader reader = dal.ExecuteReader(selCmd))
                             {
                                 if (reader != null)
                                 {
@@ -408,17 +408,17 @@ namespace Editor.BLL.EditorDB
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
-                                            AhCbUeDKQw.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                            AhCbUeDKQw.ExecuteNonQuery(deleteCmd);
+                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
                                             data.Tag = ETagType.D;
                                             data.LastUpdateTime = DateTime.Now;
 
-                                            AhCbUeDKQw.SetParameter(updateCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                            AhCbUeDKQw.SetParameter(updateCmd, data, updateColumns);
-                                            AhCbUeDKQw.ExecuteNonQuery(updateCmd);
+                                            dal.SetParameter(updateCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(updateCmd, data, updateColumns);
+                                            dal.ExecuteNonQuery(updateCmd);
                                         }
 
                                         parentDic[data.GroupUUID] = data.GroupUUID;
@@ -514,15 +514,15 @@ namespace Editor.BLL.EditorDB
 
                     string sql = "select " + string.Join(",", _SelectColumns.Select(c => c.ColumnName)) + " from " + JW_SeniorHeaderAtlas.TableName + " where " + JW_SeniorHeaderAtlas.C_UUID + " in (" + lSqlId + ")";
 
-                    string sqlDelete = AhCbUeDKQw.GetDeleteCommandText();
+                    string sqlDelete = dal.GetDeleteCommandText();
 
                     using (DbCommand cmd = _DBHelper.CreateCommand(sql))
                     {
                         using (DbCommand deleteCmd = _DBHelper.CreateCommand(sqlDelete))
                         {
-                            using (DbCommand updtaeCmd = _DBHelper.CreateCommand(AhCbUeDKQw.GetUpdateCommandText(_UpdateColumns)))
+                            using (DbCommand updtaeCmd = _DBHelper.CreateCommand(dal.GetUpdateCommandText(_UpdateColumns)))
                             {
-                                using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(cmd))
+                                using (DbDataReader reader = dal.ExecuteReader(cmd))
                                 {
                                     if (reader != null)
                                     {
@@ -543,7 +543,7 @@ namespace Editor.BLL.EditorDB
                                             // The insert is built from data.UUID and runs before
                                             // that row is deleted or tagged D. The command is
                                             // created for each row rather than reused.
-                                            DbCommand insertCmd = AhCbUeDKQw.GetDeleteReAddCommand(
+                                            DbCommand insertCmd = dal.GetDeleteReAddCommand(
                                                  _DBHelper.Conn,
                                                  data.UUID,
                                                  0,
@@ -552,7 +552,7 @@ namespace Editor.BLL.EditorDB
                                                  0,
                                                  lUUID);
 
-                                            AhCbUeDKQw.ExecuteNonQuery(insertCmd);
+                                            dal.ExecuteNonQuery(insertCmd);
                                             _GridAgent.Add(EDataType.SeniorAtlas, data.GroupUUID, lUUID);
 
                                             // After the copy, the old row follows the same rule as
@@ -562,17 +562,17 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
-                                                AhCbUeDKQw.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                                AhCbUeDKQw.ExecuteNonQuery(deleteCmd);
+                                                dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.ExecuteNonQuery(deleteCmd);
                                             }
                                             else
                                             {
                                                 data.Tag = ETagType.D;
                                                 data.LastUpdateTime = DateTime.Now;
 
-                                                AhCbUeDKQw.SetParameter(updtaeCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                                AhCbUeDKQw.SetParameter(updtaeCmd, data, _UpdateColumns);
-                                                AhCbUeDKQw.ExecuteNonQuery(updtaeCmd);
+                                                dal.SetParameter(updtaeCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.SetParameter(updtaeCmd, data, _UpdateColumns);
+                                                dal.ExecuteNonQuery(updtaeCmd);
                                             }
 
                                             _TreeStatus.Add(EDataType.SeniorAtlas, data.GroupUUID);
@@ -666,27 +666,27 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
 
-                var where = AhCbUeDKQw.GetWhereEqual(
+                var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
                   JW_SeniorHeaderAtlas.C_GroupUUID,
                   aOldGroupUUID);
 
                 sqlWheres.Add(where);
 
-                using (DbCommand selectCmd = AhCbUeDKQw.GetSelectCommand(
+                using (DbCommand selectCmd = dal.GetSelectCommand(
                   aConn,
                   sqlWheres,
                   null,
                   null,
                   selectColumns))
                 {
-                    using (DbCommand updateCmd = AhCbUeDKQw.GetUpdateCommand(aConn, 0, updateColumns))
+                    using (DbCommand updateCmd = dal.GetUpdateCommand(aConn, 0, updateColumns))
                     {
-                        using (DbCommand deleteCmd = AhCbUeDKQw.GetDeleteCommand(
+                        using (DbCommand deleteCmd = dal.GetDeleteCommand(
                           aConn,
                           0))
                         {
-                            using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(selectCmd))
+                            using (DbDataReader reader = dal.ExecuteReader(selectCmd))
                             {
                                 if (reader != null)
                                 {
@@ -707,7 +707,7 @@ namespace Editor.BLL.EditorDB
                                         // grid entry is filed under aNewGroupUUID. Tree status and
                                         // the duplicate check below still use the old group read
                                         // from the row.
-                                        DbCommand insertCmd = AhCbUeDKQw.GetDeleteReAddCommand(
+                                        DbCommand insertCmd = dal.GetDeleteReAddCommand(
                                              aConn,
                                              data.UUID,
                                              aNewPlanUUID,
@@ -716,7 +716,7 @@ namespace Editor.BLL.EditorDB
                                              0,
                                              lUUID);
 
-                                        AhCbUeDKQw.ExecuteNonQuery(insertCmd);
+                                        dal.ExecuteNonQuery(insertCmd);
                                         aGridAgent.Add(EDataType.SeniorAtlas, aNewGroupUUID, lUUID);
 
                                         // The old row is handled as in Delete: a C-tagged row is
@@ -725,17 +725,17 @@ namespace Editor.BLL.EditorDB
                                         if (data.Tag == ETagType.C)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
-                                            AhCbUeDKQw.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                            AhCbUeDKQw.ExecuteNonQuery(deleteCmd);
+                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
                                             data.Tag = ETagType.D;
                                             data.LastUpdateTime = DateTime.Now;
 
-                                            AhCbUeDKQw.SetParameter(updateCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
-                                            AhCbUeDKQw.SetParameter(updateCmd, data, updateColumns);
-                                            AhCbUeDKQw.ExecuteNonQuery(updateCmd);
+                                            dal.SetParameter(updateCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(updateCmd, data, updateColumns);
+                                            dal.ExecuteNonQuery(updateCmd);
                                         }
 
                                         // This collects the old group UUIDs, so RepeatValid below

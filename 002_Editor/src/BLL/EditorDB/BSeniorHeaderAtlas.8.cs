@@ -69,17 +69,17 @@ namespace Editor.BLL.EditorDB
 
                 // One insert command is built once and reused for every row. Only its parameters
                 // are reset per row.
-                DbCommand insertCmd_sub = AhCbUeDKQw.GetInsertCommand(dbWriter.Conn);
+                DbCommand insertCmd_sub = dal.GetInsertCommand(dbWriter.Conn);
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // Only rows of the old group are copied. The old plan and group keys are then
                 // overwritten with the supplied new ones.
-                SqlWhere where1 = AhCbUeDKQw.GetWhereEqual(ESqlConnectionSign.And, EnumHelper.GetDescription(EModelOuter.JW_Group), aOldGroupUUID);//设置条件分组id
+                SqlWhere where1 = dal.GetWhereEqual(ESqlConnectionSign.And, EnumHelper.GetDescription(EModelOuter.JW_Group), aOldGroupUUID);//设置条件分组id
                 wheres.Add(where1);
 
-                using( DbCommand queryCommand = AhCbUeDKQw.GetSelectCommand(dbReader.Conn, wheres)
+                using( DbCommand queryCommand = dal.GetSelectCommand(dbReader.Conn, wheres)
                         ) {
-                    using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(queryCommand)) {
+                    using (DbDataReader reader = dal.ExecuteReader(queryCommand)) {
                         if (reader != null) {
                             while (reader.Read()) {
                                 if (aComm.IsCancel) { return false; }
@@ -150,8 +150,8 @@ namespace Editor.BLL.EditorDB
                                 // validated values are not the ones changed by this step.
                                 UpdateTrackPara(aTargetKey,aSource, UpdateColumns, defaultPara);
 
-                                AhCbUeDKQw.SetParameter(insertCmd_sub, aSource);
-                                AhCbUeDKQw.ExecuteNonQuery(insertCmd_sub);
+                                dal.SetParameter(insertCmd_sub, aSource);
+                                dal.ExecuteNonQuery(insertCmd_sub);
 
                                 // The grid index and the tree edit status are updated for every
                                 // inserted row, both under the new group.
@@ -236,16 +236,16 @@ namespace Editor.BLL.EditorDB
                         // gives " AND a.UUID IN (5,9,12) ".
                         String condition1 = String.Join(",", selectedUuid);
                         helper = new DBHelper(aKey);
-                        queryCommand = AhCbUeDKQw.GetSelectCommand(helper.Conn, new List<SqlColumn>() {  AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_Group)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_Plan)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_URL)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
+                        queryCommand = dal.GetSelectCommand(helper.Conn, new List<SqlColumn>() {  dal.GetColumnSelectForDescription(EModelOuter.JW_Group)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_Plan)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_URL)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
                                                                                                  System.Array.Empty<SqlSort>());
 
-                        using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(queryCommand))
+                        using (DbDataReader reader = dal.ExecuteReader(queryCommand))
                         {
                             if (reader != null)
                             {
@@ -325,12 +325,12 @@ namespace Editor.BLL.EditorDB
                                     // changed rows never creates one.
                                     if (updateCmd == null)
                                     {
-                                        updateCmd = AhCbUeDKQw.GetUpdateCommand(_DBHelper.Conn, aData.Coloums);
+                                        updateCmd = dal.GetUpdateCommand(_DBHelper.Conn, aData.Coloums);
                                     }
-                                    AhCbUeDKQw.SetParameter(updateCmd, aSource);
+                                    dal.SetParameter(updateCmd, aSource);
                                     // The update runs in the shared writer transaction, not on
                                     // this batch's read connection.
-                                    AhCbUeDKQw.ExecuteNonQuery(_DBHelper.CurrTransaction, updateCmd);
+                                    dal.ExecuteNonQuery(_DBHelper.CurrTransaction, updateCmd);
 
 
                                     // Tree edit status is recorded per updated row. It is
@@ -520,16 +520,16 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel || !_TaskResult) { return; }
                         String condition1 = String.Join(",", selectedUuid);
                         helper = new DBHelper(aKey);
-                        queryCommand = AhCbUeDKQw.GetSelectCommand(helper.Conn, new List<SqlColumn>() {  AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_Group)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_Plan)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_URL)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
+                        queryCommand = dal.GetSelectCommand(helper.Conn, new List<SqlColumn>() {  dal.GetColumnSelectForDescription(EModelOuter.JW_Group)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_Plan)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_URL)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
                                                                                                  System.Array.Empty<SqlSort>());
 
-                        using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(queryCommand))
+                        using (DbDataReader reader = dal.ExecuteReader(queryCommand))
                         {
                             if (reader != null)
                             {
@@ -607,10 +607,10 @@ namespace Editor.BLL.EditorDB
                                     // selected columns.
                                     if (updateCmd == null)
                                     {
-                                        updateCmd = AhCbUeDKQw.GetUpdateCommand(_DBHelper.Conn, aData.Coloums);
+                                        updateCmd = dal.GetUpdateCommand(_DBHelper.Conn, aData.Coloums);
                                     }
-                                    AhCbUeDKQw.SetParameter(updateCmd, aSource);
-                                    AhCbUeDKQw.ExecuteNonQuery(_DBHelper.CurrTransaction, updateCmd);
+                                    dal.SetParameter(updateCmd, aSource);
+                                    dal.ExecuteNonQuery(_DBHelper.CurrTransaction, updateCmd);
 
                                     _TreeStatus.Edit(EDataType.Plan, aSource.UUID);
 
@@ -869,16 +869,16 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel || !_TaskResult) { return; }
                         String condition1 = String.Join(",", selectedUuid);
                         helper = new DBHelper(aKey);
-                        queryCommand = AhCbUeDKQw.GetSelectCommand(helper.Conn, new List<SqlColumn>() {  AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_Group)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_Plan)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_URL)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
-                                                                                                 , AhCbUeDKQw.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
+                        queryCommand = dal.GetSelectCommand(helper.Conn, new List<SqlColumn>() {  dal.GetColumnSelectForDescription(EModelOuter.JW_Group)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_Plan)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_URL)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
                                                                                                  System.Array.Empty<SqlSort>());
 
-                        using (DbDataReader reader = AhCbUeDKQw.ExecuteReader(queryCommand))
+                        using (DbDataReader reader = dal.ExecuteReader(queryCommand))
                         {
                             if (reader != null)
                             {
@@ -949,10 +949,10 @@ namespace Editor.BLL.EditorDB
 
                                     if (updateCmd == null)
                                     {
-                                        updateCmd = AhCbUeDKQw.GetUpdateCommand(_DBHelper.Conn, aData.Coloums);
+                                        updateCmd = dal.GetUpdateCommand(_DBHelper.Conn, aData.Coloums);
                                     }
-                                    AhCbUeDKQw.SetParameter(updateCmd, aSource);
-                                    AhCbUeDKQw.ExecuteNonQuery(_DBHelper.CurrTransaction, updateCmd);
+                                    dal.SetParameter(updateCmd, aSource);
+                                    dal.ExecuteNonQuery(_DBHelper.CurrTransaction, updateCmd);
 
                                     _TreeStatus.Edit(EDataType.Plan, aSource.UUID);
 

@@ -310,10 +310,10 @@ namespace Editor.BLL.EditorDB
                                             }
                                             item.LastEditTime = _UpdateTime;
                                             item.LastUpdateTime = _UpdateTime;
-                                            using (DbCommand cmd = jFhFFp4LpPq.GetUpdateCommand(_TaskDBHelper.Conn, item.UUID, _UpdateColumns.ToArray()))
+                                            using (DbCommand cmd = dal.GetUpdateCommand(_TaskDBHelper.Conn, item.UUID, _UpdateColumns.ToArray()))
                                             {
-                                                jFhFFp4LpPq.SetParameter(cmd, item, _UpdateColumns.ToArray());
-                                                jFhFFp4LpPq.ExecuteNonQuery(cmd);
+                                                dal.SetParameter(cmd, item, _UpdateColumns.ToArray());
+                                                dal.ExecuteNonQuery(cmd);
                                             }
                                             // The group of each changed row is recorded so the
                                             // tree can show it as edited, but only after the outer
@@ -460,15 +460,15 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 //为了使用只读游标
-                using (DbCommand getCmd = jFhFFp4LpPq.GetSelectCommand(_DBHelper.Conn, null, null, null, _SqlColumns))
+                using (DbCommand getCmd = dal.GetSelectCommand(_DBHelper.Conn, null, null, null, _SqlColumns))
                 {
                     // Update and default-tag commands are prepared once with UUID 0 and reused for
                     // each row, with the real UUID set as a parameter before each run.
-                    using (DbCommand updateCmd = jFhFFp4LpPq.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                    using (DbCommand updateCmd = dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                     {
-                        using (DbCommand defaultTagCmd = jFhFFp4LpPq.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand defaultTagCmd = dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = jFhFFp4LpPq.ExecuteReader(getCmd))
+                            using (DbDataReader reader = dal.ExecuteReader(getCmd))
                             {
                                 if (reader != null)
                                 {
@@ -521,14 +521,14 @@ namespace Editor.BLL.EditorDB
                                         // _UpdateColumn is written with whatever value the model
                                         // holds, since only the five selected columns were read.
                                         item.LastUpdateTime = _UpdateTime;
-                                        jFhFFp4LpPq.SetParameter(updateCmd, nameof(JW_SeniorHolography.UUID), item.UUID);
-                                        jFhFFp4LpPq.SetParameter(updateCmd, item, _UpdateColumn);
-                                        jFhFFp4LpPq.ExecuteNonQuery(updateCmd);
+                                        dal.SetParameter(updateCmd, nameof(JW_SeniorHolography.UUID), item.UUID);
+                                        dal.SetParameter(updateCmd, item, _UpdateColumn);
+                                        dal.ExecuteNonQuery(updateCmd);
                                         //消除异常
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            jFhFFp4LpPq.SetParameter(defaultTagCmd, nameof(JW_SeniorHolography.UUID), item.UUID);
-                                            jFhFFp4LpPq.ExecuteNonQuery(defaultTagCmd);
+                                            dal.SetParameter(defaultTagCmd, nameof(JW_SeniorHolography.UUID), item.UUID);
+                                            dal.ExecuteNonQuery(defaultTagCmd);
                                         }
 
                                         _TreeStatus.Add(EDataType.SeniorHolography, item.GroupUUID);

@@ -151,13 +151,13 @@ namespace Editor.BLL.EditorDB
                 // must dispose it; null is returned after a logged failure.
                 if (aRecordReportFilter.IsShowReport == false)
                 {
-                    cmd = jFhFFp4LpPq.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, null, aIndexColumn);
+                    cmd = dal.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
                     // The report date range is passed into the full query so its figures cover
                     // only StartDate to EndDate.
-                    cmd = jFhFFp4LpPq.GetSelectFullCommand(dbhelper.Conn,aRecordReportFilter.StartDate,aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
+                    cmd = dal.GetSelectFullCommand(dbhelper.Conn,aRecordReportFilter.StartDate,aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
                 }
                 return cmd;
             }
@@ -180,9 +180,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbhelper = new DBHelper(aKey);
                 // Both the command and the reader are disposed at the end of the block, so models
                 // are filled completely while the reader is open.
-                using (DbCommand cmd = jFhFFp4LpPq.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = dal.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = jFhFFp4LpPq.ExecuteReader(cmd))
+                    using (DbDataReader reader = dal.ExecuteReader(cmd))
                     {
                         // A null reader is treated as no rows, giving an empty list rather than
                         // null.
@@ -229,12 +229,12 @@ namespace Editor.BLL.EditorDB
                 // filter on the same UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetList(aKey, list, null, null, aColumns);
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere wherex = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aID);
+                SqlWhere wherex = dal.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aID);
                 wheres.Add(wherex);
                 List<MSeniorHolography> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -290,9 +290,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorHolography> list = new List<MSeniorHolography>();
                 DBHelper dbhelper = new DBHelper(aKey);
-                using (DbCommand cmd = jFhFFp4LpPq.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = dal.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = jFhFFp4LpPq.ExecuteReader(cmd))
+                    using (DbDataReader reader = dal.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -379,12 +379,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> list = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetListUnion(aKey, list, null, null, aColumns);
@@ -406,9 +406,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorHolography> list = new List<MSeniorHolography>();
                 DBHelper dbhelper = new DBHelper(aKey);
-                using (DbCommand cmd = jFhFFp4LpPq.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = dal.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = jFhFFp4LpPq.ExecuteReader(cmd))
+                    using (DbDataReader reader = dal.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -525,12 +525,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> list = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = jFhFFp4LpPq.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetListFull(aKey, list, aRecordReportFilter, null, null, aColumns);
@@ -553,7 +553,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbhelper = new DBHelper(aKey);
                 // The command is disposed when the callback pass ends; the callback must not keep
                 // the reader or command afterwards.
-                using (DbCommand command = jFhFFp4LpPq.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = dal.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(command, aCallback);
                 }
@@ -574,7 +574,7 @@ namespace Editor.BLL.EditorDB
                 // Exceptions from building the command or from the callback are logged and
                 // swallowed, so the caller cannot tell a failed pass from a pass over no rows.
                 DBHelper dbhelper = new DBHelper(aKey);
-                using (DbCommand command = jFhFFp4LpPq.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = dal.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(command, aCallback);
                 }
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbhelper = new DBHelper(aKey);
                 // The report range from the filter bounds the figures passed to the callback, the
                 // same as in GetListFull.
-                using (DbCommand command = jFhFFp4LpPq.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = dal.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(command, aCallback);
                 }

@@ -47,10 +47,10 @@ namespace Editor.BLL.EditorDB
                           // finally block; the cancel check after the loop then rolls everything
                           // back.
                           if (aComm.IsCancel) { return; }
-                          using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
-                          using (DbCommand cmdRestore = jFhFFp4LpPq.GetRestoreCommand(aKey, 0))
-                          using (DbCommand cmdDelete = jFhFFp4LpPq.GetDeleteCommand(aKey, 0))
-                          using (DbDataReader readerSql = jFhFFp4LpPq.ExecuteReader(cmdSelect))
+                          using (DbCommand cmdSelect = dal.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
+                          using (DbCommand cmdRestore = dal.GetRestoreCommand(aKey, 0))
+                          using (DbCommand cmdDelete = dal.GetDeleteCommand(aKey, 0))
+                          using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                           {
                               if (readerSql != null)
                               {
@@ -68,14 +68,14 @@ namespace Editor.BLL.EditorDB
                                           // restoring it means removing the row and its grid index
                                           // entry rather than clearing a tag.
                                           _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                          jFhFFp4LpPq.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
-                                          jFhFFp4LpPq.ExecuteNonQuery(cmdDelete);
+                                          dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                          dal.ExecuteNonQuery(cmdDelete);
                                       }
                                       //其余数据还原
                                       else
                                       {
-                                          jFhFFp4LpPq.SetParameter(cmdRestore, SqlColumn.UUID, _Data.UUID);
-                                          jFhFFp4LpPq.ExecuteNonQuery(cmdRestore);
+                                          dal.SetParameter(cmdRestore, SqlColumn.UUID, _Data.UUID);
+                                          dal.ExecuteNonQuery(cmdRestore);
                                       }
                                       //组
                                       _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
@@ -165,12 +165,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Takes every record of one group (aUUID is a group id), so it restores all
                 // children of a restored parent.
-                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aUUID);
+                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aUUID);
                 _Wheres.Add(_SqlWhere);
-                using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand cmdRestore = jFhFFp4LpPq.GetRestoreCommand(aConn, 0))
-                using (DbCommand cmdDelete = jFhFFp4LpPq.GetDeleteCommand(aConn, 0))
-                using (DbDataReader readerSql = jFhFFp4LpPq.ExecuteReader(cmdSelect))
+                using (DbCommand cmdSelect = dal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand cmdRestore = dal.GetRestoreCommand(aConn, 0))
+                using (DbCommand cmdDelete = dal.GetDeleteCommand(aConn, 0))
+                using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                 {
                     if (readerSql != null)
                     {
@@ -185,14 +185,14 @@ namespace Editor.BLL.EditorDB
                             if (_Data.Tag == Editor.Domain.CommEnum.ETagType.Add)
                             {
                                 aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                jFhFFp4LpPq.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
-                                jFhFFp4LpPq.ExecuteNonQuery(cmdDelete);
+                                dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                dal.ExecuteNonQuery(cmdDelete);
                             }
                             //其余数据还原
                             else
                             {
-                                jFhFFp4LpPq.SetParameter(cmdRestore, SqlColumn.UUID, _Data.UUID);
-                                jFhFFp4LpPq.ExecuteNonQuery(cmdRestore);
+                                dal.SetParameter(cmdRestore, SqlColumn.UUID, _Data.UUID);
+                                dal.ExecuteNonQuery(cmdRestore);
                             }
                             //组
                             _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
@@ -253,10 +253,10 @@ namespace Editor.BLL.EditorDB
                       try
                       {
                           if (aComm.IsCancel) { return; }
-                          using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
-                          using (DbCommand cmdUpdate = jFhFFp4LpPq.GetUpdateCommand(aKey, 0, _UpdateColumns))
-                          using (DbCommand cmdDelete = jFhFFp4LpPq.GetDeleteCommand(aKey, 0))
-                          using (DbDataReader readerSql = jFhFFp4LpPq.ExecuteReader(cmdSelect))
+                          using (DbCommand cmdSelect = dal.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
+                          using (DbCommand cmdUpdate = dal.GetUpdateCommand(aKey, 0, _UpdateColumns))
+                          using (DbCommand cmdDelete = dal.GetDeleteCommand(aKey, 0))
+                          using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                           {
                               if (readerSql != null)
                               {
@@ -269,18 +269,18 @@ namespace Editor.BLL.EditorDB
                                       if (_Data.Tag == Editor.Domain.CommEnum.ETagType.Add)
                                       {
                                           _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                          jFhFFp4LpPq.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
-                                          jFhFFp4LpPq.ExecuteNonQuery(cmdDelete);
+                                          dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                          dal.ExecuteNonQuery(cmdDelete);
                                       }
                                       else
                                       {
                                           _Data.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                           _Data.LastUpdateTime = DateTime.Now;
-                                          jFhFFp4LpPq.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
+                                          dal.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
                                           // Only LastUpdateTime and Tag are written from the
                                           // model; the uuid parameter picks the row.
-                                          jFhFFp4LpPq.SetParameter(cmdUpdate, _Data, _UpdateColumns);
-                                          jFhFFp4LpPq.ExecuteNonQuery(cmdUpdate);
+                                          dal.SetParameter(cmdUpdate, _Data, _UpdateColumns);
+                                          dal.ExecuteNonQuery(cmdUpdate);
                                       }
                                       _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
                                       _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.GroupUUID);
@@ -357,12 +357,12 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Every record of group aUUID is deleted along with its parent.
-                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aUUID);
+                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aUUID);
                 _Wheres.Add(_SqlWhere);
-                using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand cmdUpdate = jFhFFp4LpPq.GetUpdateCommand(aConn, 0, _UpdateColumns))
-                using (DbCommand cmdDelete = jFhFFp4LpPq.GetDeleteCommand(aConn, 0))
-                using (DbDataReader readerSql = jFhFFp4LpPq.ExecuteReader(cmdSelect))
+                using (DbCommand cmdSelect = dal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand cmdUpdate = dal.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                using (DbCommand cmdDelete = dal.GetDeleteCommand(aConn, 0))
+                using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                 {
                     if (readerSql != null)
                     {
@@ -375,16 +375,16 @@ namespace Editor.BLL.EditorDB
                             if (_Data.Tag == Editor.Domain.CommEnum.ETagType.Add)
                             {
                                 aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                jFhFFp4LpPq.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
-                                jFhFFp4LpPq.ExecuteNonQuery(cmdDelete);
+                                dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                dal.ExecuteNonQuery(cmdDelete);
                             }
                             else
                             {
                                 _Data.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                 _Data.LastUpdateTime = DateTime.Now;
-                                jFhFFp4LpPq.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
-                                jFhFFp4LpPq.SetParameter(cmdUpdate, _Data, _UpdateColumns);
-                                jFhFFp4LpPq.ExecuteNonQuery(cmdUpdate);
+                                dal.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
+                                dal.SetParameter(cmdUpdate, _Data, _UpdateColumns);
+                                dal.ExecuteNonQuery(cmdUpdate);
                             }
                             _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
                             aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.GroupUUID);
@@ -451,10 +451,10 @@ namespace Editor.BLL.EditorDB
                       try
                       {
                           if (aComm.IsCancel) { return; }
-                          using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
-                          using (DbCommand cmdUpdate = jFhFFp4LpPq.GetUpdateCommand(aKey, 0, _UpdateColumns))
-                          using (DbCommand cmdDelete = jFhFFp4LpPq.GetDeleteCommand(aKey, 0))
-                          using (DbDataReader readerSql = jFhFFp4LpPq.ExecuteReader(cmdSelect))
+                          using (DbCommand cmdSelect = dal.GetSelectCommand(aKey, Editor.Domain.SQL.Enum.ESqlConnectionSign.UUID, _TaskUUIDs, null, null, _SelectColumns))
+                          using (DbCommand cmdUpdate = dal.GetUpdateCommand(aKey, 0, _UpdateColumns))
+                          using (DbCommand cmdDelete = dal.GetDeleteCommand(aKey, 0))
+                          using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                           {
                               if (readerSql != null)
                               {
@@ -467,16 +467,16 @@ namespace Editor.BLL.EditorDB
                                       if (_Data.Tag == Editor.Domain.CommEnum.ETagType.Add)
                                       {
                                           _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                          jFhFFp4LpPq.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
-                                          jFhFFp4LpPq.ExecuteNonQuery(cmdDelete);
+                                          dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                          dal.ExecuteNonQuery(cmdDelete);
                                       }
                                       else
                                       {
                                           _Data.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                           _Data.LastUpdateTime = DateTime.Now;
-                                          jFhFFp4LpPq.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
-                                          jFhFFp4LpPq.SetParameter(cmdUpdate, _Data, _UpdateColumns);
-                                          jFhFFp4LpPq.ExecuteNonQuery(cmdUpdate);
+                                          dal.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
+                                          dal.SetParameter(cmdUpdate, _Data, _UpdateColumns);
+                                          dal.ExecuteNonQuery(cmdUpdate);
                                       }
                                   }
                               }
@@ -541,12 +541,12 @@ namespace Editor.BLL.EditorDB
                    };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere = jFhFFp4LpPq.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, SqlColumn.GroupUUID, aOldGroupUUID);
                 _Wheres.Add(_SqlWhere);
-                using (DbCommand cmdSelect = jFhFFp4LpPq.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand cmdUpdate = jFhFFp4LpPq.GetUpdateCommand(aConn, 0, _UpdateColumns))
-                using (DbCommand cmdDelete = jFhFFp4LpPq.GetDeleteCommand(aConn, 0))
-                using (DbDataReader readerSql = jFhFFp4LpPq.ExecuteReader(cmdSelect))
+                using (DbCommand cmdSelect = dal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand cmdUpdate = dal.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                using (DbCommand cmdDelete = dal.GetDeleteCommand(aConn, 0))
+                using (DbDataReader readerSql = dal.ExecuteReader(cmdSelect))
                 {
                     if (readerSql != null)
                     {
@@ -558,8 +558,8 @@ namespace Editor.BLL.EditorDB
                             // A fresh id per record, so the copy never collides with the old row,
                             // which stays in place until it is deleted or tagged below.
                             long _NewUUID = Editor.BLL.Factory.GuidFactory.GetGuid(aKey);
-                            DbCommand CmdDeleteReAdd = jFhFFp4LpPq.GetDeleteReAddCommand(aConn, _Data.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
-                            jFhFFp4LpPq.ExecuteNonQuery(CmdDeleteReAdd);
+                            DbCommand CmdDeleteReAdd = dal.GetDeleteReAddCommand(aConn, _Data.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
+                            dal.ExecuteNonQuery(CmdDeleteReAdd);
                             // The copy is indexed under the new group before the old entry is
                             // dropped.
                             aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorHolography, aNewGroupUUID, _NewUUID);
@@ -568,16 +568,16 @@ namespace Editor.BLL.EditorDB
                             {
                                 //新增数据，直接物理删除
                                 aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorHolography, _Data.UUID);
-                                jFhFFp4LpPq.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
-                                jFhFFp4LpPq.ExecuteNonQuery(cmdDelete);
+                                dal.SetParameter(cmdDelete, SqlColumn.UUID, _Data.UUID);
+                                dal.ExecuteNonQuery(cmdDelete);
                             }
                             else
                             {
                                 _Data.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                 _Data.LastUpdateTime = DateTime.Now;
-                                jFhFFp4LpPq.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
-                                jFhFFp4LpPq.SetParameter(cmdUpdate, _Data, _UpdateColumns);
-                                jFhFFp4LpPq.ExecuteNonQuery(cmdUpdate);
+                                dal.SetParameter(cmdUpdate, SqlColumn.UUID, _Data.UUID);
+                                dal.SetParameter(cmdUpdate, _Data, _UpdateColumns);
+                                dal.ExecuteNonQuery(cmdUpdate);
                             }
                             // Only the old group is marked edited and rechecked here; the new
                             // group is not added to the tree status.

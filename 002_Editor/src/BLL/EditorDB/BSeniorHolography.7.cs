@@ -77,15 +77,15 @@ namespace Editor.BLL.EditorDB {
                   break;
                 }
                 MSeniorHolography _BItem = new MSeniorHolography();
-                List<SqlWhere> _BWhere = new List<SqlWhere> { jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
-                jFhFFp4LpPq.SetValueByDB(_DBHelper.Conn, _BItem, _SelectColumns, _BWhere);
+                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
+                dal.SetValueByDB(_DBHelper.Conn, _BItem, _SelectColumns, _BWhere);
                 _BItem.Tag = ETagType.Update;
                 _BItem.LastUpdateTime = DateTime.Now;
                 _TGroupUUID = _ParentGroup.UUID;
                 _UUID = GuidFactory.GetGuid(aKey);
                 // Each pasted item gets a fresh id from GuidFactory for the target key, so the
                 // copy never collides with the source row it was read from.
-                _ = _DBHelper.ExecuteNonQuery(jFhFFp4LpPq.GetCopyCommand(_DBHelper.Conn, _BItem.UUID, _TDBKey.Path, _TDBKey.Name, _TGType, _TGroupUUID, _UUID));
+                _ = _DBHelper.ExecuteNonQuery(dal.GetCopyCommand(_DBHelper.Conn, _BItem.UUID, _TDBKey.Path, _TDBKey.Name, _TGType, _TGroupUUID, _UUID));
                 _GridAgent.Add(EDataType.SeniorHolography, _TGroupUUID, _UUID);
                 _TreeStatus.Add(EDataType.SeniorHolography, _TGroupUUID);
                 // A ConcurrentDictionary is used as a set of touched groups, because the parallel
@@ -94,7 +94,7 @@ namespace Editor.BLL.EditorDB {
                 // This rewrites the source row with the Update tag and current time, which marks
                 // the original as changed after the copy; its old group is then recorded as
                 // touched too.
-                _ = _DBHelper.ExecuteNonQuery(jFhFFp4LpPq.GetUpdateCommand(_DBHelper.Conn, _BItem, _BWhere, _UpdateColumns));
+                _ = _DBHelper.ExecuteNonQuery(dal.GetUpdateCommand(_DBHelper.Conn, _BItem, _BWhere, _UpdateColumns));
                 // Both the target group and the item's old group are recorded, so the tree and
                 // duplicate check cover both sides of the move.
                 _TreeStatus.Add(EDataType.SeniorHolography, _BItem.GroupUUID);
@@ -183,15 +183,15 @@ namespace Editor.BLL.EditorDB {
                   break;
                 }
                 MSeniorHolography _BItem = new MSeniorHolography();
-                List<SqlWhere> _BWhere = new List<SqlWhere> { jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
+                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
                 // Only columns 0 and 5 are read, because this path copies without touching the
                 // source row afterwards.
-                jFhFFp4LpPq.SetValueByDB(_DBHelper.Conn, _BItem, _SelectColumns, _BWhere);
+                dal.SetValueByDB(_DBHelper.Conn, _BItem, _SelectColumns, _BWhere);
                 _TGroupUUID = _ParentGroup.UUID;
                 _UUID = GuidFactory.GetGuid(aKey);
                 // Unlike the cross-database path, the source row is left as is: no update command
                 // follows the copy.
-                _ = _DBHelper.ExecuteNonQuery(jFhFFp4LpPq.GetCopyCommand(_DBHelper.Conn, _BItem.UUID, _TDBKey.Path, _TDBKey.Name, _TGType, _TGroupUUID, _UUID));
+                _ = _DBHelper.ExecuteNonQuery(dal.GetCopyCommand(_DBHelper.Conn, _BItem.UUID, _TDBKey.Path, _TDBKey.Name, _TGType, _TGroupUUID, _UUID));
                 _GridAgent.Add(EDataType.SeniorHolography, _TGroupUUID, _UUID);
                 _TreeStatus.Add(EDataType.SeniorHolography, _TGroupUUID);
                 _ParentDic[_TGroupUUID] = _TGroupUUID;
@@ -268,16 +268,16 @@ namespace Editor.BLL.EditorDB {
                   break;
                 }
                 MSeniorHolography _BItem = new MSeniorHolography();
-                List<SqlWhere> _BWhere = new List<SqlWhere> { jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
+                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
                 // The item is read from the source database using the two columns in
                 // _ValidColumns, and the loaded item is then handed to the copy command so its
                 // values are written into the target.
-                jFhFFp4LpPq.SetValueByDB(_SourceDBHelper.Conn, _BItem, _BWhere, _ValidColumns.ToArray());
+                dal.SetValueByDB(_SourceDBHelper.Conn, _BItem, _BWhere, _ValidColumns.ToArray());
                 _BItem.Tag = ETagType.Update;
                 _BItem.LastUpdateTime = DateTime.Now;
                 _TGroupUUID = _ParentGroup.UUID;
                 _UUID = GuidFactory.GetGuid(aKey);
-                _ = _TargetDBHelper.ExecuteNonQuery(jFhFFp4LpPq.GetCopyCommand(_TargetDBHelper.Conn, _BItem.UUID, _TDBKey.Path, _TDBKey.Name, _TGType, _TGroupUUID, _UUID, _BItem));
+                _ = _TargetDBHelper.ExecuteNonQuery(dal.GetCopyCommand(_TargetDBHelper.Conn, _BItem.UUID, _TDBKey.Path, _TDBKey.Name, _TGType, _TGroupUUID, _UUID, _BItem));
                 _GridAgent.Add(EDataType.SeniorHolography, _TGroupUUID, _UUID);
               }
             });
@@ -380,15 +380,15 @@ namespace Editor.BLL.EditorDB {
         List<SqlWhere> _Wheres = new List<SqlWhere>();
         // All rows whose column 3 equals the old group are selected, so every item of that group
         // is pasted under the new plan and group.
-        SqlWhere _Where = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(3), aOldGroupUUID);
+        SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(3), aOldGroupUUID);
         _Wheres.Add(_Where);
 
         // The update and delete commands are built once with placeholder parameters and reused for
         // each row, with only the parameters reset per row.
-        using (DbCommand _SelectComm = jFhFFp4LpPq.GetSelectCommand(_BConn, _Wheres, null, null, _SelectColumns))
-        using (DbCommand _UpdateCommand = jFhFFp4LpPq.GetUpdateCommand(_BConn, 0, _UpdateColumns))
-        using (DbCommand _DeleteCommand = jFhFFp4LpPq.GetDeleteCommand(_BConn, 0))
-        using (DbDataReader _DataReader = jFhFFp4LpPq.ExecuteReader(_SelectComm)) {
+        using (DbCommand _SelectComm = dal.GetSelectCommand(_BConn, _Wheres, null, null, _SelectColumns))
+        using (DbCommand _UpdateCommand = dal.GetUpdateCommand(_BConn, 0, _UpdateColumns))
+        using (DbCommand _DeleteCommand = dal.GetDeleteCommand(_BConn, 0))
+        using (DbDataReader _DataReader = dal.ExecuteReader(_SelectComm)) {
           // A null reader means there is nothing to paste, and the method still returns true.
           if (_DataReader != null) {
             while (_DataReader.Read()) {
@@ -403,8 +403,8 @@ namespace Editor.BLL.EditorDB {
               long _UUID = GuidFactory.GetGuid(aKey);
               // The new row takes the new plan and group ids given by the caller, plus a freshly
               // issued id.
-              DbCommand _InsertCommand = jFhFFp4LpPq.GetCopyCommand(_BConn, _BItem.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _UUID);
-              _ = jFhFFp4LpPq.ExecuteNonQuery(_InsertCommand);
+              DbCommand _InsertCommand = dal.GetCopyCommand(_BConn, _BItem.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _UUID);
+              _ = dal.ExecuteNonQuery(_InsertCommand);
               _BGridAgent.Add(EDataType.SeniorHolography, aNewGroupUUID, _UUID);
               _TreeStatus.Add(EDataType.SeniorHolography, aNewGroupUUID);
               _ParentDic[aNewGroupUUID] = aNewGroupUUID;
@@ -412,14 +412,14 @@ namespace Editor.BLL.EditorDB {
               if (_BItem.Tag == ETagType.Insert) {//新建后剪切
                 _BGridAgent.Delete(EDataType.SeniorHolography, _BItem.UUID);
                 //删除(由于this._DBHelper.Commit在Query后，删除很快造成影响，只写了Execute)
-                jFhFFp4LpPq.SetParameter(_DeleteCommand, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _BItem.UUID);
-                _ = jFhFFp4LpPq.ExecuteNonQuery(_DeleteCommand);
+                dal.SetParameter(_DeleteCommand, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _BItem.UUID);
+                _ = dal.ExecuteNonQuery(_DeleteCommand);
               } else {//更新新建的数据
                 _BItem.Tag = ETagType.Update;
                 _BItem.LastUpdateTime = DateTime.Now;
-                jFhFFp4LpPq.SetParameter(_UpdateCommand, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _BItem.UUID);
-                jFhFFp4LpPq.SetParameter(_UpdateCommand, _BItem, _UpdateColumns);
-                _ = jFhFFp4LpPq.ExecuteNonQuery(_UpdateCommand);
+                dal.SetParameter(_UpdateCommand, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _BItem.UUID);
+                dal.SetParameter(_UpdateCommand, _BItem, _UpdateColumns);
+                _ = dal.ExecuteNonQuery(_UpdateCommand);
               }
               // The old group is recorded as touched whether the source row was deleted or
               // updated, so the tree refreshes it in both cases.
@@ -459,10 +459,10 @@ namespace Editor.BLL.EditorDB {
                 };
         ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
         List<SqlWhere> _Wheres = new List<SqlWhere>();
-        SqlWhere _Where = jFhFFp4LpPq.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(3), aOldGroupUUID);
+        SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(3), aOldGroupUUID);
         _Wheres.Add(_Where);
-        using (DbCommand _SelectComm = jFhFFp4LpPq.GetSelectCommand(_BConn, _Wheres, null, null, _SelectColumns)) {
-          using (DbDataReader _DataReader = jFhFFp4LpPq.ExecuteReader(_SelectComm)) {
+        using (DbCommand _SelectComm = dal.GetSelectCommand(_BConn, _Wheres, null, null, _SelectColumns)) {
+          using (DbDataReader _DataReader = dal.ExecuteReader(_SelectComm)) {
             if (_DataReader != null) {
               while (_DataReader.Read()) {
                 if (aComm.IsCancel) {
@@ -471,8 +471,8 @@ namespace Editor.BLL.EditorDB {
                 MSeniorHolography _BItem = new MSeniorHolography();
                 ReaderToModel(_DataReader, _BItem, _SelectColumns);
                 long _UUID = GuidFactory.GetGuid(aKey);
-                DbCommand _InsertCommand = jFhFFp4LpPq.GetCopyCommand(_BConn, _BItem.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _UUID);
-                _ = jFhFFp4LpPq.ExecuteNonQuery(_InsertCommand);
+                DbCommand _InsertCommand = dal.GetCopyCommand(_BConn, _BItem.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _UUID);
+                _ = dal.ExecuteNonQuery(_InsertCommand);
                 _BGridAgent.Add(EDataType.SeniorHolography, aNewGroupUUID, _UUID);
                 _TreeStatus.Add(EDataType.SeniorHolography, aNewGroupUUID);
                 _ParentDic[aNewGroupUUID] = aNewGroupUUID;

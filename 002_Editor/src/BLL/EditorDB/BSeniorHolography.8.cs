@@ -46,11 +46,11 @@ namespace Editor.BLL.EditorDB
             		};
 								string _CmdPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key);
 								ConcurrentDictionary<long, long> _EditGroupUID = new ConcurrentDictionary<long, long>();
-								DbCommand _cmd = jFhFFp4LpPq.GetInsertCommand(_targetDB.Conn);
+								DbCommand _cmd = dal.GetInsertCommand(_targetDB.Conn);
 								List<Domain.SQL.Model.SqlWhere> _Wheres = new List<Domain.SQL.Model.SqlWhere>();
-								Domain.SQL.Model.SqlWhere _WhereCol = jFhFFp4LpPq.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
+								Domain.SQL.Model.SqlWhere _WhereCol = dal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
 								_Wheres.Add(_WhereCol);
-								using (DbCommand _selectCmd = jFhFFp4LpPq.GetSelectCommand(_sourceDB.Conn, _Wheres))
+								using (DbCommand _selectCmd = dal.GetSelectCommand(_sourceDB.Conn, _Wheres))
 								{
 										using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteReader(_selectCmd))
 										{
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
 																// ProUrl, using the target key, so the copied URLs
 																// carry the target account's tracking values.
 																UpdateTrackPara(aTargetKey, _Record, _Cols, _CmdPara);
-																jFhFFp4LpPq.SetParameter(_cmd, _Record);
+																dal.SetParameter(_cmd, _Record);
 																((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteNonQuery(_cmd);
 																// Grid and tree updates are only collected here; the
 																// caller owns both factories and decides when they
@@ -225,9 +225,9 @@ namespace Editor.BLL.EditorDB
 																break;
 														}
 														List<SqlWhere> _Wheres = new List<SqlWhere>();
-														SqlWhere _WhereGroup = jFhFFp4LpPq.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
+														SqlWhere _WhereGroup = dal.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
 														_Wheres.Add(_WhereGroup);
-														using (DbCommand _selectCmd = jFhFFp4LpPq.GetSelectCommand(_DBHelper.Conn, _Wheres))
+														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
 														{
 																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteReader(_selectCmd))
 																{
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
 																						// All workers share the helper's single update
 																						// command, so parameter setting and execution rely
 																						// on the helper's own handling of concurrent access.
-																						jFhFFp4LpPq.SetParameter(_DBHelper.CmdUpdate, _Record);
+																						dal.SetParameter(_DBHelper.CmdUpdate, _Record);
 																						((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteNonQuery(_DBHelper.CmdUpdate);
 																						_TreeStatus.Add(EDataType.MultiLevelCode, _Record.GroupUUID);
 																				}
@@ -428,9 +428,9 @@ namespace Editor.BLL.EditorDB
 																break;
 														}
 														List<SqlWhere> _Wheres = new List<SqlWhere>();
-														SqlWhere _WhereGroup = jFhFFp4LpPq.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
+														SqlWhere _WhereGroup = dal.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
 														_Wheres.Add(_WhereGroup);
-														using (DbCommand _selectCmd = jFhFFp4LpPq.GetSelectCommand(_DBHelper.Conn, _Wheres))
+														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
 														{
 																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteReader(_selectCmd))
 																{
@@ -454,7 +454,7 @@ namespace Editor.BLL.EditorDB
 																						RecordValidEdits(_ResultValid, aData.Coloums, _Record, _OldDBValue);
 																						_Record.LastUpdateTime = _UpdateTime;
 																						_Record.LastUpdateVersion = SystemHelper.GetClientNO();
-																						jFhFFp4LpPq.SetParameter(_DBHelper.CmdUpdate, _Record);
+																						dal.SetParameter(_DBHelper.CmdUpdate, _Record);
 																						((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteNonQuery(_DBHelper.CmdUpdate);
 																						_TreeStatus.Add(EDataType.MultiLevelCode, _Record.GroupUUID);
 																				}
@@ -593,9 +593,9 @@ namespace Editor.BLL.EditorDB
 																break;
 														}
 														List<SqlWhere> _Wheres = new List<SqlWhere>();
-														SqlWhere _WhereGroup = jFhFFp4LpPq.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
+														SqlWhere _WhereGroup = dal.GetWhereIn(ESqlConnectionSign.And, "UUID", subItem);
 														_Wheres.Add(_WhereGroup);
-														using (DbCommand _selectCmd = jFhFFp4LpPq.GetSelectCommand(_DBHelper.Conn, _Wheres))
+														using (DbCommand _selectCmd = dal.GetSelectCommand(_DBHelper.Conn, _Wheres))
 														{
 																using (DbDataReader _reader = ((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteReader(_selectCmd))
 																{
@@ -619,7 +619,7 @@ namespace Editor.BLL.EditorDB
 																						RecordValidEdits(_ResultValid, aData.Coloums, _Record, _OldDBValue);
 																						_Record.LastUpdateTime = _UpdateTime;
 																						_Record.LastUpdateVersion = SystemHelper.GetClientNO();
-																						jFhFFp4LpPq.SetParameter(_DBHelper.CmdUpdate, _Record);
+																						dal.SetParameter(_DBHelper.CmdUpdate, _Record);
 																						((Editor.DalInterface.Basic.IBasic)jFhFFp4LpPq).ExecuteNonQuery(_DBHelper.CmdUpdate);
 																						// Grid entries are collected, and committed below,
 																						// only when backup is requested; they are keyed by

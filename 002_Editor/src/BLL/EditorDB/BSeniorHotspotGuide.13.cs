@@ -64,10 +64,10 @@ namespace Editor.BLL.EditorDB
                 string newPara = string.Format(Editor.Domain.Config.DafaultValueConfig.DefaultXLPara, aKey.Key);
 
                 if (aComm.IsCancel) return;
-                using (DbCommand _SelectCommand = Yq7FFqnrhm2.GetSelectCommand(helper.Conn, null, null, null, _SelectColumns))
-                using (DbCommand _UpdateCommand = Yq7FFqnrhm2.GetUpdateCommand(helper.Conn, 0, _UpdateColumns))
-                using (DbCommand _DefaultTagCommand = Yq7FFqnrhm2.GetDefaultTagCommand(helper.Conn, 0))
-                using (DbDataReader _Reader = Yq7FFqnrhm2.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = IDB.GetSelectCommand(helper.Conn, null, null, null, _SelectColumns))
+                using (DbCommand _UpdateCommand = IDB.GetUpdateCommand(helper.Conn, 0, _UpdateColumns))
+                using (DbCommand _DefaultTagCommand = IDB.GetDefaultTagCommand(helper.Conn, 0))
+                using (DbDataReader _Reader = IDB.ExecuteReader(_SelectCommand))
                 {
                     if (_Reader != null)
                         while (_Reader.Read())
@@ -108,16 +108,16 @@ namespace Editor.BLL.EditorDB
 
                                 _Model.LastUpdateTime = _UpdateTime;
 
-                                Yq7FFqnrhm2.SetParameter(_UpdateCommand, "UUID", _Model.UUID);
-                                Yq7FFqnrhm2.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_UpdateCommand);
+                                IDB.SetParameter(_UpdateCommand, "UUID", _Model.UUID);
+                                IDB.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                IDB.ExecuteNonQuery(_UpdateCommand);
 
                                 // The default tag command runs after the row update and only when
                                 // the tag check is not switched off in the editor config.
                                 if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    Yq7FFqnrhm2.SetParameter(_DefaultTagCommand, "UUID", _Model.UUID);
-                                    Yq7FFqnrhm2.ExecuteNonQuery(_DefaultTagCommand);
+                                    IDB.SetParameter(_DefaultTagCommand, "UUID", _Model.UUID);
+                                    IDB.ExecuteNonQuery(_DefaultTagCommand);
                                 }
 
                                 //修改时写入索引

@@ -37,17 +37,17 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) return;
                     if (aComm.IsCancel) return;
                     List<SqlWhere> lWhere = new List<SqlWhere>();
-                    SqlWhere mWhere = Sqlhelper.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                    SqlWhere mWhere = IDB.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     lWhere.Add(mWhere);
                     // The select, update and default-tag commands are built once per batch and
                     // reused for every row. Only their parameters change inside the loop.
-                    using (DbCommand tSelect = Sqlhelper.GetSelectCommand(_DBHelper.Conn, lWhere, null, null, _SelectColumns))
+                    using (DbCommand tSelect = IDB.GetSelectCommand(_DBHelper.Conn, lWhere, null, null, _SelectColumns))
                     {
-                        using (DbCommand tUpdate = Sqlhelper.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand tUpdate = IDB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand tDefaultTag = Sqlhelper.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand tDefaultTag = IDB.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader tReader = Sqlhelper.ExecuteReader(tSelect))
+                                using (DbDataReader tReader = IDB.ExecuteReader(tSelect))
                                 {
                                     // A null reader ends the batch without error, and _TaskResult
                                     // keeps its current value.
@@ -73,16 +73,16 @@ namespace Editor.BLL.EditorDB
                                         // UUID is bound separately from the model columns. It is
                                         // the key of the update and is not one of the updated
                                         // values.
-                                        Sqlhelper.SetParameter(tUpdate, "UUID", mData.UUID);
-                                        Sqlhelper.SetParameter(tUpdate, mData, _UpdateColumns);
-                                        Sqlhelper.ExecuteNonQuery(tUpdate);
+                                        IDB.SetParameter(tUpdate, "UUID", mData.UUID);
+                                        IDB.SetParameter(tUpdate, mData, _UpdateColumns);
+                                        IDB.ExecuteNonQuery(tUpdate);
                                         // The default-tag command runs after the row update, and
                                         // only when the tag check is not switched off, that is,
                                         // when IgnoreTagCheck is 0.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            Sqlhelper.SetParameter(tDefaultTag, "UUID", mData.UUID);
-                                            Sqlhelper.ExecuteNonQuery(tDefaultTag);
+                                            IDB.SetParameter(tDefaultTag, "UUID", mData.UUID);
+                                            IDB.ExecuteNonQuery(tDefaultTag);
                                         }
                                         // The record's group is marked as changed in the tree once
                                         // per row. The same GroupUUID can therefore be added many
@@ -150,18 +150,18 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) return;
                     if (aComm.IsCancel) return;
                     List<SqlWhere> lWhere = new List<SqlWhere>();
-                    SqlWhere mWhere = Sqlhelper.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                    SqlWhere mWhere = IDB.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     lWhere.Add(mWhere);
-                    using (DbCommand tSelect = Sqlhelper.GetSelectCommand(_DBHelper.Conn, lWhere, null, null, _SelectColumns))
+                    using (DbCommand tSelect = IDB.GetSelectCommand(_DBHelper.Conn, lWhere, null, null, _SelectColumns))
                     {
                         // _UpdateColumns is converted to an array both when the command is built
                         // and when parameters are set. The list must not change between those two
                         // steps, or the parameter set would differ from the command.
-                        using (DbCommand tUpdate = Sqlhelper.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand tUpdate = IDB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand tDefaultTag = Sqlhelper.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand tDefaultTag = IDB.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader tReader = Sqlhelper.ExecuteReader(tSelect))
+                                using (DbDataReader tReader = IDB.ExecuteReader(tSelect))
                                 {
                                     if (tReader == null) return;
                                     while (tReader.Read())
@@ -282,15 +282,15 @@ namespace Editor.BLL.EditorDB
                                         // All rows in one run share the same _UpdateTime, so a
                                         // single batch edit carries a single timestamp.
                                         mData.LastUpdateTime = _UpdateTime;
-                                        Sqlhelper.SetParameter(tUpdate, "UUID", mData.UUID);
-                                        Sqlhelper.SetParameter(tUpdate, mData, _UpdateColumns.ToArray());
-                                        Sqlhelper.ExecuteNonQuery(tUpdate);
+                                        IDB.SetParameter(tUpdate, "UUID", mData.UUID);
+                                        IDB.SetParameter(tUpdate, mData, _UpdateColumns.ToArray());
+                                        IDB.ExecuteNonQuery(tUpdate);
                                         // The default-tag command runs only after the row itself
                                         // has been written, and only when IgnoreTagCheck is 0.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            Sqlhelper.SetParameter(tDefaultTag, "UUID", mData.UUID);
-                                            Sqlhelper.ExecuteNonQuery(tDefaultTag);
+                                            IDB.SetParameter(tDefaultTag, "UUID", mData.UUID);
+                                            IDB.ExecuteNonQuery(tDefaultTag);
                                         }
                                         _TreeStatus.Add(EDataType.JWB_SeniorHotspotGuide, mData.GroupUUID); //在树上保存修改标记  
                                         MyTools.CountIncrement(ref _TaskCurrentCount);

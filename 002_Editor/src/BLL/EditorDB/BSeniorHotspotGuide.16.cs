@@ -52,10 +52,10 @@ namespace Editor.BLL.EditorDB
                 // back at most once. Ids with no row, or repeated ids, are never read, so progress
                 // can end below the total. For example, ids {7, 7, 9} give a total of 3 but at
                 // most 2 rows.
-                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                 aWheres.Add(aWhere);
-                using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
-                using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
+                using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
                 {
                     // If no reader comes back, nothing is processed, but the refresh after the
                     // block still runs.
@@ -161,12 +161,12 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                     aWheres.Add(aWhere);
-                    using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
-                    using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
-                    using (DbCommand aDeleteCommand = _dal.GetDeleteCommand(aDBHelper.Conn, 0))
-                    using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
+                    using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                    using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
+                    using (DbCommand aDeleteCommand = IDB.GetDeleteCommand(aDBHelper.Conn, 0))
+                    using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
                     {
                         if (aReader != null)
                         {
@@ -182,8 +182,8 @@ namespace Editor.BLL.EditorDB
                                 //新增数据
                                 long aGuid = GuidFactory.GetGuid(aKey);
                                 //添加完成修改上层元素的参数
-                                DbCommand aUpdateParentCommand = _dal.GetDeleteReAddCommand(aDBHelper.Conn, aEditorDBTarget.UUID, aEditorDBTarget.PlanUUID, aEditorDBTarget.PlanID, aEditorDBTarget.GroupUUID, aEditorDBTarget.GroupID, aGuid);
-                                _dal.ExecuteNonQuery(aUpdateParentCommand);
+                                DbCommand aUpdateParentCommand = IDB.GetDeleteReAddCommand(aDBHelper.Conn, aEditorDBTarget.UUID, aEditorDBTarget.PlanUUID, aEditorDBTarget.PlanID, aEditorDBTarget.GroupUUID, aEditorDBTarget.GroupID, aGuid);
+                                IDB.ExecuteNonQuery(aUpdateParentCommand);
                                 // The new id enters the grid index before the source entry is
                                 // removed or retagged.
                                 aGridAgent.Add(EDataType.SeniorHotspotGuide, aEditorDBTarget.GroupUUID, aGuid);
@@ -192,17 +192,17 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDBTarget.UUID);
                                     //删除数据库
-                                    _dal.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDBTarget.UUID);
-                                    _dal.ExecuteNonQuery(aDeleteCommand);
+                                    IDB.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDBTarget.UUID);
+                                    IDB.ExecuteNonQuery(aDeleteCommand);
                                 }
                                 //否则更新TAG状态
                                 else
                                 {
                                     aEditorDBTarget.Tag = ETagType.Delete;
                                     aEditorDBTarget.LastUpdateTime = DateTime.Now;
-                                    _dal.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDBTarget.UUID);
-                                    _dal.SetParameter(aUpdateCommand, aEditorDBTarget, aUpdateColumns);
-                                    _dal.ExecuteNonQuery(aUpdateCommand);
+                                    IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDBTarget.UUID);
+                                    IDB.SetParameter(aUpdateCommand, aEditorDBTarget, aUpdateColumns);
+                                    IDB.ExecuteNonQuery(aUpdateCommand);
                                 }
                                 // The source group is marked because both the re-added row and the
                                 // retired source belong to it.
@@ -264,12 +264,12 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                     aWheres.Add(aWhere);
-                    using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
-                    using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumnsString))
-                    using (DbCommand aDeleteCommand = _dal.GetDeleteCommand(aDBHelper.Conn, 0))
-                    using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
+                    using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                    using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumnsString))
+                    using (DbCommand aDeleteCommand = IDB.GetDeleteCommand(aDBHelper.Conn, 0))
+                    using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
                     {
                         if (aReader != null)
                         {
@@ -288,17 +288,17 @@ namespace Editor.BLL.EditorDB
                                     //标记为已删除
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDB.UUID);
                                     //删除数据库
-                                    _dal.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
-                                    _dal.ExecuteNonQuery(aDeleteCommand);
+                                    IDB.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                    IDB.ExecuteNonQuery(aDeleteCommand);
                                 }
                                 //否则更新TAG状态
                                 else
                                 {
                                     aEditorDB.Tag = ETagType.Delete;
                                     aEditorDB.LastUpdateTime = DateTime.Now;
-                                    _dal.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
-                                    _dal.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumnsString);
-                                    _dal.ExecuteNonQuery(aUpdateCommand);
+                                    IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                    IDB.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumnsString);
+                                    IDB.ExecuteNonQuery(aUpdateCommand);
                                 }
                                 //记录父ID
                                 aParentDic[aEditorDB.GroupUUID] = aEditorDB.GroupUUID;
@@ -361,11 +361,11 @@ namespace Editor.BLL.EditorDB
                 int aTaskCurrentCount = 0;
                 //循环这些执行语句
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                 aWheres.Add(aWhere);
-                using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
-                using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumnsString))
-                using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
+                using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumnsString))
+                using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
                 {
                     if (aReader != null)
                     {
@@ -387,9 +387,9 @@ namespace Editor.BLL.EditorDB
                             {
                                 aEditorDB.Tag = ETagType.New;
                                 aEditorDB.LastUpdateTime = DateTime.Now;
-                                _dal.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
-                                _dal.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumnsString);
-                                _dal.ExecuteNonQuery(aUpdateCommand);
+                                IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                IDB.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumnsString);
+                                IDB.ExecuteNonQuery(aUpdateCommand);
                             }
                             //记录父ID
                             aParentDic[aEditorDB.GroupUUID] = aEditorDB.GroupUUID;
@@ -454,12 +454,12 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                     aWheres.Add(aWhere);
-                    using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
-                    using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
-                    using (DbCommand aDeleteCommand = _dal.GetDeleteCommand(aDBHelper.Conn, 0))
-                    using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
+                    using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                    using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
+                    using (DbCommand aDeleteCommand = IDB.GetDeleteCommand(aDBHelper.Conn, 0))
+                    using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
                     {
                         if (aReader != null)
                         {
@@ -476,8 +476,8 @@ namespace Editor.BLL.EditorDB
                                 long aGuid = GuidFactory.GetGuid(aKey);
                                 // The copy takes the new group's plan and group fields, so it
                                 // never lands in the source group.
-                                DbCommand aCreateCommand = _dal.GetCopyCommand(aDBHelper.Conn, aEditorDB.UUID, aParentGroup.PlanUUID, aParentGroup.PlanID, aParentGroup.UUID, aParentGroup.ID, aGuid);
-                                _dal.ExecuteNonQuery(aCreateCommand);
+                                DbCommand aCreateCommand = IDB.GetCopyCommand(aDBHelper.Conn, aEditorDB.UUID, aParentGroup.PlanUUID, aParentGroup.PlanID, aParentGroup.UUID, aParentGroup.ID, aGuid);
+                                IDB.ExecuteNonQuery(aCreateCommand);
                                 aGridAgent.Add(EDataType.SeniorHotspotGuide, aParentGroup.UUID, aGuid);
                                 // The new group is marked changed for every copy, even though it
                                 // is the same group each time.
@@ -489,17 +489,17 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDB.UUID);
                                     //删除数据库
-                                    _dal.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
-                                    _dal.ExecuteNonQuery(aDeleteCommand);
+                                    IDB.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                    IDB.ExecuteNonQuery(aDeleteCommand);
                                 }
                                 else
                                 {
                                     //更改数据状态 
                                     aEditorDB.Tag = ETagType.Delete;
                                     aEditorDB.LastUpdateTime = DateTime.Now;
-                                    _dal.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
-                                    _dal.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumns);
-                                    _dal.ExecuteNonQuery(aUpdateCommand);
+                                    IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                    IDB.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumns);
+                                    IDB.ExecuteNonQuery(aUpdateCommand);
                                 }
                                 aTreeStatus.Add(EDataType.SeniorHotspotGuide, aEditorDB.GroupUUID);
                                 // This overwrites the value set above for the same key. The values
@@ -559,10 +559,10 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                     aWheres.Add(aWhere);
-                    using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
-                    using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
+                    using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                    using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
                     {
                         if (aReader != null)
                         {
@@ -579,8 +579,8 @@ namespace Editor.BLL.EditorDB
                                 long aGuid = GuidFactory.GetGuid(aKey);
                                 // Every clone goes under the single target group whatever group
                                 // its source belonged to.
-                                DbCommand aCreateCommand = _dal.GetCopyCommand(aDBHelper.Conn, aEditorDB.UUID, aParentGroup.PlanUUID, aParentGroup.PlanID, aParentGroup.UUID, aParentGroup.ID, aGuid);
-                                _dal.ExecuteNonQuery(aCreateCommand);
+                                DbCommand aCreateCommand = IDB.GetCopyCommand(aDBHelper.Conn, aEditorDB.UUID, aParentGroup.PlanUUID, aParentGroup.PlanID, aParentGroup.UUID, aParentGroup.ID, aGuid);
+                                IDB.ExecuteNonQuery(aCreateCommand);
                                 aGridAgent.Add(EDataType.SeniorHotspotGuide, aParentGroup.UUID, aGuid);
                                 aTreeStatus.Add(EDataType.SeniorHotspotGuide, aParentGroup.UUID);                       //记录父ID
                                 // Only the new group is recorded because source records are not
@@ -643,11 +643,11 @@ namespace Editor.BLL.EditorDB
                 int aTaskCurrentCount = 0;
                 //循环这些执行语句
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = _dal.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
                 aWheres.Add(aWhere);
-                using (DbCommand aDBCommand = _dal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
-                using (DbCommand aUpdateCommand = _dal.GetUpdateCommand(aDBHelper.Conn, 0, aUpDateColumnsString))
-                using (DbDataReader aReader = _dal.ExecuteReader(aDBCommand))
+                using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
+                using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpDateColumnsString))
+                using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
                 {
                     if (aReader != null)
                     {
@@ -672,9 +672,9 @@ namespace Editor.BLL.EditorDB
                             // split across two groups.
                             aEditorDB.GroupUUID = aParentGroup.UUID;
                             aEditorDB.GroupID = aParentGroup.ID;
-                            _dal.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
-                            _dal.SetParameter(aUpdateCommand, aEditorDB, aUpDateColumnsString);
-                            _dal.ExecuteNonQuery(aUpdateCommand);
+                            IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                            IDB.SetParameter(aUpdateCommand, aEditorDB, aUpDateColumnsString);
+                            IDB.ExecuteNonQuery(aUpdateCommand);
                             //更新数量
                             SqlColumn[] aSelectGroupColumns = new SqlColumn[]
                             {

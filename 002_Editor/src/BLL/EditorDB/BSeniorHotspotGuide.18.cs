@@ -34,22 +34,22 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere item = _SeniorHotspotGuideDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+					SqlWhere item = IDB.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 					list.Add(item);
 					DbCommand updateCommand;
 					if (iuc.aData.NeedBackup)
 					{
-						updateCommand = _SeniorHotspotGuideDal.GetInsertCommand(iuc._DBHelper.Conn);
+						updateCommand = IDB.GetInsertCommand(iuc._DBHelper.Conn);
 					}
 					else
 					{
-						updateCommand = _SeniorHotspotGuideDal.GetUpdateCommand(iuc._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+						updateCommand = IDB.GetUpdateCommand(iuc._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 					}
-					using (DbCommand selectCommand = _SeniorHotspotGuideDal.GetSelectCommand(iuc._DBHelper.Conn, list))
+					using (DbCommand selectCommand = IDB.GetSelectCommand(iuc._DBHelper.Conn, list))
 					{
-						using (DbCommand tagCommand = _SeniorHotspotGuideDal.GetDefaultTagCommand(iuc._DBHelper.Conn, 0L))
+						using (DbCommand tagCommand = IDB.GetDefaultTagCommand(iuc._DBHelper.Conn, 0L))
 						{
-							using (DbDataReader dbDataReader = _SeniorHotspotGuideDal.ExecuteReader(selectCommand))
+							using (DbDataReader dbDataReader = IDB.ExecuteReader(selectCommand))
 							{
 								if (dbDataReader != null)
 								{
@@ -141,18 +141,18 @@ namespace Editor.BLL.EditorDB
 										}
 										if (iuc.aData.NeedBackup)
 										{
-											_SeniorHotspotGuideDal.SetParameter(updateCommand, mSeniorHotspotGuide);
-											_SeniorHotspotGuideDal.ExecuteNonQuery(updateCommand);
+											IDB.SetParameter(updateCommand, mSeniorHotspotGuide);
+											IDB.ExecuteNonQuery(updateCommand);
 										}
 										else
 										{
-											_SeniorHotspotGuideDal.SetParameter(updateCommand, "UUID", mSeniorHotspotGuide.UUID);
-											_SeniorHotspotGuideDal.SetParameter(updateCommand, mSeniorHotspotGuide, _UpdateColumns.ToArray());
-											_SeniorHotspotGuideDal.ExecuteNonQuery(updateCommand);
+											IDB.SetParameter(updateCommand, "UUID", mSeniorHotspotGuide.UUID);
+											IDB.SetParameter(updateCommand, mSeniorHotspotGuide, _UpdateColumns.ToArray());
+											IDB.ExecuteNonQuery(updateCommand);
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
-												_SeniorHotspotGuideDal.SetParameter(tagCommand, "UUID", mSeniorHotspotGuide.UUID);
-												_SeniorHotspotGuideDal.ExecuteNonQuery(tagCommand);
+												IDB.SetParameter(tagCommand, "UUID", mSeniorHotspotGuide.UUID);
+												IDB.ExecuteNonQuery(tagCommand);
 											}
 										}
 										if (iuc.aData.NeedBackup)
@@ -237,7 +237,7 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere item = _SeniorHotspotGuideDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+					SqlWhere item = IDB.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 					list.Add(item);
 					DbCommand updateCommand;
 					// With backup, each edited row is written through an insert command after
@@ -245,17 +245,17 @@ namespace Editor.BLL.EditorDB
 					// in _UpdateColumns.
 					if (_Context.aData.NeedBackup)
 					{
-						updateCommand = _SeniorHotspotGuideDal.GetInsertCommand(_Context._DBHelper.Conn);
+						updateCommand = IDB.GetInsertCommand(_Context._DBHelper.Conn);
 					}
 					else
 					{
-						updateCommand = _SeniorHotspotGuideDal.GetUpdateCommand(_Context._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+						updateCommand = IDB.GetUpdateCommand(_Context._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 					}
-					using (DbCommand selectCommand = _SeniorHotspotGuideDal.GetSelectCommand(_Context._DBHelper.Conn, list))
+					using (DbCommand selectCommand = IDB.GetSelectCommand(_Context._DBHelper.Conn, list))
 					{
-						using (DbCommand tagCommand = _SeniorHotspotGuideDal.GetDefaultTagCommand(_Context._DBHelper.Conn, 0L))
+						using (DbCommand tagCommand = IDB.GetDefaultTagCommand(_Context._DBHelper.Conn, 0L))
 						{
-							using (DbDataReader dbDataReader = _SeniorHotspotGuideDal.ExecuteReader(selectCommand))
+							using (DbDataReader dbDataReader = IDB.ExecuteReader(selectCommand))
 							{
 								if (dbDataReader != null)
 								{
@@ -357,23 +357,23 @@ namespace Editor.BLL.EditorDB
 										}
 										if (_Context.aData.NeedBackup)
 										{
-											_SeniorHotspotGuideDal.SetParameter(updateCommand, mSeniorHotspotGuide);
-											_SeniorHotspotGuideDal.ExecuteNonQuery(updateCommand);
+											IDB.SetParameter(updateCommand, mSeniorHotspotGuide);
+											IDB.ExecuteNonQuery(updateCommand);
 										}
 										else
 										{
 											// The UUID is bound first to pick the target row, then
 											// the values of _UpdateColumns are bound from the
 											// model.
-											_SeniorHotspotGuideDal.SetParameter(updateCommand, "UUID", mSeniorHotspotGuide.UUID);
-											_SeniorHotspotGuideDal.SetParameter(updateCommand, mSeniorHotspotGuide, _UpdateColumns.ToArray());
-											_SeniorHotspotGuideDal.ExecuteNonQuery(updateCommand);
+											IDB.SetParameter(updateCommand, "UUID", mSeniorHotspotGuide.UUID);
+											IDB.SetParameter(updateCommand, mSeniorHotspotGuide, _UpdateColumns.ToArray());
+											IDB.ExecuteNonQuery(updateCommand);
 											// The default-tag command runs only on the in-place
 											// path, and only while IgnoreTagCheck is 0.
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
-												_SeniorHotspotGuideDal.SetParameter(tagCommand, "UUID", mSeniorHotspotGuide.UUID);
-												_SeniorHotspotGuideDal.ExecuteNonQuery(tagCommand);
+												IDB.SetParameter(tagCommand, "UUID", mSeniorHotspotGuide.UUID);
+												IDB.ExecuteNonQuery(tagCommand);
 											}
 										}
 										// Only the backup path registers the row's UUID with the

@@ -209,11 +209,11 @@ namespace Editor.BLL.EditorDB
                 {
                     // Selects only the index column, so the caller gets the ordered ids first and
                     // then loads full rows for them through GridLoadData.
-                    cmd = Yq7FFqnrhm2.GetSelectUnionCommand(db.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    cmd = IDB.GetSelectUnionCommand(db.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 else
                 {
-                    cmd = Yq7FFqnrhm2.GetSelectFullCommand(db.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres,
+                    cmd = IDB.GetSelectFullCommand(db.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres,
                         aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 // The command is returned unopened and undisposed, so the caller owns it and must
@@ -244,9 +244,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorHotspotGuide> mlist = new List<MSeniorHotspotGuide>();
                 DBHelper db = new DBHelper(aKey);
-                using (DbCommand cmd = Yq7FFqnrhm2.GetSelectCommand(db.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = IDB.GetSelectCommand(db.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dr = Yq7FFqnrhm2.ExecuteReader(cmd))
+                    using (DbDataReader dr = IDB.ExecuteReader(cmd))
                     {
                         // The reader may be null, and then an empty list is returned. Null is
                         // returned only when an exception is thrown, so callers must check for
@@ -295,12 +295,12 @@ namespace Editor.BLL.EditorDB
                 // Both filter on the same column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
+                    SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Yq7FFqnrhm2.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
+                    SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
                     wheres.Add(where);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -329,7 +329,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(117902), aID);
+                SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(117902), aID);
                 wheres.Add(where);
                 // If more than one row matches, only the first is returned.
                 List<MSeniorHotspotGuide> mlist = GetList(aKey, wheres, null, null, aColumns);
@@ -362,9 +362,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorHotspotGuide> mlist = new List<MSeniorHotspotGuide>();
                 DBHelper db = new DBHelper(aKey);
-                using (DbCommand cmd = Yq7FFqnrhm2.GetSelectUnionCommand(db.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = IDB.GetSelectUnionCommand(db.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dr = Yq7FFqnrhm2.ExecuteReader(cmd))
+                    using (DbDataReader dr = IDB.ExecuteReader(cmd))
                     {
                         if (dr != null)
                         {
@@ -442,12 +442,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
+                    SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = Yq7FFqnrhm2.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
+                    SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);

@@ -40,9 +40,9 @@ namespace Editor.BLL.EditorDB
                 //define
                 var _DBHelper = new DBHelper(aKey);
                 //using
-                using (var _Cmd = Yq7FFqnrhm2.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (var _Cmd = IDB.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (var _Read = Yq7FFqnrhm2.ExecuteReader(_Cmd))
+                    using (var _Read = IDB.ExecuteReader(_Cmd))
                     {
                         // When the reader is null the method returns an empty list, not null.
                         if (_Read != null)
@@ -123,12 +123,12 @@ namespace Editor.BLL.EditorDB
                 //where
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _Where = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.And, MSeniorHotspotGuide.FN_UUID, aUUIDs[0]);
+                    SqlWhere _Where = IDB.GetWhereEqual(ESqlConnectionSign.And, MSeniorHotspotGuide.FN_UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = Yq7FFqnrhm2.GetWhereContain(ESqlConnectionSign.And, MSeniorHotspotGuide.FN_UUID, aUUIDs);
+                    SqlWhere _Where = IDB.GetWhereContain(ESqlConnectionSign.And, MSeniorHotspotGuide.FN_UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 //取值
@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
                 var _DBHelper = new DBHelper(aKey);
                 // The callback receives the reader. Errors from building or running the command
                 // are only logged, and the callback may then never be called.
-                GetDataReader(Yq7FFqnrhm2.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns), aCallback);
+                GetDataReader(IDB.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns), aCallback);
             }
             catch (Exception ex)
             {
@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var _DBHelper = new DBHelper(aKey);
-                GetDataReader(Yq7FFqnrhm2.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns), aCallback);
+                GetDataReader(IDB.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns), aCallback);
             }
             catch (Exception ex)
             {
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var _DBHelper = new DBHelper(aKey);
-                GetDataReader(Yq7FFqnrhm2.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns), aCallback);
+                GetDataReader(IDB.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns), aCallback);
             }
             catch (Exception ex)
             {

@@ -99,18 +99,18 @@ namespace Editor.BLL.EditorDB
                 {
                     DbConnection _Conn = _DBHelper.Conn;
 
-                    using (DbCommand _SelectCommand = Yq7FFqnrhm2.GetSelectCommand(_Conn, new List<SqlWhere>()
+                    using (DbCommand _SelectCommand = IDB.GetSelectCommand(_Conn, new List<SqlWhere>()
                     {
-                        Yq7FFqnrhm2.GetWhereIn(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, _Action.ToArray())
+                        IDB.GetWhereIn(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, _Action.ToArray())
                     }, new List<SqlSort>()
                     {
                         new SqlSort(){ColumnName = JW_SeniorHotspotGuide.FieldUUID,Descending = false }
                     }, _SelectColumn))
-                    using (DbCommand _UpdateCommand = Yq7FFqnrhm2.GetUpdateCommand(_Conn, new List<SqlWhere>()
+                    using (DbCommand _UpdateCommand = IDB.GetUpdateCommand(_Conn, new List<SqlWhere>()
                     {
-                        Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, 0)
+                        IDB.GetWhereEqual(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, 0)
                     }, _UpdateColumn))
-                    using (DbDataReader _Reader = Yq7FFqnrhm2.ExecuteReader(_SelectCommand))
+                    using (DbDataReader _Reader = IDB.ExecuteReader(_SelectCommand))
                     {
                         // A null reader means the batch query gave nothing back; that batch is
                         // skipped without marking the task as failed.
@@ -131,20 +131,20 @@ namespace Editor.BLL.EditorDB
                             // The update command is built once per batch and reused, so every
                             // parameter, including the UUID in its WHERE clause, must be set again
                             // for each row before it runs.
-                            Yq7FFqnrhm2.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldUpdateTime, _UpdateTime);
+                            IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldUpdateTime, _UpdateTime);
                             // DataSource is set to 1 on every row this method changes.
-                            Yq7FFqnrhm2.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldUUID, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl1, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl2, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl3, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTag, _Model);
+                            IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldUUID, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl1, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl2, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl3, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTag, _Model);
 
                             // The model came from a select that has no DataSource column, so
                             // DataSource is supplied as a literal above rather than taken from the
                             // model.
-                            Yq7FFqnrhm2.ExecuteNonQuery(_UpdateCommand);
+                            IDB.ExecuteNonQuery(_UpdateCommand);
 
                             //加入父节点处理判定
                             _TreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Model.GroupUUID);
@@ -396,18 +396,18 @@ namespace Editor.BLL.EditorDB
                 {
                     DbConnection _Conn = _DBHelper.Conn;
 
-                    using (DbCommand _SelectCommand = Yq7FFqnrhm2.GetSelectCommand(_Conn, new List<SqlWhere>()
+                    using (DbCommand _SelectCommand = IDB.GetSelectCommand(_Conn, new List<SqlWhere>()
                     {
-                        Yq7FFqnrhm2.GetWhereIn(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, _Action.ToArray())
+                        IDB.GetWhereIn(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, _Action.ToArray())
                     }, new List<SqlSort>()
                     {
                         new SqlSort(){ColumnName = JW_SeniorHotspotGuide.FieldUUID,Descending = false }
                     }, _SelectColumn))
-                    using (DbCommand _UpdateCommand = Yq7FFqnrhm2.GetUpdateCommand(_Conn, new List<SqlWhere>()
+                    using (DbCommand _UpdateCommand = IDB.GetUpdateCommand(_Conn, new List<SqlWhere>()
                     {
-                        Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, 0)
+                        IDB.GetWhereEqual(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, 0)
                     }, _UpdateColumn))
-                    using (DbDataReader _Reader = Yq7FFqnrhm2.ExecuteReader(_SelectCommand))
+                    using (DbDataReader _Reader = IDB.ExecuteReader(_SelectCommand))
                     {
                         // A null reader skips only this batch and does not fail the task.
                         if (_Reader == null) { return; }
@@ -426,16 +426,16 @@ namespace Editor.BLL.EditorDB
 
                             // The reused update command needs every parameter set again for each
                             // row, including the UUID used in its WHERE clause.
-                            Yq7FFqnrhm2.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldUpdateTime, _UpdateTime);
-                            Yq7FFqnrhm2.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldUUID, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl1, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl2, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl3, _Model);
-                            Yq7FFqnrhm2.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTag, _Model);
+                            IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldUpdateTime, _UpdateTime);
+                            IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldUUID, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl1, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl2, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl3, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTag, _Model);
 
-                            Yq7FFqnrhm2.ExecuteNonQuery(_UpdateCommand);
+                            IDB.ExecuteNonQuery(_UpdateCommand);
 
                             //加入父节点处理判定
                             _TreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Model.GroupUUID);
@@ -551,7 +551,7 @@ namespace Editor.BLL.EditorDB
                                 _GridAgent.Add(EDataType.EDT_SeniorHotspotGuide, dat);
                                 break;
                             case 0:
-                                Yq7FFqnrhm2.Insert(_DBHelper.Conn, dat);
+                                IDB.Insert(_DBHelper.Conn, dat);
                                 break;
                         }
 
@@ -636,13 +636,13 @@ namespace Editor.BLL.EditorDB
                 {
                     DbConnection _Conn = _DBHelper.Conn;
 
-                    using (DbCommand _SelectCommand = Yq7FFqnrhm2.GetSelectCommand(_Conn, new List<SqlWhere>()
+                    using (DbCommand _SelectCommand = IDB.GetSelectCommand(_Conn, new List<SqlWhere>()
                     {
-                        Yq7FFqnrhm2.GetWhereIn(ESqlConnectionSign.OR, MSeniorHotspotGuide.FieldUUID, _Action.ToArray())
+                        IDB.GetWhereIn(ESqlConnectionSign.OR, MSeniorHotspotGuide.FieldUUID, _Action.ToArray())
                     }, null, null, _SelectColumns))
-                    using (DbCommand _RestoreUpdateCommand = Yq7FFqnrhm2.GetRestoreCommand(_Conn, 0))
-                    using (DbCommand _DeleteCommand = Yq7FFqnrhm2.GetDeleteCommand(_Conn, 0))
-                    using (DbDataReader _Reader = Yq7FFqnrhm2.ExecuteReader(_SelectCommand))
+                    using (DbCommand _RestoreUpdateCommand = IDB.GetRestoreCommand(_Conn, 0))
+                    using (DbCommand _DeleteCommand = IDB.GetDeleteCommand(_Conn, 0))
+                    using (DbDataReader _Reader = IDB.ExecuteReader(_SelectCommand))
                     {
                         // A null reader skips only this batch.
                         if (_Reader == null) { return; }
@@ -662,13 +662,13 @@ namespace Editor.BLL.EditorDB
                             {
                                 _GridAgent.Delete(EDataType.EDT_SeniorHotspotGuide, _Data.UUID);
 
-                                Yq7FFqnrhm2.SetParameter(_DeleteCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_DeleteCommand);
+                                IDB.SetParameter(_DeleteCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
+                                IDB.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                Yq7FFqnrhm2.SetParameter(_RestoreUpdateCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_RestoreUpdateCommand);
+                                IDB.SetParameter(_RestoreUpdateCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
+                                IDB.ExecuteNonQuery(_RestoreUpdateCommand);
                             }
                             // The parent is recorded whichever branch ran, so the duplicate check
                             // below covers groups that lost entries as well as groups that got
@@ -744,13 +744,13 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _SelectWhere = new List<Domain.SQL.Model.SqlWhere>();
                 // Every child of the given group is chosen, without a UUID filter.
-                SqlWhere _groupUUd = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.None, MSeniorHotspotGuide.FieldGroupUUID, aUUID);
+                SqlWhere _groupUUd = IDB.GetWhereEqual(ESqlConnectionSign.None, MSeniorHotspotGuide.FieldGroupUUID, aUUID);
                 _SelectWhere.Add(_groupUUd);
 
-                using (DbCommand _SelectCommand = Yq7FFqnrhm2.GetSelectCommand(aConn, _SelectWhere, null, null, _SelectColumns))
-                using (DbCommand _RestoreUpdateCommand = Yq7FFqnrhm2.GetRestoreCommand(aConn, 0))
-                using (DbCommand _DeleteCommand = Yq7FFqnrhm2.GetDeleteCommand(aConn, 0))
-                using (DbDataReader _Reader = Yq7FFqnrhm2.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = IDB.GetSelectCommand(aConn, _SelectWhere, null, null, _SelectColumns))
+                using (DbCommand _RestoreUpdateCommand = IDB.GetRestoreCommand(aConn, 0))
+                using (DbCommand _DeleteCommand = IDB.GetDeleteCommand(aConn, 0))
+                using (DbDataReader _Reader = IDB.ExecuteReader(_SelectCommand))
                 {
                     // A null reader is treated as a group with no children, and the method still
                     // returns true.
@@ -771,13 +771,13 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.EDT_SeniorHotspotGuide, _Data.UUID);
 
-                                Yq7FFqnrhm2.SetParameter(_DeleteCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_DeleteCommand);
+                                IDB.SetParameter(_DeleteCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
+                                IDB.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                Yq7FFqnrhm2.SetParameter(_RestoreUpdateCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_RestoreUpdateCommand);
+                                IDB.SetParameter(_RestoreUpdateCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
+                                IDB.ExecuteNonQuery(_RestoreUpdateCommand);
                             }
                             _PuuidDic[_Data.GroupUUID] = _Data.GroupUUID;
                             aTreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Data.GroupUUID);

@@ -66,13 +66,13 @@ namespace Editor.BLL.EditorDB
                        if (aComm.IsCancel == true || _TaskResult == false) { return; }
 
                        var _WhereList = new List<SqlWhere>();
-                       var _Where1 = Yq7FFqnrhm2.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
+                       var _Where1 = IDB.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
                        _WhereList.Add(_Where1);
 
-                       using var _Select = Yq7FFqnrhm2.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
-                       using var _Update = Yq7FFqnrhm2.GetUpdateCommand(aConn, 0, _UpdateColumns);
-                       using var _UpdateSeniorHotspot = Yq7FFqnrhm2.GetDeleteCommand(aConn, 0);
-                       using var _Reader = Yq7FFqnrhm2.ExecuteReader(_Select);
+                       using var _Select = IDB.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
+                       using var _Update = IDB.GetUpdateCommand(aConn, 0, _UpdateColumns);
+                       using var _UpdateSeniorHotspot = IDB.GetDeleteCommand(aConn, 0);
+                       using var _Reader = IDB.ExecuteReader(_Select);
 
                        // If no reader is returned, the batch changes nothing.
                        if (_Reader != null)
@@ -93,17 +93,17 @@ namespace Editor.BLL.EditorDB
                                {
                                    _GridAgent.Delete(EDataType.SeniorHotspotGuide, _Model.UUID);
 
-                                   Yq7FFqnrhm2.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                                   Yq7FFqnrhm2.ExecuteNonQuery(_UpdateSeniorHotspot);
+                                   IDB.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                   IDB.ExecuteNonQuery(_UpdateSeniorHotspot);
                                }
                                else
                                {
                                    _Model.Tag = ETagType.Delete;
                                    _Model.LastUpdateTime = DateTime.Now;
 
-                                   Yq7FFqnrhm2.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                                   Yq7FFqnrhm2.SetParameter(_Update, _Model, _UpdateColumns);
-                                   Yq7FFqnrhm2.ExecuteNonQuery(_Update);
+                                   IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                   IDB.SetParameter(_Update, _Model, _UpdateColumns);
+                                   IDB.ExecuteNonQuery(_Update);
                                }
 
                                // Every touched parent group is recorded for the duplicate-name
@@ -176,13 +176,13 @@ namespace Editor.BLL.EditorDB
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var _WhereList = new List<SqlWhere>();
-                var _Where1 = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHotspotGuide.GROUPUUID_NAME, aGroupUUID);
+                var _Where1 = IDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHotspotGuide.GROUPUUID_NAME, aGroupUUID);
                 _WhereList.Add(_Where1);
 
-                using var _Select = Yq7FFqnrhm2.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
-                using var _Update = Yq7FFqnrhm2.GetUpdateCommand(aConn, 0, _UpdateColumns);
-                using var _UpdateSeniorHotspot = Yq7FFqnrhm2.GetDeleteCommand(aConn, 0);
-                using var _Reader = Yq7FFqnrhm2.ExecuteReader(_Select);
+                using var _Select = IDB.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
+                using var _Update = IDB.GetUpdateCommand(aConn, 0, _UpdateColumns);
+                using var _UpdateSeniorHotspot = IDB.GetDeleteCommand(aConn, 0);
+                using var _Reader = IDB.ExecuteReader(_Select);
 
                 if (_Reader != null)
                 {
@@ -199,17 +199,17 @@ namespace Editor.BLL.EditorDB
                         {
                             aGridAgent.Delete(EDataType.SeniorHotspotGuide, _Model.UUID);
 
-                            Yq7FFqnrhm2.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                            Yq7FFqnrhm2.ExecuteNonQuery(_UpdateSeniorHotspot);
+                            IDB.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                            IDB.ExecuteNonQuery(_UpdateSeniorHotspot);
                         }
                         else
                         {
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
 
-                            Yq7FFqnrhm2.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                            Yq7FFqnrhm2.SetParameter(_Update, _Model, _UpdateColumns);
-                            Yq7FFqnrhm2.ExecuteNonQuery(_Update);
+                            IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                            IDB.SetParameter(_Update, _Model, _UpdateColumns);
+                            IDB.ExecuteNonQuery(_Update);
                         }
 
                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
@@ -275,13 +275,13 @@ namespace Editor.BLL.EditorDB
                        if (aComm.IsCancel == true || _TaskResult == false) { return; }
 
                        var _WhereList = new List<SqlWhere>();
-                       var _Where1 = Yq7FFqnrhm2.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
+                       var _Where1 = IDB.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
                        _WhereList.Add(_Where1);
 
-                       using var _Select = Yq7FFqnrhm2.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
-                       using var _Update = Yq7FFqnrhm2.GetUpdateCommand(aConn, 0, _UpdateColumns);
-                       using var _UpdateSeniorHotspot = Yq7FFqnrhm2.GetDeleteCommand(aConn, 0);
-                       using var _Reader = Yq7FFqnrhm2.ExecuteReader(_Select);
+                       using var _Select = IDB.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
+                       using var _Update = IDB.GetUpdateCommand(aConn, 0, _UpdateColumns);
+                       using var _UpdateSeniorHotspot = IDB.GetDeleteCommand(aConn, 0);
+                       using var _Reader = IDB.ExecuteReader(_Select);
 
                        if (_Reader != null)
                        {
@@ -296,17 +296,17 @@ namespace Editor.BLL.EditorDB
                                {
                                    _GridAgent.Delete(EDataType.SeniorHotspotGuide, _Model.UUID);
 
-                                   Yq7FFqnrhm2.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                                   Yq7FFqnrhm2.ExecuteNonQuery(_UpdateSeniorHotspot);
+                                   IDB.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                   IDB.ExecuteNonQuery(_UpdateSeniorHotspot);
                                }
                                else
                                {
                                    _Model.Tag = ETagType.Delete;
                                    _Model.LastUpdateTime = DateTime.Now;
 
-                                   Yq7FFqnrhm2.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                                   Yq7FFqnrhm2.SetParameter(_Update, _Model, _UpdateColumns);
-                                   Yq7FFqnrhm2.ExecuteNonQuery(_Update);
+                                   IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                   IDB.SetParameter(_Update, _Model, _UpdateColumns);
+                                   IDB.ExecuteNonQuery(_Update);
                                }
                            }
                        }
@@ -366,13 +366,13 @@ namespace Editor.BLL.EditorDB
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var _WhereList = new List<SqlWhere>();
-                var _Where1 = Yq7FFqnrhm2.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHotspotGuide.GROUPUUID_NAME, aOldGroupUUID);
+                var _Where1 = IDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHotspotGuide.GROUPUUID_NAME, aOldGroupUUID);
                 _WhereList.Add(_Where1);
 
-                using var _Select = Yq7FFqnrhm2.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
-                using var _Update = Yq7FFqnrhm2.GetUpdateCommand(aConn, 0, _UpdateColumns);
-                using var _UpdateSeniorHotspot = Yq7FFqnrhm2.GetDeleteCommand(aConn, 0);
-                using var _Reader = Yq7FFqnrhm2.ExecuteReader(_Select);
+                using var _Select = IDB.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns);
+                using var _Update = IDB.GetUpdateCommand(aConn, 0, _UpdateColumns);
+                using var _UpdateSeniorHotspot = IDB.GetDeleteCommand(aConn, 0);
+                using var _Reader = IDB.ExecuteReader(_Select);
 
                 if (_Reader != null)
                 {
@@ -386,8 +386,8 @@ namespace Editor.BLL.EditorDB
                         // A fresh UUID per row, so the re-added record never collides with the old
                         // one, which is still present until the branch below runs.
                         var _NewUUID = GuidFactory.GetGuid(aKey);
-                        var _DeleteReAdd = Yq7FFqnrhm2.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
-                        Yq7FFqnrhm2.ExecuteNonQuery(_DeleteReAdd);
+                        var _DeleteReAdd = IDB.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
+                        IDB.ExecuteNonQuery(_DeleteReAdd);
 
                         // The new UUID is registered in the grid cache under the new group before
                         // the old UUID is removed or marked.
@@ -397,17 +397,17 @@ namespace Editor.BLL.EditorDB
                         {
                             aGridAgent.Delete(EDataType.SeniorHotspotGuide, _Model.UUID);
 
-                            Yq7FFqnrhm2.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                            Yq7FFqnrhm2.ExecuteNonQuery(_UpdateSeniorHotspot);
+                            IDB.SetParameter(_UpdateSeniorHotspot, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                            IDB.ExecuteNonQuery(_UpdateSeniorHotspot);
                         }
                         else
                         {
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
 
-                            Yq7FFqnrhm2.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                            Yq7FFqnrhm2.SetParameter(_Update, _Model, _UpdateColumns);
-                            Yq7FFqnrhm2.ExecuteNonQuery(_Update);
+                            IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                            IDB.SetParameter(_Update, _Model, _UpdateColumns);
+                            IDB.ExecuteNonQuery(_Update);
                         }
 
                         // Only the old group is recorded, so the duplicate-name check covers the
@@ -533,11 +533,11 @@ namespace Editor.BLL.EditorDB
                         }
 
                         var _WhereList = new List<SqlWhere>();
-                        var _Where1 = Yq7FFqnrhm2.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
+                        var _Where1 = IDB.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
                         _WhereList.Add(_Where1);
 
-                        using var _Select = Yq7FFqnrhm2.GetSelectCommand(aConn_pre, _WhereList, null, null, _SelectColumns);
-                        using var _Update = Yq7FFqnrhm2.GetUpdateCommand(aConn_pre, 0, _UpdateColumns);
+                        using var _Select = IDB.GetSelectCommand(aConn_pre, _WhereList, null, null, _SelectColumns);
+                        using var _Update = IDB.GetUpdateCommand(aConn_pre, 0, _UpdateColumns);
                         using var _UpdateMine = BMine.GetUpdateCommand(aConn_pre, 0);
                         using var _UpdateSeniorHotspot = BSeniorHotspotGuide.GetUpdateCommand(aConn_pre, 0);
                         using var _UpdateBubbleGuide = BBubbleGuide.GetUpdateCommand(aConn_pre, 0);
@@ -549,7 +549,7 @@ namespace Editor.BLL.EditorDB
                         using var _UpdateRoundVisionThumbnail = BRoundVisionThumbnail.GetUpdateCommand(aConn_pre, 0);
                         using var _UpdateVideoPlayerGuide = GetUpdateVideoPlayerGuideCommand(aConn_pre, 0);
                         using var _UpdateAState = BAState.GetUpdateCommand(aConn_pre, 0);
-                        using var _Reader = Yq7FFqnrhm2.ExecuteReader(_Select);
+                        using var _Reader = IDB.ExecuteReader(_Select);
 
                         if (_Reader != null)
                         {
@@ -573,9 +573,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 _Model.LastUpdateTime = DateTime.Now;
 
-                                Yq7FFqnrhm2.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
-                                Yq7FFqnrhm2.SetParameter(_Update, _Model, _UpdateColumns);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_Update);
+                                IDB.SetParameter(_Update, JW_SeniorHotspotGuide.UUID_NAME, _Model.UUID);
+                                IDB.SetParameter(_Update, _Model, _UpdateColumns);
+                                IDB.ExecuteNonQuery(_Update);
 
                                 // Both the source and the target group are recorded, so names are
                                 // checked on both sides of the move.
@@ -631,7 +631,7 @@ namespace Editor.BLL.EditorDB
                                     //克隆
                                     long _NewUUID = GuidFactory.GetGuid(aKey);
                                     var _InCopy = GetInCopyCommand(aConn_pre, _Model.UUID, _NewUUID, _ParentGroup.RootGroupUUID, _NewGroupUUID, aData.Guid);
-                                    Yq7FFqnrhm2.ExecuteNonQuery(_InCopy);
+                                    IDB.ExecuteNonQuery(_InCopy);
 
                                     _GridAgent.Add(EDataType.SeniorHotspotGuide, _NewGroupUUID, _NewUUID);
                                     _TreeStatus.Add(EDataType.SeniorHotspotGuide, _Model.GroupUUID);
@@ -725,11 +725,11 @@ namespace Editor.BLL.EditorDB
                         }
 
                         var _WhereList = new List<SqlWhere>();
-                        var _Where1 = Yq7FFqnrhm2.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
+                        var _Where1 = IDB.GetWhereIN(ESqlConnectionSign.And, JW_SeniorHotspotGuide.UUID_NAME, aSelectUuids_pre);
                         _WhereList.Add(_Where1);
 
-                        using var _Select = Yq7FFqnrhm2.GetSelectCommand(aConn_pre, _WhereList, null, null, _SelectColumns);
-                        using var _Reader = Yq7FFqnrhm2.ExecuteReader(_Select);
+                        using var _Select = IDB.GetSelectCommand(aConn_pre, _WhereList, null, null, _SelectColumns);
+                        using var _Reader = IDB.ExecuteReader(_Select);
 
                         if (_Reader != null)
                         {
@@ -752,20 +752,20 @@ namespace Editor.BLL.EditorDB
                                 // The copy takes the target's root group and the paste's
                                 // aData.Guid along with the new UUID.
                                 var _InCopy = BSeniorHotspotGuide.GetInCopyCommand(aConn_pre, _Model.UUID, _NewUUID, _ParentGroup.RootGroupUUID, _NewGroupUUID, aData.Guid);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_InCopy);
+                                IDB.ExecuteNonQuery(_InCopy);
 
                                 // The state records of the source item are copied to the new UUID.
                                 var _InCopyStateIndex = BAState.GetInCopyCommand(aConn_pre, EDataType.SeniorHotspotGuide, _Model.UUID, _NewUUID, aData.Guid);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_InCopyStateIndex);
+                                IDB.ExecuteNonQuery(_InCopyStateIndex);
 
                                 var _InCopyStateContent = BAState.GetInCopyCommand(aConn_pre, EDataType.SeniorHotspotGuide, _Model.UUID, _NewUUID, aData.Guid);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_InCopyStateContent);
+                                IDB.ExecuteNonQuery(_InCopyStateContent);
 
                                 var _InCopyStateContentMedia = BAState.GetInCopyCommand(aConn_pre, EDataType.SeniorHotspotGuide, _Model.UUID, _NewUUID, aData.Guid);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_InCopyStateContentMedia);
+                                IDB.ExecuteNonQuery(_InCopyStateContentMedia);
 
                                 var _InCopyStateMedia = BAState.GetInCopyCommand(aConn_pre, EDataType.SeniorHotspotGuide, _Model.UUID, _NewUUID, aData.Guid);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_InCopyStateMedia);
+                                IDB.ExecuteNonQuery(_InCopyStateMedia);
 
                                 _GridAgent.Add(EDataType.SeniorHotspotGuide, _NewGroupUUID, _NewUUID);
                                 _TreeStatus.Add(EDataType.SeniorHotspotGuide, _NewGroupUUID);

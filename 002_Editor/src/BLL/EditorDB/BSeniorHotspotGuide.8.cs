@@ -242,15 +242,15 @@ namespace Editor.BLL.EditorDB
                 // groups to check.
                 ConcurrentDictionary<long, long> _RepeatValidIndex = new ConcurrentDictionary<long, long>();//重复性检查
                 var _Wheres = new List<SqlWhere>();
-                _Wheres.Add(Yq7FFqnrhm2.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));//更新
-                using (var _SelectCmd = Yq7FFqnrhm2.GetSelectCommand(aConn, _Wheres, null, null, _ResultColumns))
+                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));//更新
+                using (var _SelectCmd = IDB.GetSelectCommand(aConn, _Wheres, null, null, _ResultColumns))
                 {
-                    using (var _UpCmd = Yq7FFqnrhm2.GetUpdateCommand(aConn, 0, _UpColumns))
+                    using (var _UpCmd = IDB.GetUpdateCommand(aConn, 0, _UpColumns))
                     {
-                        using (var _DeleteCmd = Yq7FFqnrhm2.GetDeleteCommand(aConn, 0))
+                        using (var _DeleteCmd = IDB.GetDeleteCommand(aConn, 0))
                         {
 
-                            using (var _Reader = Yq7FFqnrhm2.ExecuteReader(_SelectCmd))
+                            using (var _Reader = IDB.ExecuteReader(_SelectCmd))
                             {
                                 if (_Reader != null)
                                 {
@@ -273,12 +273,12 @@ namespace Editor.BLL.EditorDB
                                         // never shares a key with its source, even when both live
                                         // in the same database.
                                         var _Guid = GuidFactory.GetGuid(aKey);
-                                        var _CpCmd = Yq7FFqnrhm2.GetCopyCommand(aConn, _Model.UUID,
+                                        var _CpCmd = IDB.GetCopyCommand(aConn, _Model.UUID,
                                             aNewPlanUUID, aNewPlanID,
                                             aNewGroupUUID, aNewGroupID, _Guid
                                            );
 
-                                        Yq7FFqnrhm2.ExecuteNonQuery(_CpCmd);
+                                        IDB.ExecuteNonQuery(_CpCmd);
 
                                         #region 日志
                                         // Grid and tree entries are recorded for the new row under
@@ -309,16 +309,16 @@ namespace Editor.BLL.EditorDB
                                             #endregion
 
                                             //真删除
-                                            Yq7FFqnrhm2.SetParameter(_DeleteCmd, JW_SeniorHotspotGuide.UUID, _Model.UUID);
-                                            Yq7FFqnrhm2.ExecuteNonQuery(_DeleteCmd);
+                                            IDB.SetParameter(_DeleteCmd, JW_SeniorHotspotGuide.UUID, _Model.UUID);
+                                            IDB.ExecuteNonQuery(_DeleteCmd);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Update;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            Yq7FFqnrhm2.SetParameter(_UpCmd, JW_SeniorHotspotGuide.UUID, _Model.UUID);
-                                            Yq7FFqnrhm2.SetParameter(_UpCmd, _Model, _UpColumns);
-                                            Yq7FFqnrhm2.ExecuteNonQuery(_UpCmd);
+                                            IDB.SetParameter(_UpCmd, JW_SeniorHotspotGuide.UUID, _Model.UUID);
+                                            IDB.SetParameter(_UpCmd, _Model, _UpColumns);
+                                            IDB.ExecuteNonQuery(_UpCmd);
                                         }
                                         #endregion
 
@@ -402,10 +402,10 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<long, long> _RepeatValidIndex = new ConcurrentDictionary<long, long>();//重复性检查
                 var _Wheres = new List<SqlWhere>();
-                _Wheres.Add(Yq7FFqnrhm2.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));//更新
-                using (var _SelectCmd = Yq7FFqnrhm2.GetSelectCommand(aConn, _Wheres, null, null, _ResultColumns))
+                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));//更新
+                using (var _SelectCmd = IDB.GetSelectCommand(aConn, _Wheres, null, null, _ResultColumns))
                 {
-                    using (var _Reader = Yq7FFqnrhm2.ExecuteReader(_SelectCmd))
+                    using (var _Reader = IDB.ExecuteReader(_SelectCmd))
                     {
                         if (_Reader != null)
                         {
@@ -422,12 +422,12 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(_Reader, _Model, _ResultColumns);
 
                                 var _Guid = GuidFactory.GetGuid(aKey);
-                                var _CpCmd = Yq7FFqnrhm2.GetCopyCommand(aConn, _Model.UUID,
+                                var _CpCmd = IDB.GetCopyCommand(aConn, _Model.UUID,
                                     aNewPlanUUID, aNewPlanID,
                                     aNewGroupUUID, aNewGroupID, _Guid
                                    );
 
-                                Yq7FFqnrhm2.ExecuteNonQuery(_CpCmd);
+                                IDB.ExecuteNonQuery(_CpCmd);
 
                                 #region 日志
                                 aGridAgent.Add(EDataType.SeniorHotspotGuide, aNewGroupUUID, _Guid);
@@ -516,12 +516,12 @@ namespace Editor.BLL.EditorDB
                 var _Para = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key);
                 ConcurrentDictionary<long, long> _RepeatValidIndex = new ConcurrentDictionary<long, long>();//重复性检查
 
-                var _InsertCmd = Yq7FFqnrhm2.GetInsertCommand(_TargetDBHelper.Conn);
+                var _InsertCmd = IDB.GetInsertCommand(_TargetDBHelper.Conn);
                 var _Wheres = new List<SqlWhere>();
-                _Wheres.Add(Yq7FFqnrhm2.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));
-                using (var _SelectCmd = Yq7FFqnrhm2.GetSelectCommand(_SourceDBHelper.Conn, _Wheres))
+                _Wheres.Add(IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorHotspotGuide.GroupUUID, aOldGroupUUID));
+                using (var _SelectCmd = IDB.GetSelectCommand(_SourceDBHelper.Conn, _Wheres))
                 {
-                    using (var _Reader = Yq7FFqnrhm2.ExecuteReader(_SelectCmd))
+                    using (var _Reader = IDB.ExecuteReader(_SelectCmd))
                     {
                         if (_Reader != null)
                         {
@@ -608,8 +608,8 @@ namespace Editor.BLL.EditorDB
                                 //更新追踪点编号
                                 UpdateTrackPara(aTargetKey, _TrackModel, _ValidColumns, _Para);
 
-                                Yq7FFqnrhm2.SetParameter(_InsertCmd, _TrackModel);
-                                Yq7FFqnrhm2.ExecuteNonQuery(_InsertCmd);
+                                IDB.SetParameter(_InsertCmd, _TrackModel);
+                                IDB.ExecuteNonQuery(_InsertCmd);
 
                                 // The UUID recorded here is the one set by SetAddDefault, not the
                                 // source UUID.
@@ -696,12 +696,12 @@ namespace Editor.BLL.EditorDB
                             {
                                 return;
                             }
-                            var _Datamodel = Yq7FFqnrhm2.GetOneByUUID(_DBHelper.Conn, iUUID);
+                            var _Datamodel = IDB.GetOneByUUID(_DBHelper.Conn, iUUID);
                             // UUIDs that no longer resolve to an item are skipped and do not count
                             // as a failure.
                             if (_Datamodel != null)
                             {
-                                Yq7FFqnrhm2.UpdateOneValue(_DBHelper.Conn, _DBHelper.Trans, iUUID, JW_SeniorHotspotGuide.Url, aData.Name, _UpdateTime);
+                                IDB.UpdateOneValue(_DBHelper.Conn, _DBHelper.Trans, iUUID, JW_SeniorHotspotGuide.Url, aData.Name, _UpdateTime);
 
 
                             }

@@ -37,24 +37,24 @@ namespace Editor.BLL.EditorDB
                 }
 
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                var sqlWhereTask = SqlFactory.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorHunter.UUID), taskUuid);
+                var sqlWhereTask = IBJw_SeniorHunter.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorHunter.UUID), taskUuid);
                 sqlWheres.Add(sqlWhereTask);
                 DbCommand dbCommand;
                 // With backup on, the edited record is written as a new row through an insert
                 // command; otherwise only _UpdateColumns are updated in place, keyed by UUID.
                 if (_CommonData.BatchEdit.NeedBackup)
                 {
-                    dbCommand = SqlFactory.GetInsertCommand(_DBHelper.Conn);
+                    dbCommand = IBJw_SeniorHunter.GetInsertCommand(_DBHelper.Conn);
                 }
                 else
                 {
-                    dbCommand = SqlFactory.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    dbCommand = IBJw_SeniorHunter.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
                 // The insert/update command is reused for every row and only its parameters are
                 // reset, so it must be built before the read loop.
-                using (DbCommand dbCommand2 = SqlFactory.GetSelectCommand(_DBHelper.Conn, sqlWheres))
-                using (DbCommand tagCommand = SqlFactory.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader dbReader = SqlFactory.ExecuteReader(dbCommand2))
+                using (DbCommand dbCommand2 = IBJw_SeniorHunter.GetSelectCommand(_DBHelper.Conn, sqlWheres))
+                using (DbCommand tagCommand = IBJw_SeniorHunter.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader dbReader = IBJw_SeniorHunter.ExecuteReader(dbCommand2))
                 {
                     if (dbReader == null) { return; }
                     while (dbReader.Read())
@@ -154,20 +154,20 @@ namespace Editor.BLL.EditorDB
                         }
                         if (_CommonData.BatchEdit.NeedBackup)
                         {
-                            SqlFactory.SetParameter(dbCommand, cv);
-                            SqlFactory.ExecuteNonQuery(dbCommand);
+                            IBJw_SeniorHunter.SetParameter(dbCommand, cv);
+                            IBJw_SeniorHunter.ExecuteNonQuery(dbCommand);
                         }
                         else
                         {
-                            SqlFactory.SetParameter(dbCommand, nameof(JW_SeniorHunter.UUID), cv.UUID);
-                            SqlFactory.SetParameter(dbCommand, cv, _UpdateColumns.ToArray());
-                            SqlFactory.ExecuteNonQuery(dbCommand);
+                            IBJw_SeniorHunter.SetParameter(dbCommand, nameof(JW_SeniorHunter.UUID), cv.UUID);
+                            IBJw_SeniorHunter.SetParameter(dbCommand, cv, _UpdateColumns.ToArray());
+                            IBJw_SeniorHunter.ExecuteNonQuery(dbCommand);
                             // The default-tag command runs only on the in-place update path and
                             // only when IgnoreTagCheck is 0; the backup path does not run it.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                SqlFactory.SetParameter(tagCommand, nameof(JW_SeniorHunter.UUID), cv.UUID);
-                                SqlFactory.ExecuteNonQuery(tagCommand);
+                                IBJw_SeniorHunter.SetParameter(tagCommand, nameof(JW_SeniorHunter.UUID), cv.UUID);
+                                IBJw_SeniorHunter.ExecuteNonQuery(tagCommand);
                             }
                         }
                         // Backed-up rows are new rows, so the grid is told to add them; the tree
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
 
                 //处理SQL
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                var sqlWhereTask = SqlFactory.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorHunter.UUID), taskUuid);
+                var sqlWhereTask = IBJw_SeniorHunter.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorHunter.UUID), taskUuid);
                 sqlWheres.Add(sqlWhereTask);
                 // Only these columns are mapped onto the model, so fields outside them keep their
                 // defaults and must not be among _UpdateColumns unless set below.
@@ -225,10 +225,10 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.LocalStatus)},
                     new SqlColumn(){ TableName = JW_SeniorHunter.TableName ,ColumnName = nameof(JW_SeniorHunter.Tag)}
                 };
-                using (DbCommand dbCommand = SqlFactory.GetSelectUnionComm(_DBHelper.Conn, sqlWheres))
-                using (DbCommand dbCommand2 = SqlFactory.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                using (DbCommand tagCommand = SqlFactory.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader dbReader = SqlFactory.ExecuteReader(dbCommand))
+                using (DbCommand dbCommand = IBJw_SeniorHunter.GetSelectUnionComm(_DBHelper.Conn, sqlWheres))
+                using (DbCommand dbCommand2 = IBJw_SeniorHunter.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                using (DbCommand tagCommand = IBJw_SeniorHunter.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader dbReader = IBJw_SeniorHunter.ExecuteReader(dbCommand))
                 {
                     if (dbReader == null) { return; }
                     while (dbReader.Read())
@@ -331,13 +331,13 @@ namespace Editor.BLL.EditorDB
                         // The update time is set here just before writing, since this method
                         // always updates in place.
                         caf.LastUpdateTime = _UpdateTime;
-                        SqlFactory.SetParameter(dbCommand2, nameof(JW_SeniorHunter.UUID), caf.UUID);
-                        SqlFactory.SetParameter(dbCommand2, caf, _UpdateColumns.ToArray());
-                        SqlFactory.ExecuteNonQuery(dbCommand2);
+                        IBJw_SeniorHunter.SetParameter(dbCommand2, nameof(JW_SeniorHunter.UUID), caf.UUID);
+                        IBJw_SeniorHunter.SetParameter(dbCommand2, caf, _UpdateColumns.ToArray());
+                        IBJw_SeniorHunter.ExecuteNonQuery(dbCommand2);
                         if (EditorConfig.IgnoreTagCheck == 0)
                         {
-                            SqlFactory.SetParameter(tagCommand, nameof(JW_SeniorHunter.UUID), caf.UUID);
-                            SqlFactory.ExecuteNonQuery(tagCommand);
+                            IBJw_SeniorHunter.SetParameter(tagCommand, nameof(JW_SeniorHunter.UUID), caf.UUID);
+                            IBJw_SeniorHunter.ExecuteNonQuery(tagCommand);
                         }
                         _TreeStatus.Add(EDataType.SeniorHunter, caf.GroupUUID);
 

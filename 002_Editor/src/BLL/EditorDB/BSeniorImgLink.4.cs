@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return; }
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _SeniorImgLinkDal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), taskUuid);
+                SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), taskUuid);
                 wheres.Add(where);
 
                 DbCommand saveCommand;
@@ -46,18 +46,18 @@ namespace Editor.BLL.EditorDB
                 // created once and reused with new parameters for every row.
                 if (aData.NeedBackup)
                 {
-                    saveCommand = _SeniorImgLinkDal.GetInsertCommand(_DBHelper.Conn);
+                    saveCommand = _dal.GetInsertCommand(_DBHelper.Conn);
                 }
                 else
                 {
-                    saveCommand = _SeniorImgLinkDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                    saveCommand = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                 }
 
                 IBasic db = _SeniorImgLinkDal;
 
-                using (DbCommand selectCommand = _SeniorImgLinkDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
+                using (DbCommand selectCommand = _dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
                 {
-                    using (DbCommand tagCommand = _SeniorImgLinkDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand tagCommand = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                     {
                         using (DbDataReader reader = db.ExecuteReader(selectCommand))
                         {
@@ -166,13 +166,13 @@ namespace Editor.BLL.EditorDB
                                 {
                                     // The backup row is written with every column through the
                                     // insert command, and the tag command is not run for it.
-                                    _SeniorImgLinkDal.SetParameter(saveCommand, data);
+                                    _dal.SetParameter(saveCommand, data);
                                     db.ExecuteNonQuery(saveCommand);
                                 }
                                 else
                                 {
                                     db.SetParameter(saveCommand, StringTable.Get(42344), data.UUID);
-                                    _SeniorImgLinkDal.SetParameter(saveCommand, data, _UpdateColumns.ToArray());
+                                    _dal.SetParameter(saveCommand, data, _UpdateColumns.ToArray());
                                     db.ExecuteNonQuery(saveCommand);
 
                                     // The default-tag command runs only when IgnoreTagCheck is 0,
@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _SeniorImgLinkDal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), taskUuid);
+                SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), taskUuid);
                 wheres.Add(where);
 
                 // Only these columns are mapped into the model. Any other field of the model keeps
@@ -257,11 +257,11 @@ namespace Editor.BLL.EditorDB
 
                 IBasic db = _SeniorImgLinkDal;
 
-                using (DbCommand selectCommand = _SeniorImgLinkDal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
+                using (DbCommand selectCommand = _dal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
                 {
-                    using (DbCommand updateCommand = _SeniorImgLinkDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                    using (DbCommand updateCommand = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     {
-                        using (DbCommand tagCommand = _SeniorImgLinkDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                        using (DbCommand tagCommand = _dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
                             using (DbDataReader reader = db.ExecuteReader(selectCommand))
                             {
@@ -375,7 +375,7 @@ namespace Editor.BLL.EditorDB
                                     data.LastUpdateTime = _UpdateTime;
 
                                     db.SetParameter(updateCommand, StringTable.Get(42344), data.UUID);
-                                    _SeniorImgLinkDal.SetParameter(updateCommand, data, _UpdateColumns.ToArray());
+                                    _dal.SetParameter(updateCommand, data, _UpdateColumns.ToArray());
                                     db.ExecuteNonQuery(updateCommand);
 
                                     // This is the same tag refresh as in the default-image edit,

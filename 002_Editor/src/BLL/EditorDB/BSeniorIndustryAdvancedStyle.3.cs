@@ -49,12 +49,12 @@ namespace Editor.BLL.EditorDB
                 // condition.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _Where = rCTFRCyPg7i.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
+                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = rCTFRCyPg7i.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
+                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 return GetList(aKey, _Wheres, null, null, aColumns);
@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = rCTFRCyPg7i.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.Id, aID);
+                SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.Id, aID);
                 _Wheres.Add(_Where);
                 List<MSeniorIndustryAdvancedStyle> _Items = GetList(aKey, _Wheres, null, null, aColumns);
                 // Only the first matching row is returned. A failed query, which gives null, and
@@ -120,9 +120,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorIndustryAdvancedStyle> _Items = new List<MSeniorIndustryAdvancedStyle>();
                 DBHelper _DbHelper = new DBHelper(aKey);
-                using (DbCommand _DbCommand = rCTFRCyPg7i.GetSelectUnionCommand(_DbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = iBaseXDao.GetSelectUnionCommand(_DbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader _DbDataReader = rCTFRCyPg7i.ExecuteReader(_DbCommand))
+                    using (DbDataReader _DbDataReader = iBaseXDao.ExecuteReader(_DbCommand))
                     {
                         if (_DbDataReader != null)
                         {
@@ -212,12 +212,12 @@ namespace Editor.BLL.EditorDB
                 {
                     // Same split as GetList: equality for one UUID, contain for several. An empty
                     // input gives an empty list, not null.
-                    SqlWhere _Where = rCTFRCyPg7i.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
+                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = rCTFRCyPg7i.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
+                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 return GetListUnion(aKey, _Wheres, null, null, aColumns);
@@ -247,9 +247,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DbHelper = new DBHelper(aKey);
                 // aRecordReportFilter must not be null. Its start and end dates bound the report
                 // figures joined into each row. A null filter is logged and null is returned.
-                using (DbCommand _DbCommand = rCTFRCyPg7i.GetSelectFullCommand(_DbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = iBaseXDao.GetSelectFullCommand(_DbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader _DbDataReader = rCTFRCyPg7i.ExecuteReader(_DbCommand))
+                    using (DbDataReader _DbDataReader = iBaseXDao.ExecuteReader(_DbCommand))
                     {
                         if (_DbDataReader != null)
                         {
@@ -369,12 +369,12 @@ namespace Editor.BLL.EditorDB
                 {
                     // Same UUID split as the other overloads. The report filter is passed through
                     // unchecked.
-                    SqlWhere _Where = rCTFRCyPg7i.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
+                    SqlWhere _Where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = rCTFRCyPg7i.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
+                    SqlWhere _Where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, MSeniorIndustryAdvancedStyle.StringColumn.UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 return GetListFull(aKey, _Wheres, aRecordReportFilter, null, null, aColumns);
@@ -403,7 +403,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DbHelper = new DBHelper(aKey);
                 // The command is disposed as soon as GetDataReader returns. A failure is only
                 // logged, and the callback gets no error signal.
-                using (DbCommand _DbCommand = rCTFRCyPg7i.GetSelectCommand(_DbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = iBaseXDao.GetSelectCommand(_DbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_DbCommand, aCallback);
                 }
@@ -430,7 +430,7 @@ namespace Editor.BLL.EditorDB
             {
                 DBHelper _DbHelper = new DBHelper(aKey);
                 // Same disposal and error handling as GetDataReader, but with the union select.
-                using (DbCommand _DbCommand = rCTFRCyPg7i.GetSelectUnionCommand(_DbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = iBaseXDao.GetSelectUnionCommand(_DbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_DbCommand, aCallback);
                 }
@@ -458,7 +458,7 @@ namespace Editor.BLL.EditorDB
             {
                 DBHelper _DbHelper = new DBHelper(aKey);
                 // aRecordReportFilter must not be null. Its dates bound the report figures.
-                using (DbCommand _DbCommand = rCTFRCyPg7i.GetSelectFullCommand(_DbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _DbCommand = iBaseXDao.GetSelectFullCommand(_DbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_DbCommand, aCallback);
                 }
@@ -690,9 +690,9 @@ namespace Editor.BLL.EditorDB
                     {
                         // Rows that already have Process = 1 are skipped, so each UUID costs one
                         // existence check and at most one single-column update.
-                        if (!rCTFRCyPg7i.ExistRowByUuidAndProcess(aConn, _Uuid, 1))
+                        if (!iBaseXDao.ExistRowByUuidAndProcess(aConn, _Uuid, 1))
                         {
-                            rCTFRCyPg7i.UpdateColumnByUuid(aConn, _Uuid, false, new SqlColumn(MSeniorIndustryAdvancedStyle.StringColumn.Process, 1));
+                            iBaseXDao.UpdateColumnByUuid(aConn, _Uuid, false, new SqlColumn(MSeniorIndustryAdvancedStyle.StringColumn.Process, 1));
                         }
                     });
                 });

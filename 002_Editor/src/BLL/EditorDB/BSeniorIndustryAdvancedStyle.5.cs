@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
                 // this local. The finally block copies it back even when the reader throws or
                 // cancel ends the loop early.
                 int _ReadCount = _TaskCurrentCount;
-                using (DbCommand _InsertComm = DalAgent.GetInsertCommand(_DBHelper.Conn))
+                using (DbCommand _InsertComm = iBaseXDao.GetInsertCommand(_DBHelper.Conn))
                 {
                     try
                     {
@@ -76,8 +76,8 @@ namespace Editor.BLL.EditorDB
                                     _Data.UUID = GuidFactory.GetGuid(aKey);
                                     // The insert command is built once outside the reader and
                                     // rebound for each group row.
-                                    DalAgent.SetParameter(_InsertComm, _Data);
-                                    DalAgent.ExecuteNonQuery(_InsertComm);
+                                    iBaseXDao.SetParameter(_InsertComm, _Data);
+                                    iBaseXDao.ExecuteNonQuery(_InsertComm);
                                     _GridAgent.Add(EDataType.SeniorIndustryAdvancedStyle, _Data.GroupUUID, _Data.UUID);
                                     _TreeStatus.Add(EDataType.SeniorIndustryAdvancedStyle, _Data.GroupUUID);
                                     MyTools.CountIncrement(ref _ReadCount);
@@ -126,14 +126,14 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>
                 {
                     // 任务编号匹配
-                    DalAgent.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
+                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
                 };
                 // The update and delete commands are built once and rebound with each row's UUID
                 // through SetParameter.
-                using (DbCommand _ReaderComm = DalAgent.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand _UpdateComm = DalAgent.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                using (DbCommand _DeleteComm = DalAgent.GetDeleteCommand(_DBHelper.Conn, 0))
-                using (DbDataReader _Reader = DalAgent.ExecuteReader(_ReaderComm))
+                using (DbCommand _ReaderComm = iBaseXDao.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand _UpdateComm = iBaseXDao.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                using (DbCommand _DeleteComm = iBaseXDao.GetDeleteCommand(_DBHelper.Conn, 0))
+                using (DbDataReader _Reader = iBaseXDao.ExecuteReader(_ReaderComm))
                 {
                     // With a null reader no row is processed and the counter keeps its value.
                     if (_Reader != null)
@@ -156,9 +156,9 @@ namespace Editor.BLL.EditorDB
                             // The snapshot is saved under a fresh version UUID. The grid index
                             // gets that version for the group, not the record's own UUID.
                             long _VersionUUID = GuidFactory.GetGuid(aKey);
-                            using (DbCommand _DeleteReAddComm = DalAgent.GetDeleteReAddCommand(_DBHelper.Conn, _Data.UUID, _Data.PlanUUID, _Data.PlanID, _Data.GroupUUID, _Data.GroupID, _VersionUUID))
+                            using (DbCommand _DeleteReAddComm = iBaseXDao.GetDeleteReAddCommand(_DBHelper.Conn, _Data.UUID, _Data.PlanUUID, _Data.PlanID, _Data.GroupUUID, _Data.GroupID, _VersionUUID))
                             {
-                                DalAgent.ExecuteNonQuery(_DeleteReAddComm);
+                                iBaseXDao.ExecuteNonQuery(_DeleteReAddComm);
                             }
                             _GridAgent.Add(EDataType.SeniorIndustryAdvancedStyle, _Data.GroupUUID, _VersionUUID);
                             // 回到创建条件
@@ -167,9 +167,9 @@ namespace Editor.BLL.EditorDB
                                 // A record whose tag is Add is removed outright, from the grid
                                 // index and from the table, instead of being updated.
                                 _GridAgent.Delete(EDataType.SeniorIndustryAdvancedStyle, _Data.UUID);
-                                DalAgent.SetParameter(_DeleteComm,
+                                iBaseXDao.SetParameter(_DeleteComm,
                                     ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
-                                DalAgent.ExecuteNonQuery(_DeleteComm);
+                                iBaseXDao.ExecuteNonQuery(_DeleteComm);
                             }
                             else
                             {
@@ -177,9 +177,9 @@ namespace Editor.BLL.EditorDB
                                 // time.
                                 _Data.Tag = ETagType.Update;      // 恢复快照数据为修改
                                 _Data.LastUpdateTime = DateTime.Now;    // 修改时间
-                                DalAgent.SetParameter(_UpdateComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
-                                DalAgent.SetParameter(_UpdateComm, _Data, _UpdateColumns);
-                                DalAgent.ExecuteNonQuery(_UpdateComm);
+                                iBaseXDao.SetParameter(_UpdateComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.SetParameter(_UpdateComm, _Data, _UpdateColumns);
+                                iBaseXDao.ExecuteNonQuery(_UpdateComm);
                             }
                             // Tree status is marked for the group in both branches, including
                             // after a delete.
@@ -219,12 +219,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>
                 {
                     // 任务编号匹配
-                    DalAgent.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
+                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
                 };
-                using (DbCommand _ReaderComm = DalAgent.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand _RestoreComm = DalAgent.GetRestoreCommand(_DBHelper.Conn, 0))
-                using (DbCommand _DeleteComm = DalAgent.GetDeleteCommand(_DBHelper.Conn, 0))
-                using (DbDataReader _Reader = DalAgent.ExecuteReader(_ReaderComm))
+                using (DbCommand _ReaderComm = iBaseXDao.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand _RestoreComm = iBaseXDao.GetRestoreCommand(_DBHelper.Conn, 0))
+                using (DbCommand _DeleteComm = iBaseXDao.GetDeleteCommand(_DBHelper.Conn, 0))
+                using (DbDataReader _Reader = iBaseXDao.ExecuteReader(_ReaderComm))
                 {
                     if (_Reader != null)
                     {
@@ -246,15 +246,15 @@ namespace Editor.BLL.EditorDB
                             {
                                 // 回到创建条件
                                 _GridAgent.Delete(EDataType.SeniorIndustryAdvancedStyle, _Data.UUID);
-                                DalAgent.SetParameter(_DeleteComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
-                                DalAgent.ExecuteNonQuery(_DeleteComm);
+                                iBaseXDao.SetParameter(_DeleteComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.ExecuteNonQuery(_DeleteComm);
                             }
                             else
                             {
                                 // Rows not tagged Add go through the restore command and are not
                                 // deleted.
-                                DalAgent.SetParameter(_RestoreComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
-                                DalAgent.ExecuteNonQuery(_RestoreComm);
+                                iBaseXDao.SetParameter(_RestoreComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.ExecuteNonQuery(_RestoreComm);
                             }
                             // Key and value are both the group UUID, so the dictionary acts as a
                             // set of touched groups. Several records of one group collapse to one
@@ -297,12 +297,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>
                 {
                     // 任务编号匹配
-                    DalAgent.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
+                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
                 };
-                using (DbCommand _ReaderComm = DalAgent.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-                using (DbCommand _UpdateComm = DalAgent.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                using (DbCommand _DeleteComm = DalAgent.GetDeleteCommand(_DBHelper.Conn, 0))
-                using (DbDataReader _Reader = DalAgent.ExecuteReader(_ReaderComm))
+                using (DbCommand _ReaderComm = iBaseXDao.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+                using (DbCommand _UpdateComm = iBaseXDao.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                using (DbCommand _DeleteComm = iBaseXDao.GetDeleteCommand(_DBHelper.Conn, 0))
+                using (DbDataReader _Reader = iBaseXDao.ExecuteReader(_ReaderComm))
                 {
                     if (_Reader != null)
                     {
@@ -324,16 +324,16 @@ namespace Editor.BLL.EditorDB
                             {
                                 // 回到创建条件
                                 _GridAgent.Delete(EDataType.SeniorIndustryAdvancedStyle, _Data.UUID);
-                                DalAgent.SetParameter(_DeleteComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
-                                DalAgent.ExecuteNonQuery(_DeleteComm);
+                                iBaseXDao.SetParameter(_DeleteComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.ExecuteNonQuery(_DeleteComm);
                             }
                             else
                             {
                                 _Data.Tag = ETagType.Update;      // 恢复快照数据为修改
                                 _Data.LastUpdateTime = DateTime.Now;    // 修改时间
-                                DalAgent.SetParameter(_UpdateComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
-                                DalAgent.SetParameter(_UpdateComm, _Data, _UpdateColumns);
-                                DalAgent.ExecuteNonQuery(_UpdateComm);
+                                iBaseXDao.SetParameter(_UpdateComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.SetParameter(_UpdateComm, _Data, _UpdateColumns);
+                                iBaseXDao.ExecuteNonQuery(_UpdateComm);
                             }
                             // Collected for every row whichever branch ran, so the caller gets
                             // each affected group exactly once.

@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
                             newTemplate.Copy(aTemplate);
 
                             List<SqlWhere> listWhere = new List<SqlWhere>();
-                            SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIos.FieldUUID, taskUuid);
+                            SqlWhere where = IBLL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIos.FieldUUID, taskUuid);
                             listWhere.Add(where);
 
                             SqlColumn[] vTableColumns = new SqlColumn[] {
@@ -78,12 +78,12 @@ namespace Editor.BLL.EditorDB
                                 new SqlColumn() { TableName = JW_SeniorIos.TableName, ColumnName = "PlanId" }
                             };
 
-                            using (DbCommand comm = _Dal.GetSelectUnionComm(_DBHelper.Conn, listWhere))
+                            using (DbCommand comm = IBLL.GetSelectUnionComm(_DBHelper.Conn, listWhere))
                             {
-                                using (DbCommand commUpdate = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                                using (DbCommand commDefaultTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (DbCommand commUpdate = IBLL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                                using (DbCommand commDefaultTag = IBLL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader Reader = _Dal.ExecuteReader(comm))
+                                    using (DbDataReader Reader = IBLL.ExecuteReader(comm))
                                     {
                                         if (Reader != null)
                                         {
@@ -202,16 +202,16 @@ namespace Editor.BLL.EditorDB
                                                 
                                                 modelCollate.LastUpdateTime = _UpdateTime;
 
-                                                _Dal.SetParameter(commUpdate, JW_SeniorIos.FieldUUID, modelCollate.UUID);
-                                                _Dal.SetParameter(commUpdate, modelCollate, _UpdateColumns.ToArray());
-                                                _Dal.ExecuteNonQuery(commUpdate);
+                                                IBLL.SetParameter(commUpdate, JW_SeniorIos.FieldUUID, modelCollate.UUID);
+                                                IBLL.SetParameter(commUpdate, modelCollate, _UpdateColumns.ToArray());
+                                                IBLL.ExecuteNonQuery(commUpdate);
                                                 // The default tag command runs only when
                                                 // IgnoreTagCheck is 0. Otherwise only the main
                                                 // update is executed.
                                                 if (EditorConfig.IgnoreTagCheck == 0) 
                                                 {
-                                                    _Dal.SetParameter(commDefaultTag, JW_SeniorIos.FieldUUID, modelCollate.UUID);
-                                                    _Dal.ExecuteNonQuery(commDefaultTag);                                                
+                                                    IBLL.SetParameter(commDefaultTag, JW_SeniorIos.FieldUUID, modelCollate.UUID);
+                                                    IBLL.ExecuteNonQuery(commDefaultTag);                                                
                                                 }
 
                                                 // The group is recorded so its tree node can reflect
@@ -282,23 +282,23 @@ namespace Editor.BLL.EditorDB
                              }
 
                              List<SqlWhere> listWhere = new List<SqlWhere>();
-                             SqlWhere where = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIos.FieldUUID, taskUuid);
+                             SqlWhere where = IBLL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIos.FieldUUID, taskUuid);
                              listWhere.Add(where);
                              DbCommand commSave;
                              // The save command depends on NeedBackup: backup mode inserts a new
                              // row, while normal mode updates the existing row's columns.
                              if (aData.NeedBackup)
                              {
-                                 commSave = _Dal.GetInsertCommand(_DBHelper.Conn);
+                                 commSave = IBLL.GetInsertCommand(_DBHelper.Conn);
                              }
                              else
                              {
-                                 commSave = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                                 commSave = IBLL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                              }
-                             using (DbCommand comm = _Dal.GetSelectCommand(_DBHelper.Conn, listWhere))
-                             using (DbCommand commDefaultTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                             using (DbCommand comm = IBLL.GetSelectCommand(_DBHelper.Conn, listWhere))
+                             using (DbCommand commDefaultTag = IBLL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                              {
-                                 using (DbDataReader Reader = _Dal.ExecuteReader(comm))
+                                 using (DbDataReader Reader = IBLL.ExecuteReader(comm))
                                  {
                                      if (Reader != null)
                                      {
@@ -399,22 +399,22 @@ namespace Editor.BLL.EditorDB
                                                  // An insert binds the whole model, not a column
                                                  // list, so every field of the backup copy is
                                                  // written.
-                                                 _Dal.SetParameter(commSave, modelCollate);
-                                                 _Dal.ExecuteNonQuery(commSave);
+                                                 IBLL.SetParameter(commSave, modelCollate);
+                                                 IBLL.ExecuteNonQuery(commSave);
                                              }
                                              else
                                              {
-                                                 _Dal.SetParameter(commSave, JW_SeniorIos.FieldUUID, modelCollate.UUID);
-                                                 _Dal.SetParameter(commSave, modelCollate, _UpdateColumns.ToArray());
-                                                 _Dal.ExecuteNonQuery(commSave);
+                                                 IBLL.SetParameter(commSave, JW_SeniorIos.FieldUUID, modelCollate.UUID);
+                                                 IBLL.SetParameter(commSave, modelCollate, _UpdateColumns.ToArray());
+                                                 IBLL.ExecuteNonQuery(commSave);
 
                                                  // The default tag command runs only on the update
                                                  // path and only when IgnoreTagCheck is 0. It never
                                                  // runs for backup inserts.
                                                  if (EditorConfig.IgnoreTagCheck == 0) 
                                                  {
-                                                     _Dal.SetParameter(commDefaultTag, JW_SeniorIos.FieldUUID, modelCollate.UUID);
-                                                     _Dal.ExecuteNonQuery(commDefaultTag);                                                
+                                                     IBLL.SetParameter(commDefaultTag, JW_SeniorIos.FieldUUID, modelCollate.UUID);
+                                                     IBLL.ExecuteNonQuery(commDefaultTag);                                                
                                                  }
                                              }                                             
                                              if (aData.NeedBackup)

@@ -67,16 +67,16 @@ namespace Editor.BLL.EditorDB
                 {
                     // Each chunk builds its own update and default-tag commands, because their
                     // parameters are reset for every record.
-                    using (DbCommand _UpdateCommand = e08z5mg5Nc.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (DbCommand _UpdateCommand = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (DbCommand _DefaultTagCommand = e08z5mg5Nc.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _DefaultTagCommand = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
                             foreach (long item in aIdlist)
                             {
                                 // The UUID parameter is set before the record is loaded.
                                 // SetParameter at line 79 fills only the listed columns.
-                                e08z5mg5Nc.SetParameter(_UpdateCommand, "UUID", item);
-                                MSeniorIosDetail _goalItem = e08z5mg5Nc.GetModel(_DBHelper.Conn, item);
+                                s_ISeniorIosDetail.SetParameter(_UpdateCommand, "UUID", item);
+                                MSeniorIosDetail _goalItem = s_ISeniorIosDetail.GetModel(_DBHelper.Conn, item);
                                 // Only records whose images actually change are written, tagged
                                 // and marked in the tree status.
                                 if (ImageEditFun(_goalItem, aData))
@@ -88,13 +88,13 @@ namespace Editor.BLL.EditorDB
                                         _goalItem.Tag = ETagType.TrackComplete;
                                     }
                                     _goalItem.LastUpdateTime = _UpdateTime;
-                                    e08z5mg5Nc.SetParameter(_UpdateCommand, _goalItem, _UpdateColumns.ToArray());
-                                    e08z5mg5Nc.ExecuteNonQuery(_UpdateCommand);
+                                    s_ISeniorIosDetail.SetParameter(_UpdateCommand, _goalItem, _UpdateColumns.ToArray());
+                                    s_ISeniorIosDetail.ExecuteNonQuery(_UpdateCommand);
                                     // The default-tag command runs only while IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        e08z5mg5Nc.SetParameter(_DefaultTagCommand, "UUID", _goalItem.UUID);
-                                        e08z5mg5Nc.ExecuteNonQuery(_DefaultTagCommand);
+                                        s_ISeniorIosDetail.SetParameter(_DefaultTagCommand, "UUID", _goalItem.UUID);
+                                        s_ISeniorIosDetail.ExecuteNonQuery(_DefaultTagCommand);
                                     }
                                     _TreeStatus.Add(EDataType.ViewIoSDetail, _goalItem.GroupUUID);
                                 }
@@ -267,14 +267,14 @@ namespace Editor.BLL.EditorDB
                 // ImageEdit.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, EditorConfig.TaskCount), aIdlist =>
                 {
-                    using (DbCommand _UpdateCommand = e08z5mg5Nc.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (DbCommand _UpdateCommand = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (DbCommand _DefaultTagCommand = e08z5mg5Nc.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _DefaultTagCommand = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
                             foreach (long item in aIdlist)
                             {
-                                e08z5mg5Nc.SetParameter(_UpdateCommand, "UUID", item);
-                                MSeniorIosDetail _goalItem = e08z5mg5Nc.GetModel(_DBHelper.Conn, item);
+                                s_ISeniorIosDetail.SetParameter(_UpdateCommand, "UUID", item);
+                                MSeniorIosDetail _goalItem = s_ISeniorIosDetail.GetModel(_DBHelper.Conn, item);
                                 // Only records whose URLs actually change are written, tagged and
                                 // marked in the tree status.
                                 if (URLEditFun(_goalItem, aTemplate))
@@ -284,13 +284,13 @@ namespace Editor.BLL.EditorDB
                                         _goalItem.Tag = ETagType.TrackComplete;
                                     }
                                     _goalItem.LastUpdateTime = _UpdateTime;
-                                    e08z5mg5Nc.SetParameter(_UpdateCommand, _goalItem, _UpdateColumns.ToArray());
-                                    e08z5mg5Nc.ExecuteNonQuery(_UpdateCommand);
+                                    s_ISeniorIosDetail.SetParameter(_UpdateCommand, _goalItem, _UpdateColumns.ToArray());
+                                    s_ISeniorIosDetail.ExecuteNonQuery(_UpdateCommand);
 
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        e08z5mg5Nc.SetParameter(_DefaultTagCommand, "UUID", _goalItem.UUID);
-                                        e08z5mg5Nc.ExecuteNonQuery(_DefaultTagCommand);
+                                        s_ISeniorIosDetail.SetParameter(_DefaultTagCommand, "UUID", _goalItem.UUID);
+                                        s_ISeniorIosDetail.ExecuteNonQuery(_DefaultTagCommand);
                                     }
                                     _TreeStatus.Add(EDataType.ViewIoSDetail, _goalItem.GroupUUID);
                                 }
@@ -432,13 +432,13 @@ namespace Editor.BLL.EditorDB
                 }
                 // The reader, the update and the default-tag command all run on the same
                 // connection inside one transaction, one row at a time.
-                using (DbCommand _Select = e08z5mg5Nc.GetSelectCommand(_DBHelper.Conn, null, null, null, _Conditions))
+                using (DbCommand _Select = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, null, null, null, _Conditions))
                 {
-                    using (DbCommand _Update = e08z5mg5Nc.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                    using (DbCommand _Update = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                     {
-                        using (DbCommand _DefaultTagCommand = e08z5mg5Nc.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _DefaultTagCommand = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (var reader = e08z5mg5Nc.ExecuteReader(_Select))
+                            using (var reader = s_ISeniorIosDetail.ExecuteReader(_Select))
                             {
                                 if (reader != null)
                                 {
@@ -479,13 +479,13 @@ namespace Editor.BLL.EditorDB
                                             _ValueItem.LastUpdateTime = _UpdateTime;
                                             // The UUID comes from the row just read, because the
                                             // update targets that row.
-                                            e08z5mg5Nc.SetParameter(_Update, "UUID", _ValueItem.UUID);
-                                            e08z5mg5Nc.SetParameter(_Update, _ValueItem, _UpdateColumns);
-                                            e08z5mg5Nc.ExecuteNonQuery(_Update);
+                                            s_ISeniorIosDetail.SetParameter(_Update, "UUID", _ValueItem.UUID);
+                                            s_ISeniorIosDetail.SetParameter(_Update, _ValueItem, _UpdateColumns);
+                                            s_ISeniorIosDetail.ExecuteNonQuery(_Update);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                e08z5mg5Nc.SetParameter(_DefaultTagCommand, "UUID", _ValueItem.UUID);
-                                                e08z5mg5Nc.ExecuteNonQuery(_DefaultTagCommand);
+                                                s_ISeniorIosDetail.SetParameter(_DefaultTagCommand, "UUID", _ValueItem.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(_DefaultTagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.ViewIoSDetail, _ValueItem.GroupUUID);
                                         }

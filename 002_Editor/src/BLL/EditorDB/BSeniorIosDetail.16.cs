@@ -111,9 +111,9 @@ namespace Editor.BLL.EditorDB
 					try
 					{
 						List<SqlWhere> select = new List<SqlWhere>();
-						SqlWhere where = modelConvert.GetWhereContain(ESqlConnectionSign.And, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, taskUuid);
+						SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, taskUuid);
 						select.Add(where);
-						using (DbCommand selectCommand = modelConvert.GetSelectCommand(sourceDBHelper.Conn, select, null, null, selectColumns))
+						using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(sourceDBHelper.Conn, select, null, null, selectColumns))
 						using (DbDataReader reader = ((IBasic)modelConvert).ExecuteReader(selectCommand))
 						{
 							if (reader != null)
@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
 
 									Int64 uuid = GuidFactory.GetGuid(key);
 
-									DbCommand c = modelConvert.GetCopyCommand(sourceDBHelper.Conn, model.UUID, parentGroup.PlanUUID, parentGroup.PlanID, parentGroup.UUID, parentGroup.ID, uuid);
+									DbCommand c = s_ISeniorIosDetail.GetCopyCommand(sourceDBHelper.Conn, model.UUID, parentGroup.PlanUUID, parentGroup.PlanID, parentGroup.UUID, parentGroup.ID, uuid);
 									((IBasic)modelConvert).ExecuteNonQuery(c);
 
 									gridAgent.Add(EDataType.iOS, parentGroup.UUID, uuid);
@@ -332,11 +332,11 @@ namespace Editor.BLL.EditorDB
 						if (comm != null && comm.IsCancel) return;
 
 						List<SqlWhere> select = new List<SqlWhere>();
-						SqlWhere where = modelConvert.GetWhereContain(ESqlConnectionSign.And, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, taskUuid);
+						SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, taskUuid);
 						select.Add(where);
-						using (DbCommand selectCommand = modelConvert.GetSelectCommand(sourceDBHelper.Conn, select, null, null, selectColumns))
-						using (DbCommand updateCommand = modelConvert.GetUpdateCommand(sourceDBHelper.Conn, 0, updateColumns))
-						using (DbCommand deleteCommand = modelConvert.GetDeleteCommand(sourceDBHelper.Conn, 0))
+						using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(sourceDBHelper.Conn, select, null, null, selectColumns))
+						using (DbCommand updateCommand = s_ISeniorIosDetail.GetUpdateCommand(sourceDBHelper.Conn, 0, updateColumns))
+						using (DbCommand deleteCommand = s_ISeniorIosDetail.GetDeleteCommand(sourceDBHelper.Conn, 0))
 						using (DbDataReader reader = ((IBasic)modelConvert).ExecuteReader(selectCommand))
 						{
 							if (reader != null)
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
 									// The re-add under the row's own plan and group, with a new
 									// UUID, is issued before the original row is deleted or
 									// updated below.
-									DbCommand c = modelConvert.GetDeleteReAddCommand(sourceDBHelper.Conn,
+									DbCommand c = s_ISeniorIosDetail.GetDeleteReAddCommand(sourceDBHelper.Conn,
 																									model.UUID,
 																									model.PlanUUID, model.PlanID,
 																									model.GroupUUID, model.GroupID,
@@ -380,7 +380,7 @@ namespace Editor.BLL.EditorDB
 										model.Tag = ETagType.Modify;
 										model.LastUpdateTime = DateTime.Now;
 										((IBasic)modelConvert).SetParameter(updateCommand, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, model.UUID);
-										modelConvert.SetParameter(updateCommand, model, updateColumns);
+										s_ISeniorIosDetail.SetParameter(updateCommand, model, updateColumns);
 										((IBasic)modelConvert).ExecuteNonQuery(updateCommand);
 									}
 
@@ -526,11 +526,11 @@ namespace Editor.BLL.EditorDB
 						if (comm != null && comm.IsCancel) return;
 
 						List<SqlWhere> select = new List<SqlWhere>();
-						SqlWhere where = modelConvert.GetWhereContain(ESqlConnectionSign.And, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, taskUuid);
+						SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, taskUuid);
 						select.Add(where);
-						using (DbCommand selectCommand = modelConvert.GetSelectCommand(sourceDBHelper.Conn, select, null, null, selectColumns))
-						using (DbCommand updateCommand = modelConvert.GetUpdateCommand(sourceDBHelper.Conn, 0, updateColumns))
-						using (DbCommand deleteCommand = modelConvert.GetDeleteCommand(sourceDBHelper.Conn, 0))
+						using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(sourceDBHelper.Conn, select, null, null, selectColumns))
+						using (DbCommand updateCommand = s_ISeniorIosDetail.GetUpdateCommand(sourceDBHelper.Conn, 0, updateColumns))
+						using (DbCommand deleteCommand = s_ISeniorIosDetail.GetDeleteCommand(sourceDBHelper.Conn, 0))
 						using (DbDataReader reader = ((IBasic)modelConvert).ExecuteReader(selectCommand))
 						{
 							if (reader != null)
@@ -548,7 +548,7 @@ namespace Editor.BLL.EditorDB
 									// The copy under parentGroup is issued before the
 									// Delete/Modify handling, so it still reads the source row in
 									// its original state.
-									DbCommand c = modelConvert.GetCopyCommand(sourceDBHelper.Conn, model.UUID, parentGroup.PlanUUID, parentGroup.PlanID, parentGroup.UUID, parentGroup.ID, uuid);
+									DbCommand c = s_ISeniorIosDetail.GetCopyCommand(sourceDBHelper.Conn, model.UUID, parentGroup.PlanUUID, parentGroup.PlanID, parentGroup.UUID, parentGroup.ID, uuid);
 									((IBasic)modelConvert).ExecuteNonQuery(c);
 
 									gridAgent.Add(EDataType.iOS, parentGroup.UUID, uuid);
@@ -569,7 +569,7 @@ namespace Editor.BLL.EditorDB
 										model.Tag = ETagType.Modify;
 										model.LastUpdateTime = DateTime.Now;
 										((IBasic)modelConvert).SetParameter(updateCommand, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, model.UUID);
-										modelConvert.SetParameter(updateCommand, model, updateColumns);
+										s_ISeniorIosDetail.SetParameter(updateCommand, model, updateColumns);
 										((IBasic)modelConvert).ExecuteNonQuery(updateCommand);
 									}
 									treeStatus.Add(EDataType.iOS, model.GroupUUID);
@@ -670,12 +670,12 @@ namespace Editor.BLL.EditorDB
 						if (comm != null && comm.IsCancel) return;
 
 						List<SqlWhere> select = new List<SqlWhere>();
-						SqlWhere where = modelConvert.GetWhereContain(ESqlConnectionSign.And, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, taskUuid);
+						SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, taskUuid);
 						select.Add(where);
 						// Rows are read through the source connection and inserted through the
 						// target connection, which is a different one when the helpers differ.
-						using (DbCommand selectCommand = modelConvert.GetSelectCommand(_SourceDBHelper.Conn, select, null, null, null))
-						using (DbCommand insertCommand = modelConvert.GetInsertCommand(_TargetDBHelper.Conn))
+						using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(_SourceDBHelper.Conn, select, null, null, null))
+						using (DbCommand insertCommand = s_ISeniorIosDetail.GetInsertCommand(_TargetDBHelper.Conn))
 						using (DbDataReader reader = ((IBasic)modelConvert).ExecuteReader(selectCommand))
 						{
 							if (reader != null)
@@ -745,7 +745,7 @@ namespace Editor.BLL.EditorDB
 									model.LocalStatus = ls;
 									UpdateTrackPara(key, model, _ValidColumns, _Para);
 
-									modelConvert.SetParameter(insertCommand, model);
+									s_ISeniorIosDetail.SetParameter(insertCommand, model);
 									((IBasic)modelConvert).ExecuteNonQuery(insertCommand);
 
 									// The grid entry uses the UUID on the model as it was

@@ -264,13 +264,13 @@ namespace Editor.BLL.EditorDB
                 {
                     // Grouping is always passed as null. The index column stands in for the usual
                     // column list.
-                    retCommand = e08z5mg5Nc.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, null, aIndexColumn);
+                    retCommand = s_ISeniorIosDetail.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
                     // Start and end dates come straight from the filter, and a null filter ends in
                     // the catch with a null result.
-                    retCommand = e08z5mg5Nc.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
+                    retCommand = s_ISeniorIosDetail.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
                 }
 
                 return retCommand;
@@ -297,9 +297,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorIosDetail> retModels = new List<MSeniorIosDetail>();
                 Factory.DBHelper dbHelper = new Factory.DBHelper(aKey);
-                using (DbCommand command = e08z5mg5Nc.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = s_ISeniorIosDetail.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dr = e08z5mg5Nc.ExecuteReader(command))
+                    using (DbDataReader dr = s_ISeniorIosDetail.ExecuteReader(command))
                     {
                         if (dr != null)
                         {
@@ -347,12 +347,12 @@ namespace Editor.BLL.EditorDB
                 // the UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
                     whereUUIDs.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = e08z5mg5Nc.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
                     whereUUIDs.Add(whereUUID);
                 }
                 return GetList(aKey, whereUUIDs, null, null, aColumns);
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> whereUUIDs = new List<SqlWhere>();
                 // This filters on ID, not UUID as the list loaders do, so the two keys must not be
                 // mixed up by callers.
-                SqlWhere whereUUID = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.ID, aID);
+                SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.ID, aID);
                 whereUUIDs.Add(whereUUID);
                 var retIndices = GetList(aKey, whereUUIDs, null, null, aColumns);
                 // If more than one row matches, only the first one read is returned. A failed
@@ -414,9 +414,9 @@ namespace Editor.BLL.EditorDB
                 // Same contract as GetList: null means failure and an empty list means no rows.
                 List<MSeniorIosDetail> retModels = new List<MSeniorIosDetail>();
                 Factory.DBHelper dbHelper = new Factory.DBHelper(aKey);
-                using (DbCommand command = e08z5mg5Nc.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = s_ISeniorIosDetail.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dr = e08z5mg5Nc.ExecuteReader(command))
+                    using (DbDataReader dr = s_ISeniorIosDetail.ExecuteReader(command))
                     {
                         if (dr != null)
                         {
@@ -498,14 +498,14 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> whereUUIDs = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
                     whereUUIDs.Add(whereUUID);
                 }
                 else
                 {
                     // The whole id list goes into one containment condition. A very long list
                     // makes one large condition, not many queries.
-                    SqlWhere whereUUID = e08z5mg5Nc.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
                     whereUUIDs.Add(whereUUID);
                 }
                 return GetListUnion(aKey, whereUUIDs, null, null, aColumns);
@@ -532,9 +532,9 @@ namespace Editor.BLL.EditorDB
                 List<MSeniorIosDetail> retModels = new List<MSeniorIosDetail>();
                 Factory.DBHelper dbHelper = new Factory.DBHelper(aKey);
                 // A null filter throws when the dates are read, and the method returns null.
-                using (DbCommand command = e08z5mg5Nc.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = s_ISeniorIosDetail.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dr = e08z5mg5Nc.ExecuteReader(command))
+                    using (DbDataReader dr = s_ISeniorIosDetail.ExecuteReader(command))
                     {
                         if (dr != null)
                         {
@@ -643,12 +643,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> whereUUIDs = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
                     whereUUIDs.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = e08z5mg5Nc.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
                     whereUUIDs.Add(whereUUID);
                 }
                 // Sorting and grouping are passed as null, so row order is left to the database,

@@ -35,7 +35,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // The command is disposed after the callback has read all rows, so the callback
                 // must not keep the reader.
-                using (DbCommand _Command = e08z5mg5Nc.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Command = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_Command, aCallback);
                 }
@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand _Command = e08z5mg5Nc.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Command = s_ISeniorIosDetail.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_Command, aCallback);
                 }
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // The filter's StartDate and EndDate bound the rows, so aRecordReportFilter must
                 // not be null; a null filter is only logged.
-                using (DbCommand _Command = e08z5mg5Nc.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Command = s_ISeniorIosDetail.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_Command, aCallback);
                 }

@@ -81,17 +81,17 @@ namespace Editor.BLL.EditorDB
                         DBHelper _DBHelperTemp = new DBHelper(aKey);
                         
                         List<SqlWhere> wheres = new List<SqlWhere>();
-                        SqlWhere where = Instance.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_UUID, aSelectUuids.Cast<object>().ToList());
+                        SqlWhere where = s_ISeniorIosDetail.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_UUID, aSelectUuids.Cast<object>().ToList());
                         wheres.Add(where);
                         // The write lock is taken before the try block, so the finally block
                         // always releases it, even when the batch throws an exception.
                         _DBHelperTemp.BeginWrite();
                         try
                         {
-                            using (DbCommand _UpdateComm = Instance.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                            using (DbCommand _UpdateComm = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                             {
                                 using (DbCommand _SelCmd =
-                                       Instance.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumn))
+                                       s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumn))
                                 {
                                     ConcurrentDictionary<long, long> dic = new ConcurrentDictionary<long, long>();
                                     
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
                         DbConnection conn=_DBHelperTemp.Conn;
                         
                         List<SqlWhere> _Wheres = new List<SqlWhere>();
-                        SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_UUID,aParents);
+                        SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_UUID,aParents);
                         _Wheres.Add(where);
 
                         // The data type of a batch is taken from its first id. Only group ids are
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
                             case EDataType.Group:
                             {
                                 using (DbCommand _SelCmd =
-                                       Instance.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null,
+                                       s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null,
                                            _ParentSelectColumns))
                                 {
                                     _GridAgent.RepeatCheckForUpdate_Parent(_SelCmd, _DBHelper, null,
@@ -357,14 +357,14 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount),
                     uuids =>
                     {
-                        using (DbCommand _Comm = Instance.GetSelectCommand(_DBHelper.Conn,false,
+                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn,false,
                                    new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
                         {
-                            using (DbCommand _ParentComm = Instance.GetRestoreCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _ParentComm = s_ISeniorIosDetail.GetRestoreCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbCommand _DeleteComm = Instance.GetDeleteCommand(_DBHelper.Conn, 0))
+                                using (DbCommand _DeleteComm = s_ISeniorIosDetail.GetDeleteCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader _Reader = Instance.ExecuteReader(_Comm))
+                                    using (DbDataReader _Reader = s_ISeniorIosDetail.ExecuteReader(_Comm))
                                     {
                                         try
                                         {
@@ -392,14 +392,14 @@ namespace Editor.BLL.EditorDB
                                                         // earlier state.
                                                         case ETagType.New:
                                                             _GridAgent.Delete(EDataType.SeniorIosDetail, dao.UUID);
-                                                            Instance.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
-                                                            Instance.ExecuteNonQuery(_DeleteComm);
+                                                            s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
+                                                            s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                             break;
                                                         // Any other tag is handed to the restore command,
                                                         // which works on the record's own uuid.
                                                         default:
-                                                            Instance.SetParameter(_ParentComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
-                                                            Instance.ExecuteNonQuery(_ParentComm);
+                                                            s_ISeniorIosDetail.SetParameter(_ParentComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
+                                                            s_ISeniorIosDetail.ExecuteNonQuery(_ParentComm);
                                                             break;
                                                     }
 
@@ -502,15 +502,15 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // Every record in group aUUID is processed, whatever its current tag.
-                SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
                 _Wheres.Add(where);
-                using (DbCommand _Comm = Instance.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
-                    using (DbCommand _ParentComm = Instance.GetRestoreCommand(aConn, 0))
+                    using (DbCommand _ParentComm = s_ISeniorIosDetail.GetRestoreCommand(aConn, 0))
                     {
-                        using (DbCommand _DeleteComm = Instance.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _DeleteComm = s_ISeniorIosDetail.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _Reader = Instance.ExecuteReader(_Comm))
+                            using (DbDataReader _Reader = s_ISeniorIosDetail.ExecuteReader(_Comm))
                             {
                                 if (_Reader != null)
                                 {
@@ -532,12 +532,12 @@ namespace Editor.BLL.EditorDB
                                             case ETagType.New:
                                                 //还原未同步过来的新建数据，直接删除
                                                 aGridAgent.Delete(EDataType.SeniorIosDetail, dao.UUID);
-                                                Instance.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
-                                                Instance.ExecuteNonQuery(_DeleteComm);
+                                                s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                 break;
                                             default:
-                                                Instance.SetParameter(_ParentComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
-                                                Instance.ExecuteNonQuery(_ParentComm);
+                                                s_ISeniorIosDetail.SetParameter(_ParentComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(_ParentComm);
                                                 break;
                                         }
 
@@ -606,14 +606,14 @@ namespace Editor.BLL.EditorDB
                     {
                         DbConnection conn = _DBHelper.Conn;
 
-                        using (DbCommand _Comm = Instance.GetSelectCommand(conn,false,
+                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(conn,false,
                                    new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
                         {
-                            using (DbCommand _DeleteComm = Instance.GetDeleteCommand(conn, 0))
+                            using (DbCommand _DeleteComm = s_ISeniorIosDetail.GetDeleteCommand(conn, 0))
                             {
-                                using (DbCommand _RecycleComm = Instance.GetUpdateCommand(conn, 0, _UpdateColumns))
+                                using (DbCommand _RecycleComm = s_ISeniorIosDetail.GetUpdateCommand(conn, 0, _UpdateColumns))
                                 {
-                                    using (DbDataReader _Reader = Instance.ExecuteReader(_Comm))
+                                    using (DbDataReader _Reader = s_ISeniorIosDetail.ExecuteReader(_Comm))
                                     {
                                         try
                                         {
@@ -638,8 +638,8 @@ namespace Editor.BLL.EditorDB
                                                         // and later restored or undone.
                                                         case ETagType.New:
                                                             _GridAgent.Delete(EDataType.SeniorIosDetail, _MData.UUID);
-                                                            Instance.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
-                                                            Instance.ExecuteNonQuery(_DeleteComm);
+                                                            s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
+                                                            s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                             break;
                                                         default:
                                                             // Only the status and update time are written,
@@ -648,9 +648,9 @@ namespace Editor.BLL.EditorDB
                                                             // touched.
                                                             _MData.Tag = ETagType.Deleted;
                                                             _MData.LastUpdateTime = DateTime.Now;
-                                                            Instance.SetParameter(_RecycleComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
-                                                            Instance.SetParameter(_RecycleComm, _MData, _UpdateColumns);
-                                                            Instance.ExecuteNonQuery(_RecycleComm);
+                                                            s_ISeniorIosDetail.SetParameter(_RecycleComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
+                                                            s_ISeniorIosDetail.SetParameter(_RecycleComm, _MData, _UpdateColumns);
+                                                            s_ISeniorIosDetail.ExecuteNonQuery(_RecycleComm);
                                                             break;
                                                     }
 
@@ -748,15 +748,15 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // All records of group aUUID are selected for deletion.
-                SqlWhere where = Instance.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.PROP_GROUP_UUID, aUUID);
                 _Wheres.Add(where);
-                using (DbCommand _Comm = Instance.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
-                    using (DbCommand _DeleteComm = Instance.GetDeleteCommand(aConn, 0))
+                    using (DbCommand _DeleteComm = s_ISeniorIosDetail.GetDeleteCommand(aConn, 0))
                     {
-                        using (DbCommand _RecycleComm = Instance.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                        using (DbCommand _RecycleComm = s_ISeniorIosDetail.GetUpdateCommand(aConn, 0, _UpdateColumns))
                         {
-                            using (DbDataReader _Reader = Instance.ExecuteReader(_Comm))
+                            using (DbDataReader _Reader = s_ISeniorIosDetail.ExecuteReader(_Comm))
                             {
                                 if (_Reader != null)
                                 {
@@ -778,15 +778,15 @@ namespace Editor.BLL.EditorDB
                                             // Deleted.
                                             case ETagType.New:
                                                 aGridAgent.Delete(EDataType.SeniorIosDetail, _MData.UUID);
-                                                Instance.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
-                                                Instance.ExecuteNonQuery(_DeleteComm);
+                                                s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                 break;
                                             default:
                                                 _MData.Tag = ETagType.Deleted;
                                                 _MData.LastUpdateTime = DateTime.Now;
-                                                Instance.SetParameter(_RecycleComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
-                                                Instance.SetParameter(_RecycleComm, _MData, _UpdateColumns);
-                                                Instance.ExecuteNonQuery(_RecycleComm);
+                                                s_ISeniorIosDetail.SetParameter(_RecycleComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(_RecycleComm, _MData, _UpdateColumns);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(_RecycleComm);
                                                 break;
                                         }
 
@@ -864,7 +864,7 @@ namespace Editor.BLL.EditorDB
                         DBHelper _DBHelperTemp = new DBHelper(aKey);
                         DbConnection conn=_DBHelperTemp.Conn;
                         
-                        using (DbCommand _Comm = Instance.GetSelectCommand(conn,false,
+                        using (DbCommand _Comm = s_ISeniorIosDetail.GetSelectCommand(conn,false,
                                    new SqlWhere(ESqlConnectionSign.And, (int)ESearchType.Equal, JW_SeniorIosDetail.PROP_UUID,uuids),_SelectColumns))
                         {
                             // A false result marks the whole job as failed. The batch returns

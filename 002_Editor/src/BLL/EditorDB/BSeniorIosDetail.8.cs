@@ -63,16 +63,16 @@ namespace Editor.BLL.EditorDB
                 //更新条件
                 List<SqlWhere> todos = new List<SqlWhere>();
                 //更新条件-分组
-                SqlWhere where = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
                 // Selects every row of the old group, so an empty group simply does nothing and
                 // returns true.
                 todos.Add(where);
 
                 //获取源数据
-                using (var command = e08z5mg5Nc.GetSelectCommand(aConn, todos, null, null, columns))
-                using (var updatecommand = e08z5mg5Nc.GetUpdateCommand(aConn, 0, updatecolumns))
-                using (var deletecommand = e08z5mg5Nc.GetDeleteCommand(aConn, 0))
-                using (var reader = e08z5mg5Nc.ExecuteReader(command))
+                using (var command = s_ISeniorIosDetail.GetSelectCommand(aConn, todos, null, null, columns))
+                using (var updatecommand = s_ISeniorIosDetail.GetUpdateCommand(aConn, 0, updatecolumns))
+                using (var deletecommand = s_ISeniorIosDetail.GetDeleteCommand(aConn, 0))
+                using (var reader = s_ISeniorIosDetail.ExecuteReader(command))
                 {
                     // A null reader is treated as no rows, not as a failure.
                     if (reader != null)
@@ -88,11 +88,11 @@ namespace Editor.BLL.EditorDB
                             //生成新UUID
                             Int64 newuuid = GuidFactory.GetGuid(aKey);
                             //更新删至备份表
-                            var delbak = e08z5mg5Nc.GetDeleteReAddCommand(aConn, temp.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, newuuid);
+                            var delbak = s_ISeniorIosDetail.GetDeleteReAddCommand(aConn, temp.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, newuuid);
                             // This copies the source row into the target group under newuuid
                             // before the source row is deleted or tagged. The order value passed
                             // is always 0, so moved rows keep no ordering of their own.
-                            e08z5mg5Nc.ExecuteNonQuery(delbak);
+                            s_ISeniorIosDetail.ExecuteNonQuery(delbak);
                             aGridAgent.Add(EDataType.SeniorIosDetail, aNewGroupUUID, newuuid);
 
                             // Rows still tagged Add are physically deleted, along with their grid
@@ -103,16 +103,16 @@ namespace Editor.BLL.EditorDB
                             {
                                 //Tag为新增直接删除
                                 aGridAgent.Delete(EDataType.SeniorIosDetail, temp.UUID);
-                                e08z5mg5Nc.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
-                                e08z5mg5Nc.ExecuteNonQuery(deletecommand);
+                                s_ISeniorIosDetail.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                s_ISeniorIosDetail.ExecuteNonQuery(deletecommand);
                             }
                             else
                             {
                                 temp.Tag = ETagType.Del;
                                 temp.LastUpdateTime = DateTime.Now;
-                                e08z5mg5Nc.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
-                                e08z5mg5Nc.SetParameter(updatecommand, temp, updatecolumns);
-                                e08z5mg5Nc.ExecuteNonQuery(updatecommand);
+                                s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                s_ISeniorIosDetail.SetParameter(updatecommand, temp, updatecolumns);
+                                s_ISeniorIosDetail.ExecuteNonQuery(updatecommand);
                             }
 
                             // The key and the value are the same group UUID, so the dictionary
@@ -284,16 +284,16 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere where = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(where);
 
                             //获取源数据
-                            using (var command = e08z5mg5Nc.GetSelectCommand(tempconn, todos, null, null, _SelectColumns))
-                            using (var updatecommand = e08z5mg5Nc.GetUpdateCommand(tempconn, 0, _UpdateColumns))
-                            using (var deletecommand = e08z5mg5Nc.GetDeleteCommand(tempconn, 0))
-                            using (var reader = e08z5mg5Nc.ExecuteReader(command))
+                            using (var command = s_ISeniorIosDetail.GetSelectCommand(tempconn, todos, null, null, _SelectColumns))
+                            using (var updatecommand = s_ISeniorIosDetail.GetUpdateCommand(tempconn, 0, _UpdateColumns))
+                            using (var deletecommand = s_ISeniorIosDetail.GetDeleteCommand(tempconn, 0))
+                            using (var reader = s_ISeniorIosDetail.ExecuteReader(command))
                             {
                                 if (reader != null)
                                 {
@@ -310,12 +310,12 @@ namespace Editor.BLL.EditorDB
                                         //生成新UUID
                                         Int64 newuuid = GuidFactory.GetGuid(aKey);
                                         //更新剪切源，剔除并放入最新分组，更新排序值
-                                        var cutcommand = e08z5mg5Nc.GetDeleteReAddCommand(tempconn, temp.UUID, _ParentGroup.Prj_UUID, _ParentGroup.IndexID, _ParentGroup.UUID, _TaskCurrentCount + 1, newuuid);
+                                        var cutcommand = s_ISeniorIosDetail.GetDeleteReAddCommand(tempconn, temp.UUID, _ParentGroup.Prj_UUID, _ParentGroup.IndexID, _ParentGroup.UUID, _TaskCurrentCount + 1, newuuid);
                                         // The copy is written before the source row is removed or
                                         // tagged. The order value is the shared progress counter
                                         // plus one, which gives later rows higher positions, for
                                         // example 1, 2 and 3 for the first three rows.
-                                        e08z5mg5Nc.ExecuteNonQuery(cutcommand);
+                                        s_ISeniorIosDetail.ExecuteNonQuery(cutcommand);
 
                                         //在映射添加需要移除的网格数据
                                         gridagent.Add(EDataType.SeniorIosDetail, _ParentGroup.UUID, newuuid);
@@ -325,17 +325,17 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //Tag为新增直接删除
                                             gridagent.Delete(EDataType.SeniorIosDetail, temp.UUID);
-                                            e08z5mg5Nc.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
-                                            e08z5mg5Nc.ExecuteNonQuery(deletecommand);
+                                            s_ISeniorIosDetail.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                            s_ISeniorIosDetail.ExecuteNonQuery(deletecommand);
                                         }
                                         else
                                         {
                                             temp.Tag = ETagType.Del;
                                             temp.LastUpdateTime = DateTime.Now;
                                             //将源数据标记成删除状态
-                                            e08z5mg5Nc.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
-                                            e08z5mg5Nc.SetParameter(updatecommand, temp, _UpdateColumns);
-                                            e08z5mg5Nc.ExecuteNonQuery(updatecommand);
+                                            s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                            s_ISeniorIosDetail.SetParameter(updatecommand, temp, _UpdateColumns);
+                                            s_ISeniorIosDetail.ExecuteNonQuery(updatecommand);
                                         }
 
                                         //记录父编号
@@ -498,14 +498,14 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere where = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(where);
 
                             //获取源数据
-                            using (var command = e08z5mg5Nc.GetSelectCommand(tempconn, todos, null, null, _SelectColumns))
-                            using (var reader = e08z5mg5Nc.ExecuteReader(command))
+                            using (var command = s_ISeniorIosDetail.GetSelectCommand(tempconn, todos, null, null, _SelectColumns))
+                            using (var reader = s_ISeniorIosDetail.ExecuteReader(command))
                             {
                                 if (reader != null)
                                 {
@@ -522,11 +522,11 @@ namespace Editor.BLL.EditorDB
                                         //生成新UUID
                                         Int64 newuuid = GuidFactory.GetGuid(aKey);
                                         //复制成新数据，到新位置
-                                        var copycommand = e08z5mg5Nc.GetCopyCommand(tempconn, temp.UUID, _ParentGroup.Prj_UUID, _ParentGroup.IndexID, _ParentGroup.UUID, _TaskCurrentCount + 1, newuuid);
+                                        var copycommand = s_ISeniorIosDetail.GetCopyCommand(tempconn, temp.UUID, _ParentGroup.Prj_UUID, _ParentGroup.IndexID, _ParentGroup.UUID, _TaskCurrentCount + 1, newuuid);
                                         // The sort value is the running counter plus one, so rows
                                         // pasted across several target groups keep counting up
                                         // instead of restarting at 1 for each group.
-                                        e08z5mg5Nc.ExecuteNonQuery(copycommand);
+                                        s_ISeniorIosDetail.ExecuteNonQuery(copycommand);
 
                                         //在映射添加新的网格数据
                                         gridagent.Add(EDataType.SeniorIosDetail, _ParentGroup.UUID, newuuid);
@@ -689,14 +689,14 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere xlparawhere = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere xlparawhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(xlparawhere);
 
                             //获取源数据
-                            using (var command = e08z5mg5Nc.GetSelectDBLinkCommand(tempconn, _Para, todos))
-                            using (var reader = e08z5mg5Nc.ExecuteReader(command))
+                            using (var command = s_ISeniorIosDetail.GetSelectDBLinkCommand(tempconn, _Para, todos))
+                            using (var reader = s_ISeniorIosDetail.ExecuteReader(command))
                             {
                                 if (reader != null)
                                 {
@@ -730,8 +730,8 @@ namespace Editor.BLL.EditorDB
                                         temp.LastUpdateUserID = EditorConfig.UserID;
 
                                         //插入新数据
-                                        var insertcommand = e08z5mg5Nc.GetInsertCommand(tempconn, temp);
-                                        e08z5mg5Nc.ExecuteNonQuery(insertcommand);
+                                        var insertcommand = s_ISeniorIosDetail.GetInsertCommand(tempconn, temp);
+                                        s_ISeniorIosDetail.ExecuteNonQuery(insertcommand);
 
                                         //记录当前进度
                                         _TaskCurrentCount++;
@@ -884,16 +884,16 @@ namespace Editor.BLL.EditorDB
                 //更新条件
                 List<SqlWhere> todos = new List<SqlWhere>();
                 //更新条件-分组
-                SqlWhere where = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
                 // Selects every row of the old group, so an empty group does nothing and skips the
                 // duplicate check.
                 todos.Add(where);
 
                 //获取源数据
-                using (var command = e08z5mg5Nc.GetSelectCommand(aConn, todos, null, null, columns))
-                using (var updatecommand = e08z5mg5Nc.GetUpdateCommand(aConn, 0, updatecolumns))
-                using (var deletecommand = e08z5mg5Nc.GetDeleteCommand(aConn, 0))
-                using (var reader = e08z5mg5Nc.ExecuteReader(command))
+                using (var command = s_ISeniorIosDetail.GetSelectCommand(aConn, todos, null, null, columns))
+                using (var updatecommand = s_ISeniorIosDetail.GetUpdateCommand(aConn, 0, updatecolumns))
+                using (var deletecommand = s_ISeniorIosDetail.GetDeleteCommand(aConn, 0))
+                using (var reader = s_ISeniorIosDetail.ExecuteReader(command))
                 {
                     if (reader != null)
                     {
@@ -907,8 +907,8 @@ namespace Editor.BLL.EditorDB
                             //生成新UUID
                             Int64 newuuid = GuidFactory.GetGuid(aKey);
                             //复制成新数据，放入新分组
-                            var copycommand = e08z5mg5Nc.GetCopyCommand(aConn, temp.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newuuid);
-                            e08z5mg5Nc.ExecuteNonQuery(copycommand);
+                            var copycommand = s_ISeniorIosDetail.GetCopyCommand(aConn, temp.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newuuid);
+                            s_ISeniorIosDetail.ExecuteNonQuery(copycommand);
 
                             //在映射添加新的网格数据
                             aGridAgent.Add(EDataType.SeniorIosDetail, aNewGroupUUID, newuuid);
@@ -922,17 +922,17 @@ namespace Editor.BLL.EditorDB
                             {
                                 //Tag为新增直接删除
                                 aGridAgent.Delete(EDataType.SeniorIosDetail, temp.UUID);
-                                e08z5mg5Nc.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
-                                e08z5mg5Nc.ExecuteNonQuery(deletecommand);
+                                s_ISeniorIosDetail.SetParameter(deletecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                s_ISeniorIosDetail.ExecuteNonQuery(deletecommand);
                             }
                             else
                             {
                                 temp.Tag = ETagType.Del;
                                 temp.LastUpdateTime = DateTime.Now;
                                 //将源数据标记成删除状态
-                                e08z5mg5Nc.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
-                                e08z5mg5Nc.SetParameter(updatecommand, temp, updatecolumns);
-                                e08z5mg5Nc.ExecuteNonQuery(updatecommand);
+                                s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
+                                s_ISeniorIosDetail.SetParameter(updatecommand, temp, updatecolumns);
+                                s_ISeniorIosDetail.ExecuteNonQuery(updatecommand);
                             }
 
                             // Records the source group as changed in the tree status, alongside

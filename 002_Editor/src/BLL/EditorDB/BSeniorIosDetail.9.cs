@@ -63,12 +63,12 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<Int64, Int64> NotValidUUID = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> WhereData = new List<SqlWhere>();
-                SqlWhere TmpWhere = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.Col_GroupUUID, aOldGroupUUID);
+                SqlWhere TmpWhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.Col_GroupUUID, aOldGroupUUID);
                 WhereData.Add(TmpWhere);
 
-                using (DbCommand SelCommand = e08z5mg5Nc.GetSelectCommand(aConn, WhereData, null, null, SelColumns))
+                using (DbCommand SelCommand = s_ISeniorIosDetail.GetSelectCommand(aConn, WhereData, null, null, SelColumns))
                 {
-                    using (DbDataReader aReader = e08z5mg5Nc.ExecuteReader(SelCommand))
+                    using (DbDataReader aReader = s_ISeniorIosDetail.ExecuteReader(SelCommand))
                     {
                         #region 磁盘写入
                         if (aReader != null)
@@ -86,9 +86,9 @@ namespace Editor.BLL.EditorDB
 
                                 // This command is created for every row and is not wrapped in a
                                 // using block, unlike the select command around it.
-                                DbCommand CopyCommand = e08z5mg5Nc.GetCopyCommand(aConn, InData.UUID,
+                                DbCommand CopyCommand = s_ISeniorIosDetail.GetCopyCommand(aConn, InData.UUID,
                                     aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, TmpUUID);
-                                e08z5mg5Nc.ExecuteNonQuery(CopyCommand);
+                                s_ISeniorIosDetail.ExecuteNonQuery(CopyCommand);
                                 aGridAgent.Add(EDataType.SSeniorIosDetail, aNewGroupUUID, TmpUUID);
                                 aTreeStatus.Add(EDataType.SSeniorIosDetail, aNewGroupUUID);
                                 // One entry per target group, so RepeatValid below runs once,
@@ -153,14 +153,14 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<Int64, Int64> NotValidUUID = new ConcurrentDictionary<long, long>();
                 // One insert command is built once and reused for every row; SetParameter
                 // overwrites its values on each pass.
-                DbCommand InsertCommand = e08z5mg5Nc.GetInsertCommand(TargetDB.Conn);
+                DbCommand InsertCommand = s_ISeniorIosDetail.GetInsertCommand(TargetDB.Conn);
 
-                SqlWhere TmpWhere = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.Col_GroupUUID, aOldGroupUUID);
+                SqlWhere TmpWhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.Col_GroupUUID, aOldGroupUUID);
                 List<SqlWhere> WhereData = new List<SqlWhere>();
                 WhereData.Add(TmpWhere);
 
-                using (DbCommand SelCommand = e08z5mg5Nc.GetSelectCommand(SourceDB.Conn, WhereData))
-                using (DbDataReader aReader = e08z5mg5Nc.ExecuteReader(SelCommand))
+                using (DbCommand SelCommand = s_ISeniorIosDetail.GetSelectCommand(SourceDB.Conn, WhereData))
+                using (DbDataReader aReader = s_ISeniorIosDetail.ExecuteReader(SelCommand))
                 {
                     #region 磁盘写入
 
@@ -248,9 +248,9 @@ namespace Editor.BLL.EditorDB
 
                             // UUID is read back after the insert for the grid index, so it comes
                             // from the model as set by SetAddDefault, not from the source row.
-                            e08z5mg5Nc.SetParameter(InsertCommand, InData);
+                            s_ISeniorIosDetail.SetParameter(InsertCommand, InData);
 
-                            e08z5mg5Nc.ExecuteNonQuery(InsertCommand);
+                            s_ISeniorIosDetail.ExecuteNonQuery(InsertCommand);
                             aGridAgent.Add(EDataType.SSeniorIosDetail, aNewGroupUUID, InData.UUID);
                             aTreeStatus.Add(EDataType.SSeniorIosDetail, aNewGroupUUID);
                             // This is keyed by the new group, so however many rows are copied, the
@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
 
                             Dictionary<string, List<string>> _UpList = new Dictionary<string, List<string>>();
 
-                            using (DbCommand _UpdateCommand = e08z5mg5Nc.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
+                            using (DbCommand _UpdateCommand = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
                             {
                                 foreach (Int64 _UUID in aDataArr)
                                 {
@@ -346,7 +346,7 @@ namespace Editor.BLL.EditorDB
                                     // on the first row. Later rows only overwrite its value.
                                     if (!_UpList.TryGetValue(aData.CombKey, out TmpData))
                                     {
-                                        if (_IdWhere == null) { _IdWhere = e08z5mg5Nc.GetWhereCommon(aData.CombKey, EWhereSign.Equal); }
+                                        if (_IdWhere == null) { _IdWhere = s_ISeniorIosDetail.GetWhereCommon(aData.CombKey, EWhereSign.Equal); }
                                         _UpList[aData.CombKey] = TmpData = new List<string>();
                                         _UpList[aData.CombKey].Add(_IdWhere.ColumnName);
 
@@ -557,9 +557,9 @@ namespace Editor.BLL.EditorDB
                         #region
                         try
                         {
-                            SqlWhere _Where = e08z5mg5Nc.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.Col_GroupUUID, null);
+                            SqlWhere _Where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.Col_GroupUUID, null);
 
-                            using (DbCommand _UpdateCommand = e08z5mg5Nc.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns, _Where))
+                            using (DbCommand _UpdateCommand = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns, _Where))
                             {
                                 foreach (Int64 _UUID in aDataArr)
                                 {
@@ -585,10 +585,10 @@ namespace Editor.BLL.EditorDB
                                     {
                                         #region 备份到Log
 
-                                        DbCommand _BackupCommand = e08z5mg5Nc.GetBackupCommand(_DBHelper.ConnLog, AEditLogConstant.NoteCdIpadKeywordAlpha,
+                                        DbCommand _BackupCommand = s_ISeniorIosDetail.GetBackupCommand(_DBHelper.ConnLog, AEditLogConstant.NoteCdIpadKeywordAlpha,
                                              aKey, _UpdateTime, EDataType.SSeniorIosDetail, _UUID);
 
-                                        e08z5mg5Nc.ExecuteNonQuery(_BackupCommand);
+                                        s_ISeniorIosDetail.ExecuteNonQuery(_BackupCommand);
                                         #endregion
                                     }
                                     Interlocked.Increment(ref _TaskCurrentCount);

@@ -55,11 +55,11 @@ namespace Editor.BLL.EditorDB
                 {
                     return;
                 }
-                using (DbCommand sSelectComm = LfJFfcoTj98.GetSelectCommand(sDBHelper.Conn, null, null, null, sColumns))
-                using (DbCommand sUpdateComm = LfJFfcoTj98.GetUpdateCommand(sDBHelper.Conn, 0, sUpdateColumns))
-                using (DbCommand sUpdate2Comm = LfJFfcoTj98.GetDefaultTagCommand(sDBHelper.Conn, 0))
+                using (DbCommand sSelectComm = _idal.GetSelectCommand(sDBHelper.Conn, null, null, null, sColumns))
+                using (DbCommand sUpdateComm = _idal.GetUpdateCommand(sDBHelper.Conn, 0, sUpdateColumns))
+                using (DbCommand sUpdate2Comm = _idal.GetDefaultTagCommand(sDBHelper.Conn, 0))
                 {
-                    using (System.Data.Common.DbDataReader sReader = LfJFfcoTj98.ExecuteReader(sSelectComm))
+                    using (System.Data.Common.DbDataReader sReader = _idal.ExecuteReader(sSelectComm))
                     {
                         if (sReader != null)
                         {
@@ -107,17 +107,17 @@ namespace Editor.BLL.EditorDB
                                         sModel.Tag = Editor.Domain.CommEnum.ETagType.AwaitUPdate;
                                     }
                                     sModel.LastUpdateTime = sNowDate;
-                                    LfJFfcoTj98.SetParameter(sUpdateComm, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, sModel.UUID);
-                                    LfJFfcoTj98.SetParameter(sUpdateComm, sModel, sUpdateColumns);
-                                    LfJFfcoTj98.ExecuteNonQuery(sUpdateComm);
+                                    _idal.SetParameter(sUpdateComm, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, sModel.UUID);
+                                    _idal.SetParameter(sUpdateComm, sModel, sUpdateColumns);
+                                    _idal.ExecuteNonQuery(sUpdateComm);
 
                                     // The second update runs only when IgnoreTagCheck is exactly
                                     // 0; any other value leaves the tag as just written by the
                                     // first update.
                                     if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        LfJFfcoTj98.SetParameter(sUpdate2Comm, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, sModel.UUID);
-                                        LfJFfcoTj98.ExecuteNonQuery(sUpdate2Comm);
+                                        _idal.SetParameter(sUpdate2Comm, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, sModel.UUID);
+                                        _idal.ExecuteNonQuery(sUpdate2Comm);
                                     } 
                                     sEditStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorIosMulti, sModel.GroupUUID);
                                 }
@@ -225,11 +225,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int sChangeCount = 0;
-                DbCommand sComm = LfJFfcoTj98.GetInsertCommand(aConn);
+                DbCommand sComm = _idal.GetInsertCommand(aConn);
                 foreach (Editor.Domain.EditorDB.MSeniorIosMulti sModel in aList)
                 {
-                    LfJFfcoTj98.SetParameter(sComm, sModel);
-                    int sCount = LfJFfcoTj98.ExecuteNonQuery(sComm);
+                    _idal.SetParameter(sComm, sModel);
+                    int sCount = _idal.ExecuteNonQuery(sComm);
                     sChangeCount += sCount;
                 }
                 return sChangeCount;
@@ -251,11 +251,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int sChangeCount = 0;
-                DbCommand sComm = LfJFfcoTj98.GetReplaceCommand(aConn);
+                DbCommand sComm = _idal.GetReplaceCommand(aConn);
                 foreach (Editor.Domain.EditorDB.MSeniorIosMulti sModel in aList)
                 {
-                    LfJFfcoTj98.SetParameter(sComm, sModel);
-                    int sCount = LfJFfcoTj98.ExecuteNonQuery(sComm);
+                    _idal.SetParameter(sComm, sModel);
+                    int sCount = _idal.ExecuteNonQuery(sComm);
                     sChangeCount += sCount;
                 }
                 return sChangeCount;
@@ -276,8 +276,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand sComm = LfJFfcoTj98.GetDeleteCommand(aConn, aWheres);
-                return LfJFfcoTj98.ExecuteNonQuery(sComm);
+                DbCommand sComm = _idal.GetDeleteCommand(aConn, aWheres);
+                return _idal.ExecuteNonQuery(sComm);
             }
             catch (Exception ex)
             {
@@ -298,11 +298,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int sChangeCount = 0;
-                DbCommand sComm = LfJFfcoTj98.GetUpdateCommand(aConn, aWheres, aValueColumns);
+                DbCommand sComm = _idal.GetUpdateCommand(aConn, aWheres, aValueColumns);
                 foreach (Editor.Domain.EditorDB.MSeniorIosMulti sModel in aValueList)
                 {
-                    LfJFfcoTj98.SetParameter(sComm, sModel, aValueColumns);
-                    int sCount = LfJFfcoTj98.ExecuteNonQuery(sComm);
+                    _idal.SetParameter(sComm, sModel, aValueColumns);
+                    int sCount = _idal.ExecuteNonQuery(sComm);
                     sChangeCount += sCount;
                 }
                 return sChangeCount;
@@ -325,9 +325,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand sComm = LfJFfcoTj98.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
-                LfJFfcoTj98.SetParameter(sComm, aValueColumn, aValue);
-                return LfJFfcoTj98.ExecuteNonQuery(sComm);
+                DbCommand sComm = _idal.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
+                _idal.SetParameter(sComm, aValueColumn, aValue);
+                return _idal.ExecuteNonQuery(sComm);
             }
             catch (Exception ex)
             {
@@ -352,18 +352,18 @@ namespace Editor.BLL.EditorDB
                 {
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs[0]);
+                        SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs[0]);
                         sWheres.Add(sWhere);
                     }
                     else
                     {
-                        SqlWhere sWhere = LfJFfcoTj98.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs);
+                        SqlWhere sWhere = _idal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs);
                         sWheres.Add(sWhere);
                     }
                 }
-                DbCommand sComm = LfJFfcoTj98.GetUpdateCommand(aConn, sWheres, new string[] { aValueColumn});
-                LfJFfcoTj98.SetParameter(sComm, aValueColumn, aValue);
-                return LfJFfcoTj98.ExecuteNonQuery(sComm);
+                DbCommand sComm = _idal.GetUpdateCommand(aConn, sWheres, new string[] { aValueColumn});
+                _idal.SetParameter(sComm, aValueColumn, aValue);
+                return _idal.ExecuteNonQuery(sComm);
             }
             catch (Exception ex)
             {
@@ -384,11 +384,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sWheres = new List<SqlWhere>();
-                SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndex);
+                SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndex);
                 sWheres.Add(sWhere);
-                DbCommand sComm = LfJFfcoTj98.GetUpdateCommand(aConn, sWheres, new string[] { aValueColumn });
-                LfJFfcoTj98.SetParameter(sComm, aValueColumn, aValue);
-                return LfJFfcoTj98.ExecuteNonQuery(sComm);
+                DbCommand sComm = _idal.GetUpdateCommand(aConn, sWheres, new string[] { aValueColumn });
+                _idal.SetParameter(sComm, aValueColumn, aValue);
+                return _idal.ExecuteNonQuery(sComm);
             }
             catch (Exception ex)
             {
@@ -408,11 +408,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sWheres = new List<SqlWhere>();
-                SqlWhere sWhere = LfJFfcoTj98.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aUUID);
+                SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aUUID);
                 sWheres.Add(sWhere);
                 List<Editor.Domain.EditorDB.MSeniorIosMulti> sList = new List<Editor.Domain.EditorDB.MSeniorIosMulti>();
-                DbCommand sCommand = LfJFfcoTj98.GetSelectCommand(aConn, sWheres, null, null, aColumns);
-                using (System.Data.Common.DbDataReader sReader = LfJFfcoTj98.ExecuteReader(sCommand))
+                DbCommand sCommand = _idal.GetSelectCommand(aConn, sWheres, null, null, aColumns);
+                using (System.Data.Common.DbDataReader sReader = _idal.ExecuteReader(sCommand))
                 {
                     if (sReader != null)
                     {
@@ -447,8 +447,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand sCommand = LfJFfcoTj98.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = Editor.Domain.SQL.DBConfig.ToSqlAllColumn });
-                object sCount = LfJFfcoTj98.ExecuteScalar(sCommand);
+                DbCommand sCommand = _idal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = Editor.Domain.SQL.DBConfig.ToSqlAllColumn });
+                object sCount = _idal.ExecuteScalar(sCommand);
                 return Pro.Common.MyConvert.ToInt(sCount);
             }
             catch (Exception ex)
@@ -471,8 +471,8 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<Editor.Domain.EditorDB.MSeniorIosMulti> sList = new List<Editor.Domain.EditorDB.MSeniorIosMulti>();
-                DbCommand sCommand = LfJFfcoTj98.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (System.Data.Common.DbDataReader sReader = LfJFfcoTj98.ExecuteReader(sCommand))
+                DbCommand sCommand = _idal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (System.Data.Common.DbDataReader sReader = _idal.ExecuteReader(sCommand))
                 {
                     if (sReader != null)
                     {
@@ -505,8 +505,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand sCommand = LfJFfcoTj98.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                return LfJFfcoTj98.ExecuteScalar(sCommand);
+                DbCommand sCommand = _idal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                return _idal.ExecuteScalar(sCommand);
             }
             catch (Exception ex)
             {
@@ -528,8 +528,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand sCommand = LfJFfcoTj98.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (System.Data.Common.DbDataReader sReader = LfJFfcoTj98.ExecuteReader(sCommand))
+                DbCommand sCommand = _idal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (System.Data.Common.DbDataReader sReader = _idal.ExecuteReader(sCommand))
                 {
                     if (sReader != null)
                     {
@@ -553,7 +553,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                using (System.Data.Common.DbDataReader sReader = LfJFfcoTj98.ExecuteReader(_Comm))
+                using (System.Data.Common.DbDataReader sReader = _idal.ExecuteReader(_Comm))
                 {
                     if (sReader != null)
                     {

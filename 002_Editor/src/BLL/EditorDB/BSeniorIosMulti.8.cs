@@ -81,22 +81,22 @@ namespace Editor.BLL.EditorDB
                     IBasic dal = _SeniorIosMultiFactory;
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
-                    whereList.Add(_SeniorIosMultiFactory.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid));
+                    whereList.Add(_idal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid));
 
                     DbCommand saveCommand;
                     // Backup mode inserts a new row, so the whole model is bound. Otherwise only
                     // _UpdateColumns are written to the existing row with that UUID.
                     if (aContext.aData.NeedBackup)
                     {
-                        saveCommand = _SeniorIosMultiFactory.GetInsertCommand(aContext._DBHelper.Conn);
+                        saveCommand = _idal.GetInsertCommand(aContext._DBHelper.Conn);
                     }
                     else
                     {
-                        saveCommand = _SeniorIosMultiFactory.GetUpdateCommand(aContext._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                        saveCommand = _idal.GetUpdateCommand(aContext._DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand selectCommand = _SeniorIosMultiFactory.GetSelectCommand(aContext._DBHelper.Conn, whereList, null, null, null))
-                    using (DbCommand tagCommand = _SeniorIosMultiFactory.GetDefaultTagCommand(aContext._DBHelper.Conn, 0L))
+                    using (DbCommand selectCommand = _idal.GetSelectCommand(aContext._DBHelper.Conn, whereList, null, null, null))
+                    using (DbCommand tagCommand = _idal.GetDefaultTagCommand(aContext._DBHelper.Conn, 0L))
                     using (DbDataReader reader = dal.ExecuteReader(selectCommand))
                     {
                         if (reader == null)
@@ -217,13 +217,13 @@ namespace Editor.BLL.EditorDB
 
                 if (aContext.aData.NeedBackup)
                 {
-                    _SeniorIosMultiFactory.SetParameter(saveCommand, model);
+                    _idal.SetParameter(saveCommand, model);
                     dal.ExecuteNonQuery(saveCommand);
                 }
                 else
                 {
                     dal.SetParameter(saveCommand, "UUID", model.UUID);
-                    _SeniorIosMultiFactory.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
+                    _idal.SetParameter(saveCommand, model, _UpdateColumns.ToArray());
                     dal.ExecuteNonQuery(saveCommand);
 
                     // The default tag command runs only on the update path and only when

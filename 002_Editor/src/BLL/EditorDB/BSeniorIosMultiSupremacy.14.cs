@@ -144,15 +144,15 @@ namespace Editor.BLL.EditorDB
                 // format.
                 var filePara = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
                 if (aComm.IsCancel) { return; }
-                using (var cmd_data = IVlzdeC2Ht.GetSelectCommand(transaction.Conn, null, null, null, queryColumn))
+                using (var cmd_data = _Dal.GetSelectCommand(transaction.Conn, null, null, null, queryColumn))
                 {
-                    using (var cmd_update = IVlzdeC2Ht.GetUpdateCommand(transaction.Conn, 0L, UpdateColumns))
+                    using (var cmd_update = _Dal.GetUpdateCommand(transaction.Conn, 0L, UpdateColumns))
                     {
-                        using (var cmd_defaultTag = IVlzdeC2Ht.GetDefaultTagCommand(transaction.Conn, 0L))
+                        using (var cmd_defaultTag = _Dal.GetDefaultTagCommand(transaction.Conn, 0L))
                         {
 
 
-                            using (var reader = IVlzdeC2Ht.ExecuteReader(cmd_data))
+                            using (var reader = _Dal.ExecuteReader(cmd_data))
                             {
 
                                 if (reader != null)
@@ -208,15 +208,15 @@ namespace Editor.BLL.EditorDB
                                             // Every row in one run shares the same timestamp,
                                             // taken before the loop starts.
                                             item.LastUpdateTime = updateTime;
-                                            IVlzdeC2Ht.SetParameter(cmd_update, JW_SeniorIosMultiSupremacy.Fields.UUID, item.UUID);
-                                            IVlzdeC2Ht.SetParameter(cmd_update, item, UpdateColumns);
-                                            IVlzdeC2Ht.ExecuteNonQuery(cmd_update);
+                                            _Dal.SetParameter(cmd_update, JW_SeniorIosMultiSupremacy.Fields.UUID, item.UUID);
+                                            _Dal.SetParameter(cmd_update, item, UpdateColumns);
+                                            _Dal.ExecuteNonQuery(cmd_update);
                                             // The default tag command runs only when the tag check
                                             // is enabled, that is, when the setting is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                IVlzdeC2Ht.SetParameter(cmd_defaultTag, JW_SeniorIosMultiSupremacy.Fields.UUID, item.UUID);
-                                                IVlzdeC2Ht.ExecuteNonQuery(cmd_defaultTag);
+                                                _Dal.SetParameter(cmd_defaultTag, JW_SeniorIosMultiSupremacy.Fields.UUID, item.UUID);
+                                                _Dal.ExecuteNonQuery(cmd_defaultTag);
                                             }
                                             // Records the group as changed. This is published only
                                             // by treeStatus.Commit after the database commit

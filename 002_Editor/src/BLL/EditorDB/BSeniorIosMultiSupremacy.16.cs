@@ -118,22 +118,22 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                    SqlWhere _ContainJw_SeniorGroupUUIDWhere = UCommand.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.C_UUID,
+                    SqlWhere _ContainJw_SeniorGroupUUIDWhere = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.C_UUID,
                         taskUuid);
                     _Wheres.Add(_ContainJw_SeniorGroupUUIDWhere);
 
                     // One select, one update and one default-tag command are built per batch and
                     // reused for every row. The using blocks dispose them even when a return
                     // leaves the row loop early.
-                    using (DbCommand command = UCommand.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                    using (DbCommand command = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
                         #region sql
 
-                        using (DbCommand _updateCommand = UCommand.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand _updateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand _DefaultTagCommand = UCommand.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _DefaultTagCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = UCommand.ExecuteReader(command))
+                                using (DbDataReader _Reader = _Dal.ExecuteReader(command))
                                 {
                                     // 数据集循环
                                     if (_Reader != null)
@@ -228,16 +228,16 @@ namespace Editor.BLL.EditorDB
                                                 // The key parameter is set apart from the value
                                                 // columns, so the update targets only this row's
                                                 // UUID.
-                                                UCommand.SetParameter(_updateCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
-                                                UCommand.SetParameter(_updateCommand, _M, _UpdateColumns.ToArray());
-                                                UCommand.ExecuteNonQuery(_updateCommand);
+                                                _Dal.SetParameter(_updateCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
+                                                _Dal.SetParameter(_updateCommand, _M, _UpdateColumns.ToArray());
+                                                _Dal.ExecuteNonQuery(_updateCommand);
                                                 // The default-tag statement runs only when
                                                 // IgnoreTagCheck is 0. Any other value leaves the
                                                 // tag column as the update wrote it.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    UCommand.SetParameter(_DefaultTagCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
-                                                    UCommand.ExecuteNonQuery(_DefaultTagCommand);
+                                                    _Dal.SetParameter(_DefaultTagCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
+                                                    _Dal.ExecuteNonQuery(_DefaultTagCommand);
                                                 }
                                                 // The group is marked as edited so its tree node
                                                 // shows the change.
@@ -328,12 +328,12 @@ namespace Editor.BLL.EditorDB
             int _TaskTotalCount = 0;
             // The total counts rows whose key column equals 0. It sets both the progress
             // denominator and, through the batch size, how many tasks are created.
-            _TaskTotalCount = UCommand.GetTaskCount("JW_SeniorIosMultiSupremacy", sql =>
+            _TaskTotalCount = _Dal.GetTaskCount("JW_SeniorIosMultiSupremacy", sql =>
             {
                 //Wheres
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                SqlWhere _containLocalMediaWhere = UCommand.GetWhereEQ(ESqlConnectionSign.And, aKey.ParameterName, 0);
+                SqlWhere _containLocalMediaWhere = _Dal.GetWhereEQ(ESqlConnectionSign.And, aKey.ParameterName, 0);
                 _Wheres.Add(_containLocalMediaWhere);
                 sql.SqlWhere = _Wheres;
             }, _DBHelper.Conn);
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
                 //Wheres
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                SqlWhere _containLocalMediaWhere = UCommand.GetWhereEQ(ESqlConnectionSign.And, aKey.ParameterName, 0);
+                SqlWhere _containLocalMediaWhere = _Dal.GetWhereEQ(ESqlConnectionSign.And, aKey.ParameterName, 0);
                 _Wheres.Add(_containLocalMediaWhere);
 
                 #endregion 变量定义区
@@ -397,15 +397,15 @@ namespace Editor.BLL.EditorDB
                             // Each task runs the same filter (the chosen column equal to 0) capped
                             // at OpTaskCountLimit rows, and the number of tasks comes from the
                             // count taken before any task starts.
-                            using (DbCommand command = UCommand.GetSelectCommand(_DBHelper.Conn, _Wheres, null, EditorConfig.OpTaskCountLimit, _SelectColumn))
+                            using (DbCommand command = _Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, EditorConfig.OpTaskCountLimit, _SelectColumn))
                             {
                                 #region sql
 
-                                using (DbCommand _updateCommand = UCommand.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                                using (DbCommand _updateCommand = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                                 {
-                                    using (DbCommand _DefaultTagCommand = UCommand.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _DefaultTagCommand = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (DbDataReader _Reader = UCommand.ExecuteReader(command))
+                                        using (DbDataReader _Reader = _Dal.ExecuteReader(command))
                                         {
                                             // 数据集循环
                                             if (_Reader != null)
@@ -567,16 +567,16 @@ namespace Editor.BLL.EditorDB
                                                             // the update column list.
                                                             _M.AppLibRelations = MyJson.SerializeObjectIgnoreNull(appnames);
                                                             _M.LastUpdateTime = _UpdateTime;
-                                                            UCommand.SetParameter(_updateCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
-                                                            UCommand.SetParameter(_updateCommand, _M, _UpdateColumn);
-                                                            UCommand.ExecuteNonQuery(_updateCommand);
+                                                            _Dal.SetParameter(_updateCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
+                                                            _Dal.SetParameter(_updateCommand, _M, _UpdateColumn);
+                                                            _Dal.ExecuteNonQuery(_updateCommand);
                                                             // The same IgnoreTagCheck rule as in the slot update
                                                             // applies: the default-tag statement runs only when
                                                             // it is 0.
                                                             if (EditorConfig.IgnoreTagCheck == 0)
                                                             {
-                                                                UCommand.SetParameter(_DefaultTagCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
-                                                                UCommand.ExecuteNonQuery(_DefaultTagCommand);
+                                                                _Dal.SetParameter(_DefaultTagCommand, JW_SeniorIosMultiSupremacy.C_UUID, _M.UUID);
+                                                                _Dal.ExecuteNonQuery(_DefaultTagCommand);
                                                             }
                                                             // The group is marked as edited so its tree node
                                                             // shows the change.

@@ -52,10 +52,10 @@ namespace Editor.BLL.EditorDB
                             "tag",
                             "last_update_time"
                         };
-                        var updateCommand = IVlzdeC2Ht.GetUpdateCommand(comm, 0, updateColumns);
-                        var deleteCommand = IVlzdeC2Ht.GetDeleteCommand(comm, 0);
+                        var updateCommand = _Dal.GetUpdateCommand(comm, 0, updateColumns);
+                        var deleteCommand = _Dal.GetDeleteCommand(comm, 0);
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        SqlWhere where1 = IVlzdeC2Ht.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                        SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
                         wheres.Add(where1);
                         SqlColumn[] selectColumns =
                         {
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                             new SqlColumn( "adgroup_id","",false,false,false ),
                             new SqlColumn( "tag","",false,false,false )
                         };
-                        using (var reader = IVlzdeC2Ht.ExecuteReader(wheres, null, null, selectColumns))
+                        using (var reader = _Dal.ExecuteReader(wheres, null, null, selectColumns))
                         {
                             // With a null reader nothing is processed and the result stays true.
                             if (reader != null)
@@ -86,8 +86,8 @@ namespace Editor.BLL.EditorDB
                                     if (item.Tag == ETagType.WaitUpload)
                                     {
                                         gridAgent.Delete(EDataType.SeniorIosMultiSupremacy, item.UUID);
-                                        IVlzdeC2Ht.SetParameter(deleteCommand, "uuid", item.UUID);
-                                        IVlzdeC2Ht.ExecuteNonQuery(deleteCommand);
+                                        _Dal.SetParameter(deleteCommand, "uuid", item.UUID);
+                                        _Dal.ExecuteNonQuery(deleteCommand);
                                     }
                                     else
                                     {
@@ -103,9 +103,9 @@ namespace Editor.BLL.EditorDB
 
                                         // The key is set on its own because uuid is not one of
                                         // updateColumns.
-                                        IVlzdeC2Ht.SetParameter(updateCommand, "uuid", item.UUID);
+                                        _Dal.SetParameter(updateCommand, "uuid", item.UUID);
                                         BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, updateColumns);
-                                        IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                        _Dal.ExecuteNonQuery(updateCommand);
                                     }
                                     // Deleted and marked rows both count toward progress.
                                     MyTools.CountIncrement(ref taskCurrentCount);
@@ -172,17 +172,17 @@ namespace Editor.BLL.EditorDB
                             break;
 
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        var where = IVlzdeC2Ht.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
+                        var where = _Dal.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
                         wheres.Add(where);
                         // These commands are created and disposed once per piece, not once per
                         // run.
-                        using (var selectCommand = IVlzdeC2Ht.GetSelectCommand(this.DbHelper.Conn, wheres, null, null, selectColumns))
+                        using (var selectCommand = _Dal.GetSelectCommand(this.DbHelper.Conn, wheres, null, null, selectColumns))
                         {
-                            using (var updateCommand = IVlzdeC2Ht.GetUpdateCommand(DbHelper.Conn, 0, updateColumns))
+                            using (var updateCommand = _Dal.GetUpdateCommand(DbHelper.Conn, 0, updateColumns))
                             {
-                                using (var deleteCommand = IVlzdeC2Ht.GetDeleteCommand(DbHelper.Conn, 0))
+                                using (var deleteCommand = _Dal.GetDeleteCommand(DbHelper.Conn, 0))
                                 {
-                                    using (var reader = IVlzdeC2Ht.ExecuteReader(selectCommand))
+                                    using (var reader = _Dal.ExecuteReader(selectCommand))
                                     {
                                         if (reader != null)
                                         {
@@ -201,8 +201,8 @@ namespace Editor.BLL.EditorDB
                                                 if (item.Tag == ETagType.WaitUpload)
                                                 {
                                                     gridAgent.Delete(EDataType.SeniorIosMultiSupremacy, item.UUID);
-                                                    IVlzdeC2Ht.SetParameter(deleteCommand, "uuid", item.UUID);
-                                                    IVlzdeC2Ht.ExecuteNonQuery(deleteCommand);
+                                                    _Dal.SetParameter(deleteCommand, "uuid", item.UUID);
+                                                    _Dal.ExecuteNonQuery(deleteCommand);
                                                 }
                                                 else
                                                 {
@@ -211,9 +211,9 @@ namespace Editor.BLL.EditorDB
                                                     item.Tag = ETagType.Delete;
                                                     item.LastUpdateTime = DateTime.Now;
 
-                                                    IVlzdeC2Ht.SetParameter(updateCommand, "uuid", item.UUID);
+                                                    _Dal.SetParameter(updateCommand, "uuid", item.UUID);
                                                     BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, updateColumns);
-                                                    IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                                    _Dal.ExecuteNonQuery(updateCommand);
                                                 }
                                                 parentDic[item.GroupUUID] = item.GroupUUID;
                                                 treeStatus.Add(EDataType.SeniorIosMultiSupremacy, item.GroupUUID);
@@ -278,15 +278,15 @@ namespace Editor.BLL.EditorDB
                             break;
 
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        var where = IVlzdeC2Ht.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
+                        var where = _Dal.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
                         wheres.Add(where);
-                        using (var selectCommand = IVlzdeC2Ht.GetSelectCommand(this.DbHelper.Conn, wheres, null, null, _SelectColumns))
+                        using (var selectCommand = _Dal.GetSelectCommand(this.DbHelper.Conn, wheres, null, null, _SelectColumns))
                         {
-                            using (var updateCommand = IVlzdeC2Ht.GetUpdateCommand(DbHelper.Conn, 0, _UpdateColumns))
+                            using (var updateCommand = _Dal.GetUpdateCommand(DbHelper.Conn, 0, _UpdateColumns))
                             {
-                                using (var deleteCommand = IVlzdeC2Ht.GetDeleteCommand(DbHelper.Conn, 0))
+                                using (var deleteCommand = _Dal.GetDeleteCommand(DbHelper.Conn, 0))
                                 {
-                                    using (var reader = IVlzdeC2Ht.ExecuteReader(selectCommand))
+                                    using (var reader = _Dal.ExecuteReader(selectCommand))
                                     {
                                         if (reader != null)
                                         {
@@ -305,8 +305,8 @@ namespace Editor.BLL.EditorDB
                                                 // The copy is built from the original's uuid, so it
                                                 // has to run before the original may be deleted a
                                                 // few lines below.
-                                                var copyCommand = IVlzdeC2Ht.GetDeleteReAddCommand(this.DbHelper.Conn, item.UUID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID, newUuid);
-                                                IVlzdeC2Ht.ExecuteNonQuery(copyCommand);
+                                                var copyCommand = _Dal.GetDeleteReAddCommand(this.DbHelper.Conn, item.UUID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID, newUuid);
+                                                _Dal.ExecuteNonQuery(copyCommand);
 
                                                 // The copy is indexed under the original's group,
                                                 // since that is where it was written.
@@ -317,17 +317,17 @@ namespace Editor.BLL.EditorDB
                                                 if (item.Tag == ETagType.WaitUpload)
                                                 {
                                                     _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, item.UUID);
-                                                    IVlzdeC2Ht.SetParameter(deleteCommand, "uuid", item.UUID);
-                                                    IVlzdeC2Ht.ExecuteNonQuery(deleteCommand);
+                                                    _Dal.SetParameter(deleteCommand, "uuid", item.UUID);
+                                                    _Dal.ExecuteNonQuery(deleteCommand);
                                                 }
                                                 else
                                                 {
                                                     item.Tag = ETagType.Delete;
                                                     item.LastUpdateTime = DateTime.Now;
 
-                                                    IVlzdeC2Ht.SetParameter(updateCommand, "uuid", item.UUID);
+                                                    _Dal.SetParameter(updateCommand, "uuid", item.UUID);
                                                     BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, _UpdateColumns);
-                                                    IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                                    _Dal.ExecuteNonQuery(updateCommand);
                                                 }
 
                                                 // Flagged for every row, because a new row was added
@@ -394,15 +394,15 @@ namespace Editor.BLL.EditorDB
                             break;
 
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        var where = IVlzdeC2Ht.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
+                        var where = _Dal.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
                         wheres.Add(where);
-                        using (var selectCommand = IVlzdeC2Ht.GetSelectCommand(this.DbHelper.Conn, wheres, null, null, _SelectColumns))
+                        using (var selectCommand = _Dal.GetSelectCommand(this.DbHelper.Conn, wheres, null, null, _SelectColumns))
                         {
-                            using (var updateCommand = IVlzdeC2Ht.GetUpdateCommand(DbHelper.Conn, 0, _UpdateColumns))
+                            using (var updateCommand = _Dal.GetUpdateCommand(DbHelper.Conn, 0, _UpdateColumns))
                             {
-                                using (var deleteCommand = IVlzdeC2Ht.GetDeleteCommand(DbHelper.Conn, 0))
+                                using (var deleteCommand = _Dal.GetDeleteCommand(DbHelper.Conn, 0))
                                 {
-                                    using (var reader = IVlzdeC2Ht.ExecuteReader(selectCommand))
+                                    using (var reader = _Dal.ExecuteReader(selectCommand))
                                     {
                                         if (reader != null)
                                         {
@@ -420,8 +420,8 @@ namespace Editor.BLL.EditorDB
                                                 long newUuid = GuidFactory.GetGuid(aKey);
                                                 // The copy is built from item.UUID, so it runs
                                                 // before the source row may be deleted below.
-                                                var copyCommand = IVlzdeC2Ht.GetCopyCommand(this.DbHelper.Conn, item.UUID, aGroup.PlanUUID, aGroup.PlanID, aGroup.UUID, aGroup.ID, newUuid);
-                                                IVlzdeC2Ht.ExecuteNonQuery(copyCommand);
+                                                var copyCommand = _Dal.GetCopyCommand(this.DbHelper.Conn, item.UUID, aGroup.PlanUUID, aGroup.PlanID, aGroup.UUID, aGroup.ID, newUuid);
+                                                _Dal.ExecuteNonQuery(copyCommand);
 
                                                 // The copy is indexed under the target group, not
                                                 // the source group.
@@ -436,17 +436,17 @@ namespace Editor.BLL.EditorDB
                                                 if (item.Tag == ETagType.WaitUpload)
                                                 {
                                                     _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, item.UUID);
-                                                    IVlzdeC2Ht.SetParameter(deleteCommand, "uuid", item.UUID);
-                                                    IVlzdeC2Ht.ExecuteNonQuery(deleteCommand);
+                                                    _Dal.SetParameter(deleteCommand, "uuid", item.UUID);
+                                                    _Dal.ExecuteNonQuery(deleteCommand);
                                                 }
                                                 else
                                                 {
                                                     item.Tag = ETagType.Delete;
                                                     item.LastUpdateTime = DateTime.Now;
 
-                                                    IVlzdeC2Ht.SetParameter(updateCommand, "uuid", item.UUID);
+                                                    _Dal.SetParameter(updateCommand, "uuid", item.UUID);
                                                     BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, _UpdateColumns);
-                                                    IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                                    _Dal.ExecuteNonQuery(updateCommand);
                                                 }
                                                 _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, item.GroupUUID);
                                                 _ParentDic[item.GroupUUID] = item.GroupUUID;
@@ -505,13 +505,13 @@ namespace Editor.BLL.EditorDB
                     };
                     using (var comm = this.DbHelper.Conn.CreateCommand())
                     {
-                        var updateCommand = IVlzdeC2Ht.GetUpdateCommand(comm, 0, _UpdateColumns);
-                        var deleteCommand = IVlzdeC2Ht.GetDeleteCommand(comm, 0);
+                        var updateCommand = _Dal.GetUpdateCommand(comm, 0, _UpdateColumns);
+                        var deleteCommand = _Dal.GetDeleteCommand(comm, 0);
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        SqlWhere where1 = IVlzdeC2Ht.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                        SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
                         wheres.Add(where1);
                         // A single read covers the whole plan, so cancel is checked per row only.
-                        using (var reader = IVlzdeC2Ht.ExecuteReader(wheres, null, null, _SelectColumns))
+                        using (var reader = _Dal.ExecuteReader(wheres, null, null, _SelectColumns))
                         {
                             if (reader != null)
                             {
@@ -530,8 +530,8 @@ namespace Editor.BLL.EditorDB
                                     // The copy is built from item.UUID, so it runs before the
                                     // source row may be deleted below. Plan and group ids all come
                                     // from aGroup.
-                                    var copyCommand = IVlzdeC2Ht.GetCopyCommand(this.DbHelper.Conn, item.UUID, aGroup.PlanUUID, aGroup.PlanID, aGroup.UUID, aGroup.ID, newUuid);
-                                    IVlzdeC2Ht.ExecuteNonQuery(copyCommand);
+                                    var copyCommand = _Dal.GetCopyCommand(this.DbHelper.Conn, item.UUID, aGroup.PlanUUID, aGroup.PlanID, aGroup.UUID, aGroup.ID, newUuid);
+                                    _Dal.ExecuteNonQuery(copyCommand);
 
                                     //创建索引
                                     _GridAgent.Add(EDataType.SeniorIosMultiSupremacy, aGroup.UUID, newUuid);
@@ -543,17 +543,17 @@ namespace Editor.BLL.EditorDB
                                     if (item.Tag == ETagType.WaitUpload)
                                     {
                                         _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, item.UUID);
-                                        IVlzdeC2Ht.SetParameter(deleteCommand, "uuid", item.UUID);
-                                        IVlzdeC2Ht.ExecuteNonQuery(deleteCommand);
+                                        _Dal.SetParameter(deleteCommand, "uuid", item.UUID);
+                                        _Dal.ExecuteNonQuery(deleteCommand);
                                     }
                                     else
                                     {
                                         item.Tag = ETagType.Delete;
                                         item.LastUpdateTime = DateTime.Now;
 
-                                        IVlzdeC2Ht.SetParameter(updateCommand, "uuid", item.UUID);
+                                        _Dal.SetParameter(updateCommand, "uuid", item.UUID);
                                         BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, _UpdateColumns);
-                                        IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                        _Dal.ExecuteNonQuery(updateCommand);
                                     }
                                     _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, item.GroupUUID);
                                     _ParentDic[item.GroupUUID] = item.GroupUUID;
@@ -605,7 +605,7 @@ namespace Editor.BLL.EditorDB
                     };
 
                     List<SqlWhere> wheres = new List<SqlWhere> { };
-                    SqlWhere where1 = IVlzdeC2Ht.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                    SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
                     wheres.Add(where1);
 
                     //公共处理
@@ -627,8 +627,8 @@ namespace Editor.BLL.EditorDB
                                 long newUuid = GuidFactory.GetGuid(aKey);
                                 // Runs on the source connection, with aGroup's ids as the new
                                 // parent.
-                                var copyCommand = IVlzdeC2Ht.GetCopyCommand(this.DbHelperSource.Conn, item.UUID, aGroup.PlanUUID, aGroup.PlanID, aGroup.UUID, aGroup.ID, newUuid);
-                                IVlzdeC2Ht.ExecuteNonQuery(copyCommand);
+                                var copyCommand = _Dal.GetCopyCommand(this.DbHelperSource.Conn, item.UUID, aGroup.PlanUUID, aGroup.PlanID, aGroup.UUID, aGroup.ID, newUuid);
+                                _Dal.ExecuteNonQuery(copyCommand);
 
                                 _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, item.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -682,7 +682,7 @@ namespace Editor.BLL.EditorDB
                             break;
 
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        var where = IVlzdeC2Ht.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
+                        var where = _Dal.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
                         wheres.Add(where);
                         // Read through DbHelperSource.BaseDal rather than the reader used by the
                         // same-database methods.
@@ -704,8 +704,8 @@ namespace Editor.BLL.EditorDB
                                     long newUuid = GuidFactory.GetGuid(aKey);
                                     // Runs on the source connection, the same one the reader above
                                     // is open on.
-                                    var copyCommand = IVlzdeC2Ht.GetCopyCommand(this.DbHelperSource.Conn, item.UUID, aGroup.PlanUUID, aGroup.PlanID, aGroup.UUID, aGroup.ID, newUuid);
-                                    IVlzdeC2Ht.ExecuteNonQuery(copyCommand);
+                                    var copyCommand = _Dal.GetCopyCommand(this.DbHelperSource.Conn, item.UUID, aGroup.PlanUUID, aGroup.PlanID, aGroup.UUID, aGroup.ID, newUuid);
+                                    _Dal.ExecuteNonQuery(copyCommand);
 
                                     _ParentDic[item.GroupUUID] = aGroup.UUID;
                                     _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, item.GroupUUID);

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> lWhere = new List<SqlWhere>();
                     // The select returns only the rows whose UUID is in this batch; an empty list
                     // is handled by GetWhereContain.
-                    SqlWhere Sw = DALSeniorIosMultiSupremacy.GetWhereContain(ESqlConnectionSign.Custom, "RD.[UUID]", taskUuid);
+                    SqlWhere Sw = _Dal.GetWhereContain(ESqlConnectionSign.Custom, "RD.[UUID]", taskUuid);
                     lWhere.Add(Sw);
 
                     // Only these columns are mapped onto the model by ReaderToModel; CampaignName
@@ -58,11 +58,11 @@ namespace Editor.BLL.EditorDB
 
                     // The update and default-tag commands are built once and reused for every row,
                     // with only their parameters reset each time.
-                    using (DbCommand cmdSelect = DALSeniorIosMultiSupremacy.GetSelectUnionComm(_DBHelper.Conn, lWhere, null, null))
-                    using (DbCommand cmdUpdate = DALSeniorIosMultiSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                    using (DbCommand cmdDefTag = DALSeniorIosMultiSupremacy.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbCommand cmdSelect = _Dal.GetSelectUnionComm(_DBHelper.Conn, lWhere, null, null))
+                    using (DbCommand cmdUpdate = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (DbCommand cmdDefTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (System.Data.Common.DbDataReader aReader = DALSeniorIosMultiSupremacy.ExecuteReader(cmdSelect))
+                        using (System.Data.Common.DbDataReader aReader = _Dal.ExecuteReader(cmdSelect))
                         {
                             if (aReader != null)
                             {
@@ -157,15 +157,15 @@ namespace Editor.BLL.EditorDB
                                         aModel.LastUpdateTime = _UpdateTime;
                                         // The UUID is set separately from the column values, since
                                         // it is the key in the where clause of the update.
-                                        DALSeniorIosMultiSupremacy.SetParameter(cmdUpdate, "RD.[UUID]", aModel.UUID);
-                                        DALSeniorIosMultiSupremacy.SetParameter(cmdUpdate, aModel, _UpdateColumns.ToArray());
-                                        DALSeniorIosMultiSupremacy.ExecuteNonQuery(cmdUpdate);
+                                        _Dal.SetParameter(cmdUpdate, "RD.[UUID]", aModel.UUID);
+                                        _Dal.SetParameter(cmdUpdate, aModel, _UpdateColumns.ToArray());
+                                        _Dal.ExecuteNonQuery(cmdUpdate);
                                         // The default-tag step runs only when tag checking is
                                         // turned on in the config.
                                         if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            DALSeniorIosMultiSupremacy.SetParameter(cmdDefTag, "RD.[UUID]", aModel.UUID);
-                                            DALSeniorIosMultiSupremacy.ExecuteNonQuery(cmdDefTag);
+                                            _Dal.SetParameter(cmdDefTag, "RD.[UUID]", aModel.UUID);
+                                            _Dal.ExecuteNonQuery(cmdDefTag);
                                         }
 
                                         // Records the parent group so that its tree status can be

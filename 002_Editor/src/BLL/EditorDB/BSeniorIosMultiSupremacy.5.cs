@@ -200,11 +200,11 @@ namespace Editor.BLL.EditorDB
                     // so the caller can fetch the ordered keys first and load the full rows later
                     // through GridLoadData. The report flag has to match the one used when the
                     // rows are loaded, or the two joins differ.
-                    dbCommand = IVlzdeC2Ht.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn }); 
+                    dbCommand = _Dal.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn }); 
                 }
                 else
                 {
-                    dbCommand = IVlzdeC2Ht.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    dbCommand = _Dal.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 // The command is returned without being disposed, so the caller owns it and must
                 // dispose it.
@@ -230,9 +230,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorIosMultiSupremacy> list = new List<MSeniorIosMultiSupremacy>();
                 DBHelper dbHelper = new DBHelper(aKey);
-                using (DbCommand dbCommand = IVlzdeC2Ht.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand dbCommand = _Dal.GetSelectCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = IVlzdeC2Ht.ExecuteReader(dbCommand))
+                    using (DbDataReader reader = _Dal.ExecuteReader(dbCommand))
                     {
                         // A null reader, which ExecuteReader returns on failure, gives an empty
                         // list instead of an exception.
@@ -276,12 +276,12 @@ namespace Editor.BLL.EditorDB
                 // already been turned away, so the IN is never empty.
                 if (aUUIDs.Count == 1) //只有一条数据用=判断
                 {
-                    SqlWhere where1 = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
+                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
                     wheres.Add(where1);
                 }
                 else  //对多数据用in判断
                 {
-                    SqlWhere where2 = IVlzdeC2Ht.GetWhereContain(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
+                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
                     wheres.Add(where2);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -307,7 +307,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where1 = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_ID, aID);
+                SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_ID, aID);
                 wheres.Add(where1);
                 List<MSeniorIosMultiSupremacy> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -337,9 +337,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorIosMultiSupremacy> list = new List<MSeniorIosMultiSupremacy>();
                 DBHelper dbHelper = new DBHelper(aKey);
-                using (DbCommand dbCommand = IVlzdeC2Ht.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand dbCommand = _Dal.GetSelectUnionCommand(dbHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = IVlzdeC2Ht.ExecuteReader(dbCommand))
+                    using (DbDataReader reader = _Dal.ExecuteReader(dbCommand))
                     {
                         if (reader != null)
                         {
@@ -413,12 +413,12 @@ namespace Editor.BLL.EditorDB
                 // Uses the same = versus IN choice as GetList for UUIDs.
                 if (aUUIDs.Count == 1) //只有一条数据用=判断
                 {
-                    SqlWhere where1 = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
+                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
                     wheres.Add(where1);
                 }
                 else  //对多数据用in判断
                 {
-                    SqlWhere where2 = IVlzdeC2Ht.GetWhereContain(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
+                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
                     wheres.Add(where2);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -442,9 +442,9 @@ namespace Editor.BLL.EditorDB
                 // The start and end dates are passed into the query that joins the statistics, so
                 // the R values describe that range only. aRecordReportFilter must not be null; a
                 // null filter fails here and the method returns null.
-                using (DbCommand dbCommand = IVlzdeC2Ht.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand dbCommand = _Dal.GetSelectFullCommand(dbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = IVlzdeC2Ht.ExecuteReader(dbCommand))
+                    using (DbDataReader reader = _Dal.ExecuteReader(dbCommand))
                     {
                         if (reader != null)
                         {

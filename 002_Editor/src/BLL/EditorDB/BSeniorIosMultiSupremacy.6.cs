@@ -41,12 +41,12 @@ namespace Editor.BLL.EditorDB
                 // A single id gets an equality filter; several ids get a containment filter.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = IVlzdeC2Ht.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs[0]);
+                    SqlWhere where = _Dal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = IVlzdeC2Ht.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs);
+                    SqlWhere where = _Dal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid, aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -83,7 +83,7 @@ namespace Editor.BLL.EditorDB
                 var vDBHelp = new DBHelper(aKey);
                 // The command is disposed once the callback has consumed the reader. Errors are
                 // logged and not rethrown, so the caller receives no rows.
-                using (DbCommand vCmd = IVlzdeC2Ht.GetSelectCommand(vDBHelp.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand vCmd = _Dal.GetSelectCommand(vDBHelp.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(vCmd, aCallback);
                     return;
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
             {
 
                 var vDBHelp = new DBHelper(aKey);
-                using (DbCommand vCmd = IVlzdeC2Ht.GetSelectUnionCommand(vDBHelp.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand vCmd = _Dal.GetSelectUnionCommand(vDBHelp.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(vCmd, aCallback);
                     return;
@@ -130,7 +130,7 @@ namespace Editor.BLL.EditorDB
                 var vDBHelp = new DBHelper(aKey);
                 // The start and end dates of the report filter bound the full query, so the filter
                 // must not be null.
-                using (DbCommand vCmd = IVlzdeC2Ht.GetSelectFullCommand(vDBHelp.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand vCmd = _Dal.GetSelectFullCommand(vDBHelp.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(vCmd, aCallback);
                     return;
@@ -866,7 +866,7 @@ namespace Editor.BLL.EditorDB
                 // connection. No transaction is opened here, so the caller controls commit.
                 Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount), (aTaskIndexs) =>
                 {
-                    var vSource = IVlzdeC2Ht.GetListByIndexs(aConn, aTaskIndexs
+                    var vSource = _Dal.GetListByIndexs(aConn, aTaskIndexs
                      , Domain.EditorDB.JW_SeniorIosMultiSupremacy.EI64Uuid
                       , Domain.EditorDB.JW_SeniorIosMultiSupremacy.ETag
                       , Domain.EditorDB.JW_SeniorIosMultiSupremacy.ETagTime
@@ -953,7 +953,7 @@ namespace Editor.BLL.EditorDB
                         }
                     });
                     //更新
-                    IVlzdeC2Ht.BatchUpdateColumns(aConn, vSource
+                    _Dal.BatchUpdateColumns(aConn, vSource
                          , Domain.EditorDB.JW_SeniorIosMultiSupremacy.ETag
                       , Domain.EditorDB.JW_SeniorIosMultiSupremacy.ETagTime
                       , Domain.EditorDB.JW_SeniorIosMultiSupremacy.ETagUpdateTime
@@ -1028,7 +1028,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Only the key, tag and update admin columns are read. The row objects
                     // returned are then written back through _UpdateColumns.
-                    var vSource = IVlzdeC2Ht.GetListByIndexs(_DBHelper.Conn, aTaskSelectIds, _SelectColumns);
+                    var vSource = _Dal.GetListByIndexs(_DBHelper.Conn, aTaskSelectIds, _SelectColumns);
                     if (vSource == null || vSource.Count == 0)
                     {
                         // An empty chunk means some selected ids no longer exist. Clearing this
@@ -1056,7 +1056,7 @@ namespace Editor.BLL.EditorDB
                     // Only the pause, update admin and update batch columns are written. The
                     // update time set above is not in _UpdateColumns, so it is not written by this
                     // call.
-                    IVlzdeC2Ht.BatchUpdateColumns(_DBHelper.Conn, vSource, _UpdateColumns);
+                    _Dal.BatchUpdateColumns(_DBHelper.Conn, vSource, _UpdateColumns);
                 });
                 // Cancel is checked here a second time because the parallel loop itself never
                 // looks at it. A cancel raised during the run is only honoured once all chunks are
@@ -1158,7 +1158,7 @@ namespace Editor.BLL.EditorDB
                 var _TaskResult = true;
                 Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), (aTaskSelectIds) =>
                 {
-                    var vSource = IVlzdeC2Ht.GetListByIndexs(_DBHelper.Conn, aTaskSelectIds, _SelectColumns);
+                    var vSource = _Dal.GetListByIndexs(_DBHelper.Conn, aTaskSelectIds, _SelectColumns);
                     if (vSource == null || vSource.Count == 0)
                     {
                         // An empty chunk marks the whole batch as failed and causes a rollback
@@ -1248,7 +1248,7 @@ namespace Editor.BLL.EditorDB
                     });
 
 
-                    IVlzdeC2Ht.BatchUpdateColumns(_DBHelper.Conn, vSource, _UpdateColumns);
+                    _Dal.BatchUpdateColumns(_DBHelper.Conn, vSource, _UpdateColumns);
 
                 });
                 // Both a cancel raised while the chunks were running and any chunk that came back
@@ -1366,7 +1366,7 @@ namespace Editor.BLL.EditorDB
                 _NewApplib.index = _Index;
                 Parallel.ForEach(vTasks, (aTaskSelectIds) =>
                 {
-                    var vSource = IVlzdeC2Ht.GetListByIndexs(_DBHelper.Conn, aTaskSelectIds, _SelectColumns);
+                    var vSource = _Dal.GetListByIndexs(_DBHelper.Conn, aTaskSelectIds, _SelectColumns);
                     if (vSource == null || vSource.Count == 0)
                     {
                         // An empty chunk causes the whole batch to be rolled back.
@@ -1431,7 +1431,7 @@ namespace Editor.BLL.EditorDB
                     });
 
 
-                    IVlzdeC2Ht.BatchUpdateColumns(_DBHelper.Conn, vSource, _UpdateColumns);
+                    _Dal.BatchUpdateColumns(_DBHelper.Conn, vSource, _UpdateColumns);
 
                 });
                 // A cancel or an empty chunk discards all creative key changes made by every

@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
                     // Loads only the UUIDs in this chunk, filtered against
                     // ActionConfig.BaseActionUUID with the Equal and IsNull signs, and reads just
                     // the columns the update needs.
-                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumn, new Domain.SQL.Enum.ESqlConnectionSign[] { Domain.SQL.Enum.ESqlConnectionSign.And }, longs.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new Domain.SQL.Enum.ESqlAddStmtSign[] { Domain.SQL.Enum.ESqlAddStmtSign.IsNull }, new Domain.SQL.Enum.ESqlEqualSign[] { Domain.SQL.Enum.ESqlEqualSign.Equal });
+                    var stmts = _Dal.GetSelectStmts(aKey, _SelectColumn, new Domain.SQL.Enum.ESqlConnectionSign[] { Domain.SQL.Enum.ESqlConnectionSign.And }, longs.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new Domain.SQL.Enum.ESqlAddStmtSign[] { Domain.SQL.Enum.ESqlAddStmtSign.IsNull }, new Domain.SQL.Enum.ESqlEqualSign[] { Domain.SQL.Enum.ESqlEqualSign.Equal });
 
                     foreach (var stmt in stmts)
                     {
@@ -373,7 +373,7 @@ namespace Editor.BLL.EditorDB
 
                     int addCount = 0;
 
-                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumn, new Domain.SQL.Enum.ESqlConnectionSign[] { Domain.SQL.Enum.ESqlConnectionSign.And }, longs.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new Domain.SQL.Enum.ESqlAddStmtSign[] { Domain.SQL.Enum.ESqlAddStmtSign.IsNull }, new Domain.SQL.Enum.ESqlEqualSign[] { Domain.SQL.Enum.ESqlEqualSign.Equal });
+                    var stmts = _Dal.GetSelectStmts(aKey, _SelectColumn, new Domain.SQL.Enum.ESqlConnectionSign[] { Domain.SQL.Enum.ESqlConnectionSign.And }, longs.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new Domain.SQL.Enum.ESqlAddStmtSign[] { Domain.SQL.Enum.ESqlAddStmtSign.IsNull }, new Domain.SQL.Enum.ESqlEqualSign[] { Domain.SQL.Enum.ESqlEqualSign.Equal });
 
                     foreach (var stmt in stmts)
                     {
@@ -574,7 +574,7 @@ namespace Editor.BLL.EditorDB
                         // built.
                         itemCopy.ParentUUID = parentUUID;
 
-                            var stmt = IVlzdeC2Ht.GetInsertStmt(aKey, itemCopy);
+                            var stmt = _Dal.GetInsertStmt(aKey, itemCopy);
 
                             var data = stmt.DalResult as MSeniorIosMultiSupremacy;
                             // The order index is computed for each inserted creative, placing it
@@ -701,7 +701,7 @@ namespace Editor.BLL.EditorDB
 
                     // The selection is the same as for the tracking edits, but the rows are read
                     // through a raw data reader.
-                    var stmts = IVlzdeC2Ht.GetSelectStmts(aKey, _SelectColumns, new ESqlConnectionSign[] { ESqlConnectionSign.And }, uuids.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new ESqlAddStmtSign[] { ESqlAddStmtSign.IsNull }, new ESqlEqualSign[] { ESqlEqualSign.Equal });
+                    var stmts = _Dal.GetSelectStmts(aKey, _SelectColumns, new ESqlConnectionSign[] { ESqlConnectionSign.And }, uuids.ToArray(), new long[] { ActionConfig.BaseActionUUID }, new ESqlAddStmtSign[] { ESqlAddStmtSign.IsNull }, new ESqlEqualSign[] { ESqlEqualSign.Equal });
 
                     foreach (var stmt in stmts)
                     {
@@ -728,11 +728,11 @@ namespace Editor.BLL.EditorDB
                                         _GridAgent.Delete(EDataType.JW_SeniorIosMultiSupremacy, data.UUID);
                                         // The shared flag keeps track of whether any delete or
                                         // restore failed.
-                                        _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(IVlzdeC2Ht.GetStmtDelete(aKey, JW_SeniorIosMultiSupremacy.TableColumn.UUID, new object[] { data.UUID }));
+                                        _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(_Dal.GetStmtDelete(aKey, JW_SeniorIosMultiSupremacy.TableColumn.UUID, new object[] { data.UUID }));
                                     }
                                     else
                                     {
-                                        _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(IVlzdeC2Ht.GetStmtRestore(aKey, JW_SeniorIosMultiSupremacy.TableColumn.UUID, new object[] { data.UUID }));
+                                        _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(_Dal.GetStmtRestore(aKey, JW_SeniorIosMultiSupremacy.TableColumn.UUID, new object[] { data.UUID }));
                                     }
 
                                     // Each group is recorded once, however many of its creatives
@@ -818,15 +818,15 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Selects every creative under the given group, whatever its tag.
-                SqlWhere _WhereAdvance = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID, aUUID);
+                SqlWhere _WhereAdvance = _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TableColumn.GroupUUID, aUUID);
                 _Where.Add(_WhereAdvance);
 
                 // The restore and delete commands are prepared once and reused for every row, with
                 // only the UUID parameter reset each time.
-                using (var selectCmd = IVlzdeC2Ht.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
-                using (var restoreCmd = IVlzdeC2Ht.GetRestoreCommand(aConn, 0))
-                using (var deleteCmd = IVlzdeC2Ht.GetDeleteCommand(aConn, 0))
-                using (var reader = IVlzdeC2Ht.ExecuteReader(selectCmd))
+                using (var selectCmd = _Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns))
+                using (var restoreCmd = _Dal.GetRestoreCommand(aConn, 0))
+                using (var deleteCmd = _Dal.GetDeleteCommand(aConn, 0))
+                using (var reader = _Dal.ExecuteReader(selectCmd))
                 {
                     if (reader != null)
                     {
@@ -845,13 +845,13 @@ namespace Editor.BLL.EditorDB
                             if (data.Tag == ETagType.Remove)
                             {
                                 aGridAgent.Delete(EDataType.JW_SeniorIosMultiSupremacy, data.UUID);
-                                IVlzdeC2Ht.SetParameter(deleteCmd, JW_SeniorIosMultiSupremacy.TableColumn.UUID, data.UUID);
-                                IVlzdeC2Ht.ExecuteNonQuery(deleteCmd);
+                                _Dal.SetParameter(deleteCmd, JW_SeniorIosMultiSupremacy.TableColumn.UUID, data.UUID);
+                                _Dal.ExecuteNonQuery(deleteCmd);
                             }
                             else
                             {
-                                IVlzdeC2Ht.SetParameter(restoreCmd, JW_SeniorIosMultiSupremacy.TableColumn.UUID, data.UUID);
-                                IVlzdeC2Ht.ExecuteNonQuery(restoreCmd);
+                                _Dal.SetParameter(restoreCmd, JW_SeniorIosMultiSupremacy.TableColumn.UUID, data.UUID);
+                                _Dal.ExecuteNonQuery(restoreCmd);
                             }
 
                             _ParentDic[data.GroupUUID] = data.GroupUUID;

@@ -56,13 +56,13 @@ namespace Editor.BLL.EditorDB
                 var _TaskResult=true;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), items => {
                     using var aConn=_DBHelper.GetWriter();
-                    using var _UpdateCommand=IVlzdeC2Ht.GetUpdateCommand(aConn, 0, _UpdateColumns);
-                    using var _DeleteCommand=IVlzdeC2Ht.GetDeleteCommand(aConn, 0);
+                    using var _UpdateCommand=_Dal.GetUpdateCommand(aConn, 0, _UpdateColumns);
+                    using var _DeleteCommand=_Dal.GetDeleteCommand(aConn, 0);
                     // One IN query per chunk. Ids with no matching row produce no record and are
                     // skipped without error.
-                    var _Where=new List<SqlWhere> {IVlzdeC2Ht.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
-                    using var _SelectCommand=IVlzdeC2Ht.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
-                    using (var reader = IVlzdeC2Ht.ExecuteReader(_SelectCommand))
+                    var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
+                    using var _SelectCommand=_Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
+                    using (var reader = _Dal.ExecuteReader(_SelectCommand))
                     {
                         if (reader != null)
                         {
@@ -84,17 +84,17 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(EDataType.Ios多效大师, model.UUID);
 
-                                    IVlzdeC2Ht.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
-                                    IVlzdeC2Ht.ExecuteNonQuery(_DeleteCommand);
+                                    _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                    _Dal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
                                     model.Tag = ETagType.删除;
                                     model.LastUpdateTime = DateTime.Now;
 
-                                    IVlzdeC2Ht.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
-                                    IVlzdeC2Ht.SetParameter(_UpdateCommand, model, _UpdateColumns);
-                                    IVlzdeC2Ht.ExecuteNonQuery(_UpdateCommand);
+                                    _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                    _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
+                                    _Dal.ExecuteNonQuery(_UpdateCommand);
                                 }
 
                                 // The group is recorded whichever branch ran, so tree status and
@@ -158,11 +158,11 @@ namespace Editor.BLL.EditorDB
                 var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.UUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.GroupUUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.Tag, TableName = JW_SeniorIosMultiSupremacy.TableName } };
                 var _UpdateColumns = new string[] { JW_SeniorIosMultiSupremacy.Fields.Tag, JW_SeniorIosMultiSupremacy.Fields.LastUpdateTime };
                 var _ParentDic = new ConcurrentDictionary<long, long>();
-                var _Where = new List<SqlWhere> { IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.GroupUUID, aGroupUUID) };
-                using var _SelectCommand = IVlzdeC2Ht.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
-                using var _UpdateCommand = IVlzdeC2Ht.GetUpdateCommand(aConn, 0, _UpdateColumns);
-                using var _DeleteCommand = IVlzdeC2Ht.GetDeleteCommand(aConn, 0);
-                using (var reader = IVlzdeC2Ht.ExecuteReader(_SelectCommand)) 
+                var _Where = new List<SqlWhere> { _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.GroupUUID, aGroupUUID) };
+                using var _SelectCommand = _Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
+                using var _UpdateCommand = _Dal.GetUpdateCommand(aConn, 0, _UpdateColumns);
+                using var _DeleteCommand = _Dal.GetDeleteCommand(aConn, 0);
+                using (var reader = _Dal.ExecuteReader(_SelectCommand)) 
                 {
                     if (reader != null)
                     {
@@ -180,17 +180,17 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.Ios多效大师, model.UUID);
 
-                                IVlzdeC2Ht.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
-                                IVlzdeC2Ht.ExecuteNonQuery(_DeleteCommand);
+                                _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                _Dal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
                                 model.Tag = ETagType.删除;
                                 model.LastUpdateTime = DateTime.Now;
 
-                                IVlzdeC2Ht.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
-                                IVlzdeC2Ht.SetParameter(_UpdateCommand, model, _UpdateColumns);
-                                IVlzdeC2Ht.ExecuteNonQuery(_UpdateCommand);
+                                _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
+                                _Dal.ExecuteNonQuery(_UpdateCommand);
                             }
 
                             _ParentDic[model.GroupUUID] = model.GroupUUID;
@@ -247,12 +247,12 @@ namespace Editor.BLL.EditorDB
                 var _TaskResult=true;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), items => {
                     using var aConn=_DBHelper.GetWriter();
-                    using var _UpdateCommand=IVlzdeC2Ht.GetUpdateCommand(aConn, 0, _UpdateColumns);
-                    using var _DeleteCommand=IVlzdeC2Ht.GetDeleteCommand(aConn, 0);
-                    using var _Command=IVlzdeC2Ht.GetDeleteReAddCommand(aConn, 0, 0, 0, 0, 0, 0);
-                    var _Where=new List<SqlWhere> {IVlzdeC2Ht.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
-                    using var _SelectCommand=IVlzdeC2Ht.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
-                    using (var reader = IVlzdeC2Ht.ExecuteReader(_SelectCommand))
+                    using var _UpdateCommand=_Dal.GetUpdateCommand(aConn, 0, _UpdateColumns);
+                    using var _DeleteCommand=_Dal.GetDeleteCommand(aConn, 0);
+                    using var _Command=_Dal.GetDeleteReAddCommand(aConn, 0, 0, 0, 0, 0, 0);
+                    var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
+                    using var _SelectCommand=_Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
+                    using (var reader = _Dal.ExecuteReader(_SelectCommand))
                     {
                         if (reader != null)
                         {
@@ -272,26 +272,26 @@ namespace Editor.BLL.EditorDB
                                 _GridAgent.Add(EDataType.Ios多效大师, NewGroupUUID);
 
                                 //更新
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.UUID)].Value = model.UUID;
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.PlanUUID)].Value = model.PlanUUID;
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceUUID)].Value = 0;
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID)].Value = 0;
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.GroupUUID)].Value = NewGroupUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.UUID)].Value = model.UUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.PlanUUID)].Value = model.PlanUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceUUID)].Value = 0;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID)].Value = 0;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.GroupUUID)].Value = NewGroupUUID;
 
                                 if (model.Tag == ETagType.新增)
                                 {
                                     _GridAgent.Delete(EDataType.Ios多效大师, model.UUID);
 
-                                    IVlzdeC2Ht.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
-                                    IVlzdeC2Ht.ExecuteNonQuery(_DeleteCommand);
+                                    _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                    _Dal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
                                     model.Tag = ETagType.删除;
                                     model.LastUpdateTime = DateTime.Now;
-                                    IVlzdeC2Ht.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
-                                    IVlzdeC2Ht.SetParameter(_UpdateCommand, model, _UpdateColumns);
-                                    IVlzdeC2Ht.ExecuteNonQuery(_UpdateCommand);
+                                    _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                    _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
+                                    _Dal.ExecuteNonQuery(_UpdateCommand);
                                 }
                                 // Tree status is flagged for the new group only. Unlike Delete, no
                                 // duplicate check runs afterwards.
@@ -342,11 +342,11 @@ namespace Editor.BLL.EditorDB
                 var _SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.UUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.GroupUUID, TableName = JW_SeniorIosMultiSupremacy.TableName }, new SqlColumn { ColumnName = JW_SeniorIosMultiSupremacy.Fields.Tag, TableName = JW_SeniorIosMultiSupremacy.TableName } };
                 var _UpdateColumns = new string[] { JW_SeniorIosMultiSupremacy.Fields.Tag, JW_SeniorIosMultiSupremacy.Fields.LastUpdateTime };
                 var _ParentDic = new ConcurrentDictionary<long, long>();
-                var _Where = new List<SqlWhere> { IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.GroupUUID, aOldGroupUUID) };
-                using var _SelectCommand = IVlzdeC2Ht.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
-                using var _UpdateCommand = IVlzdeC2Ht.GetUpdateCommand(aConn, 0, _UpdateColumns);
-                using var _DeleteCommand = IVlzdeC2Ht.GetDeleteCommand(aConn, 0);
-                using (var reader = IVlzdeC2Ht.ExecuteReader(_SelectCommand))
+                var _Where = new List<SqlWhere> { _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.GroupUUID, aOldGroupUUID) };
+                using var _SelectCommand = _Dal.GetSelectCommand(aConn, _Where, null, null, _SelectColumns);
+                using var _UpdateCommand = _Dal.GetUpdateCommand(aConn, 0, _UpdateColumns);
+                using var _DeleteCommand = _Dal.GetDeleteCommand(aConn, 0);
+                using (var reader = _Dal.ExecuteReader(_SelectCommand))
                 {
                     if (reader != null)
                     {
@@ -363,8 +363,8 @@ namespace Editor.BLL.EditorDB
                             var NewGroupUUID = GuidFactory.GetGuid(aKey);
                             // Built per row with the row's UUID, the new plan and parent group,
                             // and the fresh group id. Both source ids are passed as 0.
-                            var _Command = IVlzdeC2Ht.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, NewGroupUUID);
-                            IVlzdeC2Ht.ExecuteNonQuery(_Command);
+                            var _Command = _Dal.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, NewGroupUUID);
+                            _Dal.ExecuteNonQuery(_Command);
                             // The fresh group is registered in the grid beneath aNewGroupUUID.
                             aGridAgent.Add(EDataType.Ios多效大师, aNewGroupUUID, NewGroupUUID);
 
@@ -372,17 +372,17 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.Ios多效大师, model.UUID);
 
-                                IVlzdeC2Ht.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
-                                IVlzdeC2Ht.ExecuteNonQuery(_DeleteCommand);
+                                _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                _Dal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
                                 model.Tag = ETagType.删除;
                                 model.LastUpdateTime = DateTime.Now;
 
-                                IVlzdeC2Ht.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
-                                IVlzdeC2Ht.SetParameter(_UpdateCommand, model, _UpdateColumns);
-                                IVlzdeC2Ht.ExecuteNonQuery(_UpdateCommand);
+                                _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
+                                _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
+                                _Dal.ExecuteNonQuery(_UpdateCommand);
                             }
 
                             _ParentDic[model.GroupUUID] = model.GroupUUID;
@@ -495,11 +495,11 @@ namespace Editor.BLL.EditorDB
                     // chunks run at once.
                     Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, items => {
                         using var aConn=_DBHelper.GetWriter();
-                        using var _Command=IVlzdeC2Ht.GetCopyInsertCommand(aConn, 0, 0, 0, 0, 0, 0, 0, 0);
-                        var _Where=new List<SqlWhere> {IVlzdeC2Ht.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
+                        using var _Command=_Dal.GetCopyInsertCommand(aConn, 0, 0, 0, 0, 0, 0, 0, 0);
+                        var _Where=new List<SqlWhere> {_Dal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.Fields.UUID, items)};
                         // The source rows are read through GetReader, which takes no connection
                         // argument, while the inserts go through this chunk's writer.
-                        using (var reader = (IVlzdeC2Ht.GetReader(_Where, null, null, _SelectColumns)))
+                        using (var reader = (_Dal.GetReader(_Where, null, null, _SelectColumns)))
                         {
                             while (reader.MoveNext())
                             {
@@ -509,15 +509,15 @@ namespace Editor.BLL.EditorDB
                                 var NewGroupUUID = GuidFactory.GetGuid(aKey);
 
                                 //复制
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceUUID)].Value = reader.Current.UUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceUUID)].Value = reader.Current.UUID;
                                 // The copy keeps the source row's UUID and GroupUUID as SourceUUID
                                 // and SourceGroupUUID. It gets a new UUID, the target group's
                                 // PlanUUID and a fresh GroupUUID.
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.UUID)].Value = NewUUID;
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.PlanUUID)].Value = _ParentGroup.PlanUUID;
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID)].Value = reader.Current.GroupUUID;
-                                _Command.Parameters[IVlzdeC2Ht.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.GroupUUID)].Value = NewGroupUUID;
-                                IVlzdeC2Ht.ExecuteNonQuery(_Command);
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.UUID)].Value = NewUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.PlanUUID)].Value = _ParentGroup.PlanUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID)].Value = reader.Current.GroupUUID;
+                                _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.GroupUUID)].Value = NewGroupUUID;
+                                _Dal.ExecuteNonQuery(_Command);
 
                                 // The fresh group is registered in the grid beneath the target
                                 // group item.
@@ -600,8 +600,8 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, items =>
                     {
                         using var aConn=_DBHelper.GetWriter();
-                        using var _SelectCommand=IVlzdeC2Ht.GetSelectByIndexCommand(aConn, _SelectColumns);
-                        using var _UpdateCommand=IVlzdeC2Ht.GetUpdateCommand(aConn, 0, JW_SeniorIosMultiSupremacy.Fields.Tag);
+                        using var _SelectCommand=_Dal.GetSelectByIndexCommand(aConn, _SelectColumns);
+                        using var _UpdateCommand=_Dal.GetUpdateCommand(aConn, 0, JW_SeniorIosMultiSupremacy.Fields.Tag);
                         // Ids in a chunk are handled one at a time on that chunk's connection,
                         // reusing its prepared select and update commands.
                         items.ForEach(aOneId =>

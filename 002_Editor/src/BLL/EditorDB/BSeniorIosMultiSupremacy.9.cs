@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
                             }
                             // One update command per chunk; it is reused for every row that chunk
                             // handles by resetting its parameters.
-                            DbCommand updateCommand = IVlzdeC2Ht.GetUpdateCommand(dBHelper.Conn, 0L);
+                            DbCommand updateCommand = _Dal.GetUpdateCommand(dBHelper.Conn, 0L);
                             foreach (long current in a)
                             {
                                 if (!flag || aComm.IsCancel)
@@ -121,10 +121,10 @@ namespace Editor.BLL.EditorDB
                                 // A source row whose group key equals the current index is found
                                 // by this filter, so each entry in aData.Indexs is a group key,
                                 // not a record key.
-                                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), current);
+                                SqlWhere whereEqual = _Dal.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), current);
                                 list.Add(whereEqual);
-                                DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(b_SourceDBHelper.Conn, list, null, null, orgColumn);
-                                using (DbDataReader dbDataReader = IVlzdeC2Ht.ExecuteReader(selectCommand))
+                                DbCommand selectCommand = _Dal.GetSelectCommand(b_SourceDBHelper.Conn, list, null, null, orgColumn);
+                                using (DbDataReader dbDataReader = _Dal.ExecuteReader(selectCommand))
                                 {
                                     if (dbDataReader != null)
                                     {
@@ -150,10 +150,10 @@ namespace Editor.BLL.EditorDB
                                             // This looks up the rows in the target database that
                                             // share the source row's group key, and each match is
                                             // copied under the selected group.
-                                            SqlWhere whereEqual2 = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), mSeniorIosMultiSupremacy.GroupUUID);
+                                            SqlWhere whereEqual2 = _Dal.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), mSeniorIosMultiSupremacy.GroupUUID);
                                             list2.Add(whereEqual2);
-                                            DbCommand selectCommand2 = IVlzdeC2Ht.GetSelectCommand(dBHelper.Conn, list2, null, null, new SqlColumn[0]);
-                                            using (DbDataReader dbDataReader2 = IVlzdeC2Ht.ExecuteReader(selectCommand2))
+                                            DbCommand selectCommand2 = _Dal.GetSelectCommand(dBHelper.Conn, list2, null, null, new SqlColumn[0]);
+                                            using (DbDataReader dbDataReader2 = _Dal.ExecuteReader(selectCommand2))
                                             {
                                                 if (dbDataReader2 != null)
                                                 {
@@ -164,8 +164,8 @@ namespace Editor.BLL.EditorDB
                                                         // Each copy gets a fresh id from aKey's generator,
                                                         // so a record copied twice never shares its key.
                                                         long guid = GuidFactory.GetGuid(aKey);
-                                                        DbCommand copyCommand = IVlzdeC2Ht.GetCopyCommand(dBHelper.Conn, mSeniorIosMultiSupremacy.UUID, ((JW_SeniorIosMultiSupremacy)model).UUID, ((JW_SeniorIosMultiSupremacy)model).GroupUUID, ((JW_SeniorIosMultiSupremacy)model).GroupID, ((JW_SeniorIosMultiSupremacy)model).PlanUUID, guid);
-                                                        IVlzdeC2Ht.ExecuteNonQuery(copyCommand);
+                                                        DbCommand copyCommand = _Dal.GetCopyCommand(dBHelper.Conn, mSeniorIosMultiSupremacy.UUID, ((JW_SeniorIosMultiSupremacy)model).UUID, ((JW_SeniorIosMultiSupremacy)model).GroupUUID, ((JW_SeniorIosMultiSupremacy)model).GroupID, ((JW_SeniorIosMultiSupremacy)model).PlanUUID, guid);
+                                                        _Dal.ExecuteNonQuery(copyCommand);
                                                         agent.Add(EDataType.SeniorIosMultiSupremacy, ((JW_SeniorIosMultiSupremacy)model).GroupUUID, guid);
                                                         treeEditStatusFactory.Add(EDataType.SeniorIosMultiSupremacy, ((JW_SeniorIosMultiSupremacy)model).GroupUUID);
                                                         // The key set collects every touched group exactly
@@ -178,19 +178,19 @@ namespace Editor.BLL.EditorDB
                                                         if (((JW_SeniorIosMultiSupremacy)model).Tag == ETagType.Add)
                                                         {
                                                             agent.Delete(EDataType.SeniorIosMultiSupremacy, ((JW_SeniorIosMultiSupremacy)model).UUID);
-                                                            IVlzdeC2Ht.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)model).UUID);
-                                                            IVlzdeC2Ht.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928), b_ParentGroup.Path);
-                                                            IVlzdeC2Ht.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122762), b_ParentGroup.PlanUUID);
-                                                            IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                                            _Dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)model).UUID);
+                                                            _Dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928), b_ParentGroup.Path);
+                                                            _Dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122762), b_ParentGroup.PlanUUID);
+                                                            _Dal.ExecuteNonQuery(updateCommand);
                                                             // Skips the delete marking below, which applies only
                                                             // to rows that already existed.
                                                             continue;
                                                         }
                                                         ((JW_SeniorIosMultiSupremacy)model).Tag = ETagType.Delete;
                                                         ((JW_SeniorIosMultiSupremacy)model).LastUpdateTime = DateTime.Now;
-                                                        IVlzdeC2Ht.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)model).UUID);
-                                                        IVlzdeC2Ht.SetParameter(updateCommand, model, colList);
-                                                        IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                                        _Dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)model).UUID);
+                                                        _Dal.SetParameter(updateCommand, model, colList);
+                                                        _Dal.ExecuteNonQuery(updateCommand);
                                                     }
                                                 }
                                             }
@@ -325,15 +325,15 @@ namespace Editor.BLL.EditorDB
                 };
                 ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> list = new List<SqlWhere>();
-                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
+                SqlWhere whereEqual = _Dal.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 list.Add(whereEqual);
-                using (DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(aConn, list, null, null, orgColumn))
+                using (DbCommand selectCommand = _Dal.GetSelectCommand(aConn, list, null, null, orgColumn))
                 {
-                    using (DbCommand updateCommand = IVlzdeC2Ht.GetUpdateCommand(aConn, 0L, colList))
+                    using (DbCommand updateCommand = _Dal.GetUpdateCommand(aConn, 0L, colList))
                     {
-                        using (DbCommand deleteCommand = IVlzdeC2Ht.GetDeleteCommand(aConn, 0L))
+                        using (DbCommand deleteCommand = _Dal.GetDeleteCommand(aConn, 0L))
                         {
-                            using (DbDataReader dbDataReader = IVlzdeC2Ht.ExecuteReader(selectCommand))
+                            using (DbDataReader dbDataReader = _Dal.ExecuteReader(selectCommand))
                             {
                                 if (dbDataReader != null)
                                 {
@@ -351,8 +351,8 @@ namespace Editor.BLL.EditorDB
                                         long guid = GuidFactory.GetGuid(aKey);
                                         // The new copy takes plan and group keys from the
                                         // arguments and uses a fresh id.
-                                        DbCommand copyCommand = IVlzdeC2Ht.GetCopyCommand(aConn, ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
-                                        IVlzdeC2Ht.ExecuteNonQuery(copyCommand);
+                                        DbCommand copyCommand = _Dal.GetCopyCommand(aConn, ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
+                                        _Dal.ExecuteNonQuery(copyCommand);
                                         aGridAgent.Add(EDataType.SeniorIosMultiSupremacy, aNewGroupUUID, guid);
                                         aTreeStatus.Add(EDataType.SeniorIosMultiSupremacy, aNewGroupUUID);
                                         concurrentDictionary[aNewGroupUUID] = aNewGroupUUID;
@@ -362,16 +362,16 @@ namespace Editor.BLL.EditorDB
                                         if (((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorIosMultiSupremacy, ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID);
-                                            IVlzdeC2Ht.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID);
-                                            IVlzdeC2Ht.ExecuteNonQuery(deleteCommand);
+                                            _Dal.SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID);
+                                            _Dal.ExecuteNonQuery(deleteCommand);
                                         }
                                         else
                                         {
                                             ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).Tag = ETagType.Delete;
                                             ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).LastUpdateTime = DateTime.Now;
-                                            IVlzdeC2Ht.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID);
-                                            IVlzdeC2Ht.SetParameter(updateCommand, mSeniorIosMultiSupremacy, colList);
-                                            IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                            _Dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID);
+                                            _Dal.SetParameter(updateCommand, mSeniorIosMultiSupremacy, colList);
+                                            _Dal.ExecuteNonQuery(updateCommand);
                                         }
                                         aTreeStatus.Add(EDataType.SeniorIosMultiSupremacy, ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).GroupUUID);
                                         // The source group is added to the duplicate-check set as
@@ -424,11 +424,11 @@ namespace Editor.BLL.EditorDB
                 };
                 ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> list = new List<SqlWhere>();
-                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
+                SqlWhere whereEqual = _Dal.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 list.Add(whereEqual);
-                using (DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(aConn, list, null, null, orgColumn))
+                using (DbCommand selectCommand = _Dal.GetSelectCommand(aConn, list, null, null, orgColumn))
                 {
-                    using (DbDataReader dbDataReader = IVlzdeC2Ht.ExecuteReader(selectCommand))
+                    using (DbDataReader dbDataReader = _Dal.ExecuteReader(selectCommand))
                     {
                         if (dbDataReader != null)
                         {
@@ -441,8 +441,8 @@ namespace Editor.BLL.EditorDB
                                 MSeniorIosMultiSupremacy mSeniorIosMultiSupremacy = new MSeniorIosMultiSupremacy();
                                 ReaderToModel(dbDataReader, mSeniorIosMultiSupremacy, orgColumn);
                                 long guid = GuidFactory.GetGuid(aKey);
-                                DbCommand copyCommand = IVlzdeC2Ht.GetCopyCommand(aConn, ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
-                                IVlzdeC2Ht.ExecuteNonQuery(copyCommand);
+                                DbCommand copyCommand = _Dal.GetCopyCommand(aConn, ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
+                                _Dal.ExecuteNonQuery(copyCommand);
                                 aGridAgent.Add(EDataType.SeniorIosMultiSupremacy, aNewGroupUUID, guid);
                                 aTreeStatus.Add(EDataType.SeniorIosMultiSupremacy, aNewGroupUUID);
                                 concurrentDictionary[aNewGroupUUID] = aNewGroupUUID;
@@ -486,13 +486,13 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
                 // The insert command runs on the target connection, and only the caller's
                 // transaction covers it, if there is one.
-                DbCommand insertCommand = IVlzdeC2Ht.GetInsertCommand(dBHelper2.Conn);
+                DbCommand insertCommand = _Dal.GetInsertCommand(dBHelper2.Conn);
                 List<SqlWhere> list = new List<SqlWhere>();
-                SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
+                SqlWhere whereEqual = _Dal.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 list.Add(whereEqual);
-                using (DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(dBHelper.Conn, list, null, null, new SqlColumn[0]))
+                using (DbCommand selectCommand = _Dal.GetSelectCommand(dBHelper.Conn, list, null, null, new SqlColumn[0]))
                 {
-                    using (DbDataReader dbDataReader = IVlzdeC2Ht.ExecuteReader(selectCommand))
+                    using (DbDataReader dbDataReader = _Dal.ExecuteReader(selectCommand))
                     {
                         if (dbDataReader != null)
                         {
@@ -572,8 +572,8 @@ namespace Editor.BLL.EditorDB
                                     localStatus = JsonHelper.SerializeObject(list4);
                                 }
                                 ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).LocalStatus = localStatus;
-                                IVlzdeC2Ht.SetParameter(insertCommand, mSeniorIosMultiSupremacy);
-                                IVlzdeC2Ht.ExecuteNonQuery(insertCommand);
+                                _Dal.SetParameter(insertCommand, mSeniorIosMultiSupremacy);
+                                _Dal.ExecuteNonQuery(insertCommand);
                                 // The grid index is keyed by the source UUID, which the inserted
                                 // row keeps.
                                 aGridAgent.Add(EDataType.SeniorIosMultiSupremacy, aNewGroupUUID, ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID);
@@ -641,7 +641,7 @@ namespace Editor.BLL.EditorDB
                 // once on the shared connection.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), delegate (List<long> taskUuid)
                 {
-                    using (DbCommand updateCommand = IVlzdeC2Ht.GetUpdateCommand(dBHelper.Conn, 0L, updateColumns.ToArray()))
+                    using (DbCommand updateCommand = _Dal.GetUpdateCommand(dBHelper.Conn, 0L, updateColumns.ToArray()))
                     {
                         foreach (long current in taskUuid)
                         {
@@ -660,10 +660,10 @@ namespace Editor.BLL.EditorDB
                                 }
                             };
                             List<SqlWhere> list = new List<SqlWhere>();
-                            SqlWhere whereEqual = IVlzdeC2Ht.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), current);
+                            SqlWhere whereEqual = _Dal.GetWhereEqual(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), current);
                             list.Add(whereEqual);
-                            DbCommand selectCommand = IVlzdeC2Ht.GetSelectCommand(dBHelper.Conn, list, null, null, orgColumn);
-                            using (DbDataReader dbDataReader = IVlzdeC2Ht.ExecuteReader(selectCommand))
+                            DbCommand selectCommand = _Dal.GetSelectCommand(dBHelper.Conn, list, null, null, orgColumn);
+                            using (DbDataReader dbDataReader = _Dal.ExecuteReader(selectCommand))
                             {
                                 if (dbDataReader != null)
                                 {
@@ -704,13 +704,13 @@ namespace Editor.BLL.EditorDB
                                             break;
                                         }
                                         ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).LastUpdateTime = DateTime.Now;
-                                        IVlzdeC2Ht.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID);
-                                        IVlzdeC2Ht.SetParameter(updateCommand, mSeniorIosMultiSupremacy, updateColumns.ToArray());
-                                        IVlzdeC2Ht.ExecuteNonQuery(updateCommand);
+                                        _Dal.SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).UUID);
+                                        _Dal.SetParameter(updateCommand, mSeniorIosMultiSupremacy, updateColumns.ToArray());
+                                        _Dal.ExecuteNonQuery(updateCommand);
                                         // This opens its own connection from aKey.ConnectionString
                                         // outside the transaction, so the group edit mark is kept
                                         // even when the edit is rolled back.
-                                        IVlzdeC2Ht.ExecCmd(aKey.ConnectionString, string.Format(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122758), ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).GroupUUID, updateTime, LocalEditStatus.Edit));
+                                        _Dal.ExecCmd(aKey.ConnectionString, string.Format(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122758), ((JW_SeniorIosMultiSupremacy)mSeniorIosMultiSupremacy).GroupUUID, updateTime, LocalEditStatus.Edit));
                                     }
                                 }
                             }

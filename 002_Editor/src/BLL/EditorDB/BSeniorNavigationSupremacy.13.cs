@@ -139,13 +139,13 @@ namespace Editor.BLL.EditorDB
                 string lDefaultPara = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
                 if (aComm.IsCancel) { return; }
 
-                using (DbCommand aSelectCommand = E6tzQy85Ca.GetSelectCommand(lHelper.Conn, null, null, null, aColumnS))
+                using (DbCommand aSelectCommand = SeniorNavigationSupremacy.GetSelectCommand(lHelper.Conn, null, null, null, aColumnS))
                 {
-                    using (DbCommand aUpdateCommand = E6tzQy85Ca.GetUpdateCommand(lHelper.Conn, 0, aUpdateColums))
+                    using (DbCommand aUpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(lHelper.Conn, 0, aUpdateColums))
                     {
-                        using (DbCommand nullCommand = E6tzQy85Ca.GetDefaultTagCommand(lHelper.Conn, 0))
+                        using (DbCommand nullCommand = SeniorNavigationSupremacy.GetDefaultTagCommand(lHelper.Conn, 0))
                         {
-                            using (DbDataReader reader = E6tzQy85Ca.ExecuteReader(aSelectCommand))
+                            using (DbDataReader reader = SeniorNavigationSupremacy.ExecuteReader(aSelectCommand))
                             {
                                 if (reader != null)
                                 {
@@ -184,17 +184,17 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter selects which row the shared
                                             // update command writes. It is set before the column
                                             // values are bound.
-                                            E6tzQy85Ca.SetParameter(aUpdateCommand, "UUID", aItem.UUID);
-                                            E6tzQy85Ca.SetParameter(aUpdateCommand, aItem, aUpdateColums);
-                                            E6tzQy85Ca.ExecuteNonQuery(aUpdateCommand);
+                                            SeniorNavigationSupremacy.SetParameter(aUpdateCommand, "UUID", aItem.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(aUpdateCommand, aItem, aUpdateColums);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(aUpdateCommand);
 
                                             // The default-tag command runs per row only while tag
                                             // checking is on, that is while IgnoreTagCheck is 0.
                                             // Any other value skips it.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                E6tzQy85Ca.SetParameter(nullCommand, "UUID", aItem.UUID);
-                                                E6tzQy85Ca.ExecuteNonQuery(nullCommand);
+                                                SeniorNavigationSupremacy.SetParameter(nullCommand, "UUID", aItem.UUID);
+                                                SeniorNavigationSupremacy.ExecuteNonQuery(nullCommand);
                                             }
                                             // The row's group is queued for a status refresh.
                                             // Several rows from the same group reach this line

@@ -202,11 +202,11 @@ namespace Editor.BLL.EditorDB
                     // Only the index column is selected, so the command returns just the UUIDs in
                     // the requested filter and sort order; the rows themselves are loaded later by
                     // GridLoadData.
-                    ret = E6tzQy85Ca.GetSelectUnionCommand(m_DBHelper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    ret = SeniorNavigationSupremacy.GetSelectUnionCommand(m_DBHelper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 else
                 {
-                    ret = E6tzQy85Ca.GetSelectFullCommand(m_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    ret = SeniorNavigationSupremacy.GetSelectFullCommand(m_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 return ret;
             }
@@ -231,9 +231,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper m_DBHelper = new DBHelper(aKey);
                 // Each call opens its own DBHelper for aKey. The command and reader are disposed
                 // here, but the helper itself is not.
-                using (DbCommand cmd = E6tzQy85Ca.GetSelectCommand(m_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = SeniorNavigationSupremacy.GetSelectCommand(m_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dataReader = E6tzQy85Ca.ExecuteReader(cmd))
+                    using (DbDataReader dataReader = SeniorNavigationSupremacy.ExecuteReader(cmd))
                     {
                         // A null reader is treated as no rows, so the result is an empty list
                         // rather than null.
@@ -280,12 +280,12 @@ namespace Editor.BLL.EditorDB
                     // condition over the whole list.
                     if (aUUIDs.Count == 1)
                     {
-                        SqlWhere m_SqlWhere = E6tzQy85Ca.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs[0]);
+                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs[0]);
                         m_Wheres.Add(m_SqlWhere);
                     }
                     else
                     {
-                        SqlWhere m_SqlWhere = E6tzQy85Ca.GetWhereContain(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs);
+                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereContain(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs);
                         m_Wheres.Add(m_SqlWhere);
                     }
                     return GetList(aKey, m_Wheres, null, null, aColumns);
@@ -313,7 +313,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 List<SqlWhere> m_Wheres = new List<SqlWhere>();
-                SqlWhere m_SqlWhere = E6tzQy85Ca.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.ID, aID);
+                SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.ID, aID);
                 m_Wheres.Add(m_SqlWhere);
 
                 List<Editor.Domain.EditorDB.MSeniorNavigationSupremacy> m_Model = GetList(aKey, m_Wheres, null, null, aColumns);
@@ -346,9 +346,9 @@ namespace Editor.BLL.EditorDB
                 List<Editor.Domain.EditorDB.MSeniorNavigationSupremacy> result = new List<Editor.Domain.EditorDB.MSeniorNavigationSupremacy>();
 
                 DBHelper m_DBHelper = new DBHelper(aKey);
-                using (DbCommand cmd = E6tzQy85Ca.GetSelectUnionCommand(m_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = SeniorNavigationSupremacy.GetSelectUnionCommand(m_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader dataReader = E6tzQy85Ca.ExecuteReader(cmd))
+                    using (DbDataReader dataReader = SeniorNavigationSupremacy.ExecuteReader(cmd))
                     {
                         if (dataReader != null)
                         {
@@ -435,12 +435,12 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> m_Wheres = new List<SqlWhere>();
                     if (aUUIDs.Count == 1)
                     {
-                        SqlWhere m_SqlWhere = E6tzQy85Ca.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs[0]);
+                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs[0]);
                         m_Wheres.Add(m_SqlWhere);
                     }
                     else
                     {
-                        SqlWhere m_SqlWhere = E6tzQy85Ca.GetWhereContain(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs);
+                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereContain(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs);
                         m_Wheres.Add(m_SqlWhere);
                     }
                     // Same UUID-to-condition mapping as GetList, but routed through the union

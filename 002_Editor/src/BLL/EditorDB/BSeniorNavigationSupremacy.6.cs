@@ -45,8 +45,8 @@ namespace Editor.BLL.EditorDB {
 
                 // StartDate and EndDate from the report filter bound the joined report figures. A
                 // null filter throws here, and the method then returns null.
-                using (var aCommand = E6tzQy85Ca.GetSelectFullCommand(aDbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups , aColumns)) {
-                    using (var aReader = E6tzQy85Ca.ExecuteReader(aCommand)) {
+                using (var aCommand = SeniorNavigationSupremacy.GetSelectFullCommand(aDbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups , aColumns)) {
+                    using (var aReader = SeniorNavigationSupremacy.ExecuteReader(aCommand)) {
                         if (aReader != null) {
                             while (aReader.Read()) {
                                 MSeniorNavigationSupremacy item = new MSeniorNavigationSupremacy();
@@ -142,11 +142,11 @@ namespace Editor.BLL.EditorDB {
                 // Both match only on the index column.
                 if (aUUIDs.Count == 1) {
                     //只有一个，直接Equal
-                    SqlWhere aUUIDWhere = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, MSeniorNavigationSupremacy.NameIndex, aUUIDs[0]);
+                    SqlWhere aUUIDWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, MSeniorNavigationSupremacy.NameIndex, aUUIDs[0]);
                     aWheres.Add(aUUIDWhere);
                 } else {
                     //大于一个，In
-                    SqlWhere aUUIDWhere = E6tzQy85Ca.GetWhereContain(ESqlConnectionSign.And, MSeniorNavigationSupremacy.NameIndex, aUUIDs);
+                    SqlWhere aUUIDWhere = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, MSeniorNavigationSupremacy.NameIndex, aUUIDs);
                     aWheres.Add(aUUIDWhere);
                 }
                 // The sort and group arguments are passed as null, so the rows come back in
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB {
         public static void GetDataReader(DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, IDbDataReaderCallBack aCallback, params SqlColumn[] aColumns) {
             try {
                 DBHelper aDbHelper = new DBHelper(aKey);
-                using (var aCommand = E6tzQy85Ca.GetSelectCommand(aDbHelper.Conn, aWheres, aSorts, aGroups, aColumns)) {
+                using (var aCommand = SeniorNavigationSupremacy.GetSelectCommand(aDbHelper.Conn, aWheres, aSorts, aGroups, aColumns)) {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB {
         public static void GetDataReaderUnion(DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, IDbDataReaderCallBack aCallback, params SqlColumn[] aColumns) {
             try {
                 DBHelper aDbHelper = new DBHelper(aKey);
-                using (var aCommand = E6tzQy85Ca.GetSelectUnionCommand(aDbHelper.Conn, aWheres, aSorts, aGroups, aColumns)) {
+                using (var aCommand = SeniorNavigationSupremacy.GetSelectUnionCommand(aDbHelper.Conn, aWheres, aSorts, aGroups, aColumns)) {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
@@ -205,7 +205,7 @@ namespace Editor.BLL.EditorDB {
         public static void GetDataReaderFull(DBKey aKey, List<SqlWhere> aWheres, GridReportFilter aRecordReportFilter, List<SqlSort> aSorts, List<SqlGroup> aGroups, IDbDataReaderCallBack aCallback, params SqlColumn[] aColumns) {
             try {
                 DBHelper aDbHelper = new DBHelper(aKey);
-                using (var aCommand = E6tzQy85Ca.GetSelectFullCommand(aDbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns)) {
+                using (var aCommand = SeniorNavigationSupremacy.GetSelectFullCommand(aDbHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns)) {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
@@ -485,7 +485,7 @@ namespace Editor.BLL.EditorDB {
                 Parallel.ForEach(aParentUuids, (aParentUuid) => {
                     var aParent = GetByIndex(aConn, aParentUuid);
                     var aMatch = EditorDBSearch.MatchSave1Ms(aParent);
-                    bool aBool = E6tzQy85Ca.UpdateOrder(aConn, aMatch.UUID, (int)aParent.Same_Match_Num);
+                    bool aBool = SeniorNavigationSupremacy.UpdateOrder(aConn, aMatch.UUID, (int)aParent.Same_Match_Num);
                     if (!aBool) {
                         // A failed update throws inside the loop, which ends the parallel run. The
                         // exception is only logged, so the caller gets no signal and parents not
@@ -612,7 +612,7 @@ namespace Editor.BLL.EditorDB {
                         // update column list, so they are written with whatever values the model
                         // holds after SetPause-related logic in the model, if any.
                         aModel.Pause = aData;
-                        var aBool = E6tzQy85Ca.UpdateIndex(_DBHelper.Conn, _UpdateColumns, aModel);
+                        var aBool = SeniorNavigationSupremacy.UpdateIndex(_DBHelper.Conn, _UpdateColumns, aModel);
                         if (!aBool) {
                             aTaskBool = false;
                         }
@@ -728,7 +728,7 @@ namespace Editor.BLL.EditorDB {
                         if (aModel.IsFixed == 1) {
                             continue;
                         }
-                        var aBool = E6tzQy85Ca.UpdateIndex(_DBHelper.Conn, _UpdateColumns, aModel);
+                        var aBool = SeniorNavigationSupremacy.UpdateIndex(_DBHelper.Conn, _UpdateColumns, aModel);
                         if (!aBool) {
                             aTaskBool = false;
                         }

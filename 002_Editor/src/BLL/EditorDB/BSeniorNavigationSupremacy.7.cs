@@ -104,10 +104,10 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
-                    using (DbCommand _SelectCommand = E6tzQy85Ca.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
-                    using (DbCommand _UpdateCommand = E6tzQy85Ca.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
-                    using (DbDataReader _Reader = E6tzQy85Ca.ExecuteReader(_SelectCommand))
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
+                    using (DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
+                    using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
                     {
                         if (_Reader != null)
                         {
@@ -141,14 +141,14 @@ namespace Editor.BLL.EditorDB
                                 // user stamp, whether or not any of its URLs changed.
                                 _Model.Parameter = _Para;
                                 //执行修改
-                                E6tzQy85Ca.SetParameter(_UpdateCommand, _Model, aIgnoreKeys: new string[]
+                                SeniorNavigationSupremacy.SetParameter(_UpdateCommand, _Model, aIgnoreKeys: new string[]
                                 {
                                     JW_SeniorNavigationSupremacy.FieldNameUUID
                                 }, aContainKeys: _UpdateColumn);
                                 // Only a negative affected-row count counts as failure; an update
                                 // that matches zero rows still counts as done and still advances
                                 // progress.
-                                if (E6tzQy85Ca.ExecuteNonQuery(_UpdateCommand) < 0)
+                                if (SeniorNavigationSupremacy.ExecuteNonQuery(_UpdateCommand) < 0)
                                 {
                                     // _TaskResult is a plain bool shared by all batch threads; it
                                     // is only ever set from true to false, so the final check sees
@@ -335,10 +335,10 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
-                    using (DbCommand _SelectCommand = E6tzQy85Ca.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
-                    using (DbCommand _UpdateCommand = E6tzQy85Ca.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
-                    using (DbDataReader _Reader = E6tzQy85Ca.ExecuteReader(_SelectCommand))
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
+                    using (DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
+                    using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
                     {
                         if (_Reader != null)
                         {
@@ -365,11 +365,11 @@ namespace Editor.BLL.EditorDB
                                 // value written when tracking is added.
                                 _Model.Parameter = null;
                                 //执行修改
-                                E6tzQy85Ca.SetParameter(_UpdateCommand, _Model, aIgnoreKeys: new string[]
+                                SeniorNavigationSupremacy.SetParameter(_UpdateCommand, _Model, aIgnoreKeys: new string[]
                                 {
                                     JW_SeniorNavigationSupremacy.FieldNameUUID
                                 }, aContainKeys: _UpdateColumn);
-                                if (E6tzQy85Ca.ExecuteNonQuery(_UpdateCommand) < 0)
+                                if (SeniorNavigationSupremacy.ExecuteNonQuery(_UpdateCommand) < 0)
                                 {
                                     _TaskResult = false;
                                     break;
@@ -608,11 +608,11 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
-                    using (DbCommand _SelectCommand = E6tzQy85Ca.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
-                    using (DbCommand _RestoreCommand = E6tzQy85Ca.GetRestoreCommand(_DBHelper.Conn, 0))
-                    using (DbCommand _DeleteCommand = E6tzQy85Ca.GetDeleteCommand(_DBHelper.Conn, 0))
-                    using (DbDataReader _Reader = E6tzQy85Ca.ExecuteReader(_SelectCommand))
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                    using (DbCommand _RestoreCommand = SeniorNavigationSupremacy.GetRestoreCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _DeleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(_DBHelper.Conn, 0))
+                    using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
                     {
                         if (_Reader != null)
                         {
@@ -631,16 +631,16 @@ namespace Editor.BLL.EditorDB
                                     //清空节点关联数据
                                     _GridAgent.Delete(EDataType.List, _Model.UUID);
                                     //清除节点
-                                    E6tzQy85Ca.SetParameter(_DeleteCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
+                                    SeniorNavigationSupremacy.SetParameter(_DeleteCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
                                     // The delete and restore results are not checked, so a
                                     // statement that affects no row still counts as progress.
-                                    E6tzQy85Ca.ExecuteNonQuery(_DeleteCommand);
+                                    SeniorNavigationSupremacy.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
                                     //恢复到目录
-                                    E6tzQy85Ca.SetParameter(_RestoreCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
-                                    E6tzQy85Ca.ExecuteNonQuery(_RestoreCommand);
+                                    SeniorNavigationSupremacy.SetParameter(_RestoreCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
+                                    SeniorNavigationSupremacy.ExecuteNonQuery(_RestoreCommand);
                                 }
                                 // The group is recorded and its tree status is marked whether the
                                 // item was deleted or restored, since both change that group's
@@ -712,12 +712,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Selects every item in the given group, without limiting the rows by ID the way
                 // Restore does.
-                SqlWhere _WhereEqual = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameGroupUUID, aUUID);
+                SqlWhere _WhereEqual = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameGroupUUID, aUUID);
                 _Where.Add(_WhereEqual);
-                using (DbCommand _SelectCommand = E6tzQy85Ca.GetSelectCommand(aConn,_Where, null, null, _SelectColumns))
-                using (DbCommand _RestoreCommand = E6tzQy85Ca.GetRestoreCommand(aConn,0))
-                using (DbCommand _DeleteCommand = E6tzQy85Ca.GetDeleteCommand(aConn,0))
-                using (DbDataReader _Reader = E6tzQy85Ca.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn,_Where, null, null, _SelectColumns))
+                using (DbCommand _RestoreCommand = SeniorNavigationSupremacy.GetRestoreCommand(aConn,0))
+                using (DbCommand _DeleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(aConn,0))
+                using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
                 {
                     if (_Reader != null)
                     {
@@ -738,14 +738,14 @@ namespace Editor.BLL.EditorDB
                                 //清空节点关联数据
                                 aGridAgent.Delete(EDataType.List, _Model.UUID);
                                 //清除节点
-                                E6tzQy85Ca.SetParameter(_DeleteCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
-                                E6tzQy85Ca.ExecuteNonQuery(_DeleteCommand);
+                                SeniorNavigationSupremacy.SetParameter(_DeleteCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
+                                SeniorNavigationSupremacy.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
                                 //恢复到目录
-                                E6tzQy85Ca.SetParameter(_RestoreCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
-                                E6tzQy85Ca.ExecuteNonQuery(_RestoreCommand);
+                                SeniorNavigationSupremacy.SetParameter(_RestoreCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
+                                SeniorNavigationSupremacy.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                             aTreeStatus.Add(EDataType.List, _Model.GroupUUID);

@@ -69,20 +69,20 @@ namespace Editor.BLL.EditorDB
                     {
                         // The update and delete commands are built once per batch and reused for
                         // every row with new parameters. Each parallel batch owns its own pair.
-                        using (DbCommand updateCommand = E6tzQy85Ca.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand updateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand deleteCommand = E6tzQy85Ca.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (DbCommand deleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
                                 foreach (long uuid in taskRange)
                                 {
                                     if (!_TaskResult || aComm.IsCancel) return;
 
                                     List<SqlWhere> _WhereList = [];
-                                    _WhereList.Add(E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, DataNames.UUID, uuid));
+                                    _WhereList.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, DataNames.UUID, uuid));
 
-                                    using (DbCommand selectCommand = E6tzQy85Ca.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
+                                    using (DbCommand selectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
                                     {
-                                        using (DbDataReader aReader = E6tzQy85Ca.ExecuteReader(selectCommand))
+                                        using (DbDataReader aReader = SeniorNavigationSupremacy.ExecuteReader(selectCommand))
                                         {
                                             // A uuid whose select yields no reader is skipped, and
                                             // the rest of the batch still runs.
@@ -101,16 +101,16 @@ namespace Editor.BLL.EditorDB
                                                 if (_Model.Tag == ETagType.Added)
                                                 {
                                                     _GridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
-                                                    E6tzQy85Ca.SetParameter(deleteCommand, DataNames.UUID, _Model.UUID);
-                                                    E6tzQy85Ca.ExecuteNonQuery(deleteCommand);
+                                                    SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _Model.UUID);
+                                                    SeniorNavigationSupremacy.ExecuteNonQuery(deleteCommand);
                                                 }
                                                 else
                                                 {
                                                     _Model.Tag = ETagType.Deleted;
                                                     _Model.LastUpdateTime = System.DateTime.Now;
-                                                    E6tzQy85Ca.SetParameter(updateCommand, DataNames.UUID, _Model.UUID);
-                                                    E6tzQy85Ca.SetParameter(updateCommand, _Model, _UpdateColumns);
-                                                    E6tzQy85Ca.ExecuteNonQuery(updateCommand);
+                                                    SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _Model.UUID);
+                                                    SeniorNavigationSupremacy.SetParameter(updateCommand, _Model, _UpdateColumns);
+                                                    SeniorNavigationSupremacy.ExecuteNonQuery(updateCommand);
                                                 }
                                                 // The dictionary serves as a set of touched groups,
                                                 // with key equal to value. Batches run in parallel,
@@ -202,16 +202,16 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _WhereList = [];
 
                 // The only filter is GroupUUID, so every item under the group is selected.
-                SqlWhere sqlWhere = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, DataNames.GroupUUID, aGroupUUID);
+                SqlWhere sqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, DataNames.GroupUUID, aGroupUUID);
                 _WhereList.Add(sqlWhere);
 
-                using (DbCommand selectCommand = E6tzQy85Ca.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
+                using (DbCommand selectCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
                 {
-                    using (DbCommand updateCommand = E6tzQy85Ca.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand updateCommand = SeniorNavigationSupremacy.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand deleteCommand = E6tzQy85Ca.GetDeleteCommand(aConn, 0))
+                        using (DbCommand deleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader aReader = E6tzQy85Ca.ExecuteReader(selectCommand))
+                            using (DbDataReader aReader = SeniorNavigationSupremacy.ExecuteReader(selectCommand))
                             {
                                 if (aReader != null)
                                 {
@@ -227,16 +227,16 @@ namespace Editor.BLL.EditorDB
                                         if (_Model.Tag == ETagType.Added)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
-                                            E6tzQy85Ca.SetParameter(deleteCommand, DataNames.UUID, _Model.UUID);
-                                            E6tzQy85Ca.ExecuteNonQuery(deleteCommand);
+                                            SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _Model.UUID);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(deleteCommand);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Deleted;
                                             _Model.LastUpdateTime = System.DateTime.Now;
-                                            E6tzQy85Ca.SetParameter(updateCommand, DataNames.UUID, _Model.UUID);
-                                            E6tzQy85Ca.SetParameter(updateCommand, _Model, _UpdateColumns);
-                                            E6tzQy85Ca.ExecuteNonQuery(updateCommand);
+                                            SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _Model.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(updateCommand, _Model, _UpdateColumns);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(updateCommand);
                                         }
                                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                                         aTreeStatus.Add(EDataType.SeniorNavigationSupremacy, _Model.GroupUUID);
@@ -411,16 +411,16 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _WhereList = [];
-                SqlWhere sqlWhere2 = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign.And, DataNames.GroupUUID, aOldGroupUUID);
+                SqlWhere sqlWhere2 = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, DataNames.GroupUUID, aOldGroupUUID);
                 _WhereList.Add(sqlWhere2);
 
-                using (DbCommand selectCommand = E6tzQy85Ca.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
+                using (DbCommand selectCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _WhereList, null, null, _SelectColumns))
                 {
-                    using (DbCommand updateCommand = E6tzQy85Ca.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand updateCommand = SeniorNavigationSupremacy.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand deleteCommand = E6tzQy85Ca.GetDeleteCommand(aConn, 0))
+                        using (DbCommand deleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader aReader = E6tzQy85Ca.ExecuteReader(selectCommand))
+                            using (DbDataReader aReader = SeniorNavigationSupremacy.ExecuteReader(selectCommand))
                             {
                                 if (aReader != null)
                                 {
@@ -438,8 +438,8 @@ namespace Editor.BLL.EditorDB
                                         // target group before the old row is removed or marked
                                         // Deleted below.
                                         var _Uuid = GuidFactory.GetGuid(aKey);
-                                        DbCommand deleteReAddCommand = E6tzQy85Ca.GetDeleteReAddCommand(aConn, _JW_SeniorNavigationSupremacy.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _Uuid);
-                                        E6tzQy85Ca.ExecuteNonQuery(deleteReAddCommand);
+                                        DbCommand deleteReAddCommand = SeniorNavigationSupremacy.GetDeleteReAddCommand(aConn, _JW_SeniorNavigationSupremacy.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _Uuid);
+                                        SeniorNavigationSupremacy.ExecuteNonQuery(deleteReAddCommand);
                                         aGridAgent.Add(EDataType.SeniorNavigationSupremacy, aNewGroupUUID, _Uuid);
 
                                         // The old row follows the same rule as a plain delete: a
@@ -448,16 +448,16 @@ namespace Editor.BLL.EditorDB
                                         if (_JW_SeniorNavigationSupremacy.Tag == ETagType.Added)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _JW_SeniorNavigationSupremacy.UUID);
-                                            E6tzQy85Ca.SetParameter(deleteCommand, DataNames.UUID, _JW_SeniorNavigationSupremacy.UUID);
-                                            E6tzQy85Ca.ExecuteNonQuery(deleteCommand);
+                                            SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _JW_SeniorNavigationSupremacy.UUID);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(deleteCommand);
                                         }
                                         else
                                         {
                                             _JW_SeniorNavigationSupremacy.Tag = ETagType.Deleted;
                                             _JW_SeniorNavigationSupremacy.LastUpdateTime = System.DateTime.Now;
-                                            E6tzQy85Ca.SetParameter(updateCommand, DataNames.UUID, _JW_SeniorNavigationSupremacy.UUID);
-                                            E6tzQy85Ca.SetParameter(updateCommand, _JW_SeniorNavigationSupremacy, _UpdateColumns);
-                                            E6tzQy85Ca.ExecuteNonQuery(updateCommand);
+                                            SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _JW_SeniorNavigationSupremacy.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(updateCommand, _JW_SeniorNavigationSupremacy, _UpdateColumns);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(updateCommand);
                                         }
                                         // The group recorded is the one the items left, so
                                         // RepeatValid checks the source group.

@@ -74,9 +74,9 @@ namespace Editor.BLL.EditorDB
                         JW_Group _Group = (JW_Group)_ParentGroup;
                         using (DBQueue _TargetDBQueue = _TargetDBHelper.Queue())
                         {
-                            DbCommand _InsertCommand = E6tzQy85Ca.GetInsertCommand(_TargetDBHelper.Conn);
-                            DbCommand _UpdateCommand = E6tzQy85Ca.GetUpdateCommand(_TargetDBHelper.Conn, 0, EditorColumn.JW_SeniorNavigationSupremacy_UUID);
-                            DbCommand _DeleteCommand = E6tzQy85Ca.GetDeleteCommand(_TargetDBHelper.Conn, 0);
+                            DbCommand _InsertCommand = SeniorNavigationSupremacy.GetInsertCommand(_TargetDBHelper.Conn);
+                            DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_TargetDBHelper.Conn, 0, EditorColumn.JW_SeniorNavigationSupremacy_UUID);
+                            DbCommand _DeleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(_TargetDBHelper.Conn, 0);
                             foreach (long _Index in _SourceAnyKeys)
                             {
                                 if (!_TaskResult || aComm.IsCancel) { break; }
@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     long _SourceUUID = _Source.UUID;
                                     long _NewUUID = GuidFactory.GetGuid(aKey);
-                                    DbCommand _CopyCommand = E6tzQy85Ca.GetCopyCommand(_TargetDBHelper.Conn
+                                    DbCommand _CopyCommand = SeniorNavigationSupremacy.GetCopyCommand(_TargetDBHelper.Conn
                                         , _SourceUUID, _Group.PlanUUID, _Group.PlanID, _Group.UUID, _Group.ID, _NewUUID);
 
                                     _TargetDBQueue.ExecuteNonQuery(_CopyCommand);
@@ -100,7 +100,7 @@ namespace Editor.BLL.EditorDB
                                 else
                                 {
                                     // 关联表查询对应数据,如果存在修改，如果不存在新增
-                                    DbCommand _ToCommand = E6tzQy85Ca.GetSelectCommand(_TargetDBHelper.Conn, EditorColumn.JW_SeniorNavigationSupremacy_UUID
+                                    DbCommand _ToCommand = SeniorNavigationSupremacy.GetSelectCommand(_TargetDBHelper.Conn, EditorColumn.JW_SeniorNavigationSupremacy_UUID
                                         , DbType.Int64, _Source.UUID);
 
                                     MSeniorNavigationSupremacy _Target = _TargetDBQueue.ExecuteReader(_ToCommand).ToModel<MSeniorNavigationSupremacy>();
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         long _SourceUUID = _Source.UUID;
                                         long _NewUUID = GuidFactory.GetGuid(aKey);
-                                        DbCommand _CopyCommand = E6tzQy85Ca.GetCopyCommand(_TargetDBHelper.Conn
+                                        DbCommand _CopyCommand = SeniorNavigationSupremacy.GetCopyCommand(_TargetDBHelper.Conn
                                           , _SourceUUID, _Group.PlanUUID, _Group.PlanID, _Group.UUID, _Group.ID, _NewUUID);
 
                                         _TargetDBQueue.ExecuteNonQuery(_CopyCommand);
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
                                             _Target.Tag = ETagType.None;
                                             _Target.LastUpdateTime = DateTime.Now;
                                             _TargetDBQueue.SetParameter(_UpdateCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _Source.UUID);
-                                            E6tzQy85Ca.SetParameter(_TargetDBQueue, _UpdateCommand, _Target);
+                                            SeniorNavigationSupremacy.SetParameter(_TargetDBQueue, _UpdateCommand, _Target);
                                             _TargetDBQueue.ExecuteNonQuery(_UpdateCommand);
                                         }
                                     }
@@ -238,11 +238,11 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 // Every record whose GroupUUID equals aOldGroupUUID is copied. A group with no
                 // records does nothing and returns true.
-                SqlWhere _SqlWhere = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
-                using (DbCommand _SourceCommand = E6tzQy85Ca.GetSelectCommand(aConn, _SqlWheres, null, null, _Columns))
+                using (DbCommand _SourceCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _SqlWheres, null, null, _Columns))
                 {
-                    using (DbDataReader _Reader = E6tzQy85Ca.ExecuteReader(_SourceCommand))
+                    using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SourceCommand))
                     {
                         if (_Reader != null)
                         {
@@ -255,9 +255,9 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(_Reader, _SourceModel, _Columns);
 
                                 long _GuidUUID = GuidFactory.GetGuid(aKey);
-                                DbCommand _CopyCommand = E6tzQy85Ca.GetCopyCommand(aConn, _SourceModel.UUID
+                                DbCommand _CopyCommand = SeniorNavigationSupremacy.GetCopyCommand(aConn, _SourceModel.UUID
                                      , aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _GuidUUID);
-                                E6tzQy85Ca.ExecuteNonQuery(_CopyCommand);
+                                SeniorNavigationSupremacy.ExecuteNonQuery(_CopyCommand);
 
                                 //存储缓存
                                 aGridAgent.Add(EDataType.SeniorNavigationSupremacy, aNewGroupUUID, _GuidUUID);
@@ -369,15 +369,15 @@ namespace Editor.BLL.EditorDB
 
                 #region - 查询主对象 - 
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
-                using (DbCommand _SourceCommand = E6tzQy85Ca.GetSelectCommand(aConn, _SqlWheres, null, null, _Columns))
+                using (DbCommand _SourceCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _SqlWheres, null, null, _Columns))
                 {
-                    using (DbCommand _TargetUpdateCommand = E6tzQy85Ca.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand _TargetUpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand _DelCommand = E6tzQy85Ca.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _DelCommand = SeniorNavigationSupremacy.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _Reader = E6tzQy85Ca.ExecuteReader(_SourceCommand))
+                            using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SourceCommand))
                             {
                                 if (_Reader != null)
                                 {
@@ -393,9 +393,9 @@ namespace Editor.BLL.EditorDB
                                         // A move is done as a copy under a new UUID into the
                                         // target group, followed by removal or Del-marking of the
                                         // original.
-                                        DbCommand _CopyCommand = E6tzQy85Ca.GetCopyCommand(aConn, _SourceModel.UUID
+                                        DbCommand _CopyCommand = SeniorNavigationSupremacy.GetCopyCommand(aConn, _SourceModel.UUID
                                             , aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _GuidUUID);
-                                        E6tzQy85Ca.ExecuteNonQuery(_CopyCommand);
+                                        SeniorNavigationSupremacy.ExecuteNonQuery(_CopyCommand);
 
                                         //存储缓存
                                         aGridAgent.Add(EDataType.SeniorNavigationSupremacy, aNewGroupUUID, _GuidUUID);
@@ -411,18 +411,18 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // 新增数据,直接删除源数据
                                             aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _SourceModel.UUID);
-                                            E6tzQy85Ca.SetParameter(_DelCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _SourceModel.UUID);
-                                            E6tzQy85Ca.ExecuteNonQuery(_DelCommand);
+                                            SeniorNavigationSupremacy.SetParameter(_DelCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _SourceModel.UUID);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(_DelCommand);
                                         }
                                         else
                                         {
                                             _SourceModel.Tag = ETagType.Del;
                                             _SourceModel.LastUpdateTime = DateTime.Now;
 
-                                            E6tzQy85Ca.SetParameter(_TargetUpdateCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _SourceModel.UUID);
-                                            E6tzQy85Ca.SetParameter(_TargetUpdateCommand, _SourceModel, _UpdateColumns);
+                                            SeniorNavigationSupremacy.SetParameter(_TargetUpdateCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _SourceModel.UUID);
+                                            SeniorNavigationSupremacy.SetParameter(_TargetUpdateCommand, _SourceModel, _UpdateColumns);
 
-                                            E6tzQy85Ca.ExecuteNonQuery(_TargetUpdateCommand);
+                                            SeniorNavigationSupremacy.ExecuteNonQuery(_TargetUpdateCommand);
                                         }
 
                                         // Both the old group and the new group are marked changed
@@ -469,16 +469,16 @@ namespace Editor.BLL.EditorDB
 
                 #region - 定义区 - 
                 ConcurrentDictionary<long, long> _KeyValues = new ConcurrentDictionary<long, long>();//记录被影响分组编号
-                DbCommand _InsertCommand = E6tzQy85Ca.GetInsertCommand(_TargetDBHelper.Conn);
+                DbCommand _InsertCommand = SeniorNavigationSupremacy.GetInsertCommand(_TargetDBHelper.Conn);
                 #endregion
 
                 #region - 查询主对象 - 
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlGroupWhere = E6tzQy85Ca.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlGroupWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlGroupWhere);
-                using (DbCommand _CommandSelect = E6tzQy85Ca.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null))
+                using (DbCommand _CommandSelect = SeniorNavigationSupremacy.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null))
                 {
-                    using (DbDataReader _ReaderSelect = E6tzQy85Ca.ExecuteReader(_CommandSelect))
+                    using (DbDataReader _ReaderSelect = SeniorNavigationSupremacy.ExecuteReader(_CommandSelect))
                     {
                         if (_ReaderSelect != null)
                         {
@@ -553,8 +553,8 @@ namespace Editor.BLL.EditorDB
                                 _SourceModel.LocalStatus = _LocalStatusStr;
                                 #endregion
                                 #endregion
-                                E6tzQy85Ca.SetParameter(_InsertCommand, _SourceModel);
-                                E6tzQy85Ca.ExecuteNonQuery(_InsertCommand);
+                                SeniorNavigationSupremacy.SetParameter(_InsertCommand, _SourceModel);
+                                SeniorNavigationSupremacy.ExecuteNonQuery(_InsertCommand);
 
                                 //存储缓存
                                 aGridAgent.Add(EDataType.SeniorNavigationSupremacy, aNewGroupUUID, _SourceModel.UUID);
@@ -645,7 +645,7 @@ namespace Editor.BLL.EditorDB
                     using (DBQueue _Queue = _DBHelper.Queue())
                     {
                         #region - 定义部分 - 
-                        DbCommand _UpdateCommand = E6tzQy85Ca.GetUpdateCommand(_DBHelper.Conn, 0, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _UpdateColumns);
+                        DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _UpdateColumns);
                         #endregion
 
                         foreach (long _SelectedUUID in _SourceUUIDs)
@@ -660,7 +660,7 @@ namespace Editor.BLL.EditorDB
                             // TargetUrl and ShowUrl gives the column list
                             // "UUID,TargetUrl,ShowUrl".
                             string _QueryColumns = string.Join(",", EditorColumn.JW_SeniorNavigationSupremacy_UUID, string.Join(",", aData.Coloums));
-                            DbCommand _QueryCommand = E6tzQy85Ca.GetSelectCommand(_DBHelper.Conn, _QueryColumns, EditorColumn.JW_SeniorNavigationSupremacy_UUID, DbType.Int64, _SelectedUUID);
+                            DbCommand _QueryCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _QueryColumns, EditorColumn.JW_SeniorNavigationSupremacy_UUID, DbType.Int64, _SelectedUUID);
                             MSeniorNavigationSupremacy _Source = _Queue.ExecuteReader(_QueryCommand).ToModel<MSeniorNavigationSupremacy>();
                             // A selected UUID that no longer exists stops this batch and sets
                             // _TaskResult to false. The other batches see the flag at their next
@@ -682,7 +682,7 @@ namespace Editor.BLL.EditorDB
                                 // once before the parallel work starts.
                                 _Source.Tag = ETagType.Edit;
                                 _Source.LastUpdateTime = _UpdateTime;
-                                E6tzQy85Ca.SetParameter(_Queue, _UpdateCommand, _Source, _UpdateColumns);
+                                SeniorNavigationSupremacy.SetParameter(_Queue, _UpdateCommand, _Source, _UpdateColumns);
                                 _Queue.ExecuteNonQuery(_UpdateCommand);
                                 _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, _Source.GroupUUID);  // 树形图处理
                             }

@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                       return null;
 
                   List<SqlWhere> list = new List<SqlWhere>();
-                    SqlWhere swh = _DB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aID);
+                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aID);
                     list.Add(swh);
                     // The lookup filters on the uuid column and takes the first row. Null means
                     // either no match or a logged failure.
@@ -73,9 +73,9 @@ namespace Editor.BLL.EditorDB
                 List<MSeniorPanorama> _MList = new List<MSeniorPanorama>();
 
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand cmd = _DB.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = iDao.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = _DB.ExecuteReader(cmd))
+                    using (DbDataReader reader = iDao.ExecuteReader(cmd))
                     {
                         if (reader != null)
                             while (reader.Read())
@@ -168,12 +168,12 @@ namespace Editor.BLL.EditorDB
                 // the whole list.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere swh = _DB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs[0]);
+                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs[0]);
                     list.Add(swh);
                 }
                 else
                 {
-                    SqlWhere swh = _DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs);
+                    SqlWhere swh = iDao.GetWhereContain(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs);
                     list.Add(swh);
                 }
 
@@ -204,9 +204,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // aRecordReportFilter must not be null. Its start and end dates bound the report
                 // metrics that are joined in, and a null filter throws, so the call returns null.
-                using (DbCommand cmd = _DB.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = iDao.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = _DB.ExecuteReader(cmd))
+                    using (DbDataReader reader = iDao.ExecuteReader(cmd))
                     {
                         if (reader != null)
                             while (reader.Read())
@@ -325,12 +325,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> list = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere swh = _DB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs[0]);
+                    SqlWhere swh = iDao.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs[0]);
                     list.Add(swh);
                 }
                 else
                 {
-                    SqlWhere swh = _DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs);
+                    SqlWhere swh = iDao.GetWhereContain(ESqlConnectionSign.And, JW_SeniorPanorama.sUUID, aUUIDs);
                     list.Add(swh);
                 }
 
@@ -356,7 +356,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand cmd = _DB.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = iDao.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     // The callback runs while the command and its connection are still alive. The
                     // reader must not be kept after the callback returns.
@@ -384,7 +384,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand cmd = _DB.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = iDao.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(cmd, aCallback);
                 }
@@ -411,7 +411,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // The filter must not be null here either. Its dates bound the report columns in
                 // the streamed rows.
-                using (DbCommand cmd = _DB.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = iDao.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(cmd, aCallback);
                 }
@@ -633,9 +633,9 @@ namespace Editor.BLL.EditorDB
                 {
                     int _TagUpdate = (int)ETagType.Update;
 
-                    using (DbCommand cmd = _DB.GetSelectInCommand(aConn, indexs, JW_SeniorPanorama.sUUID, new SqlColumn(JW_SeniorPanorama.sTag)))
+                    using (DbCommand cmd = iDao.GetSelectInCommand(aConn, indexs, JW_SeniorPanorama.sUUID, new SqlColumn(JW_SeniorPanorama.sTag)))
                     {
-                        using (DbDataReader reader = _DB.ExecuteReader(cmd))
+                        using (DbDataReader reader = iDao.ExecuteReader(cmd))
                         {
                             if (reader != null)
                                 while (reader.Read())
@@ -646,7 +646,7 @@ namespace Editor.BLL.EditorDB
                                         // The statement is built only from the enum's integer
                                         // value and an Int64 read from the row, so nothing textual
                                         // is interpolated.
-                                        _DB.ExecuteNonQuery(cmd.Connection, $"UPDATE {JW_SeniorPanorama.TableName} SET {JW_SeniorPanorama.sTag} = {_TagUpdate} where {JW_SeniorPanorama.sUUID} = {Convert.ToInt64(reader[JW_SeniorPanorama.sUUID])}");
+                                        iDao.ExecuteNonQuery(cmd.Connection, $"UPDATE {JW_SeniorPanorama.TableName} SET {JW_SeniorPanorama.sTag} = {_TagUpdate} where {JW_SeniorPanorama.sUUID} = {Convert.ToInt64(reader[JW_SeniorPanorama.sUUID])}");
                                     }
                                 }
                         }
@@ -697,9 +697,9 @@ namespace Editor.BLL.EditorDB
                 // one commit or one rollback.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), uuids =>
                 {
-                    using (DbCommand cmd = _DB.GetSelectInCommand(_DBHelper.Conn, uuids, JW_SeniorPanorama.sUUID, _SelectColumns))
+                    using (DbCommand cmd = iDao.GetSelectInCommand(_DBHelper.Conn, uuids, JW_SeniorPanorama.sUUID, _SelectColumns))
                     {
-                        using (DbDataReader reader = _DB.ExecuteReader(cmd))
+                        using (DbDataReader reader = iDao.ExecuteReader(cmd))
                         {
                             if (reader != null)
                                 while (reader.Read())
@@ -740,7 +740,7 @@ namespace Editor.BLL.EditorDB
 
                                     // A write that affects no row counts as a failure and ends the
                                     // whole batch. The batch is then rolled back below.
-                                    if (_DB.Update(_DBHelper.Conn, reader[JW_SeniorPanorama.sUUID], _UpdateColumns, _Values) <= 0)
+                                    if (iDao.Update(_DBHelper.Conn, reader[JW_SeniorPanorama.sUUID], _UpdateColumns, _Values) <= 0)
                                     {
                                         _TaskResult = false;
                                         return;

@@ -55,14 +55,14 @@ namespace Editor.BLL.EditorDB
                 // Because the select filters on one group, it holds at most one entry here.
                 ConcurrentDictionary<long, long> repeatDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere whereStr = _DbAgent.GetWhereEqual(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.GroupUUID), aGroupUUID);
+                SqlWhere whereStr = iDao.GetWhereEqual(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.GroupUUID), aGroupUUID);
                 wheres.Add(whereStr);
                 // The update and delete commands are built once and re-bound through SetParameter
                 // for every row, instead of being rebuilt inside the loop.
-                using (System.Data.Common.DbCommand comm = _DbAgent.GetSelectCommand(aConn, wheres, null, null, query))
-                using (System.Data.Common.DbCommand comuf32 = _DbAgent.GetUpdateCommand(aConn, 0, update))
-                using (System.Data.Common.DbCommand comud32 = _DbAgent.GetDeleteCommand(aConn, 0))
-                using (System.Data.Common.DbDataReader reader = _DbAgent.ExecuteReader(comm))
+                using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(aConn, wheres, null, null, query))
+                using (System.Data.Common.DbCommand comuf32 = iDao.GetUpdateCommand(aConn, 0, update))
+                using (System.Data.Common.DbCommand comud32 = iDao.GetDeleteCommand(aConn, 0))
+                using (System.Data.Common.DbDataReader reader = iDao.ExecuteReader(comm))
                 {
                     // A null reader means no rows were processed, and the method still returns
                     // true.
@@ -84,8 +84,8 @@ namespace Editor.BLL.EditorDB
                             if (mItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
                             {
                                 aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.UUID);
-                                _DbAgent.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
-                                _DbAgent.ExecuteNonQuery(comud32);
+                                iDao.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
+                                iDao.ExecuteNonQuery(comud32);
                             }
                             else
                             {
@@ -93,9 +93,9 @@ namespace Editor.BLL.EditorDB
                                 // columns listed in update, LastUpdateTime and Tag, are written.
                                 mItem.Tag = Editor.Domain.CommEnum.ETagType.Add;
                                 mItem.LastUpdateTime = DateTime.Now;
-                                _DbAgent.SetParameter(comuf32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
-                                _DbAgent.SetParameter(comuf32, mItem, update);
-                                _DbAgent.ExecuteNonQuery(comuf32);
+                                iDao.SetParameter(comuf32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
+                                iDao.SetParameter(comuf32, mItem, update);
+                                iDao.ExecuteNonQuery(comuf32);
                             }
 
                             // The group is recorded even when its row was deleted, so the
@@ -179,15 +179,15 @@ namespace Editor.BLL.EditorDB
                     // them.
                     ConcurrentDictionary<long, long> parllelDic = new ConcurrentDictionary<long, long>();
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereStr = _DbAgent.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
+                    SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
                     wheres.Add(whereStr);
 
-                    using (System.Data.Common.DbCommand comm = _DbAgent.GetSelectCommand(_DBHelper.Conn,
+                    using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(_DBHelper.Conn,
                         wheres, null, null, _SelectColumns))
-                    using (System.Data.Common.DbCommand comUpdate = _DbAgent.GetDeleteReAddCommand(_DBHelper.Conn))
-                    using (System.Data.Common.DbCommand comuf32 = _DbAgent.GetUpdateCommand(_DBHelper.Conn, 0, aUpdateColumns))
-                    using (System.Data.Common.DbCommand comud32 = _DbAgent.GetDeleteCommand(_DBHelper.Conn, 0))
-                    using (System.Data.Common.DbDataReader reader = _DbAgent.ExecuteReader(comm))
+                    using (System.Data.Common.DbCommand comUpdate = iDao.GetDeleteReAddCommand(_DBHelper.Conn))
+                    using (System.Data.Common.DbCommand comuf32 = iDao.GetUpdateCommand(_DBHelper.Conn, 0, aUpdateColumns))
+                    using (System.Data.Common.DbCommand comud32 = iDao.GetDeleteCommand(_DBHelper.Conn, 0))
+                    using (System.Data.Common.DbDataReader reader = iDao.ExecuteReader(comm))
                     {
                         if (reader != null)
                         {
@@ -208,9 +208,9 @@ namespace Editor.BLL.EditorDB
                                 // The same id is then registered in the grid index under the row's
                                 // current group, so the index and the table agree on the new key.
                                 long pano_uuid = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama);
-                                _DbAgent.SetDeleteReAddParameter(comUpdate, mItem.UUID,
+                                iDao.SetDeleteReAddParameter(comUpdate, mItem.UUID,
                                     mItem.GroupUUID, mItem.PlanUUID, pano_uuid);
-                                _DbAgent.ExecuteNonQuery(comUpdate);
+                                iDao.ExecuteNonQuery(comUpdate);
                                 _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.GroupUUID, pano_uuid);
 
                                 // The delete or update that follows is keyed on the old UUID read
@@ -219,16 +219,16 @@ namespace Editor.BLL.EditorDB
                                 {
                                     _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.UUID);
 
-                                    _DbAgent.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
-                                    _DbAgent.ExecuteNonQuery(comud32);
+                                    iDao.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
+                                    iDao.ExecuteNonQuery(comud32);
                                 }
                                 else
                                 {
                                     mItem.Tag = Editor.Domain.CommEnum.ETagType.Add;
                                     mItem.LastUpdateTime = DateTime.Now;
-                                    _DbAgent.SetParameter(comuf32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
-                                    _DbAgent.SetParameter(comuf32, mItem, aUpdateColumns);
-                                    _DbAgent.ExecuteNonQuery(comuf32);
+                                    iDao.SetParameter(comuf32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
+                                    iDao.SetParameter(comuf32, mItem, aUpdateColumns);
+                                    iDao.ExecuteNonQuery(comuf32);
                                 }
 
                                 // The group recorded here is the row's existing group, the same
@@ -316,13 +316,13 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<long, long> repeatDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere whereStr = _DbAgent.GetWhereEqual(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.GroupUUID), aOldGroupUUID);
+                SqlWhere whereStr = iDao.GetWhereEqual(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.GroupUUID), aOldGroupUUID);
                 wheres.Add(whereStr);
 
-                using (System.Data.Common.DbCommand comm = _DbAgent.GetSelectCommand(aConn, wheres, null, null, query))
-                using (System.Data.Common.DbCommand comuf32 = _DbAgent.GetUpdateCommand(aConn, 0, update))
-                using (System.Data.Common.DbCommand comud32 = _DbAgent.GetDeleteCommand(aConn, 0))
-                using (System.Data.Common.DbDataReader reader = _DbAgent.ExecuteReader(comm))
+                using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(aConn, wheres, null, null, query))
+                using (System.Data.Common.DbCommand comuf32 = iDao.GetUpdateCommand(aConn, 0, update))
+                using (System.Data.Common.DbCommand comud32 = iDao.GetDeleteCommand(aConn, 0))
+                using (System.Data.Common.DbDataReader reader = iDao.ExecuteReader(comm))
                 {
                     if (reader != null)
                     {
@@ -339,25 +339,25 @@ namespace Editor.BLL.EditorDB
                             // Here the new id comes from GuidFactory instead of the grid agent,
                             // and the re-add places the row under aNewPlanUUID and aNewGroupUUID.
                             long pano_uuid = GuidFactory.GetGuid(aKey);
-                            System.Data.Common.DbCommand comUpdate = _DbAgent.GetDeleteReAddCommand(aConn
+                            System.Data.Common.DbCommand comUpdate = iDao.GetDeleteReAddCommand(aConn
                                 , mItem.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, pano_uuid);
-                            _DbAgent.ExecuteNonQuery(comUpdate);
+                            iDao.ExecuteNonQuery(comUpdate);
                             aGridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, aNewGroupUUID, pano_uuid);
 
                             if (mItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
                             {
                                 aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.UUID);
 
-                                _DbAgent.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
-                                _DbAgent.ExecuteNonQuery(comud32);
+                                iDao.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
+                                iDao.ExecuteNonQuery(comud32);
                             }
                             else
                             {
                                 mItem.Tag = Editor.Domain.CommEnum.ETagType.Add;
                                 mItem.LastUpdateTime = DateTime.Now;
-                                _DbAgent.SetParameter(comuf32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
-                                _DbAgent.SetParameter(comuf32, mItem, update);
-                                _DbAgent.ExecuteNonQuery(comuf32);
+                                iDao.SetParameter(comuf32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
+                                iDao.SetParameter(comuf32, mItem, update);
+                                iDao.ExecuteNonQuery(comuf32);
                             }
 
                             // The key is the group read from the row. Because of the select
@@ -494,15 +494,15 @@ namespace Editor.BLL.EditorDB
                         {
                             ConcurrentDictionary<long, long> parllelDic = new ConcurrentDictionary<long, long>();
                             List<SqlWhere> wheres = new List<SqlWhere>();
-                            SqlWhere whereStr = _DbAgent.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
+                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
                             wheres.Add(whereStr);
 
-                            using (System.Data.Common.DbCommand comm = _DbAgent.GetSelectCommand(_DBHelper.Conn,
+                            using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(_DBHelper.Conn,
                                 wheres, null, null, selectColumns))
-                            using (System.Data.Common.DbCommand comUpdate = _DbAgent.GetDeleteReAddCommand(_DBHelper.Conn))
-                            using (System.Data.Common.DbCommand comuf32 = _DbAgent.GetUpdateCommand(_DBHelper.Conn, 0, aUpdateColumns))
-                            using (System.Data.Common.DbCommand comud32 = _DbAgent.GetDeleteCommand(_DBHelper.Conn, 0))
-                            using (System.Data.Common.DbDataReader reader = _DbAgent.ExecuteReader(comm))
+                            using (System.Data.Common.DbCommand comUpdate = iDao.GetDeleteReAddCommand(_DBHelper.Conn))
+                            using (System.Data.Common.DbCommand comuf32 = iDao.GetUpdateCommand(_DBHelper.Conn, 0, aUpdateColumns))
+                            using (System.Data.Common.DbCommand comud32 = iDao.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (System.Data.Common.DbDataReader reader = iDao.ExecuteReader(comm))
                             {
                                 if (reader != null)
                                 {
@@ -519,25 +519,25 @@ namespace Editor.BLL.EditorDB
                                         long pano_uuid = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama);
                                         // The re-add passes the row's own group and plan, taken
                                         // from the read model.
-                                        _DbAgent.SetDeleteReAddParameter(comUpdate, mItem.UUID,
+                                        iDao.SetDeleteReAddParameter(comUpdate, mItem.UUID,
                                             mItem.GroupUUID, mItem.PlanUUID, pano_uuid);
-                                        _DbAgent.ExecuteNonQuery(comUpdate);
+                                        iDao.ExecuteNonQuery(comUpdate);
                                         _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.GroupUUID, pano_uuid);
 
                                         if (mItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
                                         {
                                             _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.UUID);
 
-                                            _DbAgent.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
-                                            _DbAgent.ExecuteNonQuery(comud32);
+                                            iDao.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
+                                            iDao.ExecuteNonQuery(comud32);
                                         }
                                         else
                                         {
                                             mItem.Tag = Editor.Domain.CommEnum.ETagType.Add;
                                             mItem.LastUpdateTime = DateTime.Now;
-                                            _DbAgent.SetParameter(comuf32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
-                                            _DbAgent.SetParameter(comuf32, mItem, aUpdateColumns);
-                                            _DbAgent.ExecuteNonQuery(comuf32);
+                                            iDao.SetParameter(comuf32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
+                                            iDao.SetParameter(comuf32, mItem, aUpdateColumns);
+                                            iDao.ExecuteNonQuery(comuf32);
                                         }
 
                                         parllelDic[mItem.GroupUUID] = mItem.GroupUUID;
@@ -633,12 +633,12 @@ namespace Editor.BLL.EditorDB
                         }, (a) =>
                         {
                             List<SqlWhere> wheres = new List<SqlWhere>();
-                            SqlWhere whereStr = _DbAgent.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
+                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
                             wheres.Add(whereStr);
 
-                            using (System.Data.Common.DbCommand comm = _DbAgent.GetSelectCommand(_DBHelper.Conn,
+                            using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(_DBHelper.Conn,
                                 wheres, null, null, selectColumns))
-                            using (System.Data.Common.DbDataReader reader = _DbAgent.ExecuteReader(comm))
+                            using (System.Data.Common.DbDataReader reader = iDao.ExecuteReader(comm))
                             {
                                 if (reader != null)
                                 {
@@ -686,7 +686,7 @@ namespace Editor.BLL.EditorDB
                                     // DeleteAndAdd returns.
                                     using (System.Data.Common.DbConnection conn = _DBHelper.NewConnection())
                                     {
-                                        _DbAgent.DeleteAndAdd(conn, parentPamerlldic);
+                                        iDao.DeleteAndAdd(conn, parentPamerlldic);
                                     }
 
                                     // The duplicate check here receives the inserted models
@@ -778,17 +778,17 @@ namespace Editor.BLL.EditorDB
                             MaxDegreeOfParallelism = 8
                         }, (a) =>
                         {
-                            SqlWhere whereheleper = _DbAgent.GetWhereAnd(ESqlConnectionSign.Null, JW_SeniorPanorama.TableName);
+                            SqlWhere whereheleper = iDao.GetWhereAnd(ESqlConnectionSign.Null, JW_SeniorPanorama.TableName);
 
                             List<SqlWhere> wheres = new List<SqlWhere>();
-                            SqlWhere whereStr = _DbAgent.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
+                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
                             wheres.Add(whereStr);
 
                             using (System.Data.Common.DbCommand comSource = _SourceDBHelper.GetSelect(_DbAgent,
                                 wheres))
                             using (System.Data.Common.DbCommand comaddsp32 = _TargetDBHelper.GetAddSP(_DbAgent,
                                 whereheleper, aAddColumns: _ValidColumns))
-                            using (System.Data.Common.DbDataReader reader = _DbAgent.ExecuteReader(comSource))
+                            using (System.Data.Common.DbDataReader reader = iDao.ExecuteReader(comSource))
                             {
                                 if (reader != null)
                                 {
@@ -823,8 +823,8 @@ namespace Editor.BLL.EditorDB
                                         // so the value chosen above is the one written for the
                                         // copy. Each copy is inserted one at a time with the same
                                         // command object.
-                                        _DbAgent.SetParameter(comaddsp32, item.Value);
-                                        _DbAgent.ExecuteNonQuery(comaddsp32);
+                                        iDao.SetParameter(comaddsp32, item.Value);
+                                        iDao.ExecuteNonQuery(comaddsp32);
                                         _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, item.Value.GroupUUID, item.Value.UUID);
                                     }
                                     if (EditorConfig.IgnoreRepeatCheck == 0 && inserList.Count > 0)

@@ -78,17 +78,17 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> DicGroupUUIDs = new ConcurrentDictionary<long, long>();
 
                 //写入数据到目标数据源命令
-                DbCommand _InserCommand = KnuFRTlEklB.GetInsertCommand(_TargetDBHelper.Conn);
+                DbCommand _InserCommand = iDao.GetInsertCommand(_TargetDBHelper.Conn);
                 //查询条件列表
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 //判断条件
-                var _SqlWhereGrouUUID = KnuFRTlEklB.GetWhereEqual(ESqlConnectionSign.And
+                var _SqlWhereGrouUUID = iDao.GetWhereEqual(ESqlConnectionSign.And
                     , JW_SeniorPanorama.ColumnName.GROUPUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhereGrouUUID);
                 //遍历指定UUID数据
-                using (DbCommand _SelectCommand = KnuFRTlEklB.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres))
+                using (DbCommand _SelectCommand = iDao.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres))
                 {
-                    using (DbDataReader _DataReader = KnuFRTlEklB.ExecuteReader(_SelectCommand))
+                    using (DbDataReader _DataReader = iDao.ExecuteReader(_SelectCommand))
                     {
                         if (_DataReader != null)
                         {
@@ -184,9 +184,9 @@ namespace Editor.BLL.EditorDB
                                 UpdateTrackPara(aTargetKey, _EditRow, _SkipCopyColumns, _DefaultXLPara);
 
                                 //Insert参数
-                                KnuFRTlEklB.SetParameter(_InserCommand, _EditRow);
+                                iDao.SetParameter(_InserCommand, _EditRow);
                                 //执行操作
-                                KnuFRTlEklB.ExecuteNonQuery(_InserCommand);
+                                iDao.ExecuteNonQuery(_InserCommand);
                                 //插入GRID更新状态记录
                                 aGridAgent.Add(EDataType.SeniorPanorama, aNewGroupUUID, _EditRow.UUID);
                                 //插入树状图更新状态记录
@@ -261,13 +261,13 @@ namespace Editor.BLL.EditorDB
                 //查询条件列表
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 //判断条件
-                var _SqlWhereGrouUUID = KnuFRTlEklB.GetWhereEqual(ESqlConnectionSign.And
+                var _SqlWhereGrouUUID = iDao.GetWhereEqual(ESqlConnectionSign.And
                     , JW_SeniorPanorama.ColumnName.GROUPUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhereGrouUUID);
                 //遍历指定UUID数据
-                using (DbCommand _SelectCommand = KnuFRTlEklB.GetSelectCommand(aConn, _SqlWheres, null, null, _DelColumns))
+                using (DbCommand _SelectCommand = iDao.GetSelectCommand(aConn, _SqlWheres, null, null, _DelColumns))
                 {
-                    using (DbDataReader _DataReader = KnuFRTlEklB.ExecuteReader(_SelectCommand))
+                    using (DbDataReader _DataReader = iDao.ExecuteReader(_SelectCommand))
                     {
                         if (_DataReader != null)
                         {
@@ -288,10 +288,10 @@ namespace Editor.BLL.EditorDB
                                 //创建新UUID
                                 long _UUID = GuidFactory.GetGuid(aKey);
                                 //写入数据到目标数据源命令
-                                DbCommand _InserCommand = KnuFRTlEklB.GetCopyCommand(aConn
+                                DbCommand _InserCommand = iDao.GetCopyCommand(aConn
                                     , _EditRow.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _UUID);
                                 //执行操作
-                                KnuFRTlEklB.ExecuteNonQuery(_InserCommand);
+                                iDao.ExecuteNonQuery(_InserCommand);
                                 //插入GRID更新状态记录
                                 aGridAgent.Add(EDataType.SeniorPanorama, aNewGroupUUID, _UUID);
                                 //插入树状图更新状态记录
@@ -367,19 +367,19 @@ namespace Editor.BLL.EditorDB
                 //查询条件列表
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 //判断条件
-                var _SqlWhereGrouUUID = KnuFRTlEklB.GetWhereEqual(ESqlConnectionSign.And
+                var _SqlWhereGrouUUID = iDao.GetWhereEqual(ESqlConnectionSign.And
                     , JW_SeniorPanorama.ColumnName.GROUPUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhereGrouUUID);
                 //遍历指定数据
-                using (DbCommand _SelectCommand = KnuFRTlEklB.GetSelectCommand(aConn, _SqlWheres, null, null, _DelColumns))
+                using (DbCommand _SelectCommand = iDao.GetSelectCommand(aConn, _SqlWheres, null, null, _DelColumns))
                 {
                     //创建Update数据库连接
-                    using (DbCommand _UpdateCommand = KnuFRTlEklB.GetUpdateCommand(aConn, 0, _ParaColumns))
+                    using (DbCommand _UpdateCommand = iDao.GetUpdateCommand(aConn, 0, _ParaColumns))
                     {
                         //创建删除数据库连接
-                        using (DbCommand _DeleteCommand = KnuFRTlEklB.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _DeleteCommand = iDao.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader _DataReader = KnuFRTlEklB.ExecuteReader(_SelectCommand))
+                            using (DbDataReader _DataReader = iDao.ExecuteReader(_SelectCommand))
                             {
                                 if (_DataReader != null)
                                 {
@@ -400,10 +400,10 @@ namespace Editor.BLL.EditorDB
                                         //创建新UUID
                                         long _UUID = GuidFactory.GetGuid(aKey);
                                         //写入数据到目标数据源命令
-                                        DbCommand _InserCommand = KnuFRTlEklB.GetCopyCommand(aConn,
+                                        DbCommand _InserCommand = iDao.GetCopyCommand(aConn,
                                              _EditRow.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _UUID);
                                         //执行操作
-                                        KnuFRTlEklB.ExecuteNonQuery(_InserCommand);
+                                        iDao.ExecuteNonQuery(_InserCommand);
                                         //插入GRID更新状态记录
                                         aGridAgent.Add(EDataType.SeniorPanorama, aNewGroupUUID, _UUID);
                                         //插入树状图更新状态记录
@@ -416,9 +416,9 @@ namespace Editor.BLL.EditorDB
                                             //更新GRID更新状态记录
                                             aGridAgent.Delete(EDataType.SeniorPanorama, _EditRow.UUID);
                                             //删除命令参数
-                                            KnuFRTlEklB.SetParameter(_DeleteCommand, JW_SeniorPanorama.ColumnName.UUID, _EditRow.UUID);
+                                            iDao.SetParameter(_DeleteCommand, JW_SeniorPanorama.ColumnName.UUID, _EditRow.UUID);
                                             //执行删除
-                                            KnuFRTlEklB.ExecuteNonQuery(_DeleteCommand);
+                                            iDao.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         //需要修改本地状态
                                         else
@@ -430,10 +430,10 @@ namespace Editor.BLL.EditorDB
                                             _EditRow.Tag = ETagType.Edit;
                                             _EditRow.LastUpdateTime = DateTime.Now;
                                             //更新命令参数
-                                            KnuFRTlEklB.SetParameter(_UpdateCommand, JW_SeniorPanorama.ColumnName.UUID, _EditRow.UUID);
-                                            KnuFRTlEklB.SetParameter(_UpdateCommand, _EditRow, _ParaColumns);
+                                            iDao.SetParameter(_UpdateCommand, JW_SeniorPanorama.ColumnName.UUID, _EditRow.UUID);
+                                            iDao.SetParameter(_UpdateCommand, _EditRow, _ParaColumns);
                                             //执行修改
-                                            KnuFRTlEklB.ExecuteNonQuery(_UpdateCommand);
+                                            iDao.ExecuteNonQuery(_UpdateCommand);
                                         }
 
                                         //插入树状图更新状态记录
@@ -541,20 +541,20 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
 
                         //uuids条件
-                        var _DataArray = KnuFRTlEklB.BuildDBArray(null, null, ls.ToArray());
-                        var _SqlWhereUUID = KnuFRTlEklB.GetWhereIn(ESqlConnectionSign.And
+                        var _DataArray = iDao.BuildDBArray(null, null, ls.ToArray());
+                        var _SqlWhereUUID = iDao.GetWhereIn(ESqlConnectionSign.And
                             , JW_SeniorPanorama.ColumnName.UUID, _DataArray);
                         _SqlWheres.Add(_SqlWhereUUID);
 
                         //创建修改数据库连接
-                        DbCommand _UpdateCommand = KnuFRTlEklB.GetUpdateCommand(DBHelper.Conn, 0, UpdateColumns.ToArray());
+                        DbCommand _UpdateCommand = iDao.GetUpdateCommand(DBHelper.Conn, 0, UpdateColumns.ToArray());
                         //遍历指定数据
-                        using (DbDataAdapter _DataAdapter = KnuFRTlEklB.CreateDataAdapter())
+                        using (DbDataAdapter _DataAdapter = iDao.CreateDataAdapter())
                         {
                             using (DataTable _DataTable = new DataTable())
                             {
                                 //创建查询命令
-                                _DataAdapter.SelectCommand = KnuFRTlEklB.GetSelectCommand(aKey.Conn, _SqlWheres);
+                                _DataAdapter.SelectCommand = iDao.GetSelectCommand(aKey.Conn, _SqlWheres);
                                 _DataAdapter.Fill(_DataTable);
                                 // The rows are walked from last to first. A cancel checked at the
                                 // top of each row stops the chunk early, leaving the rest of the
@@ -789,20 +789,20 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
 
                         //uuids条件
-                        var _DataArray = KnuFRTlEklB.BuildDBArray(null, null, ls.ToArray());
-                        var _SqlWhereUUID = KnuFRTlEklB.GetWhereIn(ESqlConnectionSign.And
+                        var _DataArray = iDao.BuildDBArray(null, null, ls.ToArray());
+                        var _SqlWhereUUID = iDao.GetWhereIn(ESqlConnectionSign.And
                             , JW_SeniorPanorama.ColumnName.UUID, _DataArray);
                         _SqlWheres.Add(_SqlWhereUUID);
 
                         //创建修改数据库连接
-                        DbCommand _UpdateCommand = KnuFRTlEklB.GetUpdateCommand(DBHelper.Conn, 0, UpdateColumns.ToArray());
+                        DbCommand _UpdateCommand = iDao.GetUpdateCommand(DBHelper.Conn, 0, UpdateColumns.ToArray());
                         //遍历指定数据
-                        using (DbDataAdapter _DataAdapter = KnuFRTlEklB.CreateDataAdapter())
+                        using (DbDataAdapter _DataAdapter = iDao.CreateDataAdapter())
                         {
                             using (DataTable _DataTable = new DataTable())
                             {
                                 //创建查询命令
-                                _DataAdapter.SelectCommand = KnuFRTlEklB.GetSelectCommand(aKey.Conn, _SqlWheres);
+                                _DataAdapter.SelectCommand = iDao.GetSelectCommand(aKey.Conn, _SqlWheres);
                                 _DataAdapter.Fill(_DataTable);
                                 for (int i = _DataTable.Rows.Count - 1; i >= 0; i--)
                                 {
@@ -1028,20 +1028,20 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
 
                         //uuids条件
-                        var _DataArray = KnuFRTlEklB.BuildDBArray(null, null, ls.ToArray());
-                        var _SqlWhereUUID = KnuFRTlEklB.GetWhereIn(ESqlConnectionSign.And
+                        var _DataArray = iDao.BuildDBArray(null, null, ls.ToArray());
+                        var _SqlWhereUUID = iDao.GetWhereIn(ESqlConnectionSign.And
                             , JW_SeniorPanorama.ColumnName.UUID, _DataArray);
                         _SqlWheres.Add(_SqlWhereUUID);
 
                         //创建修改数据库连接
-                        DbCommand _UpdateCommand = KnuFRTlEklB.GetUpdateCommand(DBHelper.Conn, 0, UpdateColumns.ToArray());
+                        DbCommand _UpdateCommand = iDao.GetUpdateCommand(DBHelper.Conn, 0, UpdateColumns.ToArray());
                         //遍历指定数据
-                        using (DbDataAdapter _DataAdapter = KnuFRTlEklB.CreateDataAdapter())
+                        using (DbDataAdapter _DataAdapter = iDao.CreateDataAdapter())
                         {
                             using (DataTable _DataTable = new DataTable())
                             {
                                 //创建查询命令
-                                _DataAdapter.SelectCommand = KnuFRTlEklB.GetSelectCommand(aKey.Conn, _SqlWheres);
+                                _DataAdapter.SelectCommand = iDao.GetSelectCommand(aKey.Conn, _SqlWheres);
                                 _DataAdapter.Fill(_DataTable);
                                 for (int i = _DataTable.Rows.Count - 1; i >= 0; i--)
                                 {

@@ -51,13 +51,13 @@ namespace Editor.BLL.EditorDB
 
                 // All commands are prepared once and reused for every row, with only their
                 // parameters reset per item.
-                using (DbCommand aSelectCmd = KnuFRTlEklB.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
+                using (DbCommand aSelectCmd = iDao.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
                 {
-                    using (DbCommand aUpdateCmd = KnuFRTlEklB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                    using (DbCommand aUpdateCmd = iDao.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                     {
-                        using (DbCommand aUpdateTagCmd = KnuFRTlEklB.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand aUpdateTagCmd = iDao.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader aReader = KnuFRTlEklB.ExecuteReader(aSelectCmd))
+                            using (DbDataReader aReader = iDao.ExecuteReader(aSelectCmd))
                             {
                                 if (aReader != null)
                                 {
@@ -100,17 +100,17 @@ namespace Editor.BLL.EditorDB
 
                                             // The key parameter is set apart from the column
                                             // values, which come from the model in the next call.
-                                            KnuFRTlEklB.SetParameter(aUpdateCmd, JW_SeniorPanorama.FN_UUID, aModel.UUID);
+                                            iDao.SetParameter(aUpdateCmd, JW_SeniorPanorama.FN_UUID, aModel.UUID);
 
-                                            KnuFRTlEklB.SetParameter(aUpdateCmd, aModel, _UpdateColumns);
-                                            KnuFRTlEklB.ExecuteNonQuery(aUpdateCmd);
+                                            iDao.SetParameter(aUpdateCmd, aModel, _UpdateColumns);
+                                            iDao.ExecuteNonQuery(aUpdateCmd);
 
                                             // The tag command only runs when the tag check is not
                                             // switched off in the config.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                KnuFRTlEklB.SetParameter(aUpdateTagCmd, JW_SeniorPanorama.FN_UUID, aModel.UUID);
-                                                KnuFRTlEklB.ExecuteNonQuery(aUpdateTagCmd);
+                                                iDao.SetParameter(aUpdateTagCmd, JW_SeniorPanorama.FN_UUID, aModel.UUID);
+                                                iDao.ExecuteNonQuery(aUpdateTagCmd);
                                             }
 
                                             // The group is recorded so its tree node can be marked

@@ -58,17 +58,17 @@ namespace Editor.BLL.EditorDB
                       if (aComm.IsCancel) return;
 
                       List<SqlWhere> whereList = new List<SqlWhere>();
-                      SqlWhere where = dbAccess.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                      SqlWhere where = iDao.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                       whereList.Add(where);
 
-                      DbCommand selectCmd = dbAccess.GetSelectCommand(_DBHelper.Conn, whereList);
+                      DbCommand selectCmd = iDao.GetSelectCommand(_DBHelper.Conn, whereList);
                       DbCommand updateCmd = null;
                       // Backup mode rewrites the full row with the insert command; otherwise the
                       // update command writes only the chosen columns plus Tag and LocalStatus,
                       // keyed by UUID.
-                      if (aData.NeedBackup) updateCmd = dbAccess.GetInsertCommand(_DBHelper.Conn);
-                      else updateCmd = dbAccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
-                      using (DbCommand tagCmd = dbAccess.GetDefaultTagCommand(_DBHelper.Conn))
+                      if (aData.NeedBackup) updateCmd = iDao.GetInsertCommand(_DBHelper.Conn);
+                      else updateCmd = iDao.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                      using (DbCommand tagCmd = iDao.GetDefaultTagCommand(_DBHelper.Conn))
                       {
                           using (DbDataReader DBReader = ((Editor.DalInterface.Basic.IBasic)dbAccess).ExecuteReader(selectCmd))
                           {
@@ -171,14 +171,14 @@ namespace Editor.BLL.EditorDB
                                       if (aData.NeedBackup)
                                       {
                                           //插入或替换
-                                          dbAccess.SetParameter(updateCmd, data);
+                                          iDao.SetParameter(updateCmd, data);
                                           ((Editor.DalInterface.Basic.IBasic)dbAccess).ExecuteNonQuery(updateCmd);
                                       }
                                       else
                                       {
                                           //更新传入的字段
                                           ((Editor.DalInterface.Basic.IBasic)dbAccess).SetParameter(updateCmd, "UUID", data.UUID);
-                                          dbAccess.SetParameter(updateCmd, data, _UpdateColumns.ToArray());
+                                          iDao.SetParameter(updateCmd, data, _UpdateColumns.ToArray());
                                           ((Editor.DalInterface.Basic.IBasic)dbAccess).ExecuteNonQuery(updateCmd);
 
                                           //插入或替换本机数据状态
@@ -257,14 +257,14 @@ namespace Editor.BLL.EditorDB
                       if (aComm.IsCancel) return;
 
                       List<SqlWhere> whereList = new List<SqlWhere>();
-                      SqlWhere where = dbAccess.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                      SqlWhere where = iDao.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                       whereList.Add(where);
 
-                      DbCommand selectCmd = dbAccess.GetSelectCommand(_DBHelper.Conn, whereList);
+                      DbCommand selectCmd = iDao.GetSelectCommand(_DBHelper.Conn, whereList);
                       DbCommand updateCmd = null;
-                      if (aData.NeedBackup) updateCmd = dbAccess.GetInsertCommand(_DBHelper.Conn);
-                      else updateCmd = dbAccess.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
-                      using (DbCommand tagCmd = dbAccess.GetDefaultTagCommand(_DBHelper.Conn))
+                      if (aData.NeedBackup) updateCmd = iDao.GetInsertCommand(_DBHelper.Conn);
+                      else updateCmd = iDao.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                      using (DbCommand tagCmd = iDao.GetDefaultTagCommand(_DBHelper.Conn))
                       {
                           using (DbDataReader DBReader = ((Editor.DalInterface.Basic.IBasic)dbAccess).ExecuteReader(selectCmd))
                           {
@@ -357,14 +357,14 @@ namespace Editor.BLL.EditorDB
                                       if (aData.NeedBackup)
                                       {
                                           //插入或替换
-                                          dbAccess.SetParameter(updateCmd, data);
+                                          iDao.SetParameter(updateCmd, data);
                                           ((Editor.DalInterface.Basic.IBasic)dbAccess).ExecuteNonQuery(updateCmd);
                                       }
                                       else
                                       {
                                           //更新传入的字段
                                           ((Editor.DalInterface.Basic.IBasic)dbAccess).SetParameter(updateCmd, "UUID", data.UUID);
-                                          dbAccess.SetParameter(updateCmd, data, _UpdateColumns.ToArray());
+                                          iDao.SetParameter(updateCmd, data, _UpdateColumns.ToArray());
                                           ((Editor.DalInterface.Basic.IBasic)dbAccess).ExecuteNonQuery(updateCmd);
 
                                           //插入或替换本机数据状态

@@ -69,15 +69,15 @@ namespace Editor.BLL.EditorDB
                 string xlpara = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
                 if (aComm.IsCancel)
                     return;
-                using (DbCommand _SelectCommand = jItz7QmB3t.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
+                using (DbCommand _SelectCommand = mData.GetSelectCommand(_DBHelper.Conn, null, null, null, _SelectColumns))
                 {
-                    using (DbCommand _UpdateCommand = jItz7QmB3t.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                    using (DbCommand _UpdateCommand = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                     {
                         // The tag reset is prepared here but runs only when
                         // EditorConfig.IgnoreTagCheck is 0.
-                        using (DbCommand _clearTagCommand = jItz7QmB3t.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand _clearTagCommand = mData.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         { //更新状态
-                            using (DbDataReader reader = jItz7QmB3t.ExecuteReader(_SelectCommand))
+                            using (DbDataReader reader = mData.ExecuteReader(_SelectCommand))
                             {
                                 if (reader != null)
                                 {
@@ -126,14 +126,14 @@ namespace Editor.BLL.EditorDB
                                             _Model.LastUpdateTime = updateTime;
                                             // The UUID is bound separately from the updated
                                             // columns because it is the row key in the update.
-                                            jItz7QmB3t.SetParameter(_UpdateCommand, JW_SeniorSubChain.UUID, _Model.UUID);
-                                            jItz7QmB3t.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                            jItz7QmB3t.ExecuteNonQuery(_UpdateCommand);
+                                            mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.UUID, _Model.UUID);
+                                            mData.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                            mData.ExecuteNonQuery(_UpdateCommand);
 
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                jItz7QmB3t.SetParameter(_clearTagCommand, JW_SeniorSubChain.UUID, _Model.UUID);
-                                                jItz7QmB3t.ExecuteNonQuery(_clearTagCommand);
+                                                mData.SetParameter(_clearTagCommand, JW_SeniorSubChain.UUID, _Model.UUID);
+                                                mData.ExecuteNonQuery(_clearTagCommand);
                                             }
                                             
                                             // The parent group is marked as edited. Many rows in

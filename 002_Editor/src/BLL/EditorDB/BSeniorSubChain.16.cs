@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Limits the select to the UUIDs of this batch.
-                SqlWhere _CurWhere = DeditorDB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorSubChain._UUID, taskUuid);
+                SqlWhere _CurWhere = mData.GetWhereContain(ESqlConnectionSign.And, JW_SeniorSubChain._UUID, taskUuid);
                 _Where.Add(_CurWhere);
                 // These are the sub-channel columns copied into the model. PName and GName come
                 // from the joined plan and group tables and are read separately below.
@@ -56,15 +56,15 @@ namespace Editor.BLL.EditorDB
                 new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._Tag}
 
             };
-            using (var _SelectComm = DeditorDB.GetSelectUnionComm(_DBHelper.Conn, _Where, null, null))
+            using (var _SelectComm = mData.GetSelectUnionComm(_DBHelper.Conn, _Where, null, null))
             {
-                    using (var _UpdateComm = DeditorDB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (var _UpdateComm = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (var _DefaultComm = DeditorDB.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var _DefaultComm = mData.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
                             // The update and tag commands are prepared once and reused for every
                             // row, with only their parameters changed.
-                            using (var _DataReader = DeditorDB.ExecuteReader(_SelectComm))
+                            using (var _DataReader = mData.ExecuteReader(_SelectComm))
                             {
                             if (_DataReader != null)
                             {
@@ -173,14 +173,14 @@ namespace Editor.BLL.EditorDB
                                     _ModelSubChain.LastUpdateTime = _UpdateTime;
                                     // The UUID is set as its own parameter, separate from the
                                     // update columns.
-                                    DeditorDB.SetParameter(_UpdateComm, JW_SeniorSubChain._UUID, _ModelSubChain.UUID);
-                                    DeditorDB.SetParameter(_UpdateComm, _ModelSubChain, _UpdateColumns.ToArray());
-                                    DeditorDB.ExecuteNonQuery(_UpdateComm);
+                                    mData.SetParameter(_UpdateComm, JW_SeniorSubChain._UUID, _ModelSubChain.UUID);
+                                    mData.SetParameter(_UpdateComm, _ModelSubChain, _UpdateColumns.ToArray());
+                                    mData.ExecuteNonQuery(_UpdateComm);
                                     // The default-tag command runs only when IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        DeditorDB.SetParameter(_DefaultComm, JW_SeniorSubChain._UUID, _ModelSubChain.UUID);
-                                        DeditorDB.ExecuteNonQuery(_DefaultComm);
+                                        mData.SetParameter(_DefaultComm, JW_SeniorSubChain._UUID, _ModelSubChain.UUID);
+                                        mData.ExecuteNonQuery(_DefaultComm);
                                     }
                                     // The record's group is noted under the senior sub-channel
                                     // type.

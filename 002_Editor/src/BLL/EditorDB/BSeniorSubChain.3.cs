@@ -194,13 +194,13 @@ namespace Editor.BLL.EditorDB
                 {
                     // Only the index column is selected and no grouping is passed, so the command
                     // yields just the key values in the requested filter and sort order.
-                    command = jItz7QmB3t.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    command = mData.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 else
                 {
                     // Report mode passes the filter's start and end dates so the index order can
                     // depend on report columns.
-                    command = jItz7QmB3t.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    command = mData.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 // The caller owns the returned command and must dispose of it.
                 return command;
@@ -227,9 +227,9 @@ namespace Editor.BLL.EditorDB
             {
                 var list = new List<MSeniorSubChain>();
                 var helper = new DBHelper(aKey);
-                using (DbCommand command = jItz7QmB3t.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = mData.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (var reader = jItz7QmB3t.ExecuteReader(command))
+                    using (var reader = mData.ExecuteReader(command))
                     {
                         if (reader != null)
                         {
@@ -278,12 +278,12 @@ namespace Editor.BLL.EditorDB
                 // UUID.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere there1 = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs[0]);
+                    SqlWhere there1 = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs[0]);
                     wheres.Add(there1);
                 }
                 else
                 {
-                    SqlWhere there2 = jItz7QmB3t.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs);
+                    SqlWhere there2 = mData.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs);
                     wheres.Add(there2);
                 }
 
@@ -311,7 +311,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 var wheres = new List<SqlWhere>();
-                SqlWhere there1 = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aID);
+                SqlWhere there1 = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aID);
                 wheres.Add(there1);
                 var list = GetList(aKey, wheres, null, null, aColumns);
                 // If several rows match, only the first is returned. Null is returned both for no
@@ -339,9 +339,9 @@ namespace Editor.BLL.EditorDB
             {
                 var list = new List<MSeniorSubChain>();
                 var helper = new DBHelper(aKey);
-                using (DbCommand command = jItz7QmB3t.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = mData.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (var reader = jItz7QmB3t.ExecuteReader(command))
+                    using (var reader = mData.ExecuteReader(command))
                     {
                         if (reader != null)
                         {
@@ -419,12 +419,12 @@ namespace Editor.BLL.EditorDB
                 var wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere there1 = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs[0]);
+                    SqlWhere there1 = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs[0]);
                     wheres.Add(there1);
                 }
                 else
                 {
-                    SqlWhere there2 = jItz7QmB3t.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs);
+                    SqlWhere there2 = mData.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs);
                     wheres.Add(there2);
                 }
 
@@ -451,9 +451,9 @@ namespace Editor.BLL.EditorDB
                 var helper = new DBHelper(aKey);
                 // aRecordReportFilter must not be null. Reading its dates throws, and the method
                 // then returns null.
-                using (DbCommand command = jItz7QmB3t.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = mData.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (var reader = jItz7QmB3t.ExecuteReader(command))
+                    using (var reader = mData.ExecuteReader(command))
                     {
                         if (reader != null)
                         {
@@ -555,12 +555,12 @@ namespace Editor.BLL.EditorDB
                 var wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere there1 = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs[0]);
+                    SqlWhere there1 = mData.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs[0]);
                     wheres.Add(there1);
                 }
                 else
                 {
-                    SqlWhere there2 = jItz7QmB3t.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs);
+                    SqlWhere there2 = mData.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSubChain.UUID), aUUIDs);
                     wheres.Add(there2);
                 }
 
@@ -585,7 +585,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var helper = new DBHelper(aKey);
-                using (DbCommand command = jItz7QmB3t.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand command = mData.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     // The command is disposed only after the callback overload returns, so the
                     // callback must finish reading inside that call.

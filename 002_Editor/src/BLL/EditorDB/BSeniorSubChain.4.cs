@@ -31,7 +31,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper DBHelper = new DBHelper(aKey);
-                using (DbCommand aCommand = jItz7QmB3t.GetSelectUnionCommand(DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand aCommand = mData.GetSelectUnionCommand(DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(aCommand, aCallback);
                 }
@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper DBHelper = new DBHelper(aKey);
-                using (DbCommand aCommand = jItz7QmB3t.GetSelectFullCommand(DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand aCommand = mData.GetSelectFullCommand(DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(aCommand, aCallback);
                 }
@@ -298,7 +298,7 @@ namespace Editor.BLL.EditorDB
                 // own id lists, so nothing is shared between iterations except the connection.
                 Parallel.ForEach(aParentUuids, item =>
                 {
-                    List<MSeniorSubChain> Ms = jItz7QmB3t.GetModelsByParentUuid(aConn, item, MSeniorSubChain.ColumnNames.SeniorSubChainUuid, MSeniorSubChain.ColumnNames.SourceUrl, MSeniorSubChain.ColumnNames.Tag);
+                    List<MSeniorSubChain> Ms = mData.GetModelsByParentUuid(aConn, item, MSeniorSubChain.ColumnNames.SeniorSubChainUuid, MSeniorSubChain.ColumnNames.SourceUrl, MSeniorSubChain.ColumnNames.Tag);
                     if (Ms == null || Ms.Count == 0)
                     {
                         return;
@@ -362,7 +362,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 // Each check re-reads the row's stored SourceUrl through aConn,
                                 // which costs one query for every pair that lands here.
-                                if (Ms[j].Tag == ETagType.Conflict && DomainMatch.IsSameDomain(aConn, jItz7QmB3t.GetModelByIndex(aConn, Ms[j].SeniorSubChainUuid, MSeniorSubChain.ColumnNames.SourceUrl).SourceUrl, Ms[i].SourceUrl))
+                                if (Ms[j].Tag == ETagType.Conflict && DomainMatch.IsSameDomain(aConn, mData.GetModelByIndex(aConn, Ms[j].SeniorSubChainUuid, MSeniorSubChain.ColumnNames.SourceUrl).SourceUrl, Ms[i].SourceUrl))
                                 {
                                     Ms[j].Tag &= ~ETagType.Conflict;
                                     IsChanged = true;
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                         }
-                        if (Ms[i].Tag == ETagType.Conflict && DomainMatch.IsSameDomain(aConn, jItz7QmB3t.GetModelByIndex(aConn, Ms[i].SeniorSubChainUuid, MSeniorSubChain.ColumnNames.SourceUrl).SourceUrl, Ms[i].SourceUrl))
+                        if (Ms[i].Tag == ETagType.Conflict && DomainMatch.IsSameDomain(aConn, mData.GetModelByIndex(aConn, Ms[i].SeniorSubChainUuid, MSeniorSubChain.ColumnNames.SourceUrl).SourceUrl, Ms[i].SourceUrl))
                         {
                             Ms[i].Tag &= ~ETagType.Conflict;
                             IsChanged = true;
@@ -381,8 +381,8 @@ namespace Editor.BLL.EditorDB
                     {
                         // Conflict is added first and then removed. An id that sits in both lists
                         // therefore ends up without Conflict.
-                        int i = jItz7QmB3t.UpdateTagsByIndexs(aConn, aConflictIds, ETagType.Conflict);
-                        i = jItz7QmB3t.RemoveTagsByIndexs(aConn, aIds, ETagType.Conflict);
+                        int i = mData.UpdateTagsByIndexs(aConn, aConflictIds, ETagType.Conflict);
+                        i = mData.RemoveTagsByIndexs(aConn, aIds, ETagType.Conflict);
                     }
                 });
             }
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach((IEnumerable<List<long>>)TaskSplitHelper<long>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount), item =>
                 {
                     bool IsChanged = false;
-                    List<MSeniorSubChain> Ms = jItz7QmB3t.GetModelsByIndexs(aConn, item, MSeniorSubChain.ColumnNames.SeniorSubChainUuid, MSeniorSubChain.ColumnNames.Tag);
+                    List<MSeniorSubChain> Ms = mData.GetModelsByIndexs(aConn, item, MSeniorSubChain.ColumnNames.SeniorSubChainUuid, MSeniorSubChain.ColumnNames.Tag);
                     if (Ms == null || Ms.Count == 0)
                     {
                         return;
@@ -420,7 +420,7 @@ namespace Editor.BLL.EditorDB
                         {
                             continue;
                         }
-                        if (jItz7QmB3t.UpdateSpecialTagByIndex(aConn, Ms[i].SeniorSubChainUuid, ETagType.Edited))
+                        if (mData.UpdateSpecialTagByIndex(aConn, Ms[i].SeniorSubChainUuid, ETagType.Edited))
                         {
                             IsChanged = true;
                         }
@@ -493,7 +493,7 @@ namespace Editor.BLL.EditorDB
                         }
                         else
                         {
-                            List<MSeniorSubChain> Ms = jItz7QmB3t.GetModels(aHelper.Conn, TaskResult2.Model, null, false, SelectColumns);
+                            List<MSeniorSubChain> Ms = mData.GetModels(aHelper.Conn, TaskResult2.Model, null, false, SelectColumns);
                             if (Ms == null || Ms.Count == 0)
                             {
                                 TaskResult = false;
@@ -529,7 +529,7 @@ namespace Editor.BLL.EditorDB
                                                 GetOpLog<MSeniorSubChain>(Ms[i].SeniorSubChainUuid.ToString(), Modules.源站外链管理, OperationType.Edit, Modules.源站外链管理, ProLanguage.GetColumnNameByString("暂停"), ProLanguage.GetValueByNLLString("是"), ref LogJson);
                                                 break;
                                         }
-                                        if (jItz7QmB3t.UpdateModelWithTagsVersionAndNotNull(aHelper.Conn, Ms[i], UpdateTime, UpdateColumns))
+                                        if (mData.UpdateModelWithTagsVersionAndNotNull(aHelper.Conn, Ms[i], UpdateTime, UpdateColumns))
                                         {
                                             aHaveUpdate = true;
                                         }
@@ -732,7 +732,7 @@ namespace Editor.BLL.EditorDB
                         }
                         else
                         {
-                            List<MSeniorSubChain> Ms = jItz7QmB3t.GetModels(aHelper.Conn, TaskResult2.Model, null, false, SelectColumns);
+                            List<MSeniorSubChain> Ms = mData.GetModels(aHelper.Conn, TaskResult2.Model, null, false, SelectColumns);
                             if (Ms == null || Ms.Count == 0)
                             {
                                 TaskResult = false;
@@ -901,7 +901,7 @@ namespace Editor.BLL.EditorDB
                                         // A column not handled by the switch is still in
                                         // UpdateColumns, so the row's current value for it is
                                         // written back along with the tag changes.
-                                        if (jItz7QmB3t.UpdateModelWithTagsVersionAndNotNull(aHelper.Conn, Ms[i], UpdateTime, UpdateColumns.ToArray()))
+                                        if (mData.UpdateModelWithTagsVersionAndNotNull(aHelper.Conn, Ms[i], UpdateTime, UpdateColumns.ToArray()))
                                         {
                                             aHaveUpdate = true;
                                         }
@@ -1057,7 +1057,7 @@ namespace Editor.BLL.EditorDB
                         }
                         else
                         {
-                            List<MSeniorSubChain> Ms = jItz7QmB3t.GetModels(aHelper.Conn, TaskResult2.Model, null, false, SelectColumn);
+                            List<MSeniorSubChain> Ms = mData.GetModels(aHelper.Conn, TaskResult2.Model, null, false, SelectColumn);
                             if (Ms == null || Ms.Count == 0)
                             {
                                 TaskResult = false;
@@ -1125,7 +1125,7 @@ namespace Editor.BLL.EditorDB
                                                     GetOpLog<MSeniorSubChain>(Ms[i].SeniorSubChainUuid.ToString(), Modules.源站外链管理, OperationType.TagEdit, Modules.源站外链管理, ProLanguage.GetColumnNameByString("数据"), ProLanguage.GetValueByNLLString(Ms[i].SeniorSubChainUuid.ToString()), ref LogJson);
                                                     Ms[i].Tag |= ETagType.Edited;
                                                 }
-                                                if (jItz7QmB3t.UpdateModelWithTagsVersionAndNotNull(aHelper.Conn, Ms[i], UpdateTime, UpdateColumn))
+                                                if (mData.UpdateModelWithTagsVersionAndNotNull(aHelper.Conn, Ms[i], UpdateTime, UpdateColumn))
                                                 {
                                                     aHaveUpdate = true;
                                                 }

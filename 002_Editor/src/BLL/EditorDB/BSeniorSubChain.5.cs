@@ -63,11 +63,11 @@ namespace Editor.BLL.EditorDB
 
 						var _SelectWheres = new List<SqlWhere>() { new SqlWhere { DBUnionType = ESqlDBUnionType.And, FieldName1 = JW_SeniorSubChain.F_UUID, FieldValues = new List<object>(item) } };
 
-						_SelectCommand = jItz7QmB3t.GetSelectCommand(_Conn, _SelectWheres, null, null, _SelectColumn);
+						_SelectCommand = mData.GetSelectCommand(_Conn, _SelectWheres, null, null, _SelectColumn);
 						// One update command is built per batch and reused for every row. Only its
 						// parameters change between rows.
-						_UpdateCommand = jItz7QmB3t.GetUpdateCommand(_Conn, 0L, _UpdateColumn);
-						using (var _Reader = jItz7QmB3t.ExecuteReader(_SelectCommand))
+						_UpdateCommand = mData.GetUpdateCommand(_Conn, 0L, _UpdateColumn);
+						using (var _Reader = mData.ExecuteReader(_SelectCommand))
 						{
 							if (_Reader != null)
 							{
@@ -88,9 +88,9 @@ namespace Editor.BLL.EditorDB
 										// pending edit, and the description records what kind of
 										// change was made.
 										_DataModel.UpdateDescription = UpdateWhat.THREECOVERCHAIN.Description();
-										jItz7QmB3t.SetParameter(_UpdateCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
-										jItz7QmB3t.SetParameter(_UpdateCommand, _DataModel, _UpdateColumn);
-										jItz7QmB3t.ExecuteNonQuery(_UpdateCommand);
+										mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+										mData.SetParameter(_UpdateCommand, _DataModel, _UpdateColumn);
+										mData.ExecuteNonQuery(_UpdateCommand);
 										// The parent group is marked as edited so the tree can
 										// show that it holds pending changes.
 										_TreeStatus.Add((EDataType)_DataModel.GroupType, _DataModel.GroupUUID);
@@ -241,14 +241,14 @@ namespace Editor.BLL.EditorDB
 					try
 					{
 						var _ParentWheres = new List<SqlWhere>();
-						var _ParentWhere = jItz7QmB3t.GetWhereIn(ESqlConnectionSign.And, JW_Group.F_UUID, subtask);
+						var _ParentWhere = mData.GetWhereIn(ESqlConnectionSign.And, JW_Group.F_UUID, subtask);
 						_ParentWheres.Add(_ParentWhere);
 
 						_ParentConn = _DBHelper.Conn;
-						_ParentSelectCommand = jItz7QmB3t.GetSelectCommand(_ParentConn, _ParentWheres, null, null, _ParentSelectColumns);
+						_ParentSelectCommand = mData.GetSelectCommand(_ParentConn, _ParentWheres, null, null, _ParentSelectColumns);
 
 						var _PosPairFactory = new PosPairFactory();
-						using (var _Reader = jItz7QmB3t.ExecuteReader(_ParentSelectCommand))
+						using (var _Reader = mData.ExecuteReader(_ParentSelectCommand))
 						{
 							if (_Reader != null)
 							{
@@ -429,13 +429,13 @@ namespace Editor.BLL.EditorDB
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var _SelectWheres = new List<SqlWhere>();
-				var _ParentWhere = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSubChain.F_GroupUUID, aUUID);
+				var _ParentWhere = mData.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSubChain.F_GroupUUID, aUUID);
 				_SelectWheres.Add(_ParentWhere);
 
-				using (var _Command = jItz7QmB3t.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
-				using (var _RestoreCommand = jItz7QmB3t.GetRestoreCommand(aConn, 0L))
-				using (var _DelCommand = jItz7QmB3t.GetDeleteCommand(aConn, 0L))
-				using (var _Reader = jItz7QmB3t.ExecuteReader(_Command))
+				using (var _Command = mData.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
+				using (var _RestoreCommand = mData.GetRestoreCommand(aConn, 0L))
+				using (var _DelCommand = mData.GetDeleteCommand(aConn, 0L))
+				using (var _Reader = mData.ExecuteReader(_Command))
 				{
 					if (_Reader != null)
 					{
@@ -449,13 +449,13 @@ namespace Editor.BLL.EditorDB
 							if (_DataModel.Tag == ETagType.Add)
 							{
 								aGridAgent.Delete((EDataType)JW_SeniorSubChain.GridType, _DataModel.UUID);
-								jItz7QmB3t.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
-								jItz7QmB3t.ExecuteNonQuery(_DelCommand);
+								mData.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+								mData.ExecuteNonQuery(_DelCommand);
 							}
 							else
 							{
-								jItz7QmB3t.SetParameter(_RestoreCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
-								jItz7QmB3t.ExecuteNonQuery(_RestoreCommand);
+								mData.SetParameter(_RestoreCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+								mData.ExecuteNonQuery(_RestoreCommand);
 							}
 							// Each parent group is recorded once, however many of its records were
 							// touched, so the duplicate check below runs once per group.
@@ -518,10 +518,10 @@ namespace Editor.BLL.EditorDB
 
 						var _SelectWheres = new List<SqlWhere>() { new SqlWhere { DBUnionType = ESqlDBUnionType.And, FieldName1 = JW_SeniorSubChain.F_UUID, FieldValues = new List<object>(subtask) } };
 
-						_SelectCommand = jItz7QmB3t.GetSelectCommand(_Conn, _SelectWheres, null, null, _SelectColumns);
-						_UpdateCommand = jItz7QmB3t.GetUpdateCommand(_Conn, 0L, _UpdateColumns);
-						_DelCommand = jItz7QmB3t.GetDeleteCommand(_Conn, 0L);
-						using (var _Reader = jItz7QmB3t.ExecuteReader(_SelectCommand))
+						_SelectCommand = mData.GetSelectCommand(_Conn, _SelectWheres, null, null, _SelectColumns);
+						_UpdateCommand = mData.GetUpdateCommand(_Conn, 0L, _UpdateColumns);
+						_DelCommand = mData.GetDeleteCommand(_Conn, 0L);
+						using (var _Reader = mData.ExecuteReader(_SelectCommand))
 						{
 							if (_Reader != null)
 							{
@@ -542,8 +542,8 @@ namespace Editor.BLL.EditorDB
 									if (_DataModel.Tag == ETagType.Add)
 									{
 										_GridAgent.Delete((EDataType)JW_SeniorSubChain.GridType, _DataModel.UUID);
-										jItz7QmB3t.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
-                                        jItz7QmB3t.ExecuteNonQuery(_DelCommand);
+										mData.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+                                        mData.ExecuteNonQuery(_DelCommand);
 
                                     }
 									else
@@ -555,9 +555,9 @@ namespace Editor.BLL.EditorDB
 										_DataModel.Tag = ETagType.Delete;
 										_DataModel.LastUpdateTime = DateTime.Now;
 
-										jItz7QmB3t.SetParameter(_UpdateCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
-										jItz7QmB3t.SetParameter(_UpdateCommand, _DataModel, _UpdateColumns);
-										jItz7QmB3t.ExecuteNonQuery(_UpdateCommand);
+										mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+										mData.SetParameter(_UpdateCommand, _DataModel, _UpdateColumns);
+										mData.ExecuteNonQuery(_UpdateCommand);
 									}
 									// Each affected group is collected once, so that duplicate
 									// checking after the loop covers every touched parent exactly
@@ -631,13 +631,13 @@ namespace Editor.BLL.EditorDB
 				var _UpdateColumns = new string[] { JW_SeniorSubChain.F_Tag, JW_SeniorSubChain.F_LastUpdateTime };
 				var _ParentDic = new ConcurrentDictionary<long, long>();
 				var _SelectWheres = new List<SqlWhere>();
-				var _ParentWhere = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSubChain.F_GroupUUID, aUUID);
+				var _ParentWhere = mData.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSubChain.F_GroupUUID, aUUID);
 				_SelectWheres.Add(_ParentWhere);
 
-				using (var _Command = jItz7QmB3t.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
-				using (var _UpdateCommand = jItz7QmB3t.GetUpdateCommand(aConn, 0L, _UpdateColumns))
-				using (var _DelCommand = jItz7QmB3t.GetDeleteCommand(aConn, 0L))
-				using (var _Reader = jItz7QmB3t.ExecuteReader(_Command))
+				using (var _Command = mData.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
+				using (var _UpdateCommand = mData.GetUpdateCommand(aConn, 0L, _UpdateColumns))
+				using (var _DelCommand = mData.GetDeleteCommand(aConn, 0L))
+				using (var _Reader = mData.ExecuteReader(_Command))
 				{
 					if (_Reader != null)
 					{
@@ -653,17 +653,17 @@ namespace Editor.BLL.EditorDB
 							if (_DataModel.Tag == ETagType.Add)
 							{
 								aGridAgent.Delete((EDataType)JW_SeniorSubChain.GridType, _DataModel.UUID);
-								jItz7QmB3t.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
-								jItz7QmB3t.ExecuteNonQuery(_DelCommand);
+								mData.SetParameter(_DelCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+								mData.ExecuteNonQuery(_DelCommand);
 							}
 							else
 							{
 								_DataModel.Tag = ETagType.Delete;
 								_DataModel.LastUpdateTime = DateTime.Now;
 
-								jItz7QmB3t.SetParameter(_UpdateCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
-								jItz7QmB3t.SetParameter(_UpdateCommand, _DataModel, _UpdateColumns);
-								jItz7QmB3t.ExecuteNonQuery(_UpdateCommand);
+								mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.F_UUID, _DataModel.UUID);
+								mData.SetParameter(_UpdateCommand, _DataModel, _UpdateColumns);
+								mData.ExecuteNonQuery(_UpdateCommand);
 							}
 							_ParentDic[_DataModel.GroupUUID] = _DataModel.GroupUUID;
 							aTreeStatus.Add((EDataType)JW_SeniorSubChain.GridType, _DataModel.GroupUUID);

@@ -60,11 +60,11 @@ namespace Editor.BLL.EditorDB
 
                 #region 读取旧数据
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
+                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
                 aWheres.Add(aWhere);
-                using (DbCommand aSourceDBSelect = jItz7QmB3t.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
-                using (DbCommand aSourceUpdate = jItz7QmB3t.GetUpdateCommand(aConn, 0, _UpdateColumns))
-                using (DbCommand aSourceDelete = jItz7QmB3t.GetDeleteCommand(aConn, 0))
+                using (DbCommand aSourceDBSelect = mData.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
+                using (DbCommand aSourceUpdate = mData.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                using (DbCommand aSourceDelete = mData.GetDeleteCommand(aConn, 0))
                 using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
                             // Every copied row gets a fresh id from the target key, so the copy
                             // never collides with its source in the same table.
                             long _NewUUID = GuidFactory.GetGuid(aKey);
-                            DbCommand aCopyCommand = jItz7QmB3t.GetCopyCommand(aConn,
+                            DbCommand aCopyCommand = mData.GetCopyCommand(aConn,
                                 aSource.UUID,
                                 aNewPlanUUID,
                                 aNewPlanID,
@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
                                 aSource.LastUpdateTime = DateTime.Now;
 
                                 ((IBasic)jItz7QmB3t).SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
-                                jItz7QmB3t.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
+                                mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
                                 ((IBasic)jItz7QmB3t).ExecuteNonQuery(aSourceUpdate);
                             }
                             //状态更新 需要条件 根节点
@@ -179,9 +179,9 @@ namespace Editor.BLL.EditorDB
 
                 #region 读取旧数据
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
+                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
                 aWheres.Add(aWhere);
-                using (DbCommand aSourceDBSelect = jItz7QmB3t.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
+                using (DbCommand aSourceDBSelect = mData.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
                 using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                             MSeniorSubChain aSource = new MSeniorSubChain();
                             ReaderToModel(aSourceDBReader, aSource, _SelectColumns);
                             long _NewUUID = GuidFactory.GetGuid(aKey);
-                            DbCommand aCopyCommand = jItz7QmB3t.GetCopyCommand(aConn,
+                            DbCommand aCopyCommand = mData.GetCopyCommand(aConn,
                                 aSource.UUID,
                                 aNewPlanUUID,
                                 aNewPlanID,
@@ -257,13 +257,13 @@ namespace Editor.BLL.EditorDB
                 // carry parameters for the target database.
                 string _DefaultValueParas = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key);
                 ConcurrentDictionary<long, long> aGroupUUIDS = new ConcurrentDictionary<long, long>();
-                DbCommand aTargetDBInsert = jItz7QmB3t.GetInsertCommand(DBHelper.Conn);
+                DbCommand aTargetDBInsert = mData.GetInsertCommand(DBHelper.Conn);
                 #region 读取并处理源数据
                 //读取原数据
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = jItz7QmB3t.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
+                SqlWhere aWhere = mData.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorSubChain.FieldGroupUUID, aOldGroupUUID);
                 aWheres.Add(aWhere);
-                using (DbCommand aSourceDBSelect = jItz7QmB3t.GetSelectCommand(_SouceDBHelper.Conn, aWheres, null, null))
+                using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_SouceDBHelper.Conn, aWheres, null, null))
                 using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
                 {
                     if (aSourceDBReader != null)
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
                             // key's default parameters, which are formatted with aTargetKey.Key.
                             UpdateTrackPara(aTargetKey, aSource, aValidCols, _DefaultValueParas);
                             //获取新数据的insert
-                            jItz7QmB3t.SetParameter(aTargetDBInsert, aSource);
+                            mData.SetParameter(aTargetDBInsert, aSource);
 
                             //写入
                             ((IBasic)jItz7QmB3t).ExecuteNonQuery(aTargetDBInsert);
@@ -431,8 +431,8 @@ namespace Editor.BLL.EditorDB
                         };
 
                         #region 事务读取
-                        using (DbCommand aSourceDBSelect = jItz7QmB3t.GetSelectCommand(_DBHelper.Conn, it, _SelectColumns))
-                        using (DbCommand aSourceUpdate = jItz7QmB3t.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_DBHelper.Conn, it, _SelectColumns))
+                        using (DbCommand aSourceUpdate = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
                         {
                             if (aSourceDBReader != null)
@@ -452,8 +452,8 @@ namespace Editor.BLL.EditorDB
                                             // rows in one run share the same timestamp.
                                             aSource.Tag = ETagType.Modify;
                                             aSource.LastUpdateTime = _UpdateTime;
-                                            jItz7QmB3t.SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
-                                            jItz7QmB3t.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
+                                            mData.SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
+                                            mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
                                             ((IBasic)jItz7QmB3t).ExecuteNonQuery(aSourceUpdate);
                                         }
                                         //更新进度条
@@ -685,8 +685,8 @@ namespace Editor.BLL.EditorDB
                         };
 
                         #region 事务读取
-                        using (DbCommand aSourceDBSelect = jItz7QmB3t.GetSelectCommand(_DBHelper.Conn, it, _SelectColumns))
-                        using (DbCommand aSourceUpdate = jItz7QmB3t.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand aSourceDBSelect = mData.GetSelectCommand(_DBHelper.Conn, it, _SelectColumns))
+                        using (DbCommand aSourceUpdate = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         using (DbDataReader aSourceDBReader = ((IBasic)jItz7QmB3t).ExecuteReader(aSourceDBSelect))
                         {
                             if (aSourceDBReader != null)
@@ -733,8 +733,8 @@ namespace Editor.BLL.EditorDB
                                             // timestamp; unchanged rows are not written.
                                             aSource.Tag = ETagType.Modify;
                                             aSource.LastUpdateTime = _UpdateTime;
-                                            jItz7QmB3t.SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
-                                            jItz7QmB3t.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
+                                            mData.SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
+                                            mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
                                             ((IBasic)jItz7QmB3t).ExecuteNonQuery(aSourceUpdate);
                                         }
                                         //更新进度条

@@ -66,13 +66,13 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 // The three commands are built once and reused for every row. Only their
                 // parameters change on each pass.
-                using (DbCommand cmdSelect = h4PFDtJtQAH.GetSelectCommand(mDB.Conn, null, null, null, mSelect))
+                using (DbCommand cmdSelect = DAL.GetSelectCommand(mDB.Conn, null, null, null, mSelect))
                 {
-                    using (DbCommand cmdUpdate = h4PFDtJtQAH.GetUpdateCommand(mDB.Conn, 0, mUpdate))
+                    using (DbCommand cmdUpdate = DAL.GetUpdateCommand(mDB.Conn, 0, mUpdate))
                     {
-                        using (DbCommand cmdTag = h4PFDtJtQAH.GetDefaultTagCommand(mDB.Conn, 0))
+                        using (DbCommand cmdTag = DAL.GetDefaultTagCommand(mDB.Conn, 0))
                         {
-                            using (DbDataReader reader = h4PFDtJtQAH.ExecuteReader(cmdSelect))
+                            using (DbDataReader reader = DAL.ExecuteReader(cmdSelect))
                             {
                                 if (reader != null)
                                 {
@@ -119,15 +119,15 @@ namespace Editor.BLL.EditorDB
                                             // The uuid is set separately because it is not in
                                             // mUpdate. It only picks the row, and its value is
                                             // never rewritten.
-                                            h4PFDtJtQAH.SetParameter(cmdUpdate, MSeniorSupremeGoods.__uuid__, m.UUID);
-                                            h4PFDtJtQAH.SetParameter(cmdUpdate, m, mUpdate);
-                                            h4PFDtJtQAH.ExecuteNonQuery(cmdUpdate);
+                                            DAL.SetParameter(cmdUpdate, MSeniorSupremeGoods.__uuid__, m.UUID);
+                                            DAL.SetParameter(cmdUpdate, m, mUpdate);
+                                            DAL.ExecuteNonQuery(cmdUpdate);
                                             // The default-tag command runs for each changed row
                                             // unless IgnoreTagCheck is non-zero.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                h4PFDtJtQAH.SetParameter(cmdTag, MSeniorSupremeGoods.__uuid__, m.UUID);
-                                                h4PFDtJtQAH.ExecuteNonQuery(cmdTag);
+                                                DAL.SetParameter(cmdTag, MSeniorSupremeGoods.__uuid__, m.UUID);
+                                                DAL.ExecuteNonQuery(cmdTag);
                                             }
 
 

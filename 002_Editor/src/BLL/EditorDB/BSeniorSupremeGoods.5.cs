@@ -213,11 +213,11 @@ namespace Editor.BLL.EditorDB
                 // row matches the data loaded for it. Groups are always passed as null.
                 if (!aRecordReportFilter.IsShowReport)
                 {
-                    cmd = h4PFDtJtQAH.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, null, aIndexColumn);
+                    cmd = DAL.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
-                    cmd = h4PFDtJtQAH.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
+                    cmd = DAL.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, aIndexColumn);
                 }
                 // The caller owns the returned command and runs ExecuteScalar or a reader on it.
                 // It is not disposed here.
@@ -255,9 +255,9 @@ namespace Editor.BLL.EditorDB
                 // Callers can tell the two apart.
                 List<MSeniorSupremeGoods> list = new List<MSeniorSupremeGoods>();
                 DBHelper helper = new DBHelper(aKey);
-                using (DbCommand cmd = h4PFDtJtQAH.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = DAL.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader rd = h4PFDtJtQAH.ExecuteReader(cmd))
+                    using (DbDataReader rd = DAL.ExecuteReader(cmd))
                     {
                         if (rd != null)
                         {
@@ -307,13 +307,13 @@ namespace Editor.BLL.EditorDB
                 // If there is only one UUID, create a SqlWhere with equality comparison.
                 if (aUUIDs.Count == 1)
                 {
-                    var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
+                    var where = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
                     // If there are multiple UUIDs, create a SqlWhere with 'IN' clause.
-                    var where = h4PFDtJtQAH.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
+                    var where = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
                     aWheres.Add(where);
                 }
 
@@ -344,7 +344,7 @@ namespace Editor.BLL.EditorDB
                 // An id of 0 is treated as "no record" and returns null without a query.
                 if (aID == 0) { return null; }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aID);
+                var where = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aID);
                 aWheres.Add(where);
                 // If several rows share the id, only the first one returned is used.
                 var list = GetList(aKey, aWheres, null, null, aColumns);
@@ -381,9 +381,9 @@ namespace Editor.BLL.EditorDB
                 // Like GetList, this returns null on failure and an empty list when no rows match.
                 List<MSeniorSupremeGoods> list = new List<MSeniorSupremeGoods>();
                 DBHelper helper = new DBHelper(aKey);
-                using (DbCommand cmd = h4PFDtJtQAH.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = DAL.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader rd = h4PFDtJtQAH.ExecuteReader(cmd))
+                    using (DbDataReader rd = DAL.ExecuteReader(cmd))
                     {
                         if (rd != null)
                         {
@@ -459,13 +459,13 @@ namespace Editor.BLL.EditorDB
                 // If there is only one UUID, create a SqlWhere with equality comparison.
                 if (aUUIDs.Count == 1)
                 {
-                    var where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
+                    var where = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
                     // If there are multiple UUIDs, create a SqlWhere with 'IN' clause.
-                    var where = h4PFDtJtQAH.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
+                    var where = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
                     aWheres.Add(where);
                 }
 
@@ -504,9 +504,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper helper = new DBHelper(aKey);
                 // The filter must not be null. Its start and end dates set the report range that
                 // is joined into each row.
-                using (DbCommand cmd = h4PFDtJtQAH.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand cmd = DAL.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader rd = h4PFDtJtQAH.ExecuteReader(cmd))
+                    using (DbDataReader rd = DAL.ExecuteReader(cmd))
                     {
                         if (rd != null)
                         {

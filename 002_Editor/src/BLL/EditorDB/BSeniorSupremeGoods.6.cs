@@ -39,12 +39,12 @@ namespace Editor.BLL.EditorDB
                 // A single id uses an equality filter. Several ids use a contains filter.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere tempSqlWhere = _ISeniorSupremeGoods.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.C_uuid, aUUIDs[0]);
+                    SqlWhere tempSqlWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.C_uuid, aUUIDs[0]);
                     aList.Add(tempSqlWhere);
                 }
                 else
                 {
-                    SqlWhere tempSqlWhere = _ISeniorSupremeGoods.GetWhereContain(ESqlConnectionSign.And, JW_SeniorSupremeGoods.C_uuid, aUUIDs);
+                    SqlWhere tempSqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, JW_SeniorSupremeGoods.C_uuid, aUUIDs);
                     aList.Add(tempSqlWhere);
                 }
                 return GetListFull(aKey, aList, aRecordReportFilter, null, null, aColumns);
@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper tempDBHelper = new DBHelper(aKey);
-                using (DbCommand tempDbCommand = _ISeniorSupremeGoods.GetSelectCommand(tempDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand tempDbCommand = DAL.GetSelectCommand(tempDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(tempDbCommand, aCallback);
                 }
@@ -80,7 +80,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper tempDBHelper = new DBHelper(aKey);
-                using (DbCommand tempDbCommand = _ISeniorSupremeGoods.GetSelectUnionCommand(tempDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand tempDbCommand = DAL.GetSelectUnionCommand(tempDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(tempDbCommand, aCallback);
                 }
@@ -100,7 +100,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper tempDBHelper = new DBHelper(aKey);
                 // aRecordReportFilter must not be null, since its dates bound the report query. If
                 // it is null, the exception is only logged and the callback gets nothing.
-                using (DbCommand tempDbCommand = _ISeniorSupremeGoods.GetSelectFullCommand(tempDBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand tempDbCommand = DAL.GetSelectFullCommand(tempDBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(tempDbCommand, aCallback);
                 }

@@ -75,9 +75,9 @@ namespace Editor.BLL.EditorDB
 
                     // The update command is built with a placeholder UUID of 0 and is rebound to
                     // each row's UUID before it runs.
-                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumn))
-                    using (DbCommand _UpdateCommand = h4PFDtJtQAH.GetUpdateCommand(_Conn, h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumn))
-                    using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
+                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumn))
+                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumn))
+                    using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
                         if (_Reader == null) { return; }
                         while (_Reader.Read())
@@ -111,10 +111,10 @@ namespace Editor.BLL.EditorDB
                             #region 保存
                             if (_Result)
                             {
-                                h4PFDtJtQAH.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.SetParameter(_UpdateCommand, _Model, _UpdateColumn);
+                                DAL.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_UpdateCommand, _Model, _UpdateColumn);
 
-                                h4PFDtJtQAH.ExecuteNonQuery(_UpdateCommand);
+                                DAL.ExecuteNonQuery(_UpdateCommand);
                             }
                             #endregion
                         }
@@ -245,9 +245,9 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(_SplitCollection, _SelectUuids =>
                 {
                     DbConnection _Conn = _DBHelper.Conn;
-                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.OR, JW_Group.Attribute.UUID, _SelectUuids), null, null, _ParentSelectColumns))
-                    using (DbCommand _AddCommand = h4PFDtJtQAH.GetAddCommand(_Conn))
-                    using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
+                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_Group.Attribute.UUID, _SelectUuids), null, null, _ParentSelectColumns))
+                    using (DbCommand _AddCommand = DAL.GetAddCommand(_Conn))
+                    using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
                         if (_Reader == null) { return; }
 
@@ -277,11 +277,11 @@ namespace Editor.BLL.EditorDB
                                 aData.UUID = _GridAgent.GetCounter(EDataType.Seniorsuprememean);
                                 aData.Rowid += 1;
                                 aData.Tag = EditorConfig.UpdateType;
-                                Int32 _Result = h4PFDtJtQAH.ExecuteNonQuery(_AddCommand, aData);
+                                Int32 _Result = DAL.ExecuteNonQuery(_AddCommand, aData);
                                 //添加新生的ID以及状态
                                 if (_Result > 0)
                                 {
-                                    _GridAgent.Add(EDataType.Seniorsuprememean, h4PFDtJtQAH.GetMaxUUID(_Conn));
+                                    _GridAgent.Add(EDataType.Seniorsuprememean, DAL.GetMaxUUID(_Conn));
                                     _TreeStatus.Add(EDataType.Seniorsuprememean, aData.GroupUUID);
                                 }
                                 else
@@ -295,12 +295,12 @@ namespace Editor.BLL.EditorDB
                             }
 
                             //更新父内容
-                            using (DbCommand _UpadteCommand = h4PFDtJtQAH.GetUpdateCommand(_Conn, h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.None, JW_Group.Attribute.UUID, 0), JW_Group.Attribute.Count,JW_Group.Attribute.ShowTag))
+                            using (DbCommand _UpadteCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.None, JW_Group.Attribute.UUID, 0), JW_Group.Attribute.Count,JW_Group.Attribute.ShowTag))
                             {
                                 //----进度赋值
-                                h4PFDtJtQAH.SetParameter(_UpadteCommand, JW_Group.Attribute.UUID, _ParentModel.UUID);
-                                h4PFDtJtQAH.SetParameter(_UpadteCommand, _ParentModel, JW_Group.Attribute.Count,JW_Group.Attribute.ShowTag);
-                                h4PFDtJtQAH.ExecuteNonQuery(_UpadteCommand);
+                                DAL.SetParameter(_UpadteCommand, JW_Group.Attribute.UUID, _ParentModel.UUID);
+                                DAL.SetParameter(_UpadteCommand, _ParentModel, JW_Group.Attribute.Count,JW_Group.Attribute.ShowTag);
+                                DAL.ExecuteNonQuery(_UpadteCommand);
                             }
                         }
                         #endregion
@@ -379,10 +379,10 @@ namespace Editor.BLL.EditorDB
                 {
 
                     DbConnection _Conn = _DBHelper.Conn;
-                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
-                    using (DbCommand _RestoreCommand = h4PFDtJtQAH.GetRestoreCommand(_Conn))
-                    using (DbCommand _DeleteCommand = h4PFDtJtQAH.GetDeleteCommand(_Conn))
-                    using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
+                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
+                    using (DbCommand _RestoreCommand = DAL.GetRestoreCommand(_Conn))
+                    using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(_Conn))
+                    using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
                         if (_Reader == null) { return; }
                         while (_Reader.Read())
@@ -400,13 +400,13 @@ namespace Editor.BLL.EditorDB
                             if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
                             {
                                 _GridAgent.Delete(EDataType.Seniorsuprememean, _Model.UUID);
-                                h4PFDtJtQAH.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.ExecuteNonQuery(_DeleteCommand);
+                                DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                h4PFDtJtQAH.SetParameter(_RestoreCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.ExecuteNonQuery(_RestoreCommand);
+                                DAL.SetParameter(_RestoreCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                             _TreeStatus.Add(EDataType.Seniorsuprememean, _Model.GroupUUID);
@@ -479,13 +479,13 @@ namespace Editor.BLL.EditorDB
 
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
+                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
-                using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand _RestoreCommand = h4PFDtJtQAH.GetRestoreCommand(aConn))
-                using (DbCommand _DeleteCommand = h4PFDtJtQAH.GetDeleteCommand(aConn))
-                using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
+                using (DbCommand _Command = DAL.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand _RestoreCommand = DAL.GetRestoreCommand(aConn))
+                using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(aConn))
+                using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                 {
                     if (_Reader != null)
                     {
@@ -504,13 +504,13 @@ namespace Editor.BLL.EditorDB
                             if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
                             {
                                 aGridAgent.Delete(EDataType.Seniorsuprememean, _Model.UUID);
-                                h4PFDtJtQAH.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.ExecuteNonQuery(_DeleteCommand);
+                                DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                h4PFDtJtQAH.SetParameter(_RestoreCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.ExecuteNonQuery(_RestoreCommand);
+                                DAL.SetParameter(_RestoreCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                             aTreeStatus.Add(EDataType.Seniorsuprememean, _Model.GroupUUID);
@@ -572,10 +572,10 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(_SplitCollection, _SelectUuids =>
                 {
                     DbConnection _Conn = _DBHelper.Conn;
-                    using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(_Conn, h4PFDtJtQAH.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
-                    using (DbCommand _UpdateCommand = h4PFDtJtQAH.GetUpdateCommand(_Conn, h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumns))
-                    using (DbCommand _DeleteCommand = h4PFDtJtQAH.GetDeleteCommand(_Conn))
-                    using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
+                    using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
+                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumns))
+                    using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(_Conn))
+                    using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
                         if (_Reader == null) { return; }
                         while (_Reader.Read())
@@ -593,8 +593,8 @@ namespace Editor.BLL.EditorDB
                             if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
                             {
                                 _GridAgent.Delete(EDataType.Seniorsuprememean, _Model.UUID);
-                                h4PFDtJtQAH.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.ExecuteNonQuery(_DeleteCommand);
+                                DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
@@ -603,9 +603,9 @@ namespace Editor.BLL.EditorDB
                                 // DelTrackPara.
                                 _Model.Tag = JW_SeniorSupremeGoods.TagItem.Delete;
                                 _Model.LastUpdateTime = DateTime.Now;
-                                h4PFDtJtQAH.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                h4PFDtJtQAH.ExecuteNonQuery(_UpdateCommand);
+                                DAL.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                DAL.ExecuteNonQuery(_UpdateCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                             _TreeStatus.Add(EDataType.Seniorsuprememean, _Model.GroupUUID);
@@ -682,13 +682,13 @@ namespace Editor.BLL.EditorDB
 
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
+                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
-                using (DbCommand _Command = h4PFDtJtQAH.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
-                using (DbCommand _UpdateCommand = h4PFDtJtQAH.GetUpdateCommand(aConn, 0L, _UpdateColumns))
-                using (DbCommand _DeleteCommand = h4PFDtJtQAH.GetDeleteCommand(aConn))
-                using (DbDataReader _Reader = h4PFDtJtQAH.ExecuteReader(_Command))
+                using (DbCommand _Command = DAL.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
+                using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(aConn, 0L, _UpdateColumns))
+                using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(aConn))
+                using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                 {
                     if (_Reader != null)
                     {
@@ -710,16 +710,16 @@ namespace Editor.BLL.EditorDB
                                 // Rows tagged New are removed from the grid index and the table,
                                 // and all other rows are soft-deleted, the same rule as in Delete.
                                 aGridAgent.Delete(EDataType.Seniorsuprememean, _Model.UUID);
-                                h4PFDtJtQAH.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.ExecuteNonQuery(_DeleteCommand);
+                                DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
                                 _Model.Tag = JW_SeniorSupremeGoods.TagItem.Delete;
                                 _Model.LastUpdateTime = DateTime.Now;
-                                h4PFDtJtQAH.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
-                                h4PFDtJtQAH.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                h4PFDtJtQAH.ExecuteNonQuery(_UpdateCommand);
+                                DAL.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
+                                DAL.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                DAL.ExecuteNonQuery(_UpdateCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                             aTreeStatus.Add(EDataType.Seniorsuprememean, _Model.GroupUUID);

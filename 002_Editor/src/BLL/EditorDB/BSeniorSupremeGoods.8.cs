@@ -161,18 +161,18 @@ namespace Editor.BLL.EditorDB
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var aFindWhere = new List<SqlWhere>();
-                var sql = h4PFDtJtQAH.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.FieldGroupUUID,
+                var sql = DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.FieldGroupUUID,
                                              aOldGroupUUID);
                 aFindWhere.Add(sql);
                 // The update and delete commands are built once and reused for every row with new
                 // parameter values. The using blocks dispose them even on the early cancel return.
-                using (DbCommand _SelectCommand = h4PFDtJtQAH.GetSelectCommand(aConn, aFindWhere, null, null, aColumns))
+                using (DbCommand _SelectCommand = DAL.GetSelectCommand(aConn, aFindWhere, null, null, aColumns))
                 {
-                    using (DbCommand _UpdateCommand = h4PFDtJtQAH.GetUpdateCommand(aConn, 0, aUpdateColumns))
+                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(aConn, 0, aUpdateColumns))
                     {
-                        using (DbCommand _DeleteCommand = h4PFDtJtQAH.GetDeleteCommand(aConn, 0))
+                        using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader reader = h4PFDtJtQAH.ExecuteReader(_SelectCommand))
+                            using (DbDataReader reader = DAL.ExecuteReader(_SelectCommand))
                             {
                                 // A null reader is treated as no rows. The method then returns
                                 // true, and the repeat check is skipped because the set stays
@@ -195,8 +195,8 @@ namespace Editor.BLL.EditorDB
                                         // it never reuses the old UUID. The grid index is given
                                         // that new id under the new group.
                                         long guid = GuidFactory.GetGuid(aKey);
-                                        var command = h4PFDtJtQAH.GetDeleteReAddCommand(aConn, data.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, guid);
-                                        h4PFDtJtQAH.ExecuteNonQuery(command);
+                                        var command = DAL.GetDeleteReAddCommand(aConn, data.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, guid);
+                                        DAL.ExecuteNonQuery(command);
                                         aGridAgent.Add(EDataType.SeniorSupremeGoods, aNewGroupUUID, guid);
 
                                         // Rows already tagged Delete are removed outright,
@@ -206,8 +206,8 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //已删除状态直接删除索引和数据
                                             aGridAgent.Delete(EDataType.SeniorSupremeGoods, data.UUID);
-                                            h4PFDtJtQAH.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.FieldUUID, data.UUID);
-                                            h4PFDtJtQAH.ExecuteNonQuery(_DeleteCommand);
+                                            DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.FieldUUID, data.UUID);
+                                            DAL.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
@@ -216,9 +216,9 @@ namespace Editor.BLL.EditorDB
                                             data.Tag = ETagType.Update;
                                             data.LastUpdateTime = DateTime.Now;
                                             //其他状态改为修改
-                                            h4PFDtJtQAH.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.FieldUUID, data.UUID);
-                                            h4PFDtJtQAH.SetParameter(_UpdateCommand, data, aUpdateColumns);
-                                            h4PFDtJtQAH.ExecuteNonQuery(_UpdateCommand);
+                                            DAL.SetParameter(_UpdateCommand, JW_SeniorSupremeGoods.FieldUUID, data.UUID);
+                                            DAL.SetParameter(_UpdateCommand, data, aUpdateColumns);
+                                            DAL.ExecuteNonQuery(_UpdateCommand);
                                         }
 
 

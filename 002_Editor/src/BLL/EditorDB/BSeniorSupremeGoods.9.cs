@@ -75,20 +75,20 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> repeatGroups = new ConcurrentDictionary<long, long>();
                 List<Domain.SQL.Model.SqlWhere> wheres = new List<Domain.SQL.Model.SqlWhere>();
                 //source分组
-                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
+                Domain.SQL.Model.SqlWhere where = DAL.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 wheres.Add(where);
 
                 //查询数据
-                using (DbCommand selectCmd = h4PFDtJtQAH.GetSelectCommand(aConn, wheres, null, null, selectColumns))
+                using (DbCommand selectCmd = DAL.GetSelectCommand(aConn, wheres, null, null, selectColumns))
                 {
                     // The update and delete commands are built once, outside the loop, and only
                     // their parameters are rebound per row.
-                    using (DbCommand updateCmd = h4PFDtJtQAH.GetUpdateCommand(aConn, 0, updateColumns))
+                    using (DbCommand updateCmd = DAL.GetUpdateCommand(aConn, 0, updateColumns))
                     {
-                        using (DbCommand deleteCmd = h4PFDtJtQAH.GetDeleteCommand(aConn, 0))
+                        using (DbCommand deleteCmd = DAL.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader reader = h4PFDtJtQAH.ExecuteReader(selectCmd))
+                            using (DbDataReader reader = DAL.ExecuteReader(selectCmd))
                             {
                                 if (reader != null)
                                 {
@@ -109,8 +109,8 @@ namespace Editor.BLL.EditorDB
                                         //试算guid
                                         long newUuid = Factory.GuidFactory.GetGuid(aKey);
                                         //新增
-                                        DbCommand copyCmd = h4PFDtJtQAH.GetCopyCommand(aConn, model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newUuid);
-                                        h4PFDtJtQAH.ExecuteNonQuery(copyCmd);
+                                        DbCommand copyCmd = DAL.GetCopyCommand(aConn, model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newUuid);
+                                        DAL.ExecuteNonQuery(copyCmd);
                                         //要重新生成行索引
                                         aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorSupremeGoods, aNewGroupUUID, newUuid);
                                         aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorSupremeGoods, aNewGroupUUID);
@@ -123,8 +123,8 @@ namespace Editor.BLL.EditorDB
                                         if (model.Tag == Domain.CommEnum.ETagType.Copy)
                                         {
                                             aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorSupremeGoods, model.UUID);
-                                            h4PFDtJtQAH.SetParameter(deleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                            h4PFDtJtQAH.ExecuteNonQuery(deleteCmd);
+                                            DAL.SetParameter(deleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                            DAL.ExecuteNonQuery(deleteCmd);
                                         }
                                         //修改
                                         else
@@ -134,9 +134,9 @@ namespace Editor.BLL.EditorDB
                                             // before its values are bound to the command.
                                             model.Tag = Domain.CommEnum.ETagType.Cut;
                                             model.LastUpdateTime = DateTime.Now;
-                                            h4PFDtJtQAH.SetParameter(updateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
-                                            h4PFDtJtQAH.SetParameter(updateCmd, model, updateColumns);
-                                            h4PFDtJtQAH.ExecuteNonQuery(updateCmd);
+                                            DAL.SetParameter(updateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
+                                            DAL.SetParameter(updateCmd, model, updateColumns);
+                                            DAL.ExecuteNonQuery(updateCmd);
                                         }
                                         //修改父分组值
                                         aTreeStatus.Add(Domain.CommEnum.EDataType.SeniorSupremeGoods, model.GroupUUID);
@@ -205,14 +205,14 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> repeatGroups = new ConcurrentDictionary<long, long>();
                 List<Domain.SQL.Model.SqlWhere> wheres = new List<Domain.SQL.Model.SqlWhere>();
                 //source分组
-                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
+                Domain.SQL.Model.SqlWhere where = DAL.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 wheres.Add(where);
 
                 //查询数据
-                using (DbCommand selectCmd = h4PFDtJtQAH.GetSelectCommand(aConn, wheres, null, null, selectColumns))
+                using (DbCommand selectCmd = DAL.GetSelectCommand(aConn, wheres, null, null, selectColumns))
                 {
-                    using (DbDataReader reader = h4PFDtJtQAH.ExecuteReader(selectCmd))
+                    using (DbDataReader reader = DAL.ExecuteReader(selectCmd))
                     {
                         if (reader != null)
                         {
@@ -229,8 +229,8 @@ namespace Editor.BLL.EditorDB
                                 //试算guid
                                 long newUuid = Factory.GuidFactory.GetGuid(aKey);
                                 //新增
-                                DbCommand copyCmd = h4PFDtJtQAH.GetCopyCommand(aConn, model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newUuid);
-                                h4PFDtJtQAH.ExecuteNonQuery(copyCmd);
+                                DbCommand copyCmd = DAL.GetCopyCommand(aConn, model.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newUuid);
+                                DAL.ExecuteNonQuery(copyCmd);
                                 //要重新生成行索引
                                 aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorSupremeGoods, aNewGroupUUID, newUuid);
                                 aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorSupremeGoods, aNewGroupUUID);
@@ -307,15 +307,15 @@ namespace Editor.BLL.EditorDB
                 //需要重复验证的分组
                 ConcurrentDictionary<long, long> repeatGroups = new ConcurrentDictionary<long, long>();
                 //新增
-                DbCommand insertCmd = h4PFDtJtQAH.GetInsertCommand(targetDb.Conn);
+                DbCommand insertCmd = DAL.GetInsertCommand(targetDb.Conn);
                 List<Domain.SQL.Model.SqlWhere> wheres = new List<Domain.SQL.Model.SqlWhere>();
                 //source分组
-                Domain.SQL.Model.SqlWhere where = h4PFDtJtQAH.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
+                Domain.SQL.Model.SqlWhere where = DAL.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aOldGroupUUID);
                 wheres.Add(where);
-                using (DbCommand selectCmd = h4PFDtJtQAH.GetSelectCommand(sourceDb.Conn, wheres, null, null))
+                using (DbCommand selectCmd = DAL.GetSelectCommand(sourceDb.Conn, wheres, null, null))
                 {
-                    using (DbDataReader reader = h4PFDtJtQAH.ExecuteReader(selectCmd))
+                    using (DbDataReader reader = DAL.ExecuteReader(selectCmd))
                     {
                         if (reader != null)
                         {
@@ -404,8 +404,8 @@ namespace Editor.BLL.EditorDB
                                 //保存时跟踪参数更新
                                 UpdateTrackPara(aTargetKey, model, skipColumns, trackPara);
                                 //新增单条数据
-                                h4PFDtJtQAH.SetParameter(insertCmd, model);
-                                h4PFDtJtQAH.ExecuteNonQuery(insertCmd);
+                                DAL.SetParameter(insertCmd, model);
+                                DAL.ExecuteNonQuery(insertCmd);
                                 //要重新生成行索引
                                 aGridAgent.Add(Domain.CommEnum.EDataType.SeniorSupremeGoods, aNewGroupUUID, model.UUID);
                                 //分组等情况变化

@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
             Int32 _TaskCurrentCount = 0;
             // Total row count, used as the progress denominator. If rows are added or removed
             // while the job runs, the reported progress can end above or below the total.
-            Int32 _TaskTotalCount = DalUpdate.GetDataTotalCount();
+            Int32 _TaskTotalCount = DAL.GetDataTotalCount();
 
             // With no records there is nothing to pause, so the job returns without reporting any
             // progress.
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
             // The callback receives the UUIDs already split into lists, and each list becomes its
             // own task. The callback does not return until all of its tasks have finished, because
             // of the WaitAll at the end.
-            DalUpdate.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            DAL.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
             {
                 int iTaskCount = taskUuids.Count;
                 Task[] taskList = new Task[iTaskCount];
@@ -92,20 +92,20 @@ namespace Editor.BLL.EditorDB
                             //创建参数
                             List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
                             //添加条件
-                            SqlWhere _SqlWhere = DalUpdate.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
                             _SqlWhereList.Add(_SqlWhere);
 
                             //查询数据库
-                            using (DbCommand _SelectCommand = DalUpdate.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumns))
+                            using (DbCommand _SelectCommand = DAL.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumns))
                             {
                                 // The update and DefaultTag commands are built once per chunk and
                                 // then re-executed for each row with new parameter values. This
                                 // avoids preparing a statement per record.
-                                using (DbCommand _sqluprog = DalUpdate.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                                using (DbCommand _sqluprog = DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                                 {
-                                    using (DbCommand _defaultTagComm = DalUpdate.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _defaultTagComm = DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (DbDataReader _DataReader = DalUpdate.ExecuteReader(_SelectCommand))
+                                        using (DbDataReader _DataReader = DAL.ExecuteReader(_SelectCommand))
                                         {
                                             if (_DataReader != null)
                                             {
@@ -154,17 +154,17 @@ namespace Editor.BLL.EditorDB
                                                     // The UUID parameter selects the target row. The
                                                     // columns are then bound from the model in the same
                                                     // order as _UpdateColumns.
-                                                    DalUpdate.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
-                                                    DalUpdate.SetParameter(_sqluprog, _Model, _UpdateColumns);
-                                                    DalUpdate.ExecuteNonQuery(_sqluprog);
+                                                    DAL.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DAL.SetParameter(_sqluprog, _Model, _UpdateColumns);
+                                                    DAL.ExecuteNonQuery(_sqluprog);
                                                     //修改DefaultTag
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         // The DefaultTag command is keyed by UUID alone. It
                                                         // runs after the main update, and only when tag
                                                         // checking is enabled (IgnoreTagCheck == 0).
-                                                        DalUpdate.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
-                                                        DalUpdate.ExecuteNonQuery(_defaultTagComm);
+                                                        DAL.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DAL.ExecuteNonQuery(_defaultTagComm);
                                                     }
 
                                                     #endregion
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
             LocalStatusModel _ErrorModel = null;
             if (!string.IsNullOrEmpty(aColumn) && !string.IsNullOrEmpty(aData))
             {
-                ValidResult? _ValidResult = this.CheckValid(DalUpdate.GetKey(), aColumn, aData);
+                ValidResult? _ValidResult = this.CheckValid(DAL.GetKey(), aColumn, aData);
                 if (_ValidResult != null)
                 {
                     _ErrorModel = new LocalStatusModel();
@@ -267,7 +267,7 @@ namespace Editor.BLL.EditorDB
             DateTime _UpdateTime = DateTime.Now;
 
             Int32 _TaskCurrentCount = 0;
-            Int32 _TaskTotalCount = DalUpdate.GetDataTotalCount();
+            Int32 _TaskTotalCount = DAL.GetDataTotalCount();
 
             // With no records there is nothing to validate, so the job returns without reporting
             // any progress.
@@ -280,7 +280,7 @@ namespace Editor.BLL.EditorDB
 
             // Uses the same chunked parallel pattern as BatchAllAutoPause: one task per UUID list,
             // and a wait for all of them before the callback returns.
-            DalUpdate.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            DAL.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
             {
                 int iTaskCount = taskUuids.Count;
                 Task[] taskList = new Task[iTaskCount];
@@ -302,17 +302,17 @@ namespace Editor.BLL.EditorDB
                             //创建参数
                             List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
                             //添加条件
-                            SqlWhere _SqlWhere = DalUpdate.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
                             _SqlWhereList.Add(_SqlWhere);
 
                             //查询数据库
-                            using (DbCommand _SelectCommand = DalUpdate.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumns))
+                            using (DbCommand _SelectCommand = DAL.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumns))
                             {
-                                using (DbCommand _sqluprog = DalUpdate.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns2))
+                                using (DbCommand _sqluprog = DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns2))
                                 {
-                                    using (DbCommand _defaultTagComm = DalUpdate.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _defaultTagComm = DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (DbDataReader _DataReader = DalUpdate.ExecuteReader(_SelectCommand))
+                                        using (DbDataReader _DataReader = DAL.ExecuteReader(_SelectCommand))
                                         {
                                             if (_DataReader != null)
                                             {
@@ -428,14 +428,14 @@ namespace Editor.BLL.EditorDB
 
                                                     #region 修改数据库
 
-                                                    DalUpdate.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
-                                                    DalUpdate.SetParameter(_sqluprog, _Model, _UpdateColumns2);
-                                                    DalUpdate.ExecuteNonQuery(_sqluprog);
+                                                    DAL.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DAL.SetParameter(_sqluprog, _Model, _UpdateColumns2);
+                                                    DAL.ExecuteNonQuery(_sqluprog);
                                                     //修改DefaultTag
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        DalUpdate.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
-                                                        DalUpdate.ExecuteNonQuery(_defaultTagComm);
+                                                        DAL.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DAL.ExecuteNonQuery(_defaultTagComm);
                                                     }
 
                                                     #endregion

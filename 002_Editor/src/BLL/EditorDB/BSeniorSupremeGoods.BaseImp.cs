@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
             DateTime _UpdateTime = DateTime.Now;
 
             Int32 _TaskCurrentCount = 0;
-            Int32 _TaskTotalCount = DalUpdate.GetDataTotalCount();
+            Int32 _TaskTotalCount = DAL.GetDataTotalCount();
 
             // With no records there is nothing to fill, so the job returns without reporting any
             // progress.
@@ -72,7 +72,7 @@ namespace Editor.BLL.EditorDB
 
             // Same chunked parallel pattern as the other batch jobs. This loop has no per-row
             // cancel check, so a chunk that has started always finishes its rows.
-            DalUpdate.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            DAL.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
             {
                 int iTaskCount = taskUuids.Count;
                 Task[] taskList = new Task[iTaskCount];
@@ -94,17 +94,17 @@ namespace Editor.BLL.EditorDB
                             //创建参数
                             List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
                             //添加条件
-                            SqlWhere _SqlWhere = DalUpdate.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
                             _SqlWhereList.Add(_SqlWhere);
 
                             //查询数据库
-                            using (DbCommand _SelectCommand = DalUpdate.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumn))
+                            using (DbCommand _SelectCommand = DAL.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumn))
                             {
-                                using (DbCommand _sqluprog = DalUpdate.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                                using (DbCommand _sqluprog = DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                                 {
-                                    using (DbCommand _defaultTagComm = DalUpdate.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _defaultTagComm = DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (DbDataReader _DataReader = DalUpdate.ExecuteReader(_SelectCommand))
+                                        using (DbDataReader _DataReader = DAL.ExecuteReader(_SelectCommand))
                                         {
                                             if (_DataReader != null)
                                             {
@@ -218,16 +218,16 @@ namespace Editor.BLL.EditorDB
                                                     // The UUID parameter selects the target row, and the
                                                     // model supplies the values for the listed update
                                                     // columns.
-                                                    DalUpdate.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
-                                                    DalUpdate.SetParameter(_sqluprog, _Model, _UpdateColumn);
-                                                    DalUpdate.ExecuteNonQuery(_sqluprog);
+                                                    DAL.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DAL.SetParameter(_sqluprog, _Model, _UpdateColumn);
+                                                    DAL.ExecuteNonQuery(_sqluprog);
                                                     //修改DefaultTag
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         // The DefaultTag update runs only when tag checking
                                                         // is enabled, and always after the main row update.
-                                                        DalUpdate.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
-                                                        DalUpdate.ExecuteNonQuery(_defaultTagComm);
+                                                        DAL.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DAL.ExecuteNonQuery(_defaultTagComm);
                                                     }
 
                                                     #endregion
@@ -307,7 +307,7 @@ namespace Editor.BLL.EditorDB
             DateTime _UpdateTime = DateTime.Now;
 
             Int32 _TaskCurrentCount = 0;
-            Int32 _TaskTotalCount = DalUpdate.GetDataTotalCount();
+            Int32 _TaskTotalCount = DAL.GetDataTotalCount();
             // With no records there is nothing to validate, so the job returns without reporting
             // any progress.
             if (_TaskTotalCount == 0)
@@ -315,7 +315,7 @@ namespace Editor.BLL.EditorDB
                 return;
             }
 
-            DalUpdate.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
+            DAL.GetUUIDListSkipTake(500000, (xxx, taskUuids) =>
             {
                 int iTaskCount = taskUuids.Count;
                 Task[] taskList = new Task[iTaskCount];
@@ -337,17 +337,17 @@ namespace Editor.BLL.EditorDB
                             //创建参数
                             List<SqlWhere> _SqlWhereList = new List<SqlWhere>();
                             //添加条件
-                            SqlWhere _SqlWhere = DalUpdate.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
+                            SqlWhere _SqlWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.UUID, taskUuid);
                             _SqlWhereList.Add(_SqlWhere);
 
                             //查询数据库
-                            using (DbCommand _SelectCommand = DalUpdate.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumn))
+                            using (DbCommand _SelectCommand = DAL.GetSelectCommand(_DBHelper.Conn, _SqlWhereList, null, null, _SelectColumn))
                             {
-                                using (DbCommand _sqluprog = DalUpdate.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                                using (DbCommand _sqluprog = DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                                 {
-                                    using (DbCommand _defaultTagComm = DalUpdate.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _defaultTagComm = DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (DbDataReader _DataReader = DalUpdate.ExecuteReader(_SelectCommand))
+                                        using (DbDataReader _DataReader = DAL.ExecuteReader(_SelectCommand))
                                         {
                                             if (_DataReader != null)
                                             {
@@ -422,14 +422,14 @@ namespace Editor.BLL.EditorDB
 
                                                     #region 修改数据库
 
-                                                    DalUpdate.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
-                                                    DalUpdate.SetParameter(_sqluprog, _Model, _UpdateColumn);
-                                                    DalUpdate.ExecuteNonQuery(_sqluprog);
+                                                    DAL.SetParameter(_sqluprog, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                    DAL.SetParameter(_sqluprog, _Model, _UpdateColumn);
+                                                    DAL.ExecuteNonQuery(_sqluprog);
                                                     //修改DefaultTag
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        DalUpdate.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
-                                                        DalUpdate.ExecuteNonQuery(_defaultTagComm);
+                                                        DAL.SetParameter(_defaultTagComm, MSeniorSupremeGoods.UUID.ColumnName, _Model.UUID);
+                                                        DAL.ExecuteNonQuery(_defaultTagComm);
                                                     }
 
                                                     #endregion

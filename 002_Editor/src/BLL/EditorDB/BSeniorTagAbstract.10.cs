@@ -251,10 +251,10 @@ namespace Editor.BLL.EditorDB
                         }
                         // The select command receives no filter arguments here, so the rows each
                         // batch reads are decided by GetSelectCommand and not by the chunk bList.
-                        using (DbCommand comm = C3WFDGtCe7Y.GetSelectCommand(_DBHelper2.Conn, null, null, null, _SqlColumns.ToArray()))
-                        using (DbCommand commWid = C3WFDGtCe7Y.GetUpdateCommand(_DBHelper2.Conn, 0, _UpdateColumns.ToArray()))
-                        using (DbCommand commTagCheck = C3WFDGtCe7Y.GetDefaultTagCommand(_tagCheckHelper.Conn))
-                        using (DbDataReader dataReader = C3WFDGtCe7Y.ExecuteReader(comm))
+                        using (DbCommand comm = _access.GetSelectCommand(_DBHelper2.Conn, null, null, null, _SqlColumns.ToArray()))
+                        using (DbCommand commWid = _access.GetUpdateCommand(_DBHelper2.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand commTagCheck = _access.GetDefaultTagCommand(_tagCheckHelper.Conn))
+                        using (DbDataReader dataReader = _access.ExecuteReader(comm))
                         {
                             if (dataReader != null)
                             {
@@ -303,18 +303,18 @@ namespace Editor.BLL.EditorDB
                                             _Item.Tag = Domain.CommEnum.ETagType.空;
                                         }
                                         _Item.LastUpdateTime = _UpdateTime;
-                                        C3WFDGtCe7Y.SetParameter(commWid, BasicColumns.UUID, _Item.UUID);
-                                        C3WFDGtCe7Y.SetParameter(commWid, _Item, _UpdateColumns.ToArray());
+                                        _access.SetParameter(commWid, BasicColumns.UUID, _Item.UUID);
+                                        _access.SetParameter(commWid, _Item, _UpdateColumns.ToArray());
                                         // The row is updated first and the default-tag command
                                         // runs after it, so the tag check sees the already updated
                                         // row.
-                                        C3WFDGtCe7Y.ExecuteNonQuery(commWid);//第一次不需要判断标签状态
+                                        _access.ExecuteNonQuery(commWid);//第一次不需要判断标签状态
                                         // The tag check runs only when IgnoreTagCheck is 0; any
                                         // other value skips it.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            C3WFDGtCe7Y.SetParameter(commTagCheck, BasicColumns.UUID, _Item.UUID);
-                                            C3WFDGtCe7Y.ExecuteNonQuery(commTagCheck);
+                                            _access.SetParameter(commTagCheck, BasicColumns.UUID, _Item.UUID);
+                                            _access.ExecuteNonQuery(commTagCheck);
                                         }
 
                                         // Marks the row's group as edited. The mark is only saved
@@ -481,10 +481,10 @@ namespace Editor.BLL.EditorDB
                 // The reader, the update command and the tag command all share one connection. Per
                 // the note above, commands are created once and reused for every row instead of
                 // being built per row.
-                using (DbCommand comm = C3WFDGtCe7Y.GetSelectCommand(_DBHelper.Conn, null, null, null, _SqlColumns.ToArray()))
-                using (DbCommand commWid = C3WFDGtCe7Y.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                using (DbCommand commTagCheck = C3WFDGtCe7Y.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader dataReader = C3WFDGtCe7Y.ExecuteReader(comm))
+                using (DbCommand comm = _access.GetSelectCommand(_DBHelper.Conn, null, null, null, _SqlColumns.ToArray()))
+                using (DbCommand commWid = _access.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                using (DbCommand commTagCheck = _access.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader dataReader = _access.ExecuteReader(comm))
                 {
                     if (dataReader != null)
                         while (dataReader.Read())
@@ -527,13 +527,13 @@ namespace Editor.BLL.EditorDB
                                 }
                                 _Item.LastUpdateTime = aUpdateTime;
 
-                                C3WFDGtCe7Y.SetParameter(commWid, BasicColumns.UUID, _Item.UUID);
-                                C3WFDGtCe7Y.SetParameter(commWid, _Item, _UpdateColumns);
-                                C3WFDGtCe7Y.ExecuteNonQuery(commWid);
+                                _access.SetParameter(commWid, BasicColumns.UUID, _Item.UUID);
+                                _access.SetParameter(commWid, _Item, _UpdateColumns);
+                                _access.ExecuteNonQuery(commWid);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    C3WFDGtCe7Y.SetParameter(commTagCheck, BasicColumns.UUID, _Item.UUID);
-                                    C3WFDGtCe7Y.ExecuteNonQuery(commTagCheck);
+                                    _access.SetParameter(commTagCheck, BasicColumns.UUID, _Item.UUID);
+                                    _access.ExecuteNonQuery(commTagCheck);
                                 }
                                 _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorTag, _Item.GroupUUID);
                             }

@@ -124,10 +124,10 @@ namespace Editor.BLL.EditorDB
             {
             try
             {
-                using (var aComm = C3WFDGtCe7Y.GetConflictValidCommand(aConn, 0))
+                using (var aComm = _access.GetConflictValidCommand(aConn, 0))
                 {
-                    C3WFDGtCe7Y.SetParameter(aComm, nameof(JW_SeniorTagAbstract.ParentUUID), ParentUuid);
-                    C3WFDGtCe7Y.ExecuteNonQuery(aComm);
+                    _access.SetParameter(aComm, nameof(JW_SeniorTagAbstract.ParentUUID), ParentUuid);
+                    _access.ExecuteNonQuery(aComm);
                 }
             }
             catch (Exception ex)
@@ -159,18 +159,18 @@ namespace Editor.BLL.EditorDB
                 var conditions = new List<SqlWhere>();
                 // Only rows whose UUID is in taskUuid are selected, and each of those rows is
                 // updated once.
-                var sqlWhere = C3WFDGtCe7Y.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), taskUuid);
+                var sqlWhere = _access.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), taskUuid);
                 conditions.Add(sqlWhere);
-                using (var cmd = C3WFDGtCe7Y.GetSelectCommand(_DBHelper.Conn, conditions, null, null, _SelectColumns))
+                using (var cmd = _access.GetSelectCommand(_DBHelper.Conn, conditions, null, null, _SelectColumns))
                 {
                     // The update and default-tag commands are prepared once and only their
                     // parameters change for each row while the reader stays open on the same
                     // connection.
-                    using (var upcmd = C3WFDGtCe7Y.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                    using (var upcmd = _access.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                     {
-                        using (var defaultCmd = C3WFDGtCe7Y.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var defaultCmd = _access.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (var objReader = C3WFDGtCe7Y.ExecuteReader(cmd))
+                            using (var objReader = _access.ExecuteReader(cmd))
                             {
                                 // A null reader is treated as no rows, so the result passes
                                 // through unchanged.
@@ -206,18 +206,18 @@ namespace Editor.BLL.EditorDB
                                         }
                                         md.Pause = aData;
                                         md.LastUpdateTime = _UpdateTime;
-                                        C3WFDGtCe7Y.SetParameter(upcmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
+                                        _access.SetParameter(upcmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
                                         // Only the _UpdateColumns fields of md are bound to the
                                         // update. A change to md outside that set is not saved.
-                                        C3WFDGtCe7Y.SetParameter(upcmd, md, _UpdateColumns);
-                                        C3WFDGtCe7Y.ExecuteNonQuery(upcmd);
+                                        _access.SetParameter(upcmd, md, _UpdateColumns);
+                                        _access.ExecuteNonQuery(upcmd);
                                         // The default-tag command runs only when IgnoreTagCheck is
                                         // FALSE. It runs after the row update, so it works on the
                                         // values just written for the same UUID.
                                         if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == EBool.FALSE)
                                         {
-                                            C3WFDGtCe7Y.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
-                                            C3WFDGtCe7Y.ExecuteNonQuery(defaultCmd);
+                                            _access.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
+                                            _access.ExecuteNonQuery(defaultCmd);
                                         }
                                         // The group of each changed row is marked so the tree view
                                         // can refresh it, and the same group may be added many
@@ -265,15 +265,15 @@ namespace Editor.BLL.EditorDB
                     return _TaskResult;
                 }
                 var conditions = new List<SqlWhere>();
-                var sqlWhere = C3WFDGtCe7Y.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), taskUuid);
+                var sqlWhere = _access.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), taskUuid);
                 conditions.Add(sqlWhere);
-                using (var cmd = C3WFDGtCe7Y.GetSelectCommand(_DBHelper.Conn, conditions, null, null, _SelectColumns))
+                using (var cmd = _access.GetSelectCommand(_DBHelper.Conn, conditions, null, null, _SelectColumns))
                 {
-                    using (var upcmd = C3WFDGtCe7Y.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                    using (var upcmd = _access.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
-                        using (var defaultCmd = C3WFDGtCe7Y.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (var defaultCmd = _access.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (var objReader = C3WFDGtCe7Y.ExecuteReader(cmd))
+                            using (var objReader = _access.ExecuteReader(cmd))
                             {
                                 if (objReader != null)
                                 {
@@ -371,13 +371,13 @@ namespace Editor.BLL.EditorDB
                                                 break;
                                         }
                                         md.LastUpdateTime = _UpdateTime;
-                                        C3WFDGtCe7Y.SetParameter(upcmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
-                                        C3WFDGtCe7Y.SetParameter(upcmd, md, _UpdateColumns.ToArray());
-                                        C3WFDGtCe7Y.ExecuteNonQuery(upcmd);
+                                        _access.SetParameter(upcmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
+                                        _access.SetParameter(upcmd, md, _UpdateColumns.ToArray());
+                                        _access.ExecuteNonQuery(upcmd);
                                         if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == EBool.FALSE)
                                         {
-                                            C3WFDGtCe7Y.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
-                                            C3WFDGtCe7Y.ExecuteNonQuery(defaultCmd);
+                                            _access.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
+                                            _access.ExecuteNonQuery(defaultCmd);
                                         }
                                         _TreeStatus.Add(EDataType.SeniorTagAbstractGroup, md.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -412,15 +412,15 @@ namespace Editor.BLL.EditorDB
             }
             var conditions = new List<SqlWhere>();
             // The rows are chosen by the UUIDs held in aKey.Keys.
-            var sqlWhere = C3WFDGtCe7Y.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), aKey.Keys);
+            var sqlWhere = _access.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), aKey.Keys);
             conditions.Add(sqlWhere);
-            using (var cmd = C3WFDGtCe7Y.GetSelectCommand(_DBHelper.Conn, conditions, null, null, _SelectColumn))
+            using (var cmd = _access.GetSelectCommand(_DBHelper.Conn, conditions, null, null, _SelectColumn))
             {
-                using (var upcmd = C3WFDGtCe7Y.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                using (var upcmd = _access.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                 {
-                    using (var defaultCmd = C3WFDGtCe7Y.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (var defaultCmd = _access.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
-                        using (var objReader = C3WFDGtCe7Y.ExecuteReader(cmd))
+                        using (var objReader = _access.ExecuteReader(cmd))
                         {
                             if (objReader != null)
                             {
@@ -512,13 +512,13 @@ namespace Editor.BLL.EditorDB
                                     // LastUpdateTime and the status are written even when nothing
                                     // in the field matched.
                                     md.LastUpdateTime = _UpdateTime;
-                                    C3WFDGtCe7Y.SetParameter(upcmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
-                                    C3WFDGtCe7Y.SetParameter(upcmd, md, _UpdateColumn);
-                                    C3WFDGtCe7Y.ExecuteNonQuery(upcmd);
+                                    _access.SetParameter(upcmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
+                                    _access.SetParameter(upcmd, md, _UpdateColumn);
+                                    _access.ExecuteNonQuery(upcmd);
                                     if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == EBool.FALSE)
                                     {
-                                        C3WFDGtCe7Y.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
-                                        C3WFDGtCe7Y.ExecuteNonQuery(defaultCmd);
+                                        _access.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
+                                        _access.ExecuteNonQuery(defaultCmd);
                                     }
                                     _TreeStatus.Add(EDataType.SeniorTagAbstractGroup, md.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -43,16 +43,16 @@ namespace Editor.BLL.EditorDB
 
                     // One OR-joined condition selects all UUIDs of this batch in a single query.
                     // An empty or unmatched list reads no rows and reports no progress.
-                    SqlWhere _Where1 = _DAL.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
                     whereList1.Add(_Where1);
 
                     // The update and delete commands are built once with a 0 placeholder key. Each
                     // row sets the real UUID as a parameter before it runs.
-                    using (DbCommand comm1 = _DAL.GetSelectCommand(_DBHelper.Conn, whereList1, null, null, _SelectColumns))
-                    using (DbCommand comm2 = _DAL.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand comm3 = _DAL.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand comm1 = _access.GetSelectCommand(_DBHelper.Conn, whereList1, null, null, _SelectColumns))
+                    using (DbCommand comm2 = _access.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand comm3 = _access.GetDeleteCommand(_DBHelper.Conn, 0L))
                     {
-                        using (DbDataReader reader = _DAL.ExecuteReader(comm1))
+                        using (DbDataReader reader = _access.ExecuteReader(comm1))
                         {
                             if (reader != null)
                             {
@@ -74,16 +74,16 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.考评要点, _Model.UUID);
-                                        _DAL.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
-                                        _DAL.ExecuteNonQuery(comm3);
+                                        _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.ExecuteNonQuery(comm3);
                                     }
                                     else
                                     {
                                         _Model.Tag = ETagType.Delete;
                                         _Model.LastUpdateTime = DateTime.Now;
-                                        _DAL.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
-                                        _DAL.SetParameter(comm2, _Model, _UpdateColumns);
-                                        _DAL.ExecuteNonQuery(comm2);
+                                        _access.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm2, _Model, _UpdateColumns);
+                                        _access.ExecuteNonQuery(comm2);
                                     }
 
                                     // Keyed by group UUID, so many points in one group collapse
@@ -151,14 +151,14 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _DAL.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
                     whereList1.Add(_Where1);
 
-                    using (DbCommand comm1 = _DAL.GetSelectCommand(_DBHelper.Conn, whereList1, null, null, _SelectColumns))
-                    using (DbCommand comm2 = _DAL.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand comm3 = _DAL.GetDeleteCommand(_DBHelper.Conn, 0L))
+                    using (DbCommand comm1 = _access.GetSelectCommand(_DBHelper.Conn, whereList1, null, null, _SelectColumns))
+                    using (DbCommand comm2 = _access.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                    using (DbCommand comm3 = _access.GetDeleteCommand(_DBHelper.Conn, 0L))
                     {
-                        using (DbDataReader reader = _DAL.ExecuteReader(comm1))
+                        using (DbDataReader reader = _access.ExecuteReader(comm1))
                         {
                             if (reader != null)
                             {
@@ -178,8 +178,8 @@ namespace Editor.BLL.EditorDB
                                     long newuid_new = Editor.BLL.Factory.GuidFactory.GetGuid(aKey);
                                     // This command is built per row and is not in a using block,
                                     // unlike the three shared commands.
-                                    DbCommand tempComm = _DAL.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, newuid_new);
-                                    _DAL.ExecuteNonQuery(tempComm);
+                                    DbCommand tempComm = _access.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, newuid_new);
+                                    _access.ExecuteNonQuery(tempComm);
                                     // The new entry is added to the grid index before the old one
                                     // is removed, so the group keeps an index entry for this point
                                     // throughout the step.
@@ -188,16 +188,16 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.考评要点, _Model.UUID);
-                                        _DAL.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
-                                        _DAL.ExecuteNonQuery(comm3);
+                                        _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.ExecuteNonQuery(comm3);
                                     }
                                     else
                                     {
                                         _Model.Tag = ETagType.Delete;
                                         _Model.LastUpdateTime = DateTime.Now;
-                                        _DAL.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
-                                        _DAL.SetParameter(comm2, _Model, _UpdateColumns);
-                                        _DAL.ExecuteNonQuery(comm2);
+                                        _access.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm2, _Model, _UpdateColumns);
+                                        _access.ExecuteNonQuery(comm2);
                                     }
 
                                     _TreeStatus.Add(EDataType.考评要点, _Model.GroupUUID);
@@ -263,14 +263,14 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _DAL.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
                     whereList1.Add(_Where1);
 
-                    using (DbCommand comm1 = _DAL.GetSelectCommand(Context._DBHelper.Conn, whereList1, null, null, Context._SelectColumns))
-                    using (DbCommand comm2 = _DAL.GetUpdateCommand(Context._DBHelper.Conn, 0L, Context._UpdateColumns))
-                    using (DbCommand comm3 = _DAL.GetDeleteCommand(Context._DBHelper.Conn, 0L))
+                    using (DbCommand comm1 = _access.GetSelectCommand(Context._DBHelper.Conn, whereList1, null, null, Context._SelectColumns))
+                    using (DbCommand comm2 = _access.GetUpdateCommand(Context._DBHelper.Conn, 0L, Context._UpdateColumns))
+                    using (DbCommand comm3 = _access.GetDeleteCommand(Context._DBHelper.Conn, 0L))
                     {
-                        using (DbDataReader reader = _DAL.ExecuteReader(comm1))
+                        using (DbDataReader reader = _access.ExecuteReader(comm1))
                         {
                             if (reader != null)
                             {
@@ -290,8 +290,8 @@ namespace Editor.BLL.EditorDB
                                     // The copy takes the source UUID, so it must run while the
                                     // source row still exists. Moving it below the delete would
                                     // lose Add-tagged rows.
-                                    DbCommand tempComm = _DAL.GetCopyCommand(Context._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newuid_new);
-                                    _DAL.ExecuteNonQuery(tempComm);
+                                    DbCommand tempComm = _access.GetCopyCommand(Context._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newuid_new);
+                                    _access.ExecuteNonQuery(tempComm);
                                     Context._GridAgent.Add(EDataType.考评要点, _ParentGroup.UUID, newuid_new);
                                     // Both the target group and the source group are marked
                                     // changed in the tree status.
@@ -302,16 +302,16 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         Context._GridAgent.Delete(EDataType.考评要点, _Model.UUID);
-                                        _DAL.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
-                                        _DAL.ExecuteNonQuery(comm3);
+                                        _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.ExecuteNonQuery(comm3);
                                     }
                                     else
                                     {
                                         _Model.Tag = ETagType.Delete;
                                         _Model.LastUpdateTime = DateTime.Now;
-                                        _DAL.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
-                                        _DAL.SetParameter(comm2, _Model, Context._UpdateColumns);
-                                        _DAL.ExecuteNonQuery(comm2);
+                                        _access.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm2, _Model, Context._UpdateColumns);
+                                        _access.ExecuteNonQuery(comm2);
                                     }
 
                                     Context._TreeStatus.Add(EDataType.考评要点, _Model.GroupUUID);
@@ -373,12 +373,12 @@ namespace Editor.BLL.EditorDB
                 {
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _DAL.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
                     whereList1.Add(_Where1);
 
-                    using (DbCommand comm1 = _DAL.GetSelectCommand(Context._DBHelper.Conn, whereList1, null, null, Context._SelectColumns))
+                    using (DbCommand comm1 = _access.GetSelectCommand(Context._DBHelper.Conn, whereList1, null, null, Context._SelectColumns))
                     {
-                        using (DbDataReader reader = _DAL.ExecuteReader(comm1))
+                        using (DbDataReader reader = _access.ExecuteReader(comm1))
                         {
                             if (reader != null)
                             {
@@ -396,8 +396,8 @@ namespace Editor.BLL.EditorDB
                                     ReaderToModel(reader, _Model, Context._SelectColumns);
 
                                     long newuid_new = Editor.BLL.Factory.GuidFactory.GetGuid(Context.aKey);
-                                    DbCommand tempComm = _DAL.GetCopyCommand(Context._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newuid_new);
-                                    _DAL.ExecuteNonQuery(tempComm);
+                                    DbCommand tempComm = _access.GetCopyCommand(Context._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newuid_new);
+                                    _access.ExecuteNonQuery(tempComm);
                                     Context._GridAgent.Add(EDataType.考评要点, _ParentGroup.UUID, newuid_new);
                                     Context._TreeStatus.Add(EDataType.考评要点, _ParentGroup.UUID);
                                     // The target group maps to itself. Copying many points into

@@ -61,12 +61,12 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                SqlWhere w = C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
+                SqlWhere w = _access.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
                 wheres.Add(w);
 
-                using (DbCommand cmd = C3WFDGtCe7Y.GetSelectCommand(aConn, wheres, null, null, cols))
+                using (DbCommand cmd = _access.GetSelectCommand(aConn, wheres, null, null, cols))
                 {
-                    using (DbDataReader reader = C3WFDGtCe7Y.ExecuteReader(cmd))
+                    using (DbDataReader reader = _access.ExecuteReader(cmd))
                     {
                         if (reader != null)
                         {
@@ -85,9 +85,9 @@ namespace Editor.BLL.EditorDB
 
                                 // The copy command takes the old UUID and writes a new row under
                                 // the new plan and group IDs and the new UUID.
-                                DbCommand cmdCopy = C3WFDGtCe7Y.GetCopyCommand(aConn, tmpModel.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newUUID);
+                                DbCommand cmdCopy = _access.GetCopyCommand(aConn, tmpModel.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, newUUID);
 
-                                C3WFDGtCe7Y.ExecuteNonQuery(cmdCopy);
+                                _access.ExecuteNonQuery(cmdCopy);
 
                                 // The grid index and tree status record the new row under the new
                                 // group so the views can show it.
@@ -164,16 +164,16 @@ namespace Editor.BLL.EditorDB
 
                 // One insert command is made before the loop and reused for every row; only its
                 // parameters change per row.
-                DbCommand cmdWrite = C3WFDGtCe7Y.GetInsertCommand(_TargetDB.Conn);
+                DbCommand cmdWrite = _access.GetInsertCommand(_TargetDB.Conn);
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
 
-                SqlWhere w = C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
+                SqlWhere w = _access.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagAbstract.cGroupUUID, aOldGroupUUID);
                 wheres.Add(w);
 
-                using (DbCommand cmdRead = C3WFDGtCe7Y.GetSelectCommand(_SourceDB.Conn, wheres, null, null))
+                using (DbCommand cmdRead = _access.GetSelectCommand(_SourceDB.Conn, wheres, null, null))
                 {
-                    using (DbDataReader reader = C3WFDGtCe7Y.ExecuteReader(cmdRead))
+                    using (DbDataReader reader = _access.ExecuteReader(cmdRead))
                     {
                         if (reader != null)
                         {
@@ -269,9 +269,9 @@ namespace Editor.BLL.EditorDB
                                 // apply to the final URL values.
                                 UpdateTrackPara(aTargetKey, item, ValidColumns, DefaultStatus);
 
-                                C3WFDGtCe7Y.SetParameter(cmdWrite, item);
+                                _access.SetParameter(cmdWrite, item);
 
-                                C3WFDGtCe7Y.ExecuteNonQuery(cmdWrite);
+                                _access.ExecuteNonQuery(cmdWrite);
 
                                 // item.UUID is used as the new row's key here; unlike the same-key
                                 // copy, no new GUID is made in this method.
@@ -708,11 +708,11 @@ namespace Editor.BLL.EditorDB
                                     _BackupData.PreviousOrderIDs = mBakObject.mBakSortHint;
 
 
-                                    DbCommand cmdInsertBak = _SeniorTagAbstractHDAL.GetInsertCommand(_TaskDBHelper.Conn, _BackupData._Table);
+                                    DbCommand cmdInsertBak = _access.GetInsertCommand(_TaskDBHelper.Conn, _BackupData._Table);
 
-                                    _SeniorTagAbstractHDAL.SetParameter(cmdInsertBak, _BackupData);
+                                    _access.SetParameter(cmdInsertBak, _BackupData);
 
-                                    _SeniorTagAbstractHDAL.ExecuteNonQuery(cmdInsertBak);
+                                    _access.ExecuteNonQuery(cmdInsertBak);
 
                                     // Backup rows go into the grid index under the source group so
                                     // the backup list can show them.
@@ -724,15 +724,15 @@ namespace Editor.BLL.EditorDB
 
                                 // Unlike URLEdit, the update here is built through C3WFDGtCe7Y,
                                 // with the same column list.
-                                DbCommand cmdUpdate = C3WFDGtCe7Y.GetPartUpdateCommand(_TaskDBHelper.Conn, _UpdateColumns);
+                                DbCommand cmdUpdate = _access.GetPartUpdateCommand(_TaskDBHelper.Conn, _UpdateColumns);
 
                                 _Source.UpdateTime = _UpdateTime;
                                 _Source.SetIUP(EMIUP.U);
                                 _Source.LocalStatus = EditorConfig.FormatLocalStatus;
 
-                                C3WFDGtCe7Y.SetPartParameter(cmdUpdate, _Source, _UpdateColumns);
+                                _access.SetPartParameter(cmdUpdate, _Source, _UpdateColumns);
 
-                                C3WFDGtCe7Y.ExecuteNonQuery(cmdUpdate);
+                                _access.ExecuteNonQuery(cmdUpdate);
 
                                 #endregion
 

@@ -246,15 +246,15 @@ namespace Editor.BLL.EditorDB
                 // transaction opened above. The reader stays open while updates run on that same
                 // connection, so each row is rewritten as it is streamed rather than after loading
                 // the whole table.
-                using (DbCommand aSelectCommand = iP8FDVjbraD.GetSelectCommand(dBHelper.Conn, null, null, null, aSelectColumns))
+                using (DbCommand aSelectCommand = seniorTagTextDal.GetSelectCommand(dBHelper.Conn, null, null, null, aSelectColumns))
                 {
-                    using (DbCommand aUpdateCommand = iP8FDVjbraD.GetUpdateCommand(dBHelper.Conn, 0, aUpdateColumns))
+                    using (DbCommand aUpdateCommand = seniorTagTextDal.GetUpdateCommand(dBHelper.Conn, 0, aUpdateColumns))
                     {
                         using (DbCommand aDefaultTagCommand =
-                               iP8FDVjbraD.GetDefaultTagCommand(dBHelper.Conn, 0)
+                               seniorTagTextDal.GetDefaultTagCommand(dBHelper.Conn, 0)
                         )
                         {
-                            using (DbDataReader dr = iP8FDVjbraD.ExecuteReader(aSelectCommand))
+                            using (DbDataReader dr = seniorTagTextDal.ExecuteReader(aSelectCommand))
                             {
                                 if (dr != null)
                                 {
@@ -304,17 +304,17 @@ namespace Editor.BLL.EditorDB
                                             aItem.LastUpdateTime = aUpdateTime;
                                             // UUID is bound separately because it is the row key
                                             // and not one of aUpdateColumns.
-                                            iP8FDVjbraD.SetParameter(aUpdateCommand, nameof(JW_SeniorTagText.UUID), aItem.UUID);
-                                            iP8FDVjbraD.SetParameter(aUpdateCommand, aItem, aUpdateColumns);
-                                            iP8FDVjbraD.ExecuteNonQuery(aUpdateCommand);
+                                            seniorTagTextDal.SetParameter(aUpdateCommand, nameof(JW_SeniorTagText.UUID), aItem.UUID);
+                                            seniorTagTextDal.SetParameter(aUpdateCommand, aItem, aUpdateColumns);
+                                            seniorTagTextDal.ExecuteNonQuery(aUpdateCommand);
 
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is exactly 0; any other value skips
                                             // it for every row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                iP8FDVjbraD.SetParameter(aDefaultTagCommand, nameof(JW_SeniorTagText.UUID), aItem.UUID);
-                                                iP8FDVjbraD.ExecuteNonQuery(aDefaultTagCommand);
+                                                seniorTagTextDal.SetParameter(aDefaultTagCommand, nameof(JW_SeniorTagText.UUID), aItem.UUID);
+                                                seniorTagTextDal.ExecuteNonQuery(aDefaultTagCommand);
                                             }
 
                                             // Records the owning group so that tree status is

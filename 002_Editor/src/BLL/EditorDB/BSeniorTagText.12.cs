@@ -36,15 +36,15 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
 					wheres.Add(where);
 					// The update and tag commands are built once for each chunk. Only their
 					// parameters change from row to row, which is why the UUID is set again before
 					// each run.
-					using (DbCommand cmd = _ISQL.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-					using (DbCommand updateCmd = _ISQL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-					using (DbCommand tagCmd = _ISQL.GetDefaultTagCommand(_DBHelper.Conn, 0))
-					using (DbDataReader reader = _ISQL.ExecuteReader(cmd))
+					using (DbCommand cmd = seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+					using (DbCommand updateCmd = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+					using (DbCommand tagCmd = seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+					using (DbDataReader reader = seniorTagTextDal.ExecuteReader(cmd))
 					{
 						if (reader != null)
 						{
@@ -62,17 +62,17 @@ namespace Editor.BLL.EditorDB
 								data.Pause = aData;
 								data.LastUpdateTime = _UpdateTime;
 
-								_ISQL.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
-								_ISQL.SetParameter(updateCmd, data, _UpdateColumns);
+								seniorTagTextDal.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
+								seniorTagTextDal.SetParameter(updateCmd, data, _UpdateColumns);
 
-								_ISQL.ExecuteNonQuery(updateCmd);
+								seniorTagTextDal.ExecuteNonQuery(updateCmd);
 
 								// The default-tag command runs only while IgnoreTagCheck is 0. Any
 								// other value skips it for every record.
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									_ISQL.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
-									_ISQL.ExecuteNonQuery(tagCmd);
+									seniorTagTextDal.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
+									seniorTagTextDal.ExecuteNonQuery(tagCmd);
 								}
 
 								// Records the group of each changed record so the tree can show it
@@ -124,12 +124,12 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
 					wheres.Add(where);
-					using (DbCommand cmd = _ISQL.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
-					using (DbCommand updateCmd = _ISQL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-					using (DbCommand tagCmd = _ISQL.GetDefaultTagCommand(_DBHelper.Conn, 0))
-					using (DbDataReader reader = _ISQL.ExecuteReader(cmd))
+					using (DbCommand cmd = seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
+					using (DbCommand updateCmd = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+					using (DbCommand tagCmd = seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+					using (DbDataReader reader = seniorTagTextDal.ExecuteReader(cmd))
 					{
 						if (reader != null)
 						{
@@ -242,15 +242,15 @@ namespace Editor.BLL.EditorDB
 								}
 								data.LastUpdateTime = _UpdateTime;
 
-								_ISQL.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
-								_ISQL.SetParameter(updateCmd, data, _UpdateColumns.ToArray());
+								seniorTagTextDal.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
+								seniorTagTextDal.SetParameter(updateCmd, data, _UpdateColumns.ToArray());
 
-								_ISQL.ExecuteNonQuery(updateCmd);
+								seniorTagTextDal.ExecuteNonQuery(updateCmd);
 
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									_ISQL.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
-									_ISQL.ExecuteNonQuery(tagCmd);
+									seniorTagTextDal.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
+									seniorTagTextDal.ExecuteNonQuery(tagCmd);
 								}
 
 								_TreeStatus.Add(EDataType.R6, data.GroupUUID);
@@ -297,12 +297,12 @@ namespace Editor.BLL.EditorDB
 					if (aCommand.IsCancel || !_TaskResult) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = _ISQL.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
 					wheres.Add(where);
-					using (DbCommand cmd = _ISQL.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumn))
-					using (DbCommand updateCmd = _ISQL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
-					using (DbCommand tagCmd = _ISQL.GetDefaultTagCommand(_DBHelper.Conn, 0))
-					using (DbDataReader reader = _ISQL.ExecuteReader(cmd))
+					using (DbCommand cmd = seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumn))
+					using (DbCommand updateCmd = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+					using (DbCommand tagCmd = seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+					using (DbDataReader reader = seniorTagTextDal.ExecuteReader(cmd))
 					{
 						if (reader != null)
 						{
@@ -386,17 +386,17 @@ namespace Editor.BLL.EditorDB
 								if (data.Tag == ETagType.N) { data.Tag = ETagType.M; }
 								data.LastUpdateTime = _UpdateTime;
 
-								_ISQL.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
+								seniorTagTextDal.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
 								// The record is written back even when validation found nothing,
 								// so the default links and the cleared status are both saved.
-								_ISQL.SetParameter(updateCmd, data, _UpdateColumn.ToArray());
+								seniorTagTextDal.SetParameter(updateCmd, data, _UpdateColumn.ToArray());
 
-								_ISQL.ExecuteNonQuery(updateCmd);
+								seniorTagTextDal.ExecuteNonQuery(updateCmd);
 
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									_ISQL.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
-									_ISQL.ExecuteNonQuery(tagCmd);
+									seniorTagTextDal.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
+									seniorTagTextDal.ExecuteNonQuery(tagCmd);
 								}
 
 								_TreeStatus.Add(EDataType.R6, data.GroupUUID);

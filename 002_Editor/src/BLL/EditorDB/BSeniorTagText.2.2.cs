@@ -126,13 +126,13 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 // Selects every tag-text row under the old group. Each row is re-added under the
                 // new plan and group.
-                SqlWhere _SqlWhere = iP8FDVjbraD.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
-                using (DbCommand selComm = iP8FDVjbraD.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
+                using (DbCommand selComm = seniorTagTextDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
                 {
-                    using (DbCommand updateComm = iP8FDVjbraD.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                    using (DbCommand updateComm = seniorTagTextDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
                     {
-                        using (DbCommand delaComm = iP8FDVjbraD.GetDeleteCommand(aConn, 0))
+                        using (DbCommand delaComm = seniorTagTextDal.GetDeleteCommand(aConn, 0))
                         {
                             using (DbDataReader reader = ((Editor.DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteReader(selComm))
                             {
@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
 
                                         // The plan id and group id are passed as 0 here. Only the
                                         // uuids of the new plan and group are set.
-                                        DbCommand comm = iP8FDVjbraD.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, groupUuid);
+                                        DbCommand comm = seniorTagTextDal.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, groupUuid);
                                         ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(comm);
 
                                         aGridAgent.Add(EDataType.JW_SeniorTagText, aNewGroupUUID, groupUuid);
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                                             model.Tag = ETagType.New;
                                             model.LastUpdateTime = DateTime.Now;
                                             ((DalInterface.Basic.IBasic)iP8FDVjbraD).SetParameter(updateComm, JW_SeniorTagText.UUID, model.UUID);
-                                            iP8FDVjbraD.SetParameter(updateComm, model, _UpdateColumns);
+                                            seniorTagTextDal.SetParameter(updateComm, model, _UpdateColumns);
                                             ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(updateComm);
                                         }
 

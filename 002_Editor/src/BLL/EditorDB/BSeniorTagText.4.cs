@@ -194,13 +194,13 @@ namespace Editor.BLL.EditorDB
                 if (!aRecordReportFilter.IsShowReport)
                 {
                     //不显示,合并数据
-                    dbCmd = iP8FDVjbraD.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    dbCmd = seniorTagTextDal.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 else
                 {
                     // StartDate and EndDate define the window the performance figures are summed
                     // over.
-                    dbCmd = iP8FDVjbraD.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    dbCmd = seniorTagTextDal.GetSelectFullCommand(helper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 // The caller owns the returned command and must dispose it. On any failure null is
                 // returned instead of throwing.
@@ -231,9 +231,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper helper = new DBHelper(aKey);
                 // The command and the reader are both disposed before returning, so every row is
                 // copied into a model first.
-                using (System.Data.Common.DbCommand dbCmd = iP8FDVjbraD.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (System.Data.Common.DbCommand dbCmd = seniorTagTextDal.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (System.Data.Common.DbDataReader reader = iP8FDVjbraD.ExecuteReader(dbCmd))
+                    using (System.Data.Common.DbDataReader reader = seniorTagTextDal.ExecuteReader(dbCmd))
                     {
                         // A null reader is treated as no rows and gives an empty list. Only an
                         // exception gives null.
@@ -285,12 +285,12 @@ namespace Editor.BLL.EditorDB
                 // Both match on UUID and are joined with And.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = iP8FDVjbraD.GetWhereEqual(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs[0]);
+                    SqlWhere where = seniorTagTextDal.GetWhereEqual(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = iP8FDVjbraD.GetWhereContain(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs);
+                    SqlWhere where = seniorTagTextDal.GetWhereContain(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // This matches on ID, not UUID. Only the first row is returned if several match.
-                SqlWhere where = iP8FDVjbraD.GetWhereEqual(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.ID), aMarkerValue: aID);
+                SqlWhere where = seniorTagTextDal.GetWhereEqual(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.ID), aMarkerValue: aID);
                 wheres.Add(where);
 
                 // Failures inside GetList are already logged there and come back as null. That
@@ -359,9 +359,9 @@ namespace Editor.BLL.EditorDB
                 List<MSeniorTagText> result = new List<MSeniorTagText>();
 
                 DBHelper helper = new DBHelper(aKey);
-                using (System.Data.Common.DbCommand dbCmd = iP8FDVjbraD.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (System.Data.Common.DbCommand dbCmd = seniorTagTextDal.GetSelectUnionCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (System.Data.Common.DbDataReader reader = iP8FDVjbraD.ExecuteReader(dbCmd))
+                    using (System.Data.Common.DbDataReader reader = seniorTagTextDal.ExecuteReader(dbCmd))
                     {
                         if (reader != null)
                         {
@@ -463,12 +463,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = iP8FDVjbraD.GetWhereEqual(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs[0]);
+                    SqlWhere where = seniorTagTextDal.GetWhereEqual(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = iP8FDVjbraD.GetWhereContain(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs);
+                    SqlWhere where = seniorTagTextDal.GetWhereContain(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -503,9 +503,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper helper = new DBHelper(aKey);
                 // Same reading rules as GetListUnion, plus the report columns. The filter must not
                 // be null.
-                using (System.Data.Common.DbCommand dbCmd = iP8FDVjbraD.GetSelectFullCommand(helper.Conn,aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (System.Data.Common.DbCommand dbCmd = seniorTagTextDal.GetSelectFullCommand(helper.Conn,aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (System.Data.Common.DbDataReader reader = iP8FDVjbraD.ExecuteReader(dbCmd))
+                    using (System.Data.Common.DbDataReader reader = seniorTagTextDal.ExecuteReader(dbCmd))
                     {
                         if (reader != null)
                         {
@@ -641,12 +641,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = iP8FDVjbraD.GetWhereEqual(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs[0]);
+                    SqlWhere where = seniorTagTextDal.GetWhereEqual(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = iP8FDVjbraD.GetWhereContain(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs);
+                    SqlWhere where = seniorTagTextDal.GetWhereContain(aConnectionSign: ESqlConnectionSign.And, aMarkerName: nameof(MSeniorTagText.UUID), aMarkerValue: aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -676,7 +676,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper helper = new DBHelper(aKey);
-                using (System.Data.Common.DbCommand dbCmd = iP8FDVjbraD.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (System.Data.Common.DbCommand dbCmd = seniorTagTextDal.GetSelectCommand(helper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     // The command is disposed once the callback returns, so the callback must
                     // finish reading inside this call. Failures are logged and not rethrown, so

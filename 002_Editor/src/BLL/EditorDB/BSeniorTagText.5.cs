@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand _SqlCommand = iP8FDVjbraD.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _SqlCommand = seniorTagTextDal.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     // The command is disposed when the using block ends, so the reader must be
                     // fully consumed inside GetDataReader.
@@ -73,7 +73,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // The report date range comes from the filter, so the same wheres can return
                 // different rows for different StartDate/EndDate.
-                using (DbCommand _SqlCommand = iP8FDVjbraD.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _SqlCommand = seniorTagTextDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_SqlCommand, aCallback);
                 }
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
                     try
                     {
                         //查询父ID下所有的组ID
-                        DbCommand _SqlCommand = iP8FDVjbraD.GetSelectCommand(aConn, null, new List<SqlWhere>()
+                        DbCommand _SqlCommand = seniorTagTextDal.GetSelectCommand(aConn, null, new List<SqlWhere>()
                     {
                         new SqlWhere(){ Column = new SqlColumn{ColumnName =MSeniorTagText.NAME_ParentUUID ,TableName = MSeniorTagText.TableName },Value = id }
                     }, null, null, new SqlColumn()
@@ -326,7 +326,7 @@ namespace Editor.BLL.EditorDB
                         // sharing that IndexValue, so rows are compared within their group.
                         foreach(var item in uuids)
                         {
-                            _SqlCommand = iP8FDVjbraD.GetSelectCommand(aConn, null, new List<SqlWhere>()
+                            _SqlCommand = seniorTagTextDal.GetSelectCommand(aConn, null, new List<SqlWhere>()
                             {
                                 new SqlWhere(){ Column = new SqlColumn{ColumnName =MSeniorTagText.NAME_IndexValue  ,TableName = MSeniorTagText.TableName },Value = item }
                             }, null, null,
@@ -386,12 +386,12 @@ namespace Editor.BLL.EditorDB
                     }
                     // The chunk is inlined as a constant IN list, for example ids 7, 9, 12 become
                     // the value "7,9,12".
-                    string whereitem = iP8FDVjbraD.GetSelectByWhereItemsSql(null, new List<SqlWhere>()
+                    string whereitem = seniorTagTextDal.GetSelectByWhereItemsSql(null, new List<SqlWhere>()
                     {
                         new SqlWhere(){ Column = new SqlColumn{ColumnName =MSeniorTagText.NAME_IndexValue ,TableName = MSeniorTagText.TableName },ValueType = EWhereValueType.Constant,WhereOperator = EWhereOperator.In,Value = string.Join(",",list) }
                     });
                     //默认标签
-                    DbCommand _SqlCmd = iP8FDVjbraD.GetSelectCommand(aConn, null,
+                    DbCommand _SqlCmd = seniorTagTextDal.GetSelectCommand(aConn, null,
                       SqlColumn.ToSqlColumns(
                           MSeniorTagText.NAME_UUID, 
                           MSeniorTagText.NAME_CreativeText,
@@ -449,7 +449,7 @@ namespace Editor.BLL.EditorDB
                             DbCommand cmd = _SqlCmd.Connection.CreateCommand();
                             // The update is keyed by the row's own UUID, so each copy touches
                             // exactly one row.
-                            cmd.CommandText = iP8FDVjbraD.GetUpdateBySql(updateSql, true, item.UUID);
+                            cmd.CommandText = seniorTagTextDal.GetUpdateBySql(updateSql, true, item.UUID);
                             BDbTask.Execute(cmd);
                         }
                         catch (Exception ex)
@@ -549,7 +549,7 @@ namespace Editor.BLL.EditorDB
                         }
                         _Temp.SeniorPause = (int)aData;
                         _Temp.LocalUpdateTime = _UpdateTime;
-                        DbCommand _SqlUpdate = iP8FDVjbraD.GetUpdateCommand(_DBHelper.Conn, _Temp, _UpdateColumns, true);
+                        DbCommand _SqlUpdate = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, _Temp, _UpdateColumns, true);
                         #region 编辑记录
                         /// 编辑记录
                         Editor.BLL.Factory.RecordFactory.AddEditRecord(aKey, EDataTableName.JwSeniorTagText, _Temp.UUID, MSeniorTagText.NAME_SeniorPause, _Temp.SeniorPause.ToString());
@@ -690,7 +690,7 @@ namespace Editor.BLL.EditorDB
                         // Any edit resets the row to the normal repeat state.
                         _Temp.RepeatFlag = EFieldRepeatFlag.Normal.ToString();
 
-                        DbCommand _SqlUpdate = iP8FDVjbraD.GetUpdateCommand(_DBHelper.Conn, _Temp, _UpdateColumns.ToArray(), true);
+                        DbCommand _SqlUpdate = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, _Temp, _UpdateColumns.ToArray(), true);
                         #region 编辑记录
                         /// 编辑记录
                         Editor.BLL.Factory.RecordFactory.AddEditRecord(aKey, EDataTableName.JwSeniorTagText, _Temp.UUID, aColumn, aData);
@@ -877,7 +877,7 @@ namespace Editor.BLL.EditorDB
                         _Temp.LocalUpdateTime = _UpdateTime;
                         // The update writes all four URL columns even if only one changed, so
                         // every URL must hold its final value by this point.
-                        DbCommand _SqlUpdate = iP8FDVjbraD.GetUpdateCommand(_DBHelper.Conn, _Temp, _UpdateColumn, true);
+                        DbCommand _SqlUpdate = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, _Temp, _UpdateColumn, true);
                         #region 编辑记录
                         /// 编辑记录
                         Editor.BLL.Factory.RecordFactory.AddEditRecord(aKey, EDataTableName.JwSeniorTagText, _Temp.UUID, MSeniorTagText.NAME_TrackTrackingPara, _Temp.TrackTrackingPara);

@@ -78,17 +78,17 @@ namespace Editor.BLL.EditorDB
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
-                using (DbCommand DBCmdSource = sDB.GetSelectCommand(aTargetConn, NoAliasWhere, null, null, DBCol))
+                using (DbCommand DBCmdSource = seniorTagTextDal.GetSelectCommand(aTargetConn, NoAliasWhere, null, null, DBCol))
                 {
                     // The update and delete commands are built once with a UUID parameter and
                     // reused for every row. Only the parameter values change inside the loop.
-                    using (DbCommand DBCmdUpdate = sDB.GetUpdateCommand(aTargetConn, 0, UpdateColumns))
+                    using (DbCommand DBCmdUpdate = seniorTagTextDal.GetUpdateCommand(aTargetConn, 0, UpdateColumns))
                     {
-                        using (DbCommand DBCmdDelete = sDB.GetDeleteCommand(aTargetConn, 0))
+                        using (DbCommand DBCmdDelete = seniorTagTextDal.GetDeleteCommand(aTargetConn, 0))
                         {
                             using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdSource))
                             {
@@ -112,7 +112,7 @@ namespace Editor.BLL.EditorDB
                                         long GUID = GuidFactory.GetGuid(aTargetKey);
                                         // The new row takes a GUID drawn from the target key. That
                                         // same GUID is what goes into the grid index below.
-                                        DbCommand DBCmdCopy = sDB.GetCopyCommand(aTargetConn, RowData.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, GUID);
+                                        DbCommand DBCmdCopy = seniorTagTextDal.GetCopyCommand(aTargetConn, RowData.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, GUID);
                                         ((IBasic)sDB).ExecuteNonQuery(DBCmdCopy);
 
                                         //网格索引
@@ -144,7 +144,7 @@ namespace Editor.BLL.EditorDB
                                             RowData.LastUpdateTime = DateTime.Now;
 
                                             ((IBasic)sDB).SetParameter(DBCmdUpdate, JW_SeniorTagText.F_UUID, RowData.UUID);
-                                            sDB.SetParameter(DBCmdUpdate, RowData, UpdateColumns);
+                                            seniorTagTextDal.SetParameter(DBCmdUpdate, RowData, UpdateColumns);
                                             ((IBasic)sDB).ExecuteNonQuery(DBCmdUpdate);
                                         }
 
@@ -229,11 +229,11 @@ namespace Editor.BLL.EditorDB
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
-                using (DbCommand DBCmdSource = sDB.GetSelectCommand(aTargetConn, NoAliasWhere, null, null, DBCol))
+                using (DbCommand DBCmdSource = seniorTagTextDal.GetSelectCommand(aTargetConn, NoAliasWhere, null, null, DBCol))
                 {
                     using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdSource))
                     {
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
 
                                 //复制当前行数据
                                 long GUID = GuidFactory.GetGuid(aTargetKey);
-                                DbCommand DBCmdCopy = sDB.GetCopyCommand(aTargetConn, RowData.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, GUID);
+                                DbCommand DBCmdCopy = seniorTagTextDal.GetCopyCommand(aTargetConn, RowData.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, GUID);
                                 ((IBasic)sDB).ExecuteNonQuery(DBCmdCopy);
 
                                 //网格索引
@@ -342,15 +342,15 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> SetGroup = new ConcurrentDictionary<long, long>();
 
                 //Insert
-                DbCommand DBCmdITarget = sDB.GetInsertCommand(vTargetDB.Conn);
+                DbCommand DBCmdITarget = seniorTagTextDal.GetInsertCommand(vTargetDB.Conn);
 
                 //查询条件
                 List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                SqlWhere DBW1 = sDB.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
+                SqlWhere DBW1 = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.F_GroupUUID, aOldGroupUUID);
                 NoAliasWhere.Add(DBW1);
 
                 //OLD
-                using (DbCommand DBCmdSource = sDB.GetSelectCommand(vSourceDB.Conn, NoAliasWhere, null, null))
+                using (DbCommand DBCmdSource = seniorTagTextDal.GetSelectCommand(vSourceDB.Conn, NoAliasWhere, null, null))
                 {
                     using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdSource))
                     {
@@ -450,7 +450,7 @@ namespace Editor.BLL.EditorDB
                                 // were validated without it.
                                 UpdateTrackPara(aTargetKey, RowData, Columns, TrackPara);
 
-                                sDB.SetParameter(DBCmdITarget, RowData);
+                                seniorTagTextDal.SetParameter(DBCmdITarget, RowData);
                                 ((IBasic)sDB).ExecuteNonQuery(DBCmdITarget);
 
                                 //网格索引
@@ -548,7 +548,7 @@ namespace Editor.BLL.EditorDB
 
                     //查询条件
                     List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                    SqlWhere DBW1 = sDB.GetWhereIn(ESqlConnectionSign.And, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
+                    SqlWhere DBW1 = seniorTagTextDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
                     NoAliasWhere.Add(DBW1);
 
                     List<SqlOrder> SqlOrder = new List<SqlOrder>();
@@ -558,9 +558,9 @@ namespace Editor.BLL.EditorDB
                     SqlOrder.Add(Order1);
 
                     // Rows in a chunk are read in ascending UUID order.
-                    using (DbCommand DBCmdCx = sDB.GetSelectAllCommand(vDBHelper.Conn, NoAliasWhere, SqlOrder))
+                    using (DbCommand DBCmdCx = seniorTagTextDal.GetSelectAllCommand(vDBHelper.Conn, NoAliasWhere, SqlOrder))
                     {
-                        using (DbCommand DBCmdUp = sDB.GetUpdateCommand(vDBHelper.Conn, 0, UpdateColumns))
+                        using (DbCommand DBCmdUp = seniorTagTextDal.GetUpdateCommand(vDBHelper.Conn, 0, UpdateColumns))
                         {
                             using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdCx))
                             {
@@ -606,7 +606,7 @@ namespace Editor.BLL.EditorDB
 
                                             //修改按钮
                                             ((IBasic)sDB).SetParameter(DBCmdUp, JW_SeniorTagText.F_UUID, SeniorTagText.UUID);
-                                            sDB.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
+                                            seniorTagTextDal.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
                                             ((IBasic)sDB).ExecuteNonQuery(DBCmdUp);
                                         }
                                     }
@@ -869,7 +869,7 @@ namespace Editor.BLL.EditorDB
 
                     //查询条件
                     List<SqlWhere> NoAliasWhere = new List<SqlWhere>();
-                    SqlWhere DBW1 = sDB.GetWhereIn(ESqlConnectionSign.And, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
+                    SqlWhere DBW1 = seniorTagTextDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorTagText.F_UUID, vSU.Cast<object>().ToList());
                     NoAliasWhere.Add(DBW1);
 
                     List<SqlOrder> SqlOrder = new List<SqlOrder>();
@@ -878,9 +878,9 @@ namespace Editor.BLL.EditorDB
                     Order1.RowSort = ESort.ASC;
                     SqlOrder.Add(Order1);
 
-                    using (DbCommand DBCmdCx = sDB.GetSelectAllCommand(vDBHelper.Conn, NoAliasWhere, SqlOrder))
+                    using (DbCommand DBCmdCx = seniorTagTextDal.GetSelectAllCommand(vDBHelper.Conn, NoAliasWhere, SqlOrder))
                     {
-                        using (DbCommand DBCmdUp = sDB.GetUpdateCommand(vDBHelper.Conn, 0, UpdateColumns))
+                        using (DbCommand DBCmdUp = seniorTagTextDal.GetUpdateCommand(vDBHelper.Conn, 0, UpdateColumns))
                         {
                             using (DbDataReader vReader = ((IBasic)sDB).ExecuteReader(DBCmdCx))
                             {
@@ -928,7 +928,7 @@ namespace Editor.BLL.EditorDB
 
                                             //修改按钮
                                             ((IBasic)sDB).SetParameter(DBCmdUp, JW_SeniorTagText.F_UUID, SeniorTagText.UUID);
-                                            sDB.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
+                                            seniorTagTextDal.SetParameter(DBCmdUp, SeniorTagText, UpdateColumns);
                                             ((IBasic)sDB).ExecuteNonQuery(DBCmdUp);
                                         }
                                     }

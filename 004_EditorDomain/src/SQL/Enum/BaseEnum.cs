@@ -18,7 +18,13 @@ namespace Editor.Domain.SQL.Enum
         /// 且
         /// </summary>
         [AttachBinderData("且")]
-        And = 1
+        And = 1,
+
+        /// <summary>
+        /// 无（首个条件不连接）
+        /// </summary>
+        [AttachBinderData("无")]
+        None = 2
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ using System.Text;
 using Pro.Common;
 
 using Editor.DalInterface;
-using Editor.DalInterface.EditorUser;
+using Editor.DalInterface.EditorReport;
 using Editor.DalSQLite.Basic;
 
 using Editor.Domain;
@@ -15,6 +15,7 @@ using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorUser;
 
 using Sql;
+using JW_DBInfo = Editor.Domain.EditorReport.JW_DBInfo;
 
 
 namespace Editor.DalSQLite.EditorUser

@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.IO;
+using Editor.DalInterface.EditorDB;
+using Editor.DalSQLite.EditorDB;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Xunit;
+
+namespace Tests.EditorDalSQLite
+{
+    /// <summary>
+    /// An account's EditorDB on a real SQLite file: made by DBFileManager, opened the way the
+    /// factory opens it (MiredorSqliteManager), and written and read through the table classes
+    /// that the factory hands out (IPlan = DPlan, IGroup = DGroup).
+    /// DBFileManager.DBFolder is one setting for the whole process, and other test classes set it
+    /// to their own folders: run alone, so that no other class moves the folder between setting it
+    /// and making this account's file (two classes then share one database and see each other's rows).
+    /// </summary>
+    [Collection(EditorDBFolderCollection.Name)]
+    public class EditorDBTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly DBKey mKey;
+        private readonly DbConnection mConn;
+        private readonly IPlan mPlan = new DPlan();
+        private readonly IGroup mGroup = new DGroup();
+
+        public EditorDBTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editordb-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            mKey = new DBKey { Key = "10001", DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+            mConn = MiredorSqliteManager.GetSQLiteConnection(string.Empty, DBFileManager.GetDatabasePath(mKey));
+        }
+
+        public void Dispose()
+        {
+            mConn.Dispose();
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        private void InsertPlan(long aUuid, string aName, double aBudget, EPause aPause)
+        {
+            var model = new JW_Plan { UUID = aUuid, Name = aName, Budget = aBudget, Pause = aPause, Tag = ETagType.Add };
+            using (DbCommand comm = mPlan.GetInsertCommand(mConn))
+            {
+                mPlan.SetParameter(comm, model);
+                Assert.Equal(1, mPlan.ExecuteNonQuery(comm));
+            }
+        }
+
+        private List<string> SelectPlanNames(List<SqlWhere> aWhere, List<SqlSort> aSorts)
+        {
+            var names = new List<string>();
+            using (DbCommand comm = mPlan.GetSelectCommand(mConn, aWhere, aSorts, null))
+            using (DbDataReader reader = mPlan.ExecuteReader(comm))
+            {
+                while (reader.Read())
+                {
+                    names.Add(Convert.ToString(reader["Name"]));
+                }
+            }
+            return names;
+        }
+
+        [Fact]
+        public void PlansAndAGroup_AreStoredFilteredSortedUpdatedAndDeleted()
+        {
+            InsertPlan(1, "Plan A", 100, EPause.enable);
+            InsertPlan(2, "Plan B", 200, EPause.enable);
+            var group = new JW_Group { UUID = 11, PlanUUID = 2, Name = "Group B1", Price = 1.5 };
+            using (DbCommand comm = mGroup.GetInsertCommand(mConn))
+            {
+                mGroup.SetParameter(comm, group);
+                Assert.Equal(1, mGroup.ExecuteNonQuery(comm));
+            }
+
+            // filter: both plans by UUID, sorted by name from last to first
+            var where = new List<SqlWhere> { mPlan.GetWhereContain(ESqlConnectionSign.And, "UUID", new List<long> { 1, 2 }) };
+            var sort = new List<SqlSort> { mPlan.GetSort("Name", ESqlOrder.Desc) };
+            Assert.Equal(new List<string> { "Plan B", "Plan A" }, SelectPlanNames(where, sort));
+
+            // the group is found under its plan, and under no other
+            var groups = new List<string>();
+            var underB = new List<SqlWhere> { mGroup.GetWhereEqual(ESqlConnectionSign.And, "PlanUUID", 2L) };
+            using (DbCommand comm = mGroup.GetSelectCommand(mConn, underB, null, null))
+            using (DbDataReader reader = mGroup.ExecuteReader(comm))
+            {
+                while (reader.Read())
+                {
+                    groups.Add(Convert.ToString(reader["Name"]));
+                }
+            }
+            Assert.Equal(new List<string> { "Group B1" }, groups);
+            var underA = new List<SqlWhere> { mGroup.GetWhereEqual(ESqlConnectionSign.And, "PlanUUID", 1L) };
+            using (DbCommand comm = mGroup.GetSelectCommand(mConn, underA, null, null))
+            {
+                Assert.Equal(0L, mGroup.GetSQLCount(comm));
+            }
+
+            // update one plan's name by its UUID
+            var renamed = new JW_Plan { UUID = 1, Name = "Plan A2" };
+            using (DbCommand comm = mPlan.GetUpdateCommand(mConn, 1, "Name"))
+            {
+                mPlan.SetParameter(comm, renamed, "Name");
+                Assert.Equal(1, mPlan.ExecuteNonQuery(comm));
+            }
+            var one = new List<SqlWhere> { mPlan.GetWhereEqual(ESqlConnectionSign.And, "UUID", 1L) };
+            Assert.Equal(new List<string> { "Plan A2" }, SelectPlanNames(one, null));
+
+            // delete the other one
+            using (DbCommand comm = mPlan.GetDeleteCommand(mConn, 2))
+            {
+                Assert.Equal(1, mPlan.ExecuteNonQuery(comm));
+            }
+            Assert.Equal(new List<string> { "Plan A2" }, SelectPlanNames(null, null));
+        }
+
+        [Fact]
+        public void Filters_CombineWithAndOr_AndBetweenBoundsAreInclusive()
+        {
+            InsertPlan(1, "Plan A", 100, EPause.enable);
+            InsertPlan(2, "Plan B", 200, EPause.pause);
+            InsertPlan(3, "Plan C", 300, EPause.enable);
+
+            var between = new List<SqlWhere> { mPlan.GetWhere(JW_Plan.TableName, "Budget", ESqlConnectionSign.And, ESqlSearchSign.BetweenAnd, new double[] { 100, 200 }) };
+            Assert.Equal(new List<string> { "Plan A", "Plan B" }, SelectPlanNames(between, new List<SqlSort> { mPlan.GetSort("Name", ESqlOrder.Asc) }));
+
+            // Pause = enable AND (UUID = 3): one row; an OR instead of AND widens it
+            var and = new List<SqlWhere>
+            {
+                mPlan.GetWhereEqual(ESqlConnectionSign.And, "Pause", (int)EPause.enable),
+                mPlan.GetWhereEqual(ESqlConnectionSign.And, "UUID", 3L),
+            };
+            Assert.Equal(new List<string> { "Plan C" }, SelectPlanNames(and, null));
+            var or = new List<SqlWhere>
+            {
+                mPlan.GetWhereEqual(ESqlConnectionSign.And, "Pause", (int)EPause.pause),
+                mPlan.GetWhereEqual(ESqlConnectionSign.OR, "UUID", 3L),
+            };
+            Assert.Equal(new List<string> { "Plan B", "Plan C" }, SelectPlanNames(or, new List<SqlSort> { mPlan.GetSort("UUID", ESqlOrder.Asc) }));
+
+            // NOT IN and the same column twice (two parameters of one name)
+            var notIn = new List<SqlWhere>
+            {
+                mPlan.GetWhereNotContain(ESqlConnectionSign.And, "UUID", new List<long> { 1 }),
+                mPlan.GetWhereNotEqual(ESqlConnectionSign.And, "UUID", 2L),
+            };
+            Assert.Equal(new List<string> { "Plan C" }, SelectPlanNames(notIn, null));
+        }
+
+        [Fact]
+        public void UnknownAccountOrIndex_GetsTheCodesOwnAnswer()
+        {
+            // an account without a database file: no connection, and no file is made
+            var other = new DBKey { Key = "20002", DBType = EDBType.EditorDB };
+            Assert.Null(MiredorSqliteManager.GetSQLiteConnection(string.Empty, DBFileManager.GetDatabasePath(other)));
+            Assert.False(File.Exists(DBFileManager.GetDatabasePath(other)));
+
+            // an unknown UUID deletes nothing; a closed connection runs nothing (-1)
+            InsertPlan(1, "Plan A", 100, EPause.enable);
+            using (DbCommand comm = mPlan.GetDeleteCommand(mConn, 999))
+            {
+                Assert.Equal(0, mPlan.ExecuteNonQuery(comm));
+            }
+            using (var closed = new SQLiteConnection("Data Source=" + DBFileManager.GetDatabasePath(mKey)))
+            using (DbCommand comm = mPlan.GetDeleteCommand(closed, 1))
+            {
+                Assert.Equal(-1, mPlan.ExecuteNonQuery(comm));
+            }
+            Assert.Equal(1L, mPlan.GetMax(mConn, "UUID"));
+        }
+    }
+
+    [CollectionDefinition(Name, DisableParallelization = true)]
+    public class EditorDBFolderCollection
+    {
+        public const string Name = "EditorDB folder";
+    }
+}
