@@ -842,7 +842,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // No value array is given. The subquery used for the existence test is the SQL looked
             // up by aTag.
-            return GetWhere(TableAlias, aColumnName, aConnectionSign, ESqlSearchSign.NotInExists, null, false, aTag);
+            return GetWhere(TableAlias, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, false, aTag);
         }
 
         /// <summary>

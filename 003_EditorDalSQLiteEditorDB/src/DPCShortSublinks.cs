@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System.Data.SQLite;
@@ -55,7 +56,7 @@ namespace Editor.DalSQLite.EditorDB
             List<SQLiteParameter> paramList = new List<SQLiteParameter>();
             // The placeholder name must match the parameter added below. The uuid is bound as a
             // value, not spliced into the SQL text.
-            sb.Append("WHERE " + JW_PCShortSublinks.Uuid + "=@Uuid");
+            sb.Append("WHERE " + CPCShortSublinks.UUID + "=@Uuid");
 
             //组装SQL语句（将参数都加入到SQL语句）
             sb.Append(";");

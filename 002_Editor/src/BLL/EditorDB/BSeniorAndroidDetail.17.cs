@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
                                             // once for the whole edit.
                                             _Model.LastUpdateTime = _UpdateTime;
                                             DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(_UpdateComm, JW_SeniorAndroidDetail.col_UUID, _Model.UUID);
-                                            BSeniorAndroidDetail.DalHelper.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
+                                            BSeniorAndroidDetail.fDal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
                                             DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(_UpdateComm);
 
                                             /*如果没有取消标签验证则更新标签为修改、
@@ -403,7 +403,7 @@ namespace Editor.BLL.EditorDB
 
                                             _Model.LastUpdateTime = _UpdateTime;
                                             DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(_UpdateComm, JW_SeniorAndroidDetail.col_UUID, _Model.UUID);
-                                            BSeniorAndroidDetail.DalHelper.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
+                                            BSeniorAndroidDetail.fDal.SetParameter(_UpdateComm, _Model, _UpdateColumns.ToArray());
                                             DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(_UpdateComm);
 
                                             /*如果没有取消标签验证则更新标签为修改、

@@ -45,13 +45,13 @@ namespace Editor.BLL.EditorDB
 					if (!flag)
 					{
 						List<SqlWhere> list = new List<SqlWhere>();
-						SqlWhere item = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+						SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 						list.Add(item);
-						using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumn))
+						using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.mDal.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumn))
 						{
-							using (DbCommand updateCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumn))
+							using (DbCommand updateCommand = BSeniorAndroidMultiSupremacy.mDal.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumn))
 							{
-								using (DbCommand defaultTagCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
+								using (DbCommand defaultTagCommand = BSeniorAndroidMultiSupremacy.mDal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 								{
 									using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteReader(selectCommand))
 									{
@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
 													// column values.
 													mSeniorAndroidMultiSupremacy.LastUpdateTime = this._UpdateTime;
 													((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-													BSeniorAndroidMultiSupremacy.TLfEEfLpCr.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
+													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
 													((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(updateCommand);
 													// The default-tag command runs after the update, and
 													// only when IgnoreTagCheck is 0.
@@ -263,13 +263,13 @@ namespace Editor.BLL.EditorDB
 					if (!flag)
 					{
 						List<SqlWhere> list = new List<SqlWhere>();
-						SqlWhere item = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+						SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 						list.Add(item);
-						using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumn))
+						using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.mDal.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumn))
 						{
-							using (DbCommand updateCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumn))
+							using (DbCommand updateCommand = BSeniorAndroidMultiSupremacy.mDal.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumn))
 							{
-								using (DbCommand defaultTagCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
+								using (DbCommand defaultTagCommand = BSeniorAndroidMultiSupremacy.mDal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 								{
 									using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteReader(selectCommand))
 									{
@@ -365,7 +365,7 @@ namespace Editor.BLL.EditorDB
 													}
 													mSeniorAndroidMultiSupremacy.LastUpdateTime = this._UpdateTime;
 													((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorAndroidMultiSupremacy.UUID);
-													BSeniorAndroidMultiSupremacy.TLfEEfLpCr.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
+													BSeniorAndroidMultiSupremacy.mDal.SetParameter(updateCommand, mSeniorAndroidMultiSupremacy, this._UpdateColumn.ToArray<string>());
 													((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(updateCommand);
 													bool flag12 = EditorConfig.IgnoreTagCheck == 0;
 													if (flag12)
@@ -460,7 +460,7 @@ namespace Editor.BLL.EditorDB
 							list.Add(item);
 							ail groupReader = new ail();
 							groupReader.Owner = this;
-							groupReader._InsertComm = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetInsertCommand(this._DBHelper.Conn);
+							groupReader._InsertComm = BSeniorAndroidMultiSupremacy.mDal.GetInsertCommand(this._DBHelper.Conn);
 							try
 							{
 								BGroup.GetDataReader(this._DBHelper.Conn, list, null, null, new IDbDataReaderCallBack(groupReader.ReadGroups), this._ParentSelectColumns.ToArray<SqlColumn>());
@@ -537,7 +537,7 @@ namespace Editor.BLL.EditorDB
                         // never reuses the template's keys.
                         mSeniorAndroidMultiSupremacy.ID = 0L;
                         mSeniorAndroidMultiSupremacy.UUID = GuidFactory.GetGuid(Owner.aKey);
-                        BSeniorAndroidMultiSupremacy.TLfEEfLpCr.SetParameter(_InsertComm, mSeniorAndroidMultiSupremacy);
+                        BSeniorAndroidMultiSupremacy.mDal.SetParameter(_InsertComm, mSeniorAndroidMultiSupremacy);
                         ((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteNonQuery(_InsertComm);
                         // Each copy is added to the grid index under its group, and the group is
                         // marked in the tree.
@@ -592,13 +592,13 @@ namespace Editor.BLL.EditorDB
 						if (!isCancel)
 						{
 							List<SqlWhere> list = new List<SqlWhere>();
-							SqlWhere item = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+							SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 							list.Add(item);
-							using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumns))
+							using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.mDal.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumns))
 							{
-								using (DbCommand restoreCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetRestoreCommand(this._DBHelper.Conn, 0L))
+								using (DbCommand restoreCommand = BSeniorAndroidMultiSupremacy.mDal.GetRestoreCommand(this._DBHelper.Conn, 0L))
 								{
-									using (DbCommand deleteCommand = BSeniorAndroidMultiSupremacy.TLfEEfLpCr.GetDeleteCommand(this._DBHelper.Conn, 0L))
+									using (DbCommand deleteCommand = BSeniorAndroidMultiSupremacy.mDal.GetDeleteCommand(this._DBHelper.Conn, 0L))
 									{
 										using (DbDataReader dbDataReader = ((IBasic)BSeniorAndroidMultiSupremacy.TLfEEfLpCr).ExecuteReader(selectCommand))
 										{

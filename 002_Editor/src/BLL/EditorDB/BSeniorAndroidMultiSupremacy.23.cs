@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
                     _NewTemplate.Copy(aTemplate);
 
                     var parameters = new List<SqlWhere>();
-                    var parameter = BSeniorAndroidMultiSupremacy.Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, taskUuid);
+                    var parameter = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, taskUuid);
                     parameters.Add(parameter);
 
                     // These columns are the ones ReaderToModel fills below; PName and GName are
@@ -107,13 +107,13 @@ namespace Editor.BLL.EditorDB
                     // The select, update and default-tag commands are built once and reused for
                     // every row, only their parameters change. The reader stays open while the
                     // update runs on the same connection.
-                    using (var mSelectComm = BSeniorAndroidMultiSupremacy.Dal.GetSelectUnionComm(_DBHelper.Conn, parameters, null, null))
+                    using (var mSelectComm = BSeniorAndroidMultiSupremacy.mDal.GetSelectUnionComm(_DBHelper.Conn, parameters, null, null))
                     {
-                        using (var mUpdateComm = BSeniorAndroidMultiSupremacy.Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (var mUpdateComm = BSeniorAndroidMultiSupremacy.mDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (var mDefaultTagComm = BSeniorAndroidMultiSupremacy.Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var mDefaultTagComm = BSeniorAndroidMultiSupremacy.mDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = BSeniorAndroidMultiSupremacy.Dal.ExecuteReader(mSelectComm))
+                                using (DbDataReader _Reader = BSeniorAndroidMultiSupremacy.mDal.ExecuteReader(mSelectComm))
                                 {
                                     // If ExecuteReader gives null, the job ends with no updates
                                     // and no progress report.
@@ -251,15 +251,15 @@ namespace Editor.BLL.EditorDB
                                             // The key parameter is named COL_TaskUUID but takes
                                             // the record's UUID, so each execution updates one
                                             // record.
-                                            BSeniorAndroidMultiSupremacy.Dal.SetParameter(mUpdateComm, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, mItem.UUID);
-                                            BSeniorAndroidMultiSupremacy.Dal.SetParameter(mUpdateComm, mItem, _UpdateColumns.ToArray());
-                                            BSeniorAndroidMultiSupremacy.Dal.ExecuteNonQuery(mUpdateComm);
+                                            BSeniorAndroidMultiSupremacy.mDal.SetParameter(mUpdateComm, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, mItem.UUID);
+                                            BSeniorAndroidMultiSupremacy.mDal.SetParameter(mUpdateComm, mItem, _UpdateColumns.ToArray());
+                                            BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(mUpdateComm);
 
                                             //设置为未打标
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                BSeniorAndroidMultiSupremacy.Dal.SetParameter(mDefaultTagComm, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, mItem.UUID);
-                                                BSeniorAndroidMultiSupremacy.Dal.ExecuteNonQuery(mDefaultTagComm);
+                                                BSeniorAndroidMultiSupremacy.mDal.SetParameter(mDefaultTagComm, JW_SeniorAndroidMultiSupremacy.COL_TaskUUID, mItem.UUID);
+                                                BSeniorAndroidMultiSupremacy.mDal.ExecuteNonQuery(mDefaultTagComm);
                                             }
 
                                             //增加状态

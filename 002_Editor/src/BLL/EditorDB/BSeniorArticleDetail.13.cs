@@ -48,17 +48,17 @@ namespace Editor.BLL.EditorDB {
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                         // The page ids are matched against TAG_UUID, not UUID, so one page id can
                         // select any number of rows, including none.
-                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.TAG_UUID, taskUuid);
+                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.iObject.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.TAG_UUID, taskUuid);
                         _SqlWheres.Add(_SqlWhere2);
 
 
                         // The update and delete commands are built once per page and reused for
                         // every row, with only the UUID parameter reset before each execution.
-                        using (DbCommand _DbCommand = BSeniorArticleDetail.DB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
+                        using (DbCommand _DbCommand = BSeniorArticleDetail.iObject.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
 
-                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.DB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
+                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
 
-                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.DB.GetDeleteCommand(_DBHelper.Conn, 0)) {
+                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.iObject.GetDeleteCommand(_DBHelper.Conn, 0)) {
 
 
                                     using (DbDataReader _DbDataReader = (_DBHelper.DB as IBasic).ExecuteReader(_DbCommand)) {
@@ -154,15 +154,15 @@ namespace Editor.BLL.EditorDB {
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                         // Unlike DeleteTagResource, the page ids here are matched against the row
                         // UUID, so each id selects at most the row with that key.
-                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.UUID, taskUuid);
+                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.iObject.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.UUID, taskUuid);
                         _SqlWheres.Add(_SqlWhere2);
 
 
-                        using (DbCommand _DbCommand = BSeniorArticleDetail.DB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
+                        using (DbCommand _DbCommand = BSeniorArticleDetail.iObject.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
 
-                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.DB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
+                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
 
-                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.DB.GetDeleteCommand(_DBHelper.Conn, 0)) {
+                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.iObject.GetDeleteCommand(_DBHelper.Conn, 0)) {
 
                                     using (DbDataReader _DbDataReader = (DB as IBasic).ExecuteReader(_DbCommand)) {
                                         if (_DbDataReader != null) {
@@ -242,15 +242,15 @@ namespace Editor.BLL.EditorDB {
                         }
 
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.UUID, taskUuid);
+                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.iObject.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.UUID, taskUuid);
                         _SqlWheres.Add(_SqlWhere2);
 
 
-                        using (DbCommand _DbCommand = BSeniorArticleDetail.DB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
+                        using (DbCommand _DbCommand = BSeniorArticleDetail.iObject.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
 
-                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.DB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
+                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
 
-                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.DB.GetDeleteCommand(_DBHelper.Conn, 0)) {
+                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.iObject.GetDeleteCommand(_DBHelper.Conn, 0)) {
 
                                     using (DbDataReader _DbDataReader = (DB as IBasic).ExecuteReader(_DbCommand)) {
                                         if (_DbDataReader != null) {
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB {
                                                 // that key becomes the UUID of the re-added row.
                                                 long _UUID = aKey.GetGuid();
                                                 //需先删后增
-                                                DbCommand _CopyCommand = BSeniorArticleDetail.DB.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID,
+                                                DbCommand _CopyCommand = BSeniorArticleDetail.iObject.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID,
                _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _UUID);
                                                 (DB as IBasic).ExecuteNonQuery(_CopyCommand);
 
@@ -343,15 +343,15 @@ namespace Editor.BLL.EditorDB {
 
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                         // Rows are selected by TAG_UUID, so one page id can select several rows.
-                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.TAG_UUID, taskUuid);
+                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.iObject.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.TAG_UUID, taskUuid);
                         _SqlWheres.Add(_SqlWhere2);
 
 
-                        using (DbCommand _DbCommand = BSeniorArticleDetail.DB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
+                        using (DbCommand _DbCommand = BSeniorArticleDetail.iObject.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
 
-                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.DB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
+                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
 
-                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.DB.GetDeleteCommand(_DBHelper.Conn, 0)) {
+                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.iObject.GetDeleteCommand(_DBHelper.Conn, 0)) {
 
                                     using (DbDataReader _DbDataReader = (_DBHelper.DB as IBasic).ExecuteReader(_DbCommand)) {
                                         if (_DbDataReader != null) {
@@ -375,7 +375,7 @@ namespace Editor.BLL.EditorDB {
                                                 // _ParentGroup is null, this line throws on the
                                                 // first row; the catch logs it and stops the
                                                 // remaining pages.
-                                                DbCommand _CopyCommand = BSeniorArticleDetail.DB.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID,
+                                                DbCommand _CopyCommand = BSeniorArticleDetail.iObject.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID,
                          _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _UUID);
                                                 (_DBHelper.DB as IBasic).ExecuteNonQuery(_CopyCommand);
 
@@ -459,15 +459,15 @@ namespace Editor.BLL.EditorDB {
                         }
 
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.UUID, taskUuid);
+                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.iObject.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.UUID, taskUuid);
                         _SqlWheres.Add(_SqlWhere2);
 
 
-                        using (DbCommand _DbCommand = BSeniorArticleDetail.DB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
+                        using (DbCommand _DbCommand = BSeniorArticleDetail.iObject.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
 
-                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.DB.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
+                            using (DbCommand _UpdateCommand = BSeniorArticleDetail.iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns)) {
 
-                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.DB.GetDeleteCommand(_DBHelper.Conn, 0)) {
+                                using (DbCommand _DeleteCommand = BSeniorArticleDetail.iObject.GetDeleteCommand(_DBHelper.Conn, 0)) {
                                     using (DbDataReader _DbDataReader = (DB as IBasic).ExecuteReader(_DbCommand)) {
                                         if (_DbDataReader != null) {
                                             while (_DbDataReader.Read()) {
@@ -488,7 +488,7 @@ namespace Editor.BLL.EditorDB {
                                                 // key. Then the source row is removed or retagged
                                                 // below, so the net effect moves the row to the
                                                 // target group.
-                                                DbCommand _CopyCommand = BSeniorArticleDetail.DB.GetCopyCommand(_DBHelper.Conn, _Model.UUID,
+                                                DbCommand _CopyCommand = BSeniorArticleDetail.iObject.GetCopyCommand(_DBHelper.Conn, _Model.UUID,
                                                 _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _UUID);
                                                 (DB as IBasic).ExecuteNonQuery(_CopyCommand);
 
@@ -561,11 +561,11 @@ namespace Editor.BLL.EditorDB {
                         // The _TaskResult and cancel checks run only per row in this method, so a
                         // page that selects no rows does no checks at all.
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.UUID, taskUuid);
+                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.iObject.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.UUID, taskUuid);
                         _SqlWheres.Add(_SqlWhere2);
 
 
-                        using (DbCommand _DbCommand = BSeniorArticleDetail.DB.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
+                        using (DbCommand _DbCommand = BSeniorArticleDetail.iObject.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, _SelectColumns)) {
 
                             using (DbDataReader _DbDataReader = (DB as IBasic).ExecuteReader(_DbCommand)) {
                                 if (_DbDataReader != null) {
@@ -587,7 +587,7 @@ namespace Editor.BLL.EditorDB {
                                         // Source rows are only read here. Each one is copied into
                                         // _ParentGroup under a fresh key and is never retagged or
                                         // deleted.
-                                        DbCommand _CopyCommand = BSeniorArticleDetail.DB.GetCopyCommand(_DBHelper.Conn, _Model.UUID,
+                                        DbCommand _CopyCommand = BSeniorArticleDetail.iObject.GetCopyCommand(_DBHelper.Conn, _Model.UUID,
                                _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _UUID);
                                         (DB as IBasic).ExecuteNonQuery(_CopyCommand);
 
@@ -638,13 +638,13 @@ namespace Editor.BLL.EditorDB {
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                         // Source rows are selected by TAG_UUID, while paging runs on UUID over the
                         // source database.
-                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.DB.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.TAG_UUID, taskUuid);
+                        SqlWhere _SqlWhere2 = BSeniorArticleDetail.iObject.GetWhereContain(ESqlConnectionSign.And, JW_SeniorArticleDetail.TAG_UUID, taskUuid);
                         _SqlWheres.Add(_SqlWhere2);
 
 
                         // The source select passes null columns, so full rows are read.
                         // ReaderToModel then maps only the names in _ValidColumns.
-                        using (DbCommand _DbCommand = BSeniorArticleDetail.DB.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null, null)) {
+                        using (DbCommand _DbCommand = BSeniorArticleDetail.iObject.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null, null)) {
 
                             using (DbDataReader _DbDataReader = (_SourceDBHelper.DB as IBasic).ExecuteReader(_DbCommand)) {
                                 if (_DbDataReader != null) {
@@ -672,8 +672,8 @@ namespace Editor.BLL.EditorDB {
                                         // The insert is built against the target connection, with
                                         // _Para passed to the builder. It is created and disposed
                                         // once per row.
-                                        using (DbCommand _InsertCommand = BSeniorArticleDetail.DB.GetInsertCommand(_TargetDBHelper.Conn, _Para)) {
-                                            BSeniorArticleDetail.DB.SetParameter(_InsertCommand, _Model);
+                                        using (DbCommand _InsertCommand = BSeniorArticleDetail.iObject.GetInsertCommand(_TargetDBHelper.Conn, _Para)) {
+                                            BSeniorArticleDetail.iObject.SetParameter(_InsertCommand, _Model);
                                             (_TargetDBHelper.DB as IBasic).ExecuteNonQuery(_InsertCommand);
                                         }
 

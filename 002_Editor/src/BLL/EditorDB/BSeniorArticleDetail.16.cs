@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     // One IN-style condition selects all requested articles in a single query
                     // instead of one query per article.
-                    SqlWhere _SqlWhere = BSeniorArticleDetail._Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                    SqlWhere _SqlWhere = BSeniorArticleDetail.iObject.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     _SqlWheres.Add(_SqlWhere);
                     SqlColumn[] selColumns = {
                             new SqlColumn(){ TableName=JW_SeniorArticleDetail.TableName, ColumnName="UUID"}
@@ -82,11 +82,11 @@ namespace Editor.BLL.EditorDB
 
                     // The select, update and tag commands are built once and reused with new
                     // parameters per row, so only the parameter values change inside the loop.
-                    using (DbCommand comm = BSeniorArticleDetail._Dal.GetSelectUnionComm(_DBHelper.Conn, _SqlWheres, null, null))
+                    using (DbCommand comm = BSeniorArticleDetail.iObject.GetSelectUnionComm(_DBHelper.Conn, _SqlWheres, null, null))
                     {
-                        using (DbCommand updateComm = BSeniorArticleDetail._Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand updateComm = BSeniorArticleDetail.iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand _defaultTagCommand = BSeniorArticleDetail._Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _defaultTagCommand = BSeniorArticleDetail.iObject.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
                                 using (DbDataReader _Reader = iObject.ExecuteReader(comm))
                                 {

@@ -83,15 +83,15 @@ namespace Editor.BLL.EditorDB
                 // the destination and the group left behind.
                 ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
                 List<Editor.Domain.SQL.Model.SqlWhere> aWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                Editor.Domain.SQL.Model.SqlWhere whereEqual = BSeniorAtlas.Os6by0SVcD.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", (object)aOldGroupUUID);
+                Editor.Domain.SQL.Model.SqlWhere whereEqual = BSeniorAtlas._Interface.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", (object)aOldGroupUUID);
                 aWheres.Add(whereEqual);
-                using (DbCommand selectCommand = BSeniorAtlas.Os6by0SVcD.GetSelectCommand(aConn, aWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null, aColumns))
+                using (DbCommand selectCommand = BSeniorAtlas._Interface.GetSelectCommand(aConn, aWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null, aColumns))
                 {
                     // The update and delete commands are built once with a 0 placeholder UUID and
                     // reused for every row, with the real UUID set as a parameter each time.
-                    using (DbCommand updateCommand = BSeniorAtlas.Os6by0SVcD.GetUpdateCommand(aConn, 0L, aUpdateColumns))
+                    using (DbCommand updateCommand = BSeniorAtlas._Interface.GetUpdateCommand(aConn, 0L, aUpdateColumns))
                     {
-                        using (DbCommand aIDelete = BSeniorAtlas.Os6by0SVcD.GetDeleteCommand(aConn, 0L))
+                        using (DbCommand aIDelete = BSeniorAtlas._Interface.GetDeleteCommand(aConn, 0L))
                         {
                             using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteReader(selectCommand))
                             {
@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
                                         // database so it cannot clash with the source row that is
                                         // still present.
                                         long guid = Editor.BLL.Factory.GuidFactory.GetGuid(aKey);
-                                        DbCommand copyCommand = BSeniorAtlas.Os6by0SVcD.GetCopyCommand(aConn, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
+                                        DbCommand copyCommand = BSeniorAtlas._Interface.GetCopyCommand(aConn, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
                                         ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(copyCommand);
                                         aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID, guid);
                                         aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID);
@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
                                             ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).Tag = Editor.Domain.CommEnum.ETagType.Update;
                                             ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).LastUpdateTime = System.DateTime.Now;
                                             ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).SetParameter(updateCommand, "UUID", (object)((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);
-                                            BSeniorAtlas.Os6by0SVcD.SetParameter(updateCommand, (Editor.Domain.EditorDB.JW_SeniorAtlas)aModel, aUpdateColumns);
+                                            BSeniorAtlas._Interface.SetParameter(updateCommand, (Editor.Domain.EditorDB.JW_SeniorAtlas)aModel, aUpdateColumns);
                                             ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(updateCommand);
                                         }
                                         // The old group's tree status is marked too, because it
@@ -194,9 +194,9 @@ namespace Editor.BLL.EditorDB
                 // is added, since the source group does not change.
                 ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
                 List<Editor.Domain.SQL.Model.SqlWhere> aWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                Editor.Domain.SQL.Model.SqlWhere whereEqual = BSeniorAtlas.Os6by0SVcD.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", (object)aOldGroupUUID);
+                Editor.Domain.SQL.Model.SqlWhere whereEqual = BSeniorAtlas._Interface.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", (object)aOldGroupUUID);
                 aWheres.Add(whereEqual);
-                using (DbCommand selectCommand = BSeniorAtlas.Os6by0SVcD.GetSelectCommand(aConn, aWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null, aColumns))
+                using (DbCommand selectCommand = BSeniorAtlas._Interface.GetSelectCommand(aConn, aWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null, aColumns))
                 {
                     using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteReader(selectCommand))
                     {
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
                                 Editor.Domain.EditorDB.MSeniorAtlas aModel = new Editor.Domain.EditorDB.MSeniorAtlas();
                                 BSeniorAtlas.ReaderToModel(aSource, aModel, aColumns);
                                 long guid = Editor.BLL.Factory.GuidFactory.GetGuid(aKey);
-                                DbCommand copyCommand = BSeniorAtlas.Os6by0SVcD.GetCopyCommand(aConn, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
+                                DbCommand copyCommand = BSeniorAtlas._Interface.GetCopyCommand(aConn, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
                                 ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(copyCommand);
                                 aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID, guid);
                                 aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorAtlas, aNewGroupUUID);
@@ -268,13 +268,13 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
                 // One insert command on the target connection is reused for every row; each row's
                 // values are bound through SetParameter.
-                DbCommand insertCommand = BSeniorAtlas.Os6by0SVcD.GetInsertCommand(dbHelper2.Conn);
+                DbCommand insertCommand = BSeniorAtlas._Interface.GetInsertCommand(dbHelper2.Conn);
                 List<Editor.Domain.SQL.Model.SqlWhere> aWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                Editor.Domain.SQL.Model.SqlWhere whereEqual = BSeniorAtlas.Os6by0SVcD.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", (object)aOldGroupUUID);
+                Editor.Domain.SQL.Model.SqlWhere whereEqual = BSeniorAtlas._Interface.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", (object)aOldGroupUUID);
                 aWheres.Add(whereEqual);
                 // An empty column array selects every column, because the whole row has to be
                 // rebuilt on the target side.
-                using (DbCommand selectCommand = BSeniorAtlas.Os6by0SVcD.GetSelectCommand(dbHelper1.Conn, aWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null, new Editor.Domain.SQL.Model.SqlColumn[0]))
+                using (DbCommand selectCommand = BSeniorAtlas._Interface.GetSelectCommand(dbHelper1.Conn, aWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null, new Editor.Domain.SQL.Model.SqlColumn[0]))
                 {
                     using (DbDataReader aSource = ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteReader(selectCommand))
                     {
@@ -346,7 +346,7 @@ namespace Editor.BLL.EditorDB
                                 // Runs after validation, so the tracking parameter is applied to
                                 // the TargetURL that was just checked.
                                 BSeniorAtlas.UpdateTrackPara(aTargetKey, aModel, aValidValuesColumns, aTemplateXLParameter);
-                                BSeniorAtlas.Os6by0SVcD.SetParameter(insertCommand, (Editor.Domain.EditorDB.JW_SeniorAtlas)aModel);
+                                BSeniorAtlas._Interface.SetParameter(insertCommand, (Editor.Domain.EditorDB.JW_SeniorAtlas)aModel);
                                 ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).ExecuteNonQuery(insertCommand);
                                 // The grid index is given the UUID the model holds after
                                 // SetAddDefault, which is the value just inserted.
@@ -422,7 +422,7 @@ namespace Editor.BLL.EditorDB
                             break;
                         try
                         {
-                            Editor.Domain.EditorDB.MSeniorAtlas o1 = BSeniorAtlas.Os6by0SVcD.Get(_DBHelper.Conn, aUUID);
+                            Editor.Domain.EditorDB.MSeniorAtlas o1 = BSeniorAtlas._Interface.Get(_DBHelper.Conn, aUUID);
                             if (o1 != null)
                             {
                                 // Only Old rows move to Update. New or already Update rows keep
@@ -435,7 +435,7 @@ namespace Editor.BLL.EditorDB
                                 // A row is written only when URLEditFun reports a change. Its Tag
                                 // change alone is not saved when no URL changed.
                                 if (BSeniorAtlas.URLEditFun(o1, aData))
-                                    BSeniorAtlas.Os6by0SVcD.Update(_DBHelper.Conn, (Editor.Domain.EditorDB.JW_SeniorAtlas)o1, _Parameters.ToArray());
+                                    BSeniorAtlas._Interface.Update(_DBHelper.Conn, (Editor.Domain.EditorDB.JW_SeniorAtlas)o1, _Parameters.ToArray());
                                 _TaskCurrentCount++;
                                 treeEditStatusFactory.Print.Info(string.Format("{0} {1}/{2} UUID:{3}", (object)"SeniorAtlas", (object)_TaskCurrentCount, (object)_TaskTotalCount, (object)aUUID), aComm.DefaultPrint == 1);
                             }
@@ -602,7 +602,7 @@ namespace Editor.BLL.EditorDB
                             break;
                         try
                         {
-                            Editor.Domain.EditorDB.MSeniorAtlas o1 = BSeniorAtlas.Os6by0SVcD.Get(_DBHelper.Conn, aUUID);
+                            Editor.Domain.EditorDB.MSeniorAtlas o1 = BSeniorAtlas._Interface.Get(_DBHelper.Conn, aUUID);
                             if (o1 != null)
                             {
                                 if (Editor.Domain.CommEnum.ETagType.Old == ((Editor.Domain.EditorDB.JW_SeniorAtlas)o1).Tag)
@@ -617,7 +617,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // As in URLEdit, only a row with a real text change is written.
                                 if (BSeniorAtlas.WordReplaceEditFun(o1, _Regex, aData))
-                                    BSeniorAtlas.Os6by0SVcD.Update(_DBHelper.Conn, (Editor.Domain.EditorDB.JW_SeniorAtlas)o1, _Parameters.ToArray());
+                                    BSeniorAtlas._Interface.Update(_DBHelper.Conn, (Editor.Domain.EditorDB.JW_SeniorAtlas)o1, _Parameters.ToArray());
                                 _TaskCurrentCount++;
                                 treeEditStatusFactory.Print.Info(string.Format("{0} {1}/{2} UUID:{3}", (object)"SeniorAtlas", (object)_TaskCurrentCount, (object)_TaskTotalCount, (object)aUUID), aComm.DefaultPrint == 1);
                             }

@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
             // the chunks run, progress can stop short of or pass 100%, and FailCount also counts
             // rows skipped or left after a cancel. For example, 100 matches with 60 edited gives
             // FailCount 40.
-            int _MSrc_TaskTotalCount = BSeniorAtlas.Instance.GetCount(this._DBHelper.Conn, key.Wheres);
+            int _MSrc_TaskTotalCount = BSeniorAtlas._Interface.GetCount(this._DBHelper.Conn, key.Wheres);
             _MSrc_UpdateResult.TotalCount = _MSrc_TaskTotalCount;
             // This runs once per chunk of UUIDs. Once any chunk throws, _MSrc_Result stays false
             // and every later chunk returns at once, so one error stops the rest of the batch
@@ -81,22 +81,22 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     var _MSrc_Wheres = new List<SqlWhere>();
-                    var _MSrc_WhereTask = BSeniorAtlas.Instance.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorAtlas.UUID), taskUuid);
+                    var _MSrc_WhereTask = BSeniorAtlas._Interface.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorAtlas.UUID), taskUuid);
                     _MSrc_Wheres.Add(_MSrc_WhereTask);
-                    var _MSrc_Command = BSeniorAtlas.Instance.GetSelectCommand(this._DBHelper.Conn, _MSrc_Wheres);
+                    var _MSrc_Command = BSeniorAtlas._Interface.GetSelectCommand(this._DBHelper.Conn, _MSrc_Wheres);
                     DbCommand _MSrc_UpdateCommand;
                     // In backup mode each edited row is inserted as a new record and the source
                     // row is left as it was. Otherwise only _UpdateColumns are written over the
                     // matched row.
                     if (data.NeedBackup)
                     {
-                        _MSrc_UpdateCommand = BSeniorAtlas.Instance.GetInsertCommand(this._DBHelper.Conn);
+                        _MSrc_UpdateCommand = BSeniorAtlas._Interface.GetInsertCommand(this._DBHelper.Conn);
                     }
                     else
                     {
-                        _MSrc_UpdateCommand = BSeniorAtlas.Instance.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                        _MSrc_UpdateCommand = BSeniorAtlas._Interface.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
-                    var _MSrc_RestoreTagCommand = BSeniorAtlas.Instance.GetDefaultTagCommand(this._DBHelper.Conn, 0);
+                    var _MSrc_RestoreTagCommand = BSeniorAtlas._Interface.GetDefaultTagCommand(this._DBHelper.Conn, 0);
 
 
                     // The backup insert command is not in a using block here, unlike the select
@@ -105,7 +105,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (_MSrc_RestoreTagCommand)
                         {
-                            using (var _MSrc_reader = BSeniorAtlas.Instance.ExecuteReader(_MSrc_Command))
+                            using (var _MSrc_reader = BSeniorAtlas._Interface.ExecuteReader(_MSrc_Command))
                             {
                                 if (_MSrc_reader != null)
                                 {
@@ -224,23 +224,23 @@ namespace Editor.BLL.EditorDB
 
                                         if (data.NeedBackup)
                                         {
-                                            BSeniorAtlas.Instance.SetParameter(_MSrc_UpdateCommand, _MSrc_Model);
-                                            BSeniorAtlas.Instance.ExecuteNonQuery(_MSrc_UpdateCommand);
+                                            BSeniorAtlas._Interface.SetParameter(_MSrc_UpdateCommand, _MSrc_Model);
+                                            BSeniorAtlas._Interface.ExecuteNonQuery(_MSrc_UpdateCommand);
                                         }
                                         else
                                         {
                                             //修改数据
-                                            BSeniorAtlas.Instance.SetParameter(_MSrc_UpdateCommand, nameof(MSeniorAtlas.UUID), _MSrc_Model.UUID);
+                                            BSeniorAtlas._Interface.SetParameter(_MSrc_UpdateCommand, nameof(MSeniorAtlas.UUID), _MSrc_Model.UUID);
                                             // The UUID parameter is set on its own because the
                                             // update command takes its column list from
                                             // _UpdateColumns, which need not include UUID.
-                                            BSeniorAtlas.Instance.SetParameter(_MSrc_UpdateCommand, _MSrc_Model, _UpdateColumns.ToArray());
-                                            BSeniorAtlas.Instance.ExecuteNonQuery(_MSrc_UpdateCommand);
+                                            BSeniorAtlas._Interface.SetParameter(_MSrc_UpdateCommand, _MSrc_Model, _UpdateColumns.ToArray());
+                                            BSeniorAtlas._Interface.ExecuteNonQuery(_MSrc_UpdateCommand);
                                             //还原删除标记
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                BSeniorAtlas.Instance.SetParameter(_MSrc_RestoreTagCommand, nameof(MSeniorAtlas.UUID), _MSrc_Model.UUID);
-                                                BSeniorAtlas.Instance.ExecuteNonQuery(_MSrc_RestoreTagCommand);
+                                                BSeniorAtlas._Interface.SetParameter(_MSrc_RestoreTagCommand, nameof(MSeniorAtlas.UUID), _MSrc_Model.UUID);
+                                                BSeniorAtlas._Interface.ExecuteNonQuery(_MSrc_RestoreTagCommand);
                                             }
                                         }
 
@@ -307,7 +307,7 @@ namespace Editor.BLL.EditorDB
             }
             var _MSrc_Result = true;
             int _MSrc_TaskCurrentCount = 0;
-            int _MSrc_TaskTotalCount = BSeniorAtlas.Instance.GetCount(this._DBHelper.Conn, key.Wheres);
+            int _MSrc_TaskTotalCount = BSeniorAtlas._Interface.GetCount(this._DBHelper.Conn, key.Wheres);
             _MSrc_UpdateResult.TotalCount = _MSrc_TaskTotalCount;
             Action<List<long>> _MSrc_TaskAdd = (List<long> taskUuid) =>
             {
@@ -322,13 +322,13 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     var _MSrc_Wheres = new List<SqlWhere>();
-                    var _MSrc_WhereTask = BSeniorAtlas.Instance.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorAtlas.UUID), taskUuid);
+                    var _MSrc_WhereTask = BSeniorAtlas._Interface.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorAtlas.UUID), taskUuid);
                     _MSrc_Wheres.Add(_MSrc_WhereTask);
-                    var _MSrc_Command = BSeniorAtlas.Instance.GetSelectCommand(this._DBHelper.Conn, _MSrc_Wheres);
+                    var _MSrc_Command = BSeniorAtlas._Interface.GetSelectCommand(this._DBHelper.Conn, _MSrc_Wheres);
                     // Here the update command is disposed by its own using block, because it is
                     // the only write command used.
-                    var _MSrc_UpdateCommand = BSeniorAtlas.Instance.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray());
-                    var _MSrc_RestoreTagCommand = BSeniorAtlas.Instance.GetDefaultTagCommand(this._DBHelper.Conn, 0);
+                    var _MSrc_UpdateCommand = BSeniorAtlas._Interface.GetUpdateCommand(this._DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                    var _MSrc_RestoreTagCommand = BSeniorAtlas._Interface.GetDefaultTagCommand(this._DBHelper.Conn, 0);
 
 
                     using (_MSrc_Command)
@@ -337,7 +337,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (_MSrc_RestoreTagCommand)
                             {
-                                using (var _MSrc_reader = BSeniorAtlas.Instance.ExecuteReader(_MSrc_Command))
+                                using (var _MSrc_reader = BSeniorAtlas._Interface.ExecuteReader(_MSrc_Command))
                                 {
                                     if (_MSrc_reader != null)
                                     {
@@ -425,14 +425,14 @@ namespace Editor.BLL.EditorDB
                                             // _UpdateColumns.
                                             _MSrc_Model.LastUpdateTime = _MSrc_UpdateTime;
                                             //修改数据
-                                            BSeniorAtlas.Instance.SetParameter(_MSrc_UpdateCommand, nameof(MSeniorAtlas.UUID), _MSrc_Model.UUID);
-                                            BSeniorAtlas.Instance.SetParameter(_MSrc_UpdateCommand, _MSrc_Model, _UpdateColumns.ToArray());
-                                            BSeniorAtlas.Instance.ExecuteNonQuery(_MSrc_UpdateCommand);
+                                            BSeniorAtlas._Interface.SetParameter(_MSrc_UpdateCommand, nameof(MSeniorAtlas.UUID), _MSrc_Model.UUID);
+                                            BSeniorAtlas._Interface.SetParameter(_MSrc_UpdateCommand, _MSrc_Model, _UpdateColumns.ToArray());
+                                            BSeniorAtlas._Interface.ExecuteNonQuery(_MSrc_UpdateCommand);
                                             //还原删除标记
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                BSeniorAtlas.Instance.SetParameter(_MSrc_RestoreTagCommand, nameof(MSeniorAtlas.UUID), _MSrc_Model.UUID);
-                                                BSeniorAtlas.Instance.ExecuteNonQuery(_MSrc_RestoreTagCommand);
+                                                BSeniorAtlas._Interface.SetParameter(_MSrc_RestoreTagCommand, nameof(MSeniorAtlas.UUID), _MSrc_Model.UUID);
+                                                BSeniorAtlas._Interface.ExecuteNonQuery(_MSrc_RestoreTagCommand);
                                             }
                                             this._TreeStatus.Add(EDataType.YW, _MSrc_Model.GroupUUID);
                                             MyTools.CountIncrement(ref _MSrc_TaskCurrentCount);

@@ -72,7 +72,7 @@ namespace Editor.BLL.EditorDB
 
                     // The insert command is built once, and its parameters are overwritten for
                     // each row.
-                    using (DbCommand tInsertComm = BSeniorBooth._Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand tInsertComm = BSeniorBooth.bl.GetInsertCommand(_DBHelper.Conn))
                     {
                         BGroup.GetDataReader(_DBHelper.Conn, tWheres, null, null, (tReader) =>
                         {
@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
                                 tNewModel.ID = 0;
                                 tNewModel.UUID = GuidFactory.GetGuid(aKey);
 
-                                BSeniorBooth._Dal.SetParameter(tInsertComm, tNewModel);
+                                BSeniorBooth.bl.SetParameter(tInsertComm, tNewModel);
                                 bl.ExecuteNonQuery(tInsertComm);
 
                                 // The grid index and tree status are updated only after the insert
@@ -187,14 +187,14 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> tWheres = new List<SqlWhere>();
-                    SqlWhere tWhere = BSeniorBooth._Dal.GetWhereContain(ESqlConnectionSign.AttachDB, BSeniorBooth.uuid, taskUuid);
+                    SqlWhere tWhere = BSeniorBooth.bl.GetWhereContain(ESqlConnectionSign.AttachDB, BSeniorBooth.uuid, taskUuid);
                     tWheres.Add(tWhere);
 
-                    using (DbCommand tSelectComm = BSeniorBooth._Dal.GetSelectCommand(_DBHelper.Conn, tWheres, null, null, _SelectColumns))
+                    using (DbCommand tSelectComm = BSeniorBooth.bl.GetSelectCommand(_DBHelper.Conn, tWheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand tUpdateComm = BSeniorBooth._Dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
+                        using (DbCommand tUpdateComm = BSeniorBooth.bl.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
                         {
-                            using (DbCommand tDeleteComm = BSeniorBooth._Dal.GetDeleteCommand(_DBHelper.Conn))
+                            using (DbCommand tDeleteComm = BSeniorBooth.bl.GetDeleteCommand(_DBHelper.Conn))
                             {
                                 using (DbDataReader tReader = bl.ExecuteReader(tSelectComm))
                                 {
@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
                                         if (tOldModel.Tag == ETagType.Add)
                                         {
                                             _GridAgent.Delete(EDataType.SeniorBooth, tOldModel.UUID);
-                                            BSeniorBooth._Dal.SetParameter(tDeleteComm, BSeniorBooth.uuid, tOldModel.UUID);
+                                            BSeniorBooth.bl.SetParameter(tDeleteComm, BSeniorBooth.uuid, tOldModel.UUID);
                                             bl.ExecuteNonQuery(tDeleteComm);
                                         }
                                         else
@@ -235,8 +235,8 @@ namespace Editor.BLL.EditorDB
                                             tOldModel.LastUpdateTime = DateTime.Now;
                                             // The uuid parameter selects the row, and the column
                                             // parameters carry the new tag and time.
-                                            BSeniorBooth._Dal.SetParameter(tUpdateComm, BSeniorBooth.uuid, tOldModel.UUID);
-                                            BSeniorBooth._Dal.SetParameter(tUpdateComm, tOldModel, _UpdateColumns);
+                                            BSeniorBooth.bl.SetParameter(tUpdateComm, BSeniorBooth.uuid, tOldModel.UUID);
+                                            BSeniorBooth.bl.SetParameter(tUpdateComm, tOldModel, _UpdateColumns);
                                             bl.ExecuteNonQuery(tUpdateComm);
                                         }
 
@@ -307,14 +307,14 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> tWheres = new List<SqlWhere>();
-                    SqlWhere tWhere = BSeniorBooth._Dal.GetWhereContain(ESqlConnectionSign.AttachDB, BSeniorBooth.uuid, taskUuid);
+                    SqlWhere tWhere = BSeniorBooth.bl.GetWhereContain(ESqlConnectionSign.AttachDB, BSeniorBooth.uuid, taskUuid);
                     tWheres.Add(tWhere);
 
-                    using (DbCommand tSelectComm = BSeniorBooth._Dal.GetSelectCommand(_DBHelper.Conn, tWheres, null, null, _SelectColumns))
+                    using (DbCommand tSelectComm = BSeniorBooth.bl.GetSelectCommand(_DBHelper.Conn, tWheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand tRestoreComm = BSeniorBooth._Dal.GetRestoreCommand(_DBHelper.Conn))
+                        using (DbCommand tRestoreComm = BSeniorBooth.bl.GetRestoreCommand(_DBHelper.Conn))
                         {
-                            using (DbCommand tDeleteComm = BSeniorBooth._Dal.GetDeleteCommand(_DBHelper.Conn))
+                            using (DbCommand tDeleteComm = BSeniorBooth.bl.GetDeleteCommand(_DBHelper.Conn))
                             {
                                 using (DbDataReader tReader = bl.ExecuteReader(tSelectComm))
                                 {
@@ -340,12 +340,12 @@ namespace Editor.BLL.EditorDB
                                         if (tModel.Tag == ETagType.Add)
                                         {
                                             _GridAgent.Delete(EDataType.SeniorBooth, tModel.UUID);
-                                            BSeniorBooth._Dal.SetParameter(tDeleteComm, BSeniorBooth.uuid, tModel.UUID);
+                                            BSeniorBooth.bl.SetParameter(tDeleteComm, BSeniorBooth.uuid, tModel.UUID);
                                             bl.ExecuteNonQuery(tDeleteComm);
                                         }
                                         else
                                         {
-                                            BSeniorBooth._Dal.SetParameter(tRestoreComm, BSeniorBooth.uuid, tModel.UUID);
+                                            BSeniorBooth.bl.SetParameter(tRestoreComm, BSeniorBooth.uuid, tModel.UUID);
                                             bl.ExecuteNonQuery(tRestoreComm);
                                         }
 
@@ -545,14 +545,14 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> tWheres = new List<SqlWhere>();
-                    SqlWhere tWhere = BSeniorBooth._Dal.GetWhereContain(ESqlConnectionSign.AttachDB, BSeniorBooth.uuid, taskUuid);
+                    SqlWhere tWhere = BSeniorBooth.bl.GetWhereContain(ESqlConnectionSign.AttachDB, BSeniorBooth.uuid, taskUuid);
                     tWheres.Add(tWhere);
 
-                    using (DbCommand tSelectComm = BSeniorBooth._Dal.GetSelectCommand(_DBHelper.Conn, tWheres, null, null, _SelectColumn))
+                    using (DbCommand tSelectComm = BSeniorBooth.bl.GetSelectCommand(_DBHelper.Conn, tWheres, null, null, _SelectColumn))
                     {
-                        using (DbCommand tUpdateComm = BSeniorBooth._Dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
+                        using (DbCommand tUpdateComm = BSeniorBooth.bl.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
                         {
-                            using (DbCommand tDefaultTagComm = BSeniorBooth._Dal.GetDefaultTagCommand(_DBHelper.Conn))
+                            using (DbCommand tDefaultTagComm = BSeniorBooth.bl.GetDefaultTagCommand(_DBHelper.Conn))
                             {
                                 using (DbDataReader tReader = bl.ExecuteReader(tSelectComm))
                                 {
@@ -646,8 +646,8 @@ namespace Editor.BLL.EditorDB
 
                                         // The uuid picks the row, and the model supplies the three
                                         // written columns.
-                                        BSeniorBooth._Dal.SetParameter(tUpdateComm, BSeniorBooth.uuid, tModel.UUID);
-                                        BSeniorBooth._Dal.SetParameter(tUpdateComm, tModel, _UpdateColumn.ToArray());
+                                        BSeniorBooth.bl.SetParameter(tUpdateComm, BSeniorBooth.uuid, tModel.UUID);
+                                        BSeniorBooth.bl.SetParameter(tUpdateComm, tModel, _UpdateColumn.ToArray());
                                         bl.ExecuteNonQuery(tUpdateComm);
 
                                         // With IgnoreTagCheck at 0, the default tag command runs
@@ -655,7 +655,7 @@ namespace Editor.BLL.EditorDB
                                         // against the tag just written.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            BSeniorBooth._Dal.SetParameter(tDefaultTagComm, BSeniorBooth.uuid, tModel.UUID);
+                                            BSeniorBooth.bl.SetParameter(tDefaultTagComm, BSeniorBooth.uuid, tModel.UUID);
                                             bl.ExecuteNonQuery(tDefaultTagComm);
                                         }
 

@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
                 // Without the copy, aTemplate would keep the last record's URL.
                 _NewTemplate.Copy(aTemplate);
                 List<SqlWhere> _AllWhere = new List<SqlWhere>();
-                var tmpWhere = BSeniorCard.Dal.GetWhereContain(ESqlConnectionSign.And, EditorColumn.UUID, taskUuid);
+                var tmpWhere = BSeniorCard._SeniorCard.GetWhereContain(ESqlConnectionSign.And, EditorColumn.UUID, taskUuid);
                 _AllWhere.Add(tmpWhere);
                 //先查询出数据
                 SqlColumn[] aColumns =
@@ -60,10 +60,10 @@ namespace Editor.BLL.EditorDB
                 };
                 // The update and tag commands are built once and reused for every row. Only their
                 // parameters change per record.
-                using (var selectComm = BSeniorCard.Dal.GetSelectUnionComm(_DBHelper.Conn, _AllWhere, null, null))
-                using (var updateComm = BSeniorCard.Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
-                using (var defaultTagComm = BSeniorCard.Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
-                using (DbDataReader reader = BSeniorCard.Dal.ExecuteReader(selectComm))
+                using (var selectComm = BSeniorCard._SeniorCard.GetSelectUnionComm(_DBHelper.Conn, _AllWhere, null, null))
+                using (var updateComm = BSeniorCard._SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                using (var defaultTagComm = BSeniorCard._SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                using (DbDataReader reader = BSeniorCard._SeniorCard.ExecuteReader(selectComm))
                 {
                     if (reader != null)
                     {
@@ -180,15 +180,15 @@ namespace Editor.BLL.EditorDB
 
                             // The UUID is set separately from the update columns because it
                             // selects the row to update.
-                            BSeniorCard.Dal.SetParameter(updateComm, EditorColumn.UUID, aModel1.UUID);
-                            BSeniorCard.Dal.SetParameter(updateComm, aModel1, _UpdateColumns.ToArray());
-                            BSeniorCard.Dal.ExecuteNonQuery(updateComm);
+                            BSeniorCard._SeniorCard.SetParameter(updateComm, EditorColumn.UUID, aModel1.UUID);
+                            BSeniorCard._SeniorCard.SetParameter(updateComm, aModel1, _UpdateColumns.ToArray());
+                            BSeniorCard._SeniorCard.ExecuteNonQuery(updateComm);
 
                             //未校验前默认绿色
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                BSeniorCard.Dal.SetParameter(defaultTagComm, EditorColumn.UUID, aModel1.UUID);
-                                BSeniorCard.Dal.ExecuteNonQuery(defaultTagComm);
+                                BSeniorCard._SeniorCard.SetParameter(defaultTagComm, EditorColumn.UUID, aModel1.UUID);
+                                BSeniorCard._SeniorCard.ExecuteNonQuery(defaultTagComm);
                             }
                             // The group is recorded so the tree status for that group can be
                             // refreshed after the run.

@@ -46,14 +46,14 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
                     // The batch is selected by UUID membership in taskUuid.
-                    SqlWhere _WhereContain = BSeniorCss.Dal.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The three commands are built once per batch and reused for every row. Only
                     // the UUID parameter and the model values change between executes.
-                    using (DbCommand _SelectComm = BSeniorCss.Dal.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumn))
-                    using (DbCommand _UpdateComm = BSeniorCss.Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
-                    using (DbCommand _UpdateTagComm = BSeniorCss.Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectComm = BSeniorCss.IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumn))
+                    using (DbCommand _UpdateComm = BSeniorCss.IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                    using (DbCommand _UpdateTagComm = BSeniorCss.IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
                         using (DbDataReader _Reader = ((IBasic)BSeniorCss.Dal).ExecuteReader(_SelectComm))
                         {
@@ -144,7 +144,7 @@ namespace Editor.BLL.EditorDB
                                     _Model.LastUpdateTime = _UpdateTime;
 
                                     ((IBasic)BSeniorCss.Dal).SetParameter(_UpdateComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
-                                    BSeniorCss.Dal.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
+                                    BSeniorCss.IBZFHGV1PSD.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
                                     ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_UpdateComm);
 
                                     // The tag command runs after the field update, and only when
@@ -253,14 +253,14 @@ namespace Editor.BLL.EditorDB
 
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
-                    SqlWhere _WhereContain = BSeniorCss.Dal.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The commands are built once per batch and reused; per-row values are set
                     // just before each execute.
-                    using (DbCommand _SelectComm = BSeniorCss.Dal.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumn))
-                    using (DbCommand _UpdateComm = BSeniorCss.Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
-                    using (DbCommand _UpdateTagComm = BSeniorCss.Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectComm = BSeniorCss.IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumn))
+                    using (DbCommand _UpdateComm = BSeniorCss.IBZFHGV1PSD.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                    using (DbCommand _UpdateTagComm = BSeniorCss.IBZFHGV1PSD.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {
                         using (DbDataReader _Reader = ((IBasic)BSeniorCss.Dal).ExecuteReader(_SelectComm))
                         {
@@ -343,7 +343,7 @@ namespace Editor.BLL.EditorDB
                                     _Model.LastUpdateTime = _UpdateTime;
 
                                     ((IBasic)BSeniorCss.Dal).SetParameter(_UpdateComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
-                                    BSeniorCss.Dal.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
+                                    BSeniorCss.IBZFHGV1PSD.SetParameter(_UpdateComm, _Model, _UpdateColumn.ToArray());
                                     ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_UpdateComm);
 
                                     // The tag command follows the field update and is skipped
@@ -454,7 +454,7 @@ namespace Editor.BLL.EditorDB
 
                     // One insert command serves every group in the batch; its parameters are reset
                     // from each new model.
-                    using (DbCommand _InsertComm = BSeniorCss.Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand _InsertComm = BSeniorCss.IBZFHGV1PSD.GetInsertCommand(_DBHelper.Conn))
                     {
                         //为组插入水泡
                         BGroup.GetDataReader(
@@ -499,7 +499,7 @@ namespace Editor.BLL.EditorDB
                                         // no two inserted rows share the template's ID or UUID.
                                         _Model.ID = 0;
                                         _Model.UUID = GuidFactory.GetGuid(aKey);
-                                        BSeniorCss.Dal.SetParameter(_InsertComm, _Model);
+                                        BSeniorCss.IBZFHGV1PSD.SetParameter(_InsertComm, _Model);
                                         ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_InsertComm);
                                         // The new row is registered in the grid index under its
                                         // group, and the group's tree node is marked.
@@ -594,14 +594,14 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _TaskWhere = new List<SqlWhere>();
-                    SqlWhere _WhereContain = BSeniorCss.Dal.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
+                    SqlWhere _WhereContain = BSeniorCss.IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Factory.DBModel.JW_SeniorCss.UUID, taskUuid);
                     _TaskWhere.Add(_WhereContain);
 
                     // The select, restore and delete commands are built once and reused for every
                     // row of the batch.
-                    using (DbCommand _SelectComm = BSeniorCss.Dal.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumns))
-                    using (DbCommand _RestoreComm = BSeniorCss.Dal.GetRestoreCommand(_DBHelper.Conn, 0))
-                    using (DbCommand _DelComm = BSeniorCss.Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _SelectComm = BSeniorCss.IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, _SelectColumns))
+                    using (DbCommand _RestoreComm = BSeniorCss.IBZFHGV1PSD.GetRestoreCommand(_DBHelper.Conn, 0))
+                    using (DbCommand _DelComm = BSeniorCss.IBZFHGV1PSD.GetDeleteCommand(_DBHelper.Conn, 0))
                     {
                         using (DbDataReader _Reader = ((IBasic)BSeniorCss.Dal).ExecuteReader(_SelectComm))
                         {

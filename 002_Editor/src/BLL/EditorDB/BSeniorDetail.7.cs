@@ -217,10 +217,10 @@ namespace Editor.BLL.EditorDB
                 {
                     // The command is built with 0 as the id, and the real key is bound by the
                     // parent id below, so one call affects every row under that parent.
-                    using (DbCommand dbCommand = BSeniorDetail.CKYFHViQaNJ.GetConflictValidCommand(aConn, 0L))
+                    using (DbCommand dbCommand = BSeniorDetail.iSeniorDetail.GetConflictValidCommand(aConn, 0L))
                     {
-                        BSeniorDetail.CKYFHViQaNJ.SetParameter(dbCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), ParentUuid);
-                        BSeniorDetail.CKYFHViQaNJ.ExecuteNonQuery(dbCommand);
+                        BSeniorDetail.iSeniorDetail.SetParameter(dbCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), ParentUuid);
+                        BSeniorDetail.iSeniorDetail.ExecuteNonQuery(dbCommand);
                     }
                 }
                 catch (Exception ex)
@@ -245,9 +245,9 @@ namespace Editor.BLL.EditorDB
             {
                 try
                 {
-                    using (DbCommand dbCommand = BSeniorDetail.CKYFHViQaNJ.GetDefaultTagCommand(aConn, aIndexs))
+                    using (DbCommand dbCommand = BSeniorDetail.iSeniorDetail.GetDefaultTagCommand(aConn, aIndexs))
                     {
-                        BSeniorDetail.CKYFHViQaNJ.ExecuteNonQuery(dbCommand);
+                        BSeniorDetail.iSeniorDetail.ExecuteNonQuery(dbCommand);
                     }
                 }
                 catch (Exception ex)
@@ -291,17 +291,17 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> list = new List<SqlWhere>();
-                    SqlWhere whereContain = BSeniorDetail.CKYFHViQaNJ.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    SqlWhere whereContain = BSeniorDetail.iSeniorDetail.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     list.Add(whereContain);
-                    using (DbCommand aSelectCmd = BSeniorDetail.CKYFHViQaNJ.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns))
+                    using (DbCommand aSelectCmd = BSeniorDetail.iSeniorDetail.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns))
                     {
-                        using (DbCommand aUpdate = BSeniorDetail.CKYFHViQaNJ.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (DbCommand aUpdate = BSeniorDetail.iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
                             // Built once before the row loop and reused for every row; only the id
                             // parameter is rebound per row.
-                            using (DbCommand dbCommand = BSeniorDetail.CKYFHViQaNJ.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand dbCommand = BSeniorDetail.iSeniorDetail.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader dbDataReader = BSeniorDetail.CKYFHViQaNJ.ExecuteReader(aSelectCmd))
+                                using (DbDataReader dbDataReader = BSeniorDetail.iSeniorDetail.ExecuteReader(aSelectCmd))
                                 {
                                     if (dbDataReader != null)
                                     {
@@ -331,17 +331,17 @@ namespace Editor.BLL.EditorDB
                                             mSeniorDetail.LastUpdateTime = _UpdateTime;
                                             // The id parameter is bound before the column values,
                                             // so the update targets exactly the row just read.
-                                            BSeniorDetail.CKYFHViQaNJ.SetParameter(aUpdate, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorDetail.UUID);
-                                            BSeniorDetail.CKYFHViQaNJ.SetParameter(aUpdate, mSeniorDetail, _UpdateColumns);
-                                            BSeniorDetail.CKYFHViQaNJ.ExecuteNonQuery(aUpdate);
+                                            BSeniorDetail.iSeniorDetail.SetParameter(aUpdate, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorDetail.UUID);
+                                            BSeniorDetail.iSeniorDetail.SetParameter(aUpdate, mSeniorDetail, _UpdateColumns);
+                                            BSeniorDetail.iSeniorDetail.ExecuteNonQuery(aUpdate);
 
                                             // The default-tag reset runs only when the
                                             // IgnoreTagCheck setting is 0; any other value skips
                                             // it.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                BSeniorDetail.CKYFHViQaNJ.SetParameter(dbCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorDetail.UUID);
-                                                BSeniorDetail.CKYFHViQaNJ.ExecuteNonQuery(dbCommand);
+                                                BSeniorDetail.iSeniorDetail.SetParameter(dbCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorDetail.UUID);
+                                                BSeniorDetail.iSeniorDetail.ExecuteNonQuery(dbCommand);
                                             }
 
                                             // Every paused or resumed row marks its group as

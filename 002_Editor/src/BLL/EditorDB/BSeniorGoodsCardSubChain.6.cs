@@ -40,9 +40,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper _DBHelper = new DBHelper(aKey);
                 // StartDate and EndDate are read from aRecordReportFilter without a null check, so
                 // a null filter ends in the catch and returns null.
-                using (DbCommand _Command = BSeniorGoodsCardSubChain.eH2b9rMljx.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Command = BSeniorGoodsCardSubChain.iDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader _Reader = BSeniorGoodsCardSubChain.eH2b9rMljx.ExecuteReader(_Command))
+                    using (DbDataReader _Reader = BSeniorGoodsCardSubChain.iDal.ExecuteReader(_Command))
                     {
                         if (_Reader != null)
                         {
@@ -145,12 +145,12 @@ namespace Editor.BLL.EditorDB
                 // A single UUID uses an equality filter; several use a contain filter on UUID.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _SqlWhere = BSeniorGoodsCardSubChain.eH2b9rMljx.GetWhereEqual(ESqlConnectionSign._AND, "UUID", aUUIDs[0]);
+                    SqlWhere _SqlWhere = BSeniorGoodsCardSubChain.iDal.GetWhereEqual(ESqlConnectionSign._AND, "UUID", aUUIDs[0]);
                     _Wheres.Add(_SqlWhere);
                 }
                 else
                 {
-                    SqlWhere _SqlWhere = BSeniorGoodsCardSubChain.eH2b9rMljx.GetWhereContain(ESqlConnectionSign._AND, "UUID", aUUIDs);
+                    SqlWhere _SqlWhere = BSeniorGoodsCardSubChain.iDal.GetWhereContain(ESqlConnectionSign._AND, "UUID", aUUIDs);
                     _Wheres.Add(_SqlWhere);
                 }
 
@@ -175,7 +175,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand _Command = BSeniorGoodsCardSubChain.eH2b9rMljx.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Command = BSeniorGoodsCardSubChain.iDal.GetSelectCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_Command, aCallback);
                 }
@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand _Command = BSeniorGoodsCardSubChain.eH2b9rMljx.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Command = BSeniorGoodsCardSubChain.iDal.GetSelectUnionCommand(_DBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_Command, aCallback);
                 }
@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DBHelper _DBHelper = new DBHelper(aKey);
-                using (DbCommand _Command = BSeniorGoodsCardSubChain.eH2b9rMljx.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand _Command = BSeniorGoodsCardSubChain.iDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
                     GetDataReader(_Command, aCallback);
                 }
@@ -507,7 +507,7 @@ namespace Editor.BLL.EditorDB
                     // through GetSqlValue as a double, so its rendering follows that helper's
                     // formatting of numbers.
                     StringBuilder _ModifiedTags = new StringBuilder("ModifiedTags = " + BSeniorGoodsCardSubChain.eH2b9rMljx.DbHelper.GetSqlValue((double)(long)ETagType._Default) + "");
-                    using (IDataReader _Reader = BSeniorGoodsCardSubChain.eH2b9rMljx.GetDataReader(aConn, aPatchIndexs))
+                    using (IDataReader _Reader = BSeniorGoodsCardSubChain.iDal.GetDataReader(aConn, aPatchIndexs))
                     {
                         while (_Reader.Read())
                         {
@@ -618,7 +618,7 @@ namespace Editor.BLL.EditorDB
 
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), aPatchIndexs =>
                 {
-                    using (IDataReader _Reader = BSeniorGoodsCardSubChain.eH2b9rMljx.GetDataReader(_DBHelper.Conn, aPatchIndexs, _SelectColumns))
+                    using (IDataReader _Reader = BSeniorGoodsCardSubChain.iDal.GetDataReader(_DBHelper.Conn, aPatchIndexs, _SelectColumns))
                     {
                         while (_Reader.Read())
                         {
@@ -798,7 +798,7 @@ namespace Editor.BLL.EditorDB
 
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), aPatchIndexs =>
                 {
-                    using (IDataReader _Reader = BSeniorGoodsCardSubChain.eH2b9rMljx.GetDataReader(_DBHelper.Conn, aPatchIndexs, _SelectColumns))
+                    using (IDataReader _Reader = BSeniorGoodsCardSubChain.iDal.GetDataReader(_DBHelper.Conn, aPatchIndexs, _SelectColumns))
                     {
                         while (_Reader.Read())
                         {

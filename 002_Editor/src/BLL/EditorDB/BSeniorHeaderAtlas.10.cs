@@ -111,7 +111,7 @@ namespace Editor.BLL.EditorDB
                         var _Wheres = new List<SqlWhere>();
                         // Each batch selects only its own UUIDs, so the batches touch disjoint
                         // rows.
-                        var _Where0 = BSeniorHeaderAtlas.AhCbUeDKQw.GetWhereContain(
+                        var _Where0 = BSeniorHeaderAtlas.dal.GetWhereContain(
                              Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                              Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID,                             
                              taskUuid);                        
@@ -127,20 +127,20 @@ namespace Editor.BLL.EditorDB
                             })
                             .ToArray();
 
-                        using (var _Cmd = BSeniorHeaderAtlas.AhCbUeDKQw.GetSelectCommand(
+                        using (var _Cmd = BSeniorHeaderAtlas.dal.GetSelectCommand(
                             _DBHelper.Conn,
                             _Wheres,
                             null,
                             null,
                             _SelectColumns))
-                        using (var _UpdateCmd = BSeniorHeaderAtlas.AhCbUeDKQw.GetUpdateCommand(
+                        using (var _UpdateCmd = BSeniorHeaderAtlas.dal.GetUpdateCommand(
                             _DBHelper.Conn,
                             0,
                             _UpdateColumns.ToArray()))
-                        using (var _DefaultCmd = BSeniorHeaderAtlas.AhCbUeDKQw.GetDefaultTagCommand(
+                        using (var _DefaultCmd = BSeniorHeaderAtlas.dal.GetDefaultTagCommand(
                             _DBHelper.Conn,
                             0))
-                        using (var _Reader = BSeniorHeaderAtlas.AhCbUeDKQw.ExecuteReader(_Cmd))
+                        using (var _Reader = BSeniorHeaderAtlas.dal.ExecuteReader(_Cmd))
                         {
                             if (_Reader != null)
                             {
@@ -170,16 +170,16 @@ namespace Editor.BLL.EditorDB
                                             _Model.Tag = ETagType.ModifyVerify;
                                         }
                                         _Model.LastUpdateTime = _UpdateTime;
-                                        BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, _Model.UUID);
-                                        BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(_UpdateCmd, _Model, _UpdateColumns.ToArray());
+                                        BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, _Model.UUID);
+                                        BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, _Model, _UpdateColumns.ToArray());
 
-                                        BSeniorHeaderAtlas.AhCbUeDKQw.ExecuteNonQuery(_UpdateCmd);
+                                        BSeniorHeaderAtlas.dal.ExecuteNonQuery(_UpdateCmd);
 
                                         //无视标记时，自动去掉错误标记
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {                                            
-                                            BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(_DefaultCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, _Model.UUID);
-                                            BSeniorHeaderAtlas.AhCbUeDKQw.ExecuteNonQuery(_DefaultCmd);
+                                            BSeniorHeaderAtlas.dal.SetParameter(_DefaultCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, _Model.UUID);
+                                            BSeniorHeaderAtlas.dal.ExecuteNonQuery(_DefaultCmd);
                                          }
 
                                          // The group of each changed row is collected and only
@@ -370,20 +370,20 @@ namespace Editor.BLL.EditorDB
 
                 // No where clause is given, so every row in the table is scanned in one pass on
                 // the caller's thread.
-                using (var _Cmd = BSeniorHeaderAtlas.AhCbUeDKQw.GetSelectCommand(
+                using (var _Cmd = BSeniorHeaderAtlas.dal.GetSelectCommand(
                     _DBHelper.Conn,
                     null,
                     null,
                     null,
                     _SelectColumns))
-                using (var _UpdateCmd = BSeniorHeaderAtlas.AhCbUeDKQw.GetUpdateCommand(
+                using (var _UpdateCmd = BSeniorHeaderAtlas.dal.GetUpdateCommand(
                     _DBHelper.Conn,
                     0,
                     _UpdateColumns))
-                using (var _DefaultCmd = BSeniorHeaderAtlas.AhCbUeDKQw.GetDefaultTagCommand(
+                using (var _DefaultCmd = BSeniorHeaderAtlas.dal.GetDefaultTagCommand(
                     _DBHelper.Conn,
                     0))
-                using (var _Reader = BSeniorHeaderAtlas.AhCbUeDKQw.ExecuteReader(_Cmd))
+                using (var _Reader = BSeniorHeaderAtlas.dal.ExecuteReader(_Cmd))
                 {
                     if (_Reader != null)
                     {
@@ -430,15 +430,15 @@ namespace Editor.BLL.EditorDB
                                 }
                                                                     
                                 model.LastUpdateTime = _UpdateTime;                                
-                                BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, model.UUID);
-                                BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(_UpdateCmd, model, _UpdateColumns);
-                                BSeniorHeaderAtlas.AhCbUeDKQw.ExecuteNonQuery(_UpdateCmd);
+                                BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, model.UUID);
+                                BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, model, _UpdateColumns);
+                                BSeniorHeaderAtlas.dal.ExecuteNonQuery(_UpdateCmd);
 
                                 //无视标记时，自动去掉错误标记
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(_DefaultCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, model.UUID);
-                                    BSeniorHeaderAtlas.AhCbUeDKQw.ExecuteNonQuery(_DefaultCmd);
+                                    BSeniorHeaderAtlas.dal.SetParameter(_DefaultCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, model.UUID);
+                                    BSeniorHeaderAtlas.dal.ExecuteNonQuery(_DefaultCmd);
                                 }
 
                                _TreeStatus.Add(EDataType.SeniorHeaderAtlas, model.GroupUUID);

@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
 											}
 											mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
 											((IBasic)AhCbUeDKQw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
-											BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumns.ToArray());
+											BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumns.ToArray());
 											((IBasic)AhCbUeDKQw).ExecuteNonQuery(updateCommand);
 											// The default-tag command runs once per written row
 											// and only when IgnoreTagCheck is 0. Any other value
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
 												((IBasic)AhCbUeDKQw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 												// _UpdateColumn already holds the column list, and
 												// ToArray passes a copy of it to SetParameter.
-												BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
+												BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
 												((IBasic)AhCbUeDKQw).ExecuteNonQuery(updateCommand);
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
@@ -511,7 +511,7 @@ namespace Editor.BLL.EditorDB
 												}
 												mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
 												((IBasic)AhCbUeDKQw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
-												BSeniorHeaderAtlas.AhCbUeDKQw.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
+												BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
 												((IBasic)AhCbUeDKQw).ExecuteNonQuery(updateCommand);
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{

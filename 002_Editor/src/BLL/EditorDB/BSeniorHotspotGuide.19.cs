@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
 					obj._NewTemplate = new MConditionTemplate();
 					obj._NewTemplate.Copy(this.aTemplate);
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere item = BSeniorHotspotGuide._Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+					SqlWhere item = BSeniorHotspotGuide.IDB.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 					list.Add(item);
 					SqlColumn[] array = new SqlColumn[8];
 					array[0] = new SqlColumn
@@ -89,11 +89,11 @@ namespace Editor.BLL.EditorDB
 						ColumnName = "TargetURL"
 					};
 					SqlColumn[] array2 = array;
-					using (DbCommand selectUnionComm = BSeniorHotspotGuide._Dal.GetSelectUnionComm(this._DBHelper.Conn, list, null, null))
+					using (DbCommand selectUnionComm = BSeniorHotspotGuide.IDB.GetSelectUnionComm(this._DBHelper.Conn, list, null, null))
 					{
-						using (DbCommand updateCommand = BSeniorHotspotGuide._Dal.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
+						using (DbCommand updateCommand = BSeniorHotspotGuide.IDB.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
 						{
-							using (DbCommand defaultTagCommand = BSeniorHotspotGuide._Dal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
+							using (DbCommand defaultTagCommand = BSeniorHotspotGuide.IDB.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 							{
 								using (DbDataReader dbDataReader = ((IBasic)BSeniorHotspotGuide._Dal).ExecuteReader(selectUnionComm))
 								{
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
 												}
 												mseniorHotspotGuide.LastUpdateTime = this._UpdateTime;
 												((IBasic)BSeniorHotspotGuide._Dal).SetParameter(updateCommand, "UUID", mseniorHotspotGuide.UUID);
-												BSeniorHotspotGuide._Dal.SetParameter(updateCommand, mseniorHotspotGuide, this._UpdateColumns.ToArray());
+												BSeniorHotspotGuide.IDB.SetParameter(updateCommand, mseniorHotspotGuide, this._UpdateColumns.ToArray());
 												((IBasic)BSeniorHotspotGuide._Dal).ExecuteNonQuery(updateCommand);
 												// The default-tag command runs per saved record
 												// unless IgnoreTagCheck is non-zero.

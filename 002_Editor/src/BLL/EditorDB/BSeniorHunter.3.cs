@@ -207,21 +207,21 @@ namespace Editor.BLL.EditorDB
 
                             // The where clause restricts the select to the UUIDs of the current
                             // chunk only.
-                            SqlWhere _Where = BSeniorHunter.SeniorHunterDal.GetWhereContain(ESqlConnectionSign.And, 
+                            SqlWhere _Where = BSeniorHunter.IBJw_SeniorHunter.GetWhereContain(ESqlConnectionSign.And, 
                                 DBHunterConst.UUID_LocalName, taskUuid);
 
                             _Wheres.Add(_Where);
 
-                            using (DbCommand _SelectCommBRoad = BSeniorHunter.SeniorHunterDal.GetSelectCommand(_DBHelper.Conn,
+                            using (DbCommand _SelectCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetSelectCommand(_DBHelper.Conn,
                                 _Wheres, null, null, _SelectColumns))
                             {
-                                using (DbCommand _UpdateCommBRoad = BSeniorHunter.SeniorHunterDal.GetUpdateCommand(_DBHelper.Conn,
+                                using (DbCommand _UpdateCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetUpdateCommand(_DBHelper.Conn,
                                         0,
                                         _UpdateColumns.ToArray()))
                                 {
-                                    using (DbCommand _TagCommBRoad = BSeniorHunter.SeniorHunterDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _TagCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (var _ReaderBRoad = BSeniorHunter.SeniorHunterDal.ExecuteReader(_SelectCommBRoad))
+                                        using (var _ReaderBRoad = BSeniorHunter.IBJw_SeniorHunter.ExecuteReader(_SelectCommBRoad))
                                         {
                                             // A null reader is treated as an empty chunk, and no
                                             // progress is reported for it.
@@ -307,20 +307,20 @@ namespace Editor.BLL.EditorDB
                                                     // LastUpdateTime.
                                                     _Model.LastUpdateTime = _UpdateTime;
                                                     //更新数据
-                                                    BSeniorHunter.SeniorHunterDal.SetParameter(_UpdateCommBRoad, DBHunterConst.UUID_LocalName, _Model.UUID);
+                                                    BSeniorHunter.IBJw_SeniorHunter.SetParameter(_UpdateCommBRoad, DBHunterConst.UUID_LocalName, _Model.UUID);
                                                     // The values are bound for exactly the columns in
                                                     // _UpdateColumns. That list must contain every field
                                                     // changed on the model above, or the change is not
                                                     // written.
-                                                    BSeniorHunter.SeniorHunterDal.SetParameter(_UpdateCommBRoad, _Model, _UpdateColumns.ToArray());
-                                                    BSeniorHunter.SeniorHunterDal.ExecuteNonQuery(_UpdateCommBRoad);
+                                                    BSeniorHunter.IBJw_SeniorHunter.SetParameter(_UpdateCommBRoad, _Model, _UpdateColumns.ToArray());
+                                                    BSeniorHunter.IBJw_SeniorHunter.ExecuteNonQuery(_UpdateCommBRoad);
                                                     // The tag reset runs after the main update for the
                                                     // same UUID. It is skipped when IgnoreTagCheck is
                                                     // set to any value other than zero.
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        BSeniorHunter.SeniorHunterDal.SetParameter(_TagCommBRoad, DBHunterConst.UUID_LocalName, _Model.UUID);
-                                                        BSeniorHunter.SeniorHunterDal.ExecuteNonQuery(_TagCommBRoad);
+                                                        BSeniorHunter.IBJw_SeniorHunter.SetParameter(_TagCommBRoad, DBHunterConst.UUID_LocalName, _Model.UUID);
+                                                        BSeniorHunter.IBJw_SeniorHunter.ExecuteNonQuery(_TagCommBRoad);
                                                     }
                                                     #endregion
 
@@ -468,20 +468,20 @@ namespace Editor.BLL.EditorDB
                             //查询
                             List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                            SqlWhere _Where = BSeniorHunter.SeniorHunterDal.GetWhereContain(ESqlConnectionSign.And, DataColumnName.UUID_LocalName, taskUuid);
+                            SqlWhere _Where = BSeniorHunter.IBJw_SeniorHunter.GetWhereContain(ESqlConnectionSign.And, DataColumnName.UUID_LocalName, taskUuid);
 
                             _Wheres.Add(_Where);
 
-                            using (DbCommand _SelectCommBRoad = BSeniorHunter.SeniorHunterDal.GetSelectCommand(_DBHelper.Conn,
+                            using (DbCommand _SelectCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetSelectCommand(_DBHelper.Conn,
                                 _Wheres, null, null, _SelectColumn))
                             {
-                                using (DbCommand _UpdateCommBRoad = BSeniorHunter.SeniorHunterDal.GetUpdateCommand(_DBHelper.Conn,
+                                using (DbCommand _UpdateCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetUpdateCommand(_DBHelper.Conn,
                                         0,
                                         _UpdateColumn))
                                 {
-                                    using (DbCommand _TagCommBRoad = BSeniorHunter.SeniorHunterDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _TagCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (var _ReaderBRoad = BSeniorHunter.SeniorHunterDal.ExecuteReader(_SelectCommBRoad))
+                                        using (var _ReaderBRoad = BSeniorHunter.IBJw_SeniorHunter.ExecuteReader(_SelectCommBRoad))
                                         {
                                             if (_ReaderBRoad != null)
                                             {
@@ -552,16 +552,16 @@ namespace Editor.BLL.EditorDB
                                                     _Model.LastUpdateTime = _UpdateTime;
 
                                                     //更新数据
-                                                    BSeniorHunter.SeniorHunterDal.SetParameter(_UpdateCommBRoad, DataColumnName.UUID_LocalName, _Model.UUID);
+                                                    BSeniorHunter.IBJw_SeniorHunter.SetParameter(_UpdateCommBRoad, DataColumnName.UUID_LocalName, _Model.UUID);
                                                     // Only Tag, LocalStatus and LastUpdateTime are
                                                     // written. No content field is changed by this
                                                     // method.
-                                                    BSeniorHunter.SeniorHunterDal.SetParameter(_UpdateCommBRoad, _Model, _UpdateColumn.ToArray());
-                                                    BSeniorHunter.SeniorHunterDal.ExecuteNonQuery(_UpdateCommBRoad);
+                                                    BSeniorHunter.IBJw_SeniorHunter.SetParameter(_UpdateCommBRoad, _Model, _UpdateColumn.ToArray());
+                                                    BSeniorHunter.IBJw_SeniorHunter.ExecuteNonQuery(_UpdateCommBRoad);
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        BSeniorHunter.SeniorHunterDal.SetParameter(_TagCommBRoad, DataColumnName.UUID_LocalName, _Model.UUID);
-                                                        BSeniorHunter.SeniorHunterDal.ExecuteNonQuery(_TagCommBRoad);
+                                                        BSeniorHunter.IBJw_SeniorHunter.SetParameter(_TagCommBRoad, DataColumnName.UUID_LocalName, _Model.UUID);
+                                                        BSeniorHunter.IBJw_SeniorHunter.ExecuteNonQuery(_TagCommBRoad);
                                                     }
                                                     #endregion
 
@@ -698,18 +698,18 @@ namespace Editor.BLL.EditorDB
 
                             //查询
                             List<SqlWhere> _Wheres = new List<SqlWhere>();
-                            SqlWhere _Where = BSeniorHunter.SeniorHunterDal.GetWhereContain(ESqlConnectionSign.And, DataColumnName.UUID_LocalName, taskUuid);
+                            SqlWhere _Where = BSeniorHunter.IBJw_SeniorHunter.GetWhereContain(ESqlConnectionSign.And, DataColumnName.UUID_LocalName, taskUuid);
                             _Wheres.Add(_Where);
-                            using (DbCommand _SelectCommBRoad = BSeniorHunter.SeniorHunterDal.GetSelectCommand(_DBHelper.Conn,
+                            using (DbCommand _SelectCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetSelectCommand(_DBHelper.Conn,
                                 _Wheres, null, null, _SelectColumn))
                             {
-                                using (DbCommand _UpdateCommBRoad = BSeniorHunter.SeniorHunterDal.GetUpdateCommand(_DBHelper.Conn,
+                                using (DbCommand _UpdateCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetUpdateCommand(_DBHelper.Conn,
                                         0,
                                         _UpdateColumn))
                                 {
-                                    using (DbCommand _TagCommBRoad = BSeniorHunter.SeniorHunterDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                    using (DbCommand _TagCommBRoad = BSeniorHunter.IBJw_SeniorHunter.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                     {
-                                        using (var _ReaderBRoad = BSeniorHunter.SeniorHunterDal.ExecuteReader(_SelectCommBRoad))
+                                        using (var _ReaderBRoad = BSeniorHunter.IBJw_SeniorHunter.ExecuteReader(_SelectCommBRoad))
                                         {
                                             if (_ReaderBRoad != null)
                                             {
@@ -773,16 +773,16 @@ namespace Editor.BLL.EditorDB
                                                     _Model.LastUpdateTime = _UpdateTime;
 
                                                     //更新数据
-                                                    BSeniorHunter.SeniorHunterDal.SetParameter(_UpdateCommBRoad, DataColumnName.UUID_LocalName, _Model.UUID);
-                                                    BSeniorHunter.SeniorHunterDal.SetParameter(_UpdateCommBRoad, _Model, 
+                                                    BSeniorHunter.IBJw_SeniorHunter.SetParameter(_UpdateCommBRoad, DataColumnName.UUID_LocalName, _Model.UUID);
+                                                    BSeniorHunter.IBJw_SeniorHunter.SetParameter(_UpdateCommBRoad, _Model, 
                                                         _UpdateColumn.ToArray());
-                                                    BSeniorHunter.SeniorHunterDal.ExecuteNonQuery(_UpdateCommBRoad);
+                                                    BSeniorHunter.IBJw_SeniorHunter.ExecuteNonQuery(_UpdateCommBRoad);
                                                     // The tag reset happens only when IgnoreTagCheck is
                                                     // zero.
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
-                                                        BSeniorHunter.SeniorHunterDal.SetParameter(_TagCommBRoad, DataColumnName.UUID_LocalName, _Model.UUID);
-                                                        BSeniorHunter.SeniorHunterDal.ExecuteNonQuery(_TagCommBRoad);
+                                                        BSeniorHunter.IBJw_SeniorHunter.SetParameter(_TagCommBRoad, DataColumnName.UUID_LocalName, _Model.UUID);
+                                                        BSeniorHunter.IBJw_SeniorHunter.ExecuteNonQuery(_TagCommBRoad);
                                                     }
 
                                                     _TreeStatus.Add(EDataType.HeadTag, _Model.GroupUUID);
@@ -881,7 +881,7 @@ namespace Editor.BLL.EditorDB
 
                             // One insert command is reused for every group row in the chunk, and
                             // its parameters are rebound before each execute.
-                            using (DbCommand _InsertComm = BSeniorHunter.SeniorHunterDal.GetInsertCommand(_DBHelper.Conn))
+                            using (DbCommand _InsertComm = BSeniorHunter.IBJw_SeniorHunter.GetInsertCommand(_DBHelper.Conn))
                             {
                                 BGroup.GetDataReader(_DBHelper.Conn,
                                     _Wheres, null, null, (_ReaderBRoad) =>

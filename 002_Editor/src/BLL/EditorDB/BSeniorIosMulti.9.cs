@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
                     List<Editor.Domain.SQL.Model.SqlWhere> sqlWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
                     // Filters the select to the given UUIDs. An empty taskUuid list selects no
                     // rows, so nothing is updated.
-                    Editor.Domain.SQL.Model.SqlWhere taskwhere = BSeniorIosMulti.LfJFfcoTj98.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere taskwhere = BSeniorIosMulti._idal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 
 
                     sqlWheres.Add(taskwhere);
@@ -96,13 +96,13 @@ namespace Editor.BLL.EditorDB
 
 
                     };
-                    using (System.Data.Common.DbCommand comm = BSeniorIosMulti.LfJFfcoTj98.GetSelectUnionComm(_DBHelper.Conn, sqlWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null))
+                    using (System.Data.Common.DbCommand comm = BSeniorIosMulti._idal.GetSelectUnionComm(_DBHelper.Conn, sqlWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null))
                     {
                         // The update and tag commands are built once, with 0 as a placeholder
                         // UUID. The real UUID is bound for each row before execution.
-                        using (System.Data.Common.DbCommand updateComm = BSeniorIosMulti.LfJFfcoTj98.GetUpdateCommand(_DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
+                        using (System.Data.Common.DbCommand updateComm = BSeniorIosMulti._idal.GetUpdateCommand(_DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
                         {
-                            using (System.Data.Common.DbCommand ignoreTagComm = BSeniorIosMulti.LfJFfcoTj98.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (System.Data.Common.DbCommand ignoreTagComm = BSeniorIosMulti._idal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
                                 using (System.Data.Common.DbDataReader reader = ( BSeniorIosMulti.LfJFfcoTj98 as Editor.DalInterface.Basic.IBasic).ExecuteReader(comm))
                                 {
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
                                                 // Every row in this batch gets the same _UpdateTime.
                                                 prarms.LastUpdateTime = this._UpdateTime;
                                                 ( BSeniorIosMulti.LfJFfcoTj98 as Editor.DalInterface.Basic.IBasic).SetParameter(updateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), prarms.UUID);
-                                                BSeniorIosMulti.LfJFfcoTj98.SetParameter(updateComm, prarms, this._UpdateColumns.ToArray());
+                                                BSeniorIosMulti._idal.SetParameter(updateComm, prarms, this._UpdateColumns.ToArray());
                                                 (BSeniorIosMulti.LfJFfcoTj98 as Editor.DalInterface.Basic.IBasic).ExecuteNonQuery(updateComm);
                                                 // The default-tag command runs only when
                                                 // IgnoreTagCheck is 0, and only after the update has

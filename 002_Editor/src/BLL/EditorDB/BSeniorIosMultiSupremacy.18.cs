@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
                                         // The key is set on its own because uuid is not one of
                                         // updateColumns.
                                         _Dal.SetParameter(updateCommand, "uuid", item.UUID);
-                                        BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, updateColumns);
+                                        BSeniorIosMultiSupremacy._Dal.SetParameter(updateCommand, item, updateColumns);
                                         _Dal.ExecuteNonQuery(updateCommand);
                                     }
                                     // Deleted and marked rows both count toward progress.
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
                                                     item.LastUpdateTime = DateTime.Now;
 
                                                     _Dal.SetParameter(updateCommand, "uuid", item.UUID);
-                                                    BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, updateColumns);
+                                                    BSeniorIosMultiSupremacy._Dal.SetParameter(updateCommand, item, updateColumns);
                                                     _Dal.ExecuteNonQuery(updateCommand);
                                                 }
                                                 parentDic[item.GroupUUID] = item.GroupUUID;
@@ -326,7 +326,7 @@ namespace Editor.BLL.EditorDB
                                                     item.LastUpdateTime = DateTime.Now;
 
                                                     _Dal.SetParameter(updateCommand, "uuid", item.UUID);
-                                                    BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, _UpdateColumns);
+                                                    BSeniorIosMultiSupremacy._Dal.SetParameter(updateCommand, item, _UpdateColumns);
                                                     _Dal.ExecuteNonQuery(updateCommand);
                                                 }
 
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
                                                     item.LastUpdateTime = DateTime.Now;
 
                                                     _Dal.SetParameter(updateCommand, "uuid", item.UUID);
-                                                    BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, _UpdateColumns);
+                                                    BSeniorIosMultiSupremacy._Dal.SetParameter(updateCommand, item, _UpdateColumns);
                                                     _Dal.ExecuteNonQuery(updateCommand);
                                                 }
                                                 _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, item.GroupUUID);
@@ -552,7 +552,7 @@ namespace Editor.BLL.EditorDB
                                         item.LastUpdateTime = DateTime.Now;
 
                                         _Dal.SetParameter(updateCommand, "uuid", item.UUID);
-                                        BSeniorIosMultiSupremacy.IVlzdeC2Ht.SetParameter(updateCommand, item, _UpdateColumns);
+                                        BSeniorIosMultiSupremacy._Dal.SetParameter(updateCommand, item, _UpdateColumns);
                                         _Dal.ExecuteNonQuery(updateCommand);
                                     }
                                     _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, item.GroupUUID);

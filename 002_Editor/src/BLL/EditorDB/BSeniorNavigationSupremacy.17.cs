@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) { return; }
 
                         List<SqlWhere> taskWhere = new List<SqlWhere>();
-                        SqlWhere taskWhereIn = BSeniorNavigationSupremacy.DAL.GetWhereContain(ESqlConnectionSign.Start, StringPool.Get(42344), tasks);
+                        SqlWhere taskWhereIn = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Start, StringPool.Get(42344), tasks);
                         taskWhere.Add(taskWhereIn);
                         DbCommand taskUpdateCommand = null;
                         // With a backup the changed record is inserted as a new row and the source
@@ -82,17 +82,17 @@ namespace Editor.BLL.EditorDB
                         if (aData.NeedBackup)
                         {
                             //批量导入的表数据是镜像表特殊处理
-                            taskUpdateCommand = BSeniorNavigationSupremacy.DAL.GetInsertCommand(_DBHelper.Conn);
+                            taskUpdateCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetInsertCommand(_DBHelper.Conn);
                         }
                         else
                         {
-                            taskUpdateCommand = BSeniorNavigationSupremacy.DAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
+                            taskUpdateCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                         }
-                        using (DbCommand comm = BSeniorNavigationSupremacy.DAL.GetSelectCommand(_DBHelper.Conn, taskWhere))
+                        using (DbCommand comm = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, taskWhere))
                         {
-                            using (DbCommand tagUpdateCommand = BSeniorNavigationSupremacy.DAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand tagUpdateCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader reader = BSeniorNavigationSupremacy.DAL.ExecuteReader(comm))
+                                using (DbDataReader reader = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.ExecuteReader(comm))
                                 {
                                     if (reader != null)
                                     {
@@ -183,24 +183,24 @@ namespace Editor.BLL.EditorDB
 
                                             if (aData.NeedBackup)
                                             {
-                                                BSeniorNavigationSupremacy.DAL.SetParameter(taskUpdateCommand, item);
-                                                BSeniorNavigationSupremacy.DAL.ExecuteNonQuery(taskUpdateCommand);
+                                                BSeniorNavigationSupremacy.SeniorNavigationSupremacy.SetParameter(taskUpdateCommand, item);
+                                                BSeniorNavigationSupremacy.SeniorNavigationSupremacy.ExecuteNonQuery(taskUpdateCommand);
                                             }
                                             else
                                             {
                                                 // The key parameter selects the row to update, and
                                                 // only the columns in _UpdateColumns are bound.
-                                                BSeniorNavigationSupremacy.DAL.SetParameter(taskUpdateCommand, StringPool.Get(42344), item.UUID);
-                                                BSeniorNavigationSupremacy.DAL.SetParameter(taskUpdateCommand, item, _UpdateColumns.ToArray());
-                                                BSeniorNavigationSupremacy.DAL.ExecuteNonQuery(taskUpdateCommand);
+                                                BSeniorNavigationSupremacy.SeniorNavigationSupremacy.SetParameter(taskUpdateCommand, StringPool.Get(42344), item.UUID);
+                                                BSeniorNavigationSupremacy.SeniorNavigationSupremacy.SetParameter(taskUpdateCommand, item, _UpdateColumns.ToArray());
+                                                BSeniorNavigationSupremacy.SeniorNavigationSupremacy.ExecuteNonQuery(taskUpdateCommand);
 
                                                 // The default tag command runs after the row update
                                                 // for the same UUID unless tag checks are switched
                                                 // off in the configuration.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    BSeniorNavigationSupremacy.DAL.SetParameter(tagUpdateCommand, StringPool.Get(42344), item.UUID);
-                                                    BSeniorNavigationSupremacy.DAL.ExecuteNonQuery(tagUpdateCommand);
+                                                    BSeniorNavigationSupremacy.SeniorNavigationSupremacy.SetParameter(tagUpdateCommand, StringPool.Get(42344), item.UUID);
+                                                    BSeniorNavigationSupremacy.SeniorNavigationSupremacy.ExecuteNonQuery(tagUpdateCommand);
                                                 }
                                             }
                                             // Only backup copies are added to the grid agent,

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
                     newTemplate.Copy(this.aTemplate);
                     List<SqlWhere> conditions = new List<SqlWhere>();
                     // Only the records whose UUID is in taskUuid are read.
-                    SqlWhere uuidWhere = BSeniorNavigationSupremacy.E6tzQy85Ca.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                    SqlWhere uuidWhere = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     conditions.Add(uuidWhere);
                     // The columns that ReaderToModel copies into the model. GroupName and PlanName
                     // are read separately below.
@@ -81,13 +81,13 @@ namespace Editor.BLL.EditorDB
                     };
                     // The update and tag commands are built once and reused for every row. Only
                     // their parameters are reset per record.
-                    using (DbCommand selectCommand = BSeniorNavigationSupremacy.E6tzQy85Ca.GetSelectUnionComm(this._DBHelper.Conn, conditions))
+                    using (DbCommand selectCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetSelectUnionComm(this._DBHelper.Conn, conditions))
                     {
-                        using (DbCommand updateCommand = BSeniorNavigationSupremacy.E6tzQy85Ca.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
+                        using (DbCommand updateCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
                         {
-                            using (DbCommand tagCommand = BSeniorNavigationSupremacy.E6tzQy85Ca.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
+                            using (DbCommand tagCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = BSeniorNavigationSupremacy.E6tzQy85Ca.ExecuteReader(selectCommand))
+                                using (DbDataReader reader = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.ExecuteReader(selectCommand))
                                 {
                                     if (reader != null)
                                     {
@@ -208,15 +208,15 @@ namespace Editor.BLL.EditorDB
                                             // UUID is the key that selects the row to update. It
                                             // must be set before the column values are bound and
                                             // the command runs.
-                                            BSeniorNavigationSupremacy.E6tzQy85Ca.SetParameter(updateCommand, "UUID", model.UUID);
-                                            BSeniorNavigationSupremacy.E6tzQy85Ca.SetParameter(updateCommand, model, this._UpdateColumns.ToArray());
-                                            BSeniorNavigationSupremacy.E6tzQy85Ca.ExecuteNonQuery(updateCommand);
+                                            BSeniorNavigationSupremacy.SeniorNavigationSupremacy.SetParameter(updateCommand, "UUID", model.UUID);
+                                            BSeniorNavigationSupremacy.SeniorNavigationSupremacy.SetParameter(updateCommand, model, this._UpdateColumns.ToArray());
+                                            BSeniorNavigationSupremacy.SeniorNavigationSupremacy.ExecuteNonQuery(updateCommand);
                                             // The default-tag command is skipped when
                                             // IgnoreTagCheck is nonzero.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                BSeniorNavigationSupremacy.E6tzQy85Ca.SetParameter(tagCommand, "UUID", model.UUID);
-                                                BSeniorNavigationSupremacy.E6tzQy85Ca.ExecuteNonQuery(tagCommand);
+                                                BSeniorNavigationSupremacy.SeniorNavigationSupremacy.SetParameter(tagCommand, "UUID", model.UUID);
+                                                BSeniorNavigationSupremacy.SeniorNavigationSupremacy.ExecuteNonQuery(tagCommand);
                                             }
                                             // Records the record's group so the tree status for
                                             // that group is refreshed afterwards.

@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
 					((JW_SeniorPanorama)mSeniorPanorama).UUID = GuidFactory.GetGuid(aKey);
 					// The same insert command is reused for every row, with its parameters
 					// overwritten from the current copy.
-					BSeniorPanorama.Dal.SetParameter(_InsertComm, (JW_SeniorPanorama)mSeniorPanorama);
+					BSeniorPanorama.iDao.SetParameter(_InsertComm, (JW_SeniorPanorama)mSeniorPanorama);
 					((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(_InsertComm);
 					// The grid index entry is added under the target group with the new UUID,
 					// matching the row just inserted.
@@ -86,15 +86,15 @@ namespace Editor.BLL.EditorDB
 					return;
 				}
 				List<SqlWhere> list = new List<SqlWhere>();
-				SqlWhere whereContain = BSeniorPanorama.Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+				SqlWhere whereContain = BSeniorPanorama.iDao.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 				list.Add(whereContain);
-				using (DbCommand selectCommand = BSeniorPanorama.Dal.GetSelectCommand(aDBHelper.Conn, list, null, null, Selects))
+				using (DbCommand selectCommand = BSeniorPanorama.iDao.GetSelectCommand(aDBHelper.Conn, list, null, null, Selects))
 				{
 					// The restore and delete commands are built once with a 0 placeholder and
 					// re-parameterised by UUID for each row.
-					using (DbCommand restoreCommand = BSeniorPanorama.Dal.GetRestoreCommand(aDBHelper.Conn, 0L))
+					using (DbCommand restoreCommand = BSeniorPanorama.iDao.GetRestoreCommand(aDBHelper.Conn, 0L))
 					{
-						using (DbCommand deleteCommand = BSeniorPanorama.Dal.GetDeleteCommand(aDBHelper.Conn, 0L))
+						using (DbCommand deleteCommand = BSeniorPanorama.iDao.GetDeleteCommand(aDBHelper.Conn, 0L))
 						{
 							using (DbDataReader aRd = ((IBasic)BSeniorPanorama.Dal).ExecuteReader(selectCommand))
 							{
@@ -164,13 +164,13 @@ namespace Editor.BLL.EditorDB
 					return;
 				}
 				List<SqlWhere> list = new List<SqlWhere>();
-				SqlWhere whereContain = BSeniorPanorama.Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+				SqlWhere whereContain = BSeniorPanorama.iDao.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 				list.Add(whereContain);
-				using (DbCommand selectCommand = BSeniorPanorama.Dal.GetSelectCommand(aDBHelper.Conn, list, null, null, Selects))
+				using (DbCommand selectCommand = BSeniorPanorama.iDao.GetSelectCommand(aDBHelper.Conn, list, null, null, Selects))
 				{
-					using (DbCommand updateCommand = BSeniorPanorama.Dal.GetUpdateCommand(aDBHelper.Conn, 0L, Updates))
+					using (DbCommand updateCommand = BSeniorPanorama.iDao.GetUpdateCommand(aDBHelper.Conn, 0L, Updates))
 					{
-						using (DbCommand deleteCommand = BSeniorPanorama.Dal.GetDeleteCommand(aDBHelper.Conn, 0L))
+						using (DbCommand deleteCommand = BSeniorPanorama.iDao.GetDeleteCommand(aDBHelper.Conn, 0L))
 						{
 							using (DbDataReader aRd = ((IBasic)BSeniorPanorama.Dal).ExecuteReader(selectCommand))
 							{
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
 											// Only the columns named in Updates are taken from the
 											// model. The UUID parameter set just above selects the
 											// row.
-											BSeniorPanorama.Dal.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
+											BSeniorPanorama.iDao.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(updateCommand);
 										}
 										_ParentDic[((JW_SeniorPanorama)mSeniorPanorama).GroupUUID] = ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID;
@@ -241,13 +241,13 @@ namespace Editor.BLL.EditorDB
 					return;
 				}
 				List<SqlWhere> list = new List<SqlWhere>();
-				SqlWhere whereContain = BSeniorPanorama.Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+				SqlWhere whereContain = BSeniorPanorama.iDao.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 				list.Add(whereContain);
-				using (DbCommand selectCommand = BSeniorPanorama.Dal.GetSelectCommand(aDBHelper.Conn, list, null, null, Selects))
+				using (DbCommand selectCommand = BSeniorPanorama.iDao.GetSelectCommand(aDBHelper.Conn, list, null, null, Selects))
 				{
-					using (DbCommand updateCommand = BSeniorPanorama.Dal.GetUpdateCommand(aDBHelper.Conn, 0L, Updates))
+					using (DbCommand updateCommand = BSeniorPanorama.iDao.GetUpdateCommand(aDBHelper.Conn, 0L, Updates))
 					{
-						using (DbCommand deleteCommand = BSeniorPanorama.Dal.GetDeleteCommand(aDBHelper.Conn, 0L))
+						using (DbCommand deleteCommand = BSeniorPanorama.iDao.GetDeleteCommand(aDBHelper.Conn, 0L))
 						{
 							using (DbDataReader aRd = ((IBasic)BSeniorPanorama.Dal).ExecuteReader(selectCommand))
 							{
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
 										long guid = GuidFactory.GetGuid(aKey);
 										// The command is given the source UUID, so it runs before
 										// the source row is deleted or updated below.
-										DbCommand addDeleteCommand = BSeniorPanorama.Dal.GetDeleteReAddCommand(aDBHelper.Conn, ((JW_SeniorPanorama)mSeniorPanorama).UUID, ((JW_SeniorPanorama)mSeniorPanorama).PlanUUID, ((JW_SeniorPanorama)mSeniorPanorama).PlanID, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID, ((JW_SeniorPanorama)mSeniorPanorama).GroupID, guid);
+										DbCommand addDeleteCommand = BSeniorPanorama.iDao.GetDeleteReAddCommand(aDBHelper.Conn, ((JW_SeniorPanorama)mSeniorPanorama).UUID, ((JW_SeniorPanorama)mSeniorPanorama).PlanUUID, ((JW_SeniorPanorama)mSeniorPanorama).PlanID, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID, ((JW_SeniorPanorama)mSeniorPanorama).GroupID, guid);
 										((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(addDeleteCommand);
 										// The grid index gets the new copy under the unchanged
 										// group. The original's entry is removed only when that
@@ -287,7 +287,7 @@ namespace Editor.BLL.EditorDB
 											((JW_SeniorPanorama)mSeniorPanorama).Tag = ETagType.SYNC;
 											((JW_SeniorPanorama)mSeniorPanorama).LastUpdateTime = DateTime.Now;
 											((IBasic)BSeniorPanorama.Dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											BSeniorPanorama.Dal.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
+											BSeniorPanorama.iDao.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(updateCommand);
 										}
 										// Only the item's own group is marked, because the copy
@@ -327,13 +327,13 @@ namespace Editor.BLL.EditorDB
 					return;
 				}
 				List<SqlWhere> list = new List<SqlWhere>();
-				SqlWhere whereContain = BSeniorPanorama.Dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+				SqlWhere whereContain = BSeniorPanorama.iDao.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 				list.Add(whereContain);
-				using (DbCommand selectCommand = BSeniorPanorama.Dal.GetSelectCommand(aDBHelper.Conn, list, null, null, Selects))
+				using (DbCommand selectCommand = BSeniorPanorama.iDao.GetSelectCommand(aDBHelper.Conn, list, null, null, Selects))
 				{
-					using (DbCommand updateCommand = BSeniorPanorama.Dal.GetUpdateCommand(aDBHelper.Conn, 0L, Updates))
+					using (DbCommand updateCommand = BSeniorPanorama.iDao.GetUpdateCommand(aDBHelper.Conn, 0L, Updates))
 					{
-						using (DbCommand deleteCommand = BSeniorPanorama.Dal.GetDeleteCommand(aDBHelper.Conn, 0L))
+						using (DbCommand deleteCommand = BSeniorPanorama.iDao.GetDeleteCommand(aDBHelper.Conn, 0L))
 						{
 							using (DbDataReader aRd = ((IBasic)BSeniorPanorama.Dal).ExecuteReader(selectCommand))
 							{
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
 										long guid = GuidFactory.GetGuid(aKey);
 										// Plan and group come from aParentGroup, not from the
 										// source row, which places the copy in the target group.
-										DbCommand copyCommand = BSeniorPanorama.Dal.GetCopyCommand(aDBHelper.Conn, ((JW_SeniorPanorama)mSeniorPanorama).UUID, ((JW_Group)aParentGroup).PlanUUID, ((JW_Group)aParentGroup).PlanID, ((JW_Group)aParentGroup).UUID, ((JW_Group)aParentGroup).ID, guid);
+										DbCommand copyCommand = BSeniorPanorama.iDao.GetCopyCommand(aDBHelper.Conn, ((JW_SeniorPanorama)mSeniorPanorama).UUID, ((JW_Group)aParentGroup).PlanUUID, ((JW_Group)aParentGroup).PlanID, ((JW_Group)aParentGroup).UUID, ((JW_Group)aParentGroup).ID, guid);
 										((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(copyCommand);
 										aGridAgent.Add(EDataType.SENIOR_PANORAMA, ((JW_Group)aParentGroup).UUID, guid);
 										// The target group is marked here, and the source group is
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
 											((JW_SeniorPanorama)mSeniorPanorama).Tag = ETagType.SYNC;
 											((JW_SeniorPanorama)mSeniorPanorama).LastUpdateTime = DateTime.Now;
 											((IBasic)BSeniorPanorama.Dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-											BSeniorPanorama.Dal.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
+											BSeniorPanorama.iDao.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(updateCommand);
 										}
 										aTreeStatus.Add(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);

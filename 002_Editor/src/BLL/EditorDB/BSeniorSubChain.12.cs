@@ -94,7 +94,7 @@ namespace Editor.BLL.EditorDB
                 int _TaskCurrentCount = 0;
                 // The progress total is counted with no filter. The current count advances for
                 // both skipped and checked rows, so it can reach this total.
-                int _TaskTotalCount = BSeniorSubChain._Dal.GetTaskCount(null);
+                int _TaskTotalCount = BSeniorSubChain.mData.GetTaskCount(null);
                 // Any group's exception clears this flag. Each group callback then returns on
                 // entry, so one failure ends the rest of the run.
                 bool _TaskResult = true;
@@ -112,18 +112,18 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _Where = new List<SqlWhere>();
                         // Restricts the select to rows whose GroupUUID is the group of this
                         // callback.
-                        SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
+                        SqlWhere _Where1 = BSeniorSubChain.mData.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
                         _Where.Add(_Where1);
                         // The select, update and tag commands are prepared once per group and
                         // re-parameterised for each row. Update and tag check are both keyed by
                         // UUID.
-                        using (DbCommand _SelectComm = BSeniorSubChain._Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
+                        using (DbCommand _SelectComm = BSeniorSubChain.mData.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                         {
-                            using (DbCommand _UpdateComm = BSeniorSubChain._Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                            using (DbCommand _UpdateComm = BSeniorSubChain.mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                             {
-                                using (DbCommand _TagCheck = BSeniorSubChain._Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (DbCommand _TagCheck = BSeniorSubChain.mData.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader _Reader = BSeniorSubChain._Dal.ExecuteReader(_SelectComm))
+                                    using (DbDataReader _Reader = BSeniorSubChain.mData.ExecuteReader(_SelectComm))
                                     {
                                         // A null reader is treated as a group with nothing to
                                         // check.
@@ -220,20 +220,20 @@ namespace Editor.BLL.EditorDB
                                                     //统一更新时间
                                                     _DataItem.LastUpdateTime = _UpdateTime;
                                                     //更新到数据库
-                                                    BSeniorSubChain._Dal.SetParameter(_UpdateComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
+                                                    BSeniorSubChain.mData.SetParameter(_UpdateComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
                                                     // Binds only TAG, LOCAL_STATUS and LAST_UPDATE_TIME
                                                     // from the model. No other column of the row is
                                                     // written.
-                                                    BSeniorSubChain._Dal.SetParameter(_UpdateComm, _DataItem, _UpdateColumn.ToArray());
-                                                    BSeniorSubChain._Dal.ExecuteNonQuery(_UpdateComm);
+                                                    BSeniorSubChain.mData.SetParameter(_UpdateComm, _DataItem, _UpdateColumn.ToArray());
+                                                    BSeniorSubChain.mData.ExecuteNonQuery(_UpdateComm);
                                                     //变更标记清理
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         // The tag check runs after the update, so it sees
                                                         // the TAG just written. It is skipped entirely when
                                                         // IgnoreTagCheck is non-zero.
-                                                        BSeniorSubChain._Dal.SetParameter(_TagCheck, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
-                                                        BSeniorSubChain._Dal.ExecuteNonQuery(_TagCheck);
+                                                        BSeniorSubChain.mData.SetParameter(_TagCheck, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
+                                                        BSeniorSubChain.mData.ExecuteNonQuery(_TagCheck);
                                                     }
                                                     // Marks the row's group in the tree edit status, so
                                                     // that group's state reflects this check.
@@ -336,7 +336,7 @@ namespace Editor.BLL.EditorDB
                         // reassignment to the parent made just above.
                         item.GroupUUID = iBSDH.GetGroupUUID(item.GroupID);
                     }
-                    using (DbCommand _InsertComm = BSeniorSubChain._Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (DbCommand _InsertComm = BSeniorSubChain.mData.GetInsertCommand(_DBHelper.Conn))
                     {
                         //内存统计表清除
                         GroupFactory _GroupAgent = new GroupFactory();
@@ -352,8 +352,8 @@ namespace Editor.BLL.EditorDB
                             // becomes a new row.
                             data.ID = 0;
                             data.UUID = GuidFactory.GetGuid(aKey);
-                            BSeniorSubChain._Dal.SetParameter(_InsertComm, data);
-                            BSeniorSubChain._Dal.ExecuteNonQuery(_InsertComm);
+                            BSeniorSubChain.mData.SetParameter(_InsertComm, data);
+                            BSeniorSubChain.mData.ExecuteNonQuery(_InsertComm);
                             // Registers the new row in the grid index under its group, alongside
                             // the tree status for the same group.
                             _GridAgent.Add(EDataType.SeniorSubChain, data.GroupUUID, data.UUID);
@@ -392,7 +392,7 @@ namespace Editor.BLL.EditorDB
             {
                 TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
                 int _TaskCurrentCount = 0;
-                int _TaskTotalCount = BSeniorSubChain._Dal.GetTaskCount(null);
+                int _TaskTotalCount = BSeniorSubChain.mData.GetTaskCount(null);
                 bool _TaskResult = true;
                 // Total for progress reporting is the unfiltered chain count, while the current
                 // count rises once per inserted copy.
@@ -420,7 +420,7 @@ namespace Editor.BLL.EditorDB
                          // Limits the reader to rows of the group of this callback.
                          SqlWhere _Where1 = DalFactory.EditorDB.Group.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
                          _Where.Add(_Where1);
-                         using (DbCommand _InsertComm = BSeniorSubChain._Dal.GetInsertCommand(_DBHelper.Conn))
+                         using (DbCommand _InsertComm = BSeniorSubChain.mData.GetInsertCommand(_DBHelper.Conn))
                          {
                              BGroup.GetDataReader(
                                  _DBHelper.Conn, _Where, null, null,
@@ -458,8 +458,8 @@ namespace Editor.BLL.EditorDB
                                                  // existing one.
                                                  item.UUID = GuidFactory.GetGuid(aKey);
                                              }
-                                             BSeniorSubChain._Dal.SetParameter(_InsertComm, item);
-                                             BSeniorSubChain._Dal.ExecuteNonQuery(_InsertComm);
+                                             BSeniorSubChain.mData.SetParameter(_InsertComm, item);
+                                             BSeniorSubChain.mData.ExecuteNonQuery(_InsertComm);
                                              // Adds the copy to the grid index and the tree status
                                              // under the group it was inserted into.
                                              _GridAgent.Add(EDataType.SeniorSubChain, item.GroupUUID, item.UUID);
@@ -499,7 +499,7 @@ namespace Editor.BLL.EditorDB
             {
                 TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
                 int _TaskCurrentCount = 0;
-                int _TaskTotalCount = BSeniorSubChain._Dal.GetTaskCount(null);
+                int _TaskTotalCount = BSeniorSubChain.mData.GetTaskCount(null);
                 bool _TaskResult = true;
                 //删除数据时同步计算需要导入索引表的父级UUID
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
                              return;
                          }
                          List<SqlWhere> _Where = new List<SqlWhere>();
-                         SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
+                         SqlWhere _Where1 = BSeniorSubChain.mData.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
                          _Where.Add(_Where1);
                          //查询涉及的主表
                          SqlColumn[] _SelectColumn = new SqlColumn[]{
@@ -535,13 +535,13 @@ namespace Editor.BLL.EditorDB
                              EditorDB.Group.LocalStatus,
                              EditorDB.Group.LastUpdateTime
                          };
-                         using (DbCommand _SelectComm = BSeniorSubChain._Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
+                         using (DbCommand _SelectComm = BSeniorSubChain.mData.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                          {
-                             using (DbCommand _ResetComm = BSeniorSubChain._Dal.GetRestoreCommand(_DBHelper.Conn, 0))
+                             using (DbCommand _ResetComm = BSeniorSubChain.mData.GetRestoreCommand(_DBHelper.Conn, 0))
                              {
-                                 using (DbCommand _DeleteComm = BSeniorSubChain._Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                                 using (DbCommand _DeleteComm = BSeniorSubChain.mData.GetDeleteCommand(_DBHelper.Conn, 0))
                                  {
-                                     using (DbDataReader _Reader = BSeniorSubChain._Dal.ExecuteReader(_SelectComm))
+                                     using (DbDataReader _Reader = BSeniorSubChain.mData.ExecuteReader(_SelectComm))
                                      {
                                          if (_Reader != null)
                                          {
@@ -569,20 +569,20 @@ namespace Editor.BLL.EditorDB
                                                      _GridAgent.Delete(EDataType.SeniorSubChain, _DataItem.UUID);
                                                      //删除数据
 
-                                                     BSeniorSubChain._Dal.SetParameter(_DeleteComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
+                                                     BSeniorSubChain.mData.SetParameter(_DeleteComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
                                                      // The grid index entry is removed before the row is
                                                      // deleted, so the index never keeps a UUID for a
                                                      // removed Add row past this point.
-                                                     BSeniorSubChain._Dal.ExecuteNonQuery(_DeleteComm);
+                                                     BSeniorSubChain.mData.ExecuteNonQuery(_DeleteComm);
                                                  }
                                                  else
                                                  {
                                                      //变更标记重置
 
-                                                     BSeniorSubChain._Dal.SetParameter(_ResetComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
+                                                     BSeniorSubChain.mData.SetParameter(_ResetComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
                                                      ////还原字段
 
-                                                     BSeniorSubChain._Dal.ExecuteNonQuery(_ResetComm);
+                                                     BSeniorSubChain.mData.ExecuteNonQuery(_ResetComm);
                                                  }
                                                  // Recorded for deleted and restored rows alike, so
                                                  // every group touched is collected once.
@@ -625,7 +625,7 @@ namespace Editor.BLL.EditorDB
             {
                 TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
                 int _TaskCurrentCount = 0;
-                int _TaskTotalCount = BSeniorSubChain._Dal.GetTaskCount(null);
+                int _TaskTotalCount = BSeniorSubChain.mData.GetTaskCount(null);
                 bool _TaskResult = true;
                 //删除数据时同步计算需要导入索引表的父级UUID
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -638,7 +638,7 @@ namespace Editor.BLL.EditorDB
                              return;
                          }
                          List<SqlWhere> _Where = new List<SqlWhere>();
-                         SqlWhere _Where1 = BSeniorSubChain._Dal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
+                         SqlWhere _Where1 = BSeniorSubChain.mData.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, EditorDB.SeniorSubChain.GroupUUID, taskUuid);
                          _Where.Add(_Where1);
                          //查询涉及的主表
                          SqlColumn[] _SelectColumns = new SqlColumn[]{
@@ -687,13 +687,13 @@ namespace Editor.BLL.EditorDB
 
                          // Only the listed columns are read. The update writes back just tag, time
                          // and status from these values.
-                         using (DbCommand _SelectComm = BSeniorSubChain._Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
+                         using (DbCommand _SelectComm = BSeniorSubChain.mData.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                          {
-                             using (DbCommand _UpdateComm = BSeniorSubChain._Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                             using (DbCommand _UpdateComm = BSeniorSubChain.mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                              {
-                                 using (DbCommand _DeleteComm = BSeniorSubChain._Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                                 using (DbCommand _DeleteComm = BSeniorSubChain.mData.GetDeleteCommand(_DBHelper.Conn, 0))
                                  {
-                                     using (DbDataReader _Reader = BSeniorSubChain._Dal.ExecuteReader(_SelectComm))
+                                     using (DbDataReader _Reader = BSeniorSubChain.mData.ExecuteReader(_SelectComm))
                                      {
                                          if (_Reader != null)
                                          {
@@ -718,10 +718,10 @@ namespace Editor.BLL.EditorDB
                                                      _GridAgent.Delete(EDataType.SeniorSubChain, _DataItem.UUID);
                                                      //删除数据
 
-                                                     BSeniorSubChain._Dal.SetParameter(_DeleteComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
+                                                     BSeniorSubChain.mData.SetParameter(_DeleteComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
                                                      // The grid index entry is removed before the row
                                                      // itself is deleted.
-                                                     BSeniorSubChain._Dal.ExecuteNonQuery(_DeleteComm);
+                                                     BSeniorSubChain.mData.ExecuteNonQuery(_DeleteComm);
                                                  }
                                                  else
                                                  {
@@ -732,12 +732,12 @@ namespace Editor.BLL.EditorDB
                                                      _DataItem.LastUpdateTime = DateTime.Now;
                                                      ////还原字段
 
-                                                     BSeniorSubChain._Dal.SetParameter(_UpdateComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
+                                                     BSeniorSubChain.mData.SetParameter(_UpdateComm, EditorDB.SeniorSubChain.UUID, _DataItem.UUID);
                                                      // Binds only TAG, LAST_UPDATE_TIME and LOCAL_STATUS.
                                                      // LOCAL_STATUS is written back unchanged from the
                                                      // read.
-                                                     BSeniorSubChain._Dal.SetParameter(_UpdateComm, _DataItem, _UpdateColumns);
-                                                     BSeniorSubChain._Dal.ExecuteNonQuery(_UpdateComm);
+                                                     BSeniorSubChain.mData.SetParameter(_UpdateComm, _DataItem, _UpdateColumns);
+                                                     BSeniorSubChain.mData.ExecuteNonQuery(_UpdateComm);
                                                  }
                                                  // Recorded for deleted and reset rows alike, so
                                                  // every group touched is collected once.

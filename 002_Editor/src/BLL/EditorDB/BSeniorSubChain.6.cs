@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
                 };
 
                 // Selects every row whose group column equals aOldGroupUUID.
-                SqlWhere _WhereGroup = BSeniorSubChain.jItz7QmB3t.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorSubChain.__ttpMgEWU, aOldGroupUUID);
+                SqlWhere _WhereGroup = BSeniorSubChain.mData.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorSubChain.__ttpMgEWU, aOldGroupUUID);
 
                 List<SqlWhere> _Where = new List<SqlWhere>
                 {
@@ -289,16 +289,16 @@ namespace Editor.BLL.EditorDB
                 // duplicates.
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 //生成SQL语句
-                using (DbCommand _SelectCommand = BSeniorSubChain.jItz7QmB3t.GetSelectCommand(aConn, _Where, aColumns: _SelectColumns))
+                using (DbCommand _SelectCommand = BSeniorSubChain.mData.GetSelectCommand(aConn, _Where, aColumns: _SelectColumns))
                 {
                     //更新删除命令
-                    using (var _UpdateCommand = BSeniorSubChain.jItz7QmB3t.GetUpdateCommand(aConn, UUIDValue: 0, _UpdateColumns))
+                    using (var _UpdateCommand = BSeniorSubChain.mData.GetUpdateCommand(aConn, UUIDValue: 0, _UpdateColumns))
                     {
                         //彻底删除
-                        using (var _DeleteCommand = BSeniorSubChain.jItz7QmB3t.GetDeleteCommand(aConn, UUIDValue: 0))
+                        using (var _DeleteCommand = BSeniorSubChain.mData.GetDeleteCommand(aConn, UUIDValue: 0))
                         {
                             //执行SQL语句
-                            using (var reader = BSeniorSubChain.jItz7QmB3t.ExecuteReader(_SelectCommand))
+                            using (var reader = BSeniorSubChain.mData.ExecuteReader(_SelectCommand))
                             {
                                 if (reader != null)
                                 {
@@ -318,14 +318,14 @@ namespace Editor.BLL.EditorDB
                                         //生成数据前台主键
                                         long _UUID = Factory.GuidFactory.GetGuid(aKey);
                                         //生成SQL语句
-                                        DbCommand _UpdateCopyCommand = BSeniorSubChain.jItz7QmB3t.GetDeleteReAddCommand(
+                                        DbCommand _UpdateCopyCommand = BSeniorSubChain.mData.GetDeleteReAddCommand(
                                             aConn, _Model.UUID, //原ID
                                             aNewPlanUUID, //隶属的计划
                                             0, aNewGroupUUID, 0, //隶属的组
                                             _UUID
                                             );
                                         //执行SQL语句
-                                        BSeniorSubChain.jItz7QmB3t.ExecuteNonQuery(_UpdateCopyCommand);
+                                        BSeniorSubChain.mData.ExecuteNonQuery(_UpdateCopyCommand);
                                         // The new row is recorded in the grid under the new group.
                                         aGridAgent.Add(CommEnum.EDataType.SubClassJunction, aNewGroupUUID, _UUID);
 
@@ -334,17 +334,17 @@ namespace Editor.BLL.EditorDB
                                             //层级格子编辑状态
                                             aGridAgent.Delete(CommEnum.EDataType.SubClassJunction, _Model.UUID);
 
-                                            BSeniorSubChain.jItz7QmB3t.SetParameter(_DeleteCommand, JW_SeniorSubChain.__ttdKzShAN, _Model.UUID);
-                                            BSeniorSubChain.jItz7QmB3t.ExecuteNonQuery(_DeleteCommand);
+                                            BSeniorSubChain.mData.SetParameter(_DeleteCommand, JW_SeniorSubChain.__ttdKzShAN, _Model.UUID);
+                                            BSeniorSubChain.mData.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
                                             _Model.Tag = CommEnum.ETagType.Remove;
                                             _Model.LastUpdateTime = System.DateTime.Now;
 
-                                            BSeniorSubChain.jItz7QmB3t.SetParameter(_UpdateCommand, JW_SeniorSubChain.__ttdKzShAN, _Model.UUID);
-                                            BSeniorSubChain.jItz7QmB3t.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
-                                            BSeniorSubChain.jItz7QmB3t.ExecuteNonQuery(_UpdateCommand);
+                                            BSeniorSubChain.mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.__ttdKzShAN, _Model.UUID);
+                                            BSeniorSubChain.mData.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
+                                            BSeniorSubChain.mData.ExecuteNonQuery(_UpdateCommand);
                                         }
 
                                         //树编辑状态

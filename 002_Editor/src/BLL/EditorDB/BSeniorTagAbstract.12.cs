@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
                 if (DatasetIDS.Count > 0)
                 {
                     var array = DatasetIDS.Select(w => w.DatasetUUID).ToArray();
-                    var _WhereGroupUUIDIn = BSeniorTagAbstract.Dal.GetWhereContain(ESqlConnectionSign.And,
+                    var _WhereGroupUUIDIn = BSeniorTagAbstract.iDal.GetWhereContain(ESqlConnectionSign.And,
                                                         BSeniorTagAbstract.Dal.FormatColumn("GroupUUID"), array);
                     aWhere.Add(_WhereGroupUUIDIn);
                 }
@@ -93,13 +93,13 @@ namespace Editor.BLL.EditorDB
 
                 // The select, update and default-tag commands share one connection, and the
                 // updates run while the reader is still open on it.
-                using (System.Data.Common.DbCommand aCommSelect = BSeniorTagAbstract.Dal.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
+                using (System.Data.Common.DbCommand aCommSelect = BSeniorTagAbstract.iDal.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
                 {
-                    using (System.Data.Common.DbCommand aCommUpdate = BSeniorTagAbstract.Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                    using (System.Data.Common.DbCommand aCommUpdate = BSeniorTagAbstract.iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                     {
-                        using (System.Data.Common.DbCommand aCommDefaultTag = BSeniorTagAbstract.Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (System.Data.Common.DbCommand aCommDefaultTag = BSeniorTagAbstract.iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader _Reader = BSeniorTagAbstract.Dal.ExecuteReader(aCommSelect))
+                            using (DbDataReader _Reader = BSeniorTagAbstract.iDal.ExecuteReader(aCommSelect))
                             {
                                 if (_Reader != null)
                                 {
@@ -210,9 +210,9 @@ namespace Editor.BLL.EditorDB
                                         // named after DalSelectColumns[1], and the values set by
                                         // SetParameter change per row.
                                         aCommUpdate.Parameters[BSeniorTagAbstract.DalSelectColumns[1].ColumnName].Value = aData.UUID;
-                                        BSeniorTagAbstract.Dal.SetParameter(aCommUpdate,
+                                        BSeniorTagAbstract.iDal.SetParameter(aCommUpdate,
                                             aData, _UpdateColumn.ToArray());
-                                        BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommUpdate);
+                                        BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommUpdate);
                                         //更新相关语料默认标记的处理表
                                         if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                         {
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
                                             // the same key parameter as the update. It runs after
                                             // the update, so it sees the row as just written.
                                             aCommDefaultTag.Parameters[BSeniorTagAbstract.DalSelectColumns[1].ColumnName].Value = aData.UUID;
-                                            BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommDefaultTag);
+                                            BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommDefaultTag);
                                         }
 
                                         _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorTagAbstract, aData.GroupUUID);
@@ -314,19 +314,19 @@ namespace Editor.BLL.EditorDB
                         // Each chunk reads only the rows whose UUID is in that chunk.
                         List<SqlWhere> aWhere = new List<SqlWhere>();
                         //当前范围
-                        SqlWhere _WhereTaskData = BSeniorTagAbstract.Dal.GetWhereContain(ESqlConnectionSign.And,
+                        SqlWhere _WhereTaskData = BSeniorTagAbstract.iDal.GetWhereContain(ESqlConnectionSign.And,
                               "UUID", taskUuid);
                         aWhere.Add(_WhereTaskData);
 
                         // The commands are rebuilt for each chunk and disposed when it ends. All
                         // chunks share the one connection opened above.
-                        using (System.Data.Common.DbCommand aCommSelect = BSeniorTagAbstract.Dal.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
+                        using (System.Data.Common.DbCommand aCommSelect = BSeniorTagAbstract.iDal.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
                         {
-                            using (System.Data.Common.DbCommand aCommUpdate = BSeniorTagAbstract.Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                            using (System.Data.Common.DbCommand aCommUpdate = BSeniorTagAbstract.iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                             {
-                                using (System.Data.Common.DbCommand aCommDefaultTag = BSeniorTagAbstract.Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (System.Data.Common.DbCommand aCommDefaultTag = BSeniorTagAbstract.iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader _Reader = BSeniorTagAbstract.Dal.ExecuteReader(aCommSelect))
+                                    using (DbDataReader _Reader = BSeniorTagAbstract.iDal.ExecuteReader(aCommSelect))
                                     {
                                         if (_Reader != null)
                                         {
@@ -410,14 +410,14 @@ namespace Editor.BLL.EditorDB
                                                 // chunk, and only the key and the column values
                                                 // change.
                                                 aCommUpdate.Parameters[BSeniorTagAbstract.DalSelectColumns[1].ColumnName].Value = aData.UUID;
-                                                BSeniorTagAbstract.Dal.SetParameter(aCommUpdate,
+                                                BSeniorTagAbstract.iDal.SetParameter(aCommUpdate,
                                                     aData, _UpdateColumn.ToArray());
-                                                BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommUpdate);
+                                                BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommUpdate);
                                                 //更新相关语料默认标记的处理表
                                                 if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     aCommDefaultTag.Parameters[BSeniorTagAbstract.DalSelectColumns[1].ColumnName].Value = aData.UUID;
-                                                    BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommDefaultTag);
+                                                    BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommDefaultTag);
                                                 }
                                                 // Marks the row's group as edited so the tree can
                                                 // refresh that branch.
@@ -515,17 +515,17 @@ namespace Editor.BLL.EditorDB
 
                         List<SqlWhere> aWhere = new List<SqlWhere>();
                         //当前范围
-                        SqlWhere _WhereTaskData = BSeniorTagAbstract.Dal.GetWhereContain(ESqlConnectionSign.And,
+                        SqlWhere _WhereTaskData = BSeniorTagAbstract.iDal.GetWhereContain(ESqlConnectionSign.And,
                               "UUID", taskUuid);
                         aWhere.Add(_WhereTaskData);
 
-                        using (System.Data.Common.DbCommand aCommSelect = BSeniorTagAbstract.Dal.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
+                        using (System.Data.Common.DbCommand aCommSelect = BSeniorTagAbstract.iDal.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
                         {
-                            using (System.Data.Common.DbCommand aCommUpdate = BSeniorTagAbstract.Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                            using (System.Data.Common.DbCommand aCommUpdate = BSeniorTagAbstract.iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                             {
-                                using (System.Data.Common.DbCommand aCommDefaultTag = BSeniorTagAbstract.Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (System.Data.Common.DbCommand aCommDefaultTag = BSeniorTagAbstract.iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (DbDataReader _Reader = BSeniorTagAbstract.Dal.ExecuteReader(aCommSelect))
+                                    using (DbDataReader _Reader = BSeniorTagAbstract.iDal.ExecuteReader(aCommSelect))
                                     {
                                         if (_Reader != null)
                                         {
@@ -597,16 +597,16 @@ namespace Editor.BLL.EditorDB
                                                 aData.LastUpdateTime = _UpdateTime;
 
                                                 aCommUpdate.Parameters[BSeniorTagAbstract.DalSelectColumns[1].ColumnName].Value = aData.UUID;
-                                                BSeniorTagAbstract.Dal.SetParameter(aCommUpdate,
+                                                BSeniorTagAbstract.iDal.SetParameter(aCommUpdate,
                                                     aData, _UpdateColumn.ToArray());
-                                                BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommUpdate);
+                                                BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommUpdate);
                                                 //更新相关语料默认标记的处理表
                                                 if (Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                 {
                                                     // This runs only when IgnoreTagCheck is 0 and is
                                                     // keyed by the same UUID as the update.
                                                     aCommDefaultTag.Parameters[BSeniorTagAbstract.DalSelectColumns[1].ColumnName].Value = aData.UUID;
-                                                    BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommDefaultTag);
+                                                    BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommDefaultTag);
                                                 }
                                                 _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorTagAbstract, aData.GroupUUID);
                                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -703,7 +703,7 @@ namespace Editor.BLL.EditorDB
                         aWhere.Add(_WhereData);
 
                         // One insert command per chunk is reused for every group row in it.
-                        using (System.Data.Common.DbCommand aCommInsert = BSeniorTagAbstract.Dal.GetInsertCommand(_DBHelper.Conn))
+                        using (System.Data.Common.DbCommand aCommInsert = BSeniorTagAbstract.iDal.GetInsertCommand(_DBHelper.Conn))
                         {
                             //循环分组
                             BGroup.GetDataReader(_DBHelper.Conn, aWhere, null, null, (_Reader) =>
@@ -736,8 +736,8 @@ namespace Editor.BLL.EditorDB
                                         // fields come from the group row.
                                         aDataNew.ID = 0;
                                         aDataNew.UUID = GuidFactory.GetGuid(aKey);
-                                        BSeniorTagAbstract.Dal.SetParameter(aCommInsert, aDataNew);
-                                        BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommInsert);
+                                        BSeniorTagAbstract.iDal.SetParameter(aCommInsert, aDataNew);
+                                        BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommInsert);
 
                                         // Both the grid index and the tree status must learn about
                                         // the new UUID so the group shows its new summary.
@@ -810,17 +810,17 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> aWhere = new List<SqlWhere>();
                 // One query covers every listed group at once, with no chunking.
-                var _WhereData = BSeniorTagAbstract.Dal.GetWhereContain(ESqlConnectionSign.And,
+                var _WhereData = BSeniorTagAbstract.iDal.GetWhereContain(ESqlConnectionSign.And,
                     BSeniorTagAbstract.Dal.FormatColumn("GroupUUID"), _GroupUuid);
                 aWhere.Add(_WhereData);
-                using (System.Data.Common.DbCommand aCommSelect = BSeniorTagAbstract.Dal.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
+                using (System.Data.Common.DbCommand aCommSelect = BSeniorTagAbstract.iDal.GetSelectCommand(_DBHelper.Conn, aWhere, null, null, _SelectColumn))
                 {
-                    using (System.Data.Common.DbCommand aCommRestore = BSeniorTagAbstract.Dal.GetRestoreCommand(_DBHelper.Conn))
+                    using (System.Data.Common.DbCommand aCommRestore = BSeniorTagAbstract.iDal.GetRestoreCommand(_DBHelper.Conn))
                     {
-                        using (System.Data.Common.DbCommand aCommDelete = BSeniorTagAbstract.Dal.GetDeleteCommand(_DBHelper.Conn))
+                        using (System.Data.Common.DbCommand aCommDelete = BSeniorTagAbstract.iDal.GetDeleteCommand(_DBHelper.Conn))
                         {
                             //更新状态
-                            using (DbDataReader _Reader = BSeniorTagAbstract.Dal.ExecuteReader(aCommSelect))
+                            using (DbDataReader _Reader = BSeniorTagAbstract.iDal.ExecuteReader(aCommSelect))
                             {
                                 if (_Reader != null)
                                 {
@@ -843,12 +843,12 @@ namespace Editor.BLL.EditorDB
                                         {
                                             _TreeStatus.Delete(Domain.CommEnum.EDataType.SeniorTagAbstract, aData.UUID);
                                             aCommDelete.Parameters[BSeniorTagAbstract.DalSelectColumns[1].ColumnName].Value = aData.UUID;
-                                            BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommDelete);
+                                            BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommDelete);
                                         }
                                         else
                                         {
                                             aCommRestore.Parameters[BSeniorTagAbstract.DalSelectColumns[1].ColumnName].Value = aData.UUID;
-                                            BSeniorTagAbstract.Dal.ExecuteNonQuery(aCommRestore);
+                                            BSeniorTagAbstract.iDal.ExecuteNonQuery(aCommRestore);
                                         }
                                         var ParentUuid = aData.GroupUUID;
                                         // The row was selected by a GroupUUID that is already a

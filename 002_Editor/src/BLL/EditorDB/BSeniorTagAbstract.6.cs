@@ -225,17 +225,17 @@ namespace Editor.BLL.EditorDB
 					ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> aWhere = new List<SqlWhere>
 					{
-						BSeniorTagAbstract.C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.And, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID)
+						BSeniorTagAbstract.iDal.GetWhereEqual(ESqlConnectionSign.And, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID)
 					};
-					using (DbCommand selectCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetSelectCommand(aConn, aWhere, null, null, selectColumns))
+					using (DbCommand selectCommand = BSeniorTagAbstract.iDal.GetSelectCommand(aConn, aWhere, null, null, selectColumns))
 					{
 						// The restore and delete commands are built once with a placeholder id of
 						// 0 and reused for every row. Only the id parameter is reset per row.
-						using (DbCommand restoreCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetRestoreCommand(aConn, 0L))
+						using (DbCommand restoreCommand = BSeniorTagAbstract.iDal.GetRestoreCommand(aConn, 0L))
 						{
-							using (DbCommand deleteCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetDeleteCommand(aConn, 0L))
+							using (DbCommand deleteCommand = BSeniorTagAbstract.iDal.GetDeleteCommand(aConn, 0L))
 							{
-								using (DbDataReader dbDataReader = BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = BSeniorTagAbstract.iDal.ExecuteReader(selectCommand))
 								{
 									// With a null reader no rows are processed and the method
 									// still returns true.
@@ -258,13 +258,13 @@ namespace Editor.BLL.EditorDB
 											if (mseniorTagAbstract.Tag == ETagType.EDT_Del)
 											{
 												aGridAgent.Delete(EDataType.SeniorTag, mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(deleteCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(deleteCommand);
+												BSeniorTagAbstract.iDal.SetParameter(deleteCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
+												BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteCommand);
 											}
 											else
 											{
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(restoreCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(restoreCommand);
+												BSeniorTagAbstract.iDal.SetParameter(restoreCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
+												BSeniorTagAbstract.iDal.ExecuteNonQuery(restoreCommand);
 											}
 											// The dictionary serves as a set, with key equal to
 											// value, so each group is checked once however many of
@@ -419,15 +419,15 @@ namespace Editor.BLL.EditorDB
 					ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> aWhere = new List<SqlWhere>
 					{
-						BSeniorTagAbstract.C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.And, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID)
+						BSeniorTagAbstract.iDal.GetWhereEqual(ESqlConnectionSign.And, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(122782), aUUID)
 					};
-					using (DbCommand selectCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetSelectCommand(aConn, aWhere, null, null, selectColumns))
+					using (DbCommand selectCommand = BSeniorTagAbstract.iDal.GetSelectCommand(aConn, aWhere, null, null, selectColumns))
 					{
-						using (DbCommand updateCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetUpdateCommand(aConn, 0L, updateColumns))
+						using (DbCommand updateCommand = BSeniorTagAbstract.iDal.GetUpdateCommand(aConn, 0L, updateColumns))
 						{
-							using (DbCommand deleteCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetDeleteCommand(aConn, 0L))
+							using (DbCommand deleteCommand = BSeniorTagAbstract.iDal.GetDeleteCommand(aConn, 0L))
 							{
-								using (DbDataReader dbDataReader = BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = BSeniorTagAbstract.iDal.ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -446,8 +446,8 @@ namespace Editor.BLL.EditorDB
 											if (mseniorTagAbstract.Tag == ETagType.EDT_Del)
 											{
 												aGridAgent.Delete(EDataType.SeniorTag, mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(deleteCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(deleteCommand);
+												BSeniorTagAbstract.iDal.SetParameter(deleteCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
+												BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteCommand);
 											}
 											else
 											{
@@ -456,9 +456,9 @@ namespace Editor.BLL.EditorDB
 												// updateColumns are written.
 												mseniorTagAbstract.Tag = ETagType.EDT_DelAdd;
 												mseniorTagAbstract.LastUpdateTime = DateTime.Now;
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(updateCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
-												BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(updateCommand);
+												BSeniorTagAbstract.iDal.SetParameter(updateCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
+												BSeniorTagAbstract.iDal.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
+												BSeniorTagAbstract.iDal.ExecuteNonQuery(updateCommand);
 											}
 											aParentDic[mseniorTagAbstract.GroupUUID] = mseniorTagAbstract.GroupUUID;
 											aTreeStatus.Add(EDataType.SeniorTag, mseniorTagAbstract.GroupUUID);

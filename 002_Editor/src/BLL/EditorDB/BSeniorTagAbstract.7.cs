@@ -61,15 +61,15 @@ namespace Editor.BLL.EditorDB
 					};
 					ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere whereEqual = BSeniorTagAbstract.C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.Begin, "GroupUUID", aOldGroupUUID);
+					SqlWhere whereEqual = BSeniorTagAbstract.iDal.GetWhereEqual(ESqlConnectionSign.Begin, "GroupUUID", aOldGroupUUID);
 					list.Add(whereEqual);
-					using (DbCommand selectCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetSelectCommand(aConn, list, null, null, array))
+					using (DbCommand selectCommand = BSeniorTagAbstract.iDal.GetSelectCommand(aConn, list, null, null, array))
 					{
-						using (DbCommand updateCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetUpdateCommand(aConn, 0L, updateColumns))
+						using (DbCommand updateCommand = BSeniorTagAbstract.iDal.GetUpdateCommand(aConn, 0L, updateColumns))
 						{
-							using (DbCommand deleteCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetDeleteCommand(aConn, 0L))
+							using (DbCommand deleteCommand = BSeniorTagAbstract.iDal.GetDeleteCommand(aConn, 0L))
 							{
-								using (DbDataReader dbDataReader = BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = BSeniorTagAbstract.iDal.ExecuteReader(selectCommand))
 								{
 									// When ExecuteReader returns null, no rows are processed and
 									// the method still succeeds.
@@ -91,8 +91,8 @@ namespace Editor.BLL.EditorDB
 											// for its re-added copy under
 											// aNewPlanUUID/aNewGroupUUID. The grid index is told
 											// about that new key, not the source UUID.
-											DbCommand deleteReAddCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetDeleteReAddCommand(aConn, mseniorTagAbstract.UUID, aNewPlanUUID, 0L, aNewGroupUUID, 0L, guid);
-											BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(deleteReAddCommand);
+											DbCommand deleteReAddCommand = BSeniorTagAbstract.iDal.GetDeleteReAddCommand(aConn, mseniorTagAbstract.UUID, aNewPlanUUID, 0L, aNewGroupUUID, 0L, guid);
+											BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteReAddCommand);
 											aGridAgent.Add(EDataType.EdtSenior, aNewGroupUUID, guid);
 											// A source row already tagged Delete is physically
 											// removed once its copy exists. Any other source row
@@ -101,16 +101,16 @@ namespace Editor.BLL.EditorDB
 											if (mseniorTagAbstract.Tag == ETagType.Delete)
 											{
 												aGridAgent.Delete(EDataType.EdtSenior, mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(deleteCommand, "UUID", mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(deleteCommand);
+												BSeniorTagAbstract.iDal.SetParameter(deleteCommand, "UUID", mseniorTagAbstract.UUID);
+												BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteCommand);
 											}
 											else
 											{
 												mseniorTagAbstract.Tag = ETagType.Normal;
 												mseniorTagAbstract.LastUpdateTime = DateTime.Now;
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(updateCommand, "UUID", mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
-												BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(updateCommand);
+												BSeniorTagAbstract.iDal.SetParameter(updateCommand, "UUID", mseniorTagAbstract.UUID);
+												BSeniorTagAbstract.iDal.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
+												BSeniorTagAbstract.iDal.ExecuteNonQuery(updateCommand);
 											}
 											// This records the source row's group, which is always
 											// aOldGroupUUID here, so the duplicate check runs over
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
 							// Each worker builds its own update command, so parameter values are
 							// never shared between threads. The command is bound to the one shared
 							// transaction so its writes roll back with the rest.
-							DbCommand updateCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetUpdateCommand(dbhelper.Conn, 0L, updateColumns);
+							DbCommand updateCommand = BSeniorTagAbstract.iDal.GetUpdateCommand(dbhelper.Conn, 0L, updateColumns);
 							try
 							{
 								IEnumerable<List<long>> enumerable = TaskSplitHelper<long>.SplitCollectionsByPer(ib, EditorConfig.PreviewCommitCount);
@@ -313,9 +313,9 @@ namespace Editor.BLL.EditorDB
 										// marked as edited in the tree.
 										concurrentDictionary[current3.GroupUUID] = current3.GroupUUID;
 										treeEditStatusFactory.Add(EDataType.EdtSenior, current3.GroupUUID);
-										BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(updateCommand, "UUID", current3.UUID);
-										BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(updateCommand, current3, updateColumns);
-										BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(updateCommand);
+										BSeniorTagAbstract.iDal.SetParameter(updateCommand, "UUID", current3.UUID);
+										BSeniorTagAbstract.iDal.SetParameter(updateCommand, current3, updateColumns);
+										BSeniorTagAbstract.iDal.ExecuteNonQuery(updateCommand);
 									}
 									foreach (List<MSeniorTagAbstract> current4 in dictionary.Values)
 									{
@@ -618,13 +618,13 @@ namespace Editor.BLL.EditorDB
 										// A new command is built for each batch and attached to
 										// the target transaction. Only StartPoint, EndPoint and
 										// Json are written through it.
-										DbCommand targetUpdateCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetTargetUpdateCommand(dbhelper2.Conn, 0L, validColumns, para);
+										DbCommand targetUpdateCommand = BSeniorTagAbstract.iDal.GetTargetUpdateCommand(dbhelper2.Conn, 0L, validColumns, para);
 										targetUpdateCommand.Transaction = dbhelper2.Trans;
 										foreach (MSeniorTagAbstract current5 in current4)
 										{
-											BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(targetUpdateCommand, "UUID", current5.UUID);
-											BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(targetUpdateCommand, current5, validColumns);
-											BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(targetUpdateCommand);
+											BSeniorTagAbstract.iDal.SetParameter(targetUpdateCommand, "UUID", current5.UUID);
+											BSeniorTagAbstract.iDal.SetParameter(targetUpdateCommand, current5, validColumns);
+											BSeniorTagAbstract.iDal.ExecuteNonQuery(targetUpdateCommand);
 										}
 										gridIndexFactory.Add(EDataType.EdtSenior, current4.Last<MSeniorTagAbstract>().GroupUUID, current4);
 									}
@@ -774,15 +774,15 @@ namespace Editor.BLL.EditorDB
 					};
 					ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere whereEqual = BSeniorTagAbstract.C3WFDGtCe7Y.GetWhereEqual(ESqlConnectionSign.Begin, "GroupUUID", aOldGroupUUID);
+					SqlWhere whereEqual = BSeniorTagAbstract.iDal.GetWhereEqual(ESqlConnectionSign.Begin, "GroupUUID", aOldGroupUUID);
 					list.Add(whereEqual);
-					using (DbCommand selectCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetSelectCommand(aConn, list, null, null, array))
+					using (DbCommand selectCommand = BSeniorTagAbstract.iDal.GetSelectCommand(aConn, list, null, null, array))
 					{
-						using (DbCommand updateCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetUpdateCommand(aConn, 0L, updateColumns))
+						using (DbCommand updateCommand = BSeniorTagAbstract.iDal.GetUpdateCommand(aConn, 0L, updateColumns))
 						{
-							using (DbCommand deleteCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetDeleteCommand(aConn, 0L))
+							using (DbCommand deleteCommand = BSeniorTagAbstract.iDal.GetDeleteCommand(aConn, 0L))
 							{
-								using (DbDataReader dbDataReader = BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = BSeniorTagAbstract.iDal.ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -795,8 +795,8 @@ namespace Editor.BLL.EditorDB
 											MSeniorTagAbstract mseniorTagAbstract = new MSeniorTagAbstract();
 											BSeniorTagAbstract.ReaderToModel(dbDataReader, mseniorTagAbstract, array);
 											long guid = GuidFactory.GetGuid(aKey);
-											DbCommand copyCommand = BSeniorTagAbstract.C3WFDGtCe7Y.GetCopyCommand(aConn, mseniorTagAbstract.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
-											BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(copyCommand);
+											DbCommand copyCommand = BSeniorTagAbstract.iDal.GetCopyCommand(aConn, mseniorTagAbstract.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
+											BSeniorTagAbstract.iDal.ExecuteNonQuery(copyCommand);
 											aGridAgent.Add(EDataType.EdtSenior, aNewGroupUUID, guid);
 											aTreeStatus.Add(EDataType.EdtSenior, aNewGroupUUID);
 											// Both the new group and the old group are recorded,
@@ -805,16 +805,16 @@ namespace Editor.BLL.EditorDB
 											if (mseniorTagAbstract.Tag == ETagType.Delete)
 											{
 												aGridAgent.Delete(EDataType.EdtSenior, mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(deleteCommand, "UUID", mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(deleteCommand);
+												BSeniorTagAbstract.iDal.SetParameter(deleteCommand, "UUID", mseniorTagAbstract.UUID);
+												BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteCommand);
 											}
 											else
 											{
 												mseniorTagAbstract.Tag = ETagType.Normal;
 												mseniorTagAbstract.LastUpdateTime = DateTime.Now;
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(updateCommand, "UUID", mseniorTagAbstract.UUID);
-												BSeniorTagAbstract.C3WFDGtCe7Y.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
-												BSeniorTagAbstract.C3WFDGtCe7Y.ExecuteNonQuery(updateCommand);
+												BSeniorTagAbstract.iDal.SetParameter(updateCommand, "UUID", mseniorTagAbstract.UUID);
+												BSeniorTagAbstract.iDal.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
+												BSeniorTagAbstract.iDal.ExecuteNonQuery(updateCommand);
 											}
 											aTreeStatus.Add(EDataType.EdtSenior, mseniorTagAbstract.GroupUUID);
 											concurrentDictionary[mseniorTagAbstract.GroupUUID] = mseniorTagAbstract.GroupUUID;

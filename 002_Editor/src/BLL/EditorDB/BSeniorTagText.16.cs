@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
 				// Initialises the shared flag, columns, counters and timestamp. One _UpdateTime is
 				// shared by every row in the run.
 				Before(out _TaskResult, out _UpdateColumns, out _TaskCurrentCount, out _TaskTotalCount, out _UpdateTime);
-				List<long> datasByBatch = BSeniorTagText._Dal.GetDatasByBatch(_DBHelper.Conn, delegate(List<long> taskUuid)
+				List<long> datasByBatch = BSeniorTagText.seniorTagTextDal.GetDatasByBatch(_DBHelper.Conn, delegate(List<long> taskUuid)
 				{
 					try
 					{
@@ -53,15 +53,15 @@ namespace Editor.BLL.EditorDB
 							return;
 						}
 						List<SqlWhere> list = new List<SqlWhere>();
-						SqlWhere item = BSeniorTagText._Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+						SqlWhere item = BSeniorTagText.seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 						list.Add(item);
-						using (DbCommand selectCommand = BSeniorTagText._Dal.GetSelectCommand(_DBHelper.Conn, list, null, null, null))
+						using (DbCommand selectCommand = BSeniorTagText.seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, list, null, null, null))
 						{
 							// The update and default-tag commands are built once per batch and
 							// reused for each row. Only their parameters are reset per row.
-							using (DbCommand aUpdateCommand = BSeniorTagText._Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+							using (DbCommand aUpdateCommand = BSeniorTagText.seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
 							{
-								using (DbCommand defaultTagCommand = BSeniorTagText._Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+								using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 								{
 									using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText._Dal).ExecuteReader(selectCommand))
 									{
@@ -155,7 +155,7 @@ namespace Editor.BLL.EditorDB
 													}
 													mSeniorTagText.LastUpdateTime = _UpdateTime;
 													((IBasic)BSeniorTagText._Dal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
-													BSeniorTagText._Dal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
+													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
 													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
 													// The default-tag command runs only when
 													// IgnoreTagCheck is 0. It runs after the row update
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
 				int _TaskTotalCount;
 				DateTime _UpdateTime;
 				Before(out _TaskResult, out _UpdateColumns, out _TaskCurrentCount, out _TaskTotalCount, out _UpdateTime);
-				List<long> datasByBatch = BSeniorTagText._Dal.GetDatasByBatch(_DBHelper.Conn, delegate(List<long> taskUuid)
+				List<long> datasByBatch = BSeniorTagText.seniorTagTextDal.GetDatasByBatch(_DBHelper.Conn, delegate(List<long> taskUuid)
 				{
 					try
 					{
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
 							return;
 						}
 						List<SqlWhere> list = new List<SqlWhere>();
-						SqlWhere item = BSeniorTagText._Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+						SqlWhere item = BSeniorTagText.seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 						list.Add(item);
 						DbCommand aUpdateCommand;
 						// With NeedBackup, the edited row is inserted as a new record instead of
@@ -244,15 +244,15 @@ namespace Editor.BLL.EditorDB
 						// update.
 						if (aData.NeedBackup)
 						{
-							aUpdateCommand = BSeniorTagText._Dal.GetInsertCommand(_DBHelper.Conn);
+							aUpdateCommand = BSeniorTagText.seniorTagTextDal.GetInsertCommand(_DBHelper.Conn);
 						}
 						else
 						{
-							aUpdateCommand = BSeniorTagText._Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+							aUpdateCommand = BSeniorTagText.seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 						}
-						using (DbCommand selectCommand = BSeniorTagText._Dal.GetSelectCommand(_DBHelper.Conn, list, null, null, null))
+						using (DbCommand selectCommand = BSeniorTagText.seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, list, null, null, null))
 						{
-							using (DbCommand defaultTagCommand = BSeniorTagText._Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+							using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
 								using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText._Dal).ExecuteReader(selectCommand))
 								{
@@ -342,13 +342,13 @@ namespace Editor.BLL.EditorDB
 												{
 													// The insert binds every column of the model, not
 													// only _UpdateColumns, since it creates a whole row.
-													BSeniorTagText._Dal.SetParameter(aUpdateCommand, mSeniorTagText);
+													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText);
 													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
 												}
 												else
 												{
 													((IBasic)BSeniorTagText._Dal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
-													BSeniorTagText._Dal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
+													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
 													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
@@ -410,7 +410,7 @@ namespace Editor.BLL.EditorDB
 				int _TaskTotalCount;
 				DateTime _UpdateTime;
 				Before(out _TaskResult, out _UpdateColumns, out _TaskCurrentCount, out _TaskTotalCount, out _UpdateTime);
-				List<long> datasByBatch = BSeniorTagText._Dal.GetDatasByBatch(_DBHelper.Conn, delegate(List<long> taskUuid)
+				List<long> datasByBatch = BSeniorTagText.seniorTagTextDal.GetDatasByBatch(_DBHelper.Conn, delegate(List<long> taskUuid)
 				{
 					try
 					{
@@ -423,20 +423,20 @@ namespace Editor.BLL.EditorDB
 							return;
 						}
 						List<SqlWhere> list = new List<SqlWhere>();
-						SqlWhere item = BSeniorTagText._Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+						SqlWhere item = BSeniorTagText.seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 						list.Add(item);
 						DbCommand aUpdateCommand;
 						if (aData.NeedBackup)
 						{
-							aUpdateCommand = BSeniorTagText._Dal.GetInsertCommand(_DBHelper.Conn);
+							aUpdateCommand = BSeniorTagText.seniorTagTextDal.GetInsertCommand(_DBHelper.Conn);
 						}
 						else
 						{
-							aUpdateCommand = BSeniorTagText._Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+							aUpdateCommand = BSeniorTagText.seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
 						}
-						using (DbCommand selectCommand = BSeniorTagText._Dal.GetSelectCommand(_DBHelper.Conn, list, null, null, null))
+						using (DbCommand selectCommand = BSeniorTagText.seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, list, null, null, null))
 						{
-							using (DbCommand defaultTagCommand = BSeniorTagText._Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+							using (DbCommand defaultTagCommand = BSeniorTagText.seniorTagTextDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
 								using (DbDataReader dbDataReader = ((IBasic)BSeniorTagText._Dal).ExecuteReader(selectCommand))
 								{
@@ -518,13 +518,13 @@ namespace Editor.BLL.EditorDB
 												}
 												if (aData.NeedBackup)
 												{
-													BSeniorTagText._Dal.SetParameter(aUpdateCommand, mSeniorTagText);
+													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText);
 													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
 												}
 												else
 												{
 													((IBasic)BSeniorTagText._Dal).SetParameter(aUpdateCommand, "UUID", mSeniorTagText.UUID);
-													BSeniorTagText._Dal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
+													BSeniorTagText.seniorTagTextDal.SetParameter(aUpdateCommand, mSeniorTagText, _UpdateColumns.ToArray());
 													((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(aUpdateCommand);
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{

@@ -38,6 +38,44 @@ namespace Pro.Common
             }
         }
 
+        public static int ToInt(object aValue)
+        {
+            if (aValue == null || aValue == DBNull.Value)
+                return 0;
+            try
+            {
+                return Convert.ToInt32(aValue, CultureInfo.InvariantCulture);
+            }
+            catch (Exception)
+            {
+                return (int)ToDouble(aValue);
+            }
+        }
+
+        public static short ToShort(object aValue)
+        {
+            if (aValue == null || aValue == DBNull.Value)
+                return 0;
+            try
+            {
+                return Convert.ToInt16(aValue, CultureInfo.InvariantCulture);
+            }
+            catch (Exception)
+            {
+                return (short)ToDouble(aValue);
+            }
+        }
+
+        /// <summary>
+        /// null and DBNull give "" (not null), so the result can be measured and compared directly.
+        /// </summary>
+        public static string ToString(object aValue)
+        {
+            if (aValue == null || aValue == DBNull.Value)
+                return "";
+            return Convert.ToString(aValue, CultureInfo.InvariantCulture);
+        }
+
         /// <summary>
         /// aFormat: exact format of the text; empty means any form DateTime.Parse reads.
         /// </summary>

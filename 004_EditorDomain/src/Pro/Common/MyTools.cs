@@ -20,6 +20,45 @@ namespace Pro.Common
         public const string formatRCpc = "0.00";
 
         /// <summary>
+        /// 日期格式: the day format of the platforms' report requests (startDate, endDate).
+        /// </summary>
+        public const string dateFormat = "yyyy-MM-dd";
+
+        /// <summary>
+        /// 日期格式 (the same day format under the name the sublink download uses)
+        /// </summary>
+        public const string G_DateString = dateFormat;
+
+        /// <summary>
+        /// 新的GUID文本 (a fresh uuid, also used as a unique lock object)
+        /// </summary>
+        public static string NewGuid()
+        {
+            return Guid.NewGuid().ToString();
+        }
+
+        /// <summary>
+        /// 由新GUID得到的长整型ID (the first 8 bytes of a fresh GUID, kept positive)
+        /// </summary>
+        public static long GuidToLongID()
+        {
+            return BitConverter.ToInt64(Guid.NewGuid().ToByteArray(), 0) & long.MaxValue;
+        }
+
+        /// <summary>
+        /// 进度计数: adds one to a counter that several task threads share and returns the new value.
+        /// </summary>
+        public static int CountIncrement(ref int aCount)
+        {
+            return System.Threading.Interlocked.Increment(ref aCount);
+        }
+
+        public static long CountIncrement(ref long aCount)
+        {
+            return System.Threading.Interlocked.Increment(ref aCount);
+        }
+
+        /// <summary>
         /// 当前时间: the edit and create time the editor's tables store (bound as a parameter
         /// value or written into SQL text).
         /// </summary>

@@ -5,6 +5,15 @@ namespace Editor.Domain.SQL.Model
     /// </summary>
     public class SqlColumn
     {
+        public SqlColumn()
+        {
+        }
+
+        public SqlColumn(string aColumnName)
+        {
+            this._ColumnName = aColumnName;
+        }
+
         /// <summary>
         /// Plain holder for a column and its table; it has no SQL rendering or equality of its own.
         /// </summary>

@@ -14,6 +14,7 @@ using Editor.DalInterface;
 using Editor.DalInterface.EditorReport;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorReport;
+using Editor.Domain.EditorReport.TableColumn;
 
 using Pro.Common;
 using System.Diagnostics;
@@ -63,7 +64,7 @@ namespace Editor.DalSQLite.EditorReport
       List<SQLiteParameter> listParam = new List<SQLiteParameter>();
       // The long key is matched against KeywordID, so this deletes every report row for that
       // keyword across all dates and devices.
-      strSql.Append($" where {JW_TrackingRpt.FieldName.KeywordID}=@KeywordID");
+      strSql.Append($" where {CTrackingRpt.KeywordID}=@KeywordID");
       strSql.Append(";");
 
       listParam.Add(new SQLiteParameter()
@@ -88,61 +89,61 @@ namespace Editor.DalSQLite.EditorReport
     {
       StringBuilder strSql = new StringBuilder();
       strSql.Append($"insert into {JW_TrackingRpt.TableName} (");
-      strSql.Append($"{JW_TrackingRpt.FieldName.KeywordID},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.PlanID},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.GroupID},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.IdeaID},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.QueryWord},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.ReportDate},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.DeviceType},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Clickwx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Clickbtnwx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Copywx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Openwx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Scanwx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Submit},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Phone},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Download},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Register},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Login},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Consulting},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Cart},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Order},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Payment},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Signup},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Activity},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.TConv1},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.TConv2},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.TConv3},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.LastUpdateTime}");
+      strSql.Append($"{CTrackingRpt.KeywordID},");
+      strSql.Append($"{CTrackingRpt.PlanID},");
+      strSql.Append($"{CTrackingRpt.GroupID},");
+      strSql.Append($"{CTrackingRpt.IdeaID},");
+      strSql.Append($"{CTrackingRpt.QueryWord},");
+      strSql.Append($"{CTrackingRpt.ReportDate},");
+      strSql.Append($"{CTrackingRpt.DeviceType},");
+      strSql.Append($"{CTrackingRpt.Clickwx},");
+      strSql.Append($"{CTrackingRpt.Clickbtnwx},");
+      strSql.Append($"{CTrackingRpt.Copywx},");
+      strSql.Append($"{CTrackingRpt.Openwx},");
+      strSql.Append($"{CTrackingRpt.Scanwx},");
+      strSql.Append($"{CTrackingRpt.Submit},");
+      strSql.Append($"{CTrackingRpt.Phone},");
+      strSql.Append($"{CTrackingRpt.Download},");
+      strSql.Append($"{CTrackingRpt.Register},");
+      strSql.Append($"{CTrackingRpt.Login},");
+      strSql.Append($"{CTrackingRpt.Consulting},");
+      strSql.Append($"{CTrackingRpt.Cart},");
+      strSql.Append($"{CTrackingRpt.Order},");
+      strSql.Append($"{CTrackingRpt.Payment},");
+      strSql.Append($"{CTrackingRpt.Signup},");
+      strSql.Append($"{CTrackingRpt.Activity},");
+      strSql.Append($"{CTrackingRpt.TConv1},");
+      strSql.Append($"{CTrackingRpt.TConv2},");
+      strSql.Append($"{CTrackingRpt.TConv3},");
+      strSql.Append($"{CTrackingRpt.LastUpdateTime}");
       strSql.Append(") values (");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.KeywordID},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.PlanID},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.GroupID},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.IdeaID},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.QueryWord},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.ReportDate},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.DeviceType},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Clickwx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Clickbtnwx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Copywx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Openwx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Scanwx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Submit},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Phone},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Download},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Register},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Login},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Consulting},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Cart},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Order},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Payment},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Signup},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Activity},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.TConv1},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.TConv2},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.TConv3},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.LastUpdateTime}");
+      strSql.Append($"@{CTrackingRpt.KeywordID},");
+      strSql.Append($"@{CTrackingRpt.PlanID},");
+      strSql.Append($"@{CTrackingRpt.GroupID},");
+      strSql.Append($"@{CTrackingRpt.IdeaID},");
+      strSql.Append($"@{CTrackingRpt.QueryWord},");
+      strSql.Append($"@{CTrackingRpt.ReportDate},");
+      strSql.Append($"@{CTrackingRpt.DeviceType},");
+      strSql.Append($"@{CTrackingRpt.Clickwx},");
+      strSql.Append($"@{CTrackingRpt.Clickbtnwx},");
+      strSql.Append($"@{CTrackingRpt.Copywx},");
+      strSql.Append($"@{CTrackingRpt.Openwx},");
+      strSql.Append($"@{CTrackingRpt.Scanwx},");
+      strSql.Append($"@{CTrackingRpt.Submit},");
+      strSql.Append($"@{CTrackingRpt.Phone},");
+      strSql.Append($"@{CTrackingRpt.Download},");
+      strSql.Append($"@{CTrackingRpt.Register},");
+      strSql.Append($"@{CTrackingRpt.Login},");
+      strSql.Append($"@{CTrackingRpt.Consulting},");
+      strSql.Append($"@{CTrackingRpt.Cart},");
+      strSql.Append($"@{CTrackingRpt.Order},");
+      strSql.Append($"@{CTrackingRpt.Payment},");
+      strSql.Append($"@{CTrackingRpt.Signup},");
+      strSql.Append($"@{CTrackingRpt.Activity},");
+      strSql.Append($"@{CTrackingRpt.TConv1},");
+      strSql.Append($"@{CTrackingRpt.TConv2},");
+      strSql.Append($"@{CTrackingRpt.TConv3},");
+      strSql.Append($"@{CTrackingRpt.LastUpdateTime}");
       strSql.Append(");");
 
       // The command has no parameters yet. SetParameter(aComm, aData) must fill all 27 names
@@ -163,61 +164,61 @@ namespace Editor.DalSQLite.EditorReport
       // SQLite's REPLACE deletes any row that conflicts on a unique key and inserts this one in
       // its place. Columns left out of the list would take their defaults, so all 27 are listed.
       strSql.Append($"replace into {JW_TrackingRpt.TableName} (");
-      strSql.Append($"{JW_TrackingRpt.FieldName.KeywordID},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.PlanID},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.GroupID},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.IdeaID},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.QueryWord},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.ReportDate},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.DeviceType},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Clickwx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Clickbtnwx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Copywx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Openwx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Scanwx},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Submit},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Phone},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Download},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Register},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Login},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Consulting},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Cart},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Order},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Payment},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Signup},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.Activity},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.TConv1},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.TConv2},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.TConv3},");
-      strSql.Append($"{JW_TrackingRpt.FieldName.LastUpdateTime}");
+      strSql.Append($"{CTrackingRpt.KeywordID},");
+      strSql.Append($"{CTrackingRpt.PlanID},");
+      strSql.Append($"{CTrackingRpt.GroupID},");
+      strSql.Append($"{CTrackingRpt.IdeaID},");
+      strSql.Append($"{CTrackingRpt.QueryWord},");
+      strSql.Append($"{CTrackingRpt.ReportDate},");
+      strSql.Append($"{CTrackingRpt.DeviceType},");
+      strSql.Append($"{CTrackingRpt.Clickwx},");
+      strSql.Append($"{CTrackingRpt.Clickbtnwx},");
+      strSql.Append($"{CTrackingRpt.Copywx},");
+      strSql.Append($"{CTrackingRpt.Openwx},");
+      strSql.Append($"{CTrackingRpt.Scanwx},");
+      strSql.Append($"{CTrackingRpt.Submit},");
+      strSql.Append($"{CTrackingRpt.Phone},");
+      strSql.Append($"{CTrackingRpt.Download},");
+      strSql.Append($"{CTrackingRpt.Register},");
+      strSql.Append($"{CTrackingRpt.Login},");
+      strSql.Append($"{CTrackingRpt.Consulting},");
+      strSql.Append($"{CTrackingRpt.Cart},");
+      strSql.Append($"{CTrackingRpt.Order},");
+      strSql.Append($"{CTrackingRpt.Payment},");
+      strSql.Append($"{CTrackingRpt.Signup},");
+      strSql.Append($"{CTrackingRpt.Activity},");
+      strSql.Append($"{CTrackingRpt.TConv1},");
+      strSql.Append($"{CTrackingRpt.TConv2},");
+      strSql.Append($"{CTrackingRpt.TConv3},");
+      strSql.Append($"{CTrackingRpt.LastUpdateTime}");
       strSql.Append(") values (");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.KeywordID},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.PlanID},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.GroupID},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.IdeaID},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.QueryWord},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.ReportDate},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.DeviceType},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Clickwx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Clickbtnwx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Copywx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Openwx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Scanwx},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Submit},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Phone},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Download},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Register},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Login},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Consulting},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Cart},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Order},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Payment},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Signup},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.Activity},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.TConv1},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.TConv2},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.TConv3},");
-      strSql.Append($"@{JW_TrackingRpt.FieldName.LastUpdateTime}");
+      strSql.Append($"@{CTrackingRpt.KeywordID},");
+      strSql.Append($"@{CTrackingRpt.PlanID},");
+      strSql.Append($"@{CTrackingRpt.GroupID},");
+      strSql.Append($"@{CTrackingRpt.IdeaID},");
+      strSql.Append($"@{CTrackingRpt.QueryWord},");
+      strSql.Append($"@{CTrackingRpt.ReportDate},");
+      strSql.Append($"@{CTrackingRpt.DeviceType},");
+      strSql.Append($"@{CTrackingRpt.Clickwx},");
+      strSql.Append($"@{CTrackingRpt.Clickbtnwx},");
+      strSql.Append($"@{CTrackingRpt.Copywx},");
+      strSql.Append($"@{CTrackingRpt.Openwx},");
+      strSql.Append($"@{CTrackingRpt.Scanwx},");
+      strSql.Append($"@{CTrackingRpt.Submit},");
+      strSql.Append($"@{CTrackingRpt.Phone},");
+      strSql.Append($"@{CTrackingRpt.Download},");
+      strSql.Append($"@{CTrackingRpt.Register},");
+      strSql.Append($"@{CTrackingRpt.Login},");
+      strSql.Append($"@{CTrackingRpt.Consulting},");
+      strSql.Append($"@{CTrackingRpt.Cart},");
+      strSql.Append($"@{CTrackingRpt.Order},");
+      strSql.Append($"@{CTrackingRpt.Payment},");
+      strSql.Append($"@{CTrackingRpt.Signup},");
+      strSql.Append($"@{CTrackingRpt.Activity},");
+      strSql.Append($"@{CTrackingRpt.TConv1},");
+      strSql.Append($"@{CTrackingRpt.TConv2},");
+      strSql.Append($"@{CTrackingRpt.TConv3},");
+      strSql.Append($"@{CTrackingRpt.LastUpdateTime}");
       strSql.Append(");");
 
       // As with the insert command, the parameters are bound later through SetParameter.
@@ -370,7 +371,7 @@ namespace Editor.DalSQLite.EditorReport
       strSql.Remove(strSql.Length - 1, 1);
       // The long key is matched against the KeywordID column, so every row sharing that keyword ID
       // is updated, whatever its date, device or search term.
-      strSql.Append($" where {JW_TrackingRpt.FieldName.KeywordID}=@KeywordID");
+      strSql.Append($" where {CTrackingRpt.KeywordID}=@KeywordID");
       strSql.Append(";");
 
       listParam.Add(new SQLiteParameter()
@@ -466,11 +467,11 @@ namespace Editor.DalSQLite.EditorReport
     }
     public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
     {
-      return GetWhere(SqlTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, isNot: false, aTag: aTag);
+      return GetWhere(SqlTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, aValueIsColumn: false, aTag: aTag);
     }
     public SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag)
     {
-      return GetWhere(SqlTableName, "", aConnectionSign, ESqlSearchSign.Custom, null, isNot: false, aTag: aTag);
+      return GetWhere(SqlTableName, "", aConnectionSign, ESqlSearchSign.Custom, null, aValueIsColumn: false, aTag: aTag);
     }
 
     public SqlWhere GetWhereLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue)
@@ -482,7 +483,7 @@ namespace Editor.DalSQLite.EditorReport
     }
     public SqlWhere GetWhereNotExists(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
     {
-      return GetWhere(SqlTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, isNot: false, aTag: aTag);
+      return GetWhere(SqlTableName, aColumnName, aConnectionSign, ESqlSearchSign.NotExists, null, aValueIsColumn: false, aTag: aTag);
     }
     public SqlWhere GetWhereNotLike(ESqlConnectionSign aConnectionSign, string aColumnName, string aValue)
     {

@@ -13,6 +13,7 @@ using Editor.Domain;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorUser;
+using Editor.Domain.EditorUser.TableColumn;
 
 using Sql;
 using JW_DBInfo = Editor.Domain.EditorReport.JW_DBInfo;
@@ -74,11 +75,11 @@ namespace Editor.DalSQLite.EditorUser
 
             List<SQLiteParameter> lParaList = new List<SQLiteParameter>();
 
-            lCmdText.Append("WHERE " + D_DBInfo.CsVersion + " = @version ");
+            lCmdText.Append("WHERE " + CDBInfo.Version + " = @version ");
             #endregion
 
             lCmdText.Append(";");
-            lParaList.Add(new SQLiteParameter() { ParameterName = D_DBInfo.CsVersion, Value = aUuid });
+            lParaList.Add(new SQLiteParameter() { ParameterName = CDBInfo.Version, Value = aUuid });
 
             System.Data.Common.DbCommand lCmd = new SQLiteCommand();
             lCmd.Connection = aConn;
@@ -94,9 +95,9 @@ namespace Editor.DalSQLite.EditorUser
 
             #region insert 
             lCmdText.Append("insert into " + JW_DBInfo.TableName + " (");
-            lCmdText.Append(D_DBInfo.CsVersion);
+            lCmdText.Append(CDBInfo.Version);
             lCmdText.Append(",");
-            lCmdText.Append(D_DBInfo.CsLastUpdateTime);
+            lCmdText.Append(CDBInfo.LastUpdateTime);
             lCmdText.Append(") values (");
 
             lCmdText.Append("@version ");
@@ -127,9 +128,9 @@ namespace Editor.DalSQLite.EditorUser
 
             #region insert 
             lCmdText.Append("Replace into " + JW_DBInfo.TableName + " (");
-            lCmdText.Append(D_DBInfo.CsVersion);
+            lCmdText.Append(CDBInfo.Version);
             lCmdText.Append(",");
-            lCmdText.Append(D_DBInfo.CsLastUpdateTime);
+            lCmdText.Append(CDBInfo.LastUpdateTime);
             lCmdText.Append(") values (");
 
             lCmdText.Append("@version ");
@@ -279,9 +280,9 @@ namespace Editor.DalSQLite.EditorUser
 
             // This adds a second placeholder, @version, next to the column placeholders. Its value
             // is aUuid.
-            lCmdText.Append(" WHERE " + D_DBInfo.CsVersion + " = @version ");
+            lCmdText.Append(" WHERE " + CDBInfo.Version + " = @version ");
 
-            lParaList.Add(new SQLiteParameter() { ParameterName = D_DBInfo.CsVersion, Value = aUuid });
+            lParaList.Add(new SQLiteParameter() { ParameterName = CDBInfo.Version, Value = aUuid });
             #endregion
 
             lCmdText.Append(";");
@@ -454,8 +455,8 @@ namespace Editor.DalSQLite.EditorUser
         /// </summary>
         public void SetParameter(System.Data.Common.DbCommand aComm, JW_DBInfo aData)
         {
-            base.SetParameter(aComm, D_DBInfo.CsVersion, aData.SqlGetVersion());
-            base.SetParameter(aComm, D_DBInfo.CsLastUpdateTime, aData.SqlGetLastUpdateTime());
+            base.SetParameter(aComm, CDBInfo.Version, aData.SqlGetVersion());
+            base.SetParameter(aComm, CDBInfo.LastUpdateTime, aData.SqlGetLastUpdateTime());
         }
 
 
@@ -467,13 +468,13 @@ namespace Editor.DalSQLite.EditorUser
             // placeholder gets a value.
             foreach (String lColumn in aColumns)
             {
-                if (lColumn == D_DBInfo.CsVersion)
+                if (lColumn == CDBInfo.Version)
                 {
-                    base.SetParameter(aComm, D_DBInfo.CsVersion, aModel.SqlGetVersion());
+                    base.SetParameter(aComm, CDBInfo.Version, aModel.SqlGetVersion());
                 }
-                else if (lColumn == D_DBInfo.CsLastUpdateTime)
+                else if (lColumn == CDBInfo.LastUpdateTime)
                 {
-                    base.SetParameter(aComm, D_DBInfo.CsLastUpdateTime, aModel.SqlGetLastUpdateTime());
+                    base.SetParameter(aComm, CDBInfo.LastUpdateTime, aModel.SqlGetLastUpdateTime());
                 }
             }
         }
