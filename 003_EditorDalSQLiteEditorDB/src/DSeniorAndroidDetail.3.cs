@@ -70,9 +70,9 @@ namespace Editor.DalSQLite.EditorDB
             // The where clause must come before sorts and groups, because the helpers append in
             // call order. Its parameters are collected into lParams so they can be attached to the
             // command afterwards.
-            Utils.AppendSqlWhere(lSql, aWhere, lParams);
-            Utils.AppendSqlSorts(lSql, aSorts);
-            Utils.AppendSqlGroups(lSql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(lSql, aWhere, lParams);
+            Sql.SqlClauseBuilder.AppendOrderBy(lSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(lSql, aGroups);
             // The terminator from DBConfig goes last so it follows every clause added above.
             lSql.Append(DBConfig.SQLite逗号分隔符截取字符);
 
@@ -120,7 +120,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // The filter's parameters join lParams. The values for the set columns are not added
             // here and come from the caller.
-            Utils.AppendSqlWhere(lSql, aWhere, lParams);
+            Sql.SqlClauseBuilder.AppendWhere(lSql, aWhere, lParams);
             lSql.Append(DBConfig.SQLite逗号分隔符截取字符);
 
             DbCommand lCmd = new SQLiteCommand();
@@ -218,7 +218,7 @@ namespace Editor.DalSQLite.EditorDB
             // after this line means moving the space to the new last entry.
             lSql.Remove(lSql.Length - 1, 1);
             //--------------------------------------------------------
-            Utils.AppendSqlWhere(lSql, aWhere, lParams);
+            Sql.SqlClauseBuilder.AppendWhere(lSql, aWhere, lParams);
             lSql.Append(DBConfig.SQLite逗号分隔符截取字符);
             //--------------------------------------------------------
             lParams.Add(new SQLiteParameter() { ParameterName = "@ActionMoveDuration", Value = 0 });

@@ -2,6 +2,7 @@
 using Editor.DalSQLite.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using System.Collections.Generic;
@@ -60,9 +61,9 @@ namespace Editor.DalSQLite.EditorDB
 
         	// The where clause is appended first, followed by the sort and group clauses in that
         	// order. Only the where conversion adds parameters to the list.
-        	MyTools.ParseToSqlCommand(_Sql,aWhere,_Param);
-        	MyTools.ParseToSqlCommand(_Sql,aSorts);
-        	MyTools.ParseToSqlCommand(_Sql,aGroups);
+        	Sql.SqlClauseBuilder.AppendWhere(_Sql,aWhere,_Param);
+        	Sql.SqlClauseBuilder.AppendOrderBy(_Sql,aSorts);
+        	Sql.SqlClauseBuilder.AppendGroupBy(_Sql,aGroups);
         	#endregion
         	// The statement is terminated here, after every clause has been appended.
         	_Sql.Append(";");
@@ -103,7 +104,7 @@ namespace Editor.DalSQLite.EditorDB
         	_Sql.Remove(_Sql.Length-1,1);
         	// The where parameters go into the same list as the columns, so their names must not
         	// repeat a column name.
-        	MyTools.ParseToSqlCommand(_Sql,aWhere,_Param);
+        	Sql.SqlClauseBuilder.AppendWhere(_Sql,aWhere,_Param);
         	_Sql.Append(";");
         	DbCommand _Cmd = new SQLiteCommand();
         	_Cmd.Connection = aConn;
@@ -136,10 +137,10 @@ namespace Editor.DalSQLite.EditorDB
         		_Sql.Append(item+" = @"+item+",");
         	}
         	_Sql.Remove(_Sql.Length-1,1);
-        	// The key filter is built from JW_SeniorBooth.Uuid, so the statement always targets
+        	// The key filter is built from CSeniorBooth.UUID, so the statement always targets
         	// one key value. For example, with column Price: "UPDATE <table> SET Price = @Price
         	// WHERE <Uuid> = @Uuid ;".
-        	_Sql.Append(" WHERE " + JW_SeniorBooth.Uuid + " = @Uuid ");
+        	_Sql.Append(" WHERE " + CSeniorBooth.UUID + " = @Uuid ");
         	_Sql.Append(";");
         	_Param.Add(new SQLiteParameter(){ ParameterName = "@Uuid", Value = aUuid });
         	DbCommand _Cmd = new SQLiteCommand();
@@ -188,7 +189,7 @@ namespace Editor.DalSQLite.EditorDB
             // This removes the comma after the last assignment, SeninumA, before the where clause
             // is appended.
             _Sql.Remove(_Sql.Length-1,1);
-            MyTools.ParseToSqlCommand(_Sql,aWhere,_Param);
+            Sql.SqlClauseBuilder.AppendWhere(_Sql,aWhere,_Param);
             _Sql.Append(";");
             // ExType and Suspension are reset to 0, and EVNumber is reset to an empty string.
             _Param.Add(new SQLiteParameter(){ ParameterName = "@ExType", Value = 0 });

@@ -687,19 +687,19 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Not_IN, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Not_IN, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Not_IN, aValue.ToArray(), false, "");
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, aValue.ToArray(), false, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -707,7 +707,7 @@ namespace Editor.DalSQLite.EditorDB
         {
             // No value list is passed; the condition comes entirely from aTag, which is handed
             // over as the last argument.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Not_IN, null, false, aTag);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, false, aTag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

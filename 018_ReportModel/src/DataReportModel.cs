@@ -231,7 +231,12 @@ namespace Report.Model
 		/// txt.
 		/// </summary>
 		[AttachBinderData("txt")]
-		TXT = 4
+		TXT = 4,
+		/// <summary>
+		/// png: the image format a slide's picture is written in.
+		/// </summary>
+		[AttachBinderData("png")]
+		PNG = 5
 
 	}
 	/// <summary>
@@ -324,7 +329,11 @@ namespace Report.Model
 		/// Same label as DataReport_Hitline.
 		/// </summary>
 		[AttachBinderData("撞线报告")]
-		DataReport_Quality = 10
+		DataReport_Quality = 10,
+		/// <summary>
+		/// Optimisation report written as a document (an optimisation report's type until set).
+		/// </summary>
+		CreateWord = 11
 
 	}
 	/// <summary>

@@ -201,6 +201,39 @@ namespace Tests.ReportBll
 
             Assert.Equal(new[] { "p1,450,18,46", "p2,400,4,8" }, File.ReadAllLines(file));
         }
+
+        private static reportQuerywordItem Word(DateTime aDate, string aQueryword, long aViews, long aClicks, double aCost)
+        {
+            return new reportQuerywordItem { date = aDate, campaignId = 1, campaignName = "p1", groupId = 11, groupName = "g1", creativeId = 111, creativeName = "c1", keyword = "kw", queryword = aQueryword, triggerType = "exact", views = aViews, clicks = aClicks, totalCost = aCost };
+        }
+
+        [Fact]
+        public void SingleQuerywordDownload_TwoDays_StoresEachDaysTermsOnce()
+        {
+            const long account = 36004;
+            DateTime day1 = DateTime.Now.Date.AddDays(-5), day2 = day1.AddDays(1);
+            // the platform lists one term of day 1 twice: it is stored once
+            LocalStore.Put(account, "queryword.pc", new[] { Word(day1, "shoes", 100, 4, 10.0), Word(day1, "shoes", 100, 4, 10.0), Word(day2, "boots", 50, 0, 0), Word(day2.AddDays(1), "later", 9, 9, 9) });
+            LocalStore.Put(account, "queryword.mobile", new[] { Word(day1, "shoes", 20, 1, 1.5) });
+            SignIn(account);
+
+            var command = new TaskCommand(new DBKey { DBType = EDBType.QuerywordRpt, Key = account.ToString() }, "download", null);
+            new SingleQuerywordReportManager(command).StartMission(day1, day2);
+
+            var conn = BLLFactory.DBManager.DbCon.GetConn(Key(EDBType.QuerywordRpt, account));
+            var rows = new List<(string, DateTime, short, long, double, long)>();
+            using (var reader = BLLFactory.SingleQueryword.ExecuteReader(conn, "SELECT Queryword, RDate, RType, RClick, RCpc, RCtr FROM [" + MSingleQueryword.TableName + "] ORDER BY RDate, RType"))
+            {
+                while (reader.Read())
+                    rows.Add((reader.GetString(0), reader.GetDateTime(1).Date, (short)reader.GetInt32(2), reader.GetInt64(3), reader.GetDouble(4), reader.GetInt64(5)));
+            }
+            Assert.Equal(new[] { ("shoes", day1, (short)DeviceType.mobile), ("shoes", day1, (short)DeviceType.computer), ("boots", day2, (short)DeviceType.computer) },
+                rows.Select(r => (r.Item1, r.Item2, r.Item3)));
+            Assert.Equal((4L, 2.5, (long)(4.0 / 100 * MyTools.CtrMultiples)), (rows[1].Item4, rows[1].Item5, rows[1].Item6));
+            // no clicks: the cost per click is 0, not a division by zero
+            Assert.Equal((0.0, 0L), (rows[2].Item5, rows[2].Item6));
+            Assert.Equal(2L, BLLFactory.ReportDay.ExecuteScalar(conn, "SELECT COUNT(*) FROM [" + MReportDay.TableName + "]"));
+        }
     }
 
     /// <summary>

@@ -17,6 +17,11 @@ namespace Editor.Domain.CommEnum
         Broad,
 
         [AttachBinderData("否定")]
-        Negative
+        Negative,
+
+        /// <summary>
+        /// 未知（未设置或读不出的匹配方式）
+        /// </summary>
+        EMPT_Unknown = -1
     }
 }

@@ -8,7 +8,7 @@ namespace Editor.Domain.EditorDB
     /// <summary>
     /// 文件外联推广版位
     /// </summary>
-    public class JW_SeniorBooth:INotifyPropertyChanged
+    public partial class JW_SeniorBooth:INotifyPropertyChanged
     {
         #region Model
 

@@ -12,7 +12,7 @@ namespace Editor.Domain.EditorDB
    /// change events for bound views, while the SqlSet and SqlGet methods read and write the fields
    /// directly for database mapping.
    /// </summary>
-   public class JW_SeniorPanorama :INotifyPropertyChanged
+   public partial class JW_SeniorPanorama :INotifyPropertyChanged
    {
 #region Property
 

@@ -14,7 +14,7 @@ namespace Editor.Domain.EditorDB
     /// error text to the base fields. Each of these is kept both as a raw value and as display text
     /// that raises change notification.
     /// </summary>
-    public class MSeniorSupremeGoods : JW_SeniorSupremeGoods
+    public partial class MSeniorSupremeGoods : JW_SeniorSupremeGoods
     {
 
 

@@ -19,7 +19,7 @@ namespace Editor.DalInterface.EditorDB
     /// <summary>
     /// Keyword 数据操作接口: the commands that DKeyword builds for its table; running them is left to the caller.
     /// </summary>
-    public interface IKeyword : Basic.IBasic
+    public partial interface IKeyword : Basic.IBasic
     {
         DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);
         DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);
@@ -32,5 +32,6 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
+        DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
     }
 }

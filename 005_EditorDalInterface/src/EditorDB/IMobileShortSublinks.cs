@@ -27,5 +27,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetRepeatValidCommand(DbConnection aConn, long aParentUUID);
         DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
         DbCommand GetInsertCommand(DbConnection aConn);
+        DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
     }
 }

@@ -15,7 +15,7 @@ namespace Editor.DalInterface.EditorDB
     /// <summary>
     /// Plan 数据操作接口: the commands that DPlan builds for its table; running them is left to the caller.
     /// </summary>
-    public interface IPlan : Basic.IBasic
+    public partial interface IPlan : Basic.IBasic
     {
         DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aUUID);
         DbCommand GetInsertCommand(DbConnection aConn);

@@ -27,5 +27,7 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        void SetParameter(DbCommand aComm, JW_SeniorGoodsCardSlogan aModel, params string[] aColumns);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
     }
 }

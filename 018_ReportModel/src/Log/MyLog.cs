@@ -38,5 +38,18 @@ namespace Report.Model.Log
             }
             set { _log = value; }
         }
+
+        /// <summary>
+        /// 显示文本: texts read by key from the logger's language table (MyLogParent.Lang); the
+        /// table is not in the first commit, so a text is a placeholder (see LogLang).
+        /// </summary>
+        public static class LogStr
+        {
+            /// <summary>点击率为零时的显示文本</summary>
+            public static string On_None { get { return Log.Lang.GetString(null, "On_None"); } }
+
+            /// <summary>点击率小于0.01%时的显示文本</summary>
+            public static string On_Meager { get { return Log.Lang.GetString(null, "On_Meager"); } }
+        }
     }
 }

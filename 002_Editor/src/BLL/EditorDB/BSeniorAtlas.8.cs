@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { _EditResult.Result = false; return _EditResult; }
                 // These three fixed columns are written for every record, followed by the columns
                 // the user selected.
-                var _UpdateColumns = new List<string>() { StringTable.Get(122804), StringTable.Get(142736), StringTable.Get(142762) };
+                var _UpdateColumns = new List<string>() { StringTable.StringTable.Get(122804), StringTable.StringTable.Get(142736), StringTable.StringTable.Get(142762) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 // One timestamp is taken for the whole batch, so every record updated in this run
                 // gets the same update time.
@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
                 for (int i = 0; i < aModel.Coloums.Count; i++)
                 {
                     var item = aModel.Coloums[i];
-                    if (item == StringTable.Get(178))
+                    if (item == StringTable.StringTable.Get(178))
                     {
                         // With IsSkipNull set, an empty title is left untouched instead of
                         // receiving the inserted text.
@@ -115,21 +115,21 @@ namespace Editor.BLL.EditorDB
                         if (!Title_Result.Result) { continue; }
                         aSource.Title = Title_Result.NewValue; _Result = true;
                     }
-                    else if (item == StringTable.Get(426))
+                    else if (item == StringTable.StringTable.Get(426))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText)) { continue; }
                         var DescText_Result = WordEditHelper.WordEditInsert(aSource.DescText, aModel.InsertString, aModel.Post);
                         if (!DescText_Result.Result) { continue; }
                         aSource.DescText = DescText_Result.NewValue; _Result = true;
                     }
-                    else if (item == StringTable.Get(240))
+                    else if (item == StringTable.StringTable.Get(240))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl)) { continue; }
                         var ShowUrl_Result = WordEditHelper.WordEditInsert(aSource.ShowUrl, aModel.InsertString, aModel.Post);
                         if (!ShowUrl_Result.Result) { continue; }
                         aSource.ShowUrl = ShowUrl_Result.NewValue; _Result = true;
                     }
-                    else if (item == StringTable.Get(258))
+                    else if (item == StringTable.StringTable.Get(258))
                     {
                         //跳过判断时验证来源URL是否为空
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl)) { continue; }
@@ -175,7 +175,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { _EditResult.Result = false; return _EditResult; }
                 // The three fixed columns are written for every record, followed by the columns
                 // selected for deletion.
-                var _UpdateColumns = new List<string>() { StringTable.Get(122804), StringTable.Get(142736), StringTable.Get(142762) };
+                var _UpdateColumns = new List<string>() { StringTable.StringTable.Get(122804), StringTable.StringTable.Get(142736), StringTable.StringTable.Get(142762) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 // All records in this batch share one update time.
                 var _UpdateTime = DateTime.Now;
@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
                 for (int i = 0; i < aModel.Coloums.Count; i++)
                 {
                     var item = aModel.Coloums[i];
-                    if (item == StringTable.Get(178))
+                    if (item == StringTable.StringTable.Get(178))
                     {
                         // Every selected field is emptied completely, without regard to IsSkipNull
                         // or any word in the model. An already-empty field does not count as a
@@ -242,17 +242,17 @@ namespace Editor.BLL.EditorDB
                         if (string.IsNullOrEmpty(aSource.Title)) { continue; }
                         aSource.Title = ""; _Result = true;
                     }
-                    else if (item == StringTable.Get(426))
+                    else if (item == StringTable.StringTable.Get(426))
                     {
                         if (string.IsNullOrEmpty(aSource.DescText)) { continue; }
                         aSource.DescText = ""; _Result = true;
                     }
-                    else if (item == StringTable.Get(240))
+                    else if (item == StringTable.StringTable.Get(240))
                     {
                         if (string.IsNullOrEmpty(aSource.ShowUrl)) { continue; }
                         aSource.ShowUrl = ""; _Result = true;
                     }
-                    else if (item == StringTable.Get(258))
+                    else if (item == StringTable.StringTable.Get(258))
                     {
                         if (string.IsNullOrEmpty(aSource.TargetUrl)) { continue; }
                         aSource.TargetUrl = ""; _Result = true;
@@ -291,7 +291,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { _EditResult.Result = false; return _EditResult; }
                 // The three fixed columns plus the selected columns form the update column list
                 // for every record.
-                var _UpdateColumns = new List<string>() { StringTable.Get(122804), StringTable.Get(142736), StringTable.Get(142762) };
+                var _UpdateColumns = new List<string>() { StringTable.StringTable.Get(122804), StringTable.StringTable.Get(142736), StringTable.StringTable.Get(142762) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 // One shared timestamp is used for the whole batch.
                 var _UpdateTime = DateTime.Now;
@@ -348,7 +348,7 @@ namespace Editor.BLL.EditorDB
                 for (int i = 0; i < aModel.Coloums.Count; i++)
                 {
                     var item = aModel.Coloums[i];
-                    if (item == StringTable.Get(178))
+                    if (item == StringTable.StringTable.Get(178))
                     {
                         // With IsSkipNull set, empty fields are not passed to the replacement
                         // helper.
@@ -357,21 +357,21 @@ namespace Editor.BLL.EditorDB
                         if (!Title_Result.Result) { continue; }
                         aSource.Title = Title_Result.NewValue; _Result = true;
                     }
-                    else if (item == StringTable.Get(426))
+                    else if (item == StringTable.StringTable.Get(426))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText)) { continue; }
                         var DescText_Result = WordEditHelper.WordEditCommon(aSource.DescText, aModel.CommonString);
                         if (!DescText_Result.Result) { continue; }
                         aSource.DescText = DescText_Result.NewValue; _Result = true;
                     }
-                    else if (item == StringTable.Get(240))
+                    else if (item == StringTable.StringTable.Get(240))
                     {
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl)) { continue; }
                         var ShowUrl_Result = WordEditHelper.WordEditCommon(aSource.ShowUrl, aModel.CommonString);
                         if (!ShowUrl_Result.Result) { continue; }
                         aSource.ShowUrl = ShowUrl_Result.NewValue; _Result = true;
                     }
-                    else if (item == StringTable.Get(258))
+                    else if (item == StringTable.StringTable.Get(258))
                     {
                         //跳过判断时验证来源URL是否为空
                         if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl)) { continue; }
@@ -412,7 +412,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { _EditResult.Result = false; return _EditResult; }
                 // The three fixed columns plus the chosen image columns are written for each
                 // changed record.
-                var _UpdateColumns = new List<string>() { StringTable.Get(122804), StringTable.Get(142736), StringTable.Get(142762) };
+                var _UpdateColumns = new List<string>() { StringTable.StringTable.Get(122804), StringTable.StringTable.Get(142736), StringTable.StringTable.Get(142762) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 var _UpdateTime = DateTime.Now;
                 #region 分任务执行
@@ -464,17 +464,17 @@ namespace Editor.BLL.EditorDB
                 for (int i = 0; i < aModel.Coloums.Count; i++)
                 {
                     var item = aModel.Coloums[i];
-                    if (item == StringTable.Get(7186))
+                    if (item == StringTable.StringTable.Get(7186))
                     {
                         // C# string inequality is ordinal. A path that differs only in letter case
                         // counts as a change and is rewritten.
                         if (aSource.PicImg1 != aModel.ImagePath) { aSource.PicImg1 = aModel.ImagePath; _Result = true; }
                     }
-                    else if (item == StringTable.Get(7204))
+                    else if (item == StringTable.StringTable.Get(7204))
                     {
                         if (aSource.PicImg2 != aModel.ImagePath) { aSource.PicImg2 = aModel.ImagePath; _Result = true; }
                     }
-                    else if (item == StringTable.Get(7222))
+                    else if (item == StringTable.StringTable.Get(7222))
                     {
                         if (aSource.PicImg3 != aModel.ImagePath) { aSource.PicImg3 = aModel.ImagePath; _Result = true; }
                     }
@@ -506,7 +506,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Cancellation before any work returns false with nothing written to the database.
                 if (aComm.IsCancel) { _EditResult.Result = false; return _EditResult; }
-                var _UpdateColumns = new List<string>() { StringTable.Get(122804), StringTable.Get(142736), StringTable.Get(142762) };
+                var _UpdateColumns = new List<string>() { StringTable.StringTable.Get(122804), StringTable.StringTable.Get(142736), StringTable.StringTable.Get(142762) };
                 // A null column list leaves only the three fixed columns in the update list.
                 if (aTemplate.URLModel.Coloums != null)
                 {
@@ -564,7 +564,7 @@ namespace Editor.BLL.EditorDB
                 for (int i = 0; i < aModel.URLModel.Coloums.Count; i++)
                 {
                     var item = aModel.URLModel.Coloums[i];
-                    if (item == StringTable.Get(258))
+                    if (item == StringTable.StringTable.Get(258))
                     {
                         var TargetUrl_Result =
                          URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);

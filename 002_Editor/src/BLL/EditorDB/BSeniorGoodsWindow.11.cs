@@ -55,35 +55,35 @@ namespace Editor.BLL.EditorDB
                     bool done = false;
                     // Picture fields are not listed here, so inserting a word never changes a
                     // picture.
-                    if (column == ResourceStrings.Get(178))
+                    if (column == ResourceStrings.StringTable.GetString(178))
                         done = TryInsertWord(data, item.Title, v => item.Title = v, false);
-                    else if (column == ResourceStrings.Get(2572))
+                    else if (column == ResourceStrings.StringTable.GetString(2572))
                         done = TryInsertWord(data, item.Goods1Title, v => item.Goods1Title = v, false);
-                    else if (column == ResourceStrings.Get(2666))
+                    else if (column == ResourceStrings.StringTable.GetString(2666))
                         done = TryInsertWord(data, item.Goods2Title, v => item.Goods2Title = v, false);
-                    else if (column == ResourceStrings.Get(2760))
+                    else if (column == ResourceStrings.StringTable.GetString(2760))
                         done = TryInsertWord(data, item.Goods3Title, v => item.Goods3Title = v, false);
-                    else if (column == ResourceStrings.Get(2854))
+                    else if (column == ResourceStrings.StringTable.GetString(2854))
                         done = TryInsertWord(data, item.Goods4Title, v => item.Goods4Title = v, false);
-                    else if (column == ResourceStrings.Get(2620))
+                    else if (column == ResourceStrings.StringTable.GetString(2620))
                         done = TryInsertWord(data, item.Goods1Text, v => item.Goods1Text = v, false);
-                    else if (column == ResourceStrings.Get(2714))
+                    else if (column == ResourceStrings.StringTable.GetString(2714))
                         done = TryInsertWord(data, item.Goods2Text, v => item.Goods2Text = v, false);
-                    else if (column == ResourceStrings.Get(2808))
+                    else if (column == ResourceStrings.StringTable.GetString(2808))
                         done = TryInsertWord(data, item.Goods3Text, v => item.Goods3Text = v, false);
-                    else if (column == ResourceStrings.Get(2902))
+                    else if (column == ResourceStrings.StringTable.GetString(2902))
                         done = TryInsertWord(data, item.Goods4Text, v => item.Goods4Text = v, false);
-                    else if (column == ResourceStrings.Get(2644))
+                    else if (column == ResourceStrings.StringTable.GetString(2644))
                         done = TryInsertWord(data, item.Goods1Url, v => item.Goods1Url = v, false);
-                    else if (column == ResourceStrings.Get(2738))
+                    else if (column == ResourceStrings.StringTable.GetString(2738))
                         done = TryInsertWord(data, item.Goods2Url, v => item.Goods2Url = v, false);
-                    else if (column == ResourceStrings.Get(2832))
+                    else if (column == ResourceStrings.StringTable.GetString(2832))
                         done = TryInsertWord(data, item.Goods3Url, v => item.Goods3Url = v, false);
-                    else if (column == ResourceStrings.Get(2926))
+                    else if (column == ResourceStrings.StringTable.GetString(2926))
                         done = TryInsertWord(data, item.Goods4Url, v => item.Goods4Url = v, false);
-                    else if (column == ResourceStrings.Get(240))
+                    else if (column == ResourceStrings.StringTable.GetString(240))
                         done = TryInsertWord(data, item.ShowUrl, v => item.ShowUrl = v, false);
-                    else if (column == ResourceStrings.Get(258))
+                    else if (column == ResourceStrings.StringTable.GetString(258))
                         done = TryInsertWord(data, item.TargetUrl, v => item.TargetUrl = v, true);
                     if (done)
                     {
@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
                 }
                 // These three columns are written for every item alongside the chosen fields, so
                 // the update list always has three more entries than aData.Coloums.
-                List<string> updateColumns = new List<string>() { ResourceStrings.Get(122804), ResourceStrings.Get(142736), ResourceStrings.Get(142762) };
+                List<string> updateColumns = new List<string>() { ResourceStrings.StringTable.GetString(122804), ResourceStrings.StringTable.GetString(142736), ResourceStrings.StringTable.GetString(142762) };
                 updateColumns.AddRange(aData.Coloums);
                 // A single timestamp is taken once and passed to every batch, so all rows changed
                 // by this operation get the same update time.
@@ -202,43 +202,43 @@ namespace Editor.BLL.EditorDB
                         continue;
                     }
                     bool done = false;
-                    if (column == ResourceStrings.Get(178))
+                    if (column == ResourceStrings.StringTable.GetString(178))
                         done = ClearValue(item.Title, v => item.Title = v);
-                    else if (column == ResourceStrings.Get(240))
+                    else if (column == ResourceStrings.StringTable.GetString(240))
                         done = ClearValue(item.ShowUrl, v => item.ShowUrl = v);
-                    else if (column == ResourceStrings.Get(258))
+                    else if (column == ResourceStrings.StringTable.GetString(258))
                         done = ClearValue(item.TargetUrl, v => item.TargetUrl = v);
-                    else if (column == ResourceStrings.Get(2572))
+                    else if (column == ResourceStrings.StringTable.GetString(2572))
                         done = ClearValue(item.Goods1Title, v => item.Goods1Title = v);
-                    else if (column == ResourceStrings.Get(2620))
+                    else if (column == ResourceStrings.StringTable.GetString(2620))
                         done = ClearValue(item.Goods1Text, v => item.Goods1Text = v);
-                    else if (column == ResourceStrings.Get(2644))
+                    else if (column == ResourceStrings.StringTable.GetString(2644))
                         done = ClearValue(item.Goods1Url, v => item.Goods1Url = v);
-                    else if (column == ResourceStrings.Get(2598))
+                    else if (column == ResourceStrings.StringTable.GetString(2598))
                         done = ClearValue(item.Goods1Pic, v => item.Goods1Pic = v);
-                    else if (column == ResourceStrings.Get(2666))
+                    else if (column == ResourceStrings.StringTable.GetString(2666))
                         done = ClearValue(item.Goods2Title, v => item.Goods2Title = v);
-                    else if (column == ResourceStrings.Get(2714))
+                    else if (column == ResourceStrings.StringTable.GetString(2714))
                         done = ClearValue(item.Goods2Text, v => item.Goods2Text = v);
-                    else if (column == ResourceStrings.Get(2738))
+                    else if (column == ResourceStrings.StringTable.GetString(2738))
                         done = ClearValue(item.Goods2Url, v => item.Goods2Url = v);
-                    else if (column == ResourceStrings.Get(2692))
+                    else if (column == ResourceStrings.StringTable.GetString(2692))
                         done = ClearValue(item.Goods2Pic, v => item.Goods2Pic = v);
-                    else if (column == ResourceStrings.Get(2760))
+                    else if (column == ResourceStrings.StringTable.GetString(2760))
                         done = ClearValue(item.Goods3Title, v => item.Goods3Title = v);
-                    else if (column == ResourceStrings.Get(2808))
+                    else if (column == ResourceStrings.StringTable.GetString(2808))
                         done = ClearValue(item.Goods3Text, v => item.Goods3Text = v);
-                    else if (column == ResourceStrings.Get(2832))
+                    else if (column == ResourceStrings.StringTable.GetString(2832))
                         done = ClearValue(item.Goods3Url, v => item.Goods3Url = v);
-                    else if (column == ResourceStrings.Get(2786))
+                    else if (column == ResourceStrings.StringTable.GetString(2786))
                         done = ClearValue(item.Goods3Pic, v => item.Goods3Pic = v);
-                    else if (column == ResourceStrings.Get(2854))
+                    else if (column == ResourceStrings.StringTable.GetString(2854))
                         done = ClearValue(item.Goods4Title, v => item.Goods4Title = v);
-                    else if (column == ResourceStrings.Get(2902))
+                    else if (column == ResourceStrings.StringTable.GetString(2902))
                         done = ClearValue(item.Goods4Text, v => item.Goods4Text = v);
-                    else if (column == ResourceStrings.Get(2926))
+                    else if (column == ResourceStrings.StringTable.GetString(2926))
                         done = ClearValue(item.Goods4Url, v => item.Goods4Url = v);
-                    else if (column == ResourceStrings.Get(2880))
+                    else if (column == ResourceStrings.StringTable.GetString(2880))
                         done = ClearValue(item.Goods4Pic, v => item.Goods4Pic = v);
                     if (done)
                     {

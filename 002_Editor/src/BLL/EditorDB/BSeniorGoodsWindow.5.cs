@@ -243,12 +243,12 @@ namespace Editor.BLL.EditorDB
                 // A single id uses equality rather than a one-item contains list.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
+                    SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), aUUIDs[0]);
                     Wheres.Add(Where);
                 }
                 else
                 {
-                    SqlWhere Where = iDal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
+                    SqlWhere Where = iDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), aUUIDs);
                     Wheres.Add(Where);
                 }
 
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
             {
                 if (aID == 0) return null;
                 List<SqlWhere> Wheres = new List<SqlWhere>();
-                SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(117902), aID);
+                SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(117902), aID);
                 Wheres.Add(Where);
                 List<MSeniorGoodsWindow> Models = GetList(aKey, Wheres, null, null, aColumns);
                 if (Models != null && Models.Count > 0)
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(StringTable.Get(190818), ex);
+                UBase.Instance.Print.Error(StringTable.StringTable.Get(190818), ex);
                 return null;
             }
         }
@@ -314,21 +314,21 @@ namespace Editor.BLL.EditorDB
                                     // Each joined value is assigned only when it is not DBNull, so
                                     // a missing parent row leaves the model's default in place.
                                     object valp = null;
-                                valp = mReader[StringTable.Get(116294)];
+                                valp = mReader[StringTable.StringTable.Get(116294)];
                                 if (valp != DBNull.Value) Model.PName = valp.ToString().ToString();
-                                valp = mReader[StringTable.Get(190846)];
+                                valp = mReader[StringTable.StringTable.Get(190846)];
                                 // The pause value is stored as a number and converted to short
                                 // before casting to EPause.
                                 if (valp != DBNull.Value) Model.PPause = (EPause)MyConvert.ToShort(valp);
                                     object valg = null;
-                                valg = mReader[StringTable.Get(116280)];
+                                valg = mReader[StringTable.StringTable.Get(116280)];
                                 if (valg != DBNull.Value) Model.GName = valg.ToString().ToString();
-                                valg = mReader[StringTable.Get(190862)];
+                                valg = mReader[StringTable.StringTable.Get(190862)];
                                 if (valg != DBNull.Value) Model.GPause = (EPause)MyConvert.ToShort(valg);
                                     object valplanpm = null;
-                                valplanpm = mReader[StringTable.Get(172966)];
+                                valplanpm = mReader[StringTable.StringTable.Get(172966)];
                                 if (valplanpm != DBNull.Value) Model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(valplanpm);
-                                valplanpm = mReader[StringTable.Get(173050)];
+                                valplanpm = mReader[StringTable.StringTable.Get(173050)];
                                 if (valplanpm != DBNull.Value) Model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(valplanpm);
                                 #endregion
                                 #endregion
@@ -359,12 +359,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> Wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
+                    SqlWhere Where = iDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), aUUIDs[0]);
                     Wheres.Add(Where);
                 }
                 else
                 {
-                    SqlWhere Where = iDal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
+                    SqlWhere Where = iDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), aUUIDs);
                     Wheres.Add(Where);
                 }
                 return GetListUnion(aKey, Wheres, null, null, aColumns);
@@ -401,37 +401,37 @@ namespace Editor.BLL.EditorDB
                                 #region [Step 0x Union新列]
                                 #region 链接列
                                     object valp = null;
-                                valp = mReader[StringTable.Get(116294)];
+                                valp = mReader[StringTable.StringTable.Get(116294)];
                                 if (valp != DBNull.Value) Model.PName = valp.ToString().ToString();
-                                valp = mReader[StringTable.Get(190846)];
+                                valp = mReader[StringTable.StringTable.Get(190846)];
                                 if (valp != DBNull.Value) Model.PPause = (EPause)MyConvert.ToShort(valp);
                                     object valg = null;
-                                valg = mReader[StringTable.Get(116280)];
+                                valg = mReader[StringTable.StringTable.Get(116280)];
                                 if (valg != DBNull.Value) Model.GName = valg.ToString().ToString();
-                                valg = mReader[StringTable.Get(190862)];
+                                valg = mReader[StringTable.StringTable.Get(190862)];
                                 if (valg != DBNull.Value) Model.GPause = (EPause)MyConvert.ToShort(valg);
                                     object valplanpm = null;
-                                valplanpm = mReader[StringTable.Get(172966)];
+                                valplanpm = mReader[StringTable.StringTable.Get(172966)];
                                 if (valplanpm != DBNull.Value) Model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(valplanpm);
-                                valplanpm = mReader[StringTable.Get(173050)];
+                                valplanpm = mReader[StringTable.StringTable.Get(173050)];
                                 if (valplanpm != DBNull.Value) Model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(valplanpm);
                                 #endregion
                                 #region 区间报表列
                                     // A row with no statistics in the range keeps the model's
                                     // defaults for these fields.
                                     object valreportpm = null;
-                                valreportpm = mReader[StringTable.Get(171622)];
+                                valreportpm = mReader[StringTable.StringTable.Get(171622)];
                                 if (valreportpm != DBNull.Value) Model.RCtr = MyConvert.ToDouble(valreportpm);
-                                valreportpm = mReader[StringTable.Get(171584)];
+                                valreportpm = mReader[StringTable.StringTable.Get(171584)];
                                 // Impression and click are unboxed directly as Int64. Any other
                                 // boxed numeric type throws InvalidCastException, which discards
                                 // the whole list.
                                 if (valreportpm != DBNull.Value) Model.RImpression = (System.Int64)(valreportpm);
-                                valreportpm = mReader[StringTable.Get(171568)];
+                                valreportpm = mReader[StringTable.StringTable.Get(171568)];
                                 if (valreportpm != DBNull.Value) Model.RClick = (System.Int64)(valreportpm);
-                                valreportpm = mReader[StringTable.Get(171610)];
+                                valreportpm = mReader[StringTable.StringTable.Get(171610)];
                                 if (valreportpm != DBNull.Value) Model.RCpc = MyConvert.ToDouble(valreportpm);
-                                valreportpm = mReader[StringTable.Get(171554)];
+                                valreportpm = mReader[StringTable.StringTable.Get(171554)];
                                 if (valreportpm != DBNull.Value) Model.RCost = MyConvert.ToDouble(valreportpm);
                                 #endregion
                                 #endregion

@@ -295,12 +295,12 @@ namespace Editor.BLL.EditorDB
                 // Both filter on the same column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
+                    SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
+                    SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), aUUIDs);
                     wheres.Add(where);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -329,7 +329,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(117902), aID);
+                SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(117902), aID);
                 wheres.Add(where);
                 // If more than one row matches, only the first is returned.
                 List<MSeniorHotspotGuide> mlist = GetList(aKey, wheres, null, null, aColumns);
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(StringTable.Get(190818), ex);
+                LogEx.GetInstance().Print.Error(StringTable.StringTable.Get(190818), ex);
                 return null;
             }
         }
@@ -374,12 +374,12 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(dr, mobj, aColumns);
                                 object obj = null;
                                 //关联查询字段
-                                obj = dr[StringTable.Get(116294)];
+                                obj = dr[StringTable.StringTable.Get(116294)];
                                 if (obj != DBNull.Value)
                                 {
                                     mobj.PName = obj.ToString();
                                 }
-                                obj = dr[StringTable.Get(190846)];
+                                obj = dr[StringTable.StringTable.Get(190846)];
                                 if (obj != DBNull.Value)
                                 {
                                     // The pause and status values are stored as numbers and cast
@@ -387,22 +387,22 @@ namespace Editor.BLL.EditorDB
                                     // without error.
                                     mobj.PPause = (EPause)MyConvert.ToShort(obj);
                                 }
-                                obj = dr[StringTable.Get(116280)];
+                                obj = dr[StringTable.StringTable.Get(116280)];
                                 if (obj != DBNull.Value)
                                 {
                                     mobj.GName = obj.ToString();
                                 }
-                                obj = dr[StringTable.Get(190862)];
+                                obj = dr[StringTable.StringTable.Get(190862)];
                                 if (obj != DBNull.Value)
                                 {
                                     mobj.GPause = (EPause)MyConvert.ToShort(obj);
                                 }
-                                obj = dr[StringTable.Get(172966)];
+                                obj = dr[StringTable.StringTable.Get(172966)];
                                 if (obj != DBNull.Value)
                                 {
                                     mobj.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(obj);
                                 }
-                                obj = dr[StringTable.Get(173050)];
+                                obj = dr[StringTable.StringTable.Get(173050)];
                                 if (obj != DBNull.Value)
                                 {
                                     mobj.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(obj);
@@ -442,12 +442,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs[0]);
+                    SqlWhere where = IDB.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), aUUIDs);
+                    SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);

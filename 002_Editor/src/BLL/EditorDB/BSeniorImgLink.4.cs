@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return; }
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), taskUuid);
+                SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), taskUuid);
                 wheres.Add(where);
 
                 DbCommand saveCommand;
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    db.SetParameter(saveCommand, StringTable.Get(42344), data.UUID);
+                                    db.SetParameter(saveCommand, StringTable.StringTable.Get(42344), data.UUID);
                                     _dal.SetParameter(saveCommand, data, _UpdateColumns.ToArray());
                                     db.ExecuteNonQuery(saveCommand);
 
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
                                     // and always after the update of the same UUID.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        db.SetParameter(tagCommand, StringTable.Get(42344), data.UUID);
+                                        db.SetParameter(tagCommand, StringTable.StringTable.Get(42344), data.UUID);
                                         db.ExecuteNonQuery(tagCommand);
                                     }
                                 }
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Unlike the default-image edit, a cancel here also completes the command with
                     // the cancel message.
-                    aComm.Complate(null, null, StringTable.Get(181574), 0);
+                    aComm.Complate(null, null, StringTable.StringTable.Get(181574), 0);
                     return;
                 }
 
@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, StringTable.Get(42344), taskUuid);
+                SqlWhere where = _dal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.Get(42344), taskUuid);
                 wheres.Add(where);
 
                 // Only these columns are mapped into the model. Any other field of the model keeps
@@ -246,13 +246,13 @@ namespace Editor.BLL.EditorDB
                 // ones set below.
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.Get(42344) },
-                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.Get(258) },
-                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.Get(1448) },
-                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.Get(1474) },
-                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.Get(122782) },
-                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.Get(122804) },
-                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.Get(142736) }
+                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.StringTable.Get(42344) },
+                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.StringTable.Get(258) },
+                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.StringTable.Get(1448) },
+                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.StringTable.Get(1474) },
+                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.StringTable.Get(122782) },
+                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.StringTable.Get(122804) },
+                    new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.StringTable.Get(142736) }
                 };
 
                 IBasic db = _SeniorImgLinkDal;
@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
                                     if (!_TaskResult) { return; }
                                     if (aComm.IsCancel)
                                     {
-                                        aComm.Complate(null, null, StringTable.Get(181574), 0);
+                                        aComm.Complate(null, null, StringTable.StringTable.Get(181574), 0);
                                         return;
                                     }
 
@@ -283,12 +283,12 @@ namespace Editor.BLL.EditorDB
                                     // PName and GName come from the joined union select and are
                                     // read by name. A DBNull value leaves the model's value as it
                                     // was.
-                                    object value = reader[StringTable.Get(116294)];
+                                    object value = reader[StringTable.StringTable.Get(116294)];
                                     if (value != DBNull.Value)
                                     {
                                         model.PName = value.ToString();
                                     }
-                                    value = reader[StringTable.Get(116280)];
+                                    value = reader[StringTable.StringTable.Get(116280)];
                                     if (value != DBNull.Value)
                                     {
                                         model.GName = value.ToString();
@@ -374,7 +374,7 @@ namespace Editor.BLL.EditorDB
                                     // this path always updates in place.
                                     data.LastUpdateTime = _UpdateTime;
 
-                                    db.SetParameter(updateCommand, StringTable.Get(42344), data.UUID);
+                                    db.SetParameter(updateCommand, StringTable.StringTable.Get(42344), data.UUID);
                                     _dal.SetParameter(updateCommand, data, _UpdateColumns.ToArray());
                                     db.ExecuteNonQuery(updateCommand);
 
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
                                     // and it also depends on IgnoreTagCheck being 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        db.SetParameter(tagCommand, StringTable.Get(42344), data.UUID);
+                                        db.SetParameter(tagCommand, StringTable.StringTable.Get(42344), data.UUID);
                                         db.ExecuteNonQuery(tagCommand);
                                     }
 

@@ -6,7 +6,7 @@ namespace Pro.Common
     /// <summary>
     /// 通用工具: constants and helpers shared by the report and editor models.
     /// </summary>
-    public static class MyTools
+    public static partial class MyTools
     {
         /// <summary>
         /// 点击率存储倍数: RCtr holds clicks / impressions multiplied by this, so RCtr 250 is 2.5%.

@@ -12,5 +12,13 @@ namespace Pro.Common
         {
             return MyConvert.ToDouble(aValue);
         }
+
+        /// <summary>
+        /// 值转为数值（如数据库读出的值），规则同 MyConvert.ToDouble
+        /// </summary>
+        public static double ToDouble(this object aValue)
+        {
+            return MyConvert.ToDouble(aValue);
+        }
     }
 }

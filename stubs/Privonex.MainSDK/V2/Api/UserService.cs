@@ -187,6 +187,16 @@ namespace Privonex.MainSDK.V2.Api
             }
         }
 
+        /// <summary>Usage record: taken from a signed-in user (nothing is kept).</summary>
+        public Result RecordUsing(RecordUsing aRecord)
+        {
+            if (StandInService.CurrentUser() == null)
+            {
+                return StandInService.NotSignedIn<object>();
+            }
+            return new Result { status = ResutStatus.ok, head = new ResultHeader() };
+        }
+
         /// <summary>Billing stand-in: a transfer of paid time is never made.</summary>
         public Result Transfer(Transfer req)
         {

@@ -195,7 +195,7 @@ namespace Editor.BLL.Validate.Template
 			}
 			catch (Exception ex)
 			{
-				ILog log = LogHelper.GetLog().Print;
+				var log = App.Logging.LogContext.GetLogger().Print;
 				log.Error("SeniorAndroidMultiSupremacy数据合法性验证失败:" + ex);
 			}
 
@@ -419,7 +419,7 @@ namespace Editor.BLL.Validate.Template
 			}
 			catch (Exception ex)
 			{
-				ILog log = LogHelper.GetLog().Print;
+				var log = App.Logging.LogContext.GetLogger().Print;
 				log.Error("SeniorAndroidMultiSupremacy数据合法性验证失败:" + ex);
 			}
 

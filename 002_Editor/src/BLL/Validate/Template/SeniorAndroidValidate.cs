@@ -119,7 +119,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                LogTracker.GetLogger().Print.Error("Error: "+ex);
+                App.Logging.LogContext.GetLogger().Print.Error("Error: "+ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -270,7 +270,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                LogTracker.GetLogger().Print.Error("Error: "+ex);
+                App.Logging.LogContext.GetLogger().Print.Error("Error: "+ex);
             }
 
             return ErrorManager.GetValidationResult();

@@ -199,7 +199,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().ReflectedType).Print.Error("LuaValidate Validate异常" + ex);
+                App.Logging.LogContext.GetLogger().Print.Error("LuaValidate Validate异常" + ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -426,7 +426,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(MethodBase.GetCurrentMethod().ReflectedType).Print.Error("LuaValidate Validate异常" + ex);
+                App.Logging.LogContext.GetLogger().Print.Error("LuaValidate Validate异常" + ex);
             }
             return ErrorManager.GetValidationResult();
         }

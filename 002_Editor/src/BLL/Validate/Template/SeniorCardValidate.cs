@@ -271,7 +271,7 @@ namespace Editor.Bll.Validate.Template
             {
                 // The exception is written to the platform log and control then falls through to
                 // the final return.
-                ILog iLog = EnvironmentStore.GetPlatformImpl().Print;
+                var iLog = App.Logging.LogContext.GetLogger().Print;
                 iLog.Error("错误:表单验证未知错误,请联系官方客服。" + e);
             }
             // Reached when every check passes, and also after a logged exception.
@@ -562,7 +562,7 @@ namespace Editor.Bll.Validate.Template
             {
                 // As in the whole-card method, the error is logged and execution continues to the
                 // final return.
-                ILog iLog = EnvironmentStore.GetPlatformImpl().Print;
+                var iLog = App.Logging.LogContext.GetLogger().Print;
                 iLog.Error("错误:表单验证未知错误,请联系官方客服。" + e);
             }
             return ErrorManager.GetValidationResult();

@@ -113,7 +113,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                Logger.Print.Error("验证文件出错：" + ex);
+                App.Logging.LogContext.GetLogger().Print.Error("验证文件出错：" + ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -135,7 +135,7 @@ namespace Editor.Bll.Validate.Template
 
             	switch (aField)
                 {
-                    case MSeniorDetail2.Fields.i_Title:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Title:
                         string _str1 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str1)) return ErrorManager.GetValidationResult(9012011);
 
@@ -148,7 +148,7 @@ namespace Editor.Bll.Validate.Template
                         if (_int < 16 || _int > 32) return ErrorManager.GetValidationResult(908000);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_DescText:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.DescText:
                         string _str2 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str2)) return ErrorManager.GetValidationResult(9012012);
 
@@ -161,7 +161,7 @@ namespace Editor.Bll.Validate.Template
                         if (_int < 16 || _int > 136) return ErrorManager.GetValidationResult(908001);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_ShowUrl:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ShowUrl:
                         string _str3 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str3)) return ErrorManager.GetValidationResult(9012008);
 
@@ -173,7 +173,7 @@ namespace Editor.Bll.Validate.Template
                         if (!CommonValidate.DomainValid(aKey, _str3, true)) return ErrorManager.GetValidationResult(908003);
 
                         break;
-                    case MSeniorDetail2.Fields.i_TargetUrl:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl:
                         string _str4 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str4)) return ErrorManager.GetValidationResult(9012009);
 
@@ -185,11 +185,11 @@ namespace Editor.Bll.Validate.Template
                         if (!CommonValidate.DomainValid(aKey, _str4,false)) return ErrorManager.GetValidationResult(908005);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_PicImg:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PicImg:
                         if (CommonValidate.IsNullOrEmpty(MyConvert.ToString(aData))) return ErrorManager.GetValidationResult(902000);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_SubpathH11:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH11:
                         string _str6 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str6)) return ErrorManager.GetValidationResult(908006);
 
@@ -197,7 +197,7 @@ namespace Editor.Bll.Validate.Template
                         if (_int < 4 || _int > 8) return ErrorManager.GetValidationResult(9080061);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_SubpathH1Des1:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des1:
                         string _str7 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str7)) return ErrorManager.GetValidationResult(908007);
 
@@ -205,7 +205,7 @@ namespace Editor.Bll.Validate.Template
                         if (_int < 4 || _int > 20) return ErrorManager.GetValidationResult(9080071);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_SubpathH12:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH12:
                         string _str8 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str8)) return ErrorManager.GetValidationResult(908006);
 
@@ -213,7 +213,7 @@ namespace Editor.Bll.Validate.Template
                         if (_int < 4 || _int > 8) return ErrorManager.GetValidationResult(9080061);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_SubpathH1Des2:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des2:
                         string _str9 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str9)) return ErrorManager.GetValidationResult(908007);
 
@@ -221,7 +221,7 @@ namespace Editor.Bll.Validate.Template
                         if (_int < 4 || _int > 20) return ErrorManager.GetValidationResult(9080071);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_SubpathH13:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH13:
                         string _str10 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str10)) return ErrorManager.GetValidationResult(908006);
 
@@ -229,7 +229,7 @@ namespace Editor.Bll.Validate.Template
                         if (_int < 4 || _int > 8) return ErrorManager.GetValidationResult(9080061);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_SubpathH1Des3:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des3:
                         string _str11 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str11)) return ErrorManager.GetValidationResult(908007);
 
@@ -237,7 +237,7 @@ namespace Editor.Bll.Validate.Template
                         if (_int < 4 || _int > 20) return ErrorManager.GetValidationResult(9080071);
                         
                         break;
-                    case MSeniorDetail2.Fields.i_SubpathUrl:
+                    case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl:
                         string _str13 = MyConvert.ToString(aData);
                         if (CommonValidate.IsNullOrEmpty(_str13)) return ErrorManager.GetValidationResult(908008);
 
@@ -253,7 +253,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                Logger.Print.Error("字段验证出错：" + ex);
+                App.Logging.LogContext.GetLogger().Print.Error("字段验证出错：" + ex);
             }
             return ErrorManager.GetValidationResult();
         }

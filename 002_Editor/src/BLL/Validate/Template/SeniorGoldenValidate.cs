@@ -393,7 +393,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                ILog errorLog = EditorLogBLL.GetInstance().Print;
+                var errorLog = App.Logging.LogContext.GetLogger().Print;
                 errorLog.Error("对象验证未处理的异常:" + ex);
             }
 
@@ -883,7 +883,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                ILog errorLog = EditorLogBLL.GetInstance().Print;
+                var errorLog = App.Logging.LogContext.GetLogger().Print;
                 errorLog.Error("属性验证未处理的异常:" + ex);
             }
             return ErrorManager.GetValidationResult();

@@ -95,7 +95,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception lxE)
             {
-                Print.Error("Validate(DBKey ?,MSeniorGoodsWindow ?)" + lxE);
+                App.Logging.LogContext.GetLogger().Print.Error("Validate(DBKey ?,MSeniorGoodsWindow ?)" + lxE);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -220,7 +220,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception lxE)
             {
-                Print.Error("Validate(DBKey ?,Object ?,String ?)" + lxE);
+                App.Logging.LogContext.GetLogger().Print.Error("Validate(DBKey ?,Object ?,String ?)" + lxE);
             }
             return ErrorManager.GetValidationResult();
         }

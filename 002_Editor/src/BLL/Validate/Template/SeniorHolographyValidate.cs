@@ -82,7 +82,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                Log.Print.Error("网页浮层/全フロレイヤー  基本信息保存验证 ：" + ex);
+                App.Logging.LogContext.GetLogger().Print.Error("网页浮层/全フロレイヤー  基本信息保存验证 ：" + ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -180,7 +180,7 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception ex)
             {
-                Log.Print.Error("网页浮层/全フロレイヤー/上辺フロレイヤー 业务/企业/广告/导航 及 构成项 中 相关信息的验证 ：" + ex);
+                App.Logging.LogContext.GetLogger().Print.Error("网页浮层/全フロレイヤー/上辺フロレイヤー 业务/企业/广告/导航 及 构成项 中 相关信息的验证 ：" + ex);
             }
             return ErrorManager.GetValidationResult();
         }

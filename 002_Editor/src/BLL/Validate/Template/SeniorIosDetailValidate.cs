@@ -169,7 +169,7 @@ namespace Editor.BLL.Validate.Template
 			}
 			catch (Exception ex)
 			{
-				log4net.ILog iLog_ = LibManager.GetPreview().Print;
+				var iLog_ = App.Logging.LogContext.GetLogger().Print;
 				iLog_.Error("SeniorIosDetailValidate驗證出錯 | " + ex);
 			}
 
@@ -413,7 +413,7 @@ namespace Editor.BLL.Validate.Template
 			}
 			catch (Exception ex)
 			{
-				log4net.ILog iLog_ = LibManager.GetPreview().Print;
+				var iLog_ = App.Logging.LogContext.GetLogger().Print;
 				iLog_.Error("SeniorIosDetailValidate驗證出錯 | " + ex);
 			}
 

@@ -244,7 +244,7 @@ namespace Editor.BLL.Validate.Template
             {
                 // Any exception is only logged. Control then falls through to the same default
                 // result that a passing creative gets.
-                Log.Print.Error(MethodBase.GetCurrentMethod() + ex.ToString());
+                App.Logging.LogContext.GetLogger().Print.Error(MethodBase.GetCurrentMethod() + ex.ToString());
             }
 
             return ErrorManager.GetValidationResult();
@@ -442,7 +442,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception ex)
             {
-                Log.Print.Error(MethodBase.GetCurrentMethod() + ex.ToString());
+                App.Logging.LogContext.GetLogger().Print.Error(MethodBase.GetCurrentMethod() + ex.ToString());
             }
             // Reached after a passing check, an unlisted field name, or a logged exception. All
             // three return the same default result.

@@ -291,7 +291,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception e)
             {
-                ILog log = LogUtility.GetLog().Print;
+                var log = App.Logging.LogContext.GetLogger().Print;
                 log.Error(msg.msg38158 + e);
             }
 
@@ -498,7 +498,7 @@ namespace Editor.BLL.Validate.Template
             }
             catch (Exception e)
             {
-                ILog log = LogUtility.GetLog().Print;
+                var log = App.Logging.LogContext.GetLogger().Print;
                 log.Error(msg.msg38159 + e);
             }
 

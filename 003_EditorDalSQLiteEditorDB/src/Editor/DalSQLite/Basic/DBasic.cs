@@ -530,6 +530,24 @@ namespace Editor.DalSQLite.Basic
             return c;
         }
         #endregion
+
+        #region ParameterPrefix
+        /// <summary>
+        /// SQL语句中参数名的前缀
+        /// </summary>
+        public string ParameterPrefix
+        {
+            get { return "@"; }
+        }
+
+        /// <summary>
+        /// 数据库帮助：生成命令的本对象（参数前缀等）
+        /// </summary>
+        protected DBasic GetDbHelper()
+        {
+            return this;
+        }
+        #endregion
         #endregion
     }
 }

@@ -138,6 +138,21 @@ namespace Report.Bll.BLLManager
         /// <summary>平台撞线</summary>
         public static readonly IPlatformHitline PlatformHitline = new Report.DataSqlite.ReportDB.Base.DPlatformHitline();
 
+        /// <summary>模板创意报告</summary>
+        public static readonly ITemplate Template = new Report.DataSqlite.ReportDB.Base.DTemplate();
+
+        /// <summary>关键词质量度</summary>
+        public static readonly IQuality Quality = new Report.DataSqlite.ReportDB.Base.DQuality();
+
+        /// <summary>计划撞线</summary>
+        public static readonly IPlanHitline PlanHitline = new Report.DataSqlite.ReportDB.Base.DPlanHitline();
+
+        /// <summary>报告任务</summary>
+        public static readonly IReportTask ReportTask = new Report.DataSqlite.ReportDB.Local.DReportTask();
+
+        /// <summary>报告文件</summary>
+        public static readonly IReportFile ReportFile = new Report.DataSqlite.ReportDB.Local.DReportFile();
+
         /// <summary>报告客户端的账户</summary>
         public static readonly IReportAccount ReportAccount = new Report.DataSqlite.ReportDB.Local.DReportAccount();
     }

@@ -820,7 +820,7 @@ namespace Report.Bll.BReportClient
                 {
                     ColumnName = MReportFile.FILEUUID,
                     Connection = ESqlConnectionSign.And,
-                    Search = ESqlSearchSign.EQUAL,
+                    Search = ESqlSearchSign.Equal,
                     Value = fileUid
                 };
                 lWheres.Add(fileWhere);

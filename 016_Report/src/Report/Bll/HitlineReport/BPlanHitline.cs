@@ -1,6 +1,5 @@
 using Prilarix.Common;
 using Report.Bll.BLLManager;
-using Report.Bll.CacheManager;
 using Report.Bll.Log;
 using Report.Model.Common;
 using Editor.Domain.Common;

@@ -52,7 +52,7 @@ namespace Report.Bll.BReportFactory.OptimizeReport
 
         public OptimizeReportConfig()
         {
-            this.Extension = FileExtension.Excel;
+            this.Extension = FileExtension.EXCEL;
             this.FileName = "";
             this.OptimizeReportType = ReportType.CreateWord;
             this.IsCloud = true;

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+using Editor.DalInterface.EditorDB;
+using Editor.Domain.CommEnum;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
+using Sql;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// Keyword数据操作类: the insert, replace, delete, select and tag commands that BKeyword calls
+    /// through IKeyword and that no compiling piece of DKeyword holds (DKeyword.cs names columns the
+    /// keyword table does not have). Each only builds a command on the given connection; values
+    /// travel as parameters, set with SetParameter. Columns: the values JW_Keyword hands to SQL.
+    /// </summary>
+    public partial class DKeyword
+    {
+        private const string InsertColumns = "UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,MobileOnlineStatus,LocalStatus,Tag,TagBak,Pause,PauseBak,Repeat,RepeatBak,Word,WordBak,WordLength,WordLengthBak,PinYin,PinYinBak,Price,PriceBak,VisitUrl,VisitUrlBak,MatchType,MatchTypeBak,MobileVisitUrl,MobileVisitUrlBak,Quality,MobileQuality,PCLowestPrice,MobileLowestPrice,LeftLowestPrice,LastUpdateTime,RankMobile,RankPC,PCLeftThreePrice,PCLeftPrice,RankTime,RankRegion,Tab,Tabs,OnlineTabs,OnlineTabsBak";
+        private const string InsertValues = "@UUID,@ID,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@ConflictsStatus,@RepeatStatus,@OnlineStatus,@MobileOnlineStatus,@LocalStatus,@Tag,@TagBak,@Pause,@PauseBak,@Repeat,@RepeatBak,@Word,@WordBak,@WordLength,@WordLengthBak,@PinYin,@PinYinBak,@Price,@PriceBak,@VisitUrl,@VisitUrlBak,@MatchType,@MatchTypeBak,@MobileVisitUrl,@MobileVisitUrlBak,@Quality,@MobileQuality,@PCLowestPrice,@MobileLowestPrice,@LeftLowestPrice,@LastUpdateTime,@RankMobile,@RankPC,@PCLeftThreePrice,@PCLeftPrice,@RankTime,@RankRegion,@Tab,@Tabs,@OnlineTabs,@OnlineTabsBak";
+
+        /// <summary>
+        /// 获取新增命令; the values are set afterwards with SetParameter(aComm, aModel).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetInsertCommand(DbConnection aConn)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "INSERT INTO " + JW_Keyword.TableName + "(" + InsertColumns + ") VALUES (" + InsertValues + ");";
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取新增修改命令: a row with the same UUID is replaced whole.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetReplaceCommand(DbConnection aConn)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "REPLACE INTO " + JW_Keyword.TableName + "(" + InsertColumns + ") VALUES (" + InsertValues + ");";
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取删除命令; a null or empty filter deletes every row of the table.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("DELETE FROM " + JW_Keyword.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取删除命令(按UUID); the UUID can be rebound with SetParameter(aComm, "UUID", uuid).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, long aUuid)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "DELETE FROM " + JW_Keyword.TableName + " WHERE UUID=@UUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取查询命令; no columns selects every column of the table.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT ");
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                sbCmd.Append(JW_Keyword.TableName + ".*");
+            }
+            else
+            {
+                foreach (SqlColumn oColumn in aColumns)
+                {
+                    if (string.IsNullOrEmpty(oColumn.TableName))
+                    {
+                        sbCmd.Append(oColumn.ColumnName + ",");
+                        continue;
+                    }
+                    sbCmd.Append(oColumn.TableName + "." + oColumn.ColumnName + ",");
+                }
+                sbCmd.Remove(sbCmd.Length - 1, 1);
+            }
+            sbCmd.Append(" FROM " + JW_Keyword.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            sbCmd.Append(";");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取默认标签命令: after an edit, a row tagged Update whose every edited column is back at its
+        /// online value (the Bak column) is tagged Default again; New and Delete rows keep their tag.
+        /// The UUID is bound afterwards with SetParameter(aComm, "UUID", uuid).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            sbCmd.Append("UPDATE " + JW_Keyword.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag");
+            sbCmd.Append(" AND Pause IS PauseBak AND Repeat IS RepeatBak AND Word IS WordBak AND WordLength IS WordLengthBak AND PinYin IS PinYinBak AND Price IS PriceBak AND VisitUrl IS VisitUrlBak AND MatchType IS MatchTypeBak AND MobileVisitUrl IS MobileVisitUrlBak AND OnlineTabs IS OnlineTabsBak;");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
+    }
+}

@@ -1,0 +1,83 @@
+namespace Editor.Domain.Config
+{
+    /// <summary>
+    /// 编辑器运行参数：switches and sizes the editor's business logic reads. Flags are ints as in
+    /// EditorConfigSetting (0: off, 1: on); the values a user keeps in settings are copied here.
+    /// </summary>
+    public static class EditorConfig
+    {
+        /// <summary>
+        /// 是否忽略创意校验，0：校验，1：忽略
+        /// </summary>
+        public static int IgnoreValidate = 0;
+
+        /// <summary>
+        /// 是否忽略重复检查，0：检查，1：忽略
+        /// </summary>
+        public static int IgnoreRepeatCheck = 0;
+
+        /// <summary>
+        /// 是否忽略标签检查，0：检查，1：忽略
+        /// </summary>
+        public static int IgnoreTagCheck = 0;
+
+        /// <summary>
+        /// 是否有转化数据
+        /// </summary>
+        public static bool IsConv = false;
+
+        /// <summary>
+        /// 并行任务每份的条数
+        /// </summary>
+        public static int TaskCount = 500;
+
+        /// <summary>
+        /// 分组保存时每组的行数
+        /// </summary>
+        public static int LineCount = 500;
+
+        /// <summary>
+        /// 按字符长度分组时每组的长度上限
+        /// </summary>
+        public static int ETS = 800;
+
+        /// <summary>
+        /// 一次提交的条数
+        /// </summary>
+        public static int BatchSize = 500;
+
+        /// <summary>
+        /// 一次查询的条数
+        /// </summary>
+        public static int DBSelectCount = 5000;
+
+        /// <summary>
+        /// 队列中等待保存的最大条数
+        /// </summary>
+        public static int QueueMaxCount = 10000;
+
+        /// <summary>
+        /// 是否对中文参数编码（EParaEncode）
+        /// </summary>
+        public static int ParaEncode = 0;
+
+        /// <summary>
+        /// 添加追踪参数的位置, 1:拼接链接后  2：插入域名后
+        /// </summary>
+        public static int ParaPosition = 1;
+
+        /// <summary>
+        /// 删除的账户数据库存放目录
+        /// </summary>
+        public static string DelEditorDBDataPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DelEditorDB");
+
+        /// <summary>
+        /// IgnoreValidate 的取值：Disable（1）为关闭校验
+        /// </summary>
+        public static class PermissionStatus
+        {
+            public const int Enable = 0;
+            public const int Disable = 1;
+        }
+    }
+}

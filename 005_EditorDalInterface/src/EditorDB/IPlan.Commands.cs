@@ -1,0 +1,13 @@
+using System.Data.Common;
+
+namespace Editor.DalInterface.EditorDB
+{
+    /// <summary>
+    /// Plan 数据操作接口: the commands of DPlan that the editor's logic (BPlan) calls and IPlan.cs does not list.
+    /// </summary>
+    public partial interface IPlan
+    {
+        DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+    }
+}
