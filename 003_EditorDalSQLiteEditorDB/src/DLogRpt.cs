@@ -6,6 +6,7 @@ using Editor.Domain.SQL.Model;
 using System.Data.Common;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Enum;
 using Editor.DalSQLite.Basic;
 using Pro.Common;
@@ -69,12 +70,12 @@ namespace Editor.DalSQLite.EditorDB
             var vParams = new List<SQLiteParameter>();
             // The parameter name must match the "$"-prefixed placeholder added below, or SQLite
             // finds no value for it.
-            vSb.Append($"Where  {JW_LogRpt.Column_user_id} = ${JW_LogRpt.Column_user_id} ");
+            vSb.Append($"Where  {CLogRpt.ReportDate} = ${CLogRpt.ReportDate} ");
             vSb.Append(";");
 
             vParams.Add(new SQLiteParameter()
             {
-                ParameterName = $"${JW_LogRpt.Column_user_id}",
+                ParameterName = $"${CLogRpt.ReportDate}",
                 Value = aUuid
             });
 
@@ -94,16 +95,16 @@ namespace Editor.DalSQLite.EditorDB
         {
             var vSb = new StringBuilder();
             vSb.Append("Insert Into " + JW_LogRpt.TableName + "(");
-            vSb.Append($"{JW_LogRpt.Column_user_id}");
+            vSb.Append($"{CLogRpt.ReportDate}");
             vSb.Append(",");
-            vSb.Append($"{JW_LogRpt.Column_status}");
+            vSb.Append($"{CLogRpt.Status}");
             vSb.Append(") Values (");
             // The Values list uses "$"-prefixed placeholders in the same order as the column list.
             // Unlike the other commands, this one gets no parameters here; they are supplied later
             // through SetParameter.
-            vSb.Append($"${JW_LogRpt.Column_user_id}");
+            vSb.Append($"${CLogRpt.ReportDate}");
             vSb.Append(",");
-            vSb.Append($"${JW_LogRpt.Column_status}");
+            vSb.Append($"${CLogRpt.Status}");
             vSb.Append(")");
             vSb.Append(";");
 
@@ -124,13 +125,13 @@ namespace Editor.DalSQLite.EditorDB
             // unique key is deleted and the new one is inserted. Like the insert command, it
             // leaves parameters to SetParameter.
             vSb.Append("Replace Into " + JW_LogRpt.TableName + "(");
-            vSb.Append($"{JW_LogRpt.Column_user_id}");
+            vSb.Append($"{CLogRpt.ReportDate}");
             vSb.Append(",");
-            vSb.Append($"{JW_LogRpt.Column_status}");
+            vSb.Append($"{CLogRpt.Status}");
             vSb.Append(") Values (");
-            vSb.Append($"${JW_LogRpt.Column_user_id}");
+            vSb.Append($"${CLogRpt.ReportDate}");
             vSb.Append(",");
-            vSb.Append($"${JW_LogRpt.Column_status}");
+            vSb.Append($"${CLogRpt.Status}");
             vSb.Append(")");
             vSb.Append(";");
 
@@ -282,12 +283,12 @@ namespace Editor.DalSQLite.EditorDB
             // The leading space keeps "Where" apart from the last "col=$col" pair. The key
             // parameter is named "$user_id", the same name the Set list would use if user_id were
             // also being updated.
-            vSb.Append($" Where  {JW_LogRpt.Column_user_id} = ${JW_LogRpt.Column_user_id} ");
+            vSb.Append($" Where  {CLogRpt.ReportDate} = ${CLogRpt.ReportDate} ");
             vSb.Append(";");
 
             vParams.Add(new SQLiteParameter()
             {
-                ParameterName = $"${JW_LogRpt.Column_user_id}",
+                ParameterName = $"${CLogRpt.ReportDate}",
                 Value = aUuid
             });
 
@@ -577,8 +578,8 @@ namespace Editor.DalSQLite.EditorDB
         {
             // Binds each value under its column name, matching the "$"-prefixed placeholders in
             // the insert and replace text.
-            SetParameter(aComm, JW_LogRpt.Column_user_id, aData.SqlGetReportDate());
-            SetParameter(aComm, JW_LogRpt.Column_status, aData.SqlGetStatus());
+            SetParameter(aComm, CLogRpt.ReportDate, aData.SqlGetReportDate());
+            SetParameter(aComm, CLogRpt.Status, aData.SqlGetStatus());
         }
         /// <summary>
         /// 设置参数
@@ -595,11 +596,11 @@ namespace Editor.DalSQLite.EditorDB
                 {
                     // The case labels are compared with the column-name constants, so the names
                     // passed in must match them exactly, including case.
-                    case JW_LogRpt.Column_user_id:
-                        SetParameter(aComm, JW_LogRpt.Column_user_id, aModel.SqlGetReportDate());
+                    case CLogRpt.ReportDate:
+                        SetParameter(aComm, CLogRpt.ReportDate, aModel.SqlGetReportDate());
                         break;
-                    case JW_LogRpt.Column_status:
-                        SetParameter(aComm, JW_LogRpt.Column_status, aModel.SqlGetStatus());
+                    case CLogRpt.Status:
+                        SetParameter(aComm, CLogRpt.Status, aModel.SqlGetStatus());
                         break;
                 }
             }

@@ -6,6 +6,7 @@ using System.Text;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 
@@ -61,9 +62,9 @@ namespace Editor.DalSQLite.EditorDB
 
             // Adds the filter clause and collects its values into lParamList, so the filter values
             // are passed as parameters rather than written into the SQL text.
-            lSb.Append(aWhere, lParamList);
-            lSb.Append(aSorts);
-            lSb.Append(aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(lSb, aWhere, lParamList);
+            Sql.SqlClauseBuilder.AppendOrderBy(lSb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(lSb, aGroups);
 
             lSb.Append(";");
             DbCommand lCmd = new SQLiteCommand();
@@ -108,7 +109,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // Adds the filter clause and its parameters. Which rows are updated depends only on
             // aWhere.
-            lSb.Append(aWhere, lParamList);
+            Sql.SqlClauseBuilder.AppendWhere(lSb, aWhere, lParamList);
 
             lSb.Append(";");
             DbCommand lCmd = new SQLiteCommand();
@@ -150,12 +151,12 @@ namespace Editor.DalSQLite.EditorDB
 
             // The placeholder name is built from the same constant as the parameter added below,
             // so the two always match.
-            lSb.Append(" WHERE " + JW_SeniorAndroidMultiSupremacy.Uuid + " = @" + JW_SeniorAndroidMultiSupremacy.Uuid +" ");
+            lSb.Append(" WHERE " + CSeniorAndroidMultiSupremacy.UUID + " = @" + CSeniorAndroidMultiSupremacy.UUID +" ");
 
             lSb.Append(";");
 
             // Binds aUuid to the Uuid placeholder in the WHERE clause.
-            lParamList.Add(new SQLiteParameter(JW_SeniorAndroidMultiSupremacy.Uuid, aUuid));
+            lParamList.Add(new SQLiteParameter(CSeniorAndroidMultiSupremacy.UUID, aUuid));
 
 
             DbCommand lCmd = new SQLiteCommand();
@@ -220,7 +221,7 @@ namespace Editor.DalSQLite.EditorDB
 
             // Adds the filter clause and its parameters. Which rows are restored depends only on
             // aWhere.
-            lSb.Append(aWhere, lParamList);
+            Sql.SqlClauseBuilder.AppendWhere(lSb, aWhere, lParamList);
 
             lSb.Append(";");
 
@@ -264,7 +265,7 @@ namespace Editor.DalSQLite.EditorDB
             lSb.Remove(lSb.Length - 1, 1);
 
             // Restores only the single row whose Uuid matches aUuid.
-            lSb.Append(" WHERE " + JW_SeniorAndroidMultiSupremacy.Uuid + " = @" + JW_SeniorAndroidMultiSupremacy.Uuid);
+            lSb.Append(" WHERE " + CSeniorAndroidMultiSupremacy.UUID + " = @" + CSeniorAndroidMultiSupremacy.UUID);
 
             lSb.Append(";");
 
@@ -278,7 +279,7 @@ namespace Editor.DalSQLite.EditorDB
             lParamList.Add(new SQLiteParameter("@mLastUpdateTime", MyTools.CurrentDateTime()));
 
             // Binds aUuid to the Uuid placeholder in the WHERE clause.
-            lParamList.Add(new SQLiteParameter(JW_SeniorAndroidMultiSupremacy.Uuid, aUuid));
+            lParamList.Add(new SQLiteParameter(CSeniorAndroidMultiSupremacy.UUID, aUuid));
 
             DbCommand lCmd = new SQLiteCommand();
             lCmd.Connection = aConn;

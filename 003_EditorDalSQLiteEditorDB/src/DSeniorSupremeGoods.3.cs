@@ -3,6 +3,7 @@ using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.DalSQLite.EditorDB;
 using System.Data.Common;
 using System.Data.SQLite;
@@ -54,11 +55,11 @@ namespace Editor.DalSQLite.EditorDB
 			sqlBuild.Append($@" FROM {JW_SeniorSupremeGoods.TableName} WHERE 1=1");
 			// Condition values go into params_, which is attached to the command below. The
 			// conditions must therefore be written before the parameters are added.
-			ToolSql.DbWhereCmd(sqlBuild, aWhere, params_);
+			Sql.SqlClauseBuilder.AppendWhere(sqlBuild, aWhere, params_);
 			// Sorting and grouping text is appended in this order after the conditions. Changing
 			// the call order changes the generated statement.
-			ToolSql.DbOrderByCmd(sqlBuild, aSorts);
-			ToolSql.DbGroupByCmd(sqlBuild, aGroups);
+			Sql.SqlClauseBuilder.AppendOrderBy(sqlBuild, aSorts);
+			Sql.SqlClauseBuilder.AppendGroupBy(sqlBuild, aGroups);
 			sqlBuild.Append($@";");
 			DbCommand cmd = new SQLiteCommand();
 			cmd.Connection = aConn;
@@ -97,7 +98,7 @@ namespace Editor.DalSQLite.EditorDB
 			sqlBuild.Remove(sqlBuild.Length - 1, 1);
 			// Condition parameters are collected into the same list as the command's other
 			// parameters, so their names must not collide with any "@column" name in the SET list.
-			ToolSql.DbWhereCmd(sqlBuild, aWhere, params_);
+			Sql.SqlClauseBuilder.AppendWhere(sqlBuild, aWhere, params_);
 			sqlBuild.Append($@";");
 			DbCommand cmd = new SQLiteCommand();
 			cmd.Connection = aConn;
@@ -135,11 +136,11 @@ namespace Editor.DalSQLite.EditorDB
 			sqlBuild.Remove(sqlBuild.Length - 1, 1);
 			// Limits the update to the single row whose identifier matches aUuid. If no row has
 			// that identifier, nothing changes.
-			sqlBuild.Append($@" WHERE {JW_SeniorSupremeGoods.JW_SeniorSupremeGoodsColumns.JW_Uuid}=@{JW_SeniorSupremeGoods.JW_SeniorSupremeGoodsColumns.JW_Uuid}");
+			sqlBuild.Append($@" WHERE {CSeniorSupremeGoods.UUID}=@{CSeniorSupremeGoods.UUID}");
 			sqlBuild.Append($@";");
 			params_.Add(new SQLiteParameter()
 			{
-				ParameterName = $@"@{JW_SeniorSupremeGoods.JW_SeniorSupremeGoodsColumns.JW_Uuid}",
+				ParameterName = $@"@{CSeniorSupremeGoods.UUID}",
 				Value = aUuid
 			});
 			DbCommand cmd = new SQLiteCommand();
@@ -188,7 +189,7 @@ namespace Editor.DalSQLite.EditorDB
 			// Drops the comma after the last assignment so the list ends cleanly before the WHERE
 			// clause.
 			sqlBuild.Remove(sqlBuild.Length - 1, 1);
-			ToolSql.DbWhereCmd(sqlBuild, aWhere, params_);
+			Sql.SqlClauseBuilder.AppendWhere(sqlBuild, aWhere, params_);
 			sqlBuild.Append($@";");
 			// The first three fields get fixed reset values: zero, zero and an empty string.
 			params_.Add(new SQLiteParameter()
@@ -260,7 +261,7 @@ namespace Editor.DalSQLite.EditorDB
 			// clause.
 			sqlBuild.Remove(sqlBuild.Length - 1, 1);
 			// Limits the restore to the row whose identifier matches aUuid.
-			sqlBuild.Append($@" WHERE {JW_SeniorSupremeGoods.JW_SeniorSupremeGoodsColumns.JW_Uuid}=@{JW_SeniorSupremeGoods.JW_SeniorSupremeGoodsColumns.JW_Uuid}");
+			sqlBuild.Append($@" WHERE {CSeniorSupremeGoods.UUID}=@{CSeniorSupremeGoods.UUID}");
 			sqlBuild.Append($@";");
 			params_.Add(new SQLiteParameter()
 			{
@@ -285,7 +286,7 @@ namespace Editor.DalSQLite.EditorDB
 			});
 			params_.Add(new SQLiteParameter()
 			{
-				ParameterName = $@"@{JW_SeniorSupremeGoods.JW_SeniorSupremeGoodsColumns.JW_Uuid}",
+				ParameterName = $@"@{CSeniorSupremeGoods.UUID}",
 				Value = aUuid
 			});
 			DbCommand cmd = new SQLiteCommand();

@@ -36,7 +36,7 @@ namespace Pro.ReportShenmaClient
                 // of this product share one name.
                 ProductConfig.ProductMutexCode = Convert.ToString((int)EProduct.ShenmaReportClient);
 
-                ApiConfig.SetDefaultClientConfig(EShenmaEnviron.生产环境);
+                Privonex.shenmaapi.ApiConfig.SetDefaultClientConfig(EShenmaEnviron.生产环境);
 
                 // Handlers are attached in the constructor so errors during OnStartup and window
                 // creation are logged too.

@@ -1,4 +1,4 @@
-using Prilarix.Login.V4;
+using Privonex.Login.Model;
 
 namespace Editor.Application.Interface
 {

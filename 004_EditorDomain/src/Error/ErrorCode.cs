@@ -13,6 +13,9 @@ namespace Editor.Domain.Error
         public const long ProgramAccountTargetUrlError = 9902003;
         // 关键词匹配方式
         public const long SEMKeyEditMatchTypeDesc = 9902004;
+        // 关键词字面
+        public const long SEMKeyEditWordNotEmpty = 9902005;
+        public const long SEMKeyEditWordLength = 9902006;
         // 样式创意
         public const long VALID_SENIORCSS_TITLE_NOTEMPTY = 9902011;
         public const long VALID_SENIORCSS_TITLE_LENGTH2 = 9902012;

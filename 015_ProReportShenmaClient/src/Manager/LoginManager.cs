@@ -495,7 +495,7 @@ namespace Pro.ReportShenmaClient.Manager
                 }
                 GetTokenSM _Acc = new GetTokenSM();
                 _Acc.accid = aAccountID;
-                _Acc.ak = ApiConfig.DefaultClientTag;
+                _Acc.ak = Privonex.shenmaapi.ApiConfig.DefaultClientTag;
                 var _LoginResult = new Privonex.MainSDK.V2.Api.AccService().GetTokenShenma(_Acc);
 
                 if (_LoginResult.status == Privonex.MainSDK.V2.MyEnums.ResutStatus.Normal && _LoginResult.body != null)

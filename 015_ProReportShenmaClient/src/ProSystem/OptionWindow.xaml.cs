@@ -1,5 +1,6 @@
 using Privonex.Login.Manager;
 using Privonex.Login.Model;
+using Pro.Common.Helper.FileHelper;
 using Pro.ExControls.Windows;
 using Pro.ReportShenmaClient.Config;
 using Pro.ReportShenmaClient.Manager;

@@ -1,5 +1,6 @@
 using App.Shared.Choices;
 using System.Data.Common;
+using Sessions = App.Shared.Choices;
 
 namespace App.Commands
 {

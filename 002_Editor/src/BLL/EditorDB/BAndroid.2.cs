@@ -33,7 +33,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // The only condition is equality on UUID. NONE is used because no earlier
                 // condition exists to join it to with AND or OR.
-                SqlWhere _W = gaLFfA3dMYl.GetWhereEqual(ESqlConnectionSign.NONE, nameof(MAndroid.UUID), aUUID);
+                SqlWhere _W = gaLFfA3dMYl.GetWhereEqual(ESqlConnectionSign.None, nameof(MAndroid.UUID), aUUID);
                 _Wheres.Add(_W);
                 
                 List<MAndroid> _AList = new List<MAndroid>();

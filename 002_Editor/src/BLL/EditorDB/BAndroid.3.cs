@@ -168,8 +168,8 @@ namespace Editor.BLL.EditorDB
                 aSource.LocalStatus = string.Empty;
                 // Tag and TagBak both start as Normal, so a fresh entry shows no difference
                 // between its current and backed-up values.
-                aSource.Tag = ETagType.Normal;
-                aSource.TagBak = ETagType.Normal;
+                aSource.Tag = ETagType.Default;
+                aSource.TagBak = ETagType.Default;
 
                 #region 字段
 

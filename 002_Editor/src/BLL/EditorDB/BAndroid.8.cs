@@ -216,9 +216,9 @@ namespace Editor.BLL.EditorDB
                                 #region 是否检查标记
                                 // Only records still in the INITIAL state move to MODIFY. Other
                                 // tags are left as they are.
-                                if (model.Tag == ETagType.INITIAL)
+                                if (model.Tag == ETagType.Default)
                                 {
-                                    model.Tag = ETagType.MODIFY;
+                                    model.Tag = ETagType.Update;
                                 }
                                 #endregion 是否检查标记
 
@@ -427,9 +427,9 @@ namespace Editor.BLL.EditorDB
                                     model.LocalStatus = JsonHelper.SerializeObject(localStatus);
                                 }
                                 #region 是否检查标记
-                                if (model.Tag == ETagType.INITIAL)
+                                if (model.Tag == ETagType.Default)
                                 {
-                                    model.Tag = ETagType.MODIFY;
+                                    model.Tag = ETagType.Update;
                                 }
                                 #endregion 是否检查标记
                                 #endregion

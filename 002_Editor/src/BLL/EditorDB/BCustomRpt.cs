@@ -162,15 +162,15 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<SqlWhere> aWheres = new List<SqlWhere>();
-				SqlWhere whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.SqlAnd, "KeywordID", aKeywordID);
+				SqlWhere whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.And, "KeywordID", aKeywordID);
 				aWheres.Add(whereEqual);
-				whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.SqlAnd, "IdeaID", aIdeaID);
+				whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.And, "IdeaID", aIdeaID);
 				aWheres.Add(whereEqual);
-				whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.SqlAnd, "QueryWord", aQueryWord);
+				whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.And, "QueryWord", aQueryWord);
 				aWheres.Add(whereEqual);
-				whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.SqlAnd, "ReportDate", aReportDate);
+				whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.And, "ReportDate", aReportDate);
 				aWheres.Add(whereEqual);
-				whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.SqlAnd, "DeviceType", aDeviceType);
+				whereEqual = BCustomRpt.customRptDal.GetWhereEqual(ESqlConnectionSign.And, "DeviceType", aDeviceType);
 				aWheres.Add(whereEqual);
 				List<MCustomRpt> list = new List<MCustomRpt>();
 				DbCommand selectCommand = BCustomRpt.customRptDal.GetSelectCommand(aConn, aWheres, null, null, aColumns);

@@ -15,7 +15,7 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BGroup
     {
-        private static IGroup groupDal = Editor.BLL.Factory.DalFactory.EditorDB.Group;
+        private static IGroup GroupDal = Editor.BLL.Factory.DalFactory.EditorDB.Group;
 
         /// <summary>
         /// 插入
@@ -26,11 +26,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 int count = 0;
-                DbCommand _CompSQL = groupDal.GetInsertCommand(aConn);
+                DbCommand _CompSQL = GroupDal.GetInsertCommand(aConn);
                 foreach (MGroup _Model in aList)
                 {
-                    groupDal.SetParameter(_CompSQL, _Model);
-                    count += groupDal.ExecuteNonQuery(_CompSQL);
+                    GroupDal.SetParameter(_CompSQL, _Model);
+                    count += GroupDal.ExecuteNonQuery(_CompSQL);
                 }
                 return count;
             }
@@ -49,8 +49,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _CompSQL = groupDal.GetDeleteCommand(aConn, aWheres);
-                return groupDal.ExecuteNonQuery(_CompSQL);
+                DbCommand _CompSQL = GroupDal.GetDeleteCommand(aConn, aWheres);
+                return GroupDal.ExecuteNonQuery(_CompSQL);
             }
             catch (Exception ex)
             {
@@ -67,9 +67,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _CompSQL = groupDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
-                groupDal.SetParameter(_CompSQL, aValueColumn, aValue);
-                return groupDal.ExecuteNonQuery(_CompSQL);
+                DbCommand _CompSQL = GroupDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
+                GroupDal.SetParameter(_CompSQL, aValueColumn, aValue);
+                return GroupDal.ExecuteNonQuery(_CompSQL);
             }
             catch (Exception ex)
             {
@@ -85,7 +85,7 @@ namespace Editor.BLL.EditorDB
         public static int Update(DbConnection aConn, long aIndex, object aValue, string aValueColumn)
         {
             List<SqlWhere> _wheres = new List<SqlWhere>();
-            _wheres.Add(groupDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndex));
+            _wheres.Add(GroupDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndex));
             return Update(aConn, _wheres, aValue, aValueColumn);
         }
 
@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
         public static MGroup GetByIndex(DbConnection aConn, long aUUID, params SqlColumn[] aColumns)
         {
             List<SqlWhere> _wheres = new List<SqlWhere>();
-            _wheres.Add(groupDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID));
+            _wheres.Add(GroupDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID));
             List<MGroup> result = GetList(aConn, _wheres, null, null, aColumns);
             return result != null && result.Count > 0 ? result[0] : null;
         }
@@ -106,9 +106,9 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand sqlComm = groupDal.GetSelectCommand(aConn, aWheres, null, null,
+                DbCommand sqlComm = GroupDal.GetSelectCommand(aConn, aWheres, null, null,
                                                               new SqlColumn() { ColumnName = "count(*) as Total" });
-                return Convert.ToInt32(groupDal.ExecuteScalar(sqlComm));
+                return Convert.ToInt32(GroupDal.ExecuteScalar(sqlComm));
             }
             catch (Exception ex)
             {
@@ -123,8 +123,8 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<MGroup> result = new List<MGroup>();
-                DbCommand sqlComm = groupDal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (var reader = groupDal.ExecuteReader(sqlComm))
+                DbCommand sqlComm = GroupDal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (var reader = GroupDal.ExecuteReader(sqlComm))
                 {
                     if (reader != null)
                     {
@@ -150,8 +150,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand sqlComm = groupDal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (var reader = groupDal.ExecuteReader(sqlComm))
+                DbCommand sqlComm = GroupDal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (var reader = GroupDal.ExecuteReader(sqlComm))
                 {
                     if (reader != null)
                     {

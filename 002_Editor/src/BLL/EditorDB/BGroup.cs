@@ -13,13 +13,11 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Function;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
-using Editor.Domain.System;
 using Editor.Domain.SQL.Enum;
 namespace Editor.BLL.EditorDB
 {
@@ -229,7 +227,7 @@ namespace Editor.BLL.EditorDB
                                     }
 
                                     //tag未设置时设置为Have
-                                    if (_Model.Tag == ETagType.None)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
                                         _Model.Tag = ETagType.Have;
                                     }
@@ -456,7 +454,7 @@ namespace Editor.BLL.EditorDB
                                     }
 
                                     //tag未设置时设置为Have
-                                    if (_Model.Tag == ETagType.None)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
                                         _Model.Tag = ETagType.Have;
                                     }

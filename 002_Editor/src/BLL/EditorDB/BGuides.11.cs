@@ -180,7 +180,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     // Rows not yet tagged Delete are only marked Del with a fresh
                                     // timestamp, and only PlanUUID and Tag are written back.
-                                    model.Tag = ETagType.Del;
+                                    model.Tag = ETagType.Delete;
                                     model.LastUpdateTime = DateTime.Now; 
                                     guideDal.SetParameter(uc, "UUID", model.UUID);
                                     guideDal.SetParameter(uc,  model, _UpdateColumns);
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                model.Tag = ETagType.Del;
+                                model.Tag = ETagType.Delete;
                                 model.LastUpdateTime = DateTime.Now; 
                                 guideDal.SetParameter(uc, "UUID", model.UUID);
                                 guideDal.SetParameter(uc, model, _UpdateColumns);
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                model.Tag = ETagType.Del;
+                                model.Tag = ETagType.Delete;
                                 model.LastUpdateTime = DateTime.Now; 
                                 guideDal.SetParameter(uc, "UUID", model.UUID);
                                 guideDal.SetParameter(uc, model, _UpdateColumns);
@@ -676,7 +676,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     else
                                     {
-                                        model.Tag = ETagType.Del;
+                                        model.Tag = ETagType.Delete;
                                         model.LastUpdateTime = DateTime.Now;
 
                                         guideDal.SetParameter(uc, "UUID", model.UUID);

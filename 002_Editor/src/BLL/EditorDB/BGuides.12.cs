@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
 											// Records already tagged DELETE are removed outright,
 											// both from the table and from the grid index. Any
 											// other record stays in place, tagged CUTED.
-											if (_Guide.Tag == ETagType.DELETE)
+											if (_Guide.Tag == ETagType.Delete)
 											{
 												aGridAgent.Delete(EDataType.GUIDES, _Guide.UUID);
 												guideDal.SetParameter(_DeleteCommand, "UUID", _Guide.UUID);

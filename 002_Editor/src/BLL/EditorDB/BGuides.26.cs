@@ -141,7 +141,7 @@ namespace Editor.BLL.EditorDB
                             }
                             // A record already tagged (for example as added) keeps its tag, so a
                             // new record is not turned into an update.
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
                                 model.Tag = ETagType.Update;
                             }
@@ -289,7 +289,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 model.LocalStatus = JsonHelper.SerializeObject(oldStatus);
                             }
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
                                 model.Tag = ETagType.Update;
                             }

@@ -128,9 +128,9 @@ namespace Editor.BLL.EditorDB
 
                             // Only an untagged record becomes Edit; any tag already set is left in
                             // place rather than downgraded.
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
-                                model.Tag = ETagType.Edit;
+                                model.Tag = ETagType.Update;
                             }
                             model.LastUpdateTime = _UpdateTime;
 
@@ -302,9 +302,9 @@ namespace Editor.BLL.EditorDB
                                 ? ""
                                 : JsonHelper.SerializeObject(statusList);
 
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
-                                model.Tag = ETagType.Edit;
+                                model.Tag = ETagType.Update;
                             }
                             // Groups are collected in _ParentDic only when repeat handling or a
                             // backup insert could affect them. The dictionary is keyed by group
@@ -482,9 +482,9 @@ namespace Editor.BLL.EditorDB
                                 ? ""
                                 : JsonHelper.SerializeObject(statusList);
 
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
-                                model.Tag = ETagType.Edit;
+                                model.Tag = ETagType.Update;
                             }
                             // The record's group is added to _ParentDic whenever repeat handling
                             // or backup mode is active, matching the rule used for word replace.

@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                                                     // A row already tagged Deleted is removed from both
                                                     // the grid index and the table instead of being
                                                     // updated.
-                                                    if (model.Tag == ETagType.Deleted)
+                                                    if (model.Tag == ETagType.Delete)
                                                     {
                                                         //如果原始文件本来就是删除的，那么就直接彻底删除
                                                         _GridAgent.Delete(EDataType.Highlight, model.UUID);
@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
                                                     //复制的粘贴到当前文件夹
                                                     _GridAgent.Add(EDataType.Highlight, model.GroupUUID, UUID);
 
-                                                    if (model.Tag == ETagType.Deleted)
+                                                    if (model.Tag == ETagType.Delete)
                                                     {
                                                         //如果原始文件本来就是删除的，那么就直接彻底删除
                                                         _GridAgent.Delete(EDataType.Highlight, model.UUID);
@@ -315,7 +315,7 @@ namespace Editor.BLL.EditorDB
                                                 // group. The update below therefore re-marks the
                                                 // source row in place, and the delete removes it
                                                 // outright when it is already tagged Deleted.
-                                                if (model.Tag == ETagType.Deleted)
+                                                if (model.Tag == ETagType.Delete)
                                                 {
                                                     //如果原始文件本来就是删除的，那么就直接彻底删除
                                                     _GridAgent.Delete(EDataType.Highlight, model.UUID);
@@ -546,7 +546,7 @@ namespace Editor.BLL.EditorDB
                                             highlight.ExecuteNonQuery(reAddDbCommand);
                                             //添加数据快捷标记
                                             _GridAgent.Add(EDataType.Highlight, model.GroupUUID, UUID);
-                                            if (model.Tag == ETagType.Deleted)
+                                            if (model.Tag == ETagType.Delete)
                                             {
                                                 //如果原始文件本来就是删除的，那么就直接彻底清除
                                                 _GridAgent.Delete(EDataType.Highlight, model.UUID);
@@ -651,7 +651,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             MHighlight model = new MHighlight();
                                             ReaderToModel(aDr, model, _SelectColumns);
-                                            if (model.Tag == ETagType.Deleted)
+                                            if (model.Tag == ETagType.Delete)
                                             {
                                                 //如果原始文件本来就是删除的，那么就直接彻底清除
                                                 _GridAgent.Delete(EDataType.Highlight, model.UUID);

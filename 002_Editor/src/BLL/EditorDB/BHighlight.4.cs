@@ -141,9 +141,9 @@ namespace Editor.BLL.EditorDB
                                 model.LocalStatus = JsonHelper.SerializeObject(localStatus);
                             }
                             // Only untagged rows become Modified; an existing tag is kept.
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
-                                model.Tag = ETagType.Modified;
+                                model.Tag = ETagType.Update;
                             }
                             // Every row in the run gets the same update time.
                             model.LastUpdateTime = _UpdateTime;

@@ -165,9 +165,9 @@ namespace Editor.BLL.EditorDB
                             }
                             // Only untagged rows become Edit, so a tag already set is never
                             // overwritten.
-                            if (aIdea.Tag == ETagType.None)
+                            if (aIdea.Tag == ETagType.Default)
                             {
-                                aIdea.Tag = ETagType.Edit;
+                                aIdea.Tag = ETagType.Update;
                             }
                             // Records each touched group once; the dictionary key makes repeats
                             // harmless across parallel batches.
@@ -392,9 +392,9 @@ namespace Editor.BLL.EditorDB
                             {
                                 aIdea.LocalStatus = JsonHelper.SerializeObject(aLocalStatus);
                             }
-                            if (aIdea.Tag == ETagType.None)
+                            if (aIdea.Tag == ETagType.Default)
                             {
-                                aIdea.Tag = ETagType.Edit;
+                                aIdea.Tag = ETagType.Update;
                             }
                             if (_NeedRepeat || Context.aData.NeedBackup)
                             {

@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // A creative already tagged with another state keeps
                                             // that tag; only an untagged one is marked as updated.
-                                            if (_Model.Tag == CommEnum.ETagType.None)
+                                            if (_Model.Tag == CommEnum.ETagType.Default)
                                             {
                                                 _Model.Tag = CommEnum.ETagType.Update;
                                             }

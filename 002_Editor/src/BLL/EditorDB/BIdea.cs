@@ -467,7 +467,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Add and Delete tags are kept. Only an untouched row becomes
                                 // Update, so a local add is not turned into an update.
-                                if (idea.Tag == ETagType.None)
+                                if (idea.Tag == ETagType.Default)
                                 {
                                     idea.Tag = ETagType.Update;
                                 }

@@ -448,8 +448,8 @@ namespace Editor.BLL.EditorDB
                     aSource.Width = 0;
                     aSource.Height = 0;
                     aSource.OnlineStatus = EOnlineStatus.NoUpload;
-                    aSource.Tag = ETagType.NoTag;
-                    aSource.TagBak = ETagType.NoTag;
+                    aSource.Tag = ETagType.Default;
+                    aSource.TagBak = ETagType.Default;
                     aSource.Type = 3;
                     aSource.Source = 0;
                     aSource.AddTime = System.DateTime.Now;
@@ -1104,10 +1104,10 @@ namespace Editor.BLL.EditorDB
                                     continue;
                                 }
                                 mPlan.ID = _pRsp.body.id;
-                                mPlan.Tag = ETagType.NewAdd;
-                                mPlan.TagBak = ETagType.NewAdd;
-                                mPlan.Pause = EPause.Continue;
-                                mPlan.PauseBak = EPause.Continue;
+                                mPlan.Tag = ETagType.Add;
+                                mPlan.TagBak = ETagType.Add;
+                                mPlan.Pause = EPause.enable;
+                                mPlan.PauseBak = EPause.enable;
                                 mPlan.OnlineStatus = EOnlineStatus.Offline;
                                 // The new campaign ID is copied onto the group here because
                                 // SetGroupAddReq below reads PlanID as the campaignId.
@@ -1174,10 +1174,10 @@ namespace Editor.BLL.EditorDB
                                     if (_gRsp.body != null)
                                     {
                                         item.ID = _gRsp.body.id;
-                                        item.Tag = ETagType.NewAdd;
-                                        item.TagBak = ETagType.NewAdd;
-                                        item.Pause = EPause.Continue;
-                                        item.PauseBak = EPause.Continue;
+                                        item.Tag = ETagType.Add;
+                                        item.TagBak = ETagType.Add;
+                                        item.Pause = EPause.enable;
+                                        item.PauseBak = EPause.enable;
                                         item.OnlineStatus = EOnlineStatus.Audit;
                                         // A newly created group is added to the bound set, so the
                                         // images are bound to it in the same batch below.

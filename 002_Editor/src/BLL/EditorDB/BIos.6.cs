@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> _listWhere = new List<SqlWhere>();
-                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NONE, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
+                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
                     _listWhere.Add(_where);
                     using (DbCommand _Comm = DalFactory.IosDal.GetSelectCommand(_DBHelper.Conn, _listWhere, null, null, null))
                     {
@@ -150,7 +150,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _listWhere = new List<SqlWhere>();
-                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NONE, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
+                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
                     _listWhere.Add(_where);
                     using (DbCommand _SelectComm = DalFactory.IosDal.GetSelectCommand(_SourceDBHelper.Conn, _listWhere))
                     {
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> _listWhere = new List<SqlWhere>();
-                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NONE, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
+                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
                     _listWhere.Add(_where);
                     using (DbCommand _SelectComm = DalFactory.IosDal.GetSelectCommand(_DBHelper.Conn, _listWhere))
                     {
@@ -510,7 +510,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> _listWhere = new List<SqlWhere>();
-                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NONE, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
+                    SqlWhere _where = DalFactory.IosDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.None, Editor.Domain.FC.JW_Ios.FN.UUID, new List<long>() { taskUuid });
                     _listWhere.Add(_where);
                     using (DbCommand _SelectComm = DalFactory.IosDal.GetSelectCommand(_DBHelper.Conn, _listWhere))
                     {

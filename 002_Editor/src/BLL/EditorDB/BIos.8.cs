@@ -587,9 +587,9 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // A tag the record already has is kept. Only an
                                                 // untagged record becomes Edit.
-                                                if (_Model.Tag == Domain.CommEnum.ETagType.None)
+                                                if (_Model.Tag == Domain.CommEnum.ETagType.Default)
                                                 {
-                                                    _Model.Tag = Domain.CommEnum.ETagType.Edit;
+                                                    _Model.Tag = Domain.CommEnum.ETagType.Update;
                                                 }
 
                                                 //写入数据库
@@ -957,9 +957,9 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     _Model.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(_OldStatus);
                                                 }
-                                                if (_Model.Tag == Domain.CommEnum.ETagType.None)
+                                                if (_Model.Tag == Domain.CommEnum.ETagType.Default)
                                                 {
-                                                    _Model.Tag = Domain.CommEnum.ETagType.Edit;
+                                                    _Model.Tag = Domain.CommEnum.ETagType.Update;
                                                 }
 
                                                 //写入数据库

@@ -193,7 +193,7 @@ namespace Editor.BLL.EditorDB
 													}
 													// An existing tag is kept; only an untagged record
 													// becomes AlreadyEdit.
-													if (aModel.Tag == ETagType.None)
+													if (aModel.Tag == ETagType.Default)
 													{
 														aModel.Tag = ETagType.AlreadyEdit;
 													}

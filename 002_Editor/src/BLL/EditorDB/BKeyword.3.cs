@@ -120,7 +120,7 @@ namespace Editor.BLL.EditorDB
                                                 // keyword UUID, while every other tag is tracked by
                                                 // keyword ID. The two groups go to different
                                                 // tab-maintenance calls after the reader closes.
-                                                if (modelKeyword.Tag != ETagType.NEW)
+                                                if (modelKeyword.Tag != ETagType.Add)
                                                 {
                                                     if (!string.IsNullOrWhiteSpace(modelKeyword.Tabs) && !modelKeyword.Tabs.Equals("") && !modelKeyword.Tabs.Equals(""))
                                                     {
@@ -554,7 +554,7 @@ namespace Editor.BLL.EditorDB
 
                                             // A DEFAULT tag is promoted to MAN on every edit, so
                                             // an edited keyword no longer counts as default.
-                                            if (modelKeyword.Tag == ETagType.DEFAULT)
+                                            if (modelKeyword.Tag == ETagType.Default)
                                             {
                                                 modelKeyword.Tag = ETagType.MAN;
                                             }
@@ -658,7 +658,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Tag is in the select list, so the stored tag is read
                                             // before it is promoted.
-                                            if (modelKeyword.Tag == ETagType.DEFAULT)
+                                            if (modelKeyword.Tag == ETagType.Default)
                                             {
                                                 modelKeyword.Tag = ETagType.MAN;
                                             }
@@ -811,7 +811,7 @@ namespace Editor.BLL.EditorDB
                                                     modelKeyword.LocalStatus = JsonHelper.SerializeObject(statusList);
                                                 }
 
-                                                if (modelKeyword.Tag == ETagType.DEFAULT)
+                                                if (modelKeyword.Tag == ETagType.Default)
                                                 {
                                                     modelKeyword.Tag = ETagType.MAN;
                                                 }

@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                                                 // carrying another tag keep it, so a later sync
                                                 // still sees their original state.
                                                 if (_Model.Tag == ETagType.Not)
-                                                    _Model.Tag = ETagType.Edit; //编辑验证完自动打修改标记
+                                                    _Model.Tag = ETagType.Update; //编辑验证完自动打修改标记
 
                                                 _Model.VisitUrl = aData;
                                                 _Model.LastUpdateTime = _UpdateTime;
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
                                                         _Model.LocalStatus = JsonHelper.SerializeObject(_ErrorList);
 
                                                     if (_Model.Tag == ETagType.Not)
-                                                        _Model.Tag = ETagType.Edit; //编辑验证完自动打修改标记
+                                                        _Model.Tag = ETagType.Update; //编辑验证完自动打修改标记
 
                                                     // The ratio is a percentage, so the bid is the
                                                     // mobile lowest price scaled back up; e.g.
@@ -506,7 +506,7 @@ namespace Editor.BLL.EditorDB
                                                     _Model.LocalStatus = JsonHelper.SerializeObject(_ErrorList);
 
                                                 if (_Model.Tag == ETagType.Not)
-                                                    _Model.Tag = ETagType.Edit; //编辑验证完自动打修改标记
+                                                    _Model.Tag = ETagType.Update; //编辑验证完自动打修改标记
 
 
                                                 _Model.LastUpdateTime = _UpdateTime;

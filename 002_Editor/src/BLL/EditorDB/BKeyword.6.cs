@@ -190,9 +190,9 @@ namespace Editor.BLL.EditorDB
                                             // Only an untagged keyword becomes LocalEdited. An
                                             // existing tag, such as a newly added one, is left as
                                             // it is so its state is not downgraded.
-                                            if (model.Tag == ETagType.None)
+                                            if (model.Tag == ETagType.Default)
                                             {
-                                                model.Tag = ETagType.LocalEdited;
+                                                model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
                                             // The UUID parameter is set separately because the

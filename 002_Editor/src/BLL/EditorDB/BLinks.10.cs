@@ -312,7 +312,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 // Selects every link of the source group.
-                SqlWhere _SqlWhere1 = linkDal.GetWhereEqual(ESqlConnectionSign.AndAlso, JW_Links._.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere1 = linkDal.GetWhereEqual(ESqlConnectionSign.And, JW_Links._.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere1);
                 using (DbCommand _SelectCommand = linkDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
                 using (DbCommand _UpdateCommand = linkDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
@@ -407,7 +407,7 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere1 = linkDal.GetWhereEqual(ESqlConnectionSign.AndAlso, JW_Links._.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere1 = linkDal.GetWhereEqual(ESqlConnectionSign.And, JW_Links._.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere1);
                 using (DbCommand _SelectCommand = linkDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
                 using (DbDataReader _DataReader = linkDal.ExecuteReader(_SelectCommand))

@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB
                                 // alone so a pending insert or delete keeps its meaning.
                                 if (tData.Tag == ETagType.Default)
                                 {
-                                    tData.Tag = ETagType.Edit;
+                                    tData.Tag = ETagType.Update;
                                 }
                                 #endregion
 

@@ -548,7 +548,7 @@ namespace Editor.BLL.EditorDB
                                                 // still delete them physically.
                                                 if (model.Tag == ETagType.Org)
                                                 {
-                                                    model.Tag = ETagType.Edit;
+                                                    model.Tag = ETagType.Update;
                                                 }
                                                 // A single _UpdateTime is shared by all pages, so
                                                 // every row edited in one run gets the same

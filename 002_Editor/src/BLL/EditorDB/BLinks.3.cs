@@ -29,9 +29,9 @@ namespace Editor.BLL.EditorDB
                     aSource.RepeatStatus = (int)YesOrNoEnum.R0;
                     aSource.OnlineStatus = EOnlineStatus.eOnstatusInsert;
                     aSource.LocalStatus = "";
-                    aSource.Tag = ETagType.eTagAdd;
+                    aSource.Tag = ETagType.Add;
                     // TagBak is set alongside Tag, so both start as added.
-                    aSource.TagBak = ETagType.eTagAdd;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Cause ="";
                     // Local time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;

@@ -156,11 +156,11 @@ namespace Editor.BLL.EditorDB
                     var whs = new List<SqlWhere>();
                     // The three conditions are all joined with AND, so a match needs Repeat,
                     // PlanUuid and GroupUuid to be equal at once.
-                    var whRepeat = linkDal.GetWhereEqual(ESqlConnectionSign.eAnd, Editor.Domain.SQL.DBName.JW_Links.Repeat, aRepeat);
+                    var whRepeat = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.SQL.DBName.JW_Links.Repeat, aRepeat);
                     whs.Add(whRepeat);
-                    var whPlan = linkDal.GetWhereEqual(ESqlConnectionSign.eAnd, Editor.Domain.SQL.DBName.JW_Links.PlanUuid, aPlanUuid);
+                    var whPlan = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.SQL.DBName.JW_Links.PlanUuid, aPlanUuid);
                     whs.Add(whPlan);
-                    var whGroup = linkDal.GetWhereEqual(ESqlConnectionSign.eAnd, Editor.Domain.SQL.DBName.JW_Links.GroupUuid, aGroupUuid);
+                    var whGroup = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.SQL.DBName.JW_Links.GroupUuid, aGroupUuid);
                     whs.Add(whGroup);
                     //组装返回列
                     var cols = new List<SqlColumn>();
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
                 if (aItem == null) { return aValidResultItems; }
 
                 //删除对象过滤
-                if (aItem.Tag == ETagType.eDelete) { return aValidResultItems; }
+                if (aItem.Tag == ETagType.Delete) { return aValidResultItems; }
 
                 //通用验证
                 ValidResult ret = LinksValidate.Validate(aKey, aItem);

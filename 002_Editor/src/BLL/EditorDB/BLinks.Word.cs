@@ -166,9 +166,9 @@ namespace Editor.BLL.EditorDB
 
 							// Only untagged rows are marked as edited. A row that already has a
 							// tag keeps it.
-							if (link.Tag == ETagType.None)
+							if (link.Tag == ETagType.Default)
 							{
-								link.Tag = ETagType.Edit;
+								link.Tag = ETagType.Update;
 							}
 
 							//需要更新父节点
@@ -363,9 +363,9 @@ namespace Editor.BLL.EditorDB
 							// An empty status list is stored as an empty string.
 							link.LocalStatus = (statusList == null || statusList.Count == 0) ? "" : JsonHelper.SerializeObject(statusList);
 
-							if (link.Tag == ETagType.None)
+							if (link.Tag == ETagType.Default)
 							{
-								link.Tag = ETagType.Edit;
+								link.Tag = ETagType.Update;
 							}
 
 							//需要更新父节点
@@ -547,9 +547,9 @@ namespace Editor.BLL.EditorDB
 							// An empty status list is stored as an empty string.
 							link.LocalStatus = (statusList == null || statusList.Count == 0) ? "" : JsonHelper.SerializeObject(statusList);
 
-							if (link.Tag == ETagType.None)
+							if (link.Tag == ETagType.Default)
 							{
-								link.Tag = ETagType.Edit;
+								link.Tag = ETagType.Update;
 							}
 
 							//需要更新父节点

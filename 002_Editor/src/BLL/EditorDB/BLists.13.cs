@@ -136,9 +136,9 @@ namespace Editor.BLL.EditorDB
                                             // Only untagged rows become Modify; rows already
                                             // carrying another tag keep it, so a new row is not
                                             // downgraded to a modified one.
-                                            if (aModel.Tag == ETagType.None)
+                                            if (aModel.Tag == ETagType.Default)
                                             {
-                                                aModel.Tag = ETagType.Modify;
+                                                aModel.Tag = ETagType.Update;
                                             }
                                             // All rows saved by one run share the same timestamp,
                                             // taken once before the loop.

@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
                             // an existing mark is never overwritten by Edit.
                             if (mKey.Tag == ETagType.Zero)
                             {
-                                mKey.Tag = ETagType.Edit;
+                                mKey.Tag = ETagType.Update;
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 
@@ -305,7 +305,7 @@ namespace Editor.BLL.EditorDB
                             // are.
                             if (mKey.Tag == ETagType.Zero)
                             {
-                                mKey.Tag = ETagType.Edit;
+                                mKey.Tag = ETagType.Update;
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 
@@ -440,7 +440,7 @@ namespace Editor.BLL.EditorDB
 
                             if (mKey.Tag == ETagType.Zero)
                             {
-                                mKey.Tag = ETagType.Edit;
+                                mKey.Tag = ETagType.Update;
                             }
                             mKey.LastUpdateTime = _UpdateTime;
 

@@ -80,7 +80,7 @@ namespace Editor.BLL.EditorDB
                             return;//取消任务
                         var _Wheres = new List<SqlWhere>()
                         {
-                            listsDal.GetWhereContain(ESqlConnectionSign.InAnd, nameof(MLists.UUID), taskUuid)
+                            listsDal.GetWhereContain(ESqlConnectionSign.And, nameof(MLists.UUID), taskUuid)
                         };
                         var _SelectComm = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres);
                         // The update and tag commands are built once per list with 0 as the id.
@@ -145,8 +145,8 @@ namespace Editor.BLL.EditorDB
                                         _Model.LocalStatus = JsonHelper.SerializeObject(_NowLocalStatus);
                                     // Only Normal rows become Changed. Added, Deleted and other
                                     // tags are left alone.
-                                    if (_Model.Tag == ETagType.Normal)
-                                        _Model.Tag = ETagType.Changed;//只自动修改正常的数据
+                                    if (_Model.Tag == ETagType.Default)
+                                        _Model.Tag = ETagType.Update;//只自动修改正常的数据
                                     _Model.LastUpdateTime = _UpdateTime;//数据状态改变，更新最后修改时间
                                     listsDal.SetParameter(_UpdateComm, nameof(MLists.UUID), _Model.UUID);
                                     // Only the columns in _UpdateColumn are bound from the model,
@@ -230,7 +230,7 @@ namespace Editor.BLL.EditorDB
                         // names come from MLists and are expected to match the group table.
                         var _Wheres = new List<SqlWhere>()
                         {
-                            DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.InAnd, nameof(MLists.UUID), taskUuid)
+                            DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(MLists.UUID), taskUuid)
                         };
                         // One insert command is reused for every copy in this list, with its
                         // parameters rebound for each row.
@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
                             return;//取消任务
                         var _Wheres = new List<SqlWhere>()
                         {
-                            listsDal.GetWhereContain(ESqlConnectionSign.InAnd, nameof(MLists.UUID), taskUuid)
+                            listsDal.GetWhereContain(ESqlConnectionSign.And, nameof(MLists.UUID), taskUuid)
                         };
                         // The select, restore and delete commands are built once per list and
                         // rebound for each row through the UUID parameter.
@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
                                                 // leave the grid before the database. Every other
                                                 // selected row goes through the restore command
                                                 // instead.
-                                                if (_Model.Tag == ETagType.Deleted)
+                                                if (_Model.Tag == ETagType.Delete)
                                                 {
                                                     _GridAgent.Delete(EDataType.GLIndex, _Model.UUID);
                                                     listsDal.SetParameter(_DeleteCommand, nameof(MLists.UUID), _Model.UUID);
@@ -452,7 +452,7 @@ namespace Editor.BLL.EditorDB
                             return;//取消任务
                         var _Wheres = new List<SqlWhere>()
                         {
-                            listsDal.GetWhereContain(ESqlConnectionSign.InAnd, nameof(MLists.UUID), taskUuid)
+                            listsDal.GetWhereContain(ESqlConnectionSign.And, nameof(MLists.UUID), taskUuid)
                         };
                         using (var _SelectComm = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                         {
@@ -478,7 +478,7 @@ namespace Editor.BLL.EditorDB
                                                 // Deleted rows are removed from the grid and the
                                                 // table. Every other row, whatever its tag, is
                                                 // re-marked as Added.
-                                                if (_Model.Tag == ETagType.Deleted)
+                                                if (_Model.Tag == ETagType.Delete)
                                                 {
                                                     _GridAgent.Delete(EDataType.GLIndex, _Model.UUID);
                                                     listsDal.SetParameter(_DeleteCommand, nameof(MLists.UUID), _Model.UUID);
@@ -486,7 +486,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 else
                                                 {
-                                                    _Model.Tag = ETagType.Added;
+                                                    _Model.Tag = ETagType.Add;
                                                     // The time is read for each row here, unlike
                                                     // TagRestore, so the rows in one run can carry
                                                     // different times.
@@ -569,7 +569,7 @@ namespace Editor.BLL.EditorDB
                             return;//取消任务
                         var _Wheres = new List<SqlWhere>()
                         {
-                            listsDal.GetWhereContain(ESqlConnectionSign.InAnd, nameof(MLists.UUID), taskUuid)
+                            listsDal.GetWhereContain(ESqlConnectionSign.And, nameof(MLists.UUID), taskUuid)
                         };
                         using (var _SelectComm = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                         {
@@ -607,7 +607,7 @@ namespace Editor.BLL.EditorDB
                                                 // When the old row was tagged Deleted, it leaves the
                                                 // grid and the table. Otherwise it stays and is
                                                 // tagged Added.
-                                                if (_Model.Tag == ETagType.Deleted)
+                                                if (_Model.Tag == ETagType.Delete)
                                                 {
                                                     _GridAgent.Delete(EDataType.GLIndex, _Model.UUID);
                                                     listsDal.SetParameter(_DeleteCommand, nameof(MLists.UUID), _Model.UUID);
@@ -615,7 +615,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 else
                                                 {
-                                                    _Model.Tag = ETagType.Added;
+                                                    _Model.Tag = ETagType.Add;
                                                     _Model.LastUpdateTime = DateTime.Now;
                                                     listsDal.SetParameter(_UpdateComm, nameof(MLists.UUID), _Model.UUID);
                                                     listsDal.SetParameter(_UpdateComm, _Model, _UpdateColumns);

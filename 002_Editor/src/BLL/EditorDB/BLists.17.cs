@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     // The timestamp is taken per row, so rows in one batch carry
                                     // slightly different update times.
-                                    aLists.Tag = Domain.CommEnum.ETagType.New;
+                                    aLists.Tag = Domain.CommEnum.ETagType.Add;
                                     aLists.LastUpdateTime = DateTime.Now;
                                     ((IBasic)listsDal).SetParameter(aUpdateCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
                                     listsDal.SetParameter(aUpdateCommand, aLists, Context._UpdateColumns);
@@ -526,7 +526,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Only Default rows become Modified, so rows already marked New or
                                 // Modified keep their tag.
-                                if (aModel.Tag == Domain.CommEnum.ETagType.Default) aModel.Tag = Domain.CommEnum.ETagType.Modified;
+                                if (aModel.Tag == Domain.CommEnum.ETagType.Default) aModel.Tag = Domain.CommEnum.ETagType.Update;
                                 // Every row in the job shares one _UpdateTime from the context,
                                 // unlike the per-row times in the copy path.
                                 aModel.LastUpdateTime = _UpdateTime;

@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            _Data.Tag = ETagType.Del;
+                                            _Data.Tag = ETagType.Delete;
                                             // The timestamp is local time from DateTime.Now.
                                             _Data.LastUpdateTime = DateTime.Now;
                                             listsDal.SetParameter(UpdateCommand, JW_Lists.Get_Column_UUID, _Data.UUID);
@@ -515,7 +515,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            _Model.Tag = ETagType.Del;
+                                            _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
                                             listsDal.SetParameter(UpdateCommand, JW_Lists.Get_Column_UUID, _Model.UUID);
                                             listsDal.SetParameter(UpdateCommand, _Model, UpdateColumns);

@@ -530,7 +530,7 @@ namespace Editor.BLL.EditorDB
                             parentDic[aNewGroupUUID] = aNewGroupUUID;
 
                             // 剪切的原作业清单处理状态
-                            if (model.Tag == ETagType.New)
+                            if (model.Tag == ETagType.Add)
                             {
                                 //删除索引
                                 aGridAgent.Delete(EDataType.ListData, model.UUID);

@@ -136,7 +136,7 @@ namespace Editor.BLL.EditorDB
 
 											// Only original rows move to the auxiliary tag; rows
 											// already carrying another tag keep it.
-											if (lModel.Tag == ETagType.Original)
+											if (lModel.Tag == ETagType.Default)
 											{
 												//修改为辅助标记
 												lModel.Tag = ETagType.MatchAuxiliary;

@@ -174,7 +174,7 @@ using Pro.Common;
                                             }
                                             // Only untagged rows become Replace; an existing tag
                                             // is kept.
-                                            if (mMobileShortSublinks.Tag == ETagType.None)
+                                            if (mMobileShortSublinks.Tag == ETagType.Default)
                                             {
                                                 mMobileShortSublinks.Tag = ETagType.Replace;
                                             }
@@ -441,7 +441,7 @@ using Pro.Common;
                                                 mMobileShortSublinks.LocalStatus = JsonHelper.SerializeObject(list3);
                                             }
                                             // Only rows with Tag None are retagged as Replace.
-                                            if (mMobileShortSublinks.Tag == ETagType.None)
+                                            if (mMobileShortSublinks.Tag == ETagType.Default)
                                             {
                                                 mMobileShortSublinks.Tag = ETagType.Replace;
                                             }
@@ -703,7 +703,7 @@ using Pro.Common;
                                                 mMobileShortSublinks.LocalStatus = JsonHelper.SerializeObject(list3);
                                             }
                                             // A row that already has a tag keeps it.
-                                            if (mMobileShortSublinks.Tag == ETagType.None)
+                                            if (mMobileShortSublinks.Tag == ETagType.Default)
                                             {
                                                 mMobileShortSublinks.Tag = ETagType.Replace;
                                             }

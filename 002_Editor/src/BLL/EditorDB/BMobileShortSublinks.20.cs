@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
                                             // Only unchanged rows are promoted to Update. Any
                                             // other tag is left as it is, so its existing state is
                                             // not overwritten.
-                                            if (aModel.Tag == ETagType.Normale)
+                                            if (aModel.Tag == ETagType.Default)
                                             {
                                                 aModel.Tag = ETagType.Update;
                                             }

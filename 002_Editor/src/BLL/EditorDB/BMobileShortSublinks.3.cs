@@ -32,8 +32,8 @@ namespace Editor.BLL.EditorDB
 				((JW_MobileShortSublinks)aSource).RepeatStatus = 0;
 				((JW_MobileShortSublinks)aSource).OnlineStatus = EOnlineStatus.InsertData;
 				((JW_MobileShortSublinks)aSource).LocalStatus = string.Empty;
-				((JW_MobileShortSublinks)aSource).Tag = ETagType.Normal;
-				((JW_MobileShortSublinks)aSource).TagBak = ETagType.Normal;
+				((JW_MobileShortSublinks)aSource).Tag = ETagType.Default;
+				((JW_MobileShortSublinks)aSource).TagBak = ETagType.Default;
 				((JW_MobileShortSublinks)aSource).Cause = string.Empty;
 				((JW_MobileShortSublinks)aSource).LastUpdateTime = DateTime.Now;
 			}

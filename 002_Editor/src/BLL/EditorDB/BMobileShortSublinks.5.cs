@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
                 }
                 // Records tagged for deletion are not validated, and a null item yields an empty
                 // list.
-                if (aItem != null && aItem.Tag != Domain.CommEnum.ETagType.delete)
+                if (aItem != null && aItem.Tag != Domain.CommEnum.ETagType.Delete)
                 {
                     ValidResult mvalid = Validate.MobileShortSublinksValidate.Validate(aKey, aItem);
                     // Only results flagged as errors are kept. They carry the record's UUID and

@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
 
                             // A row tagged New is removed from the database and the grid index.
                             // Every other row gets the restore command.
-                            if (tEntity.Tag == ETagType.New)
+                            if (tEntity.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
                                 mobileShortSublinksDal.SetParameter(tDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
@@ -190,7 +190,7 @@ namespace Editor.BLL.EditorDB
                                     // is removed outright, along with its grid index entry. Any
                                     // other row is only tagged Delete, so the deletion can still
                                     // be recorded later.
-                                    if (tEntity.Tag == ETagType.New)
+                                    if (tEntity.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
                                         mobileShortSublinksDal.SetParameter(tDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
@@ -324,7 +324,7 @@ namespace Editor.BLL.EditorDB
 
                             // New rows are removed outright. Saved rows are only tagged Delete,
                             // with the current time, so the deletion can still be recorded later.
-                            if (tEntity.Tag == ETagType.New)
+                            if (tEntity.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
                                 mobileShortSublinksDal.SetParameter(tDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
@@ -446,7 +446,7 @@ namespace Editor.BLL.EditorDB
 
                                     // A New row is removed outright. Any other row is tagged
                                     // Delete with the current time.
-                                    if (tEntity.Tag == ETagType.New)
+                                    if (tEntity.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
                                         mobileShortSublinksDal.SetParameter(tDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
@@ -573,7 +573,7 @@ namespace Editor.BLL.EditorDB
 
                             // The original is handled as in a plain delete: a New original is
                             // dropped, and any other original is kept and tagged Delete.
-                            if (tEntity.Tag == ETagType.New)
+                            if (tEntity.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
                                 mobileShortSublinksDal.SetParameter(aDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
@@ -767,7 +767,7 @@ namespace Editor.BLL.EditorDB
                                         // A New row keeps its New tag so that it is still treated
                                         // as never saved. Other rows are tagged Update, so the
                                         // move is recorded as a change.
-                                        if (tEntity.Tag != ETagType.New)
+                                        if (tEntity.Tag != ETagType.Add)
                                         {
                                             tEntity.Tag = ETagType.Update;
                                             tEntity.LastUpdateTime = DateTime.Now;

@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
                                         // else, so it is deleted outright together with its grid
                                         // entry. Other rows are kept as DELETE tombstones so the
                                         // removal can be propagated later.
-                                        if (mModel.Tag == ETagType.ADD)
+                                        if (mModel.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.DataTable, mModel.UUID);
                                             mobileShortSublinksDal.SetParameter(mDeleteCommand, JW_MobileShortSublinks.UUID, mModel.UUID);
@@ -305,7 +305,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            mModel.Tag = ETagType.DELETE;
+                                            mModel.Tag = ETagType.Delete;
                                             mModel.LastUpdateTime = DateTime.Now;
                                             mobileShortSublinksDal.SetParameter(mUpdateCommand, JW_MobileShortSublinks.UUID, mModel.UUID);
                                             mobileShortSublinksDal.SetParameter(mUpdateCommand, mModel, mUpdateColumns);

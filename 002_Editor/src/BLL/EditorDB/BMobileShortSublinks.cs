@@ -145,12 +145,12 @@ namespace Editor.BLL.EditorDB
                     // producing one condition either way.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere where = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.AndAlso, StringTable.StringTable.dFpVGWpYY4(27442), aIndexs[0]);
+                        SqlWhere where = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.dFpVGWpYY4(27442), aIndexs[0]);
                         sqlWheres.Add(where);
                     }
                     else
                     {
-                        SqlWhere where = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.AndAlso, StringTable.StringTable.dFpVGWpYY4(27442), aIndexs);
+                        SqlWhere where = mobileShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.dFpVGWpYY4(27442), aIndexs);
                         sqlWheres.Add(where);
                     }
                 }
@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere where = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.AndAlso, StringTable.StringTable.dFpVGWpYY4(27442), aIndex);
+                SqlWhere where = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.dFpVGWpYY4(27442), aIndex);
                 sqlWheres.Add(where);
                 DbCommand idCommand = mobileShortSublinksDal.GetUpdateCommand(aConn, sqlWheres, new string[] { aValueColumn });
                 mobileShortSublinksDal.SetParameter(idCommand, aValueColumn, aValue);
@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere where = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.AndAlso, StringTable.StringTable.dFpVGWpYY4(27442), aUUID);
+                SqlWhere where = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, StringTable.StringTable.dFpVGWpYY4(27442), aUUID);
                 sqlWheres.Add(where);
                 List<Editor.Domain.EditorDB.MMobileShortSublinks> result = new List<Editor.Domain.EditorDB.MMobileShortSublinks>();
                 DbCommand idCommand = mobileShortSublinksDal.GetSelectCommand(aConn, sqlWheres, null, null, aColumns);

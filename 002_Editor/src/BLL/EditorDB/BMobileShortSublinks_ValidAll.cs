@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Untagged rows are marked Logic so the change is recorded; an
                                     // existing tag is kept.
-                                    if (_Data.Tag == ETagType.None)
+                                    if (_Data.Tag == ETagType.Default)
                                     {
                                         _Data.Tag = ETagType.Logic;
                                     }
@@ -300,7 +300,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         _Data.LocalStatus = JsonHelper.SerializeObject(tJsonList);
                                     }
-                                    if (_Data.Tag == ETagType.None)
+                                    if (_Data.Tag == ETagType.Default)
                                     {
                                         _Data.Tag = ETagType.Logic;
                                     }

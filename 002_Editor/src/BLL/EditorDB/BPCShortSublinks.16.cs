@@ -149,7 +149,7 @@ public partial class BPCShortSublinks
                                 }
                                 // Only Normal becomes Update. Add and Delete are kept, so a row
                                 // created or removed locally is not downgraded to a plain update.
-                                if (_Data.Tag == ETagType.Normal)
+                                if (_Data.Tag == ETagType.Default)
                                 {
                                     _Data.Tag = ETagType.Update;
                                 }

@@ -119,7 +119,7 @@ namespace Editor.BLL.EditorDB
 
                                 // A row still tagged NewAdd is removed outright, along with its
                                 // index entry. Any other row is kept and tagged LocalChange.
-                                if (mData.Tag == ETagType.NewAdd) //重删除
+                                if (mData.Tag == ETagType.Add) //重删除
                                 {
                                     _GridAgent.Delete(EDataType.PCShortSublink,
                                         mData.UUID);
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     // The tag and time are set on mData before SetParameter,
                                     // because the update takes its values from the entity.
-                                    mData.Tag = ETagType.LocalChange;
+                                    mData.Tag = ETagType.Update;
                                     mData.LastUpdateTime = DateTime.Now;
 
                                     ((IBasic) pcShortSublinksDal).SetParameter(commUpdate, "F_UUID", mData.UUID);
@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Runs after the copy, so a NewAdd source is deleted only once its
                                 // copy exists.
-                                if (mData.Tag == ETagType.NewAdd) //重删除
+                                if (mData.Tag == ETagType.Add) //重删除
                                 {
                                     State._GridAgent.Delete(EDataType.PCShortSublink,
                                         mData.UUID);
@@ -314,7 +314,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else // 置更新
                                 {
-                                    mData.Tag = ETagType.LocalChange;
+                                    mData.Tag = ETagType.Update;
                                     mData.LastUpdateTime = DateTime.Now;
 
                                     ((IBasic) pcShortSublinksDal).SetParameter(commUpdate, "F_UUID", mData.UUID);

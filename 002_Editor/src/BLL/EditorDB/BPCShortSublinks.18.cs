@@ -150,7 +150,7 @@ namespace Editor.BLL.EditorDB
                                             // An edited record that had no tag becomes
                                             // hand-tagged. Any other tag is left as it is, so an
                                             // existing tag is never overwritten here.
-                                            if (tmpIns.Tag == ETagType.NoTag)
+                                            if (tmpIns.Tag == ETagType.Default)
                                             {
                                                 tmpIns.Tag = ETagType.HandlTag;
                                             }
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
                                             tmpIns.LocalStatus = JsonHelper.SerializeObject(curLocalStatus);
                                         }
 
-                                        if (tmpIns.Tag == ETagType.NoTag)
+                                        if (tmpIns.Tag == ETagType.Default)
                                         {
                                             tmpIns.Tag = ETagType.HandlTag;
                                         }
@@ -586,7 +586,7 @@ namespace Editor.BLL.EditorDB
                                             tmpIns.LocalStatus = JsonHelper.SerializeObject(curLocalStatus);
                                         }
 
-                                        if (tmpIns.Tag == ETagType.NoTag)
+                                        if (tmpIns.Tag == ETagType.Default)
                                         {
                                             tmpIns.Tag = ETagType.HandlTag;
                                         }

@@ -165,9 +165,9 @@ namespace Editor.BLL.EditorDB
                                     Temp.LocalStatus = JsonHelper.SerializeObject(mOldValidList);
                                 }
                                 //接收到的数据标识已发布改为修改
-                                if (Temp.Tag == ETagType.NoChange)
+                                if (Temp.Tag == ETagType.Default)
                                 {
-                                    Temp.Tag = ETagType.Change;
+                                    Temp.Tag = ETagType.Update;
                                 }
                                 //
                                 if (_NeedRepeat || aData.NeedBackup)
@@ -368,9 +368,9 @@ namespace Editor.BLL.EditorDB
                                     Temp.LocalStatus = JsonHelper.SerializeObject(mOldValidList);
                                 }
                                 //接收到的数据标识已发布改为修改
-                                if (Temp.Tag == ETagType.NoChange)
+                                if (Temp.Tag == ETagType.Default)
                                 {
-                                    Temp.Tag = ETagType.Change;
+                                    Temp.Tag = ETagType.Update;
                                 }
                                 //
                                 if (_NeedRepeat || aData.NeedBackup)
@@ -553,9 +553,9 @@ namespace Editor.BLL.EditorDB
                                     Temp.LocalStatus = JsonHelper.SerializeObject(mOldValidList);
                                 }
                                 //接收到的数据标识已发布改为修改
-                                if (Temp.Tag == ETagType.NoChange)
+                                if (Temp.Tag == ETagType.Default)
                                 {
-                                    Temp.Tag = ETagType.Change;
+                                    Temp.Tag = ETagType.Update;
                                 }
                                 //
                                 Temp.LastUpdateTime = _UpdateTime;

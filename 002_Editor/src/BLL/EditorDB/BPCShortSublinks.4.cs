@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
 
                 // Null items and items tagged Deleted produce no results, the same as an item that
                 // passes.
-                if (aItem == null || aItem.Tag == ETagType.Deleted)
+                if (aItem == null || aItem.Tag == ETagType.Delete)
                 {
                     return returnValue;
                 }

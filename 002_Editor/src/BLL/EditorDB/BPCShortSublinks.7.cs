@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
 
                             // A record tagged New can simply be removed, both from the grid index
                             // and from the table. Any other record has its state restored.
-                            if (data.Tag == ETagType.New)
+                            if (data.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Subchain, data.UUID);
                                 pcShortSublinksDal.SetParameter(cmdDelete, MPCShortSublinks.PK, data.UUID);
@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
                                     var model = new MPCShortSublinks();
                                     ReaderToModel(reader, model, _SelectColumns);
 
-                                    if (model.Tag == ETagType.New)
+                                    if (model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.Subchain, model.UUID);
 
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
 
                             // A New record is removed from the grid index as well as from the
                             // table, so the index never keeps a key whose row is gone.
-                            if (data.Tag == ETagType.New)
+                            if (data.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Subchain, data.UUID);
 
@@ -509,7 +509,7 @@ namespace Editor.BLL.EditorDB
                             // removed.
                             aGridAgent.Add(EDataType.Subchain, aNewGroupUUID, guid);
 
-                            if (model.Tag == ETagType.New)
+                            if (model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.Subchain, model.UUID);
 
@@ -690,16 +690,16 @@ namespace Editor.BLL.EditorDB
                                         // Records tagged Create, New or Switch keep their tag.
                                         switch (model.Tag)
                                         {
-                                            case ETagType.Unaltered:
+                                            case ETagType.Default:
                                                 model.Tag = ETagType.Switch;
                                                 break;
-                                            case ETagType.Create:
-                                                model.Tag = ETagType.Create;
+                                            case ETagType.Add:
+                                                model.Tag = ETagType.Add;
                                                 break;
-                                            case ETagType.New:
-                                                model.Tag = ETagType.New;
+                                            case ETagType.Add:
+                                                model.Tag = ETagType.Add;
                                                 break;
-                                            case ETagType.Modify:
+                                            case ETagType.Update:
                                                 model.Tag = ETagType.Switch;
                                                 break;
                                             case ETagType.Delete:

@@ -262,9 +262,9 @@ namespace Editor.BLL.EditorDB
 			{
 				List<SqlWhere> _Wheres = new List<SqlWhere>()
                 {
-                            DALFactoryEditorDB.GetWhereEqual(ESqlConnectionSign.eAND, MPCShortSublinksRpt.Key_ID, aID),
-                            DALFactoryEditorDB.GetWhereEqual(ESqlConnectionSign.eAND, MPCShortSublinksRpt.Key_ReportDate, aReportDate),
-                            DALFactoryEditorDB.GetWhereEqual(ESqlConnectionSign.eAND, MPCShortSublinksRpt.Key_DeviceType, aDeviceType),
+                            DALFactoryEditorDB.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinksRpt.Key_ID, aID),
+                            DALFactoryEditorDB.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinksRpt.Key_ReportDate, aReportDate),
+                            DALFactoryEditorDB.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinksRpt.Key_DeviceType, aDeviceType),
                 };
 				List<MPCShortSublinksRpt> _List = new List<MPCShortSublinksRpt>();
 				DbCommand _Comm = DALFactoryEditorDB.GetSelectCommand(aConn, _Wheres, null, null , aColumns);

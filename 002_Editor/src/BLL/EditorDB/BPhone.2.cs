@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
                 // thread.
                 ConcurrentDictionary<long, long> dictionary = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere item = phoneAccess.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.Must, "GroupUUID", aUUID);
+                SqlWhere item = phoneAccess.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", aUUID);
                 _Wheres.Add(item);
                 using (DbCommand command = phoneAccess.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
@@ -64,7 +64,7 @@ namespace Editor.BLL.EditorDB
                                         // Rows added in this session that were never saved are
                                         // physically removed along with their grid entries. Any
                                         // other row only has its tag restored.
-                                        if (dominModel.Tag == ETagType.Addition)
+                                        if (dominModel.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.Phone, dominModel.UUID);
                                             phoneAccess.SetParameter(command3, "UUID", dominModel.UUID);
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
                 string[] _UpdateColumns = new string[] { "Tag", "LastUpdateTime" };
                 ConcurrentDictionary<long, long> dictionary = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere item = phoneAccess.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.Must, "GroupUUID", aUUID);
+                SqlWhere item = phoneAccess.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", aUUID);
                 _Wheres.Add(item);
                 using (DbCommand command = phoneAccess.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
                                         ReaderToModel(reader, dominModel, _SelectColumns);
                                         // Rows tagged Addition are not in the saved account, so
                                         // they are removed outright and not marked for deletion.
-                                        if (dominModel.Tag == ETagType.Addition)
+                                        if (dominModel.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.Phone, dominModel.UUID);
                                             phoneAccess.SetParameter(command3, "UUID", dominModel.UUID);
@@ -308,7 +308,7 @@ namespace Editor.BLL.EditorDB
                 string[] _UpdateColumns = new string[] { "Tag", "LastUpdateTime" };
                 ConcurrentDictionary<long, long> dictionary = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere item = phoneAccess.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.Must, "GroupUUID", aOldGroupUUID);
+                SqlWhere item = phoneAccess.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
                 _Wheres.Add(item);
                 using (DbCommand command = phoneAccess.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 {
@@ -337,7 +337,7 @@ namespace Editor.BLL.EditorDB
                                         DbCommand command4 = phoneAccess.GetDeleteReAddCommand(aConn, dominModel.UUID, aNewPlanUUID, 0L, aNewGroupUUID, 0L, guid);
                                         phoneAccess.ExecuteNonQuery(command4);
                                         aGridAgent.Add(EDataType.Phone, aNewGroupUUID, guid);
-                                        if (dominModel.Tag == ETagType.Addition)
+                                        if (dominModel.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.Phone, dominModel.UUID);
                                             phoneAccess.SetParameter(command3, "UUID", dominModel.UUID);

@@ -151,9 +151,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Only an untagged row is marked as edited. A row that already has
                                 // another tag keeps it.
-                                if (model.Tag == ETagType.None)
+                                if (model.Tag == ETagType.Default)
                                 {
-                                    model.Tag = ETagType.Edit;
+                                    model.Tag = ETagType.Update;
                                 }
                                 // The group is recorded once per group; duplicate GroupUUIDs
                                 // overwrite the same key.
@@ -365,9 +365,9 @@ namespace Editor.BLL.EditorDB
                                     model.LocalStatus=JsonHelper.SerializeObject(localStatus);
                                 }
                                 // Only untagged rows become Edit, so existing tags survive.
-                                if (model.Tag == ETagType.None)
+                                if (model.Tag == ETagType.Default)
                                 {
-                                    model.Tag = ETagType.Edit;
+                                    model.Tag = ETagType.Update;
                                 }
                                 if (_NeedRepeat || Context.aData.NeedBackup)
                                 {
@@ -561,9 +561,9 @@ namespace Editor.BLL.EditorDB
                                     model.LocalStatus=JsonHelper.SerializeObject(localStatus);
                                 }
                                 // Only untagged rows become Edit.
-                                if (model.Tag == ETagType.None)
+                                if (model.Tag == ETagType.Default)
                                 {
-                                    model.Tag = ETagType.Edit;
+                                    model.Tag = ETagType.Update;
                                 }
                                 if (_NeedRepeat || Context.aData.NeedBackup)
                                 {

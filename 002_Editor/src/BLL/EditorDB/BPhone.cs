@@ -484,8 +484,8 @@ namespace Editor.BLL.EditorDB
                     aSource.RepeatStatus = 0;
                     aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.Added;
                     aSource.LocalStatus = System.String.Empty;
-                    aSource.Tag = Domain.CommEnum.ETagType.Normal;
-                    aSource.TagBak = Domain.CommEnum.ETagType.Normal;
+                    aSource.Tag = Domain.CommEnum.ETagType.Default;
+                    aSource.TagBak = Domain.CommEnum.ETagType.Default;
                     // Local time, not UTC, so the stored value depends on the machine's time zone.
                     aSource.LastUpdateTime = System.DateTime.Now;
                 }

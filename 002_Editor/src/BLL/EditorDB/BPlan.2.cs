@@ -177,9 +177,9 @@ namespace Editor.BLL.EditorDB
 
                                 // Only an untouched plan is marked UPDATE. Any other tag it
                                 // already carries is kept as is.
-                                if (_Model.Tag == ETagType.NONE)
+                                if (_Model.Tag == ETagType.Default)
                                 {
-                                    _Model.Tag = ETagType.UPDATE;
+                                    _Model.Tag = ETagType.Update;
                                 }
                                 // The marker string itself is stored in Regions, replacing
                                 // whatever region list the plan held.
@@ -341,9 +341,9 @@ namespace Editor.BLL.EditorDB
                                     _Model.LocalStatus = JsonHelper.SerializeObject(modelList);
                                 }
 
-                                if (_Model.Tag == ETagType.NONE)
+                                if (_Model.Tag == ETagType.Default)
                                 {
-                                    _Model.Tag = ETagType.UPDATE;
+                                    _Model.Tag = ETagType.Update;
                                 }
                                 // The same ratio is written to every selected plan that is not
                                 // TvAndPc. No range check is made here.
@@ -447,9 +447,9 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(_DbDataReader, _Model, _SelectColumns);
                                 // Only an untouched plan is marked UPDATE. Other tags are
                                 // preserved.
-                                if (_Model.Tag == ETagType.NONE)
+                                if (_Model.Tag == ETagType.Default)
                                 {
-                                    _Model.Tag = ETagType.UPDATE;
+                                    _Model.Tag = ETagType.Update;
                                 }
                                 _Model.Precise = aData;
                                 _Model.LastUpdateTime = _UpdateTime;
@@ -552,9 +552,9 @@ namespace Editor.BLL.EditorDB
                                 MPlan _Model = new MPlan();
                                 ReaderToModel(_DbDataReader, _Model, _SelectColumns);
 
-                                if (_Model.Tag == ETagType.NONE)
+                                if (_Model.Tag == ETagType.Default)
                                 {
-                                    _Model.Tag = ETagType.UPDATE;
+                                    _Model.Tag = ETagType.Update;
                                 }
                                 _Model.Pause = aData;
                                 _Model.LastUpdateTime = _UpdateTime;
@@ -658,9 +658,9 @@ namespace Editor.BLL.EditorDB
 
                                 // Only an untouched plan is marked UPDATE. Other tags are
                                 // preserved.
-                                if (_Model.Tag == ETagType.NONE)
+                                if (_Model.Tag == ETagType.Default)
                                 {
-                                    _Model.Tag = ETagType.UPDATE;
+                                    _Model.Tag = ETagType.Update;
                                 }
                                 _Model.SearchIntention = aData;
                                 _Model.LastUpdateTime = _UpdateTime;
@@ -845,9 +845,9 @@ namespace Editor.BLL.EditorDB
 
                             // Only an untouched plan is marked UPDATE. The plan is written even
                             // when no word changed.
-                            if (_Model.Tag == ETagType.NONE)
+                            if (_Model.Tag == ETagType.Default)
                             {
-                                _Model.Tag = ETagType.UPDATE;
+                                _Model.Tag = ETagType.Update;
                             }
                             _Model.LastUpdateTime = _UpdateTime;
                             planDal.SetParameter(_UpdateCommand, Ce.UUID, _Model.UUID);

@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
                                             //记录网格索引
                                             _GridAgent.Add(EDataType.Plan, -1, newUUID);
                                             //记录左导航树索引
-                                            _TreeAgent.Add(EDataType.Plan, -1, newUUID, 0, model.Name, EPause.Normal);
+                                            _TreeAgent.Add(EDataType.Plan, -1, newUUID, 0, model.Name, EPause.enable);
                                             //左导航树状态。
                                             _TreeStatus.Add(EDataType.Plan, -1);
 
@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                                             // physically deleted and dropped from the grid and
                                             // tree indexes; others must stay as Deleted rows so
                                             // the deletion can still be sent.
-                                            if (model.Tag == ETagType.New)
+                                            if (model.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.Plan, model.UUID);
                                                 _TreeAgent.Remove(model.UUID);
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                                                 // The row is kept with a Deleted tag and fresh time
                                                 // instead of being removed, so the change can be
                                                 // uploaded later.
-                                                model.Tag = ETagType.Deleted;
+                                                model.Tag = ETagType.Delete;
                                                 model.LastUpdateTime = DateTime.Now;
 
                                                 ((IBasic)planDal).SetParameter(update, StringTable.StringTable.GetString(27442), model.UUID);
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                                     //记录网格索引
                                     _GridAgent.Add(EDataType.Plan, -1, newUUID);
                                     //记录左导航树索引
-                                    _TreeAgent.Add(EDataType.Plan, -1, newUUID, 0, model.Name, EPause.Normal);
+                                    _TreeAgent.Add(EDataType.Plan, -1, newUUID, 0, model.Name, EPause.enable);
 
                                     // A false result marks the task failed, but this plan is still
                                     // counted; the next row returns early.
@@ -403,7 +403,7 @@ namespace Editor.BLL.EditorDB
                                     //记录网格索引
                                     _GridAgent.Add(EDataType.Plan, -1, model.UUID);
                                     //记录左导航树索引
-                                    _TreeAgent.Add(EDataType.Plan, -1, model.UUID, model.ID, model.Name, EPause.Normal);
+                                    _TreeAgent.Add(EDataType.Plan, -1, model.UUID, model.ID, model.Name, EPause.enable);
 
                                     // The source plan id is read from the raw reader, since the
                                     // model now holds the new target UUID. It is needed to find

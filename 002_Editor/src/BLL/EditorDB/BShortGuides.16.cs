@@ -444,7 +444,7 @@ namespace Editor.BLL.EditorDB
                                             // Any other tag already on a record is left as it is.
                                             if (_Item.Tag == ETagType.defaultValue)
                                             {
-                                               _Item.Tag = ETagType.modify;
+                                               _Item.Tag = ETagType.Update;
                                             }
 
                                             // The shared batch time is written here, as one of the

@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel)
 						return;
 
-					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.NULL, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
+					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
 					{
 						using (DbCommand _RestoreCommand = shortGuidesDal.GetRestoreCommand(_DBHelper.Conn, 0))
 						{
@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel)
 						return;
 
-					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.NULL, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
+					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
 					{
 						using (DbCommand _UpdateCommand = shortGuidesDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
 						{
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel)
 						return;
 
-					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.NULL, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
+					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
 					{
 						using (DbCommand _UpdateCommand = shortGuidesDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
 						{
@@ -351,7 +351,7 @@ namespace Editor.BLL.EditorDB
 					if (CopyState.aComm.IsCancel)
 						return;
 
-					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(CopyState._DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.NULL, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, CopyState._SelectColumns))
+					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(CopyState._DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, CopyState._SelectColumns))
 					{
 						using (DbCommand _UpdateComm = shortGuidesDal.GetUpdateCommand(CopyState._DBHelper.Conn, 0, CopyState._UpdateColumns))
 						{

@@ -414,7 +414,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // Only an unchanged row is promoted to ChangeCommit.
                                             // Any other tag is kept as it is.
-                                            if (aNewModel.Tag == ETagType.NoChange)
+                                            if (aNewModel.Tag == ETagType.Default)
                                             {
                                                 aNewModel.Tag = ETagType.ChangeCommit;
                                             }

@@ -173,9 +173,9 @@ namespace Editor.BLL.EditorDB
 										}
 										// Only an unset tag becomes Modify; any other tag the
 										// record already has is kept.
-										if (_Data.Tag == ETagType.None)
+										if (_Data.Tag == ETagType.Default)
 										{
-											_Data.Tag = ETagType.Modify;
+											_Data.Tag = ETagType.Update;
 										}
 										if (_NeedRepeat || aData.NeedBackup)
 										{
@@ -397,9 +397,9 @@ namespace Editor.BLL.EditorDB
 										{
 											_Data.LocalStatus = JsonHelper.SerializeObject(_LocalStatus);
 										}
-										if (_Data.Tag == ETagType.None)
+										if (_Data.Tag == ETagType.Default)
 										{
-											_Data.Tag = ETagType.Modify;
+											_Data.Tag = ETagType.Update;
 										}
 										if (_NeedRepeat || aData.NeedBackup)
 										{
@@ -601,9 +601,9 @@ namespace Editor.BLL.EditorDB
 										{
 											_Data.LocalStatus = JsonHelper.SerializeObject(_LocalStatus);
 										}
-										if (_Data.Tag == ETagType.None)
+										if (_Data.Tag == ETagType.Default)
 										{
-											_Data.Tag = ETagType.Modify;
+											_Data.Tag = ETagType.Update;
 										}
 										if (_NeedRepeat || aData.NeedBackup)
 										{

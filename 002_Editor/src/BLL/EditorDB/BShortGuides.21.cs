@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
                                 //处理Tag状态至可翻译
                                 if (_Model.Tag == ETagType.NoMatch)
                                 {
-                                    _Model.Tag = ETagType.Original;
+                                    _Model.Tag = ETagType.Default;
                                 }
 
                                 // The group of every written record is recorded, keyed by itself
@@ -380,7 +380,7 @@ namespace Editor.BLL.EditorDB
                                 //处理Tag状态至可翻译
                                 if (_Model.Tag == ETagType.NoMatch)
                                 {
-                                    _Model.Tag = ETagType.Original;
+                                    _Model.Tag = ETagType.Default;
                                 }
                                 // Every record in the run gets the same _UpdateTime, which was set
                                 // once outside this loop.

@@ -365,7 +365,7 @@ namespace Editor.BLL.EditorDB
                 #endregion
 
                 List<SqlWhere> rWheres = new List<SqlWhere>();
-                SqlWhere u = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.none, "GroupUUID", aUUID);
+                SqlWhere u = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.None, "GroupUUID", aUUID);
                 rWheres.Add(u);
                 using (DbCommand aSelectComm = shortGuidesDal.GetSelectCommand(aConn, rWheres, null, null, rSelectColumns))
                 {
@@ -392,7 +392,7 @@ namespace Editor.BLL.EditorDB
                                         // A guide tagged ADD has no earlier state to go back to,
                                         // so restoring it means deleting the row and dropping its
                                         // grid index entry.
-                                        if (rData.Tag == Editor.Domain.CommEnum.ETagType.ADD)
+                                        if (rData.Tag == Editor.Domain.CommEnum.ETagType.Add)
                                         {
                                             aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.ShortGuides, rData.UUID);
                                             ((Editor.DalInterface.Basic.IBasic)shortGuidesDal).SetParameter(aDeleteComm, "UUID", rData.UUID);
@@ -538,7 +538,7 @@ namespace Editor.BLL.EditorDB
                 #endregion
 
                 List<SqlWhere> rWheres = new List<SqlWhere>();
-                SqlWhere u = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.none, "GroupUUID", aUUID);
+                SqlWhere u = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.None, "GroupUUID", aUUID);
                 rWheres.Add(u);
                 using (DbCommand aSelectComm = shortGuidesDal.GetSelectCommand(aConn, rWheres, null, null, rSelectColumns))
                 {
@@ -558,7 +558,7 @@ namespace Editor.BLL.EditorDB
                                             return false;
                                         MShortGuides rData = new MShortGuides();
                                         ReaderToModel(reader, rData, rSelectColumns);
-                                        if (rData.Tag == Editor.Domain.CommEnum.ETagType.ADD)
+                                        if (rData.Tag == Editor.Domain.CommEnum.ETagType.Add)
                                         {
                                             aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.ShortGuides, rData.UUID);
                                             ((Editor.DalInterface.Basic.IBasic)shortGuidesDal).SetParameter(aDeleteComm, "UUID", rData.UUID);
@@ -568,7 +568,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // The row stays in the table with a DELETE tag and a
                                             // new timestamp, so it can still be restored later.
-                                            rData.Tag = Editor.Domain.CommEnum.ETagType.DELETE;
+                                            rData.Tag = Editor.Domain.CommEnum.ETagType.Delete;
                                             rData.LastUpdateTime = DateTime.Now;
                                             ((Editor.DalInterface.Basic.IBasic)shortGuidesDal).SetParameter(aUpdateComm, "UUID", rData.UUID);
                                             // Copies the values of the columns listed in

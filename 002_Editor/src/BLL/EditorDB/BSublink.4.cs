@@ -500,7 +500,7 @@ namespace Editor.BLL.EditorDB
                     return ValidationResultList;
                 }
                 // Records tagged for deletion are not validated.
-                if (aItem == null || aItem.Tag == Domain.CommEnum.ETagType.DELETE)
+                if (aItem == null || aItem.Tag == Domain.CommEnum.ETagType.Delete)
                 {
                     return ValidationResultList;
                 }

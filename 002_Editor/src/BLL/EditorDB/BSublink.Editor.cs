@@ -610,9 +610,9 @@ namespace Editor.BLL.EditorDB
                                         // Tags Add and Delete are kept; only an untouched row
                                         // becomes Modify, so a new row is not mistaken for an edit
                                         // of a remote one.
-                                        if (tempSublink.Tag == ETagType.None)
+                                        if (tempSublink.Tag == ETagType.Default)
                                         {
-                                            tempSublink.Tag = ETagType.Modify;
+                                            tempSublink.Tag = ETagType.Update;
                                         }
                                         tempSublink.LastUpdateTime = _UpdateTime;
 
@@ -840,9 +840,9 @@ namespace Editor.BLL.EditorDB
                                             tempSublink.LocalStatus = JsonHelper.SerializeObject(tempLocalStatus);
                                         }
 
-                                        if (tempSublink.Tag == ETagType.None)
+                                        if (tempSublink.Tag == ETagType.Default)
                                         {
-                                            tempSublink.Tag = ETagType.Modify;
+                                            tempSublink.Tag = ETagType.Update;
                                         }
                                         tempSublink.LastUpdateTime = _UpdateTime;
 

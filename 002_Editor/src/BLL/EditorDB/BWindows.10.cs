@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                                             // row's state is not lost.
                                             if (aModel.Tag == ETagType.N)
                                             {
-                                                aModel.Tag = ETagType.Modified;
+                                                aModel.Tag = ETagType.Update;
                                             }
                                             aModel.LastUpdateTime = _UpdateTime;
                                             windowsDal.SetParameter(cUpdateComm, "UUID", aModel.UUID);

@@ -326,7 +326,7 @@ namespace Editor.BLL.EditorDB
                                             // A row added by hand has nothing saved to keep, so
                                             // its row and grid index are removed; saved rows are
                                             // only flagged, which keeps them recoverable.
-                                            if (_GodModel.Tag == ETagType.AddByHand)
+                                            if (_GodModel.Tag == ETagType.Add)
                                             {
                                                 //清包括网格索引
                                                 _GridAgent.Delete(EDataType.UnitWindow, _GodModel.UUID);
@@ -418,7 +418,7 @@ namespace Editor.BLL.EditorDB
                                             MWindows _GodModel = new MWindows();
                                             ReaderToModel(_Reader, _GodModel, _SelectColumns);
                                             //  添加的删除
-                                            if (_GodModel.Tag == ETagType.AddByHand)
+                                            if (_GodModel.Tag == ETagType.Add)
                                             {
                                                 #region -- 清空所有网格索引 --
                                                 _GridAgent.Delete(EDataType.UnitWindow, _GodModel.UUID);
@@ -526,7 +526,7 @@ namespace Editor.BLL.EditorDB
                                             //添加索引
                                             _GridAgent.Add(EDataType.UnitWindow, _GodModel.GroupUUID, _nextID);
                                             //如果是己加入的删除
-                                            if (_GodModel.Tag == ETagType.AddByHand)
+                                            if (_GodModel.Tag == ETagType.Add)
                                             {
                                                 #region -- 清空所有网格索引 --
                                                 // The source's index entry is removed only after the

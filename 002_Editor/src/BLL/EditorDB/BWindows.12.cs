@@ -699,7 +699,7 @@ namespace Editor.BLL.EditorDB
                                                 // after the edit.
                                                 if (aSourceData.Tag == ETagType.Default)
                                                 {
-                                                    aSourceData.Tag = ETagType.Modify;
+                                                    aSourceData.Tag = ETagType.Update;
                                                 }
 
                                                 aSourceData.LastUpdateTime = _UpdateTime;

@@ -462,7 +462,7 @@ namespace Editor.BLL.EditorDB
                 var _Wheres = new List<SqlWhere>();
                 // Every window whose group UUID equals aUUID is selected, so a whole group's
                 // children are restored together.
-                SqlWhere _Where = windowsDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_Windows.FieldGroupUUIDName, aUUID);
+                SqlWhere _Where = windowsDal.GetWhereEqual(ESqlConnectionSign.None, JW_Windows.FieldGroupUUIDName, aUUID);
                 _Wheres.Add(_Where);
 
                 // The restore and delete commands are built once with a placeholder UUID of 0.
@@ -489,7 +489,7 @@ namespace Editor.BLL.EditorDB
                             // Rows tagged ADD are removed both from the grid index and from the
                             // table, because restoring them means undoing the add. All other rows
                             // go through the restore command.
-                            if (_Model.Tag == ETagType.ADD)
+                            if (_Model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.WINDOWS, _Model.UUID);
 
@@ -645,7 +645,7 @@ namespace Editor.BLL.EditorDB
                 var _Wheres = new List<SqlWhere>();
                 // Selects every window in the group aUUID, so all of the group's windows are
                 // deleted together.
-                SqlWhere _Where = windowsDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_Windows.FieldGroupUUIDName, aUUID);
+                SqlWhere _Where = windowsDal.GetWhereEqual(ESqlConnectionSign.None, JW_Windows.FieldGroupUUIDName, aUUID);
                 _Wheres.Add(_Where);
 
                 using (DbCommand _SelectCommand = windowsDal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
@@ -668,7 +668,7 @@ namespace Editor.BLL.EditorDB
                             // Rows tagged ADD are removed outright, together with their grid index
                             // entry. Any other row is only given the DELETE tag, so it can later
                             // be brought back through ParentRestore.
-                            if (_Model.Tag == ETagType.ADD)
+                            if (_Model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.WINDOWS, _Model.UUID);
 
@@ -678,7 +678,7 @@ namespace Editor.BLL.EditorDB
                             else
                             {
                                 //删除标记
-                                _Model.Tag = ETagType.DELETE;
+                                _Model.Tag = ETagType.Delete;
                                 // The timestamp is taken per row here, unlike DelTrackPara, which
                                 // uses one time for the whole batch.
                                 _Model.LastUpdateTime = System.DateTime.Now;

@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
                                             // Only an untouched record moves to ExistingEdit. Any
                                             // other tag, such as one for a new record, is left as
                                             // it is.
-                                            if (model.Tag == ETagType.NotEdit)
+                                            if (model.Tag == ETagType.Default)
                                             {
                                                 model.Tag = ETagType.ExistingEdit;
                                             }
@@ -350,7 +350,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 model.LocalStatus = JsonHelper.SerializeObject(_CurrentResult);
                                             }
-                                            if (model.Tag == ETagType.NotEdit)
+                                            if (model.Tag == ETagType.Default)
                                             {
                                                 model.Tag = ETagType.ExistingEdit;
                                             }
@@ -516,7 +516,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Only an untouched record moves to ExistingEdit. Other tags are
                                 // kept.
-                                if (model.Tag == ETagType.NotEdit)
+                                if (model.Tag == ETagType.Default)
                                 {
                                     model.Tag = ETagType.ExistingEdit;
                                 }

@@ -18,6 +18,7 @@ namespace Privonex.MainSDK.V2.MyEnums
         NetError = network,
         localHandlerError = 4,
         Yichang = localHandlerError,
+        Exception = localHandlerError,
         Repeat = 5,
         success = ok,
         net_error = network,

@@ -36,7 +36,7 @@ namespace Report.MainReport.Manage
                 {
                     // Error status is logged with the whole serialized result, but callers get a
                     // generic network message instead.
-                    MyLog.Log.Print.Error("RecordUsing 网络异常:" + Pro.Common.MyJson.SerializeObject(result));
+                    MyLog.Log.Print.Error("RecordUsing 网络异常:" + Prilarix.Common.MyJson.SerializeObject(result));
                     return new Result() { status = Privonex.MainSDK.V2.MyEnums.ResutStatus.Error, head = new ResultHeader() { des = "网络错误请检查本地网络" } };
                 }
                 else

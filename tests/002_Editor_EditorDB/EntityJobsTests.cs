@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Editor.Domain.Error;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Xunit;
+
+namespace Tests.EditorDB
+{
+    /// <summary>
+    /// A plan, its group and keywords on a real SQLite file, through BPlan, BGroup and BKeyword
+    /// as the B* tasks call them (a DBHelper's shared connection, UUIDs from GuidFactory, the rows
+    /// through DalFactory.EditorDB, part 003).
+    /// </summary>
+    public class EntityJobsTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly DBKey mKey;
+
+        public EntityJobsTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editordb-e-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            mKey = new DBKey { Key = "30002", DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+        }
+
+        public void Dispose()
+        {
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        private MKeyword Keyword(long aPlan, long aGroup, string aWord)
+        {
+            return new MKeyword { UUID = GuidFactory.GetGuid(mKey), PlanUUID = aPlan, GroupUUID = aGroup, Word = aWord, Tag = ETagType.Add };
+        }
+
+        [Fact]
+        public void APlanAGroupAndTwoKeywordsAreAdded_OneEditedAndTheOtherDeleted()
+        {
+            var helper = new DBHelper(mKey);
+            long plan = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { new MPlan { UUID = plan, Name = "Plan", Tag = ETagType.Add } }));
+            long group = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(helper.Conn, new List<MGroup> { new MGroup { UUID = group, PlanUUID = plan, Name = "Group", Tag = ETagType.Add } }));
+            MKeyword first = Keyword(plan, group, "first word");
+            MKeyword second = Keyword(plan, group, "second word");
+            Assert.Equal(2, BKeyword.Insert(helper.Conn, new List<MKeyword> { first, second }));
+
+            Assert.Equal(1, BKeyword.Update(helper.Conn, first.UUID, "edited word", "Word"));
+            var where = new List<SqlWhere> { DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And, "UUID", second.UUID) };
+            Assert.Equal(1, BKeyword.Delete(helper.Conn, where));
+
+            MKeyword read = BKeyword.GetByIndex(helper.Conn, first.UUID);
+            Assert.Equal("edited word", read.Word);
+            Assert.Equal(group, read.GroupUUID);
+            Assert.Null(BKeyword.GetByIndex(helper.Conn, second.UUID));
+            var inGroup = new List<SqlWhere> { DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", group) };
+            Assert.Equal(1, BKeyword.GetCount(helper.Conn, inGroup));
+            Assert.Equal("Plan", BPlan.GetByIndex(helper.Conn, plan).Name);
+        }
+
+        [Fact]
+        public void AReplacedPlanKeepsOneRowWithTheNewValues()
+        {
+            var helper = new DBHelper(mKey);
+            long plan = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { new MPlan { UUID = plan, Name = "Old", Tag = ETagType.Add } }));
+            Assert.Equal(1, BPlan.Replace(helper.Conn, new List<MPlan> { new MPlan { UUID = plan, Name = "New", Tag = ETagType.Update } }));
+            Assert.Equal(1, BPlan.GetCount(helper.Conn, null));
+            MPlan read = BPlan.GetByIndex(helper.Conn, plan);
+            Assert.Equal("New", read.Name);
+            Assert.Equal(ETagType.Update, read.Tag);
+        }
+
+        [Fact]
+        public void AnOverLongKeyword_ReturnsTheWordValidationsOwnError()
+        {
+            MKeyword longest = Keyword(1, 2, new string('词', 40));
+            Assert.Empty(BKeyword.ToValid(mKey, longest, null, true));
+
+            MKeyword tooLong = Keyword(1, 2, new string('词', 40) + "a");
+            ValidResult error = Assert.Single(BKeyword.ToValid(mKey, tooLong, null, true));
+            Assert.True(error.IsError);
+            Assert.Equal(nameof(MKeyword.Word), error.ColumnName);
+            Assert.Equal(ErrorCode.SEMKeyEditWordLength, error.ErrorCode);
+            Assert.Equal(tooLong.UUID, error.UUID);
+
+            MKeyword empty = Keyword(1, 2, " ");
+            Assert.Equal(ErrorCode.SEMKeyEditWordNotEmpty, Assert.Single(BKeyword.ToValid(mKey, empty, new[] { "Word" }, true)).ErrorCode);
+        }
+    }
+}
