@@ -11,6 +11,7 @@ using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite.Basic;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 
@@ -32,9 +33,9 @@ namespace Editor.DalSQLite.EditorDB
         public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
         {
             var xSb = new StringBuilder();
-            // WHERE is written before any condition, so the statement is only complete if
-            // AppendWhere adds at least one condition from aWhere.
-            xSb.Append(SqlStatement.DeleteTable + JW_ShortGuides.TableName + SqlStatement.Where);
+            // AppendWhere writes the WHERE together with the conditions from aWhere, as in the
+            // other tables' delete commands.
+            xSb.Append(SqlStatement.DeleteTable + JW_ShortGuides.TableName);
             var xParam = new List<SQLiteParameter>();
             // AppendWhere fills xParam alongside the text, and those parameters are attached to
             // the command afterwards.
@@ -65,9 +66,9 @@ namespace Editor.DalSQLite.EditorDB
             var xParam = new List<SQLiteParameter>();
             // The placeholder after "@" must match the ParameterName set below, or the value is
             // never bound.
-            xSb.Append(JW_ShortGuides.Field_Uuid + "=@" + JW_ShortGuides.Field_Uuid);
+            xSb.Append(CShortGuides.UUID + "=@" + CShortGuides.UUID);
             xSb.Append(SqlStatement.EndStatement);
-            xParam.Add(new SQLiteParameter() { ParameterName = JW_ShortGuides.Field_Uuid, Value = aUuid });
+            xParam.Add(new SQLiteParameter() { ParameterName = CShortGuides.UUID, Value = aUuid });
             DbCommand xCmd = new SQLiteCommand
             {
                 Connection = (SQLiteConnection)aConn,
