@@ -39,5 +39,7 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         DbCommand GetCopyCommand(DbConnection aConn, Int64 aSUUID, Int64 aPlanUUID, Int64 aPlanID, Int64 aGroupUUID, Int64 aGroupID, Int64 aUUID);
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetDeleteCommand(DbConnection aConn, Int64 aUuid);
     }
 }

@@ -7,6 +7,7 @@ using Editor.Domain.EditorDB;
 using Prilarix.Common;
 
 using Privonex.qh360api.Model;
+using MFenwuInfo = Privonex.qh360api.Model.MFenwuInfo;
 
 namespace Editor.BLL.EditorDB
 {

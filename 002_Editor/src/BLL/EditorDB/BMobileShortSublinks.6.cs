@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;
 using App.Logging;
+using Privonex.qh360api.Model.MFenwuInfo;
 
 namespace Editor.BLL.EditorDB
 {

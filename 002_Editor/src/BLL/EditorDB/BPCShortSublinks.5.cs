@@ -14,7 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using static Privonex.qh360api.Model.MFenwuInfo;
+using Privonex.qh360api.Model.MFenwuInfo;
 
 namespace Editor.BLL.EditorDB
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using Privonex.qh360api.Model;
 using App.Logging;
+using MFenwuInfo = Privonex.qh360api.Model.MFenwuInfo;
 
 namespace Editor.BLL.EditorDB
 {

@@ -20,6 +20,7 @@ using Pro.Common.Utility;
 using Editor.Domain.DAO.Param;
 using System.Runtime.CompilerServices;
 using App.Logging;
+using MFenwuInfo = Privonex.qh360api.Model.MFenwuInfo;
 
 namespace Editor.BLL.EditorDB
 {
