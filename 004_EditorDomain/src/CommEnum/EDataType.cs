@@ -66,6 +66,12 @@ namespace Editor.Domain.CommEnum
         SeniorSubChain,
         SeniorSupremeGoods,
         SeniorTagAbstract,
-        SeniorTagText
+        SeniorTagText,
+        // 表头过滤的值类型 (MHeaderSearchItem.SearchType) 与树节点类型
+        CodeTable,
+        Date,
+        Int,
+        File,
+        Project
     }
 }

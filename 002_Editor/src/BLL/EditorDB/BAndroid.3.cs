@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                 aSource.RepeatStatus = (int)EBaseRepeatStatus.Normal;
                 // A new entry starts with Add_N_Sub as its online status. The conflict and repeat
                 // flags start as Normal.
-                aSource.OnlineStatus = EOnlineStatus.Add_N_Sub;
+                aSource.OnlineStatus = EOnlineStatus.None;
                 aSource.LocalStatus = string.Empty;
                 // Tag and TagBak both start as Normal, so a fresh entry shows no difference
                 // between its current and backed-up values.

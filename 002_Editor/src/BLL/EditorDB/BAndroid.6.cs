@@ -233,7 +233,7 @@ namespace Editor.BLL.EditorDB
                                             // left as it is.
                                             if (model.Tag == ETagType.H0_Nil)
                                             {
-                                                model.Tag = ETagType.H2_Mod;
+                                                model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
                                             // The key is bound separately from the column values,
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
                                             // Only a row still tagged H0_Nil is moved to H2_Mod.
                                             if (model.Tag == ETagType.H0_Nil)
                                             {
-                                                model.Tag = ETagType.H2_Mod;
+                                                model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
                                             SetParameter(cmdUpdate, NameKeyUUID, model.UUID);
@@ -602,7 +602,7 @@ namespace Editor.BLL.EditorDB
                                             // Only unmodified rows are re-tagged as H2_Mod.
                                             if (model.Tag == ETagType.H0_Nil)
                                             {
-                                                model.Tag = ETagType.H2_Mod;
+                                                model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
                                             SetParameter(cmdUpdate, NameKeyUUID, model.UUID);

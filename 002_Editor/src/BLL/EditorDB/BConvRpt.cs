@@ -12,7 +12,6 @@ using Editor.Domain.Common;
 using System.Windows.Documents;
 using System.Drawing.Imaging;
 using System.Windows;
-using Editor.Domain.BasicDB;
 using Editor.Domain.EditorDB;
 using App.Logging;
 

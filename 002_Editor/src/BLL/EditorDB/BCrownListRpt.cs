@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using Editor.Domain;
 using Editor.Domain.CommEnum;
-using Editor.Domain.SQL.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.Common;

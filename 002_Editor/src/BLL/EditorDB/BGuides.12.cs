@@ -374,7 +374,7 @@ namespace Editor.BLL.EditorDB
 											}
 											else
 											{
-												_Guide.Tag = ETagType.CUTED;
+												_Guide.Tag = ETagType.Delete;
 												_Guide.LastUpdateTime = DateTime.Now;
 												guideDal.SetParameter(_UpdateCommand, "UUID", _Guide.UUID);
 												guideDal.SetParameter(_UpdateCommand, _Guide, _DefaultColumns);

@@ -110,7 +110,7 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 //应用新数据
-                                                aData.Tag = ETagType.删除;
+                                                aData.Tag = ETagType.Delete;
                                                 // DateTime.Now gives local time, so LastUpdateTime
                                                 // is written in local time.
                                                 aData.LastUpdateTime = DateTime.Now;
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 //应用新数据
-                                                aData.Tag = ETagType.删除;
+                                                aData.Tag = ETagType.Delete;
                                                 aData.LastUpdateTime = DateTime.Now;
 
                                                 //执行命令
@@ -478,7 +478,7 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 //应用新数据
-                                                aData.Tag = ETagType.删除;
+                                                aData.Tag = ETagType.Delete;
                                                 aData.LastUpdateTime = DateTime.Now;
 
                                                 //执行命令

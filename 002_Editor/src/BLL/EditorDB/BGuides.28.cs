@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
                                 // left as it is.
                                 if (aModel.Tag == ETagType.未更改)
                                 {
-                                    aModel.Tag = ETagType.本地修改;
+                                    aModel.Tag = ETagType.Update;
                                 }
 
                                 //收集父级
@@ -460,7 +460,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (aModel.Tag == ETagType.未更改)
                                 {
-                                    aModel.Tag = ETagType.本地修改;
+                                    aModel.Tag = ETagType.Update;
                                 }
 
                                 //收集父级
@@ -704,7 +704,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (aModel.Tag == ETagType.未更改)
                                 {
-                                    aModel.Tag = ETagType.本地修改;
+                                    aModel.Tag = ETagType.Update;
                                 }
 
                                 // The update time is set after validation here, whereas the word

@@ -1,12 +1,8 @@
 using System;
-using Editor.BLL.Common;
-using Editor.BLL.Export;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.I18n;
-using Editor.Domain.ResultPartial;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
@@ -20,12 +16,9 @@ using Pro.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Extra;
 using Privonex.TrackingReportSDK;
 using Privonex.TrackingReportSDK.Interface;
 
-using Editor.BLL.ExceptionLog;
-using Editor.BLL.Extra.Match;
 namespace Editor.BLL.EditorDB
 {
     public partial class BHighlight

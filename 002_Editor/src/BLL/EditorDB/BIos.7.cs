@@ -190,7 +190,7 @@ namespace Editor.BLL.EditorDB
                                         // tags are kept as they are.
                                         if (model.Tag == ETagType.新增)
                                         {
-                                            model.Tag = ETagType.编辑;
+                                            model.Tag = ETagType.Update;
                                         }
 
                                         // All records in one run share one timestamp taken before
@@ -400,7 +400,7 @@ namespace Editor.BLL.EditorDB
 
                                         if (model.Tag == ETagType.新增)
                                         {
-                                            model.Tag = ETagType.编辑;
+                                            model.Tag = ETagType.Update;
                                         }
 
                                         // A backup copy is inserted with all its fields, so no
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
 
                                         if (model.Tag == ETagType.新增)
                                         {
-                                            model.Tag = ETagType.编辑;
+                                            model.Tag = ETagType.Update;
                                         }
 
                                         model.LastUpdateTime = _UpdateTime;

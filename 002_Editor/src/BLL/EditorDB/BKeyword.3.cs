@@ -13,7 +13,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
-using Editor.Domain.SQL.Filter;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
 

@@ -5,9 +5,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
-using Editor.Domain.EditorDB.Filter;
 using Editor.Domain.Error;
-using Editor.Domain.QH360API.Domain;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using iBoxDB.LocalServer;
@@ -532,7 +530,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 else
                                                 {
-                                                    aData.Tag = ETagType.已修改;
+                                                    aData.Tag = ETagType.Update;
                                                     aData.LastUpdateTime = DateTime.Now;
                                                     keywordDal.SetParameter(updateCommand, nameof(MKeyword.UUID), aData.UUID);
                                                     keywordDal.SetParameter(updateCommand, aData, UpdateColumns);

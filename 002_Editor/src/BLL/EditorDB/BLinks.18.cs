@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
                                             // such as a new-record tag, is left as it is.
                                             if (_MLinks.Tag == ETagType.未修改)
                                             {
-                                                _MLinks.Tag = ETagType.已修改;
+                                                _MLinks.Tag = ETagType.Update;
                                             }
                                             // Groups are recorded only when their repeat counts
                                             // need recalculating.
@@ -546,7 +546,7 @@ namespace Editor.BLL.EditorDB
 											}
 											if(_MLinks.Tag == ETagType.未修改)
 											{
-												_MLinks.Tag = ETagType.已修改;
+												_MLinks.Tag = ETagType.Update;
 											}
 											// The timestamp is set after validation and after
 											// status merging, just before the write.

@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = (int)YesOrNoEnum.R0;
                     aSource.RepeatStatus = (int)YesOrNoEnum.R0;
-                    aSource.OnlineStatus = EOnlineStatus.eOnstatusInsert;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = "";
                     aSource.Tag = ETagType.Add;
                     // TagBak is set alongside Tag, so both start as added.

@@ -1,5 +1,4 @@
 using App.Logging;
-using Editor.BLL.Common;
 using Editor.BLL.Factory;
 using Editor.DalInterface;
 using Editor.DalInterface.EditorDB;

@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                                         // edited; any other tag is left as it is.
                                         if (SourceModel.Tag == ETagType.DefaultEdit)
                                         {
-                                            SourceModel.Tag = ETagType.EditYes;
+                                            SourceModel.Tag = ETagType.Update;
                                         }
 
                                         // Both duplicate recounting and backup copies change what
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
 
                                         if (SourceModel.Tag == ETagType.DefaultEdit)
                                         {
-                                            SourceModel.Tag = ETagType.EditYes;
+                                            SourceModel.Tag = ETagType.Update;
                                         }
 
                                         // Groups are recorded only when duplicate counting or
@@ -575,7 +575,7 @@ namespace Editor.BLL.EditorDB
 
                                         if (SourceModel.Tag == ETagType.DefaultEdit)
                                         {
-                                            SourceModel.Tag = ETagType.EditYes;
+                                            SourceModel.Tag = ETagType.Update;
                                         }
 
                                         // Groups are recorded only when duplicate counting or

@@ -28,11 +28,11 @@ namespace Editor.BLL.EditorDB
                 aSource.ID = 0;
                 aSource.ConflictsStatus = 0;
                 aSource.RepeatStatus = 0;
-                aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.Empty;
+                aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
                 aSource.LocalStatus = string.Empty;
                 // Tag and TagBak start equal.
-                aSource.Tag = Domain.CommEnum.ETagType.A;
-                aSource.TagBak = Domain.CommEnum.ETagType.A;
+                aSource.Tag = Domain.CommEnum.ETagType.Add;
+                aSource.TagBak = Domain.CommEnum.ETagType.Add;
                 aSource.Cause = string.Empty;
                 // Local clock time, not UTC.
                 aSource.LastUpdateTime = System.DateTime.Now;

@@ -30,7 +30,7 @@ namespace Editor.BLL.EditorDB
 				((JW_MobileShortSublinks)aSource).ID = 0L;
 				((JW_MobileShortSublinks)aSource).ConflictsStatus = 0;
 				((JW_MobileShortSublinks)aSource).RepeatStatus = 0;
-				((JW_MobileShortSublinks)aSource).OnlineStatus = EOnlineStatus.InsertData;
+				((JW_MobileShortSublinks)aSource).OnlineStatus = EOnlineStatus.None;
 				((JW_MobileShortSublinks)aSource).LocalStatus = string.Empty;
 				((JW_MobileShortSublinks)aSource).Tag = ETagType.Default;
 				((JW_MobileShortSublinks)aSource).TagBak = ETagType.Default;

@@ -33,12 +33,12 @@ namespace Editor.BLL.EditorDB
 
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.未下线;
+                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak both start as "added"; Edit copies them as separate columns,
                     // so later edits can make them differ.
-                    aSource.Tag = Domain.CommEnum.ETagType.新增;
-                    aSource.TagBak = Domain.CommEnum.ETagType.新增;
+                    aSource.Tag = Domain.CommEnum.ETagType.Add;
+                    aSource.TagBak = Domain.CommEnum.ETagType.Add;
                     aSource.Cause = string.Empty;
                     // Local time is used, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;

@@ -482,7 +482,7 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.Added;
+                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = System.String.Empty;
                     aSource.Tag = Domain.CommEnum.ETagType.Default;
                     aSource.TagBak = Domain.CommEnum.ETagType.Default;

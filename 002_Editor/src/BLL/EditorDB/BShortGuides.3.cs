@@ -30,11 +30,11 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus._800NULL;
+                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak start equal.
-                    aSource.Tag = ETagType.T1正式数据;
-                    aSource.TagBak = ETagType.T1正式数据;
+                    aSource.Tag = ETagType.Add;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Cause = string.Empty;
                     aSource.LastUpdateTime = DateTime.Now;
                 }

@@ -441,7 +441,7 @@ namespace Editor.BLL.EditorDB
 												// other tags are left as they are.
 												if (msublink.Tag == ETagType.未赋值)
 												{
-													msublink.Tag = ETagType.编辑;
+													msublink.Tag = ETagType.Update;
 												}
 												msublink.LastUpdateTime = this._UpdateTime;
 												BSublink.sublinkDal.SetParameter(dbCommand2, StringTable.StringTable.dFpVGWpYY4(27442), msublink.UUID);

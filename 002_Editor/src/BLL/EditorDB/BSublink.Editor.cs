@@ -1,5 +1,4 @@
 using App.Logging;
-using Editor.BLL.Asset;
 using Editor.BLL.Factory;
 using Editor.DalInterface;
 using Editor.Domain;
@@ -8,7 +7,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Manage;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;

@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                                         // already had is kept.
                                         if (_Row.Tag == ETagType.Default)
                                         {
-                                            _Row.Tag = ETagType.NewEdit;//新编辑
+                                            _Row.Tag = ETagType.Update;//新编辑
                                         }
                                         if (_NeedRepeat || aData.NeedBackup)
                                         {
@@ -367,7 +367,7 @@ namespace Editor.BLL.EditorDB
                                         // already had is kept.
                                         if (_Row.Tag == ETagType.Default)
                                         {
-                                            _Row.Tag = ETagType.NewEdit;//新编辑
+                                            _Row.Tag = ETagType.Update;//新编辑
                                         }
                                         if (_NeedRepeat || aData.NeedBackup)
                                         {
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
                                             // row already had is kept.
                                             if (_Row.Tag == ETagType.Default)
                                             {
-                                                _Row.Tag = ETagType.NewEdit;//新编辑
+                                                _Row.Tag = ETagType.Update;//新编辑
                                             }
                                             _Row.LastUpdateTime = _UpdateTime;
 
