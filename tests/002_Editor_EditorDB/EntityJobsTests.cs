@@ -40,17 +40,28 @@ namespace Tests.EditorDB
             try { Directory.Delete(mDir, true); } catch (IOException) { }
         }
 
+        /// <summary>
+        /// A new keyword as the import and download tasks make one.
+        /// </summary>
         private MKeyword Keyword(long aPlan, long aGroup, string aWord)
         {
-            return new MKeyword { UUID = GuidFactory.GetGuid(mKey), PlanUUID = aPlan, GroupUUID = aGroup, Word = aWord, Tag = ETagType.Add };
+            var keyword = new MKeyword { Word = aWord };
+            BKeyword.SetAddDefault(mKey, keyword);
+            keyword.PlanUUID = aPlan;
+            keyword.GroupUUID = aGroup;
+            BKeyword.UpdateRepeat(keyword);
+            BKeyword.UpdateBak(keyword);
+            return keyword;
         }
 
         [Fact]
         public void APlanAGroupAndTwoKeywordsAreAdded_OneEditedAndTheOtherDeleted()
         {
             var helper = new DBHelper(mKey);
-            long plan = GuidFactory.GetGuid(mKey);
-            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { new MPlan { UUID = plan, Name = "Plan", Tag = ETagType.Add } }));
+            var newPlan = new MPlan { Name = "Plan" };
+            BPlan.SetAddDefault(mKey, newPlan);
+            long plan = newPlan.UUID;
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { newPlan }));
             long group = GuidFactory.GetGuid(mKey);
             Assert.Equal(1, BGroup.Insert(helper.Conn, new List<MGroup> { new MGroup { UUID = group, PlanUUID = plan, Name = "Group", Tag = ETagType.Add } }));
             MKeyword first = Keyword(plan, group, "first word");
@@ -63,6 +74,8 @@ namespace Tests.EditorDB
 
             MKeyword read = BKeyword.GetByIndex(helper.Conn, first.UUID);
             Assert.Equal("edited word", read.Word);
+            Assert.Equal("first word", read.WordBak);
+            Assert.Equal(ETagType.Add, read.Tag);
             Assert.Equal(group, read.GroupUUID);
             Assert.Null(BKeyword.GetByIndex(helper.Conn, second.UUID));
             var inGroup = new List<SqlWhere> { DalFactory.EditorDB.Keyword.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", group) };
@@ -84,7 +97,7 @@ namespace Tests.EditorDB
         }
 
         [Fact]
-        public void AnOverLongKeyword_ReturnsTheWordValidationsOwnError()
+        public void AnOverLongKeyword_ReturnsTheWordValidationsOwnError_AndRepeatsIgnoreCaseAndSpaces()
         {
             MKeyword longest = Keyword(1, 2, new string('词', 40));
             Assert.Empty(BKeyword.ToValid(mKey, longest, null, true));
@@ -95,6 +108,10 @@ namespace Tests.EditorDB
             Assert.Equal(nameof(MKeyword.Word), error.ColumnName);
             Assert.Equal(ErrorCode.SEMKeyEditWordLength, error.ErrorCode);
             Assert.Equal(tooLong.UUID, error.UUID);
+
+            MKeyword sameWord = Keyword(1, 2, "  First WORD ");
+            Assert.Equal(Keyword(1, 2, "first word").Repeat, sameWord.Repeat);
+            Assert.NotEqual(Keyword(1, 2, "first words").Repeat, sameWord.Repeat);
 
             MKeyword empty = Keyword(1, 2, " ");
             Assert.Equal(ErrorCode.SEMKeyEditWordNotEmpty, Assert.Single(BKeyword.ToValid(mKey, empty, new[] { "Word" }, true)).ErrorCode);

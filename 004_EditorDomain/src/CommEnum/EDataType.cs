@@ -72,6 +72,8 @@ namespace Editor.Domain.CommEnum
         Date,
         Int,
         File,
-        Project
+        Project,
+        [AttachBinderData("操作日志")]
+        OperationLog
     }
 }

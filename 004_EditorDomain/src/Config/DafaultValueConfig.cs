@@ -24,5 +24,11 @@ namespace Editor.Domain.Config
         /// 尚未上传（ID为0）的数据显示的ID
         /// </summary>
         public const string VID = "新增";
+
+        /// <summary>
+        /// 默认追踪参数: formatted with the account key; some callers pass a second value (the
+        /// device or the track mode) that it does not use, as the one-argument callers would fail on a {1}.
+        /// </summary>
+        public const string DefaultXLPara = "xl={0}";
     }
 }

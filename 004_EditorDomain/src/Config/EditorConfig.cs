@@ -72,6 +72,16 @@ namespace Editor.Domain.Config
         public static string DelEditorDBDataPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DelEditorDB");
 
         /// <summary>
+        /// 编辑器设置文件
+        /// </summary>
+        public static string EditorSettingFilePath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Config", "EditorSetting.config");
+
+        /// <summary>
+        /// 上次使用哪个浏览器（标题1标题2标题3），EditorConfigSetting.ChosedAccount
+        /// </summary>
+        public static int ChosedAccountCount = 3;
+
+        /// <summary>
         /// IgnoreValidate 的取值：Disable（1）为关闭校验
         /// </summary>
         public static class PermissionStatus

@@ -18,7 +18,7 @@ namespace Pro.ReportQH360Client.Manager
                 bool _Result = false;
                 // Runs the dialog on the main window's dispatcher, so it is owned and centred by
                 // MainWindow no matter which thread calls.
-                Editor.Domain.Common.InvokeHelper.Invoke(MianManager.Main, new Action(() =>
+                Report.Model.Common.InvokeHelper.Invoke(MianManager.Main, new Action(() =>
                       {
                           try
                           {

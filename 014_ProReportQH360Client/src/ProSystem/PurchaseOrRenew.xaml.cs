@@ -7,6 +7,7 @@ using System.Windows.Media.Imaging;
 using Privonex.Login.Model;
 using Privonex.MainSDK.Models;
 using Pro.Common;
+using Editor.Domain.Common;
 using Pro.ExControls.Windows;
 using Pro.ReportQH360Client.Config;
 using Pro.ReportQH360Client.Manager;

@@ -19,7 +19,7 @@ namespace Privonex.Login.Windows
 
         public Func<ResGetInfo, Result<ResGetInfo>> LoadedCallback { get; set; }
 
-        public Action SoftUpdateCallback { get; set; }
+        public Func<bool> SoftUpdateCallback { get; set; }
     }
 
     public class PlatManagerLoginWindowData

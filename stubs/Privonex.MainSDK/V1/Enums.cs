@@ -9,6 +9,7 @@ namespace Privonex.MainSDK
         DeadSoon = 2,
         Deadline = 3,
         Probation = 4,
+        Test = 5,
     }
 
     /// <summary>Kinds of 360 platform settings the maker's software service hands out.</summary>
@@ -25,6 +26,7 @@ namespace Privonex.MainSDK
         企业 = Enterprise,
         Trial = 3,
         Experience = 4,
+        TestUser = 5,
     }
 
 }

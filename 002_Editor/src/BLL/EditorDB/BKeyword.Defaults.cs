@@ -17,15 +17,20 @@ namespace Editor.BLL.EditorDB
     public partial class BKeyword
     {
         /// <summary>
-        /// 新增默认值: a new local keyword of aKey's account (new UUID, no online ID, tagged Add,
-        /// no status).
+        /// 新增默认值: a new local keyword of aKey's account (new UUID, no online ID, no online
+        /// status, tagged Add, no local status), as the other entities' SetAddDefault.
         /// </summary>
         public static void SetAddDefault(DBKey aKey, MKeyword aModel)
         {
             aModel.UUID = GuidFactory.GetGuid(aKey);
             aModel.ID = 0;
-            aModel.Tag = ETagType.Add;
+            aModel.ConflictsStatus = 0;
+            aModel.RepeatStatus = 0;
+            aModel.OnlineStatus = EOnlineStatus.None;
+            aModel.MobileOnlineStatus = EOnlineStatus.None;
             aModel.LocalStatus = string.Empty;
+            aModel.Tag = ETagType.Add;
+            aModel.TagBak = ETagType.Add;
             aModel.LastUpdateTime = DateTime.Now;
         }
 

@@ -38,6 +38,14 @@ namespace Pro.Common
         }
 
         /// <summary>
+        /// Base64 文本 of the text's UTF-8 bytes
+        /// </summary>
+        public static string ToBase64String(string aValue)
+        {
+            return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(aValue ?? string.Empty));
+        }
+
+        /// <summary>
         /// 由新GUID得到的长整型ID (the first 8 bytes of a fresh GUID, kept positive)
         /// </summary>
         public static long GuidToLongID()

@@ -9,6 +9,7 @@ using Privonex.MainSDK.Models;
 using Privonex.MainSDK.V2.MyModels.Soft;
 using LogHelpers;
 using Pro.Common;
+using Editor.Domain.Common;
 using Pro.ExControls.Windows;
 using Pro.ReportShenmaClient.Config;
 using Pro.ReportShenmaClient.Manager;

@@ -1,0 +1,18 @@
+namespace Pro.Common.HttpRequest
+{
+    /// <summary>
+    /// 请求状态
+    /// </summary>
+    public enum EWebStatus
+    {
+        /// <summary>
+        /// 未完成（出错）
+        /// </summary>
+        EError,
+
+        /// <summary>
+        /// 完成
+        /// </summary>
+        EFinish
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Net.Http;
+using Pro.Common.HttpRequest.Enum;
+
+namespace Pro.Common.HttpRequest
+{
+    /// <summary>
+    /// 请求结果：State EFinish with the bytes read, or EError
+    /// </summary>
+    public class WebFileResult
+    {
+        public EWebStatus State { get; set; }
+
+        public byte[] Data { get; set; }
+    }
+
+    /// <summary>
+    /// 请求结果：State EFinish with the response text, or EError
+    /// </summary>
+    public class WebHtmlResult
+    {
+        public EWebStatus State { get; set; }
+
+        public string Html { get; set; }
+    }
+
+    /// <summary>
+    /// HTTP 请求
+    /// </summary>
+    public static class HttpRequestBase
+    {
+        private static readonly HttpClient _Client = new HttpClient() { Timeout = TimeSpan.FromSeconds(30) };
+
+        /// <summary>
+        /// 下载文件：tries up to aRetryCount times (at least once)
+        /// </summary>
+        public static WebFileResult HttpWebRequestFile(RequestParament aParam, int aRetryCount)
+        {
+            WebFileResult result = new WebFileResult() { State = EWebStatus.EError };
+            for (int i = 0; i < Math.Max(1, aRetryCount); i++)
+            {
+                try
+                {
+                    HttpMethod method = aParam.Method == RequestMethod.POST ? HttpMethod.Post : HttpMethod.Get;
+                    using (HttpRequestMessage request = new HttpRequestMessage(method, aParam.Url))
+                    using (HttpResponseMessage response = _Client.Send(request))
+                    {
+                        if (!response.IsSuccessStatusCode)
+                            continue;
+                        result.Data = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+                        result.State = EWebStatus.EFinish;
+                        return result;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 请求文本：sends Data as the body (POST) with ContentType, once. The client negotiates
+        /// TLS itself, so SecurityProtocol is not applied per request.
+        /// </summary>
+        public static WebHtmlResult HttpWebRequestHtml(RequestParament aParam)
+        {
+            WebHtmlResult result = new WebHtmlResult() { State = EWebStatus.EError };
+            try
+            {
+                HttpMethod method = aParam.Method == RequestMethod.POST ? HttpMethod.Post : HttpMethod.Get;
+                using (HttpRequestMessage request = new HttpRequestMessage(method, aParam.Url))
+                {
+                    if (aParam.HttpwebVersion != null)
+                        request.Version = aParam.HttpwebVersion;
+                    request.Headers.ConnectionClose = !aParam.KeepAlive;
+                    if (aParam.Data != null && method == HttpMethod.Post)
+                    {
+                        request.Content = new ByteArrayContent(aParam.Data);
+                        if (!string.IsNullOrEmpty(aParam.ContentType))
+                            request.Content.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse(aParam.ContentType);
+                    }
+                    using (HttpResponseMessage response = _Client.Send(request))
+                    {
+                        result.Html = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+                        if (response.IsSuccessStatusCode)
+                            result.State = EWebStatus.EFinish;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+    }
+}
