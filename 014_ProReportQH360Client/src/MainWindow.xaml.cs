@@ -17,7 +17,7 @@ using Pro.ReportQH360Client.Manager;
 using Pro.ReportQH360Client.Module;
 using Pro.ReportQH360Client.ProSystem.Window;
 using Report.ExControls.Windows;
-using Pro.ExControls.Windows;
+using MessageDialog = Pro.ExControls.Windows.MessageDialog;
 using static Report.Model.Log.MyLog;
 using MyLog = Report.Model.Log.MyLog;
 using Pro.ReportQH360Client.Update;
