@@ -31,5 +31,7 @@ namespace Editor.Domain.Setting
         public int PhoneDeleteCount = 1000;  //删除手机每次数量
         public int FengWuUpdateCount = 160; //更新风镜每次数量
         public int FengWuDeleteCount = 300;  //删除风镜每次数量
+        public int TemplateDeleteCount = 1000;  //删除模板每次数量
+        public int APICount = 5;  //每分钟调用接口次数
     }
 }
