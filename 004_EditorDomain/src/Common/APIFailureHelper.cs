@@ -219,6 +219,27 @@ namespace Editor.Domain.Common
 
 
         /// <summary>
+        /// 生成默认的错误头 (神马): one failure with the system code 3 and the message
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Privonex.shenmaapi.ApiResHeader GetSystemFailure(string aMessage = "系统错误")
+        {
+            Privonex.shenmaapi.ApiResHeader header = new Privonex.shenmaapi.ApiResHeader();
+            try
+            {
+                header.Failures = new List<Privonex.shenmaapi.ApiResFailure>()
+                {
+                    new Privonex.shenmaapi.ApiResFailure() { code = 3, message = aMessage }
+                };
+            }
+            catch (Exception ex)
+            {
+                Pro.Custom.Log.MyLog.Log.Print.Error(ex);
+            }
+            return header;
+        }
+
+        /// <summary>
         /// 返回默认错误
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -19,13 +19,6 @@ using Editor.Domain.CommEnum;
 
 namespace Pro.ReportQH360Client.Manager
 {
-    public class LoginResult
-    {
-        public long Code { get; set; }
-        public string Message { get; set; }
-        public bool Result { get; set; }
-    }
-
     public  class MianManager
     {
         #region 成员变量

@@ -437,7 +437,7 @@ namespace Pro.ReportShenmaClient.Manager
                     if (ret.Header != null && ret.Header.Falures != null && ret.Header.Falures.Length > 0)
                     {
                         res.header = new ApiResHeader();
-                        res.header.Failures = new List<ApiResFailure>() { new ApiResFailure() { code = ret.Header.Falures[0].Code, message = ret.Header.Falures[0].Mess } };
+                        res.header.Failures = new List<ApiResFailure>() { new ApiResFailure() { code = (int)ret.Header.Falures[0].Code, message = ret.Header.Falures[0].Mess } };
                     }
                     return res;
                 }

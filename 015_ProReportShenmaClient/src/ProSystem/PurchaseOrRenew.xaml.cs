@@ -2,6 +2,7 @@ using Privonex.MainSDK;
 using Privonex.MainSDK.Models;
 using Privonex.MainSDK.V2.MyEnums;
 using Pro.Common;
+using Editor.Domain.Common;
 using Pro.ExControls.Windows;
 using Pro.ReportShenmaClient.Config;
 using Pro.ReportShenmaClient.Manager;

@@ -7,6 +7,7 @@ using System.Windows;
 using Privonex.MainSDK;
 using Privonex.MainSDK.V2.MyModels.Soft;
 using Pro.Common;
+using Editor.Domain.Common;
 using Pro.Common.HttpRequest;
 using Pro.Common.HttpRequest.Enum;
 using Pro.ReportShenmaClient.Manager;

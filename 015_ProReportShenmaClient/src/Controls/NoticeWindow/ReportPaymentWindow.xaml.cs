@@ -232,7 +232,7 @@ namespace Pro.ReportShenmaClient.Controls.NoticeWindow
         private void Button_Contact_Click(object sender, RoutedEventArgs e)
         {
             TrackManager.ClickV2(EModuleCodeV2.UserBuyClient, 2002000, LogHead.H7777777777, "");
-            OpenFileHelper.OpenOfficerQQ();
+            FileManager.OpenOfficerQQ();
         }
 
         private void Button_Refresh_OnClick(object sender, RoutedEventArgs e)
@@ -320,7 +320,7 @@ namespace Pro.ReportShenmaClient.Controls.NoticeWindow
         {
             try
             {
-                OpenFileHelper.OpenFilePath(UrlHelper.GetServicAgreementUrl());
+                FileManager.OpenFilePath(UrlHelper.GetServicAgreementUrl());
             }
             catch (Exception ex)
             {

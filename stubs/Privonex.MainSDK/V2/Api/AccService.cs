@@ -1,6 +1,7 @@
 // Stand-in for Privonex.MainSDK.V2.Api.AccService (the maker's 360 account service): it keeps,
 // per signed-in user, the sign-ins that SetLogonDianjing stored and the tokens of the accounts
-// bound to the user. Company names are not known here: GetInfosDianjing answers none.
+// bound to the user; a Shenma logon is kept on the user's account of that id (LName, LPwd), and a
+// Shenma token is the account's AToken with its AppKey. Company names are not known here: GetInfosDianjing answers none.
 using System.Collections.Generic;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.MyModels.Acc;
@@ -56,6 +57,44 @@ namespace Privonex.MainSDK.V2.Api
                     {
                         acc.AToken = t.at;
                     }
+                }
+            }
+            return new Result { status = ResutStatus.ok, head = new ResultHeader() };
+        }
+
+        /// <summary>The token and app key of a Shenma account bound to the user, if it has a token.</summary>
+        public Result<ResTokenSM> GetTokenShenma(GetTokenSM req)
+        {
+            MUserCache user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<ResTokenSM>();
+            }
+            lock (StandInService.Sync)
+            {
+                ResAccList acc = StandInService.Accounts(user.Uid).Find(a => a.Aid == req.accid);
+                if (acc == null || string.IsNullOrEmpty(acc.AToken))
+                {
+                    return new Result<ResTokenSM> { status = ResutStatus.fail, head = new ResultHeader { s = 404, des = "no token" } };
+                }
+                return new Result<ResTokenSM> { status = ResutStatus.ok, head = new ResultHeader(), body = new ResTokenSM { at = acc.AToken, ak = acc.AppKey } };
+            }
+        }
+
+        /// <summary>Keeps a Shenma logon on the user's accounts of that id.</summary>
+        public Result SetLogonShenma(SM_Logon req)
+        {
+            MUserCache user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<object>();
+            }
+            lock (StandInService.Sync)
+            {
+                foreach (ResAccList acc in StandInService.Accounts(user.Uid).FindAll(a => a.Aid == req.uid))
+                {
+                    acc.LName = req.ln;
+                    acc.LPwd = req.pwd;
                 }
             }
             return new Result { status = ResutStatus.ok, head = new ResultHeader() };

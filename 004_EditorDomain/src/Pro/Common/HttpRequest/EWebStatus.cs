@@ -13,6 +13,11 @@ namespace Pro.Common.HttpRequest
         /// <summary>
         /// 完成
         /// </summary>
-        EFinish
+        EFinish,
+
+        /// <summary>
+        /// 完成 (the same value as EFinish)
+        /// </summary>
+        Success = EFinish
     }
 }

@@ -60,6 +60,53 @@ namespace Pro.Common.HttpRequest
         }
 
         /// <summary>
+        /// 下载文件并报告进度：WebResponse, then Output per block, then Success (EFinish) or
+        /// IOError (error or aParam.IsCancle set)
+        /// </summary>
+        public static WebFileResult HttpWebRequestFile(RequestParament aParam, Action<RequestHandlerEvent> aHandler)
+        {
+            WebFileResult result = new WebFileResult() { State = EWebStatus.EError };
+            bool responded = false;
+            try
+            {
+                HttpMethod method = aParam.Method == RequestMethod.POST ? HttpMethod.Post : HttpMethod.Get;
+                using (HttpRequestMessage request = new HttpRequestMessage(method, aParam.Url))
+                using (HttpResponseMessage response = _Client.Send(request, HttpCompletionOption.ResponseHeadersRead))
+                {
+                    if (!response.IsSuccessStatusCode)
+                        return result;
+                    long total = response.Content.Headers.ContentLength ?? -1;
+                    responded = true;
+                    aHandler(new RequestHandlerEvent() { State = ERequestState.WebResponse, TotalBytes = total });
+                    using (System.IO.Stream stream = response.Content.ReadAsStream())
+                    {
+                        byte[] buffer = new byte[8192];
+                        long readed = 0;
+                        int count;
+                        while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            if (aParam.IsCancle)
+                            {
+                                aHandler(new RequestHandlerEvent() { State = ERequestState.IOError, ReadedBytes = readed, TotalBytes = total });
+                                return result;
+                            }
+                            readed += count;
+                            aHandler(new RequestHandlerEvent() { State = ERequestState.Output, CurData = buffer, Offset = count, ReadedBytes = readed, TotalBytes = total });
+                        }
+                        aHandler(new RequestHandlerEvent() { State = ERequestState.Success, ReadedBytes = readed, TotalBytes = total });
+                        result.State = EWebStatus.Success;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                if (responded)
+                    aHandler(new RequestHandlerEvent() { State = ERequestState.IOError });
+            }
+            return result;
+        }
+
+        /// <summary>
         /// 请求文本：sends Data as the body (POST) with ContentType, once. The client negotiates
         /// TLS itself, so SecurityProtocol is not applied per request.
         /// </summary>

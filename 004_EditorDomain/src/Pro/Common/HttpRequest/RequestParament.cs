@@ -17,6 +17,23 @@ namespace Pro.Common.HttpRequest
 
         public RequestMethod Method { get; set; }
 
+        /// <summary>
+        /// 主机 (null when Url is not an absolute address)
+        /// </summary>
+        public string HostUrl
+        {
+            get
+            {
+                System.Uri uri;
+                return System.Uri.TryCreate(Url, System.UriKind.Absolute, out uri) ? uri.Host : null;
+            }
+        }
+
+        /// <summary>
+        /// 取消 (set while a download runs: it stops after the current block)
+        /// </summary>
+        public bool IsCancle { get; set; }
+
         public bool KeepAlive { get; set; }
 
         /// <summary>
