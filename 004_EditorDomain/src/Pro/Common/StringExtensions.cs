@@ -20,5 +20,13 @@ namespace Pro.Common
         {
             return MyConvert.ToDouble(aValue);
         }
+
+        /// <summary>
+        /// 值转为整数，规则同 MyConvert.ToInt
+        /// </summary>
+        public static int ToInt(this object aValue)
+        {
+            return MyConvert.ToInt(aValue);
+        }
     }
 }
