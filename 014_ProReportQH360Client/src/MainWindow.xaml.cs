@@ -113,7 +113,8 @@ namespace Pro.ReportQH360Client
                         var loginWindow = new Privonex.Login.Windows.PlatLoginWindow(new Privonex.Login.Windows.PlatLoginWindowData()
                         {
                             Product = ProductConfig.ProductType,
-                            LoadedCallback = OnLoginLoaded,
+                            // The sign-in hands over the user; OnLoginLoaded reads it from UserManager.
+                            LoadedCallback = u => { UserManager.CurrrentUser = u; return new Privonex.MainSDK.Result<ResGetInfo> { Status = OnLoginLoaded() ? EResutStatus.OK : EResutStatus.Fatal, Body = u }; },
                             SoftUpdateCallback = OnSoftUpdate
                         });
                         loginWindow.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;

@@ -1,9 +1,14 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using App.TaskDispatch;
 using Privonex.MQSDK.CustomMsg;
 using Privonex.MQSDK.Model.Response;
 using Privonex.UploadFolder.Task;
+using Pro.EditorShenmaEnterprise.Config;
 using Pro.EditorShenmaEnterprise.Manager;
 using Xunit;
 
@@ -19,6 +24,36 @@ namespace Tests.AppTaskDispatch
         {
             string payload = Newtonsoft.Json.JsonConvert.SerializeObject(new Req_SendMsg { Type = type, Content = content });
             return new Res_Task_Info { id = Guid.NewGuid().ToString("N"), type = (int)type, extension = payload };
+        }
+
+        [Fact]
+        public void AQueuedTaskIsDoneAndItsStatusPostedToTheCallbackSetting()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            HttpUrlConfig.MsgTopicCallback = $"http://127.0.0.1:{port}/v1/MqServer/MsgTopicCallback";
+            Task<HttpListenerContext> received = listener.GetContextAsync();
+
+            var dispatcher = new TaskDispatcher();
+            Res_Task_Info task = Task(ESendMsgType.账户预警消息推送, "{\"accid\":7}");
+            dispatcher.Enqueue(task);
+            dispatcher.Start2();
+
+            Assert.True(received.Wait(10000));
+            string body = new StreamReader(received.Result.Request.InputStream).ReadToEnd();
+            received.Result.Response.Close();
+            listener.Stop();
+            dispatcher.Stop();
+            var report = Newtonsoft.Json.JsonConvert.DeserializeObject<MsgTopicCallbackReq>(Encoding.UTF8.GetString(Convert.FromBase64String(body)));
+
+            Assert.Equal(task.id, report.messageid);
+            Assert.Equal((int)ESendMsgType.账户预警消息推送, report.type);
+            Assert.Equal(1, report.status);
         }
 
         [Fact]

@@ -57,5 +57,18 @@ namespace Tests.QH360ReportClient
             UserManager.InitPermissions();
             Assert.Equal(EPerType.Normal, UserManager.CurrrentPermission[EProduct.QH360_REPORT].PerType);
         }
+
+        [Fact]
+        public void AnUnpaidAccountMeetsThePurchaseCheck()
+        {
+            SignIn("13600001404");
+            UserManager.InitUserInfo();
+            UserManager.InitPermissions();
+
+            // Only an SSP user is held by the check; the service's users are Normal.
+            Assert.True(MianManager.UnPurchasedCheck());
+            UserManager.CurrrentUser.User.Role = Privonex.MainSDK.V2.UserRole.SSP;
+            Assert.False(MianManager.UnPurchasedCheck());
+        }
     }
 }

@@ -319,7 +319,7 @@ namespace Pro.ReportQH360Client.Manager
                 // The dialog must be created and shown on the UI thread. After this call,
                 // _LoginResult is read as already filled in, so the work is expected to finish
                 // before the call returns.
-                MianManager.Main.InvokeOnCheck(() =>
+                InvokeHelper.InvokeOnCheck(MianManager.Main, () =>
                 {
                     try
                     {

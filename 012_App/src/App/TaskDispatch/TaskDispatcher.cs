@@ -79,7 +79,7 @@ namespace App.TaskDispatch
 					List<Res_Task_Info> list = this._pendingTasks.ToArray().ToList<Res_Task_Info>();
 					if (list != null && list.Count > 0)
 					{
-						return MyJson.SerializeObject(list, "");
+						return MyJson.SerializeObject(list);
 					}
 				}
 				// Returns null, not an empty JSON array, when nothing is waiting.
@@ -157,7 +157,7 @@ namespace App.TaskDispatch
 			new Result<object>();
 			try
 			{
-                var requestParament = new RequestParament("http://api2.shenma.privonex.com/v1/MqServer/MsgTopicCallback", RequestMethod.Post)
+                var requestParament = new RequestParament(HttpUrlConfig.MsgTopicCallback, RequestMethod.POST)
                 {
                     KeepAlive = true,
                     HttpwebVersion = new Version(1, 0),
@@ -171,7 +171,7 @@ namespace App.TaskDispatch
 					messageid = messageid,
 					type = @type,
 					status = status
-				}, ""));
+				}));
 				byte[] array = Encoding.UTF8.GetBytes(text);
 				requestParament.Data = array;
 				HttpRequestBase.HttpWebRequestHtml(requestParament);
