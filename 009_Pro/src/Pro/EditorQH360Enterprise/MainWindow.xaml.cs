@@ -191,7 +191,7 @@ namespace Pro.EditorQH360Enterprise
                             PlatLoginWindow window = new PlatLoginWindow(new PlatLoginWindowData()
                             {
                                 Product = ProductConfig.ExecProductType,
-                                LoadedCallback = PlatWayUserInit,
+                                LoadedCallback = u => new Privonex.MainSDK.Result<Privonex.MainSDK.Models.ResGetInfo> { Status = PlatWayUserInit() ? Privonex.MainSDK.EResutStatus.Success : Privonex.MainSDK.EResutStatus.Fatal, Body = u },
                                 SoftUpdateCallback = SoftUpdate,
                             });
                             window.WindowStartupLocation = WindowStartupLocation.CenterScreen;
@@ -325,14 +325,14 @@ namespace Pro.EditorQH360Enterprise
                 }
                 if (Permission == null || Permission.IsVIP == 0)
                 {
-                    this.InvokeOnCheck(() =>
+                    InvokeHelper.InvokeOnCheck(this, () =>
                     {
                         ImageVIP.Visibility = Visibility.Collapsed;
                     }, DispatcherPriority.Normal);
                 }
                 else
                 {
-                    this.InvokeOnCheck(() =>
+                    InvokeHelper.InvokeOnCheck(this, () =>
                     {
                         ImageVIP.Visibility = Visibility.Visible;
                         // The animated source is cleared before a new one is set, so showing the
@@ -498,7 +498,7 @@ namespace Pro.EditorQH360Enterprise
                 // The editor and account modules are built on the UI thread. The editor opens by
                 // default when the user has accounts; otherwise the account page opens so one can
                 // be added.
-                this.InvokeOnCheck(() =>
+                InvokeHelper.InvokeOnCheck(this, () =>
                 {
                     //编辑器默认打开
                     Module_EditorControl = new ModuleEditor();
@@ -524,7 +524,7 @@ namespace Pro.EditorQH360Enterprise
                 // ShowModuleControl.
                 LoginName_Setting();
 
-                this.InvokeOnCheck(() =>
+                InvokeHelper.InvokeOnCheck(this, () =>
                 {
                     InitWindow();
                     Visibility = Visibility.Visible;
@@ -651,7 +651,7 @@ namespace Pro.EditorQH360Enterprise
         {
             try
             {
-                this.InvokeOnCheck(() =>
+                InvokeHelper.InvokeOnCheck(this, () =>
                 {
                     //登录名
                     if (UserManager.CurrrentUser != null && UserManager.CurrrentUser != null && !string.IsNullOrEmpty(UserManager.CurrrentUser.Mobile))
@@ -726,7 +726,7 @@ namespace Pro.EditorQH360Enterprise
             });
             try
             {
-                this.InvokeOnCheck(action, DispatcherPriority.Normal);
+                InvokeHelper.InvokeOnCheck(this, action, DispatcherPriority.Normal);
             }
             catch (Exception ex)
             {

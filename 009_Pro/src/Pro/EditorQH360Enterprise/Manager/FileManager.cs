@@ -1,5 +1,6 @@
 using Pro.EditorQH360Enterprise.Config;
 using Prilarix.Common;
+using Privonex.MainSDK.V2.MyEnums;
 using System;
 using System.IO;
 
