@@ -68,16 +68,16 @@ namespace Editor.DalSQLite.EditorDB
 			sb.Append(" " + JW_SeniorArticleDetail.TableName + "_GroupOid = " + JW_Group.TableName + "_oid)");
 			// The conditions are appended before sorting and grouping, and their parameters are
 			// collected into paramS.
-			SqlUtils.SetSqlCommand(sb, aWhere, paramS);
-            SqlUtils.SetSqlSort(sb, aSorts);
-            SqlUtils.SetSqlGroup(sb, aGroups);
+			Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramS);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
             sb.Append("\n");
 			// The command is returned open-ended. The caller owns it and the connection it was
 			// given.
 			DbCommand aDbCommand = new SQLiteCommand();
 			aDbCommand.Connection = aConn;
 			aDbCommand.CommandText = sb.ToString();
-			// Every parameter that the SqlUtils helpers add to paramS must reach the command, or
+			// Every parameter that the SqlClauseBuilder helpers add to paramS must reach the command, or
 			// the placeholders in the text stay unbound.
 			aDbCommand.Parameters.AddRange(paramS.ToArray());
 			return aDbCommand;
@@ -157,8 +157,8 @@ namespace Editor.DalSQLite.EditorDB
             // The conditions must be appended before the grouping so the SQL reads WHERE ... GROUP
             // BY. Their parameters go into the same paramS list that the outer conditions fill
             // later.
-            SqlUtils.SetSqlCommand(sbFrom, sqlWheres, paramS);
-            SqlUtils.SetSqlGroup(sbFrom, sqlGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sbFrom, sqlWheres, paramS);
+            Sql.SqlClauseBuilder.AppendGroupBy(sbFrom, sqlGroups);
             //根据条件判断对拼接要求
             StringBuilder sb = new StringBuilder();
             sb.Append("SELECT ");
@@ -214,9 +214,9 @@ namespace Editor.DalSQLite.EditorDB
             sb.Append("        LEFT JOIN " + sbFrom.ToString() + "ON ");
             sb.Append(" " + JW_SeniorArticleDetail.TableName + ".rpt_SeniorArticleDetailOid = "
                   + "Rpt.Rpt_ReportItemOid "+"\n");
-            SqlUtils.SetSqlCommand(sb, aWhere, paramS);
-            SqlUtils.SetSqlSort(sb, aSorts);
-            SqlUtils.SetSqlGroup(sb, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, paramS);
+            Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
             sb.Append("\n");
             DbCommand aDbCommand = new SQLiteCommand();
 			aDbCommand.Connection = aConn;

@@ -25,7 +25,7 @@ namespace Editor.DalSQLite.EditorDB
         public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
             StringBuilder builder = new StringBuilder();
-            // Filled by SqlWhereHelper while the WHERE text is written; parameter names in the SQL
+            // Filled by SqlClauseBuilder.AppendWhere while the WHERE text is written; parameter names in the SQL
             // and in this list must stay in step.
             List<SQLiteParameter> list = new List<SQLiteParameter>();
             builder.Append("SELECT ");
@@ -72,16 +72,16 @@ namespace Editor.DalSQLite.EditorDB
             builder.Append(" ON JW_SeniorImgLink." + JW_SeniorImgLink.TableName + ".GroupID = " + JW_Group.TableName + ".ID ");
             // The helpers append WHERE, then ORDER BY, then GROUP BY, in that order; the caller's
             // sort and group lists pass straight through.
-            SqlWhereHelper.CreateWhere(builder, aWhere, list);
-            SqlSortHelper.CreateOrderBy(builder, aSorts);
-            SqlGroupHelper.CreateGroupBy(builder, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(builder, aWhere, list);
+            Sql.SqlClauseBuilder.AppendOrderBy(builder, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(builder, aGroups);
             builder.Append(";");
             DbCommand command = new SQLiteCommand {
                 Connection = (SQLiteConnection)aConn,
                 CommandText = builder.ToString()
             };
             // Parameters are added only after all clauses are built, so the list holds every value
-            // that CreateWhere collected.
+            // that AppendWhere collected.
             command.Parameters.AddRange(list.ToArray());
             return command;
         }
@@ -153,8 +153,8 @@ namespace Editor.DalSQLite.EditorDB
                 TableName = JW_SeniorImgLinkRpt.TableName
             };
             list3.Add(group);
-            SqlWhereHelper.CreateWhere(builder, list2, list);
-            SqlGroupHelper.CreateGroupBy(builder, list3);
+            Sql.SqlClauseBuilder.AppendWhere(builder, list2, list);
+            Sql.SqlClauseBuilder.AppendGroupBy(builder, list3);
             StringBuilder builder2 = new StringBuilder();
             builder2.Append("SELECT ");
             if ((aColumns == null) || (aColumns.Length == 0))
@@ -206,9 +206,9 @@ namespace Editor.DalSQLite.EditorDB
             builder2.Append(" ON JW_SeniorImgLink." + JW_SeniorImgLink.TableName + ".SrTotalMilePost = SrInfoSchedule.SrTotalMilePost ");
             // The caller's filters are written after the subquery's filters and add their values
             // to the same parameter list.
-            SqlWhereHelper.CreateWhere(builder2, aWhere, list);
-            SqlSortHelper.CreateOrderBy(builder2, aSorts);
-            SqlGroupHelper.CreateGroupBy(builder2, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(builder2, aWhere, list);
+            Sql.SqlClauseBuilder.AppendOrderBy(builder2, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(builder2, aGroups);
             builder2.Append(";");
             DbCommand command = new SQLiteCommand {
                 Connection = (SQLiteConnection)aConn,

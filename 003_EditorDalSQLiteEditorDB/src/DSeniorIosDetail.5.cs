@@ -96,10 +96,10 @@ namespace Editor.DalSQLite.EditorDB
             sql.Append(" on " + Editor.Domain.EditorDB.JW_SeniorIosDetail.TableName + ".P1 = " + Editor.Domain.EditorDB.JW_Group.TableName + ".PUUID");
 
             //声明 条件语句 排序语句;  列变量已经声明过来
-            WhereOrder.AppendWhere(sql, aWhere, sqlParam);
-            WhereOrder.AppendSort(sql, aSorts);
+            Sql.SqlClauseBuilder.AppendWhere(sql, aWhere, sqlParam);
+            Sql.SqlClauseBuilder.AppendOrderBy(sql, aSorts);
             //统计
-            WhereOrder.AppendGroup(sql, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(sql, aGroups);
             sql.Append(";");
 
             // The command is only built here, never executed. The caller runs it on aConn and
@@ -212,9 +212,9 @@ namespace Editor.DalSQLite.EditorDB
             rateGroupModel.TableName = Editor.Domain.EditorDB.JW_SeniorIosDetailRpt.TableName;
             RateGroup.Add(rateGroupModel);
             //声明 条件语句 排序语句;  列变量已经声明过来
-            WhereOrder.AppendWhere(sql, RateWhere, sqlParam);
+            Sql.SqlClauseBuilder.AppendWhere(sql, RateWhere, sqlParam);
             //统计
-            WhereOrder.AppendGroup(sql, RateGroup);
+            Sql.SqlClauseBuilder.AppendGroupBy(sql, RateGroup);
 
             // The outer select repeats the column list of GetSelectUnionCommand and adds the RJ
             // columns at the end.
@@ -272,10 +272,10 @@ namespace Editor.DalSQLite.EditorDB
             sql1.Append("  LEFT JOIN (" + sql.ToString() + ") AS RJ");
             sql1.Append(" on " + Editor.Domain.EditorDB.JW_SeniorIosDetail.TableName + ".P5 = RJ.GDSERVICECODE ");
             //声明 条件语句 排序语句;  列变量已经声明过来
-            WhereOrder.AppendWhere(sql1, aWhere, sqlParam);
-            WhereOrder.AppendSort(sql1, aSorts);
+            Sql.SqlClauseBuilder.AppendWhere(sql1, aWhere, sqlParam);
+            Sql.SqlClauseBuilder.AppendOrderBy(sql1, aSorts);
             //统计
-            WhereOrder.AppendGroup(sql1, aGroups);
+            Sql.SqlClauseBuilder.AppendGroupBy(sql1, aGroups);
             sql1.Append(";");
             System.Data.Common.DbCommand result = new System.Data.SQLite.SQLiteCommand();
             result.Connection = aConn;

@@ -41,6 +41,7 @@ public static class StringResources
     public static class StringLookup
     {
         public static string cpw2TH6x76(int index) { return HiddenStrings.Placeholder.For(index); }
+        public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
     }
 }
 

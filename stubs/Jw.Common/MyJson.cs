@@ -23,5 +23,15 @@ namespace Jw.Common
             }
             return JsonConvert.DeserializeObject<T>(json);
         }
+
+        /// <summary>A value held as an object (a JSON text, or a parsed JSON value) read as T.</summary>
+        public static T Deserialize<T>(object json)
+        {
+            if (json == null)
+            {
+                return default(T);
+            }
+            return Deserialize<T>(json as string ?? JsonConvert.SerializeObject(json));
+        }
     }
 }

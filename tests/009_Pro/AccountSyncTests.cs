@@ -40,7 +40,7 @@ namespace Tests.QH360Editor
 
             var login = new accountManagerLoginRsp { customerList = new List<accountManagerItem> { new accountManagerItem { uid = 90101, userName = "qh-a", accessToken = "tok-90101" } } };
             bool synced = AccountSyncHelper.SyncCustomerTokens("manager-a", login, out string msg);
-            Result<TokenDJ> token = new AccService().GetTokenDianjing(new GetTokenDJ { accid = 90101 });
+            Result<AccTokenDJ> token = new AccService().GetTokenDianjing(new GetTokenDJ { accid = 90101 });
 
             Assert.True(synced);
             Assert.Equal("tok-90101", token.body.at);

@@ -5,6 +5,7 @@ using System.IO;
 
 using Editor.BLL.CheckRank;
 using Editor.Domain.Common;
+using Editor.Domain.Common.LookingRank;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using AppLogging;

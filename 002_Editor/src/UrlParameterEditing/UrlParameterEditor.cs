@@ -43,10 +43,10 @@ namespace UrlParameterEditing
                     // unchanged.
                     switch ((EURLEditOpt)c.URLModel.URLOpt)
                     {
-                        case EURLEditOpt.GetQueryString:
+                        case EURLEditOpt.Parameter:
                             ReplaceConditions(c, d, e);
                             break;
-                        case EURLEditOpt.JoinParaEn:
+                        case EURLEditOpt.Append:
                             AppendConditions(c, d, e);
                             break;
                     }
@@ -97,7 +97,7 @@ namespace UrlParameterEditing
                     switch (item.ParameterType.SpellType)
                     {
                         // Full pinyin of the source text.
-                        case ETrackSpellType.CN2Py:
+                        case ETrackSpellType.AllSpell:
                             if (item.ParameterType.ColumnName == EDTypeColumn.计划名称列.ToString())
                             {
                                 item.ParameterValue = PinYinConverter.Get(d.GName);
@@ -112,7 +112,7 @@ namespace UrlParameterEditing
                             }
                             break;
                         // Pinyin initials of the source text.
-                        case ETrackSpellType.CN2Zm:
+                        case ETrackSpellType.FirstSpell:
                             if (item.ParameterType.ColumnName == EDTypeColumn.计划名称列.ToString())
                             {
                                 item.ParameterValue = PinYinConverter.GetFirst(d.GName);
@@ -128,7 +128,7 @@ namespace UrlParameterEditing
                             }
                             break;
                         // The row text as it is.
-                        case ETrackSpellType.Default:
+                        case ETrackSpellType.NoSpell:
                             if (item.ParameterType.ColumnName == EDTypeColumn.计划名称列.ToString())
                             {
                                 item.ParameterValue = d.GName;
@@ -151,7 +151,7 @@ namespace UrlParameterEditing
                 foreach (var item in c.Conditionitems)
                 {
                     // NoParameter items produce no pair at all.
-                    if (item.ParameterType.SpellType == ETrackSpellType.NoParameter) continue;
+                    if (item.ParameterType.SpellType == ETrackSpellType.NONE) continue;
 
                     if (index != 0)
                     {
@@ -161,7 +161,7 @@ namespace UrlParameterEditing
 
                     // Self-defined pairs are written as given, never URL-encoded, and are followed
                     // by the "{双括号}" marker.
-                    if (item.ParameterType.SpellType == ETrackSpellType.SelfPara)
+                    if (item.ParameterType.SpellType == ETrackSpellType.Custom)
                     {
                         e.Append(item.ParameterName);
                         e.Append("=");
@@ -231,7 +231,7 @@ namespace UrlParameterEditing
                 {
                     switch (item.ParameterType.SpellType)
                     {
-                        case ETrackSpellType.CN2Py:
+                        case ETrackSpellType.AllSpell:
                             if (item.ParameterType.ColumnName == EDTypeColumn.计划名称列.ToString())
                             {
                                 item.ParameterValue = PinYinConverter.Get(d.GName);
@@ -246,7 +246,7 @@ namespace UrlParameterEditing
                                 item.ParameterValue = PinYinConverter.Get(d.Word);
                             }
                             break;
-                        case ETrackSpellType.CN2Zm:
+                        case ETrackSpellType.FirstSpell:
                             if (item.ParameterType.ColumnName == EDTypeColumn.计划名称列.ToString())
                             {
                                 item.ParameterValue =
@@ -262,7 +262,7 @@ namespace UrlParameterEditing
                                 item.ParameterValue = PinYinConverter.GetFirst(d.Word);
                             }
                             break;
-                        case ETrackSpellType.Default:
+                        case ETrackSpellType.NoSpell:
                             if (item.ParameterType.ColumnName == EDTypeColumn.计划名称列.ToString())
                             {
                                 item.ParameterValue = d.GName;
@@ -289,7 +289,7 @@ namespace UrlParameterEditing
                     index++;
 
                     // Self-defined pairs are written raw and followed by the "{双括号}" marker.
-                    if (item.ParameterType.SpellType == ETrackSpellType.SelfPara)
+                    if (item.ParameterType.SpellType == ETrackSpellType.Custom)
                     {
                         e.Append(item.ParameterName);
                         e.Append("=");

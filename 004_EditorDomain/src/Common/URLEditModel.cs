@@ -28,5 +28,11 @@ namespace Editor.Domain.Common
         /// URL编辑方式
         /// </summary>
         public EURLEditOpt URLOpt { get; set; }
+
+        /// <summary>
+        /// 编辑用的URL文本: the address (or the text to append, the parameters to set) that the
+        /// edit applies; the batch edits fill it per record from the template.
+        /// </summary>
+        public string URLString { get; set; }
     }
 }

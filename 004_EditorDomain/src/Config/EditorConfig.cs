@@ -82,6 +82,16 @@ namespace Editor.Domain.Config
         public static int ChosedAccountCount = 3;
 
         /// <summary>
+        /// 搜索框输入后延迟多少毫秒再筛选
+        /// </summary>
+        public static int TextSearchDelay = 500;
+
+        /// <summary>
+        /// 主窗口句柄：弹出窗口打开时禁用它；为 IntPtr.Zero 时不处理
+        /// </summary>
+        public static System.IntPtr SelfHandle = System.IntPtr.Zero;
+
+        /// <summary>
         /// IgnoreValidate 的取值：Disable（1）为关闭校验
         /// </summary>
         public static class PermissionStatus

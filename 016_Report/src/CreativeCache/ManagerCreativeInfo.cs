@@ -3,7 +3,6 @@ using Privonex.qh360api.Model.MCreativeInfo;
 using Pro.Common;
 using Report.Bll.BLLManager;
 using Report.Bll.Log;
-using Report.Bll.SDKManager;
 using Report.Model.Common;
 using Editor.Domain.Common;
 using Report.Model.Config;

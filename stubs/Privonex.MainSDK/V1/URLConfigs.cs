@@ -8,6 +8,8 @@ namespace Privonex.MainSDK
 
         public static string ReportQH360_UpdateConfigName = "ReportQH360";
 
+        public static string EditorQH360_UpdateConfigName = "EditorQH360";
+
         public static string ReportShenma_UpdateConfigLogHost = "http://127.0.0.1:5080/update/log";
     }
 }

@@ -16,6 +16,12 @@ namespace Privonex.MainSDK.V2
             status = aStatus;
             head = new ResultHeader { s = aCode, des = aDes };
         }
+
+        /// <summary>The server's text of a failed result.</summary>
+        public string GetFirstErroMsg()
+        {
+            return head == null ? "" : head.des;
+        }
     }
 
     public class Result<T> : Result

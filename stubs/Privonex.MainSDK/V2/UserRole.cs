@@ -12,5 +12,13 @@ namespace Privonex.MainSDK.V2
         AgentMember = 6,
         SSP = 7,
         Client = 8,
+        // The names that the 360 editor's managers use: a signed-in user is a user, a guest none.
+        user = Normal,
+        admin = Admin,
+        purGod = 9,
+        superAdmin = 10,
+        Super = superAdmin,
+        Agency = Agent,
+        Desk = 11,
     }
 }

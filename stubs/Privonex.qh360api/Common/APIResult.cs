@@ -4,10 +4,13 @@ using System.Collections.Generic;
 
 namespace Privonex.qh360api.Common
 {
-    public class APIResult
+    public class APIResult : APIResultBase
     {
         public ResultStatus status { get; set; }
 
         public List<FailureItem> failures { get; set; }
+
+        /// <summary>The account's remaining API quota.</summary>
+        public long quotaRemain { get; set; }
     }
 }

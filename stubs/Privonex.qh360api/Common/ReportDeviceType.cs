@@ -1,5 +1,6 @@
 // Stand-in for Privonex.qh360api.Common.ReportDeviceType (360 search-ads API client): the device
-// named in a report request's type field. The callers name the computer as PC, pc or comp.
+// named in a report request's type field. The callers name the computer as PC, pc or comp, and
+// mobiles also as TP.
 namespace Privonex.qh360api.Common
 {
     public enum ReportDeviceType
@@ -11,5 +12,7 @@ namespace Privonex.qh360api.Common
         pc,
         comp,
         mobile,
+        All,
+        TP,
     }
 }

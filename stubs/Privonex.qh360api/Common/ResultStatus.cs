@@ -7,5 +7,7 @@ namespace Privonex.qh360api.Common
         failure = 1,
         partial = 2,
         Succ = success,
+        S = success,
+        Normal = success,
     }
 }

@@ -54,7 +54,7 @@ namespace Editor.Application.CustomControls.CustomControlCommodeDetil
             }
             catch (Exception proctorExc)
             {
-                Editor.BLL.Common.Session.Log.Print.Error("商品详情页预览异常：", proctorExc);
+                Pro.Custom.Log.MyLog.Log.Print.Error("商品详情页预览异常：", proctorExc);
             }
         }
 
@@ -68,7 +68,7 @@ namespace Editor.Application.CustomControls.CustomControlCommodeDetil
             }
             catch (Exception ex)
             {
-                Editor.BLL.Common.Session.Log.Print.Error("图片无效，图片路径：", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("图片无效，图片路径：", ex);
                 return null;
 
             }

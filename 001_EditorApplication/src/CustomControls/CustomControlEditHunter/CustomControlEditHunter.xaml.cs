@@ -57,7 +57,7 @@ namespace Editor.Application.CustomControls.CustomControlEditHunter
             }
             catch (Exception proctorExc)
             {
-                Editor.BLL.Common.Session.Log.Print.Error("读取猎犬留言预览异常：", proctorExc);
+                Pro.Custom.Log.MyLog.Log.Print.Error("读取猎犬留言预览异常：", proctorExc);
             }
         }
         /// <summary>
@@ -92,7 +92,7 @@ namespace Editor.Application.CustomControls.CustomControlEditHunter
                 }
                 catch (Exception proctorExc)
                 {
-                    Editor.BLL.Common.Session.Log.Print.Error(proctorExc);
+                    Pro.Custom.Log.MyLog.Log.Print.Error(proctorExc);
                 }
 
             }

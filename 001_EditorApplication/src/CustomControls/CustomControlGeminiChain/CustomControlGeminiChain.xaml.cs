@@ -45,7 +45,7 @@ namespace Editor.Application.CustomControls.CustomControlGeminiChain
             }
             catch (Exception proctorExc)
             {
-                Editor.BLL.Common.Session.Log.Print.Error("双子星联动预览异常：", proctorExc);
+                Pro.Custom.Log.MyLog.Log.Print.Error("双子星联动预览异常：", proctorExc);
             }
         }
 
@@ -59,7 +59,7 @@ namespace Editor.Application.CustomControls.CustomControlGeminiChain
             }
             catch (Exception ex)
             {
-                Editor.BLL.Common.Session.Log.Print.Error("图片无效，图片路径：", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("图片无效，图片路径：", ex);
                 return null;
             }
         }

@@ -79,7 +79,7 @@ namespace Editor.Application.CustomControls.CustomControlGoodsWindow
             }
             catch (Exception proctorExc)
             {
-                Editor.BLL.Common.Session.Log.Print.Error("卡片商品预览异常：", proctorExc);
+                Pro.Custom.Log.MyLog.Log.Print.Error("卡片商品预览异常：", proctorExc);
             }
         }
 
@@ -94,7 +94,7 @@ namespace Editor.Application.CustomControls.CustomControlGoodsWindow
             }
             catch (Exception ex)
             {
-                Editor.BLL.Common.Session.Log.Print.Error("图片无效，图片路径：", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("图片无效，图片路径：", ex);
                 return null;
             }
         }

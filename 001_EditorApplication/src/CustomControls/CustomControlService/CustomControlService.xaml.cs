@@ -93,7 +93,7 @@ namespace Editor.Application.CustomControls.CustomControlService
             }
             catch (Exception ex)
             {
-                Pro.Common.SCM.SCMManager.Log.Print.Error("怎么加载创意样式的预览内容", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("怎么加载创意样式的预览内容", ex);
             }
         }
 
@@ -112,7 +112,7 @@ namespace Editor.Application.CustomControls.CustomControlService
             }
             catch (Exception ex)
             {
-                Pro.Common.SCM.SCMManager.Log.Print.Error("文章创作[GetFileContent]转换文件", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("文章创作[GetFileContent]转换文件", ex);
                 return null;
             }
         }
@@ -139,7 +139,7 @@ namespace Editor.Application.CustomControls.CustomControlService
                 catch (Exception ex)
                 {
                     // A failure to start the browser is logged and not shown to the user.
-                    Pro.Common.SCM.SCMManager.Log.Print.Error(ex);
+                    Pro.Custom.Log.MyLog.Log.Print.Error(ex);
                 }
             }
         }

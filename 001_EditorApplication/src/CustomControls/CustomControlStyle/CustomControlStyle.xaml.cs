@@ -53,7 +53,7 @@ namespace Editor.Application.CustomControls.CustomControlStyle
             }
             catch (Exception ex)
             {
-                Pro.Common.SCM.SCMManager.Log.Print.Error("怎么加载创意样式的预览内容", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("怎么加载创意样式的预览内容", ex);
             }
         }
 
@@ -77,7 +77,7 @@ namespace Editor.Application.CustomControls.CustomControlStyle
             }
             catch (Exception ex)
             {
-                Pro.Common.SCM.SCMManager.Log.Print.Error("文章创作[GetFileContent]转换文件", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("文章创作[GetFileContent]转换文件", ex);
                 return null;
             }
         }

@@ -1,17 +1,9 @@
 using Editor.Application.CustomControls.JwButton;
-using Editor.Application.CustomWindow;
 using Editor.BLL;
 using Editor.Domain;
-using Editor.Domain.Enum;
-using Editor.Domain.Tools;
-using Prilarix.Control.WPF.Controls.JwButton;
 using Newtonsoft.Json;
-using Pro.Common.EntityExtension;
-using Pro.Common.Tools;
-using ProEditor.Application.CustomWindow;
 using System.Windows;
 using System.Windows.Controls;
-using static Editor.Application.LogUtil;
 
 namespace Editor.Application.Operate.ActionPanel
 {

@@ -89,7 +89,7 @@ namespace Editor.Application.Operate.TemplateControls
             }
             catch (Exception ex)
             {
-                Editor.Application.Operate.IOC.Instance().Log.Print.Error("保存物料详细信息异常:", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("保存物料详细信息异常:", ex);
                 return null;
             }
         }

@@ -76,7 +76,7 @@ namespace Editor.Application.Operate.TemplateControls
             }
             catch (System.Exception aex)
             {
-                Prilarix.Common.Log.Print.Error(this.Name, aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(this.Name, aex);
                 return null;
             }
         }

@@ -119,7 +119,7 @@ namespace Editor.Application.Operate.TemplateControls
             {
                 // Logged through log4net before returning null, so the exception does not reach
                 // the caller.
-                Pro.Common.Log4.WriteLog.Log.Print.Error($"数据获取发生错误", aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error($"数据获取发生错误", aex);
                 return null;
             }
         }

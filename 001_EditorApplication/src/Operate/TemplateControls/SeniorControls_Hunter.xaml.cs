@@ -73,7 +73,7 @@ namespace Editor.Application.Operate.TemplateControls
             {
                 // Logged through log4net, and the failure is reported only through the null
                 // result.
-                Pro.Common.Log4.WriteLog.Log.Print.Error($"数据获取发生错误", aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error($"数据获取发生错误", aex);
                 return null;
             }
         }

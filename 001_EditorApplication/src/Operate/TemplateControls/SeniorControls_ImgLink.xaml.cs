@@ -81,7 +81,7 @@ namespace Editor.Application.Operate.TemplateControls
             catch (Exception aex)
             {
                 // Logged through log4net, and callers see only the null result.
-                Pro.Common.Log4.WriteLog.Log.Print.Error($"数据获取发生错误", aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error($"数据获取发生错误", aex);
                 return null;
             }
         }

@@ -99,7 +99,7 @@ namespace Editor.Application.Operate.TemplateControls
             }
             catch (Exception ex)
             {
-                MyCommon.LogHelper.Log.Print.Error("GetDataModel error", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("GetDataModel error", ex);
                 return null;
             }
         }

@@ -86,7 +86,7 @@ namespace Editor.Application.Operate.TemplateControls
             {
                 // The error is logged under the control's Name and swallowed; the caller only sees
                 // null.
-                Prilarix.Common.Log.Print.Error(this.Name, aex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(this.Name, aex);
                 return null;
             }
         }

@@ -133,7 +133,7 @@ namespace Editor.Application.Operate.TemplateControls
                 // Any exception while collecting, including one from a child control, is logged
                 // and turns into a null result, so callers must check for null before using the
                 // model.
-                JwClient.Log.Print.Error(UIText.PageConvert.FormModelError, ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(UIText.PageConvert.FormModelError, ex);
                 return null;
             }
 

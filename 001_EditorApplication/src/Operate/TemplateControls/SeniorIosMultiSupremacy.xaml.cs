@@ -175,7 +175,7 @@ namespace Editor.Application.Operate.TemplateControls
             {
                 // Exceptions from the child panels, from the serializer, or from reading the tabs
                 // all end here, and the result is null.
-                MyCommon.LogHelper.Log.Print.Error("GetDataModel error", ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error("GetDataModel error", ex);
                 return null;
             }
         }

@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                MainSDK.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return null;
             }
         }
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                MainSDK.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return 0;
             }
         }
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                MainSDK.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 // On error this returns null, but when nothing matches it returns an empty list,
                 // so callers must check for both.
                 return null;
@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                MainSDK.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return null;
             }
         }
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                MainSDK.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
             }
         }
 
@@ -237,7 +237,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                MainSDK.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
             }
         }
 

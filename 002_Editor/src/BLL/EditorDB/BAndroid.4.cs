@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }           
         
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #region 排序功能
@@ -388,7 +388,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // An exception from a validator is logged, and that column counts as passed,
                     // so it adds no result.
-                    Common.Print.Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                 }
             };
             // The call order sets which error is reported when aValidAll is false: the app name is
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -450,7 +450,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Common.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and marks the whole task failed, which stops the later
                 // steps. Rows inserted before the failure are kept.
-                GG.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception is logged and fails the task. Updates made before it remain in the
                 // database.
-                GG.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -414,7 +414,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GG.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -634,7 +634,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A failure ends this step, is logged and marks the whole task failed. Rows saved
                 // earlier stay saved.
-                GG.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

@@ -273,7 +273,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -495,7 +495,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLog.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             return ret;
         }
 
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BFactory.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
                 }
                 return ret;
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return null; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return null; }
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
 
                 return GetList(aKey, wheres, null, null, aColumns);
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return null; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return null; }
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB
                 }
                 return ret;
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return null; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return null; }
         }
 
         /// <summary>
@@ -318,7 +318,7 @@ namespace Editor.BLL.EditorDB
 
                 return GetListUnion(aKey, wheres, null, null, aColumns);
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return null; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return null; }
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace Editor.BLL.EditorDB
                 }
                 return ret;
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return null; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return null; }
         }
 
         /// <summary>
@@ -464,7 +464,7 @@ namespace Editor.BLL.EditorDB
 
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return null; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return null; }
         }
         #endregion
 
@@ -491,7 +491,7 @@ namespace Editor.BLL.EditorDB
                     GetDataReader(cmd, aCallback);
                 }
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace Editor.BLL.EditorDB
                     GetDataReader(cmd, aCallback);
                 }
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
         }
 
         /// <summary>
@@ -539,7 +539,7 @@ namespace Editor.BLL.EditorDB
                     GetDataReader(cmd, aCallback);
                 }
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
         }
 
         #endregion
@@ -562,7 +562,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbHelper = new DBHelper(aKey);
                 return GetByIndex(dbHelper.Conn, aUUID, aColumns);
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return null; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return null; }
         }
         #endregion
 
@@ -583,7 +583,7 @@ namespace Editor.BLL.EditorDB
 
                 SetAddDefaultBase(aKey, aSource);
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return; }
         }
         #endregion
 
@@ -784,7 +784,7 @@ namespace Editor.BLL.EditorDB
                     }
                 });
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             return ValidationResultList;
         }
 
@@ -817,7 +817,7 @@ namespace Editor.BLL.EditorDB
                 {
                 });
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
         }
         #endregion
 
@@ -843,7 +843,7 @@ namespace Editor.BLL.EditorDB
                     }
                 });
             }
-            catch (Exception ex) { BFactory.Instance.Print.Error(ex); return; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); return; }
         }
         #endregion
     }

@@ -50,7 +50,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("", ex);
             }
         }
 
@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("生成回传数据时出错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("生成回传数据时出错", ex);
                 return null;
             }
         }
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("设置回传", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("设置回传", ex);
             }
 
             // Also reached when aData is null or serialization fails.
@@ -173,7 +173,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("", ex);
             }
         }
         #region
@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("生成回传数据时出错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("生成回传数据时出错", ex);
                 return null;
             }
         }
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("设置回传", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("设置回传", ex);
             }
 
             return null;
@@ -289,7 +289,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("", ex);
             }
         }
         #region
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("生成回传数据时出错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("生成回传数据时出错", ex);
                 return null;
             }
         }
@@ -377,7 +377,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("设置回传", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("设置回传", ex);
             }
 
             return null;
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("", ex);
             }
         }
         #region
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("生成回传数据时出错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("生成回传数据时出错", ex);
                 return null;
             }
         }
@@ -492,7 +492,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error("设置回传", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("设置回传", ex);
             }
 
             return null;
@@ -628,7 +628,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.LogicManager.MainLogic.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return result;
         }

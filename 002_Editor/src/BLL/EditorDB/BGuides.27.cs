@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
                                             BGuides.ReaderToModel(reader, aData, _SelectColumns);
 
                                             //确定是否需要删除
-                                            if (aData.Tag == ETagType.新增)
+                                            if (aData.Tag == ETagType.Add)
                                             {
                                                 //删除表格状态
                                                 _GridAgent.Delete(EDataType.Guides, aData.UUID);
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
                                             _GridAgent.Add(EDataType.Guides, aData.GroupUUID, newUUID);
 
                                             //执行命令-重新激活的回收站数据不再是回收站数据了，因此原来的不需要恢复了，因此直接删除掉原来的回收站对象就行了。
-                                            if (aData.Tag == ETagType.新增)
+                                            if (aData.Tag == ETagType.Add)
                                             {
                                                 //删除表格状态
                                                 _GridAgent.Delete(EDataType.Guides, aData.UUID);
@@ -463,7 +463,7 @@ namespace Editor.BLL.EditorDB
                                             ReAddContext._ParentDic[aData.GroupUUID] = _ParentGroup.UUID;
 
                                             //是否删除
-                                            if (aData.Tag == ETagType.新增)
+                                            if (aData.Tag == ETagType.Add)
                                             {
                                                 //删除表格状态
                                                 ReAddContext._GridAgent.Delete(EDataType.Guides, aData.UUID);

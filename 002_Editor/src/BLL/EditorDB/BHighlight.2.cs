@@ -118,7 +118,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -148,7 +148,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return vResults;
         }
@@ -273,7 +273,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -355,7 +355,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -438,7 +438,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -472,7 +472,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ShareBll.ReturnApiInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }

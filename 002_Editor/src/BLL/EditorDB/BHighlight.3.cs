@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                 {
 
                     //报错直接返回上一层
-                    LPlayerFactory.GetPlayer().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Only this flag is shared, and the exception itself is only logged. Other
                     // workers stop at their next check, and after the loop the caller gets a
                     // generic "Copy Fail ! " exception rather than the original one.
@@ -364,7 +364,7 @@ namespace Editor.BLL.EditorDB
                 {
 
                     //报错直接返回上一层
-                    LPlayerFactory.GetPlayer().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
                 ;
@@ -472,7 +472,7 @@ namespace Editor.BLL.EditorDB
                 {
 
                     //报错直接返回上一层
-                    LPlayerFactory.GetPlayer().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -579,7 +579,7 @@ namespace Editor.BLL.EditorDB
                 {
 
                     //报错直接返回上一层
-                    LPlayerFactory.GetPlayer().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -688,7 +688,7 @@ namespace Editor.BLL.EditorDB
                 {
 
                     //报错直接返回上一层
-                    LPlayerFactory.GetPlayer().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });

@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -267,7 +267,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -304,7 +304,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -399,7 +399,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return 0;
             }
         }
@@ -449,7 +449,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -479,7 +479,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -515,7 +515,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -544,7 +544,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录异常
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

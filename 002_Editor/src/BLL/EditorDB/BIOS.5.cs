@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
                         catch (Exception ex)
                         {
                             _TaskResult = false;
-                            EditorDBDebug.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                         finally
                         {
@@ -136,7 +136,7 @@ namespace Editor.BLL.EditorDB
                 // An exception outside the per-item handlers rolls back and reports false instead
                 // of throwing.
                 _DBHelper.Rollback();
-                EditorDBDebug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -233,7 +233,7 @@ namespace Editor.BLL.EditorDB
                                         // A failed item stops this chunk at its next read and
                                         // makes the whole call roll back.
                                         _TaskResult = false;
-                                        EditorDBDebug.Print.Error(ex);
+                                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                                     }
                                     finally
                                     {
@@ -250,7 +250,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Catches failures of the chunk's select itself, outside any single item.
                         _TaskResult = false;
-                        EditorDBDebug.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
                 #endregion
@@ -285,7 +285,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorDBDebug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -380,7 +380,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorDBDebug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -473,7 +473,7 @@ namespace Editor.BLL.EditorDB
                                     catch (Exception ex)
                                     {
                                         _TaskResult = false;
-                                        EditorDBDebug.Print.Error(ex);
+                                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                                     }
                                     finally
                                     {
@@ -487,7 +487,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         _TaskResult = false;
-                        EditorDBDebug.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
 
@@ -520,7 +520,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorDBDebug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -621,7 +621,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorDBDebug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -718,7 +718,7 @@ namespace Editor.BLL.EditorDB
                                     catch (Exception ex)
                                     {
                                         _TaskResult = false;
-                                        EditorDBDebug.Print.Error(ex);
+                                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                                     }
                                     finally
                                     {
@@ -732,7 +732,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         _TaskResult = false;
-                        EditorDBDebug.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
                 #endregion
@@ -757,7 +757,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorDBDebug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -873,7 +873,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorDBDebug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -2,6 +2,7 @@ using App.Logging;
 using Editor.BLL.Factory;
 using Editor.Domain;
 using Editor.Domain.Common;
+using CommEnum = Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;

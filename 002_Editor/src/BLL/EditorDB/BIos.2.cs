@@ -190,7 +190,7 @@ namespace Editor.BLL.EditorDB
             {
                 // This is the only sign of failure. Callers cannot tell a complete mapping from a
                 // partial one.
-                MainLog.GetInstance().Print.Error(err);
+                App.Logging.LogContext.GetLogger().Print.Error(err);
             }
         }
 
@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A failure here is logged and swallowed, and the fields assigned before it stay
                 // assigned.
-                MainLog.GetInstance().Print.Error(err);
+                App.Logging.LogContext.GetLogger().Print.Error(err);
             }
         }
         #endregion

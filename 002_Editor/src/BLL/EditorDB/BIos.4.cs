@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -162,7 +162,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -222,7 +222,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -403,7 +403,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _ValidationResultList;
         }
@@ -438,7 +438,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -464,7 +464,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -545,7 +545,7 @@ namespace Editor.BLL.EditorDB
                 // An exception anywhere in the run rolls back the whole transaction, logs the
                 // error, and reports false.
                 _DBHelper.Rollback();
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -639,7 +639,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -734,7 +734,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                PublicHelper.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

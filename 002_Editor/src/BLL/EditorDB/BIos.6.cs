@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The error is logged and the whole result becomes false; later rows then stop
                     // at the result check instead of being processed.
-                    Editor.Common.EContext.App.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Editor.Common.EContext.App.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -465,7 +465,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Editor.Common.EContext.App.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -638,7 +638,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The error is logged and the result becomes false, and processing stops at
                     // the first row read afterwards.
-                    Editor.Common.EContext.App.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

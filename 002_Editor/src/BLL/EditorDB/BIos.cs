@@ -32,7 +32,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			// Any failure, including a null aList, is logged and answered with -1.
 			return -1;
 		}
@@ -55,7 +55,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return -1;
 		}
 	}
@@ -70,7 +70,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return -1;
 		}
 	}
@@ -97,7 +97,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return -1;
 		}
 	}
@@ -113,7 +113,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return -1;
 		}
 	}
@@ -147,7 +147,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return -1;
 		}
 	}
@@ -166,7 +166,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return -1;
 		}
 	}
@@ -204,7 +204,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return null;
 		}
 	}
@@ -223,7 +223,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return 0;
 		}
 	}
@@ -253,7 +253,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return null;
 		}
 	}
@@ -269,7 +269,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 			return null;
 		}
 	}
@@ -293,7 +293,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 
@@ -313,7 +313,7 @@ public partial class BIos
 		}
 		catch (Exception ex)
 		{
-			LoggerHelper.GetLogger().Print.Error(ex);
+			App.Logging.LogContext.GetLogger().Print.Error(ex);
 		}
 	}
 }

@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #region 表格用方法
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return list;
@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null means the command could not be built, for example because
                 // aRecordReportFilter was null. Callers must check for it.
                 return null;
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -334,7 +334,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -410,7 +410,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -446,7 +446,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -552,7 +552,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -592,7 +592,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppServices.LogContext.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }

@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                FactorySender.GetManager().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                FactorySender.GetManager().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                FactorySender.GetManager().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                FactorySender.GetManager().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

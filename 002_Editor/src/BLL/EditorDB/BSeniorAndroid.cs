@@ -115,7 +115,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any failure is logged and swallowed. The caller gets whatever rList held at that
                 // point, which is empty because rows are added only after the sort completes.
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return rList;
         }
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -308,7 +308,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error("获取列表错误！", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("获取列表错误！", ex);
                 return null;
             }
         }
@@ -394,7 +394,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -437,7 +437,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -546,7 +546,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -632,7 +632,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -665,7 +665,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -702,7 +702,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -737,7 +737,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -860,7 +860,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        BelrofenGlobal.CurrentClass.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         // A failure in one column's validator is logged, and the other columns
                         // still run.
                         needBreak = true;
@@ -869,7 +869,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -983,7 +983,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BelrofenGlobal.CurrentClass.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
             {                
                 // Errors are logged through the UI log client and not rethrown, so a single bad
                 // row does not stop the batch.
-                UiInit.LogClient.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return b_stauts_replace;
         }
@@ -442,7 +442,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                UiInit.LogClient.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
 
             }
             return b_status_insert;

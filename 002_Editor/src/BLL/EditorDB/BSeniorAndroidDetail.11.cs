@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                XLogSys.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -343,7 +343,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception ends the loop; changes made to earlier columns stay on the object,
                 // and the result so far is returned.
-                XLogSys.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -536,7 +536,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // Logged only; columns cleared before the exception stay cleared on the object.
-                XLogSys.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -657,7 +657,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                XLogSys.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

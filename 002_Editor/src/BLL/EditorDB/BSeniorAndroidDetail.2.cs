@@ -374,7 +374,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception is logged here and not rethrown, so the caller cannot tell a full
                 // fill from a partial one. Setters that ran before the failing column have already
                 // changed the model, and the rest keep their previous values.
-                global::AppRuntime.Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -105,7 +105,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
         #endregion
@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
                 // Any failure is logged and the list built so far is returned. Because that list
                 // is only filled after sorting, a failure yields an empty list, never a partial
                 // one.
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
 
             return aResult;
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -250,7 +250,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -281,7 +281,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -312,7 +312,7 @@ namespace Editor.BLL.EditorDB
             {
                 // This failure is logged under a fixed error code, unlike the other methods in
                 // this class.
-                BLLWX.C().Print.Error("EBLL00000005", e);
+                App.Logging.LogContext.GetLogger().Print.Error("EBLL00000005", e);
                 return null;
             }
         }
@@ -379,7 +379,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -408,7 +408,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -484,7 +484,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWX.C().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }

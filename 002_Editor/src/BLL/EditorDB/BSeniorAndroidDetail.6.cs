@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -136,7 +136,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -181,7 +181,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -344,7 +344,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -389,7 +389,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -440,7 +440,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -586,7 +586,7 @@ namespace Editor.BLL.EditorDB
                 // Exceptions from any chunk surface here as an AggregateException from
                 // Parallel.ForEach, and the whole transaction is rolled back.
                 _DBHelper.Rollback();
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -760,7 +760,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -914,7 +914,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogContext.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -1057,7 +1057,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
                 // This path logs a fixed message with the exception, unlike the other batch edits.
-                LogContext.Instance().Print.Error("追踪参数批量编辑失败", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("追踪参数批量编辑失败", ex);
                 return false;
             }
             finally

@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogFactory.GetLog().Print.Error("", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("", ex);
                 return false;
             }
         }
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
                 // AggregateException and lands here. The whole transaction is rolled back, so no
                 // item from any batch is kept.
                 aDBHelper.Rollback();
-                LogFactory.GetLog().Print.Error("", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("", ex);
                 return false;
             }
             finally
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogFactory.GetLog().Print.Error("", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("", ex);
                 return false;
             }
         }
@@ -340,7 +340,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 aDBHelper.Rollback();
-                LogFactory.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -461,7 +461,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 aDBHelper.Rollback();
-                LogFactory.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -549,7 +549,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogFactory.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -678,7 +678,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 aDBHelper.Rollback();
-                LogFactory.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -779,7 +779,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogFactory.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

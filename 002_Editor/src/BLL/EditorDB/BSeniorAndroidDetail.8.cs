@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                SystemEnvironment.CommunicationAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SystemEnvironment.CommunicationAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -205,7 +205,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SystemEnvironment.CommunicationAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                SystemEnvironment.CommunicationAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -343,7 +343,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                SystemEnvironment.CommunicationAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -413,7 +413,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _TargetDBHelper.Rollback();
-                SystemEnvironment.CommunicationAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -451,7 +451,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SystemEnvironment.CommunicationAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -150,7 +150,7 @@ private static bool ParentPaste_Cut_SameKey(TaskCommand aComm, DbConnection aCon
 			}
 			catch (Exception ex)
 			{
-				ConBase.JFNQLaw().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}
@@ -224,7 +224,7 @@ private static bool ParentPaste_Copy_SameKey(TaskCommand aComm, DbConnection aCo
 			}
 			catch (Exception ex)
 			{
-				ConBase.JFNQLaw().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}
@@ -380,7 +380,7 @@ public static bool ParentPaste_Copy_DiffKey(TaskCommand aComm,DBKey aTargetKey,D
 			}
 			catch (Exception ex)
 			{
-				ConBase.JFNQLaw().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}
@@ -520,7 +520,7 @@ public static AdvEditResult URLEdit(TaskCommand aComm,DBKey aKey,List<long> aSel
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				ConBase.JFNQLaw().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_EditResult.Result = false;
 				return _EditResult;
 			}
@@ -610,7 +610,7 @@ public static bool URLEditFun(MSeniorAndroidDetail aSource,URLEditModel aModel)
 			}
 			catch (Exception ex)
 			{
-				ConBase.JFNQLaw().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return _Changed;
@@ -791,7 +791,7 @@ public static AdvEditResult WordReplace(TaskCommand aComm,DBKey aKey,List<long> 
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				ConBase.JFNQLaw().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_EditResult.Result = false;
 				return _EditResult;
 			}

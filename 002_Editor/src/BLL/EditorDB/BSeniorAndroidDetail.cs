@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 // -1 marks a failure, so it is distinct from 0, which means the statement ran but
                 // matched no rows.
                 return -1;
@@ -79,7 +79,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return -1;
             }
         }
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return -1;
             }
         }
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return -1;
             }
         }
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return -1;
             }
         }
@@ -190,12 +190,12 @@ namespace Editor.BLL.EditorDB
                 {
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere lWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, MSeniorAndroidDetailColumn.UUID, aIndexs[0]);
+                        SqlWhere lWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndexs[0]);
                         aWheres.Add(lWhere);
                     }
                     else
                     {
-                        SqlWhere lWhere = fDal.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetailColumn.UUID, aIndexs);
+                        SqlWhere lWhere = fDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         aWheres.Add(lWhere);
                     }
                 }
@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return -1;
             }
         }
@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
                 // A single key always produces exactly one equality condition on UUID.
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 {
-                    SqlWhere lWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, MSeniorAndroidDetailColumn.UUID, aIndex);
+                    SqlWhere lWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndex);
                     aWheres.Add(lWhere);
                 }
                 DbCommand lCommand = fDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
@@ -237,7 +237,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return -1;
             }
         }
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere lWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, MSeniorAndroidDetailColumn.UUID, aUUID);
+                SqlWhere lWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID);
                 aWheres.Add(lWhere);
 
                 List<MSeniorAndroidDetail> lList = new List<MSeniorAndroidDetail>();
@@ -285,7 +285,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return null;
             }
         }
@@ -303,12 +303,12 @@ namespace Editor.BLL.EditorDB
             {
                 // Only the count expression is selected, so the scalar is the number of matching
                 // rows. A failure also returns 0, which looks the same as an empty result.
-                DbCommand lCommand = fDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = SelectCountConstant.SELECT_COUNT });
+                DbCommand lCommand = fDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "count(*) as Total" });
                 return MyConvert.ToInt(fDal.ExecuteScalar(lCommand));
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return 0;
             }
         }
@@ -345,7 +345,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 // null means failure. When nothing matches, the result is an empty list, not null.
                 return null;
             }
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
                 return null;
             }
         }
@@ -405,7 +405,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
             }
         }
 
@@ -432,7 +432,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception lEx)
             {
-                ExceptionLogin3IO.Print.Error(lEx);
+                App.Logging.LogContext.GetLogger().Print.Error(lEx);
             }
         }
     }

@@ -308,7 +308,7 @@ namespace Editor.BLL.EditorDB
 				// reader not positioned on a row, or a setter that throws. Fields already assigned
 				// keep their new values, later ones keep their old values, and the caller gets no
 				// signal that the copy was partial.
-				Log.Instance().Print.Error(e);
+				App.Logging.LogContext.GetLogger().Print.Error(e);
 			}
 		}
 	}

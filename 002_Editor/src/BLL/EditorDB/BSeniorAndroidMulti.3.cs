@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ObjectFactory.GetHelper().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

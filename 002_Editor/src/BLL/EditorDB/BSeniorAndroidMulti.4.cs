@@ -360,7 +360,7 @@ namespace Editor.BLL.EditorDB
                 // Every failure, including one thrown by a property setter, is logged and
                 // swallowed, never rethrown. Fields copied before the failing name stay changed on
                 // aSource, so the record can be left partly updated.
-                GlobalMiddleware.Instance().Print.Error(aError);
+                App.Logging.LogContext.GetLogger().Print.Error(aError);
             }
         }
     }

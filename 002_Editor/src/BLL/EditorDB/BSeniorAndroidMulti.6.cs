@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB {
             } catch (Exception ex) {
                 // Errors are logged and clear TaskResult so the other tasks sharing it stop;
                 // earlier rows stay updated.
-                UMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 TaskResult = false;
             }
         }
@@ -332,7 +332,7 @@ namespace Editor.BLL.EditorDB {
             } catch (Exception ex) {
                 // Any failure is logged and clears TaskResult, so later calls sharing the flag
                 // return at once; rows already written stay written.
-                UMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 TaskResult = false;
             }
         }

@@ -155,7 +155,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Stops the remaining rows and every later call on this worker.
                     _TaskResult = false;
                 }
@@ -317,7 +317,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -503,7 +503,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

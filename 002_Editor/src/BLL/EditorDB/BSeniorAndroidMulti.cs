@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On any failure, the rows gathered so far are returned. Because rows are added
                 // only after the sort, that is normally an empty list.
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return idList;
         }
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Callers get null rather than a command when building fails and must check for
                 // it.
                 return null;
@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(Editor.Langs.Lang.SystemErrorGetModelByID, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Editor.Langs.Lang.SystemErrorGetModelByID, ex);
                 return null;
             }
         }
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -352,7 +352,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -450,7 +450,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -482,7 +482,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -505,7 +505,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -545,7 +545,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -563,7 +563,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -587,7 +587,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -774,7 +774,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // On an exception, the results collected before the failure are still returned.
-                LogService.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }

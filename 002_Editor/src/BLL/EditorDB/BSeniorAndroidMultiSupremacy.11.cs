@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ep)
             {
-                SLogHelper.Print.Error(ep);
+                App.Logging.LogContext.GetLogger().Print.Error(ep);
             }
             return result;
         }
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception, including one thrown from a worker, rolls back the transaction
                 // and reports failure.
-                _DBHelper.Rollback(); SLogHelper.Print.Error(e);
+                _DBHelper.Rollback(); App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
             }
             finally

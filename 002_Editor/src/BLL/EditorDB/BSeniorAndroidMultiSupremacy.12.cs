@@ -190,7 +190,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SDKHelper.Helper.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return hasEdited;
         }
@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception ex)
                         {
-                            SDKHelper.Helper.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                             _DBHelper.Rollback();
                             return;
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        SDKHelper.Helper.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                         _DBHelper.Rollback();
                         return;
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                SDKHelper.Helper.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -295,7 +295,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception is logged and the method returns what it had so far. Columns
                 // already changed before the failure stay changed on aSource.
-                global::Editor.BLL.IBLLFactory.GetSingleBLL().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return _Result;
         }
@@ -397,7 +397,7 @@ namespace Editor.BLL.EditorDB
                 // An exception thrown by a worker reaches this point after Parallel.ForEach
                 // finishes, and the whole transaction is rolled back.
                 _DBHelper.Rollback();
-                global::Editor.BLL.IBLLFactory.GetSingleBLL().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -479,7 +479,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and swallowed, and images replaced before the failure stay
                 // replaced on aSource.
-                global::Editor.BLL.IBLLFactory.GetSingleBLL().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return _Result;
         }
@@ -567,7 +567,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                global::Editor.BLL.IBLLFactory.GetSingleBLL().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception xe)
             {
-                BAppEnv.GetInstance().Print.Error(xe);
+                App.Logging.LogContext.GetLogger().Print.Error(xe);
             }
             // True means at least one selected column was rewritten; false also covers an
             // exception, in which case columns rewritten before the throw stay changed on aSource.
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 prdhelper.Rollback();
-                BAppEnv.GetInstance().Print.Error("全部校验出现异常", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("全部校验出现异常", ex);
             }
             finally
             {
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BAppEnv.GetInstance().Print.Error("弹窗更新错误", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("弹窗更新错误", ex);
                 return false;
             }
         }
@@ -336,7 +336,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BAppEnv.GetInstance().Print.Error("大杀器上传异常： ", e);
+                App.Logging.LogContext.GetLogger().Print.Error("大杀器上传异常： ", e);
                 return false;
             }
         }

@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception ex)
 				{
-					UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191468), ex);
+					App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191468), ex);
 					this._TaskResult = false;
 				}
 			}
@@ -387,7 +387,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception ex)
 				{
-					UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191550), ex);
+					App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191550), ex);
 					this._TaskResult = false;
 				}
 			}
@@ -480,7 +480,7 @@ namespace Editor.BLL.EditorDB
 				{
 					// Failure clears _TaskResult. Because ReadGroups tests it on every row, a
 					// failed batch stops further copying.
-					UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+					App.Logging.LogContext.GetLogger().Print.Error(ex);
 					this._TaskResult = false;
 				}
 			}
@@ -659,7 +659,7 @@ namespace Editor.BLL.EditorDB
 				{
 					// Logs without a message and clears _TaskResult, which other batches check
 					// before they start.
-					UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+					App.Logging.LogContext.GetLogger().Print.Error(ex);
 					this._TaskResult = false;
 				}
 			}

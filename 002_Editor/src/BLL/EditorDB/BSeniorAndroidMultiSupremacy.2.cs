@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
                 // Swallowing here means a bad row does not stop the caller's read loop; a failure
                 // is visible only in the log, and the fields set before the failing column keep
                 // their new values.
-                AppLogger.GetInstance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 // ignore
             }
         }

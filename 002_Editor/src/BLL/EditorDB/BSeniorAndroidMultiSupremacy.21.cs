@@ -268,7 +268,7 @@ namespace Editor.BLL.EditorDB
                         // The error is logged and the whole run is marked failed. The other
                         // workers see the flag at their next check and stop. Rows already saved
                         // are not rolled back.
-                        ThisAddIn.GlobalSet.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 });
@@ -281,7 +281,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A failure while resolving the ids or starting the workers is logged and reported
                 // as false.
-                ThisAddIn.GlobalSet.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -498,7 +498,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        ThisAddIn.GlobalSet.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 });
@@ -508,7 +508,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ThisAddIn.GlobalSet.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -719,7 +719,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ThisAddIn.GlobalSet.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -281,7 +281,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    SystemConfig.GetConfig().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -379,7 +379,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    SystemConfig.GetConfig().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                 }
             });
             #endregion

@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and not rethrown, so the caller carries on with aSource
                 // possibly only partly reset.
-                Common.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
                 // Errors are logged and swallowed, so callers cannot tell a failed edit from a
                 // successful one by the return, and must not rely on an exception to abort a
                 // larger operation.
-                StaticData.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 	}

@@ -56,7 +56,7 @@ aSource.ImageLibRelationsBak = aSource.ImageLibRelations;
             {
                 // Errors are logged and swallowed, so a failed backup leaves some Bak fields
                 // updated and others not.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -99,7 +99,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
             {
                 // Errors are logged and swallowed, so a failed restore can leave the model partly
                 // restored.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -148,7 +148,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // On any exception the error is logged and the caller still gets a list, never null,
             // possibly empty.
@@ -187,7 +187,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error((ex));
+                App.Logging.LogContext.GetLogger().Print.Error((ex));
                 return null;
             }
         }
@@ -223,7 +223,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error((ex));
+                App.Logging.LogContext.GetLogger().Print.Error((ex));
                 return null;
             }
         }
@@ -255,7 +255,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error((ex));
+                App.Logging.LogContext.GetLogger().Print.Error((ex));
                 // Null here means an error was logged, while an empty input gives an empty list.
                 return null;
             }
@@ -286,7 +286,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error("根据ID获取单个实体", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("根据ID获取单个实体", ex);
                 // Null means either no row or an error. The log is the only way to tell which.
                 return null;
             }
@@ -371,7 +371,7 @@ grid.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyCon
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error((ex));
+                App.Logging.LogContext.GetLogger().Print.Error((ex));
                 // Returns null on error, unlike the empty list returned for no input.
                 return null;
             }
@@ -407,7 +407,7 @@ grid.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyCon
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error((ex));
+                App.Logging.LogContext.GetLogger().Print.Error((ex));
                 return null;
             }
         }

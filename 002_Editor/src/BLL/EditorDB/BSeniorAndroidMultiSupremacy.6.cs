@@ -130,7 +130,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged only. The callback may have received some rows before the
                 // failure.
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -280,7 +280,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Failure is reported as null, the same as a missing row.
                 return null;
             }
@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -471,7 +471,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -547,7 +547,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -640,7 +640,7 @@ namespace Editor.BLL.EditorDB
                             // signal that reaches the code after the parallel loop, and it causes
                             // a rollback.
                             _TaskResult = false;
-                            Logger.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                     }
                 });
@@ -661,7 +661,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -786,7 +786,7 @@ namespace Editor.BLL.EditorDB
                         catch (Exception ex)
                         {
                             _TaskResult = false;
-                            Logger.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                     }
                 });
@@ -804,7 +804,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

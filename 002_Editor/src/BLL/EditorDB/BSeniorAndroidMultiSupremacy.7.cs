@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception ex)
 					{
-						LogFactory.GetDefault().Print.Error(ex);
+						App.Logging.LogContext.GetLogger().Print.Error(ex);
 						_TaskResult = false;
 					}
 					finally
@@ -211,7 +211,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				LogFactory.GetDefault().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -404,7 +404,7 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception ex)
 					{
-						LogFactory.GetDefault().Print.Error(ex);
+						App.Logging.LogContext.GetLogger().Print.Error(ex);
 						_TaskResult = false;
 					}
 					finally
@@ -426,7 +426,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				LogFactory.GetDefault().Print.Error("安卓高级复用批量添加Js参数异常：", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("安卓高级复用批量添加Js参数异常：", ex);
 				return false;
 			}
 			finally
@@ -517,7 +517,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogFactory.GetDefault().Print.Error("安卓高级复用添加Js参数异常：", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("安卓高级复用添加Js参数异常：", ex);
 				return false;
 			}
 		}
@@ -655,7 +655,7 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception ex)
 					{
-						LogFactory.GetDefault().Print.Error(ex);
+						App.Logging.LogContext.GetLogger().Print.Error(ex);
 						_TaskResult = false;
 					}
 					finally
@@ -676,7 +676,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				LogFactory.GetDefault().Print.Error("安卓高级复用批量删除Js参数异常：", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("安卓高级复用批量删除Js参数异常：", ex);
 				return false;
 			}
 			finally
@@ -755,7 +755,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogFactory.GetDefault().Print.Error("安卓高级复用添加Js参数异常：", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("安卓高级复用添加Js参数异常：", ex);
 				return false;
 			}
 		}
@@ -854,7 +854,7 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception ex)
 					{
-						LogFactory.GetDefault().Print.Error(ex);
+						App.Logging.LogContext.GetLogger().Print.Error(ex);
 						_TaskResult = false;
 					}
 					finally
@@ -878,7 +878,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				LogFactory.GetDefault().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally

@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
 				// Any exception rolls back the whole batch. The grid index and tree status are
 				// left uncommitted.
 				_DBHelper.Rollback();
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// Errors are logged and reported as false. The caller that owns the transaction
 				// decides whether to roll back.
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -346,7 +346,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}
@@ -414,7 +414,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -516,7 +516,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}
@@ -559,7 +559,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}

@@ -50,7 +50,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return -1;
             }
         }
@@ -72,7 +72,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return -1;
             }
         }
@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return -1;
             }
         }
@@ -111,7 +111,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return -1;
             }
         }
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return -1;
             }
         }
@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return -1;
             }
         }
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return -1;
             }
         }
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return null;
             }
         }
@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return 0;
             }
         }
@@ -261,7 +261,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return null;
             }
         }
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
                 return null;
             }
         }
@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
             }
         }
 
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception tErr)
             {
-                BLogger.GetInstance().Print.Error(tErr);
+                App.Logging.LogContext.GetLogger().Print.Error(tErr);
             }
         }
 

@@ -54,7 +54,7 @@ public partial class BSeniorArticleDetail
             catch (Exception ex)
             {
                 // Any exception is logged and swallowed; the record may be left partly reset.
-                JwAop.GetPro().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -215,7 +215,7 @@ public partial class BSeniorArticleDetail
             {
                 // A failure partway through the loop is logged and swallowed, leaving the fields
                 // before it already copied.
-                JwAop.GetPro().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -252,7 +252,7 @@ public partial class BSeniorArticleDetail
             }
             catch (Exception ex)
             {
-                JwAop.GetPro().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -290,7 +290,7 @@ public partial class BSeniorArticleDetail
             {
                 // Exceptions are logged and swallowed, so a failed restore can leave some fields
                 // restored and others not.
-                JwAop.GetPro().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

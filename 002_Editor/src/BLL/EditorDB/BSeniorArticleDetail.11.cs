@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ee)
             {
-                Editor.Domain.Config.EditorConfig.CreatLogger.Print.Error(ee);
+                App.Logging.LogContext.GetLogger().Print.Error(ee);
             }
         }
         #endregion
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ee)
             {
-                Editor.Domain.Config.EditorConfig.CreatLogger.Print.Error(ee);
+                App.Logging.LogContext.GetLogger().Print.Error(ee);
             }
         }
 
@@ -190,7 +190,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ee)
             {
-                Editor.Domain.Config.EditorConfig.CreatLogger.Print.Error(ee);
+                App.Logging.LogContext.GetLogger().Print.Error(ee);
             }
         }
 
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorConfig.CreatLogger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Any failure marks the whole task as failed, which makes every later batch return
                 // at its first check.
                 _TaskResult = false;
@@ -428,7 +428,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorConfig.CreatLogger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Any failure marks the whole task as failed, and later batches then stop early.
                 _TaskResult = false;
             }

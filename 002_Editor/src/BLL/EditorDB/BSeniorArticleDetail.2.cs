@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorAPI.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                             // A failed batch is rolled back and logged, and the loop goes on with
                             // the next batch. Batches already committed stay in place.
                             _DBHelper.Rollback();
-                            EditorAPI.Instance.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                         // The count advances even after a failure, so a batch that fails is never
                         // retried.
@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorAPI.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorAPI.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally { _DBHelper.ReleaseWriter(); }
@@ -242,7 +242,7 @@ namespace Editor.BLL.EditorDB
                         _TaskDBHelper.Rollback();
                         _TreeStatus.Rollback();
                         _Handle.Err(pieceIndexs.Count);
-                        EditorAPI.Instance.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                     handledRowCount += pieceIndexs.Count;
                 }
@@ -308,7 +308,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorAPI.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally { _DBHelper.ReleaseWriter(); }
@@ -357,7 +357,7 @@ namespace Editor.BLL.EditorDB
                         _TaskDBHelper.Rollback();
                         _TreeStatus.Rollback();
                         _Handle.Err(pieceIndexs.Count);
-                        EditorAPI.Instance.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                     handledRowCount += pieceIndexs.Count;
                 }
@@ -420,7 +420,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorAPI.Instance.Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(194282), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(194282), ex);
                 return false;
             }
             finally { _DBHelper.ReleaseWriter();}
@@ -531,7 +531,7 @@ namespace Editor.BLL.EditorDB
                         _TaskDBHelper.Rollback();
                         _TreeStatus.Rollback();
                         _Handle.Err(pieceIndexs.Count);
-                        EditorAPI.Instance.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                     handledRowCount += pieceIndexs.Count;
                 }
@@ -569,7 +569,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch(Exception ex)
                 {
-                    EditorAPI.Instance.Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(190944), ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(190944), ex);
                     return false;
                 }
             }
@@ -624,7 +624,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorAPI.Instance.Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(194348), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(194348), ex);
                 return false;
             }
             finally { _DBHelper.ReleaseWriter();}
@@ -660,7 +660,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch(Exception ex)
                 {
-                    EditorAPI.Instance.Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(190944), ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(190944), ex);
                     return false;
                 }
             }
@@ -765,7 +765,7 @@ namespace Editor.BLL.EditorDB
                         _TaskDBHelper.Rollback();
                         _TreeStatus.Rollback();
                         _Handle.Err(pieceIndexs.Count);
-                        EditorAPI.Instance.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                     handledRowCount += pieceIndexs.Count;
                 }
@@ -815,7 +815,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorAPI.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally { _DBHelper.ReleaseWriter(); }
@@ -1086,7 +1086,7 @@ namespace Editor.BLL.EditorDB
                     _TaskDBHelper.Rollback();
                     _TreeStatus.Rollback();
                     _Handle.Err(pieceIndexs.Count);
-                    EditorAPI.Instance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                 }
             }
             #endregion

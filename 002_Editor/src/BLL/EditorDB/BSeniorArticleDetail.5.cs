@@ -193,7 +193,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                SysLogger.Instance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                SysLogger.Instance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
 
                 _EditResult.Result = false;
                 return _EditResult;
@@ -449,7 +449,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is swallowed. Columns already changed stay changed on the object,
                 // and the return value reports whether any column changed before the failure.
-                SysLogger.Instance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return result;
         }
@@ -634,7 +634,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                SysLogger.Instance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
 
                 _EditResult.Result = false;
                 return _EditResult;
@@ -792,7 +792,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is swallowed. Changes already made to earlier columns stay on the
                 // object and are reported through the return value.
-                SysLogger.Instance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return result;
         }
@@ -942,7 +942,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                SysLogger.Instance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
 
                 _EditResult.Result = false;
                 return _EditResult;

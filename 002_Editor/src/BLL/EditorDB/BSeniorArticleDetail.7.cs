@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and swallowed. Edits made to the model before it are
                 // kept, and the result says whether any field changed.
-                Editor.Domain.Common.CommHelper.SystemLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -387,7 +387,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.Domain.Common.CommHelper.SystemLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.Common.CommHelper.SystemLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -573,7 +573,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.Domain.Common.CommHelper.SystemLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -638,7 +638,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.Common.CommHelper.SystemLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _Result;
         }
@@ -745,7 +745,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
                 // The error is logged and not rethrown. The caller only sees the progress report.
-                Editor.Domain.Common.CommHelper.SystemLog.Print.Error("检查基础参数:", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("检查基础参数:", ex);
             }
             finally
             {

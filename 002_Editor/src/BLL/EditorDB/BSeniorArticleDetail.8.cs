@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error("BSeniorArticleDetail:ConvCPSAllArtical:Error", e);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorArticleDetail:ConvCPSAllArtical:Error", e);
                 return false;
             }
         }
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and swallowed, so the caller gets no sign that tracking was
                 // not updated.
-                ELogHelper.GetClass().Print.Error("BSeniorArticleDetail:UpdateTrackPara:Error", e);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorArticleDetail:UpdateTrackPara:Error", e);
             }
         }
         #endregion
@@ -133,7 +133,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 // -1 on any error, including a null list. Rows written before the failure are not
                 // rolled back by this method.
                 return -1;
@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return -1;
             }
         }
@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 // -1 marks an error, so it is distinct from 0 rows deleted.
                 return -1;
             }
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return -1;
             }
         }
@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return -1;
             }
         }
@@ -261,7 +261,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return -1;
             }
         }
@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return -1;
             }
         }
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -345,7 +345,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 // Returning 0 on error cannot be told apart from a real count of zero.
                 return 0;
             }
@@ -378,7 +378,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -394,7 +394,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 // Null is returned on error.
                 return null;
             }
@@ -423,7 +423,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                ELogHelper.GetClass().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
 

@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors go to the shared message printer instead of the caller, so the caller
                 // never learns that reading the row failed.
-                Msgr.GetInstance().Print.Error(aError);
+                App.Logging.LogContext.GetLogger().Print.Error(aError);
             }
         }
     }

@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return reList;
         }
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error("GetModelByID", e);
+                App.Logging.LogContext.GetLogger().Print.Error("GetModelByID", e);
                 return null;
             }
         }
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -422,7 +422,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -558,7 +558,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -626,7 +626,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
         /// <summary>
@@ -653,7 +653,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
         /// <summary>
@@ -681,7 +681,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -702,7 +702,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -726,7 +726,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
         #endregion
@@ -860,7 +860,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                JW_SeniorArticleDetail.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
 
             // Exceptions are logged and the results gathered so far are still returned, so a

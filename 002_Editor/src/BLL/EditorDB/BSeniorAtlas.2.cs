@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 // Errors go only to the log; the method returns normally either way.
-                Logger.Instance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
         
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
             {
                 // As in ReaderToModel, a failure part way through leaves the earlier defaults set
                 // and is only logged.
-                Logger.Instance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
     }

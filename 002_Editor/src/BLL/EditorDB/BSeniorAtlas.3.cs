@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged, not rethrown, so callers cannot tell a failed copy from a
                 // successful one.
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }// Edit_end
 
@@ -256,7 +256,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return result;
@@ -402,7 +402,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Failure returns null, so callers must check for null before executing the
                 // command.
                 return null;
@@ -444,7 +444,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Unlike GridLoadData, a failure here returns null rather than an empty list. An
                 // empty list means the query ran and matched nothing.
                 return null;

@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(("Editor_BSeniorAtlas.GetModelByID.Exception")/*_防混淆_*/, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(("Editor_BSeniorAtlas.GetModelByID.Exception")/*_防混淆_*/, ex);
                 return null;
             }
         }
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -348,7 +348,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -389,7 +389,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -408,7 +408,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -433,7 +433,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -453,7 +453,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -555,7 +555,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // If validation throws, the error is logged and the results gathered up to that point
             // are returned, so a partial list can look like a pass.
@@ -583,7 +583,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -606,7 +606,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -678,7 +678,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                ConfigProvider.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

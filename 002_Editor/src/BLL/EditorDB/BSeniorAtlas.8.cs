@@ -85,7 +85,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.Commit(); if (aData.NeedBackup) { _GridAgent.Commit(); }
                 _TreeStatus.Commit(); _EditResult.Result = true; return _EditResult;
             }
-            catch (Exception ex) { _DBHelper.Rollback(); AppLog.Instance().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
+            catch (Exception ex) { _DBHelper.Rollback(); App.Logging.LogContext.GetLogger().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
             finally { _DBHelper.ReleaseWriter(); }
         }
         /// <summary>
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
             }
-            catch (Exception ex) { AppLog.Instance().Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             // If an exception is thrown part way through, fields already changed stay changed, and
             // the value returned reflects the fields changed before the exception.
             return _Result;
@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.Commit(); if (aData.NeedBackup) { _GridAgent.Commit(); }
                 _TreeStatus.Commit(); _EditResult.Result = true; return _EditResult;
             }
-            catch (Exception ex) { _DBHelper.Rollback(); AppLog.Instance().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
+            catch (Exception ex) { _DBHelper.Rollback(); App.Logging.LogContext.GetLogger().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
             finally { _DBHelper.ReleaseWriter(); }
         }
         /// <summary>
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
             }
-            catch (Exception ex) { AppLog.Instance().Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             // A record whose selected fields were all empty already returns false and is not
             // rewritten.
             return _Result;
@@ -329,7 +329,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.Commit(); if (aData.NeedBackup) { _GridAgent.Commit(); }
                 _TreeStatus.Commit(); _EditResult.Result = true; return _EditResult;
             }
-            catch (Exception ex) { _DBHelper.Rollback(); AppLog.Instance().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
+            catch (Exception ex) { _DBHelper.Rollback(); App.Logging.LogContext.GetLogger().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
             finally { _DBHelper.ReleaseWriter(); }
         }
         /// <summary>
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
             }
-            catch (Exception ex) { AppLog.Instance().Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             // An exception keeps the changes already made to earlier fields, and the method
             // returns the result recorded up to that point.
             return _Result;
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
                 // Tree status is committed only after the database commit.
                 _DBHelper.Commit(); _TreeStatus.Commit(); _EditResult.Result = true; return _EditResult;
             }
-            catch (Exception ex) { _DBHelper.Rollback(); AppLog.Instance().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
+            catch (Exception ex) { _DBHelper.Rollback(); App.Logging.LogContext.GetLogger().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
             finally { _DBHelper.ReleaseWriter(); }
         }
         /// <summary>
@@ -480,7 +480,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
             }
-            catch (Exception ex) { AppLog.Instance().Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             return _Result;
         }
         #endregion
@@ -544,7 +544,7 @@ namespace Editor.BLL.EditorDB
                 // Tree status is committed only after the database commit.
                 _DBHelper.Commit(); _TreeStatus.Commit(); _EditResult.Result = true; return _EditResult;
             }
-            catch (Exception ex) { _DBHelper.Rollback(); AppLog.Instance().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
+            catch (Exception ex) { _DBHelper.Rollback(); App.Logging.LogContext.GetLogger().Print.Error(ex); _EditResult.Result = false; return _EditResult; }
             finally { _DBHelper.ReleaseWriter(); }
         }
         /// <summary>
@@ -574,7 +574,7 @@ namespace Editor.BLL.EditorDB
                 }
 
             }
-            catch (Exception ex) { AppLog.Instance().Print.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             // True only when the helper returned a new target URL.
             return _Result;
         }

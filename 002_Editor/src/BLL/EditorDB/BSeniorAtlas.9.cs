@@ -156,7 +156,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back the whole batch. No row update is kept, and the queued
                 // group refreshes are never committed.
                 _DBHelper.Rollback();
-                Current.Instance.Print.Error(LanguageConfig.DefaultErrorException, aE);
+                App.Logging.LogContext.GetLogger().Print.Error(LanguageConfig.DefaultErrorException, aE);
             }
             finally
             {
@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aE)
             {
-                Current.Instance.Print.Error(LanguageConfig.DefaultErrorException, aE);
+                App.Logging.LogContext.GetLogger().Print.Error(LanguageConfig.DefaultErrorException, aE);
                 // A failure counts as "unchanged", so the caller skips the row instead of writing
                 // it.
                 return false;
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aE)
             {
-                Current.Instance.Print.Error(LanguageConfig.DefaultErrorException, aE);
+                App.Logging.LogContext.GetLogger().Print.Error(LanguageConfig.DefaultErrorException, aE);
             }
         }
         #endregion

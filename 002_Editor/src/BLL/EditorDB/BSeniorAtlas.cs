@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // -1 marks failure, so callers must test for a negative result, not just for 0.
                 return -1;
             }
@@ -77,7 +77,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -193,7 +193,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -222,7 +222,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // 0 is returned on error as well, so a failed count looks the same as an empty
                 // table.
                 return 0;
@@ -319,7 +319,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -335,7 +335,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CMain.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

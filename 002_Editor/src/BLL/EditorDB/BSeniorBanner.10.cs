@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception e)
             {
-                Log.GetLog().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _TaskResult = false;
             }
             return false;

@@ -29,7 +29,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 // -1 keeps a failure apart from a valid result of 0 affected rows; the exception
                 // is logged, not rethrown.
                 return -1;
@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return -1;
             }
         }
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return -1;
             }
         }
@@ -155,7 +155,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return null;
             }
         }
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 // 0 is returned on failure as well, which reads the same as an empty match.
                 return 0;
             }
@@ -219,7 +219,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return null;
             }
         }
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 // Null also stands for an exception here.
                 return null;
             }
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return;
             }
         }
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception er)
             {
-                Prilarix.Common.PubFlag.Log.Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return;
             }
         }

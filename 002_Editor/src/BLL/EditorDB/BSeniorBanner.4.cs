@@ -247,7 +247,7 @@ namespace Editor.BLL.EditorDB
             {
                 // This is the only error path. Callers cannot tell a failed fill from a successful
                 // one, so anything that must know should check the model afterwards.
-                Program.Engine.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

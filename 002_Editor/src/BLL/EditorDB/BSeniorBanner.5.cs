@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB {
             } catch (Exception ex) {
                 // Errors are logged and not rethrown, so the caller cannot tell a failed reset
                 // from a successful one. A null banner is also ignored silently.
-                LogFactory.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB {
                 // A failure part-way through the loop is logged and swallowed. Columns earlier in
                 // the list are already copied and later ones are not, so the target can be left
                 // half-updated.
-                LogFactory.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -257,7 +257,7 @@ namespace Editor.BLL.EditorDB {
             } catch (Exception ex) {
                 // Errors are logged and swallowed. An exception part-way through leaves some *Bak
                 // fields updated and others not.
-                LogFactory.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    GetLogger().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    GetLogger().Print.Error(EditorResourcesKey.ExceptionsOccur, ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(EditorResourcesKey.ExceptionsOccur, ex);
                     _TaskResult = false;
                 }
             }
@@ -501,7 +501,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    GetLogger().Print.Error(EditorResourcesKey.ExceptionsOccur, ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(EditorResourcesKey.ExceptionsOccur, ex);
                     _TaskResult = false;
                 }
             }

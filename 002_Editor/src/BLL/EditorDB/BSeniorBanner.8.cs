@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // A failure stops only the current batch. The flag then ends the outer loop,
                     // and rows already written in earlier batches are not undone here.
-                    Ioc.Log.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Ioc.Log.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Ioc.Log.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -475,7 +475,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Ioc.Log.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

@@ -205,7 +205,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogInstance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -425,7 +425,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogInstance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -673,7 +673,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogInstance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

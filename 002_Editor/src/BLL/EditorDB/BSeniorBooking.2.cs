@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception during the batch rolls back all row updates made so far, so the
                 // batch applies either fully or not at all.
                 dBHelper.Rollback();
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191038), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191038), ex);
             }
             finally
             {
@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191060), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191060), ex);
                 // On an exception the row counts as unchanged, but fields rewritten before the
                 // exception stay changed on the in-memory model.
                 return false;
@@ -306,7 +306,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191114), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(191114), ex);
             }
         }
 
@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
             finally
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
             finally
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
             finally
@@ -413,7 +413,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
             finally
@@ -436,7 +436,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
             finally
@@ -476,7 +476,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
             finally
@@ -504,7 +504,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
             finally
@@ -549,7 +549,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
             finally
@@ -582,7 +582,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return 0;
             }
             finally
@@ -616,7 +616,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
             finally
@@ -644,7 +644,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
             finally
@@ -671,7 +671,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {
@@ -701,7 +701,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {

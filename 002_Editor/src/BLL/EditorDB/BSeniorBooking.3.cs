@@ -267,7 +267,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// Any failure is only logged, so the caller gets back a partly filled model and no
 				// exception; a caller that needs a complete row has to check the fields itself.
-				JLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 	}

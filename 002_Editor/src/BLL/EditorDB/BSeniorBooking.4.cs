@@ -69,7 +69,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exc) 
             {
-                ULoggerFactory.GetInstance().Print.Error(exc);
+                App.Logging.LogContext.GetLogger().Print.Error(exc);
             }
         }
         #endregion
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exc)
             {
-                ULoggerFactory.GetInstance().Print.Error(exc);
+                App.Logging.LogContext.GetLogger().Print.Error(exc);
             }
         }
         #endregion

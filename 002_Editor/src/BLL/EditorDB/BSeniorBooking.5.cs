@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
 				{
 					// Clearing _TaskResult stops the remaining chunks. Rows already written in
 					// this chunk are not undone here.
-					BasicSet.GetInstance().Print.Error("修改导读", e);
+					App.Logging.LogContext.GetLogger().Print.Error("修改导读", e);
 					_TaskResult = false;
 				}
 
@@ -244,7 +244,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception e)
 				{
-					BasicSet.GetInstance().Print.Error(e);
+					App.Logging.LogContext.GetLogger().Print.Error(e);
 					_TaskResult = false;
 				}
 
@@ -331,7 +331,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception e)
 				{
-					BasicSet.GetInstance().Print.Error(e);
+					App.Logging.LogContext.GetLogger().Print.Error(e);
 					_TaskResult = false;
 				}
 			}
@@ -422,7 +422,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception e)
 				{
-					BasicSet.GetInstance().Print.Error(e);
+					App.Logging.LogContext.GetLogger().Print.Error(e);
 					_TaskResult = false;
 				}
 			}

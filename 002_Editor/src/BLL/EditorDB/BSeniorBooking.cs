@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged, not thrown. The grid always receives a list, which is empty
                 // if loading failed before the copy.
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return aResult;
         }
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Returns null on failure. Callers must check before executing.
                 return null;
             }
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null means the query failed. An empty list means it ran and matched nothing.
                 return null;
             }
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error("根据ID获得对象", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("根据ID获得对象", ex);
             }
             return null;
         }
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -470,7 +470,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -501,7 +501,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -528,7 +528,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -549,7 +549,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -569,7 +569,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -589,7 +589,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -777,7 +777,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A failure during validation is logged, and whatever results were collected are
                 // still returned.
-                ClientGlobal.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }

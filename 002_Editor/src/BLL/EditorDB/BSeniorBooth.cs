@@ -83,7 +83,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                App.CurApp.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                App.CurApp.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

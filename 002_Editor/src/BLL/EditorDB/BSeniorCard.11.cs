@@ -181,7 +181,7 @@ namespace Editor.BLL.EditorDB
                 // Errors are logged and swallowed; the caller cannot tell a failed run from a
                 // successful one.
                 _DBHelper.Rollback();
-                SysLogger.DataStation_FxLog.GetInstance().Print.Error("注入全局参数异常，类名：BSeniorCard，方法名 CheckPara", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("注入全局参数异常，类名：BSeniorCard，方法名 CheckPara", ex);
             }
             finally
             {
@@ -257,7 +257,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLogger.DataStation_FxLog.GetInstance().Print.Error("RepDataFormUrl方法异常", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("RepDataFormUrl方法异常", ex);
                 // Any exception counts as "nothing changed", so the card is skipped rather than
                 // aborting the whole transaction in CheckPara.
                 return false;
@@ -291,7 +291,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and swallowed, so aModel may be left with only
                 // SetTrackPara applied if ConvTrackPara fails.
-                SysLogger.DataStation_FxLog.GetInstance().Print.Error("轨迹参数处理，类名：BSeniorCard，方法名 UpdateTrackPara", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("轨迹参数处理，类名：BSeniorCard，方法名 UpdateTrackPara", ex);
             }
         }
     }

@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any failure logs the error and clears _TaskResult; later calls that share the
                 // flag then return at once.
-                MLocalHost.Logger().Print.Error(CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(194682), wc);
+                App.Logging.LogContext.GetLogger().Print.Error(CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(194682), wc);
                 _TaskResult = false;
             }
         }
@@ -412,7 +412,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A failure logs the error and clears the shared _TaskResult, which stops this and
                 // later batches at their first check.
-                MLocalHost.Logger().Print.Error(wc);
+                App.Logging.LogContext.GetLogger().Print.Error(wc);
                 _TaskResult = false;
             }
         }

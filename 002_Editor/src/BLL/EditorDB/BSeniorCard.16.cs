@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSDK.Default.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Any exception ends the whole loop and marks the run as failed. Rows already
                 // updated stay updated.
                 _TaskResult = false;

@@ -176,7 +176,7 @@ case JW_SeniorCard._ConstsSeniorCard.LastUpdateTime: aTargetModel.SqlSetLastUpda
                 // Every failure is logged and swallowed, so the caller cannot tell a full fill
                 // from a partial one. Setters that ran before the failing column keep their
                 // values, and the rest of the model stays as it was.
-                GMapSem.classes.GlobalMapSDKs.GetGlobalSDK().Print.Error(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
             }
         }
     }

@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Loger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -285,7 +285,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Failures are logged and swallowed, so the caller gets no signal that the copy
                 // was partial or did not happen.
-                Loger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

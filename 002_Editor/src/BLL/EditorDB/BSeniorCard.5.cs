@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Any error is logged and null is returned, so callers cannot tell a missing card
                 // from a failed read.
                 return null;
@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -205,7 +205,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -248,7 +248,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
             {
                 //程序错误 -> 事务回滚
                 _DBHelper.Rollback();
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -418,7 +418,7 @@ namespace Editor.BLL.EditorDB
             {
                 //程序错误 -> 事务回滚
                 _DBHelper.Rollback();
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -557,7 +557,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				Instance.Print.Error("为高级卡片添加记录参采用的参数出现异常：", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("为高级卡片添加记录参采用的参数出现异常：", ex);
 				return false;
 			}
 			finally
@@ -611,7 +611,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				Instance.Print.Error("高级卡片添加点击追踪参数的时候出现异常：", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("高级卡片添加点击追踪参数的时候出现异常：", ex);
 				return false;
 			}
 		}
@@ -720,7 +720,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				Instance.Print.Error("为高级卡片删除记录参采用的参数出现异常：", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("为高级卡片删除记录参采用的参数出现异常：", ex);
 				return false;
 			}
 			finally

@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -371,7 +371,7 @@ namespace Editor.BLL.EditorDB
                         // Failure in any chunk marks the whole run as failed, so the outer
                         // transaction is rolled back. Other chunks still finish their own loops.
                         _TaskResult = false;
-                        Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
 
@@ -392,7 +392,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -472,7 +472,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and swallowed. Fields edited before it stay changed on
                 // aSource, and the return value reports whether any of them changed.
-                Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _Update;
         }
@@ -595,7 +595,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         _TaskResult = false;
-                        Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
 
@@ -614,7 +614,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -659,7 +659,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _Update;
         }
@@ -885,7 +885,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         _TaskResult = false;
-                        Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
 
@@ -910,7 +910,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Prilarix.Control.Manager.ControlManager.jw().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Logging here rather than rethrowing means one bad field does not abort the card.
                 // The caller still gets the flag computed so far.
-                UILHelper.CurrentUIL.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return IsUpdateValue;
@@ -317,7 +317,7 @@ WHERE SID = @SID", new { SID = item });
                 // Rolling back here undoes every card written so far by any worker. A failure on
                 // one card cancels the whole run.
                 _DBHelper.Rollback();
-                UILHelper.CurrentUIL.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 _EditResult.Result = false;
                 return _EditResult;
@@ -524,7 +524,7 @@ WHERE SID = @SID", new { SID = item });
             {
                 // Logged rather than rethrown, so the caller decides from the returned flag
                 // whether to write the card.
-                UILHelper.CurrentUIL.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return IsUpdateValue;
@@ -648,7 +648,7 @@ WHERE SID = @SID", new { SID = item });
             {
                 // One failing card rolls back every card in the run.
                 _DBHelper.Rollback();
-                UILHelper.CurrentUIL.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 _EditResult.Result = false;
                 return _EditResult;

@@ -155,10 +155,10 @@ namespace Editor.BLL.EditorDB {
                     // One id uses an equality condition on UUID; two or more use a contain
                     // condition over the whole list.
                     if (aIndexs.Count == 1) {
-                        SqlWhere vTempWhere = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, Result.UUID, aIndexs[0]);
+                        SqlWhere vTempWhere = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndexs[0]);
                         vWheres.Add(vTempWhere);
                     } else {
-                        SqlWhere vTempWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, Result.UUID, aIndexs);
+                        SqlWhere vTempWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aIndexs);
                         vWheres.Add(vTempWhere);
                     }
                 }
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB {
             try {
                 List<SqlWhere> vWheres = new List<SqlWhere>();
                 // Matches a single UUID; the result is 0 when no row has that id.
-                SqlWhere vTempWhere = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, Result.UUID, aIndex);
+                SqlWhere vTempWhere = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "UUID", aIndex);
                 vWheres.Add(vTempWhere);
 
                 DbCommand vComm = _SeniorCard.GetUpdateCommand(aConn, vWheres, new string[] { aValueColumn });
@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB {
         public static MSeniorCard GetByIndex(DbConnection aConn, long aUUID, params SqlColumn[] aColumns) {
             try {
                 List<SqlWhere> vWheres = new List<SqlWhere>();
-                SqlWhere vWhere = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, Result.UUID, aUUID);
+                SqlWhere vWhere = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUID);
                 vWheres.Add(vWhere);
 
                 List<MSeniorCard> vResList = new List<MSeniorCard>();

@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The error is logged and the flag stops the rest of the batch; SuccessCount
                     // still holds the rows saved before the failure.
-                    jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -371,7 +371,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (System.Exception ex)
                 {
-                    jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -559,7 +559,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (System.Exception ex)
                 {
-                    jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

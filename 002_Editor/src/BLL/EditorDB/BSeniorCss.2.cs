@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and swallowed. The caller always sees a normal return,
                 // even when the defaults were only partly applied.
-                FreeLogHelper.GetInstance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
 
@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
             {
                 // If one assignment throws, the fields assigned before it keep their new values
                 // and the rest are skipped. aSource can be left partly updated.
-                FreeLogHelper.GetInstance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
 
@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB
             {
                 // As in the other methods, a failure is only logged. Fields already assigned
                 // before it stay changed.
-                FreeLogHelper.GetInstance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
 
@@ -250,7 +250,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exception)
             {
-                FreeLogHelper.GetInstance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
 

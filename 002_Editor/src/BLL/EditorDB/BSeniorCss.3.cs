@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    NLogHelper.GetInstance().Print.Error("BSeniorCss.TaskLocalErrorStatus", ex);
+                    App.Logging.LogContext.GetLogger().Print.Error("BSeniorCss.TaskLocalErrorStatus", ex);
                     // A failed batch clears _TaskResult, so every later call on this instance
                     // returns at the entry check.
                     _TaskResult = false;
@@ -367,7 +367,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    NLogHelper.GetInstance().Print.Error("BSeniorCss.TaskLocalErrorStatus", ex);
+                    App.Logging.LogContext.GetLogger().Print.Error("BSeniorCss.TaskLocalErrorStatus", ex);
                     // A failed batch clears _TaskResult, so later calls on this instance return at
                     // once.
                     _TaskResult = false;
@@ -518,7 +518,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    NLogHelper.GetInstance().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // A failure clears _TaskResult, so later calls on this instance insert
                     // nothing.
                     _TaskResult = false;
@@ -656,7 +656,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    NLogHelper.GetInstance().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // A failure clears _TaskResult, so later calls on this instance restore
                     // nothing.
                     _TaskResult = false;

@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubData.Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
                 return false;
             }
@@ -367,7 +367,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubData.Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
                 return false;
             }

@@ -203,7 +203,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    MyTools.GetLogger().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Any exception ends this batch and, through _TaskResult, the batches that
                     // follow. Rows written before the exception stay written.
                     _TaskResult = false;
@@ -422,7 +422,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    MyTools.GetLogger().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Any exception ends this batch and, through _TaskResult, the batches that
                     // follow. Rows written before the exception stay written.
                     _TaskResult = false;

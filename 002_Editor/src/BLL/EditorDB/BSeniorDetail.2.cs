@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                          }
                          catch (Exception _e)
                          {
-                             CommonFactory.Common.Print.Error(_e);
+                             App.Logging.LogContext.GetLogger().Print.Error(_e);
                              _TaskResult = false;
                          }
                          finally
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                CommonFactory.Common.Print.Error(_e);
+                App.Logging.LogContext.GetLogger().Print.Error(_e);
 
                 _EditResult.Result = false;
 
@@ -267,7 +267,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _e)
             {
-                CommonFactory.Common.Print.Error(_e);
+                App.Logging.LogContext.GetLogger().Print.Error(_e);
             }
             return _Result;
         }
@@ -362,7 +362,7 @@ namespace Editor.BLL.EditorDB
                          }
                          catch (Exception _e)
                          {
-                             CommonFactory.Common.Print.Error(_e);
+                             App.Logging.LogContext.GetLogger().Print.Error(_e);
                              _TaskResult = false;
                          }
                          finally
@@ -408,7 +408,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                CommonFactory.Common.Print.Error(_e);
+                App.Logging.LogContext.GetLogger().Print.Error(_e);
 
                 _EditResult.Result = false;
 
@@ -602,7 +602,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _e)
             {
-                CommonFactory.Common.Print.Error(_e);
+                App.Logging.LogContext.GetLogger().Print.Error(_e);
             }
             return _Result;
         }

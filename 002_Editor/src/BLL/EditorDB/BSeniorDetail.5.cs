@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The error is only printed to the log. Execution then returns normally with the
                 // model in whatever state it reached.
-                Pro.Common.CreateObj.GetComonObj().Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
             }
 
             #endregion

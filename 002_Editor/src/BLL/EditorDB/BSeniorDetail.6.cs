@@ -51,7 +51,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are only logged. If an exception stops this part way, the record is left
                 // with some defaults set and some not.
-                BllUti.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -285,7 +285,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BllUti.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A failure part way leaves some fields backed up and others not, so a comparison
                 // made afterwards can show a mix of old and new values.
-                BllUti.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubFacade.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    PubFacade.Instance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                 }
             }
         }
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    PubFacade.Instance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                 }
             }
         }
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    PubFacade.Instance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                 }
             }
         }
@@ -365,7 +365,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    PubFacade.Instance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // A failure clears the shared result flag, so every batch that has not started
                     // returns at once and the rows it covers are left as they are.
                     _TaskResult = false;

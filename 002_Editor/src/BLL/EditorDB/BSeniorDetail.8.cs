@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogManager.LogManager.Instance.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.LogManager.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Rethrowing with "throw ex" resets the stack trace; the original trace is only in
                 // the log entry above.
                 throw ex;
@@ -526,7 +526,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogManager.LogManager.Instance.Print.Error(EncryptedText.Get(198762), ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(EncryptedText.Get(198762), ex);
                     _TaskResult = false;
                 }
             }
@@ -547,7 +547,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.LogManager.Instance.Print.Error(EncryptedText.Get(198814), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(EncryptedText.Get(198814), ex);
                 throw ex;
             }
         }
@@ -742,7 +742,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogManager.LogManager.Instance.Print.Error(EncryptedText.Get(198814), ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(EncryptedText.Get(198814), ex);
                     _TaskResult = false;
                 }
             }
@@ -765,7 +765,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogManager.LogManager.Instance.Print.Error(EncryptedText.Get(198814), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(EncryptedText.Get(198814), ex);
                 throw ex;
             }
         }

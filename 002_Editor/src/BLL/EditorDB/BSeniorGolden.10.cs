@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB {
                     }
                 }
             } catch (Exception ex) {
-                Debuger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // The exception is logged and swallowed. The caller sees the failure only through
                 // _TaskResult.
                 _TaskResult = false;
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB {
                     }
                 }
             } catch (Exception ex) {
-                Debuger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
 			{
 			// On an exception the fields cleared so far stay cleared, and the method still reports
 			// whether any changed.
-			LogFactory.GetInstance().Print.Error(eb);
+			App.Logging.LogContext.GetLogger().Print.Error(eb);
 			}
 			return ed;
 			}
@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
 			{
 			_DBHelper.Rollback();
 			
-			LogFactory.GetInstance().Print.Error(ec);
+			App.Logging.LogContext.GetLogger().Print.Error(ec);
 			
 			_EditResult.Result = false;
 			return _EditResult;

@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
 				// Any exception, including one thrown from inside Parallel.ForEach, rolls back
 				// every update in the batch.
 				_DBHelper.Rollback();
-				LogPrint.g().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_EditResult.Result = false;
 				return _EditResult;
 			}
@@ -410,7 +410,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				LogPrint.g().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 			return result;
 		}

@@ -143,7 +143,7 @@ case EditorColumns.SubpathUrl33:
             }
             catch (Exception e)
             {
-                Editor.DAL.ConfigHelper.GetInstance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return result;
         }
@@ -297,7 +297,7 @@ EditorColumns.TargetUrl, EditorColumns.SubpathUrl11, EditorColumns.SubpathUrl12,
                 // Any exception, including one from the reader or an update, rolls back every row
                 // changed in this pass.
                 db.Rollback();
-                Editor.DAL.ConfigHelper.GetInstance().Print.Error("BSeniorGolden:CheckPara check error!", e);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorGolden:CheckPara check error!", e);
             }
             finally
             {
@@ -434,7 +434,7 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl33:
             }
             catch (Exception e)
             {
-                Editor.DAL.ConfigHelper.GetInstance().Print.Error("JW_SeniorGolden:CheckModel error!", e);
+                App.Logging.LogContext.GetLogger().Print.Error("JW_SeniorGolden:CheckModel error!", e);
                 return false;
             }
         }
@@ -459,7 +459,7 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl33:
             }
             catch (Exception e)
             {
-                Editor.DAL.ConfigHelper.GetInstance().Print.Error("BSeniorGolden:UpdateTrackPara error!", e);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorGolden:UpdateTrackPara error!", e);
             }
         }
 
@@ -489,7 +489,7 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl33:
             }
             catch (Exception e)
             {
-                Editor.DAL.ConfigHelper.GetInstance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return -1;
             }
         }
@@ -519,7 +519,7 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl33:
             }
             catch (Exception e)
             {
-                Editor.DAL.ConfigHelper.GetInstance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return -1;
             }
         }

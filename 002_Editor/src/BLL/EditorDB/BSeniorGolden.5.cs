@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -69,7 +69,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -217,7 +217,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // An error returns 0, which looks the same as a condition that matches no rows.
                 return 0;
             }
@@ -248,7 +248,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Callers must handle null here as well as an empty list.
                 return null;
             }
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null is returned on error, and it may also be the scalar result itself.
                 return null;
             }
@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions thrown inside aCallback are also caught and logged here, so they
                 // never reach the caller.
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -318,7 +318,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MLogManager.GetMain().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

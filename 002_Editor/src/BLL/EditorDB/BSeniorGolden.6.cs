@@ -389,7 +389,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// This is the only error path for both branches. The failure is only written to
 				// the log, and nothing is rethrown.
-				CLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
     }

@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// Exceptions are logged and swallowed, so callers get no signal that the defaults
 				// were only partly applied.
-				Pro.Common.Easy.PrintHelper.Instance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 	}

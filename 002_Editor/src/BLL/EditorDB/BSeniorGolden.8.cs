@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// The full exception object is passed to the logger, so the type and stack trace
 				// are kept and only the message is not shown to the caller.
-				LogContext.GetLogger().Print.Error((object)aException);
+				LogContext.GetLogger().Print.Error(aException);
 			}
 		}
 	}

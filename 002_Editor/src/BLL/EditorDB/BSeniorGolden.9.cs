@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetLogService().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -429,7 +429,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetLogService().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -603,7 +603,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetLogService().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

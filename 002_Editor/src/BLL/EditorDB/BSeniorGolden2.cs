@@ -327,7 +327,7 @@ namespace Editor.BLL.EditorDB
             catch(Exception ex)
             {
                 // Errors are logged and swallowed, so the caller only sees the returned flag.
-                EditorHelper.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return IsUpdate;
         }
@@ -509,7 +509,7 @@ namespace Editor.BLL.EditorDB
                 // An exception from any chunk surfaces here as an aggregate and discards the whole
                 // transaction.
                 _DBHelper.Rollback();
-                EditorHelper.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
                 // caller only sees Result = false.
                 _DBHelper.Rollback();
                 _EditResult.Result = false;
-                CLogger.gGetDevLogger().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return _EditResult;
             }
             finally
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                CLogger.gGetDevLogger().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return _Edited;
         }
@@ -398,7 +398,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                CLogger.gGetDevLogger().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return _Edited;
         }

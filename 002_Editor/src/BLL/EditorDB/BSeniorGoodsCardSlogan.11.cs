@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                 // AggregateException. It ends here with a rollback, a log entry and a false
                 // result.
                 _DBHelper.Rollback();
-                Ioc.Default.Logger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
                 // An exception is logged and not rethrown. Fields cleared before it stay cleared
                 // on the clone, and the true or false found so far is returned, so the caller may
                 // still write that partial edit.
-                Ioc.Default.Logger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _hasFind;
         }
@@ -386,7 +386,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Ioc.Default.Logger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -581,7 +581,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is logged and swallowed. Fields already edited stay changed on the
                 // clone, and the flag found so far is returned to the caller.
-                Ioc.Default.Logger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _hasFind;
         }

@@ -175,7 +175,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Any failure marks the whole run failed. Rows already written in this batch
                     // are not touched here.
-                    LogFactory.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(192234), e);
+                    App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(192234), e);
                     _TaskResult = false;
                 }
             }
@@ -285,7 +285,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    LogFactory.GetLogger().Print.Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _TaskResult = false;
                 }
             }
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogFactory.GetLogger().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -491,7 +491,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogFactory.GetLogger().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
             {
                 // aComm is non-null here, since the guard above returns before anything can throw.
                 aComm.IsCancel = true;
-                Tasking.PubAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 aComm.IsCancel = true;
-                Tasking.PubAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
 
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 aComm.IsCancel = true;
-                Tasking.PubAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -486,7 +486,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 aComm.IsCancel = true;
-                Tasking.PubAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -589,7 +589,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 aComm.IsCancel = true;
-                Tasking.PubAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -738,7 +738,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 aComm.IsCancel = true;
-                Tasking.PubAgent.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// The error is logged and swallowed. Callers that need to know whether the copy
 				// succeeded have to check the model themselves.
-				Debug.Print.Error(tE);
+				App.Logging.LogContext.GetLogger().Print.Error(tE);
             }
         }
 

@@ -31,7 +31,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception aE)
 			{
-				Prilarix.Common.ALog.GetInstance().Print.Error(aE);
+				App.Logging.LogContext.GetLogger().Print.Error(aE);
 			}
 		}
 	}

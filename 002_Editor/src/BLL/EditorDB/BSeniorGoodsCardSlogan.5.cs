@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -112,7 +112,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return rslt;
         }
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -261,7 +261,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null is reserved for failure, which lets callers distinguish a failed read from
                 // an empty one.
                 return null;
@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error("通过【条件】获取信息", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("通过【条件】获取信息", ex);
                 return null;
             }
         }
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -457,7 +457,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -565,7 +565,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Dm.ExceptionLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }

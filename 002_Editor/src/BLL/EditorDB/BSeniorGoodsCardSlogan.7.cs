@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
                 // logged, not rethrown.
                 _DBHelper.Rollback();
 
-                IocHelper.Singleton.Print.Error("删除Parameter时发生错误", err);
+                App.Logging.LogContext.GetLogger().Print.Error("删除Parameter时发生错误", err);
 
                 return false;
             }
@@ -248,7 +248,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On an exception the method returns false. Any columns already rewritten before
                 // the error stay changed on the model.
-                IocHelper.Singleton.Print.Error("发生了错误.", err);
+                App.Logging.LogContext.GetLogger().Print.Error("发生了错误.", err);
                 return false;
             }
         }
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                IocHelper.Singleton.Print.Error(err);
+                App.Logging.LogContext.GetLogger().Print.Error(err);
 
                 return false;
             }
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                IocHelper.Singleton.Print.Error(err);
+                App.Logging.LogContext.GetLogger().Print.Error(err);
 
                 return false;
             }
@@ -531,7 +531,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and turned into false. The caller's _TaskResult then makes the
                 // outer method roll back.
-                IocHelper.Singleton.Print.Error(err);
+                App.Logging.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
 
@@ -634,7 +634,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                IocHelper.Singleton.Print.Error(err);
+                App.Logging.LogContext.GetLogger().Print.Error(err);
 
                 return false;
             }
@@ -744,7 +744,7 @@ namespace Editor.BLL.EditorDB
             {
                 // As in ParentRestore, the exception is logged and reported as false so that the
                 // batch owner can roll back.
-                IocHelper.Singleton.Print.Error(err);
+                App.Logging.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }

@@ -135,7 +135,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any failure is logged and reported as false. Rows already written stay as they
                 // are unless the caller's transaction rolls them back.
-                UBase.CatchLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.CatchLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.CatchLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -437,7 +437,7 @@ namespace Editor.BLL.EditorDB
 				// On any exception the whole transaction is rolled back, and the writer is
 				// released in finally on every path.
 				_DBHelper.Rollback();
-				UBase.CatchLog().Print.Error(e);
+				App.Logging.LogContext.GetLogger().Print.Error(e);
 				_EditResult.Result=false;
 				return _EditResult;
 			}finally{
@@ -500,7 +500,7 @@ namespace Editor.BLL.EditorDB
 			}catch(Exception e){
 				// An exception is logged, and whatever changes were already applied to aSource are
 				// still reported through _Result.
-				UBase.CatchLog().Print.Error(e);
+				App.Logging.LogContext.GetLogger().Print.Error(e);
 			}
 			return _Result;
 		}
@@ -775,7 +775,7 @@ _GridAgent.UpdateBackup(CommDefine.EDataType.SeniorGoodsCardSlogan,_Source.UUID,
 
 			}catch(Exception e){
 				_DBHelper.Rollback();
-				UBase.CatchLog().Print.Error(e);
+				App.Logging.LogContext.GetLogger().Print.Error(e);
 				_EditResult.Result=false;
 				return _EditResult;
 			}finally{

@@ -375,7 +375,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is logged and not rethrown. Fields already changed before the
                 // failure stay changed on grid, and the return value reflects them.
-                AppFactory.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return result;
@@ -489,7 +489,7 @@ namespace Editor.BLL.EditorDB
                 // not rethrown.
                 _DBHelper.Rollback();
 
-                AppFactory.GetInstance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
 
                 _EditResult.Result = false;
 
@@ -721,7 +721,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is logged and swallowed. Fields cleared before it stay cleared on
                 // grid, and the result reflects them.
-                AppFactory.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return result;

@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
             {
                 //程序出错
                 _DBHelper.Rollback();
-                EditorLogTrackingManager.Instance.Print.Error(LogKeySet.Editor.HelperCheckError, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(LogKeySet.Editor.HelperCheckError, ex);
             }
             finally
             {
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //程序出错
-                EditorLogTrackingManager.Instance.Print.Error(LogKeySet.Editor.SetTrackParaError, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(LogKeySet.Editor.SetTrackParaError, ex);
             }
         }
 
@@ -346,7 +346,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //程序出错
-                EditorLogTrackingManager.Instance.Print.Error(LogKeySet.Editor.EditTrackParamstrError, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(LogKeySet.Editor.EditTrackParamstrError, ex);
                 // Any columns already rewritten stay changed on the model, but the false result
                 // stops the caller from saving them.
                 return false;

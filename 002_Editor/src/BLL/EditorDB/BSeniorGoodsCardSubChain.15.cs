@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                                         // The exception is logged and swallowed so
                                         // Parallel.ForEach finishes normally; the caller learns of
                                         // the failure only through taskResult.
-                                        SysVar.Ins.Print.Error(e);
+                                        App.Logging.LogContext.GetLogger().Print.Error(e);
                                         taskResult = false;
                                     }
 
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     catch (Exception e)
                                     {
-                                        SysVar.Ins.Print.Error(e);
+                                        App.Logging.LogContext.GetLogger().Print.Error(e);
                                         // Logged and swallowed; taskResult carries the failure to
                                         // the caller and stops later chunks.
                                         taskResult = false;

@@ -275,7 +275,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Marks the run as failed locally. The outcome reported to the caller is
                         // still the value returned by TaskHandle.
-                        Logger.Instance.GetLog().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -480,7 +480,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The exception is logged and the batch stops. Records already written
                         // stay written.
-                        Logger.Instance.GetLog().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -682,7 +682,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         // The exception is logged and this batch is abandoned.
-                        Logger.Instance.GetLog().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }
@@ -878,7 +878,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The exception is logged and the batch stops. Copies already inserted
                         // remain.
-                        Logger.Instance.GetLog().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 }

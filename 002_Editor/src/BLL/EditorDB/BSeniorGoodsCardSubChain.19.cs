@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is logged and only the task result flag tells the caller that this
                 // step failed.
-                Program.log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

@@ -191,7 +191,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Logging is the only trace of a failed copy. The exception does not go back to
                 // the caller.
-                Pro.Common.HSRSEditorService.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
 
         }

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is swallowed, so a failure partway leaves the record only partly
                 // reset.
-                LogProvider.GetLogger().Print.Error(value);
+                App.Logging.LogContext.GetLogger().Print.Error(value);
             }
         }
     }

@@ -326,7 +326,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Failures go only to the log, so any diagnosis of a copy that did not apply
                 // starts from this entry.
-                Privonex.Common.LogSign.Logger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
         }

@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return result;
         }
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // Null here means the command could not be built and the error has been logged.
             return null;
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // Null, as opposed to an empty list, tells the caller the query failed.
             return null;
@@ -306,7 +306,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }
@@ -342,7 +342,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(LanguageHelper.GetChnEngValue(190818), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(LanguageHelper.GetChnEngValue(190818), ex);
             }
             return null;
         }
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // Returns null on failure, as GetList does.
             return null;
@@ -463,7 +463,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Factory.Log.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }

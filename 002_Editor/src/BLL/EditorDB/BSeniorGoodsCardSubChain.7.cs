@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                Instance.Print.Error("【高价商品卡父链接追踪链接回填】", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("【高价商品卡父链接追踪链接回填】", ex);
                 return false;
             }
             finally
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Instance.Print.Error("【高价商品卡父链接追踪链接回填】", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("【高价商品卡父链接追踪链接回填】", ex);
                 return false;
             }
         }
@@ -318,7 +318,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                Instance.Print.Error("【高价商品卡父链接追踪链接删除】", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("【高价商品卡父链接追踪链接删除】", ex);
                 return false;
             }
             finally
@@ -379,7 +379,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Instance.Print.Error("【高价商品卡父链接追踪链接删除】", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("【高价商品卡父链接追踪链接删除】", ex);
                 return false;
             }
         }
@@ -477,7 +477,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -580,7 +580,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -657,7 +657,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
                 // one failing chunk lands here and rolls back the work of every chunk.
                 _DBHelper.Rollback();
                 //记录错误日志
-                Process.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -311,7 +311,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录错误日志
-                Process.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -444,7 +444,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录错误日志
-                Process.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -582,7 +582,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
                 //记录错误日志
-                Process.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -642,7 +642,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录错误日志
-                Process.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -825,7 +825,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
                 //记录错误日志
-                Process.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -968,7 +968,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
                 //记录错误日志
-                Process.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exception)
             {
                 _TargetDBHelper.Rollback();
-                OperationManager.Instance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return false;
             }
             finally
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exception)
             {
-                OperationManager.Instance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return false;
             }
         }
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exception)
             {
-                OperationManager.Instance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return false;
             }
         }
@@ -412,7 +412,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exception)
             {
-                OperationManager.Instance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return false;
             }
         }
@@ -581,7 +581,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exception)
             {
-                OperationManager.Instance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return false;
             }
         }
@@ -689,7 +689,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exception)
             {
                 _DBHelper.Rollback();
-                OperationManager.Instance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -779,7 +779,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exception)
             {
-                OperationManager.Instance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
             return _Result;
         }

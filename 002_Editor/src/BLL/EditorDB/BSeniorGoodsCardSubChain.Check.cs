@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On any exception the whole task is marked failed. Updates already executed in
                 // this batch are not undone here.
-                BSeniorGoodsCardSubChain.Log.Print.Error($"{BFactory.Check}：{e.Message}", e);
+                App.Logging.LogContext.GetLogger().Print.Error($"{BFactory.Check}：{e.Message}", e);
                 _TaskResult = false;
             }
         }
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BSeniorGoodsCardSubChain.Log.Print.Error($"{BFactory.Check}：{e.Message}", e);
+                App.Logging.LogContext.GetLogger().Print.Error($"{BFactory.Check}：{e.Message}", e);
                 // Marks the whole task failed, which stops later batches.
                 _TaskResult = false;
             }

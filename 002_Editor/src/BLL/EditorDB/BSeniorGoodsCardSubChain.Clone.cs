@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    BSeniorGoodsCardSubChain.Log.Print.Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _TaskResult = false;
                 }
             }

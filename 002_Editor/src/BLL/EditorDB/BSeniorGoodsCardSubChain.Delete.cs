@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Rows already deleted or restored in this batch stay that way; only the task is
                 // marked failed.
-                BSeniorGoodsCardSubChain.Log.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _TaskResult = false;
             }
         }

@@ -50,7 +50,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 // A null aList also ends here. If a record fails partway through, the count of
                 // rows already written is discarded and -1 is returned.
                 return -1;
@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return -1;
             }
         }
@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return -1;
             }
         }
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return -1;
             }
         }
@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return -1;
             }
         }
@@ -213,7 +213,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return -1;
             }
         }
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return -1;
             }
         }
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return null;
             }
         }
@@ -307,7 +307,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 // A failure returns 0, the same value as a filter that matches nothing.
                 return 0;
             }
@@ -347,7 +347,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return null;
             }
         }
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
                 return null;
             }
         }
@@ -398,7 +398,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors from the query and from the callback are both logged here and not
                 // rethrown, so the caller gets no signal that reading failed or stopped early.
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
             }
         }
 
@@ -421,7 +421,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                LoggerProvider.Instance.Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
             }
         }
     }

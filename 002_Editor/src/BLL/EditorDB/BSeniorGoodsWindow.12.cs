@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
                 // AggregateException by Parallel.ForEach. The whole run is rolled back, including
                 // chunks that had already finished.
                 _DBHelper.Rollback();
-                ClientMgr.GetGlobal().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -425,7 +425,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientMgr.GetGlobal().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             //返回是否经过编辑
             return _IsEdited;
@@ -474,7 +474,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                ClientMgr.GetGlobal().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -541,7 +541,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ClientMgr.GetGlobal().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _IsEdited;
         }
@@ -593,7 +593,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                ClientMgr.GetGlobal().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

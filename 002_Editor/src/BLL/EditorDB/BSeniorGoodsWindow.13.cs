@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch(Exception ex)
 			{
-				BBCLogger.Instance.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
             return resultall;
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
 			catch(Exception err)
 			{
 				dbh.Rollback();
-				BBCLogger.Instance.Print.Error("SeniorGoodsWindow.规.",err);
+				App.Logging.LogContext.GetLogger().Print.Error("SeniorGoodsWindow.规.",err);
 				return;
 			}
 			finally
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(Exception ex)
             {
-                BBCLogger.Instance.Print.Error("SeniorGoodsWindow.",ex);
+                App.Logging.LogContext.GetLogger().Print.Error("SeniorGoodsWindow.",ex);
                 return false;
             }
         }
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
             }
 			catch(Exception ex)
 			{
-				BBCLogger.Instance.Print.Error("UISeniorGoodsWindow.Track.",ex);
+				App.Logging.LogContext.GetLogger().Print.Error("UISeniorGoodsWindow.Track.",ex);
 			}
 		}
 		#endregion

@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Prilarix.Common.Log.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Prilarix.Common.Log.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -337,7 +337,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (System.Exception ex)
                 {
-                    Prilarix.Common.Log.GetInstance().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Marks the whole run as failed, which stops the other batches.
                     _TaskResult = false;
                 }
@@ -796,7 +796,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (System.Exception ex)
                 {
-                    Prilarix.Common.Log.GetInstance().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Marks the run as failed. This method does not check _TaskResult itself.
                     _TaskResult = false;
                 }

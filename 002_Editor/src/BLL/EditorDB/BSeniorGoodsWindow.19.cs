@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex) { BLog.Print.Error(ex); _TaskResult = false; return; }
                 }, aComm);
             }
-            catch (Exception ex) { BLog.Print.Error(ex); aComm.Result = false; return; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); aComm.Result = false; return; }
             finally
             {
                 if (_DBHelper != null)
@@ -475,7 +475,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex) { BLog.Print.Error(ex); _TaskResult = false; return; }
                 }, aComm);
             }
-            catch (Exception ex) { BLog.Print.Error(ex); aComm.Result = false; return; }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); aComm.Result = false; return; }
             finally
             {
                 if (_DBHelper != null)

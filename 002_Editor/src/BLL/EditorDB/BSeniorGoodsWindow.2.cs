@@ -291,7 +291,7 @@ namespace Editor.BLL.EditorDB
 				// Any exception is logged and swallowed, so the caller gets no signal. Setters
 				// that ran before the failure keep their values, and the ones after it never run,
 				// so the model can be left partly filled.
-				LogCenter.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 	}

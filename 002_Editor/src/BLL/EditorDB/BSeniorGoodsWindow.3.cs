@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception e)
 			{
 
-				JWTraceIO.ManagerTraceIO.GetManagerTrace().Print.Error(e);
+				App.Logging.LogContext.GetLogger().Print.Error(e);
 			}
 		}
 		#endregion

@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// This is the only way a failure is reported; the method returns normally
 				// afterwards.
-				DebugLog.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 	}

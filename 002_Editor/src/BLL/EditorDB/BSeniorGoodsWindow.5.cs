@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // On any failure the grid gets whatever rows were added before the exception,
                 // never null.
                 return dySource;
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -256,7 +256,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(StringTable.StringTable.Get(190818), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(StringTable.StringTable.Get(190818), ex);
                 return null;
             }
         }
@@ -342,7 +342,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -371,7 +371,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UBase.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }

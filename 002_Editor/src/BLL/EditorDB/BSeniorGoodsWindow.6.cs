@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception Err)
 			{
-				ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+				App.Logging.LogContext.GetLogger().Print.Error(Err);
 				return null;
 			}
 		}
@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception Err)
 			{
-				ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+				App.Logging.LogContext.GetLogger().Print.Error(Err);
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception Err)
 			{
-				ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+				App.Logging.LogContext.GetLogger().Print.Error(Err);
 			}
 		}
 
@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception Err)
 			{
-				ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+				App.Logging.LogContext.GetLogger().Print.Error(Err);
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Err)
             {
-                ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+                App.Logging.LogContext.GetLogger().Print.Error(Err);
                 return null;
             }
         }
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
             }
 			catch (Exception ex)
 			{
-				ProjectDataCenter.GetAppSharedContext().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -219,7 +219,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Err)
             {
-                ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+                App.Logging.LogContext.GetLogger().Print.Error(Err);
             }
             return ValidationResultList;
         }
@@ -242,7 +242,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception Err)
 			{
-				ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+				App.Logging.LogContext.GetLogger().Print.Error(Err);
 			}
 		}
 
@@ -264,7 +264,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception Err)
 			{
-				ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+				App.Logging.LogContext.GetLogger().Print.Error(Err);
 			}
 		}
 		#endregion
@@ -345,7 +345,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception rolls back the whole batch and returns false after logging.
                 _DBHelper.Rollback();
-                ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+                App.Logging.LogContext.GetLogger().Print.Error(Err);
                 return false;
             }
             finally
@@ -441,7 +441,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception Err)
             {
                 _DBHelper.Rollback();
-                ProjectDataCenter.GetAppSharedContext().Print.Error(Err);
+                App.Logging.LogContext.GetLogger().Print.Error(Err);
                 return false;
             }
             finally
@@ -552,7 +552,7 @@ namespace Editor.BLL.EditorDB
                 // An exception in any chunk rolls back every chunk's changes, and the error is
                 // logged with the AddTrackPara message.
                 _DBHelper.Rollback();
-                ProjectDataCenter.GetAppSharedContext().Print.Error(BLLResource.BSeniorGoodsWindow_AddTrackPara_, Err);
+                App.Logging.LogContext.GetLogger().Print.Error(BLLResource.BSeniorGoodsWindow_AddTrackPara_, Err);
                 return false;
             }
             finally

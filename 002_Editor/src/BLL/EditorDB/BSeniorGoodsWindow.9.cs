@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainContext.GetContext().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainContext.GetContext().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainContext.GetContext().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -374,7 +374,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainContext.GetContext().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -493,7 +493,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                MainContext.GetContext().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -621,7 +621,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainContext.GetContext().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // If an exception is thrown partway through, the columns already edited are kept,
                 // and change reports whether any of them were.
                 return change;

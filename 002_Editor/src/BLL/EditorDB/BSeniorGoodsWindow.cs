@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 // Any failure gives -1, even if some rows were already written. This method opens
                 // no transaction, so those rows stay written.
@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 // Returns -1 on failure. Rows replaced before the failing model stay written.
                 return -1;
@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return -1;
             }
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return -1;
             }
@@ -155,7 +155,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return -1;
             }
@@ -171,20 +171,20 @@ namespace Editor.BLL.EditorDB
                 List<Editor.Domain.SQL.Model.SqlWhere> SelectWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
 
                 #region "索引查询"
-                // Indexes are matched against the JW_SeniorGoodsWindow.FN_BARCODES column.
+                // Indexes are matched against the UUID column.
                 if (aIndexs != null && aIndexs.Count > 0)
                 {
                     // One index uses an equality condition, and several use a single contain
                     // condition. Either way, the list gets at most one condition.
                     if (aIndexs.Count == 1)
                     {
-                        Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsWindow.FN_BARCODES, aIndexs[0]);
+                        Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aIndexs[0]);
 
                         SelectWheres.Add(SelectWhere);
                     }
                     else
                     {
-                        Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsWindow.FN_BARCODES, aIndexs);
+                        Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aIndexs);
 
                         SelectWheres.Add(SelectWhere);
                     }
@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return -1;
             }
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
 
                 #region "索引查询"
                 // This matches the single index against the same column as the list overload.
-                Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsWindow.FN_BARCODES, aIndex);
+                Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aIndex);
 
                 SelectWheres.Add(SelectWhere);
                 #endregion
@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return -1;
             }
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
 
                 #region "索引查询"
                 // The lookup uses the same column as the index-based Update overloads.
-                Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsWindow.FN_BARCODES, aUUID);
+                Editor.Domain.SQL.Model.SqlWhere SelectWhere = iDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aUUID);
 
                 SelectWheres.Add(SelectWhere);
                 #endregion
@@ -287,7 +287,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return null;
             }
@@ -307,7 +307,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 // Returns 0 on failure, which looks the same as an empty table.
                 return 0;
@@ -344,7 +344,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return null;
             }
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return null;
             }
@@ -390,7 +390,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -413,7 +413,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonBLL.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception ex)
 				{
-					PubGlobal.Print.Error(ex);
+					App.Logging.LogContext.GetLogger().Print.Error(ex);
 					_TaskResult = false;
 				}
 			}
@@ -371,7 +371,7 @@ namespace Editor.BLL.EditorDB
 				{
 					// Any failure is logged and clears _TaskResult, so the remaining batches
 					// return early. The batch's earlier rows stay written.
-					PubGlobal.Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(192624), ex);
+					App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(192624), ex);
 					_TaskResult = false;
 				}
 			}
@@ -531,7 +531,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception ex)
 				{
-					PubGlobal.Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(192686), ex);
+					App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(192686), ex);
 					_TaskResult = false;
 				}
 			}

@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
                 catch (Exception ex)
-                { CommonCtrl.IBLL.Print.Error(ex); _TaskResult = false; }
+                { App.Logging.LogContext.GetLogger().Print.Error(ex); _TaskResult = false; }
             }, uuidList);
         }
         #endregion
@@ -150,7 +150,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
                 catch (Exception ex)
-                { CommonCtrl.IBLL.Print.Error(ex); _TaskResult = false; }
+                { App.Logging.LogContext.GetLogger().Print.Error(ex); _TaskResult = false; }
             }, uuidList);
         }
         #endregion
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
                 catch (Exception ex)
-                { CommonCtrl.IBLL.Print.Error(ex); _TaskResult = false; }
+                { App.Logging.LogContext.GetLogger().Print.Error(ex); _TaskResult = false; }
             }, uuidList);
         }
         #endregion
@@ -284,7 +284,7 @@ namespace Editor.BLL.EditorDB
                     }
                 }
                 catch (Exception ex)
-                { CommonCtrl.IBLL.Print.Error(ex); _TaskResult = false; }
+                { App.Logging.LogContext.GetLogger().Print.Error(ex); _TaskResult = false; }
             }, uuidList);
         }
         #endregion

@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Setup failures, such as a null aData, are logged, and the result is returned
                 // with SuccessCount 0.
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return _EditResult;
             }
         }
@@ -427,7 +427,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // A bad pattern or a null aData ends here, with SuccessCount 0.
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return _EditResult;
             }
         }
@@ -625,7 +625,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return _EditResult;
             }
         }
@@ -726,7 +726,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return _EditResult;
             }
         }

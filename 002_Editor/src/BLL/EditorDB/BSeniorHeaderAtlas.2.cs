@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
 				// Any failure is logged and swallowed, so the caller gets no sign of it. The
 				// target model may then be only partly filled, with the columns set before the
 				// failure already written.
-				Echo.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 	}

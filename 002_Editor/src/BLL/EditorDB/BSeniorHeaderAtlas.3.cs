@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and swallowed. Assignments made before the failure stay in
                 // place, so a record can be left partly reset.
-                Logger.GetInstance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
 
@@ -343,7 +343,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Assignments made before the exception are kept, so aSource may be left partly
                 // updated.
-                Logger.GetInstance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
 
@@ -380,7 +380,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exception)
             {
-                Logger.GetInstance().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
     }

@@ -82,13 +82,13 @@ namespace Editor.BLL.EditorDB
                     {
                         // The logging call is started asynchronously so a failing column does not
                         // hold up the other parallel validations.
-                        new Action(() => { Log.Print.Error(ex); }).BeginInvoke(null, null);
+                        new Action(() => { App.Logging.LogContext.GetLogger().Print.Error(ex); }).BeginInvoke(null, null);
                     }
                 });
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return ValidationResultList;
@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                                 else
                                 {
                                     aComm.IsCancel = true;
-                                    Log.Print.Error($"因树表相关影响无法Save Uuid=[{uuid}]");
+                                    App.Logging.LogContext.GetLogger().Print.Error($"因树表相关影响无法Save Uuid=[{uuid}]");
                                 }
                             }
                         }
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -390,7 +390,7 @@ namespace Editor.BLL.EditorDB
                                 else
                                 {
                                     aComm.IsCancel = true;
-                                    Log.Print.Error($"因树表相关影响无法Save Uuid=[{uuid}]");
+                                    App.Logging.LogContext.GetLogger().Print.Error($"因树表相关影响无法Save Uuid=[{uuid}]");
                                 }
                             }
                         }
@@ -414,7 +414,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -516,7 +516,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Log.Print.Error("BSeniorHeaderAtlas AddTrackPara:", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHeaderAtlas AddTrackPara:", ex);
                 return false;
             }
             finally
@@ -564,7 +564,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error("BSeniorHeaderAtlas.ChangeTrackPara:", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHeaderAtlas.ChangeTrackPara:", ex);
                 return false;
             }
         }
@@ -669,7 +669,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Log.Print.Error("BSeniorHeaderAtlas DelTrackPara:", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHeaderAtlas DelTrackPara:", ex);
                 return false;
             }
             finally
@@ -714,7 +714,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error("BSeniorHeaderAtlas.ChangeTrackPara:", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHeaderAtlas.ChangeTrackPara:", ex);
                 return false;
             }
         }
@@ -935,7 +935,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -1064,7 +1064,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

@@ -146,7 +146,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AnyConstruct.GetInstace().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -312,7 +312,7 @@ namespace Editor.BLL.EditorDB
                 // AggregateException once Parallel.ForEach ends, and the whole transaction is
                 // rolled back.
                 _DBHelper.Rollback();
-                AnyConstruct.GetInstace().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AnyConstruct.GetInstace().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                AnyConstruct.GetInstace().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -759,7 +759,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AnyConstruct.GetInstace().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -814,7 +814,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Only exceptions thrown by the chosen handler itself arrive here. They are logged
                 // and turned into false.
-                AnyConstruct.GetInstace().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

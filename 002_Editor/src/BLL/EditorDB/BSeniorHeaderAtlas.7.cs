@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
                 // uncommitted.
                 _DBHelper.Rollback();
                 //记录日志
-                UIApplication.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
                 //记录日志
-                UIApplication.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -377,7 +377,7 @@ namespace Editor.BLL.EditorDB
             {
                 _TargetDBHelper.Rollback();
                 //记录日志
-                UIApplication.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -429,7 +429,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录日志
-                UIApplication.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -554,7 +554,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录日志
-                UIApplication.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             #endregion
@@ -634,7 +634,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //记录日志
-                UIApplication.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             #endregion

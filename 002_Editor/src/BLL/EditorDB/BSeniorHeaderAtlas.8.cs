@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWarpHelper.GetIns().Print.Error(e); return false;
+                App.Logging.LogContext.GetLogger().Print.Error(e); return false;
             }
         }
 
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception e)
                     {
-                        BLLWarpHelper.GetIns().Print.Error(e); _TaskResult = false; return;
+                        App.Logging.LogContext.GetLogger().Print.Error(e); _TaskResult = false; return;
                     }
                     finally
                     {
@@ -404,7 +404,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                BLLWarpHelper.GetIns().Print.Error(e); _EditResult.Result = false; return _EditResult;
+                App.Logging.LogContext.GetLogger().Print.Error(e); _EditResult.Result = false; return _EditResult;
             }
             finally
             {
@@ -468,7 +468,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWarpHelper.GetIns().Print.Error(e); return DataChanged;
+                App.Logging.LogContext.GetLogger().Print.Error(e); return DataChanged;
             }
         }
 
@@ -626,7 +626,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception e)
                     {
-                        BLLWarpHelper.GetIns().Print.Error(e); _TaskResult = false; return;
+                        App.Logging.LogContext.GetLogger().Print.Error(e); _TaskResult = false; return;
                     }
                     finally
                     {
@@ -715,7 +715,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                BLLWarpHelper.GetIns().Print.Error(e); _EditResult.Result = false; return _EditResult;
+                App.Logging.LogContext.GetLogger().Print.Error(e); _EditResult.Result = false; return _EditResult;
             }
             finally
             {
@@ -820,7 +820,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BLLWarpHelper.GetIns().Print.Error(e); return DataChanged;
+                App.Logging.LogContext.GetLogger().Print.Error(e); return DataChanged;
             }
         }
 
@@ -968,7 +968,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception e)
                     {
-                        BLLWarpHelper.GetIns().Print.Error(e); _TaskResult = false; return;
+                        App.Logging.LogContext.GetLogger().Print.Error(e); _TaskResult = false; return;
                     }
                     finally
                     {
@@ -1020,7 +1020,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                BLLWarpHelper.GetIns().Print.Error(e); _EditResult.Result = false; return _EditResult;
+                App.Logging.LogContext.GetLogger().Print.Error(e); _EditResult.Result = false; return _EditResult;
             }
             finally
             {

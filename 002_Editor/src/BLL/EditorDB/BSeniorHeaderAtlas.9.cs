@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                 // An exception stops the loop, and any columns already changed stay changed.
                 // _isedit still reports them, so the record is stamped and saved with a partial
                 // edit.
-                WpfControlLibrary.UserControlHelper._Current.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return _isedit;
         }
@@ -265,7 +265,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                WpfControlLibrary.UserControlHelper._Current.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                WpfControlLibrary.UserControlHelper._Current.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return _isedit;
         }
@@ -460,7 +460,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                WpfControlLibrary.UserControlHelper._Current.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -576,7 +576,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                WpfControlLibrary.UserControlHelper._Current.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return _isedit;
         }
@@ -677,7 +677,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                WpfControlLibrary.UserControlHelper._Current.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -735,7 +735,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                WpfControlLibrary.UserControlHelper._Current.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
             return _isedit;
         }

@@ -193,7 +193,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception stops the remaining columns, but fields already changed on aModel
                 // stay changed and aResult reports what had been set before the failure.
-                BaseLog.log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return aResult;
         }
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
                                         // roll back below.
                                         _TaskResult = false;
                                         //记录错误信息
-                                        BaseLog.log.Print.Error("BSeniorHolographyh.TrackURL", ex);
+                                        App.Logging.LogContext.GetLogger().Print.Error("BSeniorHolographyh.TrackURL", ex);
                                     }
                                 }
 
@@ -364,7 +364,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                BaseLog.log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -415,7 +415,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On an exception, a change already made to the first column stays on aSource, and
                 // the return value reports it.
-                BaseLog.log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return _result;
             }
         }
@@ -549,7 +549,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                BaseLog.log.Print.Error($"BSeniorHolography:CheckPara {nameof(JW_SeniorHolography.ProUrl)} {nameof(JW_SeniorHolography.TargetUrl)}", ex);
+                App.Logging.LogContext.GetLogger().Print.Error($"BSeniorHolography:CheckPara {nameof(JW_SeniorHolography.ProUrl)} {nameof(JW_SeniorHolography.TargetUrl)}", ex);
                 return;
             }
             finally
@@ -604,7 +604,7 @@ namespace Editor.BLL.EditorDB
             {
                 // After an exception false is returned even if TargetUrl was already changed on
                 // aModel, so the caller skips writing that row.
-                BaseLog.log.Print.Error("BSeniorHolographyh.CheckCPNC", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHolographyh.CheckCPNC", ex);
                 return false;
             }
         }
@@ -639,7 +639,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BaseLog.log.Print.Error("BSeniorHolography.UpdateTrackPara", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHolography.UpdateTrackPara", ex);
             }
         }
         #endregion

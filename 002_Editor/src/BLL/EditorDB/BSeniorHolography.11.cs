@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Errors are logged and swallowed, so a column whose validation throws counts
                     // as passing.
-                    Prilarix.Common.Utilities.SingleClass.GetLogger().Print.Error((object)ex);
+                    App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Prilarix.Common.Utilities.SingleClass.GetLogger().Print.Error((object)ex);
+                    App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 }
             }
         }
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Prilarix.Common.Utilities.SingleClass.GetLogger().Print.Error((object)ex);
+                    App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Logs the exception and clears _TaskResult. This stops the remaining rows and
                     // every later batch, while rows already written stay written.
-                    Prilarix.Common.Utilities.SingleClass.GetLogger().Print.Error((object)ex);
+                    App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                     this._TaskResult = false;
                 }
             }
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Logs the exception and clears _TaskResult, which stops the remaining rows
                     // and later batches.
-                    Prilarix.Common.Utilities.SingleClass.GetLogger().Print.Error((object)ex);
+                    App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                     this._TaskResult = false;
                 }
             }

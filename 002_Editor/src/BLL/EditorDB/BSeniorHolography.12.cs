@@ -269,7 +269,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Failure is reported only through _TaskResult. Later calls sharing the flag
                 // return at their start. Rows already updated in this call are not undone here.
-                BSL.Assistor.PrintAssist.GetInstance().Print.Error("InvalidczCommandDB", e);
+                App.Logging.LogContext.GetLogger().Print.Error("InvalidczCommandDB", e);
                 _TaskResult = false;
             }
         }
@@ -470,7 +470,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BSL.Assistor.PrintAssist.GetInstance().Print.Error("InvalidyzCommandDB", e);
+                App.Logging.LogContext.GetLogger().Print.Error("InvalidyzCommandDB", e);
                 // Logged and reported through the shared flag, and earlier writes in this call
                 // stay.
                 _TaskResult = false;
@@ -588,7 +588,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BSL.Assistor.PrintAssist.GetInstance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _TaskResult = false;
             }
         }
@@ -693,7 +693,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Logged and reported only through the flag. Rows handled before the failure stay
                 // as they are.
-                BSL.Assistor.PrintAssist.GetInstance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _TaskResult = false;
             }
         }

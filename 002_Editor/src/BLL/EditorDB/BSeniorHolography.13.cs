@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        UFactory.CreateLog().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 };
@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UFactory.CreateLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -350,7 +350,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        UFactory.CreateLog().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 };
@@ -364,7 +364,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UFactory.CreateLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -498,7 +498,7 @@ namespace Editor.BLL.EditorDB
                     }
                     catch (Exception ex)
                     {
-                        UFactory.CreateLog().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _TaskResult = false;
                     }
                 };
@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UFactory.CreateLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }

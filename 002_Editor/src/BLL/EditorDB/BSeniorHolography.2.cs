@@ -258,7 +258,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Logging goes through the shared helper, so a failure here does not reach the
                 // caller as an exception.
-                JsonHelper.GetCommon().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // The method returns normally after logging, and the caller then carries on with
                 // the model in whatever state it reached.
                 return;

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Comm.CommLog.GipFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Once an exception is raised, columns later in the list are not copied, while
                 // earlier ones keep their new values.
-                Comm.CommLog.GipFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Comm.CommLog.GipFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// Errors are logged, not rethrown. Whatever was collected before the failure is
 				// still returned.
-				EditorFactory.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 			return ValidationResultList;
 		}
@@ -220,13 +220,13 @@ namespace Editor.BLL.EditorDB
 					}
 					catch (Exception ex)
 					{
-						EditorFactory.GetInstance().Print.Error(ex);
+						App.Logging.LogContext.GetLogger().Print.Error(ex);
 					}
 				});
 			}
 			catch (Exception ex)
 			{
-				EditorFactory.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 
@@ -287,7 +287,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				EditorFactory.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 
@@ -388,7 +388,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				EditorFactory.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 			finally
 			{
@@ -500,7 +500,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				EditorFactory.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 			finally
 			{
@@ -638,7 +638,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				EditorFactory.GetInstance().Print.Error("追加追踪错误", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("追加追踪错误", ex);
 				return false;
 			}
 			finally
@@ -685,7 +685,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				EditorFactory.GetInstance().Print.Error("_SetPCLocation错误", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("_SetPCLocation错误", ex);
 				return false;
 			}
 		}
@@ -814,7 +814,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				EditorFactory.GetInstance().Print.Error("删除追踪错误", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("删除追踪错误", ex);
 				return false;
 			}
 			finally
@@ -860,7 +860,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				EditorFactory.GetInstance().Print.Error("_SetPCLocation错误", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("_SetPCLocation错误", ex);
 				return false;
 			}
 		}
@@ -976,7 +976,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				EditorFactory.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 			finally
 			{

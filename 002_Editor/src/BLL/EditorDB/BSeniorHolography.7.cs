@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB {
         // Any failure rolls back every pasted row; the grid and tree changes are simply never
         // committed.
         _DBHelper.Rollback();
-        Proxy.GipHhJxr7().Print.Error(_Ex);
+        App.Logging.LogContext.GetLogger().Print.Error(_Ex);
         return false;
       } finally {
         // The writer is released on every path, including the early return on cancel.
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB {
         return true;
       } catch (Exception _Ex) {
         _DBHelper.Rollback();
-        Proxy.GipHhJxr7().Print.Error(_Ex);
+        App.Logging.LogContext.GetLogger().Print.Error(_Ex);
         return false;
       } finally {
         _DBHelper.ReleaseWriter();
@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB {
         return true;
       } catch (Exception _Ex) {
         _TargetDBHelper.Rollback();
-        Proxy.GipHhJxr7().Print.Error(_Ex);
+        App.Logging.LogContext.GetLogger().Print.Error(_Ex);
         return false;
       } finally {
         _TargetDBHelper.ReleaseWriter();
@@ -346,7 +346,7 @@ namespace Editor.BLL.EditorDB {
         }
 
       } catch (Exception _Ex) {
-        Proxy.GipHhJxr7().Print.Error(_Ex);
+        App.Logging.LogContext.GetLogger().Print.Error(_Ex);
         return false;
       }
     }
@@ -440,7 +440,7 @@ namespace Editor.BLL.EditorDB {
         }
         return true;
       } catch (Exception _Ex) {
-        Proxy.GipHhJxr7().Print.Error(_Ex);
+        App.Logging.LogContext.GetLogger().Print.Error(_Ex);
         return false;
       }
     }
@@ -491,7 +491,7 @@ namespace Editor.BLL.EditorDB {
         }
         return true;
       } catch (Exception _Ex) {
-        Proxy.GipHhJxr7().Print.Error(_Ex);
+        App.Logging.LogContext.GetLogger().Print.Error(_Ex);
         return false;
       }
     }

@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
 						}
 						catch (Exception ex)
 						{
-								LogProvider.GetInstance().Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 								return false;
 						}
 				}
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
 						catch (Exception ex)
 						{
 								_DBHelper.Rollback();
-								LogProvider.GetInstance().Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 								_EditResult.Result = false;
 								return _EditResult;
 						}
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
 						}
 						catch (Exception ex)
 						{
-								LogProvider.GetInstance().Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 						}
 						return _FindEdit;
 				}
@@ -487,7 +487,7 @@ namespace Editor.BLL.EditorDB
 						catch (Exception ex)
 						{
 								_DBHelper.Rollback();
-								LogProvider.GetInstance().Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 								_EditResult.Result = false;
 								return _EditResult;
 						}
@@ -517,7 +517,7 @@ namespace Editor.BLL.EditorDB
 						}
 						catch (Exception ex)
 						{
-								LogProvider.GetInstance().Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 						}
 						return _FindEdit;
 				}
@@ -663,7 +663,7 @@ namespace Editor.BLL.EditorDB
 						catch (Exception ex)
 						{
 								_DBHelper.Rollback();
-								LogProvider.GetInstance().Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 								_EditResult.Result = false;
 								return _EditResult;
 						}
@@ -806,7 +806,7 @@ namespace Editor.BLL.EditorDB
 						}
 						catch (Exception ex)
 						{
-								LogProvider.GetInstance().Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 						}
 						return _FindEdit;
 				}

@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception from a worker comes out of Parallel.ForEach and lands here, so one
                 // failing record rolls back the whole batch and the caller sees a false result.
                 _DBHelper.Rollback();
-                Log4netHelper.GetLogger().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
                 // An exception in one field is logged and swallowed, so fields already changed
                 // before it stay changed and the record is still written if any of them set
                 // _NeedUpdate.
-                Log4netHelper.GetLogger().Print.Error(_E);
+                App.Logging.LogContext.GetLogger().Print.Error(_E);
             }
             return _NeedUpdate;
         }
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Log4netHelper.GetLogger().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -351,7 +351,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A failure while clearing is logged only; fields cleared before it still count,
                 // and the record is saved if any changed.
-                Log4netHelper.GetLogger().Print.Error(_E);
+                App.Logging.LogContext.GetLogger().Print.Error(_E);
             }
             return _NeedUpdate;
         }
@@ -460,7 +460,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Log4netHelper.GetLogger().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                 catch (Exception e)
                 {
                     // A failed recount is logged and rolled back without rethrowing.
-                    ME.ETS().Print.Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _Company.Rollback();
                 }
             }
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    ME.ETS().Print.Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _Company.Rollback();
                 }
             }
@@ -462,7 +462,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception e)
                 {
-                    ME.ETS().Print.Error(e);
+                    App.Logging.LogContext.GetLogger().Print.Error(e);
                     _Company.Rollback();
                 }
             }

@@ -34,7 +34,7 @@ namespace Editor.BLL.EditorDB {
                 return ret;
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 // Rows written before the failing model are not rolled back here, so -1 can follow
                 // a partial insert.
                 return -1;
@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB {
                 return ret;
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return -1;
             }
         }
@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB {
                 return dal.ExecuteNonQuery(aComm);
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return -1;
             }
         }
@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB {
                 return ret;
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return -1;
             }
         }
@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB {
                 return dal.ExecuteNonQuery(aComm);
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return -1;
             }
         }
@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB {
                 return dal.ExecuteNonQuery(aComm);
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return -1;
             }
         }
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB {
                 return dal.ExecuteNonQuery(aComm);
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return -1;
             }
         }
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB {
                 return null;
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return null;
             }
         }
@@ -193,7 +193,7 @@ namespace Editor.BLL.EditorDB {
                 return Pro.Common.MyConvert.ToInt(dal.ExecuteScalar(aComm));
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 // A failure returns 0, the same value as a real count of zero matching rows.
                 return 0;
             }
@@ -217,7 +217,7 @@ namespace Editor.BLL.EditorDB {
                 return results;
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return null;
             }
         }
@@ -230,7 +230,7 @@ namespace Editor.BLL.EditorDB {
                 return dal.ExecuteScalar(aComm);
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
                 return null;
             }
         }
@@ -250,7 +250,7 @@ namespace Editor.BLL.EditorDB {
                 }
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
 
@@ -265,7 +265,7 @@ namespace Editor.BLL.EditorDB {
                 }
             }
             catch (Exception exception) {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(exception);
+                App.Logging.LogContext.GetLogger().Print.Error(exception);
             }
         }
     }

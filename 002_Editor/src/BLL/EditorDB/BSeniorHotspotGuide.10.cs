@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
                 // The exception is only logged. Fields already changed on the entry keep their new
                 // values, and the return value still reports whether any field changed before the
                 // failure.
-                SingleGlobalInstance.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return tResult;
@@ -509,7 +509,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception from the loop or the commits leads here. It is logged, not
                 // rethrown, and the caller only sees Result = false.
                 _DBHelper.Rollback();
-                SingleGlobalInstance.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

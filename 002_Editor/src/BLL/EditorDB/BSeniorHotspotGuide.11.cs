@@ -102,7 +102,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Prilarix.Common.UnitySQLite_ext.JWINS.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return IsModified;
         }
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back the whole transaction and is logged. Exceptions thrown
                 // inside batches reach this handler wrapped by Parallel.ForEach.
                 _DBHelper.Rollback();
-                Prilarix.Common.UnitySQLite_ext.JWINS.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubApi.JApi.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return tResult;
         }
@@ -428,7 +428,7 @@ namespace Editor.BLL.EditorDB
 						// A UUID with no row fails the whole run instead of being skipped.
 						if (tSource == null)
                         {
-                            PubApi.JApi.Print.Error(new Exception($@"业务：《SeniorHotspotGuide》，链接修正失败,未能获取数据 UUID:{UUID}"));
+                            App.Logging.LogContext.GetLogger().Print.Error(new Exception($@"业务：《SeniorHotspotGuide》，链接修正失败,未能获取数据 UUID:{UUID}"));
                             _TaskResult = false;
                             break;
                         }
@@ -483,7 +483,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                PubApi.JApi.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -561,7 +561,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubApi.JApi.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return tResult;
         }

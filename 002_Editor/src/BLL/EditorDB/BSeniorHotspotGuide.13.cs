@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
                 // Any failure rolls back the whole batch and is only logged, so the caller
                 // receives no error.
                 helper.Rollback();
-                PubConstant.Log.Print.Error("BSeniorHotspotGuide.CheckPara", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHotspotGuide.CheckPara", ex);
             }
             finally
             {
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubConstant.Log.Print.Error("BSeniorHotspotGuide.CheckPara(MSeniorHotspotGuide aModel , string updatePara , List<string> columns)", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHotspotGuide.CheckPara(MSeniorHotspotGuide aModel , string updatePara , List<string> columns)", ex);
                 return false;
             }
         }
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exp)
             {
-                PubConstant.Log.Print.Error("BSeniorHotspotGuide.UpdateTrackPara", exp);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorHotspotGuide.UpdateTrackPara", exp);
             }
         }
 

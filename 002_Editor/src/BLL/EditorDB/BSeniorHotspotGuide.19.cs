@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception ex)
 				{
-					Log.GetLogger().Print.Error(ex);
+					App.Logging.LogContext.GetLogger().Print.Error(ex);
 					this._TaskResult = false;
 				}
 			}

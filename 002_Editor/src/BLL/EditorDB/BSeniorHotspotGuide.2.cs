@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Logged and swallowed, so a failure midway leaves earlier fields set and later
                 // ones unchanged.
-                LOG.ErrorLog4.Net.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

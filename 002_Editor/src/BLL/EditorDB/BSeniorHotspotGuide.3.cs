@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
             catch(Exception ex)
             {
                 // The error goes only to the shared log; nothing is rethrown.
-                Editor.PubTools.Logs.DaoLogs.GetLogs().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }       
         }
     }

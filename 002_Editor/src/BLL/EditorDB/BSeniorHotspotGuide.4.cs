@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -112,7 +112,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return result;
             }
         }
@@ -222,7 +222,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -307,7 +307,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(StringTable.StringTable.Get(190818), ex);
+                App.Logging.LogContext.GetLogger().Print.Error(StringTable.StringTable.Get(190818), ex);
                 return null;
             }
         }
@@ -417,7 +417,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -454,7 +454,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogEx.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }

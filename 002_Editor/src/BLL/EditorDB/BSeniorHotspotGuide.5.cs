@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On any failure the error is logged and null is returned. Callers must tell null
                 // (failure) apart from an empty list (no rows).
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -136,7 +136,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -410,7 +410,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -468,7 +468,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -530,7 +530,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception in any chunk ends up here and undoes the whole batch.
                 _DBHelper.Rollback();
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -603,7 +603,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                EditorGlobal.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

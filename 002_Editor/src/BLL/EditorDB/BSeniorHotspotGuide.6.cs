@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception from any batch ends up here through Parallel.ForEach, and the
                 // whole transaction is undone.
                 _DBHelper.Rollback();
-                Pro_Client_Editor_Facade.GetFacade().Print.Error(MsgResourceManager.GetMessageInfo(ResourceType.Frame, EditorResources.Editor_BLL_BSeniorHotspotGuide_04), er);
+                App.Logging.LogContext.GetLogger().Print.Error(MsgResourceManager.GetMessageInfo(ResourceType.Frame, EditorResources.Editor_BLL_BSeniorHotspotGuide_04), er);
                 return false;
             }
             finally
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
                 // An exception in any field ends the loop and reports no change, so the caller
                 // does not write the row; fields already changed in memory are dropped with the
                 // model.
-                Pro_Client_Editor_Facade.GetFacade().Print.Error(MsgResourceManager.GetMessageInfo(ResourceType.Frame, EditorResources.Editor_BLL_BSeniorHotspotGuide_06), er);
+                App.Logging.LogContext.GetLogger().Print.Error(MsgResourceManager.GetMessageInfo(ResourceType.Frame, EditorResources.Editor_BLL_BSeniorHotspotGuide_06), er);
                 return false;
             }
         }
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception er)
             {
                 // An exception reports no change, so the row is skipped and not saved.
-                Pro_Client_Editor_Facade.GetFacade().Print.Error(MsgResourceManager.GetMessageInfo(ResourceType.Frame, EditorResources.Editor_BLL_BSeniorHotspotGuide_07), er);
+                App.Logging.LogContext.GetLogger().Print.Error(MsgResourceManager.GetMessageInfo(ResourceType.Frame, EditorResources.Editor_BLL_BSeniorHotspotGuide_07), er);
                 return false;
             }
         }
@@ -470,7 +470,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception in any batch rolls back every batch.
                 _DBHelper.Rollback();
-                Pro_Client_Editor_Facade.GetFacade().Print.Error(MsgResourceManager.GetMessageInfo(ResourceType.Frame, EditorResources.Editor_BLL_BSeniorHotspotGuide_08), er);
+                App.Logging.LogContext.GetLogger().Print.Error(MsgResourceManager.GetMessageInfo(ResourceType.Frame, EditorResources.Editor_BLL_BSeniorHotspotGuide_08), er);
                 return false;
             }
             finally
@@ -581,7 +581,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception from the parallel loop undoes every insert.
                 _DBHelper.Rollback();
-                Pro_Client_Editor_Facade.GetFacade().Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return false;
             }
             finally
@@ -709,7 +709,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception er)
             {
                 _DBHelper.Rollback();
-                Pro_Client_Editor_Facade.GetFacade().Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return false;
             }
             finally
@@ -800,7 +800,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and turned into false, so the caller has to roll back its own
                 // transaction.
-                Pro_Client_Editor_Facade.GetFacade().Print.Error(er);
+                App.Logging.LogContext.GetLogger().Print.Error(er);
                 return false;
             }
         }

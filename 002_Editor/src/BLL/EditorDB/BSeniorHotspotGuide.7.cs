@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                EditorHelper.EditorOperation.Print.Error(_Exp);
+                App.Logging.LogContext.GetLogger().Print.Error(_Exp);
 
                 return false;
             }
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Exp)
             {
-                EditorHelper.EditorOperation.Print.Error(_Exp);
+                App.Logging.LogContext.GetLogger().Print.Error(_Exp);
 
                 return false;
             }
@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                EditorHelper.EditorOperation.Print.Error(_Exp);
+                App.Logging.LogContext.GetLogger().Print.Error(_Exp);
 
                 return false;
             }
@@ -425,7 +425,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Exp)
             {
-                EditorHelper.EditorOperation.Print.Error(_Exp);
+                App.Logging.LogContext.GetLogger().Print.Error(_Exp);
 
                 return false;
             }
@@ -464,7 +464,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Exp)
             {
-                EditorHelper.EditorOperation.Print.Error(_Exp);
+                App.Logging.LogContext.GetLogger().Print.Error(_Exp);
 
                 return false;
             }
@@ -668,7 +668,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                EditorHelper.EditorOperation.Print.Error(_Exp);
+                App.Logging.LogContext.GetLogger().Print.Error(_Exp);
 
                 return false;
             }
@@ -803,7 +803,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                EditorHelper.EditorOperation.Print.Error(_Exp);
+                App.Logging.LogContext.GetLogger().Print.Error(_Exp);
 
                 return false;
             }

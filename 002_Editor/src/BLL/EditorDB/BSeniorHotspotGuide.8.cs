@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _TargetDBHelper.Rollback();
-                PubTool.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubTool.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -362,7 +362,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubTool.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -469,7 +469,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubTool.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
 
@@ -640,7 +640,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PubTool.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -716,7 +716,7 @@ namespace Editor.BLL.EditorDB
                             // An exception in one item is logged and flags the whole edit as
                             // failed, which leads to a rollback after the parallel pass.
                             _TaskResult = false;
-                            PubTool.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             return;
                         }
 
@@ -748,7 +748,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                PubTool.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				GlobalUtils.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 			return flag;
 		}
@@ -219,7 +219,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				GlobalUtils.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_EditResult.Result = false;
 				result = _EditResult;
 			}
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				GlobalUtils.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 			return result;
 		}
@@ -385,7 +385,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				GlobalUtils.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_EditResult.Result = false;
 				result = _EditResult;
 			}
@@ -571,7 +571,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				GlobalUtils.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 			return result;
 		}
@@ -677,7 +677,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				GlobalUtils.GetLogger().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_EditResult.Result = false;
 				result = _EditResult;
 			}

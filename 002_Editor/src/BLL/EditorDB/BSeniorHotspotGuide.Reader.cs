@@ -325,7 +325,7 @@ public partial class BSeniorHotspotGuide
             // Every failure is logged and swallowed, including a null reader, a missing column and
             // any setter exception. Callers cannot tell a full read from a partial one and must
             // not assume all fields were set.
-            Editor.BLL.JW_LogEditer.App.LogInstance.Print.Error(ex);
+            App.Logging.LogContext.GetLogger().Print.Error(ex);
         }
     }
 }

@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and swallowed, so the caller gets no signal. The model may be
                 // left partly filled.
-                ToolUtility.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = EOnlineStatus.Default;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     // LocalStatus is a string, so it is cleared to empty rather than to a number
                     // like the other status fields.
                     aSource.LocalStatus = string.Empty;
@@ -242,7 +242,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolUtility.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

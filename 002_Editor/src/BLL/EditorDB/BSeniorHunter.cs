@@ -43,7 +43,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Failures, including a null list, are logged rather than thrown, so callers must
                 // check for -1.
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // -1 marks a failure, while 0 means the command ran and affected no rows.
                 return -1;
             }
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -163,7 +163,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -186,16 +186,16 @@ namespace Editor.BLL.EditorDB
                 if ((aIndexs != null)
                     && (aIndexs.Count > 0))
                 {
-                    // One key gives an equality condition on Key_UUID. Two or more keys give a
+                    // One key gives an equality condition on UUID. Two or more keys give a
                     // single contain condition holding the whole list.
                     if (aIndexs.Count == 1)
                     {
-                        Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorHunter.Key_UUID, aIndexs[0]);
+                        Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aIndexs[0]);
                         xWheres.Add(xWhere);
                     }
                     else
                     {
-                        Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorHunter.Key_UUID, aIndexs);
+                        Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aIndexs);
                         xWheres.Add(xWhere);
                     }
                 }
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
                 System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere> xWheres = new System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere>();
                 // The key is wrapped in a one-item condition list so this overload can use the
                 // same list-based update command as the others.
-                Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorHunter.Key_UUID, aIndex);
+                Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aIndex);
                 xWheres.Add(xWhere);
 
                 System.Data.Common.DbCommand xCommand = IBJw_SeniorHunter.GetUpdateCommand(aConn, xWheres, aValueColumn);
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -253,11 +253,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere> xWheres = new System.Collections.Generic.List<Editor.Domain.SQL.Model.SqlWhere>();
-                Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorHunter.Key_UUID, aUUID);
+                Editor.Domain.SQL.Model.SqlWhere xWhere = IBJw_SeniorHunter.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", aUUID);
                 xWheres.Add(xWhere);
 
                 System.Collections.Generic.List<Editor.Domain.EditorDB.MSeniorHunter> xModels = new System.Collections.Generic.List<Editor.Domain.EditorDB.MSeniorHunter>();
-                // The only condition is equality on Key_UUID, and no sorting or grouping is
+                // The only condition is equality on UUID, and no sorting or grouping is
                 // passed.
                 System.Data.Common.DbCommand xCommand = IBJw_SeniorHunter.GetSelectCommand(aConn, xWheres, null, null, aColumns);
                 using (System.Data.Common.DbDataReader xReader = IBJw_SeniorHunter.ExecuteReader(xCommand))
@@ -281,7 +281,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // null means both "not found" and "failed", and only the log tells them apart.
                 return null;
             }
@@ -297,14 +297,14 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                // Only the Key_UUID column is selected, and the first value of the result is
+                // Only the UUID column is selected, and the first value of the result is
                 // converted with MyConvert.ToInt.
-                System.Data.Common.DbCommand xCommand = IBJw_SeniorHunter.GetSelectCommand(aConn, aWheres, null, null, new Editor.Domain.SQL.Model.SqlColumn { ColumnName = Editor.Domain.EditorDB.JW_SeniorHunter.Key_UUID });
+                System.Data.Common.DbCommand xCommand = IBJw_SeniorHunter.GetSelectCommand(aConn, aWheres, null, null, new Editor.Domain.SQL.Model.SqlColumn { ColumnName = "UUID" });
                 return Pro.Common.MyConvert.ToInt(IBJw_SeniorHunter.ExecuteScalar(xCommand));
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // A failure returns 0, which looks the same as a condition that matches nothing.
                 return 0;
             }
@@ -347,7 +347,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -376,7 +376,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -413,7 +413,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -438,7 +438,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                Editor.BLL.Common.BllContext.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                AppContextManage.Instance().Print.Error(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
             }
         }
 

@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is only logged. Logging happens inside the catch, so if logging
                 // itself fails, that failure goes back to the caller.
-                jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
             }
 

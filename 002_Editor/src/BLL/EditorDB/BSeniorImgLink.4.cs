@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BaseFactory.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -401,7 +401,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception stops this batch and every later one by clearing _TaskResult. Rows
                 // already updated stay written.
-                BaseFactory.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return models;
@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return null;
@@ -191,7 +191,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return null;
@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return null;
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// A failure is logged under this method's name and gives null, the same result as
 				// no match.
-				SystemLogger.GetInstance().Print.Error("BSeniorImgLink_GetModelByID", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("BSeniorImgLink_GetModelByID", ex);
 			}
 
 			return null;
@@ -347,7 +347,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return null;
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return null;
@@ -485,7 +485,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return null;
@@ -521,7 +521,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return null;
@@ -552,7 +552,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 
@@ -578,7 +578,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 
@@ -605,7 +605,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 
@@ -626,7 +626,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return null;
@@ -644,7 +644,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 
@@ -715,7 +715,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 
 			return ValidationResultList;
@@ -753,7 +753,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				SystemLogger.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 	}

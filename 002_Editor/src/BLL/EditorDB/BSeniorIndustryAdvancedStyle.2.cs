@@ -233,7 +233,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Logging replaces propagation, so callers see a normal return whether or not the
                 // row was copied.
-                Editor.BLL.Common.CLocator.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -281,7 +281,7 @@ namespace Editor.BLL.EditorDB
             {
                 // As in ReaderToModel, failures are only logged. If one setter throws, the fields
                 // assigned before it keep their new values.
-                Editor.BLL.Common.CLocator.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error("正在获取高级行业(样式词)时遇到错误", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("正在获取高级行业(样式词)时遇到错误", ex);
                 return null;
             }
         }
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -343,7 +343,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -410,7 +410,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -437,7 +437,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -465,7 +465,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -487,7 +487,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -509,7 +509,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -622,7 +622,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged, and whatever results were collected before it are still
                 // returned.
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -661,7 +661,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -701,7 +701,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception stops the loops after logging. Rows already updated keep Process =
                 // 1, because no transaction is opened here.
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -814,7 +814,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

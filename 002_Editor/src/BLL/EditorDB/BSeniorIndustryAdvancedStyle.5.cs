@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The failure is logged and written to the shared flag rather than rethrown, so
                 // the caller and every later step see it through _TaskResult.
-                DalMateEngine.Deviser.Print.Error(Error);
+                App.Logging.LogContext.GetLogger().Print.Error(Error);
                 _TaskResult = false;
                 return;
             }
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Error)
             {
-                DalMateEngine.Deviser.Print.Error(Error);
+                App.Logging.LogContext.GetLogger().Print.Error(Error);
                 _TaskResult = false;
                 return;
             }
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Error)
             {
-                DalMateEngine.Deviser.Print.Error(Error);
+                App.Logging.LogContext.GetLogger().Print.Error(Error);
                 _TaskResult = false;
                 return;
             }
@@ -347,7 +347,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Error)
             {
-                DalMateEngine.Deviser.Print.Error(Error);
+                App.Logging.LogContext.GetLogger().Print.Error(Error);
                 _TaskResult = false;
                 return;
             }

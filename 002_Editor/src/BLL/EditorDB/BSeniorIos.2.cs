@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // Failures are logged and the list is still returned, never null.
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return list;
         }
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exc)
             {
-                DBManager.NLog.Print.Error("BSeniorIos.GetModelByID ==> Index Error: ", exc);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorIos.GetModelByID ==> Index Error: ", exc);
                 mseniorIos = null;
             }
             return mseniorIos;
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -426,7 +426,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -448,7 +448,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -465,7 +465,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -485,7 +485,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -503,7 +503,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -521,7 +521,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -712,7 +712,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -763,7 +763,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DBManager.NLog.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The error is logged and not rethrown, so the editing screen keeps running after
                 // a failed copy.
-                Pro.Common.IocShenmaWrap.ioc.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.IocShenmaWrap.ioc.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.IocShenmaWrap.ioc.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB
                             // The exception is logged and not rethrown, which keeps
                             // Parallel.ForEach from failing as a whole. The flag set here is what
                             // carries the failure to the result.
-                            _LogHelper.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                             return;
                         }
@@ -438,7 +438,7 @@ namespace Editor.BLL.EditorDB
                          }
                          catch (Exception ex)
                          {
-                             _LogHelper.Print.Error(ex);
+                             App.Logging.LogContext.GetLogger().Print.Error(ex);
                              _TaskResult = false;
                              return;
                          }

@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and swallowed. Columns changed before the failure stay
                 // changed on aData, and the method still returns whether any column had changed.
-                AppContext.Sys.Print.Error(aExec);
+                App.Logging.LogContext.GetLogger().Print.Error(aExec);
             }
             return _Result;
         }
@@ -348,7 +348,7 @@ namespace Editor.BLL.EditorDB
                 // worker, rolls back the whole transaction. Neither the backup nor the tree marks
                 // are committed in that case.
                 _DBHelper.Rollback();
-                AppContext.Sys.Print.Error(aExec);
+                App.Logging.LogContext.GetLogger().Print.Error(aExec);
                 _EditResult.Result = false;
                 return _EditResult;
 
@@ -498,7 +498,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and swallowed. Fields inserted before the failure remain
                 // changed on aData, and the accumulated result is returned.
-                AppContext.Sys.Print.Error(aExec);
+                App.Logging.LogContext.GetLogger().Print.Error(aExec);
             }
             return _Result;
         }
@@ -602,7 +602,7 @@ namespace Editor.BLL.EditorDB
             {
 
                 _DBHelper.Rollback();
-                AppContext.Sys.Print.Error(aExec);
+                App.Logging.LogContext.GetLogger().Print.Error(aExec);
                 _EditResult.Result = false;
                 return _EditResult;
 

@@ -120,7 +120,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // An exception in one column's check is logged, and that column is treated
                         // as having no error.
-                        Logs.Print.Error(err);
+                        App.Logging.LogContext.GetLogger().Print.Error(err);
                     }
                 });
             return ValidationResultList;
@@ -265,7 +265,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception err)
                 {
-                    Logs.Print.Error(err);
+                    App.Logging.LogContext.GetLogger().Print.Error(err);
                     // An exception stops the remaining batches. Rows already updated in earlier
                     // batches, or earlier in this one, stay updated.
                     _TaskResult = false;

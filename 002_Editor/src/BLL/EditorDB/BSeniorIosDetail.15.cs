@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    BLLOperationLogic.GetLogic().Print.Error("已知有；手机方向,启动应用,启动时截图(iOS),启动应用后向左滚屏,启动应用后向右滚屏,启动应用后向上滚屏,启动应用后向下滚屏,启动应用后向左拖拽,启动应用后向右拖拽,启动应用后向上拖拽,启动应用后向下拖拽,启动应用后向左滚屏,启动应用后向右滚屏,启动应用后向上滚屏,启动应用后向下滚屏,启动应用后向左拖拽,启动应用后向右拖拽,启动应用后向上拖拽,启动应用后向下拖拽的更新需要强制启动，滚动x的字段;", ex);
+                    App.Logging.LogContext.GetLogger().Print.Error("已知有；手机方向,启动应用,启动时截图(iOS),启动应用后向左滚屏,启动应用后向右滚屏,启动应用后向上滚屏,启动应用后向下滚屏,启动应用后向左拖拽,启动应用后向右拖拽,启动应用后向上拖拽,启动应用后向下拖拽,启动应用后向左滚屏,启动应用后向右滚屏,启动应用后向上滚屏,启动应用后向下滚屏,启动应用后向左拖拽,启动应用后向右拖拽,启动应用后向上拖拽,启动应用后向下拖拽的更新需要强制启动，滚动x的字段;", ex);
                     // A failure here ends only this batch. Later batches see _TaskResult false and
                     // skip. Rows already updated in this batch remain written.
                     _TaskResult = false;
@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    BLLOperationLogic.GetLogic().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -352,7 +352,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    BLLOperationLogic.GetLogic().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -450,7 +450,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    BLLOperationLogic.GetLogic().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

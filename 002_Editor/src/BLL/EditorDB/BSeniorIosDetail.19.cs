@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
 				}
 				catch (Exception e)
 				{
-					GApp.Frame.Print.Error(e);
+					App.Logging.LogContext.GetLogger().Print.Error(e);
 					// Any exception clears the shared result flag. This stops the remaining rows
 					// and every later batch.
 					_TaskResult = false;

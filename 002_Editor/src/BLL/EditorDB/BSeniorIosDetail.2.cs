@@ -455,7 +455,7 @@ namespace Editor.BLL.EditorDB
                 // This is the only trace of a failure. A missing column, a reader that is not on a
                 // row, or an exception thrown by a setter all end here. The target model keeps
                 // whatever values were set before the failure.
-                BPubulicPools.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

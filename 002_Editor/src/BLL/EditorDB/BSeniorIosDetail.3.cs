@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged, not rethrown, so the caller may keep a record with only some
                 // fields reset.
-                Log.LogFactory.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
         }
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return retModels;
         }
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
 
@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error("BIndices.GetModelByID", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BIndices.GetModelByID", ex);
             }
             return null;
         }
@@ -474,7 +474,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
 
@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }
@@ -619,7 +619,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
 
@@ -657,7 +657,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalUtils.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -120,7 +120,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // An exception is logged and the results gathered so far are still returned.
             return ValidationResultList;
@@ -315,7 +315,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -368,7 +368,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -467,7 +467,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -587,7 +587,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -684,7 +684,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                ELogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -792,7 +792,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                ELogger.GetInstance().Print.Error("AddTrackPara failed", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("AddTrackPara failed", ex);
                 return false;
             }
             finally
@@ -838,7 +838,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ELogger.GetInstance().Print.Error("AddTrackParaToUrl failed", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("AddTrackParaToUrl failed", ex);
                 return false;
             }
         }

@@ -110,7 +110,7 @@ namespace Editor.BLL.EditorDB
                         catch(Exception ex)
                         {
                             _TaskResult = false;
-                            GlobalConfig.GetLogger().Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                         finally
                         {
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                 // An exception outside the batches rolls back the whole transaction. The finally
                 // block then releases the writer.
                 _DBHelper.Rollback();
-                GlobalConfig.GetLogger().Print.Error("删除埋点参数失败！", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("删除埋点参数失败！", ex);
                 return false;
             }
             finally
@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalConfig.GetLogger().Print.Error("数据错误！", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("数据错误！", ex);
                 return false;
             }
         }
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back the transaction. The grid index and tree status are
                 // then left uncommitted.
                 _DBHelper.Rollback();
-                GlobalConfig.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -418,7 +418,7 @@ namespace Editor.BLL.EditorDB
                                         catch (Exception ex)
                                         {
                                             _TaskResult = false;
-                                            GlobalConfig.GetLogger().Print.Error(ex);
+                                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                                         }
                                     }
                                 }
@@ -463,7 +463,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back the transaction and leaves the grid index and tree
                 // status uncommitted.
                 _DBHelper.Rollback();
-                GlobalConfig.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -561,7 +561,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalConfig.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -664,7 +664,7 @@ namespace Editor.BLL.EditorDB
                                         catch (Exception ex)
                                         {
                                             _TaskResult = false;
-                                            GlobalConfig.GetLogger().Print.Error(ex);
+                                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                                         }
                                     }
                                 }
@@ -707,7 +707,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back the transaction, leaving every record in the state it
                 // had before the job.
                 _DBHelper.Rollback();
-                GlobalConfig.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -814,7 +814,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                GlobalConfig.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -911,7 +911,7 @@ namespace Editor.BLL.EditorDB
                  // Any exception rolls back the transaction, and the writer is still released in
                  // the finally block.
                  _DBHelper.Rollback();
-                 GlobalConfig.GetLogger().Print.Error(ex);
+                 App.Logging.LogContext.GetLogger().Print.Error(ex);
                  return false;
              }
              finally

@@ -141,7 +141,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.ICommon.GetCommon().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.ICommon.GetCommon().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -398,7 +398,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception undoes all groups already pasted. The grid and tree agents are not
                 // committed on this path.
                 helper.Rollback();
-                Pro.Common.ICommon.GetCommon().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 //记录日志
                 return false;
             }
@@ -581,7 +581,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception undoes all groups already pasted. The grid and tree agents are not
                 // committed on this path.
                 helper.Rollback();
-                Pro.Common.ICommon.GetCommon().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 //记录日志
                 return false;
             }
@@ -780,7 +780,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back the target transaction. The finally block still
                 // releases the writer.
                 targetHelper.Rollback();
-                Pro.Common.ICommon.GetCommon().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 //记录日志
                 return false;
             }
@@ -834,7 +834,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.ICommon.GetCommon().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -961,7 +961,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.ICommon.GetCommon().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // -1 marks failure, but rows written by earlier items stay written because no
                 // transaction is opened here.
                 return -1;
@@ -68,7 +68,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // -1 marks failure; items executed before the failing one are not undone here.
                 return -1;
             }
@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -111,7 +111,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -129,7 +129,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // 0 is returned on error as well, so it does not prove the table is empty.
                 return 0;
             }
@@ -280,7 +280,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null covers both a failed query and a query with no result.
                 return null;
             }
@@ -322,7 +322,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -343,7 +343,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                JWEngine.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
             {
                 ///回滚
                 sDBHelper.Rollback();
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error("BSeniorIosMulti.CheckPara 对象" + "素材检查失败", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorIosMulti.CheckPara 对象" + "素材检查失败", ex);
             }
             finally
             {
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error("BSeniorIosMulti.EumpPara 对象" + "素材展开算" + "任务失败", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorIosMulti.EumpPara 对象" + "素材展开算" + "任务失败", ex);
                 return false;
             }
 
@@ -211,7 +211,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error("BSeniorIosMulti.UpdateTrackPara 对象" + "素材转链失败", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorIosMulti.UpdateTrackPara 对象" + "素材转链失败", ex);
             }
         }
 
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return -1;
         }
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return -1;
         }
@@ -281,7 +281,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return -1;
         }
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return -1;
         }
@@ -331,7 +331,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return -1;
         }
@@ -367,7 +367,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return -1;
         }
@@ -392,7 +392,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return -1;
         }
@@ -433,7 +433,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }
@@ -453,7 +453,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return 0;
         }
@@ -488,7 +488,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }
@@ -510,7 +510,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return null;
         }
@@ -539,7 +539,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -563,7 +563,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.JWTools.JWLoger.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

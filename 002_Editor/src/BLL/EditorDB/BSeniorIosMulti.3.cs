@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors go through the shared settings instance's logger rather than back to the
                 // caller.
-                Editor.Domain.Function.READonlySystemSetting.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 
             }
         }	

@@ -90,7 +90,7 @@ aSource.LastUpdateTime= System.DateTime.Now;
             {
                 // The record may be left half-initialised here, because the fields assigned before
                 // the failure keep their new values.
-                MLocalInfo.CurrentDll.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -280,7 +280,7 @@ aSource.LastUpdateTime= System.DateTime.Now;
             {
                 // Fields copied before the failing one stay applied, so aSource can end up partly
                 // updated.
-                MLocalInfo.CurrentDll.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -329,7 +329,7 @@ aSource.LastUpdateTime= System.DateTime.Now;
             {
                 // A failure partway through leaves some Bak fields refreshed and others still
                 // holding the old baseline.
-                MLocalInfo.CurrentDll.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

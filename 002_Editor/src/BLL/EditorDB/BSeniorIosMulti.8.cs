@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // An exception fails the whole edit through _TaskResult rather than just
                     // skipping this group. Other groups see the flag and stop.
-                    UFactory.Get().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }

@@ -287,7 +287,7 @@ namespace Editor.BLL.EditorDB
                     // Any exception ends the batch. It is logged, and _TaskResult is set to false
                     // so that later calls return at their first check. Rows already saved stay
                     // saved.
-                    Prilarix.Common.MyLog.GetLog().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     this._TaskResult = false;
                 }
 

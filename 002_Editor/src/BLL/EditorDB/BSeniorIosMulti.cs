@@ -89,7 +89,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and never rethrown. A caller sees an empty list or a partial
                 // list, the same as for "no rows".
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ret;
         }
@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null means the command could not be built, and the error has already been
                 // logged.
                 return null;
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null here means failure. An empty list means no rows matched.
                 return null;
             }
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // The method name is logged along with the error, unlike the other methods here.
-                AppContext.Current.Print.Error("MSeniorIosMulti.GetModelByID", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("MSeniorIosMulti.GetModelByID", ex);
                 return null;
             }
         }
@@ -340,7 +340,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -376,7 +376,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -481,7 +481,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Any error, including a wrong column type, discards every row read so far and
                 // returns null.
                 return null;
@@ -521,7 +521,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -551,7 +551,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are only logged, so the callback cannot tell a failure from an empty
                 // result.
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -576,7 +576,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -603,7 +603,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -626,7 +626,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -652,7 +652,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -732,7 +732,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppContext.Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }

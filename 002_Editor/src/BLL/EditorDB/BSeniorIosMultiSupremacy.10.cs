@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception _e)
             {
-                Privonex.Http.PrivonexBasePage._.Print.Error(_e);
+                App.Logging.LogContext.GetLogger().Print.Error(_e);
             }
 
             return _ModifyResult;
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
                         {
                             _TaskResult = false;
 
-                            Privonex.Http.PrivonexBasePage._.Print.Error(_e);
+                            App.Logging.LogContext.GetLogger().Print.Error(_e);
                         }
                         finally
                         {
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                Privonex.Http.PrivonexBasePage._.Print.Error(_e);
+                App.Logging.LogContext.GetLogger().Print.Error(_e);
 
                 _EditResult.Result = false;
                 return _EditResult;
@@ -553,7 +553,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _e)
             {
-                Privonex.Http.PrivonexBasePage._.Print.Error(_e);
+                App.Logging.LogContext.GetLogger().Print.Error(_e);
             }
 
             return _ModifyResult;

@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
                 // An exception is logged and swallowed. Fields cleared before the failure stay
                 // cleared on the object, and result still reports whatever was set up to that
                 // point.
-                LogUtility.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return result;
         }
@@ -478,7 +478,7 @@ namespace Editor.BLL.EditorDB
                         // _TaskResult.
                         _TaskResult = false;
                         _DBHelperTask.Rollback();
-                        LogUtility.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                     finally
                     {
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogUtility.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 _EditResult.Result = false;
                 return _EditResult;

@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The error is logged only. The caller sees false, or true if an earlier column
                 // already changed.
-                GetEditorConfig().Print.Error(Msg);
+                App.Logging.LogContext.GetLogger().Print.Error(Msg);
             }
 
             return _Result;
@@ -455,7 +455,7 @@ namespace Editor.BLL.EditorDB
                 // Any failure undoes every chunk's writes, and the caller gets false.
                 _DBHelper.Rollback();
 
-                GetEditorConfig().Print.Error(Msg);
+                App.Logging.LogContext.GetLogger().Print.Error(Msg);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -555,7 +555,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception Msg)
             {
-                GetEditorConfig().Print.Error(Msg);
+                App.Logging.LogContext.GetLogger().Print.Error(Msg);
             }
 
             return _Result;
@@ -689,7 +689,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                GetEditorConfig().Print.Error(Msg);
+                App.Logging.LogContext.GetLogger().Print.Error(Msg);
                 _EditResult.Result = false;
                 return _EditResult;
             }

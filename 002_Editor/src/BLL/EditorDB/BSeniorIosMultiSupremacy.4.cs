@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                MLogTracing.mTrackingReport.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

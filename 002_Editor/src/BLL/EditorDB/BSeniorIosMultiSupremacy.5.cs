@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                BObjectFactory.BPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                BObjectFactory.BPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -181,7 +181,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BObjectFactory.BPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return list;
         }
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BObjectFactory.BPrint().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 // A null return means the command could not be built, and the error has already
                 // been logged.
                 return null;
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BObjectFactory.BPrint().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 // A null return means a query failure; an empty list means no rows matched.
                 return null;
             }
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BObjectFactory.BPrint().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -319,7 +319,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BObjectFactory.BPrint().Print.Error("调用BSeniorIosMultiSupremacy.GetModelByID方法报错", e);
+                App.Logging.LogContext.GetLogger().Print.Error("调用BSeniorIosMultiSupremacy.GetModelByID方法报错", e);
                 return null;
             }
             return null;
@@ -391,7 +391,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BObjectFactory.BPrint().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
 
@@ -425,7 +425,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BObjectFactory.BPrint().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }
@@ -518,7 +518,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                BObjectFactory.BPrint().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return null;
             }
         }

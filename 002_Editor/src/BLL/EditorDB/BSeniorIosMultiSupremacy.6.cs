@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and reported as null, which is different from the empty list
                 // returned for no ids.
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
 
@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
 
@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return null;
             }
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -784,7 +784,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // When an exception is thrown, the results gathered before it are still returned,
             // after the exception is logged.
@@ -838,7 +838,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -969,7 +969,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -1081,7 +1081,7 @@ namespace Editor.BLL.EditorDB
                 // has finished. The whole transaction is rolled back and the method reports
                 // failure instead of rethrowing.
                 _DBHelper.Rollback();
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -1267,7 +1267,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -1453,7 +1453,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and turned into a false return after a rollback.
                 _DBHelper.Rollback();
-                XPrintHelper.GetXPrint().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Program.UISRuntimeInfo.Print.Error("触发的关键词语追踪参数追加异常：", e);
+                App.Logging.LogContext.GetLogger().Print.Error("触发的关键词语追踪参数追加异常：", e);
                 return false;
             }
             finally
@@ -274,7 +274,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and reported as "no change", so one bad row does not
                 // abort the whole batch.
-                Program.UISRuntimeInfo.Print.Error("修改Url匹配追踪参数异常：", e);
+                App.Logging.LogContext.GetLogger().Print.Error("修改Url匹配追踪参数异常：", e);
                 return false;
             }
         }
@@ -432,7 +432,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Program.UISRuntimeInfo.Print.Error("批量删除触发关键词语的追踪参数异常：", e);
+                App.Logging.LogContext.GetLogger().Print.Error("批量删除触发关键词语的追踪参数异常：", e);
                 return false;
             }
             finally
@@ -508,7 +508,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The error is logged and the row is treated as unchanged, so the remaining rows
                 // still go through.
-                Program.UISRuntimeInfo.Print.Error("修改Url匹配追踪参数异常：", e);
+                App.Logging.LogContext.GetLogger().Print.Error("修改Url匹配追踪参数异常：", e);
                 return false;
             }
         }
@@ -586,7 +586,7 @@ namespace Editor.BLL.EditorDB
                             // cleared so every chunk stops and the transaction is rolled back.
                             if (!groupModels.Any())
                             {
-                                Program.UISRuntimeInfo.Print.Error("添加失败,未找到该节点！");
+                                App.Logging.LogContext.GetLogger().Print.Error("添加失败,未找到该节点！");
                                 _TaskResult = false;
                                 return;
                             }
@@ -646,7 +646,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Program.UISRuntimeInfo.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
             finally
@@ -774,7 +774,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                Program.UISRuntimeInfo.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
             finally
@@ -873,7 +873,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 // Errors are only logged here. The false return tells the caller to roll back.
-                Program.UISRuntimeInfo.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
         }

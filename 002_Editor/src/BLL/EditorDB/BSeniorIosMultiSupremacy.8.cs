@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.Domain.DI.Logger.Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
             finally
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.DI.Logger.Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
         }
@@ -314,7 +314,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.Domain.DI.Logger.Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
             finally
@@ -402,7 +402,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.DI.Logger.Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
         }
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.Domain.DI.Logger.Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
         }
@@ -549,7 +549,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.Domain.DI.Logger.Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
             finally
@@ -628,7 +628,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.Domain.DI.Logger.Print.Error((object)ex);
+                App.Logging.LogContext.GetLogger().Print.Error((object)ex);
                 return false;
             }
             finally

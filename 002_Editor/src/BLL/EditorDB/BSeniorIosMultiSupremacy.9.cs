@@ -230,7 +230,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back all groups. The index and status factories are not
                 // committed, so their pending changes are dropped as well.
                 dBHelper.Rollback();
-                Log4Debug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log4Debug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log4Debug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -462,7 +462,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log4Debug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -597,7 +597,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log4Debug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -734,7 +734,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 dBHelper.Rollback();
-                Log4Debug.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 advEditResult.Result = false;
                 return advEditResult;
             }

@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return -1;
             }
         }
@@ -77,7 +77,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return -1;
             }
         }
@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return -1;
             }
         }
@@ -133,7 +133,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return -1;
             }
         }
@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return -1;
             }
         }
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return -1;
             }
         }
@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return -1;
             }
         }
@@ -280,7 +280,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return null;
             }
         }
@@ -305,7 +305,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 // Errors return 0, the same value as a count that matched nothing.
                 return 0;
             }
@@ -344,7 +344,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 // Null only on error. No matching rows gives an empty list, so null and empty can
                 // be told apart.
                 return null;
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
                 return null;
             }
         }
@@ -406,7 +406,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions thrown inside the callback are also caught and logged here, and the
                 // caller gets no signal that anything failed.
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
             }
         }
         /// <summary>
@@ -430,7 +430,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception Ex)
             {
-                CMSC.Instance.GetLog().Print.Error(Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Ex);
             }
         }
     }

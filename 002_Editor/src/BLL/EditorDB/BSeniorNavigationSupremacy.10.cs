@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
                         // then undoes every batch's writes.
                         _TaskResult = false;
 
-                        Log.GetInstance().Print.Error(E);
+                        App.Logging.LogContext.GetLogger().Print.Error(E);
                     }
                     finally
                     {
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                Log.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 _EditResult.Result = false;
                 return _EditResult;
@@ -474,7 +474,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception E)
             {
-                Log.GetInstance().Print.Error(E);
+                App.Logging.LogContext.GetLogger().Print.Error(E);
             }
 
             return tmpChageStatus;
@@ -646,7 +646,7 @@ namespace Editor.BLL.EditorDB
                         // after the loop.
                         _TaskResult = false;
 
-                        Log.GetInstance().Print.Error(E);
+                        App.Logging.LogContext.GetLogger().Print.Error(E);
                     }
                     finally
                     {
@@ -690,7 +690,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                Log.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 _EditResult.Result = false;
                 return _EditResult;

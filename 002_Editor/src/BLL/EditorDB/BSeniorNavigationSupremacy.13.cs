@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception W)
             {
-                JWTools.Log.Print.Error(W);
+                App.Logging.LogContext.GetLogger().Print.Error(W);
             }
             return bo_Edit;
         }
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception W)
             {
                 lHelper.Rollback();
-                JWTools.Log.Print.Error(LanguageHelper.Get(LanguageDomainEnum.DBError), W);
+                App.Logging.LogContext.GetLogger().Print.Error(LanguageHelper.Get(LanguageDomainEnum.DBError), W);
             }
             finally
             {
@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception W)
             {
-                JWTools.Log.Print.Error("ReplaceDefaultPara error", W);
+                App.Logging.LogContext.GetLogger().Print.Error("ReplaceDefaultPara error", W);
                 return false;
             }
         }

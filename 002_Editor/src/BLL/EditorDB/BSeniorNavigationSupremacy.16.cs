@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -284,7 +284,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -481,7 +481,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -668,7 +668,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -778,7 +778,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // An error stops this batch and, through the ref flag, every later batch as well.
                 _TaskResult = false;
             }

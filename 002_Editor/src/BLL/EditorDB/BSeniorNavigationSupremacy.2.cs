@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
 				// Any failure ends here and is logged, not rethrown, so the caller cannot tell a
 				// fully loaded model from a partly loaded one; fields set before the failing
 				// column stay set.
-				Instance.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 	}

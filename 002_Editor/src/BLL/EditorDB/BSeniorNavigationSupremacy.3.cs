@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                DataCore.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

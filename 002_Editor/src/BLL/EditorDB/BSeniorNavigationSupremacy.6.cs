@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB {
                 }
                 return aList;
             } catch (Exception ex) {
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null means the query failed. An empty list means there were no matching rows.
                 // Callers need to tell these two results apart.
                 return null;
@@ -153,7 +153,7 @@ namespace Editor.BLL.EditorDB {
                 // whatever order the query builder produces by default.
                 return GetListFull(aKey, aWheres, aRecordReportFilter, null, null, aColumns);
             } catch (Exception ex) {
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -190,7 +190,7 @@ namespace Editor.BLL.EditorDB {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB {
                     GetDataReader(aCommand, aCallback);
                 }
             } catch (Exception ex) {
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB {
                 DBHelper aDbHelper = new DBHelper(aKey);
                 return GetByIndex(aDbHelper.Conn, aUUID, aColumns);
             } catch (Exception ex) {
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB {
                 }
                 SetAddDefaultBase(aKey, aSource);
             } catch (Exception ex) {
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB {
             } catch (Exception ex) {
                 // An exception inside any validator surfaces here as an AggregateException.
                 // Results added before the failure are still returned, so the list may be partial.
-                Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -494,7 +494,7 @@ namespace Editor.BLL.EditorDB {
                     }
                 });
             } catch (Exception ex) {
-                Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -520,7 +520,7 @@ namespace Editor.BLL.EditorDB {
                     UpdateConflictDefaultTag(aConn, aSplit);
                 });
             } catch (Exception ex) {
-                Current.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -636,7 +636,7 @@ namespace Editor.BLL.EditorDB {
 
             } catch (Exception ex) {
                 _DBHelper.Rollback();
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             } finally {
                 // The writer is released on every path, including the early cancel return before
@@ -751,7 +751,7 @@ namespace Editor.BLL.EditorDB {
 
             } catch (Exception ex) {
                 _DBHelper.Rollback();
-                _ = Current.Print.Error(ex);
+                _ = App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             } finally {
                 _DBHelper.ReleaseWriter();

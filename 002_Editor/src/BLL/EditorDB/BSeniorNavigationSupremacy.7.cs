@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception from a batch thread reaches this point wrapped by
                 // Parallel.ForEach, and the whole transaction is undone.
                 _DBHelper.Rollback();
-                AppConfig.Log.Print.Error("BSeniorNavigationSupremacy addTrackPara Error", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorNavigationSupremacy addTrackPara Error", ex);
                 return false;
             }
             finally
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppConfig.Log.Print.Error("BSeniorNavigationSupremacy _CalNotTrackPara Error", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorNavigationSupremacy _CalNotTrackPara Error", ex);
                 return false;
             }
         }
@@ -396,7 +396,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                AppConfig.Log.Print.Error("BSeniorNavigationSupremacy delTrackPara Error", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorNavigationSupremacy delTrackPara Error", ex);
                 return false;
             }
             finally
@@ -468,7 +468,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppConfig.Log.Print.Error("BSeniorNavigationSupremacy _CalNotTrackPara Error", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorNavigationSupremacy _CalNotTrackPara Error", ex);
                 return false;
             }
         }
@@ -559,7 +559,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                AppConfig.Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -674,7 +674,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                AppConfig.Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -765,7 +765,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and returned as false, and no rollback happens here; the
                 // caller's transaction handles the rollback.
-                AppConfig.Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
                         // not leave Parallel.ForEach, and the outer transaction is rolled back
                         // below.
                         _TaskResult = false;
-                        CommonCtrl.IHandlerCreator.Instance().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
 
                                 #endregion
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                CommonCtrl.IHandlerCreator.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -261,7 +261,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonCtrl.IHandlerCreator.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                CommonCtrl.IHandlerCreator.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -479,7 +479,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonCtrl.IHandlerCreator.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                CommonCtrl.IHandlerCreator.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -650,7 +650,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                CommonCtrl.IHandlerCreator.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -775,7 +775,7 @@ namespace Editor.BLL.EditorDB
             catch (System.Exception ex)
             {
                 _DBHelper.Rollback();
-                CommonCtrl.IHandlerCreator.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

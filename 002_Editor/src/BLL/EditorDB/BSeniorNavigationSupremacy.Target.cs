@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception ex)
                         {
-                            UtilMdbLayerFactory.MdbLayer.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     }, ls1);
@@ -175,13 +175,13 @@ namespace Editor.BLL.EditorDB
                 }
                 else
                 {
-                    UtilMdbLayerFactory.MdbLayer.Print.Error(taskMessage);
+                    App.Logging.LogContext.GetLogger().Print.Error(taskMessage);
                     taskResult = false;
                 }
             }
             catch (Exception ex)
             {
-                UtilMdbLayerFactory.MdbLayer.Print.Error(taskMessage, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(taskMessage, ex);
                 taskResult = false;
             }
             finally
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception ex)
                         {
-                            UtilMdbLayerFactory.MdbLayer.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                             _TaskResult = false;
                         }
                     }, ls1);
@@ -372,13 +372,13 @@ namespace Editor.BLL.EditorDB
                 }
                 else
                 {
-                    UtilMdbLayerFactory.MdbLayer.Print.Error(taskMessage);
+                    App.Logging.LogContext.GetLogger().Print.Error(taskMessage);
                     taskResult = false;
                 }
             }
             catch (Exception ex)
             {
-                UtilMdbLayerFactory.MdbLayer.Print.Error(taskMessage, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(taskMessage, ex);
                 taskResult = false;
             }
             finally

@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 // -1 marks a failure, so callers can tell it apart from 0 rows affected. A null
                 // connection or null list also lands here.
                 return -1;
@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 // As in Insert, any failure returns -1 and drops the count of rows already
                 // replaced.
                 return -1;
@@ -123,7 +123,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 return -1;
             }
         }
@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 return -1;
             }
         }
@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 return -1;
             }
         }
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 return -1;
             }
         }
@@ -280,7 +280,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 return -1;
             }
         }
@@ -334,7 +334,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 return null;
             }
         }
@@ -358,7 +358,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 // A failure returns 0, so the caller cannot tell it apart from an empty match.
                 return 0;
             }
@@ -402,7 +402,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 // Callers must check for null here as well as for an empty list.
                 return null;
             }
@@ -432,7 +432,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
                 // A failure also yields null, so a null result alone does not show whether the
                 // query succeeded.
                 return null;
@@ -471,7 +471,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aex)
             {
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
             }
         }
 
@@ -499,7 +499,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception aex)
             {
                 // Failures are logged only. Nothing tells the caller whether the callback ran.
-                Global.GetLoging().Print.Error(aex);
+                App.Logging.LogContext.GetLogger().Print.Error(aex);
             }
         }
         #endregion

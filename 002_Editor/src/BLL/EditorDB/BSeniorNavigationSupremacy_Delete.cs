@@ -274,7 +274,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception is logged and swallowed. Fields already changed before the
                 // exception stay changed on aModel, and the method returns whatever result had
                 // been reached by then.
-                JCore.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return result;
         }
@@ -358,7 +358,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception outside the batches undoes every change made in this call's
                 // transaction.
                 _DBHelper.Rollback();
-                JCore.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB {
       catch (Exception ex) {
         // Logging here is the only trace of a failed read, because the method returns normally
         // afterwards.
-        Editor.BLL.Factory.BLLCom.Ins.Print.Error(ex);
+        App.Logging.LogContext.GetLogger().Print.Error(ex);
       }
 
     }
@@ -162,7 +162,7 @@ namespace Editor.BLL.EditorDB {
         
       }
       catch (Exception ex) {
-        Editor.BLL.Factory.BLLCom.Ins.Print.Error(ex);
+        App.Logging.LogContext.GetLogger().Print.Error(ex);
       }
     }
 

@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
               {
                   // Errors are logged and turned into null, so callers cannot tell a failure from
                   // a missing row.
-                  SysLoger.GetSysLoger().Print.Error(nameof(EditorDB_Lang.get_details_According_id_error), ex);
+                  App.Logging.LogContext.GetLogger().Print.Error(nameof(EditorDB_Lang.get_details_According_id_error), ex);
                   return null;
               }
         }
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null signals a failure. A query with no matching rows returns an empty list
                 // instead.
                 return null;
@@ -181,7 +181,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
 
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -367,7 +367,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Failures are only logged, so the callback may have seen some rows, all rows or
                 // none.
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -391,7 +391,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -418,7 +418,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -461,7 +461,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -565,7 +565,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             // An empty list means the item passed. When an exception occurs, it is logged and the
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -655,7 +655,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -784,7 +784,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception, including one from inside a parallel chunk, rolls back the whole
                 // batch.
                 _DBHelper.Rollback();
-                SysLoger.GetSysLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally

@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
                 // Any error undoes the whole batch and is only logged, so the caller gets no
                 // exception.
                 _DBHelper.Rollback();
-                Factory.LogFactory.GipHhJxr7().Print.Error("检测参数替换出错", exc);
+                App.Logging.LogContext.GetLogger().Print.Error("检测参数替换出错", exc);
             }
             finally
             {
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exc)
             {
-                LogFactory.GipHhJxr7().Print.Error("参数替换出错", exc);
+                App.Logging.LogContext.GetLogger().Print.Error("参数替换出错", exc);
                 return false;
             }
         }
@@ -211,7 +211,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exc)
             {
-                Factory.LogFactory.GipHhJxr7().Print.Error("跟踪报表生成参数出错", exc);
+                App.Logging.LogContext.GetLogger().Print.Error("跟踪报表生成参数出错", exc);
             }
         }
 

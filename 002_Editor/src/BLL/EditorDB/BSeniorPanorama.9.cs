@@ -141,7 +141,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// The error is logged and not rethrown. Clearing _TaskResult stops this loop and
 				// any batch that checks the flag afterwards.
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_TaskResult = false;
 			}
 		}
@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_TaskResult = false;
 			}
 		}
@@ -304,7 +304,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_TaskResult = false;
 			}
 		}
@@ -388,7 +388,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				_TaskResult = false;
 			}
 		}

@@ -213,7 +213,7 @@ namespace Editor.BLL.EditorDB
                   {
                       // Any exception is logged and ends the task; later rows are left unchanged
                       // and the rows already written are not rolled back.
-                      Editor.BLL.BaseInfo.GetLog().Print.Error(ex);
+                      App.Logging.LogContext.GetLogger().Print.Error(ex);
                       _TaskResult = false;
                   }
               };
@@ -394,7 +394,7 @@ namespace Editor.BLL.EditorDB
                   {
                       // Any exception is logged and stops the remaining rows; rows written before
                       // it stay changed.
-                      Editor.BLL.BaseInfo.GetLog().Print.Error(ex);
+                      App.Logging.LogContext.GetLogger().Print.Error(ex);
                       _TaskResult = false;
                   }
               };

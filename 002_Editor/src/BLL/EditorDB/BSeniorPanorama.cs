@@ -29,7 +29,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -69,7 +69,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -111,7 +111,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				OperationingLogSQLite.API.Api.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return null;
 			}
 		}
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return 0;
             }
         }
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				OperationingLogSQLite.API.Api.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return null;
 			}
 		}
@@ -264,7 +264,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				OperationingLogSQLite.API.Api.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return null;
 			}
 		}
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                OperationingLogSQLite.API.Api.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				OperationingLogSQLite.API.Api.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 

@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
                 // Also reached when FindText is not a valid regular expression, because new Regex
                 // throws before any row is read.
                 _EditResult.Result = false;
-                GipLogConfig.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {
@@ -519,7 +519,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception outside the chunk callback ends the run with Result false.
                 _EditResult.Result = false;
-                GipLogConfig.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {
@@ -671,7 +671,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception that reaches here ends the run with Result false.
                 _EditResult.Result = false;
-                GipLogConfig.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {

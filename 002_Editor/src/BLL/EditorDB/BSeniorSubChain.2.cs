@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Logging here replaces rethrowing, so callers must not rely on an exception to
                 // detect a failed setup.
-                Prilarix.Common.LogS.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         ///
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The error is logged and not rethrown, so the caller sees a normal return even
                 // when only part of the copy finished.
-                Prilarix.Common.LogS.GetLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

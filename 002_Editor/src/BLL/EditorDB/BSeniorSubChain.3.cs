@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are only logged, so a failure partway leaves some fields backed up and
                 // others not.
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -100,7 +100,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // Errors are only logged, so a failure partway leaves the model partly restored.
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On any failure the list gathered so far is returned, which may be empty. It is
                 // never null.
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return list;
         }
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null signals failure, so callers must check before executing.
                 return null;
             }
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Returns null rather than an empty list so that failure stays distinguishable
                 // from no rows.
                 return null;
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -324,7 +324,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLL_Public.PublicDifine.Instance().Print.Error("GetModelByID 没能查找到相关ID数据。", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("GetModelByID 没能查找到相关ID数据。", ex);
                 return null;
             }
         }
@@ -398,7 +398,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -434,7 +434,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -534,7 +534,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -571,7 +571,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Failures are only logged. The callback may have seen some rows, none, or not
                 // have run at all.
-                BLL_Public.PublicDifine.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

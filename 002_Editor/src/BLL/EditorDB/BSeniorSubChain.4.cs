@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolLogHelper.Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolLogHelper.Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolLogHelper.Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolLogHelper.Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -265,7 +265,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolLogHelper.Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -388,7 +388,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolLogHelper.Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -429,7 +429,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolLogHelper.Logger.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -547,7 +547,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     catch (Exception ex)
                                     {
-                                        ToolLogHelper.Logger.Print.Error(ex);
+                                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                                     }
                                 }
                                 // Progress counts every row fetched, saved or not. Example: 250
@@ -560,7 +560,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         TaskResult = false;
-                        ToolLogHelper.Logger.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
                 if (aComm.IsCancel || !TaskResult)
@@ -575,7 +575,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex2)
             {
                 aHelper.Rollback();
-                ToolLogHelper.Logger.Print.Error(ex2);
+                App.Logging.LogContext.GetLogger().Print.Error(ex2);
                 return false;
             }
             finally
@@ -653,7 +653,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                ToolLogHelper.Logger.Print.Error("替换域名失败", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("替换域名失败", ex);
                 return false;
             }
         }
@@ -916,7 +916,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     catch (Exception ex)
                                     {
-                                        ToolLogHelper.Logger.Print.Error(ex);
+                                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                                     }
                                 }
                                 int TaskCount = Interlocked.Add(ref TaskCurrentCount, Ms.Count);
@@ -927,7 +927,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         TaskResult = false;
-                        ToolLogHelper.Logger.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
                 if (aComm.IsCancel || !TaskResult)
@@ -942,7 +942,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex2)
             {
                 aHelper.Rollback();
-                ToolLogHelper.Logger.Print.Error(ex2);
+                App.Logging.LogContext.GetLogger().Print.Error(ex2);
                 return false;
             }
             finally
@@ -1144,7 +1144,7 @@ namespace Editor.BLL.EditorDB
                     catch (Exception ex)
                     {
                         TaskResult = false;
-                        ToolLogHelper.Logger.Print.Error("分配跟踪参数失败", ex);
+                        App.Logging.LogContext.GetLogger().Print.Error("分配跟踪参数失败", ex);
                     }
                 });
                 if (aCommand.IsCancel || !TaskResult)
@@ -1159,7 +1159,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex2)
             {
                 aHelper.Rollback();
-                ToolLogHelper.Logger.Print.Error("分配跟踪参数失败", ex2);
+                App.Logging.LogContext.GetLogger().Print.Error("分配跟踪参数失败", ex2);
                 return false;
             }
             finally

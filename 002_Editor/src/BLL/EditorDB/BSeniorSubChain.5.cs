@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
 				{
 					if (EditorConfig.OpenLogDetail == 1)
 					{
-						DataAccessLog.GetInstance().Print.Info($"(DelTrackPara)进度===>{_TaskCurrentCount}/{_TaskTotalCount}  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
+						App.Logging.LogContext.GetLogger().Print.Info($"(DelTrackPara)进度===>{_TaskCurrentCount}/{_TaskTotalCount}  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
 					}
 					DbConnection _Conn = null;
 					DbCommand _SelectCommand = null;
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
 						// whole transaction is rolled back after the loop, so no partial edit is
 						// kept.
 						_TaskResult = false;
-						DataAccessLog.GetInstance().Print.Error("(DelTrackPara)异常", ex);
+						App.Logging.LogContext.GetLogger().Print.Error("(DelTrackPara)异常", ex);
 					}
 					finally
 					{
@@ -114,7 +114,7 @@ namespace Editor.BLL.EditorDB
 						DbHelperSQLite.CloseCommand(_UpdateCommand);
 						if (EditorConfig.OpenLogDetail == 1)
 						{
-							DataAccessLog.GetInstance().Print.Info($"(DelTrackPara)进度===>*结束*" + System.Threading.Thread.CurrentThread.ManagedThreadId);
+							App.Logging.LogContext.GetLogger().Print.Info($"(DelTrackPara)进度===>*结束*" + System.Threading.Thread.CurrentThread.ManagedThreadId);
 						}
 					}
 				});
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				DataAccessLog.GetInstance().Print.Error("(DelTrackPara) 回滚", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("(DelTrackPara) 回滚", ex);
 				return false;
 			}
 			finally
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				DataAccessLog.GetInstance().Print.Error("(Update)异常", ex);
+				App.Logging.LogContext.GetLogger().Print.Error("(Update)异常", ex);
 				return false;
 			}
 		}
@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
 				{
 					if (EditorConfig.OpenLogDetail == 1)
 					{
-						DataAccessLog.GetInstance().Print.Info($"【(Add)进度==>{_TaskCurrentCount}/{_TaskTotalCount}】  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
+						App.Logging.LogContext.GetLogger().Print.Info($"【(Add)进度==>{_TaskCurrentCount}/{_TaskTotalCount}】  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
 					}
 					DbConnection _ParentConn = null;
 					DbCommand _ParentSelectCommand = null;
@@ -287,14 +287,14 @@ namespace Editor.BLL.EditorDB
 						// A failed batch sets the shared flag, so the whole transaction is rolled
 						// back after the loop.
 						_TaskResult = false;
-						DataAccessLog.GetInstance().Print.Info($"【(Add)异常】当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId, ex);
+						App.Logging.LogContext.GetLogger().Print.Info($"【(Add)异常】当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId, ex);
 					}
 					finally
 					{
 						DbHelperSQLite.CloseCommand(_ParentSelectCommand);
 						if (EditorConfig.OpenLogDetail == 1)
 						{
-							DataAccessLog.GetInstance().Print.Info($"【(Add)进度==>*结束*  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
+							App.Logging.LogContext.GetLogger().Print.Info($"【(Add)进度==>*结束*  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
 						}
 					}
 				});
@@ -313,7 +313,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				DataAccessLog.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -347,7 +347,7 @@ namespace Editor.BLL.EditorDB
 				{
 					if (EditorConfig.OpenLogDetail == 1)
 					{
-						DataAccessLog.GetInstance().Print.Info($"【(Restore)进度==>{_TaskCurrentCount}/{_TaskTotalCount}】  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
+						App.Logging.LogContext.GetLogger().Print.Info($"【(Restore)进度==>{_TaskCurrentCount}/{_TaskTotalCount}】  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
 					}
 					DbConnection _Conn = null;
 					DbCommand _SelectCommand = null;
@@ -373,7 +373,7 @@ namespace Editor.BLL.EditorDB
 					catch (Exception ex)
 					{
 						_TaskResult = false;
-						DataAccessLog.GetInstance().Print.Info($"【(Restore)异常】当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId, ex);
+						App.Logging.LogContext.GetLogger().Print.Info($"【(Restore)异常】当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId, ex);
 					}
 					finally
 					{
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
 						DbHelperSQLite.CloseCommand(_DelCommand);
 						if (EditorConfig.OpenLogDetail == 1)
 						{
-							DataAccessLog.GetInstance().Print.Info($"【(Restore)进度==>*结束*  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
+							App.Logging.LogContext.GetLogger().Print.Info($"【(Restore)进度==>*结束*  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
 						}
 					}
 				});
@@ -405,7 +405,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				DataAccessLog.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -474,7 +474,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				DataAccessLog.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}
@@ -504,7 +504,7 @@ namespace Editor.BLL.EditorDB
 				{
 					if (EditorConfig.OpenLogDetail == 1)
 					{
-						DataAccessLog.GetInstance().Print.Info($"【(Delete)进度==>{_TaskCurrentCount}/{_TaskTotalCount}】  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
+						App.Logging.LogContext.GetLogger().Print.Info($"【(Delete)进度==>{_TaskCurrentCount}/{_TaskTotalCount}】  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
 					}
 					DbConnection _Conn = null;
 					DbCommand _SelectCommand = null;
@@ -572,7 +572,7 @@ namespace Editor.BLL.EditorDB
 					catch (Exception ex)
 					{
 						_TaskResult = false;
-						DataAccessLog.GetInstance().Print.Error("【(Delete)异常】:" + System.Threading.Thread.CurrentThread.ManagedThreadId, ex);
+						App.Logging.LogContext.GetLogger().Print.Error("【(Delete)异常】:" + System.Threading.Thread.CurrentThread.ManagedThreadId, ex);
 					}
 					finally
 					{
@@ -581,7 +581,7 @@ namespace Editor.BLL.EditorDB
 						DbHelperSQLite.CloseCommand(_UpdateCommand);
 						if (EditorConfig.OpenLogDetail == 1)
 						{
-							DataAccessLog.GetInstance().Print.Info($"【(Delete)进度==>*结束*  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
+							App.Logging.LogContext.GetLogger().Print.Info($"【(Delete)进度==>*结束*  当前线程ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId);
 						}
 					}
 				});
@@ -606,7 +606,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				_DBHelper.Rollback();
-				DataAccessLog.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 			finally
@@ -682,7 +682,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				DataAccessLog.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				return false;
 			}
 		}

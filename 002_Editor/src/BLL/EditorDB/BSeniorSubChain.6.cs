@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB
                         //不抛异常说明已经回滚了
                         _TaskResult = false;
 
-                        FCommon.Instance.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                     finally
                     {
@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                FCommon.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                FCommon.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                FCommon.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -571,7 +571,7 @@ namespace Editor.BLL.EditorDB
                             //不抛异常说明已经回滚了
                             _TaskResult = false;
 
-                            FCommon.Instance.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                         finally
                         {
@@ -605,7 +605,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                FCommon.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -739,7 +739,7 @@ namespace Editor.BLL.EditorDB
                             //不抛异常说明已经回滚了
                             _TaskResult = false;
 
-                            FCommon.Instance.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                         finally
                         {
@@ -771,7 +771,7 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.Rollback();
 
-                FCommon.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -908,7 +908,7 @@ namespace Editor.BLL.EditorDB
                             //不抛异常说明已经回滚了
                             _TaskResult = false;
 
-                            FCommon.Instance.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                         finally
                         {
@@ -948,7 +948,7 @@ namespace Editor.BLL.EditorDB
             {
                 _TargetDBHelper.Rollback();
 
-                FCommon.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -986,7 +986,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                FCommon.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

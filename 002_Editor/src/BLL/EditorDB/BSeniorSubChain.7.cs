@@ -144,7 +144,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception xm)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(xm);
+                App.Logging.LogContext.GetLogger().Print.Error(xm);
                 return false;
             }
         }
@@ -378,7 +378,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception xm)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(xm);
+                App.Logging.LogContext.GetLogger().Print.Error(xm);
                 return false;
             }
         }
@@ -494,7 +494,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception @add)
             {
                 _DBHelper.Rollback();
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(@add);
+                App.Logging.LogContext.GetLogger().Print.Error(@add);
                 _EditResult.Result = false;
                 return _EditResult;
 
@@ -592,7 +592,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is only logged. Changes already made to aSource are kept and the
                 // flag reflects them, so the caller still writes those columns.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(@add);
+                App.Logging.LogContext.GetLogger().Print.Error(@add);
             }
             return _IsUpdate;
 
@@ -780,7 +780,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception @add)
             {
                 _DBHelper.Rollback();
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(@add);
+                App.Logging.LogContext.GetLogger().Print.Error(@add);
                 _EditResult.Result = false;
                 return _EditResult;
 

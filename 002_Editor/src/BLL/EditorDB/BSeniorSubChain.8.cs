@@ -176,7 +176,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Prilarix.Common.Loger.GetLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _IsChange;
         }
@@ -412,7 +412,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Prilarix.Common.Loger.GetLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -590,7 +590,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Prilarix.Common.Loger.GetLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return _IsChange;
         }
@@ -746,7 +746,7 @@ namespace Editor.BLL.EditorDB
                 // The transaction is rolled back, and the tree-status and backup buffers are left
                 // uncommitted.
                 _DBHelper.Rollback();
-                Prilarix.Common.Loger.GetLoger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -180,7 +180,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // An error returns 0, the same value as an empty match.
                 return 0;
             }
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -311,7 +311,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -331,7 +331,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogService.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Prilarix.Common.XF.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return change;
         }
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception, including one thrown from a worker and surfaced by
                 // Parallel.ForEach, rolls back the whole transaction and reports failure.
                 _DBHelper.Rollback();
-                Prilarix.Common.XF.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -448,7 +448,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Prilarix.Common.XF.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return change;
         }
@@ -552,7 +552,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back the whole transaction, and the method reports failure
                 // instead of throwing.
                 _DBHelper.Rollback();
-                Prilarix.Common.XF.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }

@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception aEx)
                 {
-                    GlobalFactory.GetInstance().Print.Error("批量修改数据", aEx);
+                    App.Logging.LogContext.GetLogger().Print.Error("批量修改数据", aEx);
                     // Clearing the flag stops all later batches at their entry check. Rows already
                     // written by this batch stay written.
                     _TaskResult = false;
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    GlobalFactory.GetInstance().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception aEx)
                 {
-                    GlobalFactory.GetInstance().Print.Error(aEx);
+                    App.Logging.LogContext.GetLogger().Print.Error(aEx);
                     _TaskResult = false;
                 }
             }
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception aEx)
                 {
-                    GlobalFactory.GetInstance().Print.Error(aEx);
+                    App.Logging.LogContext.GetLogger().Print.Error(aEx);
                     _TaskResult = false;
                 }
             }

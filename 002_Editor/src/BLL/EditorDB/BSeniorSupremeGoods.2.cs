@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The error is only written to the log and the method returns normally, so callers
                 // cannot tell a failed fill from a complete one.
-                LogForNetSDK.GetInstance().Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
     }

@@ -36,7 +36,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged and swallowed, so the caller gets no signal and aSource
                 // may be left partly reset.
-                Logger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

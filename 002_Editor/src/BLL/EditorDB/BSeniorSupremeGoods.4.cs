@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
                 // A null entry in aValueColumns makes the switch take no case, and it is skipped.
                 // A null array itself throws at the foreach; that error ends up here, where it is
                 // logged and not raised.
-                GlobalStaticObj.GetMsgLog().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /*-----------------------------------*-------------------------------------*/

@@ -67,7 +67,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return list;
         }
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null means the command could not be built. Callers must check for it before
                 // executing.
                 return null;
@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -358,7 +358,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Null is returned both when nothing is found and on failure. The log entry is the
                 // only way to tell them apart.
-                MainSdk._iMainSDK.MySystem.Print.Error("BSeniorSupremeGoods.GetModelByID,aID", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BSeniorSupremeGoods.GetModelByID,aID", ex);
                 return null;
             }
         }
@@ -430,7 +430,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -474,7 +474,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -567,7 +567,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                MainSdk._iMainSDK.MySystem.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }

@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _Ex)
             {
                 _DBHelper.Rollback();
-                Currents.Manager.Print.Error("批量删除树参数错误:", _Ex);
+                App.Logging.LogContext.GetLogger().Print.Error("批量删除树参数错误:", _Ex);
                 return false;
             }
             finally
@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                Currents.Manager.Print.Error("批量删除树参数错误:", _Ex);
+                App.Logging.LogContext.GetLogger().Print.Error("批量删除树参数错误:", _Ex);
                 return false;
             }
         }
@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _Ex)
             {
                 _DBHelper.Rollback();
-                Currents.Manager.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return false;
             }
             finally
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _Ex)
             {
                 _DBHelper.Rollback();
-                Currents.Manager.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return false;
             }
             finally
@@ -526,7 +526,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                Currents.Manager.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return false;
             }
 
@@ -643,7 +643,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _Ex)
             {
                 _DBHelper.Rollback();
-                Currents.Manager.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return false;
             }
             finally
@@ -742,7 +742,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _Ex)
             {
-                Currents.Manager.Print.Error(_Ex);
+                App.Logging.LogContext.GetLogger().Print.Error(_Ex);
                 return false;
             }
         }

@@ -110,7 +110,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back and is logged, and the caller gets false instead of an
                 // exception.
                 _DBHelper.Rollback();
-                LogFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // Errors are logged and reported as false so the caller never sees an exception.
-                LogFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -502,7 +502,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Only the target transaction is rolled back.
                 _TargetDBHelper.Rollback();
-                LogFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -635,7 +635,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and reported as false so the parallel caller never sees an
                 // exception.
-                LogFactory.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception is logged and turned into false, so callers see failure and
                 // cancellation the same way.
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -256,7 +256,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -435,7 +435,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -510,7 +510,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 scope._DBHelper.Rollback();
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 scope._EditResult.Result = false;
                 return scope._EditResult;
             }
@@ -630,7 +630,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return changed;
         }
@@ -741,7 +741,7 @@ namespace Editor.BLL.EditorDB
                 // Rollback here also covers exceptions raised while building the regex from the
                 // user's pattern.
                 scope._DBHelper.Rollback();
-                UYUdVsxJpI6jET3kH6.jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 scope._EditResult.Result = false;
                 return scope._EditResult;
             }

@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // -1 marks any failure, including a null list. This method opens no transaction,
                 // so rows written before the failing model are not undone here.
                 return -1;
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Same as Insert: -1 on failure, earlier replacements are kept.
                 return -1;
             }
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -130,7 +130,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // 0 is returned on failure as well, so a failed count looks like an empty match.
                 return 0;
             }
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Null also comes back when the query yields no row, so a caller cannot tell that
                 // apart from a failure.
                 return null;
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         /// <summary>
@@ -342,7 +342,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(System.Exception ex)
             {
-                LogMgr.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -173,7 +173,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are only logged; the caller receives whatever ret held when the exception
                 // happened.
-                XLog.GetSingle().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ret;
         }
@@ -332,7 +332,7 @@ namespace Editor.BLL.EditorDB
                         // _EditResult.Result is set to false, but _TaskResult stays true, so the
                         // check after the loop depends only on cancellation.
                         _DBHelper.Rollback();
-                        XLog.GetSingle().Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         _EditResult.Result = false;
                         return;
                     }
@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                XLog.GetSingle().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -425,7 +425,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and swallowed; fields rewritten before the exception keep
                 // their new values.
-                Editor.BLL.XLog.GetSingle().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return isChange;
         }
@@ -554,7 +554,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                XLog.GetSingle().Print.Error("常用检查出错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("常用检查出错", ex);
                 return;
             }
             finally
@@ -620,7 +620,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                XLog.GetSingle().Print.Error("常用检查出错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("常用检查出错", ex);
                 return false;
             }
         }
@@ -657,7 +657,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception from either step is logged with this message and swallowed, so the
                 // caller never sees it.
-                XLog.GetSingle().Print.Error("因TDK库数据转换信息不匹配，请清空加载配置出错。", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("因TDK库数据转换信息不匹配，请清空加载配置出错。", ex);
                 return;
             }
         }

@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BOperateLog.GetFactory().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
             {
                 // If any step throws, rows written before the failure keep their changes, the
                 // error is logged and false is returned instead of the exception being thrown.
-                BOperateLog.GetFactory().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
             return _TaskResult;
@@ -391,7 +391,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BOperateLog.GetFactory().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
             return _TaskResult;

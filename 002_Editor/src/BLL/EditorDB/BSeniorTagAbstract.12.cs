@@ -237,7 +237,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.MyTools.GetLog().Print.Error("BG9855", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BG9855", ex);
                 _TaskResult = false;
             }
             finally
@@ -446,7 +446,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.MyTools.GetLog().Print.Error("BG38", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BG38", ex);
                 _TaskResult = false;
             }
             finally
@@ -632,7 +632,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.MyTools.GetLog().Print.Error("BG39", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BG39", ex);
                 _TaskResult = false;
             }
             finally
@@ -666,7 +666,7 @@ namespace Editor.BLL.EditorDB
                 // empty dictionary is logged as an error but still returns true.
                 if (_GroupUuid == null || _GroupUuid.Count == 0)
                 {
-                    Pro.Common.MyTools.GetLog().Print.Error("代码错误24", $"请检查");
+                    App.Logging.LogContext.GetLogger().Print.Error("代码错误24", $"请检查");
                     return _TaskResult;
                 }
                 _DBHelper.Open();
@@ -762,7 +762,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pro.Common.MyTools.GetLog().Print.Error("BG87", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BG87", ex);
                 _TaskResult = false;
             }
             finally
@@ -873,7 +873,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // A failure ends the whole pass, and the result becomes false.
-                Pro.Common.MyTools.GetLog().Print.Error("BG12", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("BG12", ex);
                 _TaskResult = false;
             }
             finally

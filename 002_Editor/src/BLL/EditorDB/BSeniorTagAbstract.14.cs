@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Init.Default.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
             finally
@@ -315,7 +315,7 @@ namespace Editor.BLL.EditorDB
                 // returns false with nothing to free.
                 if (_UpdateColumns == null || _UpdateColumns.Count == 0)
                 {
-                    Init.Default.Print.Log("批量修改没有选中任何修改列，this._UpdateColumns == null || this._UpdateColumns.Count == 0");
+                    App.Logging.LogContext.GetLogger().Print.Log("批量修改没有选中任何修改列，this._UpdateColumns == null || this._UpdateColumns.Count == 0");
                     return false;
                 }
                 _DBHelper = new DBHelper(aKey);
@@ -367,7 +367,7 @@ namespace Editor.BLL.EditorDB
                 List<long> taskUuids = new List<long>();
                 if (!_GridAgent.GetDataUuids(_DBHelper.Conn, aData.Parent, _TopicDataAgent, _TreeStatus, EDataType.Abstract, taskUuids))
                 {
-                    Init.Default.Print.Log("当前分组为空, aUIModel.Data.Parent.Leve != 0");
+                    App.Logging.LogContext.GetLogger().Print.Log("当前分组为空, aUIModel.Data.Parent.Leve != 0");
                     return false;
                 }
                 int _TaskCurrentCount = 0;
@@ -517,7 +517,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Init.Default.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
             finally
@@ -805,7 +805,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Init.Default.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
             finally
@@ -1052,7 +1052,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Init.Default.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
             finally

@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are only logged. The caller gets no exception and cannot tell whether the
                 // defaults were applied.
-                JW_Web.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -203,7 +203,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                JW_Web.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                JW_Web.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are only logged. The model may be left partly restored if an
                 // assignment throws.
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         
@@ -129,7 +129,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return result;
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // On failure null is returned, so callers must check before executing.
                 return null;
             }
@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any failure, including one in the middle of reading, discards the partial rows
                 // and returns null.
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 // This is the only method here that logs with a specific error code.
-                BoxApp.GetBoxApp().Print.Error(Domain.ErrorCode.AdvertiseSysError, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(Domain.ErrorCode.AdvertiseSysError, ex);
                 return null;
             }
         }
@@ -393,7 +393,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -437,7 +437,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -530,7 +530,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -575,7 +575,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -639,7 +639,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -673,7 +673,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -695,7 +695,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -720,7 +720,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BoxApp.GetBoxApp().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

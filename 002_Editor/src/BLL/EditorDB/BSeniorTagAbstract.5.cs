@@ -102,7 +102,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Exceptions are logged, not rethrown. The caller receives whatever errors were
                 // collected before the failure.
-                EditorLog.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return ValidationResultList;
         }
@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                EditorLog.Instance.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                EditorLog.Instance.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
             }
         }
 
@@ -267,7 +267,7 @@ namespace Editor.BLL.EditorDB
                                     // batch as failed, and it is rolled back below.
                                     if (updateTimes != 1)
                                     {
-                                        EditorLog.Instance.Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
+                                        App.Logging.LogContext.GetLogger().Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
                                         _TaskResult = false;
                                         break;
                                     }
@@ -291,7 +291,7 @@ namespace Editor.BLL.EditorDB
 
                                     if (updateTimes != 1)
                                     {
-                                        EditorLog.Instance.Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
+                                        App.Logging.LogContext.GetLogger().Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
                                         _TaskResult = false;
                                         break;
                                     }
@@ -326,7 +326,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                EditorLog.Instance.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
             finally
@@ -415,7 +415,7 @@ namespace Editor.BLL.EditorDB
                             // at the end anyway.
                             if (_Source == null || _Source.Rows.Count == 0)
                             {
-                                EditorLog.Instance.Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}不存在");
+                                App.Logging.LogContext.GetLogger().Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}不存在");
                                 _TaskResult = false;
                                 continue;
                             }
@@ -434,7 +434,7 @@ namespace Editor.BLL.EditorDB
                             // Anything other than exactly one updated row fails the batch.
                             if (updateTimes != 1)
                             {
-                                EditorLog.Instance.Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
+                                App.Logging.LogContext.GetLogger().Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
                                 _TaskResult = false;
                                 break;
                             }
@@ -460,7 +460,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                EditorLog.Instance.Print.Error(e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 return false;
             }
             finally
@@ -587,7 +587,7 @@ namespace Editor.BLL.EditorDB
                         // happens after all workers finish.
                         if (_Source == null || _Source.Rows.Count == 0)
                         {
-                            EditorLog.Instance.Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}不存在");
+                            App.Logging.LogContext.GetLogger().Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}不存在");
                             _TaskResult = false;
                             continue;
                         }
@@ -652,7 +652,7 @@ namespace Editor.BLL.EditorDB
                             // Exactly one row must change. Any other count fails the whole batch.
                             if (updateTimes != 1)
                             {
-                                EditorLog.Instance.Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
+                                App.Logging.LogContext.GetLogger().Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
                                 _TaskResult = false;
                                 break;
                             }
@@ -689,7 +689,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.Rollback();
                 // The exception is logged with a label before false is returned; the rollback has
                 // already run.
-                EditorLog.Instance.Print.Error("预加载埋点", e);
+                App.Logging.LogContext.GetLogger().Print.Error("预加载埋点", e);
                 return false;
             }
             finally
@@ -757,7 +757,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception is logged and reported as "no change", so the caller skips that
                 // row.
-                EditorLog.Instance.Print.Error("添加预加载埋点", e);
+                App.Logging.LogContext.GetLogger().Print.Error("添加预加载埋点", e);
                 return false;
             }
         }
@@ -866,7 +866,7 @@ namespace Editor.BLL.EditorDB
                         // rollback comes later.
                         if (_Source == null || _Source.Rows.Count == 0)
                         {
-                            EditorLog.Instance.Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}不存在");
+                            App.Logging.LogContext.GetLogger().Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}不存在");
                             _TaskResult = false;
                             continue;
                         }
@@ -929,7 +929,7 @@ namespace Editor.BLL.EditorDB
                             // Exactly one row must change. Any other count fails the batch.
                             if (updateTimes != 1)
                             {
-                                EditorLog.Instance.Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
+                                App.Logging.LogContext.GetLogger().Print.Error($"探针批量编辑修改失败:探针UUID：{_Uuid}，无法修改該值");
                                 _TaskResult = false;
                                 break;
                             }
@@ -964,7 +964,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception e)
             {
                 _DBHelper.Rollback();
-                EditorLog.Instance.Print.Error("预加载删除埋点", e);
+                App.Logging.LogContext.GetLogger().Print.Error("预加载删除埋点", e);
                 return false;
             }
             finally
@@ -1033,7 +1033,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception is logged and reported as "no change", so the caller skips that
                 // row.
-                EditorLog.Instance.Print.Error("添加预加载埋点", e);
+                App.Logging.LogContext.GetLogger().Print.Error("添加预加载埋点", e);
                 return false;
             }
         }

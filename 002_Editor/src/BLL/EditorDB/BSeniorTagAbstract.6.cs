@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception obj)
 			{
 				context._DBHelper.Rollback();
-				jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(obj);
+				App.Logging.LogContext.GetLogger().Print.Error(obj);
 				result = false;
 			}
 			finally
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception obj)
 			{
 				context._DBHelper.Rollback();
-				jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(obj);
+				App.Logging.LogContext.GetLogger().Print.Error(obj);
 				result = false;
 			}
 			finally
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// Nothing is rolled back here. The transaction, grid agent and tree status belong
 				// to the caller, which decides what to do from the false result.
-				jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(obj);
+				App.Logging.LogContext.GetLogger().Print.Error(obj);
 				result = false;
 			}
 			return result;
@@ -367,7 +367,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception obj)
 			{
 				context._DBHelper.Rollback();
-				jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(obj);
+				App.Logging.LogContext.GetLogger().Print.Error(obj);
 				result = false;
 			}
 			finally
@@ -483,7 +483,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// Errors are logged and reported as false. The caller owns the transaction and
 				// must roll it back.
-				jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(obj);
+				App.Logging.LogContext.GetLogger().Print.Error(obj);
 				result = false;
 			}
 			return result;
@@ -572,7 +572,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception obj)
 			{
 				context._DBHelper.Rollback();
-				jFNQLawcBBhgFvfhC6.GipHhJxr7().Print.Error(obj);
+				App.Logging.LogContext.GetLogger().Print.Error(obj);
 				result = false;
 			}
 			finally

@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				ProServices.CurrentLogger.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			return result;
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				ProServices.CurrentLogger.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			return result;
@@ -331,7 +331,7 @@ namespace Editor.BLL.EditorDB
 							}
 							catch (Exception ex)
 							{
-								ProServices.CurrentLogger.Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 								taskResult = false;
 							}
 						};
@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				dbhelper.Rollback();
-				ProServices.CurrentLogger.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			finally
@@ -488,7 +488,7 @@ namespace Editor.BLL.EditorDB
 							}
 							catch (Exception ex)
 							{
-								ProServices.CurrentLogger.Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 								taskResult = false;
 							}
 						};
@@ -515,7 +515,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				dbhelper.Rollback();
-				ProServices.CurrentLogger.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			finally
@@ -634,7 +634,7 @@ namespace Editor.BLL.EditorDB
 							}
 							catch (Exception ex)
 							{
-								ProServices.CurrentLogger.Print.Error(ex);
+								App.Logging.LogContext.GetLogger().Print.Error(ex);
 								taskResult = false;
 							}
 						};
@@ -665,7 +665,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
 			{
 				dbhelper2.Rollback();
-				ProServices.CurrentLogger.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			finally
@@ -710,7 +710,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				ProServices.CurrentLogger.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			return result;
@@ -838,7 +838,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception ex)
 			{
-				ProServices.CurrentLogger.Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 				result = false;
 			}
 			return result;

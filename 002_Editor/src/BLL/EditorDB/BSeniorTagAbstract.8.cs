@@ -114,7 +114,7 @@ namespace Editor.BLL.EditorDB
             {
                // Any exception is logged and turned into false, so callers only see success or
                // failure.
-               Log.GetInstance().Print.Error(ex);
+               App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -295,7 +295,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-               Log.GetInstance().Print.Error(ex);
+               App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -442,7 +442,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Log.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -558,7 +558,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception stops the remaining columns but keeps any changes already made; the
                 // result still reports them.
-                Log.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return Updated;
@@ -770,7 +770,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Log.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -942,7 +942,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A failure partway keeps earlier replacements and returns whether any column
                 // changed.
-                Log.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return Updated;

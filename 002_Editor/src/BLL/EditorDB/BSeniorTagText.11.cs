@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
 			catch (Exception ex)
             {
                 // Errors are logged and swallowed; the caller sees only the result flag.
-                SystemConfig.Instance.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
 			return aResult;
@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// On an exception it returns false even if some fields were already rewritten, so
 				// CheckPara does not save that row.
-				SystemConfig.Instance.Print.Error($@"SeniorTag", ex);
+				App.Logging.LogContext.GetLogger().Print.Error($@"SeniorTag", ex);
                 return false;
             }
         }
@@ -347,7 +347,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 dBHelper.Rollback();
-                SystemConfig.Instance.Print.Error("SeniorTag", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("SeniorTag", ex);
             }
             finally
             {
@@ -387,7 +387,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors from either step are logged and not rethrown, so a failure in the
                 // conversion step leaves the local update already applied.
-                SystemConfig.Instance.Print.Error("SeniorTag", ex); 
+                App.Logging.LogContext.GetLogger().Print.Error("SeniorTag", ex); 
             }
         }
 

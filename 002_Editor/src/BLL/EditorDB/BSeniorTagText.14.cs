@@ -102,7 +102,7 @@ namespace Editor.BLL.EditorDB {
                 } catch (Exception ex) {
                     // Any exception ends this page and flags the task as failed. Rows written
                     // before the exception stay written.
-                    Print.GetLog().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB {
                         }
                     }
                 } catch (Exception ex) {
-                    Print.GetLog().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     Context._TaskResult = false;
                 }
             }
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB {
                         }
                     }
                 } catch (Exception ex) {
-                    Print.GetLog().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     Context._TaskResult = false;
                 }
             }
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB {
                         }
                     }
                 } catch (Exception ex) {
-                    Print.GetLog().Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     Context._TaskResult = false;
                 }
             }

@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception err)
             {
                 // Any failure is logged and ends the batch; rows saved before it are kept.
-                MConfig.GetConfig().Print.Error(err);
+                App.Logging.LogContext.GetLogger().Print.Error(err);
                 return false;
             }
         }

@@ -284,7 +284,7 @@ namespace Editor.BLL.EditorDB
 
                 // Errors are logged and swallowed; callers cannot tell from the return whether the
                 // model was fully populated.
-                AppContext.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
         }

@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
             {
                 // This assumes CAppContext.GetApp() and its Print are available. If they are not,
                 // the exception escapes from inside the catch block.
-                CAppContext.GetApp().Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
             }
         }
 
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The catch around the whole loop means the first failure stops the remaining
                 // columns, and the names already processed stay copied.
-                CAppContext.GetApp().Print.Error(exp);
+                App.Logging.LogContext.GetLogger().Print.Error(exp);
             }
         }
     }

@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -80,7 +80,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -103,7 +103,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -130,7 +130,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -256,14 +256,14 @@ namespace Editor.BLL.EditorDB
                     {
                         // A throwing validator is only logged and counts as no error for that
                         // column.
-                        BLog.g_Log.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                         return;
                     }
                 });
             }
             catch (Exception ex)
             {
-                BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return ValidationResultList;
@@ -351,13 +351,13 @@ namespace Editor.BLL.EditorDB
                     }
                     catch(Exception ex)
                     {
-                        BLog.g_Log.Print.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                     }
                 });
             }
             catch (Exception ex)
             {
-                BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -454,14 +454,14 @@ namespace Editor.BLL.EditorDB
                         }
                         catch (Exception ex)
                         {
-                            BLog.g_Log.Print.Error(ex);
+                            App.Logging.LogContext.GetLogger().Print.Error(ex);
                         }
                     });
                 });
             }
             catch (Exception ex)
             {
-                BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion
@@ -588,7 +588,7 @@ namespace Editor.BLL.EditorDB
                 // Exceptions escaping the parallel loop, wrapped in an AggregateException, also
                 // end here and roll back.
                 _DBHelper.Rollback();
-                Editor.BLL.EditorDB.BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -720,7 +720,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.BLL.EditorDB.BLog.g_Log.Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -913,7 +913,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.Rollback();
                 // Exceptions, including the empty allowed-domain case, are logged with this
                 // message and the job returns false after rollback.
-                Editor.BLL.EditorDB.BLog.g_Log.Print.Error("设置默认跟踪参数报错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("设置默认跟踪参数报错", ex);
                 return false;
             }
             finally
@@ -1006,7 +1006,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.BLL.EditorDB.BLog.g_Log.Print.Error("先转换是跟踪参数 URL编辑 报错", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("先转换是跟踪参数 URL编辑 报错", ex);
                 return false;
             }
         }

@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                AppLogger.GetInstance().Print.Error("DelTrackPara error", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("DelTrackPara error", ex);
                 return false;
             }
             finally
@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLogger.GetInstance().Print.Error("FormatTrackParaUrl error", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("FormatTrackParaUrl error", ex);
                 return false;
             }
         }
@@ -269,7 +269,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -422,7 +422,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -481,7 +481,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
             finally
@@ -574,7 +574,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                AppLogger.GetInstance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }

@@ -180,7 +180,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Tools.GetIDefault().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return false;
             }
@@ -284,7 +284,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Tools.GetIDefault().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return false;
             }
@@ -479,7 +479,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Tools.GetIDefault().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 return false;
             }
@@ -636,7 +636,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 vDBHelper.Rollback();
-                Tools.GetIDefault().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 vAER.Result = false;
                 return vAER;
             }
@@ -762,7 +762,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and not rethrown. The return value still reports columns
                 // changed before it, and aSource keeps those changes.
-                Tools.GetIDefault().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
 
             return Value;
@@ -962,7 +962,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 vDBHelper.Rollback();
-                Tools.GetIDefault().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 vAER.Result = false;
                 return vAER;
             }

@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception is logged and not rethrown. Fields replaced before it keep their
                 // new values, and the return value reports whether any of them changed.
-                LogX.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return result;
         }
@@ -337,7 +337,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogX.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 _EditResult.Result = false;
                 return _EditResult;
@@ -565,7 +565,7 @@ namespace Editor.BLL.EditorDB
             {
                 // As with replace, an error is logged and swallowed. Fields already changed on the
                 // item stay changed, and the return value reflects them.
-                LogX.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return result;
         }
@@ -704,7 +704,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogX.Instance().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
 
                 _EditResult.Result = false;
                 return _EditResult;

@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -69,7 +69,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return 0;
             }
         }
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -314,7 +314,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -340,7 +340,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                PrivonexLogger.GetLogger().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
 				// This is the only place errors from this method surface. Errors from the reader
 				// and from any setter are both logged here, and the method then returns normally
 				// with the model in whatever state it reached.
-				Logging.LogCenter.GetInstance().Print.Error(ex);
+				App.Logging.LogContext.GetLogger().Print.Error(ex);
 			}
 		}
 		#endregion

@@ -1,6 +1,7 @@
 using Editor.Domain.Config;
 using System;
 using App.Logging;
+using Prilarix.Common;
 
 namespace Editor.BLL.Factory
 {

@@ -27,5 +27,14 @@ namespace Editor.Domain.Common.Report
         /// 是否显示报告数据
         /// </summary>
         public bool IsShowReport { get; set; }
+
+        /// <summary>
+        /// 日期范围文本: the report period as the exports write it in their date column,
+        /// "StartDate~EndDate" in the platforms' day format (yyyy-MM-dd).
+        /// </summary>
+        public string GetDateRange()
+        {
+            return StartDate.ToString(Pro.Common.MyTools.dateFormat) + "~" + EndDate.ToString(Pro.Common.MyTools.dateFormat);
+        }
     }
 }

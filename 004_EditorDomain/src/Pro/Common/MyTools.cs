@@ -94,5 +94,23 @@ namespace Pro.Common
                 return ((IFormattable)aValue).ToString(null, CultureInfo.InvariantCulture);
             return "'" + aValue.ToString().Replace("'", "''") + "'";
         }
+
+        /// <summary>
+        /// 文件MD5: the MD5 of a file's bytes as 32 lower-case hex digits (the form a download's
+        /// fileMd5 is compared in).
+        /// </summary>
+        public static string GetMD5HashFromFile(string aFileName)
+        {
+            using (var file = System.IO.File.OpenRead(aFileName))
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                var sb = new System.Text.StringBuilder();
+                foreach (var b in md5.ComputeHash(file))
+                {
+                    sb.Append(b.ToString("x2"));
+                }
+                return sb.ToString();
+            }
+        }
     }
 }

@@ -1,5 +1,4 @@
 using Editor.Application.Manager;
-using Editor.BLL.API;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
@@ -23,10 +22,8 @@ using log4net;
 using Pro.EditorQH360Enterprise.Common;
 using Pro.EditorQH360Enterprise.Config;
 using Pro.EditorQH360Enterprise.Manager;
-using Pro.EditorQH360Enterprise.Model;
 using Pro.EditorQH360Enterprise.Module;
 using Pro.EditorQH360Enterprise.ProSystem;
-using Pro.EditorQH360Enterprise.StringResources;
 using Pro.EditorQH360Enterprise.Update;
 using Pro.ExControls.Windows;
 using System;
@@ -45,6 +42,7 @@ using System.Windows.Threading;
 using WpfAnimatedGif;
 using Application = System.Windows.Application;
 using ContextMenuStrip = System.Windows.Forms.ContextMenuStrip;
+using EProduct = Privonex.MainSDK.V2.MyEnums.EProduct;
 
 namespace Pro.EditorQH360Enterprise
 {

@@ -28,6 +28,9 @@ namespace Privonex.MainSDK.Models
         Admin = 1,
         AGENT = 2,
         BasicManager = Main,
+        /// <summary>A 360 account signed in as a client, or under an agent.</summary>
+        Client = 3,
+        Agent = AGENT,
     }
 
     public class QH360AttachData

@@ -1,7 +1,8 @@
 // Stand-in for Privonex.MainSDK.V2.Api.AccService (the maker's 360 account service): it keeps,
 // per signed-in user, the sign-ins that SetLogonDianjing stored and the tokens of the accounts
 // bound to the user; a Shenma logon is kept on the user's account of that id (LName, LPwd), and a
-// Shenma token is the account's AToken with its AppKey. Company names are not known here: GetInfosDianjing answers none.
+// Shenma token is the account's AToken with its AppKey. GetInfosDianjing answers the infos that
+// SetInfoDianjing stored.
 using System.Collections.Generic;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.MyModels.Acc;
@@ -13,31 +14,59 @@ namespace Privonex.MainSDK.V2.Api
     {
         private static readonly Dictionary<long, DJ_Logon> logons = new Dictionary<long, DJ_Logon>();
 
+        private static readonly Dictionary<long, AccInfoDJ> infos = new Dictionary<long, AccInfoDJ>();
+
+        /// <summary>Keeps an account's info that the editor read from the platform.</summary>
+        public Result SetInfoDianjing(AccInfoDJ_Full req)
+        {
+            if (StandInService.CurrentUser() == null)
+            {
+                return StandInService.NotSignedIn<object>();
+            }
+            lock (StandInService.Sync)
+            {
+                infos[req.uid] = req;
+            }
+            return new Result { status = ResutStatus.ok, head = new ResultHeader() };
+        }
+
         public Result<List<AccInfoDJ>> GetInfosDianjing(GetInfosDianjing req)
         {
             if (StandInService.CurrentUser() == null)
             {
                 return StandInService.NotSignedIn<List<AccInfoDJ>>();
             }
-            return new Result<List<AccInfoDJ>> { status = ResutStatus.ok, head = new ResultHeader(), body = new List<AccInfoDJ>() };
+            var found = new List<AccInfoDJ>();
+            lock (StandInService.Sync)
+            {
+                foreach (long id in req.accids ?? new List<long>())
+                {
+                    AccInfoDJ info;
+                    if (infos.TryGetValue(id, out info))
+                    {
+                        found.Add(info);
+                    }
+                }
+            }
+            return new Result<List<AccInfoDJ>> { status = ResutStatus.ok, head = new ResultHeader(), body = found };
         }
 
         /// <summary>The token of an account bound to the user, if the account has one.</summary>
-        public Result<TokenDJ> GetTokenDianjing(GetTokenDJ req)
+        public Result<AccTokenDJ> GetTokenDianjing(GetTokenDJ req)
         {
             MUserCache user = StandInService.CurrentUser();
             if (user == null)
             {
-                return StandInService.NotSignedIn<TokenDJ>();
+                return StandInService.NotSignedIn<AccTokenDJ>();
             }
             lock (StandInService.Sync)
             {
                 ResAccList acc = StandInService.Accounts(user.Uid).Find(a => a.Aid == req.accid);
                 if (acc == null || string.IsNullOrEmpty(acc.AToken))
                 {
-                    return new Result<TokenDJ> { status = ResutStatus.fail, head = new ResultHeader { s = 404, des = "no token" } };
+                    return new Result<AccTokenDJ> { status = ResutStatus.fail, head = new ResultHeader { s = 404, des = "no token" } };
                 }
-                return new Result<TokenDJ> { status = ResutStatus.ok, head = new ResultHeader(), body = new TokenDJ { at = acc.AToken } };
+                return new Result<AccTokenDJ> { status = ResutStatus.ok, head = new ResultHeader(), body = new AccTokenDJ { at = acc.AToken } };
             }
         }
 

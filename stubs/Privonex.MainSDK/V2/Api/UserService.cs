@@ -51,7 +51,7 @@ namespace Privonex.MainSDK.V2.Api
             {
                 return StandInService.NotSignedIn<ResAccAdds>();
             }
-            var added = new ResAccAdds { ParId = StandInService.NewId(), Accs = new List<ResAccList>() };
+            var added = new ResAccAdds { ParId = StandInService.NewId(), ParName = acc.ParName, Accs = new List<ResAccList>() };
             lock (StandInService.Sync)
             {
                 List<ResAccList> list = StandInService.Accounts(user.Uid);
@@ -82,7 +82,7 @@ namespace Privonex.MainSDK.V2.Api
             int removed;
             lock (StandInService.Sync)
             {
-                removed = StandInService.Accounts(user.Uid).RemoveAll(a => a.Aid == acc.Aid);
+                removed = StandInService.Accounts(user.Uid).RemoveAll(a => a.Aid == acc.Aid || (acc.Accids != null && acc.Accids.Contains(a.Aid)));
             }
             if (removed == 0)
             {
@@ -185,6 +185,24 @@ namespace Privonex.MainSDK.V2.Api
                 }
                 return new Result<ResPlatAgentInfo> { status = ResutStatus.ok, head = new ResultHeader(), body = new ResPlatAgentInfo { AgName = acc.ParName, AgPwd = "" } };
             }
+        }
+
+        /// <summary>Keeps an agent's new password on the accounts under that agent.</summary>
+        public Result PlatAgentEditPwd(PlatAgentEditPwd req)
+        {
+            MUserCache user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<object>();
+            }
+            lock (StandInService.Sync)
+            {
+                foreach (ResAccList acc in StandInService.Accounts(user.Uid).FindAll(a => a.Plat == req.Plat && string.Equals(a.ParName, req.AgName, System.StringComparison.OrdinalIgnoreCase)))
+                {
+                    acc.LPwd = req.AgPwd;
+                }
+            }
+            return new Result { status = ResutStatus.ok, head = new ResultHeader() };
         }
 
         /// <summary>Usage record: taken from a signed-in user (nothing is kept).</summary>

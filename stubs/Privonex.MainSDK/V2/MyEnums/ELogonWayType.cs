@@ -9,5 +9,8 @@ namespace Privonex.MainSDK.V2.MyEnums
         WorkbenchLogon,
         EmIDCardLogon,
         EmAccountLogon,
+        Unified,
+        PlatAccount,
+        Script,
     }
 }

@@ -7,6 +7,7 @@ namespace Privonex.MainSDK.V2.MyEnums
         None = 0,
         Baidu = 1,
         QH360 = 2,
+        QH = QH360,
         Sogou = 3,
         Shenma = 4,
         神马 = Shenma,

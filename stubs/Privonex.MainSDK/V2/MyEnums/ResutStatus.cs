@@ -32,5 +32,8 @@ namespace Privonex.MainSDK.V2.MyEnums
         CustomError = 8,
         /// <summary>Not yet loaded.</summary>
         Str2 = 9,
+        正常 = ok,
+        网络错误 = network,
+        系统错误 = localHandlerError,
     }
 }

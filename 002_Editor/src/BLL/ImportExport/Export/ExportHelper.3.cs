@@ -4,6 +4,7 @@ using System.ComponentModel;
 using CsvHelper.Configuration;
 using CsvHelper;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain;
 using App.Logging;
 using Prilarix.Common;
@@ -41,26 +42,26 @@ namespace Editor.BLL.ImportExport.Export
                 // than raising an error.
                 switch (aColumn)
                 {
-                    case DataFields.JW_Tabs.KeywordIDs:
+                    case CTabs.KeywordIDs:
                         // String fields are passed through unchanged, so a null field value is
                         // returned as null, not as empty text.
                         _Value = aData.KeywordIDs;
                         break;
-                    case DataFields.JW_Tabs.KeywordUUIDs:
+                    case CTabs.KeywordUUIDs:
                         _Value = aData.KeywordUUIDs;
                         break;
-                    case DataFields.JW_Tabs.TabsName:
+                    case CTabs.TabsName:
                         _Value = aData.TabsName;
                         break;
-                    case DataFields.JW_Tabs.TagColor:
+                    case CTabs.TagColor:
                         _Value = aData.TagColor;
                         break;
-                    case DataFields.JW_Tabs.UUID:
+                    case CTabs.UUID:
                         // UUID and ID are turned into text with ToString using the current
                         // culture's default formatting.
                         _Value = aData.UUID.ToString();
                         break;
-                    case DataFields.JW_Tabs.ID:
+                    case CTabs.ID:
                         _Value = aData.ID.ToString();
                         break;
                     default:

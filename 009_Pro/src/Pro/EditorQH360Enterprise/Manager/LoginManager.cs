@@ -1,6 +1,5 @@
 using AccountSync;
 using Editor.Domain.Common;
-using Editor.Domain.Enums;
 using Jw.Common;
 using Privonex.Loginapi.LoginQH360;
 using Privonex.Loginapi.LoginQH360.Model;
@@ -22,6 +21,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Threading;
+using EPlatform = Privonex.MainSDK.V2.MyEnums.EPlatform;
+using AccRole = Privonex.MainSDK.Models.AccRole;
 
 namespace Pro.EditorQH360Enterprise.Manager
 {

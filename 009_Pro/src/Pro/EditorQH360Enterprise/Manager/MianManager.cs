@@ -20,26 +20,21 @@ using Jw.Control;
 using Privonex.Login.Windows;
 using System.IO;
 using Privonex.MainSDK.V2.MyEnums;
-using Privonex.MainSDK.V2.Attribute;
 using Privonex.AdSDK;
 using System.Windows.Threading;
 using Privonex.AdSDK.Model;
 using Privonex.AdSDK.Model.Response;
 using Privonex.AdSDK.MyEnum;
-using Privonex.MainSDK.V2.MyModels.Cloud;
 using System.Threading;
 using Privonex.MainSDK.V2;
 using Privonex.MainSDK.V2.MyModels.DetailPermission;
 using Privonex.MainSDK.V2.MyModels.Per;
 using Privonex.MainSDK.V2.MyModels.User;
-using Privonex.TrackingReportSDK.Model;
-using Editor.Application.Factory;
 using Editor.Application.Manager;
 using Editor.BLL.EditorUser;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Models;
 using Editor.Domain.EditorDB;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Model;
@@ -48,14 +43,15 @@ using Pro.EditorQH360Enterprise.Module;
 using Privonex.qh360api.Common;
 using Pro.EditorQH360Enterprise.Common;
 using Pro.EditorQH360Enterprise.Controls.NewGuided;
-using Pro.ExControls.Windows.Controls;
 using Privonex.Loginapi.MyEnum;
 using Pro.EditorQH360Enterprise.Config;
 using Pro.BidQH360.Client.BidKeyword;
-using Editor.Domain.Subscription;
 using Privonex.qh360api;
 using Pro.BidQH360.Common;
 using AccountSync;
+using EProduct = Privonex.MainSDK.V2.MyEnums.EProduct;
+using MyJson = Jw.Common.MyJson;
+using Privonex.MainSDK.V2.Common;
 
 namespace Pro.EditorQH360Enterprise.Manager
 {
@@ -1305,7 +1301,7 @@ namespace Pro.EditorQH360Enterprise.Manager
             {
                 // An empty batch counts as success without calling the server.
                 if (aIDList == null || aIDList.Count == 0) return true;
-                Result result = AccountSyncHelper.DeleteAccounts(new Privonex.MainSDK.V2.MyModels.User.AccDelete
+                Result result = AccountSyncHelper.AccDelete(new Privonex.MainSDK.V2.MyModels.User.AccDelete
                 {
                     Accids = aIDList,
                     Plat = ProductConfig.ProductPlatform,
@@ -1440,7 +1436,7 @@ namespace Pro.EditorQH360Enterprise.Manager
         /// </summary>
         /// <param name="aAccount"></param>
         /// <returns></returns>
-        public static List<MAccountRpt> GetAccountReport(ResAccList aAccount, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType = EDeviceType.WEB)
+        public static List<MAccountRpt> GetAccountReport(ResAccList aAccount, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType = EDeviceType.All)
         {
             try
             {
@@ -1455,16 +1451,16 @@ namespace Pro.EditorQH360Enterprise.Manager
                 _Req.startDate = aStartDate.ToString("yyyy-MM-dd");
                 _Req.endDate = aEndDate.ToString("yyyy-MM-dd");
 
-                // MOBILE maps to TP. WEB and any other value request all devices.
+                // Mobile maps to TP. All and any other value request all devices.
                 switch (aDeviceType)
                 {
                     case EDeviceType.PC:
                         _Req.type = ReportDeviceType.PC.ToString();
                         break;
-                    case EDeviceType.MOBILE:
+                    case EDeviceType.Mobile:
                         _Req.type = ReportDeviceType.TP.ToString();
                         break;
-                    case EDeviceType.WEB:
+                    case EDeviceType.All:
                         _Req.type = ReportDeviceType.All.ToString();
                         break;
                     default:

@@ -124,5 +124,21 @@ namespace Pro.EditorQH360Enterprise.Manager
 			// Throws if called before PopupBox has created the event.
 			mResetEvent.Set();
 		}
+
+		/// <summary>
+		/// 登录已失效: the sign-in of the session has run out; the user signs in again.
+		/// </summary>
+		public static void ShowTipsMsgForPastInvalidation()
+		{
+			Pro.ExControls.Windows.MessageDialog.Show("登录已失效，请重新登录。", "提示");
+		}
+
+		/// <summary>
+		/// 登录失败
+		/// </summary>
+		public static void ShowLoginFailedMsg()
+		{
+			Pro.ExControls.Windows.MessageDialog.Show("登录失败，请重试。", "提示");
+		}
 	}
 }

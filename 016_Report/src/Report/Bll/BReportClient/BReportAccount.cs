@@ -1,5 +1,4 @@
 using Report.Bll.Log;
-using Report.Bll.Tool;
 using Report.DataInterface.Basic;
 using Report.DataInterface.ReportDB.Local;
 using Report.Model.Common;

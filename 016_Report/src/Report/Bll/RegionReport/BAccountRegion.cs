@@ -12,6 +12,7 @@ using Pro.Common;
 using Editor.Domain.SQL.Enum;
 using Report.Bll.BReportFactory;
 using System.Collections.Concurrent;
+using RegionItem = Editor.Domain.Common.RegionItem;
 
 namespace Report.Bll.RegionReport
 {

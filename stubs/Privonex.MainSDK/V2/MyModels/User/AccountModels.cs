@@ -28,12 +28,18 @@ namespace Privonex.MainSDK.V2.MyModels.User
     public class ResAccAdds
     {
         public long ParId { get; set; }
+        /// <summary>The agent's id under the name some callers use.</summary>
+        public long Parid { get { return ParId; } set { ParId = value; } }
+        public string ParName { get; set; }
         public List<ResAccList> Accs { get; set; }
     }
 
     public class AccDelete
     {
         public long Aid { get; set; }
+        /// <summary>Several accounts deleted in one call.</summary>
+        public List<long> Accids { get; set; }
+        public EPlatform Plat { get; set; }
         public EProduct Proid { get; set; }
     }
 
@@ -54,6 +60,14 @@ namespace Privonex.MainSDK.V2.MyModels.User
 namespace Privonex.MainSDK.V2.MyModels.User
 {
     /// <summary>Request for an agent (parent account) of a platform.</summary>
+    /// <summary>An agent's new sign-in password on a platform.</summary>
+    public class PlatAgentEditPwd
+    {
+        public string AgName { get; set; }
+        public string AgPwd { get; set; }
+        public Privonex.MainSDK.V2.MyEnums.EPlatform Plat { get; set; }
+    }
+
     public class PlatAgentInfo
     {
         public Privonex.MainSDK.V2.MyEnums.EPlatform Plat { get; set; }

@@ -13,6 +13,9 @@ namespace Privonex.MainSDK.V2.MyModels.User
 
         public string Mobile { get; set; }
 
+        /// <summary>The user's unique mark (its member id).</summary>
+        public string UMid { get { return Uid.ToString(); } }
+
         public string AgName { get; set; }
 
         public UserRole Role { get; set; }

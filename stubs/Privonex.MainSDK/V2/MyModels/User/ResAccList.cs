@@ -8,6 +8,14 @@ namespace Privonex.MainSDK.V2.MyModels.User
         public int OnlineStatus { get; set; }
         public int IsCloud { get; set; }
         public string CompanyName { get; set; }
+        public string Industry1 { get; set; }
+        public string Industry2 { get; set; }
+        public double Budget { get; set; }
+        public double MvBudget { get; set; }
+        public double AppBudget { get; set; }
+        public double Balance { get; set; }
+        public long Quota { get; set; }
+        public int IsMedical { get; set; }
     }
 
     public class ResAccList
@@ -29,5 +37,7 @@ namespace Privonex.MainSDK.V2.MyModels.User
         public Privonex.MainSDK.V2.MyEnums.EProduct Proid { get; set; }
         public Privonex.MainSDK.Models.AccRole ARole { get; set; }
         public QH360AttachData QH360Data { get; set; } = new QH360AttachData();
+        /// <summary>1 while the account's token is good; 2 when it must sign in again.</summary>
+        public int Status { get; set; }
     }
 }

@@ -1,0 +1,17 @@
+// Stand-in for the conversion helpers of the Jw SDK (Jw.Common): a value as a number, or the
+// given default when it is none.
+using System;
+
+namespace Jw.Common
+{
+    public static class ConvertExtensions
+    {
+        public static long ToLong(this object aValue, long aDefault)
+        {
+            long result;
+            if (aValue != null && long.TryParse(Convert.ToString(aValue), out result))
+                return result;
+            return aDefault;
+        }
+    }
+}
