@@ -120,7 +120,7 @@ namespace Editor.DalSQLite.EditorDB
             lSBSql1.Append("From " + Editor.Domain.EditorDB.JW_ConvRpt.TableName + " ");
 
             //转换报表条件
-            IConvRpt lSDBasic1 = new DConvRpt();
+            IConvRpt lSDBasic1 = new Editor.DalSQLite.EditorReport.DConvRpt();
             List<SqlWhere> lSWhereList2 = new List<SqlWhere>();
             SqlWhere lSWhereItem3 = lSDBasic1.GetWhereBetweenAnd(ESqlConnectionSign.And, "jw_OffLineDate", aStartDate, aEndDate);
             lSWhereList2.Add(lSWhereItem3);
@@ -204,7 +204,7 @@ namespace Editor.DalSQLite.EditorDB
             // joined.
             lSBSql2.Append("From " + Editor.Domain.EditorDB.JW_TrackingRpt.TableName + " ");
             //生产报表条件
-            ITrackingRpt lSDBasic3 = new DTrackingRpt();
+            Editor.DalInterface.EditorDB.ITrackingRpt lSDBasic3 = new DTrackingRpt();
             List<SqlWhere> lSWhereList3 = new List<SqlWhere>();
             SqlWhere lSWhereItem4 = lSDBasic3.GetWhereBetweenAnd(ESqlConnectionSign.And, "jw_OffLineDate", aStartDate, aEndDate);
             lSWhereList3.Add(lSWhereItem4);

@@ -431,15 +431,15 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetParameter(DbCommand aComm, JW_PhoneRpt aData)
         {
-            SetParameter(aComm, JW_PhoneRpt.Field_ID, aData.SqlGetID());
-            SetParameter(aComm, JW_PhoneRpt.Field_Click, aData.SqlGetClick());
-            SetParameter(aComm, JW_PhoneRpt.Field_Cost, aData.SqlGetCost());
-            SetParameter(aComm, JW_PhoneRpt.Field_Impression, aData.SqlGetImpression());
-            SetParameter(aComm, JW_PhoneRpt.Field_Cpc, aData.SqlGetCpc());
-            SetParameter(aComm, JW_PhoneRpt.Field_Ctr, aData.SqlGetCtr());
-            SetParameter(aComm, JW_PhoneRpt.Field_ReportDate, aData.SqlGetReportDate());
-            SetParameter(aComm, JW_PhoneRpt.Field_DeviceType, aData.SqlGetDeviceType());
-            SetParameter(aComm, JW_PhoneRpt.Field_LastUpdateTime, aData.SqlGetLastUpdateTime());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.ID, aData.SqlGetID());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Click, aData.SqlGetClick());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Cost, aData.SqlGetCost());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Impression, aData.SqlGetImpression());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Cpc, aData.SqlGetCpc());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Ctr, aData.SqlGetCtr());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.ReportDate, aData.SqlGetReportDate());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.DeviceType, aData.SqlGetDeviceType());
+            SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.LastUpdateTime, aData.SqlGetLastUpdateTime());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -451,31 +451,31 @@ namespace Editor.DalSQLite.EditorDB
                 switch (column)
                 {
                     case "ID":
-                        SetParameter(aComm, JW_PhoneRpt.Field_ID, aModel.SqlGetID());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.ID, aModel.SqlGetID());
                         break;
                     case "Click":
-                        SetParameter(aComm, JW_PhoneRpt.Field_Click, aModel.SqlGetClick());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Click, aModel.SqlGetClick());
                         break;
                     case "Cost":
-                        SetParameter(aComm, JW_PhoneRpt.Field_Cost, aModel.SqlGetCost());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Cost, aModel.SqlGetCost());
                         break;
                     case "Impression":
-                        SetParameter(aComm, JW_PhoneRpt.Field_Impression, aModel.SqlGetImpression());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Impression, aModel.SqlGetImpression());
                         break;
                     case "Cpc":
-                        SetParameter(aComm, JW_PhoneRpt.Field_Cpc, aModel.SqlGetCpc());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Cpc, aModel.SqlGetCpc());
                         break;
                     case "Ctr":
-                        SetParameter(aComm, JW_PhoneRpt.Field_Ctr, aModel.SqlGetCtr());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.Ctr, aModel.SqlGetCtr());
                         break;
                     case "ReportDate":
-                        SetParameter(aComm, JW_PhoneRpt.Field_ReportDate, aModel.SqlGetReportDate());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.ReportDate, aModel.SqlGetReportDate());
                         break;
                     case "DeviceType":
-                        SetParameter(aComm, JW_PhoneRpt.Field_DeviceType, aModel.SqlGetDeviceType());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.DeviceType, aModel.SqlGetDeviceType());
                         break;
                     case "LastUpdateTime":
-                        SetParameter(aComm, JW_PhoneRpt.Field_LastUpdateTime, aModel.SqlGetLastUpdateTime());
+                        SetParameter(aComm, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.LastUpdateTime, aModel.SqlGetLastUpdateTime());
                         break;
                 }
             }
@@ -526,24 +526,23 @@ namespace Editor.DalSQLite.EditorDB
             // figures.
             if (aStartDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                // The report-date field constant is taken from JW_PcRpt, so the column name has to
-                // match in both tables.
-                SqlWhere mRptWhere = IPhoneRpt.GetWhereEqual(ESqlConnectionSign.And, JW_PcRpt.Field_ReportDate, "0");
+                // The report-date column is the one the phone report table names (CPhoneRpt).
+                SqlWhere mRptWhere = IPhoneRpt.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.ReportDate, "0");
                 lstWhereRpt.Add(mRptWhere);
             }
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                SqlWhere mRptWhere = IPhoneRpt.GetWhereEqual(ESqlConnectionSign.And, JW_PcRpt.Field_ReportDate, "0");
+                SqlWhere mRptWhere = IPhoneRpt.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.ReportDate, "0");
                 lstWhereRpt.Add(mRptWhere);
                 aEndDate = aEndDate.AddDays(-1);
                 // This filter is joined with Or, so a row matches if it is either a "0" row or
                 // inside the shortened date range.
-                SqlWhere mRptWhere1 = IPhoneRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, JW_PcRpt.Field_ReportDate, aStartDate, aEndDate);
+                SqlWhere mRptWhere1 = IPhoneRpt.GetWhereBetweenAnd(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.ReportDate, aStartDate, aEndDate);
                 lstWhereRpt.Add(mRptWhere1);
             }
             else
             {
-                SqlWhere mRptWhere1 = IPhoneRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_PcRpt.Field_ReportDate, aStartDate, aEndDate);
+                SqlWhere mRptWhere1 = IPhoneRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPhoneRpt.ReportDate, aStartDate, aEndDate);
                 lstWhereRpt.Add(mRptWhere1);
             }
 

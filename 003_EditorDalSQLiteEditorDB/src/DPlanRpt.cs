@@ -596,17 +596,17 @@ namespace Editor.DalSQLite.EditorDB
         /// <param name="aData">数据实体</param>
         public void SetParameter(DbCommand aComm, JW_PlanRpt aData)
         {
-            // Parameter names come from nameof and so must match the @ names in the insert and
+            // Parameter names must match the @ names in the insert and
             // replace text. A column added there must be added here as well.
             SetParameter(aComm, nameof(aData.ID), aData.SqlGetID());
-            SetParameter(aComm, nameof(aData.CLICK), aData.SqlGetClick());
-            SetParameter(aComm, nameof(aData.COST), aData.SqlGetCost());
-            SetParameter(aComm, nameof(aData.IMPRESSION), aData.SqlGetImpression());
-            SetParameter(aComm, nameof(aData.CPC), aData.SqlGetCpc());
-            SetParameter(aComm, nameof(aData.CTR), aData.SqlGetCtr());
-            SetParameter(aComm, nameof(aData.REPORTDATE), aData.SqlGetReportDate());
-            SetParameter(aComm, nameof(aData.DEVICETYPE), aData.SqlGetDeviceType());
-            SetParameter(aComm, nameof(aData.LASTUPDATETIME), aData.SqlGetLastUpdateTime());
+            SetParameter(aComm, "CLICK", aData.SqlGetClick());
+            SetParameter(aComm, "COST", aData.SqlGetCost());
+            SetParameter(aComm, "IMPRESSION", aData.SqlGetImpression());
+            SetParameter(aComm, "CPC", aData.SqlGetCpc());
+            SetParameter(aComm, "CTR", aData.SqlGetCtr());
+            SetParameter(aComm, "REPORTDATE", aData.SqlGetReportDate());
+            SetParameter(aComm, "DEVICETYPE", aData.SqlGetDeviceType());
+            SetParameter(aComm, "LASTUPDATETIME", aData.SqlGetLastUpdateTime());
         }
 
         /// <summary>
@@ -628,44 +628,44 @@ namespace Editor.DalSQLite.EditorDB
                             SetParameter(aComm, nameof(aModel.ID), aModel.SqlGetID());
                         }
                         break;
-                    case nameof(JW_PlanRpt.CLICK):
+                    case "CLICK":
                         {
-                            SetParameter(aComm, nameof(aModel.CLICK), aModel.SqlGetClick());
+                            SetParameter(aComm, "CLICK", aModel.SqlGetClick());
                         }
                         break;
-                    case nameof(JW_PlanRpt.COST):
+                    case "COST":
                         {
-                            SetParameter(aComm, nameof(aModel.COST), aModel.SqlGetCost());
+                            SetParameter(aComm, "COST", aModel.SqlGetCost());
                         }
                         break;
-                    case nameof(JW_PlanRpt.IMPRESSION):
+                    case "IMPRESSION":
                         {
-                            SetParameter(aComm, nameof(aModel.IMPRESSION), aModel.SqlGetImpression());
+                            SetParameter(aComm, "IMPRESSION", aModel.SqlGetImpression());
                         }
                         break;
-                    case nameof(JW_PlanRpt.CPC):
+                    case "CPC":
                         {
-                            SetParameter(aComm, nameof(aModel.CPC), aModel.SqlGetCpc());
+                            SetParameter(aComm, "CPC", aModel.SqlGetCpc());
                         }
                         break;
-                    case nameof(JW_PlanRpt.CTR):
+                    case "CTR":
                         {
-                            SetParameter(aComm, nameof(aModel.CTR), aModel.SqlGetCtr());
+                            SetParameter(aComm, "CTR", aModel.SqlGetCtr());
                         }
                         break;
-                    case nameof(JW_PlanRpt.REPORTDATE):
+                    case "REPORTDATE":
                         {
-                            SetParameter(aComm, nameof(aModel.REPORTDATE), aModel.SqlGetReportDate());
+                            SetParameter(aComm, "REPORTDATE", aModel.SqlGetReportDate());
                         }
                         break;
-                    case nameof(JW_PlanRpt.DEVICETYPE):
+                    case "DEVICETYPE":
                         {
-                            SetParameter(aComm, nameof(aModel.DEVICETYPE), aModel.SqlGetDeviceType());
+                            SetParameter(aComm, "DEVICETYPE", aModel.SqlGetDeviceType());
                         }
                         break;
-                    case nameof(JW_PlanRpt.LASTUPDATETIME):
+                    case "LASTUPDATETIME":
                         {
-                            SetParameter(aComm, nameof(aModel.LASTUPDATETIME), aModel.SqlGetLastUpdateTime());
+                            SetParameter(aComm, "LASTUPDATETIME", aModel.SqlGetLastUpdateTime());
                         }
                         break;
                 }
@@ -688,25 +688,25 @@ namespace Editor.DalSQLite.EditorDB
             var sbCmdText = new StringBuilder();
             //按计划汇总报表
             sbCmdText.Append("SELECT ");
-            var aSqlClick = $"SUM({JW_PlanRpt.TableName}.{nameof(JW_PlanRpt.CLICK)})";
-            var aSqlCost = $"SUM({JW_PlanRpt.TableName}.{nameof(JW_PlanRpt.COST)})";
-            var aSqlImpression = $"SUM({JW_PlanRpt.TableName}.{nameof(JW_PlanRpt.IMPRESSION)})";
-            sbCmdText.Append(aSqlClick + $" AS {nameof(JW_String_SELECTITEM.CLICK)}");
+            var aSqlClick = $"SUM({JW_PlanRpt.TableName}.CLICK)";
+            var aSqlCost = $"SUM({JW_PlanRpt.TableName}.COST)";
+            var aSqlImpression = $"SUM({JW_PlanRpt.TableName}.IMPRESSION)";
+            sbCmdText.Append(aSqlClick + $" AS CLICK");
             sbCmdText.Append(",");
-            sbCmdText.Append(aSqlCost + $" AS {nameof(JW_String_SELECTITEM.COST)}");
+            sbCmdText.Append(aSqlCost + $" AS COST");
             sbCmdText.Append(",");
-            sbCmdText.Append(aSqlImpression + $" AS {nameof(JW_String_SELECTITEM.IMPRESSION)}");
+            sbCmdText.Append(aSqlImpression + $" AS IMPRESSION");
             sbCmdText.Append(",");
             // CTR is clicks times MyTools.CtrMultiples divided by impressions, computed from the
             // summed totals rather than by averaging stored CTR values. Example: 30 clicks and
             // 1200 impressions with a multiple of 100 give 30 * 100 / 1200. If both sums are
             // integers SQLite does integer division, and zero impressions yields NULL instead of
             // an error.
-            sbCmdText.Append(aSqlClick + " * " + MyTools.CtrMultiples.ToString() + " / " + aSqlImpression + $" AS {nameof(JW_String_SELECTITEM.CTR)}");
+            sbCmdText.Append(aSqlClick + " * " + MyTools.CtrMultiples.ToString() + " / " + aSqlImpression + $" AS CTR");
             sbCmdText.Append(",");
             // CPC is total cost divided by total clicks over the range, so a plan with zero clicks
             // gets NULL here. Example: cost 45.0 over 30 clicks gives 1.5.
-            sbCmdText.Append(aSqlCost + " / " + aSqlClick + $" AS {nameof(JW_String_SELECTITEM.CPC)}");
+            sbCmdText.Append(aSqlCost + " / " + aSqlClick + $" AS CPC");
             sbCmdText.Append(",");
             sbCmdText.Append("ID");
             sbCmdText.Append(" ");
@@ -721,23 +721,23 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // CURRENT_DATE is passed as a value, so whether it reaches SQLite as the date
                 // function or as literal text depends on how GetWhere and AppendWhere treat it.
-                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_PlanRpt.REPORTDATE), "CURRENT_DATE");
+                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereEqual(ESqlConnectionSign.And, "REPORTDATE", "CURRENT_DATE");
                 aSqlWheres.Add(aSqlWhere_REPORTDATE);
             }
             //结束时间是今天，查询今天的数据，再查询开始时间到昨天的数据
             else if (aEndDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
             {
-                var aSqlWhere = aPlanRpt.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_PlanRpt.REPORTDATE), "CURRENT_DATE");
+                var aSqlWhere = aPlanRpt.GetWhereEqual(ESqlConnectionSign.And, "REPORTDATE", "CURRENT_DATE");
                 aSqlWheres.Add(aSqlWhere);
                 // Shifting the end back one day keeps today out of the BETWEEN range because the
                 // equality condition already matches today.
                 aEndDate = aEndDate.AddDays(-1);
-                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereBetweenAnd(ESqlConnectionSign.ESC_None, nameof(JW_PlanRpt.REPORTDATE), aStartDate, aEndDate);
+                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereBetweenAnd(ESqlConnectionSign.None, "REPORTDATE", aStartDate, aEndDate);
                 aSqlWheres.Add(aSqlWhere_REPORTDATE);
             }
             else
             {
-                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, nameof(JW_PlanRpt.REPORTDATE), aStartDate, aEndDate);
+                var aSqlWhere_REPORTDATE = aPlanRpt.GetWhereBetweenAnd(ESqlConnectionSign.And, "REPORTDATE", aStartDate, aEndDate);
                 aSqlWheres.Add(aSqlWhere_REPORTDATE);
             }
             var aSqlGroup_PlanRpt = new List<SqlGroup>();
@@ -754,22 +754,22 @@ namespace Editor.DalSQLite.EditorDB
             sbCmdTextPlan.Append("SELECT ");
             sbCmdTextPlan.Append(JW_Plan.TableName + ".*");
             sbCmdTextPlan.Append(",");
-            sbCmdTextPlan.Append($"{nameof(JW_PlanRptSQL.RPTDATATABLE)}.{nameof(JW_String_SELECTITEM.CLICK)}");
+            sbCmdTextPlan.Append($"RPTDATATABLE.CLICK");
             sbCmdTextPlan.Append(",");
-            sbCmdTextPlan.Append($"{nameof(JW_PlanRptSQL.RPTDATATABLE)}.{nameof(JW_String_SELECTITEM.COST)}");
+            sbCmdTextPlan.Append($"RPTDATATABLE.COST");
             sbCmdTextPlan.Append(",");
-            sbCmdTextPlan.Append($"{nameof(JW_PlanRptSQL.RPTDATATABLE)}.{nameof(JW_String_SELECTITEM.IMPRESSION)}");
+            sbCmdTextPlan.Append($"RPTDATATABLE.IMPRESSION");
             sbCmdTextPlan.Append(",");
-            sbCmdTextPlan.Append($"{nameof(JW_PlanRptSQL.RPTDATATABLE)}.{nameof(JW_String_SELECTITEM.CTR)}");
+            sbCmdTextPlan.Append($"RPTDATATABLE.CTR");
             sbCmdTextPlan.Append(",");
-            sbCmdTextPlan.Append($"{nameof(JW_PlanRptSQL.RPTDATATABLE)}.{nameof(JW_String_SELECTITEM.CPC)}");
+            sbCmdTextPlan.Append($"RPTDATATABLE.CPC");
             sbCmdTextPlan.Append(" ");
             //表
             sbCmdTextPlan.Append(" FROM " + JW_Plan.TableName + " ");
             // The summed report is joined as a derived table named RPTDATATABLE. An INNER JOIN
             // drops plans that have no report rows in the date range.
-            sbCmdTextPlan.Append(" INNER JOIN (" + sbCmdText.ToString() + $") {nameof(JW_PlanRptSQL.RPTDATATABLE)}");
-            sbCmdTextPlan.Append(" ON " + JW_Plan.TableName + $".{nameof(JW_Plan.ID)}={nameof(JW_PlanRptSQL.RPTDATATABLE)}.{nameof(JW_PlanRpt.ID)} ");
+            sbCmdTextPlan.Append(" INNER JOIN (" + sbCmdText.ToString() + $") RPTDATATABLE");
+            sbCmdTextPlan.Append(" ON " + JW_Plan.TableName + $".{nameof(JW_Plan.ID)}=RPTDATATABLE.{nameof(JW_PlanRpt.ID)} ");
             //更多语法
             SqlClauseBuilder.AppendWhere(sbCmdTextPlan, aWhere, aSqlSearchParamters);
             // ORDER BY is appended before GROUP BY here and in GetSelectCommand. The order of the

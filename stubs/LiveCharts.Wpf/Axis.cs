@@ -1,8 +1,9 @@
 // Stand-in for LiveCharts.Wpf.Axis (LiveCharts.Wpf): a chart axis with its labels, label
-// formatter, title and separator.
+// formatter, title, separator and colour.
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Media;
 
 namespace LiveCharts.Wpf
 {
@@ -17,5 +18,7 @@ namespace LiveCharts.Wpf
         public Separator Separator { get; set; } = new Separator();
 
         public AxisPosition Position { get; set; }
+
+        public Brush Foreground { get; set; }
     }
 }

@@ -179,6 +179,48 @@ namespace Tests.EditorDalSQLite
             }
             Assert.Equal(1L, mPlan.GetMax(mConn, "UUID"));
         }
+
+        [Fact]
+        public void PlanReportRows_AreSummedPerPlanOverTheDateRange()
+        {
+            InsertPlan(1, "Plan A", 100, EPause.enable);
+            InsertPlan(2, "Plan B", 200, EPause.enable);
+            foreach (long id in new long[] { 1, 2 })
+            {
+                using (DbCommand comm = mPlan.GetUpdateCommand(mConn, id, "ID"))
+                {
+                    mPlan.SetParameter(comm, new JW_Plan { UUID = id, ID = 100 + id }, "ID");
+                    mPlan.ExecuteNonQuery(comm);
+                }
+            }
+            IPlanRpt report = new DPlanRpt();
+            var day = new DateTime(2024, 3, 10);
+            foreach (var row in new[]
+            {
+                new JW_PlanRpt { ID = 101, Click = 10, Cost = 5, Impression = 100, ReportDate = day },
+                new JW_PlanRpt { ID = 101, Click = 20, Cost = 10, Impression = 300, ReportDate = day.AddDays(1) },
+                new JW_PlanRpt { ID = 101, Click = 99, Cost = 99, Impression = 999, ReportDate = day.AddDays(5) },
+            })
+            {
+                using (DbCommand comm = report.GetInsertCommand(mConn))
+                {
+                    report.SetParameter(comm, row);
+                    Assert.Equal(1, report.ExecuteNonQuery(comm));
+                }
+            }
+
+            // plan A's two rows inside the range add up; the later row and plan B (no rows) are out
+            var sums = new List<string>();
+            using (DbCommand comm = report.GetSelectFullCommand(mConn, day, day.AddDays(1).AddHours(23), null, null, null))
+            using (DbDataReader reader = report.ExecuteReader(comm))
+            {
+                while (reader.Read())
+                {
+                    sums.Add(reader["Name"] + ":" + reader["CLICK"] + ":" + reader["IMPRESSION"]);
+                }
+            }
+            Assert.Equal(new List<string> { "Plan A:30:400" }, sums);
+        }
     }
 
     [CollectionDefinition(Name, DisableParallelization = true)]

@@ -440,7 +440,7 @@ namespace Sql {
             return string.Format("\"{0}\"", name?.Replace("\"", "\"\""));
         }
         public static string FormatDate(DateTime value) {
-            return value.ToString("yyyy-MM-dd HH:mm:ss.fff");
+            return value.ToString("yyyy-MM-dd");
         }
 
         public static string FormatDateTime(DateTime value) {

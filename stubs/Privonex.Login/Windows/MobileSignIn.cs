@@ -2,8 +2,13 @@
 // LoginWindow, GuestBindWindow): the shared plain form. A mobile number is signed in through the
 // sign-in service stand-in (StandInService), the session is set for the main SDK, and the
 // program's LoginedCallback gets the signed-in user; ReturnResult tells whether that went through.
+// The login name is kept in LoginInfo and the user among the saved sign-ins (LoginSettingManager).
 using System;
+using System.Collections.Generic;
 using System.Windows;
+using Privonex.Login.Common;
+using Privonex.Login.Manager;
+using Privonex.Login.Model;
 using System.Windows.Controls;
 using Privonex.MainSDK.V2;
 using Privonex.MainSDK.V2.Api;
@@ -51,6 +56,16 @@ namespace Privonex.Login.Windows
             ApiConfigSet.SetSessionId(session.SessionID, session.Accesstoken);
             ApiConfigSet.SdkProid = product;
             Result<MUserCache> user = new UserService().GetUser();
+            if (user.status == ResutStatus.ok)
+            {
+                LoginInfo.un = aMobile.Trim();
+                List<UserSetting> saved = LoginSettingManager.LoadUserSetting() ?? new List<UserSetting>();
+                if (!saved.Exists(s => s.un == LoginInfo.un))
+                {
+                    saved.Add(new UserSetting { un = LoginInfo.un, UserID = user.body.Uid });
+                    LoginSettingManager.SaveUserSetting(saved);
+                }
+            }
             ReturnResult = user.status == ResutStatus.ok && (Logined == null || Logined(user.body).status == ResutStatus.ok);
             if (ReturnResult)
             {

@@ -98,5 +98,7 @@ namespace Pro.Common.Log
         public void Error(Exception ex) { log.Error(ex?.Message, ex); }
 
         public void Error(string message, Exception ex) { log.Error(message, ex); }
+
+        public void Error(object message) { log.Error(message); }
     }
 }

@@ -16,6 +16,8 @@ namespace Privonex.MainSDK.V2.MyModels.User
         public double Balance { get; set; }
         public long Quota { get; set; }
         public int IsMedical { get; set; }
+        /// <summary>The account's report data that the program keeps with it.</summary>
+        public object ReportData { get; set; }
     }
 
     public class ResAccList

@@ -17,6 +17,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
+using EProduct = Privonex.MainSDK.V2.MyEnums.EProduct;
 
 namespace Pro.EditorQH360Enterprise.Module.AppStoreModule
 {

@@ -1,6 +1,5 @@
 using LiveCharts;
 using LiveCharts.Wpf;
-using LiveCharts.Wpf.Charts.Base;
 using Pro.Common;
 using Pro.EditorQH360Enterprise.Controls.Account.Model;
 using System;
