@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq;
 using System.Reflection;
@@ -19,6 +18,8 @@ namespace Tests.Editor
             using (var conn = new SQLiteConnection("Data Source=:memory:"))
             {
                 conn.Open();
+                // (the row goes in by plain SQL: the part 003 insert names the column Order unquoted,
+                // which SQLite rejects)
                 // the table with every column that CTrackingRpt names, zero where a row gives no value
                 var columns = typeof(CTrackingRpt).GetFields(BindingFlags.Public | BindingFlags.Static)
                     .Where(f => f.IsLiteral).Select(f => "\"" + f.GetValue(null) + "\" DEFAULT 0");

@@ -20,6 +20,11 @@ namespace Editor.Domain.Common
         public bool IsTransCode { get; set; }
 
         /// <summary>
+        /// 是否为转化追踪模板
+        /// </summary>
+        public bool IsConv { get; set; }
+
+        /// <summary>
         /// 目标URL
         /// </summary>
         public string TargetURL { get; set; }
@@ -40,6 +45,7 @@ namespace Editor.Domain.Common
 
             this.URLModel = aSource.URLModel;
             this.IsTransCode = aSource.IsTransCode;
+            this.IsConv = aSource.IsConv;
             this.TargetURL = aSource.TargetURL;
             this.Conditionitems = new List<MConditionItem>();
             if (aSource.Conditionitems != null)
