@@ -128,6 +128,10 @@ namespace Editor.Domain.CommEnum
         /// </summary>
         [AttachBinderData("配额不足")]
         NotEnoughQuota = 10001,
+        [AttachBinderData("未登录")]
+        NotLogin = 10002,
+        [AttachBinderData("登录异常")]
+        LoginError = 10003,
         #endregion
         /// <summary>
         /// Account codes run from -7 to 2; negative values are closed, rejected or pending states.

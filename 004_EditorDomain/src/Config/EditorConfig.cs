@@ -6,6 +6,10 @@ namespace Editor.Domain.Config
     /// </summary>
     public static class EditorConfig
     {
+        /// <summary>报表图表动画时长 (ms)</summary>
+        public static int ReportAnimationsSpeed = 100;
+        /// <summary>报表图表缩放速度</summary>
+        public static double ReportZoomingSpeed = 0.8;
         /// <summary>
         /// 是否忽略创意校验，0：校验，1：忽略
         /// </summary>

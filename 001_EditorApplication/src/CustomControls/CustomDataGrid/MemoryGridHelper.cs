@@ -18,7 +18,7 @@ namespace Editor.Application.CustomControls.CustomDataGrid
     {
         private const int PageSize = 50;
 
-        private readonly UserControl mOwner;
+        private readonly System.Windows.FrameworkElement mOwner;
         private readonly DataGrid mGrid;
         private readonly ScrollBar mScrollBar;
         private readonly ObservableCollection<T> mRows = new ObservableCollection<T>();
@@ -57,7 +57,7 @@ namespace Editor.Application.CustomControls.CustomDataGrid
         /// </summary>
         public Action<Button, long> GridButtonClick;
 
-        public MemoryGridHelper(UserControl aOwner, DataGrid aGrid, ScrollBar aScrollBar)
+        public MemoryGridHelper(System.Windows.FrameworkElement aOwner, DataGrid aGrid, ScrollBar aScrollBar)
         {
             mOwner = aOwner;
             mGrid = aGrid;

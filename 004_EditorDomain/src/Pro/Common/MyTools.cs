@@ -8,6 +8,9 @@ namespace Pro.Common
     /// </summary>
     public static partial class MyTools
     {
+        /// <summary>日志: this assembly's log.</summary>
+        public static Pro.Common.Log.MyLogParent Log { get { return Pro.Custom.Log.MyLog.Log; } }
+
         /// <summary>
         /// 点击率存储倍数: RCtr holds clicks / impressions multiplied by this, so RCtr 250 is 2.5%.
         /// A double, so RCtr / CtrMultiples is not an integer division.

@@ -29,6 +29,20 @@ namespace Pro.Common.HttpRequest
     /// </summary>
     public static class HttpRequestBase
     {
+        /// <summary>安全协议: the TLS version that requests use (the program's option, see AppSetting.SecurityProtocolType); Default leaves it to the system; aApply false changes nothing.</summary>
+        public static void SetSecurityProtocol(Pro.Common.HttpRequest.Enum.ESecurityProtocolType aType, bool aApply)
+        {
+            if (!aApply) return;
+            switch (aType)
+            {
+                case Pro.Common.HttpRequest.Enum.ESecurityProtocolType.Tls: System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls; break;
+                case Pro.Common.HttpRequest.Enum.ESecurityProtocolType.Tls11: System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls11; break;
+                case Pro.Common.HttpRequest.Enum.ESecurityProtocolType.Tls12: System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12; break;
+                case Pro.Common.HttpRequest.Enum.ESecurityProtocolType.Tls13: System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls13; break;
+                default: System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.SystemDefault; break;
+            }
+        }
+
         private static readonly HttpClient _Client = new HttpClient() { Timeout = TimeSpan.FromSeconds(30) };
 
         /// <summary>

@@ -1,9 +1,10 @@
 using System.Windows.Controls;
+using Pro.EditorQH360Enterprise.Module.AppStoreModule;
 
 namespace Pro.EditorQH360Enterprise.Module
 {
     /// <summary>
-    /// 应用商店: the app store's place in the main window.
+    /// 应用商店: the app store's place in the main window; it shows the store (AppStoreMain).
     /// </summary>
     public class ModuleAppStore : UserControl
     {
@@ -12,6 +13,7 @@ namespace Pro.EditorQH360Enterprise.Module
         public ModuleAppStore()
         {
             Content = AppStoreContainer;
+            AppStoreContainer.Children.Add(new AppStoreMain());
         }
     }
 }
