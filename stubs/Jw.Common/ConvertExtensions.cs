@@ -6,6 +6,12 @@ namespace Jw.Common
 {
     public static class ConvertExtensions
     {
+        /// <summary>The value as a number, 0 when it is none or not a number.</summary>
+        public static long ToLong(this object aValue)
+        {
+            return aValue.ToLong(0);
+        }
+
         public static long ToLong(this object aValue, long aDefault)
         {
             long result;

@@ -1,9 +1,13 @@
 // Stand-in for Jw.Common.EPlatform of the Jw SDK (not served by any registry): the platform ids
-// the callers name, members only as called.
+// the callers name, members only as called. The ad platforms carry the numbers of the main SDK's
+// Privonex.MainSDK.V2.MyEnums.EPlatform, so a value converts between the two by a plain cast;
+// Report (the report client's accounts) and AcctPre have no main SDK member.
 namespace Jw.Common
 {
     public enum EPlatform
     {
-        ePlatform_baidu,
+        ePlatform_baidu = 1,
+        Report = 10,
+        AcctPre = 11,
     }
 }

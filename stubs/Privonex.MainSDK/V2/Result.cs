@@ -36,5 +36,8 @@ namespace Privonex.MainSDK.V2
 
         /// <summary>The server's text.</summary>
         public string des { get; set; }
+
+        /// <summary>The operation the server asks the program to take next (0: none).</summary>
+        public int opr { get; set; }
     }
 }

@@ -20,5 +20,6 @@ namespace Privonex.MainSDK.V2
         Super = superAdmin,
         Agency = Agent,
         Desk = 11,
+        Operator = 12,
     }
 }

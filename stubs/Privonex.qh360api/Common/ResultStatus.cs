@@ -9,5 +9,6 @@ namespace Privonex.qh360api.Common
         Succ = success,
         S = success,
         Normal = success,
+        Ok = success,
     }
 }

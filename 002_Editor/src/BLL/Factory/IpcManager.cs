@@ -1,8 +1,5 @@
 using Editor.Domain.Common;
-using Privonex.IPC.Core;
-using Privonex.IPC.Core.Interfaces;
 using Privonex.IPC.Core.Models;
-using Privonex.IPC.SDK;
 using Privonex.IPC.SDK.Models.Account;
 using Privonex.IPC.SDK.Models.Soft;
 using System;

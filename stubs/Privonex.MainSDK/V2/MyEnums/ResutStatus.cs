@@ -33,6 +33,8 @@ namespace Privonex.MainSDK.V2.MyEnums
         /// <summary>Not yet loaded.</summary>
         Str2 = 9,
         正常 = ok,
+        Successd = ok,
+        Err = fail,
         网络错误 = network,
         系统错误 = localHandlerError,
     }

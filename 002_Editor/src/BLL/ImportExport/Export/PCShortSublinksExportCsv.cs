@@ -152,7 +152,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 _IsEnd = false;
                 bool isop_success = false;
-                if (_ExportData.ExportType == EExportSelectType.ALL)
+                if (_ExportData.ExportType == EExportSelectType.All)
                 {
                     isop_success = OpPCShortSublinks_All(GetColumns);
                 }
@@ -261,7 +261,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (var SplitList in ListSplit)
                 {
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.AND, "ID", SplitList);
+                    SqlWhere _SqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "ID", SplitList);
                     _Where.Add(_SqlWhere);
                     DbCommand _Command = null;
                     // The full command joins report figures for the chosen dates and device type.
@@ -408,7 +408,7 @@ namespace Editor.BLL.ImportExport.Export
                     return true;
                 // Unlike the basic mode, this is one query over the whole selection, and the full
                 // result is loaded into memory before any row is queued.
-                SqlWhere _SqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.AND, "ID", _SelectedUuid);
+                SqlWhere _SqlWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "ID", _SelectedUuid);
                 _Where.Add(_SqlWhere);
                 if (_ExportData.ReportFilter.IsShowReport == true)
                 {

@@ -20,7 +20,7 @@ namespace Editor.BLL.ImportExport.Import
         public static Dictionary<EDataType, List<SqlColumn>> CommonSelectColumn =
             new Dictionary<EDataType, List<SqlColumn>>()
             {
-                { EDataType.计划,new List<SqlColumn>()
+                { EDataType.Plan,new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "计划名称",TableName = JW_Plan.TableName},
                         new SqlColumn(){ColumnName = "账号名称",TableName = JW_Plan.TableName},
@@ -53,7 +53,7 @@ namespace Editor.BLL.ImportExport.Import
                         new SqlColumn(){ColumnName = "质量分",TableName = JW_Plan.TableName},
                         new SqlColumn(){ColumnName = "mUrl",TableName = JW_Plan.TableName},
                     }},
-                 { EDataType.单元,  new List<SqlColumn>()
+                 { EDataType.Group,  new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "计划名称",TableName = JW_Group.TableName},
                         new SqlColumn(){ColumnName = "账号名称",TableName = JW_Group.TableName},
@@ -84,7 +84,7 @@ namespace Editor.BLL.ImportExport.Import
                         new SqlColumn(){ColumnName = "质量分",TableName = JW_Group.TableName},
                         new SqlColumn(){ColumnName = "mUrl",TableName = JW_Group.TableName},
                     }},
-                 { EDataType.关键词, new List<SqlColumn>()
+                 { EDataType.Keyword, new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "计划名称",TableName = JW_Keyword.TableName},
                         new SqlColumn(){ColumnName = "账号名称",TableName = JW_Keyword.TableName},
@@ -116,7 +116,7 @@ namespace Editor.BLL.ImportExport.Import
                         new SqlColumn(){ColumnName = "目标URL",TableName = JW_Keyword.TableName},
                         new SqlColumn(){ColumnName = "mUrl",TableName = JW_Keyword.TableName}
                     } },
-                 { EDataType.创意, new List<SqlColumn>()
+                 { EDataType.Idea, new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "计划名称",TableName = JW_Idea.TableName},
                         new SqlColumn(){ColumnName = "账号名称",TableName = JW_Idea.TableName},
@@ -163,7 +163,7 @@ namespace Editor.BLL.ImportExport.Import
             public static Dictionary<EDataType, List<SqlColumn>> SelectColumn = new Dictionary<EDataType, List<SqlColumn>>()
             {
             {
-                EDataType.计划,
+                EDataType.Plan,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "商业推广管理系统计划名称",TableName = JW_Plan.TableName},
@@ -183,7 +183,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.单元,
+                EDataType.Group,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "商业推广管理系统计划名称",TableName = JW_Group.TableName},
@@ -193,7 +193,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.关键词,
+                EDataType.Keyword,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "关键词ID",TableName = JW_Keyword.TableName},
@@ -214,7 +214,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.创意,
+                EDataType.Idea,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "关键词ID",TableName = JW_Idea.TableName},
@@ -245,7 +245,7 @@ namespace Editor.BLL.ImportExport.Import
             public static Dictionary<EDataType, List<SqlColumn>> SelectColumn = new Dictionary<EDataType, List<SqlColumn>>()
             {
             {
-                EDataType.计划,
+                EDataType.Plan,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "搜索推广计划名",TableName = JW_Plan.TableName},
@@ -255,7 +255,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.单元,
+                EDataType.Group,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "搜索推广单元ID",TableName = JW_Group.TableName},
@@ -269,7 +269,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.关键词,
+                EDataType.Keyword,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "关键词业务ID",TableName = JW_Keyword.TableName},
@@ -281,7 +281,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.创意,
+                EDataType.Idea,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "创意ID",TableName = JW_Idea.TableName}
@@ -304,7 +304,7 @@ namespace Editor.BLL.ImportExport.Import
             public static Dictionary<EDataType, List<SqlColumn>> SelectColumn = new Dictionary<EDataType, List<SqlColumn>>()
             {
             {
-                EDataType.计划,
+                EDataType.Plan,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "父级ID",TableName = JW_Plan.TableName},
@@ -338,7 +338,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.单元,
+                EDataType.Group,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "搜索推广单元ID",TableName = JW_Group.TableName},
@@ -358,7 +358,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.关键词,
+                EDataType.Keyword,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "关键词",TableName = JW_Keyword.TableName},
@@ -391,7 +391,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.创意,
+                EDataType.Idea,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "物理位置ID",TableName = JW_Idea.TableName},
@@ -428,7 +428,7 @@ namespace Editor.BLL.ImportExport.Import
             public static Dictionary<EDataType, List<SqlColumn>> SelectColumn = new Dictionary<EDataType, List<SqlColumn>>()
             {
             {
-                EDataType.计划,
+                EDataType.Plan,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "父级ID",TableName = JW_Plan.TableName},
@@ -452,7 +452,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.单元,
+                EDataType.Group,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "搜索推广单元ID",TableName = JW_Group.TableName},
@@ -472,7 +472,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.关键词,
+                EDataType.Keyword,
                 new List<SqlColumn>()
                     {
                         new SqlColumn(){ColumnName = "关键词",TableName = JW_Keyword.TableName},
@@ -501,7 +501,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
             },
             {
-                EDataType.创意,
+                EDataType.Idea,
                 new List<SqlColumn>()
                     {
                     new SqlColumn(){ColumnName = "物理位置ID",TableName = JW_Idea.TableName},

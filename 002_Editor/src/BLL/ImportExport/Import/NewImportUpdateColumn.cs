@@ -16,9 +16,9 @@ namespace Editor.BLL.ImportExport.Import
         /// </summary>
         public static Dictionary<EDataType, List<string>> CommonUpdateColumn = new Dictionary<EDataType, List<string>>
         {
-            {EDataType.Campaign,new List<string>() { "name","operateState" , "firstLevelProductCode", "schedulePeriodType", "schedulePeriod","exposureUrlThird","clickUrlThird","isDayOptimized" ,"optimizedDayBudget","isPeriodOptimized","optimizedPeriodBudget","remark","classify","changed"} },
-            {EDataType.AdGroup,new List<string>() { "name","operateState", "deviceTarget","isDayOptimized" ,"optimizedDayBudget","isPeriodOptimized","optimizedPeriodBudget","clickUrlThird","exposureUrlThird","remark","classify","changed"} },
-            {EDataType.Creative,new List<string>() { "creativeName","bannerFrame","operateState","deviceTarget", "account","autoIntensify","exposureUrlThird", "clickUrlThird" ,"remark" ,"classify","changed"} },
+            {EDataType.Plan,new List<string>() { "name","operateState" , "firstLevelProductCode", "schedulePeriodType", "schedulePeriod","exposureUrlThird","clickUrlThird","isDayOptimized" ,"optimizedDayBudget","isPeriodOptimized","optimizedPeriodBudget","remark","classify","changed"} },
+            {EDataType.Group,new List<string>() { "name","operateState", "deviceTarget","isDayOptimized" ,"optimizedDayBudget","isPeriodOptimized","optimizedPeriodBudget","clickUrlThird","exposureUrlThird","remark","classify","changed"} },
+            {EDataType.Idea,new List<string>() { "creativeName","bannerFrame","operateState","deviceTarget", "account","autoIntensify","exposureUrlThird", "clickUrlThird" ,"remark" ,"classify","changed"} },
             {EDataType.Keyword,new List<string>() { "keyword","matchType" , "account", "bid" ,"clickUrlThird","exposureUrlThird","remark","classify","changed"} }
         };
         public class QH360Column
@@ -29,9 +29,9 @@ namespace Editor.BLL.ImportExport.Import
             /// </summary>
             public static Dictionary<EDataType, List<string>> UpdateColumn = new Dictionary<EDataType, List<string>>
             {
-                {EDataType.Campaign,new List<string>() { "adGroupDeliveryMode", "show","scheduleName","adDeviceTarget","synergyMode","launchDate","deleteMode"} },
-                {EDataType.AdGroup,new List<string>() },
-                {EDataType.Creative,new List<string>() },
+                {EDataType.Plan,new List<string>() { "adGroupDeliveryMode", "show","scheduleName","adDeviceTarget","synergyMode","launchDate","deleteMode"} },
+                {EDataType.Group,new List<string>() },
+                {EDataType.Idea,new List<string>() },
                 {EDataType.Keyword,new List<string>() { "clickThrough"} }
             };
         }
@@ -42,9 +42,9 @@ namespace Editor.BLL.ImportExport.Import
             /// </summary>
             public static Dictionary<EDataType, List<string>> UpdateColumn = new Dictionary<EDataType, List<string>>
             {
-                {EDataType.Campaign,new List<string>() { "localization","rules"} },
-                {EDataType.AdGroup,new List<string>() {"peakMultiple" } },
-                {EDataType.Creative,new List<string>() },
+                {EDataType.Plan,new List<string>() { "localization","rules"} },
+                {EDataType.Group,new List<string>() {"peakMultiple" } },
+                {EDataType.Idea,new List<string>() },
                 {EDataType.Keyword,new List<string>() }
             };
         }
@@ -56,9 +56,9 @@ namespace Editor.BLL.ImportExport.Import
             /// </summary>
             public static Dictionary<EDataType, List<string>> UpdateColumn = new Dictionary<EDataType, List<string>>
             {
-                {EDataType.Campaign,new List<string>() { "localization","launchDate","pauseRule", "openPoi" } },
-                {EDataType.AdGroup,new List<string>() { "pauseRule"} },
-                {EDataType.Creative,new List<string>() { "initialStatus"} },
+                {EDataType.Plan,new List<string>() { "localization","launchDate","pauseRule", "openPoi" } },
+                {EDataType.Group,new List<string>() { "pauseRule"} },
+                {EDataType.Idea,new List<string>() { "initialStatus"} },
                 {EDataType.Keyword,new List<string>() { "clickThrough","regionTarget"} }
             };
         }
@@ -66,9 +66,9 @@ namespace Editor.BLL.ImportExport.Import
         {
             public static Dictionary<EDataType, List<string>> UpdateColumn = new Dictionary<EDataType, List<string>>
             {
-                { EDataType.Campaign,new List<string>() { "launchDate"} },
-                { EDataType.AdGroup,new List<string>()},
-                { EDataType.Creative,new List<string>()},
+                { EDataType.Plan,new List<string>() { "launchDate"} },
+                { EDataType.Group,new List<string>()},
+                { EDataType.Idea,new List<string>()},
                 { EDataType.Keyword,new List<string>()}
             };
         }

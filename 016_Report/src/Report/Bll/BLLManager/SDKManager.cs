@@ -2,10 +2,12 @@ using Jw.Common;
 using Privonex.MainSDK.V2;
 using Privonex.MainSDK.V2.MyModels.Track;
 using Privonex.MainSDK.V2.MyModels.User;
+using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using MyLog = Report.Model.Log.MyLog;
+using MyEnums = Privonex.MainSDK.V2.MyEnums;
 
 namespace Report.Bll.BLLManager
 {
@@ -85,7 +87,7 @@ namespace Report.Bll.BLLManager
                         Id = item.AInnerId,
                         AName = item.AName,
                         ANote = item.ANote,
-                        Plat = item.Plat,
+                        Plat = (Privonex.MainSDK.V2.MyEnums.EPlatform)item.Plat,
                         TokenOpenId = Token?.OpenId
                     });
                 }
@@ -158,7 +160,7 @@ namespace Report.Bll.BLLManager
                         {
                             // The platform AppId is cast straight to EProduct, so an id with no
                             // matching member still passes through as a bare number.
-                            ProId=(EProduct)per.AppId,
+                            ProId=(Privonex.MainSDK.V2.MyEnums.EProduct)per.AppId,
                             ProName=per.AppName,
                             PerId=per.DetailId,
                             PerName=per.PerName,

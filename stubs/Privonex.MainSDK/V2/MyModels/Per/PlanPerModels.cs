@@ -16,5 +16,19 @@ namespace Privonex.MainSDK.V2.MyModels.Per
     {
         public long PlanId { get; set; }
         public bool Allowed { get; set; }
+        /// <summary>The platform of the account the permission is for.</summary>
+        public Jw.Common.EPlatform Platform { get; set; }
+        /// <summary>The account the permission is for.</summary>
+        public long AccId { get; set; }
+    }
+
+    /// <summary>Asks to grant plan permissions (no caller reads a member).</summary>
+    public class PlanPerAddReq
+    {
+    }
+
+    /// <summary>Asks to take plan permissions back (no caller reads a member).</summary>
+    public class PlanPerDelReq
+    {
     }
 }

@@ -7,4 +7,9 @@ namespace Privonex.MainSDK.V2.MyModels.State
         public string uniqueid { get; set; }
         public string removeid { get; set; }
     }
+
+    /// <summary>The state of an order (no caller reads a member).</summary>
+    public class ResQueueStatus
+    {
+    }
 }

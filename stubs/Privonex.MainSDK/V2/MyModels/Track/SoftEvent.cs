@@ -1,13 +1,8 @@
-// Stand-in for Privonex.MainSDK.V2.MyModels.Track.SoftEvent and EventName (the maker's usage
-// tracking: one event of a program, a click or a showing, with the product number it belongs to).
+// Stand-in for Privonex.MainSDK.V2.MyModels.Track.SoftEvent (the maker's usage tracking: one
+// event of a program, a click or a showing, with the product number it belongs to). Its kind,
+// EventName, is in Privonex.MainSDK.V2 (the report logic names it there).
 namespace Privonex.MainSDK.V2.MyModels.Track
 {
-    public enum EventName
-    {
-        单击 = 1,
-        展现 = 2,
-    }
-
     public class SoftEvent
     {
         /// <summary>Kind of event.</summary>

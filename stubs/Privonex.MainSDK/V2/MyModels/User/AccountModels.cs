@@ -80,3 +80,16 @@ namespace Privonex.MainSDK.V2.MyModels.User
         public string AgPwd { get; set; }
     }
 }
+
+namespace Privonex.MainSDK.V2.MyModels.User
+{
+    /// <summary>Asks the maker's service for a trial of a product.</summary>
+    public class MUserTrialReq
+    {
+        public EProduct ProductId { get; set; }
+        /// <summary>The product from which the trial was asked.</summary>
+        public EProduct SourceProductId { get; set; }
+        public string Name { get; set; }
+        public string Tel { get; set; }
+    }
+}

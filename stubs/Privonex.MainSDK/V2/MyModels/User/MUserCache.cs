@@ -13,8 +13,15 @@ namespace Privonex.MainSDK.V2.MyModels.User
 
         public string Mobile { get; set; }
 
-        /// <summary>The user's unique mark (its member id).</summary>
-        public string UMid { get { return Uid.ToString(); } }
+        private string umid;
+
+        /// <summary>The user's unique mark (its member id unless the service gave another).</summary>
+        public string UMid { get { return umid ?? Uid.ToString(); } set { umid = value; } }
+
+        /// <summary>The user's organisation (group) id.</summary>
+        public long Gid { get; set; }
+
+        public string UName { get; set; }
 
         public string AgName { get; set; }
 

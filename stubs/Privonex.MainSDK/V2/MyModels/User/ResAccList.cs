@@ -26,6 +26,12 @@ namespace Privonex.MainSDK.V2.MyModels.User
 
         public string AName { get; set; }
 
+        /// <summary>The user's note on the account.</summary>
+        public string ANote { get; set; }
+
+        /// <summary>The open id of the account's API token.</summary>
+        public string TokenOpenId { get; set; }
+
         public string AToken { get; set; }
 
         public string AppKey { get; set; }

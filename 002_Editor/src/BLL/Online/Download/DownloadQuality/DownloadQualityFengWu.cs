@@ -370,29 +370,29 @@ public class DownloadQualityFengWu
 	}
 	
 	 /// <summary>
-	 /// Maps the platform's status text to the local enum. Unknown or null text maps to New.
+	 /// Maps the platform's status text to the local enum. Unknown or null text maps to FengWu_Waiting, as "new" does.
 	 /// </summary>
 	 private EOnlineStatus GetStatus(string status)
 	 {
 		 switch (status)
 		 {
 			 case "new":
-				 return EOnlineStatus.New;
+				 return EOnlineStatus.FengWu_Waiting;
 
 			 case "running":
-				 return EOnlineStatus.Running;
+				 return EOnlineStatus.FengWu_Passed;
 
 			 case "failed":
-				 return EOnlineStatus.Failed;
+				 return EOnlineStatus.FengWu_Reject;
 
 			 case "pending":
-				 return EOnlineStatus.Pending;
+				 return EOnlineStatus.FengWu_Waiting;
 
 			 case "offline":
 				 return EOnlineStatus.Offline;
 
 			 default:
-				 return EOnlineStatus.New;
+				 return EOnlineStatus.FengWu_Waiting;
 		 }
 	 }
 

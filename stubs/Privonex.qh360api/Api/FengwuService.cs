@@ -1,0 +1,53 @@
+// Stand-in for Privonex.qh360api.Api.FengwuService (360 search-ads API client, the components
+// service): answers from the account's components in the local store (LocalStore), kind "fengwu".
+using System.Collections.Generic;
+using System.Linq;
+using Privonex.qh360api.Common;
+using Privonex.qh360api.Model.MFenwuInfo;
+
+namespace Privonex.qh360api.Api
+{
+    public class FengwuService
+    {
+        private readonly APIAuthHeader header;
+
+        public FengwuService(APIAuthHeader aHeader)
+        {
+            header = aHeader;
+        }
+
+        /// <summary>
+        /// The campaign's components that match the request's group, type and status (each only when
+        /// set), their count in all, and the page asked for.
+        /// </summary>
+        public APIResult<fengwuGetInfoByConditionRsp> getInfoByCondition(fengwuGetInfoByConditionReq aReq)
+        {
+            if (header == null || header.accountID == 0 || aReq == null)
+            {
+                return new APIResult<fengwuGetInfoByConditionRsp>
+                {
+                    status = ResultStatus.failure,
+                    failures = new List<FailureItem> { new FailureItem { code = 1, message = header == null || header.accountID == 0 ? "no account" : "no request" } }
+                };
+            }
+            List<fengwuInfoItem> matching = LocalStore.Get<fengwuInfoItem>(header.accountID, "fengwu")
+                .Where(f => f.campaignId == aReq.campaignId
+                    && (aReq.groupId == 0 || f.groupId == aReq.groupId)
+                    && (string.IsNullOrEmpty(aReq.adType) || f.adType == aReq.adType)
+                    && (string.IsNullOrEmpty(aReq.status) || f.status == aReq.status))
+                .ToList();
+            int pageSize = aReq.pageSize > 0 ? aReq.pageSize : matching.Count;
+            int page = aReq.page > 0 ? aReq.page : 1;
+            return new APIResult<fengwuGetInfoByConditionRsp>
+            {
+                status = ResultStatus.success,
+                failures = new List<FailureItem>(),
+                body = new fengwuGetInfoByConditionRsp
+                {
+                    fengwuCount = matching.Count,
+                    fengwuList = matching.Skip((page - 1) * pageSize).Take(pageSize).ToList()
+                }
+            };
+        }
+    }
+}
