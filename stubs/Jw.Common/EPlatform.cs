@@ -7,6 +7,9 @@ namespace Jw.Common
     public enum EPlatform
     {
         ePlatform_baidu = 1,
+        百度 = ePlatform_baidu,
+        /// <summary>All platforms (a search over every platform).</summary>
+        所以平台 = -1,
         Report = 10,
         AcctPre = 11,
     }

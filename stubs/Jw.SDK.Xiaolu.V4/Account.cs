@@ -1,7 +1,7 @@
 // Stand-in for Jw.SDK.Xiaolu.V4.Account (the maker's V4 account service): the signed-in user's
 // platform accounts, answered from the main SDK stand-in's store (Privonex.MainSDK.V2.Api
 // .StandInService), so the accounts a program or a test added there are the ones listed here.
-// A Jw platform and the main SDK's platform carry the same number.
+// A Jw platform and the main SDK's platform carry the same number. Patch keeps a note on them.
 using System.Collections.Generic;
 using System.Linq;
 using Privonex.MainSDK.V2.Api;
@@ -48,6 +48,38 @@ namespace Jw.SDK.Xiaolu.V4
                 }
             }
             return list;
+        }
+
+        public class PatchModel
+        {
+            /// <summary>The accounts' ids in the maker's service.</summary>
+            public long[] AccountIds { get; set; }
+
+            /// <summary>The note to keep on them.</summary>
+            public string Descript { get; set; }
+        }
+
+        /// <summary>Keeps the note on the signed-in user's accounts of those ids.</summary>
+        public static Result Patch(PatchModel model)
+        {
+            var user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return Result.Fail<Result>(401, "not signed in");
+            }
+            lock (StandInService.Sync)
+            {
+                List<ResAccList> accs = StandInService.Accounts(user.Uid).FindAll(a => model.AccountIds != null && model.AccountIds.Contains(a.Id));
+                if (accs.Count == 0)
+                {
+                    return Result.Fail<Result>(404, "no such account");
+                }
+                foreach (ResAccList acc in accs)
+                {
+                    acc.ANote = model.Descript;
+                }
+            }
+            return Result.Ok<Result>();
         }
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for Jw.SDK.Xiaolu.V4.Permission (the maker's V4 permission and billing service): what
 // the signed-in user has bought of a product, answered from the main SDK stand-in's billing
 // (StandInService.PaidUntil, keyed by the same product number). Billing answers unpaid: a product
-// that no test set paid comes back with its end day before the server's day.
+// that no test set paid comes back with its end day before the server's day. Data permissions
+// (GetPermissionData): none granted.
 using System;
+using System.Collections.Generic;
 using Privonex.MainSDK.V2.Api;
 using Privonex.MainSDK.V2.MyEnums;
 
@@ -46,6 +48,21 @@ namespace Jw.SDK.Xiaolu.V4
             }
             Result<PerData<T>> r = Result.Ok<Result<PerData<T>>>();
             r.Data = per;
+            return r;
+        }
+
+        /// <summary>
+        /// The signed-in user's data permissions of the given kinds. Grants are made on the maker's
+        /// console, which this stand-in does not have, so a user holds none.
+        /// </summary>
+        public static Result<List<PermissionData.Data>> GetPermissionData(int[] dataTypes)
+        {
+            if (StandInService.CurrentUser() == null)
+            {
+                return Result.Fail<Result<List<PermissionData.Data>>>(401, "not signed in");
+            }
+            Result<List<PermissionData.Data>> r = Result.Ok<Result<List<PermissionData.Data>>>();
+            r.Data = new List<PermissionData.Data>();
             return r;
         }
     }

@@ -96,6 +96,11 @@ namespace Editor.Domain.Config
         public static System.IntPtr SelfHandle = System.IntPtr.Zero;
 
         /// <summary>
+        /// 产品所在平台：账户清单只取这个平台的账户
+        /// </summary>
+        public static Jw.Common.EPlatform ProductPlarform = Jw.Common.EPlatform.ePlatform_baidu;
+
+        /// <summary>
         /// IgnoreValidate 的取值：Disable（1）为关闭校验
         /// </summary>
         public static class PermissionStatus

@@ -61,7 +61,6 @@ namespace Editor.BLL.EditorDB
                     {
                         _TaskResult = CopyWhereAcrossKeys(aComm, aKey, aData.Key, _GridAgent, _TreeAgent, _TreeStatus, _Wheres, _ParentPlan.UUID, _ParentPlan.ID);
                     }
-                    _TreeStatus.Add(EDataType.Plan, -1);
                     MyTools.CountIncrement(ref _TaskCurrentCount);
                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                 }

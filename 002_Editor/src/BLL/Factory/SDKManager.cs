@@ -8,6 +8,7 @@ using System.Linq;
 namespace Editor.BLL.Factory
 {
     using Jw.Common;
+    using EPlatform = Jw.Common.EPlatform;
     using Privonex.MainSDK.V2;
     using Privonex.MainSDK.V2.MyEnums;
     using Privonex.MainSDK.V2.MyModels;

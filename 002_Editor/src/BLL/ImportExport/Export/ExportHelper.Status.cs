@@ -20,5 +20,13 @@ namespace Editor.BLL.ImportExport.Export
         {
             return aData.GetAttachBinderData();
         }
+
+        /// <summary>
+        /// 投放设备的显示文字（导出用）
+        /// </summary>
+        public string GetDeviceType(EDeviceType aData)
+        {
+            return aData.GetAttachBinderData();
+        }
     }
 }

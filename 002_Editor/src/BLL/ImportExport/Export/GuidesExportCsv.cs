@@ -153,7 +153,7 @@ namespace Editor.BLL.ImportExport.Export
                 IsFileWriterComplate = false;
 
                 bool result = false;
-                if (ExportSelectModel.ExportType == EExportSelectType.AllExportS)
+                if (ExportSelectModel.ExportType == EExportSelectType.All)
                 {
                     result = ToExportAll(GetColumns);
                 }

@@ -102,7 +102,7 @@ namespace Editor.BLL.ImportExport.Export
                         var _Wheres = new List<SqlWhere>();
                         //2018.11.26 最新方案 直接批显示指定的的uuid
 
-                        var tWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.Or, "PID", item);
+                        var tWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.OR, "PID", item);
 
                         _Wheres.Add(tWhere);
 

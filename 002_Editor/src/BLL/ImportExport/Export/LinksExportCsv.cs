@@ -363,7 +363,7 @@ namespace Editor.BLL.ImportExport.Export
                 allColumns.AddRange(ExportColumnConfig.Links_Excess);
                 // Picks the exported columns from links, report and extra columns, using the
                 // optional GetColumns callback.
-                List<string> columns = _Helper.GetColumns(allColumns, Domain.CommEnum.EDataType.JW_Links, GetColumns);
+                List<string> columns = _Helper.GetColumns(allColumns, Domain.CommEnum.EDataType.Links, GetColumns);
 
                 List<string> none = new List<string>();
                 none.Add(ExportColumnSource.Status);
@@ -475,19 +475,19 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> lst = new List<string>();
                 // The attach/binder text is computed once per data type and reused for every row.
-                if(!_AttachBinderData.ContainsKey(Domain.CommEnum.EDataType.JW_Links))
+                if(!_AttachBinderData.ContainsKey(Domain.CommEnum.EDataType.Links))
                 {
-                    _AttachBinderData[Domain.CommEnum.EDataType.JW_Links] = Domain.CommEnum.EDataType.JW_Links.GetAttachBinderData();
+                    _AttachBinderData[Domain.CommEnum.EDataType.Links] = Domain.CommEnum.EDataType.Links.GetAttachBinderData();
                 }
                 // The first cell is the attach/binder text, matching the Status header.
-                lst.Add(_StringCache.GetReference(_AttachBinderData[Domain.CommEnum.EDataType.JW_Links]));
+                lst.Add(_StringCache.GetReference(_AttachBinderData[Domain.CommEnum.EDataType.Links]));
 
                 foreach (var i in Columns)
                 {
                     lst.Add(_StringCache.GetReference(_Helper.Links_GetText(_DBKey, aData, i)));
                 }
 
-                _DataCacheDictionary[Domain.CommEnum.EDataType.JW_Links] = lst;
+                _DataCacheDictionary[Domain.CommEnum.EDataType.Links] = lst;
 
                 _DataQueue.Add(lst);
             }
@@ -515,11 +515,11 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> lst = new List<string>();
                 List<string> reportLst = new List<string>();
-                if (!_AttachBinderData.ContainsKey(Domain.CommEnum.EDataType.JW_Links))
+                if (!_AttachBinderData.ContainsKey(Domain.CommEnum.EDataType.Links))
                 {
-                    _AttachBinderData[Domain.CommEnum.EDataType.JW_Links] = Domain.CommEnum.EDataType.JW_Links.GetAttachBinderData();
+                    _AttachBinderData[Domain.CommEnum.EDataType.Links] = Domain.CommEnum.EDataType.Links.GetAttachBinderData();
                 }
-                lst.Add(_StringCache.GetReference(_AttachBinderData[Domain.CommEnum.EDataType.JW_Links]));
+                lst.Add(_StringCache.GetReference(_AttachBinderData[Domain.CommEnum.EDataType.Links]));
 
                 // The ID cell is written only when NeedID is set, matching the ID header added in
                 // _ToLinksSelectExport.

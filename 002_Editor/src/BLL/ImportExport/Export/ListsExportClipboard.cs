@@ -136,7 +136,7 @@ namespace Editor.BLL.ImportExport.Export
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
 
                         // Restricts the query to this batch's IDs.
-                        SqlWhere _SqlWhereItem = DalFactory.EditorDB.Lists.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_Lists.FN.ID, lists);
+                        SqlWhere _SqlWhereItem = DalFactory.EditorDB.Lists.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_Lists.FN.ID, lists);
                         _SqlWhere.Add(_SqlWhereItem);
 
                         DbCommand command = null;

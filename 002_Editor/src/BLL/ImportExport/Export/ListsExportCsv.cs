@@ -229,7 +229,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (var item in _SplitList)
                 {
                     List<SqlWhere> _SelectSqlWheres = new List<SqlWhere>();
-                    SqlWhere _UuidSqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.Or, "UUID", item);
+                    SqlWhere _UuidSqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.OR, "UUID", item);
                     _SelectSqlWheres.Add(_UuidSqlWhere);
 
                     DbCommand _DbCommand = null;
@@ -388,7 +388,7 @@ namespace Editor.BLL.ImportExport.Export
                     // Unlike the fixed-column path, the whole selection goes into one condition.
                     // All matching groups are loaded into memory before the first row reaches the
                     // writer.
-                    SqlWhere _UuidSqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.Or, "UUID", _SelectUuid);
+                    SqlWhere _UuidSqlWhere = DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.OR, "UUID", _SelectUuid);
                     _SelectSqlWheres.Add(_UuidSqlWhere);
                     if (_SelectModel.ReportFilter.IsShowReport)
                     {

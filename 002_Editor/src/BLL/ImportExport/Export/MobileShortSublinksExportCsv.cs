@@ -277,7 +277,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (var selectuuids in TaskSplitHelper<long>.SplitCollectionsByPer(_SelectUuid, EditorConfig.TaskCount))
                 {
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.AND, "ID", selectuuids);
+                    SqlWhere where = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, "ID", selectuuids);
                     wheres.Add(where);
                     DbCommand command = null;
                     //等值导出
@@ -446,7 +446,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     // Unlike the column-config path, this runs one query for all selected IDs and
                     // loads the whole result into memory before writing.
-                    SqlWhere where = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.AND, "ID", _SelectUuid);
+                    SqlWhere where = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, "ID", _SelectUuid);
                     wheres.Add(where);
                     if (_ExportData.ReportFilter.IsShowReport)
                     {

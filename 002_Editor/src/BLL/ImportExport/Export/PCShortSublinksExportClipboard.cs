@@ -176,7 +176,7 @@ namespace Editor.BLL.ImportExport.Export
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
 
                         SqlWhere parentWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(
-                            ESqlConnectionSign.WhereAnd,
+                            ESqlConnectionSign.And,
                             JW_PCShortSublinks.Column_ParentId, item);
                         _SqlWhere.Add(parentWhere);
 

@@ -135,7 +135,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> _ListWhere = new List<SqlWhere>();
-                        SqlWhere _CondWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.AND, Editor.Domain.EditorDB.JW_Phone.Field_UUID, aItem);
+                        SqlWhere _CondWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_Phone.Field_UUID, aItem);
                         _ListWhere.Add(_CondWhere);
                         DbCommand _Cmd = null;
                         if (_ExportSelectModel.ReportFilter.IsShowReport)

@@ -243,7 +243,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     List<SqlWhere> _Where = new List<SqlWhere>();
 
-                    SqlWhere _SqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.AND, JW_Phone.PName, uuid);
+                    SqlWhere _SqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, JW_Phone.PName, uuid);
                     _Where.Add(_SqlWhere);
 
                     DbCommand _Command = null;
@@ -380,7 +380,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 // Unlike AllData, this loads every selected record in a single query and holds
                 // them in memory.
-                SqlWhere _SqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.AND, JW_Phone.PName, SelectedUuid);
+                SqlWhere _SqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, JW_Phone.PName, SelectedUuid);
                 _Where.Add(_SqlWhere);
                 if (selectData.ReportFilter.IsShowReport)
                 {

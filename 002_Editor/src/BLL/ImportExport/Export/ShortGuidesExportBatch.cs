@@ -87,7 +87,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                        SqlWhere _Where = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.AND, "USID", aSplitSelectUuid);
+                        SqlWhere _Where = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, "USID", aSplitSelectUuid);
                         aSqlWhere.Add(_Where);
                         // A cancel inside this callback only leaves the current batch's read loop.
                         // The outer foreach still goes on to the next batch, where the first row

@@ -225,7 +225,7 @@ public class ShortGuidesExportCsv
 			foreach (List<long> item in TaskSplitHelper<long>.SplitCollectionsByPer(_selectedIds, EditorConfig.TaskCount))
 			{
 				List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-				SqlWhere whereContain = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(27442), item);
+				SqlWhere whereContain = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), item);
 				_SqlWhere.Add(whereContain);
 				DbCommand useReaderCommand = null;
 				if (_exportData.ReportFilter.IsShowReport)
@@ -328,7 +328,7 @@ public class ShortGuidesExportCsv
 			list.AddRange(ExportColumnConfig.ShortGuides_All);
 			list.AddRange(ExportColumnConfig.Report_Full);
 			list.AddRange(ExportColumnConfig.ShortGuides_Excess);
-			Columns = _exportHelper.GetColumns(list, EDataType.RoomSQL_ShortGuides, c);
+			Columns = _exportHelper.GetColumns(list, EDataType.ShortGuides, c);
 			List<string> list2 = new List<string>();
 			list2.Add(StringTable.StringTable.GetString(58294));
 			foreach (string item in Columns)
@@ -379,7 +379,7 @@ public class ShortGuidesExportCsv
 			}
 			// Unlike ExportBasic, this runs one query over all selected ids and loads every model
 			// before writing.
-			SqlWhere whereContain = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(27442), _selectedIds);
+			SqlWhere whereContain = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), _selectedIds);
 			_SqlWhere.Add(whereContain);
 			if (_exportData.ReportFilter.IsShowReport)
 			{
@@ -428,16 +428,16 @@ public class ShortGuidesExportCsv
 			}
 			List<string> list = new List<string>();
 			// Caches the record-type text so it is looked up once per type.
-			if (!_dataTypeNames.ContainsKey(EDataType.RoomSQL_ShortGuides))
+			if (!_dataTypeNames.ContainsKey(EDataType.ShortGuides))
 			{
-				_dataTypeNames[EDataType.RoomSQL_ShortGuides] = EnumExtensions.GetAttachBinderData(EDataType.RoomSQL_ShortGuides);
+				_dataTypeNames[EDataType.ShortGuides] = EnumExtensions.GetAttachBinderData(EDataType.ShortGuides);
 			}
-			list.Add(_stringReference.GetReference(_dataTypeNames[EDataType.RoomSQL_ShortGuides]));
+			list.Add(_stringReference.GetReference(_dataTypeNames[EDataType.ShortGuides]));
 			foreach (string column in columns)
 			{
 				list.Add(_stringReference.GetReference(_exportHelper.ShortGuides_GetText(_dbKey, itemMModel, column)));
 			}
-			_lastRows[EDataType.RoomSQL_ShortGuides] = list;
+			_lastRows[EDataType.ShortGuides] = list;
 			_rowQueue.Add(list);
 		}
 		catch (Exception value)
@@ -456,11 +456,11 @@ public class ShortGuidesExportCsv
 				return;
 			}
 			List<string> list = new List<string>();
-			if (!_dataTypeNames.ContainsKey(EDataType.RoomSQL_ShortGuides))
+			if (!_dataTypeNames.ContainsKey(EDataType.ShortGuides))
 			{
-				_dataTypeNames[EDataType.RoomSQL_ShortGuides] = EnumExtensions.GetAttachBinderData(EDataType.RoomSQL_ShortGuides);
+				_dataTypeNames[EDataType.ShortGuides] = EnumExtensions.GetAttachBinderData(EDataType.ShortGuides);
 			}
-			list.Add(_stringReference.GetReference(_dataTypeNames[EDataType.RoomSQL_ShortGuides]));
+			list.Add(_stringReference.GetReference(_dataTypeNames[EDataType.ShortGuides]));
 			if (_exportData.NeedID)
 			{
 				list.Add(((JW_ShortGuides)itemMModel).ID.ToString());

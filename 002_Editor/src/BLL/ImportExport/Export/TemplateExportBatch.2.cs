@@ -90,7 +90,7 @@ namespace Editor.BLL.ImportExport.Export
                         List<SqlWhere> Wheres = new List<SqlWhere>();
                         // Restricts this query to the sids of the current batch only, joined with
                         // AND.
-                        SqlWhere Where = DalFactory.EditorDB.SeniorBooth.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorBooth._Sid, d);
+                        SqlWhere Where = DalFactory.EditorDB.SeniorBooth.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooth._Sid, d);
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
@@ -189,7 +189,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> Wheres = new List<SqlWhere>();
-                        SqlWhere Where = DalFactory.EditorDB.SeniorBooking.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorBooking._Sid, d);
+                        SqlWhere Where = DalFactory.EditorDB.SeniorBooking.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooking._Sid, d);
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
@@ -281,7 +281,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> Wheres = new List<SqlWhere>();
-                        SqlWhere Where = DalFactory.EditorDB.SeniorGoodsWindow.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorGoodsWindow._Sid, d);
+                        SqlWhere Where = DalFactory.EditorDB.SeniorGoodsWindow.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsWindow._Sid, d);
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
@@ -373,7 +373,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> Wheres = new List<SqlWhere>();
-                        SqlWhere Where = DalFactory.EditorDB.SeniorPanorama.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorPanorama._Sid, d);
+                        SqlWhere Where = DalFactory.EditorDB.SeniorPanorama.GetWhereContain(ESqlConnectionSign.And, JW_SeniorPanorama._Sid, d);
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
@@ -465,7 +465,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> Wheres = new List<SqlWhere>();
-                        SqlWhere Where = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorHolography._Sid, d);
+                        SqlWhere Where = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHolography._Sid, d);
                         Wheres.Add(Where);
 
                         DbCommand Command = null;
@@ -557,7 +557,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> Wheres = new List<SqlWhere>();
-                        SqlWhere Where = DalFactory.EditorDB.SeniorCard.GetWhereContain(ESqlConnectionSign.AND, JW_SeniorCard._Sid, d);
+                        SqlWhere Where = DalFactory.EditorDB.SeniorCard.GetWhereContain(ESqlConnectionSign.And, JW_SeniorCard._Sid, d);
                         Wheres.Add(Where);
 
                         DbCommand Command = null;

@@ -92,7 +92,7 @@ namespace Editor.BLL.ImportExport.Export
                         List<SqlWhere> WhereList = new List<SqlWhere>();
                         // Rows are matched on the base SKU column against this group's ids, with
                         // the conditions joined by OR.
-                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetWhereContain(ESqlConnectionSign.Or, "JWXS_BaseSKU", _ListIdea);
+                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetWhereContain(ESqlConnectionSign.OR, "JWXS_BaseSKU", _ListIdea);
                         WhereList.Add(_SqlWhere);
 
                         DbCommand _selectCommand = null;
@@ -259,7 +259,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
-                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorSupremeGoods.GetWhereContain(ESqlConnectionSign.Or, "JWXS_BaseSKU", _ListIdea);
+                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorSupremeGoods.GetWhereContain(ESqlConnectionSign.OR, "JWXS_BaseSKU", _ListIdea);
                         WhereList.Add(_SqlWhere);
 
                         DbCommand _selectCommand = null;
@@ -410,7 +410,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
-                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorTagText.GetWhereContain(ESqlConnectionSign.Or, "JWXS_BaseSKU", _ListIdea);
+                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorTagText.GetWhereContain(ESqlConnectionSign.OR, "JWXS_BaseSKU", _ListIdea);
                         WhereList.Add(_SqlWhere);
 
                         DbCommand _selectCommand = null;
@@ -560,7 +560,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
-                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorTagAbstract.GetWhereContain(ESqlConnectionSign.Or, "JWXS_BaseSKU", _ListIdea);
+                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorTagAbstract.GetWhereContain(ESqlConnectionSign.OR, "JWXS_BaseSKU", _ListIdea);
                         WhereList.Add(_SqlWhere);
 
                         DbCommand _selectCommand = null;
@@ -706,7 +706,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
-                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorSubChain.GetWhereContain(ESqlConnectionSign.Or, "JWXS_BaseSKU", _ListIdea);
+                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorSubChain.GetWhereContain(ESqlConnectionSign.OR, "JWXS_BaseSKU", _ListIdea);
                         WhereList.Add(_SqlWhere);
 
                         DbCommand _selectCommand = null;
@@ -854,7 +854,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> WhereList = new List<SqlWhere>();
-                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorAtlas.GetWhereContain(ESqlConnectionSign.Or, "JWXS_BaseSKU", _ListIdea);
+                        SqlWhere _SqlWhere = DalFactory.EditorDB.SeniorAtlas.GetWhereContain(ESqlConnectionSign.OR, "JWXS_BaseSKU", _ListIdea);
                         WhereList.Add(_SqlWhere);
 
                         DbCommand _selectCommand = null;

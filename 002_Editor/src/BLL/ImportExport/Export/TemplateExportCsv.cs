@@ -77,7 +77,7 @@ namespace Editor.BLL.ImportExport.Export
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
 					// The filter matches KeyId against the ids of this batch only.
-					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorAndroidMulti.GetWhereContain(ESqlConnectionSign.AND,
+					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorAndroidMulti.GetWhereContain(ESqlConnectionSign.And,
 						JW_SeniorAndroidMulti_Enum.KeyId.ToString(),
 						_item);
 					_SqlWhere.Add(_SqlWhere_cityid);
@@ -199,7 +199,7 @@ namespace Editor.BLL.ImportExport.Export
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorBooth.GetWhereContain(ESqlConnectionSign.AND,
+					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorBooth.GetWhereContain(ESqlConnectionSign.And,
 						JW_SeniorBooth_Enum.KeyId.ToString(),
 						_item);
 					_SqlWhere.Add(_SqlWhere_cityid);
@@ -303,7 +303,7 @@ namespace Editor.BLL.ImportExport.Export
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorBanner.GetWhereContain(ESqlConnectionSign.AND,
+					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorBanner.GetWhereContain(ESqlConnectionSign.And,
 						JW_SeniorBanner_Enum.KeyId.ToString(),
 						_item);
 					_SqlWhere.Add(_SqlWhere_cityid);
@@ -408,7 +408,7 @@ namespace Editor.BLL.ImportExport.Export
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorBooking.GetWhereContain(ESqlConnectionSign.AND,
+					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorBooking.GetWhereContain(ESqlConnectionSign.And,
 						JW_SeniorBooking_Enum.KeyId.ToString(),
 						_item);
 					_SqlWhere.Add(_SqlWhere_cityid);
@@ -513,7 +513,7 @@ namespace Editor.BLL.ImportExport.Export
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorDetail.GetWhereContain(ESqlConnectionSign.AND,
+					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorDetail.GetWhereContain(ESqlConnectionSign.And,
 						JW_SeniorDetail_Enum.KeyId.ToString(),
 						_item);
 					_SqlWhere.Add(_SqlWhere_cityid);
@@ -618,7 +618,7 @@ namespace Editor.BLL.ImportExport.Export
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorIos.GetWhereContain(ESqlConnectionSign.AND,
+					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorIos.GetWhereContain(ESqlConnectionSign.And,
 						JW_SeniorIos_Enum.KeyId.ToString(),
 						_item);
 					_SqlWhere.Add(_SqlWhere_cityid);
@@ -723,7 +723,7 @@ namespace Editor.BLL.ImportExport.Export
 				foreach (var _item in _listSql)
 				{
 					List<SqlWhere> _SqlWhere = new List<SqlWhere>();
-					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorIosMulti.GetWhereContain(ESqlConnectionSign.AND,
+					SqlWhere _SqlWhere_cityid = DalFactory.EditorDB.SeniorIosMulti.GetWhereContain(ESqlConnectionSign.And,
 						JW_SeniorIosMulti_Enum.KeyId.ToString(),
 						_item);
 					_SqlWhere.Add(_SqlWhere_cityid);

@@ -147,7 +147,7 @@ namespace Editor.BLL.ImportExport.Export
                           new List<SqlWhere>();
                         // Rows are matched on Pid, so the selected ids are Pid values.
                         var where0 = DalFactory.EditorDB.Windows.GetWhereContain(
-                            ESqlConnectionSign.AND, "Pid", splitlist);
+                            ESqlConnectionSign.And, "Pid", splitlist);
                         wheres.Add(where0);
 
                         DbCommand command = null;

@@ -1,0 +1,22 @@
+// Stand-in for Jw.SDK.Xiaolu.V4.TrackReport.BuildReport (the maker's tracking report service, which
+// builds a tracking report of an account). The maker's report servers are not rebuilt: every request is answered failed.
+namespace Jw.SDK.Xiaolu.V4.TrackReport
+{
+    public static class BuildReport
+    {
+        /// <summary>The request (no caller sets a member).</summary>
+        public class PostModel
+        {
+        }
+
+        /// <summary>The answer (no caller reads a member).</summary>
+        public class PostData
+        {
+        }
+
+        public static Result<PostData> Post(PostModel model)
+        {
+            return Result.Fail<Result<PostData>>(503, "report service unavailable");
+        }
+    }
+}

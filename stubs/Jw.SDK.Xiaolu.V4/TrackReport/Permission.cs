@@ -1,0 +1,17 @@
+// Stand-in for Jw.SDK.Xiaolu.V4.TrackReport.Permission (the maker's tracking report service: is the
+// user allowed tracking reports). A licence check: this stand-in always refuses.
+namespace Jw.SDK.Xiaolu.V4.TrackReport
+{
+    public static class Permission
+    {
+        /// <summary>The request (no caller sets a member).</summary>
+        public class PostModel
+        {
+        }
+
+        public static Result<object> Post(PostModel model)
+        {
+            return Result.Fail<Result<object>>(403, "not permitted");
+        }
+    }
+}
