@@ -11,5 +11,10 @@ namespace Editor.Domain.Config
         /// 上传每次数量
         /// </summary>
         public static UploadSetting Upload = new UploadSetting();
+
+        /// <summary>
+        /// FengWu下载线程数: the number of plan groups that download review statuses at the same time
+        /// </summary>
+        public static int FengWuDownloadThreadCount = 8;
     }
 }

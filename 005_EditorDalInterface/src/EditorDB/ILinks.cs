@@ -35,6 +35,7 @@ namespace Editor.DalInterface.EditorDB
         SqlGroup GetGroup(string aColumnName);
         SqlColumn[] GetColumns(params string[] aColumnName);
         void SetParameter(DbCommand aComm, JW_Links aData);
+        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
         long GetMax(DbConnection aConn, string aColumn);

@@ -40,6 +40,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
         DbCommand GetInsertCommand(DbConnection aConn);

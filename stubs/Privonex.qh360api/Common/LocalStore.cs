@@ -43,5 +43,16 @@ namespace Privonex.qh360api.Common
                 File.WriteAllText(file, JsonSerializer.Serialize(rows, options));
             }
         }
+
+        /// <summary>Keeps exactly aRows as the account's rows of that kind (an update or a delete).</summary>
+        public static void Replace<T>(long aAccountID, string aKind, IEnumerable<T> aRows)
+        {
+            lock (sync)
+            {
+                string file = FileOf(aAccountID, aKind);
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, JsonSerializer.Serialize(new List<T>(aRows), options));
+            }
+        }
     }
 }

@@ -10,5 +10,6 @@ namespace Privonex.qh360api.Common
         S = success,
         Normal = success,
         Ok = success,
+        Success = success,
     }
 }

@@ -7,8 +7,6 @@ using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
-using Privonex.qh360api.Controllers;
-using Privonex.qh360api.Enums;
 using Privonex.qh360api.Model;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.DalSQLite.Manager;
-using Jw.Control.IPC;
 using Pro.Common;
 using System;
 using System.Collections.Generic;

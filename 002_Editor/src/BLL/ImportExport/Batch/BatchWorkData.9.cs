@@ -13,7 +13,6 @@ using Editor.BLL.Factory;
 using Editor.BLL.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL;
-using Jw.Common.Classification;
 using App.Logging;
 
 namespace Editor.BLL.ImportExport.Batch

@@ -11,8 +11,6 @@ using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Prilarix.Common;
-using Prilarix.Common.SQL.Core;
-using Prilarix.Common.Utils;
 using Pro.Common;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Editor.Domain.EditorDB;
-using Prilarix.Common.BLL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +12,6 @@ using System.Data.SQLite;
 using Editor.Domain.Common.Import;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.CommEnum;
-using Prilarix.Common.IO;
 
 namespace Editor.BLL.ImportExport.Import
 {

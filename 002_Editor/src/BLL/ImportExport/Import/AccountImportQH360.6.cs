@@ -4,7 +4,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Privonex.qh360api.Common;
-using Privonex.qh360api.Main;
 using Pro.Common;
 
 namespace Editor.BLL.ImportExport.Import

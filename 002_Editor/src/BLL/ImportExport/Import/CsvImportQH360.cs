@@ -14,10 +14,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Prilarix.Common;
-using Prilarix.Common.IO;
 using Pro.Common;
-using Privonex.MainSDK.V2.Plan.QH360;
-using Prilarix.SDKV4.Xiaolu.Advertisers;
 using System.Runtime.CompilerServices;
 
 namespace Editor.BLL.ImportExport.Import

@@ -10,13 +10,11 @@ using System.Data.Common;
 using Pro.Common;
 using Pro;
 using System.Transactions;
-using Prilarix.SDKV4.Ellanix.Base.DataBase;
 using Editor.DalInterface.EditorDB;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using Editor.Domain;
 using Prilarix.Common;
-using Prilarix.Common.Log;
 using App.Logging;
 
 namespace Editor.BLL.Online.Upload

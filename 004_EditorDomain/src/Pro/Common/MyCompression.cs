@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using ICSharpCode.SharpZipLib.Zip;
+
+namespace Pro.Common
+{
+    /// <summary>
+    /// 压缩/解压: hands on to SharpZipLib (zip files, with or without a password).
+    /// </summary>
+    public static class MyCompression
+    {
+        /// <summary>
+        /// 解压缩文件
+        /// </summary>
+        /// <param name="zipFile">压缩文件</param>
+        /// <param name="targetDir">解压到的目录</param>
+        /// <param name="password">密码，空则不用密码</param>
+        /// <param name="isDeleteZipFile">解压成功后是否删除压缩文件</param>
+        /// <returns>true 成功 false 失败</returns>
+        public static bool UnMakeZipFile(string zipFile, string targetDir, string password, bool isDeleteZipFile = false)
+        {
+            try
+            {
+                FastZip fastZip = new FastZip();
+                if (!string.IsNullOrEmpty(password))
+                {
+                    fastZip.Password = password;
+                }
+                fastZip.ExtractZip(zipFile, targetDir, null);
+                if (isDeleteZipFile)
+                {
+                    File.Delete(zipFile);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MyTools.Log.Print.Error("解压缩文件失败：" + zipFile, ex);
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-ins for the responses of Privonex.qh360api.Api.TagService (360 search-ads API client): the
+// id of an added tag, and the ids of the tags a batch call changed.
+using System.Collections.Generic;
+
+namespace Privonex.qh360api.Model.MTagInfo
+{
+    public class AddTagRsp
+    {
+        public long id { get; set; }
+    }
+
+    public class tagBatchRsp
+    {
+        public List<long> affectedRecords { get; set; }
+    }
+}
