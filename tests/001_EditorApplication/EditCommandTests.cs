@@ -89,6 +89,7 @@ namespace Tests.EditorApplication
             Assert.Equal(1.65, ownRead.Price);
             Assert.Equal(ETagType.Update, ownRead.Tag);
             Assert.Equal(2.2, BKeyword.GetByIndex(conn, none.UUID).Price);
+            Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Keyword));
         }
 
         [Fact]
