@@ -1,6 +1,7 @@
 // Stand-in for Privonex.qh360api.Api.ReportService (360 search-ads API client): the report
 // calls answer from the account's rows in the local store (LocalStore), kind "<report>.<device>"
-// with device pc or mobile; a request for all devices adds both up by day.
+// (queryword, sublink, accountDaily) with device pc or mobile; an accountDaily request for all
+// devices adds both up by day. A request's level is not kept apart: one level per report.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -90,6 +91,48 @@ namespace Privonex.qh360api.Api
                 status = ResultStatus.success,
                 failures = new List<FailureItem>(),
                 body = new reportQuerywordRsp { querywordList = page }
+            };
+        }
+
+        private List<reportSublinkItem> Sublinks(string aStart, string aEnd, string aType)
+        {
+            DateTime start = ParseDate(aStart);
+            DateTime end = ParseDate(aEnd);
+            var rows = new List<reportSublinkItem>();
+            foreach (string device in StoreDevices(aType))
+            {
+                rows.AddRange(LocalStore.Get<reportSublinkItem>(header.accountID, "sublink." + device));
+            }
+            return rows.Where(r => r.date.Date >= start && r.date.Date <= end).ToList();
+        }
+
+        public APIResult<reportReportCountRsp> sublinkCount(reportSublinkCountReq aReq)
+        {
+            if (header == null || header.accountID == 0)
+            {
+                return Failed<reportReportCountRsp>("no account");
+            }
+            int count = Sublinks(aReq.startDate, aReq.endDate, aReq.type).Count;
+            return new APIResult<reportReportCountRsp>
+            {
+                status = ResultStatus.success,
+                failures = new List<FailureItem>(),
+                body = new reportReportCountRsp { totalNumber = count, totalPage = (count + PageSize - 1) / PageSize }
+            };
+        }
+
+        public APIResult<reportSublinkRsp> sublink(reportSublinkReq aReq)
+        {
+            if (header == null || header.accountID == 0)
+            {
+                return Failed<reportSublinkRsp>("no account");
+            }
+            var page = Sublinks(aReq.startDate, aReq.endDate, aReq.type).Skip((aReq.page - 1) * PageSize).Take(PageSize).ToList();
+            return new APIResult<reportSublinkRsp>
+            {
+                status = ResultStatus.success,
+                failures = new List<FailureItem>(),
+                body = new reportSublinkRsp { sublinkList = page }
             };
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for Privonex.qh360api.Api.TagService (360 search-ads API client): the account's tags
-// in the local store (LocalStore), kind "tag". add gives a new tag the next free id; batchupdate
-// and batchdelete change only the tags the account has and answer their ids.
+// in the local store (LocalStore), kind "tag". getList answers them; add gives a new tag the next
+// free id; batchupdate and batchdelete change only the tags the account has and answer their ids.
 using System.Collections.Generic;
 using System.Linq;
 using Privonex.qh360api.Common;
@@ -36,6 +36,21 @@ namespace Privonex.qh360api.Api
             return true;
         }
 
+        private static APIResult<T> Ok<T>(T aBody)
+        {
+            return new APIResult<T> { status = ResultStatus.success, failures = new List<FailureItem>(), body = aBody };
+        }
+
+        public APIResult<TagsRsp> getList()
+        {
+            APIResult<TagsRsp> r;
+            if (NoAccount(out r))
+            {
+                return r;
+            }
+            return Ok(new TagsRsp { tagList = LocalStore.Get<TagItem>(header.accountID, Kind) });
+        }
+
         public APIResult<AddTagRsp> add(string aTitle)
         {
             APIResult<AddTagRsp> r;
@@ -45,10 +60,10 @@ namespace Privonex.qh360api.Api
             }
             lock (sync)
             {
-                List<UpdateTagItem> tags = LocalStore.Get<UpdateTagItem>(header.accountID, Kind);
-                long id = tags.Select(t => long.Parse(t.id)).DefaultIfEmpty(0).Max() + 1;
-                LocalStore.Put(header.accountID, Kind, new[] { new UpdateTagItem { id = id.ToString(), title = aTitle } });
-                return new APIResult<AddTagRsp> { status = ResultStatus.success, failures = new List<FailureItem>(), body = new AddTagRsp { id = id } };
+                List<TagItem> tags = LocalStore.Get<TagItem>(header.accountID, Kind);
+                long id = tags.Select(t => t.id).DefaultIfEmpty(0).Max() + 1;
+                LocalStore.Put(header.accountID, Kind, new[] { new TagItem { id = id, title = aTitle } });
+                return Ok(new AddTagRsp { id = id });
             }
         }
 
@@ -62,19 +77,19 @@ namespace Privonex.qh360api.Api
             }
             lock (sync)
             {
-                List<UpdateTagItem> tags = LocalStore.Get<UpdateTagItem>(header.accountID, Kind);
+                List<TagItem> tags = LocalStore.Get<TagItem>(header.accountID, Kind);
                 var affected = new List<long>();
                 foreach (UpdateTagItem change in aTags ?? new List<UpdateTagItem>())
                 {
-                    UpdateTagItem tag = tags.Find(t => t.id == change.id);
+                    TagItem tag = tags.Find(t => t.id.ToString() == change.id);
                     if (tag != null)
                     {
                         tag.title = change.title;
-                        affected.Add(long.Parse(tag.id));
+                        affected.Add(tag.id);
                     }
                 }
                 LocalStore.Replace(header.accountID, Kind, tags);
-                return new APIResult<tagBatchRsp> { status = ResultStatus.success, failures = new List<FailureItem>(), body = new tagBatchRsp { affectedRecords = affected } };
+                return Ok(new tagBatchRsp { affectedRecords = affected });
             }
         }
 
@@ -88,11 +103,11 @@ namespace Privonex.qh360api.Api
             }
             lock (sync)
             {
-                var ids = new HashSet<string>((aIds ?? new List<int>()).Select(i => i.ToString()));
-                List<UpdateTagItem> tags = LocalStore.Get<UpdateTagItem>(header.accountID, Kind);
-                List<long> affected = tags.Where(t => ids.Contains(t.id)).Select(t => long.Parse(t.id)).ToList();
+                var ids = new HashSet<long>((aIds ?? new List<int>()).Select(i => (long)i));
+                List<TagItem> tags = LocalStore.Get<TagItem>(header.accountID, Kind);
+                List<long> affected = tags.Where(t => ids.Contains(t.id)).Select(t => t.id).ToList();
                 LocalStore.Replace(header.accountID, Kind, tags.Where(t => !ids.Contains(t.id)));
-                return new APIResult<tagBatchRsp> { status = ResultStatus.success, failures = new List<FailureItem>(), body = new tagBatchRsp { affectedRecords = affected } };
+                return Ok(new tagBatchRsp { affectedRecords = affected });
             }
         }
     }

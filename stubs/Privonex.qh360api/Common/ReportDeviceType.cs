@@ -14,5 +14,6 @@ namespace Privonex.qh360api.Common
         mobile,
         All,
         TP,
+        Mobile,
     }
 }

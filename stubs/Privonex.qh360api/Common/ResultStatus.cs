@@ -11,5 +11,8 @@ namespace Privonex.qh360api.Common
         Normal = success,
         Ok = success,
         Success = success,
+        Succeed = success,
+        SUCCESS = success,
+        Failure = failure,
     }
 }

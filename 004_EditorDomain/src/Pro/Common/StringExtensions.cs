@@ -28,5 +28,13 @@ namespace Pro.Common
         {
             return MyConvert.ToInt(aValue);
         }
+
+        /// <summary>
+        /// 值转为日期，规则同 MyConvert.ToDateTime
+        /// </summary>
+        public static System.DateTime ToDateTime(this object aValue)
+        {
+            return MyConvert.ToDateTime(aValue);
+        }
     }
 }

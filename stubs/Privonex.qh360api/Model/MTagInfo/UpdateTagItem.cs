@@ -1,5 +1,5 @@
-// Stand-in for Privonex.qh360api.Model.MTagInfo.UpdateTagItem (360 search-ads API client): one tag
-// of the account, its id (as text) and its title; the tag service keeps tags in this form.
+// Stand-in for Privonex.qh360api.Model.MTagInfo.UpdateTagItem (360 search-ads API client): a new
+// title for one tag of the account, the tag's id given as text.
 namespace Privonex.qh360api.Model.MTagInfo
 {
     public class UpdateTagItem

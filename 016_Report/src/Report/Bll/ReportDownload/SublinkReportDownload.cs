@@ -6,7 +6,6 @@ using Report.Bll.BLLManager;
 using Report.Bll.Log;
 using Report.Bll.ReportDB;
 using Report.Bll.ReportDownload.Report;
-using Report.DataInterface.ACommon;
 using Report.Model;
 using Report.Model.CommEnum;
 using Editor.Domain.CommEnum;
