@@ -606,19 +606,19 @@ namespace dCkW0ZDDAASnTbbFOo
                         case "名称":
                             {
                                 _popupFilter.FilterSignSource = HeaderSearchFilterConvert.SearchSignToHeaderSign(CommonDataSource.HeaderSearchSign);
-                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, true, null, EDataType.Cable);
+                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, true, null, EDataType.OperationLog);
                                 break;
                             }
                         case "时间":
                             {
                                 _popupFilter.FilterSignSource = HeaderSearchFilterConvert.SearchSignToHeaderSign(CommonDataSource.HeaderSearchSign);
-                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.DateFilter, 2, true, null, EDataType.Cable);
+                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.DateFilter, 2, true, null, EDataType.OperationLog);
                                 break;
                             }
                         case "类型":
                             {
                                 _popupFilter.FilterSignSource = HeaderSearchFilterConvert.SearchSignToHeaderSign(CommonDataSource.HeaderSearchSign);
-                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, false, null, EDataType.Cable);
+                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, false, null, EDataType.OperationLog);
                                 break;
                             }
                         case "操作功能":
@@ -626,25 +626,25 @@ namespace dCkW0ZDDAASnTbbFOo
                                 // Only the function column offers a fixed list of values. The
                                 // other columns offer search signs.
                                 _popupFilter.FilterItemSource = HeaderSearchFilterConvert.ControlItemToHeaderItem(CommonDataSource.OperationFunction);
-                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.EnumFilter, 2, false, null, EDataType.Cable);
+                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.EnumFilter, 2, false, null, EDataType.OperationLog);
                                 break;
                             }
                         case "日志编号":
                             {
                                 _popupFilter.FilterSignSource = HeaderSearchFilterConvert.SearchSignToHeaderSign(CommonDataSource.HeaderSearchSign);
-                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, false, null, EDataType.Cable);
+                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, false, null, EDataType.OperationLog);
                                 break;
                             }
                         case "操作人名称":
                             {
                                 _popupFilter.FilterSignSource = HeaderSearchFilterConvert.SearchSignToHeaderSign(CommonDataSource.HeaderSearchSign);
-                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, false, null, EDataType.Cable);
+                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, false, null, EDataType.OperationLog);
                                 break;
                             }
                         case "备注":
                             {
                                 _popupFilter.FilterSignSource = HeaderSearchFilterConvert.SearchSignToHeaderSign(CommonDataSource.HeaderSearchSign);
-                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, false, null, EDataType.Cable);
+                                _popupFilter.Popup(bindingName, headerName, elemSender, FilterEnum.TextFilter, 2, false, null, EDataType.OperationLog);
                                 break;
                             }
                     }

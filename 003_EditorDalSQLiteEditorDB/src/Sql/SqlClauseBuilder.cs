@@ -233,6 +233,7 @@ namespace Sql {
                             sql.Append(tablePrefix + column + " IS NOT NULL ");
                             break;
                         }
+                    case ESqlSearchSign.In:
                     case ESqlSearchSign.Contain: {
                             if (condition.Value == null) {
                                 break;
@@ -242,6 +243,7 @@ namespace Sql {
                             sql.Append(tablePrefix + column + " IN (" + inList.ToString() + ") ");
                             break;
                         }
+                    case ESqlSearchSign.NotIn:
                     case ESqlSearchSign.NotContain: {
                             if (string.IsNullOrEmpty(condition.Tag)) {
                                 if (condition.Value == null) {

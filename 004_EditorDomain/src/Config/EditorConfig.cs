@@ -76,6 +76,11 @@ namespace Editor.Domain.Config
         public static string DelEditorDBDataPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DelEditorDB");
 
         /// <summary>
+        /// 操作日志文件存放目录：{目录}/{账户}/{LogFileName}.csv
+        /// </summary>
+        public static string EditorLogDataPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "EditorLog");
+
+        /// <summary>
         /// 编辑器设置文件
         /// </summary>
         public static string EditorSettingFilePath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Config", "EditorSetting.config");

@@ -6,7 +6,9 @@ namespace Privonex.Loginapi.MyEnum
     {
         None = 0,
         Normal = 1,
-        GetInfoSuccess = 2,
+        // The sign-in succeeded and the account's information was read: the callers compare a
+        // successful sign-in (Normal) with this name.
+        GetInfoSuccess = Normal,
         TokenFail = 3,
         LoginFail = 4,
     }

@@ -21,5 +21,9 @@ namespace Privonex.MainSDK.V2
         Agency = Agent,
         Desk = 11,
         Operator = 12,
+        // The sub-user roles that the 360 editor's account list tells apart.
+        SubDeliveryPerson = 13,
+        SubAccountDispatcher = 14,
+        SubAgentDispatcher = 15,
     }
 }

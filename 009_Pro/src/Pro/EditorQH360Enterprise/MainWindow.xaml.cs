@@ -19,6 +19,7 @@ using Privonex.MainSDK.V2.MyModels.User;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model;
 using log4net;
+using LogManager = log4net.LogManager;
 using Pro.EditorQH360Enterprise.Common;
 using Pro.EditorQH360Enterprise.Config;
 using Pro.EditorQH360Enterprise.Manager;

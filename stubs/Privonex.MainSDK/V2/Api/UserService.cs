@@ -109,6 +109,25 @@ namespace Privonex.MainSDK.V2.Api
             return new Result<List<ResAccList>> { status = ResutStatus.ok, head = new ResultHeader(), body = list };
         }
 
+        /// <summary>The signed-in user's accounts of the product, each with the note kept on it.</summary>
+        public Result<List<Privonex.MainSDK.V2.MyModels.Acc.ResAccSimpleList>> AccSimpleList(Privonex.MainSDK.V2.MyModels.Acc.AccSimpleList req)
+        {
+            MUserCache user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<List<Privonex.MainSDK.V2.MyModels.Acc.ResAccSimpleList>>();
+            }
+            List<Privonex.MainSDK.V2.MyModels.Acc.ResAccSimpleList> list;
+            lock (StandInService.Sync)
+            {
+                list = StandInService.Accounts(user.Uid)
+                    .Where(a => a.Proid == req.Proid)
+                    .Select(a => new Privonex.MainSDK.V2.MyModels.Acc.ResAccSimpleList { Aid = a.Aid, AName = a.AName, ANote = a.ANote })
+                    .ToList();
+            }
+            return new Result<List<Privonex.MainSDK.V2.MyModels.Acc.ResAccSimpleList>> { status = ResutStatus.ok, head = new ResultHeader(), body = list };
+        }
+
         /// <summary>The signed-in user's member id and, per platform, the accounts it holds and may hold.</summary>
         public Result<ResInfo> Info()
         {

@@ -1,12 +1,15 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using Privonex.MainSDK.V2.MyModels.User;
+using Pro.EditorQH360Enterprise.Controls.Account;
 using Pro.EditorQH360Enterprise.Manager;
 
 namespace Pro.EditorQH360Enterprise.Module
 {
     /// <summary>
-    /// 账户列表: the accounts of the signed-in user, as the account module shows them.
+    /// 账户列表: the accounts of the signed-in user, as the account module shows them (in the
+    /// account list, AccountList).
     /// </summary>
     public class AccountControl : UserControl
     {
@@ -17,12 +20,15 @@ namespace Pro.EditorQH360Enterprise.Module
 
         public ObservableCollection<ResAccList> Accounts { get; } = new ObservableCollection<ResAccList>();
 
+        /// <summary>
+        /// 账户列表界面
+        /// </summary>
+        public AccountList mAccountList;
+
         public AccountControl()
         {
-            ListBox list = new ListBox();
-            list.DisplayMemberPath = "AName";
-            list.ItemsSource = Accounts;
-            Content = list;
+            mAccountList = new AccountList();
+            Content = mAccountList;
         }
 
         /// <summary>
@@ -31,6 +37,7 @@ namespace Pro.EditorQH360Enterprise.Module
         public void ClearAccounts()
         {
             Accounts.Clear();
+            mAccountList.ClearAccountData();
         }
 
         /// <summary>
@@ -44,6 +51,7 @@ namespace Pro.EditorQH360Enterprise.Module
             {
                 foreach (ResAccList item in UserManager.UserAccounts)
                     Accounts.Add(item);
+                mAccountList.ApplyAccountsFromServer(new List<ResAccList>(UserManager.UserAccounts));
             }
         }
 

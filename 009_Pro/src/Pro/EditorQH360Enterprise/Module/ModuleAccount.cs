@@ -28,6 +28,8 @@ namespace Pro.EditorQH360Enterprise.Module
         public ModuleAccount()
         {
             mAccountControl = new AccountControl();
+            // The managers reach the account view through MianManager.AccountModule.
+            Manager.MianManager.AccountModule = this;
             StackPanel bar = new StackPanel() { Orientation = Orientation.Horizontal };
             bar.Children.Add(Button_AddCustomer);
             bar.Children.Add(Button_AddAgent);
@@ -42,6 +44,7 @@ namespace Pro.EditorQH360Enterprise.Module
         public void SetOnlineStatus(long aID, EOnlineStatus aStatus)
         {
             OnlineStatus[aID] = aStatus;
+            mAccountControl.mAccountList.SetAccountOnlineStatus(aID, aStatus);
         }
 
         /// <summary>
@@ -60,14 +63,25 @@ namespace Pro.EditorQH360Enterprise.Module
         public void ToUpDateData(List<ResAccList> aList)
         {
             if (aList == null) return;
+            // New accounts are loaded into the account list (which then refreshes their info);
+            // shown ones only take the new values, so a refresh does not start another.
+            List<ResAccList> added = new List<ResAccList>();
             foreach (ResAccList item in new List<ResAccList>(aList))
             {
                 int index = IndexOf(item.Aid);
                 if (index < 0)
+                {
                     mAccountControl.Accounts.Add(item);
+                    added.Add(item);
+                }
                 else
+                {
                     mAccountControl.Accounts[index] = item;
+                    mAccountControl.mAccountList.RefreshAccountItem(item);
+                }
             }
+            if (added.Count > 0)
+                mAccountControl.mAccountList.ApplyAccountsFromServer(added);
         }
 
         public void ToDeleteAccount(List<long> aIDList)
@@ -79,16 +93,19 @@ namespace Pro.EditorQH360Enterprise.Module
                     mAccountControl.Accounts.RemoveAt(index);
                 OnlineStatus.Remove(id);
             }
+            mAccountControl.mAccountList.RemoveAccountItems(aIDList);
         }
 
         public void ResetAddCustomerAccountVisibility(bool aShow)
         {
             Button_AddCustomer.Visibility = aShow ? Visibility.Visible : Visibility.Collapsed;
+            mAccountControl.mAccountList.SetAddCustomerVisible(aShow);
         }
 
         public void ResetAddAgentAccountVisibility(bool aShow)
         {
             Button_AddAgent.Visibility = aShow ? Visibility.Visible : Visibility.Collapsed;
+            mAccountControl.mAccountList.SetAgentButtonsVisible(aShow);
         }
 
         public void ResetAgentVisibility(bool aShow)

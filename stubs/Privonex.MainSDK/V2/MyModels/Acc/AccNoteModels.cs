@@ -9,9 +9,10 @@ namespace Privonex.MainSDK.V2.MyModels.Acc
         public string Note { get; set; }
     }
 
-    /// <summary>Asks for the user's accounts with their notes (no caller sets a member).</summary>
+    /// <summary>Asks for the user's accounts of a product with their notes.</summary>
     public class AccSimpleList
     {
+        public Privonex.MainSDK.V2.MyEnums.EProduct Proid { get; set; }
     }
 
     public class ResAccSimpleList

@@ -1,7 +1,6 @@
 using Editor.Application.AppSystem;
 using Editor.Application.CustomControls.CustomDataGrid;
 using Editor.Application.Manager;
-using Editor.Application.Selector;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
@@ -10,6 +9,7 @@ using Privonex.MainSDK.V2;
 using Privonex.MainSDK.V2.Api;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.MyModels.User;
+using Privonex.MainSDK.V2.MyModels.Acc;
 using Privonex.Loginapi.MyEnum;
 using Microsoft.Win32;
 using Pro.Common;
@@ -17,7 +17,6 @@ using Pro.EditorQH360Enterprise.Common;
 using Pro.EditorQH360Enterprise.Controls.Account.Model;
 using Pro.EditorQH360Enterprise.Controls.Account.Report;
 using Pro.EditorQH360Enterprise.Manager;
-using Pro.EditorShenmaEnterprise.ProSystem;
 using Pro.ExControls.AttachedProperty;
 using Pro.ExControls.Windows;
 using System;
@@ -42,6 +41,7 @@ using Pro.ExControls.Controls;
 using Pro.ExControls.UserControls;
 using Editor.BLL.Factory;
 using CsvHelper;
+using Report.Model.Setting;
 
 namespace Pro.EditorQH360Enterprise.Controls.Account
 {
@@ -94,12 +94,12 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
         /// <summary>
         /// 批量刷新状态
         /// </summary>
-        private ETaskStatus BT_Refresh = ETaskStatus.None;
+        private ETaskStatus BT_Refresh = ETaskStatus.NotStart;
 
         /// <summary>
         /// 批量报表状态
         /// </summary>
-        private ETaskStatus BT_Report = ETaskStatus.None;
+        private ETaskStatus BT_Report = ETaskStatus.NotStart;
 
         #endregion
 
@@ -459,7 +459,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 if (mListDic != null && mListDic.Count > 0)
                 {
 
-                    var isCommonAccs = SettingManager.LoadIsCommonSetting();
+                    var isCommonAccs = EditorSettingManager.LoadIsCommonSetting(null);
                     Dictionary<Int64, Int64> dicIsCommon = new Dictionary<long, long>();
                     if (isCommonAccs != null && isCommonAccs.Count > 0)
                     {
@@ -470,7 +470,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     }
 
                     //加载备注
-                    var allRemarks = SettingManager.LoadRemarkSetting();
+                    var allRemarks = EditorSettingManager.LoadRemarkSetting(null);
                     Dictionary<Int64, String> dicRemarks = new Dictionary<long, string>();
                     if (allRemarks != null && allRemarks.Count > 0)
                     {
@@ -1033,14 +1033,14 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 EditorTrackingManager.Click(EModuleCodeV2.ModuleCodeV2_AccountList, 1006000, "", "", true);
                 // A second click during a refresh only asks whether to cancel. The loop checks the
                 // flag before each account, so the account in progress still finishes.
-                if (BT_Refresh != ETaskStatus.None)
+                if (BT_Refresh != ETaskStatus.NotStart)
                 {
                     var query = MessageDialog.Show("Key_RefreshTT", "", MessageBoxButton.YesNo);
                     if (query == MessageBoxResult.Yes)
                     {
-                        if (BT_Refresh != ETaskStatus.None)
+                        if (BT_Refresh != ETaskStatus.NotStart)
                         {
-                            BT_Refresh = ETaskStatus.Cancel;
+                            BT_Refresh = ETaskStatus.End;
                         }
                     }
                     return;
@@ -1050,7 +1050,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 List<AccountItemViewModel> selectModels = GetSelectSingleDatas();
                 if (selectModels == null || selectModels.Count == 0)
                 {
-                    BT_Refresh = ETaskStatus.None;
+                    BT_Refresh = ETaskStatus.NotStart;
                     return;
                 }
 
@@ -1066,13 +1066,13 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     {
                         // Set inside the worker, so a click before the worker starts still sees
                         // `None`.
-                        BT_Refresh = ETaskStatus.Running;
+                        BT_Refresh = ETaskStatus.Start;
                         Thread.Sleep(1);
                         foreach (var item in selectModels)
                         {
                             try
                             {
-                                if (BT_Refresh == ETaskStatus.Cancel) { break; }
+                                if (BT_Refresh == ETaskStatus.End) { break; }
                                 MianManager.RefreshAccountInfo(item.AccountID);
                                 Thread.Sleep(1);
                                 // The count is raised on the UI thread, because only that thread
@@ -1152,7 +1152,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     }
                 }
 
-                SettingManager.SaveIsCommonSetting(commonIDs);
+                EditorSettingManager.SaveIsCommonSetting(commonIDs, null);
 
                 FilterAccount();
             }
@@ -1198,7 +1198,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                         commonIDs.Add(item.AccountID);
                     }
                 }
-                SettingManager.SaveIsCommonSetting(commonIDs);
+                EditorSettingManager.SaveIsCommonSetting(commonIDs, null);
 
 
                 FilterAccount();
@@ -1256,7 +1256,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                         remarkSetting.Add(setting);
                     }
                 }
-                SettingManager.SaveRemarkSetting(remarkSetting);
+                EditorSettingManager.SaveRemarkSetting(remarkSetting, null);
 
                 mGridHelper.ToBindingDataUpdate();
             }
@@ -1353,12 +1353,12 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             {
                 EditorTrackingManager.Click(EModuleCodeV2.ModuleCodeV2_AccountList, 1011000, "", "", true);
 
-                if (BT_Report != ETaskStatus.None)
+                if (BT_Report != ETaskStatus.NotStart)
                 {
                     var query = MessageDialog.Show("Key_RefreshTT", "", MessageBoxButton.YesNo);
                     if (query == MessageBoxResult.Yes)
                     {
-                        BT_Report = ETaskStatus.Cancel;
+                        BT_Report = ETaskStatus.End;
                     }
                     return;
                 }
@@ -1387,7 +1387,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 if (!selectWindow.ReturnResult)
                 {
                     // Cancelling the date dialog leaves the batch state idle.
-                    BT_Report = ETaskStatus.None;
+                    BT_Report = ETaskStatus.NotStart;
                     return;
                 }
 
@@ -1485,7 +1485,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                             // Programs that read the file must use the same code page.
                             using (var sw = new StreamWriter(fsHead, Encoding.Default))
                             {
-                                using (CsvWriter csvHead = new CsvWriter(sw))
+                                using (CsvWriter csvHead = new CsvWriter(sw, System.Globalization.CultureInfo.CurrentCulture))
                                 {
                                     csvHead.WriteField("Key_gAccountID");
                                     csvHead.WriteField("Key_gAccountName");
@@ -1670,7 +1670,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                         {
                             using (var sw = new StreamWriter(fsHead, Encoding.Default))
                             {
-                                using (CsvWriter csvHead = new CsvWriter(sw))
+                                using (CsvWriter csvHead = new CsvWriter(sw, System.Globalization.CultureInfo.CurrentCulture))
                                 {
                                     csvHead.WriteField("Key_gAccountID");
                                     csvHead.WriteField("Key_gAccountName");
@@ -2282,7 +2282,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             {
                 // With nothing selected, both report charts are cleared.
                 MyAccountComparedReport.ToUpdateAccountReport(null, isRefresh);
-                MyAccountTotalReport.ToUpdateAccountReport(null, isRefresh);
+                MyAccountTotalReport.UpdateReportSource(null);
                 return;
             }
 
@@ -2296,7 +2296,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 }
             }
             MyAccountComparedReport.ToUpdateAccountReport(userAccounts, isRefresh);
-            MyAccountTotalReport.ToUpdateAccountReport(userAccounts, isRefresh);
+            MyAccountTotalReport.UpdateReportSource(userAccounts);
         }
 
         /// <summary>
@@ -2322,7 +2322,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                             // An account that is not logged in still gets both date ranges, but
                             // with empty report lists. Its totals then show as zero for the
                             // requested period instead of keeping the old figures.
-                            if (Pro.EditorQH360Enterprise.Manager.LoginManager.CheckLoginStatus(exist.Aid, false) != ELoginApiStatus.Success)
+                            if (Pro.EditorQH360Enterprise.Manager.LoginManager.CheckLoginStatus(exist.Aid, false) != ELoginApiStatus.Normal)
                             {
                                 accountReportData.SelectRange = aDateRange.SelectRange;
                                 accountReportData.SelectReport = new List<MAccountRpt>();
@@ -2350,7 +2350,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     });
 
                     //等待报表获取结束
-                    while (BT_Report != ETaskStatus.Cancel)
+                    while (BT_Report != ETaskStatus.End)
                     {
                         Thread.Sleep(1);
                         if (complate)
@@ -2644,7 +2644,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 if (mNeedLoadRemarUpdate)
                 {
                     UserService userService = new UserService();
-                    AccSimpleList request = new AccSimpleList() { Proid = EditorConfig.ProductType };
+                    AccSimpleList request = new AccSimpleList() { Proid = Pro.EditorQH360Enterprise.Config.ProductConfig.ExecProductType };
                     var result = userService.AccSimpleList(request);
                     if (result.body != null)
                     {
@@ -2687,12 +2687,12 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
         {
             if (aSelectModels == null || aSelectModels.Count == 0)
             {
-                BT_Report = ETaskStatus.None;
+                BT_Report = ETaskStatus.NotStart;
                 return;
             }
             if (aReportDateRangeModel == null)
             {
-                BT_Report = ETaskStatus.None;
+                BT_Report = ETaskStatus.NotStart;
                 return;
             }
 
@@ -2706,7 +2706,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             {
                 try
                 {
-                    BT_Report = ETaskStatus.Running;
+                    BT_Report = ETaskStatus.Start;
                     // Accounts are fetched in parallel. Each one checks for cancel before and
                     // after its fetch, so a cancel stops new fetches but cannot interrupt one
                     // already running.
@@ -2714,7 +2714,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     {
                         try
                         {
-                            if (BT_Report == ETaskStatus.Cancel)
+                            if (BT_Report == ETaskStatus.End)
                             {
                                 return;
                             }
@@ -2723,7 +2723,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                             {
                                 LoadAccountReport(selectItem.AccountID, aReportDateRangeModel);
                             }
-                            if (BT_Report == ETaskStatus.Cancel)
+                            if (BT_Report == ETaskStatus.End)
                             {
                                 return;
                             }
@@ -2757,7 +2757,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     // stored data.
                     InvokeHelper.Invoke(this.Button_Report, () =>
                     {
-                        BT_Report = ETaskStatus.None;
+                        BT_Report = ETaskStatus.NotStart;
                         Button_BindLog.IsChecked = true;
                         TextBlock_Report_Default.Visibility = Visibility.Visible;
                         TextBlock_Report_Count.Visibility = Visibility.Collapsed;
@@ -2791,7 +2791,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 }
 
                 //加载常用
-                var isCommonAccs = SettingManager.LoadIsCommonSetting();
+                var isCommonAccs = EditorSettingManager.LoadIsCommonSetting(null);
                 Dictionary<Int64, Int64> dicIsCommon = new Dictionary<long, long>();
                 if (isCommonAccs != null && isCommonAccs.Count > 0)
                 {
@@ -2802,7 +2802,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                 }
 
                 //加载备注
-                var allRemarks = SettingManager.LoadRemarkSetting();
+                var allRemarks = EditorSettingManager.LoadRemarkSetting(null);
                 Dictionary<Int64, String> dicRemarks = new Dictionary<long, string>();
                 if (allRemarks != null && allRemarks.Count > 0)
                 {
@@ -3038,7 +3038,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
             {
 
                 //已经取消操作
-                if (BT_Report == ETaskStatus.Cancel)
+                if (BT_Report == ETaskStatus.End)
                 {
                     return;
                 }
@@ -3234,7 +3234,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                             EditorTrackingManager.Click(EModuleCodeV2.ModuleCodeV2_AccountList, 4002000, "AccountList未绑定和账户剩余时长&时没有充值渠道时的弹窗", "", true);
                         }
                         MessageBoxResult queryResult = MessageBoxResult.None;
-                        queryResult = MessageDialog.Show("Key_YourAccountsExpired", "META_INFO", MessageBoxButton.OKCancel, "Key_PosOrder", "", "");
+                        queryResult = MessageDialog.Show("Key_YourAccountsExpired", "META_INFO", MessageBoxButton.OKCancel);
                         if (queryResult == MessageBoxResult.OK || queryResult == MessageBoxResult.Yes)
                         {
                             if (string.IsNullOrEmpty(UserManager.CurrrentUser.Mobile))
@@ -3254,7 +3254,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
                     {
                         EditorTrackingManager.Click(EModuleCodeV2.ModuleCodeV2_AccountList, 4003000, "AccountList 账户剩余时长时弹窗", "", true);
                         MessageBoxResult queryResult = MessageBoxResult.None;
-                        queryResult = MessageDialog.Show("Key_YourAccountsExpired", "META_INFO", MessageBoxButton.OKCancel, "Key_PosOrder", "", "");
+                        queryResult = MessageDialog.Show("Key_YourAccountsExpired", "META_INFO", MessageBoxButton.OKCancel);
                         if (queryResult == MessageBoxResult.OK || queryResult == MessageBoxResult.Yes)
                         {
                             EditorTrackingManager.Click(EModuleCodeV2.ModuleCodeV2_AccountList, 4003001, "AccountList账户剩余时长下&点定账户弹窗", "", true);
@@ -3314,7 +3314,7 @@ namespace Pro.EditorQH360Enterprise.Controls.Account
         /// </summary>
         private void EndRefresh()
         {
-            BT_Refresh = ETaskStatus.None;
+            BT_Refresh = ETaskStatus.NotStart;
             this.TextBlock_Refresh_Default.Visibility = Visibility.Visible;
             this.TextBlock_Refresh_Count.Visibility = Visibility.Collapsed;
         }
