@@ -339,13 +339,13 @@ namespace Editor.DalSQLite.EditorDB
             //移除末尾","
             sbCmd.Remove(sbCmd.Length - 1, 1);
 
-            // Limits the update to the single row whose Uuid equals aUuid, the only parameter this
-            // method adds.
-            sbCmd.Append(@" WHERE Uuid=@Uuid");
+            // Limits the update to the single row whose UUID equals aUuid, the only parameter this
+            // method adds; callers that build one command for many rows set UUID per row.
+            sbCmd.Append(@" WHERE UUID=@UUID");
 
             sbCmd.Append(";");
 
-            oPars.Add(new SQLiteParameter {ParameterName = "Uuid",Value = aUuid});
+            oPars.Add(new SQLiteParameter {ParameterName = "UUID",Value = aUuid});
 
             DbCommand oRes = new SQLiteCommand();
             oRes.Connection = aConn;

@@ -93,6 +93,15 @@ namespace Tests.EditorApplication
         }
 
         [Fact]
+        public void AGroupPriceEditWritesTheNewPriceToItsRow()
+        {
+            AdvEditResult result = BGroup.PriceEdit(new TaskCommand(), mKey, new List<long> { mGroup }, new PriceEditModel { EditType = PriceEditType.Fixed, Value = 3 });
+
+            Assert.True(result.Result);
+            Assert.Equal(3.0, BGroup.GetByIndex(new DBHelper(mKey).Conn, mGroup).Price);
+        }
+
+        [Fact]
         public void APlanRatioSetOutOfRangeKeepsItsErrorUntilSetBackWhenTheTagReturnsToDefault()
         {
             var ids = new List<long> { mPlan };
