@@ -12,5 +12,7 @@ namespace Jw.Common
         所以平台 = -1,
         Report = 10,
         AcctPre = 11,
+        /// <summary>The Windows desktop (files a desktop program keeps with the maker's file service).</summary>
+        windows = 12,
     }
 }

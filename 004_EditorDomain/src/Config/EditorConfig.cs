@@ -106,6 +106,21 @@ namespace Editor.Domain.Config
         public static Jw.Common.EPlatform ProductPlarform = Jw.Common.EPlatform.ePlatform_baidu;
 
         /// <summary>
+        /// 产品：云端文件（设置备份）按产品存取
+        /// </summary>
+        public static Jw.Common.EProduct ProductType = Jw.Common.EProduct.eProductID_BaiduPC;
+
+        /// <summary>
+        /// 用户数据目录（users）：backhoutu、backyuansu、backtemplet、backTuwen 在其下
+        /// </summary>
+        public static string UserIndexPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "users");
+
+        /// <summary>
+        /// 客户端设置目录：备份到云端的设置
+        /// </summary>
+        public static string EditorSettingsPath = System.IO.Path.Combine(UserIndexPath, "Settings");
+
+        /// <summary>
         /// IgnoreValidate 的取值：Disable（1）为关闭校验
         /// </summary>
         public static class PermissionStatus

@@ -32,5 +32,21 @@ namespace Editor.Domain.Common
             }
             return retBool;
         }
+
+        /// <summary>
+        /// 复制目录：源目录下的文件和子目录复制到目标目录（已有同名文件被覆盖）
+        /// </summary>
+        public static void CopyDirectory(string aSourceDir, string aTargetDir)
+        {
+            Directory.CreateDirectory(aTargetDir);
+            foreach (string file in Directory.GetFiles(aSourceDir))
+            {
+                File.Copy(file, Path.Combine(aTargetDir, Path.GetFileName(file)), true);
+            }
+            foreach (string dir in Directory.GetDirectories(aSourceDir))
+            {
+                CopyDirectory(dir, Path.Combine(aTargetDir, Path.GetFileName(dir)));
+            }
+        }
     }
 }

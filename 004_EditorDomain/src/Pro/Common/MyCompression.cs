@@ -10,6 +10,33 @@ namespace Pro.Common
     public static class MyCompression
     {
         /// <summary>
+        /// 压缩目录
+        /// </summary>
+        /// <param name="sourceDir">要压缩的目录（其中的文件和子目录）</param>
+        /// <param name="outDir">压缩文件存放目录</param>
+        /// <param name="zipName">压缩文件名</param>
+        /// <param name="password">密码，空则不用密码</param>
+        /// <returns>true 成功 false 失败</returns>
+        public static bool MakeZipDirectory(string sourceDir, string outDir, string zipName, string password)
+        {
+            try
+            {
+                FastZip fastZip = new FastZip();
+                if (!string.IsNullOrEmpty(password))
+                {
+                    fastZip.Password = password;
+                }
+                fastZip.CreateZip(Path.Combine(outDir, zipName), sourceDir, true, null);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MyTools.Log.Print.Error("压缩目录失败：" + sourceDir, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// 解压缩文件
         /// </summary>
         /// <param name="zipFile">压缩文件</param>

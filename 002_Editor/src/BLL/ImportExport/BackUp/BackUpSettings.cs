@@ -27,7 +27,7 @@ namespace Editor.BLL.ImportExport.BackUp
             try
             {
                 string aPath = EditorConfig.EditorSettingsPath;
-                string aZipPath = aPath + "\\Settings.zip";
+                string aZipPath = Path.Combine(EditorConfig.UserIndexPath, "Settings.zip");
                 // DownloadSettings returns true when there is nothing usable in the cloud (no
                 // entry, failed download or an exception), so this branch builds and uploads a
                 // fresh archive; false means a cloud copy was downloaded to aZipPath and is
@@ -54,9 +54,7 @@ namespace Editor.BLL.ImportExport.BackUp
                     {
                         Thread.Sleep(1000);
                     }
-                    // The zip is written to UserIndexPath and aZipPath points into the settings
-                    // folder, so the upload finds the archive only if both resolve to the same
-                    // folder.
+                    // The zip is written to UserIndexPath, where aZipPath points.
                     ZipAndUploadSettings(aPath, aZipPath);
                 }
                 else

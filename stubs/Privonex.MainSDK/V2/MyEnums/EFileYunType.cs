@@ -1,0 +1,11 @@
+// Stand-in for Privonex.MainSDK.V2.MyEnums.EFileYunType (the kinds of file that the maker's cloud
+// file service keeps for a program): the members that the callers name.
+namespace Privonex.MainSDK.V2.MyEnums
+{
+    public enum EFileYunType
+    {
+        None = 0,
+        /// <summary>A program's settings backup.</summary>
+        软件设置 = 1,
+    }
+}
