@@ -55,6 +55,7 @@ public static class Strings
 {
     public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
     public static string dFpVGWpYY4(int index) { return HiddenStrings.Placeholder.For(index); }
+    public static string GetErrorInfo(int index) { return HiddenStrings.Placeholder.For(index); }
 
     public static class Literals
     {

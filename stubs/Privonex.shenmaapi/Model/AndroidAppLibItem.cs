@@ -1,8 +1,13 @@
 // Stand-in for the Shenma API's record of an Android app in the app library (Privonex.shenmaapi.Model.AndroidAppLibItem); the editor
-// only holds it as a whole, so it has no members yet.
+// reads the app's id, name and logo from it.
 namespace Privonex.shenmaapi.Model
 {
     public class AndroidAppLibItem
     {
+        public long appId { get; set; }
+
+        public string appName { get; set; }
+
+        public string appLogo { get; set; }
     }
 }

@@ -1,8 +1,11 @@
 // Stand-in for the Shenma API's record of an Android app's channel package (Privonex.shenmaapi.Model.ChannelPackage); the editor
-// only holds it as a whole, so it has no members yet.
+// reads the package's id and download link from it.
 namespace Privonex.shenmaapi.Model
 {
     public class ChannelPackage
     {
+        public long channelId { get; set; }
+
+        public string channelDownUrl { get; set; }
     }
 }

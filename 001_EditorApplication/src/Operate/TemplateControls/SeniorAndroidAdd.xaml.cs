@@ -5,6 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Editor.Domain.Common;
 using Editor.Application.Operate.TemplateControls.Common;
+using Privonex.shenmaapi.Model;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.Application.Operate.TemplateControls
 {

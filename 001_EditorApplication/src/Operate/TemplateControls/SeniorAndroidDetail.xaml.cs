@@ -11,6 +11,8 @@ using Editor.DalSQLite;
 using Editor.Domain.Config;
 using Editor.Domain;
 using System.Windows.Threading;
+using Privonex.shenmaapi.Model;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.Application.Operate.TemplateControls
 {

@@ -8,6 +8,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using Privonex.shenmaapi.Model;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.Application.Operate.TemplateControls
 {
@@ -39,11 +41,11 @@ namespace Editor.Application.Operate.TemplateControls
             UrlItem_ShowUrl.InitControl(aKey, aOwner);
             HttpUrlItem_VisitUrl.InitControl(aKey, aOwner);
 
-            SeniorAndroidMultiManual1.InitControl(aKey, aOwner, ETempPicName.SeniorAndroidPicName1);
+            SeniorAndroidMultiManual1.InitControl(aKey, aOwner, ETempPicName.pic1_img);
             AndroidAuto1.InitControl(aKey);
-            SeniorAndroidMultiManual2.InitControl(aKey, aOwner, ETempPicName.SeniorAndroidPicName2);
+            SeniorAndroidMultiManual2.InitControl(aKey, aOwner, ETempPicName.pic2_img);
             AndroidAuto2.InitControl(aKey);
-            SeniorAndroidMultiManual3.InitControl(aKey, aOwner, ETempPicName.SeniorAndroidPicName3);
+            SeniorAndroidMultiManual3.InitControl(aKey, aOwner, ETempPicName.pic3_img);
             AndroidAuto3.InitControl(aKey);
         }
 

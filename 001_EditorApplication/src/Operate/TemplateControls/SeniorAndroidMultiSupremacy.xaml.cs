@@ -46,13 +46,13 @@ namespace Editor.Application.Operate.TemplateControls
 
             // Each manual panel is tied to its own picture slot, Pic1Img to Pic3Img, matching the
             // model's Pic1Img, Pic2Img and Pic3Img.
-            this.SeniorAndroidManual1.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.Pic1Img);
+            this.SeniorAndroidManual1.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.pic1_img);
             this.AndroidAuto1.InitControl(aKey);
 
-            this.SeniorAndroidManual2.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.Pic2Img);
+            this.SeniorAndroidManual2.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.pic2_img);
             this.AndroidAuto2.InitControl(aKey);
 
-            this.SeniorAndroidManual3.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.Pic3Img);
+            this.SeniorAndroidManual3.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.pic3_img);
             this.AndroidAuto3.InitControl(aKey);
 
             TextBox_Title.GetOwner = () => { return this.mOwner; };

@@ -3,6 +3,7 @@ using Editor.Application.Operate.TemplateControls.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
+using Privonex.shenmaapi.Model;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

@@ -100,7 +100,7 @@ namespace Editor.Application.Operate.TemplateControls
             }
             catch (Exception ex)
             {
-                CommonValue.LogUtil.Log.Print.Error(Strings.GetErrorInfo(21500),ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(Strings.GetErrorInfo(21500),ex);
                 return null;
             }
         }

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using Privonex.shenmaapi.Model;
 
 namespace Editor.Application.Operate.TemplateControls
 {
@@ -127,7 +128,7 @@ namespace Editor.Application.Operate.TemplateControls
             }
             catch (Exception ex)
             {
-                CommonValue.LogUtil.Log.Print.Error(Strings.GetErrorInfo(21500),ex);
+                Pro.Custom.Log.MyLog.Log.Print.Error(Strings.GetErrorInfo(21500),ex);
                 return null;
             }
         }

@@ -12,6 +12,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
+using Privonex.shenmaapi.Model;
+using static Pro.Custom.Log.MyLog;
 
 namespace Editor.Application.Operate.TemplateControls
 {
@@ -52,13 +54,13 @@ namespace Editor.Application.Operate.TemplateControls
 
             // Each manual tile is bound to its own picture slot (Pic1..Pic3) so uploaded images do
             // not overwrite one another.
-            SeniorIosMultiManual1.InitControl(aKey,aOwner, ETempPicName.Pic1);
+            SeniorIosMultiManual1.InitControl(aKey,aOwner, ETempPicName.pic1_img);
             IosAuto1.InitControl(aKey);
 
-            SeniorIosMultiManual2.InitControl(aKey, aOwner, ETempPicName.Pic2);
+            SeniorIosMultiManual2.InitControl(aKey, aOwner, ETempPicName.pic2_img);
             IosAuto2.InitControl(aKey);
 
-            SeniorIosMultiManual3.InitControl(aKey, aOwner, ETempPicName.Pic3);
+            SeniorIosMultiManual3.InitControl(aKey, aOwner, ETempPicName.pic3_img);
             IosAuto3.InitControl(aKey);
         }
 

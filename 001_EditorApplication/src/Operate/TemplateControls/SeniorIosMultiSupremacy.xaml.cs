@@ -6,6 +6,7 @@ using System.Windows.Documents;
 using Editor.Application.Operate.TemplateControls.Common;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
+using Privonex.shenmaapi.Model;
 
 namespace Editor.Application.Operate.TemplateControls
 {
@@ -39,11 +40,11 @@ namespace Editor.Application.Operate.TemplateControls
             ImageItem_PicImg.GetDBKey = () => mKey;
             // Each app slot passes its own picture name, Pic1, Pic2 or Pic3, so the manual panels
             // stay tied to slots 1 to 3 in order.
-            SeniorIosManual1.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.Pic1);
+            SeniorIosManual1.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.pic1_img);
             IosAuto1.InitControl(aKey);
-            SeniorIosManual2.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.Pic2);
+            SeniorIosManual2.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.pic2_img);
             IosAuto2.InitControl(aKey);
-            SeniorIosManual3.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.Pic3);
+            SeniorIosManual3.InitControl(aKey, aOwner, Domain.CommEnum.ETempPicName.pic3_img);
             IosAuto3.InitControl(aKey);
             // The owner lambdas are set after the key lambdas. The order does not matter, because
             // each lambda reads mKey or mOwner only when it is called.
