@@ -112,8 +112,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// The groups that aWheres selects become new groups of the new plan, written as the backup
-        /// path of ReadEditAdv1By writes a copy (SetAddDefault, UpdateRepeat, UpdateBak); their
+        /// The groups that aWheres selects become new groups of the new plan (InsertUnderPlan); their
         /// keywords follow. A cut then removes a source group never uploaded (Add) and keeps any
         /// other as a Deleted row, as a cut plan.
         /// </summary>
@@ -144,17 +143,7 @@ namespace Editor.BLL.EditorDB
                         long _OldPlanUUID = _Model.PlanUUID;
                         ETagType _OldTag = _Model.Tag;
 
-                        SetAddDefault(aKey, _Model);
-                        _Model.PlanUUID = aNewPlanUUID;
-                        _Model.PlanID = aNewPlanID;
-                        UpdateRepeat(_Model);
-                        UpdateBak(_Model);
-                        GroupDal.SetParameter(_InsertCommand, _Model);
-                        GroupDal.ExecuteNonQuery(_InsertCommand);
-
-                        aGridAgent.Add(EDataType.Group, aNewPlanUUID, _Model.UUID);
-                        aTreeAgent.Add(EDataType.Group, aNewPlanUUID, _Model.UUID, _Model.ID, _Model.Name, _Model.Pause);
-                        aTreeStatus.Add(EDataType.Group, aNewPlanUUID);
+                        InsertUnderPlan(_InsertCommand, aKey, _Model, aGridAgent, aTreeAgent, aTreeStatus, aNewPlanUUID, aNewPlanID);
 
                         if (!BKeyword.ParentPaste(aComm, aConn, aKey, aGridAgent, aTreeStatus, aEditType, _OldUUID, aNewPlanUUID, aNewPlanID, _Model.UUID, _Model.ID))
                         {
@@ -222,17 +211,7 @@ namespace Editor.BLL.EditorDB
                             return false;
                         }
                         long _OldUUID = _Model.UUID;
-                        SetAddDefault(aTargetKey, _Model);
-                        _Model.PlanUUID = aNewPlanUUID;
-                        _Model.PlanID = aNewPlanID;
-                        UpdateRepeat(_Model);
-                        UpdateBak(_Model);
-                        GroupDal.SetParameter(_InsertCommand, _Model);
-                        GroupDal.ExecuteNonQuery(_InsertCommand);
-
-                        aGridAgent.Add(EDataType.Group, aNewPlanUUID, _Model.UUID);
-                        aTreeAgent.Add(EDataType.Group, aNewPlanUUID, _Model.UUID, _Model.ID, _Model.Name, _Model.Pause);
-                        aTreeStatus.Add(EDataType.Group, aNewPlanUUID);
+                        InsertUnderPlan(_InsertCommand, aTargetKey, _Model, aGridAgent, aTreeAgent, aTreeStatus, aNewPlanUUID, aNewPlanID);
 
                         if (!BKeyword.ParentPaste_Copy_DiffKey(aComm, aTargetKey, aSourceKey, aGridAgent, aTreeStatus, _OldUUID, aNewPlanUUID, aNewPlanID, _Model.UUID, _Model.ID))
                         {
@@ -247,6 +226,26 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// aModel is written as a new group of aKey's account under the new plan (SetAddDefault,
+        /// UpdateRepeat, UpdateBak, as the backup path of ReadEditAdv1By writes a copy) and recorded
+        /// in the grid index, the tree and the tree status.
+        /// </summary>
+        private static void InsertUnderPlan(DbCommand aInsertCommand, DBKey aKey, MGroup aModel, GridIndexFactory aGridAgent, TreeNodeFactory aTreeAgent, TreeEditStatusFactory aTreeStatus, long aNewPlanUUID, long aNewPlanID)
+        {
+            SetAddDefault(aKey, aModel);
+            aModel.PlanUUID = aNewPlanUUID;
+            aModel.PlanID = aNewPlanID;
+            UpdateRepeat(aModel);
+            UpdateBak(aModel);
+            GroupDal.SetParameter(aInsertCommand, aModel);
+            GroupDal.ExecuteNonQuery(aInsertCommand);
+
+            aGridAgent.Add(EDataType.Group, aNewPlanUUID, aModel.UUID);
+            aTreeAgent.Add(EDataType.Group, aNewPlanUUID, aModel.UUID, aModel.ID, aModel.Name, aModel.Pause);
+            aTreeStatus.Add(EDataType.Group, aNewPlanUUID);
         }
     }
 }

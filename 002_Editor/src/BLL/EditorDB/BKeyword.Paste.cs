@@ -137,12 +137,8 @@ namespace Editor.BLL.EditorDB
                         _Model.GroupID = aNewGroupID;
                         SetAddDefault(aTargetKey, _Model);
 
-                        List<LocalStatusModel> _Status = new List<LocalStatusModel>();
-                        foreach (ValidResult _Valid in ToValid(aTargetKey, _Model, null, true))
-                        {
-                            _Status.Add(new LocalStatusModel() { ColumnName = _Valid.ColumnName, ErrorCode = _Valid.ErrorCode });
-                        }
-                        _Model.LocalStatus = _Status.Count == 0 ? string.Empty : JsonHelper.SerializeObject(_Status);
+                        // the source row's errors go; the target account's check gives the new ones
+                        _Model.LocalStatus = MergeLocalStatus(null, ToValid(aTargetKey, _Model, null, true), new string[0]);
 
                         keywordDal.SetParameter(_InsertCommand, _Model);
                         keywordDal.ExecuteNonQuery(_InsertCommand);
