@@ -29,9 +29,18 @@ namespace Editor.Application.Manager
 
         private static T Load<T>(string path, string key) where T : class, new()
         {
+            return Load<T>(path, Section, key);
+        }
+
+        /// <summary>
+        /// The json object saved under key in section of the settings file at path; null while
+        /// nothing is saved there or when it cannot be read (logged).
+        /// </summary>
+        internal static T Load<T>(string path, string section, string key) where T : class, new()
+        {
             try
             {
-                string value = new IniFileHelper(path).ReadString(Section, key, null);
+                string value = new IniFileHelper(path).ReadString(section, key, null);
                 if (string.IsNullOrEmpty(value))
                 {
                     return null;
@@ -47,7 +56,12 @@ namespace Editor.Application.Manager
 
         private static void Save(string path, string key, object value)
         {
-            new IniFileHelper(path).WriteString(Section, key, JsonHelper.SerializeObject(value));
+            Save(path, Section, key, value);
+        }
+
+        internal static void Save(string path, string section, string key, object value)
+        {
+            new IniFileHelper(path).WriteString(section, key, JsonHelper.SerializeObject(value));
         }
 
         private static bool LoadFlag(string key, bool defaultValue)
