@@ -8,10 +8,12 @@ using System.Net.Sockets;
 using System.Threading;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
+using Editor.BLL.ImportExport.Export;
 using Editor.BLL.ImportExport.Import;
 using Editor.DalSQLite.Manager;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Common.Export;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Pro.Common.Log;
@@ -45,26 +47,31 @@ namespace Tests.Editor
             try { Directory.Delete(mDir, true); } catch (IOException) { }
         }
 
-        /// <summary>
-        /// A new account database holding one plan; gives the plan's UUID. It carries the newest
-        /// schema version (20201217), as a database of the current program does, so the import's
-        /// schema update has nothing to do.
-        /// </summary>
-        private long NewDatabaseWithPlan(string aName)
+        private long AddPlan(string aName)
         {
-            DalFactory.DBManager.DBConn.CloseConn(mKey);
-            SQLiteConnection.ClearAllPools();
-            Assert.True(DBFileManager.InitDatabase(mKey, true));
             var plan = new MPlan { Name = aName };
             BPlan.SetAddDefault(mKey, plan);
-            var conn = new DBHelper(mKey).Conn;
-            Assert.Equal(1, BPlan.Insert(conn, new List<MPlan> { plan }));
-            var command = conn.CreateCommand();
-            command.CommandText = "INSERT INTO JW_DBInfo (Version) VALUES ('20201217');";
-            command.ExecuteNonQuery();
-            DalFactory.DBManager.DBConn.CloseConn(mKey);
-            SQLiteConnection.ClearAllPools();
+            Assert.Equal(1, BPlan.Insert(new DBHelper(mKey).Conn, new List<MPlan> { plan }));
             return plan.UUID;
+        }
+
+        /// <summary>
+        /// The account's database as the program makes it, holding one plan, exported as a backup
+        /// through JWBackExport; gives the backup's zip.
+        /// </summary>
+        private byte[] ExportedBackup(out long aPlan, string aSql = null)
+        {
+            Assert.True(DBFileManager.InitDatabase(mKey, true));
+            aPlan = AddPlan("Backup plan");
+            if (aSql != null)
+            {
+                var command = new DBHelper(mKey).Conn.CreateCommand();
+                command.CommandText = aSql;
+                command.ExecuteNonQuery();
+            }
+            string target = Path.Combine(mDir, "backup.edb");
+            Assert.True(new JWBackExport(new TaskCommand { Key = mKey }, mKey, new ExportSelectModel { FilePath = target }).Export());
+            return Zip(mKey.Key + ".edb", File.ReadAllBytes(target));
         }
 
         private static byte[] Zip(string aEntryName, byte[] aContent)
@@ -122,23 +129,35 @@ namespace Tests.Editor
         }
 
         [Fact]
-        public void ImportReplacesTheAccountDatabaseWithTheBackupOne()
+        public void ImportGivesBackTheExportedRows()
         {
-            long backupPlan = NewDatabaseWithPlan("Backup plan");
-            byte[] zip = Zip(mKey.Key + ".edb", File.ReadAllBytes(DBFileManager.GetDatabasePath(mKey)));
-            long currentPlan = NewDatabaseWithPlan("Current plan");
+            byte[] zip = ExportedBackup(out long backupPlan);
+            long laterPlan = AddPlan("Later plan");
 
             Assert.True(Import(zip));
 
             var conn = new DBHelper(mKey).Conn;
             Assert.Equal("Backup plan", BPlan.GetByIndex(conn, backupPlan).Name);
-            Assert.Null(BPlan.GetByIndex(conn, currentPlan));
+            Assert.Null(BPlan.GetByIndex(conn, laterPlan));
+        }
+
+        [Fact]
+        public void ABackupThatTheUpdateCannotBringUpFailsAndKeepsTheCurrentDatabase()
+        {
+            // A backup of an older program: its later steps alter tables that it lacks.
+            byte[] zip = ExportedBackup(out long backupPlan, "UPDATE JW_DBInfo SET Version = '20200701';");
+            long laterPlan = AddPlan("Later plan");
+
+            Assert.False(Import(zip));
+
+            Assert.Equal("Later plan", BPlan.GetByIndex(new DBHelper(mKey).Conn, laterPlan).Name);
         }
 
         [Fact]
         public void ABackupWithoutDatabaseFileFailsAndPutsTheOldDatabaseBack()
         {
-            long currentPlan = NewDatabaseWithPlan("Current plan");
+            Assert.True(DBFileManager.InitDatabase(mKey, true));
+            long currentPlan = AddPlan("Current plan");
 
             Assert.False(Import(Zip("readme.txt", new byte[] { 1, 2, 3 })));
 

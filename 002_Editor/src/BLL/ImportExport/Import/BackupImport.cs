@@ -152,8 +152,7 @@ namespace Editor.BLL.ImportExport.Import
 					TaskExecuteTimerStart();
 				}
 				File.Move(newDbPath, databasePath);
-				// When the schema upgrade fails, the old database is restored, yet the method
-				// still goes on to return true.
+				// When the schema upgrade fails, the old database is restored and the import fails.
 				if (!UpdateDBHelper.ToUpdateDB(new List<DBKey> { _dbkey }))
 				{
 					LogContext.GetLogger().Print.Error("升级数据库结构失败：" + _dbkey.Key);
@@ -162,6 +161,7 @@ namespace Editor.BLL.ImportExport.Import
 						return false;
 					}
 					ReplaceOldDb(oldTmpPath);
+					return false;
 				}
 				TaskExecuteTimerStart();
 				return true;

@@ -19,6 +19,12 @@ namespace Editor.DalSQLite.Manager
 		/// </summary>
 		public static string DBFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "EditorDB");
 
+		/// <summary>
+		/// 新建数据库的版本: the newest update command's version (Editor.BLL.UpdateDB.UpdateVersion),
+		/// so a new file, which has the newest tables, needs none of them.
+		/// </summary>
+		public const string DatabaseVersion = "20201217";
+
 		private static readonly object mLock = new object();
 
 		/// <summary>
@@ -30,7 +36,7 @@ namespace Editor.DalSQLite.Manager
 		}
 
 		/// <summary>
-		/// 创建数据库: makes the file with the editor's tables when it does not exist yet; with
+		/// 创建数据库: makes the file with the editor's tables, at DatabaseVersion, when it does not exist yet; with
 		/// aCover an existing file is replaced by a new empty one. False when it cannot be made.
 		/// </summary>
 		public static bool InitDatabase(DBKey aKey, bool aCover)
@@ -62,6 +68,10 @@ namespace Editor.DalSQLite.Manager
 								comm.CommandText = sql;
 								comm.ExecuteNonQuery();
 							}
+							comm.CommandText = "INSERT INTO " + Editor.Domain.EditorDB.JW_DBInfo.TableName + " (" + Editor.Domain.EditorDB.TableColumn.CDBInfo.Version + ", " + Editor.Domain.EditorDB.TableColumn.CDBInfo.LastUpdateTime + ") VALUES (@Version, @Time);";
+							comm.Parameters.Add(new SQLiteParameter("@Version", DatabaseVersion));
+							comm.Parameters.Add(new SQLiteParameter("@Time", DateTime.Now));
+							comm.ExecuteNonQuery();
 							trans.Commit();
 						}
 					}

@@ -65,7 +65,7 @@ namespace Pro.EditorQH360Enterprise.Manager
         /// <summary>
         /// 当前微信类型
         /// </summary>
-        public static ConcurrentDictionary<string, BitmapImage> CurrntWeixinCode = null;
+        public static ConcurrentDictionary<string, BitmapImage> CurrntWeixinCode;
 
         /// <summary>
         /// 软件更新信息
