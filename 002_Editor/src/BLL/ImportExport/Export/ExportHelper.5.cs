@@ -301,6 +301,13 @@ namespace Editor.BLL.ImportExport.Export
                 return null;
             }
         }
+
+        /// <summary>
+        /// Grid column to export column: a grid column listed here is exported under the mapped
+        /// name and is not selected from the table. The first commit names no pair, so it starts
+        /// empty.
+        /// </summary>
+        public static Dictionary<string, string> ConvertColumn = new Dictionary<string, string>();
     }
 
 }

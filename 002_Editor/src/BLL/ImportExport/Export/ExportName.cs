@@ -63,7 +63,7 @@ namespace Editor.BLL.ImportExport.Export
                         ExportColumns.Add("Name");
                         TableName = JW_Group.TableName;
                         break;
-                    case EDataType.WordPool:
+                    case EDataType.Keyword:
                         ExportColumns.Add("Word");
                         TableName = JW_Keyword.TableName;
                         break;

@@ -13,7 +13,7 @@ using System.Data.Common;
 using System.Text;
 using System.Windows;
 using System.Windows.Threading;
-using MyClipboard = Pro.Common.Tools.MyClipboard;
+using MyClipboard = Pro.Common.MyClipboard;
 
 namespace Editor.BLL.ImportExport.Export
 {

@@ -9,8 +9,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Editor.BLL.Factory;
 using Editor.Domain.EditorDB;
-using Editor.BLL.Common.ImportExport;
-using static Editor.BLL.Common.ImportExport.ImportUpdateColumn;
 using Editor.Domain.Common;
 using Editor.Domain.Error;
 using Editor.DalSQLite.Basic;

@@ -10,8 +10,6 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.BLL.Factory;
-using Prilarix.Common.extend;
-using ImportUpdateColumn = Editor.Domain.QH360.ImportExportColumn.Import;
 using System.Runtime.CompilerServices;
 using Pro.Common;
 using App.Logging;

@@ -8,6 +8,7 @@ using BLLManager = Report.Bll.BLLManager;
 using Report.Model;
 using Report.Model.Common;
 using Editor.Domain.Common;
+using InvokeHelper = Report.Model.Common.InvokeHelper;
 using Report.Model.Config;
 using Report.Model.Log;
 using Report.Model.Report;
