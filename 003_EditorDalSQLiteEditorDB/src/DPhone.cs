@@ -311,6 +311,89 @@ namespace Editor.DalSQLite.EditorDB
             return GetSort(JW_Phone.TableName, aColumnName, aOrder);
         }
         #endregion
+
+        #region Replace, union and full select
+        /// <summary>
+        /// 获取替换命令: the insert command that replaces a row with the same UUID.
+        /// </summary>
+        public DbCommand GetReplaceCommand(DbConnection aConn)
+        {
+            DbCommand oRst = GetInsertCommand(aConn);
+            oRst.CommandText = "INSERT OR REPLACE" + oRst.CommandText.Substring("INSERT".Length);
+            return oRst;
+        }
+
+        /// <summary>
+        /// 联合查询: the phone columns with the names of its plan and group, returned as PName and
+        /// GName (JW_Phone.PName, JW_Phone.GName); those two names in aColumns are not phone columns.
+        /// </summary>
+        public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            return GetSelectJoinCommand(aConn, null, aWhere, aSorts, aGroups, aColumns, new List<SQLiteParameter>());
+        }
+
+        /// <summary>
+        /// 全部查询: the union query with the phone's report figures summed over the dates (and the
+        /// device type unless All), returned under the JW_ReportPhone names; no report row gives 0.
+        /// </summary>
+        public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, Editor.Domain.CommEnum.EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            StringBuilder sbRpt = new StringBuilder();
+            sbRpt.Append("SELECT ID,SUM(Impression) AS S_Impression,SUM(Click) AS S_Click,SUM(Cost) AS S_Cost FROM " + JW_PhoneRpt.TableName);
+            sbRpt.Append(" WHERE ReportDate>=@RptStartDate AND ReportDate<=@RptEndDate");
+            oPars.Add(new SQLiteParameter("@RptStartDate", aStartDate.Date));
+            oPars.Add(new SQLiteParameter("@RptEndDate", aEndDate.Date));
+            if (aDeviceType != Editor.Domain.CommEnum.EDeviceType.All)
+            {
+                sbRpt.Append(" AND DeviceType=@RptDeviceType");
+                oPars.Add(new SQLiteParameter("@RptDeviceType", (int)aDeviceType));
+            }
+            sbRpt.Append(" GROUP BY ID");
+            return GetSelectJoinCommand(aConn, sbRpt.ToString(), aWhere, aSorts, aGroups, aColumns, oPars);
+        }
+
+        private DbCommand GetSelectJoinCommand(DbConnection aConn, string aReportSql, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, SqlColumn[] aColumns, List<SQLiteParameter> oPars)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            sbCmd.Append("SELECT ");
+            List<SqlColumn> lColumns = (aColumns ?? new SqlColumn[0]).Where(c => c.ColumnName != JW_Phone.PName && c.ColumnName != JW_Phone.GName).ToList();
+            if (lColumns.Count == 0)
+            {
+                sbCmd.Append(JW_Phone.TableName + ".*");
+            }
+            else
+            {
+                sbCmd.Append(string.Join(",", lColumns.Select(c => string.IsNullOrEmpty(c.TableName) ? c.ColumnName : c.TableName + "." + c.ColumnName)));
+            }
+            sbCmd.Append("," + JW_Plan.TableName + ".Name AS " + JW_Phone.PName + "," + JW_Group.TableName + ".Name AS " + JW_Phone.GName);
+            if (aReportSql != null)
+            {
+                sbCmd.Append(",IFNULL(R.S_Impression,0) AS " + JW_ReportPhone.RImpression);
+                sbCmd.Append(",IFNULL(R.S_Click,0) AS " + JW_ReportPhone.RClick);
+                sbCmd.Append(",IFNULL(R.S_Cost,0) AS " + JW_ReportPhone.RCost);
+                sbCmd.Append(",CASE WHEN IFNULL(R.S_Click,0)>0 THEN R.S_Cost*1.0/R.S_Click ELSE 0 END AS " + JW_ReportPhone.RCpc);
+                sbCmd.Append(",CASE WHEN IFNULL(R.S_Impression,0)>0 THEN R.S_Click*1.0/R.S_Impression ELSE 0 END AS " + JW_ReportPhone.RCtr);
+            }
+            sbCmd.Append(" FROM " + JW_Phone.TableName);
+            sbCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " ON " + JW_Phone.TableName + ".PlanUUID=" + JW_Plan.TableName + ".UUID");
+            sbCmd.Append(" LEFT JOIN " + JW_Group.TableName + " ON " + JW_Phone.TableName + ".GroupUUID=" + JW_Group.TableName + ".UUID");
+            if (aReportSql != null)
+            {
+                sbCmd.Append(" LEFT JOIN (" + aReportSql + ") AS R ON R.ID=" + JW_Phone.TableName + ".ID");
+            }
+            sbCmd.Append(" ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+        #endregion
     }
 }
-

@@ -463,11 +463,7 @@ namespace Editor.Domain.EditorDB{
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SqlSetOnlineStatus(object value)
         {
-            // This is an unboxing cast, so the value must be a boxed short exactly. A boxed int,
-            // long or byte, or DBNull, throws InvalidCastException, and null throws
-            // NullReferenceException. That is stricter than the Convert-based setters, so the
-            // column must come back as a 16-bit integer.
-            _OnlineStatus = (EOnlineStatus)(short)value;
+            _OnlineStatus = (EOnlineStatus)Convert.ToInt16(value);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SqlSetLocalStatus(object value)
@@ -479,15 +475,12 @@ namespace Editor.Domain.EditorDB{
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SqlSetTag(object value)
         {
-            // The same boxed-short rule applies here, so a reader that returns Int32 for this
-            // column fails.
-            _Tag = (ETagType)(short)value;
+            _Tag = (ETagType)Convert.ToInt16(value);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SqlSetTagBak(object value)
         {
-            // The value must be a boxed short.
-            _TagBak = (ETagType)(short)value;
+            _TagBak = (ETagType)Convert.ToInt16(value);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SqlSetNum(object value)
@@ -502,14 +495,12 @@ namespace Editor.Domain.EditorDB{
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SqlSetPause(object value)
         {
-            // The value must be a boxed short.
-            _Pause = (EPause)(short)value;
+            _Pause = (EPause)Convert.ToInt16(value);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SqlSetPauseBak(object value)
         {
-            // The value must be a boxed short.
-            _PauseBak = (EPause)(short)value;
+            _PauseBak = (EPause)Convert.ToInt16(value);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SqlSetRepeat(object value)
@@ -674,6 +665,13 @@ namespace Editor.Domain.EditorDB{
         /// 主键名
         /// </summary>
         public static readonly List<string> Primarykey = new List<string> { "UUID" };
+
+        /// <summary>
+        /// 计划名、单元名: the names under which the union queries return the phone's plan and
+        /// group names.
+        /// </summary>
+        public static readonly string PName = "PName";
+        public static readonly string GName = "GName";
 #endregion
     }
 }

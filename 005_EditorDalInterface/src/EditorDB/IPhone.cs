@@ -35,5 +35,8 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
         SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
+        DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, Editor.Domain.CommEnum.EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
     }
 }

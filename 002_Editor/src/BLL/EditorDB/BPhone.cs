@@ -496,6 +496,59 @@ namespace Editor.BLL.EditorDB
             }
         }
         #endregion Logic Customer
+
+        /// <summary>
+        /// 联合列表: the phones with their plan and group names (PName, GName); null on an error.
+        /// </summary>
+        public static List<MPhone> GetListUnion(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            DbConnection lConn = Editor.BLL.Factory.DalFactory.DBManager.DBConn.GetConn(aKey);
+            return ReadUnionList(phoneAccess.GetSelectUnionCommand(lConn, aWheres, aSorts, aGroups, aColumns), false, aColumns);
+        }
+
+        /// <summary>
+        /// 全部列表: the union list with each phone's report figures over the filter's dates and
+        /// device type; null on an error.
+        /// </summary>
+        public static List<MPhone> GetListFull(Editor.Domain.Common.DBKey aKey, List<SqlWhere> aWheres, Editor.Domain.Common.Report.GridReportFilter aFilter, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            DbConnection lConn = Editor.BLL.Factory.DalFactory.DBManager.DBConn.GetConn(aKey);
+            return ReadUnionList(phoneAccess.GetSelectFullCommand(lConn, aFilter.StartDate, aFilter.EndDate, aFilter.DeviceType, aWheres, aSorts, aGroups, aColumns), true, aColumns);
+        }
+
+        private static List<MPhone> ReadUnionList(DbCommand aCommand, bool aWithReport, SqlColumn[] aColumns)
+        {
+            try
+            {
+                List<MPhone> lList = new List<MPhone>();
+                SqlColumn[] lColumns = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(aColumns ?? new SqlColumn[0], c => c.ColumnName != JW_Phone.PName && c.ColumnName != JW_Phone.GName));
+                GetDataReader(aCommand, aReader =>
+                {
+                    while (aReader.Read())
+                    {
+                        MPhone lModel = new MPhone();
+                        ReaderToModel(aReader, lModel, lColumns);
+                        lModel.PName = aReader[JW_Phone.PName].ToString();
+                        lModel.GName = aReader[JW_Phone.GName].ToString();
+                        if (aWithReport)
+                        {
+                            lModel.RImpression = Pro.Common.MyConvert.ToLong(aReader[JW_ReportPhone.RImpression]);
+                            lModel.RClick = Pro.Common.MyConvert.ToLong(aReader[JW_ReportPhone.RClick]);
+                            lModel.RCost = Pro.Common.MyConvert.ToDouble(aReader[JW_ReportPhone.RCost]);
+                            lModel.RCpc = Pro.Common.MyConvert.ToDouble(aReader[JW_ReportPhone.RCpc]);
+                            lModel.RCtr = Pro.Common.MyConvert.ToDouble(aReader[JW_ReportPhone.RCtr]);
+                        }
+                        lList.Add(lModel);
+                    }
+                });
+                return lList;
+            }
+            catch (Exception e)
+            {
+                LogContext.GetLogger().Print.Error(e);
+                return null;
+            }
+        }
     }
 
 }

@@ -55,5 +55,34 @@ namespace Editor.BLL.ImportExport.Export
         public ExportColumnSource()
         {
         }
+
+        /// <summary>
+        /// The headings of the columns that the exports write (ExportColumnConfig's lists).
+        /// </summary>
+        static ExportColumnSource()
+        {
+            PhoneColumn = new Dictionary<string, ExportColumnItem>
+            {
+                { "PName", new ExportColumnItem("计划名称") },
+                { "GName", new ExportColumnItem("单元名称") },
+                { "PlanID", new ExportColumnItem("计划ID") },
+                { "GroupID", new ExportColumnItem("单元ID") },
+                { "ID", new ExportColumnItem("电话ID") },
+                { "Num", new ExportColumnItem("电话号码") },
+                { "Pause", new ExportColumnItem("启用/暂停") },
+                { "OnlineStatus", new ExportColumnItem("状态") },
+                { "PPlanOnlineStatus", new ExportColumnItem("计划状态") },
+                { "GGroupOnlineStatus", new ExportColumnItem("单元状态") },
+                { "LastUpdateTime", new ExportColumnItem("最后修改时间") },
+            };
+            ReportColumn = new Dictionary<string, ExportColumnItem>
+            {
+                { "Impression", new ExportColumnItem("展现数") },
+                { "Click", new ExportColumnItem("点击数") },
+                { "Cost", new ExportColumnItem("花费(元)") },
+                { "Cpc", new ExportColumnItem("平均点击价格(元)") },
+                { "Ctr", new ExportColumnItem("点击率(%)") },
+            };
+        }
     }
 }

@@ -184,7 +184,7 @@ namespace Editor.BLL.ImportExport.Export
                         re = aData.Num;
                         break;
                     case "LastUpdateTime":
-                        re = aData.LastUpdateTime.ToString("F2");
+                        re = aData.LastUpdateTime.ToString("yyyy-MM-dd HH:mm:ss");
                         break;
                     case "PPlanOnlineStatus":
                         re = EnumExtensions.GetAttachBinderData(aData.PPlanOnlineStatus);

@@ -118,7 +118,7 @@ namespace Editor.BLL.ImportExport.Export
                 // flag.
                 IsComplete = false;
                 bool isComplate = false;
-                if (selectData.ExportType == EExportSelectType.SelectedData)
+                if (selectData.ExportType == EExportSelectType.All)
                 {
                     isComplate = ImportData(GetColumns);
                 }
@@ -243,7 +243,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     List<SqlWhere> _Where = new List<SqlWhere>();
 
-                    SqlWhere _SqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, JW_Phone.PName, uuid);
+                    SqlWhere _SqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, MPhone.EqualsField.UUID, uuid);
                     _Where.Add(_SqlWhere);
 
                     DbCommand _Command = null;
@@ -380,7 +380,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 // Unlike AllData, this loads every selected record in a single query and holds
                 // them in memory.
-                SqlWhere _SqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, JW_Phone.PName, SelectedUuid);
+                SqlWhere _SqlWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, MPhone.EqualsField.UUID, SelectedUuid);
                 _Where.Add(_SqlWhere);
                 if (selectData.ReportFilter.IsShowReport)
                 {

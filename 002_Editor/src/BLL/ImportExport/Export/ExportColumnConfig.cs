@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace Editor.BLL.ImportExport.Export
+{
+    /// <summary>
+    /// 导出列配置: the columns that each export writes, by the names that ExportHelper's cell
+    /// texts (X_GetText) read. Basic: the columns of an account-structure export, after the plan
+    /// and group names; All: every column of the record; Excess: the further columns that a
+    /// grid's own column choice may add; Report: the report figures.
+    /// </summary>
+    public class ExportColumnConfig
+    {
+        public static readonly List<string> Phone_Basic = new List<string> { "Num", "Pause" };
+
+        public static readonly List<string> Phone_All = new List<string> { "Num", "Pause", "OnlineStatus", "LastUpdateTime" };
+
+        public static readonly List<string> Phone_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
+
+        public static readonly List<string> Report_Full = new List<string> { "Impression", "Click", "Cost", "Cpc", "Ctr" };
+    }
+}
