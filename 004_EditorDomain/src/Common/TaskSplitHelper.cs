@@ -63,4 +63,16 @@ namespace Editor.Domain.Common
             return SplitCollectionsByPer(items, Math.Max(per, 1));
         }
     }
+
+    /// <summary>
+    /// ToBatch: the per-count split of TaskSplitHelper as an extension, as the entity pieces call
+    /// it on their id lists (list.ToBatch(10)).
+    /// </summary>
+    public static class TaskSplitExtensions
+    {
+        public static List<List<T>> ToBatch<T>(this IEnumerable<T> aSource, int aPer)
+        {
+            return TaskSplitHelper<T>.SplitCollectionsByPer(aSource, aPer);
+        }
+    }
 }

@@ -41,5 +41,6 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
         SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
     }
 }

@@ -229,7 +229,7 @@ namespace Editor.BLL.EditorDB
                                     //tag未设置时设置为Have
                                     if (_Model.Tag == ETagType.Default)
                                     {
-                                        _Model.Tag = ETagType.Have;
+                                        _Model.Tag = ETagType.Update;
                                     }
                                     //只有重复、备份 才标记父级刷新 其他更新不需要
                                     if (_NeedRepeat || aData.NeedBackup)
@@ -456,7 +456,7 @@ namespace Editor.BLL.EditorDB
                                     //tag未设置时设置为Have
                                     if (_Model.Tag == ETagType.Default)
                                     {
-                                        _Model.Tag = ETagType.Have;
+                                        _Model.Tag = ETagType.Update;
                                     }
                                     //更新统一时间
                                     _Model.LastUpdateTime = _UpdateTime;

@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
                             // instead.
                             if (model.Tag == ETagType.Delete)
                             {
-                                aGridAgent.Delete(EDataType.GuidesGroup, model.UUID);
+                                aGridAgent.Delete(EDataType.Guides, model.UUID);
                                 guideDal.SetParameter(dc, "UUID", model.UUID);
                                 guideDal.ExecuteNonQuery(dc);
                             }
@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                             // The same group can hold many guides, so the dictionary keys collapse
                             // them into one entry per parent for the duplicate check below.
                             _ParentDic[model.GroupUUID] = model.GroupUUID;
-                            aTreeStatus.Add(EDataType.GuidesGroup, model.GroupUUID);
+                            aTreeStatus.Add(EDataType.Guides, model.GroupUUID);
                         }
                     }
                 }
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (model.Tag == ETagType.Delete)
                                 {
-                                    _GridAgent.Delete(EDataType.GuidesGroup, model.UUID);
+                                    _GridAgent.Delete(EDataType.Guides, model.UUID);
                                     guideDal.SetParameter(dc, "UUID", model.UUID);
                                     guideDal.ExecuteNonQuery(dc);
                                 }
@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 _ParentDic[model.GroupUUID] = model.GroupUUID;
-                                _TreeStatus.Add(EDataType.GuidesGroup, model.GroupUUID);
+                                _TreeStatus.Add(EDataType.Guides, model.GroupUUID);
                             }
                         }
 
@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
                             // directly.
                             if (model.Tag == ETagType.Delete)
                             {
-                                aGridAgent.Delete(EDataType.GuidesGroup, model.UUID);
+                                aGridAgent.Delete(EDataType.Guides, model.UUID);
                                 guideDal.SetParameter(dc, "UUID", model.UUID);
                                 guideDal.ExecuteNonQuery(dc);
                             }
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
                             }
 
                             _ParentDic[model.GroupUUID] = model.GroupUUID;
-                            aTreeStatus.Add(EDataType.GuidesGroup, model.GroupUUID);
+                            aTreeStatus.Add(EDataType.Guides, model.GroupUUID);
                         }
                     }
                 }
@@ -401,10 +401,10 @@ namespace Editor.BLL.EditorDB
 
                                 // The new id is added to the grid index of the guide's own group
                                 // before the old row's entry is dropped.
-                                _GridAgent.Add(EDataType.GuidesGroup, model.GroupUUID, gnewuuid);
+                                _GridAgent.Add(EDataType.Guides, model.GroupUUID, gnewuuid);
                                 if (model.Tag == ETagType.Delete)
                                 {
-                                    _GridAgent.Delete(EDataType.GuidesGroup, model.UUID);
+                                    _GridAgent.Delete(EDataType.Guides, model.UUID);
                                     guideDal.SetParameter(dc, "UUID", model.UUID);
                                     guideDal.ExecuteNonQuery(dc);
                                 }
@@ -504,10 +504,10 @@ namespace Editor.BLL.EditorDB
 
                             // The index entry goes under the new group, while the duplicate check
                             // and tree status below use the old group read from the row.
-                            aGridAgent.Add(EDataType.GuidesGroup, aNewGroupUUID, newUuid);
+                            aGridAgent.Add(EDataType.Guides, aNewGroupUUID, newUuid);
                             if (model.Tag == ETagType.Delete)
                             {
-                                aGridAgent.Delete(EDataType.GuidesGroup, model.UUID);
+                                aGridAgent.Delete(EDataType.Guides, model.UUID);
                                 guideDal.SetParameter(dc, "UUID", model.UUID);
                                 guideDal.ExecuteNonQuery(dc);
                             }
@@ -524,7 +524,7 @@ namespace Editor.BLL.EditorDB
                             // The parent recorded here is the old group, so the duplicate check
                             // covers the group the guides were moved away from.
                             _ParentDic[model.GroupUUID] = model.GroupUUID;
-                            aTreeStatus.Add(EDataType.GuidesGroup, model.GroupUUID);
+                            aTreeStatus.Add(EDataType.Guides, model.GroupUUID);
                         }
                     }
                 }
@@ -666,11 +666,11 @@ namespace Editor.BLL.EditorDB
 
 
                                     //插入，但是要处理索引
-                                    _GridAgent.Add(EDataType.GuidesGroup, model.GroupUUID, gnewuuid);
+                                    _GridAgent.Add(EDataType.Guides, model.GroupUUID, gnewuuid);
                                     //删除
                                     if (model.Tag == ETagType.Delete)
                                     {
-                                        _GridAgent.Delete(EDataType.GuidesGroup, model.UUID);
+                                        _GridAgent.Delete(EDataType.Guides, model.UUID);
                                         guideDal.SetParameter(dc, "UUID", model.UUID);
                                         guideDal.ExecuteNonQuery(dc);
                                     }
@@ -686,7 +686,7 @@ namespace Editor.BLL.EditorDB
 
 
                                     _ParentDic[model.GroupUUID] = model.GroupUUID;
-                                    _TreeStatus.Add(EDataType.GuidesGroup, model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.Guides, model.GroupUUID);
 
                                 }
                             }

@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
 						Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), options, new Action<List<long>>(step.ImportGuides));
 						// Tree status and the duplicate-check set are recorded once per target
 						// group, after all of that group's batches have finished.
-						_TreeStatus.Add(EDataType.GUIDES, step._ParentGroup.UUID);
+						_TreeStatus.Add(EDataType.Guides, step._ParentGroup.UUID);
 						_ParentDic[step._ParentGroup.UUID] = step._ParentGroup.UUID;
 					}
 					if (EditorConfig.IgnoreRepeatCheck == 0 && _ParentDic.Count > 0)
@@ -360,15 +360,15 @@ namespace Editor.BLL.EditorDB
 											// retagged below.
 											DbCommand _CopyCommand = guideDal.GetCopyCommand(aConn, _Guide.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, uuid);
 											guideDal.ExecuteNonQuery(_CopyCommand);
-											aGridAgent.Add(EDataType.GUIDES, aNewGroupUUID, uuid);
-											aTreeStatus.Add(EDataType.GUIDES, aNewGroupUUID);
+											aGridAgent.Add(EDataType.Guides, aNewGroupUUID, uuid);
+											aTreeStatus.Add(EDataType.Guides, aNewGroupUUID);
 											_ParentDic[aNewGroupUUID] = aNewGroupUUID;
 											// Records already tagged DELETE are removed outright,
 											// both from the table and from the grid index. Any
 											// other record stays in place, tagged CUTED.
 											if (_Guide.Tag == ETagType.Delete)
 											{
-												aGridAgent.Delete(EDataType.GUIDES, _Guide.UUID);
+												aGridAgent.Delete(EDataType.Guides, _Guide.UUID);
 												guideDal.SetParameter(_DeleteCommand, "UUID", _Guide.UUID);
 												guideDal.ExecuteNonQuery(_DeleteCommand);
 											}
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
 											// The source group is also marked in the tree and
 											// included in the duplicate check, because its
 											// contents changed.
-											aTreeStatus.Add(EDataType.GUIDES, _Guide.GroupUUID);
+											aTreeStatus.Add(EDataType.Guides, _Guide.GroupUUID);
 											_ParentDic[_Guide.GroupUUID] = _Guide.GroupUUID;
 										}
 									}
@@ -458,8 +458,8 @@ namespace Editor.BLL.EditorDB
 									long uuid = GuidFactory.GetGuid(aKey);
 									DbCommand _CopyCommand = guideDal.GetCopyCommand(aConn, _Guide.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, uuid);
 									guideDal.ExecuteNonQuery(_CopyCommand);
-									aGridAgent.Add(EDataType.GUIDES, aNewGroupUUID, uuid);
-									aTreeStatus.Add(EDataType.GUIDES, aNewGroupUUID);
+									aGridAgent.Add(EDataType.Guides, aNewGroupUUID, uuid);
+									aTreeStatus.Add(EDataType.Guides, aNewGroupUUID);
 									_ParentDic[aNewGroupUUID] = aNewGroupUUID;
 								}
 							}
@@ -580,8 +580,8 @@ namespace Editor.BLL.EditorDB
 									// The record keeps the UUID that SetAddDefault and
 									// UpdateTrackPara leave on it, and the grid index is keyed on
 									// that same value.
-									aGridAgent.Add(EDataType.GUIDES, aNewGroupUUID, _Guide.UUID);
-									aTreeStatus.Add(EDataType.GUIDES, aNewGroupUUID);
+									aGridAgent.Add(EDataType.Guides, aNewGroupUUID, _Guide.UUID);
+									aTreeStatus.Add(EDataType.Guides, aNewGroupUUID);
 									_ParentDic[aNewGroupUUID] = aNewGroupUUID;
 								}
 							}

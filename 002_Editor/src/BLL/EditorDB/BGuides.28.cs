@@ -253,11 +253,11 @@ namespace Editor.BLL.EditorDB
                                     // The grid index entry is added only for inserted backup rows,
                                     // because only they are new records; tree status is marked on
                                     // both paths.
-                                    _GridAgent.Add(EDataType.GUIDES, aModel.GroupUUID, aModel.UUID);
+                                    _GridAgent.Add(EDataType.Guides, aModel.GroupUUID, aModel.UUID);
                                 }
 
                                 //设置本地化专用父级
-                                _TreeStatus.Add(EDataType.GUIDES, aModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.Guides, aModel.GroupUUID);
 
                                 //报告工作行
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -500,11 +500,11 @@ namespace Editor.BLL.EditorDB
                                 //设置本地化专用索引
                                 if (aData.NeedBackup)
                                 {
-                                    _GridAgent.Add(EDataType.GUIDES, aModel.GroupUUID, aModel.UUID);
+                                    _GridAgent.Add(EDataType.Guides, aModel.GroupUUID, aModel.UUID);
                                 }
 
                                 //设置本地化专用父级
-                                _TreeStatus.Add(EDataType.GUIDES, aModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.Guides, aModel.GroupUUID);
 
 
                                 //报告工作行
@@ -728,7 +728,7 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 //设置本地化专用父级
-                                _TreeStatus.Add(EDataType.GUIDES, aModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.Guides, aModel.GroupUUID);
 
 
                                 //报告工作行

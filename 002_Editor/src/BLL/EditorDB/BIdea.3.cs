@@ -35,7 +35,7 @@ namespace Editor.BLL.EditorDB
                     if (Context.aComm.IsCancel)
                         return;
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _WhereUUID = IdeaDal.GetWhereContain(ESqlConnectionSign.Default, "uuid", taskUuid);
+                    SqlWhere _WhereUUID = IdeaDal.GetWhereContain(ESqlConnectionSign.And, "uuid", taskUuid);
                     _Where.Add(_WhereUUID);
                     DbCommand _SaveCommand = null;
                     // With NeedBackup the record is written through an insert command with the
@@ -248,7 +248,7 @@ namespace Editor.BLL.EditorDB
                     if (Scope.aComm.IsCancel)
                         return;
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _WhereUUID = IdeaDal.GetWhereContain(ESqlConnectionSign.Default, "uuid", taskUuid);
+                    SqlWhere _WhereUUID = IdeaDal.GetWhereContain(ESqlConnectionSign.And, "uuid", taskUuid);
                     _Where.Add(_WhereUUID);
                     DbCommand _SaveCommand = null;
                     if (Scope.aData.NeedBackup)
@@ -401,7 +401,7 @@ namespace Editor.BLL.EditorDB
                     if (CopyState.aComm.IsCancel)
                         return;
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _WhereUUID = IdeaDal.GetWhereContain(ESqlConnectionSign.Default, "uuid", taskUuid);
+                    SqlWhere _WhereUUID = IdeaDal.GetWhereContain(ESqlConnectionSign.And, "uuid", taskUuid);
                     _Where.Add(_WhereUUID);
                     // Only _SelectColumns are read, and the model is filled from those columns
                     // alone. Fields outside that set keep their defaults.

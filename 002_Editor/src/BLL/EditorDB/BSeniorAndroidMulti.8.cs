@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
                             }
                             // Only untagged records become Modify. A record that already has a tag
                             // keeps it.
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
                                 model.Tag = ETagType.Modify;
                             }
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 model.LocalStatus = JsonHelper.SerializeObject(oldStatus);
                             }
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
                                 model.Tag = ETagType.Modify;
                             }
@@ -466,7 +466,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 model.LocalStatus = JsonHelper.SerializeObject(oldStatus);
                             }
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
                                 model.Tag = ETagType.Modify;
                             }

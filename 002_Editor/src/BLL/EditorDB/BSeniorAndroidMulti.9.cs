@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
 
                             // Only untagged rows become Update, so a row that already carries a
                             // tag keeps it.
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
                                 model.Tag = ETagType.Update;
                             }
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
 
                             // Only untagged rows become Update, so a row that already carries a
                             // tag keeps it.
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                             {
                                 model.Tag = ETagType.Update;
                             }

@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
                                                 oModel.LocalStatus = JsonHelper.SerializeObject(sBck);
 
                                             //恢复时，不修改状态
-                                            if (oModel.Tag == ETagType.None)
+                                            if (oModel.Tag == ETagType.Default)
                                                 oModel.Tag = ETagType.Edit;
 
                                             // Backup path writes every field of the copy; the
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
 
                                                 // A row already tagged keeps its tag, so an added
                                                 // row stays marked as added.
-                                                if (oModel.Tag == ETagType.None)
+                                                if (oModel.Tag == ETagType.Default)
                                                     oModel.Tag = ETagType.Edit;
 
                                                 // Set before binding parameters so the shared

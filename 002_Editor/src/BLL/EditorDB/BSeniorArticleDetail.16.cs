@@ -190,7 +190,7 @@ namespace Editor.BLL.EditorDB
                                                     key.LocalStatus = JsonHelper.SerializeObject(lmo);
                                                 }
                                                 //替换URL状态
-                                                if (key.Tag == ETagType.None)
+                                                if (key.Tag == ETagType.Default)
                                                 {
                                                     key.Tag = ETagType.Updated;
                                                 }

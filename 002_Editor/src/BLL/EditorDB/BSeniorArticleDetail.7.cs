@@ -336,7 +336,7 @@ namespace Editor.BLL.EditorDB
                                                 // An existing tag is kept. Only untagged rows get
                                                 // the Editor tag, so a tag set by another step is
                                                 // never overwritten.
-                                                if (m.Tag == ETagType.None)
+                                                if (m.Tag == ETagType.Default)
                                                 {
                                                     m.Tag = ETagType.Editor;
                                                 }
@@ -535,7 +535,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // Untagged rows get the Editor tag. Rows that
                                                 // already have a tag keep it.
-                                                if (m.Tag == ETagType.None)
+                                                if (m.Tag == ETagType.Default)
                                                 {
                                                     m.Tag = ETagType.Editor;
                                                 }
@@ -712,7 +712,7 @@ namespace Editor.BLL.EditorDB
                                             // Rows changed by the parameter check get the XlCheck
                                             // tag instead of Editor, unless they are already
                                             // tagged.
-                                            if (item.Tag == ETagType.None)
+                                            if (item.Tag == ETagType.Default)
                                             {
                                                 item.Tag = ETagType.XlCheck;
                                             }

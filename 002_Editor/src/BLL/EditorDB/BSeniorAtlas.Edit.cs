@@ -217,7 +217,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         // Only untagged rows get ModifyTag. A row that already has
                                         // a tag keeps it.
-                                        if (_MSrc_Model.Tag == ETagType.None)
+                                        if (_MSrc_Model.Tag == ETagType.Default)
                                         {
                                             _MSrc_Model.Tag = ETagType.ModifyTag;
                                         }
@@ -416,7 +416,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 _MSrc_Model.LocalStatus = JsonHelper.SerializeObject(_MSrc__LocalStatus);
                                             }
-                                            if (_MSrc_Model.Tag == ETagType.None)
+                                            if (_MSrc_Model.Tag == ETagType.Default)
                                             {
                                                 _MSrc_Model.Tag = ETagType.ModifyTag;
                                             }

@@ -123,7 +123,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // Rows already tagged (for example as new or deleted)
                                             // keep their tag; only untouched rows become Update.
-                                            if (MBanner.Tag == ETagType.None)
+                                            if (MBanner.Tag == ETagType.Default)
                                             {
                                                 MBanner.Tag = ETagType.Update;
                                             }
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             #endregion
 
-                                            if (MBanner.Tag == ETagType.None)
+                                            if (MBanner.Tag == ETagType.Default)
                                             {
                                                 MBanner.Tag = ETagType.Update;
                                             }
@@ -474,7 +474,7 @@ namespace Editor.BLL.EditorDB
                                             // The row is re-tagged and re-stamped even when only
                                             // its error list changed, so a re-check counts as an
                                             // edit.
-                                            if (MBanner.Tag == ETagType.None)
+                                            if (MBanner.Tag == ETagType.Default)
                                             {
                                                 MBanner.Tag = ETagType.Update;
                                             }

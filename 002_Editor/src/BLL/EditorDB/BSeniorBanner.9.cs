@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Only an untouched row becomes Modify. Any other tag is
                                         // left as it is.
-                                        if (oldSeniorBanner.Tag == ETagType.None)
+                                        if (oldSeniorBanner.Tag == ETagType.Default)
                                         {
                                             oldSeniorBanner.Tag = ETagType.Modify;
                                         }
@@ -378,7 +378,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Only an untouched row becomes Modify. Any other tag is
                                         // left as it is.
-                                        if (oldSeniorBanner.Tag == ETagType.None)
+                                        if (oldSeniorBanner.Tag == ETagType.Default)
                                         {
                                             oldSeniorBanner.Tag = ETagType.Modify;
                                         }
@@ -618,7 +618,7 @@ namespace Editor.BLL.EditorDB
                                         // Only an untouched row becomes Modify. Any other tag is
                                         // left as it is, so a row already tagged by an earlier
                                         // edit keeps that tag.
-                                        if (oldSeniorBanner.Tag == ETagType.None)
+                                        if (oldSeniorBanner.Tag == ETagType.Default)
                                         {
                                             oldSeniorBanner.Tag = ETagType.Modify;
                                         }

@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
                                                 // Only untouched records are promoted to Modify.
                                                 // Records already tagged as new or deleted keep
                                                 // their tag, so upload treats them the same way.
-                                                if (_Model.Tag == ETagType.None)
+                                                if (_Model.Tag == ETagType.Default)
                                                 {
                                                     _Model.Tag = ETagType.Modify;
                                                 }
@@ -481,7 +481,7 @@ namespace Editor.BLL.EditorDB
                                             // Validation counts as a modification: untouched
                                             // records become Modify so they take part in the next
                                             // upload.
-                                            if (_Model.Tag == ETagType.None)
+                                            if (_Model.Tag == ETagType.Default)
                                             {
                                                 _Model.Tag = ETagType.Modify;
                                             }
@@ -652,7 +652,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Untouched records are promoted to Modify, as in the
                                             // other update paths.
-                                            if (_Model.Tag == ETagType.None)
+                                            if (_Model.Tag == ETagType.Default)
                                             {
                                                 _Model.Tag = ETagType.Modify;
                                             }

@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
                                                 // Only an unchanged record becomes Modify; a record
                                                 // already marked, for example as new, keeps its mark
                                                 // so it is not turned into a plain modification.
-                                                if (aModel.Tag == ETagType.None)
+                                                if (aModel.Tag == ETagType.Default)
                                                 {
                                                     aModel.Tag = ETagType.Modify;
                                                 }

@@ -637,7 +637,7 @@ namespace Editor.BLL.EditorDB
                                         // as Add or Delete, is left as it is, so a checked new
                                         // record still counts as new and a deleted one stays
                                         // deleted.
-                                        if (tModel.Tag == ETagType.None)
+                                        if (tModel.Tag == ETagType.Default)
                                         {
                                             tModel.Tag = ETagType.Update;
                                         }

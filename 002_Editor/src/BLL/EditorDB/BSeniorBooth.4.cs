@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
 
                                     // Any record touched here that had no tag is marked as being
                                     // processed. Tags that are already set are left alone.
-                                    if (_OldModel.Tag == ETagType.None)
+                                    if (_OldModel.Tag == ETagType.Default)
                                     {
                                         _OldModel.Tag = ETagType.Process;
                                     }
@@ -475,7 +475,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     #endregion 数据校验
 
-                                    if (_OldModel.Tag == ETagType.None)
+                                    if (_OldModel.Tag == ETagType.Default)
                                     {
                                         _OldModel.Tag = ETagType.Process;
                                     }
@@ -729,7 +729,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     #endregion 数据校验
 
-                                    if (_OldModel.Tag == ETagType.None)
+                                    if (_OldModel.Tag == ETagType.Default)
                                     {
                                         _OldModel.Tag = ETagType.Process;
                                     }

@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
                                         Info.LocalStatus = JsonHelper.SerializeObject(oldList);
                                     }
 
-                                    if (Info.Tag == ETagType.None)
+                                    if (Info.Tag == ETagType.Default)
                                     {
                                         Info.Tag = ETagType.SetDefault;
                                     }
@@ -393,7 +393,7 @@ namespace Editor.BLL.EditorDB
                                         Info.LocalStatus = MyTools.SerializeObject(oldList);
                                     }
 
-                                    if (Info.Tag == ETagType.None)
+                                    if (Info.Tag == ETagType.Default)
                                     {
                                         Info.Tag = ETagType.SetDefault;
                                     }
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
                                         Info.LocalStatus = MyTools.SerializeObject(oldList);
                                     }
 
-                                    if (Info.Tag == ETagType.None)
+                                    if (Info.Tag == ETagType.Default)
                                     {
                                         Info.Tag = ETagType.SetDefault;
                                     }

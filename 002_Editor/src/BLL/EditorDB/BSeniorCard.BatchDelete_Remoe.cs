@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
 
                                     // A record still tagged None is marked SetDefault, so the
                                     // record shows it has been edited.
-                                    if (Info.Tag == ETagType.None)
+                                    if (Info.Tag == ETagType.Default)
                                     {
                                         Info.Tag = ETagType.SetDefault;
                                     }

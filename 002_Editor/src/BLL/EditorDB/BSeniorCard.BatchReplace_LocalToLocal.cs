@@ -275,7 +275,7 @@ namespace Editor.BLL.EditorDB
                                     Info.LocalStatus = MyTools.SerializeObject(oldList);
                                 }
 
-                                if (Info.Tag == ETagType.None)
+                                if (Info.Tag == ETagType.Default)
                                 {
                                     Info.Tag = ETagType.SetDefault;
                                 }

@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
                                     }
 
                                     // A record still tagged None is marked SetDefault.
-                                    if (Info.Tag == ETagType.None)
+                                    if (Info.Tag == ETagType.Default)
                                     {
                                         Info.Tag = ETagType.SetDefault;
                                     }

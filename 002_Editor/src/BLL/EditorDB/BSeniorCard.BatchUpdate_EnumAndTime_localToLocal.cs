@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
 
                             // The tag is read and set through the attribute API here; a record
                             // with tag None gets SetDefault.
-                            if (Info.GetAttrValue<int>(eTag) == (int)ETagType.None)
+                            if (Info.GetAttrValue<int>(eTag) == (int)ETagType.Default)
                             {
                                 Info.SetAttrValue(this.APPID, this.aCurUser, ETagCol.Code, ETagType.SetDefault);
                             }

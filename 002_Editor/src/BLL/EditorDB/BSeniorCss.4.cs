@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Only untagged records become Edit; any other tag already set
                                     // is left as it is.
-                                    if (entity.Tag == ETagType.None)
+                                    if (entity.Tag == ETagType.Default)
                                     {
                                         entity.Tag = ETagType.Edit;
                                     }
@@ -332,7 +332,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             entity.LocalStatus = JsonHelper.SerializeObject(oldLocalStatus);
                                         }
-                                        if (entity.Tag == ETagType.None)
+                                        if (entity.Tag == ETagType.Default)
                                         {
                                             entity.Tag = ETagType.Edit;
                                         }

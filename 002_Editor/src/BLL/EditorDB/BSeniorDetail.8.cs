@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
 
                                             // A record never edited before moves from None to
                                             // UnSubmit; other tags are kept as they are.
-                                            if (_SelectModel.Tag == Domain.CommEnum.ETagType.None)
+                                            if (_SelectModel.Tag == Domain.CommEnum.ETagType.Default)
                                             {
                                                 _SelectModel.Tag = Domain.CommEnum.ETagType.UnSubmit;
                                             }
@@ -492,7 +492,7 @@ namespace Editor.BLL.EditorDB
                                                 _SelectModel.LocalStatus = Domain.Common.JsonHelper.SerializeObject(_ErrorCodes);
                                             }
 
-                                            if (_SelectModel.Tag == Domain.CommEnum.ETagType.None)
+                                            if (_SelectModel.Tag == Domain.CommEnum.ETagType.Default)
                                             {
                                                 _SelectModel.Tag = Domain.CommEnum.ETagType.UnSubmit;
                                             }
@@ -710,7 +710,7 @@ namespace Editor.BLL.EditorDB
 
                                             // As in the other methods, None becomes UnSubmit after
                                             // validation, even when no error changed.
-                                            if (_SelectModel.Tag == Domain.CommEnum.ETagType.None)
+                                            if (_SelectModel.Tag == Domain.CommEnum.ETagType.Default)
                                             {
                                                 _SelectModel.Tag = Domain.CommEnum.ETagType.UnSubmit;
                                             }

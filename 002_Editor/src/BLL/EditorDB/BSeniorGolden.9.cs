@@ -379,7 +379,7 @@ namespace Editor.BLL.EditorDB
                                                     // A row with no tag is marked Edit so the change is
                                                     // seen as a local edit. Rows that already have
                                                     // another tag keep it.
-                                                    if (tmpModel.Tag == ETagType.None)
+                                                    if (tmpModel.Tag == ETagType.Default)
                                                     {
                                                         tmpModel.Tag = ETagType.Edit;
                                                     }
@@ -562,7 +562,7 @@ namespace Editor.BLL.EditorDB
                                                         tmpModel.LocalStatus = JsonHelper.SerializeObject(old_statusList);
                                                     }
 
-                                                    if (tmpModel.Tag == ETagType.None)
+                                                    if (tmpModel.Tag == ETagType.Default)
                                                     {
                                                         tmpModel.Tag = ETagType.Edit;
                                                     }

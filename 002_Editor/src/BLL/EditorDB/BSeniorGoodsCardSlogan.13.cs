@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB
 
                             // Only unmarked rows become Modify. Any other existing mark is kept as
                             // it is.
-                            if (Item.Tag == ETagType.None)
+                            if (Item.Tag == ETagType.Default)
                             {
                                 Item.Tag = ETagType.Modify;
                             }

@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Rows that already carry a tag keep it, and only untagged
                                     // rows become Edit.
-                                    if (seniorGoodsCardSlogan.Tag == ETagType.None) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
+                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
 
                                     #endregion
                                     
@@ -397,7 +397,7 @@ namespace Editor.BLL.EditorDB
                                         seniorGoodsCardSlogan.LocalStatus = JsonHelper.SerializeObject(_source);
                                     }
                                     // Existing tags are kept, and only untagged rows become Edit.
-                                    if (seniorGoodsCardSlogan.Tag == ETagType.None) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
+                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
 
                                     #endregion
                                     

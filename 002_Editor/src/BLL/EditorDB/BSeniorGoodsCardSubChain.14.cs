@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(_Reader, _Info, _SelectColumns);
                                             // Only a record tagged None becomes Update; a record
                                             // that already carries another tag keeps it.
-                                            if (_Info.Tag == ETagType.None)
+                                            if (_Info.Tag == ETagType.Default)
                                             {
                                                 _Info.Tag = ETagType.Update;
                                             }
@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 _Info.LocalStatus = statusList.SerializeObject();
                                             }
-                                            if (_Info.Tag == ETagType.None)
+                                            if (_Info.Tag == ETagType.Default)
                                             {
                                                 _Info.Tag = ETagType.Update;
                                             }
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // Reset records are marked Update only when they had
                                             // no tag, matching the other two tasks.
-                                            if (_Info.Tag == ETagType.None)
+                                            if (_Info.Tag == ETagType.Default)
                                             {
                                                 _Info.Tag = ETagType.Update;
                                             }

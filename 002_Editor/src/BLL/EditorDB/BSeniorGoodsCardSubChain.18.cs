@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
                                             // Only an untagged record becomes Updated. Other tags
                                             // are left as they are, so an existing non-None tag is
                                             // never overwritten.
-                                            if (_GetModel.Tag == ETagType.None)
+                                            if (_GetModel.Tag == ETagType.Default)
                                             {
                                                 _GetModel.Tag = ETagType.Updated;
                                             }
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
                                                 }
 
                                                 // An existing non-None tag is preserved.
-                                                if (_GetModel.Tag == ETagType.None)
+                                                if (_GetModel.Tag == ETagType.Default)
                                                 {
                                                     _GetModel.Tag = ETagType.Updated;
                                                 }
@@ -647,7 +647,7 @@ namespace Editor.BLL.EditorDB
                                                 }
 
                                                 // Only an untagged record becomes Updated.
-                                                if (_GetModel.Tag == ETagType.None)
+                                                if (_GetModel.Tag == ETagType.Default)
                                                 {
                                                     _GetModel.Tag = ETagType.Updated;
                                                 }
@@ -851,7 +851,7 @@ namespace Editor.BLL.EditorDB
 
                                             // An existing non-None tag is copied as is, and only
                                             // an untagged copy becomes Updated.
-                                            if (_GetModel.Tag == ETagType.None)
+                                            if (_GetModel.Tag == ETagType.Default)
                                             {
                                                 _GetModel.Tag = ETagType.Updated;
                                             }

@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
 								// Only untagged rows become Modify; rows already tagged as new or
 								// deleted keep their tag so the sync step still treats them that
 								// way.
-								if(ModelItem.Tag == ETagType.None)
+								if(ModelItem.Tag == ETagType.Default)
 								{
 									ModelItem.Tag = ETagType.Modify;
 								}

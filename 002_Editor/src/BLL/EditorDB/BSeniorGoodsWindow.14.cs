@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(tReader, tModel, _SelectColumns);
                                 // An untagged record is marked Conflict after this bulk change. A
                                 // record that already has a tag keeps it.
-                                if (tModel.Tag == ETagType.None)
+                                if (tModel.Tag == ETagType.Default)
                                 {
                                     tModel.Tag = ETagType.Conflict;
                                 }

@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Only an untouched record is marked as updated. Any other
                                         // tag the record already has is left as it is.
-                                        if (nData.Tag == ETagType.None)
+                                        if (nData.Tag == ETagType.Default)
                                         {
                                             nData.Tag = ETagType.Update;
                                         }
@@ -421,7 +421,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Only an untouched record is moved to Update. Any other
                                         // existing tag is kept.
-                                        if (nData.Tag == ETagType.None)
+                                        if (nData.Tag == ETagType.Default)
                                         {
                                             nData.Tag = ETagType.Update;
                                         }

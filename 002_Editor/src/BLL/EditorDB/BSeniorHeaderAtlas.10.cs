@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                                     if (URLEditFun(_Model,aTemplate))
                                     {
                                         //修改标记
-                                        if (_Model.Tag == ETagType.None)
+                                        if (_Model.Tag == ETagType.Default)
                                         {
                                             //如果没有标记，就更改为修改待验证
                                             _Model.Tag = ETagType.ModifyVerify;
@@ -423,7 +423,7 @@ namespace Editor.BLL.EditorDB
                                  }
 
                                 //修改标记
-                                if (model.Tag == ETagType.None)
+                                if (model.Tag == ETagType.Default)
                                 {
                                     //如果没有标记，就更改为修改待验证
                                     model.Tag = ETagType.ModifyVerify;

@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
 											}
 											// Only untagged rows become Edit, so a row already
 											// carrying another tag keeps it.
-											if (mSeniorHeaderAtlas.Tag == ETagType.None)
+											if (mSeniorHeaderAtlas.Tag == ETagType.Default)
 											{
 												mSeniorHeaderAtlas.Tag = ETagType.Edit;
 											}
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
 												{
 													mSeniorHeaderAtlas.LocalStatus = JsonHelper.SerializeObject(list3);
 												}
-												if (mSeniorHeaderAtlas.Tag == ETagType.None)
+												if (mSeniorHeaderAtlas.Tag == ETagType.Default)
 												{
 													mSeniorHeaderAtlas.Tag = ETagType.Edit;
 												}
@@ -505,7 +505,7 @@ namespace Editor.BLL.EditorDB
 												{
 													mSeniorHeaderAtlas.LocalStatus = JsonHelper.SerializeObject(list3);
 												}
-												if (mSeniorHeaderAtlas.Tag == ETagType.None)
+												if (mSeniorHeaderAtlas.Tag == ETagType.Default)
 												{
 													mSeniorHeaderAtlas.Tag = ETagType.Edit;
 												}

@@ -173,7 +173,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Only an untagged row becomes Modify. Any other tag already
                                     // on the row is kept through the edit.
-                                    if (_Model.Tag == ETagType.None)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
                                         _Model.Tag = ETagType.Modify;
                                     }
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         _Model.LocalStatus = JsonHelper.SerializeObject(_LocalStatus);
                                     }
-                                    if (_Model.Tag == ETagType.None)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
                                         _Model.Tag = ETagType.Modify;
                                     }
@@ -576,7 +576,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Only an untagged row becomes Modify, so any other existing
                                     // tag survives the edit.
-                                    if (_Model.Tag == ETagType.None)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
                                         _Model.Tag = ETagType.Modify;
                                     }

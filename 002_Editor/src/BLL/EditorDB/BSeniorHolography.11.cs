@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
                                             // A record that is new or deleted keeps its tag. Only
                                             // an unchanged record (None) is marked Update, so the
                                             // next sync knows to send it.
-                                            if (((JW_SeniorHolography)seniorHolography).Tag == ETagType.None)
+                                            if (((JW_SeniorHolography)seniorHolography).Tag == ETagType.Default)
                                                 ((JW_SeniorHolography)seniorHolography).Tag = ETagType.Update;
                                             ((JW_SeniorHolography)seniorHolography).Pause = this.aData;
                                             ((JW_SeniorHolography)seniorHolography).LastUpdateTime = this._UpdateTime;
@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
                                                 ((JW_SeniorHolography)seniorHolography).LocalStatus = JsonHelper.SerializeObject((object)localStatusModelList);
                                             // Only an unchanged record (None) is moved to Update.
                                             // Other tags are kept.
-                                            if (((JW_SeniorHolography)seniorHolography).Tag == ETagType.None)
+                                            if (((JW_SeniorHolography)seniorHolography).Tag == ETagType.Default)
                                                 ((JW_SeniorHolography)seniorHolography).Tag = ETagType.Update;
                                             // Column names outside the eleven listed leave every
                                             // field as it was. The record is still saved with its

@@ -64,7 +64,7 @@ namespace Editor.BLL.EditorDB
                                         // Only untouched rows are promoted to New. A row that
                                         // already carries another tag keeps it, so the edit does
                                         // not overwrite an existing tag.
-                                        if (mData.Tag == ETagType.None)
+                                        if (mData.Tag == ETagType.Default)
                                         {
                                             mData.Tag = ETagType.New;
                                         }
@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             mData.LocalStatus = JsonHelper.SerializeObject(lLocal);
                                         }
-                                        if (mData.Tag == ETagType.None)
+                                        if (mData.Tag == ETagType.Default)
                                         {
                                             mData.Tag = ETagType.New;
                                         }

@@ -130,7 +130,7 @@ namespace Editor.BLL.EditorDB
                                             // Only an untouched record (None) is marked Edited.
                                             // Any other tag is kept, so this update never
                                             // overwrites a stronger state already on the record.
-                                            if (aData.Tag == ETagType.None) aData.Tag = ETagType.Edited;
+                                            if (aData.Tag == ETagType.Default) aData.Tag = ETagType.Edited;
                                             aData.LastUpdateTime = _UpdateTime;
                                             IDB.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
                                             // Only the columns in _UpdateColumn are bound and
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
 
                                             // The record is marked Edited only when its tag is
                                             // still None.
-                                            if (aData.Tag == ETagType.None) aData.Tag = ETagType.Edited;
+                                            if (aData.Tag == ETagType.Default) aData.Tag = ETagType.Edited;
                                             aData.LastUpdateTime = _UpdateTime;
                                             IDB.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
                                             IDB.SetParameter(aCommUpd, aData, _UpdateColumn.ToArray());

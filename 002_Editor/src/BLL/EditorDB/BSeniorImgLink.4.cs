@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
                                 // Only an untagged row becomes Modify. A row already tagged, for
                                 // example as added, keeps its tag so it is not turned into an
                                 // update of a row that does not exist.
-                                if (data.Tag == ETagType.None)
+                                if (data.Tag == ETagType.Default)
                                 {
                                     data.Tag = ETagType.Modify;
                                 }
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
                                         data.LocalStatus = JsonHelper.SerializeObject(localStatus);
                                     }
 
-                                    if (data.Tag == ETagType.None)
+                                    if (data.Tag == ETagType.Default)
                                     {
                                         data.Tag = ETagType.Modify;
                                     }

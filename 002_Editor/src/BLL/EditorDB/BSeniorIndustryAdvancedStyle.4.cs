@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
                                         // Only untagged rows become Modified. Any other tag
                                         // already on a row is kept, so the row does not lose its
                                         // existing state.
-                                        if (row.Tag == ETagType.None)
+                                        if (row.Tag == ETagType.Default)
                                         {
                                             row.Tag = ETagType.Modified;
                                         }
@@ -313,7 +313,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             row.LocalStatus = JsonHelper.SerializeObject(statusList);
                                         }
-                                        if (row.Tag == ETagType.None)
+                                        if (row.Tag == ETagType.Default)
                                         {
                                             row.Tag = ETagType.Modified;
                                         }
@@ -472,7 +472,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             row.LocalStatus = JsonHelper.SerializeObject(statusList);
                                         }
-                                        if (row.Tag == ETagType.None)
+                                        if (row.Tag == ETagType.Default)
                                         {
                                             row.Tag = ETagType.Modified;
                                         }

@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
 												}
 
 												//--状态
-												if (_Model.Tag == ETagType.None)
+												if (_Model.Tag == ETagType.Default)
 												{
 													_Model.Tag = ETagType.Update;
 												}

@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                                             // Only an untouched record is moved to Edit. Any other
                                             // tag is left as it is, so the record's existing state
                                             // is not overwritten.
-                                            if (model.Tag == ETagType.None)
+                                            if (model.Tag == ETagType.Default)
                                             {
                                                 model.Tag = ETagType.Edit;
                                             }

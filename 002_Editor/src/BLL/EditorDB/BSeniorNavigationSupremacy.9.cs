@@ -136,7 +136,7 @@ namespace Editor.BLL.EditorDB
                                             // in place. Its Tag is reset to None, and no new grid
                                             // entry is added because the record is already
                                             // indexed.
-                                            _Target.Tag = ETagType.None;
+                                            _Target.Tag = ETagType.Default;
                                             _Target.LastUpdateTime = DateTime.Now;
                                             _TargetDBQueue.SetParameter(_UpdateCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _Source.UUID);
                                             SeniorNavigationSupremacy.SetParameter(_TargetDBQueue, _UpdateCommand, _Target);

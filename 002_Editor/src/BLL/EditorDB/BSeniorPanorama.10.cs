@@ -499,7 +499,7 @@ namespace Editor.BLL.EditorDB
                                                     // other tag is kept. When IgnoreTagCheck is not 0,
                                                     // Tag is not in the update list, so this change
                                                     // stays on m and is not stored.
-                                                    if (m.Tag == ETagType.None)
+                                                    if (m.Tag == ETagType.Default)
                                                     {
                                                         m.Tag = ETagType.Update;
                                                     }
@@ -687,7 +687,7 @@ namespace Editor.BLL.EditorDB
                                                         m.LocalStatus = JsonHelper.SerializeObject(localStatusModels);
                                                     }
 
-                                                    if (m.Tag == ETagType.None)
+                                                    if (m.Tag == ETagType.Default)
                                                     {
                                                         m.Tag = ETagType.Update;
                                                     }

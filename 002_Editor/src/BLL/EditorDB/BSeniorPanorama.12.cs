@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
                                                             }
                                                             // Only untagged records become ModificationChange;
                                                             // an existing tag such as a new-record tag is kept.
-                                                            if (_Data.Tag == ETagType.None)
+                                                            if (_Data.Tag == ETagType.Default)
                                                             {
                                                                 _Data.Tag = ETagType.ModificationChange;
                                                             }

@@ -327,13 +327,13 @@ namespace Editor.BLL.EditorDB
                                 {
                                     continue;
                                 }
-                                if ((Ms[i].Tag & ETagType.Edited) != ETagType.None)
+                                if ((Ms[i].Tag & ETagType.Edited) != ETagType.Default)
                                 {
                                     Ms[i].Tag |= ETagType.Conflict;
                                     IsChanged = true;
                                     aConflictIds.Add(Ms[i].SeniorSubChainUuid);
                                 }
-                                if ((Ms[j].Tag & ETagType.Edited) != ETagType.None)
+                                if ((Ms[j].Tag & ETagType.Edited) != ETagType.Default)
                                 {
                                     Ms[j].Tag |= ETagType.Conflict;
                                     IsChanged = true;
@@ -416,7 +416,7 @@ namespace Editor.BLL.EditorDB
                     }
                     for (int i = 0; i < Ms.Count; i++)
                     {
-                        if (Ms[i].Tag == ETagType.ForDelete || (Ms[i].Tag & ETagType.Edited) != ETagType.None)
+                        if (Ms[i].Tag == ETagType.ForDelete || (Ms[i].Tag & ETagType.Edited) != ETagType.Default)
                         {
                             continue;
                         }
@@ -514,7 +514,7 @@ namespace Editor.BLL.EditorDB
                                     // Rows whose Tag is None or exactly ForDelete get the new
                                     // pause value only in memory. They are not saved and not
                                     // counted in the tree status.
-                                    if (Ms[i].Tag != ETagType.None && Ms[i].Tag != ETagType.ForDelete)
+                                    if (Ms[i].Tag != ETagType.Default && Ms[i].Tag != ETagType.ForDelete)
                                     {
                                         Ms[i].Tag |= ETagType.Edited;
                                         switch (aData)
@@ -747,7 +747,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         Ms[i].Tag &= ~ETagType.Consistent;
                                     }
-                                    if (Ms[i].Tag != ETagType.None && Ms[i].Tag != ETagType.ForDelete)
+                                    if (Ms[i].Tag != ETagType.Default && Ms[i].Tag != ETagType.ForDelete)
                                     {
                                         Ms[i].Tag |= ETagType.Edited;
                                         if (ErrorModel == null)
@@ -1120,7 +1120,7 @@ namespace Editor.BLL.EditorDB
                                                 GetOpLog<MSeniorSubChain>(Ms[i].SeniorSubChainUuid.ToString(), Modules.源站外链管理, OperationType.Edit, Modules.源站外链管理, ProLanguage.GetColumnNameByString("目标站域名3"), ProLanguage.GetValueByNLLString(Ms[i].TargetDomainName3), ref LogJson);
                                                 // The first edit of a row also logs a tag change and
                                                 // sets Edited. Later runs skip that entry.
-                                                if ((Ms[i].Tag & ETagType.Edited) == ETagType.None)
+                                                if ((Ms[i].Tag & ETagType.Edited) == ETagType.Default)
                                                 {
                                                     GetOpLog<MSeniorSubChain>(Ms[i].SeniorSubChainUuid.ToString(), Modules.源站外链管理, OperationType.TagEdit, Modules.源站外链管理, ProLanguage.GetColumnNameByString("数据"), ProLanguage.GetValueByNLLString(Ms[i].SeniorSubChainUuid.ToString()), ref LogJson);
                                                     Ms[i].Tag |= ETagType.Edited;

@@ -115,7 +115,7 @@ namespace Editor.BLL.EditorDB
 
                             // Only an untagged record becomes Edit. Any other tag is left as it
                             // is.
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                                 model.Tag = ETagType.Edit;
                             // Every record in the run gets the same _UpdateTime, not the time of
                             // its own write.
@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
                             else
                                 model.LocalStatus = JsonHelper.SerializeObject(statusList);
 
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                                 model.Tag = ETagType.Edit;
 
                             if (Context.aData.NeedBackup)
@@ -468,7 +468,7 @@ namespace Editor.BLL.EditorDB
                             else
                                 model.LocalStatus = JsonHelper.SerializeObject(statusList);
 
-                            if (model.Tag == ETagType.None)
+                            if (model.Tag == ETagType.Default)
                                 model.Tag = ETagType.Edit;
 
                             // A backup is saved with all of the model's fields. An update writes

@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // A record already tagged with any other value keeps that tag;
                                 // only an untouched record is promoted to Updated.
-                                if (l_Temp.Tag == ETagType.None)
+                                if (l_Temp.Tag == ETagType.Default)
                                 {
                                     l_Temp.Tag = ETagType.Updated;
                                 }
@@ -371,7 +371,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     l_Temp.LocalStatus = JsonHelper.SerializeObject(l_OldValidList);
                                 }
-                                if (l_Temp.Tag == ETagType.None)
+                                if (l_Temp.Tag == ETagType.Default)
                                 {
                                     l_Temp.Tag = ETagType.Updated;
                                 }

@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
 
                                         // A row with no tag state at all is saved as NoTag, so a
                                         // processed row never keeps None.
-                                        if (aData.Tag == Domain.CommEnum.ETagType.None)
+                                        if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                         {
                                             aData.Tag = Domain.CommEnum.ETagType.NoTag;
                                         }
@@ -400,7 +400,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     aData.LocalStatus = (JsonHelper.SerializeObject(_LocalStatusTaskList));
                                                 }
-                                                if (aData.Tag == Domain.CommEnum.ETagType.None)
+                                                if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                                 {
                                                     aData.Tag = Domain.CommEnum.ETagType.NoTag;
                                                 }
@@ -590,7 +590,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     aData.LocalStatus = (JsonHelper.SerializeObject(_LocalStatusTaskList));
                                                 }
-                                                if (aData.Tag == Domain.CommEnum.ETagType.None)
+                                                if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                                 {
                                                     aData.Tag = Domain.CommEnum.ETagType.NoTag;
                                                 }

@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
 													// Only an untouched row becomes Update. A row
 													// already tagged otherwise keeps its tag, so its
 													// earlier state is not overwritten.
-													if (mSeniorTagText.Tag == ETagType.None)
+													if (mSeniorTagText.Tag == ETagType.Default)
 													{
 														mSeniorTagText.Tag = ETagType.Update;
 													}
@@ -334,7 +334,7 @@ namespace Editor.BLL.EditorDB
 												{
 													mSeniorTagText.LocalStatus = JsonHelper.SerializeObject(list3);
 												}
-												if (mSeniorTagText.Tag == ETagType.None)
+												if (mSeniorTagText.Tag == ETagType.Default)
 												{
 													mSeniorTagText.Tag = ETagType.Update;
 												}
@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
 												{
 													mSeniorTagText.LocalStatus = JsonHelper.SerializeObject(list3);
 												}
-												if (mSeniorTagText.Tag == ETagType.None)
+												if (mSeniorTagText.Tag == ETagType.Default)
 												{
 													mSeniorTagText.Tag = ETagType.Update;
 												}

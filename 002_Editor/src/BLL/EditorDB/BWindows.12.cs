@@ -73,7 +73,7 @@ namespace Editor.BLL.EditorDB
                     #region 组装SQL语句
 
                     List<SqlWhere> sqlWhere = new List<SqlWhere>();
-                    SqlWhere where = windowsDal.GetWhereContain(ESqlConnectionSign.Default, nameof(JW_Windows.UUID), taskUuid);
+                    SqlWhere where = windowsDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Windows.UUID), taskUuid);
                     sqlWhere.Add(where);
 
                     #endregion 组装SQL语句
@@ -250,7 +250,7 @@ namespace Editor.BLL.EditorDB
                     #region 组装SQL语句
 
                     List<SqlWhere> sqlWhere = new List<SqlWhere>();
-                    SqlWhere where = windowsDal.GetWhereContain(ESqlConnectionSign.Default, nameof(JW_Windows.UUID), taskUuid);
+                    SqlWhere where = windowsDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Windows.UUID), taskUuid);
                     sqlWhere.Add(where);
 
                     #endregion 组装SQL语句
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
                     #region 组装SQL语句
 
                     List<SqlWhere> sqlWhere = new List<SqlWhere>();
-                    SqlWhere where = windowsDal.GetWhereContain(ESqlConnectionSign.Default, nameof(JW_Windows.UUID), taskUuid);
+                    SqlWhere where = windowsDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Windows.UUID), taskUuid);
                     sqlWhere.Add(where);
 
                     #endregion 组装SQL语句
@@ -595,7 +595,7 @@ namespace Editor.BLL.EditorDB
                     #region 组装SQL语句
 
                     List<SqlWhere> sqlWhere = new List<SqlWhere>();
-                    SqlWhere where = windowsDal.GetWhereContain(ESqlConnectionSign.Default, nameof(JW_Windows.UUID), taskUuid);
+                    SqlWhere where = windowsDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Windows.UUID), taskUuid);
                     sqlWhere.Add(where);
 
                     #endregion 组装SQL语句

@@ -28,6 +28,19 @@ namespace Editor.Domain.SQL.Model
         /// 表名
         /// </summary>
         public string TableName { get { return this._TableName; } set { this._TableName = value; } }
+
+        // The shared columns of the entity tables, as the entity pieces name them
+        // (SqlColumn.UUID, ...): each a new column of that name, with no table.
+        public static SqlColumn UUID { get { return new SqlColumn("UUID"); } }
+        public static SqlColumn PlanUUID { get { return new SqlColumn("PlanUUID"); } }
+        public static SqlColumn PlanID { get { return new SqlColumn("PlanID"); } }
+        public static SqlColumn GroupUUID { get { return new SqlColumn("GroupUUID"); } }
+        public static SqlColumn GroupID { get { return new SqlColumn("GroupID"); } }
+        public static SqlColumn Name { get { return new SqlColumn("Name"); } }
+        public static SqlColumn Price { get { return new SqlColumn("Price"); } }
+        public static SqlColumn Tag { get { return new SqlColumn("Tag"); } }
+        public static SqlColumn LocalStatus { get { return new SqlColumn("LocalStatus"); } }
+        public static SqlColumn LastUpdateTime { get { return new SqlColumn("LastUpdateTime"); } }
     }
 
 }
