@@ -9,6 +9,7 @@ using Editor.DalSQLite.Manager;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
+using Editor.Domain.Error;
 using Xunit;
 
 namespace Tests.EditorApplication
@@ -93,12 +94,22 @@ namespace Tests.EditorApplication
         }
 
         [Fact]
-        public void AGroupPriceEditWritesTheNewPriceToItsRow()
+        public void AGroupPriceEditWritesTheNewPriceAndMarksAPriceOutOfRange()
         {
             AdvEditResult result = BGroup.PriceEdit(new TaskCommand(), mKey, new List<long> { mGroup }, new PriceEditModel { EditType = PriceEditType.Fixed, Value = 3 });
 
             Assert.True(result.Result);
-            Assert.Equal(3.0, BGroup.GetByIndex(new DBHelper(mKey).Conn, mGroup).Price);
+            Assert.Equal(1, result.SuccessCount);
+            MGroup read = BGroup.GetByIndex(new DBHelper(mKey).Conn, mGroup);
+            Assert.Equal(3.0, read.Price);
+            Assert.Equal("", read.LocalStatus);
+            Assert.Equal(ETagType.Add, read.Tag);
+            Assert.Contains(mPlan, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Group));
+
+            BGroup.PriceEdit(new TaskCommand(), mKey, new List<long> { mGroup }, new PriceEditModel { EditType = PriceEditType.Fixed, Value = 1000 });
+            read = BGroup.GetByIndex(new DBHelper(mKey).Conn, mGroup);
+            Assert.Equal(1000.0, read.Price);
+            Assert.Contains(ErrorCode.GroupPriceError.ToString(), read.LocalStatus);
         }
 
         [Fact]

@@ -27,5 +27,10 @@ namespace Editor.Domain.Common
         /// 统一的文字
         /// </summary>
         public string CommonString { get; set; }
+
+        /// <summary>
+        /// 重复检查范围: the data types whose repeat status the edit keeps up to date (none by default)
+        /// </summary>
+        public List<Editor.Domain.CommEnum.EDataType> RepeatCheckRange { get; set; }
     }
 }

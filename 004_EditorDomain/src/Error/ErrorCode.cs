@@ -28,5 +28,7 @@ namespace Editor.Domain.Error
         public const long VALID_SENIORCSS_TARGETURL_NOTEMPTY = 9902019;
         public const long VALID_SENIORCSS_TARGETURL_LENGTH = 9902020;
         public const long VALID_SENIORCSS_TARGETURL_DOMAIN = 9902021;
+        // 推广组出价
+        public const long GroupPriceError = 9902022;
     }
 }

@@ -330,12 +330,10 @@ namespace Editor.BLL.EditorDB
                 {
                     return;
                 }
-                // Only these columns are read. The model's other fields keep their defaults, so
-                // Tag on a freshly read model is whatever MGroup defaults it to before the None
-                // check below.
+                // Only these columns are read; the model's other fields keep their defaults.
                 var _SelectColumns = new List<SqlColumn>()
                 {
-                    SqlColumn.Col, SqlColumn.UUID, SqlColumn.Price, SqlColumn.LocalStatus
+                    SqlColumn.Tag, SqlColumn.PlanUUID, SqlColumn.UUID, SqlColumn.Price, SqlColumn.LocalStatus
                 };
                 //更新需要包含tag
                 var _UpdateColumns = new[] {nameof(MGroup.Price), nameof(MGroup.LocalStatus), nameof(MGroup.Tag), nameof(MGroup.LastUpdateTime)};
@@ -477,8 +475,6 @@ namespace Editor.BLL.EditorDB
                                         }
 
                                     }
-                                    // PlanUUID is not in the selected columns, so this passes
-                                    // whatever value ReaderToModel leaves for it.
                                     _TreeStatus.Add(EDataType.Group, _Model.PlanUUID);//这里会重复添加，需要底层有过滤
                                     //注：重要！！！！！
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
