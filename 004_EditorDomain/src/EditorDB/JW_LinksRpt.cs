@@ -255,5 +255,16 @@ namespace Editor.Domain.EditorDB
             // repeats across days and devices.
             Primarykey = new List<string> { "ID", "ReportDate", "DeviceType" };
         }
+
+        // Column names, as BLinksRpt names them
+        public const string CSTR_ID = "ID";
+        public const string CSTR_Click = "Click";
+        public const string CSTR_Cost = "Cost";
+        public const string CSTR_Impression = "Impression";
+        public const string CSTR_Cpc = "Cpc";
+        public const string CSTR_Ctr = "Ctr";
+        public const string CSTR_ReportDate = "ReportDate";
+        public const string CSTR_DeviceType = "DeviceType";
+        public const string CSTR_LastUpdateTime = "LastUpdateTime";
     }
 }

@@ -5,5 +5,15 @@ namespace Editor.Domain.EditorDB
     /// </summary>
     public class MGuidesRpt : JW_GuidesRpt
     {
+        // Column names of JW_GuidesRpt, as BGuidesRpt names them
+        public const string SqlFieldID = "ID";
+        public const string SqlFieldClick = "Click";
+        public const string SqlFieldCost = "Cost";
+        public const string SqlFieldImpression = "Impression";
+        public const string SqlFieldCpc = "Cpc";
+        public const string SqlFieldCtr = "Ctr";
+        public const string SqlFieldReportDate = "ReportDate";
+        public const string SqlFieldDeviceType = "DeviceType";
+        public const string SqlFieldLastUpdateTime = "LastUpdateTime";
     }
 }

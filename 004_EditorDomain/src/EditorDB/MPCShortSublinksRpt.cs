@@ -17,6 +17,16 @@ namespace Editor.Domain.EditorDB
 	/// </summary>
 	public class MPCShortSublinksRpt: JW_PCShortSublinksRpt
 	{
+        // Column names of JW_PCShortSublinksRpt, as BPCShortSublinksRpt names them
+        public const string Key_ID = "ID";
+        public const string Key_Click = "Click";
+        public const string Key_Cost = "Cost";
+        public const string Key_Impression = "Impression";
+        public const string Key_Cpc = "Cpc";
+        public const string Key_Ctr = "Ctr";
+        public const string Key_ReportDate = "ReportDate";
+        public const string Key_DeviceType = "DeviceType";
+        public const string Key_LastUpdateTime = "LastUpdateTime";
 
     }
 }

@@ -645,7 +645,16 @@ namespace Editor.Domain.EditorDB
 
     public class MWindowsRpt : JW_WindowsRpt
     {
-      
+        // Column names of JW_WindowsRpt, as BWindowsRpt names them
+        public const string CONST_DBColumn_ID = "ID";
+        public const string CONST_DBColumn_Click = "Click";
+        public const string CONST_DBColumn_Cost = "Cost";
+        public const string CONST_DBColumn_Impression = "Impression";
+        public const string CONST_DBColumn_Cpc = "Cpc";
+        public const string CONST_DBColumn_Ctr = "Ctr";
+        public const string CONST_DBColumn_ReportDate = "ReportDate";
+        public const string CONST_DBColumn_DeviceType = "DeviceType";
+        public const string CONST_DBColumn_LastUpdateTime = "LastUpdateTime";
     }
 
     public class MAccountRpt :JW_AccountRpt

@@ -205,9 +205,9 @@ params Editor.Domain.SQL.Model.SqlColumn[] aColumns)
 try
 {
 var _Wheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
-var _Where = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Cnst.cAccount.ID, aID);
+var _Where = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Cnst.cAccount.ReportDate, aReportDate);
 _Wheres.Add(_Where);
-_Where = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Cnst.cAccount.ID, aID);
+_Where = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Cnst.cAccount.DeviceType, aDeviceType);
 _Wheres.Add(_Where);
 _Where = Dal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Cnst.cAccount.ID, aID);
 _Wheres.Add(_Where);
@@ -533,7 +533,7 @@ aSource.Ctr = 0;
 // Both timestamps use local time from the moment of the call, so the two fields may differ by a
 // few ticks.
 aSource.ReportDate = DateTime.Now;
-aSource.DeviceType = Editor.Domain.CommEnum.EDeviceType.pc;
+aSource.DeviceType = Editor.Domain.CommEnum.EDeviceType.PC;
 aSource.LastUpdateTime = DateTime.Now;
 }
 catch (Exception e)

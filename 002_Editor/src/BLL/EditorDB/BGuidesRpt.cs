@@ -170,10 +170,8 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> Wheres = new List<SqlWhere>();
                 SqlWhere L1Where = IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MGuidesRpt.SqlFieldID, aID);
                 Wheres.Add(L1Where);
-                IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MGuidesRpt.SqlFieldID, aID);
-                Wheres.Add(L1Where);
-                IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MGuidesRpt.SqlFieldID, aID);
-                Wheres.Add(L1Where);
+                Wheres.Add(IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MGuidesRpt.SqlFieldReportDate, aReportDate));
+                Wheres.Add(IDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MGuidesRpt.SqlFieldDeviceType, aDeviceType));
                 List<MGuidesRpt> Models = new List<MGuidesRpt>();
                 DbCommand cmd = IDal.GetSelectCommand(aConn, Wheres, null, null, aColumns);
                 using (DbDataReader reader = IDal.ExecuteReader(cmd))
@@ -431,8 +429,8 @@ namespace Editor.BLL.EditorDB
                     // ReportDate and LastUpdateTime each read the local clock separately, so they
                     // can differ slightly.
                     aSource.ReportDate = DateTime.Now;
-                    // New rows start with device type UnKnow until a real type is assigned.
-                    aSource.DeviceType = Domain.CommEnum.EDeviceType.UnKnow;
+                    // New rows start with device type PC until a real type is assigned.
+                    aSource.DeviceType = Domain.CommEnum.EDeviceType.PC;
                     aSource.LastUpdateTime = DateTime.Now;
                 }
             }

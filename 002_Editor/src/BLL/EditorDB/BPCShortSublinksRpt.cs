@@ -552,7 +552,7 @@ namespace Editor.BLL.EditorDB
 					aSource.Cpc = 0;
 					aSource.Ctr = 0;
 					aSource.ReportDate = DateTime.Now;
-					aSource.DeviceType = EDeviceType.eNull;
+					aSource.DeviceType = EDeviceType.PC;
 					aSource.LastUpdateTime = DateTime.Now;
 				}
             }

@@ -523,7 +523,7 @@ namespace Editor.BLL.EditorDB
                     aSource.Cpc = 0;
                     aSource.Ctr = 0;
                     aSource.ReportDate = DateTime.Now;
-                    aSource.DeviceType = EDeviceType.Pc;
+                    aSource.DeviceType = EDeviceType.PC;
                     aSource.LastUpdateTime = DateTime.Now;
                 }
             }

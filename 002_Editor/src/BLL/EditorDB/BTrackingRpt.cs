@@ -621,8 +621,8 @@ namespace Editor.BLL.EditorDB
                     // Both dates take the local clock at the moment of the call, so two calls give
                     // different values.
                     aSource.ReportDate = DateTime.Now;
-                    // The default device type is Bwap.
-                    aSource.DeviceType = EDeviceType.Bwap;
+                    // The default device type is Mobile.
+                    aSource.DeviceType = EDeviceType.Mobile;
                     aSource.Clickwx = 0;
                     aSource.Clickbtnwx = 0;
                     aSource.Copywx = 0;
