@@ -31,6 +31,10 @@ namespace Editor.Domain.CommEnum
         ShortGuides,
         Windows,
         PCShortSublinks,
-        MobileShortSublinks
+        MobileShortSublinks,
+        /// <summary>
+        /// 全部（待上传与上传中的记录）
+        /// </summary>
+        All
     }
 }

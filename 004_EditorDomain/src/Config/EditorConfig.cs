@@ -128,5 +128,25 @@ namespace Editor.Domain.Config
             public const int Enable = 0;
             public const int Disable = 1;
         }
+    
+        /// <summary>
+        /// 图片库的本地目录（每个账户一个子目录）
+        /// </summary>
+        public static string PictureHouseFilePath = System.IO.Path.Combine(UserIndexPath, "PictureHouse");
+
+        /// <summary>
+        /// 上传成功待写回的记录（IBoxDB）目录
+        /// </summary>
+        public static string IBoxDBUploadPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "IBoxDBUpload");
+
+        /// <summary>
+        /// 上传日志（CSV）目录
+        /// </summary>
+        public static string UploadLogPath = System.IO.Path.Combine(EditorLogDataPath, "Upload");
+
+        /// <summary>
+        /// 上传前是否检测推广地址的追踪参数：0不检测（默认），1检测
+        /// </summary>
+        public static int TrackCheck = 0;
     }
 }

@@ -5,5 +5,26 @@ namespace Editor.Domain.EditorDB
     /// </summary>
     public class MKeyword : JW_Keyword
     {
+        private System.Collections.Generic.List<Editor.Domain.Common.ModfColumn> _modfs;
+        /// <summary>
+        /// 上传时修改过的列（修改前后的值），记录到上传日志
+        /// </summary>
+        public System.Collections.Generic.List<Editor.Domain.Common.ModfColumn> Modfs
+        {
+            get
+            {
+                if (this._modfs == null)
+                {
+                    return this._modfs = new System.Collections.Generic.List<Editor.Domain.Common.ModfColumn>();
+                }
+                return this._modfs;
+            }
+            set { this._modfs = value; }
+        }
+
+        /// <summary>
+        /// 所属计划的推广设备（上传时决定是否提交计算机访问地址）
+        /// </summary>
+        public Editor.Domain.CommEnum.EPlanDeviceType PDeviceType { get; set; }
     }
 }

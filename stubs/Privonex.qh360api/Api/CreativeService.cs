@@ -38,5 +38,52 @@ namespace Privonex.qh360api.Api
                 }
             };
         }
+    
+        public APIResult<creativeAddRsp> add(List<creativeAddItem> aItems)
+        {
+            APIResult<creativeAddRsp> r = StoreRows.NoAccount<creativeAddRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var ids = new List<long>();
+            foreach (creativeAddItem item in aItems)
+            {
+                ids.Add(StoreRows.Add(header.accountID, "creative", item));
+            }
+            return StoreRows.Ok(new creativeAddRsp { creativeIdList = ids, failCreativeIds = "[]" });
+        }
+
+        public APIResult<creativeUpdateRsp> update(List<creativeUpdateItem> aItems)
+        {
+            APIResult<creativeUpdateRsp> r = StoreRows.NoAccount<creativeUpdateRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var failed = new List<long>();
+            var failures = new List<FailureItem>();
+            foreach (creativeUpdateItem item in aItems)
+            {
+                if (!StoreRows.Update(header.accountID, "creative", item.id, item))
+                {
+                    failed.Add(item.id);
+                    failures.Add(StoreRows.NotFound(item.id));
+                }
+            }
+            return StoreRows.Ok(new creativeUpdateRsp { affectedRecords = aItems.Count - failed.Count, failCreativeIds = StoreJson.Ids(failed) }, failures);
+        }
+
+        public APIResult<creativeDeleteByIdListRsp> deleteByIdList(List<long> aIDs)
+        {
+            APIResult<creativeDeleteByIdListRsp> r = StoreRows.NoAccount<creativeDeleteByIdListRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            List<long> gone = StoreRows.Delete(header.accountID, "creative", aIDs);
+            List<long> failed = aIDs.FindAll(id => !gone.Contains(id));
+            return StoreRows.Ok(new creativeDeleteByIdListRsp { affectedRecords = gone.Count, failCreativeIds = StoreJson.Ids(failed) }, failed.ConvertAll(StoreRows.NotFound));
+        }
     }
 }

@@ -49,5 +49,65 @@ namespace Privonex.qh360api.Api
                 }
             };
         }
+    
+        /// <summary>Adds the component to each group asked for (one stored row a group), keeping what is sent; aType is passed on as the platform's add mode.</summary>
+        public APIResult<fengwuAddRsp> add(fengwuAddReq aReq, int aType)
+        {
+            APIResult<fengwuAddRsp> r = StoreRows.NoAccount<fengwuAddRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var body = new fengwuAddRsp { success = new List<long>(), failures = new List<FailureItem>() };
+            foreach (long groupId in aReq.groupIdList ?? new List<long>())
+            {
+                body.success.Add(StoreRows.Add(header.accountID, "fengwu", aReq, groupId, "groupId"));
+            }
+            return StoreRows.Ok(body);
+        }
+
+        public APIResult<fengwuUpdateRsp> update(List<fengwuUpdateItem> aItems)
+        {
+            APIResult<fengwuUpdateRsp> r = StoreRows.NoAccount<fengwuUpdateRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var body = new fengwuUpdateRsp { success = new List<long>(), failures = new List<FailureItem>() };
+            foreach (fengwuUpdateItem item in aItems ?? new List<fengwuUpdateItem>())
+            {
+                if (StoreRows.Update(header.accountID, "fengwu", item.id, new { data = item.data }))
+                {
+                    body.success.Add(item.id);
+                }
+                else
+                {
+                    body.failures.Add(StoreRows.NotFound(item.id));
+                }
+            }
+            return StoreRows.Ok(body, body.failures);
+        }
+
+        public APIResult<fengwuUpdateStatusByIdListRsp> updateStatusByIdList(fengwuUpdateStatusByIdListReq aReq)
+        {
+            APIResult<fengwuUpdateStatusByIdListRsp> r = StoreRows.NoAccount<fengwuUpdateStatusByIdListRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var body = new fengwuUpdateStatusByIdListRsp { affectedRecords = new List<long>(), failures = new List<FailureItem>() };
+            foreach (long id in aReq.idList ?? new List<long>())
+            {
+                if (StoreRows.Update(header.accountID, "fengwu", id, new { aReq.status }))
+                {
+                    body.affectedRecords.Add(id);
+                }
+                else
+                {
+                    body.failures.Add(StoreRows.NotFound(id));
+                }
+            }
+            return StoreRows.Ok(body, body.failures);
+        }
     }
 }

@@ -38,5 +38,52 @@ namespace Privonex.qh360api.Api
                 }
             };
         }
+    
+        public APIResult<keywordAddRsp> add(List<keywordAddReq> aItems)
+        {
+            APIResult<keywordAddRsp> r = StoreRows.NoAccount<keywordAddRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var ids = new List<long>();
+            foreach (keywordAddReq item in aItems)
+            {
+                ids.Add(StoreRows.Add(header.accountID, "keyword", item));
+            }
+            return StoreRows.Ok(new keywordAddRsp { keywordIdList = ids, failKeywordIds = "[]" });
+        }
+
+        public APIResult<keywordUpdateRsp> update(List<keywordUpdateReq> aItems)
+        {
+            APIResult<keywordUpdateRsp> r = StoreRows.NoAccount<keywordUpdateRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var failed = new List<long>();
+            var failures = new List<FailureItem>();
+            foreach (keywordUpdateReq item in aItems)
+            {
+                if (!StoreRows.Update(header.accountID, "keyword", item.id, item))
+                {
+                    failed.Add(item.id);
+                    failures.Add(StoreRows.NotFound(item.id));
+                }
+            }
+            return StoreRows.Ok(new keywordUpdateRsp { affectedRecords = aItems.Count - failed.Count, failKeywordIds = StoreJson.Ids(failed) }, failures);
+        }
+
+        public APIResult<keywordDeleteByIdListRsp> deleteByIdList(List<long> aIDs)
+        {
+            APIResult<keywordDeleteByIdListRsp> r = StoreRows.NoAccount<keywordDeleteByIdListRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            List<long> gone = StoreRows.Delete(header.accountID, "keyword", aIDs);
+            List<long> failed = aIDs.FindAll(id => !gone.Contains(id));
+            return StoreRows.Ok(new keywordDeleteByIdListRsp { affectedRecords = gone.Count, failKeywordIds = StoreJson.Ids(failed) }, failed.ConvertAll(StoreRows.NotFound));
+        }
     }
 }

@@ -110,5 +110,42 @@ namespace Privonex.qh360api.Api
                 return Ok(new tagBatchRsp { affectedRecords = affected });
             }
         }
+    
+        /// <summary>
+        /// Binds (or unbinds) tag titles to the account's keywords in the store (the keyword row's
+        /// "tags"); a keyword id that the account does not have fails.
+        /// </summary>
+        public APIResult<BindTagRsp> bindtag(bindTagReq aReq)
+        {
+            APIResult<BindTagRsp> r;
+            if (NoAccount(out r))
+            {
+                return r;
+            }
+            var body = new BindTagRsp { affectedRecords = new List<long>(), failures = new List<FailureItem>() };
+            foreach (KeyValuePair<string, List<string>> pair in aReq.kwData ?? new Dictionary<string, List<string>>())
+            {
+                long id = long.Parse(pair.Key);
+                List<string> tags = new List<string>();
+                if (aReq.action == bindKeywordAction.bind)
+                {
+                    if (aReq.pattern == bindKeywordPattern.append)
+                    {
+                        var old = StoreRows.Get<Privonex.qh360api.Model.MKeywordInfo.keywordInfoItem>(header.accountID, "keyword").Find(k => k.id == id);
+                        tags.AddRange(old?.tags ?? new List<string>());
+                    }
+                    tags.AddRange(pair.Value.Where(t => !tags.Contains(t)));
+                }
+                if (StoreRows.Update(header.accountID, "keyword", id, new { tags }))
+                {
+                    body.affectedRecords.Add(id);
+                }
+                else
+                {
+                    body.failures.Add(StoreRows.NotFound(id));
+                }
+            }
+            return Ok(body);
+        }
     }
 }

@@ -9,5 +9,8 @@ namespace Privonex.qh360api.Common
         public string desc { get; set; }
 
         public string message { get; set; }
+
+        /// <summary>The id of the object that failed.</summary>
+        public long id { get; set; }
     }
 }

@@ -14,5 +14,15 @@ namespace Privonex.qh360api.Common
         Succeed = success,
         SUCCESS = success,
         Failure = failure,
+        OK = success,
+        successful = success,
+        partsuccessful = partial,
+        Failed = failure,
+        FAIL = failure,
+        Error = failure,
+        /// <summary>The client sent no request (nothing to send).</summary>
+        REQ_NULL = 3,
+        /// <summary>Nothing in the request differed from the platform's copy.</summary>
+        noneedupdate = 4,
     }
 }

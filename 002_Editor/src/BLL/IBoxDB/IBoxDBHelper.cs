@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Jw.SDKV4.Xiaolu.NetCore;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common.Upload;
@@ -28,11 +27,11 @@ namespace Editor.BLL.IBoxDB
         /// <summary>
         /// IBoxDB数据库实列
         /// </summary>
-        private global::IBoxDB.LocalServer.DB mDB = null;
+        private global::iBoxDB.LocalServer.DB mDB = null;
         /// <summary>
         /// 数据库AutoBox实列
         /// </summary>
-        private global::IBoxDB.LocalServer.AutoBox mBox =null;
+        private global::iBoxDB.LocalServer.AutoBox mBox =null;
         /// <summary>
         /// 程序是否关闭
         /// </summary>
@@ -210,7 +209,7 @@ namespace Editor.BLL.IBoxDB
                 }
                 // The database is keyed by mDBID inside the shared upload folder, so each id maps
                 // to its own database.
-                mDB = new global::IBoxDB.LocalServer.DB(mDBID, dbPath);
+                mDB = new global::iBoxDB.LocalServer.DB(mDBID, dbPath);
                 // The table must be declared before Open; "upload_id" and "info_id" form its key,
                 // which Get and Delete address through a single long value.
                 mDB.GetConfig().EnsureTable<UploadSaveIBoxDBItem>(mTable, new string[] { "upload_id", "info_id" });

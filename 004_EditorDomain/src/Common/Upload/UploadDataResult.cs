@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Editor.Domain.CommEnum;
 
 namespace Editor.Domain.Common.Upload
 {
@@ -12,5 +13,19 @@ namespace Editor.Domain.Common.Upload
 
         private List<UploadWorkErrorItem> _ErrorItems = new List<UploadWorkErrorItem>();
         public List<UploadWorkErrorItem> ErrorItems { get { return this._ErrorItems; } set { this._ErrorItems = value; } }
+    
+        public UploadDataResult()
+        {
+        }
+
+        public UploadDataResult(EUploadDataType aUploadDataType)
+        {
+            this.UploadDataType = aUploadDataType;
+        }
+
+        /// <summary>
+        /// 上传的数据类型
+        /// </summary>
+        public EUploadDataType UploadDataType { get; set; }
     }
 }

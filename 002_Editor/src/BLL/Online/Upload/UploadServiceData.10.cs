@@ -10,7 +10,6 @@ using Editor.Domain.Common;
 using Editor.BLL.EditorDB;
 using Editor.Domain.Common.Upload;
 using Privonex.qh360api;
-using Privonex.qh360api.Util;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Model.MFenwuInfo;

@@ -349,7 +349,7 @@ namespace Editor.BLL.Online.Upload
                     request.price = keyword.Price;
                     // The desktop URL is sent only when the device type is pc; other keywords send
                     // only the mobile URL.
-                    request.url = (keyword.PDeviceType == EPlanDeviceType.pc ? keyword.VisitUrl : null);
+                    request.url = (keyword.PDeviceType == EPlanDeviceType.All ? keyword.VisitUrl : null);
                     request.word = keyword.Word;
                     requests.Add(request);
                 }
@@ -402,7 +402,7 @@ namespace Editor.BLL.Online.Upload
                     }
                     // The visit URL is sent only for pc device-type keywords, matching the rule
                     // used when adding keywords.
-                    if (keyword.VisitUrl != keyword.VisitUrlBak && keyword.PDeviceType == EPlanDeviceType.pc)
+                    if (keyword.VisitUrl != keyword.VisitUrlBak && keyword.PDeviceType == EPlanDeviceType.All)
                     {
                         request.url = keyword.VisitUrl;
                         keyword.Modfs.Add(new ModfColumn { ColumnBefore = keyword.VisitUrlBak, ColumnAfter = keyword.VisitUrl, Column = StringTable.StringTable.GetString(55068) });

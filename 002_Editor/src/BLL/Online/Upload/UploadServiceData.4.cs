@@ -37,7 +37,7 @@ namespace Editor.BLL.Online.Upload
                 if (ListIdeaID != null && ListIdeaID.Count > 0)
                 {
 
-                    this.WriteUploadLog(UploadTestLog.UploadTestFlag.IdeaDelete, ListIdeaID);
+                    this.LogUploadRequest("IdeaDelete", ListIdeaID);
                     rsp = apiService.deleteByIdList(ListIdeaID);
 
                     // Deletion is all or nothing: an OK status marks every idea deleted, and any
@@ -46,7 +46,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         foreach (var item in listIdea)
                         {
-                            this.SetSuccessResult(ref uploadRst, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                            this.AddSuccessResult(ref uploadRst, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                             this.csvLogHelper.AddWriteTask(item, EUploadDataType.Idea, ETagType.Delete);
                             this.successDbHelper.AddTask(EUploadDataType.Idea, ETagType.Delete, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                         }
@@ -60,7 +60,7 @@ namespace Editor.BLL.Online.Upload
                             fi = rsp.failures[0];
                         foreach (var Idea in listIdea)
                         {
-                            this.SetFailedResult(ref uploadRst, Idea.UUID, Idea.Title, fi);
+                            this.AddFailureResult(ref uploadRst, Idea.UUID, Idea.Title, fi);
                         }
                     }
                 }
@@ -68,7 +68,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var Idea in listIdea)
                     {
-                        this.SetFailedResult(ref uploadRst, Idea.UUID, Idea.Title, fi: null);
+                        this.AddFailureResult(ref uploadRst, Idea.UUID, Idea.Title, fi: null);
                     }
                 }
             }
@@ -119,7 +119,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (var Idea in listRealUpdate)
                             {
-                                this.SetFailedResult(ref uploadRst, Idea.UUID, Idea.Title, fi);
+                                this.AddFailureResult(ref uploadRst, Idea.UUID, Idea.Title, fi);
                             }
                         }
                         else
@@ -152,7 +152,7 @@ namespace Editor.BLL.Online.Upload
                                     // success loop below; every item not marked is reported as
                                     // successful.
                                     dictIns[Idea.ID] = Idea.ID;
-                                    this.SetFailedResult(ref uploadRst, Idea.UUID, Idea.Title, fi);
+                                    this.AddFailureResult(ref uploadRst, Idea.UUID, Idea.Title, fi);
                                 }
                             }
                         }
@@ -166,7 +166,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!dictIns.ContainsKey(Idea.ID))
                     {
-                        this.SetSuccessResult(ref uploadRst, Idea.UUID, Idea.ID, Idea.PlanUUID, Idea.PlanID, Idea.GroupUUID, Idea.GroupID);
+                        this.AddSuccessResult(ref uploadRst, Idea.UUID, Idea.ID, Idea.PlanUUID, Idea.PlanID, Idea.GroupUUID, Idea.GroupID);
                         this.csvLogHelper.AddWriteTask(Idea, EUploadDataType.Idea, ETagType.Update);
                         this.successDbHelper.AddTask(EUploadDataType.Idea, ETagType.Update, Idea.UUID, Idea.ID, Idea.PlanUUID, Idea.PlanID, Idea.GroupUUID, Idea.GroupID);
                     }
@@ -243,11 +243,11 @@ namespace Editor.BLL.Online.Upload
                     }
                     if (Idea.IsMedical != Idea.IsMedicalBak)
                     {
-                        ca.attribute = (int)Idea.IsMedical;
+                        ca.attribute = Idea.IsMedical;
                         Idea.Modfs.Add(new ModfColumn
                         {
-                            ColumnBefore = Idea.IsMedicalBak.GetAttachBinderData(),
-                            ColumnAfter = Idea.IsMedical.GetAttachBinderData(),
+                            ColumnBefore = Idea.IsMedicalBak,
+                            ColumnAfter = Idea.IsMedical,
                             Column = "市面重复开关"
                         });
                     }
@@ -371,7 +371,7 @@ namespace Editor.BLL.Online.Upload
                             fi = rsp.failures[0];
                         foreach (var Sublink in listKw)
                         {
-                            this.SetFailedResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi);
+                            this.AddFailureResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi);
                         }
                     }
                     else
@@ -394,7 +394,7 @@ namespace Editor.BLL.Online.Upload
                                 {
                                     fi = rsp.failures[iFail];
                                 }
-                                this.SetFailedResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi);
+                                this.AddFailureResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi);
                                 iFail++;
                             }
                             else
@@ -403,7 +403,7 @@ namespace Editor.BLL.Online.Upload
                                 // before logging, so the CSV log and success store record the
                                 // server ID rather than the local one.
                                 Sublink.ID = kwID;
-                                this.SetSuccessResult(ref uploadRst, Sublink.UUID, Sublink.ID, Sublink.PlanUUID, Sublink.PlanID, Sublink.GroupUUID, Sublink.GroupID);
+                                this.AddSuccessResult(ref uploadRst, Sublink.UUID, Sublink.ID, Sublink.PlanUUID, Sublink.PlanID, Sublink.GroupUUID, Sublink.GroupID);
                                 this.csvLogHelper.AddWriteTask(Sublink, EUploadDataType.Sublink, ETagType.Add);
                                 this.successDbHelper.AddTask(EUploadDataType.Sublink, ETagType.Add, Sublink.UUID, Sublink.ID, Sublink.PlanUUID, Sublink.PlanID, Sublink.GroupUUID, Sublink.GroupID);
                             }
@@ -414,7 +414,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var Sublink in listKw)
                     {
-                        this.SetFailedResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi: null);
+                        this.AddFailureResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi: null);
                     }
                 }
             }
@@ -439,14 +439,14 @@ namespace Editor.BLL.Online.Upload
                 {
                     // The IDs are written to the upload log before the call, so the log shows the
                     // attempt even if the call throws.
-                    this.WriteUploadLog(UploadTestLog.UploadTestFlag.SublinkDelete, listKwID);
+                    this.LogUploadRequest("SublinkDelete", listKwID);
                     rsp = apiService.deleteByIdList(listKwID);
 
                     if (rsp.status == ResultStatus.OK)
                     {
                         foreach (var Sublink in listKw)
                         {
-                            this.SetSuccessResult(ref uploadRst, Sublink.UUID, Sublink.ID, Sublink.PlanUUID, Sublink.PlanID, Sublink.GroupUUID, Sublink.GroupID);
+                            this.AddSuccessResult(ref uploadRst, Sublink.UUID, Sublink.ID, Sublink.PlanUUID, Sublink.PlanID, Sublink.GroupUUID, Sublink.GroupID);
                             this.csvLogHelper.AddWriteTask(Sublink, EUploadDataType.Sublink, ETagType.Delete);
                             this.successDbHelper.AddTask(EUploadDataType.Sublink, ETagType.Delete, Sublink.UUID, Sublink.ID, Sublink.PlanUUID, Sublink.PlanID, Sublink.GroupUUID, Sublink.GroupID);
                         }
@@ -458,7 +458,7 @@ namespace Editor.BLL.Online.Upload
                             fi = rsp.failures[0];
                         foreach (var Sublink in listKw)
                         {
-                            this.SetFailedResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi);
+                            this.AddFailureResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi);
                         }
                     }
                 }
@@ -466,7 +466,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var Sublink in listKw)
                     {
-                        this.SetFailedResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi: null);
+                        this.AddFailureResult(ref uploadRst, Sublink.UUID, Sublink.Desc, fi: null);
                     }
                 }
             }

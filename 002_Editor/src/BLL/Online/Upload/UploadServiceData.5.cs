@@ -165,7 +165,7 @@ namespace Editor.BLL.Online.Upload
                                         one = apiResult.failures[ideaor];
                                     }
                                     failModels[failModel.ID] = failModel.ID;
-                                    Do_UploadField(ref result, failModel.UUID, failModel.Desc, one);
+                                    AddFailureResult(ref result, failModel.UUID, failModel.Desc, one);
                                     ideaor++;
                                 }
                             }
@@ -187,7 +187,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (MSublink sl in successTags)
                             {
-                                Do_UploadField(ref result, sl.UUID, sl.Desc, nullable);
+                                AddFailureResult(ref result, sl.UUID, sl.Desc, nullable);
                             }
                         }
                     }
@@ -199,9 +199,9 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!failModels.ContainsKey(sl.ID))
                     {
-                        Do_AddField(ref result, sl.UUID, sl.ID, sl.PlanUUID, sl.PlanID, sl.GroupUUID, sl.GroupID);
-                        this.csvLogHelper.AddWriteTask<MSublink>(sl, EUploadDataType.Sublink, ETagType.Edit);
-                        this.successDbHelper.AddTask(EUploadDataType.Sublink, ETagType.Edit, sl.UUID, sl.ID, sl.PlanUUID, sl.PlanID, sl.GroupUUID, sl.GroupID);
+                        AddSuccessResult(ref result, sl.UUID, sl.ID, sl.PlanUUID, sl.PlanID, sl.GroupUUID, sl.GroupID);
+                        this.csvLogHelper.AddWriteTask<MSublink>(sl, EUploadDataType.Sublink, ETagType.Update);
+                        this.successDbHelper.AddTask(EUploadDataType.Sublink, ETagType.Update, sl.UUID, sl.ID, sl.PlanUUID, sl.PlanID, sl.GroupUUID, sl.GroupID);
                     }
                 }
             }
@@ -218,7 +218,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         internal UploadDataResult UploadPhones(List<MPhone> models)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.Mobile);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.Phone);
             try
             {
                 APIResult<mobileAddPhoneRsp> apiResult = new APIResult<mobileAddPhoneRsp>();
@@ -244,7 +244,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (MPhone pro in uploadModels)
                         {
-                            Do_UploadField(ref result, pro.UUID, pro.Num, nullable3);
+                            AddFailureResult(ref result, pro.UUID, pro.Num, nullable3);
                         }
                     }
                     else
@@ -269,15 +269,15 @@ namespace Editor.BLL.Online.Upload
                                 {
                                     nullable = apiResult.failures[iderror];
                                 }
-                                Do_UploadField(ref result, pro.UUID, pro.Num, nullable);
+                                AddFailureResult(ref result, pro.UUID, pro.Num, nullable);
                                 iderror++;
                             }
                             else
                             {
                                 pro.ID = newid;
-                                Do_AddField(ref result, pro.UUID, pro.ID, pro.PlanUUID, pro.PlanID, pro.GroupUUID, pro.GroupID);
-                                this.csvLogHelper.AddWriteTask<MPhone>(pro, EUploadDataType.Mobile, ETagType.Add);
-                                this.successDbHelper.AddTask(EUploadDataType.Mobile, ETagType.Add, pro.UUID, pro.ID, pro.PlanUUID, pro.PlanID, pro.GroupUUID, pro.GroupID);
+                                AddSuccessResult(ref result, pro.UUID, pro.ID, pro.PlanUUID, pro.PlanID, pro.GroupUUID, pro.GroupID);
+                                this.csvLogHelper.AddWriteTask<MPhone>(pro, EUploadDataType.Phone, ETagType.Add);
+                                this.successDbHelper.AddTask(EUploadDataType.Phone, ETagType.Add, pro.UUID, pro.ID, pro.PlanUUID, pro.PlanID, pro.GroupUUID, pro.GroupID);
                             }
                         }
                     }
@@ -287,7 +287,7 @@ namespace Editor.BLL.Online.Upload
                     // Nothing could be built, so every phone is reported failed with no reason.
                     foreach (MPhone pro in models)
                     {
-                        Do_UploadField(ref result, pro.UUID, pro.Num, null);
+                        AddFailureResult(ref result, pro.UUID, pro.Num, null);
                     }
                 }
             }
@@ -304,7 +304,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         internal UploadDataResult DeletePhones(List<MPhone> models)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.Mobile);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.Phone);
             try
             {
                 APIResult<mobileDeleteByIdListRsp> apiResult = new APIResult<mobileDeleteByIdListRsp>();
@@ -315,15 +315,15 @@ namespace Editor.BLL.Online.Upload
                 List<long> ids = uploadModels.Select<MPhone, long>(x => x.ID).ToList<long>();
                 if ((ids != null) && (ids.Count > 0))
                 {
-                    Log(StringTable.StringTable.GetString(55228), ids);
+                    LogUploadRequest(StringTable.StringTable.GetString(55228), ids);
                     apiResult = proService.deletePhoneByIdList(ids);
                     if (apiResult.status == Privonex.qh360api.Common.ResultStatus.Success)
                     {
                         foreach (MPhone pro1 in uploadModels)
                         {
-                            Do_AddField(ref result, pro1.UUID, pro1.ID, pro1.PlanUUID, pro1.PlanID, pro1.GroupUUID, pro1.GroupID);
-                            this.csvLogHelper.AddWriteTask<MPhone>(pro1, EUploadDataType.Mobile, ETagType.Delete);
-                            this.successDbHelper.AddTask(EUploadDataType.Mobile, ETagType.Delete, pro1.UUID, pro1.ID, pro1.PlanUUID, pro1.PlanID, pro1.GroupUUID, pro1.GroupID);
+                            AddSuccessResult(ref result, pro1.UUID, pro1.ID, pro1.PlanUUID, pro1.PlanID, pro1.GroupUUID, pro1.GroupID);
+                            this.csvLogHelper.AddWriteTask<MPhone>(pro1, EUploadDataType.Phone, ETagType.Delete);
+                            this.successDbHelper.AddTask(EUploadDataType.Phone, ETagType.Delete, pro1.UUID, pro1.ID, pro1.PlanUUID, pro1.PlanID, pro1.GroupUUID, pro1.GroupID);
                         }
                     }
                     else
@@ -339,7 +339,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (MPhone pro in uploadModels)
                         {
-                            Do_UploadField(ref result, pro.UUID, pro.Num, nullable4);
+                            AddFailureResult(ref result, pro.UUID, pro.Num, nullable4);
                         }
                     }
                 }
@@ -347,7 +347,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (MPhone pro in models)
                     {
-                        Do_UploadField(ref result, pro.UUID, pro.Num, null);
+                        AddFailureResult(ref result, pro.UUID, pro.Num, null);
                     }
                 }
             }
@@ -364,7 +364,7 @@ namespace Editor.BLL.Online.Upload
         /// </summary>
         internal UploadDataResult UpdatePhones(List<MPhone> models)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.Mobile);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.Phone);
             try
             {
                 APIResult<mobileUpdatePhoneRsp> apiResult = new APIResult<mobileUpdatePhoneRsp>();
@@ -413,7 +413,7 @@ namespace Editor.BLL.Online.Upload
                                         one = apiResult.failures[ideaor];
                                     }
                                     failModels[failModel.ID] = failModel.ID;
-                                    Do_UploadField(ref result, failModel.UUID, failModel.Num, one);
+                                    AddFailureResult(ref result, failModel.UUID, failModel.Num, one);
                                     ideaor++;
                                 }
                             }
@@ -431,7 +431,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (MPhone pro in successTags)
                             {
-                                Do_UploadField(ref result, pro.UUID, pro.Num, nullable);
+                                AddFailureResult(ref result, pro.UUID, pro.Num, nullable);
                             }
                         }
                     }
@@ -442,9 +442,9 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!failModels.ContainsKey(pro.ID))
                     {
-                        Do_AddField(ref result, pro.UUID, pro.ID, pro.PlanUUID, pro.PlanID, pro.GroupUUID, pro.GroupID);
-                        this.csvLogHelper.AddWriteTask<MPhone>(pro, EUploadDataType.Mobile, ETagType.Edit);
-                        this.successDbHelper.AddTask(EUploadDataType.Mobile, ETagType.Edit, pro.UUID, pro.ID, pro.PlanUUID, pro.PlanID, pro.GroupUUID, pro.GroupID);
+                        AddSuccessResult(ref result, pro.UUID, pro.ID, pro.PlanUUID, pro.PlanID, pro.GroupUUID, pro.GroupID);
+                        this.csvLogHelper.AddWriteTask<MPhone>(pro, EUploadDataType.Phone, ETagType.Update);
+                        this.successDbHelper.AddTask(EUploadDataType.Phone, ETagType.Update, pro.UUID, pro.ID, pro.PlanUUID, pro.PlanID, pro.GroupUUID, pro.GroupID);
                     }
                 }
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Common;
-using Privonex.qh360api.Core;
 using Privonex.qh360api.Model;
 using Privonex.qh360api.Model.MFenwuInfo;
 using Editor.Domain;
@@ -15,12 +14,9 @@ using Editor.BLL.Factory;
 using Editor.DalInterface;
 using Editor.DalSQLite;
 using Pro.Common;
-using Jw.Common.ExtensionMethod;
 using Jw.Common;
 using Editor.Domain.CommEnum;
-using Privonex.qh360api.Core.Sign;
 using System.Runtime.CompilerServices;
-using Privonex.qh360api.Core.RequestHandlers;
 using App.Logging;
 
 

@@ -1,0 +1,151 @@
+using App.Logging;
+using Editor.Domain.Common;
+using Editor.Domain.Common.Upload;
+using Editor.Domain.CommEnum;
+using Editor.BLL.Factory;
+using Privonex.qh360api.Common;
+using Privonex.qh360api.Common.APICommon;
+using Pro.Common;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+
+namespace Editor.BLL.Online.Upload
+{
+    /// <summary>
+    /// 平台数据通用上传业务处理器：一个账户一次上传的共用字段与结果记录
+    /// </summary>
+    public partial class UploadServiceData
+    {
+        /// <summary>
+        /// 当前账户
+        /// </summary>
+        private DBKey CurrentDbKey;
+
+        /// <summary>
+        /// 账户的API认证头
+        /// </summary>
+        private APIAuthHeader authHeader;
+
+        /// <summary>
+        /// 上传日志（CSV）
+        /// </summary>
+        private UploadCsvLogHelper csvLogHelper;
+
+        /// <summary>
+        /// 上传成功的记录（写回账户数据库用）
+        /// </summary>
+        private UploadSuccessToIBoxDBHelper successDbHelper;
+
+        /// <summary>
+        /// 否定词缓存（以本地否定词ID的JSON为key）
+        /// </summary>
+        private ConcurrentDictionary<string, List<string>> negativeWordCache = new ConcurrentDictionary<string, List<string>>();
+
+        /// <summary>
+        /// 时段缓存（以本地时段JSON为key）
+        /// </summary>
+        private ConcurrentDictionary<string, List<scheduleItem>> scheduleCache = new ConcurrentDictionary<string, List<scheduleItem>>();
+
+        private readonly object syncLock = new object();
+
+        internal UploadServiceData(DBKey aKey, UploadSuccessToIBoxDBHelper aSuccessDbHelper)
+        {
+            this.CurrentDbKey = aKey;
+            this.authHeader = AuthHeaderFactory.GetAuthHeaderByID(aKey.Key);
+            this.successDbHelper = aSuccessDbHelper;
+            this.csvLogHelper = new UploadCsvLogHelper(aKey);
+        }
+
+        /// <summary>
+        /// 平台的启用/暂停状态（与 EPause 的名称一致：enable、pause）
+        /// </summary>
+        private string GetPause(EPause aPause)
+        {
+            return aPause.ToString();
+        }
+
+        private string GetPauseDes(EPause aPause)
+        {
+            return aPause.GetAttachBinderData();
+        }
+
+        /// <summary>
+        /// 平台的匹配方式（exact、phrase、broad）
+        /// </summary>
+        private string GetMatchType(EMatchType aMatchType)
+        {
+            return aMatchType.ToString().ToLower();
+        }
+
+        private string GetMatchTypeDes(EMatchType aMatchType)
+        {
+            return aMatchType.GetAttachBinderData();
+        }
+
+        /// <summary>
+        /// 记录一条上传成功
+        /// </summary>
+        private void AddSuccessResult(ref UploadDataResult aResult, long aUuid, long aID, long aPlanUuid, long aPlanID, long aGroupUuid, long aGroupID)
+        {
+            lock (this.syncLock)
+            {
+                EUploadDataType dataType = aResult.UploadDataType;
+                UploadSaveItem saveItem = aResult.SuccessItems.Find(s => s.UploadDataType == dataType);
+                if (saveItem == null)
+                {
+                    saveItem = new UploadSaveItem { UploadDataType = aResult.UploadDataType };
+                    aResult.SuccessItems.Add(saveItem);
+                }
+                saveItem.Items.Add(new UploadWorkSuccessItem { UUID = aUuid, ID = aID, PlanUUID = aPlanUuid, PlanID = aPlanID, GroupUUID = aGroupUuid, GroupID = aGroupID });
+            }
+        }
+
+        /// <summary>
+        /// 记录一条上传失败（平台返回的错误，没有时记为0）
+        /// </summary>
+        private void AddFailureResult(ref UploadDataResult aResult, long aUuid, string aName, FailureItem fi)
+        {
+            lock (this.syncLock)
+            {
+                aResult.ErrorItems.Add(new UploadWorkErrorItem
+                {
+                    Uuid = aUuid,
+                    Name = aName,
+                    Code = fi == null ? 0 : fi.code,
+                    Desc = fi == null ? string.Empty : (string.IsNullOrEmpty(fi.message) ? fi.desc : fi.message),
+                    DataType = aResult.UploadDataType.GetAttachBinderData()
+                });
+            }
+        }
+
+        /// <summary>
+        /// 创意描述分为平台的两行：不超过一行的长度（40字）时只有一行，否则在40字处分开
+        /// </summary>
+        private string[] SmartSplit(string aText)
+        {
+            const int lineLength = 40;
+            aText = aText ?? string.Empty;
+            if (aText.Length <= lineLength)
+            {
+                return new[] { aText };
+            }
+            return new[] { aText.Substring(0, lineLength), aText.Substring(lineLength) };
+        }
+
+        /// <summary>
+        /// 记录提交给平台的请求
+        /// </summary>
+        private void LogUploadRequest(string aTitle, object aRequest)
+        {
+            try
+            {
+                LogContext.GetLogger().Print.Info(aTitle + MyJson.SerializeObject(aRequest));
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for Privonex.qh360api.Model.MGroupInfo.groupUpdateReq (360 search-ads API client): a group's changed fields (fields left null are not sent).
+using System.Collections.Generic;
+using Privonex.qh360api.Common;
+using Privonex.qh360api.Common.APICommon;
+
+namespace Privonex.qh360api.Model.MGroupInfo
+{
+    public class groupUpdateReq
+    {
+        public long id { get; set; }
+
+        public string status { get; set; }
+
+        public string name { get; set; }
+
+        public long? campaignId { get; set; }
+
+        public double? price { get; set; }
+
+        public negativeWordsItem negativeWords { get; set; }
+    }
+}

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.BLL.Online.Upload;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.Common.Upload;
+using Editor.Domain.Config;
+using Editor.Domain.EditorDB;
+using Privonex.MainSDK.V2.MyModels.User;
+using Privonex.qh360api.Common;
+using Privonex.qh360api.Model.MKeywordInfo;
+using Xunit;
+
+namespace Tests.Editor
+{
+    /// <summary>
+    /// A keyword changed in the account's database and sent to the platform stand-in through
+    /// UploadServiceData (the upload's keyword service), whose local store then holds the change.
+    /// </summary>
+    public class UploadKeywordTests : IDisposable
+    {
+        private const long Account = 30011;
+        private readonly string mDir;
+        private readonly DBKey mKey;
+
+        public UploadKeywordTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editor-up-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            ApiSettings.StoreFolder = Path.Combine(mDir, "platform");
+            EditorConfig.IBoxDBUploadPath = Path.Combine(mDir, "ibox");
+            EditorConfig.UploadLogPath = Path.Combine(mDir, "uploadlog");
+            mKey = new DBKey { Key = Account.ToString(), DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+            AccountManager.GetAccountList = () => new List<ResAccList> { new ResAccList { Aid = Account, AName = "acc", AToken = "token" } };
+        }
+
+        public void Dispose()
+        {
+            AccountManager.GetAccountList = null;
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        /// <summary>A keyword as the download writes it: its platform id, its backup values equal to its values.</summary>
+        private MKeyword Downloaded(long aID, string aWord, double aPrice)
+        {
+            var keyword = new MKeyword { Word = aWord, Price = aPrice };
+            BKeyword.SetAddDefault(mKey, keyword);
+            keyword.ID = aID;
+            keyword.GroupID = 11;
+            BKeyword.UpdateRepeat(keyword);
+            BKeyword.UpdateBak(keyword);
+            return keyword;
+        }
+
+        [Fact]
+        public void AKeywordsPriceChangedLocally_IsUploaded_AndTheStandInsStoreHoldsTheNewPrice()
+        {
+            LocalStore.Put(Account, "keyword", new[] { new keywordInfoItem { id = 501, groupId = 11, word = "shoes", price = 1.5, status = "enable" } });
+            var helper = new DBHelper(mKey);
+            MKeyword keyword = Downloaded(501, "shoes", 1.5);
+            Assert.Equal(1, BKeyword.Insert(helper.Conn, new List<MKeyword> { keyword }));
+            Assert.Equal(1, BKeyword.Update(helper.Conn, keyword.UUID, 2.75, "Price"));
+
+            MKeyword changed = BKeyword.GetByIndex(helper.Conn, keyword.UUID);
+            var success = new UploadSuccessToIBoxDBHelper(mKey);
+            UploadDataResult result = new UploadServiceData(mKey, success).UpdateKeywords(new List<MKeyword> { changed });
+            success.EndAddTask();
+
+            Assert.Empty(result.ErrorItems);
+            UploadWorkSuccessItem done = Assert.Single(Assert.Single(result.SuccessItems).Items);
+            Assert.Equal(keyword.UUID, done.UUID);
+            keywordInfoItem online = Assert.Single(LocalStore.Get<keywordInfoItem>(Account, "keyword"));
+            Assert.Equal(2.75, online.price);
+            Assert.Equal("shoes", online.word);
+            Assert.Contains(changed.Modfs, m => m.ColumnBefore == "1.5" && m.ColumnAfter == "2.75");
+        }
+
+        [Fact]
+        public void AKeywordThePlatformDoesNotHave_IsReportedWithThePlatformsFailure()
+        {
+            var helper = new DBHelper(mKey);
+            MKeyword keyword = Downloaded(777, "boots", 1);
+            Assert.Equal(1, BKeyword.Insert(helper.Conn, new List<MKeyword> { keyword }));
+            Assert.Equal(1, BKeyword.Update(helper.Conn, keyword.UUID, 3.0, "Price"));
+
+            var success = new UploadSuccessToIBoxDBHelper(mKey);
+            UploadDataResult result = new UploadServiceData(mKey, success).UpdateKeywords(new List<MKeyword> { BKeyword.GetByIndex(helper.Conn, keyword.UUID) });
+            success.EndAddTask();
+
+            Assert.Empty(result.SuccessItems);
+            UploadWorkErrorItem error = Assert.Single(result.ErrorItems);
+            Assert.Equal(keyword.UUID, error.Uuid);
+            Assert.Equal("boots", error.Name);
+            Assert.Equal(2, error.Code);
+        }
+    }
+}
