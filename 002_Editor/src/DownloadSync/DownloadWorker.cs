@@ -32,10 +32,10 @@ using Advertising.ModelsExtended;
 using Catalog2;
 using Documents;
 using TagSynchronization;
-using Strings = StringTable.StringTable;
-
 namespace DownloadSync
 {
+    using Strings = StringTable.StringTable;
+
     /// <summary>
     /// 批量导入计划数据
     /// </summary>
