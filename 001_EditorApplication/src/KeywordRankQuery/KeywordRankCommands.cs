@@ -2,6 +2,7 @@ using Editor.Application.CheckRankWin;
 using Editor.BLL.CheckRank;
 using Editor.BLL.EditorDB;
 using Editor.Domain.Common;
+using Editor.Domain.Common.LookingRank;
 using Editor.Domain.CommEnum;
 using Privonex.MainSDK.V2.MyEnums;
 using Pro.Common;
@@ -19,7 +20,7 @@ internal class KeywordRankCommands
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void TrackRankQueryClick()
     {
-        global::Editor.BLL.Factory.EditorTrackingManager.Click(EModuleCode.RankQuery, 180L, ResourceStrings.StringTable.GetString(57448) + global::Pro.Common.EnumExtensions.GetAttachBinderData(EDataType.Keyword), "", true);
+        global::Editor.BLL.Factory.EditorTrackingManager.Click(EModuleCode.RankQuery, 180L, ResourceStrings.StringTable.GetString(57448) + global::Editor.Domain.Common.EnumExtensions.GetAttachBinderData(EDataType.Keyword), "", true);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void StartRankQueryTask(List<MKeywordRank> list, List<long> ids, EQueryType queryType, bool UpdataName)

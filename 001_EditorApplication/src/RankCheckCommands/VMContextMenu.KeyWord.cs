@@ -5,6 +5,7 @@ using System.Windows.Threading;
 using AppLogging;
 using Editor.Application.CustomControls.CustomProgressBar;
 using Editor.Application.Manager;
+using Editor.Application.CheckRankWin;
 using Editor.BLL.CheckRank;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
@@ -95,7 +96,7 @@ namespace RankCheckCommands
                     Command.Complate(true, null, "提示_完成任务", 0);
                     InvokeHelper.Invoke(null, new Action(() =>
                     {
-                        new RankResultTips(QueryActuality.IDResultPriceDit, dBkey, EQueryType.Price)
+                        new RankResultTips(QueryActuality.IDResultPriceDit, dBkey, EQueryType.QueryPrice)
                         {
                             Owner = System.Windows.Application.Current.MainWindow,
                             WindowStartupLocation = WindowStartupLocation.CenterOwner
@@ -125,7 +126,7 @@ namespace RankCheckCommands
         {
             try
             {
-                BKeyword._EditRank(Command, dBkey, QueryActuality.IDResultPriceDit, EQueryType.Price);
+                BKeyword._EditRank(Command, dBkey, QueryActuality.IDResultPriceDit, EQueryType.QueryPrice);
                 MainManager.ToDisplayCenter(dBkey);
                 return true;
             }

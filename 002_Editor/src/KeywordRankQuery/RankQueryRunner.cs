@@ -86,7 +86,7 @@ namespace KeywordRankQuery
                     RegionIP = _ip,
                     Device =(byte)0,
                     IsKeepAliveValid = false,
-                    Keyword = mKeywordRank.Keyword
+                    Keyword = mKeywordRank.Word
                 };
 
                 RequestResult _result = PreviewServices.GetPreview(qReq);
@@ -114,12 +114,12 @@ namespace KeywordRankQuery
                     return;
                 }
 
-                MPreviewSemAdInput _mpsai = new MPreviewSemAdInput(mKeywordRank.Keyword, _result1.Html);
+                MPreviewSemAdInput _mpsai = new MPreviewSemAdInput(mKeywordRank.Word, _result1.Html);
                 _mpsai.IsMBHtml = true;
                 _mpsai.IsParsingDesc = true;//是否解析描述
                 mKeywordRank.MOAdInPut = _mpsai;
 
-                MPreviewSemAdInput _mpsai1 = new MPreviewSemAdInput(mKeywordRank.Keyword, _result.Html);
+                MPreviewSemAdInput _mpsai1 = new MPreviewSemAdInput(mKeywordRank.Word, _result.Html);
                 _mpsai1.IsMBHtml = false;
                 _mpsai1.IsParsingDesc = true;//是否解析描述
                 mKeywordRank.PCAdInPut = _mpsai1;
@@ -352,21 +352,21 @@ namespace KeywordRankQuery
                 Editor.BLL.CheckRank.QueryResult _qres = new Editor.BLL.CheckRank.QueryResult();
                 if (mKeywordRank.PCAdInPut != null)
                 {
-                    MPreviewSemAd _sav = HtmlParsingPC.GetSemAdBean(mKeywordRank.PCAdInPut);
+                    MPreviewSemAd _sav = HtmlParsingPC.GetSemAdBean((MPreviewSemAdInput)mKeywordRank.PCAdInPut);
                     MAdPostion _ma = MyAdPostionOper.GetQH360AdPostion(_sav, mKeywordRank.IdeaUrls, mKeywordRank.IsSecoundURL, null, false, 100000);
                     _qres.ResultPC = ConverTypeString.GetRankByResult(_ma, EDeviceType.PC);
                     _qres.PCStatus = true;
                 }
                 if (mKeywordRank.MOAdInPut != null)
                 {
-                    MPreviewSemAd _sav = HtmlParsingMB.GetSemAdBean(mKeywordRank.MOAdInPut);
+                    MPreviewSemAd _sav = HtmlParsingMB.GetSemAdBean((MPreviewSemAdInput)mKeywordRank.MOAdInPut);
                     MAdPostion _ma1 = MyAdPostionOper.GetQH360AdPostion(_sav, mKeywordRank.IdeaUrls, mKeywordRank.IsSecoundURL, null, false, 100000);
                     _qres.ResultMobile = ConverTypeString.GetRankByResult(_ma1, EDeviceType.Mobile);
                     _qres.MoStatus = true;
                 }
                 _qres.RankRegion = mKeywordRank.Region;
 
-                _qres.KeyWordid = mKeywordRank.KeywordId;
+                _qres.KeyWordid = mKeywordRank.KeywordUuId;
 
                 resultQueue.Add(_qres);
             }

@@ -20,5 +20,20 @@ namespace Editor.Domain.CommEnum {
         /// 查询所有
         /// </summary>
         QueryAll = 2,
+
+        /// <summary>
+        /// 计算机端和移动端都查（排名查询按设备计进度）
+        /// </summary>
+        PcAndMobile = 3,
+
+        /// <summary>
+        /// 查首选价（按批报告进度）
+        /// </summary>
+        FQuery = 4,
+
+        /// <summary>
+        /// 自动估算查询（另记一次首选价点击）
+        /// </summary>
+        AutoEstimateQuery = 5,
     }
 }

@@ -24,6 +24,11 @@ namespace Editor.Domain.CommEnum
         /// 初始化报告 (the report client's task type, joined here with TaskCommand)
         /// </summary>
         [AttachBinderData("初始化报告")]
-        ReportLoad
+        ReportLoad,
+        /// <summary>
+        /// 查排名
+        /// </summary>
+        [AttachBinderData("查排名")]
+        QueryRank
     }
 }

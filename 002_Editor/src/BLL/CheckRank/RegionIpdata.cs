@@ -100,7 +100,7 @@ namespace Editor.BLL.CheckRank
                                 }
                                 var jstr = Pro.Common.MyJson.SerializeObject(data);
                                 jstr = Pro.Common.MyEncryptor.Local.MyEncryption(jstr);
-                                Pro.Common.FileHelper.IniFileHelper ini = new Pro.Common.FileHelper.IniFileHelper(filepath);
+                                Prilarix.Common.IniFileHelper ini = new Prilarix.Common.IniFileHelper(filepath);
                                 ini.WriteString("MKey", "Key", jstr);
                             }
                             catch (Exception e)
@@ -134,7 +134,7 @@ namespace Editor.BLL.CheckRank
                     string jstr = null;
                     if (System.IO.File.Exists(filepath))
                     {
-                        Pro.Common.FileHelper.IniFileHelper ini = new Pro.Common.FileHelper.IniFileHelper(filepath);
+                        Prilarix.Common.IniFileHelper ini = new Prilarix.Common.IniFileHelper(filepath);
                         jstr = ini.ReadString("MKey", "Key", string.Empty);
                         if (!string.IsNullOrEmpty(jstr))
                         {

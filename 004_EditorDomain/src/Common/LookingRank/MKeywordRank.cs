@@ -37,6 +37,16 @@ namespace Editor.Domain.Common.LookingRank
 
         public string ErrorMsg { get; set; }
 
+        /// <summary>
+        /// 计算机端结果页的解析输入（Editor.BLL.CheckRank.MParsing.MPreviewSemAdInput）
+        /// </summary>
+        public object PCAdInPut { get; set; }
+
+        /// <summary>
+        /// 移动端结果页的解析输入（Editor.BLL.CheckRank.MParsing.MPreviewSemAdInput）
+        /// </summary>
+        public object MOAdInPut { get; set; }
+
 
         /// <summary>
         /// Only IdeaUrls is created here, so callers can add to it at once; DBkey, RegionItem and
