@@ -1,4 +1,5 @@
 using Editor.Application.Manager;
+using Pro.EditorQH360Enterprise.Manager;
 using Editor.BLL.Factory;
 using Privonex.MainSDK.V2.MyEnums;
 using Pro.EditorQH360Enterprise.Common;
@@ -30,7 +31,7 @@ namespace Pro.EditorQH360Enterprise.Controls.NoticeWindow
         public ExpiredWindow()
         {
             this.isEducationPermission = false;
-            if (CheckManager.CheckPayment())
+            if (PaymentManager.CheckPayment())
             {
                 this.isEducationPermission = true;
             }
@@ -145,7 +146,7 @@ namespace Pro.EditorQH360Enterprise.Controls.NoticeWindow
                 // stays open.
                 if (this.isEducationPermission)
                 {
-                    this.ReturnResult = CheckManager.ShowPaymentWindow(EEditorWindows.试用期剩最后1天窗口);
+                    this.ReturnResult = PaymentManager.ShowPaymentWindow(EEditorWindows.试用期剩最后1天窗口);
                     if (this.ReturnResult)
                     {
                         Close();

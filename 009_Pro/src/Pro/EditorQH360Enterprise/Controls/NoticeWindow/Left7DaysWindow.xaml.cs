@@ -1,4 +1,5 @@
 using Editor.Application.Manager;
+using Pro.EditorQH360Enterprise.Manager;
 using Editor.BLL.Factory;
 using Privonex.MainSDK.V2.MyEnums;
 using Pro.EditorQH360Enterprise.Common;
@@ -27,7 +28,7 @@ namespace Pro.EditorQH360Enterprise.Controls.NoticeWindow
             this.isEducationPermission = false;
             this.leftDays = aLeftDays;
             // Payment state is read once at construction and fixes which path the Go button takes.
-            if (CheckManager.CheckPayment())
+            if (PaymentManager.CheckPayment())
             {
                 this.isEducationPermission = true;
             }
@@ -105,7 +106,7 @@ namespace Pro.EditorQH360Enterprise.Controls.NoticeWindow
                 {
                     // Closes only when payment succeeds; a cancelled or failed payment leaves the
                     // notice open and records no result.
-                    if (CheckManager.ShowPaymentWindow(EEditorWindows.试用期剩7天窗口))
+                    if (PaymentManager.ShowPaymentWindow(EEditorWindows.试用期剩7天窗口))
                     {
                         Close();
                     }
