@@ -1827,5 +1827,63 @@ namespace Editor.Domain.EditorDB
                 tKSRdteImEwKAtJAGh.fNSXCEuY2H1V7YrSe3.PabTddZYKL6(20266)
 			};
         }
+            /// <summary>
+        /// 列名: the card table's column names, as the readers and commands name them.
+        /// </summary>
+        public static class _ConstsSeniorCard
+        {
+            public const string AppLibRelations = "AppLibRelations";
+            public const string AppLibRelationsBak = "AppLibRelationsBak";
+            public const string ConflictsStatus = "ConflictsStatus";
+            public const string DescText = "DescText";
+            public const string DescTextBak = "DescTextBak";
+            public const string GroupID = "GroupID";
+            public const string GroupUUID = "GroupUUID";
+            public const string ID = "ID";
+            public const string ImageLibRelations = "ImageLibRelations";
+            public const string ImageLibRelationsBak = "ImageLibRelationsBak";
+            public const string LastUpdateTime = "LastUpdateTime";
+            public const string LocalStatus = "LocalStatus";
+            public const string OnlineStatus = "OnlineStatus";
+            public const string Pause = "Pause";
+            public const string PauseBak = "PauseBak";
+            public const string PhoneLibRelations = "PhoneLibRelations";
+            public const string PhoneLibRelationsBak = "PhoneLibRelationsBak";
+            public const string PlanID = "PlanID";
+            public const string PlanUUID = "PlanUUID";
+            public const string ProDesc1 = "ProDesc1";
+            public const string ProDesc1Bak = "ProDesc1Bak";
+            public const string ProDesc2 = "ProDesc2";
+            public const string ProDesc2Bak = "ProDesc2Bak";
+            public const string ProPicImg1 = "ProPicImg1";
+            public const string ProPicImg1Bak = "ProPicImg1Bak";
+            public const string ProPicImg2 = "ProPicImg2";
+            public const string ProPicImg2Bak = "ProPicImg2Bak";
+            public const string ProPrice1 = "ProPrice1";
+            public const string ProPrice1Bak = "ProPrice1Bak";
+            public const string ProPrice2 = "ProPrice2";
+            public const string ProPrice2Bak = "ProPrice2Bak";
+            public const string ProTitle1 = "ProTitle1";
+            public const string ProTitle1Bak = "ProTitle1Bak";
+            public const string ProTitle2 = "ProTitle2";
+            public const string ProTitle2Bak = "ProTitle2Bak";
+            public const string ProUrl1 = "ProUrl1";
+            public const string ProUrl1Bak = "ProUrl1Bak";
+            public const string ProUrl2 = "ProUrl2";
+            public const string ProUrl2Bak = "ProUrl2Bak";
+            public const string Reason = "Reason";
+            public const string Repeat = "Repeat";
+            public const string RepeatBak = "RepeatBak";
+            public const string RepeatStatus = "RepeatStatus";
+            public const string ShowUrl = "ShowUrl";
+            public const string ShowUrlBak = "ShowUrlBak";
+            public const string Tag = "Tag";
+            public const string TagBak = "TagBak";
+            public const string TargetUrl = "TargetUrl";
+            public const string TargetUrlBak = "TargetUrlBak";
+            public const string Title = "Title";
+            public const string TitleBak = "TitleBak";
+            public const string UUID = "UUID";
+        }
     }
 }

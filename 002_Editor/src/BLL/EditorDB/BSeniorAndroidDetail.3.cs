@@ -30,15 +30,15 @@ namespace Editor.BLL.EditorDB
                     aSource.UUID = GuidFactory.GetGuid(aKey);                  
                     aSource.ID = 0;                                           //源ID
                     aSource.ConflictsStatus = 0;
-                    aSource.RepeatStatus = (int)EOProjectApkRepeat.NoRepeat;        //本地重复状态
-                    aSource.OnlineStatus = EOnlineStatus.Default;               //在线状态
+                    aSource.RepeatStatus = 0;        //本地重复状态
+                    aSource.OnlineStatus = EOnlineStatus.None;               //在线状态
                     aSource.LocalStatus = string.Empty;                         //数据来源状态
-                    aSource.Tag = ETagType.NoneTag;                             //标记
+                    aSource.Tag = ETagType.Add;                             //标记
                     // The backup tag and backup pause start equal to their main values, all
                     // cleared.
-                    aSource.TagBak = ETagType.NoneTag;                          //备用标记
-                    aSource.Pause = EPause.No;                              //暂停
-                    aSource.PauseBak = EPause.No;                           //备用暂停，用于保存备用下载状态
+                    aSource.TagBak = ETagType.Add;                          //备用标记
+                    aSource.Pause = EPause.enable;                              //暂停
+                    aSource.PauseBak = EPause.enable;                           //备用暂停，用于保存备用下载状态
                     aSource.Reason = string.Empty;
                     // DateTime.Now gives local time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;
@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any exception is logged and swallowed, so the caller gets no error and the
                 // record may be left only partly filled, with the later fields untouched.
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
         #endregion

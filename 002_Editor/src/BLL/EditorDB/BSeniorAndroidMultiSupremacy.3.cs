@@ -29,15 +29,15 @@ namespace Editor.BLL.EditorDB
                     // The new identity is the UUID generated for aKey; ID is reset to 0.
                     aSource.UUID = Factory.GuidFactory.GetGuid(aKey);
                     aSource.ID = 0;
-                    aSource.ConflictsStatus = EConflicts.Normal;
-                    aSource.RepeatStatus = ERepeat.No;
-                    aSource.OnlineStatus = EOnlineStatus.Waiting;
+                    aSource.ConflictsStatus = 0;
+                    aSource.RepeatStatus = 0;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    aSource.Tag = ETagType.Gray;
+                    aSource.Tag = ETagType.Add;
                     // The backup tag and pause start out equal to the current values.
-                    aSource.TagBak = ETagType.Gray;
-                    aSource.Pause = EPause.Normal;
-                    aSource.PauseBak = EPause.Normal;
+                    aSource.TagBak = ETagType.Add;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;
                     aSource.LastUpdateTime = DateTime.Now;
                 }

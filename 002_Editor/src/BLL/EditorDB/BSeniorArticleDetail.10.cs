@@ -38,14 +38,14 @@ public partial class BSeniorArticleDetail
                 aSource.ID = 0L;
                 aSource.ConflictsStatus = 0;
                 aSource.RepeatStatus = 0;
-                aSource.OnlineStatus = EOnlineStatus.ePasted;
+                aSource.OnlineStatus = EOnlineStatus.None;
                 aSource.LocalStatus = string.Empty;
                 // Tag and TagBak get the same value so a RestoreBak straight after adding leaves
                 // the tag unchanged. Pause and PauseBak are paired the same way.
-                aSource.Tag = ETagType.eWaitSupplement;
-                aSource.TagBak = ETagType.eWaitSupplement;
-                aSource.Pause = EPause.eNo;
-                aSource.PauseBak = EPause.eNo;
+                aSource.Tag = ETagType.Add;
+                aSource.TagBak = ETagType.Add;
+                aSource.Pause = EPause.enable;
+                aSource.PauseBak = EPause.enable;
                 aSource.Reason = string.Empty;
                 // Uses local time, not UTC, so comparisons with this stamp must also use local
                 // time.

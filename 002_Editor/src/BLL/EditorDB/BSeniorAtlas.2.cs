@@ -248,19 +248,19 @@ namespace Editor.BLL.EditorDB
                 aSource.UUID = GuidFactory.GetGuid(aKey);
                 aSource.ID = 0;
             
-                aSource.ConflictsStatus = (EConflictsStatus)EConflictsStatus.Normal;
-                aSource.RepeatStatus = (ERepeatStatus)ERepeatStatus.Normal;
+                aSource.ConflictsStatus = 0;
+                aSource.RepeatStatus = 0;
                 // Add marks the entry as newly created, while the conflict and repeat states start
                 // as Normal.
-                aSource.OnlineStatus = (EOnlineStatus)EOnlineStatus.Add;
+                aSource.OnlineStatus = EOnlineStatus.None;
                 aSource.LocalStatus = string.Empty;
                 // Tag and its Bak copy start out equal, as do Pause and PauseBak below. An entry
                 // therefore begins with each current value matching its backup.
-                aSource.Tag = (ETagType)(ETagType.MasterAtlas);
-                aSource.TagBak = (ETagType)(ETagType.MasterAtlas);
+                aSource.Tag = ETagType.Add;
+                aSource.TagBak = ETagType.Add;
                 
-                aSource.Pause = (EPause)EPause.False;
-                aSource.PauseBak = (EPause)EPause.False;
+                aSource.Pause = EPause.enable;
+                aSource.PauseBak = EPause.enable;
 
                 aSource.Reason = string.Empty;
                 // This is local time from DateTime.Now, not UTC.

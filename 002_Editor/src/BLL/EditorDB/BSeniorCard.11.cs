@@ -43,28 +43,28 @@ namespace Editor.BLL.EditorDB
                 //SELECT 字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                     new SqlColumn(){ ColumnName = JW_SeniorCard.JW_SeniorCardStrings.SeniorUUID, TableName=JW_SeniorCard.TableName},
-                     new SqlColumn(){ ColumnName = JW_SeniorCard.JW_SeniorCardStrings.GroupUUID, TableName=JW_SeniorCard.TableName} ,
-                     new SqlColumn(){ ColumnName = JW_SeniorCard.JW_SeniorCardStrings.TargetUrl, TableName=JW_SeniorCard.TableName} ,
-                     new SqlColumn(){ ColumnName = JW_SeniorCard.JW_SeniorCardStrings.ProUrl1, TableName=JW_SeniorCard.TableName} ,
-                     new SqlColumn(){ ColumnName = JW_SeniorCard.JW_SeniorCardStrings.ProUrl2, TableName=JW_SeniorCard.TableName} ,
-                     new SqlColumn(){ ColumnName = JW_SeniorCard.JW_SeniorCardStrings.Tag, TableName=JW_SeniorCard.TableName} ,
+                     new SqlColumn(){ ColumnName = JW_SeniorCard._ConstsSeniorCard.UUID, TableName=JW_SeniorCard.TableName},
+                     new SqlColumn(){ ColumnName = JW_SeniorCard._ConstsSeniorCard.GroupUUID, TableName=JW_SeniorCard.TableName} ,
+                     new SqlColumn(){ ColumnName = JW_SeniorCard._ConstsSeniorCard.TargetUrl, TableName=JW_SeniorCard.TableName} ,
+                     new SqlColumn(){ ColumnName = JW_SeniorCard._ConstsSeniorCard.ProUrl1, TableName=JW_SeniorCard.TableName} ,
+                     new SqlColumn(){ ColumnName = JW_SeniorCard._ConstsSeniorCard.ProUrl2, TableName=JW_SeniorCard.TableName} ,
+                     new SqlColumn(){ ColumnName = JW_SeniorCard._ConstsSeniorCard.Tag, TableName=JW_SeniorCard.TableName} ,
                 };
 
                 //UPDATE字段
                 string[] _UpdateColumns = new string[] {
-                    JW_SeniorCard.JW_SeniorCardStrings.TargetUrl,
-                    JW_SeniorCard.JW_SeniorCardStrings.ProUrl1,
-                    JW_SeniorCard.JW_SeniorCardStrings.ProUrl2,
-                    JW_SeniorCard.JW_SeniorCardStrings.GroupUUID,
-                    JW_SeniorCard.JW_SeniorCardStrings.Tag,
-                    JW_SeniorCard.JW_SeniorCardStrings.LastUpdateTime,
+                    JW_SeniorCard._ConstsSeniorCard.TargetUrl,
+                    JW_SeniorCard._ConstsSeniorCard.ProUrl1,
+                    JW_SeniorCard._ConstsSeniorCard.ProUrl2,
+                    JW_SeniorCard._ConstsSeniorCard.GroupUUID,
+                    JW_SeniorCard._ConstsSeniorCard.Tag,
+                    JW_SeniorCard._ConstsSeniorCard.LastUpdateTime,
                     };
 
                 List<string> _Fileds = new List<string> {
-                    JW_SeniorCard.JW_SeniorCardStrings.TargetUrl,
-                    JW_SeniorCard.JW_SeniorCardStrings.ProUrl1,
-                    JW_SeniorCard.JW_SeniorCardStrings.ProUrl2};
+                    JW_SeniorCard._ConstsSeniorCard.TargetUrl,
+                    JW_SeniorCard._ConstsSeniorCard.ProUrl1,
+                    JW_SeniorCard._ConstsSeniorCard.ProUrl2};
 
                 // One timestamp is taken for the whole run, so every card updated in this pass
                 // gets the same LastUpdateTime.
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
                                 _item.LastUpdateTime = now;
 
                                 //将值输入到 Paramater
-                                _SeniorCard.SetParameter(_Update, JW_SeniorCard.JW_SeniorCardStrings.SeniorUUID, _item.UUID);
+                                _SeniorCard.SetParameter(_Update, JW_SeniorCard._ConstsSeniorCard.UUID, _item.UUID);
                                 // The UUID is set separately because it is the row key and is not
                                 // among the update columns.
                                 _SeniorCard.SetParameter(_Update, _item, _UpdateColumns);
@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
                                     // The default-tag update runs after the main update so it sees
                                     // the newly written row; it is skipped when IgnoreTagCheck is
                                     // non-zero.
-                                    _SeniorCard.SetParameter(defaultTag, JW_SeniorCard.JW_SeniorCardStrings.SeniorUUID, _item.UUID);
+                                    _SeniorCard.SetParameter(defaultTag, JW_SeniorCard._ConstsSeniorCard.UUID, _item.UUID);
                                     _SeniorCard.ExecuteNonQuery(defaultTag);
                                 }
 

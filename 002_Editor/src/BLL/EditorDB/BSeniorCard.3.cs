@@ -42,17 +42,17 @@ namespace Editor.BLL.EditorDB
                 aSource.ConflictsStatus = 0;
                 aSource.RepeatStatus = 0;
                 // The card is marked as not uploaded, whatever its previous online state was.
-                aSource.OnlineStatus = EOnlineStatus.NoUpload;
+                aSource.OnlineStatus = EOnlineStatus.None;
                 // LocalStatus is set to an empty string rather than null, as Reason is below.
                 aSource.LocalStatus = string.Empty;
                 // Tag and its backup are set to the same value, so the new card starts with no
                 // difference between the current and backup values.
-                aSource.Tag = ETagType.LocalAdd;
-                aSource.TagBak = ETagType.LocalAdd;
-                // Pause and PauseBak are both set to RecoveryDisplay, so the card starts shown and
+                aSource.Tag = ETagType.Add;
+                aSource.TagBak = ETagType.Add;
+                // Pause and PauseBak are both set to enable, so the card starts shown and
                 // matching its backup.
-                aSource.Pause = EPause.RecoveryDisplay;
-                aSource.PauseBak = EPause.RecoveryDisplay;
+                aSource.Pause = EPause.enable;
+                aSource.PauseBak = EPause.enable;
                 aSource.Reason = string.Empty;
                 // The timestamp uses local time from DateTime.Now, not UTC.
                 aSource.LastUpdateTime = DateTime.Now;
