@@ -269,6 +269,116 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetWhere(JW_SeniorArticleDetail.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
+    
+
+        #region 表命令 (standard commands that no first-commit piece of DSeniorArticleDetail holds)
+        private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Title", "TitleBak", "ShowUrl", "ShowUrlBak", "TargetUrl", "TargetUrlBak", "DescText", "DescTextBak", "Article1Title", "Article1TitleBak", "Article1Text", "Article1TextBak", "Article1Url", "Article1UrlBak", "Article1Pic", "Article1PicBak", "Article2Title", "Article2TitleBak", "Article2Text", "Article2TextBak", "Article2Url", "Article2UrlBak", "Article2Pic", "Article2PicBak", "Pause", "PauseBak", "Repeat", "RepeatBak", "Reason", "LastUpdateTime" };
+        private static readonly string[] mTableEditColumns = { "Title", "ShowUrl", "TargetUrl", "DescText", "Article1Title", "Article1Text", "Article1Url", "Article1Pic", "Article2Title", "Article2Text", "Article2Url", "Article2Pic", "Pause", "Repeat" };
+
+        private static DbCommand TableCommand(DbConnection aConn, string aText, List<SQLiteParameter> aPars)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = aText;
+            if (aPars != null)
+            {
+                oRst.Parameters.AddRange(aPars.ToArray());
+            }
+            return oRst;
+        }
+
+        private static string TableQ(string aColumn)
+        {
+            return SqlClauseBuilder.QuoteIdentifier(aColumn);
+        }
+
+        /// <summary>
+        /// A row counts as unchanged when every edited column equals its backup.
+        /// </summary>
+        private static string TableUnchangedCondition()
+        {
+            return mTableEditColumns.Length == 0 ? "1=1" : string.Join(" AND ", mTableEditColumns.Select(c => TableQ(c) + " IS " + TableQ(c + "Bak")));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
+        {
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            List<long> lIndexs = aIndexs ?? new List<long>();
+            for (int i = 0; i < lIndexs.Count; i++)
+            {
+                oPars.Add(new SQLiteParameter { ParameterName = "UUID_" + i, Value = lIndexs[i] });
+            }
+            string inList = lIndexs.Count == 0 ? "NULL" : string.Join(",", oPars.Select(p => "@" + p.ParameterName));
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            oPars.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update });
+            return TableCommand(aConn, "UPDATE " + JW_SeniorArticleDetail.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + inList + ") AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";", oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aIndex)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorArticleDetail.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "UUID", Value = aIndex },
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update },
+                });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("UPDATE " + JW_SeniorArticleDetail.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak"))) + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorArticleDetail.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak"))) + " WHERE UUID=@UUID;",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UUID", Value = aUuid },
+                });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            var fixedValues = new Dictionary<string, string>
+            {
+                { "UUID", "@UUID" }, { "ID", "0" }, { "PlanUUID", "@PlanUUID" }, { "PlanID", "@PlanID" },
+                { "GroupUUID", "@GroupUUID" }, { "GroupID", "@GroupID" }, { "Tag", "@AddTag" },
+            };
+            string text = "INSERT INTO " + JW_SeniorArticleDetail.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") SELECT "
+                + string.Join(",", mTableColumns.Select(c => fixedValues.ContainsKey(c) ? fixedValues[c] : TableQ(c)))
+                + " FROM " + JW_SeniorArticleDetail.TableName + " WHERE UUID=@SUUID;";
+            return TableCommand(aConn, text, new List<SQLiteParameter>
+            {
+                new SQLiteParameter { ParameterName = "UUID", Value = aUUID },
+                new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID },
+                new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID },
+                new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID },
+                new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID },
+                new SQLiteParameter { ParameterName = "AddTag", Value = (short)Editor.Domain.CommEnum.ETagType.Add },
+                new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID },
+            });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
+        }
+        #endregion
     }
 }
 

@@ -222,6 +222,113 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetWhere(JW_SeniorAtlas.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
+    
+
+        #region 表命令 (standard commands that no first-commit piece of DSeniorAtlas holds)
+        private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Title", "TitleBak", "DescText", "DescTextBak", "ShowUrl", "ShowUrlBak", "TargetUrl", "TargetUrlBak", "PicImg1", "PicImg1Bak", "PicImg2", "PicImg2Bak", "PicImg3", "PicImg3Bak", "Pause", "PauseBak", "Repeat", "RepeatBak", "Reason", "PhoneLibRelationsBak", "PhoneLibRelations", "AppLibRelationsBak", "AppLibRelations", "ImageLibRelationsBak", "ImageLibRelations", "LastUpdateTime" };
+        private static readonly string[] mTableEditColumns = { "Title", "DescText", "ShowUrl", "TargetUrl", "PicImg1", "PicImg2", "PicImg3", "Pause", "Repeat", "PhoneLibRelations", "AppLibRelations", "ImageLibRelations" };
+
+        private static DbCommand TableCommand(DbConnection aConn, string aText, List<SQLiteParameter> aPars)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = aText;
+            if (aPars != null)
+            {
+                oRst.Parameters.AddRange(aPars.ToArray());
+            }
+            return oRst;
+        }
+
+        private static string TableQ(string aColumn)
+        {
+            return SqlClauseBuilder.QuoteIdentifier(aColumn);
+        }
+
+        /// <summary>
+        /// A row counts as unchanged when every edited column equals its backup.
+        /// </summary>
+        private static string TableUnchangedCondition()
+        {
+            return mTableEditColumns.Length == 0 ? "1=1" : string.Join(" AND ", mTableEditColumns.Select(c => TableQ(c) + " IS " + TableQ(c + "Bak")));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("DELETE FROM " + JW_SeniorAtlas.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, long aUuid)
+        {
+            return TableCommand(aConn, "DELETE FROM " + JW_SeniorAtlas.TableName + " WHERE UUID=@UUID;",
+                new List<SQLiteParameter> { new SQLiteParameter { ParameterName = "UUID", Value = aUuid } });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aIndex)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorAtlas.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "UUID", Value = aIndex },
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update },
+                });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("UPDATE " + JW_SeniorAtlas.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak"))) + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorAtlas.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak"))) + " WHERE UUID=@UUID;",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UUID", Value = aUuid },
+                });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            var fixedValues = new Dictionary<string, string>
+            {
+                { "UUID", "@UUID" }, { "ID", "0" }, { "PlanUUID", "@PlanUUID" }, { "PlanID", "@PlanID" },
+                { "GroupUUID", "@GroupUUID" }, { "GroupID", "@GroupID" }, { "Tag", "@AddTag" },
+            };
+            string text = "INSERT INTO " + JW_SeniorAtlas.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") SELECT "
+                + string.Join(",", mTableColumns.Select(c => fixedValues.ContainsKey(c) ? fixedValues[c] : TableQ(c)))
+                + " FROM " + JW_SeniorAtlas.TableName + " WHERE UUID=@SUUID;";
+            return TableCommand(aConn, text, new List<SQLiteParameter>
+            {
+                new SQLiteParameter { ParameterName = "UUID", Value = aUUID },
+                new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID },
+                new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID },
+                new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID },
+                new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID },
+                new SQLiteParameter { ParameterName = "AddTag", Value = (short)Editor.Domain.CommEnum.ETagType.Add },
+                new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID },
+            });
+        }
+        #endregion
     }
 }
 

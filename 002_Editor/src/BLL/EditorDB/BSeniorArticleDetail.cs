@@ -787,7 +787,7 @@ namespace Editor.BLL.EditorDB
                     return ValidResultList;
                 }
                 // Deleted records are not validated, because they will not be saved as content.
-                if (aItem == null || aItem.Tag == Domain.CommEnum.ETagType.Del)
+                if (aItem == null || aItem.Tag == Domain.CommEnum.ETagType.Delete)
                 {
                     return ValidResultList;
                 }

@@ -176,12 +176,12 @@ namespace Editor.BLL.EditorDB
                     // test the UUID column.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere aSqlWhere = _Interface.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorAtlas.UUID, aIndexs[0]);
+                        SqlWhere aSqlWhere = _Interface.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aIndexs[0]);
                         aWheres.Add(aSqlWhere);
                     }
                     else
                     {
-                        SqlWhere aSqlWhere = _Interface.GetWhereContain(ESqlConnectionSign.NONE, JW_SeniorAtlas.UUID, aIndexs);
+                        SqlWhere aSqlWhere = _Interface.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aIndexs);
                         aWheres.Add(aSqlWhere);
                     }
                 }
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 //构造条件
-                SqlWhere aSqlWhere = _Interface.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorAtlas.UUID, aIndex);
+                SqlWhere aSqlWhere = _Interface.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aIndex);
                 aWheres.Add(aSqlWhere);
                 var _Comm = _Interface.GetUpdateCommand(aConn, aWheres, aValueColumn);
                 // aValue may be null, as the summary allows. It is passed to SetParameter as
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 //构造条件
-                SqlWhere aSqlWhere = _Interface.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorAtlas.UUID, aUUID);
+                SqlWhere aSqlWhere = _Interface.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aUUID);
                 aWheres.Add(aSqlWhere);
                 List<MSeniorAtlas> aModels = new List<MSeniorAtlas>();
                 var _Comm = _Interface.GetSelectCommand(aConn, aWheres, null, null, aColumns);
