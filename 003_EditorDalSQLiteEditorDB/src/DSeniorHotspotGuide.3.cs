@@ -63,9 +63,9 @@ namespace Editor.DalSQLite.EditorDB
             xSql.Append(" FROM " + JW_SeniorHotspotGuide.TableName + " ");
             // The helpers append WHERE, then ORDER BY, then GROUP BY text to the same builder, in
             // that order. The WHERE helper also fills xParamList with the condition values.
-            Editor.DalSQLite.BaseTool.GetCommandWhereString(xSql, aWhere, xParamList);
-            Editor.DalSQLite.BaseTool.GetCommandOrderByString(xSql, aSorts);
-            Editor.DalSQLite.BaseTool.GetCommandGroupByString(xSql, aGroups);
+            Sql.SqlClauseBuilder.AppendWhere(xSql, aWhere, xParamList);
+            Sql.SqlClauseBuilder.AppendOrderBy(xSql, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(xSql, aGroups);
             xSql.Append(";");
             DbCommand xCmd = new SQLiteCommand();
             xCmd.Connection = aConn;
@@ -112,7 +112,7 @@ namespace Editor.DalSQLite.EditorDB
             xSql.Remove(xSql.Length - 1, 1);
             // Only the WHERE parameters are collected here; the SET values are left for the caller
             // to add to the command.
-            Editor.DalSQLite.BaseTool.GetCommandWhereString(xSql, aWhere, xParamList);
+            Sql.SqlClauseBuilder.AppendWhere(xSql, aWhere, xParamList);
             xSql.Append(";");
             DbCommand xCmd = new SQLiteCommand();
             xCmd.Connection = aConn;
@@ -216,7 +216,7 @@ namespace Editor.DalSQLite.EditorDB
             // The list of assignments ends with a trailing comma, so the last character is dropped
             // here; the WHERE text added next must follow the final assignment directly.
             xSql.Remove(xSql.Length - 1, 1);
-            Editor.DalSQLite.BaseTool.GetCommandWhereString(xSql, aWhere, xParamList);
+            Sql.SqlClauseBuilder.AppendWhere(xSql, aWhere, xParamList);
             xSql.Append(";");
             // Restoring sets FDelete and FDifference to 0, clears FDifferenceNote to an empty
             // string and stamps Fmodifytime with the current time. Parameter names come from the

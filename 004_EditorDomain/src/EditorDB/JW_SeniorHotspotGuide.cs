@@ -1772,5 +1772,12 @@ namespace Editor.Domain.EditorDB
             return _lastUpdateTime;
         }
         #endregion
+
+        // 参数名（DSeniorHotspotGuide 的更新、恢复命令使用）
+        public const string FN_uuid = "@uuid";
+        public const string FN_FDelete = "@FDelete";
+        public const string FN_FDifference = "@FDifference";
+        public const string FN_FDifferenceNote = "@FDifferenceNote";
+        public const string FN_Fmodifytime = "@Fmodifytime";
     }
 }

@@ -27,5 +27,10 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns);
+        DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);
+        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
     }
 }

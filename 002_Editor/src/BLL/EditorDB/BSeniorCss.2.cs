@@ -23,14 +23,14 @@ namespace Editor.BLL.EditorDB
                     aSource.UUID = GuidFactory.GetGuid(aKey);
                     // Zero is written over any ID the object already carried.
                     aSource.ID = 0L;
-                    aSource.ConflictsStatus = EConflictsStatus.NoConflict;
-                    aSource.RepeatStatus = ERepeatStatus.NoRepeat;
-                    aSource.OnlineStatus = EOnlineStatus.NotPublish;
+                    aSource.ConflictsStatus = (int)EConflictsStatus.Default;
+                    aSource.RepeatStatus = (int)ERepeatStatus.Default;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak are set together so that a RestoreBak on a new creative keeps
-                    // the SeniorCss tag.
-                    aSource.Tag = ETagType.SeniorCss;
-                    aSource.TagBak = ETagType.SeniorCss;
+                    // the Default tag.
+                    aSource.Tag = ETagType.Default;
+                    aSource.TagBak = ETagType.Default;
                     aSource.Reason = string.Empty;
                     // Uses local time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;

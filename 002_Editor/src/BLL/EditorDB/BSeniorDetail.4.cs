@@ -30,12 +30,12 @@ namespace Editor.BLL.EditorDB
                     // the whole list.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aIndexs[0]);//加入Where条件
+                        SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.None, "UUID", aIndexs[0]);//加入Where条件
                         aWheres.Add(aWhere);
                     }
                     else
                     {
-                        SqlWhere aWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.eNull, "UUID", aIndexs);//加入Where条件
+                        SqlWhere aWhere = iSeniorDetail.GetWhereContain(ESqlConnectionSign.None, "UUID", aIndexs);//加入Where条件
                         aWheres.Add(aWhere);
                     }
                 }
@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aIndex);//加入Where条件
+                SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.None, "UUID", aIndex);//加入Where条件
                 aWheres.Add(aWhere);
 
                 DbCommand aComm = iSeniorDetail.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
 
-                SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.eNull, "UUID", aUUID);
+                SqlWhere aWhere = iSeniorDetail.GetWhereEqual(ESqlConnectionSign.None, "UUID", aUUID);
                 aWheres.Add(aWhere);
 
                 List<MSeniorDetail> aModels = new List<MSeniorDetail>();

@@ -33,14 +33,14 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0L;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    // A new record starts in the EditSuccess online state with no local status, no
+                    // A new record starts in the None online state with no local status, no
                     // conflict or repeat flags, and no reason text.
-                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.EditSuccess;
+                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    // Tag and TagBak both start as Skip, so a new record's tag does not read as
+                    // Tag and TagBak both start as Default, so a new record's tag does not read as
                     // changed when the two are compared.
-                    aSource.Tag = Domain.CommEnum.ETagType.Skip;
-                    aSource.TagBak = Domain.CommEnum.ETagType.Skip;
+                    aSource.Tag = Domain.CommEnum.ETagType.Default;
+                    aSource.TagBak = Domain.CommEnum.ETagType.Default;
                     aSource.Reason = string.Empty;
                     // This uses local time, not UTC, so the stamp depends on the machine's time
                     // zone.

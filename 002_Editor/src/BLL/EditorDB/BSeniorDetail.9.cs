@@ -22,6 +22,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         private sealed partial class UpdateColumnFilter
         {
+            private readonly List<string> _UpdateColumn = new List<string>();
             /// <summary>
             /// Matches on ColumnName alone, so entries for columns outside _UpdateColumn are never
             /// treated as updates.

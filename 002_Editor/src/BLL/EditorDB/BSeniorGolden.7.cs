@@ -26,10 +26,10 @@ namespace Editor.BLL.EditorDB
 					aSource.ID = 0L;
 					aSource.ConflictsStatus = 0;
 					aSource.RepeatStatus = 0;
-					aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.ONLINESTATUS_605;
+					aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
 					aSource.LocalStatus = string.Empty;
-					aSource.Tag = Domain.CommEnum.ETagType.ETAGTYPE_1;
-					aSource.TagBak = Domain.CommEnum.ETagType.ETAGTYPE_1;
+					aSource.Tag = Domain.CommEnum.ETagType.Default;
+					aSource.TagBak = Domain.CommEnum.ETagType.Default;
 					aSource.Reason = string.Empty;
 					aSource.LastUpdateTime = DateTime.Now;
 				}

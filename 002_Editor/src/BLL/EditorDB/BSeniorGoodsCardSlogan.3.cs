@@ -19,12 +19,12 @@ namespace Editor.BLL.EditorDB
 					aSource.ID = 0L;
 					aSource.ConflictsStatus = 0;
 					aSource.RepeatStatus = 0;
-					aSource.OnlineStatus = Editor.Domain.CommEnum.EOnlineStatus.本地添加;
+					aSource.OnlineStatus = Editor.Domain.CommEnum.EOnlineStatus.None;
 					aSource.LocalStatus = string.Empty;
-					aSource.Tag = Editor.Domain.CommEnum.ETagType.没选中;
-					aSource.TagBak = Editor.Domain.CommEnum.ETagType.没选中;
-					aSource.Pause = Editor.Domain.CommEnum.EPause.未暂停;
-					aSource.PauseBak = Editor.Domain.CommEnum.EPause.未暂停;
+					aSource.Tag = Editor.Domain.CommEnum.ETagType.Default;
+					aSource.TagBak = Editor.Domain.CommEnum.ETagType.Default;
+					aSource.Pause = Editor.Domain.CommEnum.EPause.enable;
+					aSource.PauseBak = Editor.Domain.CommEnum.EPause.enable;
 					aSource.Reason = string.Empty;
 					aSource.LastUpdateTime = DateTime.Now;
 				}

@@ -163,11 +163,11 @@ namespace Editor.BLL.EditorDB
 					// One key is matched with equality and several with a containment test, so
 					// both shapes narrow the update to the given UUIDs.
 					if (aIndexs.Count == 1) {
-						SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.UUID, aIndexs[0]);
+						SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aIndexs[0]);
 						sWheres.Add(aWhere);
 					}
 					else {
-						SqlWhere aWhere = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.UUID, aIndexs);
+						SqlWhere aWhere = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aIndexs);
 						sWheres.Add(aWhere);
 					}
 				}
@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
 		public static int Update(DbConnection aConn, long aIndex, object aValue, string aValueColumn) {
 			try {
 				List<SqlWhere> sWheres = new List<SqlWhere>();
-				SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.UUID, aIndex);
+				SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aIndex);
 				sWheres.Add(aWhere);
 
 				DbCommand Comm = _Basic.GetUpdateCommand(aConn, sWheres, aValueColumn);
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
 			try {
 				//构建条件
 				List<SqlWhere> sWheres = new List<SqlWhere>();
-				SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan.UUID, aUUID);
+				SqlWhere aWhere = _Basic.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUID);
 				sWheres.Add(aWhere);
 
 				List<MSeniorGoodsCardSlogan> aLstM = new List<MSeniorGoodsCardSlogan>();

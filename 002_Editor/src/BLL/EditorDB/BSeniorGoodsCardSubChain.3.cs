@@ -24,16 +24,16 @@ namespace Editor.BLL.EditorDB
                 {
                     aSource.UUID = GuidFactory.GetGuid(aKey);
                     aSource.ID = 0;
-                    aSource.ConflictsStatus = EConflictsStatus.None;
-                    aSource.RepeatStatus = ERepeatStatus.無重复;
-                    aSource.OnlineStatus = EOnlineStatus.未导入;
+                    aSource.ConflictsStatus = (int)EConflictsStatus.Default;
+                    aSource.RepeatStatus = (int)ERepeatStatus.Default;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    aSource.Tag = ETagType.Nomal;
+                    aSource.Tag = ETagType.Default;
                     // The backup tag and pause values are set to the same values as the current
                     // ones.
-                    aSource.TagBak = ETagType.Nomal;
-                    aSource.Pause = EPause.No;
-                    aSource.PauseBak = EPause.No;
+                    aSource.TagBak = ETagType.Default;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;
                     aSource.LastUpdateTime = DateTime.Now;
                 }

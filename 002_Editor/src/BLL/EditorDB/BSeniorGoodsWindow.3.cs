@@ -32,12 +32,12 @@ namespace Editor.BLL.EditorDB
 					aSource.ID = 0;
 					aSource.ConflictsStatus = 0;//默认无冲突
 					aSource.RepeatStatus = 0;//默认未重复
-					aSource.OnlineStatus = EOnlineStatus.WaitCommit;//默认未上线
+					aSource.OnlineStatus = EOnlineStatus.None;//默认未上线
 					aSource.LocalStatus = string.Empty;//默认空
-					aSource.Tag = ETagType.Using;//TAG是1表示启用中
-					aSource.TagBak = ETagType.Using;//TAGBak是1表示启用中
-					aSource.Pause = EPause.No;//默认不是暂停状态
-					aSource.PauseBak = EPause.No;//默认不是暂停状态
+					aSource.Tag = ETagType.Default;//TAG是1表示启用中
+					aSource.TagBak = ETagType.Default;//TAGBak是1表示启用中
+					aSource.Pause = EPause.enable;//默认不是暂停状态
+					aSource.PauseBak = EPause.enable;//默认不是暂停状态
 					aSource.Reason = string.Empty;//在线状态原因
 					// This is local time, not UTC.
 					aSource.LastUpdateTime = DateTime.Now;

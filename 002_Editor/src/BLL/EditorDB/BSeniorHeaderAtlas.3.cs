@@ -27,14 +27,14 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0L;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = EOnlineStatus.Unpublished;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak, and Pause and PauseBak, get the same values so that the live
                     // field and its backup agree from the start.
-                    aSource.Tag = ETagType.Valid;
-                    aSource.TagBak = ETagType.Valid;
-                    aSource.Pause = EPause.NoPause;
-                    aSource.PauseBak = EPause.NoPause;
+                    aSource.Tag = ETagType.Default;
+                    aSource.TagBak = ETagType.Default;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;
                     // Local clock time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;

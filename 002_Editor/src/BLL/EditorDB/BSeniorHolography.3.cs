@@ -25,15 +25,15 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = EOnlineStatus.Edit;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     // Status and reason text are set to empty strings rather than null.
                     aSource.LocalStatus = "";
-                    aSource.Tag = ETagType.Save;
+                    aSource.Tag = ETagType.Default;
                     // Tag and TagBak start equal, as do Pause and PauseBak, so a newly added
                     // creative does not look as if it already differs from its backup.
-                    aSource.TagBak = ETagType.Save;
-                    aSource.Pause = EPause.No;
-                    aSource.PauseBak = EPause.No;
+                    aSource.TagBak = ETagType.Default;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = "";
                     // Local clock time, not UTC; anything comparing LastUpdateTime across machines
                     // or against server times must allow for that.

@@ -33,13 +33,13 @@ namespace Editor.BLL.EditorDB
                 aSource.ID = CAddDefaultValue.C_Long_Zero;
                 aSource.ConflictsStatus = CAddDefaultValue.C_Enum_Zero_int;
                 aSource.RepeatStatus = CAddDefaultValue.C_Enum_Zero_int;
-                aSource.OnlineStatus = EOnlineStatus.TINGYONG;
+                aSource.OnlineStatus = EOnlineStatus.None;
                 aSource.LocalStatus = CAddDefaultValue.C_Str_Empty;
-                aSource.Tag = ETagType.SPACE;
+                aSource.Tag = ETagType.Default;
                 // Copied after Tag is set, so the backup starts equal to the new tag; placed
                 // earlier, it would keep the old value.
                 aSource.TagBak = aSource.Tag;
-                aSource.Pause = EPause.False;
+                aSource.Pause = EPause.enable;
                 // Same ordering as TagBak: the backup takes the pause value just assigned.
                 aSource.PauseBak = aSource.Pause;
                 aSource.Reason = CAddDefaultValue.C_Str_Empty;

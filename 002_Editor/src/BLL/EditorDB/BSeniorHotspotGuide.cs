@@ -124,12 +124,12 @@ namespace Editor.BLL.EditorDB
                     // instead of many equalities.
                     if (aIndexs.Count == 1)
                     {
-                        var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndexs[0]);
+                        var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aIndexs[0]);
                         wheres.Add(equal);
                     }
                     else
                     {
-                        var contain = IDB.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndexs);
+                        var contain = IDB.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aIndexs);
                         wheres.Add(contain);
                     }
                 }
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MSeniorHotspotGuide.FieldType.UUID.ToString(), aIndex);
+                var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aIndex);
                 wheres.Add(equal);
                 DbCommand comm = IDB.GetUpdateCommand(aConn, wheres, new string[] { aValueColumn });
                 IDB.SetParameter(comm, aValueColumn, aValue);
@@ -163,7 +163,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, MSeniorHotspotGuide.FieldType.UUID.ToString(), aUUID);
+                var equal = IDB.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aUUID);
                 wheres.Add(equal);
                 List<MSeniorHotspotGuide> list = new List<MSeniorHotspotGuide>();
                 DbCommand comm = IDB.GetSelectCommand(aConn, wheres, null, null, aColumns);
@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 // A single COUNT column is selected, and its scalar is converted to int.
-                DbCommand comm = IDB.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = SqlFunction.COUNT.ToString() });
+                DbCommand comm = IDB.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "COUNT(*)" });
                 return MyConvert.ToInt(IDB.ExecuteScalar(comm));
             }
             catch (Exception ex) { LogContext.GetLogger().Print.Error(ex); return 0; }
