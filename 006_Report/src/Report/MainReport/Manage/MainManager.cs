@@ -13,6 +13,7 @@ using Report.Bll.UpdateDB;
 using Report.ExControls.Windows;
 using Report.Model.Common;
 using Editor.Domain.Common;
+using InvokeHelper = Report.Model.Common.InvokeHelper;
 using Report.Model.CommEnum;
 using System.Threading;
 using Report.Model.Database.AccountDB;

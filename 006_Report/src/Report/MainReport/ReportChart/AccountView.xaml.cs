@@ -7,6 +7,7 @@ using Report.MainReport.ReportChart;
 using Report.Model;
 using Report.Model.Common;
 using Editor.Domain.Common;
+using InvokeHelper = Report.Model.Common.InvokeHelper;
 using Report.Model.Config;
 using Report.Model.Log;
 using Report.Model.Report;

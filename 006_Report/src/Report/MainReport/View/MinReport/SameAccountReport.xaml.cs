@@ -9,6 +9,7 @@ using Report.Model.CommEnum;
 using Editor.Domain.CommEnum;
 using Report.Model.Common;
 using Editor.Domain.Common;
+using InvokeHelper = Report.Model.Common.InvokeHelper;
 using Report.Model.CommonEnum;
 using Report.Model.Config;
 using Report.Model.ReportDB;
