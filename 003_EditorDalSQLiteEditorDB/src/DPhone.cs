@@ -334,7 +334,8 @@ namespace Editor.DalSQLite.EditorDB
 
         /// <summary>
         /// 全部查询: the union query with the phone's report figures summed over the dates (and the
-        /// device type unless All), returned under the JW_ReportPhone names; no report row gives 0.
+        /// device type unless All), returned under the JW_ReportPhone names, the click rate scaled
+        /// by MyTools.CtrMultiples as the exports read it; no report row gives 0.
         /// </summary>
         public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, Editor.Domain.CommEnum.EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
@@ -373,7 +374,7 @@ namespace Editor.DalSQLite.EditorDB
                 sbCmd.Append(",IFNULL(R.S_Click,0) AS " + JW_ReportPhone.RClick);
                 sbCmd.Append(",IFNULL(R.S_Cost,0) AS " + JW_ReportPhone.RCost);
                 sbCmd.Append(",CASE WHEN IFNULL(R.S_Click,0)>0 THEN R.S_Cost*1.0/R.S_Click ELSE 0 END AS " + JW_ReportPhone.RCpc);
-                sbCmd.Append(",CASE WHEN IFNULL(R.S_Impression,0)>0 THEN R.S_Click*1.0/R.S_Impression ELSE 0 END AS " + JW_ReportPhone.RCtr);
+                sbCmd.Append(",CASE WHEN IFNULL(R.S_Impression,0)>0 THEN R.S_Click*" + MyTools.CtrMultiples + ".0/R.S_Impression ELSE 0 END AS " + JW_ReportPhone.RCtr);
             }
             sbCmd.Append(" FROM " + JW_Phone.TableName);
             sbCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " ON " + JW_Phone.TableName + ".PlanUUID=" + JW_Plan.TableName + ".UUID");
