@@ -16,6 +16,8 @@ namespace Editor.BLL.ImportExport.Export
 
         public static readonly List<string> Phone_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
 
+        public static readonly List<string> Report_Basic = new List<string> { "Impression", "Click", "Cost" };
+
         public static readonly List<string> Report_Full = new List<string> { "Impression", "Click", "Cost", "Cpc", "Ctr" };
     }
 }

@@ -112,8 +112,8 @@ namespace Editor.BLL.ImportExport.Export
                 List<SqlColumn> _PhoneSelectColumn = new List<SqlColumn>();
                 // UUID and PhoneGroupID are always selected, even though they are not export
                 // columns.
-                _PhoneSelectColumn.Add(new SqlColumn() { ColumnName = Editor.Domain.EditorDB.JW_Phone.Field_UUID, TableName = Editor.Domain.EditorDB.JW_Phone.TableName });
-                _PhoneSelectColumn.Add(new SqlColumn() { ColumnName = Editor.Domain.EditorDB.JW_Phone.Field_PhoneGroupID, TableName = Editor.Domain.EditorDB.JW_Phone.TableName });
+                _PhoneSelectColumn.Add(new SqlColumn() { ColumnName = MPhone.EqualsField.UUID, TableName = Editor.Domain.EditorDB.JW_Phone.TableName });
+                _PhoneSelectColumn.Add(new SqlColumn() { ColumnName = MPhone.EqualsField.GroupID, TableName = Editor.Domain.EditorDB.JW_Phone.TableName });
                 foreach (string aCol in PhoneColumn)
                 {
                     // Number and Agent are not selected as entry table columns. They are read from
@@ -135,7 +135,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> _ListWhere = new List<SqlWhere>();
-                        SqlWhere _CondWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_Phone.Field_UUID, aItem);
+                        SqlWhere _CondWhere = DalFactory.EditorDB.Phone.GetWhereContain(ESqlConnectionSign.And, MPhone.EqualsField.UUID, aItem);
                         _ListWhere.Add(_CondWhere);
                         DbCommand _Cmd = null;
                         if (_ExportSelectModel.ReportFilter.IsShowReport)
@@ -239,12 +239,12 @@ namespace Editor.BLL.ImportExport.Export
                         // batch. Each write replaces it with all the text built so far.
                         InvokeHelper.Invoke(Application.Current, () =>
                         {
-                            Tools.MyClipboard.SetDataObject(_ExportSB.ToString());
+                            MyClipboard.SetDataObject(_ExportSB.ToString());
                         });
                     }
                     catch (Exception ex)
                     {
-                        ILog _Log = LogContext.GetLogger().Print;
+                        var _Log = LogContext.GetLogger().Print;
                         _Log.Error(ex);
                     }
                 }
@@ -253,7 +253,7 @@ namespace Editor.BLL.ImportExport.Export
             }
             catch (Exception ex)
             {
-                ILog _Log = LogContext.GetLogger().Print;
+                var _Log = LogContext.GetLogger().Print;
                 _Log.Error(ex);
                 return false;
             }
@@ -305,7 +305,7 @@ namespace Editor.BLL.ImportExport.Export
             catch (Exception ex)
             {
                 // Any failure while formatting gives null for the whole row.
-                ILog _Log = LogContext.GetLogger().Print;
+                var _Log = LogContext.GetLogger().Print;
                 _Log.Error(ex);
                 return null;
             }
