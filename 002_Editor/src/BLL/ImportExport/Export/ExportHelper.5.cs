@@ -184,7 +184,7 @@ namespace Editor.BLL.ImportExport.Export
                         re = aData.Num;
                         break;
                     case "LastUpdateTime":
-                        re = aData.LastUpdateTime.ToString("F2");
+                        re = aData.LastUpdateTime.ToString("yyyy-MM-dd HH:mm:ss");
                         break;
                     case "PPlanOnlineStatus":
                         re = EnumExtensions.GetAttachBinderData(aData.PPlanOnlineStatus);
@@ -301,6 +301,13 @@ namespace Editor.BLL.ImportExport.Export
                 return null;
             }
         }
+
+        /// <summary>
+        /// Grid column to export column: a grid column listed here is exported under the mapped
+        /// name and is not selected from the table. The first commit names no pair, so it starts
+        /// empty.
+        /// </summary>
+        public static Dictionary<string, string> ConvertColumn = new Dictionary<string, string>();
     }
 
 }
