@@ -41,5 +41,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetCopyCommand(DbConnection aConn, Int64 aSUUID, Int64 aPlanUUID, Int64 aPlanID, Int64 aGroupUUID, Int64 aGroupID, Int64 aUUID);
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
         DbCommand GetDeleteCommand(DbConnection aConn, Int64 aUuid);
+        DbCommand GetReplaceCommand(DbConnection aConn);
     }
 }

@@ -64,23 +64,22 @@ namespace Editor.BLL.EditorDB
 
                 switch (_State.aData.ROpt)
                 {
-                    // Enum names are inverted against their effect: this case turns IgnoreCase
-                    // off, so matching is case-sensitive; the default and whole-word cases stay
-                    // case-insensitive.
-                    case EWordReplaceOpt.大小写不敏感:
+                    // This case turns IgnoreCase off, so matching is case-sensitive; the default
+                    // and whole-word cases stay case-insensitive.
+                    case EWordReplaceOpt.Normal:
                         option = RegexOptions.None;
                         break;
-                    case EWordReplaceOpt.全字匹配:
+                    case EWordReplaceOpt.FullWord:
                         // \b anchors need a word character at each end of the pattern; a find
                         // string starting or ending in punctuation or a space may then match
                         // nowhere.
                         reg = @"\b" + reg + @"\b";
                         break;
-                    case EWordReplaceOpt.全字匹配且大小写敏感:
+                    case EWordReplaceOpt.NVFullWord:
                         option = RegexOptions.None;
                         reg = @"\b" + reg + @"\b";
                         break;
-                    case EWordReplaceOpt.正则表达式:
+                    case EWordReplaceOpt.IgnoreCase:
                         option = RegexOptions.IgnoreCase;
                         break;
                 }
