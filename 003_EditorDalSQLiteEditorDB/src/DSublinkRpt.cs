@@ -72,7 +72,7 @@ namespace Editor.DalSQLite.EditorDB
 			var lstParams = new List<SQLiteParameter>();
 
 			comm.Append(@" WHERE");
-			comm.Append(@" ID=@_ID");
+			comm.Append(@" ID=@ID");
 			comm.Append(";");
 			lstParams.Add(new SQLiteParameter { ParameterName = @"ID", Value = aUuid });
 
@@ -106,15 +106,15 @@ namespace Editor.DalSQLite.EditorDB
 			comm.Append(@", DeviceType");
 			comm.Append(@", LastUpdateTime");
 			comm.Append(@") VALUES(");
-			comm.Append(@"@_ID");
-			comm.Append(@", @_Click");
-			comm.Append(@", @_Cost");
-			comm.Append(@", @_Impression");
-			comm.Append(@", @_Cpc");
-			comm.Append(@", @_Ctr");
-			comm.Append(@", @_ReportDate");
-			comm.Append(@", @_DeviceType");
-			comm.Append(@", @_LastUpdateTime");
+			comm.Append(@"@ID");
+			comm.Append(@", @Click");
+			comm.Append(@", @Cost");
+			comm.Append(@", @Impression");
+			comm.Append(@", @Cpc");
+			comm.Append(@", @Ctr");
+			comm.Append(@", @ReportDate");
+			comm.Append(@", @DeviceType");
+			comm.Append(@", @LastUpdateTime");
 			comm.Append(@");");
 
 			var oComm = new SQLiteCommand();
@@ -146,15 +146,15 @@ namespace Editor.DalSQLite.EditorDB
 			comm.Append(@", DeviceType");
 			comm.Append(@", LastUpdateTime");
 			comm.Append(@") VALUES(");
-			comm.Append(@"@_ID");
-			comm.Append(@", @_Click");
-			comm.Append(@", @_Cost");
-			comm.Append(@", @_Impression");
-			comm.Append(@", @_Cpc");
-			comm.Append(@", @_Ctr");
-			comm.Append(@", @_ReportDate");
-			comm.Append(@", @_DeviceType");
-			comm.Append(@", @_LastUpdateTime");
+			comm.Append(@"@ID");
+			comm.Append(@", @Click");
+			comm.Append(@", @Cost");
+			comm.Append(@", @Impression");
+			comm.Append(@", @Cpc");
+			comm.Append(@", @Ctr");
+			comm.Append(@", @ReportDate");
+			comm.Append(@", @DeviceType");
+			comm.Append(@", @LastUpdateTime");
 			comm.Append(@");");
 
 			var oComm = new SQLiteCommand();
@@ -229,7 +229,7 @@ namespace Editor.DalSQLite.EditorDB
 			{
 				// Column names are written into the SQL text as given, and each one expects a
 				// matching parameter set through SetParameter(aComm, aModel, aColumns).
-				comm.Append($@"{sColumn}=@_{sColumn},");
+				comm.Append($@"{sColumn}=@{sColumn},");
 			}
 			comm.Remove(comm.Length - 1, 1);
 
@@ -258,12 +258,12 @@ namespace Editor.DalSQLite.EditorDB
 
 			foreach (string sColumn in aColumns)
 			{
-				comm.Append($@"{sColumn}=@_{sColumn},");
+				comm.Append($@"{sColumn}=@{sColumn},");
 			}
 			comm.Remove(comm.Length - 1, 1);
 
 			comm.Append(@" WHERE");
-			comm.Append(@" ID=@_ID");
+			comm.Append(@" ID=@ID");
 			comm.Append(";");
 			lstParams.Add(new SQLiteParameter { ParameterName = @"ID", Value = aUuid });
 

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The guides report rows in an account database made by DBFileManager, as the report
+    /// The guides and sublink report rows in an account database made by DBFileManager, as the report
     /// download writes them (BGuidesRpt.Replace) and the grid reads one back (GetByIndex).
     /// </summary>
     public class GuidesReportTests : IDisposable
@@ -37,21 +37,29 @@ namespace Tests.EditorDB
         }
 
         [Fact]
-        public void OneGuideOnTwoDaysIsReadBackByItsDay()
+        public void OneItemOnTwoDaysIsReadBackByItsDay()
         {
             var helper = new DBHelper(mKey);
             var first = new DateTime(2020, 7, 27);
             var second = new DateTime(2020, 7, 28);
-            var rows = new List<MGuidesRpt>
+
+            Assert.Equal(2, BGuidesRpt.Replace(helper.Conn, new List<MGuidesRpt>
             {
                 new MGuidesRpt { ID = 5, ReportDate = first, DeviceType = EDeviceType.PC, Click = 3, LastUpdateTime = second },
                 new MGuidesRpt { ID = 5, ReportDate = second, DeviceType = EDeviceType.PC, Click = 8, LastUpdateTime = second },
-            };
-            Assert.Equal(2, BGuidesRpt.Replace(helper.Conn, rows));
-
-            Assert.Equal(8, BGuidesRpt.GetByIndex(helper.Conn, 5, second, EDeviceType.PC).Click);
+            }));
+            MGuidesRpt read = BGuidesRpt.GetByIndex(helper.Conn, 5, second, EDeviceType.PC);
+            Assert.Equal(8, read.Click);
+            Assert.Equal(second, read.LastUpdateTime);
             Assert.Equal(3, BGuidesRpt.GetByIndex(helper.Conn, 5, first, EDeviceType.PC).Click);
             Assert.Null(BGuidesRpt.GetByIndex(helper.Conn, 5, second, EDeviceType.Mobile));
+
+            Assert.Equal(2, BSublinkRpt.Replace(helper.Conn, new List<MSublinkRpt>
+            {
+                new MSublinkRpt { ID = 7, ReportDate = first, DeviceType = EDeviceType.PC, Click = 2, LastUpdateTime = second },
+                new MSublinkRpt { ID = 7, ReportDate = second, DeviceType = EDeviceType.PC, Click = 6, LastUpdateTime = second },
+            }));
+            Assert.Equal(6, BSublinkRpt.GetByIndex(helper.Conn, 7, second, EDeviceType.PC).Click);
         }
     }
 }

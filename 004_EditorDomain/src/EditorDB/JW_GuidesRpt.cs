@@ -256,10 +256,8 @@ namespace Editor.Domain.EditorDB
         ///<param name="value"></param>
 		public virtual void SqlSetDeviceType(object value)
 		{
-			// This is an unboxing cast, not a conversion, so the boxed value must be exactly a
-			// short. A boxed int or byte throws InvalidCastException, and null throws
-			// NullReferenceException. The other SqlSet methods use Convert instead.
-			_deviceType =  (EDeviceType)(short)value;
+			// Converted as the other SqlSet methods do: SQLite hands integers back as Int64.
+			_deviceType =  (EDeviceType)Convert.ToInt16(value);
 		}
         ///<summary>
         ///从数据库中设置最后更新时间

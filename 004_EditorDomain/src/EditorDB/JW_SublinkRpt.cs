@@ -227,5 +227,8 @@ namespace Editor.Domain.EditorDB
         {
             return _LastUpdateTime;
         }
+
+        // The count column, as BSublinkRpt names it
+        public const string COUNT_ALL = "COUNT(*)";
     }
 }

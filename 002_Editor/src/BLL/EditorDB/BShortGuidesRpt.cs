@@ -213,10 +213,10 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> nSqlWheres = new List<SqlWhere>();
                 SqlWhere nEq1 = dal.GetWhereEqual(ESqlConnectionSign.None, ID, aID);
                 nSqlWheres.Add(nEq1);
-                SqlWhere nEq2 = dal.GetWhereEqual(ESqlConnectionSign.None, ID, aID);
-                nSqlWheres.Add(nEq1);
-                SqlWhere nEq3 = dal.GetWhereEqual(ESqlConnectionSign.None, ID, aID);
-                nSqlWheres.Add(nEq1);
+                SqlWhere nEq2 = dal.GetWhereEqual(ESqlConnectionSign.And, ReportDate, aReportDate);
+                nSqlWheres.Add(nEq2);
+                SqlWhere nEq3 = dal.GetWhereEqual(ESqlConnectionSign.And, DeviceType, aDeviceType);
+                nSqlWheres.Add(nEq3);
                 List<MShortGuidesRpt> nList = new List<MShortGuidesRpt>();
                 // Null sorts and groups are passed, so the database decides which row comes first
                 // when several match.

@@ -168,12 +168,10 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 {
-                    SqlWhere _Where = S.GetWhereEqual(ESqlConnectionSign.And, JW_SublinkRpt.ID, aID);
+                    SqlWhere _Where = S.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SublinkRpt.ID), aID);
                     _Wheres.Add(_Where);
-                    S.GetWhereEqual(ESqlConnectionSign.And, JW_SublinkRpt.ID, aID);
-                    _Wheres.Add(_Where);
-                    S.GetWhereEqual(ESqlConnectionSign.And, JW_SublinkRpt.ID, aID);
-                    _Wheres.Add(_Where);
+                    _Wheres.Add(S.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SublinkRpt.ReportDate), aReportDate));
+                    _Wheres.Add(S.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SublinkRpt.DeviceType), aDeviceType));
                 }
 
                 // The list holds at most one model and only carries the first match out of the
@@ -343,15 +341,15 @@ namespace Editor.BLL.EditorDB
                 {
                     // Without a column list every column is read. A result set that lacks any of
                     // these columns throws on the indexer and lands in the catch.
-                    aTargetModel.SqlSetID(aReader[JW_SublinkRpt.ID]);
-                    aTargetModel.SqlSetClick(aReader[JW_SublinkRpt.Click]);
-                    aTargetModel.SqlSetCost(aReader[JW_SublinkRpt.Cost]);
-                    aTargetModel.SqlSetImpression(aReader[JW_SublinkRpt.Impression]);
-                    aTargetModel.SqlSetCpc(aReader[JW_SublinkRpt.Cpc]);
-                    aTargetModel.SqlSetCtr(aReader[JW_SublinkRpt.Ctr]);
-                    aTargetModel.SqlSetReportDate(aReader[JW_SublinkRpt.ReportDate]);
-                    aTargetModel.SqlSetDeviceType(aReader[JW_SublinkRpt.DeviceType]);
-                    aTargetModel.SqlSetLastUpdateTime(aReader[JW_SublinkRpt.LastUpdateTime]);
+                    aTargetModel.SqlSetID(aReader[nameof(JW_SublinkRpt.ID)]);
+                    aTargetModel.SqlSetClick(aReader[nameof(JW_SublinkRpt.Click)]);
+                    aTargetModel.SqlSetCost(aReader[nameof(JW_SublinkRpt.Cost)]);
+                    aTargetModel.SqlSetImpression(aReader[nameof(JW_SublinkRpt.Impression)]);
+                    aTargetModel.SqlSetCpc(aReader[nameof(JW_SublinkRpt.Cpc)]);
+                    aTargetModel.SqlSetCtr(aReader[nameof(JW_SublinkRpt.Ctr)]);
+                    aTargetModel.SqlSetReportDate(aReader[nameof(JW_SublinkRpt.ReportDate)]);
+                    aTargetModel.SqlSetDeviceType(aReader[nameof(JW_SublinkRpt.DeviceType)]);
+                    aTargetModel.SqlSetLastUpdateTime(aReader[nameof(JW_SublinkRpt.LastUpdateTime)]);
                 }
                 else
                 {
@@ -364,15 +362,15 @@ namespace Editor.BLL.EditorDB
                         // Column names that match none of the cases are read but ignored.
                         switch (_column.ColumnName)
                         {
-                            case JW_SublinkRpt.ID: aTargetModel.SqlSetID(_x); break;
-                            case JW_SublinkRpt.Click: aTargetModel.SqlSetClick(_x); break;
-                            case JW_SublinkRpt.Cost: aTargetModel.SqlSetCost(_x); break;
-                            case JW_SublinkRpt.Impression: aTargetModel.SqlSetImpression(_x); break;
-                            case JW_SublinkRpt.Cpc: aTargetModel.SqlSetCpc(_x); break;
-                            case JW_SublinkRpt.Ctr: aTargetModel.SqlSetCtr(_x); break;
-                            case JW_SublinkRpt.ReportDate: aTargetModel.SqlSetReportDate(_x); break;
-                            case JW_SublinkRpt.DeviceType: aTargetModel.SqlSetDeviceType(_x); break;
-                            case JW_SublinkRpt.LastUpdateTime: aTargetModel.SqlSetLastUpdateTime(_x); break;
+                            case nameof(JW_SublinkRpt.ID): aTargetModel.SqlSetID(_x); break;
+                            case nameof(JW_SublinkRpt.Click): aTargetModel.SqlSetClick(_x); break;
+                            case nameof(JW_SublinkRpt.Cost): aTargetModel.SqlSetCost(_x); break;
+                            case nameof(JW_SublinkRpt.Impression): aTargetModel.SqlSetImpression(_x); break;
+                            case nameof(JW_SublinkRpt.Cpc): aTargetModel.SqlSetCpc(_x); break;
+                            case nameof(JW_SublinkRpt.Ctr): aTargetModel.SqlSetCtr(_x); break;
+                            case nameof(JW_SublinkRpt.ReportDate): aTargetModel.SqlSetReportDate(_x); break;
+                            case nameof(JW_SublinkRpt.DeviceType): aTargetModel.SqlSetDeviceType(_x); break;
+                            case nameof(JW_SublinkRpt.LastUpdateTime): aTargetModel.SqlSetLastUpdateTime(_x); break;
                         }
                     }
                 }
@@ -432,15 +430,15 @@ namespace Editor.BLL.EditorDB
                     {
                         switch (_wColumn) 
                         {
-                            case JW_SublinkRpt.ID: aSource.ID = aValue.ID; break;
-                            case JW_SublinkRpt.Click: aSource.Click = aValue.Click; break;
-                            case JW_SublinkRpt.Cost: aSource.Cost = aValue.Cost; break;
-                            case JW_SublinkRpt.Impression: aSource.Impression = aValue.Impression; break;
-                            case JW_SublinkRpt.Cpc: aSource.Cpc = aValue.Cpc; break;
-                            case JW_SublinkRpt.Ctr: aSource.Ctr = aValue.Ctr; break;
-                            case JW_SublinkRpt.ReportDate: aSource.ReportDate = aValue.ReportDate; break;
-                            case JW_SublinkRpt.DeviceType: aSource.DeviceType = aValue.DeviceType; break;
-                            case JW_SublinkRpt.LastUpdateTime: aSource.LastUpdateTime = aValue.LastUpdateTime; break;
+                            case nameof(JW_SublinkRpt.ID): aSource.ID = aValue.ID; break;
+                            case nameof(JW_SublinkRpt.Click): aSource.Click = aValue.Click; break;
+                            case nameof(JW_SublinkRpt.Cost): aSource.Cost = aValue.Cost; break;
+                            case nameof(JW_SublinkRpt.Impression): aSource.Impression = aValue.Impression; break;
+                            case nameof(JW_SublinkRpt.Cpc): aSource.Cpc = aValue.Cpc; break;
+                            case nameof(JW_SublinkRpt.Ctr): aSource.Ctr = aValue.Ctr; break;
+                            case nameof(JW_SublinkRpt.ReportDate): aSource.ReportDate = aValue.ReportDate; break;
+                            case nameof(JW_SublinkRpt.DeviceType): aSource.DeviceType = aValue.DeviceType; break;
+                            case nameof(JW_SublinkRpt.LastUpdateTime): aSource.LastUpdateTime = aValue.LastUpdateTime; break;
                         }
                     }
                     
@@ -507,7 +505,7 @@ namespace Editor.BLL.EditorDB
                             // asks for.
                             object _x = null;
 
-                            _x = _Reader[JW_SublinkRpt.ID];
+                            _x = _Reader[nameof(JW_SublinkRpt.ID)];
                             // A DBNull ID is skipped, so that model keeps its default ID instead
                             // of failing the conversion.
                             if (_x != DBNull.Value) { _Model.ID = MyConvert.ToLong(_x); }
