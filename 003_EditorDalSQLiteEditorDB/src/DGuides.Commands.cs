@@ -1,15 +1,20 @@
+using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
+using System.Text;
 
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
+using Sql;
 
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Guides数据操作类: the replace and default-tag commands that BGuides' pieces run and that no
-    /// piece of DGuides holds.
+    /// Guides数据操作类: the replace, default-tag and list commands that BGuides' pieces run and that
+    /// no piece of DGuides holds (DGuides.6's list commands join another product's columns).
     /// </summary>
     public partial class DGuides
     {
@@ -26,6 +31,16 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
+        /// 设置参数(全部列): every column that the replace command names, through DGuides.5's SetParameter.
+        /// </summary>
+        public void SetParameter(DbCommand aComm, JW_Guides aModel)
+        {
+            SetParameter(aComm, aModel, mAllColumns);
+        }
+
+        private static readonly string[] mAllColumns = { "UUID","ID","PlanUUID","PlanID","GroupUUID","GroupID","ConflictsStatus","RepeatStatus","OnlineStatus","LocalStatus","Tag","TagBak","Pause","PauseBak","Repeat","RepeatBak","Title1","Title1Bak","Text11","Text11Bak","Url11","Url11Bak","Text12","Text12Bak","Url12","Url12Bak","Text13","Text13Bak","Url13","Url13Bak","Text14","Text14Bak","Url14","Url14Bak","Text15","Text15Bak","Url15","Url15Bak","Text16","Text16Bak","Url16","Url16Bak","Text17","Text17Bak","Url17","Url17Bak","Text18","Text18Bak","Url18","Url18Bak","Text19","Text19Bak","Url19","Url19Bak","Text110","Text110Bak","Url110","Url110Bak","Title2","Title2Bak","Text21","Text21Bak","Url21","Url21Bak","Text22","Text22Bak","Url22","Url22Bak","Text23","Text23Bak","Url23","Url23Bak","Text24","Text24Bak","Url24","Url24Bak","Text25","Text25Bak","Url25","Url25Bak","Text26","Text26Bak","Url26","Url26Bak","Text27","Text27Bak","Url27","Url27Bak","Text28","Text28Bak","Url28","Url28Bak","Text29","Text29Bak","Url29","Url29Bak","Text210","Text210Bak","Url210","Url210Bak","Title3","Title3Bak","Text31","Text31Bak","Url31","Url31Bak","Text32","Text32Bak","Url32","Url32Bak","Text33","Text33Bak","Url33","Url33Bak","Text34","Text34Bak","Url34","Url34Bak","Text35","Text35Bak","Url35","Url35Bak","Text36","Text36Bak","Url36","Url36Bak","Text37","Text37Bak","Url37","Url37Bak","Text38","Text38Bak","Url38","Url38Bak","Text39","Text39Bak","Url39","Url39Bak","Text310","Text310Bak","Url310","Url310Bak","Cause","LastUpdateTime" };
+
+        /// <summary>
         /// 获取默认标签命令: an updated guide whose values all equal their downloaded (Bak) values
         /// goes back to the Default tag. The UUID can be rebound with SetParameter(aComm, "UUID", uuid).
         /// </summary>
@@ -39,6 +54,116 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
+
+        /// <summary>
+        /// 默认标签: runs the default-tag command for each UUID; returns the rows set back to Default.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int UpdateDefaultTag(DbConnection aConn, List<long> aUuids)
+        {
+            int iResult = 0;
+            foreach (long lUuid in aUuids)
+            {
+                using (DbCommand oComm = GetDefaultTagCommand(aConn, lUuid))
+                {
+                    iResult += ExecuteNonQuery(oComm);
+                }
+            }
+            return iResult;
+        }
+
+        /// <summary>
+        /// 联合查询: the guides with the name, pause and online status of their plan and group
+        /// (planName, planPause, planOnlineStatus, groupName, groupPause, groupOnlineStatus); a guide
+        /// without its plan or group row keeps nulls there.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            var oPars = new List<SQLiteParameter>();
+            var sbCmd = new StringBuilder();
+            AppendUnionSelect(sbCmd, aColumns);
+            sbCmd.Append(" FROM " + JW_Guides.TableName);
+            AppendUnionJoins(sbCmd);
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return Command(aConn, sbCmd, oPars);
+        }
+
+        /// <summary>
+        /// 完整查询: as GetSelectUnionCommand, with each guide's report figures summed over the
+        /// dates from aStartDate to aEndDate (and the device type, unless All): Click, Impression,
+        /// Cost, Ctr (clicks times MyTools.CtrMultiples over impressions) and Cpc (cost over clicks).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            var oPars = new List<SQLiteParameter>
+            {
+                new SQLiteParameter { ParameterName = "RptStart", Value = aStartDate.Date },
+                new SQLiteParameter { ParameterName = "RptEnd", Value = aEndDate.Date.AddDays(1) },
+            };
+            var sbRpt = new StringBuilder();
+            sbRpt.Append("SELECT ID, SUM(Click) AS Click, SUM(Impression) AS Impression, SUM(Cost) AS Cost FROM " + JW_GuidesRpt.TableName);
+            sbRpt.Append(" WHERE ReportDate >= @RptStart AND ReportDate < @RptEnd");
+            if (aDeviceType != EDeviceType.All)
+            {
+                sbRpt.Append(" AND DeviceType = @RptDevice");
+                oPars.Add(new SQLiteParameter { ParameterName = "RptDevice", Value = (short)aDeviceType });
+            }
+            sbRpt.Append(" GROUP BY ID");
+
+            var sbCmd = new StringBuilder();
+            AppendUnionSelect(sbCmd, aColumns);
+            sbCmd.Append(", Rpt.Click AS Click, Rpt.Impression AS Impression, Rpt.Cost AS Cost");
+            sbCmd.Append(", CASE WHEN Rpt.Impression > 0 THEN Rpt.Click * " + Pro.Common.MyTools.CtrMultiples.ToString(System.Globalization.CultureInfo.InvariantCulture) + " * 1.0 / Rpt.Impression ELSE 0 END AS Ctr");
+            sbCmd.Append(", CASE WHEN Rpt.Click > 0 THEN Rpt.Cost * 1.0 / Rpt.Click ELSE 0 END AS Cpc");
+            sbCmd.Append(" FROM " + JW_Guides.TableName);
+            AppendUnionJoins(sbCmd);
+            sbCmd.Append(" LEFT JOIN (" + sbRpt + ") Rpt ON Rpt.ID = " + JW_Guides.TableName + ".ID");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return Command(aConn, sbCmd, oPars);
+        }
+
+        private static void AppendUnionSelect(StringBuilder aCmd, SqlColumn[] aColumns)
+        {
+            aCmd.Append("SELECT ");
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                aCmd.Append(JW_Guides.TableName + ".*");
+            }
+            else
+            {
+                var lColumns = new List<string>();
+                foreach (SqlColumn oColumn in aColumns)
+                {
+                    lColumns.Add(string.IsNullOrEmpty(oColumn.TableName) ? oColumn.ColumnName : oColumn.TableName + "." + oColumn.ColumnName);
+                }
+                aCmd.Append(string.Join(",", lColumns));
+            }
+            aCmd.Append(", P.Name AS planName, P.Pause AS planPause, P.OnlineStatus AS planOnlineStatus");
+            aCmd.Append(", G.Name AS groupName, G.Pause AS groupPause, G.OnlineStatus AS groupOnlineStatus");
+        }
+
+        private static void AppendUnionJoins(StringBuilder aCmd)
+        {
+            aCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " P ON P.UUID = " + JW_Guides.TableName + ".PlanUUID");
+            aCmd.Append(" LEFT JOIN " + JW_Group.TableName + " G ON G.UUID = " + JW_Guides.TableName + ".GroupUUID");
+        }
+
+        private static DbCommand Command(DbConnection aConn, StringBuilder aCmd, List<SQLiteParameter> aPars)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = aCmd.ToString();
+            oRst.Parameters.AddRange(aPars.ToArray());
             return oRst;
         }
     }

@@ -714,5 +714,17 @@ namespace Editor.Domain.EditorDB {
     }
     #endregion
     #endregion
+
+    /// <summary>
+    /// Column names, as BGuides' pieces name them: ParentUuid is the guide's plan, ParentReference its group
+    /// </summary>
+    public static class Fields
+    {
+      public const string UUID = "UUID";
+      public const string Repeat = "Repeat";
+      public const string ParentUuid = "PlanUUID";
+      public const string ParentReference = "GroupUUID";
+      public const string Status = "LocalStatus";
+    }
   }
 }

@@ -541,9 +541,9 @@ aGroups, params SqlColumn[] aColumns)
                 {
                     return lstResult;
                 }
-                // A null item and an item tagged Invalid both yield no results, so they are never
+                // A null item and an item tagged Delete both yield no results, so they are never
                 // passed to GuidesValidate.
-                if (aItem == null || aItem.Tag == ETagType.Invalid)
+                if (aItem == null || aItem.Tag == ETagType.Delete)
                 {
                     return lstResult;
                 }

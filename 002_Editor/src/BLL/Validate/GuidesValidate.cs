@@ -216,5 +216,13 @@ namespace Editor.BLL.Validate
                 return failed;
             }
         }
+
+        /// <summary>
+        /// Conflict check of the guides under one parent, left uncommitted: guides have none (DGuides'
+        /// conflict command is null), so nothing is marked.
+        /// </summary>
+        public static void ConflictValidateNoCommit(System.Data.Common.DbConnection aConn, long aParentUuid)
+        {
+        }
     }
 }
