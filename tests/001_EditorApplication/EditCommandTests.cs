@@ -136,7 +136,7 @@ namespace Tests.EditorApplication
         public void ATrackingTemplateReplacesTheQueryOfEachKeywordAddressAndLeavesAnEmptyOneAlone()
         {
             MKeyword keyword = Keyword("roses", 1, "http://a.com/x?old=1");
-            var template = new MConditionTemplate { IsTransCode = false };
+            var template = new MConditionTemplate { IsTransCode = false, TargetURL = "" };
             template.URLModel.URLOpt = EURLEditOpt.Parameter;
             template.URLModel.Coloums = new List<string> { "VisitUrl", "MobileVisitUrl" };
             template.Conditionitems = new List<MConditionItem>
@@ -154,6 +154,35 @@ namespace Tests.EditorApplication
             Assert.Equal("http://a.com/x?kw=roses&plan=Spring&unit=Roses", read.VisitUrl);
             Assert.Equal("", read.MobileVisitUrl);
             Assert.Equal(ETagType.Update, read.Tag);
+
+            // an idea of the same group, through the idea's entry (BIdea.TrackURL, as BatchTrackPara calls it)
+            var idea = new MIdea { UUID = GuidFactory.GetGuid(mKey), PlanUUID = mPlan, GroupUUID = mGroup, Title = "Roses", VisitUrl = "http://a.com/i?old=1", MobileVisitUrl = "", LocalStatus = "", Tag = ETagType.Default };
+            var conn = new DBHelper(mKey).Conn;
+            using (var insert = new SQLiteCommand("INSERT INTO JW_Idea(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,Title,VisitUrl,MobileVisitUrl,LocalStatus,Tag) VALUES(@u,0,@p,0,@g,0,'Roses','http://a.com/i?old=1','','',0)", (SQLiteConnection)conn))
+            {
+                insert.Parameters.AddWithValue("u", idea.UUID);
+                insert.Parameters.AddWithValue("p", mPlan);
+                insert.Parameters.AddWithValue("g", mGroup);
+                Assert.Equal(1, insert.ExecuteNonQuery());
+            }
+
+            result = Run(mKey, (c, args) => c.Complate(true, BIdea.TrackURL(c, args[0] as DBKey, args[1] as List<long>, args[2] as MConditionTemplate)),
+                mKey, new List<long> { idea.UUID }, template, EDataType.Idea);
+
+            Assert.True(result.Result);
+            Assert.Equal(1, result.SuccessCount);
+            using (var select = new SQLiteCommand("SELECT VisitUrl, MobileVisitUrl, Tag FROM JW_Idea WHERE UUID=@u", (SQLiteConnection)conn))
+            {
+                select.Parameters.AddWithValue("u", idea.UUID);
+                using (var reader = select.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("http://a.com/i?kw=&plan=Spring&unit=Roses", reader.GetString(0));
+                    Assert.Equal("", reader.GetString(1));
+                    Assert.Equal((long)ETagType.Update, reader.GetInt64(2));
+                }
+            }
+            Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Idea));
         }
     }
 }

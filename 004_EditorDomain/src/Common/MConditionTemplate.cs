@@ -43,7 +43,8 @@ namespace Editor.Domain.Common
             if (aSource == null)
                 return;
 
-            this.URLModel = aSource.URLModel;
+            // the address settings are copied too: each row writes its own URLString into them
+            this.URLModel = aSource.URLModel == null ? null : new URLEditModel() { Coloums = aSource.URLModel.Coloums, NeedBackup = aSource.URLModel.NeedBackup, IsSkipNull = aSource.URLModel.IsSkipNull, URLOpt = aSource.URLModel.URLOpt, URLString = aSource.URLModel.URLString };
             this.IsTransCode = aSource.IsTransCode;
             this.IsConv = aSource.IsConv;
             this.TargetURL = aSource.TargetURL;

@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
                                             // each row, so the group and plan names of one
                                             // creative do not carry into the next.
                                             _URLBuilder.Append(_Filter._NewTemplate.TargetURL.ToString());
-                                            ParameterValue _Parameter = new ParameterValue() { GName = _Model.GName, PName = _Model.PName, AID = aKey.Key };
+                                            ParameterValue _Parameter = new ParameterValue() { GName = _Model.GName, PName = _Model.PName, AID = MyConvert.ToLong(aKey.Key) };
                                             UrlParameterEditor.ApplyConditionEdit(_Filter._NewTemplate, _Parameter, _URLBuilder);
                                             _Filter._NewTemplate.URLModel.URLString = _URLBuilder.ToString();
                                             // A creative that URLTrackFun rejects is skipped
