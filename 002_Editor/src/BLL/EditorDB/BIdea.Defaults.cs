@@ -97,7 +97,8 @@ namespace Editor.BLL.EditorDB
 
         private static void Add(List<ValidResult> aResults, MIdea aModel, string aColumn, ValidResult aValid)
         {
-            aResults.Add(new ValidResult { UUID = aModel.UUID, ColumnName = aColumn, IsError = aValid.IsError, ErrorCode = aValid.ErrorCode, Message = aValid.Message });
+            // the wildcard checks give null for a passing value
+            aResults.Add(new ValidResult { UUID = aModel.UUID, ColumnName = aColumn, IsError = aValid != null && aValid.IsError, ErrorCode = aValid == null ? 0 : aValid.ErrorCode, Message = aValid?.Message });
         }
 
         /// <summary>
