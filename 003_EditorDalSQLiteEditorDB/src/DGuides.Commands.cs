@@ -58,6 +58,32 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
+        /// 获取默认标签命令(多个): as the single-UUID command, for every UUID listed.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aUuids)
+        {
+            DbCommand oRst = GetDefaultTagCommand(aConn, 0L);
+            oRst.Parameters.RemoveAt("UUID");
+            var lNames = new List<string>();
+            for (int i = 0; i < aUuids.Count; i++)
+            {
+                lNames.Add("@UUID_" + i);
+                oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID_" + i, Value = aUuids[i] });
+            }
+            oRst.CommandText = oRst.CommandText.Replace("UUID=@UUID", "UUID IN (" + (lNames.Count == 0 ? "NULL" : string.Join(",", lNames)) + ")");
+            return oRst;
+        }
+
+        /// <summary>
+        /// 冲突验证命令: guides have no conflict check (as DGuides.6 says), so there is no command.
+        /// </summary>
+        public DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID)
+        {
+            return null;
+        }
+
+        /// <summary>
         /// 默认标签: runs the default-tag command for each UUID; returns the rows set back to Default.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

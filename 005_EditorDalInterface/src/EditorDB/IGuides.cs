@@ -43,5 +43,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, Editor.Domain.CommEnum.EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         void SetParameter(DbCommand aComm, JW_Guides aModel);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aUuids);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
     }
 }

@@ -127,10 +127,10 @@ namespace Editor.BLL.EditorDB
                 // but nothing was written, and ReleaseWriter still runs in the finally.
                 if (_Context.aComm.IsCancel) { return false; }
 
-                _Context._ParentSelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(JW_Group.Uuid11), TableName = JW_Group.TableName },
-                                                         new SqlColumn() { ColumnName = nameof(JW_Group.ParentUuid), TableName = JW_Group.TableName },
-                                                         new SqlColumn() { ColumnName = nameof(JW_Group.NodeType), TableName = JW_Group.TableName },
-                                                         new SqlColumn() { ColumnName = nameof(JW_Group.ResType), TableName = JW_Group.TableName }};
+                _Context._ParentSelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(JW_Group.UUID), TableName = JW_Group.TableName },
+                                                         new SqlColumn() { ColumnName = nameof(JW_Group.PlanUUID), TableName = JW_Group.TableName },
+                                                         new SqlColumn() { ColumnName = nameof(JW_Group.ID), TableName = JW_Group.TableName },
+                                                         new SqlColumn() { ColumnName = nameof(JW_Group.PlanID), TableName = JW_Group.TableName }};
 
 
                 // The progress counters are reset here because the workers only increment them.
@@ -191,9 +191,9 @@ namespace Editor.BLL.EditorDB
             {
                 if (_Context.aComm.IsCancel) { return false; }
 
-                _Context._SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(JW_Guides.Uuid11), TableName = JW_Guides.TableName },
-                                                         new SqlColumn() { ColumnName = nameof(JW_Guides.PGUuid), TableName = JW_Guides.TableName },
-                                                         new SqlColumn() { ColumnName = nameof(JW_Guides.NodeType), TableName = JW_Guides.TableName } };
+                _Context._SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(JW_Guides.UUID), TableName = JW_Guides.TableName },
+                                                         new SqlColumn() { ColumnName = nameof(JW_Guides.GroupUUID), TableName = JW_Guides.TableName },
+                                                         new SqlColumn() { ColumnName = nameof(JW_Guides.Tag), TableName = JW_Guides.TableName } };
 
                 // This map is filled by the workers with the parents of the restored guides. Its
                 // keys then drive the duplicate check below, and it has to be concurrent because

@@ -143,10 +143,10 @@ namespace Editor.BLL.EditorDB
                                         if (aComm.IsCancel) { return; }
                                         MGuides mod = new MGuides();
                                         ReaderToModel(aDataReader, mod, _SelectColumns);
-                                        // A row still tagged Default is moved to EmptyNoCheck in
-                                        // the same update that sets the pause state, so the stored
+                                        // A row still tagged Default is moved to Update in the
+                                        // same update that sets the pause state, so the stored
                                         // tag changes along with it.
-                                        if (mod.Tag == ETagType.Default) { mod.Tag = ETagType.EmptyNoCheck; }
+                                        if (mod.Tag == ETagType.Default) { mod.Tag = ETagType.Update; }
                                         mod.Pause = aData;
                                         mod.LastUpdateTime = _UpdateTime;
                                         guideDal.SetParameter(aUpdateComm, "UUID", mod.UUID);

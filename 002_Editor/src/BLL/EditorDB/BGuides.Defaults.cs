@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using App.Logging;
 using Editor.BLL.Factory;
@@ -36,6 +37,14 @@ namespace Editor.BLL.EditorDB
             {
                 LogContext.GetLogger().Print.Error(ex);
             }
+        }
+
+        private sealed partial class GuideComparer
+        {
+            /// <summary>
+            /// Each guide's position in the list being sorted, by UUID
+            /// </summary>
+            public ConcurrentDictionary<long, int> dicpost;
         }
     }
 }
