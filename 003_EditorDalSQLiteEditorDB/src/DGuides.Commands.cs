@@ -174,14 +174,15 @@ namespace Editor.DalSQLite.EditorDB
                 }
                 aCmd.Append(string.Join(",", lColumns));
             }
-            aCmd.Append(", P.Name AS planName, P.Pause AS planPause, P.OnlineStatus AS planOnlineStatus");
-            aCmd.Append(", G.Name AS groupName, G.Pause AS groupPause, G.OnlineStatus AS groupOnlineStatus");
+            string sPlan = JW_Plan.TableName, sGroup = JW_Group.TableName;
+            aCmd.Append(", " + sPlan + ".Name AS planName, " + sPlan + ".Pause AS planPause, " + sPlan + ".OnlineStatus AS planOnlineStatus");
+            aCmd.Append(", " + sGroup + ".Name AS groupName, " + sGroup + ".Pause AS groupPause, " + sGroup + ".OnlineStatus AS groupOnlineStatus");
         }
 
         private static void AppendUnionJoins(StringBuilder aCmd)
         {
-            aCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " P ON P.UUID = " + JW_Guides.TableName + ".PlanUUID");
-            aCmd.Append(" LEFT JOIN " + JW_Group.TableName + " G ON G.UUID = " + JW_Guides.TableName + ".GroupUUID");
+            aCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " ON " + JW_Plan.TableName + ".UUID = " + JW_Guides.TableName + ".PlanUUID");
+            aCmd.Append(" LEFT JOIN " + JW_Group.TableName + " ON " + JW_Group.TableName + ".UUID = " + JW_Guides.TableName + ".GroupUUID");
         }
 
         private static DbCommand Command(DbConnection aConn, StringBuilder aCmd, List<SQLiteParameter> aPars)
