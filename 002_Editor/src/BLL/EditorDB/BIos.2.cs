@@ -215,12 +215,12 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    // A new entry starts online, with the normal tag in both the current and
+                    // A new entry starts with no online status, tagged Add in both the current and
                     // backup slots, and with no conflict or repeat flag.
-                    aSource.OnlineStatus = EOnlineStatus.开启;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    aSource.Tag = ETagType.正常;
-                    aSource.TagBak = ETagType.正常;
+                    aSource.Tag = ETagType.Add;
+                    aSource.TagBak = ETagType.Add;
                     // Only these fields are reset. Plan, group, app name, image, URL, pause,
                     // repeat and relation fields keep whatever the caller already put on the
                     // model.
