@@ -99,7 +99,7 @@ namespace Editor.DalSQLite.EditorDB
             zSql.Append(" Where " + JW_SeniorHolography.JW_UUID + "=@" + JW_SeniorHolography.JW_UUID);
 
             // 追加条件 
-            zSql.Append(@"select 1");
+            zSql.Append(@";select 1");
             // 追加参数 
             zParameters.Add(new SQLiteParameter() { ParameterName = "@" + JW_SeniorHolography.JW_UUID, Value = aUuid });
 
@@ -215,7 +215,7 @@ namespace Editor.DalSQLite.EditorDB
             zSql.Append(" Where " + JW_SeniorHolography.JW_UUID + "=@" + JW_SeniorHolography.JW_UUID);
 
             // 追加条件 
-            zSql.Append(@"select 1");
+            zSql.Append(@";select 1");
             // 添加参数 
             zParameters.Add(new SQLiteParameter() { ParameterName = "@" + JW_SeniorHolography.JW_MarkDel, Value = 0 });
             // A restored record gets a zero size and an empty remark, and its delete mark set to

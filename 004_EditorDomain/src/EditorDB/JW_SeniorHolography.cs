@@ -1668,5 +1668,29 @@ namespace Editor.Domain.EditorDB
 		{
 			return _lastUpdateTime;
 		}
-	}
+
+        // 列名（DSeniorHolography 的更新、恢复命令使用）
+        public const string JW_DeleteTime = "JW_DeleteTime";
+        public const string JW_LastUpdateTime = "LastUpdateTime";
+        public const string JW_MarkDel = "JW_MarkDel";
+        public const string JW_UUID = "UUID";
+        public const string Remark = "Remark";
+        public const string SortCode = "SortCode";
+        public const string x_CARD_COUNT = "x_CARD_COUNT";
+        public const string x_CARD_POSITION = "x_CARD_POSITION";
+        public const string x_COUNT = "x_COUNT";
+        public const string x_DESIGN_TYPE = "x_DESIGN_TYPE";
+        public const string x_IS_GLUE_PRECOAT = "x_IS_GLUE_PRECOAT";
+        public const string x_IS_PLATEMAKING = "x_IS_PLATEMAKING";
+        public const string x_IS_WHL = "x_IS_WHL";
+        public const string x_IS_YINWEI = "x_IS_YINWEI";
+        public const string x_LAYER = "x_LAYER";
+        public const string x_NOW_COST = "x_NOW_COST";
+        public const string x_PLATEMAKING_UUID = "x_PLATEMAKING_UUID";
+        public const string x_SIZE = "x_SIZE";
+        public const string x_SURFACE_TYPE = "x_SURFACE_TYPE";
+        public const string x_WHL_COUNT = "x_WHL_COUNT";
+        public const string x_YINWEI = "x_YINWEI";
+        public const string x_box_JHS = "x_box_JHS";
+    }
 }

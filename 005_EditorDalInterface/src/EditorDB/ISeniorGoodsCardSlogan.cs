@@ -29,5 +29,10 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         void SetParameter(DbCommand aComm, JW_SeniorGoodsCardSlogan aModel, params string[] aColumns);
         DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetInsertCommand(DbConnection aConn);
+        DbCommand GetReplaceCommand(DbConnection aConn);
     }
 }

@@ -32,5 +32,8 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);
         DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);
         DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
     }
 }

@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
 
                 // Only rows whose UUID is in this batch are read; each batch runs this method
                 // once, so progress and cancel checks apply per row within the batch.
-                SqlWhere whereContain = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, EFieldSenior.UUID, taskUuid);
+                SqlWhere whereContain = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, taskUuid);
                 whereList.Add(whereContain);
                 DbCommand cmdselect = IBZFHGV1PSD.GetSelectCommand(_DBHelper.Conn, whereList, null, null, null);
                 //Bak, 需插入新的数据
@@ -163,13 +163,13 @@ namespace Editor.BLL.EditorDB
                                         // The UUID parameter selects the row to update; it must be
                                         // set on every row because the command object is reused
                                         // across the loop.
-                                        IBZFHGV1PSD.SetParameter(cmdInsert, EFieldSenior.UUID, entity.UUID);
+                                        IBZFHGV1PSD.SetParameter(cmdInsert, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
                                         IBZFHGV1PSD.SetParameter(cmdInsert, entity, _UpdateColumns.ToArray());
                                         IBZFHGV1PSD.ExecuteNonQuery(cmdInsert);
                                         //仅当开关关闭时，执行Tag更新
                                         if (ConfigData.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            IBZFHGV1PSD.SetParameter(cmdTag, EFieldSenior.UUID, entity.UUID);
+                                            IBZFHGV1PSD.SetParameter(cmdTag, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
                                             IBZFHGV1PSD.ExecuteNonQuery(cmdTag);
                                         }
                                     }
@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
 
                 List<SqlWhere> whereList = new List<SqlWhere>();
-                SqlWhere whereUUID = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, EFieldSenior.UUID, taskUuid);
+                SqlWhere whereUUID = IBZFHGV1PSD.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, taskUuid);
                 whereList.Add(whereUUID);
 
                 // The union select also returns PName and GName from the joined table; these are
@@ -340,13 +340,13 @@ namespace Editor.BLL.EditorDB
                                         // set here and the row is always updated in place.
                                         entity.LastUpdateTime = _UpdateTime;
             
-                                        IBZFHGV1PSD.SetParameter(cmdUpdate, EFieldSenior.UUID, entity.UUID);
+                                        IBZFHGV1PSD.SetParameter(cmdUpdate, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
                                         IBZFHGV1PSD.SetParameter(cmdUpdate, entity, _UpdateColumns.ToArray());
                                         IBZFHGV1PSD.ExecuteNonQuery(cmdUpdate);
                                         //仅当开关关闭时，执行Tag更新
                                         if (ConfigData.EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            IBZFHGV1PSD.SetParameter(cmdTag, EFieldSenior.UUID, entity.UUID);
+                                            IBZFHGV1PSD.SetParameter(cmdTag, Editor.Domain.EditorDB.TableColumn.CSeniorCss.UUID, entity.UUID);
                                             IBZFHGV1PSD.ExecuteNonQuery(cmdTag);
                                         }
  

@@ -43,7 +43,7 @@ namespace Editor.BLL.EditorDB
                     #region 编辑字段
                     switch (_Coloum)
                     {
-                        case JW_SeniorDetail.Field_Title://标题
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Title://标题
                             {
                                 // When IsSkipNull is set, a null or empty field is left untouched
                                 // rather than edited from empty. The same rule holds for every
@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_DescText://高级相关备注
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.DescText://高级相关备注
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText))
                                     continue;
@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_ShowUrl://详细BTN链接
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ShowUrl://详细BTN链接
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
                                     continue;
@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_TargetUrl://高级模板覆盖跳转
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl://高级模板覆盖跳转
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                                     continue;
@@ -94,7 +94,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathH11://子标题下链接1标题
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH11://子标题下链接1标题
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.SubpathH11))
                                     continue;
@@ -105,7 +105,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathH12://子标题下链接2标题
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH12://子标题下链接2标题
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.SubpathH12))
                                     continue;
@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathH13://子标题下链接3标题
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH13://子标题下链接3标题
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.SubpathH13))
                                     continue;
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathH1Des1://子标题下链接1描述
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des1://子标题下链接1描述
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.SubpathH1Des1))
                                     continue;
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathH1Des2://子标题下链接2描述
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des2://子标题下链接2描述
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.SubpathH1Des2))
                                     continue;
@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathH1Des3://子标题下链接3描述
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des3://子标题下链接3描述
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.SubpathH1Des3))
                                     continue;
@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathUrl://子标题下链接
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl://子标题下链接
                             {
                                 //跳过空值
                                 if (!aModel.IsSkipNull || !string.IsNullOrEmpty(aSource.SubpathUrl))
@@ -213,9 +213,9 @@ namespace Editor.BLL.EditorDB
                 // tag and the timestamp are saved together with the rewritten URLs.
                 List<string> _UpdateColumns = new List<string>()
                     {
-                        JW_SeniorDetail.Field_Tag,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag,
                         JW_SeniorDetail.Field_TagName,
-                        JW_SeniorDetail.Field_LastUpdateTime,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LastUpdateTime,
                     };
                 // A null column list leaves only the tag and time columns. In that case URLEditFun
                 // fails inside its own try and returns false, so every record is skipped.
@@ -356,7 +356,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (a)
                     {
-                        case JW_SeniorDetail.Field_TargetUrl://高级模板覆盖跳转
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl://高级模板覆盖跳转
                             {
                                 URLEditResult _EditResult = URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);
                                 if (!_EditResult.Result)
@@ -365,7 +365,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathUrl://子标题下链接
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl://子标题下链接
                             {
                                 URLEditResult _EditResult = URLEditHelper.URLEditHttp(aSource.SubpathUrl, aModel);
                                 if (_EditResult.Result)
@@ -405,16 +405,16 @@ namespace Editor.BLL.EditorDB
                 SqlColumn[] _Columns =
                     new SqlColumn[]
                     {
-                    new SqlColumn(){ColumnName=JW_SeniorDetail.Field_UUID,TableName=JW_SeniorDetail.TableName },
-                    new SqlColumn(){ColumnName=JW_SeniorDetail.Field_Tag,TableName=JW_SeniorDetail.TableName },
-                    new SqlColumn(){ColumnName=JW_SeniorDetail.Field_TargetUrl,TableName=JW_SeniorDetail.TableName },
-                    new SqlColumn(){ColumnName=JW_SeniorDetail.Field_SubpathUrl,TableName=JW_SeniorDetail.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorDetail.UUID,TableName=JW_SeniorDetail.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag,TableName=JW_SeniorDetail.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl,TableName=JW_SeniorDetail.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl,TableName=JW_SeniorDetail.TableName },
                     new SqlColumn(){ColumnName=JW_SeniorDetail.Field_TagName,TableName=JW_SeniorDetail.TableName },
                     };
                 // The update also writes LastUpdateTime, which is set on the model before each
                 // execution and is not part of the select.
-                string[] _ColumnNames = new string[] { JW_SeniorDetail.Field_TargetUrl, JW_SeniorDetail.Field_SubpathUrl,JW_SeniorDetail.Field_Tag,JW_SeniorDetail.Field_TagName, JW_SeniorDetail.Field_LastUpdateTime };
-                List<string> _URLColums = new List<string>() { JW_SeniorDetail.Field_TargetUrl, JW_SeniorDetail.Field_SubpathUrl };
+                string[] _ColumnNames = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl,Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag,JW_SeniorDetail.Field_TagName, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LastUpdateTime };
+                List<string> _URLColums = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl };
                 DateTime _UpdateTime = DateTime.Now;
                 bool _Result = true;
                 // The whitelist is built by formatting the default parameter template with this
@@ -486,7 +486,7 @@ namespace Editor.BLL.EditorDB
                                         // The UUID parameter selects the target row, and the
                                         // remaining parameters carry the new values of
                                         // _ColumnNames.
-                                        iSeniorDetail.SetParameter(_UpdateComm, JW_SeniorDetail.Field_UUID, _DModel.UUID);
+                                        iSeniorDetail.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.UUID, _DModel.UUID);
                                         iSeniorDetail.SetParameter(_UpdateComm, _DModel, _ColumnNames);
                                         iSeniorDetail.ExecuteNonQuery(_UpdateComm);
 
@@ -496,7 +496,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // The default tag is cleared only when
                                             // EditorConfig.IgnoreTagCheck is 0.
-                                            iSeniorDetail.SetParameter(_DefaultTagComm, JW_SeniorDetail.Field_UUID, _DModel.UUID);
+                                            iSeniorDetail.SetParameter(_DefaultTagComm, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.UUID, _DModel.UUID);
                                             iSeniorDetail.ExecuteNonQuery(_DefaultTagComm);
                                         }
                                         //变色
@@ -554,7 +554,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (a)
                     {
-                        case JW_SeniorDetail.Field_TargetUrl://高级模板覆盖跳转
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl://高级模板覆盖跳转
                             {
                                 URLEditResult _ER = URLCheckHelper.URLCheck(aSource.TargetUrl, aWhite);
                                 if (!_ER.Result)
@@ -563,7 +563,7 @@ namespace Editor.BLL.EditorDB
                                 Result = true;
                             }
                             break;
-                        case JW_SeniorDetail.Field_SubpathUrl://子标题下链接
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl://子标题下链接
                             {
                                 URLEditResult _ER = URLCheckHelper.URLCheck(aSource.SubpathUrl, aWhite);
                                 if (_ER.Result)

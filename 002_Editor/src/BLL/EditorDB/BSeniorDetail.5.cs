@@ -48,61 +48,61 @@ namespace Editor.BLL.EditorDB
                     // The full-column branch assigns in a fixed order. When an exception stops it
                     // partway, every property before the failing column is already set and every
                     // property after it is not.
-                    aTargetModel.SqlSetUUID(aReader[JW_SeniorDetail.COLUMN_UUID]);
-                    aTargetModel.SqlSetID(aReader[JW_SeniorDetail.COLUMN_ID]);
-                    aTargetModel.SqlSetPlanUUID(aReader[JW_SeniorDetail.COLUMN_PLANUUID]);
-                    aTargetModel.SqlSetPlanID(aReader[JW_SeniorDetail.COLUMN_PLANID]);
-                    aTargetModel.SqlSetGroupUUID(aReader[JW_SeniorDetail.COLUMN_GROUPUUID]);
-                    aTargetModel.SqlSetGroupID(aReader[JW_SeniorDetail.COLUMN_GROUPID]);
-                    aTargetModel.SqlSetConflictsStatus(aReader[JW_SeniorDetail.COLUMN_CONFLICTSSTATUS]);
-                    aTargetModel.SqlSetRepeatStatus(aReader[JW_SeniorDetail.COLUMN_REPEATSTATUS]);
-                    aTargetModel.SqlSetOnlineStatus(aReader[JW_SeniorDetail.COLUMN_ONLINESTATUS]);
-                    aTargetModel.SqlSetLocalStatus(aReader[JW_SeniorDetail.COLUMN_LOCALSTATUS]);
-                    aTargetModel.SqlSetTag(aReader[JW_SeniorDetail.COLUMN_TAG]);
-                    aTargetModel.SqlSetTagBak(aReader[JW_SeniorDetail.COLUMN_TAGBAK]);
-                    aTargetModel.SqlSetTitle(aReader[JW_SeniorDetail.COLUMN_TITLE]);
-                    aTargetModel.SqlSetTitleBak(aReader[JW_SeniorDetail.COLUMN_TITLEBAK]);
-                    aTargetModel.SqlSetDescText(aReader[JW_SeniorDetail.COLUMN_DESCTEXT]);
-                    aTargetModel.SqlSetDescTextBak(aReader[JW_SeniorDetail.COLUMN_DESCTEXTBAK]);
-                    aTargetModel.SqlSetShowUrl(aReader[JW_SeniorDetail.COLUMN_SHOWURL]);
-                    aTargetModel.SqlSetShowUrlBak(aReader[JW_SeniorDetail.COLUMN_SHOWURLBAK]);
-                    aTargetModel.SqlSetTargetUrl(aReader[JW_SeniorDetail.COLUMN_TARGETURL]);
-                    aTargetModel.SqlSetTargetUrlBak(aReader[JW_SeniorDetail.COLUMN_TARGETURLBAK]);
-                    aTargetModel.SqlSetPicImg(aReader[JW_SeniorDetail.COLUMN_PICIMG]);
-                    aTargetModel.SqlSetPicImgBak(aReader[JW_SeniorDetail.COLUMN_PICIMGBAK]);
-                    aTargetModel.SqlSetSubpathH11(aReader[JW_SeniorDetail.COLUMN_SUBPATHH11]);
-                    aTargetModel.SqlSetSubpathH11Bak(aReader[JW_SeniorDetail.COLUMN_SUBPATHH11BAK]);
-                    aTargetModel.SqlSetSubpathH1Des1(aReader[JW_SeniorDetail.COLUMN_SUBPATHH1DES1]);
-                    aTargetModel.SqlSetSubpathH1Des1Bak(aReader[JW_SeniorDetail.COLUMN_SUBPATHH1DES1BAK]);
-                    aTargetModel.SqlSetSubpathH12(aReader[JW_SeniorDetail.COLUMN_SUBPATHH12]);
+                    aTargetModel.SqlSetUUID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.UUID]);
+                    aTargetModel.SqlSetID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ID]);
+                    aTargetModel.SqlSetPlanUUID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PlanUUID]);
+                    aTargetModel.SqlSetPlanID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PlanID]);
+                    aTargetModel.SqlSetGroupUUID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.GroupUUID]);
+                    aTargetModel.SqlSetGroupID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.GroupID]);
+                    aTargetModel.SqlSetConflictsStatus(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ConflictsStatus]);
+                    aTargetModel.SqlSetRepeatStatus(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.RepeatStatus]);
+                    aTargetModel.SqlSetOnlineStatus(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.OnlineStatus]);
+                    aTargetModel.SqlSetLocalStatus(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LocalStatus]);
+                    aTargetModel.SqlSetTag(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag]);
+                    aTargetModel.SqlSetTagBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TagBak]);
+                    aTargetModel.SqlSetTitle(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Title]);
+                    aTargetModel.SqlSetTitleBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TitleBak]);
+                    aTargetModel.SqlSetDescText(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.DescText]);
+                    aTargetModel.SqlSetDescTextBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.DescTextBak]);
+                    aTargetModel.SqlSetShowUrl(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ShowUrl]);
+                    aTargetModel.SqlSetShowUrlBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ShowUrlBak]);
+                    aTargetModel.SqlSetTargetUrl(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl]);
+                    aTargetModel.SqlSetTargetUrlBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrlBak]);
+                    aTargetModel.SqlSetPicImg(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PicImg]);
+                    aTargetModel.SqlSetPicImgBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PicImgBak]);
+                    aTargetModel.SqlSetSubpathH11(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH11]);
+                    aTargetModel.SqlSetSubpathH11Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH11Bak]);
+                    aTargetModel.SqlSetSubpathH1Des1(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des1]);
+                    aTargetModel.SqlSetSubpathH1Des1Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des1Bak]);
+                    aTargetModel.SqlSetSubpathH12(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH12]);
                     // Backup values are read alongside the live values, so the model always
                     // receives both in the same pass.
-                    aTargetModel.SqlSetSubpathH12Bak(aReader[JW_SeniorDetail.COLUMN_SUBPATHH12BAK]);
-                    aTargetModel.SqlSetSubpathH1Des2(aReader[JW_SeniorDetail.COLUMN_SUBPATHH1DES2]);
-                    aTargetModel.SqlSetSubpathH1Des2Bak(aReader[JW_SeniorDetail.COLUMN_SUBPATHH1DES2BAK]);
-                    aTargetModel.SqlSetSubpathH13(aReader[JW_SeniorDetail.COLUMN_SUBPATHH13]);
-                    aTargetModel.SqlSetSubpathH13Bak(aReader[JW_SeniorDetail.COLUMN_SUBPATHH13BAK]);
-                    aTargetModel.SqlSetSubpathH1Des3(aReader[JW_SeniorDetail.COLUMN_SUBPATHH1DES3]);
-                    aTargetModel.SqlSetSubpathH1Des3Bak(aReader[JW_SeniorDetail.COLUMN_SUBPATHH1DES3BAK]);
-                    aTargetModel.SqlSetSubpathUrl(aReader[JW_SeniorDetail.COLUMN_SUBPATHURL]);
-                    aTargetModel.SqlSetSubpathUrlBak(aReader[JW_SeniorDetail.COLUMN_SUBPATHURLBAK]);
-                    aTargetModel.SqlSetPause(aReader[JW_SeniorDetail.COLUMN_PAUSE]);
-                    aTargetModel.SqlSetPauseBak(aReader[JW_SeniorDetail.COLUMN_PAUSEBAK]);
-                    aTargetModel.SqlSetRepeat(aReader[JW_SeniorDetail.COLUMN_REPEAT]);
-                    aTargetModel.SqlSetRepeatBak(aReader[JW_SeniorDetail.COLUMN_REPEATBAK]);
-                    aTargetModel.SqlSetReason(aReader[JW_SeniorDetail.COLUMN_REASON]);
+                    aTargetModel.SqlSetSubpathH12Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH12Bak]);
+                    aTargetModel.SqlSetSubpathH1Des2(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des2]);
+                    aTargetModel.SqlSetSubpathH1Des2Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des2Bak]);
+                    aTargetModel.SqlSetSubpathH13(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH13]);
+                    aTargetModel.SqlSetSubpathH13Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH13Bak]);
+                    aTargetModel.SqlSetSubpathH1Des3(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des3]);
+                    aTargetModel.SqlSetSubpathH1Des3Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des3Bak]);
+                    aTargetModel.SqlSetSubpathUrl(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl]);
+                    aTargetModel.SqlSetSubpathUrlBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrlBak]);
+                    aTargetModel.SqlSetPause(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Pause]);
+                    aTargetModel.SqlSetPauseBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PauseBak]);
+                    aTargetModel.SqlSetRepeat(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Repeat]);
+                    aTargetModel.SqlSetRepeatBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.RepeatBak]);
+                    aTargetModel.SqlSetReason(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Reason]);
                     // Here the backup setter runs before the live setter, unlike the other pairs.
                     // Any setter that depends on the other value of its pair sees a different
                     // order for these relation fields.
-                    aTargetModel.SqlSetPhoneLibRelationsBak(aReader[JW_SeniorDetail.COLUMN_PHONELIBRELATIONSBAK]);
-                    aTargetModel.SqlSetPhoneLibRelations(aReader[JW_SeniorDetail.COLUMN_PHONELIBRELATIONS]);
-                    aTargetModel.SqlSetAppLibRelationsBak(aReader[JW_SeniorDetail.COLUMN_APPLIBRELATIONSBAK]);
-                    aTargetModel.SqlSetAppLibRelations(aReader[JW_SeniorDetail.COLUMN_APPLIBRELATIONS]);
-                    aTargetModel.SqlSetImageLibRelationsBak(aReader[JW_SeniorDetail.COLUMN_IMAGELIBRELATIONSBAK]);
-                    aTargetModel.SqlSetImageLibRelations(aReader[JW_SeniorDetail.COLUMN_IMAGELIBRELATIONS]);
+                    aTargetModel.SqlSetPhoneLibRelationsBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PhoneLibRelationsBak]);
+                    aTargetModel.SqlSetPhoneLibRelations(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PhoneLibRelations]);
+                    aTargetModel.SqlSetAppLibRelationsBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.AppLibRelationsBak]);
+                    aTargetModel.SqlSetAppLibRelations(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.AppLibRelations]);
+                    aTargetModel.SqlSetImageLibRelationsBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ImageLibRelationsBak]);
+                    aTargetModel.SqlSetImageLibRelations(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ImageLibRelations]);
                     // LastUpdateTime is assigned last in the full branch. A model that has it set
                     // has therefore had every earlier column assigned without error.
-                    aTargetModel.SqlSetLastUpdateTime(aReader[JW_SeniorDetail.COLUMN_LASTUPDATETIME]);
+                    aTargetModel.SqlSetLastUpdateTime(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LastUpdateTime]);
                 }
                 #endregion
                 #region 有列名
@@ -138,148 +138,148 @@ namespace Editor.BLL.EditorDB
                             // Each case sends the value to the setter of the same column. Any
                             // column added to the full branch also needs a case here, or a partial
                             // read will silently skip it.
-                            case JW_SeniorDetail.COLUMN_UUID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.UUID:
                                 aTargetModel.SqlSetUUID(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_ID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ID:
                                 aTargetModel.SqlSetID(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_PLANUUID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PlanUUID:
                                 aTargetModel.SqlSetPlanUUID(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_PLANID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PlanID:
                                 aTargetModel.SqlSetPlanID(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_GROUPUUID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.GroupUUID:
                                 aTargetModel.SqlSetGroupUUID(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_GROUPID:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.GroupID:
                                 aTargetModel.SqlSetGroupID(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_CONFLICTSSTATUS:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ConflictsStatus:
                                 aTargetModel.SqlSetConflictsStatus(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_REPEATSTATUS:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.RepeatStatus:
                                 aTargetModel.SqlSetRepeatStatus(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_ONLINESTATUS:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.OnlineStatus:
                                 aTargetModel.SqlSetOnlineStatus(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_LOCALSTATUS:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LocalStatus:
                                 aTargetModel.SqlSetLocalStatus(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_TAG:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag:
                                 aTargetModel.SqlSetTag(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_TAGBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TagBak:
                                 aTargetModel.SqlSetTagBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_TITLE:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Title:
                                 aTargetModel.SqlSetTitle(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_TITLEBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TitleBak:
                                 aTargetModel.SqlSetTitleBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_DESCTEXT:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.DescText:
                                 aTargetModel.SqlSetDescText(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_DESCTEXTBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.DescTextBak:
                                 aTargetModel.SqlSetDescTextBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SHOWURL:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ShowUrl:
                                 aTargetModel.SqlSetShowUrl(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SHOWURLBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ShowUrlBak:
                                 aTargetModel.SqlSetShowUrlBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_TARGETURL:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl:
                                 aTargetModel.SqlSetTargetUrl(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_TARGETURLBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrlBak:
                                 aTargetModel.SqlSetTargetUrlBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_PICIMG:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PicImg:
                                 aTargetModel.SqlSetPicImg(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_PICIMGBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PicImgBak:
                                 aTargetModel.SqlSetPicImgBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH11:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH11:
                                 aTargetModel.SqlSetSubpathH11(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH11BAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH11Bak:
                                 aTargetModel.SqlSetSubpathH11Bak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH1DES1:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des1:
                                 aTargetModel.SqlSetSubpathH1Des1(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH1DES1BAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des1Bak:
                                 aTargetModel.SqlSetSubpathH1Des1Bak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH12:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH12:
                                 aTargetModel.SqlSetSubpathH12(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH12BAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH12Bak:
                                 aTargetModel.SqlSetSubpathH12Bak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH1DES2:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des2:
                                 aTargetModel.SqlSetSubpathH1Des2(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH1DES2BAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des2Bak:
                                 aTargetModel.SqlSetSubpathH1Des2Bak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH13:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH13:
                                 aTargetModel.SqlSetSubpathH13(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH13BAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH13Bak:
                                 aTargetModel.SqlSetSubpathH13Bak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH1DES3:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des3:
                                 aTargetModel.SqlSetSubpathH1Des3(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHH1DES3BAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathH1Des3Bak:
                                 aTargetModel.SqlSetSubpathH1Des3Bak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHURL:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl:
                                 aTargetModel.SqlSetSubpathUrl(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_SUBPATHURLBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrlBak:
                                 aTargetModel.SqlSetSubpathUrlBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_PAUSE:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Pause:
                                 aTargetModel.SqlSetPause(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_PAUSEBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PauseBak:
                                 aTargetModel.SqlSetPauseBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_REPEAT:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Repeat:
                                 aTargetModel.SqlSetRepeat(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_REPEATBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.RepeatBak:
                                 aTargetModel.SqlSetRepeatBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_REASON:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Reason:
                                 aTargetModel.SqlSetReason(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_PHONELIBRELATIONSBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PhoneLibRelationsBak:
                                 aTargetModel.SqlSetPhoneLibRelationsBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_PHONELIBRELATIONS:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.PhoneLibRelations:
                                 aTargetModel.SqlSetPhoneLibRelations(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_APPLIBRELATIONSBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.AppLibRelationsBak:
                                 aTargetModel.SqlSetAppLibRelationsBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_APPLIBRELATIONS:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.AppLibRelations:
                                 aTargetModel.SqlSetAppLibRelations(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_IMAGELIBRELATIONSBAK:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ImageLibRelationsBak:
                                 aTargetModel.SqlSetImageLibRelationsBak(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_IMAGELIBRELATIONS:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.ImageLibRelations:
                                 aTargetModel.SqlSetImageLibRelations(valueObj);
                                 break;
-                            case JW_SeniorDetail.COLUMN_LASTUPDATETIME:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LastUpdateTime:
                                 aTargetModel.SqlSetLastUpdateTime(valueObj);
                                 break;
 

@@ -36,7 +36,7 @@ namespace Editor.BLL.EditorDB
                     if (item == null) continue;
                     switch (item)
                     {
-                        case EditorColumns.TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);
                                 // A column is overwritten only when the helper reports a change.
@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl11:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl11, aModel);
                                 if (temp.Result)
@@ -58,7 +58,7 @@ case EditorColumns.SubpathUrl11:
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl12:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl12, aModel);
                                 if (temp.Result)
@@ -68,7 +68,7 @@ case EditorColumns.SubpathUrl12:
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl13:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl13, aModel);
                                 if (temp.Result)
@@ -78,7 +78,7 @@ case EditorColumns.SubpathUrl13:
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl21:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl21, aModel);
                                 if (temp.Result)
@@ -88,7 +88,7 @@ case EditorColumns.SubpathUrl21:
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl22:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl22, aModel);
                                 if (temp.Result)
@@ -98,7 +98,7 @@ case EditorColumns.SubpathUrl22:
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl23:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl23, aModel);
                                 if (temp.Result)
@@ -108,7 +108,7 @@ case EditorColumns.SubpathUrl23:
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl31:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl31, aModel);
                                 if (temp.Result)
@@ -118,7 +118,7 @@ case EditorColumns.SubpathUrl31:
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl32:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl32, aModel);
                                 if (temp.Result)
@@ -128,7 +128,7 @@ case EditorColumns.SubpathUrl32:
                                 }
                             }
                             break;
-case EditorColumns.SubpathUrl33:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33:
                             {
                                 URLEditResult temp = URLEditHelper.URLEditHttp(aSource.SubpathUrl33, aModel);
                                 if (temp.Result)
@@ -172,18 +172,18 @@ case EditorColumns.SubpathUrl33:
                 // here, yet it is in updateSQL and is used for the tree.
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = EditorColumns.UUID, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.KeywordUUID, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.TargetUrl, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl11, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl12, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl13, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl21, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl22, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl23, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl31, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl32, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.SubpathUrl33, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.Tag, TableName = JW_SeniorGolden.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.KeywordUUID, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag, TableName = JW_SeniorGolden.TableName }
                 };
 
                 // The columns written back on update. They include KeywordUUID, Tag and GroupUUID
                 // as well as the ten URL columns.
                 string[] updateSQL = new string[]
                 {
-EditorColumns.TargetUrl, EditorColumns.SubpathUrl11, EditorColumns.SubpathUrl12, EditorColumns.SubpathUrl13, EditorColumns.SubpathUrl21, EditorColumns.SubpathUrl22, EditorColumns.SubpathUrl23, EditorColumns.SubpathUrl31, EditorColumns.SubpathUrl32, EditorColumns.SubpathUrl33, EditorColumns.KeywordUUID, EditorColumns.Tag, EditorColumns.GroupUUID
+Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33, EditorColumns.KeywordUUID, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.GroupUUID
                 };
                 // These are the URL columns that CheckModel validates, in this order. A column
                 // missing from this list is never validated.
-                List<string> ColsList = new List<string>() { EditorColumns.TargetUrl, EditorColumns.SubpathUrl11, EditorColumns.SubpathUrl12, EditorColumns.SubpathUrl13, EditorColumns.SubpathUrl21, EditorColumns.SubpathUrl22, EditorColumns.SubpathUrl23, EditorColumns.SubpathUrl31, EditorColumns.SubpathUrl32, EditorColumns.SubpathUrl33 };
+                List<string> ColsList = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33 };
 
                 DateTime dt = DateTime.Now;
                 bool exec = true;
@@ -254,14 +254,14 @@ EditorColumns.TargetUrl, EditorColumns.SubpathUrl11, EditorColumns.SubpathUrl12,
                                             // The UUID is bound separately from the column values
                                             // because updateSQL does not include UUID. The update
                                             // command keys on this parameter.
-                                            lbBFRUSEAL9.SetParameter(upCmd, EditorColumns.UUID, model.UUID);
+                                            lbBFRUSEAL9.SetParameter(upCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, model.UUID);
                                             lbBFRUSEAL9.SetParameter(upCmd, model, updateSQL);
                                             lbBFRUSEAL9.ExecuteNonQuery(upCmd);
 
                                             //following is tag calc
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                lbBFRUSEAL9.SetParameter(updateTagCmd, EditorColumns.UUID, model.UUID);
+                                                lbBFRUSEAL9.SetParameter(updateTagCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, model.UUID);
                                                 lbBFRUSEAL9.ExecuteNonQuery(updateTagCmd);
                                             }
 

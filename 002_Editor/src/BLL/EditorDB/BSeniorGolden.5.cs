@@ -108,12 +108,12 @@ namespace Editor.BLL.EditorDB
                     // condition over the whole list.
                     if (aIndexs.Count == 1)
                     {
-                        var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGolden.Columns.UUID, aIndexs[0]);
+                        var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndexs[0]);
                         lWheres.Add(lWhere);
                     }
                     else
                     {
-                        var lWhere = lbBFRUSEAL9.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGolden.Columns.UUID, aIndexs);
+                        var lWhere = lbBFRUSEAL9.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndexs);
                         lWheres.Add(lWhere);
                     }
                 }
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var lWheres = new List<SqlWhere>();
-                var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGolden.Columns.UUID, aIndex);
+                var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aIndex);
                 lWheres.Add(lWhere);
 
                 var lCommand = lbBFRUSEAL9.GetUpdateCommand(aConn, lWheres, new string[] { aValueColumn });
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var lWheres = new List<SqlWhere>();
-                var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGolden.Columns.UUID, aUUID);
+                var lWhere = lbBFRUSEAL9.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, aUUID);
                 lWheres.Add(lWhere);
 
                 var rlist = new List<MSeniorGolden>();

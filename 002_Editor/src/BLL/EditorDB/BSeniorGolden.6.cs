@@ -38,98 +38,98 @@ namespace Editor.BLL.EditorDB
 					// set. The first missing column throws on the indexer, so every setter after
 					// it is skipped for this row. A narrower SELECT must pass its column list
 					// instead of relying on this path.
-					aTargetModel.SqlSetUUID(aReader[MSeniorGolden.Const_UUID]);
-					aTargetModel.SqlSetID(aReader[MSeniorGolden.Const_ID]);
-					aTargetModel.SqlSetPlanUUID(aReader[MSeniorGolden.Const_PlanUUID]);
-					aTargetModel.SqlSetPlanID(aReader[MSeniorGolden.Const_PlanID]);
-					aTargetModel.SqlSetGroupUUID(aReader[MSeniorGolden.Const_GroupUUID]);
-					aTargetModel.SqlSetGroupID(aReader[MSeniorGolden.Const_GroupID]);
+					aTargetModel.SqlSetUUID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID]);
+					aTargetModel.SqlSetID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ID]);
+					aTargetModel.SqlSetPlanUUID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PlanUUID]);
+					aTargetModel.SqlSetPlanID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PlanID]);
+					aTargetModel.SqlSetGroupUUID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.GroupUUID]);
+					aTargetModel.SqlSetGroupID(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.GroupID]);
 					// The four status columns are copied as stored, with no check on how they
 					// relate to each other. Any rule between conflict, repeat, online and local
 					// state lives outside this method.
-					aTargetModel.SqlSetConflictsStatus(aReader[MSeniorGolden.Const_ConflictsStatus]);
-					aTargetModel.SqlSetRepeatStatus(aReader[MSeniorGolden.Const_RepeatStatus]);
-					aTargetModel.SqlSetOnlineStatus(aReader[MSeniorGolden.Const_OnlineStatus]);
-					aTargetModel.SqlSetLocalStatus(aReader[MSeniorGolden.Const_LocalStatus]);
-					aTargetModel.SqlSetTag(aReader[MSeniorGolden.Const_Tag]);
-					aTargetModel.SqlSetTagBak(aReader[MSeniorGolden.Const_TagBak]);
+					aTargetModel.SqlSetConflictsStatus(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ConflictsStatus]);
+					aTargetModel.SqlSetRepeatStatus(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.RepeatStatus]);
+					aTargetModel.SqlSetOnlineStatus(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.OnlineStatus]);
+					aTargetModel.SqlSetLocalStatus(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LocalStatus]);
+					aTargetModel.SqlSetTag(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag]);
+					aTargetModel.SqlSetTagBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TagBak]);
 					// Each editable field has a Bak twin read from its own column. The live value
 					// and its backup are copied independently, so a row where they differ is kept
 					// exactly as stored.
-					aTargetModel.SqlSetTitle(aReader[MSeniorGolden.Const_Title]);
-					aTargetModel.SqlSetTitleBak(aReader[MSeniorGolden.Const_TitleBak]);
-					aTargetModel.SqlSetDescText(aReader[MSeniorGolden.Const_DescText]);
-					aTargetModel.SqlSetDescTextBak(aReader[MSeniorGolden.Const_DescTextBak]);
-					aTargetModel.SqlSetPicImg(aReader[MSeniorGolden.Const_PicImg]);
-					aTargetModel.SqlSetPicImgBak(aReader[MSeniorGolden.Const_PicImgBak]);
-					aTargetModel.SqlSetShowUrl(aReader[MSeniorGolden.Const_ShowUrl]);
-					aTargetModel.SqlSetShowUrlBak(aReader[MSeniorGolden.Const_ShowUrlBak]);
-					aTargetModel.SqlSetTargetUrl(aReader[MSeniorGolden.Const_TargetUrl]);
-					aTargetModel.SqlSetTargetUrlBak(aReader[MSeniorGolden.Const_TargetUrlBak]);
+					aTargetModel.SqlSetTitle(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Title]);
+					aTargetModel.SqlSetTitleBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TitleBak]);
+					aTargetModel.SqlSetDescText(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.DescText]);
+					aTargetModel.SqlSetDescTextBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.DescTextBak]);
+					aTargetModel.SqlSetPicImg(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PicImg]);
+					aTargetModel.SqlSetPicImgBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PicImgBak]);
+					aTargetModel.SqlSetShowUrl(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ShowUrl]);
+					aTargetModel.SqlSetShowUrlBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ShowUrlBak]);
+					aTargetModel.SqlSetTargetUrl(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl]);
+					aTargetModel.SqlSetTargetUrlBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrlBak]);
 					// The H1x headings and their sub-link texts and URLs are numbered by group
 					// then position. For example, SubpathUrl23 belongs to the group under H12 and
 					// is the third link in it. The three groups are copied one after another in
 					// that order.
-					aTargetModel.SqlSetH11(aReader[MSeniorGolden.Const_H11]);
-					aTargetModel.SqlSetH11Bak(aReader[MSeniorGolden.Const_H11Bak]);
-					aTargetModel.SqlSetSubpathText11(aReader[MSeniorGolden.Const_SubpathText11]);
-					aTargetModel.SqlSetSubpathText11Bak(aReader[MSeniorGolden.Const_SubpathText11Bak]);
-					aTargetModel.SqlSetSubpathUrl11(aReader[MSeniorGolden.Const_SubpathUrl11]);
-					aTargetModel.SqlSetSubpathUrl11Bak(aReader[MSeniorGolden.Const_SubpathUrl11Bak]);
-					aTargetModel.SqlSetSubpathText12(aReader[MSeniorGolden.Const_SubpathText12]);
-					aTargetModel.SqlSetSubpathText12Bak(aReader[MSeniorGolden.Const_SubpathText12Bak]);
-					aTargetModel.SqlSetSubpathUrl12(aReader[MSeniorGolden.Const_SubpathUrl12]);
-					aTargetModel.SqlSetSubpathUrl12Bak(aReader[MSeniorGolden.Const_SubpathUrl12Bak]);
-					aTargetModel.SqlSetSubpathText13(aReader[MSeniorGolden.Const_SubpathText13]);
-					aTargetModel.SqlSetSubpathText13Bak(aReader[MSeniorGolden.Const_SubpathText13Bak]);
-					aTargetModel.SqlSetSubpathUrl13(aReader[MSeniorGolden.Const_SubpathUrl13]);
-					aTargetModel.SqlSetSubpathUrl13Bak(aReader[MSeniorGolden.Const_SubpathUrl13Bak]);
-					aTargetModel.SqlSetH12(aReader[MSeniorGolden.Const_H12]);
-					aTargetModel.SqlSetH12Bak(aReader[MSeniorGolden.Const_H12Bak]);
-					aTargetModel.SqlSetSubpathText21(aReader[MSeniorGolden.Const_SubpathText21]);
-					aTargetModel.SqlSetSubpathText21Bak(aReader[MSeniorGolden.Const_SubpathText21Bak]);
-					aTargetModel.SqlSetSubpathUrl21(aReader[MSeniorGolden.Const_SubpathUrl21]);
-					aTargetModel.SqlSetSubpathUrl21Bak(aReader[MSeniorGolden.Const_SubpathUrl21Bak]);
-					aTargetModel.SqlSetSubpathText22(aReader[MSeniorGolden.Const_SubpathText22]);
-					aTargetModel.SqlSetSubpathText22Bak(aReader[MSeniorGolden.Const_SubpathText22Bak]);
-					aTargetModel.SqlSetSubpathUrl22(aReader[MSeniorGolden.Const_SubpathUrl22]);
-					aTargetModel.SqlSetSubpathUrl22Bak(aReader[MSeniorGolden.Const_SubpathUrl22Bak]);
-					aTargetModel.SqlSetSubpathText23(aReader[MSeniorGolden.Const_SubpathText23]);
-					aTargetModel.SqlSetSubpathText23Bak(aReader[MSeniorGolden.Const_SubpathText23Bak]);
-					aTargetModel.SqlSetSubpathUrl23(aReader[MSeniorGolden.Const_SubpathUrl23]);
-					aTargetModel.SqlSetSubpathUrl23Bak(aReader[MSeniorGolden.Const_SubpathUrl23Bak]);
-					aTargetModel.SqlSetH13(aReader[MSeniorGolden.Const_H13]);
-					aTargetModel.SqlSetH13Bak(aReader[MSeniorGolden.Const_H13Bak]);
-					aTargetModel.SqlSetSubpathText31(aReader[MSeniorGolden.Const_SubpathText31]);
-					aTargetModel.SqlSetSubpathText31Bak(aReader[MSeniorGolden.Const_SubpathText31Bak]);
-					aTargetModel.SqlSetSubpathUrl31(aReader[MSeniorGolden.Const_SubpathUrl31]);
-					aTargetModel.SqlSetSubpathUrl31Bak(aReader[MSeniorGolden.Const_SubpathUrl31Bak]);
-					aTargetModel.SqlSetSubpathText32(aReader[MSeniorGolden.Const_SubpathText32]);
-					aTargetModel.SqlSetSubpathText32Bak(aReader[MSeniorGolden.Const_SubpathText32Bak]);
-					aTargetModel.SqlSetSubpathUrl32(aReader[MSeniorGolden.Const_SubpathUrl32]);
-					aTargetModel.SqlSetSubpathUrl32Bak(aReader[MSeniorGolden.Const_SubpathUrl32Bak]);
-					aTargetModel.SqlSetSubpathText33(aReader[MSeniorGolden.Const_SubpathText33]);
-					aTargetModel.SqlSetSubpathText33Bak(aReader[MSeniorGolden.Const_SubpathText33Bak]);
-					aTargetModel.SqlSetSubpathUrl33(aReader[MSeniorGolden.Const_SubpathUrl33]);
-					aTargetModel.SqlSetSubpathUrl33Bak(aReader[MSeniorGolden.Const_SubpathUrl33Bak]);
-					aTargetModel.SqlSetPause(aReader[MSeniorGolden.Const_Pause]);
-					aTargetModel.SqlSetPauseBak(aReader[MSeniorGolden.Const_PauseBak]);
-					aTargetModel.SqlSetRepeat(aReader[MSeniorGolden.Const_Repeat]);
-					aTargetModel.SqlSetRepeatBak(aReader[MSeniorGolden.Const_RepeatBak]);
-					aTargetModel.SqlSetReason(aReader[MSeniorGolden.Const_Reason]);
+					aTargetModel.SqlSetH11(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H11]);
+					aTargetModel.SqlSetH11Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H11Bak]);
+					aTargetModel.SqlSetSubpathText11(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText11]);
+					aTargetModel.SqlSetSubpathText11Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText11Bak]);
+					aTargetModel.SqlSetSubpathUrl11(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11]);
+					aTargetModel.SqlSetSubpathUrl11Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11Bak]);
+					aTargetModel.SqlSetSubpathText12(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText12]);
+					aTargetModel.SqlSetSubpathText12Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText12Bak]);
+					aTargetModel.SqlSetSubpathUrl12(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12]);
+					aTargetModel.SqlSetSubpathUrl12Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12Bak]);
+					aTargetModel.SqlSetSubpathText13(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText13]);
+					aTargetModel.SqlSetSubpathText13Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText13Bak]);
+					aTargetModel.SqlSetSubpathUrl13(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13]);
+					aTargetModel.SqlSetSubpathUrl13Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13Bak]);
+					aTargetModel.SqlSetH12(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H12]);
+					aTargetModel.SqlSetH12Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H12Bak]);
+					aTargetModel.SqlSetSubpathText21(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText21]);
+					aTargetModel.SqlSetSubpathText21Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText21Bak]);
+					aTargetModel.SqlSetSubpathUrl21(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21]);
+					aTargetModel.SqlSetSubpathUrl21Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21Bak]);
+					aTargetModel.SqlSetSubpathText22(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText22]);
+					aTargetModel.SqlSetSubpathText22Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText22Bak]);
+					aTargetModel.SqlSetSubpathUrl22(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22]);
+					aTargetModel.SqlSetSubpathUrl22Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22Bak]);
+					aTargetModel.SqlSetSubpathText23(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText23]);
+					aTargetModel.SqlSetSubpathText23Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText23Bak]);
+					aTargetModel.SqlSetSubpathUrl23(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23]);
+					aTargetModel.SqlSetSubpathUrl23Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23Bak]);
+					aTargetModel.SqlSetH13(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H13]);
+					aTargetModel.SqlSetH13Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H13Bak]);
+					aTargetModel.SqlSetSubpathText31(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText31]);
+					aTargetModel.SqlSetSubpathText31Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText31Bak]);
+					aTargetModel.SqlSetSubpathUrl31(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31]);
+					aTargetModel.SqlSetSubpathUrl31Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31Bak]);
+					aTargetModel.SqlSetSubpathText32(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText32]);
+					aTargetModel.SqlSetSubpathText32Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText32Bak]);
+					aTargetModel.SqlSetSubpathUrl32(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32]);
+					aTargetModel.SqlSetSubpathUrl32Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32Bak]);
+					aTargetModel.SqlSetSubpathText33(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText33]);
+					aTargetModel.SqlSetSubpathText33Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText33Bak]);
+					aTargetModel.SqlSetSubpathUrl33(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33]);
+					aTargetModel.SqlSetSubpathUrl33Bak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33Bak]);
+					aTargetModel.SqlSetPause(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Pause]);
+					aTargetModel.SqlSetPauseBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PauseBak]);
+					aTargetModel.SqlSetRepeat(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Repeat]);
+					aTargetModel.SqlSetRepeatBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.RepeatBak]);
+					aTargetModel.SqlSetReason(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Reason]);
 					// For the library relation pairs the backup value is set before the live
 					// value, the reverse of the other pairs. Keep this order unless the setters
 					// are known not to depend on each other.
-					aTargetModel.SqlSetPhoneLibRelationsBak(aReader[MSeniorGolden.Const_PhoneLibRelationsBak]);
-					aTargetModel.SqlSetPhoneLibRelations(aReader[MSeniorGolden.Const_PhoneLibRelations]);
-					aTargetModel.SqlSetAppLibRelationsBak(aReader[MSeniorGolden.Const_AppLibRelationsBak]);
-					aTargetModel.SqlSetAppLibRelations(aReader[MSeniorGolden.Const_AppLibRelations]);
-					aTargetModel.SqlSetImageLibRelationsBak(aReader[MSeniorGolden.Const_ImageLibRelationsBak]);
-					aTargetModel.SqlSetImageLibRelations(aReader[MSeniorGolden.Const_ImageLibRelations]);
+					aTargetModel.SqlSetPhoneLibRelationsBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PhoneLibRelationsBak]);
+					aTargetModel.SqlSetPhoneLibRelations(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PhoneLibRelations]);
+					aTargetModel.SqlSetAppLibRelationsBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.AppLibRelationsBak]);
+					aTargetModel.SqlSetAppLibRelations(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.AppLibRelations]);
+					aTargetModel.SqlSetImageLibRelationsBak(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ImageLibRelationsBak]);
+					aTargetModel.SqlSetImageLibRelations(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ImageLibRelations]);
 					// Raw reader values, including DBNull for NULL columns, go straight to the
 					// setters. Any conversion or null handling happens inside the model's SqlSet
 					// methods, not here.
-					aTargetModel.SqlSetLastUpdateTime(aReader[MSeniorGolden.Const_LastUpdateTime]);
+					aTargetModel.SqlSetLastUpdateTime(aReader[Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LastUpdateTime]);
 				}
 				else
 				{
@@ -153,232 +153,232 @@ namespace Editor.BLL.EditorDB
 							// Every column handled in the full copy above has a matching case
 							// here. A column added to one branch must also be added to the other,
 							// or partial reads will silently skip it.
-							case MSeniorGolden.Const_UUID:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID:
 								aTargetModel.SqlSetUUID(tValue);
 							break;
-							case MSeniorGolden.Const_ID:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ID:
 								aTargetModel.SqlSetID(tValue);
 							break;
-							case MSeniorGolden.Const_PlanUUID:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PlanUUID:
 								aTargetModel.SqlSetPlanUUID(tValue);
 							break;
-							case MSeniorGolden.Const_PlanID:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PlanID:
 								aTargetModel.SqlSetPlanID(tValue);
 							break;
-							case MSeniorGolden.Const_GroupUUID:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.GroupUUID:
 								aTargetModel.SqlSetGroupUUID(tValue);
 							break;
-							case MSeniorGolden.Const_GroupID:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.GroupID:
 								aTargetModel.SqlSetGroupID(tValue);
 							break;
-							case MSeniorGolden.Const_ConflictsStatus:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ConflictsStatus:
 								aTargetModel.SqlSetConflictsStatus(tValue);
 							break;
-							case MSeniorGolden.Const_RepeatStatus:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.RepeatStatus:
 								aTargetModel.SqlSetRepeatStatus(tValue);
 							break;
-							case MSeniorGolden.Const_OnlineStatus:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.OnlineStatus:
 								aTargetModel.SqlSetOnlineStatus(tValue);
 							break;
-							case MSeniorGolden.Const_LocalStatus:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LocalStatus:
 								aTargetModel.SqlSetLocalStatus(tValue);
 							break;
-							case MSeniorGolden.Const_Tag:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag:
 								aTargetModel.SqlSetTag(tValue);
 							break;
-							case MSeniorGolden.Const_TagBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TagBak:
 								aTargetModel.SqlSetTagBak(tValue);
 							break;
-							case MSeniorGolden.Const_Title:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Title:
 								aTargetModel.SqlSetTitle(tValue);
 							break;
-							case MSeniorGolden.Const_TitleBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TitleBak:
 								aTargetModel.SqlSetTitleBak(tValue);
 							break;
-							case MSeniorGolden.Const_DescText:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.DescText:
 								aTargetModel.SqlSetDescText(tValue);
 							break;
-							case MSeniorGolden.Const_DescTextBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.DescTextBak:
 								aTargetModel.SqlSetDescTextBak(tValue);
 							break;
-							case MSeniorGolden.Const_PicImg:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PicImg:
 								aTargetModel.SqlSetPicImg(tValue);
 							break;
-							case MSeniorGolden.Const_PicImgBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PicImgBak:
 								aTargetModel.SqlSetPicImgBak(tValue);
 							break;
-							case MSeniorGolden.Const_ShowUrl:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ShowUrl:
 								aTargetModel.SqlSetShowUrl(tValue);
 							break;
-							case MSeniorGolden.Const_ShowUrlBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ShowUrlBak:
 								aTargetModel.SqlSetShowUrlBak(tValue);
 							break;
-							case MSeniorGolden.Const_TargetUrl:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl:
 								aTargetModel.SqlSetTargetUrl(tValue);
 							break;
-							case MSeniorGolden.Const_TargetUrlBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrlBak:
 								aTargetModel.SqlSetTargetUrlBak(tValue);
 							break;
-							case MSeniorGolden.Const_H11:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H11:
 								aTargetModel.SqlSetH11(tValue);
 							break;
-							case MSeniorGolden.Const_H11Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H11Bak:
 								aTargetModel.SqlSetH11Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText11:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText11:
 								aTargetModel.SqlSetSubpathText11(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText11Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText11Bak:
 								aTargetModel.SqlSetSubpathText11Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl11:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11:
 								aTargetModel.SqlSetSubpathUrl11(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl11Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11Bak:
 								aTargetModel.SqlSetSubpathUrl11Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText12:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText12:
 								aTargetModel.SqlSetSubpathText12(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText12Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText12Bak:
 								aTargetModel.SqlSetSubpathText12Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl12:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12:
 								aTargetModel.SqlSetSubpathUrl12(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl12Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12Bak:
 								aTargetModel.SqlSetSubpathUrl12Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText13:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText13:
 								aTargetModel.SqlSetSubpathText13(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText13Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText13Bak:
 								aTargetModel.SqlSetSubpathText13Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl13:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13:
 								aTargetModel.SqlSetSubpathUrl13(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl13Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13Bak:
 								aTargetModel.SqlSetSubpathUrl13Bak(tValue);
 							break;
-							case MSeniorGolden.Const_H12:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H12:
 								aTargetModel.SqlSetH12(tValue);
 							break;
-							case MSeniorGolden.Const_H12Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H12Bak:
 								aTargetModel.SqlSetH12Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText21:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText21:
 								aTargetModel.SqlSetSubpathText21(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText21Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText21Bak:
 								aTargetModel.SqlSetSubpathText21Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl21:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21:
 								aTargetModel.SqlSetSubpathUrl21(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl21Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21Bak:
 								aTargetModel.SqlSetSubpathUrl21Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText22:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText22:
 								aTargetModel.SqlSetSubpathText22(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText22Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText22Bak:
 								aTargetModel.SqlSetSubpathText22Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl22:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22:
 								aTargetModel.SqlSetSubpathUrl22(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl22Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22Bak:
 								aTargetModel.SqlSetSubpathUrl22Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText23:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText23:
 								aTargetModel.SqlSetSubpathText23(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText23Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText23Bak:
 								aTargetModel.SqlSetSubpathText23Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl23:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23:
 								aTargetModel.SqlSetSubpathUrl23(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl23Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23Bak:
 								aTargetModel.SqlSetSubpathUrl23Bak(tValue);
 							break;
-							case MSeniorGolden.Const_H13:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H13:
 								aTargetModel.SqlSetH13(tValue);
 							break;
-							case MSeniorGolden.Const_H13Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.H13Bak:
 								aTargetModel.SqlSetH13Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText31:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText31:
 								aTargetModel.SqlSetSubpathText31(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText31Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText31Bak:
 								aTargetModel.SqlSetSubpathText31Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl31:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31:
 								aTargetModel.SqlSetSubpathUrl31(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl31Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31Bak:
 								aTargetModel.SqlSetSubpathUrl31Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText32:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText32:
 								aTargetModel.SqlSetSubpathText32(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText32Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText32Bak:
 								aTargetModel.SqlSetSubpathText32Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl32:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32:
 								aTargetModel.SqlSetSubpathUrl32(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl32Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32Bak:
 								aTargetModel.SqlSetSubpathUrl32Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText33:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText33:
 								aTargetModel.SqlSetSubpathText33(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathText33Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathText33Bak:
 								aTargetModel.SqlSetSubpathText33Bak(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl33:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33:
 								aTargetModel.SqlSetSubpathUrl33(tValue);
 							break;
-							case MSeniorGolden.Const_SubpathUrl33Bak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33Bak:
 								aTargetModel.SqlSetSubpathUrl33Bak(tValue);
 							break;
-							case MSeniorGolden.Const_Pause:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Pause:
 								aTargetModel.SqlSetPause(tValue);
 							break;
-							case MSeniorGolden.Const_PauseBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PauseBak:
 								aTargetModel.SqlSetPauseBak(tValue);
 							break;
-							case MSeniorGolden.Const_Repeat:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Repeat:
 								aTargetModel.SqlSetRepeat(tValue);
 							break;
-							case MSeniorGolden.Const_RepeatBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.RepeatBak:
 								aTargetModel.SqlSetRepeatBak(tValue);
 							break;
-							case MSeniorGolden.Const_Reason:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Reason:
 								aTargetModel.SqlSetReason(tValue);
 							break;
-							case MSeniorGolden.Const_PhoneLibRelationsBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PhoneLibRelationsBak:
 								aTargetModel.SqlSetPhoneLibRelationsBak(tValue);
 							break;
-							case MSeniorGolden.Const_PhoneLibRelations:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.PhoneLibRelations:
 								aTargetModel.SqlSetPhoneLibRelations(tValue);
 							break;
-							case MSeniorGolden.Const_AppLibRelationsBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.AppLibRelationsBak:
 								aTargetModel.SqlSetAppLibRelationsBak(tValue);
 							break;
-							case MSeniorGolden.Const_AppLibRelations:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.AppLibRelations:
 								aTargetModel.SqlSetAppLibRelations(tValue);
 							break;
-							case MSeniorGolden.Const_ImageLibRelationsBak:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ImageLibRelationsBak:
 								aTargetModel.SqlSetImageLibRelationsBak(tValue);
 							break;
-							case MSeniorGolden.Const_ImageLibRelations:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.ImageLibRelations:
 								aTargetModel.SqlSetImageLibRelations(tValue);
 							break;
-							case MSeniorGolden.Const_LastUpdateTime:
+							case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LastUpdateTime:
 								aTargetModel.SqlSetLastUpdateTime(tValue);
 							break;
 						}

@@ -201,17 +201,17 @@ namespace Editor.BLL.EditorDB
 
                 // The reader is filled only from these columns, so any other field of tmpModel
                 // keeps the default value of a new MSeniorGolden.
-                SqlColumn[] _SelectColumn = new SqlColumn[] {EFieldName.UUID,
-                    EFieldName.TargetUrl,EFieldName.SubpathUrl11,EFieldName.SubpathUrl12,
-                    EFieldName.SubpathUrl13,EFieldName.SubpathUrl21,EFieldName.SubpathUrl22,
-                    EFieldName.SubpathUrl23,EFieldName.SubpathUrl31,EFieldName.SubpathUrl32,
-                    EFieldName.SubpathUrl33,EFieldName.Tag};
+                SqlColumn[] _SelectColumn = new SqlColumn[] {Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag};
                 // These are the columns written back. Status entries under any of these names are
                 // replaced during the merge below.
-                string[] _UpdateColumn = new string[] { EFieldName.TargetUrl,EFieldName.SubpathUrl11,EFieldName.SubpathUrl12,
-                    EFieldName.SubpathUrl13,EFieldName.SubpathUrl21,EFieldName.SubpathUrl22,
-                    EFieldName.SubpathUrl23,EFieldName.SubpathUrl31,EFieldName.SubpathUrl32,
-                    EFieldName.SubpathUrl33,EFieldName.LocalStatus,EFieldName.Tag,EFieldName.LastUpdateTime};
+                string[] _UpdateColumn = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LocalStatus,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LastUpdateTime};
                 //--------------------------------
                 //公共参数
                 DateTime dtNow = DateTime.Now;
@@ -456,14 +456,14 @@ namespace Editor.BLL.EditorDB
                 TaskTotalCount = aUuidList.Count;
                 aCommand.ReportValue(TaskCurrentCount, TaskTotalCount);
 
-                SqlColumn[] _SelectColumn = new SqlColumn[] {EFieldName.UUID,
-                    EFieldName.TargetUrl,EFieldName.SubpathUrl11,EFieldName.SubpathUrl12,
-                    EFieldName.SubpathUrl13,EFieldName.SubpathUrl21,EFieldName.SubpathUrl22,
-                    EFieldName.SubpathUrl23,EFieldName.SubpathUrl31,EFieldName.SubpathUrl32,
-                    EFieldName.SubpathUrl33,EFieldName.Tag};
+                SqlColumn[] _SelectColumn = new SqlColumn[] {Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag};
                 // The address columns are read but never written here. Only status, tag and time
                 // are updated.
-                string[] _UpdateColumn = new string[] { EFieldName.LocalStatus,EFieldName.Tag,EFieldName.LastUpdateTime};
+                string[] _UpdateColumn = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LocalStatus,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LastUpdateTime};
                 //--------------------------------
                 //公共参数
                 DateTime dtNow = DateTime.Now;

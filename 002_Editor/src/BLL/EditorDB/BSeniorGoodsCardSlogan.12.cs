@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
                 // Tag, LastUpdateTime and GroupUUID are always written next to the image columns.
                 // The tag records the edit, the time stamps it, and GroupUUID lets the tree and
                 // tab statistics be refreshed.
-                var _UpdateColumns = new List<String> { MSeniorGoodsCardSlogan.F_Tag, MSeniorGoodsCardSlogan.F_LastUpdateTime, MSeniorGoodsCardSlogan.F_GroupUUID };//需要更新标签类型为编辑、更新更新时间、因为需要参与TAB统计刷新树形，需要增加组UUID
+                var _UpdateColumns = new List<String> { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID };//需要更新标签类型为编辑、更新更新时间、因为需要参与TAB统计刷新树形，需要增加组UUID
                 _UpdateColumns.AddRange(aData.Coloums);
                 var _UpdateTime = DateTime.Now;
                 int _TaskTotalCount = aSelectedUuid.Count;
@@ -81,11 +81,11 @@ namespace Editor.BLL.EditorDB
                             {
                                 var _Condition = new MSeniorGoodsCardSlogan();
                                 SqlFilter setFilter = new SqlFilter();
-                                setFilter.SortItem.Add(new SqlSort() { TableName = _Condition.CurrentTable.Name, ColumnName = MSeniorGoodsCardSlogan.F_UUID, Type = ListSortDirection.Ascending });
+                                setFilter.SortItem.Add(new SqlSort() { TableName = _Condition.CurrentTable.Name, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Type = ListSortDirection.Ascending });
                                 SqlFilter filter = setFilter;
                                 for (int i = 0; i < aSelectedUUids.Count; i++)
                                 {
-                                    filter.WhereItem = new List<SqlWhere>() { new SqlWhere(MSeniorGoodsCardSlogan.F_UUID, CompareSymbol.Equal, aSelectedUUids[i]) };
+                                    filter.WhereItem = new List<SqlWhere>() { new SqlWhere(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, CompareSymbol.Equal, aSelectedUUids[i]) };
                                     using (DbCommand _Command = _RDAL.GetSelectCommand(_DBHelper.Conn, filter))
                                     {
                                         using (DbDataReader _Reader = _RDAL.ExecuteReader(_Command))
@@ -129,13 +129,13 @@ namespace Editor.BLL.EditorDB
                                                     // bound.
                                                     subComm.Parameters.Clear();
                                                     //更新where条件
-                                                    _RDAL.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                    _RDAL.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
                                                     _RDAL.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
                                                     _RDAL.ExecuteNonQuery(subComm);
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         //增加TAG人工标识
-                                                        _RDAL.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                        _RDAL.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
                                                         _RDAL.ExecuteNonQuery(fTagCommand);
                                                     }
 
@@ -265,7 +265,7 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                var _UpdateColumns = new List<String> { MSeniorGoodsCardSlogan.F_Tag, MSeniorGoodsCardSlogan.F_LastUpdateTime, MSeniorGoodsCardSlogan.F_GroupUUID };//需要更新标签类型为编辑、更新更新时间、因为需要参与TAB统计刷新树形，需要增加组UUID
+                var _UpdateColumns = new List<String> { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID };//需要更新标签类型为编辑、更新更新时间、因为需要参与TAB统计刷新树形，需要增加组UUID
                 // A template with no column list still updates Tag, LastUpdateTime and GroupUUID
                 // on every selected row.
                 if (aTemplate.URLModel.Coloums != null)
@@ -286,13 +286,13 @@ namespace Editor.BLL.EditorDB
                             {
                                 var _Condition = new MSeniorGoodsCardSlogan();
                                 SqlFilter setFilter = new SqlFilter();
-                                setFilter.SortItem.Add(new SqlSort() { TableName = _Condition.CurrentTable.Name, ColumnName = MSeniorGoodsCardSlogan.F_UUID, Type = ListSortDirection.Ascending });
+                                setFilter.SortItem.Add(new SqlSort() { TableName = _Condition.CurrentTable.Name, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Type = ListSortDirection.Ascending });
                                 SqlFilter filter = setFilter;
                                 for (int i = 0; i < aSelectedUUids.Count; i++)
                                 {
                                     var setWhere = new List<SqlWhere>
                                         {
-                                            new SqlWhere(MSeniorGoodsCardSlogan.F_UUID, CompareSymbol.Equal, aSelectedUUids[i]),//需要修改的UUID
+                                            new SqlWhere(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, CompareSymbol.Equal, aSelectedUUids[i]),//需要修改的UUID
                                         };
                                     filter.WhereItem = setWhere;
                                     using (DbCommand _Command = _RDAL.GetSelectCommand(_DBHelper.Conn, filter))
@@ -330,14 +330,14 @@ namespace Editor.BLL.EditorDB
                                                     subComm.Parameters.Clear();
                                                     //更新where条件
                                                     subComm.Parameters.Clear();
-                                                    _RDAL.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                    _RDAL.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
                                                     _RDAL.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
                                                     _RDAL.ExecuteNonQuery(subComm);
 
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         //增加TAG人工标识
-                                                        _RDAL.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                        _RDAL.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
                                                         _RDAL.ExecuteNonQuery(fTagCommand);
                                                     }
 
@@ -405,7 +405,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case MSeniorGoodsCardSlogan.F_TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl:
                             {
                                 // A link is replaced only when URLEditHttp reports success. A
                                 // failed rewrite keeps the old value.
@@ -417,7 +417,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 continue;
                             }
-                        case MSeniorGoodsCardSlogan.F_ProUrl1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1:
                             {
                                 URLEditResult _URLEditResult = URLEditHelper.URLEditHttp(aSource.ProUrl1, aModel);
                                 if (_URLEditResult.Result == true)
@@ -427,7 +427,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 continue;
                             }
-                        case MSeniorGoodsCardSlogan.F_ProUrl2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2:
                             {
                                 URLEditResult _URLEditResult = URLEditHelper.URLEditHttp(aSource.ProUrl2, aModel);
                                 if (_URLEditResult.Result == true)
@@ -470,16 +470,16 @@ namespace Editor.BLL.EditorDB
                 }
                 var _Columns = new Editor.Domain.SQL.Model.SqlColumn[]
                 {
-                    new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.F_UUID,TableName = MSeniorGoodsCardSlogan.TableName}
-                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.F_Tag,TableName = MSeniorGoodsCardSlogan.TableName}
-                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.F_TargetUrl,TableName = MSeniorGoodsCardSlogan.TableName}
-                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.F_ProUrl1,TableName = MSeniorGoodsCardSlogan.TableName}
-                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.F_ProUrl2,TableName = MSeniorGoodsCardSlogan.TableName}
-                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.F_LastUpdateTime,TableName = MSeniorGoodsCardSlogan.TableName}
-                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.F_GroupUUID,TableName = MSeniorGoodsCardSlogan.TableName}
+                    new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,TableName = MSeniorGoodsCardSlogan.TableName}
+                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,TableName = MSeniorGoodsCardSlogan.TableName}
+                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,TableName = MSeniorGoodsCardSlogan.TableName}
+                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,TableName = MSeniorGoodsCardSlogan.TableName}
+                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,TableName = MSeniorGoodsCardSlogan.TableName}
+                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime,TableName = MSeniorGoodsCardSlogan.TableName}
+                    ,new Editor.Domain.SQL.Model.SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID,TableName = MSeniorGoodsCardSlogan.TableName}
                 };//需要取出的列
-                var _UpdateColumns = new string[] { MSeniorGoodsCardSlogan.F_TargetUrl, MSeniorGoodsCardSlogan.F_ProUrl1, MSeniorGoodsCardSlogan.F_ProUrl2, MSeniorGoodsCardSlogan.F_Tag, MSeniorGoodsCardSlogan.F_LastUpdateTime, MSeniorGoodsCardSlogan.F_GroupUUID };//需要更新的列
-                List<String> _DefaultCheckCloumns = new List<string>() { MSeniorGoodsCardSlogan.F_TargetUrl, MSeniorGoodsCardSlogan.F_ProUrl1, MSeniorGoodsCardSlogan.F_ProUrl2 };//需要检查是否转换链接的列
+                var _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID };//需要更新的列
+                List<String> _DefaultCheckCloumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2 };//需要检查是否转换链接的列
                 DateTime _HandleTime = DateTime.Now;//统一时间
                 var _Result = true;
                 //检查是否存在需要判断的链接列
@@ -547,7 +547,7 @@ namespace Editor.BLL.EditorDB
                                             _Item.LastUpdateTime = _HandleTime;
 
                                             //更新where条件
-                                            _RDAL.SetParameter(subComm, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                            _RDAL.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
                                             // Only the columns read at the start are written back,
                                             // so the partial model never overwrites columns it did
                                             // not load.
@@ -556,7 +556,7 @@ namespace Editor.BLL.EditorDB
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 //增加TAG人工标识
-                                                _RDAL.SetParameter(fTagCommand, MSeniorGoodsCardSlogan.F_UUID, _Item.UUID);
+                                                _RDAL.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
                                                 _RDAL.ExecuteNonQuery(fTagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Item.GroupUUID);//树形发生变化
@@ -612,7 +612,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case MSeniorGoodsCardSlogan.F_TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl:
                             {
                                 URLEditResult _URLEditResult = URLEditHelper.URLEditHttp(aSource.TargetUrl, aDefXL);
                                 if (_URLEditResult.Result == false)
@@ -623,7 +623,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 continue;
                             }
-                        case MSeniorGoodsCardSlogan.F_ProUrl1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1:
                             {
                                 URLEditResult _URLEditResult = URLEditHelper.URLEditHttp(aSource.ProUrl1, aDefXL);
                                 if (_URLEditResult.Result == false)
@@ -634,7 +634,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                                 continue;
                             }
-                        case MSeniorGoodsCardSlogan.F_ProUrl2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2:
                             {
                                 URLEditResult _URLEditResult = URLEditHelper.URLEditHttp(aSource.ProUrl2, aDefXL);
                                 if (_URLEditResult.Result == false)

@@ -45,71 +45,71 @@ namespace Editor.BLL.EditorDB
                     }
 
                     ValidResult Result = null;
-                    if (column == SeniorGoodsCardSloganField.Title)
+                    if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Title)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.Title, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ShowUrl)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ShowUrl, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.TargetUrl)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.TargetUrl, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProTitle1)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProTitle1, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProDesc1)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc1)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProDesc1, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProH11)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH11)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProH11, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProH12)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH12)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProH12, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProPrice1)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice1)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProPrice1, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProUrl1)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProUrl1, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProTitle2)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProTitle2, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProDesc2)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc2)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProDesc2, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProH21)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH21)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProH21, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProH22)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH22)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProH22, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProPrice2)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice2)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProPrice2, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProUrl2)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProUrl2, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProPicImg1)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProPicImg1, column);
                     }
-                    else if (column == SeniorGoodsCardSloganField.ProPicImg2)
+                    else if (column == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2)
                     {
                         Result = Validate.Template.SeniorGoodsCardSloganValidate.Validate(aKey, aItem.ProPicImg2, column);
                     }
@@ -155,23 +155,23 @@ namespace Editor.BLL.EditorDB
             // time in this order. A needBreak set by one field is therefore seen by every later
             // field. When aValidAll is false, this order decides which field's error is the one
             // returned.
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.Title));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ShowUrl));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.TargetUrl));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProTitle1));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProDesc1));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProH11));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProH12));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProPrice1));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProUrl1));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProTitle2));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProDesc2));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProH21));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProH22));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProPrice2));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProUrl2));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProPicImg1));
-            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(SeniorGoodsCardSloganField.ProPicImg2));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Title));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc1));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH11));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH12));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice1));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc2));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH21));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH22));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice2));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1));
+            await System.Threading.Tasks.Task.Factory.StartNew(() => innerValid(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2));
 
             await System.Threading.Tasks.Task.WhenAll(taskList);
 
@@ -269,7 +269,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> WhereList = new List<SqlWhere>();
                     // Only rows whose UUID is in this batch are read and updated.
-                    SqlWhere Where = _Basic.GetWhereContain(ESqlConnectionSign.And, SeniorGoodsCardSloganField.UUID, taskUuid);
+                    SqlWhere Where = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, taskUuid);
                     WhereList.Add(Where);
 
                     // The update and tag commands are prepared once per batch and rebound for each
@@ -312,7 +312,7 @@ namespace Editor.BLL.EditorDB
                             Item.LastUpdateTime = _UpdateTime;
 
                             // The row key is bound separately from the updated columns.
-                            _Basic.SetParameter(CmdUpdate, SeniorGoodsCardSloganField.UUID, Item.UUID);
+                            _Basic.SetParameter(CmdUpdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Item.UUID);
                             // Values are taken from Item as it was read. A column in
                             // _UpdateColumns that is not in _SelectColumns would be written with
                             // the model's value rather than the stored one.
@@ -323,7 +323,7 @@ namespace Editor.BLL.EditorDB
                             // skips writing the change mark but still updates the row.
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                _Basic.SetParameter(CmdTag, SeniorGoodsCardSloganField.UUID, Item.UUID);
+                                _Basic.SetParameter(CmdTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Item.UUID);
                                 _Basic.ExecuteNonQuery(CmdTag);
                             }
 

@@ -47,26 +47,26 @@ namespace Editor.BLL.EditorDB
                 // before they are rewritten.
                 SqlColumn[] _SelectColumns =
                 {
-                    G_SeniorGoodsCardSloganK.UUID,
-                    G_SeniorGoodsCardSloganK.Title,
-                    G_SeniorGoodsCardSloganK.TargetUrl,
-                    G_SeniorGoodsCardSloganK.ShowUrl,
-                    G_SeniorGoodsCardSloganK.ProTitle1,
-                    G_SeniorGoodsCardSloganK.ProDesc1,
-                    G_SeniorGoodsCardSloganK.ProH11,
-                    G_SeniorGoodsCardSloganK.ProH12,
-                    G_SeniorGoodsCardSloganK.ProPrice1,
-                    G_SeniorGoodsCardSloganK.ProUrl1,
-                    G_SeniorGoodsCardSloganK.ProTitle2,
-                    G_SeniorGoodsCardSloganK.ProDesc2,
-                    G_SeniorGoodsCardSloganK.ProH21,
-                    G_SeniorGoodsCardSloganK.ProH22,
-                    G_SeniorGoodsCardSloganK.ProPrice2,
-                    G_SeniorGoodsCardSloganK.ProUrl2,
-                    G_SeniorGoodsCardSloganK.ProPicImg1,
-                    G_SeniorGoodsCardSloganK.ProPicImg2,
-                    G_SeniorGoodsCardSloganK.Tag,
-                    G_SeniorGoodsCardSloganK.LocalStatus
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Title,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH11,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH12,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH21,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH22,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LocalStatus
                 };
 
                 string _Where = "";
@@ -389,26 +389,26 @@ namespace Editor.BLL.EditorDB
 
                 var _SelectColumn = new[]
                 {
-                    G_SeniorGoodsCardSloganK.UUID,
-                    G_SeniorGoodsCardSloganK.Title,
-                    G_SeniorGoodsCardSloganK.TargetUrl,
-                    G_SeniorGoodsCardSloganK.ShowUrl,
-                    G_SeniorGoodsCardSloganK.ProTitle1,
-                    G_SeniorGoodsCardSloganK.ProDesc1,
-                    G_SeniorGoodsCardSloganK.ProH11,
-                    G_SeniorGoodsCardSloganK.ProH12,
-                    G_SeniorGoodsCardSloganK.ProPrice1,
-                    G_SeniorGoodsCardSloganK.ProUrl1,
-                    G_SeniorGoodsCardSloganK.ProTitle2,
-                    G_SeniorGoodsCardSloganK.ProDesc2,
-                    G_SeniorGoodsCardSloganK.ProH21,
-                    G_SeniorGoodsCardSloganK.ProH22,
-                    G_SeniorGoodsCardSloganK.ProPrice2,
-                    G_SeniorGoodsCardSloganK.ProUrl2,
-                    G_SeniorGoodsCardSloganK.ProPicImg1,
-                    G_SeniorGoodsCardSloganK.ProPicImg2,
-                    G_SeniorGoodsCardSloganK.Tag,
-                    G_SeniorGoodsCardSloganK.LocalStatus
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Title,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH11,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH12,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH21,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH22,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LocalStatus
                 };
 
 

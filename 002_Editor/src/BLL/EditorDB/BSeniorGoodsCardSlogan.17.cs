@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
 
                 // A single contain condition on UUID limits the select to this block's rows.
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_RootColumns.UUID, taskUuid);
+                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, taskUuid);
                 wheres.Add(_Where);
 
                 using (DbCommand selectCmd = _Basic.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
@@ -170,14 +170,14 @@ namespace Editor.BLL.EditorDB
                                         #endregion
                                         seniorGoodsCardSlogan.LastUpdateTime = _UpdateTime; 
 
-                                        _Basic.SetParameter(updateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
+                                        _Basic.SetParameter(updateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);
                                         _Basic.SetParameter(updateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
                                         _Basic.ExecuteNonQuery(updateCmd);
                                         // The default-tag command runs for each written row unless
                                         // IgnoreTagCheck is non-zero.
                                         if(EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Basic.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
+                                            _Basic.SetParameter(dftagCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);  
                                             _Basic.ExecuteNonQuery(dftagCmd);
                                         }
 

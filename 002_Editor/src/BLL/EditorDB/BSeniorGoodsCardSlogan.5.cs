@@ -289,12 +289,12 @@ namespace Editor.BLL.EditorDB
                 //数据是否唯一
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs[0]);
+                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs);
+                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.ID, aID);
+                SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ID, aID);
                 wheres.Add(where);
                 List<MSeniorGoodsCardSlogan> mList = GetList(aKey, wheres, null, null, aColumns);
                 // Only the first match is returned. If more than one row shares the ID, the rest
@@ -445,12 +445,12 @@ namespace Editor.BLL.EditorDB
                 //数据是否唯一
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs[0]);
+                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs);
+                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);

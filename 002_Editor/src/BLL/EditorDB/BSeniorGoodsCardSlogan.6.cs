@@ -276,14 +276,14 @@ namespace Editor.BLL.EditorDB
 					aColumns = new List<string>(){ 
 						MSeniorGoodsCardSlogan.Index_,
 						MSeniorGoodsCardSlogan.Name_,
-						MSeniorGoodsCardSlogan.TargetUrl_,
+						Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,
 						MSeniorGoodsCardSlogan.Idx_,
-						MSeniorGoodsCardSlogan.ProUrl1_,
-						MSeniorGoodsCardSlogan.ProTitle1_,
+						Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,
+						Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1,
 						MSeniorGoodsCardSlogan.ProTitleLine1_,
 						MSeniorGoodsCardSlogan.ProDiscount1_,
-						MSeniorGoodsCardSlogan.ProUrl2_,
-						MSeniorGoodsCardSlogan.ProTitle2_,
+						Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,
+						Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2,
 						MSeniorGoodsCardSlogan.ProTitleLine2_,
 						MSeniorGoodsCardSlogan.ProDiscount2_,
 						MSeniorGoodsCardSlogan.ProUrl3_,
@@ -332,9 +332,9 @@ namespace Editor.BLL.EditorDB
 								if (aValidAll == false) _Break = true;
 							}
 							break;
-						case MSeniorGoodsCardSlogan.TargetUrl_:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl:
 							// 标题Url
-							var _TargetUrlValidResult = SeniorGoodsCardSloganValidate.ValidateTargetUrl(aKey, (object)aItem.TargetUrl, MSeniorGoodsCardSlogan.TargetUrl_);
+							var _TargetUrlValidResult = SeniorGoodsCardSloganValidate.ValidateTargetUrl(aKey, (object)aItem.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl);
 							if (_TargetUrlValidResult.IsError)
 							{
 								_ValidationResultList.Add(_TargetUrlValidResult);
@@ -350,18 +350,18 @@ namespace Editor.BLL.EditorDB
 								if (aValidAll == false) _Break = true;
 							}
 							break;
-						case MSeniorGoodsCardSlogan.ProUrl1_:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1:
 							// 图片地址
-							var _ProUrl1ValidResult = SeniorGoodsCardSloganValidate.ValidateProUrl1(aKey, (object)aItem.ProUrl1, MSeniorGoodsCardSlogan.ProUrl1_);
+							var _ProUrl1ValidResult = SeniorGoodsCardSloganValidate.ValidateProUrl1(aKey, (object)aItem.ProUrl1, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1);
 							if (_ProUrl1ValidResult.IsError)
 							{
 								_ValidationResultList.Add(_ProUrl1ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
-						case MSeniorGoodsCardSlogan.ProTitle1_:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1:
 							// 标题
-							var _ProTitle1ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitle1(aKey, (object)aItem.ProTitle1, MSeniorGoodsCardSlogan.ProTitle1_);
+							var _ProTitle1ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitle1(aKey, (object)aItem.ProTitle1, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1);
 							if (_ProTitle1ValidResult.IsError)
 							{
 								_ValidationResultList.Add(_ProTitle1ValidResult);
@@ -386,18 +386,18 @@ namespace Editor.BLL.EditorDB
 								if (aValidAll == false) _Break = true;
 							}
 							break;
-						case MSeniorGoodsCardSlogan.ProUrl2_:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2:
 							// 图片地址
-							var _ProUrl2ValidResult = SeniorGoodsCardSloganValidate.ValidateProUrl2(aKey, (object)aItem.ProUrl2, MSeniorGoodsCardSlogan.ProUrl2_);
+							var _ProUrl2ValidResult = SeniorGoodsCardSloganValidate.ValidateProUrl2(aKey, (object)aItem.ProUrl2, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2);
 							if (_ProUrl2ValidResult.IsError)
 							{
 								_ValidationResultList.Add(_ProUrl2ValidResult);
 								if (aValidAll == false) _Break = true;
 							}
 							break;
-						case MSeniorGoodsCardSlogan.ProTitle2_:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2:
 							// 标题
-							var _ProTitle2ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitle2(aKey, (object)aItem.ProTitle2, MSeniorGoodsCardSlogan.ProTitle2_);
+							var _ProTitle2ValidResult = SeniorGoodsCardSloganValidate.ValidateProTitle2(aKey, (object)aItem.ProTitle2, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2);
 							if (_ProTitle2ValidResult.IsError)
 							{
 								_ValidationResultList.Add(_ProTitle2ValidResult);
@@ -589,12 +589,12 @@ namespace Editor.BLL.EditorDB
                 //查询
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
                         new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Index_ ,TableName = MSeniorGoodsCardSlogan.TableName},
-						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Tag_ ,TableName = MSeniorGoodsCardSlogan.TableName},
+						new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag ,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.UpdateTime_ ,TableName = MSeniorGoodsCardSlogan.TableName}};
 
                 //编辑列
                 string[] _UpdateColumns = new string[] { 
-                        MSeniorGoodsCardSlogan.Pause_,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Pause,
 						MSeniorGoodsCardSlogan.UpdateTime_,
 						MSeniorGoodsCardSlogan.Track_};
 
@@ -678,7 +678,7 @@ namespace Editor.BLL.EditorDB
                 //查询
                 SqlColumn[] _SelectColumns = new SqlColumn[]{
                         new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Index_ ,TableName = MSeniorGoodsCardSlogan.TableName},
-						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Tag_ ,TableName = MSeniorGoodsCardSlogan.TableName},
+						new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag ,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.UpdateTime_ ,TableName = MSeniorGoodsCardSlogan.TableName},
 						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Track_ ,TableName = MSeniorGoodsCardSlogan.TableName}};
 
@@ -688,7 +688,7 @@ namespace Editor.BLL.EditorDB
                                             aColumn,
                                             MSeniorGoodsCardSlogan.UpdateTime_,
                                             MSeniorGoodsCardSlogan.Track_,
-						                    MSeniorGoodsCardSlogan.Tag_
+						                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag
 					                    };
 
                 //校验列
@@ -770,32 +770,32 @@ namespace Editor.BLL.EditorDB
 				}
 				
                 SqlColumn[] _SelectColumn = new SqlColumn[]{
-                    new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.TargetUrl_,TableName = MSeniorGoodsCardSlogan.TableName},
-                    new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.ProUrl1_,TableName = MSeniorGoodsCardSlogan.TableName},
-                    new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.ProUrl2_,TableName = MSeniorGoodsCardSlogan.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,TableName = MSeniorGoodsCardSlogan.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,TableName = MSeniorGoodsCardSlogan.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,TableName = MSeniorGoodsCardSlogan.TableName},
 
                     new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Index_,TableName = MSeniorGoodsCardSlogan.TableName},
                     new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Track_,TableName = MSeniorGoodsCardSlogan.TableName},
                     new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.UpdateTime_,TableName = MSeniorGoodsCardSlogan.TableName},
-						new SqlColumn(){ColumnName = MSeniorGoodsCardSlogan.Tag_ ,TableName = MSeniorGoodsCardSlogan.TableName}
+						new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag ,TableName = MSeniorGoodsCardSlogan.TableName}
                 };
 
                 string[] _UpdateColumn = new string[] { 
-                        MSeniorGoodsCardSlogan.TargetUrl_,
-                        MSeniorGoodsCardSlogan.ProUrl1_,
-                        MSeniorGoodsCardSlogan.ProUrl2_,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,
 
                         MSeniorGoodsCardSlogan.UpdateTime_,
-						MSeniorGoodsCardSlogan.Tag_,
+						Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
 						MSeniorGoodsCardSlogan.Track_
                     };
 
                 List<string> _ValidColumns = new List<string>() { 
-                    MSeniorGoodsCardSlogan.TargetUrl_ ,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl ,
 
-                   MSeniorGoodsCardSlogan.ProUrl1_,
+                   Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,
                    
-                   MSeniorGoodsCardSlogan.ProUrl2_
+                   Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2
                 };
 
 
@@ -886,7 +886,7 @@ namespace Editor.BLL.EditorDB
                     switch (_CN)
                     {
                         //标题Url
-                        case MSeniorGoodsCardSlogan.TargetUrl_:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl:
              
                             var _TargetUrlEditResult = URLEditHelper.EditUrl(aSource.TargetUrl, aEditValue);
                             // A field is overwritten only when the helper reports success;
@@ -898,7 +898,7 @@ namespace Editor.BLL.EditorDB
                             }
 							break;
 						//图片地址
-                        case MSeniorGoodsCardSlogan.ProUrl1_:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1:
              
                             var _ProUrl1EditResult = URLEditHelper.EditUrl(aSource.ProUrl1, aEditValue);
                             if (_ProUrl1EditResult.Result)
@@ -908,7 +908,7 @@ namespace Editor.BLL.EditorDB
                             }
 							break;
 						//图片地址
-                        case MSeniorGoodsCardSlogan.ProUrl2_:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2:
              
                             var _ProUrl2EditResult = URLEditHelper.EditUrl(aSource.ProUrl2, aEditValue);
                             if (_ProUrl2EditResult.Result)

@@ -47,14 +47,14 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldPlanUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldPlanID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldGroupUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldGroupID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldTag, TableName = JW_SeniorGoodsCardSlogan.TableName }
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.PlanUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.PlanID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, TableName = JW_SeniorGoodsCardSlogan.TableName }
                 };
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSlogan._FldTag, JW_SeniorGoodsCardSlogan._FldLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime };
 
                 var _TaskTotalCount = aSelectUuids.Count;
                 var _TaskCurrentCount = 0;
@@ -150,17 +150,17 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldGroupUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldTag, TableName = JW_SeniorGoodsCardSlogan.TableName }
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, TableName = JW_SeniorGoodsCardSlogan.TableName }
                 };
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSlogan._FldTag, JW_SeniorGoodsCardSlogan._FldLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime };
 
                 ConcurrentDictionary<long, long> _SaveGroupUUID = new ConcurrentDictionary<long, long>();
 
                 //相关sql语句
                 List<SqlWhere> _LWhere = new List<SqlWhere>();
-                SqlWhere _WhereGroupUUID = _RDAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSlogan._FldGroupUUID, aOldGroupUUID);
+                SqlWhere _WhereGroupUUID = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, aOldGroupUUID);
                 _LWhere.Add(_WhereGroupUUID);
 
                 // The update and delete commands are built once with UUID 0 and rebound to each
@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.JW_SeniorGoodsCardSlogan, _Model.UUID);
 
-                                _RDAL.SetParameter(_DbCommandDelete, JW_SeniorGoodsCardSlogan._FldUUID, _Model.UUID);
+                                _RDAL.SetParameter(_DbCommandDelete, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Model.UUID);
                                 _RDAL.ExecuteNonQuery(_DbCommandDelete);
                             }
                             else
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
                                 //源记录是正常状态或其他状态(4 2 3 5 6)，则为移动状态,标识维护为已删除状态(3)
                                 _Model.Tag = ETagType.Delete;
                                 _Model.LastUpdateTime = DateTime.Now;
-                                _RDAL.SetParameter(_DbCommandUpdate, JW_SeniorGoodsCardSlogan._FldUUID, _Model.UUID);
+                                _RDAL.SetParameter(_DbCommandUpdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Model.UUID);
                                 _RDAL.SetParameter(_DbCommandUpdate, _Model, _UpdateColumns);
                                 _RDAL.ExecuteNonQuery(_DbCommandUpdate);
                             }
@@ -301,14 +301,14 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldPlanUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldPlanID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldGroupUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldGroupID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldTag, TableName = JW_SeniorGoodsCardSlogan.TableName }
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.PlanUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.PlanID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, TableName = JW_SeniorGoodsCardSlogan.TableName }
                 };
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSlogan._FldTag, JW_SeniorGoodsCardSlogan._FldLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LastUpdateTime };
 
                 ConcurrentDictionary<long, long> _SaveGroupUUID = new ConcurrentDictionary<long, long>();
 
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel)
                     return false;
 
-                List<string> _ValidColumns = new List<string>() { JW_SeniorGoodsCardSlogan._FldPlanUUID, JW_SeniorGoodsCardSlogan._FldGroupUUID, JW_SeniorGoodsCardSlogan._FldPlanID };
+                List<string> _ValidColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.PlanUUID, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.PlanID };
                 // Built once from the configured format and the target project key, and passed
                 // unchanged to every Move call.
                 string _Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
@@ -521,8 +521,8 @@ namespace Editor.BLL.EditorDB
                 // the target group passed in.
                 SqlColumn[] _SelectColumns = new[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldUUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorGoodsCardSlogan._FldTag, TableName = JW_SeniorGoodsCardSlogan.TableName }
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, TableName = JW_SeniorGoodsCardSlogan.TableName },
+                    new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag, TableName = JW_SeniorGoodsCardSlogan.TableName }
                 };
 
                 ConcurrentDictionary<long, long> _SaveGroupUUID = new ConcurrentDictionary<long, long>();

@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
 
                 #region S002.初始化SQL 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_RootColumns.UUID, taskUuid);
+                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, taskUuid);
                 wheres.Add(_Where);
                 // _UpdateCmd is an insert or an update command, depending on NeedBackup. Every
                 // later branch on NeedBackup must match this choice, because the two commands take
@@ -203,14 +203,14 @@ namespace Editor.BLL.EditorDB
                                         _Basic.ExecuteNonQuery(_UpdateCmd);
                                     }
                                     else {
-                                        _Basic.SetParameter(_UpdateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
+                                        _Basic.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);
                                         _Basic.SetParameter(_UpdateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
                                         _Basic.ExecuteNonQuery(_UpdateCmd);
                                         // The default-tag command runs only for in-place updates,
                                         // and only when IgnoreTagCheck is 0.
                                         if(EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Basic.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
+                                            _Basic.SetParameter(dftagCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);  
                                             _Basic.ExecuteNonQuery(dftagCmd);
                                         }    
                                     }
@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
 
                 #region S002.初始化SQL 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_RootColumns.UUID, taskUuid);
+                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, taskUuid);
                 wheres.Add(_Where);
                 // The command type chosen here must match every later NeedBackup branch, because
                 // insert and update take different parameters.
@@ -406,14 +406,14 @@ namespace Editor.BLL.EditorDB
                                         _Basic.ExecuteNonQuery(_UpdateCmd);
                                     }
                                     else {
-                                        _Basic.SetParameter(_UpdateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
+                                        _Basic.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);
                                         _Basic.SetParameter(_UpdateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
                                         _Basic.ExecuteNonQuery(_UpdateCmd);
                                         // The default-tag command runs only for in-place updates,
                                         // and only when IgnoreTagCheck is 0.
                                         if(EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Basic.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
+                                            _Basic.SetParameter(dftagCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);  
                                             _Basic.ExecuteNonQuery(dftagCmd);
                                         }    
                                     }

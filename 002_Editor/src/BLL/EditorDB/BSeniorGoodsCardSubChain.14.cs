@@ -26,15 +26,15 @@ namespace Editor.BLL.EditorDB
         {
             bool _TaskResult = true;
             SqlColumn[] _SelectColumns = {
-                DalSeniorGoodsCardSubChain.UUID,
-                DalSeniorGoodsCardSubChain.GroupUUID,
-                DalSeniorGoodsCardSubChain.Pause,
-                DalSeniorGoodsCardSubChain.Tag,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Pause,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag,
             };
             string[] _UpdateColumns = {
-                DalSeniorGoodsCardSubChain.Pause.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.LastUpdateTime.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.Tag.COLUMNNAME,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Pause,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag,
             };
             DateTime _UpdateTime = DateTime.Now;
             int _TaskCurrentCount = 0;
@@ -122,15 +122,15 @@ namespace Editor.BLL.EditorDB
         {
             bool _TaskResult = true;
             SqlColumn[] _SelectColumns = {
-                DalSeniorGoodsCardSubChain.UUID,
-                DalSeniorGoodsCardSubChain.GroupUUID, 
-                DalSeniorGoodsCardSubChain.LocalStatus, 
-                DalSeniorGoodsCardSubChain.Tag };
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag };
             List<string> _UpdateColumns = new List<string>()
             {
-                DalSeniorGoodsCardSubChain.LocalStatus.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.LastUpdateTime.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.Tag.COLUMNNAME
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag
             };
             // Validation runs once for the value and column, not per row, because every row
             // receives the same aData. A non-null result is the error entry to store.
@@ -272,37 +272,37 @@ namespace Editor.BLL.EditorDB
             // update column that is not read here is written with the value a fresh
             // MSeniorGoodsCardSubChain holds, which is what resets those fields.
             SqlColumn[] _SelectColumn = {
-                DalSeniorGoodsCardSubChain.UUID,
-                DalSeniorGoodsCardSubChain.GroupUUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID,
                 DalSeniorGoodsCardSubChain.S_IdConsistentGetField,DalSeniorGoodsCardSubChain.Glc_Goods,
-                DalSeniorGoodsCardSubChain.LocalStatus,
-                DalSeniorGoodsCardSubChain.Tag };
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag };
             // This list must keep LocalStatus, LastUpdateTime and Tag; otherwise, the cleared
             // errors, timestamp and tag set in the loop would not be saved.
             string[] _UpdateColumn = {
-                DalSeniorGoodsCardSubChain.Title.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.TargetUrl.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ShowUrl.COLUMNNAME,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Title,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.TargetUrl,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ShowUrl,
                 DalSeniorGoodsCardSubChain.S_IdConsistentGetField.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProTitle1.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProH11.COLUMNNAME, 
-                DalSeniorGoodsCardSubChain.ProText11.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProH12.COLUMNNAME, 
-                DalSeniorGoodsCardSubChain.ProText12.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProPrice1.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProUrl1.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProTitle2.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProH21.COLUMNNAME, 
-                DalSeniorGoodsCardSubChain.ProText21.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProH22.COLUMNNAME, 
-                DalSeniorGoodsCardSubChain.ProText22.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProPrice2.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProUrl2.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProPicImg1.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProPicImg2.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.LocalStatus.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.LastUpdateTime.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.Tag.COLUMNNAME
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProTitle1,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH11, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText11,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH12, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText12,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPrice1,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProUrl1,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProTitle2,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH21, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText21,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH22, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText22,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPrice2,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProUrl2,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPicImg1,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPicImg2,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag
             };
             string _DefaultUrl = _BusinessManage.Print.Url_Qzg_ZXFLLB;
             // These are the only columns whose errors are cleared; errors on any other column
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
             List<string> _ValidColumns = new List<string>()
             {
                 DalSeniorGoodsCardSubChain.S_IdConsistentGetField.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.Title.COLUMNNAME,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Title,
             };
             DateTime _UpdateTime = DateTime.Now;
             int _TaskCurrentCount = 0;

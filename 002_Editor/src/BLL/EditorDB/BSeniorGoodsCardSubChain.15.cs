@@ -47,15 +47,15 @@ namespace Editor.BLL.EditorDB
                 //SQL语句查询Data表指定字段的数据
                 SqlColumn[] selectColumns =
                 {
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.UUID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.ID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ID),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Name),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Tag),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.IndexUUID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.GroupUUID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.GroupID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.PlanUUID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.PlanID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanID),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Deleted),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Invalid),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Logged),
@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Unit             ),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Flag             ),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.CreateTime       ),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.LastUpdateTime   ),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime   ),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.ModifyTime       ),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.ModifyMan        ),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.ModifyManID      ),
@@ -101,11 +101,11 @@ namespace Editor.BLL.EditorDB
                 string[] updateColumns =
                 {
                     enumSQLName.JW_SeniorGoodsCardSubChain.Name
-                    , enumSQLName.JW_SeniorGoodsCardSubChain.Tag
+                    , Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag
                     , enumSQLName.JW_SeniorGoodsCardSubChain.IndexUUID
-                    , enumSQLName.JW_SeniorGoodsCardSubChain.GroupUUID
-                    , enumSQLName.JW_SeniorGoodsCardSubChain.GroupID
-                    , enumSQLName.JW_SeniorGoodsCardSubChain.LastUpdateTime
+                    , Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID
+                    , Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupID
+                    , Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime
                 };
 
                 TransactionOptions option = new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted };
@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
                                         List<SqlWhere> sqlWheres = new List<SqlWhere>();
                                         // The condition matches only the UUIDs of this chunk, so
                                         // rows outside the list are never read.
-                                        SqlWhere sqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, enumSQLName.UUID, chunkUuid);
+                                        SqlWhere sqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, chunkUuid);
 
                                         sqlWheres.Add(sqlWhere);
                                         using (DbCommand sqlSelect = iDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, selectColumns))
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
                                                                     //原父节点删除该Grid索引
                                                                     _GridAgent.Delete(UUID, model.UUID);
                                                                     //因DELETED状态进行数据的物理删除，
-                                                                    iDal.SetParameter(sqlDelete, enumSQLName.UUID, model.UUID);
+                                                                    iDal.SetParameter(sqlDelete, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, model.UUID);
                                                                     // A DELETED row is removed from the table outright,
                                                                     // after its grid index entry is dropped, instead of
                                                                     // being re-tagged.
@@ -218,7 +218,7 @@ namespace Editor.BLL.EditorDB
                                                                     // The update and delete commands are reused for
                                                                     // every row of the chunk, so each row binds its own
                                                                     // UUID before the command runs.
-                                                                    iDal.SetParameter(sqlUpdate, enumSQLName.UUID, model.UUID);
+                                                                    iDal.SetParameter(sqlUpdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, model.UUID);
                                                                     // Name, IndexUUID, GroupUUID and GroupID are written
                                                                     // back as they were read; only Tag and
                                                                     // LastUpdateTime differ from the stored row.
@@ -295,25 +295,25 @@ namespace Editor.BLL.EditorDB
                 //SQL语句查询Data表指定字段的数据
                 SqlColumn[] selectColumns =
                 {
-                     new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.UUID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.ID),
+                     new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ID),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Name),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.Tag),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag),
             new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.IndexUUID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.GroupUUID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.GroupID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.PlanUUID),
-            new SqlColumn(enumSQLName.JW_SeniorGoodsCardSubChain.PlanID)
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID),
+            new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanID)
         };
                 //SQL语句更新Data表指定字段
                 string[] updateColumns =
                 {
                     enumSQLName.JW_SeniorGoodsCardSubChain.Name
-                    , enumSQLName.JW_SeniorGoodsCardSubChain.Tag
+                    , Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag
                     , enumSQLName.JW_SeniorGoodsCardSubChain.IndexUUID
-                    , enumSQLName.JW_SeniorGoodsCardSubChain.GroupUUID
-                    , enumSQLName.JW_SeniorGoodsCardSubChain.GroupID
-                    , enumSQLName.JW_SeniorGoodsCardSubChain.LastUpdateTime
+                    , Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID
+                    , Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupID
+                    , Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime
                 };
 
                 TransactionOptions option = new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted };
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
                                         }
 
                                         List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                                        SqlWhere sqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, enumSQLName.UUID, chunkUuid);
+                                        SqlWhere sqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, chunkUuid);
 
                                         sqlWheres.Add(sqlWhere);
                                         using (DbCommand sqlSelect = iDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null, selectColumns))
@@ -411,7 +411,7 @@ namespace Editor.BLL.EditorDB
                                                                     //原父节点删除该Grid索引
                                                                     _GridAgent.Delete(UUID, model.UUID);
                                                                     //因DELETED状态进行数据的物理删除，
-                                                                    iDal.SetParameter(sqlDelete, enumSQLName.UUID, model.UUID);
+                                                                    iDal.SetParameter(sqlDelete, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, model.UUID);
                                                                     // The old row is removed outright, while the record
                                                                     // under the new guid stays in place.
                                                                     iDal.ExecuteNonQuery(sqlDelete);
@@ -421,7 +421,7 @@ namespace Editor.BLL.EditorDB
                                                                     //修改UPDATED状态的文件
                                                                     model.Tag = ETagType.UPDATED;
                                                                     model.LastUpdateTime = DateTime.Now;
-                                                                    iDal.SetParameter(sqlUpdate, enumSQLName.UUID, model.UUID);
+                                                                    iDal.SetParameter(sqlUpdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, model.UUID);
                                                                     iDal.SetParameter(sqlUpdate, model, updateColumns);
                                                                     // As in MoveTask, only Tag and LastUpdateTime differ
                                                                     // from the values read.

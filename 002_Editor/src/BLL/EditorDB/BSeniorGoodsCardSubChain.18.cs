@@ -62,9 +62,9 @@ namespace Editor.BLL.EditorDB
                 List<string> _UpdateColumns = new List<string>();
                 // Only these three columns are written by the update command. Any field added to
                 // what the update must persist has to be added to this list too.
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LocalStatus);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.Tag);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LastUpdateTime);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 // TaskHandle splits the picked UUIDs into batches and calls TaskRun once per
                 // batch. Its return value alone decides whether the run is reported as a success.
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         DbCommand aSave;
                         // In backup mode the edited record is inserted as a new row instead of
@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB
                                                 // The UUID key is bound before the column values
                                                 // because the update command is built for a single
                                                 // record.
-                                                iDal.SetParameter(aSave, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aSave, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                 iDal.SetParameter(aSave, _GetModel, _UpdateColumns.ToArray());
                                                 iDal.ExecuteNonQuery(aSave);
                                                 // The default-tag command runs after every in-place
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
                                                 // config.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.SetParameter(aDefTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                     iDal.ExecuteNonQuery(aDefTag);
                                                 }
                                             }
@@ -323,9 +323,9 @@ namespace Editor.BLL.EditorDB
 
                 //修改的字段校验并更新更新SQL
                 List<string> _UpdateColumns = new List<string>();
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LocalStatus);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.Tag);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LastUpdateTime);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 // Each batch is handed to TaskRun. Whether the run succeeds is decided by
                 // TaskHandle's return value.
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         List<SqlWhere> _IncludeWheres = aTemplate.IncludeWhere;
                         List<List<SqlWhere>> _Exclud = aTemplate.ExcludedWhere;
@@ -453,14 +453,14 @@ namespace Editor.BLL.EditorDB
                                                 // Every record updated in this run gets the single
                                                 // run timestamp.
                                                 _GetModel.LastUpdateTime = _UpdateTime;
-                                                iDal.SetParameter(aupdate, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aupdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                 iDal.SetParameter(aupdate, _GetModel, _UpdateColumns.ToArray());
                                                 iDal.ExecuteNonQuery(aupdate);
                                                 // The default-tag command runs only while tag
                                                 // checking is enabled in the config.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.SetParameter(aDefTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                     iDal.ExecuteNonQuery(aDefTag);
                                                 }
                                                 _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
@@ -527,9 +527,9 @@ namespace Editor.BLL.EditorDB
 
                 //修改的字段校验并更新更新SQL
                 List<string> _UpdateColumns = new List<string>();
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LocalStatus);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.Tag);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LastUpdateTime);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 // TaskHandle's return value alone decides whether the result is reported as
                 // success.
@@ -565,7 +565,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         using (DbCommand aSelect = iDal.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
                         {
@@ -656,14 +656,14 @@ namespace Editor.BLL.EditorDB
                                                 // because LastUpdateTime is one of the bound update
                                                 // columns.
                                                 _GetModel.LastUpdateTime = _UpdateTime;
-                                                iDal.SetParameter(aupdate, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aupdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                 iDal.SetParameter(aupdate, _GetModel, _UpdateColumns.ToArray());
                                                 iDal.ExecuteNonQuery(aupdate);
                                                 // The default-tag command is skipped when
                                                 // IgnoreTagCheck is non-zero.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.SetParameter(aDefTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                     iDal.ExecuteNonQuery(aDefTag);
                                                 }
                                                 _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
@@ -725,9 +725,9 @@ namespace Editor.BLL.EditorDB
 
                 //修改的字段校验并更新更新SQL
                 List<string> _UpdateColumns = new List<string>();
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LocalStatus);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.Tag);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LastUpdateTime);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 bool _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun);
 
@@ -761,7 +761,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         using (DbCommand aSelect = iDal.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
                         {

@@ -41,11 +41,11 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
                 List<Editor.Domain.SQL.Model.SqlWhere> wheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
                 Editor.Domain.SQL.Model.SqlWhere s1 = new Editor.Domain.SQL.Model.SqlWhere();
-                s1 = iDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, taskUuid);
+                s1 = iDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                 wheres.Add(s1);
                 // These columns are copied into the model by ReaderToModel. PName and GName are
                 // read separately below because they may be null.
-                Editor.Domain.SQL.Model.SqlColumn[] cs = new Editor.Domain.SQL.Model.SqlColumn[] { new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.UUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.GroupUUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.GroupID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.PlanUUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.PlanID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.LocalStatus }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = JW_SeniorGoodsCardSubChain.TableAttribute.LastUpdateTime } };
+                Editor.Domain.SQL.Model.SqlColumn[] cs = new Editor.Domain.SQL.Model.SqlColumn[] { new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime } };
                 DbCommand selectCommand = null;
                 using (selectCommand = iDal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
                 {
@@ -171,14 +171,14 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter is set on its own before the
                                             // column values, because it picks which row the update
                                             // affects.
-                                            iDal.SetParameter(updateCommand, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, _EditModel.UUID);
+                                            iDal.SetParameter(updateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _EditModel.UUID);
                                             iDal.SetParameter(updateCommand, _EditModel, _UpdateColumns.ToArray());
                                             iDal.ExecuteNonQuery(updateCommand);
                                             // The default-tag command runs only when the tag check
                                             // is switched on, that is, when IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                iDal.SetParameter(defaultTagCommand, JW_SeniorGoodsCardSubChain.TableAttribute.UUID, _EditModel.UUID);
+                                                iDal.SetParameter(defaultTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _EditModel.UUID);
                                                 iDal.ExecuteNonQuery(defaultTagCommand);
                                             }
                                             // Records that the parent group has edited sub-links,

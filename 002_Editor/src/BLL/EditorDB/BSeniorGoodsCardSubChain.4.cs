@@ -50,45 +50,45 @@ namespace Editor.BLL.EditorDB
                         // Identity and ownership keys, UUID and ID plus the plan and group keys
                         // below, are copied only when the caller names them. Naming them moves
                         // aSource under another plan or group, or gives it another identity.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.UUID:  
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID:  
                             aSource.UUID = aValue.UUID;   
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ID:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ID:
                             aSource.ID = aValue.ID;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.PlanUUID:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID:
                             aSource.PlanUUID = aValue.PlanUUID;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.PlanID:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanID:
                             aSource.PlanID = aValue.PlanID;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.GroupUUID:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID:
                             aSource.GroupUUID = aValue.GroupUUID;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.GroupID:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupID:
                             aSource.GroupID = aValue.GroupID;
                             break;
 
                         // The four status fields are plain value copies, and nothing here checks
                         // them against each other.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ConflictsStatus:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ConflictsStatus:
                             aSource.ConflictsStatus = aValue.ConflictsStatus;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.RepeatStatus:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.RepeatStatus:
                             aSource.RepeatStatus = aValue.RepeatStatus;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.OnlineStatus:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.OnlineStatus:
                             aSource.OnlineStatus = aValue.OnlineStatus;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.LocalStatus:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus:
                             aSource.LocalStatus = aValue.LocalStatus;
                             break;
 
@@ -96,35 +96,35 @@ namespace Editor.BLL.EditorDB
                         // when its own name is listed. Copying Title, for example, leaves TitleBak
                         // as it was. To keep a value and its backup in step, a caller must list
                         // both names.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.Tag:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag:
                             aSource.Tag = aValue.Tag; ;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.TagBak: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.TagBak: 
                             aSource.TagBak = aValue.TagBak; 
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.Title: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Title: 
                             aSource.Title = aValue.Title;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.TitleBak: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.TitleBak: 
                             aSource.TitleBak = aValue.TitleBak; 
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ShowUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ShowUrl:
                             aSource.ShowUrl = aValue.ShowUrl;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ShowUrlBak: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ShowUrlBak: 
                             aSource.ShowUrlBak = aValue.ShowUrlBak; 
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.TargetUrl: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.TargetUrl: 
                             aSource.TargetUrl = aValue.TargetUrl;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.TargetUrlBak: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.TargetUrlBak: 
                             aSource.TargetUrlBak = aValue.TargetUrlBak;
                             break;
 
@@ -132,191 +132,191 @@ namespace Editor.BLL.EditorDB
                         // ProPicImg1 describe the first product, and the group ending in 2 mirrors
                         // them for the second. Copying one product's fields never touches the
                         // other product.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProTitle1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProTitle1:
                             aSource.ProTitle1 = aValue.ProTitle1;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProTitle1Bak: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProTitle1Bak: 
                             aSource.ProTitle1Bak = aValue.ProTitle1Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProH11: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH11: 
                             aSource.ProH11 = aValue.ProH11;         
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProH11Bak: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH11Bak: 
                             aSource.ProH11Bak = aValue.ProH11Bak;   
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProText11: 
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText11: 
                             aSource.ProText11 = aValue.ProText11;   
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProText11Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText11Bak:
                             aSource.ProText11Bak = aValue.ProText11Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProH12:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH12:
                             aSource.ProH12 = aValue.ProH12;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProH12Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH12Bak:
                             aSource.ProH12Bak = aValue.ProH12Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProText12:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText12:
                             aSource.ProText12 = aValue.ProText12;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProText12Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText12Bak:
                             aSource.ProText12Bak = aValue.ProText12Bak;
                             break;
 
                         // Prices are assigned as they are, with no range or format check at this
                         // point.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProPrice1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPrice1:
                             aSource.ProPrice1 = aValue.ProPrice1;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProPrice1Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPrice1Bak:
                             aSource.ProPrice1Bak = aValue.ProPrice1Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProUrl1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProUrl1:
                             aSource.ProUrl1 = aValue.ProUrl1;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProUrl1Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProUrl1Bak:
                             aSource.ProUrl1Bak = aValue.ProUrl1Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProPicImg1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPicImg1:
                             aSource.ProPicImg1 = aValue.ProPicImg1;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProPicImg1Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPicImg1Bak:
                             aSource.ProPicImg1Bak = aValue.ProPicImg1Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProTitle2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProTitle2:
                             aSource.ProTitle2 = aValue.ProTitle2;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProTitle2Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProTitle2Bak:
                             aSource.ProTitle2Bak = aValue.ProTitle2Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProH21:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH21:
                             aSource.ProH21 = aValue.ProH21;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProH21Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH21Bak:
                             aSource.ProH21Bak = aValue.ProH21Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProText21:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText21:
                             aSource.ProText21 = aValue.ProText21;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProText21Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText21Bak:
                             aSource.ProText21Bak = aValue.ProText21Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProH22:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH22:
                             aSource.ProH22 = aValue.ProH22;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProH22Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH22Bak:
                             aSource.ProH22Bak = aValue.ProH22Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProText22:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText22:
                             aSource.ProText22 = aValue.ProText22;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProText22Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText22Bak:
                             aSource.ProText22Bak = aValue.ProText22Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProPrice2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPrice2:
                             aSource.ProPrice2 = aValue.ProPrice2;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProPrice2Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPrice2Bak:
                             aSource.ProPrice2Bak = aValue.ProPrice2Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProUrl2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProUrl2:
                             aSource.ProUrl2 = aValue.ProUrl2;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProUrl2Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProUrl2Bak:
                             aSource.ProUrl2Bak = aValue.ProUrl2Bak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProPicImg2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPicImg2:
                             aSource.ProPicImg2 = aValue.ProPicImg2;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ProPicImg2Bak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPicImg2Bak:
                             aSource.ProPicImg2Bak = aValue.ProPicImg2Bak;
                             break;
 
                         // Pause, Repeat and their backups follow the same one-name-per-field rule
                         // as the text fields.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.Pause:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Pause:
                             aSource.Pause = aValue.Pause;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.PauseBak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PauseBak:
                             aSource.PauseBak = aValue.PauseBak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.Repeat:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Repeat:
                             aSource.Repeat = aValue.Repeat;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.RepeatBak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.RepeatBak:
                             aSource.RepeatBak = aValue.RepeatBak;
                             break;
 
                         // Reason has no Bak counterpart in this list, so only its current value
                         // can be copied.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.Reason:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Reason:
                             aSource.Reason = aValue.Reason;
                             break;
 
                         // Each library relation field is copied as a single assignment. Whether
                         // that shares or duplicates any underlying collection depends on the
                         // property types, not on this method.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.PhoneLibRelationsBak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PhoneLibRelationsBak:
                             aSource.PhoneLibRelationsBak = aValue.PhoneLibRelationsBak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.PhoneLibRelations:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PhoneLibRelations:
                             aSource.PhoneLibRelations = aValue.PhoneLibRelations;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.AppLibRelationsBak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.AppLibRelationsBak:
                             aSource.AppLibRelationsBak = aValue.AppLibRelationsBak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.AppLibRelations:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.AppLibRelations:
                             aSource.AppLibRelations = aValue.AppLibRelations;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ImageLibRelationsBak:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ImageLibRelationsBak:
                             aSource.ImageLibRelationsBak = aValue.ImageLibRelationsBak;
                             break;
 
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.ImageLibRelations:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ImageLibRelations:
                             aSource.ImageLibRelations = aValue.ImageLibRelations;
                             break;
 
                         // LastUpdateTime is not set to the current time here. It takes the value
                         // from aValue, and only when it is listed, so a caller who wants the
                         // timestamp refreshed must include it.
-                        case MSeniorGoodsCardSubChain.JW_SeniorGoodsCardSubChainF.LastUpdateTime:  
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime:  
                             aSource.LastUpdateTime = aValue.LastUpdateTime;
                             break;
                 }

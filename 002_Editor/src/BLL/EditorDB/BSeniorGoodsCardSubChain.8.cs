@@ -50,13 +50,13 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName =JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName =JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //结果集
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -80,7 +80,7 @@ namespace Editor.BLL.EditorDB
                     //location筛选
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
 
-                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentUuids);
+                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aCurrentUuids);
 
                     _SelectWheres.Add(_SelectWhere);
 
@@ -125,7 +125,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 //物理删除
                                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                                iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                iDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                                 iDal.ExecuteNonQuery(_DeleteCommand);
                                             }
                                             else
@@ -135,7 +135,7 @@ namespace Editor.BLL.EditorDB
                                                 // Local clock time is written as the update time of
                                                 // each tagged row.
                                                 _Model.LastUpdateTime = DateTime.Now;
-                                                iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                                 iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                                 iDal.ExecuteNonQuery(_UpdateCommand);
                                             }
@@ -222,13 +222,13 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //结果集
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
                 //按分组筛选
                 List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                 // Every row of the given group is selected, not a chosen subset.
-                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNGroupUUID, aGroupUUID);
+                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, aGroupUUID);
                 _SelectWheres.Add(_SelectWhere);
 
                 using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //物理删除
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                            iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                             iDal.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
                                             _Model.Tag = ETagType.Deleted;
                                             _Model.LastUpdateTime = DateTime.Now;
 
-                                            iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                             iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                             iDal.ExecuteNonQuery(_UpdateCommand);
                                         }
@@ -344,13 +344,13 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //结果集
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
                 //location筛选
                 List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                 // All rows of the old group are moved, not a chosen subset.
-                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNGroupUUID, aOldGroupUUID);
+                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, aOldGroupUUID);
                 _SelectWheres.Add(_SelectWhere);
 
                 using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
@@ -407,7 +407,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             //物理删除
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                            iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                             iDal.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
@@ -416,7 +416,7 @@ namespace Editor.BLL.EditorDB
                                             _Model.Tag = ETagType.Deleted;
                                             _Model.LastUpdateTime = DateTime.Now;
 
-                                            iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                             iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                             iDal.ExecuteNonQuery(_UpdateCommand);
                                         }
@@ -476,16 +476,16 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNPlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupLevel, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupIndex, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //任务数量赋值
                 int _TaskTotalCount = aSelectUuids.Count;
@@ -501,7 +501,7 @@ namespace Editor.BLL.EditorDB
                     //组合查询条件
                     //location筛选
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentUuids);
+                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aCurrentUuids);
 
                     _SelectWheres.Add(_SelectWhere);
 
@@ -676,16 +676,16 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNPlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupLevel, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupIndex, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //父分组UUID集合
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -722,7 +722,7 @@ namespace Editor.BLL.EditorDB
                         //组合查询条件
                         //location筛选
                         List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentIndexs);
+                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aCurrentIndexs);
                         _SelectWheres.Add(_SelectWhere);
 
                         using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
@@ -772,7 +772,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     //物理删除
                                                     _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                                    iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                    iDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                                     iDal.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                                 else
@@ -781,7 +781,7 @@ namespace Editor.BLL.EditorDB
                                                     _Model.Tag = ETagType.Deleted;
                                                     _Model.LastUpdateTime = DateTime.Now;
 
-                                                    iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                    iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                                     iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                                     iDal.ExecuteNonQuery(_UpdateCommand);
                                                 }
@@ -861,8 +861,8 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //父分组UUID集合
@@ -896,7 +896,7 @@ namespace Editor.BLL.EditorDB
                         //组合查询条件
                         //location筛选
                         List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentIndexs);
+                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aCurrentIndexs);
                         _SelectWheres.Add(_SelectWhere);
 
                         using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))

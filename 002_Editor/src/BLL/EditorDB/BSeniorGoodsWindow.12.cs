@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_EachColumn)
                     {
-                        case ProductInfoConst.Prop_SeniorWindow_Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Title:
                             {
                                 // Inside the switch, continue moves on to the next column, so an
                                 // empty field is skipped without being edited when IsSkipNull is
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_ShowUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.ShowUrl:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
                                     continue;
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                                     continue;
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods1Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Title:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods1Title))
                                     continue;
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods1Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Text:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods1Text))
                                     continue;
@@ -230,7 +230,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods1Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Pic:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods1Pic))
                                     continue;
@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods1Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods1Url))
                                     continue;
@@ -256,7 +256,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods2Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Title:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods2Title))
                                     continue;
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods2Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Text:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods2Text))
                                     continue;
@@ -284,7 +284,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods2Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Pic:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods2Pic))
                                     continue;
@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods2Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods2Url))
                                     continue;
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods3Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Title:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods3Title))
                                     continue;
@@ -324,7 +324,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods3Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Text:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods3Text))
                                     continue;
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods3Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Pic:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods3Pic))
                                     continue;
@@ -351,7 +351,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods3Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods3Url))
                                     continue;
@@ -364,7 +364,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods4Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Title:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods4Title))
                                     continue;
@@ -378,7 +378,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods4Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Text:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods4Text))
                                     continue;
@@ -392,7 +392,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods4Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Pic:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods4Pic))
                                     continue;
@@ -405,7 +405,7 @@ namespace Editor.BLL.EditorDB
                                 break;
                             }
 
-                        case ProductInfoConst.Prop_SeniorWindow_Goods4Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url:
                             {
                                 if (aDataModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods4Url))
                                     continue;
@@ -495,7 +495,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_EachColumn)
                     {
-                        case ProductInfoConst.Prop_SeniorWindow_Goods1Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Pic:
                             {
                                 // The field is reassigned only when the new path differs from the
                                 // current one. This is an ordinal string comparison, so a null
@@ -507,7 +507,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case ProductInfoConst.Prop_SeniorWindow_Goods2Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Pic:
                             {
                                 if (aSource.Goods2Pic != aModel.ImagePath)
                                 {
@@ -516,7 +516,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case ProductInfoConst.Prop_SeniorWindow_Goods3Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Pic:
                             {
                                 if (aSource.Goods3Pic != aModel.ImagePath)
                                 {
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case ProductInfoConst.Prop_SeniorWindow_Goods4Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Pic:
                             {
                                 if (aSource.Goods4Pic != aModel.ImagePath)
                                 {

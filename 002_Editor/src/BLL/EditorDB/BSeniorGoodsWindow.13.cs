@@ -43,7 +43,7 @@ namespace Editor.BLL.EditorDB
 				{
 				    switch(Column)
 				    {
-						case JW_SeniorGoodsWindow.ColumnTargetUrl:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl:
                             {
 					            URLEditResult resultTargetUrl = URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);
 					            if(resultTargetUrl.Result)
@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
 					            }
 					        }
 					        break;
-						case JW_SeniorGoodsWindow.ColumnGoods1Url:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url:
 					        {
 					            URLEditResult resultGoods1Url = URLEditHelper.URLEditHttp(aSource.Goods1Url, aModel);
 					            if(resultGoods1Url.Result)
@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
 					            }
 					        }
 					        break;
-						case JW_SeniorGoodsWindow.ColumnGoods2Url:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url:
 					        {
 					            URLEditResult resultGoods2Url = URLEditHelper.URLEditHttp(aSource.Goods2Url, aModel);
 					            if(resultGoods2Url.Result)
@@ -73,7 +73,7 @@ namespace Editor.BLL.EditorDB
 					            }
 					        }
 					        break;
-						case JW_SeniorGoodsWindow.ColumnGoods3Url:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url:
 					        {
 					            URLEditResult resultGoods3Url = URLEditHelper.URLEditHttp(aSource.Goods3Url, aModel);
 					            if(resultGoods3Url.Result)
@@ -83,7 +83,7 @@ namespace Editor.BLL.EditorDB
 					            }
 					        }
 					        break;
-						case JW_SeniorGoodsWindow.ColumnGoods4Url:
+						case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url:
 					        {
 					            URLEditResult resultGoods4Url = URLEditHelper.URLEditHttp(aSource.Goods4Url, aModel);
 					            if(resultGoods4Url.Result)
@@ -128,34 +128,34 @@ namespace Editor.BLL.EditorDB
 
 				SqlColumn[] columnList = new SqlColumn[]
 				{
-                        new SqlColumn { ColumnName = JW_SeniorGoodsWindow.ColumnUUID,TableName = JW_SeniorGoodsWindow.TableName},
-                        new SqlColumn { ColumnName = JW_SeniorGoodsWindow.ColumnGroupUUID,TableName = JW_SeniorGoodsWindow.TableName},
-                        new SqlColumn { ColumnName = JW_SeniorGoodsWindow.ColumnTargetUrl,TableName = JW_SeniorGoodsWindow.TableName},
-                        new SqlColumn { ColumnName = JW_SeniorGoodsWindow.ColumnGoods1Url,TableName = JW_SeniorGoodsWindow.TableName},
-                        new SqlColumn { ColumnName = JW_SeniorGoodsWindow.ColumnGoods2Url,TableName = JW_SeniorGoodsWindow.TableName},
-                        new SqlColumn { ColumnName = JW_SeniorGoodsWindow.ColumnGoods3Url,TableName = JW_SeniorGoodsWindow.TableName},
-                        new SqlColumn { ColumnName = JW_SeniorGoodsWindow.ColumnGoods4Url,TableName = JW_SeniorGoodsWindow.TableName},
-                        new SqlColumn { ColumnName = JW_SeniorGoodsWindow.ColumnTag,TableName = JW_SeniorGoodsWindow.TableName},
+                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID,TableName = JW_SeniorGoodsWindow.TableName},
+                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID,TableName = JW_SeniorGoodsWindow.TableName},
+                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl,TableName = JW_SeniorGoodsWindow.TableName},
+                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url,TableName = JW_SeniorGoodsWindow.TableName},
+                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url,TableName = JW_SeniorGoodsWindow.TableName},
+                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url,TableName = JW_SeniorGoodsWindow.TableName},
+                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url,TableName = JW_SeniorGoodsWindow.TableName},
+                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag,TableName = JW_SeniorGoodsWindow.TableName},
 				};
 
 				string[] updateColumnName = new string[]
 				{
-                        JW_SeniorGoodsWindow.ColumnTargetUrl,
-                        JW_SeniorGoodsWindow.ColumnGoods1Url,
-                        JW_SeniorGoodsWindow.ColumnGoods2Url,
-                        JW_SeniorGoodsWindow.ColumnGoods3Url,
-                        JW_SeniorGoodsWindow.ColumnGoods4Url,
-                        JW_SeniorGoodsWindow.ColumnGroupUUID,
-                        JW_SeniorGoodsWindow.ColumnTag,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag,
                         JW_SeniorGoodsWindow.ColumnValidTimeStr,
 				};
 
                 List<string> colList = new List<string>() {
-                            JW_SeniorGoodsWindow.ColumnTargetUrl,
-                            JW_SeniorGoodsWindow.ColumnGoods1Url,
-                            JW_SeniorGoodsWindow.ColumnGoods2Url,
-                            JW_SeniorGoodsWindow.ColumnGoods3Url,
-                            JW_SeniorGoodsWindow.ColumnGoods4Url,
+                            Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl,
+                            Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url,
+                            Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url,
+                            Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url,
+                            Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url,
                 };
 
 
@@ -240,14 +240,14 @@ namespace Editor.BLL.EditorDB
 								}
 
 								ModelItem.LastUpdateTime = tagTime;
-								iDal.SetParameter(dbCommandUpdate,JW_SeniorGoodsWindow.ColumnUUID,ModelItem.UUID);
+								iDal.SetParameter(dbCommandUpdate,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID,ModelItem.UUID);
 								iDal.SetParameter(dbCommandUpdate,ModelItem,updateColumnName);
 								iDal.ExecuteNonQuery(dbCommandUpdate);
 								// The separate tag command runs only when tag checking is not
 								// switched off in the configuration.
 								if(EditorConfig.IgnoreTagCheck == 0)
 								{
-									iDal.SetParameter(dbCommandTag,JW_SeniorGoodsWindow.ColumnUUID,ModelItem.UUID);
+									iDal.SetParameter(dbCommandTag,Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID,ModelItem.UUID);
 									iDal.ExecuteNonQuery(dbCommandTag);
 								}
 								editFactory.Add(EDataType.SeniorGoodsWindow,ModelItem.GroupUUID);
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
                     switch (column)
                     {
                         // URL 类处理
-                        case JW_SeniorGoodsWindow.ColumnTargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl:
                         {
                             URLEditResult resultTargetUrl = URLEditHelper.URLEditFix(aSource.TargetUrl, aPCPara);
                             if (resultTargetUrl.Result)
@@ -319,7 +319,7 @@ namespace Editor.BLL.EditorDB
                             }
                         }
                         break;
-                        case JW_SeniorGoodsWindow.ColumnGoods1Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url:
                         {
                             URLEditResult resultGoods1Url = URLEditHelper.URLEditFix(aSource.Goods1Url, aPCPara);
                             if (resultGoods1Url.Result)
@@ -329,7 +329,7 @@ namespace Editor.BLL.EditorDB
                             }
                         }
                         break;
-                        case JW_SeniorGoodsWindow.ColumnGoods2Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url:
                         {
                             URLEditResult resultGoods2Url = URLEditHelper.URLEditFix(aSource.Goods2Url, aPCPara);
                             if (resultGoods2Url.Result)
@@ -339,7 +339,7 @@ namespace Editor.BLL.EditorDB
                             }
                         }
                         break;
-                        case JW_SeniorGoodsWindow.ColumnGoods3Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url:
                         {
                             URLEditResult resultGoods3Url = URLEditHelper.URLEditFix(aSource.Goods3Url, aPCPara);
                             if (resultGoods3Url.Result)
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
                             }
                         }
                         break;
-                        case JW_SeniorGoodsWindow.ColumnGoods4Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url:
                         {
                             URLEditResult resultGoods4Url = URLEditHelper.URLEditFix(aSource.Goods4Url, aPCPara);
                             if (resultGoods4Url.Result)

@@ -275,7 +275,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     // Selects only the records whose UUID is in this batch.
-                    SqlWhere tWhere = iDal.GetWhereContain(ESqlConnectionSign.And, SeniorGoodsWindow.UUID, taskUuid);
+                    SqlWhere tWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     whereList.Add(tWhere);
 
                     // The three commands are prepared once per batch and reused for every row,
@@ -312,7 +312,7 @@ namespace Editor.BLL.EditorDB
 
                                 // The UUID parameter selects the row. The column values are bound
                                 // next from the model.
-                                iDal.SetParameter(tUpdateComm, SeniorGoodsWindow.UUID, tModel.UUID);
+                                iDal.SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, tModel.UUID);
                                 iDal.SetParameter(tUpdateComm, tModel, _UpdateColumns);
                                 iDal.ExecuteNonQuery(tUpdateComm);
 
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
                                 // other value, rows are updated without it.
                                 if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    iDal.SetParameter(tTagComm, SeniorGoodsWindow.UUID, tModel.UUID);
+                                    iDal.SetParameter(tTagComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, tModel.UUID);
                                     iDal.ExecuteNonQuery(tTagComm);
                                 }
 
@@ -361,20 +361,20 @@ namespace Editor.BLL.EditorDB
             List<string> tUpdateColumns = _UpdateColumns.ToList();
             // LastUpdateTime is added first and then removed again below unless it is the edited
             // column. The net result depends only on aColumn.
-            tUpdateColumns.Add(SeniorGoodsWindow.LastUpdateTime);
+            tUpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime);
             // Pause is written along with the edited field because every record is reset to
             // EPause.Default below. When Pause itself is the edited column, it is not added a
             // second time.
-            if (aColumn != SeniorGoodsWindow.Pause)
+            if (aColumn != Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Pause)
             {
-                tUpdateColumns.Add(SeniorGoodsWindow.Pause);
+                tUpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Pause);
             }
             // Worked example: aColumn = Title gives _UpdateColumns + Pause. aColumn = Pause gives
             // _UpdateColumns alone. aColumn = LastUpdateTime gives _UpdateColumns + LastUpdateTime
             // + Pause.
-            if (aColumn != SeniorGoodsWindow.LastUpdateTime)
+            if (aColumn != Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime)
             {
-                tUpdateColumns.Remove(SeniorGoodsWindow.LastUpdateTime);
+                tUpdateColumns.Remove(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime);
             }
             string[] tUpdateColumnArray = tUpdateColumns.ToArray();
             // Shared by the closure below and reassigned by the loop at the end. The closure
@@ -397,7 +397,7 @@ namespace Editor.BLL.EditorDB
                     // from the entry.
                     switch (aColumn)
                     {
-                        case SeniorGoodsWindow.Tag:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag:
                             {
                                 // aData arrives as text for every column. Numeric columns are
                                 // converted here, and Tag is cast to the enum from its integer
@@ -415,97 +415,97 @@ namespace Editor.BLL.EditorDB
                                 tModel.Timestarnp = aData.ObjToLong();
                                 break;
                             }
-                        case SeniorGoodsWindow.Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Title:
                             {
                                 tModel.Title = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.ShowUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.ShowUrl:
                             {
                                 tModel.ShowUrl = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl:
                             {
                                 tModel.TargetUrl = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods1Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Title:
                             {
                                 tModel.Goods1Title = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods1Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Text:
                             {
                                 tModel.Goods1Text = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods1Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Pic:
                             {
                                 tModel.Goods1Pic = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods1Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url:
                             {
                                 tModel.Goods1Url = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods2Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Title:
                             {
                                 tModel.Goods2Title = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods2Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Text:
                             {
                                 tModel.Goods2Text = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods2Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Pic:
                             {
                                 tModel.Goods2Pic = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods2Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url:
                             {
                                 tModel.Goods2Url = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods3Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Title:
                             {
                                 tModel.Goods3Title = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods3Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Text:
                             {
                                 tModel.Goods3Text = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods3Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Pic:
                             {
                                 tModel.Goods3Pic = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods3Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url:
                             {
                                 tModel.Goods3Url = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods4Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Title:
                             {
                                 tModel.Goods4Title = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods4Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Text:
                             {
                                 tModel.Goods4Text = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods4Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Pic:
                             {
                                 tModel.Goods4Pic = aData;
                                 break;
                             }
-                        case SeniorGoodsWindow.Goods4Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url:
                             {
                                 tModel.Goods4Url = aData;
                                 break;
@@ -526,7 +526,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Tag, SeniorGoodsWindow.Tag);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -556,7 +556,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Title, SeniorGoodsWindow.Title);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Title, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Title);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -566,7 +566,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.ShowUrl, SeniorGoodsWindow.ShowUrl);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.ShowUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.ShowUrl);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -576,7 +576,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.TargetUrl, SeniorGoodsWindow.TargetUrl);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -586,7 +586,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods1Title, SeniorGoodsWindow.Goods1Title);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods1Title, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Title);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods1Text, SeniorGoodsWindow.Goods1Text);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods1Text, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Text);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -606,7 +606,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods1Pic, SeniorGoodsWindow.Goods1Pic);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods1Pic, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Pic);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -616,7 +616,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods1Url, SeniorGoodsWindow.Goods1Url);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods1Url, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -626,7 +626,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods2Title, SeniorGoodsWindow.Goods2Title);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods2Title, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Title);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -636,7 +636,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods2Text, SeniorGoodsWindow.Goods2Text);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods2Text, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Text);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -646,7 +646,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods2Pic, SeniorGoodsWindow.Goods2Pic);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods2Pic, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Pic);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -656,7 +656,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods2Url, SeniorGoodsWindow.Goods2Url);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods2Url, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -666,7 +666,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods3Title, SeniorGoodsWindow.Goods3Title);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods3Title, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Title);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -676,7 +676,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods3Text, SeniorGoodsWindow.Goods3Text);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods3Text, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Text);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -686,7 +686,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods3Pic, SeniorGoodsWindow.Goods3Pic);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods3Pic, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Pic);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -696,7 +696,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods3Url, SeniorGoodsWindow.Goods3Url);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods3Url, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -706,7 +706,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods4Title, SeniorGoodsWindow.Goods4Title);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods4Title, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Title);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -716,7 +716,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods4Text, SeniorGoodsWindow.Goods4Text);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods4Text, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Text);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -726,7 +726,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods4Pic, SeniorGoodsWindow.Goods4Pic);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods4Pic, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Pic);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -736,7 +736,7 @@ namespace Editor.BLL.EditorDB
                     if (!_ErrorModel.IsError)
                     {
                         ValidResult tResult;
-                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods4Url, SeniorGoodsWindow.Goods4Url);
+                        tResult = SeniorGoodsWindowValidate.Validate(_DBHelper.Key, tModel.Goods4Url, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url);
                         if (tResult.IsError)
                         {
                             _ErrorModel.IsError = true;
@@ -776,7 +776,7 @@ namespace Editor.BLL.EditorDB
                                     DateTime tOldTime = GetTimeFromReader(tReader);
                                     if (tOldTime.CheckUpdateTime(tModel.LastUpdateTime))
                                     {
-                                        iDal.SetParameter(tUpdateComm, SeniorGoodsWindow.UUID, tModel.UUID);
+                                        iDal.SetParameter(tUpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, tModel.UUID);
                                         iDal.SetParameter(tUpdateComm, tModel, tUpdateColumnArray);
                                         iDal.ExecuteNonQuery(tUpdateComm);
 
@@ -807,7 +807,7 @@ namespace Editor.BLL.EditorDB
             {
                 // When the Tag column is edited, every entry is processed, and _ErrorModel is not
                 // pointed at the entry.
-                if (aColumn == SeniorGoodsWindow.Tag)
+                if (aColumn == Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag)
                 {
                     aTaskWork.Invoke(item);
                     continue;
@@ -828,49 +828,49 @@ namespace Editor.BLL.EditorDB
                         return false;
                     switch (pModel.ColumnName)
                     {
-                        case SeniorGoodsWindow.Tag:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag:
                             return false;
                         case SeniorGoodsWindow.SectionUuid:
                             return false;
                         case SeniorGoodsWindow.Timestarnp:
                             return false;
-                        case SeniorGoodsWindow.Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Title:
                             return false;
-                        case SeniorGoodsWindow.ShowUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.ShowUrl:
                             return false;
-                        case SeniorGoodsWindow.TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl:
                             return false;
-                        case SeniorGoodsWindow.Goods1Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Title:
                             return false;
-                        case SeniorGoodsWindow.Goods1Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Text:
                             return false;
-                        case SeniorGoodsWindow.Goods1Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Pic:
                             return false;
-                        case SeniorGoodsWindow.Goods1Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url:
                             return false;
-                        case SeniorGoodsWindow.Goods2Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Title:
                             return false;
-                        case SeniorGoodsWindow.Goods2Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Text:
                             return false;
-                        case SeniorGoodsWindow.Goods2Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Pic:
                             return false;
-                        case SeniorGoodsWindow.Goods2Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url:
                             return false;
-                        case SeniorGoodsWindow.Goods3Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Title:
                             return false;
-                        case SeniorGoodsWindow.Goods3Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Text:
                             return false;
-                        case SeniorGoodsWindow.Goods3Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Pic:
                             return false;
-                        case SeniorGoodsWindow.Goods3Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url:
                             return false;
-                        case SeniorGoodsWindow.Goods4Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Title:
                             return false;
-                        case SeniorGoodsWindow.Goods4Text:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Text:
                             return false;
-                        case SeniorGoodsWindow.Goods4Pic:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Pic:
                             return false;
-                        case SeniorGoodsWindow.Goods4Url:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url:
                             return false;
                         default:
                             break;

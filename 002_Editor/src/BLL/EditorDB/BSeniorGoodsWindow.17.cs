@@ -34,7 +34,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     // Update and delete commands are built once with UUID 0; each row's UUID is
@@ -69,14 +69,14 @@ namespace Editor.BLL.EditorDB
                                             if (_Model.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorGoodsWindow, _Model.UUID);
-                                                ib.SetParameter(_DeleteCmd, JW_LimitingElevation.UUID, _Model.UUID);
+                                                ib.SetParameter(_DeleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, _Model.UUID);
                                                 ib.ExecuteNonQuery(_DeleteCmd);
                                             }
                                             else
                                             {
                                                 _Model.Tag = ETagType.Delete;
                                                 _Model.LastUpdateTime = DateTime.Now;
-                                                ib.SetParameter(_UpdateCmd, JW_LimitingElevation.UUID, _Model.UUID);
+                                                ib.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, _Model.UUID);
                                                 iDal.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
                                                 ib.ExecuteNonQuery(_UpdateCmd);
                                             }
@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
                     if (!_Shared._TaskResult) { return; }
                     if (_Shared.aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     using (DbCommand cmd = iDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
@@ -184,14 +184,14 @@ namespace Editor.BLL.EditorDB
                                             if (_Model.Tag == ETagType.Add)
                                             {
                                                 _Shared._GridAgent.Delete(EDataType.SeniorGoodsWindow, _Model.UUID);
-                                                ib.SetParameter(_DeleteCmd, JW_LimitingElevation.UUID, _Model.UUID);
+                                                ib.SetParameter(_DeleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, _Model.UUID);
                                                 ib.ExecuteNonQuery(_DeleteCmd);
                                             }
                                             else
                                             {
                                                 _Model.Tag = ETagType.Delete;
                                                 _Model.LastUpdateTime = DateTime.Now;
-                                                ib.SetParameter(_UpdateCmd, JW_LimitingElevation.UUID, _Model.UUID);
+                                                ib.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, _Model.UUID);
                                                 iDal.SetParameter(_UpdateCmd, _Model, _Shared._UpdateColumns);
                                                 ib.ExecuteNonQuery(_UpdateCmd);
                                             }
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     using (DbCommand cmd = iDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
                     if (!_Shared._TaskResult) { return; }
                     if (_Shared.aComm.IsCancel) { return; }
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_LimitingElevation.UUID, taskUuid);
+                    SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
                     IBasic ib = _SqlDal;
                     // A null column list reads every column, since the whole row is inserted into

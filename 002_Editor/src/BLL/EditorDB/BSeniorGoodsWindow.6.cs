@@ -43,12 +43,12 @@ namespace Editor.BLL.EditorDB
 				// on UUID.
 				if (aUUIDs.Count == 1)
 				{
-					SqlWhere where = iDal.GetWhereEqual(ESqlConnectionSign.And, SqlColumns.JW_SeniorGoodsWindowConstant.UUID, aUUIDs[0]);
+					SqlWhere where = iDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, aUUIDs[0]);
 					wheres.Add(where);
 				}
 				else
 				{
-					SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.And, SqlColumns.JW_SeniorGoodsWindowConstant.UUID, aUUIDs);
+					SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, aUUIDs);
 					wheres.Add(where);
 				}
 				// Sorts and groups are passed as null, so the full query runs unsorted and
@@ -299,8 +299,8 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.UUID , TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.TAG , TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID , TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag , TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.OPERATOR , TableName = JW_SeniorGoodsWindow.TableName}
                 };
 
@@ -384,17 +384,17 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.UUID , TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.TAG , TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID , TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag , TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.OPERATOR , TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.JW_UUID , TableName = JW_SeniorGoodsWindow.TableName}
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID , TableName = JW_SeniorGoodsWindow.TableName}
                 };
 
                 List<string> _UpdateColumns = new List<string>
                 {
                     aColumn,
                     SqlColumns.JW_SeniorGoodsWindowConstant.OPERATOR,
-                    SqlColumns.JW_SeniorGoodsWindowConstant.JW_UUID,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID,
                     SqlColumns.JW_SeniorGoodsWindowConstant.UPDTIME
                 };
 				string ValidColumn = aColumn;
@@ -487,11 +487,11 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant._2738 , TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant._2832 , TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant._2926 , TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.UUID , TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID , TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant._117902 , TableName = JW_SeniorGoodsWindow.TableName},
-                    new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.TAG , TableName = JW_SeniorGoodsWindow.TableName},
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag , TableName = JW_SeniorGoodsWindow.TableName},
                     new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.OPERATOR , TableName = JW_SeniorGoodsWindow.TableName},
-					new SqlColumn{ ColumnName = SqlColumns.JW_SeniorGoodsWindowConstant.JW_UUID , TableName = JW_SeniorGoodsWindow.TableName},
+					new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID , TableName = JW_SeniorGoodsWindow.TableName},
 				};
 
 				String[] _UpdateColumn = new String[]
@@ -502,7 +502,7 @@ namespace Editor.BLL.EditorDB
                     SqlColumns.JW_SeniorGoodsWindowConstant._2832,
                     SqlColumns.JW_SeniorGoodsWindowConstant._2926,
                     SqlColumns.JW_SeniorGoodsWindowConstant.OPERATOR,
-                    SqlColumns.JW_SeniorGoodsWindowConstant.JW_UUID,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID,
                     SqlColumns.JW_SeniorGoodsWindowConstant.UPDTIME
                 };
 				// Only the five link columns are validated, matching the link columns selected and

@@ -70,8 +70,8 @@ namespace Editor.BLL.EditorDB
                 {                   
 
                      Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTrackData,
-                     Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldLastUpdateTime,
-                     Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTag,
+                     Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime,
+                     Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag,
                 };
                 // The template's columns are updated along with the fixed ones, so the update
                 // writes back whatever fields the template may have changed; with no template
@@ -113,12 +113,12 @@ namespace Editor.BLL.EditorDB
                         // rows.
                         var _Where0 = BSeniorHeaderAtlas.dal.GetWhereContain(
                              Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
-                             Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID,                             
+                             Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID,                             
                              taskUuid);                        
                         _Wheres.Add(_Where0);
 
                         //查询字段
-                        var _SelectColumns = new List<string>() { Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID }
+                        var _SelectColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID }
                             .Concat(_UpdateColumns)
                             .Select(_Column => new SqlColumn()
                             {
@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
                                             _Model.Tag = ETagType.ModifyVerify;
                                         }
                                         _Model.LastUpdateTime = _UpdateTime;
-                                        BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, _Model.UUID);
+                                        BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                         BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, _Model, _UpdateColumns.ToArray());
 
                                         BSeniorHeaderAtlas.dal.ExecuteNonQuery(_UpdateCmd);
@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
                                         //无视标记时，自动去掉错误标记
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {                                            
-                                            BSeniorHeaderAtlas.dal.SetParameter(_DefaultCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, _Model.UUID);
+                                            BSeniorHeaderAtlas.dal.SetParameter(_DefaultCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                             BSeniorHeaderAtlas.dal.ExecuteNonQuery(_DefaultCmd);
                                          }
 
@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
                 // reported as no change.
                 foreach (var _Column in aModel.URLModel.Coloums)
                 {
-                    if (_Column != null && _Column == JW_SeniorHeaderAtlas.FieldTargetUrl)
+                    if (_Column != null && _Column == Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                     {
                         var _Result0 = URLEditHelper.URLEditHttp(aSource.TargetUrl, aModel);
                         if (_Result0.Result)
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn()
                     {
-                        ColumnName = Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID,
+                        ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID,
                         TableName =Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.TableName
                      },
                     new SqlColumn()
@@ -331,27 +331,27 @@ namespace Editor.BLL.EditorDB
                      },
                     new SqlColumn()
                     {
-                        ColumnName = Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTargetUrl,
+                        ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,
                         TableName =Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.TableName
                      },
                   
                     new SqlColumn()
                     {
-                        ColumnName = Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldLastUpdateTime,
+                        ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime,
                         TableName =Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.TableName
                      }
                  };
 
                 var _UpdateColumns = new string[] 
                 {
-                    Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTargetUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,
                     Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTrackData,
-                    Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldLastUpdateTime,
-                    Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTag
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag
                  };
 
                 //需要检测的字段
-                var _Check = new List<string>() { Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTargetUrl };
+                var _Check = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl };
 
                 var _UpdateTime = DateTime.Now;
 
@@ -430,14 +430,14 @@ namespace Editor.BLL.EditorDB
                                 }
                                                                     
                                 model.LastUpdateTime = _UpdateTime;                                
-                                BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, model.UUID);
+                                BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, model.UUID);
                                 BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, model, _UpdateColumns);
                                 BSeniorHeaderAtlas.dal.ExecuteNonQuery(_UpdateCmd);
 
                                 //无视标记时，自动去掉错误标记
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    BSeniorHeaderAtlas.dal.SetParameter(_DefaultCmd, Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldUUID, model.UUID);
+                                    BSeniorHeaderAtlas.dal.SetParameter(_DefaultCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, model.UUID);
                                     BSeniorHeaderAtlas.dal.ExecuteNonQuery(_DefaultCmd);
                                 }
 
@@ -491,7 +491,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // As in URLEditFun, only TargetUrl is handled; other names in aColumns change
                     // nothing.
-                    if (_Column != null && _Column == Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTargetUrl)
+                    if (_Column != null && _Column == Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                     {
                         var _Result0 = URLParaHelper.ReplacePara(aModel.TargetUrl, aContent);
                         if (_Result0.Result)

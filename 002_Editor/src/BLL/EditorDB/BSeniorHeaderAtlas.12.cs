@@ -102,7 +102,7 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _RestoreComm = dal.GetRestoreCommand(_DBHelper.Conn))
@@ -127,12 +127,12 @@ namespace Editor.BLL.EditorDB
                                 {
                                     //网格索引
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
                                 {
-                                    dal.SetParameter(_RestoreComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_RestoreComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_RestoreComm);
                                 }
 
@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
                                 if (_Model.Tag == ETagType.AddNew)
                                 {
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
                                     _Model.Tag = ETagType.Update;
                                     _Model.LastUpdateTime = DateTime.Now;
 
-                                    dal.SetParameter(_UpdateComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     //先设置键值
                                     dal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
                                     dal.ExecuteNonQuery(_UpdateComm);
@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
@@ -263,14 +263,14 @@ namespace Editor.BLL.EditorDB
                                 if (_Model.Tag == ETagType.AddNew)
                                 {
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
                                 {
                                     _Model.Tag = ETagType.Update;
                                     _Model.LastUpdateTime = DateTime.Now;
-                                    dal.SetParameter(_UpdateComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     //先设置键值
                                     dal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
                                     dal.ExecuteNonQuery(_UpdateComm);

@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
                 var _SelectColumns = list.ToArray();
                 // Only these two columns are written back to a source row; all other source fields
                 // stay as read.
-                List<string> _UpdateColumns = new List<string>() { DBField.Tag, DBField.LastUpdateTime };
+                List<string> _UpdateColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
 
                 int _TaskCurrentCount = 0;
                 // The total counts task UUIDs, while the current count rises once per row read, so

@@ -243,12 +243,12 @@ namespace Editor.BLL.EditorDB
                 // condition. Both select the same rows.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetList(aKey, lwheres, null, null, aColumns);
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 List<SqlWhere> lwheres = new List<SqlWhere>();
-                SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_ID, aID);
+                SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.ID, aID);
                 lwheres.Add(lwhere);
                 // If the filter matches more than one row, only the first one in query order is
                 // returned.
@@ -394,12 +394,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> lwheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetListUnion(aKey, lwheres, null, null, aColumns);
@@ -541,12 +541,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> lwheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs[0]);
+                    SqlWhere lwhere = dal.GetWhereEqual(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, aUUIDs[0]);
                     lwheres.Add(lwhere);
                 }
                 else
                 {
-                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, JW_SeniorHeaderAtlas.F_UUID, aUUIDs);
+                    SqlWhere lwhere = dal.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, aUUIDs);
                     lwheres.Add(lwhere);
                 }
                 return GetListFull(aKey, lwheres, aRecordReportFilter, null, null, aColumns);

@@ -51,7 +51,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // With no columns given, the full default list is used, but only Title has a
                     // case below. The other columns produce no result.
-                    aColumns = new List<String>() { CN.TargetUrl, CN.Title, CN.Describe, CN.Remark, CN.SiteID, CN.ParentUUID, CN.SequenceNum, CN.KeyWord, CN.Author, CN.temp_id };
+                    aColumns = new List<String>() { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Title, CN.Describe, CN.Remark, CN.SiteID, CN.ParentUUID, CN.SequenceNum, CN.KeyWord, CN.Author, CN.temp_id };
                 }
                 Boolean needBreak = false;
                 Parallel.ForEach(aColumns, (column) =>
@@ -65,9 +65,9 @@ namespace Editor.BLL.EditorDB
                         ValidResult ValidationResult = null;
                         switch (column)
                         {
-                            case CN.Title:
+                            case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Title:
                                 //标 题 0 - 255
-                                ValidationResult = SeniorHeaderAtlasValidate.Validate(aKey, aItem.Title,CN.Title);
+                                ValidationResult = SeniorHeaderAtlasValidate.Validate(aKey, aItem.Title,Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Title);
                                 break;
                         }
 
@@ -190,11 +190,11 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ColumnName = CN.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn{ColumnName = CN.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TagEmum,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
-                var _UpdateColumns = new string[] { CN.Pause, CN.TagEmum, CN.UpdateTime };
+                var _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Pause, CN.TagEmum, CN.UpdateTime };
 
                 var _UpdateTime = DateTime.Now;
 
@@ -213,7 +213,7 @@ namespace Editor.BLL.EditorDB
                     aComm.Message = string.Format("共[{0}]轮，当前第[{1}]轮", _TaskTotalCount, _TaskCurrentCount) + "正在读取数据";
                     MSeniorHeaderAtlas data;
                     long uuid;
-                    if (_DBHelper.ReselectJoin(CN.UUID, communlist, out var result, _SelectColumns) != null)
+                    if (_DBHelper.ReselectJoin(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, communlist, out var result, _SelectColumns) != null)
                     {
                         foreach (var row in result)
                         {
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
                             }
 
                             data = new MSeniorHeaderAtlas(row);
-                            uuid = row.CInt64(CN.UUID);
+                            uuid = row.CInt64(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID);
                             if (data.Tag != ETagType.Del)
                             {
                                 if (EPause.Pause == aData)
@@ -257,7 +257,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         return;
                                     }
-                                    _TaskResult = _DBHelper.ReplacePrimaryWithoutTransaction(aComm.Message, data, CN.UUID, uuid, false, _UpdateColumns);
+                                    _TaskResult = _DBHelper.ReplacePrimaryWithoutTransaction(aComm.Message, data, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, uuid, false, _UpdateColumns);
                                 }
                                 else
                                 {
@@ -313,8 +313,8 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ColumnName = CN.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn{ColumnName = CN.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TagEmum,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TagColum,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
                     aComm.Message = string.Format("共[{0}]轮，当前第[{1}]轮", _TaskTotalCount, _TaskCurrentCount) + "正在读取数据";
                     MSeniorHeaderAtlas data;
                     long uuid;
-                    if (_DBHelper.ReselectJoin(CN.UUID, communlist, out var result, _SelectColumns) != null)
+                    if (_DBHelper.ReselectJoin(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, communlist, out var result, _SelectColumns) != null)
                     {
                         foreach (var row in result)
                         {
@@ -358,7 +358,7 @@ namespace Editor.BLL.EditorDB
                                 return;
                             }
                             data = new MSeniorHeaderAtlas(row);
-                            uuid = row.CInt64(CN.UUID);
+                            uuid = row.CInt64(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID);
                             if (data.Tag != ETagType.Del)
                             {
                                 if (_ErrorModel != null)
@@ -385,7 +385,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         return;
                                     }
-                                    _TaskResult = _DBHelper.ReplacePrimaryWithoutTransaction(aComm.Message, data, CN.UUID, uuid, false, _UpdateColumns);
+                                    _TaskResult = _DBHelper.ReplacePrimaryWithoutTransaction(aComm.Message, data, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, uuid, false, _UpdateColumns);
                                 }
                                 else
                                 {
@@ -440,14 +440,14 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
                 SqlColumn[] _SelectColumn = new SqlColumn[] {
-                    new SqlColumn{ColumnName = CN.TargetUrl,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn{ColumnName = CN.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TempID,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn{ColumnName = CN.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TagEmum,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TagColum,TableName = JW_SeniorHeaderAtlas.TableName}, };
-                var _UpdateColumn = new string[] { CN.TargetUrl, CN.TagEmum, CN.TagColum, CN.UpdateTime };
-                var _ValidColumns = new List<string> { CN.TargetUrl };
+                var _UpdateColumn = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl, CN.TagEmum, CN.TagColum, CN.UpdateTime };
+                var _ValidColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl };
                 
                 string reportDomain;
                 // Only the first allowed domain is used. An empty domain list throws here, and the
@@ -470,29 +470,29 @@ namespace Editor.BLL.EditorDB
                     Interlocked.Add(ref _TaskCurrentCount, communlist.Count);
                     aCommand.Message = string.Format("共[{0}]轮，当前第[{1}]轮", _TaskTotalCount, _TaskCurrentCount) + "正在读取数据";
                     PSeniorHeaderAtlasAddTrackPara param;
-                    if (_DBHelper.ReselectEditorTemp(CN.UUID, communlist, _SelectColumn, out var result) != null)
+                    if (_DBHelper.ReselectEditorTemp(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, communlist, _SelectColumn, out var result) != null)
                     {
                         List<PropertyChangedEventArgs> ChangedEventList = null;
                         foreach (var row in result)
                         {
                             param = new PSeniorHeaderAtlasAddTrackPara();
                             param.rootKey = aKey;
-                            param.rootUUID = row.CInt64(CN.UUID);
+                            param.rootUUID = row.CInt64(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID);
                             param.rootTempID = row.CInt32(CN.TempID);
-                            param.rootTag = EnumHelper.GetNoneAlpha(row.CString(CN.Tag));
+                            param.rootTag = EnumHelper.GetNoneAlpha(row.CString(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag));
                             param.rootTagEmum = EnumHelper.GetNoneAlpha(row.CString(CN.TagEmum));
 
                             // Only rows whose target link is blank get the tracking link. The link
                             // ends in "nodeId=" with no value, and rows that already have a link
                             // are left untouched.
-                            if(string.IsNullOrWhiteSpace(row.CString(CN.TargetUrl)))
+                            if(string.IsNullOrWhiteSpace(row.CString(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)))
                             {
                                 ChangedEventList = new List<PropertyChangedEventArgs>() {
                                     new PropertyChangedEventArgs()
                                     {
-                                        Name = CN.TargetUrl,
+                                        Name = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,
                                         Newvalue = reportDomain + "?" + _Para + "&nodeId=",
-                                        OldValue = row.CString(CN.TargetUrl)
+                                        OldValue = row.CString(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                                     }
                                 };
                                 // Changes go through the change-event writer rather than a direct
@@ -550,7 +550,7 @@ namespace Editor.BLL.EditorDB
                     }
                     // Only TargetUrl is rewritten. The result is true if the helper reported a
                     // change for it.
-                    if (column == CN.TargetUrl)
+                    if (column == Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                     {
                         var UrlRes = Editor.BLL.Utils.BaseNodeRules.BaseFuncHelper.ChangeUrlDoMain(a.TargetUrl, aDomain);
                         if (UrlRes.Result)
@@ -586,13 +586,13 @@ namespace Editor.BLL.EditorDB
                     return false;
                 }
                 SqlColumn[] _SelectColumn = new SqlColumn[] {
-                    new SqlColumn{ColumnName = CN.TargetUrl,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn{ColumnName = CN.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn{ColumnName = CN.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TagEmum,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TagColum,TableName = JW_SeniorHeaderAtlas.TableName}, };
-                var _UpdateColumn = new string[] { CN.TargetUrl, CN.TagEmum, CN.TagColum, CN.UpdateTime };
-                var _ValidColumns = new List<string> { CN.TargetUrl };
+                var _UpdateColumn = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl, CN.TagEmum, CN.TagColum, CN.UpdateTime };
+                var _ValidColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl };
                 var _UpdateTime = DateTime.Now;
 
                 var _TaskTotalCount = aUUIDs.Count;
@@ -607,23 +607,23 @@ namespace Editor.BLL.EditorDB
                     Interlocked.Add(ref _TaskCurrentCount, communlist.Count);
                     aCommand.Message = string.Format("共[{0}]轮，当前第[{1}]轮", _TaskTotalCount, _TaskCurrentCount) + "正在读取数据";
                     PSeniorHeaderAtlasDelDelTrackPara param;
-                    if (_DBHelper.ReselectEditorTemp(CN.UUID, communlist, _SelectColumn, out var result) != null)
+                    if (_DBHelper.ReselectEditorTemp(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, communlist, _SelectColumn, out var result) != null)
                     {
                         List<PropertyChangedEventArgs> ChangedEventList = null;
                         foreach (var row in result)
                         {
                             param = new PSeniorHeaderAtlasDelDelTrackPara();
                             param.rootKey = aKey;
-                            param.rootUUID = row.CInt64(CN.UUID);
+                            param.rootUUID = row.CInt64(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID);
                             // TempID is not in _SelectColumn for this method, so this reads
                             // whatever the row returns for that name.
                             param.rootTempID = row.CInt32(CN.TempID);
-                            param.rootTag = EnumHelper.GetNoneAlpha(row.CString(CN.Tag));
+                            param.rootTag = EnumHelper.GetNoneAlpha(row.CString(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag));
                             param.rootTagEmum = EnumHelper.GetNoneAlpha(row.CString(CN.TagEmum));
 
                             // The parameter is removed whatever its current value is. nodeId
                             // receives the node id that was read out but is not used here.
-                            var targetURL = AP1.GetIncompleteParamValue(aKey.Key, row.CString(CN.TargetUrl), out string nodeId); //这里删除的时候忽略v的值进行删除
+                            var targetURL = AP1.GetIncompleteParamValue(aKey.Key, row.CString(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl), out string nodeId); //这里删除的时候忽略v的值进行删除
 
                             var wrsl = BByPassBasePamaConfig.Find(aKey);
                             // When the bypass config is enabled with DelAp2 set to "Y", a link
@@ -645,10 +645,10 @@ namespace Editor.BLL.EditorDB
                                 ChangedEventList = new List<PropertyChangedEventArgs>() {
                                     new PropertyChangedEventArgs()
                                     {
-                                        Name = CN.TargetUrl,
+                                        Name = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,
                                         Newvalue = targetURL,
 
-                                        OldValue = row.CString(CN.TargetUrl)
+                                        OldValue = row.CString(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                                     }
                                 };
                                 SeniorValidateNetwork.WriteChangedEventArgsList(_DBHelper.Conn, param.rootUUID, param.rootTag, param.rootTagEmum, param.rootTempID, ChangedEventList);
@@ -700,7 +700,7 @@ namespace Editor.BLL.EditorDB
                     }
                     // Same contract as the domain change above, but query parameters are removed
                     // from TargetUrl instead of the domain being replaced.
-                    if (column == CN.TargetUrl)
+                    if (column == Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                     {
                         var UrlRes = Editor.BLL.Utils.BaseNodeRules.BaseFuncHelper.RemoveParamatersFromUrl(a.TargetUrl);
                         if (UrlRes.Result)
@@ -738,7 +738,7 @@ namespace Editor.BLL.EditorDB
                 //父亲不允许选多个.
                 SqlColumn[] _ParentSelectColumns = new SqlColumn[]
                 {
-                        new SqlColumn{ColumnName = CN.UUID,TableName = JW_Group.TableName},
+                        new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID,TableName = JW_Group.TableName},
                         new SqlColumn{ColumnName = CN.TempID,TableName = JW_Group.TableName},
                         new SqlColumn{ColumnName = CN.SeqNum,TableName = JW_Group.TableName},
                         new SqlColumn{ColumnName = CN.GridIndex,TableName = JW_Group.TableName},
@@ -748,7 +748,7 @@ namespace Editor.BLL.EditorDB
                 var _TaskResult = true;
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aParents, EditorConfig.TaskCount), (communlist) =>
                 {
-                    if (_DBHelper.ReselectJoin(CN.UUID, communlist, out var result, _ParentSelectColumns) != null)
+                    if (_DBHelper.ReselectJoin(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, communlist, out var result, _ParentSelectColumns) != null)
                     {
                         //查询出来的上级，
                         MSeniorHeaderAtlas item;
@@ -960,8 +960,8 @@ namespace Editor.BLL.EditorDB
                 }
                 //预先存下一个parent着色
                 SqlColumn[] _SelectColumns = new SqlColumn[]
-                {   new SqlColumn{ColumnName = CN.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn{ColumnName = CN.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
+                {   new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn{ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn{ColumnName = CN.TagEmum,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
                 var _ParentDic = new ConcurrentDictionary<long, long>();
@@ -973,7 +973,7 @@ namespace Editor.BLL.EditorDB
                     MSeniorHeaderAtlas data;
                     MTreeEditStatus edit;
                     long uuid;
-                    if (_DBHelper.ReselectBase(CN.UUID, communlist, out var result, _SelectColumns) != null)
+                    if (_DBHelper.ReselectBase(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, communlist, out var result, _SelectColumns) != null)
                     {
                         foreach (var row in result)
                         {
@@ -983,7 +983,7 @@ namespace Editor.BLL.EditorDB
                             }
 
                             data = new MSeniorHeaderAtlas(row);
-                            uuid = row.CInt64(CN.UUID);
+                            uuid = row.CInt64(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID);
                             // Only deleted rows are restored. Rows in any other state are passed
                             // over without being counted as failures.
                             if (data.Tag == ETagType.Del)

@@ -54,9 +54,9 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
 
                 var parentDic = new ConcurrentDictionary<long, long>();
@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
 
                 var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
-                  JW_SeniorHeaderAtlas.C_GroupUUID,
+                  Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID,
                   aUUID);
 
                 sqlWheres.Add(where);
@@ -113,12 +113,12 @@ namespace Editor.BLL.EditorDB
 
                                             // The delete and restore commands are built once and
                                             // rebound to each row's UUID before they execute.
-                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
-                                            dal.SetParameter(undeleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(undeleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(undeleteCmd);
                                         }
 
@@ -191,11 +191,11 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
-                _UpdateColumns = new string[] { JW_SeniorHeaderAtlas.C_Tag, JW_SeniorHeaderAtlas.C_LastUpdateTime };
+                _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
                 _ParentDic = new ConcurrentDictionary<long, long>();
                 _TaskTotalCount = aSelectUuids.Count;
                 _TaskCurrentCount = 0;
@@ -244,7 +244,7 @@ namespace Editor.BLL.EditorDB
                                         if (data.Tag == ETagType.C)
                                         {
                                             _GridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
-                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
 
                                             using (DbCommand updtaeCmd = _DBHelper.CreateCommand(dal.GetUpdateCommandText(_UpdateColumns)))
                                             {
-                                                dal.SetParameter(updtaeCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.SetParameter(updtaeCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                                 dal.SetParameter(updtaeCmd, data, _UpdateColumns);
                                                 dal.ExecuteNonQuery(updtaeCmd);
                                             }
@@ -357,11 +357,11 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
-                string[] updateColumns = new string[] { JW_SeniorHeaderAtlas.C_Tag, JW_SeniorHeaderAtlas.C_LastUpdateTime };
+                string[] updateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
 
                 var parentDic = new ConcurrentDictionary<long, long>();
 
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
 
                 var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
-                  JW_SeniorHeaderAtlas.C_GroupUUID,
+                  Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID,
                   aUUID);
 
                 sqlWheres.Add(where);
@@ -408,7 +408,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
-                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
@@ -416,7 +416,7 @@ namespace Editor.BLL.EditorDB
                                             data.Tag = ETagType.D;
                                             data.LastUpdateTime = DateTime.Now;
 
-                                            dal.SetParameter(updateCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(updateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.SetParameter(updateCmd, data, updateColumns);
                                             dal.ExecuteNonQuery(updateCmd);
                                         }
@@ -491,16 +491,16 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_PlanUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.PlanUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_AddType  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_AddRelaType  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
                
 
-                _UpdateColumns = new string[] { JW_SeniorHeaderAtlas.C_Tag, JW_SeniorHeaderAtlas.C_LastUpdateTime };
+                _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
                 _TaskTotalCount = aSelectUuids.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
                 {
                     string lSqlId = SQLiteHelper.ListToStr<long>(ids, true, ",");
 
-                    string sql = "select " + string.Join(",", _SelectColumns.Select(c => c.ColumnName)) + " from " + JW_SeniorHeaderAtlas.TableName + " where " + JW_SeniorHeaderAtlas.C_UUID + " in (" + lSqlId + ")";
+                    string sql = "select " + string.Join(",", _SelectColumns.Select(c => c.ColumnName)) + " from " + JW_SeniorHeaderAtlas.TableName + " where " + Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID + " in (" + lSqlId + ")";
 
                     string sqlDelete = dal.GetDeleteCommandText();
 
@@ -562,7 +562,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
-                                                dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                                 dal.ExecuteNonQuery(deleteCmd);
                                             }
                                             else
@@ -570,7 +570,7 @@ namespace Editor.BLL.EditorDB
                                                 data.Tag = ETagType.D;
                                                 data.LastUpdateTime = DateTime.Now;
 
-                                                dal.SetParameter(updtaeCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.SetParameter(updtaeCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                                 dal.SetParameter(updtaeCmd, data, _UpdateColumns);
                                                 dal.ExecuteNonQuery(updtaeCmd);
                                             }
@@ -655,12 +655,12 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
 
-                string[] updateColumns = new string[] { JW_SeniorHeaderAtlas.C_Tag, JW_SeniorHeaderAtlas.C_LastUpdateTime };
+                string[] updateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
 
                 var parentDic = new ConcurrentDictionary<long, long>();
 
@@ -668,7 +668,7 @@ namespace Editor.BLL.EditorDB
 
                 var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
-                  JW_SeniorHeaderAtlas.C_GroupUUID,
+                  Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID,
                   aOldGroupUUID);
 
                 sqlWheres.Add(where);
@@ -725,7 +725,7 @@ namespace Editor.BLL.EditorDB
                                         if (data.Tag == ETagType.C)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
-                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
@@ -733,7 +733,7 @@ namespace Editor.BLL.EditorDB
                                             data.Tag = ETagType.D;
                                             data.LastUpdateTime = DateTime.Now;
 
-                                            dal.SetParameter(updateCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(updateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.SetParameter(updateCmd, data, updateColumns);
                                             dal.ExecuteNonQuery(updateCmd);
                                         }

@@ -67,16 +67,16 @@ namespace Editor.BLL.EditorDB
 
                 //获取Select列
                 _SelectColumns = new SqlColumn[] {
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_UUID, TableName = JW_SeniorHeaderAtlas.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, TableName = JW_SeniorHeaderAtlas.TableName },
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_ParentSummaryUUID, TableName = JW_SeniorHeaderAtlas.TableName },
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_PageUUID, TableName = JW_SeniorHeaderAtlas.TableName },
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_GroupUUID, TableName = JW_SeniorHeaderAtlas.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID, TableName = JW_SeniorHeaderAtlas.TableName },
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_ParentGroupUUID, TableName = JW_SeniorHeaderAtlas.TableName },
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_Tag, TableName = JW_SeniorHeaderAtlas.TableName }
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, TableName = JW_SeniorHeaderAtlas.TableName }
                 };
 
                 //更新列
-                _UpdateColumns = new string[] { JW_SeniorHeaderAtlas.FN_Tag, JW_SeniorHeaderAtlas.FN_LastUpdateTime };
+                _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
 
                 //设置自有数据模型
                 _ParentDic = new ConcurrentDictionary<long, long>();
@@ -199,8 +199,8 @@ namespace Editor.BLL.EditorDB
 
                 //获取Select列
                 _SelectColumns = new SqlColumn[] {
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_UUID, TableName = JW_SeniorHeaderAtlas.TableName },
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_Tag, TableName = JW_SeniorHeaderAtlas.TableName }
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, TableName = JW_SeniorHeaderAtlas.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, TableName = JW_SeniorHeaderAtlas.TableName }
                 };
 
                 //设置自有数据模型
@@ -308,7 +308,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
 
                 //验证列
-                _ValidColumns = new List<string> { JW_SeniorHeaderAtlas.FN_UUID };
+                _ValidColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID };
 
                 //制作关联参数
                 _Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
@@ -456,20 +456,20 @@ namespace Editor.BLL.EditorDB
             {
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[] {
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_UUID, TableName = JW_SeniorHeaderAtlas.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, TableName = JW_SeniorHeaderAtlas.TableName },
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_ParentSummaryUUID, TableName = JW_SeniorHeaderAtlas.TableName },
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_PageUUID, TableName = JW_SeniorHeaderAtlas.TableName },
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_GroupUUID, TableName = JW_SeniorHeaderAtlas.TableName },
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID, TableName = JW_SeniorHeaderAtlas.TableName },
                     new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_ParentGroupUUID, TableName = JW_SeniorHeaderAtlas.TableName },
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_Tag, TableName = JW_SeniorHeaderAtlas.TableName }
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, TableName = JW_SeniorHeaderAtlas.TableName }
                 };
 
-                string[] _UpdateColumns = new string[] { JW_SeniorHeaderAtlas.FN_Tag, JW_SeniorHeaderAtlas.FN_LastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
 
                 ConcurrentDictionary<long, long> _AddParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> _Whers = new List<SqlWhere>();
-                SqlWhere _CurrentWhere = mSeniorHeaderAtlas.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorHeaderAtlas.FN_GroupUUID, aOldGroupUUID);
+                SqlWhere _CurrentWhere = mSeniorHeaderAtlas.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID, aOldGroupUUID);
                 _Whers.Add(_CurrentWhere);
 
                 // One update command and one delete command are prepared before the loop and
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
                             if (_CurrentModel.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.PlanParent, _CurrentModel.UUID);
-                                mSeniorHeaderAtlas.SetParameter(_DeleteCmd, JW_SeniorHeaderAtlas.FN_UUID, _CurrentModel.UUID);
+                                mSeniorHeaderAtlas.SetParameter(_DeleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _CurrentModel.UUID);
                                 mSeniorHeaderAtlas.ExecuteNonQuery(_DeleteCmd);
                             }
                             else
@@ -522,7 +522,7 @@ namespace Editor.BLL.EditorDB
                                 _CurrentModel.Tag = ETagType.Edit;
                                 //设置最后更新时间
                                 _CurrentModel.LastUpdateTime = DateTime.Now;
-                                mSeniorHeaderAtlas.SetParameter(_UpdateCmd, JW_SeniorHeaderAtlas.FN_UUID, _CurrentModel.UUID);
+                                mSeniorHeaderAtlas.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _CurrentModel.UUID);
                                 //设置修改参数
                                 mSeniorHeaderAtlas.SetParameter(_UpdateCmd, _CurrentModel, _UpdateColumns);
                                 //修改数据
@@ -584,13 +584,13 @@ namespace Editor.BLL.EditorDB
                 // A plain copy reads only the UUID, since the copy command copies the rest of the
                 // row inside the database and the source row is left unchanged.
                 SqlColumn[] _SelectColumns = new SqlColumn[] {
-                    new SqlColumn{ ColumnName = JW_SeniorHeaderAtlas.FN_UUID, TableName = JW_SeniorHeaderAtlas.TableName }
+                    new SqlColumn{ ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, TableName = JW_SeniorHeaderAtlas.TableName }
                 };
 
                 ConcurrentDictionary<long, long> _AddParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> _Whers = new List<SqlWhere>();
-                SqlWhere _CurrentWhere = mSeniorHeaderAtlas.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorHeaderAtlas.FN_GroupUUID, aOldGroupUUID);
+                SqlWhere _CurrentWhere = mSeniorHeaderAtlas.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID, aOldGroupUUID);
                 _Whers.Add(_CurrentWhere);
 
                 using (DbCommand _CurrentCmd = mSeniorHeaderAtlas.GetSelectCommand(aConn, _Whers, null, null, _SelectColumns))

@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_URL)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
-                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
                                                                                                  System.Array.Empty<SqlSort>());
 
@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
                                     // Each changed row gets its own timestamp and the current user
                                     // as editor.
                                     aSource.UpdateTime = DateTime.Now;
-                                    aSource.UpdateUID = UserManage.CurUser.UserInfo.UUID;
+                                    aSource.UpdateUID = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID;
 
                                     List<String> ValidColumns = new List<String>() { EnumHelper.GetDescription(EModelOuter.JW_Plan)
                                                                                 , EnumHelper.GetDescription(EModelOuter.JW_PlanGoogle) };
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_URL)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
-                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
                                                                                                  System.Array.Empty<SqlSort>());
 
@@ -561,7 +561,7 @@ namespace Editor.BLL.EditorDB
 
 
                                     aSource.UpdateTime = DateTime.Now;
-                                    aSource.UpdateUID = UserManage.CurUser.UserInfo.UUID;
+                                    aSource.UpdateUID = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID;
 
                                     List<String> ValidColumns = new List<String>() { EnumHelper.GetDescription(EModelOuter.JW_Plan)
                                                                                 , EnumHelper.GetDescription(EModelOuter.JW_PlanGoogle) };
@@ -874,7 +874,7 @@ namespace Editor.BLL.EditorDB
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_URL)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_StaticGvs)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_ThirdUrl)
-                                                                                                 , dal.GetColumnSelectForDescription(EModelOuter.JW_TargetUrl)
+                                                                                                 , dal.GetColumnSelectForDescription(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                                                                                                  , dal.GetColumnSelectForDescription(EModelOuter.JW_PlanGoogle) }, String.Format(" AND a.UUID IN ({0}) ", condition1),
                                                                                                  System.Array.Empty<SqlSort>());
 
@@ -905,7 +905,7 @@ namespace Editor.BLL.EditorDB
 
 
                                     aSource.UpdateTime = DateTime.Now;
-                                    aSource.UpdateUID = UserManage.CurUser.UserInfo.UUID;
+                                    aSource.UpdateUID = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID;
 
                                     List<String> ValidColumns = new List<String>() { EnumHelper.GetDescription(EModelOuter.JW_Plan)
                                                                                 , EnumHelper.GetDescription(EModelOuter.JW_PlanGoogle) };

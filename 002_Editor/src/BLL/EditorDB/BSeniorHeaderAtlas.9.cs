@@ -30,7 +30,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (s)
                     {
-                        case SeniorHeaderAtlasColumn.Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Title:
                             {
                                 // With IsSkipNull set, null or empty values are left alone and
                                 // insertion only goes into text that already exists. Without it,
@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.DescText:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.DescText:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText)) { continue; }
 
@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.ShowUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.ShowUrl:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl)) { continue; }
 
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl)) { continue; }
 
@@ -85,7 +85,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text1:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Text1)) { continue; }
 
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text2:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Text2)) { continue; }
 
@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text3:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text3:
                             {
                                 // This has the same condition as the `continue` guards above,
                                 // written the other way round.
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (s)
                     {
-                        case SeniorHeaderAtlasColumn.Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Title:
                             {
                                 if (string.IsNullOrEmpty(aSource.Title)) { continue; }//判断是否有值
 
@@ -300,7 +300,7 @@ namespace Editor.BLL.EditorDB
                                 _isedit = true;
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.DescText:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.DescText:
                             {
                                 if (string.IsNullOrEmpty(aSource.DescText)) { continue; }//判断是否有值
 
@@ -308,7 +308,7 @@ namespace Editor.BLL.EditorDB
                                 _isedit = true;
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.ShowUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.ShowUrl:
                             {
                                 if (string.IsNullOrEmpty(aSource.ShowUrl)) { continue; }//判断是否有值
 
@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
                                 _isedit = true;
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl:
                             {
                                 if (string.IsNullOrEmpty(aSource.TargetUrl)) { continue; }//判断是否有值
 
@@ -324,7 +324,7 @@ namespace Editor.BLL.EditorDB
                                 _isedit = true;
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text1:
                             {
                                 if (string.IsNullOrEmpty(aSource.Text1)) { continue; }//判断是否有值
 
@@ -332,7 +332,7 @@ namespace Editor.BLL.EditorDB
                                 _isedit = true;
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text2:
                             {
                                 if (string.IsNullOrEmpty(aSource.Text2)) { continue; }//判断是否有值
 
@@ -340,7 +340,7 @@ namespace Editor.BLL.EditorDB
                                 _isedit = true;
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text3:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text3:
                             {
                                 if (!string.IsNullOrEmpty(aSource.Text3))
                                 {
@@ -483,7 +483,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (s)
                     {
-                        case SeniorHeaderAtlasColumn.Title:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Title:
                             {
                                 // With IsSkipNull set, null or empty values are skipped. Otherwise
                                 // they are rewritten as well.
@@ -497,7 +497,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.DescText:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.DescText:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.DescText)) { continue; }
 
@@ -509,7 +509,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.ShowUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.ShowUrl:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl)) { continue; }
 
@@ -521,7 +521,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl)) { continue; }
 
@@ -534,7 +534,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text1:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Text1)) { continue; }
 
@@ -546,7 +546,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text2:
                             {
                                 if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Text2)) { continue; }
 
@@ -558,7 +558,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.Text3:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Text3:
                             {
                                 if (!aModel.IsSkipNull || !string.IsNullOrEmpty(aSource.Text3))
                                 {
@@ -701,7 +701,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (s)
                     {
-                        case SeniorHeaderAtlasColumn.PicImg1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.PicImg1:
                             {
                                 // Skipping equal values keeps _isedit false when nothing changes,
                                 // so the editor stamp is left alone.
@@ -712,7 +712,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.PicImg2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.PicImg2:
                             {
                                 if (aSource.PicImg2 != aModel.ImagePath)
                                 {
@@ -721,7 +721,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case SeniorHeaderAtlasColumn.PicImg3:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.PicImg3:
                             {
                                 if (aSource.PicImg3 != aModel.ImagePath)
                                 {

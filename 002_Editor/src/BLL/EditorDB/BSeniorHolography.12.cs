@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB
 
 
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _UUidContainWhere = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHolography.FN_UUID, taskUuid);
+                SqlWhere _UUidContainWhere = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, taskUuid);
                 _Where.Add(_UUidContainWhere);
 
 
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
                                         // The key is bound separately from the data columns. Both
                                         // are re-bound on every row because the command is built
                                         // once and reused for the whole batch.
-                                        DalFactory.EditorDB.SeniorHolography.SetParameter(_UpdateComm, JW_SeniorHolography.FN_UUID, _data.UUID);
+                                        DalFactory.EditorDB.SeniorHolography.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, _data.UUID);
                                         DalFactory.EditorDB.SeniorHolography.SetParameter(_UpdateComm, _data, _UpdateColumn.ToArray());
                                         DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(_UpdateComm);
 
@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
                                             // The tag command runs only after the row's update,
                                             // and only when IgnoreTagCheck is 0. Any other value
                                             // leaves the tag as set above.
-                                            DalFactory.EditorDB.SeniorHolography.SetParameter(_DefaultTagComm, JW_SeniorHolography.FN_UUID, _data.UUID);
+                                            DalFactory.EditorDB.SeniorHolography.SetParameter(_DefaultTagComm, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, _data.UUID);
                                             DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(_DefaultTagComm);
                                         }
 
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB
 
 
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _UUidContainWhere = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHolography.FN_UUID, taskUuid);
+                SqlWhere _UUidContainWhere = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, taskUuid);
                 _Where.Add(_UUidContainWhere);
 
 
@@ -415,7 +415,7 @@ namespace Editor.BLL.EditorDB
 
 
 
-                                        DalFactory.EditorDB.SeniorHolography.SetParameter(_UpdateComm, JW_SeniorHolography.FN_UUID, _data.UUID);
+                                        DalFactory.EditorDB.SeniorHolography.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, _data.UUID);
                                         DalFactory.EditorDB.SeniorHolography.SetParameter(_UpdateComm, _data, _UpdateColumn.ToArray());
                                         DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(_UpdateComm);
 
@@ -431,7 +431,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // The tag command is skipped when IgnoreTagCheck is
                                             // not 0.
-                                            DalFactory.EditorDB.SeniorHolography.SetParameter(_DefaultTagComm, JW_SeniorHolography.FN_UUID, _data.UUID);
+                                            DalFactory.EditorDB.SeniorHolography.SetParameter(_DefaultTagComm, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, _data.UUID);
                                             DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(_DefaultTagComm);
                                         }
 
@@ -623,7 +623,7 @@ namespace Editor.BLL.EditorDB
 
 
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _UUidContainWhere = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHolography.FN_UUID, taskUuid);
+                SqlWhere _UUidContainWhere = DalFactory.EditorDB.SeniorHolography.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, taskUuid);
                 _Where.Add(_UUidContainWhere);
 
 
@@ -661,12 +661,12 @@ namespace Editor.BLL.EditorDB
                                             _GridAgent.Delete(EDataType.SeniorHolography, _data.UUID);
 
 
-                                            DalFactory.EditorDB.SeniorHolography.SetParameter(_DeleteComm, JW_SeniorHolography.FN_UUID, _data.UUID);
+                                            DalFactory.EditorDB.SeniorHolography.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, _data.UUID);
                                             DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(_DeleteComm);
                                         }
                                         else
                                         {
-                                            DalFactory.EditorDB.SeniorHolography.SetParameter(_RestoreComm, JW_SeniorHolography.FN_UUID, _data.UUID);
+                                            DalFactory.EditorDB.SeniorHolography.SetParameter(_RestoreComm, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, _data.UUID);
                                             DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(_RestoreComm);
                                         }
 

@@ -39,56 +39,56 @@ namespace Editor.BLL.EditorDB
                     // The whole-row path sets fields in a fixed sequence. An exception at any step
                     // leaves the later fields untouched, so any step that depends on an earlier
                     // one must stay after it.
-                    aTargetModel.SqlSetUUID(aReader[(FiledNames.UUID)]);
-                    aTargetModel.SqlSetID(aReader[(FiledNames.ID)]);
-                    aTargetModel.SqlSetPlanUUID(aReader[(FiledNames.PlanUUID)]);
-                    aTargetModel.SqlSetPlanID(aReader[(FiledNames.PlanID)]);
-                    aTargetModel.SqlSetGroupUUID(aReader[(FiledNames.GroupUUID)]);
-                    aTargetModel.SqlSetGroupID(aReader[(FiledNames.GroupID)]);
-                    aTargetModel.SqlSetConflictsStatus(aReader[(FiledNames.ConflictsStatus)]);
-                    aTargetModel.SqlSetRepeatStatus(aReader[(FiledNames.RepeatStatus)]);
-                    aTargetModel.SqlSetOnlineStatus(aReader[(FiledNames.OnlineStatus)]);
-                    aTargetModel.SqlSetLocalStatus(aReader[(FiledNames.LocalStatus)]);
-                    aTargetModel.SqlSetTag(aReader[(FiledNames.Tag)]);
-                    aTargetModel.SqlSetTagBak(aReader[(FiledNames.TagBak)]);
-                    aTargetModel.SqlSetTitle(aReader[(FiledNames.Title)]);
-                    aTargetModel.SqlSetTitleBak(aReader[(FiledNames.TitleBak)]);
-                    aTargetModel.SqlSetPicImg(aReader[(FiledNames.PicImg)]);
-                    aTargetModel.SqlSetPicImgBak(aReader[(FiledNames.PicImgBak)]);
-                    aTargetModel.SqlSetDescText(aReader[(FiledNames.DescText)]);
-                    aTargetModel.SqlSetDescTextBak(aReader[(FiledNames.DescTextBak)]);
-                    aTargetModel.SqlSetShowUrl(aReader[(FiledNames.ShowUrl)]);
-                    aTargetModel.SqlSetShowUrlBak(aReader[(FiledNames.ShowUrlBak)]);
-                    aTargetModel.SqlSetTargetUrl(aReader[(FiledNames.TargetUrl)]);
-                    aTargetModel.SqlSetTargetUrlBak(aReader[(FiledNames.TargetUrlBak)]);
-                    aTargetModel.SqlSetPrice(aReader[(FiledNames.Price)]);
-                    aTargetModel.SqlSetPriceBak(aReader[(FiledNames.PriceBak)]);
-                    aTargetModel.SqlSetAttribute2(aReader[(FiledNames.Attribute2)]);
-                    aTargetModel.SqlSetAttribute2Bak(aReader[(FiledNames.Attribute2Bak)]);
-                    aTargetModel.SqlSetText2(aReader[(FiledNames.Text2)]);
-                    aTargetModel.SqlSetText2Bak(aReader[(FiledNames.Text2Bak)]);
-                    aTargetModel.SqlSetAttribute3(aReader[(FiledNames.Attribute3)]);
-                    aTargetModel.SqlSetAttribute3Bak(aReader[(FiledNames.Attribute3Bak)]);
-                    aTargetModel.SqlSetText3(aReader[(FiledNames.Text3)]);
-                    aTargetModel.SqlSetText3Bak(aReader[(FiledNames.Text3Bak)]);
-                    aTargetModel.SqlSetProUrl(aReader[(FiledNames.ProUrl)]);
-                    aTargetModel.SqlSetProUrlBak(aReader[(FiledNames.ProUrlBak)]);
-                    aTargetModel.SqlSetPause(aReader[(FiledNames.Pause)]);
-                    aTargetModel.SqlSetPauseBak(aReader[(FiledNames.PauseBak)]);
-                    aTargetModel.SqlSetRepeat(aReader[(FiledNames.Repeat)]);
-                    aTargetModel.SqlSetRepeatBak(aReader[(FiledNames.RepeatBak)]);
-                    aTargetModel.SqlSetReason(aReader[(FiledNames.Reason)]);
+                    aTargetModel.SqlSetUUID(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID)]);
+                    aTargetModel.SqlSetID(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ID)]);
+                    aTargetModel.SqlSetPlanUUID(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanUUID)]);
+                    aTargetModel.SqlSetPlanID(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanID)]);
+                    aTargetModel.SqlSetGroupUUID(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupUUID)]);
+                    aTargetModel.SqlSetGroupID(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupID)]);
+                    aTargetModel.SqlSetConflictsStatus(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ConflictsStatus)]);
+                    aTargetModel.SqlSetRepeatStatus(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.RepeatStatus)]);
+                    aTargetModel.SqlSetOnlineStatus(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.OnlineStatus)]);
+                    aTargetModel.SqlSetLocalStatus(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LocalStatus)]);
+                    aTargetModel.SqlSetTag(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag)]);
+                    aTargetModel.SqlSetTagBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TagBak)]);
+                    aTargetModel.SqlSetTitle(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Title)]);
+                    aTargetModel.SqlSetTitleBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TitleBak)]);
+                    aTargetModel.SqlSetPicImg(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PicImg)]);
+                    aTargetModel.SqlSetPicImgBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PicImgBak)]);
+                    aTargetModel.SqlSetDescText(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.DescText)]);
+                    aTargetModel.SqlSetDescTextBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.DescTextBak)]);
+                    aTargetModel.SqlSetShowUrl(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ShowUrl)]);
+                    aTargetModel.SqlSetShowUrlBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ShowUrlBak)]);
+                    aTargetModel.SqlSetTargetUrl(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TargetUrl)]);
+                    aTargetModel.SqlSetTargetUrlBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TargetUrlBak)]);
+                    aTargetModel.SqlSetPrice(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Price)]);
+                    aTargetModel.SqlSetPriceBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PriceBak)]);
+                    aTargetModel.SqlSetAttribute2(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute2)]);
+                    aTargetModel.SqlSetAttribute2Bak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute2Bak)]);
+                    aTargetModel.SqlSetText2(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text2)]);
+                    aTargetModel.SqlSetText2Bak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text2Bak)]);
+                    aTargetModel.SqlSetAttribute3(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute3)]);
+                    aTargetModel.SqlSetAttribute3Bak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute3Bak)]);
+                    aTargetModel.SqlSetText3(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text3)]);
+                    aTargetModel.SqlSetText3Bak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text3Bak)]);
+                    aTargetModel.SqlSetProUrl(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ProUrl)]);
+                    aTargetModel.SqlSetProUrlBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ProUrlBak)]);
+                    aTargetModel.SqlSetPause(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Pause)]);
+                    aTargetModel.SqlSetPauseBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PauseBak)]);
+                    aTargetModel.SqlSetRepeat(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Repeat)]);
+                    aTargetModel.SqlSetRepeatBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.RepeatBak)]);
+                    aTargetModel.SqlSetReason(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Reason)]);
                     // The backup relation column is read before its live counterpart here and in
                     // the switch. No shown code depends on that order.
-                    aTargetModel.SqlSetPhoneLibRelationsBak(aReader[(FiledNames.PhoneLibRelationsBak)]);
-                    aTargetModel.SqlSetPhoneLibRelations(aReader[(FiledNames.PhoneLibRelations)]);
-                    aTargetModel.SqlSetAppLibRelationsBak(aReader[(FiledNames.AppLibRelationsBak)]);
-                    aTargetModel.SqlSetAppLibRelations(aReader[(FiledNames.AppLibRelations)]);
-                    aTargetModel.SqlSetImageLibRelationsBak(aReader[(FiledNames.ImageLibRelationsBak)]);
-                    aTargetModel.SqlSetImageLibRelations(aReader[(FiledNames.ImageLibRelations)]);
+                    aTargetModel.SqlSetPhoneLibRelationsBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PhoneLibRelationsBak)]);
+                    aTargetModel.SqlSetPhoneLibRelations(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PhoneLibRelations)]);
+                    aTargetModel.SqlSetAppLibRelationsBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.AppLibRelationsBak)]);
+                    aTargetModel.SqlSetAppLibRelations(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.AppLibRelations)]);
+                    aTargetModel.SqlSetImageLibRelationsBak(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ImageLibRelationsBak)]);
+                    aTargetModel.SqlSetImageLibRelations(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ImageLibRelations)]);
                     // LastUpdateTime is set last, so a partial fill caused by an earlier failure
                     // never updates it.
-                    aTargetModel.SqlSetLastUpdateTime(aReader[(FiledNames.LastUpdateTime)]);
+                    aTargetModel.SqlSetLastUpdateTime(aReader[(Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime)]);
                 }
                 else
                 {
@@ -112,142 +112,142 @@ namespace Editor.BLL.EditorDB
                         // the same casing as the constant.
                         switch (item.ColumnName)
                         {
-                            case (FiledNames.UUID):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID):
                                 aTargetModel.SqlSetUUID(read_Value);
                                 break;
-                            case (FiledNames.ID):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ID):
                                 aTargetModel.SqlSetID(read_Value);
                                 break;
-                            case (FiledNames.PlanUUID):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanUUID):
                                 aTargetModel.SqlSetPlanUUID(read_Value);
                                 break;
-                            case (FiledNames.PlanID):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanID):
                                 aTargetModel.SqlSetPlanID(read_Value);
                                 break;
-                            case (FiledNames.GroupUUID):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupUUID):
                                 aTargetModel.SqlSetGroupUUID(read_Value);
                                 break;
-                            case (FiledNames.GroupID):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupID):
                                 aTargetModel.SqlSetGroupID(read_Value);
                                 break;
-                            case (FiledNames.ConflictsStatus):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ConflictsStatus):
                                 aTargetModel.SqlSetConflictsStatus(read_Value);
                                 break;
-                            case (FiledNames.RepeatStatus):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.RepeatStatus):
                                 aTargetModel.SqlSetRepeatStatus(read_Value);
                                 break;
-                            case (FiledNames.OnlineStatus):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.OnlineStatus):
                                 aTargetModel.SqlSetOnlineStatus(read_Value);
                                 break;
-                            case (FiledNames.LocalStatus):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LocalStatus):
                                 aTargetModel.SqlSetLocalStatus(read_Value);
                                 break;
-                            case (FiledNames.Tag):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag):
                                 aTargetModel.SqlSetTag(read_Value);
                                 break;
-                            case (FiledNames.TagBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TagBak):
                                 aTargetModel.SqlSetTagBak(read_Value);
                                 break;
-                            case (FiledNames.Title):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Title):
                                 aTargetModel.SqlSetTitle(read_Value);
                                 break;
-                            case (FiledNames.TitleBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TitleBak):
                                 aTargetModel.SqlSetTitleBak(read_Value);
                                 break;
-                            case (FiledNames.PicImg):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PicImg):
                                 aTargetModel.SqlSetPicImg(read_Value);
                                 break;
-                            case (FiledNames.PicImgBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PicImgBak):
                                 aTargetModel.SqlSetPicImgBak(read_Value);
                                 break;
-                            case (FiledNames.DescText):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.DescText):
                                 aTargetModel.SqlSetDescText(read_Value);
                                 break;
-                            case (FiledNames.DescTextBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.DescTextBak):
                                 aTargetModel.SqlSetDescTextBak(read_Value);
                                 break;
-                            case (FiledNames.ShowUrl):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ShowUrl):
                                 aTargetModel.SqlSetShowUrl(read_Value);
                                 break;
-                            case (FiledNames.ShowUrlBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ShowUrlBak):
                                 aTargetModel.SqlSetShowUrlBak(read_Value);
                                 break;
-                            case (FiledNames.TargetUrl):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TargetUrl):
                                 aTargetModel.SqlSetTargetUrl(read_Value);
                                 break;
-                            case (FiledNames.TargetUrlBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TargetUrlBak):
                                 aTargetModel.SqlSetTargetUrlBak(read_Value);
                                 break;
-                            case (FiledNames.Price):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Price):
                                 aTargetModel.SqlSetPrice(read_Value);
                                 break;
-                            case (FiledNames.PriceBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PriceBak):
                                 aTargetModel.SqlSetPriceBak(read_Value);
                                 break;
-                            case (FiledNames.Attribute2):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute2):
                                 aTargetModel.SqlSetAttribute2(read_Value);
                                 break;
-                            case (FiledNames.Attribute2Bak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute2Bak):
                                 aTargetModel.SqlSetAttribute2Bak(read_Value);
                                 break;
-                            case (FiledNames.Text2):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text2):
                                 aTargetModel.SqlSetText2(read_Value);
                                 break;
-                            case (FiledNames.Text2Bak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text2Bak):
                                 aTargetModel.SqlSetText2Bak(read_Value);
                                 break;
-                            case (FiledNames.Attribute3):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute3):
                                 aTargetModel.SqlSetAttribute3(read_Value);
                                 break;
-                            case (FiledNames.Attribute3Bak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute3Bak):
                                 aTargetModel.SqlSetAttribute3Bak(read_Value);
                                 break;
-                            case (FiledNames.Text3):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text3):
                                 aTargetModel.SqlSetText3(read_Value);
                                 break;
-                            case (FiledNames.Text3Bak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text3Bak):
                                 aTargetModel.SqlSetText3Bak(read_Value);
                                 break;
-                            case (FiledNames.ProUrl):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ProUrl):
                                 aTargetModel.SqlSetProUrl(read_Value);
                                 break;
-                            case (FiledNames.ProUrlBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ProUrlBak):
                                 aTargetModel.SqlSetProUrlBak(read_Value);
                                 break;
-                            case (FiledNames.Pause):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Pause):
                                 aTargetModel.SqlSetPause(read_Value);
                                 break;
-                            case (FiledNames.PauseBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PauseBak):
                                 aTargetModel.SqlSetPauseBak(read_Value);
                                 break;
-                            case (FiledNames.Repeat):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Repeat):
                                 aTargetModel.SqlSetRepeat(read_Value);
                                 break;
-                            case (FiledNames.RepeatBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.RepeatBak):
                                 aTargetModel.SqlSetRepeatBak(read_Value);
                                 break;
-                            case (FiledNames.Reason):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Reason):
                                 aTargetModel.SqlSetReason(read_Value);
                                 break;
-                            case (FiledNames.PhoneLibRelationsBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PhoneLibRelationsBak):
                                 aTargetModel.SqlSetPhoneLibRelationsBak(read_Value);
                                 break;
-                            case (FiledNames.PhoneLibRelations):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PhoneLibRelations):
                                 aTargetModel.SqlSetPhoneLibRelations(read_Value);
                                 break;
-                            case (FiledNames.AppLibRelationsBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.AppLibRelationsBak):
                                 aTargetModel.SqlSetAppLibRelationsBak(read_Value);
                                 break;
-                            case (FiledNames.AppLibRelations):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.AppLibRelations):
                                 aTargetModel.SqlSetAppLibRelations(read_Value);
                                 break;
-                            case (FiledNames.ImageLibRelationsBak):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ImageLibRelationsBak):
                                 aTargetModel.SqlSetImageLibRelationsBak(read_Value);
                                 break;
-                            case (FiledNames.ImageLibRelations):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ImageLibRelations):
                                 aTargetModel.SqlSetImageLibRelations(read_Value);
                                 break;
-                            case (FiledNames.LastUpdateTime):
+                            case (Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime):
                                 aTargetModel.SqlSetLastUpdateTime(read_Value);
                                 break;
                         }

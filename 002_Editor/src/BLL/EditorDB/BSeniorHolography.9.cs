@@ -173,22 +173,22 @@ namespace Editor.BLL.EditorDB
                         // With IsSkipNull set, a null or empty field gets nothing inserted;
                         // without it, empty fields take the insert as well. The field changes only
                         // when the helper reports success.
-                        case JW_SeniorHolography.TITLE_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Title)) { break; } var _TitleResult = WordEditHelper.WordEditInsert(aItem.Title, aData.InsertString, aData.Post); if (_TitleResult.Result) { aItem.Title = _TitleResult.NewValue; _NeedUpdate = true; } break;
-                        case JW_SeniorHolography.DESCTEXT_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.DescText)) { break; } var _DescTextResult = WordEditHelper.WordEditInsert(aItem.DescText, aData.InsertString, aData.Post); if (_DescTextResult.Result) { aItem.DescText = _DescTextResult.NewValue; _NeedUpdate = true; } break;
-                        case JW_SeniorHolography.SHOWURL_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.ShowUrl)) { break; } var _ShowUrlResult = WordEditHelper.WordEditInsert(aItem.ShowUrl, aData.InsertString, aData.Post); if (_ShowUrlResult.Result) { aItem.ShowUrl = _ShowUrlResult.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Title: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Title)) { break; } var _TitleResult = WordEditHelper.WordEditInsert(aItem.Title, aData.InsertString, aData.Post); if (_TitleResult.Result) { aItem.Title = _TitleResult.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.DescText: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.DescText)) { break; } var _DescTextResult = WordEditHelper.WordEditInsert(aItem.DescText, aData.InsertString, aData.Post); if (_DescTextResult.Result) { aItem.DescText = _DescTextResult.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ShowUrl: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.ShowUrl)) { break; } var _ShowUrlResult = WordEditHelper.WordEditInsert(aItem.ShowUrl, aData.InsertString, aData.Post); if (_ShowUrlResult.Result) { aItem.ShowUrl = _ShowUrlResult.NewValue; _NeedUpdate = true; } break;
                         // The target URL goes through WordEditInsertHttp instead of
                         // WordEditInsert, so text is inserted with URL handling; the same applies
                         // to ProUrl below.
-                        case JW_SeniorHolography.TARGETURL_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.TargetUrl)) { break; } var _TargetUrlResult = WordEditHelper.WordEditInsertHttp(aItem.TargetUrl, aData.InsertString, aData.Post); if (_TargetUrlResult.Result) { aItem.TargetUrl = _TargetUrlResult.NewValue; _NeedUpdate = true; } break;
-                        case JW_SeniorHolography.PRICE_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Price)) { break; } var _PriceResult = WordEditHelper.WordEditInsert(aItem.Price, aData.InsertString, aData.Post); if (_PriceResult.Result) { aItem.Price = _PriceResult.NewValue; _NeedUpdate = true; } break;
-                        case JW_SeniorHolography.TEXT2_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Text2)) { break; } var _Text2Result = WordEditHelper.WordEditInsert(aItem.Text2, aData.InsertString, aData.Post); if (_Text2Result.Result) { aItem.Text2 = _Text2Result.NewValue; _NeedUpdate = true; } break;
-                        case JW_SeniorHolography.TEXT3_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Text3)) { break; } var _Text3Result = WordEditHelper.WordEditInsert(aItem.Text3, aData.InsertString, aData.Post); if (_Text3Result.Result) { aItem.Text3 = _Text3Result.NewValue; _NeedUpdate = true; } break;
-                        case JW_SeniorHolography.ATTRIBUTE2_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Attribute2)) { break; } var _Attribute2Result = WordEditHelper.WordEditInsert(aItem.Attribute2, aData.InsertString, aData.Post); if (_Attribute2Result.Result) { aItem.Attribute2 = _Attribute2Result.NewValue; _NeedUpdate = true; } break;
-                        case JW_SeniorHolography.ATTRIBUTE3_: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Attribute3)) { break; } var _Attribute3Result = WordEditHelper.WordEditInsert(aItem.Attribute3, aData.InsertString, aData.Post); if (_Attribute3Result.Result) { aItem.Attribute3 = _Attribute3Result.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TargetUrl: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.TargetUrl)) { break; } var _TargetUrlResult = WordEditHelper.WordEditInsertHttp(aItem.TargetUrl, aData.InsertString, aData.Post); if (_TargetUrlResult.Result) { aItem.TargetUrl = _TargetUrlResult.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Price: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Price)) { break; } var _PriceResult = WordEditHelper.WordEditInsert(aItem.Price, aData.InsertString, aData.Post); if (_PriceResult.Result) { aItem.Price = _PriceResult.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text2: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Text2)) { break; } var _Text2Result = WordEditHelper.WordEditInsert(aItem.Text2, aData.InsertString, aData.Post); if (_Text2Result.Result) { aItem.Text2 = _Text2Result.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text3: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Text3)) { break; } var _Text3Result = WordEditHelper.WordEditInsert(aItem.Text3, aData.InsertString, aData.Post); if (_Text3Result.Result) { aItem.Text3 = _Text3Result.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute2: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Attribute2)) { break; } var _Attribute2Result = WordEditHelper.WordEditInsert(aItem.Attribute2, aData.InsertString, aData.Post); if (_Attribute2Result.Result) { aItem.Attribute2 = _Attribute2Result.NewValue; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute3: if (aData.IsSkipNull && string.IsNullOrEmpty(aItem.Attribute3)) { break; } var _Attribute3Result = WordEditHelper.WordEditInsert(aItem.Attribute3, aData.InsertString, aData.Post); if (_Attribute3Result.Result) { aItem.Attribute3 = _Attribute3Result.NewValue; _NeedUpdate = true; } break;
                         // This case inverts the skip test instead of breaking early, but its
                         // effect matches the cases above: insert unless IsSkipNull is set and the
                         // field is empty.
-                        case JW_SeniorHolography.PRO_URL_: if (!aData.IsSkipNull || !string.IsNullOrEmpty(aItem.ProUrl)) { var _ProUrlResult = WordEditHelper.WordEditInsertHttp(aItem.ProUrl, aData.InsertString, aData.Post); if (_ProUrlResult.Result) { aItem.ProUrl = _ProUrlResult.NewValue; _NeedUpdate = true; } } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ProUrl: if (!aData.IsSkipNull || !string.IsNullOrEmpty(aItem.ProUrl)) { var _ProUrlResult = WordEditHelper.WordEditInsertHttp(aItem.ProUrl, aData.InsertString, aData.Post); if (_ProUrlResult.Result) { aItem.ProUrl = _ProUrlResult.NewValue; _NeedUpdate = true; } } break;
                     }
                 }
             }
@@ -334,16 +334,16 @@ namespace Editor.BLL.EditorDB
                     {
                         // Clearing always applies regardless of IsSkipNull; a null or empty field
                         // is left as it is, and a non-empty one becomes an empty string.
-                        case JW_SeniorHolography.TITLE_: if (string.IsNullOrEmpty(aItem.Title)) { break; } aItem.Title = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.DESCTEXT_: if (string.IsNullOrEmpty(aItem.DescText)) { break; } aItem.DescText = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.SHOWURL_: if (string.IsNullOrEmpty(aItem.ShowUrl)) { break; } aItem.ShowUrl = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.TARGETURL_: if (string.IsNullOrEmpty(aItem.TargetUrl)) { break; } aItem.TargetUrl = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.PRICE_: if (string.IsNullOrEmpty(aItem.Price)) { break; } aItem.Price = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.TEXT2_: if (string.IsNullOrEmpty(aItem.Text2)) { break; } aItem.Text2 = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.TEXT3_: if (string.IsNullOrEmpty(aItem.Text3)) { break; } aItem.Text3 = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.ATTRIBUTE2_: if (string.IsNullOrEmpty(aItem.Attribute2)) { break; } aItem.Attribute2 = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.ATTRIBUTE3_: if (string.IsNullOrEmpty(aItem.Attribute3)) { break; } aItem.Attribute3 = ""; _NeedUpdate = true; break;
-                        case JW_SeniorHolography.PRO_URL_: if (!string.IsNullOrEmpty(aItem.ProUrl)) { aItem.ProUrl = ""; _NeedUpdate = true; } break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Title: if (string.IsNullOrEmpty(aItem.Title)) { break; } aItem.Title = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.DescText: if (string.IsNullOrEmpty(aItem.DescText)) { break; } aItem.DescText = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ShowUrl: if (string.IsNullOrEmpty(aItem.ShowUrl)) { break; } aItem.ShowUrl = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.TargetUrl: if (string.IsNullOrEmpty(aItem.TargetUrl)) { break; } aItem.TargetUrl = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Price: if (string.IsNullOrEmpty(aItem.Price)) { break; } aItem.Price = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text2: if (string.IsNullOrEmpty(aItem.Text2)) { break; } aItem.Text2 = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Text3: if (string.IsNullOrEmpty(aItem.Text3)) { break; } aItem.Text3 = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute2: if (string.IsNullOrEmpty(aItem.Attribute2)) { break; } aItem.Attribute2 = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Attribute3: if (string.IsNullOrEmpty(aItem.Attribute3)) { break; } aItem.Attribute3 = ""; _NeedUpdate = true; break;
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHolography.ProUrl: if (!string.IsNullOrEmpty(aItem.ProUrl)) { aItem.ProUrl = ""; _NeedUpdate = true; } break;
                     }
                 }
             }

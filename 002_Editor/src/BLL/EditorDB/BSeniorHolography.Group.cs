@@ -32,11 +32,11 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = 0;
-            SqlColumn[] _SelectColumns = SqlColumn.CreateSqlColumnArray(JW_SeniorHolography.DB_TABLE_NAME, JW_SeniorHolography.FD_UUID,
-                JW_SeniorHolography.FD_PLAN_UUID, JW_SeniorHolography.FD_PLAN_ID, JW_SeniorHolography.FD_GROUP_UUID, JW_SeniorHolography.FD_GROUP_ID, JW_SeniorHolography.FD_SAVE_UUID, JW_SeniorHolography.FD_TAG,
-                JW_SeniorHolography.FD_LAST_UPDATE_TIME, JW_SeniorHolography.FD_PROPERTY);
+            SqlColumn[] _SelectColumns = SqlColumn.CreateSqlColumnArray(JW_SeniorHolography.DB_TABLE_NAME, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanUUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupUUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupID, JW_SeniorHolography.FD_SAVE_UUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag,
+                Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime, JW_SeniorHolography.FD_PROPERTY);
             // Marking a row deleted rewrites only its tag and its update time.
-            string[] _UpdateColumns = new string[] { JW_SeniorHolography.FD_TAG, JW_SeniorHolography.FD_LAST_UPDATE_TIME };
+            string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime };
             // Batches run in parallel, so this is a concurrent set of the parent groups touched;
             // key and value are the same UUID.
             ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -165,10 +165,10 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = 0;
-            SqlColumn[] _SelectColumns = SqlColumn.CreateSqlColumnArray(JW_SeniorHolography.DB_TABLE_NAME, JW_SeniorHolography.FD_UUID,
-                JW_SeniorHolography.FD_PLAN_UUID, JW_SeniorHolography.FD_PLAN_ID, JW_SeniorHolography.FD_GROUP_UUID, JW_SeniorHolography.FD_GROUP_ID, JW_SeniorHolography.FD_SAVE_UUID, JW_SeniorHolography.FD_TAG,
-                JW_SeniorHolography.FD_LAST_UPDATE_TIME, JW_SeniorHolography.FD_PROPERTY);
-            string[] _UpdateColumns = new string[] { JW_SeniorHolography.FD_TAG, JW_SeniorHolography.FD_LAST_UPDATE_TIME };
+            SqlColumn[] _SelectColumns = SqlColumn.CreateSqlColumnArray(JW_SeniorHolography.DB_TABLE_NAME, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanUUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupUUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupID, JW_SeniorHolography.FD_SAVE_UUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag,
+                Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime, JW_SeniorHolography.FD_PROPERTY);
+            string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime };
 
             Server.HWSConfig.ForeachUuidTask((taskUuid) =>
             {
@@ -264,10 +264,10 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = 0;
-            SqlColumn[] _SelectColumns = SqlColumn.CreateSqlColumnArray(JW_SeniorHolography.DB_TABLE_NAME, JW_SeniorHolography.FD_UUID,
-                JW_SeniorHolography.FD_PLAN_UUID, JW_SeniorHolography.FD_PLAN_ID, JW_SeniorHolography.FD_GROUP_UUID, JW_SeniorHolography.FD_GROUP_ID, JW_SeniorHolography.FD_SAVE_UUID, JW_SeniorHolography.FD_TAG,
-                JW_SeniorHolography.FD_LAST_UPDATE_TIME, JW_SeniorHolography.FD_PROPERTY);
-            string[] _UpdateColumns = new string[] { JW_SeniorHolography.FD_TAG, JW_SeniorHolography.FD_LAST_UPDATE_TIME };
+            SqlColumn[] _SelectColumns = SqlColumn.CreateSqlColumnArray(JW_SeniorHolography.DB_TABLE_NAME, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanUUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupUUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupID, JW_SeniorHolography.FD_SAVE_UUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag,
+                Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime, JW_SeniorHolography.FD_PROPERTY);
+            string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime };
             ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
             Server.HWSConfig.ForeachUuidTask((taskUuid) =>
@@ -387,9 +387,9 @@ namespace Editor.BLL.EditorDB
             bool _TaskResult = true;
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = 0;
-            SqlColumn[] _SelectColumns = SqlColumn.CreateSqlColumnArray(JW_SeniorHolography.DB_TABLE_NAME, JW_SeniorHolography.FD_UUID,
-                JW_SeniorHolography.FD_PLAN_UUID, JW_SeniorHolography.FD_PLAN_ID, JW_SeniorHolography.FD_GROUP_UUID, JW_SeniorHolography.FD_GROUP_ID, JW_SeniorHolography.FD_SAVE_UUID, JW_SeniorHolography.FD_TAG,
-                JW_SeniorHolography.FD_LAST_UPDATE_TIME, JW_SeniorHolography.FD_PROPERTY);
+            SqlColumn[] _SelectColumns = SqlColumn.CreateSqlColumnArray(JW_SeniorHolography.DB_TABLE_NAME, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID,
+                Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanUUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.PlanID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupUUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.GroupID, JW_SeniorHolography.FD_SAVE_UUID, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.Tag,
+                Editor.Domain.EditorDB.TableColumn.CSeniorHolography.LastUpdateTime, JW_SeniorHolography.FD_PROPERTY);
             ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
             Server.HWSConfig.ForeachUuidTask((taskUuid) =>

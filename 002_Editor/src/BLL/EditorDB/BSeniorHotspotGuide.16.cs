@@ -52,7 +52,7 @@ namespace Editor.BLL.EditorDB
                 // back at most once. Ids with no row, or repeated ids, are never read, so progress
                 // can end below the total. For example, ids {7, 7, 9} give a total of 3 but at
                 // most 2 rows.
-                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, taskUuid);
                 aWheres.Add(aWhere);
                 using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                 using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, taskUuid);
                     aWheres.Add(aWhere);
                     using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                     using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDBTarget.UUID);
                                     //删除数据库
-                                    IDB.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDBTarget.UUID);
+                                    IDB.SetParameter(aDeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDBTarget.UUID);
                                     IDB.ExecuteNonQuery(aDeleteCommand);
                                 }
                                 //否则更新TAG状态
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aEditorDBTarget.Tag = ETagType.Delete;
                                     aEditorDBTarget.LastUpdateTime = DateTime.Now;
-                                    IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDBTarget.UUID);
+                                    IDB.SetParameter(aUpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDBTarget.UUID);
                                     IDB.SetParameter(aUpdateCommand, aEditorDBTarget, aUpdateColumns);
                                     IDB.ExecuteNonQuery(aUpdateCommand);
                                 }
@@ -264,7 +264,7 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, taskUuid);
                     aWheres.Add(aWhere);
                     using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                     using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumnsString))
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
                                     //标记为已删除
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDB.UUID);
                                     //删除数据库
-                                    IDB.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                    IDB.SetParameter(aDeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDB.UUID);
                                     IDB.ExecuteNonQuery(aDeleteCommand);
                                 }
                                 //否则更新TAG状态
@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aEditorDB.Tag = ETagType.Delete;
                                     aEditorDB.LastUpdateTime = DateTime.Now;
-                                    IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                    IDB.SetParameter(aUpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDB.UUID);
                                     IDB.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumnsString);
                                     IDB.ExecuteNonQuery(aUpdateCommand);
                                 }
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
                 int aTaskCurrentCount = 0;
                 //循环这些执行语句
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, taskUuid);
                 aWheres.Add(aWhere);
                 using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                 using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumnsString))
@@ -387,7 +387,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 aEditorDB.Tag = ETagType.New;
                                 aEditorDB.LastUpdateTime = DateTime.Now;
-                                IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                IDB.SetParameter(aUpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDB.UUID);
                                 IDB.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumnsString);
                                 IDB.ExecuteNonQuery(aUpdateCommand);
                             }
@@ -454,7 +454,7 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, taskUuid);
                     aWheres.Add(aWhere);
                     using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                     using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumns))
@@ -489,7 +489,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDB.UUID);
                                     //删除数据库
-                                    IDB.SetParameter(aDeleteCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                    IDB.SetParameter(aDeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDB.UUID);
                                     IDB.ExecuteNonQuery(aDeleteCommand);
                                 }
                                 else
@@ -497,7 +497,7 @@ namespace Editor.BLL.EditorDB
                                     //更改数据状态 
                                     aEditorDB.Tag = ETagType.Delete;
                                     aEditorDB.LastUpdateTime = DateTime.Now;
-                                    IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                                    IDB.SetParameter(aUpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDB.UUID);
                                     IDB.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumns);
                                     IDB.ExecuteNonQuery(aUpdateCommand);
                                 }
@@ -559,7 +559,7 @@ namespace Editor.BLL.EditorDB
                 {
                     //循环这些执行语句
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                    SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, taskUuid);
                     aWheres.Add(aWhere);
                     using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                     using (DbDataReader aReader = IDB.ExecuteReader(aDBCommand))
@@ -643,7 +643,7 @@ namespace Editor.BLL.EditorDB
                 int aTaskCurrentCount = 0;
                 //循环这些执行语句
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, EEditorDBEntityFieldName.UUID, taskUuid);
+                SqlWhere aWhere = IDB.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, taskUuid);
                 aWheres.Add(aWhere);
                 using (DbCommand aDBCommand = IDB.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
                 using (DbCommand aUpdateCommand = IDB.GetUpdateCommand(aDBHelper.Conn, 0, aUpDateColumnsString))
@@ -672,7 +672,7 @@ namespace Editor.BLL.EditorDB
                             // split across two groups.
                             aEditorDB.GroupUUID = aParentGroup.UUID;
                             aEditorDB.GroupID = aParentGroup.ID;
-                            IDB.SetParameter(aUpdateCommand, EEditorDBEntityFieldName.UUID, aEditorDB.UUID);
+                            IDB.SetParameter(aUpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDB.UUID);
                             IDB.SetParameter(aUpdateCommand, aEditorDB, aUpDateColumnsString);
                             IDB.ExecuteNonQuery(aUpdateCommand);
                             //更新数量

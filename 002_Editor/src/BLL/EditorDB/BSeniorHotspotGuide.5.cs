@@ -123,12 +123,12 @@ namespace Editor.BLL.EditorDB
                 //where
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _Where = IDB.GetWhereEqual(ESqlConnectionSign.And, MSeniorHotspotGuide.FN_UUID, aUUIDs[0]);
+                    SqlWhere _Where = IDB.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = IDB.GetWhereContain(ESqlConnectionSign.And, MSeniorHotspotGuide.FN_UUID, aUUIDs);
+                    SqlWhere _Where = IDB.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 //取值
@@ -304,11 +304,11 @@ namespace Editor.BLL.EditorDB
                     // This default list must stay in step with the accepted set checked inside the
                     // loop. A name missing from that set would be skipped or would stop
                     // validation.
-                    aColumns = new List<string>() { MSeniorHotspotGuide.FN_UUID
+                    aColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID
                         , MSeniorHotspotGuide.FN_Name
-                        , MSeniorHotspotGuide.FN_Pause
+                        , Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Pause
                         , MSeniorHotspotGuide.FN_ParentUUID
-                        , MSeniorHotspotGuide.FN_OnlineStatus
+                        , Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.OnlineStatus
                         , "PName"
                         , "PPause"
                         , "PPlanOnlineStatus"
@@ -338,11 +338,11 @@ namespace Editor.BLL.EditorDB
 
 
                     //非默认验证则跳过验证
-                    if (vColumn != MSeniorHotspotGuide.FN_UUID
+                    if (vColumn != Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID
                         && vColumn != MSeniorHotspotGuide.FN_Name
-                        && vColumn != MSeniorHotspotGuide.FN_Pause
+                        && vColumn != Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Pause
                         && vColumn != MSeniorHotspotGuide.FN_ParentUUID
-                        && vColumn != MSeniorHotspotGuide.FN_OnlineStatus
+                        && vColumn != Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.OnlineStatus
                         && vColumn != "PName"
                         && vColumn != "PPause"
                         && vColumn != "PPlanOnlineStatus"
@@ -494,11 +494,11 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 //define
                 var _SelectColumns = new SqlColumn[]{
-                            new SqlColumn(){ ColumnName=MSeniorHotspotGuide.FN_UUID,TableName=JW_SeniorHotspotGuide.TableName  },
+                            new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,TableName=JW_SeniorHotspotGuide.TableName  },
                             new SqlColumn(){ ColumnName=MSeniorHotspotGuide.FN_Name,TableName=JW_SeniorHotspotGuide.TableName  },
-                            new SqlColumn(){ ColumnName=MSeniorHotspotGuide.FN_Tag,TableName=JW_SeniorHotspotGuide.TableName  }
+                            new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,TableName=JW_SeniorHotspotGuide.TableName  }
                         };
-                var _UpdateColumns = new string[] { MSeniorHotspotGuide.FN_Pause, MSeniorHotspotGuide.FN_Tag, MSeniorHotspotGuide.FN_InstructionCount };
+                var _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Pause, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag, MSeniorHotspotGuide.FN_InstructionCount };
                 // One timestamp is shared by the whole batch, so every record in it gets the same
                 // time.
                 var _UpdateTime = DateTime.Now;
@@ -562,14 +562,14 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 //define
                 var _SelectColumns = new SqlColumn[]{
-                            new SqlColumn(){ ColumnName=MSeniorHotspotGuide.FN_UUID,TableName=JW_SeniorHotspotGuide.TableName  },
+                            new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,TableName=JW_SeniorHotspotGuide.TableName  },
                             new SqlColumn(){ ColumnName=MSeniorHotspotGuide.FN_Name,TableName=JW_SeniorHotspotGuide.TableName  },
-                            new SqlColumn(){ ColumnName=MSeniorHotspotGuide.FN_Tag,TableName=JW_SeniorHotspotGuide.TableName  },
+                            new SqlColumn(){ ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,TableName=JW_SeniorHotspotGuide.TableName  },
                             new SqlColumn(){ ColumnName=MSeniorHotspotGuide.FN_ParentUUID,TableName=JW_SeniorHotspotGuide.TableName  }
                         };
                 // The parent UUID is in the update set along with the edited column, the tag and
                 // the instruction count.
-                var _UpdateColumns = new List<string>() { aColumn, MSeniorHotspotGuide.FN_Tag, MSeniorHotspotGuide.FN_ParentUUID,  MSeniorHotspotGuide.FN_InstructionCount };
+                var _UpdateColumns = new List<string>() { aColumn, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag, MSeniorHotspotGuide.FN_ParentUUID,  MSeniorHotspotGuide.FN_InstructionCount };
                 var ValidColumn = aColumn;
                 //获取验证器验证问题
                 var _MValid = SeniorHotspotGuideValidate.Validate(aKey, aData, aColumn);

@@ -41,32 +41,32 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTargetUrl,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTargetUrl1,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTargetUrl2,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTargetUrl3,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldUUID,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,TableName = JW_SeniorHotspotGuide.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldName,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldGroupUUID,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTag,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,TableName = JW_SeniorHotspotGuide.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldUpdateTime,TableName = JW_SeniorHotspotGuide.TableName}
                 };
                 string[] _UpdateColumn = new string[]
                 {
-                    JW_SeniorHotspotGuide.FieldTargetUrl,
-                    JW_SeniorHotspotGuide.FieldTargetUrl1,
-                    JW_SeniorHotspotGuide.FieldTargetUrl2,
-                    JW_SeniorHotspotGuide.FieldTargetUrl3,
-                    JW_SeniorHotspotGuide.FieldTag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
                     JW_SeniorHotspotGuide.FieldUpdateTime,
                     JW_SeniorHotspotGuide.FieldDataSource
                 };
                 List<string> _ValidColumns = new List<string>()
                 {
-                    JW_SeniorHotspotGuide.FieldTargetUrl,
-                    JW_SeniorHotspotGuide.FieldTargetUrl1,
-                    JW_SeniorHotspotGuide.FieldTargetUrl2,
-                    JW_SeniorHotspotGuide.FieldTargetUrl3
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3
                 };
 
                 // Only the first entry of the allowed-domain list is read; an empty list throws
@@ -101,14 +101,14 @@ namespace Editor.BLL.EditorDB
 
                     using (DbCommand _SelectCommand = IDB.GetSelectCommand(_Conn, new List<SqlWhere>()
                     {
-                        IDB.GetWhereIn(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, _Action.ToArray())
+                        IDB.GetWhereIn(ESqlConnectionSign.OR,Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Action.ToArray())
                     }, new List<SqlSort>()
                     {
-                        new SqlSort(){ColumnName = JW_SeniorHotspotGuide.FieldUUID,Descending = false }
+                        new SqlSort(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,Descending = false }
                     }, _SelectColumn))
                     using (DbCommand _UpdateCommand = IDB.GetUpdateCommand(_Conn, new List<SqlWhere>()
                     {
-                        IDB.GetWhereEqual(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, 0)
+                        IDB.GetWhereEqual(ESqlConnectionSign.OR,Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, 0)
                     }, _UpdateColumn))
                     using (DbDataReader _Reader = IDB.ExecuteReader(_SelectCommand))
                     {
@@ -134,12 +134,12 @@ namespace Editor.BLL.EditorDB
                             IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldUpdateTime, _UpdateTime);
                             // DataSource is set to 1 on every row this method changes.
                             IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldUUID, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl1, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl2, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl3, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTag, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag, _Model);
 
                             // The model came from a select that has no DataSource column, so
                             // DataSource is supplied as a literal above rather than taken from the
@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (item)
                     {
-                        case JW_SeniorHotspotGuide.FieldTargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl:
                             // The model is changed in place only when the append reports success;
                             // on failure the field keeps its old value.
                             URLEditResult _TempUrl = BTrackingReportAPI.AppendTrackExt(aData.TargetUrl, aPara);
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorHotspotGuide.FieldTargetUrl1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1:
                             URLEditResult _TempUrl1 = BTrackingReportAPI.AppendTrackExt(aData.TargetUrl1, aPara);
                             if (_TempUrl1.Result)
                             {
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorHotspotGuide.FieldTargetUrl2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2:
                             URLEditResult _TempUrl2 = BTrackingReportAPI.AppendTrackExt(aData.TargetUrl2, aPara);
                             if (_TempUrl2.Result)
                             {
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorHotspotGuide.FieldTargetUrl3:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3:
                             URLEditResult _TempUrl3 = BTrackingReportAPI.AppendTrackExt(aData.TargetUrl3, aPara);
                             if (_TempUrl3.Result)
                             {
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (item)
                     {
-                        case JW_SeniorHotspotGuide.FieldTargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl:
                             URLEditResult _TempUrl = BTrackingReportAPI.TrackExtRemove(aData.TargetUrl);
                             if (_TempUrl.Result)
                             {
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorHotspotGuide.FieldTargetUrl1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1:
                             URLEditResult _TempUrl1 = BTrackingReportAPI.TrackExtRemove(aData.TargetUrl1);
                             if (_TempUrl1.Result)
                             {
@@ -298,7 +298,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorHotspotGuide.FieldTargetUrl2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2:
                             URLEditResult _TempUrl2 = BTrackingReportAPI.TrackExtRemove(aData.TargetUrl2);
                             if (_TempUrl2.Result)
                             {
@@ -306,7 +306,7 @@ namespace Editor.BLL.EditorDB
                                 result = true;
                             }
                             break;
-                        case JW_SeniorHotspotGuide.FieldTargetUrl3:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3:
                             URLEditResult _TempUrl3 = BTrackingReportAPI.TrackExtRemove(aData.TargetUrl3);
                             if (_TempUrl3.Result)
                             {
@@ -348,31 +348,31 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTargetUrl,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTargetUrl1,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTargetUrl2,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTargetUrl3,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldUUID,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldGroupUUID,TableName = JW_SeniorHotspotGuide.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldTag,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID,TableName = JW_SeniorHotspotGuide.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,TableName = JW_SeniorHotspotGuide.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorHotspotGuide.FieldUpdateTime,TableName = JW_SeniorHotspotGuide.TableName}
                 };
                 string[] _UpdateColumn = new string[]
                 {
-                    JW_SeniorHotspotGuide.FieldTargetUrl,
-                    JW_SeniorHotspotGuide.FieldTargetUrl1,
-                    JW_SeniorHotspotGuide.FieldTargetUrl2,
-                    JW_SeniorHotspotGuide.FieldTargetUrl3,
-                    JW_SeniorHotspotGuide.FieldTag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag,
                     JW_SeniorHotspotGuide.FieldUpdateTime,
                     JW_SeniorHotspotGuide.FieldDataSource
                 };
                 List<string> _ValidColumns = new List<string>()
                 {
-                    JW_SeniorHotspotGuide.FieldTargetUrl,
-                    JW_SeniorHotspotGuide.FieldTargetUrl1,
-                    JW_SeniorHotspotGuide.FieldTargetUrl2,
-                    JW_SeniorHotspotGuide.FieldTargetUrl3
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3
                 };
 
                 // One timestamp is shared by every row changed in this run.
@@ -398,14 +398,14 @@ namespace Editor.BLL.EditorDB
 
                     using (DbCommand _SelectCommand = IDB.GetSelectCommand(_Conn, new List<SqlWhere>()
                     {
-                        IDB.GetWhereIn(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, _Action.ToArray())
+                        IDB.GetWhereIn(ESqlConnectionSign.OR,Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Action.ToArray())
                     }, new List<SqlSort>()
                     {
-                        new SqlSort(){ColumnName = JW_SeniorHotspotGuide.FieldUUID,Descending = false }
+                        new SqlSort(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID,Descending = false }
                     }, _SelectColumn))
                     using (DbCommand _UpdateCommand = IDB.GetUpdateCommand(_Conn, new List<SqlWhere>()
                     {
-                        IDB.GetWhereEqual(ESqlConnectionSign.OR,JW_SeniorHotspotGuide.FieldUUID, 0)
+                        IDB.GetWhereEqual(ESqlConnectionSign.OR,Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, 0)
                     }, _UpdateColumn))
                     using (DbDataReader _Reader = IDB.ExecuteReader(_SelectCommand))
                     {
@@ -428,12 +428,12 @@ namespace Editor.BLL.EditorDB
                             // row, including the UUID used in its WHERE clause.
                             IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldUpdateTime, _UpdateTime);
                             IDB.SetParameter(_UpdateCommand, JW_SeniorHotspotGuide.FieldDataSource, 1);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldUUID, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl1, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl2, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTargetUrl3, _Model);
-                            IDB.SetParameterFromModel(_UpdateCommand, JW_SeniorHotspotGuide.FieldTag, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl1, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl2, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.TargetUrl3, _Model);
+                            IDB.SetParameterFromModel(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag, _Model);
 
                             IDB.ExecuteNonQuery(_UpdateCommand);
 
@@ -610,9 +610,9 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new Domain.SQL.Model.SqlColumn[]
                 {
-                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=MSeniorHotspotGuide.FieldUUID},
-                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=MSeniorHotspotGuide.FieldGroupUUID},
-                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=MSeniorHotspotGuide.FieldTag}
+                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID},
+                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID},
+                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag}
                 };
 
                 // Keys are the parent group UUIDs touched; the dictionary removes duplicates when
@@ -638,7 +638,7 @@ namespace Editor.BLL.EditorDB
 
                     using (DbCommand _SelectCommand = IDB.GetSelectCommand(_Conn, new List<SqlWhere>()
                     {
-                        IDB.GetWhereIn(ESqlConnectionSign.OR, MSeniorHotspotGuide.FieldUUID, _Action.ToArray())
+                        IDB.GetWhereIn(ESqlConnectionSign.OR, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Action.ToArray())
                     }, null, null, _SelectColumns))
                     using (DbCommand _RestoreUpdateCommand = IDB.GetRestoreCommand(_Conn, 0))
                     using (DbCommand _DeleteCommand = IDB.GetDeleteCommand(_Conn, 0))
@@ -662,12 +662,12 @@ namespace Editor.BLL.EditorDB
                             {
                                 _GridAgent.Delete(EDataType.EDT_SeniorHotspotGuide, _Data.UUID);
 
-                                IDB.SetParameter(_DeleteCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
+                                IDB.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Data.UUID);
                                 IDB.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                IDB.SetParameter(_RestoreUpdateCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
+                                IDB.SetParameter(_RestoreUpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Data.UUID);
                                 IDB.ExecuteNonQuery(_RestoreUpdateCommand);
                             }
                             // The parent is recorded whichever branch ran, so the duplicate check
@@ -736,15 +736,15 @@ namespace Editor.BLL.EditorDB
                 //按数据对象处理
                 SqlColumn[] _SelectColumns = new Domain.SQL.Model.SqlColumn[]
                 {
-                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=MSeniorHotspotGuide.FieldUUID},
-                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=MSeniorHotspotGuide.FieldGroupUUID},
-                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=MSeniorHotspotGuide.FieldTag}
+                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID},
+                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID},
+                    new Domain.SQL.Model.SqlColumn(){TableName=MSeniorHotspotGuide.TableName,ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.Tag}
                 };
                 ConcurrentDictionary<long, long> _PuuidDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> _SelectWhere = new List<Domain.SQL.Model.SqlWhere>();
                 // Every child of the given group is chosen, without a UUID filter.
-                SqlWhere _groupUUd = IDB.GetWhereEqual(ESqlConnectionSign.None, MSeniorHotspotGuide.FieldGroupUUID, aUUID);
+                SqlWhere _groupUUd = IDB.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.GroupUUID, aUUID);
                 _SelectWhere.Add(_groupUUd);
 
                 using (DbCommand _SelectCommand = IDB.GetSelectCommand(aConn, _SelectWhere, null, null, _SelectColumns))
@@ -771,12 +771,12 @@ namespace Editor.BLL.EditorDB
                             {
                                 aGridAgent.Delete(EDataType.EDT_SeniorHotspotGuide, _Data.UUID);
 
-                                IDB.SetParameter(_DeleteCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
+                                IDB.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Data.UUID);
                                 IDB.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                IDB.SetParameter(_RestoreUpdateCommand, MSeniorHotspotGuide.FieldUUID, _Data.UUID);
+                                IDB.SetParameter(_RestoreUpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Data.UUID);
                                 IDB.ExecuteNonQuery(_RestoreUpdateCommand);
                             }
                             _PuuidDic[_Data.GroupUUID] = _Data.GroupUUID;

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Editor.Domain.CommEnum;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Sql;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// Commands that the entity logic calls and that no first-commit piece of DSeniorGoodsCardSlogan holds for this
+    /// table's columns (the pieces that name them write another table's columns).
+    /// </summary>
+    public partial class DSeniorGoodsCardSlogan
+    {
+        private const string CopyColumns = "ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,TagBak,Title,TitleBak,ShowUrl,ShowUrlBak,TargetUrl,TargetUrlBak,ProTitle1,ProTitle1Bak,ProDesc1,ProDesc1Bak,ProH11,ProH11Bak,ProH12,ProH12Bak,ProPrice1,ProPrice1Bak,ProUrl1,ProUrl1Bak,ProPicImg1,ProPicImg1Bak,ProTitle2,ProTitle2Bak,ProDesc2,ProDesc2Bak,ProH21,ProH21Bak,ProH22,ProH22Bak,ProPrice2,ProPrice2Bak,ProUrl2,ProUrl2Bak,ProPicImg2,ProPicImg2Bak,Pause,PauseBak,Repeat,RepeatBak,Reason,PhoneLibRelationsBak,PhoneLibRelations,AppLibRelationsBak,AppLibRelations,ImageLibRelationsBak,ImageLibRelations,LastUpdateTime";
+        private const string BakPairs = "Title,ShowUrl,TargetUrl,ProTitle1,ProDesc1,ProH11,ProH12,ProPrice1,ProUrl1,ProPicImg1,ProTitle2,ProDesc2,ProH21,ProH22,ProPrice2,ProUrl2,ProPicImg2,Pause,Repeat,PhoneLibRelations,AppLibRelations,ImageLibRelations";
+
+        /// <summary>
+        /// Sets the row's tag back to Default when it is marked Update and every edited column
+        /// equals its backup again.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid)
+        {
+            List<string> oSame = new List<string>();
+            foreach (string sColumn in BakPairs.Split(','))
+            {
+                oSame.Add(sColumn + " IS " + sColumn + "Bak");
+            }
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "UPDATE " + JW_SeniorGoodsCardSlogan.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag AND " + string.Join(" AND ", oSame) + ";";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
+        }
+
+        /// <summary>
+        /// Copies row aSUUID as a new row aUUID under the given plan and group, tagged Add.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "INSERT INTO " + JW_SeniorGoodsCardSlogan.TableName + "(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,Tag," + CopyColumns + ")"
+                + " SELECT @UUID,0,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@AddTag," + CopyColumns + " FROM " + JW_SeniorGoodsCardSlogan.TableName + " WHERE UUID=@SUUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "AddTag", Value = (short)ETagType.Add });
+            return oRst;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetInsertCommand(DbConnection aConn)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "INSERT INTO " + JW_SeniorGoodsCardSlogan.TableName + "(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,Tag,TagBak,Title,TitleBak,ShowUrl,ShowUrlBak,TargetUrl,TargetUrlBak,ProTitle1,ProTitle1Bak,ProDesc1,ProDesc1Bak,ProH11,ProH11Bak,ProH12,ProH12Bak,ProPrice1,ProPrice1Bak,ProUrl1,ProUrl1Bak,ProPicImg1,ProPicImg1Bak,ProTitle2,ProTitle2Bak,ProDesc2,ProDesc2Bak,ProH21,ProH21Bak,ProH22,ProH22Bak,ProPrice2,ProPrice2Bak,ProUrl2,ProUrl2Bak,ProPicImg2,ProPicImg2Bak,Pause,PauseBak,Repeat,RepeatBak,Reason,PhoneLibRelationsBak,PhoneLibRelations,AppLibRelationsBak,AppLibRelations,ImageLibRelationsBak,ImageLibRelations,LastUpdateTime) VALUES (@UUID,@ID,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@ConflictsStatus,@RepeatStatus,@OnlineStatus,@LocalStatus,@Tag,@TagBak,@Title,@TitleBak,@ShowUrl,@ShowUrlBak,@TargetUrl,@TargetUrlBak,@ProTitle1,@ProTitle1Bak,@ProDesc1,@ProDesc1Bak,@ProH11,@ProH11Bak,@ProH12,@ProH12Bak,@ProPrice1,@ProPrice1Bak,@ProUrl1,@ProUrl1Bak,@ProPicImg1,@ProPicImg1Bak,@ProTitle2,@ProTitle2Bak,@ProDesc2,@ProDesc2Bak,@ProH21,@ProH21Bak,@ProH22,@ProH22Bak,@ProPrice2,@ProPrice2Bak,@ProUrl2,@ProUrl2Bak,@ProPicImg2,@ProPicImg2Bak,@Pause,@PauseBak,@Repeat,@RepeatBak,@Reason,@PhoneLibRelationsBak,@PhoneLibRelations,@AppLibRelationsBak,@AppLibRelations,@ImageLibRelationsBak,@ImageLibRelations,@LastUpdateTime);";
+            return oRst;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetReplaceCommand(DbConnection aConn)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "REPLACE INTO " + JW_SeniorGoodsCardSlogan.TableName + "(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,Tag,TagBak,Title,TitleBak,ShowUrl,ShowUrlBak,TargetUrl,TargetUrlBak,ProTitle1,ProTitle1Bak,ProDesc1,ProDesc1Bak,ProH11,ProH11Bak,ProH12,ProH12Bak,ProPrice1,ProPrice1Bak,ProUrl1,ProUrl1Bak,ProPicImg1,ProPicImg1Bak,ProTitle2,ProTitle2Bak,ProDesc2,ProDesc2Bak,ProH21,ProH21Bak,ProH22,ProH22Bak,ProPrice2,ProPrice2Bak,ProUrl2,ProUrl2Bak,ProPicImg2,ProPicImg2Bak,Pause,PauseBak,Repeat,RepeatBak,Reason,PhoneLibRelationsBak,PhoneLibRelations,AppLibRelationsBak,AppLibRelations,ImageLibRelationsBak,ImageLibRelations,LastUpdateTime) VALUES (@UUID,@ID,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@ConflictsStatus,@RepeatStatus,@OnlineStatus,@LocalStatus,@Tag,@TagBak,@Title,@TitleBak,@ShowUrl,@ShowUrlBak,@TargetUrl,@TargetUrlBak,@ProTitle1,@ProTitle1Bak,@ProDesc1,@ProDesc1Bak,@ProH11,@ProH11Bak,@ProH12,@ProH12Bak,@ProPrice1,@ProPrice1Bak,@ProUrl1,@ProUrl1Bak,@ProPicImg1,@ProPicImg1Bak,@ProTitle2,@ProTitle2Bak,@ProDesc2,@ProDesc2Bak,@ProH21,@ProH21Bak,@ProH22,@ProH22Bak,@ProPrice2,@ProPrice2Bak,@ProUrl2,@ProUrl2Bak,@ProPicImg2,@ProPicImg2Bak,@Pause,@PauseBak,@Repeat,@RepeatBak,@Reason,@PhoneLibRelationsBak,@PhoneLibRelations,@AppLibRelationsBak,@AppLibRelations,@ImageLibRelationsBak,@ImageLibRelations,@LastUpdateTime);";
+            return oRst;
+        }
+
+    }
+}
