@@ -66,6 +66,39 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "AddTag", Value = (short)ETagType.Add });
             return oRst;
         }
+        /// <summary>
+        /// The default-tag update for several rows: each row whose columns equal their backups
+        /// again goes back to the Default tag.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
+        {
+            List<string> oSame = new List<string>();
+            foreach (string sColumn in BakPairs.Split(','))
+            {
+                oSame.Add(sColumn + " IS " + sColumn + "Bak");
+            }
+            List<string> oIds = new List<string>();
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            for (int i = 0; i < aIndexs.Count; i++)
+            {
+                oIds.Add("@UUID" + i);
+                oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID" + i, Value = aIndexs[i] });
+            }
+            oRst.CommandText = "UPDATE " + JW_SeniorDetail.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + string.Join(",", oIds) + ") AND Tag=@UpdateTag AND " + string.Join(" AND ", oSame) + ";";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
 
+        /// <summary>
+        /// 获取冲突验证命令：as the other components' pieces, no conflict check is run for this
+        /// table (null).
+        /// </summary>
+        public DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID)
+        {
+            return null;
+        }
     }
 }

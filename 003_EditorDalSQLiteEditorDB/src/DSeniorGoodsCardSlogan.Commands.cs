@@ -84,6 +84,30 @@ namespace Editor.DalSQLite.EditorDB
             oRst.CommandText = "REPLACE INTO " + JW_SeniorGoodsCardSlogan.TableName + "(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,Tag,TagBak,Title,TitleBak,ShowUrl,ShowUrlBak,TargetUrl,TargetUrlBak,ProTitle1,ProTitle1Bak,ProDesc1,ProDesc1Bak,ProH11,ProH11Bak,ProH12,ProH12Bak,ProPrice1,ProPrice1Bak,ProUrl1,ProUrl1Bak,ProPicImg1,ProPicImg1Bak,ProTitle2,ProTitle2Bak,ProDesc2,ProDesc2Bak,ProH21,ProH21Bak,ProH22,ProH22Bak,ProPrice2,ProPrice2Bak,ProUrl2,ProUrl2Bak,ProPicImg2,ProPicImg2Bak,Pause,PauseBak,Repeat,RepeatBak,Reason,PhoneLibRelationsBak,PhoneLibRelations,AppLibRelationsBak,AppLibRelations,ImageLibRelationsBak,ImageLibRelations,LastUpdateTime) VALUES (@UUID,@ID,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@ConflictsStatus,@RepeatStatus,@OnlineStatus,@LocalStatus,@Tag,@TagBak,@Title,@TitleBak,@ShowUrl,@ShowUrlBak,@TargetUrl,@TargetUrlBak,@ProTitle1,@ProTitle1Bak,@ProDesc1,@ProDesc1Bak,@ProH11,@ProH11Bak,@ProH12,@ProH12Bak,@ProPrice1,@ProPrice1Bak,@ProUrl1,@ProUrl1Bak,@ProPicImg1,@ProPicImg1Bak,@ProTitle2,@ProTitle2Bak,@ProDesc2,@ProDesc2Bak,@ProH21,@ProH21Bak,@ProH22,@ProH22Bak,@ProPrice2,@ProPrice2Bak,@ProUrl2,@ProUrl2Bak,@ProPicImg2,@ProPicImg2Bak,@Pause,@PauseBak,@Repeat,@RepeatBak,@Reason,@PhoneLibRelationsBak,@PhoneLibRelations,@AppLibRelationsBak,@AppLibRelations,@ImageLibRelationsBak,@ImageLibRelations,@LastUpdateTime);";
             return oRst;
         }
-
+        /// <summary>
+        /// The default-tag update for several rows: each row whose columns equal their backups
+        /// again goes back to the Default tag.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
+        {
+            List<string> oSame = new List<string>();
+            foreach (string sColumn in BakPairs.Split(','))
+            {
+                oSame.Add(sColumn + " IS " + sColumn + "Bak");
+            }
+            List<string> oIds = new List<string>();
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            for (int i = 0; i < aIndexs.Count; i++)
+            {
+                oIds.Add("@UUID" + i);
+                oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID" + i, Value = aIndexs[i] });
+            }
+            oRst.CommandText = "UPDATE " + JW_SeniorGoodsCardSlogan.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + string.Join(",", oIds) + ") AND Tag=@UpdateTag AND " + string.Join(" AND ", oSame) + ";";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
     }
 }

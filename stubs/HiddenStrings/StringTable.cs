@@ -95,3 +95,15 @@ namespace AJVSGGymFwyxc0YGN6
         public static string cXKfDDsrWTI(int index) { return HiddenStrings.Placeholder.For(index); }
     }
 }
+
+// Stand-in for the hidden string table EncryptedText (BSeniorDetail's pieces).
+public static class EncryptedText
+{
+    public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
+}
+
+// Stand-in for the hidden string accessor ((byte)key).pcs(index) (BSeniorGoodsCardSubChain's pieces).
+public static class HiddenStringByteExtensions
+{
+    public static string pcs(this byte key, int index) { return HiddenStrings.Placeholder.For(index); }
+}

@@ -33,5 +33,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
         DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
     }
 }

@@ -34,5 +34,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
         DbCommand GetInsertCommand(DbConnection aConn);
         DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs);
     }
 }

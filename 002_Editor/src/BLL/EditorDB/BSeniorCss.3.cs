@@ -136,9 +136,9 @@ namespace Editor.BLL.EditorDB
 
                                     // Only a row tagged 无 is marked 变更. Any other tag, such as 新建,
                                     // is left as it is.
-                                    if (_Model.Tag == ETagType.无)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
-                                        _Model.Tag = ETagType.变更;
+                                        _Model.Tag = ETagType.Update;
                                     }
                                     // Every row updated by this task gets the same _UpdateTime.
                                     _Model.LastUpdateTime = _UpdateTime;
@@ -156,7 +156,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // The tree mark is keyed by the row's GroupUUID, not by the
                                     // row itself.
-                                    _TreeStatus.Add(EDataType.ShopSeniorCSS, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorCss, _Model.GroupUUID);
 
 
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -335,9 +335,9 @@ namespace Editor.BLL.EditorDB
                                     }
 
                                     // Only 无 becomes 变更; other tags are left as they are.
-                                    if (_Model.Tag == ETagType.无)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
-                                        _Model.Tag = ETagType.变更;
+                                        _Model.Tag = ETagType.Update;
                                     }
                                     // Every row updated by this task gets the same _UpdateTime.
                                     _Model.LastUpdateTime = _UpdateTime;
@@ -355,7 +355,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // The tree mark is keyed by GroupUUID, so the parent group's
                                     // node is flagged.
-                                    _TreeStatus.Add(EDataType.ShopSeniorCSS, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorCss, _Model.GroupUUID);
 
 
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -503,8 +503,8 @@ namespace Editor.BLL.EditorDB
                                         ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_InsertComm);
                                         // The new row is registered in the grid index under its
                                         // group, and the group's tree node is marked.
-                                        _GridAgent.Add(EDataType.ShopSeniorCSS, _Model.GroupUUID, _Model.UUID);
-                                        _TreeStatus.Add(EDataType.ShopSeniorCSS, _Model.GroupUUID);
+                                        _GridAgent.Add(EDataType.SeniorCss, _Model.GroupUUID, _Model.UUID);
+                                        _TreeStatus.Add(EDataType.SeniorCss, _Model.GroupUUID);
 
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -627,9 +627,9 @@ namespace Editor.BLL.EditorDB
                                     // A row tagged 新建 is removed from the grid index and deleted
                                     // outright. Every other row goes through the restore command
                                     // instead.
-                                    if (_Model.Tag == ETagType.新建)
+                                    if (_Model.Tag == ETagType.Add)
                                     {
-                                        _GridAgent.Delete(EDataType.ShopSeniorCSS, _Model.UUID);
+                                        _GridAgent.Delete(EDataType.SeniorCss, _Model.UUID);
                                         ((IBasic)BSeniorCss.Dal).SetParameter(_DelComm, Factory.DBModel.JW_SeniorCss.UUID, _Model.UUID);
                                         ((IBasic)BSeniorCss.Dal).ExecuteNonQuery(_DelComm);
                                     }
@@ -645,7 +645,7 @@ namespace Editor.BLL.EditorDB
                                     _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                                     // The tree mark uses the parent group for both deleted and
                                     // restored rows.
-                                    _TreeStatus.Add(EDataType.ShopSeniorCSS, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorCss, _Model.GroupUUID);
 
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);

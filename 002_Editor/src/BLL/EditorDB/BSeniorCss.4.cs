@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
                                     // is left as it is.
                                     if (entity.Tag == ETagType.Default)
                                     {
-                                        entity.Tag = ETagType.Edit;
+                                        entity.Tag = ETagType.Update;
                                     }
                                     if (aData.NeedBackup)
                                     {
@@ -334,7 +334,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (entity.Tag == ETagType.Default)
                                         {
-                                            entity.Tag = ETagType.Edit;
+                                            entity.Tag = ETagType.Update;
                                         }
                                         // URL edits never make backups, so the timestamp is always
                                         // set here and the row is always updated in place.

@@ -147,9 +147,9 @@ namespace Editor.BLL.EditorDB
                                         #region 记业务级
                                         // Only an unmarked row is promoted to EDITED. Any other
                                         // tag the row already has is kept.
-                                        if (_Model.Tag == ETagType.NONE)
+                                        if (_Model.Tag == ETagType.Default)
                                         {
-                                            _Model.Tag = ETagType.EDITED;
+                                            _Model.Tag = ETagType.Update;
                                         }
                                         #endregion
 
@@ -372,9 +372,9 @@ namespace Editor.BLL.EditorDB
                                         #region 记业务级
                                         // Only an unmarked row is promoted to EDITED. Any other
                                         // tag the row already has is kept.
-                                        if (_Model.Tag == ETagType.NONE)
+                                        if (_Model.Tag == ETagType.Default)
                                         {
-                                            _Model.Tag = ETagType.EDITED;
+                                            _Model.Tag = ETagType.Update;
                                         }
                                         #endregion
 

@@ -272,9 +272,9 @@ namespace Editor.BLL.EditorDB
 
                             // Only an untagged record becomes Changed. A record that already has a
                             // tag keeps it.
-                            if (_DModel.Tag == ETagType.Null)
+                            if (_DModel.Tag == ETagType.Default)
                             {
-                                _DModel.Tag = ETagType.Changed;
+                                _DModel.Tag = ETagType.Update;
                             }
                             int _Result = BSeniorDetail.Update(_ConnDBHelper.Conn, _DModel, _UpdateColumns);
 
@@ -476,9 +476,9 @@ namespace Editor.BLL.EditorDB
 
                                         // An untagged row becomes Changed. An existing tag is
                                         // kept.
-                                        if (_DModel.Tag == ETagType.Null)
+                                        if (_DModel.Tag == ETagType.Default)
                                         {
-                                            _DModel.Tag = ETagType.Changed;
+                                            _DModel.Tag = ETagType.Update;
                                         }
 
                                         _DModel.LastUpdateTime = _UpdateTime;

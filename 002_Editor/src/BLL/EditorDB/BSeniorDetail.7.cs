@@ -323,9 +323,9 @@ namespace Editor.BLL.EditorDB
                                             // Only an untouched row is promoted to EditTime. Any
                                             // other tag, such as a newly added row's, is kept so a
                                             // later save still treats the row by its stronger tag.
-                                            if (mSeniorDetail.Tag == ETagType.NotChanged)
+                                            if (mSeniorDetail.Tag == ETagType.Default)
                                             {
-                                                mSeniorDetail.Tag = ETagType.EditTime;
+                                                mSeniorDetail.Tag = ETagType.Update;
                                             }
                                             mSeniorDetail.Pause = aData;
                                             mSeniorDetail.LastUpdateTime = _UpdateTime;
@@ -348,7 +348,7 @@ namespace Editor.BLL.EditorDB
                                             // changed, so the tree can refresh each affected
                                             // group. Adding the same group again for several rows
                                             // is expected.
-                                            _TreeStatus.Add(EDataType.Editor_SeniorDetail, mSeniorDetail.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorDetail, mSeniorDetail.GroupUUID);
                                             // The counter is shared across batches and goes
                                             // through MyTools.CountIncrement by reference. The
                                             // reported value climbs across all batches toward the

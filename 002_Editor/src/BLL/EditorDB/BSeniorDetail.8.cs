@@ -217,7 +217,7 @@ namespace Editor.BLL.EditorDB
                                             // UnSubmit; other tags are kept as they are.
                                             if (_SelectModel.Tag == Domain.CommEnum.ETagType.Default)
                                             {
-                                                _SelectModel.Tag = Domain.CommEnum.ETagType.UnSubmit;
+                                                _SelectModel.Tag = Domain.CommEnum.ETagType.Update;
                                             }
 
                                             // No default case is needed here: an unknown column
@@ -494,7 +494,7 @@ namespace Editor.BLL.EditorDB
 
                                             if (_SelectModel.Tag == Domain.CommEnum.ETagType.Default)
                                             {
-                                                _SelectModel.Tag = Domain.CommEnum.ETagType.UnSubmit;
+                                                _SelectModel.Tag = Domain.CommEnum.ETagType.Update;
                                             }
 
                                             _SelectModel.LastUpdateTime = _UpdateTime;
@@ -712,7 +712,7 @@ namespace Editor.BLL.EditorDB
                                             // validation, even when no error changed.
                                             if (_SelectModel.Tag == Domain.CommEnum.ETagType.Default)
                                             {
-                                                _SelectModel.Tag = Domain.CommEnum.ETagType.UnSubmit;
+                                                _SelectModel.Tag = Domain.CommEnum.ETagType.Update;
                                             }
 
                                             _SelectModel.LastUpdateTime = _UpdateTime;

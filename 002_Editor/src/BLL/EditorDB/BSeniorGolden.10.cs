@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB {
 
                                     // An edited record must not stay untagged. None becomes
                                     // Normal, and any other tag is left as it is.
-                                    _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Normal : _Model.Tag;
+                                    _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Default : _Model.Tag;
 
                                     if (aData.NeedBackup) {
                                         lbBFRUSEAL9.SetParameter(_EditCommand, _Model);
@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB {
                                             _Model.LocalStatus = JsonHelper.SerializeObject(_OldStatus);
                                         }
 
-                                        _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Normal : _Model.Tag;
+                                        _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Default : _Model.Tag;
 
                                         // The URL edit always updates in place. There is no backup
                                         // branch, so the timestamp is always set.

@@ -243,9 +243,9 @@ Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.Editor
 
                                             // An unset tag becomes NotNeedCheck before the row is
                                             // saved. Tags that are already set keep their value.
-                                            if (model.Tag == ETagType.NotSet)
+                                            if (model.Tag == ETagType.Default)
                                             {
-                                                model.Tag = ETagType.NotNeedCheck;
+                                                model.Tag = ETagType.Default;
                                             }
                                             // Every row updated in one pass gets the same
                                             // timestamp, taken once before the read loop.

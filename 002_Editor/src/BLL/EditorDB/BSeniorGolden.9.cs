@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
                                                     // another tag keep it.
                                                     if (tmpModel.Tag == ETagType.Default)
                                                     {
-                                                        tmpModel.Tag = ETagType.Edit;
+                                                        tmpModel.Tag = ETagType.Update;
                                                     }
                                                     //-------------------------
                                                     tmpModel.LastUpdateTime = dtNow;
@@ -564,7 +564,7 @@ namespace Editor.BLL.EditorDB
 
                                                     if (tmpModel.Tag == ETagType.Default)
                                                     {
-                                                        tmpModel.Tag = ETagType.Edit;
+                                                        tmpModel.Tag = ETagType.Update;
                                                     }
                                                     //-------------------------
                                                     tmpModel.LastUpdateTime = dtNow;

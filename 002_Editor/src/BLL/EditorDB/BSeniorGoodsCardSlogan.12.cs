@@ -119,9 +119,9 @@ namespace Editor.BLL.EditorDB
 
                                                     // Only Normal rows become Edit. Rows that already
                                                     // carry another tag keep it.
-                                                    if (_Item.Tag == ETagType.Normal)
+                                                    if (_Item.Tag == ETagType.Default)
                                                     {
-                                                        _Item.Tag = ETagType.Edit;
+                                                        _Item.Tag = ETagType.Update;
                                                     }
                                                     _Item.LastUpdateTime = _UpdateTime;
                                                     // The command is reused for every row, so its
@@ -319,9 +319,9 @@ namespace Editor.BLL.EditorDB
                                                     // time-stamped.
                                                     URLEditFun(_Item, aTemplate);
 
-                                                    if (_Item.Tag == ETagType.Normal)
+                                                    if (_Item.Tag == ETagType.Default)
                                                     {
-                                                        _Item.Tag = ETagType.Edit;
+                                                        _Item.Tag = ETagType.Update;
                                                     }
                                                     _Item.LastUpdateTime = _UpdateTime;
 
@@ -540,7 +540,7 @@ namespace Editor.BLL.EditorDB
                                             // A conversion done by the check marks Normal rows as
                                             // Check, not Edit, so they can be told apart from
                                             // manual edits.
-                                            if (_Item.Tag == ETagType.Normal)
+                                            if (_Item.Tag == ETagType.Default)
                                             {
                                                 _Item.Tag = ETagType.Check;
                                             }

@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The command is built with 0 and the real parent key is bound here before it
                     // executes.
-                    _Basic.SetParameter(CmdValid, SeniorGoodsCardSloganField.ParentUuid, ParentUuid);
+                    _Basic.SetParameter(CmdValid, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.GroupUUID, ParentUuid);
 
                     _Basic.ExecuteNonQuery(CmdValid);
                 }
@@ -305,7 +305,7 @@ namespace Editor.BLL.EditorDB
                             // it is.
                             if (Item.Tag == ETagType.Default)
                             {
-                                Item.Tag = ETagType.Modify;
+                                Item.Tag = ETagType.Update;
                             }
 
                             Item.Pause = aData;

@@ -327,7 +327,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // The record's group is flagged so the tree view can
                                                 // show that it was edited.
-                                                _TreeStatus.Add(EDataType.G_SeniorGoodsCardSlogan, _Temp.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Temp.GroupUUID);
 
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -568,7 +568,7 @@ namespace Editor.BLL.EditorDB
                                                         _Temp.UUID);
                                                     EditorFactory.JW_SeniorGoodsCardSlogan.ExecuteNonQuery(tag);
                                                 }
-                                                _TreeStatus.Add(EDataType.G_SeniorGoodsCardSlogan, _Temp.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Temp.GroupUUID);
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                             }

@@ -139,9 +139,9 @@ namespace Editor.BLL.EditorDB
                                                 // Only unchanged rows become Modify. Added or
                                                 // otherwise tagged rows keep their tag, so a new row
                                                 // is not reclassified as an edit.
-                                                if (_Data.Tag == ETagType.Normal)
+                                                if (_Data.Tag == ETagType.Default)
                                                 {
-                                                    _Data.Tag = ETagType.Modify;
+                                                    _Data.Tag = ETagType.Update;
                                                 }
                                                 // Every row in the run gets the same _UpdateTime
                                                 // rather than the moment it was processed.
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(_Reader, _Data, _SelectColumns);
                                             // Addition rows are removed from both the grid index
                                             // and the table. Other rows stay in the grid.
-                                            if (_Data.Tag == ETagType.Addition)
+                                            if (_Data.Tag == ETagType.Add)
                                             {
                                                 //物理删除
                                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Data.UUID);
@@ -455,7 +455,7 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(_Reader, _Data, _SelectColumns);
                                             // As in delete, Addition rows are removed from the
                                             // grid index and from the table.
-                                            if (_Data.Tag == ETagType.Addition)
+                                            if (_Data.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Data.UUID);
                                                 _Basic.SetParameter(_DeleteComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Data.UUID);

@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         // Rows that already carry a tag keep it, and only untagged
                                         // rows become Edit.
-                                        if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
+                                        if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Update; }
 
                                         #endregion
                                         seniorGoodsCardSlogan.LastUpdateTime = _UpdateTime; 

@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
                                 else model.LocalStatus = JsonHelper.SerializeObject(lsOldModelStatus);
                                 //*标记
                                 //标记
-                                if (model.Tag == ETagType.Normal) model.Tag = ETagType.NeedUpdate;
+                                if (model.Tag == ETagType.Default) model.Tag = ETagType.NeedUpdate;
                                 //*更新
                                 model.LastUpdateTime = _UpdateTime;
                                 // The UUID parameter and the edited column values are bound into
@@ -340,7 +340,7 @@ namespace Editor.BLL.EditorDB
                                 else model.LocalStatus = JsonHelper.SerializeObject(lsOldModelStatus);
                                 //*标记
                                 //标记
-                                if (model.Tag == ETagType.Normal) model.Tag = ETagType.NeedUpdate;
+                                if (model.Tag == ETagType.Default) model.Tag = ETagType.NeedUpdate;
                                 //*更新
                                 model.LastUpdateTime = _UpdateTime;
                                 QSeniorGoodsCardSlogan.SetParameter(cmdUpdateI, DBContext.JW_SeniorGoodsCardSlogan.UUIDC.UUID, model.UUID);

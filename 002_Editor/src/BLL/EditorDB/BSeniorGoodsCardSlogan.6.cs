@@ -264,7 +264,7 @@ namespace Editor.BLL.EditorDB
 
 			    // Items tagged Stateless are not validated, and neither is a null item; both
 			    // return an empty list rather than an error.
-			    if(aItem == null || aItem.Tag == ETagType.Stateless)
+			    if(aItem == null || aItem.Tag == ETagType.Default)
                 {
                     return _ValidationResultList;
                 }

@@ -129,7 +129,7 @@ namespace Editor.BLL.EditorDB
                                                   }
 
 
-                                                  if (_Tag == ETagType.DEL)
+                                                  if (_Tag == ETagType.Delete)
                                                   {
                                                       if (!Delete(_Conn, aCommand, aKey, _GridAgent, _TreeStatus, b))
                                                       {
@@ -300,7 +300,7 @@ namespace Editor.BLL.EditorDB
 
                         // Registers an index entry for aData under each parent b. The last
                         // argument is true only when aData is tagged ADD.
-                        _GridAgent.CollectGridIndex(_DBHelper, (int)EDataType.SeniorGoodsCardSlogan, b, aData.UUID, aData.ListOrder, (aData.Tag == ETagType.ADD));
+                        _GridAgent.CollectGridIndex(_DBHelper, (int)EDataType.SeniorGoodsCardSlogan, b, aData.UUID, aData.ListOrder, (aData.Tag == ETagType.Add));
                     }
                 });
 
@@ -495,7 +495,7 @@ namespace Editor.BLL.EditorDB
                                         // grid index and its row is deleted. Any other tag is put
                                         // back through the restore command. The same ADD rule
                                         // applies in Delete.
-                                        if (_Buttton.Tag == ETagType.ADD)
+                                        if (_Buttton.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Buttton.UUID);
                                             _RDAL.SetParameter(_DelCommand, JW_SeniorGoodsCardSlogan.UUID, _Buttton.UUID);
@@ -701,7 +701,7 @@ namespace Editor.BLL.EditorDB
                                         // An ADD row is taken out of the grid index before its row
                                         // is deleted, so no index entry is left pointing at a
                                         // missing row.
-                                        if (_Button.Tag == ETagType.ADD)
+                                        if (_Button.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Button.UUID);
                                             _RDAL.SetParameter(_DelCommand, JW_SeniorGoodsCardSlogan.UUID, _Button.UUID);
@@ -712,7 +712,7 @@ namespace Editor.BLL.EditorDB
                                             // Soft delete: only Tag and LastUpdateTime are
                                             // written, as listed in _UpdateColumns. The other
                                             // columns stay intact for a later restore.
-                                            _Button.Tag = ETagType.DEL;
+                                            _Button.Tag = ETagType.Delete;
                                             _Button.LastUpdateTime = DateTime.Now;
                                             _RDAL.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSlogan.UUID, _Button.UUID);
                                             _RDAL.SetParameter(_UpdateCommand, _Button, _UpdateColumns);

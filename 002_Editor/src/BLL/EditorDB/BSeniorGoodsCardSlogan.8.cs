@@ -189,12 +189,12 @@ namespace Editor.BLL.EditorDB
                             // receives real new IDs.
                             DbCommand _DbCommandDeleteReAdd = _RDAL.GetDeleteReAddCommand(aConn, _Model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _UserID);
                             _RDAL.ExecuteNonQuery(_DbCommandDeleteReAdd);
-                            aGridAgent.Add(EDataType.JW_SeniorGoodsCardSlogan, aNewGroupUUID, _UserID);
+                            aGridAgent.Add(EDataType.SeniorGoodsCardSlogan, aNewGroupUUID, _UserID);
 
                             //源记录的标识为新增状态(1)，则为清除状态，(直接物理删除)
                             if (_Model.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.JW_SeniorGoodsCardSlogan, _Model.UUID);
+                                aGridAgent.Delete(EDataType.SeniorGoodsCardSlogan, _Model.UUID);
 
                                 _RDAL.SetParameter(_DbCommandDelete, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Model.UUID);
                                 _RDAL.ExecuteNonQuery(_DbCommandDelete);
@@ -212,7 +212,7 @@ namespace Editor.BLL.EditorDB
                             // The select filters on aOldGroupUUID, so this dictionary ends up
                             // holding at most that one key. It is used as a set.
                             _SaveGroupUUID[_Model.GroupUUID] = _Model.GroupUUID;
-                            aTreeStatus.Add(EDataType.JW_SeniorGoodsCardSlogan, _Model.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Model.GroupUUID);
                         }
                     }
                 }
@@ -461,7 +461,7 @@ namespace Editor.BLL.EditorDB
 
                     // These are recorded per target group after all its chunks finish, whether or
                     // not they succeeded. They take effect only if the commit below is reached.
-                    _TreeStatus.Add(EDataType.JW_SeniorGoodsCardSlogan, _ParentGroup.UUID);
+                    _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _ParentGroup.UUID);
                     _SaveGroupUUID[_ParentGroup.UUID] = _ParentGroup.UUID;
                 }
 

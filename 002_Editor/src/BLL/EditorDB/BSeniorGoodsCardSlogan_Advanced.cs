@@ -126,10 +126,10 @@ namespace Editor.BLL.EditorDB
                                     ///////////////////////////////////////////////修改操作/////////////////////////////////////////////
                                     MSeniorGoodsCardSlogan seniorGoodsCardSlogan = new MSeniorGoodsCardSlogan();
                                     ReaderToModel(dr, seniorGoodsCardSlogan, null);
-                                    // A row that SetReplace_Interior rejects is not written, but
+                                    // A row that WordEdit rejects is not written, but
                                     // it still advances progress so the current count can reach
                                     // the total.
-                                    if (SetReplace_Interior(seniorGoodsCardSlogan, _Regex, _CopyData) == false) {
+                                    if (WordEdit(seniorGoodsCardSlogan, _Regex, _CopyData) == false) {
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         continue;
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Rows that already carry a tag keep it, and only untagged
                                     // rows become Edit.
-                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
+                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Update; }
 
                                     #endregion
                                     
@@ -338,9 +338,9 @@ namespace Editor.BLL.EditorDB
                                     ///////////////////////////////////////////////修改操作/////////////////////////////////////////////
                                     MSeniorGoodsCardSlogan seniorGoodsCardSlogan = new MSeniorGoodsCardSlogan();
                                     ReaderToModel(dr, seniorGoodsCardSlogan, null);
-                                    // A row that SetInsert_Interior rejects is not written, but it
+                                    // A row that WordInsert rejects is not written, but it
                                     // still advances progress.
-                                    if (SetInsert_Interior(seniorGoodsCardSlogan, _CopyData) == false) {
+                                    if (WordInsert(seniorGoodsCardSlogan, _CopyData) == false) {
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         continue;
@@ -397,7 +397,7 @@ namespace Editor.BLL.EditorDB
                                         seniorGoodsCardSlogan.LocalStatus = JsonHelper.SerializeObject(_source);
                                     }
                                     // Existing tags are kept, and only untagged rows become Edit.
-                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
+                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Update; }
 
                                     #endregion
                                     

@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 //保存
-                                if (_SeniorGoodsCardSubChainModel.Tag == ETagType.无标记)
+                                if (_SeniorGoodsCardSubChainModel.Tag == ETagType.Default)
                                 {
                                     _SeniorGoodsCardSubChainModel.Tag = ETagType.绿色;
                                 }
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Each saved row adds its group to the tree status, and the same
                                 // group may be added once per row.
-                                _TreeStatus.Add(EDataType.SubChain, _SeniorGoodsCardSubChainModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _SeniorGoodsCardSubChainModel.GroupUUID);
 
                             }
 

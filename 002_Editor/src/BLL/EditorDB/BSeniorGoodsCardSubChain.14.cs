@@ -48,15 +48,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere _Where = DalSeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
+                    SqlWhere _Where = iDal.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
                     _Wheres.Add(_Where);
-                    using (DbCommand _Command = DalSeniorGoodsCardSubChain.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                    using (DbCommand _Command = iDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand _UpdateCommand = DalSeniorGoodsCardSubChain.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand _TagCommand = DalSeniorGoodsCardSubChain.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = DalSeniorGoodsCardSubChain.ExecuteReader(_Command))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(_Command))
                                 {
                                     if (_Reader != null)
                                     {
@@ -80,16 +80,16 @@ namespace Editor.BLL.EditorDB
                                             // The update command is built once per batch and
                                             // reused for every row, so the UUID key and every
                                             // column value must be rebound before each execution.
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, _Info, _UpdateColumns);
-                                            DalSeniorGoodsCardSubChain.ExecuteNonQuery(_UpdateCommand);
+                                            iDal.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                            iDal.SetParameter(_UpdateCommand, _Info, _UpdateColumns);
+                                            iDal.ExecuteNonQuery(_UpdateCommand);
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is 0; with any other value, only the
                                             // main update is written.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DalSeniorGoodsCardSubChain.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                                DalSeniorGoodsCardSubChain.ExecuteNonQuery(_TagCommand);
+                                                iDal.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                                iDal.ExecuteNonQuery(_TagCommand);
                                             }
                                             // The tree is told about the parent group, not the
                                             // record itself, so the group node is refreshed once
@@ -155,15 +155,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere _Where = DalSeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
+                    SqlWhere _Where = iDal.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
                     _Wheres.Add(_Where);
-                    using (DbCommand _Command = DalSeniorGoodsCardSubChain.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                    using (DbCommand _Command = iDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand _UpdateCommand = DalSeniorGoodsCardSubChain.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand _TagCommand = DalSeniorGoodsCardSubChain.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = DalSeniorGoodsCardSubChain.ExecuteReader(_Command))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(_Command))
                                 {
                                     if (_Reader != null)
                                     {
@@ -232,16 +232,16 @@ namespace Editor.BLL.EditorDB
                                             else if (aColumn == DalSeniorGoodsCardSubChain.ProPicImg1.COLUMNNAME) { _Info.ProPicImg1 = aData; }
                                             else if (aColumn == DalSeniorGoodsCardSubChain.ProPicImg2.COLUMNNAME) { _Info.ProPicImg2 = aData; }
                                             _Info.LastUpdateTime = _UpdateTime;
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                            iDal.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
                                             // The list is turned into an array on every row
                                             // because it was extended only before StartTask and
                                             // does not change inside the loop.
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, _Info, _UpdateColumns.ToArray());
-                                            DalSeniorGoodsCardSubChain.ExecuteNonQuery(_UpdateCommand);
+                                            iDal.SetParameter(_UpdateCommand, _Info, _UpdateColumns.ToArray());
+                                            iDal.ExecuteNonQuery(_UpdateCommand);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DalSeniorGoodsCardSubChain.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                                 DalSeniorGoodsCardSubChain.ExecuteNonQuery(_TagCommand);
+                                                iDal.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                                 iDal.ExecuteNonQuery(_TagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.Qzg_ZXFLLB, _Info.GroupUUID);
                                             _TaskCurrentCount.CountIncrement();
@@ -323,15 +323,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aCommand.IsCancel) { return; }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere _Where = DalSeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
+                    SqlWhere _Where = iDal.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
                     _Wheres.Add(_Where);
-                    using (DbCommand _Command = DalSeniorGoodsCardSubChain.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumn))
+                    using (DbCommand _Command = iDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumn))
                     {
-                        using (DbCommand _UpdateCommand = DalSeniorGoodsCardSubChain.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand _TagCommand = DalSeniorGoodsCardSubChain.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = DalSeniorGoodsCardSubChain.ExecuteReader(_Command))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(_Command))
                                 {
                                     if (_Reader != null)
                                     {
@@ -368,13 +368,13 @@ namespace Editor.BLL.EditorDB
                                             _Info.LastUpdateTime = _UpdateTime;
                                             // The UUID is rebound per row because the update and
                                             // tag commands are shared across the whole batch.
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, _Info, _UpdateColumn);
-                                           DalSeniorGoodsCardSubChain.ExecuteNonQuery(_UpdateCommand);
+                                            iDal.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                            iDal.SetParameter(_UpdateCommand, _Info, _UpdateColumn);
+                                           iDal.ExecuteNonQuery(_UpdateCommand);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DalSeniorGoodsCardSubChain.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                                DalSeniorGoodsCardSubChain.ExecuteNonQuery(_TagCommand);
+                                                iDal.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                                iDal.ExecuteNonQuery(_TagCommand);
                                             }
                                             // The parent group is flagged for a tree refresh for
                                             // each updated row, the same as in the other tasks.

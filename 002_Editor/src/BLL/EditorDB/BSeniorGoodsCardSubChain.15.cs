@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
                                                                 //###################源数据File描述文件#######################
 
                                                                 //修改是否立即生效？注意到当前操作会导致Guid冲突（覆盖数据问题）。
-                                                                if (model.Tag == ETagType.DELETED)
+                                                                if (model.Tag == ETagType.Delete)
                                                                 {
                                                                     //原父节点删除该Grid索引
                                                                     _GridAgent.Delete(UUID, model.UUID);
@@ -213,7 +213,7 @@ namespace Editor.BLL.EditorDB
                                                                 else
                                                                 {
                                                                     //修改UPDATED状态的文件
-                                                                    model.Tag = ETagType.UPDATED;
+                                                                    model.Tag = ETagType.Update;
                                                                     model.LastUpdateTime = DateTime.Now;
                                                                     // The update and delete commands are reused for
                                                                     // every row of the chunk, so each row binds its own
@@ -406,7 +406,7 @@ namespace Editor.BLL.EditorDB
                                                                 // UUID's index entry.
                                                                 _GridAgent.Add(UUID, model.GroupUUID, guid);
 
-                                                                if (model.Tag == ETagType.DELETED)
+                                                                if (model.Tag == ETagType.Delete)
                                                                 {
                                                                     //原父节点删除该Grid索引
                                                                     _GridAgent.Delete(UUID, model.UUID);
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                                                                 else
                                                                 {
                                                                     //修改UPDATED状态的文件
-                                                                    model.Tag = ETagType.UPDATED;
+                                                                    model.Tag = ETagType.Update;
                                                                     model.LastUpdateTime = DateTime.Now;
                                                                     iDal.SetParameter(sqlUpdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, model.UUID);
                                                                     iDal.SetParameter(sqlUpdate, model, updateColumns);

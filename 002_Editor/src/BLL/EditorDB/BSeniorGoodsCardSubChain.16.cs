@@ -540,7 +540,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Only an Unmodified row is retagged as Add. Any other
                                             // tag is kept as it is.
-                                            if (_Data.Tag == ETagType.Unmodified)
+                                            if (_Data.Tag == ETagType.Default)
                                             {
                                                 _Data.Tag = ETagType.Add;
                                             }
@@ -839,7 +839,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Only an Unmodified row becomes Add. Other tags are
                                             // left as read.
-                                            if (_MDL.Tag == ETagType.Unmodified)
+                                            if (_MDL.Tag == ETagType.Default)
                                             {
                                                 _MDL.Tag = ETagType.Add;
                                             }
@@ -1113,7 +1113,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Only an Unmodified row becomes Add. Other tags are
                                             // left as read.
-                                            if (_MDL.Tag == ETagType.Unmodified)
+                                            if (_MDL.Tag == ETagType.Default)
                                             {
                                                 _MDL.Tag = ETagType.Add;
                                             }

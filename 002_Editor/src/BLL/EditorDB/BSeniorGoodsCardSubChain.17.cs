@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
                                     // is kept as it is.
                                     if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.Edit;
+                                        model.Tag = ETagType.Update;
                                     }
                                     if (aData.NeedBackup)
                                     {
@@ -390,7 +390,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.Edit;
+                                        model.Tag = ETagType.Update;
                                     }
                                     if (aData.NeedBackup)
                                     {
@@ -566,7 +566,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.Edit;
+                                        model.Tag = ETagType.Update;
                                     }
                                     if (aData.NeedBackup)
                                     {

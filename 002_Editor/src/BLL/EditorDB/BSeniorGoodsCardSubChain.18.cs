@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
                                             // never overwritten.
                                             if (_GetModel.Tag == ETagType.Default)
                                             {
-                                                _GetModel.Tag = ETagType.Updated;
+                                                _GetModel.Tag = ETagType.Update;
                                             }
 
                                             if (aData.NeedBackup)
@@ -254,12 +254,12 @@ namespace Editor.BLL.EditorDB
                                             // to be added to the grid.
                                             if (aData.NeedBackup)
                                             {
-                                                _GridAgent.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID, _GetModel.UUID);
+                                                _GridAgent.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID, _GetModel.UUID);
                                             }
                                             // The record's group is marked as changed. The
                                             // collected groups are saved once by
                                             // _TreeStatus.Update after the whole run succeeds.
-                                            _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID);
 
                                             _TaskCurrentCount.CountIncrement();
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
                                                 // An existing non-None tag is preserved.
                                                 if (_GetModel.Tag == ETagType.Default)
                                                 {
-                                                    _GetModel.Tag = ETagType.Updated;
+                                                    _GetModel.Tag = ETagType.Update;
                                                 }
 
                                                 // Every record updated in this run gets the single
@@ -463,7 +463,7 @@ namespace Editor.BLL.EditorDB
                                                     iDal.SetParameter(aDefTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                     iDal.ExecuteNonQuery(aDefTag);
                                                 }
-                                                _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID);
 
                                                 _TaskCurrentCount.CountIncrement();
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -649,7 +649,7 @@ namespace Editor.BLL.EditorDB
                                                 // Only an untagged record becomes Updated.
                                                 if (_GetModel.Tag == ETagType.Default)
                                                 {
-                                                    _GetModel.Tag = ETagType.Updated;
+                                                    _GetModel.Tag = ETagType.Update;
                                                 }
 
                                                 // The shared run timestamp is set before binding,
@@ -666,7 +666,7 @@ namespace Editor.BLL.EditorDB
                                                     iDal.SetParameter(aDefTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                     iDal.ExecuteNonQuery(aDefTag);
                                                 }
-                                                _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID);
 
                                                 _TaskCurrentCount.CountIncrement();
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -853,7 +853,7 @@ namespace Editor.BLL.EditorDB
                                             // an untagged copy becomes Updated.
                                             if (_GetModel.Tag == ETagType.Default)
                                             {
-                                                _GetModel.Tag = ETagType.Updated;
+                                                _GetModel.Tag = ETagType.Update;
                                             }
 
                                             iDal.SetParameter(aInsert, _GetModel);
@@ -861,8 +861,8 @@ namespace Editor.BLL.EditorDB
 
                                             // Each new copy is added to the grid under its group
                                             // so it shows up after AllRefresh.
-                                            _GridAgent.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID, _GetModel.UUID);
-                                            _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
+                                            _GridAgent.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID, _GetModel.UUID);
+                                            _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID);
 
                                             _TaskCurrentCount.CountIncrement();
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);

@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
 
                                             //轨迹修改
                                             if (_EditModel.Tag == ETagType.Default)
-                                                _EditModel.Tag = ETagType.Edit;
+                                                _EditModel.Tag = ETagType.Update;
                                             
 
                                             _EditModel.LastUpdateTime = _UpdateTime;

@@ -145,12 +145,12 @@ namespace Editor.BLL.EditorDB
                 // A single UUID uses an equality filter; several use a contain filter on UUID.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _SqlWhere = BSeniorGoodsCardSubChain.iDal.GetWhereEqual(ESqlConnectionSign._AND, "UUID", aUUIDs[0]);
+                    SqlWhere _SqlWhere = BSeniorGoodsCardSubChain.iDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     _Wheres.Add(_SqlWhere);
                 }
                 else
                 {
-                    SqlWhere _SqlWhere = BSeniorGoodsCardSubChain.iDal.GetWhereContain(ESqlConnectionSign._AND, "UUID", aUUIDs);
+                    SqlWhere _SqlWhere = BSeniorGoodsCardSubChain.iDal.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     _Wheres.Add(_SqlWhere);
                 }
 
@@ -331,7 +331,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 // Null items and items tagged for deletion always pass with no results.
-                if (aItem == null || aItem.Tag == ETagType._Delete)
+                if (aItem == null || aItem.Tag == ETagType.Delete)
                 {
                     return _ValidationResultList;
                 }
@@ -506,7 +506,7 @@ namespace Editor.BLL.EditorDB
                     // This builds the same text for every batch. The default tag value goes
                     // through GetSqlValue as a double, so its rendering follows that helper's
                     // formatting of numbers.
-                    StringBuilder _ModifiedTags = new StringBuilder("ModifiedTags = " + BSeniorGoodsCardSubChain.eH2b9rMljx.DbHelper.GetSqlValue((double)(long)ETagType._Default) + "");
+                    StringBuilder _ModifiedTags = new StringBuilder("ModifiedTags = " + BSeniorGoodsCardSubChain.eH2b9rMljx.DbHelper.GetSqlValue((double)(long)ETagType.Default) + "");
                     using (IDataReader _Reader = BSeniorGoodsCardSubChain.iDal.GetDataReader(aConn, aPatchIndexs))
                     {
                         while (_Reader.Read())
@@ -530,7 +530,7 @@ namespace Editor.BLL.EditorDB
                                 if (_FirstAction == null)//** 重置
                                 {
                                     Dictionary<string, object> _Values = new Dictionary<string, object>();
-                                    _Values.Add(JW_SeniorGoodsCardSubChain.CN_Tag, (long)ETagType._Default);
+                                    _Values.Add(JW_SeniorGoodsCardSubChain.CN_Tag, (long)ETagType.Default);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagExt, null);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagLev, (long)ETagLevType._Normal);
                                     BSeniorGoodsCardSubChain.eH2b9rMljx.SetEdit(aConn, _UUID, _Values);
@@ -542,7 +542,7 @@ namespace Editor.BLL.EditorDB
                                 if (_FirstAction.ActionType == EComputingActionType._FullEmpty)//** 锁定
                                 {
                                     Dictionary<string, object> _Values = new Dictionary<string, object>();
-                                    _Values.Add(JW_SeniorGoodsCardSubChain.CN_Tag, (long)ETagType._Default);
+                                    _Values.Add(JW_SeniorGoodsCardSubChain.CN_Tag, (long)ETagType.Default);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagExt, null);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagLev, (long)_FirstAction.MinLev);
                                     _Values.Add(JW_SeniorGoodsCardSubChain.CN_ColumnStatus, _ModifiedTags.ToString());
@@ -555,7 +555,7 @@ namespace Editor.BLL.EditorDB
                                 // the current tags; only rows with no action are reset.
                                 if (_FirstAction != null) continue;
                                 Dictionary<string, object> _Values = new Dictionary<string, object>();
-                                _Values.Add(JW_SeniorGoodsCardSubChain.CN_Tag, (long)ETagType._Default);
+                                _Values.Add(JW_SeniorGoodsCardSubChain.CN_Tag, (long)ETagType.Default);
                                 _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagExt, null);
                                 _Values.Add(JW_SeniorGoodsCardSubChain.CN_TagLev, (long)ETagLevType._Normal);
                                 BSeniorGoodsCardSubChain.eH2b9rMljx.SetEdit(aConn, _UUID, _Values);

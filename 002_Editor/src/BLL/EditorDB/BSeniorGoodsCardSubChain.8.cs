@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                                             // row stays in the table, re-tagged Deleted with a new
                                             // update time, so the removal remains recorded for
                                             // later sync.
-                                            if (_Model.Tag == ETagType.Added)
+                                            if (_Model.Tag == ETagType.Add)
                                             {
                                                 //物理删除
                                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 //逻辑删除
-                                                _Model.Tag = ETagType.Deleted;
+                                                _Model.Tag = ETagType.Delete;
                                                 // Local clock time is written as the update time of
                                                 // each tagged row.
                                                 _Model.LastUpdateTime = DateTime.Now;
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
                                         // Same rule as Delete: Added rows are removed outright,
                                         // and all others are tagged Deleted so the removal is kept
                                         // for sync.
-                                        if (_Model.Tag == ETagType.Added)
+                                        if (_Model.Tag == ETagType.Add)
                                         {
                                             //物理删除
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                                         else
                                         {
                                             //逻辑删除
-                                            _Model.Tag = ETagType.Deleted;
+                                            _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
 
                                             iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
@@ -403,7 +403,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Removal of the source row follows the same Added versus
                                         // Deleted rule as Delete.
-                                        if (_Model.Tag == ETagType.Added)
+                                        if (_Model.Tag == ETagType.Add)
                                         {
                                             //物理删除
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
@@ -413,7 +413,7 @@ namespace Editor.BLL.EditorDB
                                         else
                                         {
                                             //逻辑删除
-                                            _Model.Tag = ETagType.Deleted;
+                                            _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
 
                                             iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
@@ -530,7 +530,7 @@ namespace Editor.BLL.EditorDB
                                         //查找子集
                                         List<MSeniorGoodsCardSubChain> _SonModels = iDal.GetModels(_Model.UUID);
 
-                                        if (_Model.Tag == ETagType.Added)
+                                        if (_Model.Tag == ETagType.Add)
                                         {
                                             // A parent still tagged Added has its children removed
                                             // as a group first. The parent itself is then removed
@@ -768,7 +768,7 @@ namespace Editor.BLL.EditorDB
                                                 // Removal of the cut source follows the Added versus
                                                 // Deleted rule. Added rows go outright, and all
                                                 // others remain tagged Deleted for sync.
-                                                if (_Model.Tag == ETagType.Added)
+                                                if (_Model.Tag == ETagType.Add)
                                                 {
                                                     //物理删除
                                                     _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
@@ -778,7 +778,7 @@ namespace Editor.BLL.EditorDB
                                                 else
                                                 {
                                                     //逻辑删除
-                                                    _Model.Tag = ETagType.Deleted;
+                                                    _Model.Tag = ETagType.Delete;
                                                     _Model.LastUpdateTime = DateTime.Now;
 
                                                     iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);

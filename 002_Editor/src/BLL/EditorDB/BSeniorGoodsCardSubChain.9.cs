@@ -655,7 +655,7 @@ namespace Editor.BLL.EditorDB
                             if (URLEditFun(__Need, aData))
                             {
                                 __Need.LastUpdateTime = _UpdateTime;
-                                __Need.Tag = ETagType.Modify;
+                                __Need.Tag = ETagType.Update;
                                 _Sql = iDal.GetUpdateCommandText(_DBHelper.Conn, _UpdateColumns, _ID);
                                 iDal.SetParameter(_DBHelper.Conn, __Need, _Sql, _UpdateColumns);
 

@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
                 if (!_TaskResult) return;
 
                 List<SqlWhere> defaultWhere = new List<SqlWhere>();
-                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
+                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.None, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
                 defaultWhere.Add(defaultUuidWhere);
                 // The update and default-tag commands are built once with UUID 0 and
                 // re-parameterised for each row.
@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
                         else
                             _Model.LocalStatus = JsonHelper.SerializeObject(_LocalStatusModelsOrigin);
                         // Only Normal rows become ModifyInDB; any other tag is left as it is.
-                        if (_Model.Tag == ETagType.Normal) _Model.Tag = ETagType.ModifyInDB;
+                        if (_Model.Tag == ETagType.Default) _Model.Tag = ETagType.Update;
 
                         // Every row updated in this call gets the same _UpdateTime.
                         _Model.LastUpdateTime = _UpdateTime;
@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
                 if (!_TaskResult) return;
 
                 List<SqlWhere> defaultWhere = new List<SqlWhere>();
-                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
+                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.None, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
                 defaultWhere.Add(defaultUuidWhere);
                 using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, defaultWhere, null, null, _SelectColumn))
                 using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
                         else
                             _Model.LocalStatus = JsonHelper.SerializeObject(_LocalStatusModelsOrigin);
                         // Only Normal rows are retagged.
-                        if (_Model.Tag == ETagType.Normal) _Model.Tag = ETagType.ModifyInDB;
+                        if (_Model.Tag == ETagType.Default) _Model.Tag = ETagType.Update;
 
                         _Model.LastUpdateTime = _UpdateTime;
                         iDal.SetParameter(_UpdateCommand, nameof(MSeniorGoodsCardSubChain.UUID), _Model.UUID);

@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) return;
 
                     List<SqlWhere> defaultParentWhere = new List<SqlWhere>();
-                    SqlWhere defaultParentUuidWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.NONE, nameof(MGroup.UUID), taskUuid);
+                    SqlWhere defaultParentUuidWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.None, nameof(MGroup.UUID), taskUuid);
                     defaultParentWhere.Add(defaultParentUuidWhere);
 
                     using (DbCommand _InsertComm = iDal.GetInsertCommand(_DBHelper.Conn))
@@ -66,10 +66,10 @@ namespace Editor.BLL.EditorDB
                                     // keys taken from the group row.
                                     _Model.BaseCopy(aData);
 
-                                    _Model.GroupID = _Reader["ID"].ToLong();
-                                    _Model.GroupUUID = _Reader["UUID"].ToLong();
-                                    _Model.PlanID = _Reader["PlanID"].ToLong();
-                                    _Model.PlanUUID = _Reader["PlanUUID"].ToLong();
+                                    _Model.GroupID = MyConvert.ToLong(_Reader["ID"]);
+                                    _Model.GroupUUID = MyConvert.ToLong(_Reader["UUID"]);
+                                    _Model.PlanID = MyConvert.ToLong(_Reader["PlanID"]);
+                                    _Model.PlanUUID = MyConvert.ToLong(_Reader["PlanUUID"]);
 
                                     // ID is reset to 0 and a fresh UUID is taken, so the copy does
                                     // not reuse the source's keys.

@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
                 if (!_TaskResult) return;
 
                 List<SqlWhere> defaultWhere = new List<SqlWhere>();
-                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.NONE, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
+                SqlWhere defaultUuidWhere = iDal.GetWhereContain(ESqlConnectionSign.None, nameof(MSeniorGoodsCardSubChain.UUID), taskUuid);
                 defaultWhere.Add(defaultUuidWhere);
 
                 using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, defaultWhere, null, null, _SelectColumns))
@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
                             MSeniorGoodsCardSubChain _Model = new MSeniorGoodsCardSubChain();
                             ReaderToModel(_Reader, _Model, _SelectColumns);
 
-                            if (_Model.Tag == ETagType.CreateInDB)
+                            if (_Model.Tag == ETagType.Add)
                             {
                                 // The grid entry is dropped along with the row, since the row no
                                 // longer exists. Restored rows keep their grid entry.

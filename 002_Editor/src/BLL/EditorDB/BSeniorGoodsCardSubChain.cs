@@ -195,13 +195,13 @@ namespace Editor.BLL.EditorDB
                     if (aIndexs.Count == 1)
                     {
                         // 单个更新
-                        SqlWhere orgid = iDal.GetWhereEqual(ESqlConnectionSign.And, ConstBusiFiled.F_CHAIN_INDEX, aIndexs[0]);
+                        SqlWhere orgid = iDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aIndexs[0]);
                         SqlWheres.Add(orgid);
                     }
                     else
                     {
                         // 按清单内容更新
-                        SqlWhere orgid = iDal.GetWhereContain(ESqlConnectionSign.And, ConstBusiFiled.F_CHAIN_INDEX, aIndexs);
+                        SqlWhere orgid = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aIndexs);
                         SqlWheres.Add(orgid);
                     }
                 }
@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> SqlWheres = new List<SqlWhere>();
-                SqlWhere pks = iDal.GetWhereEqual(ESqlConnectionSign.And, ConstBusiFiled.F_CHAIN_INDEX, aIndex);
+                SqlWhere pks = iDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aIndex);
                 SqlWheres.Add(pks);
                 string[] cvs = new string[] { aValueColumn };
                 DbCommand comm = iDal.GetUpdateCommand(aConn, SqlWheres, cvs);
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> SqlWheres = new List<SqlWhere>();
-                SqlWhere pks = iDal.GetWhereEqual(ESqlConnectionSign.And, ConstBusiFiled.F_CHAIN_INDEX, aUUID);
+                SqlWhere pks = iDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aUUID);
                 SqlWheres.Add(pks);
                 List<MSeniorGoodsCardSubChain> rut = new List<MSeniorGoodsCardSubChain>();
                 DbCommand comm = iDal.GetSelectCommand(aConn, SqlWheres, null, null, aColumns);
@@ -301,8 +301,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                // The count is read as the INT_TOTAL column of a single-value query.
-                DbCommand comm = iDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = ConstBusiFiled.INT_TOTAL });
+                // The count is read as the COUNT(*) column of a single-value query.
+                DbCommand comm = iDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = "COUNT(*)" });
                 return MyConvert.ToInt(iDal.ExecuteScalar(comm));
             }
             catch (Exception exp)

@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
 								// way.
 								if(ModelItem.Tag == ETagType.Default)
 								{
-									ModelItem.Tag = ETagType.Modify;
+									ModelItem.Tag = ETagType.Update;
 								}
 
 								ModelItem.LastUpdateTime = tagTime;

@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
             // column. The net result depends only on aColumn.
             tUpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime);
             // Pause is written along with the edited field because every record is reset to
-            // EPause.Default below. When Pause itself is the edited column, it is not added a
+            // EPause.enable below. When Pause itself is the edited column, it is not added a
             // second time.
             if (aColumn != Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Pause)
             {
@@ -517,7 +517,7 @@ namespace Editor.BLL.EditorDB
                     // Every saved record gets the shared update time and is reset to the default
                     // paused state, whatever column was edited.
                     tModel.LastUpdateTime = _UpdateTime;
-                    tModel.Pause = EPause.Default;
+                    tModel.Pause = EPause.enable;
 
 
                     // The checks run in a fixed order and stop at the first failure. Only that

@@ -107,9 +107,9 @@ public partial class BSeniorGoodsWindow
 					{
 						((JW_SeniorGoodsWindow)mSeniorGoodsWindow).LocalStatus = JsonHelper.SerializeObject(list2);
 					}
-					if (((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag == ETagType.Init)
+					if (((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag == ETagType.Default)
 					{
-						((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag = ETagType.UnPush;
+						((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag = ETagType.Update;
 					}
 					// An aColumn that matches none of the cases changes no field, but the record
 					// is still saved with its new status, tag and time.
@@ -187,7 +187,7 @@ public partial class BSeniorGoodsWindow
 						((IBasic)iDal).SetParameter(cmd3, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
 						((IBasic)iDal).ExecuteNonQuery(cmd3);
 					}
-					_TreeStatus.Add(EDataType.JW_SeniorGoodsWindow, ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).GroupUUID);
+					_TreeStatus.Add(EDataType.SeniorGoodsWindow, ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).GroupUUID);
 					// The counter is raised through ref, and the progress report uses the running
 					// total across all batches, not the count within this batch.
 					MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -357,9 +357,9 @@ public partial class BSeniorGoodsWindow
 					}
 					// Any saved change moves a record from Init to UnPush; other tags are left as
 					// they are.
-					if (((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag == ETagType.Init)
+					if (((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag == ETagType.Default)
 					{
-						((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag = ETagType.UnPush;
+						((JW_SeniorGoodsWindow)mSeniorGoodsWindow).Tag = ETagType.Update;
 					}
 					((JW_SeniorGoodsWindow)mSeniorGoodsWindow).LastUpdateTime = _UpdateTime;
 					((IBasic)iDal).SetParameter(cmd2, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).UUID);
@@ -374,7 +374,7 @@ public partial class BSeniorGoodsWindow
 					}
 					// The group is marked as edited for the tree view; how repeated group ids are
 					// handled is up to TreeEditStatusFactory.
-					_TreeStatus.Add(EDataType.JW_SeniorGoodsWindow, ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).GroupUUID);
+					_TreeStatus.Add(EDataType.SeniorGoodsWindow, ((JW_SeniorGoodsWindow)mSeniorGoodsWindow).GroupUUID);
 					MyTools.CountIncrement(ref _TaskCurrentCount);
 					aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 				}

@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                 var _TaskCurrentCount = 0;
                 // This is the progress total. The current count is shared by all batches, so
                 // progress climbs toward this total across the whole run, not per batch.
-                var _TaskTotalCount = Editor.Domain.CommEnum.EDataType.JW_SeniorGoodsWindow.GetValidDataCount();
+                var _TaskTotalCount = Editor.Domain.CommEnum.EDataType.SeniorGoodsWindow.GetValidDataCount();
 
                 GridIndexFactory.GridIndexTaskAction(aComm
                     , (taskUuid) =>
@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
                             List<SqlWhere> _Wheres = new List<SqlWhere>();
                             // Limits the select to the rows whose UUID is in this batch, joined
                             // with OR.
-                            var _GridWhere = DalSeniorGoodsWindow.GetWhereContain(
+                            var _GridWhere = iDal.GetWhereContain(
                                 Domain.SQL.Enum.ESqlConnectionSign.OR
                                 , DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID
                                 , taskUuid);
@@ -71,14 +71,14 @@ namespace Editor.BLL.EditorDB
                             // The select, restore and delete commands are built once per batch and
                             // reused for every row. Only the UUID parameter changes from row to
                             // row.
-                            using (var _SelectComm = DalSeniorGoodsWindow.GetSelectCommand(
+                            using (var _SelectComm = iDal.GetSelectCommand(
                             _DBHelper.Conn
                             , _Wheres
                             , null
                             , null
                             , _SelectColumns))
-                            using (var _RestoreComm = DalSeniorGoodsWindow.GetRestoreCommand(_DBHelper.Conn, 0))
-                            using (var _DeleteComm = DalSeniorGoodsWindow.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (var _RestoreComm = iDal.GetRestoreCommand(_DBHelper.Conn, 0))
+                            using (var _DeleteComm = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                             using (var _Reader = ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).ExecuteReader(_SelectComm))
                             {
                                 if (_Reader != null)
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                                         // the table, so later batch runs no longer see them.
                                         if (_TempData.Tag == Domain.CommEnum.ETagType.OnDelete)
                                         {
-                                            _GridAgent.Delete(Domain.CommEnum.EDataType.JW_SeniorGoodsWindow, _TempData.UUID);
+                                            _GridAgent.Delete(Domain.CommEnum.EDataType.SeniorGoodsWindow, _TempData.UUID);
                                             ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).SetParameter(_DeleteComm, DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID, _TempData.UUID);
                                             ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).ExecuteNonQuery(_DeleteComm);
                                         }
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         _ParentDic[_TempData.GroupUUID] = _TempData.GroupUUID;
 
-                                        _TreeStatus.Add(Domain.CommEnum.EDataType.JW_SeniorGoodsWindow, _TempData.GroupUUID);
+                                        _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorGoodsWindow, _TempData.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     }
@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var _TaskCurrentCount = 0;
-                var _TaskTotalCount = Editor.Domain.CommEnum.EDataType.JW_SeniorGoodsWindow.GetValidDataCount();
+                var _TaskTotalCount = Editor.Domain.CommEnum.EDataType.SeniorGoodsWindow.GetValidDataCount();
 
                 GridIndexFactory.GridIndexTaskAction(aComm
                     , (taskUuid) =>
@@ -167,20 +167,20 @@ namespace Editor.BLL.EditorDB
                                 return;
 
                             List<SqlWhere> _Wheres = new List<SqlWhere>();
-                            var _GridWhere = DalSeniorGoodsWindow.GetWhereContain(
+                            var _GridWhere = iDal.GetWhereContain(
                                 Domain.SQL.Enum.ESqlConnectionSign.OR
                                 , DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID
                                 , taskUuid);
                             _Wheres.Add(_GridWhere);
 
-                            using (var _SelectComm = DalSeniorGoodsWindow.GetSelectCommand(
+                            using (var _SelectComm = iDal.GetSelectCommand(
                             _DBHelper.Conn
                             , _Wheres
                             , null
                             , null
                             , _SelectColumns))
-                            using (var _UpdateComm = DalSeniorGoodsWindow.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
-                            using (var _DeleteComm = DalSeniorGoodsWindow.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (var _UpdateComm = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                            using (var _DeleteComm = iDal.GetDeleteCommand(_DBHelper.Conn, 0))
                             using (var _Reader = ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).ExecuteReader(_SelectComm))
                             {
                                 if (_Reader != null)
@@ -197,13 +197,13 @@ namespace Editor.BLL.EditorDB
 
                                         if (_TempData.Tag == Domain.CommEnum.ETagType.OnDelete)
                                         {
-                                            _GridAgent.Delete(Domain.CommEnum.EDataType.JW_SeniorGoodsWindow, _TempData.UUID);
+                                            _GridAgent.Delete(Domain.CommEnum.EDataType.SeniorGoodsWindow, _TempData.UUID);
                                             ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).SetParameter(_DeleteComm, DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID, _TempData.UUID);
                                             ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).ExecuteNonQuery(_DeleteComm);
                                         }
                                         else
                                         {
-                                            _TempData.Tag = Domain.CommEnum.ETagType.Added;
+                                            _TempData.Tag = Domain.CommEnum.ETagType.Add;
                                             // Each row gets its own clock time here, unlike
                                             // _moveLocalStatus, which stamps every row with one
                                             // shared value.
@@ -211,12 +211,12 @@ namespace Editor.BLL.EditorDB
                                             ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).SetParameter(_UpdateComm, DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID, _TempData.UUID);
                                             // The UUID parameter is set first, then the Tag and
                                             // LastUpdateTime values from the model.
-                                            DalSeniorGoodsWindow.SetParameter(_UpdateComm, _TempData, _UpdateColumns);
+                                            iDal.SetParameter(_UpdateComm, _TempData, _UpdateColumns);
                                             ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).ExecuteNonQuery(_UpdateComm);
                                         }
                                         _ParentDic[_TempData.GroupUUID] = _TempData.GroupUUID;
 
-                                        _TreeStatus.Add(Domain.CommEnum.EDataType.JW_SeniorGoodsWindow, _TempData.GroupUUID);
+                                        _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorGoodsWindow, _TempData.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     }
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
 
                 var _ValidColumns = ((IEditorDBTable)DalSeniorGoodsWindow).GetValidColumns();
                 var _TaskCurrentCount = 0;
-                var _TaskTotalCount = Editor.Domain.CommEnum.EDataType.JW_SeniorGoodsWindow.GetValidDataCount();
+                var _TaskTotalCount = Editor.Domain.CommEnum.EDataType.SeniorGoodsWindow.GetValidDataCount();
                 // One timestamp for the whole run: the newest stored LastUpdateTime, or now when
                 // the count is 0. Example: if the newest stored row says 10:05 and the clock reads
                 // 10:30, every row updated here gets 10:05.
@@ -279,20 +279,20 @@ namespace Editor.BLL.EditorDB
                                 return;
 
                             List<SqlWhere> _Wheres = new List<SqlWhere>();
-                            var _GridWhere = DalSeniorGoodsWindow.GetWhereContain(
+                            var _GridWhere = iDal.GetWhereContain(
                                             Domain.SQL.Enum.ESqlConnectionSign.OR
                                             , DalSeniorGoodsWindow.JW_SeniorGoodsWindow_UUID
                                             , taskUuid);
                             _Wheres.Add(_GridWhere);
 
-                            using (var _SelectComm = DalSeniorGoodsWindow.GetSelectCommand(
+                            using (var _SelectComm = iDal.GetSelectCommand(
                                                         _DBHelper.Conn
                                                         , _Wheres
                                                         , null
                                                         , null
                                                         , _SelectColumn))
-                            using (var _UpdateComm = DalSeniorGoodsWindow.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
-                            using (var _DefaultTagComm = DalSeniorGoodsWindow.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (var _UpdateComm = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                            using (var _DefaultTagComm = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             using (var _Reader = ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).ExecuteReader(_SelectComm))
                             {
                                 if (_Reader != null)
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                                         // The column array names LocalStatus, Tag and
                                         // LastUpdateTime, so only those three values are bound
                                         // from the model.
-                                        DalSeniorGoodsWindow.SetParameter(_UpdateComm
+                                        iDal.SetParameter(_UpdateComm
                                             , _ModelData
                                             , _UpdateColumn.ToArray());
                                         ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).ExecuteNonQuery(_UpdateComm);
@@ -388,7 +388,7 @@ namespace Editor.BLL.EditorDB
 
                                         // The parent group is recorded once per updated row, so
                                         // one group can be added many times.
-                                        _TreeStatus.Add(Domain.CommEnum.EDataType.JW_SeniorGoodsWindow, _ModelData.GroupUUID);
+                                        _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorGoodsWindow, _ModelData.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     }
@@ -427,7 +427,7 @@ namespace Editor.BLL.EditorDB
                 var _TaskCurrentCount = 0;
                 // Progress is measured against the count of existing showcase records, not the
                 // number of groups being copied into.
-                var _TaskTotalCount = Editor.Domain.CommEnum.EDataType.JW_SeniorGoodsWindow.GetValidDataCount();
+                var _TaskTotalCount = Editor.Domain.CommEnum.EDataType.SeniorGoodsWindow.GetValidDataCount();
 
                 GridIndexFactory.GridIndexTaskAction(aComm
                     , (taskUuid) =>
@@ -450,7 +450,7 @@ namespace Editor.BLL.EditorDB
 
                             // One insert command serves every group row in the batch. SetParameter
                             // rebinds all columns for each copy.
-                            using (var _InsertComm = DalSeniorGoodsWindow.GetInsertCommand(_DBHelper.Conn))
+                            using (var _InsertComm = iDal.GetInsertCommand(_DBHelper.Conn))
                             {
                                 BGroup.GetDataReader(_DBHelper.Conn
                                     , _Wheres
@@ -483,14 +483,14 @@ namespace Editor.BLL.EditorDB
                                                 _CopyData.ID = 0;
                                                 _CopyData.UUID = GuidFactory.GetGuid(aKey);
 
-                                                DalSeniorGoodsWindow.SetParameter(_InsertComm, _CopyData);
+                                                iDal.SetParameter(_InsertComm, _CopyData);
                                                 ((Editor.DalInterface.Basic.IBasic)DalSeniorGoodsWindow).ExecuteNonQuery(_InsertComm);
 
                                                 // The grid index entry is keyed by the new UUID
                                                 // under its group, so later batch runs include the
                                                 // copy.
-                                                _GridAgent.Add(Domain.CommEnum.EDataType.JW_SeniorGoodsWindow, _CopyData.GroupUUID, _CopyData.UUID);
-                                                _TreeStatus.Add(Domain.CommEnum.EDataType.JW_SeniorGoodsWindow, _CopyData.GroupUUID);
+                                                _GridAgent.Add(Domain.CommEnum.EDataType.SeniorGoodsWindow, _CopyData.GroupUUID, _CopyData.UUID);
+                                                _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorGoodsWindow, _CopyData.GroupUUID);
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                             }

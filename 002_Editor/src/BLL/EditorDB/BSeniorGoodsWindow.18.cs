@@ -293,7 +293,7 @@ namespace Editor.BLL.EditorDB
                                         // Only an untagged record gets a tag here: ClientAdd when
                                         // aInDB is set, ServerAdd otherwise. An existing tag is
                                         // kept.
-                                        if (_SeniorGoodsWindow.Tag == ETagType.NONE)
+                                        if (_SeniorGoodsWindow.Tag == ETagType.Default)
                                         {
                                             _SeniorGoodsWindow.Tag = aInDB ? ETagType.ClientAdd : ETagType.ServerAdd;
                                         }
@@ -649,7 +649,7 @@ namespace Editor.BLL.EditorDB
                                             }
 
 
-                                            if (_SeniorGoodsWindow.Tag == ETagType.NONE)
+                                            if (_SeniorGoodsWindow.Tag == ETagType.Default)
                                             {
                                                 // Untagged records always become ServerAdd here,
                                                 // whatever aInDB is. An existing tag is kept.
@@ -983,7 +983,7 @@ namespace Editor.BLL.EditorDB
                                                     _SeniorGoodsWindow.LocalStatus = JsonHelper.SerializeObject(_S);
                                                 }
 
-                                                if (_SeniorGoodsWindow.Tag == ETagType.NONE)
+                                                if (_SeniorGoodsWindow.Tag == ETagType.Default)
                                                 {
                                                     // Untagged records always become ServerAdd here,
                                                     // whatever aInDB is. An existing tag is kept.
@@ -1334,7 +1334,7 @@ namespace Editor.BLL.EditorDB
                                         }
 
 
-                                        if (_SeniorGoodsWindow.Tag == ETagType.NONE)
+                                        if (_SeniorGoodsWindow.Tag == ETagType.Default)
                                         {
                                             // Untagged records always become ServerAdd here,
                                             // whatever aInDB is.
@@ -1662,7 +1662,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Only an untagged record gets a tag here: ClientAdd when
                                         // aInDB is set, ServerAdd otherwise.
-                                        if (_SeniorGoodsWindow.Tag == ETagType.NONE)
+                                        if (_SeniorGoodsWindow.Tag == ETagType.Default)
                                         {
                                             _SeniorGoodsWindow.Tag = aInDB ? ETagType.ClientAdd : ETagType.ServerAdd;
                                         }
@@ -1996,7 +1996,7 @@ namespace Editor.BLL.EditorDB
                                     _SeniorGoodsWindow.LocalStatus = JsonHelper.SerializeObject(_S);
                                 }
 
-                                if (_SeniorGoodsWindow.Tag == ETagType.NONE)
+                                if (_SeniorGoodsWindow.Tag == ETagType.Default)
                                 {
                                     // Here the tag depends on aInDB: ClientAdd when it is set,
                                     // ServerAdd otherwise. An existing tag is kept.

@@ -71,17 +71,17 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> wheres = new List<SqlWhere>();
                         // Each callback handles only the rows whose UUID is in the taskUuid set it
                         // was given.
-                        SqlWhere where = DalSeniorGoodsWindow.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                        SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                         wheres.Add(where);
-                        using (var _Cmd = DalSeniorGoodsWindow.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
+                        using (var _Cmd = iDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
                         {
                             // The update and tag commands are built once per batch and reused for
                             // each row, with only their parameters reset between rows.
-                            using (var _CmdUpdate = DalSeniorGoodsWindow.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (var _CmdUpdate = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                             {
-                                using (var _CmdTag = DalSeniorGoodsWindow.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (var _CmdTag = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (var _Reader = DalSeniorGoodsWindow.ExecuteReader(_Cmd))
+                                    using (var _Reader = iDal.ExecuteReader(_Cmd))
                                     {
                                         if (_Reader != null)
                                         {
@@ -177,27 +177,27 @@ namespace Editor.BLL.EditorDB
                                                 // as it was.
                                                 if (ModelC.Tag == ETagType.Default)
                                                 {
-                                                    ModelC.Tag = ETagType.Edited;
+                                                    ModelC.Tag = ETagType.Update;
                                                 }
                                                 ModelC.LastUpdateTime = _UpdateTime;
 
                                                 // The UUID parameter must be set on the reused
                                                 // command for each row, or the update would hit the
                                                 // previous row's UUID.
-                                                DalSeniorGoodsWindow.SetParameter(_CmdUpdate, "UUID", ModelC.UUID);
+                                                iDal.SetParameter(_CmdUpdate, "UUID", ModelC.UUID);
                                                 // Only the columns in _UpdateColumns are written
                                                 // back, so any other model field changed above
                                                 // reaches the table only if it is in that list.
-                                                DalSeniorGoodsWindow.SetParameter(_CmdUpdate, ModelC, _UpdateColumns.ToArray());
-                                                DalSeniorGoodsWindow.ExecuteNonQuery(_CmdUpdate);
+                                                iDal.SetParameter(_CmdUpdate, ModelC, _UpdateColumns.ToArray());
+                                                iDal.ExecuteNonQuery(_CmdUpdate);
 
                                                 // The tag command runs only when IgnoreTagCheck is
                                                 // 0; with any other value only the column update is
                                                 // done.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    DalSeniorGoodsWindow.SetParameter(_CmdTag, "UUID", ModelC.UUID);
-                                                    DalSeniorGoodsWindow.ExecuteNonQuery(_CmdTag);
+                                                    iDal.SetParameter(_CmdTag, "UUID", ModelC.UUID);
+                                                    iDal.ExecuteNonQuery(_CmdTag);
                                                 }
 
                                                 // Records the row's group so edit status can be
@@ -278,15 +278,15 @@ namespace Editor.BLL.EditorDB
                         _NewTemplate.Copy(aTemplate);
 
                         List<SqlWhere> wheres = new List<SqlWhere>();
-                        SqlWhere where = DalSeniorGoodsWindow.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
+                        SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                         wheres.Add(where);
                         using (var _Cmd = DalSeniorGoodsWindow.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
                         {
-                            using (var _CmdUpdate = DalSeniorGoodsWindow.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                            using (var _CmdUpdate = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                             {
-                                using (var _CmdTag = DalSeniorGoodsWindow.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                                using (var _CmdTag = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                                 {
-                                    using (var _Reader = DalSeniorGoodsWindow.ExecuteReader(_Cmd))
+                                    using (var _Reader = iDal.ExecuteReader(_Cmd))
                                     {
                                         if (_Reader != null)
                                         {
@@ -395,21 +395,21 @@ namespace Editor.BLL.EditorDB
 
                                                 if (Model.Tag == ETagType.Default)
                                                 {
-                                                    Model.Tag = ETagType.Edited;
+                                                    Model.Tag = ETagType.Update;
                                                 }
                                                 Model.LastUpdateTime = _UpdateTime;
 
                                                 // UUID is reset for each row on the reused update
                                                 // command before the column values are bound.
-                                                DalSeniorGoodsWindow.SetParameter(_CmdUpdate, "UUID", Model.UUID);
-                                                DalSeniorGoodsWindow.SetParameter(_CmdUpdate, Model, _UpdateColumns.ToArray());
-                                                DalSeniorGoodsWindow.ExecuteNonQuery(_CmdUpdate);
+                                                iDal.SetParameter(_CmdUpdate, "UUID", Model.UUID);
+                                                iDal.SetParameter(_CmdUpdate, Model, _UpdateColumns.ToArray());
+                                                iDal.ExecuteNonQuery(_CmdUpdate);
                                                 // The same IgnoreTagCheck rule applies as in
                                                 // UpdateAll.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    DalSeniorGoodsWindow.SetParameter(_CmdTag, "UUID", Model.UUID);
-                                                    DalSeniorGoodsWindow.ExecuteNonQuery(_CmdTag);
+                                                    iDal.SetParameter(_CmdTag, "UUID", Model.UUID);
+                                                    iDal.ExecuteNonQuery(_CmdTag);
                                                 }
                                                 _TreeStatus.Add(EDataType.SeniorGoodsWindow, Model.GroupUUID);
 

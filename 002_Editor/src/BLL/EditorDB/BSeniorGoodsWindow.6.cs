@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
                     return ValidationResultList;
 
                 // Records tagged D are not validated and yield an empty result list.
-                if (aItem == null|| aItem.Tag == ETagType.D)
+                if (aItem == null|| aItem.Tag == ETagType.Delete)
                     return ValidationResultList;
 
                 // With no columns named, the full set of validated columns is used by default.

@@ -434,7 +434,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 // A window already tagged 窗口已删除 is removed for good, from the grid
                                 // cache and the table. Any other tag is restored in place.
-                                if (_Model.Tag == ETagType.窗口已删除)
+                                if (_Model.Tag == ETagType.Delete)
                                 {
                                     _GridAgent.Delete(EDataType.高级窗体, _Model.UUID);
 
@@ -529,7 +529,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Same rule as Restore: windows tagged 窗口已删除 are purged, others
                                 // are restored.
-                                if (_Model.Tag == ETagType.窗口已删除)
+                                if (_Model.Tag == ETagType.Delete)
                                 {
                                     aGridAgent.Delete(EDataType.高级窗体, _Model.UUID);
 
@@ -616,7 +616,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 // Windows tagged 节点可删除 or 节点已删除 are removed for good. All others
                                 // are soft-deleted, so a later Restore can bring them back.
-                                if (_Model.Tag == ETagType.节点可删除 || _Model.Tag == ETagType.节点已删除)
+                                if (_Model.Tag == ETagType.节点可删除 || _Model.Tag == ETagType.Delete)
                                 {
                                     _GridAgent.Delete(EDataType.高级窗体, _Model.UUID);
 
@@ -628,7 +628,7 @@ namespace Editor.BLL.EditorDB
                                     // Each soft-deleted row gets its own timestamp when it is
                                     // processed, not one shared batch time.
                                     _Model.UpdateTime = DateTime.Now;
-                                    _Model.Tag = ETagType.窗口已删除;
+                                    _Model.Tag = ETagType.Delete;
 
                                     // The values follow the order of _UpdateColumns, UpdateTime
                                     // then Tag, with UUID last as the row key.

@@ -89,7 +89,7 @@ namespace Editor.BLL.EditorDB
                                         // Rows still tagged New are physically deleted and dropped
                                         // from the grid index. All other rows are soft-deleted by
                                         // setting Tag to Delete and stamping LastUpdateTime.
-                                        if (MSeniorGoodsWindow.Tag == ETagType.New)
+                                        if (MSeniorGoodsWindow.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsWindow, MSeniorGoodsWindow.UUID);
                                             _SeniorGoodsWindow.SetParameter(Delcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                                 // Same rule as the plain delete: a New row is
                                                 // removed outright, while any other row is kept and
                                                 // tagged Delete.
-                                                if (MSeniorGoodsWindow.Tag == ETagType.New)
+                                                if (MSeniorGoodsWindow.Tag == ETagType.Add)
                                                 {
                                                     lock (_GridAgent)
                                                     {
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
                                         _SeniorGoodsWindow.ExecuteNonQuery(DRComm);
                                         aGridAgent.Add(EDataType.SeniorGoodsWindow, aNewGroupUUID, NewUUID);
 
-                                        if (MSeniorGoodsWindow.Tag == ETagType.New)
+                                        if (MSeniorGoodsWindow.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsWindow, MSeniorGoodsWindow.UUID);
                                             _SeniorGoodsWindow.SetParameter(Delcomm, JW_SeniorGoodsWindow.UUID, MSeniorGoodsWindow.UUID);
@@ -714,8 +714,8 @@ namespace Editor.BLL.EditorDB
                                         // Tag and ModelStatus. Creation and update times are
                                         // reset, so the copy is unrelated to its source row.
                                         MSeniorGoodsWindow.UUID = GuidFactory.GetGuid(aKey);
-                                        MSeniorGoodsWindow.Tag = ETagType.New;
-                                        MSeniorGoodsWindow.ModelStatus = ETagType.New;
+                                        MSeniorGoodsWindow.Tag = ETagType.Add;
+                                        MSeniorGoodsWindow.ModelStatus = ETagType.Add;
                                         MSeniorGoodsWindow.ProjectUUID = aKey.ProjectID;
                                         MSeniorGoodsWindow.PlanUUID = MGroup.PlanUUID;
                                         MSeniorGoodsWindow.GroupUUID = MGroup.UUID;

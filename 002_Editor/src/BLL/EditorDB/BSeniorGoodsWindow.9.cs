@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
                 // and the value are always equal.
                 ConcurrentDictionary<long, long> tempgroupUUID = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
                 using (DbCommand _Command = iDal.GetSelectCommand(aConn, sqlWheres, null, null, HashColumns))
                 {
@@ -193,7 +193,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> tempgroupUUID = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
                 using (DbCommand _Command = iDal.GetSelectCommand(aConn, sqlWheres, null, null, HashColumns))
                 {
@@ -268,7 +268,7 @@ namespace Editor.BLL.EditorDB
                 // row.
                 DbCommand _Update = iDal.GetInsertCommand(_TargetDBHelper.Conn);
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
                 // Rows are read from the source connection and written through the target
                 // connection.
@@ -441,7 +441,7 @@ namespace Editor.BLL.EditorDB
                                          // has never received.
                                          _Model.Tag = _Model.Tag == ETagType.Add ? ETagType.Add : ETagType.Update;
                                          _Model.LastUpdateTime = UpdateTime;
-                                         SqlWhere sqlWhere_1 = iDal.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
+                                         SqlWhere sqlWhere_1 = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
                                          _UpdateWhere.Add(sqlWhere_1);
                                          // Only rows that URLEditFun actually changed are written.
                                          // Unchanged rows still count toward progress.

@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
                                         if (_Model.Tag == ETagType.Default)
                                         {
                                             //如果没有标记，就更改为修改待验证
-                                            _Model.Tag = ETagType.ModifyVerify;
+                                            _Model.Tag = ETagType.Update;
                                         }
                                         _Model.LastUpdateTime = _UpdateTime;
                                         BSeniorHeaderAtlas.dal.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
@@ -426,7 +426,7 @@ namespace Editor.BLL.EditorDB
                                 if (model.Tag == ETagType.Default)
                                 {
                                     //如果没有标记，就更改为修改待验证
-                                    model.Tag = ETagType.ModifyVerify;
+                                    model.Tag = ETagType.Update;
                                 }
                                                                     
                                 model.LastUpdateTime = _UpdateTime;                                

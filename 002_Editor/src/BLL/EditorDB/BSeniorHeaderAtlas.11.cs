@@ -119,7 +119,7 @@ namespace Editor.BLL.EditorDB
 											// carrying another tag keeps it.
 											if (mSeniorHeaderAtlas.Tag == ETagType.Default)
 											{
-												mSeniorHeaderAtlas.Tag = ETagType.Edit;
+												mSeniorHeaderAtlas.Tag = ETagType.Update;
 											}
 											// The value is copied only when aColumn equals one of
 											// the listed names. An unmatched name still writes the
@@ -343,7 +343,7 @@ namespace Editor.BLL.EditorDB
 												}
 												if (mSeniorHeaderAtlas.Tag == ETagType.Default)
 												{
-													mSeniorHeaderAtlas.Tag = ETagType.Edit;
+													mSeniorHeaderAtlas.Tag = ETagType.Update;
 												}
 												mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
 												((IBasic)AhCbUeDKQw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
@@ -507,7 +507,7 @@ namespace Editor.BLL.EditorDB
 												}
 												if (mSeniorHeaderAtlas.Tag == ETagType.Default)
 												{
-													mSeniorHeaderAtlas.Tag = ETagType.Edit;
+													mSeniorHeaderAtlas.Tag = ETagType.Update;
 												}
 												mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
 												((IBasic)AhCbUeDKQw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);

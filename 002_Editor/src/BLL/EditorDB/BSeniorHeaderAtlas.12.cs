@@ -123,7 +123,7 @@ namespace Editor.BLL.EditorDB
                                 // Records tagged AddNew are removed for good, together with their
                                 // grid index entry. All other records go through the restore
                                 // command and keep their grid entry.
-                                if (_Model.Tag == ETagType.AddNew)
+                                if (_Model.Tag == ETagType.Add)
                                 {
                                     //网格索引
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
                                 MSeniorHeaderAtlas _Model = new MSeniorHeaderAtlas();
                                 ReaderToModel(_Reader, _Model, _SelectColumns);
                                 //网格索引
-                                if (_Model.Tag == ETagType.AddNew)
+                                if (_Model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
                                     dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
                                 // dealt with. An old AddNew entry is then removed below.
                                 _GridAgent.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID, _NewUUID);
                                 //网格索引
-                                if (_Model.Tag == ETagType.AddNew)
+                                if (_Model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
                                     dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);

@@ -175,7 +175,7 @@ namespace Editor.BLL.EditorDB
                                     // on the row is kept through the edit.
                                     if (_Model.Tag == ETagType.Default)
                                     {
-                                        _Model.Tag = ETagType.Modify;
+                                        _Model.Tag = ETagType.Update;
                                     }
                                     _Model.LastUpdateTime = _UpdateTime;
 
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     if (_Model.Tag == ETagType.Default)
                                     {
-                                        _Model.Tag = ETagType.Modify;
+                                        _Model.Tag = ETagType.Update;
                                     }
 
                                     //执行编辑更新
@@ -578,7 +578,7 @@ namespace Editor.BLL.EditorDB
                                     // tag survives the edit.
                                     if (_Model.Tag == ETagType.Default)
                                     {
-                                        _Model.Tag = ETagType.Modify;
+                                        _Model.Tag = ETagType.Update;
                                     }
 
                                     //执行编辑更新

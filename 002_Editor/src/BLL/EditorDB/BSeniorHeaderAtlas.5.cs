@@ -43,7 +43,7 @@ namespace Editor.BLL.EditorDB
                 {
                     return ValidationResultList;
                 }
-                if (aItem == null||aItem.Tag == ETagType.Del)
+                if (aItem == null||aItem.Tag == ETagType.Delete)
                 {
                     return ValidationResultList;
                 }
@@ -224,9 +224,9 @@ namespace Editor.BLL.EditorDB
 
                             data = new MSeniorHeaderAtlas(row);
                             uuid = row.CInt64(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID);
-                            if (data.Tag != ETagType.Del)
+                            if (data.Tag != ETagType.Delete)
                             {
-                                if (EPause.Pause == aData)
+                                if (EPause.pause == aData)
                                 {
                                     data.TagEmum = ETagEmum.Suspend;
                                     data.TagColum = EColumn.Default;
@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
                             }
                             data = new MSeniorHeaderAtlas(row);
                             uuid = row.CInt64(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID);
-                            if (data.Tag != ETagType.Del)
+                            if (data.Tag != ETagType.Delete)
                             {
                                 if (_ErrorModel != null)
                                 {
@@ -787,7 +787,7 @@ namespace Editor.BLL.EditorDB
                             // If the parent's state enum counts as neither deleted nor paused, the
                             // parent becomes Mod. Otherwise it becomes Add, and its state enum is
                             // then adjusted by SetEPAndEMT.
-                            parent.Tag = CheckProperty.NotDelAndNotPauseFromEnum(parent.TagEmum) ? ETagType.Mod : ETagType.Add;
+                            parent.Tag = CheckProperty.NotDelAndNotPauseFromEnum(parent.TagEmum) ? ETagType.Update : ETagType.Add;
                             parent.TagEmum = CheckProperty.SetEPAndEMT(parent.TagEmum);
                             // A parent without FirstIndex has no children placed yet, so the grid
                             // range starts at 0.
@@ -986,7 +986,7 @@ namespace Editor.BLL.EditorDB
                             uuid = row.CInt64(Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID);
                             // Only deleted rows are restored. Rows in any other state are passed
                             // over without being counted as failures.
-                            if (data.Tag == ETagType.Del)
+                            if (data.Tag == ETagType.Delete)
                             {
                                 // A row edited after it was deleted comes back as Add. Otherwise
                                 // it returns to Normal, and in both cases its error state is
@@ -997,7 +997,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 else
                                 {
-                                    data.Tag = ETagType.Normal;
+                                    data.Tag = ETagType.Default;
                                 }
                                 data.TagEmum = ETagEmum.Normal;
                                 data.TagColum = EColumn.Default;

@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                                         // Restoring does not bring back C-tagged rows. They are
                                         // deleted and dropped from the grid index, and only rows
                                         // with any other tag go through the restore command.
-                                        if (data.Tag == ETagType.C)
+                                        if (data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                         // A C-tagged row is removed outright and dropped from the
                                         // grid index. Every other row stays in the table and is
                                         // tagged D with the current local time.
-                                        if (data.Tag == ETagType.C)
+                                        if (data.Tag == ETagType.Add)
                                         {
                                             _GridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
                                             dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            data.Tag = ETagType.D;
+                                            data.Tag = ETagType.Delete;
                                             data.LastUpdateTime = DateTime.Now;
 
                                             using (DbCommand updtaeCmd = _DBHelper.CreateCommand(dal.GetUpdateCommandText(_UpdateColumns)))
@@ -404,7 +404,7 @@ namespace Editor.BLL.EditorDB
                                         // This follows the same rule as Delete: C-tagged rows are
                                         // removed together with their grid entry, and the others
                                         // are tagged D.
-                                        if (data.Tag == ETagType.C)
+                                        if (data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
@@ -413,7 +413,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            data.Tag = ETagType.D;
+                                            data.Tag = ETagType.Delete;
                                             data.LastUpdateTime = DateTime.Now;
 
                                             dal.SetParameter(updateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
@@ -558,7 +558,7 @@ namespace Editor.BLL.EditorDB
                                             // After the copy, the old row follows the same rule as
                                             // Delete: a C-tagged row is removed with its grid
                                             // entry, and any other row is tagged D.
-                                            if (data.Tag == ETagType.C)
+                                            if (data.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
@@ -567,7 +567,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             else
                                             {
-                                                data.Tag = ETagType.D;
+                                                data.Tag = ETagType.Delete;
                                                 data.LastUpdateTime = DateTime.Now;
 
                                                 dal.SetParameter(updtaeCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
@@ -722,7 +722,7 @@ namespace Editor.BLL.EditorDB
                                         // The old row is handled as in Delete: a C-tagged row is
                                         // removed with its grid entry, and any other row is tagged
                                         // D with the current time.
-                                        if (data.Tag == ETagType.C)
+                                        if (data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
                                             dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
@@ -730,7 +730,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            data.Tag = ETagType.D;
+                                            data.Tag = ETagType.Delete;
                                             data.LastUpdateTime = DateTime.Now;
 
                                             dal.SetParameter(updateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);

@@ -519,7 +519,7 @@ namespace Editor.BLL.EditorDB
                             else
                             {
                                 //记录修改
-                                _CurrentModel.Tag = ETagType.Edit;
+                                _CurrentModel.Tag = ETagType.Update;
                                 //设置最后更新时间
                                 _CurrentModel.LastUpdateTime = DateTime.Now;
                                 mSeniorHeaderAtlas.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _CurrentModel.UUID);

@@ -304,9 +304,9 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // Only untagged rows become Edited; a row that already
                                             // carries another tag keeps it.
-                                            if (item.Tag == ETagType.NullValue)
+                                            if (item.Tag == ETagType.Default)
                                             {
-                                                item.Tag = ETagType.Edited;
+                                                item.Tag = ETagType.Update;
                                             }
                                             item.LastEditTime = _UpdateTime;
                                             item.LastUpdateTime = _UpdateTime;
@@ -513,9 +513,9 @@ namespace Editor.BLL.EditorDB
                                             }
                                         }
                                         //旧字段存储
-                                        if (item.Tag == ETagType.NullValue)
+                                        if (item.Tag == ETagType.Default)
                                         {
-                                            item.Tag = ETagType.Edited;
+                                            item.Tag = ETagType.Update;
                                         }
                                         // Only LastUpdateTime is set here; LastEditTime in
                                         // _UpdateColumn is written with whatever value the model

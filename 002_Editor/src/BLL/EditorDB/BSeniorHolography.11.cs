@@ -105,9 +105,9 @@ namespace Editor.BLL.EditorDB
                 {
                     // The command is built with a placeholder key of 0. The group uuid is then
                     // bound through the ColumnGroupUuid parameter before it runs.
-                    using (DbCommand conflictValidCommand = iDal.GetConflictValidCommand(this.aConn, 0L))
+                    using (DbCommand conflictValidCommand = dal.GetConflictValidCommand(this.aConn, 0L))
                     {
-                        ((IBasic)iDal).SetParameter(conflictValidCommand, iDal.ColumnGroupUuid.Name, (object)ParentUuid);
+                        ((IBasic)iDal).SetParameter(conflictValidCommand, dal.ColumnGroupUuid.Name, (object)ParentUuid);
                         ((IBasic)iDal).ExecuteNonQuery(conflictValidCommand);
                     }
                 }
@@ -133,7 +133,7 @@ namespace Editor.BLL.EditorDB
             {
                 try
                 {
-                    using (DbCommand defaultTagCommand = iDal.GetDefaultTagCommand(this.aConn, this.aIndexs))
+                    using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this.aConn, this.aIndexs))
                         ((IBasic)iDal).ExecuteNonQuery(defaultTagCommand);
                 }
                 catch (Exception ex)
@@ -171,15 +171,15 @@ namespace Editor.BLL.EditorDB
                     if (this.aComm.IsCancel)
                         return;
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereContain = iDal.GetWhereContain(ESqlConnectionSign.And, iDal.ColumnUuid.Name, taskUuid);
+                    SqlWhere whereContain = dal.GetWhereContain(ESqlConnectionSign.And, dal.ColumnUuid.Name, taskUuid);
                     wheres.Add(whereContain);
                     // All three commands are prepared once per batch and reused per row. Only
                     // their parameters change inside the loop.
-                    using (DbCommand selectCommand = iDal.GetSelectCommand(this._DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, this._SelectColumns))
+                    using (DbCommand selectCommand = dal.GetSelectCommand(this._DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, this._SelectColumns))
                     {
-                        using (DbCommand updateCommand = iDal.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns))
+                        using (DbCommand updateCommand = dal.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns))
                         {
-                            using (DbCommand defaultTagCommand = iDal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
+                            using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
                             {
                                 using (DbDataReader dataReader = ((IBasic)iDal).ExecuteReader(selectCommand))
                                 {
@@ -200,16 +200,16 @@ namespace Editor.BLL.EditorDB
                                                 ((JW_SeniorHolography)seniorHolography).Tag = ETagType.Update;
                                             ((JW_SeniorHolography)seniorHolography).Pause = this.aData;
                                             ((JW_SeniorHolography)seniorHolography).LastUpdateTime = this._UpdateTime;
-                                            ((IBasic)iDal).SetParameter(updateCommand, iDal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                            ((IBasic)iDal).SetParameter(updateCommand, dal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
                                             // This must run after Tag, Pause and LastUpdateTime
                                             // are set, so that the update writes the new values.
-                                            iDal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns);
+                                            dal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns);
                                             ((IBasic)iDal).ExecuteNonQuery(updateCommand);
                                             // The default tag reset runs only when IgnoreTagCheck
                                             // is 0. Any other value skips it for every row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)iDal).SetParameter(defaultTagCommand, iDal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                                ((IBasic)iDal).SetParameter(defaultTagCommand, dal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
                                                 ((IBasic)iDal).ExecuteNonQuery(defaultTagCommand);
                                             }
                                             // Records the parent group, so the tree can show that
@@ -268,13 +268,13 @@ namespace Editor.BLL.EditorDB
                     if (this.aComm.IsCancel)
                         return;
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereContain = iDal.GetWhereContain(ESqlConnectionSign.And, iDal.ColumnUuid.Name, taskUuid);
+                    SqlWhere whereContain = dal.GetWhereContain(ESqlConnectionSign.And, dal.ColumnUuid.Name, taskUuid);
                     wheres.Add(whereContain);
-                    using (DbCommand selectCommand = iDal.GetSelectCommand(this._DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, this._SelectColumns))
+                    using (DbCommand selectCommand = dal.GetSelectCommand(this._DBHelper.Conn, wheres, (List<SqlSort>)null, (List<SqlGroup>)null, this._SelectColumns))
                     {
-                        using (DbCommand updateCommand = iDal.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
+                        using (DbCommand updateCommand = dal.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
                         {
-                            using (DbCommand defaultTagCommand = iDal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
+                            using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
                             {
                                 using (DbDataReader dataReader = ((IBasic)iDal).ExecuteReader(selectCommand))
                                 {
@@ -351,17 +351,17 @@ namespace Editor.BLL.EditorDB
                                                 }
                                             }
                                             ((JW_SeniorHolography)seniorHolography).LastUpdateTime = this._UpdateTime;
-                                            ((IBasic)iDal).SetParameter(updateCommand, iDal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                            ((IBasic)iDal).SetParameter(updateCommand, dal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
                                             // Must come after LocalStatus, Tag, the column value
                                             // and LastUpdateTime are set, so the update writes all
                                             // of them.
-                                            iDal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns.ToArray());
+                                            dal.SetParameter(updateCommand, (JW_SeniorHolography)seniorHolography, this._UpdateColumns.ToArray());
                                             ((IBasic)iDal).ExecuteNonQuery(updateCommand);
                                             // The default tag reset runs only when IgnoreTagCheck
                                             // is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)iDal).SetParameter(defaultTagCommand, iDal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
+                                                ((IBasic)iDal).SetParameter(defaultTagCommand, dal.ColumnUuid.Name, (object)((JW_SeniorHolography)seniorHolography).UUID);
                                                 ((IBasic)iDal).ExecuteNonQuery(defaultTagCommand);
                                             }
                                             this._TreeStatus.Add(EDataType.SeniorHolography, ((JW_SeniorHolography)seniorHolography).GroupUUID);

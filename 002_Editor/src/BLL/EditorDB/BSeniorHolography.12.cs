@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Only an untouched row is promoted to Edit. Rows carrying
                                         // any other tag, Delete included, keep it.
-                                        if (_data.Tag == ETagType.Default) { _data.Tag = ETagType.Edit; }
+                                        if (_data.Tag == ETagType.Default) { _data.Tag = ETagType.Update; }
                                         _data.LastUpdateTime = _UpdateTime;
 
 
@@ -405,7 +405,7 @@ namespace Editor.BLL.EditorDB
 
 
                                         // Only a None tag becomes Edit, and other tags are kept.
-                                        if (_data.Tag == ETagType.Default) { _data.Tag = ETagType.Edit; }
+                                        if (_data.Tag == ETagType.Default) { _data.Tag = ETagType.Update; }
                                         _data.LastUpdateTime = _UpdateTime;
 
 

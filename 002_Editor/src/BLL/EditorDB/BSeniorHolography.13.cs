@@ -152,8 +152,8 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // Only an original row is marked as modified. A row
                                                 // that already has another tag keeps it.
-                                                if (_Model.Tag == ETagType.原数据)
-                                                    _Model.Tag = ETagType.修改数据;
+                                                if (_Model.Tag == ETagType.Default)
+                                                    _Model.Tag = ETagType.Update;
 
                                                 //赋值最后更新时间
                                                 _Model.LastUpdateTime = _UpdateTime;
@@ -318,8 +318,8 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // Only an original row is marked as modified. A row
                                                 // that already has another tag keeps it.
-                                                if (_Model.Tag == ETagType.原数据)
-                                                    _Model.Tag = ETagType.修改数据;
+                                                if (_Model.Tag == ETagType.Default)
+                                                    _Model.Tag = ETagType.Update;
 
                                                 //赋值最后更新时间
                                                 _Model.LastUpdateTime = _UpdateTime;

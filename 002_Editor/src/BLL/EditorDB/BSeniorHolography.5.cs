@@ -258,11 +258,11 @@ namespace Editor.BLL.EditorDB
 						// subquery. The plain form compares the link page with the ids directly.
 						if (EditorConfig.IsUsingAnalyzerSql)
 						{
-							_SqlTag = $@"Update {JW_GapDefault.TableName} Set {JW_GapDefault.JW_GapDefaultTag} = Case WHEN {JW_GapDefault.JW_GapDefaultLinkPage} IN(SELECT {JW_SeniorHolography.JW_SeniorHolographyUUID}  FROM {JW_SeniorHolography.TableName} where {JW_SeniorHolography.JW_SeniorHolographyUUID} = { _Temp }) AND {JW_GapDefault.JW_GapDefaultFromPage} IN(SELECT {JW_GapDefault.JW_GapDefaultParent}  FROM {JW_GapDefault.TableName} where {JW_GapDefault.JW_GapDefaultParent} = { _Temp }) THEN{((int)ETagType.Default)} ELSE {((int)ETagType.UnDefault)} END WHERE {JW_GapDefault.JW_GapDefaultParent} = { _Temp }";
+							_SqlTag = $@"Update {JW_GapDefault.TableName} Set {JW_GapDefault.JW_GapDefaultTag} = Case WHEN {JW_GapDefault.JW_GapDefaultLinkPage} IN(SELECT {JW_SeniorHolography.JW_SeniorHolographyUUID}  FROM {JW_SeniorHolography.TableName} where {JW_SeniorHolography.JW_SeniorHolographyUUID} = { _Temp }) AND {JW_GapDefault.JW_GapDefaultFromPage} IN(SELECT {JW_GapDefault.JW_GapDefaultParent}  FROM {JW_GapDefault.TableName} where {JW_GapDefault.JW_GapDefaultParent} = { _Temp }) THEN{((int)ETagType.Default)} ELSE {((int)ETagType.Update)} END WHERE {JW_GapDefault.JW_GapDefaultParent} = { _Temp }";
 						}
 						else
 						{
-							_SqlTag = $@"Update {JW_GapDefault.TableName} Set {JW_GapDefault.JW_GapDefaultTag} = Case WHEN {JW_GapDefault.JW_GapDefaultLinkPage} = {_Temp} AND {JW_GapDefault.JW_GapDefaultFromPage} IN(SELECT {JW_GapDefault.JW_GapDefaultParent}  FROM {JW_GapDefault.TableName} where {JW_GapDefault.JW_GapDefaultParent} = { _Temp }) THEN{((int)ETagType.Default)} ELSE {((int)ETagType.UnDefault)} END WHERE {JW_GapDefault.JW_GapDefaultParent} = { _Temp }";
+							_SqlTag = $@"Update {JW_GapDefault.TableName} Set {JW_GapDefault.JW_GapDefaultTag} = Case WHEN {JW_GapDefault.JW_GapDefaultLinkPage} = {_Temp} AND {JW_GapDefault.JW_GapDefaultFromPage} IN(SELECT {JW_GapDefault.JW_GapDefaultParent}  FROM {JW_GapDefault.TableName} where {JW_GapDefault.JW_GapDefaultParent} = { _Temp }) THEN{((int)ETagType.Default)} ELSE {((int)ETagType.Update)} END WHERE {JW_GapDefault.JW_GapDefaultParent} = { _Temp }";
 						}
 					}
 					else
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
 						string RoweUUIDs = string.Join(",", _Uuids);
 						if (EditorConfig.IsUsingAnalyzerSql)
 						{
-							_SqlTag = $@"Update {JW_GapDefault.TableName} Set {JW_GapDefault.JW_GapDefaultTag} = Case WHEN {JW_GapDefault.JW_GapDefaultLinkPage} IN(SELECT {JW_SeniorHolography.JW_SeniorHolographyUUID}  FROM {JW_SeniorHolography.TableName} where {JW_SeniorHolography.JW_SeniorHolographyUUID} IN({RoweUUIDs})) AND {JW_GapDefault.JW_GapDefaultFromPage} IN(SELECT {JW_GapDefault.JW_GapDefaultParent}  FROM {JW_GapDefault.TableName} where {JW_GapDefault.JW_GapDefaultParent} IN({RoweUUIDs})) THEN{((int) ETagType.Default)} ELSE {((int) ETagType.UnDefault)} END WHERE {JW_GapDefault.JW_GapDefaultParent} IN({RoweUUIDs})";
+							_SqlTag = $@"Update {JW_GapDefault.TableName} Set {JW_GapDefault.JW_GapDefaultTag} = Case WHEN {JW_GapDefault.JW_GapDefaultLinkPage} IN(SELECT {JW_SeniorHolography.JW_SeniorHolographyUUID}  FROM {JW_SeniorHolography.TableName} where {JW_SeniorHolography.JW_SeniorHolographyUUID} IN({RoweUUIDs})) AND {JW_GapDefault.JW_GapDefaultFromPage} IN(SELECT {JW_GapDefault.JW_GapDefaultParent}  FROM {JW_GapDefault.TableName} where {JW_GapDefault.JW_GapDefaultParent} IN({RoweUUIDs})) THEN{((int) ETagType.Default)} ELSE {((int) ETagType.Update)} END WHERE {JW_GapDefault.JW_GapDefaultParent} IN({RoweUUIDs})";
 						}
 						else
 						{
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
 							// page is one of the ids and their from page is itself a parent within
 							// the same set. Every other row under these parents is reset to
 							// UnDefault.
-							_SqlTag = $@"UPDATE {JW_GapDefault.TableName} SET {JW_GapDefault.JW_GapDefaultTag}=(CASE WHEN {JW_GapDefault.JW_GapDefaultLinkPage} IN ({RoweUUIDs}) AND {JW_GapDefault.JW_GapDefaultFromPage} IN (SELECT {JW_GapDefault.JW_GapDefaultParent} FROM {JW_GapDefault.TableName} WHERE {JW_GapDefault.JW_GapDefaultParent} IN ({RoweUUIDs})) THEN {((int) ETagType.Default)} ELSE {((int) ETagType.UnDefault)} END) WHERE {JW_GapDefault.JW_GapDefaultParent} IN ({RoweUUIDs})";
+							_SqlTag = $@"UPDATE {JW_GapDefault.TableName} SET {JW_GapDefault.JW_GapDefaultTag}=(CASE WHEN {JW_GapDefault.JW_GapDefaultLinkPage} IN ({RoweUUIDs}) AND {JW_GapDefault.JW_GapDefaultFromPage} IN (SELECT {JW_GapDefault.JW_GapDefaultParent} FROM {JW_GapDefault.TableName} WHERE {JW_GapDefault.JW_GapDefaultParent} IN ({RoweUUIDs})) THEN {((int) ETagType.Default)} ELSE {((int) ETagType.Update)} END) WHERE {JW_GapDefault.JW_GapDefaultParent} IN ({RoweUUIDs})";
 						}
 					}
 					Console.WriteLine("[EditRow] SQL:" + Environment.NewLine + _SqlTag);

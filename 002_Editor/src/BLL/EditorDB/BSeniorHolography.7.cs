@@ -77,7 +77,7 @@ namespace Editor.BLL.EditorDB {
                   break;
                 }
                 MSeniorHolography _BItem = new MSeniorHolography();
-                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
+                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
                 dal.SetValueByDB(_DBHelper.Conn, _BItem, _SelectColumns, _BWhere);
                 _BItem.Tag = ETagType.Update;
                 _BItem.LastUpdateTime = DateTime.Now;
@@ -183,7 +183,7 @@ namespace Editor.BLL.EditorDB {
                   break;
                 }
                 MSeniorHolography _BItem = new MSeniorHolography();
-                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
+                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
                 // Only columns 0 and 5 are read, because this path copies without touching the
                 // source row afterwards.
                 dal.SetValueByDB(_DBHelper.Conn, _BItem, _SelectColumns, _BWhere);
@@ -268,7 +268,7 @@ namespace Editor.BLL.EditorDB {
                   break;
                 }
                 MSeniorHolography _BItem = new MSeniorHolography();
-                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
+                List<SqlWhere> _BWhere = new List<SqlWhere> { dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _UUIDIndex) };
                 // The item is read from the source database using the two columns in
                 // _ValidColumns, and the loaded item is then handed to the copy command so its
                 // values are written into the target.
@@ -380,7 +380,7 @@ namespace Editor.BLL.EditorDB {
         List<SqlWhere> _Wheres = new List<SqlWhere>();
         // All rows whose column 3 equals the old group are selected, so every item of that group
         // is pasted under the new plan and group.
-        SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(3), aOldGroupUUID);
+        SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(3), aOldGroupUUID);
         _Wheres.Add(_Where);
 
         // The update and delete commands are built once with placeholder parameters and reused for
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB {
               _TreeStatus.Add(EDataType.SeniorHolography, aNewGroupUUID);
               _ParentDic[aNewGroupUUID] = aNewGroupUUID;
               //检查删除
-              if (_BItem.Tag == ETagType.Insert) {//新建后剪切
+              if (_BItem.Tag == ETagType.Add) {//新建后剪切
                 _BGridAgent.Delete(EDataType.SeniorHolography, _BItem.UUID);
                 //删除(由于this._DBHelper.Commit在Query后，删除很快造成影响，只写了Execute)
                 dal.SetParameter(_DeleteCommand, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(0), _BItem.UUID);
@@ -459,7 +459,7 @@ namespace Editor.BLL.EditorDB {
                 };
         ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
         List<SqlWhere> _Wheres = new List<SqlWhere>();
-        SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.JwAnd, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(3), aOldGroupUUID);
+        SqlWhere _Where = dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorHolography.jFxhJqpY2xpSpmbjsRhJxvxkn(3), aOldGroupUUID);
         _Wheres.Add(_Where);
         using (DbCommand _SelectComm = dal.GetSelectCommand(_BConn, _Wheres, null, null, _SelectColumns)) {
           using (DbDataReader _DataReader = dal.ExecuteReader(_SelectComm)) {

@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Rows with no tag yet are marked as partly reviewed. Tags that
                                 // are already set stay as they are.
-                                if (_Model.Tag == ETagType.UNKNOW) _Model.Tag = ETagType.PARTREVIEWED;
+                                if (_Model.Tag == ETagType.Default) _Model.Tag = ETagType.PARTREVIEWED;
 
                                 _Model.LastUpdateTime = _UpdateTime;
 
@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 //修改时写入索引
-                                _TreeStatus.Add(EDataType.SENIORHOTSPOTGUIDE, _Model.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorHotspotGuide, _Model.GroupUUID);
                             }
                         }
                 }

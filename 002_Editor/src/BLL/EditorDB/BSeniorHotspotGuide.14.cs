@@ -66,7 +66,7 @@ namespace Editor.BLL.EditorDB
                                         // not overwrite an existing tag.
                                         if (mData.Tag == ETagType.Default)
                                         {
-                                            mData.Tag = ETagType.New;
+                                            mData.Tag = ETagType.Add;
                                         }
                                         mData.Pause = aData;
                                         mData.LastUpdateTime = _UpdateTime;
@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
                                         // The record's group is marked as changed in the tree once
                                         // per row. The same GroupUUID can therefore be added many
                                         // times in one batch.
-                                        _TreeStatus.Add(EDataType.JWB_SeniorHotspotGuide, mData.GroupUUID); //在树上保存修改标记  
+                                        _TreeStatus.Add(EDataType.SeniorHotspotGuide, mData.GroupUUID); //在树上保存修改标记  
                                         // The counter is passed by ref into CountIncrement, so the
                                         // shared progress value is updated in place before it is
                                         // reported.
@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (mData.Tag == ETagType.Default)
                                         {
-                                            mData.Tag = ETagType.New;
+                                            mData.Tag = ETagType.Add;
                                         }
                                         // The value is assigned only after the notes and the tag
                                         // are settled. The update below then writes all of them
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
                                             IDB.SetParameter(tDefaultTag, "UUID", mData.UUID);
                                             IDB.ExecuteNonQuery(tDefaultTag);
                                         }
-                                        _TreeStatus.Add(EDataType.JWB_SeniorHotspotGuide, mData.GroupUUID); //在树上保存修改标记  
+                                        _TreeStatus.Add(EDataType.SeniorHotspotGuide, mData.GroupUUID); //在树上保存修改标记  
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                     }

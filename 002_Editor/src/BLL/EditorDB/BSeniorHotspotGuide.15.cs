@@ -130,7 +130,7 @@ namespace Editor.BLL.EditorDB
                                             // Only an untouched record (None) is marked Edited.
                                             // Any other tag is kept, so this update never
                                             // overwrites a stronger state already on the record.
-                                            if (aData.Tag == ETagType.Default) aData.Tag = ETagType.Edited;
+                                            if (aData.Tag == ETagType.Default) aData.Tag = ETagType.Update;
                                             aData.LastUpdateTime = _UpdateTime;
                                             IDB.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
                                             // Only the columns in _UpdateColumn are bound and
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
 
                                             // The record is marked Edited only when its tag is
                                             // still None.
-                                            if (aData.Tag == ETagType.Default) aData.Tag = ETagType.Edited;
+                                            if (aData.Tag == ETagType.Default) aData.Tag = ETagType.Update;
                                             aData.LastUpdateTime = _UpdateTime;
                                             IDB.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
                                             IDB.SetParameter(aCommUpd, aData, _UpdateColumn.ToArray());
@@ -490,7 +490,7 @@ namespace Editor.BLL.EditorDB
                                             // index and the table. Any other tag sends the row
                                             // through the restore command instead, and its grid
                                             // index entry is left alone.
-                                            if (aData.Tag == ETagType.Normal)
+                                            if (aData.Tag == ETagType.Default)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorHotspotGuide, aData.UUID);
                                                 IDB.SetParameter(aCommDel, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);

@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
                                 // removed or retagged.
                                 aGridAgent.Add(EDataType.SeniorHotspotGuide, aEditorDBTarget.GroupUUID, aGuid);
                                 //如果此数据为新生成的数据,要删除
-                                if (aEditorDBTarget.Tag == ETagType.New)
+                                if (aEditorDBTarget.Tag == ETagType.Add)
                                 {
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDBTarget.UUID);
                                     //删除数据库
@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
                                 MSeniorHotspotGuide aEditorDB = new MSeniorHotspotGuide();
                                 ReaderToModel(aReader, aEditorDB, aSelectColumns);
                                 //如果此数据为新生成的数据,要删除
-                                if (aEditorDB.Tag == ETagType.New)
+                                if (aEditorDB.Tag == ETagType.Add)
                                 {
                                     //标记为已删除
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDB.UUID);
@@ -385,7 +385,7 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                aEditorDB.Tag = ETagType.New;
+                                aEditorDB.Tag = ETagType.Add;
                                 aEditorDB.LastUpdateTime = DateTime.Now;
                                 IDB.SetParameter(aUpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, aEditorDB.UUID);
                                 IDB.SetParameter(aUpdateCommand, aEditorDB, aUpdateColumnsString);
@@ -485,7 +485,7 @@ namespace Editor.BLL.EditorDB
                                 //记录父ID
                                 aParentDic[aEditorDB.GroupUUID] = aParentGroup.UUID;
                                 //如果数据也是新生成的数据,直接删除
-                                if (aEditorDB.Tag == ETagType.New)
+                                if (aEditorDB.Tag == ETagType.Add)
                                 {
                                     aGridAgent.Delete(EDataType.SeniorHotspotGuide, aEditorDB.UUID);
                                     //删除数据库

@@ -319,7 +319,7 @@ namespace Editor.BLL.EditorDB
                                             // already on the row is kept.
                                             if (aItem.Tag == ETagType.NoTag)
                                             {
-                                                aItem.Tag = ETagType.Edited;
+                                                aItem.Tag = ETagType.Update;
                                             }
                                             aItem.LastUpdateTime = _UpdateTime;
 
@@ -476,7 +476,7 @@ namespace Editor.BLL.EditorDB
                                             // kept.
                                             if (aItem.Tag == ETagType.NoTag)
                                             {
-                                                aItem.Tag = ETagType.Edited;
+                                                aItem.Tag = ETagType.Update;
                                             }
                                             aItem.LastUpdateTime = _UpdateTime;
                                             _Db.SetParameter(aComm1, FieldConst.UUIDField, aItem.UUID);
@@ -678,7 +678,7 @@ namespace Editor.BLL.EditorDB
                                             // read.
                                             if (aItem.Tag == ETagType.NoTag)
                                             {
-                                                aItem.Tag = ETagType.Edited;
+                                                aItem.Tag = ETagType.Update;
                                             }
                                             aItem.LastUpdateTime = _UpdateTime;
                                             // The reused update command gets the UUID and the

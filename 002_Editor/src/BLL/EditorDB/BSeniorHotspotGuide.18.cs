@@ -135,9 +135,9 @@ namespace Editor.BLL.EditorDB
 										{
 											mSeniorHotspotGuide.LocalStatus = JsonHelper.SerializeObject(list4);
 										}
-										if (mSeniorHotspotGuide.Tag == ETagType.Null)
+										if (mSeniorHotspotGuide.Tag == ETagType.Default)
 										{
-											mSeniorHotspotGuide.Tag = ETagType.Edited;
+											mSeniorHotspotGuide.Tag = ETagType.Update;
 										}
 										if (iuc.aData.NeedBackup)
 										{
@@ -157,9 +157,9 @@ namespace Editor.BLL.EditorDB
 										}
 										if (iuc.aData.NeedBackup)
 										{
-											iuc._GridAgent.Add(EDataType.JW_SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID, mSeniorHotspotGuide.UUID);
+											iuc._GridAgent.Add(EDataType.SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID, mSeniorHotspotGuide.UUID);
 										}
-										iuc._TreeStatus.Add(EDataType.JW_SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID);
+										iuc._TreeStatus.Add(EDataType.SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID);
 										MyTools.CountIncrement(ref _TaskCurrentCount);
 										iuc.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 										MyTools.CountIncrement(ref iuc._EditResult.SuccessCount);
@@ -351,9 +351,9 @@ namespace Editor.BLL.EditorDB
 										}
 										// Only untagged rows become Edited. Any other tag already
 										// set is left as it is.
-										if (mSeniorHotspotGuide.Tag == ETagType.Null)
+										if (mSeniorHotspotGuide.Tag == ETagType.Default)
 										{
-											mSeniorHotspotGuide.Tag = ETagType.Edited;
+											mSeniorHotspotGuide.Tag = ETagType.Update;
 										}
 										if (_Context.aData.NeedBackup)
 										{
@@ -381,9 +381,9 @@ namespace Editor.BLL.EditorDB
 										// status.
 										if (_Context.aData.NeedBackup)
 										{
-											_Context._GridAgent.Add(EDataType.JW_SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID, mSeniorHotspotGuide.UUID);
+											_Context._GridAgent.Add(EDataType.SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID, mSeniorHotspotGuide.UUID);
 										}
-										_Context._TreeStatus.Add(EDataType.JW_SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID);
+										_Context._TreeStatus.Add(EDataType.SeniorHotspotGuide, mSeniorHotspotGuide.GroupUUID);
 										MyTools.CountIncrement(ref _TaskCurrentCount);
 										_Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 										// SuccessCount counts only rows that were actually

@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
 												// Only untouched records become Update. Records
 												// already tagged, for example as newly added, keep
 												// their tag so the sync still treats them correctly.
-												if (mseniorHotspotGuide.Tag == ETagType.NotModified)
+												if (mseniorHotspotGuide.Tag == ETagType.Default)
 												{
 													mseniorHotspotGuide.Tag = ETagType.Update;
 												}

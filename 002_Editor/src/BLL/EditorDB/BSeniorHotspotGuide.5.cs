@@ -293,7 +293,7 @@ namespace Editor.BLL.EditorDB
                     return ValidationResultList;
                 }
                 //已删除的不需要修改
-                if (aItem == null || aItem.Tag == ETagType.Deleted)
+                if (aItem == null || aItem.Tag == ETagType.Delete)
                 {
                     // Deleted items are not validated, because they will not be modified.
                     return ValidationResultList;

@@ -147,9 +147,9 @@ namespace Editor.BLL.EditorDB
                             IDB.ExecuteNonQuery(_UpdateCommand);
 
                             //加入父节点处理判定
-                            _TreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Model.GroupUUID);
+                            _TreeStatus.Add(EDataType.SeniorHotspotGuide, _Model.GroupUUID);
                             //加入本事处理判定
-                            _TreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Model.UUID);
+                            _TreeStatus.Add(EDataType.SeniorHotspotGuide, _Model.UUID);
 
                             //任务数+1
                             _TaskAddOne();
@@ -438,9 +438,9 @@ namespace Editor.BLL.EditorDB
                             IDB.ExecuteNonQuery(_UpdateCommand);
 
                             //加入父节点处理判定
-                            _TreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Model.GroupUUID);
+                            _TreeStatus.Add(EDataType.SeniorHotspotGuide, _Model.GroupUUID);
                             //加入本事处理判定
-                            _TreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Model.UUID);
+                            _TreeStatus.Add(EDataType.SeniorHotspotGuide, _Model.UUID);
 
                             //任务数+1
                             _TaskAddOne();
@@ -548,14 +548,14 @@ namespace Editor.BLL.EditorDB
                         switch (EditorConfig.UIDType)
                         {
                             case 1:
-                                _GridAgent.Add(EDataType.EDT_SeniorHotspotGuide, dat);
+                                _GridAgent.Add(EDataType.SeniorHotspotGuide, dat);
                                 break;
                             case 0:
                                 IDB.Insert(_DBHelper.Conn, dat);
                                 break;
                         }
 
-                        _TreeStatus.Add(EDataType.EDT_Group, dat.GroupUUID);
+                        _TreeStatus.Add(EDataType.Group, dat.GroupUUID);
                     }
                     //foreach
 
@@ -660,7 +660,7 @@ namespace Editor.BLL.EditorDB
                             // the restore command.
                             if (_Data.Tag == ETagType.Delete)
                             {
-                                _GridAgent.Delete(EDataType.EDT_SeniorHotspotGuide, _Data.UUID);
+                                _GridAgent.Delete(EDataType.SeniorHotspotGuide, _Data.UUID);
 
                                 IDB.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Data.UUID);
                                 IDB.ExecuteNonQuery(_DeleteCommand);
@@ -674,7 +674,7 @@ namespace Editor.BLL.EditorDB
                             // below covers groups that lost entries as well as groups that got
                             // them back.
                             _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
-                            _TreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Data.GroupUUID);
+                            _TreeStatus.Add(EDataType.SeniorHotspotGuide, _Data.GroupUUID);
 
                             _TaskAddOne();
                         }
@@ -769,7 +769,7 @@ namespace Editor.BLL.EditorDB
                             // database; all others are reset by the restore command.
                             if (_Data.Tag == ETagType.Delete)
                             {
-                                aGridAgent.Delete(EDataType.EDT_SeniorHotspotGuide, _Data.UUID);
+                                aGridAgent.Delete(EDataType.SeniorHotspotGuide, _Data.UUID);
 
                                 IDB.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorHotspotGuide.UUID, _Data.UUID);
                                 IDB.ExecuteNonQuery(_DeleteCommand);
@@ -780,7 +780,7 @@ namespace Editor.BLL.EditorDB
                                 IDB.ExecuteNonQuery(_RestoreUpdateCommand);
                             }
                             _PuuidDic[_Data.GroupUUID] = _Data.GroupUUID;
-                            aTreeStatus.Add(EDataType.EDT_SeniorHotspotGuide, _Data.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorHotspotGuide, _Data.GroupUUID);
                         }
                     }
                 }

@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                                                         _Model.LocalStatus = JsonHelper.SerializeObject(_ErrorInfo);
 
                                                     //修改标记
-                                                    if (_Model.Tag == ETagType.Normal)
+                                                    if (_Model.Tag == ETagType.Default)
                                                         _Model.Tag = ETagType.HandCheck;
                                                     if (aColumn != null)
                                                     {
@@ -545,7 +545,7 @@ namespace Editor.BLL.EditorDB
                                                         _Model.LocalStatus = JsonHelper.SerializeObject(_ErrorInfo);
 
                                                     //修改标记
-                                                    if (_Model.Tag == ETagType.Normal)
+                                                    if (_Model.Tag == ETagType.Default)
                                                         _Model.Tag = ETagType.HandCheck;
                                                     // All rows in this run share one timestamp, which is
                                                     // taken before the first chunk.
@@ -766,7 +766,7 @@ namespace Editor.BLL.EditorDB
                                                         _Model.LocalStatus = JsonHelper.SerializeObject(_ErrorInfo);
 
                                                     //修改标记
-                                                    if (_Model.Tag == ETagType.Normal)
+                                                    if (_Model.Tag == ETagType.Default)
                                                         _Model.Tag = ETagType.HandCheck;
 
                                                     // One timestamp is shared by every row in the run.
