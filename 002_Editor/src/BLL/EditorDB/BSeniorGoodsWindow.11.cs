@@ -252,5 +252,59 @@ namespace Editor.BLL.EditorDB
             }
             return changed;
         }
+
+        /// <summary>
+        /// One batch of the word delete: reads the batch's rows, clears the chosen fields of
+        /// each, and writes the changed rows back with the update columns (tagged Update, with the
+        /// operation's update time), recording the backup and the tree status.
+        /// </summary>
+        private static bool WordDeleteBatch(TaskCommand aComm, WordDeleteEditModel aData, DBHelper aDBHelper, GridIndexFactory aGridAgent, TreeEditStatusFactory aTreeStatus, List<string> aUpdateColumns, DateTime aUpdateTime, List<long> aBatch, int aTaskTotalCount, ref int aTaskCurrentCount)
+        {
+            try
+            {
+                List<MSeniorGoodsWindow> items = new List<MSeniorGoodsWindow>();
+                List<Editor.Domain.SQL.Model.SqlWhere> wheres = new List<Editor.Domain.SQL.Model.SqlWhere> { iDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, aBatch) };
+                using (System.Data.Common.DbCommand select = iDal.GetSelectCommand(aDBHelper.Conn, wheres, null, null))
+                using (System.Data.Common.DbDataReader reader = iDal.ExecuteReader(select))
+                {
+                    while (reader != null && reader.Read())
+                    {
+                        MSeniorGoodsWindow item = new MSeniorGoodsWindow();
+                        ReaderToModel(reader, item);
+                        items.Add(item);
+                    }
+                }
+                using (System.Data.Common.DbCommand update = iDal.GetUpdateCommand(aDBHelper.Conn, 0L, aUpdateColumns.ToArray()))
+                {
+                    foreach (MSeniorGoodsWindow item in items)
+                    {
+                        if (aComm.IsCancel)
+                        {
+                            return false;
+                        }
+                        if (WordDeleteItem(item, aData))
+                        {
+                            item.Tag = Editor.Domain.CommEnum.ETagType.Update;
+                            item.LastUpdateTime = aUpdateTime;
+                            iDal.SetParameter(update, item, aUpdateColumns.ToArray());
+                            iDal.SetParameter(update, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, item.UUID);
+                            iDal.ExecuteNonQuery(update);
+                            if (aData.NeedBackup)
+                            {
+                                aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorGoodsWindow, item.GroupUUID, item.UUID);
+                            }
+                            aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorGoodsWindow, item.GroupUUID);
+                        }
+                        aComm.ReportValue(System.Threading.Interlocked.Increment(ref aTaskCurrentCount), aTaskTotalCount);
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+                return false;
+            }
+        }
     }
 }
