@@ -35,5 +35,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetInsertCommand(DbConnection aConn);
         DbCommand GetReplaceCommand(DbConnection aConn);
         DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs);
+        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
     }
 }

@@ -201,11 +201,11 @@ namespace Editor.BLL.EditorDB
 
                 // The reader is filled only from these columns, so any other field of tmpModel
                 // keeps the default value of a new MSeniorGolden.
-                SqlColumn[] _SelectColumn = new SqlColumn[] {Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag};
+                SqlColumn[] _SelectColumn = new SqlColumn[] {new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag)};
                 // These are the columns written back. Status entries under any of these names are
                 // replaced during the merge below.
                 string[] _UpdateColumn = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12,
@@ -456,11 +456,11 @@ namespace Editor.BLL.EditorDB
                 TaskTotalCount = aUuidList.Count;
                 aCommand.ReportValue(TaskCurrentCount, TaskTotalCount);
 
-                SqlColumn[] _SelectColumn = new SqlColumn[] {Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag};
+                SqlColumn[] _SelectColumn = new SqlColumn[] {new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33),new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag)};
                 // The address columns are read but never written here. Only status, tag and time
                 // are updated.
                 string[] _UpdateColumn = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LocalStatus,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag,Editor.Domain.EditorDB.TableColumn.CSeniorGolden.LastUpdateTime};

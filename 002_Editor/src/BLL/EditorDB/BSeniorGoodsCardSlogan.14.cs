@@ -47,26 +47,26 @@ namespace Editor.BLL.EditorDB
                 // before they are rewritten.
                 SqlColumn[] _SelectColumns =
                 {
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Title,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc1,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH11,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH12,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice1,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc2,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH21,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH22,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice2,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
-                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LocalStatus
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Title),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH11),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH12),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH21),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH22),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LocalStatus)
                 };
 
                 string _Where = "";

@@ -26,10 +26,10 @@ namespace Editor.BLL.EditorDB
         {
             bool _TaskResult = true;
             SqlColumn[] _SelectColumns = {
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID,
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID,
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Pause,
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag,
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Pause),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag),
             };
             string[] _UpdateColumns = {
                 Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Pause,
@@ -122,10 +122,10 @@ namespace Editor.BLL.EditorDB
         {
             bool _TaskResult = true;
             SqlColumn[] _SelectColumns = {
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID,
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, 
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus, 
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag };
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID), 
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus), 
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag) };
             List<string> _UpdateColumns = new List<string>()
             {
                 Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus,
@@ -272,11 +272,11 @@ namespace Editor.BLL.EditorDB
             // update column that is not read here is written with the value a fresh
             // MSeniorGoodsCardSubChain holds, which is what resets those fields.
             SqlColumn[] _SelectColumn = {
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID,
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID,
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID),
                 DalSeniorGoodsCardSubChain.S_IdConsistentGetField,DalSeniorGoodsCardSubChain.Glc_Goods,
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus,
-                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag };
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag) };
             // This list must keep LocalStatus, LastUpdateTime and Tag; otherwise, the cleared
             // errors, timestamp and tag set in the loop would not be saved.
             string[] _UpdateColumn = {

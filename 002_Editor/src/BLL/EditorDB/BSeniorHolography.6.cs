@@ -30,9 +30,9 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                    {
-                     new SqlColumn(){ ColumnName = SqlColumn.UUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                    new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                    new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 int _TaskTotalCount = aSelectUuids.Count;
@@ -157,9 +157,9 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                    {
-                     new SqlColumn(){ ColumnName = SqlColumn.UUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                  };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
@@ -234,14 +234,14 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                  {
-                     new SqlColumn(){ ColumnName = SqlColumn.UUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                  };
                 string[] _UpdateColumns = new string[]
                 {
-                    SqlColumn.LastUpdateTime,
-                    SqlColumn.Tag
+                    SqlColumn.LastUpdateTime.ColumnName,
+                    SqlColumn.Tag.ColumnName
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 int _TaskTotalCount = aSelectUuids.Count;
@@ -345,14 +345,14 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                    {
-                     new SqlColumn(){ ColumnName = SqlColumn.UUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
               };
                 string[] _UpdateColumns = new string[]
                  {
-                    SqlColumn.LastUpdateTime,
-                    SqlColumn.Tag
+                    SqlColumn.LastUpdateTime.ColumnName,
+                    SqlColumn.Tag.ColumnName
                  };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
@@ -429,16 +429,16 @@ namespace Editor.BLL.EditorDB
                 // the tag and uuid.
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                   {
-                     new SqlColumn(){ ColumnName = SqlColumn.UUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.PlanUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.PlanUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                      new SqlColumn(){ ColumnName = SqlColumn.PlanGroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                     new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                   };
                 string[] _UpdateColumns = new string[]
        {
-          SqlColumn.LastUpdateTime,
-          SqlColumn.Tag
+          SqlColumn.LastUpdateTime.ColumnName,
+          SqlColumn.Tag.ColumnName
        };
                 // Unlike Delete, this method gathers no groups: no tree status is added and no
                 // duplicate recheck is run.
@@ -530,14 +530,14 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) { return false; }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                    {
-                        new SqlColumn(){ ColumnName = SqlColumn.UUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                        new SqlColumn(){ ColumnName = SqlColumn.GroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
-                        new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                        new SqlColumn(){ ColumnName = SqlColumn.UUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                        new SqlColumn(){ ColumnName = SqlColumn.GroupUUID.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
+                        new SqlColumn(){ ColumnName = SqlColumn.LastUpdateTime.ColumnName, TableName = Editor.Domain.EditorDB.JW_SeniorHolography.TableName},
                    };
                 string[] _UpdateColumns = new string[]
                    {
-                        SqlColumn.LastUpdateTime,
-                        SqlColumn.Tag
+                        SqlColumn.LastUpdateTime.ColumnName,
+                        SqlColumn.Tag.ColumnName
                    };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
