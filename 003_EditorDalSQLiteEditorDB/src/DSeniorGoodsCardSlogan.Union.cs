@@ -34,8 +34,8 @@ namespace Editor.DalSQLite.EditorDB
                     oCols.Add(string.IsNullOrEmpty(oColumn.TableName) ? oColumn.ColumnName : oColumn.TableName + "." + oColumn.ColumnName);
                 }
             }
-            oCols.Add(JW_Plan.TableName + ".Name AS PName," + JW_Plan.TableName + ".Pause AS PPause,"
-                + JW_Group.TableName + ".Name AS GName," + JW_Group.TableName + ".Pause AS GPause");
+            oCols.Add(JW_Plan.TableName + ".Name AS PName," + JW_Plan.TableName + ".Pause AS PPause," + JW_Plan.TableName + ".OnlineStatus AS PPlanOnlineStatus,"
+                + JW_Group.TableName + ".Name AS GName," + JW_Group.TableName + ".Pause AS GPause," + JW_Group.TableName + ".OnlineStatus AS GGroupOnlineStatus");
             return string.Join(",", oCols);
         }
 

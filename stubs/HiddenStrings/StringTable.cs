@@ -107,3 +107,9 @@ public static class HiddenStringByteExtensions
 {
     public static string pcs(this byte key, int index) { return HiddenStrings.Placeholder.For(index); }
 }
+
+// Stand-in for the hidden string table LanguageHelper.GetChnEngValue (BSeniorGoodsCardSubChain's pieces).
+public static class LanguageHelper
+{
+    public static string GetChnEngValue(int index) { return HiddenStrings.Placeholder.For(index); }
+}

@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
                     // UUID held in aUUIDs. Every returned row's UUID must be a key in dicpost;
                     // otherwise the lookup throws, the catch logs it, and an empty list is
                     // returned because nothing has been added to rslt yet.
-                    mlist.Sort((x, y) => CompareHelper.CompareTo(dicpost[x.UUID], dicpost[y.UUID]));
+                    mlist.Sort((x, y) => dicpost[x.UUID].CompareTo(dicpost[y.UUID]));
                     foreach (MSeniorGoodsCardSlogan m in mlist)
                     {
                         // Rows are copied one by one because the grid consumes List<object>, and a
