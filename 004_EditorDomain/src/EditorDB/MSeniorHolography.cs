@@ -913,5 +913,24 @@ namespace Editor.Domain.EditorDB
         {
             s4L21fkRGXKGyt8LKM.vyT34HqzfNyr6();
         }
+
+        /// <summary>
+        /// 关联列名: the names of the plan, group and report columns that the report-joined list
+        /// queries (GetSelectUnionCommand, GetSelectFullCommand) give beside the row.
+        /// </summary>
+        public static class ColumnName
+        {
+            public const string PName = "PName";
+            public const string PPause = "PPause";
+            public const string PPlanOnlineStatus = "PPlanOnlineStatus";
+            public const string GName = "GName";
+            public const string GPause = "GPause";
+            public const string GGroupOnlineStatus = "GGroupOnlineStatus";
+            public const string RClick = "RClick";
+            public const string RCost = "RCost";
+            public const string RImpression = "RImpression";
+            public const string RCtr = "RCtr";
+            public const string RCpc = "RCpc";
+        }
     }
 }

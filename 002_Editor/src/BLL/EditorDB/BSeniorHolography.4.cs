@@ -229,12 +229,12 @@ namespace Editor.BLL.EditorDB
                 // filter on the same UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetList(aKey, list, null, null, aColumns);
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere wherex = dal.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aID);
+                SqlWhere wherex = dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, aID);
                 wheres.Add(wherex);
                 List<MSeniorHolography> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -306,14 +306,14 @@ namespace Editor.BLL.EditorDB
                                 // default values.
                                 object obj = null;
                                 #region 读取 UUID1 的Name名称
-                                obj = reader[BsonFieldName.NV_Count_UUID1_NAME];
+                                obj = reader[MSeniorHolography.ColumnName.PName];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.PName = obj.ToString();
                                 }
                                 #endregion
                                 #region 读取 UUID1 的Pause名称
-                                obj = reader[BsonFieldName.NV_Count_UUID1_PAUSE];
+                                obj = reader[MSeniorHolography.ColumnName.PPause];
                                 if (obj != System.DBNull.Value)
                                 {
                                     // The stored pause value is converted to short before the cast
@@ -323,28 +323,28 @@ namespace Editor.BLL.EditorDB
                                 }
                                 #endregion
                                 #region 读取 UUID2 的Name名称
-                                obj = reader[BsonFieldName.NV_Count_UUID2_NAME];
+                                obj = reader[MSeniorHolography.ColumnName.GName];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.GName = obj.ToString();
                                 }
                                 #endregion
                                 #region 读取 UUID2 的Pause名称
-                                obj = reader[BsonFieldName.NV_Count_UUID2_PAUSE];
+                                obj = reader[MSeniorHolography.ColumnName.GPause];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.GPause = (EPause)MyConvert.ToShort(obj);
                                 }
                                 #endregion
                                 #region 读取 UUID1 的在线状态
-                                obj = reader[BsonFieldName.NV_Count_ON_PLANLINE_STATUS];
+                                obj = reader[MSeniorHolography.ColumnName.PPlanOnlineStatus];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(obj);
                                 }
                                 #endregion
                                 #region 读取 UUID2 的在线状态
-                                obj = reader[BsonFieldName.NV_Count_ON_GROUPLINE_STATUS];
+                                obj = reader[MSeniorHolography.ColumnName.GGroupOnlineStatus];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(obj);
@@ -379,12 +379,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> list = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetListUnion(aKey, list, null, null, aColumns);
@@ -421,42 +421,42 @@ namespace Editor.BLL.EditorDB
                                 // give the grid the same name and state fields.
                                 object obj = null;
                                 #region 读取 UUID1 的Name名称
-                                obj = reader[BsonFieldName.NV_Count_UUID1_NAME];
+                                obj = reader[MSeniorHolography.ColumnName.PName];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.PName = obj.ToString();
                                 }
                                 #endregion
                                 #region 读取 UUID1 的Pause名称
-                                obj = reader[BsonFieldName.NV_Count_UUID1_PAUSE];
+                                obj = reader[MSeniorHolography.ColumnName.PPause];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.PPause = (EPause)MyConvert.ToShort(obj);
                                 }
                                 #endregion
                                 #region 读取 UUID2 的Name名称
-                                obj = reader[BsonFieldName.NV_Count_UUID2_NAME];
+                                obj = reader[MSeniorHolography.ColumnName.GName];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.GName = obj.ToString();
                                 }
                                 #endregion
                                 #region 读取 UUID2 的Pause名称
-                                obj = reader[BsonFieldName.NV_Count_UUID2_PAUSE];
+                                obj = reader[MSeniorHolography.ColumnName.GPause];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.GPause = (EPause)MyConvert.ToShort(obj);
                                 }
                                 #endregion
                                 #region 读取 UUID1 的在线状态
-                                obj = reader[BsonFieldName.NV_Count_ON_PLANLINE_STATUS];
+                                obj = reader[MSeniorHolography.ColumnName.PPlanOnlineStatus];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(obj);
                                 }
                                 #endregion
                                 #region 读取 UUID2 的在线状态
-                                obj = reader[BsonFieldName.NV_Count_ON_GROUPLINE_STATUS];
+                                obj = reader[MSeniorHolography.ColumnName.GGroupOnlineStatus];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(obj);
@@ -466,12 +466,12 @@ namespace Editor.BLL.EditorDB
                                 // Report figures are present only in the full query. A creative
                                 // with no report data in the date range gets DBNull, and RCtr,
                                 // RImpression, RClick, RCpc and RCost then stay at their defaults.
-                                obj = reader[BsonFieldName.RR_Count_CTR];
+                                obj = reader[MSeniorHolography.ColumnName.RCtr];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.RCtr= MyConvert.ToDouble(obj);
                                 }
-                                obj = reader[BsonFieldName.RR_Count_Impression]; 
+                                obj = reader[MSeniorHolography.ColumnName.RImpression]; 
                                 if (obj != System.DBNull.Value)
                                 {
                                     // Impressions and clicks use a direct unboxing cast, so the
@@ -480,17 +480,17 @@ namespace Editor.BLL.EditorDB
                                     // whole list load fails as null.
                                     model.RImpression = (long)obj;
                                 }
-                                obj = reader[BsonFieldName.RR_Count_Click]; 
+                                obj = reader[MSeniorHolography.ColumnName.RClick]; 
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.RClick = (long)obj;
                                 }
-                                obj = reader[BsonFieldName.RR_Count_CPC];
+                                obj = reader[MSeniorHolography.ColumnName.RCpc];
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.RCpc = MyConvert.ToDouble(obj);
                                 }
-                                obj = reader[BsonFieldName.RR_Count_Cost]; 
+                                obj = reader[MSeniorHolography.ColumnName.RCost]; 
                                 if (obj != System.DBNull.Value)
                                 {
                                     model.RCost= MyConvert.ToDouble(obj);
@@ -525,12 +525,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> list = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs[0]);
+                    SqlWhere item0 = dal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, aUUIDs[0]);
                     list.Add(item0);
                 }
                 else
                 {
-                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, BsonFieldName.ANPlanInfo_UUID, aUUIDs);
+                    SqlWhere item0 = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHolography.UUID, aUUIDs);
                     list.Add(item0);
                 }
                 return GetListFull(aKey, list, aRecordReportFilter, null, null, aColumns);
