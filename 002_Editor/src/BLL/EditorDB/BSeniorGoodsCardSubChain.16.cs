@@ -542,7 +542,7 @@ namespace Editor.BLL.EditorDB
                                             // tag is kept as it is.
                                             if (_Data.Tag == ETagType.Default)
                                             {
-                                                _Data.Tag = ETagType.Add;
+                                                _Data.Tag = ETagType.Update;
                                             }
 
                                             // The backup insert binds every column of the model.
@@ -841,7 +841,7 @@ namespace Editor.BLL.EditorDB
                                             // left as read.
                                             if (_MDL.Tag == ETagType.Default)
                                             {
-                                                _MDL.Tag = ETagType.Add;
+                                                _MDL.Tag = ETagType.Update;
                                             }
 
                                             //赋予修改时间
@@ -1115,7 +1115,7 @@ namespace Editor.BLL.EditorDB
                                             // left as read.
                                             if (_MDL.Tag == ETagType.Default)
                                             {
-                                                _MDL.Tag = ETagType.Add;
+                                                _MDL.Tag = ETagType.Update;
                                             }
 
                                             //赋予修改时间

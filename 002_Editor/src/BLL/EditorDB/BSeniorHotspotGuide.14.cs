@@ -61,12 +61,12 @@ namespace Editor.BLL.EditorDB
                                         if (aComm.IsCancel) return;
                                         MSeniorHotspotGuide mData = new MSeniorHotspotGuide();
                                         ReaderToModel(tReader, mData, _SelectColumns);
-                                        // Only untouched rows are promoted to New. A row that
+                                        // Only untouched rows are promoted to Update. A row that
                                         // already carries another tag keeps it, so the edit does
                                         // not overwrite an existing tag.
                                         if (mData.Tag == ETagType.Default)
                                         {
-                                            mData.Tag = ETagType.Add;
+                                            mData.Tag = ETagType.Update;
                                         }
                                         mData.Pause = aData;
                                         mData.LastUpdateTime = _UpdateTime;
@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (mData.Tag == ETagType.Default)
                                         {
-                                            mData.Tag = ETagType.Add;
+                                            mData.Tag = ETagType.Update;
                                         }
                                         // The value is assigned only after the notes and the tag
                                         // are settled. The update below then writes all of them
