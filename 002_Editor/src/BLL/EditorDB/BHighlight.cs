@@ -245,12 +245,12 @@ namespace Editor.BLL.EditorDB
                     // UUID column; both are joined with the 和 sign.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, $"{JW_Highlight._UUID}", aIndexs[0]);
+                        SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Highlight.UUID), aIndexs[0]);
                         nSqlWheres.Add(nSqlWhere);
                     }
                     else
                     {
-                        SqlWhere nSqlWhere = highlight.GetWhereContain(ESqlConnectionSign.And, $"{JW_Highlight._UUID}", aIndexs);
+                        SqlWhere nSqlWhere = highlight.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Highlight.UUID), aIndexs);
                         nSqlWheres.Add(nSqlWhere);
                     }
                 }
@@ -289,7 +289,7 @@ namespace Editor.BLL.EditorDB
             {
                 //创建条件
                 List<SqlWhere> nSqlWheres = new List<SqlWhere>();
-                SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, $"{JW_Highlight._UUID}", aIndex);
+                SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Highlight.UUID), aIndex);
                 nSqlWheres.Add(nSqlWhere);
 
                 //创建更新命令
@@ -329,7 +329,7 @@ namespace Editor.BLL.EditorDB
             {
                 //创建条件
                 List<SqlWhere> nSqlWheres = new List<SqlWhere>();
-                SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, $"{JW_Highlight._UUID}", aUUID);
+                SqlWhere nSqlWhere = highlight.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Highlight.UUID), aUUID);
                 nSqlWheres.Add(nSqlWhere);
 
                 //初始化数据对象

@@ -208,14 +208,14 @@ namespace Editor.BLL.EditorDB
                     {
                         //等于
                         SqlWhere iWhere = sublinkDal.GetWhereEqual(ESqlConnectionSign.And,
-                            Editor.Domain.EditorDB.JW_Sublink.UUID.ToString(), aIndexs[0]);
+                            nameof(Editor.Domain.EditorDB.JW_Sublink.UUID), aIndexs[0]);
                         iWheres.Add(iWhere);
                     }
                     else
                     {
                         //多个
                         SqlWhere iWhere = sublinkDal.GetWhereContain(ESqlConnectionSign.And,
-                            Editor.Domain.EditorDB.JW_Sublink.UUID.ToString(), aIndexs);
+                            nameof(Editor.Domain.EditorDB.JW_Sublink.UUID), aIndexs);
                         iWheres.Add(iWhere);
                     }
                 }
@@ -247,7 +247,7 @@ namespace Editor.BLL.EditorDB
                 // This is an equality on the UUID column, so at most the row with that id is
                 // changed. A result of 0 means no row had it.
                 SqlWhere iWhere = sublinkDal.GetWhereEqual(ESqlConnectionSign.And,
-                    Editor.Domain.EditorDB.JW_Sublink.UUID.ToString(), aIndex);
+                    nameof(Editor.Domain.EditorDB.JW_Sublink.UUID), aIndex);
                 iList_Where.Add(iWhere);
                 //修改数据
                 DbCommand iComm = sublinkDal.GetUpdateCommand(aConn, iList_Where, new string[] { aValueColumn });
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> iList_Where = new List<SqlWhere>();
                 SqlWhere iWhere = sublinkDal.GetWhereEqual(ESqlConnectionSign.And,
-                    Editor.Domain.EditorDB.JW_Sublink.UUID.ToString(), aUUID);
+                    nameof(Editor.Domain.EditorDB.JW_Sublink.UUID), aUUID);
                 iList_Where.Add(iWhere);
                 List<Editor.Domain.EditorDB.MSublink> iList = new List<Editor.Domain.EditorDB.MSublink>();
                 DbCommand iComm = sublinkDal.GetSelectCommand(aConn, iList_Where, null, null, aColumns);
