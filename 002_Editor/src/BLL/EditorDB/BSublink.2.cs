@@ -127,9 +127,8 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    // A new sublink starts as Failure, not as an online success, until a later
-                    // step changes it.
-                    aSource.OnlineStatus = EOnlineStatus.Failure;
+                    // A new sublink starts with no online status, until a later step changes it.
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak are set to the same value, so a new record starts with no
                     // difference between the current tag and its backup.
