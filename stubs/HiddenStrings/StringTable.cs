@@ -95,3 +95,21 @@ namespace AJVSGGymFwyxc0YGN6
         public static string cXKfDDsrWTI(int index) { return HiddenStrings.Placeholder.For(index); }
     }
 }
+
+// Stand-in for the hidden string table EncryptedText (BSeniorDetail's pieces).
+public static class EncryptedText
+{
+    public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
+}
+
+// Stand-in for the hidden string accessor ((byte)key).pcs(index) (BSeniorGoodsCardSubChain's pieces).
+public static class HiddenStringByteExtensions
+{
+    public static string pcs(this byte key, int index) { return HiddenStrings.Placeholder.For(index); }
+}
+
+// Stand-in for the hidden string table LanguageHelper.GetChnEngValue (BSeniorGoodsCardSubChain's pieces).
+public static class LanguageHelper
+{
+    public static string GetChnEngValue(int index) { return HiddenStrings.Placeholder.For(index); }
+}

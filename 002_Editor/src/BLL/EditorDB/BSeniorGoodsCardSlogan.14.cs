@@ -47,26 +47,26 @@ namespace Editor.BLL.EditorDB
                 // before they are rewritten.
                 SqlColumn[] _SelectColumns =
                 {
-                    G_SeniorGoodsCardSloganK.UUID,
-                    G_SeniorGoodsCardSloganK.Title,
-                    G_SeniorGoodsCardSloganK.TargetUrl,
-                    G_SeniorGoodsCardSloganK.ShowUrl,
-                    G_SeniorGoodsCardSloganK.ProTitle1,
-                    G_SeniorGoodsCardSloganK.ProDesc1,
-                    G_SeniorGoodsCardSloganK.ProH11,
-                    G_SeniorGoodsCardSloganK.ProH12,
-                    G_SeniorGoodsCardSloganK.ProPrice1,
-                    G_SeniorGoodsCardSloganK.ProUrl1,
-                    G_SeniorGoodsCardSloganK.ProTitle2,
-                    G_SeniorGoodsCardSloganK.ProDesc2,
-                    G_SeniorGoodsCardSloganK.ProH21,
-                    G_SeniorGoodsCardSloganK.ProH22,
-                    G_SeniorGoodsCardSloganK.ProPrice2,
-                    G_SeniorGoodsCardSloganK.ProUrl2,
-                    G_SeniorGoodsCardSloganK.ProPicImg1,
-                    G_SeniorGoodsCardSloganK.ProPicImg2,
-                    G_SeniorGoodsCardSloganK.Tag,
-                    G_SeniorGoodsCardSloganK.LocalStatus
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Title),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH11),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH12),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH21),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH22),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag),
+                    new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LocalStatus)
                 };
 
                 string _Where = "";
@@ -327,7 +327,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // The record's group is flagged so the tree view can
                                                 // show that it was edited.
-                                                _TreeStatus.Add(EDataType.G_SeniorGoodsCardSlogan, _Temp.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Temp.GroupUUID);
 
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -389,26 +389,26 @@ namespace Editor.BLL.EditorDB
 
                 var _SelectColumn = new[]
                 {
-                    G_SeniorGoodsCardSloganK.UUID,
-                    G_SeniorGoodsCardSloganK.Title,
-                    G_SeniorGoodsCardSloganK.TargetUrl,
-                    G_SeniorGoodsCardSloganK.ShowUrl,
-                    G_SeniorGoodsCardSloganK.ProTitle1,
-                    G_SeniorGoodsCardSloganK.ProDesc1,
-                    G_SeniorGoodsCardSloganK.ProH11,
-                    G_SeniorGoodsCardSloganK.ProH12,
-                    G_SeniorGoodsCardSloganK.ProPrice1,
-                    G_SeniorGoodsCardSloganK.ProUrl1,
-                    G_SeniorGoodsCardSloganK.ProTitle2,
-                    G_SeniorGoodsCardSloganK.ProDesc2,
-                    G_SeniorGoodsCardSloganK.ProH21,
-                    G_SeniorGoodsCardSloganK.ProH22,
-                    G_SeniorGoodsCardSloganK.ProPrice2,
-                    G_SeniorGoodsCardSloganK.ProUrl2,
-                    G_SeniorGoodsCardSloganK.ProPicImg1,
-                    G_SeniorGoodsCardSloganK.ProPicImg2,
-                    G_SeniorGoodsCardSloganK.Tag,
-                    G_SeniorGoodsCardSloganK.LocalStatus
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Title,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ShowUrl,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH11,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH12,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProTitle2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProDesc2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH21,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProH22,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPrice2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.LocalStatus
                 };
 
 
@@ -568,7 +568,7 @@ namespace Editor.BLL.EditorDB
                                                         _Temp.UUID);
                                                     EditorFactory.JW_SeniorGoodsCardSlogan.ExecuteNonQuery(tag);
                                                 }
-                                                _TreeStatus.Add(EDataType.G_SeniorGoodsCardSlogan, _Temp.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Temp.GroupUUID);
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                             }

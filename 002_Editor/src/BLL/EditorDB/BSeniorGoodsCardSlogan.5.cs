@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
                     // UUID held in aUUIDs. Every returned row's UUID must be a key in dicpost;
                     // otherwise the lookup throws, the catch logs it, and an empty list is
                     // returned because nothing has been added to rslt yet.
-                    mlist.Sort((x, y) => CompareHelper.CompareTo(dicpost[x.UUID], dicpost[y.UUID]));
+                    mlist.Sort((x, y) => dicpost[x.UUID].CompareTo(dicpost[y.UUID]));
                     foreach (MSeniorGoodsCardSlogan m in mlist)
                     {
                         // Rows are copied one by one because the grid consumes List<object>, and a
@@ -289,12 +289,12 @@ namespace Editor.BLL.EditorDB
                 //数据是否唯一
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs[0]);
+                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs);
+                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.ID, aID);
+                SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ID, aID);
                 wheres.Add(where);
                 List<MSeniorGoodsCardSlogan> mList = GetList(aKey, wheres, null, null, aColumns);
                 // Only the first match is returned. If more than one row shares the ID, the rest
@@ -445,12 +445,12 @@ namespace Editor.BLL.EditorDB
                 //数据是否唯一
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs[0]);
+                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, MSeniorGoodsCardSlogan.ColumnName.UUID, aUUIDs);
+                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);

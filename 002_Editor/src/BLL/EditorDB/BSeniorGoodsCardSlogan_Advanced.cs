@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
 
                 #region S002.初始化SQL 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_RootColumns.UUID, taskUuid);
+                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, taskUuid);
                 wheres.Add(_Where);
                 // _UpdateCmd is an insert or an update command, depending on NeedBackup. Every
                 // later branch on NeedBackup must match this choice, because the two commands take
@@ -126,10 +126,10 @@ namespace Editor.BLL.EditorDB
                                     ///////////////////////////////////////////////修改操作/////////////////////////////////////////////
                                     MSeniorGoodsCardSlogan seniorGoodsCardSlogan = new MSeniorGoodsCardSlogan();
                                     ReaderToModel(dr, seniorGoodsCardSlogan, null);
-                                    // A row that SetReplace_Interior rejects is not written, but
+                                    // A row that WordEdit rejects is not written, but
                                     // it still advances progress so the current count can reach
                                     // the total.
-                                    if (SetReplace_Interior(seniorGoodsCardSlogan, _Regex, _CopyData) == false) {
+                                    if (WordEdit(seniorGoodsCardSlogan, _Regex, _CopyData) == false) {
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         continue;
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Rows that already carry a tag keep it, and only untagged
                                     // rows become Edit.
-                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
+                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Update; }
 
                                     #endregion
                                     
@@ -203,14 +203,14 @@ namespace Editor.BLL.EditorDB
                                         _Basic.ExecuteNonQuery(_UpdateCmd);
                                     }
                                     else {
-                                        _Basic.SetParameter(_UpdateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
+                                        _Basic.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);
                                         _Basic.SetParameter(_UpdateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
                                         _Basic.ExecuteNonQuery(_UpdateCmd);
                                         // The default-tag command runs only for in-place updates,
                                         // and only when IgnoreTagCheck is 0.
                                         if(EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Basic.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
+                                            _Basic.SetParameter(dftagCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);  
                                             _Basic.ExecuteNonQuery(dftagCmd);
                                         }    
                                     }
@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
 
                 #region S002.初始化SQL 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, JW_RootColumns.UUID, taskUuid);
+                SqlWhere _Where = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, taskUuid);
                 wheres.Add(_Where);
                 // The command type chosen here must match every later NeedBackup branch, because
                 // insert and update take different parameters.
@@ -338,9 +338,9 @@ namespace Editor.BLL.EditorDB
                                     ///////////////////////////////////////////////修改操作/////////////////////////////////////////////
                                     MSeniorGoodsCardSlogan seniorGoodsCardSlogan = new MSeniorGoodsCardSlogan();
                                     ReaderToModel(dr, seniorGoodsCardSlogan, null);
-                                    // A row that SetInsert_Interior rejects is not written, but it
+                                    // A row that WordInsert rejects is not written, but it
                                     // still advances progress.
-                                    if (SetInsert_Interior(seniorGoodsCardSlogan, _CopyData) == false) {
+                                    if (WordInsert(seniorGoodsCardSlogan, _CopyData) == false) {
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         continue;
@@ -397,7 +397,7 @@ namespace Editor.BLL.EditorDB
                                         seniorGoodsCardSlogan.LocalStatus = JsonHelper.SerializeObject(_source);
                                     }
                                     // Existing tags are kept, and only untagged rows become Edit.
-                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Edit; }
+                                    if (seniorGoodsCardSlogan.Tag == ETagType.Default) { seniorGoodsCardSlogan.Tag = ETagType.Update; }
 
                                     #endregion
                                     
@@ -406,14 +406,14 @@ namespace Editor.BLL.EditorDB
                                         _Basic.ExecuteNonQuery(_UpdateCmd);
                                     }
                                     else {
-                                        _Basic.SetParameter(_UpdateCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);
+                                        _Basic.SetParameter(_UpdateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);
                                         _Basic.SetParameter(_UpdateCmd, seniorGoodsCardSlogan, _UpdateColumns.ToArray());
                                         _Basic.ExecuteNonQuery(_UpdateCmd);
                                         // The default-tag command runs only for in-place updates,
                                         // and only when IgnoreTagCheck is 0.
                                         if(EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _Basic.SetParameter(dftagCmd, JW_RootColumns.UUID, seniorGoodsCardSlogan.UUID);  
+                                            _Basic.SetParameter(dftagCmd, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, seniorGoodsCardSlogan.UUID);  
                                             _Basic.ExecuteNonQuery(dftagCmd);
                                         }    
                                     }

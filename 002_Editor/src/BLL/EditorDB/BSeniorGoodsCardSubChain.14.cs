@@ -26,15 +26,15 @@ namespace Editor.BLL.EditorDB
         {
             bool _TaskResult = true;
             SqlColumn[] _SelectColumns = {
-                DalSeniorGoodsCardSubChain.UUID,
-                DalSeniorGoodsCardSubChain.GroupUUID,
-                DalSeniorGoodsCardSubChain.Pause,
-                DalSeniorGoodsCardSubChain.Tag,
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Pause),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag),
             };
             string[] _UpdateColumns = {
-                DalSeniorGoodsCardSubChain.Pause.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.LastUpdateTime.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.Tag.COLUMNNAME,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Pause,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag,
             };
             DateTime _UpdateTime = DateTime.Now;
             int _TaskCurrentCount = 0;
@@ -48,15 +48,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere _Where = DalSeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
+                    SqlWhere _Where = iDal.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
                     _Wheres.Add(_Where);
-                    using (DbCommand _Command = DalSeniorGoodsCardSubChain.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                    using (DbCommand _Command = iDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand _UpdateCommand = DalSeniorGoodsCardSubChain.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                        using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand _TagCommand = DalSeniorGoodsCardSubChain.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = DalSeniorGoodsCardSubChain.ExecuteReader(_Command))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(_Command))
                                 {
                                     if (_Reader != null)
                                     {
@@ -80,16 +80,16 @@ namespace Editor.BLL.EditorDB
                                             // The update command is built once per batch and
                                             // reused for every row, so the UUID key and every
                                             // column value must be rebound before each execution.
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, _Info, _UpdateColumns);
-                                            DalSeniorGoodsCardSubChain.ExecuteNonQuery(_UpdateCommand);
+                                            iDal.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                            iDal.SetParameter(_UpdateCommand, _Info, _UpdateColumns);
+                                            iDal.ExecuteNonQuery(_UpdateCommand);
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is 0; with any other value, only the
                                             // main update is written.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DalSeniorGoodsCardSubChain.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                                DalSeniorGoodsCardSubChain.ExecuteNonQuery(_TagCommand);
+                                                iDal.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                                iDal.ExecuteNonQuery(_TagCommand);
                                             }
                                             // The tree is told about the parent group, not the
                                             // record itself, so the group node is refreshed once
@@ -122,15 +122,15 @@ namespace Editor.BLL.EditorDB
         {
             bool _TaskResult = true;
             SqlColumn[] _SelectColumns = {
-                DalSeniorGoodsCardSubChain.UUID,
-                DalSeniorGoodsCardSubChain.GroupUUID, 
-                DalSeniorGoodsCardSubChain.LocalStatus, 
-                DalSeniorGoodsCardSubChain.Tag };
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID), 
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus), 
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag) };
             List<string> _UpdateColumns = new List<string>()
             {
-                DalSeniorGoodsCardSubChain.LocalStatus.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.LastUpdateTime.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.Tag.COLUMNNAME
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag
             };
             // Validation runs once for the value and column, not per row, because every row
             // receives the same aData. A non-null result is the error entry to store.
@@ -155,15 +155,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere _Where = DalSeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
+                    SqlWhere _Where = iDal.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
                     _Wheres.Add(_Where);
-                    using (DbCommand _Command = DalSeniorGoodsCardSubChain.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
+                    using (DbCommand _Command = iDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                     {
-                        using (DbCommand _UpdateCommand = DalSeniorGoodsCardSubChain.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand _TagCommand = DalSeniorGoodsCardSubChain.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = DalSeniorGoodsCardSubChain.ExecuteReader(_Command))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(_Command))
                                 {
                                     if (_Reader != null)
                                     {
@@ -232,16 +232,16 @@ namespace Editor.BLL.EditorDB
                                             else if (aColumn == DalSeniorGoodsCardSubChain.ProPicImg1.COLUMNNAME) { _Info.ProPicImg1 = aData; }
                                             else if (aColumn == DalSeniorGoodsCardSubChain.ProPicImg2.COLUMNNAME) { _Info.ProPicImg2 = aData; }
                                             _Info.LastUpdateTime = _UpdateTime;
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                            iDal.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
                                             // The list is turned into an array on every row
                                             // because it was extended only before StartTask and
                                             // does not change inside the loop.
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, _Info, _UpdateColumns.ToArray());
-                                            DalSeniorGoodsCardSubChain.ExecuteNonQuery(_UpdateCommand);
+                                            iDal.SetParameter(_UpdateCommand, _Info, _UpdateColumns.ToArray());
+                                            iDal.ExecuteNonQuery(_UpdateCommand);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DalSeniorGoodsCardSubChain.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                                 DalSeniorGoodsCardSubChain.ExecuteNonQuery(_TagCommand);
+                                                iDal.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                                 iDal.ExecuteNonQuery(_TagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.Qzg_ZXFLLB, _Info.GroupUUID);
                                             _TaskCurrentCount.CountIncrement();
@@ -272,37 +272,37 @@ namespace Editor.BLL.EditorDB
             // update column that is not read here is written with the value a fresh
             // MSeniorGoodsCardSubChain holds, which is what resets those fields.
             SqlColumn[] _SelectColumn = {
-                DalSeniorGoodsCardSubChain.UUID,
-                DalSeniorGoodsCardSubChain.GroupUUID,
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID),
                 DalSeniorGoodsCardSubChain.S_IdConsistentGetField,DalSeniorGoodsCardSubChain.Glc_Goods,
-                DalSeniorGoodsCardSubChain.LocalStatus,
-                DalSeniorGoodsCardSubChain.Tag };
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus),
+                new SqlColumn(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag) };
             // This list must keep LocalStatus, LastUpdateTime and Tag; otherwise, the cleared
             // errors, timestamp and tag set in the loop would not be saved.
             string[] _UpdateColumn = {
-                DalSeniorGoodsCardSubChain.Title.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.TargetUrl.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ShowUrl.COLUMNNAME,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Title,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.TargetUrl,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ShowUrl,
                 DalSeniorGoodsCardSubChain.S_IdConsistentGetField.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProTitle1.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProH11.COLUMNNAME, 
-                DalSeniorGoodsCardSubChain.ProText11.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProH12.COLUMNNAME, 
-                DalSeniorGoodsCardSubChain.ProText12.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProPrice1.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProUrl1.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProTitle2.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProH21.COLUMNNAME, 
-                DalSeniorGoodsCardSubChain.ProText21.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProH22.COLUMNNAME, 
-                DalSeniorGoodsCardSubChain.ProText22.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProPrice2.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProUrl2.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProPicImg1.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.ProPicImg2.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.LocalStatus.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.LastUpdateTime.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.Tag.COLUMNNAME
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProTitle1,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH11, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText11,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH12, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText12,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPrice1,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProUrl1,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProTitle2,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH21, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText21,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProH22, 
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProText22,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPrice2,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProUrl2,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPicImg1,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.ProPicImg2,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag
             };
             string _DefaultUrl = _BusinessManage.Print.Url_Qzg_ZXFLLB;
             // These are the only columns whose errors are cleared; errors on any other column
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
             List<string> _ValidColumns = new List<string>()
             {
                 DalSeniorGoodsCardSubChain.S_IdConsistentGetField.COLUMNNAME,
-                DalSeniorGoodsCardSubChain.Title.COLUMNNAME,
+                Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Title,
             };
             DateTime _UpdateTime = DateTime.Now;
             int _TaskCurrentCount = 0;
@@ -323,15 +323,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aCommand.IsCancel) { return; }
                     List<SqlWhere> _Wheres = new List<SqlWhere>();
-                    SqlWhere _Where = DalSeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
+                    SqlWhere _Where = iDal.GetWhereContain(ESqlConnectionSign.And, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, taskUuid);
                     _Wheres.Add(_Where);
-                    using (DbCommand _Command = DalSeniorGoodsCardSubChain.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumn))
+                    using (DbCommand _Command = iDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumn))
                     {
-                        using (DbCommand _UpdateCommand = DalSeniorGoodsCardSubChain.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
+                        using (DbCommand _UpdateCommand = iDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
-                            using (DbCommand _TagCommand = DalSeniorGoodsCardSubChain.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand _TagCommand = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = DalSeniorGoodsCardSubChain.ExecuteReader(_Command))
+                                using (DbDataReader _Reader = iDal.ExecuteReader(_Command))
                                 {
                                     if (_Reader != null)
                                     {
@@ -368,13 +368,13 @@ namespace Editor.BLL.EditorDB
                                             _Info.LastUpdateTime = _UpdateTime;
                                             // The UUID is rebound per row because the update and
                                             // tag commands are shared across the whole batch.
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                            DalSeniorGoodsCardSubChain.SetParameter(_UpdateCommand, _Info, _UpdateColumn);
-                                           DalSeniorGoodsCardSubChain.ExecuteNonQuery(_UpdateCommand);
+                                            iDal.SetParameter(_UpdateCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                            iDal.SetParameter(_UpdateCommand, _Info, _UpdateColumn);
+                                           iDal.ExecuteNonQuery(_UpdateCommand);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DalSeniorGoodsCardSubChain.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
-                                                DalSeniorGoodsCardSubChain.ExecuteNonQuery(_TagCommand);
+                                                iDal.SetParameter(_TagCommand, DalSeniorGoodsCardSubChain.UUID.COLUMNNAME, _Info.UUID);
+                                                iDal.ExecuteNonQuery(_TagCommand);
                                             }
                                             // The parent group is flagged for a tree refresh for
                                             // each updated row, the same as in the other tasks.

@@ -540,9 +540,9 @@ namespace Editor.BLL.EditorDB
 
                                             // Only an Unmodified row is retagged as Add. Any other
                                             // tag is kept as it is.
-                                            if (_Data.Tag == ETagType.Unmodified)
+                                            if (_Data.Tag == ETagType.Default)
                                             {
-                                                _Data.Tag = ETagType.Add;
+                                                _Data.Tag = ETagType.Update;
                                             }
 
                                             // The backup insert binds every column of the model.
@@ -839,9 +839,9 @@ namespace Editor.BLL.EditorDB
 
                                             // Only an Unmodified row becomes Add. Other tags are
                                             // left as read.
-                                            if (_MDL.Tag == ETagType.Unmodified)
+                                            if (_MDL.Tag == ETagType.Default)
                                             {
-                                                _MDL.Tag = ETagType.Add;
+                                                _MDL.Tag = ETagType.Update;
                                             }
 
                                             //赋予修改时间
@@ -1113,9 +1113,9 @@ namespace Editor.BLL.EditorDB
 
                                             // Only an Unmodified row becomes Add. Other tags are
                                             // left as read.
-                                            if (_MDL.Tag == ETagType.Unmodified)
+                                            if (_MDL.Tag == ETagType.Default)
                                             {
-                                                _MDL.Tag = ETagType.Add;
+                                                _MDL.Tag = ETagType.Update;
                                             }
 
                                             //赋予修改时间

@@ -62,9 +62,9 @@ namespace Editor.BLL.EditorDB
                 List<string> _UpdateColumns = new List<string>();
                 // Only these three columns are written by the update command. Any field added to
                 // what the update must persist has to be added to this list too.
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LocalStatus);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.Tag);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LastUpdateTime);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 // TaskHandle splits the picked UUIDs into batches and calls TaskRun once per
                 // batch. Its return value alone decides whether the run is reported as a success.
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         DbCommand aSave;
                         // In backup mode the edited record is inserted as a new row instead of
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
                                             // never overwritten.
                                             if (_GetModel.Tag == ETagType.Default)
                                             {
-                                                _GetModel.Tag = ETagType.Updated;
+                                                _GetModel.Tag = ETagType.Update;
                                             }
 
                                             if (aData.NeedBackup)
@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB
                                                 // The UUID key is bound before the column values
                                                 // because the update command is built for a single
                                                 // record.
-                                                iDal.SetParameter(aSave, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aSave, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                 iDal.SetParameter(aSave, _GetModel, _UpdateColumns.ToArray());
                                                 iDal.ExecuteNonQuery(aSave);
                                                 // The default-tag command runs after every in-place
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
                                                 // config.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.SetParameter(aDefTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                     iDal.ExecuteNonQuery(aDefTag);
                                                 }
                                             }
@@ -254,12 +254,12 @@ namespace Editor.BLL.EditorDB
                                             // to be added to the grid.
                                             if (aData.NeedBackup)
                                             {
-                                                _GridAgent.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID, _GetModel.UUID);
+                                                _GridAgent.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID, _GetModel.UUID);
                                             }
                                             // The record's group is marked as changed. The
                                             // collected groups are saved once by
                                             // _TreeStatus.Update after the whole run succeeds.
-                                            _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID);
 
                                             _TaskCurrentCount.CountIncrement();
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -323,9 +323,9 @@ namespace Editor.BLL.EditorDB
 
                 //修改的字段校验并更新更新SQL
                 List<string> _UpdateColumns = new List<string>();
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LocalStatus);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.Tag);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LastUpdateTime);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 // Each batch is handed to TaskRun. Whether the run succeeds is decided by
                 // TaskHandle's return value.
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         List<SqlWhere> _IncludeWheres = aTemplate.IncludeWhere;
                         List<List<SqlWhere>> _Exclud = aTemplate.ExcludedWhere;
@@ -447,23 +447,23 @@ namespace Editor.BLL.EditorDB
                                                 // An existing non-None tag is preserved.
                                                 if (_GetModel.Tag == ETagType.Default)
                                                 {
-                                                    _GetModel.Tag = ETagType.Updated;
+                                                    _GetModel.Tag = ETagType.Update;
                                                 }
 
                                                 // Every record updated in this run gets the single
                                                 // run timestamp.
                                                 _GetModel.LastUpdateTime = _UpdateTime;
-                                                iDal.SetParameter(aupdate, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aupdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                 iDal.SetParameter(aupdate, _GetModel, _UpdateColumns.ToArray());
                                                 iDal.ExecuteNonQuery(aupdate);
                                                 // The default-tag command runs only while tag
                                                 // checking is enabled in the config.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.SetParameter(aDefTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                     iDal.ExecuteNonQuery(aDefTag);
                                                 }
-                                                _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID);
 
                                                 _TaskCurrentCount.CountIncrement();
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -527,9 +527,9 @@ namespace Editor.BLL.EditorDB
 
                 //修改的字段校验并更新更新SQL
                 List<string> _UpdateColumns = new List<string>();
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LocalStatus);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.Tag);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LastUpdateTime);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 // TaskHandle's return value alone decides whether the result is reported as
                 // success.
@@ -565,7 +565,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         using (DbCommand aSelect = iDal.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
                         {
@@ -649,24 +649,24 @@ namespace Editor.BLL.EditorDB
                                                 // Only an untagged record becomes Updated.
                                                 if (_GetModel.Tag == ETagType.Default)
                                                 {
-                                                    _GetModel.Tag = ETagType.Updated;
+                                                    _GetModel.Tag = ETagType.Update;
                                                 }
 
                                                 // The shared run timestamp is set before binding,
                                                 // because LastUpdateTime is one of the bound update
                                                 // columns.
                                                 _GetModel.LastUpdateTime = _UpdateTime;
-                                                iDal.SetParameter(aupdate, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                iDal.SetParameter(aupdate, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                 iDal.SetParameter(aupdate, _GetModel, _UpdateColumns.ToArray());
                                                 iDal.ExecuteNonQuery(aupdate);
                                                 // The default-tag command is skipped when
                                                 // IgnoreTagCheck is non-zero.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    iDal.SetParameter(aDefTag, JW_SeniorGoodsCardSubChain.KeyFName.UUID, _GetModel.UUID);
+                                                    iDal.SetParameter(aDefTag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _GetModel.UUID);
                                                     iDal.ExecuteNonQuery(aDefTag);
                                                 }
-                                                _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID);
 
                                                 _TaskCurrentCount.CountIncrement();
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -725,9 +725,9 @@ namespace Editor.BLL.EditorDB
 
                 //修改的字段校验并更新更新SQL
                 List<string> _UpdateColumns = new List<string>();
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LocalStatus);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.Tag);
-                _UpdateColumns.Add(DALConfigEditorDB._SeniorGoodsCardSubChainDAL_Fields.LastUpdateTime);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime);
 
                 bool _TaskResult = aKey.TaskHandle(ECodeTask.HandNum, TaskInit, TaskRun);
 
@@ -761,7 +761,7 @@ namespace Editor.BLL.EditorDB
                             return;
                         }
                         List<SqlWhere> _UUIDWheres = new List<SqlWhere>();
-                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.KeyFName.UUID, taskUuid);
+                        SqlWhere _UUIDWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, taskUuid);
                         _UUIDWheres.Add(_UUIDWhere);
                         using (DbCommand aSelect = iDal.GetSelectCommand(_DBHelper.Conn, _UUIDWheres, null, null, null))
                         {
@@ -853,7 +853,7 @@ namespace Editor.BLL.EditorDB
                                             // an untagged copy becomes Updated.
                                             if (_GetModel.Tag == ETagType.Default)
                                             {
-                                                _GetModel.Tag = ETagType.Updated;
+                                                _GetModel.Tag = ETagType.Update;
                                             }
 
                                             iDal.SetParameter(aInsert, _GetModel);
@@ -861,8 +861,8 @@ namespace Editor.BLL.EditorDB
 
                                             // Each new copy is added to the grid under its group
                                             // so it shows up after AllRefresh.
-                                            _GridAgent.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID, _GetModel.UUID);
-                                            _TreeStatus.Add(EDataType.Mod_SeniorGoodsCardSubChainDAL, _GetModel.GroupUUID);
+                                            _GridAgent.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID, _GetModel.UUID);
+                                            _TreeStatus.Add(EDataType.SeniorGoodsCardSubChain, _GetModel.GroupUUID);
 
                                             _TaskCurrentCount.CountIncrement();
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);

@@ -50,13 +50,13 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName =JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName =JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //结果集
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -80,7 +80,7 @@ namespace Editor.BLL.EditorDB
                     //location筛选
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
 
-                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentUuids);
+                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aCurrentUuids);
 
                     _SelectWheres.Add(_SelectWhere);
 
@@ -121,21 +121,21 @@ namespace Editor.BLL.EditorDB
                                             // row stays in the table, re-tagged Deleted with a new
                                             // update time, so the removal remains recorded for
                                             // later sync.
-                                            if (_Model.Tag == ETagType.Added)
+                                            if (_Model.Tag == ETagType.Add)
                                             {
                                                 //物理删除
                                                 _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                                iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                iDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                                 iDal.ExecuteNonQuery(_DeleteCommand);
                                             }
                                             else
                                             {
                                                 //逻辑删除
-                                                _Model.Tag = ETagType.Deleted;
+                                                _Model.Tag = ETagType.Delete;
                                                 // Local clock time is written as the update time of
                                                 // each tagged row.
                                                 _Model.LastUpdateTime = DateTime.Now;
-                                                iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                                 iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                                 iDal.ExecuteNonQuery(_UpdateCommand);
                                             }
@@ -222,13 +222,13 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //结果集
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
                 //按分组筛选
                 List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                 // Every row of the given group is selected, not a chosen subset.
-                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNGroupUUID, aGroupUUID);
+                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, aGroupUUID);
                 _SelectWheres.Add(_SelectWhere);
 
                 using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
@@ -266,20 +266,20 @@ namespace Editor.BLL.EditorDB
                                         // Same rule as Delete: Added rows are removed outright,
                                         // and all others are tagged Deleted so the removal is kept
                                         // for sync.
-                                        if (_Model.Tag == ETagType.Added)
+                                        if (_Model.Tag == ETagType.Add)
                                         {
                                             //物理删除
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                            iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                             iDal.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
                                             //逻辑删除
-                                            _Model.Tag = ETagType.Deleted;
+                                            _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
 
-                                            iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                             iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                             iDal.ExecuteNonQuery(_UpdateCommand);
                                         }
@@ -344,13 +344,13 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //结果集
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -359,7 +359,7 @@ namespace Editor.BLL.EditorDB
                 //location筛选
                 List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                 // All rows of the old group are moved, not a chosen subset.
-                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNGroupUUID, aOldGroupUUID);
+                SqlWhere _SelectWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, aOldGroupUUID);
                 _SelectWheres.Add(_SelectWhere);
 
                 using (DbCommand _SelectCommand = iDal.GetSelectCommand(aConn, _SelectWheres, null, null, _SelectColumns))
@@ -403,20 +403,20 @@ namespace Editor.BLL.EditorDB
 
                                         // Removal of the source row follows the same Added versus
                                         // Deleted rule as Delete.
-                                        if (_Model.Tag == ETagType.Added)
+                                        if (_Model.Tag == ETagType.Add)
                                         {
                                             //物理删除
                                             aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                            iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                             iDal.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
                                             //逻辑删除
-                                            _Model.Tag = ETagType.Deleted;
+                                            _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
 
-                                            iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                            iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                             iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                             iDal.ExecuteNonQuery(_UpdateCommand);
                                         }
@@ -476,16 +476,16 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNPlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupLevel, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupIndex, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //任务数量赋值
                 int _TaskTotalCount = aSelectUuids.Count;
@@ -501,7 +501,7 @@ namespace Editor.BLL.EditorDB
                     //组合查询条件
                     //location筛选
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentUuids);
+                    SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aCurrentUuids);
 
                     _SelectWheres.Add(_SelectWhere);
 
@@ -530,7 +530,7 @@ namespace Editor.BLL.EditorDB
                                         //查找子集
                                         List<MSeniorGoodsCardSubChain> _SonModels = iDal.GetModels(_Model.UUID);
 
-                                        if (_Model.Tag == ETagType.Added)
+                                        if (_Model.Tag == ETagType.Add)
                                         {
                                             // A parent still tagged Added has its children removed
                                             // as a group first. The parent itself is then removed
@@ -676,16 +676,16 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNPlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupLevel, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
                     new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNGroupIndex, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //修改字段
-                string[] _UpdateColumns = new string[] { JW_SeniorGoodsCardSubChain.FNTag, JW_SeniorGoodsCardSubChain.FDLastUpdateTime };
+                string[] _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime };
 
                 //父分组UUID集合
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -722,7 +722,7 @@ namespace Editor.BLL.EditorDB
                         //组合查询条件
                         //location筛选
                         List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentIndexs);
+                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aCurrentIndexs);
                         _SelectWheres.Add(_SelectWhere);
 
                         using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
@@ -768,20 +768,20 @@ namespace Editor.BLL.EditorDB
                                                 // Removal of the cut source follows the Added versus
                                                 // Deleted rule. Added rows go outright, and all
                                                 // others remain tagged Deleted for sync.
-                                                if (_Model.Tag == ETagType.Added)
+                                                if (_Model.Tag == ETagType.Add)
                                                 {
                                                     //物理删除
                                                     _GridAgent.Delete(EDataType.SeniorGoodsCardSubChain, _Model.UUID);
-                                                    iDal.SetParameter(_DeleteCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                    iDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                                     iDal.ExecuteNonQuery(_DeleteCommand);
                                                 }
                                                 else
                                                 {
                                                     //逻辑删除
-                                                    _Model.Tag = ETagType.Deleted;
+                                                    _Model.Tag = ETagType.Delete;
                                                     _Model.LastUpdateTime = DateTime.Now;
 
-                                                    iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.FNUUID, _Model.UUID);
+                                                    iDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, _Model.UUID);
                                                     iDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                                     iDal.ExecuteNonQuery(_UpdateCommand);
                                                 }
@@ -861,8 +861,8 @@ namespace Editor.BLL.EditorDB
                 //查询字段
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNUUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
-                    new SqlColumn() { ColumnName = JW_SeniorGoodsCardSubChain.FNTag, TableName = JW_SeniorGoodsCardSubChain.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName }
                 };
 
                 //父分组UUID集合
@@ -896,7 +896,7 @@ namespace Editor.BLL.EditorDB
                         //组合查询条件
                         //location筛选
                         List<SqlWhere> _SelectWheres = new List<SqlWhere>();
-                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, JW_SeniorGoodsCardSubChain.FNUUID, aCurrentIndexs);
+                        SqlWhere _SelectWhere = iDal.GetWhereIn(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID, aCurrentIndexs);
                         _SelectWheres.Add(_SelectWhere);
 
                         using (DbCommand _SelectCommand = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))

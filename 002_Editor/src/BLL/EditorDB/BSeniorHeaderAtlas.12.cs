@@ -102,7 +102,7 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _RestoreComm = dal.GetRestoreCommand(_DBHelper.Conn))
@@ -123,16 +123,16 @@ namespace Editor.BLL.EditorDB
                                 // Records tagged AddNew are removed for good, together with their
                                 // grid index entry. All other records go through the restore
                                 // command and keep their grid entry.
-                                if (_Model.Tag == ETagType.AddNew)
+                                if (_Model.Tag == ETagType.Add)
                                 {
                                     //网格索引
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
                                 {
-                                    dal.SetParameter(_RestoreComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_RestoreComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_RestoreComm);
                                 }
 
@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
@@ -185,10 +185,10 @@ namespace Editor.BLL.EditorDB
                                 MSeniorHeaderAtlas _Model = new MSeniorHeaderAtlas();
                                 ReaderToModel(_Reader, _Model, _SelectColumns);
                                 //网格索引
-                                if (_Model.Tag == ETagType.AddNew)
+                                if (_Model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
                                     _Model.Tag = ETagType.Update;
                                     _Model.LastUpdateTime = DateTime.Now;
 
-                                    dal.SetParameter(_UpdateComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     //先设置键值
                                     dal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
                                     dal.ExecuteNonQuery(_UpdateComm);
@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
                     if (_TaskResult == false) { return; }
                     if (aComm.IsCancel) { return; }//判断取消
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorHeaderAtlas.FD_UUID, (List<long>)taskUuid);
+                    SqlWhere _w = dal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, (List<long>)taskUuid);
                     _Where.Add(_w);
                     using (DbCommand _SelectComm = dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _UpdateComm = dal.GetUpdateCommand(_DBHelper.Conn, _UpdateColumns))
@@ -260,17 +260,17 @@ namespace Editor.BLL.EditorDB
                                 // dealt with. An old AddNew entry is then removed below.
                                 _GridAgent.Add(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.GroupUUID, _NewUUID);
                                 //网格索引
-                                if (_Model.Tag == ETagType.AddNew)
+                                if (_Model.Tag == ETagType.Add)
                                 {
                                     _GridAgent.Delete(EDataType.AerialTriangulationBlockFrame_SHAtlas, _Model.UUID);
-                                    dal.SetParameter(_DeleteComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_DeleteComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     dal.ExecuteNonQuery(_DeleteComm);
                                 }
                                 else
                                 {
                                     _Model.Tag = ETagType.Update;
                                     _Model.LastUpdateTime = DateTime.Now;
-                                    dal.SetParameter(_UpdateComm, JW_Template.FD_UUID, _Model.UUID);
+                                    dal.SetParameter(_UpdateComm, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, _Model.UUID);
                                     //先设置键值
                                     dal.SetParameter(_UpdateComm, _Model, _UpdateColumns);
                                     dal.ExecuteNonQuery(_UpdateComm);

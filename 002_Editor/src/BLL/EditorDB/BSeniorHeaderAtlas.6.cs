@@ -54,9 +54,9 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
 
                 var parentDic = new ConcurrentDictionary<long, long>();
@@ -65,7 +65,7 @@ namespace Editor.BLL.EditorDB
 
                 var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
-                  JW_SeniorHeaderAtlas.C_GroupUUID,
+                  Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID,
                   aUUID);
 
                 sqlWheres.Add(where);
@@ -107,18 +107,18 @@ namespace Editor.BLL.EditorDB
                                         // Restoring does not bring back C-tagged rows. They are
                                         // deleted and dropped from the grid index, and only rows
                                         // with any other tag go through the restore command.
-                                        if (data.Tag == ETagType.C)
+                                        if (data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
                                             // The delete and restore commands are built once and
                                             // rebound to each row's UUID before they execute.
-                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
-                                            dal.SetParameter(undeleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(undeleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(undeleteCmd);
                                         }
 
@@ -191,11 +191,11 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
-                _UpdateColumns = new string[] { JW_SeniorHeaderAtlas.C_Tag, JW_SeniorHeaderAtlas.C_LastUpdateTime };
+                _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
                 _ParentDic = new ConcurrentDictionary<long, long>();
                 _TaskTotalCount = aSelectUuids.Count;
                 _TaskCurrentCount = 0;
@@ -241,20 +241,20 @@ namespace Editor.BLL.EditorDB
                                         // A C-tagged row is removed outright and dropped from the
                                         // grid index. Every other row stays in the table and is
                                         // tagged D with the current local time.
-                                        if (data.Tag == ETagType.C)
+                                        if (data.Tag == ETagType.Add)
                                         {
                                             _GridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
-                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
-                                            data.Tag = ETagType.D;
+                                            data.Tag = ETagType.Delete;
                                             data.LastUpdateTime = DateTime.Now;
 
                                             using (DbCommand updtaeCmd = _DBHelper.CreateCommand(dal.GetUpdateCommandText(_UpdateColumns)))
                                             {
-                                                dal.SetParameter(updtaeCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.SetParameter(updtaeCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                                 dal.SetParameter(updtaeCmd, data, _UpdateColumns);
                                                 dal.ExecuteNonQuery(updtaeCmd);
                                             }
@@ -357,11 +357,11 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
-                string[] updateColumns = new string[] { JW_SeniorHeaderAtlas.C_Tag, JW_SeniorHeaderAtlas.C_LastUpdateTime };
+                string[] updateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
 
                 var parentDic = new ConcurrentDictionary<long, long>();
 
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
 
                 var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
-                  JW_SeniorHeaderAtlas.C_GroupUUID,
+                  Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID,
                   aUUID);
 
                 sqlWheres.Add(where);
@@ -404,19 +404,19 @@ namespace Editor.BLL.EditorDB
                                         // This follows the same rule as Delete: C-tagged rows are
                                         // removed together with their grid entry, and the others
                                         // are tagged D.
-                                        if (data.Tag == ETagType.C)
+                                        if (data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
-                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
-                                            data.Tag = ETagType.D;
+                                            data.Tag = ETagType.Delete;
                                             data.LastUpdateTime = DateTime.Now;
 
-                                            dal.SetParameter(updateCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(updateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.SetParameter(updateCmd, data, updateColumns);
                                             dal.ExecuteNonQuery(updateCmd);
                                         }
@@ -491,16 +491,16 @@ namespace Editor.BLL.EditorDB
 
                 _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_PlanUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.PlanUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_AddType  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
                     new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_AddRelaType  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
                
 
-                _UpdateColumns = new string[] { JW_SeniorHeaderAtlas.C_Tag, JW_SeniorHeaderAtlas.C_LastUpdateTime };
+                _UpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
                 _TaskTotalCount = aSelectUuids.Count;
                 _TaskCurrentCount = 0;
                 _TaskResult = true;
@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
                 {
                     string lSqlId = SQLiteHelper.ListToStr<long>(ids, true, ",");
 
-                    string sql = "select " + string.Join(",", _SelectColumns.Select(c => c.ColumnName)) + " from " + JW_SeniorHeaderAtlas.TableName + " where " + JW_SeniorHeaderAtlas.C_UUID + " in (" + lSqlId + ")";
+                    string sql = "select " + string.Join(",", _SelectColumns.Select(c => c.ColumnName)) + " from " + JW_SeniorHeaderAtlas.TableName + " where " + Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID + " in (" + lSqlId + ")";
 
                     string sqlDelete = dal.GetDeleteCommandText();
 
@@ -558,19 +558,19 @@ namespace Editor.BLL.EditorDB
                                             // After the copy, the old row follows the same rule as
                                             // Delete: a C-tagged row is removed with its grid
                                             // entry, and any other row is tagged D.
-                                            if (data.Tag == ETagType.C)
+                                            if (data.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
 
-                                                dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                                 dal.ExecuteNonQuery(deleteCmd);
                                             }
                                             else
                                             {
-                                                data.Tag = ETagType.D;
+                                                data.Tag = ETagType.Delete;
                                                 data.LastUpdateTime = DateTime.Now;
 
-                                                dal.SetParameter(updtaeCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                                dal.SetParameter(updtaeCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                                 dal.SetParameter(updtaeCmd, data, _UpdateColumns);
                                                 dal.ExecuteNonQuery(updtaeCmd);
                                             }
@@ -655,12 +655,12 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
-                    new SqlColumn(){ColumnName = JW_SeniorHeaderAtlas.C_Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID  ,TableName = JW_SeniorHeaderAtlas.TableName},
+                    new SqlColumn(){ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag  ,TableName = JW_SeniorHeaderAtlas.TableName},
                 };
 
-                string[] updateColumns = new string[] { JW_SeniorHeaderAtlas.C_Tag, JW_SeniorHeaderAtlas.C_LastUpdateTime };
+                string[] updateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime };
 
                 var parentDic = new ConcurrentDictionary<long, long>();
 
@@ -668,7 +668,7 @@ namespace Editor.BLL.EditorDB
 
                 var where = dal.GetWhereEqual(
                   ESqlConnectionSign.And,
-                  JW_SeniorHeaderAtlas.C_GroupUUID,
+                  Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.GroupUUID,
                   aOldGroupUUID);
 
                 sqlWheres.Add(where);
@@ -722,18 +722,18 @@ namespace Editor.BLL.EditorDB
                                         // The old row is handled as in Delete: a C-tagged row is
                                         // removed with its grid entry, and any other row is tagged
                                         // D with the current time.
-                                        if (data.Tag == ETagType.C)
+                                        if (data.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAtlas, data.UUID);
-                                            dal.SetParameter(deleteCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(deleteCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.ExecuteNonQuery(deleteCmd);
                                         }
                                         else
                                         {
-                                            data.Tag = ETagType.D;
+                                            data.Tag = ETagType.Delete;
                                             data.LastUpdateTime = DateTime.Now;
 
-                                            dal.SetParameter(updateCmd, JW_SeniorHeaderAtlas.C_UUID, data.UUID);
+                                            dal.SetParameter(updateCmd, Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.UUID, data.UUID);
                                             dal.SetParameter(updateCmd, data, updateColumns);
                                             dal.ExecuteNonQuery(updateCmd);
                                         }
