@@ -33,13 +33,13 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = EOnlineStatus.Creation;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    aSource.Tag = ETagType.TagA;
+                    aSource.Tag = ETagType.Default;
                     // The backup tag and pause fields start equal to their live values.
-                    aSource.TagBak = ETagType.TagA;
-                    aSource.Pause = EPause.No;
-                    aSource.PauseBak = EPause.No;
+                    aSource.TagBak = ETagType.Default;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;
                     // This uses local time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;

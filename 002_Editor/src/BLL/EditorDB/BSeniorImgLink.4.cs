@@ -257,7 +257,7 @@ namespace Editor.BLL.EditorDB
 
                 IBasic db = _SeniorImgLinkDal;
 
-                using (DbCommand selectCommand = _dal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
+                using (DbCommand selectCommand = _dal.GetSelectUnionCommand(_DBHelper.Conn, wheres, null, null))
                 {
                     using (DbCommand updateCommand = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     {

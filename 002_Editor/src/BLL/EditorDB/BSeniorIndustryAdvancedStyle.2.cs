@@ -261,14 +261,14 @@ namespace Editor.BLL.EditorDB
                     aSource.RepeatStatus = 0;
                     // Online status starts at DEFAULT and local status starts empty, so the new
                     // record starts with no status of its own.
-                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.DEFAULT;
+                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and Pause are set together with their Bak copies, so the current value
                     // and the Bak value start out equal.
-                    aSource.Tag = Domain.CommEnum.ETagType.NORMAL;
-                    aSource.TagBak = Domain.CommEnum.ETagType.NORMAL;
-                    aSource.Pause = Domain.CommEnum.EPause.NORMAL;
-                    aSource.PauseBak = Domain.CommEnum.EPause.NORMAL;
+                    aSource.Tag = Domain.CommEnum.ETagType.Default;
+                    aSource.TagBak = Domain.CommEnum.ETagType.Default;
+                    aSource.Pause = Domain.CommEnum.EPause.enable;
+                    aSource.PauseBak = Domain.CommEnum.EPause.enable;
                     aSource.Repeat = 0;
                     // Reason starts empty so that no stale text from a source record is saved.
                     aSource.Reason = string.Empty;

@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn { TableName = JW_SeniorIndustryAdvancedStyle.TableName, ColumnName=JW_SeniorIndustryAdvancedStyle.Column_IsShenMa },
                         new SqlColumn { TableName = JW_SeniorIndustryAdvancedStyle.TableName, ColumnName=JW_SeniorIndustryAdvancedStyle.Column_IsMainTable },
                     };
-                    using (var oSelectCommand = _Dal.GetSelectUnionComm(_DBHelper.Conn, ws, null, null))
+                    using (var oSelectCommand = _Dal.GetSelectUnionCommand(_DBHelper.Conn, ws, null, null))
                     {
 
 

@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                                 new SqlColumn() { TableName = JW_SeniorIos.TableName, ColumnName = "PlanId" }
                             };
 
-                            using (DbCommand comm = IBLL.GetSelectUnionComm(_DBHelper.Conn, listWhere))
+                            using (DbCommand comm = IBLL.GetSelectUnionCommand(_DBHelper.Conn, listWhere))
                             {
                                 using (DbCommand commUpdate = IBLL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 using (DbCommand commDefaultTag = IBLL.GetDefaultTagCommand(_DBHelper.Conn, 0))

@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
 					new SqlColumn() {TableName = JW_SeniorIosDetail.TableName, ColumnName = JW_SeniorIosDetail.FieldTag },
 								};
 
-					using (var CommSelect = s_ISeniorIosDetail.GetSelectUnionComm(_DBHelper.Conn, _Wheres, null, null))
+					using (var CommSelect = s_ISeniorIosDetail.GetSelectUnionCommand(_DBHelper.Conn, _Wheres, null, null))
 					{
 						using (var CommUpdateData = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
 						{

@@ -21,15 +21,15 @@ namespace Editor.BLL.EditorDB
 
                 aSource.UUID = GuidFactory.GetGuid(aKey);
                 aSource.ID = 0;
-                aSource.ConflictsStatus = (int)(EConflictsStatus.eResolved);
-                aSource.RepeatStatus = (int)(ERepeatStatus.eNoRepeat);
-                aSource.OnlineStatus = EOnlineStatus.eNew;
+                aSource.ConflictsStatus = (int)(EConflictsStatus.Default);
+                aSource.RepeatStatus = (int)(ERepeatStatus.Default);
+                aSource.OnlineStatus = EOnlineStatus.None;
                 aSource.LocalStatus = string.Empty;
                 // Tag and Pause start equal to their Bak copies.
-                aSource.Tag = ETagType.eNormal;
-                aSource.TagBak = ETagType.eNormal;
-                aSource.Pause = EPause.eNo;
-                aSource.PauseBak = EPause.eNo;
+                aSource.Tag = ETagType.Default;
+                aSource.TagBak = ETagType.Default;
+                aSource.Pause = EPause.enable;
+                aSource.PauseBak = EPause.enable;
                 aSource.Reason = string.Empty;
                 // Local time, not UTC.
                 aSource.LastUpdateTime = DateTime.Now;

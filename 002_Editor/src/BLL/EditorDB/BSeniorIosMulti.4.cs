@@ -39,13 +39,13 @@ aSource.ConflictsStatus= 0;
 														//RepeatStatus 重复状态   0 正常（CRepeatState__0） 1 同名同域名重复（CRepeatState__1） 2 同名重复（CRepeatState__2） 3 同域名重复（CRepeatState__3）
 aSource.RepeatStatus= 0;
 														//OnlineStatus 在线状态   517 操作（EOnlineStatus_Enum_517） 593 在线（EOnlineStatus_Enum_593） 605 离线（EOnlineStatus_Enum_605）
-aSource.OnlineStatus= EOnlineStatus.E_605;
+aSource.OnlineStatus= EOnlineStatus.None;
 														//LocalStatus 本地状态  反向关联
 aSource.LocalStatus=string. Empty;
 														//Tag 当前数据标记类型   0 全部（TagType_0） 1 正常（TagType_1） 202 错误（TagType_202） 206 重复（TagType_206） 219 强制（TagType_219） 620 修改冲突（TagType_620） 625 数据冲突（TagType_625） 1301 未投放（TagType_1301）
-aSource.Tag= ETagType.E_1;
+aSource.Tag= ETagType.Default;
 															//TagBak 备份上次标记
-aSource.TagBak= ETagType.E_1;
+aSource.TagBak= ETagType.Default;
 															//Title名称
 														//TitleBak 名称备份
 														//ShowUrl 展示网址

@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
 
 
                     };
-                    using (System.Data.Common.DbCommand comm = BSeniorIosMulti._idal.GetSelectUnionComm(_DBHelper.Conn, sqlWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null))
+                    using (System.Data.Common.DbCommand comm = BSeniorIosMulti._idal.GetSelectUnionCommand(_DBHelper.Conn, sqlWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null))
                     {
                         // The update and tag commands are built once, with 0 as a placeholder
                         // UUID. The real UUID is bound for each row before execution.

@@ -58,7 +58,7 @@ namespace Editor.BLL.EditorDB
 
                     // The update and default-tag commands are built once and reused for every row,
                     // with only their parameters reset each time.
-                    using (DbCommand cmdSelect = _Dal.GetSelectUnionComm(_DBHelper.Conn, lWhere, null, null))
+                    using (DbCommand cmdSelect = _Dal.GetSelectUnionCommand(_DBHelper.Conn, lWhere, null, null))
                     using (DbCommand cmdUpdate = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     using (DbCommand cmdDefTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     {

@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
                     };
                     // The update and tag commands are built once and reused for every row. Only
                     // their parameters are reset per record.
-                    using (DbCommand selectCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetSelectUnionComm(this._DBHelper.Conn, conditions))
+                    using (DbCommand selectCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetSelectUnionCommand(this._DBHelper.Conn, conditions))
                     {
                         using (DbCommand updateCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
                         {

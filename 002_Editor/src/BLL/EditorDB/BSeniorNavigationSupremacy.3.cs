@@ -25,15 +25,15 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = EOnlineStatus.PendingCreation;
+                    aSource.OnlineStatus = EOnlineStatus.None;
 
                     aSource.LocalStatus = String.Empty;
-                    aSource.Tag = ETagType.New;
+                    aSource.Tag = ETagType.Default;
                     // Backup fields start equal to their current values, so a fresh record has Tag
                     // matching TagBak and Pause matching PauseBak.
-                    aSource.TagBak = ETagType.New;
-                    aSource.Pause = EPause.NotSuspended;
-                    aSource.PauseBak = EPause.NotSuspended;
+                    aSource.TagBak = ETagType.Default;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = String.Empty;
                     // Stamped with local time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;

@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
                                         new SqlColumn(){TableName=JW_SeniorPanorama.TableName,ColumnName=JW_SeniorPanorama.Attribute_LastUpdateTime}
                                     };
 
-                                    using (DbCommand _FilterComm = IBasicFactory.GetSelectUnionComm(
+                                    using (DbCommand _FilterComm = IBasicFactory.GetSelectUnionCommand(
                                         _DBHelper.Conn,
                                         _Wheres,
                                         null,

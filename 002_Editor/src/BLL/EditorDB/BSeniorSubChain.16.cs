@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
                 new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._Tag}
 
             };
-            using (var _SelectComm = mData.GetSelectUnionComm(_DBHelper.Conn, _Where, null, null))
+            using (var _SelectComm = mData.GetSelectUnionCommand(_DBHelper.Conn, _Where, null, null))
             {
                     using (var _UpdateComm = mData.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {

@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
                     aSource.RepeatStatus = 0;
                     // A new entry has not been pushed online yet, so it starts waiting to go
                     // online.
-                    aSource.OnlineStatus = EOnlineStatus.WaitOnline;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak are both set to Add, so the current and backup values agree
                     // and the entry does not show a pending change against its own backup.
@@ -45,8 +45,8 @@ namespace Editor.BLL.EditorDB
                     aSource.TagBak = ETagType.Add;
                     // Pause and PauseBak are both set to not paused, for the same reason as Tag
                     // and TagBak.
-                    aSource.Pause = EPause.No;
-                    aSource.PauseBak = EPause.No;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;
                     // The timestamp uses local time, not UTC, so comparisons with it must also use
                     // local time.

@@ -268,7 +268,7 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="FinalHurlDestination"},
                         new SqlColumn(){ TableName=JW_SeniorSupremeGoods.TableName ,ColumnName="TrackingTemplate"}
                     };
-                    using (var l_Command = __ModelRows.GetSelectUnionComm(_DBHelper.Conn, l_Wheres))
+                    using (var l_Command = __ModelRows.GetSelectUnionCommand(_DBHelper.Conn, l_Wheres))
                     using (var l_UpdateCommand = __ModelRows.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     using (var l_TagCommand = __ModelRows.GetDefaultTagCommand(_DBHelper.Conn, 0))
                     using (var l_Reader = __ModelRows.ExecuteReader(l_Command))//优化：20210112

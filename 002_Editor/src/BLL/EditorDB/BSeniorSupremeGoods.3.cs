@@ -22,12 +22,12 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = Editor.Domain.CommEnum.EOnlineStatus.Add;
+                    aSource.OnlineStatus = Editor.Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    aSource.Tag = ETagType.No;
-                    aSource.TagBak = ETagType.No;
-                    aSource.Pause = EPause.No;
-                    aSource.PauseBak = EPause.No;
+                    aSource.Tag = ETagType.Default;
+                    aSource.TagBak = ETagType.Default;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;
                     aSource.LastUpdateTime = DateTime.Now;
                 }

@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn() { TableName = JW_SeniorTagAbstract.TableName, ColumnName = "" }
                     };
 
-                    using (DbCommand selectComm = iDal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
+                    using (DbCommand selectComm = iDal.GetSelectUnionCommand(_DBHelper.Conn, wheres, null, null))
                     using (DbCommand updateComm = iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     using (DbCommand tagComm = iDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                     using (DbDataReader reader = iDal.ExecuteReader(selectComm))

@@ -23,15 +23,15 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.NotSynch;
+                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = "";
-                    aSource.Tag = Domain.CommEnum.ETagType.Text;
+                    aSource.Tag = Domain.CommEnum.ETagType.Default;
                     // Tag and TagBak get the same value, so a new record starts with no difference
                     // between them.
-                    aSource.TagBak = Domain.CommEnum.ETagType.Text;
-                    aSource.Pause = Domain.CommEnum.EPause.Disable;
+                    aSource.TagBak = Domain.CommEnum.ETagType.Default;
+                    aSource.Pause = Domain.CommEnum.EPause.enable;
                     // Pause and PauseBak are kept equal for the same reason as Tag and TagBak.
-                    aSource.PauseBak = Domain.CommEnum.EPause.Disable;
+                    aSource.PauseBak = Domain.CommEnum.EPause.enable;
                     aSource.Reason = "";
                     // Uses local time, not UTC.
                     aSource.LastUpdateTime = DateTime.Now;

@@ -67,7 +67,7 @@ namespace Editor.BLL.EditorDB
 
                     // These columns tell ReaderToModel which reader fields to copy into the model.
                     SqlColumn[] cols = new SqlColumn[] { new SqlColumn() { TableName = JW_SeniorTagText.TableName, ColumnName = DBKey.SysDBKeyString }, new SqlColumn() { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTag.FieldUUID }, new SqlColumn() { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTagText.FieldGroupID }, new SqlColumn() { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTag.FieldTitle },new SqlColumn() { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTagText.FieldTag }, new SqlColumn() { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTagText.FieldLocalStatus }, new SqlColumn() { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTagText.FieldPChange }, new SqlColumn() { TableName = JW_SeniorTagText.TableName, ColumnName = JW_SeniorTagText.FieldLocal } };
-                    using (DbCommand _Select = new JW_SeniorTagText().GetSelectUnionComm(_DBHelper.Conn, where, null, null))
+                    using (DbCommand _Select = new JW_SeniorTagText().GetSelectUnionCommand(_DBHelper.Conn, where, null, null))
                     using (DbCommand _Update = new JW_SeniorTagText().GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     using (DbCommand _DCommand = new JW_SeniorTagText().GetDefaultTagCommand(_DBHelper.Conn, 0))
                     using (DbDataReader _DataReader = ((IBasic)new JW_SeniorTagText()).ExecuteReader(_Select))

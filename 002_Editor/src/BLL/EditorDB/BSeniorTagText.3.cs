@@ -34,14 +34,14 @@ namespace Editor.BLL.EditorDB
                     aSource.ID = 0;
                     aSource.ConflictsStatus = 0;
                     aSource.RepeatStatus = 0;
-                    aSource.OnlineStatus = EOnlineStatus.Active;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak get the same value, as do Pause and PauseBak below, so a
                     // freshly added record has no difference between a field and its Bak copy.
-                    aSource.Tag = ETagType.RemoveTW;
-                    aSource.TagBak = ETagType.RemoveTW;
-                    aSource.Pause = EPause.No;
-                    aSource.PauseBak = EPause.No;
+                    aSource.Tag = ETagType.Default;
+                    aSource.TagBak = ETagType.Default;
+                    aSource.Pause = EPause.enable;
+                    aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;
                     // DateTime.Now is local time, not UTC, so the timestamp follows the machine's
                     // time zone.
