@@ -67,6 +67,130 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetWhere(JW_SeniorIndustryAdvancedStyle.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
+
+        #region 表命令 (standard commands that no first-commit piece of DSeniorIndustryAdvancedStyle holds)
+        private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Pause", "PauseBak", "Repeat", "ReapeatBak", "Title", "TitleBak", "ShowUrl", "ShowUrlBak", "VisitUrl", "VisitUrlBak", "Desc", "DescBak", "PicImg", "PicImgBak", "TelPhone", "TelPhoneBak", "Reason", "PhoneLibRelations", "PhoneLibRelationsBak", "ImageLibRelations", "ImageLibRelationsBak", "LastUpdateTime" };
+        private static readonly string[] mTableEditColumns = { "Pause", "Title", "ShowUrl", "VisitUrl", "Desc", "PicImg", "TelPhone", "PhoneLibRelations", "ImageLibRelations" };
+
+        private static DbCommand TableCommand(DbConnection aConn, string aText, List<SQLiteParameter> aPars)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = aText;
+            if (aPars != null)
+            {
+                oRst.Parameters.AddRange(aPars.ToArray());
+            }
+            return oRst;
+        }
+
+        private static string TableQ(string aColumn)
+        {
+            return SqlClauseBuilder.QuoteIdentifier(aColumn);
+        }
+
+        /// <summary>
+        /// A row counts as unchanged when every edited column equals its backup.
+        /// </summary>
+        private static string TableUnchangedCondition()
+        {
+            return mTableEditColumns.Length == 0 ? "1=1" : string.Join(" AND ", mTableEditColumns.Select(c => TableQ(c) + " IS " + TableQ(c + "Bak")));
+        }
+
+        private static string TableColumnList(SqlColumn[] aColumns)
+        {
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                return JW_SeniorIndustryAdvancedStyle.TableName + ".*";
+            }
+            return string.Join(",", aColumns.Select(c => string.IsNullOrEmpty(c.TableName) ? TableQ(c.ColumnName) : c.TableName + "." + TableQ(c.ColumnName)));
+        }
+
+        private static string TableParentColumns()
+        {
+            return JW_Plan.TableName + ".Name AS PName," + JW_Plan.TableName + ".Pause AS PPause," + JW_Plan.TableName + ".OnlineStatus AS PPlanOnlineStatus,"
+                + JW_Group.TableName + ".Name AS GName," + JW_Group.TableName + ".Pause AS GPause," + JW_Group.TableName + ".OnlineStatus AS GGroupOnlineStatus";
+        }
+
+        private static string TableParentJoins()
+        {
+            return " LEFT JOIN " + JW_Plan.TableName + " ON " + JW_SeniorIndustryAdvancedStyle.TableName + ".PlanUUID=" + JW_Plan.TableName + ".UUID"
+                + " LEFT JOIN " + JW_Group.TableName + " ON " + JW_SeniorIndustryAdvancedStyle.TableName + ".GroupUUID=" + JW_Group.TableName + ".UUID ";
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetInsertCommand(DbConnection aConn)
+        {
+            return TableCommand(aConn, "INSERT INTO " + JW_SeniorIndustryAdvancedStyle.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") VALUES (" + string.Join(",", mTableColumns.Select(c => "@" + c)) + ");", null);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("UPDATE " + JW_SeniorIndustryAdvancedStyle.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak"))) + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorIndustryAdvancedStyle.TableName + " SET Tag=@DefaultTag" + string.Concat(mTableEditColumns.Select(c => "," + TableQ(c) + "=" + TableQ(c + "Bak"))) + " WHERE UUID=@UUID;",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UUID", Value = aUuid },
+                });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            var fixedValues = new Dictionary<string, string>
+            {
+                { "UUID", "@UUID" }, { "ID", "0" }, { "PlanUUID", "@PlanUUID" }, { "PlanID", "@PlanID" },
+                { "GroupUUID", "@GroupUUID" }, { "GroupID", "@GroupID" }, { "Tag", "@AddTag" },
+            };
+            string text = "INSERT INTO " + JW_SeniorIndustryAdvancedStyle.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") SELECT "
+                + string.Join(",", mTableColumns.Select(c => fixedValues.ContainsKey(c) ? fixedValues[c] : TableQ(c)))
+                + " FROM " + JW_SeniorIndustryAdvancedStyle.TableName + " WHERE UUID=@SUUID;";
+            return TableCommand(aConn, text, new List<SQLiteParameter>
+            {
+                new SQLiteParameter { ParameterName = "UUID", Value = aUUID },
+                new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID },
+                new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID },
+                new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID },
+                new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID },
+                new SQLiteParameter { ParameterName = "AddTag", Value = (short)Editor.Domain.CommEnum.ETagType.Add },
+                new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID },
+            });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + TableColumnList(aColumns) + "," + TableParentColumns());
+            sbCmd.Append(" FROM " + JW_SeniorIndustryAdvancedStyle.TableName + TableParentJoins());
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            // No report table holds this component's statistics, so the full select is the union select.
+            return GetSelectUnionCommand(aConn, aWhere, aSorts, aGroups, aColumns);
+        }
+        #endregion
     }
 }
 

@@ -258,6 +258,170 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetWhere(JW_SeniorSubChain.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
+
+        #region 表命令 (standard commands that no first-commit piece of DSeniorSubChain holds)
+        private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Title", "TitleBak", "DescText", "DescTextBak", "ShowUrl", "ShowUrlBak", "TargetUrl", "TargetUrlBak", "H11", "H11Bak", "Text1", "Text1Bak", "Target1", "Target1Bak", "H21", "H21Bak", "Text2", "Text2Bak", "Target2", "Target2Bak", "H31", "H31Bak", "Text3", "Text3Bak", "Target3", "Target3Bak", "Pause", "PauseBak", "Repeat", "RepeatBak", "Reason", "PhoneLibRelationsBak", "PhoneLibRelations", "AppLibRelationsBak", "AppLibRelations", "ImageLibRelationsBak", "ImageLibRelations", "LastUpdateTime" };
+        private static readonly string[] mTableEditColumns = { "Title", "DescText", "ShowUrl", "TargetUrl", "H11", "Text1", "Target1", "H21", "Text2", "Target2", "H31", "Text3", "Target3", "Pause", "Repeat", "PhoneLibRelations", "AppLibRelations", "ImageLibRelations" };
+
+        private static DbCommand TableCommand(DbConnection aConn, string aText, List<SQLiteParameter> aPars)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = aText;
+            if (aPars != null)
+            {
+                oRst.Parameters.AddRange(aPars.ToArray());
+            }
+            return oRst;
+        }
+
+        private static string TableQ(string aColumn)
+        {
+            return SqlClauseBuilder.QuoteIdentifier(aColumn);
+        }
+
+        /// <summary>
+        /// A row counts as unchanged when every edited column equals its backup.
+        /// </summary>
+        private static string TableUnchangedCondition()
+        {
+            return mTableEditColumns.Length == 0 ? "1=1" : string.Join(" AND ", mTableEditColumns.Select(c => TableQ(c) + " IS " + TableQ(c + "Bak")));
+        }
+
+        private static string TableColumnList(SqlColumn[] aColumns)
+        {
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                return JW_SeniorSubChain.TableName + ".*";
+            }
+            return string.Join(",", aColumns.Select(c => string.IsNullOrEmpty(c.TableName) ? TableQ(c.ColumnName) : c.TableName + "." + TableQ(c.ColumnName)));
+        }
+
+        private static string TableParentColumns()
+        {
+            return JW_Plan.TableName + ".Name AS PName," + JW_Plan.TableName + ".Pause AS PPause," + JW_Plan.TableName + ".OnlineStatus AS PPlanOnlineStatus,"
+                + JW_Group.TableName + ".Name AS GName," + JW_Group.TableName + ".Pause AS GPause," + JW_Group.TableName + ".OnlineStatus AS GGroupOnlineStatus";
+        }
+
+        private static string TableParentJoins()
+        {
+            return " LEFT JOIN " + JW_Plan.TableName + " ON " + JW_SeniorSubChain.TableName + ".PlanUUID=" + JW_Plan.TableName + ".UUID"
+                + " LEFT JOIN " + JW_Group.TableName + " ON " + JW_SeniorSubChain.TableName + ".GroupUUID=" + JW_Group.TableName + ".UUID ";
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("DELETE FROM " + JW_SeniorSubChain.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteCommand(DbConnection aConn, long aUuid)
+        {
+            return TableCommand(aConn, "DELETE FROM " + JW_SeniorSubChain.TableName + " WHERE UUID=@UUID;",
+                new List<SQLiteParameter> { new SQLiteParameter { ParameterName = "UUID", Value = aUuid } });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
+        {
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            List<long> lIndexs = aIndexs ?? new List<long>();
+            for (int i = 0; i < lIndexs.Count; i++)
+            {
+                oPars.Add(new SQLiteParameter { ParameterName = "UUID_" + i, Value = lIndexs[i] });
+            }
+            string inList = lIndexs.Count == 0 ? "NULL" : string.Join(",", oPars.Select(p => "@" + p.ParameterName));
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            oPars.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update });
+            return TableCommand(aConn, "UPDATE " + JW_SeniorSubChain.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + inList + ") AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";", oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aIndex)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorSubChain.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "UUID", Value = aIndex },
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update },
+                });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            var fixedValues = new Dictionary<string, string>
+            {
+                { "UUID", "@UUID" }, { "ID", "0" }, { "PlanUUID", "@PlanUUID" }, { "PlanID", "@PlanID" },
+                { "GroupUUID", "@GroupUUID" }, { "GroupID", "@GroupID" }, { "Tag", "@AddTag" },
+            };
+            string text = "INSERT INTO " + JW_SeniorSubChain.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") SELECT "
+                + string.Join(",", mTableColumns.Select(c => fixedValues.ContainsKey(c) ? fixedValues[c] : TableQ(c)))
+                + " FROM " + JW_SeniorSubChain.TableName + " WHERE UUID=@SUUID;";
+            return TableCommand(aConn, text, new List<SQLiteParameter>
+            {
+                new SQLiteParameter { ParameterName = "UUID", Value = aUUID },
+                new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID },
+                new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID },
+                new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID },
+                new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID },
+                new SQLiteParameter { ParameterName = "AddTag", Value = (short)Editor.Domain.CommEnum.ETagType.Add },
+                new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID },
+            });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + TableColumnList(aColumns) + "," + TableParentColumns());
+            sbCmd.Append(" FROM " + JW_SeniorSubChain.TableName + TableParentJoins());
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            List<SqlWhere> rptWheres = new List<SqlWhere>
+            {
+                GetWhere(JW_SeniorSubChainRpt.TableName, "ReportDate", ESqlConnectionSign.And, ESqlSearchSign.BetweenAnd, new string[2] { SqlClauseBuilder.FormatDate(aStartDate), SqlClauseBuilder.FormatDateTime(aEndDate) }, false, ""),
+            };
+            StringBuilder sbRpt = new StringBuilder();
+            sbRpt.Append("SELECT ID,SUM(Click) AS RClick,SUM(Cost) AS RCost,SUM(Impression) AS RImpression,");
+            sbRpt.Append("SUM(Click)*" + MyTools.CtrMultiples.ToString() + "/SUM(Impression) AS RCtr,SUM(Cost)/SUM(Click) AS RCpc");
+            sbRpt.Append(" FROM " + JW_SeniorSubChainRpt.TableName + " ");
+            SqlClauseBuilder.AppendWhere(sbRpt, rptWheres, oPars);
+            sbRpt.Append(" GROUP BY ID");
+            sbCmd.Append("SELECT " + TableColumnList(aColumns) + "," + TableParentColumns() + ",Rpt.RClick,Rpt.RCost,Rpt.RImpression,Rpt.RCtr,Rpt.RCpc");
+            sbCmd.Append(" FROM " + JW_SeniorSubChain.TableName + TableParentJoins());
+            sbCmd.Append(" LEFT JOIN (" + sbRpt.ToString() + ") Rpt ON " + JW_SeniorSubChain.TableName + ".ID=Rpt.ID ");
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+        #endregion
     }
 }
 

@@ -72,6 +72,140 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetWhere(JW_SeniorSupremeGoods.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
+
+        #region 表命令 (standard commands that no first-commit piece of DSeniorSupremeGoods holds)
+        private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Title", "TitleBak", "DescText", "DescTextBak", "ShowUrl", "ShowUrlBak", "TargetUrl", "TargetUrlBak", "PicTitle1", "PicTitle1Bak", "PicTitle2", "PicTitle2Bak", "PicTitle3", "PicTitle3Bak", "ProTitle1", "ProTitle1Bak", "ProPrice1", "ProPrice1Bak", "ProUrl1", "ProUrl1Bak", "ProTitle2", "ProTitle2Bak", "ProPrice2", "ProPrice2Bak", "ProUrl2", "ProUrl2Bak", "CheckMore", "CheckMoreBak", "PicImg1", "PicImg1Bak", "PicImg2", "PicImg2Bak", "PicImg3", "PicImg3Bak", "PicImg4", "PicImg4Bak", "Pause", "PauseBak", "Repeat", "RepeatBak", "Reason", "PhoneLibRelationsBak", "PhoneLibRelations", "AppLibRelationsBak", "AppLibRelations", "ImageLibRelationsBak", "ImageLibRelations", "LastUpdateTime" };
+        private static readonly string[] mTableEditColumns = { "Title", "DescText", "ShowUrl", "TargetUrl", "PicTitle1", "PicTitle2", "PicTitle3", "ProTitle1", "ProPrice1", "ProUrl1", "ProTitle2", "ProPrice2", "ProUrl2", "CheckMore", "PicImg1", "PicImg2", "PicImg3", "PicImg4", "Pause", "Repeat", "PhoneLibRelations", "AppLibRelations", "ImageLibRelations" };
+
+        private static DbCommand TableCommand(DbConnection aConn, string aText, List<SQLiteParameter> aPars)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = aText;
+            if (aPars != null)
+            {
+                oRst.Parameters.AddRange(aPars.ToArray());
+            }
+            return oRst;
+        }
+
+        private static string TableQ(string aColumn)
+        {
+            return SqlClauseBuilder.QuoteIdentifier(aColumn);
+        }
+
+        /// <summary>
+        /// A row counts as unchanged when every edited column equals its backup.
+        /// </summary>
+        private static string TableUnchangedCondition()
+        {
+            return mTableEditColumns.Length == 0 ? "1=1" : string.Join(" AND ", mTableEditColumns.Select(c => TableQ(c) + " IS " + TableQ(c + "Bak")));
+        }
+
+        private static string TableColumnList(SqlColumn[] aColumns)
+        {
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                return JW_SeniorSupremeGoods.TableName + ".*";
+            }
+            return string.Join(",", aColumns.Select(c => string.IsNullOrEmpty(c.TableName) ? TableQ(c.ColumnName) : c.TableName + "." + TableQ(c.ColumnName)));
+        }
+
+        private static string TableParentColumns()
+        {
+            return JW_Plan.TableName + ".Name AS PName," + JW_Plan.TableName + ".Pause AS PPause," + JW_Plan.TableName + ".OnlineStatus AS PPlanOnlineStatus,"
+                + JW_Group.TableName + ".Name AS GName," + JW_Group.TableName + ".Pause AS GPause," + JW_Group.TableName + ".OnlineStatus AS GGroupOnlineStatus";
+        }
+
+        private static string TableParentJoins()
+        {
+            return " LEFT JOIN " + JW_Plan.TableName + " ON " + JW_SeniorSupremeGoods.TableName + ".PlanUUID=" + JW_Plan.TableName + ".UUID"
+                + " LEFT JOIN " + JW_Group.TableName + " ON " + JW_SeniorSupremeGoods.TableName + ".GroupUUID=" + JW_Group.TableName + ".UUID ";
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetInsertCommand(DbConnection aConn)
+        {
+            return TableCommand(aConn, "INSERT INTO " + JW_SeniorSupremeGoods.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") VALUES (" + string.Join(",", mTableColumns.Select(c => "@" + c)) + ");", null);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs)
+        {
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            List<long> lIndexs = aIndexs ?? new List<long>();
+            for (int i = 0; i < lIndexs.Count; i++)
+            {
+                oPars.Add(new SQLiteParameter { ParameterName = "UUID_" + i, Value = lIndexs[i] });
+            }
+            string inList = lIndexs.Count == 0 ? "NULL" : string.Join(",", oPars.Select(p => "@" + p.ParameterName));
+            oPars.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            oPars.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update });
+            return TableCommand(aConn, "UPDATE " + JW_SeniorSupremeGoods.TableName + " SET Tag=@DefaultTag WHERE UUID IN (" + inList + ") AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";", oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aIndex)
+        {
+            return TableCommand(aConn, "UPDATE " + JW_SeniorSupremeGoods.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag AND " + TableUnchangedCondition() + ";",
+                new List<SQLiteParameter>
+                {
+                    new SQLiteParameter { ParameterName = "UUID", Value = aIndex },
+                    new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default },
+                    new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update },
+                });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            var fixedValues = new Dictionary<string, string>
+            {
+                { "UUID", "@UUID" }, { "ID", "0" }, { "PlanUUID", "@PlanUUID" }, { "PlanID", "@PlanID" },
+                { "GroupUUID", "@GroupUUID" }, { "GroupID", "@GroupID" }, { "Tag", "@AddTag" },
+            };
+            string text = "INSERT INTO " + JW_SeniorSupremeGoods.TableName + "(" + string.Join(",", mTableColumns.Select(TableQ)) + ") SELECT "
+                + string.Join(",", mTableColumns.Select(c => fixedValues.ContainsKey(c) ? fixedValues[c] : TableQ(c)))
+                + " FROM " + JW_SeniorSupremeGoods.TableName + " WHERE UUID=@SUUID;";
+            return TableCommand(aConn, text, new List<SQLiteParameter>
+            {
+                new SQLiteParameter { ParameterName = "UUID", Value = aUUID },
+                new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID },
+                new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID },
+                new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID },
+                new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID },
+                new SQLiteParameter { ParameterName = "AddTag", Value = (short)Editor.Domain.CommEnum.ETagType.Add },
+                new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID },
+            });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + TableColumnList(aColumns) + "," + TableParentColumns());
+            sbCmd.Append(" FROM " + JW_SeniorSupremeGoods.TableName + TableParentJoins());
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            // No report table holds this component's statistics, so the full select is the union select.
+            return GetSelectUnionCommand(aConn, aWhere, aSorts, aGroups, aColumns);
+        }
+        #endregion
     }
 }
 
