@@ -89,7 +89,7 @@ namespace Editor.DalSQLite.EditorDB
             {
                 return JW_SeniorTagAbstract.TableName + ".*";
             }
-            return string.Join(",", aColumns.Select(c => string.IsNullOrEmpty(c.TableName) ? TableQ(c.ColumnName) : c.TableName + "." + TableQ(c.ColumnName)));
+            return string.Join(",", aColumns.Select(c => c.ColumnName.IndexOfAny(new[] { '(', '*', ' ' }) >= 0 ? c.ColumnName : string.IsNullOrEmpty(c.TableName) ? TableQ(c.ColumnName) : c.TableName + "." + TableQ(c.ColumnName)));
         }
 
         private static string TableParentColumns()

@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _SelectCond = new List<SqlWhere>()
                         {
                             {
-                                _Angent.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorPanorama.ColumnUUID, 0l)
+                                _Angent.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.ColumnUUID, 0l)
                             }
                         };
                         using (DbCommand _Comm = _Angent.GetSelectCommand(_SelectCond, null, null, _SelectColumns))
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _SelectCond = new List<SqlWhere>()
                         {
                             {
-                                _Angent.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorPanorama.ColumnUUID, 0l)
+                                _Angent.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.ColumnUUID, 0l)
                             }
                         };
                         using (DbCommand _Comm = _Angent.GetSelectCommand(_SelectCond, null, null, _SelectColumn))
@@ -430,7 +430,7 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _SelectCond = new List<SqlWhere>()
                         {
                             {
-                                _Angent.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorPanorama.ColumnUUID, 0l)
+                                _Angent.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.ColumnUUID, 0l)
                             }
                         };
                         using (DbCommand _Comm = _Angent.GetSelectCommand(_SelectCond, null, null, _SelectColumn))
@@ -636,7 +636,7 @@ namespace Editor.BLL.EditorDB
                             }
                             // The parent group is marked changed for the tree. That mark is
                             // committed only after the database commit succeeds.
-                            _TreeStatus.Add(EDataType.D_SENIOR_PANORAMA, aData2.GroupUUID);
+                            _TreeStatus.Add(EDataType.SeniorPanorama, aData2.GroupUUID);
                             lock (_DBHelper.SyncRoot)
                             {
                                 _TaskCurrentCount++;
@@ -809,9 +809,9 @@ namespace Editor.BLL.EditorDB
                             MSeniorPanorama _Data = new MSeniorPanorama();
                             ReaderToModel(_Read, _Data, _SelectColumns);
                             // A record that is already Deleted is purged instead of restored.
-                            if (_Data.Tag == ETagType.Deleted)
+                            if (_Data.Tag == ETagType.Delete)
                             {
-                                aGridAgent.Delete(EDataType.D_SENIOR_PANORAMA, _Data.UUID);
+                                aGridAgent.Delete(EDataType.SeniorPanorama, _Data.UUID);
                                 _SeniorPanoramaAgent.SetParameter(_DeleteCommand, JW_SeniorPanorama.ColumnUUID, _Data.UUID);
                                 _SeniorPanoramaAgent.ExecuteNonQuery(_DeleteCommand);
                             }
@@ -823,7 +823,7 @@ namespace Editor.BLL.EditorDB
                             // Each touched group is recorded once because the dictionary key is
                             // the group. That lets the repeat check run per group, not per record.
                             _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
-                            aTreeStatus.Add(EDataType.D_SENIOR_PANORAMA, _Data.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorPanorama, _Data.GroupUUID);
                         }
                     }
                 }
@@ -882,7 +882,7 @@ namespace Editor.BLL.EditorDB
                         List<SqlWhere> _SelectCond = new List<SqlWhere>
                         {
                             {
-                                _Angent.GetWhereEqual(ESqlConnectionSign.NONE, JW_SeniorPanorama.ColumnUUID, 0L)
+                                _Angent.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorPanorama.ColumnUUID, 0L)
                             }
                         };
                         using (DbCommand _Comm = _Angent.GetSelectCommand(_SelectCond, null, null, _SelectColumns))
@@ -910,11 +910,11 @@ namespace Editor.BLL.EditorDB
                                         // RestoreTag keeps the tag from before deletion. A record
                                         // that is already deleted keeps its earlier RestoreTag
                                         // instead of having it overwritten with Deleted.
-                                        if (_After.Tag != ETagType.Deleted)
+                                        if (_After.Tag != ETagType.Delete)
                                         {
                                             _After.RestoreTag = _After.Tag;
                                         }
-                                        _After.Tag = ETagType.Deleted;
+                                        _After.Tag = ETagType.Delete;
                                         // The remark from the command is stored with the deletion
                                         // for later display or restore.
                                         _After.RestoreRemark = aComm.Remark;
@@ -926,7 +926,7 @@ namespace Editor.BLL.EditorDB
                                         // Parent groups are deduplicated across all batches, so
                                         // the repeat check runs once for each group.
                                         _ParentDic[Grid_ParentUUID] = Grid_ParentUUID;
-                                        _TreeStatus.Add(EDataType.D_SENIOR_PANORAMA, _After.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorPanorama, _After.GroupUUID);
                                     }
                                 }
 

@@ -35,7 +35,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
                     // taskUuid is one batch of record UUIDs, and the select reads only those rows.
-                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, ConstJW_SeniorImgLink.UUID, taskUuid);
                     _Where.Add(_SqlWhere);
 
                     // The update and tag commands are built once per batch with a placeholder UUID
@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
                                             // Only unchanged records become Update. Records tagged
                                             // Add keep that tag, and DeleteTask relies on it to
                                             // remove them outright.
-                                            if (aItemData.Tag == ETagType.Non) { aItemData.Tag = ETagType.Update; }
+                                            if (aItemData.Tag == ETagType.Default) { aItemData.Tag = ETagType.Update; }
                                             aItemData.LastUpdateTime = _UpdateTime;
 
                                             // The UUID parameter selects the row to update. The
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // The group is marked as edited so its tree node
                                             // refreshes.
-                                            _TreeStatus.Add(EDataType.Edit_SeniorImgLink, aItemData.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorImgLink, aItemData.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         }
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
                     if (aCommand.IsCancel || !_TaskResult) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, ConstJW_SeniorImgLink.UUID, taskUuid);
                     _Where.Add(_SqlWhere);
 
                     using (DbCommand _Comm = _dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
@@ -246,7 +246,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Add-tagged records keep their tag, and only
                                             // unchanged ones become Update.
-                                            if (aItemData.Tag == ETagType.Non) { aItemData.Tag = ETagType.Update; }
+                                            if (aItemData.Tag == ETagType.Default) { aItemData.Tag = ETagType.Update; }
                                             aItemData.LastUpdateTime = _UpdateTime;
 
                                             _dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
@@ -258,7 +258,7 @@ namespace Editor.BLL.EditorDB
                                                 _dal.SetParameter(_TagComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
                                                 _dal.ExecuteNonQuery(_TagComm);
                                             }
-                                            _TreeStatus.Add(EDataType.Edit_SeniorImgLink, aItemData.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorImgLink, aItemData.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         }
@@ -306,7 +306,7 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.In, ConstGroup.UUID, taskUuid);
+                    SqlWhere _SqlWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, ConstGroup.UUID, taskUuid);
                     _Where.Add(_SqlWhere);
 
                     using (DbCommand _InsertComm = _dal.GetInsertCommand(_DBHelper.Conn))
@@ -347,8 +347,8 @@ namespace Editor.BLL.EditorDB
 
                                     // The new record is added to the grid index under its target
                                     // group, so it shows there without a reload.
-                                    _GridAgent.Add(EDataType.Edit_SeniorImgLink, aItemData.GroupUUID, aItemData.UUID);
-                                    _TreeStatus.Add(EDataType.Edit_SeniorImgLink, aItemData.GroupUUID);
+                                    _GridAgent.Add(EDataType.SeniorImgLink, aItemData.GroupUUID, aItemData.UUID);
+                                    _TreeStatus.Add(EDataType.SeniorImgLink, aItemData.GroupUUID);
 
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -394,7 +394,7 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.In, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, ConstJW_SeniorImgLink.UUID, taskUuid);
                     _Where.Add(_SqlWhere);
 
                     using (DbCommand _Comm = _dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
                                             // the row stays in the table.
                                             if (aItemData.Tag == ETagType.Add)
                                             {
-                                                _GridAgent.Delete(EDataType.Edit_SeniorImgLink, aItemData.UUID);
+                                                _GridAgent.Delete(EDataType.SeniorImgLink, aItemData.UUID);
 
                                                 _dal.SetParameter(_DeleteComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
                                                 _dal.ExecuteNonQuery(_DeleteComm);
@@ -438,7 +438,7 @@ namespace Editor.BLL.EditorDB
                                             // Every touched group is recorded, and duplicate
                                             // groups collapse to one entry.
                                             _ParentDic[aItemData.GroupUUID] = aItemData.GroupUUID;
-                                            _TreeStatus.Add(EDataType.Edit_SeniorImgLink, aItemData.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorImgLink, aItemData.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         }

@@ -157,9 +157,9 @@ namespace Editor.BLL.EditorDB
                                 // Only an untagged row becomes Modify. A row already tagged, for
                                 // example as added, keeps its tag so it is not turned into an
                                 // update of a row that does not exist.
-                                if (data.Tag == ETagType.None)
+                                if (data.Tag == ETagType.Default)
                                 {
-                                    data.Tag = ETagType.Modify;
+                                    data.Tag = ETagType.Update;
                                 }
 
                                 if (aData.NeedBackup)
@@ -366,9 +366,9 @@ namespace Editor.BLL.EditorDB
                                         data.LocalStatus = JsonHelper.SerializeObject(localStatus);
                                     }
 
-                                    if (data.Tag == ETagType.None)
+                                    if (data.Tag == ETagType.Default)
                                     {
-                                        data.Tag = ETagType.Modify;
+                                        data.Tag = ETagType.Update;
                                     }
                                     // LastUpdateTime is set on every row that is saved, because
                                     // this path always updates in place.

@@ -568,7 +568,7 @@ namespace Editor.BLL.EditorDB
                     return ValidationResultList;
                 }
                 // Records marked for deletion are never validated, so they return no errors.
-                if (aItem == null || aItem.Tag == Editor.Domain.CommEnum.ETagType.ETT_DELETED)
+                if (aItem == null || aItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
                 {
                     //如果该实体为空或其标记为待删除时则跳过验证
                     return ValidationResultList;

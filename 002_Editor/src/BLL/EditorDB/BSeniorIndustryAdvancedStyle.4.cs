@@ -116,9 +116,9 @@ namespace Editor.BLL.EditorDB
                                         // Only untagged rows become Modified. Any other tag
                                         // already on a row is kept, so the row does not lose its
                                         // existing state.
-                                        if (row.Tag == ETagType.None)
+                                        if (row.Tag == ETagType.Default)
                                         {
-                                            row.Tag = ETagType.Modified;
+                                            row.Tag = ETagType.Update;
                                         }
                                         // A column name outside these five cases changes no field.
                                         // The row still gets its status, tag and update-time
@@ -313,9 +313,9 @@ namespace Editor.BLL.EditorDB
                                         {
                                             row.LocalStatus = JsonHelper.SerializeObject(statusList);
                                         }
-                                        if (row.Tag == ETagType.None)
+                                        if (row.Tag == ETagType.Default)
                                         {
-                                            row.Tag = ETagType.Modified;
+                                            row.Tag = ETagType.Update;
                                         }
                                         // The row is written even when its status did not change,
                                         // so the tag and update time are always refreshed for
@@ -472,9 +472,9 @@ namespace Editor.BLL.EditorDB
                                         {
                                             row.LocalStatus = JsonHelper.SerializeObject(statusList);
                                         }
-                                        if (row.Tag == ETagType.None)
+                                        if (row.Tag == ETagType.Default)
                                         {
-                                            row.Tag = ETagType.Modified;
+                                            row.Tag = ETagType.Update;
                                         }
                                         // All rows in the task share one timestamp.
                                         row.LastUpdateTime = _UpdateTime;

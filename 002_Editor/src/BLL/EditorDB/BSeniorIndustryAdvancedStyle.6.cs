@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
 
                                     // A row already marked as edited moves to HasBackUp. Any other
                                     // tag is left as it is.
-                                    if (m.Tag == Editor.Domain.CommEnum.ETagType.HasEdit)
+                                    if (m.Tag == Editor.Domain.CommEnum.ETagType.Update)
                                     {
                                         m.Tag = Editor.Domain.CommEnum.ETagType.HasBackUp;
                                     }
@@ -189,9 +189,9 @@ namespace Editor.BLL.EditorDB
                                     {
                                         // Only a new backup row is registered with the grid. Edits
                                         // in place just mark their group in the tree below.
-                                        _GridAgent.Add(Editor.Domain.CommEnum.EDataType.信息发布模块_金融贴_高档行业优惠图片, m.GroupUUID, m.UUID);
+                                        _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorIndustryAdvancedStyle, m.GroupUUID, m.UUID);
                                     }
-                                    _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.信息发布模块_金融贴_高档行业优惠图片, m.GroupUUID);
+                                    _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorIndustryAdvancedStyle, m.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     // SuccessCount counts only rows that were changed and saved.
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
                                         m.LocalStatus = JsonHelper.SerializeObject(jsonV1);
                                     }
 
-                                    if (m.Tag == Editor.Domain.CommEnum.ETagType.HasEdit)
+                                    if (m.Tag == Editor.Domain.CommEnum.ETagType.Update)
                                     {
                                         m.Tag = Editor.Domain.CommEnum.ETagType.HasBackUp;
                                     }
@@ -332,7 +332,7 @@ namespace Editor.BLL.EditorDB
                                         _Dal.ExecuteNonQuery(defulatTagCommand);
                                     }
 
-                                    _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.信息发布模块_金融贴_高档行业优惠图片, m.GroupUUID);
+                                    _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorIndustryAdvancedStyle, m.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -443,7 +443,7 @@ namespace Editor.BLL.EditorDB
                                         m.LocalStatus = JsonHelper.SerializeObject(jsonV1);
                                     }
 
-                                    if (m.Tag == Editor.Domain.CommEnum.ETagType.HasEdit)
+                                    if (m.Tag == Editor.Domain.CommEnum.ETagType.Update)
                                     {
                                         m.Tag = Editor.Domain.CommEnum.ETagType.HasBackUp;
                                     }
@@ -463,7 +463,7 @@ namespace Editor.BLL.EditorDB
                                         _Dal.ExecuteNonQuery(defulatTagCommand);
                                     }
 
-                                    _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.信息发布模块_金融贴_高档行业优惠图片, m.GroupUUID);
+                                    _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorIndustryAdvancedStyle, m.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     MyTools.CountIncrement(ref _EditResult.SuccessCount);

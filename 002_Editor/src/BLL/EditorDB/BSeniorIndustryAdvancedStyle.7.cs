@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
                                             // A row without a tag is marked to be checked again
                                             // because its link changed; rows that already carry a
                                             // tag keep it.
-                                            if (newModel.Tag == ETagType.NoTag) newModel.Tag = ETagType.NeedCheckTag;
+                                            if (newModel.Tag == ETagType.Default) newModel.Tag = ETagType.NeedCheckTag;
                                             newModel.LastUpdateTime = _UpdateTime;
                                             ((IBasic)_Dal).SetParameter(pUpdateCommand, JW_SeniorIndustryAdvancedStyle.ColumnUUID, newModel.UUID);
                                             _Dal.SetParameter(pUpdateCommand, newModel, _UpdateColumns.ToArray());

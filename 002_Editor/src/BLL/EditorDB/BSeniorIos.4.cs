@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                         var _Sqls = new List<SqlWhere>();
                         // The batch is limited to the UUIDs handed to this call, so each call
                         // reads only its own slice of records.
-                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.NONE, ColN.UUID, taskUuid);
+                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
                         _Sqls.Add(_Sql1);
 
                         //获取操作对象
@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
                                         _Model.LocalStatus = JsonHelper.SerializeObject(_ResetValid);
                                     }
                                     //update_user
-                                    if (_Model.Tag == ETagType.DEFAULT)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
                                         // Only a record still carrying the default tag is
                                         // retagged. Any other tag is kept as it is.
@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
                                         gbKFfCAwc6R.ExecuteNonQuery(_Command3);
                                     }
                                     //处理树状接口
-                                    _TreeStatus.Add(EDataType.iOS, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorIos, _Model.GroupUUID);
                                     //计算总数
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
                         }
                         //执行SQL步骤
                         var _Sqls = new List<SqlWhere>();
-                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.NONE, ColN.UUID, taskUuid);
+                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
                         _Sqls.Add(_Sql1);
 
                         //获取操作对象
@@ -364,7 +364,7 @@ namespace Editor.BLL.EditorDB
                                             _Model.LocalStatus = JsonHelper.SerializeObject(_ResetValid);
                                         }
                                         //update_user
-                                        if (_Model.Tag == ETagType.DEFAULT)
+                                        if (_Model.Tag == ETagType.Default)
                                         {
                                             // Only the default tag is replaced, so existing tags
                                             // survive.
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
                                             gbKFfCAwc6R.ExecuteNonQuery(_Command3);
                                         }
                                         //处理树状接口
-                                        _TreeStatus.Add(EDataType.iOS, _Model.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorIos, _Model.GroupUUID);
                                         //计算总数
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -469,7 +469,7 @@ namespace Editor.BLL.EditorDB
                         }
                         //执行SQL步骤
                         var _Sqls = new List<SqlWhere>();
-                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.NONE, ColN.UUID, taskUuid);
+                        var _Sql1 = gbKFfCAwc6R.GetWhereContain(ESqlConnectionSign.And, ColN.UUID, taskUuid);
                         _Sqls.Add(_Sql1);
 
                         //获取操作对象
@@ -548,7 +548,7 @@ namespace Editor.BLL.EditorDB
                                         _Model.LocalStatus = JsonHelper.SerializeObject(_ResetValid);
                                     }
                                     //update_user
-                                    if (_Model.Tag == ETagType.DEFAULT)
+                                    if (_Model.Tag == ETagType.Default)
                                     {
                                         // The default tag is upgraded, and any other tag is kept.
                                         _Model.Tag = ETagType.OTHER_TASK;
@@ -566,7 +566,7 @@ namespace Editor.BLL.EditorDB
                                         gbKFfCAwc6R.ExecuteNonQuery(_Command3);
                                     }
                                     //处理树状接口
-                                    _TreeStatus.Add(EDataType.iOS, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorIos, _Model.GroupUUID);
                                     //计算总数
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);

@@ -195,9 +195,9 @@ namespace Editor.BLL.EditorDB
                                                 // Only an unchanged record is promoted to LocalSave.
                                                 // Records already carrying another tag keep it, so
                                                 // that state is not downgraded.
-                                                if (modelCollate.Tag == ETagType.Normal) 
+                                                if (modelCollate.Tag == ETagType.Default) 
                                                 {
-                                                    modelCollate.Tag = ETagType.LocalSave; 
+                                                    modelCollate.Tag = ETagType.Update; 
                                                 }
                                                 
                                                 modelCollate.LastUpdateTime = _UpdateTime;
@@ -390,9 +390,9 @@ namespace Editor.BLL.EditorDB
                                              
                                              // The tag is updated after LocalStatus is settled so
                                              // the saved row carries both changes together.
-                                             if (modelCollate.Tag == ETagType.Normal)
+                                             if (modelCollate.Tag == ETagType.Default)
                                              {
-                                                 modelCollate.Tag = ETagType.LocalSave;
+                                                 modelCollate.Tag = ETagType.Update;
                                              }
                                              if (aData.NeedBackup)
                                              {

@@ -83,7 +83,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     // Only an Original tag is promoted to TrackComplete. Any other
                                     // tag is kept.
-                                    if (_goalItem.Tag == ETagType.Original)
+                                    if (_goalItem.Tag == ETagType.Default)
                                     {
                                         _goalItem.Tag = ETagType.TrackComplete;
                                     }
@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
                                         s_ISeniorIosDetail.SetParameter(_DefaultTagCommand, "UUID", _goalItem.UUID);
                                         s_ISeniorIosDetail.ExecuteNonQuery(_DefaultTagCommand);
                                     }
-                                    _TreeStatus.Add(EDataType.ViewIoSDetail, _goalItem.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorIosDetail, _goalItem.GroupUUID);
                                 }
                             }
                             // Progress is added once per finished chunk. With 1000 ids and chunks
@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
                                 // marked in the tree status.
                                 if (URLEditFun(_goalItem, aTemplate))
                                 {
-                                    if (_goalItem.Tag == ETagType.Original)
+                                    if (_goalItem.Tag == ETagType.Default)
                                     {
                                         _goalItem.Tag = ETagType.TrackComplete;
                                     }
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
                                         s_ISeniorIosDetail.SetParameter(_DefaultTagCommand, "UUID", _goalItem.UUID);
                                         s_ISeniorIosDetail.ExecuteNonQuery(_DefaultTagCommand);
                                     }
-                                    _TreeStatus.Add(EDataType.ViewIoSDetail, _goalItem.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorIosDetail, _goalItem.GroupUUID);
                                 }
                             }
                             Interlocked.Add(ref _TaskCurrentCount, aIdlist.Count());
@@ -472,7 +472,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // Only an Original tag is promoted to TrackComplete.
                                             // Any other tag is kept.
-                                            if (_ValueItem.Tag == ETagType.Original)
+                                            if (_ValueItem.Tag == ETagType.Default)
                                             {
                                                 _ValueItem.Tag = ETagType.TrackComplete;
                                             }
@@ -487,7 +487,7 @@ namespace Editor.BLL.EditorDB
                                                 s_ISeniorIosDetail.SetParameter(_DefaultTagCommand, "UUID", _ValueItem.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(_DefaultTagCommand);
                                             }
-                                            _TreeStatus.Add(EDataType.ViewIoSDetail, _ValueItem.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorIosDetail, _ValueItem.GroupUUID);
                                         }
 
                                     }

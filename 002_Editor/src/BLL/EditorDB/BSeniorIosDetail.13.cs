@@ -231,9 +231,9 @@ namespace Editor.BLL.EditorDB
                                             // Only untagged records become Modify. A record
                                             // already tagged keeps its tag, so an inserted record
                                             // is not recast as modified.
-                                            if (aItem.Tag == ETagType.None)
+                                            if (aItem.Tag == ETagType.Default)
                                             {
-                                                aItem.Tag = ETagType.Modify;
+                                                aItem.Tag = ETagType.Update;
                                             }
                                             aItem.Pause = aData;
                                             aItem.LastUpdateTime = _UpdateTime;

@@ -156,7 +156,7 @@ namespace Editor.BLL.EditorDB
 										}
 										// A record with no tag is marked as hand-edited. Any
 										// existing tag is kept.
-										if (model.Tag == ETagType.None)
+										if (model.Tag == ETagType.Default)
 										{
 											model.Tag = ETagType.ByHand;
 										}
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
 										{
 											continue;
 										}
-										if (model.Tag==ETagType.None)
+										if (model.Tag==ETagType.Default)
 										{
 											model.Tag = ETagType.ByHand;
 										}
@@ -442,7 +442,7 @@ namespace Editor.BLL.EditorDB
 										{
 											model.LocalStatus = JsonHelper.SerializeObject(oldLocalModel);
 										}
-										if (model.Tag ==ETagType.None)
+										if (model.Tag ==ETagType.Default)
 										{
 											model.Tag = ETagType.ByHand;
 										}

@@ -35,7 +35,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
                     WhereList.Add(where);
                     // All three commands are prepared once per batch and disposed when the batch
                     // ends, including on an exception.
@@ -120,9 +120,9 @@ namespace Editor.BLL.EditorDB
                                             // Only DEFAULT becomes UPDATE. ADD and DEL rows keep
                                             // their tag, so a record that was never synced stays
                                             // an insert and a deleted one stays deleted.
-                                            if (newData.Tag == ETagType.DEFAULT)
+                                            if (newData.Tag == ETagType.Default)
                                             {
-                                                newData.Tag = ETagType.UPDATE;
+                                                newData.Tag = ETagType.Update;
                                             }
                                             newData.LastUpdateTime = _UpdateTime;
                                             // The update command is built once per batch and
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // The tree is told which group changed so its edit
                                             // state can be refreshed.
-                                            _TreeStatus.Add(EDataType.Task, newData.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorIosDetail, newData.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         }
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_Group.DF_UUID, taskUuid);
+                    SqlWhere where = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_Group.DF_UUID, taskUuid);
                     WhereList.Add(where);
                     CopyReaderState readerState = new CopyReaderState();
                     readerState.Owner = this;
@@ -255,8 +255,8 @@ namespace Editor.BLL.EditorDB
                         s_ISeniorIosDetail.ExecuteNonQuery(_InsertComm);
                         // The new row is registered in the grid index under its group, so it shows
                         // up without a reload.
-                        Owner._GridAgent.Add(EDataType.Task, newData.GroupUUID, newData.UUID);
-                        Owner._TreeStatus.Add(EDataType.Task, newData.GroupUUID);
+                        Owner._GridAgent.Add(EDataType.SeniorIosDetail, newData.GroupUUID, newData.UUID);
+                        Owner._TreeStatus.Add(EDataType.SeniorIosDetail, newData.GroupUUID);
                         MyTools.CountIncrement(ref Owner._TaskCurrentCount);
                         Owner.aComm.ReportValue(Owner._TaskCurrentCount, Owner._TaskTotalCount, null);
                     }
@@ -293,7 +293,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
                     WhereList.Add(where);
                     using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
                     {
@@ -323,11 +323,11 @@ namespace Editor.BLL.EditorDB
                                             // ADD rows exist only locally. They are removed from
                                             // the grid index and deleted outright, and every other
                                             // tag goes through the restore command.
-                                            if (newData.Tag == ETagType.ADD)
+                                            if (newData.Tag == ETagType.Add)
                                             {
                                                 // The grid entry is removed before the row is
                                                 // deleted from the table.
-                                                _GridAgent.Delete(EDataType.Task, newData.UUID);
+                                                _GridAgent.Delete(EDataType.SeniorIosDetail, newData.UUID);
                                                 s_ISeniorIosDetail.SetParameter(delCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(delCommand);
                                             }
@@ -340,7 +340,7 @@ namespace Editor.BLL.EditorDB
                                             // The key and value are the same, and repeated groups
                                             // overwrite rather than throw.
                                             _ParentDic[newData.GroupUUID] = newData.GroupUUID;
-                                            _TreeStatus.Add(EDataType.Task, newData.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorIosDetail, newData.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         }
@@ -388,7 +388,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.SQLite, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
                     WhereList.Add(where);
                     using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
                     {
@@ -419,15 +419,15 @@ namespace Editor.BLL.EditorDB
                                             // outright and dropped from the grid. Every other row
                                             // is kept and tagged DEL so the deletion can still be
                                             // carried over.
-                                            if (newData.Tag == ETagType.ADD)
+                                            if (newData.Tag == ETagType.Add)
                                             {
-                                                _GridAgent.Delete(EDataType.Task, newData.UUID);
+                                                _GridAgent.Delete(EDataType.SeniorIosDetail, newData.UUID);
                                                 s_ISeniorIosDetail.SetParameter(delCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(delCommand);
                                             }
                                             else
                                             {
-                                                newData.Tag = ETagType.DEL;
+                                                newData.Tag = ETagType.Delete;
                                                 // The time is taken per row from DateTime.Now, so
                                                 // rows in one job can carry different times.
                                                 newData.LastUpdateTime = DateTime.Now;
@@ -438,7 +438,7 @@ namespace Editor.BLL.EditorDB
                                             // Each group touched is recorded once in _ParentDic,
                                             // however many of its rows were deleted.
                                             _ParentDic[newData.GroupUUID] = newData.GroupUUID;
-                                            _TreeStatus.Add(EDataType.Task, newData.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorIosDetail, newData.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         }

@@ -134,8 +134,8 @@ namespace Editor.BLL.EditorDB
 									DbCommand c = s_ISeniorIosDetail.GetCopyCommand(sourceDBHelper.Conn, model.UUID, parentGroup.PlanUUID, parentGroup.PlanID, parentGroup.UUID, parentGroup.ID, uuid);
 									((IBasic)modelConvert).ExecuteNonQuery(c);
 
-									gridAgent.Add(EDataType.iOS, parentGroup.UUID, uuid);
-									treeStatus.Add(EDataType.iOS, parentGroup.UUID);
+									gridAgent.Add(EDataType.SeniorIosDetail, parentGroup.UUID, uuid);
+									treeStatus.Add(EDataType.SeniorIosDetail, parentGroup.UUID);
 									parentDic[parentGroup.UUID] = parentGroup.UUID;
 
 									Pro.Common.MyTools.CountIncrement(ref taskCurrentCount);
@@ -361,14 +361,14 @@ namespace Editor.BLL.EditorDB
 																									uuid);
 									((IBasic)modelConvert).ExecuteNonQuery(c);
 
-									gridAgent.Add(EDataType.iOS, model.GroupUUID, uuid);
+									gridAgent.Add(EDataType.SeniorIosDetail, model.GroupUUID, uuid);
 									// Rows tagged Delete lose their grid image entry and are then
 									// removed. Every other row is re-tagged Modify, stamped with
 									// the current time and written back through updateColumns.
 									if (model.Tag == ETagType.Delete)
 									{
 										//删除图片
-										gridAgent.Delete(EDataType.iOS, model.UUID);
+										gridAgent.Delete(EDataType.SeniorIosDetail, model.UUID);
 										//删除任务工作量
 										((IBasic)modelConvert).SetParameter(deleteCommand, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, model.UUID);
 										((IBasic)modelConvert).ExecuteNonQuery(deleteCommand);
@@ -377,14 +377,14 @@ namespace Editor.BLL.EditorDB
 									{
 										//修改
 										//修改任务工作量
-										model.Tag = ETagType.Modify;
+										model.Tag = ETagType.Update;
 										model.LastUpdateTime = DateTime.Now;
 										((IBasic)modelConvert).SetParameter(updateCommand, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, model.UUID);
 										s_ISeniorIosDetail.SetParameter(updateCommand, model, updateColumns);
 										((IBasic)modelConvert).ExecuteNonQuery(updateCommand);
 									}
 
-									treeStatus.Add(EDataType.iOS, model.GroupUUID);
+									treeStatus.Add(EDataType.SeniorIosDetail, model.GroupUUID);
 
 									Pro.Common.MyTools.CountIncrement(ref taskCurrentCount);
 									comm.ReportValue(taskCurrentCount, taskTotalCount, null);
@@ -551,13 +551,13 @@ namespace Editor.BLL.EditorDB
 									DbCommand c = s_ISeniorIosDetail.GetCopyCommand(sourceDBHelper.Conn, model.UUID, parentGroup.PlanUUID, parentGroup.PlanID, parentGroup.UUID, parentGroup.ID, uuid);
 									((IBasic)modelConvert).ExecuteNonQuery(c);
 
-									gridAgent.Add(EDataType.iOS, parentGroup.UUID, uuid);
-									treeStatus.Add(EDataType.iOS, parentGroup.UUID);
+									gridAgent.Add(EDataType.SeniorIosDetail, parentGroup.UUID, uuid);
+									treeStatus.Add(EDataType.SeniorIosDetail, parentGroup.UUID);
 									parentDic[model.GroupUUID] = parentGroup.UUID;
 									if (model.Tag == ETagType.Delete)
 									{
 										//删除图片
-										gridAgent.Delete(EDataType.iOS, model.UUID);
+										gridAgent.Delete(EDataType.SeniorIosDetail, model.UUID);
 										//删除任务工作量
 										((IBasic)modelConvert).SetParameter(deleteCommand, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, model.UUID);
 										((IBasic)modelConvert).ExecuteNonQuery(deleteCommand);
@@ -566,13 +566,13 @@ namespace Editor.BLL.EditorDB
 									{
 										//修改
 										//修改任务工作量
-										model.Tag = ETagType.Modify;
+										model.Tag = ETagType.Update;
 										model.LastUpdateTime = DateTime.Now;
 										((IBasic)modelConvert).SetParameter(updateCommand, ((JW_SeniorIosDetail)new MSeniorIosDetail()).f_UUID, model.UUID);
 										s_ISeniorIosDetail.SetParameter(updateCommand, model, updateColumns);
 										((IBasic)modelConvert).ExecuteNonQuery(updateCommand);
 									}
-									treeStatus.Add(EDataType.iOS, model.GroupUUID);
+									treeStatus.Add(EDataType.SeniorIosDetail, model.GroupUUID);
 									parentDic[model.GroupUUID] = model.GroupUUID;
 									Pro.Common.MyTools.CountIncrement(ref taskCurrentCount);
 									comm.ReportValue(taskCurrentCount, taskTotalCount, null);
@@ -750,7 +750,7 @@ namespace Editor.BLL.EditorDB
 
 									// The grid entry uses the UUID on the model as it was
 									// inserted, under the new parent group.
-									gridAgent.Add(EDataType.iOS, model.GroupUUID, model.UUID);
+									gridAgent.Add(EDataType.SeniorIosDetail, model.GroupUUID, model.UUID);
 
 									Pro.Common.MyTools.CountIncrement(ref taskCurrentCount);
 									comm.ReportValue(taskCurrentCount, taskTotalCount, null);
@@ -1489,9 +1489,9 @@ namespace Editor.BLL.EditorDB
 
 											((IBasic)BIosDetail.modelConvert).ExecuteNonQuery(updateCommand);
 											GridIndexFactory gridAgent = new GridIndexFactory(key);
-											gridAgent.Add(EDataType.iOS, tempModel.GroupUUID, tempModel.UUID);
+											gridAgent.Add(EDataType.SeniorIosDetail, tempModel.GroupUUID, tempModel.UUID);
 
-											treeStatus.Add(EDataType.iOS, tempModel.GroupUUID);
+											treeStatus.Add(EDataType.SeniorIosDetail, tempModel.GroupUUID);
 
 											Pro.Common.MyTools.CountIncrement(ref taskCurrentCount);
 											comm.ReportValue(taskCurrentCount, taskTotalCount, null);
@@ -1672,7 +1672,7 @@ namespace Editor.BLL.EditorDB
 										BIosDetail.modelConvert.SetParameter(updateCommand, tempModel, _UpdateColumns);
 										((IBasic)BIosDetail.modelConvert).ExecuteNonQuery(updateCommand);
 
-										treeStatus.Add(EDataType.iOS, tempModel.GroupUUID);
+										treeStatus.Add(EDataType.SeniorIosDetail, tempModel.GroupUUID);
 
 										Pro.Common.MyTools.CountIncrement(ref taskCurrentCount);
 										comm.ReportValue(taskCurrentCount, taskTotalCount, null);

@@ -172,9 +172,9 @@ namespace Editor.BLL.EditorDB
                                         model.LocalStatus = JsonHelper.SerializeObject(softInvalid);
                                     }
                                     // Only ETag0 is moved to ETag2; every other tag stays as read.
-                                    if (model.Tag == ETagType.ETag0)
+                                    if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.ETag2;
+                                        model.Tag = ETagType.Update;
                                     }
                                     model.LastUpdateTime = _UpdateTime;
                                     // The UUID parameter picks the row, and only the
@@ -362,9 +362,9 @@ namespace Editor.BLL.EditorDB
                                     {
                                         model.LocalStatus = JsonHelper.SerializeObject(softInvalid);
                                     }
-                                    if (model.Tag == ETagType.ETag0)
+                                    if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.ETag2;
+                                        model.Tag = ETagType.Update;
                                     }
 
                                     if (aData.NeedBackup)
@@ -547,9 +547,9 @@ namespace Editor.BLL.EditorDB
                                     {
                                         model.LocalStatus = JsonHelper.SerializeObject(softInvalid);
                                     }
-                                    if (model.Tag == ETagType.ETag0)
+                                    if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.ETag2;
+                                        model.Tag = ETagType.Update;
                                     }
 
                                     // The backup path inserts the full model and registers it with

@@ -146,9 +146,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Marks an untagged record as edited. Any existing tag is left as
                                 // it is.
-                                if (vMod.Tag == ETagType.TagNone)
+                                if (vMod.Tag == ETagType.Default)
                                 {
-                                    vMod.Tag = ETagType.TagEdit;
+                                    vMod.Tag = ETagType.Update;
                                 }
                                 //执行更新
                                 if (aData.NeedBackup)
@@ -316,9 +316,9 @@ namespace Editor.BLL.EditorDB
                                 {
                                     vMod.LocalStatus = resModel.SerializeObject();
                                 }
-                                if (vMod.Tag == ETagType.TagNone)
+                                if (vMod.Tag == ETagType.Default)
                                 {
-                                    vMod.Tag = ETagType.TagEdit;
+                                    vMod.Tag = ETagType.Update;
                                 }
                                 //执行更新
                                 if (aData.NeedBackup)
@@ -489,9 +489,9 @@ namespace Editor.BLL.EditorDB
                                 {
                                     vMod.LocalStatus = resModel.SerializeObject();
                                 }
-                                if (vMod.Tag == ETagType.TagNone)
+                                if (vMod.Tag == ETagType.Default)
                                 {
-                                    vMod.Tag = ETagType.TagEdit;
+                                    vMod.Tag = ETagType.Update;
                                 }
                                 // Set after validation and merge, just before the write, so the
                                 // stored time is the run's start time.

@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
 												}
 
 												//--状态
-												if (_Model.Tag == ETagType.None)
+												if (_Model.Tag == ETagType.Default)
 												{
 													_Model.Tag = ETagType.Update;
 												}
@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
 													s_ISeniorIosDetail.ExecuteNonQuery(_CommandInsertDefaultTag);
 												}
 												//---------------------------
-												_TreeStatus.Add(EDataType.GroupTypeBaiduShitou, _Model.GroupUUID);
+												_TreeStatus.Add(EDataType.SeniorIosDetail, _Model.GroupUUID);
 
 												// Counters go through CountIncrement by reference
 												// because they are fields shared between batches.

@@ -390,7 +390,7 @@ namespace Editor.BLL.EditorDB
                                                         // synchronised, so undoing it means removing the row
                                                         // and its grid index entry rather than restoring an
                                                         // earlier state.
-                                                        case ETagType.New:
+                                                        case ETagType.Add:
                                                             _GridAgent.Delete(EDataType.SeniorIosDetail, dao.UUID);
                                                             s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
                                                             s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
@@ -529,7 +529,7 @@ namespace Editor.BLL.EditorDB
                                             // This follows the same rule as Restore, applied to
                                             // every record of one group rather than to a selected
                                             // list.
-                                            case ETagType.New:
+                                            case ETagType.Add:
                                                 //还原未同步过来的新建数据，直接删除
                                                 aGridAgent.Delete(EDataType.SeniorIosDetail, dao.UUID);
                                                 s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, dao.UUID);
@@ -636,7 +636,7 @@ namespace Editor.BLL.EditorDB
                                                         // only locally. All other records are kept and
                                                         // tagged Deleted so the deletion can be synchronised
                                                         // and later restored or undone.
-                                                        case ETagType.New:
+                                                        case ETagType.Add:
                                                             _GridAgent.Delete(EDataType.SeniorIosDetail, _MData.UUID);
                                                             s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
                                                             s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
@@ -646,7 +646,7 @@ namespace Editor.BLL.EditorDB
                                                             // matching _UpdateColumns. The uuid parameter
                                                             // selects the row and the remaining fields are not
                                                             // touched.
-                                                            _MData.Tag = ETagType.Deleted;
+                                                            _MData.Tag = ETagType.Delete;
                                                             _MData.LastUpdateTime = DateTime.Now;
                                                             s_ISeniorIosDetail.SetParameter(_RecycleComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
                                                             s_ISeniorIosDetail.SetParameter(_RecycleComm, _MData, _UpdateColumns);
@@ -776,13 +776,13 @@ namespace Editor.BLL.EditorDB
                                             // records are removed physically, and every other
                                             // record is soft-deleted by setting its tag to
                                             // Deleted.
-                                            case ETagType.New:
+                                            case ETagType.Add:
                                                 aGridAgent.Delete(EDataType.SeniorIosDetail, _MData.UUID);
                                                 s_ISeniorIosDetail.SetParameter(_DeleteComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(_DeleteComm);
                                                 break;
                                             default:
-                                                _MData.Tag = ETagType.Deleted;
+                                                _MData.Tag = ETagType.Delete;
                                                 _MData.LastUpdateTime = DateTime.Now;
                                                 s_ISeniorIosDetail.SetParameter(_RecycleComm, JW_SeniorIosDetail.PROP_UUID, _MData.UUID);
                                                 s_ISeniorIosDetail.SetParameter(_RecycleComm, _MData, _UpdateColumns);

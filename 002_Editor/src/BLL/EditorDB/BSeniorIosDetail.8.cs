@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
                 //更新条件
                 List<SqlWhere> todos = new List<SqlWhere>();
                 //更新条件-分组
-                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
                 // Selects every row of the old group, so an empty group simply does nothing and
                 // returns true.
                 todos.Add(where);
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                temp.Tag = ETagType.Del;
+                                temp.Tag = ETagType.Delete;
                                 temp.LastUpdateTime = DateTime.Now;
                                 s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
                                 s_ISeniorIosDetail.SetParameter(updatecommand, temp, updatecolumns);
@@ -284,7 +284,7 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(where);
@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            temp.Tag = ETagType.Del;
+                                            temp.Tag = ETagType.Delete;
                                             temp.LastUpdateTime = DateTime.Now;
                                             //将源数据标记成删除状态
                                             s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);
@@ -498,7 +498,7 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(where);
@@ -689,7 +689,7 @@ namespace Editor.BLL.EditorDB
                             //更新条件
                             List<SqlWhere> todos = new List<SqlWhere>();
                             //更新条件-UUID
-                            SqlWhere xlparawhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.UUID, aItem);
+                            SqlWhere xlparawhere = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.UUID, aItem);
                             // Each clipboard index is looked up by UUID, so an index whose row no
                             // longer exists produces no read and is skipped.
                             todos.Add(xlparawhere);
@@ -884,7 +884,7 @@ namespace Editor.BLL.EditorDB
                 //更新条件
                 List<SqlWhere> todos = new List<SqlWhere>();
                 //更新条件-分组
-                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
+                SqlWhere where = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CompareField.Grp_UUID, aOldGroupUUID);
                 // Selects every row of the old group, so an empty group does nothing and skips the
                 // duplicate check.
                 todos.Add(where);
@@ -927,7 +927,7 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                temp.Tag = ETagType.Del;
+                                temp.Tag = ETagType.Delete;
                                 temp.LastUpdateTime = DateTime.Now;
                                 //将源数据标记成删除状态
                                 s_ISeniorIosDetail.SetParameter(updatecommand, JW_SeniorIosDetail.CompareField.UUID, temp.UUID);

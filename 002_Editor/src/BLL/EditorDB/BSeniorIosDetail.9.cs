@@ -89,8 +89,8 @@ namespace Editor.BLL.EditorDB
                                 DbCommand CopyCommand = s_ISeniorIosDetail.GetCopyCommand(aConn, InData.UUID,
                                     aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, TmpUUID);
                                 s_ISeniorIosDetail.ExecuteNonQuery(CopyCommand);
-                                aGridAgent.Add(EDataType.SSeniorIosDetail, aNewGroupUUID, TmpUUID);
-                                aTreeStatus.Add(EDataType.SSeniorIosDetail, aNewGroupUUID);
+                                aGridAgent.Add(EDataType.SeniorIosDetail, aNewGroupUUID, TmpUUID);
+                                aTreeStatus.Add(EDataType.SeniorIosDetail, aNewGroupUUID);
                                 // One entry per target group, so RepeatValid below runs once,
                                 // however many detail rows were copied.
                                 NotValidUUID[aNewGroupUUID] = aNewGroupUUID;
@@ -251,8 +251,8 @@ namespace Editor.BLL.EditorDB
                             s_ISeniorIosDetail.SetParameter(InsertCommand, InData);
 
                             s_ISeniorIosDetail.ExecuteNonQuery(InsertCommand);
-                            aGridAgent.Add(EDataType.SSeniorIosDetail, aNewGroupUUID, InData.UUID);
-                            aTreeStatus.Add(EDataType.SSeniorIosDetail, aNewGroupUUID);
+                            aGridAgent.Add(EDataType.SeniorIosDetail, aNewGroupUUID, InData.UUID);
+                            aTreeStatus.Add(EDataType.SeniorIosDetail, aNewGroupUUID);
                             // This is keyed by the new group, so however many rows are copied, the
                             // repeat check runs once per group. The dictionary serves as a set.
                             NotValidUUID[aNewGroupUUID] = aNewGroupUUID;
@@ -376,7 +376,7 @@ namespace Editor.BLL.EditorDB
 
                                     aComm.RaiseProgress(_Progress, $"批量URL编辑 {_Progress.ToString("P")}...");
 
-                                    _TreeStatus.Add(EDataType.SSeniorIosDetail, _UUID);
+                                    _TreeStatus.Add(EDataType.SeniorIosDetail, _UUID);
                                 }
                             }
                         }
@@ -586,7 +586,7 @@ namespace Editor.BLL.EditorDB
                                         #region 备份到Log
 
                                         DbCommand _BackupCommand = s_ISeniorIosDetail.GetBackupCommand(_DBHelper.ConnLog, AEditLogConstant.NoteCdIpadKeywordAlpha,
-                                             aKey, _UpdateTime, EDataType.SSeniorIosDetail, _UUID);
+                                             aKey, _UpdateTime, EDataType.SeniorIosDetail, _UUID);
 
                                         s_ISeniorIosDetail.ExecuteNonQuery(_BackupCommand);
                                         #endregion
@@ -596,13 +596,13 @@ namespace Editor.BLL.EditorDB
 
                                     aComm.RaiseProgress(_Progress, $"批量词替换 {_Progress.ToString("P")}...");
 
-                                    _TreeStatus.Add(EDataType.SSeniorIosDetail, _UUID);
+                                    _TreeStatus.Add(EDataType.SeniorIosDetail, _UUID);
                                     if (aData.NeedBackup)
                                     {
                                         // Backed-up rows are indexed under the log group so they
                                         // show up in the grid. That index is committed only when a
                                         // backup was requested.
-                                        _GridAgent.Add(EDataType.SSeniorIosDetail, EditorParaDefine._GroupUUIDLog, _UUID);
+                                        _GridAgent.Add(EDataType.SeniorIosDetail, EditorParaDefine._GroupUUIDLog, _UUID);
                                     }
                                 }
                             }

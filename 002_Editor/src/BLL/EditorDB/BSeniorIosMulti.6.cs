@@ -101,9 +101,9 @@ namespace Editor.BLL.EditorDB
 											// Records still marked as source data become "added"
 											// once they are edited, so the change is picked up as
 											// an edit. Rows with any other tag keep it.
-											if (mSeniorIosMulti.Tag == ETagType.源数据)
+											if (mSeniorIosMulti.Tag == ETagType.Default)
 											{
-												mSeniorIosMulti.Tag = ETagType.添加;
+												mSeniorIosMulti.Tag = ETagType.Add;
 											}
 											List<AppLibRelation> relations = MyJson.Deserialize<List<AppLibRelation>>(mSeniorIosMulti.AppLibRelations);
 											if (relations != null)
@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
 											}
 											// Records the group as edited so the tree can show the
 											// change for the iOS account node.
-											_TreeStatus.Add(EDataType.IosAccount, mSeniorIosMulti.GroupUUID);
+											_TreeStatus.Add(EDataType.SeniorIosMulti, mSeniorIosMulti.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 										}
@@ -449,9 +449,9 @@ namespace Editor.BLL.EditorDB
 											}
 											// Source-data rows become "added" so the repair is
 											// treated as an edit.
-											if (mSeniorIosMulti.Tag == ETagType.源数据)
+											if (mSeniorIosMulti.Tag == ETagType.Default)
 											{
-												mSeniorIosMulti.Tag = ETagType.添加;
+												mSeniorIosMulti.Tag = ETagType.Add;
 											}
 											mSeniorIosMulti.LastUpdateTime = _UpdateTime;
 											_Dal.SetParameter(updateCommand, EColumnNames.UUID, mSeniorIosMulti.UUID);
@@ -462,7 +462,7 @@ namespace Editor.BLL.EditorDB
 												_Dal.SetParameter(tagCommand, EColumnNames.UUID, mSeniorIosMulti.UUID);
 												_Dal.ExecuteNonQuery(tagCommand);
 											}
-											_TreeStatus.Add(EDataType.IosAccount, mSeniorIosMulti.GroupUUID);
+											_TreeStatus.Add(EDataType.SeniorIosMulti, mSeniorIosMulti.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 										}
@@ -662,9 +662,9 @@ namespace Editor.BLL.EditorDB
 											}
 											// Source-data rows become "added" so the change is
 											// treated as an edit.
-											if (mSeniorIosMulti.Tag == ETagType.源数据)
+											if (mSeniorIosMulti.Tag == ETagType.Default)
 											{
-												mSeniorIosMulti.Tag = ETagType.添加;
+												mSeniorIosMulti.Tag = ETagType.Add;
 											}
 											mSeniorIosMulti.LastUpdateTime = _UpdateTime;
 											_Dal.SetParameter(updateCommand, EColumnNames.UUID, mSeniorIosMulti.UUID);
@@ -677,7 +677,7 @@ namespace Editor.BLL.EditorDB
 												_Dal.SetParameter(tagCommand, EColumnNames.UUID, mSeniorIosMulti.UUID);
 												_Dal.ExecuteNonQuery(tagCommand);
 											}
-											_TreeStatus.Add(EDataType.IosAccount, mSeniorIosMulti.GroupUUID);
+											_TreeStatus.Add(EDataType.SeniorIosMulti, mSeniorIosMulti.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 										}

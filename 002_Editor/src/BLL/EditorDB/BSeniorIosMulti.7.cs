@@ -213,11 +213,11 @@ namespace Editor.BLL.EditorDB
                                     {
                                         model.LocalStatus = JsonHelper.SerializeObject(localStatusList);
                                     }
-                                    // Only records with tag ETagType.无 become ETagType.已修改. Any
+                                    // Only records with tag ETagType.Default become ETagType.Update. Any
                                     // other tag is kept as it is.
-                                    if (model.Tag == ETagType.无)
+                                    if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.已修改;
+                                        model.Tag = ETagType.Update;
                                     }
                                     model.LastUpdateTime = _UpdateTime;
                                     //执行更新
@@ -448,9 +448,9 @@ namespace Editor.BLL.EditorDB
                                     {
                                         model.LocalStatus = JsonHelper.SerializeObject(localStatusList);
                                     }
-                                    if (model.Tag == ETagType.无)
+                                    if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.已修改;
+                                        model.Tag = ETagType.Update;
                                     }
                                     if (aData.NeedBackup)
                                     {
@@ -667,9 +667,9 @@ namespace Editor.BLL.EditorDB
                                     {
                                         model.LocalStatus = JsonHelper.SerializeObject(localStatusList);
                                     }
-                                    if (model.Tag == ETagType.无)
+                                    if (model.Tag == ETagType.Default)
                                     {
-                                        model.Tag = ETagType.已修改;
+                                        model.Tag = ETagType.Update;
                                     }
                                     if (aData.NeedBackup)
                                     {
@@ -837,9 +837,9 @@ namespace Editor.BLL.EditorDB
                                 {
                                     model.LocalStatus = JsonHelper.SerializeObject(localStatusList);
                                 }
-                                if (model.Tag == ETagType.无)
+                                if (model.Tag == ETagType.Default)
                                 {
-                                    model.Tag = ETagType.已修改;
+                                    model.Tag = ETagType.Update;
                                 }
                                 //执行更新
                                 _Dal.SetParameter(updateCmd, model);
@@ -988,9 +988,9 @@ namespace Editor.BLL.EditorDB
                                 {
                                     model.LocalStatus = JsonHelper.SerializeObject(localStatusList);
                                 }
-                                if (model.Tag == ETagType.无)
+                                if (model.Tag == ETagType.Default)
                                 {
-                                    model.Tag = ETagType.已修改;
+                                    model.Tag = ETagType.Update;
                                 }
                                 //执行更新
                                 _Dal.SetParameter(updateCmd, model);

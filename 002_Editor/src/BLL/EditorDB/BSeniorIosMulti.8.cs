@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //  检查修正采集类型为空时
-                if (model.Tag == ETagType.None)
+                if (model.Tag == ETagType.Default)
                 {
                     model.Tag = ETagType.Add;
                 }

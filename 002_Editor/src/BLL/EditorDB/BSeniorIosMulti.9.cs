@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // Only DATA_UPDATED is changed to ERROR; any other
                                                 // tag is saved unchanged.
-                                                if (prarms.Tag == Editor.Domain.CommEnum.ETagType.DATA_UPDATED)
+                                                if (prarms.Tag == Editor.Domain.CommEnum.ETagType.Update)
                                                 {
                                                     prarms.Tag = Editor.Domain.CommEnum.ETagType.ERROR;
                                                 }
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
 
                                                 // Records the group of each saved row under
                                                 // EditorData_GroupIosFileCheck1.
-                                                this._TreeStatus.Add(Editor.Domain.CommEnum.EDataType.EditorData_GroupIosFileCheck1, prarms.GroupUUID);
+                                                this._TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorIosMulti, prarms.GroupUUID);
                                                 // Counters are passed by ref so that the increment
                                                 // is applied to the shared field.
                                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);

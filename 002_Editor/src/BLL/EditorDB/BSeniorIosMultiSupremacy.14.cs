@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
                                             // A row in the Normal state is re-tagged Default so it
                                             // is marked as edited. Other tag values are kept as
                                             // they are.
-                                            if (item.Tag == ETagType.Normal)
+                                            if (item.Tag == ETagType.Default)
                                             {
                                                 item.Tag = ETagType.Default;
                                             }

@@ -33,7 +33,7 @@ namespace Editor.BLL.EditorDB
             var vW = new SqlColumn(ESqlConnectionSign.And, vT, "Tag");
             // Tag is read first so ReaderToModel fills the model in this column order; Pause and
             // Remark are read so their values are written back with the row.
-            var vR = new SqlColumn[] { vW, new SqlColumn(ESqlConnectionSign.Comma, vT, "UUID"), new SqlColumn(ESqlConnectionSign.Comma, vT, "GroupUUID"), new SqlColumn(ESqlConnectionSign.Comma, vT, "Pause"), new SqlColumn(ESqlConnectionSign.Comma, vT, "Remark") };
+            var vR = new SqlColumn[] { vW, new SqlColumn(ESqlConnectionSign.And, vT, "UUID"), new SqlColumn(ESqlConnectionSign.And, vT, "GroupUUID"), new SqlColumn(ESqlConnectionSign.And, vT, "Pause"), new SqlColumn(ESqlConnectionSign.And, vT, "Remark") };
 
             var vU = new string[] { "Tag", "Pause", "Remark", "LastUpdateTime", "IntegrateStatus" };
 
@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(aReader, vData, vR);
                                             // Only Normal rows become Update; any other tag is
                                             // left as it is.
-                                            if (vData.Tag == ETagType.Normal) vData.Tag = ETagType.Update;
+                                            if (vData.Tag == ETagType.Default) vData.Tag = ETagType.Update;
                                             vData.Pause = aData;
                                             vData.LastUpdateTime = vUpdateTime;
                                             SetSaveUpate(vData, aUpdate, aDefaultUpdate, vU);
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
             var vW = new SqlColumn(ESqlConnectionSign.And, vT, "Tag");
             // LocalStatus and AppLibRelations are read so each row's status list can be kept and
             // its linked fields can be left unchanged.
-            var vR = new SqlColumn[] { vW, new SqlColumn(ESqlConnectionSign.Comma, vT, "UUID"), new SqlColumn(ESqlConnectionSign.Comma, vT, "GroupUUID"), new SqlColumn(ESqlConnectionSign.Comma, vT, "LocalStatus"), new SqlColumn(ESqlConnectionSign.Comma, vT, "AppLibRelations") };
+            var vR = new SqlColumn[] { vW, new SqlColumn(ESqlConnectionSign.And, vT, "UUID"), new SqlColumn(ESqlConnectionSign.And, vT, "GroupUUID"), new SqlColumn(ESqlConnectionSign.And, vT, "LocalStatus"), new SqlColumn(ESqlConnectionSign.And, vT, "AppLibRelations") };
             var vU = new List<string>();
 
             // One timestamp is shared by all rows saved by this command.
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
                                             // Only Normal rows become Update; rows already tagged
                                             // otherwise keep their tag, so a row that has never
                                             // been uploaded is not turned into an update.
-                                            if (vData.Tag == ETagType.Normal) vData.Tag = ETagType.Update;
+                                            if (vData.Tag == ETagType.Default) vData.Tag = ETagType.Update;
                                             // Column keys are the grid's display captions and must
                                             // match them exactly. An unknown caption changes no
                                             // field, but the row is still saved, tagged and

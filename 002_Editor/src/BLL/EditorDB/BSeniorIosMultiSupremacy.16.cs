@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // The group is marked as edited so its tree node
                                                 // shows the change.
-                                                _TreeStatus.Add(EDataType.IOS多推矩阵L2, _M.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, _M.GroupUUID);
                                                 // The counter is passed by ref to the shared helper
                                                 // instead of being incremented in place.
                                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -580,7 +580,7 @@ namespace Editor.BLL.EditorDB
                                                             }
                                                             // The group is marked as edited so its tree node
                                                             // shows the change.
-                                                            _TreeStatus.Add(EDataType.IOS多推矩阵L2, _M.GroupUUID);
+                                                            _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, _M.GroupUUID);
                                                             Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                                             aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                                         }

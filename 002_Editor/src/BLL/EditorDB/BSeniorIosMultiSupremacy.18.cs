@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
                     int taskCurrentCount = 0;
                     // Counted before any row is read, so it only serves as the progress total.
                     // With zero rows ReportValue is never called.
-                    var taskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                    var taskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                     TreeEditStatusFactory treeStatus = new TreeEditStatusFactory(this.DbHelper);
                     // The update and delete statements are built once here and reused for every
                     // row. Only their parameters change per row.
@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                         var updateCommand = _Dal.GetUpdateCommand(comm, 0, updateColumns);
                         var deleteCommand = _Dal.GetDeleteCommand(comm, 0);
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                        SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                         wheres.Add(where1);
                         SqlColumn[] selectColumns =
                         {
@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> parentDic = new ConcurrentDictionary<long, long>();
                     int taskCurrentCount = 0;
                     // One IN count covers the whole list, while the reads below go piece by piece.
-                    int taskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.In, "group_uuid", aGroupUUIDs);
+                    int taskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
                     TreeEditStatusFactory treeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] selectColumns =
                     {
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
                             break;
 
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        var where = _Dal.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
+                        var where = _Dal.GetWhereContain(ESqlConnectionSign.And, "group_uuid", taskUuid);
                         wheres.Add(where);
                         // These commands are created and disposed once per piece, not once per
                         // run.
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                     var _GridAgent = new GridIndexFactory(null);
                     int _TaskCurrentCount = 0;
                     // One IN count covers the whole list, while the reads below go piece by piece.
-                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.In, "group_uuid", aGroupUUIDs);
+                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB
                             break;
 
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        var where = _Dal.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
+                        var where = _Dal.GetWhereContain(ESqlConnectionSign.And, "group_uuid", taskUuid);
                         wheres.Add(where);
                         using (var selectCommand = _Dal.GetSelectCommand(this.DbHelper.Conn, wheres, null, null, _SelectColumns))
                         {
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                     int _TaskCurrentCount = 0;
                     // One IN count covers the whole list, while the reads below go piece by piece.
-                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.In, "group_uuid", aGroupUUIDs);
+                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -394,7 +394,7 @@ namespace Editor.BLL.EditorDB
                             break;
 
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        var where = _Dal.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
+                        var where = _Dal.GetWhereContain(ESqlConnectionSign.And, "group_uuid", taskUuid);
                         wheres.Add(where);
                         using (var selectCommand = _Dal.GetSelectCommand(this.DbHelper.Conn, wheres, null, null, _SelectColumns))
                         {
@@ -487,7 +487,7 @@ namespace Editor.BLL.EditorDB
                     var _GridAgent = new GridIndexFactory(null);
                     ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                     int _TaskCurrentCount = 0;
-                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                    int _TaskTotalCount = this.DbHelper.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -508,7 +508,7 @@ namespace Editor.BLL.EditorDB
                         var updateCommand = _Dal.GetUpdateCommand(comm, 0, _UpdateColumns);
                         var deleteCommand = _Dal.GetDeleteCommand(comm, 0);
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                        SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                         wheres.Add(where1);
                         // A single read covers the whole plan, so cancel is checked per row only.
                         using (var reader = _Dal.ExecuteReader(wheres, null, null, _SelectColumns))
@@ -592,7 +592,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                     int _TaskCurrentCount = 0;
                     // Counted in the source database, because that is where the rows are read.
-                    int _TaskTotalCount = this.DbHelperSource.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                    int _TaskTotalCount = this.DbHelperSource.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -605,7 +605,7 @@ namespace Editor.BLL.EditorDB
                     };
 
                     List<SqlWhere> wheres = new List<SqlWhere> { };
-                    SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.Equal, "plan_uuid", aPlanUUID);
+                    SqlWhere where1 = _Dal.GetWhere(ESqlConnectionSign.And, "plan_uuid", aPlanUUID);
                     wheres.Add(where1);
 
                     //公共处理
@@ -663,7 +663,7 @@ namespace Editor.BLL.EditorDB
                     ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                     int _TaskCurrentCount = 0;
                     // Counted in the source database with one IN over the whole list.
-                    int _TaskTotalCount = this.DbHelperSource.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.In, "group_uuid", aGroupUUIDs);
+                    int _TaskTotalCount = this.DbHelperSource.GetRowCount(IVlzdeC2Ht, ESqlConnectionSign.And, "group_uuid", aGroupUUIDs);
                     TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(this.DbHelper);
                     SqlColumn[] _SelectColumns =
                     {
@@ -682,7 +682,7 @@ namespace Editor.BLL.EditorDB
                             break;
 
                         List<SqlWhere> wheres = new List<SqlWhere> { };
-                        var where = _Dal.GetWhereContain(ESqlConnectionSign.Equal, "group_uuid", taskUuid);
+                        var where = _Dal.GetWhereContain(ESqlConnectionSign.And, "group_uuid", taskUuid);
                         wheres.Add(where);
                         // Read through DbHelperSource.BaseDal rather than the reader used by the
                         // same-database methods.

@@ -143,9 +143,9 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // Only Normal rows are switched. Rows that already
                                             // carry another tag keep it.
-                                            if (row.Tag == ETagType.Normal)
+                                            if (row.Tag == ETagType.Default)
                                             {
-                                                row.Tag = ETagType.Edit; //编辑之后，普通行调整成编辑行，否则验证、标记处理可能跳过
+                                                row.Tag = ETagType.Update; //编辑之后，普通行调整成编辑行，否则验证、标记处理可能跳过
                                             }
 
                                             row.LastUpdateTime = _UpdateTime;
@@ -163,7 +163,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Marks the row's group as edited in the tree. The
                                             // same group is passed again for each of its rows.
-                                            _TreeStatus.Add(EDataType.MSeniorIosMultiSupremacy, row.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, row.GroupUUID);
                                             _TaskCurrentCount.CountIncrement();
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 
@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
                                         _IBasic.ExecuteNonQuery(comm_Ins);
 
                                         // Records the new row's UUID under its new group.
-                                        _GridAgent.Add(EDataType.MSeniorIosMultiSupremacy, row.GroupUUID, row.UUID);
+                                        _GridAgent.Add(EDataType.SeniorIosMultiSupremacy, row.GroupUUID, row.UUID);
 
                                         _TaskCurrentCount.CountIncrement();
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);

@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
                             if (!_TaskResult) return;
                             if (aComm.IsCancel) return;
                             List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                            SqlWhere _Where = SeniorIosMultiSupremacyDAL.Instance.GetWhereContain(ESqlConnectionSign._AND, JW_SeniorIosMultiSupremacy._UUID, taskUuid);
+                            SqlWhere _Where = SeniorIosMultiSupremacyDAL.Instance.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy._UUID, taskUuid);
                             _SqlWheres.Add(_Where);
 
                             // Commands are rebuilt per UUID; the update and tag commands are
@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
                                                             // Marks the record as changed only when it was
                                                             // unchanged; other tag states such as a new record
                                                             // are left as they are.
-                                                            if (((JW_SeniorIosMultiSupremacy)aItem).Tag == ETagType.NoUpdate) ((JW_SeniorIosMultiSupremacy)aItem).Tag = ETagType.Update;
+                                                            if (((JW_SeniorIosMultiSupremacy)aItem).Tag == ETagType.Default) ((JW_SeniorIosMultiSupremacy)aItem).Tag = ETagType.Update;
                                                             ((JW_SeniorIosMultiSupremacy)aItem).LastUpdateTime = _UpdateTime;
                                                             // UUID is bound separately because it is the row key
                                                             // in the update's condition, not one of

@@ -42,7 +42,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> lWhere = new List<SqlWhere>();
                     // The select returns only the rows whose UUID is in this batch; an empty list
                     // is handled by GetWhereContain.
-                    SqlWhere Sw = _Dal.GetWhereContain(ESqlConnectionSign.Custom, "RD.[UUID]", taskUuid);
+                    SqlWhere Sw = _Dal.GetWhereContain(ESqlConnectionSign.And, "RD.[UUID]", taskUuid);
                     lWhere.Add(Sw);
 
                     // Only these columns are mapped onto the model by ReaderToModel; CampaignName
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
                                         else aModel.LocalStatus = JsonHelper.SerializeObject(lOldModel);
 
                                         //修改上传状态
-                                        if (aModel.Tag == ETagType.UploadSuccess) aModel.Tag = ETagType.UpdateLocal;
+                                        if (aModel.Tag == ETagType.UploadSuccess) aModel.Tag = ETagType.Update;
                                         // A record that was already uploaded is marked as changed
                                         // locally, so it is picked up for upload again.
                                         aModel.LastUpdateTime = _UpdateTime;
@@ -170,7 +170,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Records the parent group so that its tree status can be
                                         // refreshed.
-                                        _TreeStatus.Add(EDataType.Ads, aModel.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, aModel.GroupUUID);
                                         // The counters are raised with CountIncrement through ref
                                         // because they are shared across threads that run batches
                                         // at the same time.

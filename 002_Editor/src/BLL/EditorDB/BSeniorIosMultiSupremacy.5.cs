@@ -276,12 +276,12 @@ namespace Editor.BLL.EditorDB
                 // already been turned away, so the IN is never empty.
                 if (aUUIDs.Count == 1) //只有一条数据用=判断
                 {
-                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
+                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
                     wheres.Add(where1);
                 }
                 else  //对多数据用in判断
                 {
-                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
+                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
                     wheres.Add(where2);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -307,7 +307,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_ID, aID);
+                SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_ID, aID);
                 wheres.Add(where1);
                 List<MSeniorIosMultiSupremacy> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -413,12 +413,12 @@ namespace Editor.BLL.EditorDB
                 // Uses the same = versus IN choice as GetList for UUIDs.
                 if (aUUIDs.Count == 1) //只有一条数据用=判断
                 {
-                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
+                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
                     wheres.Add(where1);
                 }
                 else  //对多数据用in判断
                 {
-                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.Null, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
+                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
                     wheres.Add(where2);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);

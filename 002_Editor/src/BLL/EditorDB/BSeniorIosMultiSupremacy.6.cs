@@ -922,7 +922,7 @@ namespace Editor.BLL.EditorDB
                                 //就是失败
                                 #endregion
                                 break;
-                            case (Int32)Domain.CommEnum.ETagType.Insert:
+                            case (Int32)Domain.CommEnum.ETagType.Add:
                                 #region 新增
                                 //成功
                                 if ((aSource.Fi32EditRunStatus & (Int32)Domain.CommEnum.EEditRunStatusType.IsEdit) == 0)

@@ -614,8 +614,8 @@ namespace Editor.BLL.EditorDB
 
                             // Grid and tree registrations are only staged here. They take effect
                             // in the commits after the database commit.
-                            _GridAgent.Add(EDataType.JW_SeniorIosMultiSupremacy, (long)stmt.DalResult);
-                            _TreeStatus.Add(EDataType.JW_SeniorIosMultiSupremacy, (long)stmt.DalResult);
+                            _GridAgent.Add(EDataType.SeniorIosMultiSupremacy, (long)stmt.DalResult);
+                            _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, (long)stmt.DalResult);
                     }
 
                     // At the end of each chunk, a cancel or failure rolls back the shared
@@ -723,9 +723,9 @@ namespace Editor.BLL.EditorDB
 
                                     // Rows tagged Remove are deleted outright and taken out of the
                                     // grid index. All other rows are restored in place.
-                                    if (data.Tag == ETagType.Remove)
+                                    if (data.Tag == ETagType.Delete)
                                     {
-                                        _GridAgent.Delete(EDataType.JW_SeniorIosMultiSupremacy, data.UUID);
+                                        _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, data.UUID);
                                         // The shared flag keeps track of whether any delete or
                                         // restore failed.
                                         _TaskResult = _TaskResult & _DBHelper.ExecuteNonQuery(_Dal.GetStmtDelete(aKey, JW_SeniorIosMultiSupremacy.TableColumn.UUID, new object[] { data.UUID }));
@@ -741,7 +741,7 @@ namespace Editor.BLL.EditorDB
 
                                     // The tree is marked at group level, because the restored
                                     // items change what the parent shows.
-                                    _TreeStatus.Add(EDataType.JW_SeniorIosMultiSupremacy, data.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, data.GroupUUID);
                                 }
                             }
                         }
@@ -842,9 +842,9 @@ namespace Editor.BLL.EditorDB
 
                             // Same rule as in Restore: Remove-tagged rows are deleted and taken
                             // out of the grid index, and the rest are restored.
-                            if (data.Tag == ETagType.Remove)
+                            if (data.Tag == ETagType.Delete)
                             {
-                                aGridAgent.Delete(EDataType.JW_SeniorIosMultiSupremacy, data.UUID);
+                                aGridAgent.Delete(EDataType.SeniorIosMultiSupremacy, data.UUID);
                                 _Dal.SetParameter(deleteCmd, JW_SeniorIosMultiSupremacy.TableColumn.UUID, data.UUID);
                                 _Dal.ExecuteNonQuery(deleteCmd);
                             }
@@ -856,7 +856,7 @@ namespace Editor.BLL.EditorDB
 
                             _ParentDic[data.GroupUUID] = data.GroupUUID;
 
-                            aTreeStatus.Add(EDataType.JW_SeniorIosMultiSupremacy, data.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorIosMultiSupremacy, data.GroupUUID);
                         }
                     }
                 }

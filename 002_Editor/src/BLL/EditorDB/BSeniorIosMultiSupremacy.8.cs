@@ -80,16 +80,16 @@ namespace Editor.BLL.EditorDB
                                 // Rows tagged 新增 are physically deleted and removed from the grid
                                 // index. Any other tag keeps the row, which is re-tagged 删除 with
                                 // the current time.
-                                if (model.Tag == ETagType.新增)
+                                if (model.Tag == ETagType.Add)
                                 {
-                                    _GridAgent.Delete(EDataType.Ios多效大师, model.UUID);
+                                    _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, model.UUID);
 
                                     _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
                                     _Dal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
-                                    model.Tag = ETagType.删除;
+                                    model.Tag = ETagType.Delete;
                                     model.LastUpdateTime = DateTime.Now;
 
                                     _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
@@ -100,7 +100,7 @@ namespace Editor.BLL.EditorDB
                                 // The group is recorded whichever branch ran, so tree status and
                                 // the duplicate check cover both hard and soft deletes.
                                 _ParentDic[model.GroupUUID] = model.GroupUUID;
-                                _TreeStatus.Add(EDataType.Ios多效大师, model.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, model.GroupUUID);
                             }
                         }
                     }
@@ -176,16 +176,16 @@ namespace Editor.BLL.EditorDB
                             }
                             var model = new MSeniorIosMultiSupremacy();
                             ReaderToModel(reader, model, _SelectColumns);
-                            if (model.Tag == ETagType.新增)
+                            if (model.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.Ios多效大师, model.UUID);
+                                aGridAgent.Delete(EDataType.SeniorIosMultiSupremacy, model.UUID);
 
                                 _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
                                 _Dal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                model.Tag = ETagType.删除;
+                                model.Tag = ETagType.Delete;
                                 model.LastUpdateTime = DateTime.Now;
 
                                 _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
                             }
 
                             _ParentDic[model.GroupUUID] = model.GroupUUID;
-                            aTreeStatus.Add(EDataType.Ios多效大师, model.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorIosMultiSupremacy, model.GroupUUID);
                         }
                     }
                 }
@@ -269,7 +269,7 @@ namespace Editor.BLL.EditorDB
                                 var NewGroupUUID = GuidFactory.GetGuid(aKey);
                                 // The new group is added to the grid before the original row is
                                 // touched. On rollback, the grid factory is left uncommitted.
-                                _GridAgent.Add(EDataType.Ios多效大师, NewGroupUUID);
+                                _GridAgent.Add(EDataType.SeniorIosMultiSupremacy, NewGroupUUID);
 
                                 //更新
                                 _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.UUID)].Value = model.UUID;
@@ -278,16 +278,16 @@ namespace Editor.BLL.EditorDB
                                 _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.SourceGroupUUID)].Value = 0;
                                 _Command.Parameters[_Dal.GetInputParameterName(JW_SeniorIosMultiSupremacy.Fields.GroupUUID)].Value = NewGroupUUID;
 
-                                if (model.Tag == ETagType.新增)
+                                if (model.Tag == ETagType.Add)
                                 {
-                                    _GridAgent.Delete(EDataType.Ios多效大师, model.UUID);
+                                    _GridAgent.Delete(EDataType.SeniorIosMultiSupremacy, model.UUID);
 
                                     _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
                                     _Dal.ExecuteNonQuery(_DeleteCommand);
                                 }
                                 else
                                 {
-                                    model.Tag = ETagType.删除;
+                                    model.Tag = ETagType.Delete;
                                     model.LastUpdateTime = DateTime.Now;
                                     _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
                                     _Dal.SetParameter(_UpdateCommand, model, _UpdateColumns);
@@ -295,7 +295,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Tree status is flagged for the new group only. Unlike Delete, no
                                 // duplicate check runs afterwards.
-                                _TreeStatus.Add(EDataType.Ios多效大师, NewGroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, NewGroupUUID);
                             }
                         }
                     }
@@ -366,18 +366,18 @@ namespace Editor.BLL.EditorDB
                             var _Command = _Dal.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, NewGroupUUID);
                             _Dal.ExecuteNonQuery(_Command);
                             // The fresh group is registered in the grid beneath aNewGroupUUID.
-                            aGridAgent.Add(EDataType.Ios多效大师, aNewGroupUUID, NewGroupUUID);
+                            aGridAgent.Add(EDataType.SeniorIosMultiSupremacy, aNewGroupUUID, NewGroupUUID);
 
-                            if (model.Tag == ETagType.新增)
+                            if (model.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.Ios多效大师, model.UUID);
+                                aGridAgent.Delete(EDataType.SeniorIosMultiSupremacy, model.UUID);
 
                                 _Dal.SetParameter(_DeleteCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
                                 _Dal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                model.Tag = ETagType.删除;
+                                model.Tag = ETagType.Delete;
                                 model.LastUpdateTime = DateTime.Now;
 
                                 _Dal.SetParameter(_UpdateCommand, JW_SeniorIosMultiSupremacy.Fields.UUID, model.UUID);
@@ -387,7 +387,7 @@ namespace Editor.BLL.EditorDB
 
                             _ParentDic[model.GroupUUID] = model.GroupUUID;
                             // Tree status is flagged for the old group, not the new one.
-                            aTreeStatus.Add(EDataType.Ios多效大师, model.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorIosMultiSupremacy, model.GroupUUID);
                         }
                     }
                 }
@@ -521,11 +521,11 @@ namespace Editor.BLL.EditorDB
 
                                 // The fresh group is registered in the grid beneath the target
                                 // group item.
-                                _GridAgent.Add(EDataType.Ios多效大师, item, NewGroupUUID);
+                                _GridAgent.Add(EDataType.SeniorIosMultiSupremacy, item, NewGroupUUID);
                                 // The target group, not the fresh one, is what the duplicate check
                                 // below examines.
                                 _ParentDic[item] = item;        
-                                _TreeStatus.Add(EDataType.Ios多效大师, NewGroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorIosMultiSupremacy, NewGroupUUID);
                             }
                         }
                     });

@@ -64,7 +64,7 @@ namespace Editor.BLL.EditorDB
 					if (aCommand.IsCancel) return;
 					if (!_TaskResult) return;
 					List<SqlWhere> _Where = new List<SqlWhere>();
-					SqlWhere _WhereUuid = _Dal.GetWhereContain(ESqlConnectionSign._Main, "UUID", taskUuid);
+					SqlWhere _WhereUuid = _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 					_Where.Add(_WhereUuid);
 					using (DbCommand _SelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
 					using (DbCommand _UpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
@@ -124,9 +124,9 @@ namespace Editor.BLL.EditorDB
 									else { aData.LocalStatus = JsonHelper.SerializeObject(_NewStatuss); }
 									// Only untouched entries are promoted. An entry already
 									// tagged, for instance as an insert, keeps its tag.
-									if (aData.Tag == ETagType._NoEdit)//此时修改
+									if (aData.Tag == ETagType.Default)//此时修改
 									{
-										aData.Tag = ETagType._AllUpdate;
+										aData.Tag = ETagType.Update;
 									}
 									// Every entry in one run gets the same timestamp, taken before
 									// the first batch.
@@ -141,7 +141,7 @@ namespace Editor.BLL.EditorDB
 										((IBasic)_Dal).SetParameter(_TagComm, "UUID", aData.UUID);
 										((IBasic)_Dal).ExecuteNonQuery(_TagComm);
 									}
-									_TreeStatus.Add(EDataType._SeniorNavigationSupremacy, aData.GroupUUID);
+									_TreeStatus.Add(EDataType.SeniorNavigationSupremacy, aData.GroupUUID);
 
 									MyTools.CountIncrement(ref _TaskCurrentCount);
 									aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
 					if (aCommand.IsCancel) return;
 					if (!_TaskResult) return;
 					List<SqlWhere> _Where = new List<SqlWhere>();
-					SqlWhere _WhereUuid = _Dal.GetWhereContain(ESqlConnectionSign._Main, "UUID", taskUuid);
+					SqlWhere _WhereUuid = _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 					_Where.Add(_WhereUuid);
 					using (DbCommand _SelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
 					using (DbCommand _UpdateComm = _Dal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
@@ -235,9 +235,9 @@ namespace Editor.BLL.EditorDB
 									else if (_NewStatuss != null) { _NewStatuss.RemoveAll(e => _UpdateColumn.Contains(e.ColumnName)); }
 									if (_NewStatuss == null || _NewStatuss.Count == 0) { aData.LocalStatus = ""; }
 									else { aData.LocalStatus = JsonHelper.SerializeObject(_NewStatuss); }
-									if (aData.Tag == ETagType._NoEdit)//此时修改
+									if (aData.Tag == ETagType.Default)//此时修改
 									{
-										aData.Tag = ETagType._AllUpdate;
+										aData.Tag = ETagType.Update;
 									}
 									aData.LastUpdateTime = _UpdateTime;
 									((IBasic)_Dal).SetParameter(_UpdateComm, "UUID", aData.UUID);
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
 										((IBasic)_Dal).SetParameter(_TagComm, "UUID", aData.UUID);
 										((IBasic)_Dal).ExecuteNonQuery(_TagComm);
 									}
-									_TreeStatus.Add(EDataType._SeniorNavigationSupremacy, aData.GroupUUID);
+									_TreeStatus.Add(EDataType.SeniorNavigationSupremacy, aData.GroupUUID);
 
 									MyTools.CountIncrement(ref _TaskCurrentCount);
 									aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -289,7 +289,7 @@ namespace Editor.BLL.EditorDB
 						if (!_TaskResult) return;
 						if (aComm.IsCancel) return;
 						List<SqlWhere> _WhereParent = new List<SqlWhere>();
-						SqlWhere _WhereParentUuid = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign._Main, "UUID", taskUuid);
+						SqlWhere _WhereParentUuid = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 						_WhereParent.Add(_WhereParentUuid);
 						using (DbCommand _InsertComm = _Dal.GetInsertCommand(_DBHelper.Conn))
 						{
@@ -317,8 +317,8 @@ namespace Editor.BLL.EditorDB
 										_Dal.SetParameter(_InsertComm, aTData);
 										((IBasic)_Dal).ExecuteNonQuery(_InsertComm);
 										// The new UUID is added to the grid index under its group.
-										_GridAgent.Add(EDataType._SeniorNavigationSupremacy, aTData.GroupUUID, aTData.UUID);
-										_TreeStatus.Add(EDataType._SeniorNavigationSupremacy, aTData.GroupUUID);
+										_GridAgent.Add(EDataType.SeniorNavigationSupremacy, aTData.GroupUUID, aTData.UUID);
+										_TreeStatus.Add(EDataType.SeniorNavigationSupremacy, aTData.GroupUUID);
 										MyTools.CountIncrement(ref _TaskCurrentCount);
 										aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 									}
@@ -357,7 +357,7 @@ namespace Editor.BLL.EditorDB
 					if (!_TaskResult) return;
 					if (aComm.IsCancel) return;
 					List<SqlWhere> _Where = new List<SqlWhere>();
-					SqlWhere _WhereUuid = _Dal.GetWhereContain(ESqlConnectionSign._Main, "UUID", taskUuid);
+					SqlWhere _WhereUuid = _Dal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
 					_Where.Add(_WhereUuid);
 					using (DbCommand _SelectComm = _Dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
 					using (DbCommand _RestoreComm = _Dal.GetRestoreCommand(_DBHelper.Conn, 0))
@@ -374,9 +374,9 @@ namespace Editor.BLL.EditorDB
 								ReaderToModel(_Reader, aData, _SelectColumns);
 								// Only new entries are physically deleted, because any other tag
 								// has a prior state that the restore command brings back.
-								if (aData.Tag == ETagType._Insert)
+								if (aData.Tag == ETagType.Add)
 								{
-									_GridAgent.Delete(EDataType._SeniorNavigationSupremacy, aData.UUID);
+									_GridAgent.Delete(EDataType.SeniorNavigationSupremacy, aData.UUID);
 									((IBasic)_Dal).SetParameter(_DeleteComm, "UUID", aData.UUID);
 									((IBasic)_Dal).ExecuteNonQuery(_DeleteComm);
 								}
@@ -388,7 +388,7 @@ namespace Editor.BLL.EditorDB
 								// Keying by the group UUID itself keeps one entry per group
 								// however many of its rows are processed.
 								_ParentDic[aData.GroupUUID] = aData.GroupUUID;
-								_TreeStatus.Add(EDataType._SeniorNavigationSupremacy, aData.GroupUUID);
+								_TreeStatus.Add(EDataType.SeniorNavigationSupremacy, aData.GroupUUID);
 								MyTools.CountIncrement(ref _TaskCurrentCount);
 								aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 							}

@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         var aSql = new List<SqlWhere>();
-                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Null, SeniorNavigationSupremacy.UUID, taskUuid);
+                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, SeniorNavigationSupremacy.UUID, taskUuid);
                         aSql.Add(aSqlWhereOne);
 
                         // Commands are built once per batch and reused for every row; only their
@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
 
                                     // Only a row with no pending tag becomes Update; a row already
                                     // carrying another tag keeps it.
-                                    if (aOldModel.Tag == ETagType.Null)
+                                    if (aOldModel.Tag == ETagType.Default)
                                         aOldModel.Tag = ETagType.Update;
 
                                     aOldModel.LastUpdateTime = _UpdateTime;
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
                                         SeniorNavigationSupremacy.SetParameter(aDefaultUpdateCmd, SeniorNavigationSupremacy.UUID, aOldModel.UUID);
                                         SeniorNavigationSupremacy.ExecuteNonQuery(aDefaultUpdateCmd);
                                     }
-                                    _TreeStatus.Add(EDataType.MSeniorNavigationSupremacy, aOldModel.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, aOldModel.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -260,13 +260,13 @@ namespace Editor.BLL.EditorDB
                 // progress reaches the total ahead of the move loop.
                 foreach (var _GridModel in _GridData)
                 {
-                    _TreeStatus.Add(EDataType.MSeniorNavigationSupremacy, _GridModel.GroupUUID);
+                    _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, _GridModel.GroupUUID);
                     MyTools.CountIncrement(ref _TaskCurrentCount);
                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                 }
                 // The update built from these two zero-valued GroupID and GroupUUID entries is
                 // prepared once and run per row, with only the row's UUID rebound.
-                aSql.Add(SeniorNavigationSupremacy.PrepareParameterEqual(ESqlConnectionSign.Null, SeniorNavigationSupremacy.GroupID, 0));
+                aSql.Add(SeniorNavigationSupremacy.PrepareParameterEqual(ESqlConnectionSign.And, SeniorNavigationSupremacy.GroupID, 0));
                 aSql.Add(SeniorNavigationSupremacy.PrepareParameterEqual(ESqlConnectionSign.And, SeniorNavigationSupremacy.GroupUUID, 0));
                 using (var aCmd = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, 0, aSql))
                 {
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         var aSql = new List<SqlWhere>();
-                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Null, SeniorNavigationSupremacy.UUID, taskUuid);
+                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, SeniorNavigationSupremacy.UUID, taskUuid);
                         aSql.Add(aSqlWhereOne);
 
                         DbCommand aCmd;
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
                                     else
                                         aOldModel.LocalStatus = JsonHelper.SerializeObject(aLocalOld);
 
-                                    if (aOldModel.Tag == ETagType.Null)
+                                    if (aOldModel.Tag == ETagType.Default)
                                         aOldModel.Tag = ETagType.Update;
 
                                     if (aData.NeedBackup)
@@ -462,8 +462,8 @@ namespace Editor.BLL.EditorDB
                                     // Only inserted copies are added to the grid index; in-place
                                     // updates are recorded in tree status alone.
                                     if (aData.NeedBackup)
-                                        _GridAgent.Add(EDataType.MSeniorNavigationSupremacy, aOldModel.GroupUUID, aOldModel.UUID);
-                                    _TreeStatus.Add(EDataType.MSeniorNavigationSupremacy, aOldModel.GroupUUID);
+                                        _GridAgent.Add(EDataType.SeniorNavigationSupremacy, aOldModel.GroupUUID, aOldModel.UUID);
+                                    _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, aOldModel.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -545,7 +545,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) return;
 
                         var aSql = new List<SqlWhere>();
-                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Null, SeniorNavigationSupremacy.UUID, taskUuid);
+                        var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, SeniorNavigationSupremacy.UUID, taskUuid);
                         aSql.Add(aSqlWhereOne);
 
                         DbCommand aCmd;
@@ -625,7 +625,7 @@ namespace Editor.BLL.EditorDB
                                     else
                                         aOldModel.LocalStatus = JsonHelper.SerializeObject(aLocalOld);
 
-                                    if (aOldModel.Tag == ETagType.Null)
+                                    if (aOldModel.Tag == ETagType.Default)
                                         aOldModel.Tag = ETagType.Update;
 
                                     if (aData.NeedBackup)
@@ -646,9 +646,9 @@ namespace Editor.BLL.EditorDB
                                     // it sets reaches the database in this call.
                                     SetDefault(aKey, aOldModel);
                                     if (aData.NeedBackup)
-                                        _GridAgent.Add(EDataType.MSeniorNavigationSupremacy, aOldModel.GroupUUID, aOldModel.UUID);
+                                        _GridAgent.Add(EDataType.SeniorNavigationSupremacy, aOldModel.GroupUUID, aOldModel.UUID);
 
-                                    _TreeStatus.Add(EDataType.MSeniorNavigationSupremacy, aOldModel.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, aOldModel.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -707,7 +707,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
 
                 var aSql = new List<SqlWhere>();
-                var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Null, SeniorNavigationSupremacy.UUID, taskUuid);
+                var aSqlWhereOne = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, SeniorNavigationSupremacy.UUID, taskUuid);
                 aSql.Add(aSqlWhereOne);
 
                 using (var aGetCmd = SeniorNavigationSupremacy.GetSelectCommand(_SourceDBHelper.Conn, aSql))
@@ -770,7 +770,7 @@ namespace Editor.BLL.EditorDB
                         SeniorNavigationSupremacy.SetParameter(aInsertCmd, aNewModel);
                         SeniorNavigationSupremacy.ExecuteNonQuery(aInsertCmd);
                         // The grid index records the copy under the target GroupUUID set above.
-                        _GridAgent.Add(EDataType.MSeniorNavigationSupremacy, aNewModel.GroupUUID, aNewModel.UUID);
+                        _GridAgent.Add(EDataType.SeniorNavigationSupremacy, aNewModel.GroupUUID, aNewModel.UUID);
                         MyTools.CountIncrement(ref _TaskCurrentCount);
                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }

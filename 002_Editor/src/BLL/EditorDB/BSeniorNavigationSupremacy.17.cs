@@ -74,7 +74,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel) { return; }
 
                         List<SqlWhere> taskWhere = new List<SqlWhere>();
-                        SqlWhere taskWhereIn = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.Start, StringPool.Get(42344), tasks);
+                        SqlWhere taskWhereIn = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, StringPool.Get(42344), tasks);
                         taskWhere.Add(taskWhereIn);
                         DbCommand taskUpdateCommand = null;
                         // With a backup the changed record is inserted as a new row and the source
@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
                                             // other tags are kept.
                                             if (item.Tag == ETagType.OldData)
                                             {
-                                                item.Tag = ETagType.NewData;
+                                                item.Tag = ETagType.Add;
                                             }
 
                                             if (aData.NeedBackup)

@@ -200,9 +200,9 @@ namespace Editor.BLL.EditorDB
                                             // Only an untouched record is moved to Edit. Any other
                                             // tag is left as it is, so the record's existing state
                                             // is not overwritten.
-                                            if (model.Tag == ETagType.None)
+                                            if (model.Tag == ETagType.Default)
                                             {
-                                                model.Tag = ETagType.Edit;
+                                                model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = this._UpdateTime;
                                             // UUID is the key that selects the row to update. It
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // Records the record's group so the tree status for
                                             // that group is refreshed afterwards.
-                                            this._TreeStatus.Add(EDataType.JW_SeniorNavigationSupremacy, model.GroupUUID);
+                                            this._TreeStatus.Add(EDataType.SeniorNavigationSupremacy, model.GroupUUID);
                                             // The processed count and the success count each rise
                                             // by one for every saved record.
                                             MyTools.CountIncrement(ref this._TaskCurrentCount);

@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.And));
                     using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
                     using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
@@ -335,7 +335,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.And));
                     using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
                     using (DbCommand _UpdateCommand = SeniorNavigationSupremacy.GetUpdateCommand(_DBHelper.Conn, _UpdateColumn))
                     using (DbDataReader _Reader = SeniorNavigationSupremacy.ExecuteReader(_SelectCommand))
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.NONE));
+                    _Where.Add(SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.FieldNameUUID, _BatchUUIDs, aSqlConnectionSignFirst: ESqlConnectionSign.And));
                     using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
                     using (DbCommand _RestoreCommand = SeniorNavigationSupremacy.GetRestoreCommand(_DBHelper.Conn, 0))
                     using (DbCommand _DeleteCommand = SeniorNavigationSupremacy.GetDeleteCommand(_DBHelper.Conn, 0))
@@ -626,10 +626,10 @@ namespace Editor.BLL.EditorDB
                                 MSeniorNavigationSupremacy _Model = new MSeniorNavigationSupremacy();
                                 ReaderToModel(_Reader, _Model, _SelectColumns);
                                 //单节点删除
-                                if (_Model.Tag == ETagType.SingleDelete)
+                                if (_Model.Tag == ETagType.Delete)
                                 {
                                     //清空节点关联数据
-                                    _GridAgent.Delete(EDataType.List, _Model.UUID);
+                                    _GridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
                                     //清除节点
                                     SeniorNavigationSupremacy.SetParameter(_DeleteCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
                                     // The delete and restore results are not checked, so a
@@ -646,7 +646,7 @@ namespace Editor.BLL.EditorDB
                                 // item was deleted or restored, since both change that group's
                                 // list.
                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                _TreeStatus.Add(EDataType.List, _Model.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorNavigationSupremacy, _Model.GroupUUID);
                                 Interlocked.Increment(ref _TaskCurrentCount);
                                 int _PerCurrent = (int)Math.Round(((float)_TaskCurrentCount / _TaskTotalCount) * 100.0, 1);
                                 aComm.Notice(_PerCurrent, _TaskTotalCount, _TaskCurrentCount);
@@ -733,10 +733,10 @@ namespace Editor.BLL.EditorDB
                             MSeniorNavigationSupremacy _Model = new MSeniorNavigationSupremacy();
                             ReaderToModel(_Reader, _Model, _SelectColumns);
                             //单节点删除
-                            if (_Model.Tag == ETagType.SingleDelete)
+                            if (_Model.Tag == ETagType.Delete)
                             {
                                 //清空节点关联数据
-                                aGridAgent.Delete(EDataType.List, _Model.UUID);
+                                aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
                                 //清除节点
                                 SeniorNavigationSupremacy.SetParameter(_DeleteCommand, JW_SeniorNavigationSupremacy.FieldNameUUID, _Model.UUID);
                                 SeniorNavigationSupremacy.ExecuteNonQuery(_DeleteCommand);
@@ -748,7 +748,7 @@ namespace Editor.BLL.EditorDB
                                 SeniorNavigationSupremacy.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                            aTreeStatus.Add(EDataType.List, _Model.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorNavigationSupremacy, _Model.GroupUUID);
                         }
                     }
                 }

@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
                                                 // index entry. Any other row is kept and re-tagged
                                                 // Deleted with a fresh LastUpdateTime, so the
                                                 // deletion stays visible to the sync step.
-                                                if (_Model.Tag == ETagType.Added)
+                                                if (_Model.Tag == ETagType.Add)
                                                 {
                                                     _GridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
                                                     SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _Model.UUID);
@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 else
                                                 {
-                                                    _Model.Tag = ETagType.Deleted;
+                                                    _Model.Tag = ETagType.Delete;
                                                     _Model.LastUpdateTime = System.DateTime.Now;
                                                     SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _Model.UUID);
                                                     SeniorNavigationSupremacy.SetParameter(updateCommand, _Model, _UpdateColumns);
@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
                                         MSeniorNavigationSupremacy _Model = new MSeniorNavigationSupremacy();
                                         ReaderToModel(aReader, _Model, _SelectColumns);
 
-                                        if (_Model.Tag == ETagType.Added)
+                                        if (_Model.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _Model.UUID);
                                             SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _Model.UUID);
@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            _Model.Tag = ETagType.Deleted;
+                                            _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = System.DateTime.Now;
                                             SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _Model.UUID);
                                             SeniorNavigationSupremacy.SetParameter(updateCommand, _Model, _UpdateColumns);
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
                                         // The old row follows the same rule as a plain delete: a
                                         // row that is only local is removed, and a synced row is
                                         // marked Deleted.
-                                        if (_JW_SeniorNavigationSupremacy.Tag == ETagType.Added)
+                                        if (_JW_SeniorNavigationSupremacy.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorNavigationSupremacy, _JW_SeniorNavigationSupremacy.UUID);
                                             SeniorNavigationSupremacy.SetParameter(deleteCommand, DataNames.UUID, _JW_SeniorNavigationSupremacy.UUID);
@@ -453,7 +453,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            _JW_SeniorNavigationSupremacy.Tag = ETagType.Deleted;
+                                            _JW_SeniorNavigationSupremacy.Tag = ETagType.Delete;
                                             _JW_SeniorNavigationSupremacy.LastUpdateTime = System.DateTime.Now;
                                             SeniorNavigationSupremacy.SetParameter(updateCommand, DataNames.UUID, _JW_SeniorNavigationSupremacy.UUID);
                                             SeniorNavigationSupremacy.SetParameter(updateCommand, _JW_SeniorNavigationSupremacy, _UpdateColumns);

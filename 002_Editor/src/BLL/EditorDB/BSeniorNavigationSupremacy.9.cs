@@ -120,7 +120,7 @@ namespace Editor.BLL.EditorDB
                                         // inserted, the grid entry for the old UUID is dropped,
                                         // and then a delete keyed on the source UUID is issued.
                                         // The insert must come before the delete.
-                                        bool _HadDel = _Target.Tag == ETagType.Del;
+                                        bool _HadDel = _Target.Tag == ETagType.Delete;
                                         if (_HadDel)
                                         {
                                             _TargetDBQueue.SetParameter(_InsertCommand, _Source);
@@ -136,7 +136,7 @@ namespace Editor.BLL.EditorDB
                                             // in place. Its Tag is reset to None, and no new grid
                                             // entry is added because the record is already
                                             // indexed.
-                                            _Target.Tag = ETagType.None;
+                                            _Target.Tag = ETagType.Default;
                                             _Target.LastUpdateTime = DateTime.Now;
                                             _TargetDBQueue.SetParameter(_UpdateCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _Source.UUID);
                                             SeniorNavigationSupremacy.SetParameter(_TargetDBQueue, _UpdateCommand, _Target);
@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 // Every record whose GroupUUID equals aOldGroupUUID is copied. A group with no
                 // records does nothing and returns true.
-                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
                 using (DbCommand _SourceCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _SqlWheres, null, null, _Columns))
                 {
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
 
                 #region - 查询主对象 - 
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
                 using (DbCommand _SourceCommand = SeniorNavigationSupremacy.GetSelectCommand(aConn, _SqlWheres, null, null, _Columns))
                 {
@@ -416,7 +416,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            _SourceModel.Tag = ETagType.Del;
+                                            _SourceModel.Tag = ETagType.Delete;
                                             _SourceModel.LastUpdateTime = DateTime.Now;
 
                                             SeniorNavigationSupremacy.SetParameter(_TargetUpdateCommand, EditorColumn.JW_SeniorNavigationSupremacy_UUID, _SourceModel.UUID);
@@ -474,7 +474,7 @@ namespace Editor.BLL.EditorDB
 
                 #region - 查询主对象 - 
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlGroupWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign._N1, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlGroupWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, EditorColumn.JW_SeniorNavigationSupremacy_GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlGroupWhere);
                 using (DbCommand _CommandSelect = SeniorNavigationSupremacy.GetSelectCommand(_SourceDBHelper.Conn, _SqlWheres, null, null))
                 {
@@ -680,7 +680,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 // Every changed row in this run gets the same _UpdateTime, taken
                                 // once before the parallel work starts.
-                                _Source.Tag = ETagType.Edit;
+                                _Source.Tag = ETagType.Update;
                                 _Source.LastUpdateTime = _UpdateTime;
                                 SeniorNavigationSupremacy.SetParameter(_Queue, _UpdateCommand, _Source, _UpdateColumns);
                                 _Queue.ExecuteNonQuery(_UpdateCommand);

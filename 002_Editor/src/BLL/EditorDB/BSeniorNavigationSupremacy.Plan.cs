@@ -115,7 +115,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
 
                             // The update and delete commands are built once per batch and reused
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
 
                             using (DbCommand _SelectCommand = dal.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, _SelectColumns))
@@ -544,7 +544,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
 
                             using (DbCommand _SelectCommand = dal.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, _SelectColumns))
@@ -750,7 +750,7 @@ namespace Editor.BLL.EditorDB
                         {
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
 
                             using (DbCommand _SelectCommand = dal.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, _SelectColumns))

@@ -111,7 +111,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = dal.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
                             //读取fbt数据
                             using (DbCommand _SelectCommand = dal.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, selectColumns))

@@ -91,7 +91,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
 
                             using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, selectColumns))
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> lsSqlWheres = new List<SqlWhere>();
                             //设置条件查询
-                            SqlWhere sqlWhere1 = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.AndBracket, FieldConst.UUID, (List<long>)taskUuid);
+                            SqlWhere sqlWhere1 = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, FieldConst.UUID, (List<long>)taskUuid);
                             lsSqlWheres.Add(sqlWhere1);
 
                             using (DbCommand _SelectCommand = SeniorNavigationSupremacy.GetSelectCommand(_DBHelper.Conn, lsSqlWheres, null, null, selectColumns))

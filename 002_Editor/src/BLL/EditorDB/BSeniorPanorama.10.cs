@@ -72,7 +72,7 @@ namespace Editor.BLL.EditorDB
                             #region 组装sql
 
                             var sqlWhere = new List<SqlWhere>();
-                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
+                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), taskUuid);
                             sqlWhere.Add(sqlwhereUUID);
 
                             #endregion
@@ -110,8 +110,8 @@ namespace Editor.BLL.EditorDB
                                             var commandCopy = iDao.GetCopyCommand(_DBHelper.Conn, m.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID
                                 , _ParentGroup.UUID, _ParentGroup.ID, newUUID);
                                             iDao.ExecuteNonQuery(commandCopy);
-                                            _GridAgent.Add(EDataType.OutDoorData, _ParentGroup.UUID, newUUID);
-                                            _TreeStatus.Add(EDataType.OutDoorData, _ParentGroup.UUID);
+                                            _GridAgent.Add(EDataType.SeniorPanorama, _ParentGroup.UUID, newUUID);
+                                            _TreeStatus.Add(EDataType.SeniorPanorama, _ParentGroup.UUID);
                                             // Indexer assignment, so recording the same group many
                                             // times does not throw. Key and value are both the
                                             // target group UUID.
@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
                             #region 组装sql
 
                             var sqlWhere = new List<SqlWhere>();
-                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
+                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), taskUuid);
                             sqlWhere.Add(sqlwhereUUID);
 
                             #endregion
@@ -311,7 +311,7 @@ namespace Editor.BLL.EditorDB
                                                 iDao.ExecuteNonQuery(commandInsert);
                                                 // m.UUID is read after SetAddDefault, so the grid
                                                 // gets the same UUID that was inserted.
-                                                _GridAgent.Add(EDataType.OutDoorData, m.GroupUUID, m.UUID);
+                                                _GridAgent.Add(EDataType.SeniorPanorama, m.GroupUUID, m.UUID);
 
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -406,7 +406,7 @@ namespace Editor.BLL.EditorDB
                             #region 组装sql
 
                             var sqlWhere = new List<SqlWhere>();
-                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
+                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), taskUuid);
                             sqlWhere.Add(sqlwhereUUID);
 
                             #endregion
@@ -499,7 +499,7 @@ namespace Editor.BLL.EditorDB
                                                     // other tag is kept. When IgnoreTagCheck is not 0,
                                                     // Tag is not in the update list, so this change
                                                     // stays on m and is not stored.
-                                                    if (m.Tag == ETagType.None)
+                                                    if (m.Tag == ETagType.Default)
                                                     {
                                                         m.Tag = ETagType.Update;
                                                     }
@@ -520,7 +520,7 @@ namespace Editor.BLL.EditorDB
                                                         iDao.ExecuteNonQuery(UpdateTagCommand);
                                                     }
 
-                                                    _TreeStatus.Add(EDataType.OutDoorData, m.GroupUUID);
+                                                    _TreeStatus.Add(EDataType.SeniorPanorama, m.GroupUUID);
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                                     // SuccessCount counts written rows only. On cancel
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
                             #region 组装sql
 
                             var sqlWhere = new List<SqlWhere>();
-                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.WithAnd, nameof(JW_SeniorPanorama.UUID), taskUuid);
+                            var sqlwhereUUID = iDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), taskUuid);
                             sqlWhere.Add(sqlwhereUUID);
 
                             #endregion
@@ -687,7 +687,7 @@ namespace Editor.BLL.EditorDB
                                                         m.LocalStatus = JsonHelper.SerializeObject(localStatusModels);
                                                     }
 
-                                                    if (m.Tag == ETagType.None)
+                                                    if (m.Tag == ETagType.Default)
                                                     {
                                                         m.Tag = ETagType.Update;
                                                     }
@@ -703,7 +703,7 @@ namespace Editor.BLL.EditorDB
                                                         iDao.ExecuteNonQuery(UpdateTagCommand);
                                                     }
 
-                                                    _TreeStatus.Add(EDataType.OutDoorData, m.GroupUUID);
+                                                    _TreeStatus.Add(EDataType.SeniorPanorama, m.GroupUUID);
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                                     MyTools.CountIncrement(ref _EditResult.SuccessCount);

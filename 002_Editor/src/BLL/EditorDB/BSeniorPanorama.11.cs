@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB
                                                             _SeniorPanorama.LocalStatus = JsonHelper.SerializeObject(_LocalStatus);
                                                         }
 
-                                                        if (_SeniorPanorama.Tag == ETagType.None)
+                                                        if (_SeniorPanorama.Tag == ETagType.Default)
                                                         {
                                                             // Only an untagged record is marked as Update. Any
                                                             // other tag already on the record is left as it is.
@@ -577,7 +577,7 @@ namespace Editor.BLL.EditorDB
                                                             _SeniorPanorama.LocalStatus = JsonHelper.SerializeObject(_LocalStatus);
                                                         }
 
-                                                        if (_SeniorPanorama.Tag == ETagType.None)
+                                                        if (_SeniorPanorama.Tag == ETagType.Default)
                                                         {
                                                             _SeniorPanorama.Tag = ETagType.Update;
                                                         }
@@ -974,7 +974,7 @@ namespace Editor.BLL.EditorDB
                                                             _SeniorPanorama.LocalStatus = JsonHelper.SerializeObject(_LocalStatus);
                                                         }
 
-                                                        if (_SeniorPanorama.Tag == ETagType.None)
+                                                        if (_SeniorPanorama.Tag == ETagType.Default)
                                                         {
                                                             _SeniorPanorama.Tag = ETagType.Update;
                                                         }

@@ -253,9 +253,9 @@ namespace Editor.BLL.EditorDB
                                                             }
                                                             // Only untagged records become ModificationChange;
                                                             // an existing tag such as a new-record tag is kept.
-                                                            if (_Data.Tag == ETagType.None)
+                                                            if (_Data.Tag == ETagType.Default)
                                                             {
-                                                                _Data.Tag = ETagType.ModificationChange;
+                                                                _Data.Tag = ETagType.Update;
                                                             }
                                                             // All records in one run share the same update time
                                                             // taken at the start.

@@ -148,14 +148,14 @@ namespace Editor.BLL.EditorDB {
         aSource.ConflictsStatus      = 0;
         aSource.RepeatStatus         = 0;
         // A new record starts as waiting for upload, with empty local status and reason text.
-        aSource.OnlineStatus         = EOnlineStatus.WAIT;
+        aSource.OnlineStatus         = EOnlineStatus.None;
         aSource.LocalStatus          = "";
         // Tag and its backup copy are both set to NEW, so the two compare equal right after
         // creation; the same holds for Pause and PauseBak below.
-        aSource.Tag                  = ETagType.NEW;
-        aSource.TagBak               = ETagType.NEW;
-        aSource.Pause                = EPause.NO;
-        aSource.PauseBak             = EPause.NO;
+        aSource.Tag                  = ETagType.Add;
+        aSource.TagBak               = ETagType.Add;
+        aSource.Pause                = EPause.enable;
+        aSource.PauseBak             = EPause.enable;
         aSource.Reason               = "";
         // Local wall-clock time, not UTC, is stored as the last update time.
         aSource.LastUpdateTime       = DateTime.Now;

@@ -641,7 +641,7 @@ namespace Editor.BLL.EditorDB
                                 while (reader.Read())
                                 {
                                     ETagType _ETag = (ETagType)reader[JW_SeniorPanorama.sTag];
-                                    if (_ETag == ETagType.Normal)
+                                    if (_ETag == ETagType.Default)
                                     {
                                         // The statement is built only from the enum's integer
                                         // value and an Int64 read from the row, so nothing textual
@@ -721,7 +721,7 @@ namespace Editor.BLL.EditorDB
                                     // written back unchanged, so a row already marked with another
                                     // state keeps it.
                                     ETagType _ETag = (ETagType)reader[JW_SeniorPanorama.sTag];
-                                    if (_ETag == ETagType.Normal)
+                                    if (_ETag == ETagType.Default)
                                         _ETag = ETagType.Update;
                                     _Values[0] = (int)_ETag;
 

@@ -55,7 +55,7 @@ namespace Editor.BLL.EditorDB
                 // Because the select filters on one group, it holds at most one entry here.
                 ConcurrentDictionary<long, long> repeatDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere whereStr = iDao.GetWhereEqual(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.GroupUUID), aGroupUUID);
+                SqlWhere whereStr = iDao.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.GroupUUID), aGroupUUID);
                 wheres.Add(whereStr);
                 // The update and delete commands are built once and re-bound through SetParameter
                 // for every row, instead of being rebuilt inside the loop.
@@ -83,7 +83,7 @@ namespace Editor.BLL.EditorDB
                             // index and the table. It is not re-tagged.
                             if (mItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
                             {
-                                aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.UUID);
+                                aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.UUID);
                                 iDao.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
                                 iDao.ExecuteNonQuery(comud32);
                             }
@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
                             // The group is recorded even when its row was deleted, so the
                             // duplicate check still covers that group.
                             repeatDic[mItem.GroupUUID] = mItem.GroupUUID;
-                            aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.GroupUUID);
+                            aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.GroupUUID);
                         }
                     }
                 }
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
                     // them.
                     ConcurrentDictionary<long, long> parllelDic = new ConcurrentDictionary<long, long>();
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
+                    SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), a);
                     wheres.Add(whereStr);
 
                     using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(_DBHelper.Conn,
@@ -207,17 +207,17 @@ namespace Editor.BLL.EditorDB
                                 // The new id is taken from the grid agent before the re-add runs.
                                 // The same id is then registered in the grid index under the row's
                                 // current group, so the index and the table agree on the new key.
-                                long pano_uuid = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama);
+                                long pano_uuid = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama);
                                 iDao.SetDeleteReAddParameter(comUpdate, mItem.UUID,
                                     mItem.GroupUUID, mItem.PlanUUID, pano_uuid);
                                 iDao.ExecuteNonQuery(comUpdate);
-                                _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.GroupUUID, pano_uuid);
+                                _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.GroupUUID, pano_uuid);
 
                                 // The delete or update that follows is keyed on the old UUID read
                                 // from the row, not on pano_uuid.
                                 if (mItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
                                 {
-                                    _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.UUID);
+                                    _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.UUID);
 
                                     iDao.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
                                     iDao.ExecuteNonQuery(comud32);
@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
                                 // The group recorded here is the row's existing group, the same
                                 // one the grid entry was added under.
                                 parllelDic[mItem.GroupUUID] = mItem.GroupUUID;
-                                _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.GroupUUID);
+                                _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.GroupUUID);
                             }
                         }
                     }
@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
 
                 ConcurrentDictionary<long, long> repeatDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere whereStr = iDao.GetWhereEqual(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.GroupUUID), aOldGroupUUID);
+                SqlWhere whereStr = iDao.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.GroupUUID), aOldGroupUUID);
                 wheres.Add(whereStr);
 
                 using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(aConn, wheres, null, null, query))
@@ -342,11 +342,11 @@ namespace Editor.BLL.EditorDB
                             System.Data.Common.DbCommand comUpdate = iDao.GetDeleteReAddCommand(aConn
                                 , mItem.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, pano_uuid);
                             iDao.ExecuteNonQuery(comUpdate);
-                            aGridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, aNewGroupUUID, pano_uuid);
+                            aGridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, aNewGroupUUID, pano_uuid);
 
                             if (mItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
                             {
-                                aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.UUID);
+                                aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.UUID);
 
                                 iDao.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
                                 iDao.ExecuteNonQuery(comud32);
@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
                             // The key is the group read from the row. Because of the select
                             // filter, that group is always aOldGroupUUID.
                             repeatDic[mItem.GroupUUID] = mItem.GroupUUID;
-                            aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.GroupUUID);
+                            aTreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.GroupUUID);
                         }
                     }
                 }
@@ -494,7 +494,7 @@ namespace Editor.BLL.EditorDB
                         {
                             ConcurrentDictionary<long, long> parllelDic = new ConcurrentDictionary<long, long>();
                             List<SqlWhere> wheres = new List<SqlWhere>();
-                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
+                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), a);
                             wheres.Add(whereStr);
 
                             using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(_DBHelper.Conn,
@@ -516,17 +516,17 @@ namespace Editor.BLL.EditorDB
                                         MSeniorPanorama mItem = new MSeniorPanorama();
                                         ReaderToModel(reader, mItem, selectColumns);
 
-                                        long pano_uuid = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama);
+                                        long pano_uuid = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama);
                                         // The re-add passes the row's own group and plan, taken
                                         // from the read model.
                                         iDao.SetDeleteReAddParameter(comUpdate, mItem.UUID,
                                             mItem.GroupUUID, mItem.PlanUUID, pano_uuid);
                                         iDao.ExecuteNonQuery(comUpdate);
-                                        _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.GroupUUID, pano_uuid);
+                                        _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.GroupUUID, pano_uuid);
 
                                         if (mItem.Tag == Editor.Domain.CommEnum.ETagType.Delete)
                                         {
-                                            _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, mItem.UUID);
+                                            _GridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorPanorama, mItem.UUID);
 
                                             iDao.SetParameter(comud32, nameof(JW_SeniorPanorama.UUID), mItem.UUID);
                                             iDao.ExecuteNonQuery(comud32);
@@ -633,7 +633,7 @@ namespace Editor.BLL.EditorDB
                         }, (a) =>
                         {
                             List<SqlWhere> wheres = new List<SqlWhere>();
-                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
+                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), a);
                             wheres.Add(whereStr);
 
                             using (System.Data.Common.DbCommand comm = iDao.GetSelectCommand(_DBHelper.Conn,
@@ -660,7 +660,7 @@ namespace Editor.BLL.EditorDB
                                         // the model's UUID, but item.Key still holds the source
                                         // UUID, so the LastUpdateTime lookup below must use
                                         // item.Key and not item.Value.UUID.
-                                        item.Value.UUID = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama);
+                                        item.Value.UUID = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama);
                                         item.Value.GroupUUID = parentGroup.UUID; 
                                         // A copy keeps the source row's LastUpdateTime when the
                                         // select found that row. If the row was not found, the
@@ -679,7 +679,7 @@ namespace Editor.BLL.EditorDB
                                         // never collide within one chunk.
                                         parentPamerlldic[item.Value.UUID] = item.Value;
                                         inserList.Add(item.Value);
-                                        _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, item.Value.GroupUUID, item.Value.UUID);
+                                        _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, item.Value.GroupUUID, item.Value.UUID);
                                     }
                                     // The batch write uses a connection of its own from
                                     // NewConnection, and that connection is disposed right after
@@ -778,10 +778,10 @@ namespace Editor.BLL.EditorDB
                             MaxDegreeOfParallelism = 8
                         }, (a) =>
                         {
-                            SqlWhere whereheleper = iDao.GetWhereAnd(ESqlConnectionSign.Null, JW_SeniorPanorama.TableName);
+                            SqlWhere whereheleper = iDao.GetWhereAnd(ESqlConnectionSign.And, JW_SeniorPanorama.TableName);
 
                             List<SqlWhere> wheres = new List<SqlWhere>();
-                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.Null, nameof(JW_SeniorPanorama.UUID), a);
+                            SqlWhere whereStr = iDao.GetWhereIn(ESqlConnectionSign.And, nameof(JW_SeniorPanorama.UUID), a);
                             wheres.Add(whereStr);
 
                             using (System.Data.Common.DbCommand comSource = _SourceDBHelper.GetSelect(_DbAgent,
@@ -807,7 +807,7 @@ namespace Editor.BLL.EditorDB
                                         // The new UUID overwrites the model's UUID, while item.Key
                                         // keeps the source UUID that the LastUpdateTime map is
                                         // keyed by.
-                                        item.Value.UUID = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama);
+                                        item.Value.UUID = _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama);
                                         item.Value.GroupUUID = parentGroup.UUID;
                                         if (dic_LastUpdateTime.ContainsKey(item.Key))
                                         {
@@ -825,7 +825,7 @@ namespace Editor.BLL.EditorDB
                                         // command object.
                                         iDao.SetParameter(comaddsp32, item.Value);
                                         iDao.ExecuteNonQuery(comaddsp32);
-                                        _GridAgent.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, item.Value.GroupUUID, item.Value.UUID);
+                                        _GridAgent.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, item.Value.GroupUUID, item.Value.UUID);
                                     }
                                     if (EditorConfig.IgnoreRepeatCheck == 0 && inserList.Count > 0)
                                     {
@@ -837,7 +837,7 @@ namespace Editor.BLL.EditorDB
 
                     // Tree status and the group set are updated once per target group, after all
                     // chunks for that group are done.
-                    _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.DSeniorPanorama, parentGroup.UUID);
+                    _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorPanorama, parentGroup.UUID);
                     parentDic[parentGroup.UUID] = parentGroup.UUID;
                 }
 

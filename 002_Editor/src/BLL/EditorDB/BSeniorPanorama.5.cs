@@ -427,7 +427,7 @@ namespace Editor.BLL.EditorDB
                                             // the parameters are bound, because the update writes
                                             // only the columns in _ParaColumns taken from this
                                             // model.
-                                            _EditRow.Tag = ETagType.Edit;
+                                            _EditRow.Tag = ETagType.Update;
                                             _EditRow.LastUpdateTime = DateTime.Now;
                                             //更新命令参数
                                             iDao.SetParameter(_UpdateCommand, JW_SeniorPanorama.ColumnName.UUID, _EditRow.UUID);

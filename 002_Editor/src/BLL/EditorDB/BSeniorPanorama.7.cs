@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
                                             // The group is recorded so its tree node can be marked
                                             // as edited, and this only takes effect on the commit
                                             // below.
-                                            _TreeStatus.Add(EDataType.RootPopup, aModel.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorPanorama, aModel.GroupUUID);
                                         }
                                     }
                                 }

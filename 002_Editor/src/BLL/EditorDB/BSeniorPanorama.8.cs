@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
                                             
                                             
                                             // 变更数据标记
-                                            if (modelSql.Tag == ETagType.Origin)
+                                            if (modelSql.Tag == ETagType.Default)
                                                 modelSql.Tag = ETagType.Escape;
 
                                             //修改时间

@@ -57,8 +57,8 @@ namespace Editor.BLL.EditorDB
 					((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(_InsertComm);
 					// The grid index entry is added under the target group with the new UUID,
 					// matching the row just inserted.
-					aGridAgent.Add(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
-					aTreeStatus.Add(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
+					aGridAgent.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+					aTreeStatus.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
 					// The shared counter is advanced through MyTools.CountIncrement and then
 					// reported against the batch-wide total.
 					MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -112,9 +112,9 @@ namespace Editor.BLL.EditorDB
 										}
 										MSeniorPanorama mSeniorPanorama = new MSeniorPanorama();
 										BSeniorPanorama.ReaderToModel(aRd, mSeniorPanorama, Selects);
-										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.NEW)
+										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.Add)
 										{
-											aGridAgent.Delete(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											aGridAgent.Delete(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											((IBasic)BSeniorPanorama.Dal).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(deleteCommand);
 										}
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
 										// group appears once however many of its items are
 										// processed.
 										_ParentDic[((JW_SeniorPanorama)mSeniorPanorama).GroupUUID] = ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID;
-										aTreeStatus.Add(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
+										aTreeStatus.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
 										MyTools.CountIncrement(ref _TaskCurrentCount);
 										aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 									}
@@ -188,9 +188,9 @@ namespace Editor.BLL.EditorDB
 										}
 										MSeniorPanorama mSeniorPanorama = new MSeniorPanorama();
 										BSeniorPanorama.ReaderToModel(aRd, mSeniorPanorama, Selects);
-										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.NEW)
+										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.Add)
 										{
-											aGridAgent.Delete(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											aGridAgent.Delete(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											((IBasic)BSeniorPanorama.Dal).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(deleteCommand);
 										}
@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(updateCommand);
 										}
 										_ParentDic[((JW_SeniorPanorama)mSeniorPanorama).GroupUUID] = ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID;
-										aTreeStatus.Add(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
+										aTreeStatus.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
 										MyTools.CountIncrement(ref _TaskCurrentCount);
 										aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 									}
@@ -275,10 +275,10 @@ namespace Editor.BLL.EditorDB
 										// The grid index gets the new copy under the unchanged
 										// group. The original's entry is removed only when that
 										// row is deleted.
-										aGridAgent.Add(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID, guid);
-										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.NEW)
+										aGridAgent.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID, guid);
+										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.Add)
 										{
-											aGridAgent.Delete(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											aGridAgent.Delete(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											((IBasic)BSeniorPanorama.Dal).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(deleteCommand);
 										}
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
 										}
 										// Only the item's own group is marked, because the copy
 										// stays in that group.
-										aTreeStatus.Add(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
+										aTreeStatus.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
 										MyTools.CountIncrement(ref _TaskCurrentCount);
 										aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 									}
@@ -356,14 +356,14 @@ namespace Editor.BLL.EditorDB
 										// source row, which places the copy in the target group.
 										DbCommand copyCommand = BSeniorPanorama.iDao.GetCopyCommand(aDBHelper.Conn, ((JW_SeniorPanorama)mSeniorPanorama).UUID, ((JW_Group)aParentGroup).PlanUUID, ((JW_Group)aParentGroup).PlanID, ((JW_Group)aParentGroup).UUID, ((JW_Group)aParentGroup).ID, guid);
 										((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(copyCommand);
-										aGridAgent.Add(EDataType.SENIOR_PANORAMA, ((JW_Group)aParentGroup).UUID, guid);
+										aGridAgent.Add(EDataType.SeniorPanorama, ((JW_Group)aParentGroup).UUID, guid);
 										// The target group is marked here, and the source group is
 										// marked after the original is handled.
-										aTreeStatus.Add(EDataType.SENIOR_PANORAMA, ((JW_Group)aParentGroup).UUID);
+										aTreeStatus.Add(EDataType.SeniorPanorama, ((JW_Group)aParentGroup).UUID);
 										_ParentDic[((JW_SeniorPanorama)mSeniorPanorama).GroupUUID] = ((JW_Group)aParentGroup).UUID;
-										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.NEW)
+										if (((JW_SeniorPanorama)mSeniorPanorama).Tag == ETagType.Add)
 										{
-											aGridAgent.Delete(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
+											aGridAgent.Delete(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											((IBasic)BSeniorPanorama.Dal).SetParameter(deleteCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), ((JW_SeniorPanorama)mSeniorPanorama).UUID);
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(deleteCommand);
 										}
@@ -375,7 +375,7 @@ namespace Editor.BLL.EditorDB
 											BSeniorPanorama.iDao.SetParameter(updateCommand, (JW_SeniorPanorama)mSeniorPanorama, Updates);
 											((IBasic)BSeniorPanorama.Dal).ExecuteNonQuery(updateCommand);
 										}
-										aTreeStatus.Add(EDataType.SENIOR_PANORAMA, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
+										aTreeStatus.Add(EDataType.SeniorPanorama, ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID);
 										_ParentDic[((JW_SeniorPanorama)mSeniorPanorama).GroupUUID] = ((JW_SeniorPanorama)mSeniorPanorama).GroupUUID;
 										MyTools.CountIncrement(ref _TaskCurrentCount);
 										aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);

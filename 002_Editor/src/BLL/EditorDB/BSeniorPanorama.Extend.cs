@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
                                       if (oldError == null || oldError.Count == 0) data.LocalStatus = "";
                                       else data.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(oldError);
                                       //如果是云端数据,则设置为修改数据
-                                      if (data.Tag == ETagType.Release) data.Tag = ETagType.Modify;
+                                      if (data.Tag == ETagType.Release) data.Tag = ETagType.Update;
 
                                       if (aData.NeedBackup)
                                       {
@@ -352,7 +352,7 @@ namespace Editor.BLL.EditorDB
                                       if (oldError == null || oldError.Count == 0) data.LocalStatus = "";
                                       else data.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(oldError);
                                       //如果是云端数据,则设置为修改数据
-                                      if (data.Tag == ETagType.Release) data.Tag = ETagType.Modify;
+                                      if (data.Tag == ETagType.Release) data.Tag = ETagType.Update;
 
                                       if (aData.NeedBackup)
                                       {

@@ -119,9 +119,9 @@ namespace Editor.BLL.EditorDB
                                             // Only untouched rows become SelfModify. Rows already
                                             // tagged otherwise, for example as new, keep their
                                             // tag.
-                                            if (_Model.Tag == ETagType.Normal)
+                                            if (_Model.Tag == ETagType.Default)
                                             {
-                                                _Model.Tag = ETagType.SelfModify;
+                                                _Model.Tag = ETagType.Update;
                                             }
                                             _Model.LastUpdateTime = updateTime;
                                             // The UUID is bound separately from the updated

@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
                                                 // Only rows still in the default state move to
                                                 // "already downloaded". A row that has been edited
                                                 // keeps its tag.
-                                                if (_SSubChain.Tag == ETagType.eDefault)
+                                                if (_SSubChain.Tag == ETagType.Default)
                                                 {
                                                     _SSubChain.Tag = ETagType.eAlreadyDownload;
                                                 }
@@ -260,7 +260,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // Marks the row's group as changed so the tree view
                                                 // can show that it was edited.
-                                                _TreeStatus.Add(EDataType.eSSubChain, _SSubChain.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorSubChain, _SSubChain.GroupUUID);
                                                 // The counter is increased by reference before
                                                 // reporting, so the value sent out already includes
                                                 // the current row.
@@ -465,7 +465,7 @@ namespace Editor.BLL.EditorDB
                                                 // always keeps its default value here. Written back
                                                 // through _UpdateColumn, this means every row
                                                 // processed gets the "already downloaded" tag.
-                                                if (_Model.Tag == ETagType.eDefault)
+                                                if (_Model.Tag == ETagType.Default)
                                                 {
                                                     _Model.Tag = ETagType.eAlreadyDownload;
                                                 }
@@ -478,7 +478,7 @@ namespace Editor.BLL.EditorDB
                                                     Dal.SetParameter(_UpdateTagCommand, C_UUID, _Model.UUID);
                                                     Dal.ExecuteNonQuery(_UpdateTagCommand);
                                                 }
-                                                _TreeStatus.Add(EDataType.eSSubChain, _Model.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorSubChain, _Model.GroupUUID);
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                             }

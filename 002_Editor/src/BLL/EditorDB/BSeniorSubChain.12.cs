@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
                                                         // UpdateInDataBase. Add and any other tag already
                                                         // set are left as they are, so a newly added row
                                                         // keeps Add.
-                                                        _DataItem.Tag = ETagType.UpdateInDataBase;
+                                                        _DataItem.Tag = ETagType.Update;
                                                     }
                                                     //统一更新时间
                                                     _DataItem.LastUpdateTime = _UpdateTime;

@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     // Only Default becomes Edit; any other tag the row
                                                     // already has is kept.
-                                                    _UpdateModel.Tag = ETagType.Edit;
+                                                    _UpdateModel.Tag = ETagType.Update;
                                                 }
                                                 if (aData.NeedBackup)
                                                 {
@@ -233,10 +233,10 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     // Only the backup path adds a grid entry. The tree
                                                     // status below is recorded on both paths.
-                                                    _GridAgent.Add(EDataType.W, _UpdateModel.GroupUUID, _UpdateModel.UUID);
+                                                    _GridAgent.Add(EDataType.SeniorSubChain, _UpdateModel.GroupUUID, _UpdateModel.UUID);
                                                 }
                                                 // 树状数据变化(按TreeTag&EditStatus)
-                                                _TreeStatus.Add(EDataType.W, _UpdateModel.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorSubChain, _UpdateModel.GroupUUID);
                                                 // 进度
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 // Counted after the write, so SuccessCount and
@@ -445,7 +445,7 @@ namespace Editor.BLL.EditorDB
                                                 if (_UpdateModel.Tag == ETagType.Default)
                                                 {
                                                     // Only Default becomes Edit.
-                                                    _UpdateModel.Tag = ETagType.Edit;
+                                                    _UpdateModel.Tag = ETagType.Update;
                                                 }
                                                 if (aData.NeedBackup)
                                                 {
@@ -473,10 +473,10 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     // The grid gains an entry only when a copy was
                                                     // inserted.
-                                                    _GridAgent.Add(EDataType.W, _UpdateModel.GroupUUID, _UpdateModel.UUID);
+                                                    _GridAgent.Add(EDataType.SeniorSubChain, _UpdateModel.GroupUUID, _UpdateModel.UUID);
                                                 }
                                                 // 树状数据变化(按TreeTag&EditStatus)
-                                                _TreeStatus.Add(EDataType.W, _UpdateModel.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorSubChain, _UpdateModel.GroupUUID);
                                                 // 进度
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -634,12 +634,12 @@ namespace Editor.BLL.EditorDB
                                         if (_UpdateModel.Tag == ETagType.Default)
                                         {
                                             // Only Default becomes Edit; other tags are kept.
-                                            _UpdateModel.Tag = ETagType.Edit;
+                                            _UpdateModel.Tag = ETagType.Update;
                                         }
 
 
                                         // 树状数据变化(按TreeTag&EditStatus)
-                                        _TreeStatus.Add(EDataType.W, _UpdateModel.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorSubChain, _UpdateModel.GroupUUID);
 
                                         // 执行数+1
                                         MyTools.CountIncrement(ref _EditResult.SuccessCount);

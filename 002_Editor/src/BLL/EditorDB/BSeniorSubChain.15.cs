@@ -203,7 +203,7 @@ namespace Editor.BLL.EditorDB
                                         // Clears the record's error status as part of a template
                                         // edit.
                                         model.LocalStatus = "";
-                                        model.Tag = ETagType.MainEdit;
+                                        model.Tag = ETagType.Update;
                                         _Dal.SetParameter(_DBCommond, model, _UpdateColumns.ToArray());
                                         this.ExecuteNonQuery(_DBCommond);
 

@@ -166,9 +166,9 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Only an ordinary record becomes modified. Any other tag is
                                     // left unchanged.
-                                    if (_ModelSubChain.Tag == ETagType.普通)
+                                    if (_ModelSubChain.Tag == ETagType.Default)
                                     {
-                                        _ModelSubChain.Tag = ETagType.已修改;
+                                        _ModelSubChain.Tag = ETagType.Update;
                                     }
                                     _ModelSubChain.LastUpdateTime = _UpdateTime;
                                     // The UUID is set as its own parameter, separate from the
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // The record's group is noted under the senior sub-channel
                                     // type.
-                                    _TreeStatus.Add(EDataType.高端子渠道, _ModelSubChain.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorSubChain, _ModelSubChain.GroupUUID);
                                     // The current count is raised before progress is reported, so
                                     // the report includes this row.
                                     MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                 {
                     return ValidationResultList;
                 }
-                if (aItem == null || aItem.Tag == ETagType.ForDelete)
+                if (aItem == null || aItem.Tag == ETagType.Delete)
                 {
                     return ValidationResultList;
                 }
@@ -308,13 +308,13 @@ namespace Editor.BLL.EditorDB
                     bool IsChanged = false;
                     for (int i = 0; i < Ms.Count; i++)
                     {
-                        if (Ms[i].Tag == ETagType.ForDelete)
+                        if (Ms[i].Tag == ETagType.Delete)
                         {
                             continue;
                         }
                         for (int j = i + 1; j < Ms.Count; j++)
                         {
-                            if (Ms[j].Tag == ETagType.ForDelete)
+                            if (Ms[j].Tag == ETagType.Delete)
                             {
                                 continue;
                             }
@@ -327,13 +327,13 @@ namespace Editor.BLL.EditorDB
                                 {
                                     continue;
                                 }
-                                if ((Ms[i].Tag & ETagType.Edited) != ETagType.None)
+                                if ((Ms[i].Tag & ETagType.Update) != ETagType.Default)
                                 {
                                     Ms[i].Tag |= ETagType.Conflict;
                                     IsChanged = true;
                                     aConflictIds.Add(Ms[i].SeniorSubChainUuid);
                                 }
-                                if ((Ms[j].Tag & ETagType.Edited) != ETagType.None)
+                                if ((Ms[j].Tag & ETagType.Update) != ETagType.Default)
                                 {
                                     Ms[j].Tag |= ETagType.Conflict;
                                     IsChanged = true;
@@ -416,11 +416,11 @@ namespace Editor.BLL.EditorDB
                     }
                     for (int i = 0; i < Ms.Count; i++)
                     {
-                        if (Ms[i].Tag == ETagType.ForDelete || (Ms[i].Tag & ETagType.Edited) != ETagType.None)
+                        if (Ms[i].Tag == ETagType.Delete || (Ms[i].Tag & ETagType.Update) != ETagType.Default)
                         {
                             continue;
                         }
-                        if (mData.UpdateSpecialTagByIndex(aConn, Ms[i].SeniorSubChainUuid, ETagType.Edited))
+                        if (mData.UpdateSpecialTagByIndex(aConn, Ms[i].SeniorSubChainUuid, ETagType.Update))
                         {
                             IsChanged = true;
                         }
@@ -507,24 +507,24 @@ namespace Editor.BLL.EditorDB
                                     Ms[i].Pause = aData;
                                     // Any change to a row drops Consistent, including rows that
                                     // are not written below.
-                                    if ((Ms[i].Tag & ETagType.Consistent) == ETagType.Consistent)
+                                    if ((Ms[i].Tag & ETagType.Default) == ETagType.Default)
                                     {
-                                        Ms[i].Tag &= ~ETagType.Consistent;
+                                        Ms[i].Tag &= ~ETagType.Default;
                                     }
                                     // Rows whose Tag is None or exactly ForDelete get the new
                                     // pause value only in memory. They are not saved and not
                                     // counted in the tree status.
-                                    if (Ms[i].Tag != ETagType.None && Ms[i].Tag != ETagType.ForDelete)
+                                    if (Ms[i].Tag != ETagType.Default && Ms[i].Tag != ETagType.Delete)
                                     {
-                                        Ms[i].Tag |= ETagType.Edited;
+                                        Ms[i].Tag |= ETagType.Update;
                                         switch (aData)
                                         {
-                                            case EPause.None:
+                                            case EPause.enable:
                                                 Ms[i].Tag &= ~ETagType.Pause;
                                                 break;
                                             // Only setting the pause to Yes adds an operation-log
                                             // entry. Clearing it does not.
-                                            case EPause.Yes:
+                                            case EPause.pause:
                                                 Ms[i].Tag |= ETagType.Pause;
                                                 GetOpLog<MSeniorSubChain>(Ms[i].SeniorSubChainUuid.ToString(), Modules.源站外链管理, OperationType.Edit, Modules.源站外链管理, ProLanguage.GetColumnNameByString("暂停"), ProLanguage.GetValueByNLLString("是"), ref LogJson);
                                                 break;
@@ -743,13 +743,13 @@ namespace Editor.BLL.EditorDB
                                 bool aHaveUpdate = false;
                                 for (int i = 0; i < Ms.Count; i++)
                                 {
-                                    if ((Ms[i].Tag & ETagType.Consistent) == ETagType.Consistent)
+                                    if ((Ms[i].Tag & ETagType.Default) == ETagType.Default)
                                     {
-                                        Ms[i].Tag &= ~ETagType.Consistent;
+                                        Ms[i].Tag &= ~ETagType.Default;
                                     }
-                                    if (Ms[i].Tag != ETagType.None && Ms[i].Tag != ETagType.ForDelete)
+                                    if (Ms[i].Tag != ETagType.Default && Ms[i].Tag != ETagType.Delete)
                                     {
-                                        Ms[i].Tag |= ETagType.Edited;
+                                        Ms[i].Tag |= ETagType.Update;
                                         if (ErrorModel == null)
                                         {
                                             Ms[i].Tag &= ~ETagType.Invalid;
@@ -1073,9 +1073,9 @@ namespace Editor.BLL.EditorDB
                                     if (!aResult.IsError)
                                     {
                                         bool aRun = false;
-                                        if ((Ms[i].Tag & ETagType.Consistent) == ETagType.Consistent)
+                                        if ((Ms[i].Tag & ETagType.Default) == ETagType.Default)
                                         {
-                                            Ms[i].Tag &= ~ETagType.Consistent;
+                                            Ms[i].Tag &= ~ETagType.Default;
                                         }
                                         // Target1 is rewritten only when its domain matches
                                         // TargetDomainName1, and then only if Target1 is blank or
@@ -1120,10 +1120,10 @@ namespace Editor.BLL.EditorDB
                                                 GetOpLog<MSeniorSubChain>(Ms[i].SeniorSubChainUuid.ToString(), Modules.源站外链管理, OperationType.Edit, Modules.源站外链管理, ProLanguage.GetColumnNameByString("目标站域名3"), ProLanguage.GetValueByNLLString(Ms[i].TargetDomainName3), ref LogJson);
                                                 // The first edit of a row also logs a tag change and
                                                 // sets Edited. Later runs skip that entry.
-                                                if ((Ms[i].Tag & ETagType.Edited) == ETagType.None)
+                                                if ((Ms[i].Tag & ETagType.Update) == ETagType.Default)
                                                 {
                                                     GetOpLog<MSeniorSubChain>(Ms[i].SeniorSubChainUuid.ToString(), Modules.源站外链管理, OperationType.TagEdit, Modules.源站外链管理, ProLanguage.GetColumnNameByString("数据"), ProLanguage.GetValueByNLLString(Ms[i].SeniorSubChainUuid.ToString()), ref LogJson);
-                                                    Ms[i].Tag |= ETagType.Edited;
+                                                    Ms[i].Tag |= ETagType.Update;
                                                 }
                                                 if (mData.UpdateModelWithTagsVersionAndNotNull(aHelper.Conn, Ms[i], UpdateTime, UpdateColumn))
                                                 {

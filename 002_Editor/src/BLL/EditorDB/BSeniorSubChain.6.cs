@@ -146,23 +146,23 @@ namespace Editor.BLL.EditorDB
                                         );
                                     //执行SQL语句
                                     _Dal.ExecuteNonQuery(_UpdateCopyCommand);
-                                    _TargetGridAgent.Add(CommEnum.EDataType.SubClassJunction, _UUID);
+                                    _TargetGridAgent.Add(CommEnum.EDataType.SeniorSubChain, _UUID);
 
                                     // A row still tagged New is deleted outright and its grid
                                     // entry dropped. Any other row stays in the table tagged
                                     // Remove with a fresh LastUpdateTime, so only Tag and
                                     // LastUpdateTime are written.
-                                    if (_Model.Tag == CommEnum.ETagType.New)
+                                    if (_Model.Tag == CommEnum.ETagType.Add)
                                     {
                                         //层级格子编辑状态
-                                        _TargetGridAgent.Delete(CommEnum.EDataType.SubClassJunction, _Model.UUID);
+                                        _TargetGridAgent.Delete(CommEnum.EDataType.SeniorSubChain, _Model.UUID);
 
                                         _Dal.SetParameter(_DeleteCommand, JW_SeniorSubChain.__ttdKzShAN, _Model.UUID);
                                         _Dal.ExecuteNonQuery(_DeleteCommand);
                                     }
                                     else
                                     {
-                                        _Model.Tag = CommEnum.ETagType.Remove;
+                                        _Model.Tag = CommEnum.ETagType.Delete;
                                         _Model.LastUpdateTime = System.DateTime.Now;
 
                                         _Dal.SetParameter(_UpdateCommand, JW_SeniorSubChain.__ttdKzShAN, _Model.UUID);
@@ -171,7 +171,7 @@ namespace Editor.BLL.EditorDB
                                     }
 
                                     //树编辑状态
-                                    _TargetTreeStatus.Add(CommEnum.EDataType.SubClassJunction, _Model.GroupUUID);
+                                    _TargetTreeStatus.Add(CommEnum.EDataType.SeniorSubChain, _Model.GroupUUID);
                                 }
                             }
                         }
@@ -327,19 +327,19 @@ namespace Editor.BLL.EditorDB
                                         //执行SQL语句
                                         BSeniorSubChain.mData.ExecuteNonQuery(_UpdateCopyCommand);
                                         // The new row is recorded in the grid under the new group.
-                                        aGridAgent.Add(CommEnum.EDataType.SubClassJunction, aNewGroupUUID, _UUID);
+                                        aGridAgent.Add(CommEnum.EDataType.SeniorSubChain, aNewGroupUUID, _UUID);
 
-                                        if (_Model.Tag == CommEnum.ETagType.New)
+                                        if (_Model.Tag == CommEnum.ETagType.Add)
                                         {
                                             //层级格子编辑状态
-                                            aGridAgent.Delete(CommEnum.EDataType.SubClassJunction, _Model.UUID);
+                                            aGridAgent.Delete(CommEnum.EDataType.SeniorSubChain, _Model.UUID);
 
                                             BSeniorSubChain.mData.SetParameter(_DeleteCommand, JW_SeniorSubChain.__ttdKzShAN, _Model.UUID);
                                             BSeniorSubChain.mData.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
-                                            _Model.Tag = CommEnum.ETagType.Remove;
+                                            _Model.Tag = CommEnum.ETagType.Delete;
                                             _Model.LastUpdateTime = System.DateTime.Now;
 
                                             BSeniorSubChain.mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.__ttdKzShAN, _Model.UUID);
@@ -348,7 +348,7 @@ namespace Editor.BLL.EditorDB
                                         }
 
                                         //树编辑状态
-                                        aTreeStatus.Add(CommEnum.EDataType.SubClassJunction, _Model.GroupUUID);
+                                        aTreeStatus.Add(CommEnum.EDataType.SeniorSubChain, _Model.GroupUUID);
 
                                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                                     }
@@ -543,10 +543,10 @@ namespace Editor.BLL.EditorDB
                                     _Dal.ExecuteNonQuery(_InsertCommand);
 
                                     //层级格子编辑状态
-                                    _GridAgent.Add(CommEnum.EDataType.SubClassJunction, _UUID);
+                                    _GridAgent.Add(CommEnum.EDataType.SeniorSubChain, _UUID);
 
                                     //树编辑状态
-                                    _TreeStatus.Add(CommEnum.EDataType.SubClassJunction, _Model.GroupUUID);
+                                    _TreeStatus.Add(CommEnum.EDataType.SeniorSubChain, _Model.GroupUUID);
 
                                     // GroupUUID was read before the update, so the tree entry and
                                     // the repeat check refer to the group the row came from, not
@@ -716,10 +716,10 @@ namespace Editor.BLL.EditorDB
                                     _Dal.ExecuteNonQuery(_InsertCommand);
 
                                     //层级格子编辑状态
-                                    _GridAgent.Add(CommEnum.EDataType.SubClassJunction, _UUID);
+                                    _GridAgent.Add(CommEnum.EDataType.SeniorSubChain, _UUID);
 
                                     //树编辑状态
-                                    _TreeStatus.Add(CommEnum.EDataType.SubClassJunction, _Model.GroupUUID);
+                                    _TreeStatus.Add(CommEnum.EDataType.SeniorSubChain, _Model.GroupUUID);
 
                                     _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                                 }
@@ -890,7 +890,7 @@ namespace Editor.BLL.EditorDB
                                     _TargetDal.ExecuteNonQuery(_InsertCommand);
 
                                     //层级格子编辑状态
-                                    _GridAgent.Add(CommEnum.EDataType.SubClassJunction, _Model.GroupUUID);
+                                    _GridAgent.Add(CommEnum.EDataType.SeniorSubChain, _Model.GroupUUID);
                                 }
                             }
 
@@ -917,7 +917,7 @@ namespace Editor.BLL.EditorDB
                     });
 
                     //树编辑状态
-                    _TreeStatus.Add(CommEnum.EDataType.SubClassJunction, _ParentGroup.UUID);
+                    _TreeStatus.Add(CommEnum.EDataType.SeniorSubChain, _ParentGroup.UUID);
 
                     // The tree entry and the repeat-check set use the target group, added after
                     // that group's batches finish whether or not they succeeded. The tree entry is

@@ -450,7 +450,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // Modify marks the row as changed for sending, and all
                                             // rows in one run share the same timestamp.
-                                            aSource.Tag = ETagType.Modify;
+                                            aSource.Tag = ETagType.Update;
                                             aSource.LastUpdateTime = _UpdateTime;
                                             mData.SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
                                             mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);
@@ -731,7 +731,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // Changed rows are tagged Modify with the run's shared
                                             // timestamp; unchanged rows are not written.
-                                            aSource.Tag = ETagType.Modify;
+                                            aSource.Tag = ETagType.Update;
                                             aSource.LastUpdateTime = _UpdateTime;
                                             mData.SetParameter(aSourceUpdate, JW_SeniorSubChain.FieldUUID, aSource.UUID);
                                             mData.SetParameter(aSourceUpdate, aSource, _UpdateColumns);

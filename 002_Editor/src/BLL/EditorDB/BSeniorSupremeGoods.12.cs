@@ -110,9 +110,9 @@ namespace Editor.BLL.EditorDB
                                             // Only untouched rows become Modify. Rows that already
                                             // carry another tag keep it, so that state is not
                                             // lost.
-                                            if (m.Tag == ETagType.None)
+                                            if (m.Tag == ETagType.Default)
                                             {
-                                                m.Tag = ETagType.Modify;
+                                                m.Tag = ETagType.Update;
                                             }
                                             m.LastUpdateTime = now;
 

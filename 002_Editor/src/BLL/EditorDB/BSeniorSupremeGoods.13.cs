@@ -123,9 +123,9 @@ namespace Editor.BLL.EditorDB
                                             // ValidInsert row stays an insert and other tags are
                                             // left as they are, so the row's pending action is not
                                             // replaced by an update.
-                                            if (aData.Tag == ETagType.Original)
+                                            if (aData.Tag == ETagType.Default)
                                             {
-                                                aData.Tag = ETagType.ValidUpdate;
+                                                aData.Tag = ETagType.Update;
                                             }
                                             aData.LastUpdateTime = _UpdateTime;
                                             // The UUID must be set for every row. Otherwise the
@@ -298,7 +298,7 @@ namespace Editor.BLL.EditorDB
                                             // A ValidInsert row was only ever added locally, so
                                             // restoring it means removing it outright, from the
                                             // grid index and then from the table.
-                                            if (aData.Tag == ETagType.ValidInsert)
+                                            if (aData.Tag == ETagType.Add)
                                             {
                                                 // 物理删除数据
                                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, aData.UUID);
@@ -387,7 +387,7 @@ namespace Editor.BLL.EditorDB
                                             // A ValidInsert row is removed outright, because there
                                             // is nothing to mark. Every other row is kept and
                                             // tagged ValidDelete so the deletion stays recorded.
-                                            if (aData.Tag == ETagType.ValidInsert)
+                                            if (aData.Tag == ETagType.Add)
                                             {
                                                 // 物理删除数据
                                                 _GridAgent.Delete(EDataType.SeniorSupremeGoods, aData.UUID);
@@ -397,7 +397,7 @@ namespace Editor.BLL.EditorDB
                                             else
                                             {
                                                 //修改数据
-                                                aData.Tag = ETagType.ValidDelete;
+                                                aData.Tag = ETagType.Delete;
                                                 // Each soft-deleted row gets its own current time,
                                                 // unlike bulk change, which stamps every row with
                                                 // one shared time.

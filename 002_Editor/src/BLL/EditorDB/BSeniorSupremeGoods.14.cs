@@ -105,7 +105,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> aParams = new List<SqlWhere>();
                     // Restricts the query to this batch's ids, so nothing outside taskParam is
                     // touched.
-                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
+                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.And, CommonHelper.GetString(42344), taskUuid));//分批查询
                     #endregion
                     using (DbCommand aDBCommand = DAL.GetSelectCommand(_DBHelper.Conn, aParams,
                         null, null, _SelectColumns))
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
                     }
                     #region 查询参数 
                     List<SqlWhere> aParams = new List<SqlWhere>();
-                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
+                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.And, CommonHelper.GetString(42344), taskUuid));//分批查询
                     #endregion
                     using (DbCommand aDBCommand = DAL.GetSelectCommand(_DBHelper.Conn, aParams,
                         null, null, _SelectColumns))
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
                 {
                     #region 查询参数 
                     List<SqlWhere> aParams = new List<SqlWhere>();
-                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
+                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.And, CommonHelper.GetString(42344), taskUuid));//分批查询
                     #endregion
                     using (DbCommand aDBCommand = DAL.GetSelectCommand(_DBHelper.Conn, aParams,
                             null, null, _SelectColumns))
@@ -537,7 +537,7 @@ namespace Editor.BLL.EditorDB
                     }
                     #region 查询参数 
                     List<SqlWhere> aParams = new List<SqlWhere>();
-                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.AndE, CommonHelper.GetString(42344), taskUuid));//分批查询
+                    aParams.Add(DAL.GetWhereContain(ESqlConnectionSign.And, CommonHelper.GetString(42344), taskUuid));//分批查询
                     #endregion
                     #region 绑定
                     // Passing null columns selects every column, and ReaderToModel is called

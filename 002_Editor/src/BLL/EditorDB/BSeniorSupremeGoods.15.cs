@@ -115,8 +115,8 @@ namespace Editor.BLL.EditorDB
 
                             // Only an untagged record becomes Edit. Any other tag is left as it
                             // is.
-                            if (model.Tag == ETagType.None)
-                                model.Tag = ETagType.Edit;
+                            if (model.Tag == ETagType.Default)
+                                model.Tag = ETagType.Update;
                             // Every record in the run gets the same _UpdateTime, not the time of
                             // its own write.
                             model.LastUpdateTime = _UpdateTime;
@@ -296,8 +296,8 @@ namespace Editor.BLL.EditorDB
                             else
                                 model.LocalStatus = JsonHelper.SerializeObject(statusList);
 
-                            if (model.Tag == ETagType.None)
-                                model.Tag = ETagType.Edit;
+                            if (model.Tag == ETagType.Default)
+                                model.Tag = ETagType.Update;
 
                             if (Context.aData.NeedBackup)
                             {
@@ -468,8 +468,8 @@ namespace Editor.BLL.EditorDB
                             else
                                 model.LocalStatus = JsonHelper.SerializeObject(statusList);
 
-                            if (model.Tag == ETagType.None)
-                                model.Tag = ETagType.Edit;
+                            if (model.Tag == ETagType.Default)
+                                model.Tag = ETagType.Update;
 
                             // A backup is saved with all of the model's fields. An update writes
                             // only _UpdateColumns and, unless IgnoreTagCheck is set, runs the tag

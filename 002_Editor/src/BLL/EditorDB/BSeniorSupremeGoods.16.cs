@@ -159,9 +159,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // A record already tagged with any other value keeps that tag;
                                 // only an untouched record is promoted to Updated.
-                                if (l_Temp.Tag == ETagType.None)
+                                if (l_Temp.Tag == ETagType.Default)
                                 {
-                                    l_Temp.Tag = ETagType.Updated;
+                                    l_Temp.Tag = ETagType.Update;
                                 }
 
                                 l_Temp.LastUpdateTime = _UpdateTime;
@@ -371,9 +371,9 @@ namespace Editor.BLL.EditorDB
                                 {
                                     l_Temp.LocalStatus = JsonHelper.SerializeObject(l_OldValidList);
                                 }
-                                if (l_Temp.Tag == ETagType.None)
+                                if (l_Temp.Tag == ETagType.Default)
                                 {
-                                    l_Temp.Tag = ETagType.Updated;
+                                    l_Temp.Tag = ETagType.Update;
                                 }
 
                                 l_Temp.LastUpdateTime = _UpdateTime;

@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
 
                 // Items already tagged Updated are not validated and are reported as having no
                 // errors.
-                if (aItem == null || aItem.Tag == ETagType.Updated)
+                if (aItem == null || aItem.Tag == ETagType.Update)
                 {
                     return ValidationResultList;
                 }
@@ -375,10 +375,10 @@ namespace Editor.BLL.EditorDB
                         tempIndex.Pause = (int)aData;
                         tempIndex.EditTime = _UpdateTime;
                         tempIndex.EditUid = EditorConfig.UID;
-                        tempIndex.Tag = ETagType.Updated;
+                        tempIndex.Tag = ETagType.Update;
                         // On resume the edit time is not the batch time. It is taken from the
                         // item's own creation time or its Datetime field.
-                        if (aData == Domain.CommEnum.EPause.eUnPause)
+                        if (aData == Domain.CommEnum.EPause.enable)
                         {
                             // Items created before this fixed cutoff always take their creation
                             // time as the edit time.
@@ -510,7 +510,7 @@ namespace Editor.BLL.EditorDB
                         // three are part of the update column list.
                         tempIndex.Recept = EditorConfig.R_ID;
                         tempIndex.EditUid = EditorConfig.UID;
-                        tempIndex.Tag = ETagType.Updated;
+                        tempIndex.Tag = ETagType.Update;
 
                         bool tempResult = UpdateBase(aKey, tempIndex, _DBHelper, true, _TreeStatus, _UpdateColumns.ToArray());
                         if (!tempResult)
@@ -612,7 +612,7 @@ namespace Editor.BLL.EditorDB
                         tempItem.EditTime = _UpdateTime;
                         tempItem.Recept = EditorConfig.R_ID;
                         tempItem.EditUid = EditorConfig.UID;
-                        tempItem.Tag = ETagType.Updated;
+                        tempItem.Tag = ETagType.Update;
 
                         bool tempResult = UpdateBase(aKey, tempItem, _DBHelper, true, _TreeStatus, _UpdateColumn);
                         if (!tempResult)

@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
                     // The update command is built with a placeholder UUID of 0 and is rebound to
                     // each row's UUID before it runs.
                     using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumn))
-                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumn))
+                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumn))
                     using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
                         if (_Reader == null) { return; }
@@ -274,15 +274,15 @@ namespace Editor.BLL.EditorDB
                                 // The UUID is taken from the grid counter for this data type. The
                                 // inserted key is then registered with the grid index using the
                                 // table's max UUID.
-                                aData.UUID = _GridAgent.GetCounter(EDataType.Seniorsuprememean);
+                                aData.UUID = _GridAgent.GetCounter(EDataType.SeniorSupremeGoods);
                                 aData.Rowid += 1;
                                 aData.Tag = EditorConfig.UpdateType;
                                 Int32 _Result = DAL.ExecuteNonQuery(_AddCommand, aData);
                                 //添加新生的ID以及状态
                                 if (_Result > 0)
                                 {
-                                    _GridAgent.Add(EDataType.Seniorsuprememean, DAL.GetMaxUUID(_Conn));
-                                    _TreeStatus.Add(EDataType.Seniorsuprememean, aData.GroupUUID);
+                                    _GridAgent.Add(EDataType.SeniorSupremeGoods, DAL.GetMaxUUID(_Conn));
+                                    _TreeStatus.Add(EDataType.SeniorSupremeGoods, aData.GroupUUID);
                                 }
                                 else
                                 {
@@ -295,7 +295,7 @@ namespace Editor.BLL.EditorDB
                             }
 
                             //更新父内容
-                            using (DbCommand _UpadteCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.None, JW_Group.Attribute.UUID, 0), JW_Group.Attribute.Count,JW_Group.Attribute.ShowTag))
+                            using (DbCommand _UpadteCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.And, JW_Group.Attribute.UUID, 0), JW_Group.Attribute.Count,JW_Group.Attribute.ShowTag))
                             {
                                 //----进度赋值
                                 DAL.SetParameter(_UpadteCommand, JW_Group.Attribute.UUID, _ParentModel.UUID);
@@ -399,7 +399,7 @@ namespace Editor.BLL.EditorDB
                             //恢复删除
                             if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
                             {
-                                _GridAgent.Delete(EDataType.Seniorsuprememean, _Model.UUID);
+                                _GridAgent.Delete(EDataType.SeniorSupremeGoods, _Model.UUID);
                                 DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
                                 DAL.ExecuteNonQuery(_DeleteCommand);
                             }
@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
                                 DAL.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                            _TreeStatus.Add(EDataType.Seniorsuprememean, _Model.GroupUUID);
+                            _TreeStatus.Add(EDataType.SeniorSupremeGoods, _Model.GroupUUID);
                             #endregion
 
                         }
@@ -479,7 +479,7 @@ namespace Editor.BLL.EditorDB
 
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
+                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 using (DbCommand _Command = DAL.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
@@ -503,7 +503,7 @@ namespace Editor.BLL.EditorDB
                             //恢复删除
                             if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
                             {
-                                aGridAgent.Delete(EDataType.Seniorsuprememean, _Model.UUID);
+                                aGridAgent.Delete(EDataType.SeniorSupremeGoods, _Model.UUID);
                                 DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
                                 DAL.ExecuteNonQuery(_DeleteCommand);
                             }
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
                                 DAL.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                            aTreeStatus.Add(EDataType.Seniorsuprememean, _Model.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorSupremeGoods, _Model.GroupUUID);
                             #endregion
                         }
                     }
@@ -573,7 +573,7 @@ namespace Editor.BLL.EditorDB
                 {
                     DbConnection _Conn = _DBHelper.Conn;
                     using (DbCommand _Command = DAL.GetSelectCommand(_Conn, DAL.GetWhereIn(ESqlConnectionSign.OR, JW_SeniorSupremeGoods.Attribute.UUID, _SelectUuids), null, null, _SelectColumns))
-                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumns))
+                    using (DbCommand _UpdateCommand = DAL.GetUpdateCommand(_Conn, DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.Attribute.UUID, 0), _UpdateColumns))
                     using (DbCommand _DeleteCommand = DAL.GetDeleteCommand(_Conn))
                     using (DbDataReader _Reader = DAL.ExecuteReader(_Command))
                     {
@@ -592,7 +592,7 @@ namespace Editor.BLL.EditorDB
                             //删除
                             if (_Model.Tag == JW_SeniorSupremeGoods.TagItem.New)
                             {
-                                _GridAgent.Delete(EDataType.Seniorsuprememean, _Model.UUID);
+                                _GridAgent.Delete(EDataType.SeniorSupremeGoods, _Model.UUID);
                                 DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
                                 DAL.ExecuteNonQuery(_DeleteCommand);
                             }
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
                                 DAL.ExecuteNonQuery(_UpdateCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                            _TreeStatus.Add(EDataType.Seniorsuprememean, _Model.GroupUUID);
+                            _TreeStatus.Add(EDataType.SeniorSupremeGoods, _Model.GroupUUID);
                             #endregion
 
                         }
@@ -682,7 +682,7 @@ namespace Editor.BLL.EditorDB
 
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
+                SqlWhere _Where = DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.Attribute.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 using (DbCommand _Command = DAL.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
@@ -709,7 +709,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 // Rows tagged New are removed from the grid index and the table,
                                 // and all other rows are soft-deleted, the same rule as in Delete.
-                                aGridAgent.Delete(EDataType.Seniorsuprememean, _Model.UUID);
+                                aGridAgent.Delete(EDataType.SeniorSupremeGoods, _Model.UUID);
                                 DAL.SetParameter(_DeleteCommand, JW_SeniorSupremeGoods.Attribute.UUID, _Model.UUID);
                                 DAL.ExecuteNonQuery(_DeleteCommand);
                             }
@@ -722,7 +722,7 @@ namespace Editor.BLL.EditorDB
                                 DAL.ExecuteNonQuery(_UpdateCommand);
                             }
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                            aTreeStatus.Add(EDataType.Seniorsuprememean, _Model.GroupUUID);
+                            aTreeStatus.Add(EDataType.SeniorSupremeGoods, _Model.GroupUUID);
                             #endregion
 
                         }

@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
                 var aFindWhere = new List<SqlWhere>();
-                var sql = DAL.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorSupremeGoods.FieldGroupUUID,
+                var sql = DAL.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorSupremeGoods.FieldGroupUUID,
                                              aOldGroupUUID);
                 aFindWhere.Add(sql);
                 // The update and delete commands are built once and reused for every row with new

@@ -134,9 +134,9 @@ namespace Editor.BLL.EditorDB
                                                     // Only an untouched record moves to Edited. A record
                                                     // with any other tag keeps it, while its Pause value
                                                     // is still overwritten.
-                                                    if (_Model.Tag == ETagType.EMPTY)
+                                                    if (_Model.Tag == ETagType.Default)
                                                     {
-                                                        _Model.Tag = ETagType.Edited;
+                                                        _Model.Tag = ETagType.Update;
                                                     }
                                                     _Model.Pause = aData;
 
@@ -384,9 +384,9 @@ namespace Editor.BLL.EditorDB
 
                                                     #region 修改对应的值
 
-                                                    if (_Model.Tag == ETagType.EMPTY)
+                                                    if (_Model.Tag == ETagType.Default)
                                                     {
-                                                        _Model.Tag = ETagType.Edited;
+                                                        _Model.Tag = ETagType.Update;
                                                     }
 
                                                     // A null column skips assignment. An empty string

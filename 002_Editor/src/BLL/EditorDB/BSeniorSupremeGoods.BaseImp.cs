@@ -203,9 +203,9 @@ namespace Editor.BLL.EditorDB
 
                                                     #region 修改对应的值
 
-                                                    if (_Model.Tag == ETagType.EMPTY)
+                                                    if (_Model.Tag == ETagType.Default)
                                                     {
-                                                        _Model.Tag = ETagType.Edited;
+                                                        _Model.Tag = ETagType.Update;
                                                     }
 
                                                     //最后修改时间
@@ -406,9 +406,9 @@ namespace Editor.BLL.EditorDB
 
                                                     #region 修改对应的值
 
-                                                    if (_Model.Tag == ETagType.EMPTY)
+                                                    if (_Model.Tag == ETagType.Default)
                                                     {
-                                                        _Model.Tag = ETagType.Edited;
+                                                        _Model.Tag = ETagType.Update;
                                                     }
 
                                                     #endregion

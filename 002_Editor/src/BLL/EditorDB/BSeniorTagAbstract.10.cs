@@ -300,7 +300,7 @@ namespace Editor.BLL.EditorDB
                                         // all other tag values are written back unchanged.
                                         if (_Item.Tag == Domain.CommEnum.ETagType.定时在线)
                                         {
-                                            _Item.Tag = Domain.CommEnum.ETagType.空;
+                                            _Item.Tag = Domain.CommEnum.ETagType.Default;
                                         }
                                         _Item.LastUpdateTime = _UpdateTime;
                                         _access.SetParameter(commWid, BasicColumns.UUID, _Item.UUID);
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
                                         // Marks the row's group as edited. The mark is only saved
                                         // by _TreeStatus.Commit after the database commit
                                         // succeeds.
-                                        _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorTag, _Item.GroupUUID);
+                                        _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorTagAbstract, _Item.GroupUUID);
                                     }
                                 }
                             }
@@ -523,7 +523,7 @@ namespace Editor.BLL.EditorDB
                                 // changed.
                                 if (_Item.Tag == Domain.CommEnum.ETagType.定时在线)
                                 {
-                                    _Item.Tag = Domain.CommEnum.ETagType.空;
+                                    _Item.Tag = Domain.CommEnum.ETagType.Default;
                                 }
                                 _Item.LastUpdateTime = aUpdateTime;
 
@@ -535,7 +535,7 @@ namespace Editor.BLL.EditorDB
                                     _access.SetParameter(commTagCheck, BasicColumns.UUID, _Item.UUID);
                                     _access.ExecuteNonQuery(commTagCheck);
                                 }
-                                _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorTag, _Item.GroupUUID);
+                                _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorTagAbstract, _Item.GroupUUID);
                             }
                         }
 

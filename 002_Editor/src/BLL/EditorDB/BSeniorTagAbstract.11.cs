@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                                         // R000000 to R999999. Update and RemoveJunk apply the same
                                         // rule, so the tag ends the same whichever bulk action
                                         // wrote the row.
-                                        if (md.Tag == ETagType.R000000)
+                                        if (md.Tag == ETagType.Default)
                                         {
                                             md.Tag = ETagType.R999999;
                                         }
@@ -222,7 +222,7 @@ namespace Editor.BLL.EditorDB
                                         // The group of each changed row is marked so the tree view
                                         // can refresh it, and the same group may be added many
                                         // times.
-                                        _TreeStatus.Add(EDataType.SeniorTagAbstractGroup, md.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorTagAbstract, md.GroupUUID);
                                         // _TaskCurrentCount is an int passed by value, so this
                                         // increment changes only the local copy. Progress starts
                                         // from the value the caller passed in and the caller's own
@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             md.LocalStatus = JsonHelper.SerializeObject(LocalStatusModel);
                                         }
-                                        if (md.Tag == ETagType.R000000)
+                                        if (md.Tag == ETagType.Default)
                                         {
                                             md.Tag = ETagType.R999999;
                                         }
@@ -379,7 +379,7 @@ namespace Editor.BLL.EditorDB
                                             _access.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
                                             _access.ExecuteNonQuery(defaultCmd);
                                         }
-                                        _TreeStatus.Add(EDataType.SeniorTagAbstractGroup, md.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorTagAbstract, md.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                     }
@@ -459,7 +459,7 @@ namespace Editor.BLL.EditorDB
                                         md.LocalStatus = JsonHelper.SerializeObject(LocalStatusModel);
                                     }
 
-                                    if (md.Tag == ETagType.R000000)
+                                    if (md.Tag == ETagType.Default)
                                     {
                                         md.Tag = ETagType.R999999;
                                     }
@@ -520,7 +520,7 @@ namespace Editor.BLL.EditorDB
                                         _access.SetParameter(defaultCmd, nameof(JW_SeniorTagAbstract.UUID), md.UUID);
                                         _access.ExecuteNonQuery(defaultCmd);
                                     }
-                                    _TreeStatus.Add(EDataType.SeniorTagAbstractGroup, md.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorTagAbstract, md.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                 }

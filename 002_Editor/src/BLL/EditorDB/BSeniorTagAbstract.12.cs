@@ -197,9 +197,9 @@ namespace Editor.BLL.EditorDB
 
                                         // A row with no tag state at all is saved as NoTag, so a
                                         // processed row never keeps None.
-                                        if (aData.Tag == Domain.CommEnum.ETagType.None)
+                                        if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                         {
-                                            aData.Tag = Domain.CommEnum.ETagType.NoTag;
+                                            aData.Tag = Domain.CommEnum.ETagType.Default;
                                         }
                                         // The timestamp is taken once before the loop. Every row
                                         // written in one run gets the same LastUpdateTime.
@@ -400,9 +400,9 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     aData.LocalStatus = (JsonHelper.SerializeObject(_LocalStatusTaskList));
                                                 }
-                                                if (aData.Tag == Domain.CommEnum.ETagType.None)
+                                                if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                                 {
-                                                    aData.Tag = Domain.CommEnum.ETagType.NoTag;
+                                                    aData.Tag = Domain.CommEnum.ETagType.Default;
                                                 }
                                                 aData.LastUpdateTime = _UpdateTime;
 
@@ -590,9 +590,9 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     aData.LocalStatus = (JsonHelper.SerializeObject(_LocalStatusTaskList));
                                                 }
-                                                if (aData.Tag == Domain.CommEnum.ETagType.None)
+                                                if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                                 {
-                                                    aData.Tag = Domain.CommEnum.ETagType.NoTag;
+                                                    aData.Tag = Domain.CommEnum.ETagType.Default;
                                                 }
                                                 aData.LastUpdateTime = _UpdateTime;
 

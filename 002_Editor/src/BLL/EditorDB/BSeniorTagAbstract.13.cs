@@ -43,7 +43,7 @@ namespace Editor.BLL.EditorDB
 
                     // One OR-joined condition selects all UUIDs of this batch in a single query.
                     // An empty or unmatched list reads no rows and reports no progress.
-                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
                     whereList1.Add(_Where1);
 
                     // The update and delete commands are built once with a 0 placeholder key. Each
@@ -73,7 +73,7 @@ namespace Editor.BLL.EditorDB
                                     // kept as a Delete tag with a new update time.
                                     if (_Model.Tag == ETagType.Add)
                                     {
-                                        _GridAgent.Delete(EDataType.考评要点, _Model.UUID);
+                                        _GridAgent.Delete(EDataType.SeniorTagAbstract, _Model.UUID);
                                         _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
                                         _access.ExecuteNonQuery(comm3);
                                     }
@@ -89,7 +89,7 @@ namespace Editor.BLL.EditorDB
                                     // Keyed by group UUID, so many points in one group collapse
                                     // into a single entry.
                                     _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                    _TreeStatus.Add(EDataType.考评要点, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorTagAbstract, _Model.GroupUUID);
 
                                     // The counter is shared by all tasks of the run and passed by
                                     // ref. Progress is reported against the total of the whole
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
                     whereList1.Add(_Where1);
 
                     using (DbCommand comm1 = _access.GetSelectCommand(_DBHelper.Conn, whereList1, null, null, _SelectColumns))
@@ -183,11 +183,11 @@ namespace Editor.BLL.EditorDB
                                     // The new entry is added to the grid index before the old one
                                     // is removed, so the group keeps an index entry for this point
                                     // throughout the step.
-                                    _GridAgent.Add(EDataType.考评要点, _Model.GroupUUID, newuid_new);
+                                    _GridAgent.Add(EDataType.SeniorTagAbstract, _Model.GroupUUID, newuid_new);
 
                                     if (_Model.Tag == ETagType.Add)
                                     {
-                                        _GridAgent.Delete(EDataType.考评要点, _Model.UUID);
+                                        _GridAgent.Delete(EDataType.SeniorTagAbstract, _Model.UUID);
                                         _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
                                         _access.ExecuteNonQuery(comm3);
                                     }
@@ -200,7 +200,7 @@ namespace Editor.BLL.EditorDB
                                         _access.ExecuteNonQuery(comm2);
                                     }
 
-                                    _TreeStatus.Add(EDataType.考评要点, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorTagAbstract, _Model.GroupUUID);
 
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
                     whereList1.Add(_Where1);
 
                     using (DbCommand comm1 = _access.GetSelectCommand(Context._DBHelper.Conn, whereList1, null, null, Context._SelectColumns))
@@ -292,16 +292,16 @@ namespace Editor.BLL.EditorDB
                                     // lose Add-tagged rows.
                                     DbCommand tempComm = _access.GetCopyCommand(Context._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newuid_new);
                                     _access.ExecuteNonQuery(tempComm);
-                                    Context._GridAgent.Add(EDataType.考评要点, _ParentGroup.UUID, newuid_new);
+                                    Context._GridAgent.Add(EDataType.SeniorTagAbstract, _ParentGroup.UUID, newuid_new);
                                     // Both the target group and the source group are marked
                                     // changed in the tree status.
-                                    Context._TreeStatus.Add(EDataType.考评要点, _ParentGroup.UUID);
+                                    Context._TreeStatus.Add(EDataType.SeniorTagAbstract, _ParentGroup.UUID);
                                     Context._ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
 
                                     //剪贴
                                     if (_Model.Tag == ETagType.Add)
                                     {
-                                        Context._GridAgent.Delete(EDataType.考评要点, _Model.UUID);
+                                        Context._GridAgent.Delete(EDataType.SeniorTagAbstract, _Model.UUID);
                                         _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
                                         _access.ExecuteNonQuery(comm3);
                                     }
@@ -314,7 +314,7 @@ namespace Editor.BLL.EditorDB
                                         _access.ExecuteNonQuery(comm2);
                                     }
 
-                                    Context._TreeStatus.Add(EDataType.考评要点, _Model.GroupUUID);
+                                    Context._TreeStatus.Add(EDataType.SeniorTagAbstract, _Model.GroupUUID);
                                     Context._ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
 
                                     MyTools.CountIncrement(ref Context._TaskCurrentCount);
@@ -373,7 +373,7 @@ namespace Editor.BLL.EditorDB
                 {
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.EOr, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
                     whereList1.Add(_Where1);
 
                     using (DbCommand comm1 = _access.GetSelectCommand(Context._DBHelper.Conn, whereList1, null, null, Context._SelectColumns))
@@ -398,8 +398,8 @@ namespace Editor.BLL.EditorDB
                                     long newuid_new = Editor.BLL.Factory.GuidFactory.GetGuid(Context.aKey);
                                     DbCommand tempComm = _access.GetCopyCommand(Context._DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newuid_new);
                                     _access.ExecuteNonQuery(tempComm);
-                                    Context._GridAgent.Add(EDataType.考评要点, _ParentGroup.UUID, newuid_new);
-                                    Context._TreeStatus.Add(EDataType.考评要点, _ParentGroup.UUID);
+                                    Context._GridAgent.Add(EDataType.SeniorTagAbstract, _ParentGroup.UUID, newuid_new);
+                                    Context._TreeStatus.Add(EDataType.SeniorTagAbstract, _ParentGroup.UUID);
                                     // The target group maps to itself. Copying many points into
                                     // one group leaves a single entry.
                                     Context._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;

@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
                 List<long> taskUuids = new List<long>();
                 // A false result ends the task with failure before any progress is reported. The
                 // finally block still frees the three connections.
-                if (!_GridAgent.GetDataUuids(_DBHelper.Conn, _ParentGroup, _TopicDataAgent, _TreeStatus, EDataType.Abstract, taskUuids))
+                if (!_GridAgent.GetDataUuids(_DBHelper.Conn, _ParentGroup, _TopicDataAgent, _TreeStatus, EDataType.SeniorTagAbstract, taskUuids))
                 {
                     return false;
                 }
@@ -242,7 +242,7 @@ namespace Editor.BLL.EditorDB
                                             ((IBasic)_Table).ExecuteNonQuery(updComm);
                                             // Records the inserted UUID under its group for the
                                             // grid index.
-                                            _GridAgent.Add(EDataType.Abstract, sattErr.GroupUUID, sattErr.UUID);
+                                            _GridAgent.Add(EDataType.SeniorTagAbstract, sattErr.GroupUUID, sattErr.UUID);
                                             // Progress is counted per row read, so the run
                                             // advances by rows even though the work is split into
                                             // batches of UUIDs.
@@ -365,7 +365,7 @@ namespace Editor.BLL.EditorDB
 
                 MyTools.Step(aComm, "批量编辑预查询");
                 List<long> taskUuids = new List<long>();
-                if (!_GridAgent.GetDataUuids(_DBHelper.Conn, aData.Parent, _TopicDataAgent, _TreeStatus, EDataType.Abstract, taskUuids))
+                if (!_GridAgent.GetDataUuids(_DBHelper.Conn, aData.Parent, _TopicDataAgent, _TreeStatus, EDataType.SeniorTagAbstract, taskUuids))
                 {
                     App.Logging.LogContext.GetLogger().Print.Log("当前分组为空, aUIModel.Data.Parent.Leve != 0");
                     return false;
@@ -495,7 +495,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // Marks the row's group as edited in the tree
                                                 // status, once for each written row.
-                                                _TreeStatus.Add(EDataType.Abstract, sattErr.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorTagAbstract, sattErr.GroupUUID);
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                                 // Incremented only for rows that were both edited
@@ -628,7 +628,7 @@ namespace Editor.BLL.EditorDB
 
                 MyTools.Step(aComm, "正则替换预查询");
                 List<long> taskUuids = new List<long>();
-                if (!_GridAgent.GetDataUuids(_DBHelper.Conn, aData.Parent, _TopicDataAgent, _TreeStatus, EDataType.Abstract, taskUuids))
+                if (!_GridAgent.GetDataUuids(_DBHelper.Conn, aData.Parent, _TopicDataAgent, _TreeStatus, EDataType.SeniorTagAbstract, taskUuids))
                 {
                     return false;
                 }
@@ -783,10 +783,10 @@ namespace Editor.BLL.EditorDB
                                             // the grid index here; in-place updates are not.
                                             if (aData.NeedBackup)
                                             {//前置数据不用管
-                                                _GridAgent.Add(EDataType.Abstract, sattErr.GroupUUID, sattErr.UUID);
+                                                _GridAgent.Add(EDataType.SeniorTagAbstract, sattErr.GroupUUID, sattErr.UUID);
                                             }
                                             // The group's edit status is marked on both paths.
-                                            _TreeStatus.Add(EDataType.Abstract, sattErr.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorTagAbstract, sattErr.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                             MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -904,7 +904,7 @@ namespace Editor.BLL.EditorDB
 
                 MyTools.Step(aComm, "正则替换预查询");
                 List<long> taskUuids = new List<long>();
-                if (!_GridAgent.GetDataUuids(_DBHelper.Conn, aData.Parent, _TopicDataAgent, _TreeStatus, EDataType.Abstract, taskUuids))
+                if (!_GridAgent.GetDataUuids(_DBHelper.Conn, aData.Parent, _TopicDataAgent, _TreeStatus, EDataType.SeniorTagAbstract, taskUuids))
                 {
                     return false;
                 }
@@ -1031,8 +1031,8 @@ namespace Editor.BLL.EditorDB
 
                                                 // Every written row is added to the grid index, and
                                                 // its group is marked in the tree edit status.
-                                                _GridAgent.Add(EDataType.Abstract, sattErr.GroupUUID, sattErr.UUID);
-                                                _TreeStatus.Add(EDataType.Abstract, sattErr.GroupUUID);
+                                                _GridAgent.Add(EDataType.SeniorTagAbstract, sattErr.GroupUUID, sattErr.UUID);
+                                                _TreeStatus.Add(EDataType.SeniorTagAbstract, sattErr.GroupUUID);
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                                 MyTools.CountIncrement(ref _EditResult.SuccessCount);

@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     // A single filter on UUID covers the whole selection, so one select reads
                     // every record.
-                    SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.One, JW_SeniorTagAbstract.SqliteHead_UUID, taskUuid as List<long>);
+                    SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorTagAbstract.SqliteHead_UUID, taskUuid as List<long>);
                     whereList.Add(where);
 
                     DbCommand cmd_upd;
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
                                         // other tag is left as it was.
                                         if (((JW_SeniorTagAbstract)mUnit).Tag == 0)
                                         {
-                                            ((JW_SeniorTagAbstract)mUnit).Tag = ETagType.Modified;
+                                            ((JW_SeniorTagAbstract)mUnit).Tag = ETagType.Update;
                                         }
 
                                         if (aData.NeedBackup)
@@ -244,9 +244,9 @@ namespace Editor.BLL.EditorDB
                                         // group's tree node is flagged in both modes.
                                         if (aData.NeedBackup)
                                         {
-                                            _GridAgent.Add(EDataType.CAS, ((JW_SeniorTagAbstract)mUnit).GroupUUID, ((JW_SeniorTagAbstract)mUnit).UUID);
+                                            _GridAgent.Add(EDataType.SeniorTagAbstract, ((JW_SeniorTagAbstract)mUnit).GroupUUID, ((JW_SeniorTagAbstract)mUnit).UUID);
                                         }
-                                        _TreeStatus.Add(EDataType.CAS, ((JW_SeniorTagAbstract)mUnit).GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorTagAbstract, ((JW_SeniorTagAbstract)mUnit).GroupUUID);
 
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -331,7 +331,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
 
-                    SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.One, JW_SeniorTagAbstract.SqliteHead_UUID, taskUuid as List<long>);
+                    SqlWhere where = iDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorTagAbstract.SqliteHead_UUID, taskUuid as List<long>);
                     whereList.Add(where);
 
                     DbCommand cmd_upd;
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
                                         // kept.
                                         if (((JW_SeniorTagAbstract)mUnit).Tag == 0)
                                         {
-                                            ((JW_SeniorTagAbstract)mUnit).Tag = ETagType.Modified;
+                                            ((JW_SeniorTagAbstract)mUnit).Tag = ETagType.Update;
                                         }
 
                                         if (aData.NeedBackup)
@@ -464,9 +464,9 @@ namespace Editor.BLL.EditorDB
                                         // either way.
                                         if (aData.NeedBackup)
                                         {
-                                            _GridAgent.Add(EDataType.CAS, ((JW_SeniorTagAbstract)mUnit).GroupUUID, ((JW_SeniorTagAbstract)mUnit).UUID);
+                                            _GridAgent.Add(EDataType.SeniorTagAbstract, ((JW_SeniorTagAbstract)mUnit).GroupUUID, ((JW_SeniorTagAbstract)mUnit).UUID);
                                         }
-                                        _TreeStatus.Add(EDataType.CAS, ((JW_SeniorTagAbstract)mUnit).GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorTagAbstract, ((JW_SeniorTagAbstract)mUnit).GroupUUID);
 
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);

@@ -146,7 +146,7 @@ namespace Editor.BLL.EditorDB
 
                                 // A Blank tag is saved as Default, so an edit never persists
                                 // Blank.
-                                if (model.Tag == CommEnum.ETagType.Blank) model.Tag = CommEnum.ETagType.Default;
+                                if (model.Tag == CommEnum.ETagType.Default) model.Tag = CommEnum.ETagType.Default;
 
                                 #region 更新
                                 if (Context.aData.NeedBackup)
@@ -172,8 +172,8 @@ namespace Editor.BLL.EditorDB
                                 // Only inserted backup rows are added to the grid agent. Every
                                 // saved row marks its group in the tree status.
                                 if (Context.aData.NeedBackup)
-                                    Context._GridAgent.Add(CommEnum.EDataType.Seniortag, model.GroupUUID, model.UUID);
-                                Context._TreeStatus.Add(CommEnum.EDataType.Seniortag, model.GroupUUID);
+                                    Context._GridAgent.Add(CommEnum.EDataType.SeniorTagAbstract, model.GroupUUID, model.UUID);
+                                Context._TreeStatus.Add(CommEnum.EDataType.SeniorTagAbstract, model.GroupUUID);
 
                                 // Progress and success counts are updated only after the row is
                                 // written. A write that throws counts toward neither.
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
                                     model.LocalStatus = JsonHelper.SerializeObject(localStatusList);
                                 #endregion
 
-                                if (model.Tag == CommEnum.ETagType.Blank) model.Tag = CommEnum.ETagType.Default;
+                                if (model.Tag == CommEnum.ETagType.Default) model.Tag = CommEnum.ETagType.Default;
 
                                 #region 更新
                                 // Every row updated by this task gets the same batch timestamp.
@@ -355,7 +355,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 #endregion
 
-                                _TreeStatus.Add(CommEnum.EDataType.Seniortag, model.GroupUUID);
+                                _TreeStatus.Add(CommEnum.EDataType.SeniorTagAbstract, model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 MyTools.CountIncrement(ref _EditResult.SuccessCount);

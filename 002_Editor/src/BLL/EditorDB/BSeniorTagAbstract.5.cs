@@ -246,10 +246,10 @@ namespace Editor.BLL.EditorDB
                         // one: enPauseHour to enNotPause, or any other state to enPauseHour. A
                         // request for the state a row already has writes nothing, but the row
                         // still counts toward progress.
-                        if (CommEnum.EPause.enPauseHour == _Current)
+                        if (CommEnum.EPause.pause == _Current)
                         {
                             //禁用->启用
-                            if (aData == CommEnum.EPause.enNotPause)
+                            if (aData == CommEnum.EPause.enable)
                             {
                                 // Writes from all workers go through the one DBHelper transaction,
                                 // and this lock serialises them.
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
                         }
                         else
                         {
-                            if (aData == CommEnum.EPause.enPauseHour)//启用-<禁用
+                            if (aData == CommEnum.EPause.pause)//启用-<禁用
                             {
                                 lock (_DBHelper)
                                 {

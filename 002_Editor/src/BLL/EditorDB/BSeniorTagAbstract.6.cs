@@ -255,9 +255,9 @@ namespace Editor.BLL.EditorDB
 											// Rows tagged EDT_Del are removed outright, together
 											// with their grid index entry. Every other row is
 											// restored in place.
-											if (mseniorTagAbstract.Tag == ETagType.EDT_Del)
+											if (mseniorTagAbstract.Tag == ETagType.Delete)
 											{
-												aGridAgent.Delete(EDataType.SeniorTag, mseniorTagAbstract.UUID);
+												aGridAgent.Delete(EDataType.SeniorTagAbstract, mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.SetParameter(deleteCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteCommand);
 											}
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
 											// value, so each group is checked once however many of
 											// its tags were touched.
 											aParentDic[mseniorTagAbstract.GroupUUID] = mseniorTagAbstract.GroupUUID;
-											aTreeStatus.Add(EDataType.SeniorTag, mseniorTagAbstract.GroupUUID);
+											aTreeStatus.Add(EDataType.SeniorTagAbstract, mseniorTagAbstract.GroupUUID);
 										}
 									}
 								}
@@ -443,9 +443,9 @@ namespace Editor.BLL.EditorDB
 											BSeniorTagAbstract.ReaderToModel(dbDataReader, mseniorTagAbstract, selectColumns);
 											// EDT_Del rows are removed physically and dropped from
 											// the grid index rather than marked.
-											if (mseniorTagAbstract.Tag == ETagType.EDT_Del)
+											if (mseniorTagAbstract.Tag == ETagType.Delete)
 											{
-												aGridAgent.Delete(EDataType.SeniorTag, mseniorTagAbstract.UUID);
+												aGridAgent.Delete(EDataType.SeniorTagAbstract, mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.SetParameter(deleteCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteCommand);
 											}
@@ -461,7 +461,7 @@ namespace Editor.BLL.EditorDB
 												BSeniorTagAbstract.iDal.ExecuteNonQuery(updateCommand);
 											}
 											aParentDic[mseniorTagAbstract.GroupUUID] = mseniorTagAbstract.GroupUUID;
-											aTreeStatus.Add(EDataType.SeniorTag, mseniorTagAbstract.GroupUUID);
+											aTreeStatus.Add(EDataType.SeniorTagAbstract, mseniorTagAbstract.GroupUUID);
 										}
 									}
 								}

@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
 					};
 					ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere whereEqual = BSeniorTagAbstract.iDal.GetWhereEqual(ESqlConnectionSign.Begin, "GroupUUID", aOldGroupUUID);
+					SqlWhere whereEqual = BSeniorTagAbstract.iDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
 					list.Add(whereEqual);
 					using (DbCommand selectCommand = BSeniorTagAbstract.iDal.GetSelectCommand(aConn, list, null, null, array))
 					{
@@ -93,20 +93,20 @@ namespace Editor.BLL.EditorDB
 											// about that new key, not the source UUID.
 											DbCommand deleteReAddCommand = BSeniorTagAbstract.iDal.GetDeleteReAddCommand(aConn, mseniorTagAbstract.UUID, aNewPlanUUID, 0L, aNewGroupUUID, 0L, guid);
 											BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteReAddCommand);
-											aGridAgent.Add(EDataType.EdtSenior, aNewGroupUUID, guid);
+											aGridAgent.Add(EDataType.SeniorTagAbstract, aNewGroupUUID, guid);
 											// A source row already tagged Delete is physically
 											// removed once its copy exists. Any other source row
 											// stays and is reset to Normal, so it no longer shows
 											// as a pending edit.
 											if (mseniorTagAbstract.Tag == ETagType.Delete)
 											{
-												aGridAgent.Delete(EDataType.EdtSenior, mseniorTagAbstract.UUID);
+												aGridAgent.Delete(EDataType.SeniorTagAbstract, mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.SetParameter(deleteCommand, "UUID", mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteCommand);
 											}
 											else
 											{
-												mseniorTagAbstract.Tag = ETagType.Normal;
+												mseniorTagAbstract.Tag = ETagType.Default;
 												mseniorTagAbstract.LastUpdateTime = DateTime.Now;
 												BSeniorTagAbstract.iDal.SetParameter(updateCommand, "UUID", mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
 											// aOldGroupUUID here, so the duplicate check runs over
 											// the old group rather than aNewGroupUUID.
 											concurrentDictionary[mseniorTagAbstract.GroupUUID] = mseniorTagAbstract.GroupUUID;
-											aTreeStatus.Add(EDataType.EdtSenior, mseniorTagAbstract.GroupUUID);
+											aTreeStatus.Add(EDataType.SeniorTagAbstract, mseniorTagAbstract.GroupUUID);
 										}
 									}
 								}
@@ -312,14 +312,14 @@ namespace Editor.BLL.EditorDB
 										// Target groups are collected for the duplicate check and
 										// marked as edited in the tree.
 										concurrentDictionary[current3.GroupUUID] = current3.GroupUUID;
-										treeEditStatusFactory.Add(EDataType.EdtSenior, current3.GroupUUID);
+										treeEditStatusFactory.Add(EDataType.SeniorTagAbstract, current3.GroupUUID);
 										BSeniorTagAbstract.iDal.SetParameter(updateCommand, "UUID", current3.UUID);
 										BSeniorTagAbstract.iDal.SetParameter(updateCommand, current3, updateColumns);
 										BSeniorTagAbstract.iDal.ExecuteNonQuery(updateCommand);
 									}
 									foreach (List<MSeniorTagAbstract> current4 in dictionary.Values)
 									{
-										gridIndexFactory.Update(EDataType.EdtSenior, parentGroup.UUID, current4);
+										gridIndexFactory.Update(EDataType.SeniorTagAbstract, parentGroup.UUID, current4);
 										Interlocked.Add(ref taskCurrentCount, current4.Count);
 										// Reading the counter through CompareExchange gets the
 										// value other workers have added so far, so the progress
@@ -449,7 +449,7 @@ namespace Editor.BLL.EditorDB
 										// removal is part of the same transaction.
 										if (current3.Tag == ETagType.Delete)
 										{
-											gridIndexFactory.Delete(EDataType.EdtSenior, current3.UUID);
+											gridIndexFactory.Delete(EDataType.SeniorTagAbstract, current3.UUID);
 											BSeniorTagAbstract.DeleteByUUID(aComm.IsCancel, dbhelper.Conn, current3.UUID, ESqlChooseSign.All);
 										}
 										else
@@ -463,7 +463,7 @@ namespace Editor.BLL.EditorDB
 											mseniorTagAbstract.BaseUUID = current3.BaseUUID;
 											mseniorTagAbstract.Json = current3.Json;
 											mseniorTagAbstract.GroupUUID = parentGroup.UUID;
-											mseniorTagAbstract.Tag = ETagType.New;
+											mseniorTagAbstract.Tag = ETagType.Add;
 											mseniorTagAbstract.LastUpdateTime = DateTime.Now;
 											list3.Add(mseniorTagAbstract);
 										}
@@ -475,9 +475,9 @@ namespace Editor.BLL.EditorDB
 										// Every row in a batch has GroupUUID set to
 										// parentGroup.UUID, so the last row's group applies to the
 										// whole batch.
-										gridIndexFactory.Add(EDataType.EdtSenior, current4.Last<MSeniorTagAbstract>().GroupUUID, current4);
+										gridIndexFactory.Add(EDataType.SeniorTagAbstract, current4.Last<MSeniorTagAbstract>().GroupUUID, current4);
 									}
-									treeEditStatusFactory.Add(EDataType.EdtSenior, parentGroup.UUID);
+									treeEditStatusFactory.Add(EDataType.SeniorTagAbstract, parentGroup.UUID);
 									concurrentDictionary[parentGroup.UUID] = parentGroup.UUID;
 									// Progress advances by the rows read, including those tagged
 									// Delete that were removed instead of copied, so the count can
@@ -590,7 +590,7 @@ namespace Editor.BLL.EditorDB
 									// BaseUUIDs are looked up against the target database so that
 									// the assembled rows refer to entries that exist in this
 									// account.
-									List<long> baseUUIDList = BMacroTag.GetBaseUUIDList(uuidList, ESqlConnectionSign.Begin, dbhelper2.Conn);
+									List<long> baseUUIDList = BMacroTag.GetBaseUUIDList(uuidList, ESqlConnectionSign.And, dbhelper2.Conn);
 									List<MSeniorTagAbstract> list2 = BSeniorTagAbstract.AssemblerNewMSenior(aComm, baseUUIDList, source);
 									if (aComm.IsCancel || !taskResult)
 									{
@@ -608,7 +608,7 @@ namespace Editor.BLL.EditorDB
 										// the target group, a new key from the target account and
 										// the tag New.
 										current3.UUID = GuidFactory.GetGuid(aKey);
-										current3.Tag = ETagType.New;
+										current3.Tag = ETagType.Add;
 										current3.LastUpdateTime = DateTime.Now;
 										list3.Add(current3);
 									}
@@ -626,7 +626,7 @@ namespace Editor.BLL.EditorDB
 											BSeniorTagAbstract.iDal.SetParameter(targetUpdateCommand, current5, validColumns);
 											BSeniorTagAbstract.iDal.ExecuteNonQuery(targetUpdateCommand);
 										}
-										gridIndexFactory.Add(EDataType.EdtSenior, current4.Last<MSeniorTagAbstract>().GroupUUID, current4);
+										gridIndexFactory.Add(EDataType.SeniorTagAbstract, current4.Last<MSeniorTagAbstract>().GroupUUID, current4);
 									}
 									Interlocked.Add(ref taskCurrentCount, list2.Count);
 									CommHelper.UpdateProgress(aComm, Interlocked.CompareExchange(ref taskCurrentCount, 0, 0), taskTotalCount, false);
@@ -641,7 +641,7 @@ namespace Editor.BLL.EditorDB
 						Parallel.ForEach(splitIndexs, parallelOptions, action);
 						// Tree status and the duplicate-check set are updated once per target
 						// group, after all its workers finish.
-						treeEditStatusFactory.Add(EDataType.EdtSenior, parentGroup.UUID);
+						treeEditStatusFactory.Add(EDataType.SeniorTagAbstract, parentGroup.UUID);
 						concurrentDictionary[parentGroup.UUID] = parentGroup.UUID;
 					}
 					if (EditorConfig.IgnoreRepeatCheck == 0 && concurrentDictionary.Count > 0)
@@ -774,7 +774,7 @@ namespace Editor.BLL.EditorDB
 					};
 					ConcurrentDictionary<long, long> concurrentDictionary = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere whereEqual = BSeniorTagAbstract.iDal.GetWhereEqual(ESqlConnectionSign.Begin, "GroupUUID", aOldGroupUUID);
+					SqlWhere whereEqual = BSeniorTagAbstract.iDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
 					list.Add(whereEqual);
 					using (DbCommand selectCommand = BSeniorTagAbstract.iDal.GetSelectCommand(aConn, list, null, null, array))
 					{
@@ -797,26 +797,26 @@ namespace Editor.BLL.EditorDB
 											long guid = GuidFactory.GetGuid(aKey);
 											DbCommand copyCommand = BSeniorTagAbstract.iDal.GetCopyCommand(aConn, mseniorTagAbstract.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, guid);
 											BSeniorTagAbstract.iDal.ExecuteNonQuery(copyCommand);
-											aGridAgent.Add(EDataType.EdtSenior, aNewGroupUUID, guid);
-											aTreeStatus.Add(EDataType.EdtSenior, aNewGroupUUID);
+											aGridAgent.Add(EDataType.SeniorTagAbstract, aNewGroupUUID, guid);
+											aTreeStatus.Add(EDataType.SeniorTagAbstract, aNewGroupUUID);
 											// Both the new group and the old group are recorded,
 											// so the duplicate check covers the two sides.
 											concurrentDictionary[aNewGroupUUID] = aNewGroupUUID;
 											if (mseniorTagAbstract.Tag == ETagType.Delete)
 											{
-												aGridAgent.Delete(EDataType.EdtSenior, mseniorTagAbstract.UUID);
+												aGridAgent.Delete(EDataType.SeniorTagAbstract, mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.SetParameter(deleteCommand, "UUID", mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.ExecuteNonQuery(deleteCommand);
 											}
 											else
 											{
-												mseniorTagAbstract.Tag = ETagType.Normal;
+												mseniorTagAbstract.Tag = ETagType.Default;
 												mseniorTagAbstract.LastUpdateTime = DateTime.Now;
 												BSeniorTagAbstract.iDal.SetParameter(updateCommand, "UUID", mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
 												BSeniorTagAbstract.iDal.ExecuteNonQuery(updateCommand);
 											}
-											aTreeStatus.Add(EDataType.EdtSenior, mseniorTagAbstract.GroupUUID);
+											aTreeStatus.Add(EDataType.SeniorTagAbstract, mseniorTagAbstract.GroupUUID);
 											concurrentDictionary[mseniorTagAbstract.GroupUUID] = mseniorTagAbstract.GroupUUID;
 										}
 									}

@@ -77,7 +77,7 @@ namespace Editor.BLL.EditorDB
 
 								// Records the group of each changed record so the tree can show it
 								// as edited. The same group can be added more than once.
-								_TreeStatus.Add(EDataType.R6, data.GroupUUID);
+								_TreeStatus.Add(EDataType.SeniorTagText, data.GroupUUID);
 								// The counter is passed by ref so that every chunk adds to one
 								// shared total; progress is reported after each record.
 								MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
 									seniorTagTextDal.ExecuteNonQuery(tagCmd);
 								}
 
-								_TreeStatus.Add(EDataType.R6, data.GroupUUID);
+								_TreeStatus.Add(EDataType.SeniorTagText, data.GroupUUID);
 								MyTools.CountIncrement(ref _TaskCurrentCount);
 								aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 							}
@@ -399,7 +399,7 @@ namespace Editor.BLL.EditorDB
 									seniorTagTextDal.ExecuteNonQuery(tagCmd);
 								}
 
-								_TreeStatus.Add(EDataType.R6, data.GroupUUID);
+								_TreeStatus.Add(EDataType.SeniorTagText, data.GroupUUID);
 								MyTools.CountIncrement(ref _TaskCurrentCount);
 								aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 

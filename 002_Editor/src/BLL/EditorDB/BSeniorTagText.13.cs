@@ -230,7 +230,7 @@ namespace Editor.BLL.EditorDB
                                                 // turns it into Local. Delete and DeleteStatus
                                                 // therefore keep this row and restore or mark it
                                                 // instead of removing it.
-                                                model.Tag = ETagType.Modified;
+                                                model.Tag = ETagType.Update;
                                             }
 
                                             // One timestamp, taken before the batches start, is
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
                                             }
 
                                             //记录树型状态
-                                            treeStatusFactory.Add(EDataType.GuestMark, model.GroupUUID);
+                                            treeStatusFactory.Add(EDataType.SeniorTagText, model.GroupUUID);
 
                                             MyTools.CountIncrement(ref taskCurrentCount);
                                             aCommand.ReportValue(taskCurrentCount, taskTotalCount);
@@ -335,8 +335,8 @@ namespace Editor.BLL.EditorDB
                                             // These two calls must come before GroupUUID is
                                             // replaced. The grid entry is dropped by box UUID, and
                                             // the tree mark still goes to the source group.
-                                            gridAgent.Delete(EDataType.GuestMark, model.UUID);
-                                            treeStatusFactory.Add(EDataType.GuestMark, model.GroupUUID);
+                                            gridAgent.Delete(EDataType.SeniorTagText, model.UUID);
+                                            treeStatusFactory.Add(EDataType.SeniorTagText, model.GroupUUID);
 
                                             //如果转移的是演示数据，则变换为识别框
                                             if (model.Tag == ETagType.Demo)
@@ -368,10 +368,10 @@ namespace Editor.BLL.EditorDB
 
                                             // The grid entry is re-added under the target group
                                             // only after the row has been updated.
-                                            gridAgent.Add(EDataType.GuestMark, model.GroupUUID, model.UUID);
+                                            gridAgent.Add(EDataType.SeniorTagText, model.GroupUUID, model.UUID);
 
                                             //记录树型状态
-                                            treeStatusFactory.Add(EDataType.GuestMark, model.GroupUUID);
+                                            treeStatusFactory.Add(EDataType.SeniorTagText, model.GroupUUID);
 
                                             MyTools.CountIncrement(ref taskCurrentCount);
                                             aCommand.ReportValue(taskCurrentCount, taskTotalCount);
@@ -472,10 +472,10 @@ namespace Editor.BLL.EditorDB
 
                                         // The grid index and tree status are updated only after
                                         // the insert has run.
-                                        gridAgent.Add(EDataType.GuestMark, _Model.GroupUUID, _Model.UUID);
+                                        gridAgent.Add(EDataType.SeniorTagText, _Model.GroupUUID, _Model.UUID);
 
                                         //记录树型状态
-                                        treeStatusFactory.Add(EDataType.GuestMark, _Model.GroupUUID);
+                                        treeStatusFactory.Add(EDataType.SeniorTagText, _Model.GroupUUID);
 
                                         MyTools.CountIncrement(ref taskCurrentCount);
                                         aComm.ReportValue(taskCurrentCount, taskTotalCount);
@@ -566,7 +566,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 // The grid entry is removed before the row itself is
                                                 // deleted.
-                                                gridAgent.Delete(EDataType.GuestMark, _Model.UUID);
+                                                gridAgent.Delete(EDataType.SeniorTagText, _Model.UUID);
 
                                                 iDal.SetParameter(deleteComm, SqlColumn.UUID.ToString(), _Model.UUID);
                                                 iDal.ExecuteNonQuery(deleteComm);
@@ -580,7 +580,7 @@ namespace Editor.BLL.EditorDB
                                             parentDic[_Model.GroupUUID] = _Model.GroupUUID;
 
                                             //记录树型状态
-                                            treeStatusFactor.Add(EDataType.GuestMark, _Model.GroupUUID);
+                                            treeStatusFactor.Add(EDataType.SeniorTagText, _Model.GroupUUID);
 
                                             MyTools.CountIncrement(ref taskCurrentCount);
                                             aComm.ReportValue(taskCurrentCount, taskTotalCount);
@@ -667,7 +667,7 @@ namespace Editor.BLL.EditorDB
 
                                             if (_Model.Tag == ETagType.Local)
                                             {
-                                                gridAgent.Delete(EDataType.GuestMark, _Model.UUID);
+                                                gridAgent.Delete(EDataType.SeniorTagText, _Model.UUID);
 
                                                 iDal.SetParameter(deleteComm, SqlColumn.UUID.ToString(), _Model.UUID);
                                                 iDal.ExecuteNonQuery(deleteComm);
@@ -687,7 +687,7 @@ namespace Editor.BLL.EditorDB
                                             parentDic[_Model.GroupUUID] = _Model.GroupUUID;
 
                                             //记录树型状态
-                                            treeStatusFactory.Add(EDataType.GuestMark, _Model.GroupUUID);
+                                            treeStatusFactory.Add(EDataType.SeniorTagText, _Model.GroupUUID);
 
                                             MyTools.CountIncrement(ref taskCurrentCount);
                                             aComm.ReportValue(taskCurrentCount, taskTotalCount);

@@ -61,10 +61,10 @@ namespace Editor.BLL.EditorDB
             // Progress is measured only over rows from the start index on. Example: 1000 matching
             // rows with a start index of 200 give a denominator of 800.
             _TaskTotalCount = _TotalCount - _StartIndex;
-            _GridAgent.SetStyle(EDataType.GroupText, "TagText", Status.ETag);
+            _GridAgent.SetStyle(EDataType.SeniorTagText, "TagText", Status.ETag);
             if (aKey.Task)
             {
-                _GridAgent.SetStyle(EDataType.Task, "MustCheck", Status.ETask);
+                _GridAgent.SetStyle(EDataType.SeniorTagText, "MustCheck", Status.ETask);
             }
             // Built once and shared by every batch. A .NET Regex instance can be used for matching
             // from several threads at once.
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
                                         // passed a check has to be checked again after the change.
                                         if (model.Tag == ETagType.Pass)
                                         {
-                                            model.Tag = ETagType.NoTag;
+                                            model.Tag = ETagType.Default;
                                         }
 
                                         if (aData.NeedBackup)
@@ -250,11 +250,11 @@ namespace Editor.BLL.EditorDB
                                         // row added to the grid. Updated rows are not added.
                                         if (aData.NeedBackup)
                                         {
-                                            _GridAgent.Add(EDataType.GroupText, model.GroupUUID, model.UUID);
+                                            _GridAgent.Add(EDataType.SeniorTagText, model.GroupUUID, model.UUID);
                                         }
                                         // Every saved row, whether backup or update, marks its
                                         // group in the tree status.
-                                        _TreeStatus.Add(EDataType.GroupText, model.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorTagText, model.GroupUUID);
                                         // Progress and success counts are shared by all parallel
                                         // batches and change only through CountIncrement, never by
                                         // a plain increment.
@@ -315,10 +315,10 @@ namespace Editor.BLL.EditorDB
 
             _TotalCount = _DBHelper.QueryCount(aKey.GroupUUID, aData.AppearArticle, "WT_SeniorTagText", aKey.Uuids, aKey.IsContainGroup, aKey.UuidLists, out _StartIndex);
             _TaskTotalCount = _TotalCount - _StartIndex;
-            _GridAgent.SetStyle(EDataType.GroupText, "TagText", Status.ETag);
+            _GridAgent.SetStyle(EDataType.SeniorTagText, "TagText", Status.ETag);
             if (aKey.Task)
             {
-                _GridAgent.SetStyle(EDataType.Task, "MustCheck", Status.ETask);
+                _GridAgent.SetStyle(EDataType.SeniorTagText, "MustCheck", Status.ETask);
             }
             List<List<long>> taskUuids = _DBHelper.SqlCache.GetNextUuid(_StartIndex, _TotalCount, aKey.GroupUUID, aData.AppearArticle, "WT_SeniorTagText", aKey.Uuids, aKey.IsContainGroup, aKey.UuidLists);
             DateTime _UpdateTime = DateTime.Now;
@@ -425,7 +425,7 @@ namespace Editor.BLL.EditorDB
 
                                             if (model.Tag == ETagType.Pass)
                                             {
-                                                model.Tag = ETagType.NoTag;
+                                                model.Tag = ETagType.Default;
                                             }
                                             // Set before the parameters are bound, so the shared
                                             // run time is saved with the row.
@@ -443,7 +443,7 @@ namespace Editor.BLL.EditorDB
                                                 FWT_SeniorTagText.ExecuteNonQuery(commDefaultTag);
                                             }
 
-                                            _TreeStatus.Add(EDataType.GroupText, model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorTagText, model.GroupUUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount);
                                             MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -495,10 +495,10 @@ namespace Editor.BLL.EditorDB
             // Progress denominator counts only rows from the start index on, as in the other
             // edits.
             _TaskTotalCount = _TotalCount - _StartIndex;
-            _GridAgent.SetStyle(EDataType.GroupText, "TagText", Status.ETag);
+            _GridAgent.SetStyle(EDataType.SeniorTagText, "TagText", Status.ETag);
             if (aKey.Task)
             {
-                _GridAgent.SetStyle(EDataType.Task, "MustCheck", Status.ETask);
+                _GridAgent.SetStyle(EDataType.SeniorTagText, "MustCheck", Status.ETask);
             }
             List<List<long>> taskUuids = _DBHelper.SqlCache.GetNextUuid(_StartIndex, _TotalCount, aKey.GroupUUID, aData.AppearArticle, "WT_SeniorTagText", aKey.Uuids, aKey.IsContainGroup, aKey.UuidLists);
             DateTime _UpdateTime = DateTime.Now;
@@ -625,7 +625,7 @@ namespace Editor.BLL.EditorDB
                                         // again.
                                         if (model.Tag == ETagType.Pass)
                                         {
-                                            model.Tag = ETagType.NoTag;
+                                            model.Tag = ETagType.Default;
                                         }
 
                                         if (aData.NeedBackup)
@@ -650,10 +650,10 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // Only backup rows are new, so only they are added to
                                             // the grid.
-                                            _GridAgent.Add(EDataType.GroupText, model.GroupUUID, model.UUID);
+                                            _GridAgent.Add(EDataType.SeniorTagText, model.GroupUUID, model.UUID);
                                         }
 
-                                        _TreeStatus.Add(EDataType.GroupText, model.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorTagText, model.GroupUUID);
 
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount);
@@ -707,10 +707,10 @@ namespace Editor.BLL.EditorDB
 
             _TotalCount = _DBHelper.QueryCount(aKey.GroupUUID, aData.AppearArticle, "WT_SeniorTagText", aKey.Uuids, aKey.IsContainGroup, aKey.UuidLists, out _StartIndex);
             _TaskTotalCount = _TotalCount - _StartIndex;
-            _GridAgent.SetStyle(EDataType.GroupText, "TagText", Status.ETag);
+            _GridAgent.SetStyle(EDataType.SeniorTagText, "TagText", Status.ETag);
             if (aKey.Task)
             {
-                _GridAgent.SetStyle(EDataType.Task, "MustCheck", Status.ETask);
+                _GridAgent.SetStyle(EDataType.SeniorTagText, "MustCheck", Status.ETask);
             }
             List<List<long>> taskUuids = _DBHelper.SqlCache.GetNextUuid(_StartIndex, _TotalCount, aKey.GroupUUID, aData.AppearArticle, "WT_SeniorTagText", aKey.Uuids, aKey.IsContainGroup, aKey.UuidLists);
             DateTime _UpdateTime = DateTime.Now;
@@ -830,7 +830,7 @@ namespace Editor.BLL.EditorDB
                                             // A changed row can no longer stay passed.
                                             if (model.Tag == ETagType.Pass)
                                             {
-                                                model.Tag = ETagType.NoTag;
+                                                model.Tag = ETagType.Default;
                                             }
 
                                             if (aData.NeedBackup)
@@ -855,12 +855,12 @@ namespace Editor.BLL.EditorDB
 
                                             if (aData.NeedBackup)
                                             {
-                                                _GridAgent.Add(EDataType.GroupText, model.GroupUUID, model.UUID);
+                                                _GridAgent.Add(EDataType.SeniorTagText, model.GroupUUID, model.UUID);
                                             }
 
                                             // Marks the row's group in the tree status for every
                                             // saved row.
-                                            _TreeStatus.Add(EDataType.GroupText, model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorTagText, model.GroupUUID);
 
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount);

@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
 													// Only an untouched row becomes Update. A row
 													// already tagged otherwise keeps its tag, so its
 													// earlier state is not overwritten.
-													if (mSeniorTagText.Tag == ETagType.None)
+													if (mSeniorTagText.Tag == ETagType.Default)
 													{
 														mSeniorTagText.Tag = ETagType.Update;
 													}
@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
 														((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(defaultTagCommand);
 													}
 													// Marks the row's group in the tree as edited.
-													_TreeStatus.Add(EDataType._070107, mSeniorTagText.GroupUUID);
+													_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
 													MyTools.CountIncrement<int>(ref _TaskCurrentCount);
 													aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 													MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);
@@ -334,7 +334,7 @@ namespace Editor.BLL.EditorDB
 												{
 													mSeniorTagText.LocalStatus = JsonHelper.SerializeObject(list3);
 												}
-												if (mSeniorTagText.Tag == ETagType.None)
+												if (mSeniorTagText.Tag == ETagType.Default)
 												{
 													mSeniorTagText.Tag = ETagType.Update;
 												}
@@ -360,9 +360,9 @@ namespace Editor.BLL.EditorDB
 												// only then is it added to the grid index.
 												if (aData.NeedBackup)
 												{
-													_GridAgent.Add(EDataType._070107, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
+													_GridAgent.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
 												}
-												_TreeStatus.Add(EDataType._070107, mSeniorTagText.GroupUUID);
+												_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
 												MyTools.CountIncrement<int>(ref _TaskCurrentCount);
 												aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 												MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);
@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
 												{
 													mSeniorTagText.LocalStatus = JsonHelper.SerializeObject(list3);
 												}
-												if (mSeniorTagText.Tag == ETagType.None)
+												if (mSeniorTagText.Tag == ETagType.Default)
 												{
 													mSeniorTagText.Tag = ETagType.Update;
 												}
@@ -534,9 +534,9 @@ namespace Editor.BLL.EditorDB
 												}
 												if (aData.NeedBackup)
 												{
-													_GridAgent.Add(EDataType._070107, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
+													_GridAgent.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
 												}
-												_TreeStatus.Add(EDataType._070107, mSeniorTagText.GroupUUID);
+												_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
 												MyTools.CountIncrement<int>(ref _TaskCurrentCount);
 												aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 												MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);

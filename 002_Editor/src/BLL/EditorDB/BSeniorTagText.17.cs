@@ -189,7 +189,7 @@ namespace Editor.BLL.EditorDB
 
                                 // A row still at DEFAULT is moved to CHECK once its link has been
                                 // edited; other tag states are left as they are.
-                                if (_NewMode.Tag == ETagType.DEFAULT)
+                                if (_NewMode.Tag == ETagType.Default)
                                     _NewMode.Tag = ETagType.CHECK;
 
                                 // Every row in one batch gets the same timestamp, taken once

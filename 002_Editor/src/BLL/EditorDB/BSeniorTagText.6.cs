@@ -365,7 +365,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
 
-                SqlWhere where = m_DalSeniorTagText.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorTagText.GroupUUID, aUUID);
+                SqlWhere where = m_DalSeniorTagText.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.GroupUUID, aUUID);
                 List<SqlWhere> wheres = new List<SqlWhere> { where };
 
                 // Each command is built once with a 0L placeholder key, and the UUID parameter is
@@ -393,7 +393,7 @@ namespace Editor.BLL.EditorDB
                                 // instead of being restored.
                                 if (model.Tag == ETagType.Add)
                                 {
-                                    aGridAgent.Delete(EDataType.SeniorFlag, model.UUID);
+                                    aGridAgent.Delete(EDataType.SeniorTagText, model.UUID);
                                     m_DalSeniorTagText.SetParameter(commDelete, JW_SeniorTagText.UUID, model.UUID);
                                     m_DalSeniorTagText.ExecuteNonQuery(commDelete);
                                 }
@@ -406,7 +406,7 @@ namespace Editor.BLL.EditorDB
                                 _ParentDic[model.GroupUUID] = model.GroupUUID;
                                 // The group is recorded for tree status once per row, so a group
                                 // with several rows is added more than once.
-                                aTreeStatus.Add(EDataType.SeniorFlag, model.GroupUUID);
+                                aTreeStatus.Add(EDataType.SeniorTagText, model.GroupUUID);
                             }
                         }
                     }
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
 
-                SqlWhere where = m_DalSeniorTagText.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorTagText.GroupUUID, aUUID);
+                SqlWhere where = m_DalSeniorTagText.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.GroupUUID, aUUID);
                 List<SqlWhere> wheres = new List<SqlWhere> { where };
 
                 using (DbCommand commSelect = m_DalSeniorTagText.GetSelectCommand(aConn, wheres, null, null, columns))
@@ -536,7 +536,7 @@ namespace Editor.BLL.EditorDB
                                 // keep, so it is removed outright instead of being marked deleted.
                                 if (model.Tag == ETagType.Add)
                                 {
-                                    aGridAgent.Delete(EDataType.SeniorFlag, model.UUID);
+                                    aGridAgent.Delete(EDataType.SeniorTagText, model.UUID);
                                     m_DalSeniorTagText.SetParameter(commDelete, JW_SeniorTagText.UUID, model.UUID);
                                     m_DalSeniorTagText.ExecuteNonQuery(commDelete);
                                 }
@@ -554,7 +554,7 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 _ParentDic[model.GroupUUID] = model.GroupUUID;
-                                aTreeStatus.Add(EDataType.SeniorFlag, model.GroupUUID);
+                                aTreeStatus.Add(EDataType.SeniorTagText, model.GroupUUID);
                             }
                         }
                     }

@@ -156,20 +156,20 @@ namespace Editor.BLL.EditorDB
                                         DbCommand comm = seniorTagTextDal.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, groupUuid);
                                         ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(comm);
 
-                                        aGridAgent.Add(EDataType.JW_SeniorTagText, aNewGroupUUID, groupUuid);
+                                        aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, groupUuid);
                                         // A source row tagged Add is removed outright, from both
                                         // the grid index and the table. Any other source row is
                                         // kept and re-tagged New, with its update time refreshed.
                                         if (model.Tag == ETagType.Add)
                                         {
-                                            aGridAgent.Delete(EDataType.JW_SeniorTagText, model.UUID);
+                                            aGridAgent.Delete(EDataType.SeniorTagText, model.UUID);
 
                                             ((DalInterface.Basic.IBasic)iP8FDVjbraD).SetParameter(delaComm, JW_SeniorTagText.UUID, model.UUID);
                                             ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(delaComm);
                                         }
                                         else
                                         {
-                                            model.Tag = ETagType.New;
+                                            model.Tag = ETagType.Add;
                                             model.LastUpdateTime = DateTime.Now;
                                             ((DalInterface.Basic.IBasic)iP8FDVjbraD).SetParameter(updateComm, JW_SeniorTagText.UUID, model.UUID);
                                             seniorTagTextDal.SetParameter(updateComm, model, _UpdateColumns);
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
                                         // Groups are collected by key, so a group that appears
                                         // more than once is checked for duplicates only once.
                                         _ParentDic[model.GroupUUID] = model.GroupUUID;
-                                        aTreeStatus.Add(EDataType.JW_SeniorTagText, model.GroupUUID);
+                                        aTreeStatus.Add(EDataType.SeniorTagText, model.GroupUUID);
                                     }
                                 }
                             }
@@ -444,7 +444,7 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, ProjectPaste);
 
                     // Tree status is marked once per target group, not once per row.
-                    _TreeStatus.Add(EDataType.JW_SeniorTagText, _ParentGroup.UUID);
+                    _TreeStatus.Add(EDataType.SeniorTagText, _ParentGroup.UUID);
 
                     _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                 }

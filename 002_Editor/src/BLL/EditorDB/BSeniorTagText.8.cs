@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
                                         SetGroup[aNewGroupUUID] = aNewGroupUUID;
 
                                         //删除的直接删除
-                                        if (RowData.Tag == ETagType.Deleted)
+                                        if (RowData.Tag == ETagType.Delete)
                                         {
                                             //网格索引
                                             aGridAgent.Delete(EDataType.SeniorTagText, RowData.UUID);
@@ -140,7 +140,7 @@ namespace Editor.BLL.EditorDB
                                             // stamped with the current time. Its Tag and
                                             // LastUpdateTime are then written through
                                             // UpdateColumns.
-                                            RowData.Tag = ETagType.Created;
+                                            RowData.Tag = ETagType.Add;
                                             RowData.LastUpdateTime = DateTime.Now;
 
                                             ((IBasic)sDB).SetParameter(DBCmdUpdate, JW_SeniorTagText.F_UUID, RowData.UUID);
@@ -598,7 +598,7 @@ namespace Editor.BLL.EditorDB
                                             // is not turned into an update.
                                             if (SeniorTagText.Tag == ETagType.Synchro)
                                             {
-                                                SeniorTagText.Tag = ETagType.Updated;
+                                                SeniorTagText.Tag = ETagType.Update;
 
                                                 //树状态
                                                 vTree.Add(EDataType.SeniorTagText, SeniorTagText.GroupUUID);
@@ -912,7 +912,7 @@ namespace Editor.BLL.EditorDB
                                             SeniorTagText.LastUpdateTime = UpdateTime;
                                             if (SeniorTagText.Tag == ETagType.Synchro)
                                             {
-                                                SeniorTagText.Tag = ETagType.Updated;
+                                                SeniorTagText.Tag = ETagType.Update;
 
                                                 //树状态
                                                 vTree.Add(EDataType.SeniorTagText, SeniorTagText.GroupUUID);

@@ -155,12 +155,12 @@ namespace Editor.BLL.EditorDB
                     // over the whole list.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere aWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagTextEnum.Index, aIndexs[0]);
+                        SqlWhere aWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagText.UUID), aIndexs[0]);
                         aWheres.Add(aWhere);
                     }
                     else
                     {
-                        SqlWhere aWhere = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorTagTextEnum.Index, aIndexs);
+                        SqlWhere aWhere = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagText.UUID), aIndexs);
                         aWheres.Add(aWhere);
                     }
                 }
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagTextEnum.Index, aIndex);
+                SqlWhere aWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagText.UUID), aIndex);
                 aWheres.Add(aWhere);
 
                 var aCommand = seniorTagTextDal.GetUpdateCommand(aConn, aWheres, aValueColumn);
@@ -206,7 +206,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagTextEnum.Index, aUUID);
+                SqlWhere aWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagText.UUID), aUUID);
                 aWheres.Add(aWhere);
 
                 List<MSeniorTagText> retList = new List<MSeniorTagText>();
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                var aCommand = seniorTagTextDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = JW_SeniorTagTextEnum.COUNT });
+                var aCommand = seniorTagTextDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "COUNT(*)" });
                 var aValue = seniorTagTextDal.ExecuteScalar(aCommand);
 
                 // The scalar is converted with MyConvert.ToInt rather than cast, so the column
