@@ -42,6 +42,14 @@ public static class EncryptedStrings
 public static class EncodedStrings
 {
     public static string Get(int index) { return HiddenStrings.Placeholder.For(index); }
+
+    // The same table read through an instance (EncodedStrings.Instance.Decode(n)).
+    public static readonly EncodedStringsReader Instance = new EncodedStringsReader();
+}
+
+public sealed class EncodedStringsReader
+{
+    public string Decode(int index) { return HiddenStrings.Placeholder.For(index); }
 }
 
 public static class StringDecryptor

@@ -150,12 +150,12 @@ namespace Editor.BLL.EditorDB
                         // over the whole list.
                         if (aIndexs.Count == 1)
                         {
-                            SqlWhere lWhereIndex = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CS_Index, aIndexs[0]);
+                            SqlWhere lWhereIndex = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aIndexs[0]);
                             lWheres.Add(lWhereIndex);
                         }
                         else
                         {
-                            SqlWhere lWhereIndex = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosDetail.CS_Index, aIndexs);
+                            SqlWhere lWhereIndex = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aIndexs);
                             lWheres.Add(lWhereIndex);
                         }
                     }
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> lWheres = new List<SqlWhere>();
                 // Matches on CS_Index only, so at most the row with that index is updated.
-                SqlWhere lWhereIndex = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CS_Index, aIndex);
+                SqlWhere lWhereIndex = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aIndex);
                 lWheres.Add(lWhereIndex);
                 DbCommand lComm = s_ISeniorIosDetail.GetUpdateCommand(aConn, lWheres, aValueColumn);
                 s_ISeniorIosDetail.SetParameter(lComm, aValueColumn, aValue);
@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> lWheres = new List<SqlWhere>();
-                SqlWhere lWhereIndex = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosDetail.CS_Index, aUUID);
+                SqlWhere lWhereIndex = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aUUID);
                 lWheres.Add(lWhereIndex);
                 List<MSeniorIosDetail> lList = new List<MSeniorIosDetail>();
                 // Null sorts and groups mean no ordering or grouping; aColumns limits which fields

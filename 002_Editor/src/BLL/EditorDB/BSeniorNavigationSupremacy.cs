@@ -224,13 +224,13 @@ namespace Editor.BLL.EditorDB
                     // every listed row receives the same aValue.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.UUID, aIndexs[0]);
+                        SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorNavigationSupremacy.UUID), aIndexs[0]);
                         tWheres.Add(tWhere);
                     }
                     else
                     {
                         //批量更新只允许是相同的值
-                        SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.UUID, aIndexs);
+                        SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorNavigationSupremacy.UUID), aIndexs);
                         tWheres.Add(tWhere);
                     }
                 }
@@ -267,7 +267,7 @@ namespace Editor.BLL.EditorDB
 
                 // This updates the single row whose UUID equals aIndex, so the result is 0 when no
                 // row has that UUID.
-                SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.UUID, aIndex);
+                SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorNavigationSupremacy.UUID), aIndex);
                 tWheres.Add(tWhere);
 
                 DbCommand tComm = SeniorNavigationSupremacy.GetUpdateCommand(aConn, tWheres, aValueColumn);
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> tWheres = new List<SqlWhere>();
-                SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorNavigationSupremacy.UUID, aUUID);
+                SqlWhere tWhere = SeniorNavigationSupremacy.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorNavigationSupremacy.UUID), aUUID);
                 tWheres.Add(tWhere);
 
                 List<MSeniorNavigationSupremacy> tList = new List<MSeniorNavigationSupremacy>();
@@ -352,7 +352,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The select asks for the Count column, so the scalar holds the number of matching
                 // rows.
-                DbCommand tComm = SeniorNavigationSupremacy.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = JW_SeniorNavigationSupremacy.Count });
+                DbCommand tComm = SeniorNavigationSupremacy.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = "COUNT(*)" });
 
                 return MyConvert.ToInt(SeniorNavigationSupremacy.ExecuteScalar(tComm));
             }

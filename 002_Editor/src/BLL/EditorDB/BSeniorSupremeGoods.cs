@@ -151,12 +151,12 @@ namespace Editor.BLL.EditorDB
                     // go through the single value parameter set below.
                     if(aIndexs.Count == 1)
                     {
-                        SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.Attribute_Index, aIndexs[0]);
+                        SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), aIndexs[0]);
                         tWheres.Add(tWhere);
                     }
                     else
                     {
-                        SqlWhere tWhere = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.Attribute_Index, aIndexs);
+                        SqlWhere tWhere = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), aIndexs);
                         tWheres.Add(tWhere);
                     }
                 }
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> tWheres = new List<SqlWhere>();
                 {
-                    SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.Attribute_Index, aIndex);
+                    SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), aIndex);
                     tWheres.Add(tWhere);
                 }
                 DbCommand tComm = DAL.GetUpdateCommand(aConn, tWheres, aValueColumn);
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> tWheres = new List<SqlWhere>();
-                SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.Attribute_Index, aUUID);
+                SqlWhere tWhere = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorSupremeGoods.UUID), aUUID);
                 tWheres.Add(tWhere);
 
                 List<MSeniorSupremeGoods> tList = new List<MSeniorSupremeGoods>();
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The only selected column is the model's count attribute, so the scalar result is
                 // the row count for the filter.
-                DbCommand tComm = DAL.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn{ ColumnName = MSeniorSupremeGoods.Attribute_Count });
+                DbCommand tComm = DAL.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn{ ColumnName = "COUNT(*)" });
                 return MyConvert.ToInt(((IBasic)DAL).ExecuteScalar(tComm));
             }
             catch(System.Exception ex)
