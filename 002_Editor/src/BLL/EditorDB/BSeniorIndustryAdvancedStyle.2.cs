@@ -36,42 +36,42 @@ namespace Editor.BLL.EditorDB
                     // All-columns path: the reader must expose every column below by name. If one
                     // is absent, the read throws at that column, and the fields set before it stay
                     // on the model.
-                    aTargetModel.SqlSetUUID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_UUID]);
-                    aTargetModel.SqlSetID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ID]);
-                    aTargetModel.SqlSetPlanUUID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PlanUUID]);
-                    aTargetModel.SqlSetPlanID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PlanID]);
-                    aTargetModel.SqlSetGroupUUID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_GroupUUID]);
-                    aTargetModel.SqlSetGroupID(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_GroupID]);
-                    aTargetModel.SqlSetConflictsStatus(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ConflictsStatus]);
-                    aTargetModel.SqlSetRepeatStatus(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_RepeatStatus]);
-                    aTargetModel.SqlSetOnlineStatus( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_OnlineStatus]);
-                    aTargetModel.SqlSetLocalStatus( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_LocalStatus]);
-                    aTargetModel.SqlSetTag(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Tag]);
-                    aTargetModel.SqlSetTagBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TagBak]);
-                    aTargetModel.SqlSetPause(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Pause]);
-                    aTargetModel.SqlSetPauseBak( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PauseBak]);
-                    aTargetModel.SqlSetRepeat(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Repeat]);
+                    aTargetModel.SqlSetUUID(aReader[nameof(JW_SeniorIndustryAdvancedStyle.UUID)]);
+                    aTargetModel.SqlSetID(aReader[nameof(JW_SeniorIndustryAdvancedStyle.ID)]);
+                    aTargetModel.SqlSetPlanUUID(aReader[nameof(JW_SeniorIndustryAdvancedStyle.PlanUUID)]);
+                    aTargetModel.SqlSetPlanID(aReader[nameof(JW_SeniorIndustryAdvancedStyle.PlanID)]);
+                    aTargetModel.SqlSetGroupUUID(aReader[nameof(JW_SeniorIndustryAdvancedStyle.GroupUUID)]);
+                    aTargetModel.SqlSetGroupID(aReader[nameof(JW_SeniorIndustryAdvancedStyle.GroupID)]);
+                    aTargetModel.SqlSetConflictsStatus(aReader[nameof(JW_SeniorIndustryAdvancedStyle.ConflictsStatus)]);
+                    aTargetModel.SqlSetRepeatStatus(aReader[nameof(JW_SeniorIndustryAdvancedStyle.RepeatStatus)]);
+                    aTargetModel.SqlSetOnlineStatus( aReader[nameof(JW_SeniorIndustryAdvancedStyle.OnlineStatus)]);
+                    aTargetModel.SqlSetLocalStatus( aReader[nameof(JW_SeniorIndustryAdvancedStyle.LocalStatus)]);
+                    aTargetModel.SqlSetTag(aReader[nameof(JW_SeniorIndustryAdvancedStyle.Tag)]);
+                    aTargetModel.SqlSetTagBak(aReader[nameof(JW_SeniorIndustryAdvancedStyle.TagBak)]);
+                    aTargetModel.SqlSetPause(aReader[nameof(JW_SeniorIndustryAdvancedStyle.Pause)]);
+                    aTargetModel.SqlSetPauseBak( aReader[nameof(JW_SeniorIndustryAdvancedStyle.PauseBak)]);
+                    aTargetModel.SqlSetRepeat(aReader[nameof(JW_SeniorIndustryAdvancedStyle.Repeat)]);
                     // Repeat_Bak is copied through SqlSetReapeatBak; keep this pairing in step
                     // with the case further down.
-                    aTargetModel.SqlSetReapeatBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Repeat_Bak]);
-                    aTargetModel.SqlSetTitle(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Title]);
-                    aTargetModel.SqlSetTitleBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TitleBak]);
-                    aTargetModel.SqlSetShowUrl(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ShowUrl]);
-                    aTargetModel.SqlSetShowUrlBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ShowUrlBak]);
-                    aTargetModel.SqlSetVisitUrl(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_VisitUrl]);
-                    aTargetModel.SqlSetVisitUrlBak( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_VisitUrlBak]);
-                    aTargetModel.SqlSetDesc(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Desc]);
-                    aTargetModel.SqlSetDescBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_DescBak]);
-                    aTargetModel.SqlSetPicImg(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PicImg]);
-                    aTargetModel.SqlSetPicImgBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PicImgBak]);
-                    aTargetModel.SqlSetTelPhone(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TelPhone]);
-                    aTargetModel.SqlSetTelPhoneBak(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TelPhoneBak]);
-                    aTargetModel.SqlSetReason( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Reason]);
-                    aTargetModel.SqlSetPhoneLibRelations( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PhoneLibRelations]);
-                    aTargetModel.SqlSetPhoneLibRelationsBak( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PhoneLibRelationsBak]);
-                    aTargetModel.SqlSetImageLibRelations( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ImageLibRelations]);
-                    aTargetModel.SqlSetImageLibRelationsBak( aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ImageLibRelationsBak]);
-                    aTargetModel.SqlSetLastUpdateTime(aReader[Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_LastUpdateTime]);
+                    aTargetModel.SqlSetReapeatBak(aReader[nameof(JW_SeniorIndustryAdvancedStyle.ReapeatBak)]);
+                    aTargetModel.SqlSetTitle(aReader[nameof(JW_SeniorIndustryAdvancedStyle.Title)]);
+                    aTargetModel.SqlSetTitleBak(aReader[nameof(JW_SeniorIndustryAdvancedStyle.TitleBak)]);
+                    aTargetModel.SqlSetShowUrl(aReader[nameof(JW_SeniorIndustryAdvancedStyle.ShowUrl)]);
+                    aTargetModel.SqlSetShowUrlBak(aReader[nameof(JW_SeniorIndustryAdvancedStyle.ShowUrlBak)]);
+                    aTargetModel.SqlSetVisitUrl(aReader[nameof(JW_SeniorIndustryAdvancedStyle.VisitUrl)]);
+                    aTargetModel.SqlSetVisitUrlBak( aReader[nameof(JW_SeniorIndustryAdvancedStyle.VisitUrlBak)]);
+                    aTargetModel.SqlSetDesc(aReader[nameof(JW_SeniorIndustryAdvancedStyle.Desc)]);
+                    aTargetModel.SqlSetDescBak(aReader[nameof(JW_SeniorIndustryAdvancedStyle.DescBak)]);
+                    aTargetModel.SqlSetPicImg(aReader[nameof(JW_SeniorIndustryAdvancedStyle.PicImg)]);
+                    aTargetModel.SqlSetPicImgBak(aReader[nameof(JW_SeniorIndustryAdvancedStyle.PicImgBak)]);
+                    aTargetModel.SqlSetTelPhone(aReader[nameof(JW_SeniorIndustryAdvancedStyle.TelPhone)]);
+                    aTargetModel.SqlSetTelPhoneBak(aReader[nameof(JW_SeniorIndustryAdvancedStyle.TelPhoneBak)]);
+                    aTargetModel.SqlSetReason( aReader[nameof(JW_SeniorIndustryAdvancedStyle.Reason)]);
+                    aTargetModel.SqlSetPhoneLibRelations( aReader[nameof(JW_SeniorIndustryAdvancedStyle.PhoneLibRelations)]);
+                    aTargetModel.SqlSetPhoneLibRelationsBak( aReader[nameof(JW_SeniorIndustryAdvancedStyle.PhoneLibRelationsBak)]);
+                    aTargetModel.SqlSetImageLibRelations( aReader[nameof(JW_SeniorIndustryAdvancedStyle.ImageLibRelations)]);
+                    aTargetModel.SqlSetImageLibRelationsBak( aReader[nameof(JW_SeniorIndustryAdvancedStyle.ImageLibRelationsBak)]);
+                    aTargetModel.SqlSetLastUpdateTime(aReader[nameof(JW_SeniorIndustryAdvancedStyle.LastUpdateTime)]);
                 }
                 // 读取数据集中的字段（根据字段数组）
                 else
@@ -88,141 +88,141 @@ namespace Editor.BLL.EditorDB
                         aValue = aReader[item.ColumnName];
                         switch (item.ColumnName)
                         {
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_UUID:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.UUID):
                                 aTargetModel.SqlSetUUID(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ID:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.ID):
                                 aTargetModel.SqlSetID(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PlanUUID:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.PlanUUID):
                                 aTargetModel.SqlSetPlanUUID(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PlanID:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.PlanID):
                                 aTargetModel.SqlSetPlanID(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_GroupUUID:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.GroupUUID):
                                 aTargetModel.SqlSetGroupUUID(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_GroupID:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.GroupID):
                                 aTargetModel.SqlSetGroupID(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ConflictsStatus:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.ConflictsStatus):
                                 aTargetModel.SqlSetConflictsStatus(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_RepeatStatus:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.RepeatStatus):
                                 aTargetModel.SqlSetRepeatStatus(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_OnlineStatus:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.OnlineStatus):
                                 aTargetModel.SqlSetOnlineStatus(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_LocalStatus:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.LocalStatus):
                                 aTargetModel.SqlSetLocalStatus(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Tag:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.Tag):
                                 aTargetModel.SqlSetTag(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TagBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.TagBak):
                                 aTargetModel.SqlSetTagBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Pause:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.Pause):
                                 aTargetModel.SqlSetPause(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PauseBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.PauseBak):
                                 aTargetModel.SqlSetPauseBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Repeat:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.Repeat):
                                 aTargetModel.SqlSetRepeat(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Repeat_Bak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.ReapeatBak):
                                 // Same pairing as in the all-columns path: Repeat_Bak goes to
                                 // SqlSetReapeatBak.
                                 aTargetModel.SqlSetReapeatBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Title:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.Title):
                                 aTargetModel.SqlSetTitle(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TitleBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.TitleBak):
                                 aTargetModel.SqlSetTitleBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ShowUrl:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.ShowUrl):
                                 aTargetModel.SqlSetShowUrl(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ShowUrlBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.ShowUrlBak):
                                 aTargetModel.SqlSetShowUrlBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_VisitUrl:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.VisitUrl):
                                 aTargetModel.SqlSetVisitUrl(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_VisitUrlBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.VisitUrlBak):
                                 aTargetModel.SqlSetVisitUrlBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Desc:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.Desc):
                                 aTargetModel.SqlSetDesc(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_DescBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.DescBak):
                                 aTargetModel.SqlSetDescBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PicImg:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.PicImg):
                                 aTargetModel.SqlSetPicImg(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PicImgBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.PicImgBak):
                                 aTargetModel.SqlSetPicImgBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TelPhone:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.TelPhone):
                                 aTargetModel.SqlSetTelPhone(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_TelPhoneBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.TelPhoneBak):
                                 aTargetModel.SqlSetTelPhoneBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_Reason:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.Reason):
                                 aTargetModel.SqlSetReason(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PhoneLibRelations:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.PhoneLibRelations):
                                 aTargetModel.SqlSetPhoneLibRelations(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_PhoneLibRelationsBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.PhoneLibRelationsBak):
                                 aTargetModel.SqlSetPhoneLibRelationsBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ImageLibRelations:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.ImageLibRelations):
                                 aTargetModel.SqlSetImageLibRelations(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_ImageLibRelationsBak:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.ImageLibRelationsBak):
                                 aTargetModel.SqlSetImageLibRelationsBak(aValue);
                                 break;
 
-                            case Editor.Domain.EditorDB.JW_SeniorIndustryAdvancedStyle.ColumnName_LastUpdateTime:
+                            case nameof(JW_SeniorIndustryAdvancedStyle.LastUpdateTime):
                                 aTargetModel.SqlSetLastUpdateTime(aValue);
                                 break;
                         }

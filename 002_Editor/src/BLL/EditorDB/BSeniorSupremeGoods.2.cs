@@ -43,71 +43,71 @@ namespace Editor.BLL.EditorDB
                     // Each raw value goes to the model's SqlSet method as an object, including
                     // DBNull when the column is NULL. Converting or rejecting that value is left
                     // to the setter.
-                    aTargetModel.SqlSetUUID(aReader[EJW_SeniorSupremeGoods.UUID]);
-                    aTargetModel.SqlSetID(aReader[EJW_SeniorSupremeGoods.ID]);
-                    aTargetModel.SqlSetPlanUUID(aReader[EJW_SeniorSupremeGoods.PlanUUID]);
-                    aTargetModel.SqlSetPlanID(aReader[EJW_SeniorSupremeGoods.PlanID]);
-                    aTargetModel.SqlSetGroupUUID(aReader[EJW_SeniorSupremeGoods.GroupUUID]);
-                    aTargetModel.SqlSetGroupID(aReader[EJW_SeniorSupremeGoods.GroupID]);
-                    aTargetModel.SqlSetConflictsStatus(aReader[EJW_SeniorSupremeGoods.ConflictsStatus]);
-                    aTargetModel.SqlSetRepeatStatus(aReader[EJW_SeniorSupremeGoods.RepeatStatus]);
-                    aTargetModel.SqlSetOnlineStatus(aReader[EJW_SeniorSupremeGoods.OnlineStatus]);
-                    aTargetModel.SqlSetLocalStatus(aReader[EJW_SeniorSupremeGoods.LocalStatus]);
-                    aTargetModel.SqlSetTag(aReader[EJW_SeniorSupremeGoods.Tag]);
-                    aTargetModel.SqlSetTagBak(aReader[EJW_SeniorSupremeGoods.TagBak]);
-                    aTargetModel.SqlSetTitle(aReader[EJW_SeniorSupremeGoods.Title]);
-                    aTargetModel.SqlSetTitleBak(aReader[EJW_SeniorSupremeGoods.TitleBak]);
-                    aTargetModel.SqlSetDescText(aReader[EJW_SeniorSupremeGoods.DescText]);
-                    aTargetModel.SqlSetDescTextBak(aReader[EJW_SeniorSupremeGoods.DescTextBak]);
-                    aTargetModel.SqlSetShowUrl(aReader[EJW_SeniorSupremeGoods.ShowUrl]);
-                    aTargetModel.SqlSetShowUrlBak(aReader[EJW_SeniorSupremeGoods.ShowUrlBak]);
-                    aTargetModel.SqlSetTargetUrl(aReader[EJW_SeniorSupremeGoods.TargetUrl]);
-                    aTargetModel.SqlSetTargetUrlBak(aReader[EJW_SeniorSupremeGoods.TargetUrlBak]);
-                    aTargetModel.SqlSetPicTitle1(aReader[EJW_SeniorSupremeGoods.PicTitle1]);
-                    aTargetModel.SqlSetPicTitle1Bak(aReader[EJW_SeniorSupremeGoods.PicTitle1Bak]);
-                    aTargetModel.SqlSetPicTitle2(aReader[EJW_SeniorSupremeGoods.PicTitle2]);
-                    aTargetModel.SqlSetPicTitle2Bak(aReader[EJW_SeniorSupremeGoods.PicTitle2Bak]);
-                    aTargetModel.SqlSetPicTitle3(aReader[EJW_SeniorSupremeGoods.PicTitle3]);
-                    aTargetModel.SqlSetPicTitle3Bak(aReader[EJW_SeniorSupremeGoods.PicTitle3Bak]);
-                    aTargetModel.SqlSetProTitle1(aReader[EJW_SeniorSupremeGoods.ProTitle1]);
-                    aTargetModel.SqlSetProTitle1Bak(aReader[EJW_SeniorSupremeGoods.ProTitle1Bak]);
-                    aTargetModel.SqlSetProPrice1(aReader[EJW_SeniorSupremeGoods.ProPrice1]);
-                    aTargetModel.SqlSetProPrice1Bak(aReader[EJW_SeniorSupremeGoods.ProPrice1Bak]);
-                    aTargetModel.SqlSetProUrl1(aReader[EJW_SeniorSupremeGoods.ProUrl1]);
-                    aTargetModel.SqlSetProUrl1Bak(aReader[EJW_SeniorSupremeGoods.ProUrl1Bak]);
-                    aTargetModel.SqlSetProTitle2(aReader[EJW_SeniorSupremeGoods.ProTitle2]);
-                    aTargetModel.SqlSetProTitle2Bak(aReader[EJW_SeniorSupremeGoods.ProTitle2Bak]);
-                    aTargetModel.SqlSetProPrice2(aReader[EJW_SeniorSupremeGoods.ProPrice2]);
-                    aTargetModel.SqlSetProPrice2Bak(aReader[EJW_SeniorSupremeGoods.ProPrice2Bak]);
-                    aTargetModel.SqlSetProUrl2(aReader[EJW_SeniorSupremeGoods.ProUrl2]);
-                    aTargetModel.SqlSetProUrl2Bak(aReader[EJW_SeniorSupremeGoods.ProUrl2Bak]);
-                    aTargetModel.SqlSetCheckMore(aReader[EJW_SeniorSupremeGoods.CheckMore]);
-                    aTargetModel.SqlSetCheckMoreBak(aReader[EJW_SeniorSupremeGoods.CheckMoreBak]);
-                    aTargetModel.SqlSetPicImg1(aReader[EJW_SeniorSupremeGoods.PicImg1]);
-                    aTargetModel.SqlSetPicImg1Bak(aReader[EJW_SeniorSupremeGoods.PicImg1Bak]);
-                    aTargetModel.SqlSetPicImg2(aReader[EJW_SeniorSupremeGoods.PicImg2]);
-                    aTargetModel.SqlSetPicImg2Bak(aReader[EJW_SeniorSupremeGoods.PicImg2Bak]);
-                    aTargetModel.SqlSetPicImg3(aReader[EJW_SeniorSupremeGoods.PicImg3]);
-                    aTargetModel.SqlSetPicImg3Bak(aReader[EJW_SeniorSupremeGoods.PicImg3Bak]);
-                    aTargetModel.SqlSetPicImg4(aReader[EJW_SeniorSupremeGoods.PicImg4]);
-                    aTargetModel.SqlSetPicImg4Bak(aReader[EJW_SeniorSupremeGoods.PicImg4Bak]);
-                    aTargetModel.SqlSetPause(aReader[EJW_SeniorSupremeGoods.Pause]);
-                    aTargetModel.SqlSetPauseBak(aReader[EJW_SeniorSupremeGoods.PauseBak]);
-                    aTargetModel.SqlSetRepeat(aReader[EJW_SeniorSupremeGoods.Repeat]);
-                    aTargetModel.SqlSetRepeatBak(aReader[EJW_SeniorSupremeGoods.RepeatBak]);
-                    aTargetModel.SqlSetReason(aReader[EJW_SeniorSupremeGoods.Reason]);
+                    aTargetModel.SqlSetUUID(aReader[nameof(JW_SeniorSupremeGoods.UUID)]);
+                    aTargetModel.SqlSetID(aReader[nameof(JW_SeniorSupremeGoods.ID)]);
+                    aTargetModel.SqlSetPlanUUID(aReader[nameof(JW_SeniorSupremeGoods.PlanUUID)]);
+                    aTargetModel.SqlSetPlanID(aReader[nameof(JW_SeniorSupremeGoods.PlanID)]);
+                    aTargetModel.SqlSetGroupUUID(aReader[nameof(JW_SeniorSupremeGoods.GroupUUID)]);
+                    aTargetModel.SqlSetGroupID(aReader[nameof(JW_SeniorSupremeGoods.GroupID)]);
+                    aTargetModel.SqlSetConflictsStatus(aReader[nameof(JW_SeniorSupremeGoods.ConflictsStatus)]);
+                    aTargetModel.SqlSetRepeatStatus(aReader[nameof(JW_SeniorSupremeGoods.RepeatStatus)]);
+                    aTargetModel.SqlSetOnlineStatus(aReader[nameof(JW_SeniorSupremeGoods.OnlineStatus)]);
+                    aTargetModel.SqlSetLocalStatus(aReader[nameof(JW_SeniorSupremeGoods.LocalStatus)]);
+                    aTargetModel.SqlSetTag(aReader[nameof(JW_SeniorSupremeGoods.Tag)]);
+                    aTargetModel.SqlSetTagBak(aReader[nameof(JW_SeniorSupremeGoods.TagBak)]);
+                    aTargetModel.SqlSetTitle(aReader[nameof(JW_SeniorSupremeGoods.Title)]);
+                    aTargetModel.SqlSetTitleBak(aReader[nameof(JW_SeniorSupremeGoods.TitleBak)]);
+                    aTargetModel.SqlSetDescText(aReader[nameof(JW_SeniorSupremeGoods.DescText)]);
+                    aTargetModel.SqlSetDescTextBak(aReader[nameof(JW_SeniorSupremeGoods.DescTextBak)]);
+                    aTargetModel.SqlSetShowUrl(aReader[nameof(JW_SeniorSupremeGoods.ShowUrl)]);
+                    aTargetModel.SqlSetShowUrlBak(aReader[nameof(JW_SeniorSupremeGoods.ShowUrlBak)]);
+                    aTargetModel.SqlSetTargetUrl(aReader[nameof(JW_SeniorSupremeGoods.TargetUrl)]);
+                    aTargetModel.SqlSetTargetUrlBak(aReader[nameof(JW_SeniorSupremeGoods.TargetUrlBak)]);
+                    aTargetModel.SqlSetPicTitle1(aReader[nameof(JW_SeniorSupremeGoods.PicTitle1)]);
+                    aTargetModel.SqlSetPicTitle1Bak(aReader[nameof(JW_SeniorSupremeGoods.PicTitle1Bak)]);
+                    aTargetModel.SqlSetPicTitle2(aReader[nameof(JW_SeniorSupremeGoods.PicTitle2)]);
+                    aTargetModel.SqlSetPicTitle2Bak(aReader[nameof(JW_SeniorSupremeGoods.PicTitle2Bak)]);
+                    aTargetModel.SqlSetPicTitle3(aReader[nameof(JW_SeniorSupremeGoods.PicTitle3)]);
+                    aTargetModel.SqlSetPicTitle3Bak(aReader[nameof(JW_SeniorSupremeGoods.PicTitle3Bak)]);
+                    aTargetModel.SqlSetProTitle1(aReader[nameof(JW_SeniorSupremeGoods.ProTitle1)]);
+                    aTargetModel.SqlSetProTitle1Bak(aReader[nameof(JW_SeniorSupremeGoods.ProTitle1Bak)]);
+                    aTargetModel.SqlSetProPrice1(aReader[nameof(JW_SeniorSupremeGoods.ProPrice1)]);
+                    aTargetModel.SqlSetProPrice1Bak(aReader[nameof(JW_SeniorSupremeGoods.ProPrice1Bak)]);
+                    aTargetModel.SqlSetProUrl1(aReader[nameof(JW_SeniorSupremeGoods.ProUrl1)]);
+                    aTargetModel.SqlSetProUrl1Bak(aReader[nameof(JW_SeniorSupremeGoods.ProUrl1Bak)]);
+                    aTargetModel.SqlSetProTitle2(aReader[nameof(JW_SeniorSupremeGoods.ProTitle2)]);
+                    aTargetModel.SqlSetProTitle2Bak(aReader[nameof(JW_SeniorSupremeGoods.ProTitle2Bak)]);
+                    aTargetModel.SqlSetProPrice2(aReader[nameof(JW_SeniorSupremeGoods.ProPrice2)]);
+                    aTargetModel.SqlSetProPrice2Bak(aReader[nameof(JW_SeniorSupremeGoods.ProPrice2Bak)]);
+                    aTargetModel.SqlSetProUrl2(aReader[nameof(JW_SeniorSupremeGoods.ProUrl2)]);
+                    aTargetModel.SqlSetProUrl2Bak(aReader[nameof(JW_SeniorSupremeGoods.ProUrl2Bak)]);
+                    aTargetModel.SqlSetCheckMore(aReader[nameof(JW_SeniorSupremeGoods.CheckMore)]);
+                    aTargetModel.SqlSetCheckMoreBak(aReader[nameof(JW_SeniorSupremeGoods.CheckMoreBak)]);
+                    aTargetModel.SqlSetPicImg1(aReader[nameof(JW_SeniorSupremeGoods.PicImg1)]);
+                    aTargetModel.SqlSetPicImg1Bak(aReader[nameof(JW_SeniorSupremeGoods.PicImg1Bak)]);
+                    aTargetModel.SqlSetPicImg2(aReader[nameof(JW_SeniorSupremeGoods.PicImg2)]);
+                    aTargetModel.SqlSetPicImg2Bak(aReader[nameof(JW_SeniorSupremeGoods.PicImg2Bak)]);
+                    aTargetModel.SqlSetPicImg3(aReader[nameof(JW_SeniorSupremeGoods.PicImg3)]);
+                    aTargetModel.SqlSetPicImg3Bak(aReader[nameof(JW_SeniorSupremeGoods.PicImg3Bak)]);
+                    aTargetModel.SqlSetPicImg4(aReader[nameof(JW_SeniorSupremeGoods.PicImg4)]);
+                    aTargetModel.SqlSetPicImg4Bak(aReader[nameof(JW_SeniorSupremeGoods.PicImg4Bak)]);
+                    aTargetModel.SqlSetPause(aReader[nameof(JW_SeniorSupremeGoods.Pause)]);
+                    aTargetModel.SqlSetPauseBak(aReader[nameof(JW_SeniorSupremeGoods.PauseBak)]);
+                    aTargetModel.SqlSetRepeat(aReader[nameof(JW_SeniorSupremeGoods.Repeat)]);
+                    aTargetModel.SqlSetRepeatBak(aReader[nameof(JW_SeniorSupremeGoods.RepeatBak)]);
+                    aTargetModel.SqlSetReason(aReader[nameof(JW_SeniorSupremeGoods.Reason)]);
                     // For the library relation columns the backup value is set before the live
                     // value, the reverse of the other pairs. Both are taken from the same row, so
                     // the order changes nothing unless a setter reads the other field.
-                    aTargetModel.SqlSetPhoneLibRelationsBak(aReader[EJW_SeniorSupremeGoods.PhoneLibRelationsBak]);
-                    aTargetModel.SqlSetPhoneLibRelations(aReader[EJW_SeniorSupremeGoods.PhoneLibRelations]);
-                    aTargetModel.SqlSetAppLibRelationsBak(aReader[EJW_SeniorSupremeGoods.AppLibRelationsBak]);
-                    aTargetModel.SqlSetAppLibRelations(aReader[EJW_SeniorSupremeGoods.AppLibRelations]);
-                    aTargetModel.SqlSetImageLibRelationsBak(aReader[EJW_SeniorSupremeGoods.ImageLibRelationsBak]);
-                    aTargetModel.SqlSetImageLibRelations(aReader[EJW_SeniorSupremeGoods.ImageLibRelations]);
+                    aTargetModel.SqlSetPhoneLibRelationsBak(aReader[nameof(JW_SeniorSupremeGoods.PhoneLibRelationsBak)]);
+                    aTargetModel.SqlSetPhoneLibRelations(aReader[nameof(JW_SeniorSupremeGoods.PhoneLibRelations)]);
+                    aTargetModel.SqlSetAppLibRelationsBak(aReader[nameof(JW_SeniorSupremeGoods.AppLibRelationsBak)]);
+                    aTargetModel.SqlSetAppLibRelations(aReader[nameof(JW_SeniorSupremeGoods.AppLibRelations)]);
+                    aTargetModel.SqlSetImageLibRelationsBak(aReader[nameof(JW_SeniorSupremeGoods.ImageLibRelationsBak)]);
+                    aTargetModel.SqlSetImageLibRelations(aReader[nameof(JW_SeniorSupremeGoods.ImageLibRelations)]);
                     // When a new column is added to the table, it needs a line here and a case in
                     // the switch below. Otherwise one of the two paths will quietly skip it.
-                    aTargetModel.SqlSetLastUpdateTime(aReader[EJW_SeniorSupremeGoods.LastUpdateTime]);
+                    aTargetModel.SqlSetLastUpdateTime(aReader[nameof(JW_SeniorSupremeGoods.LastUpdateTime)]);
                 }
                 else
                 {
@@ -127,184 +127,184 @@ namespace Editor.BLL.EditorDB
                         argV = aReader[arg.ColumnName];
                         switch (arg.ColumnName)
                         {
-                            case EJW_SeniorSupremeGoods.UUID:
+                            case nameof(JW_SeniorSupremeGoods.UUID):
                                 aTargetModel.SqlSetUUID(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ID:
+                            case nameof(JW_SeniorSupremeGoods.ID):
                                 aTargetModel.SqlSetID(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PlanUUID:
+                            case nameof(JW_SeniorSupremeGoods.PlanUUID):
                                 aTargetModel.SqlSetPlanUUID(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PlanID:
+                            case nameof(JW_SeniorSupremeGoods.PlanID):
                                 aTargetModel.SqlSetPlanID(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.GroupUUID:
+                            case nameof(JW_SeniorSupremeGoods.GroupUUID):
                                 aTargetModel.SqlSetGroupUUID(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.GroupID:
+                            case nameof(JW_SeniorSupremeGoods.GroupID):
                                 aTargetModel.SqlSetGroupID(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ConflictsStatus:
+                            case nameof(JW_SeniorSupremeGoods.ConflictsStatus):
                                 aTargetModel.SqlSetConflictsStatus(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.RepeatStatus:
+                            case nameof(JW_SeniorSupremeGoods.RepeatStatus):
                                 aTargetModel.SqlSetRepeatStatus(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.OnlineStatus:
+                            case nameof(JW_SeniorSupremeGoods.OnlineStatus):
                                 aTargetModel.SqlSetOnlineStatus(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.LocalStatus:
+                            case nameof(JW_SeniorSupremeGoods.LocalStatus):
                                 aTargetModel.SqlSetLocalStatus(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.Tag:
+                            case nameof(JW_SeniorSupremeGoods.Tag):
                                 aTargetModel.SqlSetTag(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.TagBak:
+                            case nameof(JW_SeniorSupremeGoods.TagBak):
                                 aTargetModel.SqlSetTagBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.Title:
+                            case nameof(JW_SeniorSupremeGoods.Title):
                                 aTargetModel.SqlSetTitle(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.TitleBak:
+                            case nameof(JW_SeniorSupremeGoods.TitleBak):
                                 aTargetModel.SqlSetTitleBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.DescText:
+                            case nameof(JW_SeniorSupremeGoods.DescText):
                                 aTargetModel.SqlSetDescText(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.DescTextBak:
+                            case nameof(JW_SeniorSupremeGoods.DescTextBak):
                                 aTargetModel.SqlSetDescTextBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ShowUrl:
+                            case nameof(JW_SeniorSupremeGoods.ShowUrl):
                                 aTargetModel.SqlSetShowUrl(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ShowUrlBak:
+                            case nameof(JW_SeniorSupremeGoods.ShowUrlBak):
                                 aTargetModel.SqlSetShowUrlBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.TargetUrl:
+                            case nameof(JW_SeniorSupremeGoods.TargetUrl):
                                 aTargetModel.SqlSetTargetUrl(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.TargetUrlBak:
+                            case nameof(JW_SeniorSupremeGoods.TargetUrlBak):
                                 aTargetModel.SqlSetTargetUrlBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicTitle1:
+                            case nameof(JW_SeniorSupremeGoods.PicTitle1):
                                 aTargetModel.SqlSetPicTitle1(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicTitle1Bak:
+                            case nameof(JW_SeniorSupremeGoods.PicTitle1Bak):
                                 aTargetModel.SqlSetPicTitle1Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicTitle2:
+                            case nameof(JW_SeniorSupremeGoods.PicTitle2):
                                 aTargetModel.SqlSetPicTitle2(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicTitle2Bak:
+                            case nameof(JW_SeniorSupremeGoods.PicTitle2Bak):
                                 aTargetModel.SqlSetPicTitle2Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicTitle3:
+                            case nameof(JW_SeniorSupremeGoods.PicTitle3):
                                 aTargetModel.SqlSetPicTitle3(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicTitle3Bak:
+                            case nameof(JW_SeniorSupremeGoods.PicTitle3Bak):
                                 aTargetModel.SqlSetPicTitle3Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProTitle1:
+                            case nameof(JW_SeniorSupremeGoods.ProTitle1):
                                 aTargetModel.SqlSetProTitle1(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProTitle1Bak:
+                            case nameof(JW_SeniorSupremeGoods.ProTitle1Bak):
                                 aTargetModel.SqlSetProTitle1Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProPrice1:
+                            case nameof(JW_SeniorSupremeGoods.ProPrice1):
                                 aTargetModel.SqlSetProPrice1(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProPrice1Bak:
+                            case nameof(JW_SeniorSupremeGoods.ProPrice1Bak):
                                 aTargetModel.SqlSetProPrice1Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProUrl1:
+                            case nameof(JW_SeniorSupremeGoods.ProUrl1):
                                 aTargetModel.SqlSetProUrl1(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProUrl1Bak:
+                            case nameof(JW_SeniorSupremeGoods.ProUrl1Bak):
                                 aTargetModel.SqlSetProUrl1Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProTitle2:
+                            case nameof(JW_SeniorSupremeGoods.ProTitle2):
                                 aTargetModel.SqlSetProTitle2(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProTitle2Bak:
+                            case nameof(JW_SeniorSupremeGoods.ProTitle2Bak):
                                 aTargetModel.SqlSetProTitle2Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProPrice2:
+                            case nameof(JW_SeniorSupremeGoods.ProPrice2):
                                 aTargetModel.SqlSetProPrice2(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProPrice2Bak:
+                            case nameof(JW_SeniorSupremeGoods.ProPrice2Bak):
                                 aTargetModel.SqlSetProPrice2Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProUrl2:
+                            case nameof(JW_SeniorSupremeGoods.ProUrl2):
                                 aTargetModel.SqlSetProUrl2(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ProUrl2Bak:
+                            case nameof(JW_SeniorSupremeGoods.ProUrl2Bak):
                                 aTargetModel.SqlSetProUrl2Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.CheckMore:
+                            case nameof(JW_SeniorSupremeGoods.CheckMore):
                                 aTargetModel.SqlSetCheckMore(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.CheckMoreBak:
+                            case nameof(JW_SeniorSupremeGoods.CheckMoreBak):
                                 aTargetModel.SqlSetCheckMoreBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicImg1:
+                            case nameof(JW_SeniorSupremeGoods.PicImg1):
                                 aTargetModel.SqlSetPicImg1(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicImg1Bak:
+                            case nameof(JW_SeniorSupremeGoods.PicImg1Bak):
                                 aTargetModel.SqlSetPicImg1Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicImg2:
+                            case nameof(JW_SeniorSupremeGoods.PicImg2):
                                 aTargetModel.SqlSetPicImg2(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicImg2Bak:
+                            case nameof(JW_SeniorSupremeGoods.PicImg2Bak):
                                 aTargetModel.SqlSetPicImg2Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicImg3:
+                            case nameof(JW_SeniorSupremeGoods.PicImg3):
                                 aTargetModel.SqlSetPicImg3(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicImg3Bak:
+                            case nameof(JW_SeniorSupremeGoods.PicImg3Bak):
                                 aTargetModel.SqlSetPicImg3Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicImg4:
+                            case nameof(JW_SeniorSupremeGoods.PicImg4):
                                 aTargetModel.SqlSetPicImg4(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PicImg4Bak:
+                            case nameof(JW_SeniorSupremeGoods.PicImg4Bak):
                                 aTargetModel.SqlSetPicImg4Bak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.Pause:
+                            case nameof(JW_SeniorSupremeGoods.Pause):
                                 aTargetModel.SqlSetPause(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PauseBak:
+                            case nameof(JW_SeniorSupremeGoods.PauseBak):
                                 aTargetModel.SqlSetPauseBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.Repeat:
+                            case nameof(JW_SeniorSupremeGoods.Repeat):
                                 aTargetModel.SqlSetRepeat(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.RepeatBak:
+                            case nameof(JW_SeniorSupremeGoods.RepeatBak):
                                 aTargetModel.SqlSetRepeatBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.Reason:
+                            case nameof(JW_SeniorSupremeGoods.Reason):
                                 aTargetModel.SqlSetReason(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PhoneLibRelationsBak:
+                            case nameof(JW_SeniorSupremeGoods.PhoneLibRelationsBak):
                                 aTargetModel.SqlSetPhoneLibRelationsBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.PhoneLibRelations:
+                            case nameof(JW_SeniorSupremeGoods.PhoneLibRelations):
                                 aTargetModel.SqlSetPhoneLibRelations(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.AppLibRelationsBak:
+                            case nameof(JW_SeniorSupremeGoods.AppLibRelationsBak):
                                 aTargetModel.SqlSetAppLibRelationsBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.AppLibRelations:
+                            case nameof(JW_SeniorSupremeGoods.AppLibRelations):
                                 aTargetModel.SqlSetAppLibRelations(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ImageLibRelationsBak:
+                            case nameof(JW_SeniorSupremeGoods.ImageLibRelationsBak):
                                 aTargetModel.SqlSetImageLibRelationsBak(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.ImageLibRelations:
+                            case nameof(JW_SeniorSupremeGoods.ImageLibRelations):
                                 aTargetModel.SqlSetImageLibRelations(argV);
                                 break;
-                            case EJW_SeniorSupremeGoods.LastUpdateTime:
+                            case nameof(JW_SeniorSupremeGoods.LastUpdateTime):
                                 aTargetModel.SqlSetLastUpdateTime(argV);
                                 break;
                             // Names that match no column of this table are read but then ignored.
