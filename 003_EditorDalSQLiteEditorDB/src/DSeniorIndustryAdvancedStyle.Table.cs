@@ -53,6 +53,11 @@ namespace Editor.DalSQLite.EditorDB
             return oRst;
         }
 
+        public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
+        {
+            return GetWhere(JW_SeniorIndustryAdvancedStyle.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
+        }
+
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
         {
             return GetWhere(JW_SeniorIndustryAdvancedStyle.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
@@ -66,6 +71,159 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
         {
             return GetWhere(JW_SeniorIndustryAdvancedStyle.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+        }
+
+        public void SetParameter(DbCommand aComm, JW_SeniorIndustryAdvancedStyle aModel)
+        {
+            SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+            SetParameter(aComm, @"ID", aModel.SqlGetID());
+            SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+            SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+            SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+            SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+            SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+            SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+            SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+            SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+            SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+            SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+            SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+            SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+            SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+            SetParameter(aComm, @"ReapeatBak", aModel.SqlGetReapeatBak());
+            SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+            SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+            SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+            SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+            SetParameter(aComm, @"VisitUrl", aModel.SqlGetVisitUrl());
+            SetParameter(aComm, @"VisitUrlBak", aModel.SqlGetVisitUrlBak());
+            SetParameter(aComm, @"Desc", aModel.SqlGetDesc());
+            SetParameter(aComm, @"DescBak", aModel.SqlGetDescBak());
+            SetParameter(aComm, @"PicImg", aModel.SqlGetPicImg());
+            SetParameter(aComm, @"PicImgBak", aModel.SqlGetPicImgBak());
+            SetParameter(aComm, @"TelPhone", aModel.SqlGetTelPhone());
+            SetParameter(aComm, @"TelPhoneBak", aModel.SqlGetTelPhoneBak());
+            SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+            SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+            SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+            SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+            SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+            SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+        }
+
+        /// <summary>
+        /// Sets only the named columns; unknown names are skipped.
+        /// </summary>
+        public void SetParameter(DbCommand aComm, JW_SeniorIndustryAdvancedStyle aModel, params string[] aColumns)
+        {
+            foreach (string sColumn in aColumns)
+            {
+                switch (sColumn)
+                {
+                    case @"UUID":
+                        SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+                        break;
+                    case @"ID":
+                        SetParameter(aComm, @"ID", aModel.SqlGetID());
+                        break;
+                    case @"PlanUUID":
+                        SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+                        break;
+                    case @"PlanID":
+                        SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+                        break;
+                    case @"GroupUUID":
+                        SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+                        break;
+                    case @"GroupID":
+                        SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+                        break;
+                    case @"ConflictsStatus":
+                        SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+                        break;
+                    case @"RepeatStatus":
+                        SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+                        break;
+                    case @"OnlineStatus":
+                        SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+                        break;
+                    case @"LocalStatus":
+                        SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+                        break;
+                    case @"Tag":
+                        SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+                        break;
+                    case @"TagBak":
+                        SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+                        break;
+                    case @"Pause":
+                        SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+                        break;
+                    case @"PauseBak":
+                        SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+                        break;
+                    case @"Repeat":
+                        SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+                        break;
+                    case @"ReapeatBak":
+                        SetParameter(aComm, @"ReapeatBak", aModel.SqlGetReapeatBak());
+                        break;
+                    case @"Title":
+                        SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+                        break;
+                    case @"TitleBak":
+                        SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+                        break;
+                    case @"ShowUrl":
+                        SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+                        break;
+                    case @"ShowUrlBak":
+                        SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+                        break;
+                    case @"VisitUrl":
+                        SetParameter(aComm, @"VisitUrl", aModel.SqlGetVisitUrl());
+                        break;
+                    case @"VisitUrlBak":
+                        SetParameter(aComm, @"VisitUrlBak", aModel.SqlGetVisitUrlBak());
+                        break;
+                    case @"Desc":
+                        SetParameter(aComm, @"Desc", aModel.SqlGetDesc());
+                        break;
+                    case @"DescBak":
+                        SetParameter(aComm, @"DescBak", aModel.SqlGetDescBak());
+                        break;
+                    case @"PicImg":
+                        SetParameter(aComm, @"PicImg", aModel.SqlGetPicImg());
+                        break;
+                    case @"PicImgBak":
+                        SetParameter(aComm, @"PicImgBak", aModel.SqlGetPicImgBak());
+                        break;
+                    case @"TelPhone":
+                        SetParameter(aComm, @"TelPhone", aModel.SqlGetTelPhone());
+                        break;
+                    case @"TelPhoneBak":
+                        SetParameter(aComm, @"TelPhoneBak", aModel.SqlGetTelPhoneBak());
+                        break;
+                    case @"Reason":
+                        SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+                        break;
+                    case @"PhoneLibRelations":
+                        SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+                        break;
+                    case @"PhoneLibRelationsBak":
+                        SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+                        break;
+                    case @"ImageLibRelations":
+                        SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+                        break;
+                    case @"ImageLibRelationsBak":
+                        SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+                        break;
+                    case @"LastUpdateTime":
+                        SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+                        break;
+                }
+            }
         }
 
         #region 表命令 (standard commands that no first-commit piece of DSeniorIndustryAdvancedStyle holds)

@@ -73,6 +73,70 @@ namespace Editor.DalSQLite.EditorDB
             return GetWhere(JW_SeniorSupremeGoods.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
+        public void SetParameter(DbCommand aComm, JW_SeniorSupremeGoods aModel)
+        {
+            SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+            SetParameter(aComm, @"ID", aModel.SqlGetID());
+            SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+            SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+            SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+            SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+            SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+            SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+            SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+            SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+            SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+            SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+            SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+            SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+            SetParameter(aComm, @"DescText", aModel.SqlGetDescText());
+            SetParameter(aComm, @"DescTextBak", aModel.SqlGetDescTextBak());
+            SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+            SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+            SetParameter(aComm, @"TargetUrl", aModel.SqlGetTargetUrl());
+            SetParameter(aComm, @"TargetUrlBak", aModel.SqlGetTargetUrlBak());
+            SetParameter(aComm, @"PicTitle1", aModel.SqlGetPicTitle1());
+            SetParameter(aComm, @"PicTitle1Bak", aModel.SqlGetPicTitle1Bak());
+            SetParameter(aComm, @"PicTitle2", aModel.SqlGetPicTitle2());
+            SetParameter(aComm, @"PicTitle2Bak", aModel.SqlGetPicTitle2Bak());
+            SetParameter(aComm, @"PicTitle3", aModel.SqlGetPicTitle3());
+            SetParameter(aComm, @"PicTitle3Bak", aModel.SqlGetPicTitle3Bak());
+            SetParameter(aComm, @"ProTitle1", aModel.SqlGetProTitle1());
+            SetParameter(aComm, @"ProTitle1Bak", aModel.SqlGetProTitle1Bak());
+            SetParameter(aComm, @"ProPrice1", aModel.SqlGetProPrice1());
+            SetParameter(aComm, @"ProPrice1Bak", aModel.SqlGetProPrice1Bak());
+            SetParameter(aComm, @"ProUrl1", aModel.SqlGetProUrl1());
+            SetParameter(aComm, @"ProUrl1Bak", aModel.SqlGetProUrl1Bak());
+            SetParameter(aComm, @"ProTitle2", aModel.SqlGetProTitle2());
+            SetParameter(aComm, @"ProTitle2Bak", aModel.SqlGetProTitle2Bak());
+            SetParameter(aComm, @"ProPrice2", aModel.SqlGetProPrice2());
+            SetParameter(aComm, @"ProPrice2Bak", aModel.SqlGetProPrice2Bak());
+            SetParameter(aComm, @"ProUrl2", aModel.SqlGetProUrl2());
+            SetParameter(aComm, @"ProUrl2Bak", aModel.SqlGetProUrl2Bak());
+            SetParameter(aComm, @"CheckMore", aModel.SqlGetCheckMore());
+            SetParameter(aComm, @"CheckMoreBak", aModel.SqlGetCheckMoreBak());
+            SetParameter(aComm, @"PicImg1", aModel.SqlGetPicImg1());
+            SetParameter(aComm, @"PicImg1Bak", aModel.SqlGetPicImg1Bak());
+            SetParameter(aComm, @"PicImg2", aModel.SqlGetPicImg2());
+            SetParameter(aComm, @"PicImg2Bak", aModel.SqlGetPicImg2Bak());
+            SetParameter(aComm, @"PicImg3", aModel.SqlGetPicImg3());
+            SetParameter(aComm, @"PicImg3Bak", aModel.SqlGetPicImg3Bak());
+            SetParameter(aComm, @"PicImg4", aModel.SqlGetPicImg4());
+            SetParameter(aComm, @"PicImg4Bak", aModel.SqlGetPicImg4Bak());
+            SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+            SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+            SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+            SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+            SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+            SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+            SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+            SetParameter(aComm, @"AppLibRelationsBak", aModel.SqlGetAppLibRelationsBak());
+            SetParameter(aComm, @"AppLibRelations", aModel.SqlGetAppLibRelations());
+            SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+            SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+            SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+        }
+
         #region 表命令 (standard commands that no first-commit piece of DSeniorSupremeGoods holds)
         private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Title", "TitleBak", "DescText", "DescTextBak", "ShowUrl", "ShowUrlBak", "TargetUrl", "TargetUrlBak", "PicTitle1", "PicTitle1Bak", "PicTitle2", "PicTitle2Bak", "PicTitle3", "PicTitle3Bak", "ProTitle1", "ProTitle1Bak", "ProPrice1", "ProPrice1Bak", "ProUrl1", "ProUrl1Bak", "ProTitle2", "ProTitle2Bak", "ProPrice2", "ProPrice2Bak", "ProUrl2", "ProUrl2Bak", "CheckMore", "CheckMoreBak", "PicImg1", "PicImg1Bak", "PicImg2", "PicImg2Bak", "PicImg3", "PicImg3Bak", "PicImg4", "PicImg4Bak", "Pause", "PauseBak", "Repeat", "RepeatBak", "Reason", "PhoneLibRelationsBak", "PhoneLibRelations", "AppLibRelationsBak", "AppLibRelations", "ImageLibRelationsBak", "ImageLibRelations", "LastUpdateTime" };
         private static readonly string[] mTableEditColumns = { "Title", "DescText", "ShowUrl", "TargetUrl", "PicTitle1", "PicTitle2", "PicTitle3", "ProTitle1", "ProPrice1", "ProUrl1", "ProTitle2", "ProPrice2", "ProUrl2", "CheckMore", "PicImg1", "PicImg2", "PicImg3", "PicImg4", "Pause", "Repeat", "PhoneLibRelations", "AppLibRelations", "ImageLibRelations" };

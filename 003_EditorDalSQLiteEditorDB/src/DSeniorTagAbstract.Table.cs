@@ -54,6 +54,199 @@ namespace Editor.DalSQLite.EditorDB
             return GetWhere(JW_SeniorTagAbstract.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
 
+        public void SetParameter(DbCommand aComm, JW_SeniorTagAbstract aModel)
+        {
+            SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+            SetParameter(aComm, @"ID", aModel.SqlGetID());
+            SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+            SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+            SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+            SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+            SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+            SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+            SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+            SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+            SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+            SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+            SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+            SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+            SetParameter(aComm, @"DescText", aModel.SqlGetDescText());
+            SetParameter(aComm, @"DescTextBak", aModel.SqlGetDescTextBak());
+            SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+            SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+            SetParameter(aComm, @"TargetUrl", aModel.SqlGetTargetUrl());
+            SetParameter(aComm, @"TargetUrlBak", aModel.SqlGetTargetUrlBak());
+            SetParameter(aComm, @"Tag1H1", aModel.SqlGetTag1H1());
+            SetParameter(aComm, @"Tag1H1Bak", aModel.SqlGetTag1H1Bak());
+            SetParameter(aComm, @"Text1", aModel.SqlGetText1());
+            SetParameter(aComm, @"Text1Bak", aModel.SqlGetText1Bak());
+            SetParameter(aComm, @"TargetUrl1", aModel.SqlGetTargetUrl1());
+            SetParameter(aComm, @"TargetUrl1Bak", aModel.SqlGetTargetUrl1Bak());
+            SetParameter(aComm, @"Tag2H1", aModel.SqlGetTag2H1());
+            SetParameter(aComm, @"Tag2H1Bak", aModel.SqlGetTag2H1Bak());
+            SetParameter(aComm, @"Text2", aModel.SqlGetText2());
+            SetParameter(aComm, @"Text2Bak", aModel.SqlGetText2Bak());
+            SetParameter(aComm, @"TargetUrl2", aModel.SqlGetTargetUrl2());
+            SetParameter(aComm, @"TargetUrl2Bak", aModel.SqlGetTargetUrl2Bak());
+            SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+            SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+            SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+            SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+            SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+            SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+            SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+            SetParameter(aComm, @"AppLibRelationsBak", aModel.SqlGetAppLibRelationsBak());
+            SetParameter(aComm, @"AppLibRelations", aModel.SqlGetAppLibRelations());
+            SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+            SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+            SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+        }
+
+        /// <summary>
+        /// Sets only the named columns; unknown names are skipped.
+        /// </summary>
+        public void SetParameter(DbCommand aComm, JW_SeniorTagAbstract aModel, params string[] aColumns)
+        {
+            foreach (string sColumn in aColumns)
+            {
+                switch (sColumn)
+                {
+                    case @"UUID":
+                        SetParameter(aComm, @"UUID", aModel.SqlGetUUID());
+                        break;
+                    case @"ID":
+                        SetParameter(aComm, @"ID", aModel.SqlGetID());
+                        break;
+                    case @"PlanUUID":
+                        SetParameter(aComm, @"PlanUUID", aModel.SqlGetPlanUUID());
+                        break;
+                    case @"PlanID":
+                        SetParameter(aComm, @"PlanID", aModel.SqlGetPlanID());
+                        break;
+                    case @"GroupUUID":
+                        SetParameter(aComm, @"GroupUUID", aModel.SqlGetGroupUUID());
+                        break;
+                    case @"GroupID":
+                        SetParameter(aComm, @"GroupID", aModel.SqlGetGroupID());
+                        break;
+                    case @"ConflictsStatus":
+                        SetParameter(aComm, @"ConflictsStatus", aModel.SqlGetConflictsStatus());
+                        break;
+                    case @"RepeatStatus":
+                        SetParameter(aComm, @"RepeatStatus", aModel.SqlGetRepeatStatus());
+                        break;
+                    case @"OnlineStatus":
+                        SetParameter(aComm, @"OnlineStatus", aModel.SqlGetOnlineStatus());
+                        break;
+                    case @"LocalStatus":
+                        SetParameter(aComm, @"LocalStatus", aModel.SqlGetLocalStatus());
+                        break;
+                    case @"Tag":
+                        SetParameter(aComm, @"Tag", aModel.SqlGetTag());
+                        break;
+                    case @"TagBak":
+                        SetParameter(aComm, @"TagBak", aModel.SqlGetTagBak());
+                        break;
+                    case @"Title":
+                        SetParameter(aComm, @"Title", aModel.SqlGetTitle());
+                        break;
+                    case @"TitleBak":
+                        SetParameter(aComm, @"TitleBak", aModel.SqlGetTitleBak());
+                        break;
+                    case @"DescText":
+                        SetParameter(aComm, @"DescText", aModel.SqlGetDescText());
+                        break;
+                    case @"DescTextBak":
+                        SetParameter(aComm, @"DescTextBak", aModel.SqlGetDescTextBak());
+                        break;
+                    case @"ShowUrl":
+                        SetParameter(aComm, @"ShowUrl", aModel.SqlGetShowUrl());
+                        break;
+                    case @"ShowUrlBak":
+                        SetParameter(aComm, @"ShowUrlBak", aModel.SqlGetShowUrlBak());
+                        break;
+                    case @"TargetUrl":
+                        SetParameter(aComm, @"TargetUrl", aModel.SqlGetTargetUrl());
+                        break;
+                    case @"TargetUrlBak":
+                        SetParameter(aComm, @"TargetUrlBak", aModel.SqlGetTargetUrlBak());
+                        break;
+                    case @"Tag1H1":
+                        SetParameter(aComm, @"Tag1H1", aModel.SqlGetTag1H1());
+                        break;
+                    case @"Tag1H1Bak":
+                        SetParameter(aComm, @"Tag1H1Bak", aModel.SqlGetTag1H1Bak());
+                        break;
+                    case @"Text1":
+                        SetParameter(aComm, @"Text1", aModel.SqlGetText1());
+                        break;
+                    case @"Text1Bak":
+                        SetParameter(aComm, @"Text1Bak", aModel.SqlGetText1Bak());
+                        break;
+                    case @"TargetUrl1":
+                        SetParameter(aComm, @"TargetUrl1", aModel.SqlGetTargetUrl1());
+                        break;
+                    case @"TargetUrl1Bak":
+                        SetParameter(aComm, @"TargetUrl1Bak", aModel.SqlGetTargetUrl1Bak());
+                        break;
+                    case @"Tag2H1":
+                        SetParameter(aComm, @"Tag2H1", aModel.SqlGetTag2H1());
+                        break;
+                    case @"Tag2H1Bak":
+                        SetParameter(aComm, @"Tag2H1Bak", aModel.SqlGetTag2H1Bak());
+                        break;
+                    case @"Text2":
+                        SetParameter(aComm, @"Text2", aModel.SqlGetText2());
+                        break;
+                    case @"Text2Bak":
+                        SetParameter(aComm, @"Text2Bak", aModel.SqlGetText2Bak());
+                        break;
+                    case @"TargetUrl2":
+                        SetParameter(aComm, @"TargetUrl2", aModel.SqlGetTargetUrl2());
+                        break;
+                    case @"TargetUrl2Bak":
+                        SetParameter(aComm, @"TargetUrl2Bak", aModel.SqlGetTargetUrl2Bak());
+                        break;
+                    case @"Pause":
+                        SetParameter(aComm, @"Pause", aModel.SqlGetPause());
+                        break;
+                    case @"PauseBak":
+                        SetParameter(aComm, @"PauseBak", aModel.SqlGetPauseBak());
+                        break;
+                    case @"Repeat":
+                        SetParameter(aComm, @"Repeat", aModel.SqlGetRepeat());
+                        break;
+                    case @"RepeatBak":
+                        SetParameter(aComm, @"RepeatBak", aModel.SqlGetRepeatBak());
+                        break;
+                    case @"Reason":
+                        SetParameter(aComm, @"Reason", aModel.SqlGetReason());
+                        break;
+                    case @"PhoneLibRelationsBak":
+                        SetParameter(aComm, @"PhoneLibRelationsBak", aModel.SqlGetPhoneLibRelationsBak());
+                        break;
+                    case @"PhoneLibRelations":
+                        SetParameter(aComm, @"PhoneLibRelations", aModel.SqlGetPhoneLibRelations());
+                        break;
+                    case @"AppLibRelationsBak":
+                        SetParameter(aComm, @"AppLibRelationsBak", aModel.SqlGetAppLibRelationsBak());
+                        break;
+                    case @"AppLibRelations":
+                        SetParameter(aComm, @"AppLibRelations", aModel.SqlGetAppLibRelations());
+                        break;
+                    case @"ImageLibRelationsBak":
+                        SetParameter(aComm, @"ImageLibRelationsBak", aModel.SqlGetImageLibRelationsBak());
+                        break;
+                    case @"ImageLibRelations":
+                        SetParameter(aComm, @"ImageLibRelations", aModel.SqlGetImageLibRelations());
+                        break;
+                    case @"LastUpdateTime":
+                        SetParameter(aComm, @"LastUpdateTime", aModel.SqlGetLastUpdateTime());
+                        break;
+                }
+            }
+        }
+
         #region 表命令 (standard commands that no first-commit piece of DSeniorTagAbstract holds)
         private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Title", "TitleBak", "DescText", "DescTextBak", "ShowUrl", "ShowUrlBak", "TargetUrl", "TargetUrlBak", "Tag1H1", "Tag1H1Bak", "Text1", "Text1Bak", "TargetUrl1", "TargetUrl1Bak", "Tag2H1", "Tag2H1Bak", "Text2", "Text2Bak", "TargetUrl2", "TargetUrl2Bak", "Pause", "PauseBak", "Repeat", "RepeatBak", "Reason", "PhoneLibRelationsBak", "PhoneLibRelations", "AppLibRelationsBak", "AppLibRelations", "ImageLibRelationsBak", "ImageLibRelations", "LastUpdateTime" };
         private static readonly string[] mTableEditColumns = { "Title", "DescText", "ShowUrl", "TargetUrl", "Tag1H1", "Text1", "TargetUrl1", "Tag2H1", "Text2", "TargetUrl2", "Pause", "Repeat", "PhoneLibRelations", "AppLibRelations", "ImageLibRelations" };

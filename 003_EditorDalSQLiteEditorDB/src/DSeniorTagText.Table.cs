@@ -247,24 +247,24 @@ namespace Editor.DalSQLite.EditorDB
             }
         }
 
-        public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
+        public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aMarkerName, object aMarkerValue)
         {
-            return GetWhere(JW_SeniorTagText.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
+            return GetWhere(JW_SeniorTagText.TableName, aMarkerName, aConnectionSign, ESqlSearchSign.Equal, aMarkerValue, false, "");
         }
 
-        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue)
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aMarkerName, List<string> aMarkerValue)
         {
-            return GetWhere(JW_SeniorTagText.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+            return GetWhere(JW_SeniorTagText.TableName, aMarkerName, aConnectionSign, ESqlSearchSign.Contain, aMarkerValue.ToArray(), false, "");
         }
 
-        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue)
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aMarkerName, List<long> aMarkerValue)
         {
-            return GetWhere(JW_SeniorTagText.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+            return GetWhere(JW_SeniorTagText.TableName, aMarkerName, aConnectionSign, ESqlSearchSign.Contain, aMarkerValue.ToArray(), false, "");
         }
 
-        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue)
+        public SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aMarkerName, List<int> aMarkerValue)
         {
-            return GetWhere(JW_SeniorTagText.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
+            return GetWhere(JW_SeniorTagText.TableName, aMarkerName, aConnectionSign, ESqlSearchSign.Contain, aMarkerValue.ToArray(), false, "");
         }
 
         #region 表命令 (standard commands that no first-commit piece of DSeniorTagText holds)

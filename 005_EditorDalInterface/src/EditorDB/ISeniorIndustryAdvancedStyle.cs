@@ -26,6 +26,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         DbCommand GetInsertCommand(DbConnection aConn);
@@ -34,5 +35,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        void SetParameter(DbCommand aComm, JW_SeniorIndustryAdvancedStyle aModel);
+        void SetParameter(DbCommand aComm, JW_SeniorIndustryAdvancedStyle aModel, params string[] aColumns);
     }
 }

@@ -25,10 +25,10 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetInsertCommand(DbConnection aConn);
         void SetParameter(DbCommand aComm, JW_SeniorTagText aModel);
         void SetParameter(DbCommand aComm, JW_SeniorTagText aModel, params string[] aColumns);
-        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
-        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
-        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
-        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aMarkerName, object aMarkerValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aMarkerName, List<string> aMarkerValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aMarkerName, List<long> aMarkerValue);
+        SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aMarkerName, List<int> aMarkerValue);
         DbCommand GetReplaceCommand(DbConnection aConn);
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);

@@ -216,12 +216,12 @@ namespace Editor.BLL.EditorDB
 				// condition. Both match the same rows.
 				if (aUUIDs.Count == 1)
 				{
-					SqlWhere where1 = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorImgLink.PropertyUUID, aUUIDs[0]);
+					SqlWhere where1 = _dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), aUUIDs[0]);
 					wheres.Add(where1);
 				}
 				else
 				{
-					SqlWhere where1 = _dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorImgLink.PropertyUUID, aUUIDs);
+					SqlWhere where1 = _dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), aUUIDs);
 					wheres.Add(where1);
 				}
 
@@ -251,9 +251,9 @@ namespace Editor.BLL.EditorDB
 				if (aID == 0) return null;
 
 				List<SqlWhere> wheres = new List<SqlWhere>();
-				// The match is on lid1, not on UUID. If several rows share the value, only the
+				// The match is on ID, not on UUID. If several rows share the value, only the
 				// first row returned is used.
-				var where1 = _dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.lid1), aID);
+				var where1 = _dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.ID), aID);
 				wheres.Add(where1);
 
 				var models = BSeniorImgLink.GetList(aKey, wheres, null, null, aColumns);
@@ -370,12 +370,12 @@ namespace Editor.BLL.EditorDB
 				List<SqlWhere> wheres = new List<SqlWhere>();
 				if (aUUIDs.Count == 1)
 				{
-					SqlWhere where1 = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorImgLink.PropertyUUID, aUUIDs[0]);
+					SqlWhere where1 = _dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), aUUIDs[0]);
 					wheres.Add(where1);
 				}
 				else
 				{
-					SqlWhere where1 = _dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorImgLink.PropertyUUID, aUUIDs);
+					SqlWhere where1 = _dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), aUUIDs);
 					wheres.Add(where1);
 				}
 
@@ -508,12 +508,12 @@ namespace Editor.BLL.EditorDB
 				List<SqlWhere> wheres = new List<SqlWhere>();
 				if (aUUIDs.Count == 1)
 				{
-					SqlWhere where1 = _dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorImgLink.PropertyUUID, aUUIDs[0]);
+					SqlWhere where1 = _dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), aUUIDs[0]);
 					wheres.Add(where1);
 				}
 				else
 				{
-					SqlWhere where1 = _dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorImgLink.PropertyUUID, aUUIDs);
+					SqlWhere where1 = _dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), aUUIDs);
 					wheres.Add(where1);
 				}
 

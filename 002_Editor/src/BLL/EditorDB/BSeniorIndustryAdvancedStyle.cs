@@ -48,7 +48,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // -1 marks failure so it can't be mistaken for zero affected rows. Rows written
                 // before the failing item are not undone here.
                 return -1;
@@ -80,7 +80,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -101,7 +101,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -173,12 +173,12 @@ namespace Editor.BLL.EditorDB
                     // condition over the whole list.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, EJWSeniorIndustryAdvancedStyle.JW_ID, aIndexs[0]);
+                        SqlWhere where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), aIndexs[0]);
                         wheres.Add(where);
                     }
                     else
                     {
-                        SqlWhere where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, EJWSeniorIndustryAdvancedStyle.JW_ID, aIndexs);
+                        SqlWhere where = iBaseXDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), aIndexs);
                         wheres.Add(where);
                     }
                 }
@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -203,7 +203,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // This targets exactly one id through an equality condition on JW_ID.
-                SqlWhere where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, EJWSeniorIndustryAdvancedStyle.JW_ID, aIndex);
+                SqlWhere where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), aIndex);
                 wheres.Add(where);
                 DbCommand comm = iBaseXDao.GetUpdateCommand(aConn, wheres, aValueColumn);
                 iBaseXDao.SetParameter(comm, aValueColumn, aValue);
@@ -211,7 +211,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, EJWSeniorIndustryAdvancedStyle.JW_ID, aUUID);
+                SqlWhere where = iBaseXDao.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), aUUID);
                 wheres.Add(where);
                 List<MSeniorIndustryAdvancedStyle> list = new List<MSeniorIndustryAdvancedStyle>();
                 // No sort or group is passed. If aColumns is given, only those columns are read
@@ -258,7 +258,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -271,10 +271,10 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                // Only JW_ID is selected, and the scalar result is converted to int.
+                // The row count is selected, and the scalar result is converted to int.
                 List<SqlColumn> columns = new List<SqlColumn>()
                 {
-                    new SqlColumn(){ ColumnName = EJWSeniorIndustryAdvancedStyle.JW_ID}
+                    new SqlColumn(){ ColumnName = "COUNT(*)"}
                 };
                 DbCommand comm = iBaseXDao.GetSelectCommand(aConn, aWheres, null, null, columns.ToArray());
                 Object value = iBaseXDao.ExecuteScalar(comm);
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // On failure this returns 0, the same value a query with no matches would give.
                 return 0;
             }
@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -336,7 +336,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -364,7 +364,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -386,7 +386,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 

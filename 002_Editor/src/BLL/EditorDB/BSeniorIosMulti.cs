@@ -210,12 +210,12 @@ namespace Editor.BLL.EditorDB
                 // Either way the filter is on UUID, not ID.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosMulti.UUID), aUUIDs[0]);
                     wheres.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID,
+                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosMulti.UUID),
                                                                aUUIDs);
                     wheres.Add(whereUUID);
                 }
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere aWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosMulti.Fields.ID, aID);
+                SqlWhere aWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosMulti.ID), aID);
                 wheres.Add(aWhere);
                 // Only the first row is returned. If more than one row has the same ID, the rest
                 // are dropped.
@@ -296,12 +296,12 @@ namespace Editor.BLL.EditorDB
 								// Each joined column is read by field name, so it must be in the
 								// command's result. A missing column throws, and the whole call
 								// returns null. DBNull values leave the model's default.
-								obj = oReader[MSeniorIosMulti.Fields.PName];
+								obj = oReader[nameof(MSeniorIosMulti.PName)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PName = obj.ToString();
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.PPause];
+								obj = oReader[nameof(MSeniorIosMulti.PPause)];
                                 if (obj != DBNull.Value)
                                 {
                                     // Pause and online values are converted to short first, then
@@ -309,22 +309,22 @@ namespace Editor.BLL.EditorDB
                                     // in a short.
                                     model.PPause = (EPause)(Int32)MyConvert.ToShort(obj);
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.GName];
+								obj = oReader[nameof(MSeniorIosMulti.GName)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GName = obj.ToString();
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.GPause];
+								obj = oReader[nameof(MSeniorIosMulti.GPause)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GPause = (EPause)(Int32)MyConvert.ToShort(obj);
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.PPlanOnlineStatus];
+								obj = oReader[nameof(MSeniorIosMulti.PPlanOnlineStatus)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (EOnlineStatus)(Int32)MyConvert.ToShort(obj);
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.GGroupOnlineStatus];
+								obj = oReader[nameof(MSeniorIosMulti.GGroupOnlineStatus)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (EOnlineStatus)(Int32)MyConvert.ToShort(obj);
@@ -363,12 +363,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosMulti.UUID), aUUIDs[0]);
                     wheres.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID,
+                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosMulti.UUID),
                                                                aUUIDs);
                     wheres.Add(whereUUID);
                 }
@@ -409,32 +409,32 @@ namespace Editor.BLL.EditorDB
                                 MSeniorIosMulti model = new MSeniorIosMulti();
                                 ReaderToModel(oReader, model, aColumns);
 								object obj = null;
-								obj = oReader[MSeniorIosMulti.Fields.PName];
+								obj = oReader[nameof(MSeniorIosMulti.PName)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PName = obj.ToString();
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.PPause];
+								obj = oReader[nameof(MSeniorIosMulti.PPause)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PPause = (EPause)(Int32)MyConvert.ToShort(obj);
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.GName];
+								obj = oReader[nameof(MSeniorIosMulti.GName)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GName = obj.ToString();
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.GPause];
+								obj = oReader[nameof(MSeniorIosMulti.GPause)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GPause = (EPause)(Int32)MyConvert.ToShort(obj);
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.PPlanOnlineStatus];
+								obj = oReader[nameof(MSeniorIosMulti.PPlanOnlineStatus)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (EOnlineStatus)(Int32)MyConvert.ToShort(obj);
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.GGroupOnlineStatus];
+								obj = oReader[nameof(MSeniorIosMulti.GGroupOnlineStatus)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (EOnlineStatus)(Int32)MyConvert.ToShort(obj);
@@ -442,7 +442,7 @@ namespace Editor.BLL.EditorDB
 								// The performance columns are read the same way as the joined
 								// ones. A DBNull, for example when there is no figure in the
 								// range, leaves the model's default value.
-								obj = oReader[MSeniorIosMulti.Fields.RCtr];
+								obj = oReader[nameof(MSeniorIosMulti.RCtr)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RCtr = MyConvert.ToDouble(obj);
@@ -450,22 +450,22 @@ namespace Editor.BLL.EditorDB
 								// Impression and click counts are unboxed directly as Int64. Any
 								// other stored type throws, while CTR, CPC and cost go through
 								// MyConvert.
-								obj = oReader[MSeniorIosMulti.Fields.RImpression];
+								obj = oReader[nameof(MSeniorIosMulti.RImpression)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RImpression = (Int64)obj;
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.RClick];
+								obj = oReader[nameof(MSeniorIosMulti.RClick)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RClick = (Int64)obj;
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.RCpc];
+								obj = oReader[nameof(MSeniorIosMulti.RCpc)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RCpc = MyConvert.ToDouble(obj);
                                 }
-								obj = oReader[MSeniorIosMulti.Fields.RCost];
+								obj = oReader[nameof(MSeniorIosMulti.RCost)];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RCost = MyConvert.ToDouble(obj);
@@ -506,12 +506,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = _idal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosMulti.UUID), aUUIDs[0]);
                     wheres.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, MSeniorIosMulti.Fields.UUID,
+                    SqlWhere whereUUID = _idal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosMulti.UUID),
                                                                aUUIDs);
                     wheres.Add(whereUUID);
                 }
@@ -708,15 +708,15 @@ namespace Editor.BLL.EditorDB
                     // When no columns are named, this default list is used. It includes report
                     // figures as well as names.
                     aColumns = new List<string>() {
-                   MSeniorIosMulti.Fields.PName
-                 ,MSeniorIosMulti.Fields.GName
+                   nameof(MSeniorIosMulti.PName)
+                 ,nameof(MSeniorIosMulti.GName)
                  ,MSeniorIosMulti.Fields.IName
-                 ,MSeniorIosMulti.Fields.RCtr
-                 ,MSeniorIosMulti.Fields.RClick
-                 ,MSeniorIosMulti.Fields.RImpression
+                 ,nameof(MSeniorIosMulti.RCtr)
+                 ,nameof(MSeniorIosMulti.RClick)
+                 ,nameof(MSeniorIosMulti.RImpression)
                  ,MSeniorIosMulti.Fields.RConversions
                  ,MSeniorIosMulti.Fields.RRefund
-                 ,MSeniorIosMulti.Fields.RCost
+                 ,nameof(MSeniorIosMulti.RCost)
                  ,MSeniorIosMulti.Fields.RRefundroi7d
                  ,MSeniorIosMulti.Fields.RRefundroi3d
                  ,MSeniorIosMulti.Fields.RRefundroi3d14drn};

@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere aWhere = _access.GetWhereEqual(ESqlConnectionSign.And
-                        , Editor.Domain.EditorDB.JW_SeniorTagAbstract.SQL_COLUMN_UUID
+                        , nameof(JW_SeniorTagAbstract.UUID)
                         , aUUIDs[0]);
 
                     aWheres.Add(aWhere);
@@ -267,7 +267,7 @@ namespace Editor.BLL.EditorDB
                 else
                 {
                     SqlWhere aWhere = _access.GetWhereContain(ESqlConnectionSign.And
-                        , Editor.Domain.EditorDB.JW_SeniorTagAbstract.SQL_COLUMN_UUID, aUUIDs);
+                        , nameof(JW_SeniorTagAbstract.UUID), aUUIDs);
 
                     aWheres.Add(aWhere);
                 }
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // Unlike the UUID overloads, this filters on the ID column.
                 SqlWhere aWhere = _access.GetWhereEqual(ESqlConnectionSign.And
-                    , Editor.Domain.EditorDB.JW_SeniorTagAbstract.SQL_COLUMN_ID
+                    , nameof(JW_SeniorTagAbstract.ID)
                     , aID);
 
                 aWheres.Add(aWhere);
@@ -421,7 +421,7 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere aWhere = _access.GetWhereEqual(ESqlConnectionSign.And
-                        , Editor.Domain.EditorDB.JW_SeniorTagAbstract.SQL_COLUMN_UUID
+                        , nameof(JW_SeniorTagAbstract.UUID)
                         , aUUIDs[0]);
 
                     aWheres.Add(aWhere);
@@ -429,7 +429,7 @@ namespace Editor.BLL.EditorDB
                 else
                 {
                     SqlWhere aWhere = _access.GetWhereContain(ESqlConnectionSign.And
-                        , Editor.Domain.EditorDB.JW_SeniorTagAbstract.SQL_COLUMN_UUID, aUUIDs);
+                        , nameof(JW_SeniorTagAbstract.UUID), aUUIDs);
 
                     aWheres.Add(aWhere);
                 }
@@ -559,7 +559,7 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere aWhere = _access.GetWhereEqual(ESqlConnectionSign.And
-                        , Editor.Domain.EditorDB.JW_SeniorTagAbstract.SQL_COLUMN_UUID
+                        , nameof(JW_SeniorTagAbstract.UUID)
                         , aUUIDs[0]);
 
                     aWheres.Add(aWhere);
@@ -567,7 +567,7 @@ namespace Editor.BLL.EditorDB
                 else
                 {
                     SqlWhere aWhere = _access.GetWhereContain(ESqlConnectionSign.And
-                        , Editor.Domain.EditorDB.JW_SeniorTagAbstract.SQL_COLUMN_UUID, aUUIDs);
+                        , nameof(JW_SeniorTagAbstract.UUID), aUUIDs);
 
                     aWheres.Add(aWhere);
                 }

@@ -43,7 +43,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -75,7 +75,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -159,12 +159,12 @@ namespace Editor.BLL.EditorDB
                     // so all rows are updated by one execution.
                     if (aIndexs.Count == 1)
                     {
-                        var where = iDal.GetWhereEqual(ESqlConnectionSign.And, EditorSeniorTagFieldConsts.AbstractIndex, aIndexs[0]);
+                        var where = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), aIndexs[0]);
                         WhereList.Add(where);
                     }
                     else
                     {
-                        var where = iDal.GetWhereContain(ESqlConnectionSign.And, EditorSeniorTagFieldConsts.AbstractIndex, aIndexs);
+                        var where = iDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), aIndexs);
                         WhereList.Add(where);
                     }
                 }
@@ -175,7 +175,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var WhereList = new List<SqlWhere>();
-                var where = iDal.GetWhereEqual(ESqlConnectionSign.And, EditorSeniorTagFieldConsts.AbstractIndex, aIndex);
+                var where = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), aIndex);
                 WhereList.Add(where);
                 var cmd = iDal.GetUpdateCommand(aConn, WhereList, aValueColumn);
                 iDal.SetParameter(cmd, aValueColumn, aValue);
@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return -1;
             }
         }
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 var wheres = new List<SqlWhere>();
-                var where = iDal.GetWhereEqual(ESqlConnectionSign.And, EditorSeniorTagFieldConsts.AbstractIndex, aUUID);
+                var where = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagAbstract.UUID), aUUID);
                 wheres.Add(where);
                 List<MSeniorTagAbstract> List = new List<MSeniorTagAbstract>();
                 var cmd = iDal.GetSelectCommand(aConn, wheres, null, null, aColumns);
@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                 var cmd = iDal.GetSelectCommand(aConn, aWheres, null, null,
                     new SqlColumn
                     {
-                        ColumnName = EditorSeniorTagFieldConsts.AbstractIndex
+                        ColumnName = "COUNT(*)"
                     });
                 return Pro.Common.MyConvert.ToInt(iDal.ExecuteScalar(cmd));
 
@@ -261,7 +261,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return 0;
             }
         }
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -313,7 +313,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -339,7 +339,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -362,7 +362,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
 
-                Pub.Log.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

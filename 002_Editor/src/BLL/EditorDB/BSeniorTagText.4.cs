@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Errors are logged and swallowed, so callers get no sign that a backup was
                 // incomplete.
-                CPublic.Var.LogSysError(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CPublic.Var.LogSysError(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                CPublic.Var.LogSysError(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             // The caller always gets a list. A failure is logged and yields the rows collected so
             // far, which is none when it happens before sorting.
@@ -208,7 +208,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
                 return null;
             }
         }
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
                 // Null here means the query failed, which is different from an empty list that
                 // means nothing matched. Callers must check for null.
                 return null;
@@ -298,7 +298,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
                 return null;
             }
         }
@@ -337,7 +337,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError("通过ID账户获取", error);
+                App.Logging.LogContext.GetLogger().Print.Error("通过ID账户获取", error);
                 return null;
             }
         }
@@ -438,7 +438,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
                 return null;
             }
         }
@@ -478,7 +478,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
                 return null;
             }
         }
@@ -615,7 +615,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
                 return null;
             }
         }
@@ -656,7 +656,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
                 return null;
             }
         }
@@ -687,7 +687,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception error)
             {
-                CPublic.Var.LogSysError(error);
+                App.Logging.LogContext.GetLogger().Print.Error(error);
             }
         }
         #endregion
