@@ -351,8 +351,17 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
-            // No report table holds this component's statistics, so the full select is the union select.
-            return GetSelectUnionCommand(aConn, aWhere, aSorts, aGroups, aColumns);
+            // No report table holds this component's statistics: the report columns come back
+            // empty, as for a row with no report data in the range.
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + TableColumnList(aColumns) + "," + TableParentColumns() + ",NULL AS RClick,NULL AS RCost,NULL AS RImpression,NULL AS RCtr,NULL AS RCpc");
+            sbCmd.Append(" FROM " + JW_SeniorPanorama.TableName + TableParentJoins());
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            sbCmd.Append(";");
+            return TableCommand(aConn, sbCmd.ToString(), oPars);
         }
         #endregion
     }

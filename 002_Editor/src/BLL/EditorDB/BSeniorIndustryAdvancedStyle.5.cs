@@ -39,7 +39,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>
                 {
                     // 任务编号匹配
-                    DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
+                    DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid)
                 };
                 // Ref parameters cannot be captured by the lambda below, so progress is counted in
                 // this local. The finally block copies it back even when the reader throws or
@@ -65,10 +65,10 @@ namespace Editor.BLL.EditorDB
                                     }
                                     MSeniorIndustryAdvancedStyle _Data = new MSeniorIndustryAdvancedStyle();
                                     _Data.BaseCopy(aData);
-                                    _Data.GroupID = MyConvert.ToLong(_Reader[ColGroup.ID]);
-                                    _Data.GroupUUID = MyConvert.ToLong(_Reader[ColSeniorIndustryAdvancedStyle.UUID]);
-                                    _Data.PlanID = MyConvert.ToLong(_Reader[ColGroup.PlanID]);
-                                    _Data.PlanUUID = MyConvert.ToLong(_Reader[ColGroup.PlanUUID]);
+                                    _Data.GroupID = MyConvert.ToLong(_Reader[nameof(JW_Group.ID)]);
+                                    _Data.GroupUUID = MyConvert.ToLong(_Reader[nameof(JW_SeniorIndustryAdvancedStyle.UUID)]);
+                                    _Data.PlanID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanID)]);
+                                    _Data.PlanUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanUUID)]);
                                     // ID and UUID are set after BaseCopy, so no ID or UUID copied
                                     // from aData reaches the new row. Each copy gets its own UUID
                                     // from aKey.
@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>
                 {
                     // 任务编号匹配
-                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
+                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid)
                 };
                 // The update and delete commands are built once and rebound with each row's UUID
                 // through SetParameter.
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
                                 // index and from the table, instead of being updated.
                                 _GridAgent.Delete(EDataType.SeniorIndustryAdvancedStyle, _Data.UUID);
                                 iBaseXDao.SetParameter(_DeleteComm,
-                                    ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                    nameof(JW_SeniorIndustryAdvancedStyle.UUID), _Data.UUID);
                                 iBaseXDao.ExecuteNonQuery(_DeleteComm);
                             }
                             else
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
                                 // time.
                                 _Data.Tag = ETagType.Update;      // 恢复快照数据为修改
                                 _Data.LastUpdateTime = DateTime.Now;    // 修改时间
-                                iBaseXDao.SetParameter(_UpdateComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.SetParameter(_UpdateComm, nameof(JW_SeniorIndustryAdvancedStyle.UUID), _Data.UUID);
                                 iBaseXDao.SetParameter(_UpdateComm, _Data, _UpdateColumns);
                                 iBaseXDao.ExecuteNonQuery(_UpdateComm);
                             }
@@ -219,7 +219,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>
                 {
                     // 任务编号匹配
-                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
+                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid)
                 };
                 using (DbCommand _ReaderComm = iBaseXDao.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand _RestoreComm = iBaseXDao.GetRestoreCommand(_DBHelper.Conn, 0))
@@ -246,14 +246,14 @@ namespace Editor.BLL.EditorDB
                             {
                                 // 回到创建条件
                                 _GridAgent.Delete(EDataType.SeniorIndustryAdvancedStyle, _Data.UUID);
-                                iBaseXDao.SetParameter(_DeleteComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.SetParameter(_DeleteComm, nameof(JW_SeniorIndustryAdvancedStyle.UUID), _Data.UUID);
                                 iBaseXDao.ExecuteNonQuery(_DeleteComm);
                             }
                             else
                             {
                                 // Rows not tagged Add go through the restore command and are not
                                 // deleted.
-                                iBaseXDao.SetParameter(_RestoreComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.SetParameter(_RestoreComm, nameof(JW_SeniorIndustryAdvancedStyle.UUID), _Data.UUID);
                                 iBaseXDao.ExecuteNonQuery(_RestoreComm);
                             }
                             // Key and value are both the group UUID, so the dictionary acts as a
@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>
                 {
                     // 任务编号匹配
-                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, ColSeniorIndustryAdvancedStyle.UUID, taskUuid)
+                    iBaseXDao.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIndustryAdvancedStyle.UUID), taskUuid)
                 };
                 using (DbCommand _ReaderComm = iBaseXDao.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
                 using (DbCommand _UpdateComm = iBaseXDao.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
@@ -324,14 +324,14 @@ namespace Editor.BLL.EditorDB
                             {
                                 // 回到创建条件
                                 _GridAgent.Delete(EDataType.SeniorIndustryAdvancedStyle, _Data.UUID);
-                                iBaseXDao.SetParameter(_DeleteComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.SetParameter(_DeleteComm, nameof(JW_SeniorIndustryAdvancedStyle.UUID), _Data.UUID);
                                 iBaseXDao.ExecuteNonQuery(_DeleteComm);
                             }
                             else
                             {
                                 _Data.Tag = ETagType.Update;      // 恢复快照数据为修改
                                 _Data.LastUpdateTime = DateTime.Now;    // 修改时间
-                                iBaseXDao.SetParameter(_UpdateComm, ColSeniorIndustryAdvancedStyle.UUID, _Data.UUID);
+                                iBaseXDao.SetParameter(_UpdateComm, nameof(JW_SeniorIndustryAdvancedStyle.UUID), _Data.UUID);
                                 iBaseXDao.SetParameter(_UpdateComm, _Data, _UpdateColumns);
                                 iBaseXDao.ExecuteNonQuery(_UpdateComm);
                             }

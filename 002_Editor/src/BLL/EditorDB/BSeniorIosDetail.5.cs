@@ -347,12 +347,12 @@ namespace Editor.BLL.EditorDB
                 // the UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aUUIDs[0]);
                     whereUUIDs.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aUUIDs);
                     whereUUIDs.Add(whereUUID);
                 }
                 return GetList(aKey, whereUUIDs, null, null, aColumns);
@@ -383,7 +383,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> whereUUIDs = new List<SqlWhere>();
                 // This filters on ID, not UUID as the list loaders do, so the two keys must not be
                 // mixed up by callers.
-                SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.ID, aID);
+                SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.ID), aID);
                 whereUUIDs.Add(whereUUID);
                 var retIndices = GetList(aKey, whereUUIDs, null, null, aColumns);
                 // If more than one row matches, only the first one read is returned. A failed
@@ -429,36 +429,36 @@ namespace Editor.BLL.EditorDB
                                 // Reading by name throws if the command did not select this
                                 // column. That exception ends in the catch, and the whole load
                                 // returns null, not just this row.
-                                t_value = dr[MSeniorIosPlan.NS.Name];
+                                t_value = dr[nameof(MSeniorIosDetail.PName)];
                                 // A DBNull column, for example a missing joined plan or group,
                                 // leaves the model's field at its default.
                                 if (t_value != DBNull.Value)
                                 {
                                     model.PName = t_value.ToString();
                                 }
-                                t_value = dr[MSeniorIosPlan.NS.Pause];
+                                t_value = dr[nameof(MSeniorIosDetail.PPause)];
                                 if (t_value != DBNull.Value)
                                 {
                                     // The stored number is cast to the enum without a range check,
                                     // so an unknown value becomes an undefined enum member.
                                     model.PPause = (Domain.CommEnum.EPause)MyConvert.ToShort(t_value);
                                 }
-                                t_value = dr[MSeniorIosGroup.NS.Name];
+                                t_value = dr[nameof(MSeniorIosDetail.GName)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.GName = t_value.ToString();
                                 }
-                                t_value = dr[MSeniorIosGroup.NS.Pause];
+                                t_value = dr[nameof(MSeniorIosDetail.GPause)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.GPause = (Domain.CommEnum.EPause)MyConvert.ToShort(t_value);
                                 }
-                                t_value = dr[MSeniorIosPlan.NS.OnlineStatus];
+                                t_value = dr[nameof(MSeniorIosDetail.PPlanOnlineStatus)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(t_value);
                                 }
-                                t_value = dr[MSeniorIosGroup.NS.OnlineStatus];
+                                t_value = dr[nameof(MSeniorIosDetail.GGroupOnlineStatus)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(t_value);
@@ -498,14 +498,14 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> whereUUIDs = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aUUIDs[0]);
                     whereUUIDs.Add(whereUUID);
                 }
                 else
                 {
                     // The whole id list goes into one containment condition. A very long list
                     // makes one large condition, not many queries.
-                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aUUIDs);
                     whereUUIDs.Add(whereUUID);
                 }
                 return GetListUnion(aKey, whereUUIDs, null, null, aColumns);
@@ -544,44 +544,44 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(dr, model, aColumns);
                                 #region 条件加强
                                 object t_value = null;
-                                t_value = dr[MSeniorIosPlan.NS.Name];
+                                t_value = dr[nameof(MSeniorIosDetail.PName)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.PName = t_value.ToString();
                                 }
-                                t_value = dr[MSeniorIosPlan.NS.Pause];
+                                t_value = dr[nameof(MSeniorIosDetail.PPause)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.PPause = (Domain.CommEnum.EPause)MyConvert.ToShort(t_value);
                                 }
-                                t_value = dr[MSeniorIosGroup.NS.Name];
+                                t_value = dr[nameof(MSeniorIosDetail.GName)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.GName = t_value.ToString();
                                 }
-                                t_value = dr[MSeniorIosGroup.NS.Pause];
+                                t_value = dr[nameof(MSeniorIosDetail.GPause)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.GPause = (Domain.CommEnum.EPause)MyConvert.ToShort(t_value);
                                 }
-                                t_value = dr[MSeniorIosPlan.NS.OnlineStatus];
+                                t_value = dr[nameof(MSeniorIosDetail.PPlanOnlineStatus)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(t_value);
                                 }
-                                t_value = dr[MSeniorIosGroup.NS.OnlineStatus];
+                                t_value = dr[nameof(MSeniorIosDetail.GGroupOnlineStatus)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(t_value);
                                 }
                                 // The rate, cost per click and cost go through MyConvert, but
                                 // impressions and clicks are unboxed directly.
-                                t_value = dr[MSeniorIosDetail.NS.RCtr];
+                                t_value = dr[nameof(MSeniorIosDetail.RCtr)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.RCtr = MyConvert.ToDouble(t_value);
                                 }
-                                t_value = dr[MSeniorIosDetail.NS.RImpression];
+                                t_value = dr[nameof(MSeniorIosDetail.RImpression)];
                                 if (t_value != DBNull.Value)
                                 {
                                     // An unboxing cast to long succeeds only if the boxed value is
@@ -589,19 +589,19 @@ namespace Editor.BLL.EditorDB
                                     // InvalidCastException, and the whole list comes back null.
                                     model.RImpression = (long)t_value;
                                 }
-                                t_value = dr[MSeniorIosDetail.NS.RClick];
+                                t_value = dr[nameof(MSeniorIosDetail.RClick)];
                                 if (t_value != DBNull.Value)
                                 {
                                     // Same exact-type rule as impressions. A click count stored as
                                     // another type fails the whole load.
                                     model.RClick = (long)t_value;
                                 }
-                                t_value = dr[MSeniorIosDetail.NS.RCpc];
+                                t_value = dr[nameof(MSeniorIosDetail.RCpc)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.RCpc = MyConvert.ToDouble(t_value);
                                 }
-                                t_value = dr[MSeniorIosDetail.NS.RCost];
+                                t_value = dr[nameof(MSeniorIosDetail.RCost)];
                                 if (t_value != DBNull.Value)
                                 {
                                     model.RCost = MyConvert.ToDouble(t_value);
@@ -643,12 +643,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> whereUUIDs = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs[0]);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aUUIDs[0]);
                     whereUUIDs.Add(whereUUID);
                 }
                 else
                 {
-                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, MSeniorIosDetail.N.UUID, aUUIDs);
+                    SqlWhere whereUUID = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), aUUIDs);
                     whereUUIDs.Add(whereUUID);
                 }
                 // Sorting and grouping are passed as null, so row order is left to the database,

@@ -276,12 +276,12 @@ namespace Editor.BLL.EditorDB
                 // already been turned away, so the IN is never empty.
                 if (aUUIDs.Count == 1) //只有一条数据用=判断
                 {
-                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
+                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosMultiSupremacy.UUID), aUUIDs[0]);
                     wheres.Add(where1);
                 }
                 else  //对多数据用in判断
                 {
-                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
+                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosMultiSupremacy.UUID), aUUIDs);
                     wheres.Add(where2);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -307,7 +307,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_ID, aID);
+                SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosMultiSupremacy.ID), aID);
                 wheres.Add(where1);
                 List<MSeniorIosMultiSupremacy> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -353,30 +353,30 @@ namespace Editor.BLL.EditorDB
                                 // may be DBNull when the join finds no match, so each one is
                                 // assigned only when a value is present; otherwise the property
                                 // keeps its default.
-                                result = reader[JW_CommPlan.C_TN_NAME];//{P:计划Name}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.PName)];//{P:计划Name}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.PName = result.ToString();
 
                                 // The stored numeric value is cast straight to the enum, so a
                                 // value the enum does not define is still assigned without an
                                 // error.
-                                result = reader[JW_CommPlan.C_TN_PAUSE];//{P:计划Pause}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.PPause)];//{P:计划Pause}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.PPause = (EPause)MyConvert.ToShort(result);
 
-                                result = reader[JW_CommGroup.C_TN_NAME];//{G:分组Name}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.GName)];//{G:分组Name}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.GName = result.ToString();
 
-                                result = reader[JW_CommGroup.C_TN_PAUSE];//{G:分组Pause}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.GPause)];//{G:分组Pause}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.GPause = (EPause)MyConvert.ToShort(result);
 
-                                result = reader[JW_CommTask.C_TN_PLANONLINESTATUS];//{PPlanOnlineStatus:任务PlanOnlineStatus}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.PPlanOnlineStatus)];//{PPlanOnlineStatus:任务PlanOnlineStatus}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(result);
 
-                                result = reader[JW_CommTask.C_TN_GROUPONLINESTATUS];//{GGroupOnlineStatus:任务GroupOnlineStatus}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.GGroupOnlineStatus)];//{GGroupOnlineStatus:任务GroupOnlineStatus}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(result);
 
@@ -413,12 +413,12 @@ namespace Editor.BLL.EditorDB
                 // Uses the same = versus IN choice as GetList for UUIDs.
                 if (aUUIDs.Count == 1) //只有一条数据用=判断
                 {
-                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs[0]);
+                    SqlWhere where1 = _Dal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorIosMultiSupremacy.UUID), aUUIDs[0]);
                     wheres.Add(where1);
                 }
                 else  //对多数据用in判断
                 {
-                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorIosMultiSupremacy.TN_UUID, aUUIDs);
+                    SqlWhere where2 = _Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosMultiSupremacy.UUID), aUUIDs);
                     wheres.Add(where2);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -454,38 +454,38 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(reader, jw_SeniorIosMultiSupremacy, aColumns);
                                 //读取关联的属性
                                 object result = null;
-                                result = reader[JW_CommPlan.C_TN_NAME];//{P:计划Name}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.PName)];//{P:计划Name}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.PName = result.ToString();
 
-                                result = reader[JW_CommPlan.C_TN_PAUSE];//{P:计划Pause}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.PPause)];//{P:计划Pause}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.PPause = (EPause)MyConvert.ToShort(result);
 
-                                result = reader[JW_CommGroup.C_TN_NAME];//{G:分组Name}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.GName)];//{G:分组Name}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.GName = result.ToString();
 
-                                result = reader[JW_CommGroup.C_TN_PAUSE];//{G:分组Pause}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.GPause)];//{G:分组Pause}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.GPause = (EPause)MyConvert.ToShort(result);
 
-                                result = reader[JW_CommTask.C_TN_PLANONLINESTATUS];//{PPlanOnlineStatus:任务PlanOnlineStatus}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.PPlanOnlineStatus)];//{PPlanOnlineStatus:任务PlanOnlineStatus}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(result);
 
-                                result = reader[JW_CommTask.C_TN_GROUPONLINESTATUS];//{GGroupOnlineStatus:任务GroupOnlineStatus}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.GGroupOnlineStatus)];//{GGroupOnlineStatus:任务GroupOnlineStatus}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(result);
 
-                                result = reader[JW_RecordReport.C_TN_STATCTR];//{RCtr:报表StatCtr}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.RCtr)];//{RCtr:报表StatCtr}
                                 // The report columns come from the date-range join and can be
                                 // DBNull when no report row matches; in that case the R properties
                                 // keep their defaults.
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.RCtr = MyConvert.ToDouble(result);
 
-                                result = reader[JW_RecordReport.C_TN_STATIMPRESSION];//{RImpression:报表StatImpression}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.RImpression)];//{RImpression:报表StatImpression}
                                 // The direct cast expects the provider to hand back a boxed Int64;
                                 // any other boxed type throws InvalidCastException, the catch logs
                                 // it, and the whole list comes back as null rather than losing one
@@ -493,18 +493,18 @@ namespace Editor.BLL.EditorDB
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.RImpression = (long)result;
 
-                                result = reader[JW_RecordReport.C_TN_STATCLICK];//{RClick:报表StatClick}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.RClick)];//{RClick:报表StatClick}
                                 // The click count uses the same direct cast to long, so the same
                                 // rule applies: a value that is not a boxed Int64 fails the entire
                                 // load.
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.RClick = (long)result;
 
-                                result = reader[JW_RecordReport.C_TN_STATCPC];//{RCpc:报表StatCpc}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.RCpc)];//{RCpc:报表StatCpc}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.RCpc = MyConvert.ToDouble(result);
 
-                                result = reader[JW_RecordReport.C_TN_STATCOST];//{RCost:报表StatCost}
+                                result = reader[nameof(MSeniorIosMultiSupremacy.RCost)];//{RCost:报表StatCost}
                                 if (result != DBNull.Value)
                                     jw_SeniorIosMultiSupremacy.RCost = MyConvert.ToDouble(result);
 

@@ -280,12 +280,12 @@ namespace Editor.BLL.EditorDB
                     // condition over the whole list.
                     if (aUUIDs.Count == 1)
                     {
-                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs[0]);
+                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.UUID), aUUIDs[0]);
                         m_Wheres.Add(m_SqlWhere);
                     }
                     else
                     {
-                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereContain(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs);
+                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereContain(SqlEnum.ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.UUID), aUUIDs);
                         m_Wheres.Add(m_SqlWhere);
                     }
                     return GetList(aKey, m_Wheres, null, null, aColumns);
@@ -313,7 +313,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 List<SqlWhere> m_Wheres = new List<SqlWhere>();
-                SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.ID, aID);
+                SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.ID), aID);
                 m_Wheres.Add(m_SqlWhere);
 
                 List<Editor.Domain.EditorDB.MSeniorNavigationSupremacy> m_Model = GetList(aKey, m_Wheres, null, null, aColumns);
@@ -329,7 +329,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.GetLogger().Print.Error(Editor.Domain.CommLang.Lang.Get(LangItem.GetModelByIDFail), ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -360,7 +360,7 @@ namespace Editor.BLL.EditorDB
                                 // Plan and group names and states come only from the union query.
                                 // Reading them by name throws if aColumns-driven SQL omits these
                                 // columns; the throw is logged and the method returns null.
-                                m_val = dataReader[Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.PName];
+                                m_val = dataReader[nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.PName)];
                                 // A NULL column leaves the model's default value in place, for
                                 // example when no joined plan or group row exists.
                                 if (m_val != DBNull.Value)
@@ -368,7 +368,7 @@ namespace Editor.BLL.EditorDB
                                     info.PName = m_val.ToString();
                                 }
 
-                                m_val = dataReader[Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.PPause];
+                                m_val = dataReader[nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.PPause)];
                                 if (m_val != DBNull.Value)
                                 {
                                     // The stored value is read as a short and cast to the enum.
@@ -377,25 +377,25 @@ namespace Editor.BLL.EditorDB
                                     info.PPause = (EPause)MyConvert.ToShort(m_val);
                                 }
 
-                                m_val = dataReader[Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.GName];
+                                m_val = dataReader[nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.GName)];
                                 if (m_val != DBNull.Value)
                                 {
                                     info.GName = m_val.ToString();
                                 }
 
-                                m_val = dataReader[Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.GPause];
+                                m_val = dataReader[nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.GPause)];
                                 if (m_val != DBNull.Value)
                                 {
                                     info.GPause = (EPause)MyConvert.ToShort(m_val);
                                 }
 
-                                m_val = dataReader[Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.PPlanOnlineStatus];
+                                m_val = dataReader[nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.PPlanOnlineStatus)];
                                 if (m_val != DBNull.Value)
                                 {
                                     info.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(m_val);
                                 }
 
-                                m_val = dataReader[Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.GGroupOnlineStatus];
+                                m_val = dataReader[nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.GGroupOnlineStatus)];
                                 if (m_val != DBNull.Value)
                                 {
                                     info.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(m_val);
@@ -435,12 +435,12 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> m_Wheres = new List<SqlWhere>();
                     if (aUUIDs.Count == 1)
                     {
-                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs[0]);
+                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereEqual(SqlEnum.ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.UUID), aUUIDs[0]);
                         m_Wheres.Add(m_SqlWhere);
                     }
                     else
                     {
-                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereContain(SqlEnum.ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorNavigationSupremacy.AllFields.UUID, aUUIDs);
+                        SqlWhere m_SqlWhere = SeniorNavigationSupremacy.GetWhereContain(SqlEnum.ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorNavigationSupremacy.UUID), aUUIDs);
                         m_Wheres.Add(m_SqlWhere);
                     }
                     // Same UUID-to-condition mapping as GetList, but routed through the union

@@ -307,13 +307,13 @@ namespace Editor.BLL.EditorDB
                 // If there is only one UUID, create a SqlWhere with equality comparison.
                 if (aUUIDs.Count == 1)
                 {
-                    var where = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
+                    var where = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
                     // If there are multiple UUIDs, create a SqlWhere with 'IN' clause.
-                    var where = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
+                    var where = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aUUIDs);
                     aWheres.Add(where);
                 }
 
@@ -344,7 +344,7 @@ namespace Editor.BLL.EditorDB
                 // An id of 0 is treated as "no record" and returns null without a query.
                 if (aID == 0) { return null; }
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                var where = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aID);
+                var where = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aID);
                 aWheres.Add(where);
                 // If several rows share the id, only the first one returned is used.
                 var list = GetList(aKey, aWheres, null, null, aColumns);
@@ -395,27 +395,27 @@ namespace Editor.BLL.EditorDB
                                 // present in the command's select list, or the indexer throws and
                                 // the whole call returns null.
                                 object o = null;
-                                o = rd[MPhoneLibraryGroup.DataBase.Name];
+                                o = rd[nameof(MSeniorSupremeGoods.PName)];
                                 // DBNull, for example when no plan or group row was joined, leaves
                                 // the property at its default instead of throwing.
                                 if (o != DBNull.Value) { model.PName = o.ToString(); }
 
-                                o = rd[MPhoneLibraryGroup.DataBase.Pause];
+                                o = rd[nameof(MSeniorSupremeGoods.PPause)];
                                 // The stored value is read as a short and cast to the enum. An
                                 // unexpected number gives an enum value with no name rather than
                                 // an error.
                                 if (o != DBNull.Value) { model.PPause = (EPause)MyConvert.ToShort(o); }
 
-                                o = rd[MPromotionGroup.DataBase.Name];
+                                o = rd[nameof(MSeniorSupremeGoods.GName)];
                                 if (o != DBNull.Value) { model.GName = o.ToString(); }
 
-                                o = rd[MPromotionGroup.DataBase.Pause];
+                                o = rd[nameof(MSeniorSupremeGoods.GPause)];
                                 if (o != DBNull.Value) { model.GPause = (EPause)MyConvert.ToShort(o); }
 
-                                o = rd[MPhoneLibraryGroup.DataBase.PlanOnlineStatus];
+                                o = rd[nameof(MSeniorSupremeGoods.PPlanOnlineStatus)];
                                 if (o != DBNull.Value) { model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(o); }
 
-                                o = rd[MPromotionGroup.DataBase.GroupOnlineStatus];
+                                o = rd[nameof(MSeniorSupremeGoods.GGroupOnlineStatus)];
                                 if (o != DBNull.Value) { model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(o); }
 
                                 // This runs after the joined fields are set, so display values can
@@ -459,13 +459,13 @@ namespace Editor.BLL.EditorDB
                 // If there is only one UUID, create a SqlWhere with equality comparison.
                 if (aUUIDs.Count == 1)
                 {
-                    var where = DAL.GetWhereEqual(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs[0]);
+                    var where = DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
                     // If there are multiple UUIDs, create a SqlWhere with 'IN' clause.
-                    var where = DAL.GetWhereContain(ESqlConnectionSign.And, MSeniorSupremeGoods.DataBase.UUID, aUUIDs);
+                    var where = DAL.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aUUIDs);
                     aWheres.Add(where);
                 }
 
@@ -517,42 +517,42 @@ namespace Editor.BLL.EditorDB
                                 // The joined plan and group fields are read exactly as in
                                 // GetListUnion. Changes there should be repeated here.
                                 object o = null;
-                                o = rd[MPhoneLibraryGroup.DataBase.Name];
+                                o = rd[nameof(MSeniorSupremeGoods.PName)];
                                 if (o != DBNull.Value) { model.PName = o.ToString(); }
 
-                                o = rd[MPhoneLibraryGroup.DataBase.Pause];
+                                o = rd[nameof(MSeniorSupremeGoods.PPause)];
                                 if (o != DBNull.Value) { model.PPause = (EPause)MyConvert.ToShort(o); }
 
-                                o = rd[MPromotionGroup.DataBase.Name];
+                                o = rd[nameof(MSeniorSupremeGoods.GName)];
                                 if (o != DBNull.Value) { model.GName = o.ToString(); }
 
-                                o = rd[MPromotionGroup.DataBase.Pause];
+                                o = rd[nameof(MSeniorSupremeGoods.GPause)];
                                 if (o != DBNull.Value) { model.GPause = (EPause)MyConvert.ToShort(o); }
 
-                                o = rd[MPhoneLibraryGroup.DataBase.PlanOnlineStatus];
+                                o = rd[nameof(MSeniorSupremeGoods.PPlanOnlineStatus)];
                                 if (o != DBNull.Value) { model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(o); }
 
-                                o = rd[MPromotionGroup.DataBase.GroupOnlineStatus];
+                                o = rd[nameof(MSeniorSupremeGoods.GGroupOnlineStatus)];
                                 if (o != DBNull.Value) { model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(o); }
 
                                 // DBNull leaves a metric at its default, so a row with no report
                                 // data in the range shows 0.
-                                o = rd[MRecord.DataBase.Ctr];
+                                o = rd[nameof(MSeniorSupremeGoods.RCtr)];
                                 if (o != DBNull.Value) { model.RCtr = MyConvert.ToDouble(o); }
 
-                                o = rd[MRecord.DataBase.Impression];
+                                o = rd[nameof(MSeniorSupremeGoods.RImpression)];
                                 // Impressions and clicks are unboxed straight to Int64. This needs
                                 // the provider to return these columns as 64-bit integers; any
                                 // other stored type throws, and the whole call then returns null.
                                 if (o != DBNull.Value) { model.RImpression = (Int64)o; }
 
-                                o = rd[MRecord.DataBase.Click];
+                                o = rd[nameof(MSeniorSupremeGoods.RClick)];
                                 if (o != DBNull.Value) { model.RClick = (Int64)o; }
 
-                                o = rd[MRecord.DataBase.Cpc];
+                                o = rd[nameof(MSeniorSupremeGoods.RCpc)];
                                 if (o != DBNull.Value) { model.RCpc = MyConvert.ToDouble(o); }
 
-                                o = rd[MRecord.DataBase.Cost];
+                                o = rd[nameof(MSeniorSupremeGoods.RCost)];
                                 if (o != DBNull.Value) { model.RCost = MyConvert.ToDouble(o); }
 
                                 // This is called only after the metric fields are filled, so views

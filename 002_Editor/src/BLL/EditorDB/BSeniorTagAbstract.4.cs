@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere aWhere = _access.GetWhereEqual(ESqlConnectionSign.And
-                        , nameof(JW_SeniorTagAbstract.UUID)
+                        , nameof(Editor.Domain.EditorDB.JW_SeniorTagAbstract.UUID)
                         , aUUIDs[0]);
 
                     aWheres.Add(aWhere);
@@ -267,7 +267,7 @@ namespace Editor.BLL.EditorDB
                 else
                 {
                     SqlWhere aWhere = _access.GetWhereContain(ESqlConnectionSign.And
-                        , nameof(JW_SeniorTagAbstract.UUID), aUUIDs);
+                        , nameof(Editor.Domain.EditorDB.JW_SeniorTagAbstract.UUID), aUUIDs);
 
                     aWheres.Add(aWhere);
                 }
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // Unlike the UUID overloads, this filters on the ID column.
                 SqlWhere aWhere = _access.GetWhereEqual(ESqlConnectionSign.And
-                    , nameof(JW_SeniorTagAbstract.ID)
+                    , nameof(Editor.Domain.EditorDB.JW_SeniorTagAbstract.ID)
                     , aID);
 
                 aWheres.Add(aWhere);
@@ -319,8 +319,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                // This is the only method here that logs with a specific error code.
-                App.Logging.LogContext.GetLogger().Print.Error(Domain.ErrorCode.AdvertiseSysError, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return null;
             }
         }
@@ -360,25 +359,25 @@ namespace Editor.BLL.EditorDB
                             // The plan and group columns exist only in the union query. A DBNull,
                             // for example when the row has no joined plan or group, leaves the
                             // model's default value in place.
-                            vt = dr[Domain.EditorDB.MSeniorPlanAbstract.SQL_COLUMN_NAME];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.PName)];
                             if (vt != DBNull.Value) { aModel.PName = vt.ToString(); }
 
-                            vt = dr[Domain.EditorDB.MSeniorPlanAbstract.SQL_COLUMN_PAUSE];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.PPause)];
                             // The pause and online-status values are read as short and widened to
                             // int before the enum cast. A stored value outside the enum's range
                             // still casts without error.
                             if (vt != DBNull.Value) { aModel.PPause = (Editor.Domain.CommEnum.EPause)(int)Pro.Common.MyConvert.ToShort(vt); }
 
-                            vt = dr[Domain.EditorDB.MSeniorGroupAbstract.SQL_COLUMN_NAME];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.GName)];
                             if (vt != DBNull.Value) { aModel.GName = vt.ToString(); }
 
-                            vt = dr[Domain.EditorDB.MSeniorGroupAbstract.SQL_COLUMN_PAUSE];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.GPause)];
                             if (vt != DBNull.Value) { aModel.GPause = (Editor.Domain.CommEnum.EPause)(int)Pro.Common.MyConvert.ToShort(vt); }
 
-                            vt = dr[Domain.EditorDB.MSeniorPlanAbstract.SQL_COLUMN_LASTONLINESTATUS];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.PPlanOnlineStatus)];
                             if (vt != DBNull.Value) { aModel.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)(int)Pro.Common.MyConvert.ToShort(vt); }
 
-                            vt = dr[Domain.EditorDB.MSeniorGroupAbstract.SQL_COLUMN_LASTONLINESTATUS];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.GGroupOnlineStatus)];
                             if (vt != DBNull.Value) { aModel.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)(int)Pro.Common.MyConvert.ToShort(vt); }
 
                             // SetViewValue runs last, after every column, including the joined
@@ -421,7 +420,7 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere aWhere = _access.GetWhereEqual(ESqlConnectionSign.And
-                        , nameof(JW_SeniorTagAbstract.UUID)
+                        , nameof(Editor.Domain.EditorDB.JW_SeniorTagAbstract.UUID)
                         , aUUIDs[0]);
 
                     aWheres.Add(aWhere);
@@ -429,7 +428,7 @@ namespace Editor.BLL.EditorDB
                 else
                 {
                     SqlWhere aWhere = _access.GetWhereContain(ESqlConnectionSign.And
-                        , nameof(JW_SeniorTagAbstract.UUID), aUUIDs);
+                        , nameof(Editor.Domain.EditorDB.JW_SeniorTagAbstract.UUID), aUUIDs);
 
                     aWheres.Add(aWhere);
                 }
@@ -480,22 +479,22 @@ namespace Editor.BLL.EditorDB
 
                             object vt = null;
 
-                            vt = dr[Domain.EditorDB.MSeniorPlanAbstract.SQL_COLUMN_NAME];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.PName)];
                             if (vt != DBNull.Value) { aModel.PName = vt.ToString(); }
 
-                            vt = dr[Domain.EditorDB.MSeniorPlanAbstract.SQL_COLUMN_PAUSE];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.PPause)];
                             if (vt != DBNull.Value) { aModel.PPause = (Editor.Domain.CommEnum.EPause)(int)Pro.Common.MyConvert.ToShort(vt); }
 
-                            vt = dr[Domain.EditorDB.MSeniorGroupAbstract.SQL_COLUMN_NAME];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.GName)];
                             if (vt != DBNull.Value) { aModel.GName = vt.ToString(); }
 
-                            vt = dr[Domain.EditorDB.MSeniorGroupAbstract.SQL_COLUMN_PAUSE];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.GPause)];
                             if (vt != DBNull.Value) { aModel.GPause = (Editor.Domain.CommEnum.EPause)(int)Pro.Common.MyConvert.ToShort(vt); }
 
-                            vt = dr[Domain.EditorDB.MSeniorPlanAbstract.SQL_COLUMN_LASTONLINESTATUS];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.PPlanOnlineStatus)];
                             if (vt != DBNull.Value) { aModel.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)(int)Pro.Common.MyConvert.ToShort(vt); }
 
-                            vt = dr[Domain.EditorDB.MSeniorGroupAbstract.SQL_COLUMN_LASTONLINESTATUS];
+                            vt = dr[nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.GGroupOnlineStatus)];
                             if (vt != DBNull.Value) { aModel.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)(int)Pro.Common.MyConvert.ToShort(vt); }
 
                             // The report columns are read by literal alias names, so they must
@@ -559,7 +558,7 @@ namespace Editor.BLL.EditorDB
                 if (aUUIDs.Count == 1)
                 {
                     SqlWhere aWhere = _access.GetWhereEqual(ESqlConnectionSign.And
-                        , nameof(JW_SeniorTagAbstract.UUID)
+                        , nameof(Editor.Domain.EditorDB.JW_SeniorTagAbstract.UUID)
                         , aUUIDs[0]);
 
                     aWheres.Add(aWhere);
@@ -567,7 +566,7 @@ namespace Editor.BLL.EditorDB
                 else
                 {
                     SqlWhere aWhere = _access.GetWhereContain(ESqlConnectionSign.And
-                        , nameof(JW_SeniorTagAbstract.UUID), aUUIDs);
+                        , nameof(Editor.Domain.EditorDB.JW_SeniorTagAbstract.UUID), aUUIDs);
 
                     aWheres.Add(aWhere);
                 }
