@@ -271,8 +271,8 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         #region 表命令 (standard commands that no first-commit piece of DSeniorImgLink holds)
-        private static readonly string[] mTableColumns = {  };
-        private static readonly string[] mTableEditColumns = {  };
+        private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Title", "TitleBak", "DescText", "DescTextBak", "PicImg", "PicImgBak", "ShowUrl", "ShowUrlBak", "TargetUrl", "TargetUrlBak", "SubpathText1", "SubpathText1Bak", "SubpathUrl1", "SubpathUrl1Bak", "SubpathText2", "SubpathText2Bak", "SubpathUrl2", "SubpathUrl2Bak", "Pause", "PauseBak", "Repeat", "RepeatBak", "Reason", "PhoneLibRelationsBak", "PhoneLibRelations", "AppLibRelationsBak", "AppLibRelations", "ImageLibRelationsBak", "ImageLibRelations", "LastUpdateTime" };
+        private static readonly string[] mTableEditColumns = { "Title", "DescText", "PicImg", "ShowUrl", "TargetUrl", "SubpathText1", "SubpathUrl1", "SubpathText2", "SubpathUrl2", "Pause", "Repeat", "PhoneLibRelations", "AppLibRelations", "ImageLibRelations" };
 
         private static DbCommand TableCommand(DbConnection aConn, string aText, List<SQLiteParameter> aPars)
         {

@@ -332,8 +332,8 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         #region 表命令 (standard commands that no first-commit piece of DSeniorNavigationSupremacy holds)
-        private static readonly string[] mTableColumns = {  };
-        private static readonly string[] mTableEditColumns = {  };
+        private static readonly string[] mTableColumns = { "UUID", "ID", "PlanUUID", "PlanID", "GroupUUID", "GroupID", "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "Tag", "TagBak", "Title", "TitleBak", "DescText", "DescTextBak", "ShowUrl", "ShowUrlBak", "TargetUrl", "TargetUrlBak", "PicImg1Title", "PicImg1TitleBak", "PicImg2Title", "PicImg2TitleBak", "PicImg3Title", "PicImg3TitleBak", "H11", "H11Bak", "H12", "H12Bak", "H13", "H13Bak", "H14", "H14Bak", "TargetUrl1", "TargetUrl1Bak", "H21", "H21Bak", "H22", "H22Bak", "H23", "H23Bak", "H24", "H24Bak", "TargetUrl2", "TargetUrl2Bak", "More", "MoreBak", "Pic1Img", "Pic1ImgBak", "Pic2Img", "Pic2ImgBak", "Pic3Img", "Pic3ImgBak", "Pic4Img", "Pic4ImgBak", "Pause", "PauseBak", "Repeat", "RepeatBak", "Reason", "PhoneLibRelationsBak", "PhoneLibRelations", "AppLibRelationsBak", "AppLibRelations", "ImageLibRelationsBak", "ImageLibRelations", "LastUpdateTime" };
+        private static readonly string[] mTableEditColumns = { "Title", "DescText", "ShowUrl", "TargetUrl", "PicImg1Title", "PicImg2Title", "PicImg3Title", "H11", "H12", "H13", "H14", "TargetUrl1", "H21", "H22", "H23", "H24", "TargetUrl2", "More", "Pic1Img", "Pic2Img", "Pic3Img", "Pic4Img", "Pause", "Repeat", "PhoneLibRelations", "AppLibRelations", "ImageLibRelations" };
 
         private static DbCommand TableCommand(DbConnection aConn, string aText, List<SQLiteParameter> aPars)
         {

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Xunit;
+
+namespace Tests.EditorDB
+{
+    /// <summary>
+    /// The row count of an advanced component (industry style) on a real SQLite file: GetCount
+    /// selected the first row's key column, so it gave a UUID, not the count. (The tag abstract's
+    /// GetCount had the same slip; its table name is a hidden string, so it is not run here.)
+    /// </summary>
+    public class SeniorComponentCountTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly DBKey mKey;
+
+        public SeniorComponentCountTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editordb-sc-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            mKey = new DBKey { Key = "30031", DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+        }
+
+        public void Dispose()
+        {
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void GetCountGivesTheNumberOfMatchingRows()
+        {
+            var helper = new DBHelper(mKey);
+            var styles = new List<MSeniorIndustryAdvancedStyle>();
+            for (int i = 0; i < 3; i++)
+            {
+                var style = new MSeniorIndustryAdvancedStyle { GroupUUID = 7 };
+                BSeniorIndustryAdvancedStyle.SetAddDefaultBase(mKey, style);
+                styles.Add(style);
+            }
+            styles[2].GroupUUID = 8;
+            Assert.Equal(3, BSeniorIndustryAdvancedStyle.Insert(helper.Conn, styles));
+
+            Assert.Equal(3, BSeniorIndustryAdvancedStyle.GetCount(helper.Conn, null));
+            var inGroup = new List<SqlWhere> { DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", 7L) };
+            Assert.Equal(2, BSeniorIndustryAdvancedStyle.GetCount(helper.Conn, inGroup));
+        }
+    }
+}
