@@ -35,9 +35,9 @@ namespace Editor.BLL.EditorDB
                     aSource.RepeatStatus = 0;
                     aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    aSource.Tag = ETagType.Default;
+                    aSource.Tag = ETagType.Add;
                     // The backup tag and pause fields start equal to their live values.
-                    aSource.TagBak = ETagType.Default;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Pause = EPause.enable;
                     aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;

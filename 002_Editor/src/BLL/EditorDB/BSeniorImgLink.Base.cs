@@ -75,8 +75,8 @@ namespace Editor.BLL.EditorDB
                     aSource.RepeatStatus = 0;
                     aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    aSource.Tag = ETagType.Default;
-                    aSource.TagBak = ETagType.Default;
+                    aSource.Tag = ETagType.Add;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Reason = string.Empty;
                     aSource.LastUpdateTime = DateTime.Now;
                 }

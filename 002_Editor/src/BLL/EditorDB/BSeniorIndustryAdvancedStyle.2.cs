@@ -265,8 +265,8 @@ namespace Editor.BLL.EditorDB
                     aSource.LocalStatus = string.Empty;
                     // Tag and Pause are set together with their Bak copies, so the current value
                     // and the Bak value start out equal.
-                    aSource.Tag = Domain.CommEnum.ETagType.Default;
-                    aSource.TagBak = Domain.CommEnum.ETagType.Default;
+                    aSource.Tag = Domain.CommEnum.ETagType.Add;
+                    aSource.TagBak = Domain.CommEnum.ETagType.Add;
                     aSource.Pause = Domain.CommEnum.EPause.enable;
                     aSource.PauseBak = Domain.CommEnum.EPause.enable;
                     aSource.Repeat = 0;

@@ -26,8 +26,8 @@ namespace Editor.BLL.EditorDB
                 aSource.OnlineStatus = EOnlineStatus.None;
                 aSource.LocalStatus = string.Empty;
                 // Tag and Pause start equal to their Bak copies.
-                aSource.Tag = ETagType.Default;
-                aSource.TagBak = ETagType.Default;
+                aSource.Tag = ETagType.Add;
+                aSource.TagBak = ETagType.Add;
                 aSource.Pause = EPause.enable;
                 aSource.PauseBak = EPause.enable;
                 aSource.Reason = string.Empty;

@@ -43,9 +43,9 @@ aSource.OnlineStatus= EOnlineStatus.None;
 														//LocalStatus 本地状态  反向关联
 aSource.LocalStatus=string. Empty;
 														//Tag 当前数据标记类型   0 全部（TagType_0） 1 正常（TagType_1） 202 错误（TagType_202） 206 重复（TagType_206） 219 强制（TagType_219） 620 修改冲突（TagType_620） 625 数据冲突（TagType_625） 1301 未投放（TagType_1301）
-aSource.Tag= ETagType.Default;
+aSource.Tag= ETagType.Add;
 															//TagBak 备份上次标记
-aSource.TagBak= ETagType.Default;
+aSource.TagBak= ETagType.Add;
 															//Title名称
 														//TitleBak 名称备份
 														//ShowUrl 展示网址

@@ -28,10 +28,10 @@ namespace Editor.BLL.EditorDB
                     aSource.OnlineStatus = EOnlineStatus.None;
 
                     aSource.LocalStatus = String.Empty;
-                    aSource.Tag = ETagType.Default;
+                    aSource.Tag = ETagType.Add;
                     // Backup fields start equal to their current values, so a fresh record has Tag
                     // matching TagBak and Pause matching PauseBak.
-                    aSource.TagBak = ETagType.Default;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Pause = EPause.enable;
                     aSource.PauseBak = EPause.enable;
                     aSource.Reason = String.Empty;

@@ -24,8 +24,8 @@ namespace Editor.BLL.EditorDB
                     aSource.RepeatStatus = 0;
                     aSource.OnlineStatus = Editor.Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = string.Empty;
-                    aSource.Tag = ETagType.Default;
-                    aSource.TagBak = ETagType.Default;
+                    aSource.Tag = ETagType.Add;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Pause = EPause.enable;
                     aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;

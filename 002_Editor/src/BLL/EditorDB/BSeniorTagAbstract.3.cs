@@ -25,10 +25,10 @@ namespace Editor.BLL.EditorDB
                     aSource.RepeatStatus = 0;
                     aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
                     aSource.LocalStatus = "";
-                    aSource.Tag = Domain.CommEnum.ETagType.Default;
+                    aSource.Tag = Domain.CommEnum.ETagType.Add;
                     // Tag and TagBak get the same value, so a new record starts with no difference
                     // between them.
-                    aSource.TagBak = Domain.CommEnum.ETagType.Default;
+                    aSource.TagBak = Domain.CommEnum.ETagType.Add;
                     aSource.Pause = Domain.CommEnum.EPause.enable;
                     // Pause and PauseBak are kept equal for the same reason as Tag and TagBak.
                     aSource.PauseBak = Domain.CommEnum.EPause.enable;

@@ -38,8 +38,8 @@ namespace Editor.BLL.EditorDB
                     aSource.LocalStatus = string.Empty;
                     // Tag and TagBak get the same value, as do Pause and PauseBak below, so a
                     // freshly added record has no difference between a field and its Bak copy.
-                    aSource.Tag = ETagType.Default;
-                    aSource.TagBak = ETagType.Default;
+                    aSource.Tag = ETagType.Add;
+                    aSource.TagBak = ETagType.Add;
                     aSource.Pause = EPause.enable;
                     aSource.PauseBak = EPause.enable;
                     aSource.Reason = string.Empty;
