@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Editor.Domain.Common.Report;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// The list with report figures by UUIDs that the grid load of BSeniorSupremeGoods.5 calls; the first
+    /// commit's stands in BSeniorSupremeGoods.6, which is written for fields that the model does not hold
+    /// and stays out. When that piece comes in, this one goes.
+    /// </summary>
+    public partial class BSeniorSupremeGoods
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static List<MSeniorSupremeGoods> GetListFull(DBKey aKey, List<long> aUUIDs, GridReportFilter aRecordReportFilter, params SqlColumn[] aColumns)
+        {
+            try
+            {
+                if (aUUIDs == null || aUUIDs.Count == 0)
+                {
+                    return new List<MSeniorSupremeGoods>();
+                }
+                List<SqlWhere> wheres = new List<SqlWhere>();
+                if (aUUIDs.Count == 1)
+                {
+                    wheres.Add(DAL.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aUUIDs[0]));
+                }
+                else
+                {
+                    wheres.Add(DAL.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorSupremeGoods.UUID), aUUIDs));
+                }
+                return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
+            }
+            catch (Exception ex)
+            {
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
+                return null;
+            }
+        }
+    }
+}
