@@ -26,7 +26,16 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
+        SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        DbCommand GetInsertCommand(DbConnection aConn);
+        DbCommand GetRestoreCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
+        DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        void SetParameter(DbCommand aComm, JW_SeniorIndustryAdvancedStyle aModel);
+        void SetParameter(DbCommand aComm, JW_SeniorIndustryAdvancedStyle aModel, params string[] aColumns);
     }
 }

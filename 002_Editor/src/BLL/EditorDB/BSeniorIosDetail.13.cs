@@ -233,7 +233,7 @@ namespace Editor.BLL.EditorDB
                                             // is not recast as modified.
                                             if (aItem.Tag == ETagType.Default)
                                             {
-                                                aItem.Tag = ETagType.Modify;
+                                                aItem.Tag = ETagType.Update;
                                             }
                                             aItem.Pause = aData;
                                             aItem.LastUpdateTime = _UpdateTime;

@@ -96,7 +96,7 @@ namespace Editor.BLL.EditorDB
 
 
                     };
-                    using (System.Data.Common.DbCommand comm = BSeniorIosMulti._idal.GetSelectUnionComm(_DBHelper.Conn, sqlWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null))
+                    using (System.Data.Common.DbCommand comm = BSeniorIosMulti._idal.GetSelectUnionCommand(_DBHelper.Conn, sqlWheres, (List<Editor.Domain.SQL.Model.SqlSort>)null, (List<Editor.Domain.SQL.Model.SqlGroup>)null))
                     {
                         // The update and tag commands are built once, with 0 as a placeholder
                         // UUID. The real UUID is bound for each row before execution.
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 // Only DATA_UPDATED is changed to ERROR; any other
                                                 // tag is saved unchanged.
-                                                if (prarms.Tag == Editor.Domain.CommEnum.ETagType.DATA_UPDATED)
+                                                if (prarms.Tag == Editor.Domain.CommEnum.ETagType.Update)
                                                 {
                                                     prarms.Tag = Editor.Domain.CommEnum.ETagType.ERROR;
                                                 }
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
 
                                                 // Records the group of each saved row under
                                                 // EditorData_GroupIosFileCheck1.
-                                                this._TreeStatus.Add(Editor.Domain.CommEnum.EDataType.EditorData_GroupIosFileCheck1, prarms.GroupUUID);
+                                                this._TreeStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorIosMulti, prarms.GroupUUID);
                                                 // Counters are passed by ref so that the increment
                                                 // is applied to the shared field.
                                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);

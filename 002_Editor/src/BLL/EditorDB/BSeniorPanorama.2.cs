@@ -32,40 +32,40 @@ namespace Editor.BLL.EditorDB {
           // Every column below must be present in the reader's result set, because the indexer is
           // called for each one; use the column-list overload for queries that select fewer
           // columns.
-          aTargetModel.SqlSetUUID(aReader[CPublic.DBPublicFieldName.SYS_UUID]);
-          aTargetModel.SqlSetID(aReader[CPublic.DBPublicFieldName.SYS_ID]);
-          aTargetModel.SqlSetPlanUUID(aReader[CData.TSeniorPanorama.PlanUUID]);
-          aTargetModel.SqlSetPlanID(aReader[CData.TSeniorPanorama.PlanID]);
-          aTargetModel.SqlSetGroupUUID(aReader[CData.TSeniorPanorama.GroupUUID]);
-          aTargetModel.SqlSetGroupID(aReader[CData.TSeniorPanorama.GroupID]);
-          aTargetModel.SqlSetConflictsStatus(aReader[CData.TSeniorPanorama.ConflictsStatus]);
-          aTargetModel.SqlSetRepeatStatus(aReader[CData.TSeniorPanorama.RepeatStatus]);
-          aTargetModel.SqlSetOnlineStatus(aReader[CData.TSeniorPanorama.OnlineStatus]);
-          aTargetModel.SqlSetLocalStatus(aReader[CData.TSeniorPanorama.LocalStatus]);
-          aTargetModel.SqlSetTag(aReader[CData.TSeniorPanorama.Tag]);
-          aTargetModel.SqlSetTagBak(aReader[CData.TSeniorPanorama.TagBak]);
-          aTargetModel.SqlSetTitle(aReader[CData.TSeniorPanorama.Title]);
-          aTargetModel.SqlSetTitleBak(aReader[CData.TSeniorPanorama.TitleBak]);
-          aTargetModel.SqlSetPicImg(aReader[CData.TSeniorPanorama.PicImg]);
-          aTargetModel.SqlSetPicImgBak(aReader[CData.TSeniorPanorama.PicImgBak]);
-          aTargetModel.SqlSetDescText(aReader[CData.TSeniorPanorama.DescText]);
-          aTargetModel.SqlSetDescTextBak(aReader[CData.TSeniorPanorama.DescTextBak]);
-          aTargetModel.SqlSetShowUrl(aReader[CData.TSeniorPanorama.ShowUrl]);
-          aTargetModel.SqlSetShowUrlBak(aReader[CData.TSeniorPanorama.ShowUrlBak]);
-          aTargetModel.SqlSetTargetUrl(aReader[CData.TSeniorPanorama.TargetUrl]);
-          aTargetModel.SqlSetTargetUrlBak(aReader[CData.TSeniorPanorama.TargetUrlBak]);
-          aTargetModel.SqlSetPause(aReader[CData.TSeniorPanorama.Pause]);
-          aTargetModel.SqlSetPauseBak(aReader[CData.TSeniorPanorama.PauseBak]);
-          aTargetModel.SqlSetRepeat(aReader[CData.TSeniorPanorama.Repeat]);
-          aTargetModel.SqlSetRepeatBak(aReader[CData.TSeniorPanorama.RepeatBak]);
-          aTargetModel.SqlSetReason(aReader[CData.TSeniorPanorama.Reason]);
-          aTargetModel.SqlSetPhoneLibRelationsBak(aReader[CData.TSeniorPanorama.PhoneLibRelationsBak]);
-          aTargetModel.SqlSetPhoneLibRelations(aReader[CData.TSeniorPanorama.PhoneLibRelations]);
-          aTargetModel.SqlSetAppLibRelationsBak(aReader[CData.TSeniorPanorama.AppLibRelationsBak]);
-          aTargetModel.SqlSetAppLibRelations(aReader[CData.TSeniorPanorama.AppLibRelations]);
-          aTargetModel.SqlSetImageLibRelationsBak(aReader[CData.TSeniorPanorama.ImageLibRelationsBak]);
-          aTargetModel.SqlSetImageLibRelations(aReader[CData.TSeniorPanorama.ImageLibRelations]);
-          aTargetModel.SqlSetLastUpdateTime(aReader[CData.TSeniorPanorama.LastUpdateTime]);
+          aTargetModel.SqlSetUUID(aReader[nameof(JW_SeniorPanorama.UUID)]);
+          aTargetModel.SqlSetID(aReader[nameof(JW_SeniorPanorama.ID)]);
+          aTargetModel.SqlSetPlanUUID(aReader[nameof(JW_SeniorPanorama.PlanUUID)]);
+          aTargetModel.SqlSetPlanID(aReader[nameof(JW_SeniorPanorama.PlanID)]);
+          aTargetModel.SqlSetGroupUUID(aReader[nameof(JW_SeniorPanorama.GroupUUID)]);
+          aTargetModel.SqlSetGroupID(aReader[nameof(JW_SeniorPanorama.GroupID)]);
+          aTargetModel.SqlSetConflictsStatus(aReader[nameof(JW_SeniorPanorama.ConflictsStatus)]);
+          aTargetModel.SqlSetRepeatStatus(aReader[nameof(JW_SeniorPanorama.RepeatStatus)]);
+          aTargetModel.SqlSetOnlineStatus(aReader[nameof(JW_SeniorPanorama.OnlineStatus)]);
+          aTargetModel.SqlSetLocalStatus(aReader[nameof(JW_SeniorPanorama.LocalStatus)]);
+          aTargetModel.SqlSetTag(aReader[nameof(JW_SeniorPanorama.Tag)]);
+          aTargetModel.SqlSetTagBak(aReader[nameof(JW_SeniorPanorama.TagBak)]);
+          aTargetModel.SqlSetTitle(aReader[nameof(JW_SeniorPanorama.Title)]);
+          aTargetModel.SqlSetTitleBak(aReader[nameof(JW_SeniorPanorama.TitleBak)]);
+          aTargetModel.SqlSetPicImg(aReader[nameof(JW_SeniorPanorama.PicImg)]);
+          aTargetModel.SqlSetPicImgBak(aReader[nameof(JW_SeniorPanorama.PicImgBak)]);
+          aTargetModel.SqlSetDescText(aReader[nameof(JW_SeniorPanorama.DescText)]);
+          aTargetModel.SqlSetDescTextBak(aReader[nameof(JW_SeniorPanorama.DescTextBak)]);
+          aTargetModel.SqlSetShowUrl(aReader[nameof(JW_SeniorPanorama.ShowUrl)]);
+          aTargetModel.SqlSetShowUrlBak(aReader[nameof(JW_SeniorPanorama.ShowUrlBak)]);
+          aTargetModel.SqlSetTargetUrl(aReader[nameof(JW_SeniorPanorama.TargetUrl)]);
+          aTargetModel.SqlSetTargetUrlBak(aReader[nameof(JW_SeniorPanorama.TargetUrlBak)]);
+          aTargetModel.SqlSetPause(aReader[nameof(JW_SeniorPanorama.Pause)]);
+          aTargetModel.SqlSetPauseBak(aReader[nameof(JW_SeniorPanorama.PauseBak)]);
+          aTargetModel.SqlSetRepeat(aReader[nameof(JW_SeniorPanorama.Repeat)]);
+          aTargetModel.SqlSetRepeatBak(aReader[nameof(JW_SeniorPanorama.RepeatBak)]);
+          aTargetModel.SqlSetReason(aReader[nameof(JW_SeniorPanorama.Reason)]);
+          aTargetModel.SqlSetPhoneLibRelationsBak(aReader[nameof(JW_SeniorPanorama.PhoneLibRelationsBak)]);
+          aTargetModel.SqlSetPhoneLibRelations(aReader[nameof(JW_SeniorPanorama.PhoneLibRelations)]);
+          aTargetModel.SqlSetAppLibRelationsBak(aReader[nameof(JW_SeniorPanorama.AppLibRelationsBak)]);
+          aTargetModel.SqlSetAppLibRelations(aReader[nameof(JW_SeniorPanorama.AppLibRelations)]);
+          aTargetModel.SqlSetImageLibRelationsBak(aReader[nameof(JW_SeniorPanorama.ImageLibRelationsBak)]);
+          aTargetModel.SqlSetImageLibRelations(aReader[nameof(JW_SeniorPanorama.ImageLibRelations)]);
+          aTargetModel.SqlSetLastUpdateTime(aReader[nameof(JW_SeniorPanorama.LastUpdateTime)]);
           
         }
         // 读取部分
@@ -78,40 +78,40 @@ namespace Editor.BLL.EditorDB {
             // A column name that matches no case is read but then ignored; a name listed twice is
             // simply set twice from the same value.
             switch (v.ColumnName) {
-              case CPublic.DBPublicFieldName.SYS_UUID: aTargetModel.SqlSetUUID(col); break;
-              case CPublic.DBPublicFieldName.SYS_ID: aTargetModel.SqlSetID(col); break;
-              case CData.TSeniorPanorama.PlanUUID: aTargetModel.SqlSetPlanUUID(col); break;
-              case CData.TSeniorPanorama.PlanID: aTargetModel.SqlSetPlanID(col); break;
-              case CData.TSeniorPanorama.GroupUUID: aTargetModel.SqlSetGroupUUID(col); break;
-              case CData.TSeniorPanorama.GroupID: aTargetModel.SqlSetGroupID(col); break;
-              case CData.TSeniorPanorama.ConflictsStatus: aTargetModel.SqlSetConflictsStatus(col); break;
-              case CData.TSeniorPanorama.RepeatStatus: aTargetModel.SqlSetRepeatStatus(col); break;
-              case CData.TSeniorPanorama.OnlineStatus: aTargetModel.SqlSetOnlineStatus(col); break;
-              case CData.TSeniorPanorama.LocalStatus: aTargetModel.SqlSetLocalStatus(col); break;
-              case CData.TSeniorPanorama.Tag: aTargetModel.SqlSetTag(col); break;
-              case CData.TSeniorPanorama.TagBak: aTargetModel.SqlSetTagBak(col); break;
-              case CData.TSeniorPanorama.Title: aTargetModel.SqlSetTitle(col); break;
-              case CData.TSeniorPanorama.TitleBak: aTargetModel.SqlSetTitleBak(col); break;
-              case CData.TSeniorPanorama.PicImg: aTargetModel.SqlSetPicImg(col); break;
-              case CData.TSeniorPanorama.PicImgBak: aTargetModel.SqlSetPicImgBak(col); break;
-              case CData.TSeniorPanorama.DescText: aTargetModel.SqlSetDescText(col); break;
-              case CData.TSeniorPanorama.DescTextBak: aTargetModel.SqlSetDescTextBak(col); break;
-              case CData.TSeniorPanorama.ShowUrl: aTargetModel.SqlSetShowUrl(col); break;
-              case CData.TSeniorPanorama.ShowUrlBak: aTargetModel.SqlSetShowUrlBak(col); break;
-              case CData.TSeniorPanorama.TargetUrl: aTargetModel.SqlSetTargetUrl(col); break;
-              case CData.TSeniorPanorama.TargetUrlBak: aTargetModel.SqlSetTargetUrlBak(col); break;
-              case CData.TSeniorPanorama.Pause: aTargetModel.SqlSetPause(col); break;
-              case CData.TSeniorPanorama.PauseBak: aTargetModel.SqlSetPauseBak(col); break;
-              case CData.TSeniorPanorama.Repeat: aTargetModel.SqlSetRepeat(col); break;
-              case CData.TSeniorPanorama.RepeatBak: aTargetModel.SqlSetRepeatBak(col); break;
-              case CData.TSeniorPanorama.Reason: aTargetModel.SqlSetReason(col); break;
-              case CData.TSeniorPanorama.PhoneLibRelationsBak: aTargetModel.SqlSetPhoneLibRelationsBak(col); break;
-              case CData.TSeniorPanorama.PhoneLibRelations: aTargetModel.SqlSetPhoneLibRelations(col); break;
-              case CData.TSeniorPanorama.AppLibRelationsBak: aTargetModel.SqlSetAppLibRelationsBak(col); break;
-              case CData.TSeniorPanorama.AppLibRelations: aTargetModel.SqlSetAppLibRelations(col); break;
-              case CData.TSeniorPanorama.ImageLibRelationsBak: aTargetModel.SqlSetImageLibRelationsBak(col); break;
-              case CData.TSeniorPanorama.ImageLibRelations: aTargetModel.SqlSetImageLibRelations(col); break;
-              case CData.TSeniorPanorama.LastUpdateTime: aTargetModel.SqlSetLastUpdateTime(col); break;
+              case nameof(JW_SeniorPanorama.UUID): aTargetModel.SqlSetUUID(col); break;
+              case nameof(JW_SeniorPanorama.ID): aTargetModel.SqlSetID(col); break;
+              case nameof(JW_SeniorPanorama.PlanUUID): aTargetModel.SqlSetPlanUUID(col); break;
+              case nameof(JW_SeniorPanorama.PlanID): aTargetModel.SqlSetPlanID(col); break;
+              case nameof(JW_SeniorPanorama.GroupUUID): aTargetModel.SqlSetGroupUUID(col); break;
+              case nameof(JW_SeniorPanorama.GroupID): aTargetModel.SqlSetGroupID(col); break;
+              case nameof(JW_SeniorPanorama.ConflictsStatus): aTargetModel.SqlSetConflictsStatus(col); break;
+              case nameof(JW_SeniorPanorama.RepeatStatus): aTargetModel.SqlSetRepeatStatus(col); break;
+              case nameof(JW_SeniorPanorama.OnlineStatus): aTargetModel.SqlSetOnlineStatus(col); break;
+              case nameof(JW_SeniorPanorama.LocalStatus): aTargetModel.SqlSetLocalStatus(col); break;
+              case nameof(JW_SeniorPanorama.Tag): aTargetModel.SqlSetTag(col); break;
+              case nameof(JW_SeniorPanorama.TagBak): aTargetModel.SqlSetTagBak(col); break;
+              case nameof(JW_SeniorPanorama.Title): aTargetModel.SqlSetTitle(col); break;
+              case nameof(JW_SeniorPanorama.TitleBak): aTargetModel.SqlSetTitleBak(col); break;
+              case nameof(JW_SeniorPanorama.PicImg): aTargetModel.SqlSetPicImg(col); break;
+              case nameof(JW_SeniorPanorama.PicImgBak): aTargetModel.SqlSetPicImgBak(col); break;
+              case nameof(JW_SeniorPanorama.DescText): aTargetModel.SqlSetDescText(col); break;
+              case nameof(JW_SeniorPanorama.DescTextBak): aTargetModel.SqlSetDescTextBak(col); break;
+              case nameof(JW_SeniorPanorama.ShowUrl): aTargetModel.SqlSetShowUrl(col); break;
+              case nameof(JW_SeniorPanorama.ShowUrlBak): aTargetModel.SqlSetShowUrlBak(col); break;
+              case nameof(JW_SeniorPanorama.TargetUrl): aTargetModel.SqlSetTargetUrl(col); break;
+              case nameof(JW_SeniorPanorama.TargetUrlBak): aTargetModel.SqlSetTargetUrlBak(col); break;
+              case nameof(JW_SeniorPanorama.Pause): aTargetModel.SqlSetPause(col); break;
+              case nameof(JW_SeniorPanorama.PauseBak): aTargetModel.SqlSetPauseBak(col); break;
+              case nameof(JW_SeniorPanorama.Repeat): aTargetModel.SqlSetRepeat(col); break;
+              case nameof(JW_SeniorPanorama.RepeatBak): aTargetModel.SqlSetRepeatBak(col); break;
+              case nameof(JW_SeniorPanorama.Reason): aTargetModel.SqlSetReason(col); break;
+              case nameof(JW_SeniorPanorama.PhoneLibRelationsBak): aTargetModel.SqlSetPhoneLibRelationsBak(col); break;
+              case nameof(JW_SeniorPanorama.PhoneLibRelations): aTargetModel.SqlSetPhoneLibRelations(col); break;
+              case nameof(JW_SeniorPanorama.AppLibRelationsBak): aTargetModel.SqlSetAppLibRelationsBak(col); break;
+              case nameof(JW_SeniorPanorama.AppLibRelations): aTargetModel.SqlSetAppLibRelations(col); break;
+              case nameof(JW_SeniorPanorama.ImageLibRelationsBak): aTargetModel.SqlSetImageLibRelationsBak(col); break;
+              case nameof(JW_SeniorPanorama.ImageLibRelations): aTargetModel.SqlSetImageLibRelations(col); break;
+              case nameof(JW_SeniorPanorama.LastUpdateTime): aTargetModel.SqlSetLastUpdateTime(col); break;
 
             }
 
@@ -148,14 +148,14 @@ namespace Editor.BLL.EditorDB {
         aSource.ConflictsStatus      = 0;
         aSource.RepeatStatus         = 0;
         // A new record starts as waiting for upload, with empty local status and reason text.
-        aSource.OnlineStatus         = EOnlineStatus.WAIT;
+        aSource.OnlineStatus         = EOnlineStatus.None;
         aSource.LocalStatus          = "";
         // Tag and its backup copy are both set to NEW, so the two compare equal right after
         // creation; the same holds for Pause and PauseBak below.
-        aSource.Tag                  = ETagType.NEW;
-        aSource.TagBak               = ETagType.NEW;
-        aSource.Pause                = EPause.NO;
-        aSource.PauseBak             = EPause.NO;
+        aSource.Tag                  = ETagType.Add;
+        aSource.TagBak               = ETagType.Add;
+        aSource.Pause                = EPause.enable;
+        aSource.PauseBak             = EPause.enable;
         aSource.Reason               = "";
         // Local wall-clock time, not UTC, is stored as the last update time.
         aSource.LastUpdateTime       = DateTime.Now;

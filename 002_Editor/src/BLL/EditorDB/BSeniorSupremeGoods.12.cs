@@ -112,7 +112,7 @@ namespace Editor.BLL.EditorDB
                                             // lost.
                                             if (m.Tag == ETagType.Default)
                                             {
-                                                m.Tag = ETagType.Modify;
+                                                m.Tag = ETagType.Update;
                                             }
                                             m.LastUpdateTime = now;
 

@@ -199,7 +199,7 @@ namespace Editor.BLL.EditorDB
                                         // processed row never keeps None.
                                         if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                         {
-                                            aData.Tag = Domain.CommEnum.ETagType.NoTag;
+                                            aData.Tag = Domain.CommEnum.ETagType.Default;
                                         }
                                         // The timestamp is taken once before the loop. Every row
                                         // written in one run gets the same LastUpdateTime.
@@ -402,7 +402,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                                 {
-                                                    aData.Tag = Domain.CommEnum.ETagType.NoTag;
+                                                    aData.Tag = Domain.CommEnum.ETagType.Default;
                                                 }
                                                 aData.LastUpdateTime = _UpdateTime;
 
@@ -592,7 +592,7 @@ namespace Editor.BLL.EditorDB
                                                 }
                                                 if (aData.Tag == Domain.CommEnum.ETagType.Default)
                                                 {
-                                                    aData.Tag = Domain.CommEnum.ETagType.NoTag;
+                                                    aData.Tag = Domain.CommEnum.ETagType.Default;
                                                 }
                                                 aData.LastUpdateTime = _UpdateTime;
 
