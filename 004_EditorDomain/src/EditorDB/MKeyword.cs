@@ -5,5 +5,10 @@ namespace Editor.Domain.EditorDB
     /// </summary>
     public class MKeyword : JW_Keyword
     {
+        /// <summary>所属计划名称（联合查询）</summary>
+        public string PName { get; set; }
+
+        /// <summary>所属单元名称（联合查询）</summary>
+        public string GName { get; set; }
     }
 }

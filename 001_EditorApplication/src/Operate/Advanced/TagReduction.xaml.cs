@@ -6,7 +6,6 @@ using Editor.BLL.ImportExport.Export;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
-using Pro.Common.Tools;
 using Pro.ExControls.Windows;
 using System;
 using System.Collections.Generic;
@@ -61,7 +60,7 @@ namespace Editor.Application.Operate.Advanced
             try
             {
                 List<Privonex.MainSDK.V2.MyModels.File.FileSoftData_ItemRsp> val = null;
-                TagExport.GetBackUpInfo(this.mdbkey, MainManager.CurrentUser.Proid, MainManager.CurrentUser.Plat, Privonex.MainSDK.V2.MyEnums.EFileYunType.TabReDuction, ref val);
+                TagExport.GetBackUpInfo(this.mdbkey, MainManager.CurrentUser.Proid, MainManager.CurrentUser.Plat, Privonex.MainSDK.V2.MyEnums.EFileYunType.TagsBackup, out val);
                 if (val != null)
                 {
                     this.CloudFileSource = val;
@@ -195,7 +194,7 @@ namespace Editor.Application.Operate.Advanced
                 {
                     try
                     {
-                        TagExport.DecompressionFile(this.mdbkey, fileData, ref tabsOccupyList);
+                        TagExport.DecompressionFile(this.mdbkey, fileData, out tabsOccupyList);
                         InvokeHelper.Invoke(this, () =>
                         {
                             this.DataGrid_List.ItemsSource = tabsOccupyList;

@@ -37,6 +37,46 @@ namespace Pro.Common
         }
 
         /// <summary>
+        /// 压缩文件
+        /// </summary>
+        /// <param name="files">要压缩的文件</param>
+        /// <param name="zipFile">压缩文件</param>
+        /// <param name="level">压缩级别 0-9</param>
+        /// <param name="password">密码，空则不用密码</param>
+        /// <param name="comment">压缩文件注释</param>
+        /// <returns>true 成功 false 失败</returns>
+        public static bool MakeZipFile(string[] files, string zipFile, int level, string password, string comment)
+        {
+            try
+            {
+                using (ZipOutputStream zip = new ZipOutputStream(File.Create(zipFile)))
+                {
+                    zip.SetLevel(level);
+                    if (!string.IsNullOrEmpty(password))
+                    {
+                        zip.Password = password;
+                    }
+                    zip.SetComment(comment ?? "");
+                    foreach (string file in files)
+                    {
+                        zip.PutNextEntry(new ZipEntry(Path.GetFileName(file)) { DateTime = File.GetLastWriteTime(file) });
+                        using (FileStream input = File.OpenRead(file))
+                        {
+                            input.CopyTo(zip);
+                        }
+                        zip.CloseEntry();
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MyTools.Log.Print.Error("压缩文件失败：" + zipFile, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// 解压缩文件
         /// </summary>
         /// <param name="zipFile">压缩文件</param>

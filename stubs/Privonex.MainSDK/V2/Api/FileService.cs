@@ -34,6 +34,7 @@ namespace Privonex.MainSDK.V2.Api
             public string fid;
             public string dc;
             public string name;
+            public long accid;
             public Jw.Common.EProduct proid;
             public Jw.Common.EPlatform pf;
             public EFileYunType ft;
@@ -52,7 +53,7 @@ namespace Privonex.MainSDK.V2.Api
             {
                 return new Result<YunFileDownUrlRsp> { status = ResutStatus.fail, head = new ResultHeader { s = 400, des = "no file" } };
             }
-            var entry = new Entry { fid = Guid.NewGuid().ToString("N"), dc = args.dc, name = file.Name, proid = args.proid, pf = args.pf, ft = args.ft, created = DateTime.Now };
+            var entry = new Entry { fid = string.IsNullOrEmpty(args.fid) ? Guid.NewGuid().ToString("N") : Path.GetFileName(args.fid), dc = args.dc, accid = args.accid, name = file.Name, proid = args.proid, pf = args.pf, ft = args.ft, created = DateTime.Now };
             string dir = Path.Combine(StoreFolder, user.Uid.ToString(), entry.fid);
             Directory.CreateDirectory(dir);
             file.CopyTo(Path.Combine(dir, entry.name));
@@ -60,7 +61,10 @@ namespace Privonex.MainSDK.V2.Api
             return new Result<YunFileDownUrlRsp> { status = ResutStatus.ok, head = new ResultHeader(), body = new YunFileDownUrlRsp { fid = entry.fid, ed = Address(user.Uid, entry) } };
         }
 
-        /// <summary>The signed-in user's files of the asked product, platform and kind, newest first.</summary>
+        /// <summary>
+        /// The signed-in user's files of the asked product (when given), platform, kind and account
+        /// (when given), newest first, all on page 1.
+        /// </summary>
         public Result<iSearchData<FileSoftData_ItemRsp>> getSoftData(FileSoftData_QueryReq args)
         {
             var user = StandInService.CurrentUser();
@@ -69,11 +73,50 @@ namespace Privonex.MainSDK.V2.Api
                 return StandInService.NotSignedIn<iSearchData<FileSoftData_ItemRsp>>();
             }
             var list = Entries(user.Uid)
-                .Where(e => e.proid == args.proid && e.pf == args.pf && e.ft == args.ft)
+                .Where(e => (args.proid == default(Jw.Common.EProduct) || e.proid == args.proid) && e.pf == args.pf && e.ft == args.ft && (args.accid == 0 || e.accid == args.accid))
                 .OrderByDescending(e => e.created)
-                .Select(e => new FileSoftData_ItemRsp { fid = e.fid, dc = e.dc, ed = Address(user.Uid, e) })
+                .Select(e => new FileSoftData_ItemRsp { fid = e.fid, dc = e.dc, ed = Address(user.Uid, e), cdd = e.created.ToString("yyyy-MM-dd HH:mm:ss") })
                 .ToList();
-            return new Result<iSearchData<FileSoftData_ItemRsp>> { status = ResutStatus.ok, head = new ResultHeader(), body = new iSearchData<FileSoftData_ItemRsp> { list = list } };
+            int total = list.Count;
+            if (args.page > 1)
+            {
+                list = new List<FileSoftData_ItemRsp>();
+            }
+            return new Result<iSearchData<FileSoftData_ItemRsp>> { status = ResutStatus.ok, head = new ResultHeader(), body = new iSearchData<FileSoftData_ItemRsp> { list = list, page_info = new PageInfo { total_page = 1, total_number = total } } };
+        }
+
+        /// <summary>Gives one of the signed-in user's files a new description.</summary>
+        public Result updateSoftDataDesc(FileSoftDataDescriptEdit_Req args)
+        {
+            var user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<object>();
+            }
+            string file = Path.Combine(StoreFolder, user.Uid.ToString(), Path.GetFileName(args.fid ?? ""), EntryFile);
+            if (!System.IO.File.Exists(file))
+            {
+                return new Result { status = ResutStatus.fail, head = new ResultHeader { s = 404, des = "no file" } };
+            }
+            var entry = JsonConvert.DeserializeObject<Entry>(System.IO.File.ReadAllText(file));
+            entry.dc = args.dc;
+            System.IO.File.WriteAllText(file, JsonConvert.SerializeObject(entry));
+            return new Result { status = ResutStatus.ok, head = new ResultHeader() };
+        }
+
+        /// <summary>The space, in bytes, that the signed-in user's files of the asked kinds take.</summary>
+        public Result<FileSoftDataLength_Rsp> getSoftDataLength(FileSoftDataLength_Req args)
+        {
+            var user = StandInService.CurrentUser();
+            if (user == null)
+            {
+                return StandInService.NotSignedIn<FileSoftDataLength_Rsp>();
+            }
+            var kinds = args.fts ?? new List<EFileYunType>();
+            long length = Entries(user.Uid).Where(e => kinds.Contains(e.ft))
+                .Select(e => new FileInfo(Path.Combine(StoreFolder, user.Uid.ToString(), e.fid, e.name)))
+                .Where(f => f.Exists).Sum(f => f.Length);
+            return new Result<FileSoftDataLength_Rsp> { status = ResutStatus.ok, head = new ResultHeader(), body = new FileSoftDataLength_Rsp { lg = length } };
         }
 
         /// <summary>Deletes the signed-in user's files by id.</summary>

@@ -7,5 +7,10 @@ namespace Privonex.MainSDK.V2.MyEnums
         None = 0,
         /// <summary>A program's settings backup.</summary>
         软件设置 = 1,
+        TagsBackup = 2,
+        FtDataKeyword = 3,
+        FtDataBatch = 4,
+        FtDataReDig = 5,
+        FtDataLibrary = 6,
     }
 }

@@ -12,12 +12,14 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Text;
 using Prilarix.Common;
 using Privonex.MainSDK.V2;
-using Prilarix.Common.Envent;
 using Privonex.MainSDK.V2.MyModels.File;
 using Privonex.MainSDK.V2.MyModels.Search;
 using Privonex.MainSDK.V2.MyEnums;
 using Privonex.MainSDK.V2.Api;
 using App.Logging;
+using Editor.BLL.EditorDB;
+using Jw.Common;
+using Pro.Common.HttpRequest;
 namespace Editor.BLL.ImportExport.Export
 {
     public class TagExport
@@ -72,7 +74,8 @@ namespace Editor.BLL.ImportExport.Export
             sbLine.Append(",");
             sbLine.Append(aKeyword.ID);
             sbLine.Append(",");
-            sbLine.Append(aKeyword.Tabs);
+            // the tags are a JSON list with commas and quotes: one quoted field
+            sbLine.Append("\"" + (aKeyword.Tabs ?? "").Replace("\"", "\"\"") + "\"");
             return sbLine.ToString();
         }
 
@@ -108,7 +111,7 @@ namespace Editor.BLL.ImportExport.Export
         /// <param name="aProduct"></param>
         /// <param name="fSoftDataItems"></param>
         /// <returns></returns>
-        public static bool GetBackUpInfo(DBKey aKey, Prilarix.Common.EProduct aProduct, Prilarix.Common.EPlatform aPlatform, Privonex.MainSDK.V2.MyEnums.EFileYunType yType, out List<FileSoftData_ItemRsp> fSoftDataItems)
+        public static bool GetBackUpInfo(DBKey aKey, Privonex.MainSDK.V2.MyEnums.EProduct aProduct, Privonex.MainSDK.V2.MyEnums.EPlatform aPlatform, Privonex.MainSDK.V2.MyEnums.EFileYunType yType, out List<FileSoftData_ItemRsp> fSoftDataItems)
         {
             bool rBool = false;
             fSoftDataItems = new List<FileSoftData_ItemRsp>();
@@ -119,7 +122,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     accid = aKey.Key.ToLong(),
                     ft = yType,
-                    pf = aPlatform
+                    pf = (Jw.Common.EPlatform)aPlatform
                 };
                 ((iSearch)getData).search = "";
                 ((iSearch)getData).page = aPageIndex;
@@ -247,8 +250,8 @@ namespace Editor.BLL.ImportExport.Export
         {
             try
             {
-                var reqData = HttpRequestBase.HttpWebRequestFile(new RequestParament(url, Pro.Common.HttpRequest.Enum.RequestMethod.Get) { disContentType = true }, 3);
-                if (reqData.State == Pro.Common.HttpRequest.EWebStatus.ok)
+                var reqData = HttpRequestBase.HttpWebRequestFile(new RequestParament(url, Pro.Common.HttpRequest.Enum.RequestMethod.GET) { disContentType = true }, 3);
+                if (reqData.State == Pro.Common.HttpRequest.EWebStatus.Success)
                 {
                     if (reqData.Data != null)
                     {
@@ -459,7 +462,7 @@ namespace Editor.BLL.ImportExport.Export
                 else if (files.Length == 1)
                 {
                     //获取csv文件里面的数据.额
-                    using (StreamReader sr = new StreamReader(files[0], Encoding.GetEncoding("gb2312")))
+                    using (StreamReader sr = new StreamReader(files[0], Encoding.Unicode))
                     {
                         List<string> sHeader = null;
                         List<string> sLine = new List<string>();
@@ -516,7 +519,7 @@ namespace Editor.BLL.ImportExport.Export
                         aValues.Add(kItem.ID);
                     }
                 }
-                sqlWheres.Add(new SqlWhere { ColumnName = "ID", Connection = ESqlConnectionSign.And, TableName = JW_Keyword.TableName, Search = ESqlSearchSign.嵌套查询, Value = aValues.ToArray() });
+                sqlWheres.Add(new SqlWhere { ColumnName = "ID", Connection = ESqlConnectionSign.And, TableName = JW_Keyword.TableName, Search = ESqlSearchSign.In, Value = aValues.ToArray() });
                 SqlColumn[] sqlColumns = new SqlColumn[]
                {
                new SqlColumn(){ TableName=JW_Keyword.TableName,ColumnName="Word"},

@@ -12,6 +12,9 @@ namespace Pro.Common.HttpRequest
         public EWebStatus State { get; set; }
 
         public byte[] Data { get; set; }
+
+        /// <summary>Why the last try failed.</summary>
+        public string ErrorMessage { get; set; }
     }
 
     /// <summary>
@@ -60,14 +63,18 @@ namespace Pro.Common.HttpRequest
                     using (HttpResponseMessage response = _Client.Send(request))
                     {
                         if (!response.IsSuccessStatusCode)
+                        {
+                            result.ErrorMessage = ((int)response.StatusCode).ToString() + " " + response.ReasonPhrase;
                             continue;
+                        }
                         result.Data = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
                         result.State = EWebStatus.EFinish;
                         return result;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    result.ErrorMessage = ex.Message;
                 }
             }
             return result;

@@ -51,6 +51,11 @@ namespace Pro.Common.HttpRequest
         public string ContentType { get; set; }
 
         /// <summary>
+        /// True: no content type is sent (a file download); the requests here send one only with a body.
+        /// </summary>
+        public bool disContentType { get; set; }
+
+        /// <summary>
         /// 请求体 (sent with POST)
         /// </summary>
         public byte[] Data { get; set; }

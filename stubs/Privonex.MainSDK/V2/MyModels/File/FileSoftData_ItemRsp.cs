@@ -12,5 +12,8 @@ namespace Privonex.MainSDK.V2.MyModels.File
 
         /// <summary>Download address.</summary>
         public string ed { get; set; }
+
+        /// <summary>Upload time.</summary>
+        public string cdd { get; set; }
     }
 }

@@ -9,6 +9,12 @@ namespace Privonex.MainSDK.V2.MyModels.File
         /// <summary>Description of the file.</summary>
         public string dc { get; set; }
 
+        /// <summary>The file's id, when the program names it (else the service gives one).</summary>
+        public string fid { get; set; }
+
+        /// <summary>Account the file belongs to (0: none).</summary>
+        public long accid { get; set; }
+
         public EFileYunType ft { get; set; }
 
         public Jw.Common.EPlatform pf { get; set; }
