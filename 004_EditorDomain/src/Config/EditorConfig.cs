@@ -128,5 +128,10 @@ namespace Editor.Domain.Config
             public const int Enable = 0;
             public const int Disable = 1;
         }
+    
+        /// <summary>
+        /// 下载的报告文件存放目录：{目录}/{yyyyMMdd}/_{报告类型}{时间}.csv
+        /// </summary>
+        public static string DownloadReportPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DownloadReport");
     }
 }

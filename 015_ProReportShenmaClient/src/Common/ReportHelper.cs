@@ -86,7 +86,7 @@ namespace Pro.ReportShenmaClient.Common
                 //拼接文件名称
                 string vFileName = GetDownloadFileName(aRequestType);
 
-                ApiResult<object> vDownloaclResult = DownloadFileHelper.Download(null, aApiHeader, vTaskId, vFileName, "", null);
+                ApiResult<object> vDownloaclResult = Privonex.shenmaapi.Api.DownloadFileHelper.Download(null, aApiHeader, vTaskId, vFileName, "", null);
 
                 if (vDownloaclResult.status != ResultStatus.SUCCESS)
                 {
@@ -178,17 +178,15 @@ namespace Pro.ReportShenmaClient.Common
 
                 using (StreamReader vStreamReader = new StreamReader(aFilePath, _encoding))
                 {
-                    using (CsvReader vReader = new CsvReader(vStreamReader))
+                    // Field read errors are routed to the log through this callback.
+                    using (CsvReader vReader = new CsvReader(vStreamReader, new CsvHelper.Configuration.CsvConfiguration(System.Globalization.CultureInfo.InvariantCulture) { ReadingExceptionOccurred = vReader_ReadingException, Delimiter = _delimiter }))
                     {
-                        // Field read errors are routed to the log through this callback.
-                        vReader.Configuration.ReadingExceptionCallback = vReader_ReadingException;
-
-                        vReader.Configuration.Delimiter = _delimiter;
                         // The header row must be consumed before the row loop, so Read starts at
                         // the first data row.
+                        vReader.Read();
                         vReader.ReadHeader();
 
-                        string[] vHeaders = vReader.FieldHeaders;
+                        string[] vHeaders = vReader.HeaderRecord;
 
                         if (vHeaders == null || vHeaders.Length == 0)
                         {
@@ -287,9 +285,10 @@ namespace Pro.ReportShenmaClient.Common
             return vFile;
         }
 
-        private void vReader_ReadingException(Exception ex, ICsvReader reader)
+        private bool vReader_ReadingException(ReadingExceptionOccurredArgs args)
         {
-            AppLogger.Log.Print.Error(ex);
+            AppLogger.Log.Print.Error(args.Exception);
+            return false;
         }
 
         public void DeleteFile(string aFilePath)
