@@ -148,5 +148,10 @@ namespace Editor.Domain.Config
         /// 上传前是否检测推广地址的追踪参数：0不检测（默认），1检测
         /// </summary>
         public static int TrackCheck = 0;
+
+        /// <summary>
+        /// 下载的报告文件存放目录：{目录}/{yyyyMMdd}/_{报告类型}{时间}.csv
+        /// </summary>
+        public static string DownloadReportPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DownloadReport");
     }
 }

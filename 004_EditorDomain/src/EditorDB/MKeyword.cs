@@ -26,5 +26,10 @@ namespace Editor.Domain.EditorDB
         /// 所属计划的推广设备（上传时决定是否提交计算机访问地址）
         /// </summary>
         public Editor.Domain.CommEnum.EPlanDeviceType PDeviceType { get; set; }
+        /// <summary>所属计划名称（联合查询）</summary>
+        public string PName { get; set; }
+
+        /// <summary>所属单元名称（联合查询）</summary>
+        public string GName { get; set; }
     }
 }
