@@ -30,7 +30,7 @@ namespace Editor.Application.Command
                 // The second argument is passed as true; any status other than Login ends the call
                 // without a dialog.
                 if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key),
-                    true) != ELoginApiStatus.Login)
+                    true) != ELoginApiStatus.Normal)
                 {
                     return;
                 }
@@ -61,7 +61,7 @@ namespace Editor.Application.Command
             try
             {
                 if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key),
-                    true) != ELoginApiStatus.Login)
+                    true) != ELoginApiStatus.Normal)
                 {
                     return;
                 }
@@ -90,7 +90,7 @@ namespace Editor.Application.Command
             try
             {
                 if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key),
-                    true) != ELoginApiStatus.Login)
+                    true) != ELoginApiStatus.Normal)
                 {
                     return;
                 }

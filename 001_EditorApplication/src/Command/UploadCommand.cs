@@ -6,6 +6,7 @@ using Pro.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EditorDB = Editor.BLL.EditorDB;
 
 namespace Editor.Application.Command
 {
@@ -26,18 +27,18 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Single.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Account.GetAttachBinderData(), Key.Key, true);
 
                 // The click above is recorded before this check, so a click is counted even when
                 // sign-in fails and nothing is uploaded.
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     // Returns silently here; any prompt is left to CheckClientLoginStatus.
                     return;
                 }
                 // A null UUID list with the subset flag set to true is what marks a whole-project
                 // upload of the Single kind.
-                RunUploadTask(Key, Domain.CommEnum.EDataType.Single, null, true);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.Account, null, true);
             }
             catch (Exception ex)
             {
@@ -56,18 +57,18 @@ namespace Editor.Application.Command
                 //埋点统计
                 if (IsUploadSingle)
                 {
-                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.WordBook.GetAttachBinderData() + "_本段", Key.Key, true);
+                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Plan.GetAttachBinderData() + "_本段", Key.Key, true);
                 }
                 else
                 {
-                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.WordBook.GetAttachBinderData(), Key.Key, true);
+                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Plan.GetAttachBinderData(), Key.Key, true);
                 }
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.WordBook, UUID, IsUploadSingle);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.Plan, UUID, IsUploadSingle);
             }
             catch (Exception ex)
             {
@@ -85,13 +86,13 @@ namespace Editor.Application.Command
             {
                 if (IsUploadSingle)
                 {
-                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.SubWordBook.GetAttachBinderData() + "_本段", Key.Key, true);
+                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Group.GetAttachBinderData() + "_本段", Key.Key, true);
                 }
                 else
                 {
-                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.SubWordBook.GetAttachBinderData(), Key.Key, true);
+                    Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Group.GetAttachBinderData(), Key.Key, true);
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.SubWordBook, UUID, IsUploadSingle);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.Group, UUID, IsUploadSingle);
             }
             catch (Exception ex)
             {
@@ -122,14 +123,14 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar +Editor.Domain.CommEnum.EDataType.Sample.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar +Editor.Domain.CommEnum.EDataType.Sublink.GetAttachBinderData(), Key.Key, true);
 
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.Sample, UUID, false);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.Sublink, UUID, false);
             }
             catch (Exception ex)
             {
@@ -162,7 +163,7 @@ namespace Editor.Application.Command
                 //埋点统计
                 Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Lists.GetAttachBinderData(), Key.Key, true);
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
@@ -181,7 +182,7 @@ namespace Editor.Application.Command
                 //埋点统计
                 Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Links.GetAttachBinderData(), Key.Key, true);
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
@@ -200,7 +201,7 @@ namespace Editor.Application.Command
                 //埋点统计
                 Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.ShortGuides.GetAttachBinderData(), Key.Key, true);
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
@@ -217,13 +218,13 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Xiao_Si_Tong_Zu_.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.MobileShortSublinks.GetAttachBinderData(), Key.Key, true);
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.Xiao_Si_Tong_Zu_, UUID, false);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.MobileShortSublinks, UUID, false);
             }
             catch (Exception ex)
             {
@@ -236,13 +237,13 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.ShortSublink.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.PCShortSublinks.GetAttachBinderData(), Key.Key, true);
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.ShortSublink, UUID, false);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.PCShortSublinks, UUID, false);
             }
             catch (Exception ex)
             {
@@ -275,7 +276,7 @@ namespace Editor.Application.Command
                 //埋点统计
                 Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Windows.GetAttachBinderData(), Key.Key, true);
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
@@ -292,13 +293,13 @@ namespace Editor.Application.Command
             try
             {
                 //埋点统计
-                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.PBSearch.GetAttachBinderData(), Key.Key, true);
+                Editor.BLL.Factory.EditorTrackingManager.Click(Privonex.MainSDK.V2.MyEnums.EModuleCodeV2.Editor, 2011000L, ModuleNames.Tracking_Editor_WorkBar + Editor.Domain.CommEnum.EDataType.Phone.GetAttachBinderData(), Key.Key, true);
 
-                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.成功)
+                if (Editor.BLL.Factory.AccountManager.CheckClientLoginStatus(MyConvert.ToLong(Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
                 {
                     return;
                 }
-                RunUploadTask(Key, Domain.CommEnum.EDataType.PBSearch, UUID, false);
+                RunUploadTask(Key, Domain.CommEnum.EDataType.Phone, UUID, false);
             }
             catch (Exception ex)
             {
