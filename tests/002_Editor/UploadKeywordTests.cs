@@ -102,5 +102,29 @@ namespace Tests.Editor
             Assert.Equal("boots", error.Name);
             Assert.Equal(2, error.Code);
         }
+
+        [Fact]
+        public void KeywordsWhoseTagsChanged_AreBoundToTheNewTags_AndAnEmptiedListUnbinds()
+        {
+            LocalStore.Put(Account, "keyword", new[]
+            {
+                new keywordInfoItem { id = 601, groupId = 11, word = "red", price = 1, tags = new List<string> { "old" } },
+                new keywordInfoItem { id = 602, groupId = 11, word = "blue", price = 1, tags = new List<string> { "old" } },
+            });
+            MKeyword red = Downloaded(601, "red", 1);
+            red.OnlineTabs = "[\"summer\",\"sale\"]";
+            MKeyword blue = Downloaded(602, "blue", 1);
+            blue.OnlineTabs = "";
+
+            var success = new UploadSuccessToIBoxDBHelper(mKey);
+            UploadDataResult result = new UploadServiceData(mKey, success).UpdateKeywords(new List<MKeyword> { red, blue });
+            success.EndAddTask();
+
+            Assert.Empty(result.ErrorItems);
+            Assert.Equal(2, Assert.Single(result.SuccessItems).Items.Count);
+            List<keywordInfoItem> online = LocalStore.Get<keywordInfoItem>(Account, "keyword");
+            Assert.Equal(new[] { "summer", "sale" }, online.Single(k => k.id == 601).tags);
+            Assert.Empty(online.Single(k => k.id == 602).tags);
+        }
     }
 }
