@@ -1,5 +1,7 @@
-// Stand-in for Privonex.qh360api.Api.CreativeService (360 search-ads API client): answers from the
-// account's creatives in the local store (LocalStore), kind "creative".
+// Stand-in for Privonex.qh360api.Api.CreativeService (360 search-ads API client): the account's creatives in
+// the local store, kind "creative". getInfoByIdList answers them; add keeps each request as a new row
+// with a new id, update writes the fields a request sets over its row (ids the account lacks fail),
+// deleteByIdList drops the rows (StoreRows).
 using System.Collections.Generic;
 using System.Linq;
 using Privonex.qh360api.Common;

@@ -1,5 +1,6 @@
 // Stand-in for Privonex.qh360api.Api.FengwuService (360 search-ads API client, the components
-// service): answers from the account's components in the local store (LocalStore), kind "fengwu".
+// service): answers from the account's components in the local store (LocalStore), kind "fengwu";
+// add keeps a component per group asked for, update and updateStatusByIdList write over its row.
 using System.Collections.Generic;
 using System.Linq;
 using Privonex.qh360api.Common;

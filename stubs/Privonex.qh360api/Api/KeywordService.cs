@@ -1,5 +1,7 @@
-// Stand-in for Privonex.qh360api.Api.KeywordService (360 search-ads API client): answers from the
-// account's keywords in the local store (LocalStore), kind "keyword".
+// Stand-in for Privonex.qh360api.Api.KeywordService (360 search-ads API client): the account's keywords in
+// the local store, kind "keyword". getInfoByIdList answers them; add keeps each request as a new row
+// with a new id, update writes the fields a request sets over its row (ids the account lacks fail),
+// deleteByIdList drops the rows (StoreRows).
 using System.Collections.Generic;
 using System.Linq;
 using Privonex.qh360api.Common;

@@ -1,5 +1,5 @@
 // Stand-in for Privonex.qh360api.Api.MobileService (360 search-ads API client): the account's
-// mobile phone numbers in the local store (StoreRows), kind "mobile".
+// mobile phone numbers in the local store (StoreRows), kind "mobile": add, update, delete.
 using System.Collections.Generic;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model.MMobileInfo;

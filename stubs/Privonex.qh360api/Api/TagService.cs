@@ -1,6 +1,7 @@
 // Stand-in for Privonex.qh360api.Api.TagService (360 search-ads API client): the account's tags
 // in the local store (LocalStore), kind "tag". getList answers them; add gives a new tag the next
-// free id; batchupdate and batchdelete change only the tags the account has and answer their ids.
+// free id; batchupdate and batchdelete change only the tags the account has and answer their ids;
+// bindtag writes keyword tags into the keyword rows (kind "keyword").
 using System.Collections.Generic;
 using System.Linq;
 using Privonex.qh360api.Common;
