@@ -35,6 +35,7 @@ namespace Pro.EditorQH360Enterprise
             ProductConfig.LogonWayType = ELogonWayType.Unified;
             ProductConfig.ProductMutexCode = Convert.ToString((int)ProductConfig.ExecProductType);
             Editor.BLL.Factory.AccountManager.GetAccountList = () => UserManager.UserAccounts;
+            Editor.BLL.Factory.AccountManager.CheckLoginStatus = LoginManager.CheckLoginStatus;
         }
 
         /// <summary>
