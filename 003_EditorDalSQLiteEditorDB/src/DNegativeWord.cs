@@ -41,6 +41,17 @@ namespace Editor.DalSQLite.EditorDB
             oRst.CommandText = sbCmd.ToString();
             return oRst;
         }
+
+        /// <summary>
+        /// 获取覆盖命令（已有的 UUID 被覆盖）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetReplaceCommand(DbConnection aConn)
+        {
+            DbCommand oRst = GetInsertCommand(aConn);
+            oRst.CommandText = oRst.CommandText.Replace("INSERT INTO", "REPLACE INTO");
+            return oRst;
+        }
         #endregion
 
         #region Delete

@@ -68,9 +68,9 @@ namespace Editor.OnlineDataMapping
         /// <param name="value">百川返回值</param>
         /// <param name="result">返回结果值</param>
         /// <returns></returns>
-        internal bool ParsePlanDeviceType(string value, out EPlanDeviceType result)
+        internal bool ParsePlanDeviceType(string value, out EDeviceType result)
         {
-            result = EPlanDeviceType.PC;
+            result = EDeviceType.PC;
 
             try
             {
@@ -78,11 +78,11 @@ namespace Editor.OnlineDataMapping
                 switch (value)
                 {
                     case "PC":
-                        result = EPlanDeviceType.PC;
+                        result = EDeviceType.PC;
                         break;
                     case "MOBILE_MIP":
                     case "MOBILE":
-                        result = EPlanDeviceType.MOBILE;
+                        result = EDeviceType.Mobile;
                         break;
                 }
 
@@ -103,7 +103,7 @@ namespace Editor.OnlineDataMapping
         /// <returns></returns>
         internal bool ParsePause(string value, out EPause result)
         {
-            result = EPause.noPause;
+            result = EPause.enable;
             try
             {
                 // Values not listed here keep the default of noPause. SRC_PAUSE is deliberately
@@ -113,7 +113,7 @@ namespace Editor.OnlineDataMapping
                     case "SRC_PAUSE":
                     case "noPause":
                     case "ACTIVE":
-                        result = EPause.noPause;
+                        result = EPause.enable;
                         break;
                     case "OWN_PAUSE":
                     case "ACTIVE_STOP_PROMOTION":
@@ -141,17 +141,17 @@ namespace Editor.OnlineDataMapping
         /// <returns></returns>
         internal bool ParseSearchIntention(String value, out ESearchIntention result)
         {
-            result = ESearchIntention.RELATED;
+            result = ESearchIntention.close;
             try
             {
                 // Values other than "PACKAGE" stay RELATED.
                 switch (value)
                 {
                     case "noPause":
-                        result = ESearchIntention.RELATED;
+                        result = ESearchIntention.close;
                         break;
                     case "PACKAGE":
-                        result = ESearchIntention.PACKAGE;
+                        result = ESearchIntention.open;
                         break;
                 }
 
@@ -235,7 +235,7 @@ namespace Editor.OnlineDataMapping
         /// <returns></returns>
         internal bool TryGetOnlineStatus(EDataType accountDataType, String status, out EOnlineStatus result)
         {
-            result = EOnlineStatus.Occurred;
+            result = EOnlineStatus.None;
             try
             {
                 //初始化缓存字典
@@ -279,7 +279,7 @@ namespace Editor.OnlineDataMapping
         /// <returns></returns>
         internal bool TryGetOverrideOnlineStatus(EDataType accountDataType, String status, out EOnlineStatus result)
         {
-            result = EOnlineStatus.Occurred;
+            result = EOnlineStatus.None;
             try
             {
                 //初始化缓存字典
@@ -315,7 +315,7 @@ namespace Editor.OnlineDataMapping
         /// </summary>
         internal bool SetKdOrAxisOnlineStatus(String status, EPause pause, out EOnlineStatus result)
         {
-            result = EOnlineStatus.Occurred;
+            result = EOnlineStatus.None;
             try
             {
                 // Only these four platform codes change the result. Any other code leaves it at
@@ -647,7 +647,7 @@ namespace Editor.OnlineDataMapping
         /// <returns></returns>
         internal bool ParseMatchType(String value, out EMatchType result)
         {
-            result = EMatchType.A;
+            result = EMatchType.Broad;
 
             try
             {
@@ -660,19 +660,19 @@ namespace Editor.OnlineDataMapping
                     case "SCAN_PHRASE":
                     // This localized label is mapped the same way as SCAN_PHRASE.
                     case "精确(scanPh)":
-                        result = EMatchType.D;
+                        result = EMatchType.Phrase;
                         break;
                     case "SMART_ASSIST":
                         result = EMatchType.F;
                         break;
                     case "SCAN_EXACT":
-                        result = EMatchType.G;
+                        result = EMatchType.Exact;
                         break;
                     case "SCAN_AGGREGATION":
                         result = EMatchType.E;
                         break;
                     case "SCAN_NORMAL":
-                        result = EMatchType.A;
+                        result = EMatchType.Broad;
                         break;
                 }
 
@@ -838,17 +838,17 @@ namespace Editor.OnlineDataMapping
         /// <returns></returns>
         internal bool ParsePrecision(String value, out EPrecise result)
         {
-            result = EPrecise.PRECISE;
+            result = EPrecise.open;
             try
             {
                 // Values other than "PACKAGE" stay PRECISE.
                 switch (value)
                 {
                     case "noPause"://精确
-                        result = EPrecise.PRECISE;
+                        result = EPrecise.open;
                         break;
                     case "PACKAGE": //广泛
-                        result = EPrecise.BROAD;
+                        result = EPrecise.close;
                         break;
                 }
 
@@ -994,8 +994,8 @@ namespace Editor.OnlineDataMapping
             {
                 // A response in any state other than OK is treated as no image. Transport
                 // exceptions are logged and also give null.
-                var requestFlag = HttpRequestBase.HttpWebRequestFile(new RequestParament(iurl, RequestMethod.Get), 3);
-                if (requestFlag.State == Pro.Common.HttpRequest.EWebStatus.OK)
+                var requestFlag = Pro.Common.HttpRequest.HttpRequestBase.HttpWebRequestFile(new Pro.Common.HttpRequest.RequestParament(iurl, Pro.Common.HttpRequest.Enum.RequestMethod.GET), 3);
+                if (requestFlag.State == Pro.Common.HttpRequest.EWebStatus.Success)
                 {
                     return requestFlag.Data;
                 }
@@ -1939,13 +1939,13 @@ namespace Editor.OnlineDataMapping
                 allEnumDic[EDataType.Plan]["PAUSE_SELF"] = EOnlineStatus.PlanStatus4;
                 allEnumDic[EDataType.Plan]["PARENT_INACTIVE"] = EOnlineStatus.PlanStatus5;
 
-                allEnumDic[EDataType.Unit] = new ConcurrentDictionary<string, EOnlineStatus>();
-                allEnumDic[EDataType.Unit]["STATE_01"] = EOnlineStatus.UnitEmpty;
-                allEnumDic[EDataType.Unit]["STATE_02"] = EOnlineStatus.UnitStatus1;
-                allEnumDic[EDataType.Unit]["PAUSE_OTHER"] = EOnlineStatus.UnitStatus2;
-                allEnumDic[EDataType.Unit]["PAUSE_SELF"] = EOnlineStatus.UnitStatus3;
-                allEnumDic[EDataType.Unit]["EXCEED_BUDGET"] = EOnlineStatus.UnitStatus4;
-                allEnumDic[EDataType.Unit]["STATE_08"] = EOnlineStatus.UnitStatus5;
+                allEnumDic[EDataType.Group] = new ConcurrentDictionary<string, EOnlineStatus>();
+                allEnumDic[EDataType.Group]["STATE_01"] = EOnlineStatus.UnitEmpty;
+                allEnumDic[EDataType.Group]["STATE_02"] = EOnlineStatus.UnitStatus1;
+                allEnumDic[EDataType.Group]["PAUSE_OTHER"] = EOnlineStatus.UnitStatus2;
+                allEnumDic[EDataType.Group]["PAUSE_SELF"] = EOnlineStatus.UnitStatus3;
+                allEnumDic[EDataType.Group]["EXCEED_BUDGET"] = EOnlineStatus.UnitStatus4;
+                allEnumDic[EDataType.Group]["STATE_08"] = EOnlineStatus.UnitStatus5;
 
                 allEnumDic[EDataType.PlanOfTime] = new ConcurrentDictionary<string, EOnlineStatus>();
                 allEnumDic[EDataType.PlanOfTime]["STATE_01"] = EOnlineStatus.PlanOfTimeEmpty;
@@ -2083,19 +2083,19 @@ namespace Editor.OnlineDataMapping
                         return EOnlineStatus.PlanEmpty;
                     case EDataType.DefaultPlan:
                         return EOnlineStatus.DefaultPlanEmpty;
-                    case EDataType.Unit:
+                    case EDataType.Group:
                         return EOnlineStatus.UnitEmpty;
                     case EDataType.PlanOfTime:
                         return EOnlineStatus.PlanOfTimeEmpty;
                     default:
-                        return EOnlineStatus.Occurred;
+                        return EOnlineStatus.None;
                 }
 
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
-                return EOnlineStatus.Occurred;
+                return EOnlineStatus.None;
             }
         }
 
@@ -2113,17 +2113,17 @@ namespace Editor.OnlineDataMapping
                 switch (type)
                 {
                     case EDataType.Plan:
-                        return EOnlineStatus.Occurred;
+                        return EOnlineStatus.None;
                     case EDataType.DefaultPlan:
-                        return EOnlineStatus.Occurred;
+                        return EOnlineStatus.None;
                     default:
-                        return EOnlineStatus.Occurred;
+                        return EOnlineStatus.None;
                 }
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
-                return EOnlineStatus.Occurred;
+                return EOnlineStatus.None;
             }
         }
 

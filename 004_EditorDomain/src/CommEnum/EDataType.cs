@@ -74,6 +74,17 @@ namespace Editor.Domain.CommEnum
         File,
         Project,
         [AttachBinderData("操作日志")]
-        OperationLog
+        OperationLog,
+        // 账户下载（账户文件的数据类型，OnlineDataMapper）
+        DefaultPlan,
+        Region,
+        PlanOfTime,
+        UnitOfTime,
+        KeywordOfTime,
+        KeywordOfTemplateText,
+        CreativeOfTitle,
+        CreativeOfImages,
+        CreativeOfImage,
+        CreativeOfHtml
     }
 }

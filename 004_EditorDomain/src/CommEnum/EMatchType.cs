@@ -22,6 +22,11 @@ namespace Editor.Domain.CommEnum
         /// <summary>
         /// 未知（未设置或读不出的匹配方式）
         /// </summary>
-        EMPT_Unknown = -1
+        EMPT_Unknown = -1,
+
+        // 账户下载的匹配模式（SCAN_FAST、SCAN_AGGREGATION、SMART_ASSIST）
+        B = 4,
+        E = 5,
+        F = 6
     }
 }

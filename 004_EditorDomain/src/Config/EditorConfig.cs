@@ -148,5 +148,10 @@ namespace Editor.Domain.Config
         /// 上传前是否检测推广地址的追踪参数：0不检测（默认），1检测
         /// </summary>
         public static int TrackCheck = 0;
+
+        /// <summary>
+        /// 凤舞组件图片的本地目录（每个账户一个子目录）
+        /// </summary>
+        public static string FengWuImageFilePath = System.IO.Path.Combine(UserIndexPath, "FengWuImage");
     }
 }

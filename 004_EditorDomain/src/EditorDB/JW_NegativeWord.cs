@@ -73,5 +73,8 @@ namespace Editor.Domain.EditorDB
         {
             return _Word;
         }
+
+        public const string Field_UUID = "UUID";
+        public const string Field_Word = "Word";
     }
 }

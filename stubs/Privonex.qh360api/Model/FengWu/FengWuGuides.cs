@@ -6,5 +6,10 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class FengWuGuides
     {
+        public string status { get; set; }
+
+        public string ad_status { get; set; }
+
+        public List<Guide> guides { get; set; }
     }
 }

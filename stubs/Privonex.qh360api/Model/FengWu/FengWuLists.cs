@@ -6,5 +6,10 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class FengWuLists
     {
+        public string status { get; set; }
+
+        public string ad_status { get; set; }
+
+        public List<Lists> lists { get; set; }
     }
 }

@@ -6,5 +6,10 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class FengWuPCShortSublinks
     {
+        public string status { get; set; }
+
+        public string ad_status { get; set; }
+
+        public List<Sublink> sublinks { get; set; }
     }
 }

@@ -6,5 +6,10 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class FengWuWindows
     {
+        public string status { get; set; }
+
+        public string ad_status { get; set; }
+
+        public List<Window> windows { get; set; }
     }
 }

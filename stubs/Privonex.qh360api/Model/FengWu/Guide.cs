@@ -6,5 +6,8 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class Guide
     {
+        public string key { get; set; }
+
+        public List<Value> values { get; set; }
     }
 }

@@ -6,5 +6,10 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class Link
     {
+        public string title { get; set; }
+
+        public string url { get; set; }
+
+        public string dece { get; set; }
     }
 }

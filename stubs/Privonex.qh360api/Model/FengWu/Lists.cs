@@ -6,5 +6,14 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class Lists
     {
+        public string title { get; set; }
+
+        public string url { get; set; }
+
+        public string dece1 { get; set; }
+
+        public string dece2 { get; set; }
+
+        public string dece3 { get; set; }
     }
 }

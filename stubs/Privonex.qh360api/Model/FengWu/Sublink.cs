@@ -6,5 +6,8 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class Sublink
     {
+        public string title { get; set; }
+
+        public string url { get; set; }
     }
 }

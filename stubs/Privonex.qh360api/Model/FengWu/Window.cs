@@ -6,5 +6,12 @@ namespace Privonex.qh360api.Model.FengWu
 {
     public class Window
     {
+        public string title { get; set; }
+
+        public string url { get; set; }
+
+        public string price { get; set; }
+
+        public string iurl { get; set; }
     }
 }
