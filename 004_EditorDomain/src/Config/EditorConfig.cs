@@ -153,5 +153,10 @@ namespace Editor.Domain.Config
         /// 下载的报告文件存放目录：{目录}/{yyyyMMdd}/_{报告类型}{时间}.csv
         /// </summary>
         public static string DownloadReportPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DownloadReport");
+
+        /// <summary>
+        /// 凤舞组件图片的本地目录（每个账户一个子目录）
+        /// </summary>
+        public static string FengWuImageFilePath = System.IO.Path.Combine(UserIndexPath, "FengWuImage");
     }
 }

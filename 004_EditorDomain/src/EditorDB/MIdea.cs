@@ -21,6 +21,7 @@ namespace Editor.Domain.EditorDB
             }
             set { this._modfs = value; }
         }
+
         // The idea table's column names as the idea pieces name them (the link columns are its
         // computer and mobile visit addresses).
         public const string Column_UUID = "UUID";
