@@ -120,7 +120,7 @@ namespace Editor.DalSQLite.EditorDB
 		}
 
 		/// <summary>
-		/// Same as the filter overload, but limits the update to the single row whose guid equals
+		/// Same as the filter overload, but limits the update to the single row whose UUID equals
 		/// aUuid.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -149,7 +149,7 @@ namespace Editor.DalSQLite.EditorDB
 
 			// Binds the row id through a named parameter. Its position in the list does not matter
 			// because parameters are matched by name.
-			sql.Append(" where  guid=@guid");
+			sql.Append(" where  UUID=@UUID");
 
 			sql.Append("  ");
 
@@ -157,7 +157,7 @@ namespace Editor.DalSQLite.EditorDB
 			command.Connection = aConn;
 			command.CommandText = sql.ToString();
 
-			paras.Add(new SQLiteParameter() { ParameterName = "@guid", Value = aUuid });
+			paras.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
 
 			command.Parameters.AddRange(paras.ToArray());
 
@@ -255,7 +255,7 @@ namespace Editor.DalSQLite.EditorDB
 		}
 
 		/// <summary>
-		/// Same reset as the filter overload, applied to the single row whose guid equals aUuid.
+		/// Same reset as the filter overload, applied to the single row whose UUID equals aUuid.
 		/// The same four values are bound here, and the caller still supplies the rest.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -318,7 +318,7 @@ namespace Editor.DalSQLite.EditorDB
 
 			sql.Append(", updateat=@updateat ");
 			sql.Remove(sql.Length - 1, 1);
-			sql.Append(" where  guid=@guid");
+			sql.Append(" where  UUID=@UUID");
 			sql.Append("  ");
 			paras.Add(new SQLiteParameter() { ParameterName = "@senstepexpression", Value = 0 });
 			paras.Add(new SQLiteParameter() { ParameterName = "@minstep", Value = 0 });
@@ -326,7 +326,7 @@ namespace Editor.DalSQLite.EditorDB
 			paras.Add(new SQLiteParameter() { ParameterName = "@updateat", Value = MyTools.CurrentDateTime() });
 			// Added with the reset values so the command carries its row key without help from the
 			// caller.
-			paras.Add(new SQLiteParameter() { ParameterName = "@guid", Value = aUuid });
+			paras.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
 
 			DbCommand command = new SQLiteCommand();
 			command.Connection = aConn;

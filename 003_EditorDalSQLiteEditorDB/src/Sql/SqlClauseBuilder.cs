@@ -18,7 +18,8 @@ namespace Sql {
             if (conditions.Length == 0) {
                 return;
             }
-            sql.Append(" WHERE ");
+            // a command that already ends in "WHERE 1=1" takes the conditions after an AND
+            sql.Append(sql.ToString().TrimEnd().EndsWith("1=1", StringComparison.OrdinalIgnoreCase) ? " AND " : " WHERE ");
             sql.Append(conditions);
         }
 

@@ -111,10 +111,8 @@ namespace Editor.BLL.EditorDB
 						value = aReader[aColumn.ColumnName];
 
 						#region 列赋值
-						// Case labels must match the column names exactly as written, for example
-						// "Androiddownloadurl1" with a lower-case "url", not the setter spelling.
-						// A label that differs only in letter case never matches, so that field is
-						// silently left unchanged.
+						// Case labels must match the column names exactly as written; a label that
+						// differs only in letter case never matches, so that field is left unchanged.
 						switch (aColumn.ColumnName)
 						{
 							case "UUID":
@@ -183,10 +181,10 @@ namespace Editor.BLL.EditorDB
 							case "Pic1ImgBak":
 								aTargetModel.SqlSetPic1ImgBak(value);
 								break;
-							case "Androiddownloadurl1":
+							case "AndroiddownloadUrl1":
 								aTargetModel.SqlSetAndroiddownloadUrl1(value);
 								break;
-							case "Androiddownloadurl1Bak":
+							case "AndroiddownloadUrl1Bak":
 								aTargetModel.SqlSetAndroiddownloadUrl1Bak(value);
 								break;
 							case "PackageName1H1":
@@ -213,10 +211,10 @@ namespace Editor.BLL.EditorDB
 							case "Pic2ImgBak":
 								aTargetModel.SqlSetPic2ImgBak(value);
 								break;
-							case "Androiddownloadurl2":
+							case "AndroiddownloadUrl2":
 								aTargetModel.SqlSetAndroiddownloadUrl2(value);
 								break;
-							case "Androiddownloadurl2Bak":
+							case "AndroiddownloadUrl2Bak":
 								aTargetModel.SqlSetAndroiddownloadUrl2Bak(value);
 								break;
 							case "PackageName2H1":
@@ -243,10 +241,10 @@ namespace Editor.BLL.EditorDB
 							case "Pic3ImgBak":
 								aTargetModel.SqlSetPic3ImgBak(value);
 								break;
-							case "Androiddownloadurl3":
+							case "AndroiddownloadUrl3":
 								aTargetModel.SqlSetAndroiddownloadUrl3(value);
 								break;
-							case "Androiddownloadurl3Bak":
+							case "AndroiddownloadUrl3Bak":
 								aTargetModel.SqlSetAndroiddownloadUrl3Bak(value);
 								break;
 							case "PackageName3H1":

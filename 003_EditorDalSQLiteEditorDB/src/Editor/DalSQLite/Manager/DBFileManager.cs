@@ -137,6 +137,8 @@ namespace Editor.DalSQLite.Manager
 			if (aType == typeof(double) || aType == typeof(float) || aType == typeof(decimal)) return "REAL";
 			if (aType == typeof(DateTime)) return "DATETIME";
 			if (aType == typeof(byte[])) return "BLOB";
+			// a model that hands a short to SQL reads it back as a short (SMALLINT comes back as Int16)
+			if (aType == typeof(short)) return "SMALLINT";
 			return "INTEGER";
 		}
 	}
