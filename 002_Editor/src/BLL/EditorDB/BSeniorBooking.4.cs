@@ -50,15 +50,15 @@ namespace Editor.BLL.EditorDB
 
                     aSource.RepeatStatus = 0;
                           
-                    aSource.OnlineStatus = EOnlineStatus.eNormal;
+                    aSource.OnlineStatus = EOnlineStatus.None;
 
                     aSource.LocalStatus = string.Empty;
 
-                    // Tag and TagBak both start as local, so before any edit the current and
+                    // Tag and TagBak both start as added, so before any edit the current and
                     // backup tags always agree for a new record.
-                    aSource.Tag = ETagType.eLocal;
+                    aSource.Tag = ETagType.Add;
                                                   
-                    aSource.TagBak = ETagType.eLocal;
+                    aSource.TagBak = ETagType.Add;
 
                     aSource.Reason = string.Empty;
                     
@@ -172,10 +172,10 @@ namespace Editor.BLL.EditorDB
                             case nameof(MSeniorBooking.DescTextBak):
                                 aSource.DescTextBak = aValue.DescTextBak;
                                 break;
-                            case nameof(MSeniorBooking.SubpathH1):
+                            case nameof(MSeniorBooking.SubpathH11):
                                 aSource.SubpathH11 = aValue.SubpathH11;
                                 break;
-                            case nameof(MSeniorBooking.SubpathH1Bak):
+                            case nameof(MSeniorBooking.SubpathH11Bak):
                                 aSource.SubpathH11Bak = aValue.SubpathH11Bak;
                                 break;
                             case nameof(MSeniorBooking.SubpathPrice1):
@@ -190,10 +190,10 @@ namespace Editor.BLL.EditorDB
                             case nameof(MSeniorBooking.SubpathUrl1Bak):
                                 aSource.SubpathUrl1Bak = aValue.SubpathUrl1Bak;
                                 break;
-                            case nameof(MSeniorBooking.SubpathH2):
+                            case nameof(MSeniorBooking.SubpathH12):
                                 aSource.SubpathH12 = aValue.SubpathH12;
                                 break;
-                            case nameof(MSeniorBooking.SubpathH2Bak):
+                            case nameof(MSeniorBooking.SubpathH12Bak):
                                 aSource.SubpathH12Bak = aValue.SubpathH12Bak;
                                 break;
                             case nameof(MSeniorBooking.SubpathPrice2):
@@ -208,10 +208,10 @@ namespace Editor.BLL.EditorDB
                             case nameof(MSeniorBooking.SubpathUrl2Bak):
                                 aSource.SubpathUrl2Bak = aValue.SubpathUrl2Bak;
                                 break;
-                            case nameof(MSeniorBooking.SubpathH3):
+                            case nameof(MSeniorBooking.SubpathH13):
                                 aSource.SubpathH13 = aValue.SubpathH13;
                                 break;
-                            case nameof(MSeniorBooking.SubpathH3Bak):
+                            case nameof(MSeniorBooking.SubpathH13Bak):
                                 aSource.SubpathH13Bak = aValue.SubpathH13Bak;
                                 break;
                             case nameof(MSeniorBooking.SubpathPrice3):

@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
 
                 // Only the cards whose keys are in aGuids are read; the same key column binds each
                 // update below.
-                SqlWhere _GuidWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aGuids);
+                SqlWhere _GuidWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aGuids);
                 _FieldWheres.Add(_GuidWhere);
 
                 using (DbCommand selectComm = _SeniorCard.GetSelectCommand(_DBHelper.Conn
@@ -168,16 +168,16 @@ namespace Editor.BLL.EditorDB
 
                                         // Only an untagged card becomes Modify; an existing tag is
                                         // kept so an earlier state is not overwritten.
-                                        if (iCard.Tag == ETagType.Null)
+                                        if (iCard.Tag == ETagType.Default)
                                         {
-                                            iCard.Tag = ETagType.Modify;
+                                            iCard.Tag = ETagType.Update;
                                         }
 
                                         iCard.LastUpdateTime = _UpdateTime;
 
                                         // One update command is reused for every row; the key and
                                         // the column values are rebound each time before it runs.
-                                        _SeniorCard.SetParameter(updateComm, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
+                                        _SeniorCard.SetParameter(updateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
                                         _SeniorCard.SetParameter(updateComm, iCard, _UpdateColumn.ToArray());
                                         _SeniorCard.ExecuteNonQuery(updateComm);
 
@@ -185,7 +185,7 @@ namespace Editor.BLL.EditorDB
                                         // 0, and is bound to the same card key as the update.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _SeniorCard.SetParameter(commTag, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
+                                            _SeniorCard.SetParameter(commTag, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
                                             _SeniorCard.ExecuteNonQuery(commTag);
                                         }
 
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
             {
                 // Any failure logs the error and clears _TaskResult; later calls that share the
                 // flag then return at once.
-                App.Logging.LogContext.GetLogger().Print.Error(CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(194682), wc);
+                App.Logging.LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(194682), wc);
                 _TaskResult = false;
             }
         }
@@ -248,7 +248,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _FieldWheres = new List<SqlWhere>();
 
-                SqlWhere _GuidWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aGuids);
+                SqlWhere _GuidWhere = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aGuids);
                 _FieldWheres.Add(_GuidWhere);
 
                 using (DbCommand selectComm = _SeniorCard.GetSelectCommand(_DBHelper.Conn
@@ -320,9 +320,9 @@ namespace Editor.BLL.EditorDB
 
                                         // Only an untagged card becomes Modify, so an existing tag
                                         // is not overwritten.
-                                        if (iCard.Tag == ETagType.Null)
+                                        if (iCard.Tag == ETagType.Default)
                                         {
-                                            iCard.Tag = ETagType.Modify;
+                                            iCard.Tag = ETagType.Update;
                                         }
 
                                         // aColumn must match a property name exactly, case
@@ -383,14 +383,14 @@ namespace Editor.BLL.EditorDB
 
                                         // The update writes only _UpdateColumns; the filled column
                                         // has to be among them for the new value to be stored.
-                                        _SeniorCard.SetParameter(updateComm, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
+                                        _SeniorCard.SetParameter(updateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
                                         _SeniorCard.SetParameter(updateComm, iCard, _UpdateColumns.ToArray());
                                         _SeniorCard.ExecuteNonQuery(updateComm);
 
                                         // The tag command runs only when IgnoreTagCheck is 0.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _SeniorCard.SetParameter(commTag, CardShareCols.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
+                                            _SeniorCard.SetParameter(commTag, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), iCard.UUID);
                                             _SeniorCard.ExecuteNonQuery(commTag);
                                         }
 
