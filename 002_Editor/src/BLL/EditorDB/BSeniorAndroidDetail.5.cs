@@ -267,12 +267,12 @@ namespace Editor.BLL.EditorDB
                 // condition on the same UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs[0]);
+                    SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorAndroidDetail.UUID), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs);
+                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorAndroidDetail.UUID), aUUIDs);
                     wheres.Add(where);
                 }
 
@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
                 if (aID == 0) return null;
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aID);
+                SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorAndroidDetail.UUID), aID);
                 wheres.Add(where);
 
                 List<Editor.Domain.EditorDB.MSeniorAndroidDetail> result = BSeniorAndroidDetail.GetList(aKey, wheres, null, null, aColumns);
@@ -394,12 +394,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs[0]);
+                    SqlWhere where = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorAndroidDetail.UUID), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.MSeniorAndroidDetail.cnUUID, aUUIDs);
+                    SqlWhere where = fDal.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.MSeniorAndroidDetail.UUID), aUUIDs);
                     wheres.Add(where);
                 }
 
