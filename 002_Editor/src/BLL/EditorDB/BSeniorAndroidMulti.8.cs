@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
-using Editor.BLL.Common;
 using Editor.BLL.Factory;
 using Editor.DalInterface.Basic;
 using Editor.DalInterface.EditorDB;
