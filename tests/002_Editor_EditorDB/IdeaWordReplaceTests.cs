@@ -7,14 +7,15 @@ using Editor.BLL.Factory;
 using Editor.DalSQLite.Manager;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Xunit;
 
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// A word replace on ideas (BIdea.WordReplace around the first commit's IdeaRepeatContext), on a
-    /// real SQLite file.
+    /// A word replace on ideas (BIdea.WordReplace around the first commit's IdeaRepeatContext), and
+    /// the tracking edit's batches, on a real SQLite file.
     /// </summary>
     public class IdeaWordReplaceTests : IDisposable
     {
@@ -62,6 +63,58 @@ namespace Tests.EditorDB
                 {
                     Assert.True(reader.Read());
                     return (reader.GetString(0), reader.GetString(1), reader.GetInt64(2));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each batch of the tracking edit works on its own copy of the template: a copy that shared
+        /// the source's address settings let one batch's address land on another batch's idea.
+        /// </summary>
+        [Fact]
+        public void ATrackingEditInBatchesOfOneGivesEachIdeaTheNameOfItsOwnGroup()
+        {
+            var plan = new MPlan { Name = "Spring" };
+            BPlan.SetAddDefault(mKey, plan);
+            var conn = (SQLiteConnection)new DBHelper(mKey).Conn;
+            Assert.Equal(1, BPlan.Insert(conn, new List<MPlan> { plan }));
+            var ideas = new Dictionary<long, string>();
+            for (int i = 0; i < 8; i++)
+            {
+                long group = GuidFactory.GetGuid(mKey);
+                Assert.Equal(1, BGroup.Insert(conn, new List<MGroup> { new MGroup { UUID = group, PlanUUID = plan.UUID, Name = "g" + i, Tag = ETagType.Default } }));
+                long idea = AddIdea(conn, plan.UUID, group, "t" + i, "d");
+                using (var url = new SQLiteCommand("UPDATE JW_Idea SET VisitUrl='http://a.com/' WHERE UUID=@u", conn))
+                {
+                    url.Parameters.AddWithValue("u", idea);
+                    url.ExecuteNonQuery();
+                }
+                ideas[idea] = "g" + i;
+            }
+            var template = new MConditionTemplate { IsTransCode = false, TargetURL = "" };
+            template.URLModel.URLOpt = EURLEditOpt.Parameter;
+            template.URLModel.Coloums = new List<string> { "VisitUrl" };
+            template.Conditionitems = new List<MConditionItem>
+            {
+                new MConditionItem { ParameterName = "unit", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.推广单元列.ToString(), SpellType = ETrackSpellType.NoSpell } },
+            };
+            int taskCount = EditorConfig.TaskCount;
+            EditorConfig.TaskCount = 1;
+            try
+            {
+                Assert.True(BIdea.TrackURL(new TaskCommand(), mKey, new List<long>(ideas.Keys), template).Result);
+            }
+            finally
+            {
+                EditorConfig.TaskCount = taskCount;
+            }
+            Assert.Null(template.URLModel.URLString);
+            foreach (var idea in ideas)
+            {
+                using (var select = new SQLiteCommand("SELECT VisitUrl FROM JW_Idea WHERE UUID=@u", conn))
+                {
+                    select.Parameters.AddWithValue("u", idea.Key);
+                    Assert.Equal("http://a.com/?unit=" + idea.Value, select.ExecuteScalar());
                 }
             }
         }
