@@ -18,6 +18,11 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public class BOnlineTabs
     {
+        // The online-tab table's column names (ID, Name, IsImportant) as this class names them.
+        private const string Colid = "ID";
+        private const string Colname = "Name";
+        private const string Colis_important = "IsImportant";
+
         /// <summary>
         /// DAL 访问操作对象
         /// </summary>
@@ -306,7 +311,7 @@ namespace Editor.BLL.EditorDB
             {
                 DbCommand _Comm = _Dal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn()
                 {
-                    ColumnName = SqlConstant.Function_Count
+                    ColumnName = Editor.Domain.GlobalTag.Count
                 }); ;
                 // An exception also gives 0, so a failed count looks the same as an empty table.
                 int _Result = MyConvert.ToInt(_Dal.ExecuteScalar(_Comm));
