@@ -197,12 +197,12 @@ namespace Editor.BLL.EditorDB
                     // keeping the one-id query a plain comparison.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, JW_NegativeWord.Field_UUID, aIndexs[0]);
+                        SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aIndexs[0]);
                         aWheres.Add(aWhere);
                     }
                     else
                     {
-                        SqlWhere aWhere = aBll.GetWhereContain(ESqlConnectionSign.And, JW_NegativeWord.Field_UUID, aIndexs);
+                        SqlWhere aWhere = aBll.GetWhereContain(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aIndexs);
                         aWheres.Add(aWhere);
                     }
                 }
@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, JW_NegativeWord.Field_UUID, aIndex);
+                SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aIndex);
                 aWheres.Add(aWhere);
                 DbCommand aComm = aBll.GetUpdateCommand(aConn, aWheres, new string[] { aValueColumn });
                 aBll.SetParameter(aComm, aValueColumn, aValue);
@@ -258,7 +258,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> aWheres = new List<SqlWhere>();
 
-                SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, JW_NegativeWord.Field_UUID, aUUID);
+                SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aUUID);
                 aWheres.Add(aWhere);
                 List<MNegativeWord> aModelList = new List<MNegativeWord>();
                 // No sorts or groups are passed, so if several rows shared the id the first one
@@ -310,7 +310,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The count is taken from a scalar over the UUID column, and any failure is
                 // reported as 0, which cannot be told apart from an empty table.
-                DbCommand aComm = aBll.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = JW_NegativeWord.Field_UUID });
+                DbCommand aComm = aBll.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn() { ColumnName = nameof(JW_NegativeWord.UUID) });
                 // A null or non-numeric scalar is passed through the converter rather than cast,
                 // so no cast exception occurs here.
                 return MyConvert.ToInt(aBll.ExecuteScalar(aComm));
@@ -462,8 +462,8 @@ namespace Editor.BLL.EditorDB
                 // both or the indexer will fail and the error is only logged.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    aTargetModel.SqlSetUUID(aReader[JW_NegativeWord.Field_UUID]);
-                    aTargetModel.SqlSetWord(aReader[JW_NegativeWord.Field_Word]);
+                    aTargetModel.SqlSetUUID(aReader[nameof(JW_NegativeWord.UUID)]);
+                    aTargetModel.SqlSetWord(aReader[nameof(JW_NegativeWord.Word)]);
                 }
                 else
                 {
@@ -476,10 +476,10 @@ namespace Editor.BLL.EditorDB
                         // selected columns do no harm.
                         switch (aColumn.ColumnName)
                         {
-                            case JW_NegativeWord.Field_UUID:
+                            case nameof(JW_NegativeWord.UUID):
                                 aTargetModel.SqlSetUUID(aValue);
                                 break;
-                            case JW_NegativeWord.Field_Word:
+                            case nameof(JW_NegativeWord.Word):
                                 aTargetModel.SqlSetWord(aValue);
                                 break;
                             default:
@@ -536,10 +536,10 @@ namespace Editor.BLL.EditorDB
                     {
                         switch (aValueColumn)
                         {
-                            case JW_NegativeWord.Field_UUID:
+                            case nameof(JW_NegativeWord.UUID):
                                 aSource.UUID = aValue.UUID;
                                 break;
-                            case JW_NegativeWord.Field_Word:
+                            case nameof(JW_NegativeWord.Word):
                                 aSource.Word = aValue.Word;
                                 break;
                             default:
@@ -652,12 +652,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, JW_NegativeWord.Field_UUID, aUUIDs[0]);
+                    SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aUUIDs[0]);
                     aWheres.Add(aWhere);
                 }
                 else
                 {
-                    SqlWhere aWhere = aBll.GetWhereContain(ESqlConnectionSign.And, JW_NegativeWord.Field_UUID, aUUIDs);
+                    SqlWhere aWhere = aBll.GetWhereContain(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aUUIDs);
                     aWheres.Add(aWhere);
                 }
                 // Errors inside the inner call return null from there, so a null result can come
@@ -684,12 +684,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, JW_NegativeWord.Field_UUID, aUUIDs[0]);
+                    SqlWhere aWhere = aBll.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aUUIDs[0]);
                     aWheres.Add(aWhere);
                 }
                 else
                 {
-                    SqlWhere aWhere = aBll.GetWhereContain(ESqlConnectionSign.And, JW_NegativeWord.Field_UUID, aUUIDs);
+                    SqlWhere aWhere = aBll.GetWhereContain(ESqlConnectionSign.And, nameof(JW_NegativeWord.UUID), aUUIDs);
                     aWheres.Add(aWhere);
                 }
                 // Same id handling as the key-based overload, but on the caller's connection.
