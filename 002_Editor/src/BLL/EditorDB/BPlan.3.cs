@@ -409,7 +409,7 @@ namespace Editor.BLL.EditorDB
                                     // model now holds the new target UUID. It is needed to find
                                     // the child groups to copy. A missing or non-numeric value
                                     // becomes 0.
-                                    long aParentId = Prilarix.Common.MyConvert.ToLong(reader[StringTable.StringTable.GetString(27442)], 0);
+                                    long aParentId = MyConvert.ToLong(reader[StringTable.StringTable.GetString(27442)]);
                                     // A false result marks the task failed, but this plan is still
                                     // counted; the next row returns early.
                                     if (!BGroup.ParentPaste_Copy_DiffKey(aComm, aKey, aData.Key, _GridAgent, _TreeAgent, _TreeStatus, aParentId, model.UUID, 0))
