@@ -645,5 +645,31 @@ namespace Editor.Domain.EditorDB
         public MPhone()
         {
         }
+
+        /// <summary>
+        /// 电话表的列名, as the phone pieces name them (MPhone.EqualsField.UUID, ...)
+        /// </summary>
+        public static class EqualsField
+        {
+            public const string UUID = "UUID";
+            public const string ID = "ID";
+            public const string PlanUUID = "PlanUUID";
+            public const string PlanID = "PlanID";
+            public const string GroupUUID = "GroupUUID";
+            public const string GroupID = "GroupID";
+            public const string ConflictsStatus = "ConflictsStatus";
+            public const string RepeatStatus = "RepeatStatus";
+            public const string OnlineStatus = "OnlineStatus";
+            public const string LocalStatus = "LocalStatus";
+            public const string Tag = "Tag";
+            public const string TagBak = "TagBak";
+            public const string Num = "Num";
+            public const string NumBak = "NumBak";
+            public const string Pause = "Pause";
+            public const string PauseBak = "PauseBak";
+            public const string Repeat = "Repeat";
+            public const string RepeatBak = "RepeatBak";
+            public const string LastUpdateTime = "LastUpdateTime";
+        }
     }
 }

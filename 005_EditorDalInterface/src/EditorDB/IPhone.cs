@@ -35,5 +35,6 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
         SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
+        DbCommand GetReplaceCommand(DbConnection aConn);
     }
 }
