@@ -54,8 +54,8 @@ namespace Editor.BLL.EditorDB
 									long guid = GuidFactory.GetGuid(this.TaskState.aKey);
 									DbCommand copyCommand = BSublink.sublinkDal.GetCopyCommand(this.TaskState._DBHelper.Conn, msublink.UUID, this._ParentGroup.PlanUUID, this._ParentGroup.PlanID, this._ParentGroup.UUID, this._ParentGroup.ID, guid);
 									BSublink.sublinkDal.ExecuteNonQuery(copyCommand);
-									this.TaskState._GridAgent.Add(EDataType.分组, this._ParentGroup.UUID, guid);
-									this.TaskState._TreeStatus.Add(EDataType.分组, this._ParentGroup.UUID);
+									this.TaskState._GridAgent.Add(EDataType.Sublink, this._ParentGroup.UUID, guid);
+									this.TaskState._TreeStatus.Add(EDataType.Sublink, this._ParentGroup.UUID);
 									// The group maps to itself here; the dictionary is used as a
 									// set of touched parent groups, so repeated copies into one
 									// group leave one entry.
@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
 										// below, and the merge reads msublink.LocalStatus
 										// directly.
 										string text = msublink.LocalStatus;
-										BSublink.SetAddDefault(this.TaskState.aKey, msublink);
+										BSublink.SetAddDefaultBase(this.TaskState.aKey, msublink);
 										columnFilter._Cols = new List<string>
 										{
 											StringTable.StringTable.dFpVGWpYY4(59444),
@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
 										msublink.LocalStatus = text;
 										BSublink.sublinkDal.SetParameter(dbCommand2, msublink);
 										BSublink.sublinkDal.ExecuteNonQuery(dbCommand2);
-										this.TaskState._GridAgent.Add(EDataType.分组, msublink.GroupUUID, msublink.UUID);
+										this.TaskState._GridAgent.Add(EDataType.Sublink, msublink.GroupUUID, msublink.UUID);
 										Pro.Common.MyTools.CountIncrement(ref this.TaskState._TaskCurrentCount);
 										this.TaskState.aComm.ReportValue((double)this.TaskState._TaskCurrentCount, (double)this.TaskState._TaskTotalCount, null);
 									}
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
 											{
 												GName = msublink.GName,
 												PName = msublink.PName,
-												AID = this.aKey.Key
+												AID = Pro.Common.MyConvert.ToLong(this.aKey.Key)
 											};
 											UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(templateFilter._NewTemplate, pv, stringBuilder);
 											templateFilter._NewTemplate.URLModel.URLString = stringBuilder.ToString();
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
 												}
 												// Only an unassigned tag is raised to the edit tag;
 												// other tags are left as they are.
-												if (msublink.Tag == ETagType.未赋值)
+												if (msublink.Tag == ETagType.Default)
 												{
 													msublink.Tag = ETagType.Update;
 												}
@@ -454,7 +454,7 @@ namespace Editor.BLL.EditorDB
 													BSublink.sublinkDal.SetParameter(dbCommand3, StringTable.StringTable.dFpVGWpYY4(27442), msublink.UUID);
 													BSublink.sublinkDal.ExecuteNonQuery(dbCommand3);
 												}
-												this._TreeStatus.Add(EDataType.分组, msublink.GroupUUID);
+												this._TreeStatus.Add(EDataType.Sublink, msublink.GroupUUID);
 												Pro.Common.MyTools.CountIncrement(ref this._TaskCurrentCount);
 												this.aComm.ReportValue((double)this._TaskCurrentCount, (double)this._TaskTotalCount, null);
 												Pro.Common.MyTools.CountIncrement(ref this._EditResult.SuccessCount);
