@@ -128,9 +128,9 @@ namespace Editor.Application.Command
                 EDataType type = (EDataType)aParams[3];
 
                 AdvEditResult aEditStatus = new AdvEditResult();
-                // Runs the keyword tracking call whatever the type is, and reports completion
+                // Runs the idea tracking call whatever the type is, and reports completion
                 // without checking the result.
-                aEditStatus = BKeyword.TrackURL(aCommd, key, aSelectedUuid, aValue);
+                aEditStatus = BIdea.TrackURL(aCommd, key, aSelectedUuid, aValue);
 
                 aCommd.Complate(true, null, "完成");
 
