@@ -41,17 +41,6 @@ namespace Editor.DalSQLite.EditorDB
             oRst.CommandText = sbCmd.ToString();
             return oRst;
         }
-
-        /// <summary>
-        /// 获取新增修改命令: as the insert, a row with the same UUID replaced whole.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetReplaceCommand(DbConnection aConn)
-        {
-            DbCommand oRst = GetInsertCommand(aConn);
-            oRst.CommandText = "REPLACE" + oRst.CommandText.Substring("INSERT".Length);
-            return oRst;
-        }
         #endregion
 
         #region Delete
