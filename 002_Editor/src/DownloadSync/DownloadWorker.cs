@@ -244,7 +244,7 @@ namespace DownloadSync
                             TagSynchronizer synchronizer = new TagSynchronizer(taskCommand, conn.Conn, downloadSelectInfo, new Action<int>(ReportTagProgress));
                             // This assignment overwrites runOk, so the tag sync result alone
                             // decides commit or rollback, whatever DownloadGroupImages returned.
-                            runOk = synchronizer.Synchronize();
+                            runOk = synchronizer.CreateDownloadTsak();
                             break;
                         }
                         #endregion
@@ -290,7 +290,7 @@ namespace DownloadSync
                             case AdEntityKindV2.CallExtension: //号码
                                 success = InsertPhone(idx, conn.Conn);
                                 break;
-                            case AdEntityKindV2.Window: //Windows页面
+                            case AdEntityKindV2.Showcase: //Windows页面
                                 success = InsertWindows(idx, conn.Conn);
                                 break;
                             case AdEntityKindV2.NavigationMenu: //落地页
@@ -1039,7 +1039,7 @@ namespace DownloadSync
                 if (res == Strings.Get(65236))
                     return AdEntityKindV2.ShowcaseList;
                 if (res == Strings.Get(65248))
-                    return AdEntityKindV2.Window;
+                    return AdEntityKindV2.Showcase;
                 if (res == Strings.Get(65260))
                     return AdEntityKindV2.ShortNavigationMenu;
                 if (res == Strings.Get(65274))
@@ -1077,7 +1077,7 @@ namespace DownloadSync
                 Plan_Update(plan, dataSource);
 
                 // Rows written by the import start with no change tag.
-                plan.Tag = ETagType.None;
+                plan.Tag = ETagType.Default;
 
                 BPlan.UpdateRepeat(plan);
                 BPlan.UpdateBak(plan);
@@ -1143,7 +1143,7 @@ namespace DownloadSync
                     }
                     else if (key == Strings.Get(52928))
                     {
-                        EPlanDeviceType deviceType;
+                        EDeviceType deviceType;
                         if (dataMapper.ParsePlanDeviceType(item.Data, out deviceType))
                         {
                             f.DeviceType = deviceType;
@@ -1338,7 +1338,7 @@ namespace DownloadSync
                 //更新赋值
                 Group_Update(group, dataSource);
 
-                group.Tag = ETagType.None;
+                group.Tag = ETagType.Default;
 
                 BGroup.UpdateRepeat(group);
                 BGroup.UpdateBak(group);
@@ -1539,7 +1539,7 @@ namespace DownloadSync
                 //更新赋值
                 Idea_Update(idea, dataSource);
 
-                idea.Tag = ETagType.None;
+                idea.Tag = ETagType.Default;
 
                 BIdea.UpdateRepeat(idea);
                 BIdea.UpdateBak(idea);
@@ -1671,7 +1671,7 @@ namespace DownloadSync
                 //更新赋值
                 keyword_Update(keyword, dataSource);
 
-                keyword.Tag = ETagType.None;
+                keyword.Tag = ETagType.Default;
 
                 //转化
                 BKeyword.UpdateRepeat(keyword);
@@ -1835,7 +1835,7 @@ namespace DownloadSync
                 Phone_Update(phone, dataSource);
 
 
-                phone.Tag = ETagType.None;
+                phone.Tag = ETagType.Default;
 
                 BPhone.UpdateRepeat(phone);
                 BPhone.UpdateBak(phone);
@@ -1937,21 +1937,21 @@ namespace DownloadSync
                 Windows_Update(windows, dataSource);
 
 
-                windows.Tag = ETagType.None;
+                windows.Tag = ETagType.Default;
 
                 BWindows.UpdateRepeat(windows);
                 BWindows.UpdateBak(windows);
 
 
                 DbCommand findCommand = null;
-                if (insertCommandCache.ContainsKey(AdEntityKindV2.Window))
+                if (insertCommandCache.ContainsKey(AdEntityKindV2.Showcase))
                 {
-                    findCommand = insertCommandCache[AdEntityKindV2.Window];
+                    findCommand = insertCommandCache[AdEntityKindV2.Showcase];
                 }
                 else
                 {
                     findCommand = DalFactory.EditorDB.Windows.GetInsertCommand(conn);
-                    insertCommandCache[AdEntityKindV2.Window] = findCommand;
+                    insertCommandCache[AdEntityKindV2.Showcase] = findCommand;
                 }
                 DalFactory.EditorDB.Windows.SetParameter(findCommand, windows);
                 ((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(findCommand);
@@ -2000,7 +2000,7 @@ namespace DownloadSync
                             EOnlineStatus tmpEOnlineStatus;
                             // If the pause parse fails, tmpEPause keeps its default value and that
                             // value is still passed in here.
-                            if (dataMapper.TryGetOnlineStatusWithPause(FengWuWindows.ad_status, tmpEPause, out tmpEOnlineStatus))
+                            if (dataMapper.SetKdOrAxisOnlineStatus(FengWuWindows.ad_status, tmpEPause, out tmpEOnlineStatus))
                             {
                                 f.OnlineStatus = tmpEOnlineStatus;
                             }
@@ -2041,7 +2041,7 @@ namespace DownloadSync
                 Guides_Update(guides, dataSource);
 
 
-                guides.Tag = ETagType.None;
+                guides.Tag = ETagType.Default;
 
                 BGuides.UpdateRepeat(guides);
                 BGuides.UpdateBak(guides);
@@ -2100,7 +2100,7 @@ namespace DownloadSync
                                 f.Pause = tmpEPause;
                             }
                             EOnlineStatus tmpEOnlineStatus;
-                            if (dataMapper.TryGetOnlineStatusWithPause(FengWuGuides.ad_status, tmpEPause, out tmpEOnlineStatus))
+                            if (dataMapper.SetKdOrAxisOnlineStatus(FengWuGuides.ad_status, tmpEPause, out tmpEOnlineStatus))
                             {
                                 f.OnlineStatus = tmpEOnlineStatus;
                             }
@@ -2138,7 +2138,7 @@ namespace DownloadSync
                 Lists_Update(lists, dataSource);
 
 
-                lists.Tag = ETagType.None;
+                lists.Tag = ETagType.Default;
 
                 BLists.UpdateRepeat(lists);
                 BLists.UpdateBak(lists);
@@ -2197,7 +2197,7 @@ namespace DownloadSync
                                 f.Pause = tmpEPause;
                             }
                             EOnlineStatus tmpEOnlineStatus;
-                            if (dataMapper.TryGetOnlineStatusWithPause(FengWuLists.ad_status, tmpEPause, out tmpEOnlineStatus))
+                            if (dataMapper.SetKdOrAxisOnlineStatus(FengWuLists.ad_status, tmpEPause, out tmpEOnlineStatus))
                             {
                                 f.OnlineStatus = tmpEOnlineStatus;
                             }
@@ -2235,7 +2235,7 @@ namespace DownloadSync
                 Links_Update(links, dataSource);
 
 
-                links.Tag = ETagType.None;
+                links.Tag = ETagType.Default;
 
                 BLinks.UpdateRepeat(links);
                 BLinks.UpdateBak(links);
@@ -2294,7 +2294,7 @@ namespace DownloadSync
                                 f.Pause = tmpEPause;
                             }
                             EOnlineStatus tmpEOnlineStatus;
-                            if (dataMapper.TryGetOnlineStatusWithPause(FengWuLinks.ad_status, tmpEPause, out tmpEOnlineStatus))
+                            if (dataMapper.SetKdOrAxisOnlineStatus(FengWuLinks.ad_status, tmpEPause, out tmpEOnlineStatus))
                             {
                                 f.OnlineStatus = tmpEOnlineStatus;
                             }
@@ -2332,7 +2332,7 @@ namespace DownloadSync
                 PCShortSublinks_Update(sublinks, dataSource);
 
 
-                sublinks.Tag = ETagType.None;
+                sublinks.Tag = ETagType.Default;
 
                 BPCShortSublinks.UpdateRepeat(sublinks);
                 BPCShortSublinks.UpdateBak(sublinks);
@@ -2391,7 +2391,7 @@ namespace DownloadSync
                                 f.Pause = tmpEPause;
                             }
                             EOnlineStatus tmpEOnlineStatus;
-                            if (dataMapper.TryGetOnlineStatusWithPause(FengWuPCShortSublinks.ad_status, tmpEPause, out tmpEOnlineStatus))
+                            if (dataMapper.SetKdOrAxisOnlineStatus(FengWuPCShortSublinks.ad_status, tmpEPause, out tmpEOnlineStatus))
                             {
                                 f.OnlineStatus = tmpEOnlineStatus;
                             }
@@ -2429,7 +2429,7 @@ namespace DownloadSync
                 MobileShortSublinks_Update(sublinks, dataSource);
 
 
-                sublinks.Tag = ETagType.None;
+                sublinks.Tag = ETagType.Default;
 
                 BMobileShortSublinks.UpdateRepeat(sublinks);
                 BMobileShortSublinks.UpdateBak(sublinks);
@@ -2487,7 +2487,7 @@ namespace DownloadSync
                                 f.Pause = tmpEPause;
                             }
                             EOnlineStatus tmpEOnlineStatus;
-                            if (dataMapper.TryGetOnlineStatusWithPause(FengWuMobileShortSublinks.ad_status, tmpEPause, out tmpEOnlineStatus))
+                            if (dataMapper.SetKdOrAxisOnlineStatus(FengWuMobileShortSublinks.ad_status, tmpEPause, out tmpEOnlineStatus))
                             {
                                 f.OnlineStatus = tmpEOnlineStatus;
                             }
@@ -2525,7 +2525,7 @@ namespace DownloadSync
                 ShortGuides_Update(sublinks, dataSource);
 
 
-                sublinks.Tag = ETagType.None;
+                sublinks.Tag = ETagType.Default;
 
                 BShortGuides.UpdateRepeat(sublinks);
                 BShortGuides.UpdateBak(sublinks);
@@ -2583,7 +2583,7 @@ namespace DownloadSync
                                 f.Pause = tmpEPause;
                             }
                             EOnlineStatus tmpEOnlineStatus;
-                            if (dataMapper.TryGetOnlineStatusWithPause(FengWuShortGuides.ad_status, tmpEPause, out tmpEOnlineStatus))
+                            if (dataMapper.SetKdOrAxisOnlineStatus(FengWuShortGuides.ad_status, tmpEPause, out tmpEOnlineStatus))
                             {
                                 f.OnlineStatus = tmpEOnlineStatus;
                             }

@@ -200,8 +200,8 @@ namespace Editor.Domain.EditorDB
             }
         }
 
-        private string _SearchIntention;
-        public virtual string SearchIntention
+        private ESearchIntention _SearchIntention;
+        public virtual ESearchIntention SearchIntention
         {
             get { return _SearchIntention; }
             set
@@ -211,8 +211,8 @@ namespace Editor.Domain.EditorDB
             }
         }
 
-        private string _SearchIntentionBak;
-        public virtual string SearchIntentionBak
+        private ESearchIntention _SearchIntentionBak;
+        public virtual ESearchIntention SearchIntentionBak
         {
             get { return _SearchIntentionBak; }
             set
@@ -222,8 +222,8 @@ namespace Editor.Domain.EditorDB
             }
         }
 
-        private string _Precise;
-        public virtual string Precise
+        private EPrecise _Precise;
+        public virtual EPrecise Precise
         {
             get { return _Precise; }
             set
@@ -233,8 +233,8 @@ namespace Editor.Domain.EditorDB
             }
         }
 
-        private string _PreciseBak;
-        public virtual string PreciseBak
+        private EPrecise _PreciseBak;
+        public virtual EPrecise PreciseBak
         {
             get { return _PreciseBak; }
             set
@@ -645,22 +645,22 @@ namespace Editor.Domain.EditorDB
 
         public virtual void SqlSetSearchIntention(object value)
         {
-            _SearchIntention = (String)Convert.ToString(value);
+            _SearchIntention = (ESearchIntention)Convert.ToInt32(value);
         }
 
         public virtual void SqlSetSearchIntentionBak(object value)
         {
-            _SearchIntentionBak = (String)Convert.ToString(value);
+            _SearchIntentionBak = (ESearchIntention)Convert.ToInt32(value);
         }
 
         public virtual void SqlSetPrecise(object value)
         {
-            _Precise = (String)Convert.ToString(value);
+            _Precise = (EPrecise)Convert.ToInt32(value);
         }
 
         public virtual void SqlSetPreciseBak(object value)
         {
-            _PreciseBak = (String)Convert.ToString(value);
+            _PreciseBak = (EPrecise)Convert.ToInt32(value);
         }
 
         public virtual void SqlSetSchedule(object value)
@@ -863,24 +863,24 @@ namespace Editor.Domain.EditorDB
             return _RegionsBak;
         }
 
-        public virtual String SqlGetSearchIntention()
+        public virtual Int16 SqlGetSearchIntention()
         {
-            return _SearchIntention;
+            return (Int16)_SearchIntention;
         }
 
-        public virtual String SqlGetSearchIntentionBak()
+        public virtual Int16 SqlGetSearchIntentionBak()
         {
-            return _SearchIntentionBak;
+            return (Int16)_SearchIntentionBak;
         }
 
-        public virtual String SqlGetPrecise()
+        public virtual Int16 SqlGetPrecise()
         {
-            return _Precise;
+            return (Int16)_Precise;
         }
 
-        public virtual String SqlGetPreciseBak()
+        public virtual Int16 SqlGetPreciseBak()
         {
-            return _PreciseBak;
+            return (Int16)_PreciseBak;
         }
 
         public virtual String SqlGetSchedule()
