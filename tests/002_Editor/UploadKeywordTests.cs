@@ -15,6 +15,7 @@ using Editor.Domain.EditorDB;
 using Privonex.MainSDK.V2.MyModels.User;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model.MKeywordInfo;
+using Pro.Common;
 using Xunit;
 
 namespace Tests.Editor
@@ -76,7 +77,7 @@ namespace Tests.Editor
             success.EndAddTask();
 
             Assert.Empty(result.ErrorItems);
-            UploadWorkSuccessItem done = Assert.Single(Assert.Single(result.SuccessItems).Items);
+            UploadWorkSuccessItem done = Assert.Single(result.SuccessItems);
             Assert.Equal(keyword.UUID, done.UUID);
             keywordInfoItem online = Assert.Single(LocalStore.Get<keywordInfoItem>(Account, "keyword"));
             Assert.Equal(2.75, online.price);
@@ -121,10 +122,51 @@ namespace Tests.Editor
             success.EndAddTask();
 
             Assert.Empty(result.ErrorItems);
-            Assert.Equal(2, Assert.Single(result.SuccessItems).Items.Count);
+            Assert.Equal(2, result.SuccessItems.Count);
             List<keywordInfoItem> online = LocalStore.Get<keywordInfoItem>(Account, "keyword");
             Assert.Equal(new[] { "summer", "sale" }, online.Single(k => k.id == 601).tags);
             Assert.Empty(online.Single(k => k.id == 602).tags);
+        }
+    
+        [Fact]
+        public void ANewKeywordWithTags_IsAdded_BoundToItsTags_AndGetsThePlatformsID()
+        {
+            MKeyword keyword = new MKeyword { Word = "sandals", Price = 1.2, GroupID = 11 };
+            BKeyword.SetAddDefault(mKey, keyword);
+            keyword.OnlineTabs = "[\"summer\"]";
+
+            var success = new UploadSuccessToIBoxDBHelper(mKey);
+            UploadDataResult result = new UploadServiceData(mKey, success).AddKeywords(new List<MKeyword> { keyword });
+            success.EndAddTask();
+
+            Assert.Empty(result.ErrorItems);
+            UploadWorkSuccessItem done = Assert.Single(result.SuccessItems);
+            Assert.False(done.TabsFail);
+            keywordInfoItem online = Assert.Single(LocalStore.Get<keywordInfoItem>(Account, "keyword"));
+            Assert.Equal(online.id, done.ID);
+            Assert.Equal("sandals", online.word);
+            Assert.Equal(new[] { "summer" }, online.tags);
+        }
+
+        [Fact]
+        public void ANewGroup_IsAddedWithItsNegativeWords_AndAGroupThePlatformLacksCannotBeDeleted()
+        {
+            MGroup group = new MGroup { Name = "summer shoes", PlanID = 21, PlanUUID = 1, Price = 0.8 };
+            group.ExactNegative = MyJson.SerializeObject(new List<long> { NegativeWordFactory.GetNegativeUUID(mKey, "cheap") });
+
+            var success = new UploadSuccessToIBoxDBHelper(mKey);
+            var service = new UploadServiceData(mKey, success);
+            UploadDataResult added = service.UploadGroupAdd(group);
+            UploadDataResult deleted = service.UploadGroupDelete(new MGroup { UUID = 5, ID = 999, Name = "gone" });
+            success.EndAddTask();
+
+            UploadWorkSuccessItem done = Assert.Single(added.SuccessItems);
+            Assert.Equal(group.ID, done.ID);
+            Privonex.qh360api.Model.MGroupInfo.groupAddReq online = Assert.Single(LocalStore.Get<Privonex.qh360api.Model.MGroupInfo.groupAddReq>(Account, "group"));
+            Assert.Equal("summer shoes", online.name);
+            Assert.Equal(new[] { "cheap" }, online.negativeWords.exact);
+            Assert.Empty(deleted.SuccessItems);
+            Assert.Equal(5, Assert.Single(deleted.ErrorItems).Uuid);
         }
     }
 }

@@ -61,5 +61,15 @@ namespace Editor.Domain.Common
                 return default(T);
             }
         }
+    
+        /// <summary>
+        /// 地域“不限”（全部地域）的保存值，与下载时“不限”写入的值一致
+        /// </summary>
+        public const string RegionAll = "[1]";
+
+        /// <summary>
+        /// 没有设置时段时上传的时段列表（空列表）
+        /// </summary>
+        public const string ScheduleNull = "[]";
     }
 }

@@ -41,7 +41,7 @@ namespace Privonex.qh360api.Api
         public APIResult<groupBatchAddRsp> batchAdd(List<groupAddReq> aReqs)
         {
             return StoreRows.NoAccount<groupBatchAddRsp>(header)
-                ?? StoreRows.Ok(new groupBatchAddRsp { success = aReqs.Select(r => StoreRows.Add(header.accountID, Kind, r)).ToList(), failures = new List<FailureItem>() });
+                ?? StoreRows.Ok(new groupBatchAddRsp { groupIdList = aReqs.Select(r => StoreRows.Add(header.accountID, Kind, r)).ToList(), failures = new List<FailureItem>() });
         }
 
         public APIResult<groupBatchUpdateRsp> batchUpdate(List<groupUpdateReq> aReqs)

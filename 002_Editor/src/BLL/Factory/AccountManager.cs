@@ -38,6 +38,14 @@ namespace Editor.BLL.Factory
         }
 
         /// <summary>
+        /// 当前用户的账户信息（登记的账户列表）
+        /// </summary>
+        public static List<ResAccList> GetUserInfo()
+        {
+            return GetAccountList != null ? GetAccountList() : null;
+        }
+
+        /// <summary>
         /// 按账户ID查找账户；没有找到时为null
         /// </summary>
         public static ResAccList GetAccountByID(long aID)

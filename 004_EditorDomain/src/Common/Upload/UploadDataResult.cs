@@ -8,8 +8,8 @@ namespace Editor.Domain.Common.Upload
     /// </summary>
     public class UploadDataResult
     {
-        private List<UploadSaveItem> _SuccessItems = new List<UploadSaveItem>();
-        public List<UploadSaveItem> SuccessItems { get { return this._SuccessItems; } set { this._SuccessItems = value; } }
+        private List<UploadWorkSuccessItem> _SuccessItems = new List<UploadWorkSuccessItem>();
+        public List<UploadWorkSuccessItem> SuccessItems { get { return this._SuccessItems; } set { this._SuccessItems = value; } }
 
         private List<UploadWorkErrorItem> _ErrorItems = new List<UploadWorkErrorItem>();
         public List<UploadWorkErrorItem> ErrorItems { get { return this._ErrorItems; } set { this._ErrorItems = value; } }

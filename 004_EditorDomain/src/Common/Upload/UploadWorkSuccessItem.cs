@@ -16,5 +16,10 @@ namespace Editor.Domain.Common.Upload
         public long GroupUUID { get; set; }
 
         public long GroupID { get; set; }
+
+        /// <summary>
+        /// 关键词的标签未绑定成功（新增后绑定标签前为 true）
+        /// </summary>
+        public bool TabsFail { get; set; }
     }
 }

@@ -97,5 +97,18 @@ namespace Pro.Common
                 return r;
             return DateTime.MinValue;
         }
+    
+        /// <summary>
+        /// 日期文本（yyyy-MM-dd）；DateTimeToStringN 对未设置的日期（DateTime.MinValue）给出空文本
+        /// </summary>
+        public static string DateTimeToString(DateTime aValue)
+        {
+            return aValue.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        public static string DateTimeToStringN(DateTime aValue)
+        {
+            return aValue == DateTime.MinValue ? string.Empty : DateTimeToString(aValue);
+        }
     }
 }

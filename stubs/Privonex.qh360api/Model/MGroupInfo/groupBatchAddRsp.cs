@@ -6,7 +6,7 @@ namespace Privonex.qh360api.Model.MGroupInfo
 {
     public class groupBatchAddRsp
     {
-        public List<long> success { get; set; }
+        public List<long> groupIdList { get; set; }
 
         public List<FailureItem> failures { get; set; }
     }

@@ -9,5 +9,7 @@ namespace Privonex.qh360api.Model.MKeywordInfo
         public List<long> keywordIdList { get; set; }
 
         public string failKeywordIds { get; set; }
+
+        public List<FailureItem> failures { get; set; }
     }
 }

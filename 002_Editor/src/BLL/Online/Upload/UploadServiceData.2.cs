@@ -51,7 +51,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     // Group and mGroup are the same reference. The plan fields are read from
                     // either one.
-                    AddSuccessToIBoxDB(ref result, mGroup.UUID, mGroup.ID, Group.PlanUUID, Group.PlanID);
+                    AddSuccessResult(ref result, mGroup.UUID, mGroup.ID, Group.PlanUUID, Group.PlanID);
 
                     csvLogHelper.AddWriteTask<MGroup>(mGroup, EUploadDataType.Group, ETagType.Update);
                     successDbHelper.AddTask(EUploadDataType.Group, ETagType.Update, mGroup.UUID, mGroup.ID, mGroup.PlanUUID, mGroup.PlanID);
@@ -63,7 +63,7 @@ namespace Editor.BLL.Online.Upload
                     // group.
                     if (APIResult.failures != null && APIResult.failures.Count > 0)
                         FailureItemError = APIResult.failures[0];
-                    AddFailToResult(ref result, mGroup.UUID, mGroup.Name, FailureItemError);
+                    AddFailureResult(ref result, mGroup.UUID, mGroup.Name, FailureItemError);
                 }
 
             }
@@ -123,7 +123,7 @@ namespace Editor.BLL.Online.Upload
                             if (diclist.ContainsKey(item.id))
                             {
                                 MGroup mGroup = diclist[item.id];
-                                AddFailToResult(ref result, mGroup.UUID, mGroup.Name, item);
+                                AddFailureResult(ref result, mGroup.UUID, mGroup.Name, item);
                             }
                         }
                     }
@@ -135,7 +135,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         if (successlist.ContainsKey(item.ID) == false)
                         {
-                            AddSuccessToIBoxDB(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID);
+                            AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID);
 
                             csvLogHelper.AddWriteTask<MGroup>(item, EUploadDataType.Group, ETagType.Update);
                             successDbHelper.AddTask(EUploadDataType.Group, ETagType.Update, item.UUID, item.ID, item.PlanUUID, item.PlanID);
@@ -148,7 +148,7 @@ namespace Editor.BLL.Online.Upload
                     // is failed with no error detail.
                     foreach (var item in mGroups)
                     {
-                        AddFailToResult(ref result, item.UUID, item.Name, null);
+                        AddFailureResult(ref result, item.UUID, item.Name, null);
                     }
                 }
 
@@ -207,7 +207,7 @@ namespace Editor.BLL.Online.Upload
                             {
                                 FailureItemError = add_response.failures[j];
                             }
-                            AddFailToResult(ref result, mGroup.UUID, mGroup.Name, FailureItemError);
+                            AddFailureResult(ref result, mGroup.UUID, mGroup.Name, FailureItemError);
 
                             j++;
                         }
@@ -216,7 +216,7 @@ namespace Editor.BLL.Online.Upload
                             //在线ID赋值
                             mGroup.ID = new_id;
 
-                            AddSuccessToIBoxDB(ref result, mGroup.UUID, mGroup.ID, mGroup.PlanUUID, mGroup.PlanID);
+                            AddSuccessResult(ref result, mGroup.UUID, mGroup.ID, mGroup.PlanUUID, mGroup.PlanID);
 
                             csvLogHelper.AddWriteTask<MGroup>(mGroup, EUploadDataType.Group, ETagType.Add);
                             successDbHelper.AddTask(EUploadDataType.Group, ETagType.Add, mGroup.UUID, mGroup.ID, mGroup.PlanUUID, mGroup.PlanID);
@@ -228,7 +228,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in mGroups)
                     {
-                        AddFailToResult(ref result, item.UUID, item.Name, null);
+                        AddFailureResult(ref result, item.UUID, item.Name, null);
                     }
                 }
 
@@ -504,7 +504,7 @@ namespace Editor.BLL.Online.Upload
 
 
                 //组装所有请求
-                var list_OnlineKeyword = GetOnlineKeywordAddModel(mKeywords);
+                var list_OnlineKeyword = BuildKeywordAddRequests(mKeywords);
 
                 if (list_OnlineKeyword != null && list_OnlineKeyword.Count > 0)
                 {
@@ -523,7 +523,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (var item in mKeywords)
                         {
-                            AddFailToResult(ref result, item.UUID, item.Word, FailureItemError);
+                            AddFailureResult(ref result, item.UUID, item.Word, FailureItemError);
                         }
 
                     }
@@ -544,7 +544,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             long new_id = add_response.keywordIdList[i];
                             // Same positional pairing as for groups: ids map to mKeywords by
-                            // index, so any keyword that GetOnlineKeywordAddModel leaves out
+                            // index, so any keyword that BuildKeywordAddRequests leaves out
                             // misaligns every keyword after it.
                             var model = mKeywords[i];
                             if (new_id == 0)
@@ -556,22 +556,22 @@ namespace Editor.BLL.Online.Upload
                                 {
                                     FailureItemError = APIResult.body.failures[j];
                                 }
-                                AddFailToResult(ref result, model.UUID, model.Word, FailureItemError);
+                                AddFailureResult(ref result, model.UUID, model.Word, FailureItemError);
                                 j++;
                             }
                             else
                             {
                                 //在线ID赋值
                                 model.ID = new_id;
-                                AddSuccessToIBoxDB(ref result, model.UUID, model.ID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID);
+                                AddSuccessResult(ref result, model.UUID, model.ID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID);
                                 {
-                                    // Found by online id just after AddSuccessToIBoxDB recorded
-                                    // it. If that call did not add an item with this UnitOnlineID,
+                                    // Found by online id just after AddSuccessResult recorded
+                                    // it. If that call did not add an item with this ID,
                                     // item is null and the next assignment throws, ending the
                                     // whole batch in the catch.
                                     var item = result.SuccessItems.Find(xx =>
                                     {
-                                        return xx.UnitOnlineID == new_id;
+                                        return xx.ID == new_id;
                                     });
                                     if (string.IsNullOrEmpty(model.OnlineTabs) == false)
                                     {
@@ -608,7 +608,7 @@ namespace Editor.BLL.Online.Upload
                                 {
                                     var resutlItem = result.SuccessItems.Find(xx =>
                                     {
-                                        return xx.UnitOnlineID == item;
+                                        return xx.ID == item;
                                     });
                                     if (resutlItem != null)
                                     {
@@ -625,7 +625,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     foreach (var item in mKeywords)
                     {
-                        AddFailToResult(ref result, item.UUID, item.Word, null);
+                        AddFailureResult(ref result, item.UUID, item.Word, null);
                     }
                 }
 

@@ -9,6 +9,7 @@ using Pro.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Editor.BLL.Online.Upload
 {
@@ -84,20 +85,67 @@ namespace Editor.BLL.Online.Upload
         }
 
         /// <summary>
+        /// 平台的搜索意图与精确否定（与枚举的名称一致）及其说明
+        /// </summary>
+        private string GetSearchIntention(ESearchIntention aSearchIntention)
+        {
+            return aSearchIntention.ToString();
+        }
+
+        private string GetSearchIntentionDes(ESearchIntention aSearchIntention)
+        {
+            return aSearchIntention.GetAttachBinderData();
+        }
+
+        private string GetPreciseDes(EPrecise aPrecise)
+        {
+            return aPrecise.GetAttachBinderData();
+        }
+
+        /// <summary>
+        /// 上传日志中的地域与时段：本地保存的文本
+        /// </summary>
+        private string GetRegionsDes(string aRegions)
+        {
+            return aRegions;
+        }
+
+        private string GetScheduleDes(string aSchedule)
+        {
+            return aSchedule;
+        }
+
+        /// <summary>
+        /// 否定词索引列表（JSON）对应的否定词，以“||”分隔
+        /// </summary>
+        private string GetNegativeWords(DBKey aKey, string aNegative)
+        {
+            if (string.IsNullOrEmpty(aNegative))
+            {
+                return string.Empty;
+            }
+            List<long> ids = JsonHelper.Deserialize<List<long>>(aNegative) ?? new List<long>();
+            return string.Join("||", ids.Select(id => NegativeWordFactory.GetNegativeWord(aKey, id)).Where(w => !string.IsNullOrEmpty(w)));
+        }
+
+        private string GetJsonNegativeWords(string aNegative)
+        {
+            return GetNegativeWords(CurrentDbKey, aNegative);
+        }
+
+        private string GetNegativeWordRst(string aNegative)
+        {
+            return GetNegativeWords(CurrentDbKey, aNegative);
+        }
+
+        /// <summary>
         /// 记录一条上传成功
         /// </summary>
-        private void AddSuccessResult(ref UploadDataResult aResult, long aUuid, long aID, long aPlanUuid, long aPlanID, long aGroupUuid, long aGroupID)
+        private void AddSuccessResult(ref UploadDataResult aResult, long aUuid, long aID, long aPlanUuid, long aPlanID, long aGroupUuid = -1, long aGroupID = -1)
         {
             lock (this.syncLock)
             {
-                EUploadDataType dataType = aResult.UploadDataType;
-                UploadSaveItem saveItem = aResult.SuccessItems.Find(s => s.UploadDataType == dataType);
-                if (saveItem == null)
-                {
-                    saveItem = new UploadSaveItem { UploadDataType = aResult.UploadDataType };
-                    aResult.SuccessItems.Add(saveItem);
-                }
-                saveItem.Items.Add(new UploadWorkSuccessItem { UUID = aUuid, ID = aID, PlanUUID = aPlanUuid, PlanID = aPlanID, GroupUUID = aGroupUuid, GroupID = aGroupID });
+                aResult.SuccessItems.Add(new UploadWorkSuccessItem { UUID = aUuid, ID = aID, PlanUUID = aPlanUuid, PlanID = aPlanID, GroupUUID = aGroupUuid, GroupID = aGroupID });
             }
         }
 

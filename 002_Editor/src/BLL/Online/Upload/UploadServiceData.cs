@@ -3,6 +3,7 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Upload;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Privonex.qh360api.Api;
 using Privonex.qh360api.Model.MCampaignInfo;
 using Privonex.qh360api.Model.MGroupInfo;
@@ -151,7 +152,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = c.BudgetBak.ToString(),
                         ColumnAfter = c.Budget.ToString(),
-                        Column = PColumn.Budget
+                        Column = CPlan.Budget
                     });
                 }
                 if (c.Name != c.NameBak)
@@ -161,7 +162,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = c.NameBak,
                         ColumnAfter = c.Name,
-                        Column = PColumn.Name
+                        Column = CPlan.Name
                     });
                 }
                 if (c.PriceRatio != c.PriceRatioBak)
@@ -171,7 +172,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = c.PriceRatioBak.ToString(),
                         ColumnAfter = c.PriceRatio.ToString(),
-                        Column = PColumn.PriceRatio
+                        Column = CPlan.PriceRatio
                     });
                 }
                 if (c.SearchIntention != c.SearchIntentionBak)
@@ -183,7 +184,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = GetSearchIntentionDes(c.SearchIntentionBak),
                         ColumnAfter = GetSearchIntentionDes(c.SearchIntention),
-                        Column = PColumn.SearchIntention
+                        Column = CPlan.SearchIntention
                     });
                 }
                 if (c.Precise != c.PreciseBak)
@@ -193,7 +194,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = GetPreciseDes(c.PreciseBak),
                         ColumnAfter = GetPreciseDes(c.Precise),
-                        Column = PColumn.Precise
+                        Column = CPlan.Precise
                     });
                 }
                 // Only the calendar date is compared. A time-of-day difference alone is neither
@@ -207,7 +208,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = MyConvert.DateTimeToStringN(c.StartDateBak),
                         ColumnAfter = req.startDate,
-                        Column = PColumn.StartDate
+                        Column = CPlan.StartDate
                     });
                 }
                 if (c.EndDate.Date != c.EndDateBak.Date)
@@ -217,7 +218,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = MyConvert.DateTimeToStringN(c.EndDateBak),
                         ColumnAfter = req.endDate,
-                        Column = PColumn.EndDate
+                        Column = CPlan.EndDate
                     });
                 }
                 // The raw strings are compared, but the sentinel is normalized to empty on both
@@ -230,7 +231,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = GetRegionsDes(c.RegionsBak == JsonHelper.RegionAll ? string.Empty : c.RegionsBak),
                         ColumnAfter = GetRegionsDes(c.Regions == JsonHelper.RegionAll ? string.Empty : c.Regions),
-                        Column = PColumn.Regions
+                        Column = CPlan.Regions
                     });
                 }
                 if (c.Pause != c.PauseBak)
@@ -240,7 +241,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = GetPauseDes(c.PauseBak),
                         ColumnAfter = GetPauseDes(c.Pause),
-                        Column = PColumn.Pause
+                        Column = CPlan.Pause
                     });
                 }
                 // Resolves the schedule with the same empty, cached and parse rules as the create
@@ -265,7 +266,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ColumnBefore = GetScheduleDes(c.ScheduleBak),
                         ColumnAfter = GetScheduleDes(c.Schedule),
-                        Column = PColumn.Schedule
+                        Column = CPlan.Schedule
                     });
                 }
                 // negativeWords is replaced as a whole object. A change to either list therefore
@@ -293,7 +294,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             ColumnBefore = string.Join(",", list1),
                             ColumnAfter = string.Empty,
-                            Column = PColumn.ExactNegative
+                            Column = CPlan.ExactNegative
                         });
                     }
                     else if (negativeWordCache.ContainsKey(c.ExactNegative))
@@ -305,7 +306,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             ColumnBefore = GetNegativeWordRst(c.ExactNegativeBak),
                             ColumnAfter = string.Join(",", req.negativeWords.exact),
-                            Column = PColumn.ExactNegative
+                            Column = CPlan.ExactNegative
                         });
                     }
                     else
@@ -340,12 +341,12 @@ namespace Editor.BLL.Online.Upload
                         {
                             ColumnBefore = string.Join(",", list3),
                             ColumnAfter = string.Join(",", list1),
-                            Column = PColumn.ExactNegative
+                            Column = CPlan.ExactNegative
                         });
                     }
 
                     // The phrase list repeats the exact-word logic and records its change under
-                    // PColumn.Negative.
+                    // CPlan.Negative.
                     if (string.IsNullOrEmpty(c.Negative))
                     {
                         req.negativeWords.phrase = new List<string>();
@@ -363,7 +364,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             ColumnBefore = string.Join(",", list1),
                             ColumnAfter = string.Empty,
-                            Column = PColumn.Negative
+                            Column = CPlan.Negative
                         });
                     }
                     else if (negativeWordCache.ContainsKey(c.Negative))
@@ -373,7 +374,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             ColumnBefore = GetNegativeWordRst(c.NegativeBak),
                             ColumnAfter = string.Join(",", req.negativeWords.phrase),
-                            Column = PColumn.Negative
+                            Column = CPlan.Negative
                         });
                     }
                     else
@@ -405,7 +406,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             ColumnBefore = string.Join(",", list3),
                             ColumnAfter = string.Join(",", list1),
-                            Column = PColumn.Negative
+                            Column = CPlan.Negative
                         });
                     }
                 }
@@ -457,7 +458,7 @@ namespace Editor.BLL.Online.Upload
                     master.ID = rsp.body.id;
                     // The -1 arguments fill the two id slots a group does not have, in both the
                     // success entry and the database task.
-                    NewUploadSuccess(ref ret, master.UUID, master.ID, c.PlanUUID, c.PlanID, -1, -1);
+                    AddSuccessResult(ref ret, master.UUID, master.ID, c.PlanUUID, c.PlanID, -1, -1);
                     csvLogHelper.AddWriteTask<MGroup>(master, EUploadDataType.Group, ETagType.Add);
                     successDbHelper.AddTask(EUploadDataType.Group, ETagType.Add,
                         master.UUID, master.ID, c.PlanUUID, c.PlanID, -1, -1);
@@ -471,7 +472,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         failureItem = rsp.failures[0];
                     }
-                    NewUploadError(ref ret, master.UUID, master.Name, failureItem);
+                    AddFailureResult(ref ret, master.UUID, master.Name, failureItem);
                 }
             }
             catch (Exception e)
@@ -500,7 +501,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     // The delete is logged before the service call, so the log entry exists even
                     // when the call fails.
-                    LogHelper(AliKeys.Delete, master);
+                    LogUploadRequest("GroupDelete", master);
                     rsp = serviceApi.deleteById(master.ID);
                 }
                 else
@@ -514,7 +515,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     // The delete success is recorded with the same id arguments as a create, with
                     // ETagType.Delete in place of Add.
-                    NewUploadSuccess(ref ret, master.UUID, master.ID, c.PlanUUID, c.PlanID, -1, -1);
+                    AddSuccessResult(ref ret, master.UUID, master.ID, c.PlanUUID, c.PlanID, -1, -1);
                     csvLogHelper.AddWriteTask<MGroup>(master, EUploadDataType.Group, ETagType.Delete);
                     successDbHelper.AddTask(EUploadDataType.Group, ETagType.Delete,
                         master.UUID, master.ID, c.PlanUUID, c.PlanID, -1, -1);
@@ -526,7 +527,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         failureItem = rsp.failures[0];
                     }
-                    NewUploadError(ref ret, master.UUID, master.Name, failureItem);
+                    AddFailureResult(ref ret, master.UUID, master.Name, failureItem);
                 }
             }
             catch (Exception e)

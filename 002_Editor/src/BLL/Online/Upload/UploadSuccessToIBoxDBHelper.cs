@@ -76,7 +76,7 @@ namespace Editor.BLL.Online.Upload
         /// <param name="aPlanID"></param>
         /// <param name="aGroupUuid"></param>
         /// <param name="aGroupID"></param>
-        public void AddTask(EUploadDataType aUploadType, ETagType aTag, long aUuid, long aID, long aPlanUuid, long aPlanID, long aGroupUuid, long aGroupID)
+        public void AddTask(EUploadDataType aUploadType, ETagType aTag, long aUuid, long aID, long aPlanUuid, long aPlanID, long aGroupUuid = -1, long aGroupID = -1)
         {
             try
             {
