@@ -43,13 +43,13 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// 获取覆盖命令（已有的 UUID 被覆盖）
+        /// 获取新增修改命令: as the insert, a row with the same UUID replaced whole.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetReplaceCommand(DbConnection aConn)
         {
             DbCommand oRst = GetInsertCommand(aConn);
-            oRst.CommandText = oRst.CommandText.Replace("INSERT INTO", "REPLACE INTO");
+            oRst.CommandText = "REPLACE" + oRst.CommandText.Substring("INSERT".Length);
             return oRst;
         }
         #endregion
