@@ -73,8 +73,5 @@ namespace Editor.Domain.EditorDB
         {
             return _Word;
         }
-
-        public const string Field_UUID = "UUID";
-        public const string Field_Word = "Word";
     }
 }
