@@ -81,5 +81,11 @@ namespace Editor.Domain.Common
             // type or from a string collision, counts as equal.
             return obj != null && GetHashCode().Equals(obj.GetHashCode());
         }
+    
+
+        /// <summary>
+        /// 数据库Key名称（GetName）
+        /// </summary>
+        public string Name { get { return GetName(); } }
     }
 }

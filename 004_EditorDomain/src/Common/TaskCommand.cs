@@ -263,5 +263,24 @@ namespace Editor.Domain.Common
                 MyLog.Log.Print.Error(ex);
             }
         }
+    
+
+        /// <summary>
+        /// 进度（百分比）: setting it reports the value out of 100.
+        /// </summary>
+        public double Progress
+        {
+            get { return CurrrentValue; }
+            set { ReportValue(value, 100); }
+        }
+
+        /// <summary>
+        /// 任务总数: the maximum that ReportValue reports against.
+        /// </summary>
+        public int TotalCount
+        {
+            get { return (int)MaxValue; }
+            set { MaxValue = value; }
+        }
     }
 }

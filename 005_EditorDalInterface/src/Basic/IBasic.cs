@@ -53,5 +53,10 @@ namespace Editor.DalInterface.Basic
         SqlColumn GetColumn(string aTableName, string aColumnName);
         DbCommand GetCustomCommand(DbConnection aConn, string aSqlText, List<DbParameter> aParameters);
         #endregion
+
+        /// <summary>
+        /// Where: the column's value is one of the list's (IN).
+        /// </summary>
+        SqlWhere GetWhereIn(ESqlConnectionSign aConnectionSign, string aColumnName, System.Collections.IEnumerable aValue);
     }
 }

@@ -4,7 +4,7 @@ using Editor.Domain.Common;
 using App.Logging;
 using UrlParameterEditing;
 
-namespace Editor.BLL.EditorDB
+namespace Editor.Domain.Common
 {
     /// <summary>
     /// 追踪URL编辑: one address field of a row under a tracking template, as the entities'
@@ -17,11 +17,29 @@ namespace Editor.BLL.EditorDB
     {
         public static URLEditResult URLEditHttp(string aUrl, MConditionTemplate aModel)
         {
+            return URLEditHttp(aUrl, aModel.URLModel);
+        }
+
+        /// <summary>
+        /// 显示URL编辑: as URLEditHttp, but a display address gets no http head.
+        /// </summary>
+        public static URLEditResult URLEdit(string aUrl, URLEditModel aModel)
+        {
+            return URLEditUrl(aUrl, aModel, false);
+        }
+
+        public static URLEditResult URLEditHttp(string aUrl, URLEditModel aModel)
+        {
+            return URLEditUrl(aUrl, aModel, true);
+        }
+
+        private static URLEditResult URLEditUrl(string aUrl, URLEditModel aModel, bool aHttpHead)
+        {
             URLEditResult result = new URLEditResult() { Result = false };
             try
             {
-                string urlString = aModel.URLModel.URLString;
-                switch (aModel.URLModel.URLOpt)
+                string urlString = aModel.URLString;
+                switch (aModel.URLOpt)
                 {
                     case EURLEditOpt.URL:
                     case EURLEditOpt.Append:
@@ -49,7 +67,7 @@ namespace Editor.BLL.EditorDB
                     return result;
                 }
                 // an address field keeps an http head
-                if (!result.NewValue.StartsWith("http://") && !result.NewValue.StartsWith("https://"))
+                if (aHttpHead && !result.NewValue.StartsWith("http://") && !result.NewValue.StartsWith("https://"))
                 {
                     result.NewValue = "http://" + result.NewValue;
                 }

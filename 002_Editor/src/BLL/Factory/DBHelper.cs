@@ -125,6 +125,14 @@ namespace Editor.BLL.Factory
             }
         }
 
+        /// <summary>
+        /// 执行命令（在本数据库的连接与事务上）
+        /// </summary>
+        public int ExecuteNonQuery(DbCommand aComm)
+        {
+            return new Editor.DalSQLite.Basic.DBasic().ExecuteNonQuery(aComm);
+        }
+
         private DbTransaction TakeTransaction()
         {
             DbTransaction tTransaction = mTransaction;

@@ -59,12 +59,12 @@ namespace Pro.Common
         /// <summary>
         /// 进度计数: adds one to a counter that several task threads share and returns the new value.
         /// </summary>
-        public static int CountIncrement(ref int aCount)
+        public static int CountIncrement(ref this int aCount)
         {
             return System.Threading.Interlocked.Increment(ref aCount);
         }
 
-        public static long CountIncrement(ref long aCount)
+        public static long CountIncrement(ref this long aCount)
         {
             return System.Threading.Interlocked.Increment(ref aCount);
         }

@@ -549,5 +549,13 @@ namespace Editor.DalSQLite.Basic
         }
         #endregion
         #endregion
+
+        /// <summary>
+        /// 创建SQL Where：列值在列表中（IN）
+        /// </summary>
+        public SqlWhere GetWhereIn(ESqlConnectionSign aConnectionSign, string aColumnName, System.Collections.IEnumerable aValue)
+        {
+            return GetWhere(string.Empty, aColumnName, aConnectionSign, ESqlSearchSign.In, aValue == null ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<object>(aValue)));
+        }
     }
 }
