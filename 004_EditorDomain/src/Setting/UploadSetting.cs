@@ -33,5 +33,7 @@ namespace Editor.Domain.Setting
         public int FengWuDeleteCount = 300;  //删除风镜每次数量
         public int TemplateDeleteCount = 1000;  //删除模板每次数量
         public int APICount = 5;  //每分钟调用接口次数
+        public int TemplateAddCount = 200;  //添加模板每次数量
+        public int TemplateUpdateCount = 200;  //更新模板每次数量
     }
 }

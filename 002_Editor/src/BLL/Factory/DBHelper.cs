@@ -133,6 +133,16 @@ namespace Editor.BLL.Factory
             return new Editor.DalSQLite.Basic.DBasic().ExecuteNonQuery(aComm);
         }
 
+        /// <summary>
+        /// 在本数据库的连接上创建命令
+        /// </summary>
+        public DbCommand CreateCommand(string aSqlText)
+        {
+            DbCommand tComm = Conn.CreateCommand();
+            tComm.CommandText = aSqlText;
+            return tComm;
+        }
+
         private DbTransaction TakeTransaction()
         {
             DbTransaction tTransaction = mTransaction;
