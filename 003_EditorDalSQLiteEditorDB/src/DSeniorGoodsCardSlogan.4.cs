@@ -129,8 +129,8 @@ namespace Editor.DalSQLite.EditorDB
                 // The end date is today, so it is moved back one day before building the BETWEEN
                 // range. Today is then covered by the S_SqlAllField condition added above it.
                 aEndDate = aEndDate.AddDays(-1);
-                // Connected with ESqlConnectionSign.NULL rather than AND.
-                SqlWhere whereTime1 = rptDal.GetWhereBetweenAnd(ESqlConnectionSign.NULL, JW_SeniorGoodsCardSloganRpt.CreateTime, aStartDate, aEndDate);
+                // Connected with ESqlConnectionSign.And rather than AND.
+                SqlWhere whereTime1 = rptDal.GetWhereBetweenAnd(ESqlConnectionSign.And, JW_SeniorGoodsCardSloganRpt.CreateTime, aStartDate, aEndDate);
                 listWhere.Add(whereTime1);
             }
             else

@@ -422,13 +422,13 @@ namespace Editor.BLL.EditorDB
                 // condition. Both filter on UUID only.
                 if (aUUIDs.Count == 1)
                 {
-                    Editor.Domain.SQL.Model.SqlWhere swhere = _IIos.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.Equal
+                    Editor.Domain.SQL.Model.SqlWhere swhere = _IIos.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And
                       , MIos.CsColumn.UUID, aUUIDs[0]);
                     wheres.Add(swhere);
                 }
                 else
                 {
-                    Editor.Domain.SQL.Model.SqlWhere swhere = _IIos.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.Equal
+                    Editor.Domain.SQL.Model.SqlWhere swhere = _IIos.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And
                        , MIos.CsColumn.UUID, aUUIDs);
                     wheres.Add(swhere);
                 }//if

@@ -557,7 +557,7 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                             sWheres.Add(sWhere);
                             using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
@@ -779,7 +779,7 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                             sWheres.Add(sWhere);
                             using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
@@ -965,7 +965,7 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                             sWheres.Add(sWhere);
                             using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
@@ -1144,7 +1144,7 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                             sWheres.Add(sWhere);
                             using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
@@ -1323,7 +1323,7 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                             sWheres.Add(sWhere);
                             using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {
@@ -1502,7 +1502,7 @@ namespace Editor.BLL.EditorDB
                             if (aComm.IsCancel)
                                 return;
                             List<SqlWhere> sWheres = new List<SqlWhere>();
-                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.NONE, "UUID", taskUuid);
+                            SqlWhere sWhere = mIDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                             sWheres.Add(sWhere);
                             using (DbCommand selectComm = mIDal.GetSelectCommand(_DBHelper.Conn, sWheres))
                             {

@@ -255,14 +255,14 @@ namespace Editor.BLL.EditorDB
                 // condition, following the rule in the summary.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.Null,
+                    SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.And,
                                                         JW_SeniorAndroidItem._UUID,
                                                         aUUIDs[0]);
                     rWheres.Add(rWhereUuid);
                 }
                 else
                 {
-                    SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.Null,
+                    SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.And,
                                                             JW_SeniorAndroidItem._UUID,
                                                             aUUIDs);
                     rWheres.Add(rWhereUuid);
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
                 if (aID == 0)
                     return null;
                 List<SqlWhere> rWheres = new List<SqlWhere>();
-                SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.Null,
+                SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.And,
                                                     JW_SeniorAndroidItem._ID,
                                                     aID);
                 rWheres.Add(rWhereUuid);
@@ -421,14 +421,14 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> rWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.Null,
+                    SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.And,
                                                         JW_SeniorAndroidItem._UUID,
                                                         aUUIDs[0]);
                     rWheres.Add(rWhereUuid);
                 }
                 else
                 {
-                    SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.Null,
+                    SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.And,
                                                             JW_SeniorAndroidItem._UUID,
                                                             aUUIDs);
                     rWheres.Add(rWhereUuid);
@@ -573,14 +573,14 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> rWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.Null,
+                    SqlWhere rWhereUuid = mIDal.GetWhereEqual(ESqlConnectionSign.And,
                                                         JW_SeniorAndroidItem._UUID,
                                                         aUUIDs[0]);
                     rWheres.Add(rWhereUuid);
                 }
                 else 
                 {
-                    SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.Null,
+                    SqlWhere rWhereUuid = mIDal.GetWhereContain(ESqlConnectionSign.And,
                                                             JW_SeniorAndroidItem._UUID,
                                                             aUUIDs);
                     rWheres.Add(rWhereUuid);

@@ -231,7 +231,7 @@ namespace Editor.BLL.EditorDB
                     var aWheres = new List<SqlWhere>();
                     // One IN-style filter on UUID selects every requested row in a single query.
                     // An empty list passes straight to GetWhereContain.
-                    var aListWhere = fDal.GetWhereContain(ESqlConnectionSign.Null, "UUID", taskUuid);//构造 where 语句
+                    var aListWhere = fDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);//构造 where 语句
                     aWheres.Add(aListWhere);
                     using (var aCommand = fDal.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, _SelectColumns))
                     {
@@ -357,7 +357,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return false;
                     if (aComm.IsCancel) return false;
                     var aWheres = new List<SqlWhere>();
-                    var aListWhere = fDal.GetWhereContain(ESqlConnectionSign.Null, "UUID", taskUuid);
+                    var aListWhere = fDal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     aWheres.Add(aListWhere);
                     using (var aCommand = fDal.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, _SelectColumns))
                     {

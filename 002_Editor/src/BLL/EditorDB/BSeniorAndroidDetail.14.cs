@@ -133,7 +133,7 @@ namespace Editor.BLL.EditorDB
                                     // Only Normal records move to Update. Records tagged Add or
                                     // Delete keep their tag, so a new record is still inserted
                                     // rather than updated.
-                                    if (model.Tag == ETagType.Normal)
+                                    if (model.Tag == ETagType.Default)
                                     {
                                         model.Tag = ETagType.Update;
                                     }

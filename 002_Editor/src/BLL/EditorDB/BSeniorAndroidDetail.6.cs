@@ -47,12 +47,12 @@ namespace Editor.BLL.EditorDB
                 // built from the whole list.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere uuidWhere = fDal.GetWhereEqual(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, aUUIDs[0]);
+                    SqlWhere uuidWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, aUUIDs[0]);
                     wheres.Add(uuidWhere);
                 }
                 else
                 {
-                    SqlWhere uuidWhere = fDal.GetWhereContain(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, aUUIDs);
+                    SqlWhere uuidWhere = fDal.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, aUUIDs);
                     wheres.Add(uuidWhere);
                 }
 
@@ -998,7 +998,7 @@ namespace Editor.BLL.EditorDB
                     // This condition uses NULL as its connector because it is handed on as a
                     // single base condition. The helper then splits it into its own lists of
                     // conditions.
-                    SqlWhere tempWhere = fDal.GetWhereContain(ESqlConnectionSign.NULL, MSeniorAndroidDetail.CN_UUID, item);
+                    SqlWhere tempWhere = fDal.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, item);
 
                     // The helper returns several where-lists for one chunk, so a chunk's rows can
                     // be updated in more than one group. The same lists drive the update, the log

@@ -135,7 +135,7 @@ namespace Editor.BLL.EditorDB
                                     bool aResult = GetNewTargetUrlNoAssets(aInstoreDetail, aValidColumns, aConfigInstore.ActionLabel);
                                     if (aResult)
                                     {
-                                        aInstoreDetail.Tag = ETagType.Modify;
+                                        aInstoreDetail.Tag = ETagType.Update;
                                         aInstoreDetail.LastUpdateTime = aUpdateTime;
                                         // Tag, LastUpdateTime and the have-assets flag are set
                                         // before the update command is bound, because SetParameter

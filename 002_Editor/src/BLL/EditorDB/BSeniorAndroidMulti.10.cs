@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                                             #endregion
                                             // Only untagged rows become Edit. Any other tag
                                             // already on the row is kept.
-                                            if (_Model.Tag == CommEnum.ETagType.Default) _Model.Tag = CommEnum.ETagType.Edit;
+                                            if (_Model.Tag == CommEnum.ETagType.Default) _Model.Tag = CommEnum.ETagType.Update;
                                             if (aData.NeedBackup)
                                             {
                                                 // The insert binds every field of the record, not
@@ -407,7 +407,7 @@ namespace Editor.BLL.EditorDB
                                                 else _Model.LocalStatus = JsonHelper.SerializeObject(_LocalRs);
                                             }
                                             #endregion
-                                            if (_Model.Tag == CommEnum.ETagType.Default) _Model.Tag = CommEnum.ETagType.Edit;
+                                            if (_Model.Tag == CommEnum.ETagType.Default) _Model.Tag = CommEnum.ETagType.Update;
                                             // Every written row gets the same timestamp, taken
                                             // once before the batches start.
                                             _Model.LastUpdateTime = _UpdateTime;
@@ -555,7 +555,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             #endregion
                                             // Only untagged rows become Edit.
-                                            if (_Model.Tag == CommEnum.ETagType.Default) _Model.Tag = CommEnum.ETagType.Edit;
+                                            if (_Model.Tag == CommEnum.ETagType.Default) _Model.Tag = CommEnum.ETagType.Update;
                                             if (aData.NeedBackup)
                                             {
                                                 Dal.SetParameter(_CommandUpdate, _Model as JW_SeniorAndroidMulti);
@@ -711,7 +711,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             #endregion
                                             // Only untagged rows become Edit.
-                                            if (_Model.Tag == CommEnum.ETagType.Default) _Model.Tag = CommEnum.ETagType.Edit;
+                                            if (_Model.Tag == CommEnum.ETagType.Default) _Model.Tag = CommEnum.ETagType.Update;
                                             if (aData.NeedBackup)
                                             {
                                                 Dal.SetParameter(_CommandUpdate, _Model as JW_SeniorAndroidMulti);

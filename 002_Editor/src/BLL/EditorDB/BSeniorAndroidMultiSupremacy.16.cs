@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlColumn> selectStruct;
                 // Both pause values read the same columns. Besides the key, only the tag and group
                 // are needed, since pause is overwritten outright.
-                if (aData == EPause.Yes)
+                if (aData == EPause.pause)
                 {
                     selectStruct = new List<SqlColumn>
                     {
@@ -112,7 +112,7 @@ namespace Editor.BLL.EditorDB
                                         ReaderToModel(reader, node, selectStruct.ToArray());
                                         // Only Default moves to Modify, so other tags are left as
                                         // they are.
-                                        if (node.Tag == ETagType.Default) node.Tag = ETagType.Modify;
+                                        if (node.Tag == ETagType.Default) node.Tag = ETagType.Update;
                                         node.Pause = aData;
                                         node.LastUpdateTime = updateTime;
 
@@ -656,7 +656,7 @@ namespace Editor.BLL.EditorDB
                                         // Only unchanged rows move to Modify. Rows already tagged
                                         // another way keep their tag, so a row that is still
                                         // pending as new is not turned into an update.
-                                        if (node.Tag == ETagType.Default) node.Tag = ETagType.Modify;
+                                        if (node.Tag == ETagType.Default) node.Tag = ETagType.Update;
                                         switch (aColumn)
                                         {
                                             case JW_SeniorAndroidMultiSupremacy.sTitle:

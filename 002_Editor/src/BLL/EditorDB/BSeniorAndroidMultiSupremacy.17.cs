@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                                         // Only Auto becomes Modify, and other tags are kept. This
                                         // runs before the update so the saved tag reflects the
                                         // change.
-                                        jwData.Tag = ETagType.Modify;
+                                        jwData.Tag = ETagType.Update;
                                     }
 
                                     List<AppLibRelation> list = MyJson.Deserialize<List<AppLibRelation>>(jwData.AppLibRelations);

@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
 					if (!flag)
 					{
 						List<SqlWhere> list = new List<SqlWhere>();
-						SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+						SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 						list.Add(item);
 						using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.mDal.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumn))
 						{
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
 					if (!flag)
 					{
 						List<SqlWhere> list = new List<SqlWhere>();
-						SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+						SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 						list.Add(item);
 						using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.mDal.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumn))
 						{
@@ -456,7 +456,7 @@ namespace Editor.BLL.EditorDB
 							List<SqlWhere> list = new List<SqlWhere>();
 							// The groups are selected by their UUID. Each returned group row
 							// produces one inserted copy.
-							SqlWhere item = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+							SqlWhere item = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 							list.Add(item);
 							ail groupReader = new ail();
 							groupReader.Owner = this;
@@ -592,7 +592,7 @@ namespace Editor.BLL.EditorDB
 						if (!isCancel)
 						{
 							List<SqlWhere> list = new List<SqlWhere>();
-							SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.SqlConnectionSign_Or, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+							SqlWhere item = BSeniorAndroidMultiSupremacy.mDal.GetWhereContain(ESqlConnectionSign.OR, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 							list.Add(item);
 							using (DbCommand selectCommand = BSeniorAndroidMultiSupremacy.mDal.GetSelectCommand(this._DBHelper.Conn, list, null, null, this._SelectColumns))
 							{

@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
                                             // Rows already tagged Deleted are removed for good
                                             // instead of being marked, and their grid entry goes
                                             // with them.
-                                            if (_MSeniorAndroidMultiSupremacy.Tag == ETagType.Deleted)
+                                            if (_MSeniorAndroidMultiSupremacy.Tag == ETagType.Delete)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _MSeniorAndroidMultiSupremacy.UUID);
                                                 ((IBasic)Dal).SetParameter(_DeleteCommand, JW_SeniorAndroidMultiSupremacy._.UUID, _MSeniorAndroidMultiSupremacy.UUID);
@@ -314,7 +314,7 @@ namespace Editor.BLL.EditorDB
                                             // After the copy, the source follows the same rule as
                                             // in AddMore: removed when Deleted, otherwise marked
                                             // Operated.
-                                            if (_MSeniorAndroidMultiSupremacy.Tag == ETagType.Deleted)
+                                            if (_MSeniorAndroidMultiSupremacy.Tag == ETagType.Delete)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _MSeniorAndroidMultiSupremacy.UUID);
                                                 ((IBasic)Dal).SetParameter(_DeleteCommand, JW_SeniorAndroidMultiSupremacy._.UUID, _MSeniorAndroidMultiSupremacy.UUID);
@@ -513,7 +513,7 @@ namespace Editor.BLL.EditorDB
                                             // The original is handled only after its re-add, so
                                             // its data is still present when the re-add command
                                             // reads it.
-                                            if (_MSeniorAndroidMultiSupremacy.Tag == ETagType.Deleted)
+                                            if (_MSeniorAndroidMultiSupremacy.Tag == ETagType.Delete)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _MSeniorAndroidMultiSupremacy.UUID);
                                                 ((IBasic)Dal).SetParameter(_DeleteCommand, JW_SeniorAndroidMultiSupremacy._.UUID, _MSeniorAndroidMultiSupremacy.UUID);

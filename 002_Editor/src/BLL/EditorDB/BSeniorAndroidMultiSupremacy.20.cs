@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
                             // it is.
                             if (_Model.Tag == 0)
                             {
-                                _Model.Tag = ETagType.Modified;
+                                _Model.Tag = ETagType.Update;
                             }
                             // Every record in the batch gets the same _UpdateTime passed in by the
                             // caller.
@@ -386,7 +386,7 @@ namespace Editor.BLL.EditorDB
 
                             if (_Model.Tag == 0)
                             {
-                                _Model.Tag = ETagType.Modified;
+                                _Model.Tag = ETagType.Update;
                             }
                             // The insert writes the whole model. The default-tag command runs only
                             // on the in-place path.

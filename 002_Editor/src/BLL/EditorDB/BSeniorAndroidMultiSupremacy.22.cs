@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
 
                                             //恢复时，不修改状态
                                             if (oModel.Tag == ETagType.Default)
-                                                oModel.Tag = ETagType.Edit;
+                                                oModel.Tag = ETagType.Update;
 
                                             // Backup path writes every field of the copy; the
                                             // update path binds the UUID key and only the edited
@@ -362,7 +362,7 @@ namespace Editor.BLL.EditorDB
                                                 // A row already tagged keeps its tag, so an added
                                                 // row stays marked as added.
                                                 if (oModel.Tag == ETagType.Default)
-                                                    oModel.Tag = ETagType.Edit;
+                                                    oModel.Tag = ETagType.Update;
 
                                                 // Set before binding parameters so the shared
                                                 // timestamp is written along with the edited

@@ -241,13 +241,13 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 // match on the UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
+                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
                     vWheres.Add(vWhere);
 
                 }
                 else
                 {
-                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
+                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.And, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
                     vWheres.Add(vWhere);
 
                 }
@@ -273,7 +273,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 List<SqlWhere> vWheres = new List<SqlWhere>();
 				// This filters on the id column, not on UUID, and only the first matching row is
 				// returned.
-				SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.qcsAND, BAndroidMultiSupremacy.COLUMN_NAME_ID, aID);
+				SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, BAndroidMultiSupremacy.COLUMN_NAME_ID, aID);
 				vWheres.Add(vWhere);
 
 				List<MSeniorAndroidMultiSupremacy> vList = GetList(aKey, vWheres, null, null, aColumns);
@@ -391,13 +391,13 @@ grid.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyCon
                 // through the joined query so names and states are filled.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
+                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
                     vWheres.Add(vWhere);
 
                 }
                 else
                 {
-                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.qcsAND, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
+                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.And, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
                     vWheres.Add(vWhere);
 
                 }

@@ -541,7 +541,7 @@ namespace Editor.BLL.EditorDB
                     Dictionary<String, Object> Values = new Dictionary<String, Object>();
                     // Every listed row is reset to the Normal tag in one statement per chunk,
                     // without reading the rows first.
-                    Values[JW_SeniorAndroidMultiSupremacy.FieldTag] = ETagType.Normal;
+                    Values[JW_SeniorAndroidMultiSupremacy.FieldTag] = ETagType.Default;
                     mDal.Update(aConn, Values, null, _Where);
                 });
             }
@@ -618,7 +618,7 @@ namespace Editor.BLL.EditorDB
                             // old and new states. All edits go to the clone.
                             MSeniorAndroidMultiSupremacy _AfterModel = _BeforeModel.ObjectClone();
                             _AfterModel.Pause = aData;
-                            _AfterModel.Tag = ETagType.Normal;
+                            _AfterModel.Tag = ETagType.Default;
                             _AfterModel.UpdateTime = _UpdateTime;
                             Dictionary<String, Object> Values = _AfterModel.ToDBDictionary<MSeniorAndroidMultiSupremacy>(_UpdateColumns);
                             SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
@@ -738,7 +738,7 @@ namespace Editor.BLL.EditorDB
                             if (_BeforeModel == null) { continue; }
                             MSeniorAndroidMultiSupremacy _AfterModel = _BeforeModel.ObjectClone();
                             _AfterModel.UpdateTime = _UpdateTime;
-                            _AfterModel.Tag = ETagType.Normal;
+                            _AfterModel.Tag = ETagType.Default;
                             // Validation runs once, before the loop, against the single new value.
                             // So either every selected row is written with the error mark, or
                             // every row is written as a normal update.

@@ -658,7 +658,7 @@ namespace Editor.BLL.EditorDB
                                         // kept and marked Update so the move can be synced.
                                         switch (model.Tag)
                                         {
-                                            case ETagType.Insert:
+                                            case ETagType.Add:
                                                 //原数据为新增状态，复制移动后删除数据
                                                 aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, model.UUID);
                                                 mDal.SetParameter(_DeleteCommand, JW_SeniorAndroidMultiSupremacy.UUID, model.UUID);

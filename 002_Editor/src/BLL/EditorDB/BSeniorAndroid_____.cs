@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
                                         // tag is written unchanged.
                                         if (aRow.Tag == ETagType.NotModified)
                                         {
-                                            aRow.Tag = ETagType.Modify;
+                                            aRow.Tag = ETagType.Update;
                                         }
 
                                         #endregion
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
                                         #region 标记信封写入
                                         if (aRow.Tag == ETagType.NotModified)
                                         {
-                                            aRow.Tag = ETagType.Modify;
+                                            aRow.Tag = ETagType.Update;
                                         }
 
                                         #endregion
@@ -587,7 +587,7 @@ namespace Editor.BLL.EditorDB
                                         #region 标记信封写入
                                         if (aRow.Tag == ETagType.NotModified)
                                         {
-                                            aRow.Tag = ETagType.Modify;
+                                            aRow.Tag = ETagType.Update;
                                         }
 
                                         #endregion

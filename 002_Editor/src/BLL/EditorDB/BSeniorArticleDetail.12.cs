@@ -344,7 +344,7 @@ namespace Editor.BLL.EditorDB
                                                     // delete it outright instead of restoring it.
                                                     if (aData.Tag == ETagType.Default)
                                                     {
-                                                        aData.Tag = ETagType.Edit;
+                                                        aData.Tag = ETagType.Update;
                                                     }
 
                                                     aData.LastUpdateTime = _UpdateTime;
@@ -538,7 +538,7 @@ namespace Editor.BLL.EditorDB
 
                                     if (aData.Tag == ETagType.Default)
                                     {
-                                        aData.Tag = ETagType.Edit;
+                                        aData.Tag = ETagType.Update;
                                     }
 
                                     aData.LastUpdateTime = _UpdateTime;
@@ -964,7 +964,7 @@ namespace Editor.BLL.EditorDB
 
                                     if (aData.Tag == ETagType.Default)
                                     {
-                                        aData.Tag = ETagType.Edit;
+                                        aData.Tag = ETagType.Update;
                                     }
 
                                     aData.LastUpdateTime = _UpdateTime;
@@ -1120,7 +1120,7 @@ namespace Editor.BLL.EditorDB
                                     // them outright.
                                     if (aData.Tag == ETagType.Default)
                                     {
-                                        aData.Tag = ETagType.Edit;
+                                        aData.Tag = ETagType.Update;
                                     }
 
                                     aData.LastUpdateTime = _UpdateTime;

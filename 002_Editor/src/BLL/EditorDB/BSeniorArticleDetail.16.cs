@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                                                 //替换URL状态
                                                 if (key.Tag == ETagType.Default)
                                                 {
-                                                    key.Tag = ETagType.Updated;
+                                                    key.Tag = ETagType.Update;
                                                 }
                                                 key.LastUpdateTime = _UpdateTime;
                                                 iObject.SetParameter(updateComm, "UUID", (object)key.UUID);

@@ -73,7 +73,7 @@ namespace Editor.BLL.EditorDB
 
                         List<SqlWhere> where = new List<SqlWhere>();
 
-                        SqlWhere uuidWhere = SeniorAtlasSql.GetWhereContain(ESqlConnectionSign.First, SeniorAtlasUUIdStr, taskUuid);
+                        SqlWhere uuidWhere = SeniorAtlasSql.GetWhereContain(ESqlConnectionSign.And, SeniorAtlasUUIdStr, taskUuid);
                         where.Add(uuidWhere);
 
                         // The update and tag commands are built once per batch and reused for
@@ -187,9 +187,9 @@ namespace Editor.BLL.EditorDB
                                                 // Only Normal records become Modify. Records already
                                                 // tagged in some other state keep their tag, so a
                                                 // record's existing state is not overwritten.
-                                                if (model.Tag == ETagType.Normal)
+                                                if (model.Tag == ETagType.Default)
                                                 {
-                                                    model.Tag = ETagType.Modify;
+                                                    model.Tag = ETagType.Update;
                                                 }
 
                                                 model.LastUpdateTime = updateTime;
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> where = new List<SqlWhere>();
 
-                            SqlWhere uuidWhere = SeniorAtlasSql.GetWhereContain(ESqlConnectionSign.First, SeniorAtlasUUIdStr, taskUuid);
+                            SqlWhere uuidWhere = SeniorAtlasSql.GetWhereContain(ESqlConnectionSign.And, SeniorAtlasUUIdStr, taskUuid);
                             where.Add(uuidWhere);
 
                             using (DbCommand selectCommand = SeniorAtlasSql.GetSelectCommand(aHelper.Conn, where, null, null, selectColumns))
@@ -417,9 +417,9 @@ namespace Editor.BLL.EditorDB
                                                         model.LocalStatus = JsonHelper.SerializeObject(sourceList);
                                                     }
 
-                                                    if (model.Tag == ETagType.Normal)
+                                                    if (model.Tag == ETagType.Default)
                                                     {
-                                                        model.Tag = ETagType.Modify;
+                                                        model.Tag = ETagType.Update;
                                                     }
 
                                                     model.LastUpdateTime = updateTime;
@@ -510,7 +510,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> where = new List<SqlWhere>();
 
-                            SqlWhere uuidWhere = SeniorAtlasSql.GetWhereContain(ESqlConnectionSign.First, SeniorAtlasUUIdStr, taskUuid);
+                            SqlWhere uuidWhere = SeniorAtlasSql.GetWhereContain(ESqlConnectionSign.And, SeniorAtlasUUIdStr, taskUuid);
 
                             where.Add(uuidWhere);
 
@@ -595,9 +595,9 @@ namespace Editor.BLL.EditorDB
                                                     // The Normal-to-Modify rule is the same as in the
                                                     // replace methods, so already-tagged records keep
                                                     // their tag.
-                                                    if (model.Tag == ETagType.Normal)
+                                                    if (model.Tag == ETagType.Default)
                                                     {
-                                                        model.Tag = ETagType.Modify;
+                                                        model.Tag = ETagType.Update;
                                                     }
 
                                                     model.LastUpdateTime = updateTime;

@@ -490,7 +490,7 @@ namespace Editor.BLL.EditorDB
                 if (EditorConfig.IgnoreValidate == 1) { return ValidationResultList; }
                 // A null item or an item tagged Deleted produces no validation errors, because
                 // deleted records are never checked.
-                if (aItem == null || aItem.Tag == ETagType.Deleted) { return ValidationResultList; }
+                if (aItem == null || aItem.Tag == ETagType.Delete) { return ValidationResultList; }
                 //默认验证列，不是Tag和ParentID验证
                 if (aColumns == null || aColumns.Count == 0)
                 {

@@ -512,7 +512,7 @@ namespace Editor.BLL.EditorDB
                                 // A row that exists only locally has nothing to go back to, so it
                                 // is removed completely, from the grid index as well as the table.
                                 // Other rows are restored.
-                                if (tmpData.Tag == ETagType.New)//本地新增的数据
+                                if (tmpData.Tag == ETagType.Add)//本地新增的数据
                                 {
                                     aGridAgent.Delete(EDataType.SeniorAtlas, tmpData.UUID);
 

@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             // Only Tag and LastUpdateTime are written; the other
                                             // columns of the row stay as stored.
-                                            model.Tag = ETagType.Edit;
+                                            model.Tag = ETagType.Update;
                                             model.LastUpdateTime = DateTime.Now;
                                             dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
                                             dal.SetParameter(aUpdateCommand, model, aUpdateColumns);
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
                                             // Any other row is kept and marked Edit with a fresh
                                             // timestamp, so the change is recorded instead of the
                                             // row disappearing.
-                                            model.Tag = ETagType.Edit;
+                                            model.Tag = ETagType.Update;
                                             model.LastUpdateTime = DateTime.Now;
                                             dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
                                             dal.SetParameter(aUpdateCommand, model, _UpdateColumns);
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            model.Tag = ETagType.Edit;
+                                            model.Tag = ETagType.Update;
                                             model.LastUpdateTime = DateTime.Now;
                                             dal.SetParameter(aUpdateCommand, JW_SeniorAtlas.UUID, model.UUID);
                                             dal.SetParameter(aUpdateCommand, model, aUpdateColumns);

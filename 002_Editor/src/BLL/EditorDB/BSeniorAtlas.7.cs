@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
                                         // A row tagged New is dropped both from the table and from
                                         // the grid index, instead of being retagged. Every other
                                         // Tag becomes Update with the current time.
-                                        if (((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).Tag == Editor.Domain.CommEnum.ETagType.New)
+                                        if (((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).Tag == Editor.Domain.CommEnum.ETagType.Add)
                                         {
                                             aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorAtlas, ((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);
                                             ((Editor.DalInterface.Basic.IBasic)BSeniorAtlas.Os6by0SVcD).SetParameter(aIDelete, "UUID", (object)((Editor.Domain.EditorDB.JW_SeniorAtlas)aModel).UUID);

@@ -114,7 +114,7 @@ namespace Editor.BLL.EditorDB
                                 // another tag keep it.
                                 if (_result_model.Tag == ETagType.Save)
                                 {
-                                    _result_model.Tag = ETagType.Edit;
+                                    _result_model.Tag = ETagType.Update;
                                 }
                                 // Every row changed in one run gets the same timestamp, taken
                                 // before the loop.

@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Only an untouched row becomes Edit. Rows already
                                             // tagged (for example as new) keep their tag.
-                                            if (_ModelData.Tag == ETagType.UN) _ModelData.Tag = ETagType.Edit;
+                                            if (_ModelData.Tag == ETagType.UN) _ModelData.Tag = ETagType.Update;
 
                                             _ModelData.LastUpdateTime = _UpdateTime;
 

@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
                                         // left as it is.
                                         if (oldSeniorBanner.Tag == ETagType.Default)
                                         {
-                                            oldSeniorBanner.Tag = ETagType.Modify;
+                                            oldSeniorBanner.Tag = ETagType.Update;
                                         }
 
                                         if (jtd.aData.NeedBackup)
@@ -380,7 +380,7 @@ namespace Editor.BLL.EditorDB
                                         // left as it is.
                                         if (oldSeniorBanner.Tag == ETagType.Default)
                                         {
-                                            oldSeniorBanner.Tag = ETagType.Modify;
+                                            oldSeniorBanner.Tag = ETagType.Update;
                                         }
 
                                         if (Context.aData.NeedBackup)
@@ -620,7 +620,7 @@ namespace Editor.BLL.EditorDB
                                         // edit keeps that tag.
                                         if (oldSeniorBanner.Tag == ETagType.Default)
                                         {
-                                            oldSeniorBanner.Tag = ETagType.Modify;
+                                            oldSeniorBanner.Tag = ETagType.Update;
                                         }
 
                                         if (Context.aData.NeedBackup)

@@ -156,7 +156,7 @@ namespace Editor.BLL.EditorDB
                                             // one.
                                             if (model.Tag == ETagType.Exist)
                                             {
-                                                model.Tag = ETagType.Edit;
+                                                model.Tag = ETagType.Update;
                                             }
                                             // Every row changed in this batch gets the same
                                             // timestamp, taken once before the loop.

@@ -198,7 +198,7 @@ namespace Editor.BLL.EditorDB
                                                 // their tag, so upload treats them the same way.
                                                 if (_Model.Tag == ETagType.Default)
                                                 {
-                                                    _Model.Tag = ETagType.Modify;
+                                                    _Model.Tag = ETagType.Update;
                                                 }
                                                 #endregion
 
@@ -483,7 +483,7 @@ namespace Editor.BLL.EditorDB
                                             // upload.
                                             if (_Model.Tag == ETagType.Default)
                                             {
-                                                _Model.Tag = ETagType.Modify;
+                                                _Model.Tag = ETagType.Update;
                                             }
 
                                             // Every record in this run shares the timestamp taken
@@ -654,7 +654,7 @@ namespace Editor.BLL.EditorDB
                                             // other update paths.
                                             if (_Model.Tag == ETagType.Default)
                                             {
-                                                _Model.Tag = ETagType.Modify;
+                                                _Model.Tag = ETagType.Update;
                                             }
 
                                             _Model.LastUpdateTime = _UpdateTime;

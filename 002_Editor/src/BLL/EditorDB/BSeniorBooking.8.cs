@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                     // Each batch is limited to its own UUIDs, so the update below only affects
                     // rows in this batch.
-                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.SqlAND, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
+                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
                     _SqlWheres.Add(_SqlWhere);
                     //查询数据
                     DbCommand selectCommand = _DataAccess.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, null);
@@ -275,7 +275,7 @@ namespace Editor.BLL.EditorDB
                     //批量处理
                     //更新语句必须仅仅只含当前条件，很危险
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.SqlAND, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
+                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
                     _SqlWheres.Add(_SqlWhere);
                     //查询数据
                     DbCommand selectCommand = _DataAccess.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, null);
@@ -453,7 +453,7 @@ namespace Editor.BLL.EditorDB
                     //批量处理
                     //更新语句必须仅仅只含当前条件，很危险
                     List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.SqlAND, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
+                    SqlWhere _SqlWhere = _DataAccess.GetWhereContain(ESqlConnectionSign.And, JW_SeniorBooking.EJW_SeniorBooking.UUID.ToString(), taskUuid);
                     _SqlWheres.Add(_SqlWhere);
                     //查询数据
                     DbCommand selectCommand = _DataAccess.GetSelectCommand(_DBHelper.Conn, _SqlWheres, null, null, null);

@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
                                                 // so it is not turned into a plain modification.
                                                 if (aModel.Tag == ETagType.Default)
                                                 {
-                                                    aModel.Tag = ETagType.Modify;
+                                                    aModel.Tag = ETagType.Update;
                                                 }
                                                 aModel.LastUpdateTime = _UpdateTime;
                                                 ((IBasic)_Dal).SetParameter(comUpdate, JW_SeniorBooking.SqlColumn.UUID.ToString(), aModel.UUID);

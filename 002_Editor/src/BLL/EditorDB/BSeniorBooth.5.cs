@@ -208,9 +208,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Only an untagged entry becomes Modify; any tag it already has is
                                 // kept as it is.
-                                if (((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).Tag == ETagType.Null)
+                                if (((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).Tag == ETagType.Default)
                                 {
-                                    ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).Tag = ETagType.Modify;
+                                    ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).Tag = ETagType.Update;
                                 }
                                 ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).LastUpdateTime = _UpdateTime;
                                 ((IBasic)bl).SetParameter(aUpdateCommand, JW_SeniorBooth.S_UUID, ((Editor.Domain.EditorDB.JW_SeniorBooth)_Model).UUID);

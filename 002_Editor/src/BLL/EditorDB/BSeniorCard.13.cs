@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(_Reader, _Model, _SelectColumns);
                                             // Added cards exist only locally, so there is nothing
                                             // to restore; the row and its grid entry are removed.
-                                            if (_Model.Tag == ETagType.Added)
+                                            if (_Model.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
                                                 Dal.SetParameter(_CommDel, "UUID", _Model.UUID);
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
 
                                             MSeniorCard _Model = new MSeniorCard();
                                             ReaderToModel(_Reader, _Model, _SelectColumns);
-                                            if (_Model.Tag == ETagType.Added)
+                                            if (_Model.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
                                                 Dal.SetParameter(_CommDel, "UUID", _Model.UUID);
@@ -457,7 +457,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 // Only Default becomes Modify; cards tagged Added or
                                                 // Delete keep their tag.
-                                                _Model.Tag = ETagType.Modify;
+                                                _Model.Tag = ETagType.Update;
                                             }
                                             // Every row in the run shares the caller's
                                             // _UpdateTime.

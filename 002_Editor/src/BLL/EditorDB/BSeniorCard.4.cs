@@ -247,12 +247,12 @@ namespace Editor.BLL.EditorDB
                 // Both filter on the UUID column, not on the ID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 // No sort is passed, so the row order follows the database and not the order of
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Null, JW_SeniorCard.COL_ID, aID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard.COL_ID, aID);
                 wheres.Add(where);
                 List<MSeniorCard> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -372,12 +372,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -498,12 +498,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Null, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);

@@ -385,7 +385,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> whereList = new List<SqlWhere>();
                 // Selects every card whose GroupUUID equals the given parent, whatever its current
                 // tag.
-                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Equal, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
                 whereList.Add(where);
 
                 #region 使用Sql方式还原
@@ -637,7 +637,7 @@ namespace Editor.BLL.EditorDB
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> whereList = new List<SqlWhere>();
                 // Selects every card under the given parent group.
-                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.Equal, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
                 whereList.Add(where);
 
                 using (DbCommand selectCmd = _SeniorCard.GetSelectCommand(aConn, whereList, null, null, _SelectColumns))

@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var whereList = new List<SqlWhere>();
-                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     whereList.Add(where);
                     // Commands are built once per chunk and reused for every row with fresh
                     // parameters.
@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                                 // are left as they are.
                                 if (model.Tag == ETagType.Reject)
                                 {
-                                    model.Tag = ETagType.Modify;
+                                    model.Tag = ETagType.Update;
                                 }
                                 model.LastUpdateTime = _UpdateTime;
 
@@ -242,7 +242,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var whereList = new List<SqlWhere>();
-                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     whereList.Add(where);
                     // Backup mode inserts the edited model; otherwise only _UpdateColumns of the
                     // existing row are updated.
@@ -333,7 +333,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 if (model.Tag == ETagType.Reject)
                                 {
-                                    model.Tag = ETagType.Modify;
+                                    model.Tag = ETagType.Update;
                                 }
 
                                 if (aData.NeedBackup)
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     var whereList = new List<SqlWhere>();
-                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.Nothing, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+                    var where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
                     whereList.Add(where);
                     var saveCommand = aData.NeedBackup
                         ? _SeniorCard.GetInsertCommand(_DBHelper.Conn)
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 if (model.Tag == ETagType.Reject)
                                 {
-                                    model.Tag = ETagType.Modify;
+                                    model.Tag = ETagType.Update;
                                 }
 
                                 if (aData.NeedBackup)

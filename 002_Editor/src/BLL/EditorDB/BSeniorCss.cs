@@ -655,7 +655,7 @@ namespace Editor.BLL.EditorDB
 
                 // A null item or an item tagged for deletion gets no validation and yields an
                 // empty result.
-                if (aItem == null || aItem.Tag ==ETagType.Del)
+                if (aItem == null || aItem.Tag ==ETagType.Delete)
                 {
                     return ValidationResultList;
                 }

@@ -224,7 +224,7 @@ namespace Editor.BLL.EditorDB
                                         // other tag value is saved as read.
                                         if (_EditModel.Tag == ETagType.UnTracked)
                                         {
-                                            _EditModel.Tag = ETagType.Modified;
+                                            _EditModel.Tag = ETagType.Update;
                                         }
                                         if (aData.NeedBackup)
                                         {
@@ -444,7 +444,7 @@ namespace Editor.BLL.EditorDB
                                         // tags are kept.
                                         if (_EditModel.Tag == ETagType.UnTracked)
                                         {
-                                            _EditModel.Tag = ETagType.Modified;
+                                            _EditModel.Tag = ETagType.Update;
                                         }
                                         if (aData.NeedBackup)
                                         {
@@ -652,7 +652,7 @@ namespace Editor.BLL.EditorDB
                                         // Only an untracked record becomes Modified.
                                         if (_EditModel.Tag == ETagType.UnTracked)
                                         {
-                                            _EditModel.Tag = ETagType.Modified;
+                                            _EditModel.Tag = ETagType.Update;
                                         }
                                         if (aData.NeedBackup)
                                         {
