@@ -251,10 +251,10 @@ namespace Editor.BLL.EditorDB
 				{
 					switch (aEditType)
 					{
-					case CopyCutPasteType.COPY:
+					case CopyCutPasteType.Copy:
 						result = BGuides.CopyGuides(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
 						break;
-					case CopyCutPasteType.CUT:
+					case CopyCutPasteType.Cut:
 						result = BGuides.CutGuides(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
 						break;
 					default:

@@ -301,7 +301,7 @@ namespace Editor.BLL.EditorDB
                     }
                     // Tag is not among the selected columns, so on a freshly read model it still
                     // holds its default. A NULL tag is promoted to PASS before saving.
-                    if(aModel.Tag == ETagType.NULL)
+                    if(aModel.Tag == ETagType.Default)
                     {
                       aModel.Tag = ETagType.PASS;
                     }

@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(aReader, aItem, _SelectColumns);
 
                                             // 为新数据增加标签
-                                            if (aItem.Tag == ETagType.NULL)
+                                            if (aItem.Tag == ETagType.Default)
                                             {
                                                 aItem.Tag = ETagType.In;
                                             }

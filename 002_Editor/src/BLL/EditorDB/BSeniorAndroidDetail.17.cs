@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                                             // added after the edit.
                                             if (_Model.Tag == ETagType.SAME)
                                             {
-                                                _Model.Tag = ETagType.UPDATE;
+                                                _Model.Tag = ETagType.Update;
                                             }
 
                                             // Every row in this run gets the same timestamp, taken
@@ -398,7 +398,7 @@ namespace Editor.BLL.EditorDB
 
                                             if (_Model.Tag == ETagType.SAME)
                                             {
-                                                _Model.Tag = ETagType.UPDATE;
+                                                _Model.Tag = ETagType.Update;
                                             }
 
                                             _Model.LastUpdateTime = _UpdateTime;

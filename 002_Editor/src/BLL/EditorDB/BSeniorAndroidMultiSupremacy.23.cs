@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
                                             // such as LOCAL, stay as they are.
                                             if (mItem.Tag == ETagType.TAG)
                                             {
-                                                mItem.Tag = ETagType.UPDATE;
+                                                mItem.Tag = ETagType.Update;
                                             }
 
                                             mItem.LastUpdateTime = _UpdateTime;

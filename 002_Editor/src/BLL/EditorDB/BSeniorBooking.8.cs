@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
                                     _Model.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(olds);
                                 }
                                 //修改tag值
-                                if (_Model.Tag == ETagType.NO) { _Model.Tag = ETagType.UPDATE; }
+                                if (_Model.Tag == ETagType.Default) { _Model.Tag = ETagType.Update; }
                                 if (aData.NeedBackup)
                                 {
                                     //备份
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                                     _Model.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(olds);
                                 }
                                 //修改tag值
-                                if (_Model.Tag == ETagType.NO) { _Model.Tag = ETagType.UPDATE; }
+                                if (_Model.Tag == ETagType.Default) { _Model.Tag = ETagType.Update; }
 
                                 if (aData.NeedBackup)
                                 {
@@ -552,7 +552,7 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 //修改tag值
-                                if (_Model.Tag == ETagType.NO) { _Model.Tag = ETagType.UPDATE; }
+                                if (_Model.Tag == ETagType.Default) { _Model.Tag = ETagType.Update; }
                                 if (aData.NeedBackup)
                                 {
                                     //备份

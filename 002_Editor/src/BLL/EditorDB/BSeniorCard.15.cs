@@ -169,7 +169,7 @@ namespace Editor.BLL.EditorDB
 
                                     if (Info.Tag == ETagType.Default)
                                     {
-                                        Info.Tag = ETagType.SetDefault;
+                                        Info.Tag = ETagType.Default;
                                     }
                                     #endregion
 
@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB
                 bSeniorCard_Local.RollbackTransaction(tran);
             }
             // An exception is rolled back and reported as SystemError.
-            return _EditResult.EditFeedback != EFeedBack.OK ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
+            return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
         }
 
 
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
 
                                     if (Info.Tag == ETagType.Default)
                                     {
-                                        Info.Tag = ETagType.SetDefault;
+                                        Info.Tag = ETagType.Default;
                                     }
                                     #endregion
 
@@ -461,7 +461,7 @@ namespace Editor.BLL.EditorDB
                 Pro.Common.Init.iLocalServiceLogger.Error(ex);
             }
             // An exception leaves _EditResult at OK, so this reports SystemError.
-            return _EditResult.EditFeedback != EFeedBack.OK ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
+            return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
         }
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace Editor.BLL.EditorDB
 
                                     if (Info.Tag == ETagType.Default)
                                     {
-                                        Info.Tag = ETagType.SetDefault;
+                                        Info.Tag = ETagType.Default;
                                     }
 
 
@@ -660,7 +660,7 @@ namespace Editor.BLL.EditorDB
                 Pro.Common.Init.iLocalServiceLogger.Error(ex);
             }
             // An exception leaves _EditResult at OK, so this reports SystemError.
-            return _EditResult.EditFeedback != EFeedBack.OK ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
+            return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
         }
 
 

@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
                                     // record shows it has been edited.
                                     if (Info.Tag == ETagType.Default)
                                     {
-                                        Info.Tag = ETagType.SetDefault;
+                                        Info.Tag = ETagType.Default;
                                     }
                                     #endregion
 
@@ -240,7 +240,7 @@ namespace Editor.BLL.EditorDB
                 event_20200505_cataHandle_taskExecuteThreadHandle.Logger.Error(ex);
             }
             // An exception leaves _EditResult at OK, so this turns it into SystemError.
-            return _EditResult.EditFeedback != EFeedBack.OK ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
+            return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
         }
 
     }

@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (Info.Tag == ETagType.Default)
                                 {
-                                    Info.Tag = ETagType.SetDefault;
+                                    Info.Tag = ETagType.Default;
                                 }
                                 #endregion
 
@@ -354,7 +354,7 @@ namespace Editor.BLL.EditorDB
                 bSeniorCard_Local.RollbackTransaction(tran);
             }
             // The caught exception leaves _EditResult at OK, so this reports SystemError.
-            return _EditResult.EditFeedback != EFeedBack.OK ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
+            return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
         }
 
     }

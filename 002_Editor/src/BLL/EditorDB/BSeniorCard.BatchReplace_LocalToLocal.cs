@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (Info.Tag == ETagType.Default)
                                 {
-                                    Info.Tag = ETagType.SetDefault;
+                                    Info.Tag = ETagType.Default;
                                 }
                                 // Writes the merged status and tag through the reused update
                                 // command.
@@ -320,7 +320,7 @@ namespace Editor.BLL.EditorDB
             { 
             }
             // An exception is swallowed here and reported as SystemError.
-            return _EditResult.EditFeedback != EFeedBack.OK ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
+            return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
         }
 
     }

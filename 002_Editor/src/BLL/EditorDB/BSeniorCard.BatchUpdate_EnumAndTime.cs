@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
 
                 // Returns OK with no work when none of the requested fields has a default value,
                 // so an empty update command is never built.
-                if (_UpdateColumns.Count == 0) return new AdvEditResult() { EditFeedback = EFeedBack.OK };
+                if (_UpdateColumns.Count == 0) return new AdvEditResult() { EditFeedback = EFeedBack.None };
                 int _TaskTotalCount = _TaskList.Count;
                 int _TaskCurrentCount = 0;
                 // Batches run with at most _TaskMaxRunCount at a time. A failure sets _TaskResult
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                                     // A record still tagged None is marked SetDefault.
                                     if (Info.Tag == ETagType.Default)
                                     {
-                                        Info.Tag = ETagType.SetDefault;
+                                        Info.Tag = ETagType.Default;
                                     }
                                     #endregion
 
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
                 event_20200505_cataHandle_taskExecuteThreadHandle.Logger.Error(ex);
             }
             // An exception leaves _EditResult at OK, so this reports SystemError.
-            return _EditResult.EditFeedback != EFeedBack.OK ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
+            return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
         }
 
     }

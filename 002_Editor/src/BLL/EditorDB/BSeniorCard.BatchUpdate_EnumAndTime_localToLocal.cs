@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                             // with tag None gets SetDefault.
                             if (Info.GetAttrValue<int>(eTag) == (int)ETagType.Default)
                             {
-                                Info.SetAttrValue(this.APPID, this.aCurUser, ETagCol.Code, ETagType.SetDefault);
+                                Info.SetAttrValue(this.APPID, this.aCurUser, ETagCol.Code, ETagType.Default);
                             }
 
 
@@ -178,7 +178,7 @@ namespace Editor.BLL.EditorDB
                 event_20200505_cataHandle_taskExecuteThreadHandle.Logger.Error(ex);
             }
             // An exception leaves _EditResult at OK, so this reports SystemError.
-            return _EditResult.EditFeedback != EFeedBack.OK ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
+            return _EditResult.EditFeedback != EFeedBack.None ? _EditResult : new AdvEditResult() { EditFeedback = EFeedBack.SystemError };
         }
 
     }

@@ -219,14 +219,14 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return false;
                 switch (aData.EditType)
                 {
-                    case CopyCutPasteType.CUT:
+                    case CopyCutPasteType.Cut:
                         // A cut is done in place when source and target share the same database
                         // key; otherwise records are carried across databases. Copy always takes
                         // the cross-database path regardless of key.
                         if (aData.Key.Key == aKey.Key)
                             return PasteWithinDatabase(aComm, aKey, aNewGroupUUIDList, aData);
                         else return PasteCutD2D(aComm, aKey, aNewGroupUUIDList, aData);
-                    case CopyCutPasteType.COPY:
+                    case CopyCutPasteType.Copy:
                         return PasteCopyD2D(aComm, aKey, aNewGroupUUIDList, aData);
                     // Any other edit type is treated as nothing to do and reports success.
                     default: return true;
@@ -498,12 +498,12 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return false;
                 switch (aEditType)
                 {
-                    case CopyCutPasteType.CUT:
+                    case CopyCutPasteType.Cut:
                         // A cut onto a parent group appends the records, while a copy goes through
                         // the same-key path; both receive the new plan and group by UUID and by
                         // ID.
                         return ParentPaste_Copy_Append(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
-                    case CopyCutPasteType.COPY:
+                    case CopyCutPasteType.Copy:
                         return ParentPaste_Copy_SameKey(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     // Unknown edit types do nothing and report success.
                     default: return true;
