@@ -1,6 +1,5 @@
 using System;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Common;
 using App.Logging;
 using UrlParameterEditing;
 
