@@ -36,5 +36,10 @@ namespace Editor.Domain.Common
         /// 失败原因
         /// </summary>
         public EFeedBack EditFeedback { get; set; }
+
+        /// <summary>
+        /// 失败条数
+        /// </summary>
+        public int FailCount;
     }
 }
