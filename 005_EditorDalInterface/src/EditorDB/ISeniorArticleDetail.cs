@@ -37,5 +37,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
         DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
         DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
     }
 }

@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         static BSeniorArticleDetail()
         {
-            _seniorarticledetaildal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorArticleDetail;
+            iObject = Editor.BLL.Factory.DalFactory.EditorDB.SeniorArticleDetail;
         }
         #endregion
         #region 对象过滤排序，核心功能
@@ -255,9 +255,9 @@ namespace Editor.BLL.EditorDB
                         MSeniorArticleDetail model = new MSeniorArticleDetail();
                         ReaderToModel(dr, model, _SelectColumns);
                         // 只有未标记或已标记时数据才会修改为已标记，检出或新增数据数据时状态不修改
-                        if (model.Tag == ETagType.未标记)
+                        if (model.Tag == ETagType.Default)
                         {
-                            model.Tag = ETagType.已标记;
+                            model.Tag = ETagType.Update;
                         }
                         // aData is written to every row. The Tag change above only moves untagged
                         // rows to tagged.
@@ -277,7 +277,7 @@ namespace Editor.BLL.EditorDB
                             iObject.ExecuteNonQuery(commDefaultTag);
                         }
                         // 向上传播状态
-                        _TreeStatus.Add(EDataType.高级版文章明细, model.GroupUUID);
+                        _TreeStatus.Add(EDataType.SeniorArticleDetail, model.GroupUUID);
                         // 报告进度
                         Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                         // The count is passed by ref and increased through a shared helper, so
@@ -386,9 +386,9 @@ namespace Editor.BLL.EditorDB
                         }
                         #endregion
                         // 只有未标记或已标记时数据才会修改为已标记，检出或新增数据数据时状态不修改
-                        if (model.Tag == ETagType.未标记)
+                        if (model.Tag == ETagType.Default)
                         {
-                            model.Tag = ETagType.已标记;
+                            model.Tag = ETagType.Update;
                         }
                         // An unknown aColumn changes no field, but the status, tag and time are
                         // still saved.
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                             iObject.ExecuteNonQuery(commDefaultTag);
                         }
                         // 向上传播状态
-                        _TreeStatus.Add(EDataType.高级版文章明细, model.GroupUUID);
+                        _TreeStatus.Add(EDataType.SeniorArticleDetail, model.GroupUUID);
                         // 报告进度
                         Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
