@@ -125,6 +125,24 @@ namespace Editor.BLL.Factory
             }
         }
 
+        /// <summary>
+        /// 执行命令（在本数据库的连接与事务上）
+        /// </summary>
+        public int ExecuteNonQuery(DbCommand aComm)
+        {
+            return new Editor.DalSQLite.Basic.DBasic().ExecuteNonQuery(aComm);
+        }
+
+        /// <summary>
+        /// 在本数据库的连接上创建命令
+        /// </summary>
+        public DbCommand CreateCommand(string aSqlText)
+        {
+            DbCommand tComm = Conn.CreateCommand();
+            tComm.CommandText = aSqlText;
+            return tComm;
+        }
+
         private DbTransaction TakeTransaction()
         {
             DbTransaction tTransaction = mTransaction;
