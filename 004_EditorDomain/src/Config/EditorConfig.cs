@@ -153,5 +153,10 @@ namespace Editor.Domain.Config
         /// 凤舞组件图片的本地目录（每个账户一个子目录）
         /// </summary>
         public static string FengWuImageFilePath = System.IO.Path.Combine(UserIndexPath, "FengWuImage");
+
+        /// <summary>
+        /// 登录方式 (the shell's ProductConfig.LogonWayType)
+        /// </summary>
+        public static Privonex.MainSDK.V2.MyEnums.ELogonWayType LogonWayType;
     }
 }

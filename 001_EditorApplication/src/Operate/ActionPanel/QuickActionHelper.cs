@@ -47,7 +47,7 @@ namespace Editor.Application.Operate.ActionPanel
 		{
 			try
 			{
-				if (EditorConfig.LogonWayType == ELogonWayType.BIMFacePlatform)
+				if (EditorConfig.LogonWayType == ELogonWayType.PlatAccount)
 				{
 					mControl.StackPanel_ForPlatform.Visibility = Visibility.Visible;
 					mControl.StackPanel_ForEnterprise.Visibility = Visibility.Collapsed;
@@ -160,7 +160,7 @@ namespace Editor.Application.Operate.ActionPanel
 			{
 				// The click is tracked before any check, so it is recorded even when the action is
 				// then refused.
-				EditorTrackingManager.Click(EModuleCodeV2.backup_current_db_in, 2038000L, ResourceStrings.StringTable.GetString(51316), "", sendServer: true);
+				EditorTrackingManager.Click(EModuleCodeV2.backup_current_db_in, 2038000L, ResourceStrings.StringTable.GetString(51316), "", aAsync: true);
 				if (!CheckManager.GeneralCheck())
 				{
 					return;
@@ -198,7 +198,7 @@ namespace Editor.Application.Operate.ActionPanel
 		{
 			try
 			{
-				EditorTrackingManager.Click(EModuleCodeV2.backup_current_db_in, 2039000L, ResourceStrings.StringTable.GetString(51382), "", sendServer: true);
+				EditorTrackingManager.Click(EModuleCodeV2.backup_current_db_in, 2039000L, ResourceStrings.StringTable.GetString(51382), "", aAsync: true);
 				if (!CheckManager.GeneralCheck())
 				{
 					return;

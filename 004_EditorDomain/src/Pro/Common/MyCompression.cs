@@ -66,5 +66,45 @@ namespace Pro.Common
                 return false;
             }
         }
+
+        /// <summary>
+        /// 压缩文件
+        /// </summary>
+        /// <param name="fileNames">要压缩的文件</param>
+        /// <param name="zipFile">压缩文件</param>
+        /// <param name="level">压缩级别 0-9</param>
+        /// <param name="password">密码，空则不用密码</param>
+        /// <param name="comment">压缩文件的注释</param>
+        /// <returns>true 成功 false 失败</returns>
+        public static bool MakeZipFileTest(string[] fileNames, string zipFile, int level, string password, string comment)
+        {
+            try
+            {
+                using (ZipOutputStream zipStream = new ZipOutputStream(File.Create(zipFile)))
+                {
+                    zipStream.SetLevel(level);
+                    if (!string.IsNullOrEmpty(password))
+                    {
+                        zipStream.Password = password;
+                    }
+                    zipStream.SetComment(comment ?? string.Empty);
+                    foreach (string fileName in fileNames)
+                    {
+                        zipStream.PutNextEntry(new ZipEntry(Path.GetFileName(fileName)) { DateTime = File.GetLastWriteTime(fileName) });
+                        using (FileStream input = File.OpenRead(fileName))
+                        {
+                            input.CopyTo(zipStream);
+                        }
+                        zipStream.CloseEntry();
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MyTools.Log.Print.Error("压缩文件失败：" + zipFile, ex);
+                return false;
+            }
+        }
     }
 }

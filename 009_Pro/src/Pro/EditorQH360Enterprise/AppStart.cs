@@ -36,6 +36,16 @@ namespace Pro.EditorQH360Enterprise
             ProductConfig.ProductMutexCode = Convert.ToString((int)ProductConfig.ExecProductType);
             Editor.BLL.Factory.AccountManager.GetAccountList = () => UserManager.UserAccounts;
             Editor.BLL.Factory.AccountManager.CheckLoginStatus = LoginManager.CheckLoginStatus;
+            // The editor's actions run only for a user who has bought it; else the purchase prompt.
+            Editor.Application.Manager.CheckManager.F_GeneralCheck = () =>
+            {
+                if (PaymentManager.CheckPayment())
+                {
+                    PaymentManager.ShowPaymentWindow(nameof(Editor.Application.Manager.CheckManager.GeneralCheck));
+                    return false;
+                }
+                return true;
+            };
         }
 
         /// <summary>

@@ -7,5 +7,7 @@ namespace Privonex.MainSDK.V2.MyEnums
         None = 0,
         /// <summary>A program's settings backup.</summary>
         软件设置 = 1,
+        /// <summary>An account's database backup.</summary>
+        desktop_office365_data = 2,
     }
 }

@@ -100,7 +100,7 @@ namespace Editor.BLL.ImportExport.Export
                         proid = Editor.Domain.Config.EditorConfig.ProductType,
                         dc = desc,
                         ft = EFileYunType.desktop_office365_data,
-                        pf = (Prilarix.Common.EPlatform)(EApiPlat)EApiPlat.PC,
+                        pf = Jw.Common.EPlatform.windows,
                     };
                     FileInfo file = new FileInfo(tempFilePath);
                     ReportProgress(true);

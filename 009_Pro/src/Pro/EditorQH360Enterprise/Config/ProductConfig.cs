@@ -42,7 +42,7 @@ namespace Pro.EditorQH360Enterprise.Config
         /// <summary>
         /// 登录方式
         /// </summary>
-        public static ELogonWayType LogonWayType;
+        public static ELogonWayType LogonWayType { get { return Editor.Domain.Config.EditorConfig.LogonWayType; } set { Editor.Domain.Config.EditorConfig.LogonWayType = value; } }
         /// <summary>
         /// 产品互斥
         /// </summary>
