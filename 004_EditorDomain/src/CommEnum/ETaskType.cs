@@ -29,6 +29,10 @@ namespace Editor.Domain.CommEnum
         /// 查排名
         /// </summary>
         [AttachBinderData("查排名")]
-        QueryRank
+        QueryRank,
+        /// <summary>
+        /// 普通任务 (the report client's loading task)
+        /// </summary>
+        normal
     }
 }

@@ -1,3 +1,4 @@
+extern alias EditorApp;
 using System;
 using Report.Model.Log;
 using System.Collections.Generic;
@@ -5,7 +6,6 @@ using System.Windows;
 using System.Windows.Threading;
 using Report.MainReport.CustomProgressBar;
 using Report.MainReport.Log;
-using Privonex.MainSDK.V2.MyModels.Bill;
 using Privonex.MainSDK.V2.MyModels.User;
 using Report.Bll.BCommons;
 using Report.Bll.BLLManager;
@@ -15,7 +15,9 @@ using Report.Model.Common;
 using Editor.Domain.Common;
 using Report.Model.CommEnum;
 using System.Threading;
-using Report.Model.Database.AccountDB;
+using EditorApp::Editor.Application.CustomControls.CustomProgressBar;
+using EditorApp::Pro.ExControls.Windows;
+using Editor.Domain.CommEnum;
 
 namespace Report.MainReport.Manage
 {
