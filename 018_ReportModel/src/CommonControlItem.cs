@@ -251,5 +251,17 @@ namespace Report.Model
                 },
         };
 
+        /// <summary>
+        /// 报告数据种类 (the chart's metrics, in ERDateTypeEnum's order)
+        /// </summary>
+        public static System.Collections.ObjectModel.ObservableCollection<CommonControlItem> RDataTypeSource = new System.Collections.ObjectModel.ObservableCollection<CommonControlItem>()
+        {
+                new CommonControlItem() { Text = global::Report.Model.CommonEnum.ERDateTypeEnum.Cost.GetAttachBinderData(), Value = global::Report.Model.CommonEnum.ERDateTypeEnum.Cost },
+                new CommonControlItem() { Text = global::Report.Model.CommonEnum.ERDateTypeEnum.Click.GetAttachBinderData(), Value = global::Report.Model.CommonEnum.ERDateTypeEnum.Click },
+                new CommonControlItem() { Text = global::Report.Model.CommonEnum.ERDateTypeEnum.Impression.GetAttachBinderData(), Value = global::Report.Model.CommonEnum.ERDateTypeEnum.Impression },
+                new CommonControlItem() { Text = global::Report.Model.CommonEnum.ERDateTypeEnum.Ctr.GetAttachBinderData(), Value = global::Report.Model.CommonEnum.ERDateTypeEnum.Ctr },
+                new CommonControlItem() { Text = global::Report.Model.CommonEnum.ERDateTypeEnum.Cpc.GetAttachBinderData(), Value = global::Report.Model.CommonEnum.ERDateTypeEnum.Cpc },
+        };
+
     }
 }

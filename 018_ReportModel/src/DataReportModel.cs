@@ -236,7 +236,12 @@ namespace Report.Model
 		/// png: the image format a slide's picture is written in.
 		/// </summary>
 		[AttachBinderData("png")]
-		PNG = 5
+		PNG = 5,
+		/// <summary>
+		/// 分钟报告 (the minute report's feature notice).
+		/// </summary>
+		[AttachBinderData("min")]
+		min = 6
 
 	}
 	/// <summary>

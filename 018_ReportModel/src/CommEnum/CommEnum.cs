@@ -84,6 +84,11 @@ namespace Editor.Domain.CommEnum
         /// </summary>
         [AttachBinderData("账户数据库")]
         AccountDB,
+        /// <summary>
+        /// 分钟报告（同账户实时报告的账户）
+        /// </summary>
+        [AttachBinderData("分钟报告")]
+        XMage,
     }
     /// <summary>
     /// 设备类型

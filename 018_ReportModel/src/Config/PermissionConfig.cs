@@ -120,5 +120,15 @@ namespace Report.Model.Config
             get { return _isShowAccountReport; }
             set { _isShowAccountReport = value; }
         }
+
+        private bool _isMinValiable = true;
+        /// <summary>
+        /// 是否可用分钟报告功能
+        /// </summary>
+        public bool IsMinValiable
+        {
+            get { return _isMinValiable; }
+            set { _isMinValiable = value; }
+        }
     }
 }

@@ -72,6 +72,23 @@ namespace Report.MainReport.Manage
             }
         }
 
+        /// <summary>
+        /// 通用检查: a guest is asked to bind an account (MainManager.F_Report_GuestBinding) and
+        /// the check fails; a signed-in user passes.
+        /// </summary>
+        public static bool GeneralCheck()
+        {
+            if (MainManager.IsGuest())
+            {
+                if (MainManager.F_Report_GuestBinding != null)
+                {
+                    MainManager.F_Report_GuestBinding();
+                }
+                return false;
+            }
+            return true;
+        }
+
         private static void ShowMessage(string aMessage)
         {
             System.Windows.Application app = System.Windows.Application.Current;

@@ -3,6 +3,8 @@ using LiveCharts;
 using LiveCharts.Wpf;
 using Pro.Common;
 using Report.Bll;
+using Report.Bll.BCommons;
+using BLLManager = Report.Bll.BLLManager;
 using Report.MainReport.Manage;
 using Report.Model;
 using Report.Model.CommEnum;
@@ -519,8 +521,8 @@ namespace Report.MainReport.View.MinReport
 					List<string> _AxisLabels = new List<string>();
 					// Both series are rebuilt with the currently chosen metrics, so a refresh
 					// keeps whatever each combo box selects.
-					SetChartData(Pro.Common.EnumExtensions.GetAttachBinderData(LeftType), LeftType);
-					SetYLineAxisList(Pro.Common.EnumExtensions.GetAttachBinderData(RightType), RightType);
+					SetChartData(Editor.Domain.Common.EnumExtensions.GetAttachBinderData(LeftType), LeftType);
+					SetYLineAxisList(Editor.Domain.Common.EnumExtensions.GetAttachBinderData(RightType), RightType);
 					for (DateTime dateTime = start; dateTime <= end; dateTime = dateTime.AddMinutes(1.0))
 					{
 						DateTime dateTime2 = Pro.Common.MyConvert.ToDateTime(dateTime.ToString("yyyy-MM-dd HH:mm"), "");
