@@ -12,5 +12,7 @@ namespace Privonex.MainSDK.V2.MyEnums
         FtDataBatch = 4,
         FtDataReDig = 5,
         FtDataLibrary = 6,
+        /// <summary>A desktop program's database backup.</summary>
+        desktop_office365_data = 7,
     }
 }

@@ -89,7 +89,7 @@ namespace Editor.BLL.ImportExport.Export
                     filelist.Add(path);
                    
                     ReportProgress(true);
-                    MyCompression.MakeZipFileTest(filelist.ToArray(), tempFilePath, 6, string.Empty, m_Command.Key.GetName());
+                    MyCompression.MakeZipFile(filelist.ToArray(), tempFilePath, 6, string.Empty, m_Command.Key.GetName());
                     ReportProgress(false);
                     //文件上传
 
@@ -100,7 +100,7 @@ namespace Editor.BLL.ImportExport.Export
                         proid = Editor.Domain.Config.EditorConfig.ProductType,
                         dc = desc,
                         ft = EFileYunType.desktop_office365_data,
-                        pf = (Prilarix.Common.EPlatform)(EApiPlat)EApiPlat.PC,
+                        pf = (Jw.Common.EPlatform)(EApiPlat)EApiPlat.PC,
                     };
                     FileInfo file = new FileInfo(tempFilePath);
                     ReportProgress(true);
