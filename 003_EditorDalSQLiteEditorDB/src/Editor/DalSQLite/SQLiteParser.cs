@@ -98,43 +98,43 @@ namespace Editor.DalSQLite
             {
                 switch (where.Search)
                 {
-                    case ESqlSearchSign.IN:
-                    case ESqlSearchSign.NOTIN:
-                    case ESqlSearchSign.LIKE:
-                    case ESqlSearchSign.NOTLIKE:
-                    case ESqlSearchSign.BETWEEN:
+                    case ESqlSearchSign.In:
+                    case ESqlSearchSign.NotIn:
+                    case ESqlSearchSign.Like:
+                    case ESqlSearchSign.NotLike:
+                    case ESqlSearchSign.BetweenAnd:
                         {
                             // List, pattern and range operators produce nothing in column mode.
                             // The caller has already written the connector for this entry, so it
                             // is followed by no condition.
                             return;
                         }
-                    case ESqlSearchSign.EQ:
+                    case ESqlSearchSign.Equal:
                         {
                             sql.Append(tableName + columnName + @" = " + where.Value + @" ");
                             break;
                         }
-                    case ESqlSearchSign.NOTEQ:
+                    case ESqlSearchSign.UnEqual:
                         {
                             sql.Append(tableName + columnName + @" != " + where.Value + @" ");
                             break;
                         }
-                    case ESqlSearchSign.GREAT:
+                    case ESqlSearchSign.Greater:
                         {
                             sql.Append(tableName + columnName + @"  > " + where.Value + @" ");
                             break;
                         }
-                    case ESqlSearchSign.LESS:
+                    case ESqlSearchSign.Lesser:
                         {
                             sql.Append(tableName + columnName + @"  < " + where.Value + @" ");
                             break;
                         }
-                    case ESqlSearchSign.GREATEQ:
+                    case ESqlSearchSign.GreaterEqual:
                         {
                             sql.Append(tableName + columnName + @"  >= " + where.Value + @" ");
                             break;
                         }
-                    case ESqlSearchSign.LESSEQ:
+                    case ESqlSearchSign.LesserEqual:
                         {
                             sql.Append(tableName + columnName + @"  <= " + where.Value + @" ");
                             break;
@@ -146,55 +146,55 @@ namespace Editor.DalSQLite
 
             switch (where.Search)
             {
-                case ESqlSearchSign.EQ:
+                case ESqlSearchSign.Equal:
                     {
                         sql.Append(tableName + columnName + @" = " + @"@" + colname + @" ");
                         parameters.Add(new SQLiteParameter() { ParameterName = colname, Value = where.Value });
                         break;
                     }
-                case ESqlSearchSign.NOTEQ:
+                case ESqlSearchSign.UnEqual:
                     {
                         sql.Append(tableName + columnName + @" != " + @"@" + colname + @" ");
                         parameters.Add(new SQLiteParameter() { ParameterName = colname, Value = where.Value });
                         break;
                     }
-                case ESqlSearchSign.LIKE:
+                case ESqlSearchSign.Like:
                     {
                         sql.Append(tableName + columnName + @" LIKE " + @"@" + colname + @" ");
                         parameters.Add(new SQLiteParameter() { ParameterName = colname, Value = where.Value });
                         break;
                     }
-                case ESqlSearchSign.NOTLIKE:
+                case ESqlSearchSign.NotLike:
                     {
                         sql.Append(tableName + columnName + @" NOT LIKE " + @"@" + colname + @" ");
                         parameters.Add(new SQLiteParameter() { ParameterName = colname, Value = where.Value });
                         break;
                     }
-                case ESqlSearchSign.GREAT:
+                case ESqlSearchSign.Greater:
                     {
                         sql.Append(tableName + columnName + @" > " + @"@" + colname + @" ");
                         parameters.Add(new SQLiteParameter() { ParameterName = colname, Value = where.Value });
                         break;
                     }
-                case ESqlSearchSign.LESS:
+                case ESqlSearchSign.Lesser:
                     {
                         sql.Append(tableName + columnName + @" < " + @"@" + colname + @" ");
                         parameters.Add(new SQLiteParameter() { ParameterName = colname, Value = where.Value });
                         break;
                     }
-                case ESqlSearchSign.GREATEQ:
+                case ESqlSearchSign.GreaterEqual:
                     {
                         sql.Append(tableName + columnName + @" >= " + @"@" + colname + @" ");
                         parameters.Add(new SQLiteParameter() { ParameterName = colname, Value = where.Value });
                         break;
                     }
-                case ESqlSearchSign.LESSEQ:
+                case ESqlSearchSign.LesserEqual:
                     {
                         sql.Append(tableName + columnName + @" <= " + @"@" + colname + @" ");
                         parameters.Add(new SQLiteParameter() { ParameterName = colname, Value = where.Value });
                         break;
                     }
-                case ESqlSearchSign.BETWEEN:
+                case ESqlSearchSign.BetweenAnd:
                     {
                         // The exact runtime array type picks the branch. Arrays of any other type
                         // are read as object[]. Unless there are exactly two bounds, nothing is
@@ -258,17 +258,17 @@ namespace Editor.DalSQLite
                         }
                         break;
                     }
-                case ESqlSearchSign.NULL:
+                case ESqlSearchSign.IsNull:
                     {
                         sql.Append(tableName + columnName + @" is Null ");
                         break;
                     }
-                case ESqlSearchSign.NIL:
+                case ESqlSearchSign.NotNull:
                     {
                         sql.Append(tableName + columnName + @" Not Null ");
                         break;
                     }
-                case ESqlSearchSign.IN:
+                case ESqlSearchSign.In:
                     {
                         if (where.Value == null)
                         {
@@ -278,7 +278,7 @@ namespace Editor.DalSQLite
                         sql.Append(tableName + columnName + @" IN (" + value.ToString() + @") ");
                         break;
                     }
-                case ESqlSearchSign.NOTIN:
+                case ESqlSearchSign.NotIn:
                     {
                         //不包含
                         if (string.IsNullOrEmpty(where.Tag))
@@ -298,12 +298,12 @@ namespace Editor.DalSQLite
                         }
                         break;
                     }
-                case ESqlSearchSign.EXIST:
+                case ESqlSearchSign.NotExists:
                     {
                         sql.Append(@" NOT EXISTS ( " + where.Tag + ") ");
                         break;
                     }
-                case ESqlSearchSign.CUSTOM:
+                case ESqlSearchSign.Custom:
                     {
                         // A group with no children is skipped so that empty parentheses are never
                         // emitted.

@@ -137,6 +137,11 @@ namespace Editor.Domain.SQL.Enum
         /// 不在列表中（SQL NOT IN），编辑器使用
         /// </summary>
         [AttachBinderData("不在列表中")]
-        NotIn = 17
+        NotIn = 17,
+        /// <summary>
+        /// SQL文本 (the condition's Tag written as it is)
+        /// </summary>
+        [AttachBinderData("SQL文本")]
+        SQLTEXT = 18
     }
 }
