@@ -51,7 +51,7 @@ namespace OptimizeReportLoading
 
                 // Desktop and mobile daily figures, for both periods, come from the report
                 // database.
-                dbKeyReport.DBType = EDBType.ReportDB;
+                dbKeyReport.DBType = EDBType.AccountRpt;
                 var list_accountRpt_Pc = new List<MAccountRpt>();
                 var list_accountRpt_Mobile = new List<MAccountRpt>();
 
@@ -146,7 +146,7 @@ namespace OptimizeReportLoading
 
 
                 // Campaign data is read from the optimize database.
-                dbKeyReport.DBType = EDBType.OptimizeDB;
+                dbKeyReport.DBType = EDBType.PlanRpt;
                 //计划TOP10
                 var list_PlanRpt = BPlan.GetTop10CostPlan(dbKeyReport, config.CurrentStartDate, config.CurrentEndDate);
                 if (list_PlanRpt != null)
@@ -176,7 +176,7 @@ namespace OptimizeReportLoading
 
                 // Keywords come from the word report database. The last argument asks for the top
                 // 10.
-                dbKeyReport.DBType = EDBType.WordReport;
+                dbKeyReport.DBType = EDBType.KeywordRpt;
                 //关键词Top10
                 var reportDataKeyword = BKeyword.GetKeywordTop10Cost(dbKeyReport, config.CurrentStartDate, config.CurrentEndDate, 10);
                 if (reportDataKeyword != null)
@@ -190,7 +190,7 @@ namespace OptimizeReportLoading
 
 
                 // Search terms come from their own database.
-                dbKeyReport.DBType = EDBType.OptimizeSearchwordRptDB;
+                dbKeyReport.DBType = EDBType.QuerywordRpt;
                 //搜索词Top20
                 var list_QuerywordRpt = BSingleQueryword.GetTop20(dbKeyReport, config.CurrentStartDate, config.CurrentEndDate);
                 if (list_QuerywordRpt != null)

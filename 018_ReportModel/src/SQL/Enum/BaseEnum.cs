@@ -24,7 +24,13 @@ namespace Editor.Domain.SQL.Enum
         /// 无（首个条件不连接）
         /// </summary>
         [AttachBinderData("无")]
-        None = 2
+        None = 2,
+
+        /// <summary>
+        /// 日期区间（报告日的日期条件）
+        /// </summary>
+        [AttachBinderData("日期区间")]
+        DateTimeBetweenNoLine = 3
     }
 
     /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Linq;
+using Report.Model.Common;
 using Editor.Domain.Common;
 using Editor.Domain.SQL.Model;
 using Report.Bll.BLLManager;
@@ -108,6 +110,59 @@ namespace Report.Bll.ReportDB
             {
                 BllLog.Bll.Print.Error(ex);
             }
+        }
+        /// <summary>
+        /// 计算机端账户报告: the account's desktop rows from aStart to aEnd (days), by date; null on
+        /// error.
+        /// </summary>
+        public static List<MAccountRpt> GetPcReportData(DBKey aKey, DateTime aStart, DateTime aEnd)
+        {
+            return GetDeviceReportData(aKey, Report.Model.DeviceType.computer, aStart, aEnd);
+        }
+
+        /// <summary>
+        /// 无线端账户报告: the account's mobile rows from aStart to aEnd (days), by date; null on error.
+        /// </summary>
+        public static List<MAccountRpt> GetMobileReportData(DBKey aKey, DateTime aStart, DateTime aEnd)
+        {
+            return GetDeviceReportData(aKey, Report.Model.DeviceType.mobile, aStart, aEnd);
+        }
+
+        private static List<MAccountRpt> GetDeviceReportData(DBKey aKey, Report.Model.DeviceType aDevice, DateTime aStart, DateTime aEnd)
+        {
+            List<MAccountRpt> list = GetList(aKey, null);
+            if (list == null)
+            {
+                return null;
+            }
+            return list.FindAll(r => r.RType == aDevice && r.RDate.Date >= aStart.Date && r.RDate.Date <= aEnd.Date)
+                .OrderBy(r => r.RDate).ToList();
+        }
+
+        /// <summary>
+        /// 近七天消费: the account's cost, clicks and impressions of the seven days before today (all
+        /// devices) and their daily average cost; null on error.
+        /// </summary>
+        public static AccountSevenCost GetSevenDaysReport(DBKey aKey)
+        {
+            List<MAccountRpt> list = GetList(aKey, null);
+            if (list == null)
+            {
+                return null;
+            }
+            DateTime end = DateTime.Today.AddDays(-1), start = DateTime.Today.AddDays(-7);
+            List<MAccountRpt> days = list.FindAll(r => r.RDate.Date >= start && r.RDate.Date <= end);
+            AccountSevenCost seven = new AccountSevenCost();
+            long accountID;
+            if (long.TryParse(aKey.Key, out accountID))
+            {
+                seven.AccId = accountID;
+            }
+            seven.RCost = days.Sum(r => r.RCost);
+            seven.RClick = days.Sum(r => r.RClick);
+            seven.RImpression = days.Sum(r => r.RImpression);
+            seven.SevenCostAvg = seven.RCost / 7;
+            return seven;
         }
     }
 }

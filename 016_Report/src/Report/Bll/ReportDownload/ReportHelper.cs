@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Report.Bll.BLLManager;
-using Report.Bll.Common;
 using Report.Bll.ReportDB;
-using Report.Bll.ReportJobDB;
 using Report.Model;
 using Report.Model.Common;
 using Editor.Domain.Common;
-using Report.Model.CustomMessage;
 using Report.Model.Log;
-using Report.Model.MCommon;
-using Report.Model.MReport;
-using Report.Model.MReportJob;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 
@@ -49,11 +43,11 @@ namespace Report.Bll.ReportDownload
                 List<SqlWhere> listWhereReportDay = new List<SqlWhere>();
                 SqlWhere whereReportDay =
                     BLLFactory.ReportDay.GetWhereBetweenAnd(ESqlConnectionSign.DateTimeBetweenNoLine,
-                        (int)ReportDayColumn.RDateTime, beginDate, endDate);
+                        MReportDay.fRDateTime, beginDate, endDate);
                 listWhereReportDay.Add(whereReportDay);
                 //自然日已有数据
                 List<MReportDay> listReportDay =
-                    BReportDay.GetList(sql, listWhereReportDay);
+                    BReportDay.GetList(sql, listWhereReportDay, null, null);
                 if (listReportDay != null && listReportDay.Count > 0)
                 {
                     foreach (MReportDay md in listReportDay)
