@@ -14,5 +14,10 @@ namespace Editor.Domain.Common
         /// 错误代码
         /// </summary>
         public long ErrorCode { get; set; }
+
+        /// <summary>
+        /// 来源（"ENGINE": the validation engine's; the guides' edits drop those before filing their own）
+        /// </summary>
+        public string Source { get; set; }
     }
 }

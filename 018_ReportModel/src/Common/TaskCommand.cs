@@ -282,5 +282,14 @@ namespace Editor.Domain.Common
             get { return (int)MaxValue; }
             set { MaxValue = value; }
         }
+
+        /// <summary>
+        /// 发送进度消息: reports the message and the percentage (out of 100).
+        /// </summary>
+        public void SendMessage(string aMessage, int aPercent)
+        {
+            ReportMessage(aMessage);
+            ReportValue(aPercent, 100);
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace Editor.BLL.EditorDB
                                 }
 								// Every record changed in one batch gets the same timestamp, taken
 								// once before the loop.
-								aSource.Updatetime = _UpdateTime;
+								aSource.LastUpdateTime = _UpdateTime;
                                 _DBHelper.Update(StringTable.StringTable.GetString(65774), aSource);
        
                             }

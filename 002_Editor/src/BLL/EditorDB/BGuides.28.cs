@@ -54,7 +54,7 @@ namespace Editor.BLL.EditorDB
                     // own rows even when the task holds many.
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     //当前工作行可能在多个任务里，不能仅凭包含判断工作行
-                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.INTERSECT, nameof(JW_Guides.UUID), taskUuid);
+                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Guides.UUID), taskUuid);
                     whereList.Add(sqlWhere);
 
                     //取批量语句
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Only an unchanged row becomes locally modified; any other tag is
                                 // left as it is.
-                                if (aModel.Tag == ETagType.未更改)
+                                if (aModel.Tag == ETagType.Default)
                                 {
                                     aModel.Tag = ETagType.Update;
                                 }
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     //当前工作行可能在多个任务里，不能仅凭包含判断工作行
-                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.INTERSECT, nameof(JW_Guides.UUID), taskUuid);
+                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Guides.UUID), taskUuid);
                     whereList.Add(sqlWhere);
 
                     //取批量语句
@@ -458,7 +458,7 @@ namespace Editor.BLL.EditorDB
                                     aModel.LocalStatus = JsonHelper.SerializeObject(aOldLocalStatus);
                                 }
 
-                                if (aModel.Tag == ETagType.未更改)
+                                if (aModel.Tag == ETagType.Default)
                                 {
                                     aModel.Tag = ETagType.Update;
                                 }
@@ -574,7 +574,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     //当前工作行可能在多个任务里，不能仅凭包含判断工作行
-                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.INTERSECT, nameof(JW_Guides.UUID), taskUuid);
+                    SqlWhere sqlWhere = guideDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Guides.UUID), taskUuid);
                     whereList.Add(sqlWhere);
 
                     //取批量语句
@@ -605,13 +605,13 @@ namespace Editor.BLL.EditorDB
                                 ReaderToModel(aReader, aModel);
 
                                 object bobj = new object();
-                                bobj = aReader[JW_Regular.RegularName];
+                                bobj = aReader["planName"];
                                 if (bobj != DBNull.Value)
                                 {
                                     aModel.PName = bobj.ToString();
                                 }
 
-                                bobj = aReader[JW_RegularGroup.RegularGroupName];
+                                bobj = aReader["groupName"];
                                 if (bobj != DBNull.Value)
                                 {
                                     aModel.GName = bobj.ToString();
@@ -627,7 +627,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         GName = aModel.GName,
                                         PName = aModel.PName,
-                                        AID = aKey.Key,
+                                        AID = MyConvert.ToLong(aKey.Key),
                                     };
                                     UrlParameterEditor.ApplyConditionEdit(aCopyTemplate, parameterValue, sb);
                                     aCopyTemplate.URLModel.URLString = sb.ToString();
@@ -702,7 +702,7 @@ namespace Editor.BLL.EditorDB
                                     aModel.LocalStatus = JsonHelper.SerializeObject(aOldLocalStatus);
                                 }
 
-                                if (aModel.Tag == ETagType.未更改)
+                                if (aModel.Tag == ETagType.Default)
                                 {
                                     aModel.Tag = ETagType.Update;
                                 }

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -133,7 +136,68 @@ namespace Editor.BLL.Factory
             return new Editor.DalSQLite.Basic.DBasic().ExecuteNonQuery(aComm);
         }
 
-        private DbTransaction TakeTransaction()
+/// <summary>
+        /// 读取一条记录: runs the given select on this database's connection, the ID bound to its
+        /// one parameter by position; the caller reads and closes the reader.
+        /// </summary>
+        public IDataReader Get(string aSql, long aID)
+        {
+            DbCommand tComm = Conn.CreateCommand();
+            tComm.CommandText = aSql;
+            DbParameter tPara = tComm.CreateParameter();
+            tPara.Value = aID;
+            tComm.Parameters.Add(tPara);
+            return tComm.ExecuteReader();
+        }
+
+        /// <summary>
+        /// 更新一条记录: writes the model's values into the table's columns of the same name, on
+        /// the row of the model's UUID.
+        /// </summary>
+        public int Update(string aTable, object aModel)
+        {
+            List<string> tColumns = new List<string>();
+            using (DbCommand tInfo = Conn.CreateCommand())
+            {
+                tInfo.CommandText = "PRAGMA table_info(" + aTable + ")";
+                using (DbDataReader tReader = tInfo.ExecuteReader())
+                {
+                    while (tReader.Read())
+                    {
+                        tColumns.Add(tReader["name"].ToString());
+                    }
+                }
+            }
+            using (DbCommand tComm = Conn.CreateCommand())
+            {
+                List<string> tSets = new List<string>();
+                foreach (string tColumn in tColumns)
+                {
+                    PropertyInfo tProperty = aModel.GetType().GetProperty(tColumn);
+                    if (tProperty == null || tProperty.GetIndexParameters().Length > 0)
+                    {
+                        continue;
+                    }
+                    object tValue = tProperty.GetValue(aModel);
+                    if (tValue is Enum)
+                    {
+                        tValue = Convert.ToInt64(tValue);
+                    }
+                    DbParameter tPara = tComm.CreateParameter();
+                    tPara.ParameterName = "@" + tColumn;
+                    tPara.Value = tValue ?? DBNull.Value;
+                    tComm.Parameters.Add(tPara);
+                    if (!string.Equals(tColumn, "UUID", StringComparison.OrdinalIgnoreCase))
+                    {
+                        tSets.Add(tColumn + " = @" + tColumn);
+                    }
+                }
+                tComm.CommandText = "UPDATE " + aTable + " SET " + string.Join(", ", tSets) + " WHERE UUID = @UUID";
+                return ExecuteNonQuery(tComm);
+            }
+        }
+
+                private DbTransaction TakeTransaction()
         {
             DbTransaction tTransaction = mTransaction;
             mTransaction = null;
