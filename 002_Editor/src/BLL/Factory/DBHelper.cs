@@ -136,7 +136,6 @@ namespace Editor.BLL.Factory
             return new Editor.DalSQLite.Basic.DBasic().ExecuteNonQuery(aComm);
         }
 
-<<<<<<< HEAD
         /// <summary>
         /// 在本数据库的连接上创建命令
         /// </summary>
@@ -147,9 +146,7 @@ namespace Editor.BLL.Factory
             return tComm;
         }
 
-        private DbTransaction TakeTransaction()
-=======
-/// <summary>
+        /// <summary>
         /// 读取一条记录: runs the given select on this database's connection, the ID bound to its
         /// one parameter by position; the caller reads and closes the reader.
         /// </summary>
@@ -210,8 +207,7 @@ namespace Editor.BLL.Factory
             }
         }
 
-                private DbTransaction TakeTransaction()
->>>>>>> wt/edb2
+        private DbTransaction TakeTransaction()
         {
             DbTransaction tTransaction = mTransaction;
             mTransaction = null;

@@ -118,33 +118,7 @@ namespace Pro.Common
         /// <returns>true 成功 false 失败</returns>
         public static bool MakeZipFileTest(string[] fileNames, string zipFile, int level, string password, string comment)
         {
-            try
-            {
-                using (ZipOutputStream zipStream = new ZipOutputStream(File.Create(zipFile)))
-                {
-                    zipStream.SetLevel(level);
-                    if (!string.IsNullOrEmpty(password))
-                    {
-                        zipStream.Password = password;
-                    }
-                    zipStream.SetComment(comment ?? string.Empty);
-                    foreach (string fileName in fileNames)
-                    {
-                        zipStream.PutNextEntry(new ZipEntry(Path.GetFileName(fileName)) { DateTime = File.GetLastWriteTime(fileName) });
-                        using (FileStream input = File.OpenRead(fileName))
-                        {
-                            input.CopyTo(zipStream);
-                        }
-                        zipStream.CloseEntry();
-                    }
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                MyTools.Log.Print.Error("压缩文件失败：" + zipFile, ex);
-                return false;
-            }
+            return MakeZipFile(fileNames, zipFile, level, password, comment);
         }
     }
 }

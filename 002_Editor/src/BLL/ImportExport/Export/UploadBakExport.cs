@@ -89,7 +89,7 @@ namespace Editor.BLL.ImportExport.Export
                     filelist.Add(path);
                    
                     ReportProgress(true);
-                    MyCompression.MakeZipFile(filelist.ToArray(), tempFilePath, 6, string.Empty, m_Command.Key.GetName());
+                    MyCompression.MakeZipFileTest(filelist.ToArray(), tempFilePath, 6, string.Empty, m_Command.Key.GetName());
                     ReportProgress(false);
                     //文件上传
 

@@ -20,8 +20,5 @@ namespace Privonex.MainSDK.V2.MyModels.File
         public Jw.Common.EPlatform pf { get; set; }
 
         public Jw.Common.EProduct proid { get; set; }
-
-        /// <summary>The account the file belongs to (an account's database backup).</summary>
-        public long accid { get; set; }
     }
 }
