@@ -70,7 +70,7 @@ namespace Editor.BLL.EditorDB
                         // other rows go through the restore command and keep their grid entry.
                         if (_Model.Tag == ETagType.Add)
                         {
-                            _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
+                            _GridAgent.Delete(EDataType.Android, _Model.UUID);
                             Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                         // The parent group node is flagged as edited once per row, so one group
                         // may be added many times.
-                        _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
+                        _TreeStatus.Add(EDataType.Android, _Model.GroupUUID);
                         // Each handled row adds one, whichever branch it took. The total comes
                         // from the caller, so after a cancel or failure the count can stay below
                         // it.
@@ -141,7 +141,7 @@ namespace Editor.BLL.EditorDB
                         ReaderToModel(_DataReader, _Model, _SelectColumns);
                         if (_Model.Tag == ETagType.Add)
                         {
-                            _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
+                            _GridAgent.Delete(EDataType.Android, _Model.UUID);
                             Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
                             Dal.ExecuteNonQuery(_UpdateCommand);
                         }
                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                        _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
+                        _TreeStatus.Add(EDataType.Android, _Model.GroupUUID);
                         MyTools.CountIncrement(ref _TaskCurrentCount);
                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
@@ -217,10 +217,10 @@ namespace Editor.BLL.EditorDB
                         // deleted or marked below. The copy keeps the row's own plan and group.
                         Dal.ExecuteNonQuery(DeleteReAddCommand);
                         //更新网格索引
-                        _GridAgent.Add(EDataType.BAndroid, _Model.GroupUUID, aNewUUID);
+                        _GridAgent.Add(EDataType.Android, _Model.GroupUUID, aNewUUID);
                         if (_Model.Tag == ETagType.Add)
                         {
-                            _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
+                            _GridAgent.Delete(EDataType.Android, _Model.UUID);
                             Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
@@ -234,7 +234,7 @@ namespace Editor.BLL.EditorDB
                         }
                         // Only the one group is marked here, since the copy stays in the same
                         // group as the original.
-                        _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
+                        _TreeStatus.Add(EDataType.Android, _Model.GroupUUID);
 
                         MyTools.CountIncrement(ref _TaskCurrentCount);
                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -292,13 +292,13 @@ namespace Editor.BLL.EditorDB
                         var CopyCommand = Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
                         Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
-                        _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
+                        _GridAgent.Add(EDataType.Android, _ParentGroup.UUID, aNewUUID);
                         //新节点更新
-                        _TreeStatus.Add(EDataType.BAndroid, _ParentGroup.UUID);
+                        _TreeStatus.Add(EDataType.Android, _ParentGroup.UUID);
                         _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
                         if (_Model.Tag == ETagType.Add)
                         {
-                            _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
+                            _GridAgent.Delete(EDataType.Android, _Model.UUID);
                             Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
@@ -311,7 +311,7 @@ namespace Editor.BLL.EditorDB
                             Dal.ExecuteNonQuery(_UpdateCommand);
                         }
                         //旧节点更新
-                        _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
+                        _TreeStatus.Add(EDataType.Android, _Model.GroupUUID);
                         // The source group is recorded once the source row has been deleted or
                         // marked.
                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
@@ -368,9 +368,9 @@ namespace Editor.BLL.EditorDB
                         var CopyCommand = Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
                         Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
-                        _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
+                        _GridAgent.Add(EDataType.Android, _ParentGroup.UUID, aNewUUID);
                         //新节点更新
-                        _TreeStatus.Add(EDataType.BAndroid, _ParentGroup.UUID);
+                        _TreeStatus.Add(EDataType.Android, _ParentGroup.UUID);
                         // The target group is entered as both key and value, so repeated rows
                         // leave one entry.
                         _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
                         var CopyCommand = Dal.GetCopyCommand(_TargetDBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
                         Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
-                        _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
+                        _GridAgent.Add(EDataType.Android, _ParentGroup.UUID, aNewUUID);
 
                         // The counter is shared by reference, so one total can span several table
                         // copies.

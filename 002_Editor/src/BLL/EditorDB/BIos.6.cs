@@ -75,8 +75,8 @@ namespace Editor.BLL.EditorDB
                                 var _UUID = GuidFactory.GetGuid(aKey);
                                 DbCommand _InsCmd = DalFactory.IosDal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _UUID);
                                 DalFactory.IosDal.ExecuteNonQuery(_InsCmd);
-                                _GridAgent.Add(Editor.Domain.CommEnum.EDataType.IOS, _ParentGroup.UUID, _UUID);
-                                _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.IOS, _ParentGroup.UUID);
+                                _GridAgent.Add(Editor.Domain.CommEnum.EDataType.Ios, _ParentGroup.UUID, _UUID);
+                                _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.Ios, _ParentGroup.UUID);
                                 // The dictionary serves as a set of changed groups; assigning by
                                 // index instead of calling Add means copying several rows into the
                                 // same group never throws on a duplicate key.
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
                                     DalFactory.IosDal.ExecuteNonQuery(_InsertComm);
                                     // The grid index is given the model's UUID as it stands after
                                     // the defaults were applied.
-                                    _GridAgent.Add(Editor.Domain.CommEnum.EDataType.IOS, _Model.GroupUUID, _Model.UUID);
+                                    _GridAgent.Add(Editor.Domain.CommEnum.EDataType.Ios, _Model.GroupUUID, _Model.UUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount,null);
                                 }
@@ -450,7 +450,7 @@ namespace Editor.BLL.EditorDB
 
                                         // The group of each edited row is marked changed in the
                                         // tree so the tree can show it as edited.
-                                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.IOS, _Model.GroupUUID);
+                                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.Ios, _Model.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount,null);
                                         // Only rows actually written reach this count, so
@@ -624,7 +624,7 @@ namespace Editor.BLL.EditorDB
                                             DalFactory.IosDal.ExecuteNonQuery(_TagComm);
                                         }
 
-                                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.IOS, _Model.GroupUUID);
+                                        _TreeStatus.Add(Editor.Domain.CommEnum.EDataType.Ios, _Model.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount,null);
                                         MyTools.CountIncrement(ref _EditResult.SuccessCount);

@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
 													}
 													// Records the group so its tree node can be
 													// refreshed afterwards.
-													_TreeStatus.Add(EDataType.IOS, aModel.GroupUUID);
+													_TreeStatus.Add(EDataType.Ios, aModel.GroupUUID);
 													// Counters are shared with other batches, hence the
 													// helper increment instead of ++.
 													MyTools.CountIncrement(ref _TaskCurrentCount);

@@ -376,7 +376,7 @@ namespace Editor.BLL.EditorDB
                                                     // The keyword's own group is marked, not the
                                                     // template, so only groups that really got a new
                                                     // price show as edited.
-                                                    _TreeStatus.Add(EDataType.Keyworld, aKeyword.GroupUUID);
+                                                    _TreeStatus.Add(EDataType.Keyword, aKeyword.GroupUUID);
                                                 }
                                                 {
                                                     MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -510,8 +510,8 @@ namespace Editor.BLL.EditorDB
                                                     // at the new row.
                                                     var copyCommand = keywordDal.GetCopyCommand(_DBHelper.Conn, aData.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, CopyGUID);
                                                     keywordDal.ExecuteNonQuery(copyCommand);
-                                                    _GridAgent.Add(EDataType.Keyworld, _ParentGroup.UUID, CopyGUID);
-                                                    _TreeStatus.Add(EDataType.Keyworld, _ParentGroup.UUID);
+                                                    _GridAgent.Add(EDataType.Keyword, _ParentGroup.UUID, CopyGUID);
+                                                    _TreeStatus.Add(EDataType.Keyword, _ParentGroup.UUID);
                                                     // For the same key, the assignment after the delete
                                                     // or update below replaces this value with the
                                                     // source group UUID.
@@ -524,7 +524,7 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     // The grid entry is removed before the row itself,
                                                     // both keyed by the source UUID.
-                                                    _GridAgent.Delete(EDataType.Keyworld, aData.UUID);
+                                                    _GridAgent.Delete(EDataType.Keyword, aData.UUID);
                                                     keywordDal.SetParameter(deleteChildCommand, nameof(MKeyword.UUID), aData.UUID);
                                                     keywordDal.ExecuteNonQuery(deleteChildCommand);
                                                 }
@@ -536,7 +536,7 @@ namespace Editor.BLL.EditorDB
                                                     keywordDal.SetParameter(updateCommand, aData, UpdateColumns);
                                                     keywordDal.ExecuteNonQuery(updateCommand);
                                                 }
-                                                _TreeStatus.Add(EDataType.Keyworld, aData.GroupUUID);
+                                                _TreeStatus.Add(EDataType.Keyword, aData.GroupUUID);
                                                 _ParentDic[aData.GroupUUID] = aData.GroupUUID;
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, taskTotalCount, null);
@@ -644,8 +644,8 @@ namespace Editor.BLL.EditorDB
                                             long CopyGUID = GuidFactory.GetGuid(aKey);
                                             var copyCommand = keywordDal.GetCopyCommand(_DBHelper.Conn, aData.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, CopyGUID);
                                             keywordDal.ExecuteNonQuery(copyCommand);
-                                            _GridAgent.Add(EDataType.Keyworld, _ParentGroup.UUID, CopyGUID);
-                                            _TreeStatus.Add(EDataType.Keyworld, _ParentGroup.UUID);
+                                            _GridAgent.Add(EDataType.Keyword, _ParentGroup.UUID, CopyGUID);
+                                            _TreeStatus.Add(EDataType.Keyword, _ParentGroup.UUID);
                                             // Only the target group is recorded here, because the
                                             // source rows are not changed.
                                             _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
@@ -760,8 +760,8 @@ namespace Editor.BLL.EditorDB
                                             keywordDal.SetParameter(updateCommand, nameof(MKeyword.UUID), aData.UUID);
                                             keywordDal.SetParameter(updateCommand, aData, UpdateColumns);
                                             keywordDal.ExecuteNonQuery(updateCommand);
-                                            _GridAgent.Add(EDataType.Keyworld, _ParentGroup.UUID, aData.UUID);
-                                            _TreeStatus.Add(EDataType.Keyworld, _ParentGroup.UUID);
+                                            _GridAgent.Add(EDataType.Keyword, _ParentGroup.UUID, aData.UUID);
+                                            _TreeStatus.Add(EDataType.Keyword, _ParentGroup.UUID);
                                             _ParentDic[aData.GroupUUID] = _ParentGroup.UUID;
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             TaskGuid.ReportValue(_TaskCurrentCount, taskTotalCount, null);
@@ -1030,7 +1030,7 @@ namespace Editor.BLL.EditorDB
                                             // entry uses aData.UUID under the target group.
                                             keywordDal.SetParameter(insertCommand, aData);
                                             keywordDal.ExecuteNonQuery(insertCommand);
-                                            _GridAgent.Add(EDataType.Keyworld, aData.GroupUUID, aData.UUID);
+                                            _GridAgent.Add(EDataType.Keyword, aData.GroupUUID, aData.UUID);
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, taskTotalCount,null);
                                         }
@@ -1149,8 +1149,8 @@ namespace Editor.BLL.EditorDB
                                             // copies never collide with their source row.
                                             var copyCommand = keywordDal.GetCopyCommand(_SourceDBHelper.Conn, aData.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, CopyGUID);
                                             keywordDal.ExecuteNonQuery(copyCommand);
-                                            _GridAgent.Add(EDataType.Keyworld, _ParentGroup.UUID, CopyGUID);
-                                            _TreeStatus.Add(EDataType.Keyworld, _ParentGroup.UUID);
+                                            _GridAgent.Add(EDataType.Keyword, _ParentGroup.UUID, CopyGUID);
+                                            _TreeStatus.Add(EDataType.Keyword, _ParentGroup.UUID);
                                             _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                         }
                                         MyTools.CountIncrement(ref _TaskCurrentCount);

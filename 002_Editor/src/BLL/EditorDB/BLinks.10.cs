@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
                     // Tree status and the group set are recorded after each group's import, even
                     // if a chunk failed. Whether anything persists is then decided by the check
                     // below.
-                    _TreeStatus.Add(EDataType.MLink, _Item._ParentGroup.UUID);
+                    _TreeStatus.Add(EDataType.Links, _Item._ParentGroup.UUID);
                     _ParentDic[_Item._ParentGroup.UUID] = _Item._ParentGroup.UUID;
                 }
 
@@ -339,8 +339,8 @@ namespace Editor.BLL.EditorDB
                             DbCommand _CopyCommand = linkDal.GetCopyCommand(aConn, _ModelLinks.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
                             linkDal.ExecuteNonQuery(_CopyCommand);
 
-                            aGridAgent.Add(EDataType.MLink, aNewGroupUUID, _NewUUID);
-                            aTreeStatus.Add(EDataType.MLink, aNewGroupUUID);
+                            aGridAgent.Add(EDataType.Links, aNewGroupUUID, _NewUUID);
+                            aTreeStatus.Add(EDataType.Links, aNewGroupUUID);
 
                             // The dictionary acts as a set, so repeated writes of the same group
                             // UUID add nothing.
@@ -350,7 +350,7 @@ namespace Editor.BLL.EditorDB
                             // rewritten.
                             if (_ModelLinks.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.MLink, _ModelLinks.UUID);
+                                aGridAgent.Delete(EDataType.Links, _ModelLinks.UUID);
                                 // The delete and update commands are built once before the loop
                                 // and re-parameterised for each row.
                                 linkDal.SetParameter(_DeleteCommand, JW_Links._.UUID, _ModelLinks.UUID);
@@ -366,7 +366,7 @@ namespace Editor.BLL.EditorDB
                             }
                             // The source group is recorded as well, so the duplicate check covers
                             // both the group that lost links and the one that gained them.
-                            aTreeStatus.Add(EDataType.MLink, _ModelLinks.GroupUUID);
+                            aTreeStatus.Add(EDataType.Links, _ModelLinks.GroupUUID);
                             _ParentDic[_ModelLinks.GroupUUID] = _ModelLinks.GroupUUID;
                         }
                     }
@@ -424,11 +424,11 @@ namespace Editor.BLL.EditorDB
                             DbCommand _CopyCommand = linkDal.GetCopyCommand(aConn, _ModelLinks.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
                             linkDal.ExecuteNonQuery(_CopyCommand);
 
-                            aGridAgent.Add(EDataType.MLink, aNewGroupUUID, _NewUUID);
+                            aGridAgent.Add(EDataType.Links, aNewGroupUUID, _NewUUID);
 
                             // The source group is not marked here, because a copy leaves it
                             // unchanged.
-                            aTreeStatus.Add(EDataType.MLink, aNewGroupUUID);
+                            aTreeStatus.Add(EDataType.Links, aNewGroupUUID);
                             _ParentDic[aNewGroupUUID] = aNewGroupUUID;
                         }
                     }

@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
                                             // The edited group is recorded here, but the tree
                                             // status is committed only after the database commit,
                                             // so a rollback leaves the tree unchanged.
-                                            treeEditStatusFactory.Add(Domain.CommEnum.EDataType.Link, model.GroupUUID);
+                                            treeEditStatusFactory.Add(Domain.CommEnum.EDataType.Links, model.GroupUUID);
                                         }
                                     }
                                 }

@@ -145,7 +145,7 @@ namespace Editor.BLL.EditorDB
 
                                 // The parent group is recorded so that its tree node shows as
                                 // edited.
-                                _TreeStatus.Add(EDataType.Link, tData.GroupUUID);
+                                _TreeStatus.Add(EDataType.Links, tData.GroupUUID);
 
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -283,8 +283,8 @@ namespace Editor.BLL.EditorDB
 
                         // The grid index and the tree status are updated only after the insert has
                         // run.
-                        Parent._GridAgent.Add(EDataType.Link, tData.GroupUUID, tData.UUID);
-                        Parent._TreeStatus.Add(EDataType.Link, tData.GroupUUID);
+                        Parent._GridAgent.Add(EDataType.Links, tData.GroupUUID, tData.UUID);
+                        Parent._TreeStatus.Add(EDataType.Links, tData.GroupUUID);
 
                         MyTools.CountIncrement(ref Parent._TaskCurrentCount);
                         Parent.aComm.ReportValue(Parent._TaskCurrentCount, Parent._TaskTotalCount, null);
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     // The grid entry is removed before the row is deleted, so the
                                     // grid never points at a missing row through this path.
-                                    _GridAgent.Delete(EDataType.Link, tData.UUID);
+                                    _GridAgent.Delete(EDataType.Links, tData.UUID);
                                     ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, MLinks.ColumnName.UUID, tData.UUID);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
                                 }
@@ -361,7 +361,7 @@ namespace Editor.BLL.EditorDB
                                 // The dictionary is used as a set of the affected group UUIDs.
                                 // Repeated groups simply overwrite one key.
                                 _ParentDic[tData.GroupUUID] = tData.GroupUUID;
-                                _TreeStatus.Add(EDataType.Link, tData.GroupUUID);
+                                _TreeStatus.Add(EDataType.Links, tData.GroupUUID);
 
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -434,7 +434,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (tData.Tag == ETagType.Delete)
                                 {
-                                    _GridAgent.Delete(EDataType.Link, tData.UUID);
+                                    _GridAgent.Delete(EDataType.Links, tData.UUID);
                                     ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, MLinks.ColumnName.UUID, tData.UUID);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
                                 }
@@ -450,7 +450,7 @@ namespace Editor.BLL.EditorDB
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tUpdateComm);
                                 }
                                 _ParentDic[tData.GroupUUID] = tData.GroupUUID;
-                                _TreeStatus.Add(EDataType.Link, tData.GroupUUID);
+                                _TreeStatus.Add(EDataType.Links, tData.GroupUUID);
 
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -529,11 +529,11 @@ namespace Editor.BLL.EditorDB
                                 // The new UUID is added to the grid before the original is
                                 // handled, so the group keeps an entry even when the original is
                                 // removed.
-                                _GridAgent.Add(EDataType.Link, tData.GroupUUID, tNewUuid);
+                                _GridAgent.Add(EDataType.Links, tData.GroupUUID, tNewUuid);
 
                                 if (tData.Tag == ETagType.Delete)
                                 {
-                                    _GridAgent.Delete(EDataType.Link, tData.UUID);
+                                    _GridAgent.Delete(EDataType.Links, tData.UUID);
                                     ((IBasic)BLinks.linkDal).SetParameter(tDeleteComm, MLinks.ColumnName.UUID, tData.UUID);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tDeleteComm);
                                 }
@@ -545,7 +545,7 @@ namespace Editor.BLL.EditorDB
                                     BLinks.linkDal.SetParameter(tUpdateComm, tData, _UpdateColumns);
                                     ((IBasic)BLinks.linkDal).ExecuteNonQuery(tUpdateComm);
                                 }
-                                _TreeStatus.Add(EDataType.Link, tData.GroupUUID);
+                                _TreeStatus.Add(EDataType.Links, tData.GroupUUID);
 
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);

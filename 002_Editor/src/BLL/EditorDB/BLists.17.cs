@@ -80,8 +80,8 @@ namespace Editor.BLL.EditorDB
 
                                 // The new row is registered under the target group, and that group
                                 // is marked as edited in the tree.
-                                Context._GridAgent.Add(Domain.CommEnum.EDataType.List, _ParentGroup.UUID, guid);
-                                Context._TreeStatus.Add(Domain.CommEnum.EDataType.List, _ParentGroup.UUID);
+                                Context._GridAgent.Add(Domain.CommEnum.EDataType.Lists, _ParentGroup.UUID, guid);
+                                Context._TreeStatus.Add(Domain.CommEnum.EDataType.Lists, _ParentGroup.UUID);
 
                                 // This entry is overwritten further down with the source group
                                 // mapped to itself. After the row completes, the dictionary holds
@@ -93,7 +93,7 @@ namespace Editor.BLL.EditorDB
                                 // retagged New.
                                 if (aLists.Tag == Domain.CommEnum.ETagType.Copied)
                                 {
-                                    Context._GridAgent.Delete(Domain.CommEnum.EDataType.List, aLists.UUID);
+                                    Context._GridAgent.Delete(Domain.CommEnum.EDataType.Lists, aLists.UUID);
                                     ((IBasic)listsDal).SetParameter(aDeleteCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
                                     ((IBasic)listsDal).ExecuteNonQuery(aDeleteCommand);
                                 }
@@ -110,7 +110,7 @@ namespace Editor.BLL.EditorDB
 
                                 // The source group is marked edited too, because it lost a row or
                                 // had one retagged.
-                                Context._TreeStatus.Add(Domain.CommEnum.EDataType.List, aLists.GroupUUID);
+                                Context._TreeStatus.Add(Domain.CommEnum.EDataType.Lists, aLists.GroupUUID);
 
                                 Context._ParentDic[aLists.GroupUUID] = aLists.GroupUUID;
                                 #endregion
@@ -194,8 +194,8 @@ namespace Editor.BLL.EditorDB
                                     _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, guid);
                                 ((IBasic)listsDal).ExecuteNonQuery(aCopyCommand);
 
-                                Context._GridAgent.Add(Domain.CommEnum.EDataType.List, _ParentGroup.UUID, guid);
-                                Context._TreeStatus.Add(Domain.CommEnum.EDataType.List, _ParentGroup.UUID);
+                                Context._GridAgent.Add(Domain.CommEnum.EDataType.Lists, _ParentGroup.UUID, guid);
+                                Context._TreeStatus.Add(Domain.CommEnum.EDataType.Lists, _ParentGroup.UUID);
 
                                 // Only the target group is recorded, mapped to itself, because the
                                 // source groups are unchanged.
@@ -363,7 +363,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Registered under aLists.GroupUUID, which is now the target
                                 // group. The row keeps the UUID it has after SetAddDefault.
-                                Context._GridAgent.Add(Domain.CommEnum.EDataType.List, aLists.GroupUUID, aLists.UUID);
+                                Context._GridAgent.Add(Domain.CommEnum.EDataType.Lists, aLists.GroupUUID, aLists.UUID);
 
                                 MyTools.CountIncrement(ref Context._TaskCurrentCount);
                                 Context.aComm.ReportValue(Context._TaskCurrentCount, Context._TaskTotalCount, null);
@@ -543,7 +543,7 @@ namespace Editor.BLL.EditorDB
                                     ((IBasic)listsDal).ExecuteNonQuery(aDeleteCommand);
                                 }
 
-                                _TreeStatus.Add(Domain.CommEnum.EDataType.List, aModel.GroupUUID);
+                                _TreeStatus.Add(Domain.CommEnum.EDataType.Lists, aModel.GroupUUID);
 
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);

@@ -161,7 +161,7 @@ namespace Editor.BLL.EditorDB
                                         // in place.
                                         if (_Data.Tag == ETagType.Add)
                                         {
-                                            aGridAgent.Delete(EDataType.List, _Data.UUID);
+                                            aGridAgent.Delete(EDataType.Lists, _Data.UUID);
                                             listsDal.SetParameter(DeleteCommand, JW_Lists.Get_Column_UUID, _Data.UUID);
                                             listsDal.ExecuteNonQuery(DeleteCommand);
                                         }
@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
                                         // marked as edited in the tree status, whichever branch
                                         // ran.
                                         _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
-                                        aTreeStatus.Add(EDataType.List, _Data.GroupUUID);
+                                        aTreeStatus.Add(EDataType.Lists, _Data.GroupUUID);
                                     }
                                 }
 #pragma warning restore DF0021
@@ -327,7 +327,7 @@ namespace Editor.BLL.EditorDB
                                         // the deletion can still be reversed by a restore.
                                         if (_Data.Tag == ETagType.Add)
                                         {
-                                            aGridAgent.Delete(EDataType.List, _Data.UUID);
+                                            aGridAgent.Delete(EDataType.Lists, _Data.UUID);
                                             listsDal.SetParameter(DeleteCommand, JW_Lists.Get_Column_UUID, _Data.UUID);
                                             listsDal.ExecuteNonQuery(DeleteCommand);
                                         }
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
                                             listsDal.ExecuteNonQuery(UpdateCommand);
                                         }
                                         _ParentDic[_Data.GroupUUID] = _Data.GroupUUID;
-                                        aTreeStatus.Add(EDataType.List, _Data.GroupUUID);
+                                        aTreeStatus.Add(EDataType.Lists, _Data.GroupUUID);
                                     }
                                 }
 #pragma warning restore DF0021
@@ -503,13 +503,13 @@ namespace Editor.BLL.EditorDB
                                         }
                                         // The new row is registered in the grid cache under the
                                         // new group before the old row is dealt with.
-                                        aGridAgent.Add(EDataType.List, aNewGroupUUID, NewGroupUUID);
+                                        aGridAgent.Add(EDataType.Lists, aNewGroupUUID, NewGroupUUID);
                                         // The old row follows the same rule as a delete: if tagged
                                         // Add it is removed from the cache and the table;
                                         // otherwise it is tagged Del with the current time.
                                         if (_Model.Tag == ETagType.Add)
                                         {
-                                            aGridAgent.Delete(EDataType.List, _Model.UUID);
+                                            aGridAgent.Delete(EDataType.Lists, _Model.UUID);
                                             listsDal.SetParameter(DeleteCommand, JW_Lists.Get_Column_UUID, _Model.UUID);
                                             listsDal.ExecuteNonQuery(DeleteCommand);
                                         }
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
                                         // Duplicate checking and tree status use the old group,
                                         // taken from the row read, not aNewGroupUUID.
                                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                        aTreeStatus.Add(EDataType.List, _Model.GroupUUID);
+                                        aTreeStatus.Add(EDataType.Lists, _Model.GroupUUID);
                                     }
                                 }
 #pragma warning restore DF0021

@@ -111,7 +111,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // The group is flagged once per row, so a group with several
                                     // rows in the batch is added several times.
-                                    _TreeStatus.Add(EDataType.JW_MobileShortSublinks, _M.GroupUUID);
+                                    _TreeStatus.Add(EDataType.MobileShortSublinks, _M.GroupUUID);
                                     //进度
                                     Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                     // Progress is reported after each row is saved. With a total
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Every saved row marks its group as edited, so the group can
                                     // be flagged more than once in a batch.
-                                    _TreeStatus.Add(EDataType.JW_MobileShortSublinks, _M.GroupUUID);
+                                    _TreeStatus.Add(EDataType.MobileShortSublinks, _M.GroupUUID);
                                     //进度
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);

@@ -209,9 +209,9 @@ using Pro.Common;
                                             // only they are added to the grid index.
                                             if (aData.NeedBackup)
                                             {
-                                                _GridAgent.Add(EDataType.JW_MobileShortSublinks, mMobileShortSublinks.GroupUUID, mMobileShortSublinks.UUID);
+                                                _GridAgent.Add(EDataType.MobileShortSublinks, mMobileShortSublinks.GroupUUID, mMobileShortSublinks.UUID);
                                             }
-                                            _TreeStatus.Add(EDataType.JW_MobileShortSublinks, mMobileShortSublinks.GroupUUID);
+                                            _TreeStatus.Add(EDataType.MobileShortSublinks, mMobileShortSublinks.GroupUUID);
                                             // Progress counts every row read; SuccessCount counts
                                             // only rows actually written. Both go through
                                             // CountIncrement because several batches update them
@@ -472,11 +472,11 @@ using Pro.Common;
                                             }
                                             if (aData.NeedBackup)
                                             {
-                                                _GridAgent.Add(EDataType.JW_MobileShortSublinks, mMobileShortSublinks.GroupUUID, mMobileShortSublinks.UUID);
+                                                _GridAgent.Add(EDataType.MobileShortSublinks, mMobileShortSublinks.GroupUUID, mMobileShortSublinks.UUID);
                                             }
                                             // Every written row marks its group in the tree,
                                             // whether it was inserted or updated.
-                                            _TreeStatus.Add(EDataType.JW_MobileShortSublinks, mMobileShortSublinks.GroupUUID);
+                                            _TreeStatus.Add(EDataType.MobileShortSublinks, mMobileShortSublinks.GroupUUID);
                                             // Thread-safe counting: progress for every row read,
                                             // success only for rows written.
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -736,9 +736,9 @@ using Pro.Common;
                                             // index.
                                             if (aData.NeedBackup)
                                             {
-                                                _GridAgent.Add(EDataType.JW_MobileShortSublinks, mMobileShortSublinks.GroupUUID, mMobileShortSublinks.UUID);
+                                                _GridAgent.Add(EDataType.MobileShortSublinks, mMobileShortSublinks.GroupUUID, mMobileShortSublinks.UUID);
                                             }
-                                            _TreeStatus.Add(EDataType.JW_MobileShortSublinks, mMobileShortSublinks.GroupUUID);
+                                            _TreeStatus.Add(EDataType.MobileShortSublinks, mMobileShortSublinks.GroupUUID);
                                             // SuccessCount rises only here, after the write
                                             // succeeded; a failed write jumps to the catch without
                                             // counting.

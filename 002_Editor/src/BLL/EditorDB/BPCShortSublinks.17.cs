@@ -113,7 +113,7 @@ namespace Editor.BLL.EditorDB
 
                                 // The new UUID is indexed under the same group, because re-adding
                                 // does not move the sublink.
-                                _GridAgent.Add(EDataType.PCShortSublink,
+                                _GridAgent.Add(EDataType.PCShortSublinks,
                                     mData.GroupUUID,
                                     _NewGroupUUID);
 
@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                                 // index entry. Any other row is kept and tagged LocalChange.
                                 if (mData.Tag == ETagType.Add) //重删除
                                 {
-                                    _GridAgent.Delete(EDataType.PCShortSublink,
+                                    _GridAgent.Delete(EDataType.PCShortSublinks,
                                         mData.UUID);
 
                                     ((IBasic) pcShortSublinksDal).SetParameter(commDelete, "F_UUID", mData.UUID);
@@ -149,7 +149,7 @@ namespace Editor.BLL.EditorDB
                                 #region 更新树状态
 
                                 // The group's tree node is marked in both branches.
-                                _TreeStatus.Add(EDataType.PCShortSublink,
+                                _TreeStatus.Add(EDataType.PCShortSublinks,
                                     mData.GroupUUID);
 
                                 #endregion
@@ -288,11 +288,11 @@ namespace Editor.BLL.EditorDB
 
                                 // The copy is indexed under the target group, and the target's
                                 // tree node is marked.
-                                State._GridAgent.Add(EDataType.PCShortSublink,
+                                State._GridAgent.Add(EDataType.PCShortSublinks,
                                     _ParentGroup.UUID,
                                     _NewGroupUUID);
 
-                                State._TreeStatus.Add(EDataType.PCShortSublink,
+                                State._TreeStatus.Add(EDataType.PCShortSublinks,
                                     _ParentGroup.UUID);
 
                                 State._ParentDic[mData.GroupUUID] = _ParentGroup.UUID;
@@ -305,7 +305,7 @@ namespace Editor.BLL.EditorDB
                                 // copy exists.
                                 if (mData.Tag == ETagType.Add) //重删除
                                 {
-                                    State._GridAgent.Delete(EDataType.PCShortSublink,
+                                    State._GridAgent.Delete(EDataType.PCShortSublinks,
                                         mData.UUID);
 
                                     ((IBasic) pcShortSublinksDal).SetParameter(commDelete, "F_UUID", mData.UUID);
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
 
                                 // The source group's tree node is marked as well, because its row
                                 // was deleted or changed.
-                                State._TreeStatus.Add(EDataType.PCShortSublink,
+                                State._TreeStatus.Add(EDataType.PCShortSublinks,
                                     mData.GroupUUID);
 
                                 State._ParentDic[mData.GroupUUID] = mData.GroupUUID;
@@ -448,11 +448,11 @@ namespace Editor.BLL.EditorDB
 
                                 ((IBasic) pcShortSublinksDal).ExecuteNonQuery(comm1);
 
-                                State._GridAgent.Add(EDataType.PCShortSublink,
+                                State._GridAgent.Add(EDataType.PCShortSublinks,
                                     _ParentGroup.UUID,
                                     _NewGroupUUID);
 
-                                State._TreeStatus.Add(EDataType.PCShortSublink,
+                                State._TreeStatus.Add(EDataType.PCShortSublinks,
                                     _ParentGroup.UUID);
 
                                 // Key and value are both the target group UUID.
@@ -683,7 +683,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Indexed under the target group with the UUID held after
                                 // SetAddDefault, which is the UUID that was inserted.
-                                State._GridAgent.Add(EDataType.PCShortSublink,
+                                State._GridAgent.Add(EDataType.PCShortSublinks,
                                     mData.GroupUUID,
                                     mData.UUID);
 

@@ -115,14 +115,14 @@ namespace Editor.BLL.EditorDB
 
                                     // The new key is indexed under the same group before the old
                                     // row is removed or tagged.
-                                    _GridAgent.Add(EDataType.JW_SeniorAndroidDetail, _Model.GroupUUID, _NewUUID);
+                                    _GridAgent.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID, _NewUUID);
                                     // A row still tagged Add is deleted outright, along with its
                                     // grid entry. Any other row is kept, tagged Delete and stamped
                                     // with the local time, so that the removal stays recorded in
                                     // the table.
                                     if (_Model.Tag == ETagType.Add)
                                     {
-                                        _GridAgent.Delete(EDataType.JW_SeniorAndroidDetail, _Model.UUID);
+                                        _GridAgent.Delete(EDataType.SeniorAndroidDetail, _Model.UUID);
                                         dal.SetParameter(deleteCommand, SqlColumn.JW_SeniorAndroidDetailUUID.ToString(), _Model.UUID);
                                         dal.ExecuteNonQuery(deleteCommand);
                                     }
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Tree status is marked for the record's group once per row,
                                     // so a group with many rows is marked many times.
-                                    _TreeStatus.Add(EDataType.JW_SeniorAndroidDetail, _Model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID);
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     if (aComm != null)
                                     {
@@ -298,10 +298,10 @@ namespace Editor.BLL.EditorDB
                                         DbCommand copyCommand = dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewUUID);
                                         dal.ExecuteNonQuery(copyCommand);
 
-                                        _GridAgent.Add(EDataType.JW_SeniorAndroidDetail, _ParentGroup.UUID, _NewUUID);
+                                        _GridAgent.Add(EDataType.SeniorAndroidDetail, _ParentGroup.UUID, _NewUUID);
                                         // Tree status is marked for the target group here and for
                                         // the source group below, so both show as edited.
-                                        _TreeStatus.Add(EDataType.JW_SeniorAndroidDetail, _ParentGroup.UUID);
+                                        _TreeStatus.Add(EDataType.SeniorAndroidDetail, _ParentGroup.UUID);
                                         _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
                                         // A row still tagged Add is removed outright, along with
                                         // its grid entry. Any other row is kept and tagged Delete
@@ -309,7 +309,7 @@ namespace Editor.BLL.EditorDB
                                         // the table.
                                         if (_Model.Tag == ETagType.Add)
                                         {
-                                            _GridAgent.Delete(EDataType.JW_SeniorAndroidDetail, _Model.UUID);
+                                            _GridAgent.Delete(EDataType.SeniorAndroidDetail, _Model.UUID);
                                             dal.SetParameter(deleteCommand, SqlColumn.JW_SeniorAndroidDetailUUID.ToString(), _Model.UUID);
                                             dal.ExecuteNonQuery(deleteCommand);
                                         }
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
                                             dal.SetParameter(updateCommand, _Model, _UpdateColumns);
                                             dal.ExecuteNonQuery(updateCommand);
                                         }
-                                        _TreeStatus.Add(EDataType.JW_SeniorAndroidDetail, _Model.GroupUUID);
+                                        _TreeStatus.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID);
                                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         if (aComm != null)
@@ -497,8 +497,8 @@ namespace Editor.BLL.EditorDB
                                         DbCommand copyCommand = dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, _NewUUID);
                                         dal.ExecuteNonQuery(copyCommand);
 
-                                        _GridAgent.Add(EDataType.JW_SeniorAndroidDetail, _ParentGroup.UUID, _NewUUID);
-                                        _TreeStatus.Add(EDataType.JW_SeniorAndroidDetail, _ParentGroup.UUID);
+                                        _GridAgent.Add(EDataType.SeniorAndroidDetail, _ParentGroup.UUID, _NewUUID);
+                                        _TreeStatus.Add(EDataType.SeniorAndroidDetail, _ParentGroup.UUID);
                                         _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         if (aComm != null)
@@ -750,7 +750,7 @@ namespace Editor.BLL.EditorDB
                 // Rows are then inserted whether aDelete is set or not.
                 if (aDelete)
                 {
-                    gridAgent.Clear(EDataType.JW_SeniorAndroidDetail);
+                    gridAgent.Clear(EDataType.SeniorAndroidDetail);
                 }
 
                 foreach (MGroup _ParentGroup in groupDic.Values)
@@ -896,7 +896,7 @@ namespace Editor.BLL.EditorDB
                                         dal.SetParameter(insertCommand, _Model);
 
                                         dal.ExecuteNonQuery(insertCommand);
-                                        gridAgent.Add(EDataType.JW_SeniorAndroidDetail, _Model.GroupUUID, _Model.UUID);
+                                        gridAgent.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID, _Model.UUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         if (aComm != null)
                                         {
@@ -996,8 +996,8 @@ namespace Editor.BLL.EditorDB
                             dal.SetParameter(updateCommand, _Model, aData.Coloums.ToArray()); 
                             dal.ExecuteNonQuery(updateCommand);
 
-                            _GridAgent.Add(EDataType.JW_SeniorAndroidDetail, _Model.GroupUUID, _Model.UUID);
-                            _TreeStatus.Add(EDataType.JW_SeniorAndroidDetail, _Model.GroupUUID);
+                            _GridAgent.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID, _Model.UUID);
+                            _TreeStatus.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID);
                             {
                                 // The first row seeds both bounds, and later rows widen them. For
                                 // example, UUIDs 7, 3 and 9 give MinUUID 3, MaxUUID 9 and

@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
 
                                                     // The parent group is flagged so the tree view can
                                                     // refresh that node.
-                                                    _TreeStatus.Add(EDataType.EditorDB_SeniorArticleDetail, aData.GroupUUID);
+                                                    _TreeStatus.Add(EDataType.SeniorArticleDetail, aData.GroupUUID);
                                                     break;
                                             }
                                         }
@@ -561,7 +561,7 @@ namespace Editor.BLL.EditorDB
                                         ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).ExecuteNonQuery(_TagComm);
                                     }
 
-                                    _TreeStatus.Add(EDataType.EditorDB_SeniorArticleDetail, aData.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorArticleDetail, aData.GroupUUID);
 
                                     // This loop has no try/catch. An exception ends the whole
                                     // batch and propagates to the caller.
@@ -682,8 +682,8 @@ namespace Editor.BLL.EditorDB
 
                             // The new row is registered in the grid index under its group, and the
                             // group is flagged for the tree view.
-                            _GridAgent.Add(EDataType.EditorDB_SeniorArticleDetail, _CopyArticleDetail.GroupUUID, _CopyArticleDetail.UUID);
-                            _TreeStatus.Add(EDataType.EditorDB_SeniorArticleDetail, _CopyArticleDetail.GroupUUID);
+                            _GridAgent.Add(EDataType.SeniorArticleDetail, _CopyArticleDetail.GroupUUID, _CopyArticleDetail.UUID);
+                            _TreeStatus.Add(EDataType.SeniorArticleDetail, _CopyArticleDetail.GroupUUID);
 
                             MyTools.CountIncrement(ref _TaskCurrentCount);
                             aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -750,7 +750,7 @@ namespace Editor.BLL.EditorDB
                             // index. Any other record goes through the restore command instead.
                             if (aData.Tag == ETagType.Add)
                             {
-                                _GridAgent.Delete(EDataType.EditorDB_SeniorArticleDetail, aData.UUID);
+                                _GridAgent.Delete(EDataType.SeniorArticleDetail, aData.UUID);
 
                                 ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).SetParameter(_DeleteComm, nameof(JW_SeniorArticleDetail.UUID), aData.UUID);
                                 ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).ExecuteNonQuery(_DeleteComm);
@@ -763,7 +763,7 @@ namespace Editor.BLL.EditorDB
                             // Keyed by group UUID, so each touched group is recorded once. Only
                             // whether any exist is used afterwards.
                             _ParentDic[aData.GroupUUID] = aData.GroupUUID;
-                            _TreeStatus.Add(EDataType.EditorDB_SeniorArticleDetail, aData.GroupUUID);
+                            _TreeStatus.Add(EDataType.SeniorArticleDetail, aData.GroupUUID);
 
                             MyTools.CountIncrement(ref _TaskCurrentCount);
                             aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -795,7 +795,7 @@ namespace Editor.BLL.EditorDB
                                     // once per group.
                                     MyTools.CountIncrement(ref _TreeStatus.AddIndex);
                                     _TreeStatus.AddTime(DateTime.Now.Ticks);
-                                    _TreeStatus.Add(EDataType.EditorDB_SeniorArticleDetail, MyConvert.ToLong(_Reader[nameof(JW_SeniorArticleDetail.GroupUUID)]));
+                                    _TreeStatus.Add(EDataType.SeniorArticleDetail, MyConvert.ToLong(_Reader[nameof(JW_SeniorArticleDetail.GroupUUID)]));
                                 }
                             }
                         }
@@ -985,7 +985,7 @@ namespace Editor.BLL.EditorDB
                                         ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).ExecuteNonQuery(_TagComm);
                                     }
 
-                                    _TreeStatus.Add(EDataType.EditorDB_SeniorArticleDetail, aData.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorArticleDetail, aData.GroupUUID);
 
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -1141,7 +1141,7 @@ namespace Editor.BLL.EditorDB
                                         ((IBasic)Factory.DalFactory.EditorDB.SeniorArticleDetail).ExecuteNonQuery(_TagComm);
                                     }
 
-                                    _TreeStatus.Add(EDataType.EditorDB_SeniorArticleDetail, aData.GroupUUID);
+                                    _TreeStatus.Add(EDataType.SeniorArticleDetail, aData.GroupUUID);
 
                                     MyTools.CountIncrement(ref _TaskCurrentCount);
                                     aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);

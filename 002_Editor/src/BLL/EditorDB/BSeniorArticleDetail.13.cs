@@ -83,7 +83,7 @@ namespace Editor.BLL.EditorDB {
                                                 // recorded in the row itself.
                                                 if (_Model.Tag == ETagType.Add) {
                                                     //删除时遇到新增则移除
-                                                    _GridAgent.Delete(EDataType.DB_JW_SeniorArticleDetail, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorArticleDetail, _Model.UUID);
 
                                                     (_DBHelper.DB as IBasic).SetParameter(_DeleteCommand, JW_SeniorArticleDetail.UUID, _Model.UUID);
                                                     (_DBHelper.DB as IBasic).ExecuteNonQuery(_DeleteCommand);
@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB {
                                                 // the row's GroupUUID, so repeated rows from one
                                                 // group leave a single entry.
                                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                                _TreeStatus.Add(EDataType.DB_JW_SeniorArticleDetail, _Model.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, _Model.GroupUUID);
 
                                                 _Model.CopyPending_NP();
 
@@ -181,7 +181,7 @@ namespace Editor.BLL.EditorDB {
 
                                                 if (_Model.Tag == ETagType.Add) {
                                                     //删除时遇到新增则移除
-                                                    _GridAgent.Delete(EDataType.DB_JW_SeniorArticleDetail, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorArticleDetail, _Model.UUID);
 
                                                     (DB as IBasic).SetParameter(_DeleteCommand, JW_SeniorArticleDetail.UUID, _Model.UUID);
                                                     (DB as IBasic).ExecuteNonQuery(_DeleteCommand);
@@ -201,7 +201,7 @@ namespace Editor.BLL.EditorDB {
                                                 // Key and value are both the row's own group UUID,
                                                 // so the entry marks that group as touched.
                                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                                                _TreeStatus.Add(EDataType.DB_JW_SeniorArticleDetail, _Model.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, _Model.GroupUUID);
 
                                                 //进度信息 已处理信息
                                                 _TaskCurrentCount.CountIncrement();
@@ -278,7 +278,7 @@ namespace Editor.BLL.EditorDB {
                                                 // The re-added row is registered under the row's own
                                                 // GroupUUID, because DelReAdd keeps the plan and
                                                 // group of the source row.
-                                                _GridAgent.Add(EDataType.DB_JW_SeniorArticleDetail, _Model.GroupUUID, _UUID);
+                                                _GridAgent.Add(EDataType.SeniorArticleDetail, _Model.GroupUUID, _UUID);
 
                                                 // This branch runs only after the re-add above. The
                                                 // re-add command is given the source UUID, so the
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB {
                                                 // or retagging first would change the row it reads.
                                                 if (_Model.Tag == ETagType.Add) {
                                                     //删除时遇到新增则移除
-                                                    _GridAgent.Delete(EDataType.DB_JW_SeniorArticleDetail, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorArticleDetail, _Model.UUID);
 
 
                                                     (DB as IBasic).SetParameter(_DeleteCommand, JW_SeniorArticleDetail.UUID, _Model.UUID);
@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB {
                                                     (DB as IBasic).ExecuteNonQuery(_UpdateCommand);
                                                 }
 
-                                                _TreeStatus.Add(EDataType.DB_JW_SeniorArticleDetail, _Model.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, _Model.GroupUUID);
 
                                                 //进度信息 已处理信息
                                                 _TaskCurrentCount.CountIncrement();
@@ -382,8 +382,8 @@ namespace Editor.BLL.EditorDB {
                                                 // The new row is registered under the target group
                                                 // with the fresh key. The source row's grid entry is
                                                 // handled in the branch below.
-                                                _GridAgent.Add(EDataType.DB_JW_SeniorArticleDetail, _ParentGroup.UUID, _UUID);
-                                                _TreeStatus.Add(EDataType.DB_JW_SeniorArticleDetail, _ParentGroup.UUID);
+                                                _GridAgent.Add(EDataType.SeniorArticleDetail, _ParentGroup.UUID, _UUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, _ParentGroup.UUID);
 
 
                                                 // This key is written again at the end of this
@@ -398,7 +398,7 @@ namespace Editor.BLL.EditorDB {
                                                 // its UUID.
                                                 if (_Model.Tag == ETagType.Add) {
                                                     //删除时遇到新增则移除
-                                                    _GridAgent.Delete(EDataType.DB_JW_SeniorArticleDetail, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorArticleDetail, _Model.UUID);
 
 
                                                     (_DBHelper.DB as IBasic).SetParameter(_DeleteCommand, JW_SeniorArticleDetail.UUID, _Model.UUID);
@@ -416,7 +416,7 @@ namespace Editor.BLL.EditorDB {
                                                 // Both the target group and the source group are
                                                 // marked in the tree, since one gains a row and the
                                                 // other loses or retags one.
-                                                _TreeStatus.Add(EDataType.DB_JW_SeniorArticleDetail, _Model.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, _Model.GroupUUID);
                                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
 
                                                 //进度信息 已处理信息
@@ -493,8 +493,8 @@ namespace Editor.BLL.EditorDB {
                                                 (DB as IBasic).ExecuteNonQuery(_CopyCommand);
 
 
-                                                _GridAgent.Add(EDataType.DB_JW_SeniorArticleDetail, _ParentGroup.UUID, _UUID);
-                                                _TreeStatus.Add(EDataType.DB_JW_SeniorArticleDetail, _ParentGroup.UUID);
+                                                _GridAgent.Add(EDataType.SeniorArticleDetail, _ParentGroup.UUID, _UUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, _ParentGroup.UUID);
 
 
                                                 // This key is written again at the end of this
@@ -508,7 +508,7 @@ namespace Editor.BLL.EditorDB {
                                                 // an Add-tagged source is physically deleted here.
                                                 if (_Model.Tag == ETagType.Add) {
                                                     //删除时遇到新增则移除
-                                                    _GridAgent.Delete(EDataType.DB_JW_SeniorArticleDetail, _Model.UUID);
+                                                    _GridAgent.Delete(EDataType.SeniorArticleDetail, _Model.UUID);
 
 
                                                     (DB as IBasic).SetParameter(_DeleteCommand, JW_SeniorArticleDetail.UUID, _Model.UUID);
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB {
 
                                                 // Both groups are marked in the tree: the target
                                                 // gains a row and the source loses or retags one.
-                                                _TreeStatus.Add(EDataType.DB_JW_SeniorArticleDetail, _Model.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, _Model.GroupUUID);
                                                 _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
 
                                                 //进度信息 已处理信息
@@ -592,8 +592,8 @@ namespace Editor.BLL.EditorDB {
                                         (DB as IBasic).ExecuteNonQuery(_CopyCommand);
 
 
-                                        _GridAgent.Add(EDataType.DB_JW_SeniorArticleDetail, _ParentGroup.UUID, _UUID);
-                                        _TreeStatus.Add(EDataType.DB_JW_SeniorArticleDetail, _ParentGroup.UUID);
+                                        _GridAgent.Add(EDataType.SeniorArticleDetail, _ParentGroup.UUID, _UUID);
+                                        _TreeStatus.Add(EDataType.SeniorArticleDetail, _ParentGroup.UUID);
                                         // Only the target group is recorded, mapped to itself,
                                         // because the source groups are left unchanged.
                                         _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
@@ -680,7 +680,7 @@ namespace Editor.BLL.EditorDB {
                                         // The grid entry uses the model's own GroupUUID and the
                                         // UUID that was just inserted, which is the new one
                                         // whenever the databases differ.
-                                        _GridAgent.Add(EDataType.DB_JW_SeniorArticleDetail, _Model.GroupUUID, _Model.UUID);
+                                        _GridAgent.Add(EDataType.SeniorArticleDetail, _Model.GroupUUID, _Model.UUID);
 
                                         //进度信息 已处理信息
                                         _TaskCurrentCount.CountIncrement();

@@ -167,8 +167,8 @@ namespace Editor.BLL.EditorDB
                                         // inserted. The group's tree status is marked for every
                                         // written row.
                                         if (gxl.aData.NeedBackup)
-                                            gxl._GridAgent.Add(EDataType._SeniorAtlas, item.GroupUUID, item.UUID);
-                                        gxl._TreeStatus.Add(EDataType._SeniorAtlas, item.GroupUUID);
+                                            gxl._GridAgent.Add(EDataType.SeniorAtlas, item.GroupUUID, item.UUID);
+                                        gxl._TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         gxl.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         // SuccessCount counts written rows only; rows skipped by
@@ -352,8 +352,8 @@ namespace Editor.BLL.EditorDB
                                         // Grid index entries are added only for inserted rows;
                                         // tree status is marked for every written row.
                                         if (State.aData.NeedBackup)
-                                            State._GridAgent.Add(EDataType._SeniorAtlas, item.GroupUUID, item.UUID);
-                                        State._TreeStatus.Add(EDataType._SeniorAtlas, item.GroupUUID);
+                                            State._GridAgent.Add(EDataType.SeniorAtlas, item.GroupUUID, item.UUID);
+                                        State._TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         MyTools.CountIncrement(ref State._EditResult.SuccessCount);
@@ -528,8 +528,8 @@ namespace Editor.BLL.EditorDB
                                         // Grid index entries are added only for inserted rows;
                                         // tree status is marked for every written row.
                                         if (State.aData.NeedBackup)
-                                            State._GridAgent.Add(EDataType._SeniorAtlas, item.GroupUUID, item.UUID);
-                                        State._TreeStatus.Add(EDataType._SeniorAtlas, item.GroupUUID);
+                                            State._GridAgent.Add(EDataType.SeniorAtlas, item.GroupUUID, item.UUID);
+                                        State._TreeStatus.Add(EDataType.SeniorAtlas, item.GroupUUID);
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         State.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                         MyTools.CountIncrement(ref State._EditResult.SuccessCount);

@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
 												dalSeniorBooking.ExecuteNonQuery(_DefaultTagComm);
 											}
 											// Marks the parent group as edited in the tree.
-											_TreeStatus.Add(EDataType.seniorBooking, aModel.GroupUUID);
+											_TreeStatus.Add(EDataType.SeniorBooking, aModel.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount,null);
 										}
@@ -232,8 +232,8 @@ namespace Editor.BLL.EditorDB
 									dalSeniorBooking.SetParameter(_InsertComm, aNewData);
 									dalSeniorBooking.ExecuteNonQuery(_InsertComm);
 									// Registers the new record in the grid index under its group.
-									_GridAgent.Add(EDataType.seniorBooking, aNewData.GroupUUID, aNewData.UUID);
-									_TreeStatus.Add(EDataType.seniorBooking, aNewData.GroupUUID);
+									_GridAgent.Add(EDataType.SeniorBooking, aNewData.GroupUUID, aNewData.UUID);
+									_TreeStatus.Add(EDataType.SeniorBooking, aNewData.GroupUUID);
 									MyTools.CountIncrement(ref _TaskCurrentCount);
 									aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount,null);
 								}
@@ -308,7 +308,7 @@ namespace Editor.BLL.EditorDB
 											// table.
 											if (aModel.Tag == ETagType.新增)
 											{ // 新增：物理删除
-												_GridAgent.Delete(EDataType.seniorBooking,aModel.UUID);
+												_GridAgent.Delete(EDataType.SeniorBooking,aModel.UUID);
 												dalSeniorBooking.SetParameter(_DeleteComm, "uuid", aModel.UUID);
 												dalSeniorBooking.ExecuteNonQuery(_DeleteComm);
 											}
@@ -319,7 +319,7 @@ namespace Editor.BLL.EditorDB
 											}
 											//添加父层
 											_ParentDic[aModel.GroupUUID] = aModel.GroupUUID;
-											_TreeStatus.Add(EDataType.seniorBooking, aModel.GroupUUID);
+											_TreeStatus.Add(EDataType.SeniorBooking, aModel.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount,null);
 										}
@@ -393,7 +393,7 @@ namespace Editor.BLL.EditorDB
 											EditorDB.BSeniorBooking.ReaderToModel(_Reader, aModel, _SelectColumns);
 											if (aModel.Tag == ETagType.新增)
 											{ // 新增：物理删除
-												_GridAgent.Delete(EDataType.seniorBooking, aModel.UUID);
+												_GridAgent.Delete(EDataType.SeniorBooking, aModel.UUID);
 												dalSeniorBooking.SetParameter(_DeleteComm, "uuid", aModel.UUID);
 												dalSeniorBooking.ExecuteNonQuery(_DeleteComm);
 											}
@@ -410,7 +410,7 @@ namespace Editor.BLL.EditorDB
 											}
 											//添加父层
 											_ParentDic[aModel.GroupUUID] = aModel.GroupUUID;
-											_TreeStatus.Add(EDataType.seniorBooking, aModel.GroupUUID);
+											_TreeStatus.Add(EDataType.SeniorBooking, aModel.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
 										}

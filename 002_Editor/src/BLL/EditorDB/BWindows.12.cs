@@ -137,8 +137,8 @@ namespace Editor.BLL.EditorDB
 
                                             windowsDal.ExecuteNonQuery(copyCmd);
 
-                                            State._GridAgent.Add(EDataType.MWindows, _ParentGroup.UUID, newUUID);
-                                            State._TreeStatus.Add(EDataType.MWindows, _ParentGroup.UUID);
+                                            State._GridAgent.Add(EDataType.Windows, _ParentGroup.UUID, newUUID);
+                                            State._TreeStatus.Add(EDataType.Windows, _ParentGroup.UUID);
                                             // Points the source group at the target. Line 155
                                             // overwrites this same key with the source group
                                             // itself for every row, so the final value maps the
@@ -155,7 +155,7 @@ namespace Editor.BLL.EditorDB
                                             // removal is recorded rather than erased.
                                             if (aData.Tag == ETagType.Add)
                                             {
-                                                State._GridAgent.Delete(EDataType.MWindows, aData.UUID);
+                                                State._GridAgent.Delete(EDataType.Windows, aData.UUID);
 
                                                 windowsDal.SetParameter(
                                                     deleteCmd,
@@ -184,7 +184,7 @@ namespace Editor.BLL.EditorDB
 
                                             // The source group is also marked edited, because it
                                             // lost a record.
-                                            State._TreeStatus.Add(EDataType.MWindows, aData.GroupUUID);
+                                            State._TreeStatus.Add(EDataType.Windows, aData.GroupUUID);
                                             State._ParentDic[aData.GroupUUID] = aData.GroupUUID;
 
                                             #endregion 源数据处理
@@ -300,8 +300,8 @@ namespace Editor.BLL.EditorDB
 
                                     windowsDal.ExecuteNonQuery(copyCmd);
 
-                                    State._GridAgent.Add(EDataType.MWindows, _ParentGroup.UUID, newUUID);
-                                    State._TreeStatus.Add(EDataType.MWindows, _ParentGroup.UUID);
+                                    State._GridAgent.Add(EDataType.Windows, _ParentGroup.UUID, newUUID);
+                                    State._TreeStatus.Add(EDataType.Windows, _ParentGroup.UUID);
                                     // Only the target group is recorded here, because the source
                                     // group is not modified.
                                     State._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
@@ -498,7 +498,7 @@ namespace Editor.BLL.EditorDB
 
                                         // Indexed under the target group, because GroupUUID was
                                         // rebound above.
-                                        State._GridAgent.Add(EDataType.MWindows, aData.GroupUUID, aData.UUID);
+                                        State._GridAgent.Add(EDataType.Windows, aData.GroupUUID, aData.UUID);
 
                                         #endregion  写入FMDB
 
@@ -731,7 +731,7 @@ namespace Editor.BLL.EditorDB
 
                                                 // The row's own group is marked edited, because
                                                 // batch edit does not move records.
-                                                _TreeStatus.Add(EDataType.MWindows, aSourceData.GroupUUID);
+                                                _TreeStatus.Add(EDataType.Windows, aSourceData.GroupUUID);
 
                                                 #endregion 源数据处理
 

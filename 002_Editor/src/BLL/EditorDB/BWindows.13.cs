@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 // The group is marked as edited so its tree node shows the change.
-                                _TreeStatus.Add(EDataType.MWindows, checkModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.Windows, checkModel.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                 // Only records that were actually edited and written reach this
@@ -382,10 +382,10 @@ namespace Editor.BLL.EditorDB
                                 // under its group. An in-place update leaves the index as it is.
                                 if (aData.NeedBackup)
                                 {
-                                    _GridAgent.Add(EDataType.MWindows, checkModel.GroupUUID, checkModel.UUID);
+                                    _GridAgent.Add(EDataType.Windows, checkModel.GroupUUID, checkModel.UUID);
                                 }
 
-                                _TreeStatus.Add(EDataType.MWindows, checkModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.Windows, checkModel.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                 MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -585,10 +585,10 @@ namespace Editor.BLL.EditorDB
                                 // group.
                                 if (aData.NeedBackup)
                                 {
-                                    _GridAgent.Add(EDataType.MWindows, checkModel.GroupUUID, checkModel.UUID);
+                                    _GridAgent.Add(EDataType.Windows, checkModel.GroupUUID, checkModel.UUID);
                                 }
 
-                                _TreeStatus.Add(EDataType.MWindows, checkModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.Windows, checkModel.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                 MyTools.CountIncrement(ref _EditResult.SuccessCount);
