@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
                 }
                 else
                 {
-                    mlist = GetListFull(aKey, aUUIDs, aRecordReportFilter, aColumns);
+                    mlist = GetListFull(aKey, new List<SqlWhere> { _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs) }, aRecordReportFilter, null, null, aColumns);
                 }
                 //按传入顺序排序
                 if (mlist != null && mlist.Count > 0)
@@ -203,11 +203,11 @@ namespace Editor.BLL.EditorDB
                 {
                     // Only the index column is selected, with no grouping, so the grid can fetch
                     // ordered keys first and load the full rows later through GridLoadData.
-                    rslt = _RDAL.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, null, aIndexColumn);
+                    rslt = _Basic.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, null, aIndexColumn);
                 }
                 else
                 {
-                    rslt = _RDAL.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,
+                    rslt = _Basic.GetSelectFullCommand(dbhelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate,
                         aWheres, aSorts, null, aIndexColumn);
                 }
                 // The caller owns the returned command and must dispose it. A null return means
@@ -239,9 +239,9 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbhelper = new DBHelper(aKey);
                 // Disposing the command and reader ends the read. Each row is filled only with the
                 // columns named in aColumns and then has its view values computed.
-                using (DbCommand selectCommand = _RDAL.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand selectCommand = _Basic.GetSelectCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = _RDAL.ExecuteReader(selectCommand))
+                    using (DbDataReader reader = _Basic.ExecuteReader(selectCommand))
                     {
                         // A null reader is treated as no rows, so the result is an empty list
                         // rather than null.
@@ -289,12 +289,12 @@ namespace Editor.BLL.EditorDB
                 //数据是否唯一
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs[0]);
+                    SqlWhere where = _Basic.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
+                    SqlWhere where = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ID, aID);
+                SqlWhere where = _Basic.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ID, aID);
                 wheres.Add(where);
                 List<MSeniorGoodsCardSlogan> mList = GetList(aKey, wheres, null, null, aColumns);
                 // Only the first match is returned. If more than one row shares the ID, the rest
@@ -359,9 +359,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MSeniorGoodsCardSlogan> rslt = new List<MSeniorGoodsCardSlogan>();
                 DBHelper dbhelper = new DBHelper(aKey);
-                using (DbCommand selectCommand = _RDAL.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand selectCommand = _Basic.GetSelectUnionCommand(dbhelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = _RDAL.ExecuteReader(selectCommand))
+                    using (DbDataReader reader = _Basic.ExecuteReader(selectCommand))
                     {
                         if (reader != null)
                         {
@@ -445,12 +445,12 @@ namespace Editor.BLL.EditorDB
                 //数据是否唯一
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _RDAL.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs[0]);
+                    SqlWhere where = _Basic.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _RDAL.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
+                    SqlWhere where = _Basic.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -481,10 +481,10 @@ namespace Editor.BLL.EditorDB
                 DBHelper dbhelper = new DBHelper(aKey);
                 // The report figures are bounded by StartDate and EndDate from the filter.
                 // aRecordReportFilter must not be null, or the read returns null.
-                using (DbCommand selectCommand = _RDAL.GetSelectFullCommand(dbhelper.Conn,
+                using (DbCommand selectCommand = _Basic.GetSelectFullCommand(dbhelper.Conn,
                     aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader reader = _RDAL.ExecuteReader(selectCommand))
+                    using (DbDataReader reader = _Basic.ExecuteReader(selectCommand))
                     {
                         if (reader != null)
                         {

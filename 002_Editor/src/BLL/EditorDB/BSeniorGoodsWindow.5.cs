@@ -128,7 +128,7 @@ namespace Editor.BLL.EditorDB
                     // With the report shown, the query also joins click and cost statistics for
                     // StartDate through EndDate. Without it, only the plan and group columns are
                     // joined.
-                    Models = GetListFull(aKey, aUUIDs, aRecordReportFilter, aColumns);
+                    Models = GetListFull(aKey, new List<SqlWhere> { iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, aUUIDs) }, aRecordReportFilter, null, null, aColumns);
                 }
                 #endregion
                 if (Models != null && Models.Count > 0)
