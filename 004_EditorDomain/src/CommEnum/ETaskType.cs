@@ -24,6 +24,15 @@ namespace Editor.Domain.CommEnum
         /// 初始化报告 (the report client's task type, joined here with TaskCommand)
         /// </summary>
         [AttachBinderData("初始化报告")]
-        ReportLoad
+        ReportLoad,
+        /// <summary>
+        /// 查排名
+        /// </summary>
+        [AttachBinderData("查排名")]
+        QueryRank,
+        /// <summary>
+        /// 普通任务 (the report client's loading task)
+        /// </summary>
+        normal
     }
 }

@@ -128,5 +128,40 @@ namespace Editor.Domain.Config
             public const int Enable = 0;
             public const int Disable = 1;
         }
+    
+        /// <summary>
+        /// 图片库的本地目录（每个账户一个子目录）
+        /// </summary>
+        public static string PictureHouseFilePath = System.IO.Path.Combine(UserIndexPath, "PictureHouse");
+
+        /// <summary>
+        /// 上传成功待写回的记录（IBoxDB）目录
+        /// </summary>
+        public static string IBoxDBUploadPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "IBoxDBUpload");
+
+        /// <summary>
+        /// 上传日志（CSV）目录
+        /// </summary>
+        public static string UploadLogPath = System.IO.Path.Combine(EditorLogDataPath, "Upload");
+
+        /// <summary>
+        /// 上传前是否检测推广地址的追踪参数：0不检测（默认），1检测
+        /// </summary>
+        public static int TrackCheck = 0;
+
+        /// <summary>
+        /// 下载的报告文件存放目录：{目录}/{yyyyMMdd}/_{报告类型}{时间}.csv
+        /// </summary>
+        public static string DownloadReportPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DownloadReport");
+
+        /// <summary>
+        /// 凤舞组件图片的本地目录（每个账户一个子目录）
+        /// </summary>
+        public static string FengWuImageFilePath = System.IO.Path.Combine(UserIndexPath, "FengWuImage");
+
+        /// <summary>
+        /// 登录方式 (the shell's ProductConfig.LogonWayType)
+        /// </summary>
+        public static Privonex.MainSDK.V2.MyEnums.ELogonWayType LogonWayType;
     }
 }

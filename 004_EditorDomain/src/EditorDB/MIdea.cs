@@ -5,6 +5,23 @@ namespace Editor.Domain.EditorDB
     /// </summary>
     public class MIdea : JW_Idea
     {
+        private System.Collections.Generic.List<Editor.Domain.Common.ModfColumn> _modfs;
+        /// <summary>
+        /// 上传时修改过的列（修改前后的值），记录到上传日志
+        /// </summary>
+        public System.Collections.Generic.List<Editor.Domain.Common.ModfColumn> Modfs
+        {
+            get
+            {
+                if (this._modfs == null)
+                {
+                    return this._modfs = new System.Collections.Generic.List<Editor.Domain.Common.ModfColumn>();
+                }
+                return this._modfs;
+            }
+            set { this._modfs = value; }
+        }
+
         // The idea table's column names as the idea pieces name them (the link columns are its
         // computer and mobile visit addresses).
         public const string Column_UUID = "UUID";

@@ -647,7 +647,7 @@ namespace Editor.Domain.EditorDB
         }
 
         /// <summary>
-        /// 电话表的列名, as the phone pieces name them (MPhone.EqualsField.UUID, ...)
+        /// 字段名: the phone table's column names, as the data logic compares and reads them.
         /// </summary>
         public static class EqualsField
         {

@@ -37,5 +37,13 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        int UpdateDefaultTag(DbConnection aConn, List<long> aUuids);
+        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, Editor.Domain.CommEnum.EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        void SetParameter(DbCommand aComm, JW_Guides aModel);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aUuids);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
     }
 }

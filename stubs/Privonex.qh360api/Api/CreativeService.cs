@@ -1,5 +1,7 @@
-// Stand-in for Privonex.qh360api.Api.CreativeService (360 search-ads API client): answers from the
-// account's creatives in the local store (LocalStore), kind "creative".
+// Stand-in for Privonex.qh360api.Api.CreativeService (360 search-ads API client): the account's creatives in
+// the local store, kind "creative". getInfoByIdList answers them; add keeps each request as a new row
+// with a new id, update writes the fields a request sets over its row (ids the account lacks fail),
+// deleteByIdList drops the rows (StoreRows).
 using System.Collections.Generic;
 using System.Linq;
 using Privonex.qh360api.Common;
@@ -37,6 +39,53 @@ namespace Privonex.qh360api.Api
                     creativeList = LocalStore.Get<creativeInfoItem>(header.accountID, "creative").Where(c => ids.Contains(c.id)).ToList()
                 }
             };
+        }
+    
+        public APIResult<creativeAddRsp> add(List<creativeAddItem> aItems)
+        {
+            APIResult<creativeAddRsp> r = StoreRows.NoAccount<creativeAddRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var ids = new List<long>();
+            foreach (creativeAddItem item in aItems)
+            {
+                ids.Add(StoreRows.Add(header.accountID, "creative", item));
+            }
+            return StoreRows.Ok(new creativeAddRsp { creativeIdList = ids, failCreativeIds = "[]" });
+        }
+
+        public APIResult<creativeUpdateRsp> update(List<creativeUpdateItem> aItems)
+        {
+            APIResult<creativeUpdateRsp> r = StoreRows.NoAccount<creativeUpdateRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var failed = new List<long>();
+            var failures = new List<FailureItem>();
+            foreach (creativeUpdateItem item in aItems)
+            {
+                if (!StoreRows.Update(header.accountID, "creative", item.id, item))
+                {
+                    failed.Add(item.id);
+                    failures.Add(StoreRows.NotFound(item.id));
+                }
+            }
+            return StoreRows.Ok(new creativeUpdateRsp { affectedRecords = aItems.Count - failed.Count, failCreativeIds = StoreJson.Ids(failed) }, failures);
+        }
+
+        public APIResult<creativeDeleteByIdListRsp> deleteByIdList(List<long> aIDs)
+        {
+            APIResult<creativeDeleteByIdListRsp> r = StoreRows.NoAccount<creativeDeleteByIdListRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            List<long> gone = StoreRows.Delete(header.accountID, "creative", aIDs);
+            List<long> failed = aIDs.FindAll(id => !gone.Contains(id));
+            return StoreRows.Ok(new creativeDeleteByIdListRsp { affectedRecords = gone.Count, failCreativeIds = StoreJson.Ids(failed) }, failed.ConvertAll(StoreRows.NotFound));
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for Privonex.qh360api.Api.TagService (360 search-ads API client): the account's tags
 // in the local store (LocalStore), kind "tag". getList answers them; add gives a new tag the next
-// free id; batchupdate and batchdelete change only the tags the account has and answer their ids.
+// free id; batchupdate and batchdelete change only the tags the account has and answer their ids;
+// bindtag writes keyword tags into the keyword rows (kind "keyword").
 using System.Collections.Generic;
 using System.Linq;
 using Privonex.qh360api.Common;
@@ -109,6 +110,43 @@ namespace Privonex.qh360api.Api
                 LocalStore.Replace(header.accountID, Kind, tags.Where(t => !ids.Contains(t.id)));
                 return Ok(new tagBatchRsp { affectedRecords = affected });
             }
+        }
+    
+        /// <summary>
+        /// Binds (or unbinds) tag titles to the account's keywords in the store (the keyword row's
+        /// "tags"); a keyword id that the account does not have fails.
+        /// </summary>
+        public APIResult<BindTagRsp> bindtag(bindTagReq aReq)
+        {
+            APIResult<BindTagRsp> r;
+            if (NoAccount(out r))
+            {
+                return r;
+            }
+            var body = new BindTagRsp { affectedRecords = new List<long>(), failures = new List<FailureItem>() };
+            foreach (KeyValuePair<string, List<string>> pair in aReq.kwData ?? new Dictionary<string, List<string>>())
+            {
+                long id = long.Parse(pair.Key);
+                List<string> tags = new List<string>();
+                if (aReq.action == bindKeywordAction.bind)
+                {
+                    if (aReq.pattern == bindKeywordPattern.append)
+                    {
+                        var old = StoreRows.Get<Privonex.qh360api.Model.MKeywordInfo.keywordInfoItem>(header.accountID, "keyword").Find(k => k.id == id);
+                        tags.AddRange(old?.tags ?? new List<string>());
+                    }
+                    tags.AddRange(pair.Value.Where(t => !tags.Contains(t)));
+                }
+                if (StoreRows.Update(header.accountID, "keyword", id, new { tags }))
+                {
+                    body.affectedRecords.Add(id);
+                }
+                else
+                {
+                    body.failures.Add(StoreRows.NotFound(id));
+                }
+            }
+            return Ok(body);
         }
     }
 }

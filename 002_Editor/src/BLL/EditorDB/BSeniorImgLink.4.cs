@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
                                 // update of a row that does not exist.
                                 if (data.Tag == ETagType.Default)
                                 {
-                                    data.Tag = ETagType.Modify;
+                                    data.Tag = ETagType.Update;
                                 }
 
                                 if (aData.NeedBackup)
@@ -257,7 +257,7 @@ namespace Editor.BLL.EditorDB
 
                 IBasic db = _SeniorImgLinkDal;
 
-                using (DbCommand selectCommand = _dal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
+                using (DbCommand selectCommand = _dal.GetSelectUnionCommand(_DBHelper.Conn, wheres, null, null))
                 {
                     using (DbCommand updateCommand = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                     {
@@ -368,7 +368,7 @@ namespace Editor.BLL.EditorDB
 
                                     if (data.Tag == ETagType.Default)
                                     {
-                                        data.Tag = ETagType.Modify;
+                                        data.Tag = ETagType.Update;
                                     }
                                     // LastUpdateTime is set on every row that is saved, because
                                     // this path always updates in place.

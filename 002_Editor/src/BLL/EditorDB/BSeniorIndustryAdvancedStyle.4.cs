@@ -118,7 +118,7 @@ namespace Editor.BLL.EditorDB
                                         // existing state.
                                         if (row.Tag == ETagType.Default)
                                         {
-                                            row.Tag = ETagType.Modified;
+                                            row.Tag = ETagType.Update;
                                         }
                                         // A column name outside these five cases changes no field.
                                         // The row still gets its status, tag and update-time
@@ -315,7 +315,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (row.Tag == ETagType.Default)
                                         {
-                                            row.Tag = ETagType.Modified;
+                                            row.Tag = ETagType.Update;
                                         }
                                         // The row is written even when its status did not change,
                                         // so the tag and update time are always refreshed for
@@ -474,7 +474,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         if (row.Tag == ETagType.Default)
                                         {
-                                            row.Tag = ETagType.Modified;
+                                            row.Tag = ETagType.Update;
                                         }
                                         // All rows in the task share one timestamp.
                                         row.LastUpdateTime = _UpdateTime;

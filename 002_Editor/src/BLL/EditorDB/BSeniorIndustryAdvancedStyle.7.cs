@@ -106,7 +106,7 @@ namespace Editor.BLL.EditorDB
                         new SqlColumn { TableName = JW_SeniorIndustryAdvancedStyle.TableName, ColumnName=JW_SeniorIndustryAdvancedStyle.Column_IsShenMa },
                         new SqlColumn { TableName = JW_SeniorIndustryAdvancedStyle.TableName, ColumnName=JW_SeniorIndustryAdvancedStyle.Column_IsMainTable },
                     };
-                    using (var oSelectCommand = _Dal.GetSelectUnionComm(_DBHelper.Conn, ws, null, null))
+                    using (var oSelectCommand = _Dal.GetSelectUnionCommand(_DBHelper.Conn, ws, null, null))
                     {
 
 
@@ -232,7 +232,7 @@ namespace Editor.BLL.EditorDB
                                             // A row without a tag is marked to be checked again
                                             // because its link changed; rows that already carry a
                                             // tag keep it.
-                                            if (newModel.Tag == ETagType.NoTag) newModel.Tag = ETagType.NeedCheckTag;
+                                            if (newModel.Tag == ETagType.Default) newModel.Tag = ETagType.NeedCheckTag;
                                             newModel.LastUpdateTime = _UpdateTime;
                                             ((IBasic)_Dal).SetParameter(pUpdateCommand, JW_SeniorIndustryAdvancedStyle.ColumnUUID, newModel.UUID);
                                             _Dal.SetParameter(pUpdateCommand, newModel, _UpdateColumns.ToArray());

@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                                 new SqlColumn() { TableName = JW_SeniorIos.TableName, ColumnName = "PlanId" }
                             };
 
-                            using (DbCommand comm = IBLL.GetSelectUnionComm(_DBHelper.Conn, listWhere))
+                            using (DbCommand comm = IBLL.GetSelectUnionCommand(_DBHelper.Conn, listWhere))
                             {
                                 using (DbCommand commUpdate = IBLL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                                 using (DbCommand commDefaultTag = IBLL.GetDefaultTagCommand(_DBHelper.Conn, 0))
@@ -195,9 +195,9 @@ namespace Editor.BLL.EditorDB
                                                 // Only an unchanged record is promoted to LocalSave.
                                                 // Records already carrying another tag keep it, so
                                                 // that state is not downgraded.
-                                                if (modelCollate.Tag == ETagType.Normal) 
+                                                if (modelCollate.Tag == ETagType.Default) 
                                                 {
-                                                    modelCollate.Tag = ETagType.LocalSave; 
+                                                    modelCollate.Tag = ETagType.Update; 
                                                 }
                                                 
                                                 modelCollate.LastUpdateTime = _UpdateTime;
@@ -390,9 +390,9 @@ namespace Editor.BLL.EditorDB
                                              
                                              // The tag is updated after LocalStatus is settled so
                                              // the saved row carries both changes together.
-                                             if (modelCollate.Tag == ETagType.Normal)
+                                             if (modelCollate.Tag == ETagType.Default)
                                              {
-                                                 modelCollate.Tag = ETagType.LocalSave;
+                                                 modelCollate.Tag = ETagType.Update;
                                              }
                                              if (aData.NeedBackup)
                                              {

@@ -81,7 +81,7 @@ namespace Editor.BLL.EditorDB
                     };
                     // The update and tag commands are built once and reused for every row. Only
                     // their parameters are reset per record.
-                    using (DbCommand selectCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetSelectUnionComm(this._DBHelper.Conn, conditions))
+                    using (DbCommand selectCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetSelectUnionCommand(this._DBHelper.Conn, conditions))
                     {
                         using (DbCommand updateCommand = BSeniorNavigationSupremacy.SeniorNavigationSupremacy.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
                         {
@@ -202,7 +202,7 @@ namespace Editor.BLL.EditorDB
                                             // is not overwritten.
                                             if (model.Tag == ETagType.Default)
                                             {
-                                                model.Tag = ETagType.Edit;
+                                                model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = this._UpdateTime;
                                             // UUID is the key that selects the row to update. It
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // Records the record's group so the tree status for
                                             // that group is refreshed afterwards.
-                                            this._TreeStatus.Add(EDataType.JW_SeniorNavigationSupremacy, model.GroupUUID);
+                                            this._TreeStatus.Add(EDataType.SeniorNavigationSupremacy, model.GroupUUID);
                                             // The processed count and the success count each rise
                                             // by one for every saved record.
                                             MyTools.CountIncrement(ref this._TaskCurrentCount);

@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
                                         new SqlColumn(){TableName=JW_SeniorPanorama.TableName,ColumnName=JW_SeniorPanorama.Attribute_LastUpdateTime}
                                     };
 
-                                    using (DbCommand _FilterComm = IBasicFactory.GetSelectUnionComm(
+                                    using (DbCommand _FilterComm = IBasicFactory.GetSelectUnionCommand(
                                         _DBHelper.Conn,
                                         _Wheres,
                                         null,
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
                                                             // an existing tag such as a new-record tag is kept.
                                                             if (_Data.Tag == ETagType.Default)
                                                             {
-                                                                _Data.Tag = ETagType.ModificationChange;
+                                                                _Data.Tag = ETagType.Update;
                                                             }
                                                             // All records in one run share the same update time
                                                             // taken at the start.

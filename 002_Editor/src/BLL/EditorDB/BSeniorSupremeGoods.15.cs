@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
                             // Only an untagged record becomes Edit. Any other tag is left as it
                             // is.
                             if (model.Tag == ETagType.Default)
-                                model.Tag = ETagType.Edit;
+                                model.Tag = ETagType.Update;
                             // Every record in the run gets the same _UpdateTime, not the time of
                             // its own write.
                             model.LastUpdateTime = _UpdateTime;
@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
                                 model.LocalStatus = JsonHelper.SerializeObject(statusList);
 
                             if (model.Tag == ETagType.Default)
-                                model.Tag = ETagType.Edit;
+                                model.Tag = ETagType.Update;
 
                             if (Context.aData.NeedBackup)
                             {
@@ -469,7 +469,7 @@ namespace Editor.BLL.EditorDB
                                 model.LocalStatus = JsonHelper.SerializeObject(statusList);
 
                             if (model.Tag == ETagType.Default)
-                                model.Tag = ETagType.Edit;
+                                model.Tag = ETagType.Update;
 
                             // A backup is saved with all of the model's fields. An update writes
                             // only _UpdateColumns and, unless IgnoreTagCheck is set, runs the tag

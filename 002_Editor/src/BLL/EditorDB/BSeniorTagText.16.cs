@@ -166,7 +166,7 @@ namespace Editor.BLL.EditorDB
 														((IBasic)BSeniorTagText._Dal).ExecuteNonQuery(defaultTagCommand);
 													}
 													// Marks the row's group in the tree as edited.
-													_TreeStatus.Add(EDataType._070107, mSeniorTagText.GroupUUID);
+													_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
 													MyTools.CountIncrement<int>(ref _TaskCurrentCount);
 													aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 													MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);
@@ -360,9 +360,9 @@ namespace Editor.BLL.EditorDB
 												// only then is it added to the grid index.
 												if (aData.NeedBackup)
 												{
-													_GridAgent.Add(EDataType._070107, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
+													_GridAgent.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
 												}
-												_TreeStatus.Add(EDataType._070107, mSeniorTagText.GroupUUID);
+												_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
 												MyTools.CountIncrement<int>(ref _TaskCurrentCount);
 												aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 												MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);
@@ -534,9 +534,9 @@ namespace Editor.BLL.EditorDB
 												}
 												if (aData.NeedBackup)
 												{
-													_GridAgent.Add(EDataType._070107, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
+													_GridAgent.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID, mSeniorTagText.UUID);
 												}
-												_TreeStatus.Add(EDataType._070107, mSeniorTagText.GroupUUID);
+												_TreeStatus.Add(EDataType.SeniorTagText, mSeniorTagText.GroupUUID);
 												MyTools.CountIncrement<int>(ref _TaskCurrentCount);
 												aComm.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 												MyTools.CountIncrement<int>(ref _EditResult.SuccessCount);

@@ -1,66 +1,104 @@
+using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using App.Logging;
 using Editor.BLL.EditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
 
 namespace Editor.BLL.Factory
 {
     /// <summary>
-    /// 否定关键词工厂: each account's negative words by UUID and by text. A plan or group keeps its
-    /// negative words as a list of UUIDs (the JW_NegativeWord rows); a word seen for the first time
-    /// (GetNegativeUUID) gets a new UUID, and BNegativeWord.SaveNegativeWord writes the used ones.
-    /// The account's table is read once, on first use.
+    /// 否定词工厂：每个账户库的否定词（JW_NegativeWord）与其索引；新词先得索引，SaveNewWord 时写入库
     /// </summary>
     public static class NegativeWordFactory
     {
-        private static readonly ConcurrentDictionary<string, ConcurrentDictionary<long, string>> Words = new ConcurrentDictionary<string, ConcurrentDictionary<long, string>>();
-        private static readonly ConcurrentDictionary<string, ConcurrentDictionary<string, long>> Uuids = new ConcurrentDictionary<string, ConcurrentDictionary<string, long>>();
-
-        private static ConcurrentDictionary<long, string> Load(DBKey aKey)
+        private class WordCache
         {
-            return Words.GetOrAdd(aKey.ToString(), k =>
+            public readonly ConcurrentDictionary<string, long> Ids = new ConcurrentDictionary<string, long>();
+            public readonly ConcurrentDictionary<long, string> Words = new ConcurrentDictionary<long, string>();
+            public readonly ConcurrentDictionary<long, string> NewWords = new ConcurrentDictionary<long, string>();
+        }
+
+        private static readonly ConcurrentDictionary<string, WordCache> Caches = new ConcurrentDictionary<string, WordCache>();
+
+        private static WordCache Get(DBKey aKey)
+        {
+            return Caches.GetOrAdd(aKey.ToString(), k =>
             {
-                var words = new ConcurrentDictionary<long, string>();
-                var uuids = Uuids.GetOrAdd(k, x => new ConcurrentDictionary<string, long>());
-                List<MNegativeWord> list = BNegativeWord.GetList(aKey, (List<Editor.Domain.SQL.Model.SqlWhere>)null, null, null);
-                if (list != null)
+                WordCache tCache = new WordCache();
+                foreach (MNegativeWord tWord in BNegativeWord.GetList(aKey, (List<SqlWhere>)null, null, null) ?? new List<MNegativeWord>())
                 {
-                    foreach (MNegativeWord word in list)
-                    {
-                        words[word.UUID] = word.Word;
-                        uuids[word.Word ?? string.Empty] = word.UUID;
-                    }
+                    tCache.Ids[tWord.Word] = tWord.UUID;
+                    tCache.Words[tWord.UUID] = tWord.Word;
                 }
-                return words;
+                return tCache;
             });
         }
 
         /// <summary>
-        /// The text of the account's negative word aUUID; false when the account has no such word.
+        /// 否定词的索引；库中没有的词得到新索引
         /// </summary>
-        public static bool GetNegativeWord(DBKey aKey, long aUUID, out string aWord)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static long GetNegativeUUID(DBKey aKey, string aWord)
         {
-            return Load(aKey).TryGetValue(aUUID, out aWord);
+            WordCache tCache = Get(aKey);
+            lock (tCache)
+            {
+                long tUUID;
+                if (!tCache.Ids.TryGetValue(aWord, out tUUID))
+                {
+                    tUUID = GuidFactory.GetGuid(aKey);
+                    tCache.Ids[aWord] = tUUID;
+                    tCache.Words[tUUID] = aWord;
+                    tCache.NewWords[tUUID] = aWord;
+                }
+                return tUUID;
+            }
         }
 
         /// <summary>
-        /// The UUID of the account's negative word aWord, a new one when the word is new.
+        /// 索引对应的否定词；没有时为 null
         /// </summary>
-        public static long GetNegativeUUID(DBKey aKey, string aWord)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetNegativeWord(DBKey aKey, long aUUID)
         {
-            ConcurrentDictionary<long, string> words = Load(aKey);
-            ConcurrentDictionary<string, long> uuids = Uuids.GetOrAdd(aKey.ToString(), x => new ConcurrentDictionary<string, long>());
-            lock (uuids)
+            string tWord;
+            return Get(aKey).Words.TryGetValue(aUUID, out tWord) ? tWord : null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool GetNegativeWord(DBKey aKey, long aUUID, out string aWord)
+        {
+            aWord = GetNegativeWord(aKey, aUUID);
+            return aWord != null;
+        }
+
+        /// <summary>
+        /// 把新得索引的否定词写入库（调用方的连接与事务）
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool SaveNewWord(DBKey aKey, DbConnection aConn)
+        {
+            try
             {
-                long uuid;
-                if (!uuids.TryGetValue(aWord ?? string.Empty, out uuid))
+                WordCache tCache = Get(aKey);
+                List<long> tIds = tCache.NewWords.Keys.ToList();
+                bool tResult = BNegativeWord.SaveNegativeWord(aConn, aKey, tIds);
+                foreach (long tId in tIds)
                 {
-                    uuid = GuidFactory.GetGuid(aKey);
-                    uuids[aWord ?? string.Empty] = uuid;
-                    words[uuid] = aWord;
+                    tCache.NewWords.TryRemove(tId, out _);
                 }
-                return uuid;
+                return tResult;
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+                return false;
             }
         }
     }

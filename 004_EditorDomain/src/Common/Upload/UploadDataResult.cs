@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Editor.Domain.CommEnum;
 
 namespace Editor.Domain.Common.Upload
 {
@@ -7,10 +8,24 @@ namespace Editor.Domain.Common.Upload
     /// </summary>
     public class UploadDataResult
     {
-        private List<UploadSaveItem> _SuccessItems = new List<UploadSaveItem>();
-        public List<UploadSaveItem> SuccessItems { get { return this._SuccessItems; } set { this._SuccessItems = value; } }
+        private List<UploadWorkSuccessItem> _SuccessItems = new List<UploadWorkSuccessItem>();
+        public List<UploadWorkSuccessItem> SuccessItems { get { return this._SuccessItems; } set { this._SuccessItems = value; } }
 
         private List<UploadWorkErrorItem> _ErrorItems = new List<UploadWorkErrorItem>();
         public List<UploadWorkErrorItem> ErrorItems { get { return this._ErrorItems; } set { this._ErrorItems = value; } }
+    
+        public UploadDataResult()
+        {
+        }
+
+        public UploadDataResult(EUploadDataType aUploadDataType)
+        {
+            this.UploadDataType = aUploadDataType;
+        }
+
+        /// <summary>
+        /// 上传的数据类型
+        /// </summary>
+        public EUploadDataType UploadDataType { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+extern alias EditorApp;
 using System;
 using Report.Model.Log;
 using System.Collections.Generic;
@@ -5,7 +6,6 @@ using System.Windows;
 using System.Windows.Threading;
 using Report.MainReport.CustomProgressBar;
 using Report.MainReport.Log;
-using Privonex.MainSDK.V2.MyModels.Bill;
 using Privonex.MainSDK.V2.MyModels.User;
 using Report.Bll.BCommons;
 using Report.Bll.BLLManager;
@@ -13,9 +13,12 @@ using Report.Bll.UpdateDB;
 using Report.ExControls.Windows;
 using Report.Model.Common;
 using Editor.Domain.Common;
+using InvokeHelper = Report.Model.Common.InvokeHelper;
 using Report.Model.CommEnum;
 using System.Threading;
-using Report.Model.Database.AccountDB;
+using EditorApp::Editor.Application.CustomControls.CustomProgressBar;
+using EditorApp::Pro.ExControls.Windows;
+using Editor.Domain.CommEnum;
 
 namespace Report.MainReport.Manage
 {

@@ -24,7 +24,13 @@ namespace Editor.Domain.SQL.Enum
         /// 无（首个条件不连接）
         /// </summary>
         [AttachBinderData("无")]
-        None = 2
+        None = 2,
+
+        /// <summary>
+        /// 日期区间（报告日的日期条件）
+        /// </summary>
+        [AttachBinderData("日期区间")]
+        DateTimeBetweenNoLine = 3
     }
 
     /// <summary>
@@ -137,6 +143,11 @@ namespace Editor.Domain.SQL.Enum
         /// 不在列表中（SQL NOT IN），编辑器使用
         /// </summary>
         [AttachBinderData("不在列表中")]
-        NotIn = 17
+        NotIn = 17,
+        /// <summary>
+        /// SQL文本 (the condition's Tag written as it is)
+        /// </summary>
+        [AttachBinderData("SQL文本")]
+        SQLTEXT = 18
     }
 }

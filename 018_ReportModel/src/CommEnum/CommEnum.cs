@@ -84,6 +84,11 @@ namespace Editor.Domain.CommEnum
         /// </summary>
         [AttachBinderData("账户数据库")]
         AccountDB,
+        /// <summary>
+        /// 分钟报告（同账户实时报告的账户）
+        /// </summary>
+        [AttachBinderData("分钟报告")]
+        XMage,
     }
     /// <summary>
     /// 设备类型
@@ -484,6 +489,72 @@ namespace Editor.Domain.CommEnum
         /// </summary>
         [AttachBinderData("未上线")]
         Offline = 1001,
+        #endregion
+
+        #region 账户下载（账户文件的状态码，OnlineDataMapper）
+        ACTIVE = 1002,
+        ACTIVE_Stop_Promotion = 1003,
+        DefaultPlanEmpty = 1004,
+        DefaultPlanOverride0 = 1005,
+        DefaultPlanOverride1 = 1006,
+        DefaultPlanOverride2 = 1007,
+        DefaultPlanOverride3 = 1008,
+        DefaultPlanOverride4 = 1009,
+        DefaultPlanStatus1 = 1010,
+        DefaultPlanStatus2 = 1011,
+        DefaultPlanStatus3 = 1012,
+        DefaultPlanStatus4 = 1013,
+        DefaultPlanStatus5 = 1014,
+        EXCEED_BUDGET = 1015,
+        KeyWordEmpty = 1016,
+        KeywordStatus0 = 1017,
+        KeywordStatus2 = 1018,
+        KeywordStatusMinus1 = 1019,
+        KeywordStatusMinus2 = 1020,
+        KeywordStatusMinus3 = 1021,
+        KeywordStatusMinus4 = 1022,
+        KeywordStatusMinus5 = 1023,
+        KeywordStatusMinus6 = 1024,
+        KeywordStatusMinus7 = 1025,
+        NegativeWordEmpty = 1026,
+        NegativeWordStatus1 = 1027,
+        NegativeWordStatus2 = 1028,
+        OnlineStatus1 = 1029,
+        OnlineStatus2 = 1030,
+        OnlineStatus3 = 1031,
+        OnlineStatusDefault = 1032,
+        PAUSE_OTHER = 1033,
+        PAUSE_SELF = 1034,
+        PlanEmpty = 1035,
+        PlanOfTimeEmpty = 1036,
+        PlanOfTimeStatus1 = 1037,
+        PlanOfTimeStatus2 = 1038,
+        PlanOfTimeStatus3 = 1039,
+        PlanOfTimeStatus4 = 1040,
+        PlanOfTimeStatus5 = 1041,
+        PlanOverride0 = 1042,
+        PlanOverride1 = 1043,
+        PlanOverride2 = 1044,
+        PlanOverride3 = 1045,
+        PlanOverride4 = 1046,
+        PlanOverride5 = 1047,
+        PlanStatus1 = 1048,
+        PlanStatus2 = 1049,
+        PlanStatus3 = 1050,
+        PlanStatus4 = 1051,
+        PlanStatus5 = 1052,
+        RegionEmpty = 1053,
+        RegionStatus1 = 1054,
+        RegionStatus2 = 1055,
+        RegionStatus3 = 1056,
+        RegionStatus4 = 1057,
+        RegionStatus5 = 1058,
+        UnitEmpty = 1059,
+        UnitStatus1 = 1060,
+        UnitStatus2 = 1061,
+        UnitStatus3 = 1062,
+        UnitStatus4 = 1063,
+        UnitStatus5 = 1064,
         #endregion
     }
 }
