@@ -136,7 +136,7 @@ namespace Editor.BLL.Factory
             return new Editor.DalSQLite.Basic.DBasic().ExecuteNonQuery(aComm);
         }
 
-/// <summary>
+        /// <summary>
         /// 读取一条记录: runs the given select on this database's connection, the ID bound to its
         /// one parameter by position; the caller reads and closes the reader.
         /// </summary>
@@ -197,7 +197,17 @@ namespace Editor.BLL.Factory
             }
         }
 
-                private DbTransaction TakeTransaction()
+        /// <summary>
+        /// 在本数据库的连接上创建命令
+        /// </summary>
+        public DbCommand CreateCommand(string aSqlText)
+        {
+            DbCommand tComm = Conn.CreateCommand();
+            tComm.CommandText = aSqlText;
+            return tComm;
+        }
+
+        private DbTransaction TakeTransaction()
         {
             DbTransaction tTransaction = mTransaction;
             mTransaction = null;
