@@ -95,5 +95,50 @@ namespace Privonex.qh360api.Api
                 pictureList = LocalStore.Get<groupGetPictureListByGroupIdItem>(header.accountID, "grouppicture").Where(p => ids.Contains(p.groupId)).ToList()
             });
         }
+
+        /// <summary>Binds the pictures to each group (rows of kind "grouppicture").</summary>
+        public APIResult<groupBindGroupPictureRsp> bindPictures(List<groupBindGroupPictureItem> aReqs)
+        {
+            APIResult<groupBindGroupPictureRsp> r = StoreRows.NoAccount<groupBindGroupPictureRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var body = new groupBindGroupPictureRsp { successGroupIdList = new List<long>(), failures = new List<groupBindGroupPictureFailure>() };
+            var rows = LocalStore.Get<groupGetPictureListByGroupIdItem>(header.accountID, "grouppicture");
+            foreach (groupBindGroupPictureItem req in aReqs)
+            {
+                foreach (string pic in req.picIdList ?? new List<string>())
+                {
+                    if (!rows.Any(p => p.groupId == req.groupId && p.picId == pic))
+                    {
+                        rows.Add(new groupGetPictureListByGroupIdItem { groupId = req.groupId, picId = pic });
+                    }
+                }
+                body.successGroupIdList.Add(req.groupId);
+            }
+            LocalStore.Replace(header.accountID, "grouppicture", rows);
+            return StoreRows.Ok(body);
+        }
+
+        /// <summary>Takes the pictures off each group.</summary>
+        public APIResult<groupBindGroupPictureRsp> unbindPictures(List<groupBindGroupPictureItem> aReqs)
+        {
+            APIResult<groupBindGroupPictureRsp> r = StoreRows.NoAccount<groupBindGroupPictureRsp>(header);
+            if (r != null)
+            {
+                return r;
+            }
+            var body = new groupBindGroupPictureRsp { successGroupIdList = new List<long>() };
+            var rows = LocalStore.Get<groupGetPictureListByGroupIdItem>(header.accountID, "grouppicture");
+            foreach (groupBindGroupPictureItem req in aReqs)
+            {
+                var pics = new HashSet<string>(req.picIdList ?? new List<string>());
+                rows.RemoveAll(p => p.groupId == req.groupId && pics.Contains(p.picId));
+                body.successGroupIdList.Add(req.groupId);
+            }
+            LocalStore.Replace(header.accountID, "grouppicture", rows);
+            return StoreRows.Ok(body);
+        }
     }
 }

@@ -11,5 +11,8 @@ namespace Privonex.qh360api.Common
         public static string StoreFolder =
             Environment.GetEnvironmentVariable("QH360API_STORE")
             ?? Path.Combine(AppContext.BaseDirectory, "qh360api-store");
+
+        /// <summary>The address under which uploaded pictures are answered (a local listener serving the store folder).</summary>
+        public static string PictureHost = "http://127.0.0.1:8360";
     }
 }
