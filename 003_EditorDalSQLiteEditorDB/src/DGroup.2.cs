@@ -55,6 +55,20 @@ namespace Editor.DalSQLite.EditorDB
 
             return command;
         }
+
+        /// <summary>
+        /// 数据上传(新增): the group added online gets its online ID and its plan's. UUID, ID and PlanID are bound with SetParameter.
+        /// </summary>
+        public DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID)
+        {
+            DbCommand command = new SQLiteCommand();
+            command.Connection = aConn;
+            command.CommandText = "update " + JW_Group.TableName + " set ID=@ID,PlanID=@PlanID where UUID=@UUID;";
+            command.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            command.Parameters.Add(new SQLiteParameter { ParameterName = "ID", Value = aID });
+            command.Parameters.Add(new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID });
+            return command;
+        }
         #endregion
     }
 }

@@ -50,5 +50,38 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
             return oRst;
         }
+
+        /// <summary>
+        /// 数据上传(新增): the plan added online gets its online ID. UUID and ID are bound with SetParameter.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "UPDATE " + JW_Plan.TableName + " SET ID=@ID WHERE UUID=@UUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "ID", Value = aID });
+            return oRst;
+        }
+
+        /// <summary>
+        /// 设置计划子节点ID: the plan's online ID written as PlanID into the rows under it (by PlanUUID).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetUploadUpdateChildIDCommand(DbConnection aConn, long aUuid, long aID)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            foreach (string table in new[] { JW_Group.TableName, JW_Keyword.TableName, JW_Idea.TableName, JW_Phone.TableName, JW_Windows.TableName, JW_Lists.TableName, JW_PCShortSublinks.TableName, JW_ShortGuides.TableName })
+            {
+                sbCmd.Append("UPDATE " + table + " SET PlanID=@ID WHERE PlanUUID=@UUID;");
+            }
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "ID", Value = aID });
+            return oRst;
+        }
     }
 }

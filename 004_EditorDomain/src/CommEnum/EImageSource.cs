@@ -36,5 +36,17 @@ namespace Editor.Domain.CommEnum {
         /// </summary>
         [AttachBinderData("其他途径")]
         Other = 5,
+
+        // The picture library's own sources, as the picture download maps the platform's codes
+        // (1 added or imported, 3 recorder, 2 collected, 4 copied, anything else dropped in).
+        User = 6,
+
+        Document = 7,
+
+        FromNet = 8,
+
+        Copy = 9,
+
+        FileDrop = 10,
     }
 }

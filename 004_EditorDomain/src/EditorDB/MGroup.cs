@@ -21,5 +21,21 @@ namespace Editor.Domain.EditorDB
             }
             set { this._modfs = value; }
         }
+
+        /// <summary>
+        /// 字段名: the group table's column names, as the picture logic writes them.
+        /// </summary>
+        public static class CName
+        {
+            public const string PlanUUID = nameof(JW_Group.PlanUUID);
+            public const string PlanID = nameof(JW_Group.PlanID);
+            public const string Name = nameof(JW_Group.Name);
+            public const string Price = nameof(JW_Group.Price);
+            public const string Pause = nameof(JW_Group.Pause);
+            public const string ImageIDs = nameof(JW_Group.ImageIDs);
+            public const string IDsCount = nameof(JW_Group.ImageCounts);
+            public const string ImgComputerCount = nameof(JW_Group.ImagePCCount);
+            public const string ImgMobileCount = nameof(JW_Group.ImageMobileCount);
+        }
     }
 }

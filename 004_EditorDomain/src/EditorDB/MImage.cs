@@ -428,5 +428,24 @@ namespace Editor.Domain.EditorDB
                 return null;
             }
         }
+
+        /// <summary>
+        /// 字段名: the picture table's column names, as the picture logic writes them.
+        /// </summary>
+        public static class CName
+        {
+            public const string ID = nameof(JW_Image.ID);
+            public const string URL = nameof(JW_Image.URL);
+            public const string OnlineURL = nameof(JW_Image.OnlineURL);
+            public const string Width = nameof(JW_Image.Width);
+            public const string Height = nameof(JW_Image.Height);
+            public const string OnlineStatus = nameof(JW_Image.OnlineStatus);
+            public const string TagWord = nameof(JW_Image.TagWord);
+            public const string TagWordBak = nameof(JW_Image.TagWordBak);
+            public const string Type = nameof(JW_Image.Type);
+            public const string Source = nameof(JW_Image.Source);
+            public const string AddTime = nameof(JW_Image.AddTime);
+            public const string UpdateTIme = nameof(JW_Image.UpdateTIme);
+        }
     }
 }

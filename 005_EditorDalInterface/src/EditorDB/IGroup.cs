@@ -42,5 +42,6 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
         SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID, long aPlanID);
     }
 }

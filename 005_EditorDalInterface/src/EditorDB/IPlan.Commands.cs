@@ -9,5 +9,7 @@ namespace Editor.DalInterface.EditorDB
     {
         DbCommand GetReplaceCommand(DbConnection aConn);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        DbCommand GetUploadAddCommand(DbConnection aConn, long aUuid, long aID);
+        DbCommand GetUploadUpdateChildIDCommand(DbConnection aConn, long aUuid, long aID);
     }
 }

@@ -190,12 +190,12 @@ namespace App.ImageDownload
                                 {
                                     groupModel = new MGroup();
                                     groupModel.ImageIDs = idsJson;
-                                    groupModel.ImageCounts = imageIds.Count;
+                                    groupModel.ImageCounts = imageIds.Count.ToString();
                                     List<groupGetPictureListByGroupIdItem> pcItems = knownItems.FindAll(r => r.type.Equals(StringTable.StringTable.dFpVGWpYY4(161468)));
                                     groupModel.ImagePCCount = pcItems.Count;
                                     // Mobile count is the remainder, so 5 known pictures with 2 of
                                     // the matched type give 3.
-                                    groupModel.ImageMobileCount = groupModel.ImageCounts - groupModel.ImagePCCount;
+                                    groupModel.ImageMobileCount = imageIds.Count - groupModel.ImagePCCount;
                                 }
                                 else
                                 {

@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
                     aSource.OnlineURL = string.Empty;
                     aSource.Width = 0;
                     aSource.Height = 0;
-                    aSource.OnlineStatus = EOnlineStatus.NoUpload;
+                    aSource.OnlineStatus = EOnlineStatus.None;
                     aSource.Tag = ETagType.Default;
                     aSource.TagBak = ETagType.Default;
                     aSource.Type = 3;
@@ -783,11 +783,11 @@ namespace Editor.BLL.EditorDB
                 switch (order)
                 {
                     case 0:
-                        var mSort = mDalEditorDB.GetSort(MImage.CName.UpdateTIme, ESqlOrder.DESC);
+                        var mSort = mDalEditorDB.GetSort(MImage.CName.UpdateTIme, ESqlOrder.Desc);
                         mSqlSort.Add(mSort);
                         break;
                     case 1:
-                        var mAscSort = mDalEditorDB.GetSort(MImage.CName.UpdateTIme, ESqlOrder.ASC);
+                        var mAscSort = mDalEditorDB.GetSort(MImage.CName.UpdateTIme, ESqlOrder.Asc);
                         mSqlSort.Add(mAscSort);
                         break;
                 }
@@ -845,7 +845,7 @@ namespace Editor.BLL.EditorDB
                 int length = mSb.Length;
                 mSb = mSb.Remove(length - 1, 1);
                 // Only images whose Type is at most the Computer value are counted.
-                string mSql = "select count(*) from JW_Image where ID in (" + mSb + ") and Type <=" + (int)EImageType.Computer + "; ";
+                string mSql = "select count(*) from JW_Image where ID in (" + mSb + ") and Type <=" + (int)EImage.EImageType.computer + "; ";
                 using (var mCommand = mDalEditorDB.GetCustomCommand(mHelper.Conn, mSql, null))
                 {
                     using (var mReader = mDalEditorDB.ExecuteReader(mCommand))
@@ -854,7 +854,7 @@ namespace Editor.BLL.EditorDB
                         {
                             while (mReader.Read())
                             {
-                                result = ObjectExtensions.ToInt(mReader["count(*)"]);
+                                result = MyConvert.ToInt(mReader["count(*)"]);
                             }
                         }
                     }
@@ -929,7 +929,7 @@ namespace Editor.BLL.EditorDB
             }
             var _errorMessage = new List<UploadWorkErrorItem>();
             //检查是否登录
-            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aComm.Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.OK)
+            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aComm.Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
             {
                 var mError = new UploadWorkErrorItem();
                 mError.DataType = EUploadDataType.Group.GetAttachBinderData();
@@ -958,10 +958,10 @@ namespace Editor.BLL.EditorDB
             string _errorName = string.Empty;
             switch (aType)
             {
-                case EDeviceType.Computer:
+                case EDeviceType.PC:
                     _errorName = "电脑端图片";
                     break;
-                case EDeviceType.Phone:
+                case EDeviceType.Mobile:
                     _errorName = "移动端图片";
                     break;
                 default:
@@ -975,7 +975,7 @@ namespace Editor.BLL.EditorDB
                 // only between 1.60 and 1.63: 1280x800 gives 1.6 and passes, while 1920x1080 gives
                 // 1.78 and is rejected. A phone image must round to exactly 1, as 600x600 does.
                 var mRadio = Math.Round((double)item.Width / (double)item.Height, 2);
-                if (aType == EDeviceType.Computer)
+                if (aType == EDeviceType.PC)
                 {
                     if (mRadio < 1.6 || mRadio > 1.63)
                     {
@@ -988,7 +988,7 @@ namespace Editor.BLL.EditorDB
                         _RemovePic.Add(item.ID);
                     }
                 }
-                if (aType == EDeviceType.Phone)
+                if (aType == EDeviceType.Mobile)
                 {
                     if (mRadio != 1)
                     {
@@ -1066,7 +1066,7 @@ namespace Editor.BLL.EditorDB
                             if (item.PlanID == 0)
                             {
                                 //新增计划
-                                var mPlan = BPlan.GetByIndex(aComm.Key, item.PlanUUID, null);
+                                var mPlan = BPlan.GetByIndex(_DBHelper.Conn, item.PlanUUID, null);
                                 // A non-empty LocalStatus holds local validation errors for the
                                 // plan. Only the first entry's message is reported, and the group
                                 // is skipped without any API call.
@@ -1382,7 +1382,7 @@ namespace Editor.BLL.EditorDB
                                     int num3 = 0, num4 = 0;
                                     if (ImageDs != null && ImageDs.Count > 0)
                                     {
-                                        var lm = ImageDs.FindAll(c => c.Type == (int)EImageType.Computer);
+                                        var lm = ImageDs.FindAll(c => c.Type == (int)EImage.EImageType.computer);
                                         if (lm != null && lm.Count > 0)
                                         {
                                             num3 = lm.Count;
@@ -1487,7 +1487,7 @@ namespace Editor.BLL.EditorDB
                 return null;
             }
             var mDelError = new List<UploadWorkErrorItem>();
-            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aCommand.Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.OK)
+            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aCommand.Key.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
             {
                 var mError = new UploadWorkErrorItem();
                 mError.DataType = EUploadDataType.Picture.GetAttachBinderData();
@@ -1540,10 +1540,10 @@ namespace Editor.BLL.EditorDB
                         {
                             switch (mQ.Type)
                             {
-                                case (int)EImageType.Computer:
+                                case (int)EImage.EImageType.computer:
                                     mType = "电脑端图片";
                                     break;
-                                case (int)EImageType.Phone:
+                                case (int)EImage.EImageType.mobile:
                                     mType = "移动端图片";
                                     break;
                                 default:
@@ -1579,8 +1579,8 @@ namespace Editor.BLL.EditorDB
                         return null;
                     }
                     // The time is formatted and parsed back, so the stored value keeps only the
-                    // precision of Constant.TimeFormat.
-                    _image.UpdateTIme = MyConvert.ToDateTime(System.DateTime.Now.ToString(Constant.TimeFormat), "");
+                    // precision of DafaultValueConfig.UpdateTimeFormat.
+                    _image.UpdateTIme = MyConvert.ToDateTime(System.DateTime.Now.ToString(DafaultValueConfig.UpdateTimeFormat), "");
 
                     var mFields = new string[]
                     {
@@ -1639,7 +1639,7 @@ namespace Editor.BLL.EditorDB
             }
             UploadImageResult result = new UploadImageResult();
             //检查是否登录
-            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.OK)
+            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
             {
                 var mError = new UploadWorkErrorItem();
                 mError.DataType = EUploadDataType.Picture.GetAttachBinderData();
@@ -1663,10 +1663,10 @@ namespace Editor.BLL.EditorDB
                 string _errorName = string.Empty;
                 switch (aType)
                 {
-                    case EDeviceType.Computer:
+                    case EDeviceType.PC:
                         _errorName = "电脑端图片";
                         break;
-                    case EDeviceType.Phone:
+                    case EDeviceType.Mobile:
                         _errorName = "移动端图片";
                         break;
                     default:
@@ -1746,8 +1746,8 @@ namespace Editor.BLL.EditorDB
                             item.Width = mImg.Width;
                             item.Height = mImg.Height;
                         }
-                        item.OnlineStatus = EOnlineStatus.NoUpload;
-                        item.AddTime = MyConvert.ToDateTime(System.DateTime.Now.ToString(Constant.TimeFormat), "");
+                        item.OnlineStatus = EOnlineStatus.None;
+                        item.AddTime = MyConvert.ToDateTime(System.DateTime.Now.ToString(DafaultValueConfig.UpdateTimeFormat), "");
                         item.UpdateTIme = item.AddTime;
                     }
                     var _picRsp = SetPicHousePicUpload(aType, taskImageas);
@@ -1940,7 +1940,7 @@ namespace Editor.BLL.EditorDB
                 return null;
             }
             var _unBindPic = new List<UploadWorkErrorItem>();
-            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.OK)
+            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
             {
                 var mError = new UploadWorkErrorItem();
                 mError.DataType = EUploadDataType.Picture.GetAttachBinderData();
@@ -2091,7 +2091,7 @@ namespace Editor.BLL.EditorDB
                                 List<MImage> ImageDs = BImage.GetListByIdList(aKey, lstIDs, null);
                                 if (ImageDs != null && ImageDs.Count > 0)
                                 {
-                                    var lm = ImageDs.FindAll(c => c.Type == (int)EImageType.Computer);
+                                    var lm = ImageDs.FindAll(c => c.Type == (int)EImage.EImageType.computer);
                                     if (lm != null)
                                     {
                                         num3 = lm.Count;
@@ -2148,7 +2148,7 @@ namespace Editor.BLL.EditorDB
                 return null;
             }
             var _deleteErrors = new List<UploadWorkErrorItem>();
-            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.OK)
+            if (AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key), true) != Privonex.Loginapi.MyEnum.ELoginApiStatus.Normal)
             {
                 var mError = new UploadWorkErrorItem();
                 mError.DataType = EUploadDataType.Picture.GetAttachBinderData();
@@ -2222,7 +2222,7 @@ namespace Editor.BLL.EditorDB
                                 List<MImage> ImageDs = BImage.GetListByIdList(aKey, lstIDs, null);
                                 if (ImageDs != null && ImageDs.Count > 0)
                                 {
-                                    var lm = ImageDs.FindAll(c => c.Type == (int)EImageType.Computer);
+                                    var lm = ImageDs.FindAll(c => c.Type == (int)EImage.EImageType.computer);
                                     int cnum = ImageDs.Count - lm.Count;
                                     BGroup.Update(_DBHelper.Conn, g.UUID, lm.Count, MGroup.CName.ImgComputerCount);
                                     BGroup.Update(_DBHelper.Conn, g.UUID, cnum, MGroup.CName.ImgMobileCount);
@@ -2477,11 +2477,11 @@ namespace Editor.BLL.EditorDB
                     // Type "0" means computer; any other value is treated as phone.
                     if (item.type.Equals("0"))//电脑端
                     {
-                        mTemp.Type = (short)EImageType.Computer;
+                        mTemp.Type = (short)EImage.EImageType.computer;
                     }
                     else//移动端
                     {
-                        mTemp.Type = (short)EImageType.Phone;
+                        mTemp.Type = (short)EImage.EImageType.mobile;
                     }
 
                     EOnlineStatus mStatus;
@@ -2543,9 +2543,9 @@ namespace Editor.BLL.EditorDB
                 var mUpdateComm = mDalEditorDB.GetUpdateCommand(helper.Conn, mWheres, mMImageUpdateColumns);
                 var mTemp = new MImage();
                 if (aImage.type.Equals("0"))//电脑端
-                    mTemp.Type = (short)EImageType.Computer;
+                    mTemp.Type = (short)EImage.EImageType.computer;
                 else
-                    mTemp.Type = (short)EImageType.Phone;
+                    mTemp.Type = (short)EImage.EImageType.mobile;
                 EOnlineStatus mStatus;
                 OnlineDataMapper.ParseOnlineStatus(aImage.status, out mStatus);
                 mTemp.OnlineStatus = mStatus;
@@ -2665,9 +2665,8 @@ namespace Editor.BLL.EditorDB
                 mReq.device = (int)aData.DeviceType;
                 if (string.IsNullOrEmpty(aData.Schedule))
                 {
-                    // An empty schedule falls back to the default weekly schedule in
-                    // Constant.ScheduleWeek.
-                    mReq.schedule = JsonHelper.Deserialize<List<scheduleItem>>(Constant.ScheduleWeek);
+                    // An empty schedule is sent as JsonHelper.ScheduleNull (no time limit).
+                    mReq.schedule = JsonHelper.Deserialize<List<scheduleItem>>(JsonHelper.ScheduleNull);
                 }
                 else
                 {
@@ -2930,7 +2929,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 mData = new picHouseUploadReq();
-                if (aDeviceType == EDeviceType.Phone)
+                if (aDeviceType == EDeviceType.Mobile)
                 {
                     // The platform type is "1" for phone and "0" for anything else.
                     mData.type = "1";

@@ -239,9 +239,9 @@ namespace Editor.BLL.Factory
                         tSqlWhere.Value = aID;
                         tWhere.Add(tSqlWhere);
                         var tValue = JsonHelper.SerializeObject(tWord);
-                        // Only the ColIsBindGroup column of the row with this ID is written; the
+                        // Only the IsBindGroup column of the row with this ID is written; the
                         // cached tOld.IsBindGroup is not updated here.
-                        BImage.Update(aConn, tWhere, tValue, JW_Image.ColIsBindGroup);
+                        BImage.Update(aConn, tWhere, tValue, nameof(JW_Image.IsBindGroup));
                     }
                 }
             }
@@ -292,7 +292,7 @@ namespace Editor.BLL.Factory
                         var tValue = JsonHelper.SerializeObject(tWord);
                         // Writes the reduced list back to the database row only; the cached record
                         // keeps its earlier IsBindGroup text.
-                        BImage.Update(aConn, tWhere, tValue, JW_Image.ColIsBindGroup);
+                        BImage.Update(aConn, tWhere, tValue, nameof(JW_Image.IsBindGroup));
                     }
                 }
             }
