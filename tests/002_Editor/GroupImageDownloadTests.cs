@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using App.ImageDownload;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
@@ -11,6 +14,7 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.Download;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.OnlineDataMapping;
 using Privonex.MainSDK.V2.MyModels.User;
 using Privonex.qh360api.Common;
 using Privonex.qh360api.Model.MGroupInfo;
@@ -22,7 +26,9 @@ namespace Tests.Editor
     /// <summary>
     /// The account download's picture step (ImageDownloader, as DownloadWorker calls it): the
     /// platform's picture library is written into the account's database, then the pictures bound
-    /// to the downloaded groups get their device type from the group's picture list.
+    /// to the downloaded groups get their device type from the group's picture list. A picture
+    /// fetched by its address (the download's OnlineDataMapper) comes from the host that
+    /// EditorConfig.PictureHost names (a server on this machine) into EditorConfig.PictureHouseFilePath.
     /// </summary>
     public class GroupImageDownloadTests : IDisposable
     {
@@ -44,6 +50,7 @@ namespace Tests.Editor
         public void Dispose()
         {
             AccountManager.GetAccountList = null;
+            EditorConfig.PictureHost = null;
             DalFactory.DBManager.DBConn.CloseConn(mKey);
             SQLiteConnection.ClearAllPools();
             try { Directory.Delete(mDir, true); } catch (IOException) { }
@@ -80,6 +87,66 @@ namespace Tests.Editor
             Assert.Equal((short)EImage.EImageType.mobile, BImage.GetListById(mKey, 7002)[0].Type);
             // A picture no downloaded group shows keeps the type the save gives it.
             Assert.Equal(3, BImage.GetListById(mKey, 7003)[0].Type);
+        }
+
+        /// <summary>A server on this machine that answers each path with the bytes given for it (404 otherwise).</summary>
+        private static HttpListener Serve(Dictionary<string, byte[]> aFiles, out string aHost)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            aHost = "http://127.0.0.1:" + port;
+            var listener = new HttpListener();
+            listener.Prefixes.Add(aHost + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (listener.IsListening)
+                    {
+                        var ctx = listener.GetContext();
+                        if (aFiles.TryGetValue(ctx.Request.Url.AbsolutePath, out byte[] body))
+                        {
+                            ctx.Response.OutputStream.Write(body, 0, body.Length);
+                        }
+                        else
+                        {
+                            ctx.Response.StatusCode = 404;
+                        }
+                        ctx.Response.Close();
+                    }
+                }
+                catch (HttpListenerException) { }
+                catch (ObjectDisposedException) { }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void APictureAddressIsFetchedFromTheSetHostIntoThePictureHouseFolder()
+        {
+            byte[] png = { 137, 80, 78, 71, 1, 2, 3 };
+            var server = Serve(new Dictionary<string, byte[]> { { "/pic/a.png", png } }, out string host);
+            try
+            {
+                EditorConfig.PictureHost = host;
+                var mapper = new OnlineDataMapper();
+
+                string path = mapper.DownloadPictureToLocal("http://img.platform.invalid/pic/a.png", 9001, mKey);
+                // An address the server lacks gives no file.
+                string missing = new OnlineDataMapper().DownloadPictureToLocal("http://img.platform.invalid/pic/b.png", 9002, mKey);
+
+                Assert.Equal(Path.Combine(EditorConfig.PictureHouseFilePath, mKey.Key, "9001"), path);
+                Assert.Equal(png, File.ReadAllBytes(path));
+                Assert.Equal("", missing);
+                Assert.False(File.Exists(Path.Combine(EditorConfig.PictureHouseFilePath, mKey.Key, "9002")));
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
     }
 }

@@ -994,6 +994,10 @@ namespace Editor.OnlineDataMapping
             {
                 // A response in any state other than OK is treated as no image. Transport
                 // exceptions are logged and also give null.
+                if (!string.IsNullOrEmpty(EditorConfig.PictureHost))
+                {
+                    iurl = EditorConfig.PictureHost.TrimEnd('/') + new Uri(iurl).PathAndQuery;
+                }
                 var requestFlag = Pro.Common.HttpRequest.HttpRequestBase.HttpWebRequestFile(new Pro.Common.HttpRequest.RequestParament(iurl, Pro.Common.HttpRequest.Enum.RequestMethod.GET), 3);
                 if (requestFlag.State == Pro.Common.HttpRequest.EWebStatus.Success)
                 {

@@ -158,5 +158,10 @@ namespace Editor.Domain.Config
         /// 凤舞组件图片的本地目录（每个账户一个子目录）
         /// </summary>
         public static string FengWuImageFilePath = System.IO.Path.Combine(UserIndexPath, "FengWuImage");
+
+        /// <summary>
+        /// 在线图片下载的主机：空时按平台给的地址下载；设置时（如 http://127.0.0.1:8360）图片地址的协议、主机与端口换成它
+        /// </summary>
+        public static string PictureHost = null;
     }
 }

@@ -377,6 +377,10 @@ namespace Editor.Domain.EditorDB
         {
             try
             {
+                if (!string.IsNullOrEmpty(Editor.Domain.Config.EditorConfig.PictureHost))
+                {
+                    aImageurl = Editor.Domain.Config.EditorConfig.PictureHost.TrimEnd('/') + new Uri(aImageurl).PathAndQuery;
+                }
                 var param = new Pro.Common.HttpRequest.RequestParament(aImageurl, Pro.Common.HttpRequest.Enum.RequestMethod.GET);
                 var result = Pro.Common.HttpRequest.HttpRequestBase.HttpWebRequestFile(param, 3);
                 // Only a finished request returns bytes. Every other state yields null, which
