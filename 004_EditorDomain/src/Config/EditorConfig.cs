@@ -163,5 +163,10 @@ namespace Editor.Domain.Config
         /// 登录方式 (the shell's ProductConfig.LogonWayType)
         /// </summary>
         public static Privonex.MainSDK.V2.MyEnums.ELogonWayType LogonWayType;
+
+        /// <summary>
+        /// 在线图片下载的主机：空时按平台给的地址下载；设置时（如 http://127.0.0.1:8360）图片地址的协议、主机与端口换成它
+        /// </summary>
+        public static string PictureHost = null;
     }
 }

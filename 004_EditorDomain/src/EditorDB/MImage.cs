@@ -377,6 +377,10 @@ namespace Editor.Domain.EditorDB
         {
             try
             {
+                if (!string.IsNullOrEmpty(Editor.Domain.Config.EditorConfig.PictureHost))
+                {
+                    aImageurl = Editor.Domain.Config.EditorConfig.PictureHost.TrimEnd('/') + new Uri(aImageurl).PathAndQuery;
+                }
                 var param = new Pro.Common.HttpRequest.RequestParament(aImageurl, Pro.Common.HttpRequest.Enum.RequestMethod.GET);
                 var result = Pro.Common.HttpRequest.HttpRequestBase.HttpWebRequestFile(param, 3);
                 // Only a finished request returns bytes. Every other state yields null, which
@@ -427,6 +431,25 @@ namespace Editor.Domain.EditorDB
                 Pro.Custom.Log.MyLog.Log.Print.Error("MImage.GetFileContent error:", ex);
                 return null;
             }
+        }
+
+        /// <summary>
+        /// 字段名: the picture table's column names, as the picture logic writes them.
+        /// </summary>
+        public static class CName
+        {
+            public const string ID = nameof(JW_Image.ID);
+            public const string URL = nameof(JW_Image.URL);
+            public const string OnlineURL = nameof(JW_Image.OnlineURL);
+            public const string Width = nameof(JW_Image.Width);
+            public const string Height = nameof(JW_Image.Height);
+            public const string OnlineStatus = nameof(JW_Image.OnlineStatus);
+            public const string TagWord = nameof(JW_Image.TagWord);
+            public const string TagWordBak = nameof(JW_Image.TagWordBak);
+            public const string Type = nameof(JW_Image.Type);
+            public const string Source = nameof(JW_Image.Source);
+            public const string AddTime = nameof(JW_Image.AddTime);
+            public const string UpdateTIme = nameof(JW_Image.UpdateTIme);
         }
     }
 }
