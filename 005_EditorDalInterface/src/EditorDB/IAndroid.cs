@@ -32,5 +32,7 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<string> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
+        DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs);
     }
 }

@@ -135,7 +135,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                (JWTools.CreateLogFactory() as JWTools).Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -160,8 +160,8 @@ namespace Editor.BLL.EditorDB
                 // it is separate from any identifier the database assigns.
                 aSource.UUID = GuidFactory.GetGuid(aKey);
                 aSource.ID = 0;
-                aSource.ConflictsStatus = (int)EBaseConflictsStatus.Normal;
-                aSource.RepeatStatus = (int)EBaseRepeatStatus.Normal;
+                aSource.ConflictsStatus = (int)EConflictsStatus.Default;
+                aSource.RepeatStatus = (int)ERepeatStatus.Default;
                 // A new entry starts with Add_N_Sub as its online status. The conflict and repeat
                 // flags start as Normal.
                 aSource.OnlineStatus = EOnlineStatus.None;
@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                (JWTools.CreateLogFactory() as JWTools).Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
