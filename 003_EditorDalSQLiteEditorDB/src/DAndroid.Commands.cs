@@ -9,7 +9,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Android数据操作类: the conflict and default-tag commands that BAndroid.4 runs and that no
+    /// Android数据操作类: the conflict, default-tag, copy and delete-re-add commands that BAndroid.4/.5 run and that no
     /// piece of DAndroid holds.
     /// </summary>
     public partial class DAndroid
@@ -44,6 +44,38 @@ namespace Editor.DalSQLite.EditorDB
                 + " AND ImageLibRelations IS ImageLibRelationsBak AND AppLibRelations IS AppLibRelationsBak AND PhoneLibRelations IS PhoneLibRelationsBak;";
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
+
+        private const string CopyColumns = "ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,TagBak,AppnameH1,AppnameH1Bak,PicImg,PicImgBak,AndroiddownloadUrl,AndroiddownloadUrlBak,AndroiddetailUrl,AndroiddetailUrlBak,PackageNameH1,PackageNameH1Bak,PackageVersionH1,PackageVersionH1Bak,Pause,PauseBak,Repeat,RepeatBak,ImageLibRelations,ImageLibRelationsBak,AppLibRelations,AppLibRelationsBak,PhoneLibRelations,PhoneLibRelationsBak,Reason,LastUpdateTime";
+
+        /// <summary>
+        /// 获取删除重加命令: the row aSUUID is added again as a new row (as GetCopyCommand).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
+        }
+
+        /// <summary>
+        /// 获取复制命令: the row aSUUID is copied as a new row (UUID aUUID, no online ID, tag Add)
+        /// under the given plan and group.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "INSERT INTO " + JW_Android.TableName + "(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,Tag," + CopyColumns + ")"
+                + " SELECT @UUID,0,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@AddTag," + CopyColumns + " FROM " + JW_Android.TableName + " WHERE UUID=@SUUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "AddTag", Value = (short)ETagType.Add });
             return oRst;
         }
     }

@@ -33,12 +33,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 // The only condition is equality on UUID. NONE is used because no earlier
                 // condition exists to join it to with AND or OR.
-                SqlWhere _W = gaLFfA3dMYl.GetWhereEqual(ESqlConnectionSign.None, nameof(MAndroid.UUID), aUUID);
+                SqlWhere _W = Dal.GetWhereEqual(ESqlConnectionSign.None, nameof(MAndroid.UUID), aUUID);
                 _Wheres.Add(_W);
                 
                 List<MAndroid> _AList = new List<MAndroid>();
-                DbCommand _Comm = gaLFfA3dMYl.GetSelectCommand(aConn, _Wheres, null, null, aColumns);
-                using (DbDataReader _DR = gaLFfA3dMYl.ExecuteReader(_Comm))
+                DbCommand _Comm = Dal.GetSelectCommand(aConn, _Wheres, null, null, aColumns);
+                using (DbDataReader _DR = Dal.ExecuteReader(_Comm))
                 {
                     // A null reader is treated as no rows, so the method returns null rather than
                     // throwing.
@@ -88,10 +88,10 @@ namespace Editor.BLL.EditorDB
                 // The select list is replaced by Count(*), so the query yields one scalar. Sorting
                 // and grouping are passed as null because they would split or reorder that single
                 // count.
-                DbCommand _Comm = gaLFfA3dMYl.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn(){ ColumnName = "Count(*)"});
+                DbCommand _Comm = Dal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn(){ ColumnName = "Count(*)"});
                 // A null or unconvertible scalar goes through MyConvert.ToInt. An exception here
                 // and any other failure both return 0, which is the same as a real count of zero.
-                return MyConvert.ToInt(gaLFfA3dMYl.ExecuteScalar(_Comm));
+                return MyConvert.ToInt(Dal.ExecuteScalar(_Comm));
             }
             catch (Exception _Ex)
             {
@@ -120,8 +120,8 @@ namespace Editor.BLL.EditorDB
             {
                 List<MAndroid> _AList = new List<MAndroid>();
 
-                DbCommand _Comm = gaLFfA3dMYl.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader _DR = gaLFfA3dMYl.ExecuteReader(_Comm))
+                DbCommand _Comm = Dal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader _DR = Dal.ExecuteReader(_Comm))
                 {
                     if (_DR != null)
                     {
@@ -162,10 +162,10 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _Comm = gaLFfA3dMYl.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                DbCommand _Comm = Dal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
                 // The raw scalar is returned unchanged. It can be null on failure, or DBNull when
                 // the first cell holds NULL.
-                return gaLFfA3dMYl.ExecuteScalar(_Comm);
+                return Dal.ExecuteScalar(_Comm);
             }
             catch (Exception _Ex)
             {
@@ -193,8 +193,8 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand _Comm = gaLFfA3dMYl.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                using (DbDataReader _DR = gaLFfA3dMYl.ExecuteReader(_Comm))
+                DbCommand _Comm = Dal.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
+                using (DbDataReader _DR = Dal.ExecuteReader(_Comm))
                 {
                     if (_DR != null)
                     {
@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The command is supplied by the caller and is not disposed here. Only the reader
                 // it produces is disposed.
-                using (DbDataReader _DR = gaLFfA3dMYl.ExecuteReader(_Comm))
+                using (DbDataReader _DR = Dal.ExecuteReader(_Comm))
                 {
                     if (_DR != null)
                     {

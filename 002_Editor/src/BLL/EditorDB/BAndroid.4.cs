@@ -416,10 +416,10 @@ namespace Editor.BLL.EditorDB
                 // The conflict-valid command is built with flag 0 and run for every child whose
                 // GroupUUID equals the deleted parent's UUID. Failures are logged only, so the
                 // parent delete goes on even if the children are not detached.
-                using (DbCommand aComm = gaLFfA3dMYl.GetConflictValidCommand(aConn, 0))
+                using (DbCommand aComm = Dal.GetConflictValidCommand(aConn, 0))
                 {
-                    gaLFfA3dMYl.SetParameter(aComm, "GroupUUID", ParentUuid);
-                    gaLFfA3dMYl.ExecuteNonQuery(aComm);
+                    Dal.SetParameter(aComm, "GroupUUID", ParentUuid);
+                    Dal.ExecuteNonQuery(aComm);
                 }
             }
             catch (Exception ex)
@@ -443,9 +443,9 @@ namespace Editor.BLL.EditorDB
                 // One command updates the tag for every index in aIndexs. What an empty list does
                 // depends on how GetDefaultTagCommand builds the statement. Errors are logged and
                 // swallowed.
-                using (DbCommand aComm = gaLFfA3dMYl.GetDefaultTagCommand(aConn, aIndexs))
+                using (DbCommand aComm = Dal.GetDefaultTagCommand(aConn, aIndexs))
                 {
-                    gaLFfA3dMYl.ExecuteNonQuery(aComm);
+                    Dal.ExecuteNonQuery(aComm);
                 }
             }
             catch (Exception ex)

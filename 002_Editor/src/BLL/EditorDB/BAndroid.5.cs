@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
                 var _Wheres = new List<SqlWhere>();
                 // Only rows whose UUID appears in taskUuid are selected. A UUID with no matching
                 // row adds nothing to the count.
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -70,13 +70,13 @@ namespace Editor.BLL.EditorDB
                         // other rows go through the restore command and keep their grid entry.
                         if (_Model.Tag == ETagType.Add)
                         {
-                            _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
-                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            _GridAgent.Delete(EDataType.Android, _Model.UUID);
+                            Dal.SetParameter(_DeleteCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
-                            Dal.SetParameter(_RestoreCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_RestoreCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_RestoreCommand);
                         }
                         // Key and value are both the group UUID, so the map works as a set of
@@ -84,7 +84,7 @@ namespace Editor.BLL.EditorDB
                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                         // The parent group node is flagged as edited once per row, so one group
                         // may be added many times.
-                        _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
+                        _TreeStatus.Add(EDataType.Android, _Model.GroupUUID);
                         // Each handled row adds one, whichever branch it took. The total comes
                         // from the caller, so after a cancel or failure the count can stay below
                         // it.
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // The exception is logged and not rethrown. The caller learns of the failure only
                 // through _TaskResult being false.
                 _TaskResult = false;
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -141,8 +141,8 @@ namespace Editor.BLL.EditorDB
                         ReaderToModel(_DataReader, _Model, _SelectColumns);
                         if (_Model.Tag == ETagType.Add)
                         {
-                            _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
-                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            _GridAgent.Delete(EDataType.Android, _Model.UUID);
+                            Dal.SetParameter(_DeleteCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
@@ -154,12 +154,12 @@ namespace Editor.BLL.EditorDB
                             _Model.LastUpdateTime=DateTime.Now;
                             // The UUID is bound first, and then the listed column values are bound
                             // from the model.
-                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                             Dal.ExecuteNonQuery(_UpdateCommand);
                         }
                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                        _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
+                        _TreeStatus.Add(EDataType.Android, _Model.GroupUUID);
                         MyTools.CountIncrement(ref _TaskCurrentCount);
                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -217,24 +217,24 @@ namespace Editor.BLL.EditorDB
                         // deleted or marked below. The copy keeps the row's own plan and group.
                         Dal.ExecuteNonQuery(DeleteReAddCommand);
                         //更新网格索引
-                        _GridAgent.Add(EDataType.BAndroid, _Model.GroupUUID, aNewUUID);
+                        _GridAgent.Add(EDataType.Android, _Model.GroupUUID, aNewUUID);
                         if (_Model.Tag == ETagType.Add)
                         {
-                            _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
-                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            _GridAgent.Delete(EDataType.Android, _Model.UUID);
+                            Dal.SetParameter(_DeleteCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
-                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                             Dal.ExecuteNonQuery(_UpdateCommand);
                         }
                         // Only the one group is marked here, since the copy stays in the same
                         // group as the original.
-                        _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
+                        _TreeStatus.Add(EDataType.Android, _Model.GroupUUID);
 
                         MyTools.CountIncrement(ref _TaskCurrentCount);
                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -292,26 +292,26 @@ namespace Editor.BLL.EditorDB
                         var CopyCommand = Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
                         Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
-                        _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
+                        _GridAgent.Add(EDataType.Android, _ParentGroup.UUID, aNewUUID);
                         //新节点更新
-                        _TreeStatus.Add(EDataType.BAndroid, _ParentGroup.UUID);
+                        _TreeStatus.Add(EDataType.Android, _ParentGroup.UUID);
                         _ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
                         if (_Model.Tag == ETagType.Add)
                         {
-                            _GridAgent.Delete(EDataType.BAndroid, _Model.UUID);
-                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            _GridAgent.Delete(EDataType.Android, _Model.UUID);
+                            Dal.SetParameter(_DeleteCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
-                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                             Dal.ExecuteNonQuery(_UpdateCommand);
                         }
                         //旧节点更新
-                        _TreeStatus.Add(EDataType.BAndroid, _Model.GroupUUID);
+                        _TreeStatus.Add(EDataType.Android, _Model.GroupUUID);
                         // The source group is recorded once the source row has been deleted or
                         // marked.
                         _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
@@ -322,7 +322,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
             {
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -368,9 +368,9 @@ namespace Editor.BLL.EditorDB
                         var CopyCommand = Dal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
                         Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
-                        _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
+                        _GridAgent.Add(EDataType.Android, _ParentGroup.UUID, aNewUUID);
                         //新节点更新
-                        _TreeStatus.Add(EDataType.BAndroid, _ParentGroup.UUID);
+                        _TreeStatus.Add(EDataType.Android, _ParentGroup.UUID);
                         // The target group is entered as both key and value, so repeated rows
                         // leave one entry.
                         _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -405,7 +405,7 @@ namespace Editor.BLL.EditorDB
             {
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
                         var CopyCommand = Dal.GetCopyCommand(_TargetDBHelper.Conn, _Model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, aNewUUID);
                         Dal.ExecuteNonQuery(CopyCommand);
                         //更新网格索引
-                        _GridAgent.Add(EDataType.BAndroid, _ParentGroup.UUID, aNewUUID);
+                        _GridAgent.Add(EDataType.Android, _ParentGroup.UUID, aNewUUID);
 
                         // The counter is shared by reference, so one total can span several table
                         // copies.
@@ -435,7 +435,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

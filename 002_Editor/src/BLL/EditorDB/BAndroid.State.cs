@@ -3,10 +3,10 @@ using Editor.DalInterface.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// Android: the data access that the pieces (BAndroid.2, BAndroid.4) read as gaLFfA3dMYl.
+    /// Android: the data access that the pieces read as Dal (BAndroid.cs's declaration, which is out).
     /// </summary>
     public partial class BAndroid
     {
-        static IAndroid gaLFfA3dMYl = Editor.BLL.Factory.DalFactory.EditorDB.Android;
+        static IAndroid Dal = Editor.BLL.Factory.DalFactory.EditorDB.Android;
     }
 }
