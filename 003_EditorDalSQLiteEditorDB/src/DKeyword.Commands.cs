@@ -135,5 +135,38 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
             return oRst;
         }
+
+        /// <summary>
+        /// 获取联合查询命令: the keywords with their plan's name (GName) and group's name (PName).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionComm(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + JW_Keyword.TableName + ".*," + JW_Plan.TableName + ".Name AS GName," + JW_Group.TableName + ".Name AS PName FROM " + JW_Keyword.TableName);
+            sbCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " ON " + JW_Plan.TableName + ".UUID=" + JW_Keyword.TableName + ".PlanUUID");
+            sbCmd.Append(" LEFT JOIN " + JW_Group.TableName + " ON " + JW_Group.TableName + ".UUID=" + JW_Keyword.TableName + ".GroupUUID ");
+            // the joined tables share column names: a filter without a table is the keyword's
+            if (aWhere != null)
+            {
+                foreach (SqlWhere oWhere in aWhere)
+                {
+                    if (string.IsNullOrEmpty(oWhere.TableName))
+                    {
+                        oWhere.TableName = JW_Keyword.TableName;
+                    }
+                }
+            }
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            sbCmd.Append(";");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
     }
 }

@@ -15,5 +15,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
         DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        DbCommand GetSelectUnionComm(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups);
     }
 }

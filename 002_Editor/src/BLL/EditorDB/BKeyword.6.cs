@@ -52,19 +52,22 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> wheres = new List<SqlWhere>();
                     // Only the rows whose UUID is in taskUuid are selected. An empty list yields
                     // no rows, so nothing is updated or counted.
-                    SqlWhere keywordWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, JW_Keyword.UUID, taskUuid);
+                    SqlWhere keywordWhere = keywordDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Keyword.UUID), taskUuid);
                     wheres.Add(keywordWhere);
                     // Only these columns are copied into the model by ReaderToModel. Group and
                     // unit names are read separately below.
                     SqlColumn[] columns = new SqlColumn[]
                     {
-                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = JW_Keyword.AID },
-                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = JW_Keyword.UUID },
-                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = JW_Keyword.Word },
-                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = JW_Keyword.LocalStatus },
-                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = JW_Keyword.APlanUUID },
-                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = JW_Keyword.AGroupUUID },
-                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = JW_Keyword.AUnitUUID }
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.ID) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.UUID) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.Word) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.LocalStatus) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.PlanUUID) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.GroupUUID) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.GroupUUID) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.VisitUrl) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.MobileVisitUrl) },
+                        new SqlColumn { TableName = JW_Keyword.TableName, ColumnName = nameof(JW_Keyword.Tag) }
                     };
                     using (DbCommand selectComm = keywordDal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
                     {
@@ -100,7 +103,7 @@ namespace Editor.BLL.EditorDB
                                                 // its default, and the URL template then gets no
                                                 // value for that parameter.
                                                 object tempValue = new object();
-                                                tempValue = reader[JW_Keyword.AGroupName];
+                                                tempValue = reader[nameof(MKeyword.PName)];
                                                 if (tempValue != DBNull.Value)
                                                 {
                                                     model.PName = tempValue.ToString();
@@ -108,7 +111,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             {
                                                 object tempValue = new object();
-                                                tempValue = reader[JW_Keyword.AUnitName];
+                                                tempValue = reader[nameof(MKeyword.GName)];
                                                 if (tempValue != DBNull.Value)
                                                 {
                                                     model.GName = tempValue.ToString();
@@ -124,7 +127,7 @@ namespace Editor.BLL.EditorDB
                                                 GName = model.GName,
                                                 PName = model.PName,
                                                 Word = model.Word,
-                                                AID = aKey.Key
+                                                AID = MyConvert.ToLong(aKey.Key)
                                             };
                                             UrlParameterEditor.ApplyConditionEdit(_NewTemplate, parValue, valuesBuilder);
                                             _NewTemplate.URLModel.URLString = valuesBuilder.ToString();
@@ -198,7 +201,7 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter is set separately because the
                                             // column list in _UpdateColumns is used for the SET
                                             // part only.
-                                            keywordDal.SetParameter(updateComm, JW_Keyword.UUID, model.UUID);
+                                            keywordDal.SetParameter(updateComm, nameof(JW_Keyword.UUID), model.UUID);
                                             keywordDal.SetParameter(updateComm, model, _UpdateColumns.ToArray());
                                             keywordDal.ExecuteNonQuery(updateComm);
                                             // The default-tag command runs only when
@@ -206,13 +209,13 @@ namespace Editor.BLL.EditorDB
                                             // every row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                keywordDal.SetParameter(defaultTagComm, JW_Keyword.UUID, model.UUID);
+                                                keywordDal.SetParameter(defaultTagComm, nameof(JW_Keyword.UUID), model.UUID);
                                                 keywordDal.ExecuteNonQuery(defaultTagComm);
                                             }
                                             // Marks the keyword's group as changed, so the tree
                                             // can refresh. Repeated UUIDs from many keywords in
                                             // one group are added each time.
-                                            _TreeStatus.Add(EDataType.KeywordGroup, model.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Keyword, model.GroupUUID);
                                             // The counters are shared across slices, so they go
                                             // through MyTools.CountIncrement with ref rather than
                                             // a plain ++.

@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
         /// the failing columns are returned; otherwise the passing ones too, so a caller can clear
         /// their status.
         /// </summary>
-        public static List<ValidResult> ToValid(DBKey aKey, MKeyword aModel, string[] aColumns = null, bool imp = false)
+        public static List<ValidResult> ToValid(DBKey aKey, MKeyword aModel, IEnumerable<string> aColumns = null, bool imp = false)
         {
             var results = new List<ValidResult>();
             Func<string, bool> isChecked = c => aColumns == null || aColumns.Contains(c);
