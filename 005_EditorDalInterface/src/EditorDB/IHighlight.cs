@@ -36,5 +36,7 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
         SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
         DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
     }
 }

@@ -261,13 +261,13 @@ namespace Editor.BLL.EditorDB
                 DbCommand vResults = null;
                 if (!aRecordReportFilter.IsShowReport)
                 {
-                    vResults = BHighlight.fyfFfbYKbcw.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    vResults = BHighlight.highlight.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 else
                 {
                     // The report variant filters its figures by the filter's start and end dates;
                     // the plain variant takes no dates.
-                    vResults = BHighlight.fyfFfbYKbcw.GetSelectFullCommand(vDBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
+                    vResults = BHighlight.highlight.GetSelectFullCommand(vDBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, null, new SqlColumn[] { aIndexColumn });
                 }
                 return vResults;
             }
@@ -298,9 +298,9 @@ namespace Editor.BLL.EditorDB
                 // null.
                 List<MHighlight> vResults = new List<MHighlight>();
                 DBHelper vDBHelper = new DBHelper(aKey);
-                using (DbCommand vCmd = BHighlight.fyfFfbYKbcw.GetSelectCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand vCmd = BHighlight.highlight.GetSelectCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader vReader = BHighlight.fyfFfbYKbcw.ExecuteReader(vCmd))
+                    using (DbDataReader vReader = BHighlight.highlight.ExecuteReader(vCmd))
                     {
                         if (vReader != null)
                         {
@@ -343,12 +343,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> vWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere vWhere = BHighlight.fyfFfbYKbcw.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
+                    SqlWhere vWhere = BHighlight.highlight.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     vWheres.Add(vWhere);
                 }
                 else
                 {
-                    SqlWhere vWhere = BHighlight.fyfFfbYKbcw.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
+                    SqlWhere vWhere = BHighlight.highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     vWheres.Add(vWhere);
                 }
                 return BHighlight.GetList(aKey, vWheres, null, null, aColumns);
@@ -378,9 +378,9 @@ namespace Editor.BLL.EditorDB
             {
                 List<MHighlight> vResults = new List<MHighlight>();
                 DBHelper vDBHelper = new DBHelper(aKey);
-                using (DbCommand vCmd = BHighlight.fyfFfbYKbcw.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
+                using (DbCommand vCmd = BHighlight.highlight.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader vReader = BHighlight.fyfFfbYKbcw.ExecuteReader(vCmd))
+                    using (DbDataReader vReader = BHighlight.highlight.ExecuteReader(vCmd))
                     {
                         if (vReader != null)
                         {
@@ -393,12 +393,12 @@ namespace Editor.BLL.EditorDB
                                 // case the property keeps its default instead of failing on
                                 // conversion.
                                 object vPoSafe = null;
-                                vPoSafe = vReader[JW_Highlight.PName];
+                                vPoSafe = vReader[nameof(MHighlight.PName)];
                                 if (vPoSafe != DBNull.Value)
                                 {
                                     vMHighlight.PName = vPoSafe.ToString();
                                 }
-                                vPoSafe = vReader[JW_Highlight.PPause];
+                                vPoSafe = vReader[nameof(MHighlight.PPause)];
                                 if (vPoSafe != DBNull.Value)
                                 {
                                     // The stored value is read as a short and cast straight to the
@@ -406,22 +406,22 @@ namespace Editor.BLL.EditorDB
                                     // undefined enum value.
                                     vMHighlight.PPause = (Domain.CommEnum.EPause)MyConvert.ToShort(vPoSafe);
                                 }
-                                vPoSafe = vReader[JW_Highlight.GName];
+                                vPoSafe = vReader[nameof(MHighlight.GName)];
                                 if (vPoSafe != DBNull.Value)
                                 {
                                     vMHighlight.GName = vPoSafe.ToString();
                                 }
-                                vPoSafe = vReader[JW_Highlight.GPause];
+                                vPoSafe = vReader[nameof(MHighlight.GPause)];
                                 if (vPoSafe != DBNull.Value)
                                 {
                                     vMHighlight.GPause = (Domain.CommEnum.EPause)MyConvert.ToShort(vPoSafe);
                                 }
-                                vPoSafe = vReader[JW_Highlight.PPlanOnlineStatus];
+                                vPoSafe = vReader[nameof(MHighlight.PPlanOnlineStatus)];
                                 if (vPoSafe != DBNull.Value)
                                 {
                                     vMHighlight.PPlanOnlineStatus = (Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(vPoSafe);
                                 }
-                                vPoSafe = vReader[JW_Highlight.GGroupOnlineStatus];
+                                vPoSafe = vReader[nameof(MHighlight.GGroupOnlineStatus)];
                                 if (vPoSafe != DBNull.Value)
                                 {
                                     vMHighlight.GGroupOnlineStatus = (Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(vPoSafe);
@@ -460,12 +460,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> vWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere vWhere = BHighlight.fyfFfbYKbcw.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
+                    SqlWhere vWhere = BHighlight.highlight.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     vWheres.Add(vWhere);
                 }
                 else
                 {
-                    SqlWhere vWhere = BHighlight.fyfFfbYKbcw.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
+                    SqlWhere vWhere = BHighlight.highlight.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     vWheres.Add(vWhere);
                 }
                 return BHighlight.GetListUnion(aKey, vWheres, null, null, aColumns);
