@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
                 var _Wheres = new List<SqlWhere>();
                 // Only rows whose UUID appears in taskUuid are selected. A UUID with no matching
                 // row adds nothing to the count.
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -71,12 +71,12 @@ namespace Editor.BLL.EditorDB
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.Android, _Model.UUID);
-                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_DeleteCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
-                            Dal.SetParameter(_RestoreCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_RestoreCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_RestoreCommand);
                         }
                         // Key and value are both the group UUID, so the map works as a set of
@@ -95,7 +95,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // The exception is logged and not rethrown. The caller learns of the failure only
                 // through _TaskResult being false.
                 _TaskResult = false;
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -142,7 +142,7 @@ namespace Editor.BLL.EditorDB
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.Android, _Model.UUID);
-                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_DeleteCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
@@ -154,7 +154,7 @@ namespace Editor.BLL.EditorDB
                             _Model.LastUpdateTime=DateTime.Now;
                             // The UUID is bound first, and then the listed column values are bound
                             // from the model.
-                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                             Dal.ExecuteNonQuery(_UpdateCommand);
                         }
@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -221,14 +221,14 @@ namespace Editor.BLL.EditorDB
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.Android, _Model.UUID);
-                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_DeleteCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
-                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                             Dal.ExecuteNonQuery(_UpdateCommand);
                         }
@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return;
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -299,14 +299,14 @@ namespace Editor.BLL.EditorDB
                         if (_Model.Tag == ETagType.Add)
                         {
                             _GridAgent.Delete(EDataType.Android, _Model.UUID);
-                            Dal.SetParameter(_DeleteCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_DeleteCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.ExecuteNonQuery(_DeleteCommand);
                         }
                         else
                         {
                             _Model.Tag = ETagType.Delete;
                             _Model.LastUpdateTime = DateTime.Now;
-                            Dal.SetParameter(_UpdateCommand, JW_Android.UUID_String, _Model.UUID);
+                            Dal.SetParameter(_UpdateCommand, nameof(JW_Android.UUID), _Model.UUID);
                             Dal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                             Dal.ExecuteNonQuery(_UpdateCommand);
                         }
@@ -322,7 +322,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -349,7 +349,7 @@ namespace Editor.BLL.EditorDB
             {
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
@@ -405,7 +405,7 @@ namespace Editor.BLL.EditorDB
             {
                 //组合条件
                 var _Wheres = new List<SqlWhere>();
-                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.UUID_String, taskUuid);
+                var _Where2 = Dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Android.UUID), taskUuid);
                 _Wheres.Add(_Where2);
                 //创建数据库命令
                 using var _SelectCommand = Dal.GetSelectCommand(_SourceDBHelper.Conn, _Wheres, null, null, _SelectColumns);
@@ -435,7 +435,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                IoC.Resolve<IHandleException>().Print.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }
