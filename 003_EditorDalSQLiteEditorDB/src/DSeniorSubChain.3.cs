@@ -118,11 +118,10 @@ namespace Editor.DalSQLite.EditorDB
             }
             //update後不自動變動jmodify
             mSql.Remove(mSql.Length - 1, 1);
-            // The id parameter is named mminuuid rather than uuid, so it does not clash with an
-            // @uuid produced when "uuid" is one of the updated columns.
-            mSql.Append(" WHERE uuid = @mminuuid ");
+            // The row key is read under UUID, the name its callers set for each row.
+            mSql.Append(" WHERE uuid = @UUID ");
             mSql.Append(";");
-            mParams.Add(new SQLiteParameter() { ParameterName = "mminuuid", Value = aUuid });
+            mParams.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
             DbCommand mComm = new SQLiteCommand();
             mComm.Connection = aConn;
             mComm.CommandText = mSql.ToString();

@@ -41,26 +41,26 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                   {
-                     new SqlColumn(){ColumnName = JW_SeniorSubChain.UUID, TableName = JW_SeniorSubChain.TableName},
-                new SqlColumn(){ColumnName = JW_SeniorSubChain.Tag, TableName = JW_SeniorSubChain.TableName},
-                new SqlColumn(){ColumnName = JW_SeniorSubChain.PCTargetUrl, TableName = JW_SeniorSubChain.TableName},
-                new SqlColumn(){ColumnName = JW_SeniorSubChain.Target1, TableName = JW_SeniorSubChain.TableName},
-                new SqlColumn(){ColumnName = JW_SeniorSubChain.Target2, TableName = JW_SeniorSubChain.TableName},
-                new SqlColumn(){ColumnName = JW_SeniorSubChain.Target3, TableName = JW_SeniorSubChain.TableName},
-                new SqlColumn(){ColumnName = JW_SeniorSubChain.Errors, TableName = JW_SeniorSubChain.TableName}                  };
+                     new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.UUID), TableName = JW_SeniorSubChain.TableName},
+                new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.Tag), TableName = JW_SeniorSubChain.TableName},
+                new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.TargetUrl), TableName = JW_SeniorSubChain.TableName},
+                new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.Target1), TableName = JW_SeniorSubChain.TableName},
+                new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.Target2), TableName = JW_SeniorSubChain.TableName},
+                new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.Target3), TableName = JW_SeniorSubChain.TableName},
+                new SqlColumn(){ColumnName = nameof(JW_SeniorSubChain.LocalStatus), TableName = JW_SeniorSubChain.TableName}                  };
 
                 string[] _UpdateColumns = new string[]
                       {
-                        JW_SeniorSubChain.PCTargetUrl,
-                        JW_SeniorSubChain.Target1,
-                        JW_SeniorSubChain.Target2,
-                        JW_SeniorSubChain.Target3,
-                        JW_SeniorSubChain.Tag,
-                        JW_SeniorSubChain.Errors,
-                        JW_SeniorSubChain.LastUpdateTime                      };
+                        nameof(JW_SeniorSubChain.TargetUrl),
+                        nameof(JW_SeniorSubChain.Target1),
+                        nameof(JW_SeniorSubChain.Target2),
+                        nameof(JW_SeniorSubChain.Target3),
+                        nameof(JW_SeniorSubChain.Tag),
+                        nameof(JW_SeniorSubChain.LocalStatus),
+                        nameof(JW_SeniorSubChain.LastUpdateTime)                      };
                 // These are the URL columns that ModyfiyUrl edits. Its switch ignores any column
                 // name that is not one of these four.
-                List<string> colums = new List<string>() { JW_SeniorSubChain.PCTargetUrl, JW_SeniorSubChain.Target1, JW_SeniorSubChain.Target2, JW_SeniorSubChain.Target3 };
+                List<string> colums = new List<string>() { nameof(JW_SeniorSubChain.TargetUrl), nameof(JW_SeniorSubChain.Target1), nameof(JW_SeniorSubChain.Target2), nameof(JW_SeniorSubChain.Target3) };
                 // All rows changed in this run share one timestamp.
                 DateTime updateTime = DateTime.Now;
                 bool _TaskResult = true;
@@ -116,6 +116,7 @@ namespace Editor.BLL.EditorDB
                                                     errorlist.Add(_ErrorItem);
                                                 }
                                             }
+                                            _Model.LocalStatus = errorlist == null ? "" : JsonHelper.SerializeObject(errorlist);
                                             // Only untouched rows become SelfModify. Rows already
                                             // tagged otherwise, for example as new, keep their
                                             // tag.
@@ -126,13 +127,13 @@ namespace Editor.BLL.EditorDB
                                             _Model.LastUpdateTime = updateTime;
                                             // The UUID is bound separately from the updated
                                             // columns because it is the row key in the update.
-                                            mData.SetParameter(_UpdateCommand, JW_SeniorSubChain.UUID, _Model.UUID);
+                                            mData.SetParameter(_UpdateCommand, nameof(JW_SeniorSubChain.UUID), _Model.UUID);
                                             mData.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                             mData.ExecuteNonQuery(_UpdateCommand);
 
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                mData.SetParameter(_clearTagCommand, JW_SeniorSubChain.UUID, _Model.UUID);
+                                                mData.SetParameter(_clearTagCommand, nameof(JW_SeniorSubChain.UUID), _Model.UUID);
                                                 mData.ExecuteNonQuery(_clearTagCommand);
                                             }
                                             
@@ -161,7 +162,7 @@ namespace Editor.BLL.EditorDB
                 // Any failure rolls back every row in the batch, not only the failing one, and is
                 // logged rather than rethrown.
                 _DBHelper.Rollback();
-                LogFactory.EditorDB.Error(Domain.LogTag.EditorDB.D307, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {
@@ -183,33 +184,33 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (item)
                     {
-                        case JW_SeniorSubChain.PCTargetUrl:
+                        case nameof(JW_SeniorSubChain.TargetUrl):
                             // The PCTargetUrl column maps to the TargetUrl property of the model.
-                            URLEditResult _EditResult = mURL.appenPara(model.TargetUrl, para);
+                            URLEditResult _EditResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(model.TargetUrl, para);
                             if (_EditResult.Result)
                             {
                                 model.TargetUrl = _EditResult.NewValue;
                                 needUpdate = true;
                             }
                             break;
-                        case JW_SeniorSubChain.Target1:
-                            URLEditResult _EditResult3 = mURL.appenPara(model.Target1, para);
+                        case nameof(JW_SeniorSubChain.Target1):
+                            URLEditResult _EditResult3 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(model.Target1, para);
                             if (_EditResult3.Result)
                             {
                                 model.Target1 = _EditResult3.NewValue;
                                 needUpdate = true;
                             }
                             break;
-                        case JW_SeniorSubChain.Target2:
-                            URLEditResult _EditResult4 = mURL.appenPara(model.Target2, para);
+                        case nameof(JW_SeniorSubChain.Target2):
+                            URLEditResult _EditResult4 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(model.Target2, para);
                             if (_EditResult4.Result)
                             {
                                 model.Target2 = _EditResult4.NewValue;
                                 needUpdate = true;
                             }
                             break;
-                        case JW_SeniorSubChain.Target3:
-                            URLEditResult _EditResult5 = mURL.appenPara(model.Target3, para);
+                        case nameof(JW_SeniorSubChain.Target3):
+                            URLEditResult _EditResult5 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(model.Target3, para);
                             if (_EditResult5.Result)
                             {
                                 model.Target3 = _EditResult5.NewValue;
@@ -224,7 +225,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogFactory.EditorDB.Error(Domain.LogTag.EditorDB.D308, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 return false;
             }
         }
@@ -247,7 +248,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogFactory.EditorDB.Error(Domain.LogTag.EditorDB.D309, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
     }

@@ -147,6 +147,7 @@ namespace Editor.DalSQLite.Manager
 			if (aType == typeof(double) || aType == typeof(float) || aType == typeof(decimal)) return "REAL";
 			if (aType == typeof(DateTime)) return "DATETIME";
 			if (aType == typeof(byte[])) return "BLOB";
+			if (aType == typeof(short)) return "SMALLINT";
 			return "INTEGER";
 		}
 	}
