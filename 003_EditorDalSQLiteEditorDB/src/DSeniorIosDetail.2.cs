@@ -55,7 +55,7 @@ namespace Editor.DalSQLite.EditorDB
                         vSql.Append(vItem.TableName + @"." + vItem.ColumnName + @", ");
                     }
                 }
-                vSql.Remove(vSql.Length - 1, 1);
+                vSql.Remove(vSql.Length - 2, 2);
             }
 
             vSql.Append(@" FROM " + JW_SeniorIosDetail.TableName + @" ");
@@ -106,7 +106,7 @@ namespace Editor.DalSQLite.EditorDB
                 // names go straight into the SQL text, so they must be column names of this table.
                 vSql.Append(vItem + @"=@" + vItem + @", ");
             }
-            vSql.Remove(vSql.Length - 1, 1);
+            vSql.Remove(vSql.Length - 2, 2);
 
             // Only the filter parameters are collected here; the SET values come from the caller.
             Sql.SqlClauseBuilder.AppendWhere(vSql, aWhere, vSQLParams);
@@ -137,15 +137,16 @@ namespace Editor.DalSQLite.EditorDB
             {
                 vSql.Append(vItem + @"=@" + vItem + @", ");
             }
-            vSql.Remove(vSql.Length - 1, 1);
+            vSql.Remove(vSql.Length - 2, 2);
     
             // Updating by uuid narrows the change to the one record with that id, without needing
             // a SqlWhere list.
-            vSql.Append(" WHERE uuid = @uuid ");
+            vSql.Append(" WHERE uuid = @UUID ");
             vSql.Append(@";");
     
-            // The parameter name must match the @uuid placeholder written above.
-            vSQLParams.Add(new SQLiteParameter() { ParameterName = @"uuid", Value = aUuid });
+            // The parameter name must match the @UUID placeholder written above (and the name
+            // under which the callers set each row's key).
+            vSQLParams.Add(new SQLiteParameter() { ParameterName = @"UUID", Value = aUuid });
     
             DbCommand vCommand = new SQLiteCommand();
             vCommand.Connection = aConn;

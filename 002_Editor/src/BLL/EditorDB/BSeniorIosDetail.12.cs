@@ -44,10 +44,10 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                // Tag, LastUpdateTime and ModifyDate are always written along with the chosen
+                // Tag and LastUpdateTime are always written along with the chosen
                 // image columns, so that the tag promotion and the timestamp below reach the
                 // database.
-                var _UpdateColumns = new List<string>() { "Tag", "LastUpdateTime", "ModifyDate" };
+                var _UpdateColumns = new List<string>() { "Tag", "LastUpdateTime" };
                 _UpdateColumns.AddRange(aData.Coloums);
                 // One timestamp is taken for the whole batch, so every record changed by this call
                 // gets the same LastUpdateTime.
@@ -76,16 +76,16 @@ namespace Editor.BLL.EditorDB
                                 // The UUID parameter is set before the record is loaded.
                                 // SetParameter at line 79 fills only the listed columns.
                                 s_ISeniorIosDetail.SetParameter(_UpdateCommand, "UUID", item);
-                                MSeniorIosDetail _goalItem = s_ISeniorIosDetail.GetModel(_DBHelper.Conn, item);
+                                MSeniorIosDetail _goalItem = GetByIndex(_DBHelper.Conn, item);
                                 // Only records whose images actually change are written, tagged
                                 // and marked in the tree status.
                                 if (ImageEditFun(_goalItem, aData))
                                 {
-                                    // Only an Original tag is promoted to TrackComplete. Any other
+                                    // Only an Original tag is promoted to Update. Any other
                                     // tag is kept.
                                     if (_goalItem.Tag == ETagType.Default)
                                     {
-                                        _goalItem.Tag = ETagType.TrackComplete;
+                                        _goalItem.Tag = ETagType.Update;
                                     }
                                     _goalItem.LastUpdateTime = _UpdateTime;
                                     s_ISeniorIosDetail.SetParameter(_UpdateCommand, _goalItem, _UpdateColumns.ToArray());
@@ -99,11 +99,11 @@ namespace Editor.BLL.EditorDB
                                     _TreeStatus.Add(EDataType.SeniorIosDetail, _goalItem.GroupUUID);
                                 }
                             }
-                            // Progress is added once per finished chunk. With 1000 ids and chunks
-                            // of 250, the reports are 0.25, 0.5, 0.75 and 1.0, in whatever order
-                            // the chunks finish.
+                            // Progress is added once per finished chunk: with 1000 ids and chunks
+                            // of 250, 250, 500, 750 and 1000 of 1000, in whatever order the chunks
+                            // finish.
                             Interlocked.Add(ref _TaskCurrentCount, aIdlist.Count());
-                            aComm.ReportValue((double)_TaskCurrentCount / _TaskTotalCount, "Dataoperation", null);
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             // Cancellation is seen only between chunks. Chunks that are already
                             // running finish their records, and the rollback below discards them.
                             if (aComm.IsCancel)
@@ -248,8 +248,8 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                var _UpdateColumns = new List<string>() { "Tag", "LastUpdateTime", "ModifyDate" };
-                // Without URL columns, only Tag, LastUpdateTime and ModifyDate go into the update
+                var _UpdateColumns = new List<string>() { "Tag", "LastUpdateTime" };
+                // Without URL columns, only Tag and LastUpdateTime go into the update
                 // column list.
                 if (aTemplate.URLModel.Coloums != null)
                 {
@@ -274,14 +274,14 @@ namespace Editor.BLL.EditorDB
                             foreach (long item in aIdlist)
                             {
                                 s_ISeniorIosDetail.SetParameter(_UpdateCommand, "UUID", item);
-                                MSeniorIosDetail _goalItem = s_ISeniorIosDetail.GetModel(_DBHelper.Conn, item);
+                                MSeniorIosDetail _goalItem = GetByIndex(_DBHelper.Conn, item);
                                 // Only records whose URLs actually change are written, tagged and
                                 // marked in the tree status.
                                 if (URLEditFun(_goalItem, aTemplate))
                                 {
                                     if (_goalItem.Tag == ETagType.Default)
                                     {
-                                        _goalItem.Tag = ETagType.TrackComplete;
+                                        _goalItem.Tag = ETagType.Update;
                                     }
                                     _goalItem.LastUpdateTime = _UpdateTime;
                                     s_ISeniorIosDetail.SetParameter(_UpdateCommand, _goalItem, _UpdateColumns.ToArray());
@@ -296,7 +296,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             Interlocked.Add(ref _TaskCurrentCount, aIdlist.Count());
-                            aComm.ReportValue((double)_TaskCurrentCount / _TaskTotalCount, "Dataoperation", null);
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                             if (aComm.IsCancel)
                             {
                                 _TaskResult = false;
@@ -413,7 +413,7 @@ namespace Editor.BLL.EditorDB
                         ColumnName ="LastUpdateTime",TableName=JW_SeniorIosDetail.TableName}};
                 // The update writes TargetUrl together with the tag and the timestamps. The
                 // selected columns supply their current values.
-                string[] _UpdateColumns = new string[] { "TargetUrl", "Tag", "LastUpdateTime", "ModifyDate" };
+                string[] _UpdateColumns = new string[] { "TargetUrl", "Tag", "LastUpdateTime" };
                 List<string> aCheckUrl = new List<string>() { "TargetUrl" };
                 DateTime _UpdateTime = DateTime.Now;
 
@@ -470,11 +470,11 @@ namespace Editor.BLL.EditorDB
                                                     aValidList.Add(_StatusItem);
                                                 }
                                             }
-                                            // Only an Original tag is promoted to TrackComplete.
+                                            // Only an Original tag is promoted to Update.
                                             // Any other tag is kept.
                                             if (_ValueItem.Tag == ETagType.Default)
                                             {
-                                                _ValueItem.Tag = ETagType.TrackComplete;
+                                                _ValueItem.Tag = ETagType.Update;
                                             }
                                             _ValueItem.LastUpdateTime = _UpdateTime;
                                             // The UUID comes from the row just read, because the
@@ -540,7 +540,7 @@ namespace Editor.BLL.EditorDB
                         case "TargetUrl":
                             // The default parameter text is appended to TargetUrl. The helper
                             // reports whether the URL changed.
-                            URLEditResult _URLResult = JwRegularExpressionHelper.AddSuffix(aItem.TargetUrl, aValue);
+                            URLEditResult _URLResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aItem.TargetUrl, aValue);
                             if (_URLResult.Result)
                             {
                                 aItem.TargetUrl = _URLResult.NewValue;
