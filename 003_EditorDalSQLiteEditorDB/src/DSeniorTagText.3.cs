@@ -57,10 +57,9 @@ namespace Editor.DalSQLite.EditorDB
             }
 
             // from 表名 where 条件
-            stringSql.Append(" FROM " + JW_SeniorTagText.TableName + " WHERE ");
-            // These helpers add to the text placed after " WHERE " and collect the values for its
-            // placeholders into paramList. The filter text is written right after WHERE, then
-            // sorts, then groups.
+            stringSql.Append(" FROM " + JW_SeniorTagText.TableName + " ");
+            // These helpers write the WHERE clause (when there are filters) and collect the values
+            // for its placeholders into paramList, then sorts, then groups.
             Sql.SqlClauseBuilder.AppendWhere(stringSql, aWhere, paramList);
             Sql.SqlClauseBuilder.AppendOrderBy(stringSql, aSorts);
             Sql.SqlClauseBuilder.AppendGroupBy(stringSql, aGroups);
@@ -103,7 +102,7 @@ namespace Editor.DalSQLite.EditorDB
             {
                 // Column names go into the SQL text as they are, so they must be real column names
                 // of this table.
-                stringSql.Append(col + " = " + col + ", ");
+                stringSql.Append(col + " = @" + col + ", ");
             }
             // Removes the ", " after the last SET item.
             stringSql.Remove(stringSql.Length - 2, 2);
@@ -140,15 +139,16 @@ namespace Editor.DalSQLite.EditorDB
             stringSql.Append("UPDATE " + JW_SeniorTagText.TableName + " SET ");
             foreach (string col in aColumns)
             {
-                stringSql.Append(col + " = " + col + ", ");
+                stringSql.Append(col + " = @" + col + ", ");
             }
             stringSql.Remove(stringSql.Length - 2, 2);
-            // The id goes in as the @_IUID parameter. It is never written into the SQL text.
-            stringSql.Append(" WHERE _IUID = " + "@_IUID" + " AND DeleteState = 0");
+            // The id goes in as the UUID parameter, the name under which the callers set each row's
+            // key. It is never written into the SQL text.
+            stringSql.Append(" WHERE UUID = @UUID");
             stringSql.Append(";");
 
             // aUuid
-            paramList.Add(new SQLiteParameter() { ParameterName = "@_IUID", Value = aUuid });
+            paramList.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
 
             /* 构建 command */
             DbCommand cmd = new SQLiteCommand();

@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
         #region Construction Function
         static BSeniorTagText()
         {
-            iP8FDVjbraD = DalFactory.EditorDB.SeniorTagText;
+            seniorTagTextDal = DalFactory.EditorDB.SeniorTagText;
         }
         #endregion
 
@@ -99,7 +99,7 @@ namespace Editor.BLL.EditorDB
                     switch (aColumn)
                     {
                         case nameof(JW_SeniorTagText.TargetUrl):
-                            URLEditResult targetUrlResult = URLManager.URLEdit(aSource.TargetUrl, aParaCode);
+                            URLEditResult targetUrlResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.TargetUrl, aParaCode);
                             if (targetUrlResult.Result)
                             {
                                 aSource.TargetUrl = targetUrlResult.NewValue;
@@ -108,7 +108,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
                         case nameof(JW_SeniorTagText.ProUrl1):
-                            URLEditResult proUrl1Result = URLManager.URLEdit(aSource.ProUrl1, aParaCode);
+                            URLEditResult proUrl1Result = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.ProUrl1, aParaCode);
                             if (proUrl1Result.Result)
                             {
                                 aSource.ProUrl1 = proUrl1Result.NewValue;
@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
                         case nameof(JW_SeniorTagText.ProUrl2):
-                            URLEditResult proUrl2Result = URLManager.URLEdit(aSource.ProUrl2, aParaCode);
+                            URLEditResult proUrl2Result = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.ProUrl2, aParaCode);
                             if (proUrl2Result.Result)
                             {
                                 aSource.ProUrl2 = proUrl2Result.NewValue;
@@ -126,7 +126,7 @@ namespace Editor.BLL.EditorDB
 
                             break;
                         case nameof(JW_SeniorTagText.ProUrl3):
-                            URLEditResult proUrl3Result = URLManager.URLEdit(aSource.ProUrl3, aParaCode);
+                            URLEditResult proUrl3Result = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.ProUrl3, aParaCode);
                             if (proUrl3Result.Result)
                             {
                                 aSource.ProUrl3 = proUrl3Result.NewValue;
@@ -169,8 +169,6 @@ namespace Editor.BLL.EditorDB
                 }
                 
 
-                // ParameterCode is read together with the URLs so that it is carried back
-                // unchanged through aUpdateColumns.
                 SqlColumn[] aSelectColumns = new SqlColumn[]
                 {
                     new SqlColumn()
@@ -202,11 +200,6 @@ namespace Editor.BLL.EditorDB
                     {
                         ColumnName = nameof(JW_SeniorTagText.ProUrl3),
                         TableName = JW_SeniorTagText.TableName
-                    },
-                    new SqlColumn()
-                    {
-                        ColumnName = nameof(JW_SeniorTagText.ParameterCode),
-                        TableName = JW_SeniorTagText.TableName
                     }
                 };
                 string[] aUpdateColumns = new[]
@@ -216,11 +209,10 @@ namespace Editor.BLL.EditorDB
                     nameof(JW_SeniorTagText.ProUrl2),
                     nameof(JW_SeniorTagText.ProUrl3),
                     nameof(JW_SeniorTagText.GroupUUID),
-                    nameof(JW_SeniorTagText.ParameterCode),
                     nameof(JW_SeniorTagText.LastUpdateTime)
                 };
                 
-                // Only these four URL columns are rewritten; GroupUUID and ParameterCode are
+                // Only these four URL columns are rewritten; GroupUUID is
                 // written back but not edited.
                 List<string> aColumns = new List<string>()
                 {
@@ -292,11 +284,11 @@ namespace Editor.BLL.EditorDB
                                                 }
                                             }
 
-                                            // Only an unknown tag is promoted to Registered; any
+                                            // Only an unchanged (Default) tag is promoted to Update; any
                                             // other existing tag is kept as it is.
-                                            if (aItem.Tag == ETagType.UnKnown)
+                                            if (aItem.Tag == ETagType.Default)
                                             {
-                                                aItem.Tag = ETagType.Registered;
+                                                aItem.Tag = ETagType.Update;
                                             }
 
                                             // One timestamp taken before the loop is shared by
