@@ -36,10 +36,10 @@ namespace Editor.BLL.EditorDB
             {
                 if (aComm.IsCancel) return;
 
-                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = JW_SeniorPanorama.FN_UUID, TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = JW_SeniorPanorama.FN_GroupUUID, TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = JW_SeniorPanorama.FN_TargetUrl, TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = JW_SeniorPanorama.FN_Tag, TableName = JW_SeniorPanorama.TableName } };
-                string[] _UpdateColumns = new string[] { JW_SeniorPanorama.FN_TargetUrl, JW_SeniorPanorama.FN_GroupUUID, JW_SeniorPanorama.FN_Tag, JW_SeniorPanorama.FN_LastUpdateTime };
+                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(JW_SeniorPanorama.UUID), TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = nameof(JW_SeniorPanorama.GroupUUID), TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = nameof(JW_SeniorPanorama.TargetUrl), TableName = JW_SeniorPanorama.TableName }, new SqlColumn() { ColumnName = nameof(JW_SeniorPanorama.Tag), TableName = JW_SeniorPanorama.TableName } };
+                string[] _UpdateColumns = new string[] { nameof(JW_SeniorPanorama.TargetUrl), nameof(JW_SeniorPanorama.GroupUUID), nameof(JW_SeniorPanorama.Tag), nameof(JW_SeniorPanorama.LastUpdateTime) };
 
-                List<string> aCol = new List<string>() { JW_SeniorPanorama.FN_TargetUrl };
+                List<string> aCol = new List<string>() { nameof(JW_SeniorPanorama.TargetUrl) };
                 DateTime _UpdateTime = DateTime.Now;
                 bool _TaskResult = true;
 
@@ -87,11 +87,11 @@ namespace Editor.BLL.EditorDB
                                                 }
                                             }
 
-                                            // Only items in the Default state move to Checked; any
+                                            // Only items in the Default state move to Update; any
                                             // other tag is kept as it is.
                                             if (aModel.Tag == ETagType.Default)
                                             {
-                                                aModel.Tag = ETagType.Checked;
+                                                aModel.Tag = ETagType.Update;
                                             }
 
                                             // One timestamp is shared by the whole run, so every
@@ -100,7 +100,7 @@ namespace Editor.BLL.EditorDB
 
                                             // The key parameter is set apart from the column
                                             // values, which come from the model in the next call.
-                                            iDao.SetParameter(aUpdateCmd, JW_SeniorPanorama.FN_UUID, aModel.UUID);
+                                            iDao.SetParameter(aUpdateCmd, nameof(JW_SeniorPanorama.UUID), aModel.UUID);
 
                                             iDao.SetParameter(aUpdateCmd, aModel, _UpdateColumns);
                                             iDao.ExecuteNonQuery(aUpdateCmd);
@@ -109,7 +109,7 @@ namespace Editor.BLL.EditorDB
                                             // switched off in the config.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                iDao.SetParameter(aUpdateTagCmd, JW_SeniorPanorama.FN_UUID, aModel.UUID);
+                                                iDao.SetParameter(aUpdateTagCmd, nameof(JW_SeniorPanorama.UUID), aModel.UUID);
                                                 iDao.ExecuteNonQuery(aUpdateTagCmd);
                                             }
 
@@ -169,10 +169,10 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (aC)
                     {
-                        case JW_SeniorPanorama.FN_TargetUrl:
+                        case nameof(JW_SeniorPanorama.TargetUrl):
                             // The edit result says whether the link was changed; when it was not,
                             // the old value stays.
-                            URLEditResult aResult = Templates.URLEdit.QLsORBg8bt(aModel.TargetUrl, aRepacePara);
+                            URLEditResult aResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, aRepacePara);
                             if (aResult.Result)
                             {
                                 aModel.TargetUrl = aResult.NewValue;
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
         static BSeniorPanorama()
         {
             // Sets the data access object once, before any static method of this class runs.
-            KnuFRTlEklB = Editor.BLL.Factory.DalFactory.EditorDB.SeniorPanorama;
+            iDao = Editor.BLL.Factory.DalFactory.EditorDB.SeniorPanorama;
         }
     }
 }
