@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
                             // The model is cast to JW_SeniorArticleDetail for each field. If it is
                             // not one, the cast throws and the catch returns false with nothing
                             // changed.
-                            URLEditResult resultUrl = TrackingNodeSDK.URLEdit(((JW_SeniorArticleDetail)a).TargetUrl, c);
+                            URLEditResult resultUrl = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(((JW_SeniorArticleDetail)a).TargetUrl, c);
                             if (resultUrl.Result)
                             {
                                 ((JW_SeniorArticleDetail)a).TargetUrl = resultUrl.NewValue;
@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "article1Url":
-                            URLEditResult resultArticle1Url = TrackingNodeSDK.URLEdit(((JW_SeniorArticleDetail)a).Article1Url, c);
+                            URLEditResult resultArticle1Url = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(((JW_SeniorArticleDetail)a).Article1Url, c);
                             if (resultArticle1Url.Result)
                             {
                                 ((JW_SeniorArticleDetail)a).Article1Url = resultArticle1Url.NewValue;
@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
                         case "article2Url":
-                            URLEditResult resultArticle2Url = TrackingNodeSDK.URLEdit(((JW_SeniorArticleDetail)a).Article2Url, c);
+                            URLEditResult resultArticle2Url = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(((JW_SeniorArticleDetail)a).Article2Url, c);
                             if (resultArticle2Url.Result)
                             {
                                 ((JW_SeniorArticleDetail)a).Article2Url = resultArticle2Url.NewValue;
@@ -100,7 +100,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 // Reached only when IsConv is on and the earlier step did not throw.
-                O34FDBjeN83(aModel, aColumns, aPCPara);
+                ConvCPSAllArtical(aModel, aPCPara, aColumns);
             }
             catch (Exception e)
             {
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = iObject.GetUpdateCommand(aConn, aWheres, new[] { aValueColumn });
-                ((IBasic)L8fFDqPJYml).SetParameter(_Comm, aValueColumn, aValue);
+                ((IBasic)iObject).SetParameter(_Comm, aValueColumn, aValue);
 
                 return iObject.ExecuteNonQuery(_Comm);
             }
@@ -244,18 +244,18 @@ namespace Editor.BLL.EditorDB
                     if (aIndexs.Count == 1)
                     {
                         SqlWhere _Where = iObject.GetWhereEqual(
-                            ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aIndexs[0]);
+                            ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), aIndexs[0]);
                         _Wheres.Add(_Where);
                     }
                     else
                     {
                         SqlWhere _Where = iObject.GetWhereContain(
-                            ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aIndexs);
+                            ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), aIndexs);
                         _Wheres.Add(_Where);
                     }
                 }
                 DbCommand _Comm = iObject.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
-                ((IBasic)L8fFDqPJYml).SetParameter(_Comm, aValueColumn, aValue);
+                ((IBasic)iObject).SetParameter(_Comm, aValueColumn, aValue);
 
                 return iObject.ExecuteNonQuery(_Comm);
             }
@@ -273,10 +273,10 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 SqlWhere _Where = iObject.GetWhereEqual(
-                    ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aIndex);
+                    ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), aIndex);
                 _Wheres.Add(_Where);
                 DbCommand _Comm = iObject.GetUpdateCommand(aConn, _Wheres, new[] { aValueColumn });
-                ((IBasic)L8fFDqPJYml).SetParameter(_Comm, aValueColumn, aValue);
+                ((IBasic)iObject).SetParameter(_Comm, aValueColumn, aValue);
 
                 // Sum of affected rows, or -1 on error.
                 return iObject.ExecuteNonQuery(_Comm);
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
                 SqlWhere _Where =
-                    iObject.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorArticleDetail.Index, aUUID);
+                    iObject.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorArticleDetail.UUID), aUUID);
                 _Wheres.Add(_Where);
                 List<MSeniorArticleDetail> _List = new List<MSeniorArticleDetail>();
                 DbCommand _Comm = iObject.GetSelectCommand(aConn, _Wheres, null, null, aColumns);
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand _Comm = iObject.GetSelectCommand(aConn, aWheres, null, null,
                     new SqlColumn() { ColumnName = "COUNT(1)" });
 
-                return Pro.Common.MyConvert.ToInt(((IBasic)L8fFDqPJYml).ExecuteScalar(_Comm));
+                return Pro.Common.MyConvert.ToInt(((IBasic)iObject).ExecuteScalar(_Comm));
             }
             catch (Exception e)
             {
@@ -390,7 +390,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 DbCommand _Comm = iObject.GetSelectCommand(aConn, aWheres, aSorts, aGroups, aColumns);
-                return ((IBasic)L8fFDqPJYml).ExecuteScalar(_Comm);
+                return ((IBasic)iObject).ExecuteScalar(_Comm);
             }
             catch (Exception e)
             {

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using UrlParameterEditing;
+
+namespace Editor.BLL.EditorDB
+{
+    public partial class BSeniorArticleDetail
+    {
+        /// <summary>
+        /// UpdateTrackPara's first step (piece .8), which no piece holds: removes the tracking
+        /// parameter from each address column named, in the form of BLists.CleanUrlsInColumns; the
+        /// second step (ConvCPSAllArtical) then adds the conversion parameter to the same columns.
+        /// </summary>
+        private static bool PFMFD9hWS9S(MSeniorArticleDetail aData, List<string> aColumns)
+        {
+            bool _Result = false;
+            foreach (string c in aColumns)
+            {
+                switch (c)
+                {
+                    case "targetUrl":
+                        { URLEditResult _R = UrlParameterEditor.RemoveUrlParameter(aData.TargetUrl); if (_R.Result) { aData.TargetUrl = _R.NewValue; _Result = true; } }
+                        break;
+                    case "article1Url":
+                        { URLEditResult _R = UrlParameterEditor.RemoveUrlParameter(aData.Article1Url); if (_R.Result) { aData.Article1Url = _R.NewValue; _Result = true; } }
+                        break;
+                    case "article2Url":
+                        { URLEditResult _R = UrlParameterEditor.RemoveUrlParameter(aData.Article2Url); if (_R.Result) { aData.Article2Url = _R.NewValue; _Result = true; } }
+                        break;
+                }
+            }
+            return _Result;
+        }
+    }
+}
