@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// Maps one database row of an advanced-article detail onto its model. Each field is stored
-    /// alongside a backup copy whose column name ends in _bak.
+    /// alongside a backup copy whose column name ends in Bak.
     /// </summary>
     public partial class BSeniorArticleDetail
     {
@@ -36,48 +36,48 @@ namespace Editor.BLL.EditorDB
                 {//默认方法，按数据库中字段顺序赋值
                     // A missing column name here throws and ends the whole copy, so every query
                     // used with the default path has to select every column named in this block.
-                    aTargetModel.SqlSetUUID(aReader["uuid"]);
-                    aTargetModel.SqlSetID(aReader["id"]);
-                    aTargetModel.SqlSetPlanUUID(aReader["plan_uuid"]);
-                    aTargetModel.SqlSetPlanID(aReader["plan_id"]);
-                    aTargetModel.SqlSetGroupUUID(aReader["group_uuid"]);
-                    aTargetModel.SqlSetGroupID(aReader["group_id"]);
-                    aTargetModel.SqlSetConflictsStatus(aReader["conflicts_status"]);
-                    aTargetModel.SqlSetRepeatStatus(aReader["repeat_status"]);
-                    aTargetModel.SqlSetOnlineStatus(aReader["online_status"]);
-                    aTargetModel.SqlSetLocalStatus(aReader["local_status"]);
-                    aTargetModel.SqlSetTag(aReader["tag"]);
-                    aTargetModel.SqlSetTagBak(aReader["tag_bak"]);
-                    aTargetModel.SqlSetTitle(aReader["title"]);
-                    aTargetModel.SqlSetTitleBak(aReader["title_bak"]);
-                    aTargetModel.SqlSetShowUrl(aReader["show_url"]);
-                    aTargetModel.SqlSetShowUrlBak(aReader["show_url_bak"]);
-                    aTargetModel.SqlSetTargetUrl(aReader["target_url"]);
-                    aTargetModel.SqlSetTargetUrlBak(aReader["target_url_bak"]);
-                    aTargetModel.SqlSetDescText(aReader["desc_text"]);
-                    aTargetModel.SqlSetDescTextBak(aReader["desc_text_bak"]);
-                    aTargetModel.SqlSetArticle1Title(aReader["article_1_title"]);
-                    aTargetModel.SqlSetArticle1TitleBak(aReader["article_1_title_bak"]);
-                    aTargetModel.SqlSetArticle1Text(aReader["article_1_text"]);
-                    aTargetModel.SqlSetArticle1TextBak(aReader["article_1_text_bak"]);
-                    aTargetModel.SqlSetArticle1Url(aReader["article_1_url"]);
-                    aTargetModel.SqlSetArticle1UrlBak(aReader["article_1_url_bak"]);
-                    aTargetModel.SqlSetArticle1Pic(aReader["article_1_pic"]);
-                    aTargetModel.SqlSetArticle1PicBak(aReader["article_1_pic_bak"]);
-                    aTargetModel.SqlSetArticle2Title(aReader["article_2_title"]);
-                    aTargetModel.SqlSetArticle2TitleBak(aReader["article_2_title_bak"]);
-                    aTargetModel.SqlSetArticle2Text(aReader["article_2_text"]);
-                    aTargetModel.SqlSetArticle2TextBak(aReader["article_2_text_bak"]);
-                    aTargetModel.SqlSetArticle2Url(aReader["article_2_url"]);
-                    aTargetModel.SqlSetArticle2UrlBak(aReader["article_2_url_bak"]);
-                    aTargetModel.SqlSetArticle2Pic(aReader["article_2_pic"]);
-                    aTargetModel.SqlSetArticle2PicBak(aReader["article_2_pic_bak"]);
-                    aTargetModel.SqlSetPause(aReader["pause"]);
-                    aTargetModel.SqlSetPauseBak(aReader["pause_bak"]);
-                    aTargetModel.SqlSetRepeat(aReader["repeat"]);
-                    aTargetModel.SqlSetRepeatBak(aReader["repeat_bak"]);
-                    aTargetModel.SqlSetReason(aReader["reason"]);
-                    aTargetModel.SqlSetLastUpdateTime(aReader["last_update_time"]);
+                    aTargetModel.SqlSetUUID(aReader["UUID"]);
+                    aTargetModel.SqlSetID(aReader["ID"]);
+                    aTargetModel.SqlSetPlanUUID(aReader["PlanUUID"]);
+                    aTargetModel.SqlSetPlanID(aReader["PlanID"]);
+                    aTargetModel.SqlSetGroupUUID(aReader["GroupUUID"]);
+                    aTargetModel.SqlSetGroupID(aReader["GroupID"]);
+                    aTargetModel.SqlSetConflictsStatus(aReader["ConflictsStatus"]);
+                    aTargetModel.SqlSetRepeatStatus(aReader["RepeatStatus"]);
+                    aTargetModel.SqlSetOnlineStatus(aReader["OnlineStatus"]);
+                    aTargetModel.SqlSetLocalStatus(aReader["LocalStatus"]);
+                    aTargetModel.SqlSetTag(aReader["Tag"]);
+                    aTargetModel.SqlSetTagBak(aReader["TagBak"]);
+                    aTargetModel.SqlSetTitle(aReader["Title"]);
+                    aTargetModel.SqlSetTitleBak(aReader["TitleBak"]);
+                    aTargetModel.SqlSetShowUrl(aReader["ShowUrl"]);
+                    aTargetModel.SqlSetShowUrlBak(aReader["ShowUrlBak"]);
+                    aTargetModel.SqlSetTargetUrl(aReader["TargetUrl"]);
+                    aTargetModel.SqlSetTargetUrlBak(aReader["TargetUrlBak"]);
+                    aTargetModel.SqlSetDescText(aReader["DescText"]);
+                    aTargetModel.SqlSetDescTextBak(aReader["DescTextBak"]);
+                    aTargetModel.SqlSetArticle1Title(aReader["Article1Title"]);
+                    aTargetModel.SqlSetArticle1TitleBak(aReader["Article1TitleBak"]);
+                    aTargetModel.SqlSetArticle1Text(aReader["Article1Text"]);
+                    aTargetModel.SqlSetArticle1TextBak(aReader["Article1TextBak"]);
+                    aTargetModel.SqlSetArticle1Url(aReader["Article1Url"]);
+                    aTargetModel.SqlSetArticle1UrlBak(aReader["Article1UrlBak"]);
+                    aTargetModel.SqlSetArticle1Pic(aReader["Article1Pic"]);
+                    aTargetModel.SqlSetArticle1PicBak(aReader["Article1PicBak"]);
+                    aTargetModel.SqlSetArticle2Title(aReader["Article2Title"]);
+                    aTargetModel.SqlSetArticle2TitleBak(aReader["Article2TitleBak"]);
+                    aTargetModel.SqlSetArticle2Text(aReader["Article2Text"]);
+                    aTargetModel.SqlSetArticle2TextBak(aReader["Article2TextBak"]);
+                    aTargetModel.SqlSetArticle2Url(aReader["Article2Url"]);
+                    aTargetModel.SqlSetArticle2UrlBak(aReader["Article2UrlBak"]);
+                    aTargetModel.SqlSetArticle2Pic(aReader["Article2Pic"]);
+                    aTargetModel.SqlSetArticle2PicBak(aReader["Article2PicBak"]);
+                    aTargetModel.SqlSetPause(aReader["Pause"]);
+                    aTargetModel.SqlSetPauseBak(aReader["PauseBak"]);
+                    aTargetModel.SqlSetRepeat(aReader["Repeat"]);
+                    aTargetModel.SqlSetRepeatBak(aReader["RepeatBak"]);
+                    aTargetModel.SqlSetReason(aReader["Reason"]);
+                    aTargetModel.SqlSetLastUpdateTime(aReader["LastUpdateTime"]);
                 }
                 else
                 {
@@ -98,130 +98,130 @@ namespace Editor.BLL.EditorDB
                         // stored in the model.
                         switch (saColumn.ColumnName)
                         {
-                            case ("uuid"):
+                            case ("UUID"):
                                 aTargetModel.SqlSetUUID(taValue);
                                 break;
-                            case ("id"):
+                            case ("ID"):
                                 aTargetModel.SqlSetID(taValue);
                                 break;
-                            case ("plan_uuid"):
+                            case ("PlanUUID"):
                                 aTargetModel.SqlSetPlanUUID(taValue);
                                 break;
-                            case ("plan_id"):
+                            case ("PlanID"):
                                 aTargetModel.SqlSetPlanID(taValue);
                                 break;
-                            case ("group_uuid"):
+                            case ("GroupUUID"):
                                 aTargetModel.SqlSetGroupUUID(taValue);
                                 break;
-                            case ("group_id"):
+                            case ("GroupID"):
                                 aTargetModel.SqlSetGroupID(taValue);
                                 break;
-                            case ("conflicts_status"):
+                            case ("ConflictsStatus"):
                                 aTargetModel.SqlSetConflictsStatus(taValue);
                                 break;
-                            case ("repeat_status"):
+                            case ("RepeatStatus"):
                                 aTargetModel.SqlSetRepeatStatus(taValue);
                                 break;
-                            case ("online_status"):
+                            case ("OnlineStatus"):
                                 aTargetModel.SqlSetOnlineStatus(taValue);
                                 break;
-                            case ("local_status"):
+                            case ("LocalStatus"):
                                 aTargetModel.SqlSetLocalStatus(taValue);
                                 break;
-                            case ("tag"):
+                            case ("Tag"):
                                 aTargetModel.SqlSetTag(taValue);
                                 break;
-                            case ("tag_bak"):
+                            case ("TagBak"):
                                 aTargetModel.SqlSetTagBak(taValue);
                                 break;
-                            case ("title"):
+                            case ("Title"):
                                 aTargetModel.SqlSetTitle(taValue);
                                 break;
-                            case ("title_bak"):
+                            case ("TitleBak"):
                                 aTargetModel.SqlSetTitleBak(taValue);
                                 break;
-                            case ("show_url"):
+                            case ("ShowUrl"):
                                 aTargetModel.SqlSetShowUrl(taValue);
                                 break;
-                            case ("show_url_bak"):
+                            case ("ShowUrlBak"):
                                 aTargetModel.SqlSetShowUrlBak(taValue);
                                 break;
-                            case ("target_url"):
+                            case ("TargetUrl"):
                                 aTargetModel.SqlSetTargetUrl(taValue);
                                 break;
-                            case ("target_url_bak"):
+                            case ("TargetUrlBak"):
                                 aTargetModel.SqlSetTargetUrlBak(taValue);
                                 break;
-                            case ("desc_text"):
+                            case ("DescText"):
                                 aTargetModel.SqlSetDescText(taValue);
                                 break;
-                            case ("desc_text_bak"):
+                            case ("DescTextBak"):
                                 aTargetModel.SqlSetDescTextBak(taValue);
                                 break;
-                            case ("article_1_title"):
+                            case ("Article1Title"):
                                 aTargetModel.SqlSetArticle1Title(taValue);
                                 break;
-                            case ("article_1_title_bak"):
+                            case ("Article1TitleBak"):
                                 aTargetModel.SqlSetArticle1TitleBak(taValue);
                                 break;
-                            case ("article_1_text"):
+                            case ("Article1Text"):
                                 aTargetModel.SqlSetArticle1Text(taValue);
                                 break;
-                            case ("article_1_text_bak"):
+                            case ("Article1TextBak"):
                                 aTargetModel.SqlSetArticle1TextBak(taValue);
                                 break;
-                            case ("article_1_url"):
+                            case ("Article1Url"):
                                 aTargetModel.SqlSetArticle1Url(taValue);
                                 break;
-                            case ("article_1_url_bak"):
+                            case ("Article1UrlBak"):
                                 aTargetModel.SqlSetArticle1UrlBak(taValue);
                                 break;
-                            case ("article_1_pic"):
+                            case ("Article1Pic"):
                                 aTargetModel.SqlSetArticle1Pic(taValue);
                                 break;
-                            case ("article_1_pic_bak"):
+                            case ("Article1PicBak"):
                                 aTargetModel.SqlSetArticle1PicBak(taValue);
                                 break;
-                            case ("article_2_title"):
+                            case ("Article2Title"):
                                 aTargetModel.SqlSetArticle2Title(taValue);
                                 break;
-                            case ("article_2_title_bak"):
+                            case ("Article2TitleBak"):
                                 aTargetModel.SqlSetArticle2TitleBak(taValue);
                                 break;
-                            case ("article_2_text"):
+                            case ("Article2Text"):
                                 aTargetModel.SqlSetArticle2Text(taValue);
                                 break;
-                            case ("article_2_text_bak"):
+                            case ("Article2TextBak"):
                                 aTargetModel.SqlSetArticle2TextBak(taValue);
                                 break;
-                            case ("article_2_url"):
+                            case ("Article2Url"):
                                 aTargetModel.SqlSetArticle2Url(taValue);
                                 break;
-                            case ("article_2_url_bak"):
+                            case ("Article2UrlBak"):
                                 aTargetModel.SqlSetArticle2UrlBak(taValue);
                                 break;
-                            case ("article_2_pic"):
+                            case ("Article2Pic"):
                                 aTargetModel.SqlSetArticle2Pic(taValue);
                                 break;
-                            case ("article_2_pic_bak"):
+                            case ("Article2PicBak"):
                                 aTargetModel.SqlSetArticle2PicBak(taValue);
                                 break;
-                            case ("pause"):
+                            case ("Pause"):
                                 aTargetModel.SqlSetPause(taValue);
                                 break;
-                            case ("pause_bak"):
+                            case ("PauseBak"):
                                 aTargetModel.SqlSetPauseBak(taValue);
                                 break;
-                            case ("repeat"):
+                            case ("Repeat"):
                                 aTargetModel.SqlSetRepeat(taValue);
                                 break;
-                            case ("repeat_bak"):
+                            case ("RepeatBak"):
                                 aTargetModel.SqlSetRepeatBak(taValue);
                                 break;
-                            case ("reason"):
+                            case ("Reason"):
                                 aTargetModel.SqlSetReason(taValue);
                                 break;
-                            case ("last_update_time"):
+                            case ("LastUpdateTime"):
                                 aTargetModel.SqlSetLastUpdateTime(taValue);
                                 break;
                         }

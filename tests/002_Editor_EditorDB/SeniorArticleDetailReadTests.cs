@@ -1,0 +1,60 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Xunit;
+
+namespace Tests.EditorDB
+{
+    /// <summary>
+    /// An advanced article detail (JW_SeniorArticleDetail) written to a real SQLite file and read
+    /// back through BSeniorArticleDetail.GetByIndex, whose reader fills the model by column name.
+    /// </summary>
+    public class SeniorArticleDetailReadTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly DBKey mKey;
+
+        public SeniorArticleDetailReadTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editordb-article-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            mKey = new DBKey { Key = "30181", DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+        }
+
+        public void Dispose()
+        {
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void AnArticleRowReadsBackWithItsUuidAndTargetUrl()
+        {
+            var helper = new DBHelper(mKey);
+            using (var insert = new SQLiteCommand("INSERT INTO JW_SeniorArticleDetail(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,Tag,TagBak,Title,TargetUrl,Pause,PauseBak,Repeat,RepeatBak,LastUpdateTime)"
+                + " VALUES (@u,0,1,0,2,0,0,0,0,'',1,1,@t,@url,0,0,0,0,@time)", (SQLiteConnection)helper.Conn))
+            {
+                insert.Parameters.AddWithValue("@u", 4242L);
+                insert.Parameters.AddWithValue("@t", "Spring sale");
+                insert.Parameters.AddWithValue("@url", "http://article.example/spring");
+                insert.Parameters.AddWithValue("@time", DateTime.Now);
+                Assert.Equal(1, insert.ExecuteNonQuery());
+            }
+
+            MSeniorArticleDetail read = BSeniorArticleDetail.GetByIndex(mKey, 4242L);
+
+            Assert.NotNull(read);
+            Assert.Equal(4242L, read.UUID);
+            Assert.Equal("http://article.example/spring", read.TargetUrl);
+            Assert.Equal("Spring sale", read.Title);
+        }
+    }
+}
