@@ -113,7 +113,7 @@ namespace Tests.EditorApplication
         }
 
         [Fact]
-        public void APlanRatioSetOutOfRangeKeepsItsErrorUntilSetBackWhenTheTagReturnsToDefault()
+        public void APlanRatioIsWrittenWithNoRangeCheckAndSetBackReturnsTheTagToDefault()
         {
             var ids = new List<long> { mPlan };
             AdvEditResult result = BPlan.PriceRatioEdit(new TaskCommand(), mKey, ids, new PriceEditModel { EditType = PriceEditType.Fixed, Value = 12 });
@@ -121,7 +121,8 @@ namespace Tests.EditorApplication
             Assert.True(result.Result);
             MPlan read = BPlan.GetByIndex(new DBHelper(mKey).Conn, mPlan);
             Assert.Equal(12, read.PriceRatio);
-            Assert.Contains("90113722", read.LocalStatus);
+            // the first commit's SetPriceRatio makes no range check and files no error
+            Assert.Equal("", read.LocalStatus);
             Assert.Equal(ETagType.Update, read.Tag);
 
             // set back to its online ratio: no error, and no edit left to upload

@@ -19,5 +19,19 @@ namespace Editor.Domain.Common
         /// 来源（"ENGINE": the validation engine's; the guides' edits drop those before filing their own）
         /// </summary>
         public string Source { get; set; }
+
+        /// <summary>
+        /// 说明
+        /// </summary>
+        public string Message { get; set; }
+
+        public LocalStatusModel() { }
+
+        public LocalStatusModel(string aColumnName, long aErrorCode, string aMessage)
+        {
+            ColumnName = aColumnName;
+            ErrorCode = aErrorCode;
+            Message = aMessage;
+        }
     }
 }

@@ -110,6 +110,10 @@ namespace Editor.Domain.CommEnum
         /// </summary>
         [AttachBinderData("全部设备")]
         All = 2,
+        /// <summary>
+        /// 电视+计算机
+        /// </summary>
+        TvAndPc = 3,
     }
     /// <summary>
     /// 不同设备的报告状态，账户报告少了预算状态

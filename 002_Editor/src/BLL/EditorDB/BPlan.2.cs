@@ -10,6 +10,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
@@ -39,12 +40,12 @@ namespace Editor.BLL.EditorDB
             int _TaskTotalCount = uuids.Count;
             // LocalStatus is read as well, because the per-column status list is rewritten rather
             // than replaced outright.
-            SqlColumn[] _SelectColumns = new SqlColumn[] { Ce.UUID, Ce.Regions, Ce.Tag, Ce.LocalStatus };
+            SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn(CPlan.UUID), new SqlColumn(CPlan.Regions), new SqlColumn(CPlan.Tag), new SqlColumn(CPlan.LocalStatus) };
             // The update writes only these four columns. UUID is bound separately as the row key.
-            string[] _UpdateColumns = new string[] { Ce.Regions, Ce.Tag, Ce.LocalStatus, Ce.LastUpdateTime };
+            string[] _UpdateColumns = new string[] { CPlan.Regions, CPlan.Tag, CPlan.LocalStatus, CPlan.LastUpdateTime };
 
-            DBHelper _DBHelper = new DBHelper();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
+            DBHelper _DBHelper = new DBHelper(aComm.Key);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aComm.Key);
             // This flag is shared by all batches. Once any batch throws, later batches and any
             // remaining rows in running batches stop without writing.
             bool _TaskResult = true;
@@ -56,15 +57,15 @@ namespace Editor.BLL.EditorDB
             if (strReplaceRegion == BDataRegion.CommRemoveRegion)
             {
                 _ErrorModel = new LocalStatusModel();
-                _ErrorModel.ColumnName = Ce.Regions.Name;
-                _ErrorModel.Status = (int)EValidationState.commRemoveRegion;
+                _ErrorModel.ColumnName = CPlan.Regions;
+                _ErrorModel.ErrorCode = (int)EValidationState.commRemoveRegion;
                 _ErrorModel.Message = EValidationState.commRemoveRegion.ToDescription();
             }
             if (strReplaceRegion == BDataRegion.CommAddRegion)
             {
                 _ErrorModel = new LocalStatusModel();
-                _ErrorModel.ColumnName = Ce.Regions.Name;
-                _ErrorModel.Status = (int)EValidationState.commAddRegion;
+                _ErrorModel.ColumnName = CPlan.Regions;
+                _ErrorModel.ErrorCode = (int)EValidationState.commAddRegion;
                 _ErrorModel.Message = EValidationState.commAddRegion.ToDescription();
             }
 
@@ -100,7 +101,7 @@ namespace Editor.BLL.EditorDB
                     // single plan.
                     SqlWhere _Where = planDal.GetWhereContain
                         ( ESqlConnectionSign.And
-                        , Ce.UUID, taskUuid);
+                        , CPlan.UUID, taskUuid);
                     _Wheres.Add(_Where);
 
                     // The update and tag commands are prepared once per batch and rebound for each
@@ -188,7 +189,7 @@ namespace Editor.BLL.EditorDB
 
                                 // The key parameter is bound separately from the value columns,
                                 // which do not include UUID.
-                                planDal.SetParameter(_UpdateCommand, Ce.UUID, _Model.UUID);
+                                planDal.SetParameter(_UpdateCommand, CPlan.UUID, _Model.UUID);
                                 planDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                 planDal.ExecuteNonQuery(_UpdateCommand);
 
@@ -196,12 +197,12 @@ namespace Editor.BLL.EditorDB
                                 // also runs for this plan after its own update.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    planDal.SetParameter(_TagCommand, Ce.UUID, _Model.UUID);
+                                    planDal.SetParameter(_TagCommand, CPlan.UUID, _Model.UUID);
                                     planDal.ExecuteNonQuery(_TagCommand);
                                 }
                                 // Records the plan as edited so the tree view can show its changed
                                 // state.
-                                _TreeStatus.Add(EDataType.Agent, _Model.UUID);
+                                _TreeStatus.Add(EDataType.Account, _Model.UUID);
 
                                 // The counter is shared across batches, so it is incremented
                                 // through CountIncrement rather than with a plain ++.
@@ -237,17 +238,17 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = uuids.Count;
             // DeviceType is selected only so that TvAndPc plans can be skipped below.
-            SqlColumn[] _SelectColumns = new SqlColumn[] { Ce.UUID, Ce.PriceRatio, Ce.Tag, Ce.LocalStatus, Ce.DeviceType };
-            string[] _UpdateColumns = new string[] { Ce.PriceRatio, Ce.Tag, Ce.LocalStatus, Ce.LastUpdateTime };
+            SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn(CPlan.UUID), new SqlColumn(CPlan.PriceRatio), new SqlColumn(CPlan.Tag), new SqlColumn(CPlan.LocalStatus), new SqlColumn(CPlan.DeviceType) };
+            string[] _UpdateColumns = new string[] { CPlan.PriceRatio, CPlan.Tag, CPlan.LocalStatus, CPlan.LastUpdateTime };
 
-            DBHelper _DBHelper = new DBHelper();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
+            DBHelper _DBHelper = new DBHelper(aComm.Key);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aComm.Key);
             bool _TaskResult = true;
 
             // No status is added here, so the branch below only clears existing PriceRatio status
             // entries.
             LocalStatusModel _ErrorModel = null;
-            string ValidColumn = Ce.PriceRatio.Name;
+            string ValidColumn = CPlan.PriceRatio;
 
             TaskHelper.Instance.ExecuteListTask(uuids, taskUuid =>
             {
@@ -266,7 +267,7 @@ namespace Editor.BLL.EditorDB
 
                     SqlWhere _Where = planDal.GetWhereContain
                         ( ESqlConnectionSign.And
-                        , Ce.UUID, taskUuid);
+                        , CPlan.UUID, taskUuid);
                     _Wheres.Add(_Where);
 
                     using (DbCommand _DbCommand = planDal.GetSelectCommand
@@ -301,7 +302,7 @@ namespace Editor.BLL.EditorDB
                                 // TvAndPc plans keep their price ratio and status untouched. They
                                 // are neither tagged nor counted in progress, so progress ends
                                 // below the total when the batch contains any.
-                                if (_Model.DeviceType == EPlanDeviceType.TvAndPc)
+                                if (_Model.DeviceType == EDeviceType.TvAndPc)
                                 {
                                     continue;
                                 }
@@ -350,16 +351,16 @@ namespace Editor.BLL.EditorDB
                                 _Model.PriceRatio = aData;
                                 _Model.LastUpdateTime = _UpdateTime;
 
-                                planDal.SetParameter(_UpdateCommand, Ce.UUID, _Model.UUID);
+                                planDal.SetParameter(_UpdateCommand, CPlan.UUID, _Model.UUID);
                                 planDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                 planDal.ExecuteNonQuery(_UpdateCommand);
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    planDal.SetParameter(_TagCommand, Ce.UUID, _Model.UUID);
+                                    planDal.SetParameter(_TagCommand, CPlan.UUID, _Model.UUID);
                                     planDal.ExecuteNonQuery(_TagCommand);
                                 }
-                                _TreeStatus.Add(EDataType.Agent, _Model.UUID);
+                                _TreeStatus.Add(EDataType.Account, _Model.UUID);
 
                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -389,11 +390,11 @@ namespace Editor.BLL.EditorDB
             int _TaskTotalCount = uuids.Count;
             // No LocalStatus is read or written here, so existing status entries on the plan
             // survive this change.
-            SqlColumn[] _SelectColumns = new SqlColumn[] { Ce.UUID, Ce.Precise, Ce.Tag } ;
-            string[] _UpdateColumns = new string[] { Ce.Precise, Ce.Tag, Ce.LastUpdateTime };
+            SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn(CPlan.UUID), new SqlColumn(CPlan.Precise), new SqlColumn(CPlan.Tag) } ;
+            string[] _UpdateColumns = new string[] { CPlan.Precise, CPlan.Tag, CPlan.LastUpdateTime };
 
-            DBHelper _DBHelper = new DBHelper();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
+            DBHelper _DBHelper = new DBHelper(aComm.Key);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aComm.Key);
             bool _TaskResult = true;
 
 
@@ -414,7 +415,7 @@ namespace Editor.BLL.EditorDB
 
                     SqlWhere _Where = planDal.GetWhereContain
                         ( ESqlConnectionSign.And
-                        , Ce.UUID, taskUuid);
+                        , CPlan.UUID, taskUuid);
                     _Wheres.Add(_Where);
 
                     using (DbCommand _DbCommand = planDal.GetSelectCommand
@@ -454,7 +455,7 @@ namespace Editor.BLL.EditorDB
                                 _Model.Precise = aData;
                                 _Model.LastUpdateTime = _UpdateTime;
 
-                                planDal.SetParameter(_UpdateCommand, Ce.UUID, _Model.UUID);
+                                planDal.SetParameter(_UpdateCommand, CPlan.UUID, _Model.UUID);
                                 planDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                 planDal.ExecuteNonQuery(_UpdateCommand);
 
@@ -462,10 +463,10 @@ namespace Editor.BLL.EditorDB
                                 // same config switch.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    planDal.SetParameter(_TagCommand, Ce.UUID, _Model.UUID);
+                                    planDal.SetParameter(_TagCommand, CPlan.UUID, _Model.UUID);
                                     planDal.ExecuteNonQuery(_TagCommand);
                                 }
-                                _TreeStatus.Add(EDataType.Agent, _Model.UUID);
+                                _TreeStatus.Add(EDataType.Account, _Model.UUID);
 
                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -492,14 +493,14 @@ namespace Editor.BLL.EditorDB
             DateTime _UpdateTime = DateTime.Now;
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = uuids.Count;
-            SqlColumn[] _SelectColumns = new SqlColumn[] { Ce.UUID, Ce.Pause, Ce.Tag } ;
-            string[] _UpdateColumns = new string[] { Ce.Pause, Ce.Tag, Ce.LastUpdateTime };
+            SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn(CPlan.UUID), new SqlColumn(CPlan.Pause), new SqlColumn(CPlan.Tag) } ;
+            string[] _UpdateColumns = new string[] { CPlan.Pause, CPlan.Tag, CPlan.LastUpdateTime };
 
-            DBHelper _DBHelper = new DBHelper();
+            DBHelper _DBHelper = new DBHelper(aComm.Key);
             // The tree node factory is needed here because the pause state is also shown on the
             // tree node.
             TreeNodeFactory _TreeAgent = new TreeNodeFactory();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aComm.Key);
             bool _TaskResult = true;
 
 
@@ -520,7 +521,7 @@ namespace Editor.BLL.EditorDB
 
                     SqlWhere _Where = planDal.GetWhereContain
                         ( ESqlConnectionSign.And
-                        , Ce.UUID, taskUuid);
+                        , CPlan.UUID, taskUuid);
                     _Wheres.Add(_Where);
 
                     using (DbCommand _DbCommand = planDal.GetSelectCommand
@@ -559,19 +560,19 @@ namespace Editor.BLL.EditorDB
                                 _Model.Pause = aData;
                                 _Model.LastUpdateTime = _UpdateTime;
 
-                                planDal.SetParameter(_UpdateCommand, Ce.UUID, _Model.UUID);
+                                planDal.SetParameter(_UpdateCommand, CPlan.UUID, _Model.UUID);
                                 planDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                 planDal.ExecuteNonQuery(_UpdateCommand);
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    planDal.SetParameter(_TagCommand, Ce.UUID, _Model.UUID);
+                                    planDal.SetParameter(_TagCommand, CPlan.UUID, _Model.UUID);
                                     planDal.ExecuteNonQuery(_TagCommand);
                                 }
                                 // Mirrors the new pause value onto the tree after the database
                                 // write, so the tree shows the stored value.
                                 _TreeAgent.UpdatePause(_Model.UUID, _Model.Pause);
-                                _TreeStatus.Add(EDataType.Agent, _Model.UUID);
+                                _TreeStatus.Add(EDataType.Account, _Model.UUID);
 
                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -599,11 +600,11 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;
             int _TaskTotalCount = uuids.Count;
             // Like SetPrecise, this leaves LocalStatus untouched.
-            SqlColumn[] _SelectColumns = new SqlColumn[] { Ce.UUID, Ce.SearchIntention, Ce.Tag } ; 
-            string[] _UpdateColumns = new string[] { Ce.SearchIntention, Ce.Tag, Ce.LastUpdateTime };
+            SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn(CPlan.UUID), new SqlColumn(CPlan.SearchIntention), new SqlColumn(CPlan.Tag) } ; 
+            string[] _UpdateColumns = new string[] { CPlan.SearchIntention, CPlan.Tag, CPlan.LastUpdateTime };
 
-            DBHelper _DBHelper = new DBHelper();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
+            DBHelper _DBHelper = new DBHelper(aComm.Key);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aComm.Key);
             bool _TaskResult = true;
 
 
@@ -624,7 +625,7 @@ namespace Editor.BLL.EditorDB
 
                     SqlWhere _Where = planDal.GetWhereContain
                         ( ESqlConnectionSign.And
-                        , Ce.UUID, taskUuid);
+                        , CPlan.UUID, taskUuid);
                     _Wheres.Add(_Where);
 
                     using (DbCommand _DbCommand = planDal.GetSelectCommand
@@ -665,16 +666,16 @@ namespace Editor.BLL.EditorDB
                                 _Model.SearchIntention = aData;
                                 _Model.LastUpdateTime = _UpdateTime;
 
-                                planDal.SetParameter(_UpdateCommand, Ce.UUID, _Model.UUID);
+                                planDal.SetParameter(_UpdateCommand, CPlan.UUID, _Model.UUID);
                                 planDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                 planDal.ExecuteNonQuery(_UpdateCommand);
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    planDal.SetParameter(_TagCommand, Ce.UUID, _Model.UUID);
+                                    planDal.SetParameter(_TagCommand, CPlan.UUID, _Model.UUID);
                                     planDal.ExecuteNonQuery(_TagCommand);
                                 }
-                                _TreeStatus.Add(EDataType.Agent, _Model.UUID);
+                                _TreeStatus.Add(EDataType.Account, _Model.UUID);
 
                                 Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -705,11 +706,11 @@ namespace Editor.BLL.EditorDB
             int _TaskTotalCount = uuids.Count;
             // LocalStatus is read so that an IgnoredByEditor entry can be added when a plan loses
             // all its words.
-            SqlColumn[] _SelectColumns = new SqlColumn[] { Ce.UUID, Ce.CommonNegative, Ce.Tag, Ce.LocalStatus };
-            string[] _UpdateColumns = new string[] { Ce.CommonNegative, Ce.Tag, Ce.LocalStatus, Ce.LastUpdateTime };
+            SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn(CPlan.UUID), new SqlColumn(CPlan.Negative), new SqlColumn(CPlan.Tag), new SqlColumn(CPlan.LocalStatus) };
+            string[] _UpdateColumns = new string[] { CPlan.Negative, CPlan.Tag, CPlan.LocalStatus, CPlan.LastUpdateTime };
 
-            DBHelper _DBHelper = new DBHelper();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory();
+            DBHelper _DBHelper = new DBHelper(aKey);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
 
             // This method has no shared failure flag and no try/catch. An exception thrown in a
             // batch is not logged here.
@@ -728,7 +729,7 @@ namespace Editor.BLL.EditorDB
 
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                SqlWhere _Where = planDal.GetWhereContain(ESqlConnectionSign.And, Ce.UUID, uuidDelete);
+                SqlWhere _Where = planDal.GetWhereContain(ESqlConnectionSign.And, CPlan.UUID, uuidDelete);
                 _Wheres.Add(_Where);
 
                 using (DbCommand _DbCommand = planDal.GetSelectCommand
@@ -756,7 +757,7 @@ namespace Editor.BLL.EditorDB
                             MPlan _Model = new MPlan();
                             ReaderToModel(_DbDataReader, _Model, _SelectColumns);
 
-                            string commonNegative = _Model.CommonNegative;
+                            string commonNegative = _Model.Negative;
 
                             bool flag = false;
 
@@ -800,12 +801,12 @@ namespace Editor.BLL.EditorDB
                                                 // and an IgnoredByEditor status is recorded for
                                                 // CommonNegative.
                                                 commonNegative = null;
-                                                _Model.CommonNegative = null;
+                                                _Model.Negative = null;
                                                 if (modelList == null)
                                                 {
                                                     modelList = new List<LocalStatusModel>();
                                                 }
-                                                modelList.Add(new LocalStatusModel(Ce.CommonNegative.Name, (int)EValidationState.IgnoredByEditor, EValidationState.IgnoredByEditor.ToDescription()));
+                                                modelList.Add(new LocalStatusModel(CPlan.Negative, (int)EValidationState.IgnoredByEditor, EValidationState.IgnoredByEditor.ToDescription()));
                                             }
                                             else
                                             {
@@ -813,7 +814,7 @@ namespace Editor.BLL.EditorDB
                                                 // WordSeparator, which may differ from the semicolon
                                                 // used for splitting.
                                                 commonNegative = string.Join(MyTools.WordSeparator, words);
-                                                _Model.CommonNegative = commonNegative;
+                                                _Model.Negative = commonNegative;
                                             }
                                         }
 
@@ -827,7 +828,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 if (modelList != null)
                                 {
-                                    modelList.RemoveAll(p => p.ColumnName == Ce.CommonNegativeWordError.Name);
+                                    modelList.RemoveAll(p => p.ColumnName == CPlan.Negative);
                                 }
                             }
 
@@ -850,16 +851,16 @@ namespace Editor.BLL.EditorDB
                                 _Model.Tag = ETagType.Update;
                             }
                             _Model.LastUpdateTime = _UpdateTime;
-                            planDal.SetParameter(_UpdateCommand, Ce.UUID, _Model.UUID);
+                            planDal.SetParameter(_UpdateCommand, CPlan.UUID, _Model.UUID);
                             planDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                             planDal.ExecuteNonQuery(_UpdateCommand);
 
                             if (EditorConfig.IgnoreTagCheck == 0)
                             {
-                                planDal.SetParameter(_TagCommand, Ce.UUID, _Model.UUID);
+                                planDal.SetParameter(_TagCommand, CPlan.UUID, _Model.UUID);
                                 planDal.ExecuteNonQuery(_TagCommand);
                             }
-                            _TreeStatus.Add(EDataType.Agent, _Model.UUID);
+                            _TreeStatus.Add(EDataType.Account, _Model.UUID);
 
                             // Progress counts every plan read in the narrowed set, whether or not
                             // its words changed.

@@ -115,5 +115,19 @@ namespace Pro.Common
                 return sb.ToString();
             }
         }
+
+        /// <summary>
+        /// 词之间的分隔符
+        /// </summary>
+        public const string WordSeparator = KsConst.Semicolon;
+
+        /// <summary>
+        /// 按分隔符拆分，每段去空白，空段不要
+        /// </summary>
+        public static System.Collections.Generic.List<string> StringTrimSplit(string aValue, string aSeparator)
+        {
+            if (aValue == null) { return null; }
+            return new System.Collections.Generic.List<string>(aValue.Split(new[] { aSeparator }, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
+        }
     }
 }
