@@ -103,5 +103,37 @@ namespace Editor.BLL.Factory
             }
             return new List<long>();
         }
+
+        /// <summary>
+        /// 某类型已提交的数据索引个数
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetCount(EDataType aType)
+        {
+            return GetAll(aType).Count;
+        }
+
+        /// <summary>
+        /// 某类型已提交的数据索引，按 EditorConfig.TaskCount 分批交给 aTask
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void GetBatch(EDataType aType, System.Action<List<long>> aTask)
+        {
+            foreach (List<long> tBatch in TaskSplitHelper<long>.SplitCollectionsByPer(GetAll(aType), Editor.Domain.Config.EditorConfig.TaskCount))
+            {
+                aTask(tBatch);
+            }
+        }
+
+        private List<long> GetAll(EDataType aType)
+        {
+            ConcurrentDictionary<EDataType, ConcurrentDictionary<long, long>> tAccount;
+            ConcurrentDictionary<long, long> tIndex;
+            if (Indexes.TryGetValue(mKeyName, out tAccount) && tAccount.TryGetValue(aType, out tIndex))
+            {
+                return tIndex.Keys.ToList();
+            }
+            return new List<long>();
+        }
     }
 }
