@@ -168,5 +168,88 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.AddRange(oPars.ToArray());
             return oRst;
         }
+    
+        /// <summary>
+        /// 获取联合查询命令(指定列): the given keyword columns, where GName/PName are the plan's and group's
+        /// names and GPrice the group's price (the bid of a keyword without its own); no columns
+        /// selects every keyword column with the three.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            StringBuilder sbCols = new StringBuilder();
+            if (aColumns == null || aColumns.Length == 0)
+            {
+                aColumns = new SqlColumn[] { JW_Keyword.TableName + ".*", "GName", "PName", "GPrice" };
+            }
+            foreach (SqlColumn oColumn in aColumns)
+            {
+                switch (oColumn.ColumnName)
+                {
+                    case "GName": sbCols.Append(JW_Plan.TableName + ".Name AS GName,"); break;
+                    case "PName": sbCols.Append(JW_Group.TableName + ".Name AS PName,"); break;
+                    case "GPrice": sbCols.Append(JW_Group.TableName + ".Price AS GPrice,"); break;
+                    default:
+                        sbCols.Append((string.IsNullOrEmpty(oColumn.TableName) ? JW_Keyword.TableName : oColumn.TableName) + (oColumn.ColumnName.StartsWith(JW_Keyword.TableName + ".") ? oColumn.ColumnName.Substring(JW_Keyword.TableName.Length) : "." + oColumn.ColumnName) + ",");
+                        break;
+                }
+            }
+            sbCols.Remove(sbCols.Length - 1, 1);
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + sbCols + " FROM " + JW_Keyword.TableName);
+            sbCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " ON " + JW_Plan.TableName + ".UUID=" + JW_Keyword.TableName + ".PlanUUID");
+            sbCmd.Append(" LEFT JOIN " + JW_Group.TableName + " ON " + JW_Group.TableName + ".UUID=" + JW_Keyword.TableName + ".GroupUUID ");
+            if (aWhere != null)
+            {
+                foreach (SqlWhere oWhere in aWhere)
+                {
+                    if (string.IsNullOrEmpty(oWhere.TableName))
+                    {
+                        oWhere.TableName = JW_Keyword.TableName;
+                    }
+                }
+            }
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            sbCmd.Append(";");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取联合查询命令(各批UUID): the keywords of all the batches in one select.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionCommand(DbConnection aConn, List<List<long>> aUuids, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            List<long> oUuids = new List<long>();
+            if (aUuids != null)
+            {
+                aUuids.ForEach(p => oUuids.AddRange(p));
+            }
+            List<SqlWhere> oWheres = new List<SqlWhere>() { GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", oUuids) };
+            return GetSelectUnionCommand(aConn, oWheres, aSorts, aGroups, aColumns);
+        }
+
+        /// <summary>
+        /// 设置校验结果参数: the values go to the parameters of those names that the command's text holds.
+        /// </summary>
+        public void SetParameter(DbCommand aComm, string LocalStatus, string StatusDesc, ETagType Tag, System.DateTime LastUpdateTime)
+        {
+            object[] oValues = { LocalStatus, StatusDesc, (short)Tag, LastUpdateTime };
+            string[] oNames = { "LocalStatus", "StatusDesc", "Tag", "LastUpdateTime" };
+            for (int i = 0; i < oNames.Length; i++)
+            {
+                if (aComm.CommandText.Contains("@" + oNames[i]))
+                {
+                    SetParameter(aComm, oNames[i], oValues[i]);
+                }
+            }
+        }
     }
 }

@@ -37,5 +37,13 @@ namespace Editor.Domain.EditorDB
             public const string ImgComputerCount = nameof(JW_Group.ImagePCCount);
             public const string ImgMobileCount = nameof(JW_Group.ImageMobileCount);
         }
+    
+        /// <summary>
+        /// 是否默认推广组: a group with no row of its own (UUID 0), as keywords filed under the plan itself
+        /// </summary>
+        public bool IsDefaultGroup()
+        {
+            return this.UUID == 0;
+        }
     }
 }

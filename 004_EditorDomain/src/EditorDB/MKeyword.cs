@@ -31,5 +31,11 @@ namespace Editor.Domain.EditorDB
 
         /// <summary>所属单元名称（联合查询）</summary>
         public string GName { get; set; }
+
+        /// <summary>所属单元出价（联合查询: the group's Price, the bid of a keyword without its own, Price 0）</summary>
+        public double GPrice { get; set; }
+
+        /// <summary>校验状态说明 (kept with the row in memory; the keyword table has no such column)</summary>
+        public string StatusDesc { get; set; }
     }
 }

@@ -30,5 +30,7 @@ namespace Editor.Domain.Error
         public const long VALID_SENIORCSS_TARGETURL_DOMAIN = 9902021;
         // 推广组出价
         public const long GroupPriceError = 9902022;
+        // 关键词出价
+        public const long KeywordPriceError = 9902023;
     }
 }

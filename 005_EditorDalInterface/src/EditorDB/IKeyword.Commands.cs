@@ -16,5 +16,8 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         DbCommand GetSelectUnionComm(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups);
+        DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetSelectUnionCommand(DbConnection aConn, List<List<long>> aUuids, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        void SetParameter(DbCommand aComm, string LocalStatus, string StatusDesc, Editor.Domain.CommEnum.ETagType Tag, System.DateTime LastUpdateTime);
     }
 }

@@ -87,5 +87,15 @@ namespace Editor.Domain.Common
         /// 数据库Key名称（GetName）
         /// </summary>
         public string Name { get { return GetName(); } }
+
+        /// <summary>
+        /// 是否代理任务的数据库Key (a key made for an agent job; BKeyword.UpdateFixValidTaskInPlan)
+        /// </summary>
+        public bool IsAgent { get; set; }
+
+        /// <summary>
+        /// 代理任务类型
+        /// </summary>
+        public Editor.Domain.CommEnum.EHandlerType AgentType { get; set; }
     }
 }

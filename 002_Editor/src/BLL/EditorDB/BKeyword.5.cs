@@ -9,7 +9,6 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using iBoxDB.LocalServer;
-using Privonex.qh360api.api.localapi.domain.creative;
 using Pro.Common;
 using System;
 using System.Collections.Concurrent;
@@ -20,14 +19,14 @@ using App.Logging;
 
 namespace Editor.BLL.EditorDB
 {
-    public partial class BKeyword : BaseBLL<MKeyword>
+    public partial class BKeyword
     {
         /// <summary>
         /// 根据CondictionTemplate生成搜索条件
         /// </summary>
         /// <param name="listWhere"></param>
         /// <param name="aTemplate"></param>
-        protected override void SearchSqlFromConditionTemplate(List<SqlWhere> listWhere, MConditionTemplate aTemplate)
+        protected void SearchSqlFromConditionTemplate(List<SqlWhere> listWhere, MConditionTemplate aTemplate)
         {
             KeywordConditionTemplateFactory.SearchSqlFromConditionTemplate(listWhere, aTemplate);
         }
@@ -48,8 +47,8 @@ namespace Editor.BLL.EditorDB
             try
             {
                 long taskTotalCount = 0;
-                string[] UpdateColumns = new string[] { nameof(MKeyword.LocalStatus), nameof(MKeyword.StatusDesc), nameof(MKeyword.Tag), nameof(MKeyword.LastUpdateTime), };
-                string[] SelectColumns = new string[] { "UUID", "GroupUUID", nameof(MKeyword.LocalStatus), nameof(MKeyword.StatusDesc), nameof(MKeyword.Tag) };
+                string[] UpdateColumns = new string[] { nameof(MKeyword.LocalStatus), nameof(MKeyword.Tag), nameof(MKeyword.LastUpdateTime), };
+                SqlColumn[] SelectColumns = new SqlColumn[] { "UUID", "GroupUUID", nameof(MKeyword.LocalStatus), nameof(MKeyword.Tag) };
                 // The plan's keyword table is prepared in aDBHelper before any UUID is collected,
                 // because the UUID lookup and the select below both read through aDBHelper.Conn.
                 aDBHelper.CreateTableManyToSQLite(aKey, aPlanUUID, null, false);
@@ -57,7 +56,7 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                taskGuid.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), ProductData.Type));
+                taskGuid.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), EditorConfig.ProductType));
                 // The predicate accepts every row, so the batches hold all keywords of aPlanUUID.
                 // Each inner list is one batch, and the sum of their sizes is the progress total.
                 var taskUuids = GetTaskUuid(valid => true, aDBHelper, aPlanUUID,0);
@@ -83,7 +82,7 @@ namespace Editor.BLL.EditorDB
                 }
                 bool taskResult = true;
                 int taskCurrentCount = 0;
-                List<Validate1Result> validResultList = new List<Validate1Result>();
+                List<ValidResult> validResultList = new List<ValidResult>();
                 // One update command is built once and reused for every row. Only its UUID and
                 // column parameters are reset per row, so the column list in UpdateColumns must
                 // match the named SetParameter arguments below.
@@ -109,7 +108,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     return false;
                                 }
-                                Tag aTag;
+                                ETagType aTag;
                                 string aStatusDesc;
                                 string aLocalStatus;
                                 long UUID;
@@ -136,7 +135,7 @@ namespace Editor.BLL.EditorDB
                                         ValidateInfo.SetLocalStatus(validResultList, aLocalStatusModels);
                                         aData.LocalStatus = JsonHelper.SerializeObject(aLocalStatusModels);
                                         aData.StatusDesc = ValidateInfo.GetStatusDesc(validResultList);
-                                        aData.Tag = ValidateInfo.GetTag(validResultList);
+                                        aData.Tag = ValidateInfo.GetTag(validResultList, aData.Tag);
                                     }
                                     else
                                     {
@@ -208,11 +207,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 long taskTotalCount = 0;
-                string[] UpdateColumns = new string[] { nameof(MKeyword.LocalStatus), nameof(MKeyword.StatusDesc), nameof(MKeyword.Price), nameof(MKeyword.Tag), nameof(MKeyword.LastUpdateTime), };
+                string[] UpdateColumns = new string[] { nameof(MKeyword.LocalStatus), nameof(MKeyword.Price), nameof(MKeyword.Tag), nameof(MKeyword.LastUpdateTime), };
                 SqlColumn[] SelectColumns = new SqlColumn[] { "UUID", nameof(MKeyword.GroupUUID), nameof(MKeyword.LocalStatus), nameof(MKeyword.GPrice), nameof(MKeyword.Price), nameof(MKeyword.Tag) };
-                TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey.ProductUUID, aKey.PlanType);
+                TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
                 bool _TaskResult = true;
-                aComm.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), ProductData.Type));
+                aComm.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), EditorConfig.ProductType));
                 var taskUuids = GetTaskUuid(_DBHelper, aTemplate);
                 if (aComm.IsCancel)
                 {
@@ -356,9 +355,9 @@ namespace Editor.BLL.EditorDB
                                                     }
                                                     // Only the 无 tag is raised to 有错误. Any other tag
                                                     // already set on the row is kept as it is.
-                                                    if (aKeyword.Tag == ETagType.无)
+                                                    if (aKeyword.Tag == ETagType.Default)
                                                     {
-                                                        aKeyword.Tag = ETagType.有错误;
+                                                        aKeyword.Tag = ETagType.Update;
                                                     }
                                                     aKeyword.LastUpdateTime = UpdateTime;
                                                     keywordDal.SetParameter(updateCommand, nameof(MKeyword.UUID), aKeyword.UUID);
@@ -406,6 +405,7 @@ namespace Editor.BLL.EditorDB
                 }
                 if (_TaskResult)
                 {
+                    _TreeStatus.Commit();
                     aComm.ReportValue(_TaskCurrentCount, taskTotalCount, GlobalConfig.BuildMsg(nameof(TranslationDB.Valid_SuccessRowMsg)));
                 }
                 else
@@ -440,11 +440,11 @@ namespace Editor.BLL.EditorDB
                 long taskTotalCount = 0;
                 // Only GroupUUID is in the update column list. The Tag and LastUpdateTime set on
                 // the source row below are not part of what this command writes.
-                string[] UpdateColumns = new[] { nameof(MTaskRun.GroupUUID) };
+                string[] UpdateColumns = new[] { nameof(MKeyword.GroupUUID) };
                 SqlColumn[] SelectColumns = new SqlColumn[] { nameof(MKeyword.UUID), nameof(MKeyword.GroupUUID), nameof(MKeyword.Tag) };
                 bool _TaskResult = true;
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
-                aComm.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), ProductData.Type));
+                aComm.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), EditorConfig.ProductType));
                 var taskUuids = GetTaskUuid(aKey, _DBHelper, _ParentGroup.PlanUUID, 0);
                 if (aComm.IsCancel)
                 {
@@ -520,7 +520,7 @@ namespace Editor.BLL.EditorDB
                                                 // The source row is removed only after its copy has
                                                 // been written, so a failure between the two steps
                                                 // leaves both rows in place rather than neither.
-                                                if (aData.Tag == ETagType.推广计划被删除)
+                                                if (aData.Tag == ETagType.Delete)
                                                 {
                                                     // The grid entry is removed before the row itself,
                                                     // both keyed by the source UUID.
@@ -594,9 +594,9 @@ namespace Editor.BLL.EditorDB
                 long taskTotalCount = 0;
                 SqlColumn[] SelectColumns = new SqlColumn[] { nameof(MKeyword.UUID) };
                 bool _TaskResult = true;
-                TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey.ProductUUID, aKey.PlanType);
+                TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
-                aComm.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), ProductData.Type));
+                aComm.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), EditorConfig.ProductType));
                 var taskUuids = GetTaskUuid(_DBHelper, _ParentGroup.PlanUUID);
                 if (aComm.IsCancel)
                 {
@@ -697,11 +697,11 @@ namespace Editor.BLL.EditorDB
             try
             {
                 long taskTotalCount = 0;
-                string[] UpdateColumns = new[] { nameof(MTaskRun.GroupUUID), nameof(MTaskRun.Tag), nameof(MTaskRun.LastUpdateTime) };
+                string[] UpdateColumns = new[] { nameof(MKeyword.GroupUUID), nameof(MKeyword.Tag), nameof(MKeyword.LastUpdateTime) };
                 SqlColumn[] SelectColumns = new SqlColumn[] { nameof(MKeyword.UUID), nameof(MKeyword.GroupUUID), nameof(MKeyword.Tag) };
                 bool _TaskResult = true;
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
-                TaskGuid.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), ProductData.Type));
+                TaskGuid.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), EditorConfig.ProductType));
                 var taskUuids = GetTaskUuid(aKey, _DBHelper, _ParentGroup.PlanUUID, 0);
                 if (TaskGuid.IsCancel)
                 {
@@ -755,7 +755,7 @@ namespace Editor.BLL.EditorDB
                                             ReaderToModel(reader, aData, SelectColumns);
                                             // The 转移 tag and the current time are written together
                                             // with GroupUUID in one update per row.
-                                            aData.Tag = ETagType.转移;
+                                            aData.Tag = ETagType.Update;
                                             aData.LastUpdateTime = DateTime.Now;
                                             keywordDal.SetParameter(updateCommand, nameof(MKeyword.UUID), aData.UUID);
                                             keywordDal.SetParameter(updateCommand, aData, UpdateColumns);
@@ -811,10 +811,10 @@ namespace Editor.BLL.EditorDB
             try
             {
                 long taskTotalCount = 0;
-                string[] UpdateColumns = new[] { nameof(MTaskRun.GroupUUID), nameof(MTaskRun.Tag), nameof(MTaskRun.LastUpdateTime) };
+                string[] UpdateColumns = new[] { nameof(MKeyword.GroupUUID), nameof(MKeyword.Tag), nameof(MKeyword.LastUpdateTime) };
                 SqlColumn[] SelectColumns = new SqlColumn[] { nameof(MKeyword.UUID), nameof(MKeyword.GroupUUID), nameof(MKeyword.Tag) };
                 bool _TaskResult = true;
-                TaskGuid.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), ProductData.Type));
+                TaskGuid.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), EditorConfig.ProductType));
                 var taskUuids = GetTaskUuid(_SourceDBHelper);
                 if (TaskGuid.IsCancel)
                 {
@@ -868,7 +868,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             var aData = new MKeyword();
                                             ReaderToModel(reader, aData, SelectColumns);
-                                            aData.Tag = ETagType.转移;
+                                            aData.Tag = ETagType.Update;
                                             aData.LastUpdateTime = DateTime.Now;
                                             keywordDal.SetParameter(updateCommand, nameof(MKeyword.UUID), aData.UUID);
                                             keywordDal.SetParameter(updateCommand, aData, UpdateColumns);
@@ -932,7 +932,7 @@ namespace Editor.BLL.EditorDB
                 }
                 long taskTotalCount = 0;
                 bool _TaskResult = true;
-                aComm.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), ProductData.Type));
+                aComm.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), EditorConfig.ProductType));
                 var taskUuids = GetTaskUuid(_SourceDBHelper);
                 if (aComm.IsCancel)
                 {
@@ -971,7 +971,7 @@ namespace Editor.BLL.EditorDB
                         whereSqlParams.Add(updateConditonWhere);
                         // All columns are selected so the whole model can be inserted into the
                         // target database.
-                        using (var selectCommand = keywordDal.GetSelectCommand(_SourceDBHelper.Conn, whereSqlParams))
+                        using (var selectCommand = keywordDal.GetSelectCommand(_SourceDBHelper.Conn, whereSqlParams, null, null))
                         {
                             using (var insertCommand = keywordDal.GetInsertCommand(_TargetDBHelper.Conn))
                             {
@@ -1090,9 +1090,9 @@ namespace Editor.BLL.EditorDB
                 long taskTotalCount = 0;
                 SqlColumn[] SelectColumns = new SqlColumn[] { nameof(MKeyword.UUID) };
                 bool _TaskResult = true;
-                TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey.ProductUUID, aKey.PlanType);
+                TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
-                taskGuid.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), ProductData.Type));
+                taskGuid.ReportValue(0, 0, GlobalConfig.BuildMsg(nameof(TranslationDB.BuildForm_LoadProgramStatus_BuildList), EditorConfig.ProductType));
                 var taskUuids = GetTaskUuid(_SourceDBHelper);
                 if (taskGuid.IsCancel)
                 {

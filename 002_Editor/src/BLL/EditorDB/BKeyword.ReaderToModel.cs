@@ -229,6 +229,9 @@ namespace Editor.BLL.EditorDB
                         case "OnlineTabsBak":
                             aTargetModel.SqlSetOnlineTabsBak(value);
                             break;
+                        case "GPrice":
+                            aTargetModel.GPrice = value == DBNull.Value ? 0 : Convert.ToDouble(value);
+                            break;
                     }
                 }
             }

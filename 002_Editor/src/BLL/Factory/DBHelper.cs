@@ -218,5 +218,22 @@ namespace Editor.BLL.Factory
             }
             return tTransaction;
         }
+    
+        /// <summary>
+        /// 准备计划的关键词表: every plan's keywords are kept in the account database's JW_Keyword table,
+        /// which the database is made with; true when that table is on this helper's connection.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool CreateTableManyToSQLite(DBKey aKey, long aPlanUUID, IEnumerable<string> aColumns, bool aRebuild)
+        {
+            using (DbCommand tComm = CreateCommand("SELECT COUNT(1) FROM sqlite_master WHERE type='table' AND name=@name;"))
+            {
+                DbParameter tPar = tComm.CreateParameter();
+                tPar.ParameterName = "name";
+                tPar.Value = Editor.Domain.EditorDB.JW_Keyword.TableName;
+                tComm.Parameters.Add(tPar);
+                return Convert.ToInt64(tComm.ExecuteScalar()) > 0;
+            }
+        }
     }
 }

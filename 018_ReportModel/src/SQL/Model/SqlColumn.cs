@@ -41,6 +41,9 @@ namespace Editor.Domain.SQL.Model
         public static SqlColumn Tag { get { return new SqlColumn("Tag"); } }
         public static SqlColumn LocalStatus { get { return new SqlColumn("LocalStatus"); } }
         public static SqlColumn LastUpdateTime { get { return new SqlColumn("LastUpdateTime"); } }
+
+        // A column named by its name alone (SqlColumn[] lists written as names: BKeyword.5).
+        public static implicit operator SqlColumn(string aColumnName) { return new SqlColumn(aColumnName); }
     }
 
 }
