@@ -2160,5 +2160,37 @@ using rkZwrtH8cwGXtQeF6J;
             // notification.
             Primarykey = new List<string>() { E4PFwx1qnLZMbKCh5f.Lf9Dz7NHyf(7398) };
         }
+    
+        // The display column of each list field in a change record (ModfColumn.Column), as BLists.CS names them.
+        public const string Title1Column = nameof(Title1);
+        public const string Description1Column = nameof(Description1);
+        public const string Text1Column = nameof(Text1);
+        public const string Url1Column = nameof(Url1);
+        public const string ClickTitle1Column = nameof(ClickTitle1);
+        public const string Title2Column = nameof(Title2);
+        public const string Description2Column = nameof(Description2);
+        public const string Text2Column = nameof(Text2);
+        public const string Url2Column = nameof(Url2);
+        public const string ClickTitle2Column = nameof(ClickTitle2);
+        public const string Title3Column = nameof(Title3);
+        public const string Description3Column = nameof(Description3);
+        public const string Text3Column = nameof(Text3);
+        public const string Url3Column = nameof(Url3);
+        public const string ClickTitle3Column = nameof(ClickTitle3);
+        public const string Title4Column = nameof(Title4);
+        public const string Description4Column = nameof(Description4);
+        public const string Text4Column = nameof(Text4);
+        public const string Url4Column = nameof(Url4);
+        public const string ClickTitle4Column = nameof(ClickTitle4);
+        public const string Title5Column = nameof(Title5);
+        public const string Description5Column = nameof(Description5);
+        public const string Text5Column = nameof(Text5);
+        public const string Url5Column = nameof(Url5);
+        public const string ClickTitle5Column = nameof(ClickTitle5);
+        public const string Title6Column = nameof(Title6);
+        public const string Description6Column = nameof(Description6);
+        public const string Text6Column = nameof(Text6);
+        public const string Url6Column = nameof(Url6);
+        public const string ClickTitle6Column = nameof(ClickTitle6);
     }
 }

@@ -450,6 +450,9 @@ namespace Editor.BLL.EditorDB
         }
 
 
+        // EditPause is written for another product's tables (JW_ZiDingYi_TiWen, DBListsDAL, EPause.A_交稿模式/B_封面模式,
+        // EJiaogao), which no part holds under any name, and nothing calls it: it stays out of the build.
+#if LISTS_ZIDINGYI_TIWEN
         /// <summary>
         /// Applies one EPause mode to every selected UUID in parallel batches inside a single write
         /// transaction. Returns true only after both the database and the tree status have been
@@ -653,6 +656,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
     }
 
