@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
 					ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> _Wheres = new List<SqlWhere>();
 					// Children are matched on PUUID, the old group's UUID.
-					SqlWhere item = guideDal.GetWhereEqual(ESqlConnectionSign.WITH, "PUUID", aOldGroupUUID);
+					SqlWhere item = guideDal.GetWhereEqual(ESqlConnectionSign.And, "PUUID", aOldGroupUUID);
 					_Wheres.Add(item);
 					using (DbCommand _SelectCommand = guideDal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
 					{
@@ -439,7 +439,7 @@ namespace Editor.BLL.EditorDB
 					};
 					ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 					List<SqlWhere> _Wheres = new List<SqlWhere>();
-					SqlWhere item = guideDal.GetWhereEqual(ESqlConnectionSign.WITH, "PUUID", aOldGroupUUID);
+					SqlWhere item = guideDal.GetWhereEqual(ESqlConnectionSign.And, "PUUID", aOldGroupUUID);
 					_Wheres.Add(item);
 					using (DbCommand _SelectCommand = guideDal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
 					{
@@ -544,7 +544,7 @@ namespace Editor.BLL.EditorDB
 					DbCommand _InsertCommand = guideDal.GetInsertCommand(_TargetDBHelper.Conn);
 					List<SqlWhere> _Wheres = new List<SqlWhere>();
 					// In this method source records are matched on GroupUUID, not PUUID.
-					SqlWhere item = guideDal.GetWhereEqual(ESqlConnectionSign.WITH, "GroupUUID", aOldGroupUUID);
+					SqlWhere item = guideDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
 					_Wheres.Add(item);
 					// The empty column array selects every column, because the whole record is
 					// rebuilt and inserted into the target.
