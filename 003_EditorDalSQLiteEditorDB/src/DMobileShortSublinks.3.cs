@@ -140,6 +140,9 @@ namespace Editor.DalSQLite.EditorDB
             return command;
         }
 
+        // The restore commands name another product's soft-delete columns (DeleteMark, DeleteBy, CreatedMac, ...),
+        // which JW_MobileShortSublinks does not have: they stay out of the build.
+#if MOBILESHORTSUBLINKS_SOFT_DELETE
         /// <summary>
         /// 获取按照条件恢复（否定逻辑删除标记）JW_MobileShortSublinks表数据的SQL命令。
         /// </summary>
@@ -229,5 +232,6 @@ namespace Editor.DalSQLite.EditorDB
             command.Parameters.AddRange(lstPara.ToArray());
             return command;
         }
+#endif
     }
 }

@@ -26,6 +26,10 @@ namespace Editor.DalSQLite.EditorDB
         private readonly string mobileShortSublinksTable = JW_MobileShortSublinks.TableName;
         #endregion
 
+        // The default-tag and upload commands below write another product's task-scheduler columns (CN.CustomBackup2,
+        // CN.ExecuteTimeNum, CN.BelongToUser, ...), which JW_MobileShortSublinks does not have: they stay out of the build.
+        // The default-tag commands of this table are in DMobileShortSublinks.Commands.cs.
+#if MOBILESHORTSUBLINKS_TASK_COLUMNS
         #region 离线[默认][极简] --GetDefaultTagCommand--
         /// <summary>
         ///  离线[极简] -  标签数据
@@ -274,6 +278,8 @@ namespace Editor.DalSQLite.EditorDB
 
         #endregion
         #endregion
+
+#endif
 
         #region ========== 其他 ==========
 

@@ -1784,5 +1784,11 @@ namespace Editor.Domain.EditorDB
         /// </summary>
         public static readonly List<string> Primarykey = new List<string>{"UUID"};
         #endregion
+    
+        // Column names as the mobile short sublinks' pieces read them (BMobileShortSublinks.5, ...).
+        public const string UUIDName = nameof(UUID);
+        public const string RepeatName = nameof(Repeat);
+        public const string PlanUUIDName = nameof(PlanUUID);
+        public const string GroupUUIDName = nameof(GroupUUID);
     }
 }

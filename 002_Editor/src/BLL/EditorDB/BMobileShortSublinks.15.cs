@@ -46,30 +46,30 @@ namespace Editor.BLL.EditorDB
 				SqlColumn[] lSqlColumn = {
 					new SqlColumn { ColumnName = "UUID", TableName = JW_MobileShortSublinks.TableName }, 
 
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url1, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url2, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url3, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url4, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url5, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url6, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url7, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url8, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url9, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Url10, TableName=JW_MobileShortSublinks.TableName},
-					new SqlColumn{ColumnName=JW_MobileShortSublinks.Tag, TableName=JW_MobileShortSublinks.TableName}
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url1), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url2), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url3), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url4), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url5), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url6), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url7), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url8), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url9), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Url10), TableName=JW_MobileShortSublinks.TableName},
+					new SqlColumn{ColumnName=nameof(JW_MobileShortSublinks.Tag), TableName=JW_MobileShortSublinks.TableName}
 				};
 
 				// Columns written back for a changed row: the ten links, the validation status,
 				// the tag and the update time.
 				string[] lUpdate = {
-                    JW_MobileShortSublinks.Url1, JW_MobileShortSublinks.Url2, JW_MobileShortSublinks.Url3, JW_MobileShortSublinks.Url4, JW_MobileShortSublinks.Url5, JW_MobileShortSublinks.Url6, JW_MobileShortSublinks.Url7, JW_MobileShortSublinks.Url8, JW_MobileShortSublinks.Url9, JW_MobileShortSublinks.Url10, 
-                    JW_MobileShortSublinks.LocalStatus,
-                    JW_MobileShortSublinks.Tag, 
-                    JW_MobileShortSublinks.LastUpdateTime};
+                    nameof(JW_MobileShortSublinks.Url1), nameof(JW_MobileShortSublinks.Url2), nameof(JW_MobileShortSublinks.Url3), nameof(JW_MobileShortSublinks.Url4), nameof(JW_MobileShortSublinks.Url5), nameof(JW_MobileShortSublinks.Url6), nameof(JW_MobileShortSublinks.Url7), nameof(JW_MobileShortSublinks.Url8), nameof(JW_MobileShortSublinks.Url9), nameof(JW_MobileShortSublinks.Url10), 
+                    nameof(JW_MobileShortSublinks.LocalStatus),
+                    nameof(JW_MobileShortSublinks.Tag), 
+                    nameof(JW_MobileShortSublinks.LastUpdateTime)};
 
 				List<string> lChecklName = new List<string>()
                 { 
-                    JW_MobileShortSublinks.Url1, JW_MobileShortSublinks.Url2, JW_MobileShortSublinks.Url3, JW_MobileShortSublinks.Url4, JW_MobileShortSublinks.Url5, JW_MobileShortSublinks.Url6, JW_MobileShortSublinks.Url7, JW_MobileShortSublinks.Url8, JW_MobileShortSublinks.Url9, JW_MobileShortSublinks.Url10,
+                    nameof(JW_MobileShortSublinks.Url1), nameof(JW_MobileShortSublinks.Url2), nameof(JW_MobileShortSublinks.Url3), nameof(JW_MobileShortSublinks.Url4), nameof(JW_MobileShortSublinks.Url5), nameof(JW_MobileShortSublinks.Url6), nameof(JW_MobileShortSublinks.Url7), nameof(JW_MobileShortSublinks.Url8), nameof(JW_MobileShortSublinks.Url9), nameof(JW_MobileShortSublinks.Url10),
                 };
 
 				DateTime lUpdateTm = DateTime.Now;
@@ -139,7 +139,7 @@ namespace Editor.BLL.EditorDB
 											if (lModel.Tag == ETagType.Default)
 											{
 												//修改为辅助标记
-												lModel.Tag = ETagType.MatchAuxiliary;
+												lModel.Tag = ETagType.Update;
 											}
 											// One timestamp taken before the scan, so every row
 											// changed in this run shares the same update time.
@@ -148,7 +148,7 @@ namespace Editor.BLL.EditorDB
 											// The update command is built once with a zero key and
 											// rebound per row; the key must be set before the
 											// column values are bound.
-											mobileShortSublinksDal.SetParameter(lUpCmd, JW_MobileShortSublinks.UUID, lModel.UUID);
+											mobileShortSublinksDal.SetParameter(lUpCmd, nameof(JW_MobileShortSublinks.UUID), lModel.UUID);
 											mobileShortSublinksDal.SetParameter(lUpCmd, lModel, lUpdate);
 											mobileShortSublinksDal.ExecuteNonQuery(lUpCmd);
 
@@ -156,11 +156,11 @@ namespace Editor.BLL.EditorDB
 											// is enabled in configuration.
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
-												mobileShortSublinksDal.SetParameter(lTagCmd, JW_MobileShortSublinks.UUID, lModel.UUID);
+												mobileShortSublinksDal.SetParameter(lTagCmd, nameof(JW_MobileShortSublinks.UUID), lModel.UUID);
 												mobileShortSublinksDal.ExecuteNonQuery(lTagCmd);
 											}
 
-											tEidtFac.Add(EDataType.TNMobileShortSublinks, lModel.GroupUUID);
+											tEidtFac.Add(EDataType.MobileShortSublinks, lModel.GroupUUID);
 										}
 									}
 								}
@@ -216,7 +216,7 @@ namespace Editor.BLL.EditorDB
 				{
 					switch (sGName)
 					{
-						case JW_MobileShortSublinks.Url1:
+						case nameof(JW_MobileShortSublinks.Url1):
 							URLEditResult lHttp1 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url1, aGkuohao);
 							// A column is replaced only when the editor reports a change, so
 							// untouched links keep their stored value.
@@ -227,7 +227,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url2:
+						case nameof(JW_MobileShortSublinks.Url2):
 							URLEditResult lHttp2 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url2, aGkuohao);
 							if (lHttp2.Result)
 							{
@@ -236,7 +236,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url3:
+						case nameof(JW_MobileShortSublinks.Url3):
 							URLEditResult lHttp3 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url3, aGkuohao);
 							if (lHttp3.Result)
 							{
@@ -245,7 +245,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url4:
+						case nameof(JW_MobileShortSublinks.Url4):
 							URLEditResult lHttp4 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url4, aGkuohao);
 							if (lHttp4.Result)
 							{
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url5:
+						case nameof(JW_MobileShortSublinks.Url5):
 							URLEditResult lHttp5 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url5, aGkuohao);
 							if (lHttp5.Result)
 							{
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url6:
+						case nameof(JW_MobileShortSublinks.Url6):
 							URLEditResult lHttp6 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url6, aGkuohao);
 							if (lHttp6.Result)
 							{
@@ -272,7 +272,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url7:
+						case nameof(JW_MobileShortSublinks.Url7):
 							URLEditResult lHttp7 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url7, aGkuohao);
 							if (lHttp7.Result)
 							{
@@ -281,7 +281,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url8:
+						case nameof(JW_MobileShortSublinks.Url8):
 							URLEditResult lHttp8 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url8, aGkuohao);
 							if (lHttp8.Result)
 							{
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url9:
+						case nameof(JW_MobileShortSublinks.Url9):
 							URLEditResult lHttp9 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url9, aGkuohao);
 							if (lHttp9.Result)
 							{
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
 							}
 							break;
 
-						case JW_MobileShortSublinks.Url10:
+						case nameof(JW_MobileShortSublinks.Url10):
 							URLEditResult lHttp10 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url10, aGkuohao);
 							if (lHttp10.Result)
 							{
@@ -340,7 +340,7 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
 
-                CheckToURL(aModel, aColumns, aPCPara, aMPara);
+                AddTrackPara(aModel, aColumns, aMPara, aPCPara);
             }
 			catch (Exception ex)
 			{

@@ -12,6 +12,7 @@ using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using DataColumn = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks;
 
 namespace Editor.BLL.EditorDB
 {
@@ -91,7 +92,7 @@ namespace Editor.BLL.EditorDB
                                     MMobileShortSublinks _M = new MMobileShortSublinks();
                                     ReaderToModel(reader, _M, _SelectColumns);
                                     //表示状态：1.0->2.1
-                                    if (_M.Tag == ETagType.Default) { _M.Tag = ETagType.UpdateOne; }
+                                    if (_M.Tag == ETagType.Default) { _M.Tag = ETagType.Update; }
                                     //停用状态：X->停用
                                     _M.Pause = aData;
                                     //更新时间
@@ -238,7 +239,7 @@ namespace Editor.BLL.EditorDB
                                     else { _M.LocalStatus = JsonHelper.SerializeObject(aLocalStatus); }
                                     // Only the Default tag is moved to UpdateOne. Rows already
                                     // carrying another tag keep it.
-                                    if (_M.Tag == ETagType.Default) { _M.Tag = ETagType.UpdateOne; }
+                                    if (_M.Tag == ETagType.Default) { _M.Tag = ETagType.Update; }
                                     _M.LastUpdateTime = _UpdateTime;
                                     ((IBasic)mobileShortSublinksDal).SetParameter(update, DataColumn.UUID, _M.UUID);
                                     // The column list is copied to an array again for each row. It

@@ -233,6 +233,9 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
 
+#if MOBILESHORTSUBLINKS_CLIENT_MODIFY_NUM
+               // Another product's conflict check: the modify numbers and create date (ClientModifyNum, ServerModifyNum,
+               // ClientCreateDate) are columns JW_MobileShortSublinks does not have; it stays out of the build.
                // Each parent UUID is checked on its own parallel task over the same connection, so
                // the order in which conflicts get recorded is not fixed.
                Parallel.ForEach(aParentUuids, gUuid =>
@@ -258,6 +261,7 @@ namespace Editor.BLL.EditorDB
                      SetRecordConflictValid(aConn, JW_MobileShortSublinks.UUIDName, gUuid, searchSqlWhere, JW_MobileShortSublinks.UUIDName, JW_MobileShortSublinks.ClientModifyNumName, model.ClientModifyNum, EErrorCode.ClientModifyNumConflict);
                   }
                });
+#endif
             }
             catch (Exception es)
             {
@@ -275,6 +279,8 @@ namespace Editor.BLL.EditorDB
                 {
                     return;
                 }
+#if MOBILESHORTSUBLINKS_DATA_DIFF
+                // Written on a data-diff framework no part holds (SqlDataDiff, GetDataDiffTag, ETagType.common): out of the build.
                 // The UUIDs are split into chunks using the configured task count, and each chunk
                 // runs on its own parallel task.
                 List<List<long>> splitSourceGlId1 = TaskSplitHelper<long>.SplitCollectionsByPer(aIndexs, Domain.Config.EditorConfig.TaskCount);
@@ -293,6 +299,12 @@ namespace Editor.BLL.EditorDB
                      }
                   });
                }));
+#else
+                using (DbCommand comm = mobileShortSublinksDal.GetDefaultTagCommand(aConn, aIndexs))
+                {
+                    mobileShortSublinksDal.ExecuteNonQuery(comm);
+                }
+#endif
             }
             catch (Exception es)
             {

@@ -403,8 +403,8 @@ namespace Editor.BLL.EditorDB
                 // Only the first configured PC and mobile allow-domain entries are read. If a list
                 // is empty, this throws and falls through to rollback. The two values are not
                 // stored on _Context here.
-                MConfigAllowDomains _PCAllowDomains = AllowDomainFactory.GetPCAllowDomain(_Context.aKey)[0];
-                MConfigAllowDomains _MobileAllowDomains = AllowDomainFactory.GetMobileAllowDomain(_Context.aKey)[0];
+                string _PCAllowDomains = AllowDomainFactory.GetPCAllowDomain(_Context.aKey)[0];
+                string _MobileAllowDomains = AllowDomainFactory.GetMobileAllowDomain(_Context.aKey)[0];
 
                 // The same format is used for both parameter strings, taking the database key plus
                 // 1 for PC and 2 for mobile.

@@ -271,8 +271,8 @@ namespace Editor.BLL.EditorDB
             {
                 if (task.aCommand.IsCancel)
                     return false;
-                // Every URL column is written back, together with UpdateTime, UpdateUser and
-                // UpdateCount, so each changed row also records who changed it and when.
+                // Every URL column is written back, together with LastUpdateTime, Tag and
+                // LocalStatus, as AddTrackPara writes them.
                 task._UpdateColumn = new String[]
                 {
                     @"Url1",
@@ -285,9 +285,9 @@ namespace Editor.BLL.EditorDB
                     @"Url8",
                     @"Url9",
                     @"Url10",
-                    @"UpdateTime",
-                    @"UpdateUser",
-                    @"UpdateCount"
+                    @"LastUpdateTime",
+                    @"Tag",
+                    @"LocalStatus"
                 };
                 // These are the columns the workers edit. They match the URL part of the update
                 // list above.
@@ -389,9 +389,9 @@ namespace Editor.BLL.EditorDB
                 state._ParentSelectColumns = new SqlColumn[]
                 {
                     new SqlColumn { ColumnName = "UUID", TableName = JW_Group.TableName },
-                    new SqlColumn { ColumnName = "UpdateCount", TableName = JW_Group.TableName },
-                    new SqlColumn { ColumnName = "UpdateTime", TableName = JW_Group.TableName },
-                    new SqlColumn { ColumnName = "UpdateUser", TableName = JW_Group.TableName }
+                    new SqlColumn { ColumnName = "ID", TableName = JW_Group.TableName },
+                    new SqlColumn { ColumnName = "PlanUUID", TableName = JW_Group.TableName },
+                    new SqlColumn { ColumnName = "PlanID", TableName = JW_Group.TableName }
                 };
                 // Progress counts parent groups, because one copy of the record is added under
                 // each parent.
@@ -460,8 +460,8 @@ namespace Editor.BLL.EditorDB
                 task._SelectColumns = new SqlColumn[]
                 {
                     new SqlColumn { ColumnName = @"UUID", TableName =JW_MobileShortSublinks.TableName },
-                    new SqlColumn { ColumnName = @"ParentUUID", TableName = JW_MobileShortSublinks.TableName },
-                    new SqlColumn { ColumnName = @"UpdateCount", TableName = JW_MobileShortSublinks.TableName }
+                    new SqlColumn { ColumnName = @"GroupUUID", TableName = JW_MobileShortSublinks.TableName },
+                    new SqlColumn { ColumnName = @"Tag", TableName = JW_MobileShortSublinks.TableName }
                 };
                 // The keys are the parent ids touched by the restored rows. Each parent appears
                 // only once, whatever number of children were restored under it.
