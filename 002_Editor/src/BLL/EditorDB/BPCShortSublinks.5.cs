@@ -256,6 +256,10 @@ namespace Editor.BLL.EditorDB
 
         #endregion
 
+        // EditPause, EditDefault and AddTrackPara are written for another product's table: they read and write
+        // Status, Modify and UpdateTime (no such columns in JW_PCShortSublinks), record ESystemType.KuaiDi360_PC
+        // states and go through DalHelper.UpdateTable/GetListWhereByPK, which no part holds: they stay out of the build.
+#if PCSHORTSUBLINKS_STATUS_MODIFY
         #region 暂停
 
         /// <summary>
@@ -590,5 +594,6 @@ namespace Editor.BLL.EditorDB
         }
 
         #endregion
+#endif
     }
 }
