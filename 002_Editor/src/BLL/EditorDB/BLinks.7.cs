@@ -98,6 +98,10 @@ namespace Editor.BLL.EditorDB
 		}
 
 		
+		// EditPause and EditDefault are written for another product: a MySQL activity store (JW_Activities, SqlActivity,
+		// MysqlHepler, SDKV4) and link columns JW_Links does not have (Uuid, Owner, Parent, Domain, Category, Class,
+		// Updatetime, Modfs), with Editor.Domain.BaseModel enums no part holds: they stay out of the build.
+#if LINKS_ACTIVITY_STORE
 		/// <summary>
 		/// Sets the pause state on every selected link inside one transaction and writes one
 		/// activity entry per link whose state actually changes. Returns true only when every batch
@@ -353,6 +357,7 @@ namespace Editor.BLL.EditorDB
 			}
 	
 		}
+#endif
 		
 	}
 }

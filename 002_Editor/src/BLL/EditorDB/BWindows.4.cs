@@ -15,6 +15,7 @@ using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using App.Logging;
 using MFenwuInfo = Privonex.qh360api.Model.MFenwuInfo;
+using static RuntimeStrResult;
 
 namespace Editor.BLL.EditorDB
 {
@@ -97,10 +98,12 @@ namespace Editor.BLL.EditorDB
                 // Each parent UUID is rechecked on its own parallel worker using the shared
                 // connection. An error for one UUID is logged inside ConflictValid_ and does not
                 // stop the others.
+#if WINDOWS_SQLMAKER
                 Parallel.ForEach(aParentUuids, item =>
                 {
                     ConflictValid_(aConn, item);
                 });
+#endif
             }
             catch (Exception e)
             {
@@ -111,6 +114,9 @@ namespace Editor.BLL.EditorDB
         /// Rewrites the six conflict columns of a single row, matched by UUID, with values built by
         /// MWindows.ConflictValid.
         /// </summary>
+        // ConflictValid_ writes the conflict columns MWindows.Cn_TitleConflict ... Cn_ConflictErrorTypeDesc (none in
+        // JW_Windows) through SqlMaker/SqlUpdate/Fission_SQLite: another product's, out of the build.
+#if WINDOWS_SQLMAKER
         private static void ConflictValid_(DbConnection aConn, Int64 aParentUUid)
         {
             try
@@ -145,6 +151,7 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error(e);
             }
         }
+#endif
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -159,10 +166,13 @@ namespace Editor.BLL.EditorDB
                 // The ids are split into chunks using EditorConfig.TaskCount, and each chunk is
                 // rechecked for conflicts in parallel.
                 List<List<Int64>> mParentss = TaskSplitHelper<Int64>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount);
+#if WINDOWS_SQLMAKER
+                // WindowsMethod.ConflictValidNew: another product's helper, no part holds it.
                 Parallel.ForEach(mParentss, item =>
                 {
                     WindowsMethod.ConflictValidNew(aConn, item);
                 });
+#endif
             }
             catch (Exception e)
             {
@@ -324,6 +334,10 @@ namespace Editor.BLL.EditorDB
                 return null;
             }
         }
+        // The batch edits below (EditPause, EditDefault, EditDelete4, AddTrackPara) are written on another product's
+        // framework and columns: SqlQuery/SqlMaker/Fission_SQLite builders, W_Program/ProgressBarHelper, MWindows.C_*
+        // columns (C_Patentid, C_ParentUUID, C_Lstmdy, C_DefaultTag) that JW_Windows does not have: out of the build.
+#if WINDOWS_SQLMAKER
         #region 编辑专用
         /// <summary>
         /// 编辑 - 暂停推广维护数据
@@ -875,8 +889,10 @@ namespace Editor.BLL.EditorDB
             return true;
         }
         #endregion 编辑追踪
+#endif
     }
 
+#if WINDOWS_SQLMAKER
     /// <summary>
     /// This row holds narrowed Int32 copies of the three id columns read in the pause select.
     /// Patentid is read but is not used in the update.
@@ -887,4 +903,5 @@ namespace Editor.BLL.EditorDB
         public Int32 Patentid { set; get; }
         public Int32 PUUID { set; get; }
     }
+#endif
 }
