@@ -616,5 +616,19 @@ namespace Editor.Domain.EditorDB
         }
 
         #endregion
+    
+        /// <summary>
+        /// The names BSeniorIosMulti.ToValid lists by default beside the report columns (the report
+        /// figures of another report table; no column of this component holds them).
+        /// </summary>
+        public static class Fields
+        {
+            public const string IName = "IName";
+            public const string RConversions = "RConversions";
+            public const string RRefund = "RRefund";
+            public const string RRefundroi7d = "RRefundroi7d";
+            public const string RRefundroi3d = "RRefundroi3d";
+            public const string RRefundroi3d14drn = "RRefundroi3d14drn";
+        }
     }
 }

@@ -35,15 +35,15 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] sColumns = new SqlColumn[]
                 {
-                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName },
-                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.JW_SeniorIosMulti.sGroupUUID, TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName },
-                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.JW_SeniorIosMulti.sTargetUrl, TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName },
-                        new SqlColumn { ColumnName = Editor.Domain.EditorDB.JW_SeniorIosMulti.sTag, TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName }
+                        new SqlColumn { ColumnName = nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.UUID), TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName },
+                        new SqlColumn { ColumnName = nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.GroupUUID), TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName },
+                        new SqlColumn { ColumnName = nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.TargetUrl), TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName },
+                        new SqlColumn { ColumnName = nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.Tag), TableName = Editor.Domain.EditorDB.JW_SeniorIosMulti.TableName }
                 };
                 // Update parameters are bound by these names from the model, so every column
                 // listed here must be one the model carries.
-                string[] sUpdateColumns = new string[] { Editor.Domain.EditorDB.JW_SeniorIosMulti.sTargetUrl, Editor.Domain.EditorDB.JW_SeniorIosMulti.sGroupUUID, Editor.Domain.EditorDB.JW_SeniorIosMulti.sTag, Editor.Domain.EditorDB.JW_SeniorIosMulti.sLastUpdateTime };
-                List<string> sCheckUpdateColumns = new List<string> { Editor.Domain.EditorDB.JW_SeniorIosMulti.sTargetUrl };
+                string[] sUpdateColumns = new string[] { nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.TargetUrl), nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.GroupUUID), nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.Tag), nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.LastUpdateTime) };
+                List<string> sCheckUpdateColumns = new List<string> { nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.TargetUrl) };
                 // One timestamp is taken for the whole pass, so every row changed in the same run
                 // gets the same LastUpdateTime.
                 DateTime sNowDate = DateTime.Now;
@@ -102,12 +102,12 @@ namespace Editor.BLL.EditorDB
                                     // Only items in the Start state move to AwaitUPdate; items in
                                     // any other state keep their tag, so this pass never
                                     // downgrades a state set elsewhere.
-                                    if (sModel.Tag == Editor.Domain.CommEnum.ETagType.Start)
+                                    if (sModel.Tag == Editor.Domain.CommEnum.ETagType.Default)
                                     {
-                                        sModel.Tag = Editor.Domain.CommEnum.ETagType.AwaitUPdate;
+                                        sModel.Tag = Editor.Domain.CommEnum.ETagType.Update;
                                     }
                                     sModel.LastUpdateTime = sNowDate;
-                                    _idal.SetParameter(sUpdateComm, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, sModel.UUID);
+                                    _idal.SetParameter(sUpdateComm, nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.UUID), sModel.UUID);
                                     _idal.SetParameter(sUpdateComm, sModel, sUpdateColumns);
                                     _idal.ExecuteNonQuery(sUpdateComm);
 
@@ -116,7 +116,7 @@ namespace Editor.BLL.EditorDB
                                     // first update.
                                     if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        _idal.SetParameter(sUpdate2Comm, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, sModel.UUID);
+                                        _idal.SetParameter(sUpdate2Comm, nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.UUID), sModel.UUID);
                                         _idal.ExecuteNonQuery(sUpdate2Comm);
                                     } 
                                     sEditStatus.Add(Editor.Domain.CommEnum.EDataType.SeniorIosMulti, sModel.GroupUUID);
@@ -168,11 +168,11 @@ namespace Editor.BLL.EditorDB
                 {
                     if (sColumn == null)
                         continue;
-                    if (sColumn == Editor.Domain.EditorDB.JW_SeniorIosMulti.sTargetUrl)
+                    if (sColumn == nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.TargetUrl))
                     {
                         // When the expansion reports no change, the link is left exactly as it
                         // was.
-                        Editor.Domain.Common.URLEditResult sResult = Editor.BLL.Source.BLLValueExpression.EumpURL(aModel.TargetUrl, aExpressionStr);
+                        Editor.Domain.Common.URLEditResult sResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, aExpressionStr);
                         if (sResult.Result)
                         {
                             aModel.TargetUrl = sResult.NewValue;
@@ -352,12 +352,12 @@ namespace Editor.BLL.EditorDB
                 {
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs[0]);
+                        SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.UUID), aIndexs[0]);
                         sWheres.Add(sWhere);
                     }
                     else
                     {
-                        SqlWhere sWhere = _idal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndexs);
+                        SqlWhere sWhere = _idal.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.UUID), aIndexs);
                         sWheres.Add(sWhere);
                     }
                 }
@@ -384,7 +384,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sWheres = new List<SqlWhere>();
-                SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aIndex);
+                SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.UUID), aIndex);
                 sWheres.Add(sWhere);
                 DbCommand sComm = _idal.GetUpdateCommand(aConn, sWheres, new string[] { aValueColumn });
                 _idal.SetParameter(sComm, aValueColumn, aValue);
@@ -408,7 +408,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> sWheres = new List<SqlWhere>();
-                SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosMulti.sUUID, aUUID);
+                SqlWhere sWhere = _idal.GetWhereEqual(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosMulti.UUID), aUUID);
                 sWheres.Add(sWhere);
                 List<Editor.Domain.EditorDB.MSeniorIosMulti> sList = new List<Editor.Domain.EditorDB.MSeniorIosMulti>();
                 DbCommand sCommand = _idal.GetSelectCommand(aConn, sWheres, null, null, aColumns);
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
         {
             try
             {
-                DbCommand sCommand = _idal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = Editor.Domain.SQL.DBConfig.ToSqlAllColumn });
+                DbCommand sCommand = _idal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = "COUNT(*)" });
                 object sCount = _idal.ExecuteScalar(sCommand);
                 return Pro.Common.MyConvert.ToInt(sCount);
             }
