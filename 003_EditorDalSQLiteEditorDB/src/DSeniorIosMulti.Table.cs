@@ -382,6 +382,15 @@ namespace Editor.DalSQLite.EditorDB
             });
         }
 
+        /// <summary>
+        /// 冲突验证: this component has no conflict check (as guides, lists and Android): none.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID)
+        {
+            return null;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
         {

@@ -57,7 +57,7 @@ namespace Editor.BLL.EditorDB
 					aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 }
             }
-            catch (Exception ex) { PubMaster.Log.Error(ex); }
+            catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
         }
         #endregion
 
@@ -128,40 +128,40 @@ namespace Editor.BLL.EditorDB
                     // Columns not listed here leave vr null and produce no result.
                     switch (column)
                     {
-                        case JwSeniorIosMulti.Title:
+                        case nameof(JW_SeniorIosMulti.Title):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.Title, column);
                             break;
-                        case JwSeniorIosMulti.ShowUrl:
+                        case nameof(JW_SeniorIosMulti.ShowUrl):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.ShowUrl, column);
                             break;
-                        case JwSeniorIosMulti.TargetUrl:
+                        case nameof(JW_SeniorIosMulti.TargetUrl):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.TargetUrl, column);
                             break;
-                        case JwSeniorIosMulti.Appname1H1:
+                        case nameof(JW_SeniorIosMulti.Appname1H1):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.Appname1H1, column);
                             break;
-                        case JwSeniorIosMulti.Pic1Img:
+                        case nameof(JW_SeniorIosMulti.Pic1Img):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.Pic1Img, column);
                             break;
-                        case JwSeniorIosMulti.IosdownloadUrl1:
+                        case nameof(JW_SeniorIosMulti.IosdownloadUrl1):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.IosdownloadUrl1, column);
                             break;
-                        case JwSeniorIosMulti.Appname2H1:
+                        case nameof(JW_SeniorIosMulti.Appname2H1):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.Appname2H1, column);
                             break;
-                        case JwSeniorIosMulti.Pic2Img:
+                        case nameof(JW_SeniorIosMulti.Pic2Img):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.Pic2Img, column);
                             break;
-                        case JwSeniorIosMulti.IosdownloadUrl2:
+                        case nameof(JW_SeniorIosMulti.IosdownloadUrl2):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.IosdownloadUrl2, column);
                             break;
-                        case JwSeniorIosMulti.Appname3H1:
+                        case nameof(JW_SeniorIosMulti.Appname3H1):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.Appname3H1, column);
                             break;
-                        case JwSeniorIosMulti.Pic3Img:
+                        case nameof(JW_SeniorIosMulti.Pic3Img):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.Pic3Img, column);
                             break;
-                        case JwSeniorIosMulti.IosdownloadUrl3:
+                        case nameof(JW_SeniorIosMulti.IosdownloadUrl3):
                             vr = SeniorIosMultiValidate.Validate(aKey, aItem.IosdownloadUrl3, column);
                             break;
                     }
@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
                         }
                     }
                 }
-                catch (Exception ex) { PubMaster.Log.Error(ex); }
+                catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             }
         }
 
@@ -207,11 +207,11 @@ namespace Editor.BLL.EditorDB
                 {
                     using (DbCommand aComm = _idal.GetConflictValidCommand(aConn, 0))
                     {
-                        _idal.SetParameter(aComm, JwSeniorIosMulti.ParentUuid, ParentUuid);
+                        _idal.SetParameter(aComm, nameof(JW_SeniorIosMulti.GroupUUID), ParentUuid);
                         _idal.ExecuteNonQuery(aComm);
                     }
                 }
-                catch (Exception ex) { PubMaster.Log.Error(ex); }
+                catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             }
         }
 
@@ -238,7 +238,7 @@ namespace Editor.BLL.EditorDB
                         _idal.ExecuteNonQuery(aComm);
                     }
                 }
-                catch (Exception ex) { PubMaster.Log.Error(ex); }
+                catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); }
             }
         }
 
@@ -271,7 +271,7 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) return;
 
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere wherePUuid = _idal.GetWhereContain(ESqlConnectionSign.And, JwSeniorIosMulti.UUID, taskUuid);
+                    SqlWhere wherePUuid = _idal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosMulti.UUID), taskUuid);
                     WhereList.Add(wherePUuid);
 
                     // The select, update and default-tag commands are each built once per batch
@@ -301,14 +301,14 @@ namespace Editor.BLL.EditorDB
                                             // when the pause state is written.
                                             if (aItem.Tag == ETagType.Default)
                                             {
-                                                aItem.Tag = ETagType.NonConflict;
+                                                aItem.Tag = ETagType.Update;
                                             }
                                             // The pause value and update time are the same for
                                             // every row written by this task.
                                             aItem.Pause = aData;
                                             aItem.LastUpdateTime = _UpdateTime;
 
-                                            _idal.SetParameter(aCommUpdate, JwSeniorIosMulti.UUID, aItem.UUID);
+                                            _idal.SetParameter(aCommUpdate, nameof(JW_SeniorIosMulti.UUID), aItem.UUID);
                                             _idal.SetParameter(aCommUpdate, aItem, _UpdateColumns);
                                             _idal.ExecuteNonQuery(aCommUpdate);
                                             // The default-tag command runs only when tag checking
@@ -316,7 +316,7 @@ namespace Editor.BLL.EditorDB
                                             // the row update so it sees the new values.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _idal.SetParameter(aCommTagDefaultUpdate, JwSeniorIosMulti.UUID, aItem.UUID);
+                                                _idal.SetParameter(aCommTagDefaultUpdate, nameof(JW_SeniorIosMulti.UUID), aItem.UUID);
                                                 _idal.ExecuteNonQuery(aCommTagDefaultUpdate);
                                             }
 
@@ -338,7 +338,7 @@ namespace Editor.BLL.EditorDB
                         }//end using
                     }//end using
                 }
-                catch (Exception ex) { PubMaster.Log.Error(ex); _TaskResult = false; }
+                catch (Exception ex) { App.Logging.LogContext.GetLogger().Print.Error(ex); _TaskResult = false; }
             }
         }
 

@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
                         {
                             using (System.Data.Common.DbCommand ignoreTagComm = BSeniorIosMulti._idal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (System.Data.Common.DbDataReader reader = ( BSeniorIosMulti.LfJFfcoTj98 as Editor.DalInterface.Basic.IBasic).ExecuteReader(comm))
+                                using (System.Data.Common.DbDataReader reader = ( BSeniorIosMulti._idal as Editor.DalInterface.Basic.IBasic).ExecuteReader(comm))
                                 {
                                     // A null reader is skipped, and the method ends with no
                                     // progress reported.
@@ -154,12 +154,12 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 GName = prarms.GName,
                                                 PName = prarms.PName,
-                                                AID = aKey.Key,
-                                                GID = prarms.GroupID.ToString(),
-                                                PID = prarms.PlanID.ToString()
+                                                AID = Pro.Common.MyConvert.ToLong(aKey.Key),
+                                                GID = prarms.GroupID,
+                                                PID = prarms.PlanID
                                             };
 
-                                            BjZjNsREeSHNZDx9OT.hK7V5uhUwidABaDmvh.V4hqw2NmL(a._NewTemplate, pvalue, sb);
+                                            UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(a._NewTemplate, pvalue, sb);
 
                                             a._NewTemplate.URLModel.URLString = sb.ToString();
 
@@ -239,25 +239,25 @@ namespace Editor.BLL.EditorDB
 
                                                     prarms.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(localStatusModels);
                                                 }
-                                                // Only DATA_UPDATED is changed to ERROR; any other
+                                                // Only an untouched row (Default) becomes Update; any other
                                                 // tag is saved unchanged.
-                                                if (prarms.Tag == Editor.Domain.CommEnum.ETagType.Update)
+                                                if (prarms.Tag == Editor.Domain.CommEnum.ETagType.Default)
                                                 {
-                                                    prarms.Tag = Editor.Domain.CommEnum.ETagType.ERROR;
+                                                    prarms.Tag = Editor.Domain.CommEnum.ETagType.Update;
                                                 }
 
                                                 // Every row in this batch gets the same _UpdateTime.
                                                 prarms.LastUpdateTime = this._UpdateTime;
-                                                ( BSeniorIosMulti.LfJFfcoTj98 as Editor.DalInterface.Basic.IBasic).SetParameter(updateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), prarms.UUID);
+                                                ( BSeniorIosMulti._idal as Editor.DalInterface.Basic.IBasic).SetParameter(updateComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), prarms.UUID);
                                                 BSeniorIosMulti._idal.SetParameter(updateComm, prarms, this._UpdateColumns.ToArray());
-                                                (BSeniorIosMulti.LfJFfcoTj98 as Editor.DalInterface.Basic.IBasic).ExecuteNonQuery(updateComm);
+                                                (BSeniorIosMulti._idal as Editor.DalInterface.Basic.IBasic).ExecuteNonQuery(updateComm);
                                                 // The default-tag command runs only when
                                                 // IgnoreTagCheck is 0, and only after the update has
                                                 // run.
                                                 if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    (BSeniorIosMulti.LfJFfcoTj98 as Editor.DalInterface.Basic.IBasic).SetParameter(ignoreTagComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), prarms.UUID);
-                                                    (BSeniorIosMulti.LfJFfcoTj98 as Editor.DalInterface.Basic.IBasic).ExecuteNonQuery(ignoreTagComm);
+                                                    (BSeniorIosMulti._idal as Editor.DalInterface.Basic.IBasic).SetParameter(ignoreTagComm, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), prarms.UUID);
+                                                    (BSeniorIosMulti._idal as Editor.DalInterface.Basic.IBasic).ExecuteNonQuery(ignoreTagComm);
                                                 }
 
 
