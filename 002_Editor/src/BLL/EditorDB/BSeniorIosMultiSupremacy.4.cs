@@ -38,196 +38,196 @@ namespace Editor.BLL.EditorDB
                         // The identity and ownership keys (UUID, ID, plan and group keys) are
                         // copied like any other field, so naming them moves aSource under another
                         // record's identity or parent.
-                        case JW_SeniorIosMultiSupremacy.CONST_UUID:
+                        case nameof(JW_SeniorIosMultiSupremacy.UUID):
                         aSource.UUID = aValue.UUID;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_ID:
+                        case nameof(JW_SeniorIosMultiSupremacy.ID):
                         aSource.ID = aValue.ID;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_PlanUUID:
+                        case nameof(JW_SeniorIosMultiSupremacy.PlanUUID):
                         aSource.PlanUUID = aValue.PlanUUID;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_PlanID:
+                        case nameof(JW_SeniorIosMultiSupremacy.PlanID):
                         aSource.PlanID = aValue.PlanID;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_GroupUUID:
+                        case nameof(JW_SeniorIosMultiSupremacy.GroupUUID):
                         aSource.GroupUUID = aValue.GroupUUID;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_GroupID:
+                        case nameof(JW_SeniorIosMultiSupremacy.GroupID):
                         aSource.GroupID = aValue.GroupID;
                         break;
                         // Status flags are copied directly from aValue; this method neither
                         // derives nor checks them against the edited fields.
-                        case JW_SeniorIosMultiSupremacy.CONST_ConflictsStatus:
+                        case nameof(JW_SeniorIosMultiSupremacy.ConflictsStatus):
                         aSource.ConflictsStatus = aValue.ConflictsStatus;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_RepeatStatus:
+                        case nameof(JW_SeniorIosMultiSupremacy.RepeatStatus):
                         aSource.RepeatStatus = aValue.RepeatStatus;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_OnlineStatus:
+                        case nameof(JW_SeniorIosMultiSupremacy.OnlineStatus):
                         aSource.OnlineStatus = aValue.OnlineStatus;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_LocalStatus:
+                        case nameof(JW_SeniorIosMultiSupremacy.LocalStatus):
                         aSource.LocalStatus = aValue.LocalStatus;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Tag:
+                        case nameof(JW_SeniorIosMultiSupremacy.Tag):
                         aSource.Tag = aValue.Tag;
                         break;
                         // Each Bak field is copied only when its own constant is named. Naming a
                         // field without its Bak partner, or the reverse, updates one side and
                         // leaves the other as it was.
-                        case JW_SeniorIosMultiSupremacy.CONST_TagBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.TagBak):
                         aSource.TagBak = aValue.TagBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Title:
+                        case nameof(JW_SeniorIosMultiSupremacy.Title):
                         aSource.Title = aValue.Title;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_TitleBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.TitleBak):
                         aSource.TitleBak = aValue.TitleBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_DescText:
+                        case nameof(JW_SeniorIosMultiSupremacy.DescText):
                         aSource.DescText = aValue.DescText;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_DescTextBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.DescTextBak):
                         aSource.DescTextBak = aValue.DescTextBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_ShowUrl:
+                        case nameof(JW_SeniorIosMultiSupremacy.ShowUrl):
                         aSource.ShowUrl = aValue.ShowUrl;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_ShowUrlBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.ShowUrlBak):
                         aSource.ShowUrlBak = aValue.ShowUrlBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_TargetUrl:
+                        case nameof(JW_SeniorIosMultiSupremacy.TargetUrl):
                         aSource.TargetUrl = aValue.TargetUrl;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_TargetUrlBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.TargetUrlBak):
                         aSource.TargetUrlBak = aValue.TargetUrlBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App1Desc:
+                        case nameof(JW_SeniorIosMultiSupremacy.App1Desc):
                         aSource.App1Desc = aValue.App1Desc;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App1DescBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App1DescBak):
                         aSource.App1DescBak = aValue.App1DescBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App2Desc:
+                        case nameof(JW_SeniorIosMultiSupremacy.App2Desc):
                         aSource.App2Desc = aValue.App2Desc;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App2DescBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App2DescBak):
                         aSource.App2DescBak = aValue.App2DescBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App3Desc:
+                        case nameof(JW_SeniorIosMultiSupremacy.App3Desc):
                         aSource.App3Desc = aValue.App3Desc;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App3DescBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App3DescBak):
                         aSource.App3DescBak = aValue.App3DescBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_More:
+                        case nameof(JW_SeniorIosMultiSupremacy.More):
                         aSource.More = aValue.More;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_MoreBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.MoreBak):
                         aSource.MoreBak = aValue.MoreBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_PicImg:
+                        case nameof(JW_SeniorIosMultiSupremacy.PicImg):
                         aSource.PicImg = aValue.PicImg;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_PicImgBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.PicImgBak):
                         aSource.PicImgBak = aValue.PicImgBak;
                         break;
                         // The three app slots each carry a name, image and download link plus
                         // their Bak copies; each of these is copied independently, so a partial
                         // list can mix values from two records within one slot.
-                        case JW_SeniorIosMultiSupremacy.CONST_App1Name:
+                        case nameof(JW_SeniorIosMultiSupremacy.App1Name):
                         aSource.App1Name = aValue.App1Name;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App1NameBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App1NameBak):
                         aSource.App1NameBak = aValue.App1NameBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Pic1Img:
+                        case nameof(JW_SeniorIosMultiSupremacy.Pic1Img):
                         aSource.Pic1Img = aValue.Pic1Img;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Pic1ImgBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.Pic1ImgBak):
                         aSource.Pic1ImgBak = aValue.Pic1ImgBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App1DownloadUrl:
+                        case nameof(JW_SeniorIosMultiSupremacy.App1DownloadUrl):
                         aSource.App1DownloadUrl = aValue.App1DownloadUrl;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App1DownloadUrlBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App1DownloadUrlBak):
                         aSource.App1DownloadUrlBak = aValue.App1DownloadUrlBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App2Name:
+                        case nameof(JW_SeniorIosMultiSupremacy.App2Name):
                         aSource.App2Name = aValue.App2Name;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App2NameBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App2NameBak):
                         aSource.App2NameBak = aValue.App2NameBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Pic2Img:
+                        case nameof(JW_SeniorIosMultiSupremacy.Pic2Img):
                         aSource.Pic2Img = aValue.Pic2Img;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Pic2ImgBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.Pic2ImgBak):
                         aSource.Pic2ImgBak = aValue.Pic2ImgBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App2DownloadUrl:
+                        case nameof(JW_SeniorIosMultiSupremacy.App2DownloadUrl):
                         aSource.App2DownloadUrl = aValue.App2DownloadUrl;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App2DownloadUrlBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App2DownloadUrlBak):
                         aSource.App2DownloadUrlBak = aValue.App2DownloadUrlBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App3Name:
+                        case nameof(JW_SeniorIosMultiSupremacy.App3Name):
                         aSource.App3Name = aValue.App3Name;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App3NameBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App3NameBak):
                         aSource.App3NameBak = aValue.App3NameBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Pic3Img:
+                        case nameof(JW_SeniorIosMultiSupremacy.Pic3Img):
                         aSource.Pic3Img = aValue.Pic3Img;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Pic3ImgBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.Pic3ImgBak):
                         aSource.Pic3ImgBak = aValue.Pic3ImgBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App3DownloadUrl:
+                        case nameof(JW_SeniorIosMultiSupremacy.App3DownloadUrl):
                         aSource.App3DownloadUrl = aValue.App3DownloadUrl;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_App3DownloadUrlBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.App3DownloadUrlBak):
                         aSource.App3DownloadUrlBak = aValue.App3DownloadUrlBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Pause:
+                        case nameof(JW_SeniorIosMultiSupremacy.Pause):
                         aSource.Pause = aValue.Pause;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_PauseBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.PauseBak):
                         aSource.PauseBak = aValue.PauseBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Repeat:
+                        case nameof(JW_SeniorIosMultiSupremacy.Repeat):
                         aSource.Repeat = aValue.Repeat;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_RepeatBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.RepeatBak):
                         aSource.RepeatBak = aValue.RepeatBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_Reason:
+                        case nameof(JW_SeniorIosMultiSupremacy.Reason):
                         aSource.Reason = aValue.Reason;
                         break;
                         // The library relation fields and their Bak copies follow the same rule:
                         // only the named one of each pair is copied.
-                        case JW_SeniorIosMultiSupremacy.CONST_PhoneLibRelationsBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.PhoneLibRelationsBak):
                         aSource.PhoneLibRelationsBak = aValue.PhoneLibRelationsBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_PhoneLibRelations:
+                        case nameof(JW_SeniorIosMultiSupremacy.PhoneLibRelations):
                         aSource.PhoneLibRelations = aValue.PhoneLibRelations;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_AppLibRelationsBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.AppLibRelationsBak):
                         aSource.AppLibRelationsBak = aValue.AppLibRelationsBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_AppLibRelations:
+                        case nameof(JW_SeniorIosMultiSupremacy.AppLibRelations):
                         aSource.AppLibRelations = aValue.AppLibRelations;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_ImageLibRelationsBak:
+                        case nameof(JW_SeniorIosMultiSupremacy.ImageLibRelationsBak):
                         aSource.ImageLibRelationsBak = aValue.ImageLibRelationsBak;
                         break;
-                        case JW_SeniorIosMultiSupremacy.CONST_ImageLibRelations:
+                        case nameof(JW_SeniorIosMultiSupremacy.ImageLibRelations):
                         aSource.ImageLibRelations = aValue.ImageLibRelations;
                         break;
                         // LastUpdateTime is not stamped automatically; it changes only when this
                         // column is named, taking aValue's time.
-                        case JW_SeniorIosMultiSupremacy.CONST_LastUpdateTime:
+                        case nameof(JW_SeniorIosMultiSupremacy.LastUpdateTime):
                         aSource.LastUpdateTime = aValue.LastUpdateTime;
                         break;
                     }
