@@ -19,7 +19,7 @@ namespace Editor.OnlineDataMapping
     /// <summary>
     /// 公共帮助类（枚举值转为描述等辅助功能）
     /// </summary>
-    internal class OnlineDataMapper
+    internal partial class OnlineDataMapper
     {
         #region 属性
 

@@ -20,30 +20,30 @@ namespace SeniorTemplateSync
 				MSeniorArticleDetail mSeniorArticleDetail = new MSeniorArticleDetail();
 				// Defaults are applied before the fields are read, so any field absent from the
 				// record keeps its default value rather than being left unset.
-				BSeniorArticleDetail.SetAddDefault(this.taskCommand.Key, mSeniorArticleDetail);
+				BSeniorArticleDetail.SetAddDefault(this.command.Key, mSeniorArticleDetail);
 				// Field reading swallows and logs its own errors, so a failure midway leaves a
 				// partly filled detail that still goes on to the plan and group checks below.
 				this.ReadSeniorArticleFields(mSeniorArticleDetail, source);
 				// A record whose campaign is not among the loaded plans is skipped but still
 				// reported as success, so a missing parent never stops the import; no row is
 				// inserted and no progress is reported for it.
-				if (!this.plansById.ContainsKey(mSeniorArticleDetail.PlanID))
+				if (!this.planCache.ContainsKey(mSeniorArticleDetail.PlanID))
 				{
 					return true;
 				}
 				// The same skip applies when the ad group is unknown; both checks must run before
 				// the lookups below, which index the dictionaries directly and would throw on a
 				// missing key.
-				if (!this.groupsById.ContainsKey(mSeniorArticleDetail.GroupID))
+				if (!this.groupCache.ContainsKey(mSeniorArticleDetail.GroupID))
 				{
 					return true;
 				}
 				// The local UUIDs replace the numeric source IDs as the link to the parent rows;
 				// the "as" cast yields null if the stored object is not an MPlan, and reading UUID
 				// from it would then fail into the catch.
-				mSeniorArticleDetail.PlanUUID = (this.plansById[mSeniorArticleDetail.PlanID] as MPlan).UUID;
-				mSeniorArticleDetail.GroupUUID = (this.groupsById[mSeniorArticleDetail.GroupID] as MGroup).UUID;
-				mSeniorArticleDetail.Tag = ETagType.CaiBianJi;
+				mSeniorArticleDetail.PlanUUID = (this.planCache[mSeniorArticleDetail.PlanID] as MPlan).UUID;
+				mSeniorArticleDetail.GroupUUID = (this.groupCache[mSeniorArticleDetail.GroupID] as MGroup).UUID;
+				mSeniorArticleDetail.Tag = ETagType.Default;
 				// The repeat and backup markers are computed only after the tag and parent UUIDs
 				// are set, since the detail must be complete before it is compared.
 				BSeniorArticleDetail.UpdateRepeat(mSeniorArticleDetail);
@@ -67,7 +67,7 @@ namespace SeniorTemplateSync
 				DalFactory.EditorDB.SeniorArticleDetail.ExecuteNonQuery(dbCommand);
 				// Progress is reported only after a successful insert; skipped and failed records
 				// do not trigger the callback.
-				this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorArticleDetail);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorArticleDetail);
 				return true;
 			}
 			catch (Exception ex)
@@ -82,9 +82,9 @@ namespace SeniorTemplateSync
 		{
 			try
 			{
-				foreach (ConfigEntry current in source.GrgVe8fXDn())
+				foreach (App.Content.ContentItem current in source.GetFields())
 				{
-					string text = current.XftVvrLEaF();
+					string text = current.GetContent();
 					if (text != null)
 					{
 						EPause pause;
@@ -102,7 +102,7 @@ namespace SeniorTemplateSync
 								}
 								// Status and pause values that fail to parse leave the default
 								// from SetAddDefault in place instead of raising an error.
-								if (!this.enumParser.xu3V10F4ZE(EDataType.Creative, current.Data, out eOnlineStatus))
+								if (!this.enumParser.TryGetOnlineStatus(EDataType.Idea, current.Data, out eOnlineStatus))
 								{
 									continue;
 								}
@@ -120,7 +120,7 @@ namespace SeniorTemplateSync
 								{
 									continue;
 								}
-								if (!this.enumParser.kl1V4t6Im2(current.Data, out pause))
+								if (!this.enumParser.ParsePause(current.Data, out pause))
 								{
 									continue;
 								}
@@ -198,19 +198,19 @@ namespace SeniorTemplateSync
 			try
 			{
 				MSeniorAndroidDetail mSeniorAndroidDetail = new MSeniorAndroidDetail();
-				BSeniorAndroidDetail.SetAddDefault(this.taskCommand.Key, mSeniorAndroidDetail);
+				BSeniorAndroidDetail.SetAddDefaultBase(this.command.Key, mSeniorAndroidDetail);
 				this.ReadSeniorAndroidFields(mSeniorAndroidDetail, source);
-				if (!this.plansById.ContainsKey(mSeniorAndroidDetail.PlanID))
+				if (!this.planCache.ContainsKey(mSeniorAndroidDetail.PlanID))
 				{
 					return true;
 				}
-				if (!this.groupsById.ContainsKey(mSeniorAndroidDetail.GroupID))
+				if (!this.groupCache.ContainsKey(mSeniorAndroidDetail.GroupID))
 				{
 					return true;
 				}
-				mSeniorAndroidDetail.PlanUUID = (this.plansById[mSeniorAndroidDetail.PlanID] as MPlan).UUID;
-				mSeniorAndroidDetail.GroupUUID = (this.groupsById[mSeniorAndroidDetail.GroupID] as MGroup).UUID;
-				mSeniorAndroidDetail.Tag = ETagType.CaiBianJi;
+				mSeniorAndroidDetail.PlanUUID = (this.planCache[mSeniorAndroidDetail.PlanID] as MPlan).UUID;
+				mSeniorAndroidDetail.GroupUUID = (this.groupCache[mSeniorAndroidDetail.GroupID] as MGroup).UUID;
+				mSeniorAndroidDetail.Tag = ETagType.Default;
 				BSeniorAndroidDetail.UpdateRepeat(mSeniorAndroidDetail);
 				BSeniorAndroidDetail.UpdateBak(mSeniorAndroidDetail);
 				DbCommand dbCommand = null;
@@ -225,7 +225,7 @@ namespace SeniorTemplateSync
 				}
 				DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(dbCommand, mSeniorAndroidDetail);
 				DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(dbCommand);
-				this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorAndroidDetail);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorAndroidDetail);
 				return true;
 			}
 			catch (Exception ex)
@@ -240,9 +240,9 @@ namespace SeniorTemplateSync
 		{
 			try
 			{
-				foreach (ConfigEntry current in source.GrgVe8fXDn())
+				foreach (App.Content.ContentItem current in source.GetFields())
 				{
-					string text = current.XftVvrLEaF();
+					string text = current.GetContent();
 					if (text != null)
 					{
 						EPause pause;
@@ -262,7 +262,7 @@ namespace SeniorTemplateSync
 								{
 									continue;
 								}
-								if (!this.enumParser.xu3V10F4ZE(EDataType.Creative, current.Data, out eOnlineStatus))
+								if (!this.enumParser.TryGetOnlineStatus(EDataType.Idea, current.Data, out eOnlineStatus))
 								{
 									continue;
 								}
@@ -280,7 +280,7 @@ namespace SeniorTemplateSync
 								{
 									continue;
 								}
-								if (!this.enumParser.kl1V4t6Im2(current.Data, out pause))
+								if (!this.enumParser.ParsePause(current.Data, out pause))
 								{
 									continue;
 								}
@@ -372,19 +372,19 @@ namespace SeniorTemplateSync
 			try
 			{
 				MSeniorIosDetail mSeniorIosDetail = new MSeniorIosDetail();
-				BSeniorIosDetail.SetAddDefault(this.taskCommand.Key, mSeniorIosDetail);
+				BSeniorIosDetail.SetAddDefaultBase(this.command.Key, mSeniorIosDetail);
 				this.ReadSeniorIosFields(mSeniorIosDetail, source);
-				if (!this.plansById.ContainsKey(mSeniorIosDetail.PlanID))
+				if (!this.planCache.ContainsKey(mSeniorIosDetail.PlanID))
 				{
 					return true;
 				}
-				if (!this.groupsById.ContainsKey(mSeniorIosDetail.GroupID))
+				if (!this.groupCache.ContainsKey(mSeniorIosDetail.GroupID))
 				{
 					return true;
 				}
-				mSeniorIosDetail.PlanUUID = (this.plansById[mSeniorIosDetail.PlanID] as MPlan).UUID;
-				mSeniorIosDetail.GroupUUID = (this.groupsById[mSeniorIosDetail.GroupID] as MGroup).UUID;
-				mSeniorIosDetail.Tag = ETagType.CaiBianJi;
+				mSeniorIosDetail.PlanUUID = (this.planCache[mSeniorIosDetail.PlanID] as MPlan).UUID;
+				mSeniorIosDetail.GroupUUID = (this.groupCache[mSeniorIosDetail.GroupID] as MGroup).UUID;
+				mSeniorIosDetail.Tag = ETagType.Default;
 				BSeniorIosDetail.UpdateRepeat(mSeniorIosDetail);
 				BSeniorIosDetail.UpdateBak(mSeniorIosDetail);
 				DbCommand dbCommand = null;
@@ -399,7 +399,7 @@ namespace SeniorTemplateSync
 				}
 				DalFactory.EditorDB.SeniorIosDetail.SetParameter(dbCommand, mSeniorIosDetail);
 				DalFactory.EditorDB.SeniorIosDetail.ExecuteNonQuery(dbCommand);
-				this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorIosDetail);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorIosDetail);
 				return true;
 			}
 			catch (Exception ex)
@@ -414,9 +414,9 @@ namespace SeniorTemplateSync
 		{
 			try
 			{
-				foreach (ConfigEntry current in source.GrgVe8fXDn())
+				foreach (App.Content.ContentItem current in source.GetFields())
 				{
-					string text = current.XftVvrLEaF();
+					string text = current.GetContent();
 					if (text != null)
 					{
 						EPause pause;
@@ -436,7 +436,7 @@ namespace SeniorTemplateSync
 								{
 									continue;
 								}
-								if (!this.enumParser.xu3V10F4ZE(EDataType.Creative, current.Data, out eOnlineStatus))
+								if (!this.enumParser.TryGetOnlineStatus(EDataType.Idea, current.Data, out eOnlineStatus))
 								{
 									continue;
 								}
@@ -454,7 +454,7 @@ namespace SeniorTemplateSync
 								{
 									continue;
 								}
-								if (!this.enumParser.kl1V4t6Im2(current.Data, out pause))
+								if (!this.enumParser.ParsePause(current.Data, out pause))
 								{
 									continue;
 								}

@@ -20,26 +20,26 @@ namespace SeniorTemplateSync
         /// group, and inserts it. Returns false only when an exception was caught.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool SaveSeniorHeaderAtlas(fwIqOGxsKYi4HOZ4Ia.RecordSource source, DbConnection connection)
+        private bool SaveSeniorHeaderAtlas(RecordSource source, DbConnection connection)
         {
             try
             {
                 MSeniorHeaderAtlas record = new MSeniorHeaderAtlas();
-                Editor.BLL.EditorDB.BSeniorHeaderAtlas.SetAddDefault(taskCommand.Key, record);
+                Editor.BLL.EditorDB.BSeniorHeaderAtlas.SetAddDefaultBase(this.command.Key, record);
                 FillSeniorHeaderAtlas(record, source);
 
                 // A record whose plan or ad group is not among the loaded ones is skipped silently
                 // and still counts as success, so one orphan record never aborts the whole import.
-                if (!plansById.ContainsKey(record.PlanID)) return true;
-                if (!groupsById.ContainsKey(record.GroupID)) return true;
+                if (!this.planCache.ContainsKey(record.PlanID)) return true;
+                if (!this.groupCache.ContainsKey(record.GroupID)) return true;
                 // The local UUIDs are looked up only after both checks pass, so the indexers here
                 // cannot throw for a missing key.
-                record.PlanUUID = plansById[record.PlanID].UUID;
-                record.GroupUUID = groupsById[record.GroupID].UUID;
+                record.PlanUUID = this.planCache[record.PlanID].UUID;
+                record.GroupUUID = this.groupCache[record.GroupID].UUID;
 
                 // Tagging as imported comes before the repeat and backup steps, so both of them
                 // see the final tag.
-                record.Tag = ETagType.Imported;
+                record.Tag = ETagType.Default;
                 // Duplicate handling and backup run before the insert, and the insert writes the
                 // record as they left it.
                 Editor.BLL.EditorDB.BSeniorHeaderAtlas.UpdateRepeat(record);
@@ -62,7 +62,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorHeaderAtlas.ExecuteNonQuery(command);
                 // Progress is reported only after a successful insert; skipped and failed records
                 // report nothing.
-                progressCallback(progressCurrent, progressTotal, EDataType.SeniorHeaderAtlas);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorHeaderAtlas);
                 return true;
             }
             catch (Exception ex) { AppLogging.AppLog.GetLogParent().Print.Error(ex); 
@@ -75,15 +75,15 @@ namespace SeniorTemplateSync
         /// when a key appears twice, the later entry wins.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void FillSeniorHeaderAtlas(MSeniorHeaderAtlas record, fwIqOGxsKYi4HOZ4Ia.RecordSource source)
+        private void FillSeniorHeaderAtlas(MSeniorHeaderAtlas record, RecordSource source)
         {
             // An exception here is logged and swallowed, so the record keeps whatever fields were
             // set before the failure and the save still goes ahead with it.
             try
             {
-                foreach (q6jrgAKWkwSXyURKJl.ConfigEntry item in source.GrgVe8fXDn())
+                foreach (App.Content.ContentItem item in source.GetFields())
                 {
-                    switch (item.XftVvrLEaF())
+                    switch (item.GetContent())
                     {
                         case "q3Xd7NwhdY8B3raoHYj":
                             record.PlanID = MyConvert.ToLong(item.Data);
@@ -131,7 +131,7 @@ namespace SeniorTemplateSync
                                 EPause pause;
                                 // When the value cannot be parsed, the pause state keeps its
                                 // default and the loop moves on to the next entry.
-                                if (!enumParser.kl1V4t6Im2(item.Data, out pause)) continue;
+                                if (!enumParser.ParsePause(item.Data, out pause)) continue;
                                 record.Pause = pause;
                             }
                             break;
@@ -140,7 +140,7 @@ namespace SeniorTemplateSync
                                 EOnlineStatus onlineStatus;
                                 // The online status is parsed against the data type, so the same
                                 // text can give different results for different record kinds.
-                                if (!enumParser.xu3V10F4ZE(EDataType.SeniorHeaderAtlas, item.Data, out onlineStatus)) continue;
+                                if (!enumParser.TryGetOnlineStatus(EDataType.SeniorHeaderAtlas, item.Data, out onlineStatus)) continue;
                                 record.OnlineStatus = onlineStatus;
                                 break;
                             }
@@ -160,22 +160,22 @@ namespace SeniorTemplateSync
         /// Same flow as the header image set, for product card sub-links.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool SaveSeniorGoodsCardSubChain(fwIqOGxsKYi4HOZ4Ia.RecordSource source, DbConnection connection)
+        private bool SaveSeniorGoodsCardSubChain(RecordSource source, DbConnection connection)
         {
             try
             {
                 MSeniorGoodsCardSubChain record = new MSeniorGoodsCardSubChain();
-                Editor.BLL.EditorDB.BSeniorGoodsCardSubChain.SetAddDefault(taskCommand.Key, record);
+                Editor.BLL.EditorDB.BSeniorGoodsCardSubChain.SetAddDefaultBase(this.command.Key, record);
                 FillSeniorGoodsCardSubChain(record, source);
 
                 // Same rule as above: records that do not match a loaded plan or ad group are
                 // dropped without error.
-                if (!plansById.ContainsKey(record.PlanID)) return true;
-                if (!groupsById.ContainsKey(record.GroupID)) return true;
-                record.PlanUUID = plansById[record.PlanID].UUID;
-                record.GroupUUID = groupsById[record.GroupID].UUID;
+                if (!this.planCache.ContainsKey(record.PlanID)) return true;
+                if (!this.groupCache.ContainsKey(record.GroupID)) return true;
+                record.PlanUUID = this.planCache[record.PlanID].UUID;
+                record.GroupUUID = this.groupCache[record.GroupID].UUID;
 
-                record.Tag = ETagType.Imported;
+                record.Tag = ETagType.Default;
                 Editor.BLL.EditorDB.BSeniorGoodsCardSubChain.UpdateRepeat(record);
                 Editor.BLL.EditorDB.BSeniorGoodsCardSubChain.UpdateBak(record); //备份
                 System.Data.Common.DbCommand command = null;
@@ -192,7 +192,7 @@ namespace SeniorTemplateSync
                 }
                 DalFactory.EditorDB.SeniorGoodsCardSubChain.SetParameter(command, record);
                 DalFactory.EditorDB.SeniorGoodsCardSubChain.ExecuteNonQuery(command);
-                progressCallback(progressCurrent, progressTotal, EDataType.SeniorGoodsCardSubChain);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorGoodsCardSubChain);
                 return true;
             }
             catch (Exception ex) { AppLogging.AppLog.GetLogParent().Print.Error(ex); 
@@ -205,13 +205,13 @@ namespace SeniorTemplateSync
         /// and only the content JSON maps differently.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void FillSeniorGoodsCardSubChain(MSeniorGoodsCardSubChain record, fwIqOGxsKYi4HOZ4Ia.RecordSource source)
+        private void FillSeniorGoodsCardSubChain(MSeniorGoodsCardSubChain record, RecordSource source)
         {
             try
             {
-                foreach (q6jrgAKWkwSXyURKJl.ConfigEntry item in source.GrgVe8fXDn())
+                foreach (App.Content.ContentItem item in source.GetFields())
                 {
-                    switch (item.XftVvrLEaF())
+                    switch (item.GetContent())
                     {
                         case "q3Xd7NwhdY8B3raoHYj":
                             record.PlanID = MyConvert.ToLong(item.Data);
@@ -265,14 +265,14 @@ namespace SeniorTemplateSync
                         case "xJBIjbvnXM0":
                             {
                                 EPause pause;
-                                if (!enumParser.kl1V4t6Im2(item.Data, out pause)) continue;
+                                if (!enumParser.ParsePause(item.Data, out pause)) continue;
                                 record.Pause = pause;
                             }
                             break;
                         case "3yc51rjOuf9T98QQy":
                             {
                                 EOnlineStatus onlineStatus;
-                                if (!enumParser.xu3V10F4ZE(EDataType.SeniorGoodsCardSubChain, item.Data, out onlineStatus)) continue;
+                                if (!enumParser.TryGetOnlineStatus(EDataType.SeniorGoodsCardSubChain, item.Data, out onlineStatus)) continue;
                                 record.OnlineStatus = onlineStatus;
                                 break;
                             }
@@ -293,22 +293,22 @@ namespace SeniorTemplateSync
         /// LoadGoodsCardSlogan.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool SaveSeniorGoodsCardSlogan(fwIqOGxsKYi4HOZ4Ia.RecordSource source, DbConnection connection)
+        private bool SaveSeniorGoodsCardSlogan(RecordSource source, DbConnection connection)
         {
             try
             {
                 MSeniorGoodsCardSlogan record = new MSeniorGoodsCardSlogan();
-                Editor.BLL.EditorDB.BSeniorGoodsCardSlogan.SetAddDefault(taskCommand.Key, record);
+                Editor.BLL.EditorDB.BSeniorGoodsCardSlogan.SetAddDefaultBase(this.command.Key, record);
                 LoadGoodsCardSlogan(record, source);
 
                 // Records that do not match a loaded plan or ad group are skipped, and the call
                 // still returns true.
-                if (!plansById.ContainsKey(record.PlanID)) return true;
-                if (!groupsById.ContainsKey(record.GroupID)) return true;
-                record.PlanUUID = plansById[record.PlanID].UUID;
-                record.GroupUUID = groupsById[record.GroupID].UUID;
+                if (!this.planCache.ContainsKey(record.PlanID)) return true;
+                if (!this.groupCache.ContainsKey(record.GroupID)) return true;
+                record.PlanUUID = this.planCache[record.PlanID].UUID;
+                record.GroupUUID = this.groupCache[record.GroupID].UUID;
 
-                record.Tag = ETagType.Imported;
+                record.Tag = ETagType.Default;
                 Editor.BLL.EditorDB.BSeniorGoodsCardSlogan.UpdateRepeat(record);
                 Editor.BLL.EditorDB.BSeniorGoodsCardSlogan.UpdateBak(record); //备份
                 System.Data.Common.DbCommand command = null;
@@ -323,7 +323,7 @@ namespace SeniorTemplateSync
                 }
                 DalFactory.EditorDB.SeniorGoodsCardSlogan.SetParameter(command, record);
                 DalFactory.EditorDB.SeniorGoodsCardSlogan.ExecuteNonQuery(command);
-                progressCallback(progressCurrent, progressTotal, EDataType.SeniorGoodsCardSlogan);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorGoodsCardSlogan);
                 return true;
             }
             catch (Exception ex) { AppLogging.AppLog.GetLogParent().Print.Error(ex); 

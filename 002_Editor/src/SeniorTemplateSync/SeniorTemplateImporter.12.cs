@@ -30,29 +30,29 @@ namespace SeniorTemplateSync
             {
                 // Fields are applied in record order, so if a key appears twice the last value
                 // wins; keys not matched by any case are ignored.
-                foreach (var ec in source.GetAnalysisData())
+                foreach (var ec in source.GetFields())
                 {
-                    switch (ec.GetKey())
+                    switch (ec.GetContent())
                     {
-                        case CommandConstEditor.EID:
+                        case ModelParamName.ID:
                         {
                             model.ID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.EGroupID:
+                        case ModelParamName.GroupID:
                         {
                             model.GroupID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.EPlanID:
+                        case ModelParamName.PlanID:
                         {
                             model.PlanID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.ETemp3:
+                        case ModelParamName.Template_Create:
                         {
                             // An empty template or one that deserializes to null leaves every
                             // template field at its prior value instead of clearing it.
@@ -88,29 +88,29 @@ namespace SeniorTemplateSync
                         }
 
                         // Relation fields are stored as the raw record text, without parsing.
-                        case CommandConstEditor.EImageLibRelations:
+                        case ModelParamName.ImageLibRelations:
                         {
                             model.ImageLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EAppLibRelations:
+                        case ModelParamName.AppLibRelations:
                         {
                             model.AppLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EPhoneLibRelations:
+                        case ModelParamName.PhoneLibRelations:
                         {
                             model.PhoneLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EPause:
+                        case ModelParamName.Pause:
                         {
                             // An unrecognized pause value is ignored and the model keeps its
                             // current pause state.
-                            if (!enumParser.TryParsePause(ec.Data, out EPause r))
+                            if (!enumParser.ParsePause(ec.Data, out EPause r))
                             {
                                 break;
                             }
@@ -119,11 +119,11 @@ namespace SeniorTemplateSync
                             break;
                         }
 
-                        case CommandConstCommon.EOnlineStatus:
+                        case ModelParamName.OnlineStatus:
                         {
                             // The online status is parsed against this ad style's data type; an
                             // unrecognized value leaves the current status unchanged.
-                            if (!enumParser.TryParseOnlineStatus(EDataType.ESeniorGoodsCardSlogan, ec.Data, out EOnlineStatus r))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.SeniorGoodsCardSlogan, ec.Data, out EOnlineStatus r))
                             {
                                 break;
                             }
@@ -132,7 +132,7 @@ namespace SeniorTemplateSync
                             break;
                         }
 
-                        case CommandConstCommon.EReason:
+                        case ModelParamName.Reason:
                         {
                             model.Reason = ec.Data;
                             break;
@@ -160,7 +160,7 @@ namespace SeniorTemplateSync
             try
             {
                 var r = new MSeniorSupremeGoods();
-                BSeniorSupremeGoods.SetAddDefault(taskCommand.Key, r);
+                BSeniorSupremeGoods.SetAddDefaultBase(this.command.Key, r);
                 // Fill runs after SetAddDefault, so any field present in the record overwrites its
                 // default, while absent or unparsable fields keep the default value.
                 FillSupremeGoods(r, source);
@@ -168,12 +168,12 @@ namespace SeniorTemplateSync
                 // A record whose plan or group is not in the loaded maps is skipped, not failed:
                 // returning true lets the import go on, and nothing is inserted or reported to the
                 // progress callback for it.
-                if (!plansById.ContainsKey(r.PlanID))
+                if (!this.planCache.ContainsKey(r.PlanID))
                 {
                     return true;
                 }
 
-                if (!groupsById.ContainsKey(r.GroupID))
+                if (!this.groupCache.ContainsKey(r.GroupID))
                 {
                     return true;
                 }
@@ -181,10 +181,10 @@ namespace SeniorTemplateSync
                 // Both lookups are guarded by the ContainsKey checks above, so the indexers cannot
                 // throw here; moving them before the checks would turn a skip into a logged
                 // failure.
-                r.PlanUUID = plansById[r.PlanID].UUID;
-                r.GroupUUID = groupsById[r.GroupID].UUID;
+                r.PlanUUID = this.planCache[r.PlanID].UUID;
+                r.GroupUUID = this.groupCache[r.GroupID].UUID;
 
-                r.Tag = ETagType.ENormal;
+                r.Tag = ETagType.Default;
 
                 // These run after the plan and group UUIDs and the tag are set, so they see the
                 // finished model just before its parameters are bound.
@@ -196,14 +196,14 @@ namespace SeniorTemplateSync
                 // One insert command per data type is built on first use and cached, so later
                 // records only rebind parameters; the cached command stays tied to the connection
                 // it was first built with.
-                if (insertCommands.ContainsKey(EDataType.ESeniorSupremeGoods))
+                if (insertCommands.ContainsKey(EDataType.SeniorSupremeGoods))
                 {
-                    command = insertCommands[EDataType.ESeniorSupremeGoods];
+                    command = insertCommands[EDataType.SeniorSupremeGoods];
                 }
                 else
                 {
                     command = DalFactory.EditorDB.SeniorSupremeGoods.GetInsertCommand(connection);
-                    insertCommands[EDataType.ESeniorSupremeGoods] = command;
+                    insertCommands[EDataType.SeniorSupremeGoods] = command;
                 }
 
                 DalFactory.EditorDB.SeniorSupremeGoods.SetParameter(command, r);
@@ -211,7 +211,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorSupremeGoods.ExecuteNonQuery(command);
                 // Progress is reported only after a successful insert, passing the shared counters
                 // as they stand; this method does not advance them.
-                progressCallback(progressCurrent, progressTotal, EDataType.ESeniorSupremeGoods);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorSupremeGoods);
 
                 return true;
             }
@@ -232,29 +232,29 @@ namespace SeniorTemplateSync
             {
                 // Fields are applied in record order, so if a key appears twice the last value
                 // wins; keys not matched by any case are ignored.
-                foreach (var ec in source.GetAnalysisData())
+                foreach (var ec in source.GetFields())
                 {
-                    switch (ec.GetKey())
+                    switch (ec.GetContent())
                     {
-                        case CommandConstEditor.EID:
+                        case ModelParamName.ID:
                         {
                             model.ID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.EGroupID:
+                        case ModelParamName.GroupID:
                         {
                             model.GroupID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.EPlanID:
+                        case ModelParamName.PlanID:
                         {
                             model.PlanID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.ETemp3:
+                        case ModelParamName.Template_Create:
                         {
                             // An empty template or one that deserializes to null leaves every
                             // template field at its prior value instead of clearing it.
@@ -295,29 +295,29 @@ namespace SeniorTemplateSync
                         }
 
                         // Relation fields are stored as the raw record text, without parsing.
-                        case CommandConstEditor.EImageLibRelations:
+                        case ModelParamName.ImageLibRelations:
                         {
                             model.ImageLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EAppLibRelations:
+                        case ModelParamName.AppLibRelations:
                         {
                             model.AppLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EPhoneLibRelations:
+                        case ModelParamName.PhoneLibRelations:
                         {
                             model.PhoneLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EPause:
+                        case ModelParamName.Pause:
                         {
                             // An unrecognized pause value is ignored and the model keeps its
                             // current pause state.
-                            if (!enumParser.TryParsePause(ec.Data, out EPause r))
+                            if (!enumParser.ParsePause(ec.Data, out EPause r))
                             {
                                 break;
                             }
@@ -326,11 +326,11 @@ namespace SeniorTemplateSync
                             break;
                         }
 
-                        case CommandConstCommon.EOnlineStatus:
+                        case ModelParamName.OnlineStatus:
                         {
                             // The online status is parsed against this ad style's data type; an
                             // unrecognized value leaves the current status unchanged.
-                            if (!enumParser.TryParseOnlineStatus(EDataType.ESeniorSupremeGoods, ec.Data, out EOnlineStatus r))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.SeniorSupremeGoods, ec.Data, out EOnlineStatus r))
                             {
                                 break;
                             }
@@ -339,7 +339,7 @@ namespace SeniorTemplateSync
                             break;
                         }
 
-                        case CommandConstCommon.EReason:
+                        case ModelParamName.Reason:
                         {
                             model.Reason = ec.Data;
                             break;
@@ -367,7 +367,7 @@ namespace SeniorTemplateSync
             try
             {
                 var r = new MSeniorTagText();
-                BSeniorTagText.SetAddDefault(taskCommand.Key, r);
+                BSeniorTagText.SetAddDefaultBase(this.command.Key, r);
                 // Fill runs after SetAddDefault, so any field present in the record overwrites its
                 // default, while absent or unparsable fields keep the default value.
                 FillSeniorTagText(r, source);
@@ -375,12 +375,12 @@ namespace SeniorTemplateSync
                 // A record whose plan or group is not in the loaded maps is skipped, not failed:
                 // returning true lets the import go on, and nothing is inserted or reported to the
                 // progress callback for it.
-                if (!plansById.ContainsKey(r.PlanID))
+                if (!this.planCache.ContainsKey(r.PlanID))
                 {
                     return true;
                 }
 
-                if (!groupsById.ContainsKey(r.GroupID))
+                if (!this.groupCache.ContainsKey(r.GroupID))
                 {
                     return true;
                 }
@@ -388,10 +388,10 @@ namespace SeniorTemplateSync
                 // Both lookups are guarded by the ContainsKey checks above, so the indexers cannot
                 // throw here; moving them before the checks would turn a skip into a logged
                 // failure.
-                r.PlanUUID = plansById[r.PlanID].UUID;
-                r.GroupUUID = groupsById[r.GroupID].UUID;
+                r.PlanUUID = this.planCache[r.PlanID].UUID;
+                r.GroupUUID = this.groupCache[r.GroupID].UUID;
 
-                r.Tag = ETagType.ENormal;
+                r.Tag = ETagType.Default;
 
                 // These run after the plan and group UUIDs and the tag are set, so they see the
                 // finished model just before its parameters are bound.
@@ -403,14 +403,14 @@ namespace SeniorTemplateSync
                 // One insert command per data type is built on first use and cached, so later
                 // records only rebind parameters; the cached command stays tied to the connection
                 // it was first built with.
-                if (insertCommands.ContainsKey(EDataType.ESeniorTagText))
+                if (insertCommands.ContainsKey(EDataType.SeniorTagText))
                 {
-                    command = insertCommands[EDataType.ESeniorTagText];
+                    command = insertCommands[EDataType.SeniorTagText];
                 }
                 else
                 {
                     command = DalFactory.EditorDB.SeniorTagText.GetInsertCommand(connection);
-                    insertCommands[EDataType.ESeniorTagText] = command;
+                    insertCommands[EDataType.SeniorTagText] = command;
                 }
 
                 DalFactory.EditorDB.SeniorTagText.SetParameter(command, r);
@@ -418,7 +418,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorTagText.ExecuteNonQuery(command);
                 // Progress is reported only after a successful insert, passing the shared counters
                 // as they stand; this method does not advance them.
-                progressCallback(progressCurrent, progressTotal, EDataType.ESeniorTagText);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorTagText);
 
                 return true;
             }
@@ -439,29 +439,29 @@ namespace SeniorTemplateSync
             {
                 // Fields are applied in record order, so if a key appears twice the last value
                 // wins; keys not matched by any case are ignored.
-                foreach (var ec in source.GetAnalysisData())
+                foreach (var ec in source.GetFields())
                 {
-                    switch (ec.GetKey())
+                    switch (ec.GetContent())
                     {
-                        case CommandConstEditor.EID:
+                        case ModelParamName.ID:
                         {
                             model.ID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.EGroupID:
+                        case ModelParamName.GroupID:
                         {
                             model.GroupID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.EPlanID:
+                        case ModelParamName.PlanID:
                         {
                             model.PlanID = MyConvert.ToLong(ec.Data);
                             break;
                         }
 
-                        case CommandConstEditor.ETemp3:
+                        case ModelParamName.Template_Create:
                         {
                             // An empty template or one that deserializes to null leaves every
                             // template field at its prior value instead of clearing it.
@@ -494,29 +494,29 @@ namespace SeniorTemplateSync
                         }
 
                         // Relation fields are stored as the raw record text, without parsing.
-                        case CommandConstEditor.EImageLibRelations:
+                        case ModelParamName.ImageLibRelations:
                         {
                             model.ImageLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EAppLibRelations:
+                        case ModelParamName.AppLibRelations:
                         {
                             model.AppLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EPhoneLibRelations:
+                        case ModelParamName.PhoneLibRelations:
                         {
                             model.PhoneLibRelations = ec.Data;
                             break;
                         }
 
-                        case CommandConstEditor.EPause:
+                        case ModelParamName.Pause:
                         {
                             // An unrecognized pause value is ignored and the model keeps its
                             // current pause state.
-                            if (!enumParser.TryParsePause(ec.Data, out EPause r))
+                            if (!enumParser.ParsePause(ec.Data, out EPause r))
                             {
                                 break;
                             }
@@ -525,11 +525,11 @@ namespace SeniorTemplateSync
                             break;
                         }
 
-                        case CommandConstCommon.EOnlineStatus:
+                        case ModelParamName.OnlineStatus:
                         {
                             // The online status is parsed against this ad style's data type; an
                             // unrecognized value leaves the current status unchanged.
-                            if (!enumParser.TryParseOnlineStatus(EDataType.ESeniorTagText, ec.Data, out EOnlineStatus r))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.SeniorTagText, ec.Data, out EOnlineStatus r))
                             {
                                 break;
                             }
@@ -538,7 +538,7 @@ namespace SeniorTemplateSync
                             break;
                         }
 
-                        case CommandConstCommon.EReason:
+                        case ModelParamName.Reason:
                         {
                             model.Reason = ec.Data;
                             break;

@@ -21,7 +21,7 @@ namespace SeniorTemplateSync
 				var model = new MSeniorTagAbstract();
 				// Defaults are applied before the row is read, so any column the row carries
 				// overwrites them, and any column it lacks keeps the default.
-				BSeniorTagAbstract.SetAddDefault(taskCommand.Key, model);
+				BSeniorTagAbstract.SetAddDefaultBase(this.command.Key, model);
 				// This never throws: a failure while reading cells is logged inside and leaves the
 				// model partly filled, so the plan and group checks below may see IDs still at
 				// their defaults.
@@ -29,21 +29,21 @@ namespace SeniorTemplateSync
 				// A row whose plan is not among the loaded plans is skipped but still returns
 				// true, so the caller treats it as handled rather than failed; no progress is
 				// reported for it.
-				if (!plansById.ContainsKey(model.PlanID))
+				if (!this.planCache.ContainsKey(model.PlanID))
 				{
 					return true;
 				}
 				// Checked only after the plan lookup succeeds; a missing group likewise skips the
 				// row silently with a true result.
-				if (!groupsById.ContainsKey(model.GroupID))
+				if (!this.groupCache.ContainsKey(model.GroupID))
 				{
 					return true;
 				}
 				// Both lookups are safe here only because the two ContainsKey checks above passed
 				// for these same IDs.
-				model.PlanUUID = plansById[model.PlanID].UUID;
-				model.GroupUUID = groupsById[model.GroupID].UUID;
-				model.Tag = ETagType.Init;
+				model.PlanUUID = this.planCache[model.PlanID].UUID;
+				model.GroupUUID = this.groupCache[model.GroupID].UUID;
+				model.Tag = ETagType.Default;
 				// Runs after the UUIDs and Tag are set, so anything it derives from the model sees
 				// the final linked values.
 				BSeniorTagAbstract.UpdateRepeat(model);
@@ -66,7 +66,7 @@ namespace SeniorTemplateSync
 				DalFactory.EditorDB.SeniorTagAbstract.ExecuteNonQuery(command);
 				// Reported only after a successful insert; the counters are passed as they stand
 				// and are not advanced here.
-				progressCallback(progressCurrent, progressTotal, EDataType.SeniorTagAbstract);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorTagAbstract);
 				return true;
 			}
 			catch (Exception ex)
@@ -84,9 +84,9 @@ namespace SeniorTemplateSync
 			try
 			{
 				// Cells are applied in row order, so if a key appears twice the later cell wins.
-				foreach (ConfigEntry cell in row.GrgVe8fXDn())
+				foreach (App.Content.ContentItem cell in row.GetFields())
 				{
-					string key = cell.XftVvrLEaF();
+					string key = cell.GetContent();
 					// Cells with no key are ignored instead of being compared against the known
 					// column names.
 					if (key == null)
@@ -145,7 +145,7 @@ namespace SeniorTemplateSync
 					{
 						// An unparseable value keeps the default pause state instead of failing
 						// the row.
-						if (enumParser.kl1V4t6Im2(cell.Data, out EPause pause))
+						if (enumParser.ParsePause(cell.Data, out EPause pause))
 						{
 							model.Pause = pause;
 						}
@@ -154,7 +154,7 @@ namespace SeniorTemplateSync
 					{
 						// The online status is parsed against this data type, so the same text can
 						// map differently for each creative kind.
-						if (enumParser.xu3V10F4ZE(EDataType.SeniorTagAbstract, cell.Data, out EOnlineStatus onlineStatus))
+						if (enumParser.TryGetOnlineStatus(EDataType.SeniorTagAbstract, cell.Data, out EOnlineStatus onlineStatus))
 						{
 							model.OnlineStatus = onlineStatus;
 						}
@@ -180,21 +180,21 @@ namespace SeniorTemplateSync
 			try
 			{
 				var model = new MSeniorSubChain();
-				BSeniorSubChain.SetAddDefault(taskCommand.Key, model);
+				BSeniorSubChain.SetAddDefault(this.command.Key, model);
 				// As with tags, errors while reading cells are swallowed, so the ID checks below
 				// act on whatever was filled in.
 				FillSeniorSubChain(model, row);
-				if (!plansById.ContainsKey(model.PlanID))
+				if (!this.planCache.ContainsKey(model.PlanID))
 				{
 					return true;
 				}
-				if (!groupsById.ContainsKey(model.GroupID))
+				if (!this.groupCache.ContainsKey(model.GroupID))
 				{
 					return true;
 				}
-				model.PlanUUID = plansById[model.PlanID].UUID;
-				model.GroupUUID = groupsById[model.GroupID].UUID;
-				model.Tag = ETagType.Init;
+				model.PlanUUID = this.planCache[model.PlanID].UUID;
+				model.GroupUUID = this.groupCache[model.GroupID].UUID;
+				model.Tag = ETagType.Default;
 				BSeniorSubChain.UpdateRepeat(model);
 				BSeniorSubChain.UpdateBak(model);
 				DbCommand command = null;
@@ -209,7 +209,7 @@ namespace SeniorTemplateSync
 				}
 				DalFactory.EditorDB.SeniorSubChain.SetParameter(command, model);
 				DalFactory.EditorDB.SeniorSubChain.ExecuteNonQuery(command);
-				progressCallback(progressCurrent, progressTotal, EDataType.SeniorSubChain);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorSubChain);
 				return true;
 			}
 			catch (Exception ex)
@@ -228,9 +228,9 @@ namespace SeniorTemplateSync
 		{
 			try
 			{
-				foreach (ConfigEntry cell in row.GrgVe8fXDn())
+				foreach (App.Content.ContentItem cell in row.GetFields())
 				{
-					string key = cell.XftVvrLEaF();
+					string key = cell.GetContent();
 					if (key == null)
 					{
 						continue;
@@ -286,14 +286,14 @@ namespace SeniorTemplateSync
 					}
 					else if (key == StringTable.StringTable.DPeb7QN7b9O(141452))
 					{
-						if (enumParser.kl1V4t6Im2(cell.Data, out EPause pause))
+						if (enumParser.ParsePause(cell.Data, out EPause pause))
 						{
 							model.Pause = pause;
 						}
 					}
 					else if (key == StringTable.StringTable.DPeb7QN7b9O(136814))
 					{
-						if (enumParser.xu3V10F4ZE(EDataType.SeniorSubChain, cell.Data, out EOnlineStatus onlineStatus))
+						if (enumParser.TryGetOnlineStatus(EDataType.SeniorSubChain, cell.Data, out EOnlineStatus onlineStatus))
 						{
 							model.OnlineStatus = onlineStatus;
 						}
@@ -319,19 +319,19 @@ namespace SeniorTemplateSync
 			try
 			{
 				var model = new MSeniorAtlas();
-				BSeniorAtlas.SetAddDefault(taskCommand.Key, model);
+				BSeniorAtlas.SetAddDefaultBase(this.command.Key, model);
 				FillSeniorAtlas(model, row);
-				if (!plansById.ContainsKey(model.PlanID))
+				if (!this.planCache.ContainsKey(model.PlanID))
 				{
 					return true;
 				}
-				if (!groupsById.ContainsKey(model.GroupID))
+				if (!this.groupCache.ContainsKey(model.GroupID))
 				{
 					return true;
 				}
-				model.PlanUUID = plansById[model.PlanID].UUID;
-				model.GroupUUID = groupsById[model.GroupID].UUID;
-				model.Tag = ETagType.Init;
+				model.PlanUUID = this.planCache[model.PlanID].UUID;
+				model.GroupUUID = this.groupCache[model.GroupID].UUID;
+				model.Tag = ETagType.Default;
 				BSeniorAtlas.UpdateRepeat(model);
 				BSeniorAtlas.UpdateBak(model);
 				DbCommand command = null;
@@ -346,7 +346,7 @@ namespace SeniorTemplateSync
 				}
 				DalFactory.EditorDB.SeniorAtlas.SetParameter(command, model);
 				DalFactory.EditorDB.SeniorAtlas.ExecuteNonQuery(command);
-				progressCallback(progressCurrent, progressTotal, EDataType.SeniorAtlas);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorAtlas);
 				return true;
 			}
 			catch (Exception ex)
@@ -365,9 +365,9 @@ namespace SeniorTemplateSync
 		{
 			try
 			{
-				foreach (ConfigEntry cell in row.GrgVe8fXDn())
+				foreach (App.Content.ContentItem cell in row.GetFields())
 				{
-					string key = cell.XftVvrLEaF();
+					string key = cell.GetContent();
 					if (key == null)
 					{
 						continue;
@@ -415,14 +415,14 @@ namespace SeniorTemplateSync
 					}
 					else if (key == StringTable.StringTable.DPeb7QN7b9O(141452))
 					{
-						if (enumParser.kl1V4t6Im2(cell.Data, out EPause pause))
+						if (enumParser.ParsePause(cell.Data, out EPause pause))
 						{
 							model.Pause = pause;
 						}
 					}
 					else if (key == StringTable.StringTable.DPeb7QN7b9O(136814))
 					{
-						if (enumParser.xu3V10F4ZE(EDataType.SeniorAtlas, cell.Data, out EOnlineStatus onlineStatus))
+						if (enumParser.TryGetOnlineStatus(EDataType.SeniorAtlas, cell.Data, out EOnlineStatus onlineStatus))
 						{
 							model.OnlineStatus = onlineStatus;
 						}

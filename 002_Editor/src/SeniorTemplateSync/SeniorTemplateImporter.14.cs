@@ -25,37 +25,37 @@ namespace SeniorTemplateSync
 				MSeniorNavigationSupremacy mseniorNavigationSupremacy = new MSeniorNavigationSupremacy();
 				// Defaults are applied before the fields are filled, so any field present in the
 				// record overrides its default. Fields absent from the record keep the default.
-				BSeniorNavigationSupremacy.SetAddDefault(this.taskCommand.Key, mseniorNavigationSupremacy);
+				BSeniorNavigationSupremacy.SetAddDefaultBase(this.command.Key, mseniorNavigationSupremacy);
 				// Fill catches and logs its own errors. A failure partway through leaves the
 				// fields read so far, and saving goes on with that partly filled model.
 				this.FillSeniorNavigation(mseniorNavigationSupremacy, source);
 				// A record whose plan is not among the loaded plans is skipped but still returns
 				// true. Only an exception makes this method return false, so skipped records do
 				// not count as failures.
-				if (!this.plansById.ContainsKey(mseniorNavigationSupremacy.PlanID))
+				if (!this.planCache.ContainsKey(mseniorNavigationSupremacy.PlanID))
 				{
 					return true;
 				}
 				// A record whose group is not among the loaded groups is also skipped with true,
 				// even though its plan matched.
-				if (!this.groupsById.ContainsKey(mseniorNavigationSupremacy.GroupID))
+				if (!this.groupCache.ContainsKey(mseniorNavigationSupremacy.GroupID))
 				{
 					return true;
 				}
 				// Both lookups were checked above, so these indexers cannot throw for a missing
 				// key here.
-				mseniorNavigationSupremacy.PlanUUID = this.plansById[mseniorNavigationSupremacy.PlanID].UUID;
-				mseniorNavigationSupremacy.GroupUUID = this.groupsById[mseniorNavigationSupremacy.GroupID].UUID;
-				mseniorNavigationSupremacy.Tag = ETagType.Edit;
+				mseniorNavigationSupremacy.PlanUUID = this.planCache[mseniorNavigationSupremacy.PlanID].UUID;
+				mseniorNavigationSupremacy.GroupUUID = this.groupCache[mseniorNavigationSupremacy.GroupID].UUID;
+				mseniorNavigationSupremacy.Tag = ETagType.Default;
 				// Repeat and backup values are set after the UUIDs and tag, so they are computed
 				// from the final model. They are also set before SetParameter, so they are written
 				// with the row.
 				BSeniorNavigationSupremacy.UpdateRepeat(mseniorNavigationSupremacy);
 				BSeniorNavigationSupremacy.UpdateBak(mseniorNavigationSupremacy);
 				System.Data.Common.DbCommand dbCommand = null;
-				if (this.insertCommands.ContainsKey(EDataType.MSeniorNavigationSupremacy))
+				if (this.insertCommands.ContainsKey(EDataType.SeniorNavigationSupremacy))
 				{
-					dbCommand = this.insertCommands[EDataType.MSeniorNavigationSupremacy];
+					dbCommand = this.insertCommands[EDataType.SeniorNavigationSupremacy];
 				}
 				else
 				{
@@ -64,13 +64,13 @@ namespace SeniorTemplateSync
 					// connection is passed then, and only its parameters are reset before each
 					// run.
 					dbCommand = DalFactory.EditorDB.SeniorNavigationSupremacy.GetInsertCommand(connection);
-					this.insertCommands[EDataType.MSeniorNavigationSupremacy] = dbCommand;
+					this.insertCommands[EDataType.SeniorNavigationSupremacy] = dbCommand;
 				}
 				DalFactory.EditorDB.SeniorNavigationSupremacy.SetParameter(dbCommand, mseniorNavigationSupremacy);
 				DalFactory.EditorDB.SeniorNavigationSupremacy.ExecuteNonQuery(dbCommand);
-				// This reports the current counters unchanged. Advancing progressCurrent is left
+				// This reports the current counters unchanged. Advancing this.processedCount is left
 				// to the caller.
-				this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.MSeniorNavigationSupremacy);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorNavigationSupremacy);
 				return true;
 			}
 			catch (Exception err)
@@ -88,9 +88,9 @@ namespace SeniorTemplateSync
 		{
 			try
 			{
-				foreach (ConfigEntry entry in source.GetEntries())
+				foreach (App.Content.ContentItem entry in source.GetFields())
 				{
-					string name = entry.GetName();
+					string name = entry.GetContent();
 					switch (name)
 					{
 						case "planid":
@@ -150,7 +150,7 @@ namespace SeniorTemplateSync
 							EPause pause;
 							// A pause value that does not parse leaves the default pause in place
 							// rather than failing the record.
-							if (this.enumParser.TryParsePause(entry.Data, out pause))
+							if (this.enumParser.ParsePause(entry.Data, out pause))
 							{
 								model.Pause = pause;
 							}
@@ -159,7 +159,7 @@ namespace SeniorTemplateSync
 							EOnlineStatus onlineStatus;
 							// Online status is parsed per data type, so the same text can map
 							// differently for each creative kind.
-							if (this.enumParser.TryParseOnlineStatus(EDataType.MSeniorNavigationSupremacy, entry.Data, out onlineStatus))
+							if (this.enumParser.TryGetOnlineStatus(EDataType.SeniorNavigationSupremacy, entry.Data, out onlineStatus))
 							{
 								model.OnlineStatus = onlineStatus;
 							}
@@ -185,34 +185,34 @@ namespace SeniorTemplateSync
 			try
 			{
 				MSeniorAndroidMultiSupremacy mseniorAndroidMultiSupremacy = new MSeniorAndroidMultiSupremacy();
-				BSeniorAndroidMultiSupremacy.SetAddDefault(this.taskCommand.Key, mseniorAndroidMultiSupremacy);
+				BSeniorAndroidMultiSupremacy.SetAddDefaultBase(this.command.Key, mseniorAndroidMultiSupremacy);
 				this.FillSeniorAndroid(mseniorAndroidMultiSupremacy, source);
-				if (!this.plansById.ContainsKey(mseniorAndroidMultiSupremacy.PlanID))
+				if (!this.planCache.ContainsKey(mseniorAndroidMultiSupremacy.PlanID))
 				{
 					return true;
 				}
-				if (!this.groupsById.ContainsKey(mseniorAndroidMultiSupremacy.GroupID))
+				if (!this.groupCache.ContainsKey(mseniorAndroidMultiSupremacy.GroupID))
 				{
 					return true;
 				}
-				mseniorAndroidMultiSupremacy.PlanUUID = this.plansById[mseniorAndroidMultiSupremacy.PlanID].UUID;
-				mseniorAndroidMultiSupremacy.GroupUUID = this.groupsById[mseniorAndroidMultiSupremacy.GroupID].UUID;
-				mseniorAndroidMultiSupremacy.Tag = ETagType.Edit;
+				mseniorAndroidMultiSupremacy.PlanUUID = this.planCache[mseniorAndroidMultiSupremacy.PlanID].UUID;
+				mseniorAndroidMultiSupremacy.GroupUUID = this.groupCache[mseniorAndroidMultiSupremacy.GroupID].UUID;
+				mseniorAndroidMultiSupremacy.Tag = ETagType.Default;
 				BSeniorAndroidMultiSupremacy.UpdateRepeat(mseniorAndroidMultiSupremacy);
 				BSeniorAndroidMultiSupremacy.UpdateBak(mseniorAndroidMultiSupremacy);
 				System.Data.Common.DbCommand dbCommand = null;
-				if (this.insertCommands.ContainsKey(EDataType.MSeniorAndroidMultiSupremacy))
+				if (this.insertCommands.ContainsKey(EDataType.SeniorAndroidMultiSupremacy))
 				{
-					dbCommand = this.insertCommands[EDataType.MSeniorAndroidMultiSupremacy];
+					dbCommand = this.insertCommands[EDataType.SeniorAndroidMultiSupremacy];
 				}
 				else
 				{
 					dbCommand = DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetInsertCommand(connection);
-					this.insertCommands[EDataType.MSeniorAndroidMultiSupremacy] = dbCommand;
+					this.insertCommands[EDataType.SeniorAndroidMultiSupremacy] = dbCommand;
 				}
 				DalFactory.EditorDB.SeniorAndroidMultiSupremacy.SetParameter(dbCommand, mseniorAndroidMultiSupremacy);
 				DalFactory.EditorDB.SeniorAndroidMultiSupremacy.ExecuteNonQuery(dbCommand);
-				this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.MSeniorAndroidMultiSupremacy);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorAndroidMultiSupremacy);
 				return true;
 			}
 			catch (Exception err)
@@ -230,9 +230,9 @@ namespace SeniorTemplateSync
 		{
 			try
 			{
-				foreach (ConfigEntry entry in source.GetEntries())
+				foreach (App.Content.ContentItem entry in source.GetFields())
 				{
-					string name = entry.GetName();
+					string name = entry.GetContent();
 					switch (name)
 					{
 						case "planid":
@@ -285,14 +285,14 @@ namespace SeniorTemplateSync
 							break;
 						case "pause":
 							EPause pause;
-							if (this.enumParser.TryParsePause(entry.Data, out pause))
+							if (this.enumParser.ParsePause(entry.Data, out pause))
 							{
 								model.Pause = pause;
 							}
 							break;
 						case "onlinestatus":
 							EOnlineStatus onlineStatus;
-							if (this.enumParser.TryParseOnlineStatus(EDataType.MSeniorAndroidMultiSupremacy, entry.Data, out onlineStatus))
+							if (this.enumParser.TryGetOnlineStatus(EDataType.SeniorAndroidMultiSupremacy, entry.Data, out onlineStatus))
 							{
 								model.OnlineStatus = onlineStatus;
 							}
@@ -318,36 +318,36 @@ namespace SeniorTemplateSync
 			try
 			{
 				MSeniorIosMultiSupremacy mseniorIosMultiSupremacy = new MSeniorIosMultiSupremacy();
-				BSeniorIosMultiSupremacy.SetAddDefault(this.taskCommand.Key, mseniorIosMultiSupremacy);
+				BSeniorIosMultiSupremacy.SetAddDefault(this.command.Key, mseniorIosMultiSupremacy);
 				this.ApplyRecords(mseniorIosMultiSupremacy, source);
-				if (!this.plansById.ContainsKey(mseniorIosMultiSupremacy.PlanID))
+				if (!this.planCache.ContainsKey(mseniorIosMultiSupremacy.PlanID))
 				{
 					return true;
 				}
-				if (!this.groupsById.ContainsKey(mseniorIosMultiSupremacy.GroupID))
+				if (!this.groupCache.ContainsKey(mseniorIosMultiSupremacy.GroupID))
 				{
 					return true;
 				}
-				mseniorIosMultiSupremacy.PlanUUID = this.plansById[mseniorIosMultiSupremacy.PlanID].UUID;
-				mseniorIosMultiSupremacy.GroupUUID = this.groupsById[mseniorIosMultiSupremacy.GroupID].UUID;
-				mseniorIosMultiSupremacy.Tag = ETagType.Edit;
+				mseniorIosMultiSupremacy.PlanUUID = this.planCache[mseniorIosMultiSupremacy.PlanID].UUID;
+				mseniorIosMultiSupremacy.GroupUUID = this.groupCache[mseniorIosMultiSupremacy.GroupID].UUID;
+				mseniorIosMultiSupremacy.Tag = ETagType.Default;
 				BSeniorIosMultiSupremacy.UpdateRepeat(mseniorIosMultiSupremacy);
 				BSeniorIosMultiSupremacy.UpdateBak(mseniorIosMultiSupremacy);
 				System.Data.Common.DbCommand dbCommand = null;
 				// This keyed cache is separate from the other two types, so a command is never
 				// shared across tables.
-				if (this.insertCommands.ContainsKey(EDataType.MSeniorIosMultiSupremacy))
+				if (this.insertCommands.ContainsKey(EDataType.SeniorIosMultiSupremacy))
 				{
-					dbCommand = this.insertCommands[EDataType.MSeniorIosMultiSupremacy];
+					dbCommand = this.insertCommands[EDataType.SeniorIosMultiSupremacy];
 				}
 				else
 				{
 					dbCommand = DalFactory.EditorDB.SeniorIosMultiSupremacy.GetInsertCommand(connection);
-					this.insertCommands[EDataType.MSeniorIosMultiSupremacy] = dbCommand;
+					this.insertCommands[EDataType.SeniorIosMultiSupremacy] = dbCommand;
 				}
 				DalFactory.EditorDB.SeniorIosMultiSupremacy.SetParameter(dbCommand, mseniorIosMultiSupremacy);
 				DalFactory.EditorDB.SeniorIosMultiSupremacy.ExecuteNonQuery(dbCommand);
-				this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.MSeniorIosMultiSupremacy);
+				this.progress(this.processedCount, this.totalCount, EDataType.SeniorIosMultiSupremacy);
 				return true;
 			}
 			catch (Exception err)

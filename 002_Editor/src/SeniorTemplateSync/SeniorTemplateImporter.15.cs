@@ -25,9 +25,9 @@ namespace SeniorTemplateSync
                 // Records are applied in the order the source returns them, so a key that appears
                 // twice leaves the last value on the target, except for the template JSON and enum
                 // keys, whose invalid entries are skipped and keep the earlier value.
-                foreach (ConfigEntry record in source.GetRecords())
+                foreach (App.Content.ContentItem record in source.GetFields())
                 {
-                    string key = record.GetKey();
+                    string key = record.GetContent();
                     // Records without a key cannot match any field and are ignored.
                     if (key == null)
                     {
@@ -103,7 +103,7 @@ namespace SeniorTemplateSync
                         Editor.Domain.CommEnum.EPause EPause;
                         // A value that does not parse as an EPause leaves Pause unchanged and
                         // moves on to the next record instead of failing the import.
-                        if (!enumParser.TryParse(record.Data, out EPause))
+                        if (!enumParser.ParsePause(record.Data, out EPause))
                             continue;
                         target.Pause = EPause;
                     }
@@ -112,7 +112,7 @@ namespace SeniorTemplateSync
                         Editor.Domain.CommEnum.EOnlineStatus EOnlineStatus;
                         // Online status is parsed through the OnlineStatus data type rather than
                         // plainly by name, and an unparsable value leaves OnlineStatus unchanged.
-                        if (!enumParser.TryParseDataType(Editor.Domain.CommEnum.EDataType.OnlineStatus,
+                        if (!enumParser.TryGetOnlineStatus(Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy,
                             record.Data, out EOnlineStatus))
                             continue;
                         target.OnlineStatus = EOnlineStatus;
@@ -139,10 +139,10 @@ namespace SeniorTemplateSync
         ]
         private void ApplyPrimary()
         {
-            if (pendingValues.ContainsKey(ConfigKeys.ConfigKey.Primary))
+            if (fileList.ContainsKey(ConfigKey.Primary))
             {
-                ApplyValue(ConfigKeys.ConfigKey.Primary,
-                    pendingValues[ConfigKeys.ConfigKey.Primary]);
+                LoadFile(ConfigKey.Primary,
+                    fileList[ConfigKey.Primary]);
             }
         }
 
@@ -155,10 +155,10 @@ namespace SeniorTemplateSync
         ]
         private void ApplySecondary()
         {
-            if (pendingValues.ContainsKey(ConfigKeys.ConfigKey.Secondary))
+            if (fileList.ContainsKey(ConfigKey.Secondary))
             {
-                ApplyValue(ConfigKeys.ConfigKey.Secondary,
-                    pendingValues[ConfigKeys.ConfigKey.Secondary]);
+                LoadFile(ConfigKey.Secondary,
+                    fileList[ConfigKey.Secondary]);
             }
         }
 
@@ -186,14 +186,14 @@ namespace SeniorTemplateSync
             {
                 // Cancellation is checked before each table on its own, so a cancel between calls
                 // leaves earlier tables emptied and later ones intact.
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
                 // The command comes from the data-access layer for this table and is run at once;
                 // no row count is checked.
-                DbCommand command = Factory.DalFactory.EditorDB.Plan.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Plan.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Plan.ExecuteNonQuery(command);
             }
 
@@ -206,12 +206,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteGroup()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.Group.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Group.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Group.ExecuteNonQuery(command);
             }
 
@@ -224,12 +224,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteKeyword()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Keyword.ExecuteNonQuery(command);
             }
 
@@ -242,12 +242,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteIdea()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.Idea.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Idea.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Idea.ExecuteNonQuery(command);
             }
 
@@ -260,12 +260,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteAndroid()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.Android.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Android.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Android.ExecuteNonQuery(command);
                 
             }
@@ -279,12 +279,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteIos()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.Ios.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Ios.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Ios.ExecuteNonQuery(command);
                 
             }
@@ -298,12 +298,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeletePhone()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.Phone.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Phone.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Phone.ExecuteNonQuery(command);
                 
             }
@@ -317,12 +317,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSublink()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Sublink.ExecuteNonQuery(command);
                
             }
@@ -336,12 +336,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteHighlight()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.Highlight.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.Highlight.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.Highlight.ExecuteNonQuery(command);
                 
             }
@@ -355,12 +355,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorCss()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorCss.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorCss.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorCss.ExecuteNonQuery(command);
                 
             }
@@ -374,12 +374,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorAndroid()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroid.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroid.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorAndroid.ExecuteNonQuery(command);
                 
             }
@@ -393,12 +393,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorImgLink()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorImgLink.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorImgLink.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorImgLink.ExecuteNonQuery(command);
                 
             }
@@ -412,12 +412,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorGolden()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorGolden.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorGolden.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorGolden.ExecuteNonQuery(command);
                 
             }
@@ -431,12 +431,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorAndroidMulti()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroidMulti.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroidMulti.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorAndroidMulti.ExecuteNonQuery(command);
                
             }
@@ -450,12 +450,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorBooth()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorBooth.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorBooth.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorBooth.ExecuteNonQuery(command);
                 
             }
@@ -469,12 +469,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorBanner()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorBanner.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorBanner.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorBanner.ExecuteNonQuery(command);
                 
             }
@@ -488,12 +488,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorBooking()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorBooking.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorBooking.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorBooking.ExecuteNonQuery(command);
                 
             }
@@ -507,12 +507,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorDetail()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorDetail.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorDetail.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorDetail.ExecuteNonQuery(command);
                 
             }
@@ -526,12 +526,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorIos()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorIos.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorIos.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorIos.ExecuteNonQuery(command);
                 
             }
@@ -545,12 +545,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorIosMulti()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorIosMulti.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorIosMulti.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorIosMulti.ExecuteNonQuery(command);
                 
             }
@@ -564,12 +564,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorHunter()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorHunter.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorHunter.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorHunter.ExecuteNonQuery(command);
                 
             }
@@ -583,12 +583,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorIndustryAdvancedStyle()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorIndustryAdvancedStyle.ExecuteNonQuery(command);
                 
             }
@@ -602,12 +602,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorPanorama()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorPanorama.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorPanorama.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorPanorama.ExecuteNonQuery(command);
                 
             }
@@ -621,12 +621,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorHolography()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorHolography.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorHolography.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(command);
                 
             }
@@ -640,12 +640,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorCard()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorCard.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorCard.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorCard.ExecuteNonQuery(command);
                 
             }
@@ -659,12 +659,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorHotspotGuide()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorHotspotGuide.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorHotspotGuide.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorHotspotGuide.ExecuteNonQuery(command);
                 
             }
@@ -678,12 +678,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorGoodsWindow()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsWindow.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsWindow.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorGoodsWindow.ExecuteNonQuery(command);
                 
             }
@@ -697,12 +697,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorArticleDetail()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorArticleDetail.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorArticleDetail.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorArticleDetail.ExecuteNonQuery(command);
                 
             }
@@ -716,12 +716,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorAndroidDetail()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroidDetail.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorAndroidDetail.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(command);
                 
             }
@@ -735,12 +735,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorIosDetail()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorIosDetail.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorIosDetail.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorIosDetail.ExecuteNonQuery(command);
                 
             }
@@ -754,12 +754,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorHeaderAtlas()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorHeaderAtlas.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorHeaderAtlas.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorHeaderAtlas.ExecuteNonQuery(command);
                 
             }
@@ -773,12 +773,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorGoodsCardSubChain()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsCardSubChain.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsCardSubChain.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorGoodsCardSubChain.ExecuteNonQuery(command);
                 
             }
@@ -792,12 +792,12 @@ namespace SeniorTemplateSync
             ]
             internal void DeleteSeniorGoodsCardSlogan()
             {
-                if (Owner.taskCommand.IsCancel)
+                if (Owner.command.IsCancel)
                 {
                     return;
                 }
 
-                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan.GetDeleteCommand(aConn);
+                DbCommand command = Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan.GetDeleteCommand(aConn, null);
                 Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan.ExecuteNonQuery(command);
                 
                 #endregion

@@ -19,7 +19,7 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorSupremeGoods()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 // Unlike the plan-scoped deletes below, this passes null instead of a condition
                 // list, so it is not narrowed to the selected plans. The cancel check above only
@@ -33,7 +33,7 @@ namespace SeniorTemplateSync
             internal void DeleteNegativeWords()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 // Also passes null as the condition list, so negative-word settings are not tied
                 // to selectInfo.PlanIDs the way the plan, group and material tables are.
@@ -45,15 +45,15 @@ namespace SeniorTemplateSync
             internal void DeletePlans()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 // Plans match on their own "Id" column. Every child table below matches on
-                // "Plan_Id" instead. The condition is built with ESqlConnectionSign.NO against the
+                // "PlanID" instead. The condition is built with ESqlConnectionSign.And against the
                 // same selectInfo.PlanIDs list, so all tables select rows by plan in the same way.
                 // Changing the sign or the list here without doing the same in the child deletes
                 // would leave child rows out of step with their plans.
                 DbCommand cmd = DalFactory.EditorDB.Plan.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Plan.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Plan.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "Id", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Plan).ExecuteNonQuery(cmd);
             }
 
@@ -61,14 +61,14 @@ namespace SeniorTemplateSync
             internal void DeleteGroups()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
-                // Groups are selected by their parent "Plan_Id" and the same sign and list as
+                // Groups are selected by their parent "PlanID" and the same sign and list as
                 // DeletePlans. That way a group goes together with its plan and does not rely on
                 // the database to cascade. Each method runs its own command on aConn, so the
                 // caller decides the order and whether they share one transaction.
                 DbCommand cmd = DalFactory.EditorDB.Group.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Group.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Group.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Group).ExecuteNonQuery(cmd);
             }
 
@@ -76,13 +76,13 @@ namespace SeniorTemplateSync
             internal void DeleteKeywords()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
-                // Keywords are matched directly on "Plan_Id", not through their group. This needs
+                // Keywords are matched directly on "PlanID", not through their group. This needs
                 // a Plan_Id on every keyword row; a keyword without one is not matched by this
                 // condition.
                 DbCommand cmd = DalFactory.EditorDB.Keyword.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Keyword.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Keyword.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Keyword).ExecuteNonQuery(cmd);
             }
 
@@ -90,12 +90,12 @@ namespace SeniorTemplateSync
             internal void DeleteIdeas()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 // Creatives are removed by plan the same way as keywords, so it does not matter
                 // whether DeleteGroups ran before or after.
                 DbCommand cmd = DalFactory.EditorDB.Idea.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Idea.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Idea.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Idea).ExecuteNonQuery(cmd);
             }
             #endregion
@@ -106,13 +106,13 @@ namespace SeniorTemplateSync
             internal void DeleteAndroid2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
-                // Each material table is cleared by one DELETE built from the same "Plan_Id"
+                // Each material table is cleared by one DELETE built from the same "PlanID"
                 // condition as the other plan-scoped deletes. A new material table needs a
                 // matching method here, or its old rows stay behind when fresh data is written.
                 DbCommand cmd = DalFactory.EditorDB.Android.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Android.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Android.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Android).ExecuteNonQuery(cmd);
             }
 
@@ -120,12 +120,12 @@ namespace SeniorTemplateSync
             internal void DeleteIos2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 // Same plan condition as the Android material; the two device tables are cleared
                 // separately.
                 DbCommand cmd = DalFactory.EditorDB.Ios.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Ios.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Ios.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Ios).ExecuteNonQuery(cmd);
             }
 
@@ -133,12 +133,12 @@ namespace SeniorTemplateSync
             internal void DeletePhone2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 // Plan-scoped like the other materials; cancellation between two material deletes
                 // leaves later tables untouched.
                 DbCommand cmd = DalFactory.EditorDB.Phone.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Phone.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Phone.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Phone).ExecuteNonQuery(cmd);
             }
 
@@ -146,11 +146,11 @@ namespace SeniorTemplateSync
             internal void DeleteSublinks()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
-                // Same "Plan_Id" condition and list as the other material deletes.
+                // Same "PlanID" condition and list as the other material deletes.
                 DbCommand cmd = DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Sublink.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Sublink.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Sublink).ExecuteNonQuery(cmd);
             }
 
@@ -158,10 +158,10 @@ namespace SeniorTemplateSync
             internal void DeleteHighlights()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.Highlight.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.Highlight.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.Highlight.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.Highlight).ExecuteNonQuery(cmd);
             }
 
@@ -169,10 +169,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorCss2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorCss.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorCss.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorCss.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorCss).ExecuteNonQuery(cmd);
             }
 
@@ -180,10 +180,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorAndroid2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorAndroid.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorAndroid.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorAndroid.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorAndroid).ExecuteNonQuery(cmd);
             }
 
@@ -191,10 +191,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorImgLink2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorImgLink.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorImgLink.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorImgLink.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorImgLink).ExecuteNonQuery(cmd);
             }
 
@@ -202,10 +202,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorGolden2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorGolden.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorGolden.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorGolden.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorGolden).ExecuteNonQuery(cmd);
             }
 
@@ -213,10 +213,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorAndroidMulti2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorAndroidMulti.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorAndroidMulti.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorAndroidMulti.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorAndroidMulti).ExecuteNonQuery(cmd);
             }
 
@@ -224,10 +224,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorBooth2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorBooth.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorBooth.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorBooth.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorBooth).ExecuteNonQuery(cmd);
             }
 
@@ -235,10 +235,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorBanner2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorBanner.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorBanner.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorBanner.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorBanner).ExecuteNonQuery(cmd);
             }
 
@@ -246,10 +246,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorBooking2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorBooking.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorBooking.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorBooking.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorBooking).ExecuteNonQuery(cmd);
             }
 
@@ -257,10 +257,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorDetail2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorDetail.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorDetail.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorDetail.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorDetail).ExecuteNonQuery(cmd);
             }
 
@@ -268,10 +268,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorIos2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorIos.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorIos.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorIos.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorIos).ExecuteNonQuery(cmd);
             }
 
@@ -282,12 +282,12 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorIosMulti2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 // Same plan condition as DeleteSeniorIos2; both must run to clear all iOS
                 // component creatives of the selected plans.
                 DbCommand cmd = DalFactory.EditorDB.SeniorIosMulti.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorIosMulti.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorIosMulti.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorIosMulti).ExecuteNonQuery(cmd);
             }
 
@@ -295,10 +295,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorHunter2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorHunter.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorHunter.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorHunter.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorHunter).ExecuteNonQuery(cmd);
             }
 
@@ -306,10 +306,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorIndustryAdvancedStyle2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorIndustryAdvancedStyle).ExecuteNonQuery(cmd);
             }
 
@@ -317,10 +317,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorPanorama2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorPanorama.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorPanorama.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorPanorama.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorPanorama).ExecuteNonQuery(cmd);
             }
 
@@ -328,10 +328,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorHolography2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorHolography.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorHolography.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorHolography.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorHolography).ExecuteNonQuery(cmd);
             }
 
@@ -339,10 +339,10 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorCard2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 DbCommand cmd = DalFactory.EditorDB.SeniorCard.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorCard.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorCard.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorCard).ExecuteNonQuery(cmd);
             }
 
@@ -350,13 +350,13 @@ namespace SeniorTemplateSync
             internal void DeleteSeniorHotspotGuide2()
             {
                 //取消
-                if (this.Owner.taskCommand.IsCancel) return;
+                if (this.Owner.command.IsCancel) return;
 
                 // Last of the material deletes. The IsCancel check at the top of every method
                 // means a cancelled task stops at the next method call, with the tables handled
                 // before it already cleared.
                 DbCommand cmd = DalFactory.EditorDB.SeniorHotspotGuide.GetDeleteCommand(aConn, new List<SqlWhere> { 
-                DalFactory.EditorDB.SeniorHotspotGuide.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.NO, "Plan_Id", this.Owner.selectInfo.PlanIDs)});
+                DalFactory.EditorDB.SeniorHotspotGuide.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "PlanID", this.Owner.selectInfo.PlanIDs)});
                 ((IBasic)DalFactory.EditorDB.SeniorHotspotGuide).ExecuteNonQuery(cmd);
             }
             #endregion

@@ -20,7 +20,7 @@ namespace SeniorTemplateSync
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void DeleteGoodsWindowRows()
-{ if (this.Owner.taskCommand.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorGoodsWindow.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorGoodsWindow.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorGoodsWindow.ExecuteNonQuery(importCommand); }
+{ if (this.Owner.command.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorGoodsWindow.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorGoodsWindow.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorGoodsWindow.ExecuteNonQuery(importCommand); }
 
             /// <summary>
             /// Deletes article-detail rows for the selected plans, using the same plan-ID column
@@ -28,7 +28,7 @@ namespace SeniorTemplateSync
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void DeleteArticleDetailRows()
-{ if (this.Owner.taskCommand.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorArticleDetail.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorArticleDetail.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorArticleDetail.ExecuteNonQuery(importCommand); }
+{ if (this.Owner.command.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorArticleDetail.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorArticleDetail.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorArticleDetail.ExecuteNonQuery(importCommand); }
 
             /// <summary>
             /// Deletes Android-detail rows for the selected plans. The command is built on aConn,
@@ -36,7 +36,7 @@ namespace SeniorTemplateSync
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void DeleteAndroidDetailRows()
-{ if (this.Owner.taskCommand.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(importCommand); }
+{ if (this.Owner.command.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorAndroidDetail.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(importCommand); }
 
             /// <summary>
             /// Deletes iOS-detail rows for the selected plans, so the imported iOS details do not
@@ -44,7 +44,7 @@ namespace SeniorTemplateSync
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void DeleteIosDetailRows()
-{ if (this.Owner.taskCommand.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorIosDetail.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorIosDetail.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorIosDetail.ExecuteNonQuery(importCommand); }
+{ if (this.Owner.command.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorIosDetail.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorIosDetail.ExecuteNonQuery(importCommand); }
 
             /// <summary>
             /// Deletes header-gallery rows for the selected plans before the new gallery data is
@@ -52,7 +52,7 @@ namespace SeniorTemplateSync
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void DeleteHeaderAtlasRows()
-{ if (this.Owner.taskCommand.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorHeaderAtlas.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorHeaderAtlas.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorHeaderAtlas.ExecuteNonQuery(importCommand); }
+{ if (this.Owner.command.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorHeaderAtlas.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorHeaderAtlas.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorHeaderAtlas.ExecuteNonQuery(importCommand); }
 
             /// <summary>
             /// Deletes product-card sub-link rows for the selected plans. The filter and cancel
@@ -60,14 +60,14 @@ namespace SeniorTemplateSync
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void DeleteGoodsCardSubChainRows()
-{ if (this.Owner.taskCommand.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorGoodsCardSubChain.ExecuteNonQuery(importCommand); }
+{ if (this.Owner.command.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorGoodsCardSubChain.ExecuteNonQuery(importCommand); }
 
             /// <summary>
             /// Deletes product-card slogan rows for the selected plans before import.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void DeleteGoodsCardSloganRows()
-{ if (this.Owner.taskCommand.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorGoodsCardSlogan.ExecuteNonQuery(importCommand); }
+{ if (this.Owner.command.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorGoodsCardSlogan.ExecuteNonQuery(importCommand); }
 
             /// <summary>
             /// Deletes premium-goods rows for the selected plans. Rows belonging to plans not in
@@ -75,7 +75,7 @@ namespace SeniorTemplateSync
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void DeleteSupremeGoodsRows()
-{ if (this.Owner.taskCommand.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorSupremeGoods.GetWhereContain(ESqlConnectionSign.AND, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorSupremeGoods.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorSupremeGoods.ExecuteNonQuery(importCommand); }
+{ if (this.Owner.command.IsCancel) { return; } List<SqlWhere> whereAdd = new List<SqlWhere>(); SqlWhere where1 = DalFactory.EditorDB.SeniorSupremeGoods.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(117934), this.Owner.selectInfo.PlanIDs); whereAdd.Add(where1); DbCommand importCommand = DalFactory.EditorDB.SeniorSupremeGoods.GetDeleteCommand(aConn, whereAdd); DalFactory.EditorDB.SeniorSupremeGoods.ExecuteNonQuery(importCommand); }
         }
     }
 }

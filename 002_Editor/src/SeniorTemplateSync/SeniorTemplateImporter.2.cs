@@ -5,6 +5,7 @@ using Editor.DalInterface;
 using Pro.Common;
 using System.Text;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.Common;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
@@ -25,9 +26,9 @@ namespace SeniorTemplateSync
                 MPlan mPlan = new MPlan();
                 // Defaults are applied before reading the record, so any column present in the
                 // record overrides them and absent columns keep them.
-                BPlan.SetAddDefault(taskCommand.Key, mPlan);
+                BPlan.SetAddDefault(this.command.Key, mPlan);
                 this.ReadPlanFields(mPlan, r);
-                ((JW_Plan)mPlan).Tag = ETagType.MainBody;
+                ((JW_Plan)mPlan).Tag = ETagType.Default;
 
                 // Repeat and backup state is updated after all fields are read, so it sees the
                 // final mapped values.
@@ -52,10 +53,10 @@ namespace SeniorTemplateSync
 
                 // Plans are indexed by their source ID so that groups and keywords read later can
                 // look up the parent's UUID; a repeated ID overwrites the earlier entry.
-                plansById[((JW_Plan)mPlan).ID] = mPlan;
+                this.planCache[((JW_Plan)mPlan).ID] = mPlan;
                 // Progress is reported only after a successful insert, and the current and total
                 // counters are passed as they stand.
-                progressCallback(progressCurrent, progressTotal, EDataType.Plan);
+                this.progress(this.processedCount, this.totalCount, EDataType.Plan);
 
                 return true;
             }
@@ -78,44 +79,45 @@ namespace SeniorTemplateSync
             // partly filled plan carrying whatever defaults SetAddDefault set.
             try
             {
-                foreach (ConfigEntry rs in r.GetClumnNames())
+                foreach (App.Content.ContentItem rs in r.GetFields())
                 {
-                    switch (rs.Name)
+                    switch (rs.GetContent())
                     {
-                        case DalFieldName.ID:
+                        case CPlan.ID:
                             {
                                 ((JW_Plan)a).ID = MyConvert.ToLong(rs.Data);
                                 break;
                             }
-                        case DalFieldName.Name:
+                        case CPlan.Name:
                             {
                                 ((JW_Plan)a).Name = rs.Data;
                                 break;
                             }
-                        case DalFieldName.Budget:
+                        case CPlan.Budget:
                             {
                                 double output = 0;
                                 // When a value fails to parse, the field keeps the default from
                                 // SetAddDefault instead of failing the whole record; the same rule
                                 // holds for every parsed field below.
-                                if (!enumParser.TryParseBudget(rs.Data, out output))
+                                if (!enumParser.ParseDouble(rs.Data, out output))
                                 {
                                     break;
                                 }
                                 ((JW_Plan)a).Budget = output;
                                 break;
                             }
-                        case DalFieldName.AdPlatformRegion:
+                        case CPlan.Regions:
                             {
                                 string output = null;
-                                if (!enumParser.TryParseRegions(rs.Data, out output))
+                                if (!enumParser.ConvertAreaNamesToCodes(rs.Data, out output))
                                 {
                                     break;
                                 }
                                 ((JW_Plan)a).Regions = output;
                                 break;
                             }
-                        case DalFieldName.ExcludeIps:
+#if false // fields of another version: the plan, group and keyword tables have no such column
+                        case CPlan.ExcludeIps:
                             {
                                 string output = null;
                                 if (!enumParser.TryParseExcludeIps(rs.Data, out output))
@@ -125,14 +127,15 @@ namespace SeniorTemplateSync
                                 ((JW_Plan)a).ExcludeIps = output;
                                 break;
                             }
-                        case DalFieldName.Negative:
+#endif
+                        case CPlan.Negative:
                             {
                                 string negative = null;
                                 int count = 0;
                                 // Both negative lists are parsed with the task key and yield the
                                 // text and an item count together; the count is only written when
                                 // parsing succeeds, so text and count never diverge.
-                                if (!enumParser.TryParseNegative(taskCommand.Key, rs.Data, out negative, out count))
+                                if (!enumParser.TryParseNegative(this.command.Key, rs.Data, out negative, out count))
                                 {
                                     break;
                                 }
@@ -140,11 +143,11 @@ namespace SeniorTemplateSync
                                 ((JW_Plan)a).NegativeCount = count;
                                 break;
                             }
-                        case DalFieldName.ExactNegative:
+                        case CPlan.ExactNegative:
                             {
                                 string exactNegative = null;
                                 int count = 0;
-                                if (!enumParser.TryParseNegative(taskCommand.Key, rs.Data, out exactNegative, out count))
+                                if (!enumParser.TryParseNegative(this.command.Key, rs.Data, out exactNegative, out count))
                                 {
                                     break;
                                 }
@@ -152,17 +155,18 @@ namespace SeniorTemplateSync
                                 ((JW_Plan)a).ExactNegativeCount = count;
                                 break;
                             }
-                        case DalFieldName.Schedule:
+                        case CPlan.Schedule:
                             {
                                 string output = null;
-                                if (!enumParser.TryParseSchedule(rs.Data, out output))
+                                if (!enumParser.ConvertPlanSchedules(rs.Data, out output))
                                 {
                                     break;
                                 }
                                 ((JW_Plan)a).Schedule = output;
                                 break;
                             }
-                        case DalFieldName.ShowProb:
+#if false // fields of another version: the plan, group and keyword tables have no such column
+                        case CPlan.ShowProb:
                             {
                                 EShowProb showProb = EShowProb.Click;
                                 if (!enumParser.TryParseShowProb(rs.Data, out showProb))
@@ -172,20 +176,21 @@ namespace SeniorTemplateSync
                                 ((JW_Plan)a).ShowProb = showProb;
                                 break;
                             }
-                        case DalFieldName.Pause:
+#endif
+                        case CPlan.Pause:
                             {
-                                EPause pause = EPause.Open;
-                                if (!enumParser.TryParsePause(rs.Data, out pause))
+                                EPause pause = EPause.enable;
+                                if (!enumParser.ParsePause(rs.Data, out pause))
                                 {
                                     break;
                                 }
                                 ((JW_Plan)a).Pause = pause;
                                 break;
                             }
-                        case DalFieldName.OnlineStatus:
+                        case CPlan.OnlineStatus:
                             {
                                 EOnlineStatus os = EOnlineStatus.None;
-                                if (!enumParser.TryParseOnlineStatus(EDataType.Plan, rs.Data, out os))
+                                if (!enumParser.TryGetOnlineStatus(EDataType.Plan, rs.Data, out os))
                                 {
                                     break;
                                 }
@@ -210,11 +215,11 @@ namespace SeniorTemplateSync
             try
             {
                 MGroup mGroup = new MGroup();
-                BGroup.SetAddDefault(taskCommand.Key, mGroup);
+                BGroup.SetAddDefault(this.command.Key, mGroup);
                 // Fields must be read before the parent check because PlanID comes from the
                 // record.
                 this.ReadGroupFields(mGroup, r);
-                if (!plansById.ContainsKey(mGroup.PlanID))
+                if (!this.planCache.ContainsKey(mGroup.PlanID))
                 {
                     // A group whose plan was not imported is skipped, yet true is returned, so the
                     // caller treats it as handled rather than failed; plans must therefore be
@@ -223,8 +228,8 @@ namespace SeniorTemplateSync
                 }
                 // The group stores the parent plan's UUID as well as its source PlanID, linking it
                 // to the locally inserted plan row.
-                mGroup.PlanUUID = plansById[mGroup.PlanID].UUID;
-                ((JW_Group)mGroup).Tag = ETagType.MainBody;
+                mGroup.PlanUUID = this.planCache[mGroup.PlanID].UUID;
+                ((JW_Group)mGroup).Tag = ETagType.Default;
 
                 BGroup.UpdateRepeat(mGroup);
                 BGroup.UpdateBak(mGroup);
@@ -244,8 +249,8 @@ namespace SeniorTemplateSync
 
                 // Groups are indexed by source ID for the keyword lookup; keywords are not indexed
                 // because nothing below them is imported.
-                groupsById[((JW_Group)mGroup).ID] = mGroup;
-                progressCallback(progressCurrent, progressTotal, EDataType.Group);
+                this.groupCache[((JW_Group)mGroup).ID] = mGroup;
+                this.progress(this.processedCount, this.totalCount, EDataType.Group);
                 return true;
             }
             catch (Exception e)
@@ -265,68 +270,69 @@ namespace SeniorTemplateSync
             // whatever fields were set.
             try
             {
-                foreach (ConfigEntry rs in r.GetClumnNames())
+                foreach (App.Content.ContentItem rs in r.GetFields())
                 {
-                    switch (rs.Name)
+                    switch (rs.GetContent())
                     {
-                        case DalFieldName.PlanID:
+                        case CGroup.PlanID:
                             {
                                 ((JW_Group)a).PlanID = MyConvert.ToLong(rs.Data);
                                 break;
                             }
-                        case DalFieldName.ID:
+                        case CGroup.ID:
                             {
                                 ((JW_Group)a).ID = MyConvert.ToLong(rs.Data);
                                 break;
                             }
-                        case DalFieldName.Name:
+                        case CGroup.Name:
                             {
                                 ((JW_Group)a).Name = rs.Data;
                                 break;
                             }
-                        case DalFieldName.Price:
+                        case CGroup.Price:
                             {
                                 double price = 0;
-                                if (!enumParser.TryParseGroupPrice(rs.Data, out price))
+                                if (!enumParser.ParseDoubleWithLog(rs.Data, out price))
                                 {
                                     break;
                                 }
                                 ((JW_Group)a).Price = price;
                                 break;
                             }
-                        case DalFieldName.ExactRatio:
+#if false // fields of another version: the plan, group and keyword tables have no such column
+                        case CGroup.ExactRatio:
                             {
                                 double ratio = 0;
                                 // Exact, phrase and broad ratios share one parser, so they accept
                                 // the same input format.
-                                if (!enumParser.TryParseRatio(rs.Data, out ratio))
+                                if (!enumParser.ParseDoubleOrFalse(rs.Data, out ratio))
                                 {
                                     break;
                                 }
                                 ((JW_Group)a).ExactRatio = ratio;
                                 break;
                             }
-                        case DalFieldName.PhraseRatio:
+                        case CGroup.PhraseRatio:
                             {
                                 double ratio = 0;
-                                if (!enumParser.TryParseRatio(rs.Data, out ratio))
+                                if (!enumParser.ParseDoubleOrFalse(rs.Data, out ratio))
                                 {
                                     break;
                                 }
                                 ((JW_Group)a).PhraseRatio = ratio;
                                 break;
                             }
-                        case DalFieldName.BroadRatio:
+                        case CGroup.BroadRatio:
                             {
                                 double ratio = 0;
-                                if (!enumParser.TryParseRatio(rs.Data, out ratio))
+                                if (!enumParser.ParseDoubleOrFalse(rs.Data, out ratio))
                                 {
                                     break;
                                 }
                                 ((JW_Group)a).BroadRatio = ratio;
                                 break;
                             }
-                        case DalFieldName.AdPlatformOS:
+                        case CGroup.AdPlatformOS:
                             {
                                 EAdPlatformOS output = EAdPlatformOS.All;
                                 if (!enumParser.TryParseAdPlatformOS(rs.Data, out output))
@@ -336,11 +342,12 @@ namespace SeniorTemplateSync
                                 ((JW_Group)a).AdPlatformOS = output;
                                 break;
                             }
-                        case DalFieldName.Negative:
+#endif
+                        case CGroup.Negative:
                             {
                                 string negative = null;
                                 int count = 0;
-                                if (!enumParser.TryParseNegative(taskCommand.Key, rs.Data, out negative, out count))
+                                if (!enumParser.TryParseNegative(this.command.Key, rs.Data, out negative, out count))
                                 {
                                     break;
                                 }
@@ -348,11 +355,11 @@ namespace SeniorTemplateSync
                                 ((JW_Group)a).NegativeCount = count;
                                 break;
                             }
-                        case DalFieldName.ExactNegative:
+                        case CGroup.ExactNegative:
                             {
                                 string exactNegative = null;
                                 int count = 0;
-                                if (!enumParser.TryParseNegative(taskCommand.Key, rs.Data, out exactNegative, out count))
+                                if (!enumParser.TryParseNegative(this.command.Key, rs.Data, out exactNegative, out count))
                                 {
                                     break;
                                 }
@@ -360,20 +367,20 @@ namespace SeniorTemplateSync
                                 ((JW_Group)a).ExactNegativeCount = count;
                                 break;
                             }
-                        case DalFieldName.Pause:
+                        case CGroup.Pause:
                             {
-                                EPause pause = EPause.Open;
-                                if (!enumParser.TryParsePause(rs.Data, out pause))
+                                EPause pause = EPause.enable;
+                                if (!enumParser.ParsePause(rs.Data, out pause))
                                 {
                                     break;
                                 }
                                 ((JW_Group)a).Pause = pause;
                                 break;
                             }
-                        case DalFieldName.OnlineStatus:
+                        case CGroup.OnlineStatus:
                             {
                                 EOnlineStatus os = EOnlineStatus.None;
-                                if (!enumParser.TryParseOnlineStatus(EDataType.Group, rs.Data, out os))
+                                if (!enumParser.TryGetOnlineStatus(EDataType.Group, rs.Data, out os))
                                 {
                                     break;
                                 }
@@ -398,24 +405,24 @@ namespace SeniorTemplateSync
             try
             {
                 MKeyword mKeyword = new MKeyword();
-                BKeyword.SetAddDefault(taskCommand.Key, mKeyword);
+                BKeyword.SetAddDefault(this.command.Key, mKeyword);
                 this.ReadKeywordFields(mKeyword, r);
                 // A keyword is skipped, still returning true, unless both its plan and its group
                 // were saved earlier in this run; plans and groups must be imported before
                 // keywords.
-                if (!plansById.ContainsKey(mKeyword.PlanID))
+                if (!this.planCache.ContainsKey(mKeyword.PlanID))
                 {
                     return true;
                 }
-                if (!groupsById.ContainsKey(mKeyword.GroupID))
+                if (!this.groupCache.ContainsKey(mKeyword.GroupID))
                 {
                     return true;
                 }
                 // Both parent UUIDs are copied from the saved plan and group so the keyword row
                 // links to the local records.
-                mKeyword.PlanUUID = plansById[mKeyword.PlanID].UUID;
-                mKeyword.GroupUUID = groupsById[mKeyword.GroupID].UUID;
-                ((JW_Keyword)mKeyword).Tag = ETagType.MainBody;
+                mKeyword.PlanUUID = this.planCache[mKeyword.PlanID].UUID;
+                mKeyword.GroupUUID = this.groupCache[mKeyword.GroupID].UUID;
+                ((JW_Keyword)mKeyword).Tag = ETagType.Default;
 
                 BKeyword.UpdateRepeat(mKeyword);
                 BKeyword.UpdateBak(mKeyword);
@@ -433,7 +440,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.Keyword.SetParameter(dbCommand, mKeyword);
                 DalFactory.EditorDB.Keyword.ExecuteNonQuery(dbCommand);
 
-                progressCallback(progressCurrent, progressTotal, EDataType.Keyword);
+                this.progress(this.processedCount, this.totalCount, EDataType.Keyword);
                 return true;
             }
             catch (Exception e)
@@ -452,72 +459,72 @@ namespace SeniorTemplateSync
             try
             {
                 // Columns are handled in record order; unknown column names are ignored.
-                foreach (ConfigEntry rs in r.GetClumnNames())
+                foreach (App.Content.ContentItem rs in r.GetFields())
                 {
-                    switch (rs.Name)
+                    switch (rs.GetContent())
                     {
-                        case DalFieldName.PlanID:
+                        case CKeyword.PlanID:
                             {
                                 ((JW_Keyword)a).PlanID = MyConvert.ToLong(rs.Data);
                                 break;
                             }
-                        case DalFieldName.GroupID:
+                        case CKeyword.GroupID:
                             {
                                 ((JW_Keyword)a).GroupID = MyConvert.ToLong(rs.Data);
                                 break;
                             }
-                        case DalFieldName.ID:
+                        case CKeyword.ID:
                             {
                                 ((JW_Keyword)a).ID = MyConvert.ToLong(rs.Data);
                                 break;
                             }
-                        case DalFieldName.Word:
+                        case CKeyword.Word:
                             {
                                 ((JW_Keyword)a).Word = rs.Data;
                                 ((JW_Keyword)a).WordLength = Encoding.Default.GetByteCount(((JW_Keyword)a).Word);
                                 break;
                             }
-                        case DalFieldName.Price:
+                        case CKeyword.Price:
                             {
                                 double price = 0;
-                                if (!enumParser.TryParseKeywordPrice(rs.Data, out price))
+                                if (!enumParser.ParseDoubleUnguarded(rs.Data, out price))
                                 {
                                     break;
                                 }
                                 ((JW_Keyword)a).Price = price;
                                 break;
                             }
-                        case DalFieldName.VisitUrl:
+                        case CKeyword.VisitUrl:
                             {
                                 ((JW_Keyword)a).VisitUrl = rs.Data;
                                 break;
                             }
-                        case DalFieldName.MatchType:
+                        case CKeyword.MatchType:
                             {
                                 // This initial value is only a placeholder for the out parameter;
                                 // it is never assigned when parsing fails.
                                 EMatchType matchType = EMatchType.Negative;
-                                if (!enumParser.TryParseMatchType(rs.Data, out matchType))
+                                if (!enumParser.ParseMatchType(rs.Data, out matchType))
                                 {
                                     break;
                                 }
                                 ((JW_Keyword)a).MatchType = matchType;
                                 break;
                             }
-                        case DalFieldName.Pause:
+                        case CKeyword.Pause:
                             {
-                                EPause pause = EPause.Open;
-                                if (!enumParser.TryParsePause(rs.Data, out pause))
+                                EPause pause = EPause.enable;
+                                if (!enumParser.ParsePause(rs.Data, out pause))
                                 {
                                     break;
                                 }
                                 ((JW_Keyword)a).Pause = pause;
                                 break;
                             }
-                        case DalFieldName.OnlineStatus:
+                        case CKeyword.OnlineStatus:
                             {
                                 EOnlineStatus output = EOnlineStatus.None;
-                                if (!enumParser.TryParseOnlineStatus(EDataType.Keyword, rs.Data, out output))
+                                if (!enumParser.TryGetOnlineStatus(EDataType.Keyword, rs.Data, out output))
                                 {
                                     break;
                                 }
@@ -526,19 +533,21 @@ namespace SeniorTemplateSync
                             }
                         // Quality and Reason are copied without a parser, unlike the other status
                         // fields.
-                        case DalFieldName.Quality:
+                        case CKeyword.Quality:
                             {
                                 ((JW_Keyword)a).Quality = MyConvert.ToInt(rs.Data);
                                 break;
                             }
-                        case DalFieldName.Reason:
+#if false // fields of another version: the plan, group and keyword tables have no such column
+                        case CKeyword.Reason:
                             {
                                 ((JW_Keyword)a).Reason = rs.Data;
                                 break;
                             }
+#endif
                     }
                 }
-                ((JW_Keyword)a).Tabs = TabsFactory.GetTabByKeywordID(taskCommand.Key, ((JW_Keyword)a).ID);
+                ((JW_Keyword)a).Tabs = TabsFactory.GetTabByKeywordID(this.command.Key, ((JW_Keyword)a).ID);
             }
             catch (Exception e)
             {

@@ -45,9 +45,9 @@ namespace SeniorTemplateSync
                         // that style, and its result is returned unchanged.
                         switch (type)
                         {
-                            case EDataType.SeniorStyle:
-                                return SaveSeniorStyle(a, c);
-                            case EDataType.SeniorAndroid2:
+                            case EDataType.SeniorCss:
+                                return SaveSeniorCss(a, c);
+                            case EDataType.SeniorAndroid:
                                 return SaveSeniorAndroid2(a, c);
                             case EDataType.SeniorImgLink:
                                 return SaveSeniorImgLink(a, c);
@@ -59,8 +59,8 @@ namespace SeniorTemplateSync
                                 return SaveSeniorBooth(a, c);
                             case EDataType.SeniorBanner:
                                 return ImportSeniorBanner(a, c);
-                            case EDataType.SeniorImage:
-                                return SaveSeniorImage(a, c);
+                            case EDataType.SeniorBooking:
+                                return ImportSeniorBooking(a, c);
                             case EDataType.SeniorDetail:
                                 return ImportSeniorDetail(a, c);
                             case EDataType.SeniorIos:
@@ -69,17 +69,17 @@ namespace SeniorTemplateSync
                                 return SaveSeniorIosMulti(a, c);
                             case EDataType.SeniorHunter:
                                 return SaveSeniorHunter(a, c);
-                            case EDataType.IndustryAdvancedStyle:
+                            case EDataType.SeniorIndustryAdvancedStyle:
                                 return SaveIndustryAdvancedStyle(a, c);
-                            case EDataType.GoodsWindow:
+                            case EDataType.SeniorGoodsWindow:
                                 return SaveGoodsWindow(a, c);
-                            case EDataType.SeniorArticle:
+                            case EDataType.SeniorArticleDetail:
                                 return ImportSeniorArticle(a, c);
-                            case EDataType.SeniorArticleAndroid:
+                            case EDataType.SeniorAndroidDetail:
                                 return ImportSeniorAndroid(a, c);
-                            case EDataType.SeniorArticleIos:
+                            case EDataType.SeniorIosDetail:
                                 return ImportSeniorIos(a, c);
-                            case EDataType.Panorama:
+                            case EDataType.SeniorPanorama:
                                 return SavePanorama(a, c);
                             case EDataType.SeniorHolography:
                                 return SaveSeniorHolography(a, c);
@@ -93,21 +93,21 @@ namespace SeniorTemplateSync
                                 return SaveSeniorGoodsCardSubChain(a, c);
                             case EDataType.SeniorGoodsCardSlogan:
                                 return SaveSeniorGoodsCardSlogan(a, c);
-                            case EDataType.SupremeGoods:
+                            case EDataType.SeniorSupremeGoods:
                                 return SaveSupremeGoods(a, c);
                             case EDataType.SeniorTagText:
                                 return SaveSeniorTagText(a, c);
-                            case EDataType.SeniorTag:
+                            case EDataType.SeniorTagAbstract:
                                 return SaveSeniorTag(a, c);
                             case EDataType.SeniorSubChain:
                                 return SaveSeniorSubChain(a, c);
                             case EDataType.SeniorAtlas:
                                 return SaveSeniorAtlas(a, c);
-                            case EDataType.SeniorNavigation:
+                            case EDataType.SeniorNavigationSupremacy:
                                 return SaveSeniorNavigation(a, c);
-                            case EDataType.SeniorAndroid:
+                            case EDataType.SeniorAndroidMultiSupremacy:
                                 return SaveSeniorAndroid(a, c);
-                            case EDataType.SeniorIos2:
+                            case EDataType.SeniorIosMultiSupremacy:
                                 return SaveSeniorIos2(a, c);
                         }
                     }
@@ -121,15 +121,15 @@ namespace SeniorTemplateSync
                         // show.
                         switch (type)
                         {
-                            case EDataType.IdeaBaidu:
+                            case EDataType.Android:
                                 return DownloadIdeaBaidu(a, c);
-                            case EDataType.IdeaSogo:
+                            case EDataType.Ios:
                                 return ImportIos(a, c);
-                            case EDataType.IdeaShenma:
+                            case EDataType.Phone:
                                 return SavePhone(a, c);
-                            case EDataType.IdeaMobile:
+                            case EDataType.Sublink:
                                 return SaveSublink(a, c);
-                            case EDataType.IdeaHighlight:
+                            case EDataType.Highlight:
                                 return SaveHighlight(a, c);
                         }
                     }
@@ -164,7 +164,7 @@ namespace SeniorTemplateSync
                 var idea = new MIdea();
                 // Defaults are applied before the fields are read, so every field missing from the
                 // record keeps its default value.
-                BIdea.SetAddDefault(taskCommand.Key, idea);
+                BIdea.SetAddDefault(this.command.Key, idea);
 
                 // Reading never throws to this method: a bad field is logged inside and the idea
                 // keeps whatever was set up to that point.
@@ -172,20 +172,20 @@ namespace SeniorTemplateSync
 
                 // An idea whose campaign or ad group was not loaded beforehand cannot be linked,
                 // so it is skipped as success rather than inserted as an orphan.
-                if (!plansById.ContainsKey(idea.PlanID))
+                if (!this.planCache.ContainsKey(idea.PlanID))
                 {
                     return true;
                 }
 
-                if (!groupsById.ContainsKey(idea.GroupID))
+                if (!this.groupCache.ContainsKey(idea.GroupID))
                 {
                     return true;
                 }
 
                 // Both lookups are safe here because both keys were just checked; the local UUIDs
                 // replace the remote IDs as the links.
-                idea.PlanUUID = plansById[idea.PlanID].UUID;
-                idea.GroupUUID = groupsById[idea.GroupID].UUID;
+                idea.PlanUUID = this.planCache[idea.PlanID].UUID;
+                idea.GroupUUID = this.groupCache[idea.GroupID].UUID;
                 idea.Tag = 0;
                 // Runs after the UUIDs are set, so the duplicate and backup fields see the final
                 // links.
@@ -217,7 +217,7 @@ namespace SeniorTemplateSync
                 Editor.BLL.Factory.DalFactory.EditorDB.Idea.ExecuteNonQuery(cmd);
 
                 //操作进度
-                progressCallback(progressCurrent, progressTotal, EDataType.Idea);
+                this.progress(this.processedCount, this.totalCount, EDataType.Idea);
 
                 #endregion
                 return true;
@@ -236,9 +236,9 @@ namespace SeniorTemplateSync
             {
                 // Fields are applied in the order they arrive; if a name repeats, the later value
                 // wins.
-                foreach (var t in task.GetParams())
+                foreach (var t in task.GetFields())
                 {
-                    string name = t.GetParName();
+                    string name = t.GetContent();
                     switch (name)
                     {
                         case ModelParamName.PlanID:
@@ -272,7 +272,7 @@ namespace SeniorTemplateSync
                             EPause pause;
                             // A pause value that cannot be converted is ignored, so the default
                             // from SetAddDefault stays.
-                            if (!enumParser.ConvertPause(t.Data, out pause))
+                            if (!enumParser.ParsePause(t.Data, out pause))
                             {
                                 continue;
                             }
@@ -284,16 +284,18 @@ namespace SeniorTemplateSync
                             EOnlineStatus d;
                             // Online status is converted for the Idea type, since the same raw
                             // value can map differently per data type.
-                            if (!enumParser.ConvertOnlineStatus(EDataType.Idea, t.Data, out d))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.Idea, t.Data, out d))
                             {
                                 continue;
                             }
                             idea.OnlineStatus = d;
                             break;
 
+#if false // field of another version: the creative table has no Reason column
                         case ModelParamName.Reason:
                             idea.Reason = t.Data;
                             break;
+#endif
                     }
                 }
             }
@@ -320,24 +322,24 @@ namespace SeniorTemplateSync
                 var android = new MAndroid();
                 // The same fill, link and insert steps as for plain ideas, applied to an Android
                 // record.
-                BAndroid.SetAddDefault(taskCommand.Key, android);
+                BAndroid.SetAddDefaultBase(this.command.Key, android);
 
                 ReadAndroidFields(android, a);
 
                 // Skipped as success when its campaign or ad group is unknown, the same as plain
                 // ideas.
-                if (!plansById.ContainsKey(android.PlanID))
+                if (!this.planCache.ContainsKey(android.PlanID))
                 {
                     return true;
                 }
 
-                if (!groupsById.ContainsKey(android.GroupID))
+                if (!this.groupCache.ContainsKey(android.GroupID))
                 {
                     return true;
                 }
 
-                android.PlanUUID = plansById[android.PlanID].UUID;
-                android.GroupUUID = groupsById[android.GroupID].UUID;
+                android.PlanUUID = this.planCache[android.PlanID].UUID;
+                android.GroupUUID = this.groupCache[android.GroupID].UUID;
                 android.Tag = 0;
                 BAndroid.UpdateRepeat(android);
                 BAndroid.UpdateBak(android);
@@ -349,15 +351,15 @@ namespace SeniorTemplateSync
                 System.Data.Common.DbCommand cmd = null;
                 // The cached Android command is kept under the IdeaBaidu key, the type that routes
                 // here.
-                if (insertCommands.ContainsKey(EDataType.IdeaBaidu))
+                if (insertCommands.ContainsKey(EDataType.Android))
                 {
-                    cmd = insertCommands[EDataType.IdeaBaidu];
+                    cmd = insertCommands[EDataType.Android];
                 }
                 else
                 {
                     //插入脚本
                     cmd = Editor.BLL.Factory.DalFactory.EditorDB.Android.GetInsertCommand(c);
-                    insertCommands[EDataType.IdeaBaidu] = cmd;
+                    insertCommands[EDataType.Android] = cmd;
                 }
 
                 Editor.BLL.Factory.DalFactory.EditorDB.Android.SetParameter(cmd, android);
@@ -365,7 +367,7 @@ namespace SeniorTemplateSync
                 Editor.BLL.Factory.DalFactory.EditorDB.Android.ExecuteNonQuery(cmd);
 
                 //操作进度
-                progressCallback(progressCurrent, progressTotal, EDataType.IdeaBaidu);
+                this.progress(this.processedCount, this.totalCount, EDataType.Android);
 
                 #endregion
                 return true;
@@ -382,9 +384,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (var t in task.GetParams())
+                foreach (var t in task.GetFields())
                 {
-                    string name = t.GetParName();
+                    string name = t.GetContent();
                     switch (name)
                     {
                         case ModelParamName.PlanID:
@@ -430,7 +432,7 @@ namespace SeniorTemplateSync
                             break;
                         case ModelParamName.Pause:
                             EPause pause;
-                            if (!enumParser.ConvertPause(t.Data, out pause))
+                            if (!enumParser.ParsePause(t.Data, out pause))
                             {
                                 continue;
                             }
@@ -442,7 +444,7 @@ namespace SeniorTemplateSync
                             EOnlineStatus d;
                             // Converted with the IdeaBaidu type so that the status mapping matches
                             // the record kind stored here.
-                            if (!enumParser.ConvertOnlineStatus(EDataType.IdeaBaidu, t.Data, out d))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.Android, t.Data, out d))
                             {
                                 continue;
                             }
@@ -479,24 +481,24 @@ namespace SeniorTemplateSync
                 var ios = new MIos();
                 // The same fill, link and insert steps as for plain ideas, applied to an iOS
                 // record.
-                BIos.SetAddDefault(taskCommand.Key, ios);
+                BIos.SetAddDefaultBase(this.command.Key, ios);
 
                 ReadIosFields(ios, a);
 
                 // Skipped as success when its campaign or ad group is unknown, the same as the
                 // other kinds.
-                if (!plansById.ContainsKey(ios.PlanID))
+                if (!this.planCache.ContainsKey(ios.PlanID))
                 {
                     return true;
                 }
 
-                if (!groupsById.ContainsKey(ios.GroupID))
+                if (!this.groupCache.ContainsKey(ios.GroupID))
                 {
                     return true;
                 }
 
-                ios.PlanUUID = plansById[ios.PlanID].UUID;
-                ios.GroupUUID = groupsById[ios.GroupID].UUID;
+                ios.PlanUUID = this.planCache[ios.PlanID].UUID;
+                ios.GroupUUID = this.groupCache[ios.GroupID].UUID;
                 ios.Tag = 0;
                 BIos.UpdateRepeat(ios);
                 BIos.UpdateBak(ios);
@@ -508,15 +510,15 @@ namespace SeniorTemplateSync
                 System.Data.Common.DbCommand cmd = null;
                 // The cached iOS command is kept under the IdeaSogo key, the type that routes
                 // here.
-                if (insertCommands.ContainsKey(EDataType.IdeaSogo))
+                if (insertCommands.ContainsKey(EDataType.Ios))
                 {
-                    cmd = insertCommands[EDataType.IdeaSogo];
+                    cmd = insertCommands[EDataType.Ios];
                 }
                 else
                 {
                     //插入脚本
                     cmd = Editor.BLL.Factory.DalFactory.EditorDB.Ios.GetInsertCommand(c);
-                    insertCommands[EDataType.IdeaSogo] = cmd;
+                    insertCommands[EDataType.Ios] = cmd;
                 }
 
                 Editor.BLL.Factory.DalFactory.EditorDB.Ios.SetParameter(cmd, ios);
@@ -524,7 +526,7 @@ namespace SeniorTemplateSync
                 Editor.BLL.Factory.DalFactory.EditorDB.Ios.ExecuteNonQuery(cmd);
 
                 //操作进度
-                progressCallback(progressCurrent, progressTotal, EDataType.IdeaSogo);
+                this.progress(this.processedCount, this.totalCount, EDataType.Ios);
 
                 #endregion
                 return true;
@@ -541,9 +543,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (var t in task.GetParams())
+                foreach (var t in task.GetFields())
                 {
-                    string name = t.GetParName();
+                    string name = t.GetContent();
                     switch (name)
                     {
                         case ModelParamName.PlanID:
@@ -584,7 +586,7 @@ namespace SeniorTemplateSync
                             break;
                         case ModelParamName.Pause:
                             EPause pause;
-                            if (!enumParser.ConvertPause(t.Data, out pause))
+                            if (!enumParser.ParsePause(t.Data, out pause))
                             {
                                 continue;
                             }
@@ -597,7 +599,7 @@ namespace SeniorTemplateSync
                             EOnlineStatus d;
                             // Converted with the IdeaSogo type so that the status mapping matches
                             // the record kind stored here.
-                            if (!enumParser.ConvertOnlineStatus(EDataType.IdeaSogo, t.Data, out d))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.Ios, t.Data, out d))
                             {
                                 continue;
                             }

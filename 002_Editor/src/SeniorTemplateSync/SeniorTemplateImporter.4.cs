@@ -28,11 +28,11 @@ namespace SeniorTemplateSync
             try
             {
                 var phone = new MPhone();
-                BPhone.SetAddDefault(taskCommand.Key, phone);
+                BPhone.SetAddDefaultBase(this.command.Key, phone);
                 FillPhone(phone, record);
 
                 //检查计划映射。
-                if (!plansById.ContainsKey(phone.PlanID))
+                if (!this.planCache.ContainsKey(phone.PlanID))
                 {
                     // The plan lookup can only run after FillPhone, because PlanID comes from the
                     // record's columns. If no plan column was read, the default PlanID from
@@ -40,7 +40,7 @@ namespace SeniorTemplateSync
                     return true;
                 }
                 //检查分组映射。
-                if (!groupsById.ContainsKey(phone.GroupID))
+                if (!this.groupCache.ContainsKey(phone.GroupID))
                 {
                     // Progress is not reported for a skipped record. The callback below runs only
                     // after a successful insert.
@@ -48,11 +48,11 @@ namespace SeniorTemplateSync
                 }
 
                 //数据赋值并且更新。
-                phone.PlanUUID = plansById[phone.PlanID].UUID;
-                phone.GroupUUID = groupsById[phone.GroupID].UUID;
+                phone.PlanUUID = this.planCache[phone.PlanID].UUID;
+                phone.GroupUUID = this.groupCache[phone.GroupID].UUID;
                 // The UUIDs are taken from the cached plan and group entries, so the stored row
                 // links to the local plan and group rather than to the source IDs alone.
-                phone.Tag = ETagType.eNOADD;
+                phone.Tag = ETagType.Default;
 
                 //更新不符合规范的数据。
                 BPhone.UpdateRepeat(phone);
@@ -64,24 +64,24 @@ namespace SeniorTemplateSync
                 // to the connection passed on that first call.
                 DbCommand dCommand = null;
                 //检查缓存数据里是否存在插入指令。
-                if (insertCommands.ContainsKey(EDataType.ePhone))
+                if (insertCommands.ContainsKey(EDataType.Phone))
                 {
-                    dCommand = insertCommands[EDataType.ePhone];
+                    dCommand = insertCommands[EDataType.Phone];
                 }
                 else
                 {
                     dCommand = DalFactory.EditorDB.Phone.GetInsertCommand(connection);
                     // The cache key is the data type, so later records of the same type reuse this
                     // command even if a different connection is passed in.
-                    insertCommands[EDataType.ePhone] = dCommand;
+                    insertCommands[EDataType.Phone] = dCommand;
                 }
                 //插入数据。
                 DalFactory.EditorDB.Phone.SetParameter(dCommand, phone);
                 DalFactory.EditorDB.Phone.ExecuteNonQuery(dCommand);
 
-                // progressCurrent and progressTotal are passed as they stand. This method does not
+                // this.processedCount and this.totalCount are passed as they stand. This method does not
                 // change them.
-                progressCallback(progressCurrent, progressTotal, EDataType.ePhone);
+                this.progress(this.processedCount, this.totalCount, EDataType.Phone);
                 return true;
             }
             catch (Exception ex)
@@ -103,9 +103,9 @@ namespace SeniorTemplateSync
             {
                 // Column order does not matter. Each recognised name sets one field, and
                 // unrecognised names are ignored. If a name appears twice, the later value wins.
-                foreach (var oColumn in record.GetColumns())
+                foreach (var oColumn in record.GetFields())
                 {
-                    var name = oColumn.GetName();
+                    var name = oColumn.GetContent();
                     if (name == StringTable.StringTable.Get(117934))//PlanID
                     {
                         // The plan ID is needed later for the plan lookup in SavePhone.
@@ -129,8 +129,9 @@ namespace SeniorTemplateSync
                         // If the JSON yields null, the column is ignored in the same way as an
                         // empty one.
                         if (ti == null) continue;
-                        phone.TelPhone = ti.tel_phone;
+                        phone.Num = ti.tel_phone;
                     }
+#if false // fields of another version: the phone and sublink models have no such property
                     else if (name == StringTable.StringTable.Get(141914))//ImageLibRelations
                     {
                         phone.ImageLibRelations = oColumn.Data;
@@ -143,12 +144,13 @@ namespace SeniorTemplateSync
                     {
                         phone.PhoneLibRelations = oColumn.Data;
                     }
+#endif
                     else if (name == StringTable.StringTable.Get(141452))//Pause
                     {
                         EPause oPause;
                         // If the value cannot be parsed, Pause keeps the value set by
                         // SetAddDefault instead of being overwritten with an invalid state.
-                        if (!enumParser.TryParsePause(oColumn.Data, out oPause))
+                        if (!enumParser.ParsePause(oColumn.Data, out oPause))
                             continue;
                         phone.Pause = oPause;
                     }
@@ -157,14 +159,16 @@ namespace SeniorTemplateSync
                         EOnlineStatus oOnlineStatus;
                         // Parsing of the online status depends on the data type, so ePhone is
                         // passed here. The other Fill methods pass their own type.
-                        if (!enumParser.TryParseOnlineStatus(EDataType.ePhone, oColumn.Data, out oOnlineStatus))
+                        if (!enumParser.TryGetOnlineStatus(EDataType.Phone, oColumn.Data, out oOnlineStatus))
                             continue;
                         phone.OnlineStatus = oOnlineStatus;
                     }
+#if false // fields of another version: the phone and sublink models have no such property
                     else if (name == StringTable.StringTable.Get(136954))//Reason
                     {
                         phone.Reason = oColumn.Data;
                     }
+#endif
                 }
             }
             catch (Exception ex)
@@ -183,26 +187,26 @@ namespace SeniorTemplateSync
             try
             {
                 var sublink = new MSublink();
-                BSublink.SetAddDefault(taskCommand.Key, sublink);
+                BSublink.SetAddDefaultBase(this.command.Key, sublink);
                 // PlanID and GroupID come from the record. They must be filled before the lookups
                 // below.
                 FillSublink(sublink, record);
 
                 //检查计划映射。
-                if (!plansById.ContainsKey(sublink.PlanID))
+                if (!this.planCache.ContainsKey(sublink.PlanID))
                 {
                     return true;
                 }
                 //检查分组映射。
-                if (!groupsById.ContainsKey(sublink.GroupID))
+                if (!this.groupCache.ContainsKey(sublink.GroupID))
                 {
                     return true;
                 }
 
                 //数据赋值并且更新。
-                sublink.PlanUUID = plansById[sublink.PlanID].UUID;
-                sublink.GroupUUID = groupsById[sublink.GroupID].UUID;
-                sublink.Tag = ETagType.eNOADD;
+                sublink.PlanUUID = this.planCache[sublink.PlanID].UUID;
+                sublink.GroupUUID = this.groupCache[sublink.GroupID].UUID;
+                sublink.Tag = ETagType.Default;
                 
                 //更新不符合规范的数据。
                 BSublink.UpdateRepeat(sublink);
@@ -211,22 +215,22 @@ namespace SeniorTemplateSync
 
                 DbCommand dCommand = null;
                 //检查缓存数据里是否存在插入指令。
-                if (insertCommands.ContainsKey(EDataType.eSublink))
+                if (insertCommands.ContainsKey(EDataType.Sublink))
                 {
-                    dCommand = insertCommands[EDataType.eSublink];
+                    dCommand = insertCommands[EDataType.Sublink];
                 }
                 else
                 {
                     dCommand = DalFactory.EditorDB.Sublink.GetInsertCommand(connection);
                     // The sublink insert command is cached under eSublink and reused for every
                     // later sublink record.
-                    insertCommands[EDataType.eSublink] = dCommand;
+                    insertCommands[EDataType.Sublink] = dCommand;
                 }
                 //插入数据。
                 DalFactory.EditorDB.Sublink.SetParameter(dCommand, sublink);
                 DalFactory.EditorDB.Sublink.ExecuteNonQuery(dCommand);
 
-                progressCallback(progressCurrent, progressTotal, EDataType.eSublink);
+                this.progress(this.processedCount, this.totalCount, EDataType.Sublink);
                 return true;
             }
             catch (Exception ex)
@@ -245,9 +249,9 @@ namespace SeniorTemplateSync
             // stay set, and the object is still saved by the caller.
             try
             {
-                foreach (var oColumn in record.GetColumns())
+                foreach (var oColumn in record.GetFields())
                 {
-                    var name = oColumn.GetName();
+                    var name = oColumn.GetContent();
                     if (name == StringTable.StringTable.Get(117934))//PlanID
                     {
                         sublink.PlanID = MyConvert.ToLong(oColumn.Data);
@@ -260,6 +264,7 @@ namespace SeniorTemplateSync
                     {
                         sublink.ID = MyConvert.ToLong(oColumn.Data);
                     }
+#if false // fields of another version: the phone and sublink models have no such property
                     else if (name == StringTable.StringTable.Get(141842))//Template_Sublink
                     {
                         // An empty template column leaves all eight subpath fields at their
@@ -292,10 +297,11 @@ namespace SeniorTemplateSync
                     {
                         sublink.PhoneLibRelations = oColumn.Data;
                     }
+#endif
                     else if (name == StringTable.StringTable.Get(141452))//Pause
                     {
                         EPause oPause;
-                        if (!enumParser.TryParsePause(oColumn.Data, out oPause))
+                        if (!enumParser.ParsePause(oColumn.Data, out oPause))
                             continue;
                         sublink.Pause = oPause;
                     }
@@ -303,14 +309,16 @@ namespace SeniorTemplateSync
                     {
                         EOnlineStatus oOnlineStatus;
                         // eSublink selects the sublink-specific parsing of the online status.
-                        if (!enumParser.TryParseOnlineStatus(EDataType.eSublink, oColumn.Data, out oOnlineStatus))
+                        if (!enumParser.TryGetOnlineStatus(EDataType.Sublink, oColumn.Data, out oOnlineStatus))
                             continue;
                         sublink.OnlineStatus = oOnlineStatus;
                     }
+#if false // fields of another version: the phone and sublink models have no such property
                     else if (name == StringTable.StringTable.Get(136954))//Reason
                     {
                         sublink.Reason = oColumn.Data;
                     }
+#endif
                 }
             }
             catch (Exception ex)
@@ -328,25 +336,25 @@ namespace SeniorTemplateSync
             try
             {
                 var highlight = new MHighlight();
-                BHighlight.SetAddDefault(taskCommand.Key, highlight);
+                BHighlight.SetAddDefault(this.command.Key, highlight);
                 // The IDs used for the mapping checks come from this fill step.
                 FillHighlight(highlight, record);
 
                 //检查计划映射。
-                if (!plansById.ContainsKey(highlight.PlanID))
+                if (!this.planCache.ContainsKey(highlight.PlanID))
                 {
                     return true;
                 }
                 //检查分组映射。
-                if (!groupsById.ContainsKey(highlight.GroupID))
+                if (!this.groupCache.ContainsKey(highlight.GroupID))
                 {
                     return true;
                 }
 
                 //数据赋值并且更新。
-                highlight.PlanUUID = plansById[highlight.PlanID].UUID;
-                highlight.GroupUUID = groupsById[highlight.GroupID].UUID;
-                highlight.Tag = ETagType.eNOADD;
+                highlight.PlanUUID = this.planCache[highlight.PlanID].UUID;
+                highlight.GroupUUID = this.groupCache[highlight.GroupID].UUID;
+                highlight.Tag = ETagType.Default;
                
                 //更新不符合规范的数据。
                 BHighlight.UpdateRepeat(highlight);
@@ -355,22 +363,22 @@ namespace SeniorTemplateSync
 
                 DbCommand dCommand = null;
                 //检查缓存数据里是否存在插入指令。
-                if (insertCommands.ContainsKey(EDataType.eHighlight))
+                if (insertCommands.ContainsKey(EDataType.Highlight))
                 {
-                    dCommand = insertCommands[EDataType.eHighlight];
+                    dCommand = insertCommands[EDataType.Highlight];
                 }
                 else
                 {
                     dCommand = DalFactory.EditorDB.Highlight.GetInsertCommand(connection);
                     // The highlight insert command is cached under eHighlight for reuse by later
                     // highlight records.
-                    insertCommands[EDataType.eHighlight] = dCommand;
+                    insertCommands[EDataType.Highlight] = dCommand;
                 }
                 //插入数据。
                 DalFactory.EditorDB.Highlight.SetParameter(dCommand, highlight);
                 DalFactory.EditorDB.Highlight.ExecuteNonQuery(dCommand);
 
-                progressCallback(progressCurrent, progressTotal, EDataType.eHighlight);
+                this.progress(this.processedCount, this.totalCount, EDataType.Highlight);
                 return true;
             }
             catch (Exception ex)
@@ -389,9 +397,9 @@ namespace SeniorTemplateSync
             // the insert in SaveHighlight.
             try
             {
-                foreach (var oColumn in record.GetColumns())
+                foreach (var oColumn in record.GetFields())
                 {
-                    var name = oColumn.GetName();
+                    var name = oColumn.GetContent();
                     if (name == StringTable.StringTable.Get(117934))//PlanID
                     {
                         highlight.PlanID = MyConvert.ToLong(oColumn.Data);
@@ -428,7 +436,7 @@ namespace SeniorTemplateSync
                     else if (name == StringTable.StringTable.Get(141452))//Pause
                     {
                         EPause oPause;
-                        if (!enumParser.TryParsePause(oColumn.Data, out oPause))
+                        if (!enumParser.ParsePause(oColumn.Data, out oPause))
                             continue;
                         highlight.Pause = oPause;
                     }
@@ -436,7 +444,7 @@ namespace SeniorTemplateSync
                     {
                         EOnlineStatus oOnlineStatus;
                         // eHighlight selects the highlight-specific parsing of the online status.
-                        if (!enumParser.TryParseOnlineStatus(EDataType.eHighlight, oColumn.Data, out oOnlineStatus))
+                        if (!enumParser.TryGetOnlineStatus(EDataType.Highlight, oColumn.Data, out oOnlineStatus))
                             continue;
                         highlight.OnlineStatus = oOnlineStatus;
                     }
@@ -461,26 +469,26 @@ namespace SeniorTemplateSync
             try
             {
                 var seniorCss = new MSeniorCss();
-                BSeniorCss.SetAddDefault(taskCommand.Key, seniorCss);
+                BSeniorCss.SetAddDefaultBase(this.command.Key, seniorCss);
                 // FillSeniorCss must run first because the plan and group checks depend on the IDs
                 // it reads.
                 FillSeniorCss(seniorCss, record);
 
                 //检查计划映射。
-                if (!plansById.ContainsKey(seniorCss.PlanID))
+                if (!this.planCache.ContainsKey(seniorCss.PlanID))
                 {
                     return true;
                 }
                 //检查分组映射。
-                if (!groupsById.ContainsKey(seniorCss.GroupID))
+                if (!this.groupCache.ContainsKey(seniorCss.GroupID))
                 {
                     return true;
                 }
 
                 //数据赋值并且更新。
-                seniorCss.PlanUUID = plansById[seniorCss.PlanID].UUID;
-                seniorCss.GroupUUID = groupsById[seniorCss.GroupID].UUID;
-                seniorCss.Tag = ETagType.eNOADD;
+                seniorCss.PlanUUID = this.planCache[seniorCss.PlanID].UUID;
+                seniorCss.GroupUUID = this.groupCache[seniorCss.GroupID].UUID;
+                seniorCss.Tag = ETagType.Default;
                 
                 //更新不符合规范的数据。
                 BSeniorCss.UpdateRepeat(seniorCss);
@@ -489,23 +497,23 @@ namespace SeniorTemplateSync
 
                 DbCommand dCommand = null;
                 //检查缓存数据里是否存在插入指令。
-                if (insertCommands.ContainsKey(EDataType.eSenior))
+                if (insertCommands.ContainsKey(EDataType.SeniorCss))
                 {
                     // The CSS command is cached under eSenior, not under a CSS-named key. Any
                     // other use of eSenior in this cache would share this command.
-                    dCommand = insertCommands[EDataType.eSenior];
+                    dCommand = insertCommands[EDataType.SeniorCss];
                 }
                 else
                 {
                     dCommand = DalFactory.EditorDB.SeniorCss.GetInsertCommand(connection);
-                    insertCommands[EDataType.eSenior] = dCommand;
+                    insertCommands[EDataType.SeniorCss] = dCommand;
                 }
                 //插入数据。
                 DalFactory.EditorDB.SeniorCss.SetParameter(dCommand, seniorCss);
                 DalFactory.EditorDB.SeniorCss.ExecuteNonQuery(dCommand);
 
                 // Progress is reported as eSenior, matching the cache key used above.
-                progressCallback(progressCurrent, progressTotal, EDataType.eSenior);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorCss);
                 return true;
             }
             catch (Exception ex)

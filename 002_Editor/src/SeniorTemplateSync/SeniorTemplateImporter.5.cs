@@ -28,17 +28,17 @@ namespace SeniorTemplateSync
             {
                 // Keys that no case matches are ignored. If a key appears twice, the later value
                 // wins.
-                foreach (ConfigEntry colVal in pDirData.GetKeyValue())
+                foreach (App.Content.ContentItem colVal in pDirData.GetFields())
                 {
-                    switch (colVal.GetKey())
+                    switch (colVal.GetContent())
                     {
-                        case JW_SeniorCss.plan_id:
-                            pData.PlanID = colVal.Data.ToLong(); break;
-                        case JW_SeniorCss.group_id:
-                            pData.GroupID = colVal.Data.ToLong(); break;
-                        case JW_SeniorCss.id:
-                            pData.ID = colVal.Data.ToLong(); break;
-                        case JW_SeniorCss.source:
+                        case ModelParamName.PlanID:
+                            pData.PlanID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.GroupID:
+                            pData.GroupID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.ID:
+                            pData.ID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.Template_Create:
                             // An empty source, or JSON that deserializes to null, leaves every
                             // text and URL field at its default instead of clearing it.
                             if (string.IsNullOrEmpty(colVal.Data))
@@ -56,29 +56,29 @@ namespace SeniorTemplateSync
                             pData.TargetUrl = css.target_url;
                             pData.Title = css.title;
                             break;
-                        case JW_SeniorCss.image_lib_relations:
+                        case ModelParamName.ImageLibRelations:
                             pData.ImageLibRelations = colVal.Data; break;
-                        case JW_SeniorCss.app_lib_relations:
+                        case ModelParamName.AppLibRelations:
                             pData.AppLibRelations = colVal.Data; break;
-                        case JW_SeniorCss.phone_lib_relations:
+                        case ModelParamName.PhoneLibRelations:
                             pData.PhoneLibRelations = colVal.Data; break;
-                        case JW_SeniorCss.pause:
+                        case ModelParamName.Pause:
                             EPause pause;
                             // If the value does not parse, Pause keeps its earlier value and the
                             // entry is still imported.
-                            if (!enumParser.TryParsePause(colVal.Data, out pause))
+                            if (!enumParser.ParsePause(colVal.Data, out pause))
                                 break;
                             pData.Pause = pause;
                             break;
-                        case JW_SeniorCss.online_status:
+                        case ModelParamName.OnlineStatus:
                             EOnlineStatus online_status;
                             // The online status is parsed against the SeniorCss data type, so the
                             // same text can map differently for other entry types.
-                            if (!enumParser.TryParseOnlineStatus(EDataType.SeniorCss, colVal.Data, out online_status))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.SeniorCss, colVal.Data, out online_status))
                                 break;
                             pData.OnlineStatus = online_status;
                             break;
-                        case JW_SeniorCss.reason:
+                        case ModelParamName.Reason:
                             pData.Reason = colVal.Data; break;
                     }
                 }
@@ -95,17 +95,17 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry colVal in pDirData.GetKeyValue())
+                foreach (App.Content.ContentItem colVal in pDirData.GetFields())
                 {
-                    switch (colVal.GetKey())
+                    switch (colVal.GetContent())
                     {
-                        case JW_SeniorAndroid.plan_id:
-                            pData.PlanID = colVal.Data.ToLong(); break;
-                        case JW_SeniorAndroid.group_id:
-                            pData.GroupID = colVal.Data.ToLong(); break;
-                        case JW_SeniorAndroid.id:
-                            pData.ID = colVal.Data.ToLong(); break;
-                        case JW_SeniorAndroid.source:
+                        case ModelParamName.PlanID:
+                            pData.PlanID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.GroupID:
+                            pData.GroupID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.ID:
+                            pData.ID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.Template_Create:
                             if (string.IsNullOrEmpty(colVal.Data))
                                 break;
                             Template_SeniorAndroid android = MyJson.Deserialize<Template_SeniorAndroid>(colVal.Data);
@@ -123,27 +123,27 @@ namespace SeniorTemplateSync
                             pData.TargetUrl = android.target_url;
                             pData.Title = android.title;
                             break;
-                        case JW_SeniorAndroid.image_lib_relations:
+                        case ModelParamName.ImageLibRelations:
                             pData.ImageLibRelations = colVal.Data; break;
-                        case JW_SeniorAndroid.app_lib_relations:
+                        case ModelParamName.AppLibRelations:
                             pData.AppLibRelations = colVal.Data; break;
-                        case JW_SeniorAndroid.phone_lib_relations:
+                        case ModelParamName.PhoneLibRelations:
                             pData.PhoneLibRelations = colVal.Data; break;
-                        case JW_SeniorAndroid.pause:
+                        case ModelParamName.Pause:
                             EPause pause;
-                            if (!enumParser.TryParsePause(colVal.Data, out pause))
+                            if (!enumParser.ParsePause(colVal.Data, out pause))
                                 break;
                             pData.Pause = pause;
                             break;
-                        case JW_SeniorAndroid.online_status:
+                        case ModelParamName.OnlineStatus:
                             EOnlineStatus online_status;
                             // The status is parsed with the SeniorAndroid data type. It must match
                             // the entry kind, as in the other Fill methods.
-                            if (!enumParser.TryParseOnlineStatus(EDataType.SeniorAndroid, colVal.Data, out online_status))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.SeniorAndroid, colVal.Data, out online_status))
                                 break;
                             pData.OnlineStatus = online_status;
                             break;
-                        case JW_SeniorAndroid.reason:
+                        case ModelParamName.Reason:
                             pData.Reason = colVal.Data; break;
                     }
                 }
@@ -164,22 +164,22 @@ namespace SeniorTemplateSync
                 // Defaults are applied before Fill so any field present in the record overrides
                 // them. A pause or online status that fails to parse, or a missing source, keeps
                 // the default value set here.
-                BSeniorAndroid.SetAddDefault(this.taskCommand.Key, pData);
+                BSeniorAndroid.SetAddDefault(this.command.Key, pData);
                 this.FillSeniorAndroid(pData, pDirData);
                 // Fill runs before these checks because PlanID and GroupID only come from the
                 // record's fields. An entry whose plan or group was not imported is skipped with
                 // true, so it does not count as a failure, and no progress is reported for it.
-                if (!plansById.ContainsKey(pData.PlanID))
+                if (!this.planCache.ContainsKey(pData.PlanID))
                     return true;
-                if (!groupsById.ContainsKey(pData.GroupID))
+                if (!this.groupCache.ContainsKey(pData.GroupID))
                     return true;
                 // The dictionary values are cast to their types here. If a value has another type,
                 // the cast throws and ends in the catch below.
-                pData.PlanUUID = ((MPlan)plansById[pData.PlanID]).UUID;
-                pData.GroupUUID = ((MGroup)groupsById[pData.GroupID]).UUID;
+                pData.PlanUUID = ((MPlan)this.planCache[pData.PlanID]).UUID;
+                pData.GroupUUID = ((MGroup)this.groupCache[pData.GroupID]).UUID;
 
                 // 新增备用属性值
-                pData.Tag = ETagType.Mark;
+                pData.Tag = ETagType.Default;
                 BSeniorAndroid.UpdateRepeat(pData);
                 BSeniorAndroid.UpdateBak(pData);
 
@@ -201,9 +201,9 @@ namespace SeniorTemplateSync
                 // from the previous row are replaced before execution.
                 DalFactory.EditorDB.SeniorAndroid.SetParameter(pCommand, pData);
                 DalFactory.EditorDB.SeniorAndroid.ExecuteNonQuery(pCommand);
-                // progressCurrent and progressTotal are passed exactly as they are. This method
+                // this.processedCount and this.totalCount are passed exactly as they are. This method
                 // never changes them, so any counting happens elsewhere.
-                this.progressCallback(progressCurrent, progressTotal, EDataType.SeniorAndroid);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorAndroid);
                 return true;
             }
             catch (Exception x)
@@ -222,17 +222,17 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry colVal in pDirData.GetKeyValue())
+                foreach (App.Content.ContentItem colVal in pDirData.GetFields())
                 {
-                    switch (colVal.GetKey())
+                    switch (colVal.GetContent())
                     {
-                        case JW_SeniorImgLink.plan_id:
-                            pData.PlanID = colVal.Data.ToLong(); break;
-                        case JW_SeniorImgLink.group_id:
-                            pData.GroupID = colVal.Data.ToLong(); break;
-                        case JW_SeniorImgLink.id:
-                            pData.ID = colVal.Data.ToLong(); break;
-                        case JW_SeniorImgLink.source:
+                        case ModelParamName.PlanID:
+                            pData.PlanID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.GroupID:
+                            pData.GroupID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.ID:
+                            pData.ID = MyConvert.ToLong(colVal.Data); break;
+                        case ModelParamName.Template_Create:
                             if (string.IsNullOrEmpty(colVal.Data))
                                 break;
                             // The image-link template carries two sub-paths, each with text and
@@ -250,27 +250,27 @@ namespace SeniorTemplateSync
                             pData.SubpathUrl1 = imgLink.subpath_url_1;
                             pData.SubpathUrl2 = imgLink.subpath_url_2;
                             break;
-                        case JW_SeniorImgLink.image_lib_relations:
+                        case ModelParamName.ImageLibRelations:
                             pData.ImageLibRelations = colVal.Data; break;
-                        case JW_SeniorImgLink.app_lib_relations:
+                        case ModelParamName.AppLibRelations:
                             pData.AppLibRelations = colVal.Data; break;
-                        case JW_SeniorImgLink.phone_lib_relations:
+                        case ModelParamName.PhoneLibRelations:
                             pData.PhoneLibRelations = colVal.Data; break;
-                        case JW_SeniorImgLink.pause:
+                        case ModelParamName.Pause:
                             EPause pause;
-                            if (!enumParser.TryParsePause(colVal.Data, out pause))
+                            if (!enumParser.ParsePause(colVal.Data, out pause))
                                 break;
                             pData.Pause = pause;
                             break;
-                        case JW_SeniorImgLink.online_status:
+                        case ModelParamName.OnlineStatus:
                             EOnlineStatus online_status;
                             // The status is parsed with the SeniorImgLink data type, matching this
                             // entry kind.
-                            if (!enumParser.TryParseOnlineStatus(EDataType.SeniorImgLink, colVal.Data, out online_status))
+                            if (!enumParser.TryGetOnlineStatus(EDataType.SeniorImgLink, colVal.Data, out online_status))
                                 break;
                             pData.OnlineStatus = online_status;
                             break;
-                        case JW_SeniorImgLink.reason:
+                        case ModelParamName.Reason:
                             pData.Reason = colVal.Data; break;
                     }
                 }
@@ -288,19 +288,19 @@ namespace SeniorTemplateSync
             try
             {
                 MSeniorImgLink pData = new MSeniorImgLink();
-                BSeniorImgLink.SetAddDefault(this.taskCommand.Key, pData);
+                BSeniorImgLink.SetAddDefault(this.command.Key, pData);
                 this.FillSeniorImgLink(pData, pDirData);
                 // An unknown plan or group skips the image-link entry with true and no progress
                 // report, the same as for the other types.
-                if (!plansById.ContainsKey(pData.PlanID))
+                if (!this.planCache.ContainsKey(pData.PlanID))
                     return true;
-                if (!groupsById.ContainsKey(pData.GroupID))
+                if (!this.groupCache.ContainsKey(pData.GroupID))
                     return true;
-                pData.PlanUUID = ((MPlan)plansById[pData.PlanID]).UUID;
-                pData.GroupUUID = ((MGroup)groupsById[pData.GroupID]).UUID;
+                pData.PlanUUID = ((MPlan)this.planCache[pData.PlanID]).UUID;
+                pData.GroupUUID = ((MGroup)this.groupCache[pData.GroupID]).UUID;
 
                 // 新增备用属性值
-                pData.Tag = ETagType.Mark;
+                pData.Tag = ETagType.Default;
                 BSeniorImgLink.UpdateRepeat(pData);
                 BSeniorImgLink.UpdateBak(pData);
 
@@ -319,7 +319,7 @@ namespace SeniorTemplateSync
 
                 DalFactory.EditorDB.SeniorImgLink.SetParameter(pCommand, pData);
                 DalFactory.EditorDB.SeniorImgLink.ExecuteNonQuery(pCommand);
-                this.progressCallback(progressCurrent, progressTotal, EDataType.SeniorImgLink);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorImgLink);
                 return true;
             }
             catch (Exception x)
@@ -336,19 +336,19 @@ namespace SeniorTemplateSync
             try
             {
                 MSeniorGolden pData = new MSeniorGolden();
-                BSeniorGolden.SetAddDefault(this.taskCommand.Key, pData);
+                BSeniorGolden.SetAddDefaultBase(this.command.Key, pData);
                 // Golden entries are filled by ApplySeniorGoldenFields instead of a Fill method in
                 // this file. The same skip rules apply once PlanID and GroupID are set.
                 this.ApplySeniorGoldenFields(pData, pDirData);
-                if (!plansById.ContainsKey(pData.PlanID))
+                if (!this.planCache.ContainsKey(pData.PlanID))
                     return true;
-                if (!groupsById.ContainsKey(pData.GroupID))
+                if (!this.groupCache.ContainsKey(pData.GroupID))
                     return true;
-                pData.PlanUUID = ((MPlan)plansById[pData.PlanID]).UUID;
-                pData.GroupUUID = ((MGroup)groupsById[pData.GroupID]).UUID;
+                pData.PlanUUID = ((MPlan)this.planCache[pData.PlanID]).UUID;
+                pData.GroupUUID = ((MGroup)this.groupCache[pData.GroupID]).UUID;
 
                 // 新增备用属性值
-                pData.Tag = ETagType.Mark;
+                pData.Tag = ETagType.Default;
                 BSeniorGolden.UpdateRepeat(pData);
                 BSeniorGolden.UpdateBak(pData);
 
@@ -367,7 +367,7 @@ namespace SeniorTemplateSync
 
                 DalFactory.EditorDB.SeniorGolden.SetParameter(pCommand, pData);
                 DalFactory.EditorDB.SeniorGolden.ExecuteNonQuery(pCommand);
-                this.progressCallback(progressCurrent, progressTotal, EDataType.SeniorGolden);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorGolden);
                 return true;
             }
             catch (Exception x)

@@ -29,17 +29,17 @@ namespace SeniorTemplateSync
                 // in the source overrides its default. A field that is absent or fails to parse
                 // keeps the default.
                 MSeniorBanner banner = new MSeniorBanner();
-                BSeniorBanner.SetAddDefault(this.taskCommand.Key, banner);
+                BSeniorBanner.SetAddDefault(this.command.Key, banner);
                 // This call catches and logs its own errors. A record that throws partway through
                 // is still imported with the fields read up to that point, and an ID left unread
                 // is then checked against the lookups below.
                 ReadBannerFields(banner, source);
                 // The plan and group checks run before any UUID lookup, so the indexers on the
                 // following lines cannot throw for a missing key.
-                if (!this.plansById.ContainsKey(banner.PlanID)) return true;
-                if (!this.groupsById.ContainsKey(banner.GroupID)) return true;
-                banner.PlanUUID = this.plansById[banner.PlanID].UUID;
-                banner.GroupUUID = this.groupsById[banner.GroupID].UUID;
+                if (!this.planCache.ContainsKey(banner.PlanID)) return true;
+                if (!this.groupCache.ContainsKey(banner.GroupID)) return true;
+                banner.PlanUUID = this.planCache[banner.PlanID].UUID;
+                banner.GroupUUID = this.groupCache[banner.GroupID].UUID;
                 // The tag is set after the fields are read, so it always ends as Add whatever the
                 // defaults assigned.
                 banner.Tag = ETagType.Add;
@@ -65,7 +65,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorBanner.SetParameter(command, banner);
                 ((IBasic)DalFactory.EditorDB.SeniorBanner).ExecuteNonQuery(command);
                 // The counters are passed through unchanged; this method never advances them.
-                this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorBanner);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorBanner);
                 return true;
             }
             catch (Exception e)
@@ -83,9 +83,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry entry in source.GetEntries())
+                foreach (App.Content.ContentItem entry in source.GetFields())
                 {
-                    string text = entry.GetName();
+                    string text = entry.GetContent();
                     if (text != null)
                     {
                         // The hash only narrows the candidates. Each case still compares the full
@@ -103,7 +103,7 @@ namespace SeniorTemplateSync
                                     EOnlineStatus eOnlineStatus;
                                     // An unparsable value leaves the current status in place
                                     // instead of failing the record.
-                                    if (!enumParser.TryParseOnlineStatus(EDataType.SeniorBanner, entry.Data, out eOnlineStatus))
+                                    if (!enumParser.TryGetOnlineStatus(EDataType.SeniorBanner, entry.Data, out eOnlineStatus))
                                         continue;
                                     target.OnlineStatus = eOnlineStatus;
                                     continue;
@@ -118,7 +118,7 @@ namespace SeniorTemplateSync
                                     EPause ePause;
                                     // A pause value that does not parse is ignored in the same
                                     // way.
-                                    if (!enumParser.TryParsePause(entry.Data, out ePause))
+                                    if (!enumParser.ParsePause(entry.Data, out ePause))
                                         continue;
                                     target.Pause = ePause;
                                     continue;
@@ -189,14 +189,14 @@ namespace SeniorTemplateSync
             {
                 MSeniorBooking booking = new MSeniorBooking();
                 // Defaults go on first so that values read from the source replace them.
-                BSeniorBooking.SetAddDefault(this.taskCommand.Key, booking);
+                BSeniorBooking.SetAddDefaultBase(this.command.Key, booking);
                 ReadBookingFields(booking, source);
                 // A record whose plan or group is unknown is dropped silently, with no insert and
                 // no progress report.
-                if (!this.plansById.ContainsKey(booking.PlanID)) return true;
-                if (!this.groupsById.ContainsKey(booking.GroupID)) return true;
-                booking.PlanUUID = this.plansById[booking.PlanID].UUID;
-                booking.GroupUUID = this.groupsById[booking.GroupID].UUID;
+                if (!this.planCache.ContainsKey(booking.PlanID)) return true;
+                if (!this.groupCache.ContainsKey(booking.GroupID)) return true;
+                booking.PlanUUID = this.planCache[booking.PlanID].UUID;
+                booking.GroupUUID = this.groupCache[booking.GroupID].UUID;
                 booking.Tag = ETagType.Add;
                 BSeniorBooking.UpdateRepeat(booking);
                 BSeniorBooking.UpdateBak(booking);
@@ -214,7 +214,7 @@ namespace SeniorTemplateSync
                 }
                 DalFactory.EditorDB.SeniorBooking.SetParameter(command, booking);
                 ((IBasic)DalFactory.EditorDB.SeniorBooking).ExecuteNonQuery(command);
-                this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorBooking);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorBooking);
                 return true;
             }
             catch (Exception e)
@@ -232,9 +232,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry entry in source.GetEntries())
+                foreach (App.Content.ContentItem entry in source.GetFields())
                 {
-                    string text = entry.GetName();
+                    string text = entry.GetContent();
                     if (text != null)
                     {
                         // A matching hash is confirmed by a full string comparison before any
@@ -249,7 +249,7 @@ namespace SeniorTemplateSync
                                 if (!(text == StringTable.StringTable.Get(136814))) continue;
                                 {
                                     EOnlineStatus eOnlineStatus;
-                                    if (!enumParser.TryParseOnlineStatus(EDataType.SeniorBooking, entry.Data, out eOnlineStatus))
+                                    if (!enumParser.TryGetOnlineStatus(EDataType.SeniorBooking, entry.Data, out eOnlineStatus))
                                         continue;
                                     target.OnlineStatus = eOnlineStatus;
                                     continue;
@@ -262,7 +262,7 @@ namespace SeniorTemplateSync
                                 if (!(text == StringTable.StringTable.Get(141452))) continue;
                                 {
                                     EPause ePause;
-                                    if (!enumParser.TryParsePause(entry.Data, out ePause))
+                                    if (!enumParser.ParsePause(entry.Data, out ePause))
                                         continue;
                                     target.Pause = ePause;
                                     continue;
@@ -333,13 +333,13 @@ namespace SeniorTemplateSync
             try
             {
                 MSeniorDetail detail = new MSeniorDetail();
-                BSeniorDetail.SetAddDefault(this.taskCommand.Key, detail);
+                BSeniorDetail.SetAddDefaultBase(this.command.Key, detail);
                 ReadDetailFields(detail, source);
                 // Unknown plan or group IDs skip the record but still count as success.
-                if (!this.plansById.ContainsKey(detail.PlanID)) return true;
-                if (!this.groupsById.ContainsKey(detail.GroupID)) return true;
-                detail.PlanUUID = this.plansById[detail.PlanID].UUID;
-                detail.GroupUUID = this.groupsById[detail.GroupID].UUID;
+                if (!this.planCache.ContainsKey(detail.PlanID)) return true;
+                if (!this.groupCache.ContainsKey(detail.GroupID)) return true;
+                detail.PlanUUID = this.planCache[detail.PlanID].UUID;
+                detail.GroupUUID = this.groupCache[detail.GroupID].UUID;
                 detail.Tag = ETagType.Add;
                 BSeniorDetail.UpdateRepeat(detail);
                 BSeniorDetail.UpdateBak(detail);
@@ -357,7 +357,7 @@ namespace SeniorTemplateSync
                 }
                 DalFactory.EditorDB.SeniorDetail.SetParameter(command, detail);
                 ((IBasic)DalFactory.EditorDB.SeniorDetail).ExecuteNonQuery(command);
-                this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorDetail);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorDetail);
                 return true;
             }
             catch (Exception e)
@@ -375,9 +375,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry entry in source.GetEntries())
+                foreach (App.Content.ContentItem entry in source.GetFields())
                 {
-                    string text = entry.GetName();
+                    string text = entry.GetContent();
                     if (text != null)
                     {
                         // Names that only share a hash with a known name fail the comparison and
@@ -392,7 +392,7 @@ namespace SeniorTemplateSync
                                 if (!(text == StringTable.StringTable.Get(136814))) continue;
                                 {
                                     EOnlineStatus eOnlineStatus;
-                                    if (!enumParser.TryParseOnlineStatus(EDataType.SeniorDetail, entry.Data, out eOnlineStatus))
+                                    if (!enumParser.TryGetOnlineStatus(EDataType.SeniorDetail, entry.Data, out eOnlineStatus))
                                         continue;
                                     target.OnlineStatus = eOnlineStatus;
                                     continue;
@@ -405,7 +405,7 @@ namespace SeniorTemplateSync
                                 if (!(text == StringTable.StringTable.Get(141452))) continue;
                                 {
                                     EPause ePause;
-                                    if (!enumParser.TryParsePause(entry.Data, out ePause))
+                                    if (!enumParser.ParsePause(entry.Data, out ePause))
                                         continue;
                                     target.Pause = ePause;
                                     continue;

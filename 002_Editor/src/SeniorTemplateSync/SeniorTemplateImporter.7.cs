@@ -25,24 +25,24 @@ namespace SeniorTemplateSync
             try
             {
                 var entity = new MSeniorIos();
-                BSeniorIos.SetAddDefault(taskCommand.Key, entity);
+                BSeniorIos.SetAddDefault(this.command.Key, entity);
                 // Fill runs after SetAddDefault, so any field present in the row overrides the
                 // default, and fields absent from the row keep the default values.
                 FillSeniorIos(entity, reader);
                 // The plan and group IDs are only known after Fill, so this check cannot move
                 // before it. An unknown plan or group skips the row without an error and without a
                 // progress report.
-                if (!plansById.ContainsKey(entity.PlanID))
+                if (!this.planCache.ContainsKey(entity.PlanID))
                     return true;
-                if (!groupsById.ContainsKey(entity.GroupID))
+                if (!this.groupCache.ContainsKey(entity.GroupID))
                     return true;
                 // Both lookups are guarded by the ContainsKey checks above, so the indexers cannot
                 // throw here.
-                entity.PlanUUID = plansById[entity.PlanID].UUID;
-                entity.GroupUUID = groupsById[entity.GroupID].UUID;
+                entity.PlanUUID = this.planCache[entity.PlanID].UUID;
+                entity.GroupUUID = this.groupCache[entity.GroupID].UUID;
                 // The tag is set before UpdateRepeat and UpdateBak, so those calls already see the
                 // row marked as new.
-                entity.Tag = ETagType.Insert;
+                entity.Tag = ETagType.Default;
                 BSeniorIos.UpdateRepeat(entity);
                 BSeniorIos.UpdateBak(entity);
 
@@ -50,12 +50,12 @@ namespace SeniorTemplateSync
                 // insertCommands. Later rows only rebind parameters, so the cached command stays
                 // tied to the connection passed on the first call.
                 DbCommand command = null;
-                if (insertCommands.ContainsKey(EDataType.t_Ad_SeniorIos))
-                    command = insertCommands[EDataType.t_Ad_SeniorIos];
+                if (insertCommands.ContainsKey(EDataType.SeniorIos))
+                    command = insertCommands[EDataType.SeniorIos];
                 else
                 {
                     command = DalFactory.EditorDB.SeniorIos.GetInsertCommand(connection);
-                    insertCommands[EDataType.t_Ad_SeniorIos] = command;
+                    insertCommands[EDataType.SeniorIos] = command;
                 }
                 // Parameters are rebound on the shared command for every row, so each execute must
                 // finish before the next row binds its values.
@@ -63,7 +63,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorIos.ExecuteNonQuery(command);
                 // Progress is reported only after a successful insert. Skipped rows and failed
                 // rows never reach this call.
-                progressCallback(progressCurrent, progressTotal, EDataType.t_Ad_SeniorIos);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorIos);
                 return true;
             }
             catch (Exception ex)
@@ -83,9 +83,9 @@ namespace SeniorTemplateSync
             // the insert.
             try
             {
-                foreach (var data in reader.GetDataSource())
+                foreach (var data in reader.GetFields())
                 {
-                    switch (data.GetField())
+                    switch (data.GetContent())
                     {
                         case "planid":
                             entity.PlanID = MyConvert.ToLong(data.Data);
@@ -128,7 +128,7 @@ namespace SeniorTemplateSync
                             {
                                 // An unparseable pause value is ignored, so the default from
                                 // SetAddDefault stays in place.
-                                if (!enumParser.TryParsePause(data.Data, out var outValue))
+                                if (!enumParser.ParsePause(data.Data, out var outValue))
                                     break;
                                 entity.Pause = outValue;
                                 break;
@@ -137,7 +137,7 @@ namespace SeniorTemplateSync
                             {
                                 // Online status is parsed per data type, so the same text can map
                                 // differently for each template kind.
-                                if (!enumParser.TryParseOnlineStatus(EDataType.t_Ad_SeniorIos, data.Data, out var outValue))
+                                if (!enumParser.TryGetOnlineStatus(EDataType.SeniorIos, data.Data, out var outValue))
                                     break;
                                 entity.OnlineStatus = outValue;
                                 break;
@@ -165,32 +165,32 @@ namespace SeniorTemplateSync
             try
             {
                 var entity = new MSeniorIosMulti();
-                BSeniorIosMulti.SetAddDefault(taskCommand.Key, entity);
+                BSeniorIosMulti.SetAddDefaultBase(this.command.Key, entity);
                 // Must run before the plan and group checks, which read the IDs it sets.
                 FillSeniorIosMulti(entity, reader);
-                if (!plansById.ContainsKey(entity.PlanID))
+                if (!this.planCache.ContainsKey(entity.PlanID))
                     return true;
-                if (!groupsById.ContainsKey(entity.GroupID))
+                if (!this.groupCache.ContainsKey(entity.GroupID))
                     return true;
-                entity.PlanUUID = plansById[entity.PlanID].UUID;
-                entity.GroupUUID = groupsById[entity.GroupID].UUID;
-                entity.Tag = ETagType.Insert;
+                entity.PlanUUID = this.planCache[entity.PlanID].UUID;
+                entity.GroupUUID = this.groupCache[entity.GroupID].UUID;
+                entity.Tag = ETagType.Default;
                 BSeniorIosMulti.UpdateRepeat(entity);
                 BSeniorIosMulti.UpdateBak(entity);
 
                 DbCommand command = null;
                 // Cached under its own data-type key, so this command is never shared with the
                 // single-app insert.
-                if (insertCommands.ContainsKey(EDataType.t_Ad_SeniorIosMulti))
-                    command = insertCommands[EDataType.t_Ad_SeniorIosMulti];
+                if (insertCommands.ContainsKey(EDataType.SeniorIosMulti))
+                    command = insertCommands[EDataType.SeniorIosMulti];
                 else
                 {
                     command = DalFactory.EditorDB.SeniorIosMulti.GetInsertCommand(connection);
-                    insertCommands[EDataType.t_Ad_SeniorIosMulti] = command;
+                    insertCommands[EDataType.SeniorIosMulti] = command;
                 }
                 DalFactory.EditorDB.SeniorIosMulti.SetParameter(command, entity);
                 DalFactory.EditorDB.SeniorIosMulti.ExecuteNonQuery(command);
-                progressCallback(progressCurrent, progressTotal, EDataType.t_Ad_SeniorIosMulti);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorIosMulti);
                 return true;
             }
             catch (Exception ex)
@@ -207,9 +207,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (var data in reader.GetDataSource())
+                foreach (var data in reader.GetFields())
                 {
-                    switch (data.GetField())
+                    switch (data.GetContent())
                     {
                         case "planid":
                             entity.PlanID = MyConvert.ToLong(data.Data);
@@ -254,7 +254,7 @@ namespace SeniorTemplateSync
                             break;
                         case "_pause":
                             {
-                                if (!enumParser.TryParsePause(data.Data, out var outValue))
+                                if (!enumParser.ParsePause(data.Data, out var outValue))
                                     break;
                                 entity.Pause = outValue;
                                 break;
@@ -263,7 +263,7 @@ namespace SeniorTemplateSync
                             {
                                 // The multi-app data type is passed so status text is parsed under
                                 // this kind's rules.
-                                if (!enumParser.TryParseOnlineStatus(EDataType.t_Ad_SeniorIosMulti, data.Data, out var outValue))
+                                if (!enumParser.TryGetOnlineStatus(EDataType.SeniorIosMulti, data.Data, out var outValue))
                                     break;
                                 entity.OnlineStatus = outValue;
                                 break;
@@ -291,32 +291,32 @@ namespace SeniorTemplateSync
             try
             {
                 var entity = new MSeniorHunter();
-                BSeniorHunter.SetAddDefault(taskCommand.Key, entity);
+                BSeniorHunter.SetAddDefaultBase(this.command.Key, entity);
                 // Must run before the plan and group checks, which read the IDs it sets.
                 FillSeniorHunter(entity, reader);
-                if (!plansById.ContainsKey(entity.PlanID))
+                if (!this.planCache.ContainsKey(entity.PlanID))
                     return true;
-                if (!groupsById.ContainsKey(entity.GroupID))
+                if (!this.groupCache.ContainsKey(entity.GroupID))
                     return true;
-                entity.PlanUUID = plansById[entity.PlanID].UUID;
-                entity.GroupUUID = groupsById[entity.GroupID].UUID;
-                entity.Tag = ETagType.Insert;
+                entity.PlanUUID = this.planCache[entity.PlanID].UUID;
+                entity.GroupUUID = this.groupCache[entity.GroupID].UUID;
+                entity.Tag = ETagType.Default;
                 BSeniorHunter.UpdateRepeat(entity);
                 BSeniorHunter.UpdateBak(entity);
 
                 DbCommand command = null;
                 // Cached per data type, like the other kinds, so a hunter row never reuses another
                 // kind's insert command.
-                if (insertCommands.ContainsKey(EDataType.t_Ad_SeniorHunter))
-                    command = insertCommands[EDataType.t_Ad_SeniorHunter];
+                if (insertCommands.ContainsKey(EDataType.SeniorHunter))
+                    command = insertCommands[EDataType.SeniorHunter];
                 else
                 {
                     command = DalFactory.EditorDB.SeniorHunter.GetInsertCommand(connection);
-                    insertCommands[EDataType.t_Ad_SeniorHunter] = command;
+                    insertCommands[EDataType.SeniorHunter] = command;
                 }
                 DalFactory.EditorDB.SeniorHunter.SetParameter(command, entity);
                 DalFactory.EditorDB.SeniorHunter.ExecuteNonQuery(command);
-                progressCallback(progressCurrent, progressTotal, EDataType.t_Ad_SeniorHunter);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorHunter);
                 return true;
             }
             catch (Exception ex)
@@ -332,9 +332,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (var data in reader.GetDataSource())
+                foreach (var data in reader.GetFields())
                 {
-                    switch (data.GetField())
+                    switch (data.GetContent())
                     {
                         case "planid":
                             entity.PlanID = MyConvert.ToLong(data.Data);
@@ -378,7 +378,7 @@ namespace SeniorTemplateSync
                             }
                         case "_pause":
                             {
-                                if (!enumParser.TryParsePause(data.Data, out var outValue))
+                                if (!enumParser.ParsePause(data.Data, out var outValue))
                                     break;
                                 entity.Pause = outValue;
                                 break;
@@ -387,7 +387,7 @@ namespace SeniorTemplateSync
                             {
                                 // The hunter data type is passed so status text is parsed under
                                 // this kind's rules.
-                                if (!enumParser.TryParseOnlineStatus(EDataType.t_Ad_SeniorHunter, data.Data, out var outValue))
+                                if (!enumParser.TryGetOnlineStatus(EDataType.SeniorHunter, data.Data, out var outValue))
                                     break;
                                 entity.OnlineStatus = outValue;
                                 break;

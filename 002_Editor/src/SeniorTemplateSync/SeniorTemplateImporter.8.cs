@@ -29,7 +29,7 @@ namespace SeniorTemplateSync
             try
             {
                 MSeniorIndustryAdvancedStyle model = new MSeniorIndustryAdvancedStyle();
-                BSeniorIndustryAdvancedStyle.SetAddDefault(this.taskCommand.Key, model);
+                BSeniorIndustryAdvancedStyle.SetAddDefaultBase(this.command.Key, model);
 
                 // Fields must be applied before the lookups below, because PlanID and GroupID come
                 // only from the record. If the record has no such key, the ID keeps whatever
@@ -39,22 +39,22 @@ namespace SeniorTemplateSync
                 // An item whose campaign is not in the map is skipped without an error. It returns
                 // true, so the caller treats it like a success, but nothing is inserted and no
                 // progress is reported.
-                if (!this.plansById.ContainsKey(model.PlanID))
+                if (!this.planCache.ContainsKey(model.PlanID))
                 {
                     return true;
                 }
 
                 // The ad group must exist too. Plan and group are checked separately, so an item
                 // whose group belongs to some other plan still passes.
-                if (!this.groupsById.ContainsKey(model.GroupID))
+                if (!this.groupCache.ContainsKey(model.GroupID))
                 {
                     return true;
                 }
 
                 // The stored rows link by UUID, not by the numeric IDs from the record, so both
                 // UUIDs must be copied before the insert.
-                model.PlanUUID = this.plansById[model.PlanID].UUID;
-                model.GroupUUID = this.groupsById[model.GroupID].UUID;
+                model.PlanUUID = this.planCache[model.PlanID].UUID;
+                model.GroupUUID = this.groupCache[model.GroupID].UUID;
 
                 // Tag is set before UpdateRepeat and UpdateBak so that both of them see the item
                 // as an addition.
@@ -81,8 +81,8 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorIndustryAdvancedStyle.ExecuteNonQuery(cmd);
 
                 // Progress is reported only after a successful insert. This method never changes
-                // progressCurrent or progressTotal, so the caller must keep them up to date.
-                this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorIndustryAdvancedStyle);
+                // this.processedCount or this.totalCount, so the caller must keep them up to date.
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorIndustryAdvancedStyle);
 
                 return true;
             }
@@ -104,9 +104,9 @@ namespace SeniorTemplateSync
             {
                 // Entries are read in order and any key may appear more than once; the last value
                 // wins. Keys that match none of the branches are ignored.
-                foreach (ConfigEntry entry in source.GetEntries())
+                foreach (App.Content.ContentItem entry in source.GetFields())
                 {
-                    string key = entry.GetKey();
+                    string key = entry.GetContent();
 
                     if (key == StringTable.StringTable.Get(117934))
                     {
@@ -165,7 +165,7 @@ namespace SeniorTemplateSync
                         EPause pause;
                         // An unparsable pause value is ignored, so Pause keeps its earlier value
                         // instead of failing the record.
-                        if (!this.enumParser.TryParsePause(entry.Data, out pause))
+                        if (!this.enumParser.ParsePause(entry.Data, out pause))
                         {
                             continue;
                         }
@@ -178,7 +178,7 @@ namespace SeniorTemplateSync
                         EOnlineStatus status;
                         // An unparsable status is ignored in the same way, and OnlineStatus keeps
                         // its earlier value.
-                        if (!this.enumParser.TryParseOnlineStatus(EDataType.SeniorIndustryStyle, entry.Data, out status))
+                        if (!this.enumParser.TryGetOnlineStatus(EDataType.SeniorIndustryAdvancedStyle, entry.Data, out status))
                         {
                             continue;
                         }
@@ -208,23 +208,23 @@ namespace SeniorTemplateSync
             try
             {
                 MSeniorGoodsWindow model = new MSeniorGoodsWindow();
-                BSeniorGoodsWindow.SetAddDefault(this.taskCommand.Key, model);
+                BSeniorGoodsWindow.SetAddDefaultBase(this.command.Key, model);
 
                 this.ApplyGoodsWindowFields(model, record);
 
                 // A missing plan returns true, so the item is dropped silently.
-                if (!this.plansById.ContainsKey(model.PlanID))
+                if (!this.planCache.ContainsKey(model.PlanID))
                 {
                     return true;
                 }
 
-                if (!this.groupsById.ContainsKey(model.GroupID))
+                if (!this.groupCache.ContainsKey(model.GroupID))
                 {
                     return true;
                 }
 
-                model.PlanUUID = this.plansById[model.PlanID].UUID;
-                model.GroupUUID = this.groupsById[model.GroupID].UUID;
+                model.PlanUUID = this.planCache[model.PlanID].UUID;
+                model.GroupUUID = this.groupCache[model.GroupID].UUID;
 
                 model.Tag = ETagType.Add;
                 BSeniorGoodsWindow.UpdateRepeat(model);
@@ -248,7 +248,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorGoodsWindow.SetParameter(cmd, model);
                 DalFactory.EditorDB.SeniorGoodsWindow.ExecuteNonQuery(cmd);
 
-                this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorGoodsWindow);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorGoodsWindow);
 
                 return true;
             }
@@ -268,9 +268,9 @@ namespace SeniorTemplateSync
             // by the caller.
             try
             {
-                foreach (ConfigEntry entry in source.GetEntries())
+                foreach (App.Content.ContentItem entry in source.GetFields())
                 {
-                    string key = entry.GetKey();
+                    string key = entry.GetContent();
 
                     if (key == StringTable.StringTable.Get(117934))
                     {
@@ -329,7 +329,7 @@ namespace SeniorTemplateSync
                         // 暂停推广
                         EPause pause;
                         // An unknown pause value keeps the previous Pause.
-                        if (!this.enumParser.TryParsePause(entry.Data, out pause))
+                        if (!this.enumParser.ParsePause(entry.Data, out pause))
                         {
                             continue;
                         }
@@ -341,7 +341,7 @@ namespace SeniorTemplateSync
                         // 上线状态
                         EOnlineStatus status;
                         // An unknown status value keeps the previous OnlineStatus.
-                        if (!this.enumParser.TryParseOnlineStatus(EDataType.SeniorIndustryStyle, entry.Data, out status))
+                        if (!this.enumParser.TryGetOnlineStatus(EDataType.SeniorIndustryAdvancedStyle, entry.Data, out status))
                         {
                             continue;
                         }
@@ -371,24 +371,24 @@ namespace SeniorTemplateSync
             try
             {
                 MSeniorPanorama model = new MSeniorPanorama();
-                BSeniorPanorama.SetAddDefault(this.taskCommand.Key, model);
+                BSeniorPanorama.SetAddDefaultBase(this.command.Key, model);
 
                 this.ApplyPanoramaFields(model, record);
 
                 // An item with an unknown plan or group is skipped with true, exactly as for the
                 // other item types.
-                if (!this.plansById.ContainsKey(model.PlanID))
+                if (!this.planCache.ContainsKey(model.PlanID))
                 {
                     return true;
                 }
 
-                if (!this.groupsById.ContainsKey(model.GroupID))
+                if (!this.groupCache.ContainsKey(model.GroupID))
                 {
                     return true;
                 }
 
-                model.PlanUUID = this.plansById[model.PlanID].UUID;
-                model.GroupUUID = this.groupsById[model.GroupID].UUID;
+                model.PlanUUID = this.planCache[model.PlanID].UUID;
+                model.GroupUUID = this.groupCache[model.GroupID].UUID;
 
                 model.Tag = ETagType.Add;
                 BSeniorPanorama.UpdateRepeat(model);
@@ -410,7 +410,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorPanorama.ExecuteNonQuery(cmd);
 
                 // Only items that were actually inserted produce a progress callback.
-                this.progressCallback(this.progressCurrent, this.progressTotal, EDataType.SeniorPanorama);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorPanorama);
 
                 return true;
             }
@@ -430,9 +430,9 @@ namespace SeniorTemplateSync
             // stay on the model.
             try
             {
-                foreach (ConfigEntry entry in source.GetEntries())
+                foreach (App.Content.ContentItem entry in source.GetFields())
                 {
-                    string key = entry.GetKey();
+                    string key = entry.GetContent();
 
                     if (key == StringTable.StringTable.Get(117934))
                     {
@@ -492,7 +492,7 @@ namespace SeniorTemplateSync
                         // 暂停推广
                         EPause pause;
                         // An unparsable pause value is skipped, so Pause keeps its earlier value.
-                        if (!this.enumParser.TryParsePause(entry.Data, out pause))
+                        if (!this.enumParser.ParsePause(entry.Data, out pause))
                         {
                             continue;
                         }
@@ -505,7 +505,7 @@ namespace SeniorTemplateSync
                         EOnlineStatus status;
                         // The status is parsed for the panorama data type, and a value that cannot
                         // be parsed is skipped.
-                        if (!this.enumParser.TryParseOnlineStatus(EDataType.SeniorPanorama, entry.Data, out status))
+                        if (!this.enumParser.TryGetOnlineStatus(EDataType.SeniorPanorama, entry.Data, out status))
                         {
                             continue;
                         }

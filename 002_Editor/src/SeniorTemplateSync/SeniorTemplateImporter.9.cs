@@ -27,7 +27,7 @@ namespace SeniorTemplateSync
                 // SetAddDefault runs before the rows are applied, so any value the rows carry
                 // overwrites the matching default.
                 MSeniorHolography item = new MSeniorHolography();
-                BSeniorHolography.SetAddDefault(taskCommand.Key, item);
+                BSeniorHolography.SetAddDefaultBase(this.command.Key, item);
 
                 #region 设置模型属性值
 
@@ -43,22 +43,22 @@ namespace SeniorTemplateSync
 
                 // An unknown plan skips the record quietly. This also happens when the rows
                 // carried no plan key and PlanID kept its default.
-                if (!plansById.ContainsKey(item.PlanID))
+                if (!this.planCache.ContainsKey(item.PlanID))
                     return true;
 
-                if (!groupsById.ContainsKey(item.GroupID))
+                if (!this.groupCache.ContainsKey(item.GroupID))
                     return true;
 
 
                 // Both keys were checked just above, so these indexers cannot throw for a missing
                 // key.
-                item.PlanUUID = plansById[item.PlanID].UUID;
-                item.GroupUUID = groupsById[item.GroupID].UUID;
+                item.PlanUUID = this.planCache[item.PlanID].UUID;
+                item.GroupUUID = this.groupCache[item.GroupID].UUID;
 
 
                 // Tag and the UUIDs are set before UpdateRepeat and UpdateBak, so both calls see
                 // the final values.
-                item.Tag = ETagType.相同;
+                item.Tag = ETagType.Default;
                 #endregion
 
                 #region 更新默认值
@@ -77,14 +77,14 @@ namespace SeniorTemplateSync
                 // after that. The cached command stays bound to the connection it was first
                 // created with, even when a later call passes a different one.
                 System.Data.Common.DbCommand cmd = null;
-                if (insertCommands.ContainsKey(EDataType.iBoxDB_SeniorHolography))
+                if (insertCommands.ContainsKey(EDataType.SeniorHolography))
                 {
-                    cmd = insertCommands[EDataType.iBoxDB_SeniorHolography];
+                    cmd = insertCommands[EDataType.SeniorHolography];
                 }
                 else
                 {
                     cmd = DalFactory.EditorDB.SeniorHolography.GetInsertCommand(c);
-                    insertCommands[EDataType.iBoxDB_SeniorHolography] = cmd;
+                    insertCommands[EDataType.SeniorHolography] = cmd;
                 }
 
                 // Parameters are overwritten on every call, so the reused command always carries
@@ -97,9 +97,9 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(cmd);
 
                 //更新进度
-                progressCallback(progressCurrent, progressTotal, EDataType.iBoxDB_SeniorHolography);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorHolography);
 
-                // progressCurrent and progressTotal are only reported here. Nothing in this method
+                // this.processedCount and this.totalCount are only reported here. Nothing in this method
                 // advances them.
                 return true;
             }
@@ -127,9 +127,9 @@ namespace SeniorTemplateSync
             try
             {
                 // Each branch ends with continue, so an entry matches at most one key.
-                foreach (ConfigEntry element in c.GetEntries())
+                foreach (App.Content.ContentItem element in c.GetFields())
                 {
-                    string key = element.GetKey();
+                    string key = element.GetContent();
                     if (key == StringTable.StringTable.Get(117934))
                     {
                         a.PlanID = MyConvert.ToLong(element.Data);
@@ -193,7 +193,7 @@ namespace SeniorTemplateSync
                         EPause pause;
                         // When the value does not parse, Pause keeps its current value, which is
                         // the default from SetAddDefault unless an earlier entry set it.
-                        if (enumParser.TryParsePause(element.Data, out pause))
+                        if (enumParser.ParsePause(element.Data, out pause))
                         {
                             a.Pause = pause;
                         }
@@ -204,7 +204,7 @@ namespace SeniorTemplateSync
                         EOnlineStatus onlineStatus;
                         // Parsing online status takes the data type, so the same text can map
                         // differently per record type. A failed parse keeps the current value.
-                        if (enumParser.TryParseOnlineStatus(EDataType.iBoxDB_SeniorHolography, element.Data, out onlineStatus))
+                        if (enumParser.TryGetOnlineStatus(EDataType.SeniorHolography, element.Data, out onlineStatus))
                         {
                             a.OnlineStatus = onlineStatus;
                         }
@@ -236,7 +236,7 @@ namespace SeniorTemplateSync
             try
             {
                 MSeniorCard item = new MSeniorCard();
-                BSeniorCard.SetAddDefault(taskCommand.Key, item);
+                BSeniorCard.SetAddDefaultBase(this.command.Key, item);
 
                 #region 设置模型属性值
 
@@ -249,18 +249,18 @@ namespace SeniorTemplateSync
                 #region 设置默认值
 
                 // A missing plan or group skips the record without counting as a failure.
-                if (!plansById.ContainsKey(item.PlanID))
+                if (!this.planCache.ContainsKey(item.PlanID))
                     return true;
 
-                if (!groupsById.ContainsKey(item.GroupID))
+                if (!this.groupCache.ContainsKey(item.GroupID))
                     return true;
 
 
-                item.PlanUUID = plansById[item.PlanID].UUID;
-                item.GroupUUID = groupsById[item.GroupID].UUID;
+                item.PlanUUID = this.planCache[item.PlanID].UUID;
+                item.GroupUUID = this.groupCache[item.GroupID].UUID;
 
 
-                item.Tag = ETagType.相同;
+                item.Tag = ETagType.Default;
                 #endregion
 
                 #region 更新默认值
@@ -278,14 +278,14 @@ namespace SeniorTemplateSync
                 // The command is cached under the card data type and stays bound to the first
                 // connection passed in.
                 System.Data.Common.DbCommand cmd = null;
-                if (insertCommands.ContainsKey(EDataType.iBoxDB_SeniorCard))
+                if (insertCommands.ContainsKey(EDataType.SeniorCard))
                 {
-                    cmd = insertCommands[EDataType.iBoxDB_SeniorCard];
+                    cmd = insertCommands[EDataType.SeniorCard];
                 }
                 else
                 {
                     cmd = DalFactory.EditorDB.SeniorCard.GetInsertCommand(c);
-                    insertCommands[EDataType.iBoxDB_SeniorCard] = cmd;
+                    insertCommands[EDataType.SeniorCard] = cmd;
                 }
 
                 DalFactory.EditorDB.SeniorCard.SetParameter(cmd, item);
@@ -296,7 +296,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorCard.ExecuteNonQuery(cmd);
 
                 //更新进度
-                progressCallback(progressCurrent, progressTotal, EDataType.iBoxDB_SeniorCard);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorCard);
 
                 return true;
             }
@@ -319,9 +319,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry element in c.GetEntries())
+                foreach (App.Content.ContentItem element in c.GetFields())
                 {
-                    string key = element.GetKey();
+                    string key = element.GetContent();
                     if (key == StringTable.StringTable.Get(117934))
                     {
                         a.PlanID = MyConvert.ToLong(element.Data);
@@ -385,7 +385,7 @@ namespace SeniorTemplateSync
                     if (key == StringTable.StringTable.Get(141452))
                     {
                         EPause pause;
-                        if (enumParser.TryParsePause(element.Data, out pause))
+                        if (enumParser.ParsePause(element.Data, out pause))
                         {
                             a.Pause = pause;
                         }
@@ -394,7 +394,7 @@ namespace SeniorTemplateSync
                     if (key == StringTable.StringTable.Get(136814))
                     {
                         EOnlineStatus onlineStatus;
-                        if (enumParser.TryParseOnlineStatus(EDataType.iBoxDB_SeniorCard, element.Data, out onlineStatus))
+                        if (enumParser.TryGetOnlineStatus(EDataType.SeniorCard, element.Data, out onlineStatus))
                         {
                             a.OnlineStatus = onlineStatus;
                         }
@@ -424,7 +424,7 @@ namespace SeniorTemplateSync
             try
             {
                 MSeniorHotspotGuide item = new MSeniorHotspotGuide();
-                BSeniorHotspotGuide.SetAddDefault(taskCommand.Key, item);
+                BSeniorHotspotGuide.SetAddDefaultBase(this.command.Key, item);
 
                 #region 设置模型属性值
 
@@ -436,18 +436,18 @@ namespace SeniorTemplateSync
 
                 #region 设置默认值
 
-                if (!plansById.ContainsKey(item.PlanID))
+                if (!this.planCache.ContainsKey(item.PlanID))
                     return true;
 
-                if (!groupsById.ContainsKey(item.GroupID))
+                if (!this.groupCache.ContainsKey(item.GroupID))
                     return true;
 
 
-                item.PlanUUID = plansById[item.PlanID].UUID;
-                item.GroupUUID = groupsById[item.GroupID].UUID;
+                item.PlanUUID = this.planCache[item.PlanID].UUID;
+                item.GroupUUID = this.groupCache[item.GroupID].UUID;
 
 
-                item.Tag = ETagType.相同;
+                item.Tag = ETagType.Default;
                 #endregion
 
                 #region 更新默认值
@@ -464,14 +464,14 @@ namespace SeniorTemplateSync
 
                 // The command is cached per data type and bound to the first connection used.
                 System.Data.Common.DbCommand cmd = null;
-                if (insertCommands.ContainsKey(EDataType.iBoxDB_SeniorHotspotGuide))
+                if (insertCommands.ContainsKey(EDataType.SeniorHotspotGuide))
                 {
-                    cmd = insertCommands[EDataType.iBoxDB_SeniorHotspotGuide];
+                    cmd = insertCommands[EDataType.SeniorHotspotGuide];
                 }
                 else
                 {
                     cmd = DalFactory.EditorDB.SeniorHotspotGuide.GetInsertCommand(c);
-                    insertCommands[EDataType.iBoxDB_SeniorHotspotGuide] = cmd;
+                    insertCommands[EDataType.SeniorHotspotGuide] = cmd;
                 }
 
                 DalFactory.EditorDB.SeniorHotspotGuide.SetParameter(cmd, item);
@@ -482,7 +482,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorHotspotGuide.ExecuteNonQuery(cmd);
 
                 //更新进度
-                progressCallback(progressCurrent, progressTotal, EDataType.iBoxDB_SeniorHotspotGuide);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorHotspotGuide);
 
                 return true;
             }
@@ -504,9 +504,9 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry element in c.GetEntries())
+                foreach (App.Content.ContentItem element in c.GetFields())
                 {
-                    string key = element.GetKey();
+                    string key = element.GetContent();
                     if (key == StringTable.StringTable.Get(117934))
                     {
                         a.PlanID = MyConvert.ToLong(element.Data);
@@ -575,7 +575,7 @@ namespace SeniorTemplateSync
                     if (key == StringTable.StringTable.Get(141452))
                     {
                         EPause pause;
-                        if (enumParser.TryParsePause(element.Data, out pause))
+                        if (enumParser.ParsePause(element.Data, out pause))
                         {
                             a.Pause = pause;
                         }
@@ -586,7 +586,7 @@ namespace SeniorTemplateSync
                         EOnlineStatus onlineStatus;
                         // The data type passed here must match the record type, because parsing is
                         // chosen per type.
-                        if (enumParser.TryParseOnlineStatus(EDataType.iBoxDB_SeniorHotspotGuide, element.Data, out onlineStatus))
+                        if (enumParser.TryGetOnlineStatus(EDataType.SeniorHotspotGuide, element.Data, out onlineStatus))
                         {
                             a.OnlineStatus = onlineStatus;
                         }

@@ -14,8 +14,6 @@ using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
 using AppLogging;
 using Privonex.MainSDK.V2;
-using Privonex.MainSDK.V2.res;
-using Privonex.TrackingReportSDK;
 
 using Privonex.Loginapi;
 
@@ -35,37 +33,37 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry Val in aSource.GrgVe8fXDn())
+                foreach (App.Content.ContentItem Val in aSource.GetFields())
                 {
-                    if (Val.XftVvrLEaF() == "ID")
+                    if (Val.GetContent() == "ID")
                     {
                         ((JW_SeniorGolden)aModel).ID = Pro.Common.MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == "group_id")
+                    else if (Val.GetContent() == "group_id")
                     {
                         ((JW_SeniorGolden)aModel).GroupID = MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == StringTable.StringTable.DPeb7QN7b9O(117934))
+                    else if (Val.GetContent() == StringTable.StringTable.DPeb7QN7b9O(117934))
                     {
                         ((JW_SeniorGolden)aModel).PlanID = MyConvert.ToLong(Val.Data);
                     }
 
                     //////// 原始数据类型
 
-                    else if (Val.XftVvrLEaF() == "app_lib_relations")
+                    else if (Val.GetContent() == "app_lib_relations")
                     {
                         ((JW_SeniorGolden)aModel).AppLibRelations = Val.Data;
                     }
-                    else if (Val.XftVvrLEaF() == "image_lib_relations")
+                    else if (Val.GetContent() == "image_lib_relations")
                     {
                         ((JW_SeniorGolden)aModel).ImageLibRelations = Val.Data;
                     }
-                    else if (Val.XftVvrLEaF() == "phone_lib_relations")
+                    else if (Val.GetContent() == "phone_lib_relations")
                     {
                         ((JW_SeniorGolden)aModel).PhoneLibRelations = Val.Data;
                     }
 
-                    else if (Val.XftVvrLEaF() == "template_data_json")
+                    else if (Val.GetContent() == "template_data_json")
                     {
                         // An empty or missing template keeps the template fields at whatever
                         // defaults the model already holds; the remaining fields are still read.
@@ -108,31 +106,31 @@ namespace SeniorTemplateSync
                         ((JW_SeniorGolden)aModel).Title = tModel.title;
                     }
 
-                    else if (Val.XftVvrLEaF() == "pause")
+                    else if (Val.GetContent() == "pause")
                     {
 
                         EPause tPause;
                         // A pause value that cannot be parsed leaves Pause at its earlier value
                         // instead of failing the record.
-                        if (!enumParser.kl1V4t6Im2(Val.Data, out tPause))
+                        if (!enumParser.ParsePause(Val.Data, out tPause))
                         {
                             continue;
                         }
                         ((JW_SeniorGolden)aModel).Pause = tPause;
 
                     }
-                    else if (Val.XftVvrLEaF() == "online_status")
+                    else if (Val.GetContent() == "online_status")
                     {
                         EOnlineStatus tOnlineStatus;
                         // Online status is parsed with the ad kind passed in, so the same text can
                         // map differently per kind; when it fails, the earlier value stays.
-                        if (!enumParser.xu3V10F4ZE(EDataType.Senior_golden, Val.Data, out tOnlineStatus))
+                        if (!enumParser.TryGetOnlineStatus(EDataType.SeniorGolden, Val.Data, out tOnlineStatus))
                         {
                             continue;
                         }
                         ((JW_SeniorGolden)aModel).OnlineStatus = tOnlineStatus;
                     }
-                    else if (Val.XftVvrLEaF() == "reason")
+                    else if (Val.GetContent() == "reason")
                     {
                         ((JW_SeniorGolden)aModel).Reason = Val.Data;
                     }
@@ -160,26 +158,26 @@ namespace SeniorTemplateSync
                 MSeniorAndroidMulti tSeniorModel = new MSeniorAndroidMulti();
                 // Defaults have to be set before the record's fields are applied, so that exported
                 // values override them and absent fields keep the defaults.
-                BSeniorAndroidMulti.SetAddDefault(taskCommand.Key, tSeniorModel);
+                BSeniorAndroidMulti.SetAddDefaultBase(this.command.Key, tSeniorModel);
                 ApplySeniorAndroidMultiFields(tSeniorModel, aSource);
                 // A record whose plan or group was not imported is dropped silently but still
                 // counts as success, so a single orphan does not stop the whole import.
-                if (plansById.ContainsKey(tSeniorModel.PlanID) == false)
+                if (this.planCache.ContainsKey(tSeniorModel.PlanID) == false)
                 {
                     return true;
                 }
-                if (groupsById.ContainsKey(tSeniorModel.GroupID) == false)
+                if (this.groupCache.ContainsKey(tSeniorModel.GroupID) == false)
                 {
                     return true;
                 }
                 // Both lookups are known to succeed here because of the two checks above. The
                 // UUIDs link the ad to the local plan and group rather than to the exported
                 // numeric IDs.
-                tSeniorModel.PlanUUID = plansById[tSeniorModel.PlanID].UUID;
-                tSeniorModel.GroupUUID = groupsById[tSeniorModel.GroupID].UUID;
+                tSeniorModel.PlanUUID = this.planCache[tSeniorModel.PlanID].UUID;
+                tSeniorModel.GroupUUID = this.groupCache[tSeniorModel.GroupID].UUID;
                 // The ad is marked as newly created, and this must happen before the duplicate and
                 // backup updates below so that they see the tag.
-                tSeniorModel.Tag = ETagType.Created;
+                tSeniorModel.Tag = ETagType.Default;
 
                 ////// 数据操作
                 BSeniorAndroidMulti.UpdateRepeat(tSeniorModel);
@@ -192,14 +190,14 @@ namespace SeniorTemplateSync
                 // The prepared insert command is cached per ad kind and reused for each record. It
                 // is tied to the first connection passed in, so later calls must use that same
                 // connection.
-                if (insertCommands.ContainsKey(EDataType.Senior_android_multi) == true)
+                if (insertCommands.ContainsKey(EDataType.SeniorAndroidMulti) == true)
                 {
-                    tCmd = insertCommands[EDataType.Senior_android_multi];
+                    tCmd = insertCommands[EDataType.SeniorAndroidMulti];
                 }
                 else
                 {
                     tCmd = DalFactory.EditorDB.SeniorAndroidMulti.GetInsertCommand(aConnection);
-                    insertCommands[EDataType.Senior_android_multi] = tCmd;
+                    insertCommands[EDataType.SeniorAndroidMulti] = tCmd;
                 }
 
                 // Parameters are overwritten on the shared command for each record, so each record
@@ -210,7 +208,7 @@ namespace SeniorTemplateSync
 
                 // Progress is only reported for stored records; skipped records do not report. The
                 // counters are read here but not advanced.
-                progressCallback(progressCurrent, progressTotal, EDataType.Senior_android_multi);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorAndroidMulti);
                 return true;
             }
             catch (Exception ex)
@@ -234,37 +232,37 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry Val in aSource.GrgVe8fXDn())
+                foreach (App.Content.ContentItem Val in aSource.GetFields())
                 {
-                    if (Val.XftVvrLEaF() == "ID")
+                    if (Val.GetContent() == "ID")
                     {
                         aModel.ID = Pro.Common.MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == "group_id")
+                    else if (Val.GetContent() == "group_id")
                     {
                         aModel.GroupID = MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == StringTable.StringTable.DPeb7QN7b9O(117934))
+                    else if (Val.GetContent() == StringTable.StringTable.DPeb7QN7b9O(117934))
                     {
                         aModel.PlanID = MyConvert.ToLong(Val.Data);
                     }
 
                     //////// 原始数据类型
 
-                    else if (Val.XftVvrLEaF() == "app_lib_relations")
+                    else if (Val.GetContent() == "app_lib_relations")
                     {
                         aModel.AppLibRelations = Val.Data;
                     }
-                    else if (Val.XftVvrLEaF() == "image_lib_relations")
+                    else if (Val.GetContent() == "image_lib_relations")
                     {
                         aModel.ImageLibRelations = Val.Data;
                     }
-                    else if (Val.XftVvrLEaF() == "phone_lib_relations")
+                    else if (Val.GetContent() == "phone_lib_relations")
                     {
                         aModel.PhoneLibRelations = Val.Data;
                     }
 
-                    else if (Val.XftVvrLEaF() == "template_data_json")
+                    else if (Val.GetContent() == "template_data_json")
                     {
                         if (string.IsNullOrEmpty(Val.Data))
                         {
@@ -306,28 +304,28 @@ namespace SeniorTemplateSync
 
                     }
 
-                    else if (Val.XftVvrLEaF() == "pause")
+                    else if (Val.GetContent() == "pause")
                     {
 
                         EPause tPause;
-                        if (!enumParser.kl1V4t6Im2(Val.Data, out tPause))
+                        if (!enumParser.ParsePause(Val.Data, out tPause))
                         {
                             continue;
                         }
                         aModel.Pause = tPause;
 
                     }
-                    else if (Val.XftVvrLEaF() == "online_status")
+                    else if (Val.GetContent() == "online_status")
                     {
                         EOnlineStatus tOnlineStatus;
                         // Online status is parsed with the Android multi-app kind.
-                        if (!enumParser.xu3V10F4ZE(EDataType.Senior_android_multi, Val.Data, out tOnlineStatus))
+                        if (!enumParser.TryGetOnlineStatus(EDataType.SeniorAndroidMulti, Val.Data, out tOnlineStatus))
                         {
                             continue;
                         }
                         aModel.OnlineStatus = tOnlineStatus;
                     }
-                    else if (Val.XftVvrLEaF() == "reason")
+                    else if (Val.GetContent() == "reason")
                     {
                         aModel.Reason = Val.Data;
                     }
@@ -353,20 +351,20 @@ namespace SeniorTemplateSync
             {
                 MSeniorBooth tSeniorModel = new MSeniorBooth();
                 // Defaults come first so that the exported fields applied next can override them.
-                BSeniorBooth.SetAddDefault(taskCommand.Key, tSeniorModel);
+                BSeniorBooth.SetAddDefault(this.command.Key, tSeniorModel);
                 ApplySeniorBoothFields(tSeniorModel, aSource);
                 // A missing plan or group skips the record, and the skip still returns true.
-                if (plansById.ContainsKey(tSeniorModel.PlanID) == false)
+                if (this.planCache.ContainsKey(tSeniorModel.PlanID) == false)
                 {
                     return true;
                 }
-                if (groupsById.ContainsKey(tSeniorModel.GroupID) == false)
+                if (this.groupCache.ContainsKey(tSeniorModel.GroupID) == false)
                 {
                     return true;
                 }
-                tSeniorModel.PlanUUID = plansById[tSeniorModel.PlanID].UUID;
-                tSeniorModel.GroupUUID = groupsById[tSeniorModel.GroupID].UUID;
-                tSeniorModel.Tag = ETagType.Created;
+                tSeniorModel.PlanUUID = this.planCache[tSeniorModel.PlanID].UUID;
+                tSeniorModel.GroupUUID = this.groupCache[tSeniorModel.GroupID].UUID;
+                tSeniorModel.Tag = ETagType.Default;
 
                 ////// 数据操作
                 BSeniorBooth.UpdateRepeat(tSeniorModel);
@@ -378,14 +376,14 @@ namespace SeniorTemplateSync
                 DbCommand tCmd = null;
                 // The booth insert command is cached under its own kind and bound to the first
                 // connection it was created with.
-                if (insertCommands.ContainsKey(EDataType.Senior_booth) == true)
+                if (insertCommands.ContainsKey(EDataType.SeniorBooth) == true)
                 {
-                    tCmd = insertCommands[EDataType.Senior_booth];
+                    tCmd = insertCommands[EDataType.SeniorBooth];
                 }
                 else
                 {
                     tCmd = DalFactory.EditorDB.SeniorBooth.GetInsertCommand(aConnection);
-                    insertCommands[EDataType.Senior_booth] = tCmd;
+                    insertCommands[EDataType.SeniorBooth] = tCmd;
                 }
 
                 // The shared command has its parameters reset for each record before it is
@@ -394,7 +392,7 @@ namespace SeniorTemplateSync
                 DalFactory.EditorDB.SeniorBooth.ExecuteNonQuery(tCmd);
 
 
-                progressCallback(progressCurrent, progressTotal, EDataType.Senior_booth);
+                this.progress(this.processedCount, this.totalCount, EDataType.SeniorBooth);
                 return true;
             }
             catch (Exception ex)
@@ -416,37 +414,37 @@ namespace SeniorTemplateSync
         {
             try
             {
-                foreach (ConfigEntry Val in aSource.GrgVe8fXDn())
+                foreach (App.Content.ContentItem Val in aSource.GetFields())
                 {
-                    if (Val.XftVvrLEaF() == "ID")
+                    if (Val.GetContent() == "ID")
                     {
                         aModel.ID = Pro.Common.MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == "group_id")
+                    else if (Val.GetContent() == "group_id")
                     {
                         aModel.GroupID = MyConvert.ToLong(Val.Data);
                     }
-                    else if (Val.XftVvrLEaF() == StringTable.StringTable.DPeb7QN7b9O(117934))
+                    else if (Val.GetContent() == StringTable.StringTable.DPeb7QN7b9O(117934))
                     {
                         aModel.PlanID = MyConvert.ToLong(Val.Data);
                     }
 
                     //////// 原始数据类型
 
-                    else if (Val.XftVvrLEaF() == "app_lib_relations")
+                    else if (Val.GetContent() == "app_lib_relations")
                     {
                         aModel.AppLibRelations = Val.Data;
                     }
-                    else if (Val.XftVvrLEaF() == "image_lib_relations")
+                    else if (Val.GetContent() == "image_lib_relations")
                     {
                         aModel.ImageLibRelations = Val.Data;
                     }
-                    else if (Val.XftVvrLEaF() == "phone_lib_relations")
+                    else if (Val.GetContent() == "phone_lib_relations")
                     {
                         aModel.PhoneLibRelations = Val.Data;
                     }
 
-                    else if (Val.XftVvrLEaF() == "template_data_json")
+                    else if (Val.GetContent() == "template_data_json")
                     {
                         // An empty template leaves the template fields unchanged while the other
                         // fields are still applied.
@@ -481,28 +479,28 @@ namespace SeniorTemplateSync
 
                     }
 
-                    else if (Val.XftVvrLEaF() == "pause")
+                    else if (Val.GetContent() == "pause")
                     {
 
                         EPause tPause;
-                        if (!enumParser.kl1V4t6Im2(Val.Data, out tPause))
+                        if (!enumParser.ParsePause(Val.Data, out tPause))
                         {
                             continue;
                         }
                         aModel.Pause = tPause;
 
                     }
-                    else if (Val.XftVvrLEaF() == "online_status")
+                    else if (Val.GetContent() == "online_status")
                     {
                         EOnlineStatus tOnlineStatus;
                         // Online status is parsed with the booth kind.
-                        if (!enumParser.xu3V10F4ZE(EDataType.Senior_booth, Val.Data, out tOnlineStatus))
+                        if (!enumParser.TryGetOnlineStatus(EDataType.SeniorBooth, Val.Data, out tOnlineStatus))
                         {
                             continue;
                         }
                         aModel.OnlineStatus = tOnlineStatus;
                     }
-                    else if (Val.XftVvrLEaF() == "reason")
+                    else if (Val.GetContent() == "reason")
                     {
                         aModel.Reason = Val.Data;
                     }

@@ -26,7 +26,7 @@ namespace SeniorTemplateSync
     internal partial class SeniorTemplateImporter
     {
         private TaskCommand command;
-        private Dictionary<ConfigKeys.ConfigKey, string> fileList;
+        private Dictionary<ConfigKey, string> fileList;
         private DownloadSelectInfo selectInfo;
         private string delimiter;
         private Encoding encoding;
@@ -43,12 +43,12 @@ namespace SeniorTemplateSync
         private bool succeeded;
         private double totalCount;
         private Action<double, double, EDataType> progress;
-        private BlockingCollection<ImportModels.RecordSource> queue;
+        private BlockingCollection<RecordSource> queue;
         private Thread worker;
-        private ImportSupport.EnumParser enumParser;
+        private Editor.OnlineDataMapping.OnlineDataMapper enumParser;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SeniorTemplateImporter(TaskCommand command, DownloadSelectInfo info, Dictionary<ConfigKeys.ConfigKey, string> fileList, Action<double, double, EDataType> process)
+        public SeniorTemplateImporter(TaskCommand command, DownloadSelectInfo info, Dictionary<ConfigKey, string> fileList, Action<double, double, EDataType> process)
         {
             this.delimiter = StringTable.StringTable.Get(4724);
             this.encoding = Encoding.UTF8;
@@ -56,14 +56,14 @@ namespace SeniorTemplateSync
             this.updateCommands = new ConcurrentDictionary<EDataType, DbCommand>();
             this.groupCache = new ConcurrentDictionary<long, MGroup>();
             this.planCache = new ConcurrentDictionary<long, MPlan>();
-            this.enumParser = new ImportSupport.EnumParser();
+            this.enumParser = new Editor.OnlineDataMapping.OnlineDataMapper();
             try
             {
                 this.selectInfo = info;
                 this.command = command;
                 this.fileList = fileList;
                 this.progress = process;
-                this.queue = new BlockingCollection<ImportModels.RecordSource>();
+                this.queue = new BlockingCollection<RecordSource>();
                 // The worker starts right away. It backs up and clears the database while Execute
                 // is still validating and counting, then blocks in Take until records arrive.
                 if (this.worker == null)
@@ -120,7 +120,7 @@ namespace SeniorTemplateSync
                             // Take blocks until an item arrives. A null item is the end marker
                             // that Execute adds once every producer has returned, so a cancel that
                             // stops the producers still ends this loop.
-                            ImportModels.RecordSource item = this.queue.Take();
+                            RecordSource item = this.queue.Take();
                             if (item != null)
                             {
                                 this.processedCount += 1.0;
@@ -130,23 +130,23 @@ namespace SeniorTemplateSync
                                 if ((this.processedCount % ((double) EditorConfig.PerRefreshCount)) == 0.0)
                                 {
                                     Thread.Sleep(1);
-                                    DoEventHelper.DoEventPro();
+                                    DoEventHelper.DoEvent();
                                 }
                                 switch (item.GetKey())
                                 {
-                                    case ConfigKeys.ConfigKey.Plan:
+                                    case ConfigKey.Plan:
                                         saved = this.SavePlan(item, helper.Conn);
                                         break;
 
-                                    case ConfigKeys.ConfigKey.Group:
+                                    case ConfigKey.Group:
                                         saved = this.SaveGroup(item, helper.Conn);
                                         break;
 
-                                    case ConfigKeys.ConfigKey.Keyword:
+                                    case ConfigKey.Keyword:
                                         saved = this.SaveKeyword(item, helper.Conn);
                                         break;
 
-                                    case ConfigKeys.ConfigKey.Secondary:
+                                    case ConfigKey.Secondary:
                                         saved = this.ImportRecord(item, helper.Conn);
                                         break;
 
@@ -369,13 +369,13 @@ namespace SeniorTemplateSync
                     // Plans are fully queued before groups, and groups before the parallel
                     // producers start. This way the single consumer always sees every plan row
                     // ahead of any group row.
-                    if (this.fileList.ContainsKey(ConfigKeys.ConfigKey.Plan))
+                    if (this.fileList.ContainsKey(ConfigKey.Plan))
                     {
-                        this.LoadFile(ConfigKeys.ConfigKey.Plan, this.fileList[ConfigKeys.ConfigKey.Plan]);
+                        this.LoadFile(ConfigKey.Plan, this.fileList[ConfigKey.Plan]);
                     }
-                    if (this.fileList.ContainsKey(ConfigKeys.ConfigKey.Group))
+                    if (this.fileList.ContainsKey(ConfigKey.Group))
                     {
-                        this.LoadFile(ConfigKeys.ConfigKey.Group, this.fileList[ConfigKeys.ConfigKey.Group]);
+                        this.LoadFile(ConfigKey.Group, this.fileList[ConfigKey.Group]);
                     }
                     // Parallel.Invoke returns only after both producers finish, so the null end
                     // marker below is always the last item queued.
@@ -400,7 +400,7 @@ namespace SeniorTemplateSync
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool LoadFile(ConfigKeys.ConfigKey information, string file)
+        private bool LoadFile(ConfigKey information, string file)
         {
             try
             {
@@ -429,32 +429,32 @@ namespace SeniorTemplateSync
                                 {
                                     break;
                                 }
-                                ImportModels.RecordSource record = new ImportModels.RecordSource();
+                                RecordSource record = new RecordSource();
                                 record.SetKey(information);
                                 // Records keyed as Other are read but never queued.
-                                if (information != ConfigKeys.ConfigKey.Other)
+                                if (information != ConfigKey.Other)
                                 {
-                                    record.SetFields(new List<ImportFields.ConfigEntry>());
-                                    List<ColumnDefinitions.ColumnDefinition> list = new List<ColumnDefinitions.ColumnDefinition>();
-                                    if (ColumnMappings.MappingCache.Columns.ContainsKey(information))
+                                    record.SetFields(new List<App.Content.ContentItem>());
+                                    List<Documents.DocumentInfo> list = new List<Documents.DocumentInfo>();
+                                    if (MappingCache.Columns.ContainsKey(information))
                                     {
-                                        list = ColumnMappings.MappingCache.Columns[information];
+                                        list = MappingCache.Columns[information];
                                     }
                                     // Columns are matched by header title. A mapped column that is
                                     // missing from the file is simply left out of the record. With
                                     // duplicate header titles, the last position wins.
-                                    foreach (ColumnDefinitions.ColumnDefinition column in list)
+                                    foreach (Documents.DocumentInfo column in list)
                                     {
                                         if (fieldPosition.ContainsKey(column.Title))
                                         {
-                                            ImportFields.ConfigEntry item = new ImportFields.ConfigEntry();
+                                            App.Content.ContentItem item = new App.Content.ContentItem();
                                             item.Title = column.Title;
-                                            item.SetFieldType(column.GetFieldType());
+                                            item.SetContent(column.Summary);
                                             item.Data = csvReader.GetField<string>(fieldPosition[column.Title]);
                                             record.GetFields().Add(item);
                                         }
                                     }
-                                    if (information == ConfigKeys.ConfigKey.Secondary)
+                                    if (information == ConfigKey.Secondary)
                                     {
                                         // The level column must exist in a secondary file. If it
                                         // is absent, the lookup throws, the catch logs it, and
@@ -576,7 +576,7 @@ namespace SeniorTemplateSync
                                 new Action(context.DeleteSeniorAndroidDetail), new Action(context.DeleteSeniorIosDetail), new Action(context.DeleteSeniorHeaderAtlas), new Action(context.DeleteSeniorGoodsCardSubChain),
                                 new Action(context.DeleteSeniorGoodsCardSlogan), new Action(context.DeleteSeniorSupremeGoods), new Action(context.DeleteNegativeWords) });
                         }
-                        TempImageFactory.Clear();
+                        ImageFactory.Clear(this.command.Key);
                         TabsFactory.ClearAddKeywords(this.command.Key, context.aConn);
                         try
                         {

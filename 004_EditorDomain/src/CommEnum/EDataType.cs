@@ -85,6 +85,8 @@ namespace Editor.Domain.CommEnum
         CreativeOfTitle,
         CreativeOfImages,
         CreativeOfImage,
-        CreativeOfHtml
+        CreativeOfHtml,
+        //模板导入：层级不认识的数据类型
+        None
     }
 }

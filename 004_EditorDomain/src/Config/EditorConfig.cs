@@ -168,5 +168,15 @@ namespace Editor.Domain.Config
         /// 在线图片下载的主机：空时按平台给的地址下载；设置时（如 http://127.0.0.1:8360）图片地址的协议、主机与端口换成它
         /// </summary>
         public static string PictureHost = null;
+
+        /// <summary>
+        /// 导入时每处理多少条让出一次界面（0：不让出）
+        /// </summary>
+        public static int PerRefreshCount = 500;
+
+        /// <summary>
+        /// 模板图片的本地目录（每个账户一个子目录）
+        /// </summary>
+        public static string TemplateImagePath = System.IO.Path.Combine(UserIndexPath, "TemplateImage");
     }
 }

@@ -16,7 +16,7 @@ namespace Editor.BLL.Factory
     /// separated). The keyword edits add and remove their keywords in batches keyed by plan, on
     /// the caller's connection (inside its transaction).
     /// </summary>
-    public static class TabsFactory
+    public static partial class TabsFactory
     {
         private static readonly ITabs tabsDal = DalFactory.EditorDB.Tabs;
 

@@ -6,7 +6,7 @@ namespace Editor.Domain.Common
     /// <summary>
     /// 文件帮助类
     /// </summary>
-    public static class FileHelper
+    public static partial class FileHelper
     {
         /// <summary>
         /// 文件是否被占用：独占打开失败（包括文件不存在）即视为占用

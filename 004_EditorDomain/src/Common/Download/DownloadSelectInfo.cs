@@ -17,5 +17,15 @@ namespace Editor.Domain.Common.Download
         /// 下载前是否清除本地的其他数据
         /// </summary>
         public bool ClearOther { get; set; }
+
+        /// <summary>
+        /// 是否下载高级样式（1：下载）
+        /// </summary>
+        public int IsDownloadSenior { get; set; }
+
+        /// <summary>
+        /// 是否下载扩展创意（1：下载）
+        /// </summary>
+        public int IsDownloadExIdea { get; set; }
     }
 }
