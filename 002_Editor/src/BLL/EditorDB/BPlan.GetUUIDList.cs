@@ -15,17 +15,9 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static List<long> GetUUIDList(DBKey aKey, List<long> aIDs)
         {
-            DBHelper helper = new DBHelper(aKey);
-            try
-            {
-                List<SqlWhere> wheres = new List<SqlWhere>() { DalFactory.EditorDB.Plan.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Plan.ID), aIDs) };
-                List<MPlan> plans = GetList(helper.Conn, wheres, null, null, new SqlColumn(nameof(JW_Plan.UUID)));
-                return plans == null ? new List<long>() : plans.Select(p => p.UUID).ToList();
-            }
-            finally
-            {
-                helper.Conn.Close();
-            }
+            List<SqlWhere> wheres = new List<SqlWhere>() { DalFactory.EditorDB.Plan.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Plan.ID), aIDs) };
+            List<MPlan> plans = GetList(new DBHelper(aKey).Conn, wheres, null, null, new SqlColumn(nameof(JW_Plan.UUID)));
+            return plans == null ? new List<long>() : plans.Select(p => p.UUID).ToList();
         }
     }
 }

@@ -25,18 +25,7 @@ namespace Editor.BLL.Factory
         /// </summary>
         private static List<MTabs> GetAllTabs(DBKey aKey)
         {
-            return mAllTabs.GetOrAdd(aKey.ToString(), k =>
-            {
-                DBHelper helper = new DBHelper(aKey);
-                try
-                {
-                    return BTabs.GetList(helper.Conn, null) ?? new List<MTabs>();
-                }
-                finally
-                {
-                    helper.Conn.Close();
-                }
-            });
+            return mAllTabs.GetOrAdd(aKey.ToString(), k => BTabs.GetList(new DBHelper(aKey).Conn, null) ?? new List<MTabs>());
         }
 
         /// <summary>
