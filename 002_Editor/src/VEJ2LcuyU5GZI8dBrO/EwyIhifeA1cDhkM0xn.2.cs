@@ -17,13 +17,13 @@ namespace VEJ2LcuyU5GZI8dBrO {
         /// This parses a keyword's review fields. Unlike the other item types it also reads
         /// Quality, but the writer methods shown here do not store Quality.
         /// </summary>
-        private void g2xGz11J90(MKeyword data,pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM datax)
+        private void g2xGz11J90(MKeyword data,SeniorTemplateSync.RecordSource datax)
         {
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in datax.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in datax.GetFields())
                 {
-                    switch (item.v9dGSvvjY1())
+                    switch (item.GetContent())
                     {
                         case "PlanID":
                             data.PlanID = MyConvert.ToLong(item.Data);
@@ -35,7 +35,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
                             data.ID = MyConvert.ToLong(item.Data);
                             break;
                         case "OnlineStatus":
-                            if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.edtKeyword, item.Data, out EOnlineStatus onlineStatus))
+                            if (!_statusParser.TryGetOnlineStatus(EDataType.Keyword, item.Data, out EOnlineStatus onlineStatus))
                             {
                                 // This continue belongs to the foreach, not the switch. An
                                 // unrecognised status value skips only this field, so OnlineStatus
@@ -47,9 +47,11 @@ namespace VEJ2LcuyU5GZI8dBrO {
                         case "Quality":
                             data.Quality = MyConvert.ToInt(item.Data);
                             break;
+#if false // another version's field: the keyword, creative and phone tables have no Reason column
                         case "Reason":
                             data.Reason = item.Data;
                             break;
+#endif
                         default:
                             break;
                     }
@@ -62,92 +64,100 @@ namespace VEJ2LcuyU5GZI8dBrO {
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
-        private bool B6dkDAFFpP(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)
+        private bool B6dkDAFFpP(SeniorTemplateSync.RecordSource data,DbConnection dbConnection)
         {
             try
             {
                 // The textual type of the record is mapped to an EDataType. That value picks which
                 // table is updated.
-                EDataType enumData = KsJd2V2Lmi.xcMGk0yZxe(data.eBRGTeenJY());
+                EDataType enumData = _statusParser.GetDataType(data.GetDataType());
                 switch (enumData)
                 {
                     // An unrecognised type, like any type without a case below, is treated as
                     // success so that one unsupported record does not fail the whole batch.
-                    case EDataType.edtUnknowed:
+                    case EDataType.None:
                         return true;
-                    case EDataType.edtIdea:
+                    case EDataType.Idea:
                         return qwNkFqP1a2(data, dbConnection);
-                    case EDataType.edtAndroid:
+                    case EDataType.Android:
                         return eB3kna32S0(data, dbConnection);
-                    case EDataType.edtIos:
+                    case EDataType.Ios:
                         return lmekfaiQts(data, dbConnection);
-                    case EDataType.edtPhone:
+                    case EDataType.Phone:
                         return EFpkCxDVKy(data, dbConnection);
-                    case EDataType.edtCommonWords:
-                        return PGgkOqCCeb(data, dbConnection);
-                    case EDataType.edtModifierWord:
-                        return kH6kwUf4Jl(data, dbConnection);
-                    case EDataType.edtSearch_Default:
-                        return UqPkWfWWae(data, dbConnection);
-                    case EDataType.edtSearch_DefaultPC:
-                        return hY6kPlI4o8(data, dbConnection);
-                    case EDataType.edtSearch_DefaultPhone:
-                        return O4EkgZuUDC(data, dbConnection);
-                    case EDataType.edtSearch_DefaultPhoneIOS:
-                        return dCxk3wOC5u(data, dbConnection);
-                    case EDataType.edtSearch_DefaultPhoneAndroid:
-                        return KaAkcKDB6f(data, dbConnection);
-                    case EDataType.edtSearch_DefaultPad:
-                        return jfskGnFvEp(data, dbConnection);
-                    case EDataType.edtSearch_DefaultPadIOS:
-                        return kpOkd6RdS3(data, dbConnection);
-                    case EDataType.edtSearch_DefaultPadAndroid:
-                        return uTGkeaCOma(data, dbConnection);
-                    case EDataType.edtVal_Default:
-                        return aYnk4pQcY1(data, dbConnection);
-                    case EDataType.edtVal_DefaultPC:
-                        return qUSkhBFYct(data, dbConnection);
-                    case EDataType.edtVal_DefaultPhone:
-                        return ymkkr35iQt(data, dbConnection);
-                    case EDataType.edtVal_DefaultPad:
-                        return VUbk6F4MVA(data, dbConnection);
-                    case EDataType.edtSearch_DefaultADD_PC:
-                        return rcxkSHKYN2(data, dbConnection);
-                    case EDataType.edtSearch_DefaultADD_Phone:
-                        return QpIkvoE6f4(data, dbConnection);
-                    case EDataType.edtSearch_DefaultADD_PhoneIOS:
-                        return iYxk1M8gNb(data, dbConnection);
-                    case EDataType.edtSearch_DefaultADD_PhoneAndroid:
-                        return kkakYkVqrP(data, dbConnection);
+                    case EDataType.Sublink:
+                        return UpdateSublink(data, dbConnection);
+                    case EDataType.Highlight:
+                        return UpdateHighlight(data, dbConnection);
+                    case EDataType.SeniorCss:
+                        return UpdateSeniorCss(data, dbConnection);
+                    case EDataType.SeniorAndroid:
+                        return UpdateSeniorAndroid(data, dbConnection);
+                    case EDataType.SeniorImgLink:
+                        return UpdateSeniorImgLink(data, dbConnection);
+                    case EDataType.SeniorBooking:
+                        return UpdateSeniorBookingStatus(data, dbConnection);
+                    case EDataType.SeniorDetail:
+                        return UpdateSeniorDetailStatus(data, dbConnection);
+                    case EDataType.SeniorIos:
+                        return UpdateSeniorIosStatus(data, dbConnection);
+                    case EDataType.SeniorIosMulti:
+                        return UpdateSeniorIosMultiStatus(data, dbConnection);
+                    case EDataType.SeniorHunter:
+                        return UpdateSeniorHunterStatus(data, dbConnection);
+                    case EDataType.SeniorPanorama:
+                        return UpdateSeniorPanorama(data, dbConnection);
+                    case EDataType.SeniorHolography:
+                        return UpdateSeniorHolography(data, dbConnection);
+                    case EDataType.SeniorCard:
+                        return UpdateSeniorCard(data, dbConnection);
+                    case EDataType.SeniorHotspotGuide:
+                        return UpdateSeniorHotspotGuide(data, dbConnection);
+                    case EDataType.SeniorGoodsWindow:
+                        return UpdateSeniorGoodsWindow(data, dbConnection);
+                    case EDataType.SeniorArticleDetail:
+                        return UpdateSeniorArticleDetail(data, dbConnection);
+                    case EDataType.SeniorAndroidDetail:
+                        return UpdateSeniorAndroidDetail(data, dbConnection);
+                    case EDataType.SeniorIosDetail:
+                        return UpdateSeniorIosDetail(data, dbConnection);
+#if false // another product's data type: no handler of it in any piece
                     case EDataType.edtSearch_DefaultADD_Pad:
                         return NCPkTCXOev(data, dbConnection);
+#endif
+#if false // another product's data type: no handler of it in any piece
                     case EDataType.edtSearch_DefaultADD_PadIOS:
                         return CNwkp8RNDE(data, dbConnection);
+#endif
+#if false // another product's data type: no handler of it in any piece
                     case EDataType.edtVal_DefaultADD_PC:
                         return TBikBXJPgZ(data, dbConnection);
+#endif
+#if false // another product's data type: no handler of it in any piece
                     case EDataType.edtVal_DefaultADD_Phone:
                         return LRnk8c2l30(data, dbConnection);
-                    case EDataType.edtVal_DefaultADD_PhoneIOS:
+#endif
+                    case EDataType.SeniorHeaderAtlas:
                         return YrMkMgaODW(data, dbConnection);
-                    case EDataType.edtVal_DefaultADD_PhoneAndroid:
+                    case EDataType.SeniorGoodsCardSubChain:
                         return vTSk7CcAQB(data, dbConnection);
-                    case EDataType.edtVal_DefaultADD_Pad:
+                    case EDataType.SeniorGoodsCardSlogan:
                         return cddkU8qHE8(data, dbConnection);
-                    case EDataType.edtVal_DefaultADD_PadIOS:
+                    case EDataType.SeniorSupremeGoods:
                         return jpTkE0g9GP(data, dbConnection);
-                    case EDataType.edtMatchPCSearchWords:
-                        return CeSkzMcLyd(data, dbConnection);
-                    case EDataType.edtMatchPhoneSearchWords:
-                        return lnRdFEAY5d(data, dbConnection);
-                    case EDataType.edtMatchPhoneValWords:
-                        return K2Wdn4WW97(data, dbConnection);
-                    case EDataType.edtMatchPadSearchWords:
-                        return ocodf9i5mB(data, dbConnection);
-                    case EDataType.edtMatchPadValWords:
-                        return BIWdCHV6re(data, dbConnection);
-                    case EDataType.edtBaiduMc_SearchLong:
+                    case EDataType.SeniorTagText:
+                        return UpdateSeniorTagTextStatus(data, dbConnection);
+                    case EDataType.SeniorTagAbstract:
+                        return UpdateSeniorTagAbstractStatus(data, dbConnection);
+                    case EDataType.SeniorSubChain:
+                        return UpdateSeniorSubChainStatus(data, dbConnection);
+                    case EDataType.SeniorAtlas:
+                        return UpdateSeniorAtlasStatus(data, dbConnection);
+                    case EDataType.SeniorNavigationSupremacy:
+                        return UpdateSeniorNavigationSupremacyStatus(data, dbConnection);
+                    case EDataType.SeniorAndroidMultiSupremacy:
                         return ccudOfJZfD(data, dbConnection);
-                    case EDataType.edtBaiduMc_SearchShort:
+                    case EDataType.SeniorIosMultiSupremacy:
                         return jhadwi65mI(data, dbConnection);
                     default:
                         return true;
@@ -166,22 +176,22 @@ namespace VEJ2LcuyU5GZI8dBrO {
         /// This applies one ad-text review result: it parses the result, skips it if its plan or
         /// group is unknown, updates OnlineStatus and Reason by ID, then reports progress.
         /// </summary>
-        private bool qwNkFqP1a2(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)//创意
+        private bool qwNkFqP1a2(SeniorTemplateSync.RecordSource data,DbConnection dbConnection)//创意
         {
             try
             {
                 MIdea info = new MIdea();
                 OaJkRlIwyf(info, data);
-                // An item whose plan is not in av8dZH3xsb is skipped. It returns true so the
+                // An item whose plan is not in _plans is skipped. It returns true so the
                 // caller counts it as handled rather than failed. No database write and no
                 // progress notification happen for it.
-                if (!av8dZH3xsb.ContainsKey(info.PlanID))
+                if (!_plans.ContainsKey(info.PlanID))
                 {
                     return true;
                 }
                 // This check runs after the plan check, so an item must be known at both plan and
                 // group level before it is written. A missing group is also a silent success.
-                if (!jNFdcqrs7v.ContainsKey(info.GroupID))
+                if (!_groups.ContainsKey(info.GroupID))
                 {
                     return true;
                 }
@@ -190,20 +200,20 @@ namespace VEJ2LcuyU5GZI8dBrO {
                 // item of that type. It stays bound to the connection passed in when it was first
                 // created. A later call with a different dbConnection still runs on that first
                 // connection.
-                if (HRkdsYdpHJ.ContainsKey(EDataType.edtIdea))
+                if (_updateCommands.ContainsKey(EDataType.Idea))
                 {
-                    command = HRkdsYdpHJ[EDataType.edtIdea];
+                    command = _updateCommands[EDataType.Idea];
                 }
                 else
                 {
                     List<SqlWhere> where = new List<SqlWhere>();
                     // The ID value of 0 is only a placeholder used to create the WHERE parameter.
                     // The real ID is set on each call below, before execution.
-                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Idea.GetWhereEqual(ESqlConnectionSign.scAnd, "ID", 0L);
+                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Idea.GetWhereEqual(ESqlConnectionSign.And, "ID", 0L);
                     where.Add(singleWhere);
-                    string[] filed = new string[] { "OnlineStatus", "Reason" };
+                    string[] filed = new string[] { "OnlineStatus" };
                     command = Factory.DalFactory.EditorDB.Idea.GetUpdateCommand(dbConnection, where, filed);
-                    HRkdsYdpHJ[EDataType.edtIdea] = command;
+                    _updateCommands[EDataType.Idea] = command;
                 }
                 // All three parameters are set on every call because the command is shared. If one
                 // were skipped, it would keep the value left by the previous item.
@@ -213,11 +223,13 @@ namespace VEJ2LcuyU5GZI8dBrO {
                 Factory.DalFactory.EditorDB.Idea.SetParameter(command, "OnlineStatus", (int)info.OnlineStatus);
                 // Reason is written as received. If no Reason field arrived, the model's default
                 // value overwrites whatever was stored before.
+#if false // another version's field: the keyword, creative and phone tables have no Reason column
                 Factory.DalFactory.EditorDB.Idea.SetParameter(command, "Reason", info.Reason);
+#endif
                 Factory.DalFactory.EditorDB.Idea.ExecuteNonQuery(command);
                 // Progress is reported only after the update has executed, so skipped or failed
                 // items never advance the count.
-                d2CdenITTX.Invoke(hPodGJ2pT0, fG8do98ZlT, EDataType.edtIdea);
+                _progressCallback.Invoke(_processedCount, _totalCount, EDataType.Idea);
                 return true;
             }
              catch (Exception ex)
@@ -234,13 +246,13 @@ namespace VEJ2LcuyU5GZI8dBrO {
         /// matched exactly and case-sensitively, and unknown names are ignored. If the same name
         /// appears twice, the later value wins.
         /// </summary>
-        private void OaJkRlIwyf(MIdea data,pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM datax)
+        private void OaJkRlIwyf(MIdea data,SeniorTemplateSync.RecordSource datax)
         {
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in datax.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in datax.GetFields())
                 {
-                    switch (item.v9dGSvvjY1())
+                    switch (item.GetContent())
                     {
                         case "PlanID":
                             data.PlanID = MyConvert.ToLong(item.Data);
@@ -254,15 +266,17 @@ namespace VEJ2LcuyU5GZI8dBrO {
                         case "OnlineStatus":
                             // The data type is passed in because the same raw status text may map
                             // differently for each item type.
-                            if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.edtIdea, item.Data, out EOnlineStatus onlineStatus))
+                            if (!_statusParser.TryGetOnlineStatus(EDataType.Idea, item.Data, out EOnlineStatus onlineStatus))
                             {
                                 continue;
                             }
                             data.OnlineStatus = onlineStatus;
                             break;
+#if false // another version's field: the keyword, creative and phone tables have no Reason column
                         case "Reason":
                             data.Reason = item.Data;
                             break;
+#endif
                         default:
                             break;
                     }
@@ -279,36 +293,36 @@ namespace VEJ2LcuyU5GZI8dBrO {
         /// This is the same flow as the ad-text handler, applied to the Android app table and its
         /// own cached command.
         /// </summary>
-        private bool eB3kna32S0(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)//安卓
+        private bool eB3kna32S0(SeniorTemplateSync.RecordSource data,DbConnection dbConnection)//安卓
         {
             try
             {
                 MAndroid info = new MAndroid();
                 nFUkHwCks4(info, data);
                 // An unknown plan means a skip that still counts as success.
-                if (!av8dZH3xsb.ContainsKey(info.PlanID))
+                if (!_plans.ContainsKey(info.PlanID))
                 {
                     return true;
                 }
-                if (!jNFdcqrs7v.ContainsKey(info.GroupID))
+                if (!_groups.ContainsKey(info.GroupID))
                 {
                     return true;
                 }
                 DbCommand command = null;
                 // The command is cached under edtAndroid, separate from the other types, because
                 // each table needs its own UPDATE statement.
-                if (HRkdsYdpHJ.ContainsKey(EDataType.edtAndroid))
+                if (_updateCommands.ContainsKey(EDataType.Android))
                 {
-                    command = HRkdsYdpHJ[EDataType.edtAndroid];
+                    command = _updateCommands[EDataType.Android];
                 }
                 else
                 {
                     List<SqlWhere> where = new List<SqlWhere>();
-                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Android.GetWhereEqual(ESqlConnectionSign.scAnd, "ID", 0L);
+                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Android.GetWhereEqual(ESqlConnectionSign.And, "ID", 0L);
                     where.Add(singleWhere);
                     string[] filed = new string[] { "OnlineStatus", "Reason" };
                     command = Factory.DalFactory.EditorDB.Android.GetUpdateCommand(dbConnection, where, filed);
-                    HRkdsYdpHJ[EDataType.edtAndroid] = command;
+                    _updateCommands[EDataType.Android] = command;
                 }
                 // Rebinding every parameter prevents the previous Android item's values from
                 // leaking into this one.
@@ -318,7 +332,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
                 Factory.DalFactory.EditorDB.Android.ExecuteNonQuery(command);
                 // The progress notification is tagged with the item type so listeners can count
                 // each kind separately.
-                d2CdenITTX.Invoke(hPodGJ2pT0, fG8do98ZlT, EDataType.edtAndroid);
+                _progressCallback.Invoke(_processedCount, _totalCount, EDataType.Android);
                 return true;
             }
              catch (Exception ex)
@@ -331,13 +345,13 @@ namespace VEJ2LcuyU5GZI8dBrO {
         /// This parses an Android review result. Missing fields stay at the model defaults; for
         /// example, an absent ID updates whichever row has the model's default ID.
         /// </summary>
-        private void nFUkHwCks4(MAndroid data,pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM datax)
+        private void nFUkHwCks4(MAndroid data,SeniorTemplateSync.RecordSource datax)
         {
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in datax.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in datax.GetFields())
                 {
-                    switch (item.v9dGSvvjY1())
+                    switch (item.GetContent())
                     {
                         case "PlanID":
                             data.PlanID = MyConvert.ToLong(item.Data);
@@ -351,7 +365,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
                         case "OnlineStatus":
                             // A status that cannot be mapped for edtAndroid leaves OnlineStatus at
                             // its default.
-                            if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.edtAndroid, item.Data, out EOnlineStatus onlineStatus))
+                            if (!_statusParser.TryGetOnlineStatus(EDataType.Android, item.Data, out EOnlineStatus onlineStatus))
                             {
                                 continue;
                             }
@@ -373,42 +387,42 @@ namespace VEJ2LcuyU5GZI8dBrO {
         /// <summary>
         /// This is the same flow applied to the iOS app table.
         /// </summary>
-        private bool lmekfaiQts(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)//IOS
+        private bool lmekfaiQts(SeniorTemplateSync.RecordSource data,DbConnection dbConnection)//IOS
         {
             try
             {
                 MIos info = new MIos();
                 pyfkamaD4O(info, data);
                 // A skipped iOS item is reported as handled and is not counted in progress.
-                if (!av8dZH3xsb.ContainsKey(info.PlanID))
+                if (!_plans.ContainsKey(info.PlanID))
                 {
                     return true;
                 }
-                if (!jNFdcqrs7v.ContainsKey(info.GroupID))
+                if (!_groups.ContainsKey(info.GroupID))
                 {
                     return true;
                 }
                 DbCommand command = null;
                 // The iOS command is cached under edtIos and reused for the lifetime of the cache.
-                if (HRkdsYdpHJ.ContainsKey(EDataType.edtIos))
+                if (_updateCommands.ContainsKey(EDataType.Ios))
                 {
-                    command = HRkdsYdpHJ[EDataType.edtIos];
+                    command = _updateCommands[EDataType.Ios];
                 }
                 else
                 {
                     List<SqlWhere> where = new List<SqlWhere>();
-                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Ios.GetWhereEqual(ESqlConnectionSign.scAnd, "ID", 0L);
+                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Ios.GetWhereEqual(ESqlConnectionSign.And, "ID", 0L);
                     where.Add(singleWhere);
                     string[] filed = new string[] { "OnlineStatus", "Reason" };
                     command = Factory.DalFactory.EditorDB.Ios.GetUpdateCommand(dbConnection, where, filed);
-                    HRkdsYdpHJ[EDataType.edtIos] = command;
+                    _updateCommands[EDataType.Ios] = command;
                 }
                 // Parameters are rebound for every item because the command is shared.
                 Factory.DalFactory.EditorDB.Ios.SetParameter(command, "ID", info.ID);
                 Factory.DalFactory.EditorDB.Ios.SetParameter(command, "OnlineStatus", (int)info.OnlineStatus);
                 Factory.DalFactory.EditorDB.Ios.SetParameter(command, "Reason", info.Reason);
                 Factory.DalFactory.EditorDB.Ios.ExecuteNonQuery(command);
-                d2CdenITTX.Invoke(hPodGJ2pT0, fG8do98ZlT, EDataType.edtIos);
+                _progressCallback.Invoke(_processedCount, _totalCount, EDataType.Ios);
                 return true;
             }
              catch (Exception ex)
@@ -421,13 +435,13 @@ namespace VEJ2LcuyU5GZI8dBrO {
         /// This parses an iOS review result. Parse errors are logged, and the partly filled model
         /// is still used by the caller.
         /// </summary>
-        private void pyfkamaD4O(MIos data,pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM datax)
+        private void pyfkamaD4O(MIos data,SeniorTemplateSync.RecordSource datax)
         {
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in datax.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in datax.GetFields())
                 {
-                    switch (item.v9dGSvvjY1())
+                    switch (item.GetContent())
                     {
                         case "PlanID":
                             data.PlanID = MyConvert.ToLong(item.Data);
@@ -439,7 +453,7 @@ namespace VEJ2LcuyU5GZI8dBrO {
                             data.ID = MyConvert.ToLong(item.Data);
                             break;
                         case "OnlineStatus":
-                            if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.edtIos, item.Data, out EOnlineStatus onlineStatus))
+                            if (!_statusParser.TryGetOnlineStatus(EDataType.Ios, item.Data, out EOnlineStatus onlineStatus))
                             {
                                 continue;
                             }
@@ -461,44 +475,46 @@ namespace VEJ2LcuyU5GZI8dBrO {
         /// <summary>
         /// This is the same flow applied to the phone-number table.
         /// </summary>
-        private bool EFpkCxDVKy(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM data,DbConnection dbConnection)//手机
+        private bool EFpkCxDVKy(SeniorTemplateSync.RecordSource data,DbConnection dbConnection)//手机
         {
             try
             {
                 MPhone info = new MPhone();
-                YKDktiWZWf(info, data);
+                CopyPhoneData(info, data);
                 // Unknown plans and groups are skipped with a success result.
-                if (!av8dZH3xsb.ContainsKey(info.PlanID))
+                if (!_plans.ContainsKey(info.PlanID))
                 {
                     return true;
                 }
-                if (!jNFdcqrs7v.ContainsKey(info.GroupID))
+                if (!_groups.ContainsKey(info.GroupID))
                 {
                     return true;
                 }
                 DbCommand command = null;
                 // The phone command is cached under edtPhone and built on first use.
-                if (HRkdsYdpHJ.ContainsKey(EDataType.edtPhone))
+                if (_updateCommands.ContainsKey(EDataType.Phone))
                 {
-                    command = HRkdsYdpHJ[EDataType.edtPhone];
+                    command = _updateCommands[EDataType.Phone];
                 }
                 else
                 {
                     List<SqlWhere> where = new List<SqlWhere>();
-                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Phone.GetWhereEqual(ESqlConnectionSign.scAnd, "ID", 0L);
+                    SqlWhere singleWhere = Factory.DalFactory.EditorDB.Phone.GetWhereEqual(ESqlConnectionSign.And, "ID", 0L);
                     where.Add(singleWhere);
-                    string[] filed = new string[] { "OnlineStatus", "Reason" };
+                    string[] filed = new string[] { "OnlineStatus" };
                     command = Factory.DalFactory.EditorDB.Phone.GetUpdateCommand(dbConnection, where, filed);
-                    HRkdsYdpHJ[EDataType.edtPhone] = command;
+                    _updateCommands[EDataType.Phone] = command;
                 }
                 // The ID parameter decides which row is updated. If no ID was parsed, the model's
                 // default value is used.
                 Factory.DalFactory.EditorDB.Phone.SetParameter(command, "ID", info.ID);
                 Factory.DalFactory.EditorDB.Phone.SetParameter(command, "OnlineStatus", (int)info.OnlineStatus);
+#if false // another version's field: the keyword, creative and phone tables have no Reason column
                 Factory.DalFactory.EditorDB.Phone.SetParameter(command, "Reason", info.Reason);
+#endif
                 Factory.DalFactory.EditorDB.Phone.ExecuteNonQuery(command);
                 // Progress is reported only after a phone row has been updated.
-                d2CdenITTX.Invoke(hPodGJ2pT0, fG8do98ZlT, EDataType.edtPhone);
+                _progressCallback.Invoke(_processedCount, _totalCount, EDataType.Phone);
                 return true;
             }
              catch (Exception ex)

@@ -24,7 +24,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="connection"></param>
         /// <returns></returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorBookingStatus(qmd5cAOkgNjvyv3vsM rItem, DbConnection connection)
+        private bool UpdateSeniorBookingStatus(SeniorTemplateSync.RecordSource rItem, DbConnection connection)
         {
             // Returns true both when the row is written and when the record is skipped, and false
             // only when an exception is caught, so a false result always means an error was
@@ -38,11 +38,11 @@ namespace VEJ2LcuyU5GZI8dBrO
                 this.FillSeniorBooking(mSeniorBooking, rItem);
 
                 //执行ID必须存在
-                if (!av8dZH3xsb.ContainsKey(mSeniorBooking.PlanID))
+                if (!_plans.ContainsKey(mSeniorBooking.PlanID))
                     return true;
 
                 //组ID必须存在
-                if (!jNFdcqrs7v.ContainsKey(mSeniorBooking.GroupID))
+                if (!_groups.ContainsKey(mSeniorBooking.GroupID))
                     return true;
 
 
@@ -51,20 +51,20 @@ namespace VEJ2LcuyU5GZI8dBrO
                 // One update command per data type is built on first use and then reused; only its
                 // parameter values change between records.
                 DbCommand command = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorBooking))
-                    command = HRkdsYdpHJ[EDataType.SeniorBooking];
+                if (_updateCommands.ContainsKey(EDataType.SeniorBooking))
+                    command = _updateCommands[EDataType.SeniorBooking];
                 else
                 {
                     List<SqlWhere> lstWhere = new List<SqlWhere>();
                     // The 0L is only the value used while building the command; the real ID is
                     // bound below before every run.
-                    SqlWhere where = DalFactory.EditorDB.SeniorBooking.GetWhereEqual(ESqlConnectionSign.First, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+                    SqlWhere where = DalFactory.EditorDB.SeniorBooking.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
                     lstWhere.Add(where);
                     string[] columnField = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     // The cached command is bound to the connection passed on this first call, so
                     // later calls reuse it even if they pass a different connection.
                     command = DalFactory.EditorDB.SeniorBooking.GetUpdateCommand(connection, lstWhere, columnField);
-                    HRkdsYdpHJ[EDataType.SeniorBooking] = command;
+                    _updateCommands[EDataType.SeniorBooking] = command;
                 }
 
                 // All three parameters must be set on every call, because the reused command still
@@ -75,7 +75,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DalFactory.EditorDB.SeniorBooking.ExecuteNonQuery(command);
                 // Progress is counted only after the update has run without throwing, so skipped
                 // or failed records never advance it.
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorBooking);
+                _progressCallback(_processedCount, _totalCount, EDataType.SeniorBooking);
                 return true;
 
                 #endregion
@@ -95,16 +95,16 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="mSeniorBooking"></param>
         /// <param name="rItem"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void FillSeniorBooking(MSeniorBooking mSeniorBooking, qmd5cAOkgNjvyv3vsM rItem)
+        private void FillSeniorBooking(MSeniorBooking mSeniorBooking, SeniorTemplateSync.RecordSource rItem)
         {
             // Copies the named fields of the script result into the model. Names that match
             // nothing are ignored, and fields that never appear keep the model's defaults. If a
             // name appears twice, the later value wins.
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in rItem.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in rItem.GetFields())
                 {
-                    string name = item.v9dGSvvjY1();
+                    string name = item.GetContent();
                     if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
                         mSeniorBooking.PlanID = MyConvert.ToLong(item.Data);
                     else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
@@ -117,7 +117,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         // A status value that cannot be converted for this data type is skipped,
                         // and OnlineStatus keeps whatever value it had before, rather than the
                         // conversion's output.
-                        if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorBooking, item.Data, out eOnlineStatus))
+                        if (!_statusParser.TryGetOnlineStatus(EDataType.SeniorBooking, item.Data, out eOnlineStatus))
                             continue;
 
                         mSeniorBooking.OnlineStatus = eOnlineStatus;
@@ -141,7 +141,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="connection"></param>
         /// <returns></returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorDetailStatus(qmd5cAOkgNjvyv3vsM rItem, DbConnection connection)
+        private bool UpdateSeniorDetailStatus(SeniorTemplateSync.RecordSource rItem, DbConnection connection)
         {
             // Same flow as the booking update, but for the detail type. It returns true for
             // written or skipped records and false only after a logged exception.
@@ -153,11 +153,11 @@ namespace VEJ2LcuyU5GZI8dBrO
                 this.FillSeniorDetail(mSeniorDetail, rItem);
 
                 //执行ID必须存在
-                if (!av8dZH3xsb.ContainsKey(mSeniorDetail.PlanID))
+                if (!_plans.ContainsKey(mSeniorDetail.PlanID))
                     return true;
 
                 //组ID必须存在
-                if (!jNFdcqrs7v.ContainsKey(mSeniorDetail.GroupID))
+                if (!_groups.ContainsKey(mSeniorDetail.GroupID))
                     return true;
 
 
@@ -166,18 +166,18 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DbCommand command = null;
                 // This cache slot is shared by every call for this data type and holds the command
                 // built on the first connection.
-                if (HRkdsYdpHJ.ContainsKey(EDataType.大众号详情))
-                    command = HRkdsYdpHJ[EDataType.大众号详情];
+                if (_updateCommands.ContainsKey(EDataType.SeniorDetail))
+                    command = _updateCommands[EDataType.SeniorDetail];
                 else
                 {
                     List<SqlWhere> lstWhere = new List<SqlWhere>();
                     // The 0L is only the placeholder used to build the command; the ID parameter
                     // set below replaces it on each run.
-                    SqlWhere where = DalFactory.EditorDB.SeniorDetail.GetWhereEqual(ESqlConnectionSign.First, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+                    SqlWhere where = DalFactory.EditorDB.SeniorDetail.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
                     lstWhere.Add(where);
                     string[] columnField = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = DalFactory.EditorDB.SeniorDetail.GetUpdateCommand(connection, lstWhere, columnField);
-                    HRkdsYdpHJ[EDataType.大众号详情] = command;
+                    _updateCommands[EDataType.SeniorDetail] = command;
                 }
 
                 // Every parameter is rebound here because the cached command keeps the last
@@ -187,7 +187,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DalFactory.EditorDB.SeniorDetail.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), mSeniorDetail.Reason);
                 DalFactory.EditorDB.SeniorDetail.ExecuteNonQuery(command);
                 // Progress advances only after a successful execute.
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.大众号详情);
+                _progressCallback(_processedCount, _totalCount, EDataType.SeniorDetail);
                 return true;
 
                 #endregion
@@ -205,15 +205,15 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="mSeniorDetail"></param>
         /// <param name="rItem"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void FillSeniorDetail(MSeniorDetail mSeniorDetail, qmd5cAOkgNjvyv3vsM rItem)
+        private void FillSeniorDetail(MSeniorDetail mSeniorDetail, SeniorTemplateSync.RecordSource rItem)
         {
             // Unknown field names are ignored, a repeated name keeps its last value, and fields
             // never seen stay at their defaults.
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in rItem.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in rItem.GetFields())
                 {
-                    string name = item.v9dGSvvjY1();
+                    string name = item.GetContent();
                     if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
                         mSeniorDetail.PlanID = MyConvert.ToLong(item.Data);
                     else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
@@ -225,7 +225,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         EOnlineStatus eOnlineStatus;
                         // If the status cannot be converted for the detail type, the field is left
                         // unchanged instead of taking an invalid value.
-                        if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.大众号详情, item.Data, out eOnlineStatus))
+                        if (!_statusParser.TryGetOnlineStatus(EDataType.SeniorDetail, item.Data, out eOnlineStatus))
                             continue;
 
                         mSeniorDetail.OnlineStatus = eOnlineStatus;
@@ -249,7 +249,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="connection"></param>
         /// <returns></returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorIosStatus(qmd5cAOkgNjvyv3vsM rItem, DbConnection connection)
+        private bool UpdateSeniorIosStatus(SeniorTemplateSync.RecordSource rItem, DbConnection connection)
         {
             // Returns true for written or skipped records and false only when an exception has
             // been logged.
@@ -262,11 +262,11 @@ namespace VEJ2LcuyU5GZI8dBrO
                 this.FillSeniorIos(mSeniorIos, rItem);
 
                 //执行ID必须存在
-                if (!av8dZH3xsb.ContainsKey(mSeniorIos.PlanID))
+                if (!_plans.ContainsKey(mSeniorIos.PlanID))
                     return true;
 
                 //组ID必须存在
-                if (!jNFdcqrs7v.ContainsKey(mSeniorIos.GroupID))
+                if (!_groups.ContainsKey(mSeniorIos.GroupID))
                     return true;
 
                 #region 更新账号
@@ -274,18 +274,18 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DbCommand command = null;
                 // The command is cached per data type and tied to the connection from the first
                 // call that built it.
-                if (HRkdsYdpHJ.ContainsKey(EDataType.iOS大众号))
-                    command = HRkdsYdpHJ[EDataType.iOS大众号];
+                if (_updateCommands.ContainsKey(EDataType.SeniorIos))
+                    command = _updateCommands[EDataType.SeniorIos];
                 else
                 {
                     List<SqlWhere> lstWhere = new List<SqlWhere>();
                     // The zero is only used while building the command; the ID actually matched
                     // comes from the parameter bound below.
-                    SqlWhere where = DalFactory.EditorDB.SeniorIos.GetWhereEqual(ESqlConnectionSign.First, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+                    SqlWhere where = DalFactory.EditorDB.SeniorIos.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
                     lstWhere.Add(where);
                     string[] columnField = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = DalFactory.EditorDB.SeniorIos.GetUpdateCommand(connection, lstWhere, columnField);
-                    HRkdsYdpHJ[EDataType.iOS大众号] = command;
+                    _updateCommands[EDataType.SeniorIos] = command;
                 }
 
                 // All parameters are rebound each call so that no value carries over from the
@@ -296,7 +296,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DalFactory.EditorDB.SeniorIos.ExecuteNonQuery(command);
                 // Counted only after the execute succeeds; skipped records return before reaching
                 // this point.
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.iOS大众号);
+                _progressCallback(_processedCount, _totalCount, EDataType.SeniorIos);
                 return true;
 
                 #endregion
@@ -314,15 +314,15 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="mSeniorIos"></param>
         /// <param name="rItem"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void FillSeniorIos(MSeniorIos mSeniorIos, qmd5cAOkgNjvyv3vsM rItem)
+        private void FillSeniorIos(MSeniorIos mSeniorIos, SeniorTemplateSync.RecordSource rItem)
         {
             try
             {
                 // Unrecognised names are ignored and repeated names take the last value. Fields
                 // that are absent keep their defaults.
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in rItem.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in rItem.GetFields())
                 {
-                    string name = item.v9dGSvvjY1();
+                    string name = item.GetContent();
                     if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
                         mSeniorIos.PlanID = MyConvert.ToLong(item.Data);
                     else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
@@ -334,7 +334,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         EOnlineStatus eOnlineStatus;
                         // An unconvertible status is skipped, which leaves the model's existing
                         // OnlineStatus in place.
-                        if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.iOS大众号, item.Data, out eOnlineStatus))
+                        if (!_statusParser.TryGetOnlineStatus(EDataType.SeniorIos, item.Data, out eOnlineStatus))
                             continue;
 
                         mSeniorIos.OnlineStatus = eOnlineStatus;
@@ -356,7 +356,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="connection"></param>
         /// <returns></returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorIosMultiStatus(qmd5cAOkgNjvyv3vsM rItem, DbConnection connection)
+        private bool UpdateSeniorIosMultiStatus(SeniorTemplateSync.RecordSource rItem, DbConnection connection)
         {
             // Returns true for written or skipped records and false only after a logged exception.
             try
@@ -367,11 +367,11 @@ namespace VEJ2LcuyU5GZI8dBrO
                 this.FillSeniorIosMulti(mSeniorIosMulti, rItem);
 
                 //执行ID必须存在
-                if (!av8dZH3xsb.ContainsKey(mSeniorIosMulti.PlanID))
+                if (!_plans.ContainsKey(mSeniorIosMulti.PlanID))
                     return true;
 
                 //组ID必须存在
-                if (!jNFdcqrs7v.ContainsKey(mSeniorIosMulti.GroupID))
+                if (!_groups.ContainsKey(mSeniorIosMulti.GroupID))
                     return true;
 
 
@@ -380,18 +380,18 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DbCommand command = null;
                 // The multi type has its own cache slot, so its command is never shared with the
                 // single iOS type.
-                if (HRkdsYdpHJ.ContainsKey(EDataType.iOS大众号_多图文))
-                    command = HRkdsYdpHJ[EDataType.iOS大众号_多图文];
+                if (_updateCommands.ContainsKey(EDataType.SeniorIosMulti))
+                    command = _updateCommands[EDataType.SeniorIosMulti];
                 else
                 {
                     List<SqlWhere> lstWhere = new List<SqlWhere>();
                     // The placeholder 0L is always replaced by the ID parameter bound before
                     // execution.
-                    SqlWhere where = DalFactory.EditorDB.SeniorIosMulti.GetWhereEqual(ESqlConnectionSign.First, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+                    SqlWhere where = DalFactory.EditorDB.SeniorIosMulti.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
                     lstWhere.Add(where);
                     string[] columnField = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = DalFactory.EditorDB.SeniorIosMulti.GetUpdateCommand(connection, lstWhere, columnField);
-                    HRkdsYdpHJ[EDataType.iOS大众号_多图文] = command;
+                    _updateCommands[EDataType.SeniorIosMulti] = command;
                 }
 
                 // Every parameter is rebound because the cached command keeps values from the
@@ -401,7 +401,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DalFactory.EditorDB.SeniorIosMulti.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), mSeniorIosMulti.Reason);
                 DalFactory.EditorDB.SeniorIosMulti.ExecuteNonQuery(command);
                 // Progress counts only records whose update did not throw.
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.iOS大众号_多图文);
+                _progressCallback(_processedCount, _totalCount, EDataType.SeniorIosMulti);
                 return true;
 
                 #endregion
@@ -419,15 +419,15 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="mSeniorIosMulti"></param>
         /// <param name="rItem"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void FillSeniorIosMulti(MSeniorIosMulti mSeniorIosMulti, qmd5cAOkgNjvyv3vsM rItem)
+        private void FillSeniorIosMulti(MSeniorIosMulti mSeniorIosMulti, SeniorTemplateSync.RecordSource rItem)
         {
             try
             {
                 // Unknown names are ignored, the last of any repeated names wins, and absent
                 // fields keep their defaults.
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a item in rItem.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in rItem.GetFields())
                 {
-                    string name = item.v9dGSvvjY1();
+                    string name = item.GetContent();
                     if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
                         mSeniorIosMulti.PlanID = MyConvert.ToLong(item.Data);
                     else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
@@ -439,7 +439,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         EOnlineStatus eOnlineStatus;
                         // A status that fails conversion for this type leaves OnlineStatus
                         // unchanged.
-                        if (!KsJd2V2Lmi.GIcGPiUpn0(EDataType.iOS大众号_多图文, item.Data, out eOnlineStatus))
+                        if (!_statusParser.TryGetOnlineStatus(EDataType.SeniorIosMulti, item.Data, out eOnlineStatus))
                             continue;
 
                         mSeniorIosMulti.OnlineStatus = eOnlineStatus;
@@ -462,7 +462,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// <param name="connection"></param>
         /// <returns></returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorHunterStatus(qmd5cAOkgNjvyv3vsM rItem, DbConnection connection)
+        private bool UpdateSeniorHunterStatus(SeniorTemplateSync.RecordSource rItem, DbConnection connection)
         {
             // Same contract as the other updates: true for written or skipped records, false after
             // a logged exception.
@@ -471,15 +471,15 @@ namespace VEJ2LcuyU5GZI8dBrO
                 MSeniorHunter mSeniorHunter = new MSeniorHunter();
                 // Defaults are applied before the script values are copied in, so any field the
                 // script supplies overrides its default.
-                BSeniorHunter.SetAddDefault(WEkdPhNXUp.Key, mSeniorHunter);
-                this.T7gkiBJlH9(mSeniorHunter, rItem);
+                BSeniorHunter.SetAddDefaultBase(_taskCommand.Key, mSeniorHunter);
+                this.FillSeniorHunter(mSeniorHunter, rItem);
 
                 //执行ID必须存在
-                if (!av8dZH3xsb.ContainsKey(mSeniorHunter.PlanID))
+                if (!_plans.ContainsKey(mSeniorHunter.PlanID))
                     return true;
 
                 //组ID必须存在
-                if (!jNFdcqrs7v.ContainsKey(mSeniorHunter.GroupID))
+                if (!_groups.ContainsKey(mSeniorHunter.GroupID))
                     return true;
 
                 #region 更新账号
@@ -487,17 +487,17 @@ namespace VEJ2LcuyU5GZI8dBrO
                 // The hunter type has its own cached command, built once on the first connection
                 // seen.
                 DbCommand command = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.大号猎人))
-                    command = HRkdsYdpHJ[EDataType.大号猎人];
+                if (_updateCommands.ContainsKey(EDataType.SeniorHunter))
+                    command = _updateCommands[EDataType.SeniorHunter];
                 else
                 {
                     List<SqlWhere> lstWhere = new List<SqlWhere>();
                     // The 0L only shapes the command; the real ID is bound below on every call.
-                    SqlWhere where = DalFactory.EditorDB.SeniorHunter.GetWhereEqual(ESqlConnectionSign.First, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+                    SqlWhere where = DalFactory.EditorDB.SeniorHunter.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
                     lstWhere.Add(where);
                     string[] columnField = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = DalFactory.EditorDB.SeniorHunter.GetUpdateCommand(connection, lstWhere, columnField);
-                    HRkdsYdpHJ[EDataType.大号猎人] = command;
+                    _updateCommands[EDataType.SeniorHunter] = command;
                 }
 
                 // All three values are rebound so that none carries over from the previous hunter
@@ -507,7 +507,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DalFactory.EditorDB.SeniorHunter.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), mSeniorHunter.Reason);
                 DalFactory.EditorDB.SeniorHunter.ExecuteNonQuery(command);
                 // Progress advances only after a successful execute.
-                d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.大号猎人);
+                _progressCallback(_processedCount, _totalCount, EDataType.SeniorHunter);
                 return true;
 
                 #endregion

@@ -24,15 +24,15 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// the row keep their current values.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorHunter(MSeniorHunter model, qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorHunter(MSeniorHunter model, SeniorTemplateSync.RecordSource row)
         {
             try
             {
-                foreach (Tn2N9WY4nUGiBu0K1a item in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in row.GetFields())
                 {
                     // Items with a null key are skipped. Unknown keys fall through every branch
                     // and are ignored, so extra fields in the row do no harm.
-                    string key = item.v9dGSvvjY1();
+                    string key = item.GetContent();
                     if (key == null)
                     {
                         continue;
@@ -57,7 +57,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         // OnlineStatus is assigned only when the status text parses for this data
                         // type. An unparsable value leaves the earlier or default status in place
                         // rather than failing the row.
-                        if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorHunter, item.Data, out EOnlineStatus value))
+                        if (_statusParser.TryGetOnlineStatus(EDataType.SeniorHunter, item.Data, out EOnlineStatus value))
                             ((JW_SeniorHunter)model).OnlineStatus = value;
                     }
                     else if (key == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
@@ -79,36 +79,36 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// and group exist. Returns false only when an exception occurs.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorPanorama(qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorPanorama(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 MSeniorPanorama mSeniorPanorama = new MSeniorPanorama();
                 // Defaults are applied before the row is read, so any field the row does not
                 // supply keeps its default value instead of staying at the type's zero.
-                BSeniorPanorama.SetAddDefault(WEkdPhNXUp.Key, mSeniorPanorama);
+                BSeniorPanorama.SetAddDefaultBase(_taskCommand.Key, mSeniorPanorama);
                 // Fill swallows and logs its own exceptions, so a row that fails halfway still
                 // reaches the plan and group checks with whatever fields were set before the
                 // failure.
                 FillSeniorPanorama(mSeniorPanorama, row);
                 // A component whose plan is not in the local plan map is skipped but still counts
                 // as success (true), so rows for plans not held locally never stop the batch.
-                if (!av8dZH3xsb.ContainsKey(((JW_SeniorPanorama)mSeniorPanorama).PlanID))
+                if (!_plans.ContainsKey(((JW_SeniorPanorama)mSeniorPanorama).PlanID))
                 {
                     return true;
                 }
 
                 // The group check runs only after the plan check, and a missing group is also
                 // reported as success. Only exceptions make the method return false.
-                if (!jNFdcqrs7v.ContainsKey(((JW_SeniorPanorama)mSeniorPanorama).GroupID))
+                if (!_groups.ContainsKey(((JW_SeniorPanorama)mSeniorPanorama).GroupID))
                 {
                     return true;
                 }
 
                 DbCommand dbCommand = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorPanorama))
+                if (_updateCommands.ContainsKey(EDataType.SeniorPanorama))
                 {
-                    dbCommand = HRkdsYdpHJ[EDataType.SeniorPanorama];
+                    dbCommand = _updateCommands[EDataType.SeniorPanorama];
                 }
                 else
                 {
@@ -130,7 +130,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     // Caching the command here means it stays bound to the connection passed with
                     // the first row of this type; later rows reuse it even if they pass a
                     // different connection.
-                    HRkdsYdpHJ[EDataType.SeniorPanorama] = dbCommand;
+                    _updateCommands[EDataType.SeniorPanorama] = dbCommand;
                 }
 
                 // The ID parameter selects the row to change. If the fetched row had no ID key,
@@ -149,7 +149,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DalFactory.EditorDB.SeniorPanorama.ExecuteNonQuery(dbCommand);
                 // Progress is reported only after a row is written. Rows skipped for a missing
                 // plan or group return earlier and do not report progress.
-                d2CdenITTX((double)hPodGJ2pT0, (double)fG8do98ZlT, EDataType.SeniorPanorama);
+                _progressCallback((double)_processedCount, (double)_totalCount, EDataType.SeniorPanorama);
                 return true;
             }
             catch (Exception ex)
@@ -166,13 +166,13 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// loop at that item.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorPanorama(MSeniorPanorama model, qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorPanorama(MSeniorPanorama model, SeniorTemplateSync.RecordSource row)
         {
             try
             {
-                foreach (Tn2N9WY4nUGiBu0K1a item in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in row.GetFields())
                 {
-                    string key = item.v9dGSvvjY1();
+                    string key = item.GetContent();
                     if (key == null)
                     {
                         continue;
@@ -194,7 +194,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     {
                         // The data type passed here selects the status mapping used for parsing,
                         // so it must match the component kind being filled.
-                        if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorPanorama, item.Data, out EOnlineStatus value))
+                        if (_statusParser.TryGetOnlineStatus(EDataType.SeniorPanorama, item.Data, out EOnlineStatus value))
                             ((JW_SeniorPanorama)model).OnlineStatus = value;
                     }
                     else if (key == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
@@ -210,21 +210,21 @@ namespace VEJ2LcuyU5GZI8dBrO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorHolography(qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorHolography(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 // Same flow as the panorama update: defaults, fill, plan and group checks, a
                 // cached command per data type, then progress.
                 MSeniorHolography mSeniorHolography = new MSeniorHolography();
-                BSeniorHolography.SetAddDefault(WEkdPhNXUp.Key, mSeniorHolography);
+                BSeniorHolography.SetAddDefaultBase(_taskCommand.Key, mSeniorHolography);
                 FillSeniorHolography(mSeniorHolography, row);
-                if (!av8dZH3xsb.ContainsKey(((JW_SeniorHolography)mSeniorHolography).PlanID))
+                if (!_plans.ContainsKey(((JW_SeniorHolography)mSeniorHolography).PlanID))
                 {
                     return true;
                 }
 
-                if (!jNFdcqrs7v.ContainsKey(((JW_SeniorHolography)mSeniorHolography).GroupID))
+                if (!_groups.ContainsKey(((JW_SeniorHolography)mSeniorHolography).GroupID))
                 {
                     return true;
                 }
@@ -232,9 +232,9 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DbCommand dbCommand = null;
                 // The command cache key is the data type. Sharing a key between component kinds
                 // would run one table's update against another's rows.
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorHolography))
+                if (_updateCommands.ContainsKey(EDataType.SeniorHolography))
                 {
-                    dbCommand = HRkdsYdpHJ[EDataType.SeniorHolography];
+                    dbCommand = _updateCommands[EDataType.SeniorHolography];
                 }
                 else
                 {
@@ -248,7 +248,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     DalFactory.EditorDB.SeniorHolography.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902),
                         0L)
                 }, updateColumnList);
-                    HRkdsYdpHJ[EDataType.SeniorHolography] = dbCommand;
+                    _updateCommands[EDataType.SeniorHolography] = dbCommand;
                 }
 
                 DalFactory.EditorDB.SeniorHolography.SetParameter(dbCommand,
@@ -260,7 +260,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948),
                     ((JW_SeniorHolography)mSeniorHolography).Reason);
                 DalFactory.EditorDB.SeniorHolography.ExecuteNonQuery(dbCommand);
-                d2CdenITTX((double)hPodGJ2pT0, (double)fG8do98ZlT, EDataType.SeniorHolography);
+                _progressCallback((double)_processedCount, (double)_totalCount, EDataType.SeniorHolography);
                 return true;
             }
             catch (Exception ex)
@@ -271,13 +271,13 @@ namespace VEJ2LcuyU5GZI8dBrO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorHolography(MSeniorHolography model, qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorHolography(MSeniorHolography model, SeniorTemplateSync.RecordSource row)
         {
             try
             {
-                foreach (Tn2N9WY4nUGiBu0K1a item in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in row.GetFields())
                 {
-                    string key = item.v9dGSvvjY1();
+                    string key = item.GetContent();
                     if (key == null)
                     {
                         continue;
@@ -297,7 +297,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                     else if (key == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
                     {
-                        if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorHolography, item.Data, out EOnlineStatus value))
+                        if (_statusParser.TryGetOnlineStatus(EDataType.SeniorHolography, item.Data, out EOnlineStatus value))
                             ((JW_SeniorHolography)model).OnlineStatus = value;
                     }
                     else if (key == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
@@ -313,29 +313,29 @@ namespace VEJ2LcuyU5GZI8dBrO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorCard(qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorCard(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 // Same flow as the panorama update, using the card table and its own cached
                 // command.
                 MSeniorCard mSeniorCard = new MSeniorCard();
-                BSeniorCard.SetAddDefault(WEkdPhNXUp.Key, mSeniorCard);
+                BSeniorCard.SetAddDefaultBase(_taskCommand.Key, mSeniorCard);
                 FillSeniorCard(mSeniorCard, row);
-                if (!av8dZH3xsb.ContainsKey(((JW_SeniorCard)mSeniorCard).PlanID))
+                if (!_plans.ContainsKey(((JW_SeniorCard)mSeniorCard).PlanID))
                 {
                     return true;
                 }
 
-                if (!jNFdcqrs7v.ContainsKey(((JW_SeniorCard)mSeniorCard).GroupID))
+                if (!_groups.ContainsKey(((JW_SeniorCard)mSeniorCard).GroupID))
                 {
                     return true;
                 }
 
                 DbCommand dbCommand = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorCard))
+                if (_updateCommands.ContainsKey(EDataType.SeniorCard))
                 {
-                    dbCommand = HRkdsYdpHJ[EDataType.SeniorCard];
+                    dbCommand = _updateCommands[EDataType.SeniorCard];
                 }
                 else
                 {
@@ -349,7 +349,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     DalFactory.EditorDB.SeniorCard.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902),
                         0L)
                 }, updateColumnList);
-                    HRkdsYdpHJ[EDataType.SeniorCard] = dbCommand;
+                    _updateCommands[EDataType.SeniorCard] = dbCommand;
                 }
 
                 DalFactory.EditorDB.SeniorCard.SetParameter(dbCommand,
@@ -360,7 +360,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948),
                     ((JW_SeniorCard)mSeniorCard).Reason);
                 DalFactory.EditorDB.SeniorCard.ExecuteNonQuery(dbCommand);
-                d2CdenITTX((double)hPodGJ2pT0, (double)fG8do98ZlT, EDataType.SeniorCard);
+                _progressCallback((double)_processedCount, (double)_totalCount, EDataType.SeniorCard);
                 return true;
             }
             catch (Exception ex)
@@ -371,13 +371,13 @@ namespace VEJ2LcuyU5GZI8dBrO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorCard(MSeniorCard model, qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorCard(MSeniorCard model, SeniorTemplateSync.RecordSource row)
         {
             try
             {
-                foreach (Tn2N9WY4nUGiBu0K1a item in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in row.GetFields())
                 {
-                    string key = item.v9dGSvvjY1();
+                    string key = item.GetContent();
                     if (key == null)
                     {
                         continue;
@@ -397,7 +397,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                     else if (key == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
                     {
-                        if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorCard, item.Data, out EOnlineStatus value))
+                        if (_statusParser.TryGetOnlineStatus(EDataType.SeniorCard, item.Data, out EOnlineStatus value))
                             ((JW_SeniorCard)model).OnlineStatus = value;
                     }
                     else if (key == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
@@ -413,29 +413,29 @@ namespace VEJ2LcuyU5GZI8dBrO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorHotspotGuide(qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorHotspotGuide(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 // Same flow as the panorama update, using the hotspot-guide table and its own
                 // cached command.
                 MSeniorHotspotGuide mSeniorHotspotGuide = new MSeniorHotspotGuide();
-                BSeniorHotspotGuide.SetAddDefault(WEkdPhNXUp.Key, mSeniorHotspotGuide);
+                BSeniorHotspotGuide.SetAddDefaultBase(_taskCommand.Key, mSeniorHotspotGuide);
                 FillSeniorHotspotGuide(mSeniorHotspotGuide, row);
-                if (!av8dZH3xsb.ContainsKey(((JW_SeniorHotspotGuide)mSeniorHotspotGuide).PlanID))
+                if (!_plans.ContainsKey(((JW_SeniorHotspotGuide)mSeniorHotspotGuide).PlanID))
                 {
                     return true;
                 }
 
-                if (!jNFdcqrs7v.ContainsKey(((JW_SeniorHotspotGuide)mSeniorHotspotGuide).GroupID))
+                if (!_groups.ContainsKey(((JW_SeniorHotspotGuide)mSeniorHotspotGuide).GroupID))
                 {
                     return true;
                 }
 
                 DbCommand dbCommand = null;
-                if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorHotspotGuide))
+                if (_updateCommands.ContainsKey(EDataType.SeniorHotspotGuide))
                 {
-                    dbCommand = HRkdsYdpHJ[EDataType.SeniorHotspotGuide];
+                    dbCommand = _updateCommands[EDataType.SeniorHotspotGuide];
                 }
                 else
                 {
@@ -449,7 +449,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     DalFactory.EditorDB.SeniorHotspotGuide.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902),
                         0L)
                 }, updateColumnList);
-                    HRkdsYdpHJ[EDataType.SeniorHotspotGuide] = dbCommand;
+                    _updateCommands[EDataType.SeniorHotspotGuide] = dbCommand;
                 }
 
                 DalFactory.EditorDB.SeniorHotspotGuide.SetParameter(dbCommand,
@@ -462,7 +462,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948),
                     ((JW_SeniorHotspotGuide)mSeniorHotspotGuide).Reason);
                 DalFactory.EditorDB.SeniorHotspotGuide.ExecuteNonQuery(dbCommand);
-                d2CdenITTX((double)hPodGJ2pT0, (double)fG8do98ZlT, EDataType.SeniorHotspotGuide);
+                _progressCallback((double)_processedCount, (double)_totalCount, EDataType.SeniorHotspotGuide);
                 return true;
             }
             catch (Exception ex)
@@ -473,13 +473,13 @@ namespace VEJ2LcuyU5GZI8dBrO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorHotspotGuide(MSeniorHotspotGuide model, qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorHotspotGuide(MSeniorHotspotGuide model, SeniorTemplateSync.RecordSource row)
         {
             try
             {
-                foreach (Tn2N9WY4nUGiBu0K1a item in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem item in row.GetFields())
                 {
-                    string key = item.v9dGSvvjY1();
+                    string key = item.GetContent();
                     if (key == null)
                     {
                         continue;
@@ -499,7 +499,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     }
                     else if (key == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
                     {
-                        if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorHotspotGuide, item.Data, out EOnlineStatus value))
+                        if (_statusParser.TryGetOnlineStatus(EDataType.SeniorHotspotGuide, item.Data, out EOnlineStatus value))
                             ((JW_SeniorHotspotGuide)model).OnlineStatus = value;
                     }
                     else if (key == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))

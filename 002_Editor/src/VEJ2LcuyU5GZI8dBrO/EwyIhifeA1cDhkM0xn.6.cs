@@ -22,7 +22,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// </summary>
         /// <param name="p_m"></param>
         /// <param name="p_json"></param>
-		private void FillSeniorGoodsWindow(MSeniorGoodsWindow p_m, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json)
+		private void FillSeniorGoodsWindow(MSeniorGoodsWindow p_m, SeniorTemplateSync.RecordSource p_json)
 		{
 			// Any exception while reading fields is logged and swallowed, so the entity keeps
 			// whatever fields were filled before the failure and the caller still goes on to write
@@ -31,9 +31,9 @@ namespace VEJ2LcuyU5GZI8dBrO
 			{
 				// Later fields with the same name overwrite earlier ones; unknown names are
 				// ignored.
-				foreach (var item in p_json.KSNGATVWCc())
+				foreach (var item in p_json.GetFields())
 				{
-					var name = item.v9dGSvvjY1();
+					var name = item.GetContent();
 					if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
 						p_m.PlanID = MyConvert.ToLong(item.Data);
 					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
@@ -44,7 +44,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 					{
 						// An unrecognised status value leaves OnlineStatus at its default rather
 						// than failing the whole unit.
-						if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorGoodsWindow, item.Data, out EOnlineStatus status))
+						if (_statusParser.TryGetOnlineStatus(EDataType.SeniorGoodsWindow, item.Data, out EOnlineStatus status))
 							p_m.OnlineStatus = status;
 					}
 					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
@@ -63,36 +63,36 @@ namespace VEJ2LcuyU5GZI8dBrO
 		/// <param name="p_json"></param>
 		/// <param name="p_conn"></param>
 		/// <returns></returns>
-		private bool UpdateSeniorGoodsWindow(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json, DbConnection p_conn)
+		private bool UpdateSeniorGoodsWindow(SeniorTemplateSync.RecordSource p_json, DbConnection p_conn)
 		{
 			try
 			{
 				var m = new MSeniorGoodsWindow();
 				// Defaults are set before filling so any field absent from the incoming data keeps
 				// its default value instead of the type's zero value.
-				BSeniorGoodsWindow.SetAddDefault(WEkdPhNXUp.Key, m);
+				BSeniorGoodsWindow.SetAddDefaultBase(_taskCommand.Key, m);
 				FillSeniorGoodsWindow(m, p_json);
 
 				// Units whose plan is not loaded are skipped but still reported as success, so the
 				// caller does not treat them as failures.
-				if (!av8dZH3xsb.ContainsKey(m.PlanID))
+				if (!_plans.ContainsKey(m.PlanID))
 					return true;
 				// Same rule for the group: a unit is written only when both its plan and its group
 				// are known.
-				if (!jNFdcqrs7v.ContainsKey(m.GroupID))
+				if (!_groups.ContainsKey(m.GroupID))
 					return true;
 
 				DbCommand com = null;
-				if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorGoodsWindow))
+				if (_updateCommands.ContainsKey(EDataType.SeniorGoodsWindow))
 				{
-					com = HRkdsYdpHJ[EDataType.SeniorGoodsWindow];
+					com = _updateCommands[EDataType.SeniorGoodsWindow];
 				}
 				else
 				{
 					var wheres = new List<SqlWhere>();
 					// The 0L is only a placeholder so the WHERE clause gets an ID parameter; the
 					// real ID is bound on each call before execution.
-					var where = DalFactory.EditorDB.SeniorGoodsWindow.GetWhereEqual(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+					var where = DalFactory.EditorDB.SeniorGoodsWindow.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
 					wheres.Add(where);
 
 					// Only the online status and reason columns are updated; every other column of
@@ -103,7 +103,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 					// The command is cached per data type and reused for every later update of
 					// that type; it stays bound to the connection passed on the first call, so
 					// later p_conn values are ignored for this type.
-					HRkdsYdpHJ[EDataType.SeniorGoodsWindow] = com;
+					_updateCommands[EDataType.SeniorGoodsWindow] = com;
 				}
 
 				DalFactory.EditorDB.SeniorGoodsWindow.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), m.ID);
@@ -115,7 +115,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 				DalFactory.EditorDB.SeniorGoodsWindow.ExecuteNonQuery(com);
 				// Progress is reported only after a successful write; skipped units and failed
 				// writes report nothing.
-				d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorGoodsWindow);
+				_progressCallback(_processedCount, _totalCount, EDataType.SeniorGoodsWindow);
 
 				return true;
 			}
@@ -133,13 +133,13 @@ namespace VEJ2LcuyU5GZI8dBrO
 		/// </summary>
 		/// <param name="p_m"></param>
 		/// <param name="p_json"></param>
-		private void FillSeniorArticleDetail(MSeniorArticleDetail p_m, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json)
+		private void FillSeniorArticleDetail(MSeniorArticleDetail p_m, SeniorTemplateSync.RecordSource p_json)
 		{
 			try
 			{
-				foreach (var item in p_json.KSNGATVWCc())
+				foreach (var item in p_json.GetFields())
 				{
-					var name = item.v9dGSvvjY1();
+					var name = item.GetContent();
 					if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
 						p_m.PlanID = MyConvert.ToLong(item.Data);
 					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
@@ -150,7 +150,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 					{
 						// Status is parsed against the article type; an unknown value keeps the
 						// default.
-						if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorArticle, item.Data, out EOnlineStatus status))
+						if (_statusParser.TryGetOnlineStatus(EDataType.SeniorArticleDetail, item.Data, out EOnlineStatus status))
 							p_m.OnlineStatus = status;
 					}
 					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
@@ -169,31 +169,31 @@ namespace VEJ2LcuyU5GZI8dBrO
 		/// <param name="p_json"></param>
 		/// <param name="p_conn"></param>
 		/// <returns></returns>
-		private bool UpdateSeniorArticleDetail(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json, DbConnection p_conn)
+		private bool UpdateSeniorArticleDetail(SeniorTemplateSync.RecordSource p_json, DbConnection p_conn)
 		{
 			try
 			{
 				var m = new MSeniorArticleDetail();
-				BSeniorArticleDetail.SetAddDefault(WEkdPhNXUp.Key, m);
+				BSeniorArticleDetail.SetAddDefault(_taskCommand.Key, m);
 				FillSeniorArticleDetail(m, p_json);
 
 				// Units whose plan is not loaded are skipped and reported as success.
-				if (!av8dZH3xsb.ContainsKey(m.PlanID))
+				if (!_plans.ContainsKey(m.PlanID))
 					return true;
-				if (!jNFdcqrs7v.ContainsKey(m.GroupID))
+				if (!_groups.ContainsKey(m.GroupID))
 					return true;
 
 				DbCommand com = null;
-				if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorArticle))
+				if (_updateCommands.ContainsKey(EDataType.SeniorArticleDetail))
 				{
-					com = HRkdsYdpHJ[EDataType.SeniorArticle];
+					com = _updateCommands[EDataType.SeniorArticleDetail];
 				}
 				else
 				{
 					var wheres = new List<SqlWhere>();
 					// The 0L only creates the ID parameter; the real ID is bound below on each
 					// call.
-					var where = DalFactory.EditorDB.SeniorArticleDetail.GetWhereEqual(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+					var where = DalFactory.EditorDB.SeniorArticleDetail.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
 					wheres.Add(where);
 
 					string[] keys = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
@@ -201,7 +201,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 
 					// Cached per data type; the command stays bound to the first connection it was
 					// built on.
-					HRkdsYdpHJ[EDataType.SeniorArticle] = com;
+					_updateCommands[EDataType.SeniorArticleDetail] = com;
 				}
 
 				DalFactory.EditorDB.SeniorArticleDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), m.ID);
@@ -210,7 +210,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 
 				DalFactory.EditorDB.SeniorArticleDetail.ExecuteNonQuery(com);
 				// Progress is reported only after the write succeeds.
-				d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorArticle);
+				_progressCallback(_processedCount, _totalCount, EDataType.SeniorArticleDetail);
 
 				return true;
 			}
@@ -227,13 +227,13 @@ namespace VEJ2LcuyU5GZI8dBrO
 		/// </summary>
 		/// <param name="p_m"></param>
 		/// <param name="p_json"></param>
-		private void FillSeniorAndroidDetail(MSeniorAndroidDetail p_m, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json)
+		private void FillSeniorAndroidDetail(MSeniorAndroidDetail p_m, SeniorTemplateSync.RecordSource p_json)
 		{
 			try
 			{
-				foreach (var item in p_json.KSNGATVWCc())
+				foreach (var item in p_json.GetFields())
 				{
-					var name = item.v9dGSvvjY1();
+					var name = item.GetContent();
 					if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
 						p_m.PlanID = MyConvert.ToLong(item.Data);
 					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
@@ -244,7 +244,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 					{
 						// Status is parsed against the Android type; an unknown value keeps the
 						// default.
-						if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorAndroid, item.Data, out EOnlineStatus status))
+						if (_statusParser.TryGetOnlineStatus(EDataType.SeniorAndroid, item.Data, out EOnlineStatus status))
 							p_m.OnlineStatus = status;
 					}
 					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
@@ -262,36 +262,36 @@ namespace VEJ2LcuyU5GZI8dBrO
 		/// </summary>
 		/// <param name="p_json"></param>
 		/// <param name="p_conn"></param>
-		private bool UpdateSeniorAndroidDetail(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json, DbConnection p_conn)
+		private bool UpdateSeniorAndroidDetail(SeniorTemplateSync.RecordSource p_json, DbConnection p_conn)
 		{
 			try
 			{
 				var m = new MSeniorAndroidDetail();
-				BSeniorAndroidDetail.SetAddDefault(WEkdPhNXUp.Key, m);
+				BSeniorAndroidDetail.SetAddDefaultBase(_taskCommand.Key, m);
 				FillSeniorAndroidDetail(m, p_json);
 
 				// Units whose plan or group is not loaded are skipped and count as success.
-				if (!av8dZH3xsb.ContainsKey(m.PlanID))
+				if (!_plans.ContainsKey(m.PlanID))
 					return true;
-				if (!jNFdcqrs7v.ContainsKey(m.GroupID))
+				if (!_groups.ContainsKey(m.GroupID))
 					return true;
 
 				DbCommand com = null;
-				if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorAndroid))
+				if (_updateCommands.ContainsKey(EDataType.SeniorAndroid))
 				{
-					com = HRkdsYdpHJ[EDataType.SeniorAndroid];
+					com = _updateCommands[EDataType.SeniorAndroid];
 				}
 				else
 				{
 					var wheres = new List<SqlWhere>();
-					var where = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereEqual(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+					var where = DalFactory.EditorDB.SeniorAndroidDetail.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
 					wheres.Add(where);
 
 					string[] keys = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
 					com = DalFactory.EditorDB.SeniorAndroidDetail.GetUpdateCommand(p_conn, wheres, keys);
 
 					// Cached per data type and reused on the first connection it was built on.
-					HRkdsYdpHJ[EDataType.SeniorAndroid] = com;
+					_updateCommands[EDataType.SeniorAndroid] = com;
 				}
 
 				DalFactory.EditorDB.SeniorAndroidDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), m.ID);
@@ -300,7 +300,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 
 				DalFactory.EditorDB.SeniorAndroidDetail.ExecuteNonQuery(com);
 				// Progress is reported only after a successful write.
-				d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorAndroid);
+				_progressCallback(_processedCount, _totalCount, EDataType.SeniorAndroid);
 
 				return true;
 			}
@@ -316,13 +316,13 @@ namespace VEJ2LcuyU5GZI8dBrO
 		/// </summary>
 		/// <param name="p_m"></param>
 		/// <param name="p_json"></param>
-		private void FillSeniorIosDetail(MSeniorIosDetail p_m, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json)
+		private void FillSeniorIosDetail(MSeniorIosDetail p_m, SeniorTemplateSync.RecordSource p_json)
 		{
 			try
 			{
-				foreach (var item in p_json.KSNGATVWCc())
+				foreach (var item in p_json.GetFields())
 				{
-					var name = item.v9dGSvvjY1();
+					var name = item.GetContent();
 					if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
 						p_m.PlanID = MyConvert.ToLong(item.Data);
 					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117910))
@@ -333,7 +333,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 					{
 						// Status is parsed against the iOS type; an unknown value keeps the
 						// default.
-						if (KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorIos, item.Data, out EOnlineStatus status))
+						if (_statusParser.TryGetOnlineStatus(EDataType.SeniorIos, item.Data, out EOnlineStatus status))
 							p_m.OnlineStatus = status;
 					}
 					else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948))
@@ -351,36 +351,36 @@ namespace VEJ2LcuyU5GZI8dBrO
 		/// </summary>
 		/// <param name="p_json"></param>
 		/// <param name="p_conn"></param>
-		private bool UpdateSeniorIosDetail(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM p_json, DbConnection p_conn)
+		private bool UpdateSeniorIosDetail(SeniorTemplateSync.RecordSource p_json, DbConnection p_conn)
 		{
 			try
 			{
 				var m = new MSeniorIosDetail();
-				BSeniorIosDetail.SetAddDefault(WEkdPhNXUp.Key, m);
+				BSeniorIosDetail.SetAddDefaultBase(_taskCommand.Key, m);
 				FillSeniorIosDetail(m, p_json);
 
 				// Units whose plan or group is not loaded are skipped and count as success.
-				if (!av8dZH3xsb.ContainsKey(m.PlanID))
+				if (!_plans.ContainsKey(m.PlanID))
 					return true;
-				if (!jNFdcqrs7v.ContainsKey(m.GroupID))
+				if (!_groups.ContainsKey(m.GroupID))
 					return true;
 
 				DbCommand com = null;
-				if (HRkdsYdpHJ.ContainsKey(EDataType.SeniorIos))
+				if (_updateCommands.ContainsKey(EDataType.SeniorIos))
 				{
-					com = HRkdsYdpHJ[EDataType.SeniorIos];
+					com = _updateCommands[EDataType.SeniorIos];
 				}
 				else
 				{
 					var wheres = new List<SqlWhere>();
-					var where = DalFactory.EditorDB.SeniorIosDetail.GetWhereEqual(ESqlConnectionSign.AND, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
+					var where = DalFactory.EditorDB.SeniorIosDetail.GetWhereEqual(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), 0L);
 					wheres.Add(where);
 
 					string[] keys = { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
 					com = DalFactory.EditorDB.SeniorIosDetail.GetUpdateCommand(p_conn, wheres, keys);
 
 					// Cached per data type and reused on the first connection it was built on.
-					HRkdsYdpHJ[EDataType.SeniorIos] = com;
+					_updateCommands[EDataType.SeniorIos] = com;
 				}
 
 				DalFactory.EditorDB.SeniorIosDetail.SetParameter(com, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), m.ID);
@@ -389,7 +389,7 @@ namespace VEJ2LcuyU5GZI8dBrO
 
 				DalFactory.EditorDB.SeniorIosDetail.ExecuteNonQuery(com);
 				// Progress is reported only after a successful write.
-				d2CdenITTX(hPodGJ2pT0, fG8do98ZlT, EDataType.SeniorIos);
+				_progressCallback(_processedCount, _totalCount, EDataType.SeniorIos);
 
 				return true;
 			}

@@ -17,7 +17,7 @@ using App.Logging;
         #region ******************** 策略主线 ********************
         //导入因子数据 - 策略主线头图集
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool YrMkMgaODW(qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool YrMkMgaODW(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
@@ -26,25 +26,25 @@ using App.Logging;
                 // Defaults are applied before parsing, so any factor missing from the row, or one
                 // whose conversion fails, keeps its default value. That default is what gets
                 // written to OnlineStatus or Reason.
-                BSeniorHeaderAtlas.SetAddDefault(this.WEkdPhNXUp.Key, headerAtlas);
+                BSeniorHeaderAtlas.SetAddDefaultBase(this._taskCommand.Key, headerAtlas);
 
                 //解析主线头图集
                 this.fTTkq9ofKk(headerAtlas, row);
 
                 //检查该数据是否符合条件
-                if (this.av8dZH3xsb.ContainsKey(headerAtlas.PlanID) == false) { return true; }
+                if (this._plans.ContainsKey(headerAtlas.PlanID) == false) { return true; }
                 // Both keys must be cached. For example, plan 5 known but group 9 unknown means no
                 // update and a true result.
-                if (this.jNFdcqrs7v.ContainsKey(headerAtlas.GroupID) == false) { return true; }
+                if (this._groups.ContainsKey(headerAtlas.GroupID) == false) { return true; }
 
                 //获取命令
                 DbCommand command = null;
                 // The command is cached per data type, so it is built only once, on the first
                 // qualifying row of that type. It stays bound to the connection passed on that
                 // first call. Later calls reuse it even if a different connection is passed in.
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorHeaderAtlas))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorHeaderAtlas))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorHeaderAtlas];
+                    command = this._updateCommands[EDataType.SeniorHeaderAtlas];
                 }
                 else
                 {
@@ -61,7 +61,7 @@ using App.Logging;
                     command = DalFactory.EditorDB.SeniorHeaderAtlas.GetUpdateCommand(connection, wheres, fields);
 
                     //缓存命令
-                    this.HRkdsYdpHJ[EDataType.SeniorHeaderAtlas] = command;
+                    this._updateCommands[EDataType.SeniorHeaderAtlas] = command;
                 }
 
                 //设置参数
@@ -77,7 +77,7 @@ using App.Logging;
                 DalFactory.EditorDB.SeniorHeaderAtlas.ExecuteNonQuery(command);
 
                 //通知界面更新进度条
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorHeaderAtlas);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorHeaderAtlas);
                 // The method returns true for both an updated row and a skipped row. It returns
                 // false only when an exception is raised while building, binding or running the
                 // update.
@@ -94,37 +94,37 @@ using App.Logging;
 
         //解析因子数据 - 策略主线头图集
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void fTTkq9ofKk(MSeniorHeaderAtlas model, qmd5cAOkgNjvyv3vsM row)
+        private void fTTkq9ofKk(MSeniorHeaderAtlas model, SeniorTemplateSync.RecordSource row)
         {
             // Parse errors are logged and swallowed here. The caller never learns of them and goes
             // on to filter and update with whatever fields were filled before the failure.
             try
             {
                 //解析因子数据
-                foreach (Tn2N9WY4nUGiBu0K1a factor in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem factor in row.GetFields())
                 {
                     //根据 因子名 获取 因子值
-                    switch (factor.v9dGSvvjY1()) //序号 - 标题 - 数据库字段 - 数据库字段类型 - 重写说明
+                    switch (factor.GetContent()) //序号 - 标题 - 数据库字段 - 数据库字段类型 - 重写说明
                     {
                         // Factors are matched by exact name. Unknown names are ignored, and if a
                         // name appears twice, the later value overwrites the earlier one.
                         case "计划编号": //1 - 计划编号 - [PlanID] - i8 - 
-                            model.PlanID = factor.Data.ToLong();
+                            model.PlanID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "组合编号": //2 - 组合编号 - [GroupID] - i8 - 
-                            model.GroupID = factor.Data.ToLong();
+                            model.GroupID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "ID": //3 - 头图集编号 - [ID] - i8 - 
-                            model.ID = factor.Data.ToLong();
+                            model.ID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "OnlineStatus": //4 - 上线状态 - [OnlineStatus] - i4 - 转成枚举EOnlineStatus
                             // If the status text does not convert, the loop moves on to the next
                             // factor. OnlineStatus then keeps the value set by SetAddDefault and
                             // is still written to the database.
-                            if (this.KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorHeaderAtlas, factor.Data, out EOnlineStatus status) == false) { continue; }
+                            if (this._statusParser.TryGetOnlineStatus(EDataType.SeniorHeaderAtlas, factor.Data, out EOnlineStatus status) == false) { continue; }
                             model.OnlineStatus = status;
                             break;
 
@@ -144,7 +144,7 @@ using App.Logging;
         #region ******************** 策略主线 - 精选等级-叙述页 ********************
         //导入因子数据 - 精选等级-叙述页
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool vTSk7CcAQB(qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool vTSk7CcAQB(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
@@ -152,22 +152,22 @@ using App.Logging;
                 MSeniorGoodsCardSubChain subChain = new MSeniorGoodsCardSubChain();
                 // Defaults are applied before parsing so that factors absent from the row keep
                 // their default values, which are then written to the record.
-                BSeniorGoodsCardSubChain.SetAddDefault(this.WEkdPhNXUp.Key, subChain);
+                BSeniorGoodsCardSubChain.SetAddDefaultBase(this._taskCommand.Key, subChain);
 
                 //解析/策略主线精选商品卡副链
                 this.LGikJdVAuR(subChain, row);
 
                 //检查该数据是否符合条件
-                if (this.av8dZH3xsb.ContainsKey(subChain.PlanID) == false) { return true; }
-                if (this.jNFdcqrs7v.ContainsKey(subChain.GroupID) == false) { return true; }
+                if (this._plans.ContainsKey(subChain.PlanID) == false) { return true; }
+                if (this._groups.ContainsKey(subChain.GroupID) == false) { return true; }
 
                 //获取命令
                 DbCommand command = null;
                 // One command is cached per type and stays tied to the connection it was first
                 // built on. The ID condition is bound again for each row.
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorGoodsCardSubChain))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorGoodsCardSubChain))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorGoodsCardSubChain];
+                    command = this._updateCommands[EDataType.SeniorGoodsCardSubChain];
                 }
                 else
                 {
@@ -181,7 +181,7 @@ using App.Logging;
                     command = DalFactory.EditorDB.SeniorGoodsCardSubChain.GetUpdateCommand(connection, wheres, fields);
 
                     //缓存命令
-                    this.HRkdsYdpHJ[EDataType.SeniorGoodsCardSubChain] = command;
+                    this._updateCommands[EDataType.SeniorGoodsCardSubChain] = command;
                 }
 
                 //设置参数
@@ -193,7 +193,7 @@ using App.Logging;
                 DalFactory.EditorDB.SeniorGoodsCardSubChain.ExecuteNonQuery(command);
 
                 //通知界面更新进度条
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorGoodsCardSubChain);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorGoodsCardSubChain);
                 return true;
             }
             catch (Exception ex)
@@ -205,34 +205,34 @@ using App.Logging;
 
         //解析因子数据 - 精选等级-叙述页
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void LGikJdVAuR(MSeniorGoodsCardSubChain model, qmd5cAOkgNjvyv3vsM row)
+        private void LGikJdVAuR(MSeniorGoodsCardSubChain model, SeniorTemplateSync.RecordSource row)
         {
             // Parse errors are only logged. The update still runs with the fields that were
             // filled.
             try
             {
                 //解析因子数据
-                foreach (Tn2N9WY4nUGiBu0K1a factor in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem factor in row.GetFields())
                 {
                     //根据 因子名 获取 因子值
-                    switch (factor.v9dGSvvjY1()) //序号 - 标题 - 数据库字段 - 数据库字段类型 - 重写说明
+                    switch (factor.GetContent()) //序号 - 标题 - 数据库字段 - 数据库字段类型 - 重写说明
                     {
                         case "计划编号": //1 - 计划编号 - [PlanID] - i8 - 
-                            model.PlanID = factor.Data.ToLong();
+                            model.PlanID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "组合编号": //2 - 组合编号 - [GroupID] - i8 - 
-                            model.GroupID = factor.Data.ToLong();
+                            model.GroupID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "ID": //3 - 精选等级叙述编号 - [ID] - i8 - 
-                            model.ID = factor.Data.ToLong();
+                            model.ID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "OnlineStatus": //4 - 上线状态 - [OnlineStatus] - i4 - 转成枚举EOnlineStatus
                             // If the status fails to convert, the default status is kept and still
                             // written.
-                            if (this.KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorGoodsCardSubChain, factor.Data, out EOnlineStatus status) == false) { continue; }
+                            if (this._statusParser.TryGetOnlineStatus(EDataType.SeniorGoodsCardSubChain, factor.Data, out EOnlineStatus status) == false) { continue; }
                             model.OnlineStatus = status;
                             break;
 
@@ -252,7 +252,7 @@ using App.Logging;
         #region ******************** 策略主线 - 精选等级-品牌名称 ********************
         //导入因子数据 - 精选等级-品牌名称
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool cddkU8qHE8(qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool cddkU8qHE8(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
@@ -260,22 +260,22 @@ using App.Logging;
                 MSeniorGoodsCardSlogan slogan = new MSeniorGoodsCardSlogan();
                 // Defaults are applied first, so a missing or failed factor falls back to its
                 // default and that value is saved.
-                BSeniorGoodsCardSlogan.SetAddDefault(this.WEkdPhNXUp.Key, slogan);
+                BSeniorGoodsCardSlogan.SetAddDefaultBase(this._taskCommand.Key, slogan);
 
                 //解析/策略主线精选商品卡宣传语
                 this.XOpkNhmx5x(slogan, row);
 
                 //检查该数据是否符合条件
-                if (this.av8dZH3xsb.ContainsKey(slogan.PlanID) == false) { return true; }
-                if (this.jNFdcqrs7v.ContainsKey(slogan.GroupID) == false) { return true; }
+                if (this._plans.ContainsKey(slogan.PlanID) == false) { return true; }
+                if (this._groups.ContainsKey(slogan.GroupID) == false) { return true; }
 
                 //获取命令
                 DbCommand command = null;
                 // The command is reused for every row of this type after the first. Only the
                 // parameter values change.
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorGoodsCardSlogan))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorGoodsCardSlogan))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorGoodsCardSlogan];
+                    command = this._updateCommands[EDataType.SeniorGoodsCardSlogan];
                 }
                 else
                 {
@@ -289,7 +289,7 @@ using App.Logging;
                     command = DalFactory.EditorDB.SeniorGoodsCardSlogan.GetUpdateCommand(connection, wheres, fields);
 
                     //缓存命令
-                    this.HRkdsYdpHJ[EDataType.SeniorGoodsCardSlogan] = command;
+                    this._updateCommands[EDataType.SeniorGoodsCardSlogan] = command;
                 }
 
                 //设置参数
@@ -301,7 +301,7 @@ using App.Logging;
                 DalFactory.EditorDB.SeniorGoodsCardSlogan.ExecuteNonQuery(command);
 
                 //通知界面更新进度条
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorGoodsCardSlogan);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorGoodsCardSlogan);
                 return true;
             }
             catch (Exception ex)
@@ -313,33 +313,33 @@ using App.Logging;
 
         //解析因子数据 - 精选等级-品牌名称
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void XOpkNhmx5x(MSeniorGoodsCardSlogan model, qmd5cAOkgNjvyv3vsM row)
+        private void XOpkNhmx5x(MSeniorGoodsCardSlogan model, SeniorTemplateSync.RecordSource row)
         {
             // Parse failures are logged here and do not stop the import of this row.
             try
             {
                 //解析因子数据
-                foreach (Tn2N9WY4nUGiBu0K1a factor in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem factor in row.GetFields())
                 {
                     //根据 因子名 获取 因子值
-                    switch (factor.v9dGSvvjY1()) //序号 - 标题 - 数据库字段 - 数据库字段类型 - 重写说明
+                    switch (factor.GetContent()) //序号 - 标题 - 数据库字段 - 数据库字段类型 - 重写说明
                     {
                         case "计划编号": //1 - 计划编号 - [PlanID] - i8 - 
-                            model.PlanID = factor.Data.ToLong();
+                            model.PlanID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "组合编号": //2 - 组合编号 - [GroupID] - i8 - 
-                            model.GroupID = factor.Data.ToLong();
+                            model.GroupID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "ID": //3 - 精选等级宣传语编号 - [ID] - i8 - 
-                            model.ID = factor.Data.ToLong();
+                            model.ID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "OnlineStatus": //4 - 上线状态 - [OnlineStatus] - i4 - 转成枚举EOnlineStatus
                             // A status that cannot be converted leaves the default in place, and
                             // that default is written.
-                            if (this.KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorGoodsCardSlogan, factor.Data, out EOnlineStatus status) == false) { continue; }
+                            if (this._statusParser.TryGetOnlineStatus(EDataType.SeniorGoodsCardSlogan, factor.Data, out EOnlineStatus status) == false) { continue; }
                             model.OnlineStatus = status;
                             break;
 
@@ -359,7 +359,7 @@ using App.Logging;
         #region ******************** 策略主线 - 组合等级 ********************
         //导入因子数据 - 组合等级
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool jpTkE0g9GP(qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool jpTkE0g9GP(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
@@ -367,22 +367,22 @@ using App.Logging;
                 MSeniorSupremeGoods supremeGoods = new MSeniorSupremeGoods();
                 // Defaults are applied first, so a missing or failed factor falls back to its
                 // default and that value is saved.
-                BSeniorSupremeGoods.SetAddDefault(this.WEkdPhNXUp.Key, supremeGoods);
+                BSeniorSupremeGoods.SetAddDefaultBase(this._taskCommand.Key, supremeGoods);
 
                 //解析/策略主线组合等级
                 this.Ue8kbVL3jq(supremeGoods, row);
 
                 //检查该数据是否符合条件
-                if (this.av8dZH3xsb.ContainsKey(supremeGoods.PlanID) == false) { return true; }
-                if (this.jNFdcqrs7v.ContainsKey(supremeGoods.GroupID) == false) { return true; }
+                if (this._plans.ContainsKey(supremeGoods.PlanID) == false) { return true; }
+                if (this._groups.ContainsKey(supremeGoods.GroupID) == false) { return true; }
 
                 //获取命令
                 DbCommand command = null;
                 // The command is reused for every row of this type after the first. Only the
                 // parameter values change.
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorSupremeGoods))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorSupremeGoods))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorSupremeGoods];
+                    command = this._updateCommands[EDataType.SeniorSupremeGoods];
                 }
                 else
                 {
@@ -396,7 +396,7 @@ using App.Logging;
                     command = DalFactory.EditorDB.SeniorSupremeGoods.GetUpdateCommand(connection, wheres, fields);
 
                     //缓存命令
-                    this.HRkdsYdpHJ[EDataType.SeniorSupremeGoods] = command;
+                    this._updateCommands[EDataType.SeniorSupremeGoods] = command;
                 }
 
                 //设置参数
@@ -408,7 +408,7 @@ using App.Logging;
                 DalFactory.EditorDB.SeniorSupremeGoods.ExecuteNonQuery(command);
 
                 //通知界面更新进度条
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorSupremeGoods);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorSupremeGoods);
                 return true;
             }
             catch (Exception ex)
@@ -420,33 +420,33 @@ using App.Logging;
 
         //解析因子数据 - 组合等级
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void Ue8kbVL3jq(MSeniorSupremeGoods model, qmd5cAOkgNjvyv3vsM row)
+        private void Ue8kbVL3jq(MSeniorSupremeGoods model, SeniorTemplateSync.RecordSource row)
         {
             // Parse failures are logged here and do not stop the import of this row.
             try
             {
                 //解析因子数据
-                foreach (Tn2N9WY4nUGiBu0K1a factor in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem factor in row.GetFields())
                 {
                     //根据 因子名 获取 因子值
-                    switch (factor.v9dGSvvjY1()) //序号 - 标题 - 数据库字段 - 数据库字段类型 - 重写说明
+                    switch (factor.GetContent()) //序号 - 标题 - 数据库字段 - 数据库字段类型 - 重写说明
                     {
                         case "计划编号": //1 - 计划编号 - [PlanID] - i8 - 
-                            model.PlanID = factor.Data.ToLong();
+                            model.PlanID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "组合编号": //2 - 组合编号 - [GroupID] - i8 - 
-                            model.GroupID = factor.Data.ToLong();
+                            model.GroupID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "ID": //3 - 组合等级编号 - [ID] - i8 - 
-                            model.ID = factor.Data.ToLong();
+                            model.ID = MyConvert.ToLong(factor.Data);
                             break;
 
                         case "OnlineStatus": //4 - 上线状态 - [OnlineStatus] - i4 - 转成枚举EOnlineStatus
                             // A status that cannot be converted leaves the default in place, and
                             // that default is written.
-                            if (this.KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorSupremeGoods, factor.Data, out EOnlineStatus status) == false) { continue; }
+                            if (this._statusParser.TryGetOnlineStatus(EDataType.SeniorSupremeGoods, factor.Data, out EOnlineStatus status) == false) { continue; }
                             model.OnlineStatus = status;
                             break;
 

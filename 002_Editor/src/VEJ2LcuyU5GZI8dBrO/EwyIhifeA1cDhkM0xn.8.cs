@@ -17,24 +17,24 @@ using App.Logging;
         /// only when an exception was caught and logged.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorTagTextStatus(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorTagTextStatus(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 MSeniorTagText item = new MSeniorTagText();
                 // Defaults are applied before the row is filled. Any field the row lacks keeps its
                 // default, including OnlineStatus when the status text cannot be converted.
-                Editor.BLL.EditorDB.BSeniorTagText.SetAddDefault(this.WEkdPhNXUp.Key, item);
+                Editor.BLL.EditorDB.BSeniorTagText.SetAddDefaultBase(this._taskCommand.Key, item);
                 this.FillSeniorTagText(item, row);
                 // Rows whose plan is not in this lookup are skipped as a success rather than a
                 // failure. Nothing is written and no progress is reported for them.
-                if (!this.av8dZH3xsb.ContainsKey(item.PlanID))
+                if (!this._plans.ContainsKey(item.PlanID))
                 {
                     return true;
                 }
                 // The group check runs only after the plan check has passed. A row must match both
                 // lookups before anything is written.
-                if (!this.jNFdcqrs7v.ContainsKey(item.GroupID))
+                if (!this._groups.ContainsKey(item.GroupID))
                 {
                     return true;
                 }
@@ -42,9 +42,9 @@ using App.Logging;
                 // reuse. Later calls reuse the stored command and ignore the connection passed in,
                 // so it stays tied to the connection that was current when it was built.
                 DbCommand command = null;
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorTagText))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorTagText))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorTagText];
+                    command = this._updateCommands[EDataType.SeniorTagText];
                 }
                 else
                 {
@@ -57,7 +57,7 @@ using App.Logging;
                     // group IDs are read for the skip checks but are never written.
                     string[] columns = new string[] { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagText.GetUpdateCommand(connection, wheres, columns);
-                    this.HRkdsYdpHJ[EDataType.SeniorTagText] = command;
+                    this._updateCommands[EDataType.SeniorTagText] = command;
                 }
                 // All three parameters are rebound on every call because the command object is
                 // shared. If a row leaves one unbound, it would carry over the value from the
@@ -72,7 +72,7 @@ using App.Logging;
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagText.ExecuteNonQuery(command);
                 // Progress is reported only after the update has executed. Skipped rows and rows
                 // that throw do not advance it.
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorTagText);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorTagText);
                 return true;
             }
             catch (Exception ex)
@@ -88,15 +88,15 @@ using App.Logging;
         /// and if a name appears twice, the later value wins.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorTagText(MSeniorTagText item, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorTagText(MSeniorTagText item, SeniorTemplateSync.RecordSource row)
         {
             try
             {
                 // An exception part-way through leaves the item partly filled. It is logged here
                 // and not rethrown, so the caller still goes on to run the update.
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a field in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem field in row.GetFields())
                 {
-                    string name = field.v9dGSvvjY1();
+                    string name = field.GetContent();
                     // Fields without a name cannot be matched and are passed over.
                     if (null != name)
                     {
@@ -117,7 +117,7 @@ using App.Logging;
                             // The status text is converted for this specific data type. If
                             // conversion fails, the default set by SetAddDefault is kept and no
                             // error is raised.
-                            if (this.KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorTagText, field.Data, out EOnlineStatus status))
+                            if (this._statusParser.TryGetOnlineStatus(EDataType.SeniorTagText, field.Data, out EOnlineStatus status))
                             {
                                 item.OnlineStatus = status;
                             }
@@ -140,31 +140,31 @@ using App.Logging;
         /// skipped rows and false only after a logged exception.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorTagAbstractStatus(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorTagAbstractStatus(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 MSeniorTagAbstract item = new MSeniorTagAbstract();
                 // Defaults are applied first so that fields missing from the row keep their
                 // default values.
-                Editor.BLL.EditorDB.BSeniorTagAbstract.SetAddDefault(this.WEkdPhNXUp.Key, item);
+                Editor.BLL.EditorDB.BSeniorTagAbstract.SetAddDefaultBase(this._taskCommand.Key, item);
                 this.FillSeniorTagAbstract(item, row);
                 // Rows with an unknown plan or group are skipped as a success, with no write and
                 // no progress report.
-                if (!this.av8dZH3xsb.ContainsKey(item.PlanID))
+                if (!this._plans.ContainsKey(item.PlanID))
                 {
                     return true;
                 }
-                if (!this.jNFdcqrs7v.ContainsKey(item.GroupID))
+                if (!this._groups.ContainsKey(item.GroupID))
                 {
                     return true;
                 }
                 // The command is stored under the SeniorTagAbstract key and reused, along with its
                 // original connection, on later calls.
                 DbCommand command = null;
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorTagAbstract))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorTagAbstract))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorTagAbstract];
+                    command = this._updateCommands[EDataType.SeniorTagAbstract];
                 }
                 else
                 {
@@ -174,7 +174,7 @@ using App.Logging;
                     wheres.Add(where);
                     string[] columns = new string[] { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagAbstract.GetUpdateCommand(connection, wheres, columns);
-                    this.HRkdsYdpHJ[EDataType.SeniorTagAbstract] = command;
+                    this._updateCommands[EDataType.SeniorTagAbstract] = command;
                 }
                 // Every parameter is rebound on each call because the stored command is shared
                 // between rows.
@@ -183,7 +183,7 @@ using App.Logging;
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagAbstract.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), item.Reason);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorTagAbstract.ExecuteNonQuery(command);
                 // Progress is reported only once the update has run.
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorTagAbstract);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorTagAbstract);
                 return true;
             }
             catch (Exception ex)
@@ -198,13 +198,13 @@ using App.Logging;
         /// partly filled.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorTagAbstract(MSeniorTagAbstract item, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorTagAbstract(MSeniorTagAbstract item, SeniorTemplateSync.RecordSource row)
         {
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a field in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem field in row.GetFields())
                 {
-                    string name = field.v9dGSvvjY1();
+                    string name = field.GetContent();
                     if (null != name)
                     {
                         if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
@@ -222,7 +222,7 @@ using App.Logging;
                         else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
                         {
                             // When status conversion fails, the default status stays in place.
-                            if (this.KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorTagAbstract, field.Data, out EOnlineStatus status))
+                            if (this._statusParser.TryGetOnlineStatus(EDataType.SeniorTagAbstract, field.Data, out EOnlineStatus status))
                             {
                                 item.OnlineStatus = status;
                             }
@@ -245,29 +245,29 @@ using App.Logging;
         /// returned only after an exception has been logged.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorSubChainStatus(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorSubChainStatus(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 MSeniorSubChain item = new MSeniorSubChain();
                 // Defaults are applied before the fill so that absent fields keep their defaults.
-                Editor.BLL.EditorDB.BSeniorSubChain.SetAddDefault(this.WEkdPhNXUp.Key, item);
+                Editor.BLL.EditorDB.BSeniorSubChain.SetAddDefault(this._taskCommand.Key, item);
                 this.FillSeniorSubChain(item, row);
                 // Rows with an unknown plan or group are skipped silently, and no progress is
                 // reported for them.
-                if (!this.av8dZH3xsb.ContainsKey(item.PlanID))
+                if (!this._plans.ContainsKey(item.PlanID))
                 {
                     return true;
                 }
-                if (!this.jNFdcqrs7v.ContainsKey(item.GroupID))
+                if (!this._groups.ContainsKey(item.GroupID))
                 {
                     return true;
                 }
                 // A command is built for SeniorSubChain on first use and then stored and reused.
                 DbCommand command = null;
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorSubChain))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorSubChain))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorSubChain];
+                    command = this._updateCommands[EDataType.SeniorSubChain];
                 }
                 else
                 {
@@ -277,14 +277,14 @@ using App.Logging;
                     wheres.Add(where);
                     string[] columns = new string[] { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = Editor.BLL.Factory.DalFactory.EditorDB.SeniorSubChain.GetUpdateCommand(connection, wheres, columns);
-                    this.HRkdsYdpHJ[EDataType.SeniorSubChain] = command;
+                    this._updateCommands[EDataType.SeniorSubChain] = command;
                 }
                 // Parameters are rebound on every call because the command is shared.
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorSubChain.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), item.ID);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorSubChain.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), (int)item.OnlineStatus);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorSubChain.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), item.Reason);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorSubChain.ExecuteNonQuery(command);
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorSubChain);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorSubChain);
                 return true;
             }
             catch (Exception ex)
@@ -298,13 +298,13 @@ using App.Logging;
         /// Copies matching fields onto the item. Any error is logged rather than thrown.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorSubChain(MSeniorSubChain item, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorSubChain(MSeniorSubChain item, SeniorTemplateSync.RecordSource row)
         {
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a field in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem field in row.GetFields())
                 {
-                    string name = field.v9dGSvvjY1();
+                    string name = field.GetContent();
                     if (null != name)
                     {
                         if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
@@ -322,7 +322,7 @@ using App.Logging;
                         else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
                         {
                             // If conversion fails, the status keeps its default.
-                            if (this.KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorSubChain, field.Data, out EOnlineStatus status))
+                            if (this._statusParser.TryGetOnlineStatus(EDataType.SeniorSubChain, field.Data, out EOnlineStatus status))
                             {
                                 item.OnlineStatus = status;
                             }
@@ -344,28 +344,28 @@ using App.Logging;
         /// Same flow as the other update methods. Both written and skipped rows return true.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorAtlasStatus(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorAtlasStatus(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 MSeniorAtlas item = new MSeniorAtlas();
                 // Defaults are applied before the fill, so missing fields keep their defaults.
-                Editor.BLL.EditorDB.BSeniorAtlas.SetAddDefault(this.WEkdPhNXUp.Key, item);
+                Editor.BLL.EditorDB.BSeniorAtlas.SetAddDefaultBase(this._taskCommand.Key, item);
                 this.FillSeniorAtlas(item, row);
                 // Rows with an unknown plan or group are skipped without a write.
-                if (!this.av8dZH3xsb.ContainsKey(item.PlanID))
+                if (!this._plans.ContainsKey(item.PlanID))
                 {
                     return true;
                 }
-                if (!this.jNFdcqrs7v.ContainsKey(item.GroupID))
+                if (!this._groups.ContainsKey(item.GroupID))
                 {
                     return true;
                 }
                 // A command is built for SeniorAtlas on first use and then stored and reused.
                 DbCommand command = null;
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorAtlas))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorAtlas))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorAtlas];
+                    command = this._updateCommands[EDataType.SeniorAtlas];
                 }
                 else
                 {
@@ -375,14 +375,14 @@ using App.Logging;
                     wheres.Add(where);
                     string[] columns = new string[] { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAtlas.GetUpdateCommand(connection, wheres, columns);
-                    this.HRkdsYdpHJ[EDataType.SeniorAtlas] = command;
+                    this._updateCommands[EDataType.SeniorAtlas] = command;
                 }
                 // Parameters are rebound on every call because the command is shared.
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorAtlas.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), item.ID);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorAtlas.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), (int)item.OnlineStatus);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorAtlas.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), item.Reason);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorAtlas.ExecuteNonQuery(command);
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorAtlas);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorAtlas);
                 return true;
             }
             catch (Exception ex)
@@ -397,13 +397,13 @@ using App.Logging;
         /// partly filled.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FillSeniorAtlas(MSeniorAtlas item, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row)
+        private void FillSeniorAtlas(MSeniorAtlas item, SeniorTemplateSync.RecordSource row)
         {
             try
             {
-                foreach (tIVbWgA3B29PwkrN5W.Tn2N9WY4nUGiBu0K1a field in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem field in row.GetFields())
                 {
-                    string name = field.v9dGSvvjY1();
+                    string name = field.GetContent();
                     if (null != name)
                     {
                         if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
@@ -421,7 +421,7 @@ using App.Logging;
                         else if (name == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
                         {
                             // If conversion fails, the default status is kept.
-                            if (this.KsJd2V2Lmi.GIcGPiUpn0(EDataType.SeniorAtlas, field.Data, out EOnlineStatus status))
+                            if (this._statusParser.TryGetOnlineStatus(EDataType.SeniorAtlas, field.Data, out EOnlineStatus status))
                             {
                                 item.OnlineStatus = status;
                             }
@@ -444,30 +444,30 @@ using App.Logging;
         /// rather than a Fill method in this file.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool UpdateSeniorNavigationSupremacyStatus(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateSeniorNavigationSupremacyStatus(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
                 MSeniorNavigationSupremacy item = new MSeniorNavigationSupremacy();
                 // Defaults are applied before the fill, so fields missing from the row keep their
                 // defaults.
-                Editor.BLL.EditorDB.BSeniorNavigationSupremacy.SetAddDefault(this.WEkdPhNXUp.Key, item);
+                Editor.BLL.EditorDB.BSeniorNavigationSupremacy.SetAddDefaultBase(this._taskCommand.Key, item);
                 this.sHHdt9T0RE(item, row);
                 // Rows with an unknown plan or group are skipped as a success.
-                if (!this.av8dZH3xsb.ContainsKey(item.PlanID))
+                if (!this._plans.ContainsKey(item.PlanID))
                 {
                     return true;
                 }
-                if (!this.jNFdcqrs7v.ContainsKey(item.GroupID))
+                if (!this._groups.ContainsKey(item.GroupID))
                 {
                     return true;
                 }
                 // A command is built for SeniorNavigationSupremacy on first use and then stored
                 // and reused.
                 DbCommand command = null;
-                if (this.HRkdsYdpHJ.ContainsKey(EDataType.SeniorNavigationSupremacy))
+                if (this._updateCommands.ContainsKey(EDataType.SeniorNavigationSupremacy))
                 {
-                    command = this.HRkdsYdpHJ[EDataType.SeniorNavigationSupremacy];
+                    command = this._updateCommands[EDataType.SeniorNavigationSupremacy];
                 }
                 else
                 {
@@ -477,7 +477,7 @@ using App.Logging;
                     wheres.Add(where);
                     string[] columns = new string[] { lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808), lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948) };
                     command = Editor.BLL.Factory.DalFactory.EditorDB.SeniorNavigationSupremacy.GetUpdateCommand(connection, wheres, columns);
-                    this.HRkdsYdpHJ[EDataType.SeniorNavigationSupremacy] = command;
+                    this._updateCommands[EDataType.SeniorNavigationSupremacy] = command;
                 }
                 // Parameters are rebound on every call because the command is shared.
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorNavigationSupremacy.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902), item.ID);
@@ -485,7 +485,7 @@ using App.Logging;
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorNavigationSupremacy.SetParameter(command, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948), item.Reason);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorNavigationSupremacy.ExecuteNonQuery(command);
                 // Progress is reported only after a successful update.
-                this.d2CdenITTX(this.hPodGJ2pT0, this.fG8do98ZlT, EDataType.SeniorNavigationSupremacy);
+                this._progressCallback(this._processedCount, this._totalCount, EDataType.SeniorNavigationSupremacy);
                 return true;
             }
             catch (Exception ex)

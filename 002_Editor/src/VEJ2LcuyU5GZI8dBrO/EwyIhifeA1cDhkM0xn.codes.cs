@@ -14,13 +14,13 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// name; names that match no column are ignored.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void sHHdt9T0RE(Editor.Domain.EditorDB.MSeniorNavigationSupremacy a, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM c)
+        private void sHHdt9T0RE(Editor.Domain.EditorDB.MSeniorNavigationSupremacy a, SeniorTemplateSync.RecordSource c)
         {
             try
             {
-                foreach (var info in c.KSNGATVWCc())
+                foreach (var info in c.GetFields())
                 {
-                    var data = info.v9dGSvvjY1();
+                    var data = info.GetContent();
                     switch (data)
                     {
                         case nameof(Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy.PlanID):
@@ -37,7 +37,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         case nameof(Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy.OnlineStatus):
  // OnlineStatus changes only when the text maps to a known status for this data type; otherwise
  // the existing value is left alone.
- if (KsJd2V2Lmi.GIcGPiUpn0(Editor.Domain.CommEnum.EDataType.SeniorNavigationSupremacy, info.Data, out var ddddddd)) a.OnlineStatus = ddddddd; 
+ if (_statusParser.TryGetOnlineStatus(Editor.Domain.CommEnum.EDataType.SeniorNavigationSupremacy, info.Data, out var ddddddd)) a.OnlineStatus = ddddddd; 
                             break;
                         case nameof(Editor.Domain.EditorDB.JW_SeniorNavigationSupremacy.Reason):
                             a.Reason = info.Data;
@@ -56,37 +56,37 @@ namespace VEJ2LcuyU5GZI8dBrO
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool ccudOfJZfD(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM a, DbConnection c)
+        private bool ccudOfJZfD(SeniorTemplateSync.RecordSource a, DbConnection c)
         {
             try
             {
                 var devInfo = new Editor.Domain.EditorDB.MSeniorAndroidMultiSupremacy();
                 // Defaults are applied before the downloaded fields, so any field missing from the
                 // record keeps its default value.
-                Editor.BLL.EditorDB.BSeniorAndroidMultiSupremacy.SetAddDefault(WEkdPhNXUp.Key, devInfo);
+                Editor.BLL.EditorDB.BSeniorAndroidMultiSupremacy.SetAddDefaultBase(_taskCommand.Key, devInfo);
                 // This fill step catches its own errors, so a bad field leaves the rest at their
                 // defaults and the save still goes ahead.
                 eQTd5Btk6y(devInfo, a);
 
                 // Records whose plan is not in this lookup are skipped but still count as handled,
                 // so the caller sees true and no row is touched.
-                if (!av8dZH3xsb.ContainsKey(devInfo.PlanID)) return true;
+                if (!_plans.ContainsKey(devInfo.PlanID)) return true;
                 // Same rule for the group: an unknown GroupID means no update, and the result is
                 // still true rather than a failure.
-                if (!jNFdcqrs7v.ContainsKey(devInfo.GroupID)) return true;
+                if (!_groups.ContainsKey(devInfo.GroupID)) return true;
 
                 DbCommand dbCommand = null;
                 // The update command is built once per data type and cached in this dictionary;
                 // later records only rebind its parameters, so the command must stay tied to the
                 // connection it was first built on.
-                if (HRkdsYdpHJ.ContainsKey(Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy))
-                    dbCommand = HRkdsYdpHJ[Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy];
+                if (_updateCommands.ContainsKey(Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy))
+                    dbCommand = _updateCommands[Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy];
                 else
                 {
                     var sWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
                     // The 0L is only a placeholder for the ID condition; the real ID is bound for
                     // each record just before execution.
-                    var sWhere_ID = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, nameof(Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.ID), 0L);
+                    var sWhere_ID = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.ID), 0L);
                     sWheres.Add(sWhere_ID);
                     var fields = new string[]
                     {
@@ -94,7 +94,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         nameof(Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.Reason),
                     };
                     dbCommand = Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroidMultiSupremacy.GetUpdateCommand(c, sWheres, fields);
-                    HRkdsYdpHJ[Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy] = dbCommand;
+                    _updateCommands[Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy] = dbCommand;
                 }
                 // Parameters are rebound on every call because the cached command is shared, so a
                 // value left from the previous record would otherwise be written again.
@@ -106,7 +106,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorAndroidMultiSupremacy.ExecuteNonQuery(dbCommand);
                 // Progress is reported only after the update runs; skipped records never reach
                 // this call.
-                this.d2CdenITTX.Invoke(this.hPodGJ2pT0, this.fG8do98ZlT, Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy);
+                this._progressCallback.Invoke(this._processedCount, this._totalCount, Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy);
                 return true;
             }
             catch (Exception ex)
@@ -123,13 +123,13 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// cases must keep matching the column names.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void eQTd5Btk6y(Editor.Domain.EditorDB.MSeniorAndroidMultiSupremacy a, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM c)
+        private void eQTd5Btk6y(Editor.Domain.EditorDB.MSeniorAndroidMultiSupremacy a, SeniorTemplateSync.RecordSource c)
         {
             try
             {
-                foreach (var info in c.KSNGATVWCc())
+                foreach (var info in c.GetFields())
                 {
-                    var data = info.v9dGSvvjY1();
+                    var data = info.GetContent();
                     switch (data)
                     {
                         case nameof(Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.PlanID):
@@ -142,7 +142,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                             a.ID = Pro.Common.MyConvert.ToLong(info.Data);
                             break;
                         case nameof(Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.OnlineStatus):
- if (KsJd2V2Lmi.GIcGPiUpn0(Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy, info.Data, out var ddddddd)) a.OnlineStatus = ddddddd; 
+ if (_statusParser.TryGetOnlineStatus(Editor.Domain.CommEnum.EDataType.SeniorAndroidMultiSupremacy, info.Data, out var ddddddd)) a.OnlineStatus = ddddddd; 
                             break;
                         case nameof(Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.Reason):
                             a.Reason = info.Data;
@@ -164,26 +164,26 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// cached update, bind, run and report progress.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool jhadwi65mI(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM a, DbConnection c)
+        private bool jhadwi65mI(SeniorTemplateSync.RecordSource a, DbConnection c)
         {
             try
             {
                 var devInfo = new Editor.Domain.EditorDB.MSeniorIosMultiSupremacy();
-                Editor.BLL.EditorDB.BSeniorIosMultiSupremacy.SetAddDefault(WEkdPhNXUp.Key, devInfo);
+                Editor.BLL.EditorDB.BSeniorIosMultiSupremacy.SetAddDefault(_taskCommand.Key, devInfo);
                 thndySIWXm(devInfo, a);
 
                 // An unknown plan or group still returns true, so skipped records never count as
                 // failures.
-                if (!av8dZH3xsb.ContainsKey(devInfo.PlanID)) return true;
-                if (!jNFdcqrs7v.ContainsKey(devInfo.GroupID)) return true;
+                if (!_plans.ContainsKey(devInfo.PlanID)) return true;
+                if (!_groups.ContainsKey(devInfo.GroupID)) return true;
 
                 DbCommand dbCommand = null;
-                if (HRkdsYdpHJ.ContainsKey(Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy))
-                    dbCommand = HRkdsYdpHJ[Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy];
+                if (_updateCommands.ContainsKey(Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy))
+                    dbCommand = _updateCommands[Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy];
                 else
                 {
                     var sWheres = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                    var sWhere_ID = Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMultiSupremacy.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND, nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.ID), 0L);
+                    var sWhere_ID = Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMultiSupremacy.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.ID), 0L);
                     sWheres.Add(sWhere_ID);
                     var fields = new string[]
                     {
@@ -191,13 +191,13 @@ namespace VEJ2LcuyU5GZI8dBrO
                         nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.Reason),
                     };
                     dbCommand = Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMultiSupremacy.GetUpdateCommand(c, sWheres, fields);
-                    HRkdsYdpHJ[Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy] = dbCommand;
+                    _updateCommands[Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy] = dbCommand;
                 }
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMultiSupremacy.SetParameter(dbCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.ID), devInfo.ID);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMultiSupremacy.SetParameter(dbCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.OnlineStatus), (int)devInfo.OnlineStatus);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMultiSupremacy.SetParameter(dbCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.Reason), devInfo.Reason);
                 Editor.BLL.Factory.DalFactory.EditorDB.SeniorIosMultiSupremacy.ExecuteNonQuery(dbCommand);
-                this.d2CdenITTX.Invoke(this.hPodGJ2pT0, this.fG8do98ZlT, Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy);
+                this._progressCallback.Invoke(this._processedCount, this._totalCount, Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy);
                 return true;
             }
             catch (Exception ex)
@@ -211,13 +211,13 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// Field mapping for the iOS multi record; fields it does not recognise are ignored.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void thndySIWXm(Editor.Domain.EditorDB.MSeniorIosMultiSupremacy a, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM c)
+        private void thndySIWXm(Editor.Domain.EditorDB.MSeniorIosMultiSupremacy a, SeniorTemplateSync.RecordSource c)
         {
             try
             {
-                foreach (var info in c.KSNGATVWCc())
+                foreach (var info in c.GetFields())
                 {
-                    var data = info.v9dGSvvjY1();
+                    var data = info.GetContent();
                     switch (data)
                     {
                         case nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.PlanID):
@@ -230,7 +230,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                             a.ID = Pro.Common.MyConvert.ToLong(info.Data);
                             break;
                         case nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.OnlineStatus):
- if (KsJd2V2Lmi.GIcGPiUpn0(Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy, info.Data, out var ddddddd)) a.OnlineStatus = ddddddd; 
+ if (_statusParser.TryGetOnlineStatus(Editor.Domain.CommEnum.EDataType.SeniorIosMultiSupremacy, info.Data, out var ddddddd)) a.OnlineStatus = ddddddd; 
                             break;
                         case nameof(Editor.Domain.EditorDB.JW_SeniorIosMultiSupremacy.Reason):
                             a.Reason = info.Data;
@@ -275,9 +275,9 @@ namespace VEJ2LcuyU5GZI8dBrO
                 }
                 // The detected encoding is kept on the instance and used for this read, so it must
                 // be set before the reader is made.
-                this.vAdd3Zm04X = Pro.Common.MyTools.GetFileType(a);
+                this._encoding = Pro.Common.MyTools.GetFileType(a);
                 string aLineStr = "";
-                using (var reader = new StreamReader(a, this.vAdd3Zm04X))
+                using (var reader = new StreamReader(a, this._encoding))
                 {
                     // Only the first line is read; an empty file gives null, which the next check
                     // treats like a blank header.
@@ -313,7 +313,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 titleInfo.Content = c;
                 titleInfo.Desc = d;
                 titleInfo.TextColor = e;
-                WEkdPhNXUp.ReportMessage(titleInfo);
+                _taskCommand.ReportMessage(titleInfo);
             }
             catch (Exception ex)
             {

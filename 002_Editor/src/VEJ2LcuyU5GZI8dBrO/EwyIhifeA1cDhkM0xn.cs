@@ -62,7 +62,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                         // Take blocks until a row or the null sentinel arrives. Cancellation is
                         // only checked between items, so a cancel takes effect after the current
                         // Take returns.
-                        pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM item = _queue.Take();
+                        SeniorTemplateSync.RecordSource item = _queue.Take();
 
                         // A null item is the end-of-data sentinel added by the producer after the
                         // last file. Only reaching it counts as success.
@@ -77,21 +77,21 @@ namespace VEJ2LcuyU5GZI8dBrO
                         _processedCount += 1;
 
                         bool result = false;
-                        switch (item.qEqGhjWfGR())
+                        switch (item.GetKey())
                         {
-                            case YekrnRNARk5y4gY3Le.lNrZbGeQKK:
+                            case SeniorTemplateSync.ConfigKey.Plan:
                                 result = UpdatePlan(item, dbHelper.Conn);
                                 break;
-                            case YekrnRNARk5y4gY3Le.fWMZzKT0M0:
+                            case SeniorTemplateSync.ConfigKey.Group:
                                 result = UpdateGroup(item, dbHelper.Conn);
                                 break;
-                            case YekrnRNARk5y4gY3Le.UpSGFrG4Lt:
+                            case SeniorTemplateSync.ConfigKey.Secondary:
                                 result = B6dkDAFFpP(item, dbHelper.Conn);
                                 break;
-                            case YekrnRNARk5y4gY3Le.qQWGDtGxbh:
+                            case SeniorTemplateSync.ConfigKey.Keyword:
                                 result = UpdateKeyword(item, dbHelper.Conn);
                                 break;
-                            case YekrnRNARk5y4gY3Le.x7DGRBOQ2E:
+                            case SeniorTemplateSync.ConfigKey.Other:
                                 // This kind is never queued by the reader, and other kinds are
                                 // ignored. Continue skips the failure check and the per-item call
                                 // below.
@@ -107,7 +107,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                             break;
                         }
 
-                        item.KvOG2oueC7();
+                        item.Complete();
 
                     }
 
@@ -161,7 +161,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// before any row is queued. The database work therefore runs on this thread, while the
         /// calling thread only reads files and pumps UI events.
         /// </summary>
-        public EwyIhifeA1cDhkM0xn(TaskCommand taskCommand, DownloadSelectInfo selectInfo, Dictionary<YekrnRNARk5y4gY3Le, string> filePaths, System.Action<double, double, EDataType> progressCallback)
+        public EwyIhifeA1cDhkM0xn(TaskCommand taskCommand, DownloadSelectInfo selectInfo, Dictionary<SeniorTemplateSync.ConfigKey, string> filePaths, System.Action<double, double, EDataType> progressCallback)
         {
             NJexmoPeeBQTXfhhygw.TPF3WPP1a9VANXKtexs.iW35GyhzjxjSR();
             _separator = lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(4724);
@@ -169,14 +169,14 @@ namespace VEJ2LcuyU5GZI8dBrO
             _updateCommands = new ConcurrentDictionary<EDataType, DbCommand>();
             _groups = new ConcurrentDictionary<long, MGroup>();
             _plans = new ConcurrentDictionary<long, MPlan>();
-            _statusParser = new VPxpoPF4u2pJXnW9fR.M4N9PImO3hPDbucbHW();
+            _statusParser = new Editor.OnlineDataMapping.OnlineDataMapper();
             try
             {
                 _selectInfo = selectInfo;
                 _taskCommand = taskCommand;
                 _filePaths = filePaths;
                 _progressCallback = progressCallback;
-                _queue = new BlockingCollection<pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM>();
+                _queue = new BlockingCollection<SeniorTemplateSync.RecordSource>();
                 // _parseThread is a fresh instance field here, so this check always passes and
                 // each instance starts exactly one consumer.
                 if (_parseThread == null)
@@ -242,24 +242,24 @@ namespace VEJ2LcuyU5GZI8dBrO
 
                     //先计划的文件,后分组和关键词
 
-                    if (_filePaths.ContainsKey(YekrnRNARk5y4gY3Le.lNrZbGeQKK))
+                    if (_filePaths.ContainsKey(SeniorTemplateSync.ConfigKey.Plan))
                     {
-                        ReadCsvToQueue(YekrnRNARk5y4gY3Le.lNrZbGeQKK, _filePaths[YekrnRNARk5y4gY3Le.lNrZbGeQKK]);
+                        ReadCsvToQueue(SeniorTemplateSync.ConfigKey.Plan, _filePaths[SeniorTemplateSync.ConfigKey.Plan]);
                     }
 
-                    if (_filePaths.ContainsKey(YekrnRNARk5y4gY3Le.fWMZzKT0M0))
+                    if (_filePaths.ContainsKey(SeniorTemplateSync.ConfigKey.Group))
                     {
-                        ReadCsvToQueue(YekrnRNARk5y4gY3Le.fWMZzKT0M0, _filePaths[YekrnRNARk5y4gY3Le.fWMZzKT0M0]);
+                        ReadCsvToQueue(SeniorTemplateSync.ConfigKey.Group, _filePaths[SeniorTemplateSync.ConfigKey.Group]);
                     }
 
-                    if (_filePaths.ContainsKey(YekrnRNARk5y4gY3Le.qQWGDtGxbh))
+                    if (_filePaths.ContainsKey(SeniorTemplateSync.ConfigKey.Keyword))
                     {
-                        ReadCsvToQueue(YekrnRNARk5y4gY3Le.qQWGDtGxbh, _filePaths[YekrnRNARk5y4gY3Le.qQWGDtGxbh]);
+                        ReadCsvToQueue(SeniorTemplateSync.ConfigKey.Keyword, _filePaths[SeniorTemplateSync.ConfigKey.Keyword]);
                     }
 
-                    if (_filePaths.ContainsKey(YekrnRNARk5y4gY3Le.UpSGFrG4Lt))
+                    if (_filePaths.ContainsKey(SeniorTemplateSync.ConfigKey.Secondary))
                     {
-                        ReadCsvToQueue(YekrnRNARk5y4gY3Le.UpSGFrG4Lt, _filePaths[YekrnRNARk5y4gY3Le.UpSGFrG4Lt]);
+                        ReadCsvToQueue(SeniorTemplateSync.ConfigKey.Secondary, _filePaths[SeniorTemplateSync.ConfigKey.Secondary]);
                     }
 
                     // The sentinel tells the consumer that no more rows follow. It is added even
@@ -271,7 +271,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 while (_isFinished == false)
                 {
                     System.Threading.Thread.Sleep(1);
-                    Editor.Domain.Common.DoEventHelper.DoEvent();
+                    Pro.Common.DoEventHelper.DoEvent();
                 }
                 // The consumer sets _isSuccess before setting _isFinished, so the value read here
                 // is final.
@@ -301,7 +301,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// and present in the header are copied. Columns missing from the header are silently
         /// skipped, not treated as errors.
         /// </summary>
-        private bool ReadCsvToQueue(YekrnRNARk5y4gY3Le dataKind, string filePath)
+        private bool ReadCsvToQueue(SeniorTemplateSync.ConfigKey dataKind, string filePath)
         {
             try
             {
@@ -340,41 +340,41 @@ namespace VEJ2LcuyU5GZI8dBrO
                             {
                                 break;
                             }
-                            pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row = new pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM();
-                            row.PVDGuCahfh(dataKind);
+                            SeniorTemplateSync.RecordSource row = new SeniorTemplateSync.RecordSource();
+                            row.SetKey(dataKind);
 
-                            if (dataKind != YekrnRNARk5y4gY3Le.x7DGRBOQ2E)
+                            if (dataKind != SeniorTemplateSync.ConfigKey.Other)
                             {
-                                row.VmgG6Ui0d9(new List<Tn2N9WY4nUGiBu0K1a>());
+                                row.SetFields(new List<App.Content.ContentItem>());
 
-                                List<sGR3w0DI0QHvByAON1>
-                                    columns = new List<sGR3w0DI0QHvByAON1>();
+                                List<Documents.DocumentInfo>
+                                    columns = new List<Documents.DocumentInfo>();
 
-                                if (DsWgkT0bv43CmOx3uJ.GfOG5s6cyw.ContainsKey(dataKind))
+                                if (SeniorTemplateSync.MappingCache.Columns.ContainsKey(dataKind))
                                 {
-                                    columns = DsWgkT0bv43CmOx3uJ.GfOG5s6cyw[dataKind];
+                                    columns = SeniorTemplateSync.MappingCache.Columns[dataKind];
                                 }
 
-                                foreach (sGR3w0DI0QHvByAON1 column in columns)
+                                foreach (Documents.DocumentInfo column in columns)
                                 {
                                     if (!indexInfo.ContainsKey(column.Title))
                                     {
                                         continue;
                                     }
-                                    Tn2N9WY4nUGiBu0K1a field = new Tn2N9WY4nUGiBu0K1a
+                                    App.Content.ContentItem field = new App.Content.ContentItem
                                     {
                                         Title = column.Title,
                                     };
-                                    field.GihGx8wMgb(column.iivGfUkm0A());
+                                    field.SetContent(column.Summary);
                                     field.Data = csv.GetField<string>(indexInfo[column.Title]);
-                                    row.KSNGATVWCc().Add(field);
+                                    row.GetFields().Add(field);
                                 }
 
-                                if (dataKind == YekrnRNARk5y4gY3Le.UpSGFrG4Lt)
+                                if (dataKind == SeniorTemplateSync.ConfigKey.Secondary)
                                 {
                                     // For this kind, one numeric column is required. A missing
                                     // header name throws here and fails the whole read.
-                                    row.KtdGVrkPhd(csv.GetField<int>(
+                                    row.SetLevel(csv.GetField<int>(
                                         indexInfo[
                                             lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136964)]));
                                 }
@@ -415,7 +415,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// Updates only the online status of one plan by ID, then records the plan so that later
         /// group and keyword rows under it are accepted.
         /// </summary>
-        private bool UpdatePlan(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdatePlan(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
             try
             {
@@ -433,7 +433,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 {
                     List<SqlWhere> wheres = new List<SqlWhere>();
 
-                    SqlWhere where = DalFactory.EditorDB.Plan.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND,
+                    SqlWhere where = DalFactory.EditorDB.Plan.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                             lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902),
                             0L);
                     wheres.Add(where);
@@ -471,14 +471,14 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// Unknown columns are ignored. A status the parser rejects leaves the default online
         /// status, which is then written as is.
         /// </summary>
-        private void FillPlan(MPlan plan, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row)
+        private void FillPlan(MPlan plan, SeniorTemplateSync.RecordSource row)
         {
             try
             {
 
-                foreach (Tn2N9WY4nUGiBu0K1a field in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem field in row.GetFields())
                 {
-                    string fieldName = field.v9dGSvvjY1();
+                    string fieldName = field.GetContent();
                     if (fieldName == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902))
                     {
                         plan.ID = MyConvert.ToLong(field.Data);
@@ -486,7 +486,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     else if (fieldName == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
                     {
                         EOnlineStatus status;
-                        if (_statusParser.GIcGPiUpn0(
+                        if (_statusParser.TryGetOnlineStatus(
                             EDataType.Plan, field.Data, out status))
                         {
                             plan.OnlineStatus = status;
@@ -505,7 +505,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// Rows whose plan was not in the imported plan file are skipped and still count as
         /// success. Without the plan file, no group is ever updated.
         /// </summary>
-        private bool UpdateGroup(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateGroup(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
 
             try
@@ -525,7 +525,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 else
                 {
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = DalFactory.EditorDB.Group.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND,
+                    SqlWhere where = DalFactory.EditorDB.Group.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                             lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902),
                             0L);
                     wheres.Add(where);
@@ -555,14 +555,14 @@ namespace VEJ2LcuyU5GZI8dBrO
                 return false;
             }
         }
-        private void FillGroup(MGroup group, pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row)
+        private void FillGroup(MGroup group, SeniorTemplateSync.RecordSource row)
         {
             try
             {
 
-                foreach (Tn2N9WY4nUGiBu0K1a field in row.KSNGATVWCc())
+                foreach (App.Content.ContentItem field in row.GetFields())
                 {
-                    string fieldName = field.v9dGSvvjY1();
+                    string fieldName = field.GetContent();
                     if (fieldName == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117928))
                     {
                         group.PlanID = MyConvert.ToLong(field.Data);
@@ -574,7 +574,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                     else if (fieldName == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136808))
                     {
                         EOnlineStatus status;
-                        if (_statusParser.GIcGPiUpn0(
+                        if (_statusParser.TryGetOnlineStatus(
                             EDataType.Group, field.Data, out status))
                         {
                             group.OnlineStatus = status;
@@ -593,7 +593,7 @@ namespace VEJ2LcuyU5GZI8dBrO
         /// keywords are skipped without error. Besides the status, quality and reason are also
         /// written.
         /// </summary>
-        private bool UpdateKeyword(pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM row, DbConnection connection)
+        private bool UpdateKeyword(SeniorTemplateSync.RecordSource row, DbConnection connection)
         {
 
             try
@@ -619,7 +619,7 @@ namespace VEJ2LcuyU5GZI8dBrO
                 else
                 {
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere where = DalFactory.EditorDB.Keyword.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.AND,
+                    SqlWhere where = DalFactory.EditorDB.Keyword.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And,
                             lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(117902),
                             0L);
                     wheres.Add(where);
@@ -642,9 +642,11 @@ namespace VEJ2LcuyU5GZI8dBrO
                 DalFactory.EditorDB.Keyword.SetParameter(command,
                          lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136898),
                          keyword.Quality);
+#if false // another version's field: the keyword table has no Reason column
                 DalFactory.EditorDB.Keyword.SetParameter(command,
                          lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(136948),
                          keyword.Reason);
+#endif
 
                 DalFactory.EditorDB.Keyword.ExecuteNonQuery(command);
                 _progressCallback(_processedCount, _totalCount, EDataType.Keyword);
@@ -657,7 +659,7 @@ namespace VEJ2LcuyU5GZI8dBrO
             }
         }
         private TaskCommand _taskCommand;
-        private Dictionary<YekrnRNARk5y4gY3Le, string> _filePaths;
+        private Dictionary<SeniorTemplateSync.ConfigKey, string> _filePaths;
         private DownloadSelectInfo _selectInfo;
         private string _separator;
         private Encoding _encoding;
@@ -687,12 +689,12 @@ namespace VEJ2LcuyU5GZI8dBrO
         private bool _isSuccess;
         private double _totalCount;
         private System.Action<double, double, EDataType> _progressCallback;
-        private BlockingCollection<pAGdVWvnXRCsxGS7rN.qmd5cAOkgNjvyv3vsM> _queue;
+        private BlockingCollection<SeniorTemplateSync.RecordSource> _queue;
 
         /// <summary>
         /// 解析线程
         /// </summary>
         private Thread _parseThread;
-        private VPxpoPF4u2pJXnW9fR.M4N9PImO3hPDbucbHW _statusParser;
+        private Editor.OnlineDataMapping.OnlineDataMapper _statusParser;
     }
 }
