@@ -111,8 +111,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved1;
-        public virtual string Reserved1
+        private double _Reserved1;
+        public virtual double Reserved1
         {
             get { return _Reserved1; }
             set
@@ -122,8 +122,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved2;
-        public virtual string Reserved2
+        private double _Reserved2;
+        public virtual double Reserved2
         {
             get { return _Reserved2; }
             set
@@ -133,8 +133,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved3;
-        public virtual string Reserved3
+        private double _Reserved3;
+        public virtual double Reserved3
         {
             get { return _Reserved3; }
             set
@@ -144,8 +144,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved4;
-        public virtual string Reserved4
+        private double _Reserved4;
+        public virtual double Reserved4
         {
             get { return _Reserved4; }
             set
@@ -155,8 +155,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved5;
-        public virtual string Reserved5
+        private double _Reserved5;
+        public virtual double Reserved5
         {
             get { return _Reserved5; }
             set
@@ -166,8 +166,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved6;
-        public virtual string Reserved6
+        private double _Reserved6;
+        public virtual double Reserved6
         {
             get { return _Reserved6; }
             set
@@ -256,32 +256,32 @@ namespace Editor.Domain.EditorReport
 
         public virtual void SqlSetReserved1(object value)
         {
-            _Reserved1 = (String)Convert.ToString(value);
+            _Reserved1 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved2(object value)
         {
-            _Reserved2 = (String)Convert.ToString(value);
+            _Reserved2 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved3(object value)
         {
-            _Reserved3 = (String)Convert.ToString(value);
+            _Reserved3 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved4(object value)
         {
-            _Reserved4 = (String)Convert.ToString(value);
+            _Reserved4 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved5(object value)
         {
-            _Reserved5 = (String)Convert.ToString(value);
+            _Reserved5 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved6(object value)
         {
-            _Reserved6 = (String)Convert.ToString(value);
+            _Reserved6 = Convert.ToDouble(value);
         }
 
         public virtual Int64 SqlGetKeywordID()
@@ -329,34 +329,53 @@ namespace Editor.Domain.EditorReport
             return _LastUpdateTime;
         }
 
-        public virtual String SqlGetReserved1()
+        public virtual Double SqlGetReserved1()
         {
             return _Reserved1;
         }
 
-        public virtual String SqlGetReserved2()
+        public virtual Double SqlGetReserved2()
         {
             return _Reserved2;
         }
 
-        public virtual String SqlGetReserved3()
+        public virtual Double SqlGetReserved3()
         {
             return _Reserved3;
         }
 
-        public virtual String SqlGetReserved4()
+        public virtual Double SqlGetReserved4()
         {
             return _Reserved4;
         }
 
-        public virtual String SqlGetReserved5()
+        public virtual Double SqlGetReserved5()
         {
             return _Reserved5;
         }
 
-        public virtual String SqlGetReserved6()
+        public virtual Double SqlGetReserved6()
         {
             return _Reserved6;
         }
+
+        /// <summary>
+        /// 表列（列名见 TableColumn.CConvRpt）
+        /// </summary>
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_KeywordID = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.KeywordID);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_PlanID = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.PlanID);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_GroupID = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.GroupID);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_IdeaID = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.IdeaID);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_QueryWord = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.QueryWord);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_ReportDate = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.ReportDate);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_DeviceType = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.DeviceType);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_Conv = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.Conv);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_LastUpdateTime = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.LastUpdateTime);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_Reserved1 = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.Reserved1);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_Reserved2 = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.Reserved2);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_Reserved3 = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.Reserved3);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_Reserved4 = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.Reserved4);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_Reserved5 = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.Reserved5);
+        public static readonly Editor.Domain.SQL.Model.SqlColumn Column_Reserved6 = new Editor.Domain.SQL.Model.SqlColumn(Editor.Domain.EditorDB.TableColumn.CConvRpt.Reserved6);
     }
 }

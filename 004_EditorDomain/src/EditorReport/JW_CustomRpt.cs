@@ -133,8 +133,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Message;
-        public virtual string Message
+        private long _Message;
+        public virtual long Message
         {
             get { return _Message; }
             set
@@ -155,8 +155,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved1;
-        public virtual string Reserved1
+        private double _Reserved1;
+        public virtual double Reserved1
         {
             get { return _Reserved1; }
             set
@@ -166,8 +166,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved2;
-        public virtual string Reserved2
+        private double _Reserved2;
+        public virtual double Reserved2
         {
             get { return _Reserved2; }
             set
@@ -177,8 +177,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved3;
-        public virtual string Reserved3
+        private double _Reserved3;
+        public virtual double Reserved3
         {
             get { return _Reserved3; }
             set
@@ -188,8 +188,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved4;
-        public virtual string Reserved4
+        private double _Reserved4;
+        public virtual double Reserved4
         {
             get { return _Reserved4; }
             set
@@ -199,8 +199,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved5;
-        public virtual string Reserved5
+        private double _Reserved5;
+        public virtual double Reserved5
         {
             get { return _Reserved5; }
             set
@@ -210,8 +210,8 @@ namespace Editor.Domain.EditorReport
             }
         }
 
-        private string _Reserved6;
-        public virtual string Reserved6
+        private double _Reserved6;
+        public virtual double Reserved6
         {
             get { return _Reserved6; }
             set
@@ -326,7 +326,7 @@ namespace Editor.Domain.EditorReport
 
         public virtual void SqlSetMessage(object value)
         {
-            _Message = (String)Convert.ToString(value);
+            _Message = (Int64)Convert.ToInt64(value);
         }
 
         public virtual void SqlSetSumMessage(object value)
@@ -336,32 +336,32 @@ namespace Editor.Domain.EditorReport
 
         public virtual void SqlSetReserved1(object value)
         {
-            _Reserved1 = (String)Convert.ToString(value);
+            _Reserved1 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved2(object value)
         {
-            _Reserved2 = (String)Convert.ToString(value);
+            _Reserved2 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved3(object value)
         {
-            _Reserved3 = (String)Convert.ToString(value);
+            _Reserved3 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved4(object value)
         {
-            _Reserved4 = (String)Convert.ToString(value);
+            _Reserved4 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved5(object value)
         {
-            _Reserved5 = (String)Convert.ToString(value);
+            _Reserved5 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetReserved6(object value)
         {
-            _Reserved6 = (String)Convert.ToString(value);
+            _Reserved6 = Convert.ToDouble(value);
         }
 
         public virtual void SqlSetLastUpdateTime(object value)
@@ -424,7 +424,7 @@ namespace Editor.Domain.EditorReport
             return _SumCustomer;
         }
 
-        public virtual String SqlGetMessage()
+        public virtual Int64 SqlGetMessage()
         {
             return _Message;
         }
@@ -434,32 +434,32 @@ namespace Editor.Domain.EditorReport
             return _SumMessage;
         }
 
-        public virtual String SqlGetReserved1()
+        public virtual Double SqlGetReserved1()
         {
             return _Reserved1;
         }
 
-        public virtual String SqlGetReserved2()
+        public virtual Double SqlGetReserved2()
         {
             return _Reserved2;
         }
 
-        public virtual String SqlGetReserved3()
+        public virtual Double SqlGetReserved3()
         {
             return _Reserved3;
         }
 
-        public virtual String SqlGetReserved4()
+        public virtual Double SqlGetReserved4()
         {
             return _Reserved4;
         }
 
-        public virtual String SqlGetReserved5()
+        public virtual Double SqlGetReserved5()
         {
             return _Reserved5;
         }
 
-        public virtual String SqlGetReserved6()
+        public virtual Double SqlGetReserved6()
         {
             return _Reserved6;
         }

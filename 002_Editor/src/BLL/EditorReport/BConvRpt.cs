@@ -415,7 +415,7 @@ namespace Editor.BLL.EditorReport
                     // ReportDate and LastUpdateTime both take the current local time, including
                     // the time of day.
                     aSource.ReportDate = System.DateTime.Now;
-                    aSource.DeviceType = EDeviceType.Computer;
+                    aSource.DeviceType = EDeviceType.PC;
                     aSource.Conv = 0;
                     aSource.LastUpdateTime = System.DateTime.Now;
                     aSource.Reserved1 = 0;
