@@ -25,13 +25,13 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using PictureDownload;
-using PresenceCache;
+using App.ImageDownload;
+using Editor.OnlineDataMapping;
 using Pro.Common;
-using Strings = StringTable.StringTable;
-
 namespace CsvDownloadImport
 {
+	using Strings = StringTable.StringTable;
+
 	internal class CsvImportWorker
 	{
 		public CsvImportWorker(TaskCommand comand, DownloadSelectInfo fatherTask, string filePath, Action<double, double, EDataType> reportProgress)
@@ -156,8 +156,8 @@ namespace CsvDownloadImport
 								this._suceeed = true;
 								return;
 							}
-							PictureDownloadTask pictureDownload = new PictureDownloadTask(this._command, dbHelper.Conn, this._fatherTask, this._groupIds, new Action<string, int, int>(this.ReportGroupProgress));
-							this._suceeed = pictureDownload.Execute();
+							ImageDownloader pictureDownload = new ImageDownloader(this._command, dbHelper.Conn, this._fatherTask, this._groupIds, (title, count) => this.ReportGroupProgress(title, count, 0));
+							this._suceeed = pictureDownload.DownloadPictures() && pictureDownload.DownloadGroupImages();
 						};
 						Parallel.Invoke(array);
 					}
@@ -392,7 +392,7 @@ namespace CsvDownloadImport
 						if (a == Strings.dFpVGWpYY4(57326))
 						{
 							EOnlineStatus eOnlineStatus;
-							if (this._statusCache.TryGetStatus(EDataType.Plan, item.Data, out eOnlineStatus))
+							if (this._statusCache.TryGetOnlineStatus(EDataType.Plan, item.Data, out eOnlineStatus))
 							{
 								plan.OnlineStatus = eOnlineStatus;
 							}
@@ -465,7 +465,7 @@ namespace CsvDownloadImport
 							if (a == Strings.dFpVGWpYY4(57326))
 							{
 								EOnlineStatus eOnlineStatus;
-								if (this._statusCache.TryGetStatus(EDataType.Group, item.Data, out eOnlineStatus))
+								if (this._statusCache.TryGetOnlineStatus(EDataType.Group, item.Data, out eOnlineStatus))
 								{
 									group.OnlineStatus = eOnlineStatus;
 								}
@@ -540,9 +540,9 @@ namespace CsvDownloadImport
 							if (a == Strings.dFpVGWpYY4(57486))
 							{
 								EOnlineStatus eOnlineStatus2;
-								// The mobile status is read through TryGetFallbackStatus, while
-								// the main status uses TryGetStatus.
-								if (this._statusCache.TryGetFallbackStatus(EDataType.Idea, item.Data, out eOnlineStatus2))
+								// The mobile status is read through TryGetOverrideOnlineStatus, while
+								// the main status uses TryGetOnlineStatus.
+								if (this._statusCache.TryGetOverrideOnlineStatus(EDataType.Idea, item.Data, out eOnlineStatus2))
 								{
 									idea.MobileOnlineStatus = eOnlineStatus2;
 								}
@@ -551,7 +551,7 @@ namespace CsvDownloadImport
 						else
 						{
 							EOnlineStatus eOnlineStatus;
-							if (this._statusCache.TryGetStatus(EDataType.Idea, item.Data, out eOnlineStatus))
+							if (this._statusCache.TryGetOnlineStatus(EDataType.Idea, item.Data, out eOnlineStatus))
 							{
 								idea.OnlineStatus = eOnlineStatus;
 							}
@@ -629,7 +629,7 @@ namespace CsvDownloadImport
 									if (a == Strings.dFpVGWpYY4(57486))
 									{
 										EOnlineStatus eOnlineStatus2;
-										if (this._statusCache.TryGetFallbackStatus(EDataType.Keyword, item.Data, out eOnlineStatus2))
+										if (this._statusCache.TryGetOverrideOnlineStatus(EDataType.Keyword, item.Data, out eOnlineStatus2))
 										{
 											keyword.MobileOnlineStatus = eOnlineStatus2;
 										}
@@ -638,7 +638,7 @@ namespace CsvDownloadImport
 								else
 								{
 									EOnlineStatus eOnlineStatus;
-									if (this._statusCache.TryGetStatus(EDataType.Keyword, item.Data, out eOnlineStatus))
+									if (this._statusCache.TryGetOnlineStatus(EDataType.Keyword, item.Data, out eOnlineStatus))
 									{
 										keyword.OnlineStatus = eOnlineStatus;
 									}
@@ -713,7 +713,7 @@ namespace CsvDownloadImport
 					DalFactory.EditorDB.Sublink.SetParameter(dbCommand, Strings.dFpVGWpYY4(51908), msublink.ID);
 					DalFactory.EditorDB.Sublink.SetParameter(dbCommand, Strings.dFpVGWpYY4(57326), (int)msublink.OnlineStatus);
 					DalFactory.EditorDB.Sublink.ExecuteNonQuery(dbCommand);
-					this._reportProgress.Invoke(this._reportProgressIndex, this._maxCount, EDataType.WebSite);
+					this._reportProgress.Invoke(this._reportProgressIndex, this._maxCount, EDataType.Sublink);
 					sublinkIndex++;
 				}
 				return true;
@@ -732,7 +732,7 @@ namespace CsvDownloadImport
 				foreach (CatalogItem item in data.GetItems())
 				{
 					EOnlineStatus eOnlineStatus;
-					if (item.GetLabel() == Strings.dFpVGWpYY4(57326) && this._statusCache.TryGetStatus(EDataType.WebSite, item.Data, out eOnlineStatus))
+					if (item.GetLabel() == Strings.dFpVGWpYY4(57326) && this._statusCache.TryGetOnlineStatus(EDataType.Sublink, item.Data, out eOnlineStatus))
 					{
 						sublink.OnlineStatus = eOnlineStatus;
 					}
@@ -786,7 +786,7 @@ namespace CsvDownloadImport
 					DalFactory.EditorDB.Sublink.SetParameter(dbCommand, Strings.dFpVGWpYY4(51908), msublink.ID);
 					DalFactory.EditorDB.Sublink.SetParameter(dbCommand, Strings.dFpVGWpYY4(57326), (int)msublink.OnlineStatus);
 					DalFactory.EditorDB.Sublink.ExecuteNonQuery(dbCommand);
-					this._reportProgress.Invoke(this._reportProgressIndex, this._maxCount, EDataType.WebSite);
+					this._reportProgress.Invoke(this._reportProgressIndex, this._maxCount, EDataType.Sublink);
 					sublinkIndex++;
 				}
 				return true;
@@ -904,7 +904,7 @@ namespace CsvDownloadImport
 				}
 				if (text == Strings.dFpVGWpYY4(58468) || text == Strings.dFpVGWpYY4(58480))
 				{
-					return AdEntityKind.Sitelink;
+					return AdEntityKind.PcSitelink;
 				}
 				return AdEntityKind.Unknown;
 			}
@@ -1009,6 +1009,6 @@ namespace CsvDownloadImport
 
 		private Thread thrd;
 
-		private OnlineStatusCache _statusCache = new OnlineStatusCache();
+		private OnlineDataMapper _statusCache = new OnlineDataMapper();
 	}
 }
