@@ -48,21 +48,5 @@ namespace Editor.Domain.Common
                 CopyDirectory(dir, Path.Combine(aTargetDir, Path.GetFileName(dir)));
             }
         }
-
-        /// <summary>
-        /// 数据行数：文件的行数，不算第一行（表头）
-        /// </summary>
-        public static int GetMaxCount(string aFileName, System.Text.Encoding aEncoding)
-        {
-            int count = 0;
-            using (StreamReader reader = new StreamReader(aFileName, aEncoding))
-            {
-                while (reader.ReadLine() != null)
-                {
-                    count++;
-                }
-            }
-            return count > 0 ? count - 1 : 0;
-        }
     }
 }

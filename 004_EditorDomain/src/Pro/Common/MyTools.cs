@@ -129,26 +129,5 @@ namespace Pro.Common
             if (aValue == null) { return null; }
             return new System.Collections.Generic.List<string>(aValue.Split(new[] { aSeparator }, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
         }
-
-        /// <summary>
-        /// 文件编码：有 BOM 的按 BOM（UTF-8、UTF-16 LE/BE），否则整个文件是合法 UTF-8 即 UTF-8，不是则 GB2312
-        /// </summary>
-        public static System.Text.Encoding GetFileType(this string aFilePath)
-        {
-            byte[] bytes = System.IO.File.ReadAllBytes(aFilePath);
-            if (bytes.Length >= 3 && bytes[0] == 0xEF && bytes[1] == 0xBB && bytes[2] == 0xBF) { return System.Text.Encoding.UTF8; }
-            if (bytes.Length >= 2 && bytes[0] == 0xFF && bytes[1] == 0xFE) { return System.Text.Encoding.Unicode; }
-            if (bytes.Length >= 2 && bytes[0] == 0xFE && bytes[1] == 0xFF) { return System.Text.Encoding.BigEndianUnicode; }
-            try
-            {
-                new System.Text.UTF8Encoding(false, true).GetString(bytes);
-                return System.Text.Encoding.UTF8;
-            }
-            catch (System.Text.DecoderFallbackException)
-            {
-                System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
-                return System.Text.Encoding.GetEncoding("GB2312");
-            }
-        }
     }
 }
