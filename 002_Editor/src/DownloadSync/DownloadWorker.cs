@@ -258,7 +258,7 @@ namespace DownloadSync
                         if (mailAddCount % EditorConfig.PerRefreshCount == 0)
                         {
                             Thread.Sleep(1);
-                            DoEventHelper.DoEventPro();
+                            DoEventHelper.DoEvent();
                         }
 
                         #region 分类
@@ -1191,11 +1191,11 @@ namespace DownloadSync
                     }
                     else if (key == Strings.Get(58730))
                     {
-                        f.StartDate = MyConvert.ToStartOrEndTime(item.Data);
+                        f.StartDate = MyConvert.ToDateTime(item.Data);
                     }
                     else if (key == Strings.Get(58772))
                     {
-                        f.EndDate = MyConvert.ToStartOrEndTime(item.Data);
+                        f.EndDate = MyConvert.ToDateTime(item.Data);
                     }
                     else if (key == Strings.Get(58810))
                     {
@@ -1825,7 +1825,7 @@ namespace DownloadSync
             try
             {
                 MPhone phone = new MPhone();
-                BPhone.SetAddDefault(taskCommand.Key, phone);
+                BPhone.SetAddDefaultBase(taskCommand.Key, phone);
 
                 phone.PlanID = oldPlanInfo.ID;
                 phone.PlanUUID = oldPlanInfo.UUID;

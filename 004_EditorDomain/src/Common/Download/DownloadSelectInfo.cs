@@ -27,5 +27,10 @@ namespace Editor.Domain.Common.Download
         /// 是否下载扩展创意（1：下载）
         /// </summary>
         public int IsDownloadExIdea { get; set; }
+
+        /// <summary>
+        /// 是否下载分组的创意图片（1：下载）
+        /// </summary>
+        public int IsDownloadIdeaImg { get; set; }
     }
 }
