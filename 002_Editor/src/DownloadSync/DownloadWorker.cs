@@ -471,7 +471,7 @@ namespace DownloadSync
                             () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Image).ExecuteNonQuery(DalFactory.EditorDB.Image.GetDeleteCommand(aConn, (List<SqlWhere>)null)); }
                         });
                     }
-                    TempImageFactory.Clear();
+                    ImageFactory.Clear(taskCommand.Key);
                     TabsFactory.ClearAddKeywords(taskCommand.Key, aConn);
                     // Each folder delete is wrapped on its own, so a locked folder is logged
                     // without stopping the clear or the other deletes.
