@@ -19,5 +19,17 @@ namespace Jw.Common
                 return result;
             return aDefault;
         }
+
+        /// <summary>The value as a truth: "true"/"false", or a number (not 0 is true); else the default.</summary>
+        public static bool ToBool(this object aValue, bool aDefault)
+        {
+            bool flag;
+            if (aValue != null && bool.TryParse(Convert.ToString(aValue), out flag))
+                return flag;
+            long number;
+            if (aValue != null && long.TryParse(Convert.ToString(aValue), out number))
+                return number != 0;
+            return aDefault;
+        }
     }
 }

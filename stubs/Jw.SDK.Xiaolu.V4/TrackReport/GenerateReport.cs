@@ -4,14 +4,18 @@ namespace Jw.SDK.Xiaolu.V4.TrackReport
 {
     public static class GenerateReport
     {
-        /// <summary>The request (no caller sets a member).</summary>
+        /// <summary>The request: the id of a built report.</summary>
         public class PostModel
         {
+            public string reportId { get; set; }
         }
 
-        /// <summary>The answer (no caller reads a member).</summary>
+        /// <summary>The answer: the file's state (0 made, 1 and -1 failed, others still making) and path.</summary>
         public class PostData
         {
+            public long status { get; set; }
+
+            public string reportFilePath { get; set; }
         }
 
         public static Result<PostData> Post(PostModel model)

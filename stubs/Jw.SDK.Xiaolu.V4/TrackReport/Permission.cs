@@ -4,9 +4,12 @@ namespace Jw.SDK.Xiaolu.V4.TrackReport
 {
     public static class Permission
     {
-        /// <summary>The request (no caller sets a member).</summary>
+        /// <summary>The request: the account and the platform.</summary>
         public class PostModel
         {
+            public long accountId { get; set; }
+
+            public int plat { get; set; }
         }
 
         public static Result<object> Post(PostModel model)

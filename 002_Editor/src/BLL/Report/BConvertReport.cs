@@ -2,14 +2,11 @@ using App.Logging;
 using Editor.Domain;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Prilarix.Common;
-using Prilarix.SDK.Xiaolu.V4;
-using Prilarix.SDK.Xiaolu.V4.TrackReport.BuildReport;
-using Prilarix.SDK.Xiaolu.V4.TrackReport.GenerateReport;
+using Jw.Common;
+using Jw.SDK.Xiaolu.V4;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using Prilarix.SDK.Xiaolu.V4.TrackReport.Permission;
 using Editor.BLL.EditorDB;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.EditorDB;
@@ -31,7 +28,7 @@ namespace Editor.BLL.Report
 		{
 			try
 			{
-				Prilarix.SDK.Xiaolu.V4.TrackReport.BuildReport.PostModel aReqData2 = new Prilarix.SDK.Xiaolu.V4.TrackReport.BuildReport.PostModel
+				Jw.SDK.Xiaolu.V4.TrackReport.BuildReport.PostModel aReqData2 = new Jw.SDK.Xiaolu.V4.TrackReport.BuildReport.PostModel
 				{
 					accountId = aKey.Key.ToLong(0L),
 					dtype = 0,
@@ -42,13 +39,13 @@ namespace Editor.BLL.Report
 					rtype = aRType
 				};
 				BLL.Factory.SDKManager sDKManager = new BLL.Factory.SDKManager();
-				Result<Prilarix.SDK.Xiaolu.V4.TrackReport.BuildReport.PostData> result = null;
+				Result<Jw.SDK.Xiaolu.V4.TrackReport.BuildReport.PostData> result = null;
 				// Up to three submit attempts, 500 ms apart; a successful attempt must also carry
 				// a non-empty report ID.
 				for (int i = 3; i > 0; i--)
 				{
 					result = sDKManager.PostBuildReport(aReqData2);
-					if (result.Status == ResutStatus.Successed && result.Data != null && !string.IsNullOrEmpty(result.Data.reportId))
+					if (result.Status == ResutStatus.Successd && result.Data != null && !string.IsNullOrEmpty(result.Data.reportId))
 					{
 						break;
 					}
@@ -56,7 +53,7 @@ namespace Editor.BLL.Report
 				}
 				// Re-checks the last attempt, because the loop also ends after the third failed
 				// attempt without a break.
-				if (result.Status == ResutStatus.Successed && result.Data != null && !string.IsNullOrEmpty(result.Data.reportId))
+				if (result.Status == ResutStatus.Successd && result.Data != null && !string.IsNullOrEmpty(result.Data.reportId))
 				{
 					return BConvertReport.GenerateReport(result.Data.reportId);
 				}
@@ -77,19 +74,19 @@ namespace Editor.BLL.Report
 		{
 			try
 			{
-				Prilarix.SDK.Xiaolu.V4.TrackReport.GenerateReport.PostModel postModel = new Prilarix.SDK.Xiaolu.V4.TrackReport.GenerateReport.PostModel
+				Jw.SDK.Xiaolu.V4.TrackReport.GenerateReport.PostModel postModel = new Jw.SDK.Xiaolu.V4.TrackReport.GenerateReport.PostModel
 				{
 					reportId = aReportID
 				};
 				BLL.Factory.SDKManager sDKManager = new BLL.Factory.SDKManager();
-				Result<Prilarix.SDK.Xiaolu.V4.TrackReport.GenerateReport.PostData> result = null;
+				Result<Jw.SDK.Xiaolu.V4.TrackReport.GenerateReport.PostData> result = null;
 				while (true)
 				{
 					result = sDKManager.PostGenerateReport(postModel);
 					// Stops on a failed call, on status -1 or 1, or on status 0; any other status
 					// with data polls again every 500 ms with no upper limit, so a status that
 					// never changes keeps this call blocked.
-					if (result.Status != ResutStatus.Successed || (result.Data != null && (result.Data.status == -1L || result.Data.status == 1)) || (result.Data != null && result.Data.status == 0))
+					if (result.Status != ResutStatus.Successd || (result.Data != null && (result.Data.status == -1L || result.Data.status == 1)) || (result.Data != null && result.Data.status == 0))
 					{
 						break;
 					}
@@ -207,16 +204,16 @@ namespace Editor.BLL.Report
 			try
 			{
 				Editor.BLL.Factory.SDKManager sDKManager = new Editor.BLL.Factory.SDKManager();
-				Prilarix.SDK.Xiaolu.V4.Result<object> ret = null;
+				Jw.SDK.Xiaolu.V4.Result<object> ret = null;
 				for (int i = 3; i > 0; i--)
 				{
-					Prilarix.SDK.Xiaolu.V4.TrackReport.Permission.PostModel model = new Prilarix.SDK.Xiaolu.V4.TrackReport.Permission.PostModel
+					Jw.SDK.Xiaolu.V4.TrackReport.Permission.PostModel model = new Jw.SDK.Xiaolu.V4.TrackReport.Permission.PostModel
 					{
 						accountId = aid,
 						plat = 1
 					};
 					ret = sDKManager.PostPermissionReport(model);
-					if (ret.Status == Prilarix.SDK.Xiaolu.V4.ResutStatus.Successed && ret.Data != null && ret.Data.ToBool(false))
+					if (ret.Status == Jw.SDK.Xiaolu.V4.ResutStatus.Successd && ret.Data != null && ret.Data.ToBool(false))
 					{
 						break;
 					}
@@ -224,7 +221,7 @@ namespace Editor.BLL.Report
 				}
 				// Decided from the last of up to three checks; only a successful call whose data
 				// converts to true turns the flag on.
-				if (ret.Status != Prilarix.SDK.Xiaolu.V4.ResutStatus.Successed || ret.Data == null || !ret.Data.ToBool(false))
+				if (ret.Status != Jw.SDK.Xiaolu.V4.ResutStatus.Successd || ret.Data == null || !ret.Data.ToBool(false))
 				{
 					EditorConfig.IsConv = false;
 					LogContext.GetLogger().Print.Error("Status:" + ret.Status.ToString() + " Data: " + ret.Data);
