@@ -258,7 +258,7 @@ namespace DownloadSync
                         if (mailAddCount % EditorConfig.PerRefreshCount == 0)
                         {
                             Thread.Sleep(1);
-                            DoEventHelper.DoEventPro();
+                            DoEventHelper.DoEvent();
                         }
 
                         #region 分类
@@ -471,7 +471,7 @@ namespace DownloadSync
                             () => { if (taskCommand.IsCancel) return; ((IBasic)DalFactory.EditorDB.Image).ExecuteNonQuery(DalFactory.EditorDB.Image.GetDeleteCommand(aConn, (List<SqlWhere>)null)); }
                         });
                     }
-                    TempImageFactory.Clear();
+                    ImageFactory.Clear(taskCommand.Key);
                     TabsFactory.ClearAddKeywords(taskCommand.Key, aConn);
                     // Each folder delete is wrapped on its own, so a locked folder is logged
                     // without stopping the clear or the other deletes.
@@ -531,8 +531,8 @@ namespace DownloadSync
                     () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Sublink.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Sublink).ExecuteNonQuery(DalFactory.EditorDB.Sublink.GetDeleteCommand(aConn, wheres)); },
                     () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Windows).ExecuteNonQuery(DalFactory.EditorDB.Windows.GetDeleteCommand(aConn, wheres)); },
                     () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Guides).ExecuteNonQuery(DalFactory.EditorDB.Guides.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Lists).ExecuteNonQuery(DalFactory.EditorDB.Lists.GetDeleteCommand(aConn, wheres)); },
-                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.Links).ExecuteNonQuery(DalFactory.EditorDB.Links.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Lists.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs.ConvertAll(x => x.ToString()))); ((IBasic)DalFactory.EditorDB.Lists).ExecuteNonQuery(DalFactory.EditorDB.Lists.GetDeleteCommand(aConn, wheres)); },
+                    () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs.ConvertAll(x => x.ToString()))); ((IBasic)DalFactory.EditorDB.Links).ExecuteNonQuery(DalFactory.EditorDB.Links.GetDeleteCommand(aConn, wheres)); },
                     () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.PCShortSublinks).ExecuteNonQuery(DalFactory.EditorDB.PCShortSublinks.GetDeleteCommand(aConn, wheres)); },
                     () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.MobileShortSublinks).ExecuteNonQuery(DalFactory.EditorDB.MobileShortSublinks.GetDeleteCommand(aConn, wheres)); },
                     () => { if (taskCommand.IsCancel) return; List<SqlWhere> wheres = new List<SqlWhere>(); wheres.Add(DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, Strings.Get(51934), downloadSelectInfo.PlanIDs)); ((IBasic)DalFactory.EditorDB.ShortGuides).ExecuteNonQuery(DalFactory.EditorDB.ShortGuides.GetDeleteCommand(aConn, wheres)); },
@@ -1191,11 +1191,11 @@ namespace DownloadSync
                     }
                     else if (key == Strings.Get(58730))
                     {
-                        f.StartDate = MyConvert.ToStartOrEndTime(item.Data);
+                        f.StartDate = MyConvert.ToDateTime(item.Data);
                     }
                     else if (key == Strings.Get(58772))
                     {
-                        f.EndDate = MyConvert.ToStartOrEndTime(item.Data);
+                        f.EndDate = MyConvert.ToDateTime(item.Data);
                     }
                     else if (key == Strings.Get(58810))
                     {
@@ -1825,7 +1825,7 @@ namespace DownloadSync
             try
             {
                 MPhone phone = new MPhone();
-                BPhone.SetAddDefault(taskCommand.Key, phone);
+                BPhone.SetAddDefaultBase(taskCommand.Key, phone);
 
                 phone.PlanID = oldPlanInfo.ID;
                 phone.PlanUUID = oldPlanInfo.UUID;
