@@ -67,83 +67,9 @@ namespace Editor.DalSQLite.EditorDB
         public DbCommand GetInsertCommand(DbConnection aConn)
         {
             StringBuilder jObj = new StringBuilder();
-            // Column list and values list are matched by position, so a field added, removed or
-            // reordered in one list must be changed the same way in the other.
-            jObj.Append(" insert into " + JW_Idea.TableName + "( ");
-            jObj.Append(" uuid ");
-            jObj.Append("  ,c_name ");
-            jObj.Append("  ,c_position ");
-            jObj.Append("  ,c_introduction ");
-            jObj.Append("  ,c_address ");
-            jObj.Append("  ,c_dept ");
-            jObj.Append("  ,c_spouse ");
-            jObj.Append("  ,n_childCount ");
-            jObj.Append("  ,c_idCardNo ");
-            jObj.Append("  ,se_removeReason_ec ");
-            jObj.Append("  ,c_fatherName ");
-            jObj.Append("  ,c_motherName ");
-            jObj.Append("  ,c_homeBirthday ");
-            jObj.Append("  ,n_schoolAge ");
-            jObj.Append("  ,n_schoolYear ");
-            jObj.Append("  ,c_homeOtherName ");
-            jObj.Append("  ,c_homeAddress ");
-            jObj.Append("  ,c_homeTel ");
-            jObj.Append("  ,c_schoolName ");
-            jObj.Append("  ,c_schoolLinkTel ");
-            jObj.Append("  ,n_schoolDistance ");
-            jObj.Append("  ,n_afterSchoolYear ");
-            jObj.Append("  ,se_schoolOpinion_ec ");
-            jObj.Append("  ,se_tbwInspectionNature_ec ");
-            jObj.Append("  ,c_tbwInformer ");
-            jObj.Append("  ,c_tbwWorkUnit ");
-            jObj.Append("  ,d_tbw_visitDate ");
-            jObj.Append("  ,n_tbw_visitCount ");
-            jObj.Append("  ,d_introductionVisitDate ");
-            jObj.Append("  ,n_introductionVisitCount ");
-            jObj.Append("  ,se_specialStatus_ec ");
-            jObj.Append("  ,c_specialStatusMemo ");
-            jObj.Append("  ,c_compulsoryList ");
-            jObj.Append("  ,d_modtime ");
-            jObj.Append(" ) ");
-            // Each placeholder is the column name with an @ prefix, so the caller can name
-            // parameters directly from the column names.
-            jObj.Append(" values( ");
-            jObj.Append(" @uuid ");
-            jObj.Append("  ,@c_name ");
-            jObj.Append("  ,@c_position ");
-            jObj.Append("  ,@c_introduction ");
-            jObj.Append("  ,@c_address ");
-            jObj.Append("  ,@c_dept ");
-            jObj.Append("  ,@c_spouse ");
-            jObj.Append("  ,@n_childCount ");
-            jObj.Append("  ,@c_idCardNo ");
-            jObj.Append("  ,@se_removeReason_ec ");
-            jObj.Append("  ,@c_fatherName ");
-            jObj.Append("  ,@c_motherName ");
-            jObj.Append("  ,@c_homeBirthday ");
-            jObj.Append("  ,@n_schoolAge ");
-            jObj.Append("  ,@n_schoolYear ");
-            jObj.Append("  ,@c_homeOtherName ");
-            jObj.Append("  ,@c_homeAddress ");
-            jObj.Append("  ,@c_homeTel ");
-            jObj.Append("  ,@c_schoolName ");
-            jObj.Append("  ,@c_schoolLinkTel ");
-            jObj.Append("  ,@n_schoolDistance ");
-            jObj.Append("  ,@n_afterSchoolYear ");
-            jObj.Append("  ,@se_schoolOpinion_ec ");
-            jObj.Append("  ,@se_tbwInspectionNature_ec ");
-            jObj.Append("  ,@c_tbwInformer ");
-            jObj.Append("  ,@c_tbwWorkUnit ");
-            jObj.Append("  ,@d_tbw_visitDate ");
-            jObj.Append("  ,@n_tbw_visitCount ");
-            jObj.Append("  ,@d_introductionVisitDate ");
-            jObj.Append("  ,@n_introductionVisitCount ");
-            jObj.Append("  ,@se_specialStatus_ec ");
-            jObj.Append("  ,@c_specialStatusMemo ");
-            jObj.Append("  ,@c_compulsoryList ");
-            jObj.Append("  ,@d_modtime ");
-            jObj.Append(" ) ");
-            jObj.Append(";");
+            // the columns of JW_Idea, each value a parameter named as its column (SetParameter(aComm, aModel))
+            jObj.Append("INSERT INTO " + JW_Idea.TableName + "(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,MobileOnlineStatus,LocalStatus,Tag,TagBak,Title,TitleBak,Desc1,Desc1Bak,Desc2,Desc2Bak,MobileVisitUrl,MobileVisitUrlBak,VisitUrl,VisitUrlBak,MobileShowUrl,MobileShowUrlBak,ShowUrl,ShowUrlBak,Pause,PauseBak,Repeat,RepeatBak,LastUpdateTime,IsMedical,IsMedicalBak)");
+            jObj.Append(" VALUES (@UUID,@ID,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@ConflictsStatus,@RepeatStatus,@OnlineStatus,@MobileOnlineStatus,@LocalStatus,@Tag,@TagBak,@Title,@TitleBak,@Desc1,@Desc1Bak,@Desc2,@Desc2Bak,@MobileVisitUrl,@MobileVisitUrlBak,@VisitUrl,@VisitUrlBak,@MobileShowUrl,@MobileShowUrlBak,@ShowUrl,@ShowUrlBak,@Pause,@PauseBak,@Repeat,@RepeatBak,@LastUpdateTime,@IsMedical,@IsMedicalBak);");
 
             DbCommand myCmd = new SQLiteCommand();
             myCmd.Connection = aConn;

@@ -13,7 +13,7 @@ namespace Editor.BLL.EditorDB
     /// 标签：the account's keyword tags (JW_Tabs: name and colour), as the tag backup reads them
     /// and its restore adds them.
     /// </summary>
-    public class BTabs
+    public partial class BTabs
     {
         private static ITabs _Dal = DalFactory.EditorDB.Tabs;
 

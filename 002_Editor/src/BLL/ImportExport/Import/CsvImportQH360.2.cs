@@ -14,6 +14,7 @@ using Editor.Domain.Common.Import;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
+using Editor.Domain.EditorDB.TableColumn;
 
 namespace Editor.BLL.ImportExport.Import
 {
@@ -25,7 +26,7 @@ namespace Editor.BLL.ImportExport.Import
             , MGroup groupModel, MGroup planModel, MPlan item)
         {
             ImportReportModel importReport = new ImportReportModel();
-            importReport.DataType = EDataType.词包;
+            importReport.DataType = EDataType.Group;
             importReport.isError = false;
 
             try
@@ -65,14 +66,14 @@ namespace Editor.BLL.ImportExport.Import
                 DbCommand command = null;
                 // Commands are cached per data type and reused for every row on this connection.
                 // Each call only sets parameters and executes.
-                if (insertCommands.ContainsKey(EDataType.词包))
+                if (insertCommands.ContainsKey(EDataType.Group))
                 {
-                    command = insertCommands[EDataType.词包];
+                    command = insertCommands[EDataType.Group];
                 }
                 else
                 {
                     command = DalFactory.EditorDB.Group.GetInsertCommand(cnn);
-                    insertCommands[EDataType.词包] = command;
+                    insertCommands[EDataType.Group] = command;
                 }
                 Factory.DalFactory.EditorDB.Group.SetParameter(command, groupModel);
                 DalFactory.EditorDB.Group.ExecuteNonQuery(command);
@@ -81,17 +82,17 @@ namespace Editor.BLL.ImportExport.Import
                 // overwrites itself.
                 GroupPlanUuids[groupModel.PlanUUID] = groupModel.PlanUUID;
 
-                gridIndexFac.Add(EDataType.词包, item.UUID, groupModel.UUID);
+                gridIndexFac.Add(EDataType.Group, item.UUID, groupModel.UUID);
 
                 // ParentUUID 0 places the group directly under its plan in the tree.
-                treeNodeFac.Add(EDataType.词包, item.UUID
-                    , groupModel.UUID, ParentUUID: 0
+                treeNodeFac.Add(EDataType.Group, item.UUID
+                    , groupModel.UUID, aID: 0
                     , groupModel.Name, groupModel.Pause);
-                statusFac.Add(EDataType.词包, item.UUID);
+                statusFac.Add(EDataType.Group, item.UUID);
 
                 // The tree name tracking is updated only after the insert and index updates have
                 // succeeded.
-                _UpdateTreeNameTrack(item.Name, groupModel.Name, groupModel);
+                RecordLocalStatus(item.Name, groupModel.Name, groupModel);
 
                 return importReport;
             }
@@ -101,7 +102,7 @@ namespace Editor.BLL.ImportExport.Import
                 // row does not stop the caller.
                 LogContext.GetLogger().Print.Error(er);
                 importReport.isError = true;
-                importReport.ErrorData = BuildErrorString(model.Line, null, null, er.Message);
+                importReport.ErrorData = getErrorData(model.Line, null, null, er.Message);
                 return importReport;
             }
         }
@@ -111,7 +112,7 @@ namespace Editor.BLL.ImportExport.Import
             , TreeEditStatusFactory statusFac, ImportPackageModel model)
         {
             ImportReportModel importReport = new ImportReportModel();
-            importReport.DataType = EDataType.关键词;
+            importReport.DataType = EDataType.Keyword;
             importReport.isError = false;
 
             try
@@ -121,15 +122,15 @@ namespace Editor.BLL.ImportExport.Import
                 // and new models.
                 List<string> keyColumns = new List<string>()
                 {
-                    nameof(EColumn.UUID), nameof(EColumn.质量度)
-                    , nameof(EColumn.出价)
+                    CKeyword.UUID, CKeyword.ID
+                    , CKeyword.Tag, CKeyword.LocalStatus
                 };
-                if(selectResult.Setting.TagKeywordOpt == TagKeywordOperat.Default)
+                if(selectResult.Setting.TagKeywordOpt == TagKeywordOperat.Replace)
                 {
-                    keyColumns.AddRange(new List<string>() {nameof(EColumn.访问页面)
-                        ,nameof(EColumn.关键词分类),nameof(EColumn.移动访问页面)});
+                    keyColumns.AddRange(new List<string>() {CKeyword.VisitUrl
+                        ,CKeyword.Tabs,CKeyword.MobileVisitUrl});
                 }
-                MGroup planModel = this.GroupPlan(model.ParentPlanName, model.ParentGroupName);
+                MGroup planModel = this.GetGroup(model.ParentPlanName, model.ParentGroupName);
                 // A row with no cells, or whose plan and group names resolve to nothing, is
                 // ignored without an error.
                 if (model.Package == null || model.Package.Count == 0 || planModel == null)
@@ -142,7 +143,7 @@ namespace Editor.BLL.ImportExport.Import
                 importReport = ParseKeywordRows(model, out keyModel);
                 // Tracking parameters are applied before the parse error check. keyModel is never
                 // null here, because ParseKeywordRows assigns it before any return.
-                if (selectResult.Setting.ParameterOpt == ParameterOperat.Track)
+                if (selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                 {
                     BKeyword.UpdateTrackPara(taskCommand.Key, keyModel, KeywordTrackParams, TrackParamName, TrackParamValue);
                 }
@@ -159,7 +160,7 @@ namespace Editor.BLL.ImportExport.Import
                 // option is skipped and still reported as no error.
                 if (keyModelOld == null)
                 {
-                    if (selectResult.Setting.ImportOpt == ImportOperat.Add || selectResult.Setting.ImportOpt == ImportOperat.Default)
+                    if (selectResult.Setting.ImportOpt == ImportOperat.Add || selectResult.Setting.ImportOpt == ImportOperat.All)
                     {
                         importReport = ToAdd(model, cnn, gridIndexFac, statusFac, keyModel, keyModelOld, planModel);
                         if (importReport.isError)
@@ -170,7 +171,7 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 else
                 {
-                    if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.Default)
+                    if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.All)
                     {
                         importReport = UpdateKeyword(model, cnn, statusFac, keyModel, keyModelOld, planModel);
                         if (importReport.isError)
@@ -181,7 +182,7 @@ namespace Editor.BLL.ImportExport.Import
                 }
 
                 // keyModelOld may be null here when the keyword was newly added.
-                if (selectResult.Setting.TagKeywordOpt == TagKeywordOperat.Default)
+                if (selectResult.Setting.TagKeywordOpt == TagKeywordOperat.Replace)
                 {
                     BTabs.UpdateTabs(taskCommand, taskCommand.Key, cnn, keyModelOld, keyModel);
                 }
@@ -192,7 +193,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(er);
                 importReport.isError = true;
-                importReport.ErrorData = BuildErrorString(model.Line, null, null, er.Message);
+                importReport.ErrorData = getErrorData(model.Line, null, null, er.Message);
                 return importReport;
             }
         }
@@ -207,7 +208,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel ParseKeywordRows(ImportPackageModel model, out MKeyword keyModel)
         {
             ImportReportModel importReport = new ImportReportModel();
-            importReport.DataType = EDataType.关键词;
+            importReport.DataType = EDataType.Keyword;
             importReport.isError = false;
             keyModel = new MKeyword();
             try
@@ -218,14 +219,14 @@ namespace Editor.BLL.ImportExport.Import
                 {
                     switch (item.Column)
                     {
-                        case nameof(EColumn.关键词):
+                        case CKeyword.Word:
                             keyModel.Word = item.Data.Trim();
                             // The length is the byte count in the system default code page, so the
                             // same word can give different lengths on machines with different code
                             // pages.
                             keyModel.WordLength = System.Text.Encoding.Default.GetByteCount(keyModel.Word);//取字节长度
                             break;
-                        case nameof(EColumn.暂停):
+                        case CKeyword.Pause:
                             if (helper.TryParsePause(item.Data, out EPause pause))
                             {
                                 keyModel.Pause = pause;
@@ -233,11 +234,11 @@ namespace Editor.BLL.ImportExport.Import
                             else
                             {
                                 importReport.isError = true;
-                                importReport.ErrorData = BuildErrorString(model.Line, item.Title, item.Data, EMessage.参数是非法的);
+                                importReport.ErrorData = getErrorData(model.Line, item.Title, item.Data, App.Language.ResString.FieldFormatError);
                                 return importReport;
                             }
                             break;
-                        case nameof(EColumn.出价):
+                        case CKeyword.Price:
                             if (helper.TryParsePrice(item.Data, out Double price))
                             {
                                 keyModel.Price = price;
@@ -245,11 +246,11 @@ namespace Editor.BLL.ImportExport.Import
                             else
                             {
                                 importReport.isError = true;
-                                importReport.ErrorData = BuildErrorString(model.Line, item.Title, item.Data, EMessage.参数是非法的);
+                                importReport.ErrorData = getErrorData(model.Line, item.Title, item.Data, App.Language.ResString.FieldFormatError);
                                 return importReport;
                             }
                             break;
-                        case nameof(EColumn.匹配模式):
+                        case CKeyword.MatchType:
                             if (helper.TryParseMatchType(item.Data, out EMatchType matchType))
                             {
                                 keyModel.MatchType = matchType;
@@ -257,11 +258,11 @@ namespace Editor.BLL.ImportExport.Import
                             else
                             {
                                 importReport.isError = true;
-                                importReport.ErrorData = BuildErrorString(model.Line, item.Title, item.Data, EMessage.参数是非法的);
+                                importReport.ErrorData = getErrorData(model.Line, item.Title, item.Data, App.Language.ResString.FieldFormatError);
                                 return importReport;
                             }
                             break;
-                        case nameof(EColumn.访问页面):
+                        case CKeyword.VisitUrl:
                             string url = item.Data;
                             // Both visit URLs pass through FormatUrl before they are stored. Other
                             // text cells are kept as given, apart from the keyword, which is
@@ -269,7 +270,7 @@ namespace Editor.BLL.ImportExport.Import
                             FormatUrl(ref url);
                             keyModel.VisitUrl = url;
                             break;
-                        case nameof(EColumn.移动访问页面):
+                        case CKeyword.MobileVisitUrl:
                             string mobileVisitUrl = item.Data;
                             FormatUrl(ref mobileVisitUrl);
                             keyModel.MobileVisitUrl = mobileVisitUrl;
@@ -282,7 +283,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(er);
                 importReport.isError = true;
-                importReport.ErrorData = BuildErrorString(model.Line, null, null, er.Message);
+                importReport.ErrorData = getErrorData(model.Line, null, null, er.Message);
                 return importReport;
             }
         }
@@ -290,7 +291,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel UpdateKeyword(ImportPackageModel model, DbConnection cnn, TreeEditStatusFactory statusFac, MKeyword keyModel, MKeyword keyModelOld, MGroup groupModel)
         {
             ImportReportModel importReport = new ImportReportModel();
-            importReport.DataType = EDataType.关键词;
+            importReport.DataType = EDataType.Keyword;
             importReport.isError = false;
 
             try
@@ -299,8 +300,8 @@ namespace Editor.BLL.ImportExport.Import
                 // when the row carries them and they are listed as updatable.
                 List<string> ls_columns = new List<string>()
                 {
-                    nameof(EColumn.质量度), nameof(EColumn.出价)
-                    ,nameof(EColumn.匹配模式)
+                    CKeyword.Tag, CKeyword.ID
+                    ,CKeyword.LocalStatus
                 };
 
                 foreach (ImportDataModel item in model.Package)
@@ -312,32 +313,32 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 // In Tabs mode the visit URL is left out of the updated columns, so an imported
                 // URL does not replace the stored one.
-                if (ls_columns.Contains(nameof(EColumn.访问页面)) && selectResult.Setting.TagKeywordOpt == TagKeywordOperat.Tabs)
+                if (ls_columns.Contains(CKeyword.VisitUrl) && selectResult.Setting.TagKeywordOpt == TagKeywordOperat.Ignore)
                 {
-                    ls_columns.Remove(nameof(EColumn.访问页面));
+                    ls_columns.Remove(CKeyword.VisitUrl);
                 }
                 DbCommand command = null;
-                if (updateCommands.ContainsKey(EDataType.关键词))
+                if (updateCommands.ContainsKey(EDataType.Keyword))
                 {
-                    command = updateCommands[EDataType.关键词];
+                    command = updateCommands[EDataType.Keyword];
                 }
                 else
                 {
                     // The cached update command is built from the column list of the first keyword
                     // update that creates it.
                     command = DalFactory.EditorDB.Keyword.GetUpdateCommand(cnn, 0, ls_columns.ToArray());
-                    updateCommands[EDataType.关键词] = command;
+                    updateCommands[EDataType.Keyword] = command;
                 }
 
                 DbCommand command_DefaultTag = null;
-                if (defaultTagCommands.ContainsKey(EDataType.关键词))
+                if (defaultTagCommands.ContainsKey(EDataType.Keyword))
                 {
-                    command_DefaultTag = defaultTagCommands[EDataType.关键词];
+                    command_DefaultTag = defaultTagCommands[EDataType.Keyword];
                 }
                 else
                 {
                     command_DefaultTag = DalFactory.EditorDB.Keyword.GetDefaultTagCommand(cnn, 0);
-                    defaultTagCommands[EDataType.关键词] = command_DefaultTag;
+                    defaultTagCommands[EDataType.Keyword] = command_DefaultTag;
                 }
 
                 // UUID, Tag and ID come from the stored keyword, so the update and the validation
@@ -391,29 +392,29 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 // Once a keyword that still carries the default tag is updated from the import, it
                 // is relabelled 其他词.
-                if (keyModel.Tag == ETagType.默认词)
+                if (keyModel.Tag == ETagType.Default)
                 {
-                    keyModel.Tag = ETagType.其他词;
+                    keyModel.Tag = ETagType.Update;
                 }
                 UpdatedKeywordUuids.Add(keyModel.UUID);
-                DalFactory.EditorDB.Keyword.SetParameter(command, nameof(EColumn.UUID), keyModel.UUID);
+                DalFactory.EditorDB.Keyword.SetParameter(command, CKeyword.UUID, keyModel.UUID);
                 Factory.DalFactory.EditorDB.Keyword.SetParameter(command, keyModel, ls_columns.ToArray());
                 DalFactory.EditorDB.Keyword.ExecuteNonQuery(command);
                 // The default-tag command runs only after the main update and only when
                 // IgnoreTagCheck is 0. It is keyed by the same UUID.
                 if (EditorConfig.IgnoreTagCheck == 0)
                 {
-                    DalFactory.EditorDB.Keyword.SetParameter(command_DefaultTag, nameof(EColumn.UUID), keyModel.UUID);
+                    DalFactory.EditorDB.Keyword.SetParameter(command_DefaultTag, CKeyword.UUID, keyModel.UUID);
                     DalFactory.EditorDB.Keyword.ExecuteNonQuery(command_DefaultTag);
                 }
-                statusFac.Add(EDataType.关键词, groupModel.UUID);
+                statusFac.Add(EDataType.Keyword, groupModel.UUID);
                 return importReport;
             }
             catch (Exception er)
             {
                 LogContext.GetLogger().Print.Error(er);
                 importReport.isError = true;
-                importReport.ErrorData = BuildErrorString(model.Line, null, null, er.Message);
+                importReport.ErrorData = getErrorData(model.Line, null, null, er.Message);
                 return importReport;
             }
         }
@@ -425,7 +426,7 @@ namespace Editor.BLL.ImportExport.Import
             , MKeyword keyModel, MKeyword keyModelOld, MGroup groupModel)
         {
             ImportReportModel importReport = new ImportReportModel();
-            importReport.DataType = EDataType.关键词;
+            importReport.DataType = EDataType.Keyword;
             importReport.isError = false;
             try
             {
@@ -464,30 +465,30 @@ namespace Editor.BLL.ImportExport.Import
                     keyModel.LocalStatus = JsonHelper.SerializeObject(ls_LocalStatus);
                 }
                 DbCommand command = null;
-                if (insertCommands.ContainsKey(EDataType.关键词))
+                if (insertCommands.ContainsKey(EDataType.Keyword))
                 {
-                    command = insertCommands[EDataType.关键词];
+                    command = insertCommands[EDataType.Keyword];
                 }
                 else
                 {
                     command = DalFactory.EditorDB.Keyword.GetInsertCommand(cnn);
-                    insertCommands[EDataType.关键词] = command;
+                    insertCommands[EDataType.Keyword] = command;
                 }
                 Factory.DalFactory.EditorDB.Keyword.SetParameter(command, keyModel);
                 DalFactory.EditorDB.Keyword.ExecuteNonQuery(command);
                 // This records which groups received new keywords. A repeated group is stored
                 // once.
                 KeywordGroupUuids[keyModel.GroupUUID] = keyModel.GroupUUID;
-                gridIndexFac.Add(EDataType.关键词, groupModel.UUID, keyModel.UUID);
+                gridIndexFac.Add(EDataType.Keyword, groupModel.UUID, keyModel.UUID);
                 // The edit status is recorded against the group for both inserts and updates.
-                statusFac.Add(EDataType.关键词, groupModel.UUID);
+                statusFac.Add(EDataType.Keyword, groupModel.UUID);
                 return importReport;
             }
             catch (Exception er)
             {
                 LogContext.GetLogger().Print.Error(er);
                 importReport.isError = true;
-                importReport.ErrorData = BuildErrorString(model.Line, null, null, er.Message);
+                importReport.ErrorData = getErrorData(model.Line, null, null, er.Message);
                 return importReport;
             }
         }
@@ -497,18 +498,18 @@ namespace Editor.BLL.ImportExport.Import
             , TreeEditStatusFactory statusFac, ImportPackageModel model)
         {
             ImportReportModel importReport = new ImportReportModel();
-            importReport.DataType = EDataType.创意;
+            importReport.DataType = EDataType.Idea;
             importReport.isError = false;
             try
             {
-                MGroup planModel = this.GroupPlan(model.ParentPlanName, model.ParentGroupName);
+                MGroup planModel = this.GetGroup(model.ParentPlanName, model.ParentGroupName);
                 if (model.Package == null || model.Package.Count == 0 || planModel == null)
                 {
                     return importReport;
                 }
                 MIdea ideaModel = new MIdea();
                 importReport = this.ParseIdeaPackage(model, out ideaModel);
-                if (selectResult.Setting.ParameterOpt == ParameterOperat.Track)
+                if (selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                 {
                     BIdea.UpdateTrackPara(taskCommand.Key, ideaModel, IdeaTrackParams, TrackParamName, TrackParamValue);
                 }
@@ -521,21 +522,21 @@ namespace Editor.BLL.ImportExport.Import
                 MIdea ideaModelOld = null;
                 // Ideas under a group tagged 默认组 are never matched to an existing idea, so they
                 // can only be added.
-                if (planModel.Tag == ETagType.默认组)
+                if (planModel.Tag == ETagType.Add)
                 {
                     ideaModelOld = null;
                 }
                 else
                 {
                     // Only UUID, quality and bid are read back for the matched idea.
-                    ideaModelOld = BIdea.GetByRepeat(taskCommand.Key, planModel.PlanUUID, planModel.UUID, ideaModel.Repeat, new string[] { nameof(EColumn.UUID), nameof(EColumn.质量度), nameof(EColumn.出价) });
+                    ideaModelOld = BIdea.GetByRepeat(taskCommand.Key, planModel.PlanUUID, planModel.UUID, ideaModel.Repeat, new string[] { CIdea.UUID, CIdea.ID, CIdea.Tag, CIdea.LocalStatus });
                 }
 
                 if (ideaModelOld == null)
                 {
-                    if (selectResult.Setting.ImportOpt == ImportOperat.Add || selectResult.Setting.ImportOpt == ImportOperat.Default)
+                    if (selectResult.Setting.ImportOpt == ImportOperat.Add || selectResult.Setting.ImportOpt == ImportOperat.All)
                     {
-                        importReport = this.ToIdeaAdd(model, cnn, gridIndexFac, statusFac, ideaModel, ideaModelOld, planModel)
+                        importReport = this.AddIdea(model, cnn, gridIndexFac, statusFac, ideaModel, ideaModelOld, planModel)
                             ;
 
                         if (importReport.isError)
@@ -546,7 +547,7 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 else
                 {
-                    if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.Default)
+                    if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.All)
                     {
                         importReport = this.UpdateIdea(model, cnn, statusFac, ideaModel, ideaModelOld, planModel)
                             ;
@@ -563,7 +564,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(er);
                 importReport.isError = true;
-                importReport.ErrorData = BuildErrorString(model.Line, null, null, er.Message);
+                importReport.ErrorData = getErrorData(model.Line, null, null, er.Message);
                 return importReport;
             }
         }

@@ -16,6 +16,10 @@ using Prilarix.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using App.Logging;
+using Editor.Domain.EditorDB.TableColumn;
+using QH360IdeaColumn = Editor.Domain.EditorDB.TableColumn.CIdea;
+using QH360PhoneColumn = Editor.Domain.EditorDB.TableColumn.CPhone;
+using GlobalKey = Editor.Domain.EditorDB.TableColumn.CIdea;
 
 namespace Editor.BLL.ImportExport.Import
 {
@@ -54,18 +58,18 @@ namespace Editor.BLL.ImportExport.Import
                                 newIdea.Desc2 = data.Data;
                             }
                             break;
-                        case QH360IdeaColumn.Status:
+                        case QH360IdeaColumn.Pause:
                             EPause pause;
                             // An unparsable status stops the row at once. Columns after it are not
                             // read, and the partly filled idea must not be saved.
-                            if (helper.ToPause(data.Data, out pause))
+                            if (helper.TryParsePause(data.Data, out pause))
                             {
                                 newIdea.Pause = pause;
                             }
                             else
                             {
                                 reportModel.isError = true;
-                                reportModel.ErrorData = GetMessageOfTaskData(package.Line, data.Title, data.Data, EditorLang.Import_Invalid_Pause);
+                                reportModel.ErrorData = getErrorData(package.Line, data.Title, data.Data, App.Language.ResString.FieldFormatError);
                                 return reportModel;
                             }
                             break;
@@ -74,7 +78,7 @@ namespace Editor.BLL.ImportExport.Import
                                 string visitUrl = data.Data;
                                 // JwUrl rewrites the URL in place, so the adjusted value is what
                                 // gets stored.
-                                JwUrl(ref visitUrl);
+                                FormatUrl(ref visitUrl);
                                 newIdea.VisitUrl = visitUrl;
                             }
                             break;
@@ -89,7 +93,7 @@ namespace Editor.BLL.ImportExport.Import
                                 string visitUrl = data.Data;
                                 // The mobile visit URL gets the same in-place rewrite as the
                                 // desktop one.
-                                JwUrl(ref visitUrl);
+                                FormatUrl(ref visitUrl);
                                 newIdea.MobileVisitUrl = visitUrl;
                             }
                             break;
@@ -107,7 +111,7 @@ namespace Editor.BLL.ImportExport.Import
                 LogContext.GetLogger().Print.Error(ex);
                 reportModel.isError = true;
                 // A null title and value mean the error is tied to the line, not to a single cell.
-                reportModel.ErrorData = GetMessageOfTaskData(package.Line, null, null, ex.Message);
+                reportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return reportModel;
             }
         }
@@ -202,7 +206,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 reportModel.isError = true;
-                reportModel.ErrorData = GetMessageOfTaskData(package.Line, null, null, ex.Message);
+                reportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return reportModel;
             }
         }
@@ -245,13 +249,13 @@ namespace Editor.BLL.ImportExport.Import
                 MPhone oldPhone = null;
                 // A group tagged Added was created during this import, so nothing can match in it
                 // and the lookup is skipped.
-                if (defGroup.Tag == ETagType.Added)
+                if (defGroup.Tag == ETagType.Add)
                 {
                     oldPhone = null;
                 }
                 else
                 {
-                    oldPhone = BPhone.GetByRepeat(taskCommand.Key, defGroup.PlanUUID, defGroup.UUID, newPhone.Repeat, new string[] { GlobalKey.UUID, QH360IdeaColumn.Group, QH360IdeaColumn.Title });
+                    oldPhone = BPhone.GetByRepeat(taskCommand.Key, defGroup.PlanUUID, defGroup.UUID, newPhone.Repeat, new string[] { CPhone.UUID, CPhone.ID, CPhone.Tag, CPhone.LocalStatus });
                 }
 
                 // Missing record: insert only under Add or All. Existing record: update only under
@@ -276,7 +280,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 reportModel.isError = true;
-                reportModel.ErrorData = GetMessageOfTaskData(package.Line, null, null, ex.Message);
+                reportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return reportModel;
             }
         }
@@ -302,18 +306,18 @@ namespace Editor.BLL.ImportExport.Import
                         case QH360PhoneColumn.Num:
                             newPhone.Num = data.Data;
                             break;
-                        case QH360PhoneColumn.Status:
+                        case QH360PhoneColumn.Pause:
                             EPause pause;
                             // An unparsable status stops parsing and reports the cell's title and
                             // value. The phone must not be used.
-                            if (helper.ToPause(data.Data, out pause))
+                            if (helper.TryParsePause(data.Data, out pause))
                             {
                                 newPhone.Pause = pause;
                             }
                             else
                             {
                                 reportModel.isError = true;
-                                reportModel.ErrorData = GetMessageOfTaskData(package.Line, data.Title, data.Data, EditorLang.Import_Invalid_Pause);
+                                reportModel.ErrorData = getErrorData(package.Line, data.Title, data.Data, App.Language.ResString.FieldFormatError);
                                 return reportModel;
                             }
                             break;
@@ -327,7 +331,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 reportModel.isError = true;
-                reportModel.ErrorData = GetMessageOfTaskData(package.Line, null, null, ex.Message);
+                reportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return reportModel;
             }
         }
@@ -352,7 +356,7 @@ namespace Editor.BLL.ImportExport.Import
                 // Group, Title and Desc1 are always in the column set, whether or not the row
                 // supplies them. The row's own columns are added only when the update-column map
                 // lists them.
-                List<string> _UpdateColumns = new List<string>() { QH360IdeaColumn.Group, QH360IdeaColumn.Title, QH360IdeaColumn.Desc1 };
+                List<string> _UpdateColumns = new List<string>() { CIdea.Tag, CIdea.ID, CIdea.LocalStatus };
                 foreach (ImportDataModel data in package.Package)
                 {
                     // Desc2 joins the updated columns unless the Desc2 setting is Skip.
@@ -448,9 +452,9 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 // Only a Normal record becomes Modified. Added or other tags are left as they are,
                 // so a record added locally stays Added.
-                if (newIdea.Tag == ETagType.Normal)
+                if (newIdea.Tag == ETagType.Default)
                 {
-                    newIdea.Tag = ETagType.Modified;
+                    newIdea.Tag = ETagType.Update;
                 }
                 // The UUID is collected so updated ideas can be handled after the import.
                 updatedIdeaUuids.Add(newIdea.UUID);
@@ -474,7 +478,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 reportModel.isError = true;
-                reportModel.ErrorData = GetMessageOfTaskData(package.Line, null, null, ex.Message);
+                reportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return reportModel;
             }
         }
@@ -498,7 +502,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 // These three columns always start the update set. Row columns join only when the
                 // phone update-column map lists them.
-                List<string> _UpdateColumns = new List<string>() { QH360IdeaColumn.Group, QH360IdeaColumn.Title, QH360IdeaColumn.Desc1 };
+                List<string> _UpdateColumns = new List<string>() { CPhone.Tag, CPhone.ID, CPhone.LocalStatus };
                 foreach (ImportDataModel data in package.Package)
                 {
                     if (ImportUpdateColumn.QH360Column.PhoneColumn.ContainsKey(data.Column))
@@ -581,9 +585,9 @@ namespace Editor.BLL.ImportExport.Import
                     newPhone.LocalStatus = JsonHelper.SerializeObject(oldLocalStatus);
                 }
                 // Only a Normal record becomes Modified. Any other tag is kept.
-                if (newPhone.Tag == ETagType.Normal)
+                if (newPhone.Tag == ETagType.Default)
                 {
-                    newPhone.Tag = ETagType.Modified;
+                    newPhone.Tag = ETagType.Update;
                 }
                 // The UUID is collected so updated phones can be handled after the import.
                 updatedPhoneUuids.Add(newPhone.UUID);
@@ -606,7 +610,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 reportModel.isError = true;
-                reportModel.ErrorData = GetMessageOfTaskData(package.Line, null, null, ex.Message);
+                reportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return reportModel;
             }
         }

@@ -16,6 +16,12 @@ using Editor.Domain.Error;
 using Prilarix.Common;
 using Pro.Common;
 using System.Runtime.CompilerServices;
+using Editor.Domain.EditorDB.TableColumn;
+using MyJson = Pro.Common.MyJson;
+using AdPlanQH360 = Editor.Domain.EditorDB.TableColumn.CPlan;
+using AdGroupQH360 = Editor.Domain.EditorDB.TableColumn.CGroup;
+using ModelColumn = Editor.Domain.EditorDB.TableColumn.CGroup;
+using L = Editor.Domain.EditorDB.TableColumn.CGroup;
 
 namespace Editor.BLL.ImportExport.Import
 {
@@ -39,7 +45,7 @@ namespace Editor.BLL.ImportExport.Import
                 // Tag, ID and StatusLocal are always written, even when the import row supplies
                 // none of the plan's editable columns. Only package columns found in the QH360
                 // plan column map are added after them.
-                var _UpdateColumns = new List<string>() { AdPlanQH360.Tag, ModelColumn.ID, AdPlanQH360.StatusLocal };
+                var _UpdateColumns = new List<string>() { AdPlanQH360.Tag, ModelColumn.ID, AdPlanQH360.LocalStatus };
                 foreach (var item in data.Package)
                 {
                     if (ImportUpdateColumn.QH360Column.PlanColumn.ContainsKey(item.Column))
@@ -99,7 +105,7 @@ namespace Editor.BLL.ImportExport.Import
                 #region 赋值状态
                 // Validation is limited to the updated columns, so errors on columns this row does
                 // not touch are left as they are.
-                var validList = BPlan.ToValid(taskCommand.Key, model, _UpdateColumns);
+                var validList = BPlan.ToValid(taskCommand.Key, model, _UpdateColumns, true);
                 List<LocalStatusModel> localStatus = null;
                 if (validList != null && validList.Count > 0)
                 {
@@ -150,9 +156,9 @@ namespace Editor.BLL.ImportExport.Import
                 #endregion
 
                 #region 执行
-                if (model.Tag == ETagType.Null)
+                if (model.Tag == ETagType.Default)
                 {
-                    model.Tag = ETagType.Modified;
+                    model.Tag = ETagType.Update;
                 }
 
                 // The UUID is recorded in planUuids; the reason is not shown in this method.
@@ -208,7 +214,7 @@ namespace Editor.BLL.ImportExport.Import
                 BPlan.UpdateRepeat(model);
                 BPlan.UpdateBak(model);
                 // No column list is passed, so a new plan is validated on all of its columns.
-                var validList = BPlan.ToValid(taskCommand.Key, model);
+                var validList = BPlan.ToValid(taskCommand.Key, model, null, true);
                 List<LocalStatusModel> localStatus = null;
                 if (validList != null && validList.Count > 0)
                 {
@@ -321,7 +327,7 @@ namespace Editor.BLL.ImportExport.Import
                 {
                     // The group is created only when the import option is Add or Merge. With
                     // Repeat alone a missing group is skipped and no error is reported.
-                    if ((selectResult.Setting.ImportOpt == ImportOperat.Add) || (selectResult.Setting.ImportOpt == ImportOperat.Merge))
+                    if ((selectResult.Setting.ImportOpt == ImportOperat.Add) || (selectResult.Setting.ImportOpt == ImportOperat.All))
                     {
                         result = ImportGroup(data, conn, indexFactory, treeFactory, edsi, gmodel, old_model, model);
                         return result;
@@ -331,11 +337,11 @@ namespace Editor.BLL.ImportExport.Import
                 {
                     // An existing group is updated only when the option is Repeat or Merge. With
                     // Add it is left untouched.
-                    if ((selectResult.Setting.ImportOpt == ImportOperat.Repeat) || (selectResult.Setting.ImportOpt == ImportOperat.Merge))
+                    if ((selectResult.Setting.ImportOpt == ImportOperat.Update) || (selectResult.Setting.ImportOpt == ImportOperat.All))
                     {
                         // With Clear, the stored negatives and their counts replace the imported
                         // ones, so the import leaves them unchanged.
-                        if (selectResult.Setting.NoWord1Opt == NoWordOperat.Clear)
+                        if (selectResult.Setting.NoWord1Opt == NoWordOperat.Ignore)
                         {
                             gmodel.Negative = old_model.Negative;
                             gmodel.ExactNegative = old_model.ExactNegative;
@@ -343,14 +349,14 @@ namespace Editor.BLL.ImportExport.Import
                             gmodel.NegativeCount = old_model.NegativeCount;
                             gmodel.ExactNegativeCount = old_model.ExactNegativeCount;
                         }
-                        else if (selectResult.Setting.NoWord1Opt == NoWordOperat.Merge)
+                        else if (selectResult.Setting.NoWord1Opt == NoWordOperat.Sum)
                         {
                             // Merge combines stored and imported IDs through MergeRegionCodes. The
                             // count is taken from the merged list, not recomputed from the
                             // separate inputs.
                             List<long> old = MyJson.Deserialize<List<long>>(old_model.Negative);
                             List<long> news = MyJson.Deserialize<List<long>>(gmodel.Negative);
-                            var n = platformHelper.MergeRegionCodes(old, news);
+                            var n = helper.MergeRegionCodes(old, news);
                             gmodel.Negative = MyJson.SerializeObject(n);
                             gmodel.NegativeCount = n.Count;
 
@@ -358,7 +364,7 @@ namespace Editor.BLL.ImportExport.Import
                             // negatives.
                             old = MyJson.Deserialize<List<long>>(old_model.ExactNegative);
                             news = MyJson.Deserialize<List<long>>(gmodel.ExactNegative);
-                            n = platformHelper.MergeRegionCodes(old, news);
+                            n = helper.MergeRegionCodes(old, news);
                             gmodel.ExactNegative = MyJson.SerializeObject(n);
                             gmodel.ExactNegativeCount = n.Count;
                         }
@@ -406,7 +412,7 @@ namespace Editor.BLL.ImportExport.Import
                             model.Name = item.Data;
                             break;
                         case L.Pause:
-                            if (helper.TryPause(item.Data, out var pause))
+                            if (helper.TryParsePause(item.Data, out var pause))
                             {
                                 model.Pause = pause;
                             }
@@ -418,8 +424,8 @@ namespace Editor.BLL.ImportExport.Import
                             }
                             break;
                         // The BudgetDaily column is stored in the model's Price field.
-                        case AdGroupQH360.BudgetDaily:
-                            if (helper.TryPrice(item.Data, out var price))
+                        case AdGroupQH360.Price:
+                            if (helper.TryParsePrice(item.Data, out var price))
                             {
                                 model.Price = price;
                             }
@@ -485,7 +491,7 @@ namespace Editor.BLL.ImportExport.Import
             try
             {
                 #region 获取更新sql并赋值
-                var _UpdateColumns = new List<string>() { AdGroupQH360.Tag, ModelColumn.ID, AdGroupQH360.StatusLocal };
+                var _UpdateColumns = new List<string>() { AdGroupQH360.Tag, ModelColumn.ID, AdGroupQH360.LocalStatus };
                 foreach (var item in data.Package)
                 {
                     if (ImportUpdateColumn.QH360Column.GroupColumn.ContainsKey(item.Column))
@@ -543,7 +549,7 @@ namespace Editor.BLL.ImportExport.Import
                 #region 赋值状态
                 // Only the updated columns are validated, and old errors are merged the same way
                 // as for plans.
-                var validList = BGroup.ToValid(taskCommand.Key, model, _UpdateColumns);
+                var validList = BGroup.ToValid(taskCommand.Key, model, _UpdateColumns, true);
 
                 //检查状态
                 List<LocalStatusModel> localStatus = null;
@@ -590,9 +596,9 @@ namespace Editor.BLL.ImportExport.Import
                 #endregion
 
                 #region 执行
-                if (model.Tag == ETagType.Null)
+                if (model.Tag == ETagType.Default)
                 {
-                    model.Tag = ETagType.Modified;
+                    model.Tag = ETagType.Update;
                 }
 
                 // The UUID is recorded in groupUuids; the reason is not shown in this method.

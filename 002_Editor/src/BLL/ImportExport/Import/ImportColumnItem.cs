@@ -18,5 +18,15 @@ namespace Editor.BLL.ImportExport.Import
         /// 列标题
         /// </summary>
         public string Title { get; set; }
+
+        /// <summary>
+        /// 列所属的数据类型
+        /// </summary>
+        public Editor.Domain.CommEnum.EDataType DataType { get; set; }
+
+        /// <summary>
+        /// 列对应的表字段
+        /// </summary>
+        public string Column { get; set; }
     }
 }

@@ -1,0 +1,472 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Text;
+using App.Logging;
+using CsvHelper;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.Common.Import;
+using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
+using Editor.Domain.Error;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
+
+namespace Editor.BLL.ImportExport.Import
+{
+    /// <summary>
+    /// 360 CSV导入：文件的每一行按有数据的列归为计划、单元或关键词/创意/电话行，逐行写入账户数据库（一个事务）
+    /// </summary>
+    public partial class CsvImportQH360
+    {
+        TaskCommand taskCommand;
+
+        ImportSelectResult selectResult;
+
+        string fileName;
+
+        CsvImportQH360Helper helper;
+
+        Dictionary<EDataType, DbCommand> insertCommands = new Dictionary<EDataType, DbCommand>();
+        Dictionary<EDataType, DbCommand> updateCommands = new Dictionary<EDataType, DbCommand>();
+        Dictionary<EDataType, DbCommand> defaultTagCommands = new Dictionary<EDataType, DbCommand>();
+
+        Dictionary<long, long> idMap = new Dictionary<long, long>();
+        List<long> planUuids = new List<long>();
+        List<long> groupUuids = new List<long>();
+        List<long> UpdatedKeywordUuids = new List<long>();
+        List<long> updatedIdeaUuids = new List<long>();
+        List<long> updatedPhoneUuids = new List<long>();
+        ConcurrentDictionary<long, long> GroupPlanUuids = new ConcurrentDictionary<long, long>();
+        ConcurrentDictionary<long, long> KeywordGroupUuids = new ConcurrentDictionary<long, long>();
+        ConcurrentDictionary<long, long> groupUuidIndex = new ConcurrentDictionary<long, long>();
+        ConcurrentDictionary<long, long> phoneGroupUuids = new ConcurrentDictionary<long, long>();
+
+        List<MTabs> existingTabs;
+
+        List<string> KeywordTrackParams = new List<string>();
+        List<string> IdeaTrackParams = new List<string>();
+        string TrackParamName;
+        string TrackParamValue;
+
+        /// <summary>
+        /// 本次导入中写入或查到的计划、单元（按名称）
+        /// </summary>
+        Dictionary<string, MPlan> planByName = new Dictionary<string, MPlan>();
+        Dictionary<string, MGroup> groupByName = new Dictionary<string, MGroup>();
+
+        public CsvImportQH360(TaskCommand aComm, ImportSelectResult aSelect, string aFileName)
+        {
+            taskCommand = aComm;
+            selectResult = aSelect ?? new ImportSelectResult();
+            fileName = aFileName;
+            helper = new CsvImportQH360Helper();
+        }
+
+        /// <summary>
+        /// 导入
+        /// </summary>
+        public ImportResult Import()
+        {
+            ImportResult result = new ImportResult() { Result = true };
+            DBKey aKey = taskCommand.Key;
+            DBHelper bllHelper = new DBHelper(aKey);
+            bllHelper.BeginTransaction();
+            GridIndexFactory gridFactory = new GridIndexFactory(aKey);
+            TreeNodeFactory nodeFactory = new TreeNodeFactory(aKey);
+            TreeEditStatusFactory editFactory = new TreeEditStatusFactory(aKey);
+            try
+            {
+                using (StreamReader reader = new StreamReader(fileName, Encoding.UTF8, true))
+                using (CsvReader csv = new CsvReader(reader, CSVConfig.GetConfig()))
+                {
+                    csv.Read();
+                    csv.ReadHeader();
+                    string[] titles = csv.HeaderRecord ?? new string[0];
+                    int line = 1;
+                    while (csv.Read())
+                    {
+                        line++;
+                        if (taskCommand.IsCancel)
+                        {
+                            result.Result = false;
+                            bllHelper.Rollback();
+                            return result;
+                        }
+                        foreach (ImportReportModel report in ImportLine(bllHelper.Conn, gridFactory, nodeFactory, editFactory, ReadLine(csv, titles, line)))
+                        {
+                            if (report.isError)
+                            {
+                                result.ErrorList.Add(report.ErrorData);
+                            }
+                        }
+                        taskCommand.ReportValue(line, line);
+                    }
+                }
+                NegativeWordFactory.SaveNewWord(aKey, bllHelper.Conn);
+
+                bllHelper.Commit();
+                gridFactory.Commit();
+                nodeFactory.Commit();
+                editFactory.Commit();
+                return result;
+            }
+            catch (Exception ex)
+            {
+                result.Result = false;
+                result.Message = ex.Message;
+                bllHelper.Rollback();
+                LogContext.GetLogger().Print.Error(ex);
+                return result;
+            }
+            finally
+            {
+                foreach (DbCommand comm in insertCommands.Values.Concat(updateCommands.Values).Concat(defaultTagCommands.Values))
+                {
+                    comm.Dispose();
+                }
+                bllHelper.ReleaseWriter();
+            }
+        }
+
+        /// <summary>
+        /// 一行的数据包：每种数据类型一个，只含有值的列（列标题见 ImportColumnSource.QH360Column）
+        /// </summary>
+        private Dictionary<EDataType, ImportPackageModel> ReadLine(CsvReader aCsv, string[] aTitles, int aLine)
+        {
+            Dictionary<EDataType, ImportPackageModel> packages = new Dictionary<EDataType, ImportPackageModel>();
+            string planName = null;
+            string groupName = null;
+            for (int i = 0; i < aTitles.Length; i++)
+            {
+                ImportColumnItem column;
+                if (!ImportColumnSource.QH360Column.TryGetValue(aTitles[i].Trim(), out column))
+                {
+                    continue;
+                }
+                string data = aCsv.GetField(i);
+                if (string.IsNullOrWhiteSpace(data))
+                {
+                    continue;
+                }
+                if (column.DataType == EDataType.Plan && column.Column == CPlan.Name)
+                {
+                    planName = data.Trim();
+                }
+                if (column.DataType == EDataType.Group && column.Column == CGroup.Name)
+                {
+                    groupName = data.Trim();
+                }
+                ImportPackageModel package;
+                if (!packages.TryGetValue(column.DataType, out package))
+                {
+                    package = new ImportPackageModel() { Line = aLine };
+                    packages[column.DataType] = package;
+                }
+                package.Package.Add(new ImportDataModel() { Column = column.Column, Title = column.Title, Data = data });
+            }
+            foreach (ImportPackageModel package in packages.Values)
+            {
+                package.ParentPlanName = planName;
+                package.ParentGroupName = groupName;
+            }
+            return packages;
+        }
+
+        /// <summary>
+        /// 导入一行：有关键词、创意或电话的列时导入这些，否则有单元名称时导入单元，否则导入计划
+        /// </summary>
+        private List<ImportReportModel> ImportLine(DbConnection conn, GridIndexFactory indexFactory, TreeNodeFactory treeFactory, TreeEditStatusFactory edsi, Dictionary<EDataType, ImportPackageModel> packages)
+        {
+            List<ImportReportModel> reports = new List<ImportReportModel>();
+            ImportPackageModel package;
+            bool child = false;
+            if (packages.TryGetValue(EDataType.Keyword, out package))
+            {
+                child = true;
+                reports.Add(ImportKeyword(conn, indexFactory, edsi, package));
+            }
+            if (packages.TryGetValue(EDataType.Idea, out package))
+            {
+                child = true;
+                reports.Add(ImportIdea(conn, indexFactory, edsi, package));
+            }
+            if (packages.TryGetValue(EDataType.Phone, out package))
+            {
+                child = true;
+                reports.Add(ImportPhone(conn, indexFactory, edsi, package));
+            }
+            if (child)
+            {
+                return reports;
+            }
+            if (packages.TryGetValue(EDataType.Group, out package))
+            {
+                reports.Add(ImportGroup(conn, indexFactory, treeFactory, edsi, package));
+            }
+            else if (packages.TryGetValue(EDataType.Plan, out package))
+            {
+                reports.Add(ImportPlan(conn, indexFactory, treeFactory, edsi, package));
+            }
+            return reports;
+        }
+
+        /// <summary>
+        /// 导入计划行：按名称找到的计划更新，没有的新增（按导入方式）
+        /// </summary>
+        private ImportReportModel ImportPlan(DbConnection conn, GridIndexFactory indexFactory, TreeNodeFactory treeFactory, TreeEditStatusFactory edsi, ImportPackageModel data)
+        {
+            ImportReportModel result = new ImportReportModel { DataType = EDataType.Plan, isError = false };
+            try
+            {
+                MPlan model = new MPlan();
+                foreach (ImportDataModel item in data.Package)
+                {
+                    switch (item.Column)
+                    {
+                        case CPlan.Name:
+                            model.Name = item.Data.Trim();
+                            break;
+                        case CPlan.Pause:
+                            if (helper.TryParsePause(item.Data, out EPause pause))
+                            {
+                                model.Pause = pause;
+                            }
+                            else
+                            {
+                                result.isError = true;
+                                result.ErrorData = getErrorData(data.Line, item.Title, item.Data, App.Language.ResString.FieldFormatError);
+                                return result;
+                            }
+                            break;
+                        case CPlan.Budget:
+                            if (helper.TryParsePrice(item.Data, out double budget))
+                            {
+                                model.Budget = budget;
+                            }
+                            else
+                            {
+                                result.isError = true;
+                                result.ErrorData = getErrorData(data.Line, item.Title, item.Data, App.Language.ResString.FieldFormatError);
+                                return result;
+                            }
+                            break;
+                    }
+                }
+                MPlan old_model = GetPlanName(model.Name);
+                if (old_model == null)
+                {
+                    if (selectResult.Setting.ImportOpt == ImportOperat.Add || selectResult.Setting.ImportOpt == ImportOperat.All)
+                    {
+                        return InsertPlan(data, conn, indexFactory, treeFactory, edsi, model, old_model);
+                    }
+                }
+                else if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.All)
+                {
+                    return UpdatePlan(data, conn, edsi, model, old_model);
+                }
+                return result;
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+                result.isError = true;
+                result.ErrorData = getErrorData(data.Line, null, null, ex.Message);
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// 按名称取计划（本次导入写入的，或库中的）
+        /// </summary>
+        private MPlan GetPlanName(string aPlanName)
+        {
+            if (string.IsNullOrEmpty(aPlanName))
+            {
+                return null;
+            }
+            MPlan plan;
+            if (planByName.TryGetValue(aPlanName, out plan))
+            {
+                return plan;
+            }
+            DBHelper aHelper = new DBHelper(taskCommand.Key);
+            List<SqlWhere> wheres = new List<SqlWhere>() { DalFactory.EditorDB.Plan.GetWhereEqual(ESqlConnectionSign.And, CPlan.Name, aPlanName) };
+            List<MPlan> plans = BPlan.GetList(aHelper.Conn, wheres, null, null,
+                Column(JW_Plan.TableName, CPlan.UUID, CPlan.ID, CPlan.Name, CPlan.Tag, CPlan.LocalStatus, CPlan.Pause));
+            plan = plans != null && plans.Count > 0 ? plans[0] : null;
+            if (plan != null)
+            {
+                planByName[aPlanName] = plan;
+            }
+            return plan;
+        }
+
+        /// <summary>
+        /// 按计划、单元名称取单元（本次导入写入的，或库中的）
+        /// </summary>
+        private MGroup GetGroup(string aPlanName, string aGroupName)
+        {
+            if (string.IsNullOrEmpty(aGroupName))
+            {
+                return null;
+            }
+            MGroup group;
+            if (groupByName.TryGetValue(aPlanName + "\n" + aGroupName, out group))
+            {
+                return group;
+            }
+            MPlan plan = GetPlanName(aPlanName);
+            if (plan == null)
+            {
+                return null;
+            }
+            DBHelper aHelper = new DBHelper(taskCommand.Key);
+            List<SqlWhere> wheres = new List<SqlWhere>()
+            {
+                DalFactory.EditorDB.Group.GetWhereEqual(ESqlConnectionSign.And, CGroup.PlanUUID, plan.UUID),
+                DalFactory.EditorDB.Group.GetWhereEqual(ESqlConnectionSign.And, CGroup.Name, aGroupName)
+            };
+            List<MGroup> groups = BGroup.GetList(aHelper.Conn, wheres, null, null,
+                Column(JW_Group.TableName, CGroup.UUID, CGroup.ID, CGroup.PlanUUID, CGroup.PlanID, CGroup.Name, CGroup.Tag, CGroup.LocalStatus, CGroup.Pause));
+            group = groups != null && groups.Count > 0 ? groups[0] : null;
+            if (group != null)
+            {
+                groupByName[aPlanName + "\n" + aGroupName] = group;
+            }
+            return group;
+        }
+
+        private static SqlColumn[] Column(string aTable, params string[] aColumns)
+        {
+            return aColumns.Select(c => new SqlColumn() { ColumnName = c, TableName = aTable }).ToArray();
+        }
+
+        /// <summary>
+        /// 记录本次导入写入的计划（按名称）
+        /// </summary>
+        private void RecordLocalStatus(string aPlanName, MPlan aPlan)
+        {
+            planByName[aPlanName] = aPlan;
+        }
+
+        /// <summary>
+        /// 记录本次导入写入的单元（按计划、单元名称）
+        /// </summary>
+        private void RecordLocalStatus(string aPlanName, string aGroupName, MGroup aGroup)
+        {
+            groupByName[aPlanName + "\n" + aGroupName] = aGroup;
+        }
+
+        /// <summary>
+        /// 出错行的信息：行号、列标题、值、原因
+        /// </summary>
+        private ImportErrorModel getErrorData(int aLine, string aTitle, string aData, string aMessage)
+        {
+            if (aTitle == null)
+            {
+                return new ImportErrorModel() { Desc = string.Format("第{0}行：{1}", aLine, aMessage) };
+            }
+            return new ImportErrorModel() { Desc = string.Format("第{0}行，{1}“{2}”：{3}", aLine, aTitle, aData, aMessage) };
+        }
+
+        /// <summary>
+        /// 链接地址：去掉首尾空白，没有协议头的加上 http://
+        /// </summary>
+        private void FormatUrl(ref string aUrl)
+        {
+            if (string.IsNullOrWhiteSpace(aUrl))
+            {
+                return;
+            }
+            aUrl = aUrl.Trim();
+            if (!aUrl.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !aUrl.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+            {
+                aUrl = "http://" + aUrl;
+            }
+        }
+
+        /// <summary>
+        /// 新增电话 (a copy of CsvImportQH360.4's member, which stays out with that piece's windows and
+        /// sublinks; the copy goes when .4 comes in)
+        /// </summary>
+        private ImportReportModel ImportPhone(ImportPackageModel model, DbConnection connection, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, MPhone phone, MPhone oldPhone, MGroup parentGroup)
+        {
+            ImportReportModel result = new ImportReportModel();
+            result.DataType = EDataType.Phone;
+            result.isError = false;
+            try
+            {
+                // Defaults are applied before the plan and group fields are assigned, so the
+                // parent group's values always win over any defaults.
+                BPhone.SetAddDefault(taskCommand.Key, phone);
+                phone.PlanUUID = parentGroup.PlanUUID;
+                phone.PlanID = parentGroup.PlanID;
+                phone.GroupUUID = parentGroup.UUID;
+                phone.GroupID = parentGroup.ID;
+
+                // The repeat key and backup fields are computed after all fields are filled,
+                // because validation and duplicate lookup rely on them.
+                BPhone.UpdateRepeat(phone);
+                BPhone.UpdateBak(phone);
+                List<ValidResult> validResultItem = BPhone.ToValid(taskCommand.Key, phone);
+                List<LocalStatusModel> localStatusItem = null;
+                if (validResultItem != null && validResultItem.Count > 0)
+                {
+                    localStatusItem = new List<LocalStatusModel>();
+                    foreach (ValidResult item in validResultItem)
+                    {
+                        LocalStatusModel localStatus = new LocalStatusModel();
+                        localStatus.ColumnName = item.ColumnName;
+                        localStatus.ErrorCode = item.ErrorCode;
+                        localStatusItem.Add(localStatus);
+                    }
+                }
+                // An empty list and a null list both give an empty status string, so a valid
+                // record never stores an empty JSON array.
+                if (localStatusItem == null || localStatusItem.Count == 0)
+                {
+                    phone.LocalStatus = "";
+                }
+                else
+                {
+                    phone.LocalStatus = JsonHelper.SerializeObject(localStatusItem);
+                }
+                DbCommand command = null;
+                // The insert command is prepared once per data type on this connection and reused;
+                // only its parameters change per row.
+                if (insertCommands.ContainsKey(EDataType.Phone))
+                {
+                    command = insertCommands[EDataType.Phone];
+                }
+                else
+                {
+                    command = DalFactory.EditorDB.Phone.GetInsertCommand(connection);
+                    insertCommands[EDataType.Phone] = command;
+                }
+                DalFactory.EditorDB.Phone.SetParameter(command, phone);
+                DalFactory.EditorDB.Phone.ExecuteNonQuery(command);
+                // The group UUID is stored as both key and value, so the dictionary acts as a set
+                // of groups that received phones.
+                phoneGroupUuids[phone.GroupUUID] = phone.GroupUUID;
+                gridIndexFactory.Add(EDataType.Phone, parentGroup.UUID, phone.UUID);
+                treeEditStatusFactory.Add(EDataType.Phone, parentGroup.UUID);
+                return result;
+
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+                result.isError = true;
+                result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
+                return result;
+            }
+        }
+    }
+}
