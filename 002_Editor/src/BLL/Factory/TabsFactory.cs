@@ -64,5 +64,19 @@ namespace Editor.BLL.Factory
                 tabsDal.ExecuteNonQuery(comm);
             }
         }
+
+        /// <summary>
+        /// 标签改名: the tag aUUID of aKey's account takes the name aName.
+        /// </summary>
+        public static void SaveTabName(DBKey aKey, long aUUID, string aName)
+        {
+            DBHelper helper = new DBHelper(aKey);
+            using (DbCommand comm = tabsDal.GetUpdateCommand(helper.Conn, aUUID, nameof(MTabs.TabsName)))
+            {
+                tabsDal.SetParameter(comm, new MTabs() { UUID = aUUID, TabsName = aName }, nameof(MTabs.TabsName));
+                tabsDal.SetParameter(comm, nameof(MTabs.UUID), aUUID);
+                tabsDal.ExecuteNonQuery(comm);
+            }
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace Editor.BLL.ImportExport.Import
             // on each call.
             if (existingTabs == null || existingTabs.Count<= 0)
             {
-                existingTabs = Editor.BLL.EditorDB.BTabs.GetList(helper.Conn, null, null, null);
+                existingTabs = Editor.BLL.EditorDB.BTabs.GetList(helper.Conn, null);
             }
             // 例如：“[{"TabColor":16357711,"TabName":"test"}]”
             if (!string.IsNullOrWhiteSpace(val))
@@ -52,7 +52,7 @@ namespace Editor.BLL.ImportExport.Import
                             // Existing tabs are renamed only under this setting. Otherwise the
                             // stored name is kept.
                             if (selectResult.Setting.TagKeywordOpt
-                                == TagKeywordOperat.同步修改标签关键字)
+                                == TagKeywordOperat.Replace)
                             {
                                 // The filter is on TagColor, so every stored tab with this colour
                                 // is renamed; only the TabsName column is written.
@@ -64,7 +64,7 @@ namespace Editor.BLL.ImportExport.Import
                                       TableName=JW_Tabs.TableName,
                                        ColumnName= nameof(JW_Tabs.TagColor),
                                        Value=tmp.TagColor,
-                                       Connection = ESqlConnectionSign.OR, Search = ESqlSearchSign.等于,                                   
+                                       Connection = ESqlConnectionSign.OR, Search = ESqlSearchSign.Equal,                                   
                                     }
                                 },
                                     new List<MTabs>()
