@@ -194,7 +194,7 @@ namespace Editor.Application.BLL.EditorDispatcher
                     case EDataType.SeniorSubChain:  // 内容获客子链
                         result = BSeniorSubChain.TrackURL(cmd, key, ideaIds, template);
                         break;
-                    case EDataType.SeniorImageGallery:  // 图片集合
+                    case EDataType.SeniorAtlas:  // 图片集合
                         // The image-gallery type goes to the atlas class here and in the other two
                         // switches.
                         result = BSeniorAtlas.TrackURL(cmd, key, ideaIds, template);
@@ -246,7 +246,7 @@ namespace Editor.Application.BLL.EditorDispatcher
                 // Any exception ends the task with a null status and the generic failure text,
                 // then logs it. The views are not refreshed in that case.
                 cmd.Complate(null, null, AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(58270), 0);
-                Print.Error(AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124770), ex);
+                Log.Print.Error(AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124770), ex);
             }
         }
 
@@ -391,7 +391,7 @@ namespace Editor.Application.BLL.EditorDispatcher
                     case EDataType.SeniorSubChain:   // 内容获客子链
                         isRun = BSeniorSubChain.AddTrackPara(cmd, key, ideaIds);
                         break;
-                    case EDataType.SeniorImageGallery:   // 图片集合
+                    case EDataType.SeniorAtlas:   // 图片集合
                         isRun = BSeniorAtlas.AddTrackPara(cmd, key, ideaIds);
                         break;
                     case EDataType.SeniorNavigationSupremacy:   // 导航至尊
@@ -427,7 +427,7 @@ namespace Editor.Application.BLL.EditorDispatcher
             catch (Exception ex)
             {
                 cmd.Complate(null, null, AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(58270), 0);
-                Print.Error(AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124770), ex);
+                Log.Print.Error(AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124770), ex);
             }
         }
 
@@ -461,7 +461,7 @@ namespace Editor.Application.BLL.EditorDispatcher
             {
                 // An error while building or showing the dialog is logged only. The user is not
                 // told.
-                Print.Error(AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124806), ex);
+                Log.Print.Error(AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124806), ex);
             }
         }
 
@@ -581,7 +581,7 @@ namespace Editor.Application.BLL.EditorDispatcher
                     case EDataType.SeniorSubChain:   // 内容获客子链
                         isRun = BSeniorSubChain.DelTrackPara(cmd, key, ideaIds);
                         break;
-                    case EDataType.SeniorImageGallery:   // 图片集合
+                    case EDataType.SeniorAtlas:   // 图片集合
                         isRun = BSeniorAtlas.DelTrackPara(cmd, key, ideaIds);
                         break;
                     case EDataType.SeniorNavigationSupremacy:   // 导航至尊
@@ -616,7 +616,7 @@ namespace Editor.Application.BLL.EditorDispatcher
             {
                 // Here the exception is only logged. The command is not completed in this catch,
                 // unlike in the other two workers.
-                Print.Error(AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124842), ex);
+                Log.Print.Error(AJVSGGymFwyxc0YGN6.Cj7tohTsHhJeVmP48r.cXKfDDsrWTI(124842), ex);
             }
         }
     }

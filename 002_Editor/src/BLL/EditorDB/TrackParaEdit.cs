@@ -2,20 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using System.Text;
 using App.Logging;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
+using Pro.Common;
 using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 批量增加/删除追踪参数 of a kind whose pieces hold no such job (keyword, idea, sublink): the
-    /// selected rows' address columns take the account's tracking parameter (UrlParameterEditor.
-    /// AddUrlParameter) or lose it (RemoveUrlParameter), in batches of EditorConfig.TaskCount in one
-    /// transaction, as the components' AddTrackPara/DelTrackPara; a changed row is tagged edited.
+    /// 批量增加/删除追踪参数 and 设置Url追踪 of a kind whose pieces hold no such job: the selected rows'
+    /// address columns take the account's tracking parameter (UrlParameterEditor.AddUrlParameter), lose
+    /// it (RemoveUrlParameter) or take the tracking template's address (TrackURL, as
+    /// BSeniorAndroidMulti.TrackURL), in batches of EditorConfig.TaskCount in one transaction, as the
+    /// components' AddTrackPara/DelTrackPara/TrackURL; a changed row is tagged edited.
     /// </summary>
     internal static class TrackParaEdit
     {
@@ -43,55 +48,13 @@ namespace Editor.BLL.EditorDB
                     {
                         break;
                     }
-                    var _Rows = new List<object[]>();
-                    using (DbCommand _Select = _DBHelper.Conn.CreateCommand())
+                    List<object[]> _Rows = Select(_DBHelper, aTable, "UUID,GroupUUID,Tag", _Columns, _Part);
+                    using (DbCommand _Update = UpdateCommand(_DBHelper, aTable, _Columns))
                     {
-                        _Select.CommandText = "SELECT UUID,GroupUUID,Tag," + string.Join(",", _Columns) + " FROM " + aTable
-                            + " WHERE UUID IN (" + string.Join(",", _Part.Select((u, i) => "@U" + i)) + ")";
-                        for (int i = 0; i < _Part.Count; i++)
-                        {
-                            AddParameter(_Select, "@U" + i, _Part[i]);
-                        }
-                        using (DbDataReader _Reader = _Select.ExecuteReader())
-                        {
-                            while (_Reader.Read())
-                            {
-                                var _Row = new object[_Reader.FieldCount];
-                                _Reader.GetValues(_Row);
-                                _Rows.Add(_Row);
-                            }
-                        }
-                    }
-                    using (DbCommand _Update = _DBHelper.Conn.CreateCommand())
-                    {
-                        _Update.CommandText = "UPDATE " + aTable + " SET " + string.Join(",", _Columns.Select(c => c + "=@" + c))
-                            + ",Tag=@Tag,LastUpdateTime=@LastUpdateTime WHERE UUID=@UUID";
                         foreach (object[] _Row in _Rows)
                         {
                             aCommand.ReportValue(++_TaskCurrentCount, aUUIDs.Count);
-                            bool _Changed = false;
-                            _Update.Parameters.Clear();
-                            for (int i = 0; i < _Columns.Count; i++)
-                            {
-                                string _Url = _Row[3 + i] as string;
-                                URLEditResult _Edit = aAdd ? UrlParameterEditor.AddUrlParameter(_Url, aColumns[_Columns[i]]) : UrlParameterEditor.RemoveUrlParameter(_Url);
-                                if (_Edit.Result && _Edit.NewValue != _Url)
-                                {
-                                    _Url = _Edit.NewValue;
-                                    _Changed = true;
-                                }
-                                AddParameter(_Update, "@" + _Columns[i], _Url);
-                            }
-                            if (!_Changed)
-                            {
-                                continue;
-                            }
-                            ETagType _Tag = (ETagType)Convert.ToInt32(_Row[2]);
-                            AddParameter(_Update, "@Tag", (Int16)(_Tag == ETagType.Default ? ETagType.Update : _Tag));
-                            AddParameter(_Update, "@LastUpdateTime", _UpdateTime);
-                            AddParameter(_Update, "@UUID", _Row[0]);
-                            _Update.ExecuteNonQuery();
-                            _TreeStatus.Add(aType, Convert.ToInt64(_Row[1]));
+                            Write(_Update, _Row, 3, _Columns, aType, _UpdateTime, _TreeStatus, (c, u) => aAdd ? UrlParameterEditor.AddUrlParameter(u, aColumns[c]) : UrlParameterEditor.RemoveUrlParameter(u));
                         }
                     }
                 }
@@ -114,6 +77,168 @@ namespace Editor.BLL.EditorDB
             {
                 _DBHelper.ReleaseWriter();
             }
+        }
+
+        /// <summary>
+        /// Run with the computer's tracking parameter on each of aColumns (the components have one address kind).
+        /// </summary>
+        public static bool Run(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs, string aTable, EDataType aType, string[] aColumns, bool aAdd)
+        {
+            return Run(aCommand, aKey, aUUIDs, aTable, aType, aColumns.ToDictionary(c => c, c => Para(aKey, 1)), aAdd);
+        }
+
+        /// <summary>
+        /// 设置Url追踪: each row's address columns that the template names and aColumns holds take the
+        /// template's address, its parameters filled with the row's plan and unit (UrlParameterEditor).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> aUUIDs, MConditionTemplate aTemplate, string aTable, EDataType aType, List<string> aColumns)
+        {
+            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper.BeginTransaction();
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            AdvEditResult _EditResult = new AdvEditResult() { TotalCount = aUUIDs.Count };
+            try
+            {
+                if (aComm.IsCancel)
+                {
+                    return _EditResult;
+                }
+                List<string> _Columns = aColumns.Where(c => aTemplate.URLModel.Coloums != null && aTemplate.URLModel.Coloums.Contains(c)).ToList();
+                MConditionTemplate _NewTemplate = new MConditionTemplate();
+                _NewTemplate.Copy(aTemplate);
+                var _PlanNames = new Dictionary<long, string>();
+                var _GroupNames = new Dictionary<long, string>();
+                DateTime _UpdateTime = DateTime.Now;
+                int _TaskCurrentCount = 0;
+                foreach (List<long> _Part in TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount))
+                {
+                    if (aComm.IsCancel || _Columns.Count == 0)
+                    {
+                        break;
+                    }
+                    List<object[]> _Rows = Select(_DBHelper, aTable, "UUID,GroupUUID,Tag,PlanUUID,PlanID,GroupID", _Columns, _Part);
+                    using (DbCommand _Update = UpdateCommand(_DBHelper, aTable, _Columns))
+                    {
+                        foreach (object[] _Row in _Rows)
+                        {
+                            aComm.ReportValue(++_TaskCurrentCount, aUUIDs.Count);
+                            long _PlanUUID = Convert.ToInt64(_Row[3]);
+                            long _GroupUUID = Convert.ToInt64(_Row[1]);
+                            // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                            ParameterValue _Value = new ParameterValue()
+                            {
+                                GName = Name(_PlanNames, _PlanUUID, u => BPlan.GetByIndex(_DBHelper.Conn, u, new SqlColumn("Name"))?.Name),
+                                PName = Name(_GroupNames, _GroupUUID, u => BGroup.GetByIndex(_DBHelper.Conn, u, new SqlColumn("Name"))?.Name),
+                                AID = MyConvert.ToLong(aKey.Key),
+                                PID = Convert.ToInt64(_Row[4]),
+                                GID = Convert.ToInt64(_Row[5])
+                            };
+                            StringBuilder _Url = new StringBuilder(_NewTemplate.TargetURL ?? string.Empty);
+                            UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _Value, _Url);
+                            _NewTemplate.URLModel.URLString = _Url.ToString();
+                            if (Write(_Update, _Row, 6, _Columns, aType, _UpdateTime, _TreeStatus, (c, u) => string.IsNullOrEmpty(u) ? new URLEditResult() : URLEditHelper.URLEditHttp(u, _NewTemplate)))
+                            {
+                                _EditResult.SuccessCount++;
+                            }
+                        }
+                    }
+                }
+                if (aComm.IsCancel)
+                {
+                    _DBHelper.Rollback();
+                    return _EditResult;
+                }
+                _DBHelper.Commit();
+                _TreeStatus.Commit();
+                _EditResult.Result = true;
+                return _EditResult;
+            }
+            catch (Exception ex)
+            {
+                _DBHelper.Rollback();
+                LogContext.GetLogger().Print.Error(ex);
+                return _EditResult;
+            }
+            finally
+            {
+                _DBHelper.ReleaseWriter();
+            }
+        }
+
+        private static string Name(Dictionary<long, string> aNames, long aUUID, Func<long, string> aRead)
+        {
+            string _Name;
+            if (!aNames.TryGetValue(aUUID, out _Name))
+            {
+                _Name = aRead(aUUID);
+                aNames[aUUID] = _Name;
+            }
+            return _Name;
+        }
+
+        private static List<object[]> Select(DBHelper aDBHelper, string aTable, string aKeyColumns, List<string> aColumns, List<long> aUUIDs)
+        {
+            var _Rows = new List<object[]>();
+            using (DbCommand _Select = aDBHelper.Conn.CreateCommand())
+            {
+                _Select.CommandText = "SELECT " + aKeyColumns + "," + string.Join(",", aColumns) + " FROM " + aTable
+                    + " WHERE UUID IN (" + string.Join(",", aUUIDs.Select((u, i) => "@U" + i)) + ")";
+                for (int i = 0; i < aUUIDs.Count; i++)
+                {
+                    AddParameter(_Select, "@U" + i, aUUIDs[i]);
+                }
+                using (DbDataReader _Reader = _Select.ExecuteReader())
+                {
+                    while (_Reader.Read())
+                    {
+                        var _Row = new object[_Reader.FieldCount];
+                        _Reader.GetValues(_Row);
+                        _Rows.Add(_Row);
+                    }
+                }
+            }
+            return _Rows;
+        }
+
+        private static DbCommand UpdateCommand(DBHelper aDBHelper, string aTable, List<string> aColumns)
+        {
+            DbCommand _Update = aDBHelper.Conn.CreateCommand();
+            _Update.CommandText = "UPDATE " + aTable + " SET " + string.Join(",", aColumns.Select(c => c + "=@" + c))
+                + ",Tag=@Tag,LastUpdateTime=@LastUpdateTime WHERE UUID=@UUID";
+            return _Update;
+        }
+
+        /// <summary>
+        /// One row (UUID, GroupUUID, Tag first, its addresses from aFirst on): each address through
+        /// aEdit (column, address); a changed row is written, Default tagged Update, and its unit marked edited.
+        /// </summary>
+        private static bool Write(DbCommand aUpdate, object[] aRow, int aFirst, List<string> aColumns, EDataType aType, DateTime aTime, TreeEditStatusFactory aTreeStatus, Func<string, string, URLEditResult> aEdit)
+        {
+            bool _Changed = false;
+            aUpdate.Parameters.Clear();
+            for (int i = 0; i < aColumns.Count; i++)
+            {
+                string _Url = aRow[aFirst + i] as string;
+                URLEditResult _Edit = aEdit(aColumns[i], _Url);
+                if (_Edit.Result && _Edit.NewValue != _Url)
+                {
+                    _Url = _Edit.NewValue;
+                    _Changed = true;
+                }
+                AddParameter(aUpdate, "@" + aColumns[i], _Url);
+            }
+            if (!_Changed)
+            {
+                return false;
+            }
+            ETagType _Tag = (ETagType)Convert.ToInt32(aRow[2]);
+            AddParameter(aUpdate, "@Tag", (Int16)(_Tag == ETagType.Default ? ETagType.Update : _Tag));
+            AddParameter(aUpdate, "@LastUpdateTime", aTime);
+            AddParameter(aUpdate, "@UUID", aRow[0]);
+            aUpdate.ExecuteNonQuery();
+            aTreeStatus.Add(aType, Convert.ToInt64(aRow[1]));
+            return true;
         }
 
         private static void AddParameter(DbCommand aCommand, string aName, object aValue)

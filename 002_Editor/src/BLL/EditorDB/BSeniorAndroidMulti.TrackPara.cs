@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Linq;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// SeniorAndroidMulti: 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
+    /// over TrackParaEdit, on the kind's address columns.
+    /// </summary>
+    public partial class BSeniorAndroidMulti
+    {
+        /// <summary>
+        /// The address columns the tracking edits work on.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorAndroidMulti.TargetUrl), nameof(JW_SeniorAndroidMulti.AndroiddownloadUrl1), nameof(JW_SeniorAndroidMulti.AndroiddownloadUrl2), nameof(JW_SeniorAndroidMulti.AndroiddownloadUrl3) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorAndroidMulti.TableName, EDataType.SeniorAndroidMulti, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorAndroidMulti.TableName, EDataType.SeniorAndroidMulti, TrackUrlColumns, false);
+        }
+    }
+}

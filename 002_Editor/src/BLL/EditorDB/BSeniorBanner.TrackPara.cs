@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Linq;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// SeniorBanner: 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
+    /// over TrackParaEdit, on the kind's address columns.
+    /// </summary>
+    public partial class BSeniorBanner
+    {
+        /// <summary>
+        /// The address columns the tracking edits work on.
+        /// </summary>
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorBanner.TargetUrl), nameof(JW_SeniorBanner.SubpathUrl1), nameof(JW_SeniorBanner.SubpathUrl2), nameof(JW_SeniorBanner.SubpathUrl3) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorBanner.TableName, EDataType.SeniorBanner, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorBanner.TableName, EDataType.SeniorBanner, TrackUrlColumns, false);
+        }
+    }
+}
