@@ -261,9 +261,9 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                // The extra plan, detail and data UUID columns are read so each row can be copied
-                // into its new parent.
-                class2._SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = "UUID", TableName = JW_Phone.TableName }, new SqlColumn { ColumnName = "PlanUUID", TableName = JW_Phone.TableName }, new SqlColumn { ColumnName = "DetailUUID", TableName = JW_Phone.TableName }, new SqlColumn { ColumnName = "GroupUUID", TableName = JW_Phone.TableName }, new SqlColumn { ColumnName = "DataUUID", TableName = JW_Phone.TableName }, new SqlColumn { ColumnName = "Tag", TableName = JW_Phone.TableName } };
+                // The plan UUID column is read too, so each row can be copied into its own plan
+                // and group.
+                class2._SelectColumns = new SqlColumn[] { new SqlColumn { ColumnName = "UUID", TableName = JW_Phone.TableName }, new SqlColumn { ColumnName = "PlanUUID", TableName = JW_Phone.TableName }, new SqlColumn { ColumnName = "GroupUUID", TableName = JW_Phone.TableName }, new SqlColumn { ColumnName = "Tag", TableName = JW_Phone.TableName } };
                 class2._UpdateColumns = new string[] { "Tag", "LastUpdateTime" };
                 class2._TaskTotalCount = aSelectUuids.Count;
                 class2._TaskCurrentCount = 0;
@@ -431,14 +431,14 @@ namespace Editor.BLL.EditorDB
                     class2._EditResult.Result = false;
                     return class2._EditResult;
                 }
-                task._UpdateColumns = new List<string> { "Tag", "UpdateTime", "LastUpdateTime" };
+                task._UpdateColumns = new List<string> { "Tag", "LastUpdateTime" };
                 task._NeedRepeat = NeedRepeat(class2.aData.Coloums);
-                // DataUUID is written whenever the duplicate check applies or a backup is
-                // requested. Otherwise only the tag, the timestamps and the edited columns are
+                // Repeat (the repeat key) is written whenever the duplicate check applies or a
+                // backup is requested. Otherwise only the tag, the timestamps and the edited columns are
                 // updated.
                 if (task._NeedRepeat || class2.aData.NeedBackup)
                 {
-                    task._UpdateColumns.Add("DataUUID");
+                    task._UpdateColumns.Add("Repeat");
                 }
                 // The user-chosen columns are appended after the fixed ones. A column named in
                 // both lists appears twice in _UpdateColumns.
@@ -450,25 +450,25 @@ namespace Editor.BLL.EditorDB
                 RegexOptions options = RegexOptions.IgnoreCase;
                 switch (class2.aData.ROpt)
                 {
-                    case EWordReplaceOpt.ForArithmetic:
-                        // ForArithmetic keeps the find text as a live pattern but matches
-                        // case-sensitively. ForRegex is the same pattern with IgnoreCase.
+                    case EWordReplaceOpt.NVFullWord:
+                        // NVFullWord keeps the find text as a live pattern but matches
+                        // case-sensitively. FullWord is the same pattern with IgnoreCase.
                         options = RegexOptions.None;
                         break;
 
-                    case EWordReplaceOpt.ForString:
-                        // \Q...\E makes the regex engine read the find text literally, so
+                    case EWordReplaceOpt.IgnoreCase:
+                        // Regex.Escape makes the regex engine read the find text literally, so
                         // characters like '.', '+' or '(' in a phone number match themselves.
-                        // ForString keeps the default IgnoreCase and ForStringFull drops it.
-                        pattern = @"\Q" + pattern + @"\E";
+                        // IgnoreCase keeps the default IgnoreCase and Normal drops it.
+                        pattern = Regex.Escape(pattern);
                         break;
 
-                    case EWordReplaceOpt.ForStringFull:
+                    case EWordReplaceOpt.Normal:
                         options = RegexOptions.None;
-                        pattern = @"\Q" + pattern + @"\E";
+                        pattern = Regex.Escape(pattern);
                         break;
 
-                    case EWordReplaceOpt.ForRegex:
+                    case EWordReplaceOpt.FullWord:
                         options = RegexOptions.IgnoreCase;
                         break;
                 }

@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
 
                     // The update command is prepared once per batch and reused for every row. Only
                     // its parameters change from row to row.
-                    using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where))
+                    using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where, null, null))
                     using (var tagDefaultCommand =
                            phoneAccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                     using (var sdr = ((IBasic)phoneAccess).ExecuteReader(cmdSelect))
@@ -89,7 +89,7 @@ namespace Editor.BLL.EditorDB
                                     // The copy gets the defaults for a new record first, and then
                                     // its backup fields. Repeat handling runs between the two, so
                                     // UpdateBak sees the repeat result.
-                                    SetAddDefault(Context.aKey, model);
+                                    SetAddDefaultBase(Context.aKey, model);
                                     if (_NeedRepeat) UpdateRepeat(model);
                                     UpdateBak(model);
                                 }
@@ -192,10 +192,10 @@ namespace Editor.BLL.EditorDB
                                 // change rows that the grid already lists.
                                 if (Context.aData.NeedBackup)
                                 {
-                                    Context._GridAgent.Add(EDataType.Device, model.GroupUUID, model.UUID);
+                                    Context._GridAgent.Add(EDataType.Phone, model.GroupUUID, model.UUID);
                                 }
                                 // The tree learns about the group's change in both modes.
-                                Context._TreeStatus.Add(EDataType.Device, model.GroupUUID);
+                                Context._TreeStatus.Add(EDataType.Phone, model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 
@@ -290,7 +290,7 @@ namespace Editor.BLL.EditorDB
                         cmdUpdate = phoneAccess.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where))
+                    using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where, null, null))
                     using (var tagDefaultCommand =
                            phoneAccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                     using (var sdr = ((IBasic)phoneAccess).ExecuteReader(cmdSelect))
@@ -317,7 +317,7 @@ namespace Editor.BLL.EditorDB
                                 {
                                     // Backup mode builds a new record, sets its repeat and backup
                                     // fields, and leaves the source row unchanged.
-                                    SetAddDefault(Context.aKey, model);
+                                    SetAddDefaultBase(Context.aKey, model);
                                     if (_NeedRepeat) UpdateRepeat(model);
                                     UpdateBak(model);
                                 }
@@ -396,9 +396,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 if (Context.aData.NeedBackup)
                                 {
-                                    Context._GridAgent.Add(EDataType.Device, model.GroupUUID, model.UUID);
+                                    Context._GridAgent.Add(EDataType.Phone, model.GroupUUID, model.UUID);
                                 }
-                                Context._TreeStatus.Add(EDataType.Device, model.GroupUUID);
+                                Context._TreeStatus.Add(EDataType.Phone, model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 
@@ -489,7 +489,7 @@ namespace Editor.BLL.EditorDB
                         cmdUpdate = phoneAccess.GetUpdateCommand(Context._DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where))
+                    using (var cmdSelect = phoneAccess.GetSelectCommand(Context._DBHelper.Conn, where, null, null))
                     using (var tagDefaultCommand =
                            phoneAccess.GetDefaultTagCommand(Context._DBHelper.Conn, 0))
                     using (var sdr = ((IBasic)phoneAccess).ExecuteReader(cmdSelect))
@@ -514,7 +514,7 @@ namespace Editor.BLL.EditorDB
 
                                 if (Context.aData.NeedBackup)
                                 {
-                                    SetAddDefault(Context.aKey, model);
+                                    SetAddDefaultBase(Context.aKey, model);
                                     if (_NeedRepeat) UpdateRepeat(model);
                                     UpdateBak(model);
                                 }
@@ -592,9 +592,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 if (Context.aData.NeedBackup)
                                 {
-                                    Context._GridAgent.Add(EDataType.Device, model.GroupUUID, model.UUID);
+                                    Context._GridAgent.Add(EDataType.Phone, model.GroupUUID, model.UUID);
                                 }
-                                Context._TreeStatus.Add(EDataType.Device, model.GroupUUID);
+                                Context._TreeStatus.Add(EDataType.Phone, model.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 Context.aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 
