@@ -5,6 +5,9 @@ using System.Runtime.CompilerServices;
 
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
+using System.Text;
+using Sql;
 
 namespace Editor.DalSQLite.EditorDB
 {
@@ -76,6 +79,51 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID });
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID });
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "AddTag", Value = (short)ETagType.Add });
+            return oRst;
+        }
+    
+        /// <summary>
+        /// 获取联合查询命令: the Android rows with their plan's name (ProName, PlanName) and group's name (GroupName).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionComm(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + JW_Android.TableName + ".*," + JW_Plan.TableName + ".Name AS " + JW_Android.__Cols.ProName + "," + JW_Plan.TableName + ".Name AS " + JW_Android.__Cols.PlanName + "," + JW_Group.TableName + ".Name AS " + JW_Android.__Cols.GroupName + " FROM " + JW_Android.TableName);
+            sbCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " ON " + JW_Plan.TableName + ".UUID=" + JW_Android.TableName + ".PlanUUID");
+            sbCmd.Append(" LEFT JOIN " + JW_Group.TableName + " ON " + JW_Group.TableName + ".UUID=" + JW_Android.TableName + ".GroupUUID ");
+            if (aWhere != null)
+            {
+                foreach (SqlWhere oWhere in aWhere)
+                {
+                    if (string.IsNullOrEmpty(oWhere.TableName))
+                    {
+                        oWhere.TableName = JW_Android.TableName;
+                    }
+                }
+            }
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            sbCmd.Append(";");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+    
+        /// <summary>
+        /// 获取默认标签命令(按UUID): as the list form, for one row; the UUID is rebound with SetParameter(aComm, "UUID", uuid).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid)
+        {
+            DbCommand oRst = GetDefaultTagCommand(aConn, new List<long>() { aUuid });
+            oRst.CommandText = oRst.CommandText.Replace("UUID IN (@UUID0)", "UUID=@UUID");
+            oRst.Parameters.RemoveAt(0);
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
             return oRst;
         }
     }

@@ -265,11 +265,11 @@ namespace Editor.DalSQLite.EditorDB
             }
 
             sb.Remove(sb.Length - 1, 1);
-            // Uuid is bound as a parameter, so the caller must not also list a Uuid parameter for
+            // UUID is bound as a parameter, so the caller must not also list a UUID parameter for
             // the set columns.
-            sb.Append(" where Uuid=@Uuid");
+            sb.Append(" where UUID=@UUID");
             sb.Append(";");
-            parameters.Add(new SQLiteParameter() { ParameterName = "Uuid", Value = aUuid });
+            parameters.Add(new SQLiteParameter() { ParameterName = "UUID", Value = aUuid });
             var cmd = new SQLiteCommand();
             cmd.Connection = (SQLiteConnection)aConn;
             cmd.CommandText = sb.ToString();

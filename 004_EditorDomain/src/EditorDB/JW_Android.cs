@@ -1496,6 +1496,21 @@ namespace Editor.Domain.EditorDB
 			}
 		#endregion
 
+		/// <summary>
+		/// 列名: the table's column names and the union select's plan and group name columns, as the
+		/// Android pieces name them (BAndroid.8).
+		/// </summary>
+		public static class __Cols
+		{
+			public const string UUID = nameof(JW_Android.UUID);
+			public const string GroupUUID = nameof(JW_Android.GroupUUID);
+			public const string LocalStatus = nameof(JW_Android.LocalStatus);
+			public const string AppLibRelations = nameof(JW_Android.AppLibRelations);
+			public const string ProName = "ProName";
+			public const string PlanName = "PlanName";
+			public const string GroupName = "GroupName";
+		}
+
 	}
 }
 #pragma warning restore

@@ -31,45 +31,45 @@ namespace Editor.BLL.EditorDB
                 // pass, and a missing column stops the rest from being set.
                 if (aColumns == null || aColumns.Length == 0)
                 {
-                    // The reader is indexed with the same padded names used in the switch below,
-                    // so renaming or trimming a column here means changing both places together.
-                    aTargetModel.SqlSetUUID(aReader["UUID           "]);
-                    aTargetModel.SqlSetID(aReader["ID             "]);
-                    aTargetModel.SqlSetPlanUUID(aReader["PlanUUID       "]);
-                    aTargetModel.SqlSetPlanID(aReader["PlanID         "]);
-                    aTargetModel.SqlSetGroupUUID(aReader["GroupUUID      "]);
-                    aTargetModel.SqlSetGroupID(aReader["GroupID        "]);
+                    // The reader is indexed with the same names used in the switch below, so
+                    // renaming a column here means changing both places together.
+                    aTargetModel.SqlSetUUID(aReader["UUID"]);
+                    aTargetModel.SqlSetID(aReader["ID"]);
+                    aTargetModel.SqlSetPlanUUID(aReader["PlanUUID"]);
+                    aTargetModel.SqlSetPlanID(aReader["PlanID"]);
+                    aTargetModel.SqlSetGroupUUID(aReader["GroupUUID"]);
+                    aTargetModel.SqlSetGroupID(aReader["GroupID"]);
                     aTargetModel.SqlSetConflictsStatus(aReader["ConflictsStatus"]);
-                    aTargetModel.SqlSetRepeatStatus(aReader["RepeatStatus   "]);
-                    aTargetModel.SqlSetOnlineStatus(aReader["OnlineStatus   "]);
-                    aTargetModel.SqlSetLocalStatus(aReader["LocalStatus    "]);
-                    aTargetModel.SqlSetTag(aReader["Tag            "]);
-                    aTargetModel.SqlSetTagBak(aReader["TagBak         "]);
-                    aTargetModel.SqlSetAppnameH1(aReader["AppnameH1      "]);
-                    aTargetModel.SqlSetAppnameH1Bak(aReader["AppnameH1Bak   "]);
-                    aTargetModel.SqlSetPicImg(aReader["PicImg          "]);
-                    aTargetModel.SqlSetPicImgBak(aReader["PicImgBak       "]);
+                    aTargetModel.SqlSetRepeatStatus(aReader["RepeatStatus"]);
+                    aTargetModel.SqlSetOnlineStatus(aReader["OnlineStatus"]);
+                    aTargetModel.SqlSetLocalStatus(aReader["LocalStatus"]);
+                    aTargetModel.SqlSetTag(aReader["Tag"]);
+                    aTargetModel.SqlSetTagBak(aReader["TagBak"]);
+                    aTargetModel.SqlSetAppnameH1(aReader["AppnameH1"]);
+                    aTargetModel.SqlSetAppnameH1Bak(aReader["AppnameH1Bak"]);
+                    aTargetModel.SqlSetPicImg(aReader["PicImg"]);
+                    aTargetModel.SqlSetPicImgBak(aReader["PicImgBak"]);
                     aTargetModel.SqlSetAndroiddownloadUrl(aReader["AndroiddownloadUrl"]);
-                    aTargetModel.SqlSetAndroiddownloadUrlBak(aReader["AndroiddownloadUrlBak   "]);
+                    aTargetModel.SqlSetAndroiddownloadUrlBak(aReader["AndroiddownloadUrlBak"]);
                     aTargetModel.SqlSetAndroiddetailUrl(aReader["AndroiddetailUrl"]);
-                    aTargetModel.SqlSetAndroiddetailUrlBak(aReader["AndroiddetailUrlBak   "]);
+                    aTargetModel.SqlSetAndroiddetailUrlBak(aReader["AndroiddetailUrlBak"]);
                     // 审计反馈记录-暂存 2024年07月09日 15:18:33
-                    aTargetModel.SqlSetPackageNameH1(aReader["PackageNameH1   "]);
+                    aTargetModel.SqlSetPackageNameH1(aReader["PackageNameH1"]);
                     aTargetModel.SqlSetPackageNameH1Bak(aReader["PackageNameH1Bak"]);
                     aTargetModel.SqlSetPackageVersionH1(aReader["PackageVersionH1"]);
                     aTargetModel.SqlSetPackageVersionH1Bak(aReader["PackageVersionH1Bak"]);
                     // ---end---
-                    aTargetModel.SqlSetPause(aReader["Pause          "]);
-                    aTargetModel.SqlSetPauseBak(aReader["PauseBak       "]);
-                    aTargetModel.SqlSetRepeat(aReader["Repeat         "]);
-                    aTargetModel.SqlSetRepeatBak(aReader["RepeatBak      "]);
+                    aTargetModel.SqlSetPause(aReader["Pause"]);
+                    aTargetModel.SqlSetPauseBak(aReader["PauseBak"]);
+                    aTargetModel.SqlSetRepeat(aReader["Repeat"]);
+                    aTargetModel.SqlSetRepeatBak(aReader["RepeatBak"]);
                     aTargetModel.SqlSetImageLibRelations(aReader["ImageLibRelations"]);
                     aTargetModel.SqlSetImageLibRelationsBak(aReader["ImageLibRelationsBak"]);
-                    aTargetModel.SqlSetAppLibRelations(aReader["AppLibRelations "]);
-                    aTargetModel.SqlSetAppLibRelationsBak(aReader["AppLibRelationsBak "]);
+                    aTargetModel.SqlSetAppLibRelations(aReader["AppLibRelations"]);
+                    aTargetModel.SqlSetAppLibRelationsBak(aReader["AppLibRelationsBak"]);
                     aTargetModel.SqlSetPhoneLibRelations(aReader["PhoneLibRelations"]);
                     aTargetModel.SqlSetPhoneLibRelationsBak(aReader["PhoneLibRelationsBak"]);
-                    aTargetModel.SqlSetReason(aReader["Reason         "]);
+                    aTargetModel.SqlSetReason(aReader["Reason"]);
                     aTargetModel.SqlSetLastUpdateTime(aReader["LastUpdateTime"]);
                 }
                 else
@@ -87,47 +87,46 @@ namespace Editor.BLL.EditorDB
                         // no case leave the model unchanged.
                         switch (sqlColumn.ColumnName)
                         {
-                            // Column names carry trailing spaces, and a case only matches when the
-                            // name is identical character for character, padding included. A name
-                            // that differs only in spaces matches no case and is skipped, but it
-                            // has already been read from the reader above.
-                            case "UUID           ": aTargetModel.SqlSetUUID(value); continue;
-                            case "ID             ": aTargetModel.SqlSetID(value); continue;
-                            case "PlanUUID       ": aTargetModel.SqlSetPlanUUID(value); continue;
-                            case "PlanID         ": aTargetModel.SqlSetPlanID(value); continue;
-                            case "GroupUUID      ": aTargetModel.SqlSetGroupUUID(value); continue;
-                            case "GroupID        ": aTargetModel.SqlSetGroupID(value); continue;
+                            // A case only matches when the name is identical character for
+                            // character. A name with no case is skipped, but it has already been
+                            // read from the reader above.
+                            case "UUID": aTargetModel.SqlSetUUID(value); continue;
+                            case "ID": aTargetModel.SqlSetID(value); continue;
+                            case "PlanUUID": aTargetModel.SqlSetPlanUUID(value); continue;
+                            case "PlanID": aTargetModel.SqlSetPlanID(value); continue;
+                            case "GroupUUID": aTargetModel.SqlSetGroupUUID(value); continue;
+                            case "GroupID": aTargetModel.SqlSetGroupID(value); continue;
                             case "ConflictsStatus": aTargetModel.SqlSetConflictsStatus(value); continue;
-                            case "RepeatStatus   ": aTargetModel.SqlSetRepeatStatus(value); continue;
-                            case "OnlineStatus   ": aTargetModel.SqlSetOnlineStatus(value); continue;
-                            case "LocalStatus    ": aTargetModel.SqlSetLocalStatus(value); continue;
-                            case "Tag            ": aTargetModel.SqlSetTag(value); continue;
-                            case "TagBak         ": aTargetModel.SqlSetTagBak(value); continue;
-                            case "AppnameH1      ": aTargetModel.SqlSetAppnameH1(value); continue;
-                            case "AppnameH1Bak   ": aTargetModel.SqlSetAppnameH1Bak(value); continue;
-                            case "PicImg          ": aTargetModel.SqlSetPicImg(value); continue;
-                            case "PicImgBak       ": aTargetModel.SqlSetPicImgBak(value); continue;
+                            case "RepeatStatus": aTargetModel.SqlSetRepeatStatus(value); continue;
+                            case "OnlineStatus": aTargetModel.SqlSetOnlineStatus(value); continue;
+                            case "LocalStatus": aTargetModel.SqlSetLocalStatus(value); continue;
+                            case "Tag": aTargetModel.SqlSetTag(value); continue;
+                            case "TagBak": aTargetModel.SqlSetTagBak(value); continue;
+                            case "AppnameH1": aTargetModel.SqlSetAppnameH1(value); continue;
+                            case "AppnameH1Bak": aTargetModel.SqlSetAppnameH1Bak(value); continue;
+                            case "PicImg": aTargetModel.SqlSetPicImg(value); continue;
+                            case "PicImgBak": aTargetModel.SqlSetPicImgBak(value); continue;
                             case "AndroiddownloadUrl": aTargetModel.SqlSetAndroiddownloadUrl(value); continue;
-                            case "AndroiddownloadUrlBak   ": aTargetModel.SqlSetAndroiddownloadUrlBak(value); continue;
+                            case "AndroiddownloadUrlBak": aTargetModel.SqlSetAndroiddownloadUrlBak(value); continue;
                             case "AndroiddetailUrl": aTargetModel.SqlSetAndroiddetailUrl(value); continue;
-                            case "AndroiddetailUrlBak   ": aTargetModel.SqlSetAndroiddetailUrlBak(value); continue;
+                            case "AndroiddetailUrlBak": aTargetModel.SqlSetAndroiddetailUrlBak(value); continue;
                             // 审计反馈记录-暂存 2024年07月09日 15:18:33
-                            case "PackageNameH1   ": aTargetModel.SqlSetPackageNameH1(value); continue;
+                            case "PackageNameH1": aTargetModel.SqlSetPackageNameH1(value); continue;
                             case "PackageNameH1Bak": aTargetModel.SqlSetPackageNameH1Bak(value); continue;
                             case "PackageVersionH1": aTargetModel.SqlSetPackageVersionH1(value); continue;
                             case "PackageVersionH1Bak": aTargetModel.SqlSetPackageVersionH1Bak(value); continue;
                             // ---end---
-                            case "Pause          ": aTargetModel.SqlSetPause(value); continue;
-                            case "PauseBak       ": aTargetModel.SqlSetPauseBak(value); continue;
-                            case "Repeat         ": aTargetModel.SqlSetRepeat(value); continue;
-                            case "RepeatBak      ": aTargetModel.SqlSetRepeatBak(value); continue;
+                            case "Pause": aTargetModel.SqlSetPause(value); continue;
+                            case "PauseBak": aTargetModel.SqlSetPauseBak(value); continue;
+                            case "Repeat": aTargetModel.SqlSetRepeat(value); continue;
+                            case "RepeatBak": aTargetModel.SqlSetRepeatBak(value); continue;
                             case "ImageLibRelations": aTargetModel.SqlSetImageLibRelations(value); continue;
                             case "ImageLibRelationsBak": aTargetModel.SqlSetImageLibRelationsBak(value); continue;
-                            case "AppLibRelations ": aTargetModel.SqlSetAppLibRelations(value); continue;
-                            case "AppLibRelationsBak ": aTargetModel.SqlSetAppLibRelationsBak(value); continue;
+                            case "AppLibRelations": aTargetModel.SqlSetAppLibRelations(value); continue;
+                            case "AppLibRelationsBak": aTargetModel.SqlSetAppLibRelationsBak(value); continue;
                             case "PhoneLibRelations": aTargetModel.SqlSetPhoneLibRelations(value); continue;
                             case "PhoneLibRelationsBak": aTargetModel.SqlSetPhoneLibRelationsBak(value); continue;
-                            case "Reason         ": aTargetModel.SqlSetReason(value); continue;
+                            case "Reason": aTargetModel.SqlSetReason(value); continue;
                             case "LastUpdateTime": aTargetModel.SqlSetLastUpdateTime(value); continue;
                         }
                     }

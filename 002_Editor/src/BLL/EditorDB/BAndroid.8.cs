@@ -56,7 +56,7 @@ namespace Editor.BLL.EditorDB
 
                 #region 创建查询命令
                 List<SqlWhere> lstWhere = new List<SqlWhere>();
-                SqlWhere whereUUID = _AndroidDal.GetWhereContain(ESqlConnectionSign.And, JW_Android.__Cols.UUID, taskUuid);
+                SqlWhere whereUUID = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.__Cols.UUID, taskUuid);
                 lstWhere.Add(whereUUID);
 
                 // Only these columns are filled by ReaderToModel, so any other field on the model
@@ -70,17 +70,22 @@ namespace Editor.BLL.EditorDB
                 new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=JW_Android.__Cols.UUID},
                 new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=JW_Android.__Cols.GroupUUID},
                 new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=JW_Android.__Cols.LocalStatus},
-                new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=JW_Android.__Cols.AppLibRelations}
+                new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=JW_Android.__Cols.AppLibRelations},
+                new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=nameof(JW_Android.AndroiddownloadUrl)},
+                new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=nameof(JW_Android.AndroiddetailUrl)},
+                new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=nameof(JW_Android.Tag)},
+                new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=nameof(JW_Android.PlanID)},
+                new SqlColumn(){ TableName =JW_Android.TableName, ColumnName=nameof(JW_Android.GroupID)}
                 };
 
                 #region 执行命令
                 // The update and default-tag commands are created once with a 0 placeholder id and
                 // reused for each row. Only the UUID and column parameters are reset per row, so
                 // fewer parameters must never be set than the command expects.
-                using (DbCommand comm = _AndroidDal.GetSelectUnionComm(_DBHelper.Conn, lstWhere, null, null))
-                using (DbCommand commEdit = _AndroidDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                using (DbCommand commDefault = _AndroidDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                using (DbDataReader objSqlDataReader = _AndroidDal.ExecuteReader(comm))
+                using (DbCommand comm = Dal.GetSelectUnionComm(_DBHelper.Conn, lstWhere, null, null))
+                using (DbCommand commEdit = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                using (DbCommand commDefault = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                using (DbDataReader objSqlDataReader = Dal.ExecuteReader(comm))
                 {
                     #region 读取数据
                     if (objSqlDataReader != null)
@@ -139,11 +144,11 @@ namespace Editor.BLL.EditorDB
                                 {
                                     GName = model.GName,
                                     PName = model.PName,
-                                    AID = aKey.Key,
-                                    GID=model.GroupID.ToString(),
-                                    PID=model.PlanID.ToString()
+                                    AID = MyConvert.ToLong(aKey.Key),
+                                    GID=model.GroupID,
+                                    PID=model.PlanID
                                 };
-                                _NewTemplate.SetTargetURLValue(pv, lstrNewUrl);
+                                UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, pv, lstrNewUrl);
 
                                 _NewTemplate.URLModel.URLString = lstrNewUrl.ToString();
                                 #endregion
@@ -227,18 +232,18 @@ namespace Editor.BLL.EditorDB
                                 // The UUID parameter identifies the target row of the shared
                                 // update command. The column values are written after it from the
                                 // model.
-                                _AndroidDal.SetParameter(commEdit, JW_Android.__Cols.UUID, model.UUID);
-                                _AndroidDal.SetParameter(commEdit, model, _UpdateColumns.ToArray());
+                                Dal.SetParameter(commEdit, JW_Android.__Cols.UUID, model.UUID);
+                                Dal.SetParameter(commEdit, model, _UpdateColumns.ToArray());
 
-                                _AndroidDal.ExecuteNonQuery(commEdit);
+                                Dal.ExecuteNonQuery(commEdit);
 
                                 #region 更新标记
                                 // The default-tag command runs after the update for the same UUID,
                                 // unless tag checking is turned off in config.
-                                if (!EditorConfig.IgnoreTagCheck)
+                                if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    _AndroidDal.SetParameter(commDefault, JW_Android.__Cols.UUID, model.UUID);
-                                    _AndroidDal.ExecuteNonQuery(commDefault);
+                                    Dal.SetParameter(commDefault, JW_Android.__Cols.UUID, model.UUID);
+                                    Dal.ExecuteNonQuery(commDefault);
                                 }
                                 #endregion
                                 #endregion
@@ -248,7 +253,7 @@ namespace Editor.BLL.EditorDB
                                 #region 更改任务树显示状态
                                 // The group is marked so the tree view refreshes its status after
                                 // the batch.
-                                _TreeStatus.Add(EDataType.PAD, model.GroupUUID);
+                                _TreeStatus.Add(EDataType.Android, model.GroupUUID);
                                 #endregion
 
                                 #region 上报进度
@@ -299,22 +304,22 @@ namespace Editor.BLL.EditorDB
 
                 #region 创建查询命令
                 List<SqlWhere> lstWhere = new List<SqlWhere>();
-                SqlWhere whereUUID = _AndroidDal.GetWhereContain(ESqlConnectionSign.And, JW_Android.__Cols.UUID, taskUuid);
+                SqlWhere whereUUID = Dal.GetWhereContain(ESqlConnectionSign.And, JW_Android.__Cols.UUID, taskUuid);
                 lstWhere.Add(whereUUID);
                 // The command is chosen once for the whole batch, and no using block covers it.
                 DbCommand comm;
                 if (aData.NeedBackup)
                 {
-                    comm = _AndroidDal.GetInsertCommand(_DBHelper.Conn);//插入命令
+                    comm = Dal.GetInsertCommand(_DBHelper.Conn);//插入命令
                 }
                 else
                 {
-                    comm = _AndroidDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
+                    comm = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                 }
                 #region 执行命令
-                using (DbCommand commSource = _AndroidDal.GetSelectCommand(_DBHelper.Conn, lstWhere, null, null))
-                using (DbCommand commDefault = _AndroidDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
-                using (DbDataReader objSqlDataReader = _AndroidDal.ExecuteReader(commSource))
+                using (DbCommand commSource = Dal.GetSelectCommand(_DBHelper.Conn, lstWhere, null, null))
+                using (DbCommand commDefault = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                using (DbDataReader objSqlDataReader = Dal.ExecuteReader(commSource))
                 {
                     #region 读取数据
                     if (objSqlDataReader != null)
@@ -362,7 +367,7 @@ namespace Editor.BLL.EditorDB
                                     // is saved first and put back before validation and the status
                                     // merge.
                                     string temp = model.LocalStatus;
-                                    SetAddDefault(aKey, model);
+                                    SetAddDefaultBase(aKey, model);
                                     //重置备份
                                     UpdateBak(model);
 
@@ -439,19 +444,19 @@ namespace Editor.BLL.EditorDB
                                     // The insert command takes the whole model, so NeedBackup
                                     // writes a full row, while the update path writes only
                                     // _UpdateColumns.
-                                    _AndroidDal.SetParameter(comm, model);
-                                    _AndroidDal.ExecuteNonQuery(comm);
+                                    Dal.SetParameter(comm, model);
+                                    Dal.ExecuteNonQuery(comm);
                                 }
                                 else
                                 {
-                                    _AndroidDal.SetParameter(comm, JW_Android.__Cols.UUID, model.UUID);
-                                    _AndroidDal.SetParameter(comm, model, _UpdateColumns.ToArray());
-                                    _AndroidDal.ExecuteNonQuery(comm);
+                                    Dal.SetParameter(comm, JW_Android.__Cols.UUID, model.UUID);
+                                    Dal.SetParameter(comm, model, _UpdateColumns.ToArray());
+                                    Dal.ExecuteNonQuery(comm);
                                     #region 更新标记
-                                    if (!EditorConfig.IgnoreTagCheck)
+                                    if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        _AndroidDal.SetParameter(commDefault, JW_Android.__Cols.UUID, model.UUID);
-                                        _AndroidDal.ExecuteNonQuery(commDefault);
+                                        Dal.SetParameter(commDefault, JW_Android.__Cols.UUID, model.UUID);
+                                        Dal.ExecuteNonQuery(commDefault);
                                     }
                                     #endregion
                                 }
@@ -464,12 +469,12 @@ namespace Editor.BLL.EditorDB
                                 if (aData.NeedBackup)
                                 {
                                     #region 更改任务组显示状态
-                                    _GridAgent.Add(EDataType.PAD, model.GroupUUID, model.UUID);
+                                    _GridAgent.Add(EDataType.Android, model.GroupUUID, model.UUID);
                                     #endregion
                                 }
 
                                 #region 更改任务树显示状态
-                                _TreeStatus.Add(EDataType.PAD, model.GroupUUID);
+                                _TreeStatus.Add(EDataType.Android, model.GroupUUID);
                                 #endregion
 
                                 #region 上报进度
