@@ -20,7 +20,7 @@ namespace Editor.DalSQLite.EditorDB
     /// that the first commit does not hold. Written in the form of the other D* classes: each
     /// method only builds a command on the given connection; values travel as parameters.
     /// </summary>
-    public class DIos : Basic.DBasic, IIos
+    public partial class DIos : Basic.DBasic, IIos
     {
         #region Insert
         /// <summary>

@@ -36,5 +36,7 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereCustom(ESqlConnectionSign aConnectionSign, string aTag);
         SqlSort GetSort(string aColumnName, ESqlOrder aOrder);
         DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetSelectUnionComm(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
     }
 }

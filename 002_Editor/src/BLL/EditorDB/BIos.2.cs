@@ -52,12 +52,12 @@ namespace Editor.BLL.EditorDB
                     aTargetModel.SqlSetLocalStatus(aReader["LocalStatus"]);
                     aTargetModel.SqlSetTag(aReader["Tag"]);
                     aTargetModel.SqlSetTagBak(aReader["TagBak"]);
-                    aTargetModel.SqlSetAppnameH1(aReader["appname_h1"]);
-                    aTargetModel.SqlSetAppnameH1Bak(aReader["appname_h1_bak"]);
-                    aTargetModel.SqlSetPicImg(aReader["pic_img"]);
-                    aTargetModel.SqlSetPicImgBak(aReader["pic_img_bak"]);
-                    aTargetModel.SqlSetIosdownloadUrl(aReader["iosdownload_url"]);
-                    aTargetModel.SqlSetIosdownloadUrlBak(aReader["iosdownload_url_bak"]);
+                    aTargetModel.SqlSetAppnameH1(aReader["AppnameH1"]);
+                    aTargetModel.SqlSetAppnameH1Bak(aReader["AppnameH1Bak"]);
+                    aTargetModel.SqlSetPicImg(aReader["PicImg"]);
+                    aTargetModel.SqlSetPicImgBak(aReader["PicImgBak"]);
+                    aTargetModel.SqlSetIosdownloadUrl(aReader["IosdownloadUrl"]);
+                    aTargetModel.SqlSetIosdownloadUrlBak(aReader["IosdownloadUrlBak"]);
                     aTargetModel.SqlSetPause(aReader["Pause"]);
                     aTargetModel.SqlSetPauseBak(aReader["PauseBak"]);
                     aTargetModel.SqlSetRepeat(aReader["Repeat"]);
@@ -65,11 +65,11 @@ namespace Editor.BLL.EditorDB
                     aTargetModel.SqlSetReason(aReader["Reason"]);
                     // For the relation columns the backup copy is set before the current one. The
                     // two setters write different fields, so the order carries no dependency here.
-                    aTargetModel.SqlSetPhoneLibRelationsBak(aReader["PhoneLibRelations_Bak"]);
+                    aTargetModel.SqlSetPhoneLibRelationsBak(aReader["PhoneLibRelationsBak"]);
                     aTargetModel.SqlSetPhoneLibRelations(aReader["PhoneLibRelations"]);
-                    aTargetModel.SqlSetAppLibRelationsBak(aReader["AppLibRelations_Bak"]);
+                    aTargetModel.SqlSetAppLibRelationsBak(aReader["AppLibRelationsBak"]);
                     aTargetModel.SqlSetAppLibRelations(aReader["AppLibRelations"]);
-                    aTargetModel.SqlSetImageLibRelationsBak(aReader["ImageLibRelations_Bak"]);
+                    aTargetModel.SqlSetImageLibRelationsBak(aReader["ImageLibRelationsBak"]);
                     aTargetModel.SqlSetImageLibRelations(aReader["ImageLibRelations"]);
                     aTargetModel.SqlSetLastUpdateTime(aReader["LastUpdateTime"]);
                     // Returning here keeps the full-row mapping from also running the per-column
@@ -85,8 +85,8 @@ namespace Editor.BLL.EditorDB
                     // the switch is reached.
                     value = aReader[item.ColumnName];
                     // Names are matched exactly and case-sensitively against the physical column
-                    // names, including the snake_case and _Bak forms. A differently cased name
-                    // falls through to default.
+                    // names (as DIos writes them). A differently cased name falls through to
+                    // default.
                     switch (item.ColumnName)
                     {
                         case "UUID":
@@ -125,22 +125,22 @@ namespace Editor.BLL.EditorDB
                         case "TagBak":
                             aTargetModel.SqlSetTagBak(value);
                             break;
-                        case "appname_h1":
+                        case "AppnameH1":
                             aTargetModel.SqlSetAppnameH1(value);
                             break;
-                        case "appname_h1_bak":
+                        case "AppnameH1Bak":
                             aTargetModel.SqlSetAppnameH1Bak(value);
                             break;
-                        case "pic_img":
+                        case "PicImg":
                             aTargetModel.SqlSetPicImg(value);
                             break;
-                        case "pic_img_bak":
+                        case "PicImgBak":
                             aTargetModel.SqlSetPicImgBak(value);
                             break;
-                        case "iosdownload_url":
+                        case "IosdownloadUrl":
                             aTargetModel.SqlSetIosdownloadUrl(value);
                             break;
-                        case "iosdownload_url_bak":
+                        case "IosdownloadUrlBak":
                             aTargetModel.SqlSetIosdownloadUrlBak(value);
                             break;
                         case "Pause":
@@ -158,19 +158,19 @@ namespace Editor.BLL.EditorDB
                         case "Reason":
                             aTargetModel.SqlSetReason(value);
                             break;
-                        case "PhoneLibRelations_Bak":
+                        case "PhoneLibRelationsBak":
                             aTargetModel.SqlSetPhoneLibRelationsBak(value);
                             break;
                         case "PhoneLibRelations":
                             aTargetModel.SqlSetPhoneLibRelations(value);
                             break;
-                        case "AppLibRelations_Bak":
+                        case "AppLibRelationsBak":
                             aTargetModel.SqlSetAppLibRelationsBak(value);
                             break;
                         case "AppLibRelations":
                             aTargetModel.SqlSetAppLibRelations(value);
                             break;
-                        case "ImageLibRelations_Bak":
+                        case "ImageLibRelationsBak":
                             aTargetModel.SqlSetImageLibRelationsBak(value);
                             break;
                         case "ImageLibRelations":

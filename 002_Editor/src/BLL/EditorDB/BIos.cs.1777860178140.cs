@@ -46,50 +46,54 @@ namespace Editor.BLL.EditorDB
 					MConditionTemplate _NewTemplate = new MConditionTemplate();
 					_NewTemplate.Copy(aTemplate);
 					List<SqlWhere> _FinalWhereList = new List<SqlWhere>();
-					SqlWhere sqlWhere = DalFactory<IIos>.DalFactory.GetWhereContain(ESqlConnectionSign.And, JW_Ios.DBName.UUID.ToString(), taskUuid);
+					SqlWhere sqlWhere = _iosDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Ios.UUID), taskUuid);
 					_FinalWhereList.Add(sqlWhere);
 					SqlColumn[] _IosColumns = new SqlColumn[]
 					{
 						new SqlColumn
 						{
 							TableName = JW_Ios.TableName,
-							ColumnName = JW_Ios.DBName.UUID.ToString()
+							ColumnName = nameof(JW_Ios.UUID)
 						},
 						new SqlColumn
 						{
 							TableName = JW_Ios.TableName,
-							ColumnName = JW_Ios.DBName.ADID.ToString()
+							ColumnName = nameof(JW_Ios.ID)
 						},
 						new SqlColumn
 						{
 							TableName = JW_Ios.TableName,
-							ColumnName = JW_Ios.DBName.GroupUUID.ToString()
+							ColumnName = nameof(JW_Ios.GroupUUID)
 						},
 						new SqlColumn
 						{
 							TableName = JW_Ios.TableName,
-							ColumnName = JW_Ios.DBName.PlanUUID.ToString()
+							ColumnName = nameof(JW_Ios.PlanUUID)
 						},
 						new SqlColumn
 						{
 							TableName = JW_Ios.TableName,
-							ColumnName = JW_Ios.DBName.AppLibRelations.ToString()
+							ColumnName = nameof(JW_Ios.AppLibRelations)
 						},
 						new SqlColumn
 						{
 							TableName = JW_Ios.TableName,
-							ColumnName = JW_Ios.DBName.Tag.ToString()
-						}
+							ColumnName = nameof(JW_Ios.Tag)
+						},
+						new SqlColumn { TableName = JW_Ios.TableName, ColumnName = nameof(JW_Ios.IosdownloadUrl) },
+						new SqlColumn { TableName = JW_Ios.TableName, ColumnName = nameof(JW_Ios.LocalStatus) },
+						new SqlColumn { TableName = JW_Ios.TableName, ColumnName = nameof(JW_Ios.PlanID) },
+						new SqlColumn { TableName = JW_Ios.TableName, ColumnName = nameof(JW_Ios.GroupID) }
 					};
 					// The update and tag commands are prepared once and re-parameterised per row,
 					// so the select reader stays open while the writes run on the same connection.
-					using (DbCommand cmdSelect = DalFactory<IIos>.DalFactory.GetSelectUnionComm(_DBHelper.Conn, _FinalWhereList, null, null))
+					using (DbCommand cmdSelect = _iosDal.GetSelectUnionComm(_DBHelper.Conn, _FinalWhereList, null, null))
 					{
-						using (DbCommand cmdUpdate = DalFactory<IIos>.DalFactory.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+						using (DbCommand cmdUpdate = _iosDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
 						{
-							using (DbCommand cmdTag = DalFactory<IIos>.DalFactory.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+							using (DbCommand cmdTag = _iosDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader reader = DalFactory<IIos>.DalFactory.ExecuteReader(cmdSelect))
+								using (DbDataReader reader = _iosDal.ExecuteReader(cmdSelect))
 								{
 									if (reader != null)
 									{
@@ -132,11 +136,11 @@ namespace Editor.BLL.EditorDB
 												{
 													GName = aModel.GName,
 													PName = aModel.PName,
-													AID = aKey.Key,
-													GID = aModel.GroupID.ToString(),
-													PID = aModel.PlanID.ToString()
+													AID = MyConvert.ToLong(aKey.Key),
+													GID = aModel.GroupID,
+													PID = aModel.PlanID
 												};
-												UrlParameterHelper.FillParameters(_NewTemplate, aParameterValue, aNewUrl);
+												UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, aParameterValue, aNewUrl);
 												_NewTemplate.URLModel.URLString = aNewUrl.ToString();
 												// When the tracking URL cannot be applied the row is
 												// not saved and the count is not advanced; progress
@@ -192,21 +196,21 @@ namespace Editor.BLL.EditorDB
 														aModel.LocalStatus = JsonHelper.SerializeObject(aOldStatusList);
 													}
 													// An existing tag is kept; only an untagged record
-													// becomes AlreadyEdit.
+													// becomes Update.
 													if (aModel.Tag == ETagType.Default)
 													{
-														aModel.Tag = ETagType.AlreadyEdit;
+														aModel.Tag = ETagType.Update;
 													}
 													aModel.LastUpdateTime = _UpdateTime;
-													DalFactory<IIos>.DalFactory.SetParameter(cmdUpdate, JW_Ios.DBName.UUID.ToString(), aModel.UUID);
-													DalFactory<IIos>.DalFactory.SetParameter(cmdUpdate, aModel, _UpdateColumns.ToArray<string>());
-													DalFactory<IIos>.DalFactory.ExecuteNonQuery(cmdUpdate);
+													_iosDal.SetParameter(cmdUpdate, nameof(JW_Ios.UUID), aModel.UUID);
+													_iosDal.SetParameter(cmdUpdate, aModel, _UpdateColumns.ToArray<string>());
+													_iosDal.ExecuteNonQuery(cmdUpdate);
 													// The default-tag command runs only when tag
 													// checking is not disabled in config.
 													if (EditorConfig.IgnoreTagCheck == 0)
 													{
-														DalFactory<IIos>.DalFactory.SetParameter(cmdTag, JW_Ios.DBName.UUID.ToString(), aModel.UUID);
-														DalFactory<IIos>.DalFactory.ExecuteNonQuery(cmdTag);
+														_iosDal.SetParameter(cmdTag, nameof(JW_Ios.UUID), aModel.UUID);
+														_iosDal.ExecuteNonQuery(cmdTag);
 													}
 													// Records the group so its tree node can be
 													// refreshed afterwards.

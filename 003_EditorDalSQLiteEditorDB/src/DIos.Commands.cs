@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Editor.Domain.CommEnum;
+using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
+using Sql;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// Ios数据操作类: the union select and the default-tag command that the iOS tracking worker
+    /// (BIos.cs.1777860178140) calls through IIos (as DAndroid.Commands).
+    /// </summary>
+    public partial class DIos
+    {
+        /// <summary>
+        /// 获取联合查询命令: the iOS rows with their plan's name (PName) and group's name (GName).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectUnionComm(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups)
+        {
+            StringBuilder sbCmd = new StringBuilder();
+            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
+            sbCmd.Append("SELECT " + JW_Ios.TableName + ".*," + JW_Plan.TableName + ".Name AS PName," + JW_Group.TableName + ".Name AS GName FROM " + JW_Ios.TableName);
+            sbCmd.Append(" LEFT JOIN " + JW_Plan.TableName + " ON " + JW_Plan.TableName + ".UUID=" + JW_Ios.TableName + ".PlanUUID");
+            sbCmd.Append(" LEFT JOIN " + JW_Group.TableName + " ON " + JW_Group.TableName + ".UUID=" + JW_Ios.TableName + ".GroupUUID ");
+            if (aWhere != null)
+            {
+                foreach (SqlWhere oWhere in aWhere)
+                {
+                    if (string.IsNullOrEmpty(oWhere.TableName))
+                    {
+                        oWhere.TableName = JW_Ios.TableName;
+                    }
+                }
+            }
+            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
+            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
+            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
+            sbCmd.Append(";");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.AddRange(oPars.ToArray());
+            return oRst;
+        }
+
+        /// <summary>
+        /// 获取默认标签命令: an Update-tagged row whose values all equal their online (Bak) values is tagged
+        /// Default again; the UUID is rebound with SetParameter(aComm, "UUID", uuid).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "UPDATE " + JW_Ios.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag"
+                + " AND AppnameH1 IS AppnameH1Bak AND PicImg IS PicImgBak AND IosdownloadUrl IS IosdownloadUrlBak AND Pause IS PauseBak AND Repeat IS RepeatBak"
+                + " AND PhoneLibRelations IS PhoneLibRelationsBak AND AppLibRelations IS AppLibRelationsBak AND ImageLibRelations IS ImageLibRelationsBak;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
+            return oRst;
+        }
+    }
+}
