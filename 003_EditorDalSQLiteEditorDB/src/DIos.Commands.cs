@@ -65,5 +65,42 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)ETagType.Update });
             return oRst;
         }
+    
+        /// <summary>
+        /// 获取还原命令: the row's values go back to their online (Bak) values, its status is emptied and its tag is Default.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetRestoreCommand(DbConnection aConn, long aUuid)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "UPDATE " + JW_Ios.TableName + " SET AppnameH1=AppnameH1Bak,PicImg=PicImgBak,IosdownloadUrl=IosdownloadUrlBak,Pause=PauseBak,Repeat=RepeatBak,"
+                + "PhoneLibRelations=PhoneLibRelationsBak,AppLibRelations=AppLibRelationsBak,ImageLibRelations=ImageLibRelationsBak,Tag=@DefaultTag,LocalStatus='' WHERE UUID=@UUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
+            return oRst;
+        }
+
+        private const string CopyColumns = "ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,TagBak,AppnameH1,AppnameH1Bak,PicImg,PicImgBak,IosdownloadUrl,IosdownloadUrlBak,Pause,PauseBak,Repeat,RepeatBak,Reason,PhoneLibRelationsBak,PhoneLibRelations,AppLibRelationsBak,AppLibRelations,ImageLibRelationsBak,ImageLibRelations,LastUpdateTime";
+
+        /// <summary>
+        /// 获取删除重加命令: the row aSUUID is added again as a new row (UUID aUUID, no online ID, tag Add) under the given plan and group.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "INSERT INTO " + JW_Ios.TableName + "(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,Tag," + CopyColumns + ")"
+                + " SELECT @UUID,0,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@AddTag," + CopyColumns + " FROM " + JW_Ios.TableName + " WHERE UUID=@SUUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "AddTag", Value = (short)ETagType.Add });
+            return oRst;
+        }
     }
 }

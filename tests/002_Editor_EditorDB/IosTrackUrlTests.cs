@@ -15,8 +15,8 @@ using Xunit;
 namespace Tests.EditorDB
 {
     /// <summary>
-    /// The iOS tracking edit through BIos.TrackURL (BatchTrackPara's call), which runs the first commit's
-    /// AdvUpdatePhoneState worker (BIos.cs.1777860178140), on a real SQLite file.
+    /// The iOS jobs on a real SQLite file: the tracking edit through BIos.TrackURL (BatchTrackPara's call), which runs
+    /// the first commit's AdvUpdatePhoneState worker (BIos.cs.1777860178140), and BIOS.5's delete.
     /// </summary>
     public class IosTrackUrlTests : IDisposable
     {
@@ -78,6 +78,33 @@ namespace Tests.EditorDB
             Assert.Equal("", read.LocalStatus);
             Assert.Equal(ETagType.Update, read.Tag);
             Assert.Contains(group, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Ios));
+        }
+    
+        [Fact]
+        public void DeleteRemovesAnIosRowNeverUploaded_AndTagsAnUploadedOneDelete()
+        {
+            var conn = new DBHelper(mKey).Conn;
+            long group = GuidFactory.GetGuid(mKey);
+            long added = GuidFactory.GetGuid(mKey);
+            long uploaded = GuidFactory.GetGuid(mKey);
+            foreach (var row in new[] { (added, ETagType.Add), (uploaded, ETagType.Default) })
+            {
+                using (var insert = new SQLiteCommand("INSERT INTO Ios(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,AppnameH1,LocalStatus,Tag) VALUES(@u,0,0,0,@g,0,'app','',@t)", (SQLiteConnection)conn))
+                {
+                    insert.Parameters.AddWithValue("u", row.Item1);
+                    insert.Parameters.AddWithValue("g", group);
+                    insert.Parameters.AddWithValue("t", (short)row.Item2);
+                    Assert.Equal(1, insert.ExecuteNonQuery());
+                }
+            }
+
+            Assert.True(BIos.Delete(new TaskCommand(), mKey, new List<long> { added, uploaded }));
+
+            var where = new List<SqlWhere> { DalFactory.EditorDB.Ios.GetWhereContain(ESqlConnectionSign.And, nameof(MIos.UUID), new List<long> { added, uploaded }) };
+            List<MIos> left = BIos.GetList(conn, where, null, null, new SqlColumn(nameof(MIos.UUID)), new SqlColumn(nameof(MIos.Tag)));
+            Assert.Single(left);
+            Assert.Equal(uploaded, left[0].UUID);
+            Assert.Equal(ETagType.Delete, left[0].Tag);
         }
     }
 }

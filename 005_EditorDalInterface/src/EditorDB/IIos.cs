@@ -38,5 +38,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetReplaceCommand(DbConnection aConn);
         DbCommand GetSelectUnionComm(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
+        DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
     }
 }

@@ -291,5 +291,13 @@ namespace Editor.Domain.Common
             ReportMessage(aMessage);
             ReportValue(aPercent, 100);
         }
+
+        /// <summary>
+        /// 进度回调: reports the percentage (out of 100), as the iOS pieces (BIOS.5) call it.
+        /// </summary>
+        public void CallBack(int aPercent)
+        {
+            ReportValue(aPercent, 100);
+        }
     }
 }

@@ -41,8 +41,6 @@ namespace Editor.BLL.EditorDB
                 {
                     new SqlColumn() { ColumnName = "UUID",                 TableName = JW_Group.TableName},
                     new SqlColumn() { ColumnName = "Tag",                  TableName = JW_Group.TableName},
-                    new SqlColumn() { ColumnName = "LibUUID",              TableName = JW_Group.TableName},
-                    new SqlColumn() { ColumnName = "ContractType",         TableName = JW_Group.TableName},
                 };
 
                 #region 分组检查
@@ -61,7 +59,7 @@ namespace Editor.BLL.EditorDB
                     #region 任务内Sql命令 
                     // Prepared once per chunk on the transaction's connection, then re-bound for
                     // each UUID.
-                    DbCommand _ParentSelectCommand = VKHFadIRPat.GetSelectCommand(_DBHelper.Conn, parent, _ParentSelectColumns);
+                    DbCommand _ParentSelectCommand = Editor.BLL.Factory.DalFactory.EditorDB.Group.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { Editor.BLL.Factory.DalFactory.EditorDB.Group.GetWhereEqual(ESqlConnectionSign.And, "UUID", 0L) }, null, null, _ParentSelectColumns);
                     #endregion
 
                     foreach (var item in parent)
@@ -75,8 +73,8 @@ namespace Editor.BLL.EditorDB
                         }
                         try       //任务内循环内
                         {
-                            VKHFadIRPat.SetParameter(_ParentSelectCommand, "UUID", item);
-                            using (DbDataReader reader = VKHFadIRPat.ExecuteReader(_ParentSelectCommand))
+                            _iosDal.SetParameter(_ParentSelectCommand, "UUID", item);
+                            using (DbDataReader reader = _iosDal.ExecuteReader(_ParentSelectCommand))
                             {
                                 if (reader != null)
                                 {
@@ -185,13 +183,13 @@ namespace Editor.BLL.EditorDB
                 {
                     #region 任务内Sql命令 
                     // One select per chunk fetches all of the chunk's UUIDs with a WHERE IN.
-                    DbCommand _SelectCommand = VKHFadIRPat.GetSelectCommand(GetWhereIn(ESqlConnectionSign.And, "UUID", set), _SelectColumns);
-                    DbCommand _DeleteCommand = VKHFadIRPat.GetDeleteCommand(0);
-                    DbCommand _RestoreCommand = VKHFadIRPat.GetRestoreCommand(0);
+                    DbCommand _SelectCommand = _iosDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { _iosDal.GetWhereIn(ESqlConnectionSign.And, "UUID", set) }, null, null, _SelectColumns);
+                    DbCommand _DeleteCommand = _iosDal.GetDeleteCommand(_DBHelper.Conn, 0L);
+                    DbCommand _RestoreCommand = _iosDal.GetRestoreCommand(_DBHelper.Conn, 0L);
                     #endregion
                     try       //任务内循环外
                     {
-                        using (DbDataReader reader = VKHFadIRPat.ExecuteReader(_SelectCommand))
+                        using (DbDataReader reader = _iosDal.ExecuteReader(_SelectCommand))
                         {
                             if (reader != null)
                             {
@@ -211,14 +209,14 @@ namespace Editor.BLL.EditorDB
                                         // through the restore command.
                                         if (aData.Tag == ETagType.Add)
                                         {
-                                            _GridAgent.Delete(EDataType.albumitem, aData.UUID);
-                                            VKHFadIRPat.SetParameter(_DeleteCommand, "UUID", aData.UUID);
-                                            VKHFadIRPat.ExecuteNonQuery(_DeleteCommand);
+                                            _GridAgent.Delete(EDataType.Ios, aData.UUID);
+                                            _iosDal.SetParameter(_DeleteCommand, "UUID", aData.UUID);
+                                            _iosDal.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
-                                            VKHFadIRPat.SetParameter(_RestoreCommand, "UUID", aData.UUID);
-                                            VKHFadIRPat.ExecuteNonQuery(_RestoreCommand);
+                                            _iosDal.SetParameter(_RestoreCommand, "UUID", aData.UUID);
+                                            _iosDal.ExecuteNonQuery(_RestoreCommand);
                                         }
                                         // _ParentDic is used as a concurrent set. The group UUID
                                         // is both key and value, so a group reached by many items
@@ -226,7 +224,7 @@ namespace Editor.BLL.EditorDB
                                         _ParentDic[aData.GroupUUID] = aData.GroupUUID;
                                         // Marks the group's tree state as edited. This is
                                         // committed only together with the database below.
-                                        _TreeStatus.Add(EDataType.albumitem, aData.GroupUUID);
+                                        _TreeStatus.Add(EDataType.Ios, aData.GroupUUID);
                                     }
                                     catch (Exception ex)
                                     {
@@ -329,12 +327,12 @@ namespace Editor.BLL.EditorDB
                 #region 分组信息检查
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // Selects every item under group aUUID, whatever its tag.
-                SqlWhere aWhere = VKHFadIRPat.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aUUID);
+                SqlWhere aWhere = _iosDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aUUID);
                 aWheres.Add(aWhere);
-                using (DbCommand _SelectCommand = VKHFadIRPat.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
-                using (DbCommand _RestoreCommand = VKHFadIRPat.GetRestoreCommand(aConn, 0))
-                using (DbCommand _DeleteCommand = VKHFadIRPat.GetDeleteCommand(aConn, 0))
-                using (DbDataReader reader = VKHFadIRPat.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = _iosDal.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
+                using (DbCommand _RestoreCommand = _iosDal.GetRestoreCommand(aConn, 0))
+                using (DbCommand _DeleteCommand = _iosDal.GetDeleteCommand(aConn, 0))
+                using (DbDataReader reader = _iosDal.ExecuteReader(_SelectCommand))
                 {
                     if (reader != null)
                     {
@@ -352,17 +350,17 @@ namespace Editor.BLL.EditorDB
 
                             if (aData.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.albumitem, aData.UUID);
-                                VKHFadIRPat.SetParameter(_DeleteCommand, "UUID", aData.UUID);
-                                VKHFadIRPat.ExecuteNonQuery(_DeleteCommand);
+                                aGridAgent.Delete(EDataType.Ios, aData.UUID);
+                                _iosDal.SetParameter(_DeleteCommand, "UUID", aData.UUID);
+                                _iosDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                VKHFadIRPat.SetParameter(_RestoreCommand, "UUID", aData.UUID);
-                                VKHFadIRPat.ExecuteNonQuery(_RestoreCommand);
+                                _iosDal.SetParameter(_RestoreCommand, "UUID", aData.UUID);
+                                _iosDal.ExecuteNonQuery(_RestoreCommand);
                             }
                             _ParentDic[aData.GroupUUID] = aData.GroupUUID;
-                            aTreeStatus.Add(EDataType.albumitem, aData.GroupUUID);
+                            aTreeStatus.Add(EDataType.Ios, aData.GroupUUID);
                         }
                     }
                 }
@@ -427,13 +425,13 @@ namespace Editor.BLL.EditorDB
                 {
                     #region 任务内Sql命令 
                     // One select per chunk fetches all of the chunk's UUIDs with a WHERE IN.
-                    DbCommand _SelectCommand = VKHFadIRPat.GetSelectCommand(GetWhereIn(ESqlConnectionSign.And, "UUID", set), _SelectColumns);
-                    DbCommand _UpdateCommand = VKHFadIRPat.GetUpdateCommand(0, _UpdateColumns);
-                    DbCommand _DeleteCommand = VKHFadIRPat.GetDeleteCommand(0);
+                    DbCommand _SelectCommand = _iosDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { _iosDal.GetWhereIn(ESqlConnectionSign.And, "UUID", set) }, null, null, _SelectColumns);
+                    DbCommand _UpdateCommand = _iosDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns);
+                    DbCommand _DeleteCommand = _iosDal.GetDeleteCommand(_DBHelper.Conn, 0L);
                     #endregion
                     try       //任务内循环外
                     {
-                        using (DbDataReader reader = VKHFadIRPat.ExecuteReader(_SelectCommand))
+                        using (DbDataReader reader = _iosDal.ExecuteReader(_SelectCommand))
                         {
                             if (reader != null)
                             {
@@ -452,9 +450,9 @@ namespace Editor.BLL.EditorDB
                                         // grid index and from the table.
                                         if (aData.Tag == ETagType.Add)
                                         {
-                                            _GridAgent.Delete(EDataType.albumitem, aData.UUID);
-                                            VKHFadIRPat.SetParameter(_DeleteCommand, "UUID", aData.UUID);
-                                            VKHFadIRPat.ExecuteNonQuery(_DeleteCommand);
+                                            _GridAgent.Delete(EDataType.Ios, aData.UUID);
+                                            _iosDal.SetParameter(_DeleteCommand, "UUID", aData.UUID);
+                                            _iosDal.ExecuteNonQuery(_DeleteCommand);
                                         }
                                         else
                                         {
@@ -463,12 +461,12 @@ namespace Editor.BLL.EditorDB
                                             // columns named in _UpdateColumns are written.
                                             aData.Tag = ETagType.Delete;
                                             aData.LastUpdateTime = DateTime.Now;
-                                            VKHFadIRPat.SetParameter(_UpdateCommand, "UUID", aData.UUID);
-                                            VKHFadIRPat.SetParameter(_UpdateCommand, aData, _UpdateColumns);
-                                            VKHFadIRPat.ExecuteNonQuery(_UpdateCommand);
+                                            _iosDal.SetParameter(_UpdateCommand, "UUID", aData.UUID);
+                                            _iosDal.SetParameter(_UpdateCommand, aData, _UpdateColumns);
+                                            _iosDal.ExecuteNonQuery(_UpdateCommand);
                                         }
                                         _ParentDic[aData.GroupUUID] = aData.GroupUUID;
-                                        _TreeStatus.Add(EDataType.albumitem, aData.GroupUUID);
+                                        _TreeStatus.Add(EDataType.Ios, aData.GroupUUID);
                                     }
                                     catch (Exception ex)
                                     {
@@ -564,12 +562,12 @@ namespace Editor.BLL.EditorDB
                 #region 分组信息检查
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // Selects every item under group aUUID, whatever its tag.
-                SqlWhere aWhere = VKHFadIRPat.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aUUID);
+                SqlWhere aWhere = _iosDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aUUID);
                 aWheres.Add(aWhere);
-                using (DbCommand _SelectCommand = VKHFadIRPat.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
-                using (DbCommand _UpdateCommand = VKHFadIRPat.GetUpdateCommand(aConn, 0, _UpdateColumns))
-                using (DbCommand _DeleteCommand = VKHFadIRPat.GetDeleteCommand(aConn, 0))
-                using (DbDataReader reader = VKHFadIRPat.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = _iosDal.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
+                using (DbCommand _UpdateCommand = _iosDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                using (DbCommand _DeleteCommand = _iosDal.GetDeleteCommand(aConn, 0))
+                using (DbDataReader reader = _iosDal.ExecuteReader(_SelectCommand))
                 {
                     if (reader != null)
                     {
@@ -584,20 +582,20 @@ namespace Editor.BLL.EditorDB
 
                             if (aData.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.albumitem, aData.UUID);
-                                VKHFadIRPat.SetParameter(_DeleteCommand, "UUID", aData.UUID);
-                                VKHFadIRPat.ExecuteNonQuery(_DeleteCommand);
+                                aGridAgent.Delete(EDataType.Ios, aData.UUID);
+                                _iosDal.SetParameter(_DeleteCommand, "UUID", aData.UUID);
+                                _iosDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
                                 aData.Tag = ETagType.Delete;
                                 aData.LastUpdateTime = DateTime.Now;
-                                VKHFadIRPat.SetParameter(_UpdateCommand, "UUID", aData.UUID);
-                                VKHFadIRPat.SetParameter(_UpdateCommand, aData, _UpdateColumns);
-                                VKHFadIRPat.ExecuteNonQuery(_UpdateCommand);
+                                _iosDal.SetParameter(_UpdateCommand, "UUID", aData.UUID);
+                                _iosDal.SetParameter(_UpdateCommand, aData, _UpdateColumns);
+                                _iosDal.ExecuteNonQuery(_UpdateCommand);
                             }
                             _ParentDic[aData.GroupUUID] = aData.GroupUUID;
-                            aTreeStatus.Add(EDataType.albumitem, aData.GroupUUID);
+                            aTreeStatus.Add(EDataType.Ios, aData.GroupUUID);
                         }
                     }
                 }
@@ -648,10 +646,8 @@ namespace Editor.BLL.EditorDB
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
                     new SqlColumn() { ColumnName = "UUID",                 TableName = JW_Ios.TableName},
-                    new SqlColumn() { ColumnName = "LibUUID",              TableName = JW_Ios.TableName},
-                    new SqlColumn() { ColumnName = "ContractType",         TableName = JW_Ios.TableName},
+                    new SqlColumn() { ColumnName = "PlanUUID",             TableName = JW_Ios.TableName},
                     new SqlColumn() { ColumnName = "GroupUUID",            TableName = JW_Ios.TableName},
-                    new SqlColumn() { ColumnName = "SeqUUID",              TableName = JW_Ios.TableName},
                     new SqlColumn() { ColumnName = "Tag",                  TableName = JW_Ios.TableName},
                 };
                 string[] _UpdateColumns = new string[] { "Tag", "LastUpdateTime" };
@@ -667,13 +663,13 @@ namespace Editor.BLL.EditorDB
                 {
                     #region 任务内Sql命令 
                     // One select per chunk fetches all of the chunk's UUIDs with a WHERE IN.
-                    DbCommand _SelectCommand = VKHFadIRPat.GetSelectCommand(GetWhereIn(ESqlConnectionSign.And, "UUID", set), _SelectColumns);
-                    DbCommand _UpdateCommand = VKHFadIRPat.GetUpdateCommand(0, _UpdateColumns);
-                    DbCommand _SoftDeleteCommand = VKHFadIRPat.GetDeleteCommand(0);
+                    DbCommand _SelectCommand = _iosDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { _iosDal.GetWhereIn(ESqlConnectionSign.And, "UUID", set) }, null, null, _SelectColumns);
+                    DbCommand _UpdateCommand = _iosDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns);
+                    DbCommand _SoftDeleteCommand = _iosDal.GetDeleteCommand(_DBHelper.Conn, 0L);
                     #endregion
                     try       //任务内循环外
                     {
-                        using (DbDataReader reader = VKHFadIRPat.ExecuteReader(_SelectCommand))
+                        using (DbDataReader reader = _iosDal.ExecuteReader(_SelectCommand))
                         {
                             if (reader != null)
                             {
@@ -694,26 +690,26 @@ namespace Editor.BLL.EditorDB
                                         // The copy is inserted from the old row before the old row
                                         // is removed or marked Delete. The fresh SeqUUID is also
                                         // added to the grid index.
-                                        DbCommand _InsertCommand = VKHFadIRPat.GetDeleteReAddCommand(0, aOldData.UUID, 0, 0, 0, 0, _NewSeqUUID);
-                                        VKHFadIRPat.ExecuteNonQuery(_InsertCommand);
-                                        _GridAgent.Add(EDataType.albumitem, 0, _NewSeqUUID);
+                                        DbCommand _InsertCommand = _iosDal.GetDeleteReAddCommand(_DBHelper.Conn, aOldData.UUID, aOldData.PlanUUID, 0, aOldData.GroupUUID, 0, _NewSeqUUID);
+                                        _iosDal.ExecuteNonQuery(_InsertCommand);
+                                        _GridAgent.Add(EDataType.Ios, 0, _NewSeqUUID);
 
                                         if (aOldData.Tag == ETagType.Add)
                                         {
-                                            _GridAgent.Delete(EDataType.albumitem, aOldData.UUID);
-                                            VKHFadIRPat.SetParameter(_SoftDeleteCommand, "UUID", aOldData.UUID);
-                                            VKHFadIRPat.ExecuteNonQuery(_SoftDeleteCommand);
+                                            _GridAgent.Delete(EDataType.Ios, aOldData.UUID);
+                                            _iosDal.SetParameter(_SoftDeleteCommand, "UUID", aOldData.UUID);
+                                            _iosDal.ExecuteNonQuery(_SoftDeleteCommand);
                                         }
                                         else
                                         {
                                             aOldData.Tag = ETagType.Delete;
                                             aOldData.LastUpdateTime = DateTime.Now;
-                                            VKHFadIRPat.SetParameter(_UpdateCommand, "UUID", aOldData.UUID);
-                                            VKHFadIRPat.SetParameter(_UpdateCommand, aOldData, _UpdateColumns);
-                                            VKHFadIRPat.ExecuteNonQuery(_UpdateCommand);
+                                            _iosDal.SetParameter(_UpdateCommand, "UUID", aOldData.UUID);
+                                            _iosDal.SetParameter(_UpdateCommand, aOldData, _UpdateColumns);
+                                            _iosDal.ExecuteNonQuery(_UpdateCommand);
                                         }
                                         // Marks the old group's tree state as edited.
-                                        _TreeStatus.Add(EDataType.albumitem, aOldData.GroupUUID);
+                                        _TreeStatus.Add(EDataType.Ios, aOldData.GroupUUID);
                                     }
                                     catch (Exception ex)
                                     {
@@ -805,12 +801,12 @@ namespace Editor.BLL.EditorDB
                 #region 分组信息检查
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // Selects every item under the old group, whatever its tag.
-                SqlWhere aWhere = VKHFadIRPat.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
+                SqlWhere aWhere = _iosDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
                 aWheres.Add(aWhere);
-                using (DbCommand _SelectCommand = VKHFadIRPat.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
-                using (DbCommand _UpdateCommand = VKHFadIRPat.GetUpdateCommand(aConn, 0, _UpdateColumns))
-                using (DbCommand _SoftDeleteCommand = VKHFadIRPat.GetDeleteCommand(aConn, 0))
-                using (DbDataReader reader = VKHFadIRPat.ExecuteReader(_SelectCommand))
+                using (DbCommand _SelectCommand = _iosDal.GetSelectCommand(aConn, aWheres, null, null, _SelectColumns))
+                using (DbCommand _UpdateCommand = _iosDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
+                using (DbCommand _SoftDeleteCommand = _iosDal.GetDeleteCommand(aConn, 0))
+                using (DbDataReader reader = _iosDal.ExecuteReader(_SelectCommand))
                 {
                     if (reader != null)
                     {
@@ -826,36 +822,36 @@ namespace Editor.BLL.EditorDB
                             long _NewSeqUUID = GuidFactory.GetGuid(aKey);
                             // The copy is built from the old row's UUID with a fresh SeqUUID and
                             // placed in the new plan and group.
-                            DbCommand _InsertCommand = VKHFadIRPat.GetDeleteReAddCommand(aConn,
+                            DbCommand _InsertCommand = _iosDal.GetDeleteReAddCommand(aConn,
                                 aOldData.UUID,
                                 aNewPlanUUID,
                                 0,
                                 aNewGroupUUID,
                                 0,
                                 _NewSeqUUID);
-                            VKHFadIRPat.ExecuteNonQuery(_InsertCommand);
+                            _iosDal.ExecuteNonQuery(_InsertCommand);
                             // The grid index gets the copy under the new group, matching the row
                             // just inserted.
-                            aGridAgent.Add(EDataType.albumitem, aNewGroupUUID, _NewSeqUUID);
+                            aGridAgent.Add(EDataType.Ios, aNewGroupUUID, _NewSeqUUID);
 
                             if (aOldData.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.albumitem, aOldData.UUID);
-                                VKHFadIRPat.SetParameter(_SoftDeleteCommand, "UUID", aOldData.UUID);
-                                VKHFadIRPat.ExecuteNonQuery(_SoftDeleteCommand);
+                                aGridAgent.Delete(EDataType.Ios, aOldData.UUID);
+                                _iosDal.SetParameter(_SoftDeleteCommand, "UUID", aOldData.UUID);
+                                _iosDal.ExecuteNonQuery(_SoftDeleteCommand);
                             }
                             else
                             {
                                 aOldData.Tag = ETagType.Delete;
                                 aOldData.LastUpdateTime = DateTime.Now;
-                                VKHFadIRPat.SetParameter(_UpdateCommand, "UUID", aOldData.UUID);
-                                VKHFadIRPat.SetParameter(_UpdateCommand, aOldData, _UpdateColumns);
-                                VKHFadIRPat.ExecuteNonQuery(_UpdateCommand);
+                                _iosDal.SetParameter(_UpdateCommand, "UUID", aOldData.UUID);
+                                _iosDal.SetParameter(_UpdateCommand, aOldData, _UpdateColumns);
+                                _iosDal.ExecuteNonQuery(_UpdateCommand);
                             }
                             // Only the old group is collected, so the duplicate check below covers
                             // the old group.
                             _ParentDic[aOldData.GroupUUID] = aOldData.GroupUUID;
-                            aTreeStatus.Add(EDataType.albumitem, aOldData.GroupUUID);
+                            aTreeStatus.Add(EDataType.Ios, aOldData.GroupUUID);
                         }
                     }
                 }

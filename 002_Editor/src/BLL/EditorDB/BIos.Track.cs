@@ -131,5 +131,40 @@ namespace Editor.BLL.EditorDB
             }
             return results;
         }
+    
+        /// <summary>
+        /// 重复检查 (BIOS.5): in each group, a live iOS row whose repeat key another live row of the group shares
+        /// is marked RepeatStatus 1, the others 0 (as BPhone.RepeatValid).
+        /// </summary>
+        public static void RepeatValid(System.Data.Common.DbConnection aConn, List<long> aParentUuids)
+        {
+            try
+            {
+                if (EditorConfig.IgnoreValidate == (int)EIgnoreValidate.IsIgnore || aParentUuids == null || aParentUuids.Count == 0)
+                {
+                    return;
+                }
+                using (System.Data.Common.DbCommand comm = aConn.CreateCommand())
+                {
+                    comm.CommandText = "UPDATE " + JW_Ios.TableName + " SET RepeatStatus=(CASE WHEN Tag<>@DeleteTag AND (SELECT COUNT(1) FROM " + JW_Ios.TableName + " p WHERE p.GroupUUID=" + JW_Ios.TableName + ".GroupUUID AND p.Repeat=" + JW_Ios.TableName + ".Repeat AND p.Tag<>@DeleteTag)>1 THEN 1 ELSE 0 END) WHERE GroupUUID=@GroupUUID;";
+                    System.Data.Common.DbParameter tag = comm.CreateParameter();
+                    tag.ParameterName = "DeleteTag";
+                    tag.Value = (short)Editor.Domain.CommEnum.ETagType.Delete;
+                    comm.Parameters.Add(tag);
+                    System.Data.Common.DbParameter group = comm.CreateParameter();
+                    group.ParameterName = "GroupUUID";
+                    comm.Parameters.Add(group);
+                    foreach (long uuid in aParentUuids)
+                    {
+                        group.Value = uuid;
+                        comm.ExecuteNonQuery();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+            }
+        }
     }
 }
