@@ -131,6 +131,9 @@ namespace Editor.DalSQLite.EditorDB
             cmd.Parameters.AddRange(params2.ToArray());
             return cmd;
         }
+        // The restore commands write another product's sync and soft-delete columns (Column_Is_Deleted, Column_SyncState,
+        // Column_Updator, ...), which JW_Lists does not have: they stay out of the build.
+#if LISTS_SYNC_COLUMNS
         /// <summary>
         /// 获取还原Lists表项的命令，Is_Deleted被设置为0
         /// </summary>
@@ -255,6 +258,7 @@ namespace Editor.DalSQLite.EditorDB
             cmd.Parameters.AddRange(params2.ToArray());
             return cmd;
         }
+#endif
     }
 
 

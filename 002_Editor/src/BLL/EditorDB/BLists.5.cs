@@ -148,11 +148,11 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     var wheres = new List<SqlWhere>();
-                    var where1 = listsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Lists.C_Repeat, aRepeat);
+                    var where1 = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.Repeat, aRepeat);
                     wheres.Add(where1);
-                    var where2 = listsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Lists.C_PlanUUID, aPlanUuid);
+                    var where2 = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.PlanUUID, aPlanUuid);
                     wheres.Add(where2);
-                    var where3 = listsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Lists.C_GroupUUID, aGroupUuid);
+                    var where3 = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.GroupUUID, aGroupUuid);
                     wheres.Add(where3);
 
                     var userSqlColumns = new List<SqlColumn>();

@@ -142,12 +142,12 @@ public partial class BLists
                 {
                     // One id uses an equality condition; two or more use a single contain
                     // condition on the same column.
-                    SqlWhere vWhere = listsDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MList.cIndex.CI_UUID, aIndexs[0]);
+                    SqlWhere vWhere = listsDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aIndexs[0]);
                     vWheres.Add(vWhere);
                 }
                 else
                 {
-                    SqlWhere vWhere = listsDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, MList.cIndex.CI_UUID, aIndexs);
+                    SqlWhere vWhere = listsDal.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aIndexs);
                     vWheres.Add(vWhere);
                 }
             }
@@ -169,7 +169,7 @@ public partial class BLists
         {
             List<SqlWhere> vWheres = new()
             {
-                listsDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MList.cIndex.CI_UUID, aIndex)
+                listsDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aIndex)
             };
 
             DbCommand command = listsDal.GetUpdateCommand(aConn, vWheres, aValueColumn);
@@ -190,7 +190,7 @@ public partial class BLists
         {
             List<SqlWhere> vWheres = new()
             {
-                listsDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, MList.cIndex.CI_UUID, aUUID)
+                listsDal.GetWhereEqual(Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aUUID)
             };
 
             // A list is used so that no match and a failure both end in null.
