@@ -44,7 +44,7 @@ namespace Editor.DalSQLite.EditorDB
                     }
 
                 }
-                strBuilder.Remove(strBuilder.Length - 1, 1);
+                strBuilder.Remove(strBuilder.Length - 3, 3);
             }
 
             strBuilder.Append(" from " + JW_Links.TableName + " ");
@@ -87,7 +87,7 @@ namespace Editor.DalSQLite.EditorDB
                 // the filter and uuid parameters are added here.
                 strBuilder.Append(col + " = @" + col + " , ");
             }
-            strBuilder.Remove(strBuilder.Length - 1, 1);
+            strBuilder.Remove(strBuilder.Length - 3, 3);
             SqlClauseBuilder.AppendWhere(strBuilder, aWhere, parms);
             strBuilder.Append(" ;");
 
@@ -117,13 +117,13 @@ namespace Editor.DalSQLite.EditorDB
             {
                 strBuilder.Append(col + " = @" + col + " , ");
             }
-            strBuilder.Remove(strBuilder.Length - 1, 1);
+            strBuilder.Remove(strBuilder.Length - 3, 3);
 
             // The row is chosen by uuid alone, so the filter list is not consulted in this
             // overload.
-            strBuilder.Append(" where " + JW_Links.Uuid + " = @" + JW_Links.Uuid);
+            strBuilder.Append(" where " + nameof(JW_Links.UUID) + " = @" + nameof(JW_Links.UUID));
             strBuilder.Append(" ;");
-            parms.Add(new SQLiteParameter() { ParameterName = "@" + JW_Links.Uuid, Value = aUuid});
+            parms.Add(new SQLiteParameter() { ParameterName = "@" + nameof(JW_Links.UUID), Value = aUuid});
             var cmd = new SQLiteCommand();
             cmd.Connection = (SQLiteConnection)aConn;
             cmd.CommandText = strBuilder.ToString();
@@ -132,6 +132,9 @@ namespace Editor.DalSQLite.EditorDB
         }
 
 
+        // The restore commands write another product's link columns (Ishide, Iscover, Source, Star, StarDisplayColor,
+        // ExpandTime, ...), which JW_Links does not have: they stay out of the build.
+#if LINKS_OTHER_COLUMNS
         /// <summary>
         /// Returns recycled links matched by the filter to view. The flag is doubled, the cover and
         /// the star, source and display styling columns are zeroed, the source is emptied, the
@@ -244,5 +247,6 @@ namespace Editor.DalSQLite.EditorDB
             cmd.Parameters.AddRange(parms.ToArray());
             return cmd;
         }
+#endif
     }
 }

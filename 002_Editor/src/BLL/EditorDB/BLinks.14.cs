@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
                                             // again.
                                             if (_Model.Tag == ETagType.Default)
                                             {
-                                                _Model.Tag = ETagType.ChildAuto;
+                                                _Model.Tag = ETagType.Update;
                                             }
                                             _Model.Pause = aData;
                                             _Model.LastUpdateTime = _UpdateTime;

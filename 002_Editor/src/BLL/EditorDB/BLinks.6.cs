@@ -156,11 +156,11 @@ namespace Editor.BLL.EditorDB
                     var whs = new List<SqlWhere>();
                     // The three conditions are all joined with AND, so a match needs Repeat,
                     // PlanUuid and GroupUuid to be equal at once.
-                    var whRepeat = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.SQL.DBName.JW_Links.Repeat, aRepeat);
+                    var whRepeat = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.Repeat, aRepeat);
                     whs.Add(whRepeat);
-                    var whPlan = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.SQL.DBName.JW_Links.PlanUuid, aPlanUuid);
+                    var whPlan = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.PlanUUID, aPlanUuid);
                     whs.Add(whPlan);
-                    var whGroup = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.SQL.DBName.JW_Links.GroupUuid, aGroupUuid);
+                    var whGroup = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.GroupUUID, aGroupUuid);
                     whs.Add(whGroup);
                     //组装返回列
                     var cols = new List<SqlColumn>();
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
                     // stamps it with the row UUID and reports it against the Url9 column. The grid
                     // shows it there whatever field actually failed.
                     ret.UUID = aItem.UUID;
-                    ret.ColumnName = Editor.Domain.SQL.DBName.JW_Links.Url9;
+                    ret.ColumnName = Editor.Domain.EditorDB.TableColumn.CLinks.Url9;
                     // The list is local to this call, so the lock is not guarding against other
                     // threads here. Only one result is ever added.
                     lock (aValidResultItems)

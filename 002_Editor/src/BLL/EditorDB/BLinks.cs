@@ -16,7 +16,7 @@ namespace Editor.BLL.EditorDB
         /// One data-access instance from the factory is shared by every static method here, so all
         /// calls go through the same linkDal.
         /// </summary>
-        private static Editor.DalInterface.EditorDB.ILinks linkDal = Editor.DalInterface.Factory.EditorDB.FLinks.Instance;
+        private static Editor.DalInterface.EditorDB.ILinks linkDal = Editor.BLL.Factory.DalFactory.EditorDB.Links;
 
         #region 新增、修改、删除方法
         /// <summary>
@@ -178,12 +178,12 @@ namespace Editor.BLL.EditorDB
                     // condition, so any number of ids costs one statement.
                     if (aIndexs.Count == 1)
                     {
-                        SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_Links.UUID, aIndexs[0]);
+                        SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Domain.EditorDB.JW_Links.UUID), aIndexs[0]);
                         wheres.Add(where);
                     }
                     else
                     {
-                        SqlWhere where = linkDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_Links.UUID, aIndexs);
+                        SqlWhere where = linkDal.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Domain.EditorDB.JW_Links.UUID), aIndexs);
                         wheres.Add(where);
                     }
                 }
@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // UUID is the key column, so this normally touches at most one row. The method
                 // returns 0 when aIndex does not exist.
-                SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_Links.UUID, aIndex);
+                SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Domain.EditorDB.JW_Links.UUID), aIndex);
                 wheres.Add(where);
                 DbCommand _Comm = linkDal.GetUpdateCommand(aConn, wheres, aValueColumn);
                 linkDal.SetParameter(_Comm, aValueColumn, aValue);
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
             try
             {
                 List<SqlWhere> _Wheres = new List<SqlWhere>();
-                SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Domain.EditorDB.JW_Links.UUID, aUUID);
+                SqlWhere where = linkDal.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(Domain.EditorDB.JW_Links.UUID), aUUID);
                 _Wheres.Add(where);
 
 
