@@ -119,23 +119,23 @@ namespace Editor.BLL.EditorDB
                 DBHelper lHelper = new DBHelper(aKey);
                 try
                 {
-                    // The three equality conditions are joined with Add (AND), so a row must match
+                    // The three equality conditions are joined with And, so a row must match
                     // the repeat key, the plan and the group. Despite the local names, none of
                     // these conditions filters on the delete flag or the tag.
                     List<SqlWhere> lWheres = new List<SqlWhere>();
                     SqlWhere mUUID = pcShortSublinksDal.GetWhereEqual(
-                        ESqlConnectionSign.Add,
-                        JW_PCShortSublinks.FN_Repeat,
+                        ESqlConnectionSign.And,
+                        Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat,
                         (object)aRepeat);
                     lWheres.Add(mUUID);
                     SqlWhere mDELETED = pcShortSublinksDal.GetWhereEqual(
-                        ESqlConnectionSign.Add,
-                        JW_PCShortSublinks.FN_PlanUuid,
+                        ESqlConnectionSign.And,
+                        Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.PlanUUID,
                         (object)aPlanUuid);
                     lWheres.Add(mDELETED);
                     SqlWhere mTAG = pcShortSublinksDal.GetWhereEqual(
-                        ESqlConnectionSign.Add,
-                        JW_PCShortSublinks.FN_GroupUuid,
+                        ESqlConnectionSign.And,
+                        Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID,
                         (object)aGroupUuid);
                     lWheres.Add(mTAG);
 
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
                     // The error is tied to the item's UUID and reported against the Repeat column,
                     // whatever field actually failed.
                     mItemResult.UUID = aItem.UUID;
-                    mItemResult.ColumnName = JW_PCShortSublinks.FN_Repeat;
+                    mItemResult.ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat;
                     // The list is local to this call, so the lock only guards against use after
                     // return. The method adds at most one result.
                     lock (returnValue)
@@ -308,6 +308,9 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //计算结果
+#if PCSHORTSUBLINKS_SOFT_CONFLICT
+                // Another product's conflict task: SoftPrint/EConflictTask/ValidSoftMethod and the columns FN_Delete,
+                // FN_Disabled, FN_UnitUuid, FN_KeywordUuid, which JW_PCShortSublinks does not have: out of the build.
                 Parallel.ForEach(aParentUuids, item =>
                 {
                     // The conflict task is registered before the plan's rows are loaded, so it
@@ -320,15 +323,15 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> lWheres = new List<SqlWhere>()
                     {
                         pcShortSublinksDal.GetWhereEqual(
-                            ESqlConnectionSign.Add,
+                            ESqlConnectionSign.And,
                             JW_PCShortSublinks.FN_Delete,
                             (object)0),
                         pcShortSublinksDal.GetWhereEqual(
-                            ESqlConnectionSign.Add,
+                            ESqlConnectionSign.And,
                             JW_PCShortSublinks.FN_Disabled,
                             (object)0),
                         pcShortSublinksDal.GetWhereEqual(
-                            ESqlConnectionSign.Add,
+                            ESqlConnectionSign.And,
                             JW_PCShortSublinks.FN_PlanUuid,
                             (object)item)
                     };
@@ -359,6 +362,7 @@ namespace Editor.BLL.EditorDB
                     Task.WaitAll(mJobSetConflict);
                 }
                 );
+#endif
             }
             catch (Exception e)
             {
@@ -391,7 +395,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // The command is not disposed after it executes.
                         DbCommand dbCommand =
-                            BPCShortSublinks.pcShortSublinksDal.GetUpdateTagRemoveAllCommand(aConn, indexs);
+                            BPCShortSublinks.pcShortSublinksDal.GetDefaultTagCommand(aConn, indexs);
                         BPCShortSublinks.pcShortSublinksDal.ExecuteNonQuery(dbCommand);
                     }
                     catch (Exception e)
