@@ -78,7 +78,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    IBasic dal = _SeniorIosMultiFactory;
+                    IBasic dal = _idal;
 
                     List<SqlWhere> whereList = new List<SqlWhere>();
                     whereList.Add(_idal.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid));
