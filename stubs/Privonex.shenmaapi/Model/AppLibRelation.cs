@@ -12,5 +12,7 @@ namespace Privonex.shenmaapi.Model
         public long iosSourceId { get; set; }
 
         public long appId { get; set; }
+
+        public string catalog_name { get; set; }
     }
 }

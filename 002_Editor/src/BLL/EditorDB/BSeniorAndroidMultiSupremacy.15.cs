@@ -28,7 +28,7 @@ namespace Editor.BLL.EditorDB
         static BSeniorAndroidMultiSupremacy()
         {
             // here initial the instance.
-            TLfEEfLpCr = Factory.DalFactory.EditorDB.SeniorAndroidMultiSupremacy;
+            mDal = Factory.DalFactory.EditorDB.SeniorAndroidMultiSupremacy;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
                     switch (empty)
                     {
                         // 以下的每一个case是支持修改其所属的target_url, app1-app3 download_url
-                        case "target_url":
+                        case nameof(MSeniorAndroidMultiSupremacy.TargetUrl):
                             {
                                 // Only a successful rewrite overwrites the column and sets ret; a
                                 // failed rewrite leaves the old value in place.
@@ -59,7 +59,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case "app1_download_url":
+                        case nameof(MSeniorAndroidMultiSupremacy.App1DownloadUrl):
                             {
                                 // An app slot named "app_1" in the app library relations takes its
                                 // download link from the library, so its own column is left
@@ -76,7 +76,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case "app2_download_url":
+                        case nameof(MSeniorAndroidMultiSupremacy.App2DownloadUrl):
                             {
                                 if (null == newapplibList || null == newapplibList.Find(x => x.catalog_name == "app_2"))
                                 {
@@ -89,7 +89,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case "app3_download_url":
+                        case nameof(MSeniorAndroidMultiSupremacy.App3DownloadUrl):
                             {
                                 if (null == newapplibList || null == newapplibList.Find(x => x.catalog_name == "app_3"))
                                 {
@@ -134,12 +134,11 @@ namespace Editor.BLL.EditorDB
                 {
                     return;
                 }
-                var ColsForGetModelExt = new SqlColumn[] { new SqlColumn() { ColumnName = "uuid", TableName = MSeniorAndroidMultiSupremacy.TableName },
-                                                           new SqlColumn() { ColumnName = "domain", TableName = MSeniorAndroidMultiSupremacy.TableName },
-                                                           new SqlColumn() { ColumnName = "target_url", TableName = MSeniorAndroidMultiSupremacy.TableName },
-                                                           new SqlColumn() { ColumnName = "tag", TableName = MSeniorAndroidMultiSupremacy.TableName }};
-                var ColsForUpdate = new string[] { "target_url", "domain", "tag", "last_update_time" };
-                var ColsForValid = new List<string> { "target_url" };
+                var ColsForGetModelExt = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(MSeniorAndroidMultiSupremacy.UUID), TableName = MSeniorAndroidMultiSupremacy.TableName },
+                                                           new SqlColumn() { ColumnName = nameof(MSeniorAndroidMultiSupremacy.TargetUrl), TableName = MSeniorAndroidMultiSupremacy.TableName },
+                                                           new SqlColumn() { ColumnName = nameof(MSeniorAndroidMultiSupremacy.Tag), TableName = MSeniorAndroidMultiSupremacy.TableName }};
+                var ColsForUpdate = new string[] { nameof(MSeniorAndroidMultiSupremacy.TargetUrl), nameof(MSeniorAndroidMultiSupremacy.Tag), nameof(MSeniorAndroidMultiSupremacy.LastUpdateTime) };
+                var ColsForValid = new List<string> { nameof(MSeniorAndroidMultiSupremacy.TargetUrl) };
                 System.DateTime aLastUpdateTime = System.DateTime.Now;
                 bool ret1 = true;
                 // The validation rule is the default pattern filled in with this database key, so
@@ -155,7 +154,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (var ccommand = mDal.GetDefaultTagCommand(prdhelper.Conn, 0))
                         {
-                            using (DbDataReader aReader = (TLfEEfLpCr as IBasic).ExecuteReader(aCommand))
+                            using (DbDataReader aReader = (mDal as IBasic).ExecuteReader(aCommand))
                             {
                                 if (aReader != null)
                                 {
@@ -201,11 +200,11 @@ namespace Editor.BLL.EditorDB
                                                     aModels.Add(aStatus);
                                                 }
                                             }
-                                            // A row tagged NN is moved to NR so the changed row is
+                                            // An unchanged row (Default) is moved to Update so the changed row is
                                             // marked for review; rows with any other tag keep it.
-                                            if (aModel.Tag == ETagType.NN)
+                                            if (aModel.Tag == ETagType.Default)
                                             {
-                                                aModel.Tag = ETagType.NR;
+                                                aModel.Tag = ETagType.Update;
                                             }
                                             // Every row updated in one pass gets the same
                                             // timestamp, taken once before the reader loop.
@@ -278,9 +277,9 @@ namespace Editor.BLL.EditorDB
                 foreach (var item in aModel)
                 {
                     // Only target_url is handled; other names in the list are ignored.
-                    if (item != null && item == "target_url")
+                    if (item != null && item == nameof(MSeniorAndroidMultiSupremacy.TargetUrl))
                     {
-                        var rex = CheckValidHelper.URLEdit(a.TargetUrl, aRgx);
+                        var rex = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(a.TargetUrl, aRgx);
                         if (rex.Result)
                         {
                             a.TargetUrl = rex.NewValue;

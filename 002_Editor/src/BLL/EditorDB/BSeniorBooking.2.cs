@@ -150,11 +150,11 @@ namespace Editor.BLL.EditorDB
                                                 }
                                             }
 
-                                            // Only rows tagged Exist are moved to Edit; rows
+                                            // Only unchanged rows (Default) are moved to Update; rows
                                             // already tagged as new or edited keep their tag, so a
                                             // new row is not turned into an edit of an existing
                                             // one.
-                                            if (model.Tag == ETagType.Exist)
+                                            if (model.Tag == ETagType.Default)
                                             {
                                                 model.Tag = ETagType.Update;
                                             }
@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
                         // When the helper reports no change, the field keeps its old value and the
                         // loop moves on to the next column, so one field that cannot be edited
                         // does not block the others.
-                        URLEditResult vResult = URLCommHelper.EditHTTPPara(aModel.TargetUrl, aDefaultXLPara);
+                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.TargetUrl, aDefaultXLPara);
                         if (vResult.Result == false)
                             continue;
 
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                     }
                     else if (item == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(1448) /*SubpathUrl1*/)
                     {
-                        URLEditResult vResult = URLCommHelper.EditHTTPPara(aModel.SubpathUrl1, aDefaultXLPara);
+                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.SubpathUrl1, aDefaultXLPara);
                         if (vResult.Result == false)
                             continue;
 
@@ -261,7 +261,7 @@ namespace Editor.BLL.EditorDB
                     }
                     else if (item == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(1474) /*SubpathUrl2*/)
                     {
-                        URLEditResult vResult = URLCommHelper.EditHTTPPara(aModel.SubpathUrl2, aDefaultXLPara);
+                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.SubpathUrl2, aDefaultXLPara);
                         if (vResult.Result == false)
                             continue;
 
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                     }
                     else if (item == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(1500) /*SubpathUrl3*/)
                     {
-                        URLEditResult vResult = URLCommHelper.EditHTTPPara(aModel.SubpathUrl3, aDefaultXLPara);
+                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.SubpathUrl3, aDefaultXLPara);
                         if (vResult.Result == false)
                             continue;
 

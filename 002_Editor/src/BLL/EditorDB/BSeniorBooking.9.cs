@@ -50,7 +50,7 @@ namespace Editor.BLL.EditorDB
                     MConditionTemplate _NewTemplate = new MConditionTemplate();
                     _NewTemplate.Copy(aTemplate);
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere sqlWhere = _Dal.GetWhereContain(ESqlConnectionSign.None, "UUID", taskUuid);
+                    SqlWhere sqlWhere = dalSeniorBooking.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     wheres.Add(sqlWhere);
                     // Only these columns are copied into the model by ReaderToModel; PName and
                     // GName are read separately below because they come from the joined tables.
@@ -91,13 +91,13 @@ namespace Editor.BLL.EditorDB
                     };
                     // The update and tag-reset commands are prepared once and reused for every
                     // row, with only their parameters reset per record.
-                    using (DbCommand comSelect = _Dal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
+                    using (DbCommand comSelect = dalSeniorBooking.GetSelectUnionCommand(_DBHelper.Conn, wheres, null, null))
                     {
-                        using (DbCommand comUpdate = _Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
+                        using (DbCommand comUpdate = dalSeniorBooking.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand comResetTag = _Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (DbCommand comResetTag = dalSeniorBooking.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader reader = ((IBasic)_Dal).ExecuteReader(comSelect))
+                                using (DbDataReader reader = ((IBasic)dalSeniorBooking).ExecuteReader(comSelect))
                                 {
                                     if (reader != null)
                                     {
@@ -131,7 +131,7 @@ namespace Editor.BLL.EditorDB
                                                 aModel.GName = data.ToString();
                                             }
 
-                                            // The target URL text is the start; GetParameterValue
+                                            // The target URL text is the start; ApplyConditionEdit
                                             // appends the group, plan and account values to it,
                                             // and the result becomes the URL the edit applies.
                                             StringBuilder sBuilder = new StringBuilder();
@@ -140,11 +140,11 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 GName = aModel.GName,
                                                 PName = aModel.PName,
-                                                AID = aKey.Key,
-                                                GID = aModel.GroupID.ToString(),
-                                                PID = aModel.PlanID.ToString()
+                                                AID = MyConvert.ToLong(aKey.Key),
+                                                GID = aModel.GroupID,
+                                                PID = aModel.PlanID
                                             };
-                                            MConditionAction.GetParameterValue(_NewTemplate, aValue, sBuilder);
+                                            UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, aValue, sBuilder);
                                             _NewTemplate.URLModel.URLString = sBuilder.ToString();
 
 
@@ -217,22 +217,22 @@ namespace Editor.BLL.EditorDB
                                                     aModel.Tag = ETagType.Update;
                                                 }
                                                 aModel.LastUpdateTime = _UpdateTime;
-                                                ((IBasic)_Dal).SetParameter(comUpdate, JW_SeniorBooking.SqlColumn.UUID.ToString(), aModel.UUID);
-                                                _Dal.SetParameter(comUpdate, aModel, _UpdateColumns.ToArray());
-                                                ((IBasic)_Dal).ExecuteNonQuery(comUpdate);
+                                                ((IBasic)dalSeniorBooking).SetParameter(comUpdate, nameof(JW_SeniorBooking.UUID), aModel.UUID);
+                                                dalSeniorBooking.SetParameter(comUpdate, aModel, _UpdateColumns.ToArray());
+                                                ((IBasic)dalSeniorBooking).ExecuteNonQuery(comUpdate);
 
                                                 // Unless tag checking is switched off in config, the
                                                 // reset command runs after the update, so its tag
                                                 // rule has the last word on the stored tag.
                                                 if (EditorConfig.IgnoreTagCheck == 0)
                                                 {
-                                                    ((IBasic)_Dal).SetParameter(comResetTag, JW_SeniorBooking.SqlColumn.UUID.ToString(), aModel.UUID);
-                                                    ((IBasic)_Dal).ExecuteNonQuery(comResetTag);
+                                                    ((IBasic)dalSeniorBooking).SetParameter(comResetTag, nameof(JW_SeniorBooking.UUID), aModel.UUID);
+                                                    ((IBasic)dalSeniorBooking).ExecuteNonQuery(comResetTag);
                                                 }
                                                 #endregion
                                                 // The group's node is recorded so the tree can
                                                 // refresh its status for the records that changed.
-                                                _TreeStatus.Add(EDataType.JiFen3, aModel.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorBooking, aModel.GroupUUID);
                                                 // Counters are shared across parallel callbacks,
                                                 // hence the atomic increments.
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);//线程安全递增
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    EditorContext.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     // Clearing the flag makes all pending and running callbacks stop at their next
                     // check.
                     _TaskResult = false;
