@@ -42,7 +42,12 @@ namespace Editor.BLL.EditorDB
                     {
                         continue;
                     }
-                    object aValue = typeof(MSeniorAtlas).GetProperty(aColumn).GetValue(aItem);
+                    System.Reflection.PropertyInfo aProperty = typeof(MSeniorAtlas).GetProperty(aColumn);
+                    if (aProperty == null)
+                    {
+                        continue;
+                    }
+                    object aValue = aProperty.GetValue(aItem);
                     ValidResult aResult = SeniorAtlasValidate.Validate(aKey, aValue, aColumn);
                     if (aResult != null && aResult.IsError)
                     {

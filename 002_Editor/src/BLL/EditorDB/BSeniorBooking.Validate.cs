@@ -42,7 +42,12 @@ namespace Editor.BLL.EditorDB
                     {
                         continue;
                     }
-                    object aValue = typeof(MSeniorBooking).GetProperty(aColumn).GetValue(aItem);
+                    System.Reflection.PropertyInfo aProperty = typeof(MSeniorBooking).GetProperty(aColumn);
+                    if (aProperty == null)
+                    {
+                        continue;
+                    }
+                    object aValue = aProperty.GetValue(aItem);
                     ValidResult aResult = SeniorBookingValidate.Validate(aKey, aValue, aColumn);
                     if (aResult != null && aResult.IsError)
                     {

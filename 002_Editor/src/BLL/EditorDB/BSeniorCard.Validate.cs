@@ -43,7 +43,12 @@ namespace Editor.BLL.EditorDB
                     {
                         continue;
                     }
-                    object aValue = typeof(MSeniorCard).GetProperty(aColumn).GetValue(aItem);
+                    System.Reflection.PropertyInfo aProperty = typeof(MSeniorCard).GetProperty(aColumn);
+                    if (aProperty == null)
+                    {
+                        continue;
+                    }
+                    object aValue = aProperty.GetValue(aItem);
                     ValidResult aResult = SeniorCardValidate.Validate(aKey, aValue, aColumn);
                     if (aResult != null && aResult.IsError)
                     {

@@ -1,0 +1,71 @@
+using Editor.Bll.Validate.Template;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.Config;
+using Editor.Domain.EditorDB;
+using Editor.Domain.Error;
+using System;
+using System.Collections.Generic;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// The column checks (ToValid) that the BSeniorGoodsWindow pieces call; the first commit's ToValid stands in
+    /// BSeniorGoodsWindow.6, written for columns the model lacks.
+    /// </summary>
+    public partial class BSeniorGoodsWindow
+    {
+        /// <summary>The columns SeniorGoodsWindowValidate checks, in the model's names.</summary>
+        private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "Goods1Title", "Goods1Text", "Goods1Url", "Goods1Pic", "Goods2Title", "Goods2Text", "Goods2Url", "Goods2Pic", "Goods3Title", "Goods3Text", "Goods3Url", "Goods3Pic", "Goods4Title", "Goods4Text", "Goods4Url", "Goods4Pic" };
+
+        public static List<ValidResult> ToValid(DBKey aKey, MSeniorGoodsWindow aItem)
+        {
+            return ToValid(aKey, aItem, null, true);
+        }
+
+        /// <summary>
+        /// Checks the named columns (all that SeniorGoodsWindowValidate checks when none are named) and returns
+        /// the failing ones; a deleted or null row is not checked.
+        /// </summary>
+        public static List<ValidResult> ToValid(DBKey aKey, MSeniorGoodsWindow aItem, List<string> aColumns, bool aValidAll = true)
+        {
+            List<ValidResult> aResults = new List<ValidResult>();
+            try
+            {
+                if (EditorConfig.IgnoreValidate == 1 || aItem == null || aItem.Tag == ETagType.Delete)
+                {
+                    return aResults;
+                }
+                foreach (string aColumn in (aColumns == null || aColumns.Count == 0) ? ValidColumns : aColumns)
+                {
+                    if (!ValidColumns.Contains(aColumn))
+                    {
+                        continue;
+                    }
+                    System.Reflection.PropertyInfo aProperty = typeof(MSeniorGoodsWindow).GetProperty(aColumn);
+                    if (aProperty == null)
+                    {
+                        continue;
+                    }
+                    object aValue = aProperty.GetValue(aItem);
+                    ValidResult aResult = SeniorGoodsWindowValidate.Validate(aKey, aValue, aColumn);
+                    if (aResult != null && aResult.IsError)
+                    {
+                        aResult.UUID = aItem.UUID;
+                        aResult.ColumnName = aColumn;
+                        aResults.Add(aResult);
+                        if (!aValidAll)
+                        {
+                            break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
+            }
+            return aResults;
+        }
+    }
+}
