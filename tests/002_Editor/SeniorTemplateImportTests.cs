@@ -158,6 +158,34 @@ namespace Tests.Editor
         }
 
         /// <summary>
+        /// A secondary row of an advanced style (its level is the style's data type) is saved, with
+        /// its template JSON spread over the style's columns, only when the download asks for
+        /// advanced styles (IsDownloadSenior = 1); otherwise it is passed over.
+        /// </summary>
+        [Fact]
+        public void AdvancedStyleRowsAreSavedOnlyWhenChosen()
+        {
+            Func<RecordSource> style = () =>
+            {
+                RecordSource row = Row(ConfigKey.Secondary, ModelParamName.PlanID, "11", ModelParamName.GroupID, "21", ModelParamName.ID, "71",
+                    ModelParamName.Template_Create, "{\"title\":\"Big sale\",\"desc_text\":\"Line one\",\"target_url\":\"http://a.com/s\"}");
+                row.SetLevel((int)EDataType.SeniorImgLink);
+                return row;
+            };
+            RecordSource plan = Row(ConfigKey.Plan, CPlan.ID, "11", CPlan.Name, "Plan");
+            RecordSource group = Row(ConfigKey.Group, CGroup.ID, "21", CGroup.PlanID, "11", CGroup.Name, "Group");
+
+            Set("selectInfo", new DownloadSelectInfo { IsDownloadSenior = 0 });
+            Assert.Equal(new[] { true, true, true }, Save(plan, group, style()));
+            Assert.Empty(Read("SELECT ID FROM JW_SeniorImgLink"));
+
+            Set("selectInfo", new DownloadSelectInfo { IsDownloadSenior = 1 });
+            Assert.Equal(new[] { true }, Save(style()));
+            Assert.Equal(new[] { "71|Big sale|Line one|http://a.com/s|1" },
+                Read("SELECT c.ID, c.Title, c.DescText, c.TargetUrl, c.GroupUUID = g.UUID FROM JW_SeniorImgLink c, JW_Group g"));
+        }
+
+        /// <summary>
         /// The file check before any row is read: a missing file and an empty one are refused with
         /// a message; a file with a heading line passes.
         /// </summary>
