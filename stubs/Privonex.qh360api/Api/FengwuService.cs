@@ -59,10 +59,10 @@ namespace Privonex.qh360api.Api
             {
                 return r;
             }
-            var body = new fengwuAddRsp { success = new List<long>(), failures = new List<FailureItem>() };
+            var body = new fengwuAddRsp { success = new List<fengwuAddSuccessItem>(), failures = new List<FailureItem>() };
             foreach (long groupId in aReq.groupIdList ?? new List<long>())
             {
-                body.success.Add(StoreRows.Add(header.accountID, "fengwu", aReq, groupId, "groupId"));
+                body.success.Add(new fengwuAddSuccessItem { id = StoreRows.Add(header.accountID, "fengwu", aReq, groupId, "groupId") });
             }
             return StoreRows.Ok(body);
         }
@@ -96,12 +96,12 @@ namespace Privonex.qh360api.Api
             {
                 return r;
             }
-            var body = new fengwuUpdateStatusByIdListRsp { affectedRecords = new List<long>(), failures = new List<FailureItem>() };
+            var body = new fengwuUpdateStatusByIdListRsp { affectedRecords = 0, failures = new List<FailureItem>() };
             foreach (long id in aReq.idList ?? new List<long>())
             {
                 if (StoreRows.Update(header.accountID, "fengwu", id, new { aReq.status }))
                 {
-                    body.affectedRecords.Add(id);
+                    body.affectedRecords++;
                 }
                 else
                 {

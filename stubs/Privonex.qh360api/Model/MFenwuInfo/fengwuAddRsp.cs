@@ -1,4 +1,4 @@
-// Stand-in for Privonex.qh360api.Model.MFenwuInfo.fengwuAddRsp (360 search-ads API client): the ids of the added components and the failures.
+// Stand-in for Privonex.qh360api.Model.MFenwuInfo.fengwuAddRsp (360 search-ads API client): the added components (their ids) and the failures.
 using System.Collections.Generic;
 using Privonex.qh360api.Common;
 
@@ -6,8 +6,13 @@ namespace Privonex.qh360api.Model.MFenwuInfo
 {
     public class fengwuAddRsp
     {
-        public List<long> success { get; set; }
+        public List<fengwuAddSuccessItem> success { get; set; }
 
         public List<FailureItem> failures { get; set; }
+    }
+
+    public class fengwuAddSuccessItem
+    {
+        public long id { get; set; }
     }
 }

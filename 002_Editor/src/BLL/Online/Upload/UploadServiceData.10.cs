@@ -24,7 +24,7 @@ namespace Editor.BLL.Online.Upload
         internal UploadDataResult UploadAddSublinks(List<MPCShortSublinks> datas)
         {
             // Add flow: one add call per item, so one bad item does not fail the others.
-            var result = new UploadDataResult(EUploadDataType.子链);
+            var result = new UploadDataResult(EUploadDataType.PCShortSublinks);
             try
             {
                 APIResult<fengwuAddRsp> prbtres = new APIResult<fengwuAddRsp>();
@@ -45,7 +45,7 @@ namespace Editor.BLL.Online.Upload
                             {
                                 failureItem = prbtres.failures[0];
                             }
-                            InnerSetUploadResult001(ref result, p.UUID, GetFWType(EUploadDataType.子链), failureItem);
+                            AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), failureItem);
                         }
                         else 
                         {
@@ -60,7 +60,7 @@ namespace Editor.BLL.Online.Upload
                                 failureItem.desc = prbtres.failures[0].desc;
                                 failureItem.message = prbtres.failures[0].message;
 
-                                InnerSetUploadResult001(ref result, p.UUID, GetFWType(EUploadDataType.子链), failureItem);
+                                AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), failureItem);
                             }
                             if (prbtObj != null && prbtObj.success != null && prbtObj.success.Count > 0)
                             {
@@ -69,9 +69,9 @@ namespace Editor.BLL.Online.Upload
                                 // remote id.
                                 p.ID = prbtObj.success[0].id;
 
-                                InnerSetUploadResult(ref result, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
-                                csvLogHelper.AddWriteTask(p, EUploadDataType.子链, ETagType.添加);
-                                successDbHelper.AddTask(EUploadDataType.子链, ETagType.添加, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
+                                AddSuccessResult(ref result, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
+                                csvLogHelper.AddWriteTask(p, EUploadDataType.PCShortSublinks, ETagType.Add);
+                                successDbHelper.AddTask(EUploadDataType.PCShortSublinks, ETagType.Add, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
                             }
                         }
                     }
@@ -79,7 +79,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         // A null request means the item could not be built (for example the
                         // conversion threw) and is failed without calling the service.
-                        InnerSetUploadResult001(ref result, p.UUID, GetFWType(EUploadDataType.子链), null);
+                        AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), null);
                     }
 
                 }
@@ -95,7 +95,7 @@ namespace Editor.BLL.Online.Upload
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UploadDataResult UploadPauseStatus(List<MPCShortSublinks> datas)
         {
-            var result = new UploadDataResult(EUploadDataType.子链);
+            var result = new UploadDataResult(EUploadDataType.PCShortSublinks);
             try
             {
                 APIResult<fengwuUpdateStatusByIdListRsp> prbtres = new APIResult<fengwuUpdateStatusByIdListRsp>();
@@ -112,7 +112,7 @@ namespace Editor.BLL.Online.Upload
                     // Forces pause regardless of each item's own Pause value, overwriting the
                     // status BuildStatusRequest3 set from the items.
                     mbObj.status = "pause";
-                    LogBeforeSubmit("子链-设置状态", mbObj);
+                    LogUploadRequest("子链-设置状态", mbObj);
                     prbtres = fenwu.updateStatusByIdList(mbObj);
                     // A missing body or a Failed status marks every item in the batch as failed
                     // with the same first failure; otherwise all items fall through to the success
@@ -130,7 +130,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (var p in pcSubLinkInfos)
                         {
-                            InnerSetUploadResult001(ref result, p.UUID, GetFWType(EUploadDataType.子链), failureItem);
+                            AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), failureItem);
                         }
                     }                    
                 }
@@ -139,7 +139,7 @@ namespace Editor.BLL.Online.Upload
                     foreach (var p in datas)
                     {
                         existsIDs[p.ID] = p.ID;
-                        InnerSetUploadResult001(ref result, p.UUID, GetFWType(EUploadDataType.子链), null);
+                        AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), null);
                     }
                 }
                 // Success is decided by absence from existsIDs, so any item not marked failed
@@ -149,9 +149,9 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!existsIDs.ContainsKey(p.ID))
                     {
-                        InnerSetUploadResult(ref result, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
-                        csvLogHelper.AddWriteTask(p, EUploadDataType.子链, ETagType.暂停);
-                        successDbHelper.AddTask(EUploadDataType.子链, ETagType.暂停, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
+                        AddSuccessResult(ref result, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
+                        csvLogHelper.AddWriteTask(p, EUploadDataType.PCShortSublinks, ETagType.Update);
+                        successDbHelper.AddTask(EUploadDataType.PCShortSublinks, ETagType.Update, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
                     }
                 }
             }
@@ -165,7 +165,7 @@ namespace Editor.BLL.Online.Upload
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UploadDataResult UploadSublinkUpdates(List<MPCShortSublinks> datas)
         {
-            var result = new UploadDataResult(EUploadDataType.子链);
+            var result = new UploadDataResult(EUploadDataType.PCShortSublinks);
             try
             {
                 APIResult<fengwuUpdateRsp> prbtres = new APIResult<fengwuUpdateRsp>();
@@ -306,7 +306,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (var p in needSendDatas)
                             {
-                                InnerSetUploadResult001(ref result, p.UUID, GetFWType(EUploadDataType.子链), failureItem);
+                                AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), failureItem);
                             }
                         }
                         else if (prbtObj.failures != null && prbtObj.failures.Count > 0)
@@ -333,7 +333,7 @@ namespace Editor.BLL.Online.Upload
                                 failureItem.desc = fi.desc;
                                 failureItem.message = fi.message;
                                 existsIDs[subLinkInfo.ID] = subLinkInfo.ID;
-                                InnerSetUploadResult001(ref result, subLinkInfo.UUID, GetFWType(EUploadDataType.子链), failureItem);
+                                AddFailureResult(ref result, subLinkInfo.UUID, GetFWType(EUploadDataType.PCShortSublinks), failureItem);
                             }
                         }
                     }
@@ -379,7 +379,7 @@ namespace Editor.BLL.Online.Upload
 
                             foreach (var p in needSendDatas2)
                             {
-                                InnerSetUploadResult001(ref result, p.UUID, GetFWType(EUploadDataType.子链), failureItem);
+                                AddFailureResult(ref result, p.UUID, GetFWType(EUploadDataType.PCShortSublinks), failureItem);
                             }
                         }
                     }
@@ -393,9 +393,9 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!existsIDs.ContainsKey(p.ID))
                     {
-                        InnerSetUploadResult(ref result, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
-                        csvLogHelper.AddWriteTask(p, EUploadDataType.子链, ETagType.更新);
-                        successDbHelper.AddTask(EUploadDataType.子链, ETagType.更新, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
+                        AddSuccessResult(ref result, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
+                        csvLogHelper.AddWriteTask(p, EUploadDataType.PCShortSublinks, ETagType.Update);
+                        successDbHelper.AddTask(EUploadDataType.PCShortSublinks, ETagType.Update, p.UUID, p.ID, p.PlanUUID, p.PlanID, p.GroupUUID, p.GroupID);
                     }
                 }
             }catch(Exception e)

@@ -21,7 +21,7 @@ namespace Editor.BLL.Online.Upload
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UploadDataResult AddShortSublinks(List<MMobileShortSublinks> datas)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.MMobileSublinks);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.MobileShortSublinks);
             try
             {
                 APIResult<fengwuAddRsp> aPIResult = new APIResult<fengwuAddRsp>();
@@ -43,7 +43,7 @@ namespace Editor.BLL.Online.Upload
                             {
                                 failureItem = aPIResult.failures[0];
                             }
-                            AddResultByFail(ref result, item.UUID, GetFWType(EUploadDataType.MMobileSublinks), failureItem);
+                            AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), failureItem);
                         }
                         else
                         {
@@ -57,7 +57,7 @@ namespace Editor.BLL.Online.Upload
                                 failureItem.code = aPIResult.failures[0].code;
                                 failureItem.desc = aPIResult.failures[0].desc;
                                 failureItem.message = aPIResult.failures[0].message;
-                                AddResultByFail(ref result, item.UUID, GetFWType(EUploadDataType.MMobileSublinks), failureItem);
+                                AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), failureItem);
                             }
 
                             if (body != null && body.success != null && body.success.Count > 0)
@@ -69,10 +69,10 @@ namespace Editor.BLL.Online.Upload
                                 AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
 
                                 //记录至CsvLog文件
-                                csvLogHelper.AddWriteTask(item, EUploadDataType.MMobileSublinks, ETagType.Add);
+                                csvLogHelper.AddWriteTask(item, EUploadDataType.MobileShortSublinks, ETagType.Add);
 
                                 //内存数据变更
-                                successDbHelper.AddTask(EUploadDataType.MMobileSublinks, ETagType.Add, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                                successDbHelper.AddTask(EUploadDataType.MobileShortSublinks, ETagType.Add, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                             }
                         }
                     }
@@ -80,7 +80,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         // A null request means the item could not be built into an add request, so
                         // it is failed without a failure detail.
-                        AddResultByFail(ref result, item.UUID, GetFWType(EUploadDataType.MMobileSublinks), null);//数据格式不对
+                        AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), null);//数据格式不对
                     }
                 }
             }
@@ -96,7 +96,7 @@ namespace Editor.BLL.Online.Upload
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UploadDataResult UpdateShortSublinkStatus(List<MMobileShortSublinks> datas)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.MMobileSublinks);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.MobileShortSublinks);
             try
             {
                 APIResult<fengwuUpdateStatusByIdListRsp> aPIResult = new APIResult<fengwuUpdateStatusByIdListRsp>();
@@ -112,7 +112,7 @@ namespace Editor.BLL.Online.Upload
                     // The status set by BuildStatusRequest is replaced here with a fixed converted
                     // string before sending. After that the request is written to the debug log.
                     req.status = IBoxDBi.IBoxDBi_Offline_Temp.ReplaceElseConvertString(IBoxDBi.IBoxDBi_Offline_Temp.Language_en, Language.Language_fanyi_23e1a860);
-                    DebugLogSave(IBoxDBi.IBoxDBi_Offline_Temp.ReplaceElseConvertString(IBoxDBi.IBoxDBi_Offline_Temp.Language_en, Language.Language_fanyi_b9vthzm23k), req);
+                    LogUploadRequest(IBoxDBi.IBoxDBi_Offline_Temp.ReplaceElseConvertString(IBoxDBi.IBoxDBi_Offline_Temp.Language_en, Language.Language_fanyi_b9vthzm23k), req);
 
                     aPIResult = fengwuService.updateStatusByIdList(req);
                     // A missing body or a FAIL status marks the whole batch as failed, because one
@@ -130,7 +130,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (var item in list)
                         {
-                            AddResultByFail(ref result, item.UUID, GetFWType(EUploadDataType.MMobileSublinks), failureItem);
+                            AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), failureItem);
                         }
                     }
                 }
@@ -142,7 +142,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         cttr_result[item.ID] = item.ID;
 
-                        AddResultByFail(ref result, item.UUID, GetFWType(EUploadDataType.MMobileSublinks), null);//数据格式不对
+                        AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), null);//数据格式不对
                     }
                 }
 
@@ -155,11 +155,11 @@ namespace Editor.BLL.Online.Upload
                             item.PlanID, item.GroupUUID, item.GroupID);
 
                         //记录至CsvLog文件
-                        csvLogHelper.AddWriteTask(item, EUploadDataType.MMobileSublinks, ETagType.Pause);
+                        csvLogHelper.AddWriteTask(item, EUploadDataType.MobileShortSublinks, ETagType.Update);
 
                         //内存数据变更
-                        successDbHelper.AddTask(EUploadDataType.MMobileSublinks, 
-                            ETagType.Pause, item.UUID, item.ID, item.PlanUUID, 
+                        successDbHelper.AddTask(EUploadDataType.MobileShortSublinks, 
+                            ETagType.Update, item.UUID, item.ID, item.PlanUUID, 
                             item.PlanID, item.GroupUUID, item.GroupID);
                     }
                 }
@@ -174,7 +174,7 @@ namespace Editor.BLL.Online.Upload
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UploadDataResult UpdateShortSublinks(List<MMobileShortSublinks> datas)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.MMobileSublinks);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.MobileShortSublinks);
             try
             {
                 APIResult<fengwuUpdateRsp> aPIResult = new APIResult<fengwuUpdateRsp>();
@@ -242,7 +242,7 @@ namespace Editor.BLL.Online.Upload
                                 }
                                 foreach (var item in lst_mod)
                                 {
-                                    AddResultByFail(ref result, item.UUID, GetFWType(EUploadDataType.MMobileSublinks), failureItem);
+                                    AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.MobileShortSublinks), failureItem);
                                 }
                             }
                             else
@@ -275,7 +275,7 @@ namespace Editor.BLL.Online.Upload
                                         failureItem.message = atmp.message;
 
                                         ___isOK_cttr[tmp.ID] = tmp.ID;
-                                        AddResultByFail(ref result, tmp.UUID, GetFWType(EUploadDataType.MMobileSublinks), failureItem);
+                                        AddFailureResult(ref result, tmp.UUID, GetFWType(EUploadDataType.MobileShortSublinks), failureItem);
                                     }
                                 }
                             }
@@ -324,7 +324,7 @@ namespace Editor.BLL.Online.Upload
 
                                 foreach (var item2 in lst_status)
                                 {
-                                    AddResultByFail(ref result, item2.UUID, GetFWType(EUploadDataType.MMobileSublinks), failureItem);
+                                    AddFailureResult(ref result, item2.UUID, GetFWType(EUploadDataType.MobileShortSublinks), failureItem);
                                 }
                             }
                         }
@@ -340,11 +340,11 @@ namespace Editor.BLL.Online.Upload
                             item.PlanID, item.GroupUUID, item.GroupID);
 
                         //记录至CsvLog文件
-                        csvLogHelper.AddWriteTask(item, EUploadDataType.MMobileSublinks, ETagType.Edit);
+                        csvLogHelper.AddWriteTask(item, EUploadDataType.MobileShortSublinks, ETagType.Update);
 
                         //内存数据变更
-                        successDbHelper.AddTask(EUploadDataType.MMobileSublinks, 
-                            ETagType.Edit, item.UUID, item.ID, item.PlanUUID, 
+                        successDbHelper.AddTask(EUploadDataType.MobileShortSublinks, 
+                            ETagType.Update, item.UUID, item.ID, item.PlanUUID, 
                             item.PlanID, item.GroupUUID, item.GroupID);
                     }
                 }

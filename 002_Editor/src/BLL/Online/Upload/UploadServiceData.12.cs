@@ -31,7 +31,7 @@ namespace Editor.BLL.Online.Upload
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal UploadDataResult AddShortGuides(List<MShortGuides> c)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.tuwenzhinan);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.ShortGuides);
             try
             {
                 APIResult<fengwuAddRsp> res = new APIResult<fengwuAddRsp>();
@@ -55,7 +55,7 @@ namespace Editor.BLL.Online.Upload
                                 //保存上传上去的失败结果
                                 fi = res.failures[0];
                             }
-                            SetIdFailure(ref result, u.UUID, GetFWType(EUploadDataType.tuwenzhinan), fi);
+                            AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), fi);
                         }
                         else
                         {
@@ -70,7 +70,7 @@ namespace Editor.BLL.Online.Upload
                                 tempV.code = res.failures[0].code;
                                 tempV.desc = res.failures[0].desc;
                                 tempV.message = res.failures[0].message;
-                                SetIdFailure(ref result, u.UUID, GetFWType(EUploadDataType.tuwenzhinan), tempV);
+                                AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), tempV);
                             }
                             //保存入库成功时候的ID
 
@@ -80,9 +80,9 @@ namespace Editor.BLL.Online.Upload
                                 // before the success is logged, so the CSV log and the sync store
                                 // both see the new ID.
                                 u.ID = res.body.success[0].id;
-                                SetUUidSuccess(ref result, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
-                                this.csvLogHelper.AddWriteTask(u, EUploadDataType.tuwenzhinan, ETagType.create);
-                                this.successDbHelper.AddTask(EUploadDataType.tuwenzhinan, ETagType.create, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
+                                AddSuccessResult(ref result, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
+                                this.csvLogHelper.AddWriteTask(u, EUploadDataType.ShortGuides, ETagType.Add);
+                                this.successDbHelper.AddTask(EUploadDataType.ShortGuides, ETagType.Add, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
                             }
                         }
                     }
@@ -90,7 +90,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         // A request that could not be built is recorded as a failure with no
                         // detail and is never sent.
-                        SetIdFailure(ref result, u.UUID, GetFWType(EUploadDataType.tuwenzhinan), null);
+                        AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), null);
                     }
                 }
             }
@@ -111,7 +111,7 @@ namespace Editor.BLL.Online.Upload
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal UploadDataResult PushPauseStatus(List<MShortGuides> c)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.tuwenzhinan);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.ShortGuides);
             try
             {
 
@@ -132,7 +132,7 @@ namespace Editor.BLL.Online.Upload
                 //更新状态
                 if (req != null)
                 {
-                    this.WriteRequestLog(StringTable.StringTable.Get(55352), req);
+                    this.LogUploadRequest(StringTable.StringTable.Get(55352), req);
 
                     res = service.updateStatusByIdList(req);
 
@@ -152,7 +152,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (MShortGuides u in c)
                         {
-                            SetIdFailure(ref result, u.UUID, GetFWType(EUploadDataType.tuwenzhinan), fi);
+                            AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), fi);
                         }
                     }
                 }
@@ -163,7 +163,7 @@ namespace Editor.BLL.Online.Upload
                     foreach (MShortGuides u in c)
                     {
                         dic[u.ID] = u.ID;
-                        SetIdFailure(ref result, u.UUID, GetFWType(EUploadDataType.tuwenzhinan), null);
+                        AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), null);
                     }
                 }
                 // Only guides whose ID was never marked failed are reported as successes and
@@ -172,9 +172,9 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!dic.ContainsKey(u.ID))
                     {
-                        SetUUidSuccess(ref result, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
-                        this.csvLogHelper.AddWriteTask(u, EUploadDataType.tuwenzhinan, ETagType.status);
-                        this.successDbHelper.AddTask(EUploadDataType.tuwenzhinan, ETagType.status, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
+                        AddSuccessResult(ref result, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
+                        this.csvLogHelper.AddWriteTask(u, EUploadDataType.ShortGuides, ETagType.Update);
+                        this.successDbHelper.AddTask(EUploadDataType.ShortGuides, ETagType.Update, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
                     }
                 }
             }
@@ -193,7 +193,7 @@ namespace Editor.BLL.Online.Upload
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal UploadDataResult UpdateShortGuides(List<MShortGuides> c)
         {
-            UploadDataResult result = new UploadDataResult(EUploadDataType.tuwenzhinan);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.ShortGuides);
             try
             {
                 APIResult<fengwuUpdateRsp> res = new APIResult<fengwuUpdateRsp>();
@@ -384,7 +384,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (MShortGuides u in cc)
                             {
-                                SetIdFailure(ref result, u.UUID, GetFWType(EUploadDataType.tuwenzhinan), fi);
+                                AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), fi);
                             }
                         }
                         else if (body.failures != null && body.failures.Count > 0)
@@ -409,7 +409,7 @@ namespace Editor.BLL.Online.Upload
                                 fi.desc = vvv.desc;
                                 fi.message = vvv.message;
                                 dic[u.ID] = u.ID;
-                                SetIdFailure(ref result, u.UUID, GetFWType(EUploadDataType.tuwenzhinan), fi);
+                                AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), fi);
                             }
                         }
                     }
@@ -454,7 +454,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (MShortGuides u in items)
                             {
-                                SetIdFailure(ref result, u.UUID, GetFWType(EUploadDataType.tuwenzhinan), fi);
+                                AddFailureResult(ref result, u.UUID, GetFWType(EUploadDataType.ShortGuides), fi);
                             }
                         }
                     }
@@ -466,9 +466,9 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!dic.ContainsKey(u.ID))
                     {
-                        SetUUidSuccess(ref result, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
-                        this.csvLogHelper.AddWriteTask(u, EUploadDataType.tuwenzhinan, ETagType.update);
-                        this.successDbHelper.AddTask(EUploadDataType.tuwenzhinan, ETagType.update, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
+                        AddSuccessResult(ref result, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
+                        this.csvLogHelper.AddWriteTask(u, EUploadDataType.ShortGuides, ETagType.Update);
+                        this.successDbHelper.AddTask(EUploadDataType.ShortGuides, ETagType.Update, u.UUID, u.ID, u.PlanUUID, u.PlanID, u.GroupUUID, u.GroupID);
                     }
                 }
             }
@@ -604,7 +604,7 @@ namespace Editor.BLL.Online.Upload
                 {
                     UploadWorkErrorItem item = new UploadWorkErrorItem();
                     item.Code = code;
-                    item.DataType = this.stringReference.GetReference(Pro.Common.EnumExtensions.GetAttachBinderData(result.UploadDataType));
+                    item.DataType = this.stringReference.GetReference(Editor.Domain.Common.EnumExtensions.GetAttachBinderData(result.UploadDataType));
                     item.Desc = this.stringReference.GetReference(desc);
                     item.Name = this.stringReference.GetReference(name);
                     item.Uuid = uuid;

@@ -20,6 +20,8 @@ using System.Runtime.CompilerServices;
 using App.Logging;
 
 
+using MyJson = Pro.Common.MyJson;
+
 namespace Editor.BLL.Online.Upload
 {
     public partial class UploadServiceData
@@ -49,7 +51,7 @@ namespace Editor.BLL.Online.Upload
                     if (reqItem == null)
                     {
                         //添加一个失败
-                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), null);
+                        AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), null);
                         continue;
                     }
 
@@ -68,7 +70,7 @@ namespace Editor.BLL.Online.Upload
                         {
                             mFailureItem = retObj.failures[0];
                         }
-                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
+                        AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                         continue;
                     }
 
@@ -81,7 +83,7 @@ namespace Editor.BLL.Online.Upload
                         mFailureItem_.code = retObj.failures[0].code;
                         mFailureItem_.desc = retObj.failures[0].desc;
                         mFailureItem_.message = retObj.failures[0].message;
-                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem_);
+                        AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem_);
                     }
 
                     //有数据返回
@@ -89,7 +91,7 @@ namespace Editor.BLL.Online.Upload
                     {
                         ((JW_Lists)item).ID = mBody.success[0].id;
                         //id变化了，记录一下id变化
-                        AddModfIDToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
+                        AddSuccessResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                         //通知任务进行id的更新
                         csvLogHelper.AddWriteTask<MLists>(item, Domain.CommEnum.EUploadDataType.Lists, ETagType.Add);
                         //将ID保存到IBoxDB
@@ -141,10 +143,10 @@ namespace Editor.BLL.Online.Upload
                 fengwuUpdateStatusByIdListReq retListNewStatusObj = BuildStatusRequest2(mList);
                 // The status the builder set from the items' Pause is overwritten here, so this
                 // call always sends the normal status, whatever Pause the items hold.
-                if (retListNewStatusObj != null) retListNewStatusObj.status = JW_Const.InterfaceData.通投组计划关键词状态.正常;
+                if (retListNewStatusObj != null) retListNewStatusObj.status = GetPause(EPause.enable);
                 if (retListNewStatusObj != null)
                 {
-                    ShowLog(JW_Const.Sentence.提交修改关键词状态, retListNewStatusObj);
+                    LogUploadRequest("提交修改关键词状态", retListNewStatusObj);
                     updateObj = fengwuService.updateStatusByIdList(retListNewStatusObj);
 
                     // Only a missing body or an Error status counts as failure. In that case every
@@ -165,7 +167,7 @@ namespace Editor.BLL.Online.Upload
 
                         foreach (var item in mList)
                         {
-                            AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
+                            AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                         }
                     }
                 }
@@ -176,7 +178,7 @@ namespace Editor.BLL.Online.Upload
                     foreach (var item in c)
                     {
                         mUploadCompleteDic[((JW_Lists)item).ID] = ((JW_Lists)item).ID;
-                        AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), null);
+                        AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), null);
                     }
 
                 }
@@ -188,11 +190,11 @@ namespace Editor.BLL.Online.Upload
                     if (mUploadCompleteDic.ContainsKey(((JW_Lists)item).ID) == false)
                     {
                         //id变化了，记录一下id变化
-                        AddModfIDToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
+                        AddSuccessResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                         //通知任务进行id的更新
-                        csvLogHelper.AddWriteTask<MLists>(item, Domain.CommEnum.EUploadDataType.Lists, ETagType.Pause);
+                        csvLogHelper.AddWriteTask<MLists>(item, Domain.CommEnum.EUploadDataType.Lists, ETagType.Update);
                         //将ID保存到IBoxDB
-                        successDbHelper.AddTask(Domain.CommEnum.EUploadDataType.Lists, ETagType.Pause, ((JW_Lists)item).UUID,
+                        successDbHelper.AddTask(Domain.CommEnum.EUploadDataType.Lists, ETagType.Update, ((JW_Lists)item).UUID,
                             ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                     }
                 }
@@ -395,7 +397,7 @@ namespace Editor.BLL.Online.Upload
 
                             foreach (var item in mUpDataList)
                             {
-                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
+                                AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                             }
                         }
                         //处理错误（这里错误后会直接结束，不会尝试继续更新）
@@ -421,7 +423,7 @@ namespace Editor.BLL.Online.Upload
                                 mFailureItem_.desc = mFailureItem.desc;
                                 mFailureItem_.message = mFailureItem.message;
                                 mUploadCompleteDic[((JW_Lists)mUploadItemInfo).ID] = ((JW_Lists)mUploadItemInfo).ID;
-                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)mUploadItemInfo).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem_);
+                                AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)mUploadItemInfo).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem_);
                             }
 
                         }
@@ -484,7 +486,7 @@ namespace Editor.BLL.Online.Upload
 
                             foreach (var item in mUpDataList_PauseChange)
                             {
-                                AddUploadFailureToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
+                                AddFailureResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, GetFWType(Domain.CommEnum.EUploadDataType.Lists), mFailureItem);
                             }
 
                         }
@@ -500,12 +502,12 @@ namespace Editor.BLL.Online.Upload
                     if (mUploadCompleteDic.ContainsKey(((JW_Lists)item).ID) == false)
                     {
                         //id变化了，记录一下id变化（好像没有修改ID，暂无作用，衔接版本保留）
-                        AddModfIDToResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
+                        AddSuccessResult(ref mAllUploadDataResult, ((JW_Lists)item).UUID, ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
 
                         //通知任务进行修改信息信息的更新
-                        csvLogHelper.AddWriteTask<MLists>(item, Domain.CommEnum.EUploadDataType.Lists, ETagType.Edit);
+                        csvLogHelper.AddWriteTask<MLists>(item, Domain.CommEnum.EUploadDataType.Lists, ETagType.Update);
                         //将ID保存到IBoxDB
-                        successDbHelper.AddTask(Domain.CommEnum.EUploadDataType.Lists, ETagType.Edit, ((JW_Lists)item).UUID,
+                        successDbHelper.AddTask(Domain.CommEnum.EUploadDataType.Lists, ETagType.Update, ((JW_Lists)item).UUID,
                             ((JW_Lists)item).ID, ((JW_Lists)item).PlanUUID, ((JW_Lists)item).PlanID, ((JW_Lists)item).GroupUUID, ((JW_Lists)item).GroupID);
                     }
                 }

@@ -50,6 +50,11 @@ namespace Editor.BLL.Online.Upload
 
         private readonly object syncLock = new object();
 
+        /// <summary>
+        /// 失败记录的文字（同一文字共用一个实例）
+        /// </summary>
+        private Editor.Domain.Common.StringCache.StringReference stringReference = new Editor.Domain.Common.StringCache.StringReference();
+
         internal UploadServiceData(DBKey aKey, UploadSuccessToIBoxDBHelper aSuccessDbHelper)
         {
             this.CurrentDbKey = aKey;
@@ -136,6 +141,14 @@ namespace Editor.BLL.Online.Upload
         private string GetNegativeWordRst(string aNegative)
         {
             return GetNegativeWords(CurrentDbKey, aNegative);
+        }
+
+        /// <summary>
+        /// 高级样式（风物）的种类名称（上传失败记录的名称）
+        /// </summary>
+        private string GetFWType(EUploadDataType aType)
+        {
+            return aType.GetAttachBinderData();
         }
 
         /// <summary>
