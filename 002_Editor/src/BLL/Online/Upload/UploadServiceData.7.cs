@@ -47,9 +47,9 @@ namespace Editor.BLL.Online.Upload
                 if (fw3 != null)
                 {
                     // This overrides the per-item status that BuildStatusRequest6 set, so every ID
-                    // in this call is sent as FengwuPause.Stop.
-                    fw3.status = (int)FengwuPause.Stop;
-                    AppendCsvLog("GuidesNewUploadServerData", fw3);
+                    // in this call is sent as paused.
+                    fw3.status = GetPause(EPause.pause);
+                    LogUploadRequest("GuidesNewUploadServerData", fw3);
                     result = fengwuService.updateStatusByIdList(fw3);
 
                     // A missing body or an Error status fails the whole batch. The first server
@@ -70,7 +70,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (var item in upData)
                         {
-                            this.LogAddUploadServerData(ref data, item.UUID, GetFWType(EUploadDataType.Guides), failure);
+                            this.AddFailureResult(ref data, item.UUID, GetFWType(EUploadDataType.Guides), failure);
                         }
                     }
                 }
@@ -81,7 +81,7 @@ namespace Editor.BLL.Online.Upload
                     foreach (var item in upData)
                     {
                         uploadedData[item.ID] = item.ID;
-                        this.LogAddUploadServerData(ref data, item.UUID, GetFWType(EUploadDataType.Guides), null);
+                        this.AddFailureResult(ref data, item.UUID, GetFWType(EUploadDataType.Guides), null);
                     }
                 }
 
@@ -93,11 +93,11 @@ namespace Editor.BLL.Online.Upload
                     // used for content changes.
                     if (!uploadedData.ContainsKey(item.ID))
                     {
-                        AfterUploadData(ref data, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        AddSuccessResult(ref data, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
 
-                        csvLogHelper.AddWriteTask(item, EUploadDataType.Guides, Editor.Domain.CommEnum.ETagType.State);
+                        csvLogHelper.AddWriteTask(item, EUploadDataType.Guides, Editor.Domain.CommEnum.ETagType.Update);
 
-                        successDbHelper.AddTask(EUploadDataType.Guides, ETagType.State, item.UUID, item.ID,
+                        successDbHelper.AddTask(EUploadDataType.Guides, ETagType.Update, item.UUID, item.ID,
                             item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                     }
                 }
@@ -230,7 +230,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (var item in upData1)
                             {
-                                this.LogAddUploadServerData(ref data, item.UUID, GetFWType(EUploadDataType.Guides), failure);
+                                this.AddFailureResult(ref data, item.UUID, GetFWType(EUploadDataType.Guides), failure);
                             }
                         }
                         else
@@ -264,7 +264,7 @@ namespace Editor.BLL.Online.Upload
                                     failureItem.desc = curF.desc;
                                     failureItem.message = curF.message;
                                     uploadedData[curGuides.ID] = curGuides.ID;
-                                    this.LogAddUploadServerData(ref data, curGuides.UUID, GetFWType(EUploadDataType.Guides), failureItem);
+                                    this.AddFailureResult(ref data, curGuides.UUID, GetFWType(EUploadDataType.Guides), failureItem);
                                 }
                             }
                         }
@@ -305,7 +305,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (var item in upData2)
                             {
-                                this.LogAddUploadServerData(ref data, item.UUID, GetFWType(EUploadDataType.Guides), failure);
+                                this.AddFailureResult(ref data, item.UUID, GetFWType(EUploadDataType.Guides), failure);
                             }
                         }
                     }
@@ -318,11 +318,11 @@ namespace Editor.BLL.Online.Upload
                     // recorded with the Base tag.
                     if (!uploadedData.ContainsKey(item.ID))
                     {
-                        AfterUploadData(ref data, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        AddSuccessResult(ref data, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
 
-                        csvLogHelper.AddWriteTask(item, EUploadDataType.Guides, ETagType.Base);
+                        csvLogHelper.AddWriteTask(item, EUploadDataType.Guides, ETagType.Update);
 
-                        successDbHelper.AddTask(EUploadDataType.Guides, ETagType.Base, item.UUID, item.ID,
+                        successDbHelper.AddTask(EUploadDataType.Guides, ETagType.Update, item.UUID, item.ID,
                             item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                     }
                 }
