@@ -62,7 +62,7 @@ namespace Editor.BLL.Online.Upload
                             {
                                 failureItem = result.failures[0];
                             }
-                            this.SetupUploadFailedResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
+                            this.AddFailureResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
                         }
                         else
                         {
@@ -77,7 +77,7 @@ namespace Editor.BLL.Online.Upload
                                 failureItem.code = result.failures[0].code;
                                 failureItem.desc = result.failures[0].desc;
                                 failureItem.message = result.failures[0].message;
-                                this.SetupUploadFailedResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
+                                this.AddFailureResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
                             }
 
                             // 返回该词包在多纬的id，更新本地的数据
@@ -87,7 +87,7 @@ namespace Editor.BLL.Online.Upload
                                 // anything is queued. The result, the CSV log and the success
                                 // store all carry the service id.
                                 item.ID = rsp.success[0].id;
-                                this.SetupUploadSuccessResult(ref uploadDataResult, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                                this.AddSuccessResult(ref uploadDataResult, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                                 // 添加数据的id等
                                 this.csvLogHelper.AddWriteTask(item, EUploadDataType.Links, ETagType.Add);
                                 this.successDbHelper.AddTask(EUploadDataType.Links, ETagType.Add, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
@@ -96,7 +96,7 @@ namespace Editor.BLL.Online.Upload
                     }
                     else
                     {
-                        this.SetupUploadFailedResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), null);
+                        this.AddFailureResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), null);
                     }
                 }
             }
@@ -139,7 +139,7 @@ namespace Editor.BLL.Online.Upload
                     // from the string table. As a result, every link in this batch is sent with
                     // the same status.
                     tmpFengwuUpdateStatusItem.status = StringTable.StringTable.GetString(55252);
-                    this.WriteMemoryLog(StringTable.StringTable.GetString(55304), tmpFengwuUpdateStatusItem);
+                    this.LogUploadRequest(StringTable.StringTable.GetString(55304), tmpFengwuUpdateStatusItem);
                     result = fengwuService.updateStatusByIdList(tmpFengwuUpdateStatusItem);
                     // Failure is decided by a null body or a Failure status. The count of affected
                     // records is not checked here, unlike in the status step of
@@ -162,7 +162,7 @@ namespace Editor.BLL.Online.Upload
 
                         foreach (MLinks item in tmpLst)
                         {
-                            this.SetupUploadFailedResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
+                            this.AddFailureResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
                         }
 
                     }
@@ -174,7 +174,7 @@ namespace Editor.BLL.Online.Upload
                     foreach (MLinks item in lst)
                     {
                         dictionaryIds[item.ID] = item.ID;
-                        this.SetupUploadFailedResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), null);
+                        this.AddFailureResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), null);
                     }
                 }
 
@@ -185,10 +185,10 @@ namespace Editor.BLL.Online.Upload
                     // the request succeeded for the whole batch.
                     if (!dictionaryIds.ContainsKey(item.ID))
                     {
-                        this.SetupUploadSuccessResult(ref uploadDataResult, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        this.AddSuccessResult(ref uploadDataResult, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                         // 添加数据的id等
-                        this.csvLogHelper.AddWriteTask(item, EUploadDataType.Links, ETagType.Status);
-                        this.successDbHelper.AddTask(EUploadDataType.Links, ETagType.Status, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        this.csvLogHelper.AddWriteTask(item, EUploadDataType.Links, ETagType.Update);
+                        this.successDbHelper.AddTask(EUploadDataType.Links, ETagType.Update, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                     }
                 }
             }
@@ -379,7 +379,7 @@ namespace Editor.BLL.Online.Upload
 
                             foreach (var item in tmpLstData)
                             {
-                                this.SetupUploadFailedResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
+                                this.AddFailureResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
                             }
                         }
                         else
@@ -413,7 +413,7 @@ namespace Editor.BLL.Online.Upload
 
                                     dictionaryIds[tmpMlinks.ID] = tmpMlinks.ID;
 
-                                    this.SetupUploadFailedResult(ref uploadDataResult, tmpMlinks.UUID, GetFWType(EUploadDataType.Links), tmpFItem);
+                                    this.AddFailureResult(ref uploadDataResult, tmpMlinks.UUID, GetFWType(EUploadDataType.Links), tmpFItem);
                                 }
                             }
                         }
@@ -458,7 +458,7 @@ namespace Editor.BLL.Online.Upload
 
                             foreach (MLinks item in tmpLstDataBStatus)
                             {
-                                this.SetupUploadFailedResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
+                                this.AddFailureResult(ref uploadDataResult, item.UUID, GetFWType(EUploadDataType.Links), failureItem);
                             }
 
                         }
@@ -473,7 +473,7 @@ namespace Editor.BLL.Online.Upload
                     if (!dictionaryIds.ContainsKey(item.ID))
                     {
                         // 添加成功的列表
-                        this.SetupUploadSuccessResult(ref uploadDataResult, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        this.AddSuccessResult(ref uploadDataResult, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                         // 添加数据的id等
                         this.csvLogHelper.AddWriteTask(item, EUploadDataType.Links, ETagType.Update);
                         this.successDbHelper.AddTask(EUploadDataType.Links, ETagType.Update, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
