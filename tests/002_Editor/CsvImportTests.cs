@@ -40,9 +40,16 @@ namespace Tests.Editor
 
         private ImportResult Import(params string[] aLines)
         {
+            return Import(ImportOperat.All, aLines);
+        }
+
+        private ImportResult Import(ImportOperat aOption, params string[] aLines)
+        {
             string file = Path.Combine(mDir, Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(file, aLines, new UTF8Encoding(true));
-            return new CsvImportQH360(new TaskCommand { Key = mKey }, new ImportSelectResult(), file).Import();
+            var select = new ImportSelectResult();
+            select.Setting.ImportOpt = aOption;
+            return new CsvImportQH360(new TaskCommand { Key = mKey }, select, file).Import();
         }
 
         private List<string> Rows(string aSql)
@@ -117,5 +124,35 @@ namespace Tests.Editor
             Assert.Single(Rows("SELECT UUID FROM JW_Group"));
             Assert.Equal(new[] { "跑鞋 男|4|" + (int)EMatchType.Exact }, Rows("SELECT Word, Price, MatchType FROM JW_Keyword"));
         }
+
+        [Fact]
+        public void OnlyAdd_LeavesAStoredKeyword_OnlyUpdate_AddsNone()
+        {
+            Import(Heading, "鞋类,,,,,,,,", "鞋类,跑鞋,,,,,,,", "鞋类,跑鞋,,跑鞋 男,2.5,精确,,,");
+
+            Import(ImportOperat.Add, Heading, "鞋类,跑鞋,,跑鞋 男,9,,,,", "鞋类,跑鞋,,跑鞋 女,3,短语,,,");
+            Import(ImportOperat.Update, Heading, "鞋类,跑鞋,,跑鞋 童,1,短语,,,");
+
+            Assert.Equal(new[] { "跑鞋 女|3", "跑鞋 男|2.5" }, Rows("SELECT Word, Price FROM JW_Keyword ORDER BY Word"));
+        }
+
+        [Fact]
+        public void AGroupsNegativeWords_AreStoredAsWordIds_AndTheNewWordsSaved()
+        {
+            ImportResult result = Import("计划名称,单元名称,单元否定关键词",
+                "鞋类,,",
+                "鞋类,跑鞋,二手;免费；二手");
+
+            Assert.Empty(result.ErrorList);
+            string group = Assert.Single(Rows("SELECT Negative, NegativeCount FROM JW_Group"));
+            var words = new Dictionary<string, string>();
+            foreach (string row in Rows("SELECT UUID, Word FROM JW_NegativeWord"))
+            {
+                words[row.Split('|')[1]] = row.Split('|')[0];
+            }
+            Assert.Equal(2, words.Count);
+            Assert.Equal("[" + words["二手"] + "," + words["免费"] + "]|2", group);
+        }
     }
+
 }
