@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using Editor.Application.Manager;
+using Editor.BLL.EditorDB;
+using Editor.BLL.Factory;
+using Editor.DalSQLite.Manager;
+using Editor.Domain.CommEnum;
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using Xunit;
+
+namespace Tests.EditorApplication
+{
+    /// <summary>
+    /// The batch tracking commands' jobs as their workers (BatchTrackPara, TrackParaTasks) run them: a
+    /// task command handed key, selected UUIDs (and the tracking template) and data type, on a real
+    /// SQLite file: the tracking parameter added to keywords, the tracking template on an iOS component.
+    /// </summary>
+    public class TrackParaCommandTests : IDisposable
+    {
+        private readonly string mDir;
+        private readonly DBKey mKey;
+        private readonly long mPlan;
+        private readonly long mGroup;
+
+        public TrackParaCommandTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "editordb-trackpara-" + Guid.NewGuid().ToString("N"));
+            DBFileManager.DBFolder = mDir;
+            mKey = new DBKey { Key = "30012", DBType = EDBType.EditorDB };
+            Assert.True(DBFileManager.InitDatabase(mKey, false));
+            var helper = new DBHelper(mKey);
+            var plan = new MPlan { Name = "Spring", PriceRatio = 1.0 };
+            BPlan.SetAddDefault(mKey, plan);
+            mPlan = plan.UUID;
+            Assert.Equal(1, BPlan.Insert(helper.Conn, new List<MPlan> { plan }));
+            mGroup = GuidFactory.GetGuid(mKey);
+            Assert.Equal(1, BGroup.Insert(helper.Conn, new List<MGroup> { new MGroup { UUID = mGroup, PlanUUID = mPlan, Name = "Roses", Price = 2.0, Tag = ETagType.Add } }));
+        }
+
+        public void Dispose()
+        {
+            DalFactory.DBManager.DBConn.CloseConn(mKey);
+            SQLiteConnection.ClearAllPools();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// A downloaded keyword: its online values (Bak) equal its own, tag Default.
+        /// </summary>
+        private MKeyword Keyword(string aWord, string aVisitUrl, string aMobileVisitUrl)
+        {
+            var keyword = new MKeyword { Word = aWord, Price = 1.0, VisitUrl = aVisitUrl, MobileVisitUrl = aMobileVisitUrl };
+            BKeyword.SetAddDefault(mKey, keyword);
+            keyword.PlanUUID = mPlan;
+            keyword.GroupUUID = mGroup;
+            keyword.Tag = ETagType.Default;
+            BKeyword.UpdateRepeat(keyword);
+            BKeyword.UpdateBak(keyword);
+            Assert.Equal(1, BKeyword.Insert(new DBHelper(mKey).Conn, new List<MKeyword> { keyword }));
+            return keyword;
+        }
+
+        [Fact]
+        public void AddingTheTrackingParameterAppendsItToEachAddressAndLeavesAKeywordWithoutAddressesAlone()
+        {
+            MKeyword linked = Keyword("roses", "http://a.com/p", "http://m.a.com/p?");
+            MKeyword bare = Keyword("tulips", "", "");
+
+            TaskCommand command = CommandManager.CreateCommand(mKey, "正在批量修改...",
+                (c, args) => c.Complate(true, BKeyword.KeywordAddTrackPara(c, args[0] as DBKey, args[1] as List<long>)), ETaskType.None, true);
+            command.Excute(mKey, new List<long> { linked.UUID, bare.UUID }, EDataType.Keyword);
+
+            Assert.Equal(true, command.Data);
+            var conn = new DBHelper(mKey).Conn;
+            MKeyword read = BKeyword.GetByIndex(conn, linked.UUID);
+            Assert.Equal("http://a.com/p?xl=30012", read.VisitUrl);
+            Assert.Equal("http://m.a.com/p?xl=30012", read.MobileVisitUrl);
+            Assert.Equal(ETagType.Update, read.Tag);
+            MKeyword untouched = BKeyword.GetByIndex(conn, bare.UUID);
+            Assert.Equal("", untouched.VisitUrl);
+            Assert.Equal(ETagType.Default, untouched.Tag);
+            Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Keyword));
+        }
+    
+
+        [Fact]
+        public void ATrackingTemplatePutsThePlanAndUnitIntoAnIosComponentsAddressesButNotItsShownAddress()
+        {
+            var model = new JW_SeniorIos { UUID = GuidFactory.GetGuid(mKey), PlanUUID = mPlan, GroupUUID = mGroup, Tag = ETagType.Default,
+                TargetUrl = "http://a.com/x?old=1", IosdownloadUrl = "http://d.com/app", ShowUrl = "a.com" };
+            var getters = typeof(JW_SeniorIos).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0).ToList();
+            using (DbCommand insert = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                insert.CommandText = "INSERT INTO " + JW_SeniorIos.TableName + " (" + string.Join(",", getters.Select(m => m.Name.Substring(6)))
+                    + ") VALUES (" + string.Join(",", getters.Select(m => "@" + m.Name.Substring(6))) + ")";
+                foreach (var getter in getters)
+                {
+                    object value = getter.Invoke(model, null);
+                    insert.Parameters.Add(new SQLiteParameter(getter.Name.Substring(6), value is Enum ? Convert.ToInt32(value) : value));
+                }
+                Assert.Equal(1, insert.ExecuteNonQuery());
+            }
+            var template = new MConditionTemplate { IsTransCode = false };
+            template.URLModel.URLOpt = EURLEditOpt.Parameter;
+            template.URLModel.Coloums = new List<string> { "TargetUrl", "IosdownloadUrl", "ShowUrl" };
+            template.Conditionitems = new List<MConditionItem>
+            {
+                new MConditionItem { ParameterName = "plan", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.计划名称列.ToString(), SpellType = ETrackSpellType.NoSpell } },
+                new MConditionItem { ParameterName = "unit", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.推广单元列.ToString(), SpellType = ETrackSpellType.NoSpell } },
+            };
+
+            TaskCommand command = CommandManager.CreateCommand(mKey, "正在批量修改...",
+                (c, args) => c.Complate(true, BSeniorIos.TrackURL(c, args[0] as DBKey, args[1] as List<long>, args[2] as MConditionTemplate)), ETaskType.None, true);
+            command.Excute(mKey, new List<long> { model.UUID }, template, EDataType.SeniorIos);
+
+            var result = (AdvEditResult)command.Data;
+            Assert.True(result.Result);
+            Assert.Equal(1, result.SuccessCount);
+            using (DbCommand select = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                select.CommandText = "SELECT TargetUrl, IosdownloadUrl, ShowUrl, Tag FROM " + JW_SeniorIos.TableName;
+                using (DbDataReader reader = select.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("http://a.com/x?plan=Spring&unit=Roses", reader.GetString(0));
+                    Assert.Equal("http://d.com/app?plan=Spring&unit=Roses", reader.GetString(1));
+                    Assert.Equal("a.com", reader.GetString(2));
+                    Assert.Equal((int)ETagType.Update, Convert.ToInt32(reader.GetValue(3)));
+                }
+            }
+            Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.SeniorIos));
+        }
+    }
+}
