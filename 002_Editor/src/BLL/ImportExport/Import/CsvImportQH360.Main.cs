@@ -83,7 +83,7 @@ namespace Editor.BLL.ImportExport.Import
             TreeEditStatusFactory editFactory = new TreeEditStatusFactory(aKey);
             try
             {
-                using (StreamReader reader = new StreamReader(fileName, Encoding.UTF8, true))
+                using (StreamReader reader = new StreamReader(fileName, Pro.Common.MyTools.GetFileType(fileName)))
                 using (CsvReader csv = new CsvReader(reader, CSVConfig.GetConfig()))
                 {
                     csv.Read();
