@@ -153,6 +153,25 @@ namespace Tests.Editor
             Assert.Equal(2, words.Count);
             Assert.Equal("[" + words["二手"] + "," + words["免费"] + "]|2", group);
         }
-    }
 
+        [Fact]
+        public void APhoneChangedByTheImport_IsTaggedUpdate_AndBackToDefaultWhenItsValuesReturn()
+        {
+            const string heading = "计划名称,单元名称,电话号码,电话启用/暂停";
+            Import(heading, "鞋类,,,", "鞋类,跑鞋,,", "鞋类,跑鞋,4008001234,启用");
+            // as a downloaded group and phone: untouched since the download (a group tagged Add is
+            // one new in this account, whose phones the import does not look up)
+            using (DbCommand comm = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                comm.CommandText = "UPDATE JW_Group SET Tag = " + (int)ETagType.Default + "; UPDATE JW_Phone SET Tag = " + (int)ETagType.Default + ", TagBak = " + (int)ETagType.Default + ";";
+                comm.ExecuteNonQuery();
+            }
+
+            Import(heading, "鞋类,跑鞋,4008001234,暂停");
+            Assert.Equal(new[] { "4008001234|" + (int)EPause.pause + "|" + (int)ETagType.Update }, Rows("SELECT Num, Pause, Tag FROM JW_Phone"));
+
+            Import(heading, "鞋类,跑鞋,4008001234,启用");
+            Assert.Equal(new[] { "4008001234|" + (int)EPause.enable + "|" + (int)ETagType.Default }, Rows("SELECT Num, Pause, Tag FROM JW_Phone"));
+        }
+    }
 }
