@@ -16,6 +16,12 @@ namespace Editor.BLL.ImportExport.Export
 
         public static readonly List<string> Phone_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
 
+        public static readonly List<string> MobileShortSublinks_Basic = new List<string> { "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause" };
+
+        public static readonly List<string> MobileShortSublinks_All = new List<string> { "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause", "OnlineStatus", "LastUpdateTime", "Cause" };
+
+        public static readonly List<string> MobileShortSublinks_Excess = new List<string> { "PName", "GName", "计划 ID", "单元 ID", "链接 ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
+
         public static readonly List<string> Report_Basic = new List<string> { "Impression", "Click", "Cost" };
 
         public static readonly List<string> Report_Full = new List<string> { "Impression", "Click", "Cost", "Cpc", "Ctr" };

@@ -30,13 +30,13 @@ namespace Editor.BLL.ImportExport.Export
                 // whose constants share a value will not compile.
                 switch (aColumn)
                 {
-					case MobileShortSublinksColumns.GroupName:
+					case nameof(aData.GName):
 						result = aData.GName; break;
-					case MobileShortSublinksColumns.PlanName:
+					case nameof(aData.PName):
 						result = aData.PName; break;
-					case OnlineStatusColumns.PlanOnlineStatus:
+					case nameof(aData.PPlanOnlineStatus):
 						result = aData.PPlanOnlineStatus.GetAttachBinderData(); break;
-					case OnlineStatusColumns.GroupOnlineStatus:
+					case nameof(aData.GGroupOnlineStatus):
 						result = aData.GGroupOnlineStatus.GetAttachBinderData(); break;
 					case "计划 ID":
 						// This and the later casts throw InvalidCastException unless aData is a
@@ -46,74 +46,74 @@ namespace Editor.BLL.ImportExport.Export
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).GroupID.ToString(); break;
 					case "链接 ID":
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).ID.ToString(); break;
-					case MobileShortSublinksColumns.Text1:
+					case nameof(aData.Text1):
 						// ToString on a null link text or URL throws NullReferenceException, so a
 						// single empty slot makes the whole call return null.
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text1.ToString(); break;
-					case MobileShortSublinksColumns.Url1:
+					case nameof(aData.Url1):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url1.ToString(); break;
-					case MobileShortSublinksColumns.Text2:
+					case nameof(aData.Text2):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text2.ToString(); break;
-					case MobileShortSublinksColumns.Url2:
+					case nameof(aData.Url2):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url2.ToString(); break;
-					case MobileShortSublinksColumns.Text3:
+					case nameof(aData.Text3):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text3.ToString(); break;
-					case MobileShortSublinksColumns.Url3:
+					case nameof(aData.Url3):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url3.ToString(); break;
-					case MobileShortSublinksColumns.Text4:
+					case nameof(aData.Text4):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text4.ToString(); break;
-					case MobileShortSublinksColumns.Url4:
+					case nameof(aData.Url4):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url4.ToString(); break;
-					case MobileShortSublinksColumns.Text5:
+					case nameof(aData.Text5):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text5.ToString(); break;
-					case MobileShortSublinksColumns.Url5:
+					case nameof(aData.Url5):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url5.ToString(); break;
-					case MobileShortSublinksColumns.Text6:
+					case nameof(aData.Text6):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text6.ToString(); break;
-					case MobileShortSublinksColumns.Url6:
+					case nameof(aData.Url6):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url6.ToString(); break;
-					case MobileShortSublinksColumns.Text7:
+					case nameof(aData.Text7):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text7.ToString(); break;
-					case MobileShortSublinksColumns.Url7:
+					case nameof(aData.Url7):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url7.ToString(); break;
-					case MobileShortSublinksColumns.Text8:
+					case nameof(aData.Text8):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text8.ToString(); break;
-					case MobileShortSublinksColumns.Url8:
+					case nameof(aData.Url8):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url8.ToString(); break;
-					case MobileShortSublinksColumns.Text9:
+					case nameof(aData.Text9):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text9.ToString(); break;
-					case MobileShortSublinksColumns.Url9:
+					case nameof(aData.Url9):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url9.ToString(); break;
-					case MobileShortSublinksColumns.Text10:
+					case nameof(aData.Text10):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Text10.ToString(); break;
-					case MobileShortSublinksColumns.Url10:
+					case nameof(aData.Url10):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Url10.ToString(); break;
-					case MobileShortSublinksColumns.OnlineStatus:
+					case nameof(aData.OnlineStatus):
 						result = GetOnlineStatus(((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).OnlineStatus); break;
-					case MobileShortSublinksColumns.Pause:
+					case nameof(aData.Pause):
 						result = GetPause(((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Pause); break;
-					case MobileShortSublinksColumns.LastUpdateTime:
+					case nameof(aData.LastUpdateTime):
 						// Month and day print without leading zeros, with dots between the date
 						// parts.
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).LastUpdateTime.ToString("yyyy.M.d HH:mm:ss"); break;
-					case MobileShortSublinksColumns.Cause:
+					case nameof(aData.Cause):
 						result = ((Editor.Domain.EditorDB.JW_MobileShortSublinks)aData).Cause; break;
-					case ReportColumns.Cost:
+					case "Cost":
 						result = aData.RCost.ToString("0.00"); break;
-					case ReportColumns.Click:
+					case "Click":
 						result = aData.RClick.ToString(); break;
-					case ReportColumns.Impression:
+					case "Impression":
 						// Impressions print with two decimals, unlike clicks, which print as plain
 						// integers.
 						result = aData.RImpression.ToString("0.00"); break;
-					case ReportColumns.Cpc:
+					case "Cpc":
 						result = aData.RCpc.ToString("0.00"); break;
-					case ReportColumns.Ctr:
+					case "Ctr":
 						// An exact zero gets its own label, so it never reaches the division or
 						// the minimum check.
 						if (aData.RCtr == 0)
 						{
-							result = ReportColumns.ZeroCtr;
+							result = "0%";
 						}
 						else
 						{
@@ -126,7 +126,7 @@ namespace Editor.BLL.ImportExport.Export
 							// 0.00.
 							if (rCtr < 0.01)
 							{
-								result = ReportColumns.BelowMinCtr;
+								result = "<0.01%";
 							}
 							else
 							{
@@ -142,7 +142,7 @@ namespace Editor.BLL.ImportExport.Export
 									rCtr = 100;
 								}
 
-								result = rCtr + ReportColumns.Percent;
+								result = rCtr + "%";
 							}
 						}
 						break;

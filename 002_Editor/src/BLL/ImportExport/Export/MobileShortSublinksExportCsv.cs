@@ -152,7 +152,7 @@ namespace Editor.BLL.ImportExport.Export
                 bool result = false;
                 // Simple export takes its columns from configuration plus the caller's selector.
                 // Otherwise the basic columns are written, with ID and report figures as options.
-                if (_ExportData.ExportType == EExportSelectType.Simple)
+                if (_ExportData.ExportType == EExportSelectType.All)
                 {
                     result = CreateMobileShortSublinksCsv1(GetColumns);
                 }
