@@ -36,24 +36,24 @@ namespace Editor.BLL.ImportExport.Export
                     #region Common
                     // GName, PName and Cause are copied as they are, so a null property gives a
                     // null result here, the same value the catch returns.
-                    case EngineConst.cColumn_GName:
+                    case nameof(aData.GName):
                         {
                             text = aData.GName;
                             break;
                         }
-                    case EngineConst.cColumn_PName:
+                    case nameof(aData.PName):
                         {
                             text = aData.PName;
                             break;
                         }
-                    case EngineConst.cColumn_PPlanOnlineStatus:
+                    case nameof(aData.PPlanOnlineStatus):
                         {
                             // The status values are turned into text by GetAttachBinderData, not
                             // by ToString.
                             text = aData.PPlanOnlineStatus.GetAttachBinderData();
                             break;
                         }
-                    case EngineConst.cColumn_GGroupOnlineStatus:
+                    case nameof(aData.GGroupOnlineStatus):
                         {
                             text = aData.GGroupOnlineStatus.GetAttachBinderData();
                             break;
@@ -61,17 +61,17 @@ namespace Editor.BLL.ImportExport.Export
                     // Every case that casts to JW_Guides needs aData to be that type at run time.
                     // For any other MGuides subtype the cast throws InvalidCastException, which
                     // the catch turns into a null result.
-                    case EngineConst.cColumn_PlanID:
+                    case nameof(aData.PlanID):
                         {
                             text = ((JW_Guides)aData).PlanID.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_GroupID:
+                    case nameof(aData.GroupID):
                         {
                             text = ((JW_Guides)aData).GroupID.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_GuidesID:
+                    case nameof(aData.ID):
                         {
                             text = ((JW_Guides)aData).ID.ToString();
                             break;
@@ -80,335 +80,335 @@ namespace Editor.BLL.ImportExport.Export
                     // The title, link text and URL cases call ToString on the property. A null
                     // property throws NullReferenceException, so an unset field yields null for
                     // the whole cell instead of "".
-                    case EngineConst.cColumn_Title1:
+                    case nameof(aData.Title1):
                         {
                             text = ((JW_Guides)aData).Title1.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text11:
+                    case nameof(aData.Text11):
                         {
                             text = ((JW_Guides)aData).Text11.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url11:
+                    case nameof(aData.Url11):
                         {
                             text = ((JW_Guides)aData).Url11.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text12:
+                    case nameof(aData.Text12):
                         {
                             text = ((JW_Guides)aData).Text12.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url12:
+                    case nameof(aData.Url12):
                         {
                             text = ((JW_Guides)aData).Url12.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text13:
+                    case nameof(aData.Text13):
                         {
                             text = ((JW_Guides)aData).Text13.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url13:
+                    case nameof(aData.Url13):
                         {
                             text = ((JW_Guides)aData).Url13.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text14:
+                    case nameof(aData.Text14):
                         {
                             text = ((JW_Guides)aData).Text14.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url14:
+                    case nameof(aData.Url14):
                         {
                             text = ((JW_Guides)aData).Url14.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text15:
+                    case nameof(aData.Text15):
                         {
                             text = ((JW_Guides)aData).Text15.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url15:
+                    case nameof(aData.Url15):
                         {
                             text = ((JW_Guides)aData).Url15.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text16:
+                    case nameof(aData.Text16):
                         {
                             text = ((JW_Guides)aData).Text16.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url16:
+                    case nameof(aData.Url16):
                         {
                             text = ((JW_Guides)aData).Url16.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text17:
+                    case nameof(aData.Text17):
                         {
                             text = ((JW_Guides)aData).Text17.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url17:
+                    case nameof(aData.Url17):
                         {
                             text = ((JW_Guides)aData).Url17.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text18:
+                    case nameof(aData.Text18):
                         {
                             text = ((JW_Guides)aData).Text18.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url18:
+                    case nameof(aData.Url18):
                         {
                             text = ((JW_Guides)aData).Url18.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text19:
+                    case nameof(aData.Text19):
                         {
                             text = ((JW_Guides)aData).Text19.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url19:
+                    case nameof(aData.Url19):
                         {
                             text = ((JW_Guides)aData).Url19.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text110:
+                    case nameof(aData.Text110):
                         {
                             text = ((JW_Guides)aData).Text110.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url110:
+                    case nameof(aData.Url110):
                         {
                             text = ((JW_Guides)aData).Url110.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Title2:
+                    case nameof(aData.Title2):
                         {
                             text = ((JW_Guides)aData).Title2.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text21:
+                    case nameof(aData.Text21):
                         {
                             text = ((JW_Guides)aData).Text21.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url21:
+                    case nameof(aData.Url21):
                         {
                             text = ((JW_Guides)aData).Url21.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text22:
+                    case nameof(aData.Text22):
                         {
                             text = ((JW_Guides)aData).Text22.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url22:
+                    case nameof(aData.Url22):
                         {
                             text = ((JW_Guides)aData).Url22.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text23:
+                    case nameof(aData.Text23):
                         {
                             text = ((JW_Guides)aData).Text23.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url23:
+                    case nameof(aData.Url23):
                         {
                             text = ((JW_Guides)aData).Url23.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text24:
+                    case nameof(aData.Text24):
                         {
                             text = ((JW_Guides)aData).Text24.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url24:
+                    case nameof(aData.Url24):
                         {
                             text = ((JW_Guides)aData).Url24.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text25:
+                    case nameof(aData.Text25):
                         {
                             text = ((JW_Guides)aData).Text25.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url25:
+                    case nameof(aData.Url25):
                         {
                             text = ((JW_Guides)aData).Url25.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text26:
+                    case nameof(aData.Text26):
                         {
                             text = ((JW_Guides)aData).Text26.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url26:
+                    case nameof(aData.Url26):
                         {
                             text = ((JW_Guides)aData).Url26.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text27:
+                    case nameof(aData.Text27):
                         {
                             text = ((JW_Guides)aData).Text27.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url27:
+                    case nameof(aData.Url27):
                         {
                             text = ((JW_Guides)aData).Url27.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text28:
+                    case nameof(aData.Text28):
                         {
                             text = ((JW_Guides)aData).Text28.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url28:
+                    case nameof(aData.Url28):
                         {
                             text = ((JW_Guides)aData).Url28.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text29:
+                    case nameof(aData.Text29):
                         {
                             text = ((JW_Guides)aData).Text29.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url29:
+                    case nameof(aData.Url29):
                         {
                             text = ((JW_Guides)aData).Url29.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text210:
+                    case nameof(aData.Text210):
                         {
                             text = ((JW_Guides)aData).Text210.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url210:
+                    case nameof(aData.Url210):
                         {
                             text = ((JW_Guides)aData).Url210.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Title3:
+                    case nameof(aData.Title3):
                         {
                             text = ((JW_Guides)aData).Title3.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text31:
+                    case nameof(aData.Text31):
                         {
                             text = ((JW_Guides)aData).Text31.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url31:
+                    case nameof(aData.Url31):
                         {
                             text = ((JW_Guides)aData).Url31.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text32:
+                    case nameof(aData.Text32):
                         {
                             text = ((JW_Guides)aData).Text32.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url32:
+                    case nameof(aData.Url32):
                         {
                             text = ((JW_Guides)aData).Url32.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text33:
+                    case nameof(aData.Text33):
                         {
                             text = ((JW_Guides)aData).Text33.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url33:
+                    case nameof(aData.Url33):
                         {
                             text = ((JW_Guides)aData).Url33.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text34:
+                    case nameof(aData.Text34):
                         {
                             text = ((JW_Guides)aData).Text34.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url34:
+                    case nameof(aData.Url34):
                         {
                             text = ((JW_Guides)aData).Url34.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text35:
+                    case nameof(aData.Text35):
                         {
                             text = ((JW_Guides)aData).Text35.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url35:
+                    case nameof(aData.Url35):
                         {
                             text = ((JW_Guides)aData).Url35.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text36:
+                    case nameof(aData.Text36):
                         {
                             text = ((JW_Guides)aData).Text36.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url36:
+                    case nameof(aData.Url36):
                         {
                             text = ((JW_Guides)aData).Url36.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text37:
+                    case nameof(aData.Text37):
                         {
                             text = ((JW_Guides)aData).Text37.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url37:
+                    case nameof(aData.Url37):
                         {
                             text = ((JW_Guides)aData).Url37.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text38:
+                    case nameof(aData.Text38):
                         {
                             text = ((JW_Guides)aData).Text38.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url38:
+                    case nameof(aData.Url38):
                         {
                             text = ((JW_Guides)aData).Url38.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text39:
+                    case nameof(aData.Text39):
                         {
                             text = ((JW_Guides)aData).Text39.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url39:
+                    case nameof(aData.Url39):
                         {
                             text = ((JW_Guides)aData).Url39.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Text310:
+                    case nameof(aData.Text310):
                         {
                             text = ((JW_Guides)aData).Text310.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_Url310:
+                    case nameof(aData.Url310):
                         {
                             text = ((JW_Guides)aData).Url310.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_OnlineStatus:
+                    case nameof(aData.OnlineStatus):
                         {
                             // Status and pause go through their own helpers instead of ToString,
                             // so the sheet gets their readable form.
                             text = GetOnlineStatus(((JW_Guides)aData).OnlineStatus);
                             break;
                         }
-                    case EngineConst.cColumn_Pause:
+                    case nameof(aData.Pause):
                         {
                             text = GetPause(((JW_Guides)aData).Pause);
                             break;
                         }
 
-                    case EngineConst.cColumn_LastUpdateTime:
+                    case nameof(aData.LastUpdateTime):
                         {
                             // HH is the 24-hour clock, so 2:05 pm exports as 14:05:00. The fixed
                             // pattern keeps the order of the date parts the same whatever the
@@ -416,39 +416,39 @@ namespace Editor.BLL.ImportExport.Export
                             text = ((JW_Guides)aData).LastUpdateTime.ToString("yyyy-MM-dd HH:mm:ss");
                             break;
                         }
-                    case EngineConst.cColumn_Cause:
+                    case nameof(aData.Cause):
                         {
                             text = ((JW_Guides)aData).Cause;
                             break;
                         }
-                    case EngineConst.cColumn_RCost:
+                    case nameof(aData.RCost):
                         {
                             // Cost, impressions and CPC always show two decimals, e.g. 3.456
                             // becomes "3.46". Clicks below are written with no format.
                             text = aData.RCost.ToString("f2");
                             break;
                         }
-                    case EngineConst.cColumn_RClick:
+                    case nameof(aData.RClick):
                         {
                             text = aData.RClick.ToString();
                             break;
                         }
-                    case EngineConst.cColumn_RImpression:
+                    case nameof(aData.RImpression):
                         {
                             text = aData.RImpression.ToString("f2");
                             break;
                         }
-                    case EngineConst.cColumn_RCpc:
+                    case nameof(aData.RCpc):
                         {
                             text = aData.RCpc.ToString("f2");
                             break;
                         }
-                    case EngineConst.cColumn_RCtr:
+                    case nameof(aData.RCtr):
                         {
                             // A rate of exactly zero gets a prompt text instead of "0%".
                             if (aData.RCtr == 0)
                             {
-                                text = EngineConst.cctr_prompt;
+                                text = "0%";
                             }
                             else
                             {
@@ -460,7 +460,7 @@ namespace Editor.BLL.ImportExport.Export
                                 // so it gets its own prompt instead.
                                 if (aDoubleValue < 0.01)
                                 {
-                                    text = EngineConst.cctr_prompt2;
+                                    text = "<0.01%";
                                 }
                                 else
                                 {

@@ -27,165 +27,164 @@ namespace Editor.BLL.ImportExport.Export
                     return "";
 
                 string vResult = "";
-                // Each case label is a localized column header constant, so the column text must
-                // equal the current language's header exactly; any other text falls through and
+                // Each case label is the model's column name; any other text falls through and
                 // gives "".
                 switch (aColumn)
                 {
-                    case ProMax.Language.LanguageHelper.Export.Links.PGName:
+                    case nameof(aData.GName):
                         // The campaign-group name column reads GName directly, so a null name
                         // gives a null cell rather than "".
                         vResult = aData.GName;
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.PName:
+                    case nameof(aData.PName):
                         vResult = aData.PName;
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.PPlanOnlineStatus:
+                    case nameof(aData.PPlanOnlineStatus):
                         // Status values go through GetAttachBinderData to turn the stored state
                         // into its display text.
                         vResult = aData.PPlanOnlineStatus.GetAttachBinderData();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.PGroupOnlineStatus:
+                    case nameof(aData.GGroupOnlineStatus):
                         vResult = aData.GGroupOnlineStatus.GetAttachBinderData();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.PlanID:
+                    case nameof(aData.PlanID):
                         // IDs are written with the default number format.
                         vResult = aData.PlanID.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.GroupID:
+                    case nameof(aData.GroupID):
                         vResult = aData.GroupID.ToString();
                         break;
 
-                    case ProMax.Language.LanguageHelper.Export.Links.ID://"ID":
+                    case nameof(aData.ID)://"ID":
                         vResult = aData.ID.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece1://"描述1":
+                    case nameof(aData.Dece1)://"描述1":
                         // ToString on a null description, text or URL throws, which ends in the
                         // catch and a null result for the whole cell.
                         vResult = aData.Dece1.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text1://"文本1":
+                    case nameof(aData.Text1)://"文本1":
                         vResult = aData.Text1.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url1://"链接1":
+                    case nameof(aData.Url1)://"链接1":
                         vResult = aData.Url1.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece2://"描述2":
+                    case nameof(aData.Dece2)://"描述2":
                         vResult = aData.Dece2.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text2://"文本2":
+                    case nameof(aData.Text2)://"文本2":
                         vResult = aData.Text2.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url2://"链接2":
+                    case nameof(aData.Url2)://"链接2":
                         vResult = aData.Url2.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece3://"描述3":
+                    case nameof(aData.Dece3)://"描述3":
                         vResult = aData.Dece3.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text3://"文本3":
+                    case nameof(aData.Text3)://"文本3":
                         vResult = aData.Text3.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url3://"链接3":
+                    case nameof(aData.Url3)://"链接3":
                         vResult = aData.Url3.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece4://"描述4":
+                    case nameof(aData.Dece4)://"描述4":
                         vResult = aData.Dece4.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text4://"文本4":
+                    case nameof(aData.Text4)://"文本4":
                         vResult = aData.Text4.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url4://"链接4":
+                    case nameof(aData.Url4)://"链接4":
                         vResult = aData.Url4.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece5://"描述5":
+                    case nameof(aData.Dece5)://"描述5":
                         vResult = aData.Dece5.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text5://"文本5":
+                    case nameof(aData.Text5)://"文本5":
                         vResult = aData.Text5.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url5://"链接5":
+                    case nameof(aData.Url5)://"链接5":
                         vResult = aData.Url5.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece6://"描述6":
+                    case nameof(aData.Dece6)://"描述6":
                         vResult = aData.Dece6.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text6://"文本6":
+                    case nameof(aData.Text6)://"文本6":
                         vResult = aData.Text6.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url6://"链接6":
+                    case nameof(aData.Url6)://"链接6":
                         vResult = aData.Url6.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece7://"描述7":
+                    case nameof(aData.Dece7)://"描述7":
                         vResult = aData.Dece7.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text7://"文本7":
+                    case nameof(aData.Text7)://"文本7":
                         vResult = aData.Text7.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url7://"链接7":
+                    case nameof(aData.Url7)://"链接7":
                         vResult = aData.Url7.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece8://"描述8":
+                    case nameof(aData.Dece8)://"描述8":
                         vResult = aData.Dece8.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text8://"文本8":
+                    case nameof(aData.Text8)://"文本8":
                         vResult = aData.Text8.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url8://"链接8":
+                    case nameof(aData.Url8)://"链接8":
                         vResult = aData.Url8.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece9://"描述9":
+                    case nameof(aData.Dece9)://"描述9":
                         vResult = aData.Dece9.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text9://"文本9":
+                    case nameof(aData.Text9)://"文本9":
                         vResult = aData.Text9.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url9://"链接9":
+                    case nameof(aData.Url9)://"链接9":
                         vResult = aData.Url9.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Dece10://"描述10":
+                    case nameof(aData.Dece10)://"描述10":
                         vResult = aData.Dece10.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Text10://"文本10":
+                    case nameof(aData.Text10)://"文本10":
                         vResult = aData.Text10.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Url10://"链接10":
+                    case nameof(aData.Url10)://"链接10":
                         vResult = aData.Url10.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.OnlineStatus://"上线状态":
+                    case nameof(aData.OnlineStatus)://"上线状态":
                         // Online status and pause state are turned into display text by
                         // GetOnlineStatus and GetPause rather than printed as raw values.
                         vResult = GetOnlineStatus(aData.OnlineStatus);
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Pause://"暂停":
+                    case nameof(aData.Pause)://"暂停":
                         vResult = GetPause(aData.Pause);
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.LastUpdateTime://"时间":
+                    case nameof(aData.LastUpdateTime)://"时间":
                         // Fixed 24-hour pattern, so the exported time does not follow the
                         // machine's date settings.
                         vResult = aData.LastUpdateTime.ToString("yyyy-MM-dd HH:mm:ss");
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.Cause://"原因":
+                    case nameof(aData.Cause)://"原因":
                         // Cause is returned as stored and may be null.
                         vResult = aData.Cause;
                         break;
 
-                    case ProMax.Language.LanguageHelper.Export.Links.RCost://"花费":
+                    case nameof(aData.RCost)://"花费":
                         // Cost, impressions and average click price all use two decimals; clicks
                         // use the default format.
                         vResult = aData.RCost.ToString("0.00");
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.RClick://"点击":
+                    case nameof(aData.RClick)://"点击":
                         vResult = aData.RClick.ToString();
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.RImpression://"展示":
+                    case nameof(aData.RImpression)://"展示":
                         // Impressions are written with two decimals, so a whole count shows as,
                         // for example, "1200.00".
                         vResult = aData.RImpression.ToString("0.00");
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.RCpc://"点击均价":
+                    case nameof(aData.RCpc)://"点击均价":
                         vResult = aData.RCpc.ToString("0.00");
                         break;
-                    case ProMax.Language.LanguageHelper.Export.Links.RCtr://"点击率":
+                    case nameof(aData.RCtr)://"点击率":
                         // A zero rate is written as a bare "0" without a percent sign, unlike
                         // every other click-rate result.
                         if (aData.RCtr == 0)
