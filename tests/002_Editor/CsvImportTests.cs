@@ -40,9 +40,16 @@ namespace Tests.Editor
 
         private ImportResult Import(params string[] aLines)
         {
+            return Import(ImportOperat.All, aLines);
+        }
+
+        private ImportResult Import(ImportOperat aOption, params string[] aLines)
+        {
             string file = Path.Combine(mDir, Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(file, aLines, new UTF8Encoding(true));
-            return new CsvImportQH360(new TaskCommand { Key = mKey }, new ImportSelectResult(), file).Import();
+            var select = new ImportSelectResult();
+            select.Setting.ImportOpt = aOption;
+            return new CsvImportQH360(new TaskCommand { Key = mKey }, select, file).Import();
         }
 
         private List<string> Rows(string aSql)
@@ -116,6 +123,55 @@ namespace Tests.Editor
             Assert.Single(Rows("SELECT UUID FROM JW_Plan"));
             Assert.Single(Rows("SELECT UUID FROM JW_Group"));
             Assert.Equal(new[] { "跑鞋 男|4|" + (int)EMatchType.Exact }, Rows("SELECT Word, Price, MatchType FROM JW_Keyword"));
+        }
+
+        [Fact]
+        public void OnlyAdd_LeavesAStoredKeyword_OnlyUpdate_AddsNone()
+        {
+            Import(Heading, "鞋类,,,,,,,,", "鞋类,跑鞋,,,,,,,", "鞋类,跑鞋,,跑鞋 男,2.5,精确,,,");
+
+            Import(ImportOperat.Add, Heading, "鞋类,跑鞋,,跑鞋 男,9,,,,", "鞋类,跑鞋,,跑鞋 女,3,短语,,,");
+            Import(ImportOperat.Update, Heading, "鞋类,跑鞋,,跑鞋 童,1,短语,,,");
+
+            Assert.Equal(new[] { "跑鞋 女|3", "跑鞋 男|2.5" }, Rows("SELECT Word, Price FROM JW_Keyword ORDER BY Word"));
+        }
+
+        [Fact]
+        public void AGroupsNegativeWords_AreStoredAsWordIds_AndTheNewWordsSaved()
+        {
+            ImportResult result = Import("计划名称,单元名称,单元否定关键词",
+                "鞋类,,",
+                "鞋类,跑鞋,二手;免费；二手");
+
+            Assert.Empty(result.ErrorList);
+            string group = Assert.Single(Rows("SELECT Negative, NegativeCount FROM JW_Group"));
+            var words = new Dictionary<string, string>();
+            foreach (string row in Rows("SELECT UUID, Word FROM JW_NegativeWord"))
+            {
+                words[row.Split('|')[1]] = row.Split('|')[0];
+            }
+            Assert.Equal(2, words.Count);
+            Assert.Equal("[" + words["二手"] + "," + words["免费"] + "]|2", group);
+        }
+
+        [Fact]
+        public void APhoneChangedByTheImport_IsTaggedUpdate_AndBackToDefaultWhenItsValuesReturn()
+        {
+            const string heading = "计划名称,单元名称,电话号码,电话启用/暂停";
+            Import(heading, "鞋类,,,", "鞋类,跑鞋,,", "鞋类,跑鞋,4008001234,启用");
+            // as a downloaded group and phone: untouched since the download (a group tagged Add is
+            // one new in this account, whose phones the import does not look up)
+            using (DbCommand comm = new DBHelper(mKey).Conn.CreateCommand())
+            {
+                comm.CommandText = "UPDATE JW_Group SET Tag = " + (int)ETagType.Default + "; UPDATE JW_Phone SET Tag = " + (int)ETagType.Default + ", TagBak = " + (int)ETagType.Default + ";";
+                comm.ExecuteNonQuery();
+            }
+
+            Import(heading, "鞋类,跑鞋,4008001234,暂停");
+            Assert.Equal(new[] { "4008001234|" + (int)EPause.pause + "|" + (int)ETagType.Update }, Rows("SELECT Num, Pause, Tag FROM JW_Phone"));
+
+            Import(heading, "鞋类,跑鞋,4008001234,启用");
+            Assert.Equal(new[] { "4008001234|" + (int)EPause.enable + "|" + (int)ETagType.Default }, Rows("SELECT Num, Pause, Tag FROM JW_Phone"));
         }
     }
 }
