@@ -18,7 +18,7 @@ namespace Tests.EditorApplication
     /// <summary>
     /// The batch tracking commands' jobs as their workers (BatchTrackPara, TrackParaTasks) run them: a
     /// task command handed key, selected UUIDs (and the tracking template) and data type, on a real
-    /// SQLite file: the tracking parameter added to keywords, the tracking template on an iOS component.
+    /// SQLite file: the tracking parameter added to keywords, the tracking template on an iOS app.
     /// </summary>
     public class TrackParaCommandTests : IDisposable
     {
@@ -89,14 +89,14 @@ namespace Tests.EditorApplication
     
 
         [Fact]
-        public void ATrackingTemplatePutsThePlanAndUnitIntoAnIosComponentsAddressesButNotItsShownAddress()
+        public void ATrackingTemplatePutsThePlanAndUnitIntoAnIosAppsDownloadAddress()
         {
-            var model = new JW_SeniorIos { UUID = GuidFactory.GetGuid(mKey), PlanUUID = mPlan, GroupUUID = mGroup, Tag = ETagType.Default,
-                TargetUrl = "http://a.com/x?old=1", IosdownloadUrl = "http://d.com/app", ShowUrl = "a.com" };
-            var getters = typeof(JW_SeniorIos).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0).ToList();
+            var model = new JW_Ios { UUID = GuidFactory.GetGuid(mKey), PlanUUID = mPlan, GroupUUID = mGroup, Tag = ETagType.Default,
+                IosdownloadUrl = "http://d.com/app?old=1" };
+            var getters = typeof(JW_Ios).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0).ToList();
             using (DbCommand insert = new DBHelper(mKey).Conn.CreateCommand())
             {
-                insert.CommandText = "INSERT INTO " + JW_SeniorIos.TableName + " (" + string.Join(",", getters.Select(m => m.Name.Substring(6)))
+                insert.CommandText = "INSERT INTO " + JW_Ios.TableName + " (" + string.Join(",", getters.Select(m => m.Name.Substring(6)))
                     + ") VALUES (" + string.Join(",", getters.Select(m => "@" + m.Name.Substring(6))) + ")";
                 foreach (var getter in getters)
                 {
@@ -107,7 +107,7 @@ namespace Tests.EditorApplication
             }
             var template = new MConditionTemplate { IsTransCode = false };
             template.URLModel.URLOpt = EURLEditOpt.Parameter;
-            template.URLModel.Coloums = new List<string> { "TargetUrl", "IosdownloadUrl", "ShowUrl" };
+            template.URLModel.Coloums = new List<string> { "IosdownloadUrl" };
             template.Conditionitems = new List<MConditionItem>
             {
                 new MConditionItem { ParameterName = "plan", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.计划名称列.ToString(), SpellType = ETrackSpellType.NoSpell } },
@@ -115,25 +115,23 @@ namespace Tests.EditorApplication
             };
 
             TaskCommand command = CommandManager.CreateCommand(mKey, "正在批量修改...",
-                (c, args) => c.Complate(true, BSeniorIos.TrackURL(c, args[0] as DBKey, args[1] as List<long>, args[2] as MConditionTemplate)), ETaskType.None, true);
-            command.Excute(mKey, new List<long> { model.UUID }, template, EDataType.SeniorIos);
+                (c, args) => c.Complate(true, BIos.TrackURL(c, args[0] as DBKey, args[1] as List<long>, args[2] as MConditionTemplate)), ETaskType.None, true);
+            command.Excute(mKey, new List<long> { model.UUID }, template, EDataType.Ios);
 
             var result = (AdvEditResult)command.Data;
             Assert.True(result.Result);
             Assert.Equal(1, result.SuccessCount);
             using (DbCommand select = new DBHelper(mKey).Conn.CreateCommand())
             {
-                select.CommandText = "SELECT TargetUrl, IosdownloadUrl, ShowUrl, Tag FROM " + JW_SeniorIos.TableName;
+                select.CommandText = "SELECT IosdownloadUrl, Tag FROM " + JW_Ios.TableName;
                 using (DbDataReader reader = select.ExecuteReader())
                 {
                     Assert.True(reader.Read());
-                    Assert.Equal("http://a.com/x?plan=Spring&unit=Roses", reader.GetString(0));
-                    Assert.Equal("http://d.com/app?plan=Spring&unit=Roses", reader.GetString(1));
-                    Assert.Equal("a.com", reader.GetString(2));
-                    Assert.Equal((int)ETagType.Update, Convert.ToInt32(reader.GetValue(3)));
+                    Assert.Equal("http://d.com/app?plan=Spring&unit=Roses", reader.GetString(0));
+                    Assert.Equal((int)ETagType.Update, Convert.ToInt32(reader.GetValue(1)));
                 }
             }
-            Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.SeniorIos));
+            Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Ios));
         }
     }
 }

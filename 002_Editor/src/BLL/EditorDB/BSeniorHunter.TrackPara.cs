@@ -7,7 +7,7 @@ using Editor.Domain.EditorDB;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// SeniorHunter: 设置Url追踪、批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
+    /// SeniorHunter: 批量增加/删除追踪参数 (the calls of the batch tracking commands, which no piece of this kind holds):
     /// over TrackParaEdit, on the kind's address columns.
     /// </summary>
     public partial class BSeniorHunter
@@ -16,12 +16,6 @@ namespace Editor.BLL.EditorDB
         /// The address columns the tracking edits work on.
         /// </summary>
         private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorHunter.TargetUrl) };
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
-        {
-            return TrackParaEdit.TrackURL(aComm, aKey, UUIDs, aTemplate, JW_SeniorHunter.TableName, EDataType.SeniorHunter, TrackUrlColumns.ToList());
-        }
 
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
