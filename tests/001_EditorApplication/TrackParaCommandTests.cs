@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Data.SQLite;
 using System.IO;
-using System.Linq;
 using Editor.Application.Manager;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
@@ -16,9 +14,9 @@ using Xunit;
 namespace Tests.EditorApplication
 {
     /// <summary>
-    /// The batch tracking commands' jobs as their workers (BatchTrackPara, TrackParaTasks) run them: a
-    /// task command handed key, selected UUIDs (and the tracking template) and data type, on a real
-    /// SQLite file: the tracking parameter added to keywords, the tracking template on an iOS app.
+    /// 批量增加追踪参数 on keywords, as the batch tracking commands' workers (BatchTrackPara.AddUrlPara,
+    /// TrackParaTasks) run it: a task command handed key, selected UUIDs and data type, on a real
+    /// SQLite file.
     /// </summary>
     public class TrackParaCommandTests : IDisposable
     {
@@ -85,53 +83,6 @@ namespace Tests.EditorApplication
             Assert.Equal("", untouched.VisitUrl);
             Assert.Equal(ETagType.Default, untouched.Tag);
             Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Keyword));
-        }
-    
-
-        [Fact]
-        public void ATrackingTemplatePutsThePlanAndUnitIntoAnIosAppsDownloadAddress()
-        {
-            var model = new JW_Ios { UUID = GuidFactory.GetGuid(mKey), PlanUUID = mPlan, GroupUUID = mGroup, Tag = ETagType.Default,
-                IosdownloadUrl = "http://d.com/app?old=1" };
-            var getters = typeof(JW_Ios).GetMethods().Where(m => m.Name.StartsWith("SqlGet") && m.GetParameters().Length == 0).ToList();
-            using (DbCommand insert = new DBHelper(mKey).Conn.CreateCommand())
-            {
-                insert.CommandText = "INSERT INTO " + JW_Ios.TableName + " (" + string.Join(",", getters.Select(m => m.Name.Substring(6)))
-                    + ") VALUES (" + string.Join(",", getters.Select(m => "@" + m.Name.Substring(6))) + ")";
-                foreach (var getter in getters)
-                {
-                    object value = getter.Invoke(model, null);
-                    insert.Parameters.Add(new SQLiteParameter(getter.Name.Substring(6), value is Enum ? Convert.ToInt32(value) : value));
-                }
-                Assert.Equal(1, insert.ExecuteNonQuery());
-            }
-            var template = new MConditionTemplate { IsTransCode = false };
-            template.URLModel.URLOpt = EURLEditOpt.Parameter;
-            template.URLModel.Coloums = new List<string> { "IosdownloadUrl" };
-            template.Conditionitems = new List<MConditionItem>
-            {
-                new MConditionItem { ParameterName = "plan", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.计划名称列.ToString(), SpellType = ETrackSpellType.NoSpell } },
-                new MConditionItem { ParameterName = "unit", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.推广单元列.ToString(), SpellType = ETrackSpellType.NoSpell } },
-            };
-
-            TaskCommand command = CommandManager.CreateCommand(mKey, "正在批量修改...",
-                (c, args) => c.Complate(true, BIos.TrackURL(c, args[0] as DBKey, args[1] as List<long>, args[2] as MConditionTemplate)), ETaskType.None, true);
-            command.Excute(mKey, new List<long> { model.UUID }, template, EDataType.Ios);
-
-            var result = (AdvEditResult)command.Data;
-            Assert.True(result.Result);
-            Assert.Equal(1, result.SuccessCount);
-            using (DbCommand select = new DBHelper(mKey).Conn.CreateCommand())
-            {
-                select.CommandText = "SELECT IosdownloadUrl, Tag FROM " + JW_Ios.TableName;
-                using (DbDataReader reader = select.ExecuteReader())
-                {
-                    Assert.True(reader.Read());
-                    Assert.Equal("http://d.com/app?plan=Spring&unit=Roses", reader.GetString(0));
-                    Assert.Equal((int)ETagType.Update, Convert.ToInt32(reader.GetValue(1)));
-                }
-            }
-            Assert.Contains(mGroup, TreeEditStatusFactory.GetEditedParents(mKey, EDataType.Ios));
         }
     }
 }

@@ -2,25 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using System.Text;
 using App.Logging;
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
-using Editor.Domain.EditorDB;
-using Editor.Domain.SQL.Model;
-using Pro.Common;
 using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 批量增加/删除追踪参数 and 设置Url追踪 of a kind whose pieces hold no such job: the selected rows'
-    /// address columns take the account's tracking parameter (UrlParameterEditor.AddUrlParameter), lose
-    /// it (RemoveUrlParameter) or take the tracking template's address (TrackURL, as
-    /// BSeniorAndroidMulti.TrackURL), in batches of EditorConfig.TaskCount in one transaction, as the
-    /// components' AddTrackPara/DelTrackPara/TrackURL; a changed row is tagged edited.
+    /// 批量增加/删除追踪参数 of a kind whose pieces hold no such job: the selected rows' address columns
+    /// take the account's tracking parameter (UrlParameterEditor.AddUrlParameter) or lose it
+    /// (RemoveUrlParameter), in batches of EditorConfig.TaskCount in one transaction, as the
+    /// components' AddTrackPara/DelTrackPara; a changed row is tagged edited.
     /// </summary>
     internal static class TrackParaEdit
     {
@@ -85,96 +80,6 @@ namespace Editor.BLL.EditorDB
         public static bool Run(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs, string aTable, EDataType aType, string[] aColumns, bool aAdd)
         {
             return Run(aCommand, aKey, aUUIDs, aTable, aType, aColumns.ToDictionary(c => c, c => Para(aKey, 1)), aAdd);
-        }
-
-        /// <summary>
-        /// 设置Url追踪: each row's address columns that the template names and aColumns holds take the
-        /// template's address, its parameters filled with the row's plan and unit (UrlParameterEditor).
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> aUUIDs, MConditionTemplate aTemplate, string aTable, EDataType aType, List<string> aColumns)
-        {
-            DBHelper _DBHelper = new DBHelper(aKey);
-            _DBHelper.BeginTransaction();
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
-            AdvEditResult _EditResult = new AdvEditResult() { TotalCount = aUUIDs.Count };
-            try
-            {
-                if (aComm.IsCancel)
-                {
-                    return _EditResult;
-                }
-                List<string> _Columns = aColumns.Where(c => aTemplate.URLModel.Coloums != null && aTemplate.URLModel.Coloums.Contains(c)).ToList();
-                MConditionTemplate _NewTemplate = new MConditionTemplate();
-                _NewTemplate.Copy(aTemplate);
-                var _PlanNames = new Dictionary<long, string>();
-                var _GroupNames = new Dictionary<long, string>();
-                DateTime _UpdateTime = DateTime.Now;
-                int _TaskCurrentCount = 0;
-                foreach (List<long> _Part in TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount))
-                {
-                    if (aComm.IsCancel || _Columns.Count == 0)
-                    {
-                        break;
-                    }
-                    List<object[]> _Rows = Select(_DBHelper, aTable, "UUID,GroupUUID,Tag,PlanUUID,PlanID,GroupID", _Columns, _Part);
-                    using (DbCommand _Update = UpdateCommand(_DBHelper, aTable, _Columns))
-                    {
-                        foreach (object[] _Row in _Rows)
-                        {
-                            aComm.ReportValue(++_TaskCurrentCount, aUUIDs.Count);
-                            long _PlanUUID = Convert.ToInt64(_Row[3]);
-                            long _GroupUUID = Convert.ToInt64(_Row[1]);
-                            // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
-                            ParameterValue _Value = new ParameterValue()
-                            {
-                                GName = Name(_PlanNames, _PlanUUID, u => BPlan.GetByIndex(_DBHelper.Conn, u, new SqlColumn("Name"))?.Name),
-                                PName = Name(_GroupNames, _GroupUUID, u => BGroup.GetByIndex(_DBHelper.Conn, u, new SqlColumn("Name"))?.Name),
-                                AID = MyConvert.ToLong(aKey.Key),
-                                PID = Convert.ToInt64(_Row[4]),
-                                GID = Convert.ToInt64(_Row[5])
-                            };
-                            StringBuilder _Url = new StringBuilder(_NewTemplate.TargetURL ?? string.Empty);
-                            UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _Value, _Url);
-                            _NewTemplate.URLModel.URLString = _Url.ToString();
-                            if (Write(_Update, _Row, 6, _Columns, aType, _UpdateTime, _TreeStatus, (c, u) => string.IsNullOrEmpty(u) ? new URLEditResult() : URLEditHelper.URLEditHttp(u, _NewTemplate)))
-                            {
-                                _EditResult.SuccessCount++;
-                            }
-                        }
-                    }
-                }
-                if (aComm.IsCancel)
-                {
-                    _DBHelper.Rollback();
-                    return _EditResult;
-                }
-                _DBHelper.Commit();
-                _TreeStatus.Commit();
-                _EditResult.Result = true;
-                return _EditResult;
-            }
-            catch (Exception ex)
-            {
-                _DBHelper.Rollback();
-                LogContext.GetLogger().Print.Error(ex);
-                return _EditResult;
-            }
-            finally
-            {
-                _DBHelper.ReleaseWriter();
-            }
-        }
-
-        private static string Name(Dictionary<long, string> aNames, long aUUID, Func<long, string> aRead)
-        {
-            string _Name;
-            if (!aNames.TryGetValue(aUUID, out _Name))
-            {
-                _Name = aRead(aUUID);
-                aNames[aUUID] = _Name;
-            }
-            return _Name;
         }
 
         private static List<object[]> Select(DBHelper aDBHelper, string aTable, string aKeyColumns, List<string> aColumns, List<long> aUUIDs)
