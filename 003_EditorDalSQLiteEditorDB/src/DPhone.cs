@@ -396,20 +396,5 @@ namespace Editor.DalSQLite.EditorDB
             return oRst;
         }
         #endregion
-
-        /// <summary>
-        /// 还原标签: a row tagged Update whose values equal their Bak copies again goes back to Default.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid)
-        {
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = "UPDATE " + JW_Phone.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag AND Num IS NumBak AND Pause IS PauseBak AND Repeat IS RepeatBak;";
-            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
-            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
-            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update });
-            return oRst;
-        }
     }
 }
