@@ -374,8 +374,8 @@ namespace Editor.DalSQLite.EditorDB
 			// Condition parameters are gathered into parms here and attached to the command after
 			// the text is complete.
 			Sql.SqlClauseBuilder.AppendWhere(sb, aWhere, parms);
-			AppendSort(sb, aSorts);
-			AppendGroup(sb, aGroups);
+			Sql.SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+			Sql.SqlClauseBuilder.AppendGroupBy(sb, aGroups);
 
 			sb.Append(";");
 
@@ -518,9 +518,9 @@ namespace Editor.DalSQLite.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SqlWhere GetWhereBetweenAnd(ESqlConnectionSign aConnectionSign, string aColumnName, DateTime aLeft, DateTime aRight)
         {
-            // Both dates go through the same ToStandard conversion, so the range compares values
+            // Both dates go through the same FormatDateTime conversion, so the range compares values
             // written in one format.
-            var vals = new[] { aLeft.ToStandard(), aRight.ToStandard() };
+            var vals = new[] { Sql.SqlClauseBuilder.FormatDateTime(aLeft), Sql.SqlClauseBuilder.FormatDateTime(aRight) };
             return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.BetweenAnd, vals);
         }
 
@@ -574,7 +574,7 @@ namespace Editor.DalSQLite.EditorDB
         public SqlWhere GetWhereNotContain(ESqlConnectionSign aConnectionSign, string aColumnName, string aTag)
         {
             // No values are passed here. The exclusion is described entirely by aTag.
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, tag: aTag);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotContain, null, aTag: aTag);
         }
         #endregion
 
@@ -589,7 +589,7 @@ namespace Editor.DalSQLite.EditorDB
             // The column name is empty because the whole condition text comes from aTag, for
             // example "test_id in (1,2,3)". That text is used as written rather than bound as a
             // parameter.
-            return GetWhere(_tableName, "", aConnectionSign, ESqlSearchSign.Custom, null, tag: aTag);
+            return GetWhere(_tableName, "", aConnectionSign, ESqlSearchSign.Custom, null, aTag: aTag);
         }
 
         #endregion
@@ -603,7 +603,7 @@ namespace Editor.DalSQLite.EditorDB
             // empty string becomes "%%", which matches every non-null value. A null aValue throws
             // at Trim.
             string val = "%" + aValue.Trim() + "%";//左右模糊
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.包含通配符, val);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.Like, val);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -620,7 +620,7 @@ namespace Editor.DalSQLite.EditorDB
             // Uses the same trimming and wrapping as GetWhereLike, so the same empty and null
             // cases apply.
             string val = "%" + aValue.Trim() + "%";//左右模糊
-            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.不包含通配符, val);
+            return GetWhere(_tableName, aColumnName, aConnectionSign, ESqlSearchSign.NotLike, val);
         }
 
 

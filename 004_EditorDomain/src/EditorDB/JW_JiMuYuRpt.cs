@@ -8,7 +8,7 @@ namespace Editor.Domain.EditorDB
     /// <summary>
     /// JW_JiMuYuRpt 表（报告数据）：通用报告列（同 CPlanRpt）
     /// </summary>
-    public class JW_JiMuYuRpt : INotifyPropertyChanged
+    public partial class JW_JiMuYuRpt : INotifyPropertyChanged
     {
         public static readonly String TableName = "JW_JiMuYuRpt";
         public static readonly List<String> Primarykey = new List<String>() { "ID", "ReportDate", "DeviceType" };
