@@ -50,12 +50,5 @@ namespace Editor.BLL.EditorDB
             aModel.Repeat = BKeyword.GetRepeatKey(aModel.Num);
         }
 
-        /// <summary>
-        /// 校验: no part holds a rule for a phone's columns, so no column fails.
-        /// </summary>
-        public static List<ValidResult> ToValid(DBKey aKey, MPhone aModel, List<string> aColumns = null, bool aValidAll = false)
-        {
-            return new List<ValidResult>();
-        }
     }
 }

@@ -188,25 +188,6 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 备份: the online values (the Bak columns) take the model's current values.
-        /// </summary>
-        public static void UpdateBak(MPhone aModel)
-        {
-            aModel.TagBak = aModel.Tag;
-            aModel.NumBak = aModel.Num;
-            aModel.PauseBak = aModel.Pause;
-            aModel.RepeatBak = aModel.Repeat;
-        }
-
-        /// <summary>
-        /// 转化: the repeat key of the number (BKeyword.GetRepeatKey).
-        /// </summary>
-        public static void UpdateRepeat(MPhone aModel)
-        {
-            aModel.Repeat = BKeyword.GetRepeatKey(aModel.Num);
-        }
-
-        /// <summary>
         /// 是否需要重复检查: an edit of the number changes the repeat key.
         /// </summary>
         public static bool NeedRepeat(List<string> aColumns)
@@ -218,7 +199,7 @@ namespace Editor.BLL.EditorDB
         /// 校验: the number (not empty, CommonValidate's length) when aColumns names it or, with none given,
         /// when aValidAll; with aOnlyError only the failing checks come back.
         /// </summary>
-        public static List<ValidResult> ToValid(DBKey aKey, MPhone aModel, List<string> aColumns, bool aOnlyError)
+        public static List<ValidResult> ToValid(DBKey aKey, MPhone aModel, List<string> aColumns = null, bool aOnlyError = false)
         {
             var results = new List<ValidResult>();
             bool check = aColumns == null || aColumns.Count == 0 || aColumns.Contains(nameof(MPhone.Num));
