@@ -77,6 +77,34 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
+        /// 删除后重新添加: a new row aUUID copied from row aSUUID under the given plan and group, with ID 0 and
+        /// tag Add (as the idea's delete-re-add).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+        {
+            var lColumns = new List<string> { "ConflictsStatus", "RepeatStatus", "OnlineStatus", "LocalStatus", "TagBak", "Pause", "PauseBak", "Repeat", "RepeatBak" };
+            for (int i = 1; i <= 10; i++)
+            {
+                lColumns.AddRange(new[] { "Text" + i, "Text" + i + "Bak", "Url" + i, "Url" + i + "Bak" });
+            }
+            lColumns.AddRange(new[] { "Cause", "LastUpdateTime" });
+            string sColumns = string.Join(",", lColumns);
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "INSERT INTO " + JW_MobileShortSublinks.TableName + " (UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,Tag," + sColumns + ")"
+                + " SELECT @UUID,0,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@AddTag," + sColumns + " FROM " + JW_MobileShortSublinks.TableName + " WHERE UUID=@SUUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanUUID", Value = aPlanUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "AddTag", Value = (short)ETagType.Add });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "SUUID", Value = aSUUID });
+            return oRst;
+        }
+
+        /// <summary>
         /// 联合查询: the rows with their plan's and group's name, pause and online status (PName, PPause,
         /// PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus, as BMobileShortSublinks.4 reads them).
         /// </summary>

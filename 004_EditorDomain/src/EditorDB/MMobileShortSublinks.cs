@@ -569,6 +569,11 @@ namespace Editor.Domain.EditorDB
         }
 
         #endregion
+    
+        /// <summary>
+        /// How the row's model came to be (not a column): the grid's sort puts Empty rows last.
+        /// </summary>
+        public Editor.Domain.Common.EModelCreateState CurrentState { get; set; }
     }
 
 }

@@ -382,20 +382,20 @@ namespace Editor.BLL.EditorDB
                     worker._ParentDic = new ConcurrentDictionary<long, long>();
                     worker._Regex = null;
                     string text = worker.aData.FindString;
-                    // The default is case-insensitive; only None and Overall switch to
+                    // The default is case-insensitive; only Normal and NVFullWord switch to
                     // case-sensitive matching.
                     RegexOptions regexOptions = RegexOptions.IgnoreCase;
                     switch (worker.aData.ROpt)
                     {
-                        case EWordReplaceOpt.None:
+                        case EWordReplaceOpt.Normal:
                             regexOptions = RegexOptions.None;
                             break;
-                        case EWordReplaceOpt.Start:
-                            // For Start and Overall, the find text is wrapped in two fixed table
-                            // strings before being compiled; Overall is also case-sensitive.
+                        case EWordReplaceOpt.FullWord:
+                            // For FullWord and NVFullWord, the find text is wrapped in two fixed table
+                            // strings before being compiled; NVFullWord is also case-sensitive.
                             text = StringTable.StringTable.Get(2066) + text + StringTable.StringTable.Get(157610);
                             break;
-                        case EWordReplaceOpt.Overall:
+                        case EWordReplaceOpt.NVFullWord:
                             regexOptions = RegexOptions.None;
                             text = StringTable.StringTable.Get(2066) + text + StringTable.StringTable.Get(157610);
                             break;

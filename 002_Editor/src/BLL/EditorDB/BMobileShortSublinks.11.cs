@@ -261,6 +261,10 @@ namespace Editor.BLL.EditorDB
             return isEdited;
         }
 
+        // WordInsert is written on another product's framework: HtmlDocument, ClsConstColums/ClsCommon/EnumDatabaseTables,
+        // model members AdvModify/SetUrlText/ParentUid/ItemType/Backup, DbConnection.Get/UpdateBatchById and
+        // GridIndexFactory.CompareSaveEditGridAsync, which no part holds: it stays out of the build.
+#if MOBILESHORTSUBLINKS_HTML_WORDINSERT
         /// <summary>
         /// Inserts words into every selected record inside one database transaction. It returns
         /// Result false on cancel, on a missing record, on a failed grid save, or on an exception,
@@ -434,5 +438,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

@@ -324,7 +324,7 @@ namespace Editor.BLL.EditorDB
                                                 // are.
                                                 if (aModel.Tag == ETagType.Default)
                                                 {
-                                                    aModel.Tag = ETagType.Checked;
+                                                    aModel.Tag = ETagType.Update;
                                                 }
                                                 aModel.LastUpdateTime = _UpdateTime;
                                                 // The key parameter is set first, then the column
@@ -503,7 +503,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             if (aModel.Tag == ETagType.Default)
                                             {
-                                                aModel.Tag = ETagType.Checked;
+                                                aModel.Tag = ETagType.Update;
                                             }
                                             // Groups that gain a row or may hold repeats are
                                             // collected; writing the key as its own value lets

@@ -32,6 +32,36 @@ namespace Editor.BLL.EditorDB
             internal bool MatchColumn1(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
 
             internal bool MatchColumn2(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn3(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn4(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn5(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn6(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+        }
+
+        /// <summary>
+        /// The key column the pieces filter and bind rows by (BMobileShortSublinks.17).
+        /// </summary>
+        private static class ConstSql
+        {
+            internal const string WHERE_UUID = DataColumn.UUID;
+        }
+
+        private sealed partial class DeleteContext
+        {
+            public TaskCommand aComm;
+            public DBHelper _DBHelper;
+            public GridIndexFactory _GridAgent;
+            public TreeEditStatusFactory _TreeStatus;
+            public SqlColumn[] _SelectColumns;
+            public string[] _UpdateColumns;
+            public System.Collections.Concurrent.ConcurrentDictionary<long, long> _ParentDic;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+            public bool _TaskResult;
         }
 
         private sealed partial class DefaultTagWorker
