@@ -256,6 +256,9 @@ namespace Editor.BLL.EditorDB
 
 
         #region 分类批量相关操作(最新)
+        // WordDelete is written on another product's framework (GetSqlServerDao/DBHelperDao, JW_Files/MFilesData,
+        // ConvertColumnsUtil, DataHelper/ETableNames, EditUpdateHelper), which no part holds: out of the build.
+#if MOBILESHORTSUBLINKS_SQLSERVER_DAO
         /// <summary>
         /// 依照指定字段删除
         /// </summary>
@@ -438,6 +441,7 @@ namespace Editor.BLL.EditorDB
                 tDBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
 
         #endregion

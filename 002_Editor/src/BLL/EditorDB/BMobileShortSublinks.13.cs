@@ -192,6 +192,9 @@ namespace Editor.BLL.EditorDB
         }
 
 
+        // WordCommon is written on another product's framework (IDBHelper, AGridEditAgent, ITreeEditStatus, BusinessDataFactory,
+        // ArticleStatus, BRepeatHelper, columns ArticleId/Status/UpdateTime/ParentUuid): out of the build.
+#if MOBILESHORTSUBLINKS_BUSINESS_AGENT
         /// <summary>
         /// Clears the chosen columns on every selected record inside one shared transaction, split
         /// into batches that run in parallel. Returns Result false on cancel, on any failed update,
@@ -409,6 +412,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
     }
 }

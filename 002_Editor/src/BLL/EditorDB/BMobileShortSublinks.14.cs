@@ -306,6 +306,9 @@ namespace Editor.BLL.EditorDB
         }
         #endregion
         #region 字段URL编辑
+        // TrackURL is written on another product's framework (EDB, MTreeEditStatus, TaskCommand.UpdateProgressBar/
+        // UpdateLabRunning, AddObjFactory/CreateUpdateFactory, DBHelper.ExecSql/DBTransaction): out of the build.
+#if MOBILESHORTSUBLINKS_OBJ_FACTORY
         /// <summary>
         /// 字段URL编辑
         /// </summary>
@@ -463,6 +466,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// Adds URL tracking parameters to each URL column named in the template. It returns true
         /// only when at least one column was changed. Unlike ApplyWordEdits there is no skip for

@@ -68,9 +68,9 @@ using Pro.Common;
                     {
                         dbCommand = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand selectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, list))
+                    using (DbCommand selectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, list, null, null))
                     {
-                        using (DbCommand defaultTagCommand = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn))
+                        using (DbCommand defaultTagCommand = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
                             using (DbDataReader dbDataReader = mobileShortSublinksDal.ExecuteReader(selectCommand))
                             {
@@ -176,7 +176,7 @@ using Pro.Common;
                                             // is kept.
                                             if (mMobileShortSublinks.Tag == ETagType.Default)
                                             {
-                                                mMobileShortSublinks.Tag = ETagType.Replace;
+                                                mMobileShortSublinks.Tag = ETagType.Update;
                                             }
                                             // The indexer assignment keys the dictionary by group,
                                             // so many rows of one group add only one entry, and
@@ -344,9 +344,9 @@ using Pro.Common;
                     {
                         dbCommand = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand selectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, list))
+                    using (DbCommand selectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, list, null, null))
                     {
-                        using (DbCommand defaultTagCommand = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn))
+                        using (DbCommand defaultTagCommand = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
                             using (DbDataReader dbDataReader = mobileShortSublinksDal.ExecuteReader(selectCommand))
                             {
@@ -443,7 +443,7 @@ using Pro.Common;
                                             // Only rows with Tag None are retagged as Replace.
                                             if (mMobileShortSublinks.Tag == ETagType.Default)
                                             {
-                                                mMobileShortSublinks.Tag = ETagType.Replace;
+                                                mMobileShortSublinks.Tag = ETagType.Update;
                                             }
                                             // Group keys are collected once per group for the step
                                             // that follows the batches.
@@ -607,9 +607,9 @@ using Pro.Common;
                     {
                         dbCommand = mobileShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand selectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, list))
+                    using (DbCommand selectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, list, null, null))
                     {
-                        using (DbCommand defaultTagCommand = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn))
+                        using (DbCommand defaultTagCommand = mobileShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
                             using (DbDataReader dbDataReader = mobileShortSublinksDal.ExecuteReader(selectCommand))
                             {
@@ -705,7 +705,7 @@ using Pro.Common;
                                             // A row that already has a tag keeps it.
                                             if (mMobileShortSublinks.Tag == ETagType.Default)
                                             {
-                                                mMobileShortSublinks.Tag = ETagType.Replace;
+                                                mMobileShortSublinks.Tag = ETagType.Update;
                                             }
                                             // Groups are recorded only when repeat or backup
                                             // handling needs them later. Duplicates collapse to

@@ -40,6 +40,18 @@ namespace Editor.BLL.EditorDB
             internal bool MatchColumn5(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
 
             internal bool MatchColumn6(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn7(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn8(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn9(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn10(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn11(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
+
+            internal bool MatchColumn12(LocalStatusModel e) { return e.ColumnName == "PLAN"; }
         }
 
         /// <summary>
