@@ -11,7 +11,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BPCShortSublinks
 	{
-		private static Editor.DalInterface.EditorDB.IPCShortSublinks pcShortSublinksDal;
+		private static Editor.DalInterface.EditorDB.IPCShortSublinks pcShortSublinksDal = Editor.BLL.Factory.DalFactory.EditorDB.PCShortSublinks;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int Insert(DbConnection aConn, List<MPCShortSublinks> aList)
 		{

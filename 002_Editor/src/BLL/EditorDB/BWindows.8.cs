@@ -71,20 +71,20 @@ namespace Editor.BLL.EditorDB
                 var _roption = RegexOptions.IgnoreCase;
                 switch (_Context.aData.ROpt)
                 {
-                    case Domain.CommEnum.EWordReplaceOpt.简单忽略大小写:
+                    case Domain.CommEnum.EWordReplaceOpt.Normal:
                         _roption = RegexOptions.None;
                         break;
 
-                    case Domain.CommEnum.EWordReplaceOpt.简单匹配开始:
+                    case Domain.CommEnum.EWordReplaceOpt.FullWord:
                         _FindString = "^" + _FindString + "$";
                         break;
 
-                    case Domain.CommEnum.EWordReplaceOpt.简单匹配结尾:
+                    case Domain.CommEnum.EWordReplaceOpt.NVFullWord:
                         _roption = RegexOptions.None;
                         _FindString = "^" + _FindString + "$";
                         break;
 
-                    case Domain.CommEnum.EWordReplaceOpt.简单匹配全词:
+                    case Domain.CommEnum.EWordReplaceOpt.IgnoreCase:
                         _roption = RegexOptions.IgnoreCase;
                         break;
                 }
