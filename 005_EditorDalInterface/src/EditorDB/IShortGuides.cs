@@ -42,5 +42,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
         DbCommand GetDeleteCommand(DbConnection aConn, Int64 aUuid);
         DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aUuids);
     }
 }

@@ -164,12 +164,12 @@ namespace Editor.BLL.EditorDB
                 // Both are joined with AND.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere aAppendItem = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, JW_ShortGuides.Field.UUID, aUUIDs[0]);
+                    SqlWhere aAppendItem = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_ShortGuides.UUID), aUUIDs[0]);
                     aWheres.Add(aAppendItem);
                 }
                 else
                 {
-                    SqlWhere aAppendItem = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, JW_ShortGuides.Field.UUID, aUUIDs);
+                    SqlWhere aAppendItem = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_ShortGuides.UUID), aUUIDs);
                     aWheres.Add(aAppendItem);
                 }
                 // No sort or grouping is applied, so row order is whatever the query returns.
@@ -303,11 +303,11 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> wheres = new List<SqlWhere>();
-                    SqlWhere aAppendItem = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, JW_ShortGuides.Field.Repeat, aRepeat);
+                    SqlWhere aAppendItem = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_ShortGuides.Repeat), aRepeat);
                     wheres.Add(aAppendItem);
-                    aAppendItem = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, JW_ShortGuides.Field.PlanUUID, aPlanUuid);
+                    aAppendItem = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_ShortGuides.PlanUUID), aPlanUuid);
                     wheres.Add(aAppendItem);
-                    aAppendItem = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, JW_ShortGuides.Field.GroupUUID, aGroupUuid);
+                    aAppendItem = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_ShortGuides.GroupUUID), aGroupUuid);
                     wheres.Add(aAppendItem);
                     List<SqlColumn> columns = new List<SqlColumn>();
                     // Only columns of this table can be requested by name; each is qualified with
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                 if (reslut != null && reslut.IsError)
                 {
                     reslut.UUID = aItem.UUID;
-                    reslut.ColumnName = JW_ShortGuides.Field.UUID;
+                    reslut.ColumnName = nameof(JW_ShortGuides.UUID);
                     // The list is local and the method fills it on a single thread. The lock keeps
                     // adds safe if this step is ever run in parallel.
                     lock (reslutlist)
@@ -462,12 +462,15 @@ namespace Editor.BLL.EditorDB
                 }
                 // Parent ids are processed in parallel, so the three conflict managers must accept
                 // concurrent calls. Each id is passed to all three, in order.
+#if SHORTGUIDES_CONFLICT_INDEX
+                // ConflictDataIndex's conflict managers: another product's framework, no part holds it.
                 Parallel.ForEach(aParentUuids, it =>
                 {
                     ConflictDataIndex.MShortGuidesConflictBoolManager.SetChangeTypeByParentIndex(it);
                     ConflictDataIndex.MShortGuidesConflictDataManager.SetChangeTypeByParentIndex(it);
                     ConflictDataIndex.MShortGuidesConflictDataSingleManager.SetChangeTypeByParentIndex(it);
                 });
+#endif
             }
             catch (Exception ex)
             {
@@ -491,6 +494,8 @@ namespace Editor.BLL.EditorDB
                 }
                 // The ids are split into chunks of EditorConfig.TaskCount so the chunks can run in
                 // parallel.
+#if SHORTGUIDES_CONFLICT_INDEX
+                // Reads every row through another product's full select and ConflictDataIndex managers: out of the build.
                 var tasklist = TaskSplitHelper<long>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount);
                 // Each chunk opens its own helper on the shared connection. The select passes no
                 // conditions, so each chunk reads the whole table and not only the ids in its
@@ -519,6 +524,12 @@ namespace Editor.BLL.EditorDB
                         }
                     }
                 });
+#else
+                using (DbCommand comm = shortGuidesDal.GetDefaultTagCommand(aConn, aIndexs))
+                {
+                    shortGuidesDal.ExecuteNonQuery(comm);
+                }
+#endif
             }
             catch (Exception ex)
             {
