@@ -17,7 +17,8 @@ namespace Tests.EditorDB
     /// <summary>
     /// The row count of an advanced component (industry style) on a real SQLite file: GetCount
     /// selected the first row's key column, so it gave a UUID, not the count. (The tag abstract's
-    /// GetCount had the same slip; its table name is a hidden string, so it is not run here.)
+    /// GetCount had the same slip; its table name is a hidden string, so it is not run here.) The iOS
+    /// multi-link component's GetCount selected all columns, with the same result.
     /// </summary>
     public class SeniorComponentCountTests : IDisposable
     {
@@ -56,6 +57,27 @@ namespace Tests.EditorDB
             Assert.Equal(3, BSeniorIndustryAdvancedStyle.GetCount(helper.Conn, null));
             var inGroup = new List<SqlWhere> { DalFactory.EditorDB.SeniorIndustryAdvancedStyle.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", 7L) };
             Assert.Equal(2, BSeniorIndustryAdvancedStyle.GetCount(helper.Conn, inGroup));
+        }
+
+        [Fact]
+        public void IosMultiGetCountGivesTheNumberOfMatchingRows()
+        {
+            var helper = new DBHelper(mKey);
+            // the insert command's SQL is hidden strings here: the rows are written directly
+            foreach (long group in new long[] { 7, 7, 8 })
+            {
+                using (var insert = helper.Conn.CreateCommand())
+                {
+                    insert.CommandText = "INSERT INTO " + JW_SeniorIosMulti.TableName + " (UUID, GroupUUID, Title) VALUES (@UUID, @GroupUUID, 't')";
+                    insert.Parameters.Add(new SQLiteParameter("@UUID", GuidFactory.GetGuid(mKey)));
+                    insert.Parameters.Add(new SQLiteParameter("@GroupUUID", group));
+                    insert.ExecuteNonQuery();
+                }
+            }
+
+            Assert.Equal(3, BSeniorIosMulti.GetCount(helper.Conn, null));
+            var inGroup = new List<SqlWhere> { DalFactory.EditorDB.SeniorIosMulti.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", 7L) };
+            Assert.Equal(2, BSeniorIosMulti.GetCount(helper.Conn, inGroup));
         }
     }
 }

@@ -454,7 +454,7 @@ namespace Editor.BLL.EditorDB
 												// Other rows are kept but marked EDT_DelAdd with a
 												// fresh LastUpdateTime. Only the two columns in
 												// updateColumns are written.
-												mseniorTagAbstract.Tag = ETagType.EDT_DelAdd;
+												mseniorTagAbstract.Tag = ETagType.Delete;
 												mseniorTagAbstract.LastUpdateTime = DateTime.Now;
 												BSeniorTagAbstract.iDal.SetParameter(updateCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mseniorTagAbstract.UUID);
 												BSeniorTagAbstract.iDal.SetParameter(updateCommand, mseniorTagAbstract, updateColumns);
