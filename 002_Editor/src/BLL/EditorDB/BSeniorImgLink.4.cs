@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
                     saveCommand = _dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns.ToArray());
                 }
 
-                IBasic db = _SeniorImgLinkDal;
+                IBasic db = _dal;
 
                 using (DbCommand selectCommand = _dal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, null))
                 {
@@ -255,7 +255,7 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn() { TableName = JW_SeniorImgLink.TableName, ColumnName = StringTable.StringTable.Get(142736) }
                 };
 
-                IBasic db = _SeniorImgLinkDal;
+                IBasic db = _dal;
 
                 using (DbCommand selectCommand = _dal.GetSelectUnionCommand(_DBHelper.Conn, wheres, null, null))
                 {
@@ -303,14 +303,14 @@ namespace Editor.BLL.EditorDB
                                     {
                                         GName = model.GName,
                                         PName = model.PName,
-                                        AID = aKey.Key,
-                                        GID = data.GroupID.ToString(),
-                                        PID = data.PlanID.ToString()
+                                        AID = MyConvert.ToLong(aKey.Key),
+                                        GID = data.GroupID,
+                                        PID = data.PlanID
                                     };
                                     // The names and IDs of this row's plan and group, plus the
                                     // account key, are passed as the parameter values appended to
                                     // the URL.
-                                    URLParameterHelper.AppendParameter(_NewTemplate, parameter, urlBuilder);
+                                    UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, parameter, urlBuilder);
                                     _NewTemplate.URLModel.URLString = urlBuilder.ToString();
 
                                     // A rejected row is reported, but the counter is not
