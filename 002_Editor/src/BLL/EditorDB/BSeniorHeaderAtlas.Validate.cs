@@ -10,18 +10,13 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorHeaderHeaderAtlas pieces call; the first commit's ToValid stands in
-    /// BSeniorHeaderHeaderAtlas.4 and .5, written for columns the model lacks.
+    /// The column check ToValid(aKey, item, columns, validAll) that BSeniorHeaderAtlas.4's ToValid(aKey, item) and the
+    /// other pieces call; the first commit's copy stands in BSeniorHeaderAtlas.5, written for columns the model lacks.
     /// </summary>
     public partial class BSeniorHeaderAtlas
     {
         /// <summary>The columns SeniorHeaderAtlasValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "DescText", "ShowUrl", "TargetUrl", "Text1", "Text2", "Text3", "PicImg1", "PicImg2", "PicImg3" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorHeaderAtlas aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorHeaderAtlasValidate checks when none are named) and returns

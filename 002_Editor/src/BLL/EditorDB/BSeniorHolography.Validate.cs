@@ -10,18 +10,13 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks (ToValid) that the BSeniorHolography pieces call; the first commit's ToValid stands in
-    /// BSeniorHolography.4 and .5, written for columns the model lacks.
+    /// The column check ToValid(aKey, item, columns, validAll) that BSeniorHolography.4's ToValid(aKey, item) and the
+    /// other pieces call; the first commit's copy stands in BSeniorHolography.5, written for columns the model lacks.
     /// </summary>
     public partial class BSeniorHolography
     {
         /// <summary>The columns SeniorHolographyValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "Price", "Attribute2", "Text2", "Attribute3", "Text3", "ProUrl", "PicImg" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorHolography aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorHolographyValidate checks when none are named) and returns
