@@ -212,14 +212,14 @@ namespace Editor.BLL.EditorDB
                                             // The uuid is set separately because ColsForUpdate
                                             // names only the written columns, not the key used to
                                             // pick the row.
-                                            mDal.SetParameter(uCommand, "uuid", (object)aModel.UUID);
+                                            mDal.SetParameter(uCommand, nameof(MSeniorAndroidMultiSupremacy.UUID), (object)aModel.UUID);
                                             mDal.SetParameter(uCommand, aModel, ColsForUpdate);
                                             mDal.ExecuteNonQuery(uCommand);
                                             // The default tag command runs only when tag checking
                                             // is on (IgnoreTagCheck is 0).
                                             if (EditorConfig.IgnoreTagCheck==0)
                                             {
-                                                mDal.SetParameter(ccommand, "uuid", (object)aModel.UUID);
+                                                mDal.SetParameter(ccommand, nameof(MSeniorAndroidMultiSupremacy.UUID), (object)aModel.UUID);
                                                 mDal.ExecuteNonQuery(ccommand);
                                             }
                                             // Each changed row's group is queued for a tree status
@@ -279,7 +279,7 @@ namespace Editor.BLL.EditorDB
                     // Only target_url is handled; other names in the list are ignored.
                     if (item != null && item == nameof(MSeniorAndroidMultiSupremacy.TargetUrl))
                     {
-                        var rex = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(a.TargetUrl, aRgx);
+                        var rex = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.TargetUrl, aRgx);
                         if (rex.Result)
                         {
                             a.TargetUrl = rex.NewValue;

@@ -243,7 +243,7 @@ namespace Editor.BLL.EditorDB
                         // When the helper reports no change, the field keeps its old value and the
                         // loop moves on to the next column, so one field that cannot be edited
                         // does not block the others.
-                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.TargetUrl, aDefaultXLPara);
+                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, aDefaultXLPara);
                         if (vResult.Result == false)
                             continue;
 
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                     }
                     else if (item == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(1448) /*SubpathUrl1*/)
                     {
-                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.SubpathUrl1, aDefaultXLPara);
+                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.SubpathUrl1, aDefaultXLPara);
                         if (vResult.Result == false)
                             continue;
 
@@ -261,7 +261,7 @@ namespace Editor.BLL.EditorDB
                     }
                     else if (item == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(1474) /*SubpathUrl2*/)
                     {
-                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.SubpathUrl2, aDefaultXLPara);
+                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.SubpathUrl2, aDefaultXLPara);
                         if (vResult.Result == false)
                             continue;
 
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                     }
                     else if (item == lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(1500) /*SubpathUrl3*/)
                     {
-                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.SubpathUrl3, aDefaultXLPara);
+                        URLEditResult vResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.SubpathUrl3, aDefaultXLPara);
                         if (vResult.Result == false)
                             continue;
 
