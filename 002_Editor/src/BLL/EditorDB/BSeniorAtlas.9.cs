@@ -48,21 +48,21 @@ namespace Editor.BLL.EditorDB
                 #region 取数据
                 // These are the columns the update writes. The row key is bound separately by
                 // UUID.
-                string[] updateColumns = new List<string> { JW_SeniorAtlas.TargetUrl, JW_SeniorAtlas.GroupUUID,
-                                                            JW_SeniorAtlas.Tag, JW_SeniorAtlas.LastUpdateTime }.ToArray();
+                string[] updateColumns = new List<string> { nameof(JW_SeniorAtlas.TargetUrl), nameof(JW_SeniorAtlas.GroupUUID),
+                                                            nameof(JW_SeniorAtlas.Tag), nameof(JW_SeniorAtlas.LastUpdateTime) }.ToArray();
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.UUID, TableName = JW_SeniorAtlas.TableName,},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.GroupUUID, TableName = JW_SeniorAtlas.TableName,},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.TargetUrl, TableName = JW_SeniorAtlas.TableName,},
-                    new SqlColumn() { ColumnName = JW_SeniorAtlas.Tag, TableName = JW_SeniorAtlas.TableName,},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.UUID), TableName = JW_SeniorAtlas.TableName,},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.GroupUUID), TableName = JW_SeniorAtlas.TableName,},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.TargetUrl), TableName = JW_SeniorAtlas.TableName,},
+                    new SqlColumn() { ColumnName = nameof(JW_SeniorAtlas.Tag), TableName = JW_SeniorAtlas.TableName,},
                 };
                 #endregion
 
                 #region 变量定义
                 //检查的字段列表
-                List<string> columnList = new List<string> { JW_SeniorAtlas.TargetUrl };
+                List<string> columnList = new List<string> { nameof(JW_SeniorAtlas.TargetUrl) };
                 //检查的参数
                 string aPara = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
                 //当前更新时间
@@ -112,7 +112,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Only saved rows are flagged as edited. Rows already carrying
                                 // another tag keep it.
-                                if (_result_model.Tag == ETagType.Save)
+                                if (_result_model.Tag == ETagType.Default)
                                 {
                                     _result_model.Tag = ETagType.Update;
                                 }
@@ -121,20 +121,20 @@ namespace Editor.BLL.EditorDB
                                 _result_model.LastUpdateTime = aUpdateDate;
 
                                 //运行更新
-                                dal.SetParameter(_Update, JW_SeniorAtlas.UUID, _result_model.UUID);
+                                dal.SetParameter(_Update, nameof(JW_SeniorAtlas.UUID), _result_model.UUID);
                                 dal.SetParameter(_Update, _result_model, updateColumns);
                                 dal.ExecuteNonQuery(_Update);
 
                                 // The default-tag check runs only when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    dal.SetParameter(_CheckTagUsed, JW_SeniorAtlas.UUID, _result_model.UUID);
+                                    dal.SetParameter(_CheckTagUsed, nameof(JW_SeniorAtlas.UUID), _result_model.UUID);
                                     dal.ExecuteNonQuery(_CheckTagUsed);
                                 }
 
                                 // This queues the ad's group for a status refresh. Nothing is
                                 // applied until the tree-status commit after the database commit.
-                                _TreeStatus.Add(EDataType.Pic, _result_model.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorAtlas, _result_model.GroupUUID);
                             }
                             #endregion
                         }
@@ -156,7 +156,7 @@ namespace Editor.BLL.EditorDB
                 // Any exception rolls back the whole batch. No row update is kept, and the queued
                 // group refreshes are never committed.
                 _DBHelper.Rollback();
-                App.Logging.LogContext.GetLogger().Print.Error(LanguageConfig.DefaultErrorException, aE);
+                App.Logging.LogContext.GetLogger().Print.Error(aE);
             }
             finally
             {
@@ -178,11 +178,11 @@ namespace Editor.BLL.EditorDB
                     // Null column names are skipped.
                     if (item == null) { continue; }
 
-                    if (item == JW_SeniorAtlas.TargetUrl)
+                    if (item == nameof(JW_SeniorAtlas.TargetUrl))
                     {
                         // A true Result means the parameter had to be changed, and NewValue
                         // carries the corrected link.
-                        var urlEdit = URLConfigHelper.CheckUrlEdit(md.TargetUrl, aPara);
+                        var urlEdit = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(md.TargetUrl, aPara);
                         if (urlEdit.Result)
                         {
                             md.TargetUrl = urlEdit.NewValue;
@@ -196,7 +196,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aE)
             {
-                App.Logging.LogContext.GetLogger().Print.Error(LanguageConfig.DefaultErrorException, aE);
+                App.Logging.LogContext.GetLogger().Print.Error(aE);
                 // A failure counts as "unchanged", so the caller skips the row instead of writing
                 // it.
                 return false;
@@ -225,7 +225,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception aE)
             {
-                App.Logging.LogContext.GetLogger().Print.Error(LanguageConfig.DefaultErrorException, aE);
+                App.Logging.LogContext.GetLogger().Print.Error(aE);
             }
         }
         #endregion
