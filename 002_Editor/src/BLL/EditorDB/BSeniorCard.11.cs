@@ -125,12 +125,12 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 
-                                //等待状态改为等待采集
-                                if (_item.Tag == ETagType.等待状态)
+                                //未修改的改为已修改
+                                if (_item.Tag == ETagType.Default)
                                 {
-                                    // Only the waiting state is moved on; any other tag is written
-                                    // back unchanged.
-                                    _item.Tag = ETagType.等待采集;
+                                    // Only an unchanged row (Default) is moved to Update; any other
+                                    // tag is written back unchanged.
+                                    _item.Tag = ETagType.Update;
                                 }
 
 
@@ -155,7 +155,7 @@ namespace Editor.BLL.EditorDB
 
 
                                 //状态统计处理
-                                _TreeStatus.Add(EDataType.高级列表, _item.GroupUUID);
+                                _TreeStatus.Add(EDataType.SeniorCard, _item.GroupUUID);
                             }
                         }
                     }
@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
                         case "TargetUrl":
                             {
                                 var value = aItem.TargetUrl;
-                                var result = UrlEditHelper.EditUrlPara(value, XLPara);
+                                var result = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(value, XLPara);
                                 if (result.Result == false)
                                 {
                                     // Inside a switch in a foreach, continue moves to the next
@@ -230,7 +230,7 @@ namespace Editor.BLL.EditorDB
                         case "ProUrl1":
                             {
                                 var value = aItem.ProUrl1;
-                                var result = UrlEditHelper.EditUrlPara(value, XLPara);
+                                var result = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(value, XLPara);
                                 if (result.Result == false)
                                 {
                                     continue;
@@ -242,7 +242,7 @@ namespace Editor.BLL.EditorDB
                         case "ProUrl2":
                             {
                                 var value = aItem.ProUrl2;
-                                var result = UrlEditHelper.EditUrlPara(value, XLPara);
+                                var result = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(value, XLPara);
                                 if (result.Result == false)
                                 {
                                     continue;
