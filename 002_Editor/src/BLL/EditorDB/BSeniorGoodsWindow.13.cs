@@ -23,7 +23,7 @@ namespace Editor.BLL.EditorDB
 		/// </summary>
 		static BSeniorGoodsWindow()
 		{
-			P85FFkOtVvZ = DalFactory.EditorDB.SeniorGoodsWindow;
+			iDal = DalFactory.EditorDB.SeniorGoodsWindow;
 		}
 
 		#region 批量 URL 修改
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                         Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url,
                         Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.GroupUUID,
                         Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Tag,
-                        JW_SeniorGoodsWindow.ColumnValidTimeStr,
+                        Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.LastUpdateTime,
 				};
 
                 List<string> colList = new List<string>() {
@@ -311,7 +311,7 @@ namespace Editor.BLL.EditorDB
                         // URL 类处理
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.TargetUrl:
                         {
-                            URLEditResult resultTargetUrl = URLEditHelper.URLEditFix(aSource.TargetUrl, aPCPara);
+                            URLEditResult resultTargetUrl = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.TargetUrl, aPCPara);
                             if (resultTargetUrl.Result)
                             {
                                 aSource.TargetUrl = resultTargetUrl.NewValue;
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
                         break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods1Url:
                         {
-                            URLEditResult resultGoods1Url = URLEditHelper.URLEditFix(aSource.Goods1Url, aPCPara);
+                            URLEditResult resultGoods1Url = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.Goods1Url, aPCPara);
                             if (resultGoods1Url.Result)
                             {
                                 aSource.Goods1Url = resultGoods1Url.NewValue;
@@ -331,7 +331,7 @@ namespace Editor.BLL.EditorDB
                         break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods2Url:
                         {
-                            URLEditResult resultGoods2Url = URLEditHelper.URLEditFix(aSource.Goods2Url, aPCPara);
+                            URLEditResult resultGoods2Url = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.Goods2Url, aPCPara);
                             if (resultGoods2Url.Result)
                             {
                                 aSource.Goods2Url = resultGoods2Url.NewValue;
@@ -341,7 +341,7 @@ namespace Editor.BLL.EditorDB
                         break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods3Url:
                         {
-                            URLEditResult resultGoods3Url = URLEditHelper.URLEditFix(aSource.Goods3Url, aPCPara);
+                            URLEditResult resultGoods3Url = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.Goods3Url, aPCPara);
                             if (resultGoods3Url.Result)
                             {
                                 aSource.Goods3Url = resultGoods3Url.NewValue;
@@ -351,7 +351,7 @@ namespace Editor.BLL.EditorDB
                         break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.Goods4Url:
                         {
-                            URLEditResult resultGoods4Url = URLEditHelper.URLEditFix(aSource.Goods4Url, aPCPara);
+                            URLEditResult resultGoods4Url = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.Goods4Url, aPCPara);
                             if (resultGoods4Url.Result)
                             {
                                 aSource.Goods4Url = resultGoods4Url.NewValue;
