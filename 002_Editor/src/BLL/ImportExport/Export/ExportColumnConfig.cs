@@ -16,6 +16,12 @@ namespace Editor.BLL.ImportExport.Export
 
         public static readonly List<string> Phone_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
 
+        public static readonly List<string> Guides_Basic = new List<string> { "Title1", "Text11", "Url11", "Text12", "Url12", "Text13", "Url13", "Text14", "Url14", "Text15", "Url15", "Text16", "Url16", "Text17", "Url17", "Text18", "Url18", "Text19", "Url19", "Text110", "Url110", "Title2", "Text21", "Url21", "Text22", "Url22", "Text23", "Url23", "Text24", "Url24", "Text25", "Url25", "Text26", "Url26", "Text27", "Url27", "Text28", "Url28", "Text29", "Url29", "Text210", "Url210", "Title3", "Text31", "Url31", "Text32", "Url32", "Text33", "Url33", "Text34", "Url34", "Text35", "Url35", "Text36", "Url36", "Text37", "Url37", "Text38", "Url38", "Text39", "Url39", "Text310", "Url310", "Pause" };
+
+        public static readonly List<string> Guides_All = new List<string> { "Title1", "Text11", "Url11", "Text12", "Url12", "Text13", "Url13", "Text14", "Url14", "Text15", "Url15", "Text16", "Url16", "Text17", "Url17", "Text18", "Url18", "Text19", "Url19", "Text110", "Url110", "Title2", "Text21", "Url21", "Text22", "Url22", "Text23", "Url23", "Text24", "Url24", "Text25", "Url25", "Text26", "Url26", "Text27", "Url27", "Text28", "Url28", "Text29", "Url29", "Text210", "Url210", "Title3", "Text31", "Url31", "Text32", "Url32", "Text33", "Url33", "Text34", "Url34", "Text35", "Url35", "Text36", "Url36", "Text37", "Url37", "Text38", "Url38", "Text39", "Url39", "Text310", "Url310", "Pause", "OnlineStatus", "LastUpdateTime", "Cause" };
+
+        public static readonly List<string> Guides_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
+
         public static readonly List<string> MobileShortSublinks_Basic = new List<string> { "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause" };
 
         public static readonly List<string> MobileShortSublinks_All = new List<string> { "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause", "OnlineStatus", "LastUpdateTime", "Cause" };

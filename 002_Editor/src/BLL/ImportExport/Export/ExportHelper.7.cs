@@ -421,29 +421,29 @@ namespace Editor.BLL.ImportExport.Export
                             text = ((JW_Guides)aData).Cause;
                             break;
                         }
-                    case nameof(aData.RCost):
+                    case "Cost":
                         {
                             // Cost, impressions and CPC always show two decimals, e.g. 3.456
                             // becomes "3.46". Clicks below are written with no format.
                             text = aData.RCost.ToString("f2");
                             break;
                         }
-                    case nameof(aData.RClick):
+                    case "Click":
                         {
                             text = aData.RClick.ToString();
                             break;
                         }
-                    case nameof(aData.RImpression):
+                    case "Impression":
                         {
                             text = aData.RImpression.ToString("f2");
                             break;
                         }
-                    case nameof(aData.RCpc):
+                    case "Cpc":
                         {
                             text = aData.RCpc.ToString("f2");
                             break;
                         }
-                    case nameof(aData.RCtr):
+                    case "Ctr":
                         {
                             // A rate of exactly zero gets a prompt text instead of "0%".
                             if (aData.RCtr == 0)

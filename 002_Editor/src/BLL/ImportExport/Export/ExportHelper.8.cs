@@ -168,23 +168,23 @@ namespace Editor.BLL.ImportExport.Export
                         vResult = aData.Cause;
                         break;
 
-                    case nameof(aData.RCost)://"花费":
+                    case "Cost"://"花费":
                         // Cost, impressions and average click price all use two decimals; clicks
                         // use the default format.
                         vResult = aData.RCost.ToString("0.00");
                         break;
-                    case nameof(aData.RClick)://"点击":
+                    case "Click"://"点击":
                         vResult = aData.RClick.ToString();
                         break;
-                    case nameof(aData.RImpression)://"展示":
+                    case "Impression"://"展示":
                         // Impressions are written with two decimals, so a whole count shows as,
                         // for example, "1200.00".
                         vResult = aData.RImpression.ToString("0.00");
                         break;
-                    case nameof(aData.RCpc)://"点击均价":
+                    case "Cpc"://"点击均价":
                         vResult = aData.RCpc.ToString("0.00");
                         break;
-                    case nameof(aData.RCtr)://"点击率":
+                    case "Ctr"://"点击率":
                         // A zero rate is written as a bare "0" without a percent sign, unlike
                         // every other click-rate result.
                         if (aData.RCtr == 0)

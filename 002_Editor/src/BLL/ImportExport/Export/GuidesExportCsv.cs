@@ -260,8 +260,8 @@ namespace Editor.BLL.ImportExport.Export
                 #region 拼接列
 
                 var SelectColumn = new List<SqlColumn>();
-                SelectColumn.Add(new SqlColumn { ColumnName = "PID", TableName = Editor.Domain.EditorDB.JW_Guides.TableName });
-                SelectColumn.Add(new SqlColumn { ColumnName = "GUUID", TableName = Editor.Domain.EditorDB.JW_Guides.TableName });
+                SelectColumn.Add(new SqlColumn { ColumnName = "UUID", TableName = Editor.Domain.EditorDB.JW_Guides.TableName });
+                SelectColumn.Add(new SqlColumn { ColumnName = "GroupUUID", TableName = Editor.Domain.EditorDB.JW_Guides.TableName });
                 foreach (var item in Columns)
                 {
                     // These come from the reader aliases read below, not from table columns.
@@ -293,7 +293,7 @@ namespace Editor.BLL.ImportExport.Export
                     List<SqlWhere> @where = new List<SqlWhere>();
 
                     //指定了 必须处理的 数据
-                    SqlWhere aSqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "PID", aSelectedArray);
+                    SqlWhere aSqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "UUID", aSelectedArray);
                     @where.Add(aSqlWhere);
 
 
@@ -326,8 +326,8 @@ namespace Editor.BLL.ImportExport.Export
                             {
 
 
-                                model.PName = _Reader["PName"].ToString();
-                                model.GName = _Reader["GName"].ToString();
+                                model.PName = _Reader["planName"].ToString();
+                                model.GName = _Reader["groupName"].ToString();
 
                                 #region 报表 附加处理
 
@@ -337,14 +337,14 @@ namespace Editor.BLL.ImportExport.Export
 
                                     // NULL report values leave the model defaults, which are then
                                     // exported.
-                                    obj = _Reader["RCtr"];
+                                    obj = _Reader["Ctr"];
                                     if (obj != DBNull.Value)
                                     {
                                         model.RCtr = MyConvert.ToDouble(obj);
                                     }
 
 
-                                    obj = _Reader["RImpression"];
+                                    obj = _Reader["Impression"];
                                     if (obj != DBNull.Value)
                                     {
                                         // An unboxing cast. It requires the provider to return
@@ -354,27 +354,27 @@ namespace Editor.BLL.ImportExport.Export
                                     }
 
 
-                                    obj = _Reader["RClick"];
+                                    obj = _Reader["Click"];
                                     if (obj != DBNull.Value)
                                     {
                                         model.RClick = (long)obj;
                                     }
 
 
-                                    obj = _Reader["RCpc"];
+                                    obj = _Reader["Cpc"];
                                     if (obj != DBNull.Value)
                                     {
                                         model.RCpc = MyConvert.ToDouble(obj);
                                     }
 
 
-                                    obj = _Reader["RCost"];
+                                    obj = _Reader["Cost"];
                                     if (obj != DBNull.Value)
                                     {
                                         model.RCost = MyConvert.ToDouble(obj);
                                     }
 
-                                    obj = _Reader["RCost"];
+                                    obj = _Reader["Cost"];
                                     if (obj != DBNull.Value)
                                     {
                                         model.RCost = MyConvert.ToDouble(obj);
@@ -483,18 +483,18 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<MGuides> Models = null;
                 var SelectColumn = new List<SqlColumn>();
-                SelectColumn.Add(new SqlColumn { ColumnName = "PID", TableName = Editor.Domain.EditorDB.JW_Guides.TableName });
-                SelectColumn.Add(new SqlColumn { ColumnName = "GUUID", TableName = Editor.Domain.EditorDB.JW_Guides.TableName });
+                SelectColumn.Add(new SqlColumn { ColumnName = "UUID", TableName = Editor.Domain.EditorDB.JW_Guides.TableName });
+                SelectColumn.Add(new SqlColumn { ColumnName = "GroupUUID", TableName = Editor.Domain.EditorDB.JW_Guides.TableName });
                 foreach (var item in Columns)
                 {
                     // Report and converted columns are not JW_Guides columns, so they are left out
-                    // of the SELECT. GUUID is skipped because it was added above.
+                    // of the SELECT. GroupUUID is skipped because it was added above.
                     if (ExportColumnSource.ReportColumn.ContainsKey(item) || ExportHelper.ConvertColumn.ContainsKey(item))
                     {
                         continue;
                     }
 
-                    if (item == "GUUID")
+                    if (item == "GroupUUID")
                     {
                         continue;
                     }
@@ -511,7 +511,7 @@ namespace Editor.BLL.ImportExport.Export
                 }
 
                 //指定了 必须处理的 数据
-                SqlWhere aSqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "PID", _SelectedUuid);
+                SqlWhere aSqlWhere = DalFactory.EditorDB.Guides.GetWhereContain(ESqlConnectionSign.And, "UUID", _SelectedUuid);
                 @where.Add(aSqlWhere);
 
 
