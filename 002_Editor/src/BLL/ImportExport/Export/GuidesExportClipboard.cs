@@ -90,9 +90,9 @@ namespace Editor.BLL.ImportExport.Export
 
                 //导出查询
                 List<SqlColumn> _SublinkSelectColumn = new List<SqlColumn>();
-                // id and group_id are always selected, whatever columns are exported.
-                _SublinkSelectColumn.Add(new SqlColumn() { ColumnName = "id", TableName = JW_Guides.TableName });
-                _SublinkSelectColumn.Add(new SqlColumn() { ColumnName = "group_id", TableName = JW_Guides.TableName });
+                // UUID and GroupUUID are always selected, whatever columns are exported.
+                _SublinkSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_Guides.TableName });
+                _SublinkSelectColumn.Add(new SqlColumn() { ColumnName = "GroupUUID", TableName = JW_Guides.TableName });
                 foreach (string Column in SublinkColumn)
                 {
                     // PName and GName are not read from the guides table; the command supplies
@@ -113,7 +113,7 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         #region CBLL
                         List<SqlWhere> _Where = new List<SqlWhere>();
-                        SqlWhere IDWhere = DalFactory.EditorDB.Guides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "id", _Task);
+                        SqlWhere IDWhere = DalFactory.EditorDB.Guides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", _Task);
                         _Where.Add(IDWhere);
                         System.Data.Common.DbCommand Command = null;
                         if (_ExportData.ReportFilter.IsShowReport)
@@ -142,19 +142,19 @@ namespace Editor.BLL.ImportExport.Export
                                         return;
                                     MGuides _M = new MGuides();
                                     BGuides.ReaderToModel(_Reader, _M, _SublinkSelectColumn.ToArray());
-                                    _M.PName = _Reader["PName"].ToString();
-                                    _M.GName = _Reader["GName"].ToString();
+                                    _M.PName = _Reader["planName"].ToString();
+                                    _M.GName = _Reader["groupName"].ToString();
                                     if (_ExportData.ReportFilter.IsShowReport)
                                     {
                                         object value = null;
-                                        value = _Reader["RCtr"];
+                                        value = _Reader["Ctr"];
                                         // A null report value leaves the model's default for that
                                         // figure.
                                         if (value != DBNull.Value)
                                         {
                                             _M.RCtr = MyConvert.ToDouble(value);
                                         }
-                                        value = _Reader["RImpression"];
+                                        value = _Reader["Impression"];
                                         if (value != DBNull.Value)
                                         {
                                             // A direct unboxing cast, so the reader must return
@@ -162,17 +162,17 @@ namespace Editor.BLL.ImportExport.Export
                                             // throws and the batch is dropped by the catch below.
                                             _M.RImpression = (long)value;
                                         }
-                                        value = _Reader["RClick"];
+                                        value = _Reader["Click"];
                                         if (value != DBNull.Value)
                                         {
                                             _M.RClick = (long)value;
                                         }
-                                        value = _Reader["RCpc"];
+                                        value = _Reader["Cpc"];
                                         if (value != DBNull.Value)
                                         {
                                             _M.RCpc = MyConvert.ToDouble(value);
                                         }
-                                        value = _Reader["RCost"];
+                                        value = _Reader["Cost"];
                                         if (value != DBNull.Value)
                                         {
                                             _M.RCost = MyConvert.ToDouble(value);
