@@ -242,7 +242,7 @@ namespace Editor.BLL.ImportExport.Export
                         //切换线程,进行UI操作
                         InvokeHelper.Invoke(Application.Current, () =>
                         {
-                            Pro.Common.Tools.MyClipboard.SetDataObject(_ExportSB.ToString());
+                            Pro.Common.MyClipboard.SetDataObject(_ExportSB.ToString());
                         }, DispatcherPriority.Normal);
                     }
                     catch (Exception ex)

@@ -446,7 +446,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     // Unlike the column-config path, this runs one query for all selected IDs and
                     // loads the whole result into memory before writing.
-                    SqlWhere where = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, "ID", _SelectUuid);
+                    SqlWhere where = DalFactory.EditorDB.MobileShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UUID", _SelectUuid);
                     wheres.Add(where);
                     if (_ExportData.ReportFilter.IsShowReport)
                     {
