@@ -30,6 +30,9 @@ namespace Editor.DalSQLite.EditorDB
         {
             return null;
         }
+        // The union and full selects join another product's tables and columns (T_ aliases, PlanPhase, GroupFilePaht, ZipFile,
+        // RUUID, RRecordType ...) that no part has: they stay out of the build (DGuides.Commands holds this table's).
+#if GUIDES_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// Lists guides with their plan and group fields; guides with no matching plan or group
         /// stay in the result with nulls in those fields.
@@ -238,6 +241,11 @@ namespace Editor.DalSQLite.EditorDB
             dbCommand.Parameters.AddRange(ListParameters.ToArray());
             return dbCommand;
         }
+#endif
+        /// <summary>
+        /// 表名: the guides table, set by the constructor.
+        /// </summary>
+        private string guidesTableName;
         public DGuides()
         {
             guidesTableName = JW_Guides.TableName;

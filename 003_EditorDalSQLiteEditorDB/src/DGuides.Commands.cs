@@ -76,14 +76,6 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// 冲突验证命令: guides have no conflict check (as DGuides.6 says), so there is no command.
-        /// </summary>
-        public DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID)
-        {
-            return null;
-        }
-
-        /// <summary>
         /// 默认标签: runs the default-tag command for each UUID; returns the rows set back to Default.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -30,6 +30,9 @@ namespace Editor.DalSQLite.EditorDB
             return null;
         }
 
+        // The union and full selects read another product's columns (m_CN_DTUUID, m_CN_FID, m_CN_ParentUUID, SpeedRpt,
+        // StateSeniorError ...) that no part has: they stay out of the build (DSeniorAndroidDetail.Table holds this table's).
+#if ANDROIDDETAIL_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// 返回 JW_SeniorAndroidDetail 和 JW_Plan 联合的查询语句
         /// </summary>
@@ -252,6 +255,7 @@ namespace Editor.DalSQLite.EditorDB
             vCommand.Parameters.AddRange(vSQLiteParams.ToArray());
             return vCommand;
         }
+#endif
 
     }
 }

@@ -39,6 +39,9 @@ namespace Editor.DalSQLite.EditorDB
             return null;
         }
 
+        // The union and full selects read another product's columns (PlanVoice, PlanSign, PlanSecondPowerAmplifier, GroupNumber,
+        // MediaTotal, PlayRate ...) that no part has: they stay out of the build.
+#if ANDROIDMULTI_OTHER_PRODUCT_COLUMNS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetSelectUnionCommand(
             DbConnection aConn,
@@ -268,5 +271,6 @@ namespace Editor.DalSQLite.EditorDB
             mCmd.Parameters.AddRange(para.ToArray());
             return mCmd;
         }
+#endif
     }
 }

@@ -23,6 +23,13 @@ namespace Editor.DalSQLite.EditorDB
   /// </summary>
   public partial class DSeniorGolden : DBasic, ISeniorGolden
   {
+    // 表「SeniorGolden」的本表字段: the table's own name, read by GetMax and the where builders below.
+    private static readonly string fEvb7PVGuV = JW_SeniorGolden.TableName;
+
+    // The default-tag and upload commands write another product's columns (IsDefault, ImageType, LightingType, ProductCode,
+    // SizeName, Owner, ProcessType, IndexID, Uuid, CreateTime ...) and its EUseAnontherPlan enum, which the golden table and
+    // no part have: they stay out of the build.
+#if GOLDEN_OTHER_PRODUCT_COLUMNS
     /// <summary>
     /// 使用默认值
     /// </summary>
@@ -207,6 +214,7 @@ namespace Editor.DalSQLite.EditorDB
       return comm;
 
     }
+#endif
 
     /// <summary>
     /// 获取指定列最大值

@@ -7,14 +7,18 @@ using JW_SeniorGolden = Editor.Domain.EditorDB.JW_SeniorGolden;
 using JW_Plan = Editor.Domain.EditorDB.JW_Plan;
 using JW_Group = Editor.Domain.EditorDB.JW_Group;
 using ISeniorGolden = Editor.DalInterface.EditorDB.ISeniorGolden;
+#if GOLDEN_OTHER_PRODUCT_COLUMNS
 using ISeniorGoldenRpt = Editor.DalInterface.EditorDB.ISeniorGoldenRpt;
+#endif
 using SqlColumn = Editor.Domain.SQL.Model.SqlColumn;
 using SqlWhere = Editor.Domain.SQL.Model.SqlWhere;
 using SqlGroup = Editor.Domain.SQL.Model.SqlGroup;
 using SqlSort = Editor.Domain.SQL.Model.SqlSort;
 using DBasic = Editor.DalSQLite.Basic.DBasic;
 using ESqlConnectionSign = Editor.Domain.SQL.Enum.ESqlConnectionSign;
+#if GOLDEN_OTHER_PRODUCT_COLUMNS
 using SQLParameter = Editor.Domain.SQL.SQLParameter;
+#endif
 using JW_SeniorGoldenRpt = Editor.Domain.EditorDB.JW_SeniorGoldenRpt;
 
 namespace Editor.DalSQLite.EditorDB
@@ -50,6 +54,9 @@ namespace Editor.DalSQLite.EditorDB
             return null;
         }
 
+        // The union and full selects read another product's columns (SBMJ, SL, PlanLSPH, PlanSBMJ, GroupUnit, RptContainer ...)
+        // that no part has: they stay out of the build (DSeniorGolden.Union holds this table's).
+#if GOLDEN_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// Builds a select of the product table, left-joined to its plan and its group, with plan
         /// and group columns aliased. The caller must execute and dispose the command; the
@@ -276,6 +283,7 @@ namespace Editor.DalSQLite.EditorDB
             result.Parameters.AddRange(listPara.ToArray());
             return result;
         }
+#endif
 
     }
 }

@@ -50,10 +50,5 @@ namespace Editor.DalSQLite.EditorDB
             return oRst;
         }
 
-        public SqlWhere GetWhereEqual(ESqlConnectionSign aConnectionSign, string aColumnName, object aValue)
-        {
-            return GetWhere(JW_SeniorGolden.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Equal, aValue, false, "");
-        }
-
     }
 }

@@ -37,6 +37,9 @@ namespace Editor.DalSQLite.EditorDB
             return null;
         }
 
+        // The union and full selects read another product's columns (Component1..5, DisplayIndex, GroupCode, PCode ...)
+        // that no part has: they stay out of the build (DSeniorGoodsCardSubChain.Union holds this table's).
+#if GOODSCARDSUBCHAIN_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// 查詢子表與Union表聯合查詢全部資料
         /// select JW_SeniorGoodsCardSubChain.aFieldName1, JW_SeniorGoodsCardSubChain.aFieldName2,...
@@ -255,5 +258,6 @@ namespace Editor.DalSQLite.EditorDB
             mCommand.Parameters.AddRange(mParameters.ToArray());
             return mCommand;
         }
+#endif
     }
 }

@@ -37,6 +37,9 @@ namespace Editor.DalSQLite.EditorDB
             return null;
         }
 
+        // The union and full selects read columns that no part has (the plan's and group's Status, the report's PID, PID2,
+        // PID3, EvaluationDate): they stay out of the build (DSeniorHotspotGuide.Union holds this table's).
+#if HOTSPOTGUIDE_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// 根据where条件获取查询的命令
         /// </summary>
@@ -272,5 +275,6 @@ namespace Editor.DalSQLite.EditorDB
             lCommandSelect.Parameters.AddRange(lSqlParameters.ToArray());
             return lCommandSelect;
         }
+#endif
     }
 }

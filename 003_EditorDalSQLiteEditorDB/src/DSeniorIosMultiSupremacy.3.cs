@@ -39,6 +39,9 @@ namespace Editor.DalSQLite.EditorDB
             return(null);
         }
 
+        // The union and full selects read another product's columns (FUUID, FID, FCode, FPlanUID, FGroupUID, FCustID,
+        // FCreateTime, FMultiples, FBingo ...) that no part has: they stay out of the build.
+#if IOSMULTISUPREMACY_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// 薪火多至尊的参与数据查询
         /// </summary>
@@ -266,5 +269,6 @@ namespace Editor.DalSQLite.EditorDB
 
             return lCmdSelect;
         }
+#endif
     }
 }

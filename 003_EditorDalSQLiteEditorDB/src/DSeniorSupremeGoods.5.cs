@@ -26,6 +26,9 @@ namespace Editor.DalSQLite.EditorDB
             return null;
         }
 
+        // The union and full selects read a land survey's columns (AreaSum, HarvestVolumeSum, AmountPerCtrSum, GroupPK ...)
+        // that no part has: they stay out of the build.
+#if SUPREMEGOODS_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// Lists premium-goods rows joined to their plan and group, with caller-supplied filter,
         /// sort and grouping.
@@ -246,5 +249,6 @@ namespace Editor.DalSQLite.EditorDB
 
             return lCmd;
         }
+#endif
     }
 }
