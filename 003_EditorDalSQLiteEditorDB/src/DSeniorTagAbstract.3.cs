@@ -281,6 +281,9 @@ namespace Editor.DalSQLite.EditorDB
             return null;
         }
 
+        // The union select is built from SqlGrammar tokens (Select, point, DouHao ...) that no file declares and whose text
+        // the code does not give: it stays out of the build (DSeniorTagAbstract.Table holds this table's).
+#if TAGABSTRACT_SQLGRAMMAR
         /// <summary>
         /// Builds the creative SELECT and adds fixed campaign and ad-group columns from two LEFT
         /// JOINs. The where, sort and group lists feed the clause builders in that order.
@@ -374,5 +377,6 @@ namespace Editor.DalSQLite.EditorDB
             tComm.Parameters.AddRange(tCacheWhere.ToArray());
             return tComm;
         }
+#endif
     }
 }

@@ -6,7 +6,7 @@ namespace Editor.Domain.EditorDB
     /// raise PropertyChanged for WPF binding. The SqlSet and SqlGet methods move raw column values
     /// in and out without any notification.
     /// </summary>
-    public class JW_SeniorTagAbstract : System.ComponentModel.INotifyPropertyChanged
+    public partial class JW_SeniorTagAbstract : System.ComponentModel.INotifyPropertyChanged
     {
         private long _uuid;
         private long _id;
