@@ -53,15 +53,15 @@ namespace Editor.DalSQLite.EditorDB
             sb.Remove(sb.Length - 1, 1);//去掉一个逗号，
 
             //where条件
-            sb.Append(" WHERE Uuid = @Uuid");
-            sb.Append("Select 0");
+            sb.Append(" WHERE UUID = @UUID");
+            sb.Append(";Select 0");
 
             SQLiteParameter sqlPara;
 
-            // Only the Uuid value is bound here; the values for the listed columns come from the
+            // Only the UUID value is bound here; the values for the listed columns come from the
             // caller.
             sqlPara = new SQLiteParameter();
-            sqlPara.ParameterName = "@Uuid";
+            sqlPara.ParameterName = "UUID";
             sqlPara.Value = aUuid;
             list_sqlPara.Add(sqlPara);
 
@@ -78,6 +78,9 @@ namespace Editor.DalSQLite.EditorDB
 
 
 
+        // The restore commands write another product's system columns (SYSFlag1..10, SYSMemo, SYSDeleteFlag, SYSValidFlag,
+        // SYSLastModiDateTime, UpdateFlag) that the article detail table lacks: they stay out of the build (DSeniorArticleDetail.Table holds this table's).
+#if ARTICLEDETAIL_SYS_COLUMNS
         /// <summary>
         /// Builds a restore UPDATE that resets the system fields of every row matching the filter.
         /// The sync flag and delete flag go to 0, the memo becomes empty and the modification time
@@ -238,6 +241,7 @@ namespace Editor.DalSQLite.EditorDB
             return scmd;
 
         }
+#endif
 
     }
 }

@@ -379,17 +379,6 @@ namespace Editor.DalSQLite.EditorDB
             return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns)
-        {
-            if (aColumns == null || aColumns.Length == 0)
-            {
-                return TableCommand(aConn, ";", null);
-            }
-            return TableCommand(aConn, "UPDATE " + JW_SeniorArticleDetail.TableName + " SET " + string.Join(",", aColumns.Select(c => TableQ(c) + "=@" + c)) + " WHERE UUID=@UUID;",
-                new List<SQLiteParameter> { new SQLiteParameter { ParameterName = "UUID", Value = aUuid } });
-        }
-
         /// <summary>
         /// Returns no command, as the other advanced components' conflict checks.
         /// </summary>
