@@ -14,10 +14,17 @@ namespace Editor.DalSQLite.EditorDB {
     /// 高级资料表集
     /// </summary>
     public partial class DSeniorAtlas : Basic.DBasic, ISeniorAtlas {
+        /// <summary>
+        /// 表名: the atlas table, set by the constructor.
+        /// </summary>
+        private string mKVOpSque;
         public DSeniorAtlas() {
             mKVOpSque = JW_SeniorAtlas.TableName;
         }
 
+        // The union and full selects read another product's columns (OpPointStart, KVOpSque, OpWay, GPS, SYS_RECEPTION, BASIC,
+        // SPEC ...) that no part has: they stay out of the build (DSeniorAtlas.Table holds this table's).
+#if ATLAS_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// 获取查询(左链接)带排序的命令
         /// </summary>
@@ -288,5 +295,6 @@ namespace Editor.DalSQLite.EditorDB {
             comm.Parameters.AddRange(lstPara.ToArray());
             return comm;
         }
+#endif
     }
 }

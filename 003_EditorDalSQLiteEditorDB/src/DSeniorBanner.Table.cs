@@ -445,43 +445,6 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
         }
-        /// <summary>
-        /// 查询命令: the select of the left-out DSeniorBanner.cs (whose replace command names columns
-        /// that the banner table lacks), its where, order and group clauses built by SqlClauseBuilder.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts,
-            List<SqlGroup> aGroups, params SqlColumn[] aColumns)
-        {
-            StringBuilder z = new StringBuilder();
-            List<SQLiteParameter> aParalist = new List<SQLiteParameter>();
-            z.Append("Select ");
-            if (aColumns == null || aColumns.Length == 0)
-            {
-                z.Append(JW_SeniorBanner.TableName + " .* ");
-            }
-            else
-            {
-                foreach (SqlColumn m in aColumns)
-                {
-                    if (string.IsNullOrEmpty(m.TableName))
-                    {
-                        z.Append(m.ColumnName + ",");
-                    }
-                    else
-                    {
-                        z.Append(m.TableName + "." + m.ColumnName + ",");
-                    }
-                }
-                z.Remove(z.Length - 1, 1);
-            }
-            z.Append($" From {JW_SeniorBanner.TableName}");
-            SqlClauseBuilder.AppendWhere(z, aWhere, aParalist);
-            SqlClauseBuilder.AppendOrderBy(z, aSorts);
-            SqlClauseBuilder.AppendGroupBy(z, aGroups);
-            z.Append(";");
-            return TableCommand(aConn, z.ToString(), aParalist);
-        }
         private static string TableColumnList(SqlColumn[] aColumns)
         {
             if (aColumns == null || aColumns.Length == 0)

@@ -13,6 +13,9 @@ namespace Editor.DalSQLite.EditorDB
 {
     public partial class DSeniorBanner : Basic.DBasic, ISeniorBanner
     {
+        // The replace command lists about 170 columns of another product (Alignment1..10, BkColor1..10, Caption, Author ...)
+        // that the banner table lacks: it stays out of the build (DSeniorBanner.Table holds this table's).
+#if BANNER_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// 产生插入命令
         /// </summary>
@@ -223,6 +226,7 @@ namespace Editor.DalSQLite.EditorDB
             z1.CommandText = z.ToString();
             return z1;
         }
+#endif
 
         /// <summary>
         /// 产生查询命令
@@ -275,13 +279,13 @@ namespace Editor.DalSQLite.EditorDB
             // The leading space matters, because the column text that comes before it ends without
             // a space.
             z.Append($" From {JW_SeniorBanner.TableName}");
-            // Where appends the filter clause and fills aParalist. Its parameter names must match
+            // AppendWhere appends the filter clause and fills aParalist. Its parameter names must match
             // the placeholders it writes into the text.
-            Where(z, aWhere, aParalist);
+            Sql.SqlClauseBuilder.AppendWhere(z, aWhere, aParalist);
             // Sorting is appended before grouping. Standard SQL places GROUP BY before ORDER BY,
             // so this order gives valid SQL only when aSorts or aGroups is empty.
-            OrderSort(z, aSorts);
-            OrderGroup(z, aGroups);
+            Sql.SqlClauseBuilder.AppendOrderBy(z, aSorts);
+            Sql.SqlClauseBuilder.AppendGroupBy(z, aGroups);
             z.Append(";");
 
             DbCommand z1 = new SQLiteCommand();

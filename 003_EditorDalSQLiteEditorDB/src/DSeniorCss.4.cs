@@ -20,6 +20,9 @@ namespace Editor.DalSQLite.EditorDB
     {
         #region 高级指导【构造：创建Command命令】
 
+        // The union and full selects read another product's columns (PriceMultiple, QuotesRate, TotalPrice, TotalQuotes,
+        // TotalRatio, IID ...) that no part has: they stay out of the build (DSeniorCss.Union holds this table's).
+#if CSS_OTHER_PRODUCT_COLUMNS
         #region GetSelectUnionCommand() ：SELECT查询语句【数据重复(以历史版本表的字段为重复依据)】
         /// <summary>
         /// 获取ADO.NET的Command命令：SELECT查询语句【数据重复(以历史版本表的字段为重复依据)】
@@ -313,10 +316,15 @@ namespace Editor.DalSQLite.EditorDB
             return tCmd;
         }
         #endregion
+#endif
 
         #endregion
 
         #region 构造函数
+        /// <summary>
+        /// 表名: the advanced-guidance table, set by the constructor.
+        /// </summary>
+        private string hiJbmV1Fbd;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DSeniorCss()
         {

@@ -21,6 +21,9 @@ namespace Editor.DalSQLite.EditorDB
     /// </summary>
     public partial class DWindows : Basic.DBasic, IWindows
     {
+        // The full and union selects read another product's columns (CFData, CFIDDevice, CFIDDeviceType, IDArea, NameGroup ...)
+        // that no part has: they stay out of the build.
+#if WINDOWS_OTHER_PRODUCT_COLUMNS
         [MethodImpl(MethodImplOptions.NoInlining)]    // 禁止代码内联，必须的
         public DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
         {
@@ -203,6 +206,7 @@ namespace Editor.DalSQLite.EditorDB
             _comm.Parameters.AddRange(_params.ToArray());
             return _comm;
         }
+#endif
 
         private readonly string windowsTableName;
 
