@@ -21,6 +21,9 @@ namespace Editor.DalSQLite.EditorDB
     /// </summary>
     public partial class DIdea : DBasic, IIdea
     {
+        // The replace command writes an image library's columns (OriginPath, PreviewPath, Sha256, PicSize, IdeaShowAreaSort ...)
+        // that the idea table lacks: it stays out of the build (DIdea.cs and DIdea.Commands hold this table's).
+#if IDEA_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// Returns an insert-or-replace command for one full JW_Idea row. The caller must add a
         /// value for every listed column before executing it.
@@ -116,6 +119,7 @@ namespace Editor.DalSQLite.EditorDB
             };
             return tCommand;
         }
+#endif
 
         /// <summary>
         /// Builds a SELECT with optional WHERE, ORDER BY and GROUP BY. Only the WHERE clause adds
@@ -149,7 +153,7 @@ namespace Editor.DalSQLite.EditorDB
                     }
                 }
 
-                tSB.Remove(tSB.Length - 1, 1);
+                tSB.Remove(tSB.Length - 2, 1);
             }
 
             tSB.Append(@"FROM " + JW_Idea.TableName + @" ");
@@ -197,10 +201,10 @@ namespace Editor.DalSQLite.EditorDB
             // be passed here, never values.
             foreach (var tColumn in aColumns)
             {
-                tSB.Append(tColumn + @" = ?" + tColumn + @", ");
+                tSB.Append(tColumn + @" = @" + tColumn + @", ");
             }
 
-            tSB.Remove(tSB.Length - 1, 1);
+            tSB.Remove(tSB.Length - 2, 1);
 
             SqlClauseBuilder.AppendWhere(tSB, aWhere, tSQLiteParameterList);
 
@@ -237,20 +241,20 @@ namespace Editor.DalSQLite.EditorDB
 
             foreach (var tColumn in aColumns)
             {
-                tSB.Append(tColumn + @" = ?" + tColumn + @", ");
+                tSB.Append(tColumn + @" = @" + tColumn + @", ");
             }
 
-            tSB.Remove(tSB.Length - 1, 1);
+            tSB.Remove(tSB.Length - 2, 1);
 
             // If Uuid is among aColumns, its SET placeholder has the same name as this WHERE
             // parameter.
-            tSB.Append(@" WHERE " + JW_Idea.ColumnName.Uuid + @" = ?" + JW_Idea.ColumnName.Uuid);
+            tSB.Append(@" WHERE " + Editor.Domain.EditorDB.TableColumn.CIdea.UUID + @" = @" + Editor.Domain.EditorDB.TableColumn.CIdea.UUID);
 
             tSB.Append(@";");
 
             tSQLiteParameterList.Add(new SQLiteParameter
             {
-                ParameterName = JW_Idea.ColumnName.Uuid,
+                ParameterName = Editor.Domain.EditorDB.TableColumn.CIdea.UUID,
                 Value = aUuid
             });
 
@@ -264,6 +268,9 @@ namespace Editor.DalSQLite.EditorDB
         }
 
 
+        // The restore command writes the same library's columns (IsDeleted, RecoverTime, RecoverUserName ...): it stays out of the build
+        // (DIdea.Commands holds this table's restore).
+#if IDEA_OTHER_PRODUCT_COLUMNS
         /// <summary>
         /// Marks the matching rows as not deleted, clears who deleted them and when, and stamps the
         /// recovery time.
@@ -318,5 +325,6 @@ namespace Editor.DalSQLite.EditorDB
             tCommand.Parameters.AddRange(tSQLiteParameterList.ToArray());
             return tCommand;
         }
+#endif
     }
 }

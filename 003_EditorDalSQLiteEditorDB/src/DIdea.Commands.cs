@@ -13,90 +13,15 @@ using Sql;
 namespace Editor.DalSQLite.EditorDB
 {
     /// <summary>
-    /// Idea数据操作类: the select, update, restore, default-tag and copy commands that BIdea calls
-    /// through IIdea and that no compiling piece of DIdea holds (DIdea.2.cs names the columns of
-    /// another table). Each only builds a command on the given connection; values travel as
+    /// Idea数据操作类: the restore, default-tag and copy commands that BIdea calls through IIdea and
+    /// that no piece of DIdea holds for this table (DIdea.2.cs's restore names the columns of another
+    /// table; its select and updates build). Each only builds a command on the given connection; values travel as
     /// parameters. Columns: those of JW_Idea.
     /// </summary>
     public partial class DIdea
     {
         private const string CopyColumns = "ConflictsStatus,RepeatStatus,OnlineStatus,MobileOnlineStatus,LocalStatus,TagBak,Title,TitleBak,Desc1,Desc1Bak,Desc2,Desc2Bak,MobileVisitUrl,MobileVisitUrlBak,VisitUrl,VisitUrlBak,MobileShowUrl,MobileShowUrlBak,ShowUrl,ShowUrlBak,Pause,PauseBak,Repeat,RepeatBak,LastUpdateTime,IsMedical,IsMedicalBak";
         private const string BakPairs = "Title,Desc1,Desc2,MobileVisitUrl,VisitUrl,MobileShowUrl,ShowUrl,Pause,Repeat,IsMedical";
-
-        /// <summary>
-        /// 获取查询命令; with no columns every column of the idea table is returned.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
-        {
-            StringBuilder sbCmd = new StringBuilder();
-            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
-            sbCmd.Append("SELECT ");
-            if (aColumns == null || aColumns.Length == 0)
-            {
-                sbCmd.Append(JW_Idea.TableName + ".*");
-            }
-            else
-            {
-                List<string> oCols = new List<string>();
-                foreach (SqlColumn oColumn in aColumns)
-                {
-                    oCols.Add(string.IsNullOrEmpty(oColumn.TableName) ? oColumn.ColumnName : oColumn.TableName + "." + oColumn.ColumnName);
-                }
-                sbCmd.Append(string.Join(",", oCols));
-            }
-            sbCmd.Append(" FROM " + JW_Idea.TableName + " ");
-            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
-            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
-            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
-            sbCmd.Append(";");
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = sbCmd.ToString();
-            oRst.Parameters.AddRange(oPars.ToArray());
-            return oRst;
-        }
-
-        /// <summary>
-        /// 获取编辑命令; each column is set from the parameter of its name.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWhere, params string[] aColumns)
-        {
-            StringBuilder sbCmd = new StringBuilder();
-            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
-            sbCmd.Append(UpdateSet(aColumns));
-            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
-            sbCmd.Append(";");
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = sbCmd.ToString();
-            oRst.Parameters.AddRange(oPars.ToArray());
-            return oRst;
-        }
-
-        /// <summary>
-        /// 获取编辑命令(按UUID); the UUID can be rebound with SetParameter(aComm, "UUID", uuid).
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns)
-        {
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = UpdateSet(aColumns) + " WHERE UUID=@UUID;";
-            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUuid });
-            return oRst;
-        }
-
-        private static string UpdateSet(string[] aColumns)
-        {
-            List<string> oSets = new List<string>();
-            foreach (string sColumn in aColumns)
-            {
-                oSets.Add(sColumn + "=@" + sColumn);
-            }
-            return "UPDATE " + JW_Idea.TableName + " SET " + string.Join(",", oSets) + " ";
-        }
 
         /// <summary>
         /// 获取还原命令: the idea takes back its downloaded (Bak) values, its local errors are

@@ -76,36 +76,5 @@ namespace Editor.DalSQLite.EditorDB
             return oRst;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
-        {
-            StringBuilder sbCmd = new StringBuilder();
-            List<SQLiteParameter> oPars = new List<SQLiteParameter>();
-            sbCmd.Append("SELECT ");
-            if (aColumns == null || aColumns.Length == 0)
-            {
-                sbCmd.Append(JW_SeniorHeaderAtlas.TableName + ".*");
-            }
-            else
-            {
-                List<string> oCols = new List<string>();
-                foreach (SqlColumn oColumn in aColumns)
-                {
-                    oCols.Add(string.IsNullOrEmpty(oColumn.TableName) ? oColumn.ColumnName : oColumn.TableName + "." + oColumn.ColumnName);
-                }
-                sbCmd.Append(string.Join(",", oCols));
-            }
-            sbCmd.Append(" FROM " + JW_SeniorHeaderAtlas.TableName + " ");
-            SqlClauseBuilder.AppendWhere(sbCmd, aWhere, oPars);
-            SqlClauseBuilder.AppendOrderBy(sbCmd, aSorts);
-            SqlClauseBuilder.AppendGroupBy(sbCmd, aGroups);
-            sbCmd.Append(";");
-            DbCommand oRst = new SQLiteCommand();
-            oRst.Connection = aConn;
-            oRst.CommandText = sbCmd.ToString();
-            oRst.Parameters.AddRange(oPars.ToArray());
-            return oRst;
-        }
-
     }
 }

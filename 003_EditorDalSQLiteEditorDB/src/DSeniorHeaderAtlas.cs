@@ -17,6 +17,9 @@ namespace Editor.DalSQLite.EditorDB
     /// </summary>
     public partial class DSeniorHeaderAtlas : DBasic, ISeniorHeaderAtlas
     {
+        // The replace command lists a book catalogue's columns (BookTitle, IssueTagNumber, CoverMediaFile, NbrHotspots ...)
+        // that the header atlas table lacks: it stays out of the build (DSeniorHeaderAtlas.Commands holds this table's).
+#if HEADERATLAS_OTHER_PRODUCT_COLUMNS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DbCommand GetReplaceCommand(DbConnection aConn)
         {
@@ -129,6 +132,7 @@ namespace Editor.DalSQLite.EditorDB
             tCmd.CommandText = tBuild.ToString();
             return tCmd;
         }
+#endif
 
 
         /// <summary>
