@@ -17,12 +17,6 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorImgLink.TargetUrl), nameof(JW_SeniorImgLink.SubpathUrl1), nameof(JW_SeniorImgLink.SubpathUrl2) };
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
-        {
-            return TrackParaEdit.TrackURL(aComm, aKey, UUIDs, aTemplate, JW_SeniorImgLink.TableName, EDataType.SeniorImgLink, TrackUrlColumns.ToList());
-        }
-
         public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
             return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorImgLink.TableName, EDataType.SeniorImgLink, TrackUrlColumns, true);
