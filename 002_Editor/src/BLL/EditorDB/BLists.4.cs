@@ -320,12 +320,12 @@ namespace Editor.BLL.EditorDB
                 // condition. Both restrict the query to the given ids.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = listsDal.GetWhereEqual(ESqlConnectionSign.And, MLists.UUIDColumn, aUUIDs[0]);
+                    SqlWhere where = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = listsDal.GetWhereContain(ESqlConnectionSign.And, MLists.UUIDColumn, aUUIDs);
+                    SqlWhere where = listsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aUUIDs);
                     aWheres.Add(where);
                 }
                 // Sorts are not passed here, so the order of the result is whatever the query
@@ -434,12 +434,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = listsDal.GetWhereEqual(ESqlConnectionSign.And, MLists.UUIDColumn, aUUIDs[0]);
+                    SqlWhere where = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = listsDal.GetWhereContain(ESqlConnectionSign.And, MLists.UUIDColumn, aUUIDs);
+                    SqlWhere where = listsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aUUIDs);
                     aWheres.Add(where);
                 }
                 return GetListUnion(aKey, aWheres, null,null, aColumns);
@@ -578,12 +578,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = listsDal.GetWhereEqual(ESqlConnectionSign.And, MLists.UUIDColumn, aUUIDs[0]);
+                    SqlWhere where = listsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aUUIDs[0]);
                     aWheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = listsDal.GetWhereContain(ESqlConnectionSign.And, MLists.UUIDColumn, aUUIDs);
+                    SqlWhere where = listsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLists.UUID, aUUIDs);
                     aWheres.Add(where);
                 }
                 // Sorts and groups are not passed here. GridLoadData does the ordering itself
