@@ -12,5 +12,9 @@ namespace Privonex.shenmaapi.Model
         public long iosSourceId { get; set; }
 
         public long appId { get; set; }
+
+        public int AppIndex { get; set; }
+
+        public bool UseFlag { get; set; }
     }
 }

@@ -13,6 +13,7 @@ using System.Collections.Concurrent;
 using Editor.Domain.SQL.Model;
 using Editor.BLL.Validate.Template;
 using log4net;
+using Privonex.shenmaapi.Model;
 namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorIosMultiSupremacy
@@ -113,12 +114,12 @@ namespace Editor.BLL.EditorDB
                 // see just UUID, GroupUUID, TargetUrl and Tag.
                 SqlColumn[] queryColumn = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName=JW_SeniorIosMultiSupremacy.Fields.UUID, TableName = JW_SeniorIosMultiSupremacy.TableName},
+                    new SqlColumn(){ColumnName=nameof(JW_SeniorIosMultiSupremacy.UUID), TableName = JW_SeniorIosMultiSupremacy.TableName},
 
-                    new SqlColumn(){ColumnName=JW_SeniorIosMultiSupremacy.Fields.GroupUUID, TableName = JW_SeniorIosMultiSupremacy.TableName},
-                    new SqlColumn(){ColumnName=JW_SeniorIosMultiSupremacy.Fields.TargetUrl, TableName = JW_SeniorIosMultiSupremacy.TableName},
+                    new SqlColumn(){ColumnName=nameof(JW_SeniorIosMultiSupremacy.GroupUUID), TableName = JW_SeniorIosMultiSupremacy.TableName},
+                    new SqlColumn(){ColumnName=nameof(JW_SeniorIosMultiSupremacy.TargetUrl), TableName = JW_SeniorIosMultiSupremacy.TableName},
 
-                                new SqlColumn(){ColumnName=JW_SeniorIosMultiSupremacy.Fields.Tag, TableName = JW_SeniorIosMultiSupremacy.TableName},
+                                new SqlColumn(){ColumnName=nameof(JW_SeniorIosMultiSupremacy.Tag), TableName = JW_SeniorIosMultiSupremacy.TableName},
 
 
                 };
@@ -126,17 +127,17 @@ namespace Editor.BLL.EditorDB
                 // bound separately as the key.
                 string[] UpdateColumns = new[]
                 {
-                    JW_SeniorIosMultiSupremacy.Fields.TargetUrl,
+                    nameof(JW_SeniorIosMultiSupremacy.TargetUrl),
 
-                    JW_SeniorIosMultiSupremacy.Fields.GroupUUID,
+                    nameof(JW_SeniorIosMultiSupremacy.GroupUUID),
 
-                    JW_SeniorIosMultiSupremacy.Fields.Tag,
+                    nameof(JW_SeniorIosMultiSupremacy.Tag),
 
-                    JW_SeniorIosMultiSupremacy.Fields.LastUpdateTime
+                    nameof(JW_SeniorIosMultiSupremacy.LastUpdateTime)
 
                 };
 
-                List<string> groupFilterList = new List<string> { JW_SeniorIosMultiSupremacy.Fields.TargetUrl };
+                List<string> groupFilterList = new List<string> { nameof(JW_SeniorIosMultiSupremacy.TargetUrl) };
 
                 var updateTime = DateTime.Now;
                 var taskResult = true;
@@ -195,12 +196,12 @@ namespace Editor.BLL.EditorDB
                                                     statusList.Add(localError);
                                                 }
                                             }
-                                            // A row in the Normal state is re-tagged Default so it
+                                            // An untouched row (Default) is re-tagged Update so it
                                             // is marked as edited. Other tag values are kept as
                                             // they are.
                                             if (item.Tag == ETagType.Default)
                                             {
-                                                item.Tag = ETagType.Default;
+                                                item.Tag = ETagType.Update;
                                             }
 
 
@@ -208,14 +209,14 @@ namespace Editor.BLL.EditorDB
                                             // Every row in one run shares the same timestamp,
                                             // taken before the loop starts.
                                             item.LastUpdateTime = updateTime;
-                                            _Dal.SetParameter(cmd_update, JW_SeniorIosMultiSupremacy.Fields.UUID, item.UUID);
+                                            _Dal.SetParameter(cmd_update, nameof(JW_SeniorIosMultiSupremacy.UUID), item.UUID);
                                             _Dal.SetParameter(cmd_update, item, UpdateColumns);
                                             _Dal.ExecuteNonQuery(cmd_update);
                                             // The default tag command runs only when the tag check
                                             // is enabled, that is, when the setting is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _Dal.SetParameter(cmd_defaultTag, JW_SeniorIosMultiSupremacy.Fields.UUID, item.UUID);
+                                                _Dal.SetParameter(cmd_defaultTag, nameof(JW_SeniorIosMultiSupremacy.UUID), item.UUID);
                                                 _Dal.ExecuteNonQuery(cmd_defaultTag);
                                             }
                                             // Records the group as changed. This is published only
@@ -274,9 +275,9 @@ namespace Editor.BLL.EditorDB
                 foreach (var filter in aGroupFilter)
                 {
 
-                    if (filter == JW_SeniorIosMultiSupremacy.Fields.TargetUrl)
+                    if (filter == nameof(JW_SeniorIosMultiSupremacy.TargetUrl))
                     {
-                        var editResult = NewEditHelper.Deal(aFileSource.TargetUrl, aBaseValue);
+                        var editResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aFileSource.TargetUrl, aBaseValue);
                         if (editResult.Result)
                         {
                             aFileSource.TargetUrl = editResult.NewValue;
