@@ -14,5 +14,9 @@ namespace Privonex.shenmaapi.Model
         public long appId { get; set; }
 
         public string catalog_name { get; set; }
+
+        public int AppIndex { get; set; }
+
+        public bool UseFlag { get; set; }
     }
 }
