@@ -22,7 +22,7 @@ namespace Editor.BLL.EditorDB
     {
         static BSeniorGoodsCardSubChain()
         {
-            eH2b9rMljx = DalFactory.EditorDB.SeniorGoodsCardSubChain;
+            iDal = DalFactory.EditorDB.SeniorGoodsCardSubChain;
         }
 
         /// <summary>
@@ -51,32 +51,32 @@ namespace Editor.BLL.EditorDB
                 {
                      new SqlColumn()
                      {
-                          ColumnName = JW_SeniorGoodsCardSubChain.UUID,
+                          ColumnName = nameof(JW_SeniorGoodsCardSubChain.UUID),
                           TableName = JW_SeniorGoodsCardSubChain.TableName
                      },
                      new SqlColumn()
                      {
-                          ColumnName = JW_SeniorGoodsCardSubChain.Tag,
+                          ColumnName = nameof(JW_SeniorGoodsCardSubChain.Tag),
                           TableName = JW_SeniorGoodsCardSubChain.TableName
                      },
                      new SqlColumn()
                      {
-                          ColumnName = JW_SeniorGoodsCardSubChain.TargetUrl,
+                          ColumnName = nameof(JW_SeniorGoodsCardSubChain.TargetUrl),
                           TableName = JW_SeniorGoodsCardSubChain.TableName
                      },
                           new SqlColumn()
                      {
-                       ColumnName = JW_SeniorGoodsCardSubChain.ProUrl1,
+                       ColumnName = nameof(JW_SeniorGoodsCardSubChain.ProUrl1),
                          TableName = JW_SeniorGoodsCardSubChain.TableName
                      },
                                new SqlColumn()
                      {
-                       ColumnName =JW_SeniorGoodsCardSubChain.ProUrl2,
+                       ColumnName =nameof(JW_SeniorGoodsCardSubChain.ProUrl2),
                          TableName = JW_SeniorGoodsCardSubChain.TableName
                      },
                      new SqlColumn()
                      {
-                          ColumnName = JW_SeniorGoodsCardSubChain.GroupUUID,
+                          ColumnName = nameof(JW_SeniorGoodsCardSubChain.GroupUUID),
                           TableName = JW_SeniorGoodsCardSubChain.TableName
                      },
                  };
@@ -85,21 +85,21 @@ namespace Editor.BLL.EditorDB
                 // Tag. LastUpdateTime takes one shared timestamp for the whole run.
                 var _UpdateColumns = new string[]
                 {
-                    JW_SeniorGoodsCardSubChain.TargetUrl,
-                          JW_SeniorGoodsCardSubChain.ProUrl1,
-                                 JW_SeniorGoodsCardSubChain.ProUrl2,
-                    JW_SeniorGoodsCardSubChain.Tag,
-                    JW_SeniorGoodsCardSubChain.GroupUUID,
-                    JW_SeniorGoodsCardSubChain.LastUpdateTime,
+                    nameof(JW_SeniorGoodsCardSubChain.TargetUrl),
+                          nameof(JW_SeniorGoodsCardSubChain.ProUrl1),
+                                 nameof(JW_SeniorGoodsCardSubChain.ProUrl2),
+                    nameof(JW_SeniorGoodsCardSubChain.Tag),
+                    nameof(JW_SeniorGoodsCardSubChain.GroupUUID),
+                    nameof(JW_SeniorGoodsCardSubChain.LastUpdateTime),
                 };
 
                 // Only these three URL columns are passed to the source-code swap. A column name
                 // with no matching case falls to the default branch and is ignored.
                 var _Where = new List<string>()
                 {
-                    JW_SeniorGoodsCardSubChain.TargetUrl,
-                    JW_SeniorGoodsCardSubChain.ProUrl1,
-                    JW_SeniorGoodsCardSubChain.ProUrl2,
+                    nameof(JW_SeniorGoodsCardSubChain.TargetUrl),
+                    nameof(JW_SeniorGoodsCardSubChain.ProUrl1),
+                    nameof(JW_SeniorGoodsCardSubChain.ProUrl2),
                 };
                 #endregion
 
@@ -163,10 +163,10 @@ namespace Editor.BLL.EditorDB
                                 //保存
                                 if (_SeniorGoodsCardSubChainModel.Tag == ETagType.Default)
                                 {
-                                    _SeniorGoodsCardSubChainModel.Tag = ETagType.绿色;
+                                    _SeniorGoodsCardSubChainModel.Tag = ETagType.Update;
                                 }
                                 _SeniorGoodsCardSubChainModel.LastUpdateTime = _UpdateTime;
-                                iDal.SetParameter(_UpdateCommand, JW_SeniorGoodsCardSubChain.UUID, _SeniorGoodsCardSubChainModel.UUID);
+                                iDal.SetParameter(_UpdateCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), _SeniorGoodsCardSubChainModel.UUID);
                                 // The UUID parameter is set separately because it is the row key
                                 // the update matches on. It is not in _UpdateColumns.
                                 iDal.SetParameter(_UpdateCommand, _SeniorGoodsCardSubChainModel, _UpdateColumns);
@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
                                 //去除整行标红
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    iDal.SetParameter(_DefaultTagCommand, JW_SeniorGoodsCardSubChain.UUID, _SeniorGoodsCardSubChainModel.UUID);
+                                    iDal.SetParameter(_DefaultTagCommand, nameof(JW_SeniorGoodsCardSubChain.UUID), _SeniorGoodsCardSubChainModel.UUID);
                                     iDal.ExecuteNonQuery(_DefaultTagCommand);
                                 }
                                 // Each saved row adds its group to the tree status, and the same
@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
             {
                 //程序出错
                 _DBHelper.Rollback();
-                App.Logging.LogContext.GetLogger().Print.Error(LogKeySet.Editor.HelperCheckError, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             finally
             {
@@ -266,7 +266,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //程序出错
-                App.Logging.LogContext.GetLogger().Print.Error(LogKeySet.Editor.SetTrackParaError, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
         }
 
@@ -293,10 +293,10 @@ namespace Editor.BLL.EditorDB
                     switch (column)
                     {
 
-                        case JW_SeniorGoodsCardSubChain.TargetUrl:
+                        case nameof(JW_SeniorGoodsCardSubChain.TargetUrl):
                             {
                                 //1.TargetUrl
-                                var editResult = URLValidate.ReplaceURLPara(aModel.TargetUrl, SourceNumber);
+                                var editResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, SourceNumber);
                                 // When the swap reports no change, continue moves on to the next
                                 // column without setting editFlag. An unchanged URL therefore
                                 // never causes a save by itself.
@@ -308,10 +308,10 @@ namespace Editor.BLL.EditorDB
                                 editFlag = true;
                             }
                             break;
-                        case JW_SeniorGoodsCardSubChain.ProUrl1:
+                        case nameof(JW_SeniorGoodsCardSubChain.ProUrl1):
                             {
                                 //2.ProUrl1
-                                var editResult = URLValidate.ReplaceURLPara(aModel.ProUrl1, SourceNumber);
+                                var editResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.ProUrl1, SourceNumber);
                                 if (editResult.Result == false)
                                 {
                                     continue;
@@ -320,10 +320,10 @@ namespace Editor.BLL.EditorDB
                                 editFlag = true;
                             }
                             break;
-                        case JW_SeniorGoodsCardSubChain.ProUrl2:
+                        case nameof(JW_SeniorGoodsCardSubChain.ProUrl2):
                             {
                                 //3.ProUrl2
-                                var editResult = URLValidate.ReplaceURLPara(aModel.ProUrl2, SourceNumber);
+                                var editResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.ProUrl2, SourceNumber);
                                 if (editResult.Result == false)
                                 {
                                     continue;
@@ -346,7 +346,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 //程序出错
-                App.Logging.LogContext.GetLogger().Print.Error(LogKeySet.Editor.EditTrackParamstrError, ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 // Any columns already rewritten stay changed on the model, but the false result
                 // stops the caller from saving them.
                 return false;

@@ -1,0 +1,40 @@
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using System;
+using System.Collections.Generic;
+using UrlParameterEditing;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// The two steps of BSeniorGoodsCardSubChain.13's UpdateTrackPara (caller's names kept), which no piece holds:
+    /// the tracking parameter removed from, then (with conversion on) the conversion parameter added to, each
+    /// named address column (TargetUrl, ProUrl1, ProUrl2), as BLists.CleanUrlsInColumns / ReplaceUrlsInColumns.
+    /// </summary>
+    public partial class BSeniorGoodsCardSubChain
+    {
+        private static void UpdateBSeniorGoodsCardSubChain(MSeniorGoodsCardSubChain aModel, List<string> aColumns)
+        {
+            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
+        }
+
+        private static void UpdateEditBSeniorGoodsCardSubChain(MSeniorGoodsCardSubChain aModel, List<string> aColumns, string aPCPara)
+        {
+            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+        }
+
+        private static void EditUrls(MSeniorGoodsCardSubChain aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)
+        {
+            foreach (string _Column in aColumns)
+            {
+                URLEditResult _Edit;
+                switch (_Column)
+                {
+                    case nameof(MSeniorGoodsCardSubChain.TargetUrl): _Edit = aEdit(aModel.TargetUrl); if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue; break;
+                    case nameof(MSeniorGoodsCardSubChain.ProUrl1): _Edit = aEdit(aModel.ProUrl1); if (_Edit.Result) aModel.ProUrl1 = _Edit.NewValue; break;
+                    case nameof(MSeniorGoodsCardSubChain.ProUrl2): _Edit = aEdit(aModel.ProUrl2); if (_Edit.Result) aModel.ProUrl2 = _Edit.NewValue; break;
+                }
+            }
+        }
+    }
+}
