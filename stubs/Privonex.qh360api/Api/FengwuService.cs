@@ -96,12 +96,13 @@ namespace Privonex.qh360api.Api
             {
                 return r;
             }
-            var body = new fengwuUpdateStatusByIdListRsp { affectedRecords = 0, failures = new List<FailureItem>() };
+            var body = new fengwuUpdateStatusByIdListRsp { affectedRecords = 0, affectedIdList = new List<long>(), failures = new List<FailureItem>() };
             foreach (long id in aReq.idList ?? new List<long>())
             {
                 if (StoreRows.Update(header.accountID, "fengwu", id, new { aReq.status }))
                 {
                     body.affectedRecords++;
+                    body.affectedIdList.Add(id);
                 }
                 else
                 {

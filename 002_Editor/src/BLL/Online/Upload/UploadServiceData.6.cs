@@ -52,7 +52,7 @@ namespace Editor.BLL.Online.Upload
                             {
                                 itemFilter = obj.failures[0];
                             }
-                            WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
+                            AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
                         }
                         else
                         {
@@ -68,7 +68,7 @@ namespace Editor.BLL.Online.Upload
                                 itemSt.desc = obj.failures[0].desc;
                                 itemSt.message = obj.failures[0].message;
 
-                                WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemSt);
+                                AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemSt);
                             }
 
                             if (rsp != null && rsp.success != null && rsp.success.Count > 0)
@@ -77,15 +77,15 @@ namespace Editor.BLL.Online.Upload
                                 // the success store need it to link the local UUID to the remote
                                 // record.
                                 item.ID = rsp.success[0].id;
-                                WriteUploadOK(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
-                                csvLogHelper.AddWriteTask(item, EUploadDataType.Windows, ETagType.上传本地新增);
-                                successDbHelper.AddTask(EUploadDataType.Windows, ETagType.上传本地新增, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                                AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                                csvLogHelper.AddWriteTask(item, EUploadDataType.Windows, ETagType.Add);
+                                successDbHelper.AddTask(EUploadDataType.Windows, ETagType.Add, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                             }
                         }
                     }
                     else
                     {
-                        WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Windows), null);
+                        AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), null);
                     }
                 }
             }
@@ -121,8 +121,8 @@ namespace Editor.BLL.Online.Upload
                 {
                     // This overwrites the status that BuildStatusRequest5 took from the last item.
                     // The request therefore always sends the manual-pause status.
-                    req.status = GetPause(EPauseType.手动暂停);
-                    LogRequest("更新设备展现状态", req);
+                    req.status = GetPause(EPause.pause);
+                    LogUploadRequest("更新设备展现状态", req);
                     obj = api.updateStatusByIdList(req);
                     // Failure is judged for the whole batch, so one error marks every item as
                     // failed. Only the first failure entry is attached, and the same entry goes to
@@ -141,7 +141,7 @@ namespace Editor.BLL.Online.Upload
                         }
                         foreach (var item in ls)
                         {
-                            WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
+                            AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
                         }
                     }
                 }
@@ -150,7 +150,7 @@ namespace Editor.BLL.Online.Upload
                     foreach (var item in ls)
                     {
                         baobao[item.ID] = item.ID;
-                        WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Windows), null);
+                        AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), null);
                     }
                 }
                 // If the request succeeds, every item counts as uploaded. The response is not
@@ -159,9 +159,9 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!baobao.ContainsKey(item.ID))
                     {
-                        WriteUploadOK(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
-                        csvLogHelper.AddWriteTask(item, EUploadDataType.Windows, ETagType.上传本地删除);
-                        successDbHelper.AddTask(EUploadDataType.Windows, ETagType.上传本地删除, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        csvLogHelper.AddWriteTask(item, EUploadDataType.Windows, ETagType.Delete);
+                        successDbHelper.AddTask(EUploadDataType.Windows, ETagType.Delete, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                     }
                 }
 
@@ -305,7 +305,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (var item in lsUpdateData)
                             {
-                                WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
+                                AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
                             }
                         }
                         else
@@ -337,7 +337,7 @@ namespace Editor.BLL.Online.Upload
                                     itemSt.message = dd.message;
 
                                     baobao[item.ID] = item.ID;
-                                    WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemSt);
+                                    AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemSt);
                                 }
                             }
                         }
@@ -388,7 +388,7 @@ namespace Editor.BLL.Online.Upload
                             }
                             foreach (var item in readyUpdate2)
                             {
-                                WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
+                                AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
                             }
                         }
                     }
@@ -401,9 +401,9 @@ namespace Editor.BLL.Online.Upload
                 {
                     if (!baobao.ContainsKey(item.ID))
                     {
-                        WriteUploadOK(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
-                        csvLogHelper.AddWriteTask(item, EUploadDataType.Windows, ETagType.上传本地修改);
-                        successDbHelper.AddTask(EUploadDataType.Windows, ETagType.上传本地修改, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                        csvLogHelper.AddWriteTask(item, EUploadDataType.Windows, ETagType.Update);
+                        successDbHelper.AddTask(EUploadDataType.Windows, ETagType.Update, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                     }
                 }
             }
@@ -611,7 +611,7 @@ namespace Editor.BLL.Online.Upload
         {
             // The Floats type is used here for guides as well. Keep it matching the type passed to
             // GetFWType and to the loggers below.
-            UploadDataResult result = new UploadDataResult(EUploadDataType.Floats);
+            UploadDataResult result = new UploadDataResult(EUploadDataType.Windows);
 
             try
             {
@@ -633,7 +633,7 @@ namespace Editor.BLL.Online.Upload
                             {
                                 itemFilter = obj.failures[0];
                             }
-                            WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Floats), itemFilter);
+                            AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemFilter);
                         }
                         else
                         {
@@ -646,21 +646,21 @@ namespace Editor.BLL.Online.Upload
                                 itemSt.desc = obj.failures[0].desc;
                                 itemSt.message = obj.failures[0].message;
 
-                                WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Floats), itemSt);
+                                AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), itemSt);
                             }
 
                             if (rsp != null && rsp.success != null && rsp.success.Count > 0)
                             {
                                 item.ID = rsp.success[0].id;
-                                WriteUploadOK(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
-                                csvLogHelper.AddWriteTask(item, EUploadDataType.Floats, ETagType.上传本地新增);
-                                successDbHelper.AddTask(EUploadDataType.Floats, ETagType.上传本地新增, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                                AddSuccessResult(ref result, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
+                                csvLogHelper.AddWriteTask(item, EUploadDataType.Windows, ETagType.Add);
+                                successDbHelper.AddTask(EUploadDataType.Windows, ETagType.Add, item.UUID, item.ID, item.PlanUUID, item.PlanID, item.GroupUUID, item.GroupID);
                             }
                         }
                     }
                     else
                     {
-                        WriteUpload(ref result, item.UUID, GetFWType(EUploadDataType.Floats), null);
+                        AddFailureResult(ref result, item.UUID, GetFWType(EUploadDataType.Windows), null);
                     }
                 }
             }

@@ -51,6 +51,11 @@ namespace Editor.BLL.Online.Upload
         private readonly object syncLock = new object();
 
         /// <summary>
+        /// 图片的Base64（以本地路径为key）
+        /// </summary>
+        private Dictionary<string, string> imageBase64Cache = new Dictionary<string, string>();
+
+        /// <summary>
         /// 失败记录的文字（同一文字共用一个实例）
         /// </summary>
         private Editor.Domain.Common.StringCache.StringReference stringReference = new Editor.Domain.Common.StringCache.StringReference();
