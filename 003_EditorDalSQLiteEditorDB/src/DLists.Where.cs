@@ -17,5 +17,25 @@ namespace Editor.DalSQLite.EditorDB
         {
             return GetWhere(JW_Lists.TableName, aColumnName, aConnectionSign, ESqlSearchSign.Contain, aValue.ToArray(), false, "");
         }
+        /// <summary>
+        /// 离线[默认]: an Update-tagged list whose values all equal their *Bak values goes back to Default (as DLinks').
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public System.Data.Common.DbCommand GetDefaultTagCommand(System.Data.Common.DbConnection aConn, long aUuid)
+        {
+            var oRst = new System.Data.SQLite.SQLiteCommand();
+            oRst.Connection = (System.Data.SQLite.SQLiteConnection)aConn;
+            var sbCmd = new System.Text.StringBuilder("UPDATE " + JW_Lists.TableName + " SET Tag=@DefaultTag WHERE UUID=@UUID AND Tag=@UpdateTag AND Pause IS PauseBak AND Repeat IS RepeatBak");
+            for (int i = 1; i <= 6; i++)
+            {
+                sbCmd.Append(" AND Title" + i + " IS Title" + i + "Bak AND Description" + i + " IS Description" + i + "Bak AND Text" + i + " IS Text" + i + "Bak AND Url" + i + " IS Url" + i + "Bak AND ClickTitle" + i + " IS ClickTitle" + i + "Bak");
+            }
+            sbCmd.Append(";");
+            oRst.CommandText = sbCmd.ToString();
+            oRst.Parameters.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = "UUID", Value = aUuid });
+            oRst.Parameters.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = "DefaultTag", Value = (short)Editor.Domain.CommEnum.ETagType.Default });
+            oRst.Parameters.Add(new System.Data.SQLite.SQLiteParameter { ParameterName = "UpdateTag", Value = (short)Editor.Domain.CommEnum.ETagType.Update });
+            return oRst;
+        }
     }
 }

@@ -50,6 +50,7 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
         DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetUpdateCommand(DbConnection aConn, long aUuid, params string[] aColumns);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
     }
 }

@@ -7,6 +7,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Error;
 using System.Runtime.CompilerServices;
 using Editor.Domain.Common;
+using Editor.Domain.EditorDB.TableColumn;
 
 namespace Editor.BLL.EditorDB
 {
@@ -44,70 +45,70 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (item)
                     {
-                        case MLinks.JWC_Url1: //url1
+                        case CLinks.Url1: //url1
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url1, aModel);
                                 if (temp.Result)
                                 { aSource.Url1 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url2: //url2
+                        case CLinks.Url2: //url2
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url2, aModel);
                                 if (temp.Result)
                                 { aSource.Url2 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url3: //url3
+                        case CLinks.Url3: //url3
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url3, aModel);
                                 if (temp.Result)
                                 { aSource.Url3 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url4: //url4
+                        case CLinks.Url4: //url4
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url4, aModel);
                                 if (temp.Result)
                                 { aSource.Url4 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url5: //url5
+                        case CLinks.Url5: //url5
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url5, aModel);
                                 if (temp.Result)
                                 { aSource.Url5 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url6: //url6
+                        case CLinks.Url6: //url6
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url6, aModel);
                                 if (temp.Result)
                                 { aSource.Url6 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url7: //url7
+                        case CLinks.Url7: //url7
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url7, aModel);
                                 if (temp.Result)
                                 { aSource.Url7 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url8: //url8
+                        case CLinks.Url8: //url8
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url8, aModel);
                                 if (temp.Result)
                                 { aSource.Url8 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url9: //url9
+                        case CLinks.Url9: //url9
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url9, aModel);
                                 if (temp.Result)
                                 { aSource.Url9 = temp.NewValue; result = true; }
                                 break;
                             }
-                        case MLinks.JWC_Url10: //url10
+                        case CLinks.Url10: //url10
                             {
                                 var temp = URLEditHelper.URLEditHttp(aSource.Url10, aModel);
                                 if (temp.Result)
@@ -152,49 +153,49 @@ namespace Editor.BLL.EditorDB
                     return;
                 }
                 var cols = new SqlColumn[] {                    
-                    new SqlColumn(){ColumnName=MLinks.JWC_UUID,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Tag,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url1,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url2,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url3,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url4,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url5,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url6,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url7,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url8,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url9,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_Url10,TableName=MLinks.TableName},
-                    new SqlColumn(){ColumnName=MLinks.JWC_LastUpdateTime,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.UUID,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Tag,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url1,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url2,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url3,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url4,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url5,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url6,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url7,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url8,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url9,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.Url10,TableName=MLinks.TableName},
+                    new SqlColumn(){ColumnName=CLinks.LastUpdateTime,TableName=MLinks.TableName},
                 };
                 // Order matters: SetParameter binds the model values by these names, so every
                 // column listed here must also be read into the model by the select command above
                 // or it is written back with the model's default.
                 var cols1 = new string[] {
-                  MLinks.JWC_Url1,
-                    MLinks.JWC_Url2,
-                    MLinks.JWC_Url3,
-                    MLinks.JWC_Url4,
-                    MLinks.JWC_Url5,
-                    MLinks.JWC_Url6,
-                    MLinks.JWC_Url7,
-                    MLinks.JWC_Url8,
-                    MLinks.JWC_Url9,
-                    MLinks.JWC_Url10,
-                    MLinks.JWC_Tag,
-                    MLinks.JWC_LastUpdateTime,
-                    Editor.Domain.Config.DafaultValueConfig.PageRecordSetIndex,
+                  CLinks.Url1,
+                    CLinks.Url2,
+                    CLinks.Url3,
+                    CLinks.Url4,
+                    CLinks.Url5,
+                    CLinks.Url6,
+                    CLinks.Url7,
+                    CLinks.Url8,
+                    CLinks.Url9,
+                    CLinks.Url10,
+                    CLinks.Tag,
+                    CLinks.LastUpdateTime,
+                    CLinks.UUID,
                 };
                 var listTest = new List<string>() {
-                  MLinks.JWC_Url1,
-                    MLinks.JWC_Url2,
-                    MLinks.JWC_Url3,
-                    MLinks.JWC_Url4,
-                    MLinks.JWC_Url5,
-                    MLinks.JWC_Url6,
-                    MLinks.JWC_Url7,
-                    MLinks.JWC_Url8,
-                    MLinks.JWC_Url9,
-                    MLinks.JWC_Url10
+                  CLinks.Url1,
+                    CLinks.Url2,
+                    CLinks.Url3,
+                    CLinks.Url4,
+                    CLinks.Url5,
+                    CLinks.Url6,
+                    CLinks.Url7,
+                    CLinks.Url8,
+                    CLinks.Url9,
+                    CLinks.Url10
                   };
                 var predate = DateTime.Now;
                 // flag is never set to false in this method, so the checks on it in the loop and
@@ -208,7 +209,7 @@ namespace Editor.BLL.EditorDB
                 }
                 // The reader, update and tag commands all share one connection and transaction, so
                 // rows are updated while the reader is still open on the same table.
-                using (var updateReadercmd = linkDal.GetSelectCommand(helper.Conn, cols: cols))
+                using (var updateReadercmd = linkDal.GetSelectCommand(helper.Conn, null, null, null, cols))
                 {
                     using (var updatecmd = linkDal.GetUpdateCommand(helper.Conn, 0, cols1))
                     {
@@ -257,12 +258,12 @@ namespace Editor.BLL.EditorDB
                                                 }
                                             }
 
-                                            linkDal.SetParameter(updatecmd, MLinks.JWC_UUID, model.UUID);
+                                            linkDal.SetParameter(updatecmd, CLinks.UUID, model.UUID);
 
                                             // Only links still on the default tag are moved to
                                             // Check; any other tag is kept as it is.
                                             if (model.Tag == Domain.CommEnum.ETagType.Default)
-                                            { model.Tag = Domain.CommEnum.ETagType.Check; }
+                                            { model.Tag = Domain.CommEnum.ETagType.Update; }
                                             // Every link updated in this run gets the same
                                             // timestamp, taken once before the loop starts.
                                             model.LastUpdateTime = predate;
@@ -273,7 +274,7 @@ namespace Editor.BLL.EditorDB
                                             // this link's tag.
                                             if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                linkDal.SetParameter(ctagcmd, MLinks.JWC_UUID, model.UUID);
+                                                linkDal.SetParameter(ctagcmd, CLinks.UUID, model.UUID);
                                                 linkDal.ExecuteNonQuery(ctagcmd);
                                             }
                                             // The edited group is recorded here, but the tree
@@ -335,7 +336,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (item)
                     {
-                        case MLinks.JWC_Url1: //url1
+                        case CLinks.Url1: //url1
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url1, aPara);
                                 if (temp.Result)
@@ -345,7 +346,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url2: //url2
+                        case CLinks.Url2: //url2
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url2, aPara);
                                 if (temp.Result)
@@ -355,7 +356,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url3: //url3
+                        case CLinks.Url3: //url3
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url3, aPara);
                                 if (temp.Result)
@@ -365,7 +366,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url4: //url4
+                        case CLinks.Url4: //url4
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url4, aPara);
                                 if (temp.Result)
@@ -375,7 +376,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url5: //url5
+                        case CLinks.Url5: //url5
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url5, aPara);
                                 if (temp.Result)
@@ -385,7 +386,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url6: //url6
+                        case CLinks.Url6: //url6
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url6, aPara);
                                 if (temp.Result)
@@ -395,7 +396,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url7: //url7
+                        case CLinks.Url7: //url7
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url7, aPara);
                                 if (temp.Result)
@@ -405,7 +406,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url8: //url8
+                        case CLinks.Url8: //url8
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url8, aPara);
                                 if (temp.Result)
@@ -415,7 +416,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url9: //url9
+                        case CLinks.Url9: //url9
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url9, aPara);
                                 if (temp.Result)
@@ -425,7 +426,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 break;
                             }
-                        case MLinks.JWC_Url10: //url10
+                        case CLinks.Url10: //url10
                             {
                                 var temp = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aModel.Url10, aPara);
                                 if (temp.Result)

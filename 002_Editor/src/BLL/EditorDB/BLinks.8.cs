@@ -3,6 +3,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Model;
 using Prilarix.Common;
 using System;
@@ -15,6 +16,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLinks
     {
+#if LINKS_TASK_SCOPES // AddTrackPara/DelTrackPara/Add: their scope classes (AddTrackParaScope, DelTrackParaScope, AddLinkScope) with the batch workers are in no piece; Add reads group columns (TXTContext, SpecialActions, ERecords) no table has
         /// <summary>
         /// Adds tracking parameters to the URL columns of the given links in one transaction.
         /// Returns true only if nothing was cancelled and every batch succeeded. An empty id list
@@ -41,32 +43,32 @@ namespace Editor.BLL.EditorDB
 				// Only the ten URL columns in _ValidColumns are edited.
 				scope._UpdateColumn = new string[]
 				{
-					JW_Links.FildUrl1,
-					JW_Links.FildUrl2,
-					JW_Links.FildUrl3,
-					JW_Links.FildUrl4,
-					JW_Links.FildUrl5,
-					JW_Links.FildUrl6,
-					JW_Links.FildUrl7,
-					JW_Links.FildUrl8,
-					JW_Links.FildUrl9,
-					JW_Links.FildUrl10,
-					JW_Links.FildSEP,
-					JW_Links.FildSTP,
-					JW_Links.FildResourceUrl
+					CLinks.Url1,
+					CLinks.Url2,
+					CLinks.Url3,
+					CLinks.Url4,
+					CLinks.Url5,
+					CLinks.Url6,
+					CLinks.Url7,
+					CLinks.Url8,
+					CLinks.Url9,
+					CLinks.Url10,
+					CLinks.SEP,
+					CLinks.STP,
+					CLinks.ResourceUrl
 				};
 				scope._ValidColumns = new List<string>
 				{
-					JW_Links.FildUrl1,
-					JW_Links.FildUrl2,
-					JW_Links.FildUrl3,
-					JW_Links.FildUrl4,
-					JW_Links.FildUrl5,
-					JW_Links.FildUrl6,
-					JW_Links.FildUrl7,
-					JW_Links.FildUrl8,
-					JW_Links.FildUrl9,
-					JW_Links.FildUrl10
+					CLinks.Url1,
+					CLinks.Url2,
+					CLinks.Url3,
+					CLinks.Url4,
+					CLinks.Url5,
+					CLinks.Url6,
+					CLinks.Url7,
+					CLinks.Url8,
+					CLinks.Url9,
+					CLinks.Url10
 				};
 				// Only the first entry of each allow-domain list is read, so each list must hold
 				// at least one entry or indexing throws. That throw lands in the catch, which
@@ -118,6 +120,7 @@ namespace Editor.BLL.EditorDB
 			}
         }
 
+#endif
 		/// <summary>
 		/// Adds aPara to each listed URL column of aData, in place. Returns true if at least one
 		/// column changed. Returns false for null data, when no column changed, or on any
@@ -137,7 +140,7 @@ namespace Editor.BLL.EditorDB
 				foreach (string index in aColumns)
 				{
 					URLEditResult uRLEditResult;
-					if (index == JW_Links.FildUrl1)
+					if (index == CLinks.Url1)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url1, aPara);
 						if (uRLEditResult.Result)
@@ -146,7 +149,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl2)
+					else if (index == CLinks.Url2)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url2, aPara);
 						if (uRLEditResult.Result)
@@ -155,7 +158,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl3)
+					else if (index == CLinks.Url3)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url3, aPara);
 						if (uRLEditResult.Result)
@@ -164,7 +167,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl4)
+					else if (index == CLinks.Url4)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url4, aPara);
 						if (uRLEditResult.Result)
@@ -173,7 +176,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl5)
+					else if (index == CLinks.Url5)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url5, aPara);
 						if (uRLEditResult.Result)
@@ -182,7 +185,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl6)
+					else if (index == CLinks.Url6)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url6, aPara);
 						if (uRLEditResult.Result)
@@ -191,7 +194,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl7)
+					else if (index == CLinks.Url7)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url7, aPara);
 						if (uRLEditResult.Result)
@@ -200,7 +203,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl8)
+					else if (index == CLinks.Url8)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url8, aPara);
 						if (uRLEditResult.Result)
@@ -209,7 +212,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl9)
+					else if (index == CLinks.Url9)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url9, aPara);
 						if (uRLEditResult.Result)
@@ -218,7 +221,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl10)
+					else if (index == CLinks.Url10)
 					{
 						uRLEditResult = UrlParameterEditor.AddUrlParameter(aData.Url10, aPara);
 						if (uRLEditResult.Result)
@@ -237,6 +240,7 @@ namespace Editor.BLL.EditorDB
 			}
 		}
 
+#if LINKS_TASK_SCOPES // AddTrackPara/DelTrackPara/Add: their scope classes (AddTrackParaScope, DelTrackParaScope, AddLinkScope) with the batch workers are in no piece; Add reads group columns (TXTContext, SpecialActions, ERecords) no table has
 		/// <summary>
 		/// Removes tracking parameters from the given links. It follows the same transaction,
 		/// parallel batching and rollback rules as AddTrackPara, but needs no allow domains or
@@ -259,32 +263,32 @@ namespace Editor.BLL.EditorDB
 				}
 				scope._UpdateColumn = new string[]
 				{
-					JW_Links.FildUrl1,
-					JW_Links.FildUrl2,
-					JW_Links.FildUrl3,
-					JW_Links.FildUrl4,
-					JW_Links.FildUrl5,
-					JW_Links.FildUrl6,
-					JW_Links.FildUrl7,
-					JW_Links.FildUrl8,
-					JW_Links.FildUrl9,
-					JW_Links.FildUrl10,
-					JW_Links.FildSEP,
-					JW_Links.FildSTP,
-					JW_Links.FildResourceUrl
+					CLinks.Url1,
+					CLinks.Url2,
+					CLinks.Url3,
+					CLinks.Url4,
+					CLinks.Url5,
+					CLinks.Url6,
+					CLinks.Url7,
+					CLinks.Url8,
+					CLinks.Url9,
+					CLinks.Url10,
+					CLinks.SEP,
+					CLinks.STP,
+					CLinks.ResourceUrl
 				};
 				scope._ValidColumns = new List<string>
 				{
-					JW_Links.FildUrl1,
-					JW_Links.FildUrl2,
-					JW_Links.FildUrl3,
-					JW_Links.FildUrl4,
-					JW_Links.FildUrl5,
-					JW_Links.FildUrl6,
-					JW_Links.FildUrl7,
-					JW_Links.FildUrl8,
-					JW_Links.FildUrl9,
-					JW_Links.FildUrl10
+					CLinks.Url1,
+					CLinks.Url2,
+					CLinks.Url3,
+					CLinks.Url4,
+					CLinks.Url5,
+					CLinks.Url6,
+					CLinks.Url7,
+					CLinks.Url8,
+					CLinks.Url9,
+					CLinks.Url10
 				};
 				scope._UpdateTime = DateTime.Now;
 				scope._TaskTotalCount = aUUIDs.Count;
@@ -316,6 +320,7 @@ namespace Editor.BLL.EditorDB
 			}
         }
 
+#endif
 		/// <summary>
 		/// Removes the tracking parameter from each listed URL column of aData, in place. The
 		/// return rules match ReplaceLinkUrls: true only if some column changed, and false for null
@@ -334,7 +339,7 @@ namespace Editor.BLL.EditorDB
 				foreach (string index in aColumns)
 				{
 					URLEditResult uRLEditResult;
-					if (index == JW_Links.FildUrl1)
+					if (index == CLinks.Url1)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url1);
 						if (uRLEditResult.Result)
@@ -343,7 +348,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl2)
+					else if (index == CLinks.Url2)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url2);
 						if (uRLEditResult.Result)
@@ -352,7 +357,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl3)
+					else if (index == CLinks.Url3)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url3);
 						if (uRLEditResult.Result)
@@ -361,7 +366,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl4)
+					else if (index == CLinks.Url4)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url4);
 						if (uRLEditResult.Result)
@@ -370,7 +375,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl5)
+					else if (index == CLinks.Url5)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url5);
 						if (uRLEditResult.Result)
@@ -379,7 +384,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl6)
+					else if (index == CLinks.Url6)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url6);
 						if (uRLEditResult.Result)
@@ -388,7 +393,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl7)
+					else if (index == CLinks.Url7)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url7);
 						if (uRLEditResult.Result)
@@ -397,7 +402,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl8)
+					else if (index == CLinks.Url8)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url8);
 						if (uRLEditResult.Result)
@@ -406,7 +411,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl9)
+					else if (index == CLinks.Url9)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url9);
 						if (uRLEditResult.Result)
@@ -415,7 +420,7 @@ namespace Editor.BLL.EditorDB
 							result = true;
 						}
 					}
-					else if (index == JW_Links.FildUrl10)
+					else if (index == CLinks.Url10)
 					{
 						uRLEditResult = UrlParameterEditor.RemoveUrlParameter(aData.Url10);
 						if (uRLEditResult.Result)
@@ -434,6 +439,7 @@ namespace Editor.BLL.EditorDB
 			}
 		}
 
+#if LINKS_TASK_SCOPES // AddTrackPara/DelTrackPara/Add: their scope classes (AddTrackParaScope, DelTrackParaScope, AddLinkScope) with the batch workers are in no piece; Add reads group columns (TXTContext, SpecialActions, ERecords) no table has
 		/// <summary>
 		/// Adds aData as a link under every group in aParents, in one transaction. The grid index
 		/// and the tree status are committed only after the database commit.
@@ -510,5 +516,6 @@ namespace Editor.BLL.EditorDB
 				scope._DBHelper.ReleaseWriter();
 			}
 		}
+#endif
 	}
 }

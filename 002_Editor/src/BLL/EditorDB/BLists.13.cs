@@ -13,6 +13,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.SQL.Model;
 using App.Logging;
 using UrlParameterEditing;
+using Editor.Domain.EditorDB.TableColumn;
 
 namespace Editor.BLL.EditorDB
 {
@@ -43,35 +44,35 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                     {
-                        new SqlColumn( ){ ColumnName = JW_Lists.UUID, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
-                        new SqlColumn( ){ ColumnName = JW_Lists.Tag, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
-                        new SqlColumn( ){ ColumnName = JW_Lists.Url1, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
-                        new SqlColumn( ){ ColumnName = JW_Lists.Url2, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
-                        new SqlColumn( ){ ColumnName = JW_Lists.Url3, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
-                        new SqlColumn( ){ ColumnName = JW_Lists.Url4, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
-                        new SqlColumn( ){ ColumnName = JW_Lists.Url5, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
-                        new SqlColumn( ){ ColumnName = JW_Lists.Url6, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
-                        new SqlColumn( ){ ColumnName = JW_Lists.LastUpdateTime, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.UUID, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.Tag, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.Url1, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.Url2, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.Url3, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.Url4, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.Url5, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.Url6, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
+                        new SqlColumn( ){ ColumnName = CLists.LastUpdateTime, TableName = Editor.Domain.EditorDB.JW_Lists.TableName},
                     };
 
                 string[] _UpdateColumns = new string[]
                     {
-                        JW_Lists.Url1,
-                        JW_Lists.Url2,
-                        JW_Lists.Url3,
-                        JW_Lists.Url4,
-                        JW_Lists.Url5,
-                        JW_Lists.Url6,
-                        JW_Lists.Tag,
-                        JW_Lists.LastUpdateTime,
-                        JW_Lists.UUID
+                        CLists.Url1,
+                        CLists.Url2,
+                        CLists.Url3,
+                        CLists.Url4,
+                        CLists.Url5,
+                        CLists.Url6,
+                        CLists.Tag,
+                        CLists.LastUpdateTime,
+                        CLists.UUID
                     };
 
                 List<string> _URLColumns = new List<string>()
                     { 
-                        JW_Lists.Url1, JW_Lists.Url2, 
-                        JW_Lists.Url3, JW_Lists.Url4,
-                        JW_Lists.Url5, JW_Lists.Url6
+                        CLists.Url1, CLists.Url2, 
+                        CLists.Url3, CLists.Url4,
+                        CLists.Url5, CLists.Url6
                     };
 
                 #endregion
@@ -146,14 +147,14 @@ namespace Editor.BLL.EditorDB
                                             // The key parameter is set separately from the column
                                             // values, so the update targets this row's UUID even
                                             // though UUID is also in the updated column list.
-                                            listsDal.SetParameter(_updateComm, JW_Lists.UUID, aModel.UUID);
+                                            listsDal.SetParameter(_updateComm, CLists.UUID, aModel.UUID);
                                             listsDal.SetParameter(_updateComm, aModel, _UpdateColumns);
                                             listsDal.ExecuteNonQuery(_updateComm);
                                             // Default tag refresh runs per saved row only when the
                                             // tag check is not switched off in the configuration.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                listsDal.SetParameter(defaultTagCom, JW_Lists.UUID, aModel.UUID);
+                                                listsDal.SetParameter(defaultTagCom, CLists.UUID, aModel.UUID);
                                                 listsDal.ExecuteNonQuery(defaultTagCom);
                                             }
                                             // Tree status is gathered per group of each changed
@@ -218,7 +219,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (item)
                     {
-                        case JW_Lists.Url1:
+                        case CLists.Url1:
                             // A false Result leaves the column as it was and jumps to the next
                             // column; only a successful rewrite replaces the value and marks the
                             // row as changed.
@@ -228,35 +229,35 @@ namespace Editor.BLL.EditorDB
                             aModel.Url1 = eResult1.NewValue;
                             Result = true;
                             break;
-                        case JW_Lists.Url2:
+                        case CLists.Url2:
                             URLEditResult eResult2 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url2, ReplaceUrlHost);
                             if (eResult2.Result == false)
                                 continue;
                             aModel.Url2 = eResult2.NewValue;
                             Result = true;
                             break;
-                        case JW_Lists.Url3:
+                        case CLists.Url3:
                             URLEditResult eResult3 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url3, ReplaceUrlHost);
                             if (eResult3.Result == false)
                                 continue;
                             aModel.Url3 = eResult3.NewValue;
                             Result = true;
                             break;
-                        case JW_Lists.Url4:
+                        case CLists.Url4:
                             URLEditResult eResult4 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url4, ReplaceUrlHost);
                             if (eResult4.Result == false)
                                 continue;
                             aModel.Url4 = eResult4.NewValue;
                             Result = true;
                             break;
-                        case JW_Lists.Url5:
+                        case CLists.Url5:
                             URLEditResult eResult5 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url5, ReplaceUrlHost);
                             if (eResult5.Result == false)
                                 continue;
                             aModel.Url5 = eResult5.NewValue;
                             Result = true;
                             break;
-                        case JW_Lists.Url6:
+                        case CLists.Url6:
                             URLEditResult eResult6 = UrlParameterEditor.ReplaceUrlParameter(aModel.Url6, ReplaceUrlHost);
                             if (eResult6.Result == false)
                                 continue;

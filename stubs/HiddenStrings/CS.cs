@@ -1,0 +1,6 @@
+// Stand-in for the hidden string accessor CS.B("og!...") that BLinks.13 logs through (scrambled literals):
+// a placeholder made from the scrambled text itself; nothing is decoded.
+public static class CS
+{
+    public static string B(string scrambled) { return "{str:" + scrambled + "}"; }
+}
