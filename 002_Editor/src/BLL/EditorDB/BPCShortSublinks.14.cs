@@ -14,6 +14,7 @@ using System.Runtime.CompilerServices;
 using Editor.Domain.Config;
 using App.Logging;
 using UrlParameterEditing;
+using JW_PCShortSublinks = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks;
 
 namespace Editor.BLL.EditorDB
 {
@@ -47,22 +48,22 @@ namespace Editor.BLL.EditorDB
 
 				SqlColumn[] sAlias = new SqlColumn[]
 				{
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.ParentUuid,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Tag,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url1,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url2,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url3,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url4,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url5,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url6,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url7,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url8,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url9,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url10,TableName=JW_PCShortSublinks.TableName},
-						new SqlColumn(){ColumnName=JW_PCShortSublinks.LastUpdateTime,TableName=JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.UUID,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Tag,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url1,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url2,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url3,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url4,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url5,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url6,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url7,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url8,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url9,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.Url10,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
+						new SqlColumn(){ColumnName=JW_PCShortSublinks.LastUpdateTime,TableName=Editor.Domain.EditorDB.JW_PCShortSublinks.TableName},
 				};
 
-				string[] sUpColumns = new string[] { JW_PCShortSublinks.Url1,JW_PCShortSublinks.Url2,JW_PCShortSublinks.Url3,JW_PCShortSublinks.Url4,JW_PCShortSublinks.Url5,JW_PCShortSublinks.Url6,JW_PCShortSublinks.Url7,JW_PCShortSublinks.Url8,JW_PCShortSublinks.Url9,JW_PCShortSublinks.Url10,JW_PCShortSublinks.Tag,JW_PCShortSublinks.LastUpdateTime,JW_PCShortSublinks.EUStatus };
+				string[] sUpColumns = new string[] { JW_PCShortSublinks.Url1,JW_PCShortSublinks.Url2,JW_PCShortSublinks.Url3,JW_PCShortSublinks.Url4,JW_PCShortSublinks.Url5,JW_PCShortSublinks.Url6,JW_PCShortSublinks.Url7,JW_PCShortSublinks.Url8,JW_PCShortSublinks.Url9,JW_PCShortSublinks.Url10,JW_PCShortSublinks.Tag,JW_PCShortSublinks.LastUpdateTime,JW_PCShortSublinks.LocalStatus };
 
 				List<string> sCollum = new List<string>() { JW_PCShortSublinks.Url1, JW_PCShortSublinks.Url2, JW_PCShortSublinks.Url3, JW_PCShortSublinks.Url4, JW_PCShortSublinks.Url5, JW_PCShortSublinks.Url6, JW_PCShortSublinks.Url7, JW_PCShortSublinks.Url8, JW_PCShortSublinks.Url9, JW_PCShortSublinks.Url10 };
 
@@ -131,14 +132,14 @@ namespace Editor.BLL.EditorDB
 											// record's original tag, not OldVersion.
 											if (sModel.Tag == ETagType.Default)
 											{
-												sModel.Tag = ETagType.OldVersion;
+												sModel.Tag = ETagType.Update;
 											}
 
 											sModel.LastUpdateTime = sLastUpdatetime;
 
 											// The update is keyed by the record's UUID, which is
 											// bound to the ParentUuid parameter.
-											pcShortSublinksDal.SetParameter(sUpComm, JW_PCShortSublinks.ParentUuid, sModel.UUID);
+											pcShortSublinksDal.SetParameter(sUpComm, JW_PCShortSublinks.UUID, sModel.UUID);
 
 											pcShortSublinksDal.SetParameter(sUpComm, sModel, sUpColumns);
 
@@ -149,7 +150,7 @@ namespace Editor.BLL.EditorDB
 											// every record.
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
-												pcShortSublinksDal.SetParameter(sTagComm, JW_PCShortSublinks.ParentUuid, sModel.UUID);
+												pcShortSublinksDal.SetParameter(sTagComm, JW_PCShortSublinks.UUID, sModel.UUID);
 
 												pcShortSublinksDal.ExecuteNonQuery(sTagComm);
 											}
@@ -329,6 +330,9 @@ namespace Editor.BLL.EditorDB
 		}
 
 
+        // UpdateTrackPara (called by 002 ImportExport AccountImportQH360.5 / CsvImportQH360.9, out) runs NormalizeUrlFields and
+        // ReplaceUrlFields, which stand in BPCShortSublinks.6 (out: its other members need BPCShortSublinks.16's state classes).
+#if PCSHORTSUBLINKS_URL_FIELDS
 		/// <summary>
 		/// Normalization always runs on the given columns. The PC and mobile parameters are
 		/// replaced only when IsConv is set. A null model does nothing, and errors are logged and
@@ -356,5 +360,6 @@ namespace Editor.BLL.EditorDB
 				LogContext.GetLogger().Print.Error("段落短链更新溯源参数失败", e);
 			}
 		}
+#endif
 	}
 }

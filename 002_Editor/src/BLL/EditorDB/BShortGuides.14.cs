@@ -19,6 +19,9 @@ namespace Editor.BLL.EditorDB
 	public partial class BShortGuides
 	{
 		#region URL追踪
+        // TrackURL (called by 001 TrackParaTasks, out) runs its batches on TemplateShortGuidesContext, a class of BShortGuides.21
+        // (out: the context's fields, aKey/aData/_DBHelper/_TaskResult/..., are declared by no piece).
+#if SHORTGUIDES_TEMPLATE_CONTEXT
 		/// <summary>
 		/// 根据操作任务、localkey、查询条件模版对数据进行URL追踪
 		/// </summary>
@@ -93,6 +96,7 @@ namespace Editor.BLL.EditorDB
 				_DBHelper.ReleaseWriter(); 
 			}
 		}
+#endif
 		#region URL追踪逻辑函数
         /// <summary>
         /// URL追踪逻辑函数
@@ -113,7 +117,7 @@ namespace Editor.BLL.EditorDB
 				{
 					URLEditResult _editResult;					switch (_edit)
 					{
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url11Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url11,aModel); 
 							// A failed edit leaves the field untouched and does not count as a
@@ -126,7 +130,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url12Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url12,aModel); 
 							if (!_editResult.Result) continue ;
@@ -135,7 +139,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url13Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url13,aModel); 
 							if (!_editResult.Result) continue ;
@@ -144,7 +148,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url14Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url14,aModel); 
 							if (!_editResult.Result) continue ;
@@ -153,7 +157,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url21Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url21,aModel); 
 							if (!_editResult.Result) continue ;
@@ -162,7 +166,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url22Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url22,aModel); 
 							if (!_editResult.Result) continue ;
@@ -171,7 +175,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url23Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url23,aModel); 
 							if (!_editResult.Result) continue ;
@@ -180,7 +184,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url24Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url24,aModel); 
 							if (!_editResult.Result) continue ;
@@ -189,7 +193,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url31Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url31,aModel); 
 							if (!_editResult.Result) continue ;
@@ -198,7 +202,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url32Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url32,aModel); 
 							if (!_editResult.Result) continue ;
@@ -207,7 +211,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url33Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url33,aModel); 
 							if (!_editResult.Result) continue ;
@@ -216,7 +220,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url34Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url34,aModel); 
 							if (!_editResult.Result) continue ;
@@ -225,7 +229,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url41Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url41:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url41,aModel); 
 							if (!_editResult.Result) continue ;
@@ -234,7 +238,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url42Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url42:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url42,aModel); 
 							if (!_editResult.Result) continue ;
@@ -243,7 +247,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url43Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url43:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url43,aModel); 
 							if (!_editResult.Result) continue ;
@@ -252,7 +256,7 @@ namespace Editor.BLL.EditorDB
 							_result = true ;
 							break;
 							#endregion
-						case Editor.Domain.EditorDB.JW_ShortGuides.Url44Name:
+						case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url44:
 							#region
 							_editResult = URLEditHelper.URLEditHttp(aSource.Url44,aModel); 
 							if (!_editResult.Result) continue ;
@@ -297,52 +301,52 @@ namespace Editor.BLL.EditorDB
 				// ReaderToModel fills the model from exactly these columns.
 				var _selectColumns = new SqlColumn[]{
  
-					new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.UUIDName, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+					new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
                     new SqlColumn {  ColumnName = StringTable.StringTable.dFpVGWpYY4(52808), TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName }, 
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url11Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url12Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url13Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url14Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url21Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url22Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url23Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url24Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url31Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url32Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url33Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
-                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.Url34Name, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
+                    new SqlColumn {  ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },  
                     new SqlColumn {  ColumnName = StringTable.StringTable.dFpVGWpYY4(52818), TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName }  
 				}; 
 				// These are the URL fields that UpdateUrlFields checks for each record.
 				var _URLKeys = new List<string>{ 
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url11Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url12Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url13Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url14Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url21Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url22Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url23Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url24Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url31Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url32Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url33Name,
-                    Editor.Domain.EditorDB.JW_ShortGuides.Url34Name
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33,
+                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34
 			}; 
                 // The update writes the twelve URL fields plus three named columns. The names must
                 // match the parameters set from the model below.
                 var _updateColumns = new string[]{                     
-                Editor.Domain.EditorDB.JW_ShortGuides.Url11Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url12Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url13Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url14Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url21Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url22Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url23Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url24Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url31Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url32Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url33Name,
-                Editor.Domain.EditorDB.JW_ShortGuides.Url34Name,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33,
+                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34,
 				StringTable.StringTable.dFpVGWpYY4(52808),
 				StringTable.StringTable.dFpVGWpYY4(52818),
 				StringTable.StringTable.dFpVGWpYY4(65744)
@@ -389,16 +393,16 @@ namespace Editor.BLL.EditorDB
 }
 // A record still tagged NoCheck is marked ExistError, and every written record gets the same
 // timestamp for this run.
-if(_model.Tag == ETagType.NoCheck) _model.Tag = ETagType.ExistError; _model.LastUpdateTime = _dtTime;
+if(_model.Tag == ETagType.Default) _model.Tag = ETagType.Update; _model.LastUpdateTime = _dtTime;
 										// The UUID parameter picks out the row, and the model
 										// values fill the update columns.
-										shortGuidesDal.SetParameter(_updateCommand,JW_ShortGuides.UUIDName, _model.UUID); 
+										shortGuidesDal.SetParameter(_updateCommand,Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _model.UUID); 
 										shortGuidesDal.SetParameter(_updateCommand, _model, _updateColumns);
 										shortGuidesDal.ExecuteNonQuery(_updateCommand);
 										// The default tag command runs only when IgnoreTagCheck is
 										// 0.
 										if(EditorConfig.IgnoreTagCheck == 0){
-										shortGuidesDal.SetParameter(_tagCmd,JW_ShortGuides.UUIDName,_model.UUID);
+										shortGuidesDal.SetParameter(_tagCmd,Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID,_model.UUID);
 										shortGuidesDal.ExecuteNonQuery(_tagCmd);
 										}
 										// The record's group is queued as changed. It is recorded

@@ -157,6 +157,9 @@ namespace Editor.BLL.EditorDB
         #region Tracking
 
 
+        // UpdateTrackPara runs ReplaceUrlFields(model, cols), which stands in BShortGuides.8 (out), and a 4-argument UpdateUrlFields
+        // that no piece holds; it comes in with BShortGuides.8.
+#if SHORTGUIDES_URL_FIELDS
         /// <summary>
         /// 更新确认相关的值
         /// </summary>
@@ -195,6 +198,7 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error("UpdateTrackPara", ex);
             }
         }
+#endif
         #endregion
     }
 }
