@@ -187,9 +187,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 // Only untagged records are marked as 未通过. Records that already
                                 // carry any other tag keep it.
-                                if (tModel.Tag == ETagType.未标记)
+                                if (tModel.Tag == ETagType.Default)
                                 {
-                                    tModel.Tag = ETagType.未通过;
+                                    tModel.Tag = ETagType.Update;
                                 }
                                 // Set before the parameters are bound so the shared timestamp is
                                 // written with the row.
@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                                 // The group is noted for every saved record, so the same group can
                                 // be added more than once. These notes take effect only through
                                 // tEditStatusFactory.Commit after the database commit.
-                                tEditStatusFactory.Add(EDataType.指南针, tModel.GroupUUID);
+                                tEditStatusFactory.Add(EDataType.Guides, tModel.GroupUUID);
                             }
                         }
                     }
