@@ -31,5 +31,13 @@ namespace Editor.DalInterface.EditorDB
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<long> aValue);
         SqlWhere GetWhereContain(ESqlConnectionSign aConnectionSign, string aColumnName, List<int> aValue);
         DbCommand GetCopyCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetSelectCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetInsertCommand(DbConnection aConn);
+        DbCommand GetReplaceCommand(DbConnection aConn);
+        DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWhere);
+        void SetParameter(DbCommand aComm, JW_Windows aModel);
+        DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
+        DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
+        DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
     }
 }

@@ -105,7 +105,7 @@ namespace Editor.BLL.EditorDB
                                             // Only an unmarked row becomes Modified. Any other
                                             // tag, such as a new-row tag, stays as it is so the
                                             // row's state is not lost.
-                                            if (aModel.Tag == ETagType.N)
+                                            if (aModel.Tag == ETagType.Default)
                                             {
                                                 aModel.Tag = ETagType.Update;
                                             }
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
                                                 windowsDal.SetParameter(DeleteTagComm, "UUID", aModel.UUID);
                                                 windowsDal.ExecuteNonQuery(DeleteTagComm);
                                             }
-                                            _TreeStatus.Add(EDataType.Window, aModel.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Windows, aModel.GroupUUID);
                                         }
                                     }
                                 }
@@ -138,7 +138,7 @@ namespace Editor.BLL.EditorDB
                     _DBHelper.Rollback();
                     return;
                 }
-                var CommitR = _DBHelper.Commit();
+                _DBHelper.Commit();
                 // Tree states are gathered while rows are written but handed on only after the
                 // database commit. A rolled-back pass therefore leaves the tree untouched.
                 _TreeStatus.Commit();
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
             {
                 // The exception is logged and swallowed after the rollback, so the caller is not
                 // told that the pass failed.
-                var RollR = _DBHelper.Rollback();
+                _DBHelper.Rollback();
                 LogContext.GetLogger().Print.Error("Window校正Url参数，参数错误!", e);
             }
             finally

@@ -7,6 +7,7 @@ using Editor.DalInterface;
 using Editor.DalInterface.Basic;
 using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.Common;
@@ -60,14 +61,14 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aCommand.IsCancel) { return; }
                     List<SqlWhere> _wheres = new List<SqlWhere>();
-                    var _Where = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.CL_UUID, taskUuid);
+                    var _Where = windowsDal.GetWhereContain(ESqlConnectionSign.And, CWindows.UUID, taskUuid);
                     _wheres.Add(_Where);
                     using (DbCommand _SelectComm = windowsDal.GetSelectCommand(_DBHelper.Conn, _wheres, null, null))
                     {
                         using (DbCommand _UpdateComm = windowsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
                         {
 
-                            using (DbCommand _DefaultComm = windowsDal.GetDefaultTagCommand(_DBHelper.Conn))
+                            using (DbCommand _DefaultComm = windowsDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
                                 using (DbDataReader _Reader = windowsDal.ExecuteReader(_SelectComm))
                                 {
@@ -151,10 +152,10 @@ namespace Editor.BLL.EditorDB
                                             // already set, such as AddByHand, are kept.
                                             if (_Data.Tag == default(ETagType))
                                             {
-                                                _Data.Tag = ETagType.CheckResult_Checked;
+                                                _Data.Tag = ETagType.Update;
                                             }
                                             _Data.LastUpdateTime = _UpdateTime;
-                                            windowsDal.SetParameter(_UpdateComm, JW_Windows.CL_UUID, _Data.UUID);
+                                            windowsDal.SetParameter(_UpdateComm, CWindows.UUID, _Data.UUID);
                                             // The UUID parameter is set first, then the column
                                             // values for _UpdateColumn, reusing one prepared
                                             // command for every row.
@@ -163,10 +164,10 @@ namespace Editor.BLL.EditorDB
                                             //配置是否插入默认标记
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                windowsDal.SetParameter(_DefaultComm, JW_Windows.CL_UUID, _Data.UUID);
+                                                windowsDal.SetParameter(_DefaultComm, CWindows.UUID, _Data.UUID);
                                                 windowsDal.ExecuteNonQuery(_DefaultComm);
                                             }
-                                            _TreeStatus.Add(EDataType.UnitWindow, _Data.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Windows, _Data.GroupUUID);
                                             //任务进度
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -222,7 +223,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _wheres = new List<SqlWhere>();
-                    var _Where = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, JW_Groups.CL_UUID, taskUuid);
+                    var _Where = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, CGroup.UUID, taskUuid);
                     _wheres.Add(_Where);
                     using (DbCommand _InsertComm = windowsDal.GetInsertCommand(_DBHelper.Conn))
                     {
@@ -237,10 +238,10 @@ namespace Editor.BLL.EditorDB
                                     if (aComm.IsCancel) { return; }
                                     MWindows _t = new MWindows();
                                     _t.BaseCopy(aData);
-                                    _t.GroupID = MyConvert.ToLong(_Reader[JW_Groups.CL_ID]);
-                                    _t.GroupUUID = MyConvert.ToLong(_Reader[JW_Groups.CL_UUID]);
-                                    _t.PlanID = MyConvert.ToLong(_Reader[JW_Groups.CL_Plan_ID]);
-                                    _t.PlanUUID = MyConvert.ToLong(_Reader[JW_Groups.CL_Plan_UUID]);
+                                    _t.GroupID = MyConvert.ToLong(_Reader[CGroup.ID]);
+                                    _t.GroupUUID = MyConvert.ToLong(_Reader[CGroup.UUID]);
+                                    _t.PlanID = MyConvert.ToLong(_Reader[CGroup.PlanID]);
+                                    _t.PlanUUID = MyConvert.ToLong(_Reader[CGroup.PlanUUID]);
                                     // ID is zeroed and a new UUID is taken so the insert never
                                     // reuses aData's identity.
                                     _t.ID = 0;
@@ -249,8 +250,8 @@ namespace Editor.BLL.EditorDB
                                     windowsDal.ExecuteNonQuery(_InsertComm);
                                     // The grid index is updated only after the insert has run, so
                                     // a failed insert leaves no index entry.
-                                    _GridAgent.Add(EDataType.UnitWindow, _t.GroupUUID, _t.UUID);
-                                    _TreeStatus.Add(EDataType.UnitWindow, _t.GroupUUID);
+                                    _GridAgent.Add(EDataType.Windows, _t.GroupUUID, _t.UUID);
+                                    _TreeStatus.Add(EDataType.Windows, _t.GroupUUID);
 
                                     #region -- 任务进度 --
                                     //任务进度
@@ -304,11 +305,11 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _wheres = new List<SqlWhere>();
-                    var _Where = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.CL_UUID, taskUuid);
+                    var _Where = windowsDal.GetWhereContain(ESqlConnectionSign.And, CWindows.UUID, taskUuid);
                     _wheres.Add(_Where);
-                    using (DbCommand _SetRestoreComm = windowsDal.GetRestoreCommand(_DBHelper.Conn))
+                    using (DbCommand _SetRestoreComm = windowsDal.GetRestoreCommand(_DBHelper.Conn, 0))
                     {
-                        using (DbCommand _SetDelComm = windowsDal.GetDeleteCommand(_DBHelper.Conn))
+                        using (DbCommand _SetDelComm = windowsDal.GetDeleteCommand(_DBHelper.Conn, 0))
                         {
                             using (DbCommand _selectComm = windowsDal.GetSelectCommand(_DBHelper.Conn, _wheres, null, null, _SelectColumns))
                             {
@@ -329,21 +330,21 @@ namespace Editor.BLL.EditorDB
                                             if (_GodModel.Tag == ETagType.Add)
                                             {
                                                 //清包括网格索引
-                                                _GridAgent.Delete(EDataType.UnitWindow, _GodModel.UUID);
-                                                windowsDal.SetParameter(_SetDelComm, JW_Windows.CL_UUID, _GodModel.UUID);
+                                                _GridAgent.Delete(EDataType.Windows, _GodModel.UUID);
+                                                windowsDal.SetParameter(_SetDelComm, CWindows.UUID, _GodModel.UUID);
                                                 windowsDal.ExecuteNonQuery(_SetDelComm);
                                             }
                                             else
                                             {
                                                 //对存盘数据，设置为已删除状态
-                                                windowsDal.SetParameter(_SetRestoreComm, JW_Windows.CL_UUID, _GodModel.UUID);
+                                                windowsDal.SetParameter(_SetRestoreComm, CWindows.UUID, _GodModel.UUID);
                                                 windowsDal.ExecuteNonQuery(_SetRestoreComm);
                                             }
                                             // The group UUID is used as both key and value, so
                                             // _ParentDic acts as a concurrent set: several windows
                                             // in one group record it only once.
                                             _ParentDic[_GodModel.GroupUUID] = _GodModel.GroupUUID;
-                                            _TreeStatus.Add(EDataType.UnitWindow, _GodModel.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Windows, _GodModel.GroupUUID);
                                             #region -- 任务进度 --
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -398,13 +399,13 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _wheres = new List<SqlWhere>();
-                    var _Where = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.CL_UUID, taskUuid);
+                    var _Where = windowsDal.GetWhereContain(ESqlConnectionSign.And, CWindows.UUID, taskUuid);
                     _wheres.Add(_Where);
                     using (DbCommand _SelectComm = windowsDal.GetSelectCommand(_DBHelper.Conn, _wheres, null, null, _SelectColumns))
                     {
                         using (DbCommand _UpdateComm = windowsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand _SetDelComm = windowsDal.GetDeleteCommand(_DBHelper.Conn))
+                            using (DbCommand _SetDelComm = windowsDal.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
                                 using (DbDataReader _Reader = windowsDal.ExecuteReader(_SelectComm))
                                 {
@@ -421,8 +422,8 @@ namespace Editor.BLL.EditorDB
                                             if (_GodModel.Tag == ETagType.Add)
                                             {
                                                 #region -- 清空所有网格索引 --
-                                                _GridAgent.Delete(EDataType.UnitWindow, _GodModel.UUID);
-                                                windowsDal.SetParameter(_SetDelComm, JW_Windows.CL_UUID, _GodModel.UUID);
+                                                _GridAgent.Delete(EDataType.Windows, _GodModel.UUID);
+                                                windowsDal.SetParameter(_SetDelComm, CWindows.UUID, _GodModel.UUID);
                                                 windowsDal.ExecuteNonQuery(_SetDelComm);
                                                 #endregion
                                             }
@@ -433,15 +434,15 @@ namespace Editor.BLL.EditorDB
                                                 // _UpdateColumns, using the values ReaderToModel
                                                 // filled from _SelectColumns plus the two fields set
                                                 // here.
-                                                _GodModel.Tag = ETagType.CheckResult_UnChecked;
+                                                _GodModel.Tag = ETagType.Delete;
                                                 _GodModel.LastUpdateTime = DateTime.Now;
-                                                windowsDal.SetParameter(_UpdateComm, JW_Windows.CL_UUID, _GodModel.UUID);
+                                                windowsDal.SetParameter(_UpdateComm, CWindows.UUID, _GodModel.UUID);
                                                 windowsDal.SetParameter(_UpdateComm, _GodModel, _UpdateColumns);
                                                 windowsDal.ExecuteNonQuery(_UpdateComm);
                                                 #endregion
                                             }
                                             _ParentDic[_GodModel.GroupUUID] = _GodModel.GroupUUID;
-                                            _TreeStatus.Add(EDataType.UnitWindow, _GodModel.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Windows, _GodModel.GroupUUID);
 
                                             #region -- 任务进度 --
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -496,13 +497,13 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     List<SqlWhere> _wheres = new List<SqlWhere>();
-                    var _Where = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.CL_UUID, taskUuid);
+                    var _Where = windowsDal.GetWhereContain(ESqlConnectionSign.And, CWindows.UUID, taskUuid);
                     _wheres.Add(_Where);
                     using (DbCommand _selectComm = windowsDal.GetSelectCommand(_DBHelper.Conn, _wheres, null, null, _SelectColumns))
                     {
                         using (DbCommand _UpdateComm = windowsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                         {
-                            using (DbCommand _SetDelComm = windowsDal.GetDeleteCommand(_DBHelper.Conn))
+                            using (DbCommand _SetDelComm = windowsDal.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
                                 using (DbDataReader _Reader = windowsDal.ExecuteReader(_selectComm))
                                 {
@@ -519,12 +520,12 @@ namespace Editor.BLL.EditorDB
                                             //下一id
                                             var _nextID = GuidFactory.GetGuid(aKey);
                                             //创建副本
-                                            var _addDelComm = windowsDal.GetDeleteReAddCommand(_DBHelper.Conn, _GodModel.UUID, _GodModel.PlanUUID, _GodModel.PlanID, _GodModel.GroupUUID, _GodModel.GroupID, _nextID);
+                                            var _addDelComm = windowsDal.GetCopyCommand(_DBHelper.Conn, _GodModel.UUID, _GodModel.PlanUUID, _GodModel.PlanID, _GodModel.GroupUUID, _GodModel.GroupID, _nextID);
                                             // This command is made for each row, and the shown
                                             // code never disposes it.
                                             windowsDal.ExecuteNonQuery(_addDelComm);
                                             //添加索引
-                                            _GridAgent.Add(EDataType.UnitWindow, _GodModel.GroupUUID, _nextID);
+                                            _GridAgent.Add(EDataType.Windows, _GodModel.GroupUUID, _nextID);
                                             //如果是己加入的删除
                                             if (_GodModel.Tag == ETagType.Add)
                                             {
@@ -532,17 +533,17 @@ namespace Editor.BLL.EditorDB
                                                 // The source's index entry is removed only after the
                                                 // copy's entry was added, so the group keeps an
                                                 // indexed window throughout.
-                                                _GridAgent.Delete(EDataType.UnitWindow, _GodModel.UUID);
-                                                windowsDal.SetParameter(_SetDelComm, JW_Windows.CL_UUID, _GodModel.UUID);
+                                                _GridAgent.Delete(EDataType.Windows, _GodModel.UUID);
+                                                windowsDal.SetParameter(_SetDelComm, CWindows.UUID, _GodModel.UUID);
                                                 windowsDal.ExecuteNonQuery(_SetDelComm);
                                                 #endregion
                                             }
                                             else
                                             {
                                                 #region -- 去除错误、警告信息 --
-                                                _GodModel.Tag = ETagType.CheckResult_UnChecked;
+                                                _GodModel.Tag = ETagType.Delete;
                                                 _GodModel.LastUpdateTime = DateTime.Now;
-                                                windowsDal.SetParameter(_UpdateComm, JW_Windows.CL_UUID, _GodModel.UUID);
+                                                windowsDal.SetParameter(_UpdateComm, CWindows.UUID, _GodModel.UUID);
                                                 windowsDal.SetParameter(_UpdateComm, _GodModel, _UpdateColumns);
                                                 windowsDal.ExecuteNonQuery(_UpdateComm);
                                                 #endregion
@@ -551,7 +552,7 @@ namespace Editor.BLL.EditorDB
                                             // Unlike the other tasks, this one does not record the
                                             // group in a parent dictionary; only tree state is
                                             // updated.
-                                            _TreeStatus.Add(EDataType.UnitWindow, _GodModel.GroupUUID);
+                                            _TreeStatus.Add(EDataType.Windows, _GodModel.GroupUUID);
                                             #region -- 任务进度 --
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);

@@ -1,4 +1,5 @@
 using Editor.Domain.EditorDB;
+using CTable_Windows = Editor.Domain.EditorDB.TableColumn.CWindows;
 using System;
 using System.Data.Common;
 using Pro.Common;

@@ -5,6 +5,7 @@ using Editor.Domain.Common;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
@@ -50,7 +51,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (name)
                     {
-                        case JW_Windows.FieldUrl1Name:
+                        case CWindows.Url1:
                             // The parameter is added only to the current column value. A failed
                             // edit leaves that column unchanged and does not clear isEdited set by
                             // an earlier column.
@@ -64,7 +65,7 @@ namespace Editor.BLL.EditorDB
                             aModel.Url1 = urlEditResult1.NewValue;
                             isEdited = true;
                             break;
-                        case JW_Windows.FieldUrl2Name:
+                        case CWindows.Url2:
                             URLEditResult urlEditResult2 = UrlParameterEditor.AddUrlParameter(aModel.Url2, aParameter);
                             if (!urlEditResult2.Result)
                             {
@@ -73,7 +74,7 @@ namespace Editor.BLL.EditorDB
                             aModel.Url2 = urlEditResult2.NewValue;
                             isEdited = true;
                             break;
-                        case JW_Windows.FieldUrl3Name:
+                        case CWindows.Url3:
                             URLEditResult urlEditResult3 = UrlParameterEditor.AddUrlParameter(aModel.Url3, aParameter);
                             if (!urlEditResult3.Result)
                             {
@@ -82,7 +83,7 @@ namespace Editor.BLL.EditorDB
                             aModel.Url3 = urlEditResult3.NewValue;
                             isEdited = true;
                             break;
-                        case JW_Windows.FieldUrl4Name:
+                        case CWindows.Url4:
                             URLEditResult urlEditResult4 = UrlParameterEditor.AddUrlParameter(aModel.Url4, aParameter);
                             if (urlEditResult4.Result)
                             {
@@ -142,23 +143,22 @@ namespace Editor.BLL.EditorDB
 
                 //更新数据库表中的标签
                 _State._UpdateColumn = new string[] {
-                        JW_Windows.FieldUrl1Name,
-                        JW_Windows.FieldUrl2Name,
-                        JW_Windows.FieldUrl3Name,
-                        JW_Windows.FieldUrl4Name,
-                        JW_Windows.FieldTagName,
-                        JW_Windows.FieldVersionName,
-                        JW_Windows.FieldLastUpdateTimeName,
+                        CWindows.Url1,
+                        CWindows.Url2,
+                        CWindows.Url3,
+                        CWindows.Url4,
+                        CWindows.Tag,
+                        CWindows.LastUpdateTime,
                     };
 
-                // Only these four URL columns are offered for parameter editing. Tag, version and
+                // Only these four URL columns are offered for parameter editing. Tag and
                 // last-update time appear only in the update column list.
                 _State._ValidColumns = new List<string>()
                 {
-                        JW_Windows.FieldUrl1Name,
-                        JW_Windows.FieldUrl2Name,
-                        JW_Windows.FieldUrl3Name,
-                        JW_Windows.FieldUrl4Name
+                        CWindows.Url1,
+                        CWindows.Url2,
+                        CWindows.Url3,
+                        CWindows.Url4
                 };
                 // One timestamp is taken for the whole batch, so every row changed in this call
                 // gets the same last-update time.
@@ -226,7 +226,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (name)
                     {
-                        case JW_Windows.FieldUrl1Name:
+                        case CWindows.Url1:
                             URLEditResult urlEditResult1 = UrlParameterEditor.RemoveUrlParameter(aModel.Url1);
                             if (!urlEditResult1.Result)
                             {
@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB
                             aModel.Url1 = urlEditResult1.NewValue;
                             isEdited = true;
                             break;
-                        case JW_Windows.FieldUrl2Name:
+                        case CWindows.Url2:
                             URLEditResult urlEditResult2 = UrlParameterEditor.RemoveUrlParameter(aModel.Url2);
                             if (!urlEditResult2.Result)
                             {
@@ -244,7 +244,7 @@ namespace Editor.BLL.EditorDB
                             aModel.Url2 = urlEditResult2.NewValue;
                             isEdited = true;
                             break;
-                        case JW_Windows.FieldUrl3Name:
+                        case CWindows.Url3:
                             URLEditResult urlEditResult3 = UrlParameterEditor.RemoveUrlParameter(aModel.Url3);
                             if (!urlEditResult3.Result)
                             {
@@ -253,7 +253,7 @@ namespace Editor.BLL.EditorDB
                             aModel.Url3 = urlEditResult3.NewValue;
                             isEdited = true;
                             break;
-                        case JW_Windows.FieldUrl4Name:
+                        case CWindows.Url4:
                             URLEditResult urlEditResult4 = UrlParameterEditor.RemoveUrlParameter(aModel.Url4);
                             if (urlEditResult4.Result)
                             {
@@ -304,10 +304,10 @@ namespace Editor.BLL.EditorDB
                 }
 
                 _State._ParentSelectColumns = new SqlColumn[] {
-                     new SqlColumn(){ColumnName = JW_Windows.FieldUUIDName,TableName = JW_Group.TableName},
-                     new SqlColumn(){ColumnName = JW_Windows.FieldLastUpdateTimeName,TableName = JW_Group.TableName},
-                     new SqlColumn(){ColumnName = JW_Windows.FieldAddTimeName,TableName = JW_Group.TableName},
-                     new SqlColumn(){ColumnName = JW_Windows.FieldUpdateTimeName,TableName = JW_Group.TableName},
+                     new SqlColumn(){ColumnName = CGroup.UUID,TableName = JW_Group.TableName},
+                     new SqlColumn(){ColumnName = CGroup.ID,TableName = JW_Group.TableName},
+                     new SqlColumn(){ColumnName = CGroup.PlanUUID,TableName = JW_Group.TableName},
+                     new SqlColumn(){ColumnName = CGroup.PlanID,TableName = JW_Group.TableName},
                 };
                 // Progress here is counted per parent group, not per window copied.
                 _State._TaskTotalCount = aParents.Count;
@@ -375,9 +375,9 @@ namespace Editor.BLL.EditorDB
                 }
 
                 _State._SelectColumns = new SqlColumn[] {
-                    new SqlColumn(){ColumnName = JW_Windows.FieldUUIDName,TableName = JW_Windows.TableName},
-                    new SqlColumn(){ColumnName = JW_Windows.FieldGroupUUIDName,TableName = JW_Windows.TableName},
-                    new SqlColumn(){ColumnName = JW_Windows.FieldTagName,TableName = JW_Windows.TableName},
+                    new SqlColumn(){ColumnName = CWindows.UUID,TableName = JW_Windows.TableName},
+                    new SqlColumn(){ColumnName = CWindows.GroupUUID,TableName = JW_Windows.TableName},
+                    new SqlColumn(){ColumnName = CWindows.Tag,TableName = JW_Windows.TableName},
                 };
 
                 // Keys are parent group UUIDs. Using a dictionary means a group hit by many
@@ -451,9 +451,9 @@ namespace Editor.BLL.EditorDB
                 }
 
                 var _SelectColumns = new SqlColumn[] {
-                         new SqlColumn(){ColumnName = JW_Windows.FieldUUIDName,TableName = JW_Windows.TableName},
-                        new SqlColumn(){ColumnName = JW_Windows.FieldGroupUUIDName,TableName = JW_Windows.TableName},
-                        new SqlColumn(){ColumnName = JW_Windows.FieldTagName,TableName = JW_Windows.TableName},
+                         new SqlColumn(){ColumnName = CWindows.UUID,TableName = JW_Windows.TableName},
+                        new SqlColumn(){ColumnName = CWindows.GroupUUID,TableName = JW_Windows.TableName},
+                        new SqlColumn(){ColumnName = CWindows.Tag,TableName = JW_Windows.TableName},
                     };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -462,7 +462,7 @@ namespace Editor.BLL.EditorDB
                 var _Wheres = new List<SqlWhere>();
                 // Every window whose group UUID equals aUUID is selected, so a whole group's
                 // children are restored together.
-                SqlWhere _Where = windowsDal.GetWhereEqual(ESqlConnectionSign.None, JW_Windows.FieldGroupUUIDName, aUUID);
+                SqlWhere _Where = windowsDal.GetWhereEqual(ESqlConnectionSign.None, CWindows.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 // The restore and delete commands are built once with a placeholder UUID of 0.
@@ -470,7 +470,7 @@ namespace Editor.BLL.EditorDB
                 using (DbCommand _SelectCommand = windowsDal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand _RestoreCommand = windowsDal.GetRestoreCommand(aConn, 0))
                 using (DbCommand _DeleteCommand = windowsDal.GetDeleteCommand(aConn, 0))
-                using (IDataReader reader = windowsDal.ExecuteReader(_SelectCommand))
+                using (DbDataReader reader = windowsDal.ExecuteReader(_SelectCommand))
                 {
                     if (reader != null)
                     {
@@ -491,14 +491,14 @@ namespace Editor.BLL.EditorDB
                             // go through the restore command.
                             if (_Model.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.WINDOWS, _Model.UUID);
+                                aGridAgent.Delete(EDataType.Windows, _Model.UUID);
 
-                                windowsDal.SetParameter(_DeleteCommand, JW_Windows.FieldUUIDName, _Model.UUID);
+                                windowsDal.SetParameter(_DeleteCommand, CWindows.UUID, _Model.UUID);
                                 windowsDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
-                                windowsDal.SetParameter(_RestoreCommand, JW_Windows.FieldUUIDName, _Model.UUID);
+                                windowsDal.SetParameter(_RestoreCommand, CWindows.UUID, _Model.UUID);
                                 windowsDal.ExecuteNonQuery(_RestoreCommand);
                             }
 
@@ -506,7 +506,7 @@ namespace Editor.BLL.EditorDB
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                             // The parent group is marked in tree status for every row, whether the
                             // row was deleted or restored.
-                            aTreeStatus.Add(EDataType.WINDOWS, _Model.GroupUUID);
+                            aTreeStatus.Add(EDataType.Windows, _Model.GroupUUID);
                         }
                     }
                 }
@@ -551,16 +551,16 @@ namespace Editor.BLL.EditorDB
                 }
 
                 _State._SelectColumns = new SqlColumn[] {
-                        new SqlColumn(){ColumnName = JW_Windows.FieldUUIDName,TableName = JW_Windows.TableName},
-                        new SqlColumn(){ColumnName = JW_Windows.FieldGroupUUIDName,TableName = JW_Windows.TableName},
-                        new SqlColumn(){ColumnName = JW_Windows.FieldTagName,TableName = JW_Windows.TableName},
+                        new SqlColumn(){ColumnName = CWindows.UUID,TableName = JW_Windows.TableName},
+                        new SqlColumn(){ColumnName = CWindows.GroupUUID,TableName = JW_Windows.TableName},
+                        new SqlColumn(){ColumnName = CWindows.Tag,TableName = JW_Windows.TableName},
                         };
 
                 // Logical delete changes only the tag and last-update time. The URL and other
                 // columns stay as they are, which is what makes a later restore possible.
                 _State._UpdateColumns = new string[] {
-                            JW_Windows.FieldTagName,
-                            JW_Windows.FieldLastUpdateTimeName
+                            CWindows.Tag,
+                            CWindows.LastUpdateTime
                         };
 
                 _State._ParentDic = new ConcurrentDictionary<long, long>();
@@ -630,13 +630,13 @@ namespace Editor.BLL.EditorDB
                 }
 
                 var _SelectColumns = new SqlColumn[] {
-                        new SqlColumn(){ColumnName = JW_Windows.FieldUUIDName,TableName = JW_Windows.TableName},
-                        new SqlColumn(){ColumnName = JW_Windows.FieldGroupUUIDName,TableName = JW_Windows.TableName},
-                        new SqlColumn(){ColumnName = JW_Windows.FieldTagName,TableName = JW_Windows.TableName},
+                        new SqlColumn(){ColumnName = CWindows.UUID,TableName = JW_Windows.TableName},
+                        new SqlColumn(){ColumnName = CWindows.GroupUUID,TableName = JW_Windows.TableName},
+                        new SqlColumn(){ColumnName = CWindows.Tag,TableName = JW_Windows.TableName},
                      };
                 var _UpdateColumns = new string[] {
-                            JW_Windows.FieldTagName,
-                            JW_Windows.FieldLastUpdateTimeName
+                            CWindows.Tag,
+                            CWindows.LastUpdateTime
                         };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
@@ -645,13 +645,13 @@ namespace Editor.BLL.EditorDB
                 var _Wheres = new List<SqlWhere>();
                 // Selects every window in the group aUUID, so all of the group's windows are
                 // deleted together.
-                SqlWhere _Where = windowsDal.GetWhereEqual(ESqlConnectionSign.None, JW_Windows.FieldGroupUUIDName, aUUID);
+                SqlWhere _Where = windowsDal.GetWhereEqual(ESqlConnectionSign.None, CWindows.GroupUUID, aUUID);
                 _Wheres.Add(_Where);
 
                 using (DbCommand _SelectCommand = windowsDal.GetSelectCommand(aConn, _Wheres, null, null, _SelectColumns))
                 using (DbCommand _UpdateCommand = windowsDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
                 using (DbCommand _DeleteCommand = windowsDal.GetDeleteCommand(aConn, 0))
-                using (IDataReader reader = windowsDal.ExecuteReader(_SelectCommand))
+                using (DbDataReader reader = windowsDal.ExecuteReader(_SelectCommand))
                 {
                     if (reader != null)
                     {
@@ -670,9 +670,9 @@ namespace Editor.BLL.EditorDB
                             // be brought back through ParentRestore.
                             if (_Model.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.WINDOWS, _Model.UUID);
+                                aGridAgent.Delete(EDataType.Windows, _Model.UUID);
 
-                                windowsDal.SetParameter(_DeleteCommand, JW_Windows.FieldUUIDName, _Model.UUID);
+                                windowsDal.SetParameter(_DeleteCommand, CWindows.UUID, _Model.UUID);
                                 windowsDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
@@ -683,14 +683,14 @@ namespace Editor.BLL.EditorDB
                                 // uses one time for the whole batch.
                                 _Model.LastUpdateTime = System.DateTime.Now;
 
-                                windowsDal.SetParameter(_UpdateCommand, JW_Windows.FieldUUIDName, _Model.UUID);
+                                windowsDal.SetParameter(_UpdateCommand, CWindows.UUID, _Model.UUID);
                                 windowsDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
                                 windowsDal.ExecuteNonQuery(_UpdateCommand);
                             }
 
                             //获取父节点
                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-                            aTreeStatus.Add(EDataType.WINDOWS, _Model.GroupUUID);
+                            aTreeStatus.Add(EDataType.Windows, _Model.GroupUUID);
                         }
                     }
                 }

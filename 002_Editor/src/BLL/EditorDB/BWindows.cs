@@ -141,12 +141,12 @@ namespace Editor.BLL.EditorDB
 					// containment condition over the whole list.
 					if (aIndexs.Count == 1)
 					{
-						SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.C_UUID, aIndexs[0]);
+						SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, aIndexs[0]);
 						tWheres.Add(tWhere);
 					}
 					else
 					{
-						SqlWhere tWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.C_UUID, aIndexs);
+						SqlWhere tWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, aIndexs);
 						tWheres.Add(tWhere);
 					}
 				}
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<SqlWhere> tWheres = new List<SqlWhere>();
-				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.C_UUID, aIndex);
+				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, aIndex);
 				tWheres.Add(tWhere);
 				DbCommand tCmd = windowsDal.GetUpdateCommand(aConn, tWheres, aValueColumn);
 				(windowsDal as IBasic).SetParameter(tCmd, aValueColumn, aValue);
@@ -188,7 +188,7 @@ namespace Editor.BLL.EditorDB
 			try
 			{
 				List<SqlWhere> tWheres = new List<SqlWhere>();
-				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.C_UUID, aUUID);
+				SqlWhere tWhere = windowsDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, aUUID);
 				tWheres.Add(tWhere);
 				List<MWindows> tList = new List<MWindows>();
 				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, tWheres, null, null, aColumns);
@@ -228,7 +228,7 @@ namespace Editor.BLL.EditorDB
 		{
 			try
 			{
-				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = JW_Windows.C_UUID });
+				DbCommand tCmd = windowsDal.GetSelectCommand(aConn, aWheres, null, null, new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.UUID });
 				return MyConvert.ToInt((windowsDal as IBasic).ExecuteScalar(tCmd));
 			}
 			catch (System.Exception wEx)
