@@ -36,11 +36,11 @@ namespace Editor.BLL.EditorDB
                     // Each value is passed as the raw object from the reader, including DBNull for
                     // NULL columns. Converting it is left to each SqlSet method. The order only
                     // decides which fields are already set when a later lookup fails.
-                    aTargetModel.SqlSetUUID(aReader["jwid"]);
+                    aTargetModel.SqlSetUUID(aReader["uuid"]);
                     aTargetModel.SqlSetID(aReader["id"]);
-                    aTargetModel.SqlSetPlanUUID(aReader["planguid"]);
+                    aTargetModel.SqlSetPlanUUID(aReader["planuuid"]);
                     aTargetModel.SqlSetPlanID(aReader["planid"]);
-                    aTargetModel.SqlSetGroupUUID(aReader["groupguid"]);
+                    aTargetModel.SqlSetGroupUUID(aReader["groupuuid"]);
                     aTargetModel.SqlSetGroupID(aReader["groupid"]);
                     aTargetModel.SqlSetConflictsStatus(aReader["conflictsstatus"]);
                     aTargetModel.SqlSetRepeatStatus(aReader["repeatstatus"]);
@@ -113,32 +113,32 @@ namespace Editor.BLL.EditorDB
                         // name that is in the result set but has no case below is read and then
                         // ignored.
                         tmpValue = aReader[tmpCol.ColumnName];
-                        // Matching uses C# string equality, so it is case-sensitive. The names
-                        // must be exactly the lowercase ones below, or the column is silently
+                        // Matching is on the lowercased name, so the table's column names (UUID, Url1, ...)
+                        // match the names below; a name with no case is
                         // skipped.
-                        switch (tmpCol.ColumnName)
+                        switch (tmpCol.ColumnName.ToLowerInvariant())
                         {
-                            // The jwid column feeds the model's UUID, not its ID. The full-row
+                            // The uuid column feeds the model's UUID, not its ID. The full-row
                             // branch above uses the same mapping, and both branches must be
                             // changed together.
-                            case "jwid":
+                            case "uuid":
                                 aTargetModel.SqlSetUUID(tmpValue);
                                 break;
                             // The id column feeds the numeric ID, separate from the UUID set from
-                            // jwid.
+                            // uuid.
                             case "id":
                                 aTargetModel.SqlSetID(tmpValue);
                                 break;
                             // The plan and group columns come as guid and id pairs. Each guid
                             // column maps to the matching UUID setter and each id column to the ID
                             // setter.
-                            case "planguid":
+                            case "planuuid":
                                 aTargetModel.SqlSetPlanUUID(tmpValue);
                                 break;
                             case "planid":
                                 aTargetModel.SqlSetPlanID(tmpValue);
                                 break;
-                            case "groupguid":
+                            case "groupuuid":
                                 aTargetModel.SqlSetGroupUUID(tmpValue);
                                 break;
                             case "groupid":
