@@ -330,9 +330,6 @@ namespace Editor.BLL.EditorDB
 		}
 
 
-        // UpdateTrackPara (called by 002 ImportExport AccountImportQH360.5 / CsvImportQH360.9, out) runs NormalizeUrlFields and
-        // ReplaceUrlFields, which stand in BPCShortSublinks.6 (out: its other members need BPCShortSublinks.16's state classes).
-#if PCSHORTSUBLINKS_URL_FIELDS
 		/// <summary>
 		/// Normalization always runs on the given columns. The PC and mobile parameters are
 		/// replaced only when IsConv is set. A null model does nothing, and errors are logged and
@@ -360,6 +357,5 @@ namespace Editor.BLL.EditorDB
 				LogContext.GetLogger().Print.Error("段落短链更新溯源参数失败", e);
 			}
 		}
-#endif
 	}
 }

@@ -14,6 +14,7 @@ using Editor.Domain.SQL.Model;
 using Editor.DalInterface.EditorDB;
 using Pro.Common;
 using Editor.Domain.Config;
+using static Editor.Domain.EditorDB.TableColumn.CPCShortSublinks;
 namespace Editor.BLL.EditorDB
 {
 	/// <summary>
@@ -89,9 +90,9 @@ namespace Editor.BLL.EditorDB
 								// A record whose Tag is 默认 is treated as unchanged when written,
 								// so it is switched to 清除服务器标记 to make the update store a tag and
 								// mark the record for sync.
-								if (model.Tag == ETagType.默认)
+								if (model.Tag == ETagType.Default)
 								{
-									model.Tag = ETagType.清除服务器标记;
+									model.Tag = ETagType.Update;
 								}
 								model.Pause = aData;
 								model.LastUpdateTime = _UpdateTime;
@@ -106,7 +107,7 @@ namespace Editor.BLL.EditorDB
 									pcShortSublinksDal.ExecuteNonQuery(commTag);
 								}
 								//统计表格节点状态
-								_TreeStatus.Add(EDataType.高频URL, model.GroupUUID);
+								_TreeStatus.Add(EDataType.PCShortSublinks, model.GroupUUID);
 								//控制执行进度通知
 								MyTools.CountIncrement(ref _TaskCurrentCount);
 								// Progress is reported per row against _TaskTotalCount; rows
@@ -240,9 +241,9 @@ namespace Editor.BLL.EditorDB
 									model.LocalStatus = JsonHelper.SerializeObject(statusOld);
 								}
 								//模型的标记需要者重置成新标记状态,因为模型是默认值,无默认和新标记都会导致不更新数据库的Tag
-								if (model.Tag == ETagType.默认)
+								if (model.Tag == ETagType.Default)
 								{
-									model.Tag = ETagType.清除服务器标记;
+									model.Tag = ETagType.Update;
 								}
 								model.LastUpdateTime = _UpdateTime;
 								pcShortSublinksDal.SetParameter(commUpd, UUID, model.UUID);
@@ -255,7 +256,7 @@ namespace Editor.BLL.EditorDB
 									pcShortSublinksDal.ExecuteNonQuery(commTag);
 								}
 								//统计表格节点状态
-								_TreeStatus.Add(EDataType.高频URL, model.GroupUUID);
+								_TreeStatus.Add(EDataType.PCShortSublinks, model.GroupUUID);
 								//控制执行进度通知
 								MyTools.CountIncrement(ref _TaskCurrentCount);
 								aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
@@ -361,9 +362,9 @@ namespace Editor.BLL.EditorDB
 									model.LocalStatus = JsonHelper.SerializeObject(statusOld);
 								}
 								//模型的标记需要者重置成新标记状态,因为模型是默认值,无默认和新标记都会导致不更新数据库的Tag
-								if (model.Tag == ETagType.默认)
+								if (model.Tag == ETagType.Default)
 								{
-									model.Tag = ETagType.清除服务器标记;
+									model.Tag = ETagType.Update;
 								}
 								model.LastUpdateTime = _UpdateTime;
 								pcShortSublinksDal.SetParameter(commUpd, UUID, model.UUID);
@@ -378,7 +379,7 @@ namespace Editor.BLL.EditorDB
 									pcShortSublinksDal.ExecuteNonQuery(commTag);
 								}
 								//统计表格节点状态
-								_TreeStatus.Add(EDataType.高频URL, model.GroupUUID);
+								_TreeStatus.Add(EDataType.PCShortSublinks, model.GroupUUID);
 								//控制执行进度通知
 								MyTools.CountIncrement(ref _TaskCurrentCount);
 								aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using UrlParameterEditing;
+using Name = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks;
 
 namespace Editor.BLL.EditorDB
 {
@@ -179,9 +180,9 @@ namespace Editor.BLL.EditorDB
                     Name.Url8,
                     Name.Url9,
                     Name.Url10,
-                    Name.DateFrom,
-                    Name.DateTo,
-                    Name.Group_UUID};
+                    Name.LastUpdateTime,
+                    Name.Tag,
+                    Name.LocalStatus};
                 _State._ValidColumns = new List<string>(){
                     Name.Url1,
                     Name.Url2,
@@ -385,19 +386,19 @@ namespace Editor.BLL.EditorDB
                 // index.
                 _State._ParentSelectColumns = new SqlColumn[] {new SqlColumn
                     {
-                        ColumnName = Name.X_ID,
+                        ColumnName = Name.ID,
                         TableName = JW_Group.TableName
                     },new SqlColumn
                     {
-                        ColumnName = Name.Name,
+                        ColumnName = Name.UUID,
                         TableName = JW_Group.TableName
                     },new SqlColumn
                     {
-                        ColumnName = Name.Parent_UUID,
+                        ColumnName = Name.PlanUUID,
                         TableName = JW_Group.TableName
                     },new SqlColumn
                     {
-                        ColumnName = Name.GridIndex,
+                        ColumnName = Name.PlanID,
                         TableName = JW_Group.TableName
                     }};
                 _State._TaskTotalCount = aParents.Count;
@@ -459,13 +460,13 @@ namespace Editor.BLL.EditorDB
                 }
                 _State._SelectColumns = new SqlColumn[]{
                         new SqlColumn {
-                            ColumnName = Name.GridIndex ,
+                            ColumnName = Name.UUID ,
                             TableName = JW_PCShortSublinks.TableName },
                         new SqlColumn {
-                            ColumnName = Name.Group_UUID,
+                            ColumnName = Name.GroupUUID,
                             TableName = JW_PCShortSublinks.TableName },
                         new SqlColumn {
-                            ColumnName = Name.Flag,
+                            ColumnName = Name.Tag,
                             TableName = JW_PCShortSublinks.TableName } };
                 // Batches run at the same time and record parent groups here, so a concurrent map
                 // is needed. Its keys give each group once.

@@ -81,5 +81,27 @@ namespace Editor.BLL.EditorDB
                 _TaskResult = false;
             }
         }
+
+        /// <summary>
+        /// BPCShortSublinks.15's DefaultTagWorker: the connection and the rows whose tag goes back to Default.
+        /// </summary>
+        private sealed partial class DefaultTagWorker
+        {
+            public DbConnection aConn;
+            public List<long> aIndexs;
+        }
+
+        /// <summary>
+        /// The local statuses a column edit replaces with its new validation results: those that ToValid
+        /// files (under Repeat, BPCShortSublinks.4).
+        /// </summary>
+        private sealed class PredicateCache
+        {
+            internal static readonly PredicateCache Instance = new PredicateCache();
+
+            internal bool MatchesColumnName01(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName02(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+        }
     }
 }
