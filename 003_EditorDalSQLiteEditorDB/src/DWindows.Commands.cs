@@ -90,11 +90,15 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
-        /// 设置参数(全部列): every column the insert and replace commands name.
+        /// 设置参数(全部列): every column the insert and replace commands name, through DWindows.3's;
+        /// that one binds ConflictsStatus under "LazyStatus" and Repeat under "`Repeat`", so these two
+        /// are bound here under their column names.
         /// </summary>
         public void SetParameter(DbCommand aComm, JW_Windows aModel)
         {
             SetParameter(aComm, aModel, mColumns.Split(','));
+            base.SetParameter(aComm, "ConflictsStatus", aModel.SqlGetConflictsStatus());
+            base.SetParameter(aComm, "Repeat", aModel.SqlGetRepeat());
         }
 
         /// <summary>

@@ -80,5 +80,17 @@ namespace Tests.EditorDB
             Assert.Equal(ETagType.Default, read.Tag);
             Assert.Null(BWindows.GetByIndex(new DBHelper(mKey).Conn, 802L, new SqlColumn { TableName = JW_Windows.TableName, ColumnName = "UUID" }));
         }
+            [Fact]
+        public void AReplacedWindowIsReadBackWithItsLinksAndPause()
+        {
+            var window = new MWindows { UUID = 803, GroupUUID = 5, Tag = ETagType.Add, Url2 = "http://a.com/2", Pause = EPause.pause, Repeat = 2, LocalStatus = "" };
+            Assert.Equal(1, BWindows.Replace(new DBHelper(mKey).Conn, new System.Collections.Generic.List<MWindows> { window }));
+
+            var columns = new[] { nameof(MWindows.Url2), nameof(MWindows.Pause), nameof(MWindows.Tag) };
+            MWindows read = BWindows.GetByIndex(new DBHelper(mKey).Conn, 803L, Array.ConvertAll(columns, c => new SqlColumn { TableName = JW_Windows.TableName, ColumnName = c }));
+            Assert.Equal("http://a.com/2", read.Url2);
+            Assert.Equal(EPause.pause, read.Pause);
+            Assert.Equal(ETagType.Add, read.Tag);
+        }
     }
 }
