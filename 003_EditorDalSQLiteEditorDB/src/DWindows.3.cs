@@ -48,7 +48,7 @@ namespace Editor.DalSQLite.EditorDB
 
 					#region 逻辑性
 
-					case "LazyStatus":
+					case "ConflictsStatus":
 						base.SetParameter(aComm, aColumn, aModel.SqlGetConflictsStatus());
 						break;
 					case "RepeatStatus":
@@ -77,9 +77,7 @@ namespace Editor.DalSQLite.EditorDB
 					case "PauseBak":
 						base.SetParameter(aComm, aColumn, aModel.SqlGetPauseBak());
 						break;
-					// The name keeps its backticks because Repeat is an SQL keyword. Callers must
-					// pass "`Repeat`" with the backticks, or no parameter is set for it.
-					case "`Repeat`":
+					case "Repeat":
 						base.SetParameter(aComm, aColumn, aModel.SqlGetRepeat());
 						break;
 					case "RepeatBak":

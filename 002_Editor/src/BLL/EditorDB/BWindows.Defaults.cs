@@ -18,3 +18,84 @@ namespace Editor.BLL.EditorDB
         TRUE = 1,
     }
 }
+
+namespace Editor.BLL.EditorDB
+{
+    using System;
+    using App.Logging;
+    using Editor.Domain.Common;
+    using Editor.Domain.EditorDB;
+
+    /// <summary>
+    /// The windows' new-row defaults and backup copy, as the other components' (BPCShortSublinks.3,
+    /// BMobileShortSublinks.4) give theirs. BWindows.3 (out) holds SetAddDefault as a call of
+    /// SetAddDefaultBase, which no piece holds; when BWindows.3 comes in, SetAddDefault here goes.
+    /// </summary>
+    public partial class BWindows
+    {
+        public static void SetAddDefaultBase(DBKey aKey, MWindows aSource)
+        {
+            try
+            {
+                if (aSource != null)
+                {
+                    aSource.UUID = Factory.GuidFactory.GetGuid(aKey);
+                    aSource.ID = 0;
+                    aSource.ConflictsStatus = 0;
+                    aSource.RepeatStatus = 0;
+                    aSource.OnlineStatus = Domain.CommEnum.EOnlineStatus.None;
+                    aSource.LocalStatus = string.Empty;
+                    aSource.Tag = Domain.CommEnum.ETagType.Add;
+                    aSource.TagBak = Domain.CommEnum.ETagType.Add;
+                    aSource.Cause = string.Empty;
+                    aSource.LastUpdateTime = DateTime.Now;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+            }
+        }
+
+        public static void SetAddDefault(DBKey aKey, MWindows aSource)
+        {
+            SetAddDefaultBase(aKey, aSource);
+        }
+
+        /// <summary>
+        /// The editable fields into their Bak twins: the mirror of BWindows.3's RestoreBak.
+        /// </summary>
+        public static void UpdateBak(MWindows aSource)
+        {
+            try
+            {
+                if (aSource != null)
+                {
+                    aSource.TagBak = aSource.Tag;
+                    aSource.PauseBak = aSource.Pause;
+                    aSource.RepeatBak = aSource.Repeat;
+                    aSource.Title1Bak = aSource.Title1;
+                    aSource.Description1Bak = aSource.Description1;
+                    aSource.Url1Bak = aSource.Url1;
+                    aSource.Image1Bak = aSource.Image1;
+                    aSource.Title2Bak = aSource.Title2;
+                    aSource.Description2Bak = aSource.Description2;
+                    aSource.Url2Bak = aSource.Url2;
+                    aSource.Image2Bak = aSource.Image2;
+                    aSource.Title3Bak = aSource.Title3;
+                    aSource.Description3Bak = aSource.Description3;
+                    aSource.Url3Bak = aSource.Url3;
+                    aSource.Image3Bak = aSource.Image3;
+                    aSource.Title4Bak = aSource.Title4;
+                    aSource.Description4Bak = aSource.Description4;
+                    aSource.Url4Bak = aSource.Url4;
+                    aSource.Image4Bak = aSource.Image4;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+            }
+        }
+    }
+}
