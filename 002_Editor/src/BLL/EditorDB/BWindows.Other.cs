@@ -16,6 +16,8 @@ using Editor.Domain.Error;
 using Editor.DalInterface.Basic;
 using Editor.BLL.Factory;
 using App.Logging;
+using CommEnum = Editor.Domain.CommEnum;
+using CWindows = Editor.Domain.EditorDB.TableColumn.CWindows;
 namespace Editor.BLL.EditorDB
 {
     public partial class BWindows
@@ -26,14 +28,14 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public void TaskExecute1(TaskCommand aComm, CommEnum.EDataType aDataType, DBKey aKey, TaskSign aTaskSign, List<List<long>> aTaskUuids, string aColumn, string aData, string aOldData)
         {
-            DBHelper _DBHelper = new();
+            DBHelper _DBHelper = new(aKey);
             TreeEditStatusFactory _TreeStatus = new();
 
             bool _TaskResult = true;
 
             // The timestamp column is always written along with the chosen column. This same list
             // also decides which entries in LocalStatus are replaced by the new check results.
-            List<string> _UpdateColumns = new() { JW_Windows.NOW_LASTUPDATETIME_FIELD, aColumn };
+            List<string> _UpdateColumns = new() { CWindows.LastUpdateTime, aColumn };
 
             // Taken once, so every record changed by this task gets the same LastUpdateTime.
             DateTime _UpdateTime = DateTime.Now;
@@ -65,7 +67,7 @@ namespace Editor.BLL.EditorDB
                         return ;
                     }
                     List<SqlWhere> _TaskWhere = new();
-                    SqlWhere _TaskTemp = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.UUID_FIELD, taskUuid);
+                    SqlWhere _TaskTemp = windowsDal.GetWhereContain(ESqlConnectionSign.And, CWindows.UUID, taskUuid);
                     _TaskWhere.Add(_TaskTemp);
                     using (DbCommand dr = windowsDal.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, null))
                     {
@@ -98,37 +100,37 @@ namespace Editor.BLL.EditorDB
                                             // that value back unchanged.
                                             switch (aColumn)
                                             {
-                                                case JW_Windows.TITLE1_FIELD:
+                                                case CWindows.Title1:
                                                     model.Title1 = aData; break;
-                                                case JW_Windows.TITLE2_FIELD:
+                                                case CWindows.Title2:
                                                     model.Title2 = aData; break;
-                                                case JW_Windows.TITLE3_FIELD:
+                                                case CWindows.Title3:
                                                     model.Title3 = aData; break;
-                                                case JW_Windows.TITLE4_FIELD:
+                                                case CWindows.Title4:
                                                     model.Title4 = aData; break;
-                                                case JW_Windows.DESCRIPTION1_FIELD:
+                                                case CWindows.Description1:
                                                     model.Description1 = aData; break;
-                                                case JW_Windows.DESCRIPTION2_FIELD:
+                                                case CWindows.Description2:
                                                     model.Description2 = aData; break;
-                                                case JW_Windows.DESCRIPTION3_FIELD:
+                                                case CWindows.Description3:
                                                     model.Description3 = aData; break;
-                                                case JW_Windows.DESCRIPTION4_FIELD:
+                                                case CWindows.Description4:
                                                     model.Description4 = aData; break;
-                                                case JW_Windows.URL1_FIELD:
+                                                case CWindows.Url1:
                                                     model.Url1 = aData; break;
-                                                case JW_Windows.URL2_FIELD:
+                                                case CWindows.Url2:
                                                     model.Url2 = aData; break;
-                                                case JW_Windows.URL3_FIELD:
+                                                case CWindows.Url3:
                                                     model.Url3 = aData; break;
-                                                case JW_Windows.URL4_FIELD:
+                                                case CWindows.Url4:
                                                     model.Url4 = aData; break;
-                                                case JW_Windows.IMAGE1_FIELD:
+                                                case CWindows.Image1:
                                                     model.Image1 = aData; break;
-                                                case JW_Windows.IMAGE2_FIELD:
+                                                case CWindows.Image2:
                                                     model.Image2 = aData; break;
-                                                case JW_Windows.IMAGE3_FIELD:
+                                                case CWindows.Image3:
                                                     model.Image3 = aData; break;
-                                                case JW_Windows.IMAGE4_FIELD:
+                                                case CWindows.Image4:
                                                     model.Image4 = aData; break;
                                             }
                                             // The record is checked again after the edit, so its
@@ -193,20 +195,20 @@ namespace Editor.BLL.EditorDB
                                             // it is.
                                             if (model.Tag == ETagType.Default)
                                             {
-                                                model.Tag = ETagType.ExistingEdit;
+                                                model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
                                             // The UUID parameter picks the row. The column
                                             // parameters are then refilled from the model before
                                             // each run of the reused command.
-                                            windowsDal.SetParameter(drEdit, JW_Windows.UUID_FIELD, model.UUID);
+                                            windowsDal.SetParameter(drEdit, CWindows.UUID, model.UUID);
                                             windowsDal.SetParameter(drEdit, model, _UpdateColumns.ToArray());
                                             windowsDal.ExecuteNonQuery(drEdit);
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                windowsDal.SetParameter(tagEdit, JW_Windows.UUID_FIELD, model.UUID);
+                                                windowsDal.SetParameter(tagEdit, CWindows.UUID, model.UUID);
                                                 windowsDal.ExecuteNonQuery(tagEdit);
                                             }
 
@@ -240,14 +242,14 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public void TaskExecute2(TaskCommand aComm, CommEnum.EDataType aDataType, DBKey aKey, TaskSign aTaskSign, List<List<long>> aTaskUuids)
         {
-            DBHelper _DBHelper = new();
+            DBHelper _DBHelper = new(aKey);
             TreeEditStatusFactory _TreeStatus = new();
 
             bool _TaskResult = true;
 
             // Clears the whole fourth slot: title, description, image and URL, plus the timestamp.
             // The same list decides which status entries are replaced.
-            List<string> _UpdateColumns = new() { JW_Windows.NOW_LASTUPDATETIME_FIELD, JW_Windows.TITLE4_FIELD, JW_Windows.DESCRIPTION4_FIELD, JW_Windows.IMAGE4_FIELD, JW_Windows.URL4_FIELD };
+            List<string> _UpdateColumns = new() { CWindows.LastUpdateTime, CWindows.Title4, CWindows.Description4, CWindows.Image4, CWindows.Url4 };
 
             DateTime _UpdateTime = DateTime.Now;
             int _TaskTotalCount = 0;
@@ -269,7 +271,7 @@ namespace Editor.BLL.EditorDB
                         return ;
                     }
                     List<SqlWhere> _TaskWhere = new();
-                    SqlWhere _TaskTemp = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.UUID_FIELD, taskUuid);
+                    SqlWhere _TaskTemp = windowsDal.GetWhereContain(ESqlConnectionSign.And, CWindows.UUID, taskUuid);
                     _TaskWhere.Add(_TaskTemp);
                     using (DbCommand dr = windowsDal.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null, null))
                     {
@@ -348,15 +350,15 @@ namespace Editor.BLL.EditorDB
                                             }
                                             if (model.Tag == ETagType.Default)
                                             {
-                                                model.Tag = ETagType.ExistingEdit;
+                                                model.Tag = ETagType.Update;
                                             }
                                             model.LastUpdateTime = _UpdateTime;
-                                            windowsDal.SetParameter(drEdit, JW_Windows.UUID_FIELD, model.UUID);
+                                            windowsDal.SetParameter(drEdit, CWindows.UUID, model.UUID);
                                             windowsDal.SetParameter(drEdit, model, _UpdateColumns.ToArray());
                                             windowsDal.ExecuteNonQuery(drEdit);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                windowsDal.SetParameter(tagEdit, JW_Windows.UUID_FIELD, model.UUID);
+                                                windowsDal.SetParameter(tagEdit, CWindows.UUID, model.UUID);
                                                 windowsDal.ExecuteNonQuery(tagEdit);
                                             }
 
@@ -384,14 +386,14 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public void TaskExecute3(TaskCommand aCommand, CommEnum.EDataType aDataType, DBKey aKey, TaskSign aTaskSign, List<List<long>> aTaskUuids, string aDefaultUrl, string aMobileDefaultUrl, List<string> aValidColumns, string aPCPara, string aMPara)
         {
-            DBHelper _DBHelper = new();
+            DBHelper _DBHelper = new(aKey);
             TreeEditStatusFactory _TreeStatus = new();
 
             bool _TaskResult = true;
 
             // Only the four URL columns and the timestamp are written. Status entries for these
             // columns are replaced, and entries for other columns are kept.
-            string[] _UpdateColumn = { JW_Windows.NOW_LASTUPDATETIME_FIELD, JW_Windows.URL1_FIELD, JW_Windows.URL2_FIELD, JW_Windows.URL3_FIELD, JW_Windows.URL4_FIELD };
+            string[] _UpdateColumn = { CWindows.LastUpdateTime, CWindows.Url1, CWindows.Url2, CWindows.Url3, CWindows.Url4 };
 
             string _DefaultUrl = aDefaultUrl;
             string _MobileDefaultUrl = aMobileDefaultUrl;
@@ -418,9 +420,9 @@ namespace Editor.BLL.EditorDB
                         return ;
                     }
                     List<SqlWhere> _TaskWhere = new();
-                    SqlWhere _TaskTemp = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.UUID_FIELD, taskUuid);
+                    SqlWhere _TaskTemp = windowsDal.GetWhereContain(ESqlConnectionSign.And, CWindows.UUID, taskUuid);
                     _TaskWhere.Add(_TaskTemp);
-                    DbCommand dr = windowsDal.GetSelectCommand(_DBHelper.Conn, _TaskWhere);
+                    DbCommand dr = windowsDal.GetSelectCommand(_DBHelper.Conn, _TaskWhere, null, null);
                     DbCommand drEdit = windowsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn);
                     DbCommand tagEdit = windowsDal.GetDefaultTagCommand(_DBHelper.Conn, 0);
                     using (DbDataReader reader = windowsDal.ExecuteReader(dr))
@@ -514,16 +516,16 @@ namespace Editor.BLL.EditorDB
                                 // kept.
                                 if (model.Tag == ETagType.Default)
                                 {
-                                    model.Tag = ETagType.ExistingEdit;
+                                    model.Tag = ETagType.Update;
                                 }
                                 model.LastUpdateTime = _UpdateTime;
-                                windowsDal.SetParameter(drEdit, JW_Windows.UUID_FIELD, model.UUID);
+                                windowsDal.SetParameter(drEdit, CWindows.UUID, model.UUID);
                                 windowsDal.SetParameter(drEdit, model, _UpdateColumn.ToArray());
                                 windowsDal.ExecuteNonQuery(drEdit);
                                 // The tag command runs only when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    windowsDal.SetParameter(tagEdit, JW_Windows.UUID_FIELD, model.UUID);
+                                    windowsDal.SetParameter(tagEdit, CWindows.UUID, model.UUID);
                                     windowsDal.ExecuteNonQuery(tagEdit);
                                 }
 
