@@ -88,10 +88,10 @@ namespace Editor.BLL.EditorDB
                                 // the source group as its own value.
                                 Context._ParentDic[aLists.GroupUUID] = _ParentGroup.UUID;
 
-                                // A source already tagged Copied is deleted outright, and its grid
+                                // A source tagged Add (not yet uploaded) is deleted outright, and its grid
                                 // entry is dropped first. Any other source stays in place,
                                 // retagged New.
-                                if (aLists.Tag == Domain.CommEnum.ETagType.Copied)
+                                if (aLists.Tag == Domain.CommEnum.ETagType.Add)
                                 {
                                     Context._GridAgent.Delete(Domain.CommEnum.EDataType.Lists, aLists.UUID);
                                     ((IBasic)listsDal).SetParameter(aDeleteCommand, StringTable.StringTable.GetString(27442), aLists.UUID);
@@ -131,6 +131,24 @@ namespace Editor.BLL.EditorDB
                     Context._TaskResult = false;
                 }
             }
+        }
+
+        /// <summary>
+        /// State shared by all GroupCopyWorker tasks of one group copy job (set by CopyToGroup).
+        /// </summary>
+        private sealed class GroupCopyContext
+        {
+            public DBHelper _DBHelper;
+            public Domain.Common.TaskCommand aComm;
+            public Domain.Common.DBKey aKey;
+            public GridIndexFactory _GridAgent;
+            public TreeEditStatusFactory _TreeStatus;
+            public Domain.SQL.Model.SqlColumn[] _SelectColumns;
+            public string[] _UpdateColumns;
+            public bool _TaskResult;
+            public ConcurrentDictionary<long, long> _ParentDic;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
         }
 
         /// <summary>

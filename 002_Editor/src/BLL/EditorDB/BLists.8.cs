@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
                 // Only rows whose GroupUUID equals the old group are read from the source
                 // database.
-                SqlWhere whereEqual = listsDal.GetWhereEqual(ESqlConnectionSign.且, "GroupUUID", aOldGroupUUID);
+                SqlWhere whereEqual = listsDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aOldGroupUUID);
                 sqlWheres.Add(whereEqual);
                 using (DbCommand command = listsDal.GetSelectCommand(dbSource.Conn, sqlWheres, (List<SqlSort>) null, (List<SqlGroup>) null, Array.Empty<SqlColumn>()))
                 {
@@ -146,9 +146,9 @@ namespace Editor.BLL.EditorDB
                                 ((IBasic) BLists.listsDal).ExecuteNonQuery(insertCommand);
                                 
                                 //gridview添加
-                                aGridAgent.Add(EDataType.列表数据, aNewGroupUUID, aModel.UUID);
+                                aGridAgent.Add(EDataType.Lists, aNewGroupUUID, aModel.UUID);
                                 //Tree
-                                aTreeStatus.Add(EDataType.列表数据, aNewGroupUUID);
+                                aTreeStatus.Add(EDataType.Lists, aNewGroupUUID);
                                 // Keyed by the new group UUID, so however many rows are copied the
                                 // dictionary ends up with at most one entry. It stays empty when
                                 // the source group has no rows.
@@ -174,6 +174,7 @@ namespace Editor.BLL.EditorDB
             }
         }
         
+#if BLISTS_BASEM_UPDATE // URLEdit: another product's row update (BaseM, DBHelper.BasicUpdateValue, MLists.UpdateTime, ILists.GetByMLists); nothing calls it (UrlEditContext.EditListsByUrl in BLists.17 is the lists' URL edit worker)
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AdvEditResult URLEdit(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, URLEditModel aData)
         {
@@ -319,6 +320,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -434,6 +436,7 @@ namespace Editor.BLL.EditorDB
             return flag;
         }
         
+#if BLISTS_WORD_REPLACE_OPTS // WordReplace: another product's option set (EWordReplaceOpt 区分大小写/通配符/通配符且区分大小写/不区分大小写), MLists.GroupFrom/UpdateTime, BaseM and DBHelper.BasicUpdateValue, WordReplaceFun; no piece holds them, nothing calls it
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AdvEditResult WordReplace(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordReplaceEditModel aData)
         {
@@ -620,5 +623,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

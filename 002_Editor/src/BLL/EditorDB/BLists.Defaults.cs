@@ -55,6 +55,21 @@ namespace Editor.BLL.EditorDB
             }
             return _Changed;
         }
+
+        /// <summary>
+        /// The local-status predicates the workers' merges name (BLists.17's URL edit: 07 with new errors,
+        /// 08 without), which no piece holds: an entry of one of the URL columns that URLEditFun edits.
+        /// </summary>
+        private sealed class PredicateCache
+        {
+            internal static readonly PredicateCache Instance = new PredicateCache();
+
+            private static readonly string[] UrlColumns = { CLists.Url1, CLists.Url2, CLists.Url3, CLists.Url4, CLists.Url5, CLists.Url6 };
+
+            internal bool IsLocalColumn07(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn08(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
+        }
     }
 
     /// <summary>
