@@ -5,6 +5,7 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using System;
@@ -67,23 +68,23 @@ namespace Editor.BLL.EditorDB
                 //实例化一个查询列
                 context._SelectColumns = new SqlColumn[6];
                 //源清单UUID
-                context._SelectColumns[0] = new SqlColumn() { ColumnName = JW_Lists.FieldUUID, TableName = JW_Lists.TableName };
+                context._SelectColumns[0] = new SqlColumn() { ColumnName = CLists.UUID, TableName = JW_Lists.TableName };
                 //源清单编码
-                context._SelectColumns[1] = new SqlColumn() { ColumnName = JW_Lists.FieldCode, TableName = JW_Lists.TableName };
+                context._SelectColumns[1] = new SqlColumn() { ColumnName = CLists.ID, TableName = JW_Lists.TableName };
                 //源清单GroupID
-                context._SelectColumns[2] = new SqlColumn() { ColumnName = JW_Lists.FieldGroupID, TableName = JW_Lists.TableName };
+                context._SelectColumns[2] = new SqlColumn() { ColumnName = CLists.GroupID, TableName = JW_Lists.TableName };
                 //源清单GroupUUID
-                context._SelectColumns[3] = new SqlColumn() { ColumnName = JW_Lists.FieldGroupUUID, TableName = JW_Lists.TableName };
+                context._SelectColumns[3] = new SqlColumn() { ColumnName = CLists.GroupUUID, TableName = JW_Lists.TableName };
 
                 //源清单PlanID
-                context._SelectColumns[4] = new SqlColumn() { ColumnName = JW_Lists.FieldPlanID, TableName = JW_Lists.TableName };
+                context._SelectColumns[4] = new SqlColumn() { ColumnName = CLists.PlanID, TableName = JW_Lists.TableName };
 
                 // LastUpdateTime is read so the model can carry it into the update that sets
                 // LastUpdateTime and Tag from the same model.
-                context._SelectColumns[5] = new SqlColumn() { ColumnName = JW_Lists.FieldLastUpdateTime, TableName = JW_Lists.TableName };
+                context._SelectColumns[5] = new SqlColumn() { ColumnName = CLists.LastUpdateTime, TableName = JW_Lists.TableName };
 
                 //实例化更新列
-                context._UpdateColumns = new string[] { JW_Lists.FieldLastUpdateTime, JW_Lists.FieldTag };
+                context._UpdateColumns = new string[] { CLists.LastUpdateTime, CLists.Tag };
                 //声明要返回的集合
                 context._ParentDic = new ConcurrentDictionary<long, long>();
                 //设置任务总数
@@ -194,10 +195,10 @@ namespace Editor.BLL.EditorDB
                 //实例化一个查询列
                 context._SelectColumns = new SqlColumn[2];
                 //源清单UUID
-                context._SelectColumns[0] = new SqlColumn() { ColumnName = JW_Lists.FieldUUID, TableName = JW_Lists.TableName };
+                context._SelectColumns[0] = new SqlColumn() { ColumnName = CLists.UUID, TableName = JW_Lists.TableName };
                 // Only UUID and LastUpdateTime are selected. A worker here therefore cannot read
                 // the code, group or plan of the source rows.
-                context._SelectColumns[1] = new SqlColumn() { ColumnName = JW_Lists.FieldLastUpdateTime, TableName = JW_Lists.TableName };
+                context._SelectColumns[1] = new SqlColumn() { ColumnName = CLists.LastUpdateTime, TableName = JW_Lists.TableName };
 
                 //声明要返回的集合
                 context._ParentDic = new ConcurrentDictionary<long, long>();
@@ -330,7 +331,7 @@ namespace Editor.BLL.EditorDB
                         new Action<List<long>>(worker.MigrateLists));
 
                     //插入树状态变动
-                    treeStatus.Add(EDataType.ListData, worker._ParentGroup.UUID);
+                    treeStatus.Add(EDataType.Lists, worker._ParentGroup.UUID);
                     // The key and the value are both the group UUID; the dictionary is only used
                     // as a set of groups to pass to RepeatValid.
                     parentDic[worker._ParentGroup.UUID] = worker._ParentGroup.UUID;
@@ -405,7 +406,7 @@ namespace Editor.BLL.EditorDB
                 // the database.
                 switch (aEditType)
                 {
-                    case CopyCutPasteType.Cpoy:
+                    case CopyCutPasteType.Copy:
                         return CopyIReaderByInsert(aComm,
             aConn,
             aKey,
@@ -468,28 +469,28 @@ namespace Editor.BLL.EditorDB
                 SqlColumn[] selectColumns = new SqlColumn[6];
 
                 //源清单UUID
-                selectColumns[0] = new SqlColumn() { ColumnName = JW_Lists.FieldUUID, TableName = JW_Lists.TableName };
+                selectColumns[0] = new SqlColumn() { ColumnName = CLists.UUID, TableName = JW_Lists.TableName };
                 //源清单编码
-                selectColumns[1] = new SqlColumn() { ColumnName = JW_Lists.FieldCode, TableName = JW_Lists.TableName };
+                selectColumns[1] = new SqlColumn() { ColumnName = CLists.ID, TableName = JW_Lists.TableName };
                 //源清单GroupID
-                selectColumns[2] = new SqlColumn() { ColumnName = JW_Lists.FieldGroupID, TableName = JW_Lists.TableName };
+                selectColumns[2] = new SqlColumn() { ColumnName = CLists.GroupID, TableName = JW_Lists.TableName };
                 //源清单GroupUUID
-                selectColumns[3] = new SqlColumn() { ColumnName = JW_Lists.FieldGroupUUID, TableName = JW_Lists.TableName };
+                selectColumns[3] = new SqlColumn() { ColumnName = CLists.GroupUUID, TableName = JW_Lists.TableName };
 
                 //源清单PlanID
-                selectColumns[4] = new SqlColumn() { ColumnName = JW_Lists.FieldPlanID, TableName = JW_Lists.TableName };
+                selectColumns[4] = new SqlColumn() { ColumnName = CLists.PlanID, TableName = JW_Lists.TableName };
 
-                selectColumns[5] = new SqlColumn() { ColumnName = JW_Lists.FieldLastUpdateTime, TableName = JW_Lists.TableName };
+                selectColumns[5] = new SqlColumn() { ColumnName = CLists.LastUpdateTime, TableName = JW_Lists.TableName };
 
                 //实例化作业清单表修改列数组
-                string[] updateColumns = new string[] { JW_Lists.FieldLastUpdateTime, JW_Lists.FieldTag };
+                string[] updateColumns = new string[] { CLists.LastUpdateTime, CLists.Tag };
                 //实例化条件列表
                 ConcurrentDictionary<long, long> parentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
                 // The select uses aOldGroupUUID only, so every item in the old group is moved.
                 // Plan and group IDs for the copies come from the parameters and not from the
                 // rows.
-                var sqlWhereByGroup = listsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Lists.FieldGroupUUID, aOldGroupUUID);
+                var sqlWhereByGroup = listsDal.GetWhereEqual(ESqlConnectionSign.And, CLists.GroupUUID, aOldGroupUUID);
                 sqlWheres.Add(sqlWhereByGroup);
                 // The update and delete commands are built once and reused for every row. Only
                 // their UUID parameter and the model values change.
@@ -524,17 +525,17 @@ namespace Editor.BLL.EditorDB
                             listsDal.ExecuteNonQuery(copyCmdOfLists);
 
                             //插入条件索引
-                            aGridAgent.Add(EDataType.ListData, aNewGroupUUID, newUUID);
+                            aGridAgent.Add(EDataType.Lists, aNewGroupUUID, newUUID);
                             //插入树状态变动
-                            aTreeStatus.Add(EDataType.ListData, aNewGroupUUID);
+                            aTreeStatus.Add(EDataType.Lists, aNewGroupUUID);
                             parentDic[aNewGroupUUID] = aNewGroupUUID;
 
                             // 剪切的原作业清单处理状态
                             if (model.Tag == ETagType.Add)
                             {
                                 //删除索引
-                                aGridAgent.Delete(EDataType.ListData, model.UUID);
-                                listsDal.SetParameter(deleteCmd, JW_Lists.FieldUUID, model.UUID);
+                                aGridAgent.Delete(EDataType.Lists, model.UUID);
+                                listsDal.SetParameter(deleteCmd, CLists.UUID, model.UUID);
                                 listsDal.ExecuteNonQuery(deleteCmd);
 
                             }
@@ -545,13 +546,13 @@ namespace Editor.BLL.EditorDB
                                 // DateTime.Now is local time. It is written with Tag through
                                 // updateColumns.
                                 model.LastUpdateTime = DateTime.Now;
-                                listsDal.SetParameter(updateCmd, JW_Lists.FieldUUID, model.UUID);
+                                listsDal.SetParameter(updateCmd, CLists.UUID, model.UUID);
                                 listsDal.SetParameter(updateCmd, model, updateColumns);
                                 listsDal.ExecuteNonQuery(updateCmd);
                             }
 
                             // 原父级工序
-                            aTreeStatus.Add(EDataType.ListData, model.GroupUUID);
+                            aTreeStatus.Add(EDataType.Lists, model.GroupUUID);
                             parentDic[model.GroupUUID] = model.GroupUUID;
 
                         }
@@ -615,12 +616,12 @@ namespace Editor.BLL.EditorDB
                 SqlColumn[] selectColumns = new SqlColumn[1];
 
                 //源清单UUID
-                selectColumns[0] = new SqlColumn() { ColumnName = JW_Lists.FieldUUID, TableName = JW_Lists.TableName };
+                selectColumns[0] = new SqlColumn() { ColumnName = CLists.UUID, TableName = JW_Lists.TableName };
 
                 //实例化条件列表
                 ConcurrentDictionary<long, long> parentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                var sqlWhereByGroup = listsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Lists.FieldGroupUUID, aOldGroupUUID);
+                var sqlWhereByGroup = listsDal.GetWhereEqual(ESqlConnectionSign.And, CLists.GroupUUID, aOldGroupUUID);
                 sqlWheres.Add(sqlWhereByGroup);
                
                 using (var selCmd = listsDal.GetSelectCommand(aConn, sqlWheres, null, null, selectColumns))
@@ -648,9 +649,9 @@ namespace Editor.BLL.EditorDB
                             listsDal.ExecuteNonQuery(copyCmdOfLists);
 
                             //插入条件索引
-                            aGridAgent.Add(EDataType.ListData, aNewGroupUUID, newUUID);
+                            aGridAgent.Add(EDataType.Lists, aNewGroupUUID, newUUID);
                             //插入树状态变动
-                            aTreeStatus.Add(EDataType.ListData, aNewGroupUUID);
+                            aTreeStatus.Add(EDataType.Lists, aNewGroupUUID);
                             // Only the new group is tracked, because a copy leaves the source
                             // group unchanged.
                             parentDic[aNewGroupUUID] = aNewGroupUUID;
