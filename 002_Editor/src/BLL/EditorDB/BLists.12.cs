@@ -278,6 +278,7 @@ public partial class BLists
         }
   
 
+#if BLISTS_CCID_TRACK // TrackURL: another product's columns CID, CCID, IsNew (MLists holds none) read through DBHelper.GetItems, MConditionTemplate.QueryDic, MListsConstant.TableName, UpdateFun.DelimiterConcat, which no part holds; its one caller, 001 TrackParaTasks, is out
     /// <summary>
     /// Adds tracking parameters to the link columns of the given rows. All batches write through
     /// one DBHelper transaction. It is committed only if no batch failed and no cancel was seen,
@@ -403,6 +404,7 @@ public partial class BLists
             _DBHelper.ReleaseWriter();
         }
     }
+#endif
     /// <summary>
     /// Adds tracking to each chosen link column of aSource in place through URLEditHttp, and
     /// returns true if any column changed. Unlike the word edit, empty columns are not skipped
