@@ -305,6 +305,7 @@ namespace Editor.BLL.EditorDB
 
 
 
+#if BLISTS_WORD_INSERT_HANDLER // WordInsert: another product's row handlers (DBHelper.GetHandler, DBKey.EditorVID, EditorID.LISTS, UserSession, MLists.ParseValue, WordEditHelper.Insert/Add, WordInsertEditModel.InsertType/ReplaceString/CsvType; UpdateUserid/UpdateTag/ParentUuid columns), which no part holds; nothing calls it
         /// <summary>
         /// Inserts aData.ReplaceString at the head or end of the chosen columns of every selected
         /// record. Returns Result = false on cancel, on any batch failure or on an exception.
@@ -476,6 +477,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
     }
