@@ -44,7 +44,7 @@ namespace Editor.BLL.EditorDB
                     /*-----变量定义区-----*/
                     List<SqlWhere> aWheres = new List<SqlWhere>();
                     /*-----条件区-----*/
-                    SqlWhere aWhere_Group = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, taskUuid);
+                    SqlWhere aWhere_Group = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid);
                     aWheres.Add(aWhere_Group);
 
                     /*-----取数并赋值区-----*/
@@ -121,7 +121,7 @@ namespace Editor.BLL.EditorDB
                                         // Keeps only entries whose column is Title2; entries for
                                         // every other column, including Title1, are removed before
                                         // the new validation errors are appended.
-                                        aModelLocalStatus.RemoveAll(e => e.ColumnName != EditorDalFactory.EditorDB.ShortGuides.Columns.Title1 && e.ColumnName == EditorDalFactory.EditorDB.ShortGuides.Columns.Title2);
+                                        aModelLocalStatus.RemoveAll(e => e.ColumnName != Editor.Domain.EditorDB.TableColumn.CShortGuides.Title1 && e.ColumnName == Editor.Domain.EditorDB.TableColumn.CShortGuides.Title2);
                                     }
                                     aModelLocalStatus.AddRange(aLocalStatusArray);
                                 }
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                                         // Applies the same Title2-only filter as the branch above,
                                         // so a clean validation still drops stored errors for
                                         // every column except Title2.
-                                        aModelLocalStatus.RemoveAll(e => e.ColumnName != EditorDalFactory.EditorDB.ShortGuides.Columns.Title1 && e.ColumnName == EditorDalFactory.EditorDB.ShortGuides.Columns.Title2);
+                                        aModelLocalStatus.RemoveAll(e => e.ColumnName != Editor.Domain.EditorDB.TableColumn.CShortGuides.Title1 && e.ColumnName == Editor.Domain.EditorDB.TableColumn.CShortGuides.Title2);
                                     }
                                 }
                                 // An empty list is stored as an empty string rather than "[]", so
@@ -150,13 +150,13 @@ namespace Editor.BLL.EditorDB
                                 if (aModel.Tag == ETagType.Default)
                                 {
                                     //同上
-                                    aModel.Tag = ETagType.Red;
+                                    aModel.Tag = ETagType.Update;
                                 }
                                 // Every row in the task gets the same timestamp, taken once for
                                 // the whole task.
                                 aModel.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, aModel.UUID);
+                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                 // The UUID parameter is set separately from the column values
                                 // because the update is keyed on UUID.
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumns.ToArray());
@@ -166,10 +166,10 @@ namespace Editor.BLL.EditorDB
                                 // that is, when IgnoreTagCheck is 0.
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, aModel.UUID);
+                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                     ((IBasic)shortGuidesDal).ExecuteNonQuery(aTagComm);
                                 }
-                                _TreeStatus.Add(EDataType.TitleGuideTeshu, aModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);
                                 // The counter is incremented through a ref call because batches
                                 // share _TaskCurrentCount; progress is reported after each row.
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
@@ -186,6 +186,9 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+        // AddTrackParaContext runs the 4-argument UpdateUrlFields(model, columns, para, domain) of BShortGuides.7 (out);
+        // it comes in with BShortGuides.7 (the guard BShortGuides.15 uses for the same member).
+#if SHORTGUIDES_URL_FIELDS
         /// <summary>
         /// Holds the shared state for a task that adds tracking parameters to link fields. _PCPara
         /// and _MPara are passed to UpdateUrlFields with the columns to touch.
@@ -222,7 +225,7 @@ namespace Editor.BLL.EditorDB
                     }
                     /*-----条件区-----*/
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere_Group = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, taskUuid);
+                    SqlWhere aWhere_Group = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid);
                     aWheres.Add(aWhere_Group);
 
                     // The select, update and tag commands here are not wrapped in using blocks;
@@ -308,11 +311,11 @@ namespace Editor.BLL.EditorDB
                                 if (aModel.Tag == ETagType.Default)
                                 {
                                     //同上
-                                    aModel.Tag = ETagType.Red;
+                                    aModel.Tag = ETagType.Update;
                                 }
                                 aModel.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, aModel.UUID);
+                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                 // _UpdateColumn decides which columns the update writes; it must
                                 // match the columns the command was built with on the line above.
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumn.ToArray());
@@ -320,10 +323,10 @@ namespace Editor.BLL.EditorDB
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, aModel.UUID);
+                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                     ((IBasic)shortGuidesDal).ExecuteNonQuery(aTagComm);
                                 }
-                                _TreeStatus.Add(EDataType.TitleGuideTeshu, aModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
@@ -340,6 +343,7 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
+#endif
 
         /// <summary>
         /// Holds the shared state for a task that removes tracking parameters from link fields
@@ -372,7 +376,7 @@ namespace Editor.BLL.EditorDB
                     }
                     /*-----条件区-----*/
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere_Group = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, taskUuid);
+                    SqlWhere aWhere_Group = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid);
                     aWheres.Add(aWhere_Group);
 
                     DbCommand aMyComm = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, aWheres, null, null);
@@ -455,20 +459,20 @@ namespace Editor.BLL.EditorDB
                                 if (aModel.Tag == ETagType.Default)
                                 {
                                     //同上
-                                    aModel.Tag = ETagType.Red;
+                                    aModel.Tag = ETagType.Update;
                                 }
                                 aModel.LastUpdateTime = _UpdateTime;
 
-                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, aModel.UUID);
+                                ((IBasic)shortGuidesDal).SetParameter(aUpdateComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                 shortGuidesDal.SetParameter(aUpdateComm, aModel, _UpdateColumn.ToArray());
                                 ((IBasic)shortGuidesDal).ExecuteNonQuery(aUpdateComm);
 
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, EditorDalFactory.EditorDB.ShortGuides.Columns.UUID, aModel.UUID);
+                                    ((IBasic)shortGuidesDal).SetParameter(aTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aModel.UUID);
                                     ((IBasic)shortGuidesDal).ExecuteNonQuery(aTagComm);
                                 }
-                                _TreeStatus.Add(EDataType.TitleGuideTeshu, aModel.GroupUUID);
+                                _TreeStatus.Add(EDataType.ShortGuides, aModel.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                             }
@@ -517,7 +521,7 @@ namespace Editor.BLL.EditorDB
 
                     /*-----条件区-----*/
                     List<SqlWhere> aWheres = new List<SqlWhere>();
-                    SqlWhere aWhere_Group = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, EditorDalFactory.EditorDB.Group.Columns.UUID, taskUuid);
+                    SqlWhere aWhere_Group = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CGroup.UUID, taskUuid);
                     aWheres.Add(aWhere_Group);
 
                     /*-----取数赋值区-----*/

@@ -37,18 +37,18 @@ namespace Editor.BLL.EditorDB
 
 						MShortGuides _AddModel = new MShortGuides();
 						_AddModel.BaseCopy(InsertState.aData);
-						_AddModel.GroupID = MyConvert.ToLong(_Reader[JW_ShortGuides.FieldGroupID]);
-						_AddModel.GroupUUID = MyConvert.ToLong(_Reader[JW_ShortGuides.FieldUUID]);
-						_AddModel.PlanID = MyConvert.ToLong(_Reader[JW_ShortGuides.FieldPlanId]);
-						_AddModel.PlanUUID = MyConvert.ToLong(_Reader[JW_ShortGuides.FieldPlanUuid]);
+						_AddModel.GroupID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.TableColumn.CGroup.ID]);
+						_AddModel.GroupUUID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.TableColumn.CGroup.UUID]);
+						_AddModel.PlanID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.TableColumn.CGroup.PlanID]);
+						_AddModel.PlanUUID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.TableColumn.CGroup.PlanUUID]);
 						_AddModel.ID = 0;
 						_AddModel.UUID = GuidFactory.GetGuid(InsertState.aKey);
 						shortGuidesDal.SetParameter(_InsertComm, _AddModel);
 						shortGuidesDal.ExecuteNonQuery(_InsertComm);
 						// Grid index and tree edit status are updated only after the insert has
 						// run, so a failing insert leaves neither of them changed.
-						InsertState._GridAgent.Add(EDataType.短引导词, _AddModel.GroupUUID, _AddModel.UUID);
-						InsertState._TreeStatus.Add(EDataType.短引导词, _AddModel.GroupUUID);
+						InsertState._GridAgent.Add(EDataType.ShortGuides, _AddModel.GroupUUID, _AddModel.UUID);
+						InsertState._TreeStatus.Add(EDataType.ShortGuides, _AddModel.GroupUUID);
 						// The count is raised through a shared helper that takes it by reference,
 						// because batches may report into the same state.
 						MyTools.CountIncrement(ref InsertState._TaskCurrentCount);
@@ -88,7 +88,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel)
 						return;
 
-					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
+					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, nameof(JW_ShortGuides.UUID), taskUuid) }, null, null, _SelectColumns))
 					{
 						using (DbCommand _RestoreCommand = shortGuidesDal.GetRestoreCommand(_DBHelper.Conn, 0))
 						{
@@ -112,20 +112,20 @@ namespace Editor.BLL.EditorDB
 											// index; any other tag only needs the restore command.
 											if (_Model.Tag == ETagType.Add)
 											{
-												_GridAgent.Delete(EDataType.短引导词, _Model.UUID);
-												shortGuidesDal.SetParameter(_DeleteCommand, JW_ShortGuides.FieldUUID, _Model.UUID);
+												_GridAgent.Delete(EDataType.ShortGuides, _Model.UUID);
+												shortGuidesDal.SetParameter(_DeleteCommand, nameof(JW_ShortGuides.UUID), _Model.UUID);
 												shortGuidesDal.ExecuteNonQuery(_DeleteCommand);
 											}
 											else
 											{
-												shortGuidesDal.SetParameter(_RestoreCommand, JW_ShortGuides.FieldUUID, _Model.UUID);
+												shortGuidesDal.SetParameter(_RestoreCommand, nameof(JW_ShortGuides.UUID), _Model.UUID);
 												shortGuidesDal.ExecuteNonQuery(_RestoreCommand);
 											}
 											// The parent map is keyed and valued by the group
 											// UUID, so each touched group appears once however
 											// many of its guides were restored.
 											_ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-											_TreeStatus.Add(EDataType.短引导词, _Model.GroupUUID);
+											_TreeStatus.Add(EDataType.ShortGuides, _Model.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 										}
@@ -165,7 +165,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel)
 						return;
 
-					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
+					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, nameof(JW_ShortGuides.UUID), taskUuid) }, null, null, _SelectColumns))
 					{
 						using (DbCommand _UpdateCommand = shortGuidesDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
 						{
@@ -191,15 +191,15 @@ namespace Editor.BLL.EditorDB
 											// forward or restored.
 											if (_Model.Tag == ETagType.Add)
 											{
-												_GridAgent.Delete(EDataType.短引导词, _Model.UUID);
-												shortGuidesDal.SetParameter(_DeleteCommand, JW_ShortGuides.FieldUUID, _Model.UUID);
+												_GridAgent.Delete(EDataType.ShortGuides, _Model.UUID);
+												shortGuidesDal.SetParameter(_DeleteCommand, nameof(JW_ShortGuides.UUID), _Model.UUID);
 												shortGuidesDal.ExecuteNonQuery(_DeleteCommand);
 											}
 											else
 											{
 												_Model.Tag = ETagType.Delete;
 												_Model.LastUpdateTime = DateTime.Now;
-												shortGuidesDal.SetParameter(_UpdateCommand, JW_ShortGuides.FieldUUID, _Model.UUID);
+												shortGuidesDal.SetParameter(_UpdateCommand, nameof(JW_ShortGuides.UUID), _Model.UUID);
 												// The UUID parameter is set first as the row key,
 												// then the columns listed in the update set
 												// overwrite Tag and LastUpdateTime from the model.
@@ -207,7 +207,7 @@ namespace Editor.BLL.EditorDB
 												shortGuidesDal.ExecuteNonQuery(_UpdateCommand);
 											}
 											_ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
-											_TreeStatus.Add(EDataType.短引导词, _Model.GroupUUID);
+											_TreeStatus.Add(EDataType.ShortGuides, _Model.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 										}
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel)
 						return;
 
-					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, _SelectColumns))
+					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, nameof(JW_ShortGuides.UUID), taskUuid) }, null, null, _SelectColumns))
 					{
 						using (DbCommand _UpdateCommand = shortGuidesDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
 						{
@@ -279,27 +279,27 @@ namespace Editor.BLL.EditorDB
 											// This command is built anew for every row and is not
 											// wrapped in a using block, unlike the three shared
 											// commands above.
-											DbCommand _ResetTreeUuid = shortGuidesDal.GetDeleteReAddCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _NewUUID);
+											DbCommand _ResetTreeUuid = shortGuidesDal.GetCopyCommand(_DBHelper.Conn, _Model.UUID, _Model.PlanUUID, _Model.PlanID, _Model.GroupUUID, _Model.GroupID, _NewUUID);
 											shortGuidesDal.ExecuteNonQuery(_ResetTreeUuid);
-											_GridAgent.Add(EDataType.短引导词, _Model.GroupUUID, _NewUUID);
+											_GridAgent.Add(EDataType.ShortGuides, _Model.GroupUUID, _NewUUID);
 
 											// The old row is then treated as in a delete: removed
 											// if still tagged Add, otherwise marked Delete.
 											if (_Model.Tag == ETagType.Add)
 											{
-												_GridAgent.Delete(EDataType.短引导词, _Model.UUID);
-												shortGuidesDal.SetParameter(_DeleteCommand, JW_ShortGuides.FieldUUID, _Model.UUID);
+												_GridAgent.Delete(EDataType.ShortGuides, _Model.UUID);
+												shortGuidesDal.SetParameter(_DeleteCommand, nameof(JW_ShortGuides.UUID), _Model.UUID);
 												shortGuidesDal.ExecuteNonQuery(_DeleteCommand);
 											}
 											else
 											{
 												_Model.Tag = ETagType.Delete;
 												_Model.LastUpdateTime = DateTime.Now;
-												shortGuidesDal.SetParameter(_UpdateCommand, JW_ShortGuides.FieldUUID, _Model.UUID);
+												shortGuidesDal.SetParameter(_UpdateCommand, nameof(JW_ShortGuides.UUID), _Model.UUID);
 												shortGuidesDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns);
 												shortGuidesDal.ExecuteNonQuery(_UpdateCommand);
 											}
-											_TreeStatus.Add(EDataType.短引导词, _Model.GroupUUID);
+											_TreeStatus.Add(EDataType.ShortGuides, _Model.GroupUUID);
 											MyTools.CountIncrement(ref _TaskCurrentCount);
 											aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 										}
@@ -351,7 +351,7 @@ namespace Editor.BLL.EditorDB
 					if (CopyState.aComm.IsCancel)
 						return;
 
-					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(CopyState._DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, JW_ShortGuides.FieldUUID, taskUuid) }, null, null, CopyState._SelectColumns))
+					using (DbCommand _SelectCommand = shortGuidesDal.GetSelectCommand(CopyState._DBHelper.Conn, new List<SqlWhere>() { shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, nameof(JW_ShortGuides.UUID), taskUuid) }, null, null, CopyState._SelectColumns))
 					{
 						using (DbCommand _UpdateComm = shortGuidesDal.GetUpdateCommand(CopyState._DBHelper.Conn, 0, CopyState._UpdateColumns))
 						{
@@ -378,8 +378,8 @@ namespace Editor.BLL.EditorDB
 											// under the target group, while the source group is
 											// recorded again further down, so both sides of the
 											// tree are marked as edited.
-											CopyState._GridAgent.Add(EDataType.短引导词, _ParentGroup.UUID, _NewUUID);
-											CopyState._TreeStatus.Add(EDataType.短引导词, _ParentGroup.UUID);
+											CopyState._GridAgent.Add(EDataType.ShortGuides, _ParentGroup.UUID, _NewUUID);
+											CopyState._TreeStatus.Add(EDataType.ShortGuides, _ParentGroup.UUID);
 											// This entry maps the source group to the target
 											// group, but the assignment after the source row is
 											// handled overwrites it with the source group itself,
@@ -387,19 +387,19 @@ namespace Editor.BLL.EditorDB
 											CopyState._ParentDic[_Model.GroupUUID] = _ParentGroup.UUID;
 											if (_Model.Tag == ETagType.Add)
 											{
-												CopyState._GridAgent.Delete(EDataType.短引导词, _Model.UUID);
-												shortGuidesDal.SetParameter(_DeleteCommand, JW_ShortGuides.FieldUUID, _Model.UUID);
+												CopyState._GridAgent.Delete(EDataType.ShortGuides, _Model.UUID);
+												shortGuidesDal.SetParameter(_DeleteCommand, nameof(JW_ShortGuides.UUID), _Model.UUID);
 												shortGuidesDal.ExecuteNonQuery(_DeleteCommand);
 											}
 											else
 											{
 												_Model.Tag = ETagType.Delete;
 												_Model.LastUpdateTime = DateTime.Now;
-												shortGuidesDal.SetParameter(_UpdateComm, JW_ShortGuides.FieldUUID, _Model.UUID);
+												shortGuidesDal.SetParameter(_UpdateComm, nameof(JW_ShortGuides.UUID), _Model.UUID);
 												shortGuidesDal.SetParameter(_UpdateComm, _Model, CopyState._UpdateColumns);
 												shortGuidesDal.ExecuteNonQuery(_UpdateComm);
 											}
-											CopyState._TreeStatus.Add(EDataType.短引导词, _Model.GroupUUID);
+											CopyState._TreeStatus.Add(EDataType.ShortGuides, _Model.GroupUUID);
 											CopyState._ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
 
 											MyTools.CountIncrement(ref CopyState._TaskCurrentCount);
