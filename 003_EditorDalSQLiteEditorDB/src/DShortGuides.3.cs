@@ -48,7 +48,7 @@ namespace Editor.DalSQLite.EditorDB
                         SQLStr.Append(sqlColumn.TableName + "." + sqlColumn.ColumnName + ", ");
                     }
                 }
-                SQLStr.Remove(SQLStr.Length - 1, 1);
+                SQLStr.Remove(SQLStr.Length - 2, 1);
             }
             SQLStr.Append("FROM " + JW_ShortGuides.TableName + " ");
             //Where条件
@@ -108,7 +108,7 @@ namespace Editor.DalSQLite.EditorDB
             {
                 SQLStr.Append(aColumn + "=@" + aColumn + ", ");
             }
-            SQLStr.Remove(SQLStr.Length - 1, 1);
+            SQLStr.Remove(SQLStr.Length - 2, 1);
             // The filter is fixed to Uuid equality, and any other filter has no way in.
             SQLStr.Append("WHERE Uuid=@Uuid;");
             SQLStr.Append("SELECT changes();");

@@ -459,12 +459,13 @@ namespace Editor.BLL.EditorDB
                 c._SelectColumns = new SqlColumn[] { 
                             new SqlColumn() { ColumnName = "UUID", TableName =JW_ShortGuides.TableName },
                             new SqlColumn() { ColumnName = "GroupUUID", TableName =JW_ShortGuides.TableName },
+                            new SqlColumn() { ColumnName = "Tag", TableName =JW_ShortGuides.TableName },
                             new SqlColumn() { ColumnName = "LastUpdateTime", TableName =JW_ShortGuides.TableName }
                         
                 };
                 // A soft delete writes only these two columns, so every other column of the guide
                 // stays as it was.
-                c._UpdateColumns = new string[] { "LastUpdateTime", "AuditStatus_Num" };
+                c._UpdateColumns = new string[] { "LastUpdateTime", "Tag" };
                 c._ParentDic = new ConcurrentDictionary<long, long>();
                 c._TaskTotalCount = aSelectUuids.Count;
                 c._TaskCurrentCount = 0;
@@ -532,7 +533,7 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn(){ColumnName = "GroupUUID", TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName},
                     new SqlColumn(){ColumnName = "LastUpdateTime", TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName},
                 };
-                string[] rUpdateColumns = { "LastUpdateTime", "AuditStatus_Num" };
+                string[] rUpdateColumns = { "LastUpdateTime", "Tag" };
                 ConcurrentDictionary<long, long> rParentDic = new ConcurrentDictionary<long, long>();
 
                 #endregion
