@@ -84,7 +84,7 @@ namespace Editor.DalSQLite.EditorDB
                 // Columns "Marker" and "Grad" give "Marker=@Marker, Grad=@Grad, " at this point.
                 SQLStr.Append(aColumn + "=@" + aColumn + ", ");
             }
-            SQLStr.Remove(SQLStr.Length - 1, 1);
+            SQLStr.Remove(SQLStr.Length - 2, 1);
             //Where条件
             SqlClauseBuilder.AppendWhere(SQLStr, aWhere, paramlist);
             SQLStr.Append(";SELECT changes();");
