@@ -161,5 +161,11 @@ namespace Editor.DalSQLite.EditorDB
 			return wDbCommand;
 		}
 		/*获取新增指令对象-重载2 结束*/
+
+		/// <summary>删除重加: the row is added again under a new UUID (as the Senior tables: the copy command).</summary>
+		public DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID)
+		{
+			return GetCopyCommand(aConn, aSUUID, aPlanUUID, aPlanID, aGroupUUID, aGroupID, aUUID);
+		}
 	}
 }

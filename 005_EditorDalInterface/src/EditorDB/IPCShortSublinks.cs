@@ -45,5 +45,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetReplaceCommand(DbConnection aConn);
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aIndex);
         DbCommand GetDefaultTagCommand(DbConnection aConn, List<long> aIndexs);
+        DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
     }
 }
