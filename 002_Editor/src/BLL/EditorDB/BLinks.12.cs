@@ -355,6 +355,10 @@ namespace Editor.BLL.EditorDB
             }
             return _IsHit;
         }
+#if LINKS_WORDINSERT_COLUMNS
+        // Another product's store (DBHelper.QueryRowsByPK/UpdateRowByPK over a "Links" table with Uuid/Status/Modified
+        // columns, Links.ConvertLinksFromReader, ErrorGridHelper.Color, TreeEditStatus): no table holds them; the word
+        // insert runs in BLinks.Word (its insert worker).
         /// <summary>
         /// Inserts words into every selected Links row inside one transaction. It returns Result
         /// false when cancellation is seen, when any batch throws, or when the outer block throws;
@@ -523,6 +527,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
     }

@@ -45,7 +45,7 @@ namespace Editor.BLL.EditorDB
 
 					//查询条件
 					List<SqlWhere> whereList = new List<SqlWhere>();
-					whereList.Add(linkDal.GetWhereContain(ESqlConnectionSign.And, StringTable.GetString(27442), taskUuid));
+					whereList.Add(linkDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), taskUuid));
 
 					//保存命令
 					DbCommand saveCommand;
@@ -193,14 +193,14 @@ namespace Editor.BLL.EditorDB
 								// The key binding and the column values must both be set before
 								// execution, since the command is reused for every row of the
 								// batch.
-								linkDal.SetParameter(saveCommand, StringTable.GetString(27442), link.UUID);
+								linkDal.SetParameter(saveCommand, StringTable.StringTable.GetString(27442), link.UUID);
 								linkDal.SetParameter(saveCommand, link, _UpdateColumns.ToArray());
 								linkDal.ExecuteNonQuery(saveCommand);
 								// The default-tag command runs only when IgnoreTagCheck is 0, and
 								// only for in-place updates.
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									linkDal.SetParameter(tagCommand, StringTable.GetString(27442), link.UUID);
+									linkDal.SetParameter(tagCommand, StringTable.StringTable.GetString(27442), link.UUID);
 									linkDal.ExecuteNonQuery(tagCommand);
 								}
 							}
@@ -264,7 +264,7 @@ namespace Editor.BLL.EditorDB
 
 					//查询条件
 					List<SqlWhere> whereList = new List<SqlWhere>();
-					whereList.Add(linkDal.GetWhereContain(ESqlConnectionSign.And, StringTable.GetString(27442), taskUuid));
+					whereList.Add(linkDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), taskUuid));
 
 					//保存命令
 					DbCommand saveCommand;
@@ -384,12 +384,12 @@ namespace Editor.BLL.EditorDB
 							}
 							else
 							{
-								linkDal.SetParameter(saveCommand, StringTable.GetString(27442), link.UUID);
+								linkDal.SetParameter(saveCommand, StringTable.StringTable.GetString(27442), link.UUID);
 								linkDal.SetParameter(saveCommand, link, _UpdateColumns.ToArray());
 								linkDal.ExecuteNonQuery(saveCommand);
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									linkDal.SetParameter(tagCommand, StringTable.GetString(27442), link.UUID);
+									linkDal.SetParameter(tagCommand, StringTable.StringTable.GetString(27442), link.UUID);
 									linkDal.ExecuteNonQuery(tagCommand);
 								}
 							}
@@ -448,7 +448,7 @@ namespace Editor.BLL.EditorDB
 
 					//查询条件
 					List<SqlWhere> whereList = new List<SqlWhere>();
-					whereList.Add(linkDal.GetWhereContain(ESqlConnectionSign.And, StringTable.GetString(27442), taskUuid));
+					whereList.Add(linkDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), taskUuid));
 
 					//保存命令
 					DbCommand saveCommand;
@@ -566,12 +566,12 @@ namespace Editor.BLL.EditorDB
 							}
 							else
 							{
-								linkDal.SetParameter(saveCommand, StringTable.GetString(27442), link.UUID);
+								linkDal.SetParameter(saveCommand, StringTable.StringTable.GetString(27442), link.UUID);
 								linkDal.SetParameter(saveCommand, link, _UpdateColumns.ToArray());
 								linkDal.ExecuteNonQuery(saveCommand);
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									linkDal.SetParameter(tagCommand, StringTable.GetString(27442), link.UUID);
+									linkDal.SetParameter(tagCommand, StringTable.StringTable.GetString(27442), link.UUID);
 									linkDal.ExecuteNonQuery(tagCommand);
 								}
 							}

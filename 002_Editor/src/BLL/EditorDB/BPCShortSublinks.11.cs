@@ -60,11 +60,11 @@ namespace Editor.BLL.EditorDB
                 #endregion
 
                 #region --- 数据变量及回滚命令初始化 ---
-                // Uuid, ParLink and Updated are always written. ChildCount is added only when
+                // UUID, Tag and LastUpdateTime are always written. LocalStatus is added only when
                 // duplicate checking or backup is needed. The user's chosen columns come last.
-                _State._UpdateColumns = new List<string>() { Editor.Domain.Config.LoginUserKeys.Uuid, Editor.Domain.Config.LoginUserKeys.ParLink, Editor.Domain.Config.LoginUserKeys.Updated };
+                _State._UpdateColumns = new List<string>() { Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.LastUpdateTime };
                 _State._NeedRepeat = NeedRepeat(_State.aData.Coloums);
-                if (_State._NeedRepeat || _State.aData.NeedBackup) _State._UpdateColumns.Add(Editor.Domain.Config.LoginUserKeys.ChildCount);
+                if (_State._NeedRepeat || _State.aData.NeedBackup) _State._UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.LocalStatus);
                 _State._UpdateColumns.AddRange(_State.aData.Coloums);
                 // This is a concurrent dictionary because the parallel workers fill it at the same
                 // time. Its keys are the parents that the duplicate check later runs on.
@@ -159,7 +159,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Column)
                     {
-                        case Editor.Domain.Config.LoginUserKeys.Text1:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text1:
                             // Inside the switch, `continue` moves the foreach on to the next
                             // column. When IsSkipNull is set, null or empty fields are left as
                             // they are.
@@ -169,99 +169,99 @@ namespace Editor.BLL.EditorDB
                             var _AdvResult_Text1 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text1, aData.InsertString, aData.Post);
                             if (_AdvResult_Text1.Result) { aModel.Text1 = _AdvResult_Text1.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text2:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text2:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text2)) continue;
                             var _AdvResult_Text2 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text2, aData.InsertString, aData.Post);
                             if (_AdvResult_Text2.Result) { aModel.Text2 = _AdvResult_Text2.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text3:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text3:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text3)) continue;
                             var _AdvResult_Text3 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text3, aData.InsertString, aData.Post);
                             if (_AdvResult_Text3.Result) { aModel.Text3 = _AdvResult_Text3.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text4:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text4:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text4)) continue;
                             var _AdvResult_Text4 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text4, aData.InsertString, aData.Post);
                             if (_AdvResult_Text4.Result) { aModel.Text4 = _AdvResult_Text4.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text5:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text5:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text5)) continue;
                             var _AdvResult_Text5 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text5, aData.InsertString, aData.Post);
                             if (_AdvResult_Text5.Result) { aModel.Text5 = _AdvResult_Text5.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text6:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text6:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text6)) continue;
                             var _AdvResult_Text6 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text6, aData.InsertString, aData.Post);
                             if (_AdvResult_Text6.Result) { aModel.Text6 = _AdvResult_Text6.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text7:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text7:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text7)) continue;
                             var _AdvResult_Text7 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text7, aData.InsertString, aData.Post);
                             if (_AdvResult_Text7.Result) { aModel.Text7 = _AdvResult_Text7.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text8:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text8:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text8)) continue;
                             var _AdvResult_Text8 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text8, aData.InsertString, aData.Post);
                             if (_AdvResult_Text8.Result) { aModel.Text8 = _AdvResult_Text8.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text9:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text9:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text9)) continue;
                             var _AdvResult_Text9 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text9, aData.InsertString, aData.Post);
                             if (_AdvResult_Text9.Result) { aModel.Text9 = _AdvResult_Text9.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Text10:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Text10:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Text10)) continue;
                             var _AdvResult_Text10 = Editor.Domain.Common.WordEditHelper.WordEditInsert(aModel.Text10, aData.InsertString, aData.Post);
                             if (_AdvResult_Text10.Result) { aModel.Text10 = _AdvResult_Text10.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url1:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url1:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url1)) continue;
                             // URL fields use WordEditInsertHttp instead of WordEditInsert, so the
                             // insertion is done by the URL-specific helper.
                             var _AdvResult_Url1 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url1, aData.InsertString, aData.Post);
                             if (_AdvResult_Url1.Result) { aModel.Url1 = _AdvResult_Url1.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url2:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url2:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url2)) continue;
                             var _AdvResult_Url2 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url2, aData.InsertString, aData.Post);
                             if (_AdvResult_Url2.Result) { aModel.Url2 = _AdvResult_Url2.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url3:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url3:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url3)) continue;
                             var _AdvResult_Url3 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url3, aData.InsertString, aData.Post);
                             if (_AdvResult_Url3.Result) { aModel.Url3 = _AdvResult_Url3.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url4:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url4:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url4)) continue;
                             var _AdvResult_Url4 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url4, aData.InsertString, aData.Post);
                             if (_AdvResult_Url4.Result) { aModel.Url4 = _AdvResult_Url4.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url5:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url5:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url5)) continue;
                             var _AdvResult_Url5 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url5, aData.InsertString, aData.Post);
                             if (_AdvResult_Url5.Result) { aModel.Url5 = _AdvResult_Url5.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url6:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url6:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url6)) continue;
                             var _AdvResult_Url6 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url6, aData.InsertString, aData.Post);
                             if (_AdvResult_Url6.Result) { aModel.Url6 = _AdvResult_Url6.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url7:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url7:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url7)) continue;
                             var _AdvResult_Url7 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url7, aData.InsertString, aData.Post);
                             if (_AdvResult_Url7.Result) { aModel.Url7 = _AdvResult_Url7.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url8:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url8:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url8)) continue;
                             var _AdvResult_Url8 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url8, aData.InsertString, aData.Post);
                             if (_AdvResult_Url8.Result) { aModel.Url8 = _AdvResult_Url8.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url9:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url9:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url9)) continue;
                             var _AdvResult_Url9 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url9, aData.InsertString, aData.Post);
                             if (_AdvResult_Url9.Result) { aModel.Url9 = _AdvResult_Url9.NewValue; _Result = true; }
                             break;
-                        case Editor.Domain.Config.LoginUserKeys.Url10:
+                        case Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url10:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.Url10)) continue;
                             var _AdvResult_Url10 = Editor.Domain.Common.WordEditHelper.WordEditInsertHttp(aModel.Url10, aData.InsertString, aData.Post);
                             if (_AdvResult_Url10.Result) { aModel.Url10 = _AdvResult_Url10.NewValue; _Result = true; }

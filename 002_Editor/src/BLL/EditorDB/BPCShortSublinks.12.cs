@@ -187,6 +187,9 @@ namespace Editor.BLL.EditorDB
             return result;
         }
 
+#if PCSHORTSUBLINKS_WORDCOMMON_COLUMNS
+        // Another product's model (MColumnData, node_uuid, __GetValue/__SetValue, BDataBaseLoader, WordCommonEditModel's
+        // Lhs/Rhs/TargetState/TableIndex): no table holds them; the row edit runs in .19 (CommonTaskState).
         /// <summary>
         /// Applies a single edit mode to every selected row, split into batches that run in
         /// parallel on a shared connection. Changes are committed only if the edit was not
@@ -444,5 +447,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

@@ -51,7 +51,7 @@ namespace Editor.BLL.EditorDB
                     // select to the given group UUIDs.
                     SqlWhere whereGroup = BPCShortSublinks.pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, StringTable.StringTable.GetString(27442), taskUuid);
                     tmpWhere.Add(whereGroup);
-                    using (DbCommand secmd = BPCShortSublinks.pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tmpWhere))
+                    using (DbCommand secmd = BPCShortSublinks.pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tmpWhere, null, null))
                     {
                         using (DbCommand updatecmd = BPCShortSublinks.pcShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
@@ -152,7 +152,7 @@ namespace Editor.BLL.EditorDB
                                             // existing tag is never overwritten here.
                                             if (tmpIns.Tag == ETagType.Default)
                                             {
-                                                tmpIns.Tag = ETagType.HandlTag;
+                                                tmpIns.Tag = ETagType.Update;
                                             }
 
                                             // All records in one run share the same _UpdateTime,
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
 
                                             // The group is marked so the tree can refresh its
                                             // status for that parent.
-                                            _TreeStatus.Add(EDataType.BPCShortSublinks, tmpIns.GroupUUID);
+                                            _TreeStatus.Add(EDataType.PCShortSublinks, tmpIns.GroupUUID);
 
                                             // The progress count rises for every row read, edited
                                             // or not, while SuccessCount rises only for rows
@@ -268,7 +268,7 @@ namespace Editor.BLL.EditorDB
                         updatecmd = BPCShortSublinks.pcShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand secmd = BPCShortSublinks.pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tmpWhere))
+                    using (DbCommand secmd = BPCShortSublinks.pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tmpWhere, null, null))
                     {
                         using (DbCommand deftagcmd = BPCShortSublinks.pcShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
@@ -288,9 +288,9 @@ namespace Editor.BLL.EditorDB
                                         }
                                         MPCShortSublinks tmpIns = new MPCShortSublinks();
                                         BPCShortSublinks.ReaderToModel(dr, tmpIns, null);
-                                        // ReplaceWordInFields returns false when nothing matched
+                                        // RegexReplacePCShortSublinks returns false when nothing matched
                                         // _Regex. Such rows are only counted for progress.
-                                        if (!BPCShortSublinks.ReplaceWordInFields(tmpIns, _Regex, aData))
+                                        if (!BPCShortSublinks.RegexReplacePCShortSublinks(tmpIns, _Regex, aData))
                                         {
                                             MyTools.CountIncrement(ref _TaskCurrentCount);
                                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -368,7 +368,7 @@ namespace Editor.BLL.EditorDB
 
                                         if (tmpIns.Tag == ETagType.Default)
                                         {
-                                            tmpIns.Tag = ETagType.HandlTag;
+                                            tmpIns.Tag = ETagType.Update;
                                         }
                                         // The parent group is recorded whenever a row may be added
                                         // or repeat-adjusted. TryAdd ignores duplicates, so each
@@ -403,12 +403,12 @@ namespace Editor.BLL.EditorDB
                                         // added to the grid index under its group and UUID.
                                         if (aData.NeedBackup)
                                         {
-                                            _GridAgent.Add(EDataType.BPCShortSublinks, tmpIns.GroupUUID, tmpIns.UUID);
+                                            _GridAgent.Add(EDataType.PCShortSublinks, tmpIns.GroupUUID, tmpIns.UUID);
                                         }
 
                                         // Tree status is marked for both inserted and updated
                                         // rows.
-                                        _TreeStatus.Add(EDataType.BPCShortSublinks, tmpIns.GroupUUID);
+                                        _TreeStatus.Add(EDataType.PCShortSublinks, tmpIns.GroupUUID);
 
                                         MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -490,7 +490,7 @@ namespace Editor.BLL.EditorDB
                         updatecmd = BPCShortSublinks.pcShortSublinksDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
 
-                    using (DbCommand secmd = BPCShortSublinks.pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tmpWhere))
+                    using (DbCommand secmd = BPCShortSublinks.pcShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tmpWhere, null, null))
                     {
                         using (DbCommand deftagcmd = BPCShortSublinks.pcShortSublinksDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
@@ -588,7 +588,7 @@ namespace Editor.BLL.EditorDB
 
                                         if (tmpIns.Tag == ETagType.Default)
                                         {
-                                            tmpIns.Tag = ETagType.HandlTag;
+                                            tmpIns.Tag = ETagType.Update;
                                         }
                                         // The group is recorded once per group for later parent
                                         // processing when rows are copied or repeat-adjusted.
@@ -621,10 +621,10 @@ namespace Editor.BLL.EditorDB
                                         // can be found by group and UUID.
                                         if (aData.NeedBackup)
                                         {
-                                            _GridAgent.Add(EDataType.BPCShortSublinks, tmpIns.GroupUUID, tmpIns.UUID);
+                                            _GridAgent.Add(EDataType.PCShortSublinks, tmpIns.GroupUUID, tmpIns.UUID);
                                         }
 
-                                        _TreeStatus.Add(EDataType.BPCShortSublinks, tmpIns.GroupUUID);
+                                        _TreeStatus.Add(EDataType.PCShortSublinks, tmpIns.GroupUUID);
 
                                         // Every row read advances progress, and only saved rows
                                         // raise SuccessCount.

@@ -204,9 +204,9 @@ namespace Editor.BLL.EditorDB
                                 {
                                     // Grid entries are added only for inserted copies. In-place
                                     // updates affect only the tree status.
-                                    _GridAgent.Add(EDataType.Sublinks, Temp.GroupUUID, Temp.UUID);
+                                    _GridAgent.Add(EDataType.PCShortSublinks, Temp.GroupUUID, Temp.UUID);
                                 }
-                                _TreeStatus.Add(EDataType.Sublinks, Temp.GroupUUID);
+                                _TreeStatus.Add(EDataType.PCShortSublinks, Temp.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 // Success is counted only after the row has been written.
@@ -398,9 +398,9 @@ namespace Editor.BLL.EditorDB
                                 }
                                 if (aData.NeedBackup)
                                 {
-                                    _GridAgent.Add(EDataType.Sublinks, Temp.GroupUUID, Temp.UUID);
+                                    _GridAgent.Add(EDataType.PCShortSublinks, Temp.GroupUUID, Temp.UUID);
                                 }
-                                _TreeStatus.Add(EDataType.Sublinks, Temp.GroupUUID);
+                                _TreeStatus.Add(EDataType.PCShortSublinks, Temp.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
                     {
                         // Unlike the other tasks, a cancel here also completes the task with the
                         // cancel message before returning.
-                        aComm.Complate(null, null, StringTable.StringTable.GetString(91940), ETaskEditOccasion.Cancel);
+                        aComm.Complate(null, null, StringTable.StringTable.GetString(91940));
                         return;
                     }
                     //
@@ -475,7 +475,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 if (aComm.IsCancel)
                                 {
-                                    aComm.Complate(null, null, StringTable.StringTable.GetString(91940), ETaskEditOccasion.Cancel);
+                                    aComm.Complate(null, null, StringTable.StringTable.GetString(91940));
                                     return;
                                 }
                                 //
@@ -500,7 +500,7 @@ namespace Editor.BLL.EditorDB
                                 mStrBuild.Append(mTemplate.TargetURL.ToString());
                                 // The rule carries this row's GName and PName plus the account
                                 // key, so conditions are matched per row.
-                                ParameterValue aRuleCommon = new ParameterValue() { GName = Temp.GName, PName = Temp.PName, AID = aKey.Key };
+                                ParameterValue aRuleCommon = new ParameterValue() { GName = Temp.GName, PName = Temp.PName, AID = MyConvert.ToLong(aKey.Key) };
                                 UrlParameterEditor.ApplyConditionEdit(mTemplate, aRuleCommon, mStrBuild);
                                 mTemplate.URLModel.URLString = mStrBuild.ToString();
                                 //
@@ -573,7 +573,7 @@ namespace Editor.BLL.EditorDB
                                     (pcShortSublinksDal as IBasic).ExecuteNonQuery(cmd3);
                                 }
                                 // The group is recorded only for rows that were written.
-                                _TreeStatus.Add(EDataType.Sublinks, Temp.GroupUUID);
+                                _TreeStatus.Add(EDataType.PCShortSublinks, Temp.GroupUUID);
                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                 MyTools.CountIncrement(ref _EditResult.SuccessCount);

@@ -21,6 +21,14 @@ namespace Editor.BLL.EditorDB
     public partial class BPCShortSublinks
     {
         /// <summary>
+        /// .18's URL edit of one row: the edit that .13's URLTrackFun does for a template's URL model.
+        /// </summary>
+        public static bool URLEditFun(MPCShortSublinks aSource, URLEditModel aModel)
+        {
+            return URLTrackFun(aSource, new MConditionTemplate { URLModel = aModel });
+        }
+
+        /// <summary>
         /// The editable fields into their Bak twins (no piece holds it; as BMobileShortSublinks.4's).
         /// </summary>
         public static void UpdateBak(MPCShortSublinks aSource)
@@ -142,6 +150,18 @@ namespace Editor.BLL.EditorDB
             internal bool MatchesColumnName01(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
 
             internal bool MatchesColumnName02(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName09(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName10(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName11(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName12(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName13(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName14(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
         }
     }
 }
