@@ -16,10 +16,14 @@ using Pro.Common;
 using Editor.Domain.Config;
 using App.Logging;
 
+using EditorTableColumnName = Editor.Domain.EditorDB.TableColumn.CLinks;
+
 namespace Editor.BLL.EditorDB
 {
     public partial class BLinks
     {
+#if LINKS_BATCH_TASK
+        // Runs on LinkBatchTask, declared in BLinks.16 (out): goes in with .16 (called by BLinks.10, out).
         /// <summary>
         /// Worker for one page of link UUIDs. It moves links into _ParentGroup: each source row is
         /// copied under the group with a new UUID, then the source row is removed or marked
@@ -88,8 +92,8 @@ namespace Editor.BLL.EditorDB
                                             // after the copy command has run. A thrown error
                                             // therefore leaves the indexes without an entry for a
                                             // row that was never written.
-                                            Context._GridAgent.Add(EDataType.Line, _ParentGroup.UUID, newUUID);
-                                            Context._TreeStatus.Add(EDataType.Line, _ParentGroup.UUID);
+                                            Context._GridAgent.Add(EDataType.Links, _ParentGroup.UUID, newUUID);
+                                            Context._TreeStatus.Add(EDataType.Links, _ParentGroup.UUID);
                                             Context._ParentDic[model.GroupUUID] = _ParentGroup.UUID;
                                             // A row tagged Add has no baseline version, so it is
                                             // deleted outright and dropped from the grid index.
@@ -97,7 +101,7 @@ namespace Editor.BLL.EditorDB
                                             // leaves its removal visible as a change.
                                             if (model.Tag == ETagType.Add)
                                             {
-                                                Context._GridAgent.Delete(EDataType.Line, model.UUID);
+                                                Context._GridAgent.Delete(EDataType.Links, model.UUID);
                                                 ((IBasic)linkDal).SetParameter(deleteCmd, EditorTableColumnName.UUID, model.UUID);
                                                 ((IBasic)linkDal).ExecuteNonQuery(deleteCmd);
                                             }
@@ -115,7 +119,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             // The source group is also marked, because it lost a
                                             // link and its tree node must refresh too.
-                                            Context._TreeStatus.Add(EDataType.Line, model.GroupUUID);
+                                            Context._TreeStatus.Add(EDataType.Links, model.GroupUUID);
                                             Context._ParentDic[model.GroupUUID] = model.GroupUUID;
                                             // CountIncrement takes the shared counter by ref
                                             // because parallel pages all add to the same
@@ -138,6 +142,7 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
+#endif
 
         /// <summary>
         /// Shared state for LinkCopyWorker pages. It has no update columns because a plain copy
@@ -196,8 +201,8 @@ namespace Editor.BLL.EditorDB
                                     long newUUID = Editor.BLL.Factory.GuidFactory.GetGuid(Context.aKey);
                                     DbCommand com = linkDal.GetCopyCommand(Context._DBHelper.Conn, model.UUID, _ParentGroup.PlanUUID, _ParentGroup.PlanID, _ParentGroup.UUID, _ParentGroup.ID, newUUID);
                                     ((IBasic)linkDal).ExecuteNonQuery(com);
-                                    Context._GridAgent.Add(EDataType.Line, _ParentGroup.UUID, newUUID);
-                                    Context._TreeStatus.Add(EDataType.Line, _ParentGroup.UUID);
+                                    Context._GridAgent.Add(EDataType.Links, _ParentGroup.UUID, newUUID);
+                                    Context._TreeStatus.Add(EDataType.Links, _ParentGroup.UUID);
                                     // Only the target group is recorded, since no source group
                                     // changes in a plain copy.
                                     Context._ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
@@ -299,13 +304,17 @@ namespace Editor.BLL.EditorDB
                                         // replaced or cleared on import. Entries for any other
                                         // column carry over from the source row unchanged.
                                         filter._Cols = new List<string>() {
+#if LINKS_OTHER_COLUMNS // Color/StokeWeight/Describe/F4/AreaCode: another product's columns, no table holds them
                                             EditorTableColumnName.Color,
                                             EditorTableColumnName.StokeWeight,
                                             EditorTableColumnName.Describe,
                                             EditorTableColumnName.F4,
+#endif
                                             EditorTableColumnName.LocalStatus,
                                             EditorTableColumnName.Tag ,
+#if LINKS_OTHER_COLUMNS
                                             EditorTableColumnName.AreaCode ,
+#endif
                                             EditorTableColumnName.GroupID ,
                                             EditorTableColumnName.GroupUUID ,
                                             EditorTableColumnName.LastUpdateTime
@@ -373,7 +382,7 @@ namespace Editor.BLL.EditorDB
                                         ((IBasic)linkDal).ExecuteNonQuery(transCmd);
                                         // The grid entry is keyed by the re-parented GroupUUID,
                                         // which is the target group.
-                                        Context._GridAgent.Add(EDataType.Line, model.GroupUUID, model.UUID);
+                                        Context._GridAgent.Add(EDataType.Links, model.GroupUUID, model.UUID);
                                         MyTools.CountIncrement(ref Context._TaskCurrentCount);
                                         Context.aComm.ReportValue(Context._TaskCurrentCount, Context._TaskTotalCount, null);
                                     }
@@ -428,6 +437,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if LINKS_URLEDIT
+        // Runs on URLEditFun(MLinks, URLEditModel), held by BLinks.11 (out): goes in with .11.
         /// <summary>
         /// Worker for one page of a field edit. It applies aData to each link, revalidates the row,
         /// merges LocalStatus and writes back only _UpdateColumns.
@@ -525,7 +536,7 @@ namespace Editor.BLL.EditorDB
                                                         // Stale entries are dropped before the new errors
                                                         // are appended, so each column keeps at most its
                                                         // current errors.
-                                                        localStatus.RemoveAll(ColumnPredicates.Instance.MatchesColumnNameC);
+                                                        localStatus.RemoveAll(ColumnPredicates.Instance.MatchesStatusColumn1);
                                                     }
                                                     localStatus.AddRange(adds);
                                                 }
@@ -543,10 +554,10 @@ namespace Editor.BLL.EditorDB
                                                 {
                                                     model.LocalStatus = JsonHelper.SerializeObject(localStatus);
                                                 }
-                                                // Only an unchanged (Org) row becomes Edit. Rows
+                                                // Only an unchanged (Default) row becomes Update. Rows
                                                 // tagged Add keep their tag so that later moves can
                                                 // still delete them physically.
-                                                if (model.Tag == ETagType.Org)
+                                                if (model.Tag == ETagType.Default)
                                                 {
                                                     model.Tag = ETagType.Update;
                                                 }
@@ -565,7 +576,7 @@ namespace Editor.BLL.EditorDB
                                                     ((IBasic)linkDal).SetParameter(upCmdDefaultTag, EditorTableColumnName.UUID, model.UUID);
                                                     ((IBasic)linkDal).ExecuteNonQuery(upCmdDefaultTag);
                                                 }
-                                                _TreeStatus.Add(EDataType.Line, model.GroupUUID);
+                                                _TreeStatus.Add(EDataType.Links, model.GroupUUID);
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
                                                 // SuccessCount counts only rows actually written.
@@ -590,6 +601,7 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
+#endif
 
         private sealed partial class WordReplaceContext
         {
