@@ -19,6 +19,9 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BPCShortSublinks
     {
+#if PCSHORTSUBLINKS_OTHER_COLUMNS
+        // Another product's columns and helpers (JW_PCShortSublinks_.Uuid/Uid/UpdateTime, ParameterHelper, HelpSQLiteDB,
+        // TaskCommand.TaskCounter): the URL edit runs in .18 (RunUrlEdit).
         /// <summary>
         /// 批量URL替换
         /// </summary>
@@ -129,6 +132,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 列替换
@@ -233,6 +237,9 @@ namespace Editor.BLL.EditorDB
 
         }
 
+#if PCSHORTSUBLINKS_OTHER_COLUMNS
+        // Another product's columns and helpers (JW_PCShortSublinks_.Uuid/Uid/UpdateTime, WordReplaceEditModel.UUrlCol,
+        // ParameterHelper, HelpSQLiteDB, TaskCommand.TaskCounter): the replace runs in .18 (RunWordReplace).
         /// <summary>
         /// 批量关键词替换
         /// </summary>
@@ -402,5 +409,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

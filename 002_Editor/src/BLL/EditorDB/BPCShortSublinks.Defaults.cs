@@ -21,14 +21,6 @@ namespace Editor.BLL.EditorDB
     public partial class BPCShortSublinks
     {
         /// <summary>
-        /// .18's URL edit of one row: the edit that .13's URLTrackFun does for a template's URL model.
-        /// </summary>
-        public static bool URLEditFun(MPCShortSublinks aSource, URLEditModel aModel)
-        {
-            return URLTrackFun(aSource, new MConditionTemplate { URLModel = aModel });
-        }
-
-        /// <summary>
         /// The editable fields into their Bak twins (no piece holds it; as BMobileShortSublinks.4's).
         /// </summary>
         public static void UpdateBak(MPCShortSublinks aSource)
