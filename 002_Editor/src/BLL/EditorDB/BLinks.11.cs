@@ -72,10 +72,10 @@ namespace Editor.BLL.EditorDB
                 DbCommand mInsertCommand = linkDal.GetInsertCommand(mTargetDBAgent.Conn);
 
                 List<SqlWhere> Wheres1 = new List<SqlWhere>();
-                SqlWhere w1 = linkDal.GetWhereEqual(ESqlConnectionSign.And, MLinks.Name_GroupUUID, aOldGroupUUID);
+                SqlWhere w1 = linkDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CLinks.GroupUUID, aOldGroupUUID);
                 Wheres1.Add(w1);
 
-                using (DbCommand mSelectCommand = linkDal.GetSelectCommand(mSourceDBAgent.Conn, Wheres1))
+                using (DbCommand mSelectCommand = linkDal.GetSelectCommand(mSourceDBAgent.Conn, Wheres1, null, null))
                 {
                     using (DbDataReader mReader = linkDal.ExecuteReader(mSelectCommand))
                     {
@@ -196,6 +196,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#if LINKS_OTHER_COLUMNS
+        // Another product's names (MLinks.Name_UUID, URLEditModel.GroupUUID, its helpers): no table holds them.
         /// <summary>
         /// 编辑文本
         /// </summary>
@@ -377,6 +379,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 标签编辑
@@ -521,6 +524,8 @@ namespace Editor.BLL.EditorDB
             return mResult;
         }
 
+#if LINKS_OTHER_COLUMNS
+        // Another product's names (EWordReplaceOpt.Text/Begin, MLinks.Name_*, its helpers): the replace runs in BLinks.Word.
         /// <summary>
         /// 替换文本
         /// </summary>
@@ -731,5 +736,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

@@ -437,8 +437,6 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-#if LINKS_URLEDIT
-        // Runs on URLEditFun(MLinks, URLEditModel), held by BLinks.11 (out): goes in with .11.
         /// <summary>
         /// Worker for one page of a field edit. It applies aData to each link, revalidates the row,
         /// merges LocalStatus and writes back only _UpdateColumns.
@@ -601,7 +599,6 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
-#endif
 
         private sealed partial class WordReplaceContext
         {
