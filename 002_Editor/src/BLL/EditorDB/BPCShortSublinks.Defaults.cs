@@ -142,6 +142,18 @@ namespace Editor.BLL.EditorDB
             internal bool MatchesColumnName01(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
 
             internal bool MatchesColumnName02(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName09(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName10(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName11(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName12(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName13(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
+
+            internal bool MatchesColumnName14(LocalStatusModel e) { return e.ColumnName == Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Repeat; }
         }
     }
 }
