@@ -157,8 +157,8 @@ namespace Editor.BLL.EditorDB
         #region Tracking
 
 
-        // UpdateTrackPara runs ReplaceUrlFields(model, cols), which stands in BShortGuides.8 (out), and a 4-argument UpdateUrlFields
-        // that no piece holds; it comes in with BShortGuides.8.
+        // UpdateTrackPara runs ReplaceUrlFields(model, cols) of BShortGuides.8 and the 4-argument UpdateUrlFields of
+        // BShortGuides.7 (out); it comes in with BShortGuides.7.
 #if SHORTGUIDES_URL_FIELDS
         /// <summary>
         /// 更新确认相关的值
