@@ -31,7 +31,7 @@ namespace Editor.BLL.EditorDB
         {
             // One connection from this helper carries the select, the update and the tag command,
             // so the reader stays open while updates run on the same connection.
-            var _DBHelper = new DBHelper();
+            var _DBHelper = new DBHelper(aKey);
             // Collects the group of every record that is rewritten, so the editing tree can show
             // those groups as changed.
             var _TreeStatus = new TreeEditStatusFactory();
@@ -42,13 +42,13 @@ namespace Editor.BLL.EditorDB
             // These columns are written for every record. The status, update time and optional tag
             // always change together with the edited field.
             var _UpdateColumns = new List<string>();
-            _UpdateColumns.Add(JW_ShortGuides.S_LocalStatus);
-            _UpdateColumns.Add(JW_ShortGuides.S_LastUpdateTime);
+            _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CShortGuides.LocalStatus);
+            _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CShortGuides.LastUpdateTime);
             // The tag column is written only when the tag check is on. The tag command further
             // down uses the same test, so the two must stay in step.
             if (Editor.Domain.Config.EditorConfig.IgnoreTagCheck == 0)
             {
-                _UpdateColumns.Add(JW_ShortGuides.S_Tag);
+                _UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CShortGuides.Tag);
             }
             // The edited column is added last. If it matches none of the cases in the switch, the
             // model field keeps the value just read and that value is written back unchanged.
@@ -83,7 +83,7 @@ namespace Editor.BLL.EditorDB
                     var _SqlWhere = new List<SqlWhere>();
                     // Selects every row whose key is in the given list, with no ordering, grouping
                     // or limit.
-                    var _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, JW_ShortGuides.S_UUID, taskUuid);
+                    var _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid);
                     _SqlWhere.Add(_Where);
                     using (var _SelectCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, _SqlWhere, null, null, null))
                     {
@@ -123,252 +123,252 @@ namespace Editor.BLL.EditorDB
                                             switch (aColumn)
                                             {
                                                 #region Title1
-                                                case JW_ShortGuides.S_Title1:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Title1:
                                                     {
                                                         _Item.Title1 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Title2
-                                                case JW_ShortGuides.S_Title2:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Title2:
                                                     {
                                                         _Item.Title2 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Title3
-                                                case JW_ShortGuides.S_Title3:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Title3:
                                                     {
                                                         _Item.Title3 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Title4
-                                                case JW_ShortGuides.S_Title4:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Title4:
                                                     {
                                                         _Item.Title4 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text11
-                                                case JW_ShortGuides.S_Text11:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text11:
                                                     {
                                                         _Item.Text11 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text12
-                                                case JW_ShortGuides.S_Text12:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text12:
                                                     {
                                                         _Item.Text12 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text13
-                                                case JW_ShortGuides.S_Text13:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text13:
                                                     {
                                                         _Item.Text13 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text14
-                                                case JW_ShortGuides.S_Text14:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text14:
                                                     {
                                                         _Item.Text14 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text21
-                                                case JW_ShortGuides.S_Text21:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text21:
                                                     {
                                                         _Item.Text21 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text22
-                                                case JW_ShortGuides.S_Text22:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text22:
                                                     {
                                                         _Item.Text22 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text23
-                                                case JW_ShortGuides.S_Text23:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text23:
                                                     {
                                                         _Item.Text23 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text24
-                                                case JW_ShortGuides.S_Text24:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text24:
                                                     {
                                                         _Item.Text24 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text31
-                                                case JW_ShortGuides.S_Text31:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text31:
                                                     {
                                                         _Item.Text31 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text32
-                                                case JW_ShortGuides.S_Text32:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text32:
                                                     {
                                                         _Item.Text32 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text33
-                                                case JW_ShortGuides.S_Text33:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text33:
                                                     {
                                                         _Item.Text33 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text34
-                                                case JW_ShortGuides.S_Text34:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text34:
                                                     {
                                                         _Item.Text34 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text41
-                                                case JW_ShortGuides.S_Text41:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text41:
                                                     {
                                                         _Item.Text41 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text42
-                                                case JW_ShortGuides.S_Text42:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text42:
                                                     {
                                                         _Item.Text42 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text43
-                                                case JW_ShortGuides.S_Text43:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text43:
                                                     {
                                                         _Item.Text43 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Text44
-                                                case JW_ShortGuides.S_Text44:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text44:
                                                     {
                                                         _Item.Text44 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url11
-                                                case JW_ShortGuides.S_Url11:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11:
                                                     {
                                                         _Item.Url11 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url12
-                                                case JW_ShortGuides.S_Url12:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12:
                                                     {
                                                         _Item.Url12 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url13
-                                                case JW_ShortGuides.S_Url13:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13:
                                                     {
                                                         _Item.Url13 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url14
-                                                case JW_ShortGuides.S_Url14:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14:
                                                     {
                                                         _Item.Url14 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url21
-                                                case JW_ShortGuides.S_Url21:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21:
                                                     {
                                                         _Item.Url21 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url22
-                                                case JW_ShortGuides.S_Url22:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22:
                                                     {
                                                         _Item.Url22 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url23
-                                                case JW_ShortGuides.S_Url23:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23:
                                                     {
                                                         _Item.Url23 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url24
-                                                case JW_ShortGuides.S_Url24:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24:
                                                     {
                                                         _Item.Url24 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url31
-                                                case JW_ShortGuides.S_Url31:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31:
                                                     {
                                                         _Item.Url31 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url32
-                                                case JW_ShortGuides.S_Url32:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32:
                                                     {
                                                         _Item.Url32 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url33
-                                                case JW_ShortGuides.S_Url33:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33:
                                                     {
                                                         _Item.Url33 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url34
-                                                case JW_ShortGuides.S_Url34:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34:
                                                     {
                                                         _Item.Url34 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url41
-                                                case JW_ShortGuides.S_Url41:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url41:
                                                     {
                                                         _Item.Url41 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url42
-                                                case JW_ShortGuides.S_Url42:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url42:
                                                     {
                                                         _Item.Url42 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url43
-                                                case JW_ShortGuides.S_Url43:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url43:
                                                     {
                                                         _Item.Url43 = aData;
                                                         break;
                                                     }
                                                 #endregion
                                                 #region Url44
-                                                case JW_ShortGuides.S_Url44:
+                                                case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url44:
                                                     {
                                                         _Item.Url44 = aData;
                                                         break;
@@ -442,7 +442,7 @@ namespace Editor.BLL.EditorDB
 
                                             // Only records in the default state become modified.
                                             // Any other tag already on a record is left as it is.
-                                            if (_Item.Tag == ETagType.defaultValue)
+                                            if (_Item.Tag == ETagType.Default)
                                             {
                                                _Item.Tag = ETagType.Update;
                                             }
@@ -452,7 +452,7 @@ namespace Editor.BLL.EditorDB
                                             _Item.LastUpdateTime = _UpdateTime;
                                             // The key is bound separately from the column values;
                                             // it selects the row to update.
-                                            shortGuidesDal.SetParameter(_UpdateCommand, JW_ShortGuides.S_UUID, _Item.UUID);
+                                            shortGuidesDal.SetParameter(_UpdateCommand, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _Item.UUID);
                                             // The values bound here come from the model in the
                                             // same column list the command was built with, so the
                                             // two arrays must match.
@@ -464,14 +464,14 @@ namespace Editor.BLL.EditorDB
                                             // update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                shortGuidesDal.SetParameter(_TagCommand, JW_ShortGuides.S_UUID, _Item.UUID);
+                                                shortGuidesDal.SetParameter(_TagCommand, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _Item.UUID);
                                                 shortGuidesDal.ExecuteNonQuery(_TagCommand);
                                             }
 
                                             // The group is recorded after the row is written, so
                                             // only groups with at least one stored change are
                                             // marked.
-                                            _TreeStatus.Add(EDataType.values, _Item.GroupUUID);
+                                            _TreeStatus.Add(EDataType.ShortGuides, _Item.GroupUUID);
 
                                             // The count is advanced only after a row is fully
                                             // written. Skipped or failed rows are not counted.
@@ -492,6 +492,7 @@ namespace Editor.BLL.EditorDB
                     _TaskResult = false;
                 }
             };
+            action(aTaskUuid);
 
             return _TaskResult;
         }
