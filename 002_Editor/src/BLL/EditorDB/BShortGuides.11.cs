@@ -394,6 +394,11 @@ namespace Editor.BLL.EditorDB
             return bResult;
         }
 
+        // WordInsert reads and writes through iBoxDBDao, GridRecordSaver/SavePreResult, GridStatusHelper, MSGridIndex and
+        // AdvEditResult fields (ChangedParentCount, ModuleName, RequestOperation, ...) and the columns Status_Flags and
+        // Update_Time: another product's data layer and columns, held by no part under any name; nothing in the first
+        // commit calls it.
+#if SHORTGUIDES_IBOX_WORDINSERT
         /// <summary>
         /// 批量插入
         /// </summary>
@@ -622,5 +627,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
