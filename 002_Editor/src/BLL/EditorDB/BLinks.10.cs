@@ -15,11 +15,13 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using EditorTableColumnName = Editor.Domain.EditorDB.TableColumn.CLinks;
 
 namespace Editor.BLL.EditorDB
 {
     public partial class BLinks
     {
+#if LINKS_BATCH_TASK // runs on LinkBatchTask and LinkGroupItemContext of BLinks.16 (out) and .17 (guarded): goes in with .16; lines kept
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool PasteGroupsWithLinks(TaskCommand aComm, DBKey aKey, List<long> aParentIndexs, CopyCutPasteModel aModel)
         {
@@ -38,16 +40,16 @@ namespace Editor.BLL.EditorDB
 
                 _Context._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_Links._.UUID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.PlanUUID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.GroupID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.GroupUUID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.PlanID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.COORDINATEX, TableName = JW_Links.TableName }
+                    new SqlColumn() { ColumnName = EditorTableColumnName.UUID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.PlanUUID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.GroupID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.GroupUUID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.PlanID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.Tag, TableName = JW_Links.TableName }
                 };
                 _Context._UpdateColumns = new string[]
                 {
-                    JW_Links._.COORDINATEX, JW_Links._.LastUpdateTime
+                    EditorTableColumnName.Tag, EditorTableColumnName.LastUpdateTime
                 };
                 _Context._ParentDic = new ConcurrentDictionary<long, long>();
                 // This is the progress total, one unit per link per target group. For example, 10
@@ -107,6 +109,7 @@ namespace Editor.BLL.EditorDB
                 _Context._DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool PasteGroupsWithLinksSimple(TaskCommand aComm, DBKey aKey, List<long> aParentIndexs, CopyCutPasteModel aModel)
@@ -124,12 +127,12 @@ namespace Editor.BLL.EditorDB
             {
                 if (_Context.aComm.IsCancel) { return false; }
 
-                // Only UUID and COORDINATEX are read here. This is smaller than the six-column set
+                // Only UUID and Tag are read here. This is smaller than the six-column set
                 // used by PasteGroupsWithLinks.
                 _Context._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_Links._.UUID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.COORDINATEX, TableName = JW_Links.TableName }
+                    new SqlColumn() { ColumnName = EditorTableColumnName.UUID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.Tag, TableName = JW_Links.TableName }
                 };
                 _Context._ParentDic = new ConcurrentDictionary<long, long>();
                 _Context._TaskTotalCount = aModel.Indexs.Count * aParentIndexs.Count;
@@ -297,22 +300,22 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_Links._.UUID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.PlanUUID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.GroupID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.GroupUUID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.PlanID, TableName = JW_Links.TableName },
-                    new SqlColumn() { ColumnName = JW_Links._.COORDINATEX, TableName = JW_Links.TableName }
+                    new SqlColumn() { ColumnName = EditorTableColumnName.UUID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.PlanUUID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.GroupID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.GroupUUID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.PlanID, TableName = JW_Links.TableName },
+                    new SqlColumn() { ColumnName = EditorTableColumnName.Tag, TableName = JW_Links.TableName }
                 };
                 string[] _UpdateColumns = new string[]
                 {
-                    JW_Links._.COORDINATEX, JW_Links._.LastUpdateTime
+                    EditorTableColumnName.Tag, EditorTableColumnName.LastUpdateTime
                 };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 // Selects every link of the source group.
-                SqlWhere _SqlWhere1 = linkDal.GetWhereEqual(ESqlConnectionSign.And, JW_Links._.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere1 = linkDal.GetWhereEqual(ESqlConnectionSign.And, EditorTableColumnName.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere1);
                 using (DbCommand _SelectCommand = linkDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
                 using (DbCommand _UpdateCommand = linkDal.GetUpdateCommand(aConn, 0, _UpdateColumns))
@@ -353,14 +356,14 @@ namespace Editor.BLL.EditorDB
                                 aGridAgent.Delete(EDataType.Links, _ModelLinks.UUID);
                                 // The delete and update commands are built once before the loop
                                 // and re-parameterised for each row.
-                                linkDal.SetParameter(_DeleteCommand, JW_Links._.UUID, _ModelLinks.UUID);
+                                linkDal.SetParameter(_DeleteCommand, EditorTableColumnName.UUID, _ModelLinks.UUID);
                                 linkDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
                             {
                                 _ModelLinks.Tag = ETagType.Update;
                                 _ModelLinks.LastUpdateTime = DateTime.Now;
-                                linkDal.SetParameter(_UpdateCommand, JW_Links._.UUID, _ModelLinks.UUID);
+                                linkDal.SetParameter(_UpdateCommand, EditorTableColumnName.UUID, _ModelLinks.UUID);
                                 linkDal.SetParameter(_UpdateCommand, _ModelLinks, _UpdateColumns);
                                 linkDal.ExecuteNonQuery(_UpdateCommand);
                             }
@@ -402,12 +405,12 @@ namespace Editor.BLL.EditorDB
                 // itself.
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = JW_Links._.UUID, TableName = JW_Links.TableName }
+                    new SqlColumn() { ColumnName = EditorTableColumnName.UUID, TableName = JW_Links.TableName }
                 };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                SqlWhere _SqlWhere1 = linkDal.GetWhereEqual(ESqlConnectionSign.And, JW_Links._.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere1 = linkDal.GetWhereEqual(ESqlConnectionSign.And, EditorTableColumnName.GroupUUID, aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere1);
                 using (DbCommand _SelectCommand = linkDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
                 using (DbDataReader _DataReader = linkDal.ExecuteReader(_SelectCommand))
