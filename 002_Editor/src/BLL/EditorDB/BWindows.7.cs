@@ -16,6 +16,7 @@ using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Pro.Common;
+using CWindows = Editor.Domain.EditorDB.TableColumn.CWindows;
 
 
 namespace Editor.BLL.EditorDB
@@ -49,18 +50,18 @@ namespace Editor.BLL.EditorDB
             {
                 if (aComm.IsCancel) return false;
                 SqlColumn[] aCols = {
-                                           new SqlColumn(){ ColumnName = JW_Windows.JW_UUID,TableName = JW_Windows.TableName}
-                                           ,new SqlColumn(){ColumnName = JW_Windows.JW_GroupUUID ,TableName = JW_Windows.TableName}
-                                           ,new SqlColumn(){ ColumnName = JW_Windows.JW_GroupID ,TableName = JW_Windows.TableName}
-                                           ,new SqlColumn(){ ColumnName = JW_Windows.JW_PlanUUID ,TableName = JW_Windows.TableName}
-                                           ,new SqlColumn(){ ColumnName = JW_Windows.JW_PlanID ,TableName = JW_Windows.TableName}
-                                           ,new SqlColumn(){ ColumnName = JW_Windows.JW_LastUpdateTime ,TableName = JW_Windows.TableName}
+                                           new SqlColumn(){ ColumnName = CWindows.UUID,TableName = JW_Windows.TableName}
+                                           ,new SqlColumn(){ColumnName = CWindows.GroupUUID ,TableName = JW_Windows.TableName}
+                                           ,new SqlColumn(){ ColumnName = CWindows.GroupID ,TableName = JW_Windows.TableName}
+                                           ,new SqlColumn(){ ColumnName = CWindows.PlanUUID ,TableName = JW_Windows.TableName}
+                                           ,new SqlColumn(){ ColumnName = CWindows.PlanID ,TableName = JW_Windows.TableName}
+                                           ,new SqlColumn(){ ColumnName = CWindows.LastUpdateTime ,TableName = JW_Windows.TableName}
                         };
-                string[] isUpdateList1 = { JW_Windows.JW_LastUpdateTime, DataStatus.R_Update };
+                string[] isUpdateList1 = { CWindows.LastUpdateTime, CWindows.Tag };
                 ConcurrentDictionary<long, long> dicKeyUUID = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                var where1 = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.JW_GroupUUID,aOldGroupUUID);
+                var where1 = windowsDal.GetWhereEqual(ESqlConnectionSign.And, CWindows.GroupUUID,aOldGroupUUID);
                 wheres.Add(where1);
 
                 using (DbCommand cmdSelect = windowsDal.GetSelectCommand(aConn, wheres, null, null, aCols))
@@ -93,8 +94,8 @@ namespace Editor.BLL.EditorDB
 
                                         windowsDal.ExecuteNonQuery(cmdCopy);
                                         //----------------------------
-                                        aGridAgent.Add(EDataType.FavWindows, aNewGroupUUID, newUUID);
-                                        aTreeStatus.Add(EDataType.FavWindows, aNewGroupUUID);
+                                        aGridAgent.Add(EDataType.Windows, aNewGroupUUID, newUUID);
+                                        aTreeStatus.Add(EDataType.Windows, aNewGroupUUID);
                                         // dicKeyUUID is used as a set of touched group UUIDs, with
                                         // key and value the same. Both the new group and the old
                                         // group end up in it, so repeat validation covers both.
@@ -106,15 +107,15 @@ namespace Editor.BLL.EditorDB
                                         // can still be tracked.
                                         if (aItem.Tag == ETagType.Add)
                                         {
-                                            aGridAgent.Delete(EDataType.FavWindows, aItem.UUID);
-                                            windowsDal.SetParameter(cmdDelete, JW_Windows.JW_UUID, aItem.UUID);
+                                            aGridAgent.Delete(EDataType.Windows, aItem.UUID);
+                                            windowsDal.SetParameter(cmdDelete, CWindows.UUID, aItem.UUID);
                                             windowsDal.ExecuteNonQuery(cmdDelete);
                                         }
                                         else
                                         {
                                             aItem.Tag = ETagType.Delete;
                                             aItem.LastUpdateTime = DateTime.Now;
-                                            windowsDal.SetParameter(cmdUpdateLog, JW_Windows.JW_UUID, aItem.UUID);
+                                            windowsDal.SetParameter(cmdUpdateLog, CWindows.UUID, aItem.UUID);
                                             // Only the columns in isUpdateList1 are bound from
                                             // aItem. That list holds the update time and the
                                             // update-status entry, so the rest of the original row
@@ -124,7 +125,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         // The old group's tree node is flagged as well, because it
                                         // has lost or changed rows.
-                                        aTreeStatus.Add(EDataType.FavWindows, aItem.GroupUUID);
+                                        aTreeStatus.Add(EDataType.Windows, aItem.GroupUUID);
                                         dicKeyUUID[aItem.GroupUUID] = aItem.GroupUUID;
                                     }
                                 }
@@ -162,12 +163,12 @@ namespace Editor.BLL.EditorDB
             {
                 if (aComm.IsCancel) return false;
                 SqlColumn[] aCols = {
-                                           new SqlColumn(){ ColumnName = JW_Windows.JW_UUID,TableName = JW_Windows.TableName}
+                                           new SqlColumn(){ ColumnName = CWindows.UUID,TableName = JW_Windows.TableName}
                              };
                 ConcurrentDictionary<long, long> dicKeyUUID = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                var where1 = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.JW_GroupUUID,aOldGroupUUID);
+                var where1 = windowsDal.GetWhereEqual(ESqlConnectionSign.And, CWindows.GroupUUID,aOldGroupUUID);
                 wheres.Add(where1);
 
 
@@ -194,8 +195,8 @@ namespace Editor.BLL.EditorDB
 
                                 windowsDal.ExecuteNonQuery(cmdCopy);
                                 //----------------------------
-                                aGridAgent.Add(EDataType.FavWindows, aNewGroupUUID, newUUID);
-                                aTreeStatus.Add(EDataType.FavWindows, aNewGroupUUID);
+                                aGridAgent.Add(EDataType.Windows, aNewGroupUUID, newUUID);
+                                aTreeStatus.Add(EDataType.Windows, aNewGroupUUID);
                                 dicKeyUUID[aNewGroupUUID] = aNewGroupUUID;
                             }
                         }
@@ -239,7 +240,7 @@ namespace Editor.BLL.EditorDB
                 string dbTag = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 1);
                 string dbTag2 = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 2);
 
-                List<string> addCols = new List<string>() { JW_Windows.JW_Url1, JW_Windows.JW_Url2, JW_Windows.JW_Url3, JW_Windows.JW_Url4 };
+                List<string> addCols = new List<string>() { CWindows.Url1, CWindows.Url2, CWindows.Url3, CWindows.Url4 };
 
                 DBHelper sourceDBHelper = new DBHelper(aSourceKey);
                 DBHelper targetDBHelper = new DBHelper(aTargetKey);
@@ -251,7 +252,7 @@ namespace Editor.BLL.EditorDB
                 // sItem before each execution.
                 DbCommand cmdTargetInsert = windowsDal.GetInsertCommand(targetDBHelper.Conn);
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                var where1 = windowsDal.GetWhereEqual(ESqlConnectionSign.And, JW_Windows.JW_GroupUUID,aOldGroupUUID);
+                var where1 = windowsDal.GetWhereEqual(ESqlConnectionSign.And, CWindows.GroupUUID,aOldGroupUUID);
                 wheres.Add(where1);
                 // An empty column array is passed to select the whole row, and ReaderToModel is
                 // then called with null to map every column.
@@ -280,7 +281,7 @@ namespace Editor.BLL.EditorDB
                             //2.验证有没有设置重复
                             List<string> _Cols = new List<string>()
                                                     {
-                                                        JW_Windows.JW_Url1, JW_Windows.JW_Url2, JW_Windows.JW_Url3, JW_Windows.JW_Url4
+                                                        CWindows.Url1, CWindows.Url2, CWindows.Url3, CWindows.Url4
                                                     };
 
                             List<ValidResult> results = ToValid(aTargetKey, sItem);
@@ -334,8 +335,8 @@ namespace Editor.BLL.EditorDB
                             windowsDal.ExecuteNonQuery(cmdTargetInsert);
                             // The grid is given sItem.UUID as it stands after SetAddDefault and
                             // tracking, which is the UUID that was just inserted.
-                            aGridAgent.Add(EDataType.FavWindows, aNewGroupUUID, sItem.UUID);
-                            aTreeStatus.Add(EDataType.FavWindows, aNewGroupUUID);
+                            aGridAgent.Add(EDataType.Windows, aNewGroupUUID, sItem.UUID);
+                            aTreeStatus.Add(EDataType.Windows, aNewGroupUUID);
 
                             dicKeyUUID[aNewGroupUUID] = aNewGroupUUID;
                         }
@@ -360,6 +361,8 @@ namespace Editor.BLL.EditorDB
 
             }
         }
+#if WINDOWS_EDIT_TRACK
+        // Another product's helpers (IWindows.ToSelectValid/ExecuteEdit, ValidEnum, DataStatus, _IsCommonEditTrackStart, EditBeforeTrack/UpdateAfterTrack/ReplaceAfterTrack): no piece holds them; the edit runs in BWindows.12/.13 (URLEditFun/ImageEditFun kept)
         //✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨✨
         //方法说明:URL批量编辑
         //方法名称:可以使用 ctrl + c 来复制
@@ -385,7 +388,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //获取修改的列
-                List<string> _UpdateColumns = new List<string>() { JW_Windows.JW_LastUpdateTime, JW_Windows.JW_LocalStatus, DataStatus.R_Update };
+                List<string> _UpdateColumns = new List<string>() { CWindows.LastUpdateTime, CWindows.LocalStatus, DataStatus.R_Update };
 
                 if (aData.Coloums != null)
                 {
@@ -458,7 +461,7 @@ namespace Editor.BLL.EditorDB
                             ReplaceAfterTrack(aKey, aItem, null);
                         }
 
-                        _TreeStatus.Add(EDataType.FavWindows, aSource.GroupUUID);
+                        _TreeStatus.Add(EDataType.Windows, aSource.GroupUUID);
                     }
                 });//外层Task
 
@@ -496,6 +499,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool URLEditFun(MWindows aSource, URLEditModel aModel)
@@ -507,7 +511,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (URLEditColoum)
                     {
-                        case JW_Windows.JW_Url1:
+                        case CWindows.Url1:
                             if (aModel.IsSkipNull)
                             {
                                 // Inside this switch, `continue` moves on to the next column of
@@ -522,7 +526,7 @@ namespace Editor.BLL.EditorDB
                             aSource.Url1 = r1.NewValue;
                             isEdit = true;
                             break;
-                        case JW_Windows.JW_Url2:
+                        case CWindows.Url2:
                             if (aModel.IsSkipNull)
                             {
                                 if (String.IsNullOrEmpty(aSource.Url2)) continue;
@@ -532,7 +536,7 @@ namespace Editor.BLL.EditorDB
                             aSource.Url2 = r2.NewValue;
                             isEdit = true;
                             break;
-                        case JW_Windows.JW_Url3:
+                        case CWindows.Url3:
                             if (aModel.IsSkipNull)
                             {
                                 if (String.IsNullOrEmpty(aSource.Url3)) continue;
@@ -542,7 +546,7 @@ namespace Editor.BLL.EditorDB
                             aSource.Url3 = r3.NewValue;
                             isEdit = true;
                             break;
-                        case JW_Windows.JW_Url4:
+                        case CWindows.Url4:
                             if (aModel.IsSkipNull)
                             {
                                 if (String.IsNullOrEmpty(aSource.Url4)) continue;
@@ -566,6 +570,8 @@ namespace Editor.BLL.EditorDB
             }
             return isEdit;
         }
+#if WINDOWS_EDIT_TRACK
+        // Another product's helpers (IWindows.ToSelectValid/ExecuteEdit, ValidEnum, DataStatus, _IsCommonEditTrackStart, EditBeforeTrack/UpdateAfterTrack/ReplaceAfterTrack): no piece holds them; the edit runs in BWindows.12/.13 (URLEditFun/ImageEditFun kept)
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AdvEditResult ImageEdit(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, ImageEditModel aData)
         {
@@ -585,7 +591,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //获取修改的列
-                List<string> _UpdateColumns = new List<string>() { JW_Windows.JW_LastUpdateTime, JW_Windows.JW_LocalStatus, DataStatus.R_Update };
+                List<string> _UpdateColumns = new List<string>() { CWindows.LastUpdateTime, CWindows.LocalStatus, DataStatus.R_Update };
 
                 // Unlike URLEdit, aData.Coloums is not checked for null before the columns are
                 // appended.
@@ -649,7 +655,7 @@ namespace Editor.BLL.EditorDB
                             ReplaceAfterTrack(aKey, aItem, null);
                         }
 
-                        _TreeStatus.Add(EDataType.FavWindows, aSource.GroupUUID);
+                        _TreeStatus.Add(EDataType.Windows, aSource.GroupUUID);
                     }
                 });//外层Task
 
@@ -681,6 +687,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool ImageEditFun(MWindows aSource, ImageEditModel aModel)
@@ -692,7 +699,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (ImageEditColoum)
                     {
-                        case JW_Windows.JW_Image1:
+                        case CWindows.Image1:
                             // This is an ordinal string comparison, so a path that differs only in
                             // letter case is still rewritten. A null ImagePath clears a non-null
                             // column.
@@ -700,17 +707,17 @@ namespace Editor.BLL.EditorDB
                             aSource.Image1 = aModel.ImagePath;
                             isEdit = true;
                             break;
-                        case JW_Windows.JW_Image2:
+                        case CWindows.Image2:
                             if (aSource.Image2 == aModel.ImagePath) continue;
                             aSource.Image2 = aModel.ImagePath;
                             isEdit = true;
                             break;
-                        case JW_Windows.JW_Image3:
+                        case CWindows.Image3:
                             if (aSource.Image3 == aModel.ImagePath) continue;
                             aSource.Image3 = aModel.ImagePath;
                             isEdit = true;
                             break;
-                        case JW_Windows.JW_Image4:
+                        case CWindows.Image4:
                             if (aSource.Image4 == aModel.ImagePath) continue;
                             aSource.Image4 = aModel.ImagePath;
                             isEdit = true;
