@@ -97,5 +97,28 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error(ex);
             }
         }
+
+        /// <summary>
+        /// The cached status filters of BWindows.12's URL edit (UpdateWindowsState): both drop the stored
+        /// entries of the four columns that the same file's cross-database paste filters on (65944, 65956,
+        /// 65968, 65980), before the new validation results are added or when there are none.
+        /// </summary>
+        private sealed class ColumnPredicates
+        {
+            internal static readonly ColumnPredicates Instance = new ColumnPredicates();
+            internal static Predicate<LocalStatusModel> ColumnPredicate5;
+            internal static Predicate<LocalStatusModel> ColumnPredicate6;
+
+            internal bool MatchColumn5(LocalStatusModel e)
+            {
+                return e.ColumnName == StringTable.StringTable.dFpVGWpYY4(65944) || e.ColumnName == StringTable.StringTable.dFpVGWpYY4(65956)
+                    || e.ColumnName == StringTable.StringTable.dFpVGWpYY4(65968) || e.ColumnName == StringTable.StringTable.dFpVGWpYY4(65980);
+            }
+
+            internal bool MatchColumn6(LocalStatusModel e)
+            {
+                return MatchColumn5(e);
+            }
+        }
     }
 }
