@@ -139,9 +139,9 @@ namespace Editor.BLL.EditorDB
 
                                 // An edited record differs from what was transferred, so it is
                                 // marked to be transferred again. Other tag values are left alone.
-                                if (checkModel.Tag == ETagType.Transferred)
+                                if (checkModel.Tag == ETagType.Default)
                                 {
-                                    checkModel.Tag = ETagType.NotTransferred;
+                                    checkModel.Tag = ETagType.Update;
                                 }
 
                                 checkModel.LastUpdateTime = _UpdateTime;
@@ -345,9 +345,9 @@ namespace Editor.BLL.EditorDB
                                     checkModel.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(list);
                                 }
 
-                                if (checkModel.Tag == ETagType.Transferred)
+                                if (checkModel.Tag == ETagType.Default)
                                 {
-                                    checkModel.Tag = ETagType.NotTransferred;
+                                    checkModel.Tag = ETagType.Update;
                                 }
 
                                 // Groups whose rows were re-keyed or copied are collected. Key and
@@ -550,9 +550,9 @@ namespace Editor.BLL.EditorDB
                                     checkModel.LocalStatus = Editor.Domain.Common.JsonHelper.SerializeObject(list);
                                 }
 
-                                if (checkModel.Tag == ETagType.Transferred)
+                                if (checkModel.Tag == ETagType.Default)
                                 {
-                                    checkModel.Tag = ETagType.NotTransferred;
+                                    checkModel.Tag = ETagType.Update;
                                 }
 
                                 // Groups whose rows were re-keyed or copied are collected once
