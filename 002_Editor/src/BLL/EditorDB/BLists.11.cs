@@ -19,6 +19,7 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLists
     {
+#if BLISTS_WORD_COMMON_VERSIONED // another product's model: Version/UpdateType/PUuid/OriginalData columns, UpdateData, FieldUpdate, GridIndex, ProtoSerializerHelper, DBHelper.Select<T>
         /// <summary>
         /// Applies the per-column edit modes to every selected record in one transaction. The
         /// result is true only when every record was written, the repeat check did not throw and
@@ -252,6 +253,8 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool ClearListFields(MLists aList, WordDeleteEditModel anInfo)
