@@ -250,15 +250,9 @@ namespace Editor.DalSQLite.EditorDB
 				}
 			}
 			// These plan and group columns are always selected, even when aColumns is given.
-			sqlBuilder.Append($@" {JW_Plan.TableName}.PauseDate");
+			sqlBuilder.Append($@" {JW_Plan.TableName}.Name AS PName, {JW_Plan.TableName}.Pause AS PPause, {JW_Plan.TableName}.OnlineStatus AS PPlanOnlineStatus");
 			sqlBuilder.Append($@",");
-			sqlBuilder.Append($@" {JW_Plan.TableName}.TemplateUUID");
-			sqlBuilder.Append($@",");
-			sqlBuilder.Append($@" {JW_Plan.TableName}.CheckType");
-			sqlBuilder.Append($@",");
-			sqlBuilder.Append($@" {JW_Group.TableName}.GroupName");
-			sqlBuilder.Append($@",");
-			sqlBuilder.Append($@" {JW_Group.TableName}.Icon");
+			sqlBuilder.Append($@" {JW_Group.TableName}.Name AS GName, {JW_Group.TableName}.Pause AS GPause, {JW_Group.TableName}.OnlineStatus AS GGroupOnlineStatus");
 			sqlBuilder.Append($@" ");
 			// 查询表
 			sqlBuilder.Append($@" FROM main.{JW_Windows.TableName} ");

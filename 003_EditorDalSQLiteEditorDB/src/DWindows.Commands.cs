@@ -150,5 +150,67 @@ namespace Editor.DalSQLite.EditorDB
             oRst.Parameters.Add(new SQLiteParameter { ParameterName = "DefaultTag", Value = (short)ETagType.Default });
             return oRst;
         }
+
+        /// <summary>
+        /// 完整查询: the windows with their plan's and group's name, pause and online status (PName, PPause,
+        /// PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus) and their report figures from aStartDate to
+        /// aEndDate (of one device type unless All): RClick, RImpression, RCost, RCtr, RCpc, as BWindows.3 reads
+        /// them (the first commit's, DWindows.4, names another product's report columns).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetSelectFullCommand(DbConnection aConn, System.DateTime aStartDate, System.DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns)
+        {
+            string sTable = JW_Windows.TableName, sPlan = JW_Plan.TableName, sGroup = JW_Group.TableName;
+            var para = new List<SQLiteParameter>
+            {
+                new SQLiteParameter { ParameterName = "RptStart", Value = aStartDate.Date },
+                new SQLiteParameter { ParameterName = "RptEnd", Value = aEndDate.Date.AddDays(1) },
+            };
+            string sDevice = "";
+            if (aDeviceType != EDeviceType.All)
+            {
+                sDevice = " AND DeviceType = @RptDevice";
+                para.Add(new SQLiteParameter { ParameterName = "RptDevice", Value = (short)aDeviceType });
+            }
+            var names = new List<string>();
+            if (aColumns != null)
+            {
+                foreach (SqlColumn sc in aColumns)
+                {
+                    names.Add((string.IsNullOrEmpty(sc.TableName) ? sTable : sc.TableName) + "." + sc.ColumnName);
+                }
+            }
+            var sb = new StringBuilder("SELECT ");
+            sb.Append(names.Count == 0 ? sTable + ".*" : string.Join(",", names));
+            sb.Append(", " + sPlan + ".Name AS PName, " + sPlan + ".Pause AS PPause, " + sPlan + ".OnlineStatus AS PPlanOnlineStatus");
+            sb.Append(", " + sGroup + ".Name AS GName, " + sGroup + ".Pause AS GPause, " + sGroup + ".OnlineStatus AS GGroupOnlineStatus");
+            sb.Append(", IFNULL(Rpt.Click,0) AS RClick, IFNULL(Rpt.Impression,0) AS RImpression, IFNULL(Rpt.Cost,0) AS RCost");
+            sb.Append(", CASE WHEN Rpt.Impression > 0 THEN Rpt.Click * " + Pro.Common.MyTools.CtrMultiples.ToString(System.Globalization.CultureInfo.InvariantCulture) + " * 1.0 / Rpt.Impression ELSE 0 END AS RCtr");
+            sb.Append(", CASE WHEN Rpt.Click > 0 THEN Rpt.Cost * 1.0 / Rpt.Click ELSE 0 END AS RCpc");
+            sb.Append(" FROM " + sTable);
+            sb.Append(" LEFT JOIN " + sPlan + " ON " + sPlan + ".UUID = " + sTable + ".PlanUUID");
+            sb.Append(" LEFT JOIN " + sGroup + " ON " + sGroup + ".UUID = " + sTable + ".GroupUUID");
+            sb.Append(" LEFT JOIN (SELECT ID, SUM(Click) AS Click, SUM(Impression) AS Impression, SUM(Cost) AS Cost FROM " + JW_WindowsRpt.TableName
+                + " WHERE ReportDate >= @RptStart AND ReportDate < @RptEnd" + sDevice + " GROUP BY ID) Rpt ON Rpt.ID = " + sTable + ".ID");
+            if (aWhere != null)
+            {
+                foreach (SqlWhere oWhere in aWhere)
+                {
+                    if (string.IsNullOrEmpty(oWhere.TableName))
+                    {
+                        oWhere.TableName = sTable;
+                    }
+                }
+            }
+            SqlClauseBuilder.AppendWhere(sb, aWhere, para);
+            SqlClauseBuilder.AppendGroupBy(sb, aGroups);
+            SqlClauseBuilder.AppendOrderBy(sb, aSorts);
+            sb.Append(";");
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = sb.ToString();
+            oRst.Parameters.AddRange(para.ToArray());
+            return oRst;
+        }
     }
 }

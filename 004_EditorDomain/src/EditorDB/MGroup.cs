@@ -45,5 +45,8 @@ namespace Editor.Domain.EditorDB
         {
             return this.UUID == 0;
         }
+
+        // The group's name in the union and full selects, under the alias it is read by (BWindows.3).
+        public const string CGName = "GName";
     }
 }

@@ -641,6 +641,14 @@ namespace Editor.Domain.EditorDB
                 Pro.Custom.Log.MyLog.Log.Print.Error(lEx);
             }
         }
+
+        // The plan and group columns of the union and full selects, under the aliases they are read by
+        // (BWindows.3; as the other entities' selects name them).
+        public const string CPName = "PName";
+        public const string CPPause = "PPause";
+        public const string CGPause = "GPause";
+        public const string CPPlanOnlineStatus = "PPlanOnlineStatus";
+        public const string CGGroupOnlineStatus = "GGroupOnlineStatus";
     }
 
     public class MWindowsRpt : JW_WindowsRpt

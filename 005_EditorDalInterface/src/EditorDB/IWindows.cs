@@ -39,5 +39,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetDefaultTagCommand(DbConnection aConn, long aUuid);
         DbCommand GetDeleteCommand(DbConnection aConn, long aUuid);
         DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
+        DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
     }
 }

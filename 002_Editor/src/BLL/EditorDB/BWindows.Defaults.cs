@@ -17,6 +17,18 @@ namespace Editor.BLL.EditorDB
         FALSE = 0,
         TRUE = 1,
     }
+
+    /// <summary>
+    /// The report figures of the full select under the aliases they are read by (BWindows.3): DReportAlias'.
+    /// </summary>
+    internal static class MCounter
+    {
+        internal const string CRCtr = DReportAlias.RCtr;
+        internal const string CRImpression = DReportAlias.RImpression;
+        internal const string CRClick = DReportAlias.RClick;
+        internal const string CRCpc = DReportAlias.RCpc;
+        internal const string CRCost = DReportAlias.RCost;
+    }
 }
 
 namespace Editor.BLL.EditorDB
@@ -28,8 +40,8 @@ namespace Editor.BLL.EditorDB
 
     /// <summary>
     /// The windows' new-row defaults and backup copy, as the other components' (BPCShortSublinks.3,
-    /// BMobileShortSublinks.4) give theirs. BWindows.3 (out) holds SetAddDefault as a call of
-    /// SetAddDefaultBase, which no piece holds; when BWindows.3 comes in, SetAddDefault here goes.
+    /// BMobileShortSublinks.4) give theirs. BWindows.3 holds SetAddDefault as a call of
+    /// SetAddDefaultBase, which no piece holds.
     /// </summary>
     public partial class BWindows
     {
@@ -55,11 +67,6 @@ namespace Editor.BLL.EditorDB
             {
                 LogContext.GetLogger().Print.Error(ex);
             }
-        }
-
-        public static void SetAddDefault(DBKey aKey, MWindows aSource)
-        {
-            SetAddDefaultBase(aKey, aSource);
         }
 
         /// <summary>
