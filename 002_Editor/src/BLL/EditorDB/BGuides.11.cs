@@ -155,10 +155,8 @@ namespace Editor.BLL.EditorDB
                         SqlWhere w1 = guideDal.GetWhereEqual(ESqlConnectionSign.And, "PlanUUID", aList);
                         _SqlWhere.Add(w1);
 
-                        // Each batch opens its own reader connection through the helper, and
-                        // finally releases it with CloseReader whether the batch succeeded or
-                        // threw.
-                        using (DbConnection conn = _DBHelper.OpenReader().Conn)
+                        // Each batch reads and writes on the helper's connection, inside its transaction.
+                        DbConnection conn = _DBHelper.Conn;
                         using (DbCommand sc = guideDal.GetSelectCommand(conn, _SqlWhere, null,null, _SelectColumns))
                         using (DbCommand uc = guideDal.GetUpdateCommand(conn, 0,_UpdateColumns))
                         using (DbCommand dc = guideDal.GetDeleteCommand(conn, 0))
@@ -202,7 +200,6 @@ namespace Editor.BLL.EditorDB
                     }
                     finally
                     {
-                        _DBHelper.CloseReader();
                         // Progress is counted per batch size, not per row read, so the log reaches
                         // the total even when a batch matched no rows.
                         System.Threading.Interlocked.Add(ref _TaskCurrentCount, _CurrentCount);
@@ -378,10 +375,10 @@ namespace Editor.BLL.EditorDB
                         SqlWhere w1 = guideDal.GetWhereEqual(ESqlConnectionSign.And, "PlanUUID", aList);
                         _SqlWhere.Add(w1);
 
-                        using (DbConnection conn = _DBHelper.OpenReader().Conn)
+                        DbConnection conn = _DBHelper.Conn;
                         using (DbCommand sc = guideDal.GetSelectCommand(conn, _SqlWhere, null,null, _SelectColumns))
                         using (DbCommand dc = guideDal.GetDeleteCommand(conn, 0))
-                        using (DbCommand rsd = guideDal.GetDeleteReAddCommand(conn, 0,0,0))
+                        using (DbCommand rsd = guideDal.GetDeleteReAddCommand(conn, 0,0,0,0,0,0))
                         using (DbDataReader reader = guideDal.ExecuteReader(sc))
                         {
                             while (reader.Read())
@@ -420,7 +417,6 @@ namespace Editor.BLL.EditorDB
                     }
                     finally
                     {
-                        _DBHelper.CloseReader();
                         System.Threading.Interlocked.Add(ref _TaskCurrentCount, _CurrentCount);
                         LogContext.GetLogger().Print.Debug($"数据库删除{_TaskCurrentCount}/{_TaskTotalCount}条");
                     }
@@ -643,11 +639,11 @@ namespace Editor.BLL.EditorDB
                             SqlWhere w1 = guideDal.GetWhereEqual(ESqlConnectionSign.And, "GroupUUID", aList);
                             _SqlWhere.Add(w1);
 
-                            using (DbConnection _Conn = _DBHelper.OpenReader().Conn)
+                            DbConnection _Conn = _DBHelper.Conn;
                             using (DbCommand sc = guideDal.GetSelectCommand(_Conn, _SqlWhere, null,null,_SelectColumns))
                             using (DbCommand uc = guideDal.GetUpdateCommand(_Conn, 0,_UpdateColumns))
                             using (DbCommand dc = guideDal.GetDeleteCommand(_Conn, 0))
-                            using (DbCommand rsdc = guideDal.GetDeleteReAddCommand(_Conn, 0,0,0))
+                            using (DbCommand rsdc = guideDal.GetDeleteReAddCommand(_Conn, 0,0,0,0,0,0))
                             using (DbDataReader reader = guideDal.ExecuteReader(sc))
                             {
                                 while (reader.Read())
@@ -700,7 +696,6 @@ namespace Editor.BLL.EditorDB
                         }
                         finally
                         {
-                            _DBHelper.CloseReader();
                             System.Threading.Interlocked.Add(ref _TaskCurrentCount, _CurrentCount);
                             LogContext.GetLogger().Print.Debug($"批量转移{_TaskCurrentCount}/{_TaskTotalCount}条");
                         }

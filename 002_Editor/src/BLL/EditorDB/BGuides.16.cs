@@ -20,6 +20,10 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BGuides
     {
+        // WordInsert is written for another product's access-point table (AccessPointTable/AccessPoint with
+        // UPDATETIME, COLLECTTIME, PARENT columns, EnumTrueFalse, TaskCommand.SetProgress): no part holds these,
+        // and nothing in the first commit calls BGuides.WordInsert.
+#if GUIDES_ACCESSPOINT_WORDINSERT
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AdvEditResult WordInsert(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordInsertEditModel aData)
         {
@@ -171,5 +175,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

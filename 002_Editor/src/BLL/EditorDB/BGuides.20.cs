@@ -15,6 +15,11 @@ namespace Editor.BLL.EditorDB
 public partial class BGuides
 { 
 #region WordCommon
+        // WordCommon is written for another product's word tables (ProBo.ChDataWord MODDATE/MODATETIME/UPDATED/UPDATEB
+        // columns, SqlTbN.UNTR_DATA_WORD/META_DATA_WORD, DBKey.TableKind, Domain.Sql.SqlColumn.ValueUpdateColumn,
+        // IndexAndInfo, GridIndexFactory.AppendRecoveryInit): no part holds these; nothing in the first commit calls
+        // BGuides.WordCommon.
+#if GUIDES_DATA_WORD_COMMON
     
         /// <summary>
         /// Applies one edit to all selected records as a single transaction. Any exception rolls
@@ -134,6 +139,7 @@ public partial class BGuides
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 #endregion
 }
 }

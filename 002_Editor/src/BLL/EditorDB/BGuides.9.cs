@@ -21,6 +21,8 @@ namespace Editor.BLL.EditorDB
             _DBHelper.BeginTransaction();
 
             TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            // The batches' shared state is their context's (BGuides.26).
+            var _Context = new DeleteTrackParaContext { aCommand = aCommand, _DBHelper = _DBHelper, aKey = aKey, _TreeStatus = _TreeStatus };
             try
             {
                 if (aCommand.IsCancel)
@@ -30,45 +32,44 @@ namespace Editor.BLL.EditorDB
 
                 // Holds the 30 columns of _ValidColumns plus three more; it is set before the
                 // batches start because they run on other threads and read these shared fields.
-                _UpdateColumn = new string[] { StringTable.Get(65992), StringTable.Get(66006),
-                        StringTable.Get(66020), StringTable.Get(66034),
-                        StringTable.Get(66048), StringTable.Get(66062),
-                        StringTable.Get(66076), StringTable.Get(66090),
-                        StringTable.Get(66104), StringTable.Get(66118), StringTable.Get(66134),
-                        StringTable.Get(66148), StringTable.Get(66162), StringTable.Get(66176), StringTable.Get(66190),
-                        StringTable.Get(66204), StringTable.Get(66218), StringTable.Get(66232), StringTable.Get(66246),
-                        StringTable.Get(66260), StringTable.Get(66276), StringTable.Get(66290), StringTable.Get(66304),
-                        StringTable.Get(66318), StringTable.Get(66332), StringTable.Get(66346), StringTable.Get(66360),
-                        StringTable.Get(66374), StringTable.Get(66388), StringTable.Get(66402),
-                        StringTable.Get(52808), StringTable.Get(52818),
-                      StringTable.Get(65744)};
+                _Context._UpdateColumn = new string[] { StringTable.StringTable.Get(65992), StringTable.StringTable.Get(66006),
+                        StringTable.StringTable.Get(66020), StringTable.StringTable.Get(66034),
+                        StringTable.StringTable.Get(66048), StringTable.StringTable.Get(66062),
+                        StringTable.StringTable.Get(66076), StringTable.StringTable.Get(66090),
+                        StringTable.StringTable.Get(66104), StringTable.StringTable.Get(66118), StringTable.StringTable.Get(66134),
+                        StringTable.StringTable.Get(66148), StringTable.StringTable.Get(66162), StringTable.StringTable.Get(66176), StringTable.StringTable.Get(66190),
+                        StringTable.StringTable.Get(66204), StringTable.StringTable.Get(66218), StringTable.StringTable.Get(66232), StringTable.StringTable.Get(66246),
+                        StringTable.StringTable.Get(66260), StringTable.StringTable.Get(66276), StringTable.StringTable.Get(66290), StringTable.StringTable.Get(66304),
+                        StringTable.StringTable.Get(66318), StringTable.StringTable.Get(66332), StringTable.StringTable.Get(66346), StringTable.StringTable.Get(66360),
+                        StringTable.StringTable.Get(66374), StringTable.StringTable.Get(66388), StringTable.StringTable.Get(66402),
+                        StringTable.StringTable.Get(52808), StringTable.StringTable.Get(52818),
+                      StringTable.StringTable.Get(65744)};
 
-                _ValidColumns = new List<string> {StringTable.Get(65992), StringTable.Get(66006),
-                        StringTable.Get(66020), StringTable.Get(66034),
-                        StringTable.Get(66048), StringTable.Get(66062),
-                        StringTable.Get(66076), StringTable.Get(66090),
-                        StringTable.Get(66104), StringTable.Get(66118), StringTable.Get(66134),
-                        StringTable.Get(66148), StringTable.Get(66162), StringTable.Get(66176), StringTable.Get(66190),
-                        StringTable.Get(66204), StringTable.Get(66218), StringTable.Get(66232), StringTable.Get(66246),
-                        StringTable.Get(66260), StringTable.Get(66276), StringTable.Get(66290), StringTable.Get(66304),
-                        StringTable.Get(66318), StringTable.Get(66332), StringTable.Get(66346), StringTable.Get(66360),
-                        StringTable.Get(66374), StringTable.Get(66388), StringTable.Get(66402)};
+                _Context._ValidColumns = new List<string> {StringTable.StringTable.Get(65992), StringTable.StringTable.Get(66006),
+                        StringTable.StringTable.Get(66020), StringTable.StringTable.Get(66034),
+                        StringTable.StringTable.Get(66048), StringTable.StringTable.Get(66062),
+                        StringTable.StringTable.Get(66076), StringTable.StringTable.Get(66090),
+                        StringTable.StringTable.Get(66104), StringTable.StringTable.Get(66118), StringTable.StringTable.Get(66134),
+                        StringTable.StringTable.Get(66148), StringTable.StringTable.Get(66162), StringTable.StringTable.Get(66176), StringTable.StringTable.Get(66190),
+                        StringTable.StringTable.Get(66204), StringTable.StringTable.Get(66218), StringTable.StringTable.Get(66232), StringTable.StringTable.Get(66246),
+                        StringTable.StringTable.Get(66260), StringTable.StringTable.Get(66276), StringTable.StringTable.Get(66290), StringTable.StringTable.Get(66304),
+                        StringTable.StringTable.Get(66318), StringTable.StringTable.Get(66332), StringTable.StringTable.Get(66346), StringTable.StringTable.Get(66360),
+                        StringTable.StringTable.Get(66374), StringTable.StringTable.Get(66388), StringTable.StringTable.Get(66402)};
                 // All batches share one update time.
-                _UpdateTime = DateTime.Now;
-                // The counter and result flag are reset on every call, since they are static state
-                // left over from any earlier run.
-                _TaskTotalCount = aUUIDs.Count;
-                _TaskCurrentCount = 0;
-                _TaskResult = true;
+                _Context._UpdateTime = DateTime.Now;
+                // The counter and result flag start afresh on every call.
+                _Context._TaskTotalCount = aUUIDs.Count;
+                _Context._TaskCurrentCount = 0;
+                _Context._TaskResult = true;
                 // Splits the UUIDs into batches sized by EditorConfig.TaskCount.
                 var aNewUUIDs = TaskSplitHelper<long>.SplitCollectionsByPer(aUUIDs, EditorConfig.TaskCount);
                 // Runs at most 8 batches at once and returns only after every batch ends; an
                 // exception in any batch surfaces as an AggregateException and lands in the catch
                 // below.
-                Parallel.ForEach(aNewUUIDs, new ParallelOptions { MaxDegreeOfParallelism = 8 }, ProcessGuideCheckBatch);
+                Parallel.ForEach(aNewUUIDs, new ParallelOptions { MaxDegreeOfParallelism = 8 }, _Context.ProcessGuideCheckBatch);
                 // Cancellation or a failed batch discards the work of every batch, including those
                 // that succeeded.
-                if (aCommand.IsCancel || !_TaskResult)
+                if (aCommand.IsCancel || !_Context._TaskResult)
                 {
                     _DBHelper.Rollback();
                     return false;
