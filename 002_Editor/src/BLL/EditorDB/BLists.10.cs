@@ -2,6 +2,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
+using Editor.Domain.EditorDB.TableColumn;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +15,10 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BLists
     {
+        // WordDelete is written for another product's word store (WholeUUID, ParendUUID, RepeatKey, WordIndex,
+        // EditStatus, UpdateTime columns, Reader.scan<JW_Lists>/Writer.Put, MValue, RepeatState): no part holds
+        // these; nothing in the first commit calls BLists.WordDelete (BLists.18's WordDeleteContext does the job).
+#if BLISTS_IBOX_WORDDELETE
         /// <summary>
         /// 词条按词编辑
         /// </summary>
@@ -205,6 +210,8 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
+
         /// <summary>
         /// Inserts InsertString into each chosen column, placed according to Post. Returns true if
         /// at least one column changed.
@@ -222,7 +229,7 @@ namespace Editor.BLL.EditorDB
                     // that _TaskResult is set only on a change.
                     switch (iv)
                     {
-                        case MLists.Title1:
+                        case CLists.Title1:
                             // With IsSkipNull set, null or empty columns are left as they are
                             // instead of receiving the inserted text alone.
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Title1)) { continue; }
@@ -230,140 +237,140 @@ namespace Editor.BLL.EditorDB
                             if (!rs.Result) { continue; }
                             aList.Title1 = rs.NewValue; _TaskResult = true; break;
 
-                        case MLists.Title2:
+                        case CLists.Title2:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Title2)) { continue; }
                             var rs2 = WordEditHelper.WordEditInsert(aList.Title2, aData.InsertString, aData.Post);
                             if (!rs2.Result) { continue; }
                             aList.Title2 = rs2.NewValue; _TaskResult = true; break;
 
-                        case MLists.Title3:
+                        case CLists.Title3:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Title3)) { continue; }
                             var rs3 = WordEditHelper.WordEditInsert(aList.Title3, aData.InsertString, aData.Post);
                             if (!rs3.Result) { continue; }
                             aList.Title3 = rs3.NewValue; _TaskResult = true; break;
 
-                        case MLists.Title4:
+                        case CLists.Title4:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Title4)) { continue; }
                             var rs4 = WordEditHelper.WordEditInsert(aList.Title4, aData.InsertString, aData.Post);
                             if (!rs4.Result) { continue; }
                             aList.Title4 = rs4.NewValue; _TaskResult = true; break;
 
-                        case MLists.Title5:
+                        case CLists.Title5:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Title5)) { continue; }
                             var rs5 = WordEditHelper.WordEditInsert(aList.Title5, aData.InsertString, aData.Post);
                             if (!rs5.Result) { continue; }
                             aList.Title5 = rs5.NewValue; _TaskResult = true; break;
 
-                        case MLists.Title6:
+                        case CLists.Title6:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Title6)) { continue; }
                             var rs6 = WordEditHelper.WordEditInsert(aList.Title6, aData.InsertString, aData.Post);
                             if (!rs6.Result) { continue; }
                             aList.Title6 = rs6.NewValue; _TaskResult = true; break;
 
-                        case MLists.Description1:
+                        case CLists.Description1:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Description1)) { continue; }
                             var rs11 = WordEditHelper.WordEditInsert(aList.Description1, aData.InsertString, aData.Post);
                             if (!rs11.Result) { continue; }
                             aList.Description1 = rs11.NewValue; _TaskResult = true; break;
 
-                        case MLists.Description2:
+                        case CLists.Description2:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Description2)) { continue; }
                             var rs21 = WordEditHelper.WordEditInsert(aList.Description2, aData.InsertString, aData.Post);
                             if (!rs21.Result) { continue; }
                             aList.Description2 = rs21.NewValue; _TaskResult = true; break;
 
-                        case MLists.Description3:
+                        case CLists.Description3:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Description3)) { continue; }
                             var rs31 = WordEditHelper.WordEditInsert(aList.Description3, aData.InsertString, aData.Post);
                             if (!rs31.Result) { continue; }
                             aList.Description3 = rs31.NewValue; _TaskResult = true; break;
 
-                        case MLists.Description4:
+                        case CLists.Description4:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Description4)) { continue; }
                             var rs41 = WordEditHelper.WordEditInsert(aList.Description4, aData.InsertString, aData.Post);
                             if (!rs41.Result) { continue; }
                             aList.Description4 = rs41.NewValue; _TaskResult = true; break;
 
-                        case MLists.Description5:
+                        case CLists.Description5:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Description5)) { continue; }
                             var rs51 = WordEditHelper.WordEditInsert(aList.Description5, aData.InsertString, aData.Post);
                             if (!rs51.Result) { continue; }
                             aList.Description5 = rs51.NewValue; _TaskResult = true; break;
 
-                        case MLists.Description6:
+                        case CLists.Description6:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Description6)) { continue; }
                             var rs61 = WordEditHelper.WordEditInsert(aList.Description6, aData.InsertString, aData.Post);
                             if (!rs61.Result) { continue; }
                             aList.Description6 = rs61.NewValue; _TaskResult = true; break;
 
-                        case MLists.Url1:
+                        case CLists.Url1:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Url1)) { continue; }
                             // URL columns use WordEditInsertHttp instead of WordEditInsert.
                             var rsUrl1 = WordEditHelper.WordEditInsertHttp(aList.Url1, aData.InsertString, aData.Post);
                             if (!rsUrl1.Result) { continue; }
                             aList.Url1 = rsUrl1.NewValue; _TaskResult = true; break;
 
-                        case MLists.Url2:
+                        case CLists.Url2:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Url2)) { continue; }
                             var rsUrl2 = WordEditHelper.WordEditInsertHttp(aList.Url2, aData.InsertString, aData.Post);
                             if (!rsUrl2.Result) { continue; }
                             aList.Url2 = rsUrl2.NewValue; _TaskResult = true; break;
 
-                        case MLists.Url3:
+                        case CLists.Url3:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Url3)) { continue; }
                             var rsUrl3 = WordEditHelper.WordEditInsertHttp(aList.Url3, aData.InsertString, aData.Post);
                             if (!rsUrl3.Result) { continue; }
                             aList.Url3 = rsUrl3.NewValue; _TaskResult = true; break;
 
-                        case MLists.Url4:
+                        case CLists.Url4:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Url4)) { continue; }
                             var rsUrl4 = WordEditHelper.WordEditInsertHttp(aList.Url4, aData.InsertString, aData.Post);
                             if (!rsUrl4.Result) { continue; }
                             aList.Url4 = rsUrl4.NewValue; _TaskResult = true; break;
 
-                        case MLists.Url5:
+                        case CLists.Url5:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Url5)) { continue; }
                             var rsUrl5 = WordEditHelper.WordEditInsertHttp(aList.Url5, aData.InsertString, aData.Post);
                             if (!rsUrl5.Result) { continue; }
                             aList.Url5 = rsUrl5.NewValue; _TaskResult = true; break;
 
-                        case MLists.Url6:
+                        case CLists.Url6:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Url6)) { continue; }
                             var rsUrl6 = WordEditHelper.WordEditInsertHttp(aList.Url6, aData.InsertString, aData.Post);
                             if (!rsUrl6.Result) { continue; }
                             aList.Url6 = rsUrl6.NewValue; _TaskResult = true; break;
 
-                        case MLists.Text1:
+                        case CLists.Text1:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Text1)) { continue; }
                             var rsText1 = WordEditHelper.WordEditInsert(aList.Text1, aData.InsertString, aData.Post);
                             if (!rsText1.Result) { continue; }
                             aList.Text1 = rsText1.NewValue; _TaskResult = true; break;
 
-                        case MLists.Text2:
+                        case CLists.Text2:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Text2)) { continue; }
                             var rsText2 = WordEditHelper.WordEditInsert(aList.Text2, aData.InsertString, aData.Post);
                             if (!rsText2.Result) { continue; }
                             aList.Text2 = rsText2.NewValue; _TaskResult = true; break;
 
-                        case MLists.Text3:
+                        case CLists.Text3:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Text3)) { continue; }
                             var rsText3 = WordEditHelper.WordEditInsert(aList.Text3, aData.InsertString, aData.Post);
                             if (!rsText3.Result) { continue; }
                             aList.Text3 = rsText3.NewValue; _TaskResult = true; break;
 
-                        case MLists.Text4:
+                        case CLists.Text4:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Text4)) { continue; }
                             var rsText4 = WordEditHelper.WordEditInsert(aList.Text4, aData.InsertString, aData.Post);
                             if (!rsText4.Result) { continue; }
                             aList.Text4 = rsText4.NewValue; _TaskResult = true; break;
 
-                        case MLists.Text5:
+                        case CLists.Text5:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Text5)) { continue; }
                             var rsText5 = WordEditHelper.WordEditInsert(aList.Text5, aData.InsertString, aData.Post);
                             if (!rsText5.Result) { continue; }
                             aList.Text5 = rsText5.NewValue; _TaskResult = true; break;
 
-                        case MLists.Text6:
+                        case CLists.Text6:
                             if (aData.IsSkipNull && string.IsNullOrEmpty(aList.Text6)) { continue; }
                             var rsText6 = WordEditHelper.WordEditInsert(aList.Text6, aData.InsertString, aData.Post);
                             if (!rsText6.Result) { continue; }

@@ -49,9 +49,9 @@ namespace Editor.BLL.EditorDB
                     {
                         UpdateCommand = listsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand Command = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres))
+                    using (DbCommand Command = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null))
                     {
-                        using (var CommandDefault = listsDal.GetDefaultTagCommand(_DBHelper.Conn))
+                        using (var CommandDefault = listsDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
                             using (DbDataReader DR = listsDal.ExecuteReader(Command))
                             {
@@ -167,9 +167,9 @@ namespace Editor.BLL.EditorDB
                                             }
                                         }
 
-                                        // Only rows still in the default-edit state are moved to
+                                        // Only rows still in the default state are moved to
                                         // edited; any other tag is left as it is.
-                                        if (SourceModel.Tag == ETagType.DefaultEdit)
+                                        if (SourceModel.Tag == ETagType.Default)
                                         {
                                             SourceModel.Tag = ETagType.Update;
                                         }
@@ -214,9 +214,9 @@ namespace Editor.BLL.EditorDB
                                             // Only backup inserts create a new row, so only they
                                             // are added to the grid index; the tree status is
                                             // marked for every changed row.
-                                            _GridAgent.Add(EDataType.MList, SourceModel.GroupUUID, SourceModel.UUID);
+                                            _GridAgent.Add(EDataType.Lists, SourceModel.GroupUUID, SourceModel.UUID);
                                         }
-                                        _TreeStatus.Add(EDataType.MList, SourceModel.GroupUUID);
+                                        _TreeStatus.Add(EDataType.Lists, SourceModel.GroupUUID);
                                         Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                         // The success count grows only for rows actually written,
@@ -293,9 +293,9 @@ namespace Editor.BLL.EditorDB
                     {
                         UpdateCommand = listsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand Command = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres))
+                    using (DbCommand Command = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null))
                     {
-                        using (var CommandDefault = listsDal.GetDefaultTagCommand(_DBHelper.Conn))
+                        using (var CommandDefault = listsDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
                             using (DbDataReader DR = listsDal.ExecuteReader(Command))
                             {
@@ -381,7 +381,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                         }
 
-                                        if (SourceModel.Tag == ETagType.DefaultEdit)
+                                        if (SourceModel.Tag == ETagType.Default)
                                         {
                                             SourceModel.Tag = ETagType.Update;
                                         }
@@ -415,9 +415,9 @@ namespace Editor.BLL.EditorDB
                                         // Only backup inserts make a new row to index in the grid.
                                         if (aData.NeedBackup)
                                         {
-                                            _GridAgent.Add(EDataType.MList, SourceModel.GroupUUID, SourceModel.UUID);
+                                            _GridAgent.Add(EDataType.Lists, SourceModel.GroupUUID, SourceModel.UUID);
                                         }
-                                        _TreeStatus.Add(EDataType.MList, SourceModel.GroupUUID);
+                                        _TreeStatus.Add(EDataType.Lists, SourceModel.GroupUUID);
                                         Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                         Pro.Common.MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -481,9 +481,9 @@ namespace Editor.BLL.EditorDB
                     {
                         UpdateCommand = listsDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                     }
-                    using (DbCommand Command = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres))
+                    using (DbCommand Command = listsDal.GetSelectCommand(_DBHelper.Conn, _Wheres, null, null))
                     {
-                        using (var CommandDefault = listsDal.GetDefaultTagCommand(_DBHelper.Conn))
+                        using (var CommandDefault = listsDal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                         {
                             using (DbDataReader DR = listsDal.ExecuteReader(Command))
                             {
@@ -573,7 +573,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                         }
 
-                                        if (SourceModel.Tag == ETagType.DefaultEdit)
+                                        if (SourceModel.Tag == ETagType.Default)
                                         {
                                             SourceModel.Tag = ETagType.Update;
                                         }
@@ -608,9 +608,9 @@ namespace Editor.BLL.EditorDB
                                         // Only backup inserts make a new row to index in the grid.
                                         if (aData.NeedBackup)
                                         {
-                                            _GridAgent.Add(EDataType.MList, SourceModel.GroupUUID, SourceModel.UUID);
+                                            _GridAgent.Add(EDataType.Lists, SourceModel.GroupUUID, SourceModel.UUID);
                                         }
-                                        _TreeStatus.Add(EDataType.MList, SourceModel.GroupUUID);
+                                        _TreeStatus.Add(EDataType.Lists, SourceModel.GroupUUID);
                                         Pro.Common.MyTools.CountIncrement(ref _TaskCurrentCount);
                                         aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                         Pro.Common.MyTools.CountIncrement(ref _EditResult.SuccessCount);

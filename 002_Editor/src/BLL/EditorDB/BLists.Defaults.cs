@@ -69,6 +69,29 @@ namespace Editor.BLL.EditorDB
             internal bool IsLocalColumn07(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
 
             internal bool IsLocalColumn08(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
+
+            // BLists.18's word replace (09 with new errors, 10 without), insert (11, 12) and delete (13, 14) merges:
+            // an entry of one of the text columns those edits change (Title1-6, Description1-6, Text1-6, Url1-6,
+            // the columns ReplaceWordsInRecord, InsertWordIntoColumns and ClearListFields handle).
+            private static readonly string[] TextColumns =
+            {
+                CLists.Title1, CLists.Title2, CLists.Title3, CLists.Title4, CLists.Title5, CLists.Title6,
+                CLists.Description1, CLists.Description2, CLists.Description3, CLists.Description4, CLists.Description5, CLists.Description6,
+                CLists.Text1, CLists.Text2, CLists.Text3, CLists.Text4, CLists.Text5, CLists.Text6,
+                CLists.Url1, CLists.Url2, CLists.Url3, CLists.Url4, CLists.Url5, CLists.Url6,
+            };
+
+            internal bool IsLocalColumn09(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn10(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn11(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn12(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn13(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
+
+            internal bool IsLocalColumn14(LocalStatusModel e) { return Array.IndexOf(TextColumns, e.ColumnName) >= 0; }
         }
     }
 

@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _Where = new List<SqlWhere>();
                     // Only rows whose id is in taskUuid are selected. Ids with no row are skipped,
                     // since the loop sees only rows that exist.
-                    SqlWhere _DWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, taskUuid);
+                    SqlWhere _DWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, taskUuid);
                     _Where.Add(_DWhere);
 
                     DbCommand _DBWriteCommand;
@@ -172,7 +172,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            ((IBasic)windowsDal).SetParameter(_DBWriteCommand, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, _Row.UUID);
+                                            ((IBasic)windowsDal).SetParameter(_DBWriteCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBWriteCommand, _Row, _UpdateColumns.ToArray());
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, _Row.UUID);
+                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                                 ((IBasic)windowsDal).ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
                                         }
@@ -251,7 +251,7 @@ namespace Editor.BLL.EditorDB
                         return;
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _DWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, taskUuid);
+                    SqlWhere _DWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, taskUuid);
                     _Where.Add(_DWhere);
 
                     DbCommand _DBWriteCommand;
@@ -385,7 +385,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            ((IBasic)windowsDal).SetParameter(_DBWriteCommand, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, _Row.UUID);
+                                            ((IBasic)windowsDal).SetParameter(_DBWriteCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBWriteCommand, _Row, _UpdateColumns.ToArray());
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, _Row.UUID);
+                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                                 ((IBasic)windowsDal).ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
                                         }
@@ -471,7 +471,7 @@ namespace Editor.BLL.EditorDB
                     _Template.Copy(aTemplate);
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _DWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, taskUuid);
+                    SqlWhere _DWhere = windowsDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, taskUuid);
                     _Where.Add(_DWhere);
 
                     using (DbCommand _DBSelectCommand = windowsDal.GetSelectUnionCommand(_DBHelper.Conn, _Where, null, null, new SqlColumn[0]))
@@ -505,12 +505,12 @@ namespace Editor.BLL.EditorDB
                                             // aliased columns that ReaderToModel does not fill. A
                                             // database null leaves the model's existing value in
                                             // place.
-                                            object _PName = _dataReader[JW_Windows.AllColumnAlias.PName];
+                                            object _PName = _dataReader[MWindows.CPName];
                                             if (_PName != System.DBNull.Value)
                                             {
                                                 _Model.PName = _PName.ToString();
                                             }
-                                            object _GName = _dataReader[JW_Windows.AllColumnAlias.GName];
+                                            object _GName = _dataReader[MGroup.CGName];
                                             if (_GName != System.DBNull.Value)
                                             {
                                                 _Model.GName = _GName.ToString();
@@ -525,7 +525,7 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 GName = _Model.GName,
                                                 PName = _Model.PName,
-                                                AID = aKey.Key
+                                                AID = MyConvert.ToLong(aKey.Key)
                                             };
                                             UrlParameterEditor.ApplyConditionEdit(_Template, _ParameterValue, _URLBuilder);
                                             // URLEditFun reads the built URL through the template,
@@ -600,7 +600,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                             _Row.LastUpdateTime = _UpdateTime;
 
-                                            ((IBasic)windowsDal).SetParameter(_DBUpdateCommand, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, _Row.UUID);
+                                            ((IBasic)windowsDal).SetParameter(_DBUpdateCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                             // The id parameter is bound first as the update key.
                                             // Then only the listed columns are bound from the row.
                                             windowsDal.SetParameter(_DBUpdateCommand, _Row, _UpdateColumns.ToArray());
@@ -610,7 +610,7 @@ namespace Editor.BLL.EditorDB
                                             // row's own update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, JW_Windows.Columns.UUID_DC2512CB413549CE93982CB9510F63E4, _Row.UUID);
+                                                ((IBasic)windowsDal).SetParameter(_DBDefaultTagCommand, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _Row.UUID);
                                                 ((IBasic)windowsDal).ExecuteNonQuery(_DBDefaultTagCommand);
                                             }
 

@@ -15,6 +15,10 @@ namespace Editor.BLL.EditorDB
     public partial class BWindows
     {
 
+        // WordDelete reads and writes another product's columns (ParentUUID, Subordinate, WebSite, Mark, UpdateTime) through a
+        // helper no part holds (DBHelper.SelectAll/Update(model, columns), TaskCommand.Print, TreeEditStatusFactory.UpdateAllParent):
+        // its row helper stays in the build, and BWindows.13/.14's workers do the job on this product's columns.
+#if WINDOWS_SELECTALL_EDITS
         /// <summary>
         /// Clears the chosen title, description and URL columns on every selected record in one
         /// transaction. It returns Result false on cancellation or on any failed read or write, and
@@ -216,6 +220,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Sets each listed column to an empty string. It returns true only if at least one of
@@ -332,6 +337,10 @@ namespace Editor.BLL.EditorDB
             return _ModifyResult;
         }
 
+        // WordCommon reads and writes another product's columns (ParentUUID, Subordinate, WebSite, Mark, UpdateTime) through a
+        // helper no part holds (DBHelper.SelectAll/Update(model, columns), TaskCommand.Print, TreeEditStatusFactory.UpdateAllParent):
+        // its row helper stays in the build, and BWindows.13/.14's workers do the job on this product's columns.
+#if WINDOWS_SELECTALL_EDITS
         /// <summary>
         /// Same flow as WordDelete, but each column is rewritten by WordEditHelper using
         /// aData.CommonString, and the backup note lists which of the four values were supplied.
@@ -526,6 +535,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
 
         /// <summary>
@@ -722,6 +732,10 @@ namespace Editor.BLL.EditorDB
         }
 
 
+        // TrackURL reads and writes another product's columns (ParentUUID, Subordinate, WebSite, Mark, UpdateTime) through a
+        // helper no part holds (DBHelper.SelectAll/Update(model, columns), TaskCommand.Print, TreeEditStatusFactory.UpdateAllParent):
+        // its row helper stays in the build, and BWindows.13/.14's workers do the job on this product's columns.
+#if WINDOWS_SELECTALL_EDITS
         /// <summary>
         /// Rewrites the chosen URL columns using aTemplate. Unlike the word edits, it keeps no
         /// backup, runs no duplicate check, reads each batch once, and reports progress through
@@ -850,6 +864,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         /// <summary>
         /// Applies URLEditHelper to each listed URL column and returns true if any column got a new
         /// value. If URLModel.Coloums is null, enumerating it throws; the exception is caught and

@@ -126,6 +126,30 @@ namespace Editor.BLL.EditorDB
             {
                 return MatchColumn5(e);
             }
+
+            // BWindows.14's merges (VALUE CHOSEN, the original predicates' bodies are lost): an entry of one of the
+            // columns the pass edits. 13/14 word delete and 15/16 word common: the title, description and URL
+            // columns ClearDeletedWordFields and ApplyWordCommonEdits handle; 17/18 URL template: Url1-4 (URLEditFun).
+            private static readonly string[] WordColumns =
+            {
+                Editor.Domain.EditorDB.TableColumn.CWindows.Title1, Editor.Domain.EditorDB.TableColumn.CWindows.Title2, Editor.Domain.EditorDB.TableColumn.CWindows.Title3, Editor.Domain.EditorDB.TableColumn.CWindows.Title4,
+                Editor.Domain.EditorDB.TableColumn.CWindows.Description1, Editor.Domain.EditorDB.TableColumn.CWindows.Description2, Editor.Domain.EditorDB.TableColumn.CWindows.Description3, Editor.Domain.EditorDB.TableColumn.CWindows.Description4,
+                Editor.Domain.EditorDB.TableColumn.CWindows.Url1, Editor.Domain.EditorDB.TableColumn.CWindows.Url2, Editor.Domain.EditorDB.TableColumn.CWindows.Url3, Editor.Domain.EditorDB.TableColumn.CWindows.Url4,
+            };
+
+            private static readonly string[] UrlColumns = { Editor.Domain.EditorDB.TableColumn.CWindows.Url1, Editor.Domain.EditorDB.TableColumn.CWindows.Url2, Editor.Domain.EditorDB.TableColumn.CWindows.Url3, Editor.Domain.EditorDB.TableColumn.CWindows.Url4 };
+
+            internal bool MatchColumn13(LocalStatusModel e) { return Array.IndexOf(WordColumns, e.ColumnName) >= 0; }
+
+            internal bool MatchColumn14(LocalStatusModel e) { return Array.IndexOf(WordColumns, e.ColumnName) >= 0; }
+
+            internal bool MatchColumn15(LocalStatusModel e) { return Array.IndexOf(WordColumns, e.ColumnName) >= 0; }
+
+            internal bool MatchColumn16(LocalStatusModel e) { return Array.IndexOf(WordColumns, e.ColumnName) >= 0; }
+
+            internal bool MatchColumn17(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
+
+            internal bool MatchColumn18(LocalStatusModel e) { return Array.IndexOf(UrlColumns, e.ColumnName) >= 0; }
         }
     }
 }
