@@ -31,5 +31,34 @@ namespace Editor.BLL.ImportExport.Export
         public static readonly List<string> Report_Basic = new List<string> { "Impression", "Click", "Cost" };
 
         public static readonly List<string> Report_Full = new List<string> { "Impression", "Click", "Cost", "Cpc", "Ctr" };
+
+        // The lists', links' and windows' exports (by the names their cell texts read: ExportHelper.9 matches the
+        // lists' names by hidden strings; .8 and .6 by these names). Batch: the columns a batch export writes for a
+        // batch edit to read back; VALUE CHOSEN: the Basic columns (the code gives no list).
+        public static readonly List<string> Lists_Basic = new List<string> { "Title1", "Description1", "Text1", "Url1", "ClickTitle1", "Title2", "Description2", "Text2", "Url2", "ClickTitle2", "Title3", "Description3", "Text3", "Url3", "ClickTitle3", "Title4", "Description4", "Text4", "Url4", "ClickTitle4", "Title5", "Description5", "Text5", "Url5", "ClickTitle5", "Title6", "Description6", "Text6", "Url6", "ClickTitle6", "Pause" };
+
+        public static readonly List<string> Lists_All = new List<string> { "Title1", "Description1", "Text1", "Url1", "ClickTitle1", "Title2", "Description2", "Text2", "Url2", "ClickTitle2", "Title3", "Description3", "Text3", "Url3", "ClickTitle3", "Title4", "Description4", "Text4", "Url4", "ClickTitle4", "Title5", "Description5", "Text5", "Url5", "ClickTitle5", "Title6", "Description6", "Text6", "Url6", "ClickTitle6", "Pause", "OnlineStatus", "LastUpdateTime", "Cause" };
+
+        public static readonly List<string> Lists_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
+
+        public static readonly List<string> Lists_Batch = Lists_Basic;
+
+        public static readonly List<string> Links_Basic = new List<string> { "Dece1", "Text1", "Url1", "Dece2", "Text2", "Url2", "Dece3", "Text3", "Url3", "Dece4", "Text4", "Url4", "Dece5", "Text5", "Url5", "Dece6", "Text6", "Url6", "Dece7", "Text7", "Url7", "Dece8", "Text8", "Url8", "Dece9", "Text9", "Url9", "Dece10", "Text10", "Url10", "Pause" };
+
+        public static readonly List<string> Links_All = new List<string> { "Dece1", "Text1", "Url1", "Dece2", "Text2", "Url2", "Dece3", "Text3", "Url3", "Dece4", "Text4", "Url4", "Dece5", "Text5", "Url5", "Dece6", "Text6", "Url6", "Dece7", "Text7", "Url7", "Dece8", "Text8", "Url8", "Dece9", "Text9", "Url9", "Dece10", "Text10", "Url10", "Pause", "OnlineStatus", "LastUpdateTime", "Cause" };
+
+        public static readonly List<string> Links_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
+
+        public static readonly List<string> Links_Batch = Links_Basic;
+
+        public static readonly List<string> Windows_Basic = new List<string> { "Title1", "Description1", "Url1", "Title2", "Description2", "Url2", "Title3", "Description3", "Url3", "Title4", "Description4", "Url4", "Pause" };
+
+        public static readonly List<string> Windows_All = new List<string> { "Title1", "Description1", "Url1", "Title2", "Description2", "Url2", "Title3", "Description3", "Url3", "Title4", "Description4", "Url4", "Pause", "OnlineStatus", "LastUpdateTime", "Cause" };
+
+        public static readonly List<string> Windows_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "MPlanOnlineStatus", "MGroupOnlineStatus" };
+
+        public static readonly List<string> Windows_Batch = Windows_Basic;
+
+        public static readonly List<string> Guides_Batch = Guides_Basic;
     }
 }

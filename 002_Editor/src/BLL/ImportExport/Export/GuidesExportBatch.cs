@@ -89,7 +89,7 @@ namespace Editor.BLL.ImportExport.Export
                 //获取导出列
                 List<string> GuidesColumn = new List<string>();
                 //添加编号和名称列
-                if (_BatchEditSelectType == EBatchEditSelectType.NameSelect)
+                if (_BatchEditSelectType == EBatchEditSelectType.Contain)
                 {
                     GuidesColumn.Add("PName");
                     GuidesColumn.Add("GName");
@@ -108,12 +108,12 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<SqlColumn> _GuidesSelectColumn = new List<SqlColumn>();
                 //添加编号名称列
-                _GuidesSelectColumn.Add(new SqlColumn() { ColumnName = "PId", TableName = JW_Guides.TableName });
-                _GuidesSelectColumn.Add(new SqlColumn() { ColumnName = "GId", TableName = JW_Guides.TableName });
+                _GuidesSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_Guides.TableName });
+                _GuidesSelectColumn.Add(new SqlColumn() { ColumnName = "ID", TableName = JW_Guides.TableName });
                 foreach (string str in GuidesColumn)
                 {
-                    // PName and GName are skipped here and read from the reader by name below. PId
-                    // and GId are already in the select list, so they are not added a second time
+                    // PName and GName are skipped here and read from the reader by name below. UUID
+                    // and ID are already in the select list, so they are not added a second time
                     // through this loop.
                     if (str != "PName" && str != "GName")
                     {
@@ -127,8 +127,8 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> lstWhere = new List<SqlWhere>();
-                        // Only rows whose PId is in the current chunk are read.
-                        SqlWhere WhereUUID = Factory.DalFactory.EditorDB.Guides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "PId", collItem);
+                        // Only rows whose UUID is in the current chunk are read.
+                        SqlWhere WhereUUID = Factory.DalFactory.EditorDB.Guides.GetWhereContain(Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", collItem);
                         lstWhere.Add(WhereUUID);
 
                         EditorDB.BGuides.GetDataReader(
@@ -149,7 +149,7 @@ namespace Editor.BLL.ImportExport.Export
 
 
                                            // 添加名称
-                                           if (_BatchEditSelectType == EBatchEditSelectType.NameSelect)
+                                           if (_BatchEditSelectType == EBatchEditSelectType.Contain)
                                            {
                                                // These values come straight from the reader rather
                                                // than through ReaderToModel, because they are not
@@ -171,7 +171,7 @@ namespace Editor.BLL.ImportExport.Export
                                                if (fIdx != ColArray.Count - 1)
                                                {
                                                    //设置列分隔符
-                                                   _ExportSB.Append(MyTools.CsvSplitSign);
+                                                   _ExportSB.Append("\t");
                                                }
                                            }
                                            //添加换行

@@ -67,7 +67,7 @@ namespace Editor.BLL.ImportExport.Export
                 var LinksColumn = new List<string>();
                 // Region links put the template and unit name columns first, so every exported
                 // line starts with them.
-                if (_BatchEditSelectType == Domain.CommEnum.EBatchEditSelectType.LinksInRegion)
+                if (_BatchEditSelectType == Domain.CommEnum.EBatchEditSelectType.Contain)
                 {
                     LinksColumn.Add("模板名称");
                     LinksColumn.Add("单位名称");
@@ -81,8 +81,8 @@ namespace Editor.BLL.ImportExport.Export
                 // PID and GID are always selected, even when the configured columns do not list
                 // them.
                 var _LinksSelectColumn = new List<SqlColumn>();
-                _LinksSelectColumn.Add(new SqlColumn() { ColumnName = "PID", TableName = JW_Links.TableName });
-                _LinksSelectColumn.Add(new SqlColumn() { ColumnName = "GID", TableName = JW_Links.TableName });
+                _LinksSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_Links.TableName });
+                _LinksSelectColumn.Add(new SqlColumn() { ColumnName = "ID", TableName = JW_Links.TableName });
                 foreach (var item in LinksColumn)
                 {
                     // These two names are read from the reader by name below, not selected as link
@@ -102,7 +102,7 @@ namespace Editor.BLL.ImportExport.Export
                         var _Wheres = new List<SqlWhere>();
                         //2018.11.26 最新方案 直接批显示指定的的uuid
 
-                        var tWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.OR, "PID", item);
+                        var tWhere = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.OR, "UUID", item);
 
                         _Wheres.Add(tWhere);
 
@@ -122,7 +122,7 @@ namespace Editor.BLL.ImportExport.Export
 
                                 #region 批量修改 用到的信息
 
-                                if (_BatchEditSelectType == Domain.CommEnum.EBatchEditSelectType.LinksInRegion)
+                                if (_BatchEditSelectType == Domain.CommEnum.EBatchEditSelectType.Contain)
                                 {
                                     _EXE.PName = _Reader["模板名称"].ToString();
                                     _EXE.GName = _Reader["单位名称"].ToString();

@@ -75,26 +75,26 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> _ListsColumn = new List<string>();
                 // In category mode, PName and GName become the first two output columns, ahead of
                 // the configured batch columns.
-                if (_BatchEditSelectType == EBatchEditSelectType.分属)
+                if (_BatchEditSelectType == EBatchEditSelectType.Contain)
                 {
-                    _ListsColumn.Add(JW_Lists.PName);
-                    _ListsColumn.Add(JW_Lists.GName);
+                    _ListsColumn.Add(nameof(MLists.PName));
+                    _ListsColumn.Add(nameof(MLists.GName));
                 }
                 _ListsColumn.AddRange(ExportColumnConfig.Lists_Batch);
 
                 if (this._TaskCommand.IsCancel) { return false; }
 
                 var _ListsSelectColumn = new List<SqlColumn>();
-                // UUID and LName are always selected, whatever the configuration says, so each row
+                // UUID and ID are always selected, whatever the configuration says, so each row
                 // can be mapped back to its entry.
                 _ListsSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_Lists.TableName });
-                _ListsSelectColumn.Add(new SqlColumn() { ColumnName = "LName", TableName = JW_Lists.TableName });
+                _ListsSelectColumn.Add(new SqlColumn() { ColumnName = "ID", TableName = JW_Lists.TableName });
                 foreach (var item in _ListsColumn)
                 {
                     // PName and GName are left out of the selected columns because the reader
                     // fills them by name at the lines below. They stay in _ListsColumn so the
                     // output still writes them first.
-                    if (item == JW_Lists.PName || item == JW_Lists.GName) { continue; }
+                    if (item == nameof(MLists.PName) || item == nameof(MLists.GName)) { continue; }
                     _ListsSelectColumn.Add(new SqlColumn() { ColumnName = item, TableName = JW_Lists.TableName });
                 }
 
@@ -120,7 +120,7 @@ namespace Editor.BLL.ImportExport.Export
                                 var _MLists = new MLists();
                                 BLists.ReaderToModel(_Reader, _MLists, _ListsSelectColumn.ToArray());
 
-                                if (_BatchEditSelectType == EBatchEditSelectType.分属)
+                                if (_BatchEditSelectType == EBatchEditSelectType.Contain)
                                 {
                                     _MLists.PName = _Reader["PName"].ToString();
                                     _MLists.GName = _Reader["GName"].ToString();

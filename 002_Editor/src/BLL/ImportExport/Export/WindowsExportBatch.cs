@@ -45,7 +45,7 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
                 int _TaskCurrentCount = 0;
                 StringBuilder _ExportSB = new StringBuilder();
                 List<string> WindowsColumn = new List<string>();
-                if (_EBatchEditSelectType == EBatchEditSelectType.OnlyISO)
+                if (_EBatchEditSelectType == EBatchEditSelectType.Contain)
                 {
                     WindowsColumn.Add("PName");
                     WindowsColumn.Add("GName");
@@ -53,17 +53,17 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
                 WindowsColumn.AddRange(ExportColumnConfig.Windows_Batch);
                 if (_Comm.IsCancel) { return false; }
                 List<SqlColumn> _WindowsSelectColumn = new List<SqlColumn>();
-                // The key and the Chinese name key are always selected, even when the configured
-                // columns omit them. This lets ReaderToModel fill the identity and name of each
+                // The key (UUID) and ID are always selected, even when the configured
+                // columns omit them. This lets ReaderToModel fill the identity of each
                 // record.
                 _WindowsSelectColumn.Add(new SqlColumn()
                 {
-                    ColumnName = MWindows.__KeyName,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.UUID,
                     TableName = JW_Windows.TableName
                 });
                 _WindowsSelectColumn.Add(new SqlColumn()
                 {
-                    ColumnName = MWindows.JW_NameZH_NameKey,
+                    ColumnName = Editor.Domain.EditorDB.TableColumn.CWindows.ID,
                     TableName = JW_Windows.TableName
                 });
                 foreach (string item in WindowsColumn)
@@ -88,7 +88,7 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
                     try
                     {
                         List<SqlWhere> _SqlWheres = new List<SqlWhere>();
-                        SqlWhere _Index = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.Equal, MWindows.__KeyName, _ListUuidPart);
+                        SqlWhere _Index = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CWindows.UUID, _ListUuidPart);
                         _SqlWheres.Add(_Index);
 
                         EditorDB.BWindows.GetDataReader(DalFactory.EditorDB.Windows.GetSelectUnionCommand(_Conn, _SqlWheres, null, null, _WindowsSelectColumn.ToArray()), (_Reader) =>
@@ -101,11 +101,11 @@ aComm, DBKey aKey, List<long> aSelectedUuid, EBatchEditSelectType aBatchEditSele
                                 if (_Comm.IsCancel) { return; }
                                 MWindows _Windows = new MWindows();
                                 EditorDB.BWindows.ReaderToModel(_Reader, _Windows, _WindowsSelectColumn.ToArray());
-                                if (_EBatchEditSelectType == EBatchEditSelectType.OnlyISO)
+                                if (_EBatchEditSelectType == EBatchEditSelectType.Contain)
                                 {
                                     // The grouping columns are not in the select list built above,
                                     // so they are read by name straight from the reader. The
-                                    // select command must therefore return them in OnlyISO mode.
+                                    // select command must therefore return them in Contain mode.
                                     _Windows.PName = _Reader["PName"].ToString();
                                     _Windows.GName = _Reader["GName"].ToString();
                                 }
