@@ -118,8 +118,8 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<SqlColumn> _SublinkSelectColumn = new List<SqlColumn>();
                 // Both group and link IDs are always selected, on top of the configured columns.
-                _SublinkSelectColumn.Add(new SqlColumn() { ColumnName = "FriendLinkID", TableName = JW_Links.TableName });
-                _SublinkSelectColumn.Add(new SqlColumn() { ColumnName = "FriendLinkGroupID", TableName = JW_Links.TableName });
+                _SublinkSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_Links.TableName });
+                _SublinkSelectColumn.Add(new SqlColumn() { ColumnName = "GroupUUID", TableName = JW_Links.TableName });
 
                 foreach (string item in SublinkColumn)
                 {
@@ -140,7 +140,7 @@ namespace Editor.BLL.ImportExport.Export
                     {
                         List<SqlWhere> _Wheres = new List<SqlWhere>();
 
-                        SqlWhere _Where = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, JW_Links.Z_Column_ID, ids);
+                        SqlWhere _Where = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UUID", ids);
 
                         _Wheres.Add(_Where);
 
@@ -184,14 +184,14 @@ namespace Editor.BLL.ImportExport.Export
                                 if (_ExportSelectModel.ReportFilter.IsShowReport)
                                 {
                                     object _Value = null;
-                                    _Value = _Reader[Z_Report.Ctr];
+                                    _Value = _Reader[EditorDB.DReportAlias.RCtr];
                                     // A link with no report data gives DBNull, and its report
                                     // fields keep their model defaults.
                                     if (_Value != DBNull.Value)
                                     {
                                         _Model.RCtr = MyConvert.ToDouble(_Value);
                                     }
-                                    _Value = _Reader[Z_Report.Impression];
+                                    _Value = _Reader[EditorDB.DReportAlias.RImpression];
                                     if (_Value != DBNull.Value)
                                     {
                                         // A direct unboxing cast: it succeeds only when the value
@@ -199,17 +199,17 @@ namespace Editor.BLL.ImportExport.Export
                                         // batch's catch.
                                         _Model.RImpression = (long)_Value;
                                     }
-                                    _Value = _Reader[Z_Report.Click];
+                                    _Value = _Reader[EditorDB.DReportAlias.RClick];
                                     if (_Value != DBNull.Value)
                                     {
                                         _Model.RClick = (long)_Value;
                                     }
-                                    _Value = _Reader[Z_Report.Cpc];
+                                    _Value = _Reader[EditorDB.DReportAlias.RCpc];
                                     if (_Value != DBNull.Value)
                                     {
                                         _Model.RCpc = MyConvert.ToDouble(_Value);
                                     }
-                                    _Value = _Reader[Z_Report.Cost];
+                                    _Value = _Reader[EditorDB.DReportAlias.RCost];
                                     if (_Value != DBNull.Value)
                                     {
                                         _Model.RCost = MyConvert.ToDouble(_Value);

@@ -126,10 +126,10 @@ namespace Editor.BLL.ImportExport.Export
             {
                 _CompleteFlag = false;
                 bool complete = false;
-                // A DataList export uses the callback's column choice. Any other type exports
+                // An All export uses the callback's column choice. Any other type exports
                 // fixed PName, GName and basic columns, with an optional ID and optional report
                 // figures.
-                if(_ExportData.ExportType == Domain.CommEnum.EExportSelectType.DataList)
+                if(_ExportData.ExportType == Domain.CommEnum.EExportSelectType.All)
                 {
                     complete = _ToLinksListExport(GetColumns);
                 }
@@ -186,15 +186,15 @@ namespace Editor.BLL.ImportExport.Export
                 int _TaskTotalCount = (null == _SelectedUuid) ? 0 : _SelectedUuid.Count;
                 int _TaskCurrentCount = 0;
 
-                List<string> columns = new List<string>() { WDBLinks._PName, WDBLinks._GName };
+                List<string> columns = new List<string>() { "PName", "GName" };
                 List<string> reportColumn = new List<string>();
                 columns.AddRange(ExportColumnConfig.Links_Basic);
                 List<string> none = new List<string>();
-                none.Add(ExportColumnSource.Status);
+                none.Add("PName");
 
                 if (_ExportData.NeedID)
                 {
-                    none.Add(ExportColumnSource.ID);
+                    none.Add("ID");
                 }
                 foreach (var i in columns)
                 {
@@ -207,7 +207,7 @@ namespace Editor.BLL.ImportExport.Export
                     // Status, ID and five titles, and this value is 7.
                     _ReportStartColumn = none.Count;
                     reportColumn.AddRange(ExportColumnConfig.Report_Full);
-                    none.Add(ExportColumnSource.Report);
+                    none.Add("Date");
 
                     foreach (var i in reportColumn)
                     {
@@ -224,13 +224,13 @@ namespace Editor.BLL.ImportExport.Export
                 }
                 
                 List<SqlColumn> _SelectColumn = new List<SqlColumn>();
-                // ID and GName are always selected. The loop skips PName and GName, so GName is
-                // not selected twice.
-                _SelectColumn.Add(new SqlColumn { ColumnName = WDBLinks._ID, TableName = JW_Links.TableName });
-                _SelectColumn.Add(new SqlColumn { ColumnName = WDBLinks._GName, TableName = JW_Links.TableName });
+                // UUID and GroupUUID are always selected. The loop skips PName and GName, which
+                // are read from the reader by name.
+                _SelectColumn.Add(new SqlColumn { ColumnName = "UUID", TableName = JW_Links.TableName });
+                _SelectColumn.Add(new SqlColumn { ColumnName = "GroupUUID", TableName = JW_Links.TableName });
                 foreach (var i in columns)
                 {
-                    if (i == WDBLinks._PName || i == WDBLinks._GName)
+                    if (i == "PName" || i == "GName")
                     {
                         continue;
                     }
@@ -250,7 +250,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (List<long> selectedUuid in taskData)
                 {
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere s1 = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, WDBLinks._ID, selectedUuid);
+                    SqlWhere s1 = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UUID", selectedUuid);
                     _Where.Add(s1);
 
                     DbCommand _Command = null;
@@ -278,8 +278,8 @@ namespace Editor.BLL.ImportExport.Export
                             BLinks.ReaderToModel(OnData, aData, _SelectColumn.ToArray());
                             // PName is never added to _SelectColumn, so the command built above
                             // must supply a column with this name.
-                            aData.PName = OnData[WDBLinks._PName].ToString();
-                            aData.GName = OnData[WDBLinks._GName].ToString();
+                            aData.PName = OnData["PName"].ToString();
+                            aData.GName = OnData["GName"].ToString();
 
                             if (_ExportData.ReportFilter.IsShowReport)
                             {
@@ -366,7 +366,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> columns = _Helper.GetColumns(allColumns, Domain.CommEnum.EDataType.Links, GetColumns);
 
                 List<string> none = new List<string>();
-                none.Add(ExportColumnSource.Status);
+                none.Add("PName");
                 foreach (var i in columns)
                 {
                     // A column's header title comes from LinksColumn or ReportColumn, whichever
@@ -391,14 +391,14 @@ namespace Editor.BLL.ImportExport.Export
                 List<MLinks> items = null;
 
                 List<SqlColumn> _SelectColumn = new List<SqlColumn>();
-                _SelectColumn.Add(new SqlColumn { ColumnName = WDBLinks._ID, TableName = JW_Links.TableName });
-                _SelectColumn.Add(new SqlColumn { ColumnName = WDBLinks._GName, TableName = JW_Links.TableName });
+                _SelectColumn.Add(new SqlColumn { ColumnName = "UUID", TableName = JW_Links.TableName });
+                _SelectColumn.Add(new SqlColumn { ColumnName = "GroupUUID", TableName = JW_Links.TableName });
                 foreach (var i in columns)
                 {
                     // Report figures and columns listed in ExportHelper.ConvertColumn are not
-                    // selected from JW_Links. GName is skipped because it is already selected
-                    // above.
-                    if (ExportColumnSource.ReportColumn.ContainsKey(i) || ExportHelper.ConvertColumn.ContainsKey(i) || i == WDBLinks._GName)
+                    // selected from JW_Links. GName is skipped: it is read from the reader by
+                    // name.
+                    if (ExportColumnSource.ReportColumn.ContainsKey(i) || ExportHelper.ConvertColumn.ContainsKey(i) || i == "GName")
                     {
                         continue;
                     }
@@ -412,7 +412,7 @@ namespace Editor.BLL.ImportExport.Export
                     return true;
                 }
 
-                SqlWhere s1 = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, WDBLinks._ID, _SelectedUuid);
+                SqlWhere s1 = DalFactory.EditorDB.Links.GetWhereContain(ESqlConnectionSign.And, "UUID", _SelectedUuid);
                 _Where.Add(s1);
 
                 if (_ExportData.ReportFilter.IsShowReport)

@@ -63,7 +63,7 @@ namespace Editor.BLL.ImportExport.Export
                 StringBuilder _ExportSB = new StringBuilder();
 
                 //链接列表选中的列
-                List<string> SublinkColumn = new List<string>() { JW_Lists.FN.PName, JW_Lists.FN.GName };
+                List<string> SublinkColumn = new List<string>() { "PName", "GName" };
                 SublinkColumn.AddRange(ExportColumnConfig.Lists_Basic);
 
                 //报表列表选中的列
@@ -108,15 +108,15 @@ namespace Editor.BLL.ImportExport.Export
                     return false;
                 }
 
-                // ID and Pcid are always selected, whatever columns the user picked. PName and
+                // UUID and GroupUUID are always selected, whatever columns the user picked. PName and
                 // GName stay out of this list and are read from the reader by name after
                 // ReaderToModel.
                 List<SqlColumn> _SublinkSelectColumn = new List<SqlColumn>();
-                _SublinkSelectColumn.Add(new SqlColumn { ColumnName = JW_Lists.FN.ID, TableName = JW_Lists.TableName });
-                _SublinkSelectColumn.Add(new SqlColumn { ColumnName = JW_Lists.FN.Pcid, TableName = JW_Lists.TableName });
+                _SublinkSelectColumn.Add(new SqlColumn { ColumnName = "UUID", TableName = JW_Lists.TableName });
+                _SublinkSelectColumn.Add(new SqlColumn { ColumnName = "GroupUUID", TableName = JW_Lists.TableName });
                 foreach (String selectSource in SublinkColumn)
                 {
-                    if ((selectSource == JW_Lists.FN.PName) || (selectSource == JW_Lists.FN.GName))
+                    if ((selectSource == "PName") || (selectSource == "GName"))
                     {
                         continue;
                     }
@@ -136,7 +136,7 @@ namespace Editor.BLL.ImportExport.Export
                         List<SqlWhere> _SqlWhere = new List<SqlWhere>();
 
                         // Restricts the query to this batch's IDs.
-                        SqlWhere _SqlWhereItem = DalFactory.EditorDB.Lists.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_Lists.FN.ID, lists);
+                        SqlWhere _SqlWhereItem = DalFactory.EditorDB.Lists.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, "UUID", lists);
                         _SqlWhere.Add(_SqlWhereItem);
 
                         DbCommand command = null;
@@ -165,13 +165,13 @@ namespace Editor.BLL.ImportExport.Export
 
                                 MLists _MLists = new MLists();
                                 EditorDB.BLists.ReaderToModel(_Reader, _MLists, _SublinkSelectColumn.ToArray());
-                                _MLists.PName = _Reader[JW_Lists.FN.PName].ToString();
-                                _MLists.GName = _Reader[JW_Lists.FN.GName].ToString();
+                                _MLists.PName = _Reader["PName"].ToString();
+                                _MLists.GName = _Reader["GName"].ToString();
 
                                 if (this._ExportSelectModel.ReportFilter.IsShowReport)
                                 {
                                     object value = null;
-                                    value = _Reader[TableHelper.JWCost.FN.Cost];
+                                    value = _Reader[EditorDB.DReportAlias.RCtr];
                                     // Report fields are DBNull when the date range has no data,
                                     // and those properties then keep their defaults.
                                     if (value != DBNull.Value)
@@ -179,7 +179,7 @@ namespace Editor.BLL.ImportExport.Export
                                         _MLists.RCtr = MyConvert.ToDouble(value);
                                     }
 
-                                    value = _Reader[TableHelper.JWCost.FN.ImpressionSum];
+                                    value = _Reader[EditorDB.DReportAlias.RImpression];
                                     if (value != DBNull.Value)
                                     {
                                         // A direct cast only works if the provider boxes the value
@@ -188,19 +188,19 @@ namespace Editor.BLL.ImportExport.Export
                                         _MLists.RImpression = (long)value;
                                     }
 
-                                    value = _Reader[TableHelper.JWCost.FN.ClickSum];
+                                    value = _Reader[EditorDB.DReportAlias.RClick];
                                     if (value != DBNull.Value)
                                     {
                                         _MLists.RClick = (long)value;
                                     }
 
-                                    value = _Reader[TableHelper.JWCost.FN.PriceSum];
+                                    value = _Reader[EditorDB.DReportAlias.RCpc];
                                     if (value != DBNull.Value)
                                     {
                                         _MLists.RCpc = MyConvert.ToDouble(value);
                                     }
 
-                                    value = _Reader[TableHelper.JWCost.FN.ConvertSum];
+                                    value = _Reader[EditorDB.DReportAlias.RCost];
                                     if (value != DBNull.Value)
                                     {
                                         _MLists.RCost = MyConvert.ToDouble(value);

@@ -122,7 +122,7 @@ namespace Editor.BLL.ImportExport.Export
                 //重置导出准备完成
                 _IsCompleted = false;
                 bool _Result = false;
-                if (_SelectModel.ExportType == EExportSelectType.SelectColumn)
+                if (_SelectModel.ExportType == EExportSelectType.All)
                 {
                     _Result = DbSelectToCsvDataMark(GetColumns);
                 }
@@ -169,16 +169,16 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> Columns = new List<string>()
                 {
-                    StringLib.Export_PlanID,StringLib.Export_GroupID
+                    "PName","GName"
                 };
 
                 List<string> ReportColumn = new List<string>();
                 Columns.AddRange(ExportColumnConfig.Lists_Basic);
                 List<string> _ColumnTitle = new List<string>();
-                _ColumnTitle.Add(StringLib.Export_Planner);
+                _ColumnTitle.Add("PName");
                 if (_SelectModel.NeedID)
                 {
-                    _ColumnTitle.Add(StringLib.Export_AdGroup);
+                    _ColumnTitle.Add("ID");
                 }
 
                 foreach (var item in Columns)
@@ -194,7 +194,7 @@ namespace Editor.BLL.ImportExport.Export
                     // more. The date then goes in field index 7.
                     _ReportCount = _ColumnTitle.Count;
                     ReportColumn.AddRange(ExportColumnConfig.Report_Full);
-                    _ColumnTitle.Add(StringLib.Export_Date);
+                    _ColumnTitle.Add("Date");
 
                     foreach (var item in ReportColumn)
                     {
@@ -211,8 +211,8 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     // These two keys are not selected as table columns; their values are read from
                     // the reader under the same names below.
-                    if (item == StringLib.Export_PlanID ||
-                        item == StringLib.Export_GroupID)
+                    if (item == "PName" ||
+                        item == "GName")
                     {
                         continue;
                     }
@@ -258,8 +258,8 @@ namespace Editor.BLL.ImportExport.Export
                             MLists _MLists = new MLists();
                             //将reader数据填充至ad_Lists
                             BLists.ReaderToModel(_Reader, _MLists, _SelectColumn.ToArray());
-                            _MLists.PName = _Reader[StringLib.Export_PlanID].ToString();
-                            _MLists.GName = _Reader[StringLib.Export_GroupID].ToString();
+                            _MLists.PName = _Reader["PName"].ToString();
+                            _MLists.GName = _Reader["GName"].ToString();
 
                             if (_SelectModel.ReportFilter.IsShowReport)
                             {
@@ -345,7 +345,7 @@ namespace Editor.BLL.ImportExport.Export
                 Columns = _ExportHelper.GetColumns(AllColumns, EDataType.Lists, GetColumns);
 
                 List<string> _ColumnTitle = new List<string>();
-                _ColumnTitle.Add(StringLib.Export_Planner);
+                _ColumnTitle.Add("PName");
                 foreach (var item in Columns)
                 {
                     if (ExportColumnSource.ListsColumn.ContainsKey(item))

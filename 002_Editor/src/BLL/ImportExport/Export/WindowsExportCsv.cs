@@ -145,7 +145,7 @@ namespace Editor.BLL.ImportExport.Export
             {
                 _IsFileClosed = false;
                 bool re = false;
-                if (_ExportSelectModel.ExportType == EExportSelectType.SelectPageAll)
+                if (_ExportSelectModel.ExportType == EExportSelectType.All)
                 {
                     re = ToWindowsExport_SelectAll(GetColumns);
                 }
@@ -209,8 +209,8 @@ namespace Editor.BLL.ImportExport.Export
 
                 // 取出前面的名称列和广告账户以及组件
                 List<string> Columns = new List<string>();
-                Columns.Add(JW_Windows.P_JW_PLAN_UUIDName);
-                Columns.Add(JW_Windows.G_JW_GROUP_UUIDName);
+                Columns.Add("PName");
+                Columns.Add("GName");
                 List<string> ReportColumn = new List<string>();
                 // 所有全部列
                 Columns.AddRange(ExportColumnConfig.Windows_Basic);
@@ -255,12 +255,12 @@ namespace Editor.BLL.ImportExport.Export
                 List<SqlColumn> _SelectColumn = new List<SqlColumn>();
                 _SelectColumn.Add(new SqlColumn()
                 {
-                    ColumnName = JW_Windows.P_JW_PLAN_UUIDName,
+                    ColumnName = "UUID",
                     TableName = JW_Windows.TableName,
                 });
                 _SelectColumn.Add(new SqlColumn()
                 {
-                    ColumnName = JW_Windows.G_JW_GROUP_UUIDName,
+                    ColumnName = "GroupUUID",
                     TableName = JW_Windows.TableName,
                 });
                 //所有详细列
@@ -268,7 +268,7 @@ namespace Editor.BLL.ImportExport.Export
                 {
                     // These two columns are already at the front of the select list, so they are
                     // not added again.
-                    if (name == JW_Windows.P_JW_PLAN_UUIDName || name == JW_Windows.G_JW_GROUP_UUIDName)
+                    if (name == "PName" || name == "GName")
                     {
                         continue;
                     }
@@ -293,7 +293,7 @@ namespace Editor.BLL.ImportExport.Export
                 foreach (List<long> item in lstSu)
                 {
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _WhereChild = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.OR, JW_Windows.P_JW_PLAN_UUIDName, item);
+                    SqlWhere _WhereChild = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.OR, "UUID", item);
                     _Where.Add(_WhereChild);
 
                     DbCommand _Q = null;
@@ -329,8 +329,8 @@ namespace Editor.BLL.ImportExport.Export
                             BWindows.ReaderToModel(_Reader, _R, _SelectColumn.ToArray());
 
                             // 非固定定义的列名
-                            _R.PName = _Reader[JW_Windows.P_JW_PLAN_UUIDName].ToString();
-                            _R.GName = _Reader[JW_Windows.G_JW_GROUP_UUIDName].ToString();
+                            _R.PName = _Reader["PName"].ToString();
+                            _R.GName = _Reader["GName"].ToString();
 
                             if (_ExportSelectModel.ReportFilter.IsShowReport)
                             {
@@ -339,12 +339,12 @@ namespace Editor.BLL.ImportExport.Export
                                 // These report-sum columns exist in the reader only on the
                                 // GetSelectFullCommand path. A NULL sum leaves the model's default
                                 // value in place.
-                                _BD = _Reader[JW_Report_Sum.P_RCTRName];
+                                _BD = _Reader[EditorDB.DReportAlias.RCtr];
                                 if (_BD != DBNull.Value)
                                 {
                                     _R.RCtr = Pro.Common.MyConvert.ToDouble(_BD);
                                 }
-                                _BD = _Reader[JW_Report_Sum.P_RIMPRESSIONName];
+                                _BD = _Reader[EditorDB.DReportAlias.RImpression];
                                 if (_BD != DBNull.Value)
                                 {
                                     // A direct cast needs the provider to return Int64. Any other
@@ -352,22 +352,22 @@ namespace Editor.BLL.ImportExport.Export
                                     // false result.
                                     _R.RImpression = (long)_BD;
                                 }
-                                _BD = _Reader[JW_Report_Sum.P_RCLICKName];
+                                _BD = _Reader[EditorDB.DReportAlias.RClick];
                                 if (_BD != DBNull.Value)
                                 {
                                     _R.RClick = (long)_BD;
                                 }
-                                _BD = _Reader[JW_Report_Sum.P_RCPCName];
+                                _BD = _Reader[EditorDB.DReportAlias.RCpc];
                                 if (_BD != DBNull.Value)
                                 {
                                     _R.RCpc = Pro.Common.MyConvert.ToDouble(_BD);
                                 }
-                                _BD = _Reader[JW_Report_Sum.P_RCOSTName];
+                                _BD = _Reader[EditorDB.DReportAlias.RCost];
                                 if (_BD != DBNull.Value)
                                 {
                                     _R.RCost = Pro.Common.MyConvert.ToDouble(_BD);
                                 }
-                                _BD = _Reader[JW_Report_Sum.P_RCOSTName];
+                                _BD = _Reader[EditorDB.DReportAlias.RCost];
                                 if (_BD != DBNull.Value)
                                 {
                                     _R.RCost = Pro.Common.MyConvert.ToDouble(_BD);
@@ -457,12 +457,12 @@ namespace Editor.BLL.ImportExport.Export
                 List<SqlColumn> _SelectColumn = new List<SqlColumn>();
                 _SelectColumn.Add(new SqlColumn()
                 {
-                    ColumnName = JW_Windows.P_JW_PLAN_UUIDName,
+                    ColumnName = "UUID",
                     TableName = JW_Windows.TableName,
                 });
                 _SelectColumn.Add(new SqlColumn()
                 {
-                    ColumnName = JW_Windows.G_JW_GROUP_UUIDName,
+                    ColumnName = "GroupUUID",
                     TableName = JW_Windows.TableName,
                 });
 
@@ -473,7 +473,7 @@ namespace Editor.BLL.ImportExport.Export
                     // Report columns and convert columns are filled from the model after the
                     // query, not read from the table. The group UUID column is skipped because it
                     // is already selected above.
-                    if (ExportColumnSource.ReportColumn.ContainsKey(name) || ExportHelper.ConvertColumn.ContainsKey(name) || name == JW_Windows.G_JW_GROUP_UUIDName)
+                    if (ExportColumnSource.ReportColumn.ContainsKey(name) || ExportHelper.ConvertColumn.ContainsKey(name) || name == "GName")
                     {
                         continue;
                     }
@@ -494,7 +494,7 @@ namespace Editor.BLL.ImportExport.Export
 
                 // Unlike the fixed export, all selected UUIDs go into a single condition, and the
                 // whole result is loaded into a list before any row is queued.
-                SqlWhere _WhereChild = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.OR, JW_Windows.P_JW_PLAN_UUIDName, _SelectedUuid);
+                SqlWhere _WhereChild = DalFactory.EditorDB.Windows.GetWhereContain(ESqlConnectionSign.OR, "UUID", _SelectedUuid);
                 _Where.Add(_WhereChild);
 
                 // 获取视图和账户维护的多维查询，根据是否显示报表数据进行切分进行查询
