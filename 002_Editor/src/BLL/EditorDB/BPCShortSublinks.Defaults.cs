@@ -20,46 +20,6 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BPCShortSublinks
     {
-        /// <summary>
-        /// The editable fields into their Bak twins (no piece holds it; as BMobileShortSublinks.4's).
-        /// </summary>
-        public static void UpdateBak(MPCShortSublinks aSource)
-        {
-            try
-            {
-                if (aSource != null)
-                {
-                    aSource.TagBak = aSource.Tag;
-                    aSource.PauseBak = aSource.Pause;
-                    aSource.RepeatBak = aSource.Repeat;
-                    aSource.Text1Bak = aSource.Text1;
-                    aSource.Url1Bak = aSource.Url1;
-                    aSource.Text2Bak = aSource.Text2;
-                    aSource.Url2Bak = aSource.Url2;
-                    aSource.Text3Bak = aSource.Text3;
-                    aSource.Url3Bak = aSource.Url3;
-                    aSource.Text4Bak = aSource.Text4;
-                    aSource.Url4Bak = aSource.Url4;
-                    aSource.Text5Bak = aSource.Text5;
-                    aSource.Url5Bak = aSource.Url5;
-                    aSource.Text6Bak = aSource.Text6;
-                    aSource.Url6Bak = aSource.Url6;
-                    aSource.Text7Bak = aSource.Text7;
-                    aSource.Url7Bak = aSource.Url7;
-                    aSource.Text8Bak = aSource.Text8;
-                    aSource.Url8Bak = aSource.Url8;
-                    aSource.Text9Bak = aSource.Text9;
-                    aSource.Url9Bak = aSource.Url9;
-                    aSource.Text10Bak = aSource.Text10;
-                    aSource.Url10Bak = aSource.Url10;
-                }
-            }
-            catch (Exception ex)
-            {
-                LogContext.GetLogger().Print.Error(ex);
-            }
-        }
-
         private static List<string> _UpdateColumns;
         private static DateTime _UpdateTime;
         private static int _TaskTotalCount;

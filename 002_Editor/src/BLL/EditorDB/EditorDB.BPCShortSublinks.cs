@@ -307,12 +307,12 @@ namespace Editor.BLL.EditorDB
                 // query.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinks.mUUID.FieldName, aUUIDs[0]);
+                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, aUUIDs[0]);
                     mSqlWheres.Add(mSqlWhere);
                 }
                 else
                 {
-                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, MPCShortSublinks.mUUID.FieldName, aUUIDs);
+                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, aUUIDs);
                     mSqlWheres.Add(mSqlWhere);
                 }
 
@@ -355,37 +355,37 @@ namespace Editor.BLL.EditorDB
                                 // the union query must always project them. A DBNull leaves the
                                 // model's default value, which is what happens, for example, when
                                 // a join finds no row.
-                                mValue = mReader[JW_PCShortSublinks.mvT00001.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.PName)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.PName = mValue.ToString();
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvPPause.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.PPause)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.PPause = (Editor.Domain.CommEnum.EPause)MyConvert.ToShort(mValue);
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvT00002.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.GName)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.GName = mValue.ToString();
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvT00006.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.GPause)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.GPause = (Editor.Domain.CommEnum.EPause)MyConvert.ToShort(mValue);
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvPStatus.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.PPlanOnlineStatus)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(mValue);
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvGStatus.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.GGroupOnlineStatus)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(mValue);
@@ -428,12 +428,12 @@ namespace Editor.BLL.EditorDB
                 // Same ID-to-condition rule as GetList: equality for one ID, contains for many.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinks.mUUID.FieldName, aUUIDs[0]);
+                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, aUUIDs[0]);
                     mSqlWheres.Add(mSqlWhere);
                 }
                 else
                 {
-                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, MPCShortSublinks.mUUID.FieldName, aUUIDs);
+                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, aUUIDs);
                     mSqlWheres.Add(mSqlWhere);
                 }
 
@@ -474,37 +474,37 @@ namespace Editor.BLL.EditorDB
                                 // These joined plan and group reads repeat the ones in
                                 // GetListUnion; keep the two in step when a joined column is added
                                 // or renamed.
-                                mValue = mReader[JW_PCShortSublinks.mvT00001.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.PName)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.PName = mValue.ToString();
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvPPause.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.PPause)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.PPause = (Editor.Domain.CommEnum.EPause)MyConvert.ToShort(mValue);
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvT00002.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.GName)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.GName = mValue.ToString();
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvT00006.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.GPause)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.GPause = (Editor.Domain.CommEnum.EPause)MyConvert.ToShort(mValue);
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvPStatus.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.PPlanOnlineStatus)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(mValue);
                                 }
 
-                                mValue = mReader[JW_PCShortSublinks.mvGStatus.FieldName];
+                                mValue = mReader[nameof(MPCShortSublinks.GGroupOnlineStatus)];
                                 if(mValue != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)MyConvert.ToShort(mValue);
@@ -589,12 +589,12 @@ namespace Editor.BLL.EditorDB
                 // unchanged.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinks.mUUID.FieldName, aUUIDs[0]);
+                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, aUUIDs[0]);
                     mSqlWheres.Add(mSqlWhere);
                 }
                 else
                 {
-                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, MPCShortSublinks.mUUID.FieldName, aUUIDs);
+                    SqlWhere mSqlWhere = pcShortSublinksDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, aUUIDs);
                     mSqlWheres.Add(mSqlWhere);
                 }
 

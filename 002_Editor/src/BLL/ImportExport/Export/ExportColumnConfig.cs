@@ -31,5 +31,31 @@ namespace Editor.BLL.ImportExport.Export
         public static readonly List<string> Report_Basic = new List<string> { "Impression", "Click", "Cost" };
 
         public static readonly List<string> Report_Full = new List<string> { "Impression", "Click", "Cost", "Cpc", "Ctr" };
+
+        public static readonly List<string> ShortGuides_Basic = new List<string> { "Title1", "Text11", "Url11", "Text12", "Url12", "Text13", "Url13", "Text14", "Url14", "Title2", "Text21", "Url21", "Text22", "Url22", "Text23", "Url23", "Text24", "Url24", "Title3", "Text31", "Url31", "Text32", "Url32", "Text33", "Url33", "Text34", "Url34", "Title4", "Text41", "Url41", "Text42", "Url42", "Text43", "Url43", "Text44", "Url44", "Pause" };
+
+        public static readonly List<string> ShortGuides_All = new List<string> { "Title1", "Text11", "Url11", "Text12", "Url12", "Text13", "Url13", "Text14", "Url14", "Title2", "Text21", "Url21", "Text22", "Url22", "Text23", "Url23", "Text24", "Url24", "Title3", "Text31", "Url31", "Text32", "Url32", "Text33", "Url33", "Text34", "Url34", "Title4", "Text41", "Url41", "Text42", "Url42", "Text43", "Url43", "Text44", "Url44", "Pause", "OnlineStatus", "LastUpdateTime", "Cause" };
+
+        public static readonly List<string> ShortGuides_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
+
+        /// <summary>
+        /// The batch-edit line: two identifying cells, then the fields in the order BatchWork.ShortGuides reads
+        /// them (Title1 at cell 2, the edited fields from cell 3 to Pause).
+        /// </summary>
+        public static readonly List<string> ShortGuides_Batch = new List<string> { "GroupID", "ID", "Title1", "Text11", "Url11", "Text12", "Url12", "Text13", "Url13", "Text14", "Url14", "Title2", "Text21", "Url21", "Text22", "Url22", "Text23", "Url23", "Text24", "Url24", "Title3", "Text31", "Url31", "Text32", "Url32", "Text33", "Url33", "Text34", "Url34", "Title4", "Text41", "Url41", "Text42", "Url42", "Text43", "Url43", "Text44", "Url44", "Pause" };
+
+        public static readonly List<string> PCShortSublinks_Basic = new List<string> { "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause" };
+
+        public static readonly List<string> PCShortSublinks_All = new List<string> { "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause", "OnlineStatus", "LastUpdateTime", "Cause" };
+
+        public static readonly List<string> PCShortSublinks_Excess = new List<string> { "PName", "GName", "PlanID", "GroupID", "ID", "PPlanOnlineStatus", "GGroupOnlineStatus" };
+
+        /// <summary>
+        /// The batch-edit line: two identifying cells, then Text1 (cell 2) and the fields that the update
+        /// piece of BatchWorkData reads from cell 3 (Url1 ... Url10, Pause).
+        /// </summary>
+        public static readonly List<string> PCShortSublinks_Batch = new List<string> { "GroupID", "ID", "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause" };
+
+        public static readonly List<string> MobileShortSublinks_Batch = new List<string> { "单元 ID", "链接 ID", "Text1", "Url1", "Text2", "Url2", "Text3", "Url3", "Text4", "Url4", "Text5", "Url5", "Text6", "Url6", "Text7", "Url7", "Text8", "Url8", "Text9", "Url9", "Text10", "Url10", "Pause" };
     }
 }

@@ -69,7 +69,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> MobileShortSublinksColumn = new List<string>();
 
                 // 选中导出:自动导出产品名和组名
-                if (pBatchEditSelectType == EBatchEditSelectType.BeSelect)
+                if (pBatchEditSelectType == EBatchEditSelectType.Select)
                 {
                     MobileShortSublinksColumn.Add("PName");
                     MobileShortSublinksColumn.Add("GName");
@@ -84,7 +84,7 @@ namespace Editor.BLL.ImportExport.Export
                 _MobileShortSublinksSelectColumn.Add(new SqlColumn() { ColumnName = "Uuid", TableName = JW_MobileShortSublinks.TableName });
                 // Uuid and jw_uuid are always selected ahead of the export columns, so each row
                 // keeps its keys even when the configured column list leaves them out.
-                _MobileShortSublinksSelectColumn.Add(new SqlColumn() { ColumnName = "jw_uuid", TableName = JW_MobileShortSublinks.TableName });
+                _MobileShortSublinksSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_MobileShortSublinks.TableName });
                 foreach (string _Column in MobileShortSublinksColumn)
                 {
                     // Product and group names are not columns of the sublink table; they come from
@@ -120,7 +120,7 @@ namespace Editor.BLL.ImportExport.Export
                                     MMobileShortSublinks _Model = new MMobileShortSublinks();
                                     BMobileShortSublinks.ReaderToModel(_Reader, _Model, _MobileShortSublinksSelectColumn.ToArray());
 
-                                    if (pBatchEditSelectType == EBatchEditSelectType.BeSelect)
+                                    if (pBatchEditSelectType == EBatchEditSelectType.Select)
                                     {
                                         _Model.PName = _Reader["PName"].ToString();
                                         _Model.GName = _Reader["GName"].ToString();

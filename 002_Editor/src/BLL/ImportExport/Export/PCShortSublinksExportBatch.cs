@@ -69,7 +69,7 @@ namespace Editor.BLL.ImportExport.Export
                 #region 准备数据
 
                 List<string> PCShortSublinksColumn = new List<string>();
-                if (mBatchEditSelectType == EBatchEditSelectType.Search)
+                if (mBatchEditSelectType == EBatchEditSelectType.Select)
                 {
                     // In Search mode the plan and group name columns come first in every row, so
                     // they must stay ahead of the configured batch columns.
@@ -85,9 +85,9 @@ namespace Editor.BLL.ImportExport.Export
                 List<SqlColumn> _PCShortSublinksSelectColumn = new List<SqlColumn>();
                 // Both UUID columns are always selected, whatever the configured column list
                 // holds.
-                _PCShortSublinksSelectColumn.Add(new SqlColumn() { ColumnName = "PCShortSublinksUUID", TableName = JW_PCShortSublinks.TableName });
+                _PCShortSublinksSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_PCShortSublinks.TableName });
 
-                _PCShortSublinksSelectColumn.Add(new SqlColumn() { ColumnName = "PCShortSublinksUUIDOld", TableName = JW_PCShortSublinks.TableName });
+                _PCShortSublinksSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_PCShortSublinks.TableName });
                 foreach (string aField in PCShortSublinksColumn)
                 {
                     // PName and GName are not columns of the short sub-link table. They are read
@@ -107,7 +107,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> _PCShortSublinksSelectWhere = new List<SqlWhere>();
-                        SqlWhere _PCShortSublinksWhereContain = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "PCShortSublinksUUID", _PCShortSublinksUUIDSplit);
+                        SqlWhere _PCShortSublinksWhereContain = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(ESqlConnectionSign.And, "UUID", _PCShortSublinksUUIDSplit);
                         _PCShortSublinksSelectWhere.Add(_PCShortSublinksWhereContain);
 
                         var xReader = DalFactory.EditorDB.PCShortSublinks.GetSelectUnionCommand(mConn, _PCShortSublinksSelectWhere, null, null, _PCShortSublinksSelectColumn.ToArray());
@@ -120,7 +120,7 @@ namespace Editor.BLL.ImportExport.Export
                                 if (mCancelComm.IsCancel) { return; }
                                 var _aPCShortSublinksModelNew = new MPCShortSublinks();
                                 BPCShortSublinks.ReaderToModel(_Reader, _aPCShortSublinksModelNew, _PCShortSublinksSelectColumn.ToArray());
-                                if (mBatchEditSelectType == EBatchEditSelectType.Search)
+                                if (mBatchEditSelectType == EBatchEditSelectType.Select)
                                 {
                                     // This requires the query to return PName and GName columns
                                     // whenever the select type is Search.

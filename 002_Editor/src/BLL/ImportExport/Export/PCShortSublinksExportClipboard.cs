@@ -88,8 +88,8 @@ namespace Editor.BLL.ImportExport.Export
 
                 List<string> SublinkColumn = new List<string>()
                 {
-                    JW_PCShortSublinks.Column_PName,
-                    JW_PCShortSublinks.Column_GName,
+                    nameof(MPCShortSublinks.PName),
+                    nameof(MPCShortSublinks.GName),
                 };
                 SublinkColumn.AddRange(ExportColumnConfig.PCShortSublinks_Basic);
 
@@ -140,12 +140,12 @@ namespace Editor.BLL.ImportExport.Export
                 // they are not written as columns of their own.
                 _SublinkSelectColumn.Add(new SqlColumn()
                 {
-                    ColumnName = JW_PCShortSublinks.Column_ParentId,
+                    ColumnName = nameof(MPCShortSublinks.UUID),
                     TableName = JW_PCShortSublinks.TableName,
                 });
                 _SublinkSelectColumn.Add(new SqlColumn()
                 {
-                    ColumnName = JW_PCShortSublinks.Column_GroupId,
+                    ColumnName = nameof(MPCShortSublinks.GroupUUID),
                     TableName = JW_PCShortSublinks.TableName,
                 });
                 foreach (string item in SublinkColumn)
@@ -153,7 +153,7 @@ namespace Editor.BLL.ImportExport.Export
                     // PName and GName are not selected as table columns; they are read by name
                     // from the reader further down, so both commands must return columns with
                     // those names.
-                    if (item == JW_PCShortSublinks.Column_PName || item == JW_PCShortSublinks.Column_GName)
+                    if (item == nameof(MPCShortSublinks.PName) || item == nameof(MPCShortSublinks.GName))
                     {
                         continue;
                     }
@@ -177,7 +177,7 @@ namespace Editor.BLL.ImportExport.Export
 
                         SqlWhere parentWhere = DalFactory.EditorDB.PCShortSublinks.GetWhereContain(
                             ESqlConnectionSign.And,
-                            JW_PCShortSublinks.Column_ParentId, item);
+                            nameof(MPCShortSublinks.UUID), item);
                         _SqlWhere.Add(parentWhere);
 
                         DbCommand cmd = null;
@@ -217,18 +217,18 @@ namespace Editor.BLL.ImportExport.Export
                                 }
                                 MPCShortSublinks model = new MPCShortSublinks();
                                 BPCShortSublinks.ReaderToModel(_Reader, model, _SublinkSelectColumn.ToArray());
-                                model.PName = _Reader[JW_PCShortSublinks.Column_PName].ToString();
-                                model.GName = _Reader[JW_PCShortSublinks.Column_GName].ToString();
+                                model.PName = _Reader[nameof(MPCShortSublinks.PName)].ToString();
+                                model.GName = _Reader[nameof(MPCShortSublinks.GName)].ToString();
                                 //报表数据表需要额外赋值
                                 if (_ExportData.ReportFilter.IsShowReport == true)
                                 {
                                     object TempObj = null;
-                                    TempObj = _Reader[JW_SumData.Column_RCtr];
+                                    TempObj = _Reader[Editor.BLL.EditorDB.DReportAlias.RCtr];
                                     if (TempObj != DBNull.Value)
                                     {
                                         model.RCtr = MyConvert.ToDouble(TempObj);
                                     }
-                                    TempObj = _Reader[JW_SumData.Column_RImpression];
+                                    TempObj = _Reader[Editor.BLL.EditorDB.DReportAlias.RImpression];
                                     if (TempObj != DBNull.Value)
                                     {
                                         // Direct unboxing works only if the reader returns a boxed
@@ -237,17 +237,17 @@ namespace Editor.BLL.ImportExport.Export
                                         // The double figures go through MyConvert instead.
                                         model.RImpression = (long)TempObj;
                                     }
-                                    TempObj = _Reader[JW_SumData.Column_RClick];
+                                    TempObj = _Reader[Editor.BLL.EditorDB.DReportAlias.RClick];
                                     if (TempObj != DBNull.Value)
                                     {
                                         model.RClick = (long)TempObj;
                                     }
-                                    TempObj = _Reader[JW_SumData.Column_RCpc];
+                                    TempObj = _Reader[Editor.BLL.EditorDB.DReportAlias.RCpc];
                                     if (TempObj != DBNull.Value)
                                     {
                                         model.RCpc = MyConvert.ToDouble(TempObj);
                                     }
-                                    TempObj = _Reader[JW_SumData.Column_RCost];
+                                    TempObj = _Reader[Editor.BLL.EditorDB.DReportAlias.RCost];
                                     if (TempObj != DBNull.Value)
                                     {
                                         model.RCost = MyConvert.ToDouble(TempObj);

@@ -292,19 +292,19 @@ namespace Editor.BLL.ImportExport.Export
                             if (_ExportData.ReportFilter.IsShowReport == true)
                             {
                                 object tempValue = null;
-                                tempValue = _Reader[JW_PCShortReport.ALIAS_Cost];
+                                tempValue = _Reader[Editor.BLL.EditorDB.DReportAlias.RCost];
                                 // Records with no report data in the range keep the model's
                                 // default figures.
                                 if (tempValue != DBNull.Value)
                                 {
                                     _Model.RCost = MyConvert.ToDouble(tempValue);
                                 }
-                                tempValue = _Reader[JW_PCShortReport.ALIAS_Cpc];
+                                tempValue = _Reader[Editor.BLL.EditorDB.DReportAlias.RCpc];
                                 if (tempValue != DBNull.Value)
                                 {
                                     _Model.RCpc = MyConvert.ToDouble(tempValue);
                                 }
-                                tempValue = _Reader[JW_PCShortReport.ALIAS_Click];
+                                tempValue = _Reader[Editor.BLL.EditorDB.DReportAlias.RClick];
                                 if (tempValue != DBNull.Value)
                                 {
                                     // The direct cast needs the provider to return Int64, as
@@ -312,12 +312,12 @@ namespace Editor.BLL.ImportExport.Export
                                     // export through the catch.
                                     _Model.RClick = (long)tempValue;
                                 }
-                                tempValue = _Reader[JW_PCShortReport.ALIAS_Impression];
+                                tempValue = _Reader[Editor.BLL.EditorDB.DReportAlias.RImpression];
                                 if (tempValue != DBNull.Value)
                                 {
                                     _Model.RImpression = (long)tempValue;
                                 }
-                                tempValue = _Reader[JW_PCShortReport.ALIAS_Ctr];
+                                tempValue = _Reader[Editor.BLL.EditorDB.DReportAlias.RCtr];
                                 if (tempValue != DBNull.Value)
                                 {
                                     _Model.RCtr = MyConvert.ToDouble(tempValue);

@@ -58,7 +58,7 @@ namespace Editor.BLL.ImportExport.Export
                 List<string> ShortGuidesColumn = new List<string>();
                 // Project and game names go first, so in project mode each line starts with them
                 // and then the configured columns follow in their configured order.
-                if (_BatchEditSelectType == EBatchEditSelectType.Projects)//按项目类型选择
+                if (_BatchEditSelectType == EBatchEditSelectType.Select)//按项目类型选择
                 {
                     ShortGuidesColumn.Add("PName");//项目名
                     ShortGuidesColumn.Add("GName");//游戏名
@@ -68,9 +68,9 @@ namespace Editor.BLL.ImportExport.Export
                     return false;
                 //查询列
                 List<SqlColumn> _ShortGuidesSelectColumn = new List<SqlColumn>();
-                // USID is always selected because each batch is filtered on it. UUID is also
-                // always selected, even when it is not an exported column.
-                _ShortGuidesSelectColumn.Add(new SqlColumn() { ColumnName = "USID", TableName = JW_ShortGuides.TableName });
+                // UUID is always selected because each batch is filtered on it, even when it
+                // is not an exported column.
+                _ShortGuidesSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_ShortGuides.TableName });
                 _ShortGuidesSelectColumn.Add(new SqlColumn() { ColumnName = "UUID", TableName = JW_ShortGuides.TableName });
                 foreach (var item in ShortGuidesColumn)//项目名、游戏名属于其他表，不需要查询
                 {
@@ -87,7 +87,7 @@ namespace Editor.BLL.ImportExport.Export
                     try
                     {
                         List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                        SqlWhere _Where = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, "USID", aSplitSelectUuid);
+                        SqlWhere _Where = DalFactory.EditorDB.ShortGuides.GetWhereContain(ESqlConnectionSign.And, "UUID", aSplitSelectUuid);
                         aSqlWhere.Add(_Where);
                         // A cancel inside this callback only leaves the current batch's read loop.
                         // The outer foreach still goes on to the next batch, where the first row
@@ -100,7 +100,7 @@ namespace Editor.BLL.ImportExport.Export
                                     return;
                                 MShortGuides _Model = new MShortGuides();
                                 BShortGuides.ReaderToModel(_Reader, _Model, _ShortGuidesSelectColumn.ToArray());
-                                if (_BatchEditSelectType == EBatchEditSelectType.Projects)
+                                if (_BatchEditSelectType == EBatchEditSelectType.Select)
                                 {
                                     // These two values are read from the reader by name, so the
                                     // union command must return PName and GName columns whenever

@@ -224,7 +224,7 @@ namespace Editor.BLL.ImportExport.Export
                         // because WPF clipboard access must happen on the STA UI thread.
                         InvokeHelper.Invoke(Application.Current, delegate ()
                         {
-                            Tools.MyClipboard.SetDataObject(_ExportSB.ToString());
+                            Pro.Common.MyClipboard.SetDataObject(_ExportSB.ToString());
                         });
                     }
                     catch (Exception ex)

@@ -109,7 +109,7 @@ public class ShortGuidesExportCsv
 		{
 			_writeFinished = false;
 			bool isSuccess = false;
-			if (_exportData.ExportType == EExportSelectType.Report)
+			if (_exportData.ExportType == EExportSelectType.All)
 			{
 				isSuccess = ExportReport(GetColumns);
 			}
