@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn() { ColumnName = StringTable.StringTable.dFpVGWpYY4(27442), TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },
                     new SqlColumn() { ColumnName = StringTable.StringTable.dFpVGWpYY4(52788), TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },
                     new SqlColumn() { ColumnName = StringTable.StringTable.dFpVGWpYY4(51934), TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },
-                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.JW_ShortGuides.GroupUUID, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CShortGuides.GroupUUID, TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },
                     new SqlColumn() { ColumnName = StringTable.StringTable.dFpVGWpYY4(51916), TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName },
                     new SqlColumn() { ColumnName = StringTable.StringTable.dFpVGWpYY4(52808), TableName = Editor.Domain.EditorDB.JW_ShortGuides.TableName }
                 };
@@ -62,7 +62,7 @@ namespace Editor.BLL.EditorDB
                 // and only Keys is read later for the duplicate check.
                 ConcurrentDictionary<long, long> _MoveSuccessObj = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                SqlWhere aSqlWhereObj = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_ShortGuides.GroupUUID, aOldGroupUUID);
+                SqlWhere aSqlWhereObj = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.GroupUUID, aOldGroupUUID);
                 aSqlWhere.Add(aSqlWhereObj);
                 // The update and delete commands are built once with a placeholder key of 0 and
                 // re-bound per row, so they must be created before the reader loop and the key
@@ -93,8 +93,8 @@ namespace Editor.BLL.EditorDB
                                         // The grid index and tree status are told about the copy
                                         // only after the insert ran, so they never reference a row
                                         // that failed to insert.
-                                        aGridAgent.Add(EDataType.ShortGuidesText, aNewGroupUUID, _NewUUID);
-                                        aTreeStatus.Add(EDataType.ShortGuidesText, aNewGroupUUID);
+                                        aGridAgent.Add(EDataType.ShortGuides, aNewGroupUUID, _NewUUID);
+                                        aTreeStatus.Add(EDataType.ShortGuides, aNewGroupUUID);
                                         _MoveSuccessObj[aNewGroupUUID] = aNewGroupUUID;
                                         // A row still tagged Add has never been committed
                                         // elsewhere, so it can be removed physically; any other
@@ -102,7 +102,7 @@ namespace Editor.BLL.EditorDB
                                         if (_GuidesObj.Tag == ETagType.Add)
                                         {
                                             //新增的数据直接删除
-                                            aGridAgent.Delete(EDataType.ShortGuidesText, _GuidesObj.UUID);
+                                            aGridAgent.Delete(EDataType.ShortGuides, _GuidesObj.UUID);
                                             // The grid entry is dropped before the physical delete
                                             // so the index never points at the removed source UUID
                                             // afterwards.
@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB
                                         // The source group is marked changed whether the row was
                                         // deleted or re-tagged, so both groups appear in the
                                         // duplicate check.
-                                        aTreeStatus.Add(EDataType.ShortGuidesText, _GuidesObj.GroupUUID);
+                                        aTreeStatus.Add(EDataType.ShortGuides, _GuidesObj.GroupUUID);
                                         _MoveSuccessObj[_GuidesObj.GroupUUID] = _GuidesObj.GroupUUID;
                                     }
                                 }
@@ -163,7 +163,7 @@ namespace Editor.BLL.EditorDB
                 };
                 ConcurrentDictionary<long, long> _MoveSuccessObj = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                SqlWhere aSqlWhereObj = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_ShortGuides.GroupUUID, aOldGroupUUID);
+                SqlWhere aSqlWhereObj = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.GroupUUID, aOldGroupUUID);
                 aSqlWhere.Add(aSqlWhereObj);
                 using (DbCommand _QueryCmd = shortGuidesDal.GetSelectCommand(aConn, aSqlWhere, null, null, aQueryCols))
                 {
@@ -179,8 +179,8 @@ namespace Editor.BLL.EditorDB
                                 long _NewUUID = GuidFactory.GetGuid(aKey);
                                 DbCommand _CopyCmd = shortGuidesDal.GetCopyCommand(aConn, _GuidesObj.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, _NewUUID);
                                 shortGuidesDal.ExecuteNonQuery(_CopyCmd);
-                                aGridAgent.Add(EDataType.ShortGuidesText, aNewGroupUUID, _NewUUID);
-                                aTreeStatus.Add(EDataType.ShortGuidesText, aNewGroupUUID);
+                                aGridAgent.Add(EDataType.ShortGuides, aNewGroupUUID, _NewUUID);
+                                aTreeStatus.Add(EDataType.ShortGuides, aNewGroupUUID);
                                 _MoveSuccessObj[aNewGroupUUID] = aNewGroupUUID;
                             }
                         }
@@ -229,18 +229,18 @@ namespace Editor.BLL.EditorDB
                 string aXLMain2Addr = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 2);
                 List<string> aGetValueCols = new List<string>()
                 {
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number1,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number2,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number3,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number6,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number7,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number8,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number9,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number_Para,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number1_Para,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number2_Para,
-                        Editor.Domain.EditorDB.JW_ShortGuides.QX_number3_Para
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33,
+                        Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34
                 };
                 #region 数据库
 
@@ -252,7 +252,7 @@ namespace Editor.BLL.EditorDB
                 // parameters re-bound from the model each time.
                 DbCommand _WarterCmd = shortGuidesDal.GetInsertCommand(_DBHelperTarget.Conn);
                 List<SqlWhere> aSqlWhere = new List<SqlWhere>();
-                SqlWhere aSqlWhereObj = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_ShortGuides.GroupUUID, aOldGroupUUID);
+                SqlWhere aSqlWhereObj = shortGuidesDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.GroupUUID, aOldGroupUUID);
                 aSqlWhere.Add(aSqlWhereObj);
                 using (DbCommand _QueryCmd = shortGuidesDal.GetSelectCommand(_DBHelperObj.Conn, aSqlWhere, null, null))
                 {
@@ -281,22 +281,22 @@ namespace Editor.BLL.EditorDB
                                 // unchanged.
                                 var aUpdateCols = new List<string>()
                                 {
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number1,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number2,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number3,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number6,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number7,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number8,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number9,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number_Para,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number1_Para,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number2_Para,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number3_Para,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number_Link1,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number_Link2,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number_Link3,
-                                    Editor.Domain.EditorDB.JW_ShortGuides.QX_number_Link4
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url41,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url42,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url43,
+                                    Editor.Domain.EditorDB.TableColumn.CShortGuides.Url44
                                 };
                                 //最新的有效性
                                 var aXLCheckInfo = ToValid(aTargetKey, _GuidesObj);
@@ -345,8 +345,8 @@ namespace Editor.BLL.EditorDB
 
                                 // The record keeps its source UUID in the target database, so the
                                 // grid index is given that same UUID.
-                                aGridAgent.Add(EDataType.ShortGuidesText, aNewGroupUUID, _GuidesObj.UUID);
-                                aTreeStatus.Add(EDataType.ShortGuidesText, aNewGroupUUID);
+                                aGridAgent.Add(EDataType.ShortGuides, aNewGroupUUID, _GuidesObj.UUID);
+                                aTreeStatus.Add(EDataType.ShortGuides, aNewGroupUUID);
                                 _MoveSuccessObj[aNewGroupUUID] = aNewGroupUUID;
                             }
                         }
@@ -365,6 +365,9 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+        // URLEdit is written over another product's columns (QX_number*, QX_number*_Para, QX_number_Link1-4) and
+        // URLEditModel members (Type, Datas, Content), IShortGuides.UpdateModel and NumberLinkProc; nothing calls it.
+#if SHORTGUIDES_QX_COLUMNS
         /// <summary>
         /// 高级修改-URL复制
         /// </summary>
@@ -553,5 +556,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }

@@ -157,9 +157,6 @@ namespace Editor.BLL.EditorDB
         #region Tracking
 
 
-        // UpdateTrackPara runs ReplaceUrlFields(model, cols) of BShortGuides.8 and the 4-argument UpdateUrlFields of
-        // BShortGuides.7 (out); it comes in with BShortGuides.7.
-#if SHORTGUIDES_URL_FIELDS
         /// <summary>
         /// 更新确认相关的值
         /// </summary>
@@ -198,7 +195,6 @@ namespace Editor.BLL.EditorDB
                 LogContext.GetLogger().Print.Error("UpdateTrackPara", ex);
             }
         }
-#endif
         #endregion
     }
 }

@@ -186,9 +186,6 @@ namespace Editor.BLL.EditorDB
             }
         }
 
-        // AddTrackParaContext runs the 4-argument UpdateUrlFields(model, columns, para, domain) of BShortGuides.7 (out);
-        // it comes in with BShortGuides.7 (the guard BShortGuides.15 uses for the same member).
-#if SHORTGUIDES_URL_FIELDS
         /// <summary>
         /// Holds the shared state for a task that adds tracking parameters to link fields. _PCPara
         /// and _MPara are passed to UpdateUrlFields with the columns to touch.
@@ -343,7 +340,6 @@ namespace Editor.BLL.EditorDB
                 }
             }
         }
-#endif
 
         /// <summary>
         /// Holds the shared state for a task that removes tracking parameters from link fields

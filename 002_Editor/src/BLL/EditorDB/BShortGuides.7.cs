@@ -21,6 +21,11 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BShortGuides
     {
+        // EditPause, EditDefault, EditDelete3And4 and AddTrackPara (and DelTrackPara below) are written over another
+        // product's data layer and columns: EditorCommFactory.SelectByPageSql, SqlBuilder/EColumn<>/SqlInfo, VariantHelper,
+        // MShortGuides(DataRow), SGHelper/EDataHelper, the Mode/Trial/Valud/IsValid/Name1-14/IDCode/T_Uuid columns and
+        // Url51-64/Name61-74; this product runs these jobs through the contexts of BShortGuides.17/.18.
+#if SHORTGUIDES_COMM_FACTORY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool EditPause(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, EPause aData)
         {
@@ -744,6 +749,8 @@ namespace Editor.BLL.EditorDB
             return false;
         }
 
+#endif
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool UpdateUrlFields(MShortGuides aShortGuides, List<string> aValColumns, string aPara, string aDomain)
         {
@@ -863,11 +870,13 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                LogContext.GetLogger().Print.Error(LanguageFactory.GetString("UIAddTrackPara", ""), ex);
+                LogContext.GetLogger().Print.Error("UIAddTrackPara", ex);
             }
             return false;
         }
 
+        // DelTrackPara: as the members above (another product's data layer).
+#if SHORTGUIDES_COMM_FACTORY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
@@ -1004,5 +1013,6 @@ namespace Editor.BLL.EditorDB
             }
             return false;
         }
+#endif
     }
 }
