@@ -45,5 +45,10 @@ namespace Editor.Domain.EditorDB
         {
             return this.UUID == 0;
         }
+
+        /// <summary>
+        /// The group this one was copied from: BGroup.2 copies its children under this group.
+        /// </summary>
+        public long ParentUUID { get; set; }
     }
 }

@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                mContext._SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = JW_MobileShortSublinks.UUID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = JW_MobileShortSublinks.Tag, TableName = JW_MobileShortSublinks.TableName } };
+                mContext._SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag, TableName = JW_MobileShortSublinks.TableName } };
                 mContext._ParentDic = new ConcurrentDictionary<long, long>();
                 // Progress total is one unit per record per target group. For example, 5 selected
                 // records pasted into 3 groups give 15.
@@ -130,11 +130,11 @@ namespace Editor.BLL.EditorDB
 
             // The tracking parameter templates are formatted with the target key, so pasted rows
             // get the target account's PC and mobile parameters rather than the source account's.
-            mContext._PCPara = string.Format(DafaultValueConfig.DefaultXLPara, mContext.aKey.Key, (int)EValueType.PC);
-            mContext._MPara = string.Format(DafaultValueConfig.DefaultXLPara, mContext.aKey.Key, (int)EValueType.Mobile);
+            mContext._PCPara = string.Format(DafaultValueConfig.DefaultXLPara, mContext.aKey.Key, 1);
+            mContext._MPara = string.Format(DafaultValueConfig.DefaultXLPara, mContext.aKey.Key, 2);
             // These are the columns that revalidation owns. Stored LocalStatus entries for these
             // columns are replaced by fresh results, and entries for other columns are kept.
-            mContext._ValidColumns = new List<string> { JW_MobileShortSublinks.UUID, JW_MobileShortSublinks.Country, JW_MobileShortSublinks.Language, JW_MobileShortSublinks.GroupUUID, JW_MobileShortSublinks.Tag, JW_MobileShortSublinks.ValidStatus, JW_MobileShortSublinks.PCValid, JW_MobileShortSublinks.PCValidStatus, JW_MobileShortSublinks.MValid, JW_MobileShortSublinks.MValidStatus };
+            mContext._ValidColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url1, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url2, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url3, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url4, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url5, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url6, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url7, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url8, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url9, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url10 };
             try
             {
 
@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
                     Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aModel.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, new Action<List<long>>(mGroupContext.CopySublinks));
                     // Tree status and the parent set are recorded per group after ForEach returns,
                     // whether or not any record in that group was actually copied.
-                    mTreeStatus.Add(EDataType.DataTable, mGroupContext._ParentGroup.UUID);
+                    mTreeStatus.Add(EDataType.MobileShortSublinks, mGroupContext._ParentGroup.UUID);
                     mParentDic[mGroupContext._ParentGroup.UUID] = mGroupContext._ParentGroup.UUID;
                 }
                 // The duplicate check runs on the target connection, inside the open transaction,
@@ -252,12 +252,12 @@ namespace Editor.BLL.EditorDB
                 // Tag is selected because the code branches on it to choose between a hard delete
                 // and a soft delete. The group column is selected so the source group can be
                 // marked changed.
-                SqlColumn[] mSqlColumns = new SqlColumn[] { new SqlColumn() { ColumnName = JW_MobileShortSublinks.UUID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = JW_MobileShortSublinks.PlanUUID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = JW_MobileShortSublinks.PlanID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = JW_MobileShortSublinks.GroupUUID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = JW_MobileShortSublinks.GroupID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = JW_MobileShortSublinks.Tag, TableName = JW_MobileShortSublinks.TableName } };
-                string[] mUpdateColumns = new string[] { JW_MobileShortSublinks.Tag, JW_MobileShortSublinks.LastUpdateTime };
+                SqlColumn[] mSqlColumns = new SqlColumn[] { new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.PlanUUID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.PlanID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupID, TableName = JW_MobileShortSublinks.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag, TableName = JW_MobileShortSublinks.TableName } };
+                string[] mUpdateColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.LastUpdateTime };
                 ConcurrentDictionary<long, long> mParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> mWheres = new List<SqlWhere>();
-                SqlWhere mWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, JW_MobileShortSublinks.GroupUUID, aOldGroupUUID);
+                SqlWhere mWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, aOldGroupUUID);
                 mWheres.Add(mWhereEqual);
                 using (DbCommand mSelectCommand = mobileShortSublinksDal.GetSelectCommand(aConn, mWheres, null, null, mSqlColumns))
                 {
@@ -289,8 +289,8 @@ namespace Editor.BLL.EditorDB
                                         long mNewUUID = GuidFactory.GetGuid(aKey);
                                         DbCommand mCommand = mobileShortSublinksDal.GetCopyCommand(aConn, mModel.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, mNewUUID);
                                         mobileShortSublinksDal.ExecuteNonQuery(mCommand);
-                                        aGridAgent.Add(EDataType.DataTable, aNewGroupUUID, mNewUUID);
-                                        aTreeStatus.Add(EDataType.DataTable, aNewGroupUUID);
+                                        aGridAgent.Add(EDataType.MobileShortSublinks, aNewGroupUUID, mNewUUID);
+                                        aTreeStatus.Add(EDataType.MobileShortSublinks, aNewGroupUUID);
                                         mParentDic[aNewGroupUUID] = aNewGroupUUID;
                                         // A row still tagged ADD has never been saved anywhere
                                         // else, so it is deleted outright together with its grid
@@ -298,8 +298,8 @@ namespace Editor.BLL.EditorDB
                                         // removal can be propagated later.
                                         if (mModel.Tag == ETagType.Add)
                                         {
-                                            aGridAgent.Delete(EDataType.DataTable, mModel.UUID);
-                                            mobileShortSublinksDal.SetParameter(mDeleteCommand, JW_MobileShortSublinks.UUID, mModel.UUID);
+                                            aGridAgent.Delete(EDataType.MobileShortSublinks, mModel.UUID);
+                                            mobileShortSublinksDal.SetParameter(mDeleteCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, mModel.UUID);
                                             mobileShortSublinksDal.ExecuteNonQuery(mDeleteCommand);
 
                                         }
@@ -307,14 +307,14 @@ namespace Editor.BLL.EditorDB
                                         {
                                             mModel.Tag = ETagType.Delete;
                                             mModel.LastUpdateTime = DateTime.Now;
-                                            mobileShortSublinksDal.SetParameter(mUpdateCommand, JW_MobileShortSublinks.UUID, mModel.UUID);
+                                            mobileShortSublinksDal.SetParameter(mUpdateCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, mModel.UUID);
                                             mobileShortSublinksDal.SetParameter(mUpdateCommand, mModel, mUpdateColumns);
                                             mobileShortSublinksDal.ExecuteNonQuery(mUpdateCommand);
                                         }
                                         // Both the source group and the target group are marked
                                         // changed and included in the duplicate check, because a
                                         // cut alters both of them.
-                                        aTreeStatus.Add(EDataType.DataTable, mModel.GroupUUID);
+                                        aTreeStatus.Add(EDataType.MobileShortSublinks, mModel.GroupUUID);
                                         mParentDic[mModel.GroupUUID] = mModel.GroupUUID;
 
 
@@ -362,10 +362,10 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                SqlColumn[] mSqlColumns = new SqlColumn[] { new SqlColumn() { ColumnName = JW_MobileShortSublinks.UUID, TableName = JW_MobileShortSublinks.TableName } };
+                SqlColumn[] mSqlColumns = new SqlColumn[] { new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, TableName = JW_MobileShortSublinks.TableName } };
                 ConcurrentDictionary<long, long> mParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> mWheres = new List<SqlWhere>();
-                SqlWhere mWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, JW_MobileShortSublinks.GroupUUID, aOldGroupUUID);
+                SqlWhere mWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, aOldGroupUUID);
                 mWheres.Add(mWhereEqual);
                 using (DbCommand mSelectCommand = mobileShortSublinksDal.GetSelectCommand(aConn, mWheres, null, null, mSqlColumns))
                 {
@@ -387,8 +387,8 @@ namespace Editor.BLL.EditorDB
                                 long mNewUUID = GuidFactory.GetGuid(aKey);
                                 DbCommand mCommand = mobileShortSublinksDal.GetCopyCommand(aConn, mModel.UUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID, mNewUUID);
                                 mobileShortSublinksDal.ExecuteNonQuery(mCommand);
-                                aGridAgent.Add(EDataType.DataTable, aNewGroupUUID, mNewUUID);
-                                aTreeStatus.Add(EDataType.DataTable, aNewGroupUUID);
+                                aGridAgent.Add(EDataType.MobileShortSublinks, aNewGroupUUID, mNewUUID);
+                                aTreeStatus.Add(EDataType.MobileShortSublinks, aNewGroupUUID);
                                 mParentDic[aNewGroupUUID] = aNewGroupUUID;
                             }
                         }
@@ -433,17 +433,17 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                string mPcPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, (int)EValueType.PC);
-                string mMPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, (int)EValueType.Mobile);
-                List<string> mValidColumns = new List<string> { JW_MobileShortSublinks.UUID, JW_MobileShortSublinks.Country, JW_MobileShortSublinks.Language, JW_MobileShortSublinks.GroupUUID, JW_MobileShortSublinks.Tag, JW_MobileShortSublinks.ValidStatus, JW_MobileShortSublinks.PCValid, JW_MobileShortSublinks.PCValidStatus, JW_MobileShortSublinks.MValid, JW_MobileShortSublinks.MValidStatus };
+                string mPcPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 1);
+                string mMPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 2);
+                List<string> mValidColumns = new List<string> { Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url1, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url2, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url3, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url4, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url5, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url6, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url7, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url8, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url9, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Url10 };
                 DBHelper mSourceDBHelper = new DBHelper(aSourceKey);
                 DBHelper mTargetDBHelper = new DBHelper(aTargetKey);
                 ConcurrentDictionary<long, long> mParentDic = new ConcurrentDictionary<long, long>();
                 DbCommand mInsertCommand = mobileShortSublinksDal.GetInsertCommand(mTargetDBHelper.Conn);
                 List<SqlWhere> mWheres = new List<SqlWhere>();
-                SqlWhere mWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, JW_MobileShortSublinks.GroupUUID, aOldGroupUUID);
+                SqlWhere mWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, aOldGroupUUID);
                 mWheres.Add(mWhereEqual);
-                using (DbCommand mSelectCommand = mobileShortSublinksDal.GetSelectCommand(mSourceDBHelper.Conn, mWheres))
+                using (DbCommand mSelectCommand = mobileShortSublinksDal.GetSelectCommand(mSourceDBHelper.Conn, mWheres, null, null))
                 {
                     using (DbDataReader mReader = mobileShortSublinksDal.ExecuteReader(mSelectCommand))
                     {
@@ -523,8 +523,8 @@ namespace Editor.BLL.EditorDB
                                 // The grid entry uses mModel.UUID as it stands after
                                 // SetAddDefault. No separate UUID is generated here, unlike the
                                 // same-database copy.
-                                aGridAgent.Add(EDataType.DataTable, aNewGroupUUID, mModel.UUID);
-                                aTreeStatus.Add(EDataType.DataTable, aNewGroupUUID);
+                                aGridAgent.Add(EDataType.MobileShortSublinks, aNewGroupUUID, mModel.UUID);
+                                aTreeStatus.Add(EDataType.MobileShortSublinks, aNewGroupUUID);
                                 mParentDic[aNewGroupUUID] = aNewGroupUUID;
                             }
                         }

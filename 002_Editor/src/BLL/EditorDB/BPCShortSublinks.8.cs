@@ -26,6 +26,10 @@ namespace Editor.BLL.EditorDB
     public partial class BPCShortSublinks
     {
         #region HadInsertPaste
+        // HadInsertPaste and PasteGroupIndexesFromKey are written over another product's data layer: DBHelper.BatchExecute/
+        // ExecuteReader, IPCShortSublinks.GetUpdateCommandBySelect/GetUpdateCommandByNameBySelect, DBKey.WorkpartIndex/
+        // GoverLawType/GovDataVersion, an instance GuidFactory; the ParentPaste/ParentPaste_Copy_DiffKey below do this product's paste.
+#if PCSHORTSUBLINKS_BATCH_EXECUTE
 
         /// <summary>
         /// 批量粘贴重复字段名
@@ -187,9 +191,11 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #endregion
 
         #region PasteGroupIndexesFromKey
+#if PCSHORTSUBLINKS_BATCH_EXECUTE
 
         /// <summary>
         /// 批量粘贴重复字段名(拷贝不同Key)
@@ -341,6 +347,7 @@ namespace Editor.BLL.EditorDB
                 _TargetDBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
 
         #region ParentPaste
@@ -389,14 +396,14 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                SqlColumn[] _Columns = new SqlColumn[] { new SqlColumn { ColumnName = JW_PCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName },new SqlColumn { ColumnName = JW_PCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName },new SqlColumn { ColumnName = JW_PCShortSublinks.PlanUUID, TableName = JW_PCShortSublinks.TableName }
-                    ,new SqlColumn { ColumnName = JW_PCShortSublinks.PlanID, TableName = JW_PCShortSublinks.TableName },new SqlColumn { ColumnName = JW_PCShortSublinks.GroupID, TableName = JW_PCShortSublinks.TableName },new SqlColumn { ColumnName = JW_PCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName } };
-                string[] _SourceColumns = new string[] { JW_PCShortSublinks.Tag, JW_PCShortSublinks.LocalStatus };
+                SqlColumn[] _Columns = new SqlColumn[] { new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName },new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName },new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.PlanUUID, TableName = JW_PCShortSublinks.TableName }
+                    ,new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.PlanID, TableName = JW_PCShortSublinks.TableName },new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupID, TableName = JW_PCShortSublinks.TableName },new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName } };
+                string[] _SourceColumns = new string[] { Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.LocalStatus };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 //查询数据
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _SqlWhereGroupUUID = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, JW_PCShortSublinks.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhereGroupUUID = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, aOldGroupUUID);
                 _Where.Add(_SqlWhereGroupUUID);
                 // The update and delete commands are prepared once and reused for each row, with
                 // only the parameters changed.
@@ -433,7 +440,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 //删除
                                 aGridAgent.Delete(EDataType.PCShortSublinks, _modelPC.UUID);
-                                pcShortSublinksDal.SetParameter(_DeleteCommand, JW_PCShortSublinks.UUID, _modelPC.UUID);
+                                pcShortSublinksDal.SetParameter(_DeleteCommand, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, _modelPC.UUID);
                                 pcShortSublinksDal.ExecuteNonQuery(_DeleteCommand);
                             }
                             else
@@ -441,7 +448,7 @@ namespace Editor.BLL.EditorDB
                                 //修改
                                 _modelPC.Tag = ETagType.Delete;
                                 _modelPC.LastUpdateTime = DateTime.Now;
-                                pcShortSublinksDal.SetParameter(_UpdateCommandPC, JW_PCShortSublinks.UUID, _modelPC.UUID);
+                                pcShortSublinksDal.SetParameter(_UpdateCommandPC, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, _modelPC.UUID);
                                 pcShortSublinksDal.SetParameter(_UpdateCommandPC, _modelPC, _SourceColumns);
                                 pcShortSublinksDal.ExecuteNonQuery(_UpdateCommandPC);
                             }
@@ -487,11 +494,11 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                SqlColumn[] _Columns = new SqlColumn[] { new SqlColumn { ColumnName = JW_PCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName } };
+                SqlColumn[] _Columns = new SqlColumn[] { new SqlColumn { ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName } };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 //查询数据
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _SqlWhereGroupUUID = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, JW_PCShortSublinks.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhereGroupUUID = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, aOldGroupUUID);
                 _Where.Add(_SqlWhereGroupUUID);
                 using (DbCommand _SelectCommand = pcShortSublinksDal.GetSelectCommand(aConn, _Where, null, null, _Columns))
                 using (DbDataReader reader = pcShortSublinksDal.ExecuteReader(_SelectCommand))
@@ -551,19 +558,19 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                string _PCPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, (int)ETagType.PC);
-                string _MPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, (int)ETagType.M);
+                string _PCPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 1);
+                string _MPara = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key, 2);
                 List<string> _ValidColumns = new List<string>() {
-                    JW_PCShortSublinks.LinkTelSide,
-                JW_PCShortSublinks.LineLevel,
-                JW_PCShortSublinks.AdjoinInfo,
-                JW_PCShortSublinks.ConnectionTime,
-                JW_PCShortSublinks.TaskCode,
-                JW_PCShortSublinks.AdjustmentFlag,
-                JW_PCShortSublinks.Builder,
-                JW_PCShortSublinks.TaskCode,
-                JW_PCShortSublinks.TaskCodeNo,
-                JW_PCShortSublinks.TaskCodeNoExtend,
+                    Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url1,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url2,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url3,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url4,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url5,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url6,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url7,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url8,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url9,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url10,
                 };
 
 
@@ -573,9 +580,9 @@ namespace Editor.BLL.EditorDB
                 DbCommand _InsertCommand = pcShortSublinksDal.GetInsertCommand(_TargetDBHelper.Conn);
                 //查询数据
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _SqlWhereGroupUUID = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, JW_PCShortSublinks.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhereGroupUUID = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, aOldGroupUUID);
                 _Where.Add(_SqlWhereGroupUUID);
-                using (DbCommand _SelectCommand = pcShortSublinksDal.GetSelectCommand(_SourceDBHelper.Conn, _Where))
+                using (DbCommand _SelectCommand = pcShortSublinksDal.GetSelectCommand(_SourceDBHelper.Conn, _Where, null, null))
                 using (DbDataReader reader = pcShortSublinksDal.ExecuteReader(_SelectCommand))
                 {
                     if (null != reader)
@@ -599,16 +606,16 @@ namespace Editor.BLL.EditorDB
 
                             //验证列表
                             List<string> _Cols = new List<string>() {
-                        JW_PCShortSublinks.LinkTelSide,
-                JW_PCShortSublinks.LineLevel,
-                JW_PCShortSublinks.AdjoinInfo,
-                JW_PCShortSublinks.ConnectionTime,
-                JW_PCShortSublinks.TaskCode,
-                JW_PCShortSublinks.AdjustmentFlag,
-                JW_PCShortSublinks.Builder,
-                JW_PCShortSublinks.TaskCode,
-                JW_PCShortSublinks.TaskCodeNo,
-                JW_PCShortSublinks.TaskCodeNoExtend,
+                        Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url1,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url2,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url3,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url4,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url5,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url6,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url7,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url8,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url9,
+                Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Url10,
                 };
 
                             // Validation runs against the target key, because the source row's
