@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
 
                 // Merger status, merger time and the uuid key are always written, whatever fields
                 // were chosen, so every touched row records its edit state.
-                _Context._UpdateColumns = new List<string>() {EditorConst.S_MERGER_STATUS, EditorConst.S_MERGER_TIME, EditorConst.S_UUID };
+                _Context._UpdateColumns = new List<string>() {Editor.Domain.EditorDB.TableColumn.CShortGuides.Tag, Editor.Domain.EditorDB.TableColumn.CShortGuides.LastUpdateTime, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID };
                 // Whether the chosen columns need a duplicate check decides below if parent uuids
                 // are written and collected.
                 _Context._NeedRepeat = NeedRepeat(_Context.aData.Coloums);
@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The parent uuid column is needed whenever duplicates are checked or the grid
                     // index is backed up, since both work per parent.
-                    _Context._UpdateColumns.Add(EditorConst.S_PARENT_UUID);
+                    _Context._UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CShortGuides.GroupUUID);
                 }
                 _Context._UpdateColumns.AddRange(_Context.aData.Coloums);
                 // Concurrent because the parallel workers add parents at the same time; only the
@@ -130,115 +130,115 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (mCol)
                     {
-                        case EditorConst.S_TITLE1:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Title1:
                             // Fields that are already null or empty are left alone and do not set
                             // the changed flag, so a no-op clear does not count as a change.
                             // Cleared fields become empty strings, never null.
                             if (!string.IsNullOrEmpty(_Item.Title1)) { _Item.Title1 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TITLE2:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Title2:
                             if (!string.IsNullOrEmpty(_Item.Title2)) { _Item.Title2 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TITLE3:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Title3:
                             if (!string.IsNullOrEmpty(_Item.Title3)) { _Item.Title3 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TITLE4:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Title4:
                             if (!string.IsNullOrEmpty(_Item.Title4)) { _Item.Title4 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT11:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text11:
                             if (!string.IsNullOrEmpty(_Item.Text11)) { _Item.Text11 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT12:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text12:
                             if (!string.IsNullOrEmpty(_Item.Text12)) { _Item.Text12 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT13:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text13:
                             if (!string.IsNullOrEmpty(_Item.Text13)) { _Item.Text13 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT14:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text14:
                             if (!string.IsNullOrEmpty(_Item.Text14)) { _Item.Text14 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT21:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text21:
                             if (!string.IsNullOrEmpty(_Item.Text21)) { _Item.Text21 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT22:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text22:
                             if (!string.IsNullOrEmpty(_Item.Text22)) { _Item.Text22 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT23:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text23:
                             if (!string.IsNullOrEmpty(_Item.Text23)) { _Item.Text23 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT24:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text24:
                             if (!string.IsNullOrEmpty(_Item.Text24)) { _Item.Text24 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT31:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text31:
                             if (!string.IsNullOrEmpty(_Item.Text31)) { _Item.Text31 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT32:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text32:
                             if (!string.IsNullOrEmpty(_Item.Text32)) { _Item.Text32 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT33:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text33:
                             if (!string.IsNullOrEmpty(_Item.Text33)) { _Item.Text33 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT34:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text34:
                             if (!string.IsNullOrEmpty(_Item.Text34)) { _Item.Text34 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT41:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text41:
                             if (!string.IsNullOrEmpty(_Item.Text41)) { _Item.Text41 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT42:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text42:
                             if (!string.IsNullOrEmpty(_Item.Text42)) { _Item.Text42 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT43:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text43:
                             if (!string.IsNullOrEmpty(_Item.Text43)) { _Item.Text43 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_TEXT44:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Text44:
                             if (!string.IsNullOrEmpty(_Item.Text44)) { _Item.Text44 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL11:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11:
                             if (!string.IsNullOrEmpty(_Item.Url11)) { _Item.Url11 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL12:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12:
                             if (!string.IsNullOrEmpty(_Item.Url12)) { _Item.Url12 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL13:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13:
                             if (!string.IsNullOrEmpty(_Item.Url13)) { _Item.Url13 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL14:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14:
                             if (!string.IsNullOrEmpty(_Item.Url14)) { _Item.Url14 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL21:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21:
                             if (!string.IsNullOrEmpty(_Item.Url21)) { _Item.Url21 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL22:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22:
                             if (!string.IsNullOrEmpty(_Item.Url22)) { _Item.Url22 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL23:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23:
                             if (!string.IsNullOrEmpty(_Item.Url23)) { _Item.Url23 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL24:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24:
                             if (!string.IsNullOrEmpty(_Item.Url24)) { _Item.Url24 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL31:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31:
                             if (!string.IsNullOrEmpty(_Item.Url31)) { _Item.Url31 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL32:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32:
                             if (!string.IsNullOrEmpty(_Item.Url32)) { _Item.Url32 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL33:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33:
                             if (!string.IsNullOrEmpty(_Item.Url33)) { _Item.Url33 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL34:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34:
                             if (!string.IsNullOrEmpty(_Item.Url34)) { _Item.Url34 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL41:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url41:
                             if (!string.IsNullOrEmpty(_Item.Url41)) { _Item.Url41 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL42:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url42:
                             if (!string.IsNullOrEmpty(_Item.Url42)) { _Item.Url42 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL43:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url43:
                             if (!string.IsNullOrEmpty(_Item.Url43)) { _Item.Url43 = ""; _Changed = true; }
                             break;
-                        case EditorConst.S_URL44:
+                        case Editor.Domain.EditorDB.TableColumn.CShortGuides.Url44:
                             if (!string.IsNullOrEmpty(_Item.Url44)) { _Item.Url44 = ""; _Changed = true; }
                             break;
                     }
@@ -280,11 +280,11 @@ namespace Editor.BLL.EditorDB
 
                 // The same fixed columns as in WordDelete, so status, time and key are written for
                 // each updated row.
-                _Context._UpdateColumns = new List<string>() {EditorConst.S_MERGER_STATUS, EditorConst.S_MERGER_TIME, EditorConst.S_UUID };
+                _Context._UpdateColumns = new List<string>() {Editor.Domain.EditorDB.TableColumn.CShortGuides.Tag, Editor.Domain.EditorDB.TableColumn.CShortGuides.LastUpdateTime, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID };
                 _Context._NeedRepeat = NeedRepeat(_Context.aData.Coloums);
                 if (_Context._NeedRepeat || _Context.aData.NeedBackup)
                 {
-                    _Context._UpdateColumns.Add(EditorConst.S_PARENT_UUID);
+                    _Context._UpdateColumns.Add(Editor.Domain.EditorDB.TableColumn.CShortGuides.GroupUUID);
                 }
                 _Context._UpdateColumns.AddRange(_Context.aData.Coloums);
                 _Context._ParentDic = new ConcurrentDictionary<long, long>();

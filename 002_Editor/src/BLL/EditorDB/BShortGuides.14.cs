@@ -19,9 +19,6 @@ namespace Editor.BLL.EditorDB
 	public partial class BShortGuides
 	{
 		#region URL追踪
-        // TrackURL (called by 001 TrackParaTasks, out) runs its batches on TemplateShortGuidesContext, a class of BShortGuides.21
-        // (out: the context's fields, aKey/aData/_DBHelper/_TaskResult/..., are declared by no piece).
-#if SHORTGUIDES_TEMPLATE_CONTEXT
 		/// <summary>
 		/// 根据操作任务、localkey、查询条件模版对数据进行URL追踪
 		/// </summary>
@@ -96,7 +93,6 @@ namespace Editor.BLL.EditorDB
 				_DBHelper.ReleaseWriter(); 
 			}
 		}
-#endif
 		#region URL追踪逻辑函数
         /// <summary>
         /// URL追踪逻辑函数

@@ -33,7 +33,7 @@ namespace Editor.BLL.EditorDB
                 try
                 {
                     List<SqlWhere> listWhere = new List<SqlWhere>();
-                    listWhere.Add(shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, JW_ShortGuides.CL.UUID(), taskUuid));
+                    listWhere.Add(shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid));
                     using (DbCommand aCommand = shortGuidesDal.GetSelectCommand(Context._DBHelper.Conn, listWhere, null, null, Context._SelectColumns))
                     {
                         using (DbDataReader objTarget = shortGuidesDal.ExecuteReader(aCommand))
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> listWhere = new List<SqlWhere>();
-                    listWhere.Add(shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, JW_ShortGuides.CL.UUID(), taskUuid));
+                    listWhere.Add(shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid));
                     using (DbCommand aCommand = shortGuidesDal.GetSelectCommand(Context._SourceDBHelper.Conn, listWhere, null, null, null))
                     {
                         // One insert command is prepared per batch. Each row only refills its
@@ -169,22 +169,22 @@ namespace Editor.BLL.EditorDB
                                         // Entries for any other column in the stored LocalStatus
                                         // are carried over unchanged.
                                         colFilter._Cols = new List<string>(){
-                                                JW_ShortGuides.CL.LocalStatus(),
-                                                JW_ShortGuides.CL.Guide(),
-                                                JW_ShortGuides.CL.KeyPoint(),
-                                                JW_ShortGuides.CL.KeyTest(),
-                                                JW_ShortGuides.CL.AttachText(),
-                                                JW_ShortGuides.CL.GuideEx(),
-                                                JW_ShortGuides.CL.KeyPointEx(),
-                                                JW_ShortGuides.CL.KeyTestEx(),
-                                                JW_ShortGuides.CL.AttachTextEx(),
-                                                JW_ShortGuides.CL.LocalStatusEx(),
-                                                JW_ShortGuides.CL.OtherWord(),
-                                                JW_ShortGuides.CL.Comment(),
-                                                JW_ShortGuides.CL.X6(),
-                                                JW_ShortGuides.CL.X7(),
-                                                JW_ShortGuides.CL.X8(),
-                                                JW_ShortGuides.CL.X9()
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url11,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url12,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url13,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url14,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url21,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url22,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url23,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url24,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url31,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url32,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url33,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url34,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url41,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url42,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url43,
+                                                Editor.Domain.EditorDB.TableColumn.CShortGuides.Url44
                                             };
                                         List<ValidResult> _ValidResults = ToValid(Context.aKey, aNewModel);
                                         List<LocalStatusModel> _LocalStatus = new List<LocalStatusModel>();
@@ -331,7 +331,7 @@ namespace Editor.BLL.EditorDB
                     }
 
                     List<SqlWhere> listWhere = new List<SqlWhere>();
-                    listWhere.Add(shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, JW_ShortGuides.CL.UUID(), taskUuid));
+                    listWhere.Add(shortGuidesDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid));
                     using (DbCommand aCommand = shortGuidesDal.GetSelectCommand(_DBHelper.Conn, listWhere, null, null, null))
                     {
                         // The command is built once with 0L. The real UUID parameter is set per
@@ -416,12 +416,12 @@ namespace Editor.BLL.EditorDB
                                             // Any other tag is kept as it is.
                                             if (aNewModel.Tag == ETagType.Default)
                                             {
-                                                aNewModel.Tag = ETagType.ChangeCommit;
+                                                aNewModel.Tag = ETagType.Update;
                                             }
                                             // Every row in the task gets the same _UpdateTime,
                                             // taken once by the caller.
                                             aNewModel.LastUpdateTime = _UpdateTime;
-                                            shortGuidesDal.SetParameter(aCommandTarget, JW_ShortGuides.CL.UUID(), aNewModel.UUID);
+                                            shortGuidesDal.SetParameter(aCommandTarget, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aNewModel.UUID);
                                             // The UUID is set separately because the update
                                             // command keys on it. The rest comes from the model
                                             // for _UpdateColumns only.
@@ -431,7 +431,7 @@ namespace Editor.BLL.EditorDB
                                             // update, and only when IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                shortGuidesDal.SetParameter(aCommandDefaultTag, JW_ShortGuides.CL.UUID(), aNewModel.UUID);
+                                                shortGuidesDal.SetParameter(aCommandDefaultTag, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, aNewModel.UUID);
                                                 //更改状态之后 
                                                 shortGuidesDal.ExecuteNonQuery(aCommandDefaultTag);
                                             }

@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
 					List<SqlWhere> _WhereList = new List<SqlWhere>();
 					// Only the keys handed to this subtask are selected, so each subtask works on
 					// its own slice of records.
-					SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, shortGuidesDal.GetModelKeyName(), taskUuid);
+					SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid);
 					_WhereList.Add(_Where);
 					//创建更新元数据服务
 					DbCommand _SaveComm;
@@ -92,7 +92,7 @@ namespace Editor.BLL.EditorDB
 										//赋值
 										ReaderToModel(_DataReader, _Data, null);
 										//替换词条
-										if (!ReplaceWordInColumns(_Data, _Regex, aData))
+										if (!WordEditReplace(_Data, _Regex, aData))
 										{
 											// A record the edit did not change still counts toward
 											// progress, so _TaskCurrentCount can reach
@@ -195,7 +195,7 @@ namespace Editor.BLL.EditorDB
 											// The key parameter picks the row to update, and the
 											// column values then fill only _UpdateColumns, so
 											// other columns keep their stored values.
-											shortGuidesDal.SetParameter(_SaveComm, shortGuidesDal.GetModelKeyName(), _Data.UUID);
+											shortGuidesDal.SetParameter(_SaveComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _Data.UUID);
 											shortGuidesDal.SetParameter(_SaveComm, _Data, _UpdateColumns.ToArray());
 											shortGuidesDal.ExecuteNonQuery(_SaveComm);
 											// The tag reset runs only on the in-place path and
@@ -204,7 +204,7 @@ namespace Editor.BLL.EditorDB
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
 												//数据更新过后需要将标识改为需要校验
-												shortGuidesDal.SetParameter(_DefaultTagComm, shortGuidesDal.GetModelKeyName(), _Data.UUID);
+												shortGuidesDal.SetParameter(_DefaultTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _Data.UUID);
 												shortGuidesDal.ExecuteNonQuery(_DefaultTagComm);
 											}
 										}
@@ -289,7 +289,7 @@ namespace Editor.BLL.EditorDB
 					}
 					//查询条件
 					List<SqlWhere> _WhereList = new List<SqlWhere>();
-					SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, shortGuidesDal.GetModelKeyName(), taskUuid);
+					SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid);
 					_WhereList.Add(_Where);
 					//创建更新元数据服务
 					DbCommand _SaveComm;
@@ -415,14 +415,14 @@ namespace Editor.BLL.EditorDB
 										}
 										else
 										{
-											shortGuidesDal.SetParameter(_SaveComm, shortGuidesDal.GetModelKeyName(), _Data.UUID);
+											shortGuidesDal.SetParameter(_SaveComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _Data.UUID);
 											shortGuidesDal.SetParameter(_SaveComm, _Data, _UpdateColumns.ToArray());
 											shortGuidesDal.ExecuteNonQuery(_SaveComm);
 											// The tag reset applies only to rows updated in place.
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
 												//数据更新过后需要将标识改为需要校验
-												shortGuidesDal.SetParameter(_DefaultTagComm, shortGuidesDal.GetModelKeyName(), _Data.UUID);
+												shortGuidesDal.SetParameter(_DefaultTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _Data.UUID);
 												shortGuidesDal.ExecuteNonQuery(_DefaultTagComm);
 											}
 										}
@@ -493,7 +493,7 @@ namespace Editor.BLL.EditorDB
 					}
 					//查询条件
 					List<SqlWhere> _WhereList = new List<SqlWhere>();
-					SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, shortGuidesDal.GetModelKeyName(), taskUuid);
+					SqlWhere _Where = shortGuidesDal.GetWhereContain(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, taskUuid);
 					_WhereList.Add(_Where);
 					//创建更新元数据服务
 					DbCommand _SaveComm;
@@ -619,14 +619,14 @@ namespace Editor.BLL.EditorDB
 										}
 										else
 										{
-											shortGuidesDal.SetParameter(_SaveComm, shortGuidesDal.GetModelKeyName(), _Data.UUID);
+											shortGuidesDal.SetParameter(_SaveComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _Data.UUID);
 											shortGuidesDal.SetParameter(_SaveComm, _Data, _UpdateColumns.ToArray());
 											shortGuidesDal.ExecuteNonQuery(_SaveComm);
 											// The tag reset applies only to rows updated in place.
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
 												//数据更新过后需要将标识改为需要校验
-												shortGuidesDal.SetParameter(_DefaultTagComm, shortGuidesDal.GetModelKeyName(), _Data.UUID);
+												shortGuidesDal.SetParameter(_DefaultTagComm, Editor.Domain.EditorDB.TableColumn.CShortGuides.UUID, _Data.UUID);
 												shortGuidesDal.ExecuteNonQuery(_DefaultTagComm);
 											}
 										}

@@ -172,9 +172,9 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 //处理Tag状态至可翻译
-                                if (_Model.Tag == ETagType.NoMatch)
+                                if (_Model.Tag == ETagType.Default)
                                 {
-                                    _Model.Tag = ETagType.Default;
+                                    _Model.Tag = ETagType.Update;
                                 }
 
                                 // The group of every written record is recorded, keyed by itself
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
                                 // from the last record never build up.
                                 StringBuilder _URL = new StringBuilder();
                                 _URL.Append(_Template.TargetURL.ToString());
-                                ParameterValue _Parameter = new ParameterValue() { GName = _Model.GName, PName = _Model.PName, AID = aKey.Key };
+                                ParameterValue _Parameter = new ParameterValue() { GName = _Model.GName, PName = _Model.PName, AID = MyConvert.ToLong(aKey.Key) };
                                 UrlParameterEditor.ApplyConditionEdit(_Template, _Parameter, _URL);
                                 _Template.URLModel.URLString = _URL.ToString();
 
@@ -378,9 +378,9 @@ namespace Editor.BLL.EditorDB
                                 }
 
                                 //处理Tag状态至可翻译
-                                if (_Model.Tag == ETagType.NoMatch)
+                                if (_Model.Tag == ETagType.Default)
                                 {
-                                    _Model.Tag = ETagType.Default;
+                                    _Model.Tag = ETagType.Update;
                                 }
                                 // Every record in the run gets the same _UpdateTime, which was set
                                 // once outside this loop.

@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                                         // The row is re-added under a fresh UUID in the new plan
                                         // and group before the old row is dealt with; the old UUID
                                         // is still needed below to delete or tag it.
-                                        var tInsertCommand = shortGuidesDal.GetDeleteReAddCommand(aConn, _M.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
+                                        var tInsertCommand = shortGuidesDal.GetCopyCommand(aConn, _M.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, _NewUUID);
                                         shortGuidesDal.ExecuteNonQuery(tInsertCommand);
 
                                         aGridAgent.Add(EDataType.ShortGuides, aNewGroupUUID, _NewUUID);
