@@ -105,6 +105,24 @@ namespace Editor.DalSQLite.EditorDB
         }
 
         /// <summary>
+        /// 剪切粘贴: row aUUID moves under group aGroupUUID (and that group's plan), with the plan and group IDs
+        /// given (BMobileShortSublinks.8's cut paste).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DbCommand GetCutPasteCommand(DbConnection aConn, long aUUID, long aPlanID, long aGroupID, long aGroupUUID)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "UPDATE " + JW_MobileShortSublinks.TableName + " SET GroupUUID=@GroupUUID,GroupID=@GroupID,PlanID=@PlanID,"
+                + "PlanUUID=(SELECT PlanUUID FROM " + JW_Group.TableName + " WHERE UUID=@GroupUUID) WHERE UUID=@UUID;";
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "UUID", Value = aUUID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "PlanID", Value = aPlanID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupID", Value = aGroupID });
+            oRst.Parameters.Add(new SQLiteParameter { ParameterName = "GroupUUID", Value = aGroupUUID });
+            return oRst;
+        }
+
+        /// <summary>
         /// 联合查询: the rows with their plan's and group's name, pause and online status (PName, PPause,
         /// PPlanOnlineStatus, GName, GPause, GGroupOnlineStatus, as BMobileShortSublinks.4 reads them).
         /// </summary>

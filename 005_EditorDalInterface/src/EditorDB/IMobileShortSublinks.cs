@@ -42,5 +42,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, EDeviceType aDeviceType, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetRestoreCommand(DbConnection aConn, long aUuid);
         DbCommand GetDeleteReAddCommand(DbConnection aConn, long aSUUID, long aPlanUUID, long aPlanID, long aGroupUUID, long aGroupID, long aUUID);
+        DbCommand GetCutPasteCommand(DbConnection aConn, long aUUID, long aPlanID, long aGroupID, long aGroupUUID);
     }
 }

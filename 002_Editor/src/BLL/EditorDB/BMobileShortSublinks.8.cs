@@ -43,16 +43,16 @@ namespace Editor.BLL.EditorDB
                 }
 
                 SqlColumn[] tSelectColumns = new SqlColumn[] {
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.UUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.Tag,TableName=JW_MobileShortSublinks.TableName }
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,TableName=JW_MobileShortSublinks.TableName }
                 };
 
                 ConcurrentDictionary<Int64, Int64> tParentDic = new ConcurrentDictionary<Int64, Int64>();
 
                 List<SqlWhere> tWhereAnds = new List<SqlWhere>();
 
-                SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, MobileShortSublinks_Proc_Column.GroupUUID, aUUID);
+                SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, aUUID);
                 tWhereAnds.Add(tSqlWhereEqual);
 
                 using (DbCommand tSelectCommand = mobileShortSublinksDal.GetSelectCommand(aConn, tWhereAnds, null, null, tSelectColumns))
@@ -77,12 +77,12 @@ namespace Editor.BLL.EditorDB
                             if (tEntity.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
-                                mobileShortSublinksDal.SetParameter(tDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                mobileShortSublinksDal.SetParameter(tDeleteCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                 mobileShortSublinksDal.ExecuteNonQuery(tDeleteCommand);
                             }
                             else
                             {
-                                mobileShortSublinksDal.SetParameter(tUpdateCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                mobileShortSublinksDal.SetParameter(tUpdateCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                 mobileShortSublinksDal.ExecuteNonQuery(tUpdateCommand);
                             }
 
@@ -130,15 +130,15 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.UUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.GroupUUID,TableName=JW_MobileShortSublinks.TableName},
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.Tag,TableName=JW_MobileShortSublinks.TableName }
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID,TableName=JW_MobileShortSublinks.TableName},
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,TableName=JW_MobileShortSublinks.TableName }
                 };
 
                 string[] _UpdateColumns = new string[]
                 {
-                    MobileShortSublinks_Proc_Column.Tag,
-                    MobileShortSublinks_Proc_Column.LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.LastUpdateTime
                 };
 
                 ConcurrentDictionary<Int64, Int64> _ParentDic = new ConcurrentDictionary<Int64, Int64>();
@@ -163,7 +163,7 @@ namespace Editor.BLL.EditorDB
 
                         List<SqlWhere> tWhereAnds = new List<SqlWhere>();
 
-                        SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, MobileShortSublinks_Proc_Column.GroupUUID, tUUid);
+                        SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, tUUid);
                         tWhereAnds.Add(tSqlWhereEqual);
 
                         using (DbCommand tSelectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tWhereAnds, null, null, _SelectColumns))
@@ -193,14 +193,14 @@ namespace Editor.BLL.EditorDB
                                     if (tEntity.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
-                                        mobileShortSublinksDal.SetParameter(tDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                        mobileShortSublinksDal.SetParameter(tDeleteCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                         mobileShortSublinksDal.ExecuteNonQuery(tDeleteCommand);
                                     }
                                     else
                                     {
                                         tEntity.Tag = ETagType.Delete;
                                         tEntity.LastUpdateTime = DateTime.Now;
-                                        mobileShortSublinksDal.SetParameter(tUpdateCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                        mobileShortSublinksDal.SetParameter(tUpdateCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                         mobileShortSublinksDal.SetParameter(tUpdateCommand, tEntity, _UpdateColumns);
                                         mobileShortSublinksDal.ExecuteNonQuery(tUpdateCommand);
                                     }
@@ -221,7 +221,7 @@ namespace Editor.BLL.EditorDB
                         // distinct count, so reported values never repeat a step. An empty
                         // selection never enters the loop, so the division by zero is never
                         // reached.
-                        aComm.ProcessChanged(( tTaskCurrent * 100) / _TaskTotalCount);
+                        aComm.ReportValue(( tTaskCurrent * 100) / _TaskTotalCount, 100);
                     }
                 });
 
@@ -288,21 +288,21 @@ namespace Editor.BLL.EditorDB
                 }
 
                 SqlColumn[] tSelectColumns = new SqlColumn[] {
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.UUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.Tag,TableName=JW_MobileShortSublinks.TableName }
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,TableName=JW_MobileShortSublinks.TableName }
                 };
 
                 string[] tUpdateColums = new string[] {
-                    MobileShortSublinks_Proc_Column.Tag,
-                    MobileShortSublinks_Proc_Column.LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.LastUpdateTime
                 };
 
                 ConcurrentDictionary<Int64, Int64> tParentDic = new ConcurrentDictionary<Int64, Int64>();
 
                 List<SqlWhere> tWhereAnds = new List<SqlWhere>();
 
-                SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, MobileShortSublinks_Proc_Column.GroupUUID, aUUID);
+                SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, aUUID);
                 tWhereAnds.Add(tSqlWhereEqual);
 
                 using (DbCommand tSelectCommand = mobileShortSublinksDal.GetSelectCommand(aConn, tWhereAnds, null, null, tSelectColumns))
@@ -327,14 +327,14 @@ namespace Editor.BLL.EditorDB
                             if (tEntity.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
-                                mobileShortSublinksDal.SetParameter(tDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                mobileShortSublinksDal.SetParameter(tDeleteCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                 mobileShortSublinksDal.ExecuteNonQuery(tDeleteCommand);
                             }
                             else
                             {
                                 tEntity.Tag = ETagType.Delete;
                                 tEntity.LastUpdateTime = DateTime.Now;
-                                mobileShortSublinksDal.SetParameter(tUpdateCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                mobileShortSublinksDal.SetParameter(tUpdateCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                 mobileShortSublinksDal.SetParameter(tUpdateCommand, tEntity, tUpdateColums);
                                 mobileShortSublinksDal.ExecuteNonQuery(tUpdateCommand);
                             }
@@ -392,18 +392,18 @@ namespace Editor.BLL.EditorDB
                 }
 
                 SqlColumn[] _SelectColumns = new SqlColumn[] {
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.UUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.PlanUUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.PlanGroupUUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.PlanUUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.PlanID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
                     new SqlColumn(){ColumnName=StringTable.StringTable.Get(51916),TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.Tag,TableName=JW_MobileShortSublinks.TableName }
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,TableName=JW_MobileShortSublinks.TableName }
                 };
 
                 string[] _UpdateColumns = new string[]
                 {
-                    MobileShortSublinks_Proc_Column.Tag,
-                    MobileShortSublinks_Proc_Column.LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.LastUpdateTime
                 };
 
                 int _TaskTotalCount = aSelectUuids.Count;
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
 
                         List<SqlWhere> tWhereAnds = new List<SqlWhere>();
 
-                        SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, MobileShortSublinks_Proc_Column.GroupUUID, tUUid);
+                        SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, tUUid);
                         tWhereAnds.Add(tSqlWhereEqual);
 
                         using (DbCommand tSelectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tWhereAnds, null, null, _SelectColumns))
@@ -449,14 +449,14 @@ namespace Editor.BLL.EditorDB
                                     if (tEntity.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
-                                        mobileShortSublinksDal.SetParameter(tDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                        mobileShortSublinksDal.SetParameter(tDeleteCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                         mobileShortSublinksDal.ExecuteNonQuery(tDeleteCommand);
                                     }
                                     else
                                     {
                                         tEntity.Tag = ETagType.Delete;
                                         tEntity.LastUpdateTime = DateTime.Now;
-                                        mobileShortSublinksDal.SetParameter(tUpdateCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                        mobileShortSublinksDal.SetParameter(tUpdateCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                         mobileShortSublinksDal.SetParameter(tUpdateCommand, tEntity, _UpdateColumns);
                                         mobileShortSublinksDal.ExecuteNonQuery(tUpdateCommand);
                                     }
@@ -465,7 +465,7 @@ namespace Editor.BLL.EditorDB
                         }
 
                         int tTaskCurrent = Interlocked.Increment(ref _TaskCurrentCount);
-                        aComm.ProcessChanged((tTaskCurrent * 100) / _TaskTotalCount);
+                        aComm.ReportValue((tTaskCurrent * 100) / _TaskTotalCount, 100);
                     }
                 });
 
@@ -523,21 +523,21 @@ namespace Editor.BLL.EditorDB
                 }
 
                 SqlColumn[] tSelectColumns = new SqlColumn[] {
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.UUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.Tag,TableName=JW_MobileShortSublinks.TableName }
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,TableName=JW_MobileShortSublinks.TableName }
                 };
 
                 string[] tUpdateColums = new string[] {
-                    MobileShortSublinks_Proc_Column.Tag,
-                    MobileShortSublinks_Proc_Column.LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.LastUpdateTime
                 };
 
                 ConcurrentDictionary<Int64, Int64> tParentDic = new ConcurrentDictionary<Int64, Int64>();
 
                 List<SqlWhere> tWhereAnds = new List<SqlWhere>();
 
-                SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, MobileShortSublinks_Proc_Column.GroupUUID, aOldGroupUUID);
+                SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, aOldGroupUUID);
                 tWhereAnds.Add(tSqlWhereEqual);
 
                 using (DbCommand aSelectCommand = mobileShortSublinksDal.GetSelectCommand(aConn, tWhereAnds, null, null, tSelectColumns))
@@ -576,14 +576,14 @@ namespace Editor.BLL.EditorDB
                             if (tEntity.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.MobileShortSublinks, tEntity.UUID);
-                                mobileShortSublinksDal.SetParameter(aDeleteCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                mobileShortSublinksDal.SetParameter(aDeleteCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                 mobileShortSublinksDal.ExecuteNonQuery(aDeleteCommand);
                             }
                             else
                             {
                                 tEntity.Tag = ETagType.Delete;
                                 tEntity.LastUpdateTime = DateTime.Now;
-                                mobileShortSublinksDal.SetParameter(aUpdateCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                mobileShortSublinksDal.SetParameter(aUpdateCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                 mobileShortSublinksDal.SetParameter(aUpdateCommand, tEntity, tUpdateColums);
                                 mobileShortSublinksDal.ExecuteNonQuery(aUpdateCommand);
                             }
@@ -689,17 +689,17 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.UUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.PlanUUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.PlanGroupUUID,TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.PlanUUID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.PlanID,TableName=JW_MobileShortSublinks.TableName },
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID,TableName=JW_MobileShortSublinks.TableName },
                     new SqlColumn(){ColumnName=StringTable.StringTable.Get(51916),TableName=JW_MobileShortSublinks.TableName },
-                    new SqlColumn(){ColumnName=MobileShortSublinks_Proc_Column.Tag,TableName=JW_MobileShortSublinks.TableName }
+                    new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,TableName=JW_MobileShortSublinks.TableName }
                 };
 
                 string[] _UpdateColumns = new string[] {
-                    MobileShortSublinks_Proc_Column.Tag,
-                    MobileShortSublinks_Proc_Column.LastUpdateTime
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.Tag,
+                    Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.LastUpdateTime
                 };
 
                 ConcurrentDictionary<Int64, Int64> _ParentDic = new ConcurrentDictionary<Int64, Int64>();
@@ -735,7 +735,7 @@ namespace Editor.BLL.EditorDB
 
                             List<SqlWhere> tWhereAnds = new List<SqlWhere>();
 
-                            SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, MobileShortSublinks_Proc_Column.GroupUUID, tUUid);
+                            SqlWhere tSqlWhereEqual = mobileShortSublinksDal.GetWhereEqual(ESqlConnectionSign.None, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.GroupUUID, tUUid);
                             tWhereAnds.Add(tSqlWhereEqual);
 
                             using (DbCommand tSelectCommand = mobileShortSublinksDal.GetSelectCommand(_DBHelper.Conn, tWhereAnds, null, null, _SelectColumns))
@@ -762,7 +762,7 @@ namespace Editor.BLL.EditorDB
 
                                         // The grid index entry moves from the row's group, as read
                                         // before the paste, to the target group.
-                                        _GridAgent.Move(EDataType.MobileShortSublinks, tEntity.GroupUUID, newParentUUID, tEntity.UUID);
+                                        _GridAgent.Add(EDataType.MobileShortSublinks, newParentUUID, tEntity.UUID);
 
                                         // A New row keeps its New tag so that it is still treated
                                         // as never saved. Other rows are tagged Update, so the
@@ -771,7 +771,7 @@ namespace Editor.BLL.EditorDB
                                         {
                                             tEntity.Tag = ETagType.Update;
                                             tEntity.LastUpdateTime = DateTime.Now;
-                                            mobileShortSublinksDal.SetParameter(tUpdateCommand, MobileShortSublinks_Proc_Column.UUID, tEntity.UUID);
+                                            mobileShortSublinksDal.SetParameter(tUpdateCommand, Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks.UUID, tEntity.UUID);
                                             mobileShortSublinksDal.SetParameter(tUpdateCommand, tEntity, _UpdateColumns);
                                             mobileShortSublinksDal.ExecuteNonQuery(tUpdateCommand);
                                         }
@@ -783,7 +783,7 @@ namespace Editor.BLL.EditorDB
                             }
 
                             int tTaskCurrent = Interlocked.Increment(ref _TaskCurrentCount);
-                            aComm.ProcessChanged((tTaskCurrent * 100) / _TaskTotalCount);
+                            aComm.ReportValue((tTaskCurrent * 100) / _TaskTotalCount, 100);
                         }
                     });
                 }
