@@ -39,16 +39,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns =
                 {
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.PK, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
                 };
                 // The key and the value are always the same group UUID, so this dictionary acts as
                 // a set of distinct parent groups touched by the loop.
                 var parentDic = new ConcurrentDictionary<Int64, Int64>();
                 var where = new List<SqlWhere>();
 
-                var sqlwhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinks.GroupUUID, aUUID);
+                var sqlwhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, aUUID);
                 where.Add(sqlwhere);
 
                 // Restore and delete commands are built once with a placeholder key of 0. The real
@@ -76,20 +76,20 @@ namespace Editor.BLL.EditorDB
                             // and from the table. Any other record has its state restored.
                             if (data.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.Subchain, data.UUID);
-                                pcShortSublinksDal.SetParameter(cmdDelete, MPCShortSublinks.PK, data.UUID);
+                                aGridAgent.Delete(EDataType.PCShortSublinks, data.UUID);
+                                pcShortSublinksDal.SetParameter(cmdDelete, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, data.UUID);
                                 pcShortSublinksDal.ExecuteNonQuery(cmdDelete);
                             }
                             else
                             {
-                                pcShortSublinksDal.SetParameter(cmdRestore, MPCShortSublinks.PK, data.UUID);
+                                pcShortSublinksDal.SetParameter(cmdRestore, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, data.UUID);
                                 pcShortSublinksDal.ExecuteNonQuery(cmdRestore);
                             }
 
                             // Only groups that actually had rows are recorded, so an empty group
                             // never reaches the repeat check.
                             parentDic[data.GroupUUID] = data.GroupUUID;
-                            aTreeStatus.Add(EDataType.Subchain, data.GroupUUID);
+                            aTreeStatus.Add(EDataType.PCShortSublinks, data.GroupUUID);
                         }
                     }
                 }
@@ -109,6 +109,11 @@ namespace Editor.BLL.EditorDB
             return true;
         }
 
+        // Delete, DeleteReAdd and Paste are written over another product's data layer: a connection per chunk from
+        // EditorConfig.DBStringEditor, GetSelectCommand by a UUID list, EDConst, GetTotalProcessShow, GroupParentReAdd,
+        // PasteCopyByTest, SubTreeParentSet, GetSelectPasteCommand, DBKey.Project/Section, ETagType.Switch and the
+        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.6/.17 do restore, delete and re-add here).
+#if PCSHORTSUBLINKS_OWN_CONNECTION
         /// <summary>
         /// Deletes the selected records in parallel batches inside one transaction. Records tagged
         /// New are removed outright; all others are soft-deleted by setting their tag to Delete.
@@ -132,11 +137,11 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 {
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.PK, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
                 };
-                var _UpdateColumns = new[] { MPCShortSublinks.Tag, MPCShortSublinks.LastUpdateTime };
+                var _UpdateColumns = new[] { Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.LastUpdateTime };
 
                 var _ParentDic = new ConcurrentDictionary<Int64, Int64>();
 
@@ -191,9 +196,9 @@ namespace Editor.BLL.EditorDB
 
                                     if (model.Tag == ETagType.Add)
                                     {
-                                        _GridAgent.Delete(EDataType.Subchain, model.UUID);
+                                        _GridAgent.Delete(EDataType.PCShortSublinks, model.UUID);
 
-                                        pcShortSublinksDal.SetParameter(cmdDelete, MPCShortSublinks.PK, model.UUID);
+                                        pcShortSublinksDal.SetParameter(cmdDelete, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, model.UUID);
                                         pcShortSublinksDal.ExecuteNonQuery(cmdDelete);
                                     }
                                     else
@@ -203,7 +208,7 @@ namespace Editor.BLL.EditorDB
                                         model.Tag = ETagType.Delete;
                                         model.LastUpdateTime = DateTime.Now;
 
-                                        pcShortSublinksDal.SetParameter(_CmdUpdate, MPCShortSublinks.PK, model.UUID);
+                                        pcShortSublinksDal.SetParameter(_CmdUpdate, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, model.UUID);
                                         pcShortSublinksDal.SetParameter(_CmdUpdate, model, _UpdateColumns);
                                         pcShortSublinksDal.ExecuteNonQuery(_CmdUpdate);
                                     }
@@ -211,7 +216,7 @@ namespace Editor.BLL.EditorDB
                                     // A ConcurrentDictionary is used because every parallel batch
                                     // writes into this set of groups.
                                     _ParentDic[model.GroupUUID] = model.GroupUUID;
-                                    _TreeStatus.Add(EDataType.Subchain, model.GroupUUID);
+                                    _TreeStatus.Add(EDataType.PCShortSublinks, model.GroupUUID);
                                 }//End While
                             }//End If
                         }
@@ -251,6 +256,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// Works on the caller's connection. For every record in group aUUID, records tagged New
@@ -268,16 +274,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns =
                 {
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.PK, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
                 };
-                string[] UpdateColumns = { MPCShortSublinks.Tag, MPCShortSublinks.LastUpdateTime };
+                string[] UpdateColumns = { Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.LastUpdateTime };
 
                 var parentDic = new ConcurrentDictionary<Int64, Int64>();
                 var where = new List<SqlWhere>();
 
-                var sqlwhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinks.GroupUUID, aUUID);
+                var sqlwhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, aUUID);
                 where.Add(sqlwhere);
 
                 using (var cmdSelect = pcShortSublinksDal.GetSelectCommand(aConn, where, null, null, selectColumns))
@@ -301,9 +307,9 @@ namespace Editor.BLL.EditorDB
                             // table, so the index never keeps a key whose row is gone.
                             if (data.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.Subchain, data.UUID);
+                                aGridAgent.Delete(EDataType.PCShortSublinks, data.UUID);
 
-                                pcShortSublinksDal.SetParameter(cmdDelete, MPCShortSublinks.PK, data.UUID);
+                                pcShortSublinksDal.SetParameter(cmdDelete, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, data.UUID);
                                 pcShortSublinksDal.ExecuteNonQuery(cmdDelete);
                             }
                             else
@@ -311,13 +317,13 @@ namespace Editor.BLL.EditorDB
                                 data.Tag = ETagType.Delete;
                                 data.LastUpdateTime = DateTime.Now;
 
-                                pcShortSublinksDal.SetParameter(cmdUpdate, MPCShortSublinks.PK, data.UUID);
+                                pcShortSublinksDal.SetParameter(cmdUpdate, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, data.UUID);
                                 pcShortSublinksDal.SetParameter(cmdUpdate, data, UpdateColumns);
                                 pcShortSublinksDal.ExecuteNonQuery(cmdUpdate);
                             }
 
                             parentDic[data.GroupUUID] = data.GroupUUID;
-                            aTreeStatus.Add(EDataType.Subchain, data.GroupUUID);
+                            aTreeStatus.Add(EDataType.PCShortSublinks, data.GroupUUID);
                         }
                     }
                 }
@@ -340,6 +346,11 @@ namespace Editor.BLL.EditorDB
             return true;
         }
 
+        // Delete, DeleteReAdd and Paste are written over another product's data layer: a connection per chunk from
+        // EditorConfig.DBStringEditor, GetSelectCommand by a UUID list, EDConst, GetTotalProcessShow, GroupParentReAdd,
+        // PasteCopyByTest, SubTreeParentSet, GetSelectPasteCommand, DBKey.Project/Section, ETagType.Switch and the
+        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.6/.17 do restore, delete and re-add here).
+#if PCSHORTSUBLINKS_OWN_CONNECTION
         /// <summary>
         /// Re-adds the selected records under their groups, using parallel batches inside one
         /// transaction. The rows of each batch are read completely before any re-add begins.
@@ -360,14 +371,14 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 {
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.PK, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName},
                         new SqlColumn(){ ColumnName = MPCShortSublinks.TestName, TableName = JW_PCShortSublinks.TableName},
                         new SqlColumn(){ ColumnName = MPCShortSublinks.Index, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
                         new SqlColumn(){ ColumnName = MPCShortSublinks.Sort, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
                 };
-                var _UpdateColumns = new[] { MPCShortSublinks.Tag, MPCShortSublinks.LastUpdateTime };
+                var _UpdateColumns = new[] { Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.LastUpdateTime };
 
                 int _TaskTotalCount = aSelectUuids.Count;
                 int _TaskCurrentCount = 0;
@@ -452,6 +463,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// For every record in aOldGroupUUID, writes a copy under aNewGroupUUID and aNewPlanUUID
@@ -470,16 +482,16 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] selectColumns =
                 {
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.PK, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
                 };
-                string[] UpdateColumns = { MPCShortSublinks.Tag, MPCShortSublinks.LastUpdateTime };
+                string[] UpdateColumns = { Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.LastUpdateTime };
 
                 var parentDic = new ConcurrentDictionary<Int64, Int64>();
                 var where = new List<SqlWhere>();
 
-                var sqlwhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, MPCShortSublinks.GroupUUID, aOldGroupUUID);
+                var sqlwhere = pcShortSublinksDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, aOldGroupUUID);
                 where.Add(sqlwhere);
 
                 using (var cmdSelect = pcShortSublinksDal.GetSelectCommand(aConn, where, null, null, selectColumns))
@@ -507,13 +519,13 @@ namespace Editor.BLL.EditorDB
                             pcShortSublinksDal.ExecuteNonQuery(newCmd);
                             // The new key is indexed under the new group before the old row is
                             // removed.
-                            aGridAgent.Add(EDataType.Subchain, aNewGroupUUID, guid);
+                            aGridAgent.Add(EDataType.PCShortSublinks, aNewGroupUUID, guid);
 
                             if (model.Tag == ETagType.Add)
                             {
-                                aGridAgent.Delete(EDataType.Subchain, model.UUID);
+                                aGridAgent.Delete(EDataType.PCShortSublinks, model.UUID);
 
-                                pcShortSublinksDal.SetParameter(cmdDelete, MPCShortSublinks.PK, model.UUID);
+                                pcShortSublinksDal.SetParameter(cmdDelete, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, model.UUID);
                                 pcShortSublinksDal.ExecuteNonQuery(cmdDelete);
                             }
                             else
@@ -521,7 +533,7 @@ namespace Editor.BLL.EditorDB
                                 model.Tag = ETagType.Delete;
                                 model.LastUpdateTime = DateTime.Now;
 
-                                pcShortSublinksDal.SetParameter(cmdUpdate, MPCShortSublinks.PK, model.UUID);
+                                pcShortSublinksDal.SetParameter(cmdUpdate, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, model.UUID);
                                 pcShortSublinksDal.SetParameter(cmdUpdate, model, UpdateColumns);
                                 pcShortSublinksDal.ExecuteNonQuery(cmdUpdate);
                             }
@@ -529,7 +541,7 @@ namespace Editor.BLL.EditorDB
                             // model.GroupUUID still holds the old group, so the repeat check and
                             // the tree status apply to the group the records left.
                             parentDic[model.GroupUUID] = model.GroupUUID;
-                            aTreeStatus.Add(EDataType.Subchain, model.GroupUUID);
+                            aTreeStatus.Add(EDataType.PCShortSublinks, model.GroupUUID);
                         }
                     }
                 }
@@ -547,6 +559,11 @@ namespace Editor.BLL.EditorDB
             return true;
         }
 
+        // Delete, DeleteReAdd and Paste are written over another product's data layer: a connection per chunk from
+        // EditorConfig.DBStringEditor, GetSelectCommand by a UUID list, EDConst, GetTotalProcessShow, GroupParentReAdd,
+        // PasteCopyByTest, SubTreeParentSet, GetSelectPasteCommand, DBKey.Project/Section, ETagType.Switch and the
+        // TestName/Index/Sort columns; nothing calls them (BPCShortSublinks.6/.17 do restore, delete and re-add here).
+#if PCSHORTSUBLINKS_OWN_CONNECTION
         /// <summary>
         /// Sends the paste to the handler for its edit type. A copy within the same key, a copy
         /// from another key, and a cut each use a different path. Any other edit type changes
@@ -587,7 +604,10 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
 
+        // PasteGroups: Paste's worker, over the same data layer (above).
+#if PCSHORTSUBLINKS_OWN_CONNECTION
         /// <summary>
         /// 粘贴
         /// </summary>
@@ -610,14 +630,14 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] _SelectColumns =
                 {
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.PK, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, TableName = JW_PCShortSublinks.TableName},
                         new SqlColumn(){ ColumnName = MPCShortSublinks.TestName, TableName = JW_PCShortSublinks.TableName},
                         new SqlColumn(){ ColumnName = MPCShortSublinks.Index, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.GroupUUID, TableName = JW_PCShortSublinks.TableName},
                         new SqlColumn(){ ColumnName = MPCShortSublinks.Sort, TableName = JW_PCShortSublinks.TableName},
-                        new SqlColumn(){ ColumnName = MPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
+                        new SqlColumn(){ ColumnName = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, TableName = JW_PCShortSublinks.TableName}
                 };
-                var _UpdateColumns = new[] { MPCShortSublinks.Tag, MPCShortSublinks.LastUpdateTime };
+                var _UpdateColumns = new[] { Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.Tag, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.LastUpdateTime };
 
                 var _ParentDic = new ConcurrentDictionary<Int64, Int64>();
 
@@ -717,11 +737,11 @@ namespace Editor.BLL.EditorDB
                                         // this target.
                                         SubTreeParentSet(model, _ParentGroup, _ParentDic, _GridAgent);
 
-                                        _GridAgent.Add(EDataType.Subchain, model.GroupUUID, model.UUID);
-                                        _TreeStatus.Add(EDataType.Subchain, model.GroupUUID);
+                                        _GridAgent.Add(EDataType.PCShortSublinks, model.GroupUUID, model.UUID);
+                                        _TreeStatus.Add(EDataType.PCShortSublinks, model.GroupUUID);
                                         // Only Tag and LastUpdateTime are written, as named in
                                         // _UpdateColumns.
-                                        pcShortSublinksDal.SetParameter(_CmdUpdate, MPCShortSublinks.PK, model.UUID);
+                                        pcShortSublinksDal.SetParameter(_CmdUpdate, Editor.Domain.EditorDB.TableColumn.CPCShortSublinks.UUID, model.UUID);
                                         pcShortSublinksDal.SetParameter(_CmdUpdate, model, _UpdateColumns);
                                         pcShortSublinksDal.ExecuteNonQuery(_CmdUpdate);//执行更新动作
                                     }
@@ -758,5 +778,6 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
     }
 }
