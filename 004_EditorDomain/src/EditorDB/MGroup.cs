@@ -48,5 +48,10 @@ namespace Editor.Domain.EditorDB
 
         // The group's name in the union and full selects, under the alias it is read by (BWindows.3).
         public const string CGName = "GName";
+
+        /// <summary>
+        /// The group this one was copied from: BGroup.2 copies its children under this group.
+        /// </summary>
+        public long ParentUUID { get; set; }
     }
 }
