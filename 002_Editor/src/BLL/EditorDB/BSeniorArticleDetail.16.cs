@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
         /// <param name="taskUuid">文章ID</param>
         public AdvEditResult Check_CreateURLBySenior(DBHelper _DBHelper, DBKey aKey, TaskCommand aComm, MConditionTemplate aTemplate, List<Int64> taskUuid, List<string> _UpdateColumns = null)
         {
-            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(_DBHelper.Conn);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
             AdvEditResult _EditResult = new AdvEditResult();
             bool _TaskResult = true;//增加返回结果标志
             int _TaskCurrentCount = 0;
@@ -37,7 +37,7 @@ namespace Editor.BLL.EditorDB
             if (_UpdateColumns == null)
             {
                 _UpdateColumns = new List<string>(){
-                        "URL"
+                        "TargetUrl"
                         ,"LocalStatus"
                         ,"Tag"
                         ,"LastUpdateTime"
@@ -72,7 +72,7 @@ namespace Editor.BLL.EditorDB
                     _SqlWheres.Add(_SqlWhere);
                     SqlColumn[] selColumns = {
                             new SqlColumn(){ TableName=JW_SeniorArticleDetail.TableName, ColumnName="UUID"}
-                            ,new SqlColumn(){ TableName=JW_SeniorArticleDetail.TableName, ColumnName="URL"}
+                            ,new SqlColumn(){ TableName=JW_SeniorArticleDetail.TableName, ColumnName="TargetUrl"}
                             ,new SqlColumn(){ TableName=JW_SeniorArticleDetail.TableName, ColumnName="LocalStatus"}
                             ,new SqlColumn(){ TableName=JW_SeniorArticleDetail.TableName, ColumnName="PlanID"}
                             ,new SqlColumn(){ TableName=JW_SeniorArticleDetail.TableName, ColumnName="GroupID"}
@@ -82,7 +82,7 @@ namespace Editor.BLL.EditorDB
 
                     // The select, update and tag commands are built once and reused with new
                     // parameters per row, so only the parameter values change inside the loop.
-                    using (DbCommand comm = BSeniorArticleDetail.iObject.GetSelectUnionComm(_DBHelper.Conn, _SqlWheres, null, null))
+                    using (DbCommand comm = BSeniorArticleDetail.iObject.GetSelectUnionCommand(_DBHelper.Conn, _SqlWheres, null, null))
                     {
                         using (DbCommand updateComm = BSeniorArticleDetail.iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
@@ -126,11 +126,11 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 GName = key.GName,
                                                 PName = key.PName,
-                                                AID = aKey.Key,
-                                                GID = key.GroupID.ToString(),
-                                                PID = key.PlanID.ToString()
+                                                AID = MyConvert.ToLong(aKey.Key),
+                                                GID = key.GroupID,
+                                                PID = key.PlanID
                                             };
-                                            UrlHelper.MConditionTemplate_RepDefself(_NewTemplate, _para, tagStr);
+                                            UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _para, tagStr);
                                             _NewTemplate.URLModel.URLString = tagStr.ToString();
                                             // When the URL cannot be applied, progress is still
                                             // reported but the counter is not advanced, so the bar
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
 
                                                 // The group is marked changed so the tree shows it;
                                                 // repeated group UUIDs are passed as they come.
-                                                _TreeStatus.Add(EDataType.ArticleSenior, key.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, key.GroupUUID);
 
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, default(object));

@@ -8,6 +8,7 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL.Model;
+using Editor.Domain.SQL.Enum;
 using Editor.Domain.EditorDB;
 using System.Data.Common;
 using Editor.Domain.Error;
@@ -258,20 +259,21 @@ namespace Editor.BLL.EditorDB
                 // committed or rolled back together below.
                 Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, EditorConfig.TaskCount), (lstUuid) =>
                 {
-                    using (var cmdSelect = iObject.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>()
-                        {
-                            new SqlWhere() { ColumnName = "UUID", IsInnerCondition = false, LinkType = ESqlLinkType.And,TableName=MSeniorArticleDetail.TableName,TheCondition = ESqlCondition.In }
-                        }, null, null, new SqlColumn[] {
+                    var _SelectColumns = new SqlColumn[] {
                             new SqlColumn(){ColumnName="UUID",TableName=MSeniorArticleDetail.TableName},
+                            new SqlColumn() { ColumnName = "GroupUUID", TableName = MSeniorArticleDetail.TableName },
                             new SqlColumn() { ColumnName = "LocalStatus", TableName = MSeniorArticleDetail.TableName },
                             new SqlColumn() { ColumnName = "Article1Title", TableName = MSeniorArticleDetail.TableName },
                             new SqlColumn() { ColumnName = "Article1Pic", TableName = MSeniorArticleDetail.TableName },
                             new SqlColumn() { ColumnName = "Article2Title", TableName = MSeniorArticleDetail.TableName },
                             new SqlColumn() { ColumnName = "Article2Pic", TableName = MSeniorArticleDetail.TableName },
                             new SqlColumn() { ColumnName = "Tag", TableName = MSeniorArticleDetail.TableName },
-                        }))
+                        };
+                    using (var cmdSelect = iObject.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>()
+                        {
+                            iObject.GetWhereContain(ESqlConnectionSign.And, "UUID", lstUuid)
+                        }, null, null, _SelectColumns))
                     {
-                        cmdSelect.Parameters.Add(_DBHelper.CreateParameter("UUID", lstUuid));
                         using (var cmdUpdate = iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
                             using (var cmdTag = iObject.GetDefaultTagCommand(_DBHelper.Conn, 0))
@@ -290,12 +292,13 @@ namespace Editor.BLL.EditorDB
                                                 return;
                                             }
                                             // Progress is reported only every
-                                            // TaskConst.NotifyCount rows. If ReportValue returns
-                                            // false, _TaskResult turns false and every batch stops
-                                            // at its next row.
-                                            if (++_TaskCurrentCount % TaskConst.NotifyCount == 0)
+                                            // EditorConfig.PerRefreshCount rows. If the task was
+                                            // cancelled, _TaskResult turns false and every batch
+                                            // stops at its next row.
+                                            if (++_TaskCurrentCount % EditorConfig.PerRefreshCount == 0)
                                             {
-                                                _TaskResult = aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                                aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                                _TaskResult = !aComm.IsCancel;
                                                 if (!_TaskResult)
                                                 {
                                                     return;
@@ -306,9 +309,9 @@ namespace Editor.BLL.EditorDB
                                                 return;
                                             }
                                             MSeniorArticleDetail m = new MSeniorArticleDetail();
-                                            // Only the columns in _UpdateColumns are filled, so
-                                            // the model holds just what the update writes back.
-                                            ReaderToModel(reader, m, _UpdateColumns.ToArray());
+                                            // Only the selected columns are filled; they hold what
+                                            // the update writes back.
+                                            ReaderToModel(reader, m, _SelectColumns);
                                             //复选框未被选中
                                             if (!aSelectedUuid.Contains(m.UUID))
                                             {
@@ -334,11 +337,11 @@ namespace Editor.BLL.EditorDB
                                                     }
                                                 }
                                                 // An existing tag is kept. Only untagged rows get
-                                                // the Editor tag, so a tag set by another step is
+                                                // the Update tag, so a tag set by another step is
                                                 // never overwritten.
                                                 if (m.Tag == ETagType.Default)
                                                 {
-                                                    m.Tag = ETagType.Editor;
+                                                    m.Tag = ETagType.Update;
                                                 }
                                                 // All rows in one run get the same timestamp, taken
                                                 // once before the loop, so they can be matched as a
@@ -358,7 +361,7 @@ namespace Editor.BLL.EditorDB
                                                 // tree can refresh it. This is published only by
                                                 // _TreeStatus.Commit after a successful database
                                                 // commit.
-                                                _TreeStatus.Add(EDataType.SeniorArticleGroup, m.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, m.GroupUUID);
                                             }
                                         }
                                     }
@@ -483,10 +486,9 @@ namespace Editor.BLL.EditorDB
                 {
                     using (var cmdSelect = iObject.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere>()
                         {
-                            new SqlWhere() { ColumnName = "UUID", IsInnerCondition = false, LinkType = ESqlLinkType.And,TableName=MSeniorArticleDetail.TableName,TheCondition = ESqlCondition.In }
-                        }))
+                            iObject.GetWhereContain(ESqlConnectionSign.And, "UUID", lstUuid)
+                        }, null, null))
                     {
-                        cmdSelect.Parameters.Add(_DBHelper.CreateParameter("UUID", lstUuid));
                         using (var cmdUpdate = iObject.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
                             using (var cmdTag = iObject.GetDefaultTagCommand(_DBHelper.Conn, 0))
@@ -501,9 +503,10 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 return;
                                             }
-                                            if (++_TaskCurrentCount % TaskConst.NotifyCount == 0)
+                                            if (++_TaskCurrentCount % EditorConfig.PerRefreshCount == 0)
                                             {
-                                                _TaskResult = aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                                aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                                _TaskResult = !aComm.IsCancel;
                                                 if (!_TaskResult)
                                                 {
                                                     return;
@@ -514,7 +517,7 @@ namespace Editor.BLL.EditorDB
                                                 return;
                                             }
                                             MSeniorArticleDetail m = new MSeniorArticleDetail();
-                                            ReaderToModel(reader, m, _UpdateColumns.ToArray());
+                                            ReaderToModel(reader, m);
                                             // Unlike ImageEdit there is no selection check here.
                                             // Every row the IN query returns is processed.
                                             if (URLEditFun(m, aTemplate)) //编辑替换操作成功的存入
@@ -533,11 +536,11 @@ namespace Editor.BLL.EditorDB
                                                         lstLocalStatusModel.Add(item);
                                                     }
                                                 }
-                                                // Untagged rows get the Editor tag. Rows that
+                                                // Untagged rows get the Update tag. Rows that
                                                 // already have a tag keep it.
                                                 if (m.Tag == ETagType.Default)
                                                 {
-                                                    m.Tag = ETagType.Editor;
+                                                    m.Tag = ETagType.Update;
                                                 }
                                                 m.LastUpdateTime = _UpdateTime;
                                                 iObject.SetParameter(cmdUpdate, "UUID", m.UUID);
@@ -548,7 +551,7 @@ namespace Editor.BLL.EditorDB
                                                     iObject.SetParameter(cmdTag, "UUID", m.UUID);
                                                     iObject.ExecuteNonQuery(cmdTag);
                                                 }
-                                                _TreeStatus.Add(EDataType.SeniorArticleGroup, m.GroupUUID);
+                                                _TreeStatus.Add(EDataType.SeniorArticleDetail, m.GroupUUID);
                                             }
                                         }
                                     }
@@ -657,6 +660,7 @@ namespace Editor.BLL.EditorDB
                 var SelectColumns = new SqlColumn[] {
                     new SqlColumn(){ColumnName="UUID",TableName=MSeniorArticleDetail.TableName},
                     new SqlColumn(){ColumnName="LastUpdateTime",TableName=MSeniorArticleDetail.TableName},
+                    new SqlColumn(){ColumnName="GroupUUID",TableName=MSeniorArticleDetail.TableName},
                     new SqlColumn(){ColumnName="TargetUrl",TableName=MSeniorArticleDetail.TableName},
                     new SqlColumn(){ColumnName="Article1Url",TableName=MSeniorArticleDetail.TableName},
                     new SqlColumn(){ColumnName="Article2Url",TableName=MSeniorArticleDetail.TableName},
@@ -709,12 +713,11 @@ namespace Editor.BLL.EditorDB
                                                     lstLocalStatusModel.Add(_LocalStatus);
                                                 }
                                             }
-                                            // Rows changed by the parameter check get the XlCheck
-                                            // tag instead of Editor, unless they are already
-                                            // tagged.
+                                            // Rows changed by the parameter check get the Update
+                                            // tag, unless they are already tagged.
                                             if (item.Tag == ETagType.Default)
                                             {
-                                                item.Tag = ETagType.XlCheck;
+                                                item.Tag = ETagType.Update;
                                             }
                                             item.LastUpdateTime = _UpdateTime;
                                             iObject.SetParameter(updateCommand, "UUID", item.UUID);
@@ -725,7 +728,7 @@ namespace Editor.BLL.EditorDB
                                                 iObject.SetParameter(cmdTag, "UUID", item.UUID);
                                                 iObject.ExecuteNonQuery(cmdTag);
                                             }
-                                            _TreeStatus.Add(EDataType.SeniorArticleGroup, item.GroupUUID);
+                                            _TreeStatus.Add(EDataType.SeniorArticleDetail, item.GroupUUID);
                                         }
                                     }
                                 }
