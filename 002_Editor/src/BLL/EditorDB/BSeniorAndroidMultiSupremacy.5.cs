@@ -201,7 +201,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 DBHelper vDBHelper = new DBHelper(aKey);
                 using (DbCommand vCommand = mDal.GetSelectCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader vReader = ((IBasic)TLfEEfLpCr).ExecuteReader(vCommand))
+                    using (DbDataReader vReader = ((IBasic)mDal).ExecuteReader(vCommand))
                     {
                         if (vReader != null)
                         {
@@ -241,13 +241,13 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 // match on the UUID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
+                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorAndroidMultiSupremacy.UUID), aUUIDs[0]);
                     vWheres.Add(vWhere);
 
                 }
                 else
                 {
-                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.And, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
+                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorAndroidMultiSupremacy.UUID), aUUIDs);
                     vWheres.Add(vWhere);
 
                 }
@@ -273,7 +273,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 List<SqlWhere> vWheres = new List<SqlWhere>();
 				// This filters on the id column, not on UUID, and only the first matching row is
 				// returned.
-				SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, BAndroidMultiSupremacy.COLUMN_NAME_ID, aID);
+				SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorAndroidMultiSupremacy.ID), aID);
 				vWheres.Add(vWhere);
 
 				List<MSeniorAndroidMultiSupremacy> vList = GetList(aKey, vWheres, null, null, aColumns);
@@ -313,7 +313,7 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
                 DBHelper vDBHelper = new DBHelper(aKey);
                 using (DbCommand vCommand = mDal.GetSelectUnionCommand(vDBHelper.Conn, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader vReader = ((IBasic)TLfEEfLpCr).ExecuteReader(vCommand))
+                    using (DbDataReader vReader = ((IBasic)mDal).ExecuteReader(vCommand))
                     {
                         if (vReader != null)
                         {
@@ -325,35 +325,35 @@ aSource.ImageLibRelations = aSource.ImageLibRelationsBak;
 
 // The joined plan and group columns can be DBNull. In that case the field keeps its default value
 // and nothing is read or converted.
-vObject = vReader[MAndroidMultiSupremacy.Names.PName];
+vObject = vReader[nameof(MSeniorAndroidMultiSupremacy.PName)];
 if (vObject != System.DBNull.Value)
 {
 grid.PName =  vObject.ToString();
 }
-vObject = vReader[MAndroidMultiSupremacy.Names.PPause];
+vObject = vReader[nameof(MSeniorAndroidMultiSupremacy.PPause)];
 if (vObject != System.DBNull.Value)
 {
 // The stored value is converted to short before the enum cast, so any numeric column type maps
 // onto EPause.
 grid.PPause = (Editor.Domain.CommEnum.EPause)Pro.Common.MyConvert.ToShort(vObject);
 }
-vObject = vReader[MAndroidMultiSupremacy.Names.GName];
+vObject = vReader[nameof(MSeniorAndroidMultiSupremacy.GName)];
 if (vObject != System.DBNull.Value)
 {
 grid.GName =  vObject.ToString();
 }
-vObject = vReader[MAndroidMultiSupremacy.Names.GPause];
+vObject = vReader[nameof(MSeniorAndroidMultiSupremacy.GPause)];
 if (vObject != System.DBNull.Value)
 {
 grid.GPause = (Editor.Domain.CommEnum.EPause)Pro.Common.MyConvert.ToShort(vObject);
 }
-vObject = vReader[MAndroidMultiSupremacy.Names.PPlanOnlineStatus];
+vObject = vReader[nameof(MSeniorAndroidMultiSupremacy.PPlanOnlineStatus)];
 if (vObject != System.DBNull.Value)
 {
 // Online states go through the same short conversion into EOnlineStatus.
 grid.PPlanOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyConvert.ToShort(vObject);
 }
-vObject = vReader[MAndroidMultiSupremacy.Names.GGroupOnlineStatus];
+vObject = vReader[nameof(MSeniorAndroidMultiSupremacy.GGroupOnlineStatus)];
 if (vObject != System.DBNull.Value)
 {
 grid.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyConvert.ToShort(vObject);
@@ -391,13 +391,13 @@ grid.GGroupOnlineStatus = (Editor.Domain.CommEnum.EOnlineStatus)Pro.Common.MyCon
                 // through the joined query so names and states are filled.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, MAndroidMultiSupremacy.Names.UUID, aUUIDs[0]);
+                    SqlWhere vWhere = mDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorAndroidMultiSupremacy.UUID), aUUIDs[0]);
                     vWheres.Add(vWhere);
 
                 }
                 else
                 {
-                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.And, MAndroidMultiSupremacy.Names.UUID, aUUIDs);
+                    SqlWhere vWhere = mDal.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorAndroidMultiSupremacy.UUID), aUUIDs);
                     vWheres.Add(vWhere);
 
                 }

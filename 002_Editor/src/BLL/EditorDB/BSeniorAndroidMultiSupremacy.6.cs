@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
                 // filter must not be null, or the catch returns null.
                 using (DbCommand _DbCommand = mDal.GetSelectFullCommand(_DBHelper.Conn, aRecordReportFilter.StartDate, aRecordReportFilter.EndDate, aWheres, aSorts, aGroups, aColumns))
                 {
-                    using (DbDataReader _DataReader = ((IBasic)TLfEEfLpCr).ExecuteReader(_DbCommand))
+                    using (DbDataReader _DataReader = ((IBasic)mDal).ExecuteReader(_DbCommand))
                     {
                         if (_DataReader != null)
                         {
@@ -156,12 +156,12 @@ namespace Editor.BLL.EditorDB
                 // condition.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs[0]);
+                    SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMultiSupremacy.UUID), aUUIDs[0]);
                     _Wheres.Add(_Where);
                 }
                 else
                 {
-                    SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, aUUIDs);
+                    SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMultiSupremacy.UUID), aUUIDs);
                     _Wheres.Add(_Where);
                 }
                 // No sorting or grouping is applied, so rows come back in the order the query
@@ -342,6 +342,11 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+        // Written for another product's columns: this check reads Name, Creative, LandedUrl,
+        // Append*Before/After, ClickUrl, GoogleClickID, ClickID and AppendThridMacro* (no Android
+        // multi-link model holds them) through validators SeniorAndroidMultiSupremacyValidate lacks; the
+        // class's check is in BSeniorAndroidMultiSupremacy.Validate.cs.
+#if BSENIORANDROIDMULTISUPREMACY_TOVALID_OTHER
         /// <summary>
         /// 数据校验
         /// </summary>
@@ -475,6 +480,7 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// 重复项验证
@@ -507,7 +513,7 @@ namespace Editor.BLL.EditorDB
                 // row just ends that iteration.
                 Parallel.ForEach(aParentUuids, q =>
                 {
-                    MSeniorAndroidMultiSupremacy _Exist = GetByIndex(aConn, q, SqlColumn.SelectAll);
+                    MSeniorAndroidMultiSupremacy _Exist = GetByIndex(aConn, q, null);
                     if (_Exist == null) { return; }
                 });
             }
@@ -520,6 +526,11 @@ namespace Editor.BLL.EditorDB
         
         #region 数据更新
 
+        // Written for another data layer: EditPause/EditDefault read and write SysStatus, Sync (ESync),
+        // UpdateTime and ParentUUID columns that no Android multi-link table holds, and all three update
+        // through a dictionary ISeniorAndroidMultiSupremacy.Update and TaskCommand.AddAContent/SetCurrent/
+        // SetStatus that no part holds; nothing in the first commit calls them.
+#if BSENIORANDROIDMULTISUPREMACY_SYNC
         /// <summary>
         /// 更新对象标记
         /// </summary>
@@ -537,7 +548,7 @@ namespace Editor.BLL.EditorDB
                 Parallel.ForEach(TaskSplitHelper<Int64>.SplitCollectionsByPer(aIndexs, EditorConfig.TaskCount), q =>
                 {
                     if (q == null || q.Count == 0) { return; }
-                    SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, JW_SeniorAndroidMultiSupremacy.FieldUUID, q);
+                    SqlWhere _Where = mDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidMultiSupremacy.UUID), q);
                     Dictionary<String, Object> Values = new Dictionary<String, Object>();
                     // Every listed row is reset to the Normal tag in one statement per chunk,
                     // without reading the rows first.
@@ -578,7 +589,7 @@ namespace Editor.BLL.EditorDB
                 // just these fields, plus whatever the update writes.
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldUUID,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn(){ ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.UUID),TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                     new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldSysStatus,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                     new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldTag,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                 };
@@ -621,7 +632,7 @@ namespace Editor.BLL.EditorDB
                             _AfterModel.Tag = ETagType.Default;
                             _AfterModel.UpdateTime = _UpdateTime;
                             Dictionary<String, Object> Values = _AfterModel.ToDBDictionary<MSeniorAndroidMultiSupremacy>(_UpdateColumns);
-                            SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                            SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.nameof(JW_SeniorAndroidMultiSupremacy.UUID), _UUID);
                             Int32 _UpdateRec = mDal.Update(_DBHelper.Conn, Values, null, _Where);
                             if (_UpdateRec > 0)
                             {
@@ -695,7 +706,7 @@ namespace Editor.BLL.EditorDB
                 // model used for the tree status holds them.
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldUUID,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn(){ ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.UUID),TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                     new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldSysStatus,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                     new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldTag,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
                     new SqlColumn(){ ColumnName = JW_SeniorAndroidMultiSupremacy.FieldUpdateTime,TableName = Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.TableName},
@@ -751,7 +762,7 @@ namespace Editor.BLL.EditorDB
                                 // not from the edited value. Sync is set to Local so the row is
                                 // kept as a local edit carrying an error mark.
                                 Dictionary<String, Object> dddd = _AfterModel.ToDBDictionary<LocalStatusModel>(_ErrorModel, _UpdateColumns);
-                                SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                                SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.nameof(JW_SeniorAndroidMultiSupremacy.UUID), _UUID);
                                 Int32 _UpdateRec = mDal.Update(_DBHelper.Conn, dddd, null, _Where);
                                 if (_UpdateRec > 0)
                                 {
@@ -770,7 +781,7 @@ namespace Editor.BLL.EditorDB
                                 // cloned model carried, so a valid edit recomputes the status from
                                 // the parent row.
                                 Values[JW_SeniorAndroidMultiSupremacy.FieldSysStatus] = MyConvert.Combine(_AfterModel.ParentUUID == -130 ? _AfterModel.PPlanOnlineStatus : _AfterModel.GGroupOnlineStatus, _AfterModel.ParentUUID == -130 ? _AfterModel.PPause : _AfterModel.GPause);
-                                SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorAndroidMultiSupremacy.FieldUUID, _UUID);
+                                SqlWhere _Where = mDal.GetWhereEqual(ESqlConnectionSign.And, Editor.Domain.EditorDB.nameof(JW_SeniorAndroidMultiSupremacy.UUID), _UUID);
                                 Int32 _UpdateRec = mDal.Update(_DBHelper.Conn, Values, null, _Where);
                                 if (_UpdateRec > 0)
                                 {
@@ -812,6 +823,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
         #endregion
     }
 }

@@ -10,18 +10,14 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorAndroidMultiSupremacy.10, .15, .18, .20-.23 call (ToValid); the first commit's ToValid stands in
-    /// BSeniorAndroidMultiSupremacy.6, written for columns the model lacks.
+    /// The column check that BSeniorAndroidMultiSupremacy.10, .15, .18, .20-.23 call (ToValid, four arguments; .6 holds the
+    /// two-argument form); the first commit's four-argument ToValid stands in
+    /// BSeniorAndroidMultiSupremacy.6 under #if, written for columns the model lacks.
     /// </summary>
     public partial class BSeniorAndroidMultiSupremacy
     {
         /// <summary>The columns SeniorAndroidMultiSupremacyValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "DescText", "ShowUrl", "TargetUrl", "App3Desc", "App2Desc", "App1Desc", "More", "PicImg", "App3Name", "App2Name", "App1Name", "Pic3Img", "Pic2Img", "Pic1Img", "App3DownloadUrl", "App2DownloadUrl", "App1DownloadUrl" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorAndroidMultiSupremacy aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorAndroidMultiSupremacyValidate checks when none are named) and returns
