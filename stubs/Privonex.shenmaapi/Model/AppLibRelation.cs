@@ -18,5 +18,7 @@ namespace Privonex.shenmaapi.Model
         public int AppIndex { get; set; }
 
         public bool UseFlag { get; set; }
+
+        public string key { get; set; }
     }
 }

@@ -122,8 +122,8 @@ namespace Editor.BLL.EditorDB
 
                 mDal.SetParameter(_Command, _M);
                 mDal.ExecuteNonQuery(_Command);
-                aGridAgent.Add(EDataType.DataSemir, aNewGroupUUID, _M.UUID);
-                aTreeStatus.Add(EDataType.DataSemir, aNewGroupUUID);
+                aGridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, aNewGroupUUID, _M.UUID);
+                aTreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, aNewGroupUUID);
                 // Only the new group UUID is ever recorded, so the duplicate check below runs once
                 // for the whole new group, not once per row.
                 _NewUuids[aNewGroupUUID] = aNewGroupUUID;
@@ -158,6 +158,10 @@ namespace Editor.BLL.EditorDB
       }
     }
 
+    // Written for another data layer: LocalDelete, UpdateTime and ExtendTag columns that no Android
+    // multi-link table holds, written through ConstCommonSql/SetUpDateWhere/GetSql, SonebirdEditorHelper
+    // and a GoParentReview history; nothing in the first commit calls it.
+#if BSENIORANDROIDMULTISUPREMACY_SONEBIRD
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static AdvEditResult URLEdit(TaskCommand aComm, DBKey aKey, System.Collections.Generic.List<long> aSelectedUuid, URLEditModel aData)
     {
@@ -235,8 +239,8 @@ namespace Editor.BLL.EditorDB
                   }
 
                   // Both the old and the current group are marked as changed in the tree.
-                  _TreeStatus.Add(EDataType.DataSemir, _OldGroupUUID);
-                  _TreeStatus.Add(EDataType.DataSemir, _M.GroupUUID.AsLong());
+                  _TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, _OldGroupUUID);
+                  _TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, _M.GroupUUID.AsLong());
                   System.Reflection.PropertyInfo _aPropery = null;
                   var _aPropertyValue = (object)_M.UpdateTime;
                   if (_M.IsSetPropertyValue(nameof(_M.UpdateTime), _aPropertyValue, ref _aPropery))
@@ -258,7 +262,7 @@ namespace Editor.BLL.EditorDB
             if (aData.GoParentReview && _TData.Count > 0)
             {
               // History rows are inserted per chunk, holding only the rows this chunk changed.
-              var _Comm = ConstCommonSql.GetInsertHistoryComm(aKey, _TData, EDataType.DataSemir, aSelectedUuid.AsCollection());
+              var _Comm = ConstCommonSql.GetInsertHistoryComm(aKey, _TData, EDataType.SeniorAndroidMultiSupremacy, aSelectedUuid.AsCollection());
               if (_Comm != null)
               {
                 _DBHelper.ExecuteNonQuery(_Comm);
@@ -304,6 +308,7 @@ namespace Editor.BLL.EditorDB
         _DBHelper.ReleaseWriter();
       }
     }
+#endif
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool URLEditFun(MSeniorAndroidMultiSupremacy aSource, URLEditModel aModel)
@@ -444,6 +449,9 @@ namespace Editor.BLL.EditorDB
       return _key;
     }
 
+    // Written for another data layer (as URLEdit above): LocalDelete column, ConstCommonSql, WRFun,
+    // EWordReplaceOpt.WholeWord*/RegularExpressIgnoreCase; nothing in the first commit calls it.
+#if BSENIORANDROIDMULTISUPREMACY_SONEBIRD
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static AdvEditResult WordReplace(TaskCommand aComm, DBKey aKey, System.Collections.Generic.List<long> aSelectedUuid, WordReplaceEditModel aData)
     {
@@ -545,8 +553,8 @@ namespace Editor.BLL.EditorDB
                   var _NewLocalStatus = SonebirdEditorHelper.BuilderNewLocalState(_OldLocalStatus, _M);
 
                   _M.LocalStatus = string.IsNullOrEmpty(_NewLocalStatus) ? string.Empty : _NewLocalStatus;
-                  _TreeStatus.Add(EDataType.DataSemir, _OldGroupUUID);
-                  _TreeStatus.Add(EDataType.DataSemir, _M.GroupUUID.AsLong());
+                  _TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, _OldGroupUUID);
+                  _TreeStatus.Add(EDataType.SeniorAndroidMultiSupremacy, _M.GroupUUID.AsLong());
                   System.Reflection.PropertyInfo _aPropery = null;
                   var _aPropertyValue = (object)_M.UpdateTime;
                   if (_M.IsSetPropertyValue(nameof(_M.UpdateTime), _aPropertyValue, ref _aPropery))
@@ -563,7 +571,7 @@ namespace Editor.BLL.EditorDB
                   // records are saved only after the commit.
                   if (aData.NeedBackup)
                   {
-                    _GridAgent.Add(EDataType.DataSemir, _OldGroupUUID, _M.UUID);
+                    _GridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, _OldGroupUUID, _M.UUID);
                   }
                 }
               }
@@ -610,5 +618,6 @@ namespace Editor.BLL.EditorDB
         _DBHelper.ReleaseWriter();
       }
     }
+#endif
   }
 }
