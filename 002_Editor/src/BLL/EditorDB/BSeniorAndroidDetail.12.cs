@@ -120,7 +120,7 @@ namespace Editor.BLL.EditorDB
             _EditResult.Result = false;
             return _EditResult;
           }
-          List<String> _UpdateColumns = new List<String>(){nameof(JW_SeniorAndroidDetail.SourceUrl),nameof(JW_SeniorAndroidDetail.LocalStatus),nameof(JW_SeniorAndroidDetail.LastUpdateTime)};
+          List<String> _UpdateColumns = new List<String>(){nameof(JW_SeniorAndroidDetail.AndroiddownloadUrl),nameof(JW_SeniorAndroidDetail.LocalStatus),nameof(JW_SeniorAndroidDetail.LastUpdateTime)};
           if(aTemplate.URLModel.Coloums != null)
           {
             _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
@@ -235,13 +235,13 @@ namespace Editor.BLL.EditorDB
           #region 流程
           SqlColumn[] _SearchColumns = new SqlColumn[]{
              new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName = JW_SeniorAndroidDetail.TableName}, 
-        new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.SourceUrl), TableName = JW_SeniorAndroidDetail.TableName}, 
+        new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.AndroiddownloadUrl), TableName = JW_SeniorAndroidDetail.TableName}, 
         new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.TargetUrl), TableName = JW_SeniorAndroidDetail.TableName}, 
         new SqlColumn(){ColumnName = nameof(JW_SeniorAndroidDetail.LocalStatus), TableName = JW_SeniorAndroidDetail.TableName}
           };
           String[] _UpdateColumns = new String[]
           {
-            nameof(JW_SeniorAndroidDetail.TargetUrl), nameof(JW_SeniorAndroidDetail.SourceUrl), nameof(JW_SeniorAndroidDetail.LocalStatus), nameof(JW_SeniorAndroidDetail.LastUpdateTime), 
+            nameof(JW_SeniorAndroidDetail.TargetUrl), nameof(JW_SeniorAndroidDetail.AndroiddownloadUrl), nameof(JW_SeniorAndroidDetail.LocalStatus), nameof(JW_SeniorAndroidDetail.LastUpdateTime), 
           };
           List<String> _CheckColumns = new List<String>(){nameof(JW_SeniorAndroidDetail.TargetUrl)};
           DateTime aUpdateTime = DateTime.Now;
@@ -300,10 +300,10 @@ namespace Editor.BLL.EditorDB
                       }
                     }
                     // Tag is not among the selected columns, so on a freshly read model it still
-                    // holds its default. A NULL tag is promoted to PASS before saving.
+                    // holds its default. A NULL tag is promoted to Update before saving.
                     if(aModel.Tag == ETagType.Default)
                     {
-                      aModel.Tag = ETagType.PASS;
+                      aModel.Tag = ETagType.Update;
                     }
                     aModel.LastUpdateTime = aUpdateTime;
                     fDal.SetParameter(c_cmd, nameof(aModel.UUID), aModel.UUID);
@@ -360,7 +360,7 @@ namespace Editor.BLL.EditorDB
           {
             if(item == nameof(JW_SeniorAndroidDetail.TargetUrl))
             {
-              URLEditResult urlResult = URLHelper.CheckURL(a.TargetUrl, aPath);
+              URLEditResult urlResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.TargetUrl, aPath);
               if(urlResult.Result)
               {
                 a.TargetUrl = urlResult.NewValue;
@@ -380,6 +380,9 @@ namespace Editor.BLL.EditorDB
       #endregion >>--数据检查[ok]--
 
       #region >>--上传应用宝--
+      // Hands each batch to an app-store upload (ApplicationUpload, over BAndroidAppUpload's SDK
+      // types that no part holds); nothing in the first commit calls it.
+#if BSENIORANDROIDDETAIL_APP_UPLOAD
 
       /// <summary>
       /// Uploads ids in chunks of OnlineConfig.Upload.TemplateUpdateCount in parallel. Returns
@@ -407,6 +410,7 @@ namespace Editor.BLL.EditorDB
         }
       }
 
+#endif
       #endregion >>--上传应用宝--
 
       #region >>--转换[ok]--

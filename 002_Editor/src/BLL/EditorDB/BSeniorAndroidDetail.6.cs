@@ -47,12 +47,12 @@ namespace Editor.BLL.EditorDB
                 // built from the whole list.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere uuidWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, aUUIDs[0]);
+                    SqlWhere uuidWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorAndroidDetail.UUID), aUUIDs[0]);
                     wheres.Add(uuidWhere);
                 }
                 else
                 {
-                    SqlWhere uuidWhere = fDal.GetWhereContain(ESqlConnectionSign.And, MSeniorAndroidDetail.CN_UUID, aUUIDs);
+                    SqlWhere uuidWhere = fDal.GetWhereContain(ESqlConnectionSign.And, nameof(MSeniorAndroidDetail.UUID), aUUIDs);
                     wheres.Add(uuidWhere);
                 }
 
@@ -220,6 +220,10 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+        // Written for another Android detail model: this check reads InEthod_1, CheckScreen_1,
+        // NoduleCaption_1, PicDisplayOnly_1, UseUi_1, FunError_2/3, Comment_1, CIcon_1, ButtonStyle_4..6
+        // columns that no table holds; the class's check is in BSeniorAndroidDetail.Defaults.cs.
+#if BSENIORANDROIDDETAIL_OTHER_MODEL
         /// <summary>
         /// 实体验证方法
         /// </summary>
@@ -348,6 +352,7 @@ namespace Editor.BLL.EditorDB
             }
             return ValidationResultList;
         }
+#endif
 
         /// <summary>
         /// 唯一性验证方法
@@ -393,6 +398,12 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+        // Written for another Android detail model: the default-tag update and the pause, default,
+        // auto-app and tracking-parameter edits below read and write TagAlt, UpdateDatetime, ParentUUID,
+        // AppRelation, DownloadAddress_1, SepeClassify, InEthod_1, CheckScreen_1 and ParentType columns
+        // (MSeniorAndroidDetail.CN_*) that no table holds, through SqlSet/GetSet/LogicFactory; nothing in
+        // the first commit calls them.
+#if BSENIORANDROIDDETAIL_OTHER_MODEL
         /// <summary>
         /// 根据默认标识及指定父级更新子级默认标识
         /// （注：调用方法前需要判断标识的范围，只处理两边都会生成的情况，否则造成数据未知异常）
@@ -444,9 +455,11 @@ namespace Editor.BLL.EditorDB
             }
         }
 
+#endif
         #endregion
 
         #region 批量选择编辑
+#if BSENIORANDROIDDETAIL_OTHER_MODEL
 
         /// <summary>
         /// 编辑暂停
@@ -1065,6 +1078,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
     }

@@ -97,9 +97,9 @@ private static bool ParentPaste_Cut_SameKey(TaskCommand aComm, DbConnection aCon
 										aTreeStatus.Add(EDataType.SeniorAndroidDetail,aNewGroupUUID);
 										_Groups[aNewGroupUUID] = aNewGroupUUID;
 
-										if (Model.Tag == ETagType.Down)
+										if (Model.Tag == ETagType.Add)
 										{
-											// Only rows already tagged Down are removed from the
+											// Only rows still tagged Add are removed from the
 											// source group; every other row is kept and re-tagged
 											// Update, so a cut still leaves a pending change on
 											// the old group's rows.
@@ -385,6 +385,10 @@ public static bool ParentPaste_Copy_DiffKey(TaskCommand aComm,DBKey aTargetKey,D
 			}
 		}
 		
+		// Written for edit models that carry a plan (URLEditModel.PlanID/PlanUUID, which no part's
+		// model holds) stamped on every edited row and a list-bound GetSelectByGuidsCommand;
+		// nothing in the first commit calls it.
+#if BSENIORANDROIDDETAIL_PLAN_EDIT
 		/// <summary>
 		/// Applies a URL edit to the selected details in one transaction. The whole batch commits
 		/// or rolls back together, including on cancel or error.
@@ -529,6 +533,7 @@ public static AdvEditResult URLEdit(TaskCommand aComm,DBKey aKey,List<long> aSel
 				_DBHelper.ReleaseWriter();
 			}
 		}
+#endif
 
 		/// <summary>
 		/// Applies the URL edit to each chosen column and returns true if any column changed. An
@@ -616,6 +621,11 @@ public static bool URLEditFun(MSeniorAndroidDetail aSource,URLEditModel aModel)
 			return _Changed;
 		}
 		
+		// Written for edit models that carry a plan (WordReplaceEditModel.PlanID/PlanUUID, which no
+		// part's model holds) stamped on every edited row, a list-bound GetSelectByGuidsCommand and
+		// WordReplaceFun/EWordReplaceOpt.NoOption/AllContent/At of that version; nothing in the first
+		// commit calls it.
+#if BSENIORANDROIDDETAIL_PLAN_EDIT
 		/// <summary>
 		/// Replaces text in the chosen columns of the selected details, using one regex built from
 		/// the find string and the option, in one transaction.
@@ -800,5 +810,6 @@ public static AdvEditResult WordReplace(TaskCommand aComm,DBKey aKey,List<long> 
 				_DBHelper.ReleaseWriter();
 			}
 		}
+#endif
 	}
 }

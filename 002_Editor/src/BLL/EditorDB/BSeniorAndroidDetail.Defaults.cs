@@ -12,17 +12,13 @@ namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The column checks that BSeniorAndroidDetail.12, .14 and .15 call (ToValid, IsNeedValid); the first
-    /// commit's ToValid stands in BSeniorAndroidDetail.6, written for columns the model lacks.
+    /// commit's four-argument ToValid stands in BSeniorAndroidDetail.6 under #if, written for columns the model
+    /// lacks (its two-argument form is in .6).
     /// </summary>
     public partial class BSeniorAndroidDetail
     {
         /// <summary>The columns SeniorAndroidDetailValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "AppnameH1", "AppdescText", "AppTag1", "AppTag2", "AppLongDescText", "PicImg", "Pic1Img", "Pic2Img", "Pic3Img", "Pic4Img", "Pic5Img", "Pic6Img", "AndroiddownloadUrl" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorAndroidDetail aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorAndroidDetailValidate checks when none are named) and
