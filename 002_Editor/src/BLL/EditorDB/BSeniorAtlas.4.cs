@@ -45,15 +45,15 @@ namespace Editor.BLL.EditorDB
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 // A single uuid becomes an equality condition and several uuids become a contains
-                // (IN) condition on S_Index, the record's uuid column, not S_ID.
+                // (IN) condition on UUID, the record's uuid column, not ID.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
+                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs);
+                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aUUIDs);
                     wheres.Add(where);
                 }
                 return GetList(aKey, wheres, null, null, aColumns);
@@ -85,12 +85,12 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where1 = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, ("S_ID")/*_防混淆_*/, aID);
+                SqlWhere where1 = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.ID), aID);
                 wheres.Add(where1);
                 List<MSeniorAtlas> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
                 {
-                    // Only the first match is returned. S_ID is expected to be unique.
+                    // Only the first match is returned. ID is expected to be unique.
                     return list[0];
                 }
                 return null;
@@ -131,35 +131,35 @@ namespace Editor.BLL.EditorDB
                                 MSeniorAtlas model = new MSeniorAtlas();
                                 ReaderToModel(reader, model, aColumns);
                                 // Plan and group names, pause states and online states come from
-                                // the joined ReqPlan and ReqGroup tables. A null join column
+                                // the joined plan and group tables. A null join column
                                 // leaves the model's default value in place.
                                 Object tmpValue = null;
-                                tmpValue = reader[("ReqPlan.P_Name")/*_防混淆_*/];
+                                tmpValue = reader["PName"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.PName = tmpValue.ToString();
                                 }
-                                tmpValue = reader[("ReqPlan.P_Pause")/*_防混淆_*/];
+                                tmpValue = reader["PPause"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.PPause = (EPause)MyConvert.ToShort(tmpValue);
                                 }
-                                tmpValue = reader[("ReqGroup.G_Name")/*_防混淆_*/];
+                                tmpValue = reader["GName"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.GName = tmpValue.ToString();
                                 }
-                                tmpValue = reader[("ReqGroup.G_Pause")/*_防混淆_*/];
+                                tmpValue = reader["GPause"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.GPause = (EPause)MyConvert.ToShort(tmpValue);
                                 }
-                                tmpValue = reader[("ReqPlan.P_Online")/*_防混淆_*/];
+                                tmpValue = reader["PPlanOnlineStatus"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(tmpValue);
                                 }
-                                tmpValue = reader[("ReqGroup.G_Online")/*_防混淆_*/];
+                                tmpValue = reader["GGroupOnlineStatus"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(tmpValue);
@@ -201,12 +201,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
+                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs);
+                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -240,42 +240,42 @@ namespace Editor.BLL.EditorDB
                                 MSeniorAtlas model = new MSeniorAtlas();
                                 ReaderToModel(reader, model, aColumns);
                                 Object tmpValue = null;
-                                tmpValue = reader[("ReqPlan.P_Name")/*_防混淆_*/];
+                                tmpValue = reader["PName"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.PName = tmpValue.ToString();
                                 }
-                                tmpValue = reader[("ReqPlan.P_Pause")/*_防混淆_*/];
+                                tmpValue = reader["PPause"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.PPause = (EPause)MyConvert.ToShort(tmpValue);
                                 }
-                                tmpValue = reader[("ReqGroup.G_Name")/*_防混淆_*/];
+                                tmpValue = reader["GName"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.GName = tmpValue.ToString();
                                 }
-                                tmpValue = reader[("ReqGroup.G_Pause")/*_防混淆_*/];
+                                tmpValue = reader["GPause"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.GPause = (EPause)MyConvert.ToShort(tmpValue);
                                 }
-                                tmpValue = reader[("ReqPlan.P_Online")/*_防混淆_*/];
+                                tmpValue = reader["PPlanOnlineStatus"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (EOnlineStatus)MyConvert.ToShort(tmpValue);
                                 }
-                                tmpValue = reader[("ReqGroup.G_Online")/*_防混淆_*/];
+                                tmpValue = reader["GGroupOnlineStatus"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (EOnlineStatus)MyConvert.ToShort(tmpValue);
                                 }
-                                tmpValue = reader[("RecordView.RCtr")/*_防混淆_*/];
+                                tmpValue = reader["RCtr"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.RCtr = MyConvert.ToDouble(tmpValue);
                                 }
-                                tmpValue = reader[("RecordView.RImpression")/*_防混淆_*/];
+                                tmpValue = reader["RImpression"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     // Impressions and clicks are cast straight to Int64, so the
@@ -284,17 +284,17 @@ namespace Editor.BLL.EditorDB
                                     // returns null.
                                     model.RImpression = (Int64)tmpValue;
                                 }
-                                tmpValue = reader[("RecordView.RClick")/*_防混淆_*/];
+                                tmpValue = reader["RClick"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.RClick = (Int64)tmpValue;
                                 }
-                                tmpValue = reader[("RecordView.RCpc")/*_防混淆_*/];
+                                tmpValue = reader["RCpc"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.RCpc = MyConvert.ToDouble(tmpValue);
                                 }
-                                tmpValue = reader[("RecordView.RCost")/*_防混淆_*/];
+                                tmpValue = reader["RCost"];
                                 if (tmpValue != DBNull.Value)
                                 {
                                     model.RCost = MyConvert.ToDouble(tmpValue);
@@ -335,12 +335,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs[0]);
+                    SqlWhere where = DalSeniorAtlas.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, ("S_Index")/*_防混淆_*/, aUUIDs);
+                    SqlWhere where = DalSeniorAtlas.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAtlas.UUID), aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);
@@ -480,6 +480,10 @@ namespace Editor.BLL.EditorDB
             return ToValid(aKey, aItem, null, true);
         }
 
+        // Written for another atlas version: this check reads S_Name, S_AddScenes, S_PackageList, S_PriceList,
+        // S_FlowAmount, S_FlowAmountList and S_ExtendedValues (a region-targeting model no part holds)
+        // through a validator class Valid that no part holds; the atlas's check is in BSeniorAtlas.Validate.cs.
+#if BSENIORATLAS_REGION_TARGETING
        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<ValidResult> ToValid(DBKey aKey, MSeniorAtlas aItem, List<string> aColumns, bool aValidAll)
         {
@@ -561,6 +565,7 @@ namespace Editor.BLL.EditorDB
             // are returned, so a partial list can look like a pass.
             return ValidationResultList;
         }
+#endif
 
        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
@@ -640,14 +645,14 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[] 
                 {
-					new SqlColumn(){ColumnName = ("S_Index")/*_防混淆_*/,TableName=JW_SeniorAtlas.TableName},
-					new SqlColumn(){ColumnName = ("G_Index")/*_防混淆_*/,TableName=JW_SeniorAtlas.TableName},
-					new SqlColumn(){ColumnName = ("P_Index")/*_防混淆_*/,TableName=JW_SeniorAtlas.TableName},
+					new SqlColumn(){ColumnName = nameof(JW_SeniorAtlas.UUID),TableName=JW_SeniorAtlas.TableName},
+					new SqlColumn(){ColumnName = nameof(JW_SeniorAtlas.GroupUUID),TableName=JW_SeniorAtlas.TableName},
+					new SqlColumn(){ColumnName = nameof(JW_SeniorAtlas.PlanUUID),TableName=JW_SeniorAtlas.TableName},
                 };
                  
-                // Only these columns change when the pause state is edited. P_Index is written
+                // Only these columns change when the pause state is edited. PlanUUID is written
                 // together with the pause and update tag.
-                string[] _UpdateColumns = new string[] { ("S_Pause")/*_防混淆_*/, ("P_Index")/*_防混淆_*/, ("S_UpdateTag")/*_防混淆_*/ };
+                string[] _UpdateColumns = new string[] { nameof(JW_SeniorAtlas.Pause), nameof(JW_SeniorAtlas.PlanUUID), nameof(JW_SeniorAtlas.Tag) };
                 // One timestamp is taken for the whole operation so every record touched by this
                 // edit gets the same update time.
                 DateTime _UpdateTime = DateTime.Now;

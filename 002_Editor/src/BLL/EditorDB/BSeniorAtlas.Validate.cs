@@ -10,18 +10,14 @@ using System.Collections.Generic;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The column checks that BSeniorAtlas.7, .9, .10, .12-.14 and BSeniorAtlas.Edit call (ToValid); the first commit's ToValid stands in
-    /// BSeniorAtlas.4, written for columns the model lacks.
+    /// The column check that BSeniorAtlas.7, .9, .10, .12-.14 and BSeniorAtlas.Edit call (ToValid, four arguments; .4 holds the
+    /// two-argument form); the first commit's four-argument ToValid stands in
+    /// BSeniorAtlas.4 under #if, written for columns the model lacks.
     /// </summary>
     public partial class BSeniorAtlas
     {
         /// <summary>The columns SeniorAtlasValidate checks, in the model's names.</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "DescText", "ShowUrl", "TargetUrl", "PicImg1", "PicImg2", "PicImg3" };
-
-        public static List<ValidResult> ToValid(DBKey aKey, MSeniorAtlas aItem)
-        {
-            return ToValid(aKey, aItem, null, true);
-        }
 
         /// <summary>
         /// Checks the named columns (all that SeniorAtlasValidate checks when none are named) and returns
