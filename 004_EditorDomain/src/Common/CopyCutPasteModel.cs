@@ -28,5 +28,13 @@ namespace Editor.Domain.Common
         /// 所选数据的UUID
         /// </summary>
         public List<long> Indexs { get { return this._Indexs; } set { this._Indexs = value; } }
+
+        /// <summary>
+        /// The source group and its plan, which BSeniorAndroidMultiSupremacy.9's cut paste hands on as the
+        /// rows' old group; nothing sets them yet (0: no source group).
+        /// </summary>
+        public long GroupUUID { get; set; }
+        public long PlanUUID { get; set; }
+        public long PlanID { get; set; }
     }
 }

@@ -152,10 +152,10 @@ namespace Editor.BLL.EditorDB
 										ReaderToModel(_Reader, _Model, _SelectColumns);
 										switch (_Model.Tag)
 										{
-											// Rows tagged Delete are removed from the grid index
+											// Rows tagged Add (never uploaded) are removed from the grid index
 											// and the table. Every other row gets the restore
 											// command.
-											case ETagType.Delete:
+											case ETagType.Add:
 												{
 													aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _Model.UUID);
 													mDal.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
@@ -305,11 +305,11 @@ namespace Editor.BLL.EditorDB
 										ReaderToModel(_Reader, _Model, _SelectColumns);
 										switch (_Model.Tag)
 										{
-											// Rows already tagged Delete are removed physically.
-											// Other rows are only re-tagged as modified with the
+											// Rows tagged Add (never uploaded) are removed physically.
+											// Other rows are re-tagged Delete with the
 											// current time, and only the two update columns are
 											// written back.
-											case ETagType.Delete:
+											case ETagType.Add:
 												{
 													aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _Model.UUID);
 													mDal.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
@@ -321,7 +321,7 @@ namespace Editor.BLL.EditorDB
 													// Tag and LastUpdateTime are set on the model first,
 													// because SetParameter reads the update columns from
 													// it.
-													_Model.Tag = ETagType.Modity;
+													_Model.Tag = ETagType.Delete;
 													_Model.LastUpdateTime = DateTime.Now;
 													mDal.SetParameter(_UpdateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
 													mDal.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
@@ -480,11 +480,11 @@ namespace Editor.BLL.EditorDB
 										// status below marks the old group as edited.
 										aGridAgent.Add(EDataType.SeniorAndroidMultiSupremacy, aNewGroupUUID, _NewUUID);
 										// After the copy, the source row is handled as in
-										// ParentDelete: deleted if tagged Delete, otherwise marked
-										// modified.
+										// ParentDelete: deleted if tagged Add, otherwise marked
+										// Delete.
 										switch (_Model.Tag)
 										{
-											case ETagType.Delete:
+											case ETagType.Add:
 												{
 													aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, _Model.UUID);
 													mDal.SetParameter(_DeleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
@@ -493,7 +493,7 @@ namespace Editor.BLL.EditorDB
 												break;
 											default:
 												{
-													_Model.Tag = ETagType.Modity;
+													_Model.Tag = ETagType.Delete;
 													_Model.LastUpdateTime = DateTime.Now;
 													mDal.SetParameter(_UpdateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), _Model.UUID);
 													mDal.SetParameter(_UpdateCmd, _Model, _UpdateColumns);
@@ -541,17 +541,17 @@ namespace Editor.BLL.EditorDB
 					case CopyCutPasteType.Copy:
 						{
 							// A copy whose source shares this DBKey is pasted within the same
-							// database. A copy from a different key goes through
-							// TaskCopyPasteOther.
+							// database, a copy from a different key across databases; BatchCopy
+							// (.9) reads from the model's key and writes to this one in both.
 							if (aData.Key.Key == aKey.Key)
-								return TaskCopyPaste(aComm, aKey, aNewGroupUUIDList, aData);
+								return BatchCopy(aComm, aKey, aNewGroupUUIDList, aData);
 							else
-								return TaskCopyPasteOther(aComm, aKey, aNewGroupUUIDList, aData);
+								return BatchCopy(aComm, aKey, aNewGroupUUIDList, aData);
 						}
 					case CopyCutPasteType.Cut:
 						{
-							// Cut goes to TaskCutPaste whether or not the source key matches.
-							return TaskCutPaste(aComm, aKey, aNewGroupUUIDList, aData);
+							// Cut goes to ParentBatchPaste (.9) whether or not the source key matches.
+							return ParentBatchPaste(aComm, aKey, aNewGroupUUIDList, aData);
 						}
 				}
 				// Any other edit type does nothing and reports success.

@@ -57,12 +57,12 @@ namespace Editor.BLL.EditorDB
 
                 var _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.UUID,TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.GroupUUID, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.SerialNumber, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.PlanUUID, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.PlanID, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.Tag, TableName = JW_SeniorAndroidMultiSupremacy.TableName}
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.UUID),TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.GroupUUID), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.ID), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.PlanUUID), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.PlanID), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.Tag), TableName = JW_SeniorAndroidMultiSupremacy.TableName}
                 };
 
                 #endregion Select
@@ -71,8 +71,8 @@ namespace Editor.BLL.EditorDB
 
                 var _UpdateColumns = new string[]
                 {
-                    JW_SeniorAndroidMultiSupremacy.Tag,
-                    JW_SeniorAndroidMultiSupremacy.LastUpdateTime
+                    nameof(JW_SeniorAndroidMultiSupremacy.Tag),
+                    nameof(JW_SeniorAndroidMultiSupremacy.LastUpdateTime)
                 };
 
                 #endregion Update
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                        catch (Exception exc)
                        {
                            _Tran.Rollback();
-                           EditorLOG.Error(exc);
+                           App.Logging.LogContext.GetLogger().Print.Error(exc);
                            _TaskResult = false;
                        }
                        finally
@@ -182,7 +182,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exc)
             {
                 _DBHelper.Rollback();
-                EditorLOG.Error(exc);
+                App.Logging.LogContext.GetLogger().Print.Error(exc);
                 return false;
             }
             finally
@@ -215,8 +215,8 @@ namespace Editor.BLL.EditorDB
 
                 var _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.UUID,TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.Tag, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.UUID),TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.Tag), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
                 };
 
                 #endregion Select
@@ -262,7 +262,7 @@ namespace Editor.BLL.EditorDB
                            _Tran = conn.BeginTransaction();
 
                            // Each batch removes the rows belonging to the current group's UUID.
-                           DeleteByGroupUUID(
+                           ParentDelete(
                               aComm,
                               conn,
                               aKey,
@@ -282,7 +282,7 @@ namespace Editor.BLL.EditorDB
                        catch (Exception exc)
                        {
                            _Tran.Rollback();
-                           EditorLOG.Error(exc);
+                           App.Logging.LogContext.GetLogger().Print.Error(exc);
                            _TaskResult = false;
                        }
                        finally
@@ -312,7 +312,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exc)
             {
                 _DBHelper.Rollback();
-                EditorLOG.Error(exc);
+                App.Logging.LogContext.GetLogger().Print.Error(exc);
                 return false;
             }
             finally
@@ -413,7 +413,7 @@ namespace Editor.BLL.EditorDB
                         catch (Exception exc)
                         {
                             _Tran.Rollback();
-                            EditorLOG.Error(exc);
+                            App.Logging.LogContext.GetLogger().Print.Error(exc);
                             _TaskResult = false;
                         }
                         finally
@@ -447,7 +447,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception exc)
             {
                 _TargetDBHelper.Rollback();
-                EditorLOG.Error(exc);
+                App.Logging.LogContext.GetLogger().Print.Error(exc);
                 return false;
             }
             finally
@@ -524,7 +524,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exc)
             {
-                EditorLOG.Error(exc);
+                App.Logging.LogContext.GetLogger().Print.Error(exc);
                 return false;
             }
         }
@@ -563,12 +563,12 @@ namespace Editor.BLL.EditorDB
 
                 var _SelectColumnss = new[]
                 {
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.UUID,TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.GroupUUID, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.SerialNumber, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.PlanUUID, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.PlanID, TableName = JW_SeniorAndroidMultiSupremacy.TableName},
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.Tag, TableName = JW_SeniorAndroidMultiSupremacy.TableName}
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.UUID),TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.GroupUUID), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.ID), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.PlanUUID), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.PlanID), TableName = JW_SeniorAndroidMultiSupremacy.TableName},
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.Tag), TableName = JW_SeniorAndroidMultiSupremacy.TableName}
                 };
 
                 #endregion Select
@@ -577,8 +577,8 @@ namespace Editor.BLL.EditorDB
 
                 var _UpdateColumnss = new[]
                 {
-                    JW_SeniorAndroidMultiSupremacy.Tag,
-                    JW_SeniorAndroidMultiSupremacy.LastUpdateTime
+                    nameof(JW_SeniorAndroidMultiSupremacy.Tag),
+                    nameof(JW_SeniorAndroidMultiSupremacy.LastUpdateTime)
                 };
 
                 #endregion Update
@@ -595,7 +595,7 @@ namespace Editor.BLL.EditorDB
 
                 var _SqlWhere = mDal.GetWhereEqual(
                     ESqlConnectionSign.And,
-                    JW_SeniorAndroidMultiSupremacy.GroupUUID,
+                    nameof(JW_SeniorAndroidMultiSupremacy.GroupUUID),
                     aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
 
@@ -661,7 +661,7 @@ namespace Editor.BLL.EditorDB
                                             case ETagType.Add:
                                                 //原数据为新增状态，复制移动后删除数据
                                                 aGridAgent.Delete(EDataType.SeniorAndroidMultiSupremacy, model.UUID);
-                                                mDal.SetParameter(_DeleteCommand, JW_SeniorAndroidMultiSupremacy.UUID, model.UUID);
+                                                mDal.SetParameter(_DeleteCommand, nameof(JW_SeniorAndroidMultiSupremacy.UUID), model.UUID);
                                                 mDal.ExecuteNonQuery(_DeleteCommand);
                                                 break;
 
@@ -669,7 +669,7 @@ namespace Editor.BLL.EditorDB
                                                 //更新节点树组（原节点组）
                                                 model.Tag = ETagType.Update;
                                                 model.LastUpdateTime = DateTime.Now;
-                                                mDal.SetParameter(_InsertCommand, JW_SeniorAndroidMultiSupremacy.UUID, model.UUID);
+                                                mDal.SetParameter(_InsertCommand, nameof(JW_SeniorAndroidMultiSupremacy.UUID), model.UUID);
                                                 mDal.SetParameter(_InsertCommand, model, _UpdateColumnss);
                                                 mDal.ExecuteNonQuery(_InsertCommand);
                                                 break;
@@ -702,7 +702,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exc)
             {
-                EditorLOG.Error(exc);
+                App.Logging.LogContext.GetLogger().Print.Error(exc);
                 return false;
             }
         }
@@ -740,7 +740,7 @@ namespace Editor.BLL.EditorDB
 
                 var _SelectColumns = new[]
                 {
-                    new SqlColumn {ColumnName = JW_SeniorAndroidMultiSupremacy.UUID,TableName = JW_SeniorAndroidMultiSupremacy.TableName}
+                    new SqlColumn {ColumnName = nameof(JW_SeniorAndroidMultiSupremacy.UUID),TableName = JW_SeniorAndroidMultiSupremacy.TableName}
                 };
 
                 #endregion Select
@@ -757,7 +757,7 @@ namespace Editor.BLL.EditorDB
 
                 var _SqlWhere = mDal.GetWhereEqual(
                     ESqlConnectionSign.And,
-                    JW_SeniorAndroidMultiSupremacy.GroupUUID,
+                    nameof(JW_SeniorAndroidMultiSupremacy.GroupUUID),
                     aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
 
@@ -820,7 +820,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception exc)
             {
-                EditorLOG.Error(exc);
+                App.Logging.LogContext.GetLogger().Print.Error(exc);
                 return false;
             }
         }
