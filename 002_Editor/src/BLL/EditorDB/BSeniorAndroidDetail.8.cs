@@ -35,14 +35,14 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.UUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.PlanUUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.PlanID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.GroupUUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.GroupID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.Tag, TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.PlanUUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.PlanID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName= JW_SeniorAndroidDetail.TableName },
                 };
-                string[] _UpdateColumns = new string[] { JW_SeniorAndroidDetail.Tag, JW_SeniorAndroidDetail.LastUpdateTime };
+                string[] _UpdateColumns = new string[] { nameof(JW_SeniorAndroidDetail.Tag), nameof(JW_SeniorAndroidDetail.LastUpdateTime) };
                 int _TaskTotalCount = aSelectUuids.Count;
                 int _TaskCurrentCount = 0;
                 bool _TaskResult = true;
@@ -94,14 +94,14 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.UUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.GroupUUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.Tag, TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName= JW_SeniorAndroidDetail.TableName },
                 };
-                string[] _UpdateColumns = new string[] { JW_SeniorAndroidDetail.Tag, JW_SeniorAndroidDetail.LastUpdateTime };
+                string[] _UpdateColumns = new string[] { nameof(JW_SeniorAndroidDetail.Tag), nameof(JW_SeniorAndroidDetail.LastUpdateTime) };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere _OldGroupUUIDWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorAndroidDetail.GroupUUID, aOldGroupUUID);
+                SqlWhere _OldGroupUUIDWhere = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.GroupUUID), aOldGroupUUID);
                 _Where.Add(_OldGroupUUIDWhere);
                 // The select, update and delete commands are built once and reused for every row.
                 // Only the UUID and updated values are rebound per row.
@@ -137,14 +137,14 @@ namespace Editor.BLL.EditorDB
                                         if (_Detail.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAndroidDetail, _Detail.UUID);
-                                            fDal.SetParameter(_DeleteComm, JW_SeniorAndroidDetail.UUID, _Detail.UUID);
+                                            fDal.SetParameter(_DeleteComm, nameof(JW_SeniorAndroidDetail.UUID), _Detail.UUID);
                                             fDal.ExecuteNonQuery(_DeleteComm);
                                         }
                                         else
                                         {
                                             _Detail.Tag = ETagType.Delete;
                                             _Detail.LastUpdateTime = DateTime.Now;
-                                            fDal.SetParameter(_UpdateComm, JW_SeniorAndroidDetail.UUID, _Detail.UUID);
+                                            fDal.SetParameter(_UpdateComm, nameof(JW_SeniorAndroidDetail.UUID), _Detail.UUID);
                                             fDal.SetParameter(_UpdateComm, _Detail, _UpdateColumns);
                                             fDal.ExecuteNonQuery(_UpdateComm);
                                         }
@@ -225,14 +225,14 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.UUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.PlanUUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.PlanID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.GroupUUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.GroupID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.Tag, TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.PlanUUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.PlanID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName= JW_SeniorAndroidDetail.TableName },
                 };
-                string[] _UpdateColumns = new string[] { JW_SeniorAndroidDetail.Tag, JW_SeniorAndroidDetail.LastUpdateTime };
+                string[] _UpdateColumns = new string[] { nameof(JW_SeniorAndroidDetail.Tag), nameof(JW_SeniorAndroidDetail.LastUpdateTime) };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 // One unit per record per target group. For example, 50 records pasted into 3
                 // groups gives 150.
@@ -302,8 +302,8 @@ namespace Editor.BLL.EditorDB
                 }
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.UUID, TableName= JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.Tag, TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName= JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName= JW_SeniorAndroidDetail.TableName },
                 };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 int _TaskTotalCount = aData.Indexs.Count * aNewGroupUUIDList.Count;
@@ -369,7 +369,7 @@ namespace Editor.BLL.EditorDB
                 {
                     return false;
                 }
-                List<string> _ValidColumns = new List<string> { JW_SeniorAndroidDetail.Name };
+                List<string> _ValidColumns = new List<string> { nameof(JW_SeniorAndroidDetail.Title) };
                 // The default parameter string is formatted with the target project's key, not the
                 // source key.
                 string _Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
@@ -387,7 +387,7 @@ namespace Editor.BLL.EditorDB
                     List<List<long>> sourceCollections = TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount);
                     // All chunks for a group finish before that group is recorded in tree status
                     // and the parent set.
-                    Parallel.ForEach(sourceCollections, new ParallelOptions { MaxDegreeOfParallelism = 8 }, x => DataPasteByCross(_ValidColumns, aKey, x, _Para, _ParentGroup));
+                    Parallel.ForEach(sourceCollections, new ParallelOptions { MaxDegreeOfParallelism = 8 }, x => DataPasteByCross(_ValidColumns, aKey, x, _Para, _ParentGroup, aData.Key));
                     _TreeStatus.Add(EDataType.SeniorAndroidDetail, _ParentGroup.UUID);
                     // The parent set is keyed by group UUID, so pasting into the same group twice
                     // still triggers one repeat check for it.
@@ -440,9 +440,9 @@ namespace Editor.BLL.EditorDB
                 switch (aEditType)
                 {
                     case CopyCutPasteType.Copy:
-                        return _PasteByCopy(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return ParentPaste_Copy_SameKey(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     case CopyCutPasteType.Cut:
-                        return _PasteByCut(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
+                        return ParentPaste_Cut_SameKey(aComm, aConn, aKey, aGridAgent, aTreeStatus, aOldGroupUUID, aNewPlanUUID, aNewPlanID, aNewGroupUUID, aNewGroupID);
                     default:
                         // Edit types other than Copy and Cut leave the group's details untouched
                         // and return true.

@@ -293,7 +293,7 @@ public static bool ParentPaste_Copy_DiffKey(TaskCommand aComm,DBKey aTargetKey,D
 								{
 								   "TargetUrl",
 								   "ShowUrl",
-								   "androiddownloadUrl"
+								   "AndroiddownloadUrl"
 								};
 
 								List<ValidResult> _ValidResults = ToValid(aTargetKey,Model,_ValidCols,true);
@@ -550,7 +550,7 @@ public static bool URLEditFun(MSeniorAndroidDetail aSource,URLEditModel aModel)
 				{
 					switch (Col)
 					{
-						case "androiddownloadUrl":
+						case "AndroiddownloadUrl":
 						{
 							// With IsSkipNull set, empty download URLs are left as they are.
 							if (!aModel.IsSkipNull || !string.IsNullOrEmpty(aSource.AndroiddownloadUrl))
