@@ -40,7 +40,7 @@ namespace Editor.BLL.EditorDB
                     if (null != str_colunam)
                         switch (str_colunam)
                         {
-                            case "标题":
+                            case "Title":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.Title, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -53,7 +53,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "显示地址":
+                            case "ShowUrl":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.ShowUrl, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -63,7 +63,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "目标地址":
+                            case "TargetUrl":
                                 {
                                     // The target URL goes through the Http variant of the replace
                                     // helper, not the plain one. The download link does the same.
@@ -77,7 +77,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "应用名称":
+                            case "AppnameH1":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.AppnameH1, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -87,7 +87,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "应用简介":
+                            case "AppdescText":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.AppdescText, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "Tag1":
+                            case "AppTag1":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.AppTag1, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "Tag2":
+                            case "AppTag2":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.AppTag2, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -117,7 +117,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "应用详情":
+                            case "AppLongDescText":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.AppLongDescText, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "大图":
+                            case "PicImg":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.PicImg, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -137,15 +137,15 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "截图1":
+                            case "Pic1Img":
                                 {
                                     // Screenshot 1 is skipped when the ad is bound to an app
                                     // library, meaning AppLibRelations is non-empty and not
-                                    // NO_CORLR. Here break leaves the switch, not the foreach, so
+                                    // "Null". Here break leaves the switch, not the foreach, so
                                     // the remaining selected columns are still processed.
                                     // Screenshots 2 to 6 have no such check and are replaced even
                                     // when the ad is bound.
-                                    if (!string.IsNullOrEmpty(aModel.AppLibRelations) && !aModel.AppLibRelations.Equals(ModelClassDefine.NO_CORLR))
+                                    if (!string.IsNullOrEmpty(aModel.AppLibRelations) && !aModel.AppLibRelations.Equals("Null"))
                                     {
                                         break;
                                     }
@@ -157,7 +157,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "截图2":
+                            case "Pic2Img":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.Pic2Img, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -167,7 +167,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "截图3":
+                            case "Pic3Img":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.Pic3Img, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -177,7 +177,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "截图4":
+                            case "Pic4Img":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.Pic4Img, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -187,7 +187,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "截图5":
+                            case "Pic5Img":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.Pic5Img, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -197,7 +197,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "截图6":
+                            case "Pic6Img":
                                 {
                                     WordEditResult resWordEdit = WordEditHelper.WordEditReplace(aModel.Pic6Img, str_repstr, aRegex);
                                     if (resWordEdit.Result)
@@ -207,13 +207,13 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "下载地址":
+                            case "AndroiddownloadUrl":
                                 {
                                     // The download link is replaced only when the ad is not bound
                                     // to an app library, that is when AppLibRelations is null,
-                                    // empty or NO_CORLR. A bound link is left alone and does not
+                                    // empty or "Null". A bound link is left alone and does not
                                     // set the changed flag.
-                                    if (string.IsNullOrEmpty(aModel.AppLibRelations) || aModel.AppLibRelations.Equals(ModelClassDefine.NO_CORLR))
+                                    if (string.IsNullOrEmpty(aModel.AppLibRelations) || aModel.AppLibRelations.Equals("Null"))
                                     {
                                         WordEditResult resWordEdit = WordEditHelper.WordEditReplaceHttp(aModel.AndroiddownloadUrl, str_repstr, aRegex);
                                         if (resWordEdit.Result)
@@ -270,7 +270,7 @@ namespace Editor.BLL.EditorDB
                     if (null != str_colunam)
                         switch (str_colunam)
                         {
-                            case "标题":
+                            case "Title":
                                 {
                                     // When IsSkipNull is set, a column that is null or empty is
                                     // left untouched. When it is not set, the text is inserted
@@ -292,7 +292,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "应用名称":
+                            case "AppnameH1":
                                 {
                                     if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.AppnameH1))
                                     {
@@ -308,7 +308,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "应用简介":
+                            case "AppdescText":
                                 {
                                     if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.AppdescText))
                                     {
@@ -324,7 +324,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "Tag1":
+                            case "AppTag1":
                                 {
                                     if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.AppTag1))
                                     {
@@ -340,7 +340,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "Tag2":
+                            case "AppTag2":
                                 {
                                     if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.AppTag2))
                                     {
@@ -356,7 +356,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "应用详情":
+                            case "AppLongDescText":
                                 {
                                     if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.AppLongDescText))
                                     {
@@ -372,7 +372,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "下载地址":
+                            case "AndroiddownloadUrl":
                                 {
                                     // The empty-value check runs before the app-library check.
                                     // Either one alone is enough to skip the download link: an
@@ -382,7 +382,7 @@ namespace Editor.BLL.EditorDB
                                     {
                                         break;
                                     }
-                                    if (!string.IsNullOrEmpty(aModel.AppLibRelations) && !aModel.AppLibRelations.Equals(ModelClassDefine.NO_CORLR))
+                                    if (!string.IsNullOrEmpty(aModel.AppLibRelations) && !aModel.AppLibRelations.Equals("Null"))
                                     {
                                         break;
                                     }
@@ -396,7 +396,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "显示地址":
+                            case "ShowUrl":
                                 {
                                     if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.ShowUrl))
                                     {
@@ -412,7 +412,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                 }
                                 break;
-                            case "目标地址":
+                            case "TargetUrl":
                                 {
                                     if (aData.IsSkipNull && string.IsNullOrEmpty(aModel.TargetUrl))
                                     {

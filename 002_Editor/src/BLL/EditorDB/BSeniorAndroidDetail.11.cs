@@ -22,6 +22,10 @@ namespace Editor.BLL.EditorDB
     {
         #region 针对Excel导入模板的批处理
 
+        // Written for another data layer: JW_SeniorAndroidDetail.Update/ColumnContainer/GetDynamicBySql,
+        // CreateTime/ModifyTime/TreeStatus columns no table holds, JW_GridIndex, EditorSchema,
+        // TaskCommand.ProcessValue; nothing in the first commit calls it (EditColumns below is its row step).
+#if BSENIORANDROIDDETAIL_SCHEMA_EDIT
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AdvEditResult WordCommon(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, WordCommonEditModel aData)
         {
@@ -187,6 +191,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 更新一个实体
@@ -545,6 +550,10 @@ namespace Editor.BLL.EditorDB
 
         #region 针对特定字段的批量处理
 
+        // Written for another data layer, as WordCommon above: JW_SeniorAndroidDetail.Update/ColumnContainer/
+        // GetDynamicBySql, CreateTime/ModifyTime columns, JW_GridIndex, EditorSchema; nothing in the first
+        // commit calls it.
+#if BSENIORANDROIDDETAIL_SCHEMA_EDIT
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AdvEditResult ImageEdit(TaskCommand aComm, DBKey aKey, List<long> aSelectedUuid, ImageEditModel aData)
         {
@@ -666,6 +675,7 @@ namespace Editor.BLL.EditorDB
                 _DBHelper.ReleaseWriter();
             }
         }
+#endif
 
         #endregion
     }

@@ -1,6 +1,7 @@
 using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Editor.Domain.SQL.Enum;
@@ -18,7 +19,9 @@ namespace Editor.BLL.EditorDB
     /// UUIDs to and no piece holds, in the form of the row steps of .8's ParentDeleteReAdd and .9's
     /// ParentPaste_* (same connection as the caller's transaction; a row only added locally is removed
     /// outright, any other tagged Delete). The paste workers take no grid or tree agent from their caller,
-    /// so each commits its own after its batch.
+    /// so each commits its own after its batch. Also the word insert and delete workers (_WordInsert,
+    /// _WordDelete) that .10's WordInsert/WordDelete construct, over the row steps .10's AllColumnValuesInsert and
+    /// .11's EditColumns, in the form of BSeniorAndroidMultiSupremacy.20's ReplaceExec.
     /// </summary>
     public partial class BSeniorAndroidDetail
     {
@@ -148,6 +151,135 @@ namespace Editor.BLL.EditorDB
                 fDal.SetParameter(_UpdateCommand, nameof(JW_SeniorAndroidDetail.UUID), aModel.UUID);
                 fDal.SetParameter(_UpdateCommand, aModel, aUpdateColumns);
                 fDal.ExecuteNonQuery(_UpdateCommand);
+            }
+        }
+        private sealed class _WordInsert
+        {
+            private readonly TaskCommand mComm;
+            private readonly DBKey mKey;
+            private readonly WordInsertEditModel mData;
+
+            public _WordInsert(TaskCommand aComm, DBKey aKey, WordInsertEditModel aData)
+            {
+                mComm = aComm;
+                mKey = aKey;
+                mData = aData;
+            }
+
+            public AdvEditResult _DoWork(List<long> aUuids)
+            {
+                return WordEditRows(mComm, mKey, aUuids, mData.Coloums, mData.NeedBackup, _Model => AllColumnValuesInsert(_Model, mData));
+            }
+        }
+
+        private sealed class _WordDelete
+        {
+            private readonly TaskCommand mComm;
+            private readonly DBKey mKey;
+            private readonly WordDeleteEditModel mData;
+
+            public _WordDelete(TaskCommand aComm, DBKey aKey, WordDeleteEditModel aData)
+            {
+                mComm = aComm;
+                mKey = aKey;
+                mData = aData;
+            }
+
+            public AdvEditResult _DoWork(List<long> aUuids)
+            {
+                return WordEditRows(mComm, mKey, aUuids, mData.Coloums, mData.NeedBackup, _Model => EditColumns(_Model, mData));
+            }
+        }
+
+        /// <summary>
+        /// One transaction over the selected rows: each row the step changes is checked (its errors on the
+        /// edited columns replace the old ones in LocalStatus), then written back tagged Update, or, with
+        /// backup asked, added as a new row holding the edit.
+        /// </summary>
+        private static AdvEditResult WordEditRows(TaskCommand aComm, DBKey aKey, List<long> aUuids, List<string> aColumns, bool aNeedBackup, Func<MSeniorAndroidDetail, bool> aEdit)
+        {
+            DBHelper _DBHelper = new DBHelper(aKey);
+            _DBHelper.BeginTransaction();
+            GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            AdvEditResult _EditResult = new AdvEditResult() { TotalCount = aUuids.Count };
+            try
+            {
+                List<string> _UpdateColumns = new List<string>() { nameof(JW_SeniorAndroidDetail.Tag), nameof(JW_SeniorAndroidDetail.LocalStatus), nameof(JW_SeniorAndroidDetail.LastUpdateTime) };
+                _UpdateColumns.AddRange(aColumns);
+                DateTime _UpdateTime = DateTime.Now;
+                int _TaskCurrentCount = 0;
+                using (DbCommand _InsertCommand = fDal.GetInsertCommand(_DBHelper.Conn))
+                using (DbCommand _UpdateCommand = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                using (DbCommand _DefaultTagCommand = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                {
+                    foreach (List<long> _Part in TaskSplitHelper<long>.SplitCollectionsByPer(aUuids, EditorConfig.TaskCount))
+                    {
+                        foreach (MSeniorAndroidDetail _Model in ReadRows(_DBHelper.Conn, _Part, null))
+                        {
+                            if (aComm.IsCancel)
+                            {
+                                _DBHelper.Rollback();
+                                _EditResult.Result = false;
+                                return _EditResult;
+                            }
+                            aComm.ReportValue(++_TaskCurrentCount, aUuids.Count);
+                            if (!aEdit(_Model))
+                            {
+                                continue;
+                            }
+                            List<LocalStatusModel> _Status = JsonHelper.Deserialize<List<LocalStatusModel>>(_Model.LocalStatus) ?? new List<LocalStatusModel>();
+                            _Status.RemoveAll(e => aColumns.Contains(e.ColumnName));
+                            foreach (ValidResult _Error in ToValid(aKey, _Model, aColumns, true))
+                            {
+                                _Status.Add(new LocalStatusModel() { ColumnName = _Error.ColumnName, ErrorCode = _Error.ErrorCode });
+                            }
+                            _Model.LocalStatus = _Status.Count == 0 ? "" : JsonHelper.SerializeObject(_Status);
+                            if (aNeedBackup)
+                            {
+                                SetAddDefault(aKey, _Model);
+                                UpdateBak(_Model);
+                                fDal.SetParameter(_InsertCommand, _Model);
+                                fDal.ExecuteNonQuery(_InsertCommand);
+                                _GridAgent.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID, _Model.UUID);
+                            }
+                            else
+                            {
+                                if (_Model.Tag == ETagType.Default)
+                                {
+                                    _Model.Tag = ETagType.Update;
+                                }
+                                _Model.LastUpdateTime = _UpdateTime;
+                                fDal.SetParameter(_UpdateCommand, nameof(JW_SeniorAndroidDetail.UUID), _Model.UUID);
+                                fDal.SetParameter(_UpdateCommand, _Model, _UpdateColumns.ToArray());
+                                fDal.ExecuteNonQuery(_UpdateCommand);
+                                if (EditorConfig.IgnoreTagCheck == 0)
+                                {
+                                    fDal.SetParameter(_DefaultTagCommand, nameof(JW_SeniorAndroidDetail.UUID), _Model.UUID);
+                                    fDal.ExecuteNonQuery(_DefaultTagCommand);
+                                }
+                            }
+                            _TreeStatus.Add(EDataType.SeniorAndroidDetail, _Model.GroupUUID);
+                            _EditResult.SuccessCount++;
+                        }
+                    }
+                }
+                _DBHelper.Commit();
+                _GridAgent.Commit();
+                _TreeStatus.Commit();
+                _EditResult.Result = true;
+                return _EditResult;
+            }
+            catch (Exception ex)
+            {
+                _DBHelper.Rollback();
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
+                _EditResult.Result = false;
+                return _EditResult;
+            }
+            finally
+            {
+                _DBHelper.ReleaseWriter();
             }
         }
     }
