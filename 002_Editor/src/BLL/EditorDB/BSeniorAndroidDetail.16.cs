@@ -33,9 +33,9 @@ namespace Editor.BLL.EditorDB
 				if (!_TaskResult) { return; }
 		        if (aComm.IsCancel) { return; }
 				List<SqlWhere> sqlWheres = new List<SqlWhere>();
-				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
+				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.UUID), taskUuid);
 				sqlWheres.Add(where01);
-				using (var command1 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
+				using (var command1 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null))
 				using (var command2 = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
 				using (var command3 = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
 				using (var reader = fDal.ExecuteReader(command1))
@@ -49,10 +49,10 @@ namespace Editor.BLL.EditorDB
 						    if (!_TaskResult) { return; }
 						    if (aComm.IsCancel) { return; }
 							MSeniorAndroidDetail item = new MSeniorAndroidDetail();
-							this.ReaderToModel(reader, item);
+							ReaderToModel(reader, item);
 							// Unchanged rows still advance progress, so the count reaches
 							// _TaskTotalCount. Only written rows add to SuccessCount.
-							if (this.URLEditFun(item, aData) == false)
+							if (URLEditFun(item, aData) == false)
 							{
 								MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -60,7 +60,7 @@ namespace Editor.BLL.EditorDB
 							}
 							// Only the edited columns are revalidated. Errors stored for other
 							// columns are kept below.
-							var validRes = this.ToValid(aKey, item, aData.Coloums);
+							var validRes = ToValid(aKey, item, aData.Coloums, true);
 							List<LocalStatusModel> orgValidRes = null;
 							if (validRes != null && validRes.Count > 0)
 							{
@@ -105,26 +105,26 @@ namespace Editor.BLL.EditorDB
 							{
 								item.LocalStatus = JsonHelper.SerializeObject(valid);
 							}
-							// Only UNCHANGED rows become REVISED. Any other tag is kept.
-							if (item.Tag == ETagType.UNCHANGED)
+							// Only unchanged (Default) rows become Update. Any other tag is kept.
+							if (item.Tag == ETagType.Default)
 							{
-								item.Tag = ETagType.REVISED;
+								item.Tag = ETagType.Update;
 							}
 							item.LastUpdateTime = _UpdateTime;
 							// The update command was built once for UUID 0 and is rebound for each
 							// row. The key is bound first, then the edited columns.
-							fDal.SetParameter(command2, this.UUID.GetAlias(), item.UUID);
+							fDal.SetParameter(command2, nameof(JW_SeniorAndroidDetail.UUID), item.UUID);
 							fDal.SetParameter(command2, item, _UpdateColumns.ToArray());
 							fDal.ExecuteNonQuery(command2);
 							// The default-tag command runs only when IgnoreTagCheck is 0, and
 							// always after the row's own update.
 							if (EditorConfig.IgnoreTagCheck == 0)
 							{
-								fDal.SetParameter(command3, this.UUID.GetAlias(), item.UUID);
+								fDal.SetParameter(command3, nameof(JW_SeniorAndroidDetail.UUID), item.UUID);
 								fDal.ExecuteNonQuery(command3);
 							}
 							// Records the row's group so its tree node can be shown as edited.
-							_TreeStatus.Add(EDataType.WD_SeniorAndroidDetail, item.GroupUUID);
+							_TreeStatus.Add(EDataType.SeniorAndroidDetail, item.GroupUUID);
 							MyTools.CountIncrement(ref _TaskCurrentCount);
                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 							MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -136,7 +136,7 @@ namespace Editor.BLL.EditorDB
 			{
 				// The exception is logged, not rethrown. Clearing _TaskResult makes every later
 				// batch return at its first check.
-				this.Print.Error(e);
+				App.Logging.LogContext.GetLogger().Print.Error(e);
 				_TaskResult = false;
 			}
 		}
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
 				if (!_TaskResult) { return; }
 				if (aComm.IsCancel) { return; }
 				List<SqlWhere> sqlWheres = new List<SqlWhere>();
-				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
+				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.UUID), taskUuid);
 				sqlWheres.Add(where01);
 				// The command kind must match NeedBackup: the insert binds the whole item, the
 				// update binds the UUID plus _UpdateColumns.
@@ -164,7 +164,7 @@ namespace Editor.BLL.EditorDB
                 {
                     command1 = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
-				using (var command2 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
+				using (var command2 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null))
 				using (var command4 = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
 				using (var reader = fDal.ExecuteReader(command2))
 				{
@@ -175,8 +175,8 @@ namespace Editor.BLL.EditorDB
 					        if (!_TaskResult) { return; }
 					        if (aComm.IsCancel) { return; }
 							MSeniorAndroidDetail item = new MSeniorAndroidDetail();
-							this.ReaderToModel(reader, item);
-                            if (!URLWordInsertFun(item, aData)) 
+							ReaderToModel(reader, item);
+                            if (!AllColumnValuesInsert(item, aData)) 
                             {
 							    MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -194,7 +194,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 item.LastUpdateTime = _UpdateTime;
                             }
-							var validRes = this.ToValid(aKey, item, aData.Coloums);
+							var validRes = ToValid(aKey, item, aData.Coloums, true);
 							List<LocalStatusModel> orgValidRes = null;
 							if (validRes != null && validRes.Count > 0)
 							{
@@ -235,9 +235,9 @@ namespace Editor.BLL.EditorDB
 							{
 								item.LocalStatus = JsonHelper.SerializeObject(valid);
 							}
-							if (item.Tag == ETagType.UNCHANGED)
+							if (item.Tag == ETagType.Default)
 							{
-								item.Tag = ETagType.REVISED;
+								item.Tag = ETagType.Update;
 							}
                             // A backup row is inserted whole. The default-tag command runs only on
                             // the in-place path.
@@ -248,12 +248,12 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                fDal.SetParameter(command1, this.UUID.GetAlias(), item.UUID);
+                                fDal.SetParameter(command1, nameof(JW_SeniorAndroidDetail.UUID), item.UUID);
                                 fDal.SetParameter(command1, item, _UpdateColumns.ToArray());
                                 fDal.ExecuteNonQuery(command1);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    fDal.SetParameter(command4, this.UUID.GetAlias(), item.UUID);
+                                    fDal.SetParameter(command4, nameof(JW_SeniorAndroidDetail.UUID), item.UUID);
                                     fDal.ExecuteNonQuery(command4);
                                 }
                             }
@@ -261,9 +261,9 @@ namespace Editor.BLL.EditorDB
                             // row's group is added to the tree status in both cases.
                             if (aData.NeedBackup == true)
                             {
-                                _GridAgent.Add(EDataType.WD_SeniorAndroidDetail, item.GroupUUID, item.UUID);
+                                _GridAgent.Add(EDataType.SeniorAndroidDetail, item.GroupUUID, item.UUID);
                             }
-							_TreeStatus.Add(EDataType.WD_SeniorAndroidDetail, item.GroupUUID);
+							_TreeStatus.Add(EDataType.SeniorAndroidDetail, item.GroupUUID);
 							MyTools.CountIncrement(ref _TaskCurrentCount);
                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 							MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -273,7 +273,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception e)
 			{
-				this.Print.Error(e);
+				App.Logging.LogContext.GetLogger().Print.Error(e);
 				_TaskResult = false;
 			}
 		}
@@ -288,7 +288,7 @@ namespace Editor.BLL.EditorDB
 				if (!_TaskResult) { return; }
 				if (aComm.IsCancel) { return; }
 				List<SqlWhere> sqlWheres = new List<SqlWhere>();
-				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, this.UUID.GetCaptionOrName(), taskUuid);
+				var where01 = fDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.UUID), taskUuid);
 				sqlWheres.Add(where01);
 				DbCommand command1;
                 if (aData.NeedBackup == true)
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
                 {
                     command1 = fDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray());
                 }
-				using (var command2 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null))
+				using (var command2 = fDal.GetSelectCommand(_DBHelper.Conn, sqlWheres, null, null))
 				using (var command4 = fDal.GetDefaultTagCommand(_DBHelper.Conn, 0))
 				using (var reader = fDal.ExecuteReader(command2))
 				{
@@ -310,10 +310,10 @@ namespace Editor.BLL.EditorDB
 					        if (!_TaskResult) { return; }
 					        if (aComm.IsCancel) { return; }
 							MSeniorAndroidDetail item = new MSeniorAndroidDetail();
-							this.ReaderToModel(reader, item);
+							ReaderToModel(reader, item);
                             // Rows where URLWordReplaceFun reports no change still count toward
                             // progress but are not written.
-                            if (!URLWordReplaceFun(item, _Regex, aData)) 
+                            if (!ReplaceColumnValues(item, _Regex, aData)) 
                             {
 							    MyTools.CountIncrement(ref _TaskCurrentCount);
                                 aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 item.LastUpdateTime = _UpdateTime;
                             }
-							var validRes = this.ToValid(aKey, item, aData.Coloums);
+							var validRes = ToValid(aKey, item, aData.Coloums, true);
 							List<LocalStatusModel> orgValidRes = null;
 							if (validRes != null && validRes.Count > 0)
 							{
@@ -369,9 +369,9 @@ namespace Editor.BLL.EditorDB
 							{
 								item.LocalStatus = JsonHelper.SerializeObject(valid);
 							}
-							if (item.Tag == ETagType.UNCHANGED)
+							if (item.Tag == ETagType.Default)
 							{
-								item.Tag = ETagType.REVISED;
+								item.Tag = ETagType.Update;
 							}
                             if (aData.NeedBackup == true)
                             {
@@ -380,20 +380,20 @@ namespace Editor.BLL.EditorDB
                             }
                             else
                             {
-                                fDal.SetParameter(command1, this.UUID.GetAlias(), item.UUID);
+                                fDal.SetParameter(command1, nameof(JW_SeniorAndroidDetail.UUID), item.UUID);
                                 fDal.SetParameter(command1, item, _UpdateColumns.ToArray());
                                 fDal.ExecuteNonQuery(command1);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    fDal.SetParameter(command4, this.UUID.GetAlias(), item.UUID);
+                                    fDal.SetParameter(command4, nameof(JW_SeniorAndroidDetail.UUID), item.UUID);
                                     fDal.ExecuteNonQuery(command4);
                                 }
                             }
                             if (aData.NeedBackup == true)
                             {
-                                _GridAgent.Add(EDataType.WD_SeniorAndroidDetail, item.GroupUUID, item.UUID);
+                                _GridAgent.Add(EDataType.SeniorAndroidDetail, item.GroupUUID, item.UUID);
                             }
-							_TreeStatus.Add(EDataType.WD_SeniorAndroidDetail, item.GroupUUID);
+							_TreeStatus.Add(EDataType.SeniorAndroidDetail, item.GroupUUID);
 							MyTools.CountIncrement(ref _TaskCurrentCount);
                             aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 							MyTools.CountIncrement(ref _EditResult.SuccessCount);
@@ -403,7 +403,7 @@ namespace Editor.BLL.EditorDB
 			}
 			catch (Exception e)
 			{
-				this.Print.Error(e);
+				App.Logging.LogContext.GetLogger().Print.Error(e);
 				_TaskResult = false;
 			}
 		}

@@ -401,8 +401,8 @@ namespace Editor.BLL.EditorDB
         // Written for another Android detail model: the default-tag update and the pause, default,
         // auto-app and tracking-parameter edits below read and write TagAlt, UpdateDatetime, ParentUUID,
         // AppRelation, DownloadAddress_1, SepeClassify, InEthod_1, CheckScreen_1 and ParentType columns
-        // (MSeniorAndroidDetail.CN_*) that no table holds, through SqlSet/GetSet/LogicFactory; nothing in
-        // the first commit calls them.
+        // (MSeniorAndroidDetail.CN_*) that no table holds, through SqlSet/GetSet/LogicFactory; of them only
+        // AddTrackPara is called (001's BatchTrackPara), and this kind's is in BSeniorAndroidDetail.TrackPara.cs.
 #if BSENIORANDROIDDETAIL_OTHER_MODEL
         /// <summary>
         /// 根据默认标识及指定父级更新子级默认标识

@@ -19,6 +19,10 @@ namespace Editor.BLL.EditorDB
 {
     public partial class BSeniorAndroidDetail
     {
+        // Written for another product's "instore" tracking: the removal reads and writes a TargetUrlHaveAssets
+        // column that no table holds, through ConfigInstore/BLLCommon (ConfigBLL, URLBLL.EditNoAssets*) that no
+        // part holds; BatchTrackPara's DelTrackPara of this kind is in BSeniorAndroidDetail.TrackPara.cs.
+#if BSENIORANDROIDDETAIL_INSTORE
         /// <summary>
         /// Replaces TargetUrl with the result of EditNoAssetsAddInstoreLabel, using aLabel, when
         /// TargetUrl appears in aColumns. Returns true only when at least one replacement was made.
@@ -37,7 +41,7 @@ namespace Editor.BLL.EditorDB
 
                 foreach (string aColumn in aColumns)
                 {
-                    if (aColumn != null && aColumn == JW_SeniorAndroidDetail.ColumnNameTargetUrl)
+                    if (aColumn != null && aColumn == nameof(JW_SeniorAndroidDetail.TargetUrl))
                     {
                         URLEditResult aURLResult = BLLCommon.URLBLL.EditNoAssetsAddInstoreLabel(aData.TargetUrl, aLabel);
                         if (aURLResult.Result)
@@ -72,20 +76,20 @@ namespace Editor.BLL.EditorDB
                 
                 SqlColumn[] aSelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameTargetUrl, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameGroupUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameTag, TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.TargetUrl), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName = JW_SeniorAndroidDetail.TableName },
                     new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameTargetUrlHaveAssets, TableName = JW_SeniorAndroidDetail.TableName },
                 };
                 string[] aUpdateColumn = { 
-                    JW_SeniorAndroidDetail.ColumnNameTargetUrl,
-                    JW_SeniorAndroidDetail.ColumnNameTag,
+                    nameof(JW_SeniorAndroidDetail.TargetUrl),
+                    nameof(JW_SeniorAndroidDetail.Tag),
                     JW_SeniorAndroidDetail.ColumnNameTargetUrlHaveAssets,
-                    JW_SeniorAndroidDetail.ColumnNameLastUpdateTime,
+                    nameof(JW_SeniorAndroidDetail.LastUpdateTime),
                 };
 
-                List<string> aValidColumns = new List<string>() { JW_SeniorAndroidDetail.ColumnNameTargetUrl };
+                List<string> aValidColumns = new List<string>() { nameof(JW_SeniorAndroidDetail.TargetUrl) };
                 DateTime aUpdateTime = DateTime.Now;
 
                 int _TaskTotalCount = aUUIDs.Count;
@@ -113,10 +117,10 @@ namespace Editor.BLL.EditorDB
                         // items started, not items finished. It is read again outside Interlocked,
                         // so parallel batches can report the same value twice.
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        TaskProgress(_TaskCurrentCount, _TaskTotalCount);
+                        aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 
                         List<SqlWhere> aWheres = new List<SqlWhere>();
-                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
+                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.UUID), aUUID);
                         aWheres.Add(aWhere1);
 
                         using (DbCommand aSelectDC = fDal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumn))
@@ -145,7 +149,7 @@ namespace Editor.BLL.EditorDB
 
                                         using (DbCommand aUpdateDC = fDal.GetUpdateCommand(aDBHelper.Conn, 0, aUpdateColumn))
                                         {
-                                            fDal.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aInstoreDetail.UUID);
+                                            fDal.SetParameter(aUpdateDC, nameof(JW_SeniorAndroidDetail.UUID), aInstoreDetail.UUID);
                                             fDal.SetParameter(aUpdateDC, aInstoreDetail, aUpdateColumn);
                                             fDal.ExecuteNonQuery(aUpdateDC);
                                         }
@@ -210,7 +214,7 @@ namespace Editor.BLL.EditorDB
                 
                 foreach (string aColumn in aColumns)
                 {
-                    if (aColumn != null && aColumn == JW_SeniorAndroidDetail.ColumnNameTargetUrl)
+                    if (aColumn != null && aColumn == nameof(JW_SeniorAndroidDetail.TargetUrl))
                     {
                         URLEditResult aURLResult = BLLCommon.URLBLL.EditNoAssets(aData.TargetUrl);
                         if (aURLResult.Result)
@@ -229,6 +233,7 @@ namespace Editor.BLL.EditorDB
                 return false;
             }
         }
+#endif
 
         /// <summary>
         /// Inserts a clone of aData under each group in aParents that is not tagged Delete. Each
@@ -251,10 +256,10 @@ namespace Editor.BLL.EditorDB
 
                 SqlColumn[] aParentSelectColumns = 
                 {
-                    new SqlColumn { ColumnName = JW_Group.ColumnNameUUID, TableName = JW_Group.TableName },
-                    new SqlColumn { ColumnName = JW_Group.ColumnNameHave, TableName = JW_Group.TableName },
-                    new SqlColumn { ColumnName = JW_Group.ColumnNameLastUpdateTime, TableName = JW_Group.TableName },
-                    new SqlColumn { ColumnName = JW_Group.ColumnNameTag, TableName = JW_Group.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_Group.UUID), TableName = JW_Group.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_Group.ChildStatus), TableName = JW_Group.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_Group.LastUpdateTime), TableName = JW_Group.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_Group.Tag), TableName = JW_Group.TableName },
                 };
 
                 int _TaskTotalCount = aParents.Count;
@@ -271,20 +276,20 @@ namespace Editor.BLL.EditorDB
                         }
 
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        TaskProgress(_TaskCurrentCount, _TaskTotalCount);
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 
                         List<SqlWhere> aWheres = new List<SqlWhere>();
-                        SqlWhere aWhere1 = MJw_Group.Agent.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_Group.ColumnNameUUID, aParent);
+                        SqlWhere aWhere1 = DalFactory.EditorDB.Group.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_Group.UUID), aParent);
                         aWheres.Add(aWhere1);
 
-                        using (DbCommand aParentSelectDC = MJw_Group.Agent.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aParentSelectColumns))
+                        using (DbCommand aParentSelectDC = DalFactory.EditorDB.Group.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aParentSelectColumns))
                         {
                             // One insert command per batch item is reused for every row the reader
                             // returns. Its parameters are rebound from the clone before each
                             // execute.
-                            using (DbCommand aInsertDC = fDal.GetInsertCommand(aDBHelper.Conn, 0))
+                            using (DbCommand aInsertDC = fDal.GetInsertCommand(aDBHelper.Conn))
                             {
-                                using (DbDataReader aReader = MJw_Group.Agent.ExecuteReader(aParentSelectDC))
+                                using (DbDataReader aReader = DalFactory.EditorDB.Group.ExecuteReader(aParentSelectDC))
                                 {
                                     if (aReader != null)
                                     {
@@ -299,8 +304,8 @@ namespace Editor.BLL.EditorDB
                                                 break;
                                             }
 
-                                            MJw_Group aParentData = new MJw_Group();
-                                            MJw_Group.Agent.ReaderToModel(aReader, aParentData, aParentSelectColumns);
+                                            MGroup aParentData = new MGroup();
+                                            BGroup.ReaderToModel(aReader, aParentData, aParentSelectColumns);
 
                                             // Groups tagged Delete get no new child record and are
                                             // also left out of the tree status.
@@ -312,8 +317,9 @@ namespace Editor.BLL.EditorDB
                                             // Each group gets its own clone, so the UUID and
                                             // GroupUUID changes never reach aData or the copy used
                                             // for another group.
-                                            MSeniorAndroidDetail aInData = (MSeniorAndroidDetail)aData.Clone();
-                                            aInData.UUID = MUUID.New;
+                                            MSeniorAndroidDetail aInData = new MSeniorAndroidDetail();
+                                            aInData.Copy(aData);
+                                            aInData.UUID = GuidFactory.GetGuid(aKey);
                                             aInData.GroupUUID = aParentData.UUID;
                                             fDal.SetParameter(aInsertDC, aInData);
                                             fDal.ExecuteNonQuery(aInsertDC);
@@ -350,7 +356,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Undoes edits on the selected records. Rows tagged Original are deleted outright and
+        /// Undoes edits on the selected records. Rows tagged Add are deleted outright and
         /// their grid index entries removed. Any other row is passed to the restore command. Every
         /// touched group is then checked for repeats unless IgnoreRepeatCheck is nonzero.
         /// </summary>
@@ -370,9 +376,9 @@ namespace Editor.BLL.EditorDB
                 }
 
                 SqlColumn[] aSelectColumns = {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameGroupUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameTag, TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName = JW_SeniorAndroidDetail.TableName },
                 };
                 // Keyed by group UUID so a group shared by many records is checked only once. It
                 // is concurrent because batches add to it in parallel.
@@ -391,10 +397,10 @@ namespace Editor.BLL.EditorDB
                             break;
                         }
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        TaskProgress(_TaskCurrentCount, _TaskTotalCount);
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 
                         List<SqlWhere> aWheres = new List<SqlWhere>();
-                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
+                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.UUID), aUUID);
                         aWheres.Add(aWhere1);
 
                         using (DbCommand aSelectDC = fDal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
@@ -418,15 +424,15 @@ namespace Editor.BLL.EditorDB
                                                 MSeniorAndroidDetail aData = new MSeniorAndroidDetail();
                                                 ReaderToModel(aReader, aData, aSelectColumns);
 
-                                                if (aData.Tag == ETagType.Original)
+                                                if (aData.Tag == ETagType.Add)
                                                 {
                                                     aGridAgent.Delete(EDataType.SeniorAndroidDetail, aData.UUID);
-                                                    fDal.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                                    fDal.SetParameter(aDelete, nameof(JW_SeniorAndroidDetail.UUID), aData.UUID);
                                                     fDal.ExecuteNonQuery(aDelete);
                                                 }
                                                 else
                                                 {
-                                                    fDal.SetParameter(aRestore, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                                    fDal.SetParameter(aRestore, nameof(JW_SeniorAndroidDetail.UUID), aData.UUID);
                                                     fDal.ExecuteNonQuery(aRestore);
                                                 }
                                                 aParentDic[aData.GroupUUID] = aData.GroupUUID;
@@ -486,15 +492,15 @@ namespace Editor.BLL.EditorDB
                 }
 
                 SqlColumn[] aSelectColumns = {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameGroupUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameTag, TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName = JW_SeniorAndroidDetail.TableName },
                 };
                 ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> aWheres = new List<SqlWhere>();
                 // Selects every detail row of the given group, not a single record.
-                SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameGroupUUID, aUUID);
+                SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.GroupUUID), aUUID);
                 aWheres.Add(aWhere1);
 
                 using (DbCommand aSelectDC = fDal.GetSelectCommand(aConn, aWheres, null, null, aSelectColumns))
@@ -520,15 +526,15 @@ namespace Editor.BLL.EditorDB
                                         MSeniorAndroidDetail aData = new MSeniorAndroidDetail();
                                         ReaderToModel(aReader, aData, aSelectColumns);
 
-                                        if (aData.Tag == ETagType.Original)
+                                        if (aData.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAndroidDetail, aData.UUID);
-                                            fDal.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                            fDal.SetParameter(aDelete, nameof(JW_SeniorAndroidDetail.UUID), aData.UUID);
                                             fDal.ExecuteNonQuery(aDelete);
                                         }
                                         else
                                         {
-                                            fDal.SetParameter(aRestore, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                            fDal.SetParameter(aRestore, nameof(JW_SeniorAndroidDetail.UUID), aData.UUID);
                                             fDal.ExecuteNonQuery(aRestore);
                                         }
                                         aParentDic[aData.GroupUUID] = aData.GroupUUID;
@@ -555,7 +561,7 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// Deletes the selected records. Rows tagged Original are removed from the table and the
+        /// Deletes the selected records. Rows tagged Add are removed from the table and the
         /// grid index. Other rows are only marked Delete with a new LastUpdateTime, so Restore can
         /// bring them back later.
         /// </summary>
@@ -575,14 +581,14 @@ namespace Editor.BLL.EditorDB
                 }
 
                 SqlColumn[] aSelectColumns = {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameGroupUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameTag, TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName = JW_SeniorAndroidDetail.TableName },
                 };
 
                 string[] aUpdateColumns = { 
-                    JW_SeniorAndroidDetail.ColumnNameTag, 
-                    JW_SeniorAndroidDetail.ColumnNameLastUpdateTime,
+                    nameof(JW_SeniorAndroidDetail.Tag), 
+                    nameof(JW_SeniorAndroidDetail.LastUpdateTime),
                 };
 
                 ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();                                   // 可能重复，使用并发字典
@@ -600,10 +606,10 @@ namespace Editor.BLL.EditorDB
                             break;
                         }
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        TaskProgress(_TaskCurrentCount, _TaskTotalCount);
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
 
                         List<SqlWhere> aWheres = new List<SqlWhere>();
-                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameUUID, aUUID);
+                        SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.UUID), aUUID);
                         aWheres.Add(aWhere1);
 
                         using (DbCommand aSelectDC = fDal.GetSelectCommand(aDBHelper.Conn, aWheres, null, null, aSelectColumns))
@@ -627,10 +633,10 @@ namespace Editor.BLL.EditorDB
                                                 MSeniorAndroidDetail aData = new MSeniorAndroidDetail();
                                                 ReaderToModel(aReader, aData, aSelectColumns);
 
-                                                if (aData.Tag == ETagType.Original)
+                                                if (aData.Tag == ETagType.Add)
                                                 {
                                                     aGridAgent.Delete(EDataType.SeniorAndroidDetail, aData.UUID);
-                                                    fDal.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                                    fDal.SetParameter(aDelete, nameof(JW_SeniorAndroidDetail.UUID), aData.UUID);
                                                     fDal.ExecuteNonQuery(aDelete);
                                                 }
                                                 else
@@ -643,7 +649,7 @@ namespace Editor.BLL.EditorDB
                                                     // DelTrackPara, which stamps every row with one
                                                     // shared time.
                                                     aData.LastUpdateTime = DateTime.Now;
-                                                    fDal.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                                    fDal.SetParameter(aUpdateDC, nameof(JW_SeniorAndroidDetail.UUID), aData.UUID);
                                                     fDal.SetParameter(aUpdateDC, aData, aUpdateColumns);
                                                     fDal.ExecuteNonQuery(aUpdateDC);
                                                 }
@@ -689,7 +695,7 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>
         /// Marks or removes every detail row of group aUUID inside the caller's transaction on
-        /// aConn. It follows the same Original/other split as Delete, but does not commit, roll
+        /// aConn. It follows the same Add/other split as Delete, but does not commit, roll
         /// back or release the writer.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -703,20 +709,20 @@ namespace Editor.BLL.EditorDB
                 }
 
                 SqlColumn[] aSelectColumns = {
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameGroupUUID, TableName = JW_SeniorAndroidDetail.TableName },
-                    new SqlColumn { ColumnName = JW_SeniorAndroidDetail.ColumnNameTag, TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.UUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.GroupUUID), TableName = JW_SeniorAndroidDetail.TableName },
+                    new SqlColumn { ColumnName = nameof(JW_SeniorAndroidDetail.Tag), TableName = JW_SeniorAndroidDetail.TableName },
                 };
 
                 string[] aUpdateColumns = { 
-                    JW_SeniorAndroidDetail.ColumnNameTag, 
-                    JW_SeniorAndroidDetail.ColumnNameLastUpdateTime,
+                    nameof(JW_SeniorAndroidDetail.Tag), 
+                    nameof(JW_SeniorAndroidDetail.LastUpdateTime),
                 };
 
                 ConcurrentDictionary<long, long> aParentDic = new ConcurrentDictionary<long, long>();                                   // 可能重复，使用并发字典
 
                 List<SqlWhere> aWheres = new List<SqlWhere>();
-                SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.MainConnection, JW_SeniorAndroidDetail.ColumnNameGroupUUID, aUUID);
+                SqlWhere aWhere1 = fDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorAndroidDetail.GroupUUID), aUUID);
                 aWheres.Add(aWhere1);
 
                 using (DbCommand aSelectDC = fDal.GetSelectCommand(aConn, aWheres, null, null, aSelectColumns))
@@ -742,17 +748,17 @@ namespace Editor.BLL.EditorDB
                                         MSeniorAndroidDetail aData = new MSeniorAndroidDetail();
                                         ReaderToModel(aReader, aData, aSelectColumns);
 
-                                        if (aData.Tag == ETagType.Original)
+                                        if (aData.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorAndroidDetail, aData.UUID);
-                                            fDal.SetParameter(aDelete, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                            fDal.SetParameter(aDelete, nameof(JW_SeniorAndroidDetail.UUID), aData.UUID);
                                             fDal.ExecuteNonQuery(aDelete);
                                         }
                                         else
                                         {
                                             aData.Tag = ETagType.Delete;
                                             aData.LastUpdateTime = DateTime.Now;
-                                            fDal.SetParameter(aUpdateDC, JW_SeniorAndroidDetail.ColumnNameUUID, aData.UUID);
+                                            fDal.SetParameter(aUpdateDC, nameof(JW_SeniorAndroidDetail.UUID), aData.UUID);
                                             fDal.SetParameter(aUpdateDC, aData, aUpdateColumns);
                                             fDal.ExecuteNonQuery(aUpdateDC);
                                         }

@@ -20,7 +20,9 @@ namespace Editor.BLL.EditorDB
     /// What BSeniorAndroidDetail.12 calls and no piece holds: the page worker TaskUpdateURLByPage that its
     /// TrackURL hands each batch of UUIDs to, and the two UpdateTrackPara steps (TrackLocalStatus,
     /// ConvTrackPara): the tracking parameter removed from, then (conversion on) the conversion parameter
-    /// added to, each named address column, as BSeniorCard.TrackPara.
+    /// added to, each named address column, as BSeniorCard.TrackPara. Also 批量增加/删除追踪参数 (AddTrackPara,
+    /// DelTrackPara), which 001's BatchTrackPara calls: the first commit's (.6, .7) are written for another
+    /// model's columns (under #if), so they run over TrackParaEdit, as BSeniorBanner.TrackPara.
     /// </summary>
     public partial class BSeniorAndroidDetail
     {
@@ -119,6 +121,17 @@ namespace Editor.BLL.EditorDB
                     case nameof(MSeniorAndroidDetail.AndroiddownloadUrl): _Edit = aEdit(aModel.AndroiddownloadUrl); if (_Edit.Result) aModel.AndroiddownloadUrl = _Edit.NewValue; break;
                 }
             }
+        }
+        private static readonly string[] TrackUrlColumns = { nameof(JW_SeniorAndroidDetail.TargetUrl), nameof(JW_SeniorAndroidDetail.AndroiddownloadUrl) };
+
+        public static bool AddTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorAndroidDetail.TableName, EDataType.SeniorAndroidDetail, TrackUrlColumns, true);
+        }
+
+        public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
+        {
+            return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorAndroidDetail.TableName, EDataType.SeniorAndroidDetail, TrackUrlColumns, false);
         }
     }
 }
