@@ -41,8 +41,8 @@ namespace Editor.BLL.EditorDB
                 }
                 string _Old = (string)_Property.GetValue(aSource);
                 WordEditResult _Edit = _Column.EndsWith("Url")
-                    ? WordEditHelper.WordEditReplaceHttp(_Old, aModel.ReplaceString, aRegex)
-                    : WordEditHelper.WordEditReplace(_Old, aModel.ReplaceString, aRegex);
+                    ? Editor.Domain.Common.WordEditHelper.WordEditReplaceHttp(_Old, aModel.ReplaceString, aRegex)
+                    : Editor.Domain.Common.WordEditHelper.WordEditReplace(_Old, aModel.ReplaceString, aRegex);
                 if (_Edit.Result)
                 {
                     _Property.SetValue(aSource, _Edit.NewValue);
