@@ -100,5 +100,16 @@ namespace Editor.DalSQLite.EditorDB
         {
             return null;
         }
+
+        /// <summary>
+        /// Replaces a whole row (every column of the table, bound by SetParameter(aComm, aModel)).
+        /// </summary>
+        public DbCommand GetReplaceCommand(DbConnection aConn)
+        {
+            DbCommand oRst = new SQLiteCommand();
+            oRst.Connection = aConn;
+            oRst.CommandText = "REPLACE INTO " + JW_SeniorDetail.TableName + "(UUID,ID,PlanUUID,PlanID,GroupUUID,GroupID,ConflictsStatus,RepeatStatus,OnlineStatus,LocalStatus,Tag,TagBak,Title,TitleBak,DescText,DescTextBak,ShowUrl,ShowUrlBak,TargetUrl,TargetUrlBak,PicImg,PicImgBak,SubpathH11,SubpathH11Bak,SubpathH1Des1,SubpathH1Des1Bak,SubpathH12,SubpathH12Bak,SubpathH1Des2,SubpathH1Des2Bak,SubpathH13,SubpathH13Bak,SubpathH1Des3,SubpathH1Des3Bak,SubpathUrl,SubpathUrlBak,Pause,PauseBak,Repeat,RepeatBak,Reason,PhoneLibRelationsBak,PhoneLibRelations,AppLibRelationsBak,AppLibRelations,ImageLibRelationsBak,ImageLibRelations,LastUpdateTime) VALUES (@UUID,@ID,@PlanUUID,@PlanID,@GroupUUID,@GroupID,@ConflictsStatus,@RepeatStatus,@OnlineStatus,@LocalStatus,@Tag,@TagBak,@Title,@TitleBak,@DescText,@DescTextBak,@ShowUrl,@ShowUrlBak,@TargetUrl,@TargetUrlBak,@PicImg,@PicImgBak,@SubpathH11,@SubpathH11Bak,@SubpathH1Des1,@SubpathH1Des1Bak,@SubpathH12,@SubpathH12Bak,@SubpathH1Des2,@SubpathH1Des2Bak,@SubpathH13,@SubpathH13Bak,@SubpathH1Des3,@SubpathH1Des3Bak,@SubpathUrl,@SubpathUrlBak,@Pause,@PauseBak,@Repeat,@RepeatBak,@Reason,@PhoneLibRelationsBak,@PhoneLibRelations,@AppLibRelationsBak,@AppLibRelations,@ImageLibRelationsBak,@ImageLibRelations,@LastUpdateTime);";
+            return oRst;
+        }
     }
 }

@@ -37,5 +37,6 @@ namespace Editor.DalInterface.EditorDB
         DbCommand GetConflictValidCommand(DbConnection aConn, long aParentUUID);
         DbCommand GetSelectUnionCommand(DbConnection aConn, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
         DbCommand GetSelectFullCommand(DbConnection aConn, DateTime aStartDate, DateTime aEndDate, List<SqlWhere> aWhere, List<SqlSort> aSorts, List<SqlGroup> aGroups, params SqlColumn[] aColumns);
+        DbCommand GetReplaceCommand(DbConnection aConn);
     }
 }

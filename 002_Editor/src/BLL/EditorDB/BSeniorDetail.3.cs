@@ -214,7 +214,6 @@ namespace Editor.BLL.EditorDB
                 List<string> _UpdateColumns = new List<string>()
                     {
                         Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag,
-                        JW_SeniorDetail.Field_TagName,
                         Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LastUpdateTime,
                     };
                 // A null column list leaves only the tag and time columns. In that case URLEditFun
@@ -232,7 +231,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Each batch builds its own key, helper and tree status from a copy of aKey,
                     // so it gets a separate connection and transaction.
-                    DBKey _ConnKey = new DBKey(aKey);
+                    DBKey _ConnKey = new DBKey() { DBType = aKey.GetDBType(), Key = aKey.Key };
                     DBHelper _ConnDBHelper = new DBHelper(_ConnKey);
                     _ConnDBHelper.BeginTransaction();
                     TreeEditStatusFactory _ConnTreeStatus = new TreeEditStatusFactory(_ConnKey);
@@ -249,7 +248,8 @@ namespace Editor.BLL.EditorDB
                             if (!_TaskResult)
                                 break;
                             MSeniorDetail _DModel = new MSeniorDetail();
-                            int rr = GetModel(_ConnDBHelper.Conn, ref _DModel, _UUID);
+                            _DModel = GetByIndex(_ConnDBHelper.Conn, _UUID);
+                            int rr = _DModel == null ? 0 : 1;
                             // Every UUID must load exactly one row. Any other count rolls back
                             // this batch and fails the whole task.
                             if (rr != 1)
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 _DModel.Tag = ETagType.Update;
                             }
-                            int _Result = BSeniorDetail.Update(_ConnDBHelper.Conn, _DModel, _UpdateColumns);
+                            int _Result = BSeniorDetail.Update(_ConnDBHelper.Conn, new List<SqlWhere>() { iSeniorDetail.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.UUID, _DModel.UUID) }, new List<MSeniorDetail>() { _DModel }, _UpdateColumns.ToArray());
 
                             // The update must touch exactly one row. Anything else rolls back this
                             // batch and fails the task.
@@ -400,7 +400,7 @@ namespace Editor.BLL.EditorDB
             {
                 if (aComm.IsCancel)
                     return;
-                // Only these five columns are read. They are the ones FunCheck and the update
+                // Only these four columns are read. They are the ones FunCheck and the update
                 // need.
                 SqlColumn[] _Columns =
                     new SqlColumn[]
@@ -409,11 +409,10 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag,TableName=JW_SeniorDetail.TableName },
                     new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl,TableName=JW_SeniorDetail.TableName },
                     new SqlColumn(){ColumnName=Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl,TableName=JW_SeniorDetail.TableName },
-                    new SqlColumn(){ColumnName=JW_SeniorDetail.Field_TagName,TableName=JW_SeniorDetail.TableName },
                     };
                 // The update also writes LastUpdateTime, which is set on the model before each
                 // execution and is not part of the select.
-                string[] _ColumnNames = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl,Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag,JW_SeniorDetail.Field_TagName, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LastUpdateTime };
+                string[] _ColumnNames = new string[] { Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl,Editor.Domain.EditorDB.TableColumn.CSeniorDetail.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.LastUpdateTime };
                 List<string> _URLColums = new List<string>() { Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl };
                 DateTime _UpdateTime = DateTime.Now;
                 bool _Result = true;
@@ -556,7 +555,7 @@ namespace Editor.BLL.EditorDB
                     {
                         case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.TargetUrl://高级模板覆盖跳转
                             {
-                                URLEditResult _ER = URLCheckHelper.URLCheck(aSource.TargetUrl, aWhite);
+                                URLEditResult _ER = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.TargetUrl, aWhite);
                                 if (!_ER.Result)
                                     break;
                                 aSource.TargetUrl = _ER.NewValue;
@@ -565,7 +564,7 @@ namespace Editor.BLL.EditorDB
                             break;
                         case Editor.Domain.EditorDB.TableColumn.CSeniorDetail.SubpathUrl://子标题下链接
                             {
-                                URLEditResult _ER = URLCheckHelper.URLCheck(aSource.SubpathUrl, aWhite);
+                                URLEditResult _ER = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.SubpathUrl, aWhite);
                                 if (_ER.Result)
                                 {
                                     aSource.SubpathUrl = _ER.NewValue;

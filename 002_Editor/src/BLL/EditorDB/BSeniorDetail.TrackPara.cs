@@ -26,5 +26,33 @@ namespace Editor.BLL.EditorDB
         {
             return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorDetail.TableName, EDataType.SeniorDetail, TrackUrlColumns, false);
         }
+
+        /// <summary>
+        /// The two steps of BSeniorDetail.3's UpdateTrackPara (caller's names kept), which no piece holds: the
+        /// tracking parameter removed from, then (with conversion on) the conversion parameter added to, each
+        /// named address column, as BSeniorCard.SetTrackPara / ConvTrackPara.
+        /// </summary>
+        private static void AddTrackPara(MSeniorDetail aModel, List<string> aColumns)
+        {
+            EditUrls(aModel, aColumns, aUrl => UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aUrl));
+        }
+
+        private static void DoConv(MSeniorDetail aModel, List<string> aColumns, string aPCPara)
+        {
+            EditUrls(aModel, aColumns, aUrl => UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+        }
+
+        private static void EditUrls(MSeniorDetail aModel, List<string> aColumns, System.Func<string, URLEditResult> aEdit)
+        {
+            foreach (string _Column in aColumns)
+            {
+                URLEditResult _Edit;
+                switch (_Column)
+                {
+                    case nameof(MSeniorDetail.TargetUrl): _Edit = aEdit(aModel.TargetUrl); if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue; break;
+                    case nameof(MSeniorDetail.SubpathUrl): _Edit = aEdit(aModel.SubpathUrl); if (_Edit.Result) aModel.SubpathUrl = _Edit.NewValue; break;
+                }
+            }
+        }
     }
 }

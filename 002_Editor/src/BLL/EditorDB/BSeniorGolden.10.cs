@@ -240,8 +240,8 @@ namespace Editor.BLL.EditorDB {
                                         // row. The plan name, group name, IDs and account key are
                                         // filled in as parameters, so each record gets its own
                                         // URL.
-                                        ParameterValue _Value = new ParameterValue() { GName = _Model.GName, PName = _Model.PName, AID = aKey.Key, GID = _Model.GroupID.ToString(), PID = _Model.PlanID.ToString() };
-                                        _NewTemplate.SetValue(_Value, _Url);
+                                        ParameterValue _Value = new ParameterValue() { GName = _Model.GName, PName = _Model.PName, AID = MyConvert.ToLong(aKey.Key), GID = _Model.GroupID, PID = _Model.PlanID };
+                                        UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _Value, _Url);
                                         _NewTemplate.URLModel.URLString = _Url.ToString();
 
                                         // A row that URLEditFun rejects reports progress without

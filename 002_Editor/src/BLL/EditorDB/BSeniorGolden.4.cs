@@ -172,14 +172,14 @@ case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33:
                 // here, yet it is in updateSQL and is used for the tree.
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = EditorColumns.KeywordUUID, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag, TableName = JW_SeniorGolden.TableName }
+                    new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.UUID, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33, TableName = JW_SeniorGolden.TableName }, new SqlColumn() { ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag, TableName = JW_SeniorGolden.TableName }
                 };
 
-                // The columns written back on update. They include KeywordUUID, Tag and GroupUUID
+                // The columns written back on update. They include Tag and GroupUUID
                 // as well as the ten URL columns.
                 string[] updateSQL = new string[]
                 {
-Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33, EditorColumns.KeywordUUID, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.GroupUUID
+Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.Tag, Editor.Domain.EditorDB.TableColumn.CSeniorGolden.GroupUUID
                 };
                 // These are the URL columns that CheckModel validates, in this order. A column
                 // missing from this list is never validated.
@@ -326,9 +326,9 @@ Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.Editor
                     if (item == null) continue;
                     switch (item)
                     {
-                        case Editor.Domain.EditorDB.EditorColumns.TargetUrl:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.TargetUrl, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.TargetUrl, c);
                                 // A field is replaced only when validation produced a new value.
                                 // res becomes true if any field changed.
                                 if (temp.Result)
@@ -338,9 +338,9 @@ Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.Editor
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl11:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl11:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl11, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl11, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl11 = temp.NewValue;
@@ -348,9 +348,9 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl11:
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl12:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl12:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl12, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl12, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl12 = temp.NewValue;
@@ -358,9 +358,9 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl12:
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl13:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl13:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl13, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl13, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl13 = temp.NewValue;
@@ -368,9 +368,9 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl13:
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl21:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl21:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl21, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl21, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl21 = temp.NewValue;
@@ -378,9 +378,9 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl21:
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl22:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl22:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl22, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl22, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl22 = temp.NewValue;
@@ -388,9 +388,9 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl22:
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl23:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl23:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl23, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl23, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl23 = temp.NewValue;
@@ -398,9 +398,9 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl23:
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl31:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl31:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl31, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl31, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl31 = temp.NewValue;
@@ -408,9 +408,9 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl31:
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl32:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl32:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl32, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl32, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl32 = temp.NewValue;
@@ -418,9 +418,9 @@ case Editor.Domain.EditorDB.EditorColumns.SubpathUrl32:
                                 }
                             }
                             break;
-case Editor.Domain.EditorDB.EditorColumns.SubpathUrl33:
+case Editor.Domain.EditorDB.TableColumn.CSeniorGolden.SubpathUrl33:
                             {
-                                URLEditResult temp = Editor.Domain.Common.URLValidHelper.URLValidFun(a.SubpathUrl33, c);
+                                URLEditResult temp = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(a.SubpathUrl33, c);
                                 if (temp.Result)
                                 {
                                     a.SubpathUrl33 = temp.NewValue;

@@ -3,6 +3,7 @@ using System.Linq;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
+using Editor.BLL.Factory;
 
 namespace Editor.BLL.EditorDB
 {
@@ -25,6 +26,75 @@ namespace Editor.BLL.EditorDB
         public static bool DelTrackPara(TaskCommand aCommand, DBKey aKey, List<long> aUUIDs)
         {
             return TrackParaEdit.Run(aCommand, aKey, aUUIDs, JW_SeniorGolden.TableName, EDataType.SeniorGolden, TrackUrlColumns, false);
+        }
+
+        /// <summary>
+        /// 设置Url追踪: the entry BatchTrackPara calls, around BSeniorGolden.10's worker (EditByCondition_URL_Task),
+        /// chunks of EditorConfig.TaskCount side by side in one transaction, the tree status committed after it;
+        /// a cancel or a failed chunk keeps none. (BSeniorGolden.3's TrackURL is written over another golden
+        /// model's columns and data layer and stays out.)
+        /// </summary>
+        public static AdvEditResult TrackURL(TaskCommand aComm, DBKey aKey, List<long> UUIDs, MConditionTemplate aTemplate)
+        {
+            DBHelper _DBHelper = new DBHelper(aKey);
+            TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            AdvEditResult _EditResult = new AdvEditResult() { TotalCount = UUIDs.Count };
+            List<string> _UpdateColumns = new List<string>(aTemplate.URLModel.Coloums) { nameof(MSeniorGolden.LocalStatus), nameof(MSeniorGolden.Tag), nameof(MSeniorGolden.LastUpdateTime) };
+            System.DateTime _UpdateTime = System.DateTime.Now;
+            bool _TaskResult = true;
+            int _TaskCurrentCount = 0;
+            int _TaskTotalCount = UUIDs.Count;
+            _DBHelper.BeginTransaction();
+            try
+            {
+                System.Threading.Tasks.Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(UUIDs, Editor.Domain.Config.EditorConfig.TaskCount), _TaskUuids =>
+                    EditByCondition_URL_Task(_TaskUuids, ref _TaskResult, aComm, aTemplate, _DBHelper, aKey, _TreeStatus, _EditResult, _UpdateColumns, ref _TaskCurrentCount, ref _TaskTotalCount, _UpdateTime));
+                _EditResult.Result = _TaskResult && !aComm.IsCancel;
+                if (!_EditResult.Result)
+                {
+                    _DBHelper.Rollback();
+                    return _EditResult;
+                }
+                _DBHelper.Commit();
+                _TreeStatus.Commit();
+                return _EditResult;
+            }
+            finally
+            {
+                _DBHelper.ReleaseWriter();
+            }
+        }
+
+        /// <summary>
+        /// The two steps of BSeniorGolden.4's UpdateTrackPara (caller's names kept), which no piece holds: the
+        /// tracking parameter removed from, then (with conversion on) the conversion parameter added to, each
+        /// named address column, as BSeniorCard.SetTrackPara / ConvTrackPara.
+        /// </summary>
+        private static void UpdateTrackParaToCssFiles(MSeniorGolden aModel, List<string> aColumns)
+        {
+            EditUrls(aModel, aColumns, aUrl => UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aUrl));
+        }
+
+        private static void UpdateTrackParBaiduEye(MSeniorGolden aModel, List<string> aColumns, string aPCPara)
+        {
+            EditUrls(aModel, aColumns, aUrl => UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+        }
+
+        private static void EditUrls(MSeniorGolden aModel, List<string> aColumns, System.Func<string, URLEditResult> aEdit)
+        {
+            foreach (string _Column in aColumns)
+            {
+                if (!TrackUrlColumns.Contains(_Column))
+                {
+                    continue;
+                }
+                System.Reflection.PropertyInfo _Property = typeof(MSeniorGolden).GetProperty(_Column);
+                URLEditResult _Edit = aEdit((string)_Property.GetValue(aModel));
+                if (_Edit.Result)
+                {
+                    _Property.SetValue(aModel, _Edit.NewValue);
+                }
+            }
         }
     }
 }
