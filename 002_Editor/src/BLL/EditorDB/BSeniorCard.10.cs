@@ -7,6 +7,9 @@ using Editor.Domain.Common;
 using Editor.BLL.Factory;
 using System.Threading;
 using App.Logging;
+using Editor.Domain.CommEnum;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 
 namespace Editor.BLL.EditorDB
 {
@@ -34,7 +37,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //定义需要处理的字段
-                List<string> _UpdateColumns = new List<string> { "UUID", "RecordUpdateTime", "RecordCreateTime" };
+                List<string> _UpdateColumns = new List<string> { "UUID", "LastUpdateTime" };
 
                 _UpdateColumns.AddRange(aData.Coloums);
 
@@ -71,7 +74,7 @@ namespace Editor.BLL.EditorDB
                               {
                                   #region 更新数据
 
-                                  JW_SeniorCard _UpdateData = _GridAgent.GetModelGridSource<JW_SeniorCard>(_UUID);
+                                  MSeniorCard _UpdateData = GetByIndex(_DBHelper.Conn, _UUID);
                                   // A UUID with no grid row is skipped, not treated as an error.
                                   // It still does not count towards progress, because the continue
                                   // jumps past the counter below.
@@ -81,15 +84,15 @@ namespace Editor.BLL.EditorDB
                                       continue;
                                   }
 
-                                  if (_UpdateData is JW_SeniorCard)
+                                  if (_UpdateData is MSeniorCard)
                                   {
-                                      JW_SeniorCard _UpdateSourceData = (JW_SeniorCard)_UpdateData;
+                                      MSeniorCard _UpdateSourceData = (MSeniorCard)_UpdateData;
 
                                       #region 单项
 
                                       // The backup and the write happen only when at least one
                                       // chosen field actually changed. Records that match nothing
-                                      // are left with their old RecordUpdateTime and no tree
+                                      // are left with their old LastUpdateTime and no tree
                                       // change.
                                       if (WordEditFun(_UpdateSourceData, aData))
                                       {
@@ -98,20 +101,20 @@ namespace Editor.BLL.EditorDB
                                               // The backup copy is only queued here. It is
                                               // persisted after the database commit, so a
                                               // rolled-back run leaves no backup behind.
-                                              _GridAgent.AddModel(_UpdateData);
+                                              _GridAgent.Add(EDataType.SeniorCard, _UpdateData.GroupUUID, _UpdateData.UUID);
                                           }
 
                                           //更新当前记录
-                                          _UpdateSourceData.RecordUpdateTime = _UpdateTime;
-                                          // The UUID, RecordUpdateTime and RecordCreateTime
+                                          _UpdateSourceData.LastUpdateTime = _UpdateTime;
+                                          // The UUID and LastUpdateTime
                                           // columns always go in the update list ahead of the
                                           // user's fields. This lets the update find the row by
                                           // UUID and stamp the time even when the chosen fields
                                           // are the only other columns written.
-                                          _DBHelper.Update(_UpdateSourceData, _UpdateColumns);
+                                          Update(_DBHelper.Conn, new List<SqlWhere>() { _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "UUID", _UpdateSourceData.UUID) }, new List<MSeniorCard>() { _UpdateSourceData }, _UpdateColumns.ToArray());
 
                                           //更新树参数
-                                          _TreeStatus.UpdateTreeParamet(aKey, _UpdateSourceData.ParentKey, _UpdateSourceData.ParentValue, 4000, 1, false);
+                                          _TreeStatus.Add(EDataType.SeniorCard, _UpdateSourceData.GroupUUID);
                                       }
 
                                       #endregion
@@ -130,7 +133,7 @@ namespace Editor.BLL.EditorDB
                                   // The total is set again on every record, so any reader of aComm
                                   // sees it together with the current count.
                                   aComm.TotalCount = _TaskTotalCount;
-                                  aComm.CurrentCount = _TempCount;
+                                  aComm.ReportValue(_TempCount, _TaskTotalCount);
 
                                   #endregion
                               }
@@ -618,7 +621,7 @@ namespace Editor.BLL.EditorDB
                 }
 
                 //定义需要处理的字段
-                List<string> _UpdateColumns = new List<string> { "UUID", "RecordUpdateTime", "RecordCreateTime" };
+                List<string> _UpdateColumns = new List<string> { "UUID", "LastUpdateTime" };
 
                 //URL
                 if (aTemplate.URLModel.Coloums != null)
@@ -653,7 +656,7 @@ namespace Editor.BLL.EditorDB
 
                                   // Records are read straight from the database through the same
                                   // helper that holds the transaction.
-                                  JW_SeniorCard _UpdateSourceData = _DBHelper.Reader<JW_SeniorCard>(_UUID);
+                                  MSeniorCard _UpdateSourceData = GetByIndex(_DBHelper.Conn, _UUID);
                                   // Here a missing UUID fails the whole run and causes a rollback.
                                   // WordCommon treats the same case as a skip.
                                   if (_UpdateSourceData == null)
@@ -668,11 +671,11 @@ namespace Editor.BLL.EditorDB
                                   if (URLEditFun(_UpdateSourceData, aTemplate))
                                   {
                                       //更新当前记录
-                                      _UpdateSourceData.RecordUpdateTime = _UpdateTime;
-                                      _DBHelper.Update(_UpdateSourceData, _UpdateColumns);
+                                      _UpdateSourceData.LastUpdateTime = _UpdateTime;
+                                      Update(_DBHelper.Conn, new List<SqlWhere>() { _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "UUID", _UpdateSourceData.UUID) }, new List<MSeniorCard>() { _UpdateSourceData }, _UpdateColumns.ToArray());
 
                                       //更新树参数
-                                      _TreeStatus.UpdateTreeParamet(aKey, _UpdateSourceData.ParentKey, _UpdateSourceData.ParentValue, 4000, 1, false);
+                                      _TreeStatus.Add(EDataType.SeniorCard, _UpdateSourceData.GroupUUID);
 
                                   }
 
@@ -685,7 +688,7 @@ namespace Editor.BLL.EditorDB
                                   int _TempCount = Interlocked.Increment(ref _TaskCurrentCount);
 
                                   aComm.TotalCount = _TaskTotalCount;
-                                  aComm.CurrentCount = _TempCount;
+                                  aComm.ReportValue(_TempCount, _TaskTotalCount);
 
                                   #endregion
                               }

@@ -8,6 +8,8 @@ using Editor.Domain.Config;
 using System.Threading.Tasks;
 using Editor.BLL.Factory;
 using System.Windows;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.SQL.Model;
 
 namespace Editor.BLL.EditorDB
 {
@@ -46,7 +48,7 @@ namespace Editor.BLL.EditorDB
 
                 // The bookkeeping columns come first, then the field names the user chose. The
                 // combined list tells MergeVUpdate which columns to write.
-                List<String> _UpdateColumns = new List<String>() { "UpdateTime", "UpdateUser", "UpdateTime" };
+                List<String> _UpdateColumns = new List<String>() { "LastUpdateTime" };
                 _UpdateColumns.AddRange(aData.Coloums);
 
                 // One timestamp is taken before the loop, so every record edited in this call gets
@@ -73,11 +75,10 @@ namespace Editor.BLL.EditorDB
                         }
                         try
                         {
-                            var _Source = DBTool.CONN_DATA_EDITOR_DB.SelectByUUID<MSeniorGoodsCardSubChain>(_UUID);
+                            var _Source = GetByIndex(_DBHelper.Conn, _UUID);
                             // The copy must be taken before WordCommonEditFun runs, because that
                             // method changes _Source in place. The copy is the "before" state that
                             // MergeVUpdate compares against.
-                            var _SourceEvilClone = DBThings.CloneOfEntity(_Source);
 
                             //单品内容计数
                             int _SingleCount = 0;
@@ -95,7 +96,8 @@ namespace Editor.BLL.EditorDB
                             {
                                 // The record is written only when at least one field changed, so
                                 // unchanged records leave their update columns as they were.
-                                DBTool.CONN_DATA_EDITOR_DB.MergeVUpdate(_SourceEvilClone, _Source, _UpdateColumns, _UpdateTime);
+                                _Source.LastUpdateTime = _UpdateTime;
+                                Update(_DBHelper.Conn, new List<SqlWhere>() { iDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", _Source.UUID) }, new List<MSeniorGoodsCardSubChain>() { _Source }, _UpdateColumns.ToArray());
                             }
                         }
                         catch (Exception _E1)
@@ -112,7 +114,7 @@ namespace Editor.BLL.EditorDB
                         // must be atomic. Process reads as done/total, for example "37/120" after
                         // 37 of 120 selected records.
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        aComm.Process = _TaskCurrentCount.ToString() + "/" + _TaskTotalCount.ToString();
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
                 });
 
@@ -144,7 +146,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _E1)
             {
                 _DBHelper.Rollback();
-                Printer._Print.Error(_E1);
+                App.Logging.LogContext.GetLogger().Print.Error(_E1);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -433,7 +435,7 @@ namespace Editor.BLL.EditorDB
             {
                 // An exception stops the remaining columns. Fields changed before it keep their
                 // new values, and the method still reports them as edited.
-                Printer._Print.Error(_E1);
+                App.Logging.LogContext.GetLogger().Print.Error(_E1);
             }
             return _Edit;
 
@@ -470,7 +472,7 @@ namespace Editor.BLL.EditorDB
                     return _EditResult;
                 }
 
-                List<String> _UpdateColumns = new List<String>() { "UpdateTime", "UpdateUser", "UpdateTime" };
+                List<String> _UpdateColumns = new List<String>() { "LastUpdateTime" };
                 _UpdateColumns.AddRange(aData.Coloums);
 
                 DateTime _UpdateTime = DateTime.Now;
@@ -491,15 +493,15 @@ namespace Editor.BLL.EditorDB
                         }
                         try
                         {
-                            var _Source = DBTool.CONN_DATA_EDITOR_DB.SelectByUUID<MSeniorGoodsCardSubChain>(_UUID);
-                            var _SourceEvilClone = DBThings.CloneOfEntity(_Source);
+                            var _Source = GetByIndex(_DBHelper.Conn, _UUID);
 
                             #region 修改内容
 
                             // The record is written only when an image column really changed.
                             if (ImageEditFun((MSeniorGoodsCardSubChain)_Source, aData))
                             {
-                                DBTool.CONN_DATA_EDITOR_DB.MergeVUpdate(_SourceEvilClone, _Source, _UpdateColumns, _UpdateTime);
+                                _Source.LastUpdateTime = _UpdateTime;
+                                Update(_DBHelper.Conn, new List<SqlWhere>() { iDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", _Source.UUID) }, new List<MSeniorGoodsCardSubChain>() { _Source }, _UpdateColumns.ToArray());
                             }
                             #endregion
 
@@ -513,7 +515,7 @@ namespace Editor.BLL.EditorDB
                         }
 
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        aComm.Process = _TaskCurrentCount.ToString() + "/" + _TaskTotalCount.ToString();
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
                 });
 
@@ -537,7 +539,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _E1)
             {
                 _DBHelper.Rollback();
-                Printer._Print.Error(_E1);
+                App.Logging.LogContext.GetLogger().Print.Error(_E1);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -594,7 +596,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception _E1)
             {
-                Printer._Print.Error(_E1);
+                App.Logging.LogContext.GetLogger().Print.Error(_E1);
             }
             return _Result;
 
@@ -629,7 +631,7 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                List<String> _UpdateColumns = new List<String>() { "UpdateTime", "UpdateUser", "UpdateTime" };
+                List<String> _UpdateColumns = new List<String>() { "LastUpdateTime" };
 
                 // When no columns are given, the list keeps only the bookkeeping columns.
                 if (aTemplate.URLModel.Coloums != null)
@@ -657,8 +659,7 @@ namespace Editor.BLL.EditorDB
                         {
                             // The record is loaded again by id inside the task, so each task works
                             // on its own entity instance.
-                            var _Source = DBTool.CONN_DATA_EDITOR_DB.SelectByUUID<MSeniorGoodsCardSubChain>(_UUID);
-                            var _SourceEvilClone = DBThings.CloneOfEntity(_Source);
+                            var _Source = GetByIndex(_DBHelper.Conn, _UUID);
 
                             #region 修改内容
 
@@ -666,7 +667,8 @@ namespace Editor.BLL.EditorDB
                             // to add.
                             if (URLEditFun((MSeniorGoodsCardSubChain)_Source, aTemplate))
                             {
-                                DBTool.CONN_DATA_EDITOR_DB.MergeVUpdate(_SourceEvilClone, _Source, _UpdateColumns, _UpdateTime);
+                                _Source.LastUpdateTime = _UpdateTime;
+                                Update(_DBHelper.Conn, new List<SqlWhere>() { iDal.GetWhereEqual(ESqlConnectionSign.And, "UUID", _Source.UUID) }, new List<MSeniorGoodsCardSubChain>() { _Source }, _UpdateColumns.ToArray());
                             }
                             #endregion
 
@@ -680,7 +682,7 @@ namespace Editor.BLL.EditorDB
                         }
 
                         Interlocked.Increment(ref _TaskCurrentCount);
-                        aComm.Process = _TaskCurrentCount.ToString() + "/" + _TaskTotalCount.ToString();
+                        aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                     }
                 });
 
@@ -702,7 +704,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception _E1)
             {
                 _DBHelper.Rollback();
-                Printer._Print.Error(_E1);
+                App.Logging.LogContext.GetLogger().Print.Error(_E1);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -771,7 +773,7 @@ namespace Editor.BLL.EditorDB
             {
                 // As in the text edit, an exception stops the remaining columns, and links already
                 // changed are still reported as edited.
-                Printer._Print.Error(_E1);
+                App.Logging.LogContext.GetLogger().Print.Error(_E1);
             }
             return _Result;
 
