@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                 // no reader.
                 if (aComm.IsCancel)
                 {
-                    aComm.Complate(null, null, EditLanguage.GLCZBJYQX, ErrorType.Normal);
+                    aComm.Complate(null, null, "任务处理已被中止", 0);
                     return;
                 }
                 // The template is copied because URLModel.URLString is overwritten for every row;
@@ -63,12 +63,12 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="PlanID" },
                     new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="GroupUUID" },
                     new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="PlanUUID" },
-                    new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="GroupName" },
+                    new SqlColumn() { TableName =Domain.EditorDB.JW_SeniorDetail.TableName, ColumnName="GName" },
 
                 };
                 // The select, update and tag commands are created once and reused for every row,
                 // with only their parameters reset each time.
-                using (DbCommand _SelectCommand = iSeniorDetail.GetSelectUnionComm(_DBHelper.Conn, whs))
+                using (DbCommand _SelectCommand = iSeniorDetail.GetSelectUnionCommand(_DBHelper.Conn, whs, null, null))
                 {
                     using (DbCommand _UpdateCommand = iSeniorDetail.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                     {
@@ -86,7 +86,7 @@ namespace Editor.BLL.EditorDB
                                         if (!_TaskResult) return;
                                         if (aComm.IsCancel)
                                         {
-                                            aComm.Complate(null, null, EditLanguage.GLCZBJYQX, ErrorType.Normal);
+                                            aComm.Complate(null, null, "任务处理已被中止", 0);
                                             return;
                                         }
 
@@ -99,12 +99,12 @@ namespace Editor.BLL.EditorDB
                                         // not in _QueryColumns, and a DBNull leaves PName or GName
                                         // unset.
                                         object objValue = new object();
-                                        objValue = _Reader["PlanName"];
+                                        objValue = _Reader["PName"];
                                         if (objValue != DBNull.Value)
                                         {
                                             model.PName = objValue.ToString();
                                         }
-                                        objValue = _Reader["GroupName"];
+                                        objValue = _Reader["GName"];
                                         if (objValue != DBNull.Value)
                                         {
                                             model.GName = objValue.ToString();
@@ -119,14 +119,15 @@ namespace Editor.BLL.EditorDB
 
                                         ParameterValue pValue = new ParameterValue()
                                         {
-                                            AID = aKey.Key,
-                                            GID = model.GroupID.ToString(),
-                                            PID = model.PlanID.ToString(),
-                                            PName = model.PName,
-                                            GName = model.GName
+                                            AID = MyConvert.ToLong(aKey.Key),
+                                            GID = model.GroupID,
+                                            PID = model.PlanID,
+                                            // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                                            PName = model.GName,
+                                            GName = model.PName
                                         };
 
-                                        _NewTemplate.URLParams2(pValue, stringBuilder);
+                                        UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, pValue, stringBuilder);
                                         _NewTemplate.URLModel.URLString = stringBuilder.ToString();
                                         #endregion
                                         // A record that URLEditFun rejects is neither written nor
@@ -193,7 +194,7 @@ namespace Editor.BLL.EditorDB
                                         // that already carries a tag keeps it.
                                         if (model.Tag == 0)
                                         {
-                                            model.Tag = ETagType.HalfCheck;
+                                            model.Tag = ETagType.Update;
                                         }
                                         #endregion
 
@@ -242,7 +243,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Loggers.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _TaskResult = false;
             }
         }

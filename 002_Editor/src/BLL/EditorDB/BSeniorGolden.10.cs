@@ -126,9 +126,9 @@ namespace Editor.BLL.EditorDB {
                                         _Model.LocalStatus = JsonHelper.SerializeObject(_OldStatus);
                                     }
 
-                                    // An edited record must not stay untagged. None becomes
-                                    // Normal, and any other tag is left as it is.
-                                    _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Default : _Model.Tag;
+                                    // An edited record must not stay untagged. Default becomes
+                                    // Update, and any other tag is left as it is.
+                                    _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Update : _Model.Tag;
 
                                     if (aData.NeedBackup) {
                                         lbBFRUSEAL9.SetParameter(_EditCommand, _Model);
@@ -240,7 +240,8 @@ namespace Editor.BLL.EditorDB {
                                         // row. The plan name, group name, IDs and account key are
                                         // filled in as parameters, so each record gets its own
                                         // URL.
-                                        ParameterValue _Value = new ParameterValue() { GName = _Model.GName, PName = _Model.PName, AID = MyConvert.ToLong(aKey.Key), GID = _Model.GroupID, PID = _Model.PlanID };
+                                        // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                                        ParameterValue _Value = new ParameterValue() { GName = _Model.PName, PName = _Model.GName, AID = MyConvert.ToLong(aKey.Key), GID = _Model.GroupID, PID = _Model.PlanID };
                                         UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _Value, _Url);
                                         _NewTemplate.URLModel.URLString = _Url.ToString();
 
@@ -283,7 +284,7 @@ namespace Editor.BLL.EditorDB {
                                             _Model.LocalStatus = JsonHelper.SerializeObject(_OldStatus);
                                         }
 
-                                        _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Default : _Model.Tag;
+                                        _Model.Tag = _Model.Tag == ETagType.Default ? ETagType.Update : _Model.Tag;
 
                                         // The URL edit always updates in place. There is no backup
                                         // branch, so the timestamp is always set.

@@ -241,11 +241,11 @@ Editor.Domain.EditorDB.TableColumn.CSeniorGolden.TargetUrl, Editor.Domain.Editor
                                                 }
                                             }
 
-                                            // An unset tag becomes NotNeedCheck before the row is
+                                            // An unset tag becomes Update before the row is
                                             // saved. Tags that are already set keep their value.
                                             if (model.Tag == ETagType.Default)
                                             {
-                                                model.Tag = ETagType.Default;
+                                                model.Tag = ETagType.Update;
                                             }
                                             // Every row updated in one pass gets the same
                                             // timestamp, taken once before the read loop.

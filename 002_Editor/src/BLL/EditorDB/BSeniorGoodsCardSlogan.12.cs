@@ -32,7 +32,7 @@ namespace Editor.BLL.EditorDB
 
             // The DAL instance is resolved once in the static constructor and shared by every
             // method and every parallel batch below.
-            QZpbeQKhLH = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan;
+            _Basic = Editor.BLL.Factory.DalFactory.EditorDB.SeniorGoodsCardSlogan;
         }
         #endregion
         #region 图片路径设置
@@ -75,20 +75,20 @@ namespace Editor.BLL.EditorDB
                     {
                         // Each batch builds its own update and tag commands, so parameters set in
                         // one batch never mix with those of another batch.
-                        using (DbCommand subComm = _RDAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand subComm = _Basic.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand fTagCommand = _RDAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand fTagCommand = _Basic.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
                                 var _Condition = new MSeniorGoodsCardSlogan();
-                                SqlFilter setFilter = new SqlFilter();
-                                setFilter.SortItem.Add(new SqlSort() { TableName = _Condition.CurrentTable.Name, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Type = ListSortDirection.Ascending });
-                                SqlFilter filter = setFilter;
+                                List<SqlSort> setFilter = new List<SqlSort>();
+                                setFilter.Add(new SqlSort() { TableName = JW_SeniorGoodsCardSlogan.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Order = Editor.Domain.SQL.Enum.ESqlOrder.Asc });
+                                List<SqlSort> filter = setFilter;
                                 for (int i = 0; i < aSelectedUUids.Count; i++)
                                 {
-                                    filter.WhereItem = new List<SqlWhere>() { new SqlWhere(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, CompareSymbol.Equal, aSelectedUUids[i]) };
-                                    using (DbCommand _Command = _RDAL.GetSelectCommand(_DBHelper.Conn, filter))
+                                    List<SqlWhere> setWhere = new List<SqlWhere>() { _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aSelectedUUids[i]) };
+                                    using (DbCommand _Command = _Basic.GetSelectCommand(_DBHelper.Conn, setWhere, filter, null))
                                     {
-                                        using (DbDataReader _Reader = _RDAL.ExecuteReader(_Command))
+                                        using (DbDataReader _Reader = _Basic.ExecuteReader(_Command))
                                         {
                                             if (_Reader != null)
                                             {
@@ -129,14 +129,14 @@ namespace Editor.BLL.EditorDB
                                                     // bound.
                                                     subComm.Parameters.Clear();
                                                     //更新where条件
-                                                    _RDAL.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
-                                                    _RDAL.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
-                                                    _RDAL.ExecuteNonQuery(subComm);
+                                                    _Basic.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
+                                                    _Basic.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
+                                                    _Basic.ExecuteNonQuery(subComm);
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         //增加TAG人工标识
-                                                        _RDAL.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
-                                                        _RDAL.ExecuteNonQuery(fTagCommand);
+                                                        _Basic.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
+                                                        _Basic.ExecuteNonQuery(fTagCommand);
                                                     }
 
                                                     _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Item.GroupUUID);//树形发生变化
@@ -146,7 +146,7 @@ namespace Editor.BLL.EditorDB
                                     }
                                     // Progress is reported per UUID, whether or not a row was
                                     // found, so the count runs up to aSelectedUuid.Count.
-                                    AddProcessCount();
+                                    System.Threading.Interlocked.Increment(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                 }
                             }
@@ -209,7 +209,7 @@ namespace Editor.BLL.EditorDB
                     switch (_Column)
                     {
                         //前插图
-                        case MSeniorGoodsCardSlogan.FC_ProPicImg1:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg1:
                             {
                                 // The assignment is skipped when the path is already equal, so an
                                 // unchanged row reports false.
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
                                 }
                                 continue;
                             }
-                        case MSeniorGoodsCardSlogan.FC_ProPicImg2:
+                        case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProPicImg2:
                             {
                                 if (aSource.ProPicImg2 != aModel.ImagePath)
                                 {
@@ -280,24 +280,23 @@ namespace Editor.BLL.EditorDB
                 {
                     try
                     {
-                        using (DbCommand subComm = _RDAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
+                        using (DbCommand subComm = _Basic.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
                         {
-                            using (DbCommand fTagCommand = _RDAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                            using (DbCommand fTagCommand = _Basic.GetDefaultTagCommand(_DBHelper.Conn, 0))
                             {
                                 var _Condition = new MSeniorGoodsCardSlogan();
-                                SqlFilter setFilter = new SqlFilter();
-                                setFilter.SortItem.Add(new SqlSort() { TableName = _Condition.CurrentTable.Name, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Type = ListSortDirection.Ascending });
-                                SqlFilter filter = setFilter;
+                                List<SqlSort> setFilter = new List<SqlSort>();
+                                setFilter.Add(new SqlSort() { TableName = JW_SeniorGoodsCardSlogan.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, Order = Editor.Domain.SQL.Enum.ESqlOrder.Asc });
+                                List<SqlSort> filter = setFilter;
                                 for (int i = 0; i < aSelectedUUids.Count; i++)
                                 {
                                     var setWhere = new List<SqlWhere>
                                         {
-                                            new SqlWhere(Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, CompareSymbol.Equal, aSelectedUUids[i]),//需要修改的UUID
+                                            _Basic.GetWhereEqual(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, aSelectedUUids[i]),//需要修改的UUID
                                         };
-                                    filter.WhereItem = setWhere;
-                                    using (DbCommand _Command = _RDAL.GetSelectCommand(_DBHelper.Conn, filter))
+                                    using (DbCommand _Command = _Basic.GetSelectCommand(_DBHelper.Conn, setWhere, filter, null))
                                     {
-                                        using (DbDataReader _Reader = _RDAL.ExecuteReader(_Command))
+                                        using (DbDataReader _Reader = _Basic.ExecuteReader(_Command))
                                         {
                                             if (_Reader != null)
                                             {
@@ -330,15 +329,15 @@ namespace Editor.BLL.EditorDB
                                                     subComm.Parameters.Clear();
                                                     //更新where条件
                                                     subComm.Parameters.Clear();
-                                                    _RDAL.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
-                                                    _RDAL.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
-                                                    _RDAL.ExecuteNonQuery(subComm);
+                                                    _Basic.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
+                                                    _Basic.SetParameter(subComm, _Item, _UpdateColumns.ToArray());
+                                                    _Basic.ExecuteNonQuery(subComm);
 
                                                     if (EditorConfig.IgnoreTagCheck == 0)
                                                     {
                                                         //增加TAG人工标识
-                                                        _RDAL.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
-                                                        _RDAL.ExecuteNonQuery(fTagCommand);
+                                                        _Basic.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
+                                                        _Basic.ExecuteNonQuery(fTagCommand);
                                                     }
 
 
@@ -347,7 +346,7 @@ namespace Editor.BLL.EditorDB
                                             }
                                         }
                                     }
-                                    AddProcessCount();
+                                    System.Threading.Interlocked.Increment(ref _TaskCurrentCount);
                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                                 }
                             }
@@ -490,13 +489,13 @@ namespace Editor.BLL.EditorDB
                 }
                 // This reads only the listed columns from every row of the table, with no filter,
                 // inside one transaction.
-                using (DbCommand _Command = _RDAL.GetSelectCommand(_DBHelper.Conn, null, null, null, _Columns))
+                using (DbCommand _Command = _Basic.GetSelectCommand(_DBHelper.Conn, null, null, null, _Columns))
                 {
-                    using (DbCommand subComm = _RDAL.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
+                    using (DbCommand subComm = _Basic.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns))
                     {
-                        using (DbCommand fTagCommand = _RDAL.GetDefaultTagCommand(_DBHelper.Conn, 0))
+                        using (DbCommand fTagCommand = _Basic.GetDefaultTagCommand(_DBHelper.Conn, 0))
                         {
-                            using (DbDataReader _Reader = _RDAL.ExecuteReader(_Command))
+                            using (DbDataReader _Reader = _Basic.ExecuteReader(_Command))
                             {
                                 if (_Reader != null)
                                 {
@@ -542,22 +541,22 @@ namespace Editor.BLL.EditorDB
                                             // manual edits.
                                             if (_Item.Tag == ETagType.Default)
                                             {
-                                                _Item.Tag = ETagType.Check;
+                                                _Item.Tag = ETagType.Update;
                                             }
                                             _Item.LastUpdateTime = _HandleTime;
 
                                             //更新where条件
-                                            _RDAL.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
+                                            _Basic.SetParameter(subComm, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
                                             // Only the columns read at the start are written back,
                                             // so the partial model never overwrites columns it did
                                             // not load.
-                                            _RDAL.SetParameter(subComm, _Item, _UpdateColumns);
-                                            _RDAL.ExecuteNonQuery(subComm);
+                                            _Basic.SetParameter(subComm, _Item, _UpdateColumns);
+                                            _Basic.ExecuteNonQuery(subComm);
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
                                                 //增加TAG人工标识
-                                                _RDAL.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
-                                                _RDAL.ExecuteNonQuery(fTagCommand);
+                                                _Basic.SetParameter(fTagCommand, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.UUID, _Item.UUID);
+                                                _Basic.ExecuteNonQuery(fTagCommand);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorGoodsCardSlogan, _Item.GroupUUID);//树形发生变化
                                         }
@@ -581,7 +580,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                LogContext.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_030, ex);//写入错误日志
+                LogContext.GetLogger().Print.Error(ex);//写入错误日志
                 return;
             }
             finally
@@ -614,7 +613,7 @@ namespace Editor.BLL.EditorDB
                     {
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.TargetUrl:
                             {
-                                URLEditResult _URLEditResult = URLEditHelper.URLEditHttp(aSource.TargetUrl, aDefXL);
+                                URLEditResult _URLEditResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.TargetUrl, aDefXL);
                                 if (_URLEditResult.Result == false)
                                 {
                                     continue;
@@ -625,7 +624,7 @@ namespace Editor.BLL.EditorDB
                             }
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl1:
                             {
-                                URLEditResult _URLEditResult = URLEditHelper.URLEditHttp(aSource.ProUrl1, aDefXL);
+                                URLEditResult _URLEditResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.ProUrl1, aDefXL);
                                 if (_URLEditResult.Result == false)
                                 {
                                     continue;
@@ -636,7 +635,7 @@ namespace Editor.BLL.EditorDB
                             }
                         case Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSlogan.ProUrl2:
                             {
-                                URLEditResult _URLEditResult = URLEditHelper.URLEditHttp(aSource.ProUrl2, aDefXL);
+                                URLEditResult _URLEditResult = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aSource.ProUrl2, aDefXL);
                                 if (_URLEditResult.Result == false)
                                 {
                                     continue;
@@ -655,7 +654,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On an exception, links changed before the failure stay on the item, but false is
                 // returned, so the item is not saved.
-                LogContext.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_027, ex);//写入错误日志
+                LogContext.GetLogger().Print.Error(ex);//写入错误日志
                 return false;
             }
         }
@@ -691,7 +690,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (System.Exception ex)
             {
-                LogContext.GetLogger().Print.Error(LanguageHelper.GettextDM_Core_032, ex);
+                LogContext.GetLogger().Print.Error(ex);
                 return;
             }
         }

@@ -1,0 +1,40 @@
+using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
+using System;
+using System.Collections.Generic;
+using UrlParameterEditing;
+
+namespace Editor.BLL.EditorDB
+{
+    /// <summary>
+    /// The two steps of BSeniorGoodsCardSlogan.12's UpdateTrackPara (caller's name kept), which no piece holds: the
+    /// tracking parameter removed from, then (with conversion on) the conversion parameter added to, each named
+    /// address column (TargetUrl, ProUrl1, ProUrl2), as BSeniorCard.SetTrackPara / ConvTrackPara.
+    /// </summary>
+    public partial class BSeniorGoodsCardSlogan
+    {
+        private static void SetTrackFeature(MSeniorGoodsCardSlogan aModel, List<string> aColumns)
+        {
+            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.RemoveUrlParameter(aUrl));
+        }
+
+        private static void SetTrackFeature(MSeniorGoodsCardSlogan aModel, List<string> aColumns, string aPCPara)
+        {
+            EditUrls(aModel, aColumns, aUrl => UrlParameterEditor.AddUrlParameter(aUrl, aPCPara));
+        }
+
+        private static void EditUrls(MSeniorGoodsCardSlogan aModel, List<string> aColumns, Func<string, URLEditResult> aEdit)
+        {
+            foreach (string _Column in aColumns)
+            {
+                URLEditResult _Edit;
+                switch (_Column)
+                {
+                    case nameof(MSeniorGoodsCardSlogan.TargetUrl): _Edit = aEdit(aModel.TargetUrl); if (_Edit.Result) aModel.TargetUrl = _Edit.NewValue; break;
+                    case nameof(MSeniorGoodsCardSlogan.ProUrl1): _Edit = aEdit(aModel.ProUrl1); if (_Edit.Result) aModel.ProUrl1 = _Edit.NewValue; break;
+                    case nameof(MSeniorGoodsCardSlogan.ProUrl2): _Edit = aEdit(aModel.ProUrl2); if (_Edit.Result) aModel.ProUrl2 = _Edit.NewValue; break;
+                }
+            }
+        }
+    }
+}
