@@ -247,12 +247,12 @@ namespace Editor.BLL.EditorDB
                 // Both filter on the UUID column, not on the ID column.
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     wheres.Add(where);
                 }
                 // No sort is passed, so the row order follows the database and not the order of
@@ -276,7 +276,7 @@ namespace Editor.BLL.EditorDB
                     return null;
                 }
                 List<SqlWhere> wheres = new List<SqlWhere>();
-                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorCard.COL_ID, aID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "ID", aID);
                 wheres.Add(where);
                 List<MSeniorCard> list = GetList(aKey, wheres, null, null, aColumns);
                 if (list != null && list.Count > 0)
@@ -315,32 +315,32 @@ namespace Editor.BLL.EditorDB
                                 // These joined columns are read by name, so the union command must
                                 // always select them; a missing column throws and the whole call
                                 // returns null, not a partial list.
-                                obj = reader[JW_Group.JW_Project.COL_NAME];
+                                obj = reader["PName"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PName = obj.ToString();
                                 }
-                                obj = reader[JW_Group.JW_Project.COL_PAUSE];
+                                obj = reader["PPause"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PPause = (Domain.CommEnum.EPause)Pro.Common.MyConvert.ToShort(obj);
                                 }
-                                obj = reader[JW_Group.JW_Group.COL_NAME];
+                                obj = reader["GName"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GName = obj.ToString();
                                 }
-                                obj = reader[JW_Group.JW_Group.COL_PAUSE];
+                                obj = reader["GPause"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GPause = (Domain.CommEnum.EPause)Pro.Common.MyConvert.ToShort(obj);
                                 }
-                                obj = reader[JW_Group.JW_Project.COL_PLANONLINESTATUS];
+                                obj = reader["PPlanOnlineStatus"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (Domain.CommEnum.EOnlineStatus)Pro.Common.MyConvert.ToShort(obj);
                                 }
-                                obj = reader[JW_Group.JW_Group.COL_GROUPONLINESTATUS];
+                                obj = reader["GGroupOnlineStatus"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (Domain.CommEnum.EOnlineStatus)Pro.Common.MyConvert.ToShort(obj);
@@ -372,12 +372,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListUnion(aKey, wheres, null, null, aColumns);
@@ -411,44 +411,44 @@ namespace Editor.BLL.EditorDB
                                 MSeniorCard model = new MSeniorCard();
                                 ReaderToModel(reader, model, aColumns);
                                 object obj = null;
-                                obj = reader[JW_Group.JW_Project.COL_NAME];
+                                obj = reader["PName"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PName = obj.ToString();
                                 }
-                                obj = reader[JW_Group.JW_Project.COL_PAUSE];
+                                obj = reader["PPause"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PPause = (Domain.CommEnum.EPause)Pro.Common.MyConvert.ToShort(obj);
                                 }
-                                obj = reader[JW_Group.JW_Group.COL_NAME];
+                                obj = reader["GName"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GName = obj.ToString();
                                 }
-                                obj = reader[JW_Group.JW_Group.COL_PAUSE];
+                                obj = reader["GPause"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GPause = (Domain.CommEnum.EPause)Pro.Common.MyConvert.ToShort(obj);
                                 }
-                                obj = reader[JW_Group.JW_Project.COL_PLANONLINESTATUS];
+                                obj = reader["PPlanOnlineStatus"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.PPlanOnlineStatus = (Domain.CommEnum.EOnlineStatus)Pro.Common.MyConvert.ToShort(obj);
                                 }
-                                obj = reader[JW_Group.JW_Group.COL_GROUPONLINESTATUS];
+                                obj = reader["GGroupOnlineStatus"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.GGroupOnlineStatus = (Domain.CommEnum.EOnlineStatus)Pro.Common.MyConvert.ToShort(obj);
                                 }
                                 // Report columns hold NULL for cards with no data in the range; in
                                 // that case the report properties keep their default values.
-                                obj = reader[Report.COL_CTR];
+                                obj = reader["RCtr"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RCtr =  Pro.Common.MyConvert.ToDouble(obj);
                                 }
-                                obj = reader[Report.COL_IMPRESSION];
+                                obj = reader["RImpression"];
                                 if (obj != DBNull.Value)
                                 {
                                     // The direct cast needs the provider to return a boxed long. A
@@ -457,17 +457,17 @@ namespace Editor.BLL.EditorDB
                                     // then returns null.
                                     model.RImpression = (long)obj;
                                 }
-                                obj = reader[Report.COL_CLICK];
+                                obj = reader["RClick"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RClick = (long)obj;
                                 }
-                                obj = reader[Report.COL_CPC];
+                                obj = reader["RCpc"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RCpc =  Pro.Common.MyConvert.ToDouble(obj);
                                 }
-                                obj = reader[Report.COL_COST];
+                                obj = reader["RCost"];
                                 if (obj != DBNull.Value)
                                 {
                                     model.RCost = Pro.Common.MyConvert.ToDouble(obj);
@@ -498,12 +498,12 @@ namespace Editor.BLL.EditorDB
                 List<SqlWhere> wheres = new List<SqlWhere>();
                 if (aUUIDs.Count == 1)
                 {
-                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs[0]);
+                    SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, "UUID", aUUIDs[0]);
                     wheres.Add(where);
                 }
                 else
                 {
-                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, MSeniorCard.COL_UUID, aUUIDs);
+                    SqlWhere where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", aUUIDs);
                     wheres.Add(where);
                 }
                 return GetListFull(aKey, wheres, aRecordReportFilter, null, null, aColumns);

@@ -47,7 +47,7 @@ namespace Editor.BLL.EditorDB
                 // read separately below because they may be null.
                 Editor.Domain.SQL.Model.SqlColumn[] cs = new Editor.Domain.SQL.Model.SqlColumn[] { new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.UUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupUUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.GroupID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanUUID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.PlanID }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LocalStatus }, new Editor.Domain.SQL.Model.SqlColumn() { TableName = JW_SeniorGoodsCardSubChain.TableName, ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorGoodsCardSubChain.LastUpdateTime } };
                 DbCommand selectCommand = null;
-                using (selectCommand = iDal.GetSelectUnionComm(_DBHelper.Conn, wheres, null, null))
+                using (selectCommand = iDal.GetSelectUnionCommand(_DBHelper.Conn, wheres, null, null))
                 {
 
 
@@ -79,12 +79,12 @@ namespace Editor.BLL.EditorDB
                                         MSeniorGoodsCardSubChain _EditModel = new MSeniorGoodsCardSubChain();
                                         ReaderToModel(reader, _EditModel, cs);
                                         object value = new object();
-                                        value = reader[JW_SeniorGoodsCardSubChain.TableAttribute.PName];
+                                        value = reader["PName"];
                                         if (value != DBNull.Value)
                                         {
                                             _EditModel.PName = value.ToString();
                                         }
-                                        value = reader[JW_SeniorGoodsCardSubChain.TableAttribute.GName];
+                                        value = reader["GName"];
                                         if (value != DBNull.Value)
                                         {
                                             _EditModel.GName = value.ToString();
@@ -98,13 +98,14 @@ namespace Editor.BLL.EditorDB
                                         oldURL.Append(_NewTemplate.TargetURL.ToString());
                                         ParameterValue pv = new ParameterValue()
                                         {
-                                            GName = _EditModel.GName,
-                                            PName = _EditModel.PName,
-                                            AID = aKey.Key,
-                                            GID = _EditModel.GroupID.ToString(),
-                                            PID = _EditModel.PlanID.ToString(),
+                                            // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                                            GName = _EditModel.PName,
+                                            PName = _EditModel.GName,
+                                            AID = MyConvert.ToLong(aKey.Key),
+                                            GID = _EditModel.GroupID,
+                                            PID = _EditModel.PlanID,
                                         };
-                                        BRegularQueryAPI.UrlReplace(_NewTemplate, pv, oldURL);
+                                        UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, pv, oldURL);
 
                                         _NewTemplate.URLModel.URLString = oldURL.ToString();
 

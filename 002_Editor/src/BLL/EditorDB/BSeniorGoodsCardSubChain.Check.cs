@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
             {
                 // On any exception the whole task is marked failed. Updates already executed in
                 // this batch are not undone here.
-                App.Logging.LogContext.GetLogger().Print.Error($"{BFactory.Check}：{e.Message}", e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 _TaskResult = false;
             }
         }
@@ -241,7 +241,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception e)
             {
-                App.Logging.LogContext.GetLogger().Print.Error($"{BFactory.Check}：{e.Message}", e);
+                App.Logging.LogContext.GetLogger().Print.Error(e);
                 // Marks the whole task failed, which stops later batches.
                 _TaskResult = false;
             }

@@ -67,5 +67,15 @@ namespace Editor.BLL.EditorDB
             }
             return aResults;
         }
+
+        /// <summary>
+        /// IsValid, which BSeniorGoodsCardSubChain.Check's check tasks call and no piece holds: a row is in the
+        /// check's range when it is not deleted and at least one of the columns named is one that ToValid checks
+        /// (all, when none are named), as BSeniorCard.IsInRange. The task parameter narrows nothing here.
+        /// </summary>
+        private static bool IsValid(MSeniorGoodsCardSubChain aItem, List<string> aColumns, string aPara = null)
+        {
+            return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Exists(ValidColumns.Contains));
+        }
     }
 }
