@@ -49,7 +49,7 @@ namespace Editor.BLL.EditorDB
                 {
                     if (column == "TargetUrl")
                     {
-                        URLEditResult editResult = UrlHelper.EditUrl(aModel.TargetUrl);
+                        URLEditResult editResult = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aModel.TargetUrl);
                         // A failed edit keeps the old value and moves on to the next column, so
                         // one bad URL does not stop the others.
                         if (!editResult.Result)
@@ -61,7 +61,7 @@ namespace Editor.BLL.EditorDB
                     }
                     else if (column == "ProUrl1")
                     {
-                        URLEditResult editResult = UrlHelper.EditUrl(aModel.ProUrl1);
+                        URLEditResult editResult = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aModel.ProUrl1);
                         if (!editResult.Result)
                         {
                             continue;
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
                     }
                     else if (column == "ProUrl2")
                     {
-                        URLEditResult editResult = UrlHelper.EditUrl(aModel.ProUrl2);
+                        URLEditResult editResult = UrlParameterEditing.UrlParameterEditor.RemoveUrlParameter(aModel.ProUrl2);
                         if (!editResult.Result)
                         {
                             continue;
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
                         // the parent list is empty.
                         if (_TaskTotalCount > 0)
                         {
-                            aComm.PrintProcess?.Invoke(_TaskTotalCount, _TaskCurrentCount);
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }
 
                         #endregion
@@ -259,9 +259,9 @@ namespace Editor.BLL.EditorDB
 
                 // Only the UUID, the parent group and the tag are read, because these are all the
                 // restore logic needs.
-                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoGroupUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoTag.Name, TableName = JW_SeniorCard.TableName } };
+                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(MSeniorCard.UUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.GroupUUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.Tag), TableName = JW_SeniorCard.TableName } };
 
                 // Used as a set of parent group UUIDs. The key and value are the same, and a
                 // parent is kept once however many rows it has.
@@ -286,7 +286,7 @@ namespace Editor.BLL.EditorDB
                         Interlocked.Increment(ref _TaskCurrentCount);
                         if (_TaskTotalCount > 0)
                         {
-                            aComm.PrintProcess?.Invoke(_TaskTotalCount, _TaskCurrentCount);
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }
 
                         #endregion
@@ -376,16 +376,16 @@ namespace Editor.BLL.EditorDB
                 #endregion
 
                 #region 还原
-                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoGroupUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoTag.Name, TableName = JW_SeniorCard.TableName } };
+                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(MSeniorCard.UUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.GroupUUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.Tag), TableName = JW_SeniorCard.TableName } };
 
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> whereList = new List<SqlWhere>();
                 // Selects every card whose GroupUUID equals the given parent, whatever its current
                 // tag.
-                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorCard.GroupUUID), aUUID);
                 whereList.Add(where);
 
                 #region 使用Sql方式还原
@@ -422,18 +422,18 @@ namespace Editor.BLL.EditorDB
 
                             #region 还原处理
 
-                            // Cards tagged Comb are removed for good, from both the grid index and
+                            // Cards tagged Add are removed for good, from both the grid index and
                             // the table, instead of being restored.
-                            if (card.Tag == ETagType.Comb)
+                            if (card.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.SeniorCard, card.UUID);
-                                _SeniorCard.SetParameter(deleteCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
+                                _SeniorCard.SetParameter(deleteCmd, nameof(MSeniorCard.UUID), card.UUID);
                                 _SeniorCard.ExecuteNonQuery(deleteCmd);
 
                             }
                             else
                             {
-                                _SeniorCard.SetParameter(restoreCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
+                                _SeniorCard.SetParameter(restoreCmd, nameof(MSeniorCard.UUID), card.UUID);
                                 _SeniorCard.ExecuteNonQuery(restoreCmd);
                             }
                             // Every parent that was touched is recorded for the duplicate check
@@ -513,13 +513,13 @@ namespace Editor.BLL.EditorDB
 
                 #region 删除
 
-                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoGroupUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoTag.Name, TableName = JW_SeniorCard.TableName } };
+                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(MSeniorCard.UUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.GroupUUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.Tag), TableName = JW_SeniorCard.TableName } };
 
                 // A soft delete rewrites only the tag and the last update time, and leaves all
                 // other columns as they are.
-                string[] _UpdateColumns = new string[] { MSeniorCard.PropertyInfoTag.Name, MSeniorCard.PropertyInfoLastUpdateTime.Name };
+                string[] _UpdateColumns = new string[] { nameof(MSeniorCard.Tag), nameof(MSeniorCard.LastUpdateTime) };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
 
                 int _TaskTotalCount = aSelectUuids.Count;
@@ -540,7 +540,7 @@ namespace Editor.BLL.EditorDB
                         Interlocked.Increment(ref _TaskCurrentCount);
                         if (_TaskTotalCount > 0)
                         {
-                            aComm.PrintProcess?.Invoke(_TaskTotalCount, _TaskCurrentCount);
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }
 
                         #endregion
@@ -630,14 +630,14 @@ namespace Editor.BLL.EditorDB
 
                 #region 使用Sql方式删除
 
-                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoGroupUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoTag.Name, TableName = JW_SeniorCard.TableName } };
-                string[] _UpdateColumns = new string[] { MSeniorCard.PropertyInfoTag.Name, MSeniorCard.PropertyInfoLastUpdateTime.Name };
+                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(MSeniorCard.UUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.GroupUUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.Tag), TableName = JW_SeniorCard.TableName } };
+                string[] _UpdateColumns = new string[] { nameof(MSeniorCard.Tag), nameof(MSeniorCard.LastUpdateTime) };
                 ConcurrentDictionary<long, long> _ParentDic = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> whereList = new List<SqlWhere>();
                 // Selects every card under the given parent group.
-                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, MSeniorCard.PropertyInfoGroupUUID.Name, aUUID);
+                SqlWhere where = _SeniorCard.GetWhereEqual(ESqlConnectionSign.And, nameof(MSeniorCard.GroupUUID), aUUID);
                 whereList.Add(where);
 
                 using (DbCommand selectCmd = _SeniorCard.GetSelectCommand(aConn, whereList, null, null, _SelectColumns))
@@ -667,12 +667,12 @@ namespace Editor.BLL.EditorDB
 
                             #region 删除处理
 
-                            // Cards tagged Comb are removed from the grid index and physically
+                            // Cards tagged Add are removed from the grid index and physically
                             // deleted. All other cards are soft-deleted.
-                            if (card.Tag == ETagType.Comb)
+                            if (card.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.SeniorCard, card.UUID);
-                                _SeniorCard.SetParameter(deleteCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
+                                _SeniorCard.SetParameter(deleteCmd, nameof(MSeniorCard.UUID), card.UUID);
                                 _SeniorCard.ExecuteNonQuery(deleteCmd);
 
                             }
@@ -684,7 +684,7 @@ namespace Editor.BLL.EditorDB
                                 card.LastUpdateTime = DateTime.Now;
                                 // The UUID parameter identifies the row. The second call fills in
                                 // the tag and time values taken from the model.
-                                _SeniorCard.SetParameter(updateCmd, MSeniorCard.PropertyInfoUUID.Name, card.UUID);
+                                _SeniorCard.SetParameter(updateCmd, nameof(MSeniorCard.UUID), card.UUID);
                                 _SeniorCard.SetParameter(updateCmd, card, _UpdateColumns);
                                 _SeniorCard.ExecuteNonQuery(updateCmd);
                             }
@@ -770,17 +770,14 @@ namespace Editor.BLL.EditorDB
 
                 #region 删除并新增
 
-                // Besides the UUID, parent and tag, the edit group, path and task path are read,
+                // Besides the UUID and parent, the tag is read,
                 // which are the fields needed to place a re-added card.
-                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoEditGroupUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoPath.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoGroupUUID.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoTaskPath.Name, TableName = JW_SeniorCard.TableName },
-                                new SqlColumn() { ColumnName = MSeniorCard.PropertyInfoTag.Name, TableName = JW_SeniorCard.TableName } };
+                SqlColumn[] _SelectColumns = new SqlColumn[] { new SqlColumn() { ColumnName = nameof(MSeniorCard.UUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.GroupUUID), TableName = JW_SeniorCard.TableName },
+                                new SqlColumn() { ColumnName = nameof(MSeniorCard.Tag), TableName = JW_SeniorCard.TableName } };
 
                 // The same two columns are rewritten for a soft delete as in Delete.
-                string[] _UpdateColumns = new string[] { MSeniorCard.PropertyInfoTag.Name, MSeniorCard.PropertyInfoLastUpdateTime.Name };
+                string[] _UpdateColumns = new string[] { nameof(MSeniorCard.Tag), nameof(MSeniorCard.LastUpdateTime) };
                 int _TaskTotalCount = aSelectUuids.Count;
                 int _TaskCurrentCount = 0;
                 bool _TaskResult = true;
@@ -800,7 +797,7 @@ namespace Editor.BLL.EditorDB
                         Interlocked.Increment(ref _TaskCurrentCount);
                         if (_TaskTotalCount > 0)
                         {
-                            aComm.PrintProcess?.Invoke(_TaskTotalCount, _TaskCurrentCount);
+                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
                         }
 
                         #endregion

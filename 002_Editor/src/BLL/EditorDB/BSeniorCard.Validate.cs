@@ -77,5 +77,13 @@ namespace Editor.BLL.EditorDB
         {
             return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Any(ValidColumns.Contains));
         }
+
+        /// <summary>
+        /// 同级重复校验, which BSeniorCard.6's jobs call: the first commit's body (in BSeniorCard.5, which stays out)
+        /// checks nothing for cards, and so does this one.
+        /// </summary>
+        public static void RepeatValid(System.Data.Common.DbConnection aConn, List<long> aParentUuids)
+        {
+        }
     }
 }
