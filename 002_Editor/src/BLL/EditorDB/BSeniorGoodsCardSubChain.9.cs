@@ -25,6 +25,10 @@ namespace Editor.BLL.EditorDB
     {
         #region 复制粘贴
 
+#if BSENIORGOODSCARDSUBCHAIN_LOGISTICS_PASTE
+        // Written for another product's table: its insert copies columns no part holds (WL, LineName, LineKind,
+        // Weight, Bulk, PageNum, Boxes, Cartons, MHGroup, CS*, Base*, LIAddress, StoreADDRESSMH, TARGETADDRESS,
+        // ZM*, PhaseKeyID, PhaseKeyUUID, ...) and reads CopyCutPasteModel.PlanID/PlanUUID; nothing calls it.
         /// <summary>
         /// 复制粘贴
         /// </summary>
@@ -51,7 +55,7 @@ namespace Editor.BLL.EditorDB
 
                 List<string> __ValidColumns = new List<string>();
 
-                __ValidColumns = new List<string>() { JW_SeniorGoodsCardSubChain.TargetUrl, JW_SeniorGoodsCardSubChain.ProUrl1, JW_SeniorGoodsCardSubChain.ProUrl2 };
+                __ValidColumns = new List<string>() { nameof(JW_SeniorGoodsCardSubChain.TargetUrl), nameof(JW_SeniorGoodsCardSubChain.ProUrl1), nameof(JW_SeniorGoodsCardSubChain.ProUrl2) };
                 var _Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
 
                 ConcurrentDictionary<long, long> __CSSubGroupUUIDS = new ConcurrentDictionary<long, long>();
@@ -162,6 +166,7 @@ namespace Editor.BLL.EditorDB
                 _TargetDBHelper.ReleaseWriter();
             }
         }
+#endif
 
         /// <summary>
         /// 粘贴
@@ -237,12 +242,12 @@ namespace Editor.BLL.EditorDB
                 // the source UUID.
                 SqlColumn[] __SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn() {ColumnName = JW_SeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName}
+                    new SqlColumn() {ColumnName = nameof(JW_SeniorGoodsCardSubChain.UUID), TableName = JW_SeniorGoodsCardSubChain.TableName}
                 };
 
                 ConcurrentDictionary<long, long> __NoRepeatGroupUUID = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere __GroupWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsCardSubChain.GroupUUID, aOldGroupUUID); 
+                SqlWhere __GroupWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aOldGroupUUID); 
                 _Where.Add(__GroupWhere);
 
                 // If the reader is null, no rows are copied and the method still returns true.
@@ -327,18 +332,18 @@ namespace Editor.BLL.EditorDB
                 // deleted or marked as deleted, and its old group refreshed afterwards.
                 SqlColumn[] __SelectColumn = new SqlColumn[]
                 {
-                    new SqlColumn() {ColumnName = JW_SeniorGoodsCardSubChain.UUID, TableName = JW_SeniorGoodsCardSubChain.TableName},
-                    new SqlColumn() {ColumnName = JW_SeniorGoodsCardSubChain.PlanUUID, TableName = JW_SeniorGoodsCardSubChain.TableName},
-                    new SqlColumn() {ColumnName = JW_SeniorGoodsCardSubChain.PlanID, TableName = JW_SeniorGoodsCardSubChain.TableName},
-                    new SqlColumn() {ColumnName = JW_SeniorGoodsCardSubChain.GroupUUID, TableName = JW_SeniorGoodsCardSubChain.TableName},
-                    new SqlColumn() {ColumnName = JW_SeniorGoodsCardSubChain.GroupID, TableName = JW_SeniorGoodsCardSubChain.TableName},
-                    new SqlColumn() {ColumnName = JW_SeniorGoodsCardSubChain.Tag, TableName = JW_SeniorGoodsCardSubChain.TableName}
+                    new SqlColumn() {ColumnName = nameof(JW_SeniorGoodsCardSubChain.UUID), TableName = JW_SeniorGoodsCardSubChain.TableName},
+                    new SqlColumn() {ColumnName = nameof(JW_SeniorGoodsCardSubChain.PlanUUID), TableName = JW_SeniorGoodsCardSubChain.TableName},
+                    new SqlColumn() {ColumnName = nameof(JW_SeniorGoodsCardSubChain.PlanID), TableName = JW_SeniorGoodsCardSubChain.TableName},
+                    new SqlColumn() {ColumnName = nameof(JW_SeniorGoodsCardSubChain.GroupUUID), TableName = JW_SeniorGoodsCardSubChain.TableName},
+                    new SqlColumn() {ColumnName = nameof(JW_SeniorGoodsCardSubChain.GroupID), TableName = JW_SeniorGoodsCardSubChain.TableName},
+                    new SqlColumn() {ColumnName = nameof(JW_SeniorGoodsCardSubChain.Tag), TableName = JW_SeniorGoodsCardSubChain.TableName}
                 };
-                string[] __ModColumns = new[] { JW_SeniorGoodsCardSubChain.Tag, JW_SeniorGoodsCardSubChain.LastUpdateTime };
+                string[] __ModColumns = new[] { nameof(JW_SeniorGoodsCardSubChain.Tag), nameof(JW_SeniorGoodsCardSubChain.LastUpdateTime) };
 
                 ConcurrentDictionary<long, long> __NoRepeatGroupUUID = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere __GroupWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsCardSubChain.GroupUUID, aOldGroupUUID);
+                SqlWhere __GroupWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aOldGroupUUID);
                 _Where.Add(__GroupWhere);
 
                 using (DbCommand __Sel = iDal.GetSelectCommand(aConn, _Where, null, null, __SelectColumn))
@@ -375,14 +380,14 @@ namespace Editor.BLL.EditorDB
                             if (__Model.Tag == ETagType.Add)
                             {
                                 aGridAgent.Delete(EDataType.SeniorGoodsCardSubChain, __Model.UUID);
-                                ((IBasic)iDal).SetParameter(__Delete, JW_SeniorGoodsCardSubChain.UUID, __Model.UUID);
+                                ((IBasic)iDal).SetParameter(__Delete, nameof(JW_SeniorGoodsCardSubChain.UUID), __Model.UUID);
                                 ((IBasic)iDal).ExecuteNonQuery(__Delete);
                             }
                             else
                             {
                                 __Model.Tag = ETagType.Delete;
                                 __Model.LastUpdateTime = DateTime.Now;
-                                ((IBasic)iDal).SetParameter(__Modify, JW_SeniorGoodsCardSubChain.UUID, __Model.UUID);
+                                ((IBasic)iDal).SetParameter(__Modify, nameof(JW_SeniorGoodsCardSubChain.UUID), __Model.UUID);
                                 iDal.SetParameter(__Modify, __Model, __ModColumns);
                                 ((IBasic)iDal).ExecuteNonQuery(__Modify);
                             }
@@ -448,7 +453,7 @@ namespace Editor.BLL.EditorDB
                 // so the two connections differ and no transaction is opened here.
                 DBHelper _SourceDBHelper = new DBHelper(aSourceKey);
                 DBHelper _TargetDBHelper = new DBHelper(aTargetKey);
-                List<string> __ValidColumns = new List<string>() { JW_SeniorGoodsCardSubChain.TargetUrl, JW_SeniorGoodsCardSubChain.ProUrl1, JW_SeniorGoodsCardSubChain.ProUrl2 };
+                List<string> __ValidColumns = new List<string>() { nameof(JW_SeniorGoodsCardSubChain.TargetUrl), nameof(JW_SeniorGoodsCardSubChain.ProUrl1), nameof(JW_SeniorGoodsCardSubChain.ProUrl2) };
                 string __Para = string.Format(DafaultValueConfig.DefaultXLPara, aTargetKey.Key);
 
                 ConcurrentDictionary<long, long> __NoRepeatGroupUUID = new ConcurrentDictionary<long, long>();
@@ -457,7 +462,7 @@ namespace Editor.BLL.EditorDB
                 DbCommand __Add = iDal.GetInsertCommand(_TargetDBHelper.Conn);
 
                 List<SqlWhere> _Where = new List<SqlWhere>();
-                SqlWhere __GroupWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsCardSubChain.GroupUUID, aOldGroupUUID);
+                SqlWhere __GroupWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, nameof(JW_SeniorGoodsCardSubChain.GroupUUID), aOldGroupUUID);
                 _Where.Add(__GroupWhere);
 
                 // No column list is given, so full rows are read. Every field has to be carried
@@ -491,7 +496,7 @@ namespace Editor.BLL.EditorDB
                             // ProUrl1 appears twice and ProUrl2 is absent. Only TargetUrl, ShowUrl
                             // and ProUrl1 are revalidated, and stale errors are cleared only for
                             // those columns.
-                            List<string> __Cols = new List<string>() { JW_SeniorGoodsCardSubChain.TargetUrl, JW_SeniorGoodsCardSubChain.ShowUrl, JW_SeniorGoodsCardSubChain.ProUrl1, JW_SeniorGoodsCardSubChain.ProUrl1 };
+                            List<string> __Cols = new List<string>() { nameof(JW_SeniorGoodsCardSubChain.TargetUrl), nameof(JW_SeniorGoodsCardSubChain.ShowUrl), nameof(JW_SeniorGoodsCardSubChain.ProUrl1), nameof(JW_SeniorGoodsCardSubChain.ProUrl1) };
                             var __NewErrorS = ToValid(aTargetKey, __Model, __Cols, true);
                             List<LocalStatusModel> __Locals = new List<LocalStatusModel>();
 
@@ -610,7 +615,7 @@ namespace Editor.BLL.EditorDB
                     return _EditResult;
                 }
 
-                List<string> _UpdateColumns = new List<string>() { JW_SeniorGoodsCardSubChain.Tag, JW_SeniorGoodsCardSubChain.LocalStatus, JW_SeniorGoodsCardSubChain.LastUpdateTime };
+                List<string> _UpdateColumns = new List<string>() { nameof(JW_SeniorGoodsCardSubChain.Tag), nameof(JW_SeniorGoodsCardSubChain.LocalStatus), nameof(JW_SeniorGoodsCardSubChain.LastUpdateTime) };
                 // The edited columns are appended to the fixed set, so Tag, LocalStatus and
                 // LastUpdateTime are always written together with them.
                 _UpdateColumns.AddRange(aData.Coloums);
@@ -645,7 +650,7 @@ namespace Editor.BLL.EditorDB
                         // Only the edited columns are selected. The fixed columns, such as
                         // LocalStatus, are still written by the update and take whatever the model
                         // holds.
-                        var __Need = iDal.SelectModelByKey(_DBHelper.Conn, _ID, aData.Coloums);
+                        var __Need = GetByIndex(_DBHelper.Conn, _ID);
 
                         // UUIDs with no row are skipped and add no progress.
                         if (__Need != null)
@@ -656,10 +661,7 @@ namespace Editor.BLL.EditorDB
                             {
                                 __Need.LastUpdateTime = _UpdateTime;
                                 __Need.Tag = ETagType.Update;
-                                _Sql = iDal.GetUpdateCommandText(_DBHelper.Conn, _UpdateColumns, _ID);
-                                iDal.SetParameter(_DBHelper.Conn, __Need, _Sql, _UpdateColumns);
-
-                                var __Result = ((IBasic)iDal).ExecuteNonQuery(_Sql);
+                                var __Result = Update(_DBHelper.Conn, new List<SqlWhere>() { iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorGoodsCardSubChain.UUID), _ID) }, new List<MSeniorGoodsCardSubChain>() { __Need }, _UpdateColumns.ToArray());
 
                                 Interlocked.Add(ref __TaskCurrentCount, __Result);
                             }
@@ -715,7 +717,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (_Col)
                     {
-                        case JW_SeniorGoodsCardSubChain.ShowUrl:
+                        case nameof(JW_SeniorGoodsCardSubChain.ShowUrl):
                             // With IsSkipNull set, a null or empty value is left untouched. Here
                             // continue moves on to the next column, not out of the switch.
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
@@ -734,7 +736,7 @@ namespace Editor.BLL.EditorDB
                             }
                             break;
 
-                        case JW_SeniorGoodsCardSubChain.TargetUrl:
+                        case nameof(JW_SeniorGoodsCardSubChain.TargetUrl):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                             {
                                 continue;
@@ -748,7 +750,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorGoodsCardSubChain.ProUrl1:
+                        case nameof(JW_SeniorGoodsCardSubChain.ProUrl1):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ProUrl1))
                             {
                                 continue;
@@ -762,7 +764,7 @@ namespace Editor.BLL.EditorDB
                                 _Result = true;
                             }
                             break;
-                        case JW_SeniorGoodsCardSubChain.ProUrl2:
+                        case nameof(JW_SeniorGoodsCardSubChain.ProUrl2):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ProUrl2))
                             {
                                 continue;
