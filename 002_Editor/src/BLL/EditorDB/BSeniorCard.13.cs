@@ -45,8 +45,8 @@ namespace Editor.BLL.EditorDB
             int _TaskCurrentCount = 0;
             // The total is the count of PlanBranch grid entries. Only UUIDs that match a group row
             // insert a card and advance progress, so the reported count can end below the total.
-            int _TaskTotalCount = _GridAgent.GetCount(EDataType.PlanBranch);
-            _GridAgent.GetBatch(EDataType.PlanBranch, (List<long> taskUuid) =>
+            int _TaskTotalCount = _GridAgent.GetCount(EDataType.Group);
+            _GridAgent.GetBatch(EDataType.Group, (List<long> taskUuid) =>
             {
                 try
                 {
@@ -64,12 +64,12 @@ namespace Editor.BLL.EditorDB
 
                     // The batch UUIDs are matched against group rows, so each group found receives
                     // one copy of aData.
-                    SqlWhere _Where = Editor.BLL.Factory.DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.MainDb, "UUID", taskUuid);
+                    SqlWhere _Where = Editor.BLL.Factory.DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
                     _WhereList.Add(_Where);
                     // One insert command serves the whole batch; its parameters are rebound from
                     // each new model before it runs.
-                    using (var _InsertComm = Dal.GetInsertCommand(_DBHelper.Conn))
+                    using (var _InsertComm = _SeniorCard.GetInsertCommand(_DBHelper.Conn))
                     {
                         BGroup.GetDataReader(_DBHelper.Conn
                             , _WhereList
@@ -103,8 +103,8 @@ namespace Editor.BLL.EditorDB
                                         // held.
                                         _NewModel.ID = 0;
                                         _NewModel.UUID = GuidFactory.GetGuid(aKey);
-                                        Dal.SetParameter(_InsertComm, _NewModel);
-                                        Dal.ExecuteNonQuery(_InsertComm);
+                                        _SeniorCard.SetParameter(_InsertComm, _NewModel);
+                                        _SeniorCard.ExecuteNonQuery(_InsertComm);
                                         // Registers the new card under its group in the grid index
                                         // and flags that group as edited in the tree.
                                         _GridAgent.Add(EDataType.SeniorCard, _NewModel.GroupUUID, _NewModel.UUID);
@@ -122,7 +122,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    GlobalParameters.Logger.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -165,18 +165,18 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.MainDb, "UUID", taskUuid);
+                    SqlWhere _Where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
                     _WhereList.Add(_Where);
-                    using (var _SelectComm = Dal.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
+                    using (var _SelectComm = _SeniorCard.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
                     {
                         // These commands are built with a placeholder UUID of 0; the real UUID is
                         // bound per row before each run.
-                        using (var _Comm = Dal.GetRestoreCommand(_DBHelper.Conn, 0L))
+                        using (var _Comm = _SeniorCard.GetRestoreCommand(_DBHelper.Conn, 0L))
                         {
-                            using (var _CommDel = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (var _CommDel = _SeniorCard.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = Dal.ExecuteReader(_SelectComm))
+                                using (DbDataReader _Reader = _SeniorCard.ExecuteReader(_SelectComm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -199,13 +199,13 @@ namespace Editor.BLL.EditorDB
                                             if (_Model.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
-                                                Dal.SetParameter(_CommDel, "UUID", _Model.UUID);
-                                                Dal.ExecuteNonQuery(_CommDel);
+                                                _SeniorCard.SetParameter(_CommDel, "UUID", _Model.UUID);
+                                                _SeniorCard.ExecuteNonQuery(_CommDel);
                                             }
                                             else
                                             {
-                                                Dal.SetParameter(_Comm, "UUID", _Model.UUID);
-                                                Dal.ExecuteNonQuery(_Comm);
+                                                _SeniorCard.SetParameter(_Comm, "UUID", _Model.UUID);
+                                                _SeniorCard.ExecuteNonQuery(_Comm);
                                             }
                                             // Key and value are both the group UUID, so the
                                             // dictionary acts as a set of touched groups, and
@@ -223,7 +223,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    GlobalParameters.Logger.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -267,16 +267,16 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.MainDb, "UUID", taskUuid);
+                    SqlWhere _Where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
                     _WhereList.Add(_Where);
-                    using (var _SelectComm = Dal.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
+                    using (var _SelectComm = _SeniorCard.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumns))
                     {
-                        using (var _Comm = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (var _Comm = _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (var _CommDel = Dal.GetDeleteCommand(_DBHelper.Conn, 0))
+                            using (var _CommDel = _SeniorCard.GetDeleteCommand(_DBHelper.Conn, 0))
                             {
-                                using (DbDataReader _Reader = Dal.ExecuteReader(_SelectComm))
+                                using (DbDataReader _Reader = _SeniorCard.ExecuteReader(_SelectComm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -297,8 +297,8 @@ namespace Editor.BLL.EditorDB
                                             if (_Model.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorCard, _Model.UUID);
-                                                Dal.SetParameter(_CommDel, "UUID", _Model.UUID);
-                                                Dal.ExecuteNonQuery(_CommDel);
+                                                _SeniorCard.SetParameter(_CommDel, "UUID", _Model.UUID);
+                                                _SeniorCard.ExecuteNonQuery(_CommDel);
                                             }
                                             else
                                             {
@@ -308,9 +308,9 @@ namespace Editor.BLL.EditorDB
                                                 // so rows in one run can carry different times.
                                                 _Model.Tag = ETagType.Delete;
                                                 _Model.LastUpdateTime = DateTime.Now;
-                                                Dal.SetParameter(_Comm, "UUID", _Model.UUID);
-                                                Dal.SetParameter(_Comm, _Model, _UpdateColumns);
-                                                Dal.ExecuteNonQuery(_Comm);
+                                                _SeniorCard.SetParameter(_Comm, "UUID", _Model.UUID);
+                                                _SeniorCard.SetParameter(_Comm, _Model, _UpdateColumns);
+                                                _SeniorCard.ExecuteNonQuery(_Comm);
                                             }
                                             _ParentDic[_Model.GroupUUID] = _Model.GroupUUID;
                                             _TreeStatus.Add(EDataType.SeniorCard, _Model.GroupUUID);
@@ -325,7 +325,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    GlobalParameters.Logger.Print.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             });
@@ -373,16 +373,16 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
 
-                    SqlWhere _Where = Dal.GetWhereContain(ESqlConnectionSign.MainDb, "UUID", taskUuid);
+                    SqlWhere _Where = _SeniorCard.GetWhereContain(ESqlConnectionSign.And, "UUID", taskUuid);
                     List<SqlWhere> _WhereList = new List<SqlWhere>();
                     _WhereList.Add(_Where);
-                    using (var _Comm = Dal.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumn))
+                    using (var _Comm = _SeniorCard.GetSelectCommand(_DBHelper.Conn, _WhereList, null, null, _SelectColumn))
                     {
-                        using (var _LocalStatusComm = Dal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
+                        using (var _LocalStatusComm = _SeniorCard.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumn))
                         {
-                            using (var _DelComm = Dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (var _DelComm = _SeniorCard.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (DbDataReader _Reader = Dal.ExecuteReader(_Comm))
+                                using (DbDataReader _Reader = _SeniorCard.ExecuteReader(_Comm))
                                 {
                                     if (_Reader != null)
                                     {
@@ -393,7 +393,7 @@ namespace Editor.BLL.EditorDB
                                             // Cards with none of the checked columns are left
                                             // untouched but still counted, so progress can still
                                             // reach the total.
-                                            if (!HasValidColumn(_Model, _ValidColumns))
+                                            if (!IsInRange(_Model, _ValidColumns, null))
                                             {
                                                 MyTools.CountIncrement(ref _TaskCurrentCount);
                                                 aCommand.ReportValue(_TaskCurrentCount, _TaskTotalCount);
@@ -462,19 +462,19 @@ namespace Editor.BLL.EditorDB
                                             // Every row in the run shares the caller's
                                             // _UpdateTime.
                                             _Model.LastUpdateTime = _UpdateTime;
-                                            Dal.SetParameter(_LocalStatusComm, "UUID", _Model.UUID);
+                                            _SeniorCard.SetParameter(_LocalStatusComm, "UUID", _Model.UUID);
                                             // The update runs for every checked card, even one
                                             // with no errors, so stale errors for these columns
                                             // are cleared in the table too.
-                                            Dal.SetParameter(_LocalStatusComm, _Model, _UpdateColumn.ToArray());
-                                            Dal.ExecuteNonQuery(_LocalStatusComm);
+                                            _SeniorCard.SetParameter(_LocalStatusComm, _Model, _UpdateColumn.ToArray());
+                                            _SeniorCard.ExecuteNonQuery(_LocalStatusComm);
                                             // With IgnoreTagCheck at 0, the default-tag command
                                             // then runs for the same UUID. Because it runs after
                                             // the update, it acts on the row just written.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                Dal.SetParameter(_DelComm, "UUID", _Model.UUID);
-                                                Dal.ExecuteNonQuery(_DelComm);
+                                                _SeniorCard.SetParameter(_DelComm, "UUID", _Model.UUID);
+                                                _SeniorCard.ExecuteNonQuery(_DelComm);
                                             }
                                             //设置一体化任务为编辑状态
                                             _TreeStatus.Add(EDataType.SeniorCard, _Model.GroupUUID);
@@ -489,7 +489,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    GlobalParameters.Logger.Print.Error("WBP+4Whp4+rnHnqRaGCLIGNLeZSHpfTXIhvxj9FKDe8=", ex);
+                    App.Logging.LogContext.GetLogger().Print.Error("WBP+4Whp4+rnHnqRaGCLIGNLeZSHpfTXIhvxj9FKDe8=", ex);
                     _TaskResult = false;
                 }
             });
