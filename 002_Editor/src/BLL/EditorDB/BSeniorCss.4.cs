@@ -214,7 +214,7 @@ namespace Editor.BLL.EditorDB
                 if (!_TaskResult) { return false; }
                 if (aComm.IsCancel)
                 {
-                    aComm.Complate(null, null, LangCommon.取消执行.ToLang());
+                    aComm.Complate(null, null, "任务处理已被中止", 0);
                     return false;
                 }
 
@@ -247,19 +247,19 @@ namespace Editor.BLL.EditorDB
                                         if (!_TaskResult) { return false; }
                                         if (aComm.IsCancel)
                                         {
-                                            aComm.Complate(null, null, LangCommon.取消执行.ToLang());
+                                            aComm.Complate(null, null, "任务处理已被中止", 0);
                                             return false;
                                         }
                                         MSeniorCss entity = new MSeniorCss();
                                         ReaderToModel(dr, entity);
 
                                         var obj = new object();
-                                        obj = dr[DbData.EFieldPatForm.PName];
+                                        obj = dr["PName"];
                                         if (obj != DBNull.Value)
                                         {
                                             entity.PName = obj.ToString();
                                         }
-                                        obj = dr[DbData.EFieldPatForm.GName];
+                                        obj = dr["GName"];
                                         if (obj != DBNull.Value)
                                         {
                                             entity.GName = obj.ToString();
@@ -274,13 +274,14 @@ namespace Editor.BLL.EditorDB
                                         // come from the record's own group and plan IDs.
                                         ParameterValue aVal = new ParameterValue()
                                         {
-                                            GName = entity.GName,
-                                            PName = entity.PName,
-                                            AID = aKey.Key,
-                                            GID = entity.GroupID.ToString(),
-                                            PID = entity.PlanID.ToString(),
+                                            // 计划名称列 reads GName and 推广单元列 PName (UrlParameterEditor)
+                                            GName = entity.PName,
+                                            PName = entity.GName,
+                                            AID = MyConvert.ToLong(aKey.Key),
+                                            GID = entity.GroupID,
+                                            PID = entity.PlanID,
                                         };
-                                        _NewTemplate.BuildParame(aVal, sbURL);
+                                        UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, aVal, sbURL);
                                         _NewTemplate.URLModel.URLString = sbURL.ToString();
                                         URLEditFun(entity, _NewTemplate);
 
