@@ -7,6 +7,8 @@ using System.Threading.Tasks;
 using Editor.Domain.Common;
 using Editor.BLL.Factory;
 using Editor.Domain.Config;
+using Editor.Domain.CommEnum;
+using System.Data.Common;
 
 namespace Editor.BLL.EditorDB
 {
@@ -399,9 +401,9 @@ namespace Editor.BLL.EditorDB
                     _EditResult.Result = false;
                     return _EditResult;
                 }
-                // The audit columns are always written together with the edited link columns.
+                // The update time and tag are always written together with the edited link columns.
                 // Otherwise the stamps set below would never reach the database.
-                _UpdateColumns = new List<string> { "Modif_User_ID", "Modif_Date", "Change_Tag" };
+                _UpdateColumns = new List<string> { "LastUpdateTime", "Tag" };
                 if (aTemplate.URLModel.Coloums != null)
                     _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
 
@@ -423,7 +425,7 @@ namespace Editor.BLL.EditorDB
                         if (aComm.IsCancel || !_TaskResult)
                             break;
 
-                        var tSource = _DBHelper.Seniorhotspotguide.GetModel(UUID);
+                        var tSource = GetByIndex(_DBHelper.Conn, UUID);
                         
 						// A UUID with no row fails the whole run instead of being skipped.
 						if (tSource == null)
@@ -437,19 +439,19 @@ namespace Editor.BLL.EditorDB
                         // Unchanged records are still counted for progress.
                         if (URLEditFun(tSource, aTemplate))
                         {
-                            tSource.Modif_Date = _UpdateTime;
-                            tSource.Modif_User_ID = 1;
-                            tSource.Change_Tag = 1;
+                            tSource.LastUpdateTime = _UpdateTime;
+                            if (tSource.Tag == ETagType.Default) tSource.Tag = ETagType.Update;
                             // Anything other than exactly one affected row counts as a failure and
                             // leads to a full rollback.
-                            if(_DBHelper.Seniorhotspotguide.Update(tSource, _UpdateColumns) == 1)
+                            int tCount;
+                            using (DbCommand tUpdate = IDB.GetUpdateCommand(_DBHelper.Conn, UUID, _UpdateColumns.ToArray()))
                             {
-                                _TreeStatus.AddOp(new EntityStatus
-                                {
-                                    TableName = "JW_SeniorHotspotGuide",
-                                    DataUUID = UUID,
-                                    Op = StatusOpType.Edit
-                                });
+                                IDB.SetParameter(tUpdate, tSource, _UpdateColumns.ToArray());
+                                tCount = IDB.ExecuteNonQuery(tUpdate);
+                            }
+                            if(tCount == 1)
+                            {
+                                _TreeStatus.Add(EDataType.SeniorHotspotGuide, tSource.GroupUUID);
                             }
                             else
                             {
@@ -458,13 +460,8 @@ namespace Editor.BLL.EditorDB
                             }
                         }
 
-                        // The total is re-sent for every record rather than once. Any handler has
-                        // to tolerate repeated calls with the same value.
-                        if (aComm.TotalCountEvent != null && _TaskTotalCount > 0)
-                            aComm.TotalCountEvent(_TaskTotalCount);
-
-                        if (aComm.CurrentCountEvent != null)
-                            aComm.CurrentCountEvent(Interlocked.Increment(ref _TaskCurrentCount));
+                        if (_TaskTotalCount > 0)
+                            aComm.ReportValue(Interlocked.Increment(ref _TaskCurrentCount), _TaskTotalCount);
                     }
                 });
                 // This is checked again after all chunks have finished, so a cancel that arrives
@@ -509,7 +506,7 @@ namespace Editor.BLL.EditorDB
                     switch (aCol)
                     {
                         
-												case "target_url":
+												case nameof(MSeniorHotspotGuide.TargetUrl):
 						{
 							// The whole template is passed in, not just URLModel, so URLEditHelper
 							// reads its rules from it.
@@ -522,7 +519,7 @@ namespace Editor.BLL.EditorDB
 							break;
 						}
 					
-													case "target_url1":
+													case nameof(MSeniorHotspotGuide.TargetUrl1):
 						{
 							URLEditResult tRes = URLEditHelper.URLEditHttp(aSource.TargetUrl1, aModel);
 							if (tRes.Result)
@@ -533,7 +530,7 @@ namespace Editor.BLL.EditorDB
 							break;
 						}
 					
-													case "target_url2":
+													case nameof(MSeniorHotspotGuide.TargetUrl2):
 						{
 							URLEditResult tRes = URLEditHelper.URLEditHttp(aSource.TargetUrl2, aModel);
 							if (tRes.Result)
@@ -544,7 +541,7 @@ namespace Editor.BLL.EditorDB
 							break;
 						}
 					
-													case "target_url3":
+													case nameof(MSeniorHotspotGuide.TargetUrl3):
 						{
 							URLEditResult tRes = URLEditHelper.URLEditHttp(aSource.TargetUrl3, aModel);
 							if (tRes.Result)

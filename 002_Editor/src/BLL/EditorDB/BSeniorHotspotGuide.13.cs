@@ -12,6 +12,7 @@ using Editor.BLL.Factory;
 using Editor.DalInterface.EditorDB;
 using Editor.Domain.SQL;
 using System.Collections.Concurrent;
+using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
@@ -42,13 +43,12 @@ namespace Editor.BLL.EditorDB
                     new SqlColumn() { ColumnName = "TargetUrl", TableName = Editor.Domain.EditorDB.JW_SeniorHotspotGuide.TableName },
                     new SqlColumn() { ColumnName = "TargetUrl1", TableName = Editor.Domain.EditorDB.JW_SeniorHotspotGuide.TableName },
                     new SqlColumn() { ColumnName = "TargetUrl2", TableName = Editor.Domain.EditorDB.JW_SeniorHotspotGuide.TableName },
-                    new SqlColumn() { ColumnName = "TargetUrl3", TableName = Editor.Domain.EditorDB.JW_SeniorHotspotGuide.TableName },
-                    new SqlColumn() { ColumnName = "SubpathText", TableName = Editor.Domain.EditorDB.JW_SeniorHotspotGuide.TableName }
+                    new SqlColumn() { ColumnName = "TargetUrl3", TableName = Editor.Domain.EditorDB.JW_SeniorHotspotGuide.TableName }
                 };
 
                 string[] _UpdateColumns = new string[]
                 {
-                    "TargetUrl", "TargetUrl1", "TargetUrl2", "TargetUrl3", "Title", "SubpathText" ,"Tag"
+                    "TargetUrl", "TargetUrl1", "TargetUrl2", "TargetUrl3", "Title", "Tag"
                 };
                 List<string> UrlColumns = new List<string>()
                 {
@@ -104,7 +104,7 @@ namespace Editor.BLL.EditorDB
 
                                 // Rows with no tag yet are marked as partly reviewed. Tags that
                                 // are already set stay as they are.
-                                if (_Model.Tag == ETagType.Default) _Model.Tag = ETagType.PARTREVIEWED;
+                                if (_Model.Tag == ETagType.Default) _Model.Tag = ETagType.Update;
 
                                 _Model.LastUpdateTime = _UpdateTime;
 
@@ -174,7 +174,7 @@ namespace Editor.BLL.EditorDB
                     switch (column)
                     {
                         case "TargetUrl":
-                            URLEditResult result = BURL.ChangeMMMYYYYURL(aModel.TargetUrl, updatePara);
+                            URLEditResult result = UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, updatePara);
                             // In this switch, continue moves on to the next column, skipping the
                             // assignment and the flag, so a link that needs no change keeps its
                             // current value.
@@ -183,19 +183,19 @@ namespace Editor.BLL.EditorDB
                             updateFlag = true;
                             break;
                         case "TargetUrl1":
-                            URLEditResult result1 = BURL.ChangeMMMYYYYURL(aModel.TargetUrl1, updatePara);
+                            URLEditResult result1 = UrlParameterEditor.AddUrlParameter(aModel.TargetUrl1, updatePara);
                             if (result1.Result == false) continue;
                             aModel.TargetUrl1 = result1.NewValue;
                             updateFlag = true;
                             break;
                         case "TargetUrl2":
-                            URLEditResult result2 = BURL.ChangeMMMYYYYURL(aModel.TargetUrl2, updatePara);
+                            URLEditResult result2 = UrlParameterEditor.AddUrlParameter(aModel.TargetUrl2, updatePara);
                             if (result2.Result == false) continue;
                             aModel.TargetUrl2 = result2.NewValue;
                             updateFlag = true;
                             break;
                         case "TargetUrl3":
-                            URLEditResult result3 = BURL.ChangeMMMYYYYURL(aModel.TargetUrl3, updatePara);
+                            URLEditResult result3 = UrlParameterEditor.AddUrlParameter(aModel.TargetUrl3, updatePara);
                             // This case is written the other way round from the three above but
                             // has the same effect: the link and the flag change only when the
                             // rewrite succeeds.
