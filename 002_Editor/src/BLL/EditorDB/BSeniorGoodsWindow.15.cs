@@ -383,7 +383,7 @@ public partial class BSeniorGoodsWindow
 			{
 				// Any failure ends the whole run: _TaskResult goes false, and later batches return
 				// at their first check, so rows already written stay written.
-				LogContext.GetLogger().Print.Error((object)lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(195250), ex);
+				LogContext.GetLogger().Print.Error(lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(195250), ex);
 				_TaskResult = false;
 			}
 		}

@@ -36,7 +36,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                     SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
-                    IBasic ib = _SqlDal;
+                    IBasic ib = iDal;
                     // Update and delete commands are built once with UUID 0; each row's UUID is
                     // bound with SetParameter before every run.
                     using (DbCommand cmd = iDal.GetSelectCommand(_DBHelper.Conn, _SelectWheres, null, null, _SelectColumns))
@@ -97,7 +97,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // Logged and flagged instead of rethrown; remaining rows are skipped and the
                     // caller sees the failure only through _TaskResult.
-                    Log.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -147,7 +147,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                     SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
-                    IBasic ib = _SqlDal;
+                    IBasic ib = iDal;
                     using (DbCommand cmd = iDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
                     {
                         using (DbCommand _UpdateCmd = iDal.GetUpdateCommand(_Shared._DBHelper.Conn, 0L, _Shared._UpdateColumns))
@@ -210,7 +210,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The false flag is what the caller and the other groups see; the exception is
                     // not rethrown.
-                    Log.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _Shared._TaskResult = false;
                 }
             }
@@ -254,7 +254,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                     SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
-                    IBasic ib = _SqlDal;
+                    IBasic ib = iDal;
                     using (DbCommand cmd = iDal.GetSelectCommand(_Shared._DBHelper.Conn, _SelectWheres, null, null, _Shared._SelectColumns))
                     {
                         using (DbDataReader dr = ib.ExecuteReader(cmd))
@@ -283,7 +283,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Log.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _Shared._TaskResult = false;
                 }
             }
@@ -330,7 +330,7 @@ namespace Editor.BLL.EditorDB
                     List<SqlWhere> _SelectWheres = new List<SqlWhere>();
                     SqlWhere _SqlWhere = iDal.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.TableColumn.CSeniorGoodsWindow.UUID, taskUuid);
                     _SelectWheres.Add(_SqlWhere);
-                    IBasic ib = _SqlDal;
+                    IBasic ib = iDal;
                     // A null column list reads every column, since the whole row is inserted into
                     // the target.
                     using (DbCommand cmd = iDal.GetSelectCommand(_Shared._SourceDBHelper.Conn, _SelectWheres, null, null, null))
@@ -424,7 +424,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Log.Error(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _Shared._TaskResult = false;
                 }
             }

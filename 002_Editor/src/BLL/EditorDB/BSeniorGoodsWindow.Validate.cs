@@ -5,6 +5,7 @@ using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace Editor.BLL.EditorDB
@@ -66,6 +67,16 @@ namespace Editor.BLL.EditorDB
                 App.Logging.LogContext.GetLogger().Print.Error(ex);
             }
             return aResults;
+        }
+
+        /// <summary>
+        /// A row needs the check (BSeniorGoodsWindow.15) when it is not deleted and at least one of the columns
+        /// named is one that ToValid checks (all, when none are named); the task parameter narrows nothing here,
+        /// as in BSeniorCard.IsInRange.
+        /// </summary>
+        private static bool IsNeedValid(MSeniorGoodsWindow aItem, List<string> aColumns, string aPara)
+        {
+            return aItem != null && aItem.Tag != ETagType.Delete && (aColumns == null || aColumns.Count == 0 || aColumns.Any(ValidColumns.Contains));
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
         [MethodImpl(MethodImplOptions.NoInlining)]      
 	static BSeniorHeaderAtlas()
         {
-            AhCbUeDKQw = Editor.BLL.Factory.DalFactory.EditorDB.SeniorHeaderAtlas;
+            dal = Editor.BLL.Factory.DalFactory.EditorDB.SeniorHeaderAtlas;
 
         }
 
@@ -69,13 +69,12 @@ namespace Editor.BLL.EditorDB
                 var _UpdateColumns = new List<string>()
                 {                   
 
-                     Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTrackData,
                      Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime,
                      Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag,
                 };
                 // The template's columns are updated along with the fixed ones, so the update
                 // writes back whatever fields the template may have changed; with no template
-                // columns only track data, update time and tag are written.
+                // columns only update time and tag are written.
                 if (aTemplate.URLModel.Coloums != null)
                 {
                     _UpdateColumns.AddRange(aTemplate.URLModel.Coloums);
@@ -205,7 +204,7 @@ namespace Editor.BLL.EditorDB
                             }
                             catch (Exception ex)
                             {
-                        Editor.DalInterface.DBConfig.EditorConfig.Logger.Error(ex);
+                        App.Logging.LogContext.GetLogger().Print.Error(ex);
                                 // Clearing the shared flag, rather than rethrowing, is what makes
                                 // the caller roll back after Parallel.ForEach returns; an
                                 // exception is logged once here and does not reach the outer
@@ -240,7 +239,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.DalInterface.DBConfig.EditorConfig.Logger.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
                 _EditResult.Result = false;
                 return _EditResult;
             }
@@ -287,7 +286,7 @@ namespace Editor.BLL.EditorDB
             }
             catch (Exception ex)
             {
-                Editor.DalInterface.DBConfig.EditorConfig.Logger.Error(ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex);
              }
 
             return _Result;
@@ -326,11 +325,6 @@ namespace Editor.BLL.EditorDB
                      },
                     new SqlColumn()
                     {
-                        ColumnName = Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTrackData,
-                        TableName =Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.TableName
-                     },
-                    new SqlColumn()
-                    {
                         ColumnName = Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,
                         TableName =Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.TableName
                      },
@@ -345,7 +339,6 @@ namespace Editor.BLL.EditorDB
                 var _UpdateColumns = new string[] 
                 {
                     Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl,
-                    Editor.Domain.EditorDB.JW_SeniorHeaderAtlas.FieldTrackData,
                     Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.LastUpdateTime,
                     Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.Tag
                  };
@@ -467,7 +460,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception ex)
             {
                 _DBHelper.Rollback();
-                Editor.DalInterface.DBConfig.EditorConfig.Logger.Error("代码执行异常", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("代码执行异常", ex);
                 return;
             }
             finally
@@ -493,7 +486,7 @@ namespace Editor.BLL.EditorDB
                     // nothing.
                     if (_Column != null && _Column == Editor.Domain.EditorDB.TableColumn.CSeniorHeaderAtlas.TargetUrl)
                     {
-                        var _Result0 = URLParaHelper.ReplacePara(aModel.TargetUrl, aContent);
+                        var _Result0 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, aContent);
                         if (_Result0.Result)
                         {
                             aModel.TargetUrl = _Result0.NewValue;
@@ -507,7 +500,7 @@ namespace Editor.BLL.EditorDB
             {
                 // A replacement failure is logged and treated as no change, so that row is skipped
                 // instead of aborting the whole pass.
-                Editor.DalInterface.DBConfig.EditorConfig.Logger.Error("编辑时替换追踪参数异常", ex);
+                App.Logging.LogContext.GetLogger().Print.Error("编辑时替换追踪参数异常", ex);
                 return false;
             }
         }
@@ -539,7 +532,7 @@ namespace Editor.BLL.EditorDB
             }
             catch(Exception ex)
             {
-                Editor.DalInterface.DBConfig.EditorConfig.Logger.Error(ex.Message,ex);
+                App.Logging.LogContext.GetLogger().Print.Error(ex.Message,ex);
              }
          }               
         #endregion
