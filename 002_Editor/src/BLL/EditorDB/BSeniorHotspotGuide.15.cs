@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
                     // a batch that has already started runs to the end.
                     if (aCommand.IsCancel || !_TaskResult) return;
                     List<Editor.Domain.SQL.Model.SqlWhere> searchWhere = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), taskUuid);
                     searchWhere.Add(where);
                     // The update and tag commands are built once per batch with a placeholder id
                     // of 0. The real UUID is bound on each row before it runs.
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                                             // overwrites a stronger state already on the record.
                                             if (aData.Tag == ETagType.Default) aData.Tag = ETagType.Update;
                                             aData.LastUpdateTime = _UpdateTime;
-                                            IDB.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                            IDB.SetParameter(aCommUpd, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), aData.UUID);
                                             // Only the columns in _UpdateColumn are bound and
                                             // written. Any field changed above that is missing
                                             // from that list is not saved.
@@ -143,7 +143,7 @@ namespace Editor.BLL.EditorDB
                                             // after the row update.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                IDB.SetParameter(aCommDefaultTag, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                                IDB.SetParameter(aCommDefaultTag, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), aData.UUID);
                                                 IDB.ExecuteNonQuery(aCommDefaultTag);
                                             }
                                             // The group is recorded once for every written row, so
@@ -160,7 +160,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogContext.GetLogger().Print.Error(Editor.Domain.LUnicode.L(195930), ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     // The failure is recorded in the shared flag so the remaining batches stop at
                     // their entry check. The exception is not rethrown.
                     _TaskResult = false;
@@ -213,7 +213,7 @@ namespace Editor.BLL.EditorDB
                     // returns without reading.
                     if (aCommand.IsCancel || !_TaskResult) return;
                     List<Editor.Domain.SQL.Model.SqlWhere> searchWhere = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), taskUuid);
                     searchWhere.Add(where);
                     using (DbCommand aCommSearch = IDB.GetSelectCommand(_DBHelper.Conn, searchWhere, null, null, _SelectColumn))
                     {
@@ -294,7 +294,7 @@ namespace Editor.BLL.EditorDB
                                             // still None.
                                             if (aData.Tag == ETagType.Default) aData.Tag = ETagType.Update;
                                             aData.LastUpdateTime = _UpdateTime;
-                                            IDB.SetParameter(aCommUpd, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                            IDB.SetParameter(aCommUpd, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), aData.UUID);
                                             IDB.SetParameter(aCommUpd, aData, _UpdateColumn.ToArray());
                                             IDB.ExecuteNonQuery(aCommUpd);
 
@@ -302,7 +302,7 @@ namespace Editor.BLL.EditorDB
                                             // is enabled in the config.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                IDB.SetParameter(aCommDefaultTag, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                                IDB.SetParameter(aCommDefaultTag, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), aData.UUID);
                                                 IDB.ExecuteNonQuery(aCommDefaultTag);
                                             }
 
@@ -318,7 +318,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    LogContext.GetLogger().Print.Error(LUnicode.L(195994), ex);
+                    LogContext.GetLogger().Print.Error(ex);
                     // Setting the shared flag stops the later batches. The exception itself is
                     // swallowed after it is logged.
                     _TaskResult = false;
@@ -370,7 +370,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return;
                     if (aComm.IsCancel) return;
                     List<Editor.Domain.SQL.Model.SqlWhere> parentWhere = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                    Editor.Domain.SQL.Model.SqlWhere where = Editor.BLL.Factory.DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGroup.UUID.ColName, taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere where = Editor.BLL.Factory.DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_Group.UUID), taskUuid);
                     parentWhere.Add(where);
                     // A single insert command is reused for every group, with its parameters
                     // rebound on each row.
@@ -391,10 +391,10 @@ namespace Editor.BLL.EditorDB
                                     // The copy takes its content from aData, and the group and
                                     // plan keys are then taken from the group row being read.
                                     newData.BaseCopy(aData);
-                                    newData.GroupID = Pro.Common.MyConvert.ToLong(_Reader[Editor.Domain.SQL.Table.JBGroup.ID.ColName]);
-                                    newData.GroupUUID = Pro.Common.MyConvert.ToLong(_Reader[Editor.Domain.SQL.Table.JBGroup.UUID.ColName]);
-                                    newData.PlanID = Pro.Common.MyConvert.ToLong(_Reader[Editor.Domain.SQL.Table.JBGroup.PlanID.ColName]);
-                                    newData.PlanUUID = Pro.Common.MyConvert.ToLong(_Reader[Editor.Domain.SQL.Table.JBGroup.PlanUUID.ColName]);
+                                    newData.GroupID = Pro.Common.MyConvert.ToLong(_Reader[nameof(Editor.Domain.EditorDB.JW_Group.ID)]);
+                                    newData.GroupUUID = Pro.Common.MyConvert.ToLong(_Reader[nameof(Editor.Domain.EditorDB.JW_Group.UUID)]);
+                                    newData.PlanID = Pro.Common.MyConvert.ToLong(_Reader[nameof(Editor.Domain.EditorDB.JW_Group.PlanID)]);
+                                    newData.PlanUUID = Pro.Common.MyConvert.ToLong(_Reader[nameof(Editor.Domain.EditorDB.JW_Group.PlanUUID)]);
 
                                     // ID is reset to 0 and a new UUID is generated, so each copy
                                     // is a separate record and never reuses the source identity.
@@ -464,7 +464,7 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) return;
                     if (aComm.IsCancel) return;
                     List<Editor.Domain.SQL.Model.SqlWhere> searchWhere = new List<Editor.Domain.SQL.Model.SqlWhere>();
-                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, taskUuid);
+                    Editor.Domain.SQL.Model.SqlWhere where = IDB.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), taskUuid);
                     searchWhere.Add(where);
                     using (System.Data.Common.DbCommand aCommSearch = IDB.GetSelectCommand(_DBHelper.Conn, searchWhere, null, null, _SelectColumns))
                     {
@@ -493,12 +493,12 @@ namespace Editor.BLL.EditorDB
                                             if (aData.Tag == ETagType.Default)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorHotspotGuide, aData.UUID);
-                                                IDB.SetParameter(aCommDel, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                                IDB.SetParameter(aCommDel, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), aData.UUID);
                                                 IDB.ExecuteNonQuery(aCommDel);
                                             }
                                             else
                                             {
-                                                IDB.SetParameter(aCommRestore, Editor.Domain.SQL.Table.JBGuide.JW_SeniorHotspotGuide.UUID.ColName, aData.UUID);
+                                                IDB.SetParameter(aCommRestore, nameof(Editor.Domain.EditorDB.JW_SeniorHotspotGuide.UUID), aData.UUID);
                                                 IDB.ExecuteNonQuery(aCommRestore);
                                             }
                                             // The key and the value are both the group UUID, so

@@ -35,7 +35,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
                     // taskUuid is one batch of record UUIDs, and the select reads only those rows.
-                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), taskUuid);
                     _Where.Add(_SqlWhere);
 
                     // The update and tag commands are built once per batch with a placeholder UUID
@@ -119,7 +119,7 @@ namespace Editor.BLL.EditorDB
                                             // The UUID parameter selects the row to update. The
                                             // column values come from aItemData for exactly the
                                             // names in _UpdateColumn.
-                                            _dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                            _dal.SetParameter(_UpdateComm, nameof(JW_SeniorImgLink.UUID), aItemData.UUID);
                                             _dal.SetParameter(_UpdateComm, aItemData, _UpdateColumn.ToArray());
                                             _dal.ExecuteNonQuery(_UpdateComm);
 
@@ -127,7 +127,7 @@ namespace Editor.BLL.EditorDB
                                             // IgnoreTagCheck is 0.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _dal.SetParameter(_TagComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                                _dal.SetParameter(_TagComm, nameof(JW_SeniorImgLink.UUID), aItemData.UUID);
                                                 _dal.ExecuteNonQuery(_TagComm);
                                             }
                                             // The group is marked as edited so its tree node
@@ -186,7 +186,7 @@ namespace Editor.BLL.EditorDB
                     if (aCommand.IsCancel || !_TaskResult) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), taskUuid);
                     _Where.Add(_SqlWhere);
 
                     using (DbCommand _Comm = _dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumn))
@@ -249,13 +249,13 @@ namespace Editor.BLL.EditorDB
                                             if (aItemData.Tag == ETagType.Default) { aItemData.Tag = ETagType.Update; }
                                             aItemData.LastUpdateTime = _UpdateTime;
 
-                                            _dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                            _dal.SetParameter(_UpdateComm, nameof(JW_SeniorImgLink.UUID), aItemData.UUID);
                                             _dal.SetParameter(_UpdateComm, aItemData, _UpdateColumn.ToArray());
                                             _dal.ExecuteNonQuery(_UpdateComm);
 
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                _dal.SetParameter(_TagComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                                _dal.SetParameter(_TagComm, nameof(JW_SeniorImgLink.UUID), aItemData.UUID);
                                                 _dal.ExecuteNonQuery(_TagComm);
                                             }
                                             _TreeStatus.Add(EDataType.SeniorImgLink, aItemData.GroupUUID);
@@ -306,7 +306,7 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, ConstGroup.UUID, taskUuid);
+                    SqlWhere _SqlWhere = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(JW_Group.UUID), taskUuid);
                     _Where.Add(_SqlWhere);
 
                     using (DbCommand _InsertComm = _dal.GetInsertCommand(_DBHelper.Conn))
@@ -330,11 +330,11 @@ namespace Editor.BLL.EditorDB
                                     // values.
                                     aItemData.BaseCopy(aData);
 
-                                    aItemData.GroupID = MyConvert.ToLong(_Reader[ConstGroup.ID]);
-                                    aItemData.GroupUUID = MyConvert.ToLong(_Reader[ConstGroup.UUID]);
+                                    aItemData.GroupID = MyConvert.ToLong(_Reader[nameof(JW_Group.ID)]);
+                                    aItemData.GroupUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.UUID)]);
 
-                                    aItemData.PlanID = MyConvert.ToLong(_Reader[ConstGroup.PlanID]);
-                                    aItemData.PlanUUID = MyConvert.ToLong(_Reader[ConstGroup.PlanUUID]);
+                                    aItemData.PlanID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanID)]);
+                                    aItemData.PlanUUID = MyConvert.ToLong(_Reader[nameof(JW_Group.PlanUUID)]);
 
                                     // The copy has no ID yet, so it is written with 0.
                                     aItemData.ID = 0;
@@ -394,7 +394,7 @@ namespace Editor.BLL.EditorDB
                     if (aComm.IsCancel) { return; }
 
                     List<SqlWhere> _Where = new List<SqlWhere>();
-                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, ConstJW_SeniorImgLink.UUID, taskUuid);
+                    SqlWhere _SqlWhere = _dal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorImgLink.UUID), taskUuid);
                     _Where.Add(_SqlWhere);
 
                     using (DbCommand _Comm = _dal.GetSelectCommand(_DBHelper.Conn, _Where, null, null, _SelectColumns))
@@ -426,12 +426,12 @@ namespace Editor.BLL.EditorDB
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorImgLink, aItemData.UUID);
 
-                                                _dal.SetParameter(_DeleteComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                                _dal.SetParameter(_DeleteComm, nameof(JW_SeniorImgLink.UUID), aItemData.UUID);
                                                 _dal.ExecuteNonQuery(_DeleteComm);
                                             }
                                             else
                                             {
-                                                _dal.SetParameter(_UpdateComm, ConstJW_SeniorImgLink.UUID, aItemData.UUID);
+                                                _dal.SetParameter(_UpdateComm, nameof(JW_SeniorImgLink.UUID), aItemData.UUID);
                                                 _dal.ExecuteNonQuery(_UpdateComm);
                                             }
 

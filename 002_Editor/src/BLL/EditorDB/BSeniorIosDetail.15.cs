@@ -35,7 +35,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), taskUuid);
                     WhereList.Add(where);
                     // All three commands are prepared once per batch and disposed when the batch
                     // ends, including on an exception.
@@ -129,7 +129,7 @@ namespace Editor.BLL.EditorDB
                                             // rebound for every row. Both the UUID key and the
                                             // column values must be set again each time, or the
                                             // previous row's values are written.
-                                            s_ISeniorIosDetail.SetParameter(updateCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                            s_ISeniorIosDetail.SetParameter(updateCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), newData.UUID);
                                             s_ISeniorIosDetail.SetParameter(updateCommand, newData, _UpdateColumn.ToArray());
                                             s_ISeniorIosDetail.ExecuteNonQuery(updateCommand);
                                             // The default-tag command runs only when
@@ -137,7 +137,7 @@ namespace Editor.BLL.EditorDB
                                             // of the same UUID, never before it.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                s_ISeniorIosDetail.SetParameter(defCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(defCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), newData.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(defCommand);
                                             }
                                             // The tree is told which group changed so its edit
@@ -192,7 +192,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_Group.DF_UUID, taskUuid);
+                    SqlWhere where = DalFactory.EditorDB.Group.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_Group.UUID), taskUuid);
                     WhereList.Add(where);
                     CopyReaderState readerState = new CopyReaderState();
                     readerState.Owner = this;
@@ -243,10 +243,10 @@ namespace Editor.BLL.EditorDB
                         // The template's values are copied first. Group and plan links are then
                         // replaced from the current group row.
                         newData.BaseCopy(Owner.aData);
-                        newData.GroupID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.JW_Group.DF_ID]);
-                        newData.GroupUUID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.JW_Group.DF_UUID]);
-                        newData.PlanID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_PlanID]);
-                        newData.PlanUUID = MyConvert.ToLong(_Reader[Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_PlanUUID]);
+                        newData.GroupID = MyConvert.ToLong(_Reader[nameof(Editor.Domain.EditorDB.JW_Group.ID)]);
+                        newData.GroupUUID = MyConvert.ToLong(_Reader[nameof(Editor.Domain.EditorDB.JW_Group.UUID)]);
+                        newData.PlanID = MyConvert.ToLong(_Reader[nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.PlanID)]);
+                        newData.PlanUUID = MyConvert.ToLong(_Reader[nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.PlanUUID)]);
                         // ID is reset and a fresh UUID is drawn, so each copy is a new record
                         // rather than an overwrite of the template.
                         newData.ID = 0;
@@ -293,7 +293,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), taskUuid);
                     WhereList.Add(where);
                     using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
                     {
@@ -328,12 +328,12 @@ namespace Editor.BLL.EditorDB
                                                 // The grid entry is removed before the row is
                                                 // deleted from the table.
                                                 _GridAgent.Delete(EDataType.SeniorIosDetail, newData.UUID);
-                                                s_ISeniorIosDetail.SetParameter(delCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(delCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), newData.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(delCommand);
                                             }
                                             else
                                             {
-                                                s_ISeniorIosDetail.SetParameter(restoreCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(restoreCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), newData.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(restoreCommand);
                                             }
                                             // _ParentDic is used as a set of touched group UUIDs.
@@ -388,7 +388,7 @@ namespace Editor.BLL.EditorDB
                         return;
                     }
                     List<SqlWhere> WhereList = new List<SqlWhere>();
-                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, taskUuid);
+                    SqlWhere where = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), taskUuid);
                     WhereList.Add(where);
                     using (DbCommand selectCommand = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, WhereList, null, null, _SelectColumns))
                     {
@@ -422,7 +422,7 @@ namespace Editor.BLL.EditorDB
                                             if (newData.Tag == ETagType.Add)
                                             {
                                                 _GridAgent.Delete(EDataType.SeniorIosDetail, newData.UUID);
-                                                s_ISeniorIosDetail.SetParameter(delCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(delCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), newData.UUID);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(delCommand);
                                             }
                                             else
@@ -431,7 +431,7 @@ namespace Editor.BLL.EditorDB
                                                 // The time is taken per row from DateTime.Now, so
                                                 // rows in one job can carry different times.
                                                 newData.LastUpdateTime = DateTime.Now;
-                                                s_ISeniorIosDetail.SetParameter(updateCommand, Editor.Domain.EditorDB.JW_SeniorIosDetail.DF_UUID, newData.UUID);
+                                                s_ISeniorIosDetail.SetParameter(updateCommand, nameof(Editor.Domain.EditorDB.JW_SeniorIosDetail.UUID), newData.UUID);
                                                 s_ISeniorIosDetail.SetParameter(updateCommand, newData, _UpdateColumns);
                                                 s_ISeniorIosDetail.ExecuteNonQuery(updateCommand);
                                             }

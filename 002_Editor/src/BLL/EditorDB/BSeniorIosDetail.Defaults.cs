@@ -38,7 +38,7 @@ namespace Editor.BLL.EditorDB
                 }
                 if (aColumns == null || aColumns.Count == 0)
                 {
-                    aColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "AppnameH1", "AppdescText", "AppTag1", "AppTag2", "AppLongDescText", "PicImg", "Pic1Img", "Pic2Img", "Pic3Img", "Pic4Img", "Pic5Img", "Pic6Img", "IosdownloadUrl" };
+                    aColumns = ValidColumns;
                 }
                 foreach (string aColumn in aColumns)
                 {
