@@ -49,52 +49,52 @@ namespace Editor.BLL.EditorDB
                         // result.
                         switch (column)
                         {
-                            case SeniorIosDetailColumns.Title:
+                            case nameof(JW_SeniorIosDetail.Title):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.Title, column);
                                 break;
-                            case SeniorIosDetailColumns.ShowUrl:
+                            case nameof(JW_SeniorIosDetail.ShowUrl):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.ShowUrl, column);
                                 break;
-                            case SeniorIosDetailColumns.TargetUrl:
+                            case nameof(JW_SeniorIosDetail.TargetUrl):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.TargetUrl, column);
                                 break;
-                            case SeniorIosDetailColumns.AppnameH1:
+                            case nameof(JW_SeniorIosDetail.AppnameH1):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.AppnameH1, column);
                                 break;
-                            case SeniorIosDetailColumns.AppdescText:
+                            case nameof(JW_SeniorIosDetail.AppdescText):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.AppdescText, column);
                                 break;
-                            case SeniorIosDetailColumns.AppTag1:
+                            case nameof(JW_SeniorIosDetail.AppTag1):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.AppTag1, column);
                                 break;
-                            case SeniorIosDetailColumns.AppTag2:
+                            case nameof(JW_SeniorIosDetail.AppTag2):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.AppTag2, column);
                                 break;
-                            case SeniorIosDetailColumns.AppLongDescText:
+                            case nameof(JW_SeniorIosDetail.AppLongDescText):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.AppLongDescText, column);
                                 break;
-                            case SeniorIosDetailColumns.PicImg:
+                            case nameof(JW_SeniorIosDetail.PicImg):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.PicImg, column);
                                 break;
-                            case SeniorIosDetailColumns.Pic1Img:
+                            case nameof(JW_SeniorIosDetail.Pic1Img):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.Pic1Img, column);
                                 break;
-                            case SeniorIosDetailColumns.Pic2Img:
+                            case nameof(JW_SeniorIosDetail.Pic2Img):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.Pic2Img, column);
                                 break;
-                            case SeniorIosDetailColumns.Pic3Img:
+                            case nameof(JW_SeniorIosDetail.Pic3Img):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.Pic3Img, column);
                                 break;
-                            case SeniorIosDetailColumns.Pic4Img:
+                            case nameof(JW_SeniorIosDetail.Pic4Img):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.Pic4Img, column);
                                 break;
-                            case SeniorIosDetailColumns.Pic5Img:
+                            case nameof(JW_SeniorIosDetail.Pic5Img):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.Pic5Img, column);
                                 break;
-                            case SeniorIosDetailColumns.Pic6Img:
+                            case nameof(JW_SeniorIosDetail.Pic6Img):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.Pic6Img, column);
                                 break;
-                            case SeniorIosDetailColumns.IosdownloadUrl:
+                            case nameof(JW_SeniorIosDetail.IosdownloadUrl):
                                 aResult = SeniorIosDetailValidate.Validate(aKey, aItem.IosdownloadUrl, column);
                                 break;
                         }
@@ -142,15 +142,15 @@ namespace Editor.BLL.EditorDB
                 {
                     try
                     {
-                        using (var aCommand = GetConflictValidCommand((DbConnection)aConn, 0L))
+                        using (var aCommand = s_ISeniorIosDetail.GetConflictValidCommand((DbConnection)aConn, 0L))
                         {
-                            SetParameter(aCommand, ParentUuid);
-                            BSeniorIosDetailDao.Instance.ExecuteNonQuery(aCommand);
+                            s_ISeniorIosDetail.SetParameter(aCommand, "ParentUuid", ParentUuid);
+                            s_ISeniorIosDetail.ExecuteNonQuery(aCommand);
                         }
                     }
                     catch (Exception err)
                     {
-                        Logs.Print.Error(err);
+                        App.Logging.LogContext.GetLogger().Print.Error(err);
                     }
                 }
             });
@@ -164,18 +164,18 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static int DefaultTag(DBHelper _DBHelper, List<long> aIndexs)
         {
-            (new[] { _DBHelper.Conn }).ForEach(aConn =>
+            Array.ForEach(new[] { _DBHelper.Conn }, aConn =>
             {
                 try
                 {
-                    using (var aCommand = GetDefaultTagCommand((DbConnection)aConn, aIndexs))
+                    using (var aCommand = s_ISeniorIosDetail.GetDefaultTagCommand((DbConnection)aConn, aIndexs))
                     {
-                        BSeniorIosDetailDao.Instance.ExecuteNonQuery(aCommand);
+                        s_ISeniorIosDetail.ExecuteNonQuery(aCommand);
                     }
                 }
                 catch (Exception err)
                 {
-                    Logs.Print.Error(err);
+                    App.Logging.LogContext.GetLogger().Print.Error(err);
                 }
             });
             return 0;
@@ -207,15 +207,15 @@ namespace Editor.BLL.EditorDB
                     if (!_TaskResult) { return; }
                     if (aComm.IsCancel) { return; }
                     var aWheres = new List<SqlWhere>();
-                    var aWhere = BSeniorIosDetailDao.Instance.GetWhereContain(ESqlConnectionSign.And, SeniorIosDetailColumns.UUID, taskUuid);
+                    var aWhere = s_ISeniorIosDetail.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorIosDetail.UUID), taskUuid);
                     aWheres.Add(aWhere);
-                    using (var aSelectCommand = BSeniorIosDetailDao.Instance.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, _SelectColumns))
+                    using (var aSelectCommand = s_ISeniorIosDetail.GetSelectCommand(_DBHelper.Conn, aWheres, null, null, _SelectColumns))
                     {
-                        using (var aUpdateCommand = BSeniorIosDetailDao.Instance.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
+                        using (var aUpdateCommand = s_ISeniorIosDetail.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
                         {
-                            using (var aTagCommand = BSeniorIosDetailDao.Instance.GetDefaultTagCommand(_DBHelper.Conn, 0L))
+                            using (var aTagCommand = s_ISeniorIosDetail.GetDefaultTagCommand(_DBHelper.Conn, 0L))
                             {
-                                using (var aReader = BSeniorIosDetailDao.Instance.ExecuteReader(aSelectCommand))
+                                using (var aReader = s_ISeniorIosDetail.ExecuteReader(aSelectCommand))
                                 {
                                     if (aReader != null)
                                     {
@@ -240,16 +240,16 @@ namespace Editor.BLL.EditorDB
                                             // The update command is built once per batch and
                                             // reused. Its UUID parameter and values are reset for
                                             // each row before it runs.
-                                            BSeniorIosDetailDao.Instance.SetParameter(aUpdateCommand, SeniorIosDetailColumns.UUID, aItem.UUID);
-                                            BSeniorIosDetailDao.Instance.SetParameter(aUpdateCommand, aItem, _UpdateColumns);
-                                            BSeniorIosDetailDao.Instance.ExecuteNonQuery(aUpdateCommand);
+                                            s_ISeniorIosDetail.SetParameter(aUpdateCommand, nameof(JW_SeniorIosDetail.UUID), aItem.UUID);
+                                            s_ISeniorIosDetail.SetParameter(aUpdateCommand, aItem, _UpdateColumns);
+                                            s_ISeniorIosDetail.ExecuteNonQuery(aUpdateCommand);
                                             // The default-tag command runs only when
                                             // IgnoreTagCheck is 0, and always after the update of
                                             // the same row.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                BSeniorIosDetailDao.Instance.SetParameter(aTagCommand, SeniorIosDetailColumns.UUID, aItem.UUID);
-                                                BSeniorIosDetailDao.Instance.ExecuteNonQuery(aTagCommand);
+                                                s_ISeniorIosDetail.SetParameter(aTagCommand, nameof(JW_SeniorIosDetail.UUID), aItem.UUID);
+                                                s_ISeniorIosDetail.ExecuteNonQuery(aTagCommand);
                                             }
                                             // The group of each changed record is recorded so that
                                             // the tree view can mark that branch as edited.

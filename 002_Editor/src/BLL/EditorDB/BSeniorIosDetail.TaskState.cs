@@ -41,5 +41,18 @@ namespace Editor.BLL.EditorDB
 
         /// <summary>The columns SeniorIosDetailValidate checks, in the model's names (ToValid's default list).</summary>
         private static readonly List<string> ValidColumns = new List<string> { "Title", "ShowUrl", "TargetUrl", "AppnameH1", "AppdescText", "AppTag1", "AppTag2", "AppLongDescText", "PicImg", "Pic1Img", "Pic2Img", "Pic3Img", "Pic4Img", "Pic5Img", "Pic6Img", "IosdownloadUrl" };
+
+        /// <summary>
+        /// The timing that Conflict (piece .13) returns: runs the action and gives the milliseconds it took.
+        /// </summary>
+        private static class Toll
+        {
+            public static int Time(Action aAction)
+            {
+                System.Diagnostics.Stopwatch aWatch = System.Diagnostics.Stopwatch.StartNew();
+                aAction();
+                return (int)aWatch.ElapsedMilliseconds;
+            }
+        }
     }
 }
