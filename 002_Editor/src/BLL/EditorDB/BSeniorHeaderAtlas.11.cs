@@ -41,7 +41,7 @@ namespace Editor.BLL.EditorDB
 					List<SqlWhere> list = new List<SqlWhere>();
 					// Reads only the rows whose key is in this batch's taskUuid list. An empty
 					// list matches nothing, and the loop body never runs.
-					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 					list.Add(wheres);
 					// The select, update and default-tag commands are built once per batch and
 					// reused with fresh parameters for each row.
@@ -51,7 +51,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)AhCbUeDKQw).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = ((IBasic)dal).ExecuteReader(selectCommand))
 								{
 									// ExecuteReader may return null, and then the batch does
 									// nothing and still counts as a success.
@@ -169,20 +169,20 @@ namespace Editor.BLL.EditorDB
 												}
 											}
 											mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
-											((IBasic)AhCbUeDKQw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+											((IBasic)dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 											BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumns.ToArray());
-											((IBasic)AhCbUeDKQw).ExecuteNonQuery(updateCommand);
+											((IBasic)dal).ExecuteNonQuery(updateCommand);
 											// The default-tag command runs once per written row
 											// and only when IgnoreTagCheck is 0. Any other value
 											// skips it.
 											if (EditorConfig.IgnoreTagCheck == 0)
 											{
-												((IBasic)AhCbUeDKQw).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
-												((IBasic)AhCbUeDKQw).ExecuteNonQuery(defaultTagCommand);
+												((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+												((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
 											}
 											// Records the row's group so its edit status can be
 											// refreshed after the batch.
-											_TreeStatus.Add(EDataType.SeahResource, mSeniorHeaderAtlas.GroupUUID);
+											_TreeStatus.Add(EDataType.SeniorHeaderAtlas, mSeniorHeaderAtlas.GroupUUID);
 											// The shared counter is incremented through
 											// MyTools.CountIncrement, and the count is reported
 											// after every row, so the progress total covers
@@ -250,7 +250,7 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 					list.Add(wheres);
 					using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn))
 					{
@@ -258,7 +258,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)AhCbUeDKQw).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = ((IBasic)dal).ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -346,17 +346,17 @@ namespace Editor.BLL.EditorDB
 													mSeniorHeaderAtlas.Tag = ETagType.Update;
 												}
 												mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
-												((IBasic)AhCbUeDKQw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+												((IBasic)dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 												// _UpdateColumn already holds the column list, and
 												// ToArray passes a copy of it to SetParameter.
 												BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
-												((IBasic)AhCbUeDKQw).ExecuteNonQuery(updateCommand);
+												((IBasic)dal).ExecuteNonQuery(updateCommand);
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													((IBasic)AhCbUeDKQw).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
-													((IBasic)AhCbUeDKQw).ExecuteNonQuery(defaultTagCommand);
+													((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+													((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
 												}
-												_TreeStatus.Add(EDataType.SeahResource, mSeniorHeaderAtlas.GroupUUID);
+												_TreeStatus.Add(EDataType.SeniorHeaderAtlas, mSeniorHeaderAtlas.GroupUUID);
 												MyTools.CountIncrement(ref _TaskCurrentCount);
 												aCommand.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 											}
@@ -423,7 +423,7 @@ namespace Editor.BLL.EditorDB
 						return;
 					}
 					List<SqlWhere> list = new List<SqlWhere>();
-					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.Where, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
+					SqlWhere wheres = dal.GetWhereContain(ESqlConnectionSign.And, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid);
 					list.Add(wheres);
 					using (DbCommand selectCommand = dal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumn))
 					{
@@ -431,7 +431,7 @@ namespace Editor.BLL.EditorDB
 						{
 							using (DbCommand defaultTagCommand = dal.GetDefaultTagCommand(_DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)AhCbUeDKQw).ExecuteReader(selectCommand))
+								using (DbDataReader dbDataReader = ((IBasic)dal).ExecuteReader(selectCommand))
 								{
 									if (dbDataReader != null)
 									{
@@ -510,15 +510,15 @@ namespace Editor.BLL.EditorDB
 													mSeniorHeaderAtlas.Tag = ETagType.Update;
 												}
 												mSeniorHeaderAtlas.LastUpdateTime = _UpdateTime;
-												((IBasic)AhCbUeDKQw).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+												((IBasic)dal).SetParameter(updateCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
 												BSeniorHeaderAtlas.dal.SetParameter(updateCommand, mSeniorHeaderAtlas, _UpdateColumn.ToArray());
-												((IBasic)AhCbUeDKQw).ExecuteNonQuery(updateCommand);
+												((IBasic)dal).ExecuteNonQuery(updateCommand);
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													((IBasic)AhCbUeDKQw).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
-													((IBasic)AhCbUeDKQw).ExecuteNonQuery(defaultTagCommand);
+													((IBasic)dal).SetParameter(defaultTagCommand, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), mSeniorHeaderAtlas.UUID);
+													((IBasic)dal).ExecuteNonQuery(defaultTagCommand);
 												}
-												_TreeStatus.Add(EDataType.SeahResource, mSeniorHeaderAtlas.GroupUUID);
+												_TreeStatus.Add(EDataType.SeniorHeaderAtlas, mSeniorHeaderAtlas.GroupUUID);
 												MyTools.CountIncrement(ref _TaskCurrentCount);
 												aCommand.ReportValue((double)_TaskCurrentCount, (double)_TaskTotalCount, null);
 											}

@@ -86,16 +86,16 @@ namespace Editor.BLL.EditorDB
 					array[7] = new SqlColumn
 					{
 						TableName = JW_SeniorHotspotGuide.TableName,
-						ColumnName = "TargetURL"
+						ColumnName = "TargetUrl"
 					};
 					SqlColumn[] array2 = array;
-					using (DbCommand selectUnionComm = BSeniorHotspotGuide.IDB.GetSelectUnionComm(this._DBHelper.Conn, list, null, null))
+					using (DbCommand selectUnionComm = BSeniorHotspotGuide.IDB.GetSelectUnionCommand(this._DBHelper.Conn, list, null, null))
 					{
 						using (DbCommand updateCommand = BSeniorHotspotGuide.IDB.GetUpdateCommand(this._DBHelper.Conn, 0L, this._UpdateColumns.ToArray()))
 						{
 							using (DbCommand defaultTagCommand = BSeniorHotspotGuide.IDB.GetDefaultTagCommand(this._DBHelper.Conn, 0L))
 							{
-								using (DbDataReader dbDataReader = ((IBasic)BSeniorHotspotGuide._Dal).ExecuteReader(selectUnionComm))
+								using (DbDataReader dbDataReader = ((IBasic)BSeniorHotspotGuide.IDB).ExecuteReader(selectUnionComm))
 								{
 									if (dbDataReader != null)
 									{
@@ -136,11 +136,11 @@ namespace Editor.BLL.EditorDB
 											{
 												GName = mseniorHotspotGuide.GName,
 												PName = mseniorHotspotGuide.PName,
-												AID = this.aKey.Key,
-												GID = mseniorHotspotGuide.GroupID.ToString(),
-												PID = mseniorHotspotGuide.PlanID.ToString()
+												AID = MyConvert.ToLong(this.aKey.Key),
+												GID = mseniorHotspotGuide.GroupID,
+												PID = mseniorHotspotGuide.PlanID
 											};
-											StringHelper.ComplateURL(obj._NewTemplate, parame, stringBuilder);
+											UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(obj._NewTemplate, parame, stringBuilder);
 											// _NewTemplate is shared across rows, so URLString is
 											// overwritten for each record before URLEditFun and
 											// ToValid read it.
@@ -220,15 +220,15 @@ namespace Editor.BLL.EditorDB
 													mseniorHotspotGuide.Tag = ETagType.Update;
 												}
 												mseniorHotspotGuide.LastUpdateTime = this._UpdateTime;
-												((IBasic)BSeniorHotspotGuide._Dal).SetParameter(updateCommand, "UUID", mseniorHotspotGuide.UUID);
+												((IBasic)BSeniorHotspotGuide.IDB).SetParameter(updateCommand, "UUID", mseniorHotspotGuide.UUID);
 												BSeniorHotspotGuide.IDB.SetParameter(updateCommand, mseniorHotspotGuide, this._UpdateColumns.ToArray());
-												((IBasic)BSeniorHotspotGuide._Dal).ExecuteNonQuery(updateCommand);
+												((IBasic)BSeniorHotspotGuide.IDB).ExecuteNonQuery(updateCommand);
 												// The default-tag command runs per saved record
 												// unless IgnoreTagCheck is non-zero.
 												if (EditorConfig.IgnoreTagCheck == 0)
 												{
-													((IBasic)BSeniorHotspotGuide._Dal).SetParameter(defaultTagCommand, "UUID", mseniorHotspotGuide.UUID);
-													((IBasic)BSeniorHotspotGuide._Dal).ExecuteNonQuery(defaultTagCommand);
+													((IBasic)BSeniorHotspotGuide.IDB).SetParameter(defaultTagCommand, "UUID", mseniorHotspotGuide.UUID);
+													((IBasic)BSeniorHotspotGuide.IDB).ExecuteNonQuery(defaultTagCommand);
 												}
 												// The group is recorded so the tree view can refresh
 												// its status for this data type.

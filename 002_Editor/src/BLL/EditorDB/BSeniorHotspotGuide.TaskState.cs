@@ -68,5 +68,25 @@ namespace Editor.BLL.EditorDB
         {
             return IfPara(aItem, aColumns);
         }
+
+        /// <summary>
+        /// The task state that UrlEditTask.Run (piece .19) reads: declared once, as its uses read it (the
+        /// task, the database, the URL template, the columns it updates, the tree agent, the result and the
+        /// progress).
+        /// </summary>
+        private sealed partial class UrlEditTask
+        {
+            public TaskCommand aComm;
+            public DBKey aKey;
+            public DBHelper _DBHelper;
+            public MConditionTemplate aTemplate;
+            public TreeEditStatusFactory _TreeStatus;
+            public AdvEditResult _EditResult;
+            public List<string> _UpdateColumns;
+            public DateTime _UpdateTime;
+            public bool _TaskResult;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+        }
     }
 }
