@@ -73,21 +73,21 @@ namespace Editor.BLL.EditorDB
                 // UUID, so the model only needs enough to decide between delete and tag, and to
                 // know the old group.
                 SqlColumn[] HashColumns = new SqlColumn[6] {
-                new SqlColumn(){ ColumnName = JW_SeniorGoodsWindow.N_UUID, TableName = JW_SeniorGoodsWindow.TableName  },
-                new SqlColumn(){ ColumnName = JW_SeniorGoodsWindow.N_GroupUUID, TableName = JW_SeniorGoodsWindow.TableName  },
-                new SqlColumn(){ ColumnName = JW_SeniorGoodsWindow.N_GroupID, TableName = JW_SeniorGoodsWindow.TableName  },
-                new SqlColumn(){ ColumnName = JW_SeniorGoodsWindow.N_PlanUUID, TableName = JW_SeniorGoodsWindow.TableName  },
-                new SqlColumn(){ ColumnName = JW_SeniorGoodsWindow.N_PlanID, TableName = JW_SeniorGoodsWindow.TableName  },
-                new SqlColumn(){ ColumnName = JW_SeniorGoodsWindow.N_Tag, TableName = JW_SeniorGoodsWindow.TableName  }
+                new SqlColumn(){ ColumnName = nameof(JW_SeniorGoodsWindow.UUID), TableName = JW_SeniorGoodsWindow.TableName  },
+                new SqlColumn(){ ColumnName = nameof(JW_SeniorGoodsWindow.GroupUUID), TableName = JW_SeniorGoodsWindow.TableName  },
+                new SqlColumn(){ ColumnName = nameof(JW_SeniorGoodsWindow.GroupID), TableName = JW_SeniorGoodsWindow.TableName  },
+                new SqlColumn(){ ColumnName = nameof(JW_SeniorGoodsWindow.PlanUUID), TableName = JW_SeniorGoodsWindow.TableName  },
+                new SqlColumn(){ ColumnName = nameof(JW_SeniorGoodsWindow.PlanID), TableName = JW_SeniorGoodsWindow.TableName  },
+                new SqlColumn(){ ColumnName = nameof(JW_SeniorGoodsWindow.Tag), TableName = JW_SeniorGoodsWindow.TableName  }
             };
                 // The update command is built once, outside the loop, and given fresh parameters
                 // for each row. Only Tag and LastUpdateTime change on the original.
-                string[] UpdateColumns = new string[2] { JW_SeniorGoodsWindow.N_Tag, JW_SeniorGoodsWindow.N_LastUpdateTime };
+                string[] UpdateColumns = new string[2] { nameof(JW_SeniorGoodsWindow.Tag), nameof(JW_SeniorGoodsWindow.LastUpdateTime) };
                 // This works as a set of group UUIDs whose duplicate checks must be rerun. The key
                 // and the value are always equal.
                 ConcurrentDictionary<long, long> tempgroupUUID = new ConcurrentDictionary<long, long>();
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorGoodsWindow.GroupUUID), aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
                 using (DbCommand _Command = iDal.GetSelectCommand(aConn, sqlWheres, null, null, HashColumns))
                 {
@@ -125,14 +125,14 @@ namespace Editor.BLL.EditorDB
                                         if (_Model.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorGoodsWindow, _Model.UUID);
-                                            iDal.SetParameter(DeleteCommand, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
+                                            iDal.SetParameter(DeleteCommand, nameof(JW_SeniorGoodsWindow.UUID), _Model.UUID);
                                             iDal.ExecuteNonQuery(DeleteCommand);
                                         }
                                         else
                                         {
                                             _Model.Tag = ETagType.Delete;
                                             _Model.LastUpdateTime = DateTime.Now;
-                                            iDal.SetParameter(UpdateCommand, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
+                                            iDal.SetParameter(UpdateCommand, nameof(JW_SeniorGoodsWindow.UUID), _Model.UUID);
                                             iDal.SetParameter(UpdateCommand, _Model, UpdateColumns);
                                             iDal.ExecuteNonQuery(UpdateCommand);
                                         }
@@ -187,13 +187,13 @@ namespace Editor.BLL.EditorDB
                 // Only the UUID is needed, because the copy command duplicates the stored row
                 // itself.
                 SqlColumn[] HashColumns = new SqlColumn[1] {
-                new SqlColumn(){ ColumnName = JW_SeniorGoodsWindow.N_UUID, TableName = JW_SeniorGoodsWindow.TableName  }
+                new SqlColumn(){ ColumnName = nameof(JW_SeniorGoodsWindow.UUID), TableName = JW_SeniorGoodsWindow.TableName  }
             };
 
                 ConcurrentDictionary<long, long> tempgroupUUID = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorGoodsWindow.GroupUUID), aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
                 using (DbCommand _Command = iDal.GetSelectCommand(aConn, sqlWheres, null, null, HashColumns))
                 {
@@ -256,7 +256,7 @@ namespace Editor.BLL.EditorDB
                 DBHelper _TargetDBHelper = new DBHelper(aTargetKey);
                 // These are the URL columns whose tracking parameters are rewritten for the target
                 // account. ShowUrl is not among them.
-                List<string> HashColumns = new List<string> { JW_SeniorGoodsWindow.N_TargetUrl, JW_SeniorGoodsWindow.N_Goods1Url, JW_SeniorGoodsWindow.N_Goods2Url, JW_SeniorGoodsWindow.N_Goods3Url, JW_SeniorGoodsWindow.N_Goods4Url };
+                List<string> HashColumns = new List<string> { nameof(JW_SeniorGoodsWindow.TargetUrl), nameof(JW_SeniorGoodsWindow.Goods1Url), nameof(JW_SeniorGoodsWindow.Goods2Url), nameof(JW_SeniorGoodsWindow.Goods3Url), nameof(JW_SeniorGoodsWindow.Goods4Url) };
 
                 // The tracking parameter text is built from the target key. The copied URLs
                 // therefore carry the target account's value, not the source account's.
@@ -268,11 +268,11 @@ namespace Editor.BLL.EditorDB
                 // row.
                 DbCommand _Update = iDal.GetInsertCommand(_TargetDBHelper.Conn);
                 List<SqlWhere> sqlWheres = new List<SqlWhere>();
-                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.N_GroupUUID, aOldGroupUUID);
+                SqlWhere groupsqlWhere = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorGoodsWindow.GroupUUID), aOldGroupUUID);
                 sqlWheres.Add(groupsqlWhere);
                 // Rows are read from the source connection and written through the target
                 // connection.
-                using (DbCommand _Command = iDal.GetSelectCommand(_SourceDBHelper.Conn, sqlWheres))
+                using (DbCommand _Command = iDal.GetSelectCommand(_SourceDBHelper.Conn, sqlWheres, null, null))
                 {
 
                     using (DbDataReader _DataReader = iDal.ExecuteReader(_Command))
@@ -299,7 +299,7 @@ namespace Editor.BLL.EditorDB
                                 // These columns are validated again against the target. Any stored
                                 // status entries for them are replaced by the new results, and
                                 // entries for other columns are kept.
-                                List<string> cols = new List<string>() { JW_SeniorGoodsWindow.N_TargetUrl, JW_SeniorGoodsWindow.N_ShowUrl, JW_SeniorGoodsWindow.N_Goods1Url, JW_SeniorGoodsWindow.N_Goods2Url, JW_SeniorGoodsWindow.N_Goods3Url, JW_SeniorGoodsWindow.N_Goods4Url };
+                                List<string> cols = new List<string>() { nameof(JW_SeniorGoodsWindow.TargetUrl), nameof(JW_SeniorGoodsWindow.ShowUrl), nameof(JW_SeniorGoodsWindow.Goods1Url), nameof(JW_SeniorGoodsWindow.Goods2Url), nameof(JW_SeniorGoodsWindow.Goods3Url), nameof(JW_SeniorGoodsWindow.Goods4Url) };
                                 List<ValidResult> validResults = ToValid(aTargetKey, _Model, cols, true);
                                 List<LocalStatusModel> localStatusModels = new List<LocalStatusModel>();
                                 if (validResults != null && validResults.Count > 0)
@@ -404,7 +404,7 @@ namespace Editor.BLL.EditorDB
                 }
                 // Tag, LastUpdateTime and LocalStatus are always written along with the edited
                 // columns, so the sync tag and timestamp move with every change.
-                List<string> _UpdateColumns = new List<string>() { JW_SeniorGoodsWindow.N_Tag, JW_SeniorGoodsWindow.N_LastUpdateTime, JW_SeniorGoodsWindow.N_LocalStatus };
+                List<string> _UpdateColumns = new List<string>() { nameof(JW_SeniorGoodsWindow.Tag), nameof(JW_SeniorGoodsWindow.LastUpdateTime), nameof(JW_SeniorGoodsWindow.LocalStatus) };
                 _UpdateColumns.AddRange(aData.Coloums);
                 // One timestamp is shared by all rows changed in this run.
                 DateTime UpdateTime = DateTime.Now;
@@ -419,7 +419,7 @@ namespace Editor.BLL.EditorDB
                      {
                          return;
                      }
-                     using (DbCommand _Select = iDal.GetSelectCommand(_DBHelper.Conn, aSubUuid.Cast<object>().ToList(), JW_SeniorGoodsWindow.N_UUID))
+                     using (DbCommand _Select = iDal.GetSelectCommand(_DBHelper.Conn, new List<SqlWhere> { iDal.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorGoodsWindow.UUID), aSubUuid) }, null, null))
                      {
                          using (DbDataReader DataReader = iDal.ExecuteReader(_Select))
                          {
@@ -441,13 +441,13 @@ namespace Editor.BLL.EditorDB
                                          // has never received.
                                          _Model.Tag = _Model.Tag == ETagType.Add ? ETagType.Add : ETagType.Update;
                                          _Model.LastUpdateTime = UpdateTime;
-                                         SqlWhere sqlWhere_1 = iDal.GetWhereEqual(ESqlConnectionSign.None, JW_SeniorGoodsWindow.N_UUID, _Model.UUID);
+                                         SqlWhere sqlWhere_1 = iDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorGoodsWindow.UUID), _Model.UUID);
                                          _UpdateWhere.Add(sqlWhere_1);
                                          // Only rows that URLEditFun actually changed are written.
                                          // Unchanged rows still count toward progress.
-                                         using (DbCommand _Update = iDal.GetUpdateCommand(_DBHelper.Conn, _UpdateWhere, _UpdateColumns))
+                                         using (DbCommand _Update = iDal.GetUpdateCommand(_DBHelper.Conn, _UpdateWhere, _UpdateColumns.ToArray()))
                                          {
-                                             iDal.SetParameter(_Update, _Model, _UpdateColumns);
+                                             iDal.SetParameter(_Update, _Model, _UpdateColumns.ToArray());
                                              iDal.ExecuteNonQuery(_Update);
                                          }
                                          // TreeEditStatusFactory is shared across the parallel
@@ -461,10 +461,10 @@ namespace Editor.BLL.EditorDB
                                      // example, with 100 selected and 40 changed, the count still
                                      // reaches 100.
                                      Interlocked.Add(ref _TaskCurrentCount, 1);
-                                     // A positive return from the progress call is treated as a
-                                     // request to stop. That leads to a rollback once
-                                     // Parallel.ForEach finishes.
-                                     if (WinBackgroundTask.SetTaskCurrentCount(_TaskTotalCount, _TaskCurrentCount) > 0 && _TaskResult)
+                                     // A cancel seen after the progress report stops the run. That
+                                     // leads to a rollback once Parallel.ForEach finishes.
+                                     aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount);
+                                     if (aComm.IsCancel && _TaskResult)
                                      {
                                          _TaskResult = false;
                                          return;
@@ -519,7 +519,7 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (col)
                     {
-                        case (JW_SeniorGoodsWindow.N_ShowUrl):
+                        case (nameof(JW_SeniorGoodsWindow.ShowUrl)):
                             // With IsSkipNull set, empty URLs stay empty instead of being filled
                             // with an edited value.
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.ShowUrl))
@@ -536,7 +536,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case (JW_SeniorGoodsWindow.N_TargetUrl):
+                        case (nameof(JW_SeniorGoodsWindow.TargetUrl)):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.TargetUrl))
                             {
                                 break;
@@ -551,7 +551,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case (JW_SeniorGoodsWindow.N_Goods1Url):
+                        case (nameof(JW_SeniorGoodsWindow.Goods1Url)):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods1Url))
                             {
                                 break;
@@ -566,7 +566,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case (JW_SeniorGoodsWindow.N_Goods2Url):
+                        case (nameof(JW_SeniorGoodsWindow.Goods2Url)):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods2Url))
                             {
                                 break;
@@ -581,7 +581,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case (JW_SeniorGoodsWindow.N_Goods3Url):
+                        case (nameof(JW_SeniorGoodsWindow.Goods3Url)):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods3Url))
                             {
                                 break;
@@ -596,7 +596,7 @@ namespace Editor.BLL.EditorDB
                                 }
                             }
                             break;
-                        case (JW_SeniorGoodsWindow.N_Goods4Url):
+                        case (nameof(JW_SeniorGoodsWindow.Goods4Url)):
                             if (aModel.IsSkipNull && string.IsNullOrEmpty(aSource.Goods4Url))
                             {
                                 break;
