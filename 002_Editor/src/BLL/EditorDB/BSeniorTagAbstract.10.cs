@@ -203,7 +203,7 @@ namespace Editor.BLL.EditorDB
                 // UUID, Tag and LastUpdateTime are always written back, since the tag state is
                 // reset and the timestamp refreshed on every changed row.
                 var _UpdateColumns = new List<string>();
-                _UpdateColumns.Add(BasicColumns.UUID);
+                _UpdateColumns.Add(nameof(MSeniorTagAbstract.UUID));
                 _UpdateColumns.Add("Tag");
                 _UpdateColumns.Add("LastUpdateTime");
 
@@ -234,8 +234,8 @@ namespace Editor.BLL.EditorDB
                     // Each batch wraps the shared connection, so its writes join the transaction
                     // begun on _DBHelper; the tag check runs on a separate connection built from
                     // EditorConfig.SEMKeys.
-                    DBHelper _DBHelper2 = new DBHelper(_DBHelper.Conn);
-                    DBHelper _tagCheckHelper = new DBHelper(new DBKey(EditorConfig.SEMKeys, 0));
+                    DBHelper _DBHelper2 = new DBHelper(aKey);
+                    DBHelper _tagCheckHelper = new DBHelper(aKey);
                     try
                     {
                         if (aComm.IsCancel)
@@ -249,11 +249,10 @@ namespace Editor.BLL.EditorDB
                         {
                             _SqlColumns.Add(new SqlColumn() { ColumnName = aColumn, TableName = Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName });
                         }
-                        // The select command receives no filter arguments here, so the rows each
-                        // batch reads are decided by GetSelectCommand and not by the chunk bList.
-                        using (DbCommand comm = _access.GetSelectCommand(_DBHelper2.Conn, null, null, null, _SqlColumns.ToArray()))
+                        // Each batch reads the rows of its chunk bList.
+                        using (DbCommand comm = _access.GetSelectCommand(_DBHelper2.Conn, new List<SqlWhere>() { _access.GetWhereContain(Editor.Domain.SQL.Enum.ESqlConnectionSign.And, nameof(MSeniorTagAbstract.UUID), bList) }, null, null, _SqlColumns.ToArray()))
                         using (DbCommand commWid = _access.GetUpdateCommand(_DBHelper2.Conn, 0, _UpdateColumns.ToArray()))
-                        using (DbCommand commTagCheck = _access.GetDefaultTagCommand(_tagCheckHelper.Conn))
+                        using (DbCommand commTagCheck = _access.GetDefaultTagCommand(_tagCheckHelper.Conn, 0))
                         using (DbDataReader dataReader = _access.ExecuteReader(comm))
                         {
                             if (dataReader != null)
@@ -296,14 +295,14 @@ namespace Editor.BLL.EditorDB
                                                 histories.Add(history);
                                             }
                                         }
-                                        // A row in the 定时在线 state is reset to 空 when it is edited;
-                                        // all other tag values are written back unchanged.
-                                        if (_Item.Tag == Domain.CommEnum.ETagType.定时在线)
+                                        // An untouched row becomes Update when it is edited; all other
+                                        // tag values are written back unchanged.
+                                        if (_Item.Tag == Domain.CommEnum.ETagType.Default)
                                         {
-                                            _Item.Tag = Domain.CommEnum.ETagType.Default;
+                                            _Item.Tag = Domain.CommEnum.ETagType.Update;
                                         }
                                         _Item.LastUpdateTime = _UpdateTime;
-                                        _access.SetParameter(commWid, BasicColumns.UUID, _Item.UUID);
+                                        _access.SetParameter(commWid, nameof(MSeniorTagAbstract.UUID), _Item.UUID);
                                         _access.SetParameter(commWid, _Item, _UpdateColumns.ToArray());
                                         // The row is updated first and the default-tag command
                                         // runs after it, so the tag check sees the already updated
@@ -313,7 +312,7 @@ namespace Editor.BLL.EditorDB
                                         // other value skips it.
                                         if (EditorConfig.IgnoreTagCheck == 0)
                                         {
-                                            _access.SetParameter(commTagCheck, BasicColumns.UUID, _Item.UUID);
+                                            _access.SetParameter(commTagCheck, nameof(MSeniorTagAbstract.UUID), _Item.UUID);
                                             _access.ExecuteNonQuery(commTagCheck);
                                         }
 
@@ -456,17 +455,17 @@ namespace Editor.BLL.EditorDB
                 }
                 List<SqlColumn> _SqlColumns = new List<SqlColumn>()
                 {
-                    new SqlColumn(){ColumnName=MSeniorTagAbstract.C_C_sourceUrl,TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
-                    new SqlColumn(){ColumnName=BasicColumns.UUID,TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
-                    new SqlColumn(){ColumnName=MSeniorTagAbstract.C_C_TargetURL,TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
-                    new SqlColumn(){ColumnName=MSeniorTagAbstract.C_C_TargetURL1,TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
-                    new SqlColumn(){ColumnName=MSeniorTagAbstract.C_C_TargetURL2,TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
+                    new SqlColumn(){ColumnName=nameof(MSeniorTagAbstract.GroupUUID),TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
+                    new SqlColumn(){ColumnName=nameof(MSeniorTagAbstract.UUID),TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
+                    new SqlColumn(){ColumnName=nameof(MSeniorTagAbstract.TargetUrl),TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
+                    new SqlColumn(){ColumnName=nameof(MSeniorTagAbstract.TargetUrl1),TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
+                    new SqlColumn(){ColumnName=nameof(MSeniorTagAbstract.TargetUrl2),TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
                     new SqlColumn(){ColumnName="Tag",TableName=Editor.Domain.EditorDB.JW_SeniorTagAbstract.TableName},
                 };
                 // The link fields, UUID, Tag and LastUpdateTime are written back. _Columns limits
                 // DoCommon to the three link fields.
-                string[] _UpdateColumns = new string[] { MSeniorTagAbstract.C_C_TargetURL, MSeniorTagAbstract.C_C_TargetURL1, MSeniorTagAbstract.C_C_TargetURL2, BasicColumns.UUID, "Tag", "LastUpdateTime" };
-                var _Columns = new List<string>() { MSeniorTagAbstract.C_C_TargetURL, MSeniorTagAbstract.C_C_TargetURL1, MSeniorTagAbstract.C_C_TargetURL2 };
+                string[] _UpdateColumns = new string[] { nameof(MSeniorTagAbstract.TargetUrl), nameof(MSeniorTagAbstract.TargetUrl1), nameof(MSeniorTagAbstract.TargetUrl2), nameof(MSeniorTagAbstract.UUID), "Tag", "LastUpdateTime" };
+                var _Columns = new List<string>() { nameof(MSeniorTagAbstract.TargetUrl), nameof(MSeniorTagAbstract.TargetUrl1), nameof(MSeniorTagAbstract.TargetUrl2) };
                 var aUpdateTime = DateTime.Now;
                 bool aValidAll = true;
 
@@ -519,20 +518,19 @@ namespace Editor.BLL.EditorDB
                                         histories.Add(history);
                                     }
                                 }
-                                // As in TrackURL, a 定时在线 tag is reset to 空 on any row that
-                                // changed.
-                                if (_Item.Tag == Domain.CommEnum.ETagType.定时在线)
+                                // As in TrackURL, an untouched row that changed becomes Update.
+                                if (_Item.Tag == Domain.CommEnum.ETagType.Default)
                                 {
-                                    _Item.Tag = Domain.CommEnum.ETagType.Default;
+                                    _Item.Tag = Domain.CommEnum.ETagType.Update;
                                 }
                                 _Item.LastUpdateTime = aUpdateTime;
 
-                                _access.SetParameter(commWid, BasicColumns.UUID, _Item.UUID);
+                                _access.SetParameter(commWid, nameof(MSeniorTagAbstract.UUID), _Item.UUID);
                                 _access.SetParameter(commWid, _Item, _UpdateColumns);
                                 _access.ExecuteNonQuery(commWid);
                                 if (EditorConfig.IgnoreTagCheck == 0)
                                 {
-                                    _access.SetParameter(commTagCheck, BasicColumns.UUID, _Item.UUID);
+                                    _access.SetParameter(commTagCheck, nameof(MSeniorTagAbstract.UUID), _Item.UUID);
                                     _access.ExecuteNonQuery(commTagCheck);
                                 }
                                 _TreeStatus.Add(Domain.CommEnum.EDataType.SeniorTagAbstract, _Item.GroupUUID);
@@ -587,7 +585,7 @@ namespace Editor.BLL.EditorDB
 
                         case "TargetUrl":
                             //跳转URL处理
-                            var TargetURL = CodeFormat.CQLEOKgjq(aItem.TargetUrl, aText);
+                            var TargetURL = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aItem.TargetUrl, aText);
                             if (TargetURL.Result)
                             {
                                 aItem.TargetUrl = TargetURL.NewValue;
@@ -596,7 +594,7 @@ namespace Editor.BLL.EditorDB
                             break;
                         case "TargetUrl1":
                             //跳转URL处理
-                            var TargetURL1 = CodeFormat.CQLEOKgjq(aItem.TargetUrl1, aText);
+                            var TargetURL1 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aItem.TargetUrl1, aText);
                             if (TargetURL1.Result)
                             {
                                 aItem.TargetUrl1 = TargetURL1.NewValue;
@@ -605,7 +603,7 @@ namespace Editor.BLL.EditorDB
                             break;
                         case "TargetUrl2":
                             //跳转URL处理
-                            var TargetURL2 = CodeFormat.CQLEOKgjq(aItem.TargetUrl2, aText);
+                            var TargetURL2 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aItem.TargetUrl2, aText);
                             if (TargetURL2.Result)
                             {
                                 aItem.TargetUrl2 = TargetURL2.NewValue;
