@@ -21,7 +21,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         static BSeniorNavigationSupremacy()
         {
-            E6tzQy85Ca = DalFactory.EditorDB.SeniorNavigationSupremacy;
+            SeniorNavigationSupremacy = DalFactory.EditorDB.SeniorNavigationSupremacy;
         }
         
         /// <summary>
@@ -179,7 +179,7 @@ namespace Editor.BLL.EditorDB
                                             // Rows still tagged Default are promoted to Main once
                                             // their links change. Rows already carrying another
                                             // tag keep it.
-                                            if (aItem.Tag == ETagType.Default) { aItem.Tag = ETagType.Main; }
+                                            if (aItem.Tag == ETagType.Default) { aItem.Tag = ETagType.Update; }
                                             aItem.LastUpdateTime = lLastUpdateTime;
                                             // The UUID parameter selects which row the shared
                                             // update command writes. It is set before the column
@@ -220,7 +220,7 @@ namespace Editor.BLL.EditorDB
             catch (Exception W)
             {
                 lHelper.Rollback();
-                App.Logging.LogContext.GetLogger().Print.Error(LanguageHelper.Get(LanguageDomainEnum.DBError), W);
+                App.Logging.LogContext.GetLogger().Print.Error(W);
             }
             finally
             {
@@ -249,7 +249,7 @@ namespace Editor.BLL.EditorDB
                     {
                         case "TargetUrl":
                             {
-                                URLEditResult rs_Edit = TemplateHelper.UrlReplace(aItem.TargetUrl, aPara);
+                                URLEditResult rs_Edit = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aItem.TargetUrl, aPara);
                                 if (rs_Edit.Result)
                                 {
                                     aItem.TargetUrl = rs_Edit.NewValue;
@@ -259,7 +259,7 @@ namespace Editor.BLL.EditorDB
                             }
                         case "TargetUrl1":
                             {
-                                URLEditResult rs_Edit = TemplateHelper.UrlReplace(aItem.TargetUrl1, aPara);
+                                URLEditResult rs_Edit = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aItem.TargetUrl1, aPara);
                                 if (rs_Edit.Result)
                                 {
                                     aItem.TargetUrl1 = rs_Edit.NewValue;
@@ -269,7 +269,7 @@ namespace Editor.BLL.EditorDB
                             }
                         case "TargetUrl2":
                             {
-                                URLEditResult rs_Edit = TemplateHelper.UrlReplace(aItem.TargetUrl2, aPara);
+                                URLEditResult rs_Edit = UrlParameterEditing.UrlParameterEditor.ReplaceUrlParameter(aItem.TargetUrl2, aPara);
                                 if (rs_Edit.Result)
                                 {
                                     aItem.TargetUrl2 = rs_Edit.NewValue;
