@@ -43,7 +43,7 @@ namespace Editor.BLL.EditorDB
 
                     // One OR-joined condition selects all UUIDs of this batch in a single query.
                     // An empty or unmatched list reads no rows and reports no progress.
-                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), taskUuid);
                     whereList1.Add(_Where1);
 
                     // The update and delete commands are built once with a 0 placeholder key. Each
@@ -74,14 +74,14 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.SeniorTagAbstract, _Model.UUID);
-                                        _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm3, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), _Model.UUID);
                                         _access.ExecuteNonQuery(comm3);
                                     }
                                     else
                                     {
                                         _Model.Tag = ETagType.Delete;
                                         _Model.LastUpdateTime = DateTime.Now;
-                                        _access.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm2, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), _Model.UUID);
                                         _access.SetParameter(comm2, _Model, _UpdateColumns);
                                         _access.ExecuteNonQuery(comm2);
                                     }
@@ -107,7 +107,7 @@ namespace Editor.BLL.EditorDB
                 {
                     // The exception is logged and not rethrown. Callers learn of the failure only
                     // through the cleared result flag.
-                    Log4netAdapter.WriteError(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -151,7 +151,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), taskUuid);
                     whereList1.Add(_Where1);
 
                     using (DbCommand comm1 = _access.GetSelectCommand(_DBHelper.Conn, whereList1, null, null, _SelectColumns))
@@ -188,14 +188,14 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         _GridAgent.Delete(EDataType.SeniorTagAbstract, _Model.UUID);
-                                        _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm3, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), _Model.UUID);
                                         _access.ExecuteNonQuery(comm3);
                                     }
                                     else
                                     {
                                         _Model.Tag = ETagType.Delete;
                                         _Model.LastUpdateTime = DateTime.Now;
-                                        _access.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm2, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), _Model.UUID);
                                         _access.SetParameter(comm2, _Model, _UpdateColumns);
                                         _access.ExecuteNonQuery(comm2);
                                     }
@@ -213,7 +213,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Log4netAdapter.WriteError(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     _TaskResult = false;
                 }
             }
@@ -263,7 +263,7 @@ namespace Editor.BLL.EditorDB
 
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), taskUuid);
                     whereList1.Add(_Where1);
 
                     using (DbCommand comm1 = _access.GetSelectCommand(Context._DBHelper.Conn, whereList1, null, null, Context._SelectColumns))
@@ -302,14 +302,14 @@ namespace Editor.BLL.EditorDB
                                     if (_Model.Tag == ETagType.Add)
                                     {
                                         Context._GridAgent.Delete(EDataType.SeniorTagAbstract, _Model.UUID);
-                                        _access.SetParameter(comm3, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm3, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), _Model.UUID);
                                         _access.ExecuteNonQuery(comm3);
                                     }
                                     else
                                     {
                                         _Model.Tag = ETagType.Delete;
                                         _Model.LastUpdateTime = DateTime.Now;
-                                        _access.SetParameter(comm2, Editor.Domain.Var.MConst.UUID, _Model.UUID);
+                                        _access.SetParameter(comm2, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), _Model.UUID);
                                         _access.SetParameter(comm2, _Model, Context._UpdateColumns);
                                         _access.ExecuteNonQuery(comm2);
                                     }
@@ -328,7 +328,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Log4netAdapter.WriteError(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     Context._TaskResult = false;
                 }
             }
@@ -373,7 +373,7 @@ namespace Editor.BLL.EditorDB
                 {
                     List<SqlWhere> whereList1 = new List<SqlWhere>();
 
-                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, Editor.Domain.EditorDB.MSeniorTagAbstract.StrUUID, taskUuid);
+                    SqlWhere _Where1 = _access.GetWhereContain(ESqlConnectionSign.OR, nameof(Editor.Domain.EditorDB.MSeniorTagAbstract.UUID), taskUuid);
                     whereList1.Add(_Where1);
 
                     using (DbCommand comm1 = _access.GetSelectCommand(Context._DBHelper.Conn, whereList1, null, null, Context._SelectColumns))
@@ -415,7 +415,7 @@ namespace Editor.BLL.EditorDB
                 }
                 catch (Exception ex)
                 {
-                    Log4netAdapter.WriteError(ex);
+                    App.Logging.LogContext.GetLogger().Print.Error(ex);
                     Context._TaskResult = false;
                 }
             }

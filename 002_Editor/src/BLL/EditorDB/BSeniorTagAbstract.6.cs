@@ -303,7 +303,7 @@ namespace Editor.BLL.EditorDB
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool Delete(TaskCommand aComm, DBKey aKey, List<long> aSelectUuids)
 		{
-			BSeniorTagAbstract.awd context = new BSeniorTagAbstract.awd();
+			BSeniorTagAbstract.DeleteTask context = new BSeniorTagAbstract.DeleteTask();
 			context.aComm = aComm;
 			context._DBHelper = new DBHelper(aKey);
 			context._DBHelper.BeginTransaction();
@@ -345,7 +345,7 @@ namespace Editor.BLL.EditorDB
 					context._TaskTotalCount = aSelectUuids.Count;
 					context._TaskCurrentCount = 0;
 					context._TaskResult = true;
-					Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), new Action<List<long>>(context.ibl));
+					Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), new Action<List<long>>(context.Execute));
 					if (EditorConfig.IgnoreRepeatCheck == 0 && context._ParentDic.Count > 0)
 					{
 						BSeniorTagAbstract.RepeatValid(context._DBHelper.Conn, context._ParentDic.Keys.ToList<long>());
@@ -496,7 +496,7 @@ namespace Editor.BLL.EditorDB
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool DeleteReAdd(TaskCommand aComm, DBKey aKey, List<long> aSelectUuids)
 		{
-			BSeniorTagAbstract.awe context = new BSeniorTagAbstract.awe();
+			BSeniorTagAbstract.DeleteReAddTask context = new BSeniorTagAbstract.DeleteReAddTask();
 			context.aComm = aComm;
 			context.aKey = aKey;
 			context._DBHelper = new DBHelper(context.aKey);
@@ -554,7 +554,7 @@ namespace Editor.BLL.EditorDB
 					context._TaskCurrentCount = 0;
 					context._TaskResult = true;
 					// No duplicate check runs after this batch, unlike Restore and Delete.
-					Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), new Action<List<long>>(context.ibm));
+					Parallel.ForEach<List<long>>(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), new Action<List<long>>(context.Execute));
 					if (context.aComm.IsCancel || !context._TaskResult)
 					{
 						context._DBHelper.Rollback();

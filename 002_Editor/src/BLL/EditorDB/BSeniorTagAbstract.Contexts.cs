@@ -15,11 +15,10 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// The task contexts of Add, Restore, Delete and DeleteReAdd (BSeniorTagAbstract.6), which no piece
-    /// declares: the state those entries set, as they set it, and the one worker each hands to
-    /// Parallel.ForEach, in the form of the first commit's panorama workers (BSeniorPanorama.9:
-    /// InsertCopyTask, RestoreTask, RollBackTask, ReUseTask), with the same column names; and the
-    /// RepeatValid they call.
+    /// The task contexts of Add and Restore (BSeniorTagAbstract.6), which no piece declares: the state
+    /// those entries set, as they set it, and the one worker each hands to Parallel.ForEach, in the form
+    /// of the first commit's panorama workers (BSeniorPanorama.9: InsertCopyTask, RestoreTask), with the
+    /// same column names; the state of Delete's worker DeleteTask (.13); and the RepeatValid they call.
     /// </summary>
     public partial class BSeniorTagAbstract
     {
@@ -148,9 +147,10 @@ namespace Editor.BLL.EditorDB
         }
 
         /// <summary>
-        /// 删除: a new row goes; any other is tagged Delete (written with _UpdateColumns).
+        /// 删除: the state of the first commit's delete worker DeleteTask.Execute (BSeniorTagAbstract.13),
+        /// as Delete (.6) sets it; no piece declares it.
         /// </summary>
-        private sealed class awd
+        private sealed partial class DeleteTask
         {
             public TaskCommand aComm;
             public DBHelper _DBHelper;
@@ -162,109 +162,6 @@ namespace Editor.BLL.EditorDB
             public bool _TaskResult;
             public int _TaskCurrentCount;
             public int _TaskTotalCount;
-
-            internal void ibl(List<long> taskUuid)
-            {
-                try
-                {
-                    if (!_TaskResult || aComm.IsCancel)
-                    {
-                        return;
-                    }
-                    List<SqlWhere> list = new List<SqlWhere> { BSeniorTagAbstract.iDal.GetWhereContain(ESqlConnectionSign.And, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid) };
-                    using (DbCommand selectCommand = BSeniorTagAbstract.iDal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns))
-                    using (DbCommand updateCommand = BSeniorTagAbstract.iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand deleteCommand = BSeniorTagAbstract.iDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    using (DbDataReader aRd = BSeniorTagAbstract.iDal.ExecuteReader(selectCommand))
-                    {
-                        while (aRd != null && aRd.Read())
-                        {
-                            if (!_TaskResult || aComm.IsCancel)
-                            {
-                                break;
-                            }
-                            MSeniorTagAbstract model = new MSeniorTagAbstract();
-                            BSeniorTagAbstract.ReaderToModel(aRd, model, _SelectColumns);
-                            DeleteOrRetire(_DBHelper, _GridAgent, model, updateCommand, deleteCommand, _UpdateColumns);
-                            _ParentDic[model.GroupUUID] = model.GroupUUID;
-                            _TreeStatus.Add(EDataType.SeniorTagAbstract, model.GroupUUID);
-                            MyTools.CountIncrement(ref _TaskCurrentCount);
-                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
-                        }
-                    }
-                }
-                catch (Exception ex)
-                {
-                    App.Logging.LogContext.GetLogger().Print.Error(ex);
-                    _TaskResult = false;
-                }
-            }
-        }
-
-        /// <summary>
-        /// 删除重建: a copy of each row under a new UUID, then the source goes as in a delete.
-        /// </summary>
-        private sealed class awe
-        {
-            public TaskCommand aComm;
-            public DBKey aKey;
-            public DBHelper _DBHelper;
-            public GridIndexFactory _GridAgent;
-            public TreeEditStatusFactory _TreeStatus;
-            public SqlColumn[] _SelectColumns;
-            public string[] _UpdateColumns;
-            public bool _TaskResult;
-            public int _TaskCurrentCount;
-            public int _TaskTotalCount;
-
-            internal void ibm(List<long> taskUuid)
-            {
-                try
-                {
-                    if (!_TaskResult || aComm.IsCancel)
-                    {
-                        return;
-                    }
-                    List<SqlWhere> list = new List<SqlWhere> { BSeniorTagAbstract.iDal.GetWhereContain(ESqlConnectionSign.And, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), taskUuid) };
-                    var _Models = new List<MSeniorTagAbstract>();
-                    using (DbCommand selectCommand = BSeniorTagAbstract.iDal.GetSelectCommand(_DBHelper.Conn, list, null, null, _SelectColumns))
-                    using (DbDataReader aRd = BSeniorTagAbstract.iDal.ExecuteReader(selectCommand))
-                    {
-                        while (aRd != null && aRd.Read())
-                        {
-                            MSeniorTagAbstract model = new MSeniorTagAbstract();
-                            BSeniorTagAbstract.ReaderToModel(aRd, model, _SelectColumns);
-                            _Models.Add(model);
-                        }
-                    }
-                    using (DbCommand updateCommand = BSeniorTagAbstract.iDal.GetUpdateCommand(_DBHelper.Conn, 0L, _UpdateColumns))
-                    using (DbCommand deleteCommand = BSeniorTagAbstract.iDal.GetDeleteCommand(_DBHelper.Conn, 0L))
-                    {
-                        foreach (MSeniorTagAbstract model in _Models)
-                        {
-                            if (!_TaskResult || aComm.IsCancel)
-                            {
-                                break;
-                            }
-                            long guid = GuidFactory.GetGuid(aKey);
-                            using (DbCommand addCommand = BSeniorTagAbstract.iDal.GetDeleteReAddCommand(_DBHelper.Conn, model.UUID, model.PlanUUID, model.PlanID, model.GroupUUID, model.GroupID, guid))
-                            {
-                                BSeniorTagAbstract.iDal.ExecuteNonQuery(addCommand);
-                            }
-                            _GridAgent.Add(EDataType.SeniorTagAbstract, model.GroupUUID, guid);
-                            DeleteOrRetire(_DBHelper, _GridAgent, model, updateCommand, deleteCommand, _UpdateColumns);
-                            _TreeStatus.Add(EDataType.SeniorTagAbstract, model.GroupUUID);
-                            MyTools.CountIncrement(ref _TaskCurrentCount);
-                            aComm.ReportValue(_TaskCurrentCount, _TaskTotalCount, null);
-                        }
-                    }
-                }
-                catch (Exception ex)
-                {
-                    App.Logging.LogContext.GetLogger().Print.Error(ex);
-                    _TaskResult = false;
-                }
-            }
         }
 
         /// <summary>
@@ -274,27 +171,6 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static void RepeatValid(DbConnection aConn, List<long> aParentUuids)
         {
-        }
-
-        /// <summary>
-        /// A new row is deleted (and leaves the grid); any other is tagged Delete with the time.
-        /// </summary>
-        private static void DeleteOrRetire(DBHelper aDBHelper, GridIndexFactory aGridAgent, MSeniorTagAbstract aModel, DbCommand aUpdateCommand, DbCommand aDeleteCommand, string[] aUpdateColumns)
-        {
-            if (aModel.Tag == ETagType.Add)
-            {
-                aGridAgent.Delete(EDataType.SeniorTagAbstract, aModel.UUID);
-                BSeniorTagAbstract.iDal.SetParameter(aDeleteCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aModel.UUID);
-                BSeniorTagAbstract.iDal.ExecuteNonQuery(aDeleteCommand);
-            }
-            else
-            {
-                aModel.Tag = ETagType.Delete;
-                aModel.LastUpdateTime = DateTime.Now;
-                BSeniorTagAbstract.iDal.SetParameter(aUpdateCommand, l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), aModel.UUID);
-                BSeniorTagAbstract.iDal.SetParameter(aUpdateCommand, aModel, aUpdateColumns);
-                BSeniorTagAbstract.iDal.ExecuteNonQuery(aUpdateCommand);
-            }
         }
     }
 }
