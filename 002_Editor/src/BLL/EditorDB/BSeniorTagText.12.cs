@@ -36,7 +36,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, nameof(MSeniorTagText.UUID), taskUuid);
 					wheres.Add(where);
 					// The update and tag commands are built once for each chunk. Only their
 					// parameters change from row to row, which is why the UUID is set again before
@@ -58,11 +58,11 @@ namespace Editor.BLL.EditorDB
 
 								// Moving a tag from N to M marks the record as edited. Other tag
 								// values are left alone.
-								if (data.Tag == ETagType.N) { data.Tag = ETagType.M; }
+								if (data.Tag == ETagType.Default) { data.Tag = ETagType.Update; }
 								data.Pause = aData;
 								data.LastUpdateTime = _UpdateTime;
 
-								seniorTagTextDal.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
+								seniorTagTextDal.SetParameter(updateCmd, nameof(MSeniorTagText.UUID), data.UUID);
 								seniorTagTextDal.SetParameter(updateCmd, data, _UpdateColumns);
 
 								seniorTagTextDal.ExecuteNonQuery(updateCmd);
@@ -71,7 +71,7 @@ namespace Editor.BLL.EditorDB
 								// other value skips it for every record.
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									seniorTagTextDal.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
+									seniorTagTextDal.SetParameter(tagCmd, nameof(MSeniorTagText.UUID), data.UUID);
 									seniorTagTextDal.ExecuteNonQuery(tagCmd);
 								}
 
@@ -124,7 +124,7 @@ namespace Editor.BLL.EditorDB
 					if (aComm.IsCancel) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, nameof(MSeniorTagText.UUID), taskUuid);
 					wheres.Add(where);
 					using (DbCommand cmd = seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumns))
 					using (DbCommand updateCmd = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumns.ToArray()))
@@ -178,16 +178,16 @@ namespace Editor.BLL.EditorDB
 								}
 								// A record still tagged N is moved to M so it counts as edited;
 								// any other tag is kept as it is.
-								if (data.Tag == ETagType.N) { data.Tag = ETagType.M; }
+								if (data.Tag == ETagType.Default) { data.Tag = ETagType.Update; }
 								// A null aColumn, or a name that matches no branch, changes no
 								// field; the error status, tag and update time are still written.
 								if (aColumn != null)
 								{
-									if (aColumn == BSeniorTagText._DBColumn.Title)
+									if (aColumn == nameof(MSeniorTagText.Title))
 									{
 										data.Title = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.DescText)
+									else if (aColumn == nameof(MSeniorTagText.DescText))
 									{
 										data.DescText = aData;
 									}
@@ -195,15 +195,15 @@ namespace Editor.BLL.EditorDB
 									{
 										data.TargetUrl = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.ShowUrl)
+									else if (aColumn == nameof(MSeniorTagText.ShowUrl))
 									{
 										data.ShowUrl = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.Tag1H1)
+									else if (aColumn == nameof(MSeniorTagText.Tag1H1))
 									{
 										data.Tag1H1 = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.Text1)
+									else if (aColumn == nameof(MSeniorTagText.Text1))
 									{
 										data.Text1 = aData;
 									}
@@ -211,11 +211,11 @@ namespace Editor.BLL.EditorDB
 									{
 										data.ProUrl1 = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.Tag2H1)
+									else if (aColumn == nameof(MSeniorTagText.Tag2H1))
 									{
 										data.Tag2H1 = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.Text2)
+									else if (aColumn == nameof(MSeniorTagText.Text2))
 									{
 										data.Text2 = aData;
 									}
@@ -223,11 +223,11 @@ namespace Editor.BLL.EditorDB
 									{
 										data.ProUrl2 = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.Tag3H1)
+									else if (aColumn == nameof(MSeniorTagText.Tag3H1))
 									{
 										data.Tag3H1 = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.Text3)
+									else if (aColumn == nameof(MSeniorTagText.Text3))
 									{
 										data.Text3 = aData;
 									}
@@ -235,21 +235,21 @@ namespace Editor.BLL.EditorDB
 									{
 										data.ProUrl3 = aData;
 									}
-									else if (aColumn == BSeniorTagText._DBColumn.PicImg)
+									else if (aColumn == nameof(MSeniorTagText.PicImg))
 									{
 										data.PicImg = aData;
 									}
 								}
 								data.LastUpdateTime = _UpdateTime;
 
-								seniorTagTextDal.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
+								seniorTagTextDal.SetParameter(updateCmd, nameof(MSeniorTagText.UUID), data.UUID);
 								seniorTagTextDal.SetParameter(updateCmd, data, _UpdateColumns.ToArray());
 
 								seniorTagTextDal.ExecuteNonQuery(updateCmd);
 
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									seniorTagTextDal.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
+									seniorTagTextDal.SetParameter(tagCmd, nameof(MSeniorTagText.UUID), data.UUID);
 									seniorTagTextDal.ExecuteNonQuery(tagCmd);
 								}
 
@@ -297,7 +297,7 @@ namespace Editor.BLL.EditorDB
 					if (aCommand.IsCancel || !_TaskResult) { return; }
 
 					List<SqlWhere> wheres = new List<SqlWhere>();
-					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, BSeniorTagText._DBColumn.UUID, taskUuid);
+					SqlWhere where = seniorTagTextDal.GetWhereContain(ESqlConnectionSign.OR, nameof(MSeniorTagText.UUID), taskUuid);
 					wheres.Add(where);
 					using (DbCommand cmd = seniorTagTextDal.GetSelectCommand(_DBHelper.Conn, wheres, null, null, _SelectColumn))
 					using (DbCommand updateCmd = seniorTagTextDal.GetUpdateCommand(_DBHelper.Conn, 0, _UpdateColumn))
@@ -383,10 +383,10 @@ namespace Editor.BLL.EditorDB
 								{
 									data.LocalStatus = JsonHelper.SerializeObject(localStatusList);
 								}
-								if (data.Tag == ETagType.N) { data.Tag = ETagType.M; }
+								if (data.Tag == ETagType.Default) { data.Tag = ETagType.Update; }
 								data.LastUpdateTime = _UpdateTime;
 
-								seniorTagTextDal.SetParameter(updateCmd, _DBColumn.UUID, data.UUID);
+								seniorTagTextDal.SetParameter(updateCmd, nameof(MSeniorTagText.UUID), data.UUID);
 								// The record is written back even when validation found nothing,
 								// so the default links and the cleared status are both saved.
 								seniorTagTextDal.SetParameter(updateCmd, data, _UpdateColumn.ToArray());
@@ -395,7 +395,7 @@ namespace Editor.BLL.EditorDB
 
 								if (EditorConfig.IgnoreTagCheck == 0)
 								{
-									seniorTagTextDal.SetParameter(tagCmd, _DBColumn.UUID, data.UUID);
+									seniorTagTextDal.SetParameter(tagCmd, nameof(MSeniorTagText.UUID), data.UUID);
 									seniorTagTextDal.ExecuteNonQuery(tagCmd);
 								}
 

@@ -1,12 +1,19 @@
 using Editor.BLL.Factory;
+using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Model;
+using System;
+using System.Collections.Generic;
+using UrlParameterEditing;
 
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
     /// The state of BatchDeleteContext, whose worker DeleteBatch (BSeniorTagText.14) reads it and no
-    /// piece declares it: declared once, as DeleteBatch reads it (the same set as BatchMoveContext's).
+    /// piece declares it: declared once, as DeleteBatch reads it (the same set as BatchMoveContext's);
+    /// likewise PauseUpdateWorker's (BSeniorTagText.12), and CheckTargetUrl, the URL step that .12's
+    /// UrlValidateWorker calls and no piece holds.
     /// </summary>
     public partial class BSeniorTagText
     {
@@ -22,6 +29,39 @@ namespace Editor.BLL.EditorDB
             public string[] _UpdateColumns;
             public int _TaskCurrentCount;
             public int _TaskTotalCount;
+        }
+
+        private sealed partial class PauseUpdateWorker
+        {
+            public TaskCommand aComm;
+            public DBHelper _DBHelper;
+            public EPause aData;
+            public TreeEditStatusFactory _TreeStatus;
+            public bool _TaskResult;
+            public SqlColumn[] _SelectColumns;
+            public string[] _UpdateColumns;
+            public DateTime _UpdateTime;
+            public int _TaskCurrentCount;
+            public int _TaskTotalCount;
+        }
+
+        /// <summary>
+        /// Adds the tracking parameter aPara to each address column named in aColumns; true when one
+        /// changed (as the guides' ReplaceGuideUrls in the same check).
+        /// </summary>
+        private static bool CheckTargetUrl(MSeniorTagText aData, List<string> aColumns, string aPara)
+        {
+            bool _Result = false;
+            foreach (string aColumn in aColumns)
+            {
+                SetUrl(aData, aColumn, aUrl =>
+                {
+                    URLEditResult _Edit = UrlParameterEditor.AddUrlParameter(aUrl, aPara);
+                    _Result |= _Edit.Result;
+                    return _Edit;
+                });
+            }
+            return _Result;
         }
     }
 }
