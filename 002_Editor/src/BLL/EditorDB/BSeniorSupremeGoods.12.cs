@@ -27,7 +27,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         static BSeniorSupremeGoods()
         {
-            h4PFDtJtQAH = DalFactory.EditorDB.SeniorSupremeGoods;
+            DAL = DalFactory.EditorDB.SeniorSupremeGoods;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void CheckPara(DBKey aKey, TaskCommand aComm, int aCurrentCount)
@@ -44,16 +44,16 @@ namespace Editor.BLL.EditorDB
                 // writes styleuuid and tag back from the model, so a column missing from this list
                 // would be overwritten with the model's default.
                 SqlColumn[] mSelect = new SqlColumn[] {
-                    new SqlColumn(){ ColumnName = MSeniorSupremeGoods.__uuid__,  TableName = MSeniorSupremeGoods.TableName},
-                    new SqlColumn(){ ColumnName = MSeniorSupremeGoods.__styleuuid__,  TableName = MSeniorSupremeGoods.TableName},
-                    new SqlColumn(){ ColumnName = MSeniorSupremeGoods.__targeturl__,     TableName = MSeniorSupremeGoods.TableName },
-                    new SqlColumn(){ ColumnName = MSeniorSupremeGoods.__proUrl1__,     TableName = MSeniorSupremeGoods.TableName },
-                    new SqlColumn(){ ColumnName = MSeniorSupremeGoods.__proUrl2__,     TableName = MSeniorSupremeGoods.TableName },
-                    new SqlColumn(){ ColumnName = MSeniorSupremeGoods.__tag__,     TableName = MSeniorSupremeGoods.TableName }
+                    new SqlColumn(){ ColumnName = nameof(MSeniorSupremeGoods.UUID),  TableName = MSeniorSupremeGoods.TableName},
+                    new SqlColumn(){ ColumnName = nameof(MSeniorSupremeGoods.GroupUUID),  TableName = MSeniorSupremeGoods.TableName},
+                    new SqlColumn(){ ColumnName = nameof(MSeniorSupremeGoods.TargetUrl),     TableName = MSeniorSupremeGoods.TableName },
+                    new SqlColumn(){ ColumnName = nameof(MSeniorSupremeGoods.ProUrl1),     TableName = MSeniorSupremeGoods.TableName },
+                    new SqlColumn(){ ColumnName = nameof(MSeniorSupremeGoods.ProUrl2),     TableName = MSeniorSupremeGoods.TableName },
+                    new SqlColumn(){ ColumnName = nameof(MSeniorSupremeGoods.Tag),     TableName = MSeniorSupremeGoods.TableName }
                 };
 
-                string[] mUpdate = new string[] { MSeniorSupremeGoods.__targeturl__, MSeniorSupremeGoods.__proUrl1__, MSeniorSupremeGoods.__proUrl2__, MSeniorSupremeGoods.__styleuuid__, MSeniorSupremeGoods.__tag__, MSeniorSupremeGoods.__lastupdatetime__ };
-                List<string> _fn = new List<string>() { MSeniorSupremeGoods.__targeturl__, MSeniorSupremeGoods.__proUrl1__, MSeniorSupremeGoods.__proUrl2__ };
+                string[] mUpdate = new string[] { nameof(MSeniorSupremeGoods.TargetUrl), nameof(MSeniorSupremeGoods.ProUrl1), nameof(MSeniorSupremeGoods.ProUrl2), nameof(MSeniorSupremeGoods.GroupUUID), nameof(MSeniorSupremeGoods.Tag), nameof(MSeniorSupremeGoods.LastUpdateTime) };
+                List<string> _fn = new List<string>() { nameof(MSeniorSupremeGoods.TargetUrl), nameof(MSeniorSupremeGoods.ProUrl1), nameof(MSeniorSupremeGoods.ProUrl2) };
 
                 // One timestamp is shared by all rows updated in this run.
                 DateTime now = DateTime.Now;
@@ -119,14 +119,14 @@ namespace Editor.BLL.EditorDB
                                             // The uuid is set separately because it is not in
                                             // mUpdate. It only picks the row, and its value is
                                             // never rewritten.
-                                            DAL.SetParameter(cmdUpdate, MSeniorSupremeGoods.__uuid__, m.UUID);
+                                            DAL.SetParameter(cmdUpdate, nameof(MSeniorSupremeGoods.UUID), m.UUID);
                                             DAL.SetParameter(cmdUpdate, m, mUpdate);
                                             DAL.ExecuteNonQuery(cmdUpdate);
                                             // The default-tag command runs for each changed row
                                             // unless IgnoreTagCheck is non-zero.
                                             if (EditorConfig.IgnoreTagCheck == 0)
                                             {
-                                                DAL.SetParameter(cmdTag, MSeniorSupremeGoods.__uuid__, m.UUID);
+                                                DAL.SetParameter(cmdTag, nameof(MSeniorSupremeGoods.UUID), m.UUID);
                                                 DAL.ExecuteNonQuery(cmdTag);
                                             }
 
@@ -182,8 +182,8 @@ namespace Editor.BLL.EditorDB
                 {
                     switch (mcolumn)
                     {
-                        case MSeniorSupremeGoods.__targeturl__:
-                            URLEditResult tr = LinkHelperManager.EditLink(aModel.TargetUrl, pmodel);
+                        case nameof(MSeniorSupremeGoods.TargetUrl):
+                            URLEditResult tr = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.TargetUrl, pmodel);
                             // A continue inside this switch moves on to the next column of the
                             // foreach, so a link the helper leaves unchanged is skipped and does
                             // not set _upd. A break has the same effect here.
@@ -193,15 +193,15 @@ namespace Editor.BLL.EditorDB
 
                             _upd = true;
                             break;
-                        case MSeniorSupremeGoods.__proUrl1__:
-                            URLEditResult pr1 = LinkHelperManager.EditLink(aModel.ProUrl1, pmodel);
+                        case nameof(MSeniorSupremeGoods.ProUrl1):
+                            URLEditResult pr1 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.ProUrl1, pmodel);
                             if (!pr1.Result) continue;
 
                             aModel.ProUrl1 = pr1.NewValue;
                             _upd = true;
                             break;
-                        case MSeniorSupremeGoods.__proUrl2__:
-                            URLEditResult pr2 = LinkHelperManager.EditLink(aModel.ProUrl2, pmodel);
+                        case nameof(MSeniorSupremeGoods.ProUrl2):
+                            URLEditResult pr2 = UrlParameterEditing.UrlParameterEditor.AddUrlParameter(aModel.ProUrl2, pmodel);
                             if (!pr2.Result) continue;
 
                             aModel.ProUrl2 = pr2.NewValue;

@@ -120,7 +120,7 @@ namespace Editor.BLL.EditorDB
                                         // moved.
                                         repeatGroups[aNewGroupUUID] = aNewGroupUUID;
                                         //复制生成副本
-                                        if (model.Tag == Domain.CommEnum.ETagType.Copy)
+                                        if (model.Tag == Domain.CommEnum.ETagType.Add)
                                         {
                                             aGridAgent.Delete(Editor.Domain.CommEnum.EDataType.SeniorSupremeGoods, model.UUID);
                                             DAL.SetParameter(deleteCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
@@ -132,7 +132,7 @@ namespace Editor.BLL.EditorDB
                                             // Only the columns in updateColumns are written back,
                                             // so the tag and update time must be set on the model
                                             // before its values are bound to the command.
-                                            model.Tag = Domain.CommEnum.ETagType.Cut;
+                                            model.Tag = Domain.CommEnum.ETagType.Delete;
                                             model.LastUpdateTime = DateTime.Now;
                                             DAL.SetParameter(updateCmd, lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(42344), model.UUID);
                                             DAL.SetParameter(updateCmd, model, updateColumns);
@@ -467,13 +467,13 @@ namespace Editor.BLL.EditorDB
             scope._EditResult = new Domain.Common.AdvEditResult();
             try
             {
-                URLEditBatch batch = new URLEditBatch();
-                batch.Scope = scope;
+                avf batch = new avf();
+                batch.hzc = scope;
                 //取消判断
-                if (batch.Scope.aComm.IsCancel)
+                if (batch.hzc.aComm.IsCancel)
                 {
-                    batch.Scope._EditResult.Result = false;
-                    return batch.Scope._EditResult;
+                    batch.hzc._EditResult.Result = false;
+                    return batch.hzc._EditResult;
                 }
                 //需要修改的列配置
                 batch._UpdateColumns = new List<string>
@@ -484,7 +484,7 @@ namespace Editor.BLL.EditorDB
                 };
                 // The fixed columns are always written, and the user-chosen URL columns are added
                 // to them, so the update covers exactly what URLEditFun may have changed.
-                batch._UpdateColumns.AddRange(batch.Scope.aData.Coloums);
+                batch._UpdateColumns.AddRange(batch.hzc.aData.Coloums);
                 //统一的更新日期
                 batch._UpdateTime = DateTime.Now;
                 //任务条数
@@ -492,20 +492,20 @@ namespace Editor.BLL.EditorDB
                 batch._TaskCurrentCount = 0;
                 batch._TaskResult = true;
                 //处理业务
-                Parallel.ForEach(Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, Domain.Config.EditorConfig.TaskCount), batch.ProcessBatch);
+                Parallel.ForEach(Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, Domain.Config.EditorConfig.TaskCount), batch.UrlEditBatch);
                 //取消判断
-                if (batch.Scope.aComm.IsCancel || !batch._TaskResult)
+                if (batch.hzc.aComm.IsCancel || !batch._TaskResult)
                 {
-                    batch.Scope._DBHelper.Rollback();
-                    batch.Scope._EditResult.Result = false;
-                    return batch.Scope._EditResult;
+                    batch.hzc._DBHelper.Rollback();
+                    batch.hzc._EditResult.Result = false;
+                    return batch.hzc._EditResult;
                 }
                 //提交事务
-                batch.Scope._DBHelper.Commit();
+                batch.hzc._DBHelper.Commit();
                 //树状通知
-                batch.Scope._TreeStatus.Commit();
-                batch.Scope._EditResult.Result = true;
-                return batch.Scope._EditResult;
+                batch.hzc._TreeStatus.Commit();
+                batch.hzc._EditResult.Result = true;
+                return batch.hzc._EditResult;
             }
             catch (Exception ex)
             {
@@ -650,7 +650,7 @@ namespace Editor.BLL.EditorDB
             List<long> aSelectedUuid, Domain.Common.WordReplaceEditModel aData)
         {
             //数据库操作类
-            WordReplaceScope scope = new WordReplaceScope();
+            WordReplaceContext scope = new WordReplaceContext();
             scope.aComm = aComm;
             scope.aData = aData;
             scope.aKey = aKey;
@@ -663,13 +663,13 @@ namespace Editor.BLL.EditorDB
             scope._EditResult = new Domain.Common.AdvEditResult();
             try
             {
-                WordReplaceBatch batch = new WordReplaceBatch();
-                batch.Scope = scope;
+                WordReplaceWorker batch = new WordReplaceWorker();
+                batch.Context = scope;
                 //取消判断
-                if (batch.Scope.aComm.IsCancel)
+                if (batch.Context.aComm.IsCancel)
                 {
-                    batch.Scope._EditResult.Result = false;
-                    return batch.Scope._EditResult;
+                    batch.Context._EditResult.Result = false;
+                    return batch.Context._EditResult;
                 }
                 //需要修改的列配置
                 batch._UpdateColumns = new List<string>
@@ -678,18 +678,18 @@ namespace Editor.BLL.EditorDB
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(142736),
                     lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(142762)
                 };
-                batch._UpdateColumns.AddRange(batch.Scope.aData.Coloums);
+                batch._UpdateColumns.AddRange(batch.Context.aData.Coloums);
                 //正则表达式准备
                 batch._Regex = null;
-                string pattern = batch.Scope.aData.FindString;
+                string pattern = batch.Context.aData.FindString;
                 // Case-insensitive matching is the default for any option value not listed below.
                 RegexOptions options = RegexOptions.IgnoreCase;
-                switch (batch.Scope.aData.ROpt)
+                switch (batch.Context.aData.ROpt)
                 {
-                    case Domain.CommEnum.EWordReplaceOpt.None:
+                    case Domain.CommEnum.EWordReplaceOpt.Normal:
                         options = RegexOptions.None;
                         break;
-                    case Domain.CommEnum.EWordReplaceOpt.WholeWordMatching:
+                    case Domain.CommEnum.EWordReplaceOpt.FullWord:
                         {
                             // Whole-word modes wrap the user text in fixed prefix and suffix
                             // strings. The find text itself is not escaped, so it takes part in
@@ -697,13 +697,13 @@ namespace Editor.BLL.EditorDB
                             pattern = lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(4778) + pattern + lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(4688);
                             break;
                         }
-                    case Domain.CommEnum.EWordReplaceOpt.WholeWordMatchingCase:
+                    case Domain.CommEnum.EWordReplaceOpt.NVFullWord:
                         {
                             options = RegexOptions.None;
                             pattern = lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(4778) + pattern + lmZkZvPPHaf9bA5bhir.l9wDCmPW3qw7BIJsprb.oqqFtsfPOW0(4688);
                             break;
                         }
-                    case Domain.CommEnum.EWordReplaceOpt.Ignore:
+                    case Domain.CommEnum.EWordReplaceOpt.IgnoreCase:
                         options = RegexOptions.IgnoreCase;
                         break;
                 }
@@ -716,25 +716,25 @@ namespace Editor.BLL.EditorDB
                 batch._TaskCurrentCount = 0;
                 batch._TaskResult = true;
                 //处理业务
-                Parallel.ForEach(Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, Domain.Config.EditorConfig.TaskCount), batch.ProcessBatch);
+                Parallel.ForEach(Domain.Common.TaskSplitHelper<long>.SplitCollectionsByPer(aSelectedUuid, Domain.Config.EditorConfig.TaskCount), batch.Execute);
                 //取消判断
-                if (batch.Scope.aComm.IsCancel || !batch._TaskResult)
+                if (batch.Context.aComm.IsCancel || !batch._TaskResult)
                 {
-                    batch.Scope._DBHelper.Rollback();
-                    batch.Scope._EditResult.Result = false;
-                    return batch.Scope._EditResult;
+                    batch.Context._DBHelper.Rollback();
+                    batch.Context._EditResult.Result = false;
+                    return batch.Context._EditResult;
                 }
                 //提交事务
-                batch.Scope._DBHelper.Commit();
+                batch.Context._DBHelper.Commit();
                 //要重新生成行索引
-                if (batch.Scope.aData.NeedBackup)
+                if (batch.Context.aData.NeedBackup)
                 {
-                    batch.Scope._GridAgent.Commit();
+                    batch.Context._GridAgent.Commit();
                 }
                 //树状通知
-                batch.Scope._TreeStatus.Commit();
-                batch.Scope._EditResult.Result = true;
-                return batch.Scope._EditResult;
+                batch.Context._TreeStatus.Commit();
+                batch.Context._EditResult.Result = true;
+                return batch.Context._EditResult;
             }
             catch (Exception ex)
             {
