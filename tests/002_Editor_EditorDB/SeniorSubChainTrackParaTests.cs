@@ -16,7 +16,8 @@ namespace Tests.EditorDB
     /// <summary>
     /// The account tracking parameter of the sub-chain component (BSeniorSubChain.CheckPara) on a
     /// real SQLite file: every address column of every row gets "xl=&lt;account&gt;", the row is marked
-    /// changed, and the row's errors are those of its new values.
+    /// changed, and the row's errors are those of its new values; and its tracking-URL edit
+    /// (BSeniorSubChain.TrackURL, the entry BatchTrackPara calls) on the address.
     /// </summary>
     public class SeniorSubChainTrackParaTests : IDisposable
     {
@@ -59,6 +60,35 @@ namespace Tests.EditorDB
             Assert.Equal("http://b.com/q?x=1&xl=30032", read.Target1);
             Assert.Equal(ETagType.Update, read.Tag);
             Assert.Contains("\"Title\"", read.LocalStatus);
+        }
+
+        [Fact]
+        public void TrackUrlSetsTheTemplatesParametersOnTheAddressAndMarksTheRow()
+        {
+            var helper = new DBHelper(mKey);
+            using (var comm = helper.Conn.CreateCommand())
+            {
+                comm.CommandText = "INSERT INTO " + JW_SeniorSubChain.TableName + " (UUID, PlanUUID, PlanID, GroupUUID, GroupID, Tag, TargetUrl, Target1, Title, LocalStatus, LastUpdateTime) VALUES (@u, 4, 0, 5, 0, " + (short)ETagType.Default + ", 'a.com/p?old=1', 'b.com/q', 't', '', @t)";
+                comm.Parameters.Add(new SQLiteParameter("@u", 902L));
+                comm.Parameters.Add(new SQLiteParameter("@t", DateTime.Now));
+                Assert.Equal(1, comm.ExecuteNonQuery());
+            }
+            var template = new MConditionTemplate { IsTransCode = false, TargetURL = "" };
+            template.URLModel.URLOpt = EURLEditOpt.Parameter;
+            template.URLModel.Coloums = new List<string> { nameof(MSeniorSubChain.TargetUrl) };
+            template.Conditionitems = new List<MConditionItem>
+            {
+                new MConditionItem { ParameterName = "unit", ParameterType = new MConditionParameter { ColumnName = EDTypeColumn.推广单元列.ToString(), SpellType = ETrackSpellType.NoSpell } },
+            };
+
+            Assert.True(BSeniorSubChain.TrackURL(new TaskCommand(), mKey, new List<long> { 902L }, template).Result);
+
+            var columns = new[] { nameof(MSeniorSubChain.TargetUrl), nameof(MSeniorSubChain.Target1), nameof(MSeniorSubChain.Tag) };
+            var read = BSeniorSubChain.GetByIndex(new DBHelper(mKey).Conn, 902L, Array.ConvertAll(columns, c => new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = c }));
+            Assert.StartsWith("http://a.com/p?unit=", read.TargetUrl);
+            Assert.DoesNotContain("old=1", read.TargetUrl);
+            Assert.Equal("b.com/q", read.Target1);
+            Assert.Equal(ETagType.Update, read.Tag);
         }
     }
 }

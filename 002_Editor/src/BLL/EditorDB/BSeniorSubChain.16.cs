@@ -41,19 +41,23 @@ namespace Editor.BLL.EditorDB
                 _NewTemplate.Copy(aTemplate);
                 List<SqlWhere> _Where = new List<SqlWhere>();
                 // Limits the select to the UUIDs of this batch.
-                SqlWhere _CurWhere = mData.GetWhereContain(ESqlConnectionSign.And, JW_SeniorSubChain._UUID, taskUuid);
+                SqlWhere _CurWhere = mData.GetWhereContain(ESqlConnectionSign.And, nameof(JW_SeniorSubChain.UUID), taskUuid);
                 _Where.Add(_CurWhere);
                 // These are the sub-channel columns copied into the model. PName and GName come
                 // from the joined plan and group tables and are read separately below.
                 SqlColumn[] _Columns = {
-                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._UUID },
-                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._GroupID },
-                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._PlanID },
-                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._UpdateTime},
-                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._GroupUUID},
-                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._PlanUUID},
-                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._LocalStatus},
-                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = JW_SeniorSubChain._Tag}
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.UUID) },
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.GroupID) },
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.PlanID) },
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.LastUpdateTime)},
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.GroupUUID)},
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.PlanUUID)},
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.LocalStatus)},
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.Tag)},
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.TargetUrl)},
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.Target1)},
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.Target2)},
+                new SqlColumn { TableName = JW_SeniorSubChain.TableName, ColumnName = nameof(JW_SeniorSubChain.Target3)}
 
             };
             using (var _SelectComm = mData.GetSelectUnionCommand(_DBHelper.Conn, _Where, null, null))
@@ -84,9 +88,9 @@ namespace Editor.BLL.EditorDB
                                     // A missing plan or group name (DBNull) leaves the model's
                                     // name at its default instead of setting it to a string.
                                     object _Value = new object();
-                                    _Value = _DataReader[JW_PlanLibrarys._PName];
+                                    _Value = _DataReader[nameof(MSeniorSubChain.PName)];
                                     if (_Value != DBNull.Value) { _ModelSubChain.PName = _Value.ToString(); }
-                                    _Value = _DataReader[JW_SeniorGroup._GName];
+                                    _Value = _DataReader[nameof(MSeniorSubChain.GName)];
                                     if (_Value != DBNull.Value) { _ModelSubChain.GName = _Value.ToString(); }
                                     StringBuilder sb = new StringBuilder();
                                     // The link is rebuilt from the template's target URL for every
@@ -98,11 +102,11 @@ namespace Editor.BLL.EditorDB
                                     {
                                         GName = _ModelSubChain.GName,
                                         PName = _ModelSubChain.PName,
-                                        AID = aKey.Key,
-                                        GID = _ModelSubChain.GroupID.ToString(),
-                                        PID = _ModelSubChain.PlanID.ToString()
+                                        AID = MyConvert.ToLong(aKey.Key),
+                                        GID = _ModelSubChain.GroupID,
+                                        PID = _ModelSubChain.PlanID
                                     };
-                                    BParamET.Instance.ExtractingParams(_NewTemplate, _PValue, sb);
+                                    UrlParameterEditing.UrlParameterEditor.ApplyConditionEdit(_NewTemplate, _PValue, sb);
                                     _NewTemplate.URLModel.URLString = sb.ToString();
                                     // When the edit is rejected, progress is still reported but
                                     // the count is not raised. The record is not written or tagged
@@ -173,13 +177,13 @@ namespace Editor.BLL.EditorDB
                                     _ModelSubChain.LastUpdateTime = _UpdateTime;
                                     // The UUID is set as its own parameter, separate from the
                                     // update columns.
-                                    mData.SetParameter(_UpdateComm, JW_SeniorSubChain._UUID, _ModelSubChain.UUID);
+                                    mData.SetParameter(_UpdateComm, nameof(JW_SeniorSubChain.UUID), _ModelSubChain.UUID);
                                     mData.SetParameter(_UpdateComm, _ModelSubChain, _UpdateColumns.ToArray());
                                     mData.ExecuteNonQuery(_UpdateComm);
                                     // The default-tag command runs only when IgnoreTagCheck is 0.
                                     if (EditorConfig.IgnoreTagCheck == 0)
                                     {
-                                        mData.SetParameter(_DefaultComm, JW_SeniorSubChain._UUID, _ModelSubChain.UUID);
+                                        mData.SetParameter(_DefaultComm, nameof(JW_SeniorSubChain.UUID), _ModelSubChain.UUID);
                                         mData.ExecuteNonQuery(_DefaultComm);
                                     }
                                     // The record's group is noted under the senior sub-channel
