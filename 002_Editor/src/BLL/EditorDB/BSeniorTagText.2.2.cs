@@ -36,37 +36,37 @@ namespace Editor.BLL.EditorDB
             // only after the database commit, so a rollback leaves both untouched.
             Editor.BLL.Factory.GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
             Editor.BLL.Factory.TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            BatchDeleteContext context = new BatchDeleteContext { aComm = aComm, _DBHelper = _DBHelper, aKey = aKey, _GridAgent = _GridAgent, _TreeStatus = _TreeStatus };
             try
             {
                 if (aComm.IsCancel) return false;
 
-                // Shared static fields hold the column lists, counters and result flag. The
-                // delReadd workers read them, so they must be set before Parallel.ForEach starts.
-                // Two runs at the same time would overwrite each other's state.
-                _SelectColumns = new SqlColumn[]
+                // The context holds the column lists, counters and result flag. Its DeleteBatch
+                // workers (BSeniorTagText.14) read them, so they are set before Parallel.ForEach starts.
+                context._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ColumnName = JW_SeniorTagText.UUID,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.PlanUUID,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.PlanID ,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.GroupUUID ,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.GroupID ,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.Tag ,TableName = JW_SeniorTagText.TableName}
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.UUID),TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.PlanUUID),TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.PlanID) ,TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.GroupUUID) ,TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.GroupID) ,TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.Tag) ,TableName = JW_SeniorTagText.TableName}
                 };
 
-                _UpdateColumns = new string[] { JW_SeniorTagText.Tag, JW_SeniorTagText.LastUpdateTime };
+                context._UpdateColumns = new string[] { nameof(JW_SeniorTagText.Tag), nameof(JW_SeniorTagText.LastUpdateTime) };
 
                 // Progress runs from 0 up to the number of selected rows. For example, 120 uuids
                 // give a total of 120.
-                _TaskTotalCount = aSelectUuids.Count;
-                _TaskCurrentCount = 0;
-                _TaskResult = true;
+                context._TaskTotalCount = aSelectUuids.Count;
+                context._TaskCurrentCount = 0;
+                context._TaskResult = true;
                 // The selected uuids are split into chunks of EditorConfig.TaskCount and the
                 // chunks run in parallel. A worker reports failure by clearing _TaskResult rather
                 // than by throwing.
-                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), delReadd);
+                Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aSelectUuids, EditorConfig.TaskCount), context.DeleteBatch);
                 // A cancel or any failed chunk rolls back the whole batch, so a partial re-add is
                 // never committed.
-                if (aComm.IsCancel || !_TaskResult)
+                if (aComm.IsCancel || !context._TaskResult)
                 {
                     _DBHelper.Rollback();
                     return false;
@@ -114,19 +114,19 @@ namespace Editor.BLL.EditorDB
                 if (aComm.IsCancel) return false;
                 SqlColumn[] _SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ColumnName = JW_SeniorTagText.UUID,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.GroupUUID,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.Tag ,TableName = JW_SeniorTagText.TableName}
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.UUID),TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.GroupUUID),TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.Tag) ,TableName = JW_SeniorTagText.TableName}
                 };
 
-                string[] _UpdateColumns = new string[] { JW_SeniorTagText.Tag, JW_SeniorTagText.LastUpdateTime };
+                string[] _UpdateColumns = new string[] { nameof(JW_SeniorTagText.Tag), nameof(JW_SeniorTagText.LastUpdateTime) };
 
                 var _ParentDic = new ConcurrentDictionary<long, long>();
 
                 List<SqlWhere> _SqlWheres = new List<SqlWhere>();
                 // Selects every tag-text row under the old group. Each row is re-added under the
                 // new plan and group.
-                SqlWhere _SqlWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, JW_SeniorTagText.GroupUUID, aOldGroupUUID);
+                SqlWhere _SqlWhere = seniorTagTextDal.GetWhereEqual(ESqlConnectionSign.And, nameof(JW_SeniorTagText.GroupUUID), aOldGroupUUID);
                 _SqlWheres.Add(_SqlWhere);
                 using (DbCommand selComm = seniorTagTextDal.GetSelectCommand(aConn, _SqlWheres, null, null, _SelectColumns))
                 {
@@ -134,7 +134,7 @@ namespace Editor.BLL.EditorDB
                     {
                         using (DbCommand delaComm = seniorTagTextDal.GetDeleteCommand(aConn, 0))
                         {
-                            using (DbDataReader reader = ((Editor.DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteReader(selComm))
+                            using (DbDataReader reader = ((Editor.DalInterface.Basic.IBasic)seniorTagTextDal).ExecuteReader(selComm))
                             {
                                 if (reader != null)
                                 {
@@ -153,7 +153,7 @@ namespace Editor.BLL.EditorDB
                                         // The plan id and group id are passed as 0 here. Only the
                                         // uuids of the new plan and group are set.
                                         DbCommand comm = seniorTagTextDal.GetDeleteReAddCommand(aConn, model.UUID, aNewPlanUUID, 0, aNewGroupUUID, 0, groupUuid);
-                                        ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(comm);
+                                        ((DalInterface.Basic.IBasic)seniorTagTextDal).ExecuteNonQuery(comm);
 
                                         aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, groupUuid);
                                         // A source row tagged Add is removed outright, from both
@@ -163,16 +163,16 @@ namespace Editor.BLL.EditorDB
                                         {
                                             aGridAgent.Delete(EDataType.SeniorTagText, model.UUID);
 
-                                            ((DalInterface.Basic.IBasic)iP8FDVjbraD).SetParameter(delaComm, JW_SeniorTagText.UUID, model.UUID);
-                                            ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(delaComm);
+                                            ((DalInterface.Basic.IBasic)seniorTagTextDal).SetParameter(delaComm, nameof(JW_SeniorTagText.UUID), model.UUID);
+                                            ((DalInterface.Basic.IBasic)seniorTagTextDal).ExecuteNonQuery(delaComm);
                                         }
                                         else
                                         {
                                             model.Tag = ETagType.Add;
                                             model.LastUpdateTime = DateTime.Now;
-                                            ((DalInterface.Basic.IBasic)iP8FDVjbraD).SetParameter(updateComm, JW_SeniorTagText.UUID, model.UUID);
+                                            ((DalInterface.Basic.IBasic)seniorTagTextDal).SetParameter(updateComm, nameof(JW_SeniorTagText.UUID), model.UUID);
                                             seniorTagTextDal.SetParameter(updateComm, model, _UpdateColumns);
-                                            ((DalInterface.Basic.IBasic)iP8FDVjbraD).ExecuteNonQuery(updateComm);
+                                            ((DalInterface.Basic.IBasic)seniorTagTextDal).ExecuteNonQuery(updateComm);
                                         }
 
                                         // Groups are collected by key, so a group that appears
@@ -255,50 +255,51 @@ namespace Editor.BLL.EditorDB
 
             Editor.BLL.Factory.GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
             Editor.BLL.Factory.TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            BatchMoveContext context = new BatchMoveContext { aComm = aComm, _DBHelper = _DBHelper, aKey = aKey, _GridAgent = _GridAgent, _TreeStatus = _TreeStatus };
             try
             {
                 if (aComm.IsCancel) return false;
 
-                _SelectColumns = new SqlColumn[]
+                context._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ColumnName = JW_SeniorTagText.UUID,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.PlanUUID,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.PlanID ,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.GroupUUID ,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.GroupID ,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.Tag ,TableName = JW_SeniorTagText.TableName}
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.UUID),TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.PlanUUID),TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.PlanID) ,TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.GroupUUID) ,TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.GroupID) ,TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.Tag) ,TableName = JW_SeniorTagText.TableName}
                 };
 
-                _UpdateColumns = new string[] { JW_SeniorTagText.Tag, JW_SeniorTagText.LastUpdateTime };
+                context._UpdateColumns = new string[] { nameof(JW_SeniorTagText.Tag), nameof(JW_SeniorTagText.LastUpdateTime) };
 
-                // Affected group uuids are collected into a shared static dictionary, which the
-                // cutdelReadd workers fill.
-                _ParentDic = new ConcurrentDictionary<long, long>();
+                // Affected group uuids are collected into the context's dictionary, which the
+                // MoveBatch workers fill.
+                context._ParentDic = new ConcurrentDictionary<long, long>();
 
                 // Progress is the number of rows times the number of target groups. For example, 5
                 // rows pasted into 3 groups give a total of 15.
-                _TaskTotalCount = aData.Indexs.Count * aNewGroupUUIDList.Count;
-                _TaskCurrentCount = 0;
-                _TaskResult = true;
+                context._TaskTotalCount = aData.Indexs.Count * aNewGroupUUIDList.Count;
+                context._TaskCurrentCount = 0;
+                context._TaskResult = true;
 
                 foreach (long item in aNewGroupUUIDList)
                 {
                     // Stops before the next target group once a chunk has failed or the run is
                     // cancelled. The groups already processed are then rolled back below.
-                    if (!_TaskResult || aComm.IsCancel) break;
-                    // The current target group is put into a shared static field that the workers
-                    // read, so the groups are handled one at a time, never in parallel.
-                    _ParentGroup = BGroup.GetByIndex(_DBHelper.Conn, item);
+                    if (!context._TaskResult || aComm.IsCancel) break;
+                    // The current target group goes into the group context that the workers read;
+                    // the groups are handled one at a time, never in parallel.
+                    BatchMoveGroupContext group = new BatchMoveGroupContext { Context = context, _ParentGroup = BGroup.GetByIndex(_DBHelper.Conn, item) };
                     // Each target group runs its chunks with at most 8 concurrent workers.
-                    Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, cutdelReadd);
+                    Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, group.MoveBatch);
                 }
 
                 // The duplicate check runs before the cancel and failure check, inside the same
                 // transaction, so a rollback also discards its effects.
-                if (EditorConfig.IgnoreRepeatCheck == 0 && _ParentDic.Count > 0)
-                    RepeatValid(_DBHelper.Conn, _ParentDic.Keys.ToList());
+                if (EditorConfig.IgnoreRepeatCheck == 0 && context._ParentDic.Count > 0)
+                    RepeatValid(_DBHelper.Conn, context._ParentDic.Keys.ToList());
 
-                if (aComm.IsCancel || !_TaskResult)
+                if (aComm.IsCancel || !context._TaskResult)
                 {
                     _DBHelper.Rollback();
                     return false;
@@ -339,35 +340,36 @@ namespace Editor.BLL.EditorDB
 
             Editor.BLL.Factory.GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
             Editor.BLL.Factory.TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            BatchCopyContext context = new BatchCopyContext { aComm = aComm, _DBHelper = _DBHelper, aKey = aKey, _GridAgent = _GridAgent, _TreeStatus = _TreeStatus };
             try
             {
                 if (aComm.IsCancel) return false;
 
-                _SelectColumns = new SqlColumn[]
+                context._SelectColumns = new SqlColumn[]
                 {
-                    new SqlColumn{ColumnName = JW_SeniorTagText.UUID,TableName = JW_SeniorTagText.TableName},
-                    new SqlColumn{ColumnName = JW_SeniorTagText.Tag ,TableName = JW_SeniorTagText.TableName}
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.UUID),TableName = JW_SeniorTagText.TableName},
+                    new SqlColumn{ColumnName = nameof(JW_SeniorTagText.Tag) ,TableName = JW_SeniorTagText.TableName}
                 };
 
-                _ParentDic = new ConcurrentDictionary<long, long>();
+                context._ParentDic = new ConcurrentDictionary<long, long>();
 
 
-                _TaskTotalCount = aData.Indexs.Count * aNewGroupUUIDList.Count;
-                _TaskCurrentCount = 0;
-                _TaskResult = true;
+                context._TaskTotalCount = aData.Indexs.Count * aNewGroupUUIDList.Count;
+                context._TaskCurrentCount = 0;
+                context._TaskResult = true;
 
                 foreach (long item in aNewGroupUUIDList)
                 {
-                    if (!_TaskResult || aComm.IsCancel) break;
-                    _ParentGroup = BGroup.GetByIndex(_DBHelper.Conn, item);
-                    Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, crossdelReadd);
+                    if (!context._TaskResult || aComm.IsCancel) break;
+                    BatchCopyGroupContext group = new BatchCopyGroupContext { Context = context, _ParentGroup = BGroup.GetByIndex(_DBHelper.Conn, item) };
+                    Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, group.CopyBatch);
 
                 }
 
-                if (EditorConfig.IgnoreRepeatCheck == 0 && _ParentDic.Count > 0)
-                    RepeatValid(_DBHelper.Conn, _ParentDic.Keys.ToList());
+                if (EditorConfig.IgnoreRepeatCheck == 0 && context._ParentDic.Count > 0)
+                    RepeatValid(_DBHelper.Conn, context._ParentDic.Keys.ToList());
 
-                if (aComm.IsCancel || !_TaskResult)
+                if (aComm.IsCancel || !context._TaskResult)
                 {
                     _DBHelper.Rollback();
                     return false;
@@ -411,48 +413,49 @@ namespace Editor.BLL.EditorDB
 
             Editor.BLL.Factory.GridIndexFactory _GridAgent = new GridIndexFactory(aKey);
             Editor.BLL.Factory.TreeEditStatusFactory _TreeStatus = new TreeEditStatusFactory(aKey);
+            BatchImportContext context = new BatchImportContext { aComm = aComm, _SourceDBHelper = _SourceDBHelper, _TargetDBHelper = _TargetDBHelper, aKey = aKey, _GridAgent = _GridAgent };
             try
             {
                 if (aComm.IsCancel) return false;
 
-                // These four columns are set in the shared _ValidColumns field for the
-                // ProjectPaste workers.
-                _ValidColumns = new List<string>
+                // These four columns are set in the context's _ValidColumns field for the
+                // ImportBatch workers (names no column of the table has: they check nothing).
+                context._ValidColumns = new List<string>
                 {
-                    JW_SeniorTagText.CNName,
-                    JW_SeniorTagText.ENName,
-                    JW_SeniorTagText.Source,
-                    JW_SeniorTagText.X_L_Para
+                    "CNName",
+                    "ENName",
+                    "Source",
+                    "X_L_Para"
                 };
 
                 // The default parameter text is formatted with the target project's key and stored
-                // in the shared _Para field for the workers.
-                _Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
-                // This is a local dictionary, separate from the static _ParentDic. Only this
+                // in the context's _Para field for the workers.
+                context._Para = string.Format(DafaultValueConfig.DefaultXLPara, aKey.Key);
+                // This is a local dictionary (the import context has none). Only this
                 // method's loop adds each target group to it, after that group's chunks finish.
                 var _ParentDic = new ConcurrentDictionary<long, long>();
 
-                _TaskTotalCount = aData.Indexs.Count * aNewGroupUUIDList.Count;
-                _TaskCurrentCount = 0;
-                _TaskResult = true;
+                context._TaskTotalCount = aData.Indexs.Count * aNewGroupUUIDList.Count;
+                context._TaskCurrentCount = 0;
+                context._TaskResult = true;
 
                 foreach (long item in aNewGroupUUIDList)
                 {
-                    if (!_TaskResult || aComm.IsCancel) break;
-                    _ParentGroup = BGroup.GetByIndex(_TargetDBHelper.Conn, item);
-                    Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, ProjectPaste);
+                    if (!context._TaskResult || aComm.IsCancel) break;
+                    BatchImportGroupContext group = new BatchImportGroupContext { Context = context, _ParentGroup = BGroup.GetByIndex(_TargetDBHelper.Conn, item) };
+                    Parallel.ForEach(TaskSplitHelper<long>.SplitCollectionsByPer(aData.Indexs, EditorConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 8 }, group.ImportBatch);
 
                     // Tree status is marked once per target group, not once per row.
-                    _TreeStatus.Add(EDataType.SeniorTagText, _ParentGroup.UUID);
+                    _TreeStatus.Add(EDataType.SeniorTagText, group._ParentGroup.UUID);
 
-                    _ParentDic[_ParentGroup.UUID] = _ParentGroup.UUID;
+                    _ParentDic[group._ParentGroup.UUID] = group._ParentGroup.UUID;
                 }
 
 
                 if (EditorConfig.IgnoreRepeatCheck == 0 && _ParentDic.Count > 0)
                     RepeatValid(_TargetDBHelper.Conn, _ParentDic.Keys.ToList());
 
-                if (aComm.IsCancel || !_TaskResult)
+                if (aComm.IsCancel || !context._TaskResult)
                 {
                     _TargetDBHelper.Rollback();
                     return false;
