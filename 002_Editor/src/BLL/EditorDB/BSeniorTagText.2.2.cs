@@ -158,7 +158,7 @@ namespace Editor.BLL.EditorDB
                                         aGridAgent.Add(EDataType.SeniorTagText, aNewGroupUUID, groupUuid);
                                         // A source row tagged Add is removed outright, from both
                                         // the grid index and the table. Any other source row is
-                                        // kept and re-tagged New, with its update time refreshed.
+                                        // kept and tagged Delete, with its update time refreshed.
                                         if (model.Tag == ETagType.Add)
                                         {
                                             aGridAgent.Delete(EDataType.SeniorTagText, model.UUID);
@@ -168,7 +168,7 @@ namespace Editor.BLL.EditorDB
                                         }
                                         else
                                         {
-                                            model.Tag = ETagType.Add;
+                                            model.Tag = ETagType.Delete;
                                             model.LastUpdateTime = DateTime.Now;
                                             ((DalInterface.Basic.IBasic)seniorTagTextDal).SetParameter(updateComm, nameof(JW_SeniorTagText.UUID), model.UUID);
                                             seniorTagTextDal.SetParameter(updateComm, model, _UpdateColumns);
