@@ -37,68 +37,68 @@ namespace Editor.BLL.EditorDB
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPlanID(aReader["PlanID"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetGroupUUID(aReader["GroupUUID"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetGroupID(aReader["GroupID"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetConflictsStatus(aReader["P_ConflictsStatus"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatStatus(aReader["P_RepeatStatus"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetOnlineStatus(aReader["P_OnlineStatus"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLocalStatus(aReader["P_LocalStatus"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTag(aReader["TagBak"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTagBak(aReader["P_TagBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetConflictsStatus(aReader["ConflictsStatus"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatStatus(aReader["RepeatStatus"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetOnlineStatus(aReader["OnlineStatus"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLocalStatus(aReader["LocalStatus"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTag(aReader["Tag"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTagBak(aReader["TagBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitle(aReader["Title"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitleBak(aReader["P_TitleBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitleBak(aReader["TitleBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescText(aReader["DescText"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescTextBak(aReader["P_DescTextBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescTextBak(aReader["DescTextBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrl(aReader["ShowUrl"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrlBak(aReader["P_ShowUrlBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrlBak(aReader["ShowUrlBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl(aReader["TargetUrl"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrlBak(aReader["P_TargetUrlBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrlBak(aReader["TargetUrlBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1Title(aReader["PicImg1Title"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1TitleBak(aReader["P_PicImg1TitleBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1TitleBak(aReader["PicImg1TitleBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2Title(aReader["PicImg2Title"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2TitleBak(aReader["P_PicImg2TitleBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2TitleBak(aReader["PicImg2TitleBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3Title(aReader["PicImg3Title"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3TitleBak(aReader["P_PicImg3TitleBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3TitleBak(aReader["PicImg3TitleBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11(aReader["H11"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11Bak(aReader["P_H11Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11Bak(aReader["H11Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12(aReader["H12"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12Bak(aReader["P_H12Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12Bak(aReader["H12Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13(aReader["H13"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13Bak(aReader["P_H13Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13Bak(aReader["H13Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14(aReader["H14"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14Bak(aReader["P_H14Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14Bak(aReader["H14Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1(aReader["TargetUrl1"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1Bak(aReader["P_TargetUrl1Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1Bak(aReader["TargetUrl1Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21(aReader["H21"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21Bak(aReader["P_H21Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21Bak(aReader["H21Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22(aReader["H22"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22Bak(aReader["P_H22Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22Bak(aReader["H22Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23(aReader["H23"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23Bak(aReader["P_H23Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23Bak(aReader["H23Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24(aReader["H24"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24Bak(aReader["P_H24Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24Bak(aReader["H24Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2(aReader["TargetUrl2"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2Bak(aReader["P_TargetUrl2Bak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2Bak(aReader["TargetUrl2Bak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMore(aReader["More"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMoreBak(aReader["P_MoreBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMoreBak(aReader["MoreBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1Img(aReader["Pic1Img"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1ImgBak(aReader["P_Pic1ImgBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1ImgBak(aReader["Pic1ImgBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2Img(aReader["Pic2Img"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2ImgBak(aReader["P_Pic2ImgBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2ImgBak(aReader["Pic2ImgBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3Img(aReader["Pic3Img"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3ImgBak(aReader["P_Pic3ImgBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3ImgBak(aReader["Pic3ImgBak"]);
 					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4Img(aReader["Pic4Img"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4ImgBak(aReader["P_Pic4ImgBak"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPause(aReader["P_Pause"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPauseBak(aReader["P_PauseBak"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeat(aReader["P_Repeat"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatBak(aReader["P_RepeatBak"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetReason(aReader["P_Reason"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelationsBak(aReader["P_PhoneLibRelationsBak"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelations(aReader["P_PhoneLibRelations"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelationsBak(aReader["P_AppLibRelationsBak"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelations(aReader["P_AppLibRelations"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelationsBak(aReader["P_ImageLibRelationsBak"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelations(aReader["P_ImageLibRelations"]);
-					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLastUpdateTime(aReader["P_LastUpdateTime"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4ImgBak(aReader["Pic4ImgBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPause(aReader["Pause"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPauseBak(aReader["PauseBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeat(aReader["Repeat"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatBak(aReader["RepeatBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetReason(aReader["Reason"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelationsBak(aReader["PhoneLibRelationsBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelations(aReader["PhoneLibRelations"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelationsBak(aReader["AppLibRelationsBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelations(aReader["AppLibRelations"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelationsBak(aReader["ImageLibRelationsBak"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelations(aReader["ImageLibRelations"]);
+					((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLastUpdateTime(aReader["LastUpdateTime"]);
 					// The full-row branch returns here so that an empty list is never taken as a
 					// request for no columns.
 					return;
@@ -141,193 +141,190 @@ namespace Editor.BLL.EditorDB
 						case "GroupID":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetGroupID(obj);
 							break;
-						case "P_ConflictsStatus":
+						case "ConflictsStatus":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetConflictsStatus(obj);
 							break;
-						case "P_RepeatStatus":
+						case "RepeatStatus":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatStatus(obj);
 							break;
-						case "P_OnlineStatus":
+						case "OnlineStatus":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetOnlineStatus(obj);
 							break;
-						case "P_LocalStatus":
+						case "LocalStatus":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLocalStatus(obj);
 							break;
-						// The "TagBak" column feeds SqlSetTag, the same pairing as the full-row
-						// branch above, while "P_TagBak" feeds SqlSetTagBak; any change to this
-						// case has to match that branch.
-						case "TagBak":
+						case "Tag":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTag(obj);
 							break;
-						case "P_TagBak":
+						case "TagBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTagBak(obj);
 							break;
 						case "Title":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitle(obj);
 							break;
-						case "P_TitleBak":
+						case "TitleBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTitleBak(obj);
 							break;
 						case "DescText":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescText(obj);
 							break;
-						case "P_DescTextBak":
+						case "DescTextBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetDescTextBak(obj);
 							break;
 						case "ShowUrl":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrl(obj);
 							break;
-						case "P_ShowUrlBak":
+						case "ShowUrlBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetShowUrlBak(obj);
 							break;
 						case "TargetUrl":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl(obj);
 							break;
-						case "P_TargetUrlBak":
+						case "TargetUrlBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrlBak(obj);
 							break;
 						case "PicImg1Title":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1Title(obj);
 							break;
-						case "P_PicImg1TitleBak":
+						case "PicImg1TitleBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg1TitleBak(obj);
 							break;
 						case "PicImg2Title":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2Title(obj);
 							break;
-						case "P_PicImg2TitleBak":
+						case "PicImg2TitleBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg2TitleBak(obj);
 							break;
 						case "PicImg3Title":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3Title(obj);
 							break;
-						case "P_PicImg3TitleBak":
+						case "PicImg3TitleBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPicImg3TitleBak(obj);
 							break;
 						case "H11":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11(obj);
 							break;
-						case "P_H11Bak":
+						case "H11Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH11Bak(obj);
 							break;
 						case "H12":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12(obj);
 							break;
-						case "P_H12Bak":
+						case "H12Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH12Bak(obj);
 							break;
 						case "H13":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13(obj);
 							break;
-						case "P_H13Bak":
+						case "H13Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH13Bak(obj);
 							break;
 						case "H14":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14(obj);
 							break;
-						case "P_H14Bak":
+						case "H14Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH14Bak(obj);
 							break;
 						case "TargetUrl1":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1(obj);
 							break;
-						case "P_TargetUrl1Bak":
+						case "TargetUrl1Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl1Bak(obj);
 							break;
 						case "H21":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21(obj);
 							break;
-						case "P_H21Bak":
+						case "H21Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH21Bak(obj);
 							break;
 						case "H22":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22(obj);
 							break;
-						case "P_H22Bak":
+						case "H22Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH22Bak(obj);
 							break;
 						case "H23":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23(obj);
 							break;
-						case "P_H23Bak":
+						case "H23Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH23Bak(obj);
 							break;
 						case "H24":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24(obj);
 							break;
-						case "P_H24Bak":
+						case "H24Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetH24Bak(obj);
 							break;
 						case "TargetUrl2":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2(obj);
 							break;
-						case "P_TargetUrl2Bak":
+						case "TargetUrl2Bak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetTargetUrl2Bak(obj);
 							break;
 						case "More":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMore(obj);
 							break;
-						case "P_MoreBak":
+						case "MoreBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetMoreBak(obj);
 							break;
 						case "Pic1Img":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1Img(obj);
 							break;
-						case "P_Pic1ImgBak":
+						case "Pic1ImgBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic1ImgBak(obj);
 							break;
 						case "Pic2Img":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2Img(obj);
 							break;
-						case "P_Pic2ImgBak":
+						case "Pic2ImgBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic2ImgBak(obj);
 							break;
 						case "Pic3Img":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3Img(obj);
 							break;
-						case "P_Pic3ImgBak":
+						case "Pic3ImgBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic3ImgBak(obj);
 							break;
 						case "Pic4Img":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4Img(obj);
 							break;
-						case "P_Pic4ImgBak":
+						case "Pic4ImgBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPic4ImgBak(obj);
 							break;
-						case "P_Pause":
+						case "Pause":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPause(obj);
 							break;
-						case "P_PauseBak":
+						case "PauseBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPauseBak(obj);
 							break;
-						case "P_Repeat":
+						case "Repeat":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeat(obj);
 							break;
-						case "P_RepeatBak":
+						case "RepeatBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetRepeatBak(obj);
 							break;
-						case "P_Reason":
+						case "Reason":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetReason(obj);
 							break;
-						case "P_PhoneLibRelationsBak":
+						case "PhoneLibRelationsBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelationsBak(obj);
 							break;
-						case "P_PhoneLibRelations":
+						case "PhoneLibRelations":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetPhoneLibRelations(obj);
 							break;
-						case "P_AppLibRelationsBak":
+						case "AppLibRelationsBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelationsBak(obj);
 							break;
-						case "P_AppLibRelations":
+						case "AppLibRelations":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetAppLibRelations(obj);
 							break;
-						case "P_ImageLibRelationsBak":
+						case "ImageLibRelationsBak":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelationsBak(obj);
 							break;
-						case "P_ImageLibRelations":
+						case "ImageLibRelations":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetImageLibRelations(obj);
 							break;
-						case "P_LastUpdateTime":
+						case "LastUpdateTime":
 							((JW_SeniorNavigationSupremacy)aTargetModel).SqlSetLastUpdateTime(obj);
 							break;
 					}
