@@ -54,34 +54,30 @@ namespace Editor.BLL.EditorDB
                     aTargetModel.SqlSetLocalStatus(aReader["LocalStatus"]);
                     aTargetModel.SqlSetTag(aReader["Tag"]);
                     aTargetModel.SqlSetTagBak(aReader["TagBak"]);
-                    // Several database column names differ from the model setter names, such as
-                    // Description to DescText, DisplayUrl to ShowUrl, Title1 to Tag1H1 and
-                    // RepeatCpy to Repeat; renaming either side must keep this mapping and the one
-                    // in the switch below in step.
                     aTargetModel.SqlSetTitle(aReader["Title"]);
                     aTargetModel.SqlSetTitleBak(aReader["TitleBak"]);
-                    aTargetModel.SqlSetDescText(aReader["Description"]);
-                    aTargetModel.SqlSetDescTextBak(aReader["DescriptionBak"]);
-                    aTargetModel.SqlSetShowUrl(aReader["DisplayUrl"]);
-                    aTargetModel.SqlSetShowUrlBak(aReader["DisplayUrlBak"]);
+                    aTargetModel.SqlSetDescText(aReader["DescText"]);
+                    aTargetModel.SqlSetDescTextBak(aReader["DescTextBak"]);
+                    aTargetModel.SqlSetShowUrl(aReader["ShowUrl"]);
+                    aTargetModel.SqlSetShowUrlBak(aReader["ShowUrlBak"]);
                     aTargetModel.SqlSetTargetUrl(aReader["TargetUrl"]);
                     aTargetModel.SqlSetTargetUrlBak(aReader["TargetUrlBak"]);
-                    aTargetModel.SqlSetTag1H1(aReader["Title1"]);
-                    aTargetModel.SqlSetTag1H1Bak(aReader["Title1Bak"]);
-                    aTargetModel.SqlSetText1(aReader["Description1"]);
-                    aTargetModel.SqlSetText1Bak(aReader["Description1Bak"]);
+                    aTargetModel.SqlSetTag1H1(aReader["Tag1H1"]);
+                    aTargetModel.SqlSetTag1H1Bak(aReader["Tag1H1Bak"]);
+                    aTargetModel.SqlSetText1(aReader["Text1"]);
+                    aTargetModel.SqlSetText1Bak(aReader["Text1Bak"]);
                     aTargetModel.SqlSetTargetUrl1(aReader["TargetUrl1"]);
                     aTargetModel.SqlSetTargetUrl1Bak(aReader["TargetUrl1Bak"]);
-                    aTargetModel.SqlSetTag2H1(aReader["Title2"]);
-                    aTargetModel.SqlSetTag2H1Bak(aReader["Title2Bak"]);
-                    aTargetModel.SqlSetText2(aReader["Description2"]);
-                    aTargetModel.SqlSetText2Bak(aReader["Description2Bak"]);
+                    aTargetModel.SqlSetTag2H1(aReader["Tag2H1"]);
+                    aTargetModel.SqlSetTag2H1Bak(aReader["Tag2H1Bak"]);
+                    aTargetModel.SqlSetText2(aReader["Text2"]);
+                    aTargetModel.SqlSetText2Bak(aReader["Text2Bak"]);
                     aTargetModel.SqlSetTargetUrl2(aReader["TargetUrl2"]);
                     aTargetModel.SqlSetTargetUrl2Bak(aReader["TargetUrl2Bak"]);
                     aTargetModel.SqlSetPause(aReader["Pause"]);
                     aTargetModel.SqlSetPauseBak(aReader["PauseBak"]);
-                    aTargetModel.SqlSetRepeat(aReader["RepeatCpy"]);
-                    aTargetModel.SqlSetRepeatBak(aReader["RepeatCpyBak"]);
+                    aTargetModel.SqlSetRepeat(aReader["Repeat"]);
+                    aTargetModel.SqlSetRepeatBak(aReader["RepeatBak"]);
                     aTargetModel.SqlSetReason(aReader["Reason"]);
                     // Each relation backup is set before its current value here, the reverse of
                     // the other field pairs; the setters are called in that order in the full
@@ -153,16 +149,16 @@ namespace Editor.BLL.EditorDB
                             case "TitleBak":
                                 aTargetModel.SqlSetTitleBak(value);
                                 break;
-                            case "Description":
+                            case "DescText":
                                 aTargetModel.SqlSetDescText(value);
                                 break;
-                            case "DescriptionBak":
+                            case "DescTextBak":
                                 aTargetModel.SqlSetDescTextBak(value);
                                 break;
-                            case "DisplayUrl":
+                            case "ShowUrl":
                                 aTargetModel.SqlSetShowUrl(value);
                                 break;
-                            case "DisplayUrlBak":
+                            case "ShowUrlBak":
                                 aTargetModel.SqlSetShowUrlBak(value);
                                 break;
                             case "TargetUrl":
@@ -171,16 +167,16 @@ namespace Editor.BLL.EditorDB
                             case "TargetUrlBak":
                                 aTargetModel.SqlSetTargetUrlBak(value);
                                 break;
-                            case "Title1":
+                            case "Tag1H1":
                                 aTargetModel.SqlSetTag1H1(value);
                                 break;
-                            case "Title1Bak":
+                            case "Tag1H1Bak":
                                 aTargetModel.SqlSetTag1H1Bak(value);
                                 break;
-                            case "Description1":
+                            case "Text1":
                                 aTargetModel.SqlSetText1(value);
                                 break;
-                            case "Description1Bak":
+                            case "Text1Bak":
                                 aTargetModel.SqlSetText1Bak(value);
                                 break;
                             case "TargetUrl1":
@@ -189,16 +185,16 @@ namespace Editor.BLL.EditorDB
                             case "TargetUrl1Bak":
                                 aTargetModel.SqlSetTargetUrl1Bak(value);
                                 break;
-                            case "Title2":
+                            case "Tag2H1":
                                 aTargetModel.SqlSetTag2H1(value);
                                 break;
-                            case "Title2Bak":
+                            case "Tag2H1Bak":
                                 aTargetModel.SqlSetTag2H1Bak(value);
                                 break;
-                            case "Description2":
+                            case "Text2":
                                 aTargetModel.SqlSetText2(value);
                                 break;
-                            case "Description2Bak":
+                            case "Text2Bak":
                                 aTargetModel.SqlSetText2Bak(value);
                                 break;
                             case "TargetUrl2":
@@ -213,10 +209,10 @@ namespace Editor.BLL.EditorDB
                             case "PauseBak":
                                 aTargetModel.SqlSetPauseBak(value);
                                 break;
-                            case "RepeatCpy":
+                            case "Repeat":
                                 aTargetModel.SqlSetRepeat(value);
                                 break;
-                            case "RepeatCpyBak":
+                            case "RepeatBak":
                                 aTargetModel.SqlSetRepeatBak(value);
                                 break;
                             case "Reason":
