@@ -55,17 +55,17 @@ namespace Editor.DalSQLite.EditorDB
                 }
             }
 
-            strSQL.Append(" " + JW_Plan.TableName + ".LastPlanDate PlanDay ");
+            strSQL.Append(" " + JW_Plan.TableName + ".Name PName ");
             strSQL.Append(",");
-            strSQL.Append(" " + JW_Plan.TableName + ".NO PlanNO ");
+            strSQL.Append(" " + JW_Plan.TableName + ".Pause PPause ");
             strSQL.Append(",");
-            strSQL.Append(" " + JW_Plan.TableName + ".Name_CH PlanCaption ");
+            strSQL.Append(" " + JW_Plan.TableName + ".OnlineStatus PPlanOnlineStatus ");
             strSQL.Append(",");
-            strSQL.Append(" " + JW_Group.TableName + ".NO GroupNO ");
+            strSQL.Append(" " + JW_Group.TableName + ".Name GName ");
             strSQL.Append(",");
-            strSQL.Append(" " + JW_Group.TableName + ".Name_CH GroupCaption ");
+            strSQL.Append(" " + JW_Group.TableName + ".Pause GPause ");
             strSQL.Append(",");
-            strSQL.Append(" " + JW_Group.TableName + ".CXH ");
+            strSQL.Append(" " + JW_Group.TableName + ".OnlineStatus GGroupOnlineStatus ");
 
             strSQL.Append(" FROM ");
             strSQL.Append(" " + JW_SeniorNavigationSupremacy.TableName + " ");
