@@ -32,5 +32,11 @@ namespace Editor.Domain.Error
         public const long GroupPriceError = 9902022;
         // 关键词出价
         public const long KeywordPriceError = 9902023;
+        // 360 移动短链：UUID为空、域名URL为空（导入覆盖时保留的本地状态）
+        public static class QH360
+        {
+            public const long UUID_NullOrEmpty = 9902024;
+            public const long DomainURL_NullOrEmpty = 9902025;
+        }
     }
 }

@@ -17,6 +17,10 @@ using Editor.DalInterface.Basic;
 using System.Data.Common;
 using App.Logging;
 
+using Editor.Domain.EditorDB.TableColumn;
+using PCShortSublinksColumn = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks;
+using MobileShortSublinksColumn = Editor.Domain.EditorDB.TableColumn.CMobileShortSublinks;
+using EditorDBColumn = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks;
 namespace Editor.BLL.ImportExport.Import
 {
     /// <summary>
@@ -43,8 +47,8 @@ namespace Editor.BLL.ImportExport.Import
                 List<string> _UpdateColumns = new List<string>
                 {               
                     PCShortSublinksColumn.LocalStatus,
-                    PCShortSublinksColumn.Bak,
-                    PCShortSublinksColumn.ModifyTime
+                    PCShortSublinksColumn.Tag,
+                    PCShortSublinksColumn.LastUpdateTime
                 };
                 foreach (ImportDataModel packageModel in package.Package)
                 {
@@ -125,11 +129,11 @@ namespace Editor.BLL.ImportExport.Import
                     newModel.LocalStatus = JsonHelper.SerializeObject(localStatusListSource);
 
                 //默认tag
-                if (newModel.Tag == ETagType.None)
+                if (newModel.Tag == ETagType.Default)
                 {
                     // A record left without a tag gets Yilu, so every record written here carries
                     // some tag.
-                    newModel.Tag = ETagType.Yilu;
+                    newModel.Tag = ETagType.Update;
                 }
 
                 // Record the key so later steps know this record changed in this import.
@@ -158,7 +162,7 @@ namespace Editor.BLL.ImportExport.Import
                 // row does not stop the rest of the import.
                 LogContext.GetLogger().Print.Error(el);
                 report.isError = true;
-                report.ErrorData = CreateErrorLogEntity(package.Line, null, null, el.Message);
+                report.ErrorData = getErrorData(package.Line, null, null, el.Message);
                 return report;
             }
 
@@ -184,7 +188,7 @@ namespace Editor.BLL.ImportExport.Import
                     MobileShortSublinksColumn.Url10
                 };
                 //是否退出操作
-                MGroup group = FindGroup(item.ParentPlanName, item.ParentGroupName);
+                MGroup group = GetGroup(item.ParentPlanName, item.ParentGroupName);
                 // An empty package or a plan/group name that does not resolve returns a report
                 // without an error, so the row is skipped silently.
                 if (item.Package == null || item.Package.Count == 0 || group == null)
@@ -202,21 +206,21 @@ namespace Editor.BLL.ImportExport.Import
                 BMobileShortSublinks.UpdateRepeat(model);
                 // Tracking parameters are applied only to the ten Url columns, and only when the
                 // setting asks for tracking.
-                if (selectResult.Setting.ParameterOpt == ParameterOperat.Track)
+                if (selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                 {
                     BMobileShortSublinks.UpdateTrackPara(taskCommand.Key, model, updateCoulmns, TrackParamName, TrackParamValue);
                 }
 
                 MMobileShortSublinks mheSource = null;
                 // Kr_yl groups never look up duplicates, so their rows always go to insert.
-                if (group.Tag == ETagType.Kr_yl)
+                if (group.Tag == ETagType.Add)
                     mheSource = null;
                 else
-                    mheSource = BMobileShortSublinks.GetByRepeat(taskCommand.Key, group.PlanUUID, group.UUID, model.Repeat, new string[] { MobileShortSublinksColumn.UUID, MobileShortSublinksColumn.LocalStatus, MobileShortSublinksColumn.Bak });
+                    mheSource = BMobileShortSublinks.GetByRepeat(taskCommand.Key, group.PlanUUID, group.UUID, model.Repeat, new string[] { MobileShortSublinksColumn.UUID, MobileShortSublinksColumn.LocalStatus, MobileShortSublinksColumn.Tag });
 
                 // A duplicate is merged only under the Splice setting. With any other setting, a
                 // row whose duplicate exists is still inserted as a new record.
-                if (mheSource != null && selectResult.Setting.FengwuOpt == FengwuOperat.Splice)
+                if (mheSource != null && selectResult.Setting.FengwuOpt == FengwuOperat.Replace)
                 {
                     report = UpdateMobileShortSublinks(item, cn, treeEditStatusFactory, model, mheSource, group);
                 }
@@ -233,7 +237,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 report.isError = true;
-                report.ErrorData = CreateErrorLogEntity(item.Line, null, null, ex.Message);
+                report.ErrorData = getErrorData(item.Line, null, null, ex.Message);
                 return report;
             }
         }
@@ -261,7 +265,7 @@ namespace Editor.BLL.ImportExport.Import
                                 string url = packageModel.Data;
                                 // Every Url column is normalized before it is stored. Text columns
                                 // are taken as they are.
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url1 = url;
                                 break;
                             }
@@ -271,7 +275,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url2":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url2 = url;
                                 break;
                             }
@@ -281,7 +285,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url3":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url3 = url;
                                 break;
                             }
@@ -291,7 +295,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url4":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url4 = url;
                                 break;
                             }
@@ -301,7 +305,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url5":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url5 = url;
                                 break;
                             }
@@ -311,7 +315,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url6":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url6 = url;
                                 break;
                             }
@@ -321,7 +325,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url7":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url7 = url;
                                 break;
                             }
@@ -331,7 +335,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url8":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url8 = url;
                                 break;
                             }
@@ -341,7 +345,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url9":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url9 = url;
                                 break;
                             }
@@ -351,7 +355,7 @@ namespace Editor.BLL.ImportExport.Import
                         case "Url10":
                             {
                                 string url = packageModel.Data;
-                                NormalizeUrl(ref url);
+                                FormatUrl(ref url);
                                 model.Url10 = url;
                                 break;
                             }
@@ -367,7 +371,7 @@ namespace Editor.BLL.ImportExport.Import
                                     // The first unparsable Pause value ends the mapping and fails
                                     // the whole row. Columns after it in the package are not read.
                                     report.isError = true;
-                                    report.ErrorData = CreateErrorLogEntity(item.Line, packageModel.Title, packageModel.Data, "Pause 错误");
+                                    report.ErrorData = getErrorData(item.Line, packageModel.Title, packageModel.Data, "Pause 错误");
                                     return report;
                                 }
                                 break;
@@ -381,7 +385,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 report.isError = true;
-                report.ErrorData = CreateErrorLogEntity(item.Line, null, null, ex.Message);
+                report.ErrorData = getErrorData(item.Line, null, null, ex.Message);
                 return report;
             }
         }
@@ -458,7 +462,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(exc);
                 report.isError = true;
-                report.ErrorData = CreateErrorLogEntity(package.Line, null, null, exc.Message);
+                report.ErrorData = getErrorData(package.Line, null, null, exc.Message);
                 return report;
             }
 

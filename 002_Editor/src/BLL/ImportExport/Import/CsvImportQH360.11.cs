@@ -18,6 +18,8 @@ using Editor.BLL.EditorDB;
 using Editor.Domain.Config;
 using App.Logging;
 
+using Editor.Domain.EditorDB.TableColumn;
+using EditorTableColumn = Editor.Domain.EditorDB.TableColumn.CShortGuides;
 namespace Editor.BLL.ImportExport.Import
 {
     //青花360导入处理
@@ -36,9 +38,9 @@ namespace Editor.BLL.ImportExport.Import
                 // package is added after them.
                 List<string> vUpdateColumns = new List<string>
                 {
-                ImportUpdateColumn.QH360Column.Tag,
-                ImportUpdateColumn.QH360Column.LocalStatus,
-                ImportUpdateColumn.QH360Column.UUID
+                CShortGuides.Tag,
+                CShortGuides.LocalStatus,
+                CShortGuides.UUID
                 };
 
                 foreach (var vImportData in pPackage.Package)
@@ -130,7 +132,7 @@ namespace Editor.BLL.ImportExport.Import
 
                 // Only an untagged record is marked as updated. An existing Add or Delete tag is
                 // kept, so a new row is never turned into an update.
-                if (pMMobileShortSublinks.Tag == ETagType.NoTag)
+                if (pMMobileShortSublinks.Tag == ETagType.Default)
                 {
                     pMMobileShortSublinks.Tag = ETagType.Update;
                 }
@@ -159,7 +161,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(e);
                 vImportReportModel.isError = true;
-                vImportReportModel.ErrorData = outData(pPackage.Line, null, null, e.Message);
+                vImportReportModel.ErrorData = getErrorData(pPackage.Line, null, null, e.Message);
                 return vImportReportModel;
             }
 
@@ -171,7 +173,7 @@ namespace Editor.BLL.ImportExport.Import
         ImportReportModel ImportShortGuides(DbConnection conn, GridIndexFactory pGridIndexFactory, TreeEditStatusFactory pTreeEditStatusFactory, ImportPackageModel pPackage)
         {
             ImportReportModel vImportReportModel = new ImportReportModel();
-            vImportReportModel.DataType = EDataType.MobileShortGuide;
+            vImportReportModel.DataType = EDataType.ShortGuides;
             vImportReportModel.isError = false;
 
             try
@@ -180,24 +182,24 @@ namespace Editor.BLL.ImportExport.Import
                 // three only.
                 List<string> vParaUpdateColumns = new List<string>
                 {
-                ImportUpdateColumn.QH360Column.Url11,
-                ImportUpdateColumn.QH360Column.Url12,
-                ImportUpdateColumn.QH360Column.Url13,
-                ImportUpdateColumn.QH360Column.Url14,
-                ImportUpdateColumn.QH360Column.Url21,
-                ImportUpdateColumn.QH360Column.Url22,
-                ImportUpdateColumn.QH360Column.Url23,
-                ImportUpdateColumn.QH360Column.Url24,
-                ImportUpdateColumn.QH360Column.Url31,
-                ImportUpdateColumn.QH360Column.Url32,
-                ImportUpdateColumn.QH360Column.Url33,
-                ImportUpdateColumn.QH360Column.Url34
+                CShortGuides.Url11,
+                CShortGuides.Url12,
+                CShortGuides.Url13,
+                CShortGuides.Url14,
+                CShortGuides.Url21,
+                CShortGuides.Url22,
+                CShortGuides.Url23,
+                CShortGuides.Url24,
+                CShortGuides.Url31,
+                CShortGuides.Url32,
+                CShortGuides.Url33,
+                CShortGuides.Url34
                 };
 
                 // An empty package, or one whose plan and group are not found in the local
                 // database, returns a report with no error, so the line is skipped without being
                 // reported.
-                var vMGroup = getMGroup(pPackage.ParentPlanName, pPackage.ParentGroupName);
+                var vMGroup = GetGroup(pPackage.ParentPlanName, pPackage.ParentGroupName);
                 if (pPackage.Package == null || pPackage.Package.Count == 0 || vMGroup == null)
                 {
                     return vImportReportModel;
@@ -215,7 +217,7 @@ namespace Editor.BLL.ImportExport.Import
                 BShortGuides.UpdateRepeat(vMShortGuides_Import);
 
                 //参数更新操作
-                if (selectResult.Setting.ParameterOpt == Editor.Domain.Common.Import.ParameterOperat.UpdateTrackingParameters)
+                if (selectResult.Setting.ParameterOpt == Editor.Domain.Common.Import.ParameterOperat.Yes)
                 {
                     //参数更新
                     BShortGuides.UpdateTrackPara(taskCommand.Key, vMShortGuides_Import, vParaUpdateColumns, TrackParamName, TrackParamValue);
@@ -234,12 +236,12 @@ namespace Editor.BLL.ImportExport.Import
                 {
                     // The stored row is looked up by the repeat key within this plan and group.
                     // Only the UUID, tag and local status are loaded.
-                    vMShortGuides_Old = BShortGuides.GetByRepeat(taskCommand.Key, vMGroup.PlanUUID, vMGroup.UUID, vMShortGuides_Import.Repeat, EditorTableColumn.UUID, ImportUpdateColumn.QH360Column.Tag, ImportUpdateColumn.QH360Column.LocalStatus);
+                    vMShortGuides_Old = BShortGuides.GetByRepeat(taskCommand.Key, vMGroup.PlanUUID, vMGroup.UUID, vMShortGuides_Import.Repeat, EditorTableColumn.UUID, CShortGuides.Tag, CShortGuides.LocalStatus);
                 }
 
                 // An existing row is discarded only when the discard option is chosen. A match
                 // under any other option, or no match at all, goes through the update path.
-                if (vMShortGuides_Old != null && selectResult.Setting.FengwuOpt == FengwuOperat.Discard)
+                if (vMShortGuides_Old != null && selectResult.Setting.FengwuOpt == FengwuOperat.Replace)
                 {
                     vImportReportModel = DiscardOperat(pPackage, conn, pTreeEditStatusFactory, vMShortGuides_Import, vMShortGuides_Old, vMGroup);
                 }
@@ -252,7 +254,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(e);
                 vImportReportModel.isError = true;
-                vImportReportModel.ErrorData = outData(pPackage.Line, null, null, e.Message);
+                vImportReportModel.ErrorData = getErrorData(pPackage.Line, null, null, e.Message);
                 return vImportReportModel;
             }
             return vImportReportModel;
@@ -263,7 +265,7 @@ namespace Editor.BLL.ImportExport.Import
         ImportReportModel MapShortGuideColumns(ImportPackageModel vImportPackage, out MShortGuides vMShortGuides_Import)
         {
             ImportReportModel vImportReportModel = new ImportReportModel();
-            vImportReportModel.DataType = EDataType.MobileShortGuide;
+            vImportReportModel.DataType = EDataType.ShortGuides;
             vImportReportModel.isError = false;
             vMShortGuides_Import = new MShortGuides();
 
@@ -276,160 +278,160 @@ namespace Editor.BLL.ImportExport.Import
                     var vColumn = vImportData.Column;
                     switch (vColumn)
                     {
-                        case ImportUpdateColumn.QH360Column.Title1:
+                        case CShortGuides.Title1:
                             vMShortGuides_Import.Title1 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text11:
+                        case CShortGuides.Text11:
                             vMShortGuides_Import.Text11 = vImportData.Data;
                             break;
                         // Every link goes through urlAddHttp before it is stored, so the
                         // tracking-parameter step and the repeat key see the normalized link.
-                        case ImportUpdateColumn.QH360Column.Url11:
+                        case CShortGuides.Url11:
                             string vUrl11 = vImportData.Data;
-                            urlAddHttp(ref vUrl11);
+                            FormatUrl(ref vUrl11);
                             vMShortGuides_Import.Url11 = vUrl11;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text12:
+                        case CShortGuides.Text12:
                             vMShortGuides_Import.Text12 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url12:
+                        case CShortGuides.Url12:
                             string vUrl12 = vImportData.Data;
-                            urlAddHttp(ref vUrl12);
+                            FormatUrl(ref vUrl12);
                             vMShortGuides_Import.Url12 = vUrl12;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text13:
+                        case CShortGuides.Text13:
                             vMShortGuides_Import.Text13 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url13:
+                        case CShortGuides.Url13:
                             string vUrl13 = vImportData.Data;
-                            urlAddHttp(ref vUrl13);
+                            FormatUrl(ref vUrl13);
                             vMShortGuides_Import.Url13 = vUrl13;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text14:
+                        case CShortGuides.Text14:
                             vMShortGuides_Import.Text14 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url14:
+                        case CShortGuides.Url14:
                             string vUrl14 = vImportData.Data;
-                            urlAddHttp(ref vUrl14);
+                            FormatUrl(ref vUrl14);
                             vMShortGuides_Import.Url14 = vUrl14;
                             break;
-                        case ImportUpdateColumn.QH360Column.Title2:
+                        case CShortGuides.Title2:
                             vMShortGuides_Import.Title2 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text21:
+                        case CShortGuides.Text21:
                             vMShortGuides_Import.Text21 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url21:
+                        case CShortGuides.Url21:
                             string vUrl21 = vImportData.Data;
-                            urlAddHttp(ref vUrl21);
+                            FormatUrl(ref vUrl21);
                             vMShortGuides_Import.Url21 = vUrl21;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text22:
+                        case CShortGuides.Text22:
                             vMShortGuides_Import.Text22 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url22:
+                        case CShortGuides.Url22:
                             string vUrl22 = vImportData.Data;
-                            urlAddHttp(ref vUrl22);
+                            FormatUrl(ref vUrl22);
                             vMShortGuides_Import.Url22 = vUrl22;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text23:
+                        case CShortGuides.Text23:
                             vMShortGuides_Import.Text23 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url23:
+                        case CShortGuides.Url23:
                             string vUrl23 = vImportData.Data;
-                            urlAddHttp(ref vUrl23);
+                            FormatUrl(ref vUrl23);
                             vMShortGuides_Import.Url23 = vUrl23;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text24:
+                        case CShortGuides.Text24:
                             vMShortGuides_Import.Text24 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url24:
+                        case CShortGuides.Url24:
                             string vUrl24 = vImportData.Data;
-                            urlAddHttp(ref vUrl24);
+                            FormatUrl(ref vUrl24);
                             vMShortGuides_Import.Url24 = vUrl24;
                             break;
-                        case ImportUpdateColumn.QH360Column.Title3:
+                        case CShortGuides.Title3:
                             vMShortGuides_Import.Title3 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text31:
+                        case CShortGuides.Text31:
                             vMShortGuides_Import.Text31 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url31:
+                        case CShortGuides.Url31:
                             string vUrl31 = vImportData.Data;
-                            urlAddHttp(ref vUrl31);
+                            FormatUrl(ref vUrl31);
                             vMShortGuides_Import.Url31 = vUrl31;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text32:
+                        case CShortGuides.Text32:
                             vMShortGuides_Import.Text32 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url32:
+                        case CShortGuides.Url32:
                             string vUrl32 = vImportData.Data;
-                            urlAddHttp(ref vUrl32);
+                            FormatUrl(ref vUrl32);
                             vMShortGuides_Import.Url32 = vUrl32;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text33:
+                        case CShortGuides.Text33:
                             vMShortGuides_Import.Text33 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url33:
+                        case CShortGuides.Url33:
                             string vUrl33 = vImportData.Data;
-                            urlAddHttp(ref vUrl33);
+                            FormatUrl(ref vUrl33);
                             vMShortGuides_Import.Url33 = vUrl33;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text34:
+                        case CShortGuides.Text34:
                             vMShortGuides_Import.Text34 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url34:
+                        case CShortGuides.Url34:
                             string vUrl34 = vImportData.Data;
-                            urlAddHttp(ref vUrl34);
+                            FormatUrl(ref vUrl34);
                             vMShortGuides_Import.Url34 = vUrl34;
                             break;
-                        case ImportUpdateColumn.QH360Column.Title4:
+                        case CShortGuides.Title4:
                             vMShortGuides_Import.Title4 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text41:
+                        case CShortGuides.Text41:
                             vMShortGuides_Import.Text41 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url41:
+                        case CShortGuides.Url41:
                             string vUrl41 = vImportData.Data;
-                            urlAddHttp(ref vUrl41);
+                            FormatUrl(ref vUrl41);
                             vMShortGuides_Import.Url41 = vUrl41;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text42:
+                        case CShortGuides.Text42:
                             vMShortGuides_Import.Text42 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url42:
+                        case CShortGuides.Url42:
                             string vUrl42 = vImportData.Data;
-                            urlAddHttp(ref vUrl42);
+                            FormatUrl(ref vUrl42);
                             vMShortGuides_Import.Url42 = vUrl42;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text43:
+                        case CShortGuides.Text43:
                             vMShortGuides_Import.Text43 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url43:
+                        case CShortGuides.Url43:
                             string vUrl43 = vImportData.Data;
-                            urlAddHttp(ref vUrl43);
+                            FormatUrl(ref vUrl43);
                             vMShortGuides_Import.Url43 = vUrl43;
                             break;
-                        case ImportUpdateColumn.QH360Column.Text44:
+                        case CShortGuides.Text44:
                             vMShortGuides_Import.Text44 = vImportData.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.Url44:
+                        case CShortGuides.Url44:
                             string vUrl44 = vImportData.Data;
-                            urlAddHttp(ref vUrl44);
+                            FormatUrl(ref vUrl44);
                             vMShortGuides_Import.Url44 = vUrl44;
                             break;
-                        case ImportUpdateColumn.QH360Column.Pause:
+                        case CShortGuides.Pause:
                             EPause vEPause;
                             // An unreadable pause value stops mapping at once. Fields after it in
                             // the package are not read, and the caller returns this error report.
-                            if (helper.isBool_DataPauseWay(vImportData.Data, out vEPause))
+                            if (helper.TryParsePause(vImportData.Data, out vEPause))
                             {
                                 vMShortGuides_Import.Pause = vEPause;
                             }
                             else
                             {
                                 vImportReportModel.isError = true;
-                                vImportReportModel.ErrorData = outData(vImportPackage.Line, vImportData.Title, vImportData.Data, "Wrong provisioning method, must be 1 to delete or modify, 2 to add");
+                                vImportReportModel.ErrorData = getErrorData(vImportPackage.Line, vImportData.Title, vImportData.Data, "Wrong provisioning method, must be 1 to delete or modify, 2 to add");
                                 return vImportReportModel;
                             }
                             break;
@@ -440,7 +442,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(e);
                 vImportReportModel.isError = true;
-                vImportReportModel.ErrorData = outData(vImportPackage.Line, null, null, e.Message);
+                vImportReportModel.ErrorData = getErrorData(vImportPackage.Line, null, null, e.Message);
                 return vImportReportModel;
             }
 

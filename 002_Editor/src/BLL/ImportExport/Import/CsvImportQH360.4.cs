@@ -16,6 +16,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
+using Editor.Domain.EditorDB.TableColumn;
 namespace Editor.BLL.ImportExport.Import
 {
     public partial class CsvImportQH360
@@ -103,7 +104,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 result.isError = true;
-                result.ErrorData = SetError(model.Line, null, null, ex.Message);
+                result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
                 return result;
             }
         }
@@ -124,7 +125,7 @@ namespace Editor.BLL.ImportExport.Import
             result.isError = false;
             try
             {
-                MGroup parentGroup = GetParentGroup(model.ParentPlanName, model.ParentGroupName);
+                MGroup parentGroup = GetGroup(model.ParentPlanName, model.ParentGroupName);
                 // A row with no data or whose plan/group cannot be found is skipped and reported
                 // as success, not as an error.
                 if (model.Package == null || model.Package.Count == 0 || parentGroup == null)
@@ -145,16 +146,16 @@ namespace Editor.BLL.ImportExport.Import
                 MSublink oldSub = null;
                 // Groups tagged Filter are never searched for duplicates, so every row for them
                 // goes down the insert path.
-                if (parentGroup.Tag != ETagType.Filter)
+                if (parentGroup.Tag != ETagType.Add)
                 {
-                    oldSub = BSublink.GetByRepeat(taskCommand.Key, parentGroup.PlanUUID, parentGroup.UUID, sub.Repeat, hasParams: new string[] { ParamName.UUID, ParamName.Desc, ParamName.DescUrl });
+                    oldSub = BSublink.GetByRepeat(taskCommand.Key, parentGroup.PlanUUID, parentGroup.UUID, sub.Repeat, new string[] { CSublink.UUID, CSublink.Desc, CSublink.DescUrl });
                 }
 
                 if (oldSub == null)
                 {
                     // With no duplicate, only Add and Choice insert; Cover alone leaves the row
                     // unchanged and reports success.
-                    if (selectResult.Setting.ImportOpt == ImportOperat.Add || selectResult.Setting.ImportOpt == ImportOperat.Choice)
+                    if (selectResult.Setting.ImportOpt == ImportOperat.Add || selectResult.Setting.ImportOpt == ImportOperat.All)
                     {
                         result = InsertSublink(model, connection, gridIndexFactory, treeEditStatusFactory, sub, parentGroup);
                         return result;
@@ -164,7 +165,7 @@ namespace Editor.BLL.ImportExport.Import
                 {
                     // With a duplicate, only Cover and Choice overwrite; Add alone skips the
                     // existing record without an error.
-                    if (selectResult.Setting.ImportOpt == ImportOperat.Cover || selectResult.Setting.ImportOpt == ImportOperat.Choice)
+                    if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.All)
                     {
                         result = UpdateSublink(model, connection, treeEditStatusFactory, sub, oldSub, parentGroup);
                         return result;
@@ -176,7 +177,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 result.isError = true;
-                result.ErrorData = SetError(model.Line, null, null, ex.Message);
+                result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
                 return result;
             }
         }
@@ -208,28 +209,28 @@ namespace Editor.BLL.ImportExport.Import
                     // Columns not matched by these cases are ignored for sublinks.
                     switch (item.Column)
                     {
-                        case ImportUpdateColumn.QH360Column.SublinkColumn.Desc:
+                        case CSublink.Desc:
                             jw_Sublink.Desc = item.Data;
                             break;
-                        case ImportUpdateColumn.QH360Column.SublinkColumn.DescUrl:
+                        case CSublink.DescUrl:
                             string url = item.Data;
                             // The URL is passed by reference, so any change made by this call
                             // replaces the cell value before it is stored.
-                            __QihuiteDealUrl(ref url);
+                            FormatUrl(ref url);
                             jw_Sublink.DescUrl = url;
                             break;
-                        case ImportUpdateColumn.QH360Column.SublinkColumn.Pause:
+                        case CSublink.Pause:
                             EPause pause;
                             // An unrecognised pause value stops mapping at once; later columns of
                             // the row are not applied.
-                            if (helper.GetPausedType(item.Data, out pause))
+                            if (helper.TryParsePause(item.Data, out pause))
                             {
                                 jw_Sublink.Pause = pause;
                             }
                             else
                             {
                                 result.isError = true;
-                                result.ErrorData = SetError(package.Line, item.Title, item.Data, EnumHelper.GetDesc(ECustomError.ErrorPause));
+                                result.ErrorData = getErrorData(package.Line, item.Title, item.Data, App.Language.ResString.FieldFormatError);
                                 return result;
                             }
                             break;
@@ -241,7 +242,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 result.isError = true;
-                result.ErrorData = SetError(package.Line, null, null, ex.Message);
+                result.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return result;
             }
         }
@@ -268,7 +269,7 @@ namespace Editor.BLL.ImportExport.Import
             result.isError = false;
             try
             {
-                BSublink.SetAddDefault(taskCommand.Key, newSub);
+                BSublink.SetAddDefaultBase(taskCommand.Key, newSub);
                 newSub.PlanUUID = parentGroup.PlanUUID;
                 newSub.PlanID = parentGroup.PlanID;
                 newSub.GroupUUID = parentGroup.UUID;
@@ -277,7 +278,7 @@ namespace Editor.BLL.ImportExport.Import
                 // first computed before those fields were set.
                 BSublink.UpdateRepeat(newSub);
                 BSublink.UpdateBak(newSub);
-                List<ValidResult> validResultItem = BSublink.ToValid(taskCommand.Key, newSub);
+                List<ValidResult> validResultItem = BSublink.ToValid(taskCommand.Key, newSub, null, true);
                 List<LocalStatusModel> localStatusItem = null;
                 if (validResultItem != null && validResultItem.Count > 0)
                 {
@@ -321,7 +322,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 result.isError = true;
-                result.ErrorData = SetError(model.Line, null, null, ex.Message);
+                result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
                 return result;
             }
         }
@@ -351,7 +352,7 @@ namespace Editor.BLL.ImportExport.Import
                 List<string> _UpdateColumns = new List<string>();
                 // These three columns are always in the update list; columns from the row are
                 // added after them, so a column can appear twice in the list.
-                _UpdateColumns = new List<string>() { ImportUpdateColumn.QH360Column.SublinkColumn.DescUrl, ImportUpdateColumn.QH360Column.SublinkColumn.Desc, ImportUpdateColumn.QH360Column.SublinkColumn.Pause };
+                _UpdateColumns = new List<string>() { CSublink.DescUrl, CSublink.Desc, CSublink.Pause };
                 for (int i = 0; i < model.Package.Count; i++)
                 {
                     ImportDataModel dt = model.Package[i];
@@ -391,7 +392,7 @@ namespace Editor.BLL.ImportExport.Import
                 // and the tag logic below starts from the stored state.
                 newSub.UUID = oldSub.UUID;
                 newSub.Tag = oldSub.Tag;
-                List<ValidResult> validResultItem = BSublink.ToValid(taskCommand.Key, newSub, _UpdateColumns);
+                List<ValidResult> validResultItem = BSublink.ToValid(taskCommand.Key, newSub, _UpdateColumns, true);
                 List<LocalStatusModel> localStatusItem = null;
                 if (validResultItem != null && validResultItem.Count > 0)
                 {
@@ -449,7 +450,7 @@ namespace Editor.BLL.ImportExport.Import
                 // The UUID is recorded before the write, so it is in the set even if the update
                 // command throws.
                 updatedSublinkUuids.Add(newSub.UUID);
-                DalFactory.EditorDB.Sublink.SetParameter(updateCommand, SqliteKey.Sublink.UUID, newSub.UUID);
+                DalFactory.EditorDB.Sublink.SetParameter(updateCommand, CSublink.UUID, newSub.UUID);
                 DalFactory.EditorDB.Sublink.SetParameter(updateCommand, newSub, _UpdateColumns.ToArray());
                 DalFactory.EditorDB.Sublink.ExecuteNonQuery(updateCommand);
 
@@ -458,7 +459,7 @@ namespace Editor.BLL.ImportExport.Import
                 // way.
                 if (EditorConfig.IgnoreTagCheck == 0)
                 {
-                    DalFactory.EditorDB.Sublink.SetParameter(updateTagCommand, SqliteKey.Sublink.UUID, newSub.UUID);
+                    DalFactory.EditorDB.Sublink.SetParameter(updateTagCommand, CSublink.UUID, newSub.UUID);
                     DalFactory.EditorDB.Sublink.ExecuteNonQuery(updateTagCommand);
                 }
                 treeEditStatusFactory.Add(EDataType.Sublink, parentGroup.UUID);
@@ -468,7 +469,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 result.isError = true;
-                result.ErrorData = SetError(model.Line, null, null, ex.Message);
+                result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
                 return result;
             }
         }
@@ -480,6 +481,9 @@ namespace Editor.BLL.ImportExport.Import
         #region 卡片
 
         #region 获取卡片
+        // ImportWindows reads and updates the window columns Body, Track_IDPara, Track_SidePara, Track_KeyType,
+        // Track_Index and Track_Type, which no windows table or model holds (JW_Windows has Title/Description/Url/Image 1-4).
+#if CSVIMPORTQH360_WINDOWS_TRACK
         [MethodImpl(MethodImplOptions.NoInlining)]
         #region private ImportReportModel ImportWindows(DbConnection connection, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, ImportPackageModel model)
         private ImportReportModel ImportWindows(DbConnection connection, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, ImportPackageModel model)
@@ -493,7 +497,7 @@ namespace Editor.BLL.ImportExport.Import
                 // the parent lookup, so even skipped rows create the list.
                 List<string> _UpdateColumns = new List<string>() { ImportUpdateColumn.QH360Column.WindowsColumn.Body, ImportUpdateColumn.QH360Column.WindowsColumn.Track_IDPara, ImportUpdateColumn.QH360Column.WindowsColumn.Track_SidePara, ImportUpdateColumn.QH360Column.WindowsColumn.Track_KeyType };
 
-                MGroup parentGroup = GetParentGroup(model.ParentPlanName, model.ParentGroupName);
+                MGroup parentGroup = GetGroup(model.ParentPlanName, model.ParentGroupName);
                 if (model.Package == null || model.Package.Count == 0 || parentGroup == null)
                 {
                     return result;
@@ -508,12 +512,12 @@ namespace Editor.BLL.ImportExport.Import
                 BWindows.UpdateRepeat(window);
                 // Tracking parameters are applied before the duplicate lookup, so the stored
                 // window and the new one are compared after this change.
-                if (selectResult.Setting.ParameterOpt == ParameterOperat.Update)
+                if (selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                 {
                     BWindows.UpdateTrackPara(taskCommand.Key, window, _UpdateColumns, TrackParamName, TrackParamValue);
                 }
                 MWindows oldWindow = null;
-                if (parentGroup.Tag != ETagType.Filter)
+                if (parentGroup.Tag != ETagType.Add)
                 {
                     // The lookup asks only for the listed fields, so the old window holds just
                     // these values when it is used for the update.
@@ -523,7 +527,7 @@ namespace Editor.BLL.ImportExport.Import
                 // A duplicate is overwritten only when the option is set to update; otherwise the
                 // row is inserted even if a matching window exists, which can leave two windows
                 // with the same repeat key.
-                if (oldWindow != null && selectResult.Setting.FengwuOpt == FengwuOperat.Update)
+                if (oldWindow != null && selectResult.Setting.FengwuOpt == FengwuOperat.Replace)
                 {
                     result = UpdateWindow(model, connection, treeEditStatusFactory, window, oldWindow, parentGroup);
                 }
@@ -537,11 +541,12 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 result.isError = true;
-                result.ErrorData = SetError(model.Line, null, null, ex.Message);
+                result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
                 return result;
             }
         }
         #endregion
+#endif
 
         #endregion
         #endregion

@@ -46,7 +46,7 @@ namespace Editor.BLL.ImportExport.Import
 						{
 							string url1 = current.Data;
 							// Each URL is normalized before it is stored on the window.
-							NormalizeUrl(ref url1);
+							FormatUrl(ref url1);
 							window.Url1 = url1;
 						}
 						else if (column == StringTable.StringTable.Get(68628))
@@ -60,7 +60,7 @@ namespace Editor.BLL.ImportExport.Import
 						else if (column == StringTable.StringTable.Get(65956))
 						{
 							string url2 = current.Data;
-							NormalizeUrl(ref url2);
+							FormatUrl(ref url2);
 							window.Url2 = url2;
 						}
 						else if (column == StringTable.StringTable.Get(68672))
@@ -74,7 +74,7 @@ namespace Editor.BLL.ImportExport.Import
 						else if (column == StringTable.StringTable.Get(65968))
 						{
 							string url3 = current.Data;
-							NormalizeUrl(ref url3);
+							FormatUrl(ref url3);
 							window.Url3 = url3;
 						}
 						else if (column == StringTable.StringTable.Get(68716))
@@ -88,7 +88,7 @@ namespace Editor.BLL.ImportExport.Import
 						else if (column == StringTable.StringTable.Get(65980))
 						{
 							string url4 = current.Data;
-							NormalizeUrl(ref url4);
+							FormatUrl(ref url4);
 							window.Url4 = url4;
 						}
 						else if (column == StringTable.StringTable.Get(58544))
@@ -97,14 +97,14 @@ namespace Editor.BLL.ImportExport.Import
 							// An unparsable pause value stops mapping at that cell. The report
 							// names its line, title and data, and the window is left partly
 							// filled.
-							if (helper.TryParse(current.Data, out pause))
+							if (helper.TryParsePause(current.Data, out pause))
 							{
 								window.Pause = pause;
 							}
 							else
 							{
 								importReportModel.isError = true;
-								importReportModel.ErrorData = BuildErrorData(package.Line, current.Title, current.Data, StringTable.StringTable.Get(67086));
+								importReportModel.ErrorData = getErrorData(package.Line, current.Title, current.Data, StringTable.StringTable.Get(67086));
 								return importReportModel;
 							}
 						}
@@ -118,7 +118,7 @@ namespace Editor.BLL.ImportExport.Import
 				// on with the next row.
 				LogContext.GetLogger().Print.Error(ex);
 				importReportModel.isError = true;
-				importReportModel.ErrorData = BuildErrorData(package.Line, null, null, ex.Message);
+				importReportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
 				return importReportModel;
 			}
 		}
@@ -193,7 +193,7 @@ namespace Editor.BLL.ImportExport.Import
 			{
 				LogContext.GetLogger().Print.Error(ex);
 				importReportModel.isError = true;
-				importReportModel.ErrorData = BuildErrorData(package.Line, null, null, ex.Message);
+				importReportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
 				return importReportModel;
 			}
 		}
@@ -306,7 +306,7 @@ namespace Editor.BLL.ImportExport.Import
 				}
 				// A row whose tag is None is marked as updated. An existing Add tag or other tag
 				// is kept, so a row not yet sent stays an insert.
-				if (window.Tag == ETagType.None)
+				if (window.Tag == ETagType.Default)
 				{
 					window.Tag = ETagType.Update;
 				}
@@ -330,7 +330,7 @@ namespace Editor.BLL.ImportExport.Import
 			{
 				LogContext.GetLogger().Print.Error(ex);
 				importReportModel.isError = true;
-				importReportModel.ErrorData = BuildErrorData(package.Line, null, null, ex.Message);
+				importReportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
 				return importReportModel;
 			}
 		}
@@ -376,7 +376,7 @@ namespace Editor.BLL.ImportExport.Import
 					StringTable.StringTable.Get(66388),
 					StringTable.StringTable.Get(66402)
 				};
-				MGroup group = GetGroupByName(package.ParentPlanName, package.ParentGroupName);
+				MGroup group = GetGroup(package.ParentPlanName, package.ParentGroupName);
 				// An empty package or an unknown parent group returns a report with no error, so
 				// the row is skipped silently.
 				if (package.Package == null || package.Package.Count == 0 || group == null)
@@ -396,7 +396,7 @@ namespace Editor.BLL.ImportExport.Import
 				BGuides.UpdateRepeat(guide);
 				// Tracking parameters are applied only when the parameter setting is Update, and
 				// only over the selectColumns fields.
-				if (selectResult.Setting.ParameterOpt == ParameterOperat.Update)
+				if (selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
 				{
 					BGuides.UpdateTrackPara(taskCommand.Key, guide, selectColumns, TrackParamName, TrackParamValue);
 				}
@@ -418,7 +418,7 @@ namespace Editor.BLL.ImportExport.Import
 				}
 				// A stored duplicate is updated only when the settings ask for it. Otherwise a new
 				// guide is inserted even though a duplicate exists.
-				if (guideDB != null && selectResult.Setting.FengwuOpt == FengwuOperat.Update)
+				if (guideDB != null && selectResult.Setting.FengwuOpt == FengwuOperat.Replace)
 				{
 					importReportModel = UpdateGuide(package, conn, treeEditStatusFactory, guide, guideDB, group);
 				}
@@ -432,7 +432,7 @@ namespace Editor.BLL.ImportExport.Import
 			{
 				LogContext.GetLogger().Print.Error(ex);
 				importReportModel.isError = true;
-				importReportModel.ErrorData = BuildErrorData(package.Line, null, null, ex.Message);
+				importReportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
 				return importReportModel;
 			}
 		}

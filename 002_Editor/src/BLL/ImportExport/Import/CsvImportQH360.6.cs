@@ -20,7 +20,7 @@ public partial class CsvImportQH360
         // Builds the failure report for one imported row and fills d as an MGuides record; d is
         // always assigned, even when the report comes back marked as failed.
         ImportReportModel a = new ImportReportModel();
-        a.DataType = Domain.CommEnum.EDataType.Gudie;
+        a.DataType = Domain.CommEnum.EDataType.Guides;
         a.isError = false;
         d = new MGuides();
         try
@@ -46,7 +46,7 @@ public partial class CsvImportQH360
                     // columns.
                     case "关键指引1链接"://关键指引1链接
                         var text = item.Data;
-                        fixUrl(ref text);//修正链接地址
+                        FormatUrl(ref text);//修正链接地址
                         d.Url11 = text;
                         break;
                     case "关键指引2"://关键指引
@@ -54,7 +54,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引2链接"://关键指引2链接
                         var text2 = item.Data;
-                        fixUrl(ref text2);//修正链接地址
+                        FormatUrl(ref text2);//修正链接地址
                         d.Url12 = text2;
                         break;
                     case "关键指引3"://关键指引
@@ -62,7 +62,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引3链接"://关键指引3链接
                         var text3 = item.Data;
-                        fixUrl(ref text3);//修正链接地址
+                        FormatUrl(ref text3);//修正链接地址
                         d.Url13 = text3;
                         break;
                     case "关键指引4"://关键指引
@@ -70,7 +70,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引4链接"://关键指引4链接
                         var text4 = item.Data;
-                        fixUrl(ref text4);//修正链接地址
+                        FormatUrl(ref text4);//修正链接地址
                         d.Url14 = text4;
                         break;
                     case "关键指引5"://关键指引
@@ -78,7 +78,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引5链接"://关键指引5链接
                         var text5 = item.Data;
-                        fixUrl(ref text5);//修正链接地址
+                        FormatUrl(ref text5);//修正链接地址
                         d.Url15 = text5;
                         break;
                     case "关键指引6"://关键指引
@@ -86,7 +86,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引6链接"://关键指引6链接
                         var text6 = item.Data;
-                        fixUrl(ref text6);//修正链接地址
+                        FormatUrl(ref text6);//修正链接地址
                         d.Url16 = text6;
                         break;
                     case "关键指引7"://关键指引
@@ -94,7 +94,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引7链接"://关键指引7链接
                         var text7 = item.Data;
-                        fixUrl(ref text7);//修正链接地址
+                        FormatUrl(ref text7);//修正链接地址
                         d.Url17 = text7;
                         break;
                     case "关键指引8"://关键指引
@@ -102,7 +102,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引8链接"://关键指引8链接
                         var text8 = item.Data;
-                        fixUrl(ref text8);//修正链接地址
+                        FormatUrl(ref text8);//修正链接地址
                         d.Url18 = text8;
                         break;
                     case "关键指引9"://关键指引
@@ -110,7 +110,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引9链接"://关键指引9链接
                         var text9 = item.Data;
-                        fixUrl(ref text9);//修正链接地址
+                        FormatUrl(ref text9);//修正链接地址
                         d.Url19 = text9;
                         break;
                     // The tenth pair maps to Text110 and Url110, which is the group number
@@ -121,7 +121,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引10链接"://关键指引10链接
                         var text10 = item.Data;
-                        fixUrl(ref text10);//修正链接地址
+                        FormatUrl(ref text10);//修正链接地址
                         d.Url110 = text10;
                         break;
                     // Headers that differ only by a trailing space or a trailing " 3" select the
@@ -136,7 +136,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引1链接 "://关键指引1链接
                         var text21 = item.Data;
-                        fixUrl(ref text21);//修正链接地址
+                        FormatUrl(ref text21);//修正链接地址
                         d.Url21 = text21;
                         break;
                     case "关键指引2 "://关键指引
@@ -144,7 +144,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引2链接 "://关键指引2链接
                         var text22 = item.Data;
-                        fixUrl(ref text22);//修正链接地址
+                        FormatUrl(ref text22);//修正链接地址
                         d.Url22 = text22;
                         break;
                     case "关键指引3 "://关键指引
@@ -152,7 +152,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引3链接 "://关键指引3链接
                         var text23 = item.Data;
-                        fixUrl(ref text23);//修正链接地址
+                        FormatUrl(ref text23);//修正链接地址
                         d.Url23 = text23;
                         break;
                     case "关键指引4 "://关键指引
@@ -160,7 +160,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引4链接 "://关键指引4链接
                         var text24 = item.Data;
-                        fixUrl(ref text24);//修正链接地址
+                        FormatUrl(ref text24);//修正链接地址
                         d.Url24 = text24;
                         break;
                     case "关键指引5 "://关键指引
@@ -168,7 +168,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引5链接 "://关键指引5链接
                         var text25 = item.Data;
-                        fixUrl(ref text25);//修正链接地址
+                        FormatUrl(ref text25);//修正链接地址
                         d.Url25 = text25;
                         break;
                     case "关键指引6 "://关键指引
@@ -176,7 +176,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引6链接 "://关键指引6链接
                         var text26 = item.Data;
-                        fixUrl(ref text26);//修正链接地址
+                        FormatUrl(ref text26);//修正链接地址
                         d.Url26 = text26;
                         break;
                     case "关键指引7 "://关键指引
@@ -184,7 +184,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引7链接 "://关键指引7链接
                         var text27 = item.Data;
-                        fixUrl(ref text27);//修正链接地址
+                        FormatUrl(ref text27);//修正链接地址
                         d.Url27 = text27;
                         break;
                     case "关键指引8 "://关键指引
@@ -192,7 +192,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引8链接 "://关键指引8链接
                         var text28 = item.Data;
-                        fixUrl(ref text28);//修正链接地址
+                        FormatUrl(ref text28);//修正链接地址
                         d.Url28 = text28;
                         break;
                     case "关键指引9 "://关键指引
@@ -200,7 +200,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引9链接 "://关键指引9链接
                         var text29 = item.Data;
-                        fixUrl(ref text29);//修正链接地址
+                        FormatUrl(ref text29);//修正链接地址
                         d.Url29 = text29;
                         break;
                     case "关键指引10 "://关键指引
@@ -208,7 +208,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引10链接 "://关键指引10链接
                         var text210 = item.Data;
-                        fixUrl(ref text210);//修正链接地址
+                        FormatUrl(ref text210);//修正链接地址
                         d.Url210 = text210;
                         break;
                     // The third group uses the suffix " 3" where the second uses only a space; a
@@ -222,7 +222,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引1链接 3"://关键指引1链接
                         var text31 = item.Data;
-                        fixUrl(ref text31);//修正链接地址
+                        FormatUrl(ref text31);//修正链接地址
                         d.Url31 = text31;
                         break;
                     case "关键指引2 3"://关键指引
@@ -230,7 +230,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引2链接 3"://关键指引2链接
                         var text32 = item.Data;
-                        fixUrl(ref text32);//修正链接地址
+                        FormatUrl(ref text32);//修正链接地址
                         d.Url32 = text32;
                         break;
                     case "关键指引3 3"://关键指引
@@ -238,7 +238,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引3链接 3"://关键指引3链接
                         var text33 = item.Data;
-                        fixUrl(ref text33);//修正链接地址
+                        FormatUrl(ref text33);//修正链接地址
                         d.Url33 = text33;
                         break;
                     case "关键指引4 3"://关键指引
@@ -246,7 +246,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引4链接 3"://关键指引4链接
                         var text34 = item.Data;
-                        fixUrl(ref text34);//修正链接地址
+                        FormatUrl(ref text34);//修正链接地址
                         d.Url34 = text34;
                         break;
                     case "关键指引5 3"://关键指引
@@ -254,7 +254,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引5链接 3"://关键指引5链接
                         var text35 = item.Data;
-                        fixUrl(ref text35);//修正链接地址
+                        FormatUrl(ref text35);//修正链接地址
                         d.Url35 = text35;
                         break;
                     case "关键指引6 3"://关键指引
@@ -262,7 +262,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引6链接 3"://关键指引6链接
                         var text36 = item.Data;
-                        fixUrl(ref text36);//修正链接地址
+                        FormatUrl(ref text36);//修正链接地址
                         d.Url36 = text36;
                         break;
                     case "关键指引7 3"://关键指引
@@ -270,7 +270,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引7链接 3"://关键指引7链接
                         var text37 = item.Data;
-                        fixUrl(ref text37);//修正链接地址
+                        FormatUrl(ref text37);//修正链接地址
                         d.Url37 = text37;
                         break;
                     case "关键指引8 3"://关键指引
@@ -278,7 +278,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引8链接 3"://关键指引8链接
                         var text38 = item.Data;
-                        fixUrl(ref text38);//修正链接地址
+                        FormatUrl(ref text38);//修正链接地址
                         d.Url38 = text38;
                         break;
                     case "关键指引9 3"://关键指引
@@ -286,7 +286,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引9链接 3"://关键指引9链接
                         var text39 = item.Data;
-                        fixUrl(ref text39);//修正链接地址
+                        FormatUrl(ref text39);//修正链接地址
                         d.Url39 = text39;
                         break;
                     case "关键指引10 3"://关键指引
@@ -294,7 +294,7 @@ public partial class CsvImportQH360
                         break;
                     case "关键指引10链接 3"://关键指引10链接
                         var text310 = item.Data;
-                        fixUrl(ref text310);//修正链接地址
+                        FormatUrl(ref text310);//修正链接地址
                         d.Url310 = text310;
                         break;
                     // This is the only column that can fail the row. An unrecognised status stops
@@ -302,7 +302,7 @@ public partial class CsvImportQH360
                     // filled.
                     case "录入状态": //录入状态
                         Domain.CommEnum.EPause pause;
-                        if (helper.isPauseEnum(item.Data, out pause))//枚举转换
+                        if (helper.TryParsePause(item.Data, out pause))//枚举转换
                         {
                             d.Pause = pause;
                         }
@@ -311,7 +311,7 @@ public partial class CsvImportQH360
                             a.isError = true;
                             // The error records this row's Line and the column's Title next to the
                             // bad value, so the report can point to the exact cell.
-                            a.ErrorData = _addErrorMessage(c.Line, item.Title, item.Data, "枚举转换失败");
+                            a.ErrorData = getErrorData(c.Line, item.Title, item.Data, "枚举转换失败");
                             return a;
                         }
                         break;
@@ -329,7 +329,7 @@ public partial class CsvImportQH360
         {
             LogContext.GetLogger().Print.Error(ex);
             a.isError = true;
-            a.ErrorData = _addErrorMessage(c.Line, null, null, ex.Message);
+            a.ErrorData = getErrorData(c.Line, null, null, ex.Message);
             return a;
         }
     }

@@ -25,7 +25,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel InsertGuide(ImportPackageModel package, DbConnection conn, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, MGuides info, MGroup group)
 		{
 			ImportReportModel importReportModel = new ImportReportModel();
-			importReportModel.DataType = EDataType.FengDan;
+			importReportModel.DataType = EDataType.Guides;
 			importReportModel.isError = false;
 			try
 			{
@@ -62,14 +62,14 @@ namespace Editor.BLL.ImportExport.Import
 				DbCommand command = null;
 				// Insert commands are cached per data type and reused across rows on the same
 				// connection. The cache must be cleared if the connection changes.
-				if (this.insertCommands.ContainsKey(EDataType.FengDan))
+				if (this.insertCommands.ContainsKey(EDataType.Guides))
 				{
-					command = this.insertCommands[EDataType.FengDan];
+					command = this.insertCommands[EDataType.Guides];
 				}
 				else
 				{
 					command = DalFactory.EditorDB.Guides.GetInsertCommand(conn);
-					this.insertCommands[EDataType.FengDan] = command;
+					this.insertCommands[EDataType.Guides] = command;
 				}
 				DalFactory.EditorDB.Guides.SetParameter(command, info);
 				DalFactory.EditorDB.Guides.ExecuteNonQuery(command);
@@ -77,14 +77,14 @@ namespace Editor.BLL.ImportExport.Import
 				this.groupUuidMap[info.GroupUUID] = info.GroupUUID;
 				// The grid and tree trackers are updated only after the insert succeeds. An
 				// exception skips them, so the trackers never list a row that was not written.
-				gridIndexFactory.Add(EDataType.FengDan, group.UUID, info.UUID);
-				treeEditStatusFactory.Add(EDataType.FengDan, group.UUID);
+				gridIndexFactory.Add(EDataType.Guides, group.UUID, info.UUID);
+				treeEditStatusFactory.Add(EDataType.Guides, group.UUID);
 			}
 			catch (Exception ex)
 			{
 				LogContext.GetLogger().Print.Error(ex);
 				importReportModel.isError = true;
-				importReportModel.ErrorData = this.CreateErrorData(package.Line, null, null, ex.Message);
+				importReportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
 			}
 			return importReportModel;
 
@@ -99,7 +99,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel UpdateGuide(ImportPackageModel package, DbConnection conn, TreeEditStatusFactory treeEditStatusFactory, MGuides sourceInfo, MGuides checkInfo, MGroup group)
         {
             ImportReportModel model = new ImportReportModel();
-            model.DataType = EDataType.FengDan;
+            model.DataType = EDataType.Guides;
             model.isError = false;
             try
             {
@@ -117,9 +117,9 @@ namespace Editor.BLL.ImportExport.Import
                     }
                 }
                 DbCommand updateCommand = null;
-                if (this.updateCommands.ContainsKey(EDataType.FengDan))
+                if (this.updateCommands.ContainsKey(EDataType.Guides))
                 {
-                    updateCommand = this.updateCommands[EDataType.FengDan];
+                    updateCommand = this.updateCommands[EDataType.Guides];
                 }
                 else
                 {
@@ -128,17 +128,17 @@ namespace Editor.BLL.ImportExport.Import
                     // Later packages with a different set of columns still run with the first
                     // column set, so a cached command and a per-call column list can disagree.
                     updateCommand = DalFactory.EditorDB.Guides.GetUpdateCommand(conn, 0, updateColumns.ToArray());
-                    this.updateCommands[EDataType.FengDan] = updateCommand;
+                    this.updateCommands[EDataType.Guides] = updateCommand;
                 }
                 DbCommand checkCommand = null;
-                if (this.defaultTagCommands.ContainsKey(EDataType.FengDan))
+                if (this.defaultTagCommands.ContainsKey(EDataType.Guides))
                 {
-                    checkCommand = this.defaultTagCommands[EDataType.FengDan];
+                    checkCommand = this.defaultTagCommands[EDataType.Guides];
                 }
                 else
                 {
                     checkCommand = DalFactory.EditorDB.Guides.GetDefaultTagCommand(conn, 0);
-                    this.defaultTagCommands[EDataType.FengDan] = checkCommand;
+                    this.defaultTagCommands[EDataType.Guides] = checkCommand;
                 }
                 // The target row's UUID and tag are copied onto the imported data before
                 // validation and before the row is written, because the update is keyed on this
@@ -195,9 +195,9 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 // Only rows tagged Normal become Edit. Rows already tagged Add or Edit keep their
                 // tag, so a record added locally still counts as an addition.
-                if (sourceInfo.Tag == ETagType.Normal)
+                if (sourceInfo.Tag == ETagType.Default)
                 {
-                    sourceInfo.Tag = ETagType.Edit;
+                    sourceInfo.Tag = ETagType.Update;
                 }
                 // Records which guides this import changed. The set is kept on the instance for
                 // use outside this method.
@@ -212,13 +212,13 @@ namespace Editor.BLL.ImportExport.Import
                     DalFactory.EditorDB.Guides.SetParameter(checkCommand, StringTable.StringTable.Get(27442), sourceInfo.UUID);
                     DalFactory.EditorDB.Guides.ExecuteNonQuery(checkCommand);
                 }
-                treeEditStatusFactory.Add(EDataType.FengDan, group.UUID);
+                treeEditStatusFactory.Add(EDataType.Guides, group.UUID);
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
                 model.isError = true;
-                model.ErrorData = CreateErrorData(package.Line, null, null, ex.Message);
+                model.ErrorData = getErrorData(package.Line, null, null, ex.Message);
             }
             return model;
         }
@@ -232,7 +232,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel ImportLinks(DbConnection conn, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, ImportPackageModel package)
 		{
 			ImportReportModel importReportModel = new ImportReportModel();
-			importReportModel.DataType = EDataType.JingWangLuYou;
+			importReportModel.DataType = EDataType.Links;
 			importReportModel.isError = false;
 			try
 			{
@@ -274,7 +274,7 @@ namespace Editor.BLL.ImportExport.Import
 				// The duplicate key is computed before the lookup below, because the lookup
 				// matches on it.
 				BLinks.UpdateRepeat(jingWangLuYouSource);
-				if (this.selectResult.Setting.ParameterOpt == ParameterOperat.Update)
+				if (this.selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
 				{
 					BLinks.UpdateTrackPara(this.taskCommand.Key, jingWangLuYouSource, updateColumns, this.TrackParamName, this.TrackParamValue);
 				}
@@ -296,20 +296,20 @@ namespace Editor.BLL.ImportExport.Import
 				}
 				// A match updates the existing link only when the option is set to Update.
 				// Otherwise a second row with the same duplicate key is inserted.
-				if (jingWangLuYouCheck != null && this.selectResult.Setting.FengwuOpt == FengwuOperat.Update)
+				if (jingWangLuYouCheck != null && this.selectResult.Setting.FengwuOpt == FengwuOperat.Replace)
 				{
-					importReportModel = this.UpdateLink(package, conn, treeEditStatusFactory, jingWangLuYouSource, jingWangLuYouCheck, parentGroup);
+					importReportModel = ExecuteData12Update(package, conn, treeEditStatusFactory, jingWangLuYouSource, jingWangLuYouCheck, parentGroup);
 				}
 				else
 				{
-					importReportModel = this.InsertLink(package, conn, gridIndexFactory, treeEditStatusFactory, jingWangLuYouSource, parentGroup);
+					importReportModel = ExecuteData12Insert(package, conn, gridIndexFactory, treeEditStatusFactory, jingWangLuYouSource, parentGroup);
 				}
 			}
 			catch (Exception ex)
 			{
 				LogContext.GetLogger().Print.Error(ex);
 				importReportModel.isError = true;
-				importReportModel.ErrorData = this.CreateErrorData(package.Line, null, null, ex.Message);
+				importReportModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
 			}
 			return importReportModel;
 		}
@@ -322,7 +322,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel MapLinkColumns(ImportPackageModel package, out MLinks model)
         {
             ImportReportModel repModel = new ImportReportModel();
-            repModel.DataType = EDataType.JingWangLuYou;
+            repModel.DataType = EDataType.Links;
             repModel.isError = false;
             model = new MLinks();
             try
@@ -344,7 +344,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(65944))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url1 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69282))
@@ -358,7 +358,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(65956))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url2 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69310))
@@ -372,7 +372,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(65968))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url3 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69338))
@@ -386,7 +386,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(65980))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url4 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69366))
@@ -400,7 +400,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(66418))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url5 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69394))
@@ -414,7 +414,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(66430))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url6 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69422))
@@ -428,7 +428,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(66442))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url7 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69450))
@@ -442,7 +442,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(66454))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url8 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69478))
@@ -456,7 +456,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(66466))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url9 = url;
                     }
                     else if (column == StringTable.StringTable.Get(69506))
@@ -470,7 +470,7 @@ namespace Editor.BLL.ImportExport.Import
                     else if (column == StringTable.StringTable.Get(66478))
                     {
                         url = item.Data;
-                        this.NormalizeUrl(ref url);
+                        FormatUrl(ref url);
                         model.Url10 = url;
                     }
                     else if (column == StringTable.StringTable.Get(58544))
@@ -483,7 +483,7 @@ namespace Editor.BLL.ImportExport.Import
                         else
                         {
                             repModel.isError = true;
-                            repModel.ErrorData = this.CreateErrorData(package.Line, item.Title, item.Data, StringTable.StringTable.Get(67086));
+                            repModel.ErrorData = getErrorData(package.Line, item.Title, item.Data, StringTable.StringTable.Get(67086));
                             return repModel;
                         }
                     }
@@ -494,7 +494,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 repModel.isError = true;
-                repModel.ErrorData = CreateErrorData(package.Line, null, null, ex.Message);
+                repModel.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return repModel;
             }
         }

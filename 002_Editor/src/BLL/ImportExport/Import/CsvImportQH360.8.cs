@@ -14,6 +14,8 @@ using System.Runtime.CompilerServices;
 using Pro.Common;
 using App.Logging;
 
+using Editor.Domain.EditorDB.TableColumn;
+using DataExchangeColumn = Editor.Domain.EditorDB.TableColumn.CLists;
 namespace Editor.BLL.ImportExport.Import
 {
     public partial class CsvImportQH360
@@ -28,7 +30,7 @@ namespace Editor.BLL.ImportExport.Import
             TreeEditStatusFactory treeEditStatusFactory, MLinks model, MGroup group)
         {
             var report = new ImportReportModel();
-            report.DataType = EDataType.links;
+            report.DataType = EDataType.Links;
             report.isError = false;
             try
             {
@@ -77,14 +79,14 @@ namespace Editor.BLL.ImportExport.Import
                 // One insert command per data type is prepared on the first row and reused for
                 // every later row on this connection. Only the parameters change between rows.
                 DbCommand dbCommand = null;
-                if (insertCommands.ContainsKey(EDataType.links))
+                if (insertCommands.ContainsKey(EDataType.Links))
                 {
-                    dbCommand = insertCommands[EDataType.links];
+                    dbCommand = insertCommands[EDataType.Links];
                 }
                 else
                 {
                     dbCommand = DalFactory.EditorDB.Links.GetInsertCommand(con);
-                    insertCommands[EDataType.links] = dbCommand;
+                    insertCommands[EDataType.Links] = dbCommand;
                 }
                 DalFactory.EditorDB.Links.SetParameter(dbCommand, model);
                 DalFactory.EditorDB.Links.ExecuteNonQuery(dbCommand);
@@ -93,8 +95,8 @@ namespace Editor.BLL.ImportExport.Import
                 groupUuidMap[model.GroupUUID] = model.GroupUUID;
                 // The new sitelink is registered in the grid index under its group, and the group
                 // is marked edited in the tree.
-                gridIndexFactory.Add(Editor.Domain.CommEnum.EDataType.links, group.UUID, model.UUID);
-                treeEditStatusFactory.Add(EDataType.links, group.UUID);
+                gridIndexFactory.Add(Editor.Domain.CommEnum.EDataType.Links, group.UUID, model.UUID);
+                treeEditStatusFactory.Add(EDataType.Links, group.UUID);
                 return report;
             }
             catch (Exception exc)
@@ -102,7 +104,7 @@ namespace Editor.BLL.ImportExport.Import
                 LogContext.GetLogger().Print.Error(exc);
                 report.isError = true;
                 //保存报错信息
-                report.ErrorData = GetErrorImportDataLine(line.Line, null, null, exc.Message);
+                report.ErrorData = getErrorData(line.Line, null, null, exc.Message);
                 return report;
             }
         }
@@ -115,13 +117,13 @@ namespace Editor.BLL.ImportExport.Import
             TreeEditStatusFactory treeEditStatusFactory, MLinks newModel, MLinks oldModel, MGroup group)
         {
             var report = new ImportReportModel();
-            report.DataType = EDataType.links;
+            report.DataType = EDataType.Links;
             report.isError = false;
             try
             {
-                // Tag, LocalStatus and WEBSITE_NAME are always written. Other columns are written
+                // Tag and LocalStatus are always written. Other columns are written
                 // only when the CSV row supplied them and they are known sitelink columns.
-                List<string> UpdateColumns = new List<string> { JW_Links.__Tag, JW_Links.__LocalStatus, JW_Links.__WEBSITE_NAME };
+                List<string> UpdateColumns = new List<string> { CLinks.Tag, CLinks.LocalStatus };
                 foreach (var vv in line.Package)
                 {
                     if (ImportUpdateColumn.QH360Column.LinksColumn.ContainsKey(vv.Column))
@@ -133,23 +135,23 @@ namespace Editor.BLL.ImportExport.Import
                 DbCommand dbCommand = null;
                 // The update command is cached from the first updated row, so its column list
                 // comes from that row. Later rows reuse it with their own values.
-                if (updateCommands.ContainsKey(EDataType.links))
+                if (updateCommands.ContainsKey(EDataType.Links))
                 {
-                    dbCommand = updateCommands[EDataType.links];
+                    dbCommand = updateCommands[EDataType.Links];
                 }
                 else
                 {
                     dbCommand = DalFactory.EditorDB.Links.GetUpdateCommand(con, 0, UpdateColumns.ToArray());
-                    updateCommands[EDataType.links] = dbCommand;
+                    updateCommands[EDataType.Links] = dbCommand;
                 }
-                if (defaultTagCommands.ContainsKey(EDataType.links))
+                if (defaultTagCommands.ContainsKey(EDataType.Links))
                 {
-                    dbCommandResetTag = defaultTagCommands[EDataType.links];
+                    dbCommandResetTag = defaultTagCommands[EDataType.Links];
                 }
                 else
                 {
                     dbCommandResetTag = DalFactory.EditorDB.Links.GetDefaultTagCommand(con, 0);
-                    defaultTagCommands[EDataType.links] = dbCommandResetTag;
+                    defaultTagCommands[EDataType.Links] = dbCommandResetTag;
                 }
                 //验证数据
                 newModel.UUID = oldModel.UUID;
@@ -183,13 +185,13 @@ namespace Editor.BLL.ImportExport.Import
                     }
                     else
                     {
-                        newLocalStatusModels.RemoveAll(vvv => vvv.ColumnName == LocalStatus.errorUrl || vvv.ColumnName == LocalStatus.errorDisplayUrl || vvv.ColumnName == LocalStatus.errorWebSiteName || vvv.ColumnName == LocalStatus.errorPauseTag);//删除旧状态
+                        newLocalStatusModels.RemoveAll(vvv => UpdateColumns.Contains(vvv.ColumnName));//删除旧状态
                     }
                     newLocalStatusModels.AddRange(localStatusModels);
                 }
                 else if (newLocalStatusModels != null)
                 {
-                    newLocalStatusModels.RemoveAll(vvv => vvv.ColumnName == LocalStatus.errorUrl || vvv.ColumnName == LocalStatus.errorDisplayUrl || vvv.ColumnName == LocalStatus.errorWebSiteName || vvv.ColumnName == LocalStatus.errorPauseTag);//删除旧状态
+                    newLocalStatusModels.RemoveAll(vvv => UpdateColumns.Contains(vvv.ColumnName));//删除旧状态
 
                 }
 
@@ -203,23 +205,23 @@ namespace Editor.BLL.ImportExport.Import
                 }
 
                 //直接正常计划
-                if (newModel.Tag == ETagType.none)
+                if (newModel.Tag == ETagType.Default)
                 {
-                    newModel.Tag = ETagType.normalPlan;
+                    newModel.Tag = ETagType.Update;
                 }
                 // Collects the UUID of every updated sitelink in this import.
                 tr1tJKTP6G.Add(newModel.UUID);
-                DalFactory.EditorDB.Links.SetParameter(dbCommand, JW_Links.__ID, newModel.UUID);
+                DalFactory.EditorDB.Links.SetParameter(dbCommand, CLinks.ID, newModel.UUID);
                 DalFactory.EditorDB.Links.SetParameter(dbCommand, newModel, UpdateColumns.ToArray());
                 DalFactory.EditorDB.Links.ExecuteNonQuery(dbCommand);
                 // When tag checking is on, a second command on the same UUID sets the tag to its
                 // default after the main update.
                 if (EditorConfig.IgnoreTagCheck == 0)
                 {
-                    DalFactory.EditorDB.Links.SetParameter(dbCommandResetTag, JW_Links.__ID, newModel.UUID);
+                    DalFactory.EditorDB.Links.SetParameter(dbCommandResetTag, CLinks.ID, newModel.UUID);
                     DalFactory.EditorDB.Links.ExecuteNonQuery(dbCommandResetTag);
                 }
-                treeEditStatusFactory.Add(EDataType.links, group.UUID);
+                treeEditStatusFactory.Add(EDataType.Links, group.UUID);
                 return report;
             }
             catch (Exception exc)
@@ -227,7 +229,7 @@ namespace Editor.BLL.ImportExport.Import
                 LogContext.GetLogger().Print.Error(exc);
                 report.isError = true;
                 //保存报错信息
-                report.ErrorData = GetErrorImportDataLine(line.Line, null, null, exc.Message);
+                report.ErrorData = getErrorData(line.Line, null, null, exc.Message);
                 return report;
             }
         }
@@ -241,16 +243,16 @@ namespace Editor.BLL.ImportExport.Import
             ImportPackageModel line)
         {
             var report = new ImportReportModel();
-            report.DataType = EDataType.lists;
+            report.DataType = EDataType.Lists;
             report.isError = false;
             try
             {
                 // These six URL columns are the ones that receive tracking parameters when
                 // tracking is selected in the import settings.
-                List<string> repeatColumn = new List<string>{JW_Lists.__Url1,JW_Lists.__Url2,JW_Lists.__Url3,
-                JW_Lists.__Url4,JW_Lists.__Url5,JW_Lists.__Url6,
+                List<string> repeatColumn = new List<string>{CLists.Url1,CLists.Url2,CLists.Url3,
+                CLists.Url4,CLists.Url5,CLists.Url6,
                 };
-                var parent = GetByParentName(line.ParentPlanName, line.ParentGroupName);
+                var parent = GetGroup(line.ParentPlanName, line.ParentGroupName);
                 // A row with no cells, or one whose plan and group names match no existing group,
                 // is skipped. It counts as success with no error data.
                 if (line.Package == null || line.Package.Count == 0 || parent == null)
@@ -270,29 +272,29 @@ namespace Editor.BLL.ImportExport.Import
                 // The repeat key is computed before tracking parameters are added, so the
                 // duplicate lookup below matches on values without those parameters.
                 BLL.EditorDB.BLists.UpdateRepeat(model);
-                if (selectResult.Setting.ParameterOpt == ParameterOperat.tracking)
+                if (selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                 {
                     BLL.EditorDB.BLists.UpdateTrackPara(taskCommand.Key, model, repeatColumn, TrackParamName, TrackParamValue);
                 }
                 MLists oldModel = null;
                 // Groups tagged as backup are never searched for duplicates, so every list row
                 // imported into them is inserted as new.
-                if (parent.Tag != ETagType.backup)
+                if (parent.Tag != ETagType.Add)
                 {
                     oldModel = BLL.EditorDB.BLists.GetByRepeat(taskCommand.Key, parent.PlanUUID, parent.UUID, model.Repeat,
-                    JW_Lists.__ID, JW_Lists.__Tag, JW_Lists.__LocalStatus);
+                    CLists.ID, CLists.Tag, CLists.LocalStatus);
                 }
                 // An existing match is updated only when the update option is selected. Otherwise
                 // the row is inserted even when a duplicate exists.
-                if (oldModel != null && selectResult.Setting.FengwuOpt == FengwuOperat.update)
+                if (oldModel != null && selectResult.Setting.FengwuOpt == FengwuOperat.Replace)
                 {
                     //更新
-                    report = ExecuteData13Update(line, con, treeEditStatusFactory, model, oldModel, parent);
+                    report = Import_Provider_Update(line, con, treeEditStatusFactory, model, oldModel, parent);
                 }
                 else
                 {
                     //插入
-                    report = ExecuteData13Insert(line, con, gridIndexFactory, treeEditStatusFactory, model, parent);
+                    report = Import_Provider_Add(line, con, gridIndexFactory, treeEditStatusFactory, model, parent);
                 }
                 return report;
             }
@@ -301,7 +303,7 @@ namespace Editor.BLL.ImportExport.Import
                 LogContext.GetLogger().Print.Error(exc);
                 report.isError = true;
                 //保存报错信息
-                report.ErrorData = GetErrorImportDataLine(line.Line, null, null, exc.Message);
+                report.ErrorData = getErrorData(line.Line, null, null, exc.Message);
                 return report;
             }
         }
@@ -315,7 +317,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel DataByPackage13(ImportPackageModel line, out MLists model)
         {
             var report = new ImportReportModel();
-            report.DataType = EDataType.lists;
+            report.DataType = EDataType.Lists;
             report.isError = false;
             model = new MLists();
             try
@@ -339,7 +341,7 @@ namespace Editor.BLL.ImportExport.Import
                             // it is stored, so URLs are normalised in the same way as other
                             // imports.
                             var url1 = p.Data;
-                            ImportExportNewRule(ref url1);
+                            FormatUrl(ref url1);
                             model.Url1 = url1;
                             break;
                         case DataExchangeColumn.ClickTitle1:
@@ -356,7 +358,7 @@ namespace Editor.BLL.ImportExport.Import
                             break;
                         case DataExchangeColumn.Url2:
                             var url2 = p.Data;
-                            ImportExportNewRule(ref url2);
+                            FormatUrl(ref url2);
                             model.Url2 = url2;
                             break;
                         case DataExchangeColumn.ClickTitle2:
@@ -373,7 +375,7 @@ namespace Editor.BLL.ImportExport.Import
                             break;
                         case DataExchangeColumn.Url3:
                             var url3 = p.Data;
-                            ImportExportNewRule(ref url3);
+                            FormatUrl(ref url3);
                             model.Url3 = url3;
                             break;
                         case DataExchangeColumn.ClickTitle3:
@@ -390,7 +392,7 @@ namespace Editor.BLL.ImportExport.Import
                             break;
                         case DataExchangeColumn.Url4:
                             var url4 = p.Data;
-                            ImportExportNewRule(ref url4);
+                            FormatUrl(ref url4);
                             model.Url4 = url4;
                             break;
                         case DataExchangeColumn.ClickTitle4:
@@ -407,7 +409,7 @@ namespace Editor.BLL.ImportExport.Import
                             break;
                         case DataExchangeColumn.Url5:
                             var url5 = p.Data;
-                            ImportExportNewRule(ref url5);
+                            FormatUrl(ref url5);
                             model.Url5 = url5;
                             break;
                         case DataExchangeColumn.ClickTitle5:
@@ -424,7 +426,7 @@ namespace Editor.BLL.ImportExport.Import
                             break;
                         case DataExchangeColumn.Url6:
                             var url6 = p.Data;
-                            ImportExportNewRule(ref url6);
+                            FormatUrl(ref url6);
                             model.Url6 = url6;
                             break;
                         case DataExchangeColumn.ClickTitle6:
@@ -435,14 +437,14 @@ namespace Editor.BLL.ImportExport.Import
                             // Pause must convert to a pause value. Any other text rejects the
                             // whole row with the column title, the cell value and a message that
                             // the pause flag may only be "yes" or "no".
-                            if (helper.ConvertPause(p.Data, out ePause))
+                            if (helper.TryParsePause(p.Data, out ePause))
                             {
                                 model.Pause = ePause;
                             }
                             else
                             {
                                 report.isError = true;
-                                report.ErrorData = GetErrorImportDataLine(line.Line, p.Title, p.Data, "暂停标记只能为“是”或者“否”！");
+                                report.ErrorData = getErrorData(line.Line, p.Title, p.Data, "暂停标记只能为“是”或者“否”！");
                                 return report;
                             }
                             break;
@@ -456,7 +458,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(exc);
                 report.isError = true;
-                report.ErrorData = GetErrorImportDataLine(line.Line, null, null, exc.Message);
+                report.ErrorData = getErrorData(line.Line, null, null, exc.Message);
                 return report;
             }
         }

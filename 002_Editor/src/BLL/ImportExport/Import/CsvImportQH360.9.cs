@@ -17,6 +17,9 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 
+using Editor.Domain.EditorDB.TableColumn;
+using ListsColumn = Editor.Domain.EditorDB.TableColumn.CLists;
+using PCShortSublinksColumn = Editor.Domain.EditorDB.TableColumn.CPCShortSublinks;
 namespace Editor.BLL.ImportExport.Import
 {
     public partial class CsvImportQH360
@@ -26,7 +29,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel Import_Provider_Add(ImportPackageModel package, DbConnection conn, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, MLists mainModel, MGroup parent)
         {
             ImportReportModel report = new ImportReportModel();
-            report.DataType = EDataType.推广单元;
+            report.DataType = EDataType.Lists;
             report.isError = false;
             try
             {
@@ -63,19 +66,19 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 else
                 {
-                    mainModel.LocalStatus = report_results.SerializeObject();
+                    mainModel.LocalStatus = JsonHelper.SerializeObject(report_results);
                 }
                 DbCommand insert_Command = null;
                 // One insert command per data type is prepared on this connection and reused for
                 // every later row.
-                if (this.insertCommands.ContainsKey(EDataType.推广单元))
+                if (this.insertCommands.ContainsKey(EDataType.Lists))
                 {
-                    insert_Command = this.insertCommands[EDataType.推广单元];
+                    insert_Command = this.insertCommands[EDataType.Lists];
                 }
                 else
                 {
                     insert_Command = DalFactory.EditorDB.Lists.GetInsertCommand(conn);
-                    this.insertCommands[EDataType.推广单元] = insert_Command;
+                    this.insertCommands[EDataType.Lists] = insert_Command;
                 }
                 DalFactory.EditorDB.Lists.SetParameter(insert_Command, mainModel);
                 DalFactory.EditorDB.Lists.ExecuteNonQuery(insert_Command);
@@ -84,15 +87,15 @@ namespace Editor.BLL.ImportExport.Import
                 this.groupUuidMap[mainModel.GroupUUID] = mainModel.GroupUUID;
                 // Records the new unit under its group in the grid order and flags the group's
                 // tree status for refresh.
-                gridIndexFactory.Add(EDataType.推广单元, parent.UUID, mainModel.UUID);
-                treeEditStatusFactory.Add(EDataType.推广单元, parent.UUID);
+                gridIndexFactory.Add(EDataType.Lists, parent.UUID, mainModel.UUID);
+                treeEditStatusFactory.Add(EDataType.Lists, parent.UUID);
                 return report;
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
                 report.isError = true;
-                report.ErrorData = Error_Plan(package.Line, null, null, ex.Message);
+                report.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return report;
             }
         }
@@ -102,13 +105,13 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel Import_Provider_Update(ImportPackageModel package, DbConnection conn, TreeEditStatusFactory treeEditStatusFactory, MLists mainModel, MLists package_Item, MGroup parent)
         {
             ImportReportModel report = new ImportReportModel();
-            report.DataType = EDataType.推广单元;
+            report.DataType = EDataType.Lists;
             report.isError = false;
             try
             {
                 // LocalStatus, Tag and Bak2 are always written, even when the CSV row carries none
                 // of them. Imported columns are added only if the 360 update map lists them.
-                List<string> update_Columns = new List<string>() { ListsColumn.LocalStatus, ListsColumn.Tag, ListsColumn.Bak2 };
+                List<string> update_Columns = new List<string>() { ListsColumn.LocalStatus, ListsColumn.Tag, ListsColumn.Tag };
                 foreach (var p in package.Package)
                 {
                     if (ImportUpdateColumn.QH360Column.ListsColumn.ContainsKey(p.Column))
@@ -117,9 +120,9 @@ namespace Editor.BLL.ImportExport.Import
                     }
                 }
                 DbCommand update_Command;
-                if (this.updateCommands.ContainsKey(EDataType.推广单元))
+                if (this.updateCommands.ContainsKey(EDataType.Lists))
                 {
-                    update_Command = this.updateCommands[EDataType.推广单元];
+                    update_Command = this.updateCommands[EDataType.Lists];
                 }
                 else
                 {
@@ -127,17 +130,17 @@ namespace Editor.BLL.ImportExport.Import
                     // comes from the first row that reaches here. Later rows reuse those columns
                     // whatever their own package holds.
                     update_Command = DalFactory.EditorDB.Lists.GetUpdateCommand(conn, 0, update_Columns.ToArray());
-                    this.updateCommands[EDataType.推广单元] = update_Command;
+                    this.updateCommands[EDataType.Lists] = update_Command;
                 }
                 DbCommand tag_Command;
-                if (this.defaultTagCommands.ContainsKey(EDataType.推广单元))
+                if (this.defaultTagCommands.ContainsKey(EDataType.Lists))
                 {
-                    tag_Command = this.defaultTagCommands[EDataType.推广单元];
+                    tag_Command = this.defaultTagCommands[EDataType.Lists];
                 }
                 else
                 {
                     tag_Command = DalFactory.EditorDB.Lists.GetDefaultTagCommand(conn, 0);
-                    this.defaultTagCommands[EDataType.推广单元] = tag_Command;
+                    this.defaultTagCommands[EDataType.Lists] = tag_Command;
                 }
                 // Take UUID and Tag from the stored row so the update targets that row and the tag
                 // rule below sees its current tag.
@@ -158,7 +161,7 @@ namespace Editor.BLL.ImportExport.Import
                     }
                 }
                 //加载之前状态
-                var report_results_Helper = package_Item.LocalStatus.Deserialize<List<LocalStatusModel>>();
+                var report_results_Helper = JsonHelper.Deserialize<List<LocalStatusModel>>(package_Item.LocalStatus);
                 if (report_results != null && report_results.Count > 0)
                 {
                     if (report_results_Helper == null)
@@ -193,11 +196,11 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 else
                 {
-                    mainModel.LocalStatus = report_results_Helper.SerializeObject();
+                    mainModel.LocalStatus = JsonHelper.SerializeObject(report_results_Helper);
                 }
                 // Imported content changes the row, so a row marked checked goes back to
                 // unchecked. Other tag values are left as they are.
-                if (mainModel.Tag == ETagType.已校) mainModel.Tag = ETagType.未校;
+                if (mainModel.Tag == ETagType.Default) mainModel.Tag = ETagType.Update;
                 this.qKUtradvia.Add(mainModel.UUID);
                 DalFactory.EditorDB.Lists.SetParameter(update_Command, ListsColumn.UUID, mainModel.UUID);
                 DalFactory.EditorDB.Lists.SetParameter(update_Command, mainModel, update_Columns.ToArray());
@@ -210,14 +213,14 @@ namespace Editor.BLL.ImportExport.Import
                     DalFactory.EditorDB.Lists.ExecuteNonQuery(tag_Command);
                 }
                 //设置排序规则
-                treeEditStatusFactory.Add(EDataType.推广单元, parent.UUID);
+                treeEditStatusFactory.Add(EDataType.Lists, parent.UUID);
                 return report;
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
                 report.isError = true;
-                report.ErrorData = Error_Plan(package.Line, null, null, ex.Message);
+                report.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return report;
             }
         }
@@ -227,7 +230,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel Import_Provider_AddDouble(DbConnection conn, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, ImportPackageModel package)
         {
             ImportReportModel report = new ImportReportModel();
-            report.DataType = EDataType.双链;
+            report.DataType = EDataType.PCShortSublinks;
             report.isError = false;
 
             try
@@ -236,7 +239,7 @@ namespace Editor.BLL.ImportExport.Import
                     PCShortSublinksColumn.Url1, PCShortSublinksColumn.Url2, PCShortSublinksColumn.Url3, PCShortSublinksColumn.Url4, PCShortSublinksColumn.Url5,
                     PCShortSublinksColumn.Url6, PCShortSublinksColumn.Url7, PCShortSublinksColumn.Url8, PCShortSublinksColumn.Url9, PCShortSublinksColumn.Url10 };
 
-                var parent = GetParent(package.ParentPlanName, package.ParentGroupName);
+                var parent = GetGroup(package.ParentPlanName, package.ParentGroupName);
                 // An empty package or an unknown plan/group pair returns a report without an
                 // error, so the row is passed over silently.
                 if (package.Package == null || package.Package.Count == 0 || parent == null)
@@ -253,7 +256,7 @@ namespace Editor.BLL.ImportExport.Import
                 BPCShortSublinks.UpdateRepeat(mainModel);
                 // Tracking parameters are applied to the ten URL columns only when the parameter
                 // option is skip.
-                if (selectResult.Setting.ParameterOpt == ParameterOperat.跳过)
+                if (selectResult.Setting.ParameterOpt == ParameterOperat.Yes)
                 {
                     BPCShortSublinks.UpdateTrackPara(taskCommand.Key, mainModel, Link_UpdateColumn, TrackParamName, TrackParamValue);
                 }
@@ -261,7 +264,7 @@ namespace Editor.BLL.ImportExport.Import
                 MPCShortSublinks package_Item = null;
                 // A group tagged as new cannot have stored sublinks, so the database lookup is
                 // skipped and the row is always added.
-                if (parent.Tag == ETagType.新建)
+                if (parent.Tag == ETagType.Add)
                 {
                     package_Item = null;
                 }
@@ -277,7 +280,7 @@ namespace Editor.BLL.ImportExport.Import
 
                 // An existing match is updated only when FengwuOpt is skip. In every other case a
                 // new sublink row is inserted, even if one with the same repeat key exists.
-                if (package_Item != null && selectResult.Setting.FengwuOpt == FengwuOperat.跳过)
+                if (package_Item != null && selectResult.Setting.FengwuOpt == FengwuOperat.Replace)
                 {
                     //双链名称重复
                     report = ImportPcShortSublinks(package, conn, treeEditStatusFactory, mainModel, package_Item, parent);
@@ -294,7 +297,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 report.isError = true;
-                report.ErrorData = Error_Plan(package.Line, null, null, ex.Message);
+                report.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return report;
             }
         }
@@ -304,7 +307,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel ToDouble(ImportPackageModel package, out MPCShortSublinks temp)
         {
             ImportReportModel report = new ImportReportModel();
-            report.DataType = EDataType.双链;
+            report.DataType = EDataType.PCShortSublinks;
             report.isError = false;
             temp = new MPCShortSublinks();
             try
@@ -379,7 +382,7 @@ namespace Editor.BLL.ImportExport.Import
                             // after it in the package are not read. The report carries the row's
                             // line, title and raw data.
                             EPause tagHelper2;
-                            bool isTrue2 = this.helper.ToPause(item.Data, out tagHelper2);
+                            bool isTrue2 = this.helper.TryParsePause(item.Data, out tagHelper2);
                             if (isTrue2)
                             {
                                 temp.Pause = tagHelper2;
@@ -387,7 +390,7 @@ namespace Editor.BLL.ImportExport.Import
                             else
                             {
                                 report.isError = true;
-                                report.ErrorData = Error_Plan(package.Line, item.Title, item.Data, CSVResource.Pro_CSV_Error_Pause_Format);
+                                report.ErrorData = getErrorData(package.Line, item.Title, item.Data, App.Language.ResString.FieldFormatError);
                                 return report;
                             }
                             break;
@@ -400,7 +403,7 @@ namespace Editor.BLL.ImportExport.Import
             {
                 LogContext.GetLogger().Print.Error(ex);
                 report.isError = true;
-                report.ErrorData = Error_Plan(package.Line, null, null, ex.Message);
+                report.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return report;
             }
         }
@@ -411,7 +414,7 @@ namespace Editor.BLL.ImportExport.Import
         private ImportReportModel Import_Provider_Add_Link(ImportPackageModel package, DbConnection conn, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, MPCShortSublinks mainModel, MGroup parent)
         {
             ImportReportModel report = new ImportReportModel();
-            report.DataType = EDataType.双链;
+            report.DataType = EDataType.PCShortSublinks;
             report.isError = false;
             try
             {
@@ -447,32 +450,32 @@ namespace Editor.BLL.ImportExport.Import
                 }
                 else
                 {
-                    mainModel.LocalStatus = report_results.SerializeObject();
+                    mainModel.LocalStatus = JsonHelper.SerializeObject(report_results);
                 }
                 DbCommand insert_Command = null;
-                if (this.insertCommands.ContainsKey(EDataType.双链))
+                if (this.insertCommands.ContainsKey(EDataType.PCShortSublinks))
                 {
-                    insert_Command = this.insertCommands[EDataType.双链];
+                    insert_Command = this.insertCommands[EDataType.PCShortSublinks];
                 }
                 else
                 {
                     insert_Command = DalFactory.EditorDB.PCShortSublinks.GetInsertCommand(conn);
-                    this.insertCommands[EDataType.双链] = insert_Command;
+                    this.insertCommands[EDataType.PCShortSublinks] = insert_Command;
                 }
                 DalFactory.EditorDB.PCShortSublinks.SetParameter(insert_Command, mainModel);
                 DalFactory.EditorDB.PCShortSublinks.ExecuteNonQuery(insert_Command);
 
                 //设置排序规则
                 this.groupUuidMap[mainModel.GroupUUID] = mainModel.GroupUUID;
-                gridIndexFactory.Add(EDataType.双链, parent.UUID, mainModel.UUID);
-                treeEditStatusFactory.Add(EDataType.双链, parent.UUID);
+                gridIndexFactory.Add(EDataType.PCShortSublinks, parent.UUID, mainModel.UUID);
+                treeEditStatusFactory.Add(EDataType.PCShortSublinks, parent.UUID);
                 return report;
             }
             catch (Exception ex)
             {
                 LogContext.GetLogger().Print.Error(ex);
                 report.isError = true;
-                report.ErrorData = Error_Plan(package.Line, null, null, ex.Message);
+                report.ErrorData = getErrorData(package.Line, null, null, ex.Message);
                 return report;
             }
         }

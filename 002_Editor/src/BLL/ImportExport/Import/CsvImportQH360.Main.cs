@@ -12,6 +12,7 @@ using Editor.BLL.Factory;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.Common.Import;
+using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.EditorDB.TableColumn;
 using Editor.Domain.Error;
@@ -47,6 +48,21 @@ namespace Editor.BLL.ImportExport.Import
         ConcurrentDictionary<long, long> KeywordGroupUuids = new ConcurrentDictionary<long, long>();
         ConcurrentDictionary<long, long> groupUuidIndex = new ConcurrentDictionary<long, long>();
         ConcurrentDictionary<long, long> phoneGroupUuids = new ConcurrentDictionary<long, long>();
+
+        /// <summary>
+        /// 本次导入写入了组件的单元（键、值都是单元UUID）
+        /// </summary>
+        ConcurrentDictionary<long, long> groupUuidMap = new ConcurrentDictionary<long, long>();
+
+        /// <summary>
+        /// 本次导入覆盖的组件UUID（附加链接、卡片、列表、双链、移动短链）
+        /// </summary>
+        List<long> updatedSublinkUuids = new List<long>();
+        List<long> updatedUuids2 = new List<long>();
+        List<long> tr1tJKTP6G = new List<long>();
+        List<long> qKUtradvia = new List<long>();
+        List<long> affectedUuids = new List<long>();
+        List<long> updatedUuids = new List<long>();
 
         List<MTabs> existingTabs;
 
@@ -466,6 +482,133 @@ namespace Editor.BLL.ImportExport.Import
                 result.isError = true;
                 result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
                 return result;
+            }
+        }
+        /// <summary>
+        /// 新增短链指南（ImportShortGuides 没有重复时调用；no piece holds it: written as the other components' inserts）
+        /// </summary>
+        private ImportReportModel UpdateOperat(ImportPackageModel aPackage, DbConnection aConn, GridIndexFactory aGridIndexFactory, TreeEditStatusFactory aTreeEditStatusFactory, MShortGuides aModel, MGroup aGroup)
+        {
+            ImportReportModel report = new ImportReportModel() { DataType = EDataType.ShortGuides, isError = false };
+            try
+            {
+                BShortGuides.SetAddDefault(taskCommand.Key, aModel);
+                aModel.PlanUUID = aGroup.PlanUUID;
+                aModel.PlanID = aGroup.PlanID;
+                aModel.GroupUUID = aGroup.UUID;
+                aModel.GroupID = aGroup.ID;
+                BShortGuides.UpdateRepeat(aModel);
+                BShortGuides.UpdateBak(aModel);
+                aModel.LocalStatus = ToLocalStatus(BShortGuides.ToValid(taskCommand.Key, aModel), null, null);
+                DbCommand command;
+                if (!insertCommands.TryGetValue(EDataType.ShortGuides, out command))
+                {
+                    command = DalFactory.EditorDB.ShortGuides.GetInsertCommand(aConn);
+                    insertCommands[EDataType.ShortGuides] = command;
+                }
+                DalFactory.EditorDB.ShortGuides.SetParameter(command, aModel);
+                DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(command);
+                groupUuidMap[aModel.GroupUUID] = aModel.GroupUUID;
+                aGridIndexFactory.Add(EDataType.ShortGuides, aGroup.UUID, aModel.UUID);
+                aTreeEditStatusFactory.Add(EDataType.ShortGuides, aGroup.UUID);
+                return report;
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+                report.isError = true;
+                report.ErrorData = getErrorData(aPackage.Line, null, null, ex.Message);
+                return report;
+            }
+        }
+
+        /// <summary>
+        /// 覆盖已有的短链指南（ImportShortGuides 有重复且选了覆盖时调用；no piece holds it: written as the other components' updates）
+        /// </summary>
+        private ImportReportModel DiscardOperat(ImportPackageModel aPackage, DbConnection aConn, TreeEditStatusFactory aTreeEditStatusFactory, MShortGuides aModel, MShortGuides aOld, MGroup aGroup)
+        {
+            ImportReportModel report = new ImportReportModel() { DataType = EDataType.ShortGuides, isError = false };
+            try
+            {
+                List<string> columns = new List<string>() { CShortGuides.Tag, CShortGuides.LocalStatus };
+                foreach (ImportDataModel item in aPackage.Package)
+                {
+                    if (ImportUpdateColumn.QH360Column.ShortGuidesColumn.ContainsKey(item.Column))
+                    {
+                        columns.Add(item.Column);
+                    }
+                }
+                DbCommand command;
+                if (!updateCommands.TryGetValue(EDataType.ShortGuides, out command))
+                {
+                    command = DalFactory.EditorDB.ShortGuides.GetUpdateCommand(aConn, 0, columns.ToArray());
+                    updateCommands[EDataType.ShortGuides] = command;
+                }
+                DbCommand tagCommand;
+                if (!defaultTagCommands.TryGetValue(EDataType.ShortGuides, out tagCommand))
+                {
+                    tagCommand = DalFactory.EditorDB.ShortGuides.GetDefaultTagCommand(aConn, 0);
+                    defaultTagCommands[EDataType.ShortGuides] = tagCommand;
+                }
+                aModel.UUID = aOld.UUID;
+                aModel.Tag = aOld.Tag;
+                aModel.LocalStatus = ToLocalStatus(BShortGuides.ToValid(taskCommand.Key, aModel), aOld.LocalStatus, columns);
+                if (aModel.Tag == ETagType.Default)
+                {
+                    aModel.Tag = ETagType.Update;
+                }
+                DalFactory.EditorDB.ShortGuides.SetParameter(command, CShortGuides.UUID, aModel.UUID);
+                DalFactory.EditorDB.ShortGuides.SetParameter(command, aModel, columns.ToArray());
+                DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(command);
+                if (EditorConfig.IgnoreTagCheck == 0)
+                {
+                    DalFactory.EditorDB.ShortGuides.SetParameter(tagCommand, CShortGuides.UUID, aModel.UUID);
+                    DalFactory.EditorDB.ShortGuides.ExecuteNonQuery(tagCommand);
+                }
+                aTreeEditStatusFactory.Add(EDataType.ShortGuides, aGroup.UUID);
+                return report;
+            }
+            catch (Exception ex)
+            {
+                LogContext.GetLogger().Print.Error(ex);
+                report.isError = true;
+                report.ErrorData = getErrorData(aPackage.Line, null, null, ex.Message);
+                return report;
+            }
+        }
+
+        /// <summary>
+        /// 本地状态：校验结果，并入旧状态中未重写的列（as the other components' inserts and updates merge them）
+        /// </summary>
+        private static string ToLocalStatus(List<ValidResult> aValid, string aOld, List<string> aColumns)
+        {
+            List<LocalStatusModel> list = aOld == null ? new List<LocalStatusModel>() : (JsonHelper.Deserialize<List<LocalStatusModel>>(aOld) ?? new List<LocalStatusModel>());
+            if (aColumns != null)
+            {
+                list.RemoveAll(item => aColumns.Contains(item.ColumnName));
+            }
+            if (aValid != null)
+            {
+                list.AddRange(aValid.Select(v => new LocalStatusModel() { ColumnName = v.ColumnName, ErrorCode = v.ErrorCode }));
+            }
+            return list.Count == 0 ? "" : JsonHelper.SerializeObject(list);
+        }
+
+        /// <summary>
+        /// 覆盖时要写的列；本地状态中这些列的旧记录被去掉
+        /// </summary>
+        private sealed class ColumnUpdatePredicate
+        {
+            public List<string> _UpdateColumns;
+
+            public bool ContainsColumn(LocalStatusModel aItem)
+            {
+                return _UpdateColumns.Contains(aItem.ColumnName);
+            }
+
+            public bool HasUpdateColumn(LocalStatusModel aItem)
+            {
+                return _UpdateColumns.Contains(aItem.ColumnName);
             }
         }
     }
