@@ -350,9 +350,9 @@ namespace Editor.BLL.ImportExport.Import
             try
             {
                 List<string> _UpdateColumns = new List<string>();
-                // These three columns are always in the update list; columns from the row are
+                // These columns (with the Tag and LocalStatus this update sets) are always in the update list; columns from the row are
                 // added after them, so a column can appear twice in the list.
-                _UpdateColumns = new List<string>() { CSublink.DescUrl, CSublink.Desc, CSublink.Pause };
+                _UpdateColumns = new List<string>() { CSublink.DescUrl, CSublink.Desc, CSublink.Pause, CSublink.Tag, CSublink.LocalStatus };
                 for (int i = 0; i < model.Package.Count; i++)
                 {
                     ImportDataModel dt = model.Package[i];

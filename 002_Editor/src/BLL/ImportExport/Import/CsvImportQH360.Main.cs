@@ -196,7 +196,7 @@ namespace Editor.BLL.ImportExport.Import
         }
 
         /// <summary>
-        /// 导入一行：有关键词、创意或电话的列时导入这些，否则有单元名称时导入单元，否则导入计划
+        /// 导入一行：有关键词、创意、电话或附加链接的列时导入这些，否则有单元名称时导入单元，否则导入计划
         /// </summary>
         private List<ImportReportModel> ImportLine(DbConnection conn, GridIndexFactory indexFactory, TreeNodeFactory treeFactory, TreeEditStatusFactory edsi, Dictionary<EDataType, ImportPackageModel> packages)
         {
@@ -217,6 +217,11 @@ namespace Editor.BLL.ImportExport.Import
             {
                 child = true;
                 reports.Add(ImportPhone(conn, indexFactory, edsi, package));
+            }
+            if (packages.TryGetValue(EDataType.Sublink, out package))
+            {
+                child = true;
+                reports.Add(ImportSublinks(conn, indexFactory, edsi, package));
             }
             if (child)
             {
@@ -408,82 +413,6 @@ namespace Editor.BLL.ImportExport.Import
             }
         }
 
-        /// <summary>
-        /// 新增电话 (a copy of CsvImportQH360.4's member, which stays out with that piece's windows and
-        /// sublinks; the copy goes when .4 comes in)
-        /// </summary>
-        private ImportReportModel ImportPhone(ImportPackageModel model, DbConnection connection, GridIndexFactory gridIndexFactory, TreeEditStatusFactory treeEditStatusFactory, MPhone phone, MPhone oldPhone, MGroup parentGroup)
-        {
-            ImportReportModel result = new ImportReportModel();
-            result.DataType = EDataType.Phone;
-            result.isError = false;
-            try
-            {
-                // Defaults are applied before the plan and group fields are assigned, so the
-                // parent group's values always win over any defaults.
-                BPhone.SetAddDefault(taskCommand.Key, phone);
-                phone.PlanUUID = parentGroup.PlanUUID;
-                phone.PlanID = parentGroup.PlanID;
-                phone.GroupUUID = parentGroup.UUID;
-                phone.GroupID = parentGroup.ID;
-
-                // The repeat key and backup fields are computed after all fields are filled,
-                // because validation and duplicate lookup rely on them.
-                BPhone.UpdateRepeat(phone);
-                BPhone.UpdateBak(phone);
-                List<ValidResult> validResultItem = BPhone.ToValid(taskCommand.Key, phone);
-                List<LocalStatusModel> localStatusItem = null;
-                if (validResultItem != null && validResultItem.Count > 0)
-                {
-                    localStatusItem = new List<LocalStatusModel>();
-                    foreach (ValidResult item in validResultItem)
-                    {
-                        LocalStatusModel localStatus = new LocalStatusModel();
-                        localStatus.ColumnName = item.ColumnName;
-                        localStatus.ErrorCode = item.ErrorCode;
-                        localStatusItem.Add(localStatus);
-                    }
-                }
-                // An empty list and a null list both give an empty status string, so a valid
-                // record never stores an empty JSON array.
-                if (localStatusItem == null || localStatusItem.Count == 0)
-                {
-                    phone.LocalStatus = "";
-                }
-                else
-                {
-                    phone.LocalStatus = JsonHelper.SerializeObject(localStatusItem);
-                }
-                DbCommand command = null;
-                // The insert command is prepared once per data type on this connection and reused;
-                // only its parameters change per row.
-                if (insertCommands.ContainsKey(EDataType.Phone))
-                {
-                    command = insertCommands[EDataType.Phone];
-                }
-                else
-                {
-                    command = DalFactory.EditorDB.Phone.GetInsertCommand(connection);
-                    insertCommands[EDataType.Phone] = command;
-                }
-                DalFactory.EditorDB.Phone.SetParameter(command, phone);
-                DalFactory.EditorDB.Phone.ExecuteNonQuery(command);
-                // The group UUID is stored as both key and value, so the dictionary acts as a set
-                // of groups that received phones.
-                phoneGroupUuids[phone.GroupUUID] = phone.GroupUUID;
-                gridIndexFactory.Add(EDataType.Phone, parentGroup.UUID, phone.UUID);
-                treeEditStatusFactory.Add(EDataType.Phone, parentGroup.UUID);
-                return result;
-
-            }
-            catch (Exception ex)
-            {
-                LogContext.GetLogger().Print.Error(ex);
-                result.isError = true;
-                result.ErrorData = getErrorData(model.Line, null, null, ex.Message);
-                return result;
-            }
-        }
         /// <summary>
         /// 新增短链指南（ImportShortGuides 没有重复时调用；no piece holds it: written as the other components' inserts）
         /// </summary>

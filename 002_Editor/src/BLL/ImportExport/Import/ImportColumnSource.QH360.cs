@@ -33,6 +33,9 @@ namespace Editor.BLL.ImportExport.Import
 			Add(QH360Column, EDataType.Idea, "创意移动显示URL", CIdea.MobileShowUrl);
 			Add(QH360Column, EDataType.Phone, "电话号码", CPhone.Num);
 			Add(QH360Column, EDataType.Phone, "电话启用/暂停", CPhone.Pause);
+			Add(QH360Column, EDataType.Sublink, "附加链接描述", CSublink.Desc);
+			Add(QH360Column, EDataType.Sublink, "附加链接URL", CSublink.DescUrl);
+			Add(QH360Column, EDataType.Sublink, "附加链接启用/暂停", CSublink.Pause);
 		}
 
 		private static void Add(Dictionary<string, ImportColumnItem> aMap, EDataType aType, string aTitle, string aColumn)
