@@ -30,5 +30,10 @@ namespace Editor.Domain.Config
         /// device or the track mode) that it does not use, as the one-argument callers would fail on a {1}.
         /// </summary>
         public const string DefaultXLPara = "xl={0}";
+
+        /// <summary>
+        /// 上次排名时间的显示格式（导出）
+        /// </summary>
+        public const string LastRankTime = "yyyy-MM-dd HH:mm:ss";
     }
 }

@@ -3,7 +3,7 @@ namespace Editor.Domain.EditorDB
     /// <summary>
     /// 推广组（JW_Group 表的一行）
     /// </summary>
-    public class MGroup : JW_Group
+    public partial class MGroup : JW_Group
     {
         private System.Collections.Generic.List<Editor.Domain.Common.ModfColumn> _modfs;
         /// <summary>

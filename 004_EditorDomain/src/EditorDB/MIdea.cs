@@ -3,7 +3,7 @@ namespace Editor.Domain.EditorDB
     /// <summary>
     /// 创意（JW_Idea 表的一行）
     /// </summary>
-    public class MIdea : JW_Idea
+    public partial class MIdea : JW_Idea
     {
         private System.Collections.Generic.List<Editor.Domain.Common.ModfColumn> _modfs;
         /// <summary>

@@ -3,7 +3,7 @@ namespace Editor.Domain.EditorDB
     /// <summary>
     /// 关键词（JW_Keyword 表的一行）
     /// </summary>
-    public class MKeyword : JW_Keyword
+    public partial class MKeyword : JW_Keyword
     {
         private System.Collections.Generic.List<Editor.Domain.Common.ModfColumn> _modfs;
         /// <summary>

@@ -47,10 +47,13 @@ namespace Editor.BLL.ImportExport.Export
                                 // prints as "120%" and 1.5 prints as "1.5%".
                                 aValue = aData.PPriceRatio.ToString("#0.##") + "%";
                                 break;
+#if EXPORTHELPER_KEYWORD_MOBILEPRICE
+                            // MobilePrice: a keyword column no keyword table or model holds (another product's).
                             //移动出价
                             case "移动出价":
                                 aValue = aData.MobilePrice.ToString("#0.00#");
                                 break;
+#endif
                             //计划Id
                             case "计划Id":
                                 aValue = aData.PlanID.ToString();
@@ -128,12 +131,9 @@ namespace Editor.BLL.ImportExport.Export
                                 break;
                             //上次排名时间
                             case "上次排名时间":
-                                // RankTime is a timestamp converted to a DateTime before
-                                // formatting. The formatting runs even for 0, and the next line
-                                // then replaces the result with empty text, so a zero timestamp
-                                // never shows the converted epoch date.
-                                aValue = aData.RankTime.GetDateTimeByTimestamp().ToString(DafaultValueConfig.LastRankTime);
-                                aValue = aData.RankTime == 0 ? "" : aValue;
+                                // RankTime (a DateTime) is formatted, and an unset time gives empty text.
+                                aValue = aData.RankTime.ToString(DafaultValueConfig.LastRankTime);
+                                aValue = aData.RankTime == default(DateTime) ? "" : aValue;
                                 break;
                             //上次更新时间
                             case "上次更新时间":
